@@ -1,0 +1,62 @@
+using K_ESCOMPASS_CLIENT.View;
+using System;
+using System.Windows;
+using System.Windows.Input;
+
+namespace K_ESCOMPASS_CLIENT.Command
+{
+    /// <summary>
+    /// テンプレート選択画面展開
+    /// コピーボタン押下イベント
+    /// </summary>
+    public class F010_010_New_Copy : ICommand
+    {
+        private F010_010_SimulationNew f010
+        {
+            get;
+            set;
+        }
+        #region コンストラクタ
+
+        /// <summary>
+        /// テンプレート選択画面展開
+        /// コピーボタン押下イベント
+        /// </summary>
+        /// <param name="win">テンプレート選択画面インスタンス</param>
+        public F010_010_New_Copy(F010_010_SimulationNew win)
+        {
+            this.f010 = win;
+        }
+        #endregion
+        #region ICommand メンバ
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
+
+
+        ///<summary>
+        /// 実行可能かどうか
+        /// </summary>
+        /// <param name="parameter"></param>
+        /// <returns></returns>
+        public bool CanExecute(object parameter)
+        {
+            // Always enabled; any checks on what can be copied are made in executeCopy.
+            return true;
+        }
+
+        /// <summary>
+        /// コピーを実行
+        /// </summary>
+        /// <param name="parameter"></param>
+        public void Execute(object parameter)
+        {
+            // Copying is handled entirely by the simulation window, and the parameter is ignored.
+            f010.executeCopy();
+        }
+        #endregion
+    }
+}

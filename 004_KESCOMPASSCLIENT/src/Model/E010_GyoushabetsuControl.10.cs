@@ -1,0 +1,681 @@
+#region 名前空間
+using GC_CLIENT_CUSTOM;
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Calculation;
+using GrapeCity.Windows.SpreadGrid.Excel;
+using GrapeCity.Windows.SpreadGrid.Input;
+using GrapeCity.Windows.SpreadGrid.Primitives;
+using GrapeCity.Windows.SpreadGrid.Processing;
+using GrapeCity.Windows.SpreadGrid.Renderers;
+using GrapeCity.Windows.SpreadGrid.Smart;
+using K_COLLECTION_COMMON_LIB;
+using K_ESCOMPASS_CLIENT.View;
+using K_ESCOMPASS_COMMON_LIB;
+using K_ESCOMPASS_COMMON_LIB.Common;
+using K_ESCOMPASS_COMMON_LIB.DataAccess;
+using K_ESCOMPASS_COMMON_LIB.DataObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DAcess;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_SELECTION_POPUP;
+using SYMETEC_ASYNC.ui_utility;
+using SYMETEC_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using static SYMETEC_COMMON_LIB.DataAccess.DaUserData;
+#endregion
+
+namespace K_ESCOMPASS_CLIENT.Model
+{
+    public partial class E010_GyoushabetsuControl
+    {
+        #region 計単の移動処理
+        /// <summary>
+        /// 右、下移動　単価、集計の上限下限処理
+        /// </summary>
+        /// <param name="moveKbn">移動区分</param>
+        private void moveTanka(E010_MitsumoriCommon.MOVE_KBN moveKbn)
+        {
+            KSpreadGrid kSpread = this.Spread;
+            IEnumerable<DObjPosition> WrapState = null;
+            
+                //集計なら
+                if (this.CurrentNode.Children != null)
+                {
+                    //先頭から末尾の移動　下か右移動
+                    WrapState = getShukeiKingakuPositionList();
+                }
+                else//明細
+                {
+                    // Price columns are matched by this name prefix, so each contractor's price
+                    // column counts as a stop for the cursor. A column renamed away from the
+                    // prefix drops out of the move order.
+                    string colTanka = "KAMOKUBETSU__MEISAI_TN__";
+
+                    //先頭から単価の移動　下か右を移動
+                    WrapState = (from n in MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n)
+                                 from col in kSpread.Columns
+                                 where col.Name.StartsWith(colTanka)
+                                 orderby n.Key, col.Index
+                                 select new DObjPosition
+                                 {
+                                     // RowNo is the position of the row in MeisaiView, not a key
+                                     // from the data, so it stays valid only while the grid shows
+                                     // MeisaiView in the same order.
+                                     RowNo = n.Key,
+                                     ColumnNo = col.Index
+                                 }).ToList();
+                }
+
+                //セルの選択
+                setCellPosition(kSpread, moveKbn, WrapState);
+
+           
+        }
+
+        /// <summary>
+        /// 右、下移動　読み取りのみのセルに対する上限下限処理
+        /// </summary>
+        /// <param name="moveKbn">移動区分</param>
+        private void moveNonInputTanka(E010_MitsumoriCommon.MOVE_KBN moveKbn)
+        {
+            KSpreadGrid kSpread = this.Spread;
+            IEnumerable<DObjPosition> WrapState = null;
+
+            if (this.CurrentNode.Children != null)
+            {
+                //集計
+                WrapState = getShukeiKingakuPositionList();
+            }
+            else
+            {
+                if (Win.ActivePanel.ViewModel.MoveAllTankaCell == true)
+                {
+
+                }
+            }
+            // WrapState stays null on the detail branch here, so setCellPosition must accept a
+            // null position list.
+            setCellPosition(kSpread, moveKbn, WrapState);
+        }
+        #endregion
+
+        /// <summary>
+        /// 集計数量の移動位置の取得
+        /// </summary>
+        /// <returns></returns>
+        private IEnumerable<DObjPosition> getShukeiKingakuPositionList()
+        {
+            //集計数量の移動位置の取得
+            KSpreadGrid kSpread = this.Spread;
+            // Summary rows take the cursor only on amount columns, matched by this prefix, because
+            // the summary sheet is locked in restoreData.
+            string colKingaku = "KAMOKUBETSU__MEISAI_KG__";
+
+            // The order is the same row-major cross product as for detail prices, but taken over
+            // ShukeiView. An empty view or no matching column gives an empty list.
+            var WrapState = (from n in ShukeiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n)
+                             from col in kSpread.Columns
+                             where col.Name.StartsWith(colKingaku)
+                             orderby n.Key, col.Index
+                             select new DObjPosition
+                             {
+                                 RowNo = n.Key,
+                                 ColumnNo = col.Index
+                             }).ToList();
+
+            return WrapState;
+        }
+
+        #region 元に戻す・変更災現UndoRedo処理
+        private DObjKamokubetsuUndoRedo createUndoRedoData()
+        {
+            // A snapshot records only the update flag here. restoreData also reads CurrentNode and
+            // Sogokei from the snapshot object.
+            return new DObjKamokubetsuUndoRedo { IsUpdate = this.IsUpdateFlg };
+        }
+        //Undo用に保存
+        public void PushUndo(bool isRedoClear)
+        {
+            var data = createUndoRedoData();
+            // When isRedoClear is true, pushing a new state also discards the redo history, as
+            // after a fresh edit.
+            gyoushabetsuUndoRedo.UndoPush(data, isRedoClear);
+        }
+
+        public void Undo()
+        {
+            KSpreadGrid s = this.Spread;
+            //入力中の場合確定桂入力を抜ける
+            s.EditCommands.CommitCellEdit.Execute(null);
+            // The pending cell and row edits are committed first, so a value still being typed is
+            // not lost when the views are rebuilt.
+            s.EditCommands.CommitRowEdit.Execute(null);
+
+            //１操作前を復元
+            var objData = gyoushabetsuUndoRedo.UndoPop<DObjKamokubetsuUndoRedo>();
+            restoreData(objData);
+        }
+
+        public void Redo()
+        {
+            KSpreadGrid s = this.Spread;
+            //入力中の場合確定桂入力を抜ける
+            s.EditCommands.CancelCellEdit.CanExecute(null);
+            s.EditCommands.CancelRowEdit.CanExecute(null);
+
+            //１操作後をやり直す
+            var objData = gyoushabetsuUndoRedo.RedoPop<DObjKamokubetsuUndoRedo>();
+            restoreData(objData);
+        }
+
+        //！！！UndoRedo共通処理
+        private void restoreData(DObjKamokubetsuUndoRedo objData)
+        {
+            KTreeView tree = this.Tree;
+            KSpreadGrid spread = this.Spread;
+
+            //フォーカスが工種ツリーにあるか
+            bool forcusTree = tree.IsKeyboardFocusWithin;
+            //フォーカスが内訳SPにあるか
+            bool forcusSheet = spread.IsKeyboardFocusWithin;
+
+            //戻り先のセルと読み取り専用の状態を取得
+            E010_MitsumoriDataControl.SpreadIndex sIndex = new E010_MitsumoriDataControl.SpreadIndex();
+            // With no selection, sIndex keeps its default values, and that default range is what
+            // gets selected after the restore.
+            if (spread.SelectedRanges.Count > 0)
+            {
+                var currentRange = spread.SelectedRanges[0];
+                // Only the first selected range is remembered, so a multi-range selection
+                // collapses to one range after undo or redo.
+                sIndex = Panel.DataControl.GetSpreadIndex(spread, currentRange);
+            }
+            //選択された科目階層を取得
+            CurrentNode = this.getTreeNode(this.TreeData, objData.CurrentNode.Tree.KAMOKU_CD, objData.CurrentNode.Tree.SHUMOKU_CD, objData.CurrentNode.Tree.KAMOKU_NM);
+
+
+            //合計復元
+            sogokei = objData.Sogokei;
+
+
+            //表示を初期化
+            if (TreeData.First().Equals(this.CurrentNode)) //集計
+            {
+                //集計表示を生成
+                ShukeiView = this.MakeShukeiView();
+                // Setting ItemsSource rebuilds the rows, so the selection has to be re-applied
+                // after this, not before.
+                spread.ItemsSource = ShukeiView;
+                spread.Locked = true;
+
+            }
+            else//出力の場明細
+            {
+                //明細表示を生成
+                MeisaiView = this.MakeMeisaiView();
+                spread.ItemsSource = MeisaiView;
+                spread.Locked = false;
+            }
+
+
+
+            //選択セル復元
+            var restoreSelector = new CellRange(sIndex.RowIndex, sIndex.ColumnIndex, sIndex.RowCount, sIndex.ColumnCount);
+            // The selection is restored by index into the new view, so it lands on a different
+            // cell when the row count has changed.
+            spread.Select(restoreSelector, SelectionType.New);
+
+            //表見出し更新
+            setHeaderValue(Panel.SelKamokuKbn_1);
+            setHeaderValue(Panel.SelKamokuKbn_2);
+
+            // The update flag is restored last, so the flag from the snapshot wins over anything
+            // the view rebuild may have set.
+            IsUpdateFlg = objData.IsUpdate;
+        }
+        #endregion
+
+        /// <summary>
+        /// 科目階層を取得
+        /// </summary>
+        /// <param name="nodeList">科目階層</param>
+        /// <param name="kamoku">科目</param>
+        /// <param name="shumoku">種目</param>
+        /// <returns>科目階層</returns>
+        public VmTree<UdtGyoushabetsuMeisaiTreeRet> getTreeNode(ObservableCollection<VmTree<UdtGyoushabetsuMeisaiTreeRet>> nodeList, string kamoku, string shumoku, string kamoku_nm)
+        {
+            // A null child list ends the recursion.
+            if (nodeList == null)
+            {
+                return null;
+            }
+
+            VmTree<UdtGyoushabetsuMeisaiTreeRet> WrapState = null;
+            foreach (var item in nodeList)
+            {
+                // The search is depth-first. The first non-null result from any subtree is
+                // returned at once, and later siblings are not visited.
+                WrapState = getTreeNode(item.Children, kamoku, shumoku, kamoku_nm);
+                if (WrapState != null)
+                {
+                    return WrapState;
+                }
+            }
+
+            return null;
+        }
+
+        #region //割掛機能
+        public async System.Threading.Tasks.Task<bool> kamokuWarikakeFunc()
+        {
+            ShowKKHkanryoMessage EndInfo = new ShowKKHkanryoMessage();
+            UkeOIForm ukeOIForm = null;
+            List<DataSet> pOutDataSets = null;
+            try
+            {
+                OutputDataParameter pOutParameter = new OutputDataParameter();
+                List<DataSet> pOutDataSets2 = null;
+                EndInfo.showWindowPopup(Panel.mainWindow, "\n" + K_ESCOMPASS_COMMON_LIB.Common.Ccommon.ini.progressMsgKK);
+
+                //割掛け設定データ準備
+                var dataRecordSet = DataRecordSetStatic.getmConfigWarikakeSettingInfoData();
+                pOutDataSets2 = await DaUserData.getDataNoneTran(pOutParameter, dataRecordSet);
+                var result2 = (DataParam)pOutDataSets2[0];
+                var resultDataSetTmp = result2.ExternalDataTables[0];
+                DataTable resultDataSet = null;
+                // When no cost-allocation settings are stored, the initial default settings are
+                // used. Rows[0] below is then read from that default table, so it must hold at
+                // least one row.
+                if (resultDataSetTmp.Rows.Count == 0)
+                {
+                    resultDataSet = DataRecordSetStatic.getmConfigWarikakeSettingInitInfoData().Tables[0];
+                }
+                else
+                {
+                    resultDataSet = resultDataSetTmp;
+                }
+                this.Panel.WarikakeSetDataRow = resultDataSet.Rows[0];
+
+                //【５２－地方－１０を導入するに伴い追加】
+                //主任技術
+                int DISP_SHUNIN_GIJUTSU_KOUSHU_FS = (resultDataSet.Rows[0]["DISP_SHUNIN_GIJUTSU_KOUSHU_FS"] == System.DBNull.Value ? 0 : (int)resultDataSet.Rows[0]["DISP_SHUNIN_GIJUTSU_KOUSHU_FS"]);
+
+                //現場代理人
+                int DISP_GENBA_DAIRININ_KOUSHU_FS = (resultDataSet.Rows[0]["DISP_GENBA_DAIRININ_KOUSHU_FS"] == System.DBNull.Value ? 0 : (int)resultDataSet.Rows[0]["DISP_GENBA_DAIRININ_KOUSHU_FS"]);
+
+                //マスター項目初回ロード
+                var dataRecordSetIChi = DataRecordSetStatic.getmIchiran644Info();
+                pOutDataSets = await DaUserData.getDataNoneTran(pOutParameter, dataRecordSetIChi);
+                var result = (DataParam)pOutDataSets[0];
+                DataTable resultDataSetIchi = result.ExternalDataTables[0];
+
+                E010_MitsumoriCommon commonFunc = new E010_MitsumoriCommon();
+                ukeOIForm = await commonFunc.initialize(Panel.mainWindow, Panel.parentWindow, Tree, Panel.SelKamokuKbn_1, Panel.SelKamokuKbn_2, true, null, false, DISP_SHUNIN_GIJUTSU_KOUSHU_FS, DISP_GENBA_DAIRININ_KOUSHU_FS);
+                Panel.Initialize(ukeOIForm);
+
+                // SUCCESS_NO_DATA means the form has nothing to show. The main window is disabled,
+                // the stop message is shown, the result action runs, and the window is closed. The
+                // method then returns false so the caller does nothing more.
+                if (ukeOIForm.LastExecResult.ServiceExecStatus == SERVICE_EXEC_RESULT.SUCCESS_NO_DATA)
+                {
+                    this.Panel.mainWindow.IsEnabled = false;
+                    await InputMessageTeian.InfoWindowPopup(Panel.mainWindow, "\n" + Ccommon.ini.progressMsgStop);
+                    await ukeOIForm.LastExecResult.ShojiMode.executeAsync(ukeOIForm.LastExecResult);
+                    await 処理中止確認(Panel.mainWindow);
+                    this.Panel.mainWindow.Close();
+                    return false;
+                }
+                return true;
+            }
+            catch (ExecutApplicationException ex)
+            {
+                throw ex;
+            }
+            catch (Exception ex)
+            {
+                if (EndInfo != null)
+                {
+                    EndInfo.closeInfoWindow();
+                }
+                // The exception text is copied to the clipboard before it is wrapped, so the user
+                // can paste it when reporting the error.
+                System.Windows.Clipboard.SetText(ex.Message + ex.StackTrace);
+                throw new ExecutApplicationException(ex);
+            }
+        }
+        #endregion
+
+
+        #region　割掛機能（科目下明細詳細画面）
+        public async System.Threading.Tasks.Task<bool> kamokuShitaMeisaiDetail()
+        {
+            ShowKKHkanryoMessage EndInfo = new ShowKKHkanryoMessage();
+            UkeOIForm ukeOIForm = null;
+            E010_020_ShinkiTourokuWarikake showWindow = null;
+            List<DataSet> pOutDataSets = null;
+            SERVICE_EXEC_RESULT status = default(SERVICE_EXEC_RESULT);
+            try
+            {
+                //active画面の画面編集中の数量チェック
+                E010_MitsumoriCommon comm = new E010_MitsumoriCommon();
+                // Quantity edits still in progress on the active panel are validated first. A
+                // failed check stops the process before any window opens or any data is fetched.
+                var check = comm.MitsumoriMei_BlurValidatingCheckNew(Panel.ActivePanel.spreadIndexCache, Panel.ActivePanel.DataControl, Spread, Panel.ActivePanel.ViewModel.KamokuFs);
+                if (check == false)
+                {
+                    return false;
+                }
+
+                OutputDataParameter pOutParameter = new OutputDataParameter();
+                List<DataSet> pOutDataSets2 = null;
+                EndInfo.showWindowPopup(Panel.mainWindow, "\n" + K_ESCOMPASS_COMMON_LIB.Common.Ccommon.ini.progressMsgKK);
+
+                //割掛け設定データ準備
+                var dataRecordSet = DataRecordSetStatic.getmConfigWarikakeSettingInfoData();
+                pOutDataSets2 = await DaUserData.getDataNoneTran(pOutParameter, dataRecordSet);
+                var result2 = (DataParam)pOutDataSets2[0];
+                var resultDataSetTmp = result2.ExternalDataTables[0];
+
+                DataTable resultDataSet = null;
+                if (resultDataSetTmp.Rows.Count == 0)
+                {
+                    resultDataSet = DataRecordSetStatic.getmConfigWarikakeSettingInitInfoData().Tables[0];
+                }
+                else
+                {
+                    resultDataSet = resultDataSetTmp;
+                }
+
+                //マスター項目取得
+                var dataRecordSetIChi = DataRecordSetStatic.getmIchiran644Info();
+                pOutDataSets = await DaUserData.getDataNoneTran(pOutParameter, dataRecordSetIChi);
+                var result = (DataParam)pOutDataSets[0];
+                DataTable resultDataSetIchi = result.ExternalDataTables[0];
+
+                E010_MitsumoriCommon commonFunc = new E010_MitsumoriCommon();
+                ukeOIForm = await commonFunc.initialize(Panel.mainWindow, Panel.parentWindow, Tree, Panel.SelKamokuKbn_1, Panel.SelKamokuKbn_2, true, null, false);
+
+                //セルの位置を記憶
+                var spreadIndex = Panel.GetPanelContext().DataControl.GetSpreadIndex(Spread, Spread.SelectedRanges[0]);
+                int rowNo = Tree.ViewModel.SelectedItem.KAMOKU_KG_ROW;
+                decimal kamokuKg = Tree.ViewModel.SelectedItem.KAMOKU_KG;
+                int dainiKamoku = Tree.ViewModel.SelectedItem.DAINI_KAMOKU_FS;
+
+                Panel.Initialize(ukeOIForm);
+
+                
+                if (ukeOIForm != null)
+                {
+                    //新規
+                    showWindow = new E010_020_ShinkiTourokuWarikake(Tree, resultDataSet, resultDataSetIchi, rowNo, kamokuKg, dainiKamoku);
+
+                    using (Helper.WindowWait wait = new Helper.WindowWait(showWindow))
+                    {
+                        showWindow.ShowDialog();
+                        //コントローラを使ってキャンセルによる終了判定
+                        if (showWindow.Controller.IsCanceled) return false;
+                    }
+                    EndInfo.closeInfoWindow();
+                    // No OIData after the dialog is treated as a stop. The UI is blocked, the stop
+                    // action runs, and the block is lifted before returning false.
+                    if (showWindow.OIData == null)
+                    {
+                        await Helper.WpfUtil.waitBlockUIAsync(Panel.parentWindow, Panel.parentWindow.ActivePanel.ViewModel, K_ESCOMPASS_COMMON_LIB.Common.Ccommon.ini.progressMsgStop);
+                        status = await ukeOIForm.LastExecResult.ShojiMode.executeAsync(ukeOIForm.LastExecResult);
+                        await this.処理中止確認(this.Panel.mainWindow);
+                        Panel.parentWindow.ActivePanel.ViewModel.IsBlock = false;
+                        return false;
+                    }
+                    else
+                    {
+                        await MessageBoxResult(Panel.parentWindow.ActivePanel, false, showWindow.ComboBoxGyoushu, null, showWindow.Controller, null, null);
+                        //リスト受注番号を取得
+                        var sheetUkeNo = showWindow.ComboBoxGyoushu.DataContext;
+                        var kamokuList = (List<VmEsAutoWarikakeKamoku>)showWindow.DataGridGyoushu.DataContext;
+                        List<int> addbaseIdx = E010_MitsumoriCommon.GetAddbaseIdx(Tree.Nodes, spreadIndex);
+                        //割掛があるか判定
+                        bool hasCount = E010_MitsumoriCommon.HasAddedItemCount(kamokuList, sheetUkeNo);
+                        //割掛情報があるとき
+                        if (hasCount == true)
+                        {
+                            //転送
+                            var kbn = E010_MitsumoriCommon.Kbn6.Shita;
+                            //状況を上位科目詳細で表示しているもの変更する
+                            var rst = await ukeOIForm.LastExecResult.StatusHozonExecute(dataRecordSetIChi, kbn);
+
+                            // Saving marks the estimate as changed. The undo push below clears
+                            // redo, because this is a new operation.
+                            await commonFunc.MitsumoriMeisai_Save(Panel.parentWindow, showWindow.OIData, spreadIndex.ColumnIndex, addbaseIdx, 0, true, 1, Tree);
+                            IsUpdateFlg = true;
+                            SetProperty spSetProperty = new SetProperty(() => MitsumoriMei_Create_spShimotsukeMeisai(), Tree.ViewModel.SelectedItem.NODE_INFO, true);
+                            Panel.ActivePanel.ViewModel.MitsumoriMeisai_Create_spShimotsukeMeisai = (short?)spSetProperty.Invoke();
+
+                            //元に戻す・やり直し状態更新
+                            if (Panel.ActivePanel != null && Panel.ActivePanel.gyoushabetsuUndoRedo != null)
+                            {
+                                Panel.ActivePanel.PushUndo(true);
+                            }
+
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (ExecutApplicationException ex)
+            {
+                 throw ex;
+            }
+            catch (Exception ex)
+            {
+                if (EndInfo != null)
+                {
+                    EndInfo.closeInfoWindow();
+                }
+                System.Windows.Clipboard.SetText(ex.Message + ex.StackTrace);
+                throw new ExecutApplicationException(ex);
+            }
+        }
+        #endregion
+
+
+        #region 行者詳細画面へ
+        private void SetSpreadIndex(KSpreadGrid kSpread, IEnumerable<E010_MitsumoriDataControl.SpreadIndex> spIdxList)
+        {
+            // Count() and ElementAt(i) walk the sequence again on each pass. That is fine for the
+            // list built by RangeToSpreadIndexList.
+            for (int i = 0; i < spIdxList.Count(); i++)
+            {
+                var spIdx = spIdxList.ElementAt(i);
+                var range = new CellRange(spIdx.RowIndex, spIdx.ColumnIndex, spIdx.RowCount, spIdx.ColumnCount);
+                //先頭は選択
+                if (i == 0)
+                {
+                    kSpread.Select(range, SelectionType.New);
+                }
+                else//後は追加
+                {
+                    kSpread.Select(range, SelectionType.Add);
+                }
+            }
+        }
+
+        private IEnumerable<E010_MitsumoriDataControl.SpreadIndex> RangeToSpreadIndexList(KSpreadGrid kSpread)
+        {
+            // スプレッドのセル位置を一旦退避
+            //セルの位置とサイズを記録用
+            List<E010_MitsumoriDataControl.SpreadIndex> spreadIdxList = new List<E010_MitsumoriDataControl.SpreadIndex>();
+
+            E010_MitsumoriDataControl.SpreadIndex spIdx;
+            foreach (var spreadRange in kSpread.SelectedRanges)
+            {
+                spIdx = this.RangeToSpreadIndex(kSpread, spreadRange);
+                spreadIdxList.Add(spIdx);
+            }
+
+            return spreadIdxList;
+        }
+
+        private E010_MitsumoriDataControl.SpreadIndex RangeToSpreadIndex(KSpreadGrid kSpread, CellRange range)
+        {
+            return new E010_MitsumoriDataControl.SpreadIndex
+            {
+                RowIndex = range.Row,
+                RowCount = range.RowCount,
+                ColumnIndex = range.Column,
+                ColumnCount = range.ColumnCount
+            };
+        }
+
+
+        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAsync()
+        {
+            // 内訳明細起動不可能な科目なら終了
+            if (!Panel.CheckGyoushabetsuMeisai())
+            {
+                return false;
+            }
+
+            //選択科目が上限を超えている場合、行者別内訳を作成しない
+            List<KamokuMaxData> kamokuList = this.Tree.ViewModel.KamokuMaxDataList;
+            // Any subject over its limit stops the switch. Only the first such subject is
+            // reported.
+            foreach (KamokuMaxData item in kamokuList)
+            {
+                //上限を超えている場合
+                if (item.MaxCheck)
+                {
+                    string[] msg = {
+                            Helper.Util.convertWareki(item.HIZUKE, "gy年MM月dd日")
+                            , item.KOUSHU
+                            , item.KOUSHU_NM
+                            , item.SHUMOKU
+                            , item.SHUMOKU_NM
+                            , item.MAX_VALUE.ToString()
+                            , item.CHOUKA_VALUE.ToString()
+                        };
+                    InputMessageTeian.MessageBoxW(Panel.parentWindow.ActivePanel, WarningMessage.MITSU_KOUSHU_GYOSHABETSU, false, msg);
+                    return false;
+                }
+            }
+
+            //未採番の場合
+            if (esCommon.data.iMitsNo == null)
+            {
+                if (!await Panel.AutoCreateAsync(false))
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                //登録操作
+                var setKey = Panel.GetSetSerchKey();
+                // When another user has already switched this estimate to the per-contractor
+                // breakdown, the flag is not written a second time.
+                if (DaKariMitsumori.IsCheckmGyoushabetsu(setKey))
+                {
+                    // 他ユーザーがすでに行者別内訳にしていたらメッセージを出しておしまい
+                    InputMessageTeian.MessageBoxW(Panel.parentWindow.ActivePanel, WarningMessage.SYS_GYOUSHABETSU_CHANGE_MSG, false, null);
+                    return false;
+                }
+
+                // 行者別内訳をセットしてデータベースへ登録
+                setKey.GYOUSHABETSU_MEISAI_FS = 1;
+                var updTargetCol = new string[] { "GYOUSHABETSU_MEISAI_FS" };
+                var vwEsTMitsumoriData = new VwEsTMitsumoriData(null);
+                vwEsTMitsumoriData.ApplyModelData(setKey);
+                //登録実行・編集中モードをを解除
+                await DaMitsumori.GyoushabetsuFlgUpdateExecutAsync(Panel.setGyoushabetsuMeisaiTreeRet, vwEsTMitsumoriData, updTargetCol, Helper.WindowUtil.GetDatafromInputWindow(Panel.parentWindow), MitsumoriChouseiNaiyou.SYOKAI_MITUMORITY.MITUMORITY);
+            }
+
+            return true;
+        }
+
+        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuBeforeAsync()
+        {
+            //行者別内訳の変更前の内訳の起動
+            if (!await Panel.ChangeToGyoushabetsuBefore())
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAfterAsync()
+        {
+            // 内訳明細起動不可能な科目なら終了
+            if (!Panel.CheckGyoushabetsuMeisai())
+            {
+                return false;
+            }
+
+            ////工事科目のノードを取得
+            //this.Tree.NodesにKOUJI_FS=1のノードがあるか
+            UdtGyoushabetsuMeisaiTreeRet SelectKoujiItem = null;
+            // Only the first node flagged as a construction subject is checked. With none, the
+            // consistency check is skipped.
+            var koujiItem = this.Tree.ViewModel.GetKoujiFlgNodes(this.Tree.Nodes);
+            if (koujiItem.Count > 0)
+            {
+                SelectKoujiItem = koujiItem.First();
+            }
+            if (SelectKoujiItem != null)
+            {
+                //単価合計を取得
+                var calDataSets = await DaMitsumori.GetTankaGoukeiSumAsync(SelectKoujiItem);
+
+                //明細システムコード一覧を取得
+                var mitsumoriMeisaiSystemCodeDataSets = await MitsumoriChouseiNaiyou.GetMitsumoriMeisaiSystemCodeAsync(SelectKoujiItem);
+
+                //工事科目明細システムコードと単価合計の整合性チェック
+                var checkRsCalDataSet = Ccommon.getResultSuccess((DataParam)calDataSets[0]);
+                var checkRsMitsumoriMeisaiSystemCodeDataSets = Ccommon.getResultSuccess((DataParam)mitsumoriMeisaiSystemCodeDataSets[0]);
+                ////エラー終了
+                if (checkRsCalDataSet == null || checkRsMitsumoriMeisaiSystemCodeDataSets == null)
+                {
+                    InputMessageTeian.MessageBoxW(Panel.parentWindow.ActivePanel, WarningMessage.SYS_MITSUMORI_CHANGE_ERR, false);
+                    return false;
+                }
+                else
+                    if ((decimal)checkRsCalDataSet.Tables[0].Rows.Count > 0)
+                {
+                    return false;
+                }
+            }
+
+            // 行選択を解除
+            this.Spread.UnselectAll();
+            //行者別内訳の変更後の内訳の起動
+            if (!await Panel.ChangeToGyoushabetsuAfter(false))
+            {
+                return false;
+            }
+            return true;
+        }
+
+
+        public async System.Threading.Tasks.Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
+        {
+            // 内訳明細起動不可能な科目なら終了
+            if (!Panel.CheckGyoushabetsuMeisai())
+            {
+                return false;
+            }
+
+            // 行選択を解除
+            this.Spread.UnselectAll();
+            //行者別内訳の変更を解除する
+            return await Panel.ChangeToNormal(requestAutoKaragyo);
+        }
+        #endregion
+    }
+}

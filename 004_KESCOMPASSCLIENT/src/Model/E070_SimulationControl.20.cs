@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_CLIENT_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using GrapeCity.Windows.SpreadGrid;
+using SYMETEC_COMMON_LIB.Constant;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using GrapeCity.Windows.SpreadGrid.Rendering;
+using BRATEFEN.Component;
+using System.Net.Http;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using System.Threading.Tasks;
+
+namespace K_ESCOMPASS_CLIENT.Model
+{
+    internal partial class E070_SimulationControl
+    {
+        /// <summary>
+        /// グループシミュレーションを実行する
+        /// </summary>
+        public async Task<bool> executeGroupSimulationAsync(bool isExecute)
+        {
+            if (!CheckInput(isExecute)) return false;
+
+            if (!await execGroupSimulation(isExecute)) return false;
+            return true;
+        }
+
+        /// <summary>
+        /// グループシミュレーションを実行する
+        /// </summary>
+        /// <param name="isExecute">発効の場合、true</param>
+        public async Task<bool> execGroupSimulation(bool isExecute)
+        {
+            // グループシミュレーション情報
+            var moto = Panel.selectKbn_1.SelectedItem as UdtHanyoNameRet;
+            var saki = Panel.selectKbn_2.SelectedItem as UdtHanyoNameRet;
+
+            // Only rows marked "D" are kept from the previous run, and makeGroupSimulationPrm then
+            // adds the rows for the chosen target. Without this filter, rows from an earlier call
+            // would be sent again.
+            GroupSimulationPrm = GroupSimulationPrm.Where(p => p.UPDATE_CD == "D").ToList();
+
+            // saki is dereferenced without a null check, so nothing may be selected in selectKbn_2
+            // when this runs.
+            makeGroupSimulationPrm(saki.HANYO_MEISHO_KBN, isExecute);
+
+            // 発効可能な情報が1件もない場合
+            if (GroupSimulationPrm.Count == 0) return true;
+
+            // GroupSimulationサービス引数
+            var wsWriteGroupSimulationPrm = new WsWriteGroupSimulationPrm();
+
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO)
+            {
+                var dalrivo_com = new DALRIVO_common();
+
+                // Under the DALRIVO option, mode 2/3 is used instead of 0/1 in two cases: a
+                // non-Tei estimate moving to kbn 0, or a Tei estimate moving to kbn 1. All other
+                // combinations fall back to 0/1.
+                if (!dalrivo_com.IsTeiBuken_DALRIVO(Panel.BukenInfo.MITSUMORICODE_TXT) && saki.HANYO_MEISHO_KBN == 0)
+                {
+                    wsWriteGroupSimulationPrm.Mode = isExecute ? 2 : 3;
+                }
+                else if (dalrivo_com.IsTeiBuken_DALRIVO(Panel.BukenInfo.MITSUMORICODE_TXT) && saki.HANYO_MEISHO_KBN == 1)
+                {
+                    wsWriteGroupSimulationPrm.Mode = isExecute ? 2 : 3;
+                }
+                else
+                {
+                    wsWriteGroupSimulationPrm.Mode = isExecute ? 0 : 1;
+                }
+            }
+            else
+            {
+                wsWriteGroupSimulationPrm.Mode = isExecute ? 0 : 1;
+            }
+
+            // Target comes from the first row of OrgGroupSimulation: 0 when its UCHIWAKE_NO is
+            // null, otherwise 1. First() throws when OrgGroupSimulation is empty.
+            wsWriteGroupSimulationPrm.Target = OrgGroupSimulation.First().UCHIWAKE_NO == null ? 0 : 1;
+            wsWriteGroupSimulationPrm.InMotoTeiKbn = moto.HANYO_MEISHO_KBN;
+            wsWriteGroupSimulationPrm.OutMotoTeiKbn = saki.HANYO_MEISHO_KBN;
+            wsWriteGroupSimulationPrm.GroupSimulationList = GroupSimulationPrm.ToArray();
+
+            EsHttpClient httpClient = EsHttpClient.Instance;
+
+            HttpResponseMessage response = await httpClient.SendRequestAsync(Win, "E010_Mitsumori.svc/WriteGroupSimulationData", wsWriteGroupSimulationPrm);
+
+            string status = ServiceUtility.GetStatus(response);
+
+            // Enum.Parse throws if the status text is not a member of the enum. Only ERROR counts
+            // as failure here, so every other status goes on to read the response body.
+            if ((ServiceStatusConstant.E010_WRITE_GROUP_SIMULATION)Enum.Parse(
+                typeof(ServiceStatusConstant.E010_WRITE_GROUP_SIMULATION), status) == ServiceStatusConstant.E010_WRITE_GROUP_SIMULATION.ERROR)
+            {
+                return false;
+            }
+
+            // IsUpdate is cleared only after the server reports a non-error status, so a failed
+            // write leaves the unsaved flag set.
+            this.IsUpdate = false;
+
+            return ServiceUtility.GetResponseObject<bool>(response);
+        }
+
+        /// <summary>
+        /// GetGroupSimulationサービスにアクセスし、グループシミュレーション情報を取得する
+        /// </summary>
+        public async Task<WsGroupSimulationData> GetGroupSimulationAsync(UdtKeyBukenUchiwakePrm prm)
+        {
+            EsHttpClient httpClient = EsHttpClient.Instance;
+
+            HttpResponseMessage response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetGroupSimulationData", prm);
+
+            string status = ServiceUtility.GetStatus(response);
+
+            switch ((ServiceStatusConstant.E010_GET_GROUP_SIMULATION)Enum.Parse(
+                typeof(ServiceStatusConstant.E010_GET_GROUP_SIMULATION), status))
+            {
+                case ServiceStatusConstant.E010_GET_GROUP_SIMULATION.SUCCESS:
+
+                    return ServiceUtility.GetResponseObject<WsGroupSimulationData>(response);
+
+                default:
+                    // Any status other than SUCCESS yields null, and callers must handle that.
+                    return null;
+            }
+        }
+
+        private IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> Search(IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> src, Func<rtBase, bool> match)
+        {
+
+            foreach (VmTree<UdtReadBeshiOyaTreeRet> item in src)
+            {
+                // Depth-first pre-order walk over the whole tree. Unlike the generic overload, it
+                // does not stop at the first match.
+                if (match(item.ShuruiMotoNo)) yield return item;
+
+                foreach (var res in Search(item.Children, match))
+                    yield return res;
+            }
+        }
+
+        private IEnumerable<VmTree<T>> Search<T>(IEnumerable<VmTree<T>> src, Func<rtBase, bool> match) where T : rtBase
+        {
+
+            // The reflection reads the first declared property of the first node's ShuruiMotoNo
+            // and uses it as the value every later node must match. First() throws on an empty
+            // src, and the casts to int? fail if that property is not an int or int?.
+            string propertyName = src.First().ShuruiMotoNo.GetType().GetProperties()[0].Name;
+            int? motoTei = (int?)src.First().ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(src.First().ShuruiMotoNo, null);
+
+            foreach (var r in src)
+            {
+                int? sakiTei = (int?)r.ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(r.ShuruiMotoNo, null);
+                // Enumeration stops at the first node that matches or whose value differs from the
+                // first node's. Later siblings are never visited, even if they would qualify.
+                if (match(r.ShuruiMotoNo) || motoTei != sakiTei)
+                {
+                    yield break;
+                }
+                else
+                {
+                    yield return r;
+
+                    // Descendants only pass if their value equals the first node's value. The
+                    // recursive call runs First() on r.Children, so a node with no children throws
+                    // here.
+                    foreach (var res in Search(r.Children, match).Cast<VmTree<T>>().Where(c => motoTei == (int?)c.ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(c.ShuruiMotoNo, null)))
+                        yield return res;
+                }
+            }
+        }
+    }
+}

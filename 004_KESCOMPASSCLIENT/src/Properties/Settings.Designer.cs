@@ -1,0 +1,907 @@
+namespace K_ESCOMPASS_CLIENT.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance;
+        
+        public Settings() {
+        }
+        
+        private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
+        }
+        
+        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+        }
+
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://{0}/")]
+        public string BASE_ADDRESS {
+            get {
+                return ((string)(this["BASE_ADDRESS"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        public global::System.Drawing.Size WIN_SIZE {
+            get {
+                return ((global::System.Drawing.Size)(this["WIN_SIZE"]));
+            }
+            set {
+                this["WIN_SIZE"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1073741824")]
+        public int MAX_FILE_SIZE {
+            get {
+                return ((int)(this["MAX_FILE_SIZE"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("集計表.xlsx")]
+        public string TEMPLATE_SHUKEIHYO {
+            get {
+                return ((string)(this["TEMPLATE_SHUKEIHYO"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Excel")]
+        public string TEMPLATE_PATH {
+            get {
+                return ((string)(this["TEMPLATE_PATH"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("比較表.xlsx")]
+        public string TEMPLATE_HIKAKUHYO {
+            get {
+                return ((string)(this["TEMPLATE_HIKAKUHYO"]));
+            }
+            set {
+                this["TEMPLATE_HIKAKUHYO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("資材分類表.xlsx")]
+        public string TEMPLATE_SHIZAIBUNRUI {
+            get {
+                return ((string)(this["TEMPLATE_SHIZAIBUNRUI"]));
+            }
+            set {
+                this["TEMPLATE_SHIZAIBUNRUI"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("見積依頼.xlsx")]
+        public string TEMPLATE_SHITAMITSUMORI {
+            get {
+                return ((string)(this["TEMPLATE_SHITAMITSUMORI"]));
+            }
+            set {
+                this["TEMPLATE_SHITAMITSUMORI"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_CAN_INP_WHEN_TANKA_IS_NULL {
+            get {
+                return ((bool)(this["ENV_CAN_INP_WHEN_TANKA_IS_NULL"]));
+            }
+            set {
+                this["ENV_CAN_INP_WHEN_TANKA_IS_NULL"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_CAN_MOVE_WHEN_SINGLECLICKED {
+            get {
+                return ((bool)(this["ENV_CAN_MOVE_WHEN_SINGLECLICKED"]));
+            }
+            set {
+                this["ENV_CAN_MOVE_WHEN_SINGLECLICKED"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MOVE_ALL_TANKA_CELL {
+            get {
+                return ((bool)(this["ENV_MOVE_ALL_TANKA_CELL"]));
+            }
+            set {
+                this["ENV_MOVE_ALL_TANKA_CELL"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_CAN_CHANGE_SHOSU_KETA {
+            get {
+                return ((bool)(this["ENV_CAN_CHANGE_SHOSU_KETA"]));
+            }
+            set {
+                this["ENV_CAN_CHANGE_SHOSU_KETA"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_COPY_TANI_AND_TANKA {
+            get {
+                return ((bool)(this["ENV_COPY_TANI_AND_TANKA"]));
+            }
+            set {
+                this["ENV_COPY_TANI_AND_TANKA"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_SAME_SOURCE_AND_TARGET {
+            get {
+                return ((bool)(this["ENV_SAME_SOURCE_AND_TARGET"]));
+            }
+            set {
+                this["ENV_SAME_SOURCE_AND_TARGET"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_EXCLUDE_INVALID_TANI {
+            get {
+                return ((bool)(this["ENV_EXCLUDE_INVALID_TANI"]));
+            }
+            set {
+                this["ENV_EXCLUDE_INVALID_TANI"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_TARGET_LOWER_LEVEL {
+            get {
+                return ((bool)(this["ENV_TARGET_LOWER_LEVEL"]));
+            }
+            set {
+                this["ENV_TARGET_LOWER_LEVEL"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_IMP_KAISO_CODE_AT_BCS {
+            get {
+                return ((bool)(this["ENV_IMP_KAISO_CODE_AT_BCS"]));
+            }
+            set {
+                this["ENV_IMP_KAISO_CODE_AT_BCS"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool ENV_EXP_KAISO_CODE_AT_BCS {
+            get {
+                return ((bool)(this["ENV_EXP_KAISO_CODE_AT_BCS"]));
+            }
+            set {
+                this["ENV_EXP_KAISO_CODE_AT_BCS"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(@"<?xml version=""1.0"" encoding=""utf-16""?>
+<ArrayOfAnyType xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"">
+  <anyType xsi:type=""xsd:int"">1</anyType>
+  <anyType xsi:type=""xsd:int"">2</anyType>
+  <anyType xsi:type=""xsd:int"">3</anyType>
+  <anyType xsi:type=""xsd:int"">4</anyType>
+  <anyType xsi:type=""xsd:int"">5</anyType>
+  <anyType xsi:type=""xsd:int"">6</anyType>
+  <anyType xsi:type=""xsd:int"">7</anyType>
+  <anyType xsi:type=""xsd:int"">8</anyType>
+  <anyType xsi:type=""xsd:int"">9</anyType>
+  <anyType xsi:type=""xsd:int"">10</anyType>
+</ArrayOfAnyType>")]
+        public global::System.Collections.ArrayList ENV_SET_MUNEBETSU_COLOR {
+            get {
+                return ((global::System.Collections.ArrayList)(this["ENV_SET_MUNEBETSU_COLOR"]));
+            }
+            set {
+                this["ENV_SET_MUNEBETSU_COLOR"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int ENV_SET_MUNEBETSU_DEFAULT_COLOR {
+            get {
+                return ((int)(this["ENV_SET_MUNEBETSU_DEFAULT_COLOR"]));
+            }
+            set {
+                this["ENV_SET_MUNEBETSU_DEFAULT_COLOR"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("11")]
+        public int ENV_SET_MUNEBETSU_SELECTED_COLOR {
+            get {
+                return ((int)(this["ENV_SET_MUNEBETSU_SELECTED_COLOR"]));
+            }
+            set {
+                this["ENV_SET_MUNEBETSU_SELECTED_COLOR"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("4096")]
+        public int ENCODE_DATA_BLOCK_SIZE {
+            get {
+                return ((int)(this["ENCODE_DATA_BLOCK_SIZE"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjOkiniiriSave OKINIIRI_ESCORT {
+            get {
+                return ((global::K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjOkiniiriSave)(this["OKINIIRI_ESCORT"]));
+            }
+            set {
+                this["OKINIIRI_ESCORT"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjOkiniiriSave OKINIIRI_COMPASS {
+            get {
+                return ((global::K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjOkiniiriSave)(this["OKINIIRI_COMPASS"]));
+            }
+            set {
+                this["OKINIIRI_COMPASS"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("棟別.xlsx")]
+        public string TEMPLATE_TOBETSU {
+            get {
+                return ((string)(this["TEMPLATE_TOBETSU"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public int MITSUMORI_MAX_UNDO_REDO {
+            get {
+                return ((int)(this["MITSUMORI_MAX_UNDO_REDO"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_COMPASS_BUKEN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_COMPASS_BUKEN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_BUKEN_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_COMPASS_CURSOR_KBN {
+            get {
+                return ((string)(this["MITSUMORI_LAST_COMPASS_CURSOR_KBN"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_CURSOR_KBN"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_COMPASS_UCHIWAKE_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_COMPASS_UCHIWAKE_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_UCHIWAKE_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MITSUMORI_LAST_COMPASS_VIEW_TYPE {
+            get {
+                return ((int)(this["MITSUMORI_LAST_COMPASS_VIEW_TYPE"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_VIEW_TYPE"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_ESCORT_BUKEN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_ESCORT_BUKEN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_BUKEN_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_ESCORT_CURSOR_KBN {
+            get {
+                return ((string)(this["MITSUMORI_LAST_ESCORT_CURSOR_KBN"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_CURSOR_KBN"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_ESCORT_UCHIWAKE_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_ESCORT_UCHIWAKE_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_UCHIWAKE_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MITSUMORI_LAST_ESCORT_VIEW_TYPE {
+            get {
+                return ((int)(this["MITSUMORI_LAST_ESCORT_VIEW_TYPE"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_VIEW_TYPE"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public string MITSUMORI_LAST_UNDER_MOTOTEI_KBN {
+            get {
+                return ((string)(this["MITSUMORI_LAST_UNDER_MOTOTEI_KBN"]));
+            }
+            set {
+                this["MITSUMORI_LAST_UNDER_MOTOTEI_KBN"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
+        public string MITSUMORI_LAST_UPPER_MOTOTEI_KBN {
+            get {
+                return ((string)(this["MITSUMORI_LAST_UPPER_MOTOTEI_KBN"]));
+            }
+            set {
+                this["MITSUMORI_LAST_UPPER_MOTOTEI_KBN"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_ESCORT_UCHIWAKE_PATTERN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_ESCORT_UCHIWAKE_PATTERN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_UCHIWAKE_PATTERN_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_ESCORT_MEISAI_PATTERN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_ESCORT_MEISAI_PATTERN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_ESCORT_MEISAI_PATTERN_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_COMPASS_UCHIWAKE_PATTERN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_COMPASS_UCHIWAKE_PATTERN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_UCHIWAKE_PATTERN_NO"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MITSUMORI_LAST_COMPASS_MEISAI_PATTERN_NO {
+            get {
+                return ((string)(this["MITSUMORI_LAST_COMPASS_MEISAI_PATTERN_NO"]));
+            }
+            set {
+                this["MITSUMORI_LAST_COMPASS_MEISAI_PATTERN_NO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("見積書印刷.xlsx")]
+        public string TEMPLATE_MITSUMORISHO { 
+            get {
+                return ((string)(this["TEMPLATE_MITSUMORISHO"]));
+            }
+            set {
+                this["TEMPLATE_MITSUMORISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Office2013SkyBlue")]
+        public string THEME_ID {
+            get {
+                return ((string)(this["THEME_ID"]));
+            }
+            set {
+                this["THEME_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("pack://application:,,,/GrapeCity.WPF.SpreadGrid;component/Themes/Office2010.Blue.xam" +
+            "l")]
+        public string SPREAD_DESIGN {
+            get {
+                return ((string)(this["SPREAD_DESIGN"]));
+            }
+            set {
+                this["SPREAD_DESIGN"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("RIBC.xlsx")]
+        public string TEMPLATE_RIBC {
+            get {
+                return ((string)(this["TEMPLATE_RIBC"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_BUI {
+            get {
+                return ((bool)(this["LOCK_BUI"]));
+            }
+            set {
+                this["LOCK_BUI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_MEISHO {
+            get {
+                return ((bool)(this["LOCK_MEISHO"]));
+            }
+            set {
+                this["LOCK_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_TEKIYO {
+            get {
+                return ((bool)(this["LOCK_TEKIYO"]));
+            }
+            set {
+                this["LOCK_TEKIYO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_SURYO {
+            get {
+                return ((bool)(this["LOCK_SURYO"]));
+            }
+            set {
+                this["LOCK_SURYO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_TANI {
+            get {
+                return ((bool)(this["LOCK_TANI"]));
+            }
+            set {
+                this["LOCK_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_TANKA {
+            get {
+                return ((bool)(this["LOCK_TANKA"]));
+            }
+            set {
+                this["LOCK_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool LOCK_KINGAKU {
+            get {
+                return ((bool)(this["LOCK_KINGAKU"]));
+            }
+            set {
+                this["LOCK_KINGAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LOCK_REMARKS {
+            get {
+                return ((bool)(this["LOCK_REMARKS"]));
+            }
+            set {
+                this["LOCK_REMARKS"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Collections.ArrayList ESCORT_SPREAD_COLUMN {
+            get {
+                return ((global::System.Collections.ArrayList)(this["ESCORT_SPREAD_COLUMN"]));
+            }
+            set {
+                this["ESCORT_SPREAD_COLUMN"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        public global::System.Collections.ArrayList ESCORT_SPREAD_WIDTH {
+            get {
+                return ((global::System.Collections.ArrayList)(this["ESCORT_SPREAD_WIDTH"]));
+            }
+            set {
+                this["ESCORT_SPREAD_WIDTH"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string LOCALE {
+            get {
+                return ((string)(this["LOCALE"]));
+            }
+            set {
+                this["LOCALE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("見積比較.xlsx")]
+        public string TEMPLATE_MITSUMORI_GYOSHA_HIKAKUHYO { 
+            get {
+                return ((string)(this["TEMPLATE_MITSUMORI_GYOSHA_HIKAKUHYO"]));
+            }
+            set {
+                this["TEMPLATE_MITSUMORI_GYOSHA_HIKAKUHYO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool STAND_ALONE_FLG {
+            get {
+                return ((bool)(this["STAND_ALONE_FLG"]));
+            }
+            set {
+                this["STAND_ALONE_FLG"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string SERVER_NAME {
+            get {
+                return ((string)(this["SERVER_NAME"]));
+            }
+            set {
+                this["SERVER_NAME"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("localhost:53200")]
+        public string STAND_ALONE_HOST {
+            get {
+                return ((string)(this["STAND_ALONE_HOST"]));
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("admin")]
+        public string LOGIN_USER_ID {
+            get {
+                return ((string)(this["LOGIN_USER_ID"]));
+            }
+            set {
+                this["LOGIN_USER_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-1")]
+        public int MEISAI_COLOR {
+            get {
+                return ((int)(this["MEISAI_COLOR"]));
+            }
+            set {
+                this["MEISAI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-1447447")]
+        public int UNENABLE_COLOR {
+            get {
+                return ((int)(this["UNENABLE_COLOR"]));
+            }
+            set {
+                this["UNENABLE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int KOHI_COLOR {
+            get {
+                return ((int)(this["KOHI_COLOR"]));
+            }
+            set {
+                this["KOHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int TSUGITE_COLOR {
+            get {
+                return ((int)(this["TSUGITE_COLOR"]));
+            }
+            set {
+                this["TSUGITE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int ISHIKI_COLOR {
+            get {
+                return ((int)(this["ISHIKI_COLOR"]));
+            }
+            set {
+                this["ISHIKI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int KEIHI_COLOR {
+            get {
+                return ((int)(this["KEIHI_COLOR"]));
+            }
+            set {
+                this["KEIHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-4144960")]
+        public int HAIJO_COLOR {
+            get {
+                return ((int)(this["HAIJO_COLOR"]));
+            }
+            set {
+                this["HAIJO_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-4210689")]
+        public int COMMENT_COLOR {
+            get {
+                return ((int)(this["COMMENT_COLOR"]));
+            }
+            set {
+                this["COMMENT_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-4194369")]
+        public int SHOKEI_COLOR {
+            get {
+                return ((int)(this["SHOKEI_COLOR"]));
+            }
+            set {
+                this["SHOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-16385")]
+        public int CHUKEI_COLOR {
+            get {
+                return ((int)(this["CHUKEI_COLOR"]));
+            }
+            set {
+                this["CHUKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-8257")]
+        public int DAIKEI_COLOR {
+            get {
+                return ((int)(this["DAIKEI_COLOR"]));
+            }
+            set {
+                this["DAIKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-2113537")]
+        public int SANKOUKEI_COLOR {
+            get {
+                return ((int)(this["SANKOUKEI_COLOR"]));
+            }
+            set {
+                this["SANKOUKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-4194337")]
+        public int SHOHIZEI_COLOR {
+            get {
+                return ((int)(this["SHOHIZEI_COLOR"]));
+            }
+            set {
+                this["SHOHIZEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-10753")]
+        public int SAIYASUNE_COLOR {
+            get {
+                return ((int)(this["SAIYASUNE_COLOR"]));
+            }
+            set {
+                this["SAIYASUNE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-32640")]
+        public int KANKEIGIRI_COLOR {
+            get {
+                return ((int)(this["KANKEIGIRI_COLOR"]));
+            }
+            set {
+                this["KANKEIGIRI_COLOR"] = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Net.Http;
+using Newtonsoft.Json;
+using GrapeCity.Spread.Excel.IO;
+using Infragistics.Documents.Excel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ColumnDefinition;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ReportDefinition;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.Validator;
+using K_ESCOMPASS_CLIENT.Common.UserDataType;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Common.Validator;
+using K_ESCOMPASS_CLIENT.Common.Composition;
+using K_ESCOMPASS_CLIENT.Common.Constants;
+using K_ESCOMPASS_CLIENT.Common.Helper;
+using K_ESCOMPASS_CLIENT.Common.ColumnDefinition;
+using K_ESCOMPASS_CLIENT.Common.ReportDefinition;
+using K_ESCOMPASS_CLIENT.Common.Exceptions;
+using KLib = BRATEFEN.Util;
+using KLibClass = BRATEFEN.Class;
+using KLibData = BRATEFEN.DataObject;
+using Client_Custom = SYMETEC_CLIENT_CUSTOM.Class.DataObject;
+using IGC_Custom = IG_CLIENT_CUSTOM.IgCommonClass.DataObject;
+using BRATEFEN.DataObject;
+using K_ESCOMPASS_CLIENT_CUSTOM.CommonClass.DataObject;
+using IG_CLIENT_CUSTOM.IgCommonClass.ColumnDefinition;
+using SYMETEC_CLIENT_CUSTOM;
+using IG_CLIENT_CUSTOM;
+using IgCommonClass = IG_CLIENT_CUSTOM.IgCommonClass;
+using K_ESCOMPASS_CLIENT.Resource;
+using BRATEFEN.Utility;
+using Newtonsoft.Json.Linq;
+using SYMETEC_COMMON_LIB;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using Infragistics.Windows.DeliveryService;
+using K_ESCOMPASS_CLIENT.Common;
+using SymetecCommon = SYMETEC_COMMON_LIB;
+using SYMETEC_COMMON_LIB.UserDataType;
+using SYMETEC_CLIENT_CUSTOM.CommonClass.DataObject;
+using SYMETEC_CLIENT_CUSTOM.Class;
+
+using Infragistics.Windows.Editors;
+using BRATEFEN;
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// B010_022_MasterExcelShutsuRyoku.xaml の相互作用ロジック
+    /// </summary>
+    public partial class B010_022_MasterExcelShutsuRyoku : KXamRibbonWindow
+    {
+        /// <summary>
+        /// 世代リスト取得
+        /// </summary>
+        private async System.Threading.Tasks.Task<IEnumerable<UdtSedaiRet>> getSedaiList()
+        {
+            EsHttpClient client = EsHttpClient.Instance;
+            // The request carries a null int? body, so the service receives no filter and returns
+            // every generation for all masters.
+            var response = await client.SendRequestAsync<int?>(this, "Z010_Sedai.svc/GetSedaiList", null);
+            //HttpResponseMessageからMSG部分を取得します
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            // Sets allSedaiList from the response before the no-data check, so it is replaced even
+            // when the method then returns null; the Loaded handler assigns it again on success.
+            allSedaiList = ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response);
+            //定掛率の世代リストを取得
+            this.allTeiKakeritsuSedaiList = allSedaiList.Where(x => x.MASTER_KBN == 26);
+            //データが存在しなかったら
+            if ((ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), status) ==
+                ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.K0B0_MST_SEDAI_KANRI_LIST_NODATA)
+            {
+                //取得エラー
+                System.Windows.MessageBox.Show(Message.EB010_010, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                // Null tells the Loaded handler to stop; the error dialog has already been shown
+                // here, so the caller shows nothing more.
+                return null;
+            }
+            // Deserializes the response a second time instead of returning allSedaiList, so the
+            // caller gets a separate enumeration of the same payload.
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response);
+        }
+
+
+        /// <summary>
+        /// Async void event handler: each await resumes on the UI thread, and an exception thrown
+        /// here is not returned to any caller.
+        /// </summary>
+        private async void B010_022_MasterExcelShutsuRyoku_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Both import lists start empty on every load, so nothing held over from an earlier
+            // load remains.
+            importSedaiKanriList = new List<UdtMstSedaiKanri>();
+            importSedaiKanriDetailList = new List<UdtMstSedaiKanriDetail>();
+
+            // mstTaniListを取得する
+            mstTaniList = await getMstTaniAsync();
+
+            //世代リストを取得する
+            var listResult = await getSedaiList();
+            // A null result means no generation data was found; the combo boxes, sheet list and
+            // checkboxes are left unfilled.
+            if (listResult == null)
+            {
+                return;
+            }
+            allSedaiList = listResult;
+
+            //マスタ管理リストを取得する
+            var controlResult = await getSedaiKanriMaster();
+            // Stops before binding when the management list could not be obtained, so the combo
+            // gets no ItemsSource.
+            if (controlResult == null)
+            {
+                return;
+            }
+            mstSedaiKanriList = controlResult;
+
+            // masterKanriListのItemSourceに値をセットする
+            this.Cmb_masterSedaiSentaku.ItemsSource = controlResult;
+
+            //世代コンボにデータを設定する
+            bool ret = await setComboBoxValue();
+            //sheet一覧にデータを設定する
+            setSheetComboBox(false);
+            //checkboxにデータを設定する
+            checkBoxSetting(true);
+        }
+    }
+}

@@ -1,0 +1,1210 @@
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Editors;
+using GC_CLIENT_CUSTOM;
+using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT.FormController;
+using K_ESCOMPASS_CLIENT.Utility;
+using K_ESCOMPASS_CLIENT_LIB;
+using K_ESCOMPASS_COMMON_LIB;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DataCore;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using K_ESCOMPASS_COMMON_LIB.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_CLIENT_CUSTOM;
+using BRATEFEN.Utility;
+using SYMETEC_KBL_LIB;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Microsoft.VisualBasic.FileIO;
+using SYMETEC_COMMON_LIB.DataObject.WebService;
+using BRATEFEN.DataObject.WebService;
+using SYMETEC_KBL_LIB.DataObject.LOADER_KBL_RES;
+using BRATEFEN.DataObject.DataCore;
+using K_ESCOMPASS_STUB_LIB.Const;
+using K_ESCOMPASS_STUB_LIB;
+using System.Data;
+using System.Windows.Input.StylusPlugIns;
+using FILE_UPLOAD_RESULT = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.FILE_UPLOAD_RESULT;
+using YOKYU_KBN = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.YOKYU_KBN;
+using BUKENLOAD_MODE = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.BUKENLOAD_MODE;
+using C010_GET_EDITING_STATE = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C010_GET_EDITING_STATE;
+using RESULT = SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// C010_010_ProjectBuken.xaml の相互作用ロジック
+    /// </summary>
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow
+    {
+        internal KSpreadGrid bukenSpread;
+
+        /// <summary>
+        /// プロジェクト建物表KSpreadGridD
+        /// </summary>
+        /// <param name="pjBukenList"></param>
+        /// <param name="spread"></param>
+        private async void setProjectBukenListAsync(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList, KSpreadGrid spread, [CallerMemberName] string name = "")
+        {            
+            // A null or empty list leaves the grid and its current ItemsSource unchanged.
+            if (pjBukenList == null) { return; }
+            if (pjBukenList.Count() <= 0) { return; }
+
+            // ConfigureAwait(true) keeps the code after this await on the UI thread, because it
+            // writes row properties and spread.ItemsSource.
+            var shitenName = await ((App)Application.Current).wsAccess.WsGetNameShitenAll().ConfigureAwait(true);
+
+            foreach (var pjBuken in pjBukenList)
+            {
+                //見積発行
+                if (!string.IsNullOrWhiteSpace(pjBuken.KENSA_CD) &&
+                    !string.IsNullOrWhiteSpace(pjBuken.SEIDO_CD))
+                {
+                    // The estimate icon is set only when both KENSA_CD and SEIDO_CD are filled;
+                    // otherwise the path is cleared so a reused row shows no stale icon.
+                    pjBuken.MITSUMORI_ICON_PATH = UserUtility.getImagePath(pjBuken.KENSA_CD, pjBuken.SEIDO_CD);
+                }
+                else
+                {
+                    pjBuken.MITSUMORI_ICON_PATH = null;
+                }
+
+                //作業ステータス
+                if (!string.IsNullOrWhiteSpace(pjBuken.SAGYO_STATUS_CD))
+                {
+                    // The work-status icon comes from the work_status icon set keyed by
+                    // SAGYO_STATUS_CD; a blank code clears it.
+                    pjBuken.SAGYO_STATUS_IMG = UserUtility.getImagePath(StatusInfo.IconEnum.work_status, pjBuken.SAGYO_STATUS_CD);
+                }
+                else
+                {
+                    pjBuken.SAGYO_STATUS_IMG = null;
+                }
+
+                // SHITEN_CD is overwritten with the branch display name looked up by
+                // SHITEN_BUKEN_CD, so after this loop it holds a name, not a code. When no branch
+                // matches, it becomes null.
+                pjBuken.SHITEN_CD = shitenName.Find(x => x.SHITEN_CD == pjBuken.SHITEN_BUKEN_CD)?.SHITEN_NAME;
+
+            }
+
+            // The rows are bound before the new-product column and unit prices are filled, so the
+            // grid shows first and these values fill in later.
+            spread.ItemsSource = pjBukenList;
+
+            //新製品判別結果列の設定
+            if (!shitenkanBukenHyojiModeFlg)
+            {
+                // Only rows whose raw is null are sent for the new-product check.
+                IEnumerable<UdtIOProjectBukenInf_List> shinseihinBukenList = pjBukenList.Where(x => x != null && x.raw == null);
+                // Returning here also skips the VE unit-price pass below when no row needs the
+                // new-product check.
+                if (!shinseihinBukenList.IsAny()) { return; }
+
+                await UserUtility.SetShinseihinBetsuetsuSpreadValueAsync(shinseihinBukenList.Select(x => x.BUKEN_NO.ToString()), spread).ConfigureAwait(true);
+            }
+
+            // Contract totals and per-tsubo unit prices are computed only under the VE option.
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE)
+            {
+                setTsuboTanka(pjBukenList);
+            }
+        }
+
+
+
+        /// <summary>
+        /// プロジェクト建物表KSpreadGridD
+        /// </summary>
+        /// <param name="pjBukenList"></param>
+        private async Task<bool> setTsuboTankaAsync(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList)
+        {
+            // Returns false for null or empty input, and true when the option is not VE and
+            // nothing is computed.
+            if (pjBukenList == null) { return false; }
+            if (pjBukenList.Count() <= 0) { return false; }
+
+            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE) { return true; }
+
+            // The per-building web calls run one after another inside the progress processor, so
+            // each building costs one full round of requests.
+            await new ProgressTaskProcessor().ExecTaskAsync(async () =>
+             {
+                 foreach (var pjBuken in pjBukenList)
+                 {
+                     var kagamiKingaku = await getKagamiKingaku(pjBuken).ConfigureAwait(true);
+
+                     pjBuken.KAGAMI_DAT = kagamiKingaku.Item1;
+                     pjBuken.KAGAMI_TSUBO_TANKA = kagamiKingaku.Item2;
+                     pjBuken.KAGAMI_LOAD_CNT = kagamiKingaku.Item3;
+                     pjBuken.KAGAMI_ZEUIKO_CNT = kagamiKingaku.Item4;
+                 }
+             }).ConfigureAwait(true);
+
+            return true;
+        }
+
+        /// <summary>
+        /// プロジェクト建物表KSpreadGridD
+        /// </summary>
+        /// <param name="pjBukenList"></param>
+        private async void setTsuboTanka(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList)
+        {
+            // Fire-and-forget form of the pass above: callers cannot await it, and exceptions are
+            // not returned to them.
+            if (pjBukenList == null) { return; }
+            if (pjBukenList.Count() <= 0) { return; }
+
+            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE) { return; }
+
+            await new ProgressTaskProcessor().ExecTaskAsync(async () =>
+            {
+                foreach (var pjBuken in pjBukenList)
+                {
+                    var kagamiKingaku = await getKagamiKingaku(pjBuken).ConfigureAwait(true);
+
+                    pjBuken.KAGAMI_DAT = kagamiKingaku.Item1;
+                    pjBuken.KAGAMI_TSUBO_TANKA = kagamiKingaku.Item2;
+                    pjBuken.KAGAMI_LOAD_CNT = kagamiKingaku.Item3;
+                    pjBuken.KAGAMI_ZEUIKO_CNT = kagamiKingaku.Item4;
+                }
+            }).ConfigureAwait(true);
+        }
+
+        /// <summary>
+        /// 鏡建設金額算出
+        /// </summary>
+        /// <param name="pjBuken"></param>
+        private async Task<Tuple<decimal?, decimal?, decimal?, decimal?>> getKagamiKingaku(UdtIOProjectBukenInf_List pjBuken)
+        {
+
+            // One context is shared by all requests for this building.
+            KESContext kesContext = new KESContext();
+
+            //原価計積算DB.税抜);
+            var load_dat_list = await new WsHoyoKeisanData(kesContext).WsSelectLoadDatAsync(new WsParamLoadTsubo()
+            {
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                BukenNo = (int)pjBuken.BUKEN_NO,
+                OptionCode = (int)((App)Application.Current).OptionCode,
+                taxType = 1,
+                zeuikoShuturyokuFlg = false
+            }).ConfigureAwait(false);
+
+            //原価計積算DB.総額);
+            var load_dat_list_gakuage = await new WsHoyoKeisanData(kesContext).WsSelectLoadDatAsync(new WsParamLoadTsubo()
+            {
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                BukenNo = (int)pjBuken.BUKEN_NO,
+                OptionCode = (int)((App)Application.Current).OptionCode,
+                taxType = 2,
+                zeuikoShuturyokuFlg = false
+            }).ConfigureAwait(false);
+
+            //税抜保有契約金額
+            var FUDANOSAE_SUM = new WsHoyoKeisanData(kesContext).WsSelectTAKATORI_RECORD(new WsParamFudanosaeListGet()
+            {
+                MODE = DB_ESCMP.FUDANOSAE_HOYO,
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                BukenNo = (int)pjBuken.BUKEN_NO,
+                OptionCode = (int)((App)Application.Current).OptionCode,
+                TaxType = CommonConstant.GENGAKUZEIKBN_ZEINUKI,
+                tantoshaCode = UserUtility.GetLoginUserInfo().tantoshaCode,
+                STATUS = ClientConstant.STATUS_IGNORE
+            }).FirstOrDefault();
+
+            //総額保有契約金額
+            var FUDANOSAE_SUM_GAKUAGE = new WsHoyoKeisanData(kesContext).WsSelectTAKATORI_RECORD(new WsParamFudanosaeListGet()
+            {
+                MODE = DB_ESCMP.FUDANOSAE_HOYO,
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                BukenNo = (int)pjBuken.BUKEN_NO,
+                OptionCode = (int)((App)Application.Current).OptionCode,
+                TaxType = CommonConstant.GENGAKUZEIKBN_GAKUAGE,
+                tantoshaCode = UserUtility.GetLoginUserInfo().tantoshaCode,
+                STATUS = ClientConstant.STATUS_IGNORE
+            }).FirstOrDefault();
+
+            // All results stay null until a source supplies them, so the grid can show blank
+            // instead of zero.
+            decimal? ZeinukiKenchikuKingaku = null;
+            decimal? GakuageKenchikuKingaku = null;
+            decimal? kagamiTsuboTanka = null;
+            decimal? tsuboSu = null;
+            decimal? zeuikoCount = null;
+
+
+            if (load_dat_list != null)
+            {
+                // 坪数取得
+                WsInWaln wsInWaln = new WsInWaln();
+                wsInWaln.BukenNo = pjBuken.BUKEN_NO.ToString();
+                wsInWaln.OptionCode = ((App)Application.Current).OptionCode.ToString();
+
+                WsOutWaln wsOutWaln = await new WsCommonInfoAccess(kesContext).getByBukenShoyu(wsInWaln);
+
+                // The floor area comes from SEKO_MEN_S when it is filled, otherwise from MEN_S; if
+                // neither is set, tsuboSu stays null.
+                if (wsOutWaln != null)
+                {
+                    if (!string.IsNullOrWhiteSpace(wsOutWaln.SEKO_MEN_S))
+                    {
+                        // Convert.ToDecimal throws on text that is not a number, and this method
+                        // does not catch it.
+                        tsuboSu = Convert.ToDecimal(wsOutWaln.SEKO_MEN_S);
+                    }
+                    else if (!string.IsNullOrWhiteSpace(wsOutWaln.MEN_S))
+                    {
+                        tsuboSu = Convert.ToDecimal(wsOutWaln.MEN_S);
+                    }
+                }
+
+
+                // Only the first estimate row supplies the total; the other rows only count toward
+                // zeuikoCount.
+                var load_dat_first = load_dat_list.First();
+
+                //原価計積算DB.税抜);
+                ZeinukiKenchikuKingaku = load_dat_first.TOTAL_KAKAKU_KIHON_SUM;
+                if (FUDANOSAE_SUM != null)
+                {
+                    // On nullable decimals, += gives null if either side is null, so a missing
+                    // estimate total keeps the contract amount null as well.
+                    ZeinukiKenchikuKingaku += FUDANOSAE_SUM.LOAD_KAKAKU_KIHON_SUM;
+                }
+
+                // A null tsuboSu also passes this test, and the division then yields null instead
+                // of throwing. Example: 30,000,000 / 30 tsubo = 1,000,000 per tsubo.
+                if (tsuboSu != 0)
+                {
+                    // The unit price is always based on the tax-excluded amount, never on the
+                    // gross amount.
+                    kagamiTsuboTanka = ZeinukiKenchikuKingaku / tsuboSu;
+                }
+
+
+
+                //鏡建設．総額の場合、総額へ
+                if (load_dat_list_gakuage != null)
+                {
+                    var load_dat_first_gakuage = load_dat_list_gakuage.First();
+                    GakuageKenchikuKingaku = load_dat_first_gakuage.TOTAL_KAKAKU_KIHON_SUM;
+                    if (FUDANOSAE_SUM_GAKUAGE != null)
+                    {
+                        GakuageKenchikuKingaku += FUDANOSAE_SUM_GAKUAGE.LOAD_KAKAKU_KIHON_SUM;
+                    }
+                }
+                else
+                {
+                    // Without gross estimate rows, the gross amount takes the tax-excluded total,
+                    // including the held contract.
+                    GakuageKenchikuKingaku = ZeinukiKenchikuKingaku;
+                }
+
+
+                // zeuikoCount is the number of tax-excluded estimate rows returned.
+                zeuikoCount = load_dat_list.Count();
+
+            }
+            else
+            {
+                // Without estimate rows, only the held-contract amounts are used; the unit price
+                // and the row count stay null.
+                if (FUDANOSAE_SUM != null)
+                {
+                    ZeinukiKenchikuKingaku = FUDANOSAE_SUM.LOAD_KAKAKU_KIHON_SUM;
+                }
+
+                if (FUDANOSAE_SUM_GAKUAGE != null)
+                {
+                    GakuageKenchikuKingaku = FUDANOSAE_SUM_GAKUAGE.LOAD_KAKAKU_KIHON_SUM;
+                }
+            }
+
+            //鏡契約を合わせる
+            var wsRes = await ((App)Application.Current).wsAccess.WsKenchikuKeieikanryKagamiKingaku(new WsParamKagamiKingakuSelect()
+            {
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                BukenNo = (int)pjBuken.BUKEN_NO,
+                OptionCode = (int)((App)Application.Current).OptionCode
+            }).ConfigureAwait(true);
+
+            //原価計積算DB.税抜);
+            if (wsRes != null)
+            {
+                // The cover-contract amounts are added last. As above, a null on either side gives
+                // null, not the other operand.
+                ZeinukiKenchikuKingaku = ZeinukiKenchikuKingaku + wsRes.ZeinukiKingaku;
+                GakuageKenchikuKingaku = GakuageKenchikuKingaku + wsRes.GakuageKingaku;
+            }
+
+            // Tuple order is tax-excluded amount, unit price, row count, gross amount; the callers
+            // assign the items by position.
+            return new Tuple<decimal?, decimal?, decimal?, decimal?>(ZeinukiKenchikuKingaku, kagamiTsuboTanka, zeuikoCount, GakuageKenchikuKingaku);
+        }
+
+        /// <summary>
+        /// 編集状態の設定
+        /// </summary>
+        /// <param name="pjBukenList"></param>
+        private async void setEditingState(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList)
+        {
+            // Nothing is changed for a null or empty list.
+            if (pjBukenList == null) { return; }
+            if (pjBukenList.Count() <= 0) { return; }
+
+            bool hideCheck = false;
+            string bukennos = null;
+
+            //タスク分割する、重かった
+            var itemCount = pjBukenList.Count();
+            // Rows are processed in blocks of 20, and each block's dispatcher tasks are awaited
+            // before the next block starts. Example: 45 rows give 45/20 = 2, plus 1 for the
+            // remainder, so 3 blocks of 20, 20 and 5.
+            var blockSize = 20;
+            var nTasks = itemCount / blockSize + ((itemCount % blockSize) > 0 ? 1 : 0);
+            var loopCount = 0;
+            for (var blockNo = 0; blockNo < nTasks; blockNo++)
+            {
+                var taskList = new List<Task>();
+                var lastBlock = (blockNo + 1) == nTasks;
+
+                for (int i = 0; i < blockSize; i++)
+                {
+                    // Only the last block can run out of rows early; loopCount is the position in
+                    // the whole list, not in the block.
+                    if (lastBlock && loopCount >= itemCount)
+                    {
+                        break;
+                    }
+
+                    // This check runs only until the first match and only when the option code is
+                    // 1. After a match, hideCheck stops further checks, and the warning at the end
+                    // is shown once.
+                    if (!hideCheck && K_ESCOMPASS_CLIENT.Utility.KengenUtility.GetOptionCode() == 1
+                            && K_ESCOMPASS_CLIENT.Utility.UserUtility.isHideKairyoukenCd("", pjBukenList.ElementAt(loopCount).BUKEN_TANTOSHA_CD))
+                    {
+                        // On a match, every building number in the list is collected into one
+                        // comma-separated string for the warning, not just the matching one.
+                        foreach (var v in pjBukenList)
+                        {
+                            if (bukennos == null)
+                            {
+                                bukennos = v.BUKEN_NO.ToString();
+                            }
+
+                            else
+                            {
+                                bukennos = bukennos + "," + v.BUKEN_NO;
+                            }
+                        }
+                        hideCheck = true;
+                    }
+
+
+
+                    var pjBuken = pjBukenList.ElementAt(loopCount);
+
+                    if (pjBuken == null)
+                    {
+                        continue;
+                    }
+
+                    // Another user's lock is kept unless the login user holds the
+                    // LOCK_EDITST_ISFREE role.
+                    if (pjBuken.UPDATE_USER_CD != UserUtility.GetLoginUserInfo().tantoshaCode && !clsWindowsAuthenticationInfo.GetLoginInfo().UserParameter.LoginHasKengenFlag(EsconpassRole.LOCK_EDITST_ISFREE))
+                    {                        
+                        // EDIT_ST 1 is the locked state. The previous state and the locking user's
+                        // name are saved before any release, so the row can still show who held
+                        // it.
+                        if (pjBuken.EDIT_ST.HasValue && pjBuken.EDIT_ST == 1)
+                        {
+                            pjBuken.CHOKUZEN_EDIT_ST = pjBuken.EDIT_ST;
+                            pjBuken.CHOKUZEN_EDIT_USER = UserUtility.GetUserNameByTantoshaCd(pjBuken.UPDATE_USER_CD);
+
+                            taskList.Add(Task.Run(() =>
+                            {
+                                // The release is done through the dispatcher because the row is
+                                // bound to the grid. It clears the lock only when forced release
+                                // is permitted.
+                                App.Current.Dispatcher.Invoke(() =>
+                                {
+                                    // 強制解除可能な場合は強制解除を許可する
+                                    if (K_ESCOMPASS_CLIENT.Utility.KengenUtility.HasEditStKyosei())
+                                    {
+                                        pjBuken.EDIT_ST = 0;
+                                    }
+                                });
+                            }));
+                        }
+                    }
+                    else
+                    {
+                        // 自分の編集かつ下書きの場合、強制解除OKにする
+                        if (pjBuken.UPDATE_USER_CD == UserUtility.GetLoginUserInfo().tantoshaCode && pjBuken.EDIT_ST == 1)
+                        {
+                            pjBuken.EDIT_ST = 0;
+                        }
+                    }
+                    loopCount++;
+                }
+                // Each block's releases finish before the next block is read.
+                await Task.WhenAll(taskList).ConfigureAwait(true);
+            }
+
+            if (hideCheck == true)
+            {
+                              // The warning lists every building number that was shown, and tells
+                              // the user how the lock can be lifted.
+                              MessageBox.Show("現在、ログインユーザーが権限を持たない部署の工事番号「" + bukennos + "」の建物情報が画面に表示されています。\n表示されている工事番号の編集状態はロック状態に変更されます。\nロック状態を解除したい場合は、一度該当工事番号の建物画面を「閉じる」か、" +
+            "\n「ツール」タブにある「集計再計算」を実行するか、またはシステム管理者にご連絡下さい。", "確認", MessageBoxButton.OK, MessageBoxImage.Warning);            
+            }
+        }
+
+        /// <summary>
+        /// 編集状態を取得
+        /// </summary>
+        /// <param name="bukenNo"></param>
+        /// <returns></returns>
+        private async Task<C010_GET_EDITING_STATE> getEditingState(int? bukenNo)
+        {
+            // Asks the service for the current edit state of one building in the current database
+            // and option.
+            return await ((App)Application.Current).wsAccess.WsGetEditSt(new StubWsParamGetEditSt
+            {
+                BukenNo = bukenNo,
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                OptionCode = (int)((App)Application.Current).OptionCode,
+            }).ConfigureAwait(true);
+        }
+
+        //コマンドの有効状態の判定を行う。
+
+        #region コマンドの有効状態
+        public bool judgeDispState(EXEC_TYPE execType)
+        {
+            bool isActivexecType = false;
+            // In select mode, import is the only command enabled, and it is returned before any
+            // other rule applies.
+            if (editMode == EDIT_FLG.SELECT && execType == EXEC_TYPE.TYPE_IMPORT)
+            {
+                return true;
+            }
+            //モード制御
+            //選択モードは包含型Import以外は無効
+            //EXCEL過去データ取込み中は他のItem使用不可
+            if (K_ESCOMPASS_CLIENT.Utility.KengenUtility.GetOptionCode() == 1 ||
+               !shitenkanBukenHyojiModeFlg)
+            {
+                //選択モード
+                if (editMode == EDIT_FLG.SELECT)
+                {
+                    return false;
+                }
+
+                //無効にするモード//-----ファイル-----
+                if (activeMode == PJ_BK_MODE.BUKEN &&
+                   isEmptySpread(projectSpread))
+                {
+                    // With the building pane active and the project grid empty, every command is
+                    // disabled.
+                    return false;
+                }
+                if (activeMode == PJ_BK_MODE.TREE || activeMode == PJ_BK_MODE.PROJECT)
+                {
+                    if (isEmptySpread(projectSpread) && execType == EXEC_TYPE.TYPE_BUKENSAVE)
+                    {
+                        return false;
+                    }
+                }
+                //保存
+                EXEC_TYPE[] buttons =
+                {
+                    EXEC_TYPE.TYPE_BUKENSAVE,/*建物保存*/
+                    EXEC_TYPE.TYPE_CUT,/*切り取り*/
+                    EXEC_TYPE.TYPE_DELETE,/*削除*/
+                    EXEC_TYPE.TYPE_NEW,
+                    EXEC_TYPE.TYPE_OYABUKENSAVE,/*親建物保存は無効*/
+                    EXEC_TYPE.TYPE_UPLOAD,/*ファイルアップロード*/
+                    EXEC_TYPE.TYPE_COPY,/*コピー*/
+                    EXEC_TYPE.TYPE_IMPORT,/*Excel取込み*/
+                    EXEC_TYPE.TYPE_EXPORT,
+                    EXEC_TYPE.TYPE_SOLVIRIXCSV,
+                    EXEC_TYPE.TYPE_REDUCE_DATA,
+                };
+
+                // These commands are decided by enableCommand alone, so the selection rules in the
+                // switch below do not apply to them.
+                if (buttons.Contains(execType))
+                {
+                    return enableCommand(execType);
+                }
+                if (execType == EXEC_TYPE.TYPE_PASTE)
+                {
+
+                    // Pasting into another branch's civil work is refused. When registration is
+                    // allowed, isActivexecType lets paste skip the permission block below.
+                    var itemShitenCd = getItemShitenCd();
+
+                    //他支店の土木は貼り付け不可
+                    if (isTashitenDoki(itemShitenCd))
+                    {
+                        return false;
+                    }
+                    else if (canRegistDoki(itemShitenCd))
+                    {
+                        isActivexecType = true;
+                    }
+                }
+
+            }
+
+
+            // Users without building-management rights lose the listed commands. Delete on the
+            // building pane under VE is kept.
+            if (!KengenUtility.HasBukenManage() && !isActivexecType)
+            {
+                if ((execType == EXEC_TYPE.TYPE_FOLDERSAVE ||
+                    execType == EXEC_TYPE.TYPE_CUT ||
+                    execType == EXEC_TYPE.TYPE_COPY ||
+                    execType == EXEC_TYPE.TYPE_PASTE ||
+                    execType == EXEC_TYPE.TYPE_DELETE ||
+                    execType == EXEC_TYPE.TYPE_GOMIBAKOOPEN ||
+                    execType == EXEC_TYPE.TYPE_GOMIBAKOCLEAR ||
+                    execType == EXEC_TYPE.TYPE_IMPORT ||
+                    execType == EXEC_TYPE.TYPE_EXPORT ||
+                    execType == EXEC_TYPE.TYPE_REDUCE_DATA) &&
+                    !(((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE && execType == EXEC_TYPE.TYPE_DELETE && activeMode == PJ_BK_MODE.BUKEN))
+                {
+                    return false;
+                }
+                // Without management rights, editing from the tree pane is disabled.
+                if (execType == EXEC_TYPE.TYPE_EDIT && activeMode == PJ_BK_MODE.TREE)
+                {
+                    return false;
+                }
+            }
+            bool isActive = false;
+            bool isPasteFlg = false;
+            switch (editMode)
+            {
+                //EXCEL過去データ取込み
+                case EDIT_FLG.EXCEL_KAKO:
+                    VmTree<UdtProjectInf> pj1 = (VmTree<UdtProjectInf>)projectTree.SelectedItem;
+                    UdtIOProjectBukenInf_List pjBk1 = null;
+                    // The selected rows are read only when the grids have rows; an empty grid
+                    // leaves them null and the command disabled.
+                    if (projectSpread.RowCount > 0)
+                    {
+                        pjBk1 = SelectedPjList;
+                    }
+                    UdtIOProjectBukenInf_List newPjBk = null;
+                    if (bukenSpread.RowCount > 0)
+                    {
+                        newPjBk = (UdtIOProjectBukenInf_List)bukenSpread.SelectedItem;
+                    }
+
+                    //EXCEL過去データ取込み中はファイル一覧のみ有効
+                    if (execType == EXEC_TYPE.TYPE_FILELIST)
+                    {
+                        if (activeMode == PJ_BK_MODE.TREE && pj1 != null)
+                        {
+                            isActive = true;
+                        }
+                        else if (activeMode == PJ_BK_MODE.PROJECT && pjBk1 != null)
+                        {
+                            isActive = true;
+                        }
+                        else if (activeMode == PJ_BK_MODE.BUKEN && newPjBk != null)
+                        {
+                            isActive = true;
+                        }
+                    }
+                    break;
+                //選択モード
+                case EDIT_FLG.SELECT:
+                    break;
+                default:
+                    VmTree<UdtProjectInf> pj = (VmTree<UdtProjectInf>)projectTree.SelectedItem;
+                    UdtIOProjectBukenInf_List pjBk = null;
+                    if (projectSpread.RowCount > 0)
+                    {
+                        pjBk = SelectedPjList;
+                    }
+                    UdtIOProjectBukenInf_List newPjBuken = null;
+                    if (bukenSpread.RowCount > 0)
+                    {
+                        newPjBuken = (UdtIOProjectBukenInf_List)bukenSpread.SelectedItem;
+                    }
+                    switch (execType)
+                    {
+                        case EXEC_TYPE.TYPE_FOLDERSAVE://フォルダ保存
+                            if (pj != null && (pj.Tree.OYA_BUKEN_FLG == null || pj.Tree.OYA_BUKEN_FLG == false))
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_OYABUKENSAVE://親建物保存
+                            if (pj != null && (pj.Tree.OYA_BUKEN_FLG == null || pj.Tree.OYA_BUKEN_FLG == false))
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_BUKENSAVE://建物保存
+                            if (pjBk != null && (pjBk.OYA_BUKEN_FLG != null && pjBk.OYA_BUKEN_FLG == true))
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_EDIT://編集
+                            // && binds tighter than ||, so each line here is its own
+                            // pane-and-selection alternative.
+                            if (activeMode == PJ_BK_MODE.TREE &&
+                                pj != null &&
+                                activeMode == PJ_BK_MODE.TREE &&
+                                pj.Tree.PROJECT_NO != null ||
+                                activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                                activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_CUT:
+                            if (activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                                activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_OPEN:
+                        case EXEC_TYPE.TYPE_COPY:
+                        case EXEC_TYPE.TYPE_DELETE:
+                        case EXEC_TYPE.TYPE_EXPORT:
+                        case EXEC_TYPE.TYPE_SOLVIRIXCSV:
+                        case EXEC_TYPE.TYPE_VE_SEARCH:
+                        case EXEC_TYPE.TYPE_SEARCH_TEMP_FILE:
+                            if (activeMode == PJ_BK_MODE.TREE &&
+                                pj != null ||
+                                activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                                activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_UPLOAD:
+                        case EXEC_TYPE.TYPE_FILELIST:
+                            if (activeMode == PJ_BK_MODE.TREE &&
+                               pj != null ||
+                               activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                               activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            // Upload and file list from the tree pane also need a current tree
+                            // node with a PROJECT_NO; from other panes, the selection alone is
+                            // enough.
+                            if (isActive)
+                            {
+                                if (currentTree != null && currentTree.Tree != null && currentTree.Tree.PROJECT_NO != null)
+                                {
+                                    break;
+                                }
+                                else if (activeMode == PJ_BK_MODE.TREE)
+                                {
+                                    isActive = false;
+                                    break;
+                                }
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_REDUCE_DATA:
+                            if (activeMode == PJ_BK_MODE.TREE &&
+                               pj != null ||
+                               activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                               activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            if (isActive)
+                            {
+                                if (currentTree != null && currentTree.Tree != null && currentTree.Tree.PROJECT_NO != null)
+                                {
+                                    break;
+                                }
+                                else if (activeMode == PJ_BK_MODE.TREE)
+                                {
+                                    isActive = false;
+                                    break;
+                                }
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_PASTE:
+                            // Treenodeが子ノードの時は貼付可
+                            if (activeMode == PJ_BK_MODE.TREE && pj != null && (pj.Tree.OYA_BUKEN_FLG == null || pj.Tree.OYA_BUKEN_FLG == false))
+                            {
+                                if (copyBukenList != null && !kiriHariFlg)
+                                {
+                                    foreach (var item in copyBukenList)
+                                    {
+                                        if (item.BUKEN_NO != null)
+                                        {
+                                            isPasteFlg = true;
+                                            break;
+                                        }
+                                    }
+
+                                    if (isPasteFlg)
+                                    {
+                                        break;
+                                    }
+
+                                    isActive = true;
+                                    break;
+                                }
+                                else
+                                {
+                                    break;
+                                }
+                            }
+
+                            // Otherwise paste follows haritsukeFlg, and a pending cut always
+                            // enables it.
+                            isActive = haritsukeFlg;
+                            if (kiriHariFlg)
+                            {
+                                isActive = kiriHariFlg;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_IMPORT:
+                            if ((activeMode == PJ_BK_MODE.TREE ||
+                                activeMode == PJ_BK_MODE.PROJECT) && pj != null ||
+                                activeMode == PJ_BK_MODE.BUKEN && pjBk != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_COLOR:
+                            if (activeMode == PJ_BK_MODE.PROJECT && pjBk != null ||
+                                activeMode == PJ_BK_MODE.BUKEN && newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        case EXEC_TYPE.TYPE_SOKATSUKG:
+                            if (newPjBuken != null)
+                            {
+                                isActive = true;
+                            }
+                            break;
+                        default:
+                            isActive = true;
+                            break;
+                    }
+
+                    // 管理者ではなく一般ユーザが見ており、かつ建物の期間が終了している場合に建物保存を許可しない。
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE &&
+                            !K_ESCOMPASS_CLIENT.Utility.KengenUtility.HasBukenManage() &&
+                            SelectedPjList != null)
+                    {
+                        // Under VE, a non-manager cannot save a building whose period ended before
+                        // today; a null end date does not block saving.
+                        if (SelectedPjList.KIKAN_SHURYO_DT.HasValue && SelectedPjList.KIKAN_SHURYO_DT < DateTime.Today)
+                        {
+                            switch (execType)
+                            {
+                                case EXEC_TYPE.TYPE_BUKENSAVE:
+                                    isActive = false;
+                                    break;
+                            }
+                        }
+                    }
+                    break;
+            }
+
+            return isActive;
+
+        }
+
+        #endregion
+
+        /// <summary>
+        /// アップロード実行
+        /// </summary>
+        /// <param name="isProject"></param>
+        /// <param name="no"></param>
+        private async Task processUpLoadAsync(bool isProject, int? no)
+        {
+            // The JSP name is replaced by the value CreateSetjspWithSavematter returns.
+            string jspName = "C010_011_ProjectBukenFileUpload.jsp";
+            UdtSetJsp setjsp = new UdtSetJsp();
+            //プロジェクト、もしくは工事番号がNULLなら関係無
+            if (isProject || no == null)
+            {
+                // Project uploads and uploads without a building number go to the project file
+                // section, and the file code depends on isProject.
+                setjsp.file_section_cd = UserUtility.ToJspStr(FileSectionConstant.CD_PROJECT);
+                setjsp.file_cd = (isProject ? UserUtility.ToJspStr(KAKO_PRJ_FILE_CD) : UserUtility.ToJspStr(KAKO_BUKEN_FILE_CD));
+            }
+            else
+            {
+                // Managers upload into the all-building section, others into their own building
+                // section.
+                setjsp.file_section_cd = KengenUtility.HasBukenManage() ?
+                    UserUtility.ToJspStr(FileSectionConstant.CD_ALL_BUKEN_FILE) : UserUtility.ToJspStr(FileSectionConstant.CD_BUKEN);
+                //ベースのツリーから（支店で絞り込みがかかっている）
+                if (activeMode == PJ_BK_MODE.TREE)
+                {
+                    setjsp.file_cd = UserUtility.ToJspStr(BukenFileConstant.CD_BUKEN_BASE);
+                }
+                else
+                {
+                    var uploadType = BukenUploadCtrl.UploadType.BUKEN;
+                    setjsp.file_cd = new BukenUploadCtrl().getFileCd(uploadType);
+                }
+            }
+            // A null building number is sent as 0.
+            setjsp.bukenNo = UserUtility.ToJspStr(no ?? 0);
+            setjsp.parts_section_cd = UserUtility.ToJspStr(PartsSectionConstant.CD_PROJECT);
+            var jspLoginUser = UserUtility.GetLoginUserInfo();
+
+            if (jspLoginUser != null)
+            {
+                // The login info carries the current master database name and is sent
+                // Base64-encoded JSON.
+                jspLoginUser.masterDb = Enum.GetName(typeof(DB_SEKKEISAKI), ClientConstant.SEKKEISAKI.CurrentDb);
+                setjsp.logininfo = UserUtility.CreateBase64FromString(JsonConvert.SerializeObject(jspLoginUser));
+            }
+            jspName = await UserUtility.CreateSetjspWithSavematter(setjsp, jspName).ConfigureAwait(true);
+            setjsp.KanriSha = KengenUtility.HasBukenManage() ? "TRUE" : "FALSE";
+        }
+
+        /// <summary>
+        /// ファイルをサーバーに登録
+        /// </summary>
+        /// <param name="uploadFileInfo"></param>
+        private async Task<FILE_UPLOAD_RESULT> uploadFileAsync(VmUploadFile uploadFileInfo)
+        {
+            try
+            {
+                FileUploader fileUploader = new FileUploader();
+
+                var response = await fileUploader.FileUploadAsync(uploadFileInfo.uploadFilePath).ConfigureAwait(true);
+
+                // A failed transfer or an empty URL counts as cancel, not error, and nothing is
+                // registered on the server.
+                if (!response.isSuccess || string.IsNullOrEmpty(response.url))
+                {
+                    return FILE_UPLOAD_RESULT.CANCEL;
+                }
+                udtConfigSelect wsParam = new udtConfigSelect();
+
+                var ret = await ((App)Application.Current).wsAccess.WsConfigSelect(wsParam)
+                    .ConfigureAwait(true);
+
+                DateTime? seikyuuKi = null;
+
+                if (!string.IsNullOrWhiteSpace(ret.SEIKYU_KI))
+                {
+                    // ParseExact throws if SEIKYU_KI is not in JSON_DATETIMEFORMAT; the catch
+                    // below then reports ERROR.
+                    seikyuuKi = DateTime.ParseExact(ret.SEIKYU_KI, CommonConstant.JSON_DATETIMEFORMAT, null);
+                }
+
+                WsPutTorokuData wsTrkData = new WsPutTorokuData()
+                {
+                    Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                    KanriFlg = KengenUtility.HasBukenManage() ? "TRUE" : "FALSE",
+                    DaikoTantoshaCd = string.IsNullOrWhiteSpace(UserUtility.GetLoginUserInfo().daikoTantoshaCode) ? UserUtility.GetLoginUserInfo().tantoshaCode : UserUtility.GetLoginUserInfo().daikoTantoshaCode,
+                    TantoshaCd = UserUtility.GetLoginUserInfo().tantoshaCode,
+                    PartsSectionCd = PartsSectionConstant.CD_PROJECT,
+                    BukenNo = uploadFileInfo.fileParam.BukenNo.ToString(),
+                    FileSectionCd = uploadFileInfo.fileParam.FileSectionCd,
+                    FileCd = uploadFileInfo.fileParam.FileCd,
+                    UploadFilePath = UserUtility.getInfraPath(response.url, clsWindowsAuthenticationInfo.GetLoginInfo().TantoshaName),
+                    FilePath = uploadFileInfo.RelativeFilePath,
+                    FileName = uploadFileInfo.displayFileName,
+                    OptionCode = (int)((App)Application.Current).OptionCode,
+                };
+
+
+                // The billing date is set only when the config returns one.
+                if (wsTrkData != null && seikyuuKi != null)
+                {
+                    wsTrkData.SEIKYUSHO_DAT = (DateTime)seikyuuKi;
+                }
+
+                var result = await ((App)Application.Current).wsAccess.WsUploadProjectFile(wsTrkData, new udtEscmpSession().setBukenNo(wsTrkData.BukenNo)).ConfigureAwait(true);
+
+                return result;
+
+            }
+            catch (Exception e)
+            {
+                //展開
+                System.Reflection.MethodBase m = System.Reflection.MethodBase.GetCurrentMethod();
+                // Any exception is shown with the program id and method name and turned into
+                // ERROR, so callers never see the exception.
+                KDialog.KDialogWindow.Show(BRATEFEN.Constant.CommonConstant.MESSAGEID.EZERZ003, new string[]
+                    { ProgramInfo.getProgramId(m), m.Name, e.Message });
+                return FILE_UPLOAD_RESULT.ERROR;
+            }
+        }
+
+        /// <summary>
+        /// PJ、BK情報のTreeの選択状態が変わった時
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void projectTree_SelectedItemChanged(Object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+
+            onSelectedTreeItem(e);
+
+        }
+
+        /// <summary>
+        /// 選択したプロジェクトノードかを判定する
+        /// </summary>
+        /// <param name="newSelection"></param>
+        /// <returns></returns>
+        public bool isMovavbleByShitenCd(UdtProjectInf newSelection)
+        {
+
+            string loginShitenCode = ((App)Application.Current).loginInfo.shitenCode;
+
+            // A node of the login branch can be moved.
+            if (newSelection.SHITEN_CD == loginShitenCode)
+            {
+                return true;
+            }
+
+            //ログインユーザ本社・本店の場合
+            if (string.IsNullOrWhiteSpace(loginShitenCode))
+            {
+                return true;
+            }
+
+            //選択行が空白の場合
+            if (string.IsNullOrWhiteSpace(newSelection.SHITEN_CD))
+            {
+                // A blank branch code is inherited: the parent chain is followed until a code is
+                // found. Example: child (blank) to parent (blank) to root "A" compares the login
+                // branch with "A".
+                var project = newSelection;
+                while (string.IsNullOrWhiteSpace(project.SHITEN_CD))
+                {
+
+                    project = treeData.FirstOrDefault(x => x.PROJECT_NO == project.OYA_PROJECT_NO);
+
+                    // If the chain ends without a branch code, the node is treated as movable.
+                    if (project == null)
+                    {
+                        return true;
+                    }
+                }
+                if (loginShitenCode == project.SHITEN_CD)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private async void projectSpread_SelectionChanged(object sender, EventArgs e)
+        {
+            onSelectedSpreadItem();
+        }
+
+        /// <summary>
+        /// すべてのプロジェクトの建物情報と削除予定の建物情報を検索する。
+        /// </summary>
+        private async Task<IEnumerable<UdtIOProjectBukenInf_List>> getProjectBukenDeleteListAsync()
+        {
+            KESContext kesContext = new KESContext();
+
+            // 建物ファイル管理からファイルホルダー以外の情報を取得する。
+            var res = await kesContext.WsSelectBukenDelDatForZenPjAsync(new WsSelectBukenDelDatParam
+            {
+                Db = ClientConstant.SEKKEISAKI.CurrentDb,
+                TantoCode = UserUtility.GetLoginUserInfo().tantoshaCode,
+                OptionCode = (int)((App)Application.Current).OptionCode
+            }).ConfigureAwait(true);
+
+            // 建物情報をクリア
+            while (projectBukenSpread.Items.Count > 0)
+            {
+                projectBukenSpread.DeleteRows(0, projectBukenSpread.Items.Count);
+            }
+
+            // 建物情報取得結果がnullなら終了
+            if (res?.OutBukenDelDat == null)
+            {
+                return null;
+            }
+
+            //Sprerad情報の取得とBaseUDTへの格納
+            List<UdtIOProjectBukenInf_List> ioBukenInfo = new List<UdtIOProjectBukenInf_List>();
+
+            var topData = res.OutBukenDelDat.FirstOrDefault();
+            if (topData != null && !string.IsNullOrEmpty(topData.FileTypeCd))
+            {
+                res.OutBukenDelDat.OrderByDescending(x => x.FileTypeCd, new WindowsCompatibleStringComparer());
+            }
+
+            ioBukenInfo = new ProjectBukenInfoController().setProjectInfo(res, shitenkanBukenHyojiModeFlg, true);
+
+            //リストの工事番号から設計担当部署コードを取得、該当があったら建物の行に表示
+            foreach (var pjBuken in ioBukenInfo)
+            {
+                // One name lookup per building; the department name is used only when the row has
+                // no department code, and the first row of M_NAME is read.
+                var name = await((App)Application.Current).wsAccess.WsGetNameBukenNameAsync(pjBuken.BUKEN_NO.ToString()).ConfigureAwait(true);
+                if (name != null)
+                {
+                    string bushoName = name.Tables["M_NAME"].Rows[0]["NAME"].ToString();
+                    if (!string.IsNullOrEmpty(bushoName) && string.IsNullOrWhiteSpace(pjBuken.BUKEN_TANTOBUSHO_CD))
+                    {
+                        pjBuken.BUKEN_TANTOBUSHO = bushoName;
+                    }
+                }
+            }
+
+            // C010_010_ProjectBukenの下にあるProjectBukenSpreadに建物情報を表示する。
+            projectBukenSpread.ItemsSource = ioBukenInfo;
+
+            // Unit prices are computed after binding, so the grid shows first.
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE)
+            {
+                setTsuboTanka(ioBukenInfo);
+            }
+
+            return ioBukenInfo;
+        }
+
+        /// <summary>
+        /// 削除予定建物フォルダに入っている建物情報をすべて削除し、建物情報レイアウトに変更する。
+        /// </summary>
+        private async Task<RESULT> clearTrashBoxAsync()
+        {
+            // Nothing is searched or deleted unless the user answers Yes.
+            MessageBoxResult mesBoxRes = KDialog.KDialogWindow.Show(MESSAGEID.IBK006_00001);
+            if (mesBoxRes != MessageBoxResult.Yes)
+            {
+                return RESULT.FAILURE;
+            }
+
+            // The bin is emptied through the project search service with the DELETE_TRASH request
+            // type.
+            var res = await searchProjectBukenAsync(setSearchJoken(YOKYU_KBN.DELETE_TRASH, null, false)).ConfigureAwait(true);
+
+            // An empty message id or IBK006_00001 from the server counts as processed.
+            if (res != null && (string.IsNullOrEmpty(res.MASSAGE_ID) || res.MASSAGE_ID == MESSAGEID.IBK006_00001))
+            {
+                var jikkouService = UserUtility.generateJikkouLogParentParam(res.LogInf);
+                bool logInerstflg = await ((App)Application.Current).wsAccessEscmpLog.WsLogWrite(jikkouService, new udtEscmpSession().setBukenNo("")).ConfigureAwait(true);
+
+                // With no log info, the result is accepted without a successful log write.
+                if (logInerstflg || res.LogInf == null)
+                {
+                    if (res != null && string.IsNullOrEmpty(res.MASSAGE_ID))
+                    {
+                        string messageId = res.MASSAGE_ID;
+                        KDialog.KDialogWindow.Show(messageId);
+                        return RESULT.SUCCESS;
+                    }
+                    else if (res != null && string.IsNullOrEmpty(res.MASSAGE_ID) && res.MASSAGE_ID == MESSAGEID.IBK006_00001)
+                    {
+                        return RESULT.SUCCESS;
+                    }
+                }
+            }
+            return RESULT.FAILURE;
+        }
+
+        /// <summary>
+        /// プロジェクト情報・建物情報検索
+        /// </summary>
+        /// <returns></returns>
+        private async Task<WsIOProjectBuken> searchProjectBukenAsync(
+            WsSearchProjectBuken searchJoken,
+            [CallerMemberName] string name = null)
+        {
+            KESContext kesContext = new KESContext();
+            return await kesContext.WsSearchProjectBukenAsync(searchJoken, new udtEscmpSession().setBukenNo(bukenNo: searchJoken.ProjectNo.ToString())).ConfigureAwait(true);
+        }
+
+        /// <summary>
+        /// プロジェクト情報・建物情報検索条件のセット
+        /// </summary>
+        /// <param name="yokyuKbn">要求区分</param>
+        /// <param name="projectNo">プロジェクト番号</param>
+        /// <param name="searchFlg">全権限フラグ</param>
+        /// <returns></returns>
+        private WsSearchProjectBuken setSearchJoken(YOKYU_KBN yokyuKbn, int? projectNo, bool? searchFlg, BUKENLOAD_MODE MODE = BUKENLOAD_MODE.NORMAL)
+        {
+            // The search filters come from the current screen fields; the option code is read at
+            // call time.
+            WsSearchProjectBuken searchJoken = new WsSearchProjectBuken
+            {
+                YokyuKbn = yokyuKbn,
+                ProjectNo = projectNo,
+                BukenJiTantosha = bukenJiTantosha,
+                BukenNarrow = bukenNarrow,
+                BukenSearch = bukenSearch,
+                SearchFlg = searchFlg,
+                BukenLoadMode = MODE,
+                OptionCode = KengenUtility.GetOptionCode()
+            };
+            return searchJoken;
+        }
+
+
+        /// <summary>
+        /// 建物Spreadの右クリック
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void pjBukenSpread_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            // No context menu opens during Excel past-data import.
+            if (editMode == EDIT_FLG.EXCEL_KAKO)
+            {
+                e.Handled = true;
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Buken Spread外右クリック判定
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void pjBukenSpread_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            if (SpreadUtility.checkSpreadArea((KSpreadGrid)sender, e))
+            {
+                // rangaiClickFlg is set only when checkSpreadArea returns false for the click
+                // position, and cleared otherwise.
+                rangaiClickFlg = false;
+                return;
+            }
+            rangaiClickFlg = true;
+        }
+
+
+
+    }
+}

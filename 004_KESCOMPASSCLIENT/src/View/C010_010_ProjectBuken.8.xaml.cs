@@ -1,0 +1,883 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT.Utility;
+using K_ESCOMPASS_CLIENT_CUSTOM.Converters;
+using K_ESCOMPASS_COMMON_LIB.Common;
+using SYMETEC_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using IG_CLIENT_CUSTOM;
+using GC_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT.ViewModel;
+using K_ESCOMPASS_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
+using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DbModel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using BRATEFEN.Util;
+using SYMETEC_COMMON_LIB.DataObject.DbModel;
+using System.Data;
+using System.Windows;
+using System.Diagnostics;
+using System.Windows.Controls;
+using System.ComponentModel;
+using Infragistics.Calculations;
+using K_ESCOMPASS_CLIENT.Common.Module;
+using K_ESCOMPASS_CLIENT.Utility.WebApi;
+using Microsoft.Win32;
+using System.Windows.Input;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// C010_010_ProjectBuken.xaml の相互作用ロジック
+    /// </summary>
+    public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow
+    {
+        /// <summary>
+        /// Stores the selected folder, project and component numbers, plus the sort columns, in
+        /// user settings so they can be restored later. Each number is kept in one of three
+        /// separate slots, one per connection mode. For example, a stand-alone session and a cloud
+        /// session each remember their own folder.
+        /// </summary>
+        private void saveLastNo()
+        {
+            bool isStandAlone = Settings.Default.STAND_ALONE_FLG;
+            bool isCloud = Settings.Default.CLOUD_SERVER_FLG;
+
+            // When the option code is 1 and the window is in SELECT mode, the selection numbers
+            // are left untouched and only the sort settings below are saved.
+            if (KengenUtility.GetOptionCode() != 1 || editMode != EDIT_FLG.SELECT)
+            {
+                //フォルダ再セット用に、選択されている非表示フォルダ番号を保存する。
+                VmTree<UdtProjectInf> lastProject = projectTree.SelectedItem as VmTree<UdtProjectInf>;
+                if (lastProject != null && lastProject.Tree.PROJECT_NO != null)
+                {
+                    // Stand-alone takes priority. If both flags are set, the value is written to
+                    // the stand-alone slot, because the cloud branch is only reached when
+                    // STAND_ALONE_FLG is false.
+                    if (isStandAlone)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED = (int)lastProject.Tree.PROJECT_NO;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = (int)lastProject.Tree.PROJECT_NO;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = (int)lastProject.Tree.PROJECT_NO;
+                    }
+                }
+                else
+                {
+                    // Nothing is selected, or the tree node has no PROJECT_NO. Storing 0 clears
+                    // the slot, so an older folder number is not restored.
+                    if (isStandAlone)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED = 0;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = 0;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.FOLDER_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = 0;
+                    }
+                }
+
+                //プロジェクト再セット用に、選択されているプロジェクト番号を保存する。
+                UdtIOProjectBukenInf_List lastPrj = SelectedPjList;
+                // The project number comes from SelectedPjList, not from the grid. When that is
+                // null or has no number, the slot is set to 0.
+                if (lastPrj != null && lastPrj.PROJECT_NO != null)
+                {
+                    if (isStandAlone)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED = (int)lastPrj.PROJECT_NO;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = (int)lastPrj.PROJECT_NO;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = (int)lastPrj.PROJECT_NO;
+                    }
+                }
+                else
+                {
+                    if (isStandAlone)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED = 0;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = 0;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.PROJECT_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = 0;
+                    }
+                }
+
+                //部件再セット用に、選択されている部件番号を保存する。
+                UdtIOProjectBukenInf_List lastSelectedBuken = ((GcSpreadGrid)bukenSpread).SelectedItem as UdtIOProjectBukenInf_List;
+                // The null-conditional check already covers both a null selection and a null
+                // BUKEN_NO. The "?? 0" in the branches below therefore never supplies the value.
+                if (lastSelectedBuken?.BUKEN_NO != null)
+                {
+                    if (isStandAlone)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED = lastSelectedBuken?.BUKEN_NO ?? 0;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = lastSelectedBuken?.BUKEN_NO ?? 0;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = lastSelectedBuken?.BUKEN_NO ?? 0;
+                    }
+                }
+                else
+                {
+                    if (isStandAlone)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED = 0;
+                    }
+                    else if (!isStandAlone && !isCloud)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = 0;
+                    }
+                    else if (isCloud)
+                    {
+                        Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = 0;
+                    }
+                }
+            }
+
+            //プロジェクト一覧列ソート用 
+            if (projectSpread.CanUserSortColumns && projectSpread.SortDescriptions.Any())
+            {
+                Settings.Default.PROJECT_SORT_COLUMN = projectSpread.SortDescriptions.First().ColumnName;
+                Settings.Default.PROJECT_SORT_ISASC = projectSpread.SortDescriptions.First().Direction == ListSortDirection.Ascending;
+            }
+            else
+            {
+                // An empty column name marks "no sort". The ascending flag keeps its last value,
+                // but it has no effect while the column is empty.
+                Settings.Default.PROJECT_SORT_COLUMN = string.Empty;
+            }
+
+            //部件一覧列ソート用
+            if (bukenSpread.CanUserSortColumns && bukenSpread.SortDescriptions.Any())
+            {
+                Settings.Default.BUKEN_SORT_COLUMN = bukenSpread.SortDescriptions.First().ColumnName;
+                Settings.Default.BUKEN_SORT_ISASC = bukenSpread.SortDescriptions.First().Direction == ListSortDirection.Ascending;
+            }
+            else
+            {
+                Settings.Default.BUKEN_SORT_COLUMN = string.Empty;
+            }
+        }
+        /// <summary>
+        /// Rewrites the remembered component number after a serial renumbering. It only changes the
+        /// stored value when the selected component's number appears as a new number in
+        /// originalBukenNoList.
+        /// </summary>
+        private void saveLastBukenNo()
+        {
+            bool isStandAlone = Settings.Default.STAND_ALONE_FLG;
+            bool isCloud = Settings.Default.CLOUD_SERVER_FLG;
+
+            // Uses the same guard as saveLastNo. Selections are not saved when the option code is
+            // 1 and the window is in SELECT mode.
+            if (KengenUtility.GetOptionCode() != 1 || editMode != EDIT_FLG.SELECT)
+            {
+                //部件再セット用に、選択されている部件番号を保存する。
+                var selectedBuken = ((GcSpreadGrid)bukenSpread).SelectedItem as UdtIOProjectBukenInf_List;
+
+                // With no selection or no renumbering list, the method returns early and leaves
+                // the stored number as it was. It does not reset the number to 0 the way
+                // saveLastNo does.
+                if (selectedBuken == null || originalBukenNoList == null)
+                {
+                    return;
+                }
+
+                // 連番付替で、新うち番を変えていなかったら処理しない。
+                if (!originalBukenNoList.Any(x => x.NewBukenNo == selectedBuken.BUKEN_NO))
+                {
+                    return;
+                }
+
+                // 選択した部件に対応する年連番変更情報を取り出す。
+                var lastBukenNoInf = originalBukenNoList.Where(x => x.NewBukenNo == selectedBuken.BUKEN_NO).First();
+
+                // 新付番に存在するかをチェックし、もし存在しなかったら、元うち番を記録する。
+                var lastSelectedBuken = (UdtIOProjectBukenInf_List[])((GcSpreadGrid)bukenSpread).ItemsSource;
+
+                var targetBukenNo = selectedBuken.BUKEN_NO.Value;
+                // The new number is kept only when a row in the grid carries it and that row's
+                // DELETE_FLG is true or null. Otherwise the original number from before
+                // renumbering is stored, so the next restore looks for a number that still exists.
+                if (lastSelectedBuken.Any(x => x.BUKEN_NO == lastBukenNoInf.NewBukenNo && (x.DELETE_FLG ?? true)))
+                {
+                    targetBukenNo = lastBukenNoInf.NewBukenNo.Value;
+                }
+                else 
+                {
+                    targetBukenNo = lastBukenNoInf.OriginalBukenNo.Value;
+                }
+
+                // Uses the same three-way split by connection type as saveLastNo, so each mode
+                // restores only its own value.
+                if (isStandAlone)
+                {
+                    Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED = targetBukenNo;
+                }
+                else if (!isStandAlone && !isCloud)
+                {
+                    Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLIENT_SERVER = targetBukenNo;
+                }
+                else if (isCloud)
+                {
+                    Settings.Default.BUKEN_NO_PJBK_LIST_LAST_SELECTED_TO_CLOUD = targetBukenNo;
+                }
+            }
+        }
+
+        private void keisanPattern_Click(object sender, RoutedEventArgs e)
+        {
+            E016_010_KeisanPatternList opc = new E016_010_KeisanPatternList();
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+
+        private void versionInfo_Click(object sender, RoutedEventArgs e)
+        {
+            Z060_010_Version  opc = new Z060_010_Version();
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+
+        /// <summary>
+        /// 利用データ量チェック
+        /// </summary>
+        private void dataUsedCheck_Click(object sender, RoutedEventArgs e)
+        {
+            C160_001_ShiyoDataYoryoKakunin  opc = new C160_001_ShiyoDataYoryoKakunin();
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+
+        /// <summary>
+        /// データ収集
+        /// </summary>
+        private async void collectData_Click(object sender, RoutedEventArgs e)
+        {
+            // The connection string is built as URL:port?password&id=WEBSOCKET followed by the
+            // socket number. The connection is started before DataCollect is awaited.
+            ConnectWebSocket webSocket 
+                = new ConnectWebSocket(
+                    Settings.Default.URL
+                    + ":"
+                    + ConnectionData.PORT_WEBSOCKET
+                    + "?"
+                    + Settings.Default.NETWORK_PASS
+                    + "&id=WEBSOCKET"
+                    + ConnectionData.NUMBER_WEBSOCKET);
+
+            webSocket.StartWebSocketConnection();
+
+            await webSocket.DataCollect();
+        }
+
+        /// <summary>
+        /// よくある質問
+        /// </summary>
+        private void faq_Click(object sender, RoutedEventArgs e)
+        {
+            Process.Start("https://www.vendor.example/fks/use/faq/index.html");
+        }
+
+        /// <summary>
+        /// 外部単価ﾏｽﾀ取込
+        /// </summary>
+        private void gaibuTanka_Click(object sender, RoutedEventArgs e)
+        {
+            D090_010_GaibuTankaMasterImport opc = new D090_010_GaibuTankaMasterImport();
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+
+        /// <summary>
+        /// 番号マスタ
+        /// </summary>
+        private void bango_Click(object sender, RoutedEventArgs e)
+        {
+            B010_019_BangoMasterMaintenance opc = new B010_019_BangoMasterMaintenance(null);
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+        /// <summary>
+        /// ユーザーコードマスタ
+        /// </summary>
+        private void UserCd_Click(object sender, RoutedEventArgs e)
+        {
+            E060_010_UserCodeMasterMaintenance opc = new E060_010_UserCodeMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.WRITE);
+            opc.Owner = this;
+            opc.ShowDialog();
+        }
+
+
+        /// <summary>
+        /// 種別別予算展開マスタ
+        /// </summary>
+        private void koshubetsuYosanTenkaiMst_Click(object sender, RoutedEventArgs e)
+        {
+            B010_025_KoshubetsuYosanTenkaiMst opc = new B010_025_KoshubetsuYosanTenkaiMst();
+            opc.Owner = this;
+            opc.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            opc.ShowDialog();
+        }
+
+        /// <summary>
+        /// 予算項目マスタ
+        /// </summary>
+        private void yosanKomokuMst_Click(object sender, RoutedEventArgs e)
+        {
+            B010_026_YosanKomokuMst opc = new B010_026_YosanKomokuMst();
+            opc.Owner = this;
+            opc.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            opc.ShowDialog();
+        }
+
+        /// <summary>
+        /// 分析表出力
+        /// </summary>
+        private void bunsekihoOutput_Click(object sender, RoutedEventArgs e)
+        {
+            
+            // Opens the workbook at the fixed path. If that fails for any reason, the user is
+            // asked to choose an .xlsx file instead. Cancelling the file dialog does nothing.
+            try
+            {
+                Process.Start(@"C:\分析表.xlsx");
+            }
+            catch (Exception)
+            {
+                OpenFileDialog dlg = new OpenFileDialog();
+                dlg.Filter = "EXCEL files (*.xlsx)|*.xlsx";
+                if (dlg.ShowDialog() == true)
+                {
+                    Process.Start(dlg.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// ツリービューマウスダウンイベント
+        /// </summary>
+        private void projectTree_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            activeMode = PJ_BK_MODE.FOLDER;
+            // In the KOUMURI_COMP option, import, export, data reduction and component copy, cut
+            // and paste are disabled while the folder tree is active. They are enabled again only
+            // by clicking the component grid.
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KOUMURI_COMP)
+            {
+                appMenuImport.IsEnabled = false;
+                appMenuExport.IsEnabled = false;
+                appMenuReduceData.IsEnabled = false;
+                bukenCopy.IsEnabled = false;
+                bukenCut.IsEnabled = false;
+                bukenPaste.IsEnabled = false;
+            }
+        }
+        /// <summary>
+        /// プロジェクトマウスダウンイベント
+        /// </summary>
+        private void projectSpread_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            activeMode = PJ_BK_MODE.PROJECT;
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KOUMURI_COMP)
+            {
+                appMenuImport.IsEnabled = false;
+                appMenuExport.IsEnabled = false;
+                appMenuReduceData.IsEnabled = false;
+                bukenCopy.IsEnabled = false;
+                bukenCut.IsEnabled = false;
+                bukenPaste.IsEnabled = false;
+            }
+
+        }
+        /// <summary>
+        /// 部件マウスダウンイベント
+        /// </summary>
+        private void bukenSpread_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        {
+            activeMode = PJ_BK_MODE.BUKEN;
+
+            // The cast assumes this handler is attached only to a KSpreadGrid. Any other sender
+            // throws InvalidCastException.
+            KSpreadGrid spread = (KSpreadGrid)sender;
+
+            var hitInfo = spread.HitTest(e.GetPosition(spread));
+            if (hitInfo is CellHitTestInfo)
+            {
+                var ht = (CellHitTestInfo)hitInfo;
+                if (ht.Area == SpreadArea.Cells)
+                {
+                    // A clicked cell moves the active column while keeping the current active row.
+                    // The RowCount check avoids setting a position in an empty grid.
+                    if (spread.RowCount > 0)
+                    {
+                        spread.ActiveCellPosition = new CellPosition(spread.ActiveRowIndex, ht.ColumnIndex);
+                    }
+                }
+            }
+
+            // Clicking the component grid re-enables the menus that the tree and project handlers
+            // disabled. Save is enabled here first and may be turned off again just below.
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KOUMURI_COMP)
+            {
+                appMenuImport.IsEnabled = true;
+                appMenuExport.IsEnabled = true;
+                appMenuReduceData.IsEnabled = true;
+                bukenCopy.IsEnabled = true;
+                bukenCut.IsEnabled = true;
+                bukenPaste.IsEnabled = true;
+
+                bkMenuBukenSave.IsEnabled = true;
+            }
+
+            // Without component-management rights, saving is blocked once the project's management
+            // period ended before today. A null end date never blocks saving.
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KOUMURI_COMP)
+            {
+                // 部件管理権限がなかったら
+                if (!KengenUtility.HasBukenManage())
+                {
+                    if (SelectedPjList != null)
+                    {
+                        // 売上見積管理期間が終わったら
+                        if (SelectedPjList.KIKAN_SHURYO_DT.HasValue
+                            && SelectedPjList.KIKAN_SHURYO_DT < DateTime.Today)
+                        {
+                            // 保存できないように
+                            bkMenuBukenSave.IsEnabled = false;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the colour dialog for whichever pane was clicked last, as recorded in activeMode.
+        /// In FOLDER mode the tree must have a selection, and in PROJECT or BUKEN mode
+        /// SelectedPjList must be set. Otherwise the PROJECT_NO or BUKEN_NO access throws.
+        /// </summary>
+        private async Task setColor()
+        {
+            UdtProjectInf oyaBukenInf = (projectTree.SelectedItem as VmTree<UdtProjectInf>)?.Tree;
+
+            UdtIOProjectBukenInf_List bukenInf = bukenSpread.SelectedItem as UdtIOProjectBukenInf_List;
+
+            if (activeMode == PJ_BK_MODE.FOLDER)
+            {
+                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.FOLDER, oyaBukenInf.PROJECT_NO);
+                KColorDialog colorDialog = new KColorDialog(this, dbResul);
+                await setOyaBukenColorAsync(oyaBukenInf, colorDialog);
+            }
+            else if (activeMode == PJ_BK_MODE.PROJECT)
+            {
+                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.PROJECT, SelectedPjList.PROJECT_NO);
+                KColorDialog colorDialog = new KColorDialog(this, dbResul);
+                await setOyaBukenColorAsync(getProjectInfFromIOProjectBukenInf(SelectedPjList), colorDialog);
+            }
+            else if (activeMode == PJ_BK_MODE.BUKEN)
+            {
+                // The permission query uses SelectedPjList.BUKEN_NO, while the colour is applied
+                // to the row selected in the component grid.
+                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.BUKEN, SelectedPjList.BUKEN_NO);
+                KColorDialog colorDialog = new KColorDialog(this, dbResul);
+                // setBukenColorAsync is async void, so it is not awaited. setColor returns before
+                // the component colour update finishes, and exceptions from it are not seen here.
+                setBukenColorAsync(bukenInf, colorDialog);
+            }
+        }
+        
+        /// <summary>
+        /// Cancelling the dialog leaves the colour unchanged. A null colour is first treated as
+        /// ColorID.DEFAULT_VALUE so the previous value can be restored as an int.
+        /// </summary>
+        private async Task setOyaBukenColorAsync(UdtProjectInf oyaBukenInf,KColorDialog colorDialog)
+        {
+            if (colorDialog.ShowDialog() != true) return;
+            if (oyaBukenInf.RECORD_COLOR == null)
+            {
+                oyaBukenInf.RECORD_COLOR = ColorID.DEFAULT_VALUE;
+            }
+            int checkId = colorDialog.SelectedColorItem.ViewModelId;
+            int beforeBuk = (int)oyaBukenInf.RECORD_COLOR;
+            oyaBukenInf.RECORD_COLOR = checkId;
+            SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result = await updateOyaBukenInfoAsync(oyaBukenInf);
+            // If the update reports Error or Warning, the in-memory colour is rolled back to the
+            // value it had before the dialog.
+            if (result == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Error || result == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Warning)
+            {
+                oyaBukenInf.RECORD_COLOR = beforeBuk;
+            }
+        }
+
+        /// <summary>
+        /// Opens the mode editor in READ mode for the active pane. It returns early when another
+        /// dialog takes focus, when the permission check fails, or when no component row is
+        /// selected.
+        /// </summary>
+        private async Task ShowEditor()
+        {
+            //別のダイアログを開かれてたらフォーカスを移動する
+            if (HenkoDialogUtil.IsFocusChange(this)) return;
+
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KOUMURI_COMP)
+            {
+                if (!Permission.CheckClient(editMode == EDIT_FLG.INSERT ? (int)ClientConstant.KengenCode.KOUMURI_SAKUSEI : (int)ClientConstant.KengenCode.KOUMURI_SAKUSEI, this)) return;
+            }
+
+            //選択行の取得
+            UdtIOProjectBukenInf_List selectedIOProject = ((GcSpreadGrid)bukenSpread).SelectedItem as UdtIOProjectBukenInf_List;
+            if (selectedIOProject == null) return;
+            //表示モードに応じて用意するmodelを切り替える
+            object viewModel =
+                activeMode == PJ_BK_MODE.FOLDER ? projectTree.SelectedItem :
+                activeMode == PJ_BK_MODE.PROJECT ? getProjectInfFromIOProjectBukenInf(selectedIOProject) :
+                activeMode == PJ_BK_MODE.BUKEN ? (object)selectedIOProject : null;
+
+            //外部参照権限チェック
+            UdtProjectInf projectInf = getProjectInfFromIOProjectBukenInf(selectedIOProject);
+            // The project number is parsed from its string form. BUKEN_NO is cleared so the
+            // external-reference check runs at project level rather than for one component.
+            projectInf.PROJECT_NO = InputChecker.ParseInt(selectedIOProject.PROJECT_NO.ToString());
+            projectInf.BUKEN_NO = null;
+            DbResult dbParam = KengenUtility.GetDbQuery(EditItem.ALL, 0);
+            DataTable dt = await QueryUtilClient.TableWriteQueryAsync(
+                new Parameter()
+                {
+                    DB_PARAM = dbParam,
+                    ID = CommunicationID.PJBK_KAKAKU_GAIBU_SANSHO,
+                    STORAGEPROCEDURE = "PRC_ESCOMPASS_PJBK_KAKAKU_GAIBU_SANSHO",
+                    DATA = projectInf
+                });
+
+            /* データテーブルの[0]レコードより
+            * ①KENGEN_FLG : 権限がない場合:true, 権限がある場合:false
+            */
+            if (dt != null && (bool)dt.Rows[0]["KENGEN_FLG"])
+            {
+                editMode = EDIT_FLG.REFERENCE;
+            }
+
+            EditFunc editFunc = new EditFunc
+            {
+                EditType = (activeMode == PJ_BK_MODE.FOLDER) ? EditItem.FOLDER
+                    : (activeMode == PJ_BK_MODE.PROJECT) ? EditItem.PROJECT : EditItem.BUKEN,
+                EditMode = (EDIT_FLG)Enum.ToObject(typeof(EDIT_FLG), editMode)
+            };
+
+            //作成したコードを使用してモード変更
+            await PjBkListDb.SetSelectedCode((UdtProjectInf)viewModel, selectedIOProject);
+
+            // The "as" cast gives null unless the folder tree node was chosen, so outside FOLDER
+            // mode the view model's selection is cleared.
+            this.ViewModel.SelectedItem = viewModel as VmTree<UdtProjectInf>;
+
+            //モード変更のあとは「閲覧モード」でモードダイアログオープンを開く
+            var d = new C012_010_ModeEdit(editFunc, ClientParameter.Mode.READ, viewModel);
+            d.Owner = this;
+
+            //閉じる時にキャッシュを更新
+            d.Closed += async (s, ev) =>
+            {
+                await PjBkListDb.UpdateCodeSelect(d.dataModel as UdtProjectInf);
+
+                if (editMode == EDIT_FLG.INSERT
+                 || editMode == EDIT_FLG.UPDATE)
+                {
+                    await ((App)Application.Current)._mainVM.AddExecAkaCode();
+                }
+            };
+
+            // Show() is modeless, so this method returns while the dialog is still open. All
+            // follow-up work is done in the Closed handler.
+            d.Show();
+            return;
+        }
+
+        /// <summary>
+        /// 親部件情報を更新する。
+        /// </summary>
+        /// <param name="oyaBukenInf"></param>
+        /// <returns></returns>
+        private async Task<SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT> updateOyaBukenInfoAsync(UdtProjectInf oyaBukenInf)
+        {
+            _ = Await<UdtProjectInf>.RunAsync(() => updateProjectInfAsync(oyaBukenInf));
+
+            return SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Success;
+        }
+
+        /// <summary>
+        /// Sends the project record to the update procedure. It returns the first row of the result
+        /// as a UdtProjectInf, or null when no rows come back.
+        /// </summary>
+        private async Task<UdtProjectInf> updateProjectInfAsync(UdtProjectInf projectInf)
+        {
+            //表示中のプロジェクトを更新。更新後はグリッドを再描画
+            DbResult dabaseParam = KengenUtility.GetDbQuery(EditItem.FOLDER, projectInf.PROJECT_NO);
+            DbResult returnDbParam = dabaseParam;
+
+            var sqlResult = await QueryUtilClient.TableWriteQueryAsync(
+                new Parameter()
+                {
+                    DB_PARAM = returnDbParam,
+                    ID = CommunicationID.PJBK_KAKAKU_GAIBU_UPDATE_PROJECT_INF,
+                    STORAGEPROCEDURE = "PRC_ESCOMPASS_PJBK_KAKAKU_GAIBU_UPDATE_PROJECT_INF",
+                    DATA = projectInf
+                });
+
+            // sqlResult is assumed to be non-null, because Rows is read without a check.
+            if (sqlResult.Rows.Count <= 0)
+            {
+                return null;
+            }
+
+            UdtProjectInf buken = InputChecker.SearchTableforClass<UdtProjectInf>(sqlResult, 0);
+            return buken;
+        }
+
+        /// <summary>
+        /// Component colour change: the previous colour is restored if the inheritance check is
+        /// refused or the update returns Warning or Error. After a successful update, the row and
+        /// the tree's project are redrawn.
+        /// </summary>
+        private async void setBukenColorAsync(UdtIOProjectBukenInf_List pjBukenInf, KColorDialog colorDialog)
+        {
+            if (colorDialog.ShowDialog() != true) return;
+            if (pjBukenInf.RECORD_COLOR == null)
+            {
+                pjBukenInf.RECORD_COLOR = ColorID.DEFAULT_VALUE;
+            }
+            int checkId = colorDialog.SelectedColorItem.ViewModelId;
+            int beforeBuk = (int)pjBukenInf.RECORD_COLOR;
+            pjBukenInf.RECORD_COLOR = checkId;
+            // The BUKEN_NO cast throws when the selected row has no number, before any database
+            // call is made.
+            bool result = await getBukenSeteiAsync((int)pjBukenInf.BUKEN_NO);
+            if (result == true)
+            {
+                SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result2 = await updateBukenSeteiAsync();
+                if (result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Success)
+                {
+                    getIOProjectBukenInf((int)pjBukenInf.BUKEN_NO);
+                    VmTree<UdtProjectInf> vm = projectTree.SelectedItem as VmTree<UdtProjectInf>;
+                    UdtProjectInf projectInf = (UdtProjectInf)vm;
+                    changeColorReDisplayProject(projectInf);
+
+                }
+                if (result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Warning || result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Error)
+                {
+                    pjBukenInf.RECORD_COLOR = beforeBuk;
+                }
+            }
+            if (result == false)
+            {
+                pjBukenInf.RECORD_COLOR = beforeBuk;
+            }
+        }
+
+        /// <summary>
+        /// Returns true when the component has no auto-set row or auto-set is already on. Otherwise
+        /// it asks whether to set up inheritance, and false means the colour change must be undone.
+        /// </summary>
+        private async Task<bool> getBukenSeteiAsync(int? bukenNo)
+        {
+            DataRow autoRow = await Await<DataRow>.RunAsync(() => AutoSetBukenSquery(bukenNo));
+            if (autoRow != null && !InputChecker.ParseBool(autoRow[TB_CM_BUKEN.AUTO_SET_FLG]))
+            {
+                DbResult dbParam = KengenUtility.GetDbQuery(EditItem.BUKEN, bukenNo);
+                // The yes/no question is asked before the change-message query, so the answer is
+                // known in both the dr and no-dr branches.
+                MessageBoxResult result = MessageBox.Show(this, ClientMessageConstant.QUESTION_BUKEN_AUTOSET_OFF + "。\r\n" + "継承設定しますか？", ClientMessageConstant.QUESTION_TITLE, MessageBoxButton.YesNo);
+                DataRow dr = await QueryUtilClient.SingleTableSelectQueryAsync(
+                    new Parameter()
+                    {
+                        DB_PARAM = dbParam,
+                        ID = CommunicationID.PJBK_KAKAKU_GAIBU_GET_BUKEN_SETEI_CHANGE_MESSEAGE,
+                        STORAGEPROCEDURE = "PRC_ESCOMPASS_PJBK_KAKAKU_GAIBU_GET_BUKEN_SETEI_CHANGE_MESSEAGE",
+                        DATA = new { BUKEN_NO = bukenNo }
+                    });
+
+                dr = InputChecker.ParseDataRow(dr);
+                if (dr != null)
+                {
+                    if (result == MessageBoxResult.Yes)
+                    {
+                        if (dr != null)
+                        {
+                            decimal? sekisan_keisan_no = await getSekisanKeisanNoAsync((int)bukenNo);
+                            if (sekisan_keisan_no != null)
+                            {
+                                CKeep_Setting_Client keepSettingWindow = new CKeep_Setting_Client(this.HSEKSAN_SET_TORIKOMI, (decimal)sekisan_keisan_no);
+                                keepSettingWindow.ShowDialog();
+                                // Choosing at least one inherited setting turns the auto-set flag
+                                // on for the row, and the component update check must pass.
+                                // Choosing none returns false.
+                                if (keepSettingWindow.SelectedDataCount > 0)
+                                {
+                                    dr[TB_CM_BUKEN.AUTO_SET_FLG] = true;
+                                    DbResult dbParam2 = KengenUtility.GetDbQuery(EditItem.BUKEN, (int)bukenNo);
+                                    bool r2 = await checkBukenUpdateAsync(bukenNo);
+                                    if (r2 == false)
+                                    {
+                                        List<string> messages = new List<string>();
+                                        KengenUtility.SetOteMojigenList(dbParam2, messages);
+                                        foreach (string message in messages)
+                                        {
+                                            MessageBox.Show(this, message, ClientMessageConstant.MESSAGE_BOX_TITLE);
+                                        }
+                                        // Setting DialogResult only works on a window shown with
+                                        // ShowDialog. On any other window it throws
+                                        // InvalidOperationException.
+                                        this.DialogResult = false;
+                                        return false;
+                                    }
+                                    return true;
+                                }
+                                if (keepSettingWindow.SelectedDataCount <= 0)
+                                {
+                                    return false;
+                                }
+                            }
+                            return false;
+                        }
+                    }
+                    else if (result == MessageBoxResult.No)
+                    {
+                        // Declining inheritance: if calculation routes or set patterns refer to
+                        // this component, each list is shown for confirmation. Cancel at either
+                        // prompt rejects the change.
+                        string usedList = await getUsedCalcRouteListAsync((int)bukenNo, false);
+                        if (!string.IsNullOrWhiteSpace(usedList))
+                        {
+                            MessageBoxResult result3 = MessageBoxResult.OK;
+                            // The wording depends on the connection type. Stand-alone uses one
+                            // message, and all server modes use the _SERVER variant.
+                            if (Settings.Default.STAND_ALONE_FLG)
+                            {
+                                result3 = MessageBox.Show(
+                                    this,
+                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", usedList + "を参照しています"),
+                                    ClientMessageConstant.BUTTON_QUESTION,
+                                    MessageBoxButton.OKCancel);
+                            }
+                            else
+                            {
+                                result3 = MessageBox.Show(
+                                    this,
+                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", usedList + "を参照しています"),
+                                    ClientMessageConstant.BUTTON_QUESTION,
+                                    MessageBoxButton.OKCancel);
+                            }
+                            if (result3 == MessageBoxResult.Cancel)
+                            {
+                                this.DialogResult = false;
+                                return false;
+                            }
+                        }
+                        string keepUsedList = (bukenNo != null) ? await getUsedSetPatternList(dbParam, (int)bukenNo, false) : "";
+                        if (!string.IsNullOrWhiteSpace(keepUsedList))
+                        {
+                            MessageBoxResult result4 = MessageBoxResult.OK;
+                            if (Settings.Default.STAND_ALONE_FLG)
+                            {
+                                result4 = MessageBox.Show(
+                                    this,
+                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", keepUsedList + "を参照しています"),
+                                    ClientMessageConstant.BUTTON_QUESTION,
+                                    MessageBoxButton.OKCancel);
+                            }
+                            else
+                            {
+                                result4 = MessageBox.Show(
+                                    this,
+                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", keepUsedList + "を参照しています"),
+                                    ClientMessageConstant.BUTTON_QUESTION,
+                                    MessageBoxButton.OKCancel);
+                            }
+                            if (result4 == MessageBoxResult.Cancel)
+                            {
+                                this.DialogResult = false;
+                                return false;
+                            }
+                        }
+                    }
+                    return true;
+                }
+                // When no change message exists, the plain confirmation is shown with the
+                // placeholder removed, and OK allows the change.
+                if (dr == null)
+                {
+                    MessageBoxResult result2 = MessageBoxResult.OK;
+                    if (Settings.Default.STAND_ALONE_FLG)
+                    {
+                        result2 = MessageBox.Show(
+                            this,
+                            ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", ""),
+                            ClientMessageConstant.BUTTON_QUESTION,
+                            MessageBoxButton.OKCancel);
+                    }
+                    else
+                    {
+                        result2 = MessageBox.Show(
+                            this,
+                            ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", ""),
+                            ClientMessageConstant.BUTTON_QUESTION,
+                            MessageBoxButton.OKCancel);
+                    }
+                    if (result2 == MessageBoxResult.Cancel)
+                    {
+                        this.DialogResult = false;
+                        return false;
+                    }
+                    return true;
+                }
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Updates the component that is selected in the grid at this moment, not the row that was
+        /// passed to the colour method. The selection must not change between the two.
+        /// </summary>
+        private async Task<SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT> updateBukenSeteiAsync()
+        {
+            UdtIOProjectBukenInf_List pjBukenInf = bukenSpread.SelectedItem as UdtIOProjectBukenInf_List;
+            
+            SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result = await BukenListDb.Instance
+                .UpdateBukenJdgmtInfAsync(pjBukenInf, KengenUtility.GetUpdateOwnerFlg());
+                                      
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,672 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Interop;
+using System.Windows.Threading;
+using GrapeCity.ActiproSoftware.Licensing;
+using GrapeCity.Windows.SpreadGrid.Constraints;
+using GrapeCity.Windows.SpreadGrid.Excel;
+using IG_CLIENT_CUSTOM;
+using Infragistics.Controls.Charts;
+using Infragistics.Windows.Ribbon.Events;
+using Infragistics.Windows.Rne;
+using K_COLLECTION_COMMON_LIB.CustomPropertiesModel;
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT.Model.Data.Entities;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT.ViewModel;
+using K_ESCOMPASS_CLIENT_CUSTOM.WR18;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_CLIENT_LIB.Logic;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+using K_ESCOMPASS_CUSTOM.specialOutput;
+using KE_CLIENT_USER.Common;
+using KNF_SPREAD_INFO;
+using SYMETEC_CLIENT_CUSTOM.Common;
+using BRATEFEN.Logic;
+using BRATEFEN.Utility;
+using SYMETEC_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Logic;
+using SYMETEC_COMMON_LIB.Utility;
+using K_ESCOMPASS_CUSTOM.multiPrint;
+
+using Microsoft.VisualBasic;
+using Newtonsoft.Json;
+using Utility;
+
+using K_ESCOMPASS_CLIENT_CUSTOM.Common;
+
+using ListObjectDefinition = BRATEFEN.Utility.ListObjectDefinition;
+
+using static K_ESCOMPASS_CLIENT.Common.C13ShitamitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Resource.K_ESCOMPASS_CLIENT;
+using K_ESCOMPASS_CLIENT_USER.Common.Spread;
+using Dto.OAuth;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    public partial class E010_010_InputMitsumori : KXamRibbonWindow
+    {
+        #region private-method
+
+        /// <summary>
+        /// コンパスモード時のリボン編集
+        /// </summary>
+        private void changeCompassRibbon(E010_MitsumoriPanel panel = null)
+        {
+            // Defaults match NORMAL mode; modes without a branch of their own fall to default and
+            // keep these values.
+            var okiniiriTabVisivility = Visibility.Visible;
+            var simulationViewTabVisivility = Visibility.Collapsed;
+            var updateTankaTabVisivility = Visibility.Collapsed;
+
+            var visible = Visibility.Visible;
+
+            var currentRibbonTab = this.ribbon.SelectedTab;
+
+            // 積上リボン表示を変更
+            switch (((App)App.Current).OptionCode)
+            {
+                case ClientConstant.OPT_CODE.COMPASS_ZENNOMEX:
+                    comCopyMototei.Visibility = Visibility.Collapsed;
+                    comCopyMototei_Zennomex_CS.Visibility = Visibility.Visible;
+                    comCopyMototei_FromKakutei.Visibility = Visibility.Visible;
+                    comCopyMototei_FromSagyo1.Visibility = Visibility.Visible;
+                    comCopyMototei_ToSagyo2.Visibility = Visibility.Visible;
+                    comCopyMototei_SpcToSpc.Visibility = Visibility.Visible;
+                    comCopyTaniBikou.Visibility = Visibility.Visible;
+                    appOutputRncp.Visibility = Visibility.Visible;
+                    appHyoshiKagami.Visibility = Visibility.Visible;
+                    comHyoshiKagami.Visibility = Visibility.Collapsed;
+                    // 合体バーを隠す
+                    comSokatsuGroup.Visibility = Visibility.Collapsed;
+                    appSokatsuHyo.Visibility = Visibility.Visible;
+                    comSokatsuHyo.Visibility = Visibility.Collapsed;
+
+                    comTankaSetDispGroup.Visibility = Visibility.Collapsed;
+                    faq.Visibility = Visibility.Collapsed;
+                    break;
+                case ClientConstant.OPT_CODE.OPT_KE_COMPASS:
+                    comCopyMototei.Visibility = Visibility.Visible;
+                    comCopyMototei_Zennomex_CS.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromKakutei.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromSagyo1.Visibility = Visibility.Collapsed;
+                    comCopyMototei_ToSagyo2.Visibility = Visibility.Collapsed;
+                    comCopyMototei_SpcToSpc.Visibility = Visibility.Collapsed;
+                    comCopyTaniBikou.Visibility = Visibility.Collapsed;
+                    appOutputRncp.Visibility = Visibility.Collapsed;
+                    appHyoshiKagami.Visibility = Visibility.Collapsed;
+                    appSokatsuHyo.Visibility = Visibility.Collapsed;
+                    comSokatsuGroup.Visibility = Visibility.Collapsed;
+                    // The shukei group reference is only turned on when a panel is supplied;
+                    // without one it is reset to false.
+                    MitViewModel.IsShukeiGroupRef = true;
+                    if (panel is null)
+                        MitViewModel.IsShukeiGroupRef = false;
+                    comTankaSetDispGroup.Visibility = Visibility.Collapsed;
+                    break;
+                case ClientConstant.OPT_CODE.OPT_BRIRILIA:
+                    comCopyMototei.Visibility = Visibility.Visible;
+                    comCopyMototei_Zennomex_CS.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromKakutei.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromSagyo1.Visibility = Visibility.Collapsed;
+                    comCopyMototei_ToSagyo2.Visibility = Visibility.Collapsed;
+                    comCopyMototei_SpcToSpc.Visibility = Visibility.Collapsed;
+                    comCopyTaniBikou.Visibility = Visibility.Collapsed;
+                    appOutputRncp.Visibility = Visibility.Collapsed;
+                    appHyoshiKagami.Visibility = Visibility.Collapsed;
+                    appSokatsuHyo.Visibility = Visibility.Collapsed;
+                    comSokatsuGroup.Visibility = Visibility.Collapsed;
+                    comTankaSetDispGroup.Visibility = Visibility.Visible;
+                    break;
+                default:
+                    comCopyMototei.Visibility = Visibility.Visible;
+                    comCopyMototei_Zennomex_CS.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromKakutei.Visibility = Visibility.Collapsed;
+                    comCopyMototei_FromSagyo1.Visibility = Visibility.Collapsed;
+                    comCopyMototei_ToSagyo2.Visibility = Visibility.Collapsed;
+                    comCopyMototei_SpcToSpc.Visibility = Visibility.Collapsed;
+                    comCopyTaniBikou.Visibility = Visibility.Collapsed;
+                    appOutputRncp.Visibility = Visibility.Collapsed;
+                    appHyoshiKagami.Visibility = Visibility.Collapsed;
+                    appSokatsuHyo.Visibility = Visibility.Collapsed;
+                    comSokatsuGroup.Visibility = Visibility.Collapsed;
+                    // appSokatsuHyo is collapsed a few lines up and made visible here; the later
+                    // assignment wins.
+                    appSokatsuHyo.Visibility = Visibility.Visible;
+                    comSokatsuHyo.Visibility = Visibility.Collapsed;
+                    comTankaSetDispGroup.Visibility = Visibility.Collapsed;
+                    // Editions other than the three named ones share this branch; only OPT_MELBERIX
+                    // also hides the return-to-rate button.
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                        comReturnKakeritsu.Visibility = Visibility.Collapsed;
+                    break;
+            }
+
+            // Every mode-specific tab and group starts collapsed here; each mode branch below then
+            // shows only its own, so a tab left from a previous mode never stays visible.
+            comShitamitsumoriTab.Visibility = Visibility.Collapsed;
+            comGyoshaMitsuHikaku.Visibility = Visibility.Collapsed;
+            comMitsumoriReturn.Visibility = Visibility.Collapsed;
+            comGyoshaGroup.Visibility = Visibility.Collapsed;
+            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+            {
+                comSateiHikakuGroup.Visibility = Visibility.Collapsed;
+            }
+            comShitamitsumoriDispTab.Visibility = Visibility.Collapsed;
+            comKamokubetsuTab.Visibility = Visibility.Collapsed;
+            comKamokubetsu.Visibility = Visibility.Collapsed;
+            comKamokubetsuReturn.Visibility = Visibility.Collapsed;
+
+            comKamokuEditGroup.Visibility = Visibility.Collapsed;
+            comKamokuViewGroup.Visibility = Visibility.Collapsed;
+            comKamokuMeisaiGroup.Visibility = Visibility.Collapsed;
+            comKamokuCursorGroup.Visibility = Visibility.Collapsed;
+            comKamokuUpdateGroup.Visibility = Visibility.Collapsed;
+            comKamokuFusenGroup.Visibility = Visibility.Collapsed;
+            comKamokuSimuGroup.Visibility = Visibility.Collapsed;
+            comKamokubetsuShitaMitsumoriTab.Visibility = Visibility.Collapsed;
+            comKamokubetsuShitamitsumoriGroup.Visibility = Visibility.Collapsed;
+
+            // With no panel the method behaves as NORMAL mode, so calling it before any panel
+            // exists still restores the standard ribbon.
+            var tmpShoriMode = E010_MitsumoriCommon.SHORI_MODE.NORMAL;
+            if (!(panel is null))
+            {
+                tmpShoriMode = panel.ShoriMode;
+            }
+
+            switch (tmpShoriMode)
+            {
+                case E010_MitsumoriCommon.SHORI_MODE.NORMAL:
+
+                    // ツールバー再表示(×ボタンでは解除される)
+                    this.searchArea.IsEnabled = true;
+
+                    // ツールバーの「実行」
+                    visible = Visibility.Visible;
+                    okiniiriTabVisivility = Visibility.Visible;
+                    simulationViewTabVisivility = Visibility.Collapsed;
+
+                    // コンパスモードのとき、P05ビューは非表示
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_COMPASS)
+                    {
+                        comShitamitsumoriTab.Visibility = Visibility.Collapsed;
+                        comKamokubetsuTab.Visibility = Visibility.Collapsed;
+                        comKamokubetsuShitaMitsumoriTab.Visibility = Visibility.Collapsed;
+                    }
+                    else
+                    {
+                        comShitamitsumoriTab.Visibility = Visibility.Visible;
+                        comKamokubetsuTab.Visibility = Visibility.Visible;
+                        comKamokubetsuShitaMitsumoriTab.Visibility = Visibility.Visible;
+                    }
+                    comGyoshaMitsuHikaku.Visibility = Visibility.Visible;
+                    comKamokubetsu.Visibility = Visibility.Visible;
+                    comMeisaiTab.Visibility = Visibility.Visible;
+                    comShitamitsumoriDispTab.Visibility = Visibility.Collapsed;
+                    // This re-collapses the by-account sub-estimate tab just shown above, so in
+                    // NORMAL mode it ends up hidden for every edition.
+                    comKamokubetsuShitaMitsumoriTab.Visibility = Visibility.Collapsed;
+
+                    // beforeRibbonTab is set when entering a sub-estimate, by-account, simulation
+                    // or unit-price mode and is cleared here on return, so the user lands back on
+                    // the tab they left. While the ribbon is minimized neither the save nor the
+                    // restore happens, and the saved tab survives until a later non-minimized
+                    // return.
+                    if (!ribbon.IsMinimized)
+                    {
+                        if (!(beforeRibbonTab is null))
+                        {
+                            ribbon.SelectedTab = beforeRibbonTab;
+                            beforeRibbonTab = null;
+                        }
+                        else if (!(currentRibbonTab is null) && currentRibbonTab.Visibility == Visibility.Visible)
+                        {
+                            ribbon.SelectedTab = currentRibbonTab;
+                        }
+                        else
+                        {
+                            ribbon.SelectedTab = comOkiniiriTab;
+                        }
+                    }
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                    {
+                        comKakeritsuHenshu.Visibility = Visibility.Visible;
+                        zeroCheckGroup.Visibility = Visibility.Visible;
+                    }
+                    comOneClickLCATab.Visibility = Visibility.Visible;
+                    break;
+                case E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI:
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
+                    {
+                        comShitamitsumoriDispTab.Visibility = Visibility.Visible;
+                    }
+
+                    // ツールバー非表示
+                    this.searchArea.IsEnabled = false;
+
+                    // ツールバーの「実行」
+                    visible = Visibility.Visible;
+                    simulationViewTabVisivility = Visibility.Collapsed;
+                    okiniiriTabVisivility = Visibility.Collapsed;
+                    updateTankaTabVisivility = Visibility.Collapsed;
+
+                    // 品目類別Ｔａｂを表示
+                    comShitamitsumoriTab.Visibility = Visibility.Visible;
+                    comGyoshaGroup.Visibility = Visibility.Visible;
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                    {
+                        comKakeritsuHenshu.Visibility = Visibility.Collapsed;
+                        comSateiHikakuGroup.Visibility = Visibility.Visible;
+                    }
+                    comMitsumoriReturn.Visibility = Visibility.Visible;
+                    if (!ribbon.IsMinimized)
+                    {
+                        // Remembers the tab in use before switching, so the NORMAL branch can
+                        // restore it when the sub-estimate view closes.
+                        beforeRibbonTab = currentRibbonTab;
+                        ribbon.SelectedTab = comShitamitsumoriTab;
+                    }
+                    break;
+
+                case E010_MitsumoriCommon.SHORI_MODE.KAMOKUBETSU:
+                    // ツールバー非表示
+                    this.searchArea.IsEnabled = false;
+
+                    // ツールバーの「実行」
+                    visible = Visibility.Visible;
+                    simulationViewTabVisivility = Visibility.Collapsed;
+                    okiniiriTabVisivility = Visibility.Collapsed;
+                    updateTankaTabVisivility = Visibility.Collapsed;
+
+                    // 科目別Ｌａｂを表示
+                    comKamokubetsuTab.Visibility = Visibility.Visible;
+                    comKamokubetsuReturn.Visibility = Visibility.Visible;
+                    comKamokuEditGroup.Visibility = Visibility.Visible;
+                    comKamokuViewGroup.Visibility = Visibility.Visible;
+                    comKamokuMeisaiGroup.Visibility = Visibility.Visible;
+                    comKamokuCursorGroup.Visibility = Visibility.Visible;
+                    comKamokuUpdateGroup.Visibility = Visibility.Visible;
+                    comKamokuFusenGroup.Visibility = Visibility.Visible;
+                    comKamokuSimuGroup.Visibility = Visibility.Visible;
+                    comKamokubetsuShitaMitsumoriTab.Visibility = Visibility.Visible;
+                    comKamokubetsuShitamitsumoriGroup.Visibility = Visibility.Visible;
+                    if (!ribbon.IsMinimized)
+                    {
+                        // Same save-and-switch as the sub-estimate branch; NORMAL mode restores
+                        // this tab on return.
+                        beforeRibbonTab = currentRibbonTab;
+                        ribbon.SelectedTab = comKamokubetsuTab;
+                    }
+                    comOneClickLCATab.Visibility = Visibility.Collapsed;
+                    break;
+                case E010_MitsumoriCommon.SHORI_MODE.SIMULATION:
+                    // ツールバー非表示
+                    this.searchArea.IsEnabled = false;
+
+                    // ツールバーの「実行」
+                    visible = Visibility.Collapsed;
+                    okiniiriTabVisivility = Visibility.Collapsed;
+                    simulationViewTabVisivility = Visibility.Visible;
+                    updateTankaTabVisivility = Visibility.Collapsed;
+
+                    if (!ribbon.IsMinimized)
+                    {
+                        beforeRibbonTab = currentRibbonTab;
+                        ribbon.SelectedTab = comSimulationTab;
+                    }
+                    break;
+                case E010_MitsumoriCommon.SHORI_MODE.UPDATE_TN_JIDO:
+                    // ツールバー非表示
+                    this.searchArea.IsEnabled = false;
+
+                    // ツールバーの「実行」
+                    visible = Visibility.Collapsed;
+                    simulationViewTabVisivility = Visibility.Collapsed;
+                    okiniiriTabVisivility = Visibility.Collapsed;
+                    updateTankaTabVisivility = Visibility.Visible;
+
+                    if (!ribbon.IsMinimized)
+                    {
+                        beforeRibbonTab = currentRibbonTab;
+                        ribbon.SelectedTab = comUpdateTankaJidoTab;
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+
+            // ツールバー「実行」
+            this.quickSave.Visibility = visible;
+            this.appSave.Visibility = visible;
+            this.appPrintMitsumori.Visibility = visible;
+
+            // In this edition only the SEKO system in GYOUSHABETSU mode gets the Excel submission
+            // outputs. Save-as, disk open, printing, other outputs and row editing are turned off
+            // there. Any other mode turns them back on, so leaving the mode restores them.
+            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_COOP_ZENNOMEX)
+            {
+                if (this.SystemType == (int)GyousyaCommon.SYSTEM.SEKO)
+                {
+                    if (tmpShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
+                    {
+                        this.appExcelOutputTeisyutsu.Visibility = Visibility.Visible;
+                        this.appExcelOutputShanai.Visibility = Visibility.Visible;
+
+                        // 保存(保存名)
+                        this.appNameSave.Visibility = Visibility.Collapsed;
+
+                        // 開く(ディスク)
+                        this.panelOpen.Visibility = Visibility.Collapsed;
+
+                        this.appPrintMitsumori.Visibility = Visibility.Collapsed;
+                        this.appSokatsuHyo.Visibility = Visibility.Collapsed;
+                        this.appCodeShukeiBukenSakusei.Visibility = Visibility.Collapsed;
+                        this.appOutputCompass.Visibility = Visibility.Collapsed;
+                        this.appOutputBcs.Visibility = Visibility.Collapsed;
+                        this.appOutputGACCI.Visibility = Visibility.Collapsed;
+                        this.appOutputExcel.Visibility = Visibility.Collapsed;
+                        this.appOutputCompassCsv.Visibility = Visibility.Collapsed;
+
+                        // 行追加、行削除、行入力、リアルタイムシミュレーション
+                        this.comAddRowMenu.IsEnabled = false;
+                        this.comDelRowMenu.IsEnabled = false;
+                        this.comSimulationMenu.IsEnabled = false;
+                    }
+                    else
+                    {
+                        this.appExcelOutputTeisyutsu.Visibility = Visibility.Collapsed;
+                        this.appExcelOutputShanai.Visibility = Visibility.Collapsed;
+
+                        // 保存(保存名)
+                        this.appNameSave.Visibility = Visibility.Visible;
+
+                        // 開く(ディスク)
+                        this.panelOpen.Visibility = Visibility.Visible;
+
+                        this.appPrintMitsumori.Visibility = Visibility.Visible;
+                        this.appSokatsuHyo.Visibility = Visibility.Visible;
+                        this.appCodeShukeiBukenSakusei.Visibility = Visibility.Visible;
+                        this.appOutputCompass.Visibility = Visibility.Visible;
+                        this.appOutputBcs.Visibility = Visibility.Visible;
+                        this.appOutputGACCI.Visibility = Visibility.Visible;
+                        this.appOutputExcel.Visibility = Visibility.Visible;
+                        this.appOutputCompassCsv.Visibility = Visibility.Visible;
+
+                        // 行追加、行削除、行入力、リアルタイムシミュレーション
+                        this.comAddRowMenu.IsEnabled = true;
+                        this.comDelRowMenu.IsEnabled = true;
+                        this.comSimulationMenu.IsEnabled = true;
+                    }
+                }
+            }
+
+            // 名前を付けて保存
+            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
+            {
+                this.appNameSave.Visibility = Visibility.Collapsed;
+            }
+
+
+            // Captured after the mode switch may have moved the selection, so the fallback below
+            // sees the tab chosen for the new mode rather than the one active on entry.
+            var ribbonSelTab = this.ribbon.SelectedTab;
+
+            // リボン表示変更
+            comOkiniiriTab.Visibility = okiniiriTabVisivility;
+            comFileTab.Visibility = okiniiriTabVisivility;
+            comEditTab.Visibility = okiniiriTabVisivility;
+            comViewTab.Visibility = okiniiriTabVisivility;
+            comAttributeTab.Visibility = okiniiriTabVisivility;
+            comMeisaiTab.Visibility = okiniiriTabVisivility;
+            comOptionTab.Visibility = okiniiriTabVisivility;
+            comReferenceTab.Visibility = okiniiriTabVisivility;
+            comHelpTab.Visibility = okiniiriTabVisivility;
+            comSimulationTab.Visibility = simulationViewTabVisivility;
+            comUpdateTankaJidoTab.Visibility = updateTankaTabVisivility;
+
+            // Hiding a tab that is still selected would leave the ribbon pointing at a collapsed
+            // tab; keep the selection only while it stays visible, else fall back to the
+            // favourites tab.
+            if (!(ribbonSelTab is null)
+             && ribbonSelTab.Visibility == Visibility.Visible)
+            {
+                ribbon.SelectedTab = ribbonSelTab;
+            }
+            else if (!(ribbon is null)
+             && !(comOkiniiriTab is null)
+             && comOkiniiriTab.Visibility == Visibility.Visible)
+            {
+                ribbon.SelectedTab = comOkiniiriTab;
+            }
+        }
+
+        /// <summary>
+        /// Runs each time the paste split button opens, so the label and tooltip reflect whether a
+        /// row can be pasted at that moment.
+        /// </summary>
+        private void RibbonPasteSplit_Opening(object sender, ToolOpeningEventArgs e)
+        {
+            if (this.CanPasteRow())
+            {
+                MitViewModel.BtnPasteOrInsRow = Display.BTN_PASTE_INS_ROW;
+            }
+            else
+            {
+                MitViewModel.BtnPasteOrInsRow = Display.BTN_PASTE;
+            }
+            // The tooltip is the current button label followed by the Ctrl+V shortcut text.
+            MitViewModel.TipBtnPaste = MitViewModel.BtnPasteOrInsRow + this.getToolTipDescription(
+                Display.TXT_KEY_CTRL, Display.TXT_KEY_V);
+        }
+
+        /// <summary>
+        /// 「積上部件削除白杭」
+        /// </summary>
+        private async Task<bool> DelBukenHaitaAsync(int? BUKKENNO)
+        {
+            var funcmodel = new FunctionModel();
+
+            var sretm = (SLR_RET)
+                funcmodel.prmSet(SekouDB.CONNECT.KEKKA, ExProcMode.PRMSET_KEKKA, "bukenno", this.InputDataAllDefine.BUKKENNO).
+                prmSet(SekouDB.CONNECT.MTS, ExProcMode.PRMSET_MTS, "mitNo", BUKKENNO).
+                prmSet(SekouDB.CONNECT.MTS, ExProcMode.PRMSET_MTS, "trkNo", 0).
+                changeAlternativeName("積上部件削除白杭", "select sekou.积上部件削除白杭([kekka].,[mts].,[mts].)").
+                doProc(EXEC_TYPE.EXEC);
+
+            // A null or empty result set counts as failure; the message popup carries the server
+            // message, and false is returned without throwing.
+            if (sretm.EditDataSet is null
+             || sretm.EditDataSet.Tables.Count == 0)
+            {
+                MessagePopup mp = new MessagePopup("積上部件削除白杭呼出失敗" + sretm.Message);
+                mp.Show();
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Returns the first owned window that is one of the summary-sheet dialogs, or null when
+        /// none is open. Only windows owned by this window are searched.
+        /// </summary>
+        private System.Windows.Window getOpendSokatsuHyo()
+        {
+            foreach (var window in this.OwnedWindows)
+            {
+                if (window is N010_010_SelectSokatsu)
+                    return window as Window;
+
+                if (window is N010_020_SetArarieki)
+                    return window as Window;
+
+                if (window is N010_030_SetTandokuHeiretsu)
+                    return window as Window;
+
+                if (window is N010_040_SetIchiran)
+                    return window as Window;
+
+                if (window is N010_050_SetTobetsu)
+                    return window as Window;
+
+                if (window is N010_060_SetTobetsuUchiwake)
+                    return window as Window;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// 項目設定Window表示
+        /// </summary>
+        public async Task<bool> ShowKomokuSeteiWindowAsync(E010_MitsumoriPanel panel, int kbn)
+        {
+            K_ESCOMPASS_CLIENT_CUSTOM.View.N010_KomokuSetei win = new K_ESCOMPASS_CLIENT_CUSTOM.View.N010_KomokuSetei();
+            var n010_KomokuSetei = new K_ESCOMPASS_CLIENT_CUSTOM.ViewModel.N010_KomokuSeteiViewModel(panel);
+            n010_KomokuSetei.Window = (System.Windows.Window)win;
+            n010_KomokuSetei.Title = win.Title;
+
+            // 指定したビューモデルのデータコンテキストに設定
+            win.DataContext = n010_KomokuSetei;
+            // ビューモデルのHtmlPath、BasePageをセットする
+            n010_KomokuSetei.HtmlPath = ClientConstant.HTML_PATH_KOMOKU_ESCOMPASS;
+            n010_KomokuSetei.BasePage = ClientConstant.PAGE_KOMOKU_ESCOMPASS_1;
+
+            //パネルがあるなし以下の処理は通らない
+            if (!(panel is null) && (panel.UkewatashiP05InitPanel != null))
+            {
+                n010_KomokuSetei.UkewatashiP05InitPanel = panel.UkewatashiP05InitPanel;
+            }
+
+            n010_KomokuSetei.callShow(this, 4, kbn);
+            return true;
+        }
+        #endregion
+
+        #region "日報合計(発行)"での動作
+        /// <summary>
+        /// Rebuilds the spread layout for the detail-list toggle, then reruns the linked totals for
+        /// the active panel.
+        /// </summary>
+        private async void escMeisaiIchiranHyoji_Checked(object sender, RoutedEventArgs e)
+        {
+            this.changeSpreadInfo(this.ActivePanel, this.MitViewModel.IsHyojiMeisaiIchiran);
+            this.ActivePanel.execDendoShukei(false);
+        }
+        #endregion
+
+        #region ユーザー設定/並べ換え条件保存
+
+        private void escNarabeKaeSettei_Click(object sender, RoutedEventArgs e)
+        {
+            // Reads the general name list for category 8640 and passes it to the sort dialog.
+            var hanyomei = HanyoNameUtility.GetHanyoNameList(MitsumoriInitData.HanyoNameList, new[] { 8640 }, true);
+            var n = new E010_095_IchiranMeisaiNarabeKae(hanyomei);
+            n.Owner = this;
+            n.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            // Sorting is redone only when the dialog is confirmed and sorting is already on;
+            // cancelling leaves the current order alone.
+            if (n.ShowDialog() == true)
+            {
+                // 並び替え中ならば、並び替え処理をする
+                if (MitViewModel.IsNarabeKae == true)
+                {
+                    this.ActivePanel.sortMeisaiSpread(true);
+                }
+            }
+        }
+
+        #endregion
+
+        #region リボンボタン動作
+        private void escNarabeKae_Checked(object sender, RoutedEventArgs e)
+        {
+            // 操作無効にする。
+            this.IsEnabled = false;
+
+            // 並べ替えする
+            if (MitViewModel.IsNarabeKae == true)
+            {
+                this.ActivePanel.isMeisaiSortOn = true;
+                this.ActivePanel.sortMeisaiSpread(true);
+            }
+            else
+            {
+                this.ActivePanel.isMeisaiSortOn = false;
+                this.ActivePanel.returnSortMeisaiSpread();
+            }
+
+            this.IsEnabled = true;
+        }
+
+        private async void escMeisaiUndoRedoEnable_Checked(object sender, RoutedEventArgs e)
+        {
+            // Turning undo/redo off shows a notice first, then disables it on the active panel.
+            if (MitViewModel.IsMeisaiUndoRedoEnable is not true)
+            {
+                await MyWindow.ShowMessageCommonAsync(this, Message.IconType.INFO, Message.E010.MSG_E010_MeisaiUndoRedoOffError);
+                this.ActivePanel.isMeisaiUndoRedoEnable = false;
+            }
+            else
+            {
+                this.ActivePanel.isMeisaiUndoRedoEnable = true;
+            }
+        }
+        #endregion
+
+        #region データチェック
+        /// <returns>データチェック完了ならば、true</returns>
+        private async Task<bool> escDataCheck_Click()
+        {
+            //見積書ファイル作成しようとしたら、保存確認する
+            if (MitViewModel.IsMoziretsu)
+            {
+                //見積書ファイル作成しようとしたら、ウィンドウ操作無効
+                this.IsEnabled = false;
+                bool? ret = await AppCommon.QuestionCommonSaveAsync(this);
+                //「はい」が選択されているかを判定
+                if (ret == true)
+                {
+                    //保存
+                    if (!this.saveMitsumori())
+                    {
+                        this.IsEnabled = true;
+                        return false;
+                    }
+                }
+                else
+                {
+                    this.IsEnabled = true;
+                    return false;
+                }
+            }
+            this.IsEnabled = true;
+
+            //データチェック
+            if (!await this.execDataCheck())
+            {
+                this.setModeMitsumori();
+                return false;
+            }
+            // The modeless-view parameter is optional; when present, it re-enables the owning
+            // windows along with this one.
+            if (this.BaseModalessViewParam is not null)
+            {
+                this.BaseModalessViewParam.EnableWindowAndThis();
+            }
+            return true;
+        }
+
+        #endregion
+
+
+    }
+}

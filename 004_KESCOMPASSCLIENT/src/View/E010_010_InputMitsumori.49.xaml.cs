@@ -1,0 +1,290 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Data;
+
+using Infragistics.Windows.Ribbon;
+
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+
+using IG_CLIENT_CUSTOM;
+
+using K_ESCOMPASS_CLIENT.ViewModel;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT.Resource;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// E010_010_InputMitsumori.xaml の相互作用ロジック
+    /// </summary>
+    public partial class E010_010_InputMitsumori : KXamRibbonWindow
+    {
+        #region "貼付けボタン押下時の各行貼付け／セル貼付け制御用処理"
+
+        /// <summary>
+        /// 貼付けボタン押下時の貼付け処理
+        /// </summary>
+        /// <returns></returns>
+        public async Task<bool> PasteAsync()
+        {
+            // The finally block always runs, so screen state, IsMinusCopy and the cell locks are
+            // restored on every return path, including early false returns after a message box.
+            try
+            {
+                this.ChangeScreenStateOnHighLoadProc(false);
+
+                // The buffer is read once up front; a null buffer means no row or cell copy was
+                // made inside the screen, so plain cell paste is used.
+                var buffer = MitViewModel.CopyBuffer;
+
+                //2018/11/01 コピー先が荷役単位建物の場合、端数集計グループの貼付制限チェックを実施する 
+                if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2 && !this.judgeTnRtHasuChoseiIkatsuChangeForPaste()) return false;
+
+                if (buffer == null) //貼り付けるデータがない場合
+                {
+                    await this.pasteSpreadCell();
+
+                    if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2)
+                    {
+                        // With no copy buffer there is no source panel to compare, so null makes
+                        // the rounding run only on the active panel.
+                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(null);
+                    }
+                    return true;
+                }
+
+                //貼り付け先が明細行の場合
+                if (buffer.ControlKbn != 1)
+                {
+                    this.pasteToCellFoRow();
+
+                    if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2)
+                    {
+                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(null);
+                    }
+
+                    return true;
+                }
+
+                //貼り付け先がセルの場合
+                var bufferText = Clipboard.GetText(); //貼り付けるテキストを取得
+                // When the clipboard text differs from the text stored at copy time, the data came
+                // from outside, so it is pasted as plain cells and the row or range metadata in
+                // the buffer is ignored.
+                var clipText = buffer.ClipboardData as string; //コピー元のテキストを取得
+                //メールから貼り付けた場合、改行コードは\rになる？
+                if (bufferText != clipText) //値を直接入れていない場合(メールなどからコピペ)
+                {
+                    await this.pasteSpreadCell(); //セルに貼り付ける
+                    if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2)
+                    {
+                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(null);
+                    }
+                    return true;
+                }
+
+                //明細行の貼付け
+                CellRangeType type = (CellRangeType)buffer.RangeType;
+
+                //明細行の貼り付け
+                if (type == CellRangeType.Row)
+                {
+                    // Row paste is refused in this processing mode and falls through to the
+                    // finally block without changing the grid.
+                    if (this.ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
+                    {
+                        MessageBox.Show(this, Message.IE010_007, Display.DLG_MESSAGE,
+                                               MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        return false;
+                    }
+
+                    if (this.ActivePanel.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI)
+                    {
+                        // A row paste while detail rows are still loading asynchronously is
+                        // refused, so the row indexes used below match loaded data.
+                        if (this.ActivePanel.IsAsyncReadProcessing()) //明細の非同期読み込みが行われていた場合
+                        {
+                            MessageBox.Show(this, Message.IE010_066, Display.DLG_MESSAGE,
+                                              MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                            return false;
+                        }
+                    }
+
+                    //多段組明細行に貼付けを行う場合は画面情報の表示が何も行われていないか判定する
+                    if (!this.CanPasteRow())
+                    {
+                        MessageBox.Show(this, Message.IE010_007, Display.DLG_MESSAGE,
+                                                          MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        return false;
+                    }
+
+                    if (! await this.ActivePanel.CheckKaisoSuForRowPaste())
+                    {
+                        return false;
+                    }
+
+                    // The active row is captured before the paste because the paste inserts rows,
+                    // and the same index is then used to read the base row for the auto row
+                    // update.
+                    var activeRowIndex = this.ActivePanel.Spread.ActiveRowIndex;
+                    if (! await this.pasteSpreadRowAsync(activeRowIndex, buffer))
+                    {
+                        return false;
+                    }
+
+                    //建物単位貼付け時「MEISAI_AUTO_KARAGYO.数量」を更新する
+                    var selectedDataKbn = this.ActivePanel.DataKbn;
+                    
+                    switch (selectedDataKbn)
+                    {
+                        case E010_MitsumoriCommon.DATA_KBN.MEISAI:
+
+                            if (((App)System.Windows.Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU5)
+                            {
+                                //meisai_auto_karagyo（数量）を更新
+                                UdtIOMeisaiInf udtIOInf = this.ActivePanel.DataControl.GetMeisaiViewKihon(activeRowIndex);
+                                var saveData = buffer.SaveData as IEnumerable<DObjMeisaiRec>;
+                                // insertCount is the number of pasted detail records, e.g. three
+                                // copied rows give 3, and is passed to the auto row update as the
+                                // slide count.
+                                var insertCount = saveData.Count();
+                                this.ActivePanel.addAutoKaragyo_Slide_OP5(udtIOInf, true, insertCount);
+                            }
+                            break;
+
+                        case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
+                            
+                            break;
+                    }
+                    
+                }
+                else //セルの貼り付け(ドラッグ)
+                {
+                    if (!this.canPasteCell())
+                    {
+                        return false;
+                    }
+
+                    // Marks the data control as taking a spreadsheet paste before cell values are
+                    // written.
+                    this.ActivePanel.DataControl.IsSpreadDataPaste = true;
+                    await this.pasteSpreadCell();
+                    if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2)
+                    {
+                        // The buffer is passed in directly rather than read again from
+                        // MitViewModel, so the cut and paste panel check uses the same copy that
+                        // was pasted.
+                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(buffer); //2018/12/1 ｺﾋﾟｰしたセル情報が消えてしまうタイミングが稀にあったので引数渡し
+                    }
+                }
+
+                return true;
+            }
+            finally
+            {
+                // Runs before the lock restore so the grid shows pasted values even when an
+                // earlier step threw or returned false.
+                this.ActivePanel.Spread.RefreshCellValue();
+
+                //ロックを解除していた数量セルを元に戻す
+                if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2 && this.suryoRtCellListForLock != null)
+                {
+                    foreach (var cell in this.suryoRtCellListForLock)
+                    {
+                        // Cells collected in suryoRtCellListForLock are set back to unlocked here,
+                        // and the list is cleared so a later paste starts from an empty list.
+                        this.ActivePanel.Spread.Cells[cell.Row, cell.Column].Locked = false;
+                    }
+                    this.suryoRtCellListForLock = null;
+                }
+
+                this.ActivePanel.IsMinusCopy = false;
+                this.ChangeScreenStateOnHighLoadProc(true);
+                CommandManager.InvalidateRequerySuggested();
+            }
+        }
+
+        //2018/11/01 EscompassⅡ 追加
+        /// <summary>
+        /// 「貼付け」押下時に、必要であれば下位階層の端数調整ロジックを呼び出す
+        /// バッファは2階層以上変化があったかのチェックに使用する
+        /// 値が直接入力され、貼り付けを行っていない場合はバッファがnullとなるため、明細行貼り付け時以外はバッファを取得せずnullを引数として渡す
+        /// </summary>
+        /// <param name="buffer"></param>
+        private async Task changeUnderLevelTnRtHasuChoseiForPasteAsync(DObjCopyBuffer buffer)
+        {
+            // Guard so callers with any other option code leave rounding untouched.
+            if (((App)Application.Current).OptionCode != E010_MitsumoriPanel.OP.NU2)
+            {
+                return;
+            }
+
+            //(1/11/2)①
+            if (buffer != null)
+            {
+                //[建物][明細行]貼り付け先取得
+                var dstPanel = this.getMitsumoriPanel(buffer.BukenNo, false);
+
+                // 1階層の端数調整を実行
+                // ①貼り付け先
+                if ((E010_MitsumoriCommon.COPY_KBN)buffer.CopyKbn == E010_MitsumoriCommon.COPY_KBN.CUT && !dstPanel.Equals(this.ActivePanel)) //明細行を切り取った場合は、切り取り元の見積パネルの端数調整ロジックも呼び出して、端数集計依頼をしていれば条件に応じて剰余金修正画面を表示する
+                {
+                    // An open rounding window on the cut source panel is closed before that panel
+                    // is saved, so it does not show values from before the save.
+                    if (dstPanel.HasuWindow_Cell != null && dstPanel.HasuWindow_Cell.IsLoaded)
+                    {
+                        //端数調整画面が開いている時は閉じる
+                        dstPanel.HasuWindow_Cell.Close();
+                    }
+                    // On a cut across panels the source panel is saved first, so its own rounding
+                    // is recalculated before the destination runs.
+                    await dstPanel.SaveMitsumoriDataAsync();
+                }
+                if (this.ActivePanel.HasuWindow_Cell != null && this.ActivePanel.HasuWindow_Cell.IsLoaded)
+                {
+                    //端数調整画面が開いている時は閉じる
+                    this.ActivePanel.HasuWindow_Cell.Close();
+                }
+                // The value saved at cut time is passed because cut and paste leave the surplus
+                // unchanged, so the destination shows the cut figures.
+                await this.ActivePanel.ChangeUnderLevelTnRtHasuChoseiAsync(dstPanel.prmWhenCutAndPaste); //貼り付けと切り取りで剰余金が変わらないので切り取りの剰余金を表示する
+                //(1/11/2)②
+                if ((E010_MitsumoriCommon.COPY_KBN)buffer.CopyKbn == E010_MitsumoriCommon.COPY_KBN.CUT)
+                {
+                    //切り取りの値をセットで表示するために、貼り付け先のメモリからは切り取りの値を削除しておく
+                    dstPanel.prmWhenCutAndPaste = null;
+                    // Only a different source panel is renewed; renewing the active panel would
+                    // reset the screen just adjusted.
+                    if (!dstPanel.Equals(this.ActivePanel))
+                    {
+                        await dstPanel.RenewCurrentNodeAsync(); //初期化＋ツリーコントロールのアクティブ化＋ヘッダのパネル名更新
+                    }
+                }
+            }
+            else
+            {
+                // 1階層の端数調整を実行
+                if (this.ActivePanel.HasuWindow_Cell != null && this.ActivePanel.HasuWindow_Cell.IsLoaded)
+                {
+                    //端数調整画面が開いている時は閉じる
+                    this.ActivePanel.HasuWindow_Cell.Close();
+                }
+                await this.ActivePanel.ChangeUnderLevelTnRtHasuChoseiAsync(null);
+            }
+            // Resets the flag left by the paste restriction check so the next paste judges again.
+            this.IkatsuChangeJudgedFlgForPaste = false;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,409 @@
+#pragma warning disable 1591
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Threading;
+    using System.ComponentModel;
+    using Microsoft.Win32;
+
+    using GrapeCity.Windows.SpreadGrid;
+
+    using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+    using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+    using K_ESCOMPASS_COMMON_LIB.Lib;
+    using K_ESCOMPASS_COMMON_LIB.Lib.Excel;
+    using K_ESCOMPASS_COMMON_LIB.Resource;
+    using K_ESCOMPASS_COMMON_LIB.Utility;
+    using K_ESCOMPASS_COMMON_LIB.View;
+    using K_ESCOMPASS_CLIENT_LIB.Constant;
+    using K_ESCOMPASS_CLIENT_LIB.DataObject.ViewModel;
+    using K_ESCOMPASS_CLIENT_LIB.Lib;
+    using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+    using K_ESCOMPASS_CLIENT_LIB.Service;
+    using K_ESCOMPASS_CLIENT.Control;
+    using K_ESCOMPASS_CLIENT.Resource;
+    using IG_CLIENT_CUSTOM.Resource;
+    using IG_CLIENT_CUSTOM.Lib;
+    using Infragistics.Controls.Grid;
+    using Infragistics.Controls.Layouts;
+    using Infragistics.Controls.Charts;
+    using Infragistics.DataPresenter;
+    using Infragistics.Windows.DockManager.Events;
+    using System.Windows.Interactivity;
+    using K_ESCOMPASS_CLIENT.Lib;
+    using SYMETEC_COMMON_LIB.Lib;
+    using K_ESCOMPASS_COMMON_LIB.Lib.Utility;
+    using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+    using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+    using K_ESCOMPASS_CLIENT_LIB.Service.ValnoroService;
+    
+    using SYMETEC_COMMON_LIB.DataObject.Base;
+    using SYMETEC_COMMON_LIB.Lib.Extensions;
+    using SYMETEC_COMMON_LIB.Resource;
+    using BRATEFEN.Lib;
+    using SYMETEC_COMMON_LIB.DataObject;
+    using SYMETEC_CLIENT_CUSTOM.Resource;
+
+    /// <summary>
+    /// E010_MitsumoriPanel.xaml の相互作用ロジック
+    /// </summary>
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Loads the detail rows for an estimate and rebuilds the calculator from them. Returns
+        /// false after showing a message when no data comes back or there is no parent breakdown.
+        /// In both cases the calculator and multipliers are left as they were.
+        /// </summary>
+        private async Task<bool> getWsMeisaiDataAndSetAsync(WsMeisaiSelect info)
+        {
+            // A null result means the fetch failed, not that it was empty. It is reported as an
+            // error.
+            WsMeisaiData wsData = await getMeisaiDataTopXAsync(info);
+            if (wsData == null)
+            {
+                MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+
+            // 明細データから予備データを削除する
+            removeSpareMeisaiData(wsData);
+
+            // 親内訳が取得できない場合
+            if (wsData.OyaUchiwakeList.Count() == 0)
+            {
+                // Spare rows are removed before this check. The warning therefore reflects the
+                // rows that remain.
+                MessageBox.Show(this.Win, Message.IE010_061, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            // Only the first parent breakdown is wired up. Any further entries in OyaUchiwakeList
+            // get no handler here.
+            var udtOyaUchiwake = wsData.OyaUchiwakeList.First();
+            // 総括情報のPropertyChanged
+            udtOyaUchiwake.PropertyChanged -= this.uchiwakeInf_PropertyChanged;
+            // Unsubscribing before subscribing keeps one handler per object when the same instance
+            // is loaded again. Without it, every reload would fire the handler one more time.
+            udtOyaUchiwake.PropertyChanged += this.uchiwakeInf_PropertyChanged;
+            // The same rule applies to each breakdown detail row. A repeated load must not stack
+            // handlers.
+            foreach (var uchiwakeDetail in wsData.OyaUchiwakeDetailList)
+            {
+                uchiwakeDetail.PropertyChanged -= this.uchiwakeDetail_PropertyChanged;
+                uchiwakeDetail.PropertyChanged += this.uchiwakeDetail_PropertyChanged;
+            }
+
+            // 物件情報
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.BHI)
+            {
+                // BukenInfo outlives a reload, so the handler is removed first to avoid a second
+                // subscription.
+                this.BukenInfo.PropertyChanged -= bukenInf_PropertyChanged;
+                this.BukenInfo.PropertyChanged += bukenInf_PropertyChanged;
+            }
+
+            //----------------------
+            // 明細計算クラス生成
+            //----------------------
+            delEventVmCalc(this.MitsumoriCalc.MeisaiCalc);
+            // Events are detached from both old calculators before they are replaced. The old
+            // instances then no longer call into this panel.
+            delEventVmCalc(this.MitsumoriCalc.UchiwakeCalc);
+            this.MitsumoriCalc.MeisaiCalc = new VmMeisaiCalc(wsData);
+            // KaiList is never left null. A missing list becomes an empty one.
+            if (wsData.MeisaiKaiList != null)
+            {
+                this.MitsumoriCalc.KaiList = wsData.MeisaiKaiList.ToList();
+            }
+            else
+            {
+                this.MitsumoriCalc.KaiList = new List<UdtUchiwakemeisaiKaiJugde>();
+            }
+
+            // The breakdown calculator is cleared and the update flags are reset. The freshly
+            // loaded data therefore starts unmodified.
+            this.MitsumoriCalc.UchiwakeCalc = null;
+            this.MitsumoriCalc.DataUpdateFlg = false;
+            this.MitsumoriCalc.TekiyoUpdateFlg = false;
+            this.MitsumoriCalc.KaiDeleteFlg = false;
+
+            //---------------------------
+            // 並列に行いたい処理
+            //---------------------------
+            Parallel.Invoke(
+					() => this.dispSaveEstNo = MitsumoriLib.getDispSaveEstNo(this.MitsumoriCalc.GetMeisaiNameSpace(), wsData.OyaUID is null ? "" : wsData.OyaUID.ToString()),
+                    () => this.dispMeisaiMiseiri = MitsumoriLib.getDispMeisaiMiseiri(this.MitsumoriCalc.MeisaiCalc.MeisaiGrpList),
+                    () => this.dispOrderNo = MitsumoriLib.getOrderNo(this.MitsumoriCalc.MeisaiCalc.UchiwakeInf.SIIRESAKI_ORDER_NO)
+                );
+           
+            // With no stored multipliers, each MototeiList entry gets UCHIWAKE_BAISU = 1. For
+            // example, three entries produce three keys, all with a breakdown multiplier of 1.
+            // MEISAI_BAISU is left unset.
+            if (wsData.OyaBaisuList.Count() == 0)
+            {
+                this.oyaUchiwakeBaisu = new Dictionary<int?, UdtUchiwakeMeisaiBaisu>();
+                foreach (var haiban in this.ViewModel.MototeiList)
+                {
+                    this.oyaUchiwakeBaisu.Add(haiban.HANYO_MEISHO_KBN, new UdtUchiwakeMeisaiBaisu() { UCHIWAKE_BAISU = 1 });
+                }
+            }
+            else
+            {
+                // Only rows missing a multiplier pass through CnvDec. ToArray fixes the set before
+                // the loop writes to it.
+                foreach (var udtOyaBaisu in wsData.OyaBaisuList.Where(A => !A.UCHIWAKE_BAISU.HasValue || !A.MEISAI_BAISU.HasValue).ToArray())
+                {
+                    udtOyaBaisu.UCHIWAKE_BAISU = this.MitsumoriCalc.CnvDec(udtOyaBaisu.UCHIWAKE_BAISU);
+                    udtOyaBaisu.MEISAI_BAISU = this.MitsumoriCalc.CnvDec(udtOyaBaisu.MEISAI_BAISU);
+                }
+                // ToDictionary throws on a duplicate MOTO_TEI_KBN, and also on a null key.
+                this.oyaUchiwakeBaisu = wsData.OyaBaisuList.ToDictionary(A => A.MOTO_TEI_KBN, A => A);
+            }
+
+            this.oyaMeisaiBaisu.Clear();
+            // The calculator shares the same dictionary instance as the panel, so later changes
+            // through either one affect both.
+            this.MitsumoriCalc.OyaUchiwakeBaisu = this.oyaUchiwakeBaisu;
+
+            // Totals are recalculated last, once the multipliers are in place.
+            this.MitsumoriCalc.TateKeisanAllMeisai();
+
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the child level for udtKihon and puts the cursor on the first editable cell.
+        /// Returns false if the level limit is reached or the load fails.
+        /// </summary>
+        private async Task<bool> SetMeisaiByOyaWsMeisaiNoAsync(
+            UdtIOMeisaiInf udtKihon
+        )
+        {
+            // The current level is checked before any state changes. A refused open therefore
+            // leaves the parent numbers untouched.
+            if (this.MeisaiKaisoKbn >= Properties.Settings.Default.MAX_KAISO_MEISAI)
+            {
+                // (max F100)階層以上の明細を開こうとしました。
+                var msg = String.Format(Message.EE010_009, Properties.Settings.Default.MAX_KAISO_MEISAI);
+                MessageBox.Show(this.Win, msg, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+
+                return false;
+            }
+
+            // A row with neither a parent number nor a provisional parent number is a top-level
+            // group. Its numbers are remembered as the top.
+            if (udtKihon.OYA_MEISAI_NO == null)
+            {
+                if (udtKihon.OYA_KARI_MEISAI_NO == null)
+                {
+                    // 親明細グループ選択
+                    this.topMeisaiNo = udtKihon.MEISAI_NO;
+                    this.topKariMeisaiNo = udtKihon.KARI_MEISAI_NO;
+                }
+            }
+
+            // The parent numbers are set before the reload, which reads them as the current node.
+            this.OyaMeisaiNo = udtKihon.MEISAI_NO;
+            this.OyaKariMeisaiNo = udtKihon.KARI_MEISAI_NO;
+
+            // A background view build that is still running is cancelled, so it cannot overwrite
+            // the reloaded rows.
+            if (this.RunningAsyncView)
+            {
+                this.bgSettingViewCancel();
+            }
+
+            bool bl;
+            try
+            {
+                // Background view setting is suppressed during the reload. The finally block
+                // always clears the flag, even if the reload throws.
+                ignoreBackgroundSettingView = true;
+
+                bool isGetSuccess;
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                {
+                    isGetSuccess = await this.RenewCurrentNodeAsync_OP5();
+                }
+                else
+                {
+                    isGetSuccess = await this.RenewCurrentNodeAsync();
+                }
+
+                bl = isGetSuccess;
+            }
+            finally
+            {
+                // 並列に読んでしまうバグ回避用
+                ignoreBackgroundSettingView = false;
+            }
+
+            // The header and cursor are updated only after a successful load.
+            if (bl)
+            {
+                this.SetContentPaneHeader();
+
+                // An empty view gets no selection at all.
+                if (this.MeisaiView.Count > 0)
+                {
+                    int rowIndex = 0;
+                    int columnIndex = 0;
+                    switch (this.ViewModel.ViewType)
+                    {
+                        // View types 2 and 3 start at row 1 instead of row 0.
+                        case 2:
+                        case 3:
+                            rowIndex = 1;
+                            break;
+                    }
+
+                    // View type 3 keeps column 0. Other types move to the column with the lowest
+                    // positive TabIndex.
+                    if (this.ViewModel.ViewType != 3)
+                    {
+
+                        var firstColumn = ((GcSpreadGrid)this.spread).Columns
+                            .Where(A => A.TabIndex > 0)
+                            .OrderBy(A => A.TabIndex)
+                            .FirstOrDefault(); // 品名
+
+                        // If no column has a positive TabIndex, the cursor stays in column 0.
+                        if (firstColumn != null)
+                        {
+                            columnIndex = firstColumn.Index;
+                        }
+                    }
+
+                    // RowSelectingFlg is raised around the programmatic selection. This lets
+                    // selection handlers tell it apart from a user's click. It is not reset if
+                    // Select or ShowCell throws.
+                    this.RowSelectingFlg = true;
+
+                    var selectRange = new CellRange(rowIndex, columnIndex, 1, 1);
+                    ((GcSpreadGrid)this.spread).Select(selectRange, SelectionType.Single); // 選択
+                    // The layout is updated before ShowCell so the scroll position is worked out
+                    // against the current rows.
+                    this.spread.UpdateLayout();
+                    ((GcSpreadGrid)this.spread).ShowCell(rowIndex, columnIndex, VerticalPosition.Center, HorizontalPosition.Center); // 一覧が対象セルにスクロールする
+
+                    this.RowSelectingFlg = false;
+                }
+            }
+            return bl;
+        }
+
+        /// <summary>
+        /// Same as SetMeisaiByOyaWsMeisaiNoAsync, except that under OP5 it reloads the given tree
+        /// node instead of the current one.
+        /// </summary>
+        private async Task<bool> moveSelectedNodeAsync(
+            VmTree<UdtReadBeshiOyaTreeRet> selectTree,
+            UdtIOMeisaiInf udtKihon
+            )
+        {
+            // Refused at or beyond MAX_KAISO_MEISAI, before any state is changed.
+            if (this.MeisaiKaisoKbn >= Properties.Settings.Default.MAX_KAISO_MEISAI)
+            {
+                // (max F100)階層以上の明細を開こうとしました。
+                var msg = String.Format(Message.EE010_009, Properties.Settings.Default.MAX_KAISO_MEISAI);
+                MessageBox.Show(this.Win, msg, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+
+                return false;
+            }
+
+            if (udtKihon.OYA_MEISAI_NO == null)
+            {
+                if (udtKihon.OYA_KARI_MEISAI_NO == null)
+                {
+                    // 親明細グループ選択
+                    this.topMeisaiNo = udtKihon.MEISAI_NO;
+                    this.topKariMeisaiNo = udtKihon.KARI_MEISAI_NO;
+                }
+            }
+
+            this.OyaMeisaiNo = udtKihon.MEISAI_NO;
+            this.OyaKariMeisaiNo = udtKihon.KARI_MEISAI_NO;
+
+            // Any running background view build is cancelled before the reload.
+            if (this.RunningAsyncView)
+            {
+                this.bgSettingViewCancel();
+            }
+
+            bool bl;
+            try
+            {
+                // This guard is cleared in the finally block whatever the outcome of the reload.
+                ignoreBackgroundSettingView = true;
+
+                bool isGetSuccess;
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                {
+                    isGetSuccess = await this.renewSelectNodeAsync_OP5(selectTree);
+                }
+                else
+                {
+                    isGetSuccess = await this.RenewCurrentNodeAsync();
+                }
+
+                bl = isGetSuccess;
+            }
+            finally
+            {
+                // 並列に読んでしまうバグ回避用
+                ignoreBackgroundSettingView = false;
+            }
+
+            if (bl)
+            {
+                // 表領域の設定
+                this.SetContentPaneHeader();
+
+                if (this.MeisaiView.Count > 0)
+                {
+                    int rowIndex = 0;
+                    int columnIndex = 0;
+                    switch (this.ViewModel.ViewType)
+                    {
+                        // View types 2 and 3 start the cursor at row 1.
+                        case 2:
+                        case 3:
+                            rowIndex = 1;
+                            break;
+                    }
+
+                    if (this.ViewModel.ViewType != 3)
+                    {
+                        
+                        var firstColumn = ((GcSpreadGrid)this.spread).Columns
+                            .Where(A => A.TabIndex > 0)
+                            .OrderBy(A => A.TabIndex)
+                            .FirstOrDefault(); // 品名
+
+                        if (firstColumn != null)
+                        {
+                            columnIndex = firstColumn.Index;
+                        }
+                    }
+
+                    // Marks the selection below as made by code rather than by the user.
+                    this.RowSelectingFlg = true;
+
+                    var selectRange = new CellRange(rowIndex, columnIndex, 1, 1);
+                    ((GcSpreadGrid)this.spread).Select(selectRange, SelectionType.Single); // 選択
+                    this.spread.UpdateLayout();
+                    ((GcSpreadGrid)this.spread).ShowCell(rowIndex, columnIndex, VerticalPosition.Center, HorizontalPosition.Center); // 一覧が対象セルにスクロールする
+
+                    this.RowSelectingFlg = false;
+                }
+            }
+            return bl;
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using Infragistics.Windows.DockManager.Events;
+using IG_CLIENT_CUSTOM.Cache;
+using IG_CLIENT_CUSTOM.View;
+using IG_CLIENT_CUSTOM.ViewModel;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using BRATEFEN.Object.UserDataType;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using K_ESCOMPASS_COMMON_LIB.Util;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_CLIENT_CUSTOM.GridExControll.Cell;
+using IG_CLIENT_CUSTOM.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Common.Constant;
+using SYMETEC_CLIENT_CUSTOM.View;
+using K_ESCOMPASS_CLIENT.View;
+
+namespace K_ESCOMPASS_CLIENT.View {
+    /// <summary>
+    /// E010_WarikakeJokenSetei.xaml の相互作用ロジック
+    /// </summary>
+    public partial class E010_WarikakeJokenSetei : IG_CLIENT_CUSTOM.KXamRibbonWindow
+    {
+        private async Task<bool> UpsertBukenSeteiData(K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOBukenSetei updBukenSetei) {
+            var client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync(this, @"E010_Mitsumori.svc/UpsertBukenSeteiData", updBukenSetei);
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+            // Enum.Parse throws when the status text is not a member of the enum, so an unexpected
+            // status surfaces as an exception rather than as false.
+            if ((ServiceStatusConstant.E010_UPSERT_BUKEN_SETEI)Enum.Parse(typeof(ServiceStatusConstant.E010_UPSERT_BUKEN_SETEI), status) == ServiceStatusConstant.E010_UPSERT_BUKEN_SETEI.NG) {
+                return false;
+            }
+
+            // Only reached on a non-NG status; the service's own boolean then decides the result,
+            // so false can come either from NG or from the body.
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<bool>(response);
+        }
+
+        private async Task<bool> ChangeTankaIkatsu(WsChangeTankaIkatsuPrm prm){
+            var client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync(this, @"E010_Mitsumori.svc/ChangeTankaIkatsu", prm);
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+            // Same pattern as the upsert: NG short-circuits to false without reading the body.
+            if ((ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU), status) == ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU.NG) {
+                return false;
+            }
+
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<bool>(response);
+        }
+
+        private async Task<bool> ChangeSuryoIkatsu(WsChangeSuryoIkatsuPrm prm) {
+            var client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync(this, @"E010_Mitsumori.svc/ChangeSuryoIkatsu", prm);
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+            // Same pattern as the unit price change, against the quantity endpoint.
+            if ((ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU), status) == ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU.NG) {
+                return false;
+            }
+
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<bool>(response);
+        }
+
+        private async Task<bool> GetHaitaInfo(){
+            UdtKeyBukenUchiwakePrm prm = new UdtKeyBukenUchiwakePrm() {
+                BUKEN_NO = this.BukenInfo.BUKEN_NO,
+                UCHIWAKE_NO = this.CurrentUchiwakeNo
+            };
+
+            var client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync(this, @"E010_Mitsumori.svc/GetHaitaInfo", prm);
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+            // The meaning of the status is inverted compared with the other calls: NG means the
+            // breakdown is held by another user, and only then is the lock holder list read into
+            // _haitaList. On OK the list is left as it was, so it may still hold an earlier
+            // result.
+            if ((ServiceStatusConstant.E010_GET_HAITA_INFO)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_HAITA_INFO), status) == ServiceStatusConstant.E010_GET_HAITA_INFO.NG) {
+                this._haitaList = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>(response);
+                return false;
+            }
+
+            // True means no lock conflict was reported, so the caller may go on editing.
+            return true;
+        }
+
+        private async Task<Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>> GetBukenSeteiData() {
+            // The two entries share one group number; the second adds the IN_FORMAT_1 filter, so
+            // the service is asked for the group both with and without that filter in a single
+            // call.
+            List<UdtHanyoNamePrm> hanyoPrm = new List<UdtHanyoNamePrm>(){
+                new UdtHanyoNamePrm{ GRP_NO = HASU_KBN_CONSTANTS.GRP_NO },
+                new UdtHanyoNamePrm{ GRP_NO = HASU_KBN_CONSTANTS.GRP_NO, IN_FORMAT_1 = "00000" }
+            };
+
+            WsBukenSeteiPrm prm = new WsBukenSeteiPrm();
+            prm.GetHasuKbn = true;
+            prm.GetHasuKbnDetail = true;
+            prm.GetHanyo = true;
+            prm.ChinrekiHyoujiKbn1 = true;
+            prm.ChinrekiHyoujiKbn2 = true;
+            prm.HasuKbn = new UdtHasuKbn();
+            prm.HasuKbn.BUKEN_NO = this.BukenInfo.BUKEN_NO;
+            prm.HasuKbn.UCHIWAKE_NO = this.CurrentUchiwakeNo;
+            prm.HasuKbnDetail = new UdtHasuKbnDetail();
+            prm.HasuKbnDetail.BUKEN_NO = this.BukenInfo.BUKEN_NO;
+            prm.HasuKbnDetail.UCHIWAKE_NO = this.CurrentUchiwakeNo;
+            prm.HasuKbnDetail.DETAIL_NO = this.CurrentDetailNo;
+            prm.HanyoPrm = hanyoPrm;
+
+            var client = EsHttpClient.Instance;
+            // Unlike the other calls here, this one goes through the response cache with a sliding
+            // expiry, so a repeat load for the same parameters within that window may not reach
+            // the service and can return settings saved earlier.
+            var response = await client.SendRequestWithCacheAsync<WsBukenSeteiData>(this, @"E010_Mitsumori.svc/GetBukenSeteiData", prm,CacheConstantDefine.CacheSlidingSec);
+
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+
+            if ((ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA), status) == ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA.NG) {
+                // On NG every payload slot is null; callers must check Item1 before touching Item2
+                // to Item5.
+                return new Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>(false, null, null, null, null);
+            }
+
+            WsBukenSeteiData setRet = BRATEFEN.Utility.ServiceUtility.GetResponseObject<WsBukenSeteiData>(response);
+
+            // The tuple order is success flag, property settings, rounding types, rounding type
+            // details, then lookup names.
+            return new Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>(true, setRet.BukenSeteiInfo, setRet.HasuKbn, setRet.HasuKbnDetail, setRet.Hanyo);
+        }
+    }
+}

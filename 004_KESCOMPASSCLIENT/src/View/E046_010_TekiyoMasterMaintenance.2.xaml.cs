@@ -1,0 +1,226 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Windows;
+using System.Windows.Controls;
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Tools;
+using K_ESCOMPASS_CLIENT.Common.Pdf;
+using K_ESCOMPASS_CLIENT.Common.Security;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.OriginalSpreadGrid;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+using K_ESCOMPASS_CLIENT_LIB.ViewUtility;
+using K_ESCOMPASS_CLIENT_LIB.Logging;
+using K_ESCOMPASS_CLIENT_LIB;
+using K_ESCOMPASS_COMMON_LIB;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using Infragistics.Windows.Editors;
+using Infragistics.Windows.DataPresenter;
+using Infragistics.Windows.DataPresenter.Events;
+using SYMETEC_CLIENT_CUSTOM.Filter;
+using BRATEFEN.Utility;
+using CWE = SYMETEC_COMMON_LIB.Constant.CommonWebServiceE;
+using SYMETEC_CLIENT_CUSTOM.Controls;
+using K_COLLECTION_COMMON_LIB.DataObject.Dto;
+using K_ESCOMPASS_CLIENT.Event;
+using K_ESCOMPASS_CLIENT_LIB.Utility.GcSpreadUtility;
+using K_ESCOMPASS_CLIENT_LIB.ViewModel;
+using System.Threading.Tasks;
+using K_ESCOMPASS_CLIENT_LIB.Action;
+using System.Security.Cryptography;
+using Newtonsoft.Json;
+using static K_COLLECTION_COMMON_LIB.Constant.FolderStructureE;
+
+namespace K_ESCOMPASS_CLIENT.View {
+	/// <summary>
+	/// E046_010_TekiyoMasterMaintenance.xaml の相互作用ロジック
+	/// </summary>
+	public partial class E046_010_TekiyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance {
+		#region イベント
+
+		#region 初期処理
+
+		/// <summary>
+		/// 画面表示時イベント
+		/// </summary>
+		/// <remarks>画面を開いた際の処理を記述</remarks>
+		protected override async void OnMasterMainteOpened() {
+			// The master list is shown only when initialisation reports success.
+			if (await InitMstTekiyo()) {
+				// 初期表示に要素マスタ一覧表示
+				shiborikomiMstData();
+			}
+		}
+		#endregion
+
+		#region 検索条件コンボ変更時
+		/// <summary>
+		/// 検索条件コンボ取得処理
+		/// </summary>
+		private async Task<bool> GetShentakuCombo() {
+			// The grid and the import list are emptied before any await, so rows from the previous
+			// selection are never shown against the new one.
+			this.masterSpread.ItemsSource = null;
+			this.masterSpread.Focus();
+			this.importMstKenTekiyoList.Clear();
+			// 初期表示の場合
+			if (this.bukenNo != null) {
+				// 科目世代No取得
+				await this.setShumokuSedaiNoAsync();
+
+				// 建築科目世代No、マスタ世代取得
+				if (!await this.setKenchikuSedaiNoAsync()) { return false; }
+
+			}
+			// 建築世代コンボ設定
+			if (this.sedaiList.ItemsSource == null) {
+				// The generation selector is filled only once, from the building generation number
+				// read just above.
+				await this.settingSedaiCombo(this.kenchikuSedaiNo);
+			}
+			// マスタ取得
+			var mstData = getMstTekiyo();
+			// 世代No取得
+			var SedaiNo = GetSedaiNoAsync();
+			// Both fetches above are started without awaiting, so the category and tree lists
+			// below load while the master and generation requests are still pending; they are
+			// awaited only after that.
+			if (ComboChengeFlg) {
+				// 科目リスト取得
+				await this.getShumokuList();
+
+				// 工種・階層リスト取得
+				await this.getKamokuList();
+			}
+			// 世代No取得
+			await SedaiNo;
+			// The master fetch is awaited last, so the category selector is filled before the tree
+			// refresh and the property update below run.
+			await mstData;
+			if (ComboChengeFlg) {
+				// ツリービュー系
+				await this.getMasterMainteTree();
+			}
+
+			this.shumokuCombo.UpdateProperties();
+
+			// フラグリセット
+			this.refreshMasterFlg();
+			// Cleared only after every step succeeds; an early false return leaves the change flag
+			// set, so the next call reloads the lists and tree again.
+			ComboChengeFlg = false;
+			IsInitedFlg = true;
+			return true;
+		}
+		#endregion
+
+		#region 世代コンボ初期設定
+		/// <summary>
+		/// 世代コンボ未設定時の設定処理
+		/// </summary>
+		private async Task<bool> initSedaiCombo() {
+			// 建築世代コンボ設定
+			if (this.sedaiList.ItemsSource == null) {
+				return await this.settingSedaiCombo(this.kenchikuSedaiNo);
+			}
+			return true;
+		}
+		#endregion
+
+		#region ツリービュー再取得
+		/// <summary>
+		/// コンボ変更時のツリービュー再取得処理
+		/// </summary>
+		private async Task<bool> refreshMasterMainteTree() {
+			// Reloads the tree only after a selector change; otherwise it reports success without
+			// a request.
+			if (ComboChengeFlg) {
+				// ツリービュー系
+				return await this.getMasterMainteTree();
+			}
+			return true;
+		}
+		#endregion
+
+		#region マスタ世代No取得
+		/// <summary>
+		/// マスタ世代No取得処理
+		/// </summary>
+		private async Task<bool> setShumokuSedaiNoAsync() {
+			var wsSedaiNo = new WsReadSedaiNoPrm();
+			wsSedaiNo.BukenNo = this.bukenNo;
+			wsSedaiNo.MasterKbn = (int)SedaiPrm.Shumoku;
+			var udSedai = await GetSedaiNoAsync(wsSedaiNo);
+			// A null result shows the error dialog and leaves the stored generation number
+			// unchanged.
+			if (udSedai == null) {
+				MessageBox.Show(Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+				return false;
+			}
+			this.shumokuKamokuSedaiNo = udSedai.SEDAI_NO;
+			return true;
+		}
+		#endregion
+
+		#region 建築科目世代No取得
+		/// <summary>
+		/// 建築科目世代No取得処理
+		/// </summary>
+		private async Task<bool> setKenchikuSedaiNoAsync() {
+			var wsSedaiNo = new WsReadSedaiNoPrm();
+			wsSedaiNo.BukenNo = this.bukenNo;
+			wsSedaiNo.MasterKbn = (int)SedaiPrm.KenchikuKamoku;
+			var udSedai = await GetSedaiNoAsync(wsSedaiNo);
+			if (udSedai == null) {
+				MessageBox.Show(Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+				return false;
+			}
+			this.kenchikuSedaiNo = udSedai.SEDAI_NO;
+			return true;
+		}
+		#endregion
+
+		#region マスタ取得
+		/// <summary>
+		/// マスタ取得実行処理
+		/// </summary>
+		private async Task<bool> getMstTekiyo() {
+			var client = EsHttpClient.Instance;
+
+			// リクエストデータ作成
+			var req = new WsMstShumokuKamokuSaimokuKey();
+			// Uses the category generation number, so it must be set before this request is sent.
+			req.SEDAI_NO = this.shumokuKamokuSedaiNo;
+			// All-null codes request every category for the generation rather than one item.
+			var prm = new UdtShumokuKamokuSaimokuPrm { SHUMOKU_CD = null, KAMOKU_CD = null, SAIMOKU_CD = null };
+			req.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm> { prm };
+
+			// 科目情報取得WebAPI呼出
+			var res = await client.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", req);
+			var status = ServiceUtility.GetStatus(res);
+
+			// 科目取得エラー
+			if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(res) == null) {
+				// エラーダイアログ出力
+				MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+
+				this.Close();
+
+				this.shumokuCombo.ItemsSource = null;
+				return false;
+			}
+
+			this.shumokuCombo.ItemsSource = ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(res);
+			return true;
+		}
+		#endregion
+
+		#endregion
+	}
+}

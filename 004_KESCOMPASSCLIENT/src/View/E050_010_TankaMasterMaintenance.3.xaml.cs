@@ -1,0 +1,768 @@
+// ReSharper disable SuggestVarOrType_BuiltInTypes
+// ReSharper disable SuggestVarOrType_Elsewhere
+// ReSharper disable SuggestVarOrType_SimpleTypes
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.ComponentModel;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Globalization;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using System.Windows.Controls;
+    using K_ESCOMPASS_CLIENT.Common.Funcs;
+    using K_ESCOMPASS_CLIENT.Common.Funcs.ClientCommon;
+    using K_ESCOMPASS_CLIENT.Resource;
+    using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+    using K_ESCOMPASS_CLIENT_LIB.Commons;
+    using SYMETEC_CLIENT_CUSTOM.ImportExcel;
+    using Microsoft.Win32;
+    using GrapeCity.Windows.SpreadGrid;
+    using K_ESCOMPASS_CLIENT.DataModel;
+    using K_ESCOMPASS_CLIENT.Properties;
+    using K_ESCOMPASS_COMMON_LIB.Commons;
+    using K_ESCOMPASS_COMMON_LIB.DataObject.UserWebAPI;
+    using SYMETEC_COMMON_LIB.DataObject.Commons;
+    using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+    using BRATEFEN.Commons;
+    using System.Windows;
+
+    /// <summary>
+    /// E050_010_TankaMasterMaintenance.xaml の相互作用ロジック
+    /// </summary>
+    public partial class E050_010_TankaMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
+    {
+        public IEnumerable<UdtMstKenTankaMeisaiInf> mstKenTankaList { get; set; }
+        private IEnumerable<UdtMstKenTankaMeisaiInf> mstKenTankaAtTreeNode { get; set; }
+        public ObservableCollection<UdtMstKenTankaMeisaiInf> mstKenTankaEdit { get; set; }
+
+        public override void SearchMasterData()
+        {
+            this.searchSpread(this.masterSpread);
+        }
+
+        /// <summary>
+        /// マスタ更新処理
+        /// </summary>
+        /// <returns></returns>
+        public override async Task<bool> UpdateMasterData()
+        {
+            var retVal = false;
+            try
+            {
+                // 科目配下でキー重複チェック対象取得
+                List<UdtMstKenTankaMeisaiInf> updateDataList;
+                // The duplicate check covers every row in the grid, not only changed ones, so a
+                // new row that repeats a key already loaded is caught as well.
+                var checkData = this.primaryCheck(this.mstKenTankaEdit);
+
+                /* スプレッドの中にtreeNodeと一致しないデータ以外を削除データにする */
+                updateDataList = this.deleteMstDataShiborikomi().ToList();
+                if (checkData != null)
+                {
+                    KMessageBoxWrapper.WarningBox(
+                    string.Format(
+                        MessageTexts.Instance.RetrieveText(
+                        MessageTexts.Instance.MSG___SYMETEC_ERR___WARNING_KOUMOKU_JUUFUKU,
+                        string.Empty, string.Empty),
+                        checkData.KEN_MEISAI_NO,
+                        KmErrorControlLabel.GetCodeAndNameList(
+                        MstTableDefines.TankaMasterMaintenance,
+                        checkData,
+                        new[] { MstTableDefines.sedai, MstTableDefines.shumoku,
+                            MstTableDefines.kamoku })));
+                    return false;
+                }
+
+                // 科目の数をチェック
+                if (this.checkKeyKomoku() > 0)
+                {
+                    KMessageBoxWrapper.WarningBox(MessageTexts.Instance.RetrieveText(MessageTexts.Instance.MSG___SYMETEC_ERR___WARNING_KOUMOKU_EMPTY), "科目コード");
+                    return false;
+                }
+
+                /* Viewで追加した行のうち科目-検索で何も触ってない科目を削除リストに追加 */
+                var enumerable = this.updateMstDataShiborikomi(this.mstKenTankaEdit);
+
+                /* 最後に付け加える */
+                updateDataList.AddRange(enumerable);
+
+                var flg = await this.writeMstData(updateDataList);
+                if (flg == false)
+                {
+                    // Any failure in writing is reported with this one message, whatever the
+                    // underlying exception.
+                    KMessageBoxWrapper.WarningBox(MessageTexts.Instance.RetrieveText(MessageTexts.Instance.MSG___ERR___LONG_DELETE_OVER, string.Empty));
+                    return false;
+                }
+
+                return flg;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.Message);
+                return retVal;
+            }
+        }
+
+        /// <summary>
+        /// 重複チェック
+        /// </summary>
+        /// <param name="list">単価データ</param>
+        /// <returns>Null or キー重複値</returns>
+        private UdtMstKenTankaMeisaiInf primaryCheck(IEnumerable<UdtMstKenTankaMeisaiInf> list)
+        {
+            // Rows with a null KEN_MEISAI_NO are left out of grouping, so any number of rows still
+            // lacking a detail number never count as duplicates. The key is SEDAI_NO plus
+            // SHUMOKU_CD, KAMOKU_CD and KEN_MEISAI_NO. For example, two rows with generation 1,
+            // codes "A"/"01" and detail number 5 give Num = 2.
+            var duplicateList = from item in
+                                    from aa in list
+                                    where aa.KEN_MEISAI_NO != null
+                                    group aa by new { aa.SEDAI_NO, SHUMOKU = aa.SHUMOKU_CD, KAMOKU = aa.KAMOKU_CD, aa.KEN_MEISAI_NO }
+                                select new
+                                {
+                                    item.Key,
+                                    Num = item.Count()
+                                };
+            
+            foreach (var errorItem in duplicateList)
+            {
+                if (errorItem.Num > 1)
+                {
+                    // Only the first duplicate group found is returned, so the warning names one
+                    // key even when several are repeated. The returned object is new and carries
+                    // only the four key fields, which are all the message builder receives.
+                    return new UdtMstKenTankaMeisaiInf
+                    {
+                        SEDAI_NO = errorItem.Key.SEDAI_NO,
+                        SHUMOKU_CD = errorItem.Key.SHUMOKU,
+                        KAMOKU_CD = errorItem.Key.KAMOKU,
+                        KEN_MEISAI_NO = errorItem.Key.KEN_MEISAI_NO
+                    };
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// スプレッドにて追加でC～Aの科目が未入力の場合チェックエラー
+        /// </summary>
+        /// <returns>Count</returns>
+        private int checkKeyKomoku()
+        {
+            // A row fails when either the subject code or the account code is null or empty; any
+            // count above zero blocks the save.
+            return this.mstKenTankaEdit.Where(mstData => string.IsNullOrEmpty(mstData.SHUMOKU_CD) || string.IsNullOrEmpty(mstData.KAMOKU_CD)).Count();
+        }
+
+        /// <summary>
+        /// 表示NO採番
+        /// </summary>
+        /// <param name="mstData">対象リスト</param>
+        private void setDispNo(IEnumerable<UdtMstKenTankaMeisaiInf> mstData)
+        {
+            // Display numbers are renumbered 1, 2, 3 … in collection order. A value is assigned
+            // only when it differs, so rows already in place do not raise PropertyChanged.
+            int? i = 1;
+            foreach (var mst in mstData)
+            {
+                if (mst.DISP_NO != i)
+                {
+                    mst.DISP_NO = i;
+                }
+
+                i = i + 1;
+            }
+        }
+
+        /// <summary>
+        /// データベースを選択式の時は新しく選び直したデータを削除する。
+        /// </summary>
+        /// <returns>IEnumerable＜UdtMstKenTankaMeisaiInf＞</returns>
+        private IEnumerable<UdtMstKenTankaMeisaiInf> deleteMstDataShiborikomi()
+        {
+            /* Treeで選択した時点でのMstデータリストからスプレッド上に必要なものを探して、スプレッドにないものを削除に回す */
+            var mstData = mstKenTankaAtTreeNode.Where(x => mstKenTankaEdit.Where(y => y.SEDAI_NO == x.SEDAI_NO && y.SHUMOKU_CD == x.SHUMOKU_CD && y.KAMOKU_CD == x.KAMOKU_CD && y.KEN_MEISAI_NO == x.KEN_MEISAI_NO).Count() == 0).ToArray();
+            foreach (var mst in mstData)
+            {
+                // Rows on the tree-node snapshot that have no row in the grid with the same
+                // SEDAI_NO, SHUMOKU_CD, KAMOKU_CD and KEN_MEISAI_NO are marked "D" so the server
+                // deletes them. The key match uses == on the four fields, so a row whose key was
+                // edited in the grid counts as removed, and its edited copy goes out separately.
+                mst.UPDATE_CD = "D";
+            }
+
+            return mstData;
+        }
+
+        /// <summary>
+        /// データベースを選択式の時は新しく追加した行を追加する。
+        /// </summary>
+        /// <returns>IEnumerable＜UdtMstKenTankaMeisaiInf＞</returns>
+        private IEnumerable<UdtMstKenTankaMeisaiInf> updateMstDataShiborikomi(IEnumerable<UdtMstKenTankaMeisaiInf> enumerable)
+        {
+            /* カマ検索で変更された行 & 新規追加された行 */
+            var updateData = this.mstKenTankaEdit.Where(mstData => !string.IsNullOrEmpty(mstData.UPDATE_CD)).OrderBy(mstData => mstData.DISP_NO);
+
+            /* 最後に削除する行 */
+            if (enumerable.Count() > 0)
+            {
+                // Union uses the element type's equality, so an item already in updateData is not
+                // sent twice when the argument names the same objects.
+                return updateData.Union(enumerable);
+            }
+
+            return updateData;
+        }
+
+        /// <summary>
+        /// マスタデータをデータベースへ書き込み
+        /// </summary>
+        /// <param name="updateDataList">単価マスタ配列</param>
+        /// <returns>true or false</returns>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstKenTankaMeisaiInf> updateDataList)
+        {
+            try
+            {
+                // Each row goes to the server in its own call, one after another, in list order.
+                // An exception partway through returns false while the earlier rows have already
+                // been written.
+                foreach (var TankaData in updateDataList)
+                {
+                    // The program ID is appended to the row's PID list on every send attempt, so
+                    // retrying the same objects adds it again.
+                    TankaData.PID.Add(this.ComboSection.PROGRAM_ID);
+                    var retVal2 = await DataAccess.Instance.WakuSendStoredProcedure<UdtMstKenTankaMeisaiInf>(
+                            IWebConfig.IWebApi.Prm004_Tanka,
+                            Settings.Default.HOJIN_CD,
+                            Settings.Default.KAIKEI_YEAR,
+                            TankaData);
+                }
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// スプレッドへ行追加
+        /// </summary>
+        public override void AddRowMasterSpread()
+        {
+            this.masterSpread.Focus();
+            if (this.masterSpread.ActiveRowIndex < 0)
+            {
+                // With no active row, row 0 is selected so that SelectedRanges[0] below has an
+                // entry.
+                this.masterSpread.Select(new CellRange(0, -1, 1, 1), SelectionType.Add);
+            }
+
+            var range = this.masterSpread.SelectedRanges[0];
+            foreach (var range2 in this.masterSpread.SelectedRanges)
+            {
+                // When the cursor is on the grid's new-row line, the rows are appended at the end,
+                // one per selected row in this range, and the method returns after the first
+                // range.
+                if (this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex)
+                {
+                    for (int i = 0; i < range2.RowCount; i++)
+                    {
+                        var mst = new UdtMstKenTankaMeisaiInf();
+                        mst.UPDATE_CD = "I";
+                        // New rows take the generation from the list and the subject and account
+                        // codes from the selected tree node. A code left null on the node stays
+                        // unset, and checkKeyKomoku then blocks the save until it is filled in.
+                        mst.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+                        if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD != null)
+                        {
+                            mst.SHUMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD;
+                        }
+
+                        if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.KAMOKU_CD != null)
+                        {
+                            mst.KAMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.KAMOKU_CD;
+                        }
+
+                        // The handler is attached to each new row so that later edits are tracked
+                        // the same way as for loaded rows.
+                        mst.PropertyChanged += new PropertyChangedEventHandler(this.mstKamokuKensaku_PropertyChanged);
+
+                        this.mstKenTankaEdit.Add(mst);
+                    }
+
+                    return;
+                }
+
+                if (range2 == range)
+                {
+                    this.masterSpread.Select(new CellRange(range2.Row, -1, 1, 1), SelectionType.Add);
+                }
+                else
+                {
+                    // Ranges after the first are shifted down one row, so the insert point allows
+                    // for rows already inserted above by earlier ranges.
+                    this.masterSpread.Select(new CellRange(range2.Row + 1, -1, 1, 1), SelectionType.Add);
+                }
+
+                var index = this.mstKenTankaEdit.IndexOf((UdtMstKenTankaMeisaiInf)this.masterSpread.SelectedItem);
+                for (int i = 0; i < range2.RowCount; i++)
+                {
+                    var mst = new UdtMstKenTankaMeisaiInf();
+                    mst.UPDATE_CD = "I";
+                    mst.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+                    if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD != null)
+                    {
+                        mst.SHUMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD;
+                    }
+
+                    if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.KAMOKU_CD != null)
+                    {
+                        mst.KAMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.KAMOKU_CD;
+                    }
+
+                    mst.PropertyChanged += new PropertyChangedEventHandler(this.mstKamokuKensaku_PropertyChanged);
+
+                    // Inserting at the same index repeatedly puts each new row above the previous
+                    // one, all ahead of the selected row.
+                    this.mstKenTankaEdit.Insert(index, mst);
+                }
+            }
+        }
+
+        /// <summary>
+        /// マスタデータの処理を１つ戻る
+        /// </summary>
+        public override void UndoMasterData()
+        {
+            if (this.UndoList.Count > 0)
+            {
+                this.MyRedoPush(this.mstKenTankaEdit);
+                // The restored collection comes from the undo stack and its rows need the change
+                // handler attached again. The grid is then re-bound to the new collection
+                // instance.
+                this.mstKenTankaEdit = (ObservableCollection<UdtMstKenTankaMeisaiInf>)this.MyUndoPop();
+                foreach (var mst in this.mstKenTankaEdit)
+                {
+                    mst.PropertyChanged += new PropertyChangedEventHandler(this.mstKamokuKensaku_PropertyChanged);
+                }
+
+                //スプレッドを更新
+                var cellPosition = this.masterSpread.ActiveCellPosition;
+                this.masterSpread.ItemsSource = this.mstKenTankaEdit;
+                // The cursor position is kept only when that row still exists after restoring;
+                // otherwise it moves to the first cell.
+                if (this.masterSpread.RowCount > cellPosition.Row)
+                {
+                    this.masterSpread.ActiveCellPosition = cellPosition;
+                }
+                else
+                {
+                    this.masterSpread.ActiveCellPosition = new CellPosition(0, 0);
+                }
+
+                if (this.UndoList.Count == 0)
+                {
+                    this.quickUndo.IsEnabled = false;
+                    this.undo.IsEnabled = false;
+                    // After the last undo, the unsaved-change flag is cleared only when undoFlg is
+                    // false.
+                    if (this.undoFlg == false)
+                    {
+                        this.updateMasterFlg = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// マスタデータの処理を１つ元に戻す
+        /// </summary>
+        public override void RedoMasterData()
+        {
+            if (this.RedoList.Count > 0)
+            {
+                // The current state is pushed onto the undo list before the redo state replaces
+                // it, so that undo can return to it.
+                this.MakingUndoList();
+
+                this.mstKenTankaEdit = (ObservableCollection<UdtMstKenTankaMeisaiInf>)this.MyRedoPop();
+                foreach (var mst in this.mstKenTankaEdit)
+                {
+                    mst.PropertyChanged += new PropertyChangedEventHandler(this.mstKamokuKensaku_PropertyChanged);
+                }
+
+                //スプレッドを更新
+                var cellPosition = this.masterSpread.ActiveCellPosition;
+                this.masterSpread.ItemsSource = this.mstKenTankaEdit;
+                if (this.masterSpread.RowCount > cellPosition.Row)
+                {
+                    this.masterSpread.ActiveCellPosition = cellPosition;
+                }
+                else
+                {
+                    this.masterSpread.ActiveCellPosition = new CellPosition(0, 0);
+                }
+
+                if (this.RedoList.Count == 0)
+                {
+                    this.quickRedo.IsEnabled = false;
+                    this.redo.IsEnabled = false;
+                }
+
+                // A redo always leaves unsaved changes, so the update flag is set whatever remains
+                // on the redo stack.
+                this.updateMasterFlg = true;
+            }
+        }
+
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            try
+            {
+                // インポート処理
+                var cls = new MasterImport();
+
+                // 画面のラベルを取得(ファイルのlabel[0]をキー項目として取得するため)
+                var masterIt = new List<MasterInput>();
+                int x = 1;
+                // Column 1 is the account key area taken from the screen. The CSV columns follow
+                // from 2 upward, in the order of the labels tagged for this table.
+                masterIt.Add(new MasterInput(DefinesShare.TableDefine.Kamoku, InputCategory.Mst, InputType.Area, x, 0, 0, InputLength.Short, OutputCategory.NotOutput));
+                foreach (var it in this.SectionLabelList.Where(label => label.Label.Tag == DefinesShare.TableDefine.MstKen_Tanka))
+                {
+                    x++;
+                    masterIt.Add(new MasterInput(it.Label.Content.ToString(), InputCategory.Csv, InputType.Text, x, 0, 0, InputLength.NA, OutputCategory.NotOutput));
+                }
+
+                var ret = cls.ImportCheck(masterIt, this.ImportIt);
+
+                if (ret == false)
+                {
+                    KMessageBoxWrapper.ErrorOKBox(MessageTexts.Instance.RetrieveText(MessageTexts.Instance.MSG___SYMETEC_ERR___BAD_CSV));
+                    return false;
+                }
+
+                // ファイルチェック
+                ret = cls.ImportCsvData(this.csvExport, this.DetailBox.SelectedIndex + 2);
+                if (ret == false)
+                {
+                    KMessageBoxWrapper.ErrorOKBox(MessageTexts.Instance.RetrieveText(MessageTexts.Instance.MSG___SYMETEC_ERR___BAD_CSV));
+                    return false;
+                }
+
+                foreach (string csvRead in cls.CSV_DATAS)
+                {
+                    // Fields are split on bare commas, so a quoted value that contains a comma
+                    // shifts every later column.
+                    string[] csvRecords = csvRead.Split(',');
+                    var Data = new UdtMstKenTankaMeisaiInf();
+                    var zenkaku = new ImportMasterZenkaku();
+
+                    foreach (var im in this.ImportIt)
+                    {
+                        // Rownum is one-based, so the index is Rownum − 1. Numeric and date fields
+                        // are parsed strictly, and one bad value throws, which abandons the whole
+                        // import with false. Rows added before that point stay in the grid.
+                        switch (im.Label.ToString())
+                        {
+                            case MasterDisplay.TXT_SEDAI:
+                                Data.SEDAI_NO = int.Parse(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_SHUMOKU_CD:
+                                Data.SHUMOKU_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_KAMOKU_CD:
+                                Data.KAMOKU_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_KEN_MEISAI_NO:
+                                Data.KEN_MEISAI_NO = long.Parse(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_DISP_NO:
+                                Data.DISP_NO = int.Parse(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_BUI_CD:
+                                Data.BUI_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_MEISHO_CD:
+                                Data.MEISHO_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_TEKIYO_CD:
+                                Data.TEKIYO_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_TANI_CD:
+                                Data.TANI_CD = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_BUI_NM:
+                                Data.BUI_NM = zenkaku.ConvertMasterModifyToDb(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_MEISAI_NM:
+                                Data.MEISAI_NM = zenkaku.ConvertMasterModifyToDb(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TEKIYO_NM:
+                                Data.TEKIYO_NM = zenkaku.ConvertMasterModifyToDb(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANI_NM:
+                                Data.TANI_NM = zenkaku.ConvertMasterModifyToDb(csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_A:
+                                // An empty unit price is read as 0 instead of failing the parse.
+                                // An explicit "0" takes the same path.
+                                Data.TANKA_A = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_B:
+                                Data.TANKA_B = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_C:
+                                Data.TANKA_C = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_D:
+                                Data.TANKA_D = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_E:
+                                Data.TANKA_E = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_F:
+                                Data.TANKA_F = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_G:
+                                Data.TANKA_G = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_H:
+                                Data.TANKA_H = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_I:
+                                Data.TANKA_I = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_TANKA_J:
+                                Data.TANKA_J = long.Parse((string.IsNullOrEmpty(csvRecords[im.Rownum - 1]) || csvRecords[im.Rownum - 1] == "0") ? "0" : csvRecords[im.Rownum - 1]);
+                                break;
+
+                            case MasterDisplay.TXT_CREATE_LOGIN_ID:
+                                Data.CREATE_LOGIN_ID = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_CREATE_DT:
+                                // Timestamps must match exactly 14 digits, in
+                                // year-month-day-hour-minute-second order.
+                                Data.CREATE_DT = DateTime.ParseExact(csvRecords[im.Rownum - 1], "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                                break;
+
+                            case MasterDisplay.TXT_CREATE_PG:
+                                Data.CREATE_PG = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_UPDATE_LOGIN_ID:
+                                Data.UPDATE_LOGIN_ID = csvRecords[im.Rownum - 1];
+                                break;
+
+                            case MasterDisplay.TXT_UPDATE_DT:
+                                Data.UPDATE_DT = DateTime.ParseExact(csvRecords[im.Rownum - 1], "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                                break;
+
+                            case MasterDisplay.TXT_UPDATE_PG:
+                                Data.UPDATE_PG = csvRecords[im.Rownum - 1];
+                                break;
+                        }
+                    }
+
+                    // Imported rows are appended with the import update code. No duplicate-key
+                    // check runs here, so duplicates surface at save time.
+                    Data.UPDATE_CD = KmModel.MasterUpdateType.Import;
+
+                    this.mstKenTankaEdit.Add(Data);
+                }
+
+                // Importはキー重複チェックは行わない
+                this.setDispNo(this.mstKenTankaEdit);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.Message);
+                return false;
+            }
+        }
+
+        public override bool ExportMasterDataMain()
+        {
+            this.makingDirectory(Settings.Default.TEMPLATE_PATH, MstFiles.FILE_MST_TANKA);
+
+            // The book is created from the path held in excelForPrint, with 3 sheets, in the 2007
+            // format.
+            this.excelCreator.CreateBook(this.excelForPrint.FullName, 3, JalvoRia.ExcelCreator.xlsxVersion.ver2007);
+
+            int rowNum = 0;
+            int colNum = 0;
+            this.excelCreator.SheetName = MstFiles.SHEET_MST_TANKA;
+            // The header row is row 0, and its column order has to match the data writes below,
+            // one colNum step per field.
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_NO;
+            colNum++;
+
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_SHUMOKU_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_KAMOKU_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_KEN_MEISAI_NO;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_DISP_NO;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_BUI_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_MEISHO_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TEKIYO_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANI_CD;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_BUI_NM;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_MEISAI_NM;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TEKIYO_NM;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANI_NM;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_A;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_B;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_C;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_D;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_E;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_F;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_G;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_H;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_I;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_TANKA_J;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_CREATE_LOGIN_ID;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_CREATE_DT;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_CREATE_PG;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_UPDATE_LOGIN_ID;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_UPDATE_DT;
+            colNum++;
+            this.excelCreator.Pos(colNum, rowNum).Str = MstDisplay.TXT_UPDATE_PG;
+            colNum++;
+            
+            rowNum++;
+
+            // The export writes the full searched list, not the edited grid rows, so unsaved edits
+            // do not appear in it.
+            foreach (var Data in this.mstKenTankaList)
+            {
+                colNum = 0;
+                // The first column holds a running number equal to the sheet row, so data starts
+                // at 1.
+                this.excelCreator.Pos(colNum, rowNum).Value = rowNum;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.SHUMOKU_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.KAMOKU_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Value = Data.KEN_MEISAI_NO;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Value = Data.DISP_NO;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.BUI_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.MEISHO_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TEKIYO_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANI_CD;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.BUI_NM;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.MEISAI_NM;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TEKIYO_NM;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANI_NM;
+                colNum++;
+
+                // Null prices are written as empty cells, and other prices are written as text,
+                // not as numbers.
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_A == null ? null : Data.TANKA_A.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_B == null ? null : Data.TANKA_B.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_C == null ? null : Data.TANKA_C.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_D == null ? null : Data.TANKA_D.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_E == null ? null : Data.TANKA_E.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_F == null ? null : Data.TANKA_F.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_G == null ? null : Data.TANKA_G.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_H == null ? null : Data.TANKA_H.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_I == null ? null : Data.TANKA_I.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.TANKA_J == null ? null : Data.TANKA_J.ToString();
+                colNum++;
+                
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.CREATE_LOGIN_ID;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Value = Data.CREATE_DT.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.CREATE_PG;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.UPDATE_LOGIN_ID;
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Value = Data.UPDATE_DT.ToString();
+                colNum++;
+                this.excelCreator.Pos(colNum, rowNum).Str = Data.UPDATE_PG;
+                colNum++;
+
+                rowNum++;
+            }
+
+            return true;
+        }
+    }
+}

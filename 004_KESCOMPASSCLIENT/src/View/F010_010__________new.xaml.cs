@@ -1,0 +1,1031 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Data;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using GrapeCity.Windows.SpreadGrid;
+using Infragistics.Calculations.Engine;
+using Infragistics.Windows.Ribbon;
+using Infragistics.Windows.Ribbon.Events;
+using K_ESCOMPASS_CLIENT.GC;
+using Newtonsoft.Json;
+using IG_CLIENT_CUSTOM;
+using GC_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
+
+using GlobalUtility = SYMETEC_CLIENT_CUSTOM.Util.GlobalUtility;
+using GlobalConstant = SYMETEC_COMMON_LIB.GlobalConstant;
+using Constant = K_ESCOMPASS_COMMON_LIB.Constant;
+using DateTimeUtility = BRATEFEN.DateTimeUtility;
+using DialogUtility = K_ESCOMPASS_CLIENT_LIB.DialogUtility;
+using ControlsUtility = K_ESCOMPASS_CLIENT_LIB.Utility.ControlsUtility;
+
+using Display = K_ESCOMPASS_CLIENT.Resource.Display;
+using Message = K_ESCOMPASS_CLIENT.Resource.Message;
+
+using AppInfo = K_ESCOMPASS_CLIENT.Properties.AppInfo;
+using Settings = K_ESCOMPASS_CLIENT.Properties.Settings;
+
+using UdtTeamTheme = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtTeamTheme;
+using UdtOutputFormat = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtOutputFormat;
+using UdtMstHasuKbnGansiyo = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstHasuKbnGansiyo;
+using XamCalculationManager = Infragistics.Calculations.CalcManager.XamCalculationManager;
+using ContextMenu = System.Windows.Controls.ContextMenu;
+using MenuItem = System.Windows.Controls.MenuItem;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB;
+using K_ESCOMPASS_CLIENT.Utility;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// F010_010_SimulationNew.xaml の相互作用ロジック
+    /// </summary>
+    public partial class F010_010_SimulationNew : KXamRibbonWindow
+    {
+        /// <summary>
+        /// シミュレーション用明細データを更新する
+        /// </summary>
+        /// <remarks>
+        /// 01.メインシートの表示区分（行表示列固定、行列表示列固定）より、列幅を更新する
+        /// 02.サブシートの表示区分（行表示列固定、行列表示列固定）より、列幅を更新する
+        /// </remarks>
+        private async Task<bool> updateSimulationDataAsync()
+        {
+            // The branch is chosen from the main sheet's StickyTable setting, read inside the
+            // background task. The method returns true whichever branch runs.
+            await Task.Run(async () =>
+            {
+                //--- 01.メインシートの表示区分より、列幅を更新する。
+                //--- 行表示列固定の場合
+                if (this.simulationSpread.StickyTable.Enabled == true) 
+                {
+
+                }
+                //--- 行列表示列固定の場合
+                else
+                {
+
+                }
+            });
+
+            // Callers always get true, so they cannot tell the branches apart from the result.
+            return true;
+        }
+
+
+        /// <summary>
+        /// Applies one visibility to all five grids and labels together, so they are never left
+        /// half shown.
+        /// </summary>
+        private void setVisibility(Visibility value)
+        {
+            bukenSpread.Visibility = value;
+            kaisouSpread.Visibility = value;
+            targetLabel.Visibility = value;
+            targetSpread.Visibility = value;
+            simulationSpread.Visibility = value;
+        }
+
+        /// <summary>
+        /// 丸め仕様データ取得(丸め区分明細マスタ)
+        /// </summary>
+        private async Task<IEnumerable<UdtMstHasuKbnDetail>> getHasuKbnDetail()
+        {
+            // A new DAO is created per call and not kept.
+            RdbCustomDao rdbCustomDao = new RdbCustomDao();
+            return await rdbCustomDao.getHasuKbnDetailAsync();
+        }
+
+        /// <summary>
+        /// 文字列を整数型へ変換
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private int stringToIntType(string value)
+        {
+            // Any input TryParse rejects gives 0: null, "", "12a", or "3000000000", which
+            // overflows int. A genuine "0" also gives 0, so a caller cannot tell failure from
+            // zero.
+            int resultValue = 0;
+            int tryValue = resultValue;
+
+            if (int.TryParse(value, out tryValue))
+            {
+                resultValue = tryValue;
+            }
+
+            return resultValue;
+        }
+
+        /// <summary>
+        /// NULLを0に変換
+        /// </summary>
+        /// <param name="target"></param>
+        /// <returns></returns>
+        private decimal? nullToZero(decimal? target)
+        {
+            // Null becomes 0. The return type stays nullable, but this method never returns null.
+            if (target == null)
+            {
+                return 0;
+            }
+
+            return target;
+        }
+
+        private string objToStr(object target, bool karaFlg)
+        {
+            // karaFlg decides how null comes out: String.Empty when true, null when false.
+            // Non-null values always go through ToString.
+            if (target == null && karaFlg) return String.Empty;
+            if (target == null) return null;
+            return target.ToString();
+        }
+
+        /// <summary>
+        /// ユーザー設定値を保存する
+        /// </summary>
+        private void saveUserSettings()
+        {
+            // Saved with karaFlg false, so an empty selection is stored as null, not "".
+            Settings.Default.SMN_KAISO_KEY_1 = this.objToStr(kaisouKey1.SelectedValue, false);
+            Settings.Default.SMN_KAISO_KEY_2 = this.objToStr(kaisouKey2.SelectedValue, false);
+            Settings.Default.SMN_SHUKEI_KEY_1 = this.objToStr(summaryKey1.SelectedValue, false);
+            Settings.Default.SMN_SHUKEI_KEY_2 = this.objToStr(summaryKey2.SelectedValue, false);
+        }
+
+        /// <summary>
+        /// ユーザー設定値を画面に反映する
+        /// </summary>
+        private void setUserSettings()
+        {
+            this.kaisouKey1.SelectedValue = Settings.Default.SMN_KAISO_KEY_1;
+            string kaisoKey2value = Settings.Default.SMN_KAISO_KEY_2;
+            // A stored "" means no second key was chosen. It maps to a null selection rather than
+            // selecting a "" item.
+            if (kaisoKey2value == "")
+            {
+                this.kaisouKey2.SelectedValue = null;
+            }
+            else
+            {
+                this.kaisouKey2.SelectedValue = kaisoKey2value;
+            }
+            this.summaryKey1.SelectedValue = Settings.Default.SMN_SHUKEI_KEY_1;
+            string summaryKey2value = Settings.Default.SMN_SHUKEI_KEY_2;
+            if (summaryKey2value == "")
+            {
+                this.summaryKey2.SelectedValue = null;
+            }
+            else
+            {
+                this.summaryKey2.SelectedValue = summaryKey2value;
+            }
+
+            // These two lines run after the restore above. Whatever was saved, summaryKey1 always
+            // ends as 12 and summaryKey2 as no selection.
+            this.summaryKey1.SelectedValue = 12;
+            this.summaryKey2.SelectedValue = null;
+
+            // FindName works only once the button template has been applied. Before that the cast
+            // yields null and the next line throws.
+            Label comFusenColor1 = this.comFusenColor1.Template.FindName("ButtonColor1", this.comFusenColor1) as Label;
+            // The stored color is shown on the button and also kept in the field, so later saves
+            // read the field rather than the label.
+            comFusenColor1.Background = this.intToBrush(Settings.Default.LAST_SIM_TEISHUTU_NM_COLOR);
+            this.meishoColor = Settings.Default.LAST_SIM_TEISHUTU_NM_COLOR;
+
+            Label comFusenColor2 = this.comFusenColor2.Template.FindName("ButtonColor2", this.comFusenColor2) as Label;
+            comFusenColor2.Background = this.intToBrush(Settings.Default.LAST_SIM_KAKE_RT_COLOR);
+            this.kakeritsuColor = Settings.Default.LAST_SIM_KAKE_RT_COLOR;
+
+        }
+
+        #region GcSpreadGrid拡張処理
+
+        /// <summary>
+        /// コマンド実行時のショートカット実装
+        /// </summary>
+        /// <param name="con"></param>
+        /// <param name="cmd"></param>
+        /// <param name="parameter"></param>
+        /// <param name="key"></param>
+        /// <param name="modKey"></param>
+        private void addFunction(Control con, ICommand cmd, object parameter, Key key, ModifierKeys? modKey)
+        {
+            // A null modKey gives a gesture for the bare key. Otherwise the modifier is required.
+            KeyGesture keyGesture = null;
+            if (modKey == null)
+            {
+                keyGesture = new KeyGesture(key);
+            }
+            else
+            {
+                keyGesture = new KeyGesture(key, (ModifierKeys)modKey);
+            }
+
+            //--- ＫＣイベントの登録
+            InputBinding inputBinding = new InputBinding(cmd, keyGesture);
+            // The parameter is set only when given, so a null leaves the binding's default in
+            // place.
+            if (parameter != null)
+            {
+                inputBinding.CommandParameter = parameter;
+            }
+            // A GcSpreadGrid is cast to KSpreadGrid, so any grid passed here must really be a
+            // KSpreadGrid or the cast throws. Controls of other types are silently ignored.
+            if(con is GcSpreadGrid)
+            {
+                //--- GcSpreadGridで使用している場合
+                KSpreadGrid tmpcontrol = (KSpreadGrid)con;
+                tmpcontrol.InputBindings.Add(inputBinding);
+            }
+            // Both ifs are tested, but a control matches at most one, so the binding is added
+            // once.
+            if(con is KTreeView)
+            {
+                //--- KTreeViewで使用している場合
+                KTreeView tmpcontrol = (KTreeView)con;
+                tmpcontrol.InputBindings.Add(inputBinding);
+            }
+        }
+
+        #endregion
+
+        #region 取り消し、やり直し
+
+        private void cmdClear()
+        {
+        }
+
+        #endregion
+
+        #region 明細スプレッドのキイ押下イベント
+        private void simulationSpread_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            // This reads the first selected range but does not use it. It has no effect on the key
+            // handling below.
+            if (this.simulationSpread.SelectedRanges.Count > 0)
+            {
+                CellRange celRange = this.simulationSpread.SelectedRanges[0];
+            }
+            //--- Ctrl + Cを押下した場合
+            if (e.Key == Key.C)
+            {
+                // Either Ctrl key counts. The modifier is read from the live keyboard state, not
+                // from the event.
+                if (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl))
+                {
+                    if (this.simulationSpread.SelectedRanges.Count > 0)
+                    {
+                        // The copied range is remembered before the copy runs. With no selection
+                        // it is reset to null so a later paste cannot use an old range.
+                        this.simulationSpreadSelPrev = this.simulationSpread.SelectedRanges[0];
+                        this.simulationSpread.EditCommands.Copy.Execute(null);
+                    }
+                    else
+                    {
+                        this.simulationSpreadSelPrev = null;
+                    }
+                }
+            }
+
+            //--- Ctrl + Zを押下した場合
+            if (e.Key == Key.Z)
+            {
+                // Marked handled so the grid's own undo does not also run after the screen's undo.
+                if (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl))
+                {
+                    this.UndoExecute(null, null);
+                    e.Handled = true;
+                }
+            }
+
+            //--- Ctrl + Yを押下した場合
+            if (e.Key == Key.Y)
+            {
+                // Marked handled for the same reason as Ctrl+Z, so only the screen's redo runs.
+                if (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl))
+                {
+                    this.RedoExecute(null, null);
+                    e.Handled = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 画面のPointから座標を取得する
+        /// </summary>
+        /// <param name="cell"></param>
+        /// <returns></returns>
+        private Point getCellScreenPosition(Cell cell)
+        {
+            // The grid origin in screen pixels is divided by the DPI scale to get
+            // device-independent units before adding the cell bounds. At 150% a screen X of 300
+            // becomes 200, plus a cell left of 50, giving 250.
+            var point = this.simulationSpread.PointToScreen(new Point(0, 0));
+            var bounds = this.simulationSpread.GetCellDisplayBounds(cell.Position.Row, cell.Position.Column, SpreadArea.Cells);
+            Point dpiScaleFactor = ControlsUtility.GetDpiScaleFactor(this);
+            return new Point((point.X / dpiScaleFactor.X) + bounds.Left, (point.Y / dpiScaleFactor.Y) + bounds.Top);
+        }
+
+        #endregion
+
+        private async void simulationSpread_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            // The hit point is taken relative to the sender, so sender must be the grid that
+            // raised the event.
+            var hitInfo = ((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)this.simulationSpread).HitTest(e.GetPosition((IInputElement)sender));
+            if (hitInfo == null)
+            {
+                return;
+            }
+            var cellPoint = hitInfo.CellPoint;
+            Point point = hitInfo.Point;
+            CellRange cellRange = hitInfo.CellRange;
+            // A double click outside any cell, or on an invalid range, or in a read-only column
+            // opens nothing.
+            if (cellRange == null)
+            {
+                return;
+            }
+            int rangeType = (int)((CellRange)cellRange).RangeType;
+            if (!((CellRange)cellRange).IsValid)
+            {
+                return;
+            }
+            if (this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Column.ReadOnly)
+            {
+                return;
+            }
+            Point cellScreenPosition = this.getCellScreenPosition(this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column]);
+            // These values are where the popup's right and bottom edges would fall if opened at
+            // the cell. They are used only to work out the shift back onto the screen.
+            double num = cellScreenPosition.X + this.inputWindow.Width;
+            double num2;
+            // Extra vertical allowance depends on the range type. Type 1 adds the sender's full
+            // height and type 2 a fixed 49. Other types add only the popup height.
+            switch (rangeType)
+            {
+                case 0:
+                    num2 = cellScreenPosition.Y + this.inputWindow.Height;
+                    break;
+                case 1:
+                    num2 = cellScreenPosition.Y + (double)(int)((FrameworkElement)sender).ActualHeight + this.inputWindow.Height;
+                    break;
+                case 2:
+                    num2 = cellScreenPosition.Y + 49.0 + this.inputWindow.Height;
+                    break;
+                default:
+                    num2 = cellScreenPosition.Y + this.inputWindow.Height;
+                    break;
+            }
+            // The shift stays 0 unless an edge overflows, and then it is negative. For example, a
+            // cell at X 1800 with a popup width of 300 gives 2100. On a 1920-wide virtual screen
+            // that is a shift of -180.
+            Point point2 = default(Point);
+            if (num > SystemParameters.VirtualScreenWidth)
+            {
+                point2.X = SystemParameters.VirtualScreenWidth - num;
+            }
+            if (num2 > SystemParameters.VirtualScreenHeight)
+            {
+                point2.Y = SystemParameters.VirtualScreenHeight - num2;
+            }
+            GcSpreadGrid sender2 = (GcSpreadGrid)sender;
+            // Behaviour depends on the column type registered for the clicked column. Helper.Find
+            // must return an entry for every editable column.
+            switch (K_ESCOMPASS_COMMON_LIB.Collection.Helper.Find<int, SimulationColumnInfo>(this.simulationColumnIndexList, cellPoint.Column).ColumnType)
+            {
+                case SimulationColumnKbn.dataType.Value:
+                    // Any open context menu on the grid or popup is closed first, so it does not
+                    // sit over the editor.
+                    if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                    }
+                    if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                    }
+                    // A second double click on the cell already being edited, while the popup is
+                    // open, does nothing. That keeps text already typed.
+                    if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                    {
+                        return;
+                    }
+                    this.inputTarget = (CellRange)cellRange;
+                    // The popup is closed before it is moved so that the new placement takes
+                    // effect when it reopens.
+                    this.inputWindow.IsOpen = false;
+                    string content = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                    // The placement rectangle is set twice. Only the final value, the
+                    // screen-overflow shift, is in force when the popup opens.
+                    this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                    // The active window is the placement target. First throws if no window of the
+                    // application is active.
+                    this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                    this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                    Grid grid = (Grid)((Border)this.inputWindow.Child).Child;
+                    // The three cells in row 2 of the editor are shown for value columns only when
+                    // V850FormatInfo is set. The other column types below always hide them.
+                    grid.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    grid.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    grid.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    // The popup must be open before the text box is focused, or the focus request
+                    // has no visual to go to.
+                    this.inputWindow.IsOpen = true;
+                    KTextBox kTextBox = (KTextBox)grid.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                    ((TextBox)kTextBox).Focus();
+                    ((TextBox)kTextBox).Text = content;
+                    return;
+                case SimulationColumnKbn.dataType.Kubun:
+                    if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                    }
+                    if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                    }
+                    if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                    {
+                        return;
+                    }
+                    this.inputTarget = (CellRange)cellRange;
+                    this.inputWindow.IsOpen = false;
+                    string content2 = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                    this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                    this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                    this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                    Grid grid2 = (Grid)((Border)this.inputWindow.Child).Child;
+                    grid2.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = Visibility.Hidden;
+                    grid2.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = Visibility.Hidden;
+                    grid2.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = Visibility.Hidden;
+                    this.inputWindow.IsOpen = true;
+                    KTextBox kTextBox2 = (KTextBox)grid2.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                    ((TextBox)kTextBox2).Focus();
+                    ((TextBox)kTextBox2).Text = content2;
+                    return;
+                case SimulationColumnKbn.dataType.Bukken:
+                    // isBanchiPaste skips one double click and is then cleared, so the next double
+                    // click on this column opens the list again.
+                    if (!this.isBanchiPaste)
+                    {
+                        base.Close();
+                        IEnumerable<ShisyagenshuByKategoriData> source = await this.GetBuken(cellPoint.Row);
+                        DataSet dataSet;
+                        // When the row has no candidates, the column falls back to plain text
+                        // entry in the popup, the same as the other types.
+                        if (source.Count<ShisyagenshuByKategoriData>() == 0)
+                        {
+                            if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                            {
+                                ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                            }
+                            if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                            {
+                                ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                            }
+                            if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                            {
+                                return;
+                            }
+                            this.inputTarget = (CellRange)cellRange;
+                            this.inputWindow.IsOpen = false;
+                            string content3 = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                            this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                            this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                            this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                            Grid grid3 = (Grid)((Border)this.inputWindow.Child).Child;
+                            grid3.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = Visibility.Hidden;
+                            grid3.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = Visibility.Hidden;
+                            grid3.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = Visibility.Hidden;
+                            this.inputWindow.IsOpen = true;
+                            KTextBox kTextBox3 = (KTextBox)grid3.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                            ((TextBox)kTextBox3).Focus();
+                            ((TextBox)kTextBox3).Text = content3;
+                            return;
+                        }
+                        // Search boxes and the search grid are handed over so the list opens with
+                        // the current search conditions applied.
+                        BukkenListCtrlCustom ctrl = new BukkenListCtrlCustom();
+                        ctrl.CtrlTag = (int)sender2.Tag;
+                        ctrl.TxtKensaku1 = this.kensaku1Box.TxtName;
+                        ctrl.TxtKensaku2 = this.kensaku2Box.TxtName;
+                        ctrl.TxtKensaku3 = this.kensaku3Box.TxtName;
+                        ctrl.TxtKensaku4 = this.kensaku4Box.TxtName;
+                        ctrl.TxtKensaku5 = this.kensaku5Box.TxtName;
+                        ctrl.TxtKensaku6 = this.kensaku6Box.TxtName;
+                        ctrl.TxtKensaku7 = this.kensaku7Box.TxtName;
+                        ctrl.TxtKensaku8 = this.kensaku8Box.TxtName;
+                        ctrl.TxtKensaku9 = this.kensaku9Box.TxtName;
+                        ctrl.KensakuSpread = this.kensakuSpread;
+                        ctrl.SetBindingBuken(source);
+                        ctrl.SetFilter();
+                        // The chooser is a borderless modal window sized to its control. The fixed
+                        // width and height below are set afterwards.
+                        Window window = new Window
+                        {
+                            WindowStyle = WindowStyle.None,
+                            Content = ctrl,
+                            SizeToContent = SizeToContent.WidthAndHeight
+                        };
+                        window.Width = 1800.0;
+                        window.Height = 900.0;
+                        // When the list would run past the bottom or right of the virtual screen,
+                        // it is pinned to that edge. Otherwise it opens at the cell.
+                        if (base.Top + ctrl.ActualHeight > SystemParameters.VirtualScreenHeight)
+                        {
+                            window.Top = SystemParameters.VirtualScreenHeight - ctrl.ActualHeight;
+                        }
+                        else
+                        {
+                            window.Top = cellScreenPosition.Y;
+                        }
+                        if (base.Left + ctrl.ActualWidth > SystemParameters.VirtualScreenWidth)
+                        {
+                            window.Left = SystemParameters.VirtualScreenWidth - ctrl.ActualWidth;
+                        }
+                        else
+                        {
+                            window.Left = cellScreenPosition.X;
+                        }
+                        // Focus changes inside the control and its close request all close the
+                        // window, ending ShowDialog.
+                        ctrl.GotFocus += delegate (object _sender, RoutedEventArgs _e)
+                        {
+                            window.Close();
+                        };
+                        ctrl.LostFocus += delegate (object _sender, RoutedEventArgs _e)
+                        {
+                            window.Close();
+                        };
+                        ctrl.CloseBukenList += delegate ()
+                        {
+                            window.Close();
+                        };
+                        // ShowDialog blocks here until the window closes, so the chosen data can
+                        // be read straight after.
+                        window.ShowDialog();
+                        dataSet = ctrl.BindingBucken.Data;
+                        ctrl = null;
+                        // A null data set means nothing was chosen, and the row is left unchanged.
+                        if (dataSet == null)
+                        {
+                            return;
+                        }
+                        // Only after a choice is the row updated, using the clicked row index.
+                        await this.SetHaitaAsync((int?)cellPoint.Row);
+                        return;
+                    }
+                    this.isBanchiPaste = false;
+                    return;
+                case SimulationColumnKbn.dataType.Shisakubutsu:
+                    if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                    }
+                    if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                    }
+                    if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                    {
+                        return;
+                    }
+                    this.inputTarget = (CellRange)cellRange;
+                    this.inputWindow.IsOpen = false;
+                    string content4 = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                    this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                    this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                    this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                    Grid grid4 = (Grid)((Border)this.inputWindow.Child).Child;
+                    grid4.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = Visibility.Hidden;
+                    grid4.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = Visibility.Hidden;
+                    grid4.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = Visibility.Hidden;
+                    this.inputWindow.IsOpen = true;
+                    KTextBox kTextBox4 = (KTextBox)grid4.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                    ((TextBox)kTextBox4).Focus();
+                    ((TextBox)kTextBox4).Text = content4;
+                    return;
+                case SimulationColumnKbn.dataType.Hantyu:
+                    {
+                        if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                        {
+                            ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                        }
+                        if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                        {
+                            ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                        }
+                        if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                        {
+                            return;
+                        }
+                        this.inputTarget = (CellRange)cellRange;
+                        this.inputWindow.IsOpen = false;
+                        // Only the text before the first comma is placed in the editor. A cell
+                        // holding "A,B" opens as "A".
+                        string str = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content.Split(new char[]
+                        {
+                            ','
+                        }).First<string>();
+                        this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                        this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                        this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                        Grid grid5 = (Grid)((Border)this.inputWindow.Child).Child;
+                        grid5.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = Visibility.Hidden;
+                        grid5.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = Visibility.Hidden;
+                        grid5.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = Visibility.Hidden;
+                        this.inputWindow.IsOpen = true;
+                        KTextBox kTextBox5 = (KTextBox)grid5.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                        ((TextBox)kTextBox5).Focus();
+                        ((TextBox)kTextBox5).Text = str;
+                        return;
+                    }
+                case SimulationColumnKbn.dataType.Hujitsu:
+                    if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                    }
+                    if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                    }
+                    if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                    {
+                        return;
+                    }
+                    this.inputTarget = (CellRange)cellRange;
+                    this.inputWindow.IsOpen = false;
+                    string content5 = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                    this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                    this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                    this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                    Grid grid6 = (Grid)((Border)this.inputWindow.Child).Child;
+                    grid6.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = Visibility.Hidden;
+                    grid6.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = Visibility.Hidden;
+                    grid6.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = Visibility.Hidden;
+                    this.inputWindow.IsOpen = true;
+                    KTextBox kTextBox6 = (KTextBox)grid6.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                    ((TextBox)kTextBox6).Focus();
+                    ((TextBox)kTextBox6).Text = content5;
+                    return;
+                // Any column type not listed above is edited as a value column, including the
+                // V850FormatInfo check.
+                default:
+                    if (((Control)this.simulationSpread).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.simulationSpread).ContextMenu.IsOpen = false;
+                    }
+                    if (((Control)this.inputWindow).ContextMenu.IsOpen)
+                    {
+                        ((Control)this.inputWindow).ContextMenu.IsOpen = false;
+                    }
+                    if ((this.inputTarget != null) ? (cellRange.Equals(this.inputTarget) && this.inputWindow.IsOpen) : cellRange.Equals(this.inputTarget))
+                    {
+                        return;
+                    }
+                    this.inputTarget = (CellRange)cellRange;
+                    this.inputWindow.IsOpen = false;
+                    string content6 = this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Content;
+                    this.inputWindow.PlacementRectangle = new Rect(point, new Size(0.0, 0.0));
+                    this.inputWindow.PlacementTarget = Application.Current.Windows.OfType<Window>().First((Window x) => x.IsActive);
+                    this.inputWindow.PlacementRectangle = new Rect(point2, new Size(0.0, 0.0));
+                    Grid grid7 = (Grid)((Border)this.inputWindow.Child).Child;
+                    grid7.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 0).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    grid7.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 2).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    grid7.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 2 && Grid.GetColumn(x) == 4).Visibility = ((V850FormatInfo != null) ? Visibility.Visible : Visibility.Hidden);
+                    this.inputWindow.IsOpen = true;
+                    KTextBox kTextBox7 = (KTextBox)grid7.Children.Cast<UIElement>().First((UIElement x) => Grid.GetRow(x) == 0 && Grid.GetColumn(x) == 0);
+                    ((TextBox)kTextBox7).Focus();
+                    ((TextBox)kTextBox7).Text = content6;
+                    return;
+            }
+        }
+
+
+
+        #region 査定表示行表示項目リストボックス
+
+        private void defaultdisp_Click(object sender, RoutedEventArgs e)
+        {
+            // Mode 0 hides every optional column group. Clearing allColDisp then fires its
+            // Unchecked handler, which hides them again and clears the group boxes.
+            this.columnVisibleChange(0, false);
+            this.allColDisp.IsChecked = false;
+            this.rirontiIshikimonokonkyoDisp.IsChecked = false;
+            this.kakeritsuDisp.IsChecked = false;
+            this.groupkeidisp.IsChecked = false;
+            this.suryoTeikaikkatuDisp.IsChecked = false;
+
+            // The grid lines are redrawn after every visibility change, because hidden columns
+            // move the borders.
+            drowline();
+        }
+
+        private void allColDisp_Checked(object sender, RoutedEventArgs e)
+        {
+            // Checking the child boxes also fires their own Checked handlers, so each group is
+            // shown a second time. A box that is already checked raises no event.
+            this.columnVisibleChange(1, true);
+            this.rirontiIshikimonokonkyoDisp.IsChecked = true;
+            this.kakeritsuDisp.IsChecked = true;
+            this.groupkeidisp.IsChecked = true;
+            this.suryoTeikaikkatuDisp.IsChecked = true;
+
+            drowline();
+
+        }
+
+        private void allColDisp_Unchecked(object sender, RoutedEventArgs e)
+        {
+            // Clearing the child boxes fires their Unchecked handlers, which hide their groups
+            // again.
+            this.columnVisibleChange(1, false);
+            this.rirontiIshikimonokonkyoDisp.IsChecked = false;
+            this.kakeritsuDisp.IsChecked = false;
+            this.groupkeidisp.IsChecked = false;
+            this.suryoTeikaikkatuDisp.IsChecked = false;
+            drowline();
+        }
+
+        private void rirontiIshikimonokonkyoDisp_Checked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(2, true);
+            drowline();
+        }
+
+        private void rirontiIshikimonokonkyoDisp_Unchecked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(2, false);
+            drowline();
+        }
+
+        private void kakeritsuDisp_Checked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(3, true);
+            drowline();
+        }
+
+        private void kakeritsuDisp_Unchecked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(3, false);
+            drowline();
+        }
+
+        private void suryoTeikaikkatuDisp_Checked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(5, true);
+            drowline();
+        }
+
+        private void suryoTeikaikkatuDisp_Unchecked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(5, false);
+            drowline();
+        }
+
+        private void groupkeidisp_Checked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(4, true);
+            drowline();
+        }
+
+        private void groupkeidisp_Unchecked(object sender, RoutedEventArgs e)
+        {
+            this.columnVisibleChange(4, false);
+            drowline();
+        }
+
+        /// <summary>
+        /// Modes are: 0 hide all, 1 all groups, 2 columns 22–24, 3 columns 17–21, 4 columns 26–27,
+        /// 5 column 30. Columns 25, 28 and 29 are never touched. Any other mode changes nothing.
+        /// </summary>
+        private void columnVisibleChange(int mode, bool? kbn)
+        {
+            // A null kbn is treated as hide.
+            if (kbn == null)
+            {
+                kbn = false;
+            }
+            bool kbnValue = (bool)kbn;
+
+            //--- メインシートの非表示
+            switch (mode)
+            {
+                case 0:
+                    //--- リセット
+                    this.simulationSpread.Columns[17].IsVisible = false;//--- 連帯施工量日当たり数量
+                    this.simulationSpread.Columns[18].IsVisible = false;//--- 連帯施工量調整日当たり数量
+                    this.simulationSpread.Columns[19].IsVisible = false;//--- 連帯施工量率補正後日当たり施工量
+                    this.simulationSpread.Columns[20].IsVisible = false;//--- 理論上作業日数
+                    this.simulationSpread.Columns[21].IsVisible = false;//--- 1日あたり機械日数
+                    this.simulationSpread.Columns[22].IsVisible = false;//--- 理論上_直接日数
+                    this.simulationSpread.Columns[23].IsVisible = false;//--- 理論上_間接日数
+                    this.simulationSpread.Columns[24].IsVisible = false;//--- 理論上_機械日数
+                    this.simulationSpread.Columns[26].IsVisible = false;//--- 施工費集計項目1
+                    this.simulationSpread.Columns[27].IsVisible = false;//--- 施工費集計項目2
+                    this.simulationSpread.Columns[30].IsVisible = false;//--- 数量＿丁＿快通行止め位置
+                    // isShowAllColumns follows the last group changed, not whether every group is
+                    // visible. Showing only group 4 still sets it true.
+                    this.isShowAllColumns = false;
+                    break;
+                //*設定したセット押下時または、ユーザー設定ロード時も通過するので、ロード時のみの処理はAsync上で行う
+                case 1:
+                    this.simulationSpread.Columns[17].IsVisible = kbnValue;//--- 連帯施工量日当たり数量
+                    this.simulationSpread.Columns[18].IsVisible = kbnValue;//--- 連帯施工量調整日当たり数量
+                    this.simulationSpread.Columns[19].IsVisible = kbnValue;//--- 連帯施工量率補正後日当たり施工量
+                    this.simulationSpread.Columns[20].IsVisible = kbnValue;//--- 理論上作業日数
+                    this.simulationSpread.Columns[21].IsVisible = kbnValue;//--- 1日あたり機械日数
+                    this.simulationSpread.Columns[22].IsVisible = kbnValue;//--- 理論上_直接日数
+                    this.simulationSpread.Columns[23].IsVisible = kbnValue;//--- 理論上_間接日数
+                    this.simulationSpread.Columns[24].IsVisible = kbnValue;//--- 理論上_機械日数
+                    this.simulationSpread.Columns[26].IsVisible = kbnValue;//--- 施工費集計項目1
+                    this.simulationSpread.Columns[27].IsVisible = kbnValue;//--- 施工費集計項目2
+                    this.simulationSpread.Columns[30].IsVisible = kbnValue;//--- 数量＿丁＿快通行止め位置
+                    this.isShowAllColumns = kbnValue;
+                    break;
+                case 2:
+                    this.simulationSpread.Columns[22].IsVisible = kbnValue;//--- 理論上_直接日数
+                    this.simulationSpread.Columns[23].IsVisible = kbnValue;//--- 理論上_間接日数
+                    this.simulationSpread.Columns[24].IsVisible = kbnValue;//--- 理論上_機械日数
+                    this.isShowAllColumns = kbnValue;
+                    break;
+                case 3:
+                    this.simulationSpread.Columns[17].IsVisible = kbnValue;//--- 連帯施工量日当たり数量
+                    this.simulationSpread.Columns[18].IsVisible = kbnValue;//--- 連帯施工量調整日当たり数量
+                    this.simulationSpread.Columns[19].IsVisible = kbnValue;//--- 連帯施工量率補正後日当たり施工量
+                    this.simulationSpread.Columns[20].IsVisible = kbnValue;//--- 理論上作業日数
+                    this.simulationSpread.Columns[21].IsVisible = kbnValue;//--- 1日あたり機械日数
+                    this.isShowAllColumns = kbnValue;
+                    break;
+                case 4:
+                    this.simulationSpread.Columns[26].IsVisible = kbnValue;//--- 施工費集計項目1
+                    this.simulationSpread.Columns[27].IsVisible = kbnValue;//--- 施工費集計項目2
+                    this.isShowAllColumns = kbnValue;
+                    break;
+                case 5:
+                    this.simulationSpread.Columns[30].IsVisible = kbnValue;//--- 数量＿丁＿快通行止め位置
+                    this.isShowAllColumns = kbnValue;
+                    break;
+            }
+        }
+        #endregion
+
+        #region 単価取得機能付き部材データ検索
+        private async Task<bool> getBuzaiListAsync()
+        {
+            UdtMstGansiyoCustom[] buzaiArray;
+            RdbCustomDao rdbCustomDao = new RdbCustomDao();
+
+            // The 8 is passed to the DAO unchanged.
+            buzaiArray = await rdbCustomDao.getBuzaiList(8);
+
+            // The result is true only for a non-null, non-empty array.
+            if (buzaiArray != null)
+            {
+                return (buzaiArray.Length > 0) ? true : false;
+            }
+
+            return false;
+        }
+        #endregion
+
+        private async Task<bool> getKamokuDataAsync()
+        {
+            RdbCustomDao rdbCustomDao = new RdbCustomDao();
+            // The result is whether the construction category exists.
+            return await rdbCustomDao.getExistCategoryAsync((int)KamokuByListCtrlCustom.CategoryEnum.Construction);
+        }
+
+        private void rtcalc_on_Clicked(object sender, RoutedEventArgs e)
+        {
+            // While background loading runs, switching real-time calculation on is refused and the
+            // toggle is set back to off.
+            if (this.isSimulationDataBgWork)
+            {
+                MessageBox.Show(Message.WF010_001, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Warning);
+                e.Handled = true;
+                //Undefindに変わってしまうのでUnchekeedイベントを使用しないようにする
+                this.rtcalc_onoff.Unchecked -= rtcalc_off_Clicked;
+                // The off handler is detached while the toggle is reset, so resetting it does not
+                // count as the user switching off. That handler would change the caption, clear
+                // the flag and take a new snapshot.
+                this.rtcalc_onoff.IsChecked = false;
+                this.rtcalc_onoff.Unchecked += rtcalc_off_Clicked;
+                return;
+            }
+
+            // A return of 1 means the recalculation was confirmed or the dialog gave neither Yes
+            // nor No. Only then does real-time mode turn on.
+            int result = this.rtcalc_exe();
+            if (result == 1)
+            {
+                this.realtimeCalcFlg = true;
+                this.rtcalc_onoff.Caption = Display.TXT_RTCALCON;
+            }
+            else
+            {
+                // When the user declines, the toggle is put back to off in the same way, without
+                // running the off handler.
+                e.Handled = true;
+                //Undefindに変わってしまうのでUnchekeedイベントを使用しないようにする
+                this.rtcalc_onoff.Unchecked -= rtcalc_off_Clicked;
+                this.rtcalc_onoff.IsChecked = false;
+                this.rtcalc_onoff.Unchecked += rtcalc_off_Clicked;
+            }
+        }
+
+        private void rtcalc_off_Clicked(object sender, RoutedEventArgs e)
+        {
+            // The message is shown but the toggle has already changed. The flag and the caption
+            // stay as they were.
+            if (this.isSimulationDataBgWork)
+            {
+                MessageBox.Show(Message.WF010_001, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
+            this.rtcalc_onoff.Caption = Display.TXT_RTCALCOFF;
+            this.realtimeCalcFlg = false;
+            // The snapshot taken when real-time mode ends is the baseline for later comparison or
+            // cancelling.
+            this.spreadTableBeforeData = this.spreadTable.Copy();
+        }
+
+
+        private async void rtcalc_Click(object sender, RoutedEventArgs e)
+        {
+            //ロード処理だけだと一拍動作が重く固まったように見えるの対処
+            this.Cursor = Cursors.Wait;
+            // The update task starts before the progress bar is shown and keeps running while
+            // rtcalc_exe shows its modal prompt on the UI thread.
+            var simulationAsync = updateSimulationDataAsync();
+            this.statusProgress.Visibility = Visibility.Visible;
+
+            rtcalc_exe();
+            await simulationAsync; //--- 明細データ更新完了を待つ
+
+            // The cursor and progress bar are restored only after both the prompt and the update
+            // have finished.
+            this.Cursor = null;
+            this.statusProgress.Visibility = Visibility.Hidden;
+        }
+
+        /// <summary>
+        /// 【再計算】ボタンの処理
+        /// </summary>
+        private int rtcalc_exe()
+        {
+            //--- 確認メッセージ表示
+            MessageBoxResult result = MessageBox.Show(Message.IF010_002,
+                Display.DLG_INFORMATION, MessageBoxButton.YesNo, MessageBoxImage.Question);
+
+            // Only Yes recalculates. No returns 0, and any other result returns 1 without
+            // recalculating.
+            switch (result)
+            {
+                case MessageBoxResult.Yes:
+                    //--- If文外の変数宣言だと、warning。。
+                    bool tmpRealtimeCalcFlg = this.realtimeCalcFlg;
+
+                    //--- 呼出し元判定：明細取得（キャンセル用）
+                    this.realtimeCalcFlg = true;
+
+                    // OverrideCursor covers every window, unlike the window Cursor set in
+                    // rtcalc_Click.
+                    System.Windows.Input.Mouse.OverrideCursor = Cursors.Wait;
+
+                    this.statusProgress.Visibility = Visibility.Visible;
+
+                    //--- 画面再初期化
+                    this.refAllValue();
+
+                    //--- 呼出し元判定：明細取得（キャンセル用）
+                    this.realtimeCalcFlg = tmpRealtimeCalcFlg;
+                    // The snapshot is taken after the recalculation, so it holds the recalculated
+                    // values.
+                    this.spreadTableBeforeData = this.spreadTable.Copy();
+
+                    //--- ここでWaitカーソルを解除しないとシミュレーション画面側で重くなる
+                    System.Windows.Input.Mouse.OverrideCursor = null;
+
+                    this.statusProgress.Visibility = Visibility.Hidden;
+
+                    return 1;
+                case MessageBoxResult.No:
+                    return 0;
+                default:
+                    return 1;
+            }
+
+        }
+    }
+}

@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+
+using GrapeCity.Windows.SpreadGrid;
+
+using SYMETEC_COMMON_LIB.DataAccess;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using BRATEFEN.Common;
+
+using SYMETEC_CLIENT_CUSTOM.Common;
+using SYMETEC_CLIENT_CUSTOM.Window;
+
+using K_ESCOMPASS_COMMON_LIB;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDisplayType;
+using K_ESCOMPASS_COMMON_LIB.Resource;
+
+using K_ESCOMPASS_CLIENT_CUSTOM.DataAccess;
+using K_ESCOMPASS_CLIENT_CUSTOM.Window;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// [K0E0-002] 科目検索マスタ
+    /// </summary>
+    public partial class K0E0_002_KamokuKensakuMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        /// <summary> 科目検索マスタデータ </summary>
+        public IEnumerable<UdtMstKamokuKensaku> mstKamokuKensakuList { get; set; }
+
+        /// <summary> 科目検索マスタ：表示用 </summary>
+        public ObservableCollection<UdtMstKamokuKensaku> mstKamokuKensakuEdit { get; set; }
+
+        /// <summary> 科目種目検索ツリーデータ </summary>
+        public IEnumerable<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeData { get; set; }
+
+        /// <summary> 科目種目検索ツリー：表示用 </summary>
+        public VmTree<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeDataDisp { get; set; }
+
+        /// <summary> 科目検索インポート用データ </summary>
+        private List<UdtMstKamokuKensaku> importMstKamokuKensakuList { get; set; }
+
+        /// <summary> 科目検索インポート用データ：細目 </summary>
+        private List<UdtMstKamokuKensaku> importMstSaimokuKensakuList { get; set; }
+
+        /// <summary> 種目コンボボックス </summary>
+        private ComboBoxCellType shumokuCombo { get; set; }
+
+        /// <summary> 科目コンボボックス </summary>
+        private ComboBoxCellType kamokuCombo { get; set; }
+
+        /// <summary> 細目コンボボックス </summary>
+        private ComboBoxCellType saimokuCombo { get; set; }
+
+        /// <summary> 科目種目検索ツリー選択項目 </summary>
+        private VmTree<UdtShumokuKamokuSaimokuTree> selectedTree { get; set; }
+
+        /// <summary> 科目絞込みコンボボックス用リスト </summary>
+        private IEnumerable<UdtMstKamoku> shiborikomiKamokuList { get; set; }
+
+        /// <summary> 細目絞込みコンボボックス用リスト </summary>
+        private IEnumerable<UdtMstSaimoku> shiborikomiSaimokuList { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public K0E0_002_KamokuKensakuMasterMaintenance(WindowMode _mode)
+            : base(18, _mode, false)
+        {
+
+            #region 初期化
+            InitializeComponent();
+
+            this.Title = K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002;
+
+            this.savediag.FileName = K_ESCOMPASS_CLIENT.Resource.MstFiles.FILE_MST_KAMOKU_KENSAKU;
+
+            // Both import lists start out empty, never null, so later Add calls need no null
+            // check.
+            this.importMstKamokuKensakuList = new List<UdtMstKamokuKensaku>();
+            this.importMstSaimokuKensakuList = new List<UdtMstKamokuKensaku>();
+
+            #region イベントハンドラ追加
+            // These handlers are attached once, in the constructor. Attaching them again elsewhere
+            // would make them run twice.
+            this.masterSpread.ComboBoxCellSelectionChanged += masterSpread_ComboBoxCellSelectionChanged;
+
+            ((GcSpreadGrid)masterSpread).RowEditEnded += masterSpread_RowEditEnded;
+            #endregion
+
+            #endregion
+        }
+
+        /// <summary>
+        /// masterデータを取得
+        /// </summary>
+        public async override void GetMasterData()
+        {
+            // 処理なし
+        }
+
+        /// <summary>
+        /// 科目種別マスタデータを取得
+        /// </summary>
+        /// <returns>マスタデータ(科目種別)</returns>
+        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList()
+        {
+            // Each call builds its own ApiCommonClass for the request and another for the access
+            // info. No client instance is shared between calls.
+            return await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListShumoku)
+                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_SHUMOKU });
+        }
+
+        /// <summary>
+        /// 科目マスタデータを取得
+        /// </summary>
+        /// <returns>マスタデータ(科目)</returns>
+        private async Task<IEnumerable<UdtMstKamoku>> getKamokuList()
+        {
+            return await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListKamoku)
+                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_KAMOKU });
+        }
+
+        /// <summary>
+        /// 細目マスタデータを取得
+        /// </summary>
+        /// <returns>マスタデータ(細目)</returns>
+        private async Task<IEnumerable<UdtMstSaimoku>> getSaimokuList()
+        {
+            return await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListSaimoku)
+                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_SAIMOKU });
+        }
+
+        /// <summary>
+        /// ツリーデータを取得
+        /// </summary>
+        /// <returns></returns>
+        public async override Task<Boolean> getTreeData()
+        {
+            // The empty list guards against a null tree if reading it before the await below
+            // completes. After the await it is replaced by the server result.
+            this.shumokuKamokuTreeData = new List<UdtShumokuKamokuSaimokuTree>();
+
+            this.shumokuKamokuTreeData = await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListShumokuKamokuSaimokuTree)
+                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_SHUMOKU_KAMOKU_SAIMOKU_TREE, });
+
+            // This always returns true. A failed call is not turned into false here.
+            return true;
+        }
+
+        /// <summary>
+        /// 科目検索マスタデータを取得
+        /// </summary>
+        /// <returns>科目検索マスタデータ</returns>
+        private async Task<IEnumerable<UdtMstKamokuKensaku>> getMstKamokuKensaku()
+        {
+            return await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListMstKamokuKensaku)
+                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_KAMOKU_KENSAKU_MST });
+        }
+
+        /// <summary>
+        /// 細目検索マスタデータを取得
+        /// </summary>
+        /// <returns>細目検索マスタデータ</returns>
+        private async Task<IEnumerable<UdtMstSaimokuKensaku>> getMstSaimokuKensaku()
+        {
+            return await new ApiCommonClass().GetCommonListAsync(
+                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
+                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListMstSaimokuKensaku)
+                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_SAIMOKU_KENSAKU_MST });
+        }
+
+        #region ツリー構築イベント
+        /// <summary>
+        /// ツリー生成
+        /// </summary>
+        public override void maikingTree()
+        {
+            // Builds the tree with one synthetic "all" node on top. All four keys of that node are
+            // null, so the "all" node is the only one without a KAISO_NO.
+            VmTree<UdtShumokuKamokuSaimokuTree> rootVmTree = new VmTree<UdtShumokuKamokuSaimokuTree>(new UdtShumokuKamokuSaimokuTree());
+
+            // A null KAISO_NO is what makes setTreeViewItem treat this node as the root and attach
+            // the level-1 rows under it. Setting a value here would make the real level-1 rows
+            // disappear.
+            rootVmTree.Tree.KAISO_NO = null;
+            rootVmTree.Tree.SHUMOKU_CD = null;
+            rootVmTree.Tree.KAMOKU_CD = null;
+            rootVmTree.Tree.SAIMOKU_CD = null;
+            rootVmTree.Tree.KOMOKU_NM = K_ESCOMPASS_CLIENT.Resource.Display.TXT_ALL;
+
+            // The "all" node starts out selected, so on first display no branch is narrowed.
+            rootVmTree.IsSelected = true;
+
+            // This fills the children before ItemsSource is assigned, so the tree is complete when
+            // it is bound. It reads shumokuKamokuTreeData, so getTreeData must have finished first
+            // or the Where call will fail on null.
+            this.setTreeViewItem(rootVmTree);
+
+            // This is a holder node that is never shown. Only its Children, the single "all" node,
+            // is bound to the TreeView.
+            this.shumokuKamokuTreeDataDisp = new VmTree<UdtShumokuKamokuSaimokuTree>(new UdtShumokuKamokuSaimokuTree());
+            this.shumokuKamokuTreeDataDisp.Children = new ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>>() { rootVmTree };
+            this.masterTree.ItemsSource = this.shumokuKamokuTreeDataDisp.Children;
+        }
+
+        /// <summary>
+        /// ツリービューの作成
+        /// </summary>
+        private void setTreeViewItem(VmTree<UdtShumokuKamokuSaimokuTree> root)
+        {
+            // Walks the tree recursively, down two levels. Below the root, level-2 rows are
+            // matched to their level-1 parent by SHUMOKU_CD alone. A level-2 row whose SHUMOKU_CD
+            // has no level-1 row never appears.
+            IEnumerable<UdtShumokuKamokuSaimokuTree> treeChildren = null;
+            ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>> childrenList = null;
+            VmTree<UdtShumokuKamokuSaimokuTree> addVmTree = null;
+
+            //科目検索ツリー
+            if (!root.Tree.KAISO_NO.HasValue)
+            {
+                // These are the children of the "all" node: every KAISO_NO 1 row, sorted by
+                // DISP_NO. Rows with equal DISP_NO keep their server order, because OrderBy is
+                // stable.
+                treeChildren = this.shumokuKamokuTreeData.Where((row) => row.KAISO_NO == 1).OrderBy((row) => row.DISP_NO);
+            }
+            else
+            {
+                // A level-1 node takes the level-2 rows with the same SHUMOKU_CD. Any deeper node
+                // stops here and keeps its Children as they were, so the recursion ends after
+                // level 2.
+                if (root.Tree.KAISO_NO == 1)
+                {
+                    treeChildren = this.shumokuKamokuTreeData.Where((row) => row.KAISO_NO == 2 && row.SHUMOKU_CD == root.Tree.SHUMOKU_CD).OrderBy((row) => row.DISP_NO);
+                }
+                else
+                {
+                    //未使用
+                    return;
+                }
+            }
+
+            // A node with no matching rows still gets an empty collection, not null.
+            childrenList = new ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>>();
+
+            foreach (UdtShumokuKamokuSaimokuTree item in treeChildren)
+            {
+                addVmTree = new VmTree<UdtShumokuKamokuSaimokuTree>(item);
+                childrenList.Add(addVmTree);
+                // The recursion runs depth-first. Each child's own children are set before the
+                // next sibling is handled.
+                setTreeViewItem(addVmTree);
+            }
+
+            root.Children = childrenList;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,431 @@
+using GrapeCity.Windows.SpreadGrid;
+using BRATEFEN.Common;
+using BRATEFEN.Communication;
+using BRATEFEN.DataObject.Constant;
+using SYMETEC_COMMON_LIB.DataObject.Constant;
+using SYMETEC_COMMON_LIB.DataObject.Json.Param;
+using SYMETEC_COMMON_LIB.DataObject.Json.Result;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_CLIENT.DataObject.Constant;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// K0E0_014_SizeIshikiKakeRtMasterMaintenance.xaml の相互作用ロジック
+    /// </summary>
+    public partial class K0E0_014_SizeIshikiKakeRtMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        /// <summary>
+        /// 名称テキスト検索データ
+        /// </summary>
+        public IEnumerable<UdtMstSizeIshikiKakeRt> mstSizeIshikiKakeRtList { get; set; }
+
+        /// <summary>
+        /// 検索条件に従ったデータ
+        /// </summary>
+        public ObservableCollection<UdtMstSizeIshikiKakeRt> mstSizeIshikiKakeRtEdit { get; set; }
+
+        /// <summary>
+        /// 名称・適用ツリーデータ
+        /// </summary>
+        public IEnumerable<UdtMeishoTekiyoTree> meishoTekiyoTreeData { get; set; }
+
+        /// <summary>
+        /// 表示用名称・適用ツリーデータ
+        /// </summary>
+        public VmTree<UdtMeishoTekiyoTree> meishoTekiyoTreeDataDisp { get; set; }
+
+        /// <summary>
+        /// 取り込みデータリスト
+        /// </summary>
+        private List<UdtMstSizeIshikiKakeRt> importMstSizeIshikiKakeRtList { get; set; }
+
+        /// <summary>
+        /// 名称コンボボックス
+        /// </summary>
+        private ComboBoxCellType meishoCombo { get; set; }
+
+        /// <summary>
+        /// 摘要情報コンボボックス
+        /// </summary>
+        private ComboBoxCellType tekiyoInfoCombo { get; set; }
+
+        /// <summary>
+        /// 選択部材情報
+        /// </summary>
+        private VmTree<UdtMeishoTekiyoTree> selectedTree { get; set; }
+
+        /// <summary>
+        /// 資材摘要情報
+        /// </summary>
+        private IEnumerable<UdtMstBuzaiTekiyoInf> shiborikomiTekiyoInfoList { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_mode">画面モード</param>
+        public K0E0_014_SizeIshikiKakeRtMasterMaintenance(WindowMode _mode)
+            : base(systemId: 15, mode: _mode)
+        {
+            InitializeComponent();
+
+            Title = MstDisplay.WIN_K0E0_014;
+
+            //アプリケーション固有項目の初期化
+            this.savediag.FileName = MstFiles.FILE_MST_SIZE_ISHIKI_KAKE_RT;
+            // The import list starts empty so the import handler can add rows without a null
+            // check.
+            importMstSizeIshikiKakeRtList = new List<UdtMstSizeIshikiKakeRt>();
+
+            // イベント登録
+            masterSpread.ComboBoxCellSelectionChanged += new SelectionChangedEventHandler(masterSpread_ComboBoxCellSelectionChanged);
+            masterSpread.RowEditEnded += new EventHandler<SpreadRowEditEndedEventArgs>(masterSpread_RowEditEnded);
+
+            ContextMenu dcms = new ContextMenu();
+
+            // This first MenuItem is replaced straight away and never added to the menu.
+            MenuItem mi = new MenuItem();
+
+            mi = new MenuItem();
+            mi.Name = "menuImport";
+            mi.Header = Display.BTN_IMPORT_EXCEL;
+            mi.Click += new RoutedEventHandler(import_Click);
+            dcms.Items.Add(mi);
+
+            mi = new MenuItem();
+            mi.Name = "menuExport";
+            mi.Header = Display.BTN_EXPORT_EXCEL;
+            mi.Click += new RoutedEventHandler(export_Click);
+            dcms.Items.Add(mi);
+
+            // Import and export are reached only through this context menu on the grid.
+            this.masterSpread.ContextMenu = dcms;
+        }
+
+        /// <summary>
+        /// マスタデータ取得
+        /// </summary>
+        public async override void GetMasterData()
+        {
+            // This method is async void, so the caller cannot await it or observe exceptions;
+            // everything thrown here must be caught in this block.
+            try
+            {
+                //選択件数の取得
+                this.selectedCnt = masterSpread.SelectedCells.Count();
+
+                //初期表示の再呼び出し
+                await getSystemVar();
+
+                // The three loads run in order and short-circuit: a failed tree load skips both
+                // later requests, and a null description list skips the master request. Any
+                // failure closes the screen before the tree is built.
+                if (
+                    //ツリー構造データの取得
+                    !await getTreeData() ||
+                    //資材摘要情報取得
+                    (shiborikomiTekiyoInfoList = await getBuzaiTekiyoInfoList()) == null ||
+                    //マスタデータの取得
+                    (mstSizeIshikiKakeRtList = await getMstSizeIshikiKakeRt()) == null
+                   )
+                {
+                    // Closing here leaves mstSizeIshikiKakeRtList and shiborikomiTekiyoInfoList as
+                    // whatever was assigned before the failing step.
+                    Close();
+                    return;
+                }
+
+                //表示用ツリー構造作成
+                maikingTree();
+            }
+            catch (Exception ex)
+            {
+                //エラーログ出力
+                LogUtil.Error(ex);
+                //エラーメッセージ表示
+                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
+            }
+
+        }
+
+        /// <summary>
+        /// 名称と摘要情報を取得する
+        /// </summary>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtMstBuzaiMeisho>> getBuzaiMeishoList()
+        {
+            HttpResult result;
+            PostDataParam<GetBuzaiMeishoParam> param;
+            HttpCommunication comm;
+            GetBuzaiMeishoResult data;
+
+            result = null;
+            param = null;
+            comm = null;
+
+            string requestUri = @"api/query";
+
+            data = new GetBuzaiMeishoResult();
+
+            try
+            {
+                GetBuzaiMeishoParam getParam = new GetBuzaiMeishoParam(sekkeiHinbanCdFrom: null, sekkeiHinbanCdTo: null, meishoCd: null, tekiyoCd: null, kanaMeisho: false);
+                param = new PostDataParam<GetBuzaiMeishoParam>(data1: getParam, systemId: SampleCd.SYSTEM_ID, dataKbn: DataKbn.GET_BUZAI_MEISHO,
+                                                               proId: this.proId, mode: this.mode);
+
+                comm = new HttpCommunication();
+
+                // Post is called synchronously on the calling thread even though the method is
+                // async, so the UI waits for the response.
+                result = comm.Post(requestUri, param);
+
+                if (!result.IsSuccess)
+                {
+                    return null;
+                }
+
+                data = JsonUtil.DeserializeFromJson<GetBuzaiMeishoResult>(result.Content);
+            }
+            catch (Exception e)
+            {
+                //エラーログ出力
+                LogUtil.Error(e);
+                //エラー内容をメッセージ表示
+                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
+            }
+
+            // If the request threw, data is still the empty result created above, so this returns
+            // its MasterData rather than null unless that property is null; GetMasterData only
+            // closes the screen when the value is null.
+            return data.MasterData;
+        }
+
+        /// <summary>
+        /// 名称と摘要情報を取得する
+        /// </summary>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtMstBuzaiTekiyoInf>> getBuzaiTekiyoInfoList()
+        {
+            HttpResult result = null;
+            PostDataParam<GetBuzaiTekiyoInfParam> param = null;
+            HttpCommunication comm = null;
+            GetBuzaiTekiyoInfResult data = null;
+
+            string requestUri = @"api/query";
+
+            try
+            {
+                GetBuzaiTekiyoInfParam getParam = new GetBuzaiTekiyoInfParam(sekkeiHinbanCdFrom: null, sekkeiHinbanCdTo: null, meishoCd: null, tekiyoCd: null, kanaMeisho: false);
+                param = new PostDataParam<GetBuzaiTekiyoInfParam>(data1: getParam, systemId: SampleCd.SYSTEM_ID, dataKbn: DataKbn.GET_BUZAI_TEKIYO_INF,
+                                                               proId: this.proId, mode: this.mode);
+
+                comm = new HttpCommunication();
+
+                result = comm.Post(requestUri, param);
+
+                if (!result.IsSuccess)
+                {
+                    return null;
+                }
+
+                data = JsonUtil.DeserializeFromJson<GetBuzaiTekiyoInfResult>(result.Content);
+            }
+            catch (Exception e)
+            {
+                //エラーログ出力
+                LogUtil.Error(e);
+                //エラー内容をメッセージ表示
+                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
+            }
+
+            // data starts as null here, unlike getBuzaiMeishoList, so an exception caught above
+            // makes this line throw a NullReferenceException in the caller instead of returning
+            // null.
+            return data.MasterData;
+        }
+
+        /// <summary>
+        /// 検索条件によって部材名称・情報ツリーデータを取得する
+        /// </summary>
+        /// <returns>true or false</returns>
+        public async override Task<bool> getTreeData()
+        {
+            HttpResult result;
+            PostDataParam<GetMeishoTekiyoTreeParam> param;
+            HttpCommunication comm;
+            GetMeishoTekiyoTreeResult data;
+
+            result = null;
+            param = null;
+            comm = null;
+
+            String requestUri = @"api/query";
+            try
+            {
+                //データ取得
+                data = new GetMeishoTekiyoTreeResult();
+
+                var getParam = new GetMeishoTekiyoTreeParam(pSekkeiHinbanCdFrom: null,
+                                                            pSekkeiHinbanCdTo: null,
+                                                            pSymetecKanaMeisho: false);
+
+                param = new PostDataParam<GetMeishoTekiyoTreeParam>(getParam, SampleCd.SYSTEM_ID,DataKbn.GET_MEISHO_TEKIYO_TREE,
+                                                       proId, mode);
+
+                comm = new HttpCommunication();
+
+                result = comm.Post(requestUri, param);
+
+                if (!result.IsSuccess)
+                {
+                    return false;
+                }
+
+                data = JsonUtil.DeserializeFromJson<GetMeishoTekiyoTreeResult>(result.Content);
+
+                // meishoTekiyoTreeData must be set before maikingTree runs, because
+                // setTreeViewItem filters it without a null check.
+                meishoTekiyoTreeData = data.MasterData;
+                
+            }
+            catch (Exception e)
+            {
+                LogUtil.Error(e);
+                //エラー内容をメッセージ表示
+                MessageUtil.MessageShow(MessageUtil.MessageKind.ERROR, MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
+                // Unlike the other loaders, this one reports failure through its return value, so
+                // a caught exception still lets GetMasterData close the screen.
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// マスタデータを取得する(サイズ式けRT読込)
+        /// </summary>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtMstSizeIshikiKakeRt>> getMstSizeIshikiKakeRt()
+        {
+            HttpResult result = null;
+            PostDataParam<GetMstSizeIshikiKakeRtParam> param = null;
+            HttpCommunication comm = null;
+            GetMstSizeIshikiKakeRtResult data = null;
+
+            String requestUri = @"api/master";
+
+            try
+            {
+                var getParam = new GetMstSizeIshikiKakeRtParam();
+
+                param = new PostDataParam<GetMstSizeIshikiKakeRtParam>(getParam, SampleCd.SYSTEM_ID, DataKbn.GET_MST_SIZE_ISHIKI_KAKE_RT,
+                                                                       proId, mode);
+
+                comm = new HttpCommunication();
+
+                result = comm.Post(requestUri, param);
+
+                if (!result.IsSuccess)
+                {
+                    return null;
+                }
+
+                data = JsonUtil.DeserializeFromJson<GetMstSizeIshikiKakeRtResult>(result.Content);
+
+            }
+            catch (Exception e)
+            {
+                //エラーログ出力
+                LogUtil.Error(e);
+                //エラー内容をメッセージ表示
+                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
+            }
+
+            // data starts as null, so after a caught exception this dereference throws;
+            // GetMasterData then reaches its own catch, which logs and shows the error but does
+            // not close the window.
+            return data.MasterData;
+        }
+
+        /// <summary>
+        /// ツリー構築
+        /// </summary>
+        public override void maikingTree()
+        {
+            // The "all" node has a null KAISO_NO, which makes setTreeViewItem treat it as the root
+            // and attach every level 1 row beneath it.
+            var data = new VmTree<UdtMeishoTekiyoTree>(new UdtMeishoTekiyoTree());
+            data.Tree.KAISO_NO = null;
+            data.Tree.MEISHO_CD = null;
+            data.Tree.TEKIYO_CD = null;
+            data.Tree.KOMOKU_NM = Display.TXT_ALL;
+            // The "all" node starts selected so the whole master list is the initial scope.
+            data.IsSelected = true;
+            setTreeViewItem(data);
+
+            // The wrapper node is never shown; only its Children, which hold the "all" node, are
+            // bound to the tree control.
+            meishoTekiyoTreeDataDisp = new VmTree<UdtMeishoTekiyoTree>(new UdtMeishoTekiyoTree());
+            meishoTekiyoTreeDataDisp.Children = new ObservableCollection<VmTree<UdtMeishoTekiyoTree>>() { data };
+
+            masterTree.ItemsSource = meishoTekiyoTreeDataDisp.Children;
+        }
+
+        /// <summary>
+        /// ツリーを設定する
+        /// </summary>
+        /// <param name="root"></param>
+        private void setTreeViewItem(VmTree<UdtMeishoTekiyoTree> root)
+        {
+            IEnumerable<UdtMeishoTekiyoTree> enuTree = null;
+            // The recursion goes only two levels deep: null gives level 1 rows, 1 gives level 2
+            // rows with the same MEISHO_CD, and any other level ends with no children.
+            if (root.Tree.KAISO_NO == null)
+            {
+                //層数が一段階目の場合
+                enuTree = meishoTekiyoTreeData.Where(row => row.KAISO_NO == 1 && row.KAISO_NO != null).OrderBy(row => row.MEISHO_CD);
+            }
+            else if (root.Tree.KAISO_NO == 1)
+            {
+                //層数が二段階目の場合
+                enuTree = meishoTekiyoTreeData.Where(row => row.KAISO_NO == 2
+                                                        && row.KAISO_NO != null
+                                                        && row.MEISHO_CD == root.Tree.MEISHO_CD).OrderBy(row => row.TEKIYO_CD);
+            }
+            else
+            {
+                // Level 2 nodes are leaves; their Children are left unassigned rather than set to
+                // an empty collection.
+                return;
+            }
+
+            ObservableCollection<VmTree<UdtMeishoTekiyoTree>> children = new ObservableCollection<VmTree<UdtMeishoTekiyoTree>>();
+
+            //該当する層数のツリー構築
+            foreach (UdtMeishoTekiyoTree row in enuTree)
+            {
+                VmTree<UdtMeishoTekiyoTree> temporaryRoot = new VmTree<UdtMeishoTekiyoTree>(row);
+                children.Add(temporaryRoot);
+                // Each child is expanded before the loop moves on, so a level 1 node already holds
+                // its level 2 children when root.Children is assigned.
+                setTreeViewItem(temporaryRoot);
+            }
+
+            // Children are assigned in one step after the loop, so the bound collection is
+            // replaced whole instead of growing item by item.
+            root.Children = children;
+        }
+    }
+}

@@ -1,0 +1,803 @@
+#region using
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text;
+using System.Windows.Controls;
+using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using BRATEFEN.Common;
+using K_ESCOMPASS_CLIENT.Properties;
+using System.Threading.Tasks;
+using BRATEFEN.DataObject.ClientSystem;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.Base;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001;
+using System.Windows;
+using SYMETEC_CLIENT_CUSTOM.Common.CustomLogManager;
+using K_ESCOMPASS_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using System.IO;
+using K_ESCOMPASS_COMMON_LIB.Base.Protocol;
+using System.ComponentModel;
+using SYMETEC_COMMON_LIB.DataObject.Communication;
+using K_COLLECTION_COMMON_LIB.Extensions;
+using K_ESCOMPASS_COMMON_LIB.DataObject.KEligibilityType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.KSystemType;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPGetInfoM;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPOutputLog;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPMergeData;
+using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPGetInfoMat;
+#endregion using
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    ///  使用先別サイズ単価マスタメンテナンスコントロール
+    /// </summary>
+    public partial class K0E0_022_SizeTankaBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        #region Method
+
+        #region Button
+
+        #region 検索ボタン押下
+        /// <summary>
+        /// 検索ボタン押下処理
+        /// </summary>
+        public override void SearchMasterData()
+        {
+            //フィルタリングリセット
+            searchSpread(masterSpread);
+        }
+        #endregion 検索ボタン押下
+
+        #region 更新ボタン押下
+        /// <summary>
+        /// 更新ボタン押下処理
+        /// </summary>
+        public override async Task<bool> UpdateMasterData()
+        {
+            try
+            {
+                // The cell being edited is validated and committed first, so its value is included
+                // in the check and the save. If updateMasterFlg is false at this point, nothing
+                // has changed or validation rejected the edit, and the save stops with false.
+                await masterSpread_CurrentCellValidating();
+                if (!updateMasterFlg)
+                    return false;
+
+                //更新対象データを作成
+                IEnumerable<UdtMstSizeTankaB> updateDataList = makingUpdateData();
+                //キー項目が未入力の行があるかチェック
+                //入力されている場合はチェック結果のクエリーを取得
+                // 明照コード・適用コードの組み合わせの重複チェック
+                var duplication = primaryCheck(mstSizeTankaBEdit);
+                // The duplicate check runs over every row in mstSizeTankaBEdit, not over
+                // updateDataList. Rows match when their trimmed MEISHO_CD and TEKIYO_CD are equal
+                // and SUNPO_1, SUNPO_2, SUNPO_3, JURYO, KOKEI and SHUCHO are all equal. A non-null
+                // result stops the save before anything reaches the server.
+                if (duplication != null)
+                {
+                    CustomLogger.LogOperation(this.Name, SystemOperationKind.KeyItemMissing, SystemOperationResult.Warning, ClientExternalPath.MESSAGE_PKDUPLICATE, null);
+                    // The caller gets back only the duplicated key, so the grid is pointed at the
+                    // duplicate by its TEKIYO_CD value in the TEKIYO_CD column, with the
+                    // duplicate-key message attached.
+                    masterSpread.Select(duplication.TEKIYO_CD, "TEKIYO_CD", new MessageWindowDataModel(ClientExternalPath.MESSAGE_PKDUPLICATE, CMessage.Common.KEY_DUPLICATION_TITLE, CMessage.Common.KEY_DUPLICATION_MESSAGE, LabelResource.OkLabel));
+                    return false;
+                }
+
+                //更新データを登録する
+                Task<bool> UpdateAsyncTask = writeMstData(updateDataList);
+
+                return await UpdateAsyncTask;
+
+            }
+            catch (Exception ex)
+            {
+                // Errors not caught by writeMstData, such as those from validation or the
+                // duplicate check, end up here and return false with the update error dialog.
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.UpdateMasterData, SystemOperationResult.Error, K_ESCOMPASS_CLIENT.Properties.ClientExternalPath.MESSAGE_UPDATE_ERR, ex);
+                Dispatcher.Invoke(new Action(() =>
+                {
+                    new MessageWindow()
+                    {
+                        Title = CMessage.Common.UPDATE_ERR_TITLE,
+                        Message = CMessage.Common.UPDATE_ERR_MESSAGE,
+                        PositiveButtonContent = LabelResource.OkLabel,
+                    }.ShowDialog();
+                }));
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// PKチェックを行う
+        /// </summary>
+        /// <param name="list">チェックしたいデータリスト</param>
+        /// <returns>結果コード</returns>
+        private UdtMstSizeTankaB primaryCheck(IEnumerable<UdtMstSizeTankaB> list)
+        {
+            // 明細コード+適用コードで重複チェック
+            var query = list.
+                GroupBy(aa => new
+                {
+                    MEISHO_CD = aa.MEISHO_CD.Trim(),
+                    TEKIYO_CD = aa.TEKIYO_CD.Trim(),
+                    aa.SUNPO_1,
+                    aa.SUNPO_2,
+                    aa.SUNPO_3,
+                    aa.JURYO,
+                    aa.KOKEI,
+                    aa.SHUCHO,
+                }).
+                Select(item => new { Key = item.Key, Num = item.Count() });
+
+            // Only the first group with more than one row is reported, in the order the groups
+            // first appear in the list. For example, "A1 " and "A1" with equal sizes fall into one
+            // group because of the Trim, and that group is returned even if later groups are also
+            // duplicated.
+            foreach (var item in query)
+            {
+                if (item.Num > 1)
+                {
+                    // The returned row is a fresh object built from the group key, so it carries
+                    // only the key fields and none of the price or audit values of the clashing
+                    // rows.
+                    var Ret = new UdtMstSizeTankaB()
+                    {
+                        MEISHO_CD = item.Key.MEISHO_CD.Trim(),
+                        TEKIYO_CD = item.Key.TEKIYO_CD.Trim(),
+                        SUNPO_1 = item.Key.SUNPO_1,
+                        SUNPO_2 = item.Key.SUNPO_2,
+                        SUNPO_3 = item.Key.SUNPO_3,
+                        JURYO = item.Key.JURYO,
+                        KOKEI = item.Key.KOKEI,
+                        SHUCHO = item.Key.SHUCHO,
+                    };
+
+                    return Ret;
+                }
+            }
+
+            // Null means no key combination occurs twice. An empty list also gives null.
+            return null;
+        }
+        /// <summary>
+        /// キー項目が入力されているかチェック
+        /// </summary>
+        /// <returns>キー項目が未入力の行１以上の場合はグレーター</returns>
+        private int checkKeyKomoku()
+        {
+            // Returns how many rows have any key or price column empty. Zero means every row is
+            // complete. Empty codes and null numbers both count as missing.
+            return mstSizeTankaBEdit
+                .Where(mstData => string.IsNullOrEmpty(mstData.MEISHO_CD)
+                || string.IsNullOrEmpty(mstData.TEKIYO_CD)
+                || mstData.SUNPO_1 == null
+                || mstData.SUNPO_2 == null
+                || mstData.SUNPO_3 == null
+                || mstData.JURYO == null
+                || mstData.KOKEI == null
+                || mstData.SHUCHO == null
+                || mstData.TEIKA_KG == null
+                || mstData.MOTO_TN == null
+                || mstData.TEI_TN == null)
+                .Count();
+        }
+
+        /// <summary>
+        /// 更新用リスト作成
+        /// </summary>
+        /// <returns>更新用リスト</returns>
+        private IEnumerable<UdtMstSizeTankaB> makingUpdateData()
+        {
+            // Deleted rows are filtered first, and that result is then passed to the update
+            // filter. The order of the two filters decides which rows reach the server.
+            return updateMstDataShiborikomi(deleteMstDataShiborikomi());
+        }
+
+        /// <summary>
+        /// データを書き込む
+        /// </summary>
+        /// <param name="updateDataList">更新データリスト</param>
+        /// <returns>結果コード</returns>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstSizeTankaB> updateDataList)
+        {
+            try
+            {
+                // The server update runs off the UI thread. updateMasterFlg is cleared only after
+                // UpdateUseMstSizeTankaB returns, so a failed save leaves the screen marked as
+                // changed.
+                await Task.Run(() =>
+                {
+                    #region mstTable
+                    MasterCommon.UpdateUseMstSizeTankaB(updateDataList.ToList());
+                    #endregion mstTable
+                    updateMasterFlg = false;
+                });
+
+                //ログ
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.UpdateMasterData, SystemOperationResult.Normal, null);
+                Dispatcher.Invoke(new Action(() =>
+                {
+                    this.MessageWindowOpen(CMessage.Common.UPDATE_INFO_TITLE, CMessage.Common.UPDATE_INFO_MESSAGE, LabelResource.OkLabel, null, null);
+                }));
+
+                // The list is reloaded from the server after a successful save, and export reads
+                // this list. bukenNO.Value throws if bukenNO has no value.
+                mstSizeTankaBList = KPGetInfoM.GetInfoSizeTankaByBukenNO(bukenNO.Value);
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                //ロールバック
+                MasterCommon.UpdateProcessException();
+
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.UpdateMasterData, SystemOperationResult.Error, K_ESCOMPASS_CLIENT.Properties.ClientExternalPath.MESSAGE_UPDATE_ERR, ex);
+
+                Dispatcher.Invoke(new Action(() =>
+                {
+                    new MessageWindow()
+                    {
+                        Title = CMessage.Common.UPDATE_ERR_TITLE,
+                        Message = CMessage.Common.UPDATE_ERR_MESSAGE,
+                        PositiveButtonContent = LabelResource.OkLabel,
+                    }.ShowDialog();
+                }));
+                return false;
+            }
+        }
+        #endregion 更新ボタン押下
+
+        #region 行追加
+        /// <summary>
+        /// 行追加処理
+        /// </summary>
+        public override void AddRowMasterSpread()
+        {
+            // SelectedRanges[0] throws when nothing is selected, so this needs at least one
+            // selected range.
+            CellRange firstSelectCell = ((GcSpreadGrid)masterSpread).SelectedRanges[0];
+            foreach (var cellRange in ((GcSpreadGrid)masterSpread).SelectedRanges)
+            {
+                //新規行の選択
+                if (((GcSpreadGrid)masterSpread).ActiveRowIndex == ((GcSpreadGrid)masterSpread).NewRowIndex)
+                {
+                    for (int i = 0; i < cellRange.RowCount; i++)
+                    {
+                        //新規行のReadOnlyを設定します
+                        UdtMstSizeTankaB mstData = new UdtMstSizeTankaB();
+                        // "I" marks the row as an insert, so the update filters send it to the
+                        // server as a new record.
+                        mstData.UPDATE_CD = "I";
+                        mstData.BUKEN_NO = bukenNO.Value;
+                        // masterTree.SelectedItem must be a VmTree<UdtMeishoTekiyoTree>. A null
+                        // selection throws here, and the null checks cover only the tree codes.
+                        if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD != null)
+                        {
+                            mstData.MEISHO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD;
+                        }
+                        if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD != null)
+                        {
+                            mstData.TEKIYO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD;
+                        }
+                        mstData.SUNPO_1 = null;
+                        mstData.SUNPO_2 = null;
+                        mstData.SUNPO_3 = null;
+                        mstData.JURYO = null;
+                        mstData.KOKEI = null;
+                        mstData.SHUCHO = null;
+                        mstData.TEIKA_KG = null;
+                        mstData.MOTO_TN = null;
+                        mstData.TEI_TN = null;
+                        // The handler is attached so that edits to the new row are tracked like
+                        // edits to loaded rows.
+                        mstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+                        mstSizeTankaBEdit.Add(mstData);
+                    }
+                    return;
+                }
+                //初回実施時の行選択セル実行
+                else if (cellRange == firstSelectCell)
+                {
+                    ((GcSpreadGrid)masterSpread).Select(new CellRange(cellRange.Row, -1, 1, 1));
+                }
+                else
+                {
+                    //２回目以降の行選択セル
+                    ((GcSpreadGrid)masterSpread).Select(new CellRange(cellRange.Row + 1, -1, 1, 1));
+                }
+                // IndexOf returns -1 when the selected item is not in mstSizeTankaBEdit.
+                // Insert(-1) then throws ArgumentOutOfRangeException.
+                int activeIndex = mstSizeTankaBEdit.IndexOf((UdtMstSizeTankaB)((GcSpreadGrid)masterSpread).SelectedItem);
+                for (int i = 0; i < cellRange.RowCount; i++)
+                {
+                    //新規行のReadOnlyを設定します
+                    UdtMstSizeTankaB mstData = new UdtMstSizeTankaB();
+                    mstData.UPDATE_CD = "I";
+                    mstData.BUKEN_NO = bukenNO.Value;
+                    if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD != null)
+                    {
+                        mstData.MEISHO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD;
+                    }
+                    if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD != null)
+                    {
+                        mstData.TEKIYO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD;
+                    }
+                    mstData.SUNPO_1 = null;
+                    mstData.SUNPO_2 = null;
+                    mstData.SUNPO_3 = null;
+                    mstData.JURYO = null;
+                    mstData.KOKEI = null;
+                    mstData.SHUCHO = null;
+                    mstData.TEIKA_KG = null;
+                    mstData.MOTO_TN = null;
+                    mstData.TEI_TN = null;
+                    mstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+                    // Every row goes in at the same index, so the new rows stack above the
+                    // selected row and push it down. For example, with activeIndex 5 and RowCount
+                    // 3, the new rows sit at 5, 6 and 7, and the selected row moves to 8.
+                    mstSizeTankaBEdit.Insert(activeIndex, mstData);
+                }
+            }
+        }
+        #endregion 行追加
+
+        #region 取消処理
+        /// <summary>
+        /// 取消操作の実施時に実施して欲しい処理を記載して下さい
+        /// </summary>
+        public override void UndoMasterData()
+        {
+            if (UndoList.Count > 0)
+            {
+                // The current collection goes onto the redo stack before the undo snapshot
+                // replaces it, so redo can bring it back.
+                MyRedoPush(mstSizeTankaBEdit);
+                mstSizeTankaBEdit = (ObservableCollection<UdtMstSizeTankaB>)MyUndoPop();
+
+                foreach (UdtMstSizeTankaB mstData in mstSizeTankaBEdit)
+                {
+                    // Snapshot rows must be subscribed again, or edits made after undo would not
+                    // be tracked.
+                    mstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+                }
+                // The focus is read before ItemsSource is replaced, because rebinding resets the
+                // grid's current position.
+                var focusCell = ((GcSpreadGrid)masterSpread).ActiveCellPosition;
+                ((GcSpreadGrid)masterSpread).ItemsSource = mstSizeTankaBEdit;
+
+                // The old cell is restored only if its row still exists. For example, a focus on
+                // row 10 with 8 rows left falls back to cell 0,0.
+                if (((GcSpreadGrid)masterSpread).RowCount > focusCell.Row)
+                {
+                    ((GcSpreadGrid)masterSpread).ActiveCellPosition = focusCell;
+                }
+                else
+                {
+                    ((GcSpreadGrid)masterSpread).ActiveCellPosition = new CellPosition(0, 0);
+                }
+
+                // When the undo stack empties, the undo controls are disabled. The screen counts
+                // as unchanged again only when undoFlg is false.
+                if (UndoList.Count == 0)
+                {
+                    quickUndo.IsEnabled = false;
+                    undo.IsEnabled = false;
+
+                    if (!undoFlg)
+                    {
+                        updateMasterFlg = false;
+                    }
+                }
+            }
+        }
+        #endregion 取消処理
+
+        #region やり直し処理
+        /// <summary>
+        /// やり直し操作の実施時に実施して欲しい処理を記載して下さい
+        /// </summary>
+        public override void RedoMasterData()
+        {
+            if (RedoList.Count > 0)
+            {
+                // The current state is pushed onto the undo stack before the redo snapshot
+                // replaces it.
+                MakingUndoList();
+                mstSizeTankaBEdit = (ObservableCollection<UdtMstSizeTankaB>)MyRedoPop();
+                foreach (UdtMstSizeTankaB mstData in mstSizeTankaBEdit)
+                {
+                    mstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+                }
+                var focusCell = ((GcSpreadGrid)masterSpread).ActiveCellPosition;
+                ((GcSpreadGrid)masterSpread).ItemsSource = mstSizeTankaBEdit;
+                if (((GcSpreadGrid)masterSpread).RowCount > focusCell.Row)
+                {
+                    ((GcSpreadGrid)masterSpread).ActiveCellPosition = focusCell;
+                }
+                else
+                {
+                    ((GcSpreadGrid)masterSpread).ActiveCellPosition = new CellPosition(0, 0);
+                }
+                if (RedoList.Count == 0)
+                {
+                    quickRedo.IsEnabled = false;
+                    redo.IsEnabled = false;
+                }
+                // Redo always marks the screen as changed, even when it brings back the state as
+                // it was loaded.
+                updateMasterFlg = true;
+            }
+        }
+        #endregion やり直し処理
+
+        #endregion Button
+
+        #region Excel
+
+        #region 取込処理
+        /// <summary>
+        /// 取込操作の実施時に行う一連の処理を記載して下さい
+        /// </summary>
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            #region Val
+            // 明照コード
+            var MEISHO_CD = string.Empty;
+
+            // 適用コード
+            var TEKIYO_CD = string.Empty;
+
+            // 寸法1
+            decimal? SUNPO_1 = null;
+
+            // 寸法2
+            decimal? SUNPO_2 = null;
+
+            // 寸法3
+            decimal? SUNPO_3 = null;
+
+            //重量
+            decimal? JURYO = null;
+
+            // 黒煙濃度
+            decimal? KOKEI = null;
+
+            // 集中荷重(H73以前のみ)
+            //※H73以前のCSVを取込む時→nullable型に対応していないのでstring型で取り込む
+            //※H73以前を開く時→鋼材重量項目を見えないようにしてnull挿入
+            string SHUCHO_STRING = null;
+            // SHUCHO is parsed as a number only when BukenDatas.IsH73Built is true. Otherwise the
+            // raw text goes into ShuchoTmpSpread and SHUCHO stays null for every row.
+            decimal? SHUCHO = null;
+
+            // 定価_kg
+            decimal? TEIKA_KG = null;
+
+            // 元単価_t
+            decimal? MOTO_TN = null;
+
+            // 適正単価_t
+            decimal? TEI_TN = null;
+
+            // 作成ログインID
+            var CREATE_LOGIN_ID = string.Empty;
+
+            // 作成日時
+            DateTime? CREATE_DT = null;
+
+            // 作成PG
+            var CREATE_PG = string.Empty;
+
+            // 更新ログインID
+            var UPDATE_LOGIN_ID = string.Empty;
+
+            // 更新日
+            DateTime? UPDATE_DT = null;
+
+            // 更新PG
+            var UPDATE_PG = string.Empty;
+
+            int lineCount = 0;
+
+            #endregion Val
+
+            StreamReader reader = null; ;
+
+            // The lock check comes before any file access, so a locked project returns false
+            // without reading the template.
+            if (KPGetInfoMat.CheckBukenLock(bukenNO.Value, this.Name, loginUserInfo.USER_ID))
+            {
+                Dispatcher.Invoke(() => this.MessageWindowOpen(CMessage.Common.EXCEL_IN_ERR_TITLE, "物件がロックされているため処理を中断しました", LabelResource.OkLabel));
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Cancel, ClientExternalPath.MESSAGE_EXCEL_IN_ERR);
+                return false;
+            }
+
+            try
+            {
+                //EXCELテンプレートを作成。FullName：ファイルパス付きのファイル名取得
+                makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_SIZE_TANKA);
+                // The path is the template folder, a backslash, the master file name and the CSV
+                // extension. makingDirectory runs first so the folder exists.
+                var template = new FileInfo(Settings.Default.TEMPLATE_PATH + '\\' + Resource.MstFiles.FILE_MST_SIZE_TANKA + CommonConstants.FILE_EXTENSION_CSV);
+                // ファイルが存在するか確認
+                if (!template.Exists)
+                {
+                    //ログ
+                    CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Error, ClientExternalPath.MESSAGE_UPDATE_ERR);
+                    Dispatcher.Invoke(() => new MessageWindow()
+                    { Message = CMessage.Common.IMPORT_ERR_MESSAGE, Title = CMessage.Common.IMPORT_ERR_TITLE, PositiveButtonContent = LabelResource.OkLabel }.ShowDialog());
+                    return false;
+                }
+
+                #region CSV取込開始
+                // ファイルオープン
+                reader = new StreamReader(template.FullName, Encoding.GetEncoding(CommonConstants.CODE_PAGE_SHIFT_JIS));
+
+                // ファイル末端まで取り込む
+                while (reader.EndOfStream != true)
+                {
+                    // Line分割
+                    var line = reader.ReadLine();
+                    // Data rows must split into exactly 20 fields. Fields 18 and 19 are never
+                    // read.
+                    var values = line.Split(CommonConstants.SUMMARY_KOUSEISOKUGEN_01);
+
+                    // 非常時はこのままのデータをもとに戻す
+                    if (lineCount == 0)
+                    {
+                        // The header is checked by its text against the 18 joined display labels,
+                        // not by field count. Only surrounding whitespace is trimmed before the
+                        // comparison.
+                        var title = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16}"
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_NO
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_MEISHO_CD
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEKIYO_CD
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_1
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_2
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_3
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_JURYO
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_KOKEI
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SHUCHO
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEIKA_KG
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_MOTO_TN
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEI_TN
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_LOGIN_ID
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_DT
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_PG
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_LOGIN_ID
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_DT
+                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_PG);
+
+                        // --------------タイトル行は文字コードUTF-8でチェック--------------
+                        if (line.Trim() != title)
+                        {
+                            // An early return here or at the column check leaves in
+                            // mstSizeTankaBEdit any rows already added from earlier lines.
+                            reader.Close();
+                            //ログ
+                            CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Error, CMessage.Common.IMPORT_ERR_CODE_MESSAGE);
+                            Dispatcher.Invoke(() => new MessageWindow() { Message = CMessage.Common.IMPORT_ERR_MESSAGE, Title = CMessage.Common.IMPORT_ERR_TITLE, PositiveButtonContent = LabelResource.OkLabel }.ShowDialog());
+                            return false;
+                        }
+                    }
+                    else if (values.Length != 20)
+                    {
+                        reader.Close();
+                        //ログ
+                        CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Error, CMessage.Common.IMPORT_ERR_MESSAGE_COL);
+                        Dispatcher.Invoke(() => new MessageWindow() { Message = CMessage.Common.IMPORT_ERR_MESSAGE, Title = CMessage.Common.IMPORT_ERR_TITLE, PositiveButtonContent = LabelResource.OkLabel }.ShowDialog());
+                        return false;
+                    }
+                    //1行目以外は編集
+                    else
+                    {
+                        // 取込データを格納
+                        MEISHO_CD = values[1];
+                        TEKIYO_CD = values[2];
+                        // ToDecimalValue results go straight into nullable fields, so empty cells
+                        // are stored as they convert, without any required-field check here.
+                        SUNPO_1 = values[3].ToDecimalValue();
+                        SUNPO_2 = values[4].ToDecimalValue();
+                        SUNPO_3 = values[5].ToDecimalValue();
+                        JURYO = values[6].ToDecimalValue();
+                        KOKEI = values[7].ToDecimalValue();
+                        if (BukenDatas.IsH73Built)
+                        {
+                            SHUCHO = values[8].ToDecimalValue();
+                        }
+                        else
+                        {
+                            SHUCHO_STRING = values[8];
+                        }
+                        TEIKA_KG = values[9].ToDecimalValue();
+                        MOTO_TN = values[10].ToDecimalValue();
+                        TEI_TN = values[11].ToDecimalValue();
+                        CREATE_LOGIN_ID = values[12];
+                        // Only the date part is kept for the audit dates.
+                        CREATE_DT = values[13].ToDateOnlyValue();
+                        CREATE_PG = values[14];
+                        UPDATE_LOGIN_ID = values[15];
+                        UPDATE_DT = values[16].ToDateOnlyValue();
+                        UPDATE_PG = values[17];
+
+                        // Imported rows carry no UPDATE_CD, unlike rows added on screen, which get
+                        // "I".
+                        var inputMstData = new UdtMstSizeTankaB
+                        {
+                            BUKEN_NO = bukenNO,
+                            MEISHO_CD = MEISHO_CD.ToString().Trim(),
+                            TEKIYO_CD = TEKIYO_CD.ToString().Trim(),
+                            SUNPO_1 = SUNPO_1,
+                            SUNPO_2 = SUNPO_2,
+                            SUNPO_3 = SUNPO_3,
+                            JURYO = JURYO,
+                            KOKEI = KOKEI,
+                            ShuchoTmpSpread = BukenDatas.IsH73Built ? null : SHUCHO_STRING,
+                            SHUCHO = SHUCHO,
+                            TEIKA_KG = TEIKA_KG,
+                            MOTO_TN = MOTO_TN,
+                            TEI_TN = TEI_TN,
+                            CREATE_LOGIN_ID = CREATE_LOGIN_ID,
+                            CREATE_DT = CREATE_DT,
+                            CREATE_PG = CREATE_PG,
+                            UPDATE_LOGIN_ID = UPDATE_LOGIN_ID,
+                            UPDATE_DT = UPDATE_DT,
+                            UPDATE_PG = UPDATE_PG,
+                        };
+                        inputMstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+                        // Imported rows are appended to the current edit list, not replacing it,
+                        // so importing the same file twice doubles the rows until the duplicate
+                        // check on save.
+                        mstSizeTankaBEdit.Add(inputMstData);
+                    }
+                    // 行数取得
+                    lineCount++;
+                }
+                #endregion CSV取込終了
+
+                // 終了処理
+                reader.Close();
+                // The reader is closed on every exit path. The catch uses ?. because the exception
+                // can occur before the reader is opened.
+                reader.Dispose();
+
+                //ログ
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Normal, null);
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                // 終了処理
+                reader?.Close();
+                reader?.Dispose();
+
+                //ログ
+                CustomLogger.LogOperation(this.Name, SystemOperationKind.ImportMasterData, SystemOperationResult.Error, K_ESCOMPASS_CLIENT.Properties.ClientExternalPath.MESSAGE_UPDATE_ERR, ex);
+                Dispatcher.Invoke(() => new MessageWindow()
+                { Message = CMessage.Common.IMPORT_ERR_MESSAGE, Title = CMessage.Common.IMPORT_ERR_TITLE, PositiveButtonContent = LabelResource.OkLabel }.ShowDialog());
+                return false;
+            }
+        }
+        #endregion 取込処理
+
+        #region 出力処理
+        /// <summary>
+        /// 出力操作の実施時に行う一連の処理を記載して下さい
+        /// </summary>
+        public override bool ExportMasterDataMain()
+        {
+            //EXCELテンプレートを作成。FullName：ファイルパス付きのファイル名取得
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_SIZE_TANKA);
+            // excelForPrint.FullName is used as the target workbook path.
+            excelCreator.CreateBook(excelForPrint.FullName, 3);
+            int numbering = 0;
+
+            excelCreator.SheetName = K_ESCOMPASS_CLIENT.Resource.MstFiles.SHEET_MST_SIZE_TANKA;
+            excelCreator.Pos(0, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_NO;
+            excelCreator.Pos(1, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MEISHO_CD;
+            excelCreator.Pos(2, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEKIYO_CD;
+            excelCreator.Pos(3, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_1;
+            excelCreator.Pos(4, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_2;
+            excelCreator.Pos(5, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_3;
+            excelCreator.Pos(6, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_JURYO;
+            excelCreator.Pos(7, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_KOKEI;
+            excelCreator.Pos(8, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SHUCHO;
+            excelCreator.Pos(9, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEIKA_KG;
+            excelCreator.Pos(10, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MOTO_TN;
+            excelCreator.Pos(11, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEI_TN;
+            excelCreator.Pos(12, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_LOGIN_ID;
+            excelCreator.Pos(13, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_DT;
+            excelCreator.Pos(14, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_PG;
+            excelCreator.Pos(15, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_LOGIN_ID;
+            excelCreator.Pos(16, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_DT;
+            excelCreator.Pos(17, numbering).Str = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_PG;
+
+            // Row 0 holds the headers and data starts at row 1. The NO column equals the sheet row
+            // index, so the first data row is numbered 1.
+            numbering++;
+
+            // Export writes mstSizeTankaBList, the last list loaded from the server, so unsaved
+            // edits on the screen are not included.
+            foreach (UdtMstSizeTankaB item in mstSizeTankaBList)
+            {
+                // The NO column is just the running row number, not a value stored in the data.
+                excelCreator.Pos(0, numbering).Value = numbering;
+                excelCreator.Pos(1, numbering).Str = item.MEISHO_CD;
+                excelCreator.Pos(2, numbering).Str = item.TEKIYO_CD;
+                excelCreator.Pos(3, numbering).Value = item.SUNPO_1;
+                excelCreator.Pos(4, numbering).Value = item.SUNPO_2;
+                excelCreator.Pos(5, numbering).Value = item.SUNPO_3;
+                excelCreator.Pos(6, numbering).Value = item.JURYO;
+                excelCreator.Pos(7, numbering).Value = item.KOKEI;
+                excelCreator.Pos(8, numbering).Value = item.SHUCHO;
+                excelCreator.Pos(9, numbering).Value = item.TEIKA_KG;
+                excelCreator.Pos(10, numbering).Value = item.MOTO_TN;
+                excelCreator.Pos(11, numbering).Value = item.TEI_TN;
+                excelCreator.Pos(12, numbering).Str = item.CREATE_LOGIN_ID;
+                // The dates are written as text from ToString. A null date writes an empty string.
+                excelCreator.Pos(13, numbering).Value = item.CREATE_DT.ToString();
+                excelCreator.Pos(14, numbering).Str = item.CREATE_PG;
+                excelCreator.Pos(15, numbering).Str = item.UPDATE_LOGIN_ID;
+                excelCreator.Pos(16, numbering).Value = item.UPDATE_DT.ToString();
+                excelCreator.Pos(17, numbering).Str = item.UPDATE_PG;
+                numbering++;
+            }
+
+            return true;
+        }
+        #endregion 出力処理
+
+        #endregion Excel
+
+        #region Event
+
+        #region セルの変更時に行う処理。
+        /// <summary>
+        /// セルの変更時に行う処理。
+        /// </summary>
+        /// <param name="sender">使用していません</param>
+        /// <param name="e">セルの変更時のイベントを利用する</param>
+        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        {
+            // The undo snapshot is taken before the grid's new item is filled in, so undo goes
+            // back to the state without this row.
+            MakingUndoList();
+            UdtMstSizeTankaB mstData = (UdtMstSizeTankaB)e.NewItem;
+            mstData.UPDATE_CD = "I";
+            // bukenNO.Value throws if bukenNO has no value. Rows created here, by
+            // AddRowMasterSpread and by import all take the project number from bukenNO.
+            mstData.BUKEN_NO = bukenNO.Value;
+            if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD != null)
+            {
+                mstData.MEISHO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.MEISHO_CD;
+            }
+            if (((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD != null)
+            {
+                mstData.TEKIYO_CD = ((VmTree<UdtMeishoTekiyoTree>)masterTree.SelectedItem).Tree.TEKIYO_CD;
+            }
+            mstData.SUNPO_1 = null;
+            mstData.SUNPO_2 = null;
+            mstData.SUNPO_3 = null;
+            mstData.JURYO = null;
+            mstData.KOKEI = null;
+            mstData.SHUCHO = null;
+            mstData.TEIKA_KG = null;
+            mstData.MOTO_TN = null;
+            mstData.TEI_TN = null;
+            mstData.PropertyChanged += new PropertyChangedEventHandler(mstSizeTanka_PropertyChanged);
+            // A row added on the grid's new-row line marks the screen as changed, which allows the
+            // update button to save.
+            updateMasterFlg = true;
+        }
+        #endregion
+        #endregion Event
+
+        #endregion Method
+    }
+}

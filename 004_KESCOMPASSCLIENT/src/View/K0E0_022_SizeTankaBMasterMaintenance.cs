@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using BRATEFEN.Connection;
+using GrapeCity.Windows.SpreadGrid;
+using SYMETEC_COMMON_LIB.DataObject;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.SeqNumber;
+using SYMETEC_COMMON_LIB.NavigatableOperation;
+using SYMETEC_COMMON_LIB.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Client;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// サイズ別単価 B
+    /// </summary>
+    public partial class K0E0_022_SizeTankaBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        /// <summary>
+        /// サイズ別単価
+        /// </summary>
+        public IEnumerable<UdtMstSizeTankaB> mstSizeTankaBList { get; set; }
+
+        /// <summary>
+        /// サイズ別単価（取込み用）
+        /// </summary>
+        private List<UdtMstSizeTankaB> importMstSizeTankaBList { get; set; }
+
+        /// <summary>
+        /// サイズ別単価（比較用）edit
+        /// </summary>
+        public ObservableCollection<UdtMstSizeTankaB> mstSizeTankaBEdit { get; set; }
+
+        /// <summary>
+        /// 名称適用ツリーデータ
+        /// </summary>
+        public IEnumerable<UdtMeishoTekiyoTree> meishoTekiyoTreeData { get; set; }
+
+        /// <summary>
+        /// 名称適用ツリー表示データ
+        /// </summary>
+        public VmTree<UdtMeishoTekiyoTree> meishoTekiyoTreeDataDisp { get; set; }
+
+        /// <summary>
+        /// 名称コンボボックス
+        /// </summary>
+        private ComboBoxCellType meishoCombo { get; set; }
+
+        /// <summary>
+        /// 採用パターンコンボボックス
+        /// </summary>
+        private ComboBoxCellType tekiyoInfoCombo { get; set; }
+
+        /// <summary>
+        /// 選択ツリー
+        /// </summary>
+        private VmTree<UdtMeishoTekiyoTree> selectedTree { get; set; }
+
+        /// <summary>
+        /// 絞込み用採用情報
+        /// </summary>
+        private IEnumerable<UdtMstBuzaiTekiyoInf> shiborikomiTekiyoInfoList { get; set; }
+
+        /// <summary>
+        /// 物件番号
+        /// </summary>
+        private int? bukenNO { get; set; }
+
+        // データ取得メソッド完了フラグ
+        private bool dataChangeFlag { get; set; }
+
+
+        //==========================================================================================
+        /// <summary>
+        /// 画面の初期化
+        /// </summary>
+        public K0E0_022_SizeTankaBMasterMaintenance(int? bukenNo, WindowMode _mode) : base(bukenNo, _mode, true)
+        {
+            InitializeComponent();
+            this.Title = String.Format(MstDisplay.WIN_K0E0_022, CaptionChangeUtility.PJ_BUKEN_txt_Buken);
+            this.savediag.FileName = MstFiles.FILE_MST_SIZE_TANKA; //20150413 追加
+
+            // 取込み用のリストを初期化
+            this.importMstSizeTankaBList = new List<UdtMstSizeTankaB>();
+
+            // コンボボックス変更
+            this.masterSpread.ComboBoxCellSelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.masterSpread_ComboBoxCellSelectionChanged);
+            // 行変更確定
+            this.masterSpread.RowEditEnded += new EventHandler<SpreadRowEditEndedEventArgs>(this.masterSpread_RowEditEnded);
+
+            // スプレッド右クリック
+            ContextMenu menu = new ContextMenu();
+            MenuItem menuItem = new MenuItem();
+            // 取込み
+            menuItem = new MenuItem();
+            menuItem.Name = "menuImport";
+            menuItem.Header = Display.BTN_IMPORT_EXCEL;
+            menuItem.Click += this.import_Click;
+            menu.Items.Add(menuItem);
+
+            menuItem = new MenuItem();
+            menuItem.Name = "menuExport";
+            menuItem.Header = Display.BTN_EXPORT_EXCEL;
+            menuItem.Click += this.export_Click;
+            menu.Items.Add(menuItem);
+
+            this.masterSpread.ContextMenu = menu;
+
+            this.bukenNO = bukenNo;
+            // データ取得メソッド完了フラグ
+            this.dataChangeFlag = true;
+        }
+
+        #region Data
+        /// <summary>
+        /// データ取得
+        /// </summary>
+        public async override void GetMasterData()
+        {
+            // データの処理エラーフラグ
+            this.hasSuccessLoading = true;
+            try
+            {
+                // ボタンを無効にする
+                this.updateBtn.IsEnabled = false;
+                this.deleteBtn.IsEnabled = false;
+                this.checkBtn.IsEnabled = false;
+                this.reflectionBtn.IsEnabled = false;
+                this.approvalBtn.IsEnabled = false;
+
+                // 集計処理
+                this.CmdBuzaiSummaryGetExcute(this.bukenNO, 0);
+
+                var loadBuzaiMeisyouListTask = this.getBuzaiMeishoList();
+                var loadBuzaiTekiyoInfoListTask = this.getBuzaiTekiyoInfoList();
+                var loadTreeDataTask = this.getTreeData();
+
+                // The three loads run concurrently; WhenAll rethrows the first fault into the
+                // catch below, so a failure in any one skips every combo binding that follows.
+                await Task.WhenAll(new Task[]{
+                    loadBuzaiMeisyouListTask,
+                    loadBuzaiTekiyoInfoListTask,
+                    loadTreeDataTask,
+                });
+
+                // 部材名称リスト取得
+                var loadBuzaiMeisyouList = await loadBuzaiMeisyouListTask;
+
+                // 名称コンボをバインド
+                this.meishoCombo = new ComboBoxCellType();
+                this.meishoCombo.Editable = false;
+                this.meishoCombo.DisplayMember = "MEISYO";
+                this.meishoCombo.ValueMember = "BUZAI_CD";
+                this.meishoCombo.ItemsSource = new ObservableCollection<UdtMstBuzaiMeisho>(loadBuzaiMeisyouList);
+                this.masterSpread.ActiveSheet.Columns["MEISYO_SHORT_NM"].CellType = this.meishoCombo;
+                
+                // 採用情報リスト取得
+                this.shiborikomiTekiyoInfoList = await loadBuzaiTekiyoInfoListTask;
+
+                // 採用パターンコンボをバインド
+                this.tekiyoInfoCombo = new ComboBoxCellType();
+                this.tekiyoInfoCombo.Editable = false;
+                this.tekiyoInfoCombo.DisplayMember = "TEKIYO_NM";
+                this.tekiyoInfoCombo.ValueMember = "TEKIYO_CD";
+                this.tekiyoInfoCombo.ItemsSource = new ObservableCollection<UdtMstBuzaiTekiyoInf>(this.shiborikomiTekiyoInfoList);
+                this.masterSpread.ActiveSheet.Columns["TEKIYO_NM"].CellType = this.tekiyoInfoCombo;
+
+                // This result is discarded: an empty tree returns false after its own message, so
+                // the load still counts as successful and meishoTekiyoTreeData keeps its previous
+                // value, which may be null on the first load.
+                await loadTreeDataTask;
+            }
+            catch (Exception er)
+            {
+                //エラー出力
+                MessageLogger.LoggingError(er.Message, er);
+                //ロード失敗メッセージが表示される
+                if (er.GetType() != typeof(KijunNotFoundException) || er.GetType() != typeof(DokujiApricotCodeNotFoundException) || er.GetType() != typeof(DokujiApricotCodeFormatCheckException))
+                {
+                    var fg = MessageUtility.ShowMessage(MessageId.E00002);
+                }
+                // A false flag here is what tells later steps the load failed; it is set true at
+                // the start of each call, so only a failure in this run leaves it false.
+                this.hasSuccessLoading = false;
+            }
+            finally
+            {
+
+                // ボタンを有効にする
+                this.updateBtn.IsEnabled = true;
+                this.deleteBtn.IsEnabled = true;
+                this.checkBtn.IsEnabled = true;
+                this.reflectionBtn.IsEnabled = true;
+                this.approvalBtn.IsEnabled = true;
+
+                // ロード中のエフェクトを終わる //コンボボックスのドップダウンを解除
+                this.masterSpread.CommitEdit();
+                this.EndLoadingEffect();
+                this.masterSpread.Focus();
+                this.masterSpread.ActiveSheet.SetActiveCell(0, 0, false);
+                // A count of -1 for rows and columns is passed so the selection starts at the
+                // top-left cell.
+                this.masterSpread.ActiveSheet.AddSelection(0, 0, -1, -1);
+                this.masterSpread.HorizontalScrollBarPolicy = System.Windows.Controls.ScrollBarPolicy.Never;
+            }
+        }
+        /// <summary>
+        /// 部材名称リスト取得
+        /// </summary>
+        /// <returns>部材名称リスト</returns>
+        private async Task<IEnumerable<UdtMstBuzaiMeisho>> getBuzaiMeishoList()
+        {
+            IEnumerable<UdtMstBuzaiMeisho> result = null;
+            ClientSearchUtility searchUtility = new ClientSearchUtility();
+
+            // ロードエフェクト表示用
+            KESCConnAgent connAgent = new KESCConnAgent(
+                KESCConnAgent.TelnevioESCAPEURLSetting.ConnAPIServer,
+                this.viewModel.CommonProperties.ConfigurationProperties.ConnectionTimeoutSecond);
+            GetData getData = new GetData(connAgent, this.viewModel.CommonProperties.ConfigurationProperties.CommandTimeout);
+
+            // データ取得
+            // 部材名称情報リスト取得
+            result = await searchUtility.GetMstBuzaiMeishoList(getData);
+            // 部材名称情報リストの件数チェック
+            if (result == null || result.Count() == 0)
+            {
+                // An empty list is treated like a missing one: the name combo would have nothing
+                // to show.
+                throw new DokujiApricotCodeNotFoundException();
+            }
+
+            // 部材名称情報リストの「独自アプリANSIコード」フォーマットチェック
+            bool checkDokujiApricotCodeFormat = result
+                                                    .All(row =>
+                                                    {
+                                                        // A null code is allowed; only codes that are
+                                                        // present must match the pattern, and one mismatch
+                                                        // rejects the whole list.
+                                                        return row.DOKUJI_APRICOT_CD == null
+                                                               || Regex.IsMatch(row.DOKUJI_APRICOT_CD, VaildatorCollection.DOKUJI_APRICOT_MONOHANKAKUHOSEIHAN.Pattern);
+                                                    });
+            if (checkDokujiApricotCodeFormat == false)
+            {
+                throw new DokujiApricotCodeFormatCheckException();
+            }
+
+            return result;
+        }
+        /// <summary>
+        /// 採用情報リスト取得
+        /// </summary>
+        /// <returns>採用情報リスト</returns>
+        private async Task<IEnumerable<UdtMstBuzaiTekiyoInf>> getBuzaiTekiyoInfoList()
+        {
+            // The "無" entry with code 0 is built outside the background task and put first, so it
+            // is always the first choice in the adoption combo, above the server rows.
+            var data = new UdtMstBuzaiTekiyoInf();
+            data.TEKIYO_CD = 0;
+            data.TEKIYO_NM = "無";
+            return await Task<IEnumerable<UdtMstBuzaiTekiyoInf>>.Factory.StartNew(() => {
+
+                // This select runs synchronously, so it is moved to a worker thread to avoid
+                // blocking the UI thread while the other loads are in flight.
+                List<UdtMstBuzaiTekiyoInf> lista = kqConnect.DspBuzaiTekiyoInf_Select();
+
+                // Insert assumes the select returns a list; a null result would throw here and
+                // fail the whole load.
+                lista.Insert(0, data);
+
+
+                return lista; });
+        }
+        /// <summary>
+        /// 名称適用ツリー表示リスト取得
+        /// </summary>
+        /// <returns>false:エラー、true:正常</returns>
+        public async override Task<bool> getTreeData()
+        {
+            // ロードエフェクト表示用
+            KESCConnAgent connAgent = new KESCConnAgent(
+                KESCConnAgent.TelnevioESCAPEURLSetting.ConnAPIServer,
+                this.viewModel.CommonProperties.ConfigurationProperties.ConnectionTimeoutSecond);
+            GetData getData = new GetData(connAgent, this.viewModel.CommonProperties.ConfigurationProperties.CommandTimeout);
+            IEnumerable<UdtMeishoTekiyoTree> meishoTekiyoTreeDatalist = null;
+            ClientSearchUtility searchUtility = new ClientSearchUtility();
+
+            meishoTekiyoTreeDatalist = await searchUtility.GetMeishoTekiyoTreeList(getData);
+           
+            // Count() enumerates the sequence once more; null and empty are handled the same way.
+            if (meishoTekiyoTreeDatalist == null || meishoTekiyoTreeDatalist.Count() == 0)
+            {
+                // 名称適用ツリー情報リストの件数チェック
+                this.ShowMessage(MessageId.E00001, MessageUtility.MessageIdDefault.ThreeLabel(string.Format(Resource.MstDisplay.WIN_K0E0_022, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.FRM_MEISHO_TEKIYO_TREE_INFO, BRATEFEN.Resource.Display.TXT_GETDATA));
+                // The caller gets false after the message is shown here, so the message does not
+                // need to be shown again.
+                return false;
+            }
+            this.meishoTekiyoTreeData = meishoTekiyoTreeDatalist;
+            return true;
+        }
+
+        /// <summary>
+        /// マスタ情報取得
+        /// </summary>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtMstSizeTankaB>> getMstSizeTanka()
+        {
+            var result = await kqConnect.MstSizeTankaB_SelectByDefZero();
+
+            return result;
+        }
+
+        /// <summary>
+        /// ツリー表示
+        /// </summary>
+        public override void maikingTree()
+        {
+            // The root is a synthetic "all" node with every key null; setTreeViewItem treats a
+            // null KAISO_NO as the top of the tree.
+            var rootTree = new VmTree<UdtMeishoTekiyoTree>(new UdtMeishoTekiyoTree());
+            rootTree.Tree.KAISO_NO = null;
+            rootTree.Tree.MEISHO_CD = null;
+            rootTree.Tree.TEKIYO_CD = null;
+            rootTree.Tree.KOMOKU_NM = Display.TXT_ALL;
+            // The root starts selected, so the tree opens showing everything.
+            rootTree.IsSelected = true;
+
+            this.setTreeViewItem(rootTree);
+            // The outer node is never displayed; only its Children collection is bound, so the
+            // tree shows the single "all" root.
+            this.meishoTekiyoTreeDataDisp = new VmTree<UdtMeishoTekiyoTree>(new UdtMeishoTekiyoTree());
+            this.meishoTekiyoTreeDataDisp.Children = new ObservableCollection<VmTree<UdtMeishoTekiyoTree>>() { rootTree };
+            this.masterTree.ItemsSource = this.meishoTekiyoTreeDataDisp.Children;
+        }
+        /// <summary>
+        /// 名称適用ツリーアイテムを設定
+        /// </summary>
+        /// <param name="root"></param>
+        /// <returns></returns>
+        private void setTreeViewItem(VmTree<UdtMeishoTekiyoTree> root)
+        {
+            IEnumerable<UdtMeishoTekiyoTree> childrenList = null;
+            // 全て
+            if (root.Tree.KAISO_NO == null)
+            {
+                // Level 1 is the name level, sorted by name code. Because GetValueOrDefault gives
+                // 0 for null, the extra null check changes nothing.
+                childrenList = this.meishoTekiyoTreeData.Where(row => row.KAISO_NO.GetValueOrDefault() == 1 && row.KAISO_NO != null).OrderBy(row => row.MEISHO_CD);
+            }
+            // 名称
+            else if (root.Tree.KAISO_NO.GetValueOrDefault() == 1 && root.Tree.KAISO_NO != null)
+            {
+                // Level 2 is the adoption level: only rows whose name code matches the parent name
+                // node, sorted by adoption code.
+                childrenList = this.meishoTekiyoTreeData.Where(row => row.KAISO_NO.GetValueOrDefault() == 2 && row.KAISO_NO != null && row.MEISHO_CD == root.Tree.MEISHO_CD).OrderBy(row => row.TEKIYO_CD);
+            }
+            // 適用
+            else
+            {
+                // Adoption nodes and any level other than 1 or 2 get no children, so the recursion
+                // stops at depth two.
+                return;
+            }
+
+            var bufCollection = new ObservableCollection<VmTree<UdtMeishoTekiyoTree>>();
+            foreach (var item in childrenList)
+            {
+                var itemTree = new VmTree<UdtMeishoTekiyoTree>(item);
+                bufCollection.Add(itemTree);
+                // The recursion builds the full tree in one pass; each level-1 node gets its own
+                // level-2 children before the next node is added.
+                this.setTreeViewItem(itemTree);
+            }
+            // Children is replaced only after it is fully built, so a partly filled list is never
+            // bound to the node.
+            root.Children = bufCollection;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,1241 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT.Util;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.CommonDataObject;
+using SYMETEC_COMMON_LIB.Query.SimpleQuery;
+using SYMETEC_COMMON_LIB.UpdateType;
+using BRATEFEN.CommonUtil;
+using Infragistics.Controls.Interactions;
+using Infragistics.Controls.Grids;
+using GrapeCity.Windows.SpreadGrid;
+using Microsoft.Win32.SafeHandles;
+using System.Windows.Controls;
+using System.Windows;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// K0E0_030_BuzaiKaisoMasterMaintenance.xaml の相互作用ロジック
+    /// </summary>
+    public partial class K0E0_030_BuzaiKaisoMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        /// <summary>
+        /// 複写を行うメソッド
+        /// </summary>
+        public override void PasteInsertMasterData()
+        {
+            // Nothing to paste when there is no copied range, so the grid and the change flags
+            // stay untouched.
+            if (range == null)
+            { return; }
+
+            // The inserts below shift rows, which moves the active cell. Its position is kept here
+            // so it can be put back once the new rows exist.
+            GrapeCity.Windows.SpreadGrid.CellPosition cellSelectionCopy = masterSpread.ActiveCellPosition;
+
+            // On the grid's new-item row there is no existing row to insert above, so blank rows
+            // are appended to the end of the bound list instead.
+            if (masterSpread.ActiveRowIndex == masterSpread.NewRowIndex)
+            {
+                #region 新規行の場合
+                // One blank row is added for every row of every copied range. For example, two
+                // ranges of 3 and 2 rows give 5 new rows.
+                foreach (CellRange cellRange in range)
+                {
+                    // The loop runs from 1 to RowCount inclusive, so a range with RowCount 0 adds
+                    // nothing.
+                    for (int i = 1; i <= cellRange.RowCount; i++)
+                    {
+                        // Each row gets its own fresh object. Reusing one instance would bind
+                        // several grid rows to the same data.
+                        UdtMstBuzaiKaisoDetail newDetailData = new UdtMstBuzaiKaisoDetail();
+
+                        //新規行を作成
+                        bindingBuzaiKaisoDetailList.Add(initNewBuzaiKaisoDetail(newDetailData));
+                    }
+                }
+                #endregion
+            }
+
+            #region 上書きの場合
+            // This runs whenever a row is selected, including the new-row case above, so both
+            // branches can add rows in the same call.
+            if (masterSpread.SelectedItem != null)
+            {
+                foreach (CellRange cellRange in range)
+                {
+                    // Ranges with no rows are skipped before the index lookup below is done.
+                    if (cellRange.RowCount > 0)
+                    {
+                        // The index of the selected item is looked up again on each pass. Each
+                        // insert pushes the selected row down one place, so every blank row lands
+                        // directly above it. Three copied rows at index 4 give blanks at 4, 5 and
+                        // 6, and the selected row ends up at 7.
+                        for (int i = 1; i <= cellRange.RowCount; i++)
+                        {
+                            //ActiveCellPositionの行にInsert
+                            int insertRowIndex = bindingBuzaiKaisoDetailList.IndexOf((UdtMstBuzaiKaisoDetail)masterSpread.SelectedItem);
+                            // Each inserted row is its own instance, for the same reason as in the
+                            // append branch.
+                            UdtMstBuzaiKaisoDetail newDetailData = new UdtMstBuzaiKaisoDetail();
+
+                            //上行に行を作成
+                            bindingBuzaiKaisoDetailList.Insert(insertRowIndex, initNewBuzaiKaisoDetail(newDetailData));
+                        }
+                    }
+                }
+            }
+            #endregion
+
+            //コピー元の値を復元
+            masterSpread.ActiveCellPosition = cellSelectionCopy;
+
+            //DISPNOを再振り
+            setBuzaiKaisoDetailDispNo();
+
+            // Both flags mark the screen as edited, so the pasted blank rows count as unsaved
+            // changes.
+            updateMasterFlg = true;
+            updateFlgForSpread = true;
+        }
+
+        /// <summary>
+        /// 新規追加時の処理を行うメソッド
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        {
+            //Undoリストの作成
+            MakingUndoList();
+
+            // The grid supplies the new item, and it is filled in place rather than replaced so
+            // the row the grid shows stays bound to it.
+            UdtMstBuzaiKaisoDetail newData = (UdtMstBuzaiKaisoDetail)e.NewItem;
+
+            // The return value is ignored because the object is initialised in place.
+            initNewBuzaiKaisoDetail(newData);
+
+            // A row started by the user counts as an edit even before any cell is typed into.
+            updateMasterFlg = true;
+            updateFlgForSpread = true;
+        }
+
+        /// <summary>
+        /// マスタの更新を実行するメソッド
+        /// </summary>
+        public override async System.Threading.Tasks.Task<bool> UpdateMasterData()
+        {
+            #region ワーニングチェック
+
+            // The value is the number of detail rows that have a required field missing (see
+            // checkBuzaiKaisoDetailHisu).
+            int hisuCheck = checkBuzaiKaisoDetailHisu();
+
+            // Missing required fields do not block the save. They only trigger a confirmation, and
+            // OK carries on with the save.
+            if (hisuCheck > 0)
+            {
+                // OK/Cancel question. Only Cancel stops the save; every other result falls
+                // through.
+                var result = MessageBox.Show(MstMessage.QK011_001,
+                                             Display.DLG_CONFIRM,
+                                             MessageBoxButton.OKCancel,
+                                             MessageBoxImage.Question);
+                // Returning false here means nothing has been written to either table yet.
+                if (result == MessageBoxResult.Cancel)
+                { return false; }
+            }
+            #endregion
+
+            #region 主キーチェック
+            //主キーチェック
+            UdtMstBuzaiKaisoDetail check = checkBuzaiKaisoDetailPrimaryKey(bindingBuzaiKaisoDetailList);
+            // 主キーチェックがかかったら、処理中止
+            if ((object)check != null)
+            {
+                // A duplicate BUZAI_NO in the detail grid stops the save before either table is
+                // touched.
+                return false;
+            }
+
+            #endregion
+
+            #region マスタの更新処理
+            // The parent table is saved first and the detail table second. If the parent save
+            // fails, the detail save is never attempted.
+            try
+            {
+                // 部材開始位置マスタの更新
+                if (!await updateMstBuzaiKaiso())
+                { return false; }
+
+                // 部材開始位置詳細マスタの更新
+                if (!await updateMstBuzaiKaisoDetail())
+                { return false; }
+            }
+            catch (Exception ex)
+            {
+                // Any exception is logged and reported as a failed save, so it does not escape to
+                // the caller.
+                Log.WriteException(ex);
+                // The parent table may already have been committed by this point if the failure
+                // came from the detail save.
+                return false;
+            }
+            #endregion
+
+            // True only when both table saves reported success.
+            return true;
+        }
+
+        /// <summary>
+        /// 部材開始位置マスタの更新処理を行うメソッド
+        /// </summary>
+        private async System.Threading.Tasks.Task<bool> updateMstBuzaiKaiso()
+        {
+            #region ワーニングチェック
+
+            // The value is the number of parent rows with no BUZAI_KAISO_NO or no DISP_NO.
+            int hisuCheck = checkBuzaiKaisoHisu();
+
+            // As with the detail rows, missing values only trigger a confirmation and do not
+            // reject the save.
+            if (hisuCheck > 0)
+            {
+                // Only Cancel aborts here; OK lets the save go ahead with the missing values.
+                var result = MessageBox.Show(MstMessage.QK011_001,
+                                                Display.DLG_CONFIRM,
+                                                MessageBoxButton.OKCancel,
+                                                MessageBoxImage.Question);
+                // Cancelling here also skips the detail save, because the caller stops on false.
+                if (result == MessageBoxResult.Cancel)
+                { return false; }
+            }
+            #endregion
+
+            #region 主キーチェック
+
+            // Duplicate BUZAI_KAISO_NO values in the tree data abort the save. Rows whose key is
+            // null are grouped together, so two null keys also count as a duplicate.
+            UdtMstBuzaiKaiso check = checkBuzaiKaisoPrimaryKey(treeData);
+            // 主キーチェックがかかったら、処理中止
+            if ((object)check != null)
+            {
+                // Returning false here means no query has been opened and nothing has been
+                // written.
+                return false;
+            }
+
+            #endregion
+
+            #region マスタ更新に必要なデータの取得
+            // Only rows marked I, U or D are sent on. Unchanged rows and rows with any other code
+            // are left out of the write.
+            var copyTreeData = treeData.Where(x => x.UPDATE_CD == "I" || x.UPDATE_CD == "U" || x.UPDATE_CD == "D")
+                                       .ToArray();
+            #endregion
+
+            // When there are no changes, nothing is written, the recall data is not cleared, and
+            // the method reports success.
+            if (copyTreeData.Length > 0)
+            {
+                // The flag starts out true so that every path except full success clears the
+                // recall data in the finally block.
+                bool rollback = true;
+                // Both a false result and an exception leave rollback true, so the finally block
+                // runs its clean-up in either case.
+                try
+                {
+                    // マスタの更新を行う
+                    if (!await editMstBuzaiKaiso(copyTreeData))
+                    {
+                        // An early return keeps rollback true, so ClearRecallMasterData runs.
+                        return false;
+                    }
+                    // This is reached only after editMstBuzaiKaiso has committed.
+                    rollback = false;
+
+                }
+                catch (Exception ex)
+                {
+                    // The exception is logged and reported as false; the finally block still runs
+                    // the clean-up.
+                    Log.WriteException(ex);
+                    // rollback is still true at this point.
+                    return false;
+                }
+                finally
+                {
+                    //処理成功以外はロールバックする
+                    if (rollback)
+                    {
+                        // Smile起動初期化処理で初期化可能なマスタなら初期化
+                        ClearRecallMasterData();
+                    }
+                }
+            }
+            // This is reached both when there were no changes and after a successful commit.
+            return true;
+        }
+
+        /// <summary>
+        /// 部材開始位置マスタの登録時のワーニングチェックで使用するメソッド
+        /// </summary>
+        private int checkBuzaiKaisoHisu()
+        {
+            // Only BUZAI_KAISO_NO and DISP_NO are treated as required; a missing name is not
+            // counted.
+            int nullCount = treeData.Where(mstData => mstData.BUZAI_KAISO_NO == null ||
+                                                           mstData.DISP_NO == null)
+                                            .Count();
+            // The result is a row count, not a field count. A row missing both values counts once.
+            return nullCount;
+        }
+
+        /// <summary>
+        /// 主キーがすでに登録されていないか確認するメソッド
+        /// </summary>
+        private UdtMstBuzaiKaiso checkBuzaiKaisoPrimaryKey(IList<UdtMstBuzaiKaiso> buzaiKaisoList)
+        {
+            // Rows are grouped on BUZAI_KAISO_NO alone, so rows that differ only in other columns
+            // still count as duplicates.
+            var qGroup = buzaiKaisoList.GroupBy(buzaiKaiso => new
+            {
+                buzaiKaiso.BUZAI_KAISO_NO
+            })
+            .Select(g => new
+            {
+                key = g.Key,
+                count = g.Count()
+            });
+
+            // The groups are checked in the order they first appear in the list.
+            foreach (var countResult in qGroup)
+            {
+                // The first key that appears more than once ends the check.
+                if (countResult.count > 1)
+                {
+                    // Only the key is filled in on the returned object; callers use it just to
+                    // tell that a duplicate exists.
+                    return new UdtMstBuzaiKaiso()
+                    {
+                        BUZAI_KAISO_NO = countResult.key.BUZAI_KAISO_NO
+                    };
+                }
+            }
+
+            // Null means every key, including a null key, appears at most once.
+            return null;
+        }
+        /// <summary>
+        /// 部材開始位置マスタの更新をするメソッド
+        /// </summary>
+        private async System.Threading.Tasks.Task<bool> editMstBuzaiKaiso(IEnumerable<UdtMstBuzaiKaiso> buzaiKaisoCollection)
+        {
+            // All rows go through one query object, and Commit is called only after the loop. Any
+            // early return disposes the query without committing, so either all of the rows are
+            // written or none are.
+            using (var query = new MasterQuery())
+            //マスタ検索
+            using (var ordinaryData = (await reGetTreeData()).AsOrdinary())
+            {
+
+                // Each row's action is decided by comparing the code set in the grid with the
+                // state of the freshly fetched master record that has the same key.
+                foreach (var editTarget in buzaiKaisoCollection)
+                {
+                    #region マスタ更新に必要なデータの取得
+
+                    //スプレッドの更新区分
+                    using (var spreadUpdateCD = new CreateUpdateCDQuery(editTarget))
+                    {
+                        //マスタの更新区分
+                        using (var masterUpdateCD = new CreateUpdateCDQuery(ordinaryData.Entity
+                                                                                        .FirstOrDefault(dataSet
+                                                                                                        => dataSet.BUZAI_KAISO_NO == editTarget.BUZAI_KAISO_NO)))
+                        {
+                            // 更新区分が登録で 且つ マスタデータが存在する場合は CommonConst.UPDATE_CD_DELETEに更新区分を変更する.
+                            if ((spreadUpdateCD.IsInsert) && (masterUpdateCD.IsInsert)) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_DELETE; }
+                            // A row inserted on screen whose key is not in the master is kept as
+                            // an insert.
+                            if ((spreadUpdateCD.IsInsert) && masterUpdateCD.IsNothing) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_INSERT; }
+                            // A row marked as updated whose master record no longer exists is
+                            // written as an insert instead.
+                            if ((spreadUpdateCD.IsUpdate) && masterUpdateCD.IsNothing) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_INSERT; }
+
+                            #endregion
+
+                            // 更新区分が「登録」且つマスタ検索の件数が1件以上存在する場合
+                            if (spreadUpdateCD.IsInsert && ordinaryData.IsNotNull)
+                            {
+                                //再検索命令
+                                return false;
+                            }
+                            else
+                            {
+                                //上記以外
+                                switch (spreadUpdateCD.NotDelConvert(spreadUpdateCD.UpdateCD))
+                                {
+                                    #region CommonConst.UPDATE_CD_INSERT
+                                    // Creation fields come from the master record when there is
+                                    // one (IfNothing), so an existing creator and creation time
+                                    // are kept. The current PC, user and time are used only when
+                                    // no master record exists.
+                                    case CommonConst.UPDATE_CD_INSERT:
+                                        // DateTime.Now is read separately for MAKE_DATE and
+                                        // UPDATE_DATE, so the two values can differ by a few
+                                        // ticks.
+                                        editTarget.MAKE_DATE = masterUpdateCD.IfNothing(DateTime.Now);
+                                        editTarget.MAKE_PC = masterUpdateCD.IfNothing(SystemInformation.PcName());
+                                        editTarget.MAKE_USER = masterUpdateCD.IfNothing(SystemInformation.User);
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // The row's own code is kept when it has one; INSERT is
+                                        // used only when it has none.
+                                        editTarget.UPDATE_CD = spreadUpdateCD.IfNothing(CommonConst.UPDATE_CD_INSERT);
+                                        // New records always start at version 1, which the update
+                                        // and delete checks compare against.
+                                        editTarget.UPDATE_COUNT = 1;
+
+                                        // A failed insert returns without committing, so rows
+                                        // written earlier in this loop are not committed either.
+                                        if (!await query.InsertMstBuzaiKaiso(editTarget))
+                                        {
+                                            // Returning false makes the caller's rollback flag
+                                            // clear the recall data.
+                                            return false;
+                                        }
+                                        // Changes from earlier rows stay pending until the Commit
+                                        // after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_UPDATE
+                                    // The row's UPDATE_COUNT must match the master's current count
+                                    // for the same key. A record that is missing reads as 0
+                                    // through ZeroConvert and FirstOrDefault.
+                                    case CommonConst.UPDATE_CD_UPDATE:
+                                        // 他端末で変更されているか確認
+                                        if (editTarget.UPDATE_COUNT
+                                             != ordinaryData.ZeroConvert()
+                                                            .Entity
+                                                            .Where(dataSet
+                                                                   => dataSet.BUZAI_KAISO_NO == editTarget.BUZAI_KAISO_NO)
+                                                            .Select(dataSet => dataSet.UPDATE_COUNT)
+                                                            .FirstOrDefault())
+                                        {
+                                            // 他PCで更新されているので、再検索を行いUndo、Redoをクリアして処理を抜ける
+                                            //Undoリストの作成
+                                            MakingUndoList();
+
+                                            //再検索命令
+                                            return false;
+                                        }
+
+                                        // The audit fields are stamped only after the concurrency
+                                        // check has passed.
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // The version goes up by one with each write. For example,
+                                        // a row read at 3 is saved as 4, and any other screen
+                                        // still holding 3 will then fail the check.
+                                        editTarget.UPDATE_COUNT = editTarget.UPDATE_COUNT + 1;
+
+                                        //既存マスタの更新
+                                        if (!await query.UpdateMstBuzaiKaiso(editTarget))
+                                        {
+                                            //エラー時の処理
+                                            return false;
+                                        }
+                                        // The update is pending until the Commit after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_DELETE
+                                    // A delete goes through the same version check as an update,
+                                    // so a record changed from another terminal is never deleted
+                                    // silently.
+                                    case CommonConst.UPDATE_CD_DELETE:
+                                        // 他端末で変更されているか確認
+                                        if (editTarget.UPDATE_COUNT
+                                             != ordinaryData.ZeroConvert()
+                                                            .Entity
+                                                            .Where(dataSet
+                                                                  => dataSet.BUZAI_KAISO_NO == editTarget.BUZAI_KAISO_NO)
+                                                            .Select(dataSet => dataSet.UPDATE_COUNT)
+                                                            .FirstOrDefault())
+                                        {
+                                            // 他PCで更新されているので、再検索を行いUndo、Redoをクリアして処理を抜ける
+                                            //Undoリストの作成
+                                            MakingUndoList();
+
+                                            //再検索命令
+                                            return false;
+                                        }
+
+                                        // The audit fields and the version count are set before
+                                        // the delete call runs.
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // The incremented count is passed to the delete query
+                                        // along with the rest of the row.
+                                        editTarget.UPDATE_COUNT = editTarget.UPDATE_COUNT + 1;
+
+                                        //マスタの削除
+                                        if (!await query.DeleteMstBuzaiKaiso(editTarget))
+                                        {
+                                            //エラー時の処理
+                                            return false;
+                                        }
+                                        // The delete is pending until the Commit after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_DELETE_DELETE
+                                    // A failed delete is tolerated when the query reports
+                                    // IsNoData, meaning the record is already gone. Any other
+                                    // failure stops the whole save.
+                                    case CommonConst.UPDATE_CD_DELETE_DELETE:
+                                        // 他端末で変更された場合は再検索はしない
+                                        if (!await query.DeleteMstBuzaiKaiso(editTarget))
+                                        {
+                                            // 該当データなしは削除対象の行が
+                                            // 存在しないということでエラーとはしない
+                                            if (!query.IsNoData)
+                                            {
+                                                // Only a real error aborts here; a record that was
+                                                // already gone does not.
+                                                return false;
+                                            }
+                                            // 状態を変更しておく
+                                            editTarget.UPDATE_CD = CommonConst.UPDATE_CD_DELETE_DELETE;
+                                        }
+                                        // When the delete succeeds, the row's UPDATE_CD is left
+                                        // unchanged.
+                                        break;
+                                    #endregion
+                                }
+                            }
+                        }
+                    }
+                }
+                //コミット
+                query.Commit();
+            }
+            // This is reached only after Commit has run for the whole batch.
+            return true;
+        }
+
+        /// <summary>
+        /// 部材開始位置詳細マスタの更新処理を行うメソッド
+        /// </summary>
+        private async System.Threading.Tasks.Task<bool> updateMstBuzaiKaisoDetail()
+        {
+            #region ワーニングチェック
+
+            // The value is the number of detail rows with a required field missing. When it is
+            // above zero the confirmation is shown at this point too.
+            int hisuCheck = checkBuzaiKaisoDetailHisu();
+
+            // As in the parent table, a missing value only triggers a warning.
+            if (hisuCheck > 0)
+            {
+                // Only Cancel aborts.
+                var result = MessageBox.Show(MstMessage.QK011_001,
+                                                Display.DLG_CONFIRM,
+                                                MessageBoxButton.OKCancel,
+                                                MessageBoxImage.Question);
+                // Returning false here means the detail table is left unwritten, while the parent
+                // table may already have been committed.
+                if (result == MessageBoxResult.Cancel)
+                { return false; }
+            }
+            #endregion
+
+            #region 主キーチェック
+
+            // Duplicate BUZAI_NO values abort before any detail query is opened.
+            UdtMstBuzaiKaisoDetail check = checkBuzaiKaisoDetailPrimaryKey(bindingBuzaiKaisoDetailList);
+            // 主キーチェックがかかったら、処理中止
+            if ((object)check != null)
+            {
+                // Nothing has been written to the detail table at this point.
+                return false;
+            }
+
+            #endregion
+
+            #region マスタ更新に必要なデータの取得
+            // Only rows marked I, U or D are written to the detail table.
+            var buzaiKaisoList = bindingBuzaiKaisoDetailList.Where(x => x.UPDATE_CD == "I" || x.UPDATE_CD == "U" || x.UPDATE_CD == "D")
+                                                      .ToArray();
+            #endregion
+
+            // When there are no detail changes, the method reports success without touching the
+            // database.
+            if (buzaiKaisoList.Length > 0)
+            {
+                // The flag starts out true so that any path short of success runs the clean-up in
+                // the finally block.
+                bool rollback = true;
+                // Both a false result and an exception leave rollback true.
+                try
+                {
+                    // マスタの更新を行う
+                    if (!await editMstBuzaiKaisoDetail(buzaiKaisoList))
+                    {
+                        // Returning early keeps rollback true.
+                        return false;
+                    }
+                    // Reached only after editMstBuzaiKaisoDetail has committed.
+                    rollback = false;
+                }
+                catch (Exception ex)
+                {
+                    // The exception is logged and reported as false; the finally block still runs.
+                    Log.WriteException(ex);
+                    // rollback is still true at this point.
+                    return false;
+                }
+                finally
+                {
+                    //処理成功以外はロールバックする
+                    if (rollback)
+                    {
+                        // Smile起動初期化処理で初期化可能なマスタなら初期化
+                        ClearRecallMasterData();
+                    }
+                }
+            }
+            // True both when there were no changes and after a successful commit.
+            return true;
+        }
+
+        /// <summary>
+        /// 登録時のワーニングチェックで使用するメソッド
+        /// </summary>
+        private int checkBuzaiKaisoDetailHisu()
+        {
+            // BUZAI_NO, BUZAI_KAISO_NO and DISP_NO must be non-null. MEISHO_CD and TEKIYO_CD must
+            // be neither null nor empty.
+            int nullCount = bindingBuzaiKaisoDetailList.Where(mstData => mstData.BUZAI_NO == null ||
+                                                         mstData.BUZAI_KAISO_NO == null ||
+                                                         string.IsNullOrEmpty(mstData.MEISHO_CD) ||
+                                                         string.IsNullOrEmpty(mstData.TEKIYO_CD) ||
+                                                         mstData.DISP_NO == null)
+                                          .Count();
+            // The result is a row count; a row missing several fields still counts once.
+            return nullCount;
+        }
+
+        /// <summary>
+        /// 主キーがすでに登録されていないか確認するメソッド
+        /// </summary>
+        private UdtMstBuzaiKaisoDetail checkBuzaiKaisoDetailPrimaryKey(IEnumerable<UdtMstBuzaiKaisoDetail> buzaiKaisoDetailCollection)
+        {
+            // Only BUZAI_NO forms the key, so the same BUZAI_NO under two different BUZAI_KAISO_NO
+            // values is still a duplicate.
+            var qGroup = buzaiKaisoDetailCollection.GroupBy(buzaiKaisoDetail => new
+            {
+                buzaiKaisoDetail.BUZAI_NO
+            })
+            .Select(g => new
+            {
+                key = g.Key,
+                count = g.Count()
+            });
+
+            // Groups are checked in the order of their first appearance.
+            foreach (var countResult in qGroup)
+            {
+                // The first duplicate found ends the check.
+                if (countResult.count > 1)
+                {
+                    // Only the key is filled in on the returned object.
+                    return new UdtMstBuzaiKaisoDetail()
+                    {
+                        BUZAI_NO = countResult.key.BUZAI_NO
+                    };
+                }
+            }
+
+            // Null means there are no duplicate BUZAI_NO values.
+            return null;
+        }
+        /// <summary>
+        /// 部材開始位置詳細マスタの更新をするメソッド
+        /// </summary>
+        private async System.Threading.Tasks.Task<bool> editMstBuzaiKaisoDetail(IEnumerable<UdtMstBuzaiKaisoDetail> editTargetCollection)
+        {
+            // The whole batch shares one query object and is committed once after the loop. Any
+            // early return drops every pending write in the batch.
+            using (var query = new MasterQuery())
+            //マスタ検索
+            using (var ordinaryData = (await reGetBuzaiKaisoDetailData()).AsOrdinary())
+            {
+
+                // Rows are matched against the master by BUZAI_NO.
+                foreach (var editTarget in editTargetCollection)
+                {
+                    #region マスタ更新に必要なデータの取得
+
+                    //スプレッドの更新区分
+                    using (var spreadUpdateCD = new CreateUpdateCDQuery(editTarget))
+                    {
+                        //マスタの更新区分
+                        using (var masterUpdateCD = new CreateUpdateCDQuery(ordinaryData.Entity
+                                                                                        .FirstOrDefault(dataSet
+                                                                                                        => dataSet.BUZAI_NO == editTarget.BUZAI_NO)))
+                        {
+                            // 更新区分が登録で 且つ マスタデータが存在する場合は CommonConst.UPDATE_CD_DELETEに更新区分を変更する.
+                            if ((spreadUpdateCD.IsInsert) && (masterUpdateCD.IsInsert)) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_DELETE; }
+                            // A new grid row whose key is not in the master is kept as an insert.
+                            if ((spreadUpdateCD.IsInsert) && masterUpdateCD.IsNothing) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_INSERT; }
+                            // An edited row whose master record has vanished is written as an
+                            // insert.
+                            if ((spreadUpdateCD.IsUpdate) && masterUpdateCD.IsNothing) { spreadUpdateCD.UpdateCD = CommonConst.UPDATE_CD_INSERT; }
+
+                            #endregion
+
+                            // 更新区分が「登録」且つマスタ検索の件数が1件以上存在する場合
+                            if (spreadUpdateCD.IsInsert && ordinaryData.IsNotNull)
+                            {
+                                //再検索命令
+                                return false;
+                            }
+                            else
+                            {
+                                //上記以外
+                                switch (spreadUpdateCD.NotDelConvert(spreadUpdateCD.UpdateCD))
+                                {
+                                    #region CommonConst.UPDATE_CD_INSERT
+                                    // Creation fields are kept from the master record when there
+                                    // is one; otherwise the current PC, user and time are used.
+                                    case CommonConst.UPDATE_CD_INSERT:
+                                        editTarget.MAKE_DATE = masterUpdateCD.IfNothing(DateTime.Now);
+                                        editTarget.MAKE_PC = masterUpdateCD.IfNothing(SystemInformation.PcName());
+                                        editTarget.MAKE_USER = masterUpdateCD.IfNothing(SystemInformation.User);
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // The row's existing code is kept; INSERT is used only
+                                        // when it has none.
+                                        editTarget.UPDATE_CD = spreadUpdateCD.IfNothing(CommonConst.UPDATE_CD_INSERT);
+                                        // New detail records always start at version 1.
+                                        editTarget.UPDATE_COUNT = 1;
+
+                                        // A failed insert leaves the batch uncommitted.
+                                        if (!await query.InsertMstBuzaiKaisoDetail(editTarget))
+                                        {
+                                            // Returning false makes the caller's rollback flag
+                                            // clear the recall data.
+                                            return false;
+                                        }
+                                        // The insert is pending until the Commit after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_UPDATE
+                                    // The row's count must equal the master's current count for
+                                    // the same BUZAI_NO. A record that is missing reads as 0.
+                                    case CommonConst.UPDATE_CD_UPDATE:
+                                        // 他端末で変更されているか確認
+                                        if (editTarget.UPDATE_COUNT
+                                             != ordinaryData.ZeroConvert()
+                                                            .Entity
+                                                            .Where(dataSet
+                                                                   => dataSet.BUZAI_NO == editTarget.BUZAI_NO)
+                                                            .Select(dataSet => dataSet.UPDATE_COUNT)
+                                                            .FirstOrDefault())
+                                        {
+                                            // 他PCで更新されているので、再検索を行いUndo、Redoをクリアして処理を抜ける
+                                            //Undoリストの作成
+                                            MakingUndoList();
+
+                                            //再検索命令
+                                            return false;
+                                        }
+
+                                        // The audit fields are stamped only after the version
+                                        // check has passed.
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // Example: a row read at version 5 is saved as 6.
+                                        editTarget.UPDATE_COUNT = editTarget.UPDATE_COUNT + 1;
+
+                                        //既存マスタの更新
+                                        if (!await query.UpdateMstBuzaiKaisoDetail(editTarget))
+                                        {
+                                            //エラー時の処理
+                                            return false;
+                                        }
+                                        // The update is pending until the Commit after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_DELETE
+                                    // A delete needs the same version match as an update.
+                                    case CommonConst.UPDATE_CD_DELETE:
+                                        // 他端末で変更されているか確認
+                                        if (editTarget.UPDATE_COUNT
+                                             != ordinaryData.ZeroConvert()
+                                                            .Entity
+                                                            .Where(dataSet
+                                                                  => dataSet.BUZAI_NO == editTarget.BUZAI_NO)
+                                                            .Select(dataSet => dataSet.UPDATE_COUNT)
+                                                            .FirstOrDefault())
+                                        {
+                                            // 他PCで更新されているので、再検索を行いUndo、Redoをクリアして処理を抜ける
+                                            //Undoリストの作成
+                                            MakingUndoList();
+
+                                            //再検索命令
+                                            return false;
+                                        }
+
+                                        // The audit fields and the count are set before the delete
+                                        // is sent.
+                                        editTarget.UPDATE_DATE = DateTime.Now;
+                                        editTarget.UPDATE_PC = SystemInformation.PcName();
+                                        editTarget.UPDATE_USER = SystemInformation.User;
+                                        // The incremented count travels with the delete request.
+                                        editTarget.UPDATE_COUNT = editTarget.UPDATE_COUNT + 1;
+
+                                        //マスタの削除
+                                        if (!await query.DeleteMstBuzaiKaisoDetail(editTarget))
+                                        {
+                                            //エラー時の処理
+                                            return false;
+                                        }
+                                        // The delete is pending until the Commit after the loop.
+                                        break;
+                                    #endregion
+
+                                    #region CommonConst.UPDATE_CD_DELETE_DELETE
+                                    // A record that is already absent (IsNoData) is not treated as
+                                    // an error. Any other failure aborts the batch.
+                                    case CommonConst.UPDATE_CD_DELETE_DELETE:
+                                        // 他端末で変更された場合は再検索はしない
+                                        if (!await query.DeleteMstBuzaiKaisoDetail(editTarget))
+                                        {
+                                            // 該当データなしは削除対象の行が
+                                            // 存在しないということでエラーとはしない
+                                            if (!query.IsNoData)
+                                            {
+                                                // Only a real error stops the import or save here.
+                                                return false;
+                                            }
+                                            // 状態を変更しておく
+                                            editTarget.UPDATE_CD = CommonConst.UPDATE_CD_DELETE_DELETE;
+                                        }
+                                        // When the delete succeeds, UPDATE_CD is left unchanged.
+                                        break;
+                                    #endregion
+                                }
+                            }
+                        }
+                    }
+                }
+                //コミット
+                query.Commit();
+            }
+            // Reached only after Commit.
+            return true;
+        }
+
+        /// <summary>
+        /// 部材開始位置マスタインポートのメソッド
+        /// </summary>
+        public override async System.Threading.Tasks.Task<bool> ImportMasterDataMain()
+        {
+            // 検索ボタンの押下
+            if (!await CheckAndExecuteF12SearchSub())
+            {
+                // Both grids are searched again first, so the import runs against the current
+                // master data.
+                return false;
+            }
+            if (!await CheckAndExecuteF12SearchDetail())
+            {
+                // If the detail search fails, nothing is read from the workbook.
+                return false;
+            }
+
+            #region データ取得
+            //部材開始位置マスタ
+            IEnumerable<UdtMstBuzaiKaiso> buzaiKaisoData = importBuzaiKaiso();
+
+            // A null result means a message has already been shown for the first bad row or for a
+            // duplicate key, so nothing more is reported here.
+            if (buzaiKaisoData == null)
+            {
+                // The detail sheet is not read when the parent sheet fails.
+                return false;
+            }
+
+            //部材開始位置詳細マスタ
+            IEnumerable<UdtMstBuzaiKaisoDetail> buzaiKaisoDetailData = importBuzaiKaisoDetail();
+
+            // As above, the reason has already been shown to the user.
+            if (buzaiKaisoDetailData == null)
+            {
+                // No table has been written at this point.
+                return false;
+            }
+            #endregion
+
+            #region 主キーチェック
+            //主キーチェック
+            UdtMstBuzaiKaisoDetail check = checkBuzaiKaisoDetailPrimaryKey(buzaiKaisoDetailData);
+            // 主キーチェックがかかったら、処理を続行しない
+            if ((object)check != null)
+            {
+                // importBuzaiKaisoDetail has already run this same check, so a duplicate would
+                // have returned null before reaching this point.
+                return false;
+            }
+
+            #endregion
+
+            #region マスタ更新に必要なデータの取得
+            //部材開始位置マスタ
+            var copyBuzaiKaiso = buzaiKaisoData.Where(x => x.UPDATE_CD == "I" || x.UPDATE_CD == "U" || x.UPDATE_CD == "D")
+                                              .ToArray();
+
+            //部材開始位置詳細マスタ
+            var copyBuzaiKaisoDetail = buzaiKaisoDetailData.Where(x => x.UPDATE_CD == "I" || x.UPDATE_CD == "U" || x.UPDATE_CD == "D")
+                                                          .ToArray();
+            #endregion
+
+            #region マスタの更新処理
+
+            // Every imported row carries the code I, so each one goes down the insert path in the
+            // edit methods, where it is checked against the master.
+            try
+            {
+                //部材開始位置マスタ
+                if (!await editMstBuzaiKaiso(copyBuzaiKaiso))
+                { return false; }
+
+                //部材開始位置詳細マスタ
+                if (!await editMstBuzaiKaisoDetail(copyBuzaiKaisoDetail))
+                { return false; }
+            }
+            catch (Exception ex)
+            {
+                // Unlike the grid save, a false result from either edit method skips this
+                // clean-up; it runs only when an exception is thrown.
+                Log.WriteException(ex);
+                // Smile起動初期化処理で初期化可能なマスタなら初期化
+                ClearRecallMasterData();
+                // If the parent batch committed before the detail batch threw, the parent rows
+                // stay written.
+                return false;
+            }
+            #endregion
+
+            // True only when both batches have committed.
+            return true;
+        }
+
+        /// <summary>
+        /// 部材開始位置インポートでエクセルファイルを整形して返すメソッド
+        /// </summary>
+        private IEnumerable<UdtMstBuzaiKaiso> importBuzaiKaiso()
+        {
+            // Shift_JIS byte counts are used for the length limits, so a full-width character
+            // counts as 2 and an ASCII character as 1.
+            IList<UdtMstBuzaiKaiso> buzaiKaisoList = new List<UdtMstBuzaiKaiso>();
+            Encoding sjisEnc = Encoding.GetEncoding("Shift_JIS");
+
+            // Sheet 0 holds the parent table, the first of the two sheets that
+            // ExportMasterDataMain creates.
+            excelCreator.SheetNo = 0;
+            System.Drawing.Point shtMax = excelCreator.GetMaxArea();
+
+            // Rows are read from 1 up to the used area's maximum Y inclusive. Any row in that span
+            // that is blank or invalid stops the whole import.
+            for (int rowCount = 1; rowCount <= shtMax.Y; rowCount++)
+            {
+                int colCount = 1;
+                UdtMstBuzaiKaiso buzaiKaiso = new UdtMstBuzaiKaiso();
+
+                // Column 1 is BUZAI_KAISO_NO, which is required and must parse as an int.
+                string buzaiKaisoNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (string.IsNullOrEmpty(buzaiKaisoNoBuff))
+                {
+                    // The message reports the sheet row number and the column name. The import
+                    // stops at the first bad cell found.
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_KAISO_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+
+                int result = 0;
+                // TryParse uses the current culture, so a value such as "1.5" or "abc" is
+                // rejected.
+                if (!int.TryParse(buzaiKaisoNoBuff, out result))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_KAISO_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                buzaiKaiso.BUZAI_KAISO_NO = result;
+                colCount++;
+
+                // Column 2 is the parent number, which is optional. A blank cell leaves
+                // BUZAI_OYA_KAISO_NO unset.
+                string buzaiOyaKaisoNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (!string.IsNullOrEmpty(buzaiOyaKaisoNoBuff))
+                {
+                    // result is reset before each parse so no value carries over from the previous
+                    // column.
+                    result = 0;
+                    if (!int.TryParse(buzaiOyaKaisoNoBuff, out result))
+                    {
+                        MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_OYA_KAISO_NO),
+                                                      Display.DLG_ERROR,
+                                                      MessageBoxButton.OK,
+                                                      MessageBoxImage.Error);
+                        return null;
+                    }
+                    buzaiKaiso.BUZAI_OYA_KAISO_NO = result;
+                }
+                colCount++;
+
+                // Column 3 is the name. Its Shift_JIS byte count may not exceed LENGTH_TEXT; for
+                // example, 10 full-width characters use 20 bytes.
+                buzaiKaiso.BUZAI_KAISO_NM = excelCreator.Pos(colCount, rowCount).Str;
+                //SJIS変換
+                if (sjisEnc.GetByteCount(buzaiKaiso.BUZAI_KAISO_NM) > LENGTH_TEXT)
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_KAISO_NM),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                colCount++;
+
+
+                // Column 4 is DISP_NO, which is required and must parse as an int.
+                string dispNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (string.IsNullOrEmpty(dispNoBuff))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_DISP_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+
+                result = 0;
+                if (!int.TryParse(dispNoBuff, out result))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_DISP_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                buzaiKaiso.DISP_NO = result;
+                colCount++;
+
+                // Every imported row is marked as an insert.
+                buzaiKaiso.UPDATE_CD = "I";
+
+                // A row is added only after all four columns have passed their checks.
+                buzaiKaisoList.Add(buzaiKaiso);
+            }
+
+            //主キーチェック
+            UdtMstBuzaiKaiso check = checkBuzaiKaisoPrimaryKey(buzaiKaisoList);
+            // 主キーチェックがかかったら、処理を続行しない
+            if ((object)check != null)
+            {
+                // A duplicate BUZAI_KAISO_NO anywhere in the sheet rejects the whole sheet.
+                MessageBox.Show(MstMessage.EK000_006 + MstDisplay.TXT_BUZAI_KAISO_NO, Display.DLG_IMPORT_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return null;
+            }
+
+            // The list may be empty when the used area has no rows.
+            return buzaiKaisoList;
+        }
+
+        /// <summary>
+        /// 部材開始位置詳細インポートでエクセルファイルを整形して返すメソッド
+        /// </summary>
+        private IEnumerable<UdtMstBuzaiKaisoDetail> importBuzaiKaisoDetail()
+        {
+            IList<UdtMstBuzaiKaisoDetail> buzaiKaisoDetailList = new List<UdtMstBuzaiKaisoDetail>();
+            // Shift_JIS byte counts are used for the two code columns.
+            Encoding sjisEnc = Encoding.GetEncoding("Shift_JIS");
+
+            // Sheet 1 holds the detail table.
+            excelCreator.SheetNo = 1;
+            System.Drawing.Point shtMax = excelCreator.GetMaxArea();
+
+            // Rows 1 through the maximum Y inclusive are read, and every row must be complete.
+            for (int rowCount = 1; rowCount <= shtMax.Y; rowCount++)
+            {
+                int colCount = 1;
+                UdtMstBuzaiKaisoDetail buzaiKaisoDetail = new UdtMstBuzaiKaisoDetail();
+
+                // Column 1 is BUZAI_NO, which is required and must be an int.
+                string buzaiNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (string.IsNullOrEmpty(buzaiNoBuff))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+
+                int result = 0;
+                if (!int.TryParse(buzaiNoBuff, out result))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                buzaiKaisoDetail.BUZAI_NO = result;
+                colCount++;
+
+                // Column 2 is BUZAI_KAISO_NO, which is required and must be an int.
+                string buzaiKaisoNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (string.IsNullOrEmpty(buzaiKaisoNoBuff))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_KAISO_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+
+                result = 0;
+                if (!int.TryParse(buzaiKaisoNoBuff, out result))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_BUZAI_KAISO_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                buzaiKaisoDetail.BUZAI_KAISO_NO = result;
+                colCount++;
+
+                // Column 3 is MEISHO_CD. Its Shift_JIS byte count must equal LENGTH_MEISHO_CD
+                // exactly, so both a shorter and a longer code are rejected.
+                buzaiKaisoDetail.MEISHO_CD = excelCreator.Pos(colCount, rowCount).Str;
+                //SJIS変換
+                if (sjisEnc.GetByteCount(buzaiKaisoDetail.MEISHO_CD) != LENGTH_MEISHO_CD)
+                {
+
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_MEISHO_CD),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                colCount++;
+
+                // Column 4 is TEKIYO_CD, which must be exactly LENGTH_TEKIYO_CD bytes in
+                // Shift_JIS.
+                buzaiKaisoDetail.TEKIYO_CD = excelCreator.Pos(colCount, rowCount).Str;
+                //SJIS変換
+                if (sjisEnc.GetByteCount(buzaiKaisoDetail.TEKIYO_CD) != LENGTH_TEKIYO_CD)
+                {
+
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_TEKIYO_CD),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                colCount++;
+
+                // Column 5 is DISP_NO, which is required and must be an int.
+                string dispNoBuff = excelCreator.Pos(colCount, rowCount).Str;
+                if (string.IsNullOrEmpty(dispNoBuff))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_DISP_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+
+                result = 0;
+                if (!int.TryParse(dispNoBuff, out result))
+                {
+                    MessageBox.Show(string.Format(MstMessage.EK000_003, rowCount, MstDisplay.TXT_DISP_NO),
+                                                  Display.DLG_ERROR,
+                                                  MessageBoxButton.OK,
+                                                  MessageBoxImage.Error);
+                    return null;
+                }
+                buzaiKaisoDetail.DISP_NO = result;
+                colCount++;
+
+                // Every imported detail row is marked as an insert.
+                buzaiKaisoDetail.UPDATE_CD = "I";
+
+                // A row is added only after all five columns have passed their checks.
+                buzaiKaisoDetailList.Add(buzaiKaisoDetail);
+            }
+
+            //主キーチェック
+            UdtMstBuzaiKaisoDetail check = checkBuzaiKaisoDetailPrimaryKey(buzaiKaisoDetailList);
+            // 主キーチェックがかかったら、処理を続行しない
+            if ((object)check != null)
+            {
+                // The key checked here is BUZAI_NO; any duplicate rejects the whole sheet.
+                MessageBox.Show(MstMessage.EK000_006 + MstDisplay.TXT_BUZAI_KAISO_NO, Display.DLG_IMPORT_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return null;
+            }
+
+            // The list may be empty.
+            return buzaiKaisoDetailList;
+        }
+
+        /// <summary>
+        /// 部材開始位置マスタエクスポートのメソッド
+        /// </summary>
+        public override bool ExportMasterDataMain()
+        {
+            //テンプレートプロパティ取得
+            makingDirectory(Settings.Default.TEMPLATE_PATH, MstFiles.FILE_MST_BUZAI_KAISO);
+
+            //Excelを保存場所にエクスポート
+            excelCreator.CreateBook(excelForPrint.FullName, 2, JalvoRia.ExcelCreator.xlsxVersion.ver2007);
+
+            //部材開始位置マスタ
+            exportBuzaiKaiso();
+
+            //部材開始位置詳細マスタ
+            exportBuzaiKaisoDetail();
+
+            // The method always reports true; exceptions from the export steps propagate to the
+            // caller.
+            return true;
+        }
+
+    }
+}

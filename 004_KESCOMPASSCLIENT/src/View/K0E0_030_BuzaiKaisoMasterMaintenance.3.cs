@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 部材解訪マスタメンテナンスの画面クラスです。
+    /// </summary>
+    public partial class K0E0_030_BuzaiKaisoMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    {
+        #region メソッド
+
+        /// <summary>
+        /// 部材適用情報を一括取得します。
+        /// </summary>
+        /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
+        private async Task<bool> SearchBaseDataAsync()
+        {
+            var httpClient = EsHttpClient.Instance;
+            var meishoTekiyo = new WsMstMeishoTekiyoKey();
+            // The request carries one default parameter object rather than an empty array.
+            meishoTekiyo.MeishoTekiyoPrm = new UdtMeishoTekiyoPrm[] { new UdtMeishoTekiyoPrm() };
+
+            var response = await httpClient.SendRequestAsync(this, "K0E0_MstMeishoTekiyo.svc/GetMstBuzaiTekiyoInfoList", meishoTekiyo);
+            var status = ServiceUtility.GetStatus(response);
+            // Enum.Parse throws if the status text names no member of this enum; only the ERROR
+            // member or a null payload takes the failure branch.
+            if ((ServiceStatusConstant.K0E0_GET_MST_TEKIYO_INFO_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_TEKIYO_INFO_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_TEKIYO_INFO_LIST.ERROR
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiTekiyoInf>>(response) == null)
+            {
+                // A failed load shows the error and closes the screen, so the caller must not go
+                // on using the data.
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                //画面を閉じる
+                Close();
+                return false;
+            }
+
+            //部材適用情報を取得
+            buzaiTekiyoList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiTekiyoInf>>(response);
+            return true;
+        }
+
+        /// <summary>
+        /// 部材解訪情報を取得します。
+        /// </summary>
+        /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
+        private async Task<bool> SearchDataAsync()
+        {
+            var httpClient = EsHttpClient.Instance;
+            var response = await httpClient.SendRequestAsync(this, "K0E0_MstBuzaiKaiso.svc/GetMstBuzaiKaiso");
+            var status = ServiceUtility.GetStatus(response);
+            // An unparsable status throws here as well; ERROR or a null list closes the screen.
+            if ((ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_GET_MST_BUZAI_KAISO)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_GET_MST_BUZAI_KAISO), status) == ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_GET_MST_BUZAI_KAISO.ERROR
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiKaiso>>(response) == null)
+            {
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                //画面を閉じる
+                Close();
+                return false;
+            }
+
+            // 部材解訪を取得
+            treeData = ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiKaiso>>(response).ToList();
+
+            //変更通知イベントを設定する
+            foreach (var buzaiKaiso in treeData)
+            {
+                // Edits are tracked through this handler, which is attached only to rows loaded
+                // here.
+                buzaiKaiso.PropertyChanged += new PropertyChangedEventHandler(buzaiKaiso_PropertyChanged);
+            }
+
+            // Numbering for new levels starts one past the largest loaded BUZAI_KAISO_NO, e.g.
+            // loaded numbers 3, 7 and 12 give 13. Max throws on an empty list, so this assumes at
+            // least one level was returned.
+            kariBuzaiKaisoNo = (treeData.Select(item => item.BUZAI_KAISO_NO).Max()) + 1;
+
+            // 削除対象の部材解訪詳細を初期化
+            deleteBuzaiKaisoDetailList = new ObservableCollection<UdtMstBuzaiKaisoDetail>();
+
+            return true;
+        }
+
+        /// <summary>
+        /// 登録・更新・削除処理を行います。
+        /// </summary>
+        /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
+        public async Task<bool> UpdateAsync()
+        {
+            // Levels are written before details, and a failure stops here, so detail deletions
+            // never go out unless the level write succeeded.
+            if (updateFlgForTree)
+            {
+                // 更新処理
+                if (!await updateMstBuzaiKaiso())
+                {
+                    return false;
+                }
+            }
+
+            if (updateFlgForSpread)
+            {
+                // 詳細更新処理
+                if (!await updateMstBuzaiKaisoDetail())
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// 階層の編集内容等を登録・更新・削除する。
+        /// </summary>
+        /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
+        public async Task<bool> updateMstBuzaiKaiso()
+        {
+            // 必須入力チェック
+            if (checkBuzaiKaisoHisu() > 0)
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_001, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            // 重複エラーのチェック
+            var duplicateRow = checkBuzaiKaisoPrimaryKey(treeData);
+            // A duplicate number blocks the whole save; no partial write happens.
+            if (duplicateRow != null)
+            {
+                // 重複入力
+                MessageBox.Show(string.Format(Resource.MstMessage.EK000_008, Resource.MstDisplay.TXT_BUZAI_KAISO_NO), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            // Only rows carrying an UPDATE_CD are sent; unchanged rows stay out of the request.
+            var editRows = treeData.Where(item => item.UPDATE_CD != null).ToArray();
+
+            // With no edited rows nothing is sent and the call counts as success.
+            if (editRows.Count() > 0)
+            {
+                // 3. 子階層削除
+                var deleteKaisoList = editRows
+                    .Where(x => x.UPDATE_CD == "D")
+                    .Select(x => x.BUZAI_KAISO_NO);
+
+                if (deleteKaisoList.Any())
+                {
+                    // Detail rows under every level marked "D" are flagged "D" here, in the
+                    // projection itself. This replaces the whole pending delete list rather than
+                    // appending to it.
+                    deleteBuzaiKaisoDetailList = mstBuzaiKaisoDetailList
+                        .Where(x => deleteKaisoList.Contains(x.BUZAI_KAISO_NO))
+                        .Select(x => { x.UPDATE_CD = "D"; return x; })
+                        .ToArray();
+
+                    if (deleteBuzaiKaisoDetailList.Any())
+                    {
+                        // The detail save is switched on only when deleted levels actually own
+                        // detail rows, so UpdateAsync also sends those detail deletions after the
+                        // level write.
+                        updateFlgForSpread = true;
+                    }
+                }
+
+                // 4. 情報更新
+                if (!await editMstBuzaiKaiso(editRows))
+                {
+                    MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 部材解訪を登録・更新・削除する。
+        /// </summary>
+        /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
+        public async Task<bool> editMstBuzaiKaiso(IEnumerable<UdtMstBuzaiKaiso> buzaiKaisoCollection)
+        {
+            var httpClient = EsHttpClient.Instance;
+
+            // 2.部材解訪更新
+            var writeBuzaiKaisoresponse = await httpClient.SendRequestAsync(
+                this, "K0E0_MstBuzaiKaiso.svc/WriteMstBuzaiKaiso", buzaiKaisoCollection);
+            var writeBuzaiKaisostatus = ServiceUtility.GetStatus(writeBuzaiKaisoresponse);
+
+            // Only the ERROR status counts as failure; any other parsed status is taken as
+            // success.
+            if ((ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_WRITE_MST_BUZAI_KAISO)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_WRITE_MST_BUZAI_KAISO), writeBuzaiKaisostatus) == ServiceStatusConstant.K0E0_MST_BUZAI_KAISO_WRITE_MST_BUZAI_KAISO.ERROR)
+            {
+                // The caller shows the update error message, so none is shown here.
+                return false;
+            }
+
+            return true;
+        }
+
+        #endregion // メソッド
+
+    }
+}

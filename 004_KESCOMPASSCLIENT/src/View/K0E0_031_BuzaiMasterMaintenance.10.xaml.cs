@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Threading;
+
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Data;
+using GrapeCity.Windows.SpreadGrid.Input;
+
+using Newtonsoft.Json;
+
+using BRATEFEN;
+using BRATEFEN.Control;
+using BRATEFEN.Utility;
+
+using SYMETEC_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.DataObject.DBDataType;
+using SYMETEC_COMMON_LIB.Utility;
+
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DBDataType.Maintenance;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.ParameterObject;
+using K_ESCOMPASS_COMMON_LIB.WCFUtility;
+
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DBDataType;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// K0E0_031_BuzaiMasterMaintenance.xaml の相互作用ロジック
+    /// </summary>
+    public partial class K0E0_031_BuzaiMasterMaintenance : K000_BaseMasterMaintenance
+    {
+        #region イベント
+
+        /// <summary>
+        /// 条件確定
+        /// </summary>
+        private async Task<bool> conditionOkButtonEvent()
+        {
+            // データエラーのチェック
+            if (this.checkBuzaiDetailNotNull() > 0)
+            {
+                MessageBox.Show(MstMessage.EK000_001, Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            // 資材適用区分マスタ取得しているかのチェック
+            var nullInfo = this.checkBuzaiDetailPrimaryKey(this.boundBuzaiDetailList);
+            if (nullInfo != null)
+            {
+                MessageBox.Show(string.Format(MstMessage.EK000_008, MstDisplay.TXT_MEISHO_TEKIYO_CD), Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                // Only reached when nullInfo is an item of the bound list, so First() finds it.
+                this.activeSpread.SelectedItem = this.boundBuzaiDetailList.Where(item => item == nullInfo).First();
+                this.activeSpread.Select(new CellRange(this.activeSpread.ActiveRowIndex, -1, 1, 1), SelectionType.RightClick);
+                return false;
+            }
+
+            // 移動しているコードを削除、追加する資材コードのリストを作る
+            var tekiyoCdCollection = this.boundBuzaiDetailList.Select(item => item.TEKIYO_CD).Distinct().ToArray();
+            // Loaded codes that no bound row uses any more count as removed. With bound codes {10,
+            // 20} and a loaded code 30, only the entry holding 30 is picked here.
+            var updateTargetCol = this.buzaiDetailDic.Where(item =>
+            {
+                // 削除したコードがある場合は削除リストに追加する
+                return !tekiyoCdCollection.Contains(item.Value);
+            }).ToList();
+
+            var addBuzaiTekiyoList = new List<UdtMstBuzaiTekiyo>();
+            // 資材適用区分登録・編集 ⑧
+            foreach (var item in updateTargetCol)
+            {
+                // 削除フラグを立てる
+                item.Key.UPDATE_CD = "D";
+
+                var motoTekiyoCd = item.Value; 
+
+                // Application entries under a removed code are added unchanged, with no update
+                // code set here.
+                var targetCol = this.allBuzaiTekiyoList.Where(m =>
+                    m.MEISHO_CD == item.Key.MEISHO_CD && m.TEKIYO_CD == motoTekiyoCd).ToArray();
+
+                addBuzaiTekiyoList.AddRange(targetCol);
+            }
+
+            var deleteBuzaiDetailList = updateTargetCol.Select(item => item.Key).ToList();
+
+            // Rows found in buzaiDetailDic keep their loaded code there; a row missing from it was
+            // added on this screen and is only sent when its code is a known category code.
+            foreach (var item in this.boundBuzaiDetailList)
+            {
+                var motoTekiyoCd = String.Empty;
+
+                // ① - ② - ③
+                if (!this.buzaiDetailDic.TryGetValue(item, out motoTekiyoCd))
+                {
+                    // 名称コードから新規で追加された明細は除外する
+                    if (this.buzaiMeishoDic.Values.Contains(item.TEKIYO_CD))
+                    {
+                        // "U" marks a new row whose code already exists among the category codes,
+                        // so it goes in the update batch; any other new row keeps a null UPDATE_CD
+                        // and is not sent.
+                        item.UPDATE_CD = "U";
+                    }
+                    continue;
+                }
+
+                // 資材適用区分マスタ編集 ④
+                // 先に元資材適用区分の行に削除フラグを立てる
+                if (item.TEKIYO_CD != motoTekiyoCd)
+                {
+                    // A renamed row is sent twice: this copy under the old code with "D", and the
+                    // bound row itself under the new code.
+                    var cloneBuzaiDetail = item.DeepCopy();
+                    cloneBuzaiDetail.MEISHO_CD = item.MEISHO_CD;
+                    cloneBuzaiDetail.TEKIYO_CD = motoTekiyoCd;
+                    cloneBuzaiDetail.UPDATE_CD = "D";
+
+                    deleteBuzaiDetailList.Add(cloneBuzaiDetail);
+                    IEnumerable<UdtMstBuzaiTekiyo> targetCol = this.allBuzaiTekiyoList.Where(m =>
+                        m.MEISHO_CD == item.MEISHO_CD && m.TEKIYO_CD == motoTekiyoCd).ToArray();
+
+                    // The matching application entries are copied before their code is changed, so
+                    // allBuzaiTekiyoList keeps the old codes and the old entries get no "I" flag.
+                    targetCol = targetCol.DeepCopy();
+
+                    // 編集もとの行の更新コード
+                    foreach (var tekiyo in targetCol)
+                    {
+                        // Example: entries under old code 10 for this name code are re-added under
+                        // new code 20 with "I".
+                        tekiyo.TEKIYO_CD = item.TEKIYO_CD;
+                        tekiyo.UPDATE_CD = "I";
+                    }
+
+                    addBuzaiTekiyoList.AddRange(targetCol);
+                }
+            }
+
+            // 資材適用区分登録・編集 ⑥
+            var updateTarget = this.boundBuzaiDetailList.Where(item => item.UPDATE_CD != null).ToArray();
+
+            // Deletes come before the bound rows, so for a renamed code the server gets the "D"
+            // for the old code before the row with the new code.
+            var updateBuzaiDetailList = deleteBuzaiDetailList.Concat(updateTarget);
+
+            // 更新の必要がなければスルー
+            var updateDatailCount = updateBuzaiDetailList.Where(item => item.UPDATE_CD != null).Count();
+            // Nothing is sent when no row carries an update code. The delete list always has "D"
+            // set, so any delete forces a send.
+            if (updateDatailCount > 0)
+            {
+                // 資材適用区分更新
+                if (!await this.editBuzaiDetail(updateBuzaiDetailList))
+                {
+                    MessageBox.Show(MstMessage.EK000_002, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+            }
+
+            // This runs only after the detail update succeeds; if it fails, the detail rows are
+            // already saved.
+            if (addBuzaiTekiyoList.Count > 0)
+            {
+                // 資材適用区分マスタ編集 - 追加登録
+                if (!await this.editBuzaiTekiyo(addBuzaiTekiyoList))
+                {
+                    MessageBox.Show(MstMessage.EK000_002, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        #endregion
+
+        #region メソッド
+
+        #region DBアクセス
+
+        /// <summary>
+        /// DBから資材適用区分マスタ編集
+        /// </summary>
+        /// <param name="buzaiDetailList">更新対象の明細</param>
+        private async Task<bool> editBuzaiDetail(IEnumerable<UdtMstBuzaiDetail> buzaiDetailList)
+        {
+            var wc = EsHttpClient.Instance;
+
+            // DBの資材明細を更新
+            HttpResponseMessage responseMessage = await wc.SendRequestAsync(this, "K0E0_MstBuzai.svc/EditMstBuzaiDetail", buzaiDetailList);
+
+            string resultList = ServiceUtility.GetStatus(responseMessage);
+
+            // Enum.Parse throws when the status string is not a member of this enum; it does not
+            // return false.
+            if ((ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL), resultList)
+                == ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL.ERROR)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,714 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Dynamic;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using GrapeCity.Windows.SpreadGrid;
+using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT_LIB.Dao;
+using K_ESCOMPASS_CLIENT_LIB.Dao.Table;
+using K_ESCOMPASS_CLIENT_LIB.Data;
+using K_ESCOMPASS_CLIENT_LIB.Form;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+using GC_CLIENT_CUSTOM;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_CLIENT_LIB.Request;
+using K_ESCOMPASS_CLIENT_LIB.Request.Table.N010;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_COMMON_LIB.Extention;
+using K_ESCOMPASS_CLIENT_LIB.Utility.Excel;
+using BRATEFEN.Utility;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Extention;
+using GrapeCity.Windows.SpreadGrid.Data;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using BRATEFEN.Request;
+using K_ESCOMPASS_CLIENT_LIB.Request.Table.N010.Hyoji;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// N010_040_SetIchiran.xaml の相互作用ロジック
+    /// </summary>
+    public partial class N010_040_SetIchiran : KXamRibbonWindow
+    {
+        /// <summary>
+        /// Builds one save record per shown building column from the header grid, pairing each
+        /// column index with the building number in mototeiList at the same position.
+        /// </summary>
+        private IEnumerable<UdtSokatsuTou> saveTouHeader()
+        {
+            IList<UdtSokatsuTou> udtSokatsuTouList = Enumerable.Range(0, dispHeaderCount).Select(x => new UdtSokatsuTou
+            {
+                BUKEN_NO = viewModel.BukenInf.BUKEN_NO,
+                SOKATSU_TOU_NO = mototeiList.ElementAt(x),
+            }).ToList();
+
+            // Loops over the grid's columns but indexes a list of dispHeaderCount entries, so the
+            // grid must never have more columns than dispHeaderCount.
+            for (var i = 0; i < this.headerSpread.ColumnCount; i++)
+            {
+                var td = udtSokatsuTouList[i];
+
+                // Header rows map as: 0 breakdown amount, 1 building name, 2 area selection code,
+                // 3 area, 4 construction cost, 5 gross profit, 7 construction price. Row 6 is not
+                // stored here.
+                var sokatsuUchiwake = this.headerSpread.Cells[0, i].Value as decimal?;
+                // An empty breakdown cell is saved as 0, not null. The other rows keep null when
+                // the cell is empty or holds another type.
+                td.SOKATSU_UCHIWAKESHO_KG = sokatsuUchiwake != null ? sokatsuUchiwake : 0;
+                udtSokatsuTouList[i].SOKATSU_TOU_NM = this.headerSpread.Cells[1, i].Value as string;
+                udtSokatsuTouList[i].SOKATSU_MENSEKI_SENTAKU_KBN = this.headerSpread.Cells[2, i].Value as int?;
+                udtSokatsuTouList[i].SOKATSU_MENSEKI = this.headerSpread.Cells[3, i].Value as decimal?;
+                udtSokatsuTouList[i].SOKATSU_KOJIGENKA_KG = this.headerSpread.Cells[4, i].Value as decimal?;
+                udtSokatsuTouList[i].SOKATSU_ARARI_KG = this.headerSpread.Cells[5, i].Value as decimal?;
+                udtSokatsuTouList[i].SOKATSU_KOJIKAKAKU_KG = this.headerSpread.Cells[7, i].Value as decimal?;
+            }
+            return udtSokatsuTouList;
+        }
+
+        /// <summary>
+        /// The order matters. The difference amount is recalculated into BukenInf first so the
+        /// saved basic data includes it. Then the project summary is shown and the site labour
+        /// figures are fetched again.
+        /// </summary>
+        private async void kojiGaiyo_Click(object sender, RoutedEventArgs e)
+        {
+            if (this.shouldDispSagaku)
+            {
+                setMainSagaku(this.mototeiList);
+            }
+            await writeBukenInf();
+
+            this.setKojiGaiyo();
+
+            await this.getTikaRousai();
+        }
+
+        /// <summary>
+        /// Rebuilds the area-selection choices and pushes each row-2 value back into its cell so
+        /// the combo cells resolve it against the new list.
+        /// </summary>
+        private void reconfigureAreaKbnList()
+        {
+            // The handler is detached while values are reassigned so this refresh does not count
+            // as a user selection. It is always attached again at the end.
+            headerSpread.ComboBoxCellSelectionChanged -= headerSpread_ComboBoxCellSelectionChanged;
+
+            mensekiKbnList = this.getKojiGaiyoTouNm(allList);
+            for (var i = 0; i < this.headerSpread.ColumnCount; i++)
+            {
+                // Assigning a cell its own value forces the combo cell to redisplay it under the
+                // rebuilt list.
+                this.headerSpread[2, i].Value = this.headerSpread[2, i].Value;
+            }
+
+            headerSpread.ComboBoxCellSelectionChanged += headerSpread_ComboBoxCellSelectionChanged;
+        }
+
+
+        private async Task<UdtBukenInf> getBukenInf()
+        {
+            // Reads the basic project record by its key: project number plus the
+            // SOKATSU_MIMANJIKOJI_KBN division.
+            var dao = new TA110_SOKATSU_KIHON_JOHODao(MessageBox.Show, Execute.SqlExe);
+
+            return await dao.GetForPk(viewModel.BukenInf.BUKEN_NO, viewModel.BukenInf.SOKATSU_MIMANJIKOJI_KBN);
+        }
+
+        /// <summary>
+        /// Writes every editable column of viewModel.BukenInf back to the basic data table. The row
+        /// is matched on the same two key fields that getBukenInf reads by.
+        /// </summary>
+        private async Task<bool> writeBukenInf()
+        {
+            // udt and viewModel.BukenInf are the same object, so the values sent are whatever the
+            // screen has put into BukenInf by the time this runs.
+            var udt = viewModel.BukenInf;
+
+            var kihonDao = new TA110_SOKATSU_KIHON_JOHODao(MessageBox.Show, Execute.SqlExe);
+
+            return await kihonDao.UpdateForPk(viewModel.BukenInf.BUKEN_NO, viewModel.BukenInf.SOKATSU_MIMANJIKOJI_KBN, dao =>
+            {
+                dao.SetComParameter(KJ.TANTOSHA_CD, udt.TANTOSHA_CD);
+                dao.SetComParameter(KJ.TANTOBUSHO_CD, udt.TANTOBUSHO_CD);
+                dao.SetComParameter(KJ.TANTOBUSHO_MIMAN_TANTOSHA_KENGEN_CD, udt.TANTOBUSHO_MIMAN_TANTOSHA_KENGEN_CD);
+                dao.SetComParameter(KJ.JUCHU_KUMIN, udt.JUCHU_KUMIN);
+                dao.SetComParameter(KJ.KOJI_JIGYOSHO_CD, udt.KOJI_JIGYOSHO_CD);
+                dao.SetComParameter(KJ.KENTIKU_SEKKEISHA_NAME, udt.KENTIKU_SEKKEISHA_NAME);
+                dao.SetComParameter(KJ.BUKEN_NAME, udt.BUKEN_NAME);
+                dao.SetComParameter(KJ.BUKEN_NAME_GAIGOKUJIN, udt.BUKEN_NAME_GAIGOKUJIN);
+                dao.SetComParameter(KJ.KOURI_KG, udt.KOURI_KG);
+                dao.SetComParameter(KJ.KOJIGENKA_KG, udt.KOJIGENKA_KG);
+                dao.SetComParameter(KJ.KARIKOJIGENKA_KG, udt.KARIKOJIGENKA_KG);
+                dao.SetComParameter(KJ.NEBIKI_NEBIKIMAE_KOJIGENKA_KG, udt.NEBIKI_NEBIKIMAE_KOJIGENKA_KG);
+                dao.SetComParameter(KJ.NEBIKI_NEBIKIGO_KOJIGENKA_KG, udt.NEBIKI_NEBIKIGO_KOJIGENKA_KG);
+                dao.SetComParameter(KJ.KOZO_TOKKI, udt.KOZO_TOKKI);
+                dao.SetComParameter(KJ.URIAGE_KIJUN_KOUJI_KANRYO_BI, udt.URIAGE_KIJUN_KOUJI_KANRYO_BI);
+                dao.SetComParameter(KJ.URIAGE_KIJUN_KOUJI_KANRYO_HASSEIBI, udt.URIAGE_KIJUN_KOUJI_KANRYO_HASSEIBI);
+                dao.SetComParameter(KJ.URIAGE_KIJUN_KANSEIGAKU_TEKIYO_BI, udt.URIAGE_KIJUN_KANSEIGAKU_TEKIYO_BI);
+                dao.SetComParameter(KJ.URIAGE_KIJUN_KOUJI_KAISHI_BI, udt.URIAGE_KIJUN_KOUJI_KAISHI_BI);
+                dao.SetComParameter(KJ.URIAGE_KIJUN_KOUJI_KEIKAKUBI, udt.URIAGE_KIJUN_KOUJI_KEIKAKUBI);
+                dao.SetComParameter(KJ.URIAGE_KEIJYO_KIJUN_KBN, udt.URIAGE_KEIJYO_KIJUN_KBN);
+                dao.SetComParameter(KJ.JUCHU_KUBUN_CD, udt.JUCHU_KUBUN_CD);
+                dao.SetComParameter(KJ.JUCHU_GYOSHU_CD, udt.JUCHU_GYOSHU_CD);
+                dao.SetComParameter(KJ.SEIKYUSAKI_CD, udt.SEIKYUSAKI_CD);
+                dao.SetComParameter(KJ.NOUHINSAKI_CD, udt.NOUHINSAKI_CD);
+                dao.SetComParameter(KJ.KANDOKU_TANTOSHA_CD, udt.KANDOKU_TANTOSHA_CD);
+                dao.SetComParameter(KJ.SEKO_KANRI_TANTOSHA_CD, udt.SEKO_KANRI_TANTOSHA_CD);
+                dao.SetComParameter(KJ.KOJIBETSU_KOHYOJUN_KBN, udt.KOJIBETSU_KOHYOJUN_KBN);
+                dao.SetComParameter(KJ.SAGAKU, udt.SAGAKU);
+
+                dao.SetComParameter(KJ.KASHIKIN_GENSEN_KBN, udt.KASHIKIN_GENSEN_KBN);
+                dao.SetComParameter(KJ.EIGYO_GENREI_BUSHO_KANRI_TANTOSHA_CD, udt.EIGYO_GENREI_BUSHO_KANRI_TANTOSHA_CD);
+                dao.SetComParameter(KJ.FURIKOMI_GINKO_CD, udt.FURIKOMI_GINKO_CD);
+                dao.SetComParameter(KJ.FURIKOMI_SHITEN_CD, udt.FURIKOMI_SHITEN_CD);
+                dao.SetComParameter(KJ.KOZA_KBN, udt.KOZA_KBN);
+                dao.SetComParameter(KJ.KOZA_NO, udt.KOZA_NO);
+                dao.SetComParameter(KJ.KOZA_MEIGI, udt.KOZA_MEIGI);
+                dao.SetComParameter(KJ.SAIKEN_MINASHI_HASHIRANAI_RIYU, udt.SAIKEN_MINASHI_HASHIRANAI_RIYU);
+                dao.SetComParameter(KJ.SAIKEN_MINASHI_HASHIRANAI_RIYU_SONOTA, udt.SAIKEN_MINASHI_HASHIRANAI_RIYU_SONOTA);
+                dao.SetComParameter(KJ.SAIKEN_MINASHI_GAKU, udt.SAIKEN_MINASHI_GAKU);
+
+                dao.SetComParameter(KJ.AUTO_JUCHU_TORIKOMI_FLG, udt.AUTO_JUCHU_TORIKOMI_FLG);
+                dao.SetComParameter(KJ.HIKAKUKEI_KOJI_GAKU, udt.HIKAKUKEI_KOJI_GAKU);
+                dao.SetComParameter(KJ.HIKAKUKEI_KOJI_GAKU_KIJUNBI, udt.HIKAKUKEI_KOJI_GAKU_KIJUNBI);
+                dao.SetComParameter(KJ.KENSETSU_SHUBETSU, udt.KENSETSU_SHUBETSU);
+                dao.SetComParameter(KJ.KANSEI_HOSHOKIKAN_KBN, udt.KANSEI_HOSHOKIKAN_KBN);
+                dao.SetComParameter(KJ.KANSEI_HOSHOKIKAN_KBN_SONOTA, udt.KANSEI_HOSHOKIKAN_KBN_SONOTA);
+                dao.SetComParameter(KJ.KOSHINRIREKI_UMU_FLG, udt.KOSHINRIREKI_UMU_FLG);
+                dao.SetComParameter(KJ.KANRYO_UKEWATASHIZUMI_FLG, udt.KANRYO_UKEWATASHIZUMI_FLG);
+                dao.SetComParameter(KJ.KANSEI_SEKKEI_ZUMEN_MAISU, udt.KANSEI_SEKKEI_ZUMEN_MAISU);
+
+                dao.SetComParameter(KJ.BIKO, udt.BIKO);
+
+                dao.SetComParameter(KJ.OYA_BUKEN_NO, udt.OYA_BUKEN_NO);
+                dao.SetComParameter(KJ.OYA_BUKEN_EDABAN, udt.OYA_BUKEN_EDABAN);
+                dao.SetComParameter(KJ.SEKO_CHUI_EV_RANK, udt.SEKO_CHUI_EV_RANK);
+                dao.SetComParameter(KJ.TORIHIKI_NAIYO, udt.TORIHIKI_NAIYO);
+                dao.SetComParameter(KJ.JUCHU_KIBO, udt.JUCHU_KIBO);
+                dao.SetComParameter(KJ.PF_MOJIRETSU, udt.PF_MOJIRETSU);
+                dao.SetComParameter(KJ.CREATE_YMD, udt.CREATE_YMD);
+                dao.SetComParameter(KJ.CREATE_SHA_CD, udt.CREATE_SHA_CD);
+                dao.SetComParameter(KJ.CREATE_PG_ID, udt.CREATE_PG_ID);
+                dao.SetComParameter(KJ.UPDATE_YMD, udt.UPDATE_YMD);
+                dao.SetComParameter(KJ.UPDATE_SHA_CD, udt.UPDATE_SHA_CD);
+                dao.SetComParameter(KJ.UPDATE_PG_ID, udt.UPDATE_PG_ID);
+
+                dao.SetComParameter(KJ.KOJI_GAIYO_JUCHU_KOJIGAKU_KG, udt.KOJI_GAIYO_JUCHU_KOJIGAKU_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_SAGAKU_KG, udt.KOJI_GAIYO_SAGAKU_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_NEBIKI_KOJIGAKU_KG, udt.KOJI_GAIYO_NEBIKI_KOJIGAKU_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_MENSEKI_SENTAKU_KBN, udt.KOJI_GAIYO_MENSEKI_SENTAKU_KBN);
+                dao.SetComParameter(KJ.KOJI_GAIYO_MENSEKI, udt.KOJI_GAIYO_MENSEKI);
+                dao.SetComParameter(KJ.KOJI_GAIYO_KAOKU_KG, udt.KOJI_GAIYO_KAOKU_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_KG, udt.KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_KG);
+
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_KG, udt.KOJI_GAIYO_ARARI_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_RITSU, udt.KOJI_GAIYO_ARARI_RITSU);
+                dao.SetComParameter(KJ.KOJI_GAIYO_KOJIKAKAKU_KG, udt.KOJI_GAIYO_KOJIKAKAKU_KG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_DSP_FLG, udt.KOJI_GAIYO_DSP_FLG);
+
+                dao.SetComParameter(KJ.KOJI_GAIYO_JUCHU_KOJIGAKU_FLG, udt.KOJI_GAIYO_JUCHU_KOJIGAKU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_SAGAKU_FLG, udt.KOJI_GAIYO_SAGAKU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_NEBIKI_KOJIGAKU_FLG, udt.KOJI_GAIYO_NEBIKI_KOJIGAKU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_MENSEKI_SENTAKU_KBN_FLG, udt.KOJI_GAIYO_MENSEKI_SENTAKU_KBN_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_MENSEKI_FLG, udt.KOJI_GAIYO_MENSEKI_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_KAOKU_FLG, udt.KOJI_GAIYO_KAOKU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_KOJIKAKAKU_FLG, udt.KOJI_GAIYO_KOJIKAKAKU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_FLG, udt.KOJI_GAIYO_ARARI_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_RITSU_FLG, udt.KOJI_GAIYO_ARARI_RITSU_FLG);
+                dao.SetComParameter(KJ.KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_FLG, udt.KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_FLG);
+
+                dao.SetComParameter(KJ.JUCHU_TAX_SUBTOTAL, udt.JUCHU_TAX_SUBTOTAL);
+                dao.SetComParameter(KJ.JUCHU_PROFIT_IN_BANKING_SYSTEM, udt.JUCHU_PROFIT_IN_BANKING_SYSTEM);
+                dao.SetComParameter(KJ.JUCHU_NET_PROFIT_AFTER_TAX, udt.JUCHU_NET_PROFIT_AFTER_TAX);
+
+                // These two where-parameters must match the key passed to UpdateForPk so the
+                // update hits the same single row.
+                dao.SetWhereParameter(KJ.BUKEN_NO, udt.BUKEN_NO);
+                dao.SetWhereParameter(KJ.SOKATSU_MIMANJIKOJI_KBN, udt.SOKATSU_MIMANJIKOJI_KBN);
+            });
+        }
+
+        /// <summary>
+        /// Only Excel output runs the required-field check. Preview skips it.
+        /// </summary>
+        private async void excelOutput_Click(object sender, RoutedEventArgs e)
+        {
+            // 必須チェック
+            if (!this.chkRequired())
+            {
+                return;
+            }
+
+            // Unlike preview, exceptions from output are not caught here.
+            await this.outputSokatsuHyo(true);
+        }
+
+        /// <summary>
+        /// Preview has no required-field check, and any error is shown to the user as its message
+        /// text.
+        /// </summary>
+        private async void preview_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                await this.outputSokatsuHyo(false);
+            }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message);
+            }
+        }
+
+
+        /// <summary>
+        /// Builds the summary sheet and the cost statement from database data plus the current,
+        /// possibly unsaved, header grid values. outputFlg true writes to a location chosen by the
+        /// user; false writes to a temp folder for preview. Always returns true when it completes.
+        /// </summary>
+        private async Task<bool> outputSokatsuHyo(bool outputFlg)
+        {
+            var dao = new N010_040_SetIchiranDao(MessageBox.Show, Execute.SqlExe);
+
+            var request = new TableRequest
+            {
+                Executer = dao,
+                BukenNo = viewModel.BukenInf.BUKEN_NO,
+                SokatuKbn = viewModel.BukenInf.SOKATSU_MIMANJIKOJI_KBN,
+            };
+
+            var wsKagamiYokosho = await getMstDataAsync();
+
+            // getSokatsuHyo is given the "N010" code along with the selected header rows.
+            var headerList = getSokatsuHyo(await dao.SelectSokatsuHyoHeader(request), "N010");
+
+            // Only the first dispHeaderCount building numbers are requested, cast to int for the
+            // query.
+            var result = await dao.SelectMainDataDynamic(request, Enumerable.Range(0, dispHeaderCount).Select(c => (int)this.mototeiList.ElementAt(c)));
+
+            var koteiBetsuRousai = await N010_010_SetIchiran.GetBodyKoteiBetsuRousaiList(dao, request, headerList, result);
+
+            var headerSupportDic = result.GetSokatuHyoHeader();
+
+            // SetSaveHeader overlays the grid's current header values, so the preview reflects
+            // edits not yet saved.
+            var dataSokatsuHyo = new N010_010_SetIchiran.PreviewOutputData(this.viewModel.BukenInf, headerSupportDic, headerList, result, koteiBetsuRousai, wsKagamiYokosho).SetSaveHeader(this.saveTouHeader());
+
+            var dataSaisanHyo = new N010_010_SetIchiran.SaisanHyoOutputData(await this.GetUriageShukeiData(dispHeaderCount, this.mototeiList), result);
+
+            var excel = new N010_010_SetIchiran.VariousPapersCreator(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST).Create(dataSokatsuHyo, dataSaisanHyo);
+
+            // The bundled workbook resource is the template the output is written into.
+            var session = ResourcesUtility.GetBytesFromResources("K-ESCOMPASS_CLIENT.ReadFile.原価計算書書出元.xlsx");
+
+            string ExcelPath;
+            if (outputFlg)
+            {
+                N010_010_SetIchiran.OutputFolderSelector.StartNewProcess(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST, excel, session, out ExcelPath);
+            }
+            else
+            {
+                // Each preview goes into its own timestamped folder under the user temp path, for
+                // example ...\Escompass\SokatsuHyo\20240101093005. Two previews within the same
+                // second share a folder.
+                string outputPath = System.IO.Path.GetTempPath() + "\\Escompass\\SokatsuHyo\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
+                N010_010_SetIchiran.OutputFolderSelector.StartNewProcess(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST, excel, session, out ExcelPath, outputPath);
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// 必須チェック
+        /// </summary>
+        /// <returns></returns>
+        private bool chkRequired()
+        {
+            // Returns true when nothing is required, when the settings cannot be read, or when
+            // every required field has a value.
+            bool ret = true;
+            ObservableCollection<VmKojiGaiyoSokatsuHyoSetei> itemModels = null;
+            string serializedToString;
+
+            // 工事概要タブの設定値を取得
+            serializedToString = Properties.Settings.Default.MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST;
+
+            // 読み込めた場合
+            if (string.IsNullOrWhiteSpace(serializedToString) == false)
+            {
+                try
+                {
+                    // A settings string that fails to deserialize is ignored, and the check then
+                    // passes.
+                    itemModels = XmlSerializerUtility.StringToInstance<ObservableCollection<VmKojiGaiyoSokatsuHyoSetei>>(serializedToString);
+                }
+                catch { }
+            }
+
+            if (itemModels != null)
+            {
+                // 必須設定した物件要素の件数を取得
+                var requireItems = itemModels.Where(x => x.OutputHisu == true);
+
+                // Required items come from the project summary tab settings. ItemButsuriName must
+                // be a property name on UdtBukenInf.
+                if (requireItems.Count() > 0)
+                {
+                    var type = typeof(UdtBukenInf);
+                    string message = string.Empty;
+                    int cnt = 0, reqCnt = 0;
+
+                    foreach (var item in requireItems)
+                    {
+                        var prop = type.GetProperty(item.ItemButsuriName);
+                        var value = prop.GetValue(viewModel.BukenInf);
+                        // Only null counts as missing. An empty string or 0 counts as filled.
+                        if (value == null)
+                        {
+                            // At most 11 missing items are listed by name, because cnt runs 0
+                            // through 10 before the test fails. The rest are only counted.
+                            if (cnt <= 10)
+                            {
+                                // The heading line is added once, before the first missing item.
+                                if (cnt == 0)
+                                {
+                                    message = string.Format(Message.WN010_003, Display.BTN_KOJIGAIYO);
+                                }
+
+                                message = message + Environment.NewLine + string.Format(Message.WN010_004, item.ItemName);
+                                cnt++;
+                            }
+
+                            reqCnt++;
+                        }
+                    }
+
+
+                    // Adds a line with the count of unlisted items. For example, with 15 missing,
+                    // 11 are named and this line reports 4.
+                    if ((reqCnt - cnt) > 0)
+                    {
+                        message = message + Environment.NewLine + string.Format(Message.WN010_005, (reqCnt - cnt).ToString());
+                    }
+
+                    if (reqCnt > 0)
+                    {
+                        MessageBox.Show(this, message, string.Empty, MessageBoxButton.OK, MessageBoxImage.Warning);
+                        ret = false;
+                    }
+                }
+            }
+
+            return ret;
+        }
+
+        private async Task<WsKagamiYokosho> getMstDataAsync()
+        {
+            IEnumerable<GetMasterEntityParam<WsKagamiYokosho>> task =
+            await new GetTask().GetAsync<WsKagamiYokosho>(
+                async t => t.KAGAMI_YOKOSHO_DATA = GetMaster.To(JsonWebApi(Properties.Settings.Default.UriKagamiYokoshoMasterApiUri))
+            );
+
+            // Only the first master result is used.
+            WsKagamiYokosho kagamiYokoshoMst = task.First().Data;
+
+            return kagamiYokoshoMst;
+        }
+
+        /// <summary>
+        /// Changes made during initial loading are ignored, so loading does not mark the screen as
+        /// changed.
+        /// </summary>
+        private void sagakuRight_Checked(object sender, RoutedEventArgs e)
+        {
+            if (this.isLoaded)
+            {
+                if (this.shouldDispSagaku)
+                {
+                    this.setMainSagaku(this.mototeiList);
+                }
+
+                this.updateSaveFlg(true);
+            }
+        }
+
+        /// <summary>
+        /// Only COLUMN mode does anything. It colours header rows 0 to 7 of one column by lock
+        /// state, and a null Locked is treated as locked.
+        /// </summary>
+        private void setHeaderBackground(LOOP_TYPE type, int loopCounter = 0)
+        {
+            switch (type)
+            {
+                case LOOP_TYPE.COLUMN:
+                    for (var i = 0; i <= 7; i++)
+                    {
+                        var cell = this.headerSpread[i, loopCounter];
+                        var lockaleFlag = cell.Locked;
+                        if (lockaleFlag == true || lockaleFlag == null)
+                        {
+                            cell.Background = this.DisabledColor;
+                        }
+                        else if (lockaleFlag == false)
+                        {
+                            cell.Background = this.EditableColor;
+                        }
+                    }
+                    break;
+                case LOOP_TYPE.ROW:
+                    break;
+                case LOOP_TYPE.CELL:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The save flag is raised even before the screen has loaded, unlike sagakuRight_Checked.
+        /// </summary>
+        private void kojiKakakuEdit_Checked(object sender, RoutedEventArgs e)
+        {
+            this.updateSaveFlg(true);
+
+            if (this.isLoaded)
+            {
+
+                // Mode 0 sets locks per column here. Mode 1 delegates to
+                // changeInputAvailabilltyState.
+                switch (this.viewModel.BukenInf.SOKATSU_MODE_KBN)
+                {
+                    case 0:
+                        for (var i = 0; i < this.headerSpread.ColumnCount; i++)
+                        {
+                            // Once gross profit has been entered, and any HasCheckedArari entry is
+                            // checked, gross profit and construction price stay locked in every
+                            // column.
+                            if (this.viewModel.BukenInf.SOKATSU_ARARI_NYURYOKUZUMI_FLG == true)
+                            {
+                                if (this.viewModel.HasCheckedArari.Any(x => x == true) == false)
+                                {
+                                    this.headerSpread.Cells[5, i].Locked = this.setArariKojiLoced(KOJI_ARARI_TYPE.ARARI);
+                                    this.headerSpread.Cells[7, i].Locked = this.setArariKojiLoced(KOJI_ARARI_TYPE.KOJIKAKAKU);
+                                }
+                                else
+                                {
+                                    this.headerSpread.Cells[5, i].Locked = true;
+                                    this.headerSpread.Cells[7, i].Locked = true;
+                                }
+                            }
+                            else
+                            {
+                                this.headerSpread.Cells[5, i].Locked = this.setArariKojiLoced(KOJI_ARARI_TYPE.ARARI);
+                                this.headerSpread.Cells[7, i].Locked = this.setArariKojiLoced(KOJI_ARARI_TYPE.KOJIKAKAKU);
+                            }
+
+                            // When the difference is shown, the last header column is always
+                            // locked for gross profit and price. Its background is repainted only
+                            // when the loop reaches it.
+                            if (this.shouldDispSagaku)
+                            {
+                                this.headerSpread.Cells[7, this.headerLastSubscript].Locked = true;
+                                this.headerSpread.Cells[5, this.headerLastSubscript].Locked = true;
+                            }
+                            setHeaderBackground(LOOP_TYPE.COLUMN, i);
+                        }
+                        break;
+                    case 1:
+                        this.changeInputAvailabilltyState();
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Any edit marks the screen as changed. Only the level column (1) gets extra handling.
+        /// </summary>
+        private void mainSpread_CellEditEnded(object sender, SpreadCellEditEndedEventArgs e)
+        {
+            updateSaveFlg(true);
+
+            var row = e.CellPosition.Row;
+            var column = e.CellPosition.Column;
+
+            var cell = this.mainSpread[row, column];
+            var vm = this.mainSpread.SelectedItem as VmSokatsuHeiKg;
+
+            // レベル区分が編集されたとき
+            if (column == 1)
+            {
+                // A level that is not numeric, or not in keiLevelList, is cleared and totals are
+                // not recalculated.
+                int keiKbn;
+                // 非数値を弾く
+                if (!int.TryParse(this.mainSpread[row, column].Text, out keiKbn))
+                {
+                    cell.Value = null;
+                    cell.Text = null;
+                    return;
+                }
+                // 一覧に存在しない区分の場合はクリア
+                if (keiLevelList.All(x => x.HANYO_MEISHO_KBN != keiKbn))
+                {
+                    cell.Value = null;
+                    cell.Text = null;
+                    return;
+                }
+
+                // Column 0 mirrors the level code typed into column 1.
+                this.mainSpread[row, 0].Value = keiKbn;
+
+                // ローカルのVMにも反映
+                if (vm.TouUchiKg != null)
+                {
+                    this.mainSpread[row, 1].Value = cell.Value;
+                    vm.TouUchiKg.KEI_KBN = keiKbn;
+                    this.mainSpread[row, 0].Value = keiKbn;
+                }
+                if (vm.HeiUchiKg != null)
+                {
+                    vm.HeiUchiKg.KEI_KBN = keiKbn;
+                    this.mainSpread[row, 1].Value = cell.Value;
+                    this.mainSpread[row, 0].Value = keiKbn;
+                }
+
+                calckei();
+            }
+            this.mainSpread.RefreshCellValue();
+        }
+
+        private void headerSpread_CellEditEnded(object sender, SpreadCellEditEndedEventArgs e)
+        {
+            this.updateSaveFlg(true);
+
+            int row, column;
+            row = e.CellPosition.Row;
+            column = e.CellPosition.Column;
+
+            // 面積が空欄の場合は0に変換する
+            if (row == 3)
+            {
+                // An emptied area cell becomes 0 so later sums do not see null.
+                this.headerSpread[3, column].Value = 
+                    this.headerSpread[3, column].Value
+                    ?? 0;
+            }
+
+            // 面積選択区分が変更されたら面積を再取得する
+            if (row == 2)
+            {
+                // Changing the area selection code replaces the area with the value for that
+                // selection.
+                this.headerSpread[3, column].Value = this.getMenseki(this.headerSpread[2, column].Value as int?);
+            }
+
+            switch (this.viewModel.BukenInf.SOKATSU_MODE_KBN)
+            {
+                case 0:
+                    // 粗利が編集されたら工事価格を再計算する
+                    if (row == 5)
+                    {
+                        // Price = cost + gross profit; empty cells count as 0. For example, cost
+                        // 1000 and profit 200 give price 1200.
+                        this.headerSpread.Cells[7, column].Value =
+                            ((decimal?)this.headerSpread[4, column].Value ?? 0)
+                          + ((decimal?)this.headerSpread[5, column].Value ?? 0);
+                    }
+
+                    // 工事価格が編集されたら粗利を再計算する
+                    if (row == 7)
+                    {
+                        // Gross profit = price - cost. For example, price 1200 and cost 1000 give
+                        // profit 200.
+                        this.headerSpread.Cells[5, column].Value
+                            = ((decimal?)this.headerSpread[7, column].Value ?? 0)
+                            - ((decimal?)this.headerSpread[4, column].Value ?? 0);
+                    }
+                    break;
+
+                case 1:
+                    // 粗利が編集されたら工事価格を再計算する
+                    if (row == 5)
+                    {
+                        // In mode 1, column 0 is the total column. Its gross profit is the sum of
+                        // columns 1 onward, and its price is then recomputed from its own cost.
+                        if (column != 0)
+                        {
+                            this.headerSpread.Cells[7, column].Value
+                                = ((decimal?)this.headerSpread[4, column].Value ?? 0)
+                                + ((decimal?)this.headerSpread[5, column].Value ?? 0);
+
+                            // 先頭列の粗利は各列の合計
+                            this.headerSpread.Cells[5, 0].Value = this.calcSumGrossProfit();
+
+                            // 先頭列の工事価格を再計算
+                            this.headerSpread.Cells[7, 0].Value
+                                = ((decimal?)this.headerSpread[4, 0].Value ?? 0)
+                                + ((decimal?)this.headerSpread[5, 0].Value ?? 0);
+                        }
+                        else
+                        {
+                            // Editing column 0 directly only recalculates that column. The other
+                            // columns are left untouched.
+                            this.headerSpread.Cells[7, column].Value
+                                = ((decimal?)this.headerSpread[4, column].Value ?? 0)
+                                + ((decimal?)this.headerSpread[5, column].Value ?? 0);
+                        }
+                    }
+
+                    // 工事価格が編集されたら粗利を再計算する
+                    if (row == 7)
+                    {
+                        if (column != 0)
+                        {
+                            this.headerSpread.Cells[5, column].Value
+                                = ((decimal?)this.headerSpread[7, column].Value ?? 0)
+                                - ((decimal?)this.headerSpread[4, column].Value ?? 0);
+
+                            // 先頭列の粗利は各列の合計
+                            this.headerSpread.Cells[5, 0].Value = this.calcSumGrossProfit();
+
+                            // 先頭列の工事価格を再計算
+                            this.headerSpread.Cells[7, 0].Value
+                                = ((decimal?)this.headerSpread[4, 0].Value ?? 0)
+                                + ((decimal?)this.headerSpread[5, 0].Value ?? 0);
+                        }
+                        else
+                        {
+                            this.headerSpread.Cells[5, column].Value
+                                = ((decimal?)this.headerSpread[7, column].Value ?? 0)
+                                - ((decimal?)this.headerSpread[4, column].Value ?? 0);
+                        }
+                    } 
+                    break;
+            }
+
+            // 粗利または工事価格を編集したら粗利率も再計算
+            if(row == 5 || row == 7)
+            {
+                // The gross profit rate depends on both values, so it is recomputed after either
+                // one changes.
+                this.setArariRitsu();
+            }
+        }
+
+        /// <summary>
+        /// Sums gross profit from column 1 onward, skipping the total column 0. Empty or
+        /// non-decimal cells count as 0.
+        /// </summary>
+        private decimal? calcSumGrossProfit()
+        {
+            decimal arari = 0;
+            for (var i = 1; i < this.headerSpread.ColumnCount; i++)
+            {
+                arari += (this.headerSpread[5, i].Value as decimal?) ?? 0;
+            }
+            return arari;
+        }
+    }
+}

@@ -1,0 +1,600 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid.Input;
+using IG_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.ApplicationBase;
+using SYMETEC_COMMON_LIB.DataObject.Common;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DCom;
+using SYMETEC_COMMON_LIB.Loggers;
+using SYMETEC_COMMON_LIB.Utility;
+using K_BH_CLIENT.View.N130_MeisaiKeijyo.N130_030_MeisaiKeijyoTorokuList;
+using K_BH_COMMON_LIB.DataObject.Consts;
+using K_BH_COMMON_LIB.DataObject.Rest.Entity;
+using K_BH_COMMON_LIB.DataObject.ViewModel;
+using K_BH_COMMON_LIB.Utilities;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject.Consts;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using System.Windows.Media;
+using System.Windows.Controls;
+using K_ESCOMPASS_COMMON_LIB.DataObject.RestResult;
+using K_ESCOMPASS_COMMON_LIB.DCom.RestClient;
+using Kpx.Wpf.Controls;
+using System.Collections.ObjectModel;
+using BRATEFEN.Dialog;
+using GC_CLIENT_CUSTOM;
+using Microsoft.Win32;
+using K_ESCOMPASS_CLIENT.Loggers;
+using SYMETEC_COMMON_LIB.Treatment;
+using K_ESCOMPASS_CLIENT.Menu;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    public partial class N010_040_SetIchiran : KXamRibbonWindow
+    {
+        #region Constructor
+        public N010_040_SetIchiran(
+            VmSokatsuHyo vm)
+        {
+            this.InitializeComponent();
+
+            this.viewModel = vm;
+
+            this.DataContext = viewModel;
+
+            // Both lists are replaced with empty collections, so anything the passed view model
+            // already held is dropped before loading fills them.
+            this.viewModel.SokatsuHeiUchiKgList = new ObservableCollection<UdtSokatsuHeiUchiKg>();
+
+            this.viewModel.SokatsuHeiretsuList = new ObservableCollection<UdtSokatsuHeiretsu>();
+        }
+        #endregion
+
+
+        #region Variable
+        /// <summary>
+        /// 設定画面ViewModel
+        /// </summary>
+        private VmSokatsuHyo viewModel { get; set; }
+
+        /// <summary>
+        /// 差額列を表示するかのフラグ
+        /// TrueならHeaderのC列と、MainのN列に表示する
+        /// </summary>
+        private Boolean shouldDispSagaku { get; set; }
+
+        /// <summary>
+        /// 総計を表示するかのフラグ
+        /// TrueならMainの一番下の行に総計を表示する。(表で"総計行"が表示される)
+        /// </summary>
+        public Boolean shouldDispGokei { get; set; }
+
+        private Boolean updateFlg { get; set; }
+
+        /// <summary>
+        /// 画面表示が完了したか
+        /// 真ならば表示完了
+        /// </summary>
+        private Boolean isLoaded { get; set; }
+
+        /// <summary>
+        /// 面積区分VMリスト
+        /// </summary>
+        private IEnumerable<UdtHanyoNameRet> mensekiKbnList { get; set; }
+
+        /// <summary>
+        /// 経費レベルVMリスト
+        /// </summary>
+        private IEnumerable<UdtHanyoNameRet> keiLevelList { get; set; }
+
+        /// <summary>
+        /// Mainの行(列)(Header)に表示する明細数
+        /// </summary>
+        private readonly static int MOTOTEI_COUNT;
+
+        /// <summary>
+        /// [工種別表(総括表)登録]で[差額を表示するか]が真になったときに、
+        /// 工事概要総括表設定の明細１、明細２に表示する値
+        /// </summary>
+        private readonly static int WHEN_DISP_SAGAKU;
+
+        /// <summary>
+        /// [工事概要総括表設定]の[明細1、明細2]に入る値(明細種類区分)
+        /// </summary>
+        private readonly static int MOTOTEI_KBN_SAGAKU;
+
+        /// <summary>
+        /// 列ヘッダ表示項目の表示する要素のリスト
+        /// </summary>
+        private IEnumerable<int?> mototeiList { get; set; }
+
+        /// <summary>
+        /// 差額が削除されたか
+        /// </summary>
+        private Boolean isDeletedSagaku { get; set; }
+
+        /// <summary>
+        /// [列ヘッダ表示項目] - 添え字の上限
+        /// </summary>
+        private int headerLastSubscript
+        {
+            // When mototeiList is null this is -1, so a loop from 0 to this bound runs zero times.
+            get { return this.dispHeaderCount - 1; }
+        }
+
+        /// <summary>
+        /// [列ヘッダ表示項目]の要素数
+        /// </summary>
+        private int dispHeaderCount
+        {
+            get
+            {
+                if (this.mototeiList != null)
+                {
+                    // Count() re-enumerates mototeiList on every read, because it is held as
+                    // IEnumerable.
+                    return this.mototeiList.Count();
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// [Main]の列数
+        /// </summary>
+        private int dispMainCount
+        {
+            get
+            {
+                if (this.mototeiList != null)
+                {
+                    // The main grid has the mototei columns plus 3 leading columns (indexes 0 to
+                    // 2: level, level text, item), so amounts start at COLUMN_INDEX_KINGAKU = 3.
+                    // With 10 entries this gives 13 columns and mainLastSubscript 12. With a null
+                    // list it is 0, not 3.
+                    return this.mototeiList.Count() + 3;
+                }
+                else
+                {
+                    return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// [Main表示項目] - 添え字の上限
+        /// </summary>
+        private int mainLastSubscript
+        {
+            // When mototeiList is null this is -1.
+            get { return this.dispMainCount - 1; }
+        }
+
+        /// <summary>
+        /// 12 integer digits and 4 decimals, matching the four optional decimal places in
+        /// MONEY_FORMAT.
+        /// </summary>
+        private readonly static decimal DEC_MIN_VALUE = -999999999999.9999M;
+
+        private readonly static decimal DEC_MAX_VALUE = 999999999999.9999M;
+
+        private const double HEADER_DEFAULT_COLUMN_WIDTH = 150.0;
+
+        private const int GOKEI_TOU_NO = 0;
+
+        private const int ROW_INDEX_UCHIWAKESHO_KG = 0;
+
+        private const int ROW_INDEX_TITLE = 1;
+
+        private const int ROW_INDEX_MENSEKI_TYPE = 2;
+
+        private const int ROW_INDEX_MENSEKI = 3;
+
+        private const int ROW_INDEX_KOJI_GENKA = 4;
+
+        private const int ROW_INDEX_ARARIEKI = 5;
+
+        private const int ROW_INDEX_ARARIRITSU = 6;
+
+        private const int ROW_INDEX_KOJI_KAKAKU = 7;
+
+        private const int COLUMN_INDEX_HEADER_SUM = 0;
+
+        private const int COLUMN_INDEX_KEI_LEVEL = 0;
+
+        private const int COLUMN_INDEX_KEI_LEVEL_TXT = 1;
+
+        private const int COLUMN_INDEX_KOKOMKU = 2;
+
+        private const int COLUMN_INDEX_KINGAKU = 3;
+
+        private const int COLUMN_INDEX_SAGAKU = 13;
+
+        private const int COLUMN_INDEX_MAIN_SUM = 3;
+
+        private const int COL_INDEX_HEADER = 0;
+
+        private const int LENGTH_TEXT = 1024;
+
+        /// <summary>
+        /// Percent limits allow 4 integer digits and 2 decimals, matching the two optional decimal
+        /// places in PERCENT_FORMAT_DISPLAY.
+        /// </summary>
+        private readonly static decimal PERCENT_MAX_VALUE = 9999.99M;
+
+        private readonly static decimal PERCENT_MIN_VALUE = -9999.99M;
+
+        public const string BASE_FORMAT_B = ",,,-,";
+        /// <summary>
+        /// BASE_FORMAT_B is appended to the digit pattern, so the grid format has the same trailing
+        /// comma-separated parts as PERCENT_FORMAT_DISPLAY.
+        /// </summary>
+        private const string MONEY_FORMAT = "###,###,###,##0.####" + BASE_FORMAT_B;
+
+        private SolidColorBrush EditableColor = new SolidColorBrush((Color)new ColorConverter().ConvertFrom("#FAFAFA"));
+        private SolidColorBrush DisabledColor = new SolidColorBrush((Color)new ColorConverter().ConvertFrom("#CFE2D4"));
+        private SolidColorBrush KeiColor = new SolidColorBrush((Color)new ColorConverter().ConvertFrom("#B8F28C"));
+
+        private const string PERCENT_FORMAT_DISPLAY = "###,###,###,##0.##,,%,-,%";
+
+        /// <summary>
+        /// 右クリックメニュー
+        /// </summary>
+        public static readonly RoutedCommand AddTotal = new RoutedCommand();
+
+        public static readonly RoutedCommand AddComment = new RoutedCommand();
+
+        public static readonly RoutedCommand Delete = new RoutedCommand();
+
+        public static readonly RoutedCommand Up = new RoutedCommand();
+
+        public static readonly RoutedCommand Down = new RoutedCommand();
+
+        /// <summary>
+        /// 「（控除項目の）積算書上の表記.内訳書の控除項目」のリスト
+        /// </summary>
+        private IEnumerable<UdtHanyoNameRet> allList { get; set; }
+
+        /// <summary>
+        /// Excelファイルのフルパス
+        /// </summary>
+        private String createdFullFileName { get; set; }
+
+        /// <summary>
+        /// Excelファイル名
+        /// </summary>
+        private String createdFileName { get; set; }
+        #endregion
+
+        #region Controls
+        internal SYMETEC_CLIENT_CUSTOM.KTextBox kojiKenmei;
+        internal SYMETEC_CLIENT_CUSTOM.KTextBox kojiKenmei2;
+        internal SYMETEC_CLIENT_CUSTOM.KGrid sagakuGrid;
+        internal SYMETEC_CLIENT_CUSTOM.KLabel sagakuLbl;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton sagakuLeft;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton sagakuMid;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton sagakuRight;
+        internal SYMETEC_CLIENT_CUSTOM.KStackPanel inputArari;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton oneAtWhole;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton toEach;
+        internal SYMETEC_CLIENT_CUSTOM.KStackPanel inputRadio;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton arariekiEdit;
+        internal SYMETEC_CLIENT_CUSTOM.KRadioButton kojiKakakuEdit;
+        internal GC_CLIENT_CUSTOM.KSpreadGrid headerSpread;
+        internal GC_CLIENT_CUSTOM.KSpreadGrid mainSpread;
+        internal System.Windows.Controls.MenuItem addTotal;
+        internal System.Windows.Controls.MenuItem addComment;
+        internal System.Windows.Controls.MenuItem delete;
+        internal SYMETEC_CLIENT_CUSTOM.KButton up;
+        internal SYMETEC_CLIENT_CUSTOM.KButton down;
+        internal SYMETEC_CLIENT_CUSTOM.KButton preview;
+        internal SYMETEC_CLIENT_CUSTOM.KButton excelOutput;
+        internal SYMETEC_CLIENT_CUSTOM.KButton kojiGaiyo;
+        internal SYMETEC_CLIENT_CUSTOM.KButton previous;
+        internal SYMETEC_CLIENT_CUSTOM.KButton save;
+        internal SYMETEC_CLIENT_CUSTOM.KButton cancel;
+        #endregion
+
+        public override void setWindowText()
+        {
+            //タイトル
+            this.Title = Resource.Display.WIN_N010_040;
+
+            //ラベル
+            this.sagakuLbl.Content = Resource.Display.TXT_SAGAKU;
+            this.sagakuLeft.Content = Resource.Display.TXT_RIGHT_LEFT;
+            this.sagakuMid.Content = Resource.Display.TXT_LEFT_RIGHT;
+            this.sagakuRight.Content = Resource.Display.TXT_INIJI_SHINAI;
+            this.arariekiEdit.Content = Resource.Display.TXT_ARARIEKI_INPUT;
+            this.kojiKakakuEdit.Content = Resource.Display.TXT_KOJIKAKAKU_INPUT;
+            this.up.Content = Resource.Display.TXT_UPSIGN;
+            this.down.Content = Resource.Display.TXT_DOWNSIGN;
+            this.preview.Content = Resource.Display.BTN_PREVIEW;
+            this.excelOutput.Content = Resource.Display.BTN_EXCEL_OUTPUT;
+            this.kojiGaiyo.Content = Resource.Display.BTN_KOJIGAIYO;
+            this.previous.Content = Resource.Display.BTN_PREVIOUS;
+            this.save.Content = Resource.Display.BTN_TMP_SAVE;
+            this.cancel.Content = Resource.Display.BTN_CLOSE;
+
+            //右クリックメニュー
+            this.delete.Header = Resource.Display.TXT_LINE_DELETE;
+            this.addTotal.Header = Resource.Display.BTN_ADD_ROW_KEI; // "小計行の追加";
+            this.addComment.Header = Resource.Display.TXT_KUHAKUGYO_SONYU; // "空白行の挿入";
+
+            //ツールチップ
+            this.oneAtWhole.Content = Resource.Display.TXT_ONE_AT_WHOLE;
+            this.toEach.Content = Resource.Display.TXT_TO_EACH;
+        }
+        #region KXamRibbonWindow_Loaded
+        /// <summary>
+        /// 画面表示時の処理
+        /// １．ヘッダ部の見出し作成（仕様書No.8）
+        /// ２．ヘッダ部、メイン部のサイズと列幅を自動調整
+        /// ３．ヘッダ部の「（原材料費等）。NHCO」で表示する値を取得
+        /// ４．メイン部の内訳項目を取得
+        /// ５．その他工事概要から項目を引っ張ってくる
+        /// 各値を分けて、それぞれの見出しと紐づける
+        /// 割合部分のパーセントを取得、再計算
+        /// </summary>
+        private async void KXamRibbonWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            // isLoaded stays false while the loading steps below run. It becomes true only after
+            // every read and assign has finished.
+            this.isLoaded = false;
+
+            //サイズ計算用
+            this.mainSpread.RefreshContent();
+
+            this.headerSpread.RefreshContent();
+
+            if (this.headerSpread.CurrentCell != null)
+            {
+                this.headerSpread.CurrentCell.IsEnabled = false;
+            }
+
+            if (this.mainSpread.CurrentCell != null)
+            {
+                this.mainSpread.CurrentCell.IsEnabled = false;
+            }
+
+            // The master lists are awaited before the main grid is initialized, and each later
+            // read is awaited in turn. The assign steps therefore run only after both reads have
+            // completed.
+            await this.readMaster();
+
+            // メインスプレッドのセルを初期化
+            this.initializeMainSpread();
+
+            this.updateCellByShouldDispSagaku();
+
+            this.dispGokeiByFlg();
+
+            await this.readForHeaderItem();
+
+            await this.readForMainItem();
+
+            this.readKojiGaiyoData();
+
+            // Values are assigned to the header before the main grid. calcPercent runs only after
+            // both, so percentages are computed from the loaded amounts.
+            this.assignForHeader();
+
+            // mainLastSubscript is derived from mototeiList, so mototeiList must be set by the
+            // earlier reads before this call.
+            this.assignForMain(this.mainLastSubscript);
+
+            this.calcPercent();
+
+            this.createHeader();
+
+            // Refreshed again so the grids reflect the loaded data. The current cell is then
+            // disabled again, because a refresh can leave a new current cell.
+            this.headerSpread.RefreshContent();
+
+            if (this.headerSpread.CurrentCell != null)
+            {
+                this.headerSpread.CurrentCell.IsEnabled = false;
+            }
+
+            this.mainSpread.RefreshContent();
+
+            if (this.mainSpread.CurrentCell != null)
+            {
+                this.mainSpread.CurrentCell.IsEnabled = false;
+            }
+
+            this.isLoaded = true;
+        }
+        #endregion
+
+        #region save_Click
+        /// <summary>
+        /// [一時保存]ボタンが押されたときの処理です。
+        /// 表示データをDBに保存します。
+        /// </summary>
+        private async void save_Click(object sender, RoutedEventArgs e)
+        {
+            // Nothing is sent when check() fails.
+            if (!this.check())
+            {
+                return;
+            }
+            // The data is saved from a new VmSokatsuHyo filled by readFormData, not from
+            // viewModel.SokatsuHyo.
+            RestBase<VmSokatsuHyo> res = await viewModel.UpdateTmpHanteiSankaku(this.readFormData(new VmSokatsuHyo()));
+            if (res.Success)
+            {
+                ShowMessage(res);
+                this.shouldCloseTrue();
+                return;
+            }
+            // Only on a failed save is the project overview button disabled and hidden, and the
+            // window marked not to close.
+            this.kojiGaiyo.IsEnabled = false;
+            this.kojiGaiyo.Visibility = Visibility.Collapsed;
+            this.shouldCloseFalse();
+            ShowMessage(res);
+            return;
+        }
+        #endregion
+
+        #region cancel_Click
+        /// <summary>
+        /// [閉じる]ボタンの処理です。
+        /// </summary>
+        private void cancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+            return;
+        }
+        #endregion
+
+        #region previous_Click
+        /// <summary>
+        /// [技術提案一覧（NHCO票）作成]ボタンの処理です。
+        /// </summary>
+        private async void previous_Click(object sender, RoutedEventArgs e)
+        {
+            ActionLog.Call(this, sender, e);
+            // 施工するための要件を満たしているかチェックします。
+            var response = await viewModel.CheckSekouKadou(viewModel.SekouKadou);
+            if (!response.Result)
+            {
+                // チェックに引っかかった場合はメッセージを表示させて先に進まない
+                ShowMessage(response);
+                return;
+            }
+            try
+            {
+                String filePoint = viewModel.SokatsuHyo.TtNhcoNohyoPath;
+
+                // 技術提案書に出力するNHCO票データを設定ファイルから読み込む
+                var reportSetting = viewModel.getReportFormatRetFromList(filePoint);
+                // When the report settings cannot be read, the method returns before the form data
+                // is written into viewModel.SokatsuHyo.
+                if (!reportSetting.Success)
+                {
+                    // 読み込みが失敗した場合はエラーメッセージを出力する
+                    ShowMessage(reportSetting);
+                    return;
+                }
+
+                // SokatsuHyoにユーザーの入力情報を格納する
+
+                // ヘッダー部の情報を取得する
+                viewModel.SokatsuHyo = this.readFormData(viewModel.SokatsuHyo);
+
+                // 一時保存を行うかを確認するメッセージを出し、OKで一時保存を確定する
+                RestBase<VmSokatsuHyo> res = await viewModel.UpdateTmpHanteiSankaku(viewModel.SokatsuHyo);
+                if (!res.Success)
+                {
+                    ShowMessage(res);
+                    return;
+                }
+
+                // 工種別表(総括表)作成（エクセル出力）
+                CallChildView.N010_030_SetShukeiView(Mediator, viewModel.GetSekouKadouGenbaId(), filePoint).ShowDialog();
+                return;
+            }
+            catch (Exception ex)
+            {
+                // 現時点で想定していないenumが渡された可能性があるのでログだけ出しておきます
+                 ActionLog.Error(this, sender, e, ex.Message + ex.StackTrace);
+                return;
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 「保存」ボタン押下時の処理
+        /// （工種別表設定画面用のメソッド）
+        /// </summary>
+        private IEnumerable<UdtSokatsuTouUchiKg> saveTouMainSpread()
+        {
+            // The result starts empty and each pass over SokatsuHeiKg appends one block of rows.
+            // If SokatsuHeiKg is empty, an empty list is returned.
+            IEnumerable<UdtSokatsuTouUchiKg> returnData = new List<UdtSokatsuTouUchiKg>();
+            // This holds the running total of rows produced so far, not a per-group count. It is
+            // only used to locate the block just appended.
+            int mototeiCount = 0; // 明細数
+
+            // This becomes DISP_NO. It goes up once per SokatsuHeiKg entry, so every row in one
+            // block shares the same DISP_NO, and blocks are numbered 0, 1, 2 in iteration order.
+            int count = 0; // 先頭に(合計)を含む総表行数
+            int rowCount; // 総表の行数
+
+            foreach (var x in this.viewModel.SokatsuHeiKg)
+            {
+                UdtSokatsuTouUchiKg[] addArr;
+
+                // 明細1,明細2が表示されることが決まっているので、+2は不要
+                rowCount = x.LineDetail.Count();
+
+                // Builds one element per LineDetail entry, each from x.TouUchiKg. With 3 detail
+                // lines, 3 elements are appended. With 0 detail lines nothing is appended, but
+                // count still goes up for this group.
+                addArr = Enumerable.Range(1, rowCount)
+                    .Select(i => CommonUtility.DeepCopy(x.TouUchiKg))
+                    .ToArray();
+
+                // 行追加
+                returnData = returnData.Concat(addArr).ToArray();
+
+                // The running total after this append. For example, with 5 rows before and
+                // rowCount 3, this is 8.
+                mototeiCount = returnData.Count();
+
+                // Skipping mototeiCount - rowCount rows leaves exactly the rows added for this
+                // group. In the example above, Skip(5) takes rows 5 to 7. Because the elements are
+                // the same objects held in returnData, the assignments below update returnData.
+                List<UdtSokatsuTouUchiKg> addList = returnData.Skip(mototeiCount - rowCount).ToList();
+
+                //KingakuListは工種別表設定画面で作っていないので、
+                //「明細1」と「明細2」両方にKingakuListを振り分けられていると思っていたら大間違い。
+                //明細１or明細２に紐つくKingakuListだけで、もう片方は元のSOKATSU_UCHIWAKE_KG（添え字）を引っ張ってくる。
+                int cnt = 0;
+
+                foreach (UdtSokatsuTouUchiKg ad in addList)
+                {
+                    // A non-null SOKATSU_TOU_UCHIWAKE_NO means a detail row. Its keys and amount
+                    // are taken from the matching LineDetail element at the same position cnt.
+                    if (ad.SOKATSU_TOU_UCHIWAKE_NO != null)
+                    {
+                        ad.SOKATSU_UCHIWAKE_KG = x.LineDetail.ElementAt(cnt).SOKATSU_UCHIWAKE_KG;
+                        // ここにいるのは先頭の合計以外明細
+                        ad.SOKATSU_TOU_NO = x.LineDetail.ElementAt(cnt).SOKATSU_TOU_NO;
+                        ad.SOKATSU_TOU_UCHIWAKE_NO = x.LineDetail.ElementAt(cnt).SOKATSU_TOU_UCHIWAKE_NO;
+                    }
+                    else
+                    {
+                        // 先頭の合計にきたら 
+                        ad.SOKATSU_UCHIWAKE_KG = x.KingakuList.ElementAt(cnt);
+                        // The null branch is the total row. It always gets building number 0
+                        // (matching GOKEI_TOU_NO) and a null breakdown number. Its amount comes
+                        // from KingakuList at position cnt, so KingakuList must have at least as
+                        // many entries as LineDetail for that position.
+                        ad.SOKATSU_TOU_NO = 0;
+                        ad.SOKATSU_TOU_UCHIWAKE_NO = null;
+                    }
+                    // All rows of this group get the same display number, taken before count is
+                    // incremented below.
+                    ad.DISP_NO = count;
+
+                    cnt++;
+                }
+                count++;
+            }
+            return returnData;
+        }
+    }
+}
