@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace QUARIDOR.DataObject.UserDataType
+{
+    /// <summary>
+    /// 階段拡幅情報
+    /// </summary>
+    [DataContract]
+    public class UdtKaidanHiroi
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace QUARIDOR.DataObject.UserDataType
+{
+    [DataContract]
+    public class UdtKaikigobetsuShukeihyoChohyoData
+    {
+    }
+}

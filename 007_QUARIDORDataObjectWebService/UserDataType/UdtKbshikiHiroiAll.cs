@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace QUARIDOR.DataObject.UserDataType
+{
+    /// <summary>
+    /// 壁式拡幅情報(全拡幅情報)
+    /// </summary>
+    [DataContract]
+    public class UdtKbshikiHiroiAll
+    {
+    }
+}
