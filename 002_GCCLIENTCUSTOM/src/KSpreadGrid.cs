@@ -6,7 +6,6 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using GrapeCity.Windows.SpreadGrid.Presenters;
 using BRATEFEN.Utility;
-using GrapeCity.Windows.SpreadGrid.Renderers;
 using System.Windows.Controls.Primitives;
 
 namespace GC_CLIENT_CUSTOM

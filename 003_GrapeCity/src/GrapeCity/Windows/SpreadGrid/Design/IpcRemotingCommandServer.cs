@@ -150,7 +150,6 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             try
             {
                 ChannelServices.RegisterChannel(_serverChannel, false);
-                RemotingConfiguration.RegisterWellKnownServiceType(typeof(ICommandServerObject), _serverURI, WellKnownObjectMode.Singleton);
                 _internalRef = RemotingServices.Marshal(this, _serverURI);
                 _serverActive = true;
             }
