@@ -5,8 +5,6 @@ namespace K_ESCOMPASS_CLIENT.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
-        private static Settings defaultInstance;
-        
         public Settings() {
         }
         
@@ -901,6 +899,114 @@ namespace K_ESCOMPASS_CLIENT.Properties {
             }
             set {
                 this["KANKEIGIRI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string USER_IDENTIFICATION_ID {
+            get {
+                return ((string)(this["USER_IDENTIFICATION_ID"]));
+            }
+            set {
+                this["USER_IDENTIFICATION_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string KOKYAKU_ID {
+            get {
+                return ((string)(this["KOKYAKU_ID"]));
+            }
+            set {
+                this["KOKYAKU_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string KBL_CLIENT_ID {
+            get {
+                return ((string)(this["KBL_CLIENT_ID"]));
+            }
+            set {
+                this["KBL_CLIENT_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string KBL_PASSWORD {
+            get {
+                return ((string)(this["KBL_PASSWORD"]));
+            }
+            set {
+                this["KBL_PASSWORD"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string PROXY_DOMAIN {
+            get {
+                return ((string)(this["PROXY_DOMAIN"]));
+            }
+            set {
+                this["PROXY_DOMAIN"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string PROXY_USER {
+            get {
+                return ((string)(this["PROXY_USER"]));
+            }
+            set {
+                this["PROXY_USER"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string PROXY_PASSWORD {
+            get {
+                return ((string)(this["PROXY_PASSWORD"]));
+            }
+            set {
+                this["PROXY_PASSWORD"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string KBL_KOKYAKU_ID {
+            get {
+                return ((string)(this["KBL_KOKYAKU_ID"]));
+            }
+            set {
+                this["KBL_KOKYAKU_ID"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string KBL_LOGIN_ID {
+            get {
+                return ((string)(this["KBL_LOGIN_ID"]));
+            }
+            set {
+                this["KBL_LOGIN_ID"] = value;
             }
         }
     }
