@@ -1,0 +1,47 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 内訳ツリー取得レスポンス
+    /// </summary>
+    [DataContract]
+    public partial class UdtReadUchiwakeTreeRet
+    {
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 親内訳No
+        /// </summary>
+        [DataMember]
+        public long? OYA_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+
+        /// <summary>
+        /// 内訳名称パス（"/"区切り）
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM_PATH { get; set; }
+
+        /// <summary>
+        /// 表示順
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Runtime.Serialization;
+
+namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 汎用名称レスポンス
+    /// </summary>
+    [DataContract]
+    public partial class UdtHanyoNameRet
+    {
+        /// <summary>
+        /// カテゴリNo
+        /// </summary>
+        [DataMember]
+        public int? CATEGORY_NO { get; set; }
+
+        /// <summary>
+        /// 汎用名称区分
+        /// </summary>
+        [DataMember]
+        public int? HANYO_MEISHO_KBN { get; set; }
+
+        /// <summary>
+        /// 汎用名称
+        /// </summary>
+        [DataMember]
+        public string HANYO_NM { get; set; }
+
+        /// <summary>
+        /// 表示順
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+    }
+}
