@@ -44,6 +44,26 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
         public PdfOptions Pdf { get; private set; }
 
+        /// <summary>The file the book was made or opened with.</summary>
+        public string FileName => savePath;
+
+        /// <summary>Font of cells that set none.</summary>
+        public string DefaultFontName
+        {
+            get { return book?.Style.Font.FontName; }
+            set
+            {
+                if (book == null)
+                {
+                    ErrorNo = ErrorNo.BookNotOpen;
+                    return;
+                }
+                book.Style.Font.FontName = value;
+                foreach (var sheet in book.Worksheets)
+                    sheet.Style.Font.FontName = value;
+            }
+        }
+
         internal XLWorkbook Book => book;
 
         internal IXLWorksheet Sheet => book?.Worksheet(sheetNo + 1);
@@ -119,7 +139,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
             ErrorNo = ErrorNo.NoError;
             if (save)
-                Save(() => book.SaveAs(savePath, false, FullCalcOnLoad));
+                Write(() => book.SaveAs(savePath, false, FullCalcOnLoad));
             Release();
         }
 
@@ -133,7 +153,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
             ErrorNo = ErrorNo.NoError;
             if (save)
-                Save(() => book.SaveAs(stream, false, FullCalcOnLoad));
+                Write(() => book.SaveAs(stream, false, FullCalcOnLoad));
             Release();
         }
 
@@ -147,13 +167,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
             ErrorNo = ErrorNo.NoError;
             if (save && !pdfOnly)
-                Save(() => book.SaveAs(savePath, false, FullCalcOnLoad));
+                Write(() => book.SaveAs(savePath, false, FullCalcOnLoad));
             Release();
             if (!string.IsNullOrEmpty(pdfFileName) && ErrorNo == ErrorNo.NoError)
                 ErrorNo = ErrorNo.NotSupported;
         }
 
-        private void Save(Action save)
+        private void Write(Action save)
         {
             try
             {
@@ -237,10 +257,16 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
         public int SheetCount => book?.Worksheets.Count ?? 0;
 
+        /// <summary>Names of all sheets, in order.</summary>
+        public IEnumerable<string> SheetNames() => book == null ? Enumerable.Empty<string>() : book.Worksheets.Select(s => s.Name).ToList();
+
+        /// <summary>Name of the sheet shown when the book is opened.</summary>
+        public string ActiveWorksheetName => book == null ? null : SheetName2(ActiveSheet);
+
         /// <summary>The sheet shown when the book is opened.</summary>
         public int ActiveSheet
         {
-            get { return book == null ? -1 : book.Worksheets.First(s => s.TabActive).Position - 1; }
+            get { return book == null ? -1 : (book.Worksheets.FirstOrDefault(s => s.TabActive)?.Position ?? 1) - 1; }
             set
             {
                 if (book == null || value < 0 || value >= book.Worksheets.Count)
@@ -558,6 +584,33 @@ namespace JalvoRia.ExcelCreator.Xlsx
             item.Clear();
             if (text.Length > 0)
                 item.AddText(text);
+        }
+
+        /// <summary>How the current sheet is scaled on the page: by the Size percent, or to one page.</summary>
+        public ScaleMode ScaleMode
+        {
+            get { return Sheet != null && Sheet.PageSetup.PagesWide > 0 ? ScaleMode.FitToPage : ScaleMode.Percent; }
+            set
+            {
+                if (NoSheet()) return;
+                if (value == ScaleMode.FitToPage)
+                    Sheet.PageSetup.FitToPages(1, 1);
+                else
+                    Sheet.PageSetup.AdjustTo(Sheet.PageSetup.Scale > 0 ? Sheet.PageSetup.Scale : 100);
+            }
+        }
+
+        /// <summary>Sets the page margins of the current sheet, in millimetres.</summary>
+        public void Margin(double left, double right, double top, double bottom, double header, double footer)
+        {
+            if (NoSheet()) return;
+            var margins = Sheet.PageSetup.Margins;
+            margins.Left = left / 25.4;
+            margins.Right = right / 25.4;
+            margins.Top = top / 25.4;
+            margins.Bottom = bottom / 25.4;
+            margins.Header = header / 25.4;
+            margins.Footer = footer / 25.4;
         }
 
         /// <summary>Sets orientation, scale (percent) and paper of the current sheet.</summary>
