@@ -1,0 +1,29 @@
+// Stand-in for the Infragistics dock manager event arguments.
+using System;
+using System.ComponentModel;
+using System.Windows;
+
+namespace Infragistics.Windows.DockManager.Events
+{
+    public class PaneClosingEventArgs : CancelEventArgs
+    {
+    }
+
+    public class PaneOptionsMenuOpeningEventArgs : RoutedEventArgs
+    {
+    }
+
+    public class PaneToolWindowEventArgs : RoutedEventArgs
+    {
+        public PaneToolWindowEventArgs(PaneToolWindow window) { Window = window; }
+        public PaneToolWindow Window { get; }
+    }
+
+    public class PaneDragOverEventArgs : RoutedEventArgs
+    {
+    }
+
+    public class PaneDragEndedEventArgs : RoutedEventArgs
+    {
+    }
+}

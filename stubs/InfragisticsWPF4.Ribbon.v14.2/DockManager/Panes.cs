@@ -1,0 +1,104 @@
+// Stand-in for the Infragistics dock manager panes: the content pane, the tab group, the split pane,
+// the document host and the floating tool window, as plain WPF controls whose Parent links give the
+// nesting the client walks.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+using Infragistics.Windows.Controls.Events;
+using Infragistics.Windows.DockManager.Events;
+
+namespace Infragistics.Windows.DockManager
+{
+    public class ContentPane : HeaderedContentControl
+    {
+        public PaneCloseAction CloseAction { get; set; }
+        public PaneLocation PaneLocation { get; internal set; } = PaneLocation.Document;
+
+        public event EventHandler<PaneClosingEventArgs> Closing;
+        public event EventHandler<PaneOptionsMenuOpeningEventArgs> OptionsMenuOpening;
+        public event EventHandler<ExecutedCommandEventArgs> ExecutedCommand;
+
+        /// <summary>Runs one of the pane's commands and tells the handlers of ExecutedCommand.</summary>
+        public bool ExecuteCommand(RoutedCommand command)
+        {
+            if (command == ContentPaneCommands.ToggleDockedState)
+                PaneLocation = PaneLocation == PaneLocation.Floating ? PaneLocation.DockedLeft : PaneLocation.Floating;
+            ExecutedCommand?.Invoke(this, new ExecutedCommandEventArgs(command));
+            return true;
+        }
+    }
+
+    public class TabGroupPane : TabControl
+    {
+    }
+
+    [ContentProperty("Panes")]
+    public class SplitPane : FrameworkElement
+    {
+        private readonly LogicalChildren panes;
+
+        public SplitPane()
+        {
+            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+        }
+
+        public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+
+        protected override IEnumerator LogicalChildren => panes.GetEnumerator();
+    }
+
+    [ContentProperty("Panes")]
+    public class DocumentContentHost : Control
+    {
+        private readonly LogicalChildren panes;
+
+        public DocumentContentHost()
+        {
+            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+        }
+
+        public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+
+        protected override IEnumerator LogicalChildren => panes.GetEnumerator();
+    }
+
+    public class ContentPanePlaceholder : FrameworkElement
+    {
+    }
+
+    public class PaneToolWindow : Window
+    {
+        public bool AllowClose { get; set; } = true;
+        public SplitPane Pane { get; set; }
+    }
+
+    public enum PaneCloseAction
+    {
+        RemovePane,
+    }
+
+    public enum PaneLocation
+    {
+        Unpinned,
+        DockedLeft,
+        Document,
+        Floating,
+    }
+
+    public static class ContentPaneCommands
+    {
+        public static readonly RoutedCommand ToggleDockedState = new RoutedCommand("ToggleDockedState", typeof(ContentPaneCommands));
+    }
+
+    public static class DockManagerBrushKeys
+    {
+        public static readonly ResourceKey TabbedDocumentActiveCenterFillKey = new ComponentResourceKey(typeof(DockManagerBrushKeys), "TabbedDocumentActiveCenterFillKey");
+        public static readonly ResourceKey PaneHeaderActiveTextFillKey = new ComponentResourceKey(typeof(DockManagerBrushKeys), "PaneHeaderActiveTextFillKey");
+        public static readonly ResourceKey TabbedListActiveInnerBorderFillKey = new ComponentResourceKey(typeof(DockManagerBrushKeys), "TabbedListActiveInnerBorderFillKey");
+    }
+}

@@ -1,0 +1,77 @@
+// Stand-in for the Infragistics dock manager: a content control whose panes the client walks,
+// with the initial-location and floating-size settings it attaches to split panes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Infragistics.Windows.DockManager.Events;
+
+namespace Infragistics.Windows.DockManager
+{
+    public class XamDockManager : ContentControl
+    {
+        public static readonly DependencyProperty InitialLocationProperty =
+            DependencyProperty.RegisterAttached("InitialLocation", typeof(InitialPaneLocation), typeof(XamDockManager),
+                new FrameworkPropertyMetadata(InitialPaneLocation.DockedLeft));
+        public static readonly DependencyProperty FloatingSizeProperty =
+            DependencyProperty.RegisterAttached("FloatingSize", typeof(Size), typeof(XamDockManager),
+                new FrameworkPropertyMetadata(Size.Empty));
+
+        private readonly LogicalChildren panes;
+
+        public XamDockManager()
+        {
+            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+        }
+
+        public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+
+        public static void SetInitialLocation(DependencyObject d, InitialPaneLocation value) => d.SetValue(InitialLocationProperty, value);
+        public static InitialPaneLocation GetInitialLocation(DependencyObject d) => (InitialPaneLocation)d.GetValue(InitialLocationProperty);
+        public static void SetFloatingSize(DependencyObject d, Size value) => d.SetValue(FloatingSizeProperty, value);
+        public static Size GetFloatingSize(DependencyObject d) => (Size)d.GetValue(FloatingSizeProperty);
+
+        /// <summary>The content panes below this dock manager, in the order of the logical tree.</summary>
+        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order)
+        {
+            var found = new List<ContentPane>();
+            Collect(this, found);
+            return found;
+        }
+
+        private static void Collect(object node, List<ContentPane> found)
+        {
+            if (node is ContentPane pane) found.Add(pane);
+            if (node is DependencyObject d)
+                foreach (object child in LogicalTreeHelper.GetChildren(d).Cast<object>().ToList())
+                    Collect(child, found);
+        }
+
+        protected override IEnumerator LogicalChildren
+        {
+            get
+            {
+                var all = new List<object>();
+                IEnumerator b = base.LogicalChildren;
+                while (b != null && b.MoveNext()) all.Add(b.Current);
+                IEnumerator p = panes.GetEnumerator();
+                while (p.MoveNext()) all.Add(p.Current);
+                return all.GetEnumerator();
+            }
+        }
+    }
+
+    public enum InitialPaneLocation
+    {
+        DockedLeft,
+        DockableFloating,
+    }
+
+    public enum PaneNavigationOrder
+    {
+        ActivationOrder,
+    }
+}
