@@ -143,7 +143,9 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             fenmefen = 23,
             nordedex = 24,
             cylerex = 25,
-            norrovik = 26
+            norrovik = 26,
+            OPT_BH_ESCORT = 27,
+            OPT_CP = 28
            };
 
         /// <summary>
@@ -155,7 +157,8 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             /// <summary>
             /// Zero is the default sub code.
             /// </summary>
-            現場 = 1            
+            現場 = 1,
+            OPTSUB_FIX = 2
         };
     }
 }
