@@ -4,11 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Reflection;
 using BRATEFEN.Utility;
-using KYOEI_COMMON_LIB.DataObject;
-using KYOEI_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using Infragistics.Controls.Charts;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
@@ -24,7 +21,7 @@ using System.Net.Http;
 using System.Diagnostics;
 using System.Windows.Threading;
 using System.IO;
-using KYOEI_KBL_LIB;
+using SYMETEC_KBL_LIB;
 using K_ESCOMPASS_CLIENT.Themes;
 using System.Windows.Automation;
 
@@ -126,8 +123,8 @@ namespace K_ESCOMPASS_CLIENT
         {
             get; set;
         }
-        public KYOEI_KBL_LIB.Login kblLogin { get; set; }
-        public KYOEI_KBL_LIB.Auth_User_Login kblUserLogin { get; set; }
+        public SYMETEC_KBL_LIB.Login kblLogin { get; set; }
+        public SYMETEC_KBL_LIB.Auth_User_Login kblUserLogin { get; set; }
 
         public DObjServerConnectionInfo ServerConnecionInf
         {
@@ -315,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT
             Application.Current.Resources.MergedDictionaries.Add(resourceDicionary);
             //blue(デフォルト)
             ThemesData manager = new ThemesData();
-            ThemeItem _item = manager.ThemeItems.Where(theme => theme.ThemeID == Properties.Settings.Default.THEME_ID).First();
+            ThemeItem _item = manager.ThemeItems.Where(theme => theme.ThemeID == K_ESCOMPASS_CLIENT.Properties.Settings.Default.THEME_ID).First();
             Infragistics.Themes.ThemeManager.ApplicationTheme = _item.Theme;
             #endregion
 
@@ -372,9 +369,9 @@ namespace K_ESCOMPASS_CLIENT
                         string defProxyDomain = K_ESCOMPASS_CLIENT.Properties.Settings.Default.PROXY_DOMAIN ?? string.Empty;
                         string defProxyUser = K_ESCOMPASS_CLIENT.Properties.Settings.Default.PROXY_USER ?? string.Empty;
                         string defProxyPassword = K_ESCOMPASS_CLIENT.Properties.Settings.Default.PROXY_PASSWORD ?? string.Empty;
-                        this.kblLogin = new KYOEI_KBL_LIB.Login(appCodeList,
+                        this.kblLogin = new SYMETEC_KBL_LIB.Login(appCodeList,
                             defClientId, defPassword, defProxyDomain, defProxyUser, defProxyPassword,
-                            KYOEI_KBL_LIB.Login.AUTH_TARGET.USER, false);
+                            SYMETEC_KBL_LIB.Login.AUTH_TARGET.USER, false);
                         this.kblLogin.ShowDialog();
                         if (this.kblLogin.Result)
                         {
@@ -410,7 +407,7 @@ namespace K_ESCOMPASS_CLIENT
                         string defKokyakuId = K_ESCOMPASS_CLIENT.Properties.Settings.Default.KBL_KOKYAKU_ID ?? string.Empty;
                         string defLoginId = K_ESCOMPASS_CLIENT.Properties.Settings.Default.KBL_LOGIN_ID ?? string.Empty;
                         string defPassword = K_ESCOMPASS_CLIENT.Properties.Settings.Default.KBL_PASSWORD ?? string.Empty;
-                        this.kblUserLogin = new KYOEI_KBL_LIB.Auth_User_Login(appCodeList, defKokyakuId, defLoginId, defPassword);
+                        this.kblUserLogin = new SYMETEC_KBL_LIB.Auth_User_Login(appCodeList, defKokyakuId, defLoginId, defPassword);
                         this.kblUserLogin.ShowDialog();
                         if (this.kblUserLogin.Result)
                         {
@@ -495,11 +492,11 @@ namespace K_ESCOMPASS_CLIENT
             {
                 if(this.kblLogin != null)
                 {
-                    this.kblLogin.InquireKBL(KYOEI_KBL_LIB.Login.CERTIFICATION_MODE.END);
+                    this.kblLogin.InquireKBL(SYMETEC_KBL_LIB.Login.CERTIFICATION_MODE.END);
                 }
                 else if(this.kblUserLogin != null)
                 {
-                    this.kblUserLogin.InquireKBL(KYOEI_KBL_LIB.Auth_User_Login.CERTIFICATION_MODE.END);
+                    this.kblUserLogin.InquireKBL(SYMETEC_KBL_LIB.Auth_User_Login.CERTIFICATION_MODE.END);
                 }
             }
             catch
@@ -573,7 +570,7 @@ namespace K_ESCOMPASS_CLIENT
                 System.Threading.Thread.Sleep(3000000);
                 try
                 {
-                    if (KYOEI_KBL_LIB.KblEmService.ExistsEmergencyFile)
+                    if (SYMETEC_KBL_LIB.KblEmService.ExistsEmergencyFile)
                     {
                         continue;
                     }

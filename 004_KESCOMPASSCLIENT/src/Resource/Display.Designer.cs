@@ -1161,5 +1161,11 @@ namespace K_ESCOMPASS_CLIENT.Resource {
                 return ResourceManager.GetString("BTN_EXPORT", resourceCulture);
             }
         }
+        
+        internal static string DLG_WARNING {
+            get {
+                return ResourceManager.GetString("DLG_WARNING", resourceCulture);
+            }
+        }
     }
 }
