@@ -1,0 +1,100 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SYMETEC_CLIENT_CUSTOM
+{
+    /// <summary>
+    /// KTreeView TreeView継承
+    /// </summary>
+    public class KTreeView : TreeView
+    {
+        /// <summary>
+        /// 選択取消中フラグ
+        /// </summary>
+        private bool isSelectedCanceling;
+
+        /// <summary>
+        /// 選択を指定のノードに戻す．
+        /// 戻す間のSelectedItemChangedはハンドラへ通知しない．
+        /// </summary>
+        /// <param name="node">戻すノード</param>
+        /// <returns>true:戻した、false:ノードがnull</returns>
+        public bool SelectedCancel(object node)
+        {
+            if (node == null)
+            {
+                return false;
+            }
+
+            this.isSelectedCanceling = true;
+            try
+            {
+                TreeViewItem item = this.FindContainer(this, node);
+                if (item != null)
+                {
+                    item.IsSelected = true;
+                }
+            }
+            finally
+            {
+                this.isSelectedCanceling = false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// ノードを表示領域へスクロールする
+        /// </summary>
+        /// <param name="node">表示するノード</param>
+        public void TreeNodeIntoView(object node)
+        {
+            if (node == null)
+            {
+                return;
+            }
+            // Callers set IsSelected (and so expand the path) just before; the layout pass makes
+            // the containers of newly expanded levels exist.
+            this.UpdateLayout();
+            TreeViewItem item = this.FindContainer(this, node);
+            if (item != null)
+            {
+                item.BringIntoView();
+            }
+        }
+
+        /// <summary>
+        /// 選択ノード変更時
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            // Marked handled while a selection is being put back, so the window's handler does
+            // not run again for the revert.
+            if (this.isSelectedCanceling) { e.Handled = true; }
+            base.OnSelectedItemChanged(e);
+        }
+
+        /// <summary>
+        /// ノードのTreeViewItemを生成済みの階層から探す
+        /// </summary>
+        private TreeViewItem FindContainer(ItemsControl parent, object node)
+        {
+            if (parent.ItemContainerGenerator.ContainerFromItem(node) is TreeViewItem found)
+            {
+                return found;
+            }
+            foreach (object child in parent.Items)
+            {
+                if (parent.ItemContainerGenerator.ContainerFromItem(child) is TreeViewItem childItem)
+                {
+                    TreeViewItem result = this.FindContainer(childItem, node);
+                    if (result != null)
+                    {
+                        return result;
+                    }
+                }
+            }
+            return null;
+        }
+    }
+}
