@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+namespace Tests.Start
+{
+    /// <summary>
+    /// What App's start reads before any window opens: the joined Settings, the Files resource and
+    /// the theme list. The program is a WPF exe that the tests do not reference, so it is loaded
+    /// from its build output.
+    /// </summary>
+    public class StartSettingsTest
+    {
+        private static readonly Assembly Client = Assembly.LoadFrom(FindClient());
+
+        private static string FindClient()
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                var exe = Path.Combine(dir.FullName, "004_KESCOMPASSCLIENT", "bin", "Debug", "net48", "K_ESCOMPASS_CLIENT.exe");
+                if (File.Exists(exe))
+                {
+                    return exe;
+                }
+            }
+            throw new FileNotFoundException("004_KESCOMPASSCLIENT is not built");
+        }
+
+        private static object Setting(string name)
+        {
+            var settings = Client.GetType("K_ESCOMPASS_CLIENT.Properties.Settings");
+            var instance = settings.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
+            return settings.GetProperty(name).GetValue(instance);
+        }
+
+        [Fact]
+        public void StartReadsItsServerOptionFileAndThemeFromTheJoinedSettings()
+        {
+            // App: client.BaseAddress = new Uri(string.Format(BASE_ADDRESS, STAND_ALONE_HOST))
+            var baseAddress = new Uri(string.Format((string)Setting("BASE_ADDRESS"), (string)Setting("STAND_ALONE_HOST")));
+            Assert.True(baseAddress.IsLoopback);
+
+            // App: Path.Combine(..., Resource.Files.OPTION_FILE_NAME)
+            var files = Client.GetType("K_ESCOMPASS_CLIENT.Resource.Files");
+            Assert.Equal("option.dat", files.GetProperty("OPTION_FILE_NAME", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+
+            // App: a new user identification id is made when the setting is empty
+            Assert.Equal(string.Empty, Setting("USER_IDENTIFICATION_ID"));
+
+            // App: manager.ThemeItems.Where(theme => theme.ThemeID == THEME_ID).First()
+            var themes = Activator.CreateInstance(Client.GetType("K_ESCOMPASS_CLIENT.Themes.ThemesData"));
+            var ids = ((IEnumerable)themes.GetType().GetProperty("ThemeItems").GetValue(themes)).Cast<object>()
+                .Select(item => (string)item.GetType().GetProperty("ThemeID").GetValue(item));
+            Assert.Contains((string)Setting("THEME_ID"), ids);
+        }
+    }
+}
