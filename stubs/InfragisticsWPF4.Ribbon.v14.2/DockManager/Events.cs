@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics dock manager event arguments.
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 
@@ -11,6 +12,7 @@ namespace Infragistics.Windows.DockManager.Events
 
     public class PaneOptionsMenuOpeningEventArgs : RoutedEventArgs
     {
+        public ObservableCollection<object> Items { get; } = new ObservableCollection<object>();
     }
 
     public class PaneToolWindowEventArgs : RoutedEventArgs

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -18,6 +19,18 @@ namespace Infragistics.Windows.DockManager
     {
         public PaneCloseAction CloseAction { get; set; }
         public PaneLocation PaneLocation { get; internal set; } = PaneLocation.Document;
+
+        private static long activations;
+
+        internal long LastActivation { get; private set; }
+
+        /// <summary>Makes this pane the active one of its host and gives it the keyboard focus.</summary>
+        public bool Activate()
+        {
+            LastActivation = ++activations;
+            Focus();
+            return true;
+        }
 
         public event EventHandler<PaneClosingEventArgs> Closing;
         public event EventHandler<PaneOptionsMenuOpeningEventArgs> OptionsMenuOpening;
@@ -48,6 +61,7 @@ namespace Infragistics.Windows.DockManager
         }
 
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+        public Orientation SplitterOrientation { get; set; }
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
     }
@@ -64,16 +78,39 @@ namespace Infragistics.Windows.DockManager
 
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
 
+        /// <summary>The document pane in this host that was activated last.</summary>
+        public ContentPane ActiveDocument
+        {
+            get
+            {
+                var found = new List<ContentPane>();
+                Collect(this, found);
+                return found.Where(p => p.LastActivation > 0).OrderByDescending(p => p.LastActivation).FirstOrDefault();
+            }
+        }
+
+        private static void Collect(object node, List<ContentPane> found)
+        {
+            if (node is ContentPane pane) found.Add(pane);
+            if (node is DependencyObject d)
+                foreach (object child in LogicalTreeHelper.GetChildren(d))
+                    Collect(child, found);
+        }
+
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
     }
 
     public class ContentPanePlaceholder : FrameworkElement
     {
+        public ContentPane Pane { get; set; }
     }
 
     public class PaneToolWindow : Window
     {
         public bool AllowClose { get; set; } = true;
+        public bool AllowMaximize { get; set; }
+        public bool AllowMinimize { get; set; }
+        public bool UseOSNonClientArea { get; set; }
         public SplitPane Pane { get; set; }
     }
 

@@ -29,6 +29,11 @@ namespace Infragistics.Windows.DockManager
 
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
 
+        public event RoutedPropertyChangedEventHandler<ContentPane> ActivePaneChanged;
+        public event EventHandler<PaneToolWindowEventArgs> ToolWindowLoaded;
+        public event EventHandler<PaneDragOverEventArgs> PaneDragOver;
+        public event EventHandler<PaneDragEndedEventArgs> PaneDragEnded;
+
         public static void SetInitialLocation(DependencyObject d, InitialPaneLocation value) => d.SetValue(InitialLocationProperty, value);
         public static InitialPaneLocation GetInitialLocation(DependencyObject d) => (InitialPaneLocation)d.GetValue(InitialLocationProperty);
         public static void SetFloatingSize(DependencyObject d, Size value) => d.SetValue(FloatingSizeProperty, value);

@@ -3,6 +3,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 
 namespace Infragistics.Windows.Ribbon
 {
@@ -15,6 +16,9 @@ namespace Infragistics.Windows.Ribbon
 
         public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
         public string Id { get => (string)GetValue(IdProperty); set => SetValue(IdProperty, value); }
+        public string KeyTip { get; set; }
+        public ImageSource LargeImage { get; set; }
+        public ImageSource SmallImage { get; set; }
     }
 
     public class ToggleButtonTool : ToggleButton
@@ -47,5 +51,6 @@ namespace Infragistics.Windows.Ribbon
 
     public class LargeToolCaptionPresenter : FrameworkElement
     {
+        public string Text { get; set; }
     }
 }
