@@ -75,11 +75,9 @@ namespace K_ESCOMPASS_CLIENT.View
             Properties.Settings.Default.LOGIN_USER_ID = this.userId.Text;
             Properties.Settings.Default.Save();
 
-            // メインメニューを開く (ログイン画面はプロジェクト物件画面が閉じる)
+            // メインメニューを開く (ログイン画面は開いたまま残り、プロジェクト物件画面が閉じる)
             var mainMenu = (Window)Application.LoadComponent(MAIN_MENU_URI);
-            mainMenu.Closed += (s, args) => this.Close();
             mainMenu.Show();
-            this.Hide();
         }
 
         /// <summary>
