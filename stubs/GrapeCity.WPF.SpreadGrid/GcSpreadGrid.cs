@@ -1,37 +1,439 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
-// rows, columns and cells keep what the code sets.
+// rows, columns and cells keep what the code sets; ItemsSource gives one row per item. It draws
+// nothing, and scrolling, editing and clipboard calls only keep their state.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
 namespace GrapeCity.Windows.SpreadGrid
 {
-    public class GcSpreadGrid : Control
+    public partial class GcSpreadGrid : Control
     {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
+            "ItemsSource", typeof(IEnumerable), typeof(GcSpreadGrid), new PropertyMetadata(null, OnItemsSourceChanged));
+
+        public static readonly DependencyProperty IsCurrentProperty = DependencyProperty.RegisterAttached(
+            "IsCurrent", typeof(bool), typeof(GcSpreadGrid), new PropertyMetadata(false));
+
+        private readonly List<CellRange> _selectedRanges = new List<CellRange>();
+
         public GcSpreadGrid()
         {
+            Columns = new ColumnCollection();
+            Rows = new RowCollection(Columns);
+            Columns.Rows = Rows;
+            Rows.Changed += (sender, e) => OnRowCollectionChanged(e);
+            Cells = new CellCollection(Rows, Columns);
+            ColumnHeader = new ColumnHeader(Columns);
+            RowHeader = new RowHeader(Rows);
+            CornerHeader = new CornerHeader();
+            SelectedRanges = new ReadOnlyCollection<CellRange>(_selectedRanges);
             AlternatingRows = new AlternatingRowCollection();
-            ActiveCell = new Cell();
+            SortDescriptions = new SpreadSortDescriptionCollection();
+            FilterDescriptions = new ObservableCollection<SpreadFilterDescription>();
+            GroupDescriptions = new ObservableCollection<SpreadGroupDescription>();
+            EditCommands = new EditCommands();
+            NavigationCommands = new NavigationCommands();
+            StickyTable = new StickyTable();
+            NewRowIndex = -1;
         }
+
+        public ColumnCollection Columns { get; private set; }
+
+        public RowCollection Rows { get; private set; }
+
+        public CellCollection Cells { get; private set; }
+
+        public ColumnHeader ColumnHeader { get; private set; }
+
+        public RowHeader RowHeader { get; private set; }
+
+        public CornerHeader CornerHeader { get; private set; }
 
         public AlternatingRowCollection AlternatingRows { get; private set; }
 
-        public Cell ActiveCell { get; private set; }
+        public ReadOnlyCollection<CellRange> SelectedRanges { get; private set; }
+
+        public SpreadSortDescriptionCollection SortDescriptions { get; private set; }
+
+        public ObservableCollection<SpreadFilterDescription> FilterDescriptions { get; private set; }
+
+        public ObservableCollection<SpreadGroupDescription> GroupDescriptions { get; private set; }
+
+        public EditCommands EditCommands { get; private set; }
+
+        public NavigationCommands NavigationCommands { get; private set; }
+
+        public StickyTable StickyTable { get; private set; }
+
+        public Cell this[int row, int column]
+        {
+            get { return Cells[row, column]; }
+        }
+
+        public int RowCount
+        {
+            get { return Rows.Count; }
+            set { Rows.SetCount(value); }
+        }
+
+        public int ColumnCount
+        {
+            get { return Columns.Count; }
+            set { Columns.SetCount(value); }
+        }
+
+        public CellPosition ActiveCellPosition { get; set; }
+
+        public Cell ActiveCell
+        {
+            get
+            {
+                CellPosition p = ActiveCellPosition;
+                return p.Row >= 0 && p.Row < Rows.Count && p.Column >= 0 && p.Column < Columns.Count ? Cells[p] : null;
+            }
+            set { ActiveCellPosition = value == null ? CellPosition.Empty : value.Position; }
+        }
+
+        public int ActiveRowIndex
+        {
+            get { return ActiveCellPosition.Row; }
+        }
+
+        public int ActiveColumnIndex
+        {
+            get { return ActiveCellPosition.Column; }
+        }
+
+        public Row ActiveRow
+        {
+            get { return ActiveRowIndex >= 0 && ActiveRowIndex < Rows.Count ? Rows[ActiveRowIndex] : null; }
+        }
+
+        public Column ActiveColumn
+        {
+            get { return ActiveColumnIndex >= 0 && ActiveColumnIndex < Columns.Count ? Columns[ActiveColumnIndex] : null; }
+        }
+
+        public GcSpreadGrid ActiveSheet
+        {
+            get { return this; }
+        }
+
+        /// <summary>The active cell; setting a cell or a position moves the active cell there.</summary>
+        public object CurrentCell
+        {
+            get { return ActiveCell; }
+            set
+            {
+                var cell = value as Cell;
+                if (cell != null) { ActiveCellPosition = cell.Position; }
+                else if (value is CellPosition) { ActiveCellPosition = (CellPosition)value; }
+                else if (value == null) { ActiveCellPosition = CellPosition.Empty; }
+            }
+        }
+
+        public CellPosition CurrentCellPosition
+        {
+            get { return ActiveCellPosition; }
+        }
+
+        public Row CurrentRow
+        {
+            get { return ActiveRow; }
+        }
 
         public FrameworkElement EditElement { get; protected set; }
 
-        public event System.EventHandler<EditElementShowingEventArgs> EditElementShowing;
+        public bool AutoGenerateColumns { get; set; }
 
-        public event System.EventHandler<SpreadCellEditEndingEventArgs> CellEditEnding;
+        public bool Locked { get; set; }
 
-        protected virtual void OnEditElementShowing(EditElementShowingEventArgs e)
+        public bool Protected { get; set; }
+
+        public bool IsReadOnly { get; set; }
+
+        public bool CanUserAddRows { get; set; }
+
+        public bool CanUserCutCopyPaste { get; set; }
+
+        public bool CanUserFilterColumns { get; set; }
+
+        public bool CanUserResizeRows { get; set; }
+
+        public bool CanUserSortColumns { get; set; }
+
+        public bool AllowMenuSort { get; set; }
+
+        public bool IsDataCollectionEnabled { get; set; }
+
+        public bool FocusCornersVisible { get; set; }
+
+        public System.Windows.Media.Brush FocusCornersBrush { get; set; }
+
+        public KeyboardNavigationOption KeyboardNavigationOption { get; set; }
+
+        public double RowHeight { get; set; }
+
+        public double DefaultHeaderRowHeight { get; set; }
+
+        public int FrozenColumnCount { get; set; }
+
+        public int FrozenRowCount { get; set; }
+
+        public BorderLine FrozenLine { get; set; }
+
+        public int NewRowIndex { get; set; }
+
+        public LayoutMode LayoutMode { get; set; }
+
+        public LayoutTemplate LayoutTemplate { get; set; }
+
+        public OperationMode OperationMode { get; set; }
+
+        public SelectionType SelectionType { get; set; }
+
+        public SelectionPolicy SelectionPolicy { get; set; }
+
+        public SelectionUnit SelectionUnit { get; set; }
+
+        public AutoFitType AutoFitType { get; set; }
+
+        public ClipboardPasteOptions ClipboardPasteOptions { get; set; }
+
+        public DragMode ColumnDragMode { get; set; }
+
+        public object ItemTheme { get; set; }
+
+        public SpreadStyle DefaultStyle { get; } = new SpreadStyle();
+
+        public IEnumerable ItemsSource
         {
-            EditElement = e.EditElement;
-            EditElementShowing?.Invoke(this, e);
+            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
         }
 
-        protected virtual void OnCellEditEnding(SpreadCellEditEndingEventArgs e)
+        /// <summary>The table or list the rows show; the same as ItemsSource.</summary>
+        public object DataSource
         {
-            CellEditEnding?.Invoke(this, e);
+            get { return ItemsSource; }
+            set
+            {
+                var table = value as System.Data.DataTable;
+                ItemsSource = table != null ? table.DefaultView : value as IEnumerable;
+            }
+        }
+
+        public object SpreadSource
+        {
+            get { return ItemsSource; }
+        }
+
+        public IList<object> Items
+        {
+            get { return Rows.Where(r => r.DataContext != null).Select(r => r.DataContext).ToList(); }
+        }
+
+        public object SelectedItem
+        {
+            get
+            {
+                Row row = ActiveRow;
+                return row == null ? null : row.DataContext;
+            }
+            set
+            {
+                Row row = Rows.FirstOrDefault(r => r.DataContext != null && r.DataContext.Equals(value));
+                if (row != null) { ActiveCellPosition = new CellPosition(row.Index, Math.Max(0, ActiveColumnIndex)); }
+            }
+        }
+
+        public int SelectedIndex
+        {
+            get { return ActiveRowIndex; }
+            set { ActiveCellPosition = new CellPosition(value, Math.Max(0, ActiveColumnIndex)); }
+        }
+
+        /// <summary>The data items of the selected rows.</summary>
+        public IList SelectedItems
+        {
+            get
+            {
+                var items = new List<object>();
+                for (int i = 0; i < Rows.Count; i++)
+                {
+                    if (Rows[i].DataContext != null && _selectedRanges.Any(r => r.Contains(i, Math.Max(r.Column, 0))))
+                    {
+                        items.Add(Rows[i].DataContext);
+                    }
+                }
+                return items;
+            }
+        }
+
+        public IList<Row> ModifiedRows
+        {
+            get { return Rows.Where(r => r.IsModified).ToList(); }
+        }
+
+        public int GetDataItemCount()
+        {
+            return Rows.Count(r => r.DataContext != null);
+        }
+
+        private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var grid = (GcSpreadGrid)d;
+            var oldNotify = e.OldValue as INotifyCollectionChanged;
+            if (oldNotify != null) { oldNotify.CollectionChanged -= grid.OnItemsChanged; }
+            var newNotify = e.NewValue as INotifyCollectionChanged;
+            if (newNotify != null) { newNotify.CollectionChanged += grid.OnItemsChanged; }
+            grid.LoadItems();
+        }
+
+        private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            LoadItems();
+        }
+
+        private void LoadItems()
+        {
+            Rows.Clear();
+            if (ItemsSource == null) { return; }
+            foreach (object item in ItemsSource)
+            {
+                Rows.Add(new Row { DataContext = item });
+            }
+        }
+
+        public object GetCellValue(int row, int column)
+        {
+            return Cells[row, column].Value;
+        }
+
+        public void SetCellValue(int row, int column, object value)
+        {
+            Cells[row, column].Value = value;
+        }
+
+        public void SetActiveCell(int row, int column, bool select = false)
+        {
+            ActiveCellPosition = new CellPosition(row, column);
+            if (select) { Select(new CellRange(row, column, 1, 1), SelectionType.New); }
+        }
+
+        public void SetActivePosition(CellPosition position, bool select)
+        {
+            SetActiveCell(position.Row, position.Column, select);
+        }
+
+        /// <summary>New replaces the selection; the other types add the range to it.</summary>
+        public void Select(CellRange range, SelectionType type = SelectionType.New)
+        {
+            if (type == SelectionType.New || type == SelectionType.Replace || type == SelectionType.Single
+                || type == SelectionType.ReplaceSelection)
+            {
+                _selectedRanges.Clear();
+            }
+            _selectedRanges.Add(range);
+        }
+
+        public void ClearSelection()
+        {
+            _selectedRanges.Clear();
+        }
+
+        public void ClearRange(int row, int column, int rowCount, int columnCount, ClipboardCopyOptions options)
+        {
+            foreach (Cell cell in RangeCells(row, column, rowCount, columnCount))
+            {
+                cell.Value = null;
+            }
+        }
+
+        /// <summary>The cells' texts, tab-separated, one line per row.</summary>
+        public string GetClip(int row, int column, int rowCount, int columnCount)
+        {
+            var text = new StringBuilder();
+            foreach (IList<Cell> line in RangeRows(row, column, rowCount, columnCount))
+            {
+                text.Append(string.Join("\t", line.Select(c => c.Text))).Append("\r\n");
+            }
+            return text.ToString();
+        }
+
+        public object[,] GetClipValue(int row, int column, int rowCount, int columnCount)
+        {
+            var lines = RangeRows(row, column, rowCount, columnCount).ToList();
+            var values = new object[lines.Count, lines.Count == 0 ? 0 : lines[0].Count];
+            for (int r = 0; r < lines.Count; r++)
+            {
+                for (int c = 0; c < lines[r].Count; c++)
+                {
+                    values[r, c] = lines[r][c].Value;
+                }
+            }
+            return values;
+        }
+
+        public IEnumerable<Cell> GetCells(int row, int column, int rowCount, int columnCount)
+        {
+            return RangeCells(row, column, rowCount, columnCount);
+        }
+
+        /// <summary>The range of the merged cell that holds the given cell.</summary>
+        public CellRange GetSpanInfo(int row, int column)
+        {
+            Cell cell = Cells[row, column];
+            return new CellRange(row, column, cell.RowSpan, cell.ColumnSpan);
+        }
+
+        public Column GetFocusedColumn()
+        {
+            return ActiveColumn;
+        }
+
+        public bool IsRowFiltered(int row)
+        {
+            return !Rows[row].IsVisible;
+        }
+
+        public void SetCellType(int row, int column, CellType cellType)
+        {
+            Cells[row, column].CellType = cellType;
+        }
+
+        public void SetBorder(CellRange range, BorderLine line, SetBorderOptions options)
+        {
+            HeaderArea.SetBorder(Cells, Rows.Count, Columns.Count, range, line, options);
+        }
+
+        private IEnumerable<IList<Cell>> RangeRows(int row, int column, int rowCount, int columnCount)
+        {
+            int rowFrom = row < 0 ? 0 : row;
+            int rowTo = row < 0 || rowCount < 0 ? Rows.Count : Math.Min(Rows.Count, row + rowCount);
+            int colFrom = column < 0 ? 0 : column;
+            int colTo = column < 0 || columnCount < 0 ? Columns.Count : Math.Min(Columns.Count, column + columnCount);
+            for (int r = rowFrom; r < rowTo; r++)
+            {
+                var line = new List<Cell>();
+                for (int c = colFrom; c < colTo; c++)
+                {
+                    line.Add(Cells[r, c]);
+                }
+                yield return line;
+            }
+        }
+
+        private IEnumerable<Cell> RangeCells(int row, int column, int rowCount, int columnCount)
+        {
+            return RangeRows(row, column, rowCount, columnCount).SelectMany(line => line);
         }
     }
 }

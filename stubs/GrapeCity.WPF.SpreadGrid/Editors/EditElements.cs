@@ -1,17 +1,93 @@
-// Stand-in for the spread grid's edit elements (GrapeCity.WPF.SpreadGrid).
+// Stand-in for the spread grid's edit elements and field sets (GrapeCity.WPF.SpreadGrid).
 using System.Windows.Controls;
 
 namespace GrapeCity.Windows.SpreadGrid.Editors
 {
+    public enum LengthUnit { Byte, Char, Character, ByteCount, Characters, Element, Grapheme, Letter, NativeUnits }
+
     public class TextEditElement : TextBox
     {
+        public int MaxLineCount { get; set; }
+        public bool Multiline { get; set; }
+    }
+
+    public class NumberEditElement : TextBox
+    {
+        public decimal? Value { get; set; }
     }
 
     public class CheckBoxEditElement : CheckBox
     {
+        /// <summary>The cell presenter the editor edits; set by the grid when editing starts.</summary>
+        public Presenters.CellPresenter Owner { get; set; }
     }
 
     public class GcComboBox : ComboBox
     {
+    }
+
+    public class ComboBoxEditElement : GcComboBox
+    {
+        public string ContentPath { get; set; }
+    }
+
+    public class RadioGroupEditElement : ListBox
+    {
+    }
+
+    public class NumberFieldSet
+    {
+        public NumberFieldSet()
+        {
+        }
+
+        public NumberFieldSet(string formatString)
+        {
+            FormatString = formatString;
+        }
+
+        public string FormatString { get; set; }
+    }
+
+    public class NumberDisplayFieldSet
+    {
+        public NumberDisplayFieldSet()
+        {
+        }
+
+        public NumberDisplayFieldSet(string formatString)
+        {
+            FormatString = formatString;
+        }
+
+        public string FormatString { get; set; }
+    }
+
+    public class DateFieldSet
+    {
+        public DateFieldSet()
+        {
+        }
+
+        public DateFieldSet(string formatString)
+        {
+            FormatString = formatString;
+        }
+
+        public string FormatString { get; set; }
+    }
+
+    public class DateDisplayFieldSet
+    {
+        public DateDisplayFieldSet()
+        {
+        }
+
+        public DateDisplayFieldSet(string formatString)
+        {
+            FormatString = formatString;
+        }
+
+        public string FormatString { get; set; }
     }
 }

@@ -10,4 +10,18 @@ namespace GrapeCity.Windows.SpreadGrid.Presenters
     public class ColumnDropDownList : ContentControl
     {
     }
+
+    public class CellPresenter : ContentControl
+    {
+        public Cell Cell { get; set; }
+    }
+
+    public class AutoFilterItem
+    {
+        public object Value { get; set; }
+        public object DisplayValue { get; set; }
+        public string DisplayText { get; set; }
+        public string StringValue { get; set; }
+        public bool IsApplied { get; set; }
+    }
 }

@@ -1,0 +1,105 @@
+// Stand-in for the spread grid's cell (GrapeCity.WPF.SpreadGrid): keeps what the code sets; a cell
+// of a data-bound row reads and writes its column's field of the row's item.
+using GrapeCity.Windows.SpreadGrid.Data;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public class Cell : SpreadElement
+    {
+        private object _value;
+        private bool _valueSet;
+        private string _text;
+
+        internal Cell(Row row, Column column)
+        {
+            Row = row;
+            Column = column;
+            ColumnSpan = 1;
+            RowSpan = 1;
+            Focusable = true;
+        }
+
+        public Row Row { get; private set; }
+
+        public Column Column { get; private set; }
+
+        public int RowIndex
+        {
+            get { return Row.Index; }
+        }
+
+        public int ColumnIndex
+        {
+            get { return Column.Index; }
+        }
+
+        public CellPosition Position
+        {
+            get { return new CellPosition(Row.Index, Column.Index) { ColumnName = Column.Name }; }
+        }
+
+        public bool IsValid
+        {
+            get { return Row.Index >= 0 && Column.Index >= 0; }
+        }
+
+        public object Value
+        {
+            get
+            {
+                if (!_valueSet && Row.DataContext != null && Column.DataField != null)
+                {
+                    return Column.DataField.GetValue(Row.DataContext);
+                }
+                return _value;
+            }
+            set
+            {
+                _text = null;
+                Row.IsModified = true;
+                if (Row.DataContext != null && Column.DataField != null)
+                {
+                    Column.DataField.SetValue(Row.DataContext, value);
+                    return;
+                }
+                _value = value;
+                _valueSet = true;
+            }
+        }
+
+        public string Text
+        {
+            get
+            {
+                if (_text != null) { return _text; }
+                object value = Value;
+                return value == null ? string.Empty : value.ToString();
+            }
+            set { _text = value; }
+        }
+
+        public CellType InheritedCellType
+        {
+            get { return CellType ?? Row.CellType ?? Column.CellType; }
+        }
+
+        public bool InheritedLocked
+        {
+            get { return LockedValue ?? Row.LockedValue ?? Column.LockedValue ?? false; }
+        }
+
+        public int ColumnSpan { get; set; }
+
+        public int RowSpan { get; set; }
+
+        public string Formula { get; set; }
+
+        public bool ShowCellTip { get; set; }
+
+        public object CellTipContent { get; set; }
+
+        public object Content { get; set; }
+
+        public bool IsEditing { get; internal set; }
+    }
+}

@@ -1,0 +1,146 @@
+// Stand-in for the spread grid's columns (GrapeCity.WPF.SpreadGrid): plain settings that the code
+// sets and reads back.
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Data;
+using System.Windows.Markup;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    [RuntimeNameProperty("Name")]
+    public class Column : SpreadBand
+    {
+        public Column()
+        {
+            CanUserResize = true;
+        }
+
+        internal ColumnCollection Owner { get; set; }
+
+        public override int Index
+        {
+            get { return Owner == null ? -1 : Owner.IndexOf(this); }
+        }
+
+        public string Name { get; set; }
+
+        public DataField DataField { get; set; }
+
+        public BindingBase Binding { get; set; }
+
+        public BindingBase CellBinding { get; set; }
+
+        public BindingBase LocationBinding { get; set; }
+
+        public double Width { get; set; }
+
+        public object Header { get; set; }
+
+        public int TabIndex { get; set; }
+
+        public string Formula { get; set; }
+
+        public bool ShowSortIndicator { get; set; }
+
+        /// <summary>The data items of the grid's rows in the order shown (the stand-in does not sort).</summary>
+        public System.Collections.Generic.IList<object> SortedRows
+        {
+            get { return Owner == null || Owner.Rows == null ? new System.Collections.Generic.List<object>() : Owner.Rows.Select(r => r.DataContext).ToList(); }
+        }
+
+        private GroupArea _groupHeader;
+        private GroupArea _groupFooter;
+
+        public GroupArea GroupHeader
+        {
+            get { return _groupHeader ?? (_groupHeader = new GroupArea(Owner)); }
+        }
+
+        public GroupArea GroupFooter
+        {
+            get { return _groupFooter ?? (_groupFooter = new GroupArea(Owner)); }
+        }
+
+        public CellRange ToCellRange()
+        {
+            return new CellRange(-1, Index, -1, 1);
+        }
+    }
+
+    public class ColumnCollection : Collection<Column>
+    {
+        public Column this[string name]
+        {
+            get { return this.FirstOrDefault(c => c.Name == name); }
+        }
+
+        internal RowCollection Rows { get; set; }
+
+        /// <summary>Adds one new column and returns its index.</summary>
+        public int Add()
+        {
+            Add(new Column());
+            return Count - 1;
+        }
+
+        public void Add(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Add(new Column());
+            }
+        }
+
+        public System.Collections.Generic.IEnumerable<Column> GetRuntimeSortedColumns()
+        {
+            return this;
+        }
+
+        internal void SetCount(int count)
+        {
+            while (Count > count) { RemoveAt(Count - 1); }
+            while (Count < count) { Add(new Column()); }
+        }
+
+        public void Insert(int index, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Insert(index + i, new Column());
+            }
+        }
+
+        public void Remove(int index, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                RemoveAt(index);
+            }
+        }
+
+        protected override void InsertItem(int index, Column item)
+        {
+            item.Owner = this;
+            base.InsertItem(index, item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this[index].Owner = null;
+            base.RemoveItem(index);
+        }
+
+        protected override void SetItem(int index, Column item)
+        {
+            this[index].Owner = null;
+            item.Owner = this;
+            base.SetItem(index, item);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (Column column in this) { column.Owner = null; }
+            base.ClearItems();
+        }
+    }
+}

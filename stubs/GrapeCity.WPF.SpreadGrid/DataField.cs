@@ -1,0 +1,90 @@
+// Stand-in for the spread grid's data fields (GrapeCity.WPF.SpreadGrid): where a column takes its
+// cell values from the row's data item.
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
+using System.Windows.Data;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    [TypeConverter(typeof(DataFieldConverter))]
+    public abstract class DataField
+    {
+        public abstract object GetValue(object item);
+
+        public abstract void SetValue(object item, object value);
+    }
+
+    public class BindingDataField : DataField
+    {
+        public BindingDataField()
+        {
+        }
+
+        public BindingDataField(string path)
+        {
+            Binding = new Binding(path);
+        }
+
+        public Binding Binding { get; set; }
+
+        public override object GetValue(object item)
+        {
+            PropertyInfo property;
+            object owner = Resolve(item, out property);
+            return property == null ? null : property.GetValue(owner, null);
+        }
+
+        public override void SetValue(object item, object value)
+        {
+            PropertyInfo property;
+            object owner = Resolve(item, out property);
+            if (property != null && property.CanWrite)
+            {
+                property.SetValue(owner, value, null);
+            }
+        }
+
+        // Walks the binding's dotted path down from the item to the last property.
+        private object Resolve(object item, out PropertyInfo property)
+        {
+            property = null;
+            if (item == null || Binding == null || Binding.Path == null || string.IsNullOrEmpty(Binding.Path.Path))
+            {
+                return null;
+            }
+            string[] names = Binding.Path.Path.Split('.');
+            object owner = item;
+            for (int i = 0; i < names.Length; i++)
+            {
+                property = owner.GetType().GetProperty(names[i]);
+                if (property == null || i == names.Length - 1)
+                {
+                    break;
+                }
+                owner = property.GetValue(owner, null);
+                if (owner == null)
+                {
+                    property = null;
+                    break;
+                }
+            }
+            return owner;
+        }
+    }
+
+    public class DataFieldConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            var path = value as string;
+            return path != null ? new BindingDataField(path) : base.ConvertFrom(context, culture, value);
+        }
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in for the spread grid's enumerations (GrapeCity.WPF.SpreadGrid): the values the client names.
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public enum SelectionType { CellRange, Single, Row, Add, New, Replace, Block, Move, MultiRange, SelectionAdd, ReplaceSelection, ForceSelect, AddRange, AddToSelection, Addition, All, Append, Cell, Cells, ColumnRange, Focus, IgnoreMoveCell, MixedMode, MoveActive, MoveTo, MoveToArea, MultiAppend, Normal, OnlySelectedCell, Range, RightClick, RowExtended, Rows, SelectCells, SingleCell, ToggleSelection, UserDefined }
+
+    public enum CellRangeType { Cells, Rows, Columns, Row, Column, RowRange, ColumnRange, All, AllRange, Block, Cell, CellRange, Col, ColumnHeader, EntireColumn, EntireRow, EntireSheet, Full, FullColumn, FullRow, Range, RowHeader, SelectRowRange, Sheet, Undefined, ViewportRange, Whole, WholeSheetRange }
+
+    public enum CellButtonVisibility { None, Visible, Hidden, NotShown, Never, ShowAlways, Hide, Show, ReadOnly, Invisible, Always, Auto, Collapsed, Focused, FocusedOrEditing, OnEditing, OnMouseOver, ShowForCurrentCell, ShowOnFocus, VisibleOnFocus, VisibleOnMouseOver, WhenActive }
+
+    public enum CellHorizontalAlignment { Left, Center, Right, Stretch, General, Distributed, Justify }
+
+    public enum CellVerticalAlignment { Top, Center, Bottom, Stretch }
+
+    public enum HorizontalPosition { Left, Center, Right, Nearest, NearestEdge }
+
+    public enum VerticalPosition { Top, Center, Bottom, Nearest, Middle, Near, Topmost }
+
+    public enum SpreadArea { Root, Cells, ColumnHeader, RowHeader, ColumnFooter, CornerHeader, None, All, Body, BodyCell, Cell, CellArea, CellSpace, CellViewportArea, Cellspace, ColumnRowIntersection, RowHeaders, TableView }
+
+    public enum LayoutMode { Cell, Template, DataBound, Default, FittingColumn, FixedRows, MappedMultiRow, Normal, NormalMode, SmartMode, Standard }
+
+    public enum BorderLineStyle { None, Thin, Medium, Thick, Double, Dotted, Dashed, Hair, DashDotDot, DoubleLine, MediumDashDot, ThinDashDotDot }
+
+    public enum SetBorderOptions { Left, Top, Right, Bottom, Outline, InsideHorizontal, InsideVertical, All, InnerHorizontal }
+
+    public enum CollectionChangedAction { Add, Remove, Replace, Move, Reset, Added, Insert, Sort }
+
+    public enum ComboBoxValueType { Text, Value, Index, BindingValue, Code, Integer, Member, NoConversion, Property, SelectedValue, SelectedValuePath, String, StringDisplayMember, TextAndSelect, ValueOnly }
+
+    public enum ResizeDirection { Horizontal, Vertical, Column, Columns }
+
+    public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect, None, Reading, RowSelect }
+
+    public enum DragMode { None, Row, Column, ColumnReorder, Columns, Disabled, Enabled, ReorderRows }
+}
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public enum ClipboardCopyOptions { All, Values, Formatting, AsCells, AsDisplayed, AsStringFormat, Clear, ColumnHeaders, RowHeaders }
+
+    public enum ClipboardPasteOptions { All, Values, Formatting }
+
+    public enum AutoFitType { Cell, CellWithHeader, FillRemainingSpace, BlockRow, FitToLastColumn }
+
+    public enum SelectionPolicy { Single, Range, MultiRange }
+
+    public enum SelectionUnit { Cell, Row, Column }
+
+    public enum SpreadEditAction { None, Commit, Cancel, CancelEdit, EnterKey }
+
+    public enum SpreadGridCommandResult { Complete, Failed }
+
+    public enum ClearMode { ClearValues, DeleteRows }
+
+    public enum KeyboardNavigationOption { Normal, RuntimeEdit }
+}

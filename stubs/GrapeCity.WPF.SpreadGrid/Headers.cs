@@ -1,0 +1,205 @@
+// Stand-in for the spread grid's cell areas (GrapeCity.WPF.SpreadGrid): the cells of the grid and of
+// its column and row headers, addressed by row and column.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GrapeCity.Windows.SpreadGrid.Data;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    /// <summary>The cells of an area by row and column, or the cells of one row by column.</summary>
+    public class CellCollection : IEnumerable<Cell>
+    {
+        private readonly RowCollection _rows;
+        private readonly ColumnCollection _columns;
+        private readonly Row _row;
+
+        internal CellCollection(RowCollection rows, ColumnCollection columns)
+        {
+            _rows = rows;
+            _columns = columns;
+        }
+
+        internal CellCollection(Row row)
+        {
+            _row = row;
+        }
+
+        private IEnumerable<Row> AreaRows
+        {
+            get { return _row != null ? new[] { _row } : (IEnumerable<Row>)_rows; }
+        }
+
+        private ColumnCollection AreaColumns
+        {
+            get { return _row != null ? _row.Columns : _columns; }
+        }
+
+        public Cell this[int column]
+        {
+            get { return _row.GetCell(AreaColumns[column]); }
+        }
+
+        public Cell this[string columnName]
+        {
+            get { return _row.GetCell(AreaColumns[columnName]); }
+        }
+
+        public int Count
+        {
+            get { return AreaColumns == null ? 0 : AreaRows.Count() * AreaColumns.Count; }
+        }
+
+        public Cell this[int row, int column]
+        {
+            get { return _rows[row].GetCell(_columns[column]); }
+        }
+
+        public Cell this[int row, string columnName]
+        {
+            get { return _rows[row].GetCell(_columns[columnName]); }
+        }
+
+        public Cell this[CellPosition position]
+        {
+            get { return this[position.Row, position.Column]; }
+        }
+
+        public ColumnCollection Columns
+        {
+            get { return AreaColumns; }
+        }
+
+        public IEnumerator<Cell> GetEnumerator()
+        {
+            if (AreaColumns == null) { yield break; }
+            foreach (Row row in AreaRows)
+            {
+                foreach (Column column in AreaColumns)
+                {
+                    yield return row.GetCell(column);
+                }
+            }
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    /// <summary>A header area: its own rows or columns crossed with the grid's.</summary>
+    public abstract class HeaderArea
+    {
+        internal HeaderArea(RowCollection rows, ColumnCollection columns)
+        {
+            Rows = rows;
+            Columns = columns;
+            Cells = new CellCollection(rows, columns);
+            IsVisible = true;
+        }
+
+        public RowCollection Rows { get; private set; }
+
+        public ColumnCollection Columns { get; private set; }
+
+        public CellCollection Cells { get; private set; }
+
+        public Cell this[int row, int column]
+        {
+            get { return Cells[row, column]; }
+        }
+
+        public bool IsVisible { get; set; }
+
+        public int RowCount
+        {
+            get { return Rows.Count; }
+            set { Rows.SetCount(value); }
+        }
+
+        public int ColumnCount
+        {
+            get { return Columns.Count; }
+            set { Columns.SetCount(value); }
+        }
+
+        public void SetBorder(CellRange range, BorderLine line, SetBorderOptions options)
+        {
+            SetBorder(Cells, Rows.Count, Columns.Count, range, line, options);
+        }
+
+        /// <summary>Sets the line on the range's outer edge named by the options, or on every edge.</summary>
+        internal static void SetBorder(CellCollection cells, int rowCount, int columnCount, CellRange range, BorderLine line, SetBorderOptions options)
+        {
+            int rowFrom = range.Row < 0 ? 0 : range.Row;
+            int rowTo = range.Row < 0 || range.RowCount < 0 ? rowCount : Math.Min(rowCount, range.Row + range.RowCount);
+            int colFrom = range.Column < 0 ? 0 : range.Column;
+            int colTo = range.Column < 0 || range.ColumnCount < 0 ? columnCount : Math.Min(columnCount, range.Column + range.ColumnCount);
+            for (int r = rowFrom; r < rowTo; r++)
+            {
+                for (int c = colFrom; c < colTo; c++)
+                {
+                    Cell cell = cells[r, c];
+                    switch (options)
+                    {
+                        case SetBorderOptions.Left: if (c == colFrom) { cell.BorderLeft = line; } break;
+                        case SetBorderOptions.Right: if (c == colTo - 1) { cell.BorderRight = line; } break;
+                        case SetBorderOptions.Top: if (r == rowFrom) { cell.BorderTop = line; } break;
+                        case SetBorderOptions.Bottom: if (r == rowTo - 1) { cell.BorderBottom = line; } break;
+                        default:
+                            cell.BorderLeft = cell.BorderRight = cell.BorderTop = cell.BorderBottom = line;
+                            break;
+                    }
+                }
+            }
+        }
+    }
+
+    public class ColumnHeader : HeaderArea
+    {
+        internal ColumnHeader(ColumnCollection columns) : base(new RowCollection(columns), columns)
+        {
+            Rows.Add(new Row());
+        }
+    }
+
+    /// <summary>The group header or footer row of a column.</summary>
+    public class GroupArea : HeaderArea
+    {
+        internal GroupArea(ColumnCollection columns) : base(new RowCollection(columns ?? new ColumnCollection()), columns ?? new ColumnCollection())
+        {
+            Rows.Add(new Row());
+        }
+    }
+
+    public class RowHeader : HeaderArea
+    {
+        internal RowHeader(RowCollection rows) : base(rows, new ColumnCollection())
+        {
+            Columns.Add(new Column());
+        }
+    }
+}
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    /// <summary>The corner above the row header: one cell.</summary>
+    public class CornerHeader
+    {
+        public const int X = 0;
+        public const int Y = 0;
+
+        private readonly HeaderArea _area = new ColumnHeader(new ColumnCollection { new Column() });
+
+        public Cell this[int row, int column]
+        {
+            get { return _area[row, column]; }
+        }
+    }
+
+    /// <summary>A set of default cell settings.</summary>
+    public class SpreadStyle : SpreadElement
+    {
+    }
+}

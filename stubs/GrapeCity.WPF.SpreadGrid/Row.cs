@@ -1,0 +1,169 @@
+// Stand-in for the spread grid's rows (GrapeCity.WPF.SpreadGrid): each row keeps its cells, one
+// per column, and the data item it shows.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows.Media;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public class Row : SpreadBand
+    {
+        private readonly Dictionary<Column, Cell> _cells = new Dictionary<Column, Cell>();
+
+        public Row()
+        {
+            Cells = new CellCollection(this);
+        }
+
+        internal RowCollection Owner { get; set; }
+
+        public override int Index
+        {
+            get { return Owner == null ? -1 : Owner.IndexOf(this); }
+        }
+
+        public CellCollection Cells { get; private set; }
+
+        public object DataContext { get; set; }
+
+        public object DataItem
+        {
+            get { return DataContext; }
+        }
+
+        public bool IsNewRow { get; internal set; }
+
+        internal bool IsModified { get; set; }
+
+        public double Height { get; set; }
+
+        public CellRange ToCellRange()
+        {
+            return new CellRange(Index, -1, 1, -1);
+        }
+
+        internal Cell GetCell(Column column)
+        {
+            Cell cell;
+            if (!_cells.TryGetValue(column, out cell))
+            {
+                cell = new Cell(this, column);
+                _cells.Add(column, cell);
+            }
+            return cell;
+        }
+
+        internal ColumnCollection Columns
+        {
+            get { return Owner == null ? null : Owner.Columns; }
+        }
+    }
+
+    public class RowCollection : Collection<Row>
+    {
+        internal RowCollection(ColumnCollection columns)
+        {
+            Columns = columns;
+        }
+
+        public void CommitNew()
+        {
+            foreach (Row row in this) { row.IsNewRow = false; }
+        }
+
+        public void InsertUnboundRow(int index, int count)
+        {
+            Insert(index, count);
+        }
+
+        public void Move(int oldIndex, int newIndex, int count)
+        {
+            var moved = new System.Collections.Generic.List<Row>();
+            for (int i = 0; i < count; i++)
+            {
+                moved.Add(this[oldIndex]);
+                RemoveAt(oldIndex);
+            }
+            for (int i = 0; i < moved.Count; i++)
+            {
+                Insert(newIndex + i, moved[i]);
+            }
+        }
+
+        internal ColumnCollection Columns { get; private set; }
+
+        internal event System.EventHandler<SpreadCollectionChangedEventArgs> Changed;
+
+        public Row AddNew()
+        {
+            var row = new Row();
+            Add(row);
+            return row;
+        }
+
+        public void Insert(int index, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Insert(index + i, new Row());
+            }
+        }
+
+        public void Remove(int index, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                RemoveAt(index);
+            }
+        }
+
+        internal void SetCount(int count)
+        {
+            while (Count > count) { RemoveAt(Count - 1); }
+            while (Count < count) { Add(new Row()); }
+        }
+
+        protected override void InsertItem(int index, Row item)
+        {
+            item.Owner = this;
+            base.InsertItem(index, item);
+            Raise(CollectionChangedAction.Add, index);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this[index].Owner = null;
+            base.RemoveItem(index);
+            Raise(CollectionChangedAction.Remove, index);
+        }
+
+        protected override void SetItem(int index, Row item)
+        {
+            this[index].Owner = null;
+            item.Owner = this;
+            base.SetItem(index, item);
+            Raise(CollectionChangedAction.Replace, index);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (Row row in this) { row.Owner = null; }
+            base.ClearItems();
+            Raise(CollectionChangedAction.Reset, -1);
+        }
+
+        private void Raise(CollectionChangedAction action, int index)
+        {
+            Changed?.Invoke(this, new SpreadCollectionChangedEventArgs(action, index));
+        }
+    }
+
+    public class AlternatingRow
+    {
+        public Brush Background { get; set; }
+    }
+
+    public class AlternatingRowCollection : Collection<AlternatingRow>
+    {
+    }
+}
