@@ -2,7 +2,6 @@
 // builds; the series keep the data source, member paths and trend-line choice it sets.
 using System.Collections;
 using System.Collections.ObjectModel;
-using System.Windows;
 using System.Windows.Controls;
 
 namespace Infragistics.Controls.Charts

@@ -1,5 +1,4 @@
 // Stand-in for the Infragistics dock manager event arguments.
-using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;

@@ -2,7 +2,6 @@
 // ribbon, the status bar and the content of a ribbon window together.
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 
@@ -37,10 +36,6 @@ namespace Infragistics.Windows.Ribbon
     public class RibbonGroup : ItemsControl
     {
         public string Caption { get; set; }
-    }
-
-    public class XamRibbonWindow : Window
-    {
     }
 
     public class RibbonWindowContentHost : ContentControl
