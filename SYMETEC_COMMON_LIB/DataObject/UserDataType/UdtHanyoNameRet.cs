@@ -31,5 +31,23 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 汎用名称種別
+        /// </summary>
+        [DataMember]
+        public int? HANYO_NAME_TYPE { get; set; }
+
+        /// <summary>
+        /// キーNo
+        /// </summary>
+        [DataMember]
+        public int? KEY_NO { get; set; }
+
+        /// <summary>
+        /// 見出し行フラグ
+        /// </summary>
+        [DataMember]
+        public bool? HEADER_FLG { get; set; }
     }
 }

@@ -14,6 +14,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
         private bool isExpanded;
         private bool isSelected;
         private bool? isChecked = false;
+        private bool isEnabled = true;
 
         /// <summary>
         /// コンストラクタ
@@ -88,6 +89,25 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
                 OnPropertyChanged(nameof(IsSelected));
             }
         }
+
+        /// <summary>
+        /// 操作可否
+        /// </summary>
+        public bool IsEnabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value) return;
+                isEnabled = value;
+                OnPropertyChanged(nameof(IsEnabled));
+            }
+        }
+
+        /// <summary>
+        /// 階層の深さ（ルートが0）
+        /// </summary>
+        public int Depth { get; set; }
 
         /// <summary>
         /// チェック時に子ノードへチェック状態を反映するか

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace SYMETEC_COMMON_LIB.DataObject.Base
+{
+    /// <summary>
+    /// サーバとやり取りするデータ型（UserDataType）の基底クラス
+    /// </summary>
+    [DataContract]
+    public class KUserDataTypeBase : KViewModelBase
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace SYMETEC_COMMON_LIB.DataObject.Base
+{
+    /// <summary>
+    /// ViewModelの基底クラス（プロパティ変更通知）
+    /// </summary>
+    [DataContract]
+    public class KViewModelBase : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// プロパティ変更通知
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// プロパティ変更を通知します。
+        /// </summary>
+        /// <param name="propertyName">プロパティ名</param>
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
