@@ -5,7 +5,7 @@ using System.Reflection;
 namespace K_ESCOMPASS_CLIENT_USER
 {
     /// <summary>
-    /// Excel（インストールされたアプリケーション）による保存
+    /// Excel（インストールされたアプリケーション）によるブックの保存・印刷・表示
     /// </summary>
     public static class ExcelSave
     {
@@ -19,22 +19,56 @@ namespace K_ESCOMPASS_CLIENT_USER
         /// <param name="pdfFilePath">出力する PDF ファイル</param>
         public static void SaveAsPdf(string excelFilePath, string pdfFilePath)
         {
+            WithBook(excelFilePath, book => Call(book, "ExportAsFixedFormat", XL_TYPE_PDF, pdfFilePath));
+        }
+
+        /// <summary>
+        /// Excel ブックを既定のプリンタで印刷する
+        /// </summary>
+        /// <param name="excelFilePath">Excel ファイル</param>
+        /// <returns>印刷したか（ファイルがなければ false）。Excel が使えなければ例外</returns>
+        public static bool PrintExcel(string excelFilePath)
+        {
+            if (!File.Exists(excelFilePath))
+                return false;
+            WithBook(excelFilePath, book => Call(book, "PrintOut"));
+            return true;
+        }
+
+        /// <summary>
+        /// Excel ブックを Excel で開いて表示する（閉じるのは利用者）
+        /// </summary>
+        /// <param name="excelFilePath">Excel ファイル</param>
+        public static void PreviewExcel(string excelFilePath)
+        {
+            object excel = StartExcel(excelFilePath);
+            Call(Get(excel, "Workbooks"), "Open", excelFilePath);
+            Set(excel, "Visible", true);
+        }
+
+        private static object StartExcel(string excelFilePath)
+        {
             if (!File.Exists(excelFilePath))
                 throw new FileNotFoundException("Excel ファイルがありません。", excelFilePath);
-
             Type excelType = Type.GetTypeFromProgID("Excel.Application");
             if (excelType == null)
                 throw new InvalidOperationException("Excel がインストールされていません。");
+            return Activator.CreateInstance(excelType);
+        }
 
-            object excel = Activator.CreateInstance(excelType);
+        /// <summary>
+        /// 見えない Excel でブックを開いて処理し、閉じて Excel を終える
+        /// </summary>
+        private static void WithBook(string excelFilePath, Action<object> work)
+        {
+            object excel = StartExcel(excelFilePath);
             try
             {
                 Set(excel, "DisplayAlerts", false);
-                object books = Get(excel, "Workbooks");
-                object book = Call(books, "Open", excelFilePath);
+                object book = Call(Get(excel, "Workbooks"), "Open", excelFilePath);
                 try
                 {
-                    Call(book, "ExportAsFixedFormat", XL_TYPE_PDF, pdfFilePath);
+                    work(book);
                 }
                 finally
                 {

@@ -1,18 +1,19 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using K_BH_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_BH_COMMON_LIB.DataObject.WebService
 {
     /// <summary>
-    /// サーバーの建物情報リスト（利用者ごと）
+    /// 建物情報の利用者リスト
     /// </summary>
     [DataContract]
     public class WsUserInfList
     {
         /// <summary>
-        /// 建物情報
+        /// 利用者マスタ
         /// </summary>
         [DataMember]
-        public List<object> UserInfList { get; set; } = new List<object>();
+        public IEnumerable<UdtReadUserListRet_DALRIVO> MstUserInf { get; set; }
     }
 }
