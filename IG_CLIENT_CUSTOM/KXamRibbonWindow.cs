@@ -1,13 +1,14 @@
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Infragistics.Windows.Ribbon;
+using SYMETEC_COMMON_LIB.Constant;
 
 namespace IG_CLIENT_CUSTOM
 {
     /// <summary>
-    /// KXamRibbonWindow XamRibbonWindow継承．画面の基底ウィンドウ．
+    /// KXamRibbonWindow Window継承．画面の基底ウィンドウ(内容はRibbonWindowContentHost)．
     /// </summary>
-    public class KXamRibbonWindow : XamRibbonWindow
+    public class KXamRibbonWindow : Window
     {
         /// <summary>
         /// コンストラクタ
@@ -40,6 +41,15 @@ namespace IG_CLIENT_CUSTOM
         /// </summary>
         public virtual void setWindowText()
         {
+        }
+
+        /// <summary>
+        /// 画面のデータを更新する．基底の画面には更新するデータがない．
+        /// </summary>
+        /// <returns>処理結果</returns>
+        protected virtual Task<CommonConstant.RESULT> updateData()
+        {
+            return Task.FromResult(CommonConstant.RESULT.OK);
         }
 
         /// <summary>

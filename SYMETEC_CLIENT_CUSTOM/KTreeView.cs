@@ -14,6 +14,38 @@ namespace SYMETEC_CLIENT_CUSTOM
         private bool isSelectedCanceling;
 
         /// <summary>
+        /// 選択ノードのTreeViewItem(未選択・未生成はnull)
+        /// </summary>
+        public TreeViewItem SelectedNode
+        {
+            get { return this.SelectedItem == null ? null : this.FindContainer(this, this.SelectedItem); }
+        }
+
+        /// <summary>
+        /// 選択ノードの最上位階層での位置(最上位のノードでなければ-1)
+        /// </summary>
+        public int SelectedIndex
+        {
+            get { return this.SelectedItem == null ? -1 : this.Items.IndexOf(this.SelectedItem); }
+        }
+
+        /// <summary>
+        /// 先頭のノードを選択する
+        /// </summary>
+        public void SetFirstSelected()
+        {
+            if (this.Items.Count == 0)
+            {
+                return;
+            }
+            this.UpdateLayout();
+            if (this.ItemContainerGenerator.ContainerFromIndex(0) is TreeViewItem first)
+            {
+                first.IsSelected = true;
+            }
+        }
+
+        /// <summary>
         /// 選択を指定のノードに戻す．
         /// 戻す間のSelectedItemChangedはハンドラへ通知しない．
         /// </summary>
