@@ -118,6 +118,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
         }
 
+        /// <summary>The value as a whole number; setting writes a whole number (as Long).</summary>
+        public long Int64
+        {
+            get { return Long; }
+            set { Long = value; }
+        }
+
         /// <summary>Writes a whole number.</summary>
         public long Long
         {

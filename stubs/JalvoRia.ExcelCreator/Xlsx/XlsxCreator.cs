@@ -173,6 +173,34 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 ErrorNo = ErrorNo.NotSupported;
         }
 
+        /// <summary>Opens <paramref name="fileName"/> to work on it (as ReadBook).</summary>
+        public void ReadXlsxFile(string fileName) => ReadBook(fileName);
+
+        /// <summary>Opens <paramref name="fileName"/> to work on it (as OpenBook without overlay).</summary>
+        public void Open(string fileName) => OpenBook(fileName, string.Empty);
+
+        /// <summary>Writes the open book to <paramref name="fileName"/>; the book stays open.</summary>
+        public void WriteXlsxFile(string fileName)
+        {
+            if (book == null)
+            {
+                ErrorNo = ErrorNo.BookNotOpen;
+                return;
+            }
+            ErrorNo = ErrorNo.NoError;
+            Write(() => book.SaveAs(fileName, false, FullCalcOnLoad));
+        }
+
+        /// <summary>Writes the open book to <paramref name="fileName"/> and closes it.</summary>
+        public void Save(string fileName)
+        {
+            WriteXlsxFile(fileName);
+            Release();
+        }
+
+        /// <summary>Closes the book without writing it.</summary>
+        public void ReadFileClose() => CloseBook(false);
+
         private void Write(Action save)
         {
             try
