@@ -1,13 +1,12 @@
 // Stand-in for the Infragistics calculation manager: evaluates the client's arithmetic formulas
 // (+ - * / ^ and brackets) with ClosedXML's Excel formula engine.
 using System;
-using System.Windows;
 using ClosedXML.Excel;
 using Infragistics.Calculations.Engine;
 
 namespace Infragistics.Calculations
 {
-    public class XamCalculationManager : FrameworkElement
+    public class XamCalculationManager
     {
         /// <summary>Evaluates the formula; a formula that cannot be parsed or evaluated gives an error value.</summary>
         public CalculationValue CalculateFormula(string formula)

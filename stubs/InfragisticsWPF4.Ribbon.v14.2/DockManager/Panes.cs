@@ -24,6 +24,26 @@ namespace Infragistics.Windows.DockManager
 
         internal long LastActivation { get; private set; }
 
+        /// <summary>The content panes below the node, in the order of the logical tree.</summary>
+        internal static List<ContentPane> Below(DependencyObject root)
+        {
+            var found = new List<ContentPane>();
+            Collect(root, found);
+            return found;
+        }
+
+        /// <summary>The pane below the node that was activated last.</summary>
+        internal static ContentPane LastActivatedBelow(DependencyObject root) =>
+            Below(root).Where(p => p.LastActivation > 0).OrderByDescending(p => p.LastActivation).FirstOrDefault();
+
+        private static void Collect(object node, List<ContentPane> found)
+        {
+            if (node is ContentPane pane) found.Add(pane);
+            if (node is DependencyObject d)
+                foreach (object child in LogicalTreeHelper.GetChildren(d))
+                    Collect(child, found);
+        }
+
         /// <summary>Makes this pane the active one of its host and gives it the keyboard focus.</summary>
         public bool Activate()
         {
@@ -79,23 +99,7 @@ namespace Infragistics.Windows.DockManager
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
 
         /// <summary>The document pane in this host that was activated last.</summary>
-        public ContentPane ActiveDocument
-        {
-            get
-            {
-                var found = new List<ContentPane>();
-                Collect(this, found);
-                return found.Where(p => p.LastActivation > 0).OrderByDescending(p => p.LastActivation).FirstOrDefault();
-            }
-        }
-
-        private static void Collect(object node, List<ContentPane> found)
-        {
-            if (node is ContentPane pane) found.Add(pane);
-            if (node is DependencyObject d)
-                foreach (object child in LogicalTreeHelper.GetChildren(d))
-                    Collect(child, found);
-        }
+        public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this);
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
     }

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Windows.DockManager.Events;
@@ -40,20 +39,10 @@ namespace Infragistics.Windows.DockManager
         public static Size GetFloatingSize(DependencyObject d) => (Size)d.GetValue(FloatingSizeProperty);
 
         /// <summary>The content panes below this dock manager, in the order of the logical tree.</summary>
-        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order)
-        {
-            var found = new List<ContentPane>();
-            Collect(this, found);
-            return found;
-        }
+        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order) => ContentPane.Below(this);
 
-        private static void Collect(object node, List<ContentPane> found)
-        {
-            if (node is ContentPane pane) found.Add(pane);
-            if (node is DependencyObject d)
-                foreach (object child in LogicalTreeHelper.GetChildren(d).Cast<object>().ToList())
-                    Collect(child, found);
-        }
+        /// <summary>The pane below this dock manager that was activated last.</summary>
+        public ContentPane ActivePane => ContentPane.LastActivatedBelow(this);
 
         protected override IEnumerator LogicalChildren
         {
