@@ -724,15 +724,6 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
-        /// K0E0_GET_MST_SEDAI_KANRI_DETAIL_NORMAL の処理結果
-        /// </summary>
-        public enum K0E0_GET_MST_SEDAI_KANRI_DETAIL_NORMAL
-        {
-            /// <summary>正常</summary>
-            SUCCESS,
-        }
-
-        /// <summary>
         /// K0E0_GET_MST_SHUMOKU_LIST の処理結果
         /// </summary>
         public enum K0E0_GET_MST_SHUMOKU_LIST
@@ -1222,5 +1213,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>異常</summary>
             ERROR,
         }
+
+        /// <summary>
+        /// K0E0_GET_MST_SEDAI_KANRI_DETAIL の正常
+        /// </summary>
+        public const K0E0_GET_MST_SEDAI_KANRI_DETAIL K0E0_GET_MST_SEDAI_KANRI_DETAIL_NORMAL = K0E0_GET_MST_SEDAI_KANRI_DETAIL.SUCCESS;
     }
 }
