@@ -133,7 +133,7 @@ namespace SYMETEC_COMMON_LIB.Utility
         /// <summary>
         /// オブジェクトの複製を作成します。（DataContract の属性に従ってシリアライズし、復元します）
         /// </summary>
-        public static T DeepCopy<T>(T source)
+        public static T DeepCopy<T>(this T source)
         {
             if (source == null)
             {

@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
+using Xunit;
+using T = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE;
+
+namespace Tests.ClientLib
+{
+    public class CommonUtilityTest
+    {
+        [Theory]
+        [InlineData("987.65", 0, T.ROUNDING, "988")]
+        [InlineData("-987.5", 0, T.ROUND, "-988")]
+        [InlineData("987.61", 0, T.ROUNDING_UP, "988")]
+        [InlineData("-987.61", 0, T.ROUND_UP, "-988")]
+        [InlineData("987.69", 0, T.ROUNDING_DOWN, "987")]
+        [InlineData("-987.69", 0, T.TRUNCATION, "-987")]
+        [InlineData("0.123456", 4, T.NONE, "0.1234")]
+        [InlineData("2.5", 0, T.BANKERS_ROUNDING, "2")]
+        [InlineData("800.2", 0, T.Ceiling, "801")]
+        [InlineData("-800.2", 0, T.Ceiling, "-800")]
+        [InlineData("-800.2", 0, T.Floor, "-801")]
+        [InlineData("12.50", 1, T.TRAIL_ZERO, "12.5")]
+        public void EffectiveDigitRoundsToTheGivenDecimals(string value, int digit, T type, string expected)
+        {
+            decimal? result = CommonUtility.EffectiveDigit(decimal.Parse(value), digit, type);
+
+            Assert.Equal(expected, result.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void ChecksAndCopiesFollowTheRules()
+        {
+            Assert.Equal(6, CommonUtility.CheckStrLenB("内訳ab", 6));
+            Assert.Equal(-1, CommonUtility.CheckStrLenB("内訳abc", 6));
+            Assert.Equal(-1, CommonUtility.CheckStrLen("1234567", 6));
+            Assert.Equal(new List<string> { "内訳", "明細", "a" }, CommonUtility.SplitString("内訳明細a", 4));
+            Assert.Equal(CommonUtility.CHECK_NUM_RANGE_RET.LESS_THAN_MIN_VALUE, CommonUtility.CheckNumRange(0, 1, int.MaxValue));
+            Assert.Equal(CommonUtility.CHECK_NUM_RANGE_RET.OVER_THAN_MAX_VALUE, 10L.CheckNumRange(1L, 9L));
+
+            var row = new UdtMstHasuKbnDetail { HASU_CHOSEI_CD = "K1", HANI_MIN = 0m, UPDATE_CD = "U" };
+            var copy = row.DeepCopy();
+            Assert.NotSame(row, copy);
+            Assert.True(CommonUtility.CompareDataObject(row, copy));
+            copy.UPDATE_CD = null;
+            Assert.False(CommonUtility.CompareDataObject(row, copy));
+            Assert.True(CommonUtility.CompareDataObject(row, copy, new List<string> { CommonUtility.GetPropertyName(() => row.UPDATE_CD) }));
+        }
+    }
+}
