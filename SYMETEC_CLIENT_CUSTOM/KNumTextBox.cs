@@ -1,14 +1,12 @@
 using System.Globalization;
-using System.Linq;
-using System.Windows;
 using System.Windows.Input;
 
 namespace SYMETEC_CLIENT_CUSTOM
 {
     /// <summary>
-    /// 数値入力テキストボックス KTextBox継承
+    /// 数値入力テキストボックス．数値に使う文字だけを入力・貼り付けできる．
     /// </summary>
-    public class KNumTextBox : KTextBox
+    public class KNumTextBox : KLimitCharTextBox
     {
         /// <summary>
         /// 入力可能文字
@@ -20,9 +18,9 @@ namespace SYMETEC_CLIENT_CUSTOM
         /// </summary>
         public KNumTextBox()
         {
+            this.LimitedChars = NUMBER_CHARS;
             // Numbers are typed directly; the IME would hand over full-width text.
             InputMethod.SetIsInputMethodEnabled(this, false);
-            DataObject.AddPastingHandler(this, this.OnPasting);
         }
 
         /// <summary>
@@ -38,34 +36,6 @@ namespace SYMETEC_CLIENT_CUSTOM
             }
             decimal value;
             return decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value);
-        }
-
-        /// <summary>
-        /// 文字入力時．数値に使う文字以外は入力しない．
-        /// </summary>
-        /// <param name="e"></param>
-        protected override void OnPreviewTextInput(TextCompositionEventArgs e)
-        {
-            if (!e.Text.All(c => NUMBER_CHARS.IndexOf(c) >= 0))
-            {
-                e.Handled = true;
-                return;
-            }
-            base.OnPreviewTextInput(e);
-        }
-
-        /// <summary>
-        /// 貼り付け時．数値に使う文字以外を含む文字列は貼り付けない．
-        /// </summary>
-        private void OnPasting(object sender, DataObjectPastingEventArgs e)
-        {
-            string text = e.DataObject.GetDataPresent(DataFormats.UnicodeText)
-                ? e.DataObject.GetData(DataFormats.UnicodeText) as string
-                : null;
-            if (text == null || !text.Trim().All(c => NUMBER_CHARS.IndexOf(c) >= 0))
-            {
-                e.CancelCommand();
-            }
         }
 
         /// <summary>
