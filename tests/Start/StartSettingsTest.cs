@@ -14,7 +14,7 @@ namespace Tests.Start
     /// </summary>
     public class StartSettingsTest
     {
-        private static readonly Assembly Client = Assembly.LoadFrom(FindClient());
+        internal static readonly Assembly Client = Assembly.LoadFrom(FindClient());
 
         private static string FindClient()
         {
@@ -29,11 +29,18 @@ namespace Tests.Start
             throw new FileNotFoundException("004_KESCOMPASSCLIENT is not built");
         }
 
-        private static object Setting(string name)
+        internal static object Setting(string name)
         {
             var settings = Client.GetType("K_ESCOMPASS_CLIENT.Properties.Settings");
             var instance = settings.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
             return settings.GetProperty(name).GetValue(instance);
+        }
+
+        internal static void SetSetting(string name, object value)
+        {
+            var settings = Client.GetType("K_ESCOMPASS_CLIENT.Properties.Settings");
+            var instance = settings.GetProperty("Default", BindingFlags.Public | BindingFlags.Static).GetValue(null);
+            settings.GetProperty(name).SetValue(instance, value);
         }
 
         [Fact]

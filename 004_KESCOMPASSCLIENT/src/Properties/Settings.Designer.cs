@@ -1009,5 +1009,1265 @@ namespace K_ESCOMPASS_CLIENT.Properties {
                 this["KBL_LOGIN_ID"] = value;
             }
         }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BUZAI_UPDATE_MODE1_COMMENT {
+            get {
+                return ((string)(this["BUZAI_UPDATE_MODE1_COMMENT"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_COMMENT"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KOHISHUBETSU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KOHISHUBETSU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KOHISHUBETSU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_BUGAKARI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_BUGAKARI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_BUGAKARI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_MEISHO {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_MEISHO"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KIKAKU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KIKAKU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KIKAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TEIKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TEIKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TEIKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KIJUNTANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KIJUNTANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KIJUNTANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TANI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TANI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TEIKAKERITSUCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KOHISHUBETSU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KOHISHUBETSU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KOHISHUBETSU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_BUGAKARI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_BUGAKARI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_BUGAKARI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_MEISHO_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_MEISHO_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_MEISHO_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KIKAKU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KIKAKU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KIKAKU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TEIKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TEIKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TEIKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_KIJUNTANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_KIJUNTANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_KIJUNTANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TANI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TANI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TANI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE1_TANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE1_TANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE1_TANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BUZAI_UPDATE_MODE2_COMMENT {
+            get {
+                return ((string)(this["BUZAI_UPDATE_MODE2_COMMENT"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_COMMENT"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KOHISHUBETSU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KOHISHUBETSU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KOHISHUBETSU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_BUGAKARI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_BUGAKARI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_BUGAKARI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_MEISHO {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_MEISHO"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KIKAKU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KIKAKU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KIKAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TEIKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TEIKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TEIKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KIJUNTANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KIJUNTANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KIJUNTANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TANI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TANI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TEIKAKERITSUCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KOHISHUBETSU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KOHISHUBETSU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KOHISHUBETSU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_BUGAKARI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_BUGAKARI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_BUGAKARI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_MEISHO_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_MEISHO_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_MEISHO_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KIKAKU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KIKAKU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KIKAKU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TEIKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TEIKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TEIKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_KIJUNTANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_KIJUNTANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_KIJUNTANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TANI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TANI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TANI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE2_TANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE2_TANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE2_TANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BUZAI_UPDATE_MODE3_COMMENT {
+            get {
+                return ((string)(this["BUZAI_UPDATE_MODE3_COMMENT"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_COMMENT"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KOHISHUBETSU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KOHISHUBETSU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KOHISHUBETSU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_BUGAKARI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_BUGAKARI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_BUGAKARI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_MEISHO {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_MEISHO"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KIKAKU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KIKAKU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KIKAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TEIKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TEIKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TEIKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KIJUNTANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KIJUNTANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KIJUNTANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TANI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TANI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TEIKAKERITSUCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KOHISHUBETSU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KOHISHUBETSU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KOHISHUBETSU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_BUGAKARI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_BUGAKARI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_BUGAKARI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_MEISHO_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_MEISHO_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_MEISHO_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KIKAKU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KIKAKU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KIKAKU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TEIKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TEIKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TEIKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_KIJUNTANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_KIJUNTANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_KIJUNTANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TANI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TANI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TANI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE3_TANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE3_TANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE3_TANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BUZAI_UPDATE_MODE4_COMMENT {
+            get {
+                return ((string)(this["BUZAI_UPDATE_MODE4_COMMENT"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_COMMENT"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KOHISHUBETSU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KOHISHUBETSU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KOHISHUBETSU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_BUGAKARI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_BUGAKARI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_BUGAKARI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_MEISHO {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_MEISHO"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KIKAKU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KIKAKU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KIKAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TEIKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TEIKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TEIKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KIJUNTANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KIJUNTANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KIJUNTANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TANI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TANI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TEIKAKERITSUCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KOHISHUBETSU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KOHISHUBETSU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KOHISHUBETSU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_BUGAKARI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_BUGAKARI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_BUGAKARI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_MEISHO_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_MEISHO_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_MEISHO_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KIKAKU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KIKAKU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KIKAKU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TEIKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TEIKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TEIKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_KIJUNTANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_KIJUNTANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_KIJUNTANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TANI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TANI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TANI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE4_TANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE4_TANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE4_TANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BUZAI_UPDATE_MODE5_COMMENT {
+            get {
+                return ((string)(this["BUZAI_UPDATE_MODE5_COMMENT"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_COMMENT"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KOHISHUBETSU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KOHISHUBETSU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KOHISHUBETSU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_BUGAKARI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_BUGAKARI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_BUGAKARI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_MEISHO {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_MEISHO"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_MEISHO"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KIKAKU {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KIKAKU"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KIKAKU"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TEIKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TEIKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TEIKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KIJUNTANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KIJUNTANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KIJUNTANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TANI {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TANI"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TANI"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TANKA {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TANKA"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TANKA"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TEIKAKERITSUCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KOHISHUBETSU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KOHISHUBETSU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KOHISHUBETSU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_BUGAKARI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_BUGAKARI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_BUGAKARI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_MEISHO_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_MEISHO_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_MEISHO_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KIKAKU_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KIKAKU_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KIKAKU_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TEIKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TEIKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TEIKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_KIJUNTANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_KIJUNTANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_KIJUNTANKA_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TANI_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TANI_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TANI_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE_ONOFF"] = value;
+            }
+        }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BUZAI_UPDATE_MODE5_TANKA_ONOFF {
+            get {
+                return ((int)(this["BUZAI_UPDATE_MODE5_TANKA_ONOFF"]));
+            }
+            set {
+                this["BUZAI_UPDATE_MODE5_TANKA_ONOFF"] = value;
+            }
+        }
     }
 }

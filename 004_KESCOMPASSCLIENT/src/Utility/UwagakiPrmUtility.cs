@@ -44,9 +44,9 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 Buzai_update_meisho_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_MEISHO_ONOFF,
                 Buzai_update_kikaku_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_KIKAKU_ONOFF,
                 Buzai_update_teika_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_TEIKA_ONOFF,
-                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_TEIKA_ONOFF,
-                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_KIJUNTANKA_ONOFF,
-                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_TANI_ONOFF,
+                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_KIJUNTANKA_ONOFF,
+                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_TANI_ONOFF,
+                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_MEISHOTEKIYOCODE_ONOFF,
                 Buzai_update_tanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE1_TANKA_ONOFF,
             };
             // Add order decides list order. Keep the Mode values 1 to 5 in sequence so position
@@ -75,9 +75,9 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 Buzai_update_meisho_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_MEISHO_ONOFF,
                 Buzai_update_kikaku_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_KIKAKU_ONOFF,
                 Buzai_update_teika_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_TEIKA_ONOFF,
-                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_TEIKA_ONOFF,
-                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_KIJUNTANKA_ONOFF,
-                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_TANI_ONOFF,
+                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_KIJUNTANKA_ONOFF,
+                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_TANI_ONOFF,
+                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_MEISHOTEKIYOCODE_ONOFF,
                 Buzai_update_tanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE2_TANKA_ONOFF,
             };
             // Second element, Mode 2.
@@ -105,9 +105,9 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 Buzai_update_meisho_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_MEISHO_ONOFF,
                 Buzai_update_kikaku_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_KIKAKU_ONOFF,
                 Buzai_update_teika_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_TEIKA_ONOFF,
-                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_TEIKA_ONOFF,
-                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_KIJUNTANKA_ONOFF,
-                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_TANI_ONOFF,
+                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_KIJUNTANKA_ONOFF,
+                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_TANI_ONOFF,
+                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_MEISHOTEKIYOCODE_ONOFF,
                 Buzai_update_tanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE3_TANKA_ONOFF,
             };
             // Third element, Mode 3.
@@ -135,9 +135,9 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 Buzai_update_meisho_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_MEISHO_ONOFF,
                 Buzai_update_kikaku_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_KIKAKU_ONOFF,
                 Buzai_update_teika_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_TEIKA_ONOFF,
-                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_TEIKA_ONOFF,
-                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_KIJUNTANKA_ONOFF,
-                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_TANI_ONOFF,
+                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_KIJUNTANKA_ONOFF,
+                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_TANI_ONOFF,
+                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_MEISHOTEKIYOCODE_ONOFF,
                 Buzai_update_tanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE4_TANKA_ONOFF,
             };
             // Fourth element, Mode 4.
@@ -164,9 +164,9 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 Buzai_update_meisho_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_MEISHO_ONOFF,
                 Buzai_update_kikaku_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_KIKAKU_ONOFF,
                 Buzai_update_teika_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_TEIKA_ONOFF,
-                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_TEIKA_ONOFF,
-                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_KIJUNTANKA_ONOFF,
-                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_TANI_ONOFF,
+                Buzai_update_kijuntanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_KIJUNTANKA_ONOFF,
+                Buzai_update_tani_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_TANI_ONOFF,
+                Buzai_update_meishotekiyocode_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_MEISHOTEKIYOCODE_ONOFF,
                 Buzai_update_tanka_onoff = Properties.Settings.Default.BUZAI_UPDATE_MODE5_TANKA_ONOFF,
             };
             // Fifth and last element, Mode 5.
