@@ -138,6 +138,24 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// ツリー展開状態の変更（指定のノードとその子孫すべて）
+        /// </summary>
+        /// <param name="item">設定対象ノード</param>
+        /// <param name="flg">展開状態</param>
+        public void ChangeTreeExpanded(VmTree<T> item, bool flg)
+        {
+            item.IsExpanded = flg;
+            if (item.Children == null)
+            {
+                return;
+            }
+            foreach (var child in item.Children)
+            {
+                ChangeTreeExpanded(child, flg);
+            }
+        }
+
+        /// <summary>
         /// プロパティ変更を通知します。
         /// </summary>
         /// <param name="propertyName">プロパティ名</param>
