@@ -43,5 +43,41 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public long? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// ツリー階層（0：最上位）
+        /// </summary>
+        [DataMember]
+        public int? TREE_LEVEL { get; set; }
+
+        /// <summary>
+        /// 内訳種別区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SHUBETSU_KBN { get; set; }
+
+        /// <summary>
+        /// 状態区分
+        /// </summary>
+        [DataMember]
+        public int? STATUS_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳Noパス（"/"区切り）
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NO_PATH { get; set; }
+
+        /// <summary>
+        /// 空行フラグ
+        /// </summary>
+        [DataMember]
+        public bool? KARAGYO_FLG { get; set; }
     }
 }
