@@ -31,7 +31,7 @@ namespace Infragistics.Calculations
 
 namespace Infragistics.Calculations.Engine
 {
-    public class CalculationErrorValue
+    internal class CalculationErrorValue
     {
         public CalculationErrorValue(string message) { Message = message; }
         public string Message { get; }

@@ -8,11 +8,11 @@ using System.Windows;
 
 namespace Infragistics.Windows.DockManager
 {
-    internal sealed class LogicalChildren
+    internal sealed class LogicalChildren<T> where T : FrameworkElement
     {
         private readonly List<object> children = new List<object>();
 
-        public ObservableCollection<FrameworkElement> Collection { get; } = new ObservableCollection<FrameworkElement>();
+        public ObservableCollection<T> Collection { get; } = new ObservableCollection<T>();
 
         public LogicalChildren(System.Action<object> add, System.Action<object> remove)
         {

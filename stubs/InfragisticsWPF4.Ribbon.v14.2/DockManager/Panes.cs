@@ -73,11 +73,11 @@ namespace Infragistics.Windows.DockManager
     [ContentProperty("Panes")]
     public class SplitPane : FrameworkElement
     {
-        private readonly LogicalChildren panes;
+        private readonly LogicalChildren<FrameworkElement> panes;
 
         public SplitPane()
         {
-            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+            panes = new LogicalChildren<FrameworkElement>(AddLogicalChild, RemoveLogicalChild);
         }
 
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
@@ -89,14 +89,14 @@ namespace Infragistics.Windows.DockManager
     [ContentProperty("Panes")]
     public class DocumentContentHost : Control
     {
-        private readonly LogicalChildren panes;
+        private readonly LogicalChildren<SplitPane> panes;
 
         public DocumentContentHost()
         {
-            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+            panes = new LogicalChildren<SplitPane>(AddLogicalChild, RemoveLogicalChild);
         }
 
-        public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+        public ObservableCollection<SplitPane> Panes => panes.Collection;
 
         /// <summary>The document pane in this host that was activated last.</summary>
         public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this);

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Windows.DockManager.Events;
@@ -19,14 +20,14 @@ namespace Infragistics.Windows.DockManager
             DependencyProperty.RegisterAttached("FloatingSize", typeof(Size), typeof(XamDockManager),
                 new FrameworkPropertyMetadata(Size.Empty));
 
-        private readonly LogicalChildren panes;
+        private readonly LogicalChildren<SplitPane> panes;
 
         public XamDockManager()
         {
-            panes = new LogicalChildren(AddLogicalChild, RemoveLogicalChild);
+            panes = new LogicalChildren<SplitPane>(AddLogicalChild, RemoveLogicalChild);
         }
 
-        public ObservableCollection<FrameworkElement> Panes => panes.Collection;
+        public ObservableCollection<SplitPane> Panes => panes.Collection;
 
         public event RoutedPropertyChangedEventHandler<ContentPane> ActivePaneChanged;
         public event EventHandler<PaneToolWindowEventArgs> ToolWindowLoaded;
@@ -34,12 +35,11 @@ namespace Infragistics.Windows.DockManager
         public event EventHandler<PaneDragEndedEventArgs> PaneDragEnded;
 
         public static void SetInitialLocation(DependencyObject d, InitialPaneLocation value) => d.SetValue(InitialLocationProperty, value);
-        public static InitialPaneLocation GetInitialLocation(DependencyObject d) => (InitialPaneLocation)d.GetValue(InitialLocationProperty);
         public static void SetFloatingSize(DependencyObject d, Size value) => d.SetValue(FloatingSizeProperty, value);
-        public static Size GetFloatingSize(DependencyObject d) => (Size)d.GetValue(FloatingSizeProperty);
 
-        /// <summary>The content panes below this dock manager, in the order of the logical tree.</summary>
-        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order) => ContentPane.Below(this);
+        /// <summary>The content panes below this dock manager, the last activated first.</summary>
+        public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order) =>
+            ContentPane.Below(this).OrderByDescending(p => p.LastActivation);
 
         /// <summary>The pane below this dock manager that was activated last.</summary>
         public ContentPane ActivePane => ContentPane.LastActivatedBelow(this);

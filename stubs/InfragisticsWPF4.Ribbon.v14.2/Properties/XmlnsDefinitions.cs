@@ -4,6 +4,4 @@ using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://infragistics.com/Ribbon", "Infragistics.Windows.Ribbon")]
 [assembly: XmlnsDefinition("http://infragistics.com/DockManager", "Infragistics.Windows.DockManager")]
-[assembly: XmlnsDefinition("http://schemas.infragistics.com/xaml", "Infragistics.Windows.Ribbon")]
-[assembly: XmlnsDefinition("http://schemas.infragistics.com/xaml", "Infragistics.Windows.DockManager")]
 [assembly: XmlnsDefinition("http://schemas.infragistics.com/xaml", "Infragistics.Controls.Charts")]
