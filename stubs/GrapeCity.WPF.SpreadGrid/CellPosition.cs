@@ -78,6 +78,11 @@ namespace GrapeCity.Windows.SpreadGrid
         {
         }
 
+        /// <summary>The whole row.</summary>
+        public CellRange(int row) : this(row, -1, 1, -1)
+        {
+        }
+
         public int Row { get; private set; }
 
         public int Column { get; private set; }

@@ -3,7 +3,6 @@
 // cells' values, formulas and lock states, the column widths and the row heights.
 using System;
 using ClosedXML.Excel;
-using GrapeCity.Windows.SpreadGrid.Excel;
 
 namespace GrapeCity.Windows.SpreadGrid
 {

@@ -59,7 +59,7 @@ namespace GrapeCity.Windows.SpreadGrid
         }
     }
 
-    public class RowCollection : Collection<Row>
+    public class RowCollection : Data.Foundation.DataListBase<Row>
     {
         internal RowCollection(ColumnCollection columns)
         {

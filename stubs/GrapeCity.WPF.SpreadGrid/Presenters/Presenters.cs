@@ -16,6 +16,10 @@ namespace GrapeCity.Windows.SpreadGrid.Presenters
         public Cell Cell { get; set; }
     }
 
+    public class AutoFilterListBox : ListBox
+    {
+    }
+
     public class AutoFilterItem
     {
         public object Value { get; set; }

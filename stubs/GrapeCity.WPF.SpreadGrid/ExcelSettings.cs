@@ -1,5 +1,5 @@
 // Stand-in for the spread grid's Excel settings (GrapeCity.WPF.SpreadGrid).
-namespace GrapeCity.Windows.SpreadGrid.Excel
+namespace GrapeCity.Windows.SpreadGrid
 {
     public class ExcelOpenSettings
     {
