@@ -47,9 +47,10 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             get
             {
-                if (!_valueSet && Row.DataContext != null && Column.DataField != null)
+                DataField dataField = Column.EffectiveDataField;
+                if (!_valueSet && Row.DataContext != null && dataField != null)
                 {
-                    return Column.DataField.GetValue(Row.DataContext);
+                    return dataField.GetValue(Row.DataContext);
                 }
                 return _value;
             }
@@ -57,9 +58,10 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 _text = null;
                 Row.IsModified = true;
-                if (Row.DataContext != null && Column.DataField != null)
+                DataField dataField = Column.EffectiveDataField;
+                if (Row.DataContext != null && dataField != null)
                 {
-                    Column.DataField.SetValue(Row.DataContext, value);
+                    dataField.SetValue(Row.DataContext, value);
                     return;
                 }
                 _value = value;

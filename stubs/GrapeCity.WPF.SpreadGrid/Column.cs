@@ -26,6 +26,16 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public DataField DataField { get; set; }
 
+        /// <summary>The field cells read: DataField, else the path of the column's Binding.</summary>
+        internal DataField EffectiveDataField
+        {
+            get
+            {
+                var binding = Binding as System.Windows.Data.Binding;
+                return DataField ?? (binding != null && binding.Path != null ? new BindingDataField { Binding = binding } : null);
+            }
+        }
+
         public BindingBase Binding { get; set; }
 
         public BindingBase CellBinding { get; set; }

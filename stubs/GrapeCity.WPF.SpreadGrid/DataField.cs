@@ -2,6 +2,7 @@
 // cell values from the row's data item.
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;
@@ -31,6 +32,11 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public override object GetValue(object item)
         {
+            var row = item as DataRowView;
+            if (row != null && Binding != null && Binding.Path != null && row.Row.Table.Columns.Contains(Binding.Path.Path))
+            {
+                return row[Binding.Path.Path];
+            }
             PropertyInfo property;
             object owner = Resolve(item, out property);
             return property == null ? null : property.GetValue(owner, null);
@@ -38,6 +44,12 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public override void SetValue(object item, object value)
         {
+            var row = item as DataRowView;
+            if (row != null && Binding != null && Binding.Path != null && row.Row.Table.Columns.Contains(Binding.Path.Path))
+            {
+                row[Binding.Path.Path] = value ?? DBNull.Value;
+                return;
+            }
             PropertyInfo property;
             object owner = Resolve(item, out property);
             if (property != null && property.CanWrite)
