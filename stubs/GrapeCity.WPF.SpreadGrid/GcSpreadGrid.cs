@@ -44,33 +44,33 @@ namespace GrapeCity.Windows.SpreadGrid
             NewRowIndex = -1;
         }
 
-        public ColumnCollection Columns { get; private set; }
+        public ColumnCollection Columns { get; }
 
-        public RowCollection Rows { get; private set; }
+        public RowCollection Rows { get; }
 
-        public CellCollection Cells { get; private set; }
+        public CellCollection Cells { get; }
 
-        public ColumnHeader ColumnHeader { get; private set; }
+        public ColumnHeader ColumnHeader { get; }
 
-        public RowHeader RowHeader { get; private set; }
+        public RowHeader RowHeader { get; }
 
-        public CornerHeader CornerHeader { get; private set; }
+        public CornerHeader CornerHeader { get; }
 
-        public AlternatingRowCollection AlternatingRows { get; private set; }
+        public AlternatingRowCollection AlternatingRows { get; }
 
-        public ReadOnlyCollection<CellRange> SelectedRanges { get; private set; }
+        public ReadOnlyCollection<CellRange> SelectedRanges { get; }
 
-        public SpreadSortDescriptionCollection SortDescriptions { get; private set; }
+        public SpreadSortDescriptionCollection SortDescriptions { get; }
 
-        public ObservableCollection<SpreadFilterDescription> FilterDescriptions { get; private set; }
+        public ObservableCollection<SpreadFilterDescription> FilterDescriptions { get; }
 
-        public ObservableCollection<SpreadGroupDescription> GroupDescriptions { get; private set; }
+        public ObservableCollection<SpreadGroupDescription> GroupDescriptions { get; }
 
-        public EditCommands EditCommands { get; private set; }
+        public EditCommands EditCommands { get; }
 
-        public NavigationCommands NavigationCommands { get; private set; }
+        public NavigationCommands NavigationCommands { get; }
 
-        public StickyTable StickyTable { get; private set; }
+        public StickyTable StickyTable { get; }
 
         public Cell this[int row, int column]
         {
