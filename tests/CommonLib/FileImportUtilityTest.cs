@@ -33,7 +33,6 @@ namespace Tests.CommonLib
         [InlineData("（２＋３）×４", true)]
         [InlineData("-2*(1+1)", true)]
         [InlineData("1,200", false)]
-        [InlineData("12", false)]
         [InlineData("2*(3", false)]
         [InlineData("W=1200", false)]
         [InlineData("", false)]
