@@ -65,13 +65,26 @@ namespace SYMETEC_COMMON_LIB.Utility
         /// <summary>
         /// フォルダの内容をZIPファイルに圧縮します。既存のZIPファイルは置き換えます。
         /// </summary>
-        public static void ZipDirectory(DirectoryInfo directory, FileInfo zipFile)
+        /// <returns>圧縮できた時 true</returns>
+        public static bool ZipDirectory(DirectoryInfo directory, FileInfo zipFile)
         {
-            if (File.Exists(zipFile.FullName))
+            try
             {
-                File.Delete(zipFile.FullName);
+                if (File.Exists(zipFile.FullName))
+                {
+                    File.Delete(zipFile.FullName);
+                }
+                ZipFile.CreateFromDirectory(directory.FullName, zipFile.FullName);
+                return true;
             }
-            ZipFile.CreateFromDirectory(directory.FullName, zipFile.FullName);
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
 
         /// <summary>

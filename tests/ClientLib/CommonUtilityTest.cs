@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using Xunit;
@@ -45,6 +46,25 @@ namespace Tests.ClientLib
             copy.UPDATE_CD = null;
             Assert.False(CommonUtility.CompareDataObject(row, copy));
             Assert.True(CommonUtility.CompareDataObject(row, copy, new List<string> { CommonUtility.GetPropertyName(() => row.UPDATE_CD) }));
+        }
+
+        [Fact]
+        public void ExportFilesAreNamedZippedAndUnzipped()
+        {
+            Assert.Equal("見積／明細：1.zip", FileUtility.UpdateFileNameZenkaku(FileUtility.UpdateFileName("見積/明細:1.zip. ")));
+
+            DirectoryInfo source = FileUtility.CreateTempDirectory();
+            DirectoryInfo target = FileUtility.CreateTempDirectory();
+            File.WriteAllText(Path.Combine(source.FullName, "a.txt"), "内訳");
+            var zip = new FileInfo(Path.Combine(target.FullName, "a.zip"));
+
+            Assert.True(FileUtility.ZipDirectory(source, zip));
+            Assert.True(FileUtility.UnzipFile(zip, Path.Combine(target.FullName, "out")));
+            Assert.Equal("内訳", File.ReadAllText(Path.Combine(target.FullName, "out", "a.txt")));
+            Assert.False(FileUtility.UnzipFile(new FileInfo(Path.Combine(source.FullName, "a.txt")), target));
+
+            source.Delete(true);
+            target.Delete(true);
         }
     }
 }
