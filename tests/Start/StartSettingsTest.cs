@@ -3,6 +3,8 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Resources;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using Xunit;
 
 namespace Tests.Start
@@ -12,6 +14,8 @@ namespace Tests.Start
     /// the theme list. The program is a WPF exe that the tests do not reference, so it is loaded
     /// from its build output.
     /// </summary>
+    // The program's settings and configuration are read by one test at a time.
+    [Collection("Start")]
     public class StartSettingsTest
     {
         internal static readonly Assembly Client = Assembly.LoadFrom(FindClient());
@@ -44,8 +48,17 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void StartReadsItsServerOptionFileAndThemeFromTheJoinedSettings()
+        public void StartReadsItsSystemServerOptionFileAndThemeFromTheJoinedSettings()
         {
+            // App: SYSTEM_LIB loaded by name; its splash screen and SYSTEM_TYPE
+            var systemLib = Assembly.Load("SYSTEM_LIB");
+            using (var resources = new ResourceReader(systemLib.GetManifestResourceStream("SYSTEM_LIB.g.resources")))
+            {
+                Assert.Contains("img/splashscreen.png", resources.Cast<DictionaryEntry>().Select(entry => (string)entry.Key));
+            }
+            object system = systemLib.CreateInstance("SYSTEM_LIB.SystemConstant");
+            Assert.Equal((int)ApplicationConstant.SYSTEM_TYPE.ES, (int)system.GetType().InvokeMember("SYSTEM_TYPE", BindingFlags.GetProperty, null, system, null));
+
             // App: client.BaseAddress = new Uri(string.Format(BASE_ADDRESS, STAND_ALONE_HOST))
             var baseAddress = new Uri(string.Format((string)Setting("BASE_ADDRESS"), (string)Setting("STAND_ALONE_HOST")));
             Assert.True(baseAddress.IsLoopback);

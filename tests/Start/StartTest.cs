@@ -14,6 +14,8 @@ namespace Tests.Start
     /// The program's start as App runs it: the HASP check, then the KBL licence client against the
     /// KBL server stand-in (stubs/KBLServer), which refuses.
     /// </summary>
+    // The program's settings and configuration are read by one test at a time.
+    [Collection("Start")]
     public class StartTest : IDisposable
     {
         private readonly Process server;

@@ -5,6 +5,8 @@ using Xunit;
 
 namespace Tests.Start
 {
+    // The program's settings and configuration are read by one test at a time.
+    [Collection("Start")]
     public class UwagakiPrmUtilityTest
     {
         // Each overwrite preset takes every on/off value from its own setting.
