@@ -93,6 +93,37 @@ namespace Tests.SpreadGrid
             }
         }
 
+        // The designer process (XDesProc.exe, a child of the host) asks the host for the owner of its
+        // dialogs over the channel named after the host's process id.
+        [Fact]
+        public void DesignerDomainGetsTheDialogOwnerFromTheHost()
+        {
+            string hostId = ParentProcessUtilities.GetParentProcess().Id.ToString();
+            string portName = GlobalCommands.Ipc_VSDesign_ServerPortName + "." + hostId;
+            var server = new IpcRemotingCommandServer(portName, portName, GlobalCommands.Ipc_VSDesign_ServerURI + "." + hostId);
+            server.CommandExecuted += (sender, e) =>
+            {
+                if (e.Command == GlobalCommands.OwnerHandlerNeeded) { e.ReturnValue = "4242"; }
+            };
+            server.StartServer();
+            AppDomain designer = AppDomain.CreateDomain(GlobalCommands.VS11_Designer_Process, null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                designer.DoCallBack(AskOwner);
+                Assert.Equal(4242L, (long)designer.GetData("owner"));
+            }
+            finally
+            {
+                AppDomain.Unload(designer);
+                server.StopServer();
+            }
+        }
+
+        private static void AskOwner()
+        {
+            AppDomain.CurrentDomain.SetData("owner", DialogOwnerHelper.GetOwnerHandler().ToInt64());
+        }
+
         [Fact]
         public void DesignerResourceStringsAreEmbedded()
         {
