@@ -112,8 +112,9 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public bool Contains(int row, int column)
         {
-            return (Row < 0 || (row >= Row && row < Row + RowCount))
-                && (Column < 0 || (column >= Column && column < Column + ColumnCount));
+            // A negative count reaches to the last row or column.
+            return (Row < 0 || (row >= Row && (RowCount < 0 || row < Row + RowCount)))
+                && (Column < 0 || (column >= Column && (ColumnCount < 0 || column < Column + ColumnCount)));
         }
     }
 }

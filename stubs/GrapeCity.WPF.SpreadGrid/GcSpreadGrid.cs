@@ -263,23 +263,24 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>The data items of the selected rows.</summary>
         public IList SelectedItems
         {
-            get
-            {
-                var items = new List<object>();
-                for (int i = 0; i < Rows.Count; i++)
-                {
-                    if (Rows[i].DataContext != null && _selectedRanges.Any(r => r.Contains(i, Math.Max(r.Column, 0))))
-                    {
-                        items.Add(Rows[i].DataContext);
-                    }
-                }
-                return items;
-            }
+            get { return Selection.RowSelections.Select(i => Rows[i].DataContext).Where(item => item != null).ToList(); }
+        }
+
+        public SpreadSelection Selection
+        {
+            get { return new SpreadSelection(this); }
         }
 
         public IList<Row> ModifiedRows
         {
             get { return Rows.Where(r => r.IsModified).ToList(); }
+        }
+
+        /// <summary>Writes the grid's edits back to its data items; the stand-in's cells already
+        /// write a bound row's item as they are set.</summary>
+        public void SaveObjData()
+        {
+            CommitEdit();
         }
 
         public int GetDataItemCount()
@@ -434,6 +435,30 @@ namespace GrapeCity.Windows.SpreadGrid
         private IEnumerable<Cell> RangeCells(int row, int column, int rowCount, int columnCount)
         {
             return RangeRows(row, column, rowCount, columnCount).SelectMany(line => line);
+        }
+    }
+}
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    /// <summary>The grid's selection seen by rows.</summary>
+    public class SpreadSelection
+    {
+        private readonly GcSpreadGrid _grid;
+
+        internal SpreadSelection(GcSpreadGrid grid)
+        {
+            _grid = grid;
+        }
+
+        /// <summary>The indexes of the rows that a selected range covers.</summary>
+        public IEnumerable<int> RowSelections
+        {
+            get
+            {
+                return Enumerable.Range(0, _grid.Rows.Count)
+                    .Where(i => _grid.SelectedRanges.Any(r => r.Contains(i, r.Column)));
+            }
         }
     }
 }
