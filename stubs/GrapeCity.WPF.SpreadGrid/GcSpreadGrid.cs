@@ -345,11 +345,6 @@ namespace GrapeCity.Windows.SpreadGrid
             _selectedRanges.Add(range);
         }
 
-        public void ClearSelection()
-        {
-            _selectedRanges.Clear();
-        }
-
         public void ClearRange(int row, int column, int rowCount, int columnCount, ClipboardCopyOptions options)
         {
             foreach (Cell cell in RangeCells(row, column, rowCount, columnCount))

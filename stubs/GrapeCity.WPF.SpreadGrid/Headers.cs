@@ -187,9 +187,6 @@ namespace GrapeCity.Windows.SpreadGrid
     /// <summary>The corner above the row header: one cell.</summary>
     public class CornerHeader
     {
-        public const int X = 0;
-        public const int Y = 0;
-
         private readonly HeaderArea _area = new ColumnHeader(new ColumnCollection { new Column() });
 
         public Cell this[int row, int column]
