@@ -103,5 +103,14 @@ namespace BRATEFEN.Utility
             Thread.CurrentThread.CurrentUICulture = culture;
             CultureInfo.DefaultThreadCurrentUICulture = culture;
         }
+
+        /// <summary>
+        /// サービスの URL 文字列を Uri にします。
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static Uri CreateUri(string url)
+        {
+            return new Uri(url);
+        }
     }
 }
