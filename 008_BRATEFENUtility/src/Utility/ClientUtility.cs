@@ -11,7 +11,7 @@ namespace BRATEFEN.Utility
     /// <summary>
     /// クライアント共通ユーティリティ
     /// </summary>
-    public static class ClientUtility
+    public class ClientUtility
     {
         /// <summary>
         /// ビジュアルツリーの子孫から指定型の最初の要素を探します（深さ優先）。
