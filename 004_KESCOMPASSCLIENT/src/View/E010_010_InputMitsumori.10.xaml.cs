@@ -3,34 +3,13 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using Infragistics.Controls.Menus;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Model;
-using IG_CLIENT_CUSTOM.Model.Input;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Input;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.FileOperation;
-using K_ESCOMPASS_COMMON_LIB.FileSystemProxy;
-using K_ESCOMPASS_COMMON_LIB.IG_View.TEMPLETE;
 using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_CUSTOM.IG_View.TEMPLETE;
-using K_ESCOMPASS_COMMON_LIB.User;
-using K_ESCOMPASS_CLIENT.Setting;
-using GrapeCity.Windows.SpreadGrid.SpreadSheet;
-using K_ESCOMPASS_COMMON_LIB.Models;
-using K_ESCOMPASS_CLIENT.Print;
-using K_ESCOMPASS_CLIENT.Service;
-using Symetec = SYMETEC_CLIENT_CUSTOM.Model.Input.Cstm.SymetecAccounting001Cstm;
-using Infragistics.Controls.Interactions;
 using Infragistics.Windows.Controls.Events;
 using System.Windows.Interop;
-using K_ESCOMPASS_CLIENT.View.SubWindow;
-using Service = K_ESCOMPASS_CLIENT.Service.SymetecAccounting.Mitsumori;
-using K_ESCOMPASS_CLIENT.VK;
 using System.Windows.Forms;
-using IG_CLIENT_CUSTOM.IG_View.TEMPLETE;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -40,11 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
         #region ActivePanel
-
-        /// <summary>
-        /// アクティブパネル
-        /// </summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
 
         #endregion
 

@@ -5,11 +5,7 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.DOBJ;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JsonObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
@@ -17,14 +13,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Properties;
 using BRATEFEN.Function;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.DataUtility;
-using K_ESCOMPASS_CLIENT_LIB.Client;
-using K_BH_CLIENT.DataUtility.Calculate;
-using K_BH_CLIENT.DataUtility;
-using PKG_K_ESCOMPASS_CLIENT_CUSTOM.DataUtility.Calculate;
-using K_ESCOMPASS_CLIENT_CUSTOM.CCMD;
 using SYMETEC_COMMON_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View

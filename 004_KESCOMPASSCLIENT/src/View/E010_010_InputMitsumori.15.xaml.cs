@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-using K_ESCOMPASS_CLIENT.LocalCtrl;
 
 using IG_CLIENT_CUSTOM;
 
@@ -25,8 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
         #region current panel
-
-        public E010_MitsumoriPanel ActivePanel { get; set; }
 
         #endregion
 

@@ -3,13 +3,11 @@ using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.DockManager.Events;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.ExcelOutput;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_KBL_LIB;
@@ -40,23 +38,9 @@ namespace K_ESCOMPASS_CLIENT.View {
     public partial class E010_010_InputMitsumori : KXamRibbonWindow {
 
         #region バインディングデータ
-        /// <summary>システム区分</summary>
-        public int SystemType { get; set; }
-        /// <summary>見積画面のViewModel</summary>
-        public VmMitsumoriInput MitViewModel { get; set; }
-        /// <summary>機能一覧</summary>
-        private IList<KeyValuePair<string, string>> dicFunction { get; set; }
-        /// <summary>お気に入りのツリー構造</summary>
-        private ObservableCollection<VmTree<VmOkiniiriItem>> okiniiriNode { get; set; }
         #endregion
 
         #region インスタンス変数
-        /// <summary>表示中パネル</summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
-        /// <summary>画面上のパネル群情報</summary>
-        public IList<DObjMitsumoriPanel> PanelList { get; set; }
-        /// <summary>色設定ボタン用のダイアログ</summary>
-        public KColorDialog colorDialog { get; set; }
         #endregion
 
         #region コンボボックス設定系

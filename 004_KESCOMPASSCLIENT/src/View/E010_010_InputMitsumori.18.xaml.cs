@@ -1,15 +1,12 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager.Events;
-using K_ESCOMPASS_CLIENT.Exceptions;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.KCK;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
 using System;
@@ -133,33 +130,12 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region アクティブパネル切り替え
-        /// <summary>
-        /// パネルのアクティブが切り替わったときの処理
-        /// </summary>
-        /// <param name="sender">呼び出し元オブジェクト</param>
-        /// <param name="e">イベント引数</param>
-        private async void docManager_ActivePaneChanged(object sender, RoutedPropertyChangedEventArgs<Infragistics.Windows.DockManager.ContentPane> e)
-        {
-        }
 
         #endregion
 
         #region サブルーチン
 
         #region 見積パネル全再描画
-        /// <summary>
-        /// 見積パネル全再描画
-        /// </summary>
-        /// <returns></returns>
-        public async Task<bool> ResetAllPanelAsyncViewAfterAsync()
-        {
-            return await Task<bool>.Run(() =>
-            {
-                // The check runs on a worker thread and reads panel state from there.
-                bool allView = ResetAllPanelAsyncViewAfter();
-                return allView;
-            });
-        }
 
         /// <summary>
         /// 見積パネル再描画チェック
@@ -450,23 +426,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region ペインウィンドウ閉じた時
-
-        /// <summary>
-        /// コンテンツペインが閉じるときの処理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void ContentPane_Closing(object sender, PaneClosingEventArgs e)
-        {
-            // クローズ状態チェック
-            var panel = ((E010_MitsumoriPanel)((Infragistics.Windows.DockManager.ContentPane)sender).Content);
-            // While a panel is already closing, another close request for its pane is refused.
-            if (panel.IsClosing == true)
-            {
-                e.Cancel = true;
-                return;
-            }
-        }
         #endregion
 
         #region ペインウィンドウでアクティブになったとき

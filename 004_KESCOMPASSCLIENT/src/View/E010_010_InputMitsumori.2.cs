@@ -12,27 +12,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using GrapeCity.QueryLanguage;
 using Infragistics.Windows.DockManager.Events;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.LinqQuery;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Function;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CUSTOM_CLIENT.Order;
-using BDATAENUM = K_ESCOMPASS_COMMON_LIB.BizDataEnum.ENUM_BIZDATA_SHIHARI;
-using BDATAENUM1 = K_ESCOMPASS_COMMON_LIB.BizDataEnum.ENUM_BIZDATA_SHIHARIBC;
 using MPTYPE = K_ESCOMPASS_CLIENT.Model.ENUM_MITSUMORI_NOUHIN_HINMEI;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CommonModel;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View

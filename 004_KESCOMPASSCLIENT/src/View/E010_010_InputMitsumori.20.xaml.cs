@@ -15,22 +15,15 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.CommonProc;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.KRibbonRow;
-using SYMETEC_COMMON_LIB.CommonUtil;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using SYMETEC_COMMON_LIB.WCF;
-using SYMETEC_CLIENT_CUSTOM.KRibbonRow.EditControl;
 using GC_CLIENT_CUSTOM;
 using K_BH_CLIENT;
 using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using ExcelCreator.Shared;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

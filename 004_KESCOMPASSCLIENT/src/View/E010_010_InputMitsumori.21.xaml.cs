@@ -2,17 +2,11 @@ using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_BH_CLIENT;
 using K_BH_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.LIB;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_USER.Model.State;
-using K_ESCOMPASS_CLIENT_USER.View.E010_Custom;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Entry;
-using SYMETEC_COMMON_LIB.Entry;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
 using System;
@@ -32,35 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
-        /// <summary>
-        /// 見積ビューモデル
-        /// </summary>
-        public VmMitsumoriInput MitViewModel { get; set; }
-
-        /// <summary>
-        /// 現在アクティブのパネル
-        /// </summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
-        
-        /// <summary>
-        /// 貼付時スプレッド連動変更フラグ
-        /// </summary>
-        public bool IkatsuChangeJudgedFlgForPaste { get; set; }
-
-        /// <summary>
-        /// 数量 or 単価 or 両方
-        /// </summary>
-        public SURYO_TANKA_KBN SuryoTanKaKbn { get; set; }
-
-        /// <summary>
-        /// 数量変動時にロックするセル
-        /// </summary>
-        private IEnumerable<CellPosition> suryoRtCellListForLock { get; set; }
-
-        /// <summary>
-        /// 数量連動変更パラメータを返す
-        /// </summary>
-        public IEnumerable<UdtChangeWarikakePrm> SuryoRendoPrm { get; set; }
 
         /// <summary>
         /// 数量率単価率端数調整付け替え連動変更判定(貼り付け時)

@@ -9,9 +9,6 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Printing;
-using GrapeCity.Windows.SpreadGrid.Protection;
-using GrapeCity.Windows.SpreadGrid.Protection.KeyMap;
 using System.Windows.Markup;
 
 using Infragistics.Windows.Ribbon;
@@ -22,13 +19,9 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.Controller;
 using System.Windows.Threading;
 using System.Runtime.CompilerServices;
-using GrapeCity.Windows.SpreadGrid.Security;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using Infragistics.Windows.OutlookBar;
-using GrapeCity.Windows.SpreadGrid.Tools;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -12,16 +12,10 @@ using Microsoft.Win32;
 
 using Newtonsoft.Json;
 
-using Infragistics.Windows.Editors;
 
 using IG_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.GeneralUtil;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.ApplicationControl;
-using K_ESCOMPASS_COMMON_LIB.GeneralUtil;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.ApplicationControl;
-using K_ESCOMPASS_CLIENT.ApplicationControl;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,13 +1,8 @@
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel.Cells;
-using K_ESCOMPASS_CLIENT.ViewModel.Parts;
-using SYMETEC_KBL_LIB.Constant;
 using System.Collections.Generic;
 using System.Windows;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT_LIB.Dto;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using OPT_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE;
 using OPT_SUB_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_SUB_CODE;

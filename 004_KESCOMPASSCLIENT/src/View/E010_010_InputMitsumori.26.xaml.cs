@@ -25,43 +25,19 @@ using Infragistics.Windows.Controls;
 
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Common.Function;
-using SYMETEC_CLIENT_CUSTOM.Constant;
-using SYMETEC_CLIENT_CUSTOM.Controls;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controls;
-using K_ESCOMPASS_CLIENT.TaskAction;
-using K_ESCOMPASS_CLIENT.ModalWindow;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.InputObject;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Function;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.ModalWindow;
-using K_ESCOMPASS_CLIENT_CUSTOM.XamlHelper;
 using System.Net.Http;
-using SYMETEC_COMMON_CUSTOM.MiscControls;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MergeInfo;
-using K_ESCOMPASS_CLIENT_CUSTOM.MergeInfo;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Net.Http.Headers;
-using K_ESCOMPASS_COMMON_LIB.Common.Function;
-using SYMETEC_COMMON_LIB.DataObject.Constant;
-using K_ESCOMPASS_CLIENT.View.NouhinShohin.N040_Shiji;
-using SYMETEC_CLIENT_CUSTOM.Launcher;
-using GC_CLIENT_CUSTOM.Event.Constant;
-using K_ESCOMPASS_CLIENT_CUSTOM.SpreadDefines;
 using System.Windows.Interactivity;
-using GC_CLIENT_CUSTOM.Spread;
 using GC_CLIENT_CUSTOM;
-using K_COLLECTION_CLIENT_CONTROL.Component;
-using GC_CLIENT_CUSTOM.Event.ValidatingEvent;
-using K_ESCOMPASS_CLIENT_CUSTOM.MiscControls;
 
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -71,19 +47,8 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
-        public int SystemType { get; set; }
         #region　クイックアクセスツールバーに追加する機能のKeyリスト
-        /// <summary>
-        /// クイックアクセスツールバーに追加する機能のKeyリスト
-        /// </summary>
-        IList<KeyValuePair<string, string>> dicFunction { get; set; }
         #endregion
-
-
-        /// <summary>
-        /// アクティブな見積パネル
-        /// </summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
 
       
 

@@ -16,8 +16,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Command;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
-using CommonProcesses.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,47 +6,29 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using GrapeCity.ActiproSoftware.Licensing;
-using GrapeCity.Windows.SpreadGrid.Constraints;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.Rne;
-using K_COLLECTION_COMMON_LIB.CustomPropertiesModel;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Data.Entities;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.WR18;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CUSTOM.specialOutput;
-using KE_CLIENT_USER.Common;
-using KNF_SPREAD_INFO;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using BRATEFEN.Logic;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Logic;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CUSTOM.multiPrint;
 
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using Utility;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Common;
 
 using ListObjectDefinition = BRATEFEN.Utility.ListObjectDefinition;
 
 using static K_ESCOMPASS_CLIENT.Common.C13ShitamitsumoriCommon;
 using static K_ESCOMPASS_CLIENT.Resource.K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT_USER.Common.Spread;
-using Dto.OAuth;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,9 +1,7 @@
-using GC_CLIENT_CUSTOM.FUNC;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT_LIB.CommonMethod;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System;

@@ -1,21 +1,12 @@
 using Infragistics.Calculations;
 using Infragistics.Calculations.Engine;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.S00_COMMON;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.ComConst;
-using K_ESCOMPASS_COMMON_LIB.ComLogic;
-using K_ESCOMPASS_COMMON_LIB.ComNinsho;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.MLogic;
-using K_ESCOMPASS_COMMON_LIB.UtilityLogic;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
-using K_ESCOMPASS_CLIENT_LIB.WebServiceLogic;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WebService;
-using K_BH_COMMON_LIB.ComConst;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -39,27 +30,14 @@ using System.Collections;
 using Infragistics.Windows.Helpers;
 using Infragistics.Windows.DockManager;
 using System.Windows.Threading;
-using BRATEFEN.ComLogic;
 using GrapeCity.Windows.SpreadGrid.Design;
 using System.IO.Compression;
 using System.Windows.Input.StylusPlugIns;
 using System.Security.Cryptography;
-using K_ESCOMPASS_COMMON_LIB.ComFunction;
 using System.Management;
-using K_ESCOMPASS_CLIENT.ComLogic;
 using GC_CLIENT_CUSTOM;
-using Infragistics.Windows.DataPresenter;
 using K_BH_COMMON_LIB.DataObject.WebService;
-using K_BH_CLIENT.V00_Common;
-using K_BH_CLIENT.S00_COMMON;
-using K_BH_CLIENT.V60_Common;
-using K_BH_CLIENT.V10_Common;
-using K_BH_COMMON_LIB.DataObject.ViewModel;
-using K_BH_CLIENT.V20_Common;
-using K_BH_CLIENT.J10_Common.V10.V10_10;
-using K_BH_CLIENT.J10_Common.V20.V20_10;
 using System.Windows.Controls.Primitives;
-using K_ESCOMPASS_COMMON_LIB.DataObject.QueryResult;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_COLLECTION_COMMON_LIB;
 using System.CodeDom.Compiler;
@@ -73,52 +51,12 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         #region パブリック変数
 
-        /// <summary>
-        /// ViewModel
-        /// </summary>
-        public VmMitsumoriInput MitViewModel { get; set; }
-
-        /// <summary>
-        /// アクティブタブ画面
-        /// </summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
-
         #endregion
         #region 変更前の掛率CD
-
-        /// <summary>
-        /// 変更前の掛率CD
-        /// </summary>
-        private string befEditedTeiKakeCd { get; set; }
 
         #endregion
 
         #region 式@チェック処理
-        /// <summary>
-        /// 式チェック確認処理
-        /// </summary>
-        /// <returns></returns>
-        public async Task<IEnumerable<UdtIshikiDuplicateRow>> checkCodeMain()
-        {
-            // 式＠(品漢)を表示しているかどうか判定
-            if (!this.ActivePanel.check住宅会社設定確認処理Flg(Format.Shohin) &&
-                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.Kokyaku) &&
-                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.KokyakuToOrokan) &&
-                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.OrokanToWcadKokyaku))
-            {
-                // Returns null rather than an empty sequence when none of the four
-                // customer-setting formats is enabled, so callers must treat null as "check not
-                // applicable".
-                return null;
-            }
-
-            // 式@チェック処理
-            IEnumerable<UdtIshikiDuplicateRow> lstIshikiRows = await this.checkCode(this.ActivePanel.MakeWebServicePrm());
-
-            // May be null when the duplicate split yields nothing; callers cannot distinguish that
-            // from the setting-disabled case above.
-            return lstIshikiRows;
-        }
         #endregion
 
         #region 式@チェック処理

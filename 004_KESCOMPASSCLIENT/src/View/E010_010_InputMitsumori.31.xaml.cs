@@ -15,21 +15,16 @@ using K_ESCOMPASS_CLIENT;
 using GrapeCity.Windows.SpreadGrid.Designer;
 using BRATEFEN;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserSession;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Threading;
 using System.Windows.Media.Effects;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.IGTab;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB;
 using Microsoft.VisualBasic.FileIO;
 # region Excelインポート
-using ExcelCreator.Xlsx.Advanced;
-using ExcelCreator.Shared.Classes;
 # endregion
-using K_ESCOMPASS_CLIENT.ViewModel.E_Estimate.ViewModel_E010_Mitsumori;
 using System.Data.SqlClient;
 using System.Windows.Media.Animation;
 namespace K_ESCOMPASS_CLIENT.View

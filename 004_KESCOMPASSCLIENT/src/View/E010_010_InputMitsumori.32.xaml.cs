@@ -8,18 +8,11 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.ActionMenu;
-using GrapeCity.Windows.SpreadGrid.DragDrop;
-using GrapeCity.Windows.SpreadGrid.Grouping;
-using GrapeCity.Windows.SpreadGrid.Summaries;
-using GrapeCity.Windows.SpreadGrid.Filter;
 
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Process;
 
-using K_ESCOMPASS_CLIENT.Process;
 using K_COLLECTION_COMMON_LIB;
 
 using BRATEFEN;

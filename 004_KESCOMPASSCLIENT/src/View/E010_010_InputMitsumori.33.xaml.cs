@@ -8,9 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Threading.Tasks;
 
-using ExcelCreator;
 
-using K_ESCOMPASS_CLIENT.Kojyou.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;

@@ -3,22 +3,11 @@ using System.IO.Compression;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.DockManager;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB;                               //@@＠.Net4.0対応
 using K_ESCOMPASS_CLIENT_LIB;                               //@@＠.Net4.0対応
-using K_ESCOMPASS_CLIENT_CUSTOM.Classes;
-using K_ESCOMPASS_CLIENT.ViewModel.Const;
 using IG_CLIENT_CUSTOM;                                     //@@＠.Net4.0対応   //@@＠.Net4.0対応（INFRAGISTICS_WPF4.0_SP1_ORG利用のため）
-using INFRAGISTICS_WPF4_ORG.Ribbon.Controls;                //@@＠.Net4.0対応   //@@＠.Net4.0対応（INFRAGISTICS_WPF4.0_SP1_ORG利用のため）
 using System.Windows.Interactivity;
-using Infragistics.Windows.DataPresenter;                   //@@＠.Net4.0対応
-using K_ESCOMPASS_CLIENT.View.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;                         //@@＠.Net4.0対応
-using K_ESCOMPASS_CLIENT.GridDefine;
-using K_ESCOMPASS_CLIENT_LIB.Tokkyu_Buken;
-using K_ESCOMPASS_CLIENT_LIB.JigyoshaGroup;
 using IgRibbon = Infragistics.Windows.Ribbon;
 using IgDock = Infragistics.Windows.DockManager;
 

@@ -7,10 +7,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// </summary>
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow {
         #region プロパティ
-        /// <summary>
-        /// アクティブパネル
-        /// </summary>
-        public E010_MitsumoriPanel ActivePanel { get; set; }
         #endregion プロパティ
         #region 見積パネルの判定
         /// <summary>

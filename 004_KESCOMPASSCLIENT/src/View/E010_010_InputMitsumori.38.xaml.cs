@@ -17,25 +17,18 @@ using Infragistics.Controls.Charts;
 using IG_CLIENT_CUSTOM;
 // K_ESCOMPASS Add
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.DataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Common.Constant;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Diagnostics.Eventing;
 

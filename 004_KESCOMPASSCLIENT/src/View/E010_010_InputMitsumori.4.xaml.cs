@@ -1,26 +1,18 @@
-using IG_CLIENT_CUSTOM.LocalUtil;
 using K_ESCOMPASS_CLIENT_LIB.Util;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
 using BRATEFEN.Util;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Model;
 using BRATEFEN.Model;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.dto;
-using Infragistics.Controls.Grids;
 using Infragistics.Windows.Ribbon;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dao;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Entity;
-using BRATEFEN.Common.Dto;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,10 +6,8 @@ using System.Windows.Threading;
 using Microsoft.Win32;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Processing;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.FormControl;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -18,11 +16,9 @@ using BRATEFEN;
 using BRATEFEN.Function;
 using BRATEFEN.Model;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.UserInfoCollection;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,13 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ShareID;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB;
-using BRATEFEN.DataManagement;
 using SYMETEC_KBL_LIB;
-using SYMETEC_KBL_LIB.Control;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -21,22 +18,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region SelectBuzaiPanel
-        /// <summary>
-        /// 部材選択パネルを作成
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> createBuzaiSelect(E010_MitsumoriPanel panel)
-        {
-            // Each call replaces the panel's member-selection window with a new one owned by this
-            // window, so the window is rebuilt every time the panel is initialized.
-            panel.WinBuzaiSelect = new E012_010_BuzaiSelect();
-            panel.WinBuzaiSelect.OwnerWin = this;
-            bool bRet = await panel.WinBuzaiSelect.InitBuzaiSelect();
-
-            // Returns true whatever InitBuzaiSelect reports, so its result never stops the panel
-            // from initializing.
-            return true;
-        }
         #endregion SelectBuzaiPanel
 
 

@@ -9,26 +9,18 @@ using System.Windows.Documents;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ExtendedControl;
-using SYMETEC_COMMON_LIB.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Command;
 using BRATEFEN.Common;
 using BRATEFEN.Constant;
 using BRATEFEN.Utility;
-using BRATEFEN.View;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.View.CustomControls;
-using K_ESCOMPASS_CLIENT.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using RibbonControlsLibrary;
-using SYMETEC_COMMON_LIB.Log;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 namespace K_ESCOMPASS_CLIENT.View
 {

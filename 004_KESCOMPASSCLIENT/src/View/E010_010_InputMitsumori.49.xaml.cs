@@ -19,7 +19,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 using IG_CLIENT_CUSTOM;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 

@@ -7,34 +7,13 @@ using System.Windows.Interop;
 using System.IO.Compression;
 
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Controls.Menus;
 using Infragistics.Windows.Ribbon.Events;
 using Newtonsoft.Json;
-using HMK = HMKensakuAppSetting;
 using Infragistics.Windows.Controls;
-using RbCtrlLib;
 
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.KROrder;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.Common;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.Events;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.EventsInterface;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_LIB.View;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_LIB.Control;
-using K_ESCOMPASS_CLIENT.KR;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.Spread.Column;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.Spread.DataItem;
-using K_ESCOMPASS_CLIENT.KouzouAppSetting; 
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_USER.util;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_USER.ws;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_USER.data;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_CUSTOM.Functions;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 

@@ -7,12 +7,9 @@ using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using COM_DB = K_ESCOMPASS_COMMON_LIB.DataAccess.SQLs.V1_0.K_ESCOMPASS_Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Control;
-using SYMETEC_CLIENT_CUSTOM.ExcelHelper;
 using IG_CLIENT_CUSTOM;
-using Infragistics.Shared;
 using Infragistics.Windows.Ribbon.Events;
 using CL = K_ESCOMPASS_CLIENT.Model.K_ESCOMPASS_Model;
 

@@ -8,38 +8,28 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using BRATEFEN;
 using K_ESCOMPASS_CLIENT_LIB.View;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Util;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.Log;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Dao;
 using System.Windows.Interop;
 using System.Drawing.Printing;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using static K_ESCOMPASS_CLIENT.Const.ClientConst;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_COMMON_LIB.Models;
-using K_ESCOMPASS_CLIENT.Model.AutoMapping;
-using K_ESCOMPASS_CLIENT_LIB.Util.ScreenControlUtil;
 using System.Windows.Automation.Peers;
 using K_ESCOMPASS_CLIENT.View;
 using static K_ESCOMPASS_CLIENT_LIB.Const.ClientLibConst;
 using static K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant;
 using static SYMETEC_COMMON_LIB.Const.DbMaxLengthConst;
 using System.Security.Cryptography;
-using K_ESCOMPASS_CLIENT_LIB.Const;
-using K_ESCOMPASS_CLIENT.Model.AutoMapping.Dto;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

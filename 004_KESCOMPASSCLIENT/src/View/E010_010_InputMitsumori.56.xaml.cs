@@ -1,22 +1,12 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_CLIENT.CustomControl;
-using K_ESCOMPASS_CLIENT.Extension;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Resource;
-using K_ESCOMPASS_COMMON_LIB.Application;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.DataAccessInterface;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MasterObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MasterObject.Attribute;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MasterObject.Query;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ViewModel;
-using K_ESCOMPASS_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
@@ -42,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		{
 			// ToList makes a single snapshot, so the dialog, the save loop and the discard loop
 			// all work on the same panels even if flags change while awaiting.
-			IEnumerable<E010_MitsumoriPanel> enumerable = (from A in base.PanelList
+			IEnumerable<E010_MitsumoriPanel> enumerable = (from A in this.PanelList
 			where A.IsReadOnly == false && ((E010_MitsumoriPanel)A.Panel).IsUpdateData()
 			select (E010_MitsumoriPanel)A.Panel).ToList<E010_MitsumoriPanel>();
 			// Stays Cancel when nothing is pending, so the later refresh then depends only on
@@ -142,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 			// The simulation needs a project number. A warning is shown only when neither the
 			// application nor the active panel has one.
-			if (((App)Application.Current).bukenInfo.BUKEN_NO == null && base.ActivePanel.BukenInfo.BUKEN_NO == null)
+			if (((App)Application.Current).bukenInfo.BUKEN_NO == null && this.ActivePanel.BukenInfo.BUKEN_NO == null)
 			{
 				MessageBox.Show(string.Format(Message.WB010_001, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 			}
@@ -159,10 +149,10 @@ namespace K_ESCOMPASS_CLIENT.View
 				}
 				// Child windows tied to the active panel are closed before this window hides, so
 				// none of them is left open while its owner is hidden.
-				base.ActivePanel.CloseWinRegistGakusuMaster();
-				if (base.ActivePanel.WinBuzaiSelect != null && base.ActivePanel.WinBuzaiSelect.IsVisible)
+				this.ActivePanel.CloseWinRegistGakusuMaster();
+				if (this.ActivePanel.WinBuzaiSelect != null && this.ActivePanel.WinBuzaiSelect.IsVisible)
 				{
-					base.ActivePanel.WinBuzaiSelect.Close();
+					this.ActivePanel.WinBuzaiSelect.Close();
 				}
 				if (this.WinCheckCode != null && this.WinCheckCode.IsVisible)
 				{
@@ -186,9 +176,9 @@ namespace K_ESCOMPASS_CLIENT.View
 					IEnumerable<UdtIOMeisaiInfYuko> meisaiInfDataSim = ((F010_010_SimulationNew)window).meisaiInfDataEscaped ?? ((F010_010_SimulationNew)window).meisaiInfData;
 					if (meisaiInfDataSim != null)
 					{
-						if (base.ActivePanel.BukenInitData != null && base.ActivePanel.BukenInitData.TeiKakeritsuList != null)
+						if (this.ActivePanel.BukenInitData != null && this.ActivePanel.BukenInitData.TeiKakeritsuList != null)
 						{
-							using (IEnumerator<UdtMstTeiKakeritsuB> teiKakeritsuEnumerator = base.ActivePanel.BukenInitData.TeiKakeritsuList.GetEnumerator())
+							using (IEnumerator<UdtMstTeiKakeritsuB> teiKakeritsuEnumerator = this.ActivePanel.BukenInitData.TeiKakeritsuList.GetEnumerator())
 							{
 								while (teiKakeritsuEnumerator.MoveNext())
 								{
@@ -208,36 +198,36 @@ namespace K_ESCOMPASS_CLIENT.View
 						}
 						// This assumes the material picker already exists on the active panel
 						// whenever the simulation returned data.
-						base.ActivePanel.WinBuzaiSelect.SetteikakeritsuNM(base.ActivePanel, meisaiInfDataSim);
-						base.ActivePanel.WinBuzaiSelect.MakeTeiKakeNmBuffer();
+						this.ActivePanel.WinBuzaiSelect.SetteikakeritsuNM(this.ActivePanel, meisaiInfDataSim);
+						this.ActivePanel.WinBuzaiSelect.MakeTeiKakeNmBuffer();
 					}
 					// Redraws when edits were discarded or the simulation returned data, because
 					// the displayed values may differ from those stored.
 					if (MesBoxResult == MessageBoxResult.No || meisaiInfDataSim != null)
 					{
-						bool? isMeisaiIchiran = base.MitViewModel.IsMeisaiIchiran;
+						bool? isMeisaiIchiran = this.MitViewModel.IsMeisaiIchiran;
 						if (isMeisaiIchiran == true && isMeisaiIchiran != null)
 						{
-							await base.ActivePanel.SetMeishoOnlySpread();
-							base.ActivePanel.setColumnMeishoSpread();
-							base.MitViewModel.BtnFixWindowFrmOnOff = Display.BTN_FIX_WINDOW_FRM_OFF;
-							base.ActivePanel.IsFixedBorder = false;
-							base.MitViewModel.IsFixedBorder = new bool?(base.ActivePanel.IsFixedBorder);
-							base.ActivePanel.spreadMeisho.FrozenRowCount = 0;
-							base.ActivePanel.spreadMeisho.FrozenColumnCount = 0;
-							base.ActivePanel.spreadMeisho.Focus();
-							base.initQuickAccessToolbar(base.ActivePanel.DataKbn);
+							await this.ActivePanel.SetMeishoOnlySpread();
+							this.ActivePanel.setColumnMeishoSpread();
+							this.MitViewModel.BtnFixWindowFrmOnOff = Display.BTN_FIX_WINDOW_FRM_OFF;
+							this.ActivePanel.IsFixedBorder = false;
+							this.MitViewModel.IsFixedBorder = new bool?(this.ActivePanel.IsFixedBorder);
+							this.ActivePanel.spreadMeisho.FrozenRowCount = 0;
+							this.ActivePanel.spreadMeisho.FrozenColumnCount = 0;
+							this.ActivePanel.spreadMeisho.Focus();
+							this.initQuickAccessToolbar(this.ActivePanel.DataKbn);
 						}
 						else
 						{
-							await base.ActivePanel.RenewCurrentNodeAsync(base.ActivePanel.CurrentNode);
+							await this.ActivePanel.RenewCurrentNodeAsync(this.ActivePanel.CurrentNode);
 							// A new undo/redo history and cleared update flags stop the reload
 							// from counting as a user edit.
-							base.ActivePanel.meisaiUndoRedo = new DObjMeisaiUndoRedo();
-							base.ActivePanel.spread.Focus();
-							base.ActivePanel.MitsumoriCalc.DataUpdateFlg = false;
-							base.ActivePanel.MitsumoriCalc.TekiyoUpdateFlg = false;
-							base.ActivePanel.MitsumoriCalc.KaiDeleteFlg = false;
+							this.ActivePanel.meisaiUndoRedo = new DObjMeisaiUndoRedo();
+							this.ActivePanel.spread.Focus();
+							this.ActivePanel.MitsumoriCalc.DataUpdateFlg = false;
+							this.ActivePanel.MitsumoriCalc.TekiyoUpdateFlg = false;
+							this.ActivePanel.MitsumoriCalc.KaiDeleteFlg = false;
 						}
 					}
 				}
@@ -263,7 +253,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 			else
 			{
-				E010_MitsumoriPanel panel = base.ActivePanel;
+				E010_MitsumoriPanel panel = this.ActivePanel;
 				if (await panel.SaveMitsumoriDataAsync())
 				{
 					// Electrical uses 0400, sanitary 0500 and air-conditioning 0600. Any other
@@ -293,51 +283,51 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// </summary>
 		private async void No2_Click(bool shcutKeyFlg)
 		{
-			if (base.ActivePanel.WinBuzaiSelect == null)
+			if (this.ActivePanel.WinBuzaiSelect == null)
 			{
-				if (!(await this.createBuzaiSelect(base.ActivePanel)))
+				if (!(await this.createBuzaiSelect(this.ActivePanel)))
 				{
 					return;
 				}
-				this.setBuzaiPanel(base.ActivePanel);
-				base.ActivePanel.WinBuzaiSelect.OwnerWin = this;
+				this.setBuzaiPanel(this.ActivePanel);
+				this.ActivePanel.WinBuzaiSelect.OwnerWin = this;
 			}
-			if (!base.ActivePanel.ShowBuzaiSelectFlg)
+			if (!this.ActivePanel.ShowBuzaiSelectFlg)
 			{
 				Mouse.OverrideCursor = Cursors.Wait;
-				await base.ActivePanel.WinBuzaiSelect.SetMitsumoriPanel(base.ActivePanel);
-				base.ActivePanel.ShowBuzaiSelectFlg = true;
+				await this.ActivePanel.WinBuzaiSelect.SetMitsumoriPanel(this.ActivePanel);
+				this.ActivePanel.ShowBuzaiSelectFlg = true;
 				Mouse.OverrideCursor = null;
 			}
 			// The source row comes from whichever grid is visible, the name sheet or the detail
 			// sheet.
 			int iRowIndex = 0;
-			if (base.ActivePanel.spreadMeisho.IsVisible)
+			if (this.ActivePanel.spreadMeisho.IsVisible)
 			{
-				iRowIndex = base.ActivePanel.spreadMeisho.ActiveRowIndex;
+				iRowIndex = this.ActivePanel.spreadMeisho.ActiveRowIndex;
 			}
 			else
 			{
-				iRowIndex = base.ActivePanel.Spread.ActiveRowIndex;
+				iRowIndex = this.ActivePanel.Spread.ActiveRowIndex;
 			}
-			DObjBuzaiMeisaiKey BuzaiMeisaiKey = base.ActivePanel.GetBuzaiMeisaiKey(iRowIndex);
-			base.ActivePanel.WinBuzaiSelect.Show(BuzaiMeisaiKey, shcutKeyFlg);
-			if (base.ActivePanel.spreadMeisho.IsVisible)
+			DObjBuzaiMeisaiKey BuzaiMeisaiKey = this.ActivePanel.GetBuzaiMeisaiKey(iRowIndex);
+			this.ActivePanel.WinBuzaiSelect.Show(BuzaiMeisaiKey, shcutKeyFlg);
+			if (this.ActivePanel.spreadMeisho.IsVisible)
 			{
 				// Inserting is disabled while the name sheet is shown, and enabled only for the
 				// detail sheet.
-				base.ActivePanel.WinBuzaiSelect.insert.IsEnabled = false;
+				this.ActivePanel.WinBuzaiSelect.insert.IsEnabled = false;
 			}
 			else
 			{
-				base.ActivePanel.WinBuzaiSelect.insert.IsEnabled = true;
+				this.ActivePanel.WinBuzaiSelect.insert.IsEnabled = true;
 			}
 			// A minimized picker would leave no window active, so focus returns to this window.
-			if (base.ActivePanel.WinBuzaiSelect.WindowState == WindowState.Minimized)
+			if (this.ActivePanel.WinBuzaiSelect.WindowState == WindowState.Minimized)
 			{
 				base.Activate();
 			}
-			base.ActivePanel.WinBuzaiSelect.MitsumoriStateChenge(BuzaiMeisaiKey);
+			this.ActivePanel.WinBuzaiSelect.MitsumoriStateChenge(BuzaiMeisaiKey);
 		}
 	}
 }

@@ -7,19 +7,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Setting;
-using K_ESCOMPASS_CLIENT_LIB.ClientSetting;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.LogicBase;
-using K_ESCOMPASS_COMMON_LIB.LogicBase.ClientLogic;
-using K_ESCOMPASS_COMMON_LIB.Mapper;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ClientCommon.Control;
-using K_ESCOMPASS_CLIENT_LIB.ClientCommon;
-using K_ESCOMPASS_CLIENT.CommonPrintFunction.Threading;
-using K_ESCOMPASS_CLIENT_LIB.ClientCommon.Model;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

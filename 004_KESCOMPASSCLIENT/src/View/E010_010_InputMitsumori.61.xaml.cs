@@ -9,39 +9,19 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Command;
-using IG_CLIENT_CUSTOM.Windows;
-using K_BH_CLIENT.Util;
 using K_BH_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.DataObject.DataTable;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.UtilPC;
-using K_ESCOMPASS_CLIENT.CyosekibetsuTable.Widgets;
-using K_ESCOMPASS_CLIENT.ExportXLTable.Widgets;
-using K_ESCOMPASS_CLIENT.Reporting.Csource.Action;
-using K_ESCOMPASS_CLIENT.Reporting.Csource.Action.Z020;
-using K_ESCOMPASS_CLIENT.Reporting.Csource.Action.Z030;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.CacheData;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Windows;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.DataObject.DisplayObject;
-using K_ESCOMPASS_CLIENT.DataInputSystemTable.Widgets;
-using K_ESCOMPASS_CLIENT.Common.UtilCSV;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WsObject;
-using BRATEFEN.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.ConstantParam;
-using K_ESCOMPASS_CLIENT.Property;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UsrDefObject.WebServices;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -231,29 +211,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 Mouse.OverrideCursor = null;
             }
-        }
-
-        /// <summary>
-        /// ｺｰﾄﾞﾁｪｯｸ実行
-        /// </summary>
-        /// <param name="prm"></param>
-        /// <returns>ｺｰﾄﾞﾁｪｯｸで取得したDataRow一覧</returns>
-        private async Task<IEnumerable<UdtIshikiDuplicateRow>> checkCode(WsCheckCodePrm prm)
-        {
-            EsHttpClient client = EsHttpClient.Instance;
-            HttpResponseMessage res = await client.SendRequestAsync(this, "E020_Ishikimono.svc/CheckCode", prm);
-            string status = ServiceUtility.GetStatus(res);
-
-            // Enum.Parse throws on a status string not in E020_CHECK_CODE, so an unknown status
-            // fails here instead of being treated as not OK.
-            if ((ServiceStatusConstant.E020_CHECK_CODE)Enum.Parse(typeof(ServiceStatusConstant.E020_CHECK_CODE), status) == ServiceStatusConstant.E020_CHECK_CODE.OK)
-            {
-                IEnumerable<UdtIshikiDuplicateRow> rows = ServiceUtility.GetResponseObject<IEnumerable<UdtIshikiDuplicateRow>>(res);
-
-                return rows;
-            }
-
-            return null;
         }
     }
 }

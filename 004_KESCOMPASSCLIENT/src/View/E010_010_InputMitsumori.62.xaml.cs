@@ -9,37 +9,22 @@ namespace K_ESCOMPASS_CLIENT.View
 
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_COMMON_LIB.Log;
-    using K_ESCOMPASS_COMMON_LIB.Util;
-    using K_ESCOMPASS_CLIENT.PanelObject;
-    using K_ESCOMPASS_CLIENT.Abstract;
-    using K_ESCOMPASS_CLIENT_LIB.Interface;
-    using K_ESCOMPASS_CLIENT_LIB.Abstract;
-    using K_ESCOMPASS_COMMON_LIB.Util.PasswordPolicyAuthenticationValidation;
     using GrapeCity.Windows.SpreadGrid;
     using System.Linq;
 
-    using GrapeCity.Windows.SpreadGrid.CellTypes;
-    using GrapeCity.Windows.SpreadGrid.Processing;
 
     using IG_CLIENT_CUSTOM;
     using GC_CLIENT_CUSTOM;
 
     using System.Windows.Media.Animation;
-    using K_ESCOMPASS_CLIENT.Enum;
     using Newtonsoft.Json;
-    using K_ESCOMPASS_CLIENT.UT;
     using Infragistics.Windows.DockManager.Events;
-    using Infragistics.Windows.Editors;
     using Infragistics.Windows.Ribbon;
 
     using Infragistics.Windows.Helpers;
 
     using K_ESCOMPASS_CLIENT_LIB.Constant;
 
-    using K_ESCOMPASS_COMMON_LIB.DBAccess;
-    using K_ESCOMPASS_COMMON_LIB.DBAccess.MessageOutPut;
-    using K_ESCOMPASS_COMMON_LIB.Edit;
 
     using MessageBoxResult = System.Windows.MessageBoxResult;
 

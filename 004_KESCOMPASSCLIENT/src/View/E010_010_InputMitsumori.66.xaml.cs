@@ -11,23 +11,15 @@ using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using IG_CLIENT_CUSTOM;
-using Infragistics.Windows.Editors;
-using K_BH_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
-using K_ESCOMPASS_CLIENT_LIB.Query;
-using K_ESCOMPASS_COMMON_LIB.ResultValue;
-using KCL_FADE_OUT;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Constant;
-using BRATEFEN.Logic;
-using SYMETEC_COMMON_LIB.ParameterValue;
 using SYMETEC_KBL_LIB;
 using Newtonsoft.Json;
-using ExcelCreator.Shared;
 
 #endregion
 

@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Framework.Core;
 using SymetecSystem.Framework.Windows.Controls;
 
 using IG_CLIENT_CUSTOM;

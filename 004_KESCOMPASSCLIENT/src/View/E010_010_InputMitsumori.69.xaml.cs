@@ -13,29 +13,17 @@ using MessageBox = System.Windows.MessageBox;
 using Win32 = Microsoft.Win32;
 using System.Windows.Media.TextFormatting;
 
-using K_ESCOMPASS_CLIENT.Common.ClientDataType;
-using K_ESCOMPASS_CLIENT.Common.ComFunc;
-using K_ESCOMPASS_CLIENT.Common.ExceptionExtend;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Dialog.View;
-using K_ESCOMPASS_CLIENT.Setting;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Utility.Validation.ValidationRule;
-using K_COLLECTION_CLIENT.COMPASS.Dialog.View;
 using K_ESCOMPASS_CLIENT.View;
-using K_COLLECTION_CLIENT.COMPASS.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.ResponseError;
 using System.Windows.Controls;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using IG_CLIENT_CUSTOM.Utility.Validation.ViewModel;
-using K_COLLECTION_COMMON_LIB.DataObject.WebService.COMPASS.Revision2_0_0;
-using SYMETEC_COMMON_LIB.Constant.SymetecCompany;
 using K_ESCOMPASS_CLIENT_LIB.View;
 
 namespace K_ESCOMPASS_CLIENT.View

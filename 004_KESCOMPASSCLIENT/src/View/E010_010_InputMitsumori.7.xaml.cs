@@ -10,18 +10,14 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_CLIENT.Model;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using BRATEFEN.Client;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
-    using BRATEFEN.Parameter;
     using System.Windows.Threading;
-    using SYMETEC_COMMON_LIB.DataObject.DataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
     using SYMETEC_COMMON_LIB.Utility;
     using System.Windows.Input;
     using System.Windows;
     using System.ComponentModel;
-    using Infragistics.Windows.DockManager.Commands;
     using Infragistics.Windows.Ribbon;
     #endregion using 宣言
 

@@ -7,34 +7,21 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using BRATEFEN.Function.MsgBoxFunction;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.ComboBoxItemViewModel;
 using K_BH_CLIENT.View;
 using K_BH_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.Common.Enums;
 using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Extensions;
 using BRATEFEN.Function;
-using K_ESCOMPASS_CLIENT.View.ModalDialogs.M010;
 using Microsoft.Win32;
 using System.Net.Http;
-using K_BH_COMMON_LIB.DataObject.View;
-using K_ESCOMPASS_CLIENT.View.ModalDialogs.M050;
 using GrapeCity.Windows.SpreadGrid.Design;
-using K_ESCOMPASS_COMMON_LIB.DataObject.View;
-using Infragistics.Controls.Primitives;
-using IG_CLIENT_CUSTOM.Win.Design;
 using System.ComponentModel;
 using System.Windows.Controls.Primitives;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService.COMPASS.Revision2_0_1;
-using K_COLLECTION_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT.Common.Utility.Print;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

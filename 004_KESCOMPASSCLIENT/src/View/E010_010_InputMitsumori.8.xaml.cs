@@ -1,36 +1,13 @@
 using IG_CLIENT_CUSTOM;
-using K_BH_CLIENT.ViewModel;
 using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.Collection_Common_Lib.Code;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E001_LoginInf;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.ViewModel;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.Object;
-using K_ESCOMPASS_CLIENT.Model.E020_MitsumoriCommon.ViewModel;
-using K_ESCOMPASS_CLIENT.Model.E060_HyoshiKagami;
-using K_ESCOMPASS_CLIENT.Model.E070_Simulation;
-using K_ESCOMPASS_CLIENT.Model.E080_UpdateTankaJido;
-using K_ESCOMPASS_CLIENT_LIB.Common.Dao;
-using K_ESCOMPASS_CLIENT_LIB.Common.Spread;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataSet;
-using K_ESCOMPASS_CLIENT_LIB.Dto;
-using K_ESCOMPASS_CLIENT_LIB.User_Custom_Component;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Util.File;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common.DataSet;
-using K_ESCOMPASS_COMMON_LIB.Common.Dto;
-using K_ESCOMPASS_COMMON_LIB.Common.Spread;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 using BRATEFEN;
-using SYMETEC_CLIENT_CUSTOM.Component;
-using SYMETEC_CLIENT_CUSTOM.Event;
 using SYMETEC_COMMON_LIB;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
@@ -39,6 +16,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows;
 using System.Windows.Controls;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -9,23 +9,15 @@ using System.Windows.Interactivity;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.Const;
-using SYMETEC_COMMON_LIB.Enum;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.User;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using GC_CLIENT_CUSTOM;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.StyleInfos;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Security;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Data.Binding;
 
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.DockManager;
 using Infragistics.Controls.Charts;
 using Infragistics.Calculations;

@@ -13,9 +13,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Controls.Primitives;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Service;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.E010_Mitsumori;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IG_CLIENT_CUSTOM;
-using KYOEI_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
 

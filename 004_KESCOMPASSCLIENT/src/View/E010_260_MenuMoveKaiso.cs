@@ -1,18 +1,12 @@
 namespace K_ESCOMPASS_CLIENT.View {
     using K_ESCOMPASS_CLIENT.Resource;
-    using K_ESCOMPASS_CLIENT.View.Common;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using K_ESCOMPASS_CLIENT_LIB.Service;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.DTO;
-    using K_ESCOMPASS_COMMON_LIB.Model;
-    using K_ESCOMPASS_COMMON_LIB.Service;
-    using K_ESCOMPASS_COMMON_LIB.Util;
     using SYMETEC_CLIENT_CUSTOM;
     using BRATEFEN.Util;
     using Microsoft.VisualBasic;
     using Newtonsoft.Json;
-    using SPREAD_LIB;
     using System;
     using System.Reflection;
     using System.Windows;

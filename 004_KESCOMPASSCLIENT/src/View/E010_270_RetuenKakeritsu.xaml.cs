@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
-using CM = K_ESCOMPASS_COMMON_LIB.Common.CommonManager;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -10,7 +10,6 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Properties;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Controls;
 using IG_CLIENT_CUSTOM;
 #endregion using
 

@@ -14,7 +14,6 @@ using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Property;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
 using System.Threading.Tasks;

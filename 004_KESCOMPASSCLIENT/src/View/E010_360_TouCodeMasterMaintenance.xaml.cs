@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.FilterEditor;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
@@ -24,7 +23,6 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.VisualBasic;
-using K_ESCOMPASS_CLIENT.Common.Base;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
 

@@ -9,18 +9,10 @@ using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Lib;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Controls;
-using SYMETEC_COMMON_LIB.DB;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Base;
 using BRATEFEN.Constant;
-using BRATEFEN.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Lib;
-using K_ESCOMPASS_CLIENT_CUSTOM.Lib;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Resource;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 

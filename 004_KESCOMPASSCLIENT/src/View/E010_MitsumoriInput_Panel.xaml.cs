@@ -14,9 +14,6 @@ using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Layouting;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Control.Control;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Service;
@@ -27,24 +24,13 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.KCheckBox;
-using SYMETEC_CLIENT_CUSTOM.KComboGrid;
-using SYMETEC_CLIENT_CUSTOM.KLabel;
 using SYMETEC_COMMON_LIB.Constant;
 using static System.Math;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Api;
-using GrapeCity.Windows.SpreadGrid.Provider;
 using System.Windows.Threading;
-using SYMETEC_COMMON_LIB.Exception;
-using SYMETEC_CLIENT_CUSTOM.KSpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using SYMETEC_CLIENT_CUSTOM.KTextBox;
-using SYMETEC_CLIENT_CUSTOM.KButton;
 using System.Windows.Input.StylusPlugIns;
-using SYMETEC_CLIENT_CUSTOM.KTransparentWindow;
 
 using System.Net.Http;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
@@ -479,27 +465,6 @@ namespace K_ESCOMPASS_CLIENT.View
         public void RedoClear()
         {
             mitUndoRedo.RedoClear();
-        }
-        //20211227 見積社設定 BEGIN
-        async Task<IEnumerable<UdtMeisaiTankaKingaku>> getMeisaiTankaKingakuAsync(WsReadMeisaiTankaKingakuPrm meishoTekiyo)
-        {
-            var tenkaKg = (IEnumerable<UdtMeisaiTankaKingaku>)null;
-
-            //明細連携項目取得
-            await ClientDataUtility.SelectMapAsync(
-               "BuzaiLink/meisaitankakingakukekka",
-              () => new WsReadMeisaiTankaKingakuPrm()
-              {
-                  MEISHO_CD = meishoTekiyo.MEISHO_CD,
-                  TEKIYO_CD = meishoTekiyo.TEKIYO_CD,
-              },
-              res =>
-              {
-                  tenkaKg = res.MeisaiTankaKg;
-              }
-              );
-
-            return tenkaKg;
         }
         //20211227 見積社設定 END
         //20210713 追加質問対応 START

@@ -12,25 +12,16 @@ using System.ComponentModel;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WindowDispData;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Common.Utility;
 using SYMETEC_COMMON_LIB;
 using BRATEFEN.Utility;
 using Newtonsoft.Json;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
 using Infragistics.Windows.Controls.Events;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Controls;
-using BRATEFEN.Common.Figure;
-using BRATEFEN.Common.Const;
-using BRATEFEN.Common.Figure.Commands;
 #endregion 名前空間
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,24 +1,13 @@
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Manager;
 using Infragistics.Windows.DockManager;
-using K_ESCOMPASS_CLIENT.HJYOUTaxDllMgr;
-using K_ESCOMPASS_CLIENT.MessageBoxCustom;
-using K_ESCOMPASS_CLIENT.Panel;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.View.ExpandInput;
 using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Logic.HanyoFunction;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Logic;
-using SYMETEC_COMMON_LIB.WebService;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RibbonControlsLibrary;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -35,7 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IStyleConnector, IComponentConnector
     {
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
 
         /// <summary>
         /// Returns true when mototeiKbn appears as a HANYO_MEISHO_KBN among the name-table entries

@@ -12,37 +12,25 @@ using BRATEFEN.Constant;
 using BRATEFEN.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.CommonFunction;
-using K_ESCOMPASS_CLIENT.Window;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.CommonFunction;
-using K_ESCOMPASS_CLIENT_LIB.Util.EventArgs;
 using Keyboard = System.Windows.Input.Keyboard;
 using Key = System.Windows.Input.Key;
 using ModifierKeys = System.Windows.Input.ModifierKeys;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using System.Data;
 using DataTable = System.Data.DataTable;
-using K_ESCOMPASS_CLIENT.Model.OuputExcel;
 using Microsoft.Win32;
 using System.Diagnostics;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System.Threading.Tasks;
-using K_COLLECTION_COMMON_LIB.DataObject.DObject;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.Service;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

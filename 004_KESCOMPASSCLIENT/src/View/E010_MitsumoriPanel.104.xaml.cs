@@ -14,14 +14,11 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.ShitamitsumoriCreation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using GC_CLIENT_CUSTOM;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-using SYMETEC_COMMON_LIB.DataObject.Define;
 using System.Windows.Markup;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MasterResponse;
 using System.Collections;
 
 namespace K_ESCOMPASS_CLIENT.View

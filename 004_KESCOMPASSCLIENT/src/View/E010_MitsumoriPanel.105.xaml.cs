@@ -13,10 +13,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Model;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Resource.Constants;
-using K_ESCOMPASS_CLIENT.Resource.Fields;
-using K_ESCOMPASS_CLIENT.Resource.Messages;
-using K_ESCOMPASS_CLIENT.Resource.Keys;
 using K_ESCOMPASS_CLIENT.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

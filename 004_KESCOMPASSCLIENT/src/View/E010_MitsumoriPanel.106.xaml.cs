@@ -9,31 +9,21 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Shapes;
 
-using WxControl = WWDPlus.Control.WxControl;
-using WxCommon = WWDPlus.Common.CommonDeclare;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataObject.WindowsLink;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using SYMETEC_KBL_LIB.Utility;
 
 using GrapeCity.Windows;
 using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Control;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Common.Extension;
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using K_ESCOMPASS_CLIENT.Common.Wx.Control;
-using K_ESCOMPASS_CLIENT.Common.Wx.Layout;
 using BRATEFEN.Controls;
 using Setting = K_ESCOMPASS_CLIENT.Properties.Settings;
 using KBLCommon = SYMETEC_KBL_LIB.CommonKbl;
-using K_ESCOMPASS_CLIENT.Common.Const;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,13 +8,8 @@ using System.Linq;
 using K_ESCOMPASS_COMMON_LIB;
 
 using K_ESCOMPASS_CLIENT_LIB;
-using GC_CLIENT_CUSTOM.Control;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using K_ESCOMPASS_CLIENT.Model.ListItemCollection;
-using K_ESCOMPASS_CLIENT_LIB.Model.DataAccess;
-using K_ESCOMPASS_CLIENT_LIB.Model.ClientLogic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityObject;
 using K_ESCOMPASS_CLIENT.Model;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -24,15 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 査定列カウント用数字
-        /// </summary>
-        private const Int32 ELLEZA_COL_SAGAKU_NUMBER = 10;
-
-        /// <summary>
-        /// 割掛処理区分の列カウント用数字
-        /// </summary>
-        private const Int32 WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
 
         /// <summary>
         /// 下段見積グリッド

@@ -1,12 +1,9 @@
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Service;
-using BRATEFEN.Navigation;
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Infragistics.Windows.Editors.Events;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;

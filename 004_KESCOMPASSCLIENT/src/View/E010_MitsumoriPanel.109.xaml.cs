@@ -1,21 +1,13 @@
-using GC.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using K_ESCOMPASS_CLIENT.Custom.Interface;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using KBH_CLIENT.View;
-using KBH_COMMON_LIB.Util;
-using SYMETEC_CLIENT_CUSTOM.Control_User;
+using K_BH_CLIENT.View;
 using BRATEFEN;
-using BRATEFEN.Interface;
 using BRATEFEN.Util;
 using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Util;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections;
@@ -31,7 +23,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using Tai.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -40,16 +31,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /*----------------------------------------------------------------------------------*/
-        // 下見積画面(明細)の列数
-        /*----------------------------------------------------------------------------------*/
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
-        private const int ELLEZA_COL_TSUBO_TN_NUMBER = 15;
-
-
-        // 割掛処理区分:施行数量区分
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
 
         #region ※未使用メソッド
 
@@ -265,9 +246,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // 行者の上下の罫線
             this.setBorderBetweenGyosha();
         }
-
-
-        internal GC_CLIENT_CUSTOM.KSpreadGrid shitaSpread;
 
         #region スプレッド関連メソッド
 

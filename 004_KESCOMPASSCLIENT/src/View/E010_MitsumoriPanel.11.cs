@@ -12,20 +12,13 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using ECM = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using KM = K_BH_CLIENT.Model;
 using ERes = K_ESCOMPASS_CLIENT.Resource;
-using KRes = K_BH_CLIENT.Resource;
 
-using KCMCM = K_ESCOMPASS_CLIENT_CUSTOM.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT_CUSTOM.Model;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Enum.Client;
-using CF = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriPanelControl.CommonFunc;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

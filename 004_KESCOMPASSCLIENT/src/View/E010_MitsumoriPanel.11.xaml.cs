@@ -10,16 +10,9 @@ using Infragistics.Calculations.Engine;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using Infragistics.Windows.Editors;
-using K_ESCOMPASS_CLIENT.Constant;
-using K_ESCOMPASS_CLIENT.Service;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Service;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.Master;
-using K_ESCOMPASS_CLIENT.Control;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using GrapeCity.Windows.SpreadGrid.Data;
@@ -33,23 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
         #region プロパティ
-        /// <summary>
-        /// Owning input window; used as the owner of the unit-name warning dialog so the message
-        /// box stays modal to it.
-        /// </summary>
-        public E010_010_InputMitsumori Win { get; set; }
         public SYMETEC_CLIENT_CUSTOM.KTreeView Tree { get; }
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-        /// <summary>
-        /// Tree node currently selected; its OYA_UCHIWAKE_NO becomes the parent breakdown number
-        /// when a detail's attribute change rebuilds the separate-parent tree.
-        /// </summary>
-        public SYMETEC_COMMON_LIB.DataObject.ViewModel.VmTree<UdtReadBeshiOyaTreeRet> CurrentNode { get; set; }
         #endregion
 
         #region メイン画面表示UIイベント

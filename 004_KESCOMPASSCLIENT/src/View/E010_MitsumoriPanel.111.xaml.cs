@@ -5,8 +5,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using System;
     using System.Linq;
     using DataType = Model.E010_MitsumoriCommon;
-    using Constant = Constant.E010_MitsumoriPanelConstant;
-    using SpradCol = Constant.SearchResultSpread;
 
 
     /// <summary>
@@ -81,13 +79,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // セル編集の終了をトリガにして、一括見積作成ボタンに反映させる。
             this.Win.ComSimExecuste.IsEnabled = isComSimExecuteEnabled();
-        }
-
-        private async void simulationSpread_PreviewMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
-        {
-            // The result is not used. The await only keeps the handler running until the
-            // double-click processing has finished.
-            var temp = await this.SimulationControl.notifySimulationTextBoxDoubleClickAsync(sender, e, this);
         }
 
         #endregion

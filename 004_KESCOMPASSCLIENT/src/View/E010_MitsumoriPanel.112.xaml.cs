@@ -1,6 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Editing;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using Infragistics.Windows.Ribbon;
 using System;
@@ -10,20 +9,13 @@ using System.Windows.Controls;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using KYOEI_COMMON_LIB.Util;
-using KYOEI_COMMON_LIB.Utility;
-using KYOEI_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Util;
 using GC_CLIENT_CUSTOM;
-using KYOEI_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.View.Popup;
+using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.View.Hansyatei;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.Util.Cost;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -32,7 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
   /// </summary>
   public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
   {
-    int _selectKbn1SelectIndex = 0;
 
     internal KSpreadGrid simulationSpread;
 

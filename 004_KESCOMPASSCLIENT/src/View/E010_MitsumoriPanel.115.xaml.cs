@@ -8,25 +8,16 @@ using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.EventArguments;
-using SYMETEC_CLIENT_CUSTOM.Controls;
 using K_ESCOMPASS_CLIENT_LIB.Common;
-using BRATEFEN.Message;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using BRATEFEN.UTILITY;
-using BRATEFEN.MSGBOX;
-using K_ESCOMPASS_COMMON_LIB.Const.Dialog;
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -35,10 +26,8 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
     {
-        public bool IsGaibuEdit;
 
         private const int COLOR_HENKO_COLUMN_HEADER_TO_COLUMN = 30;
-        private const string GAIBU_SUFFIX = "_90";
 
         /// <summary>
         /// 親レコード毎に親の控除後部握数を計算する

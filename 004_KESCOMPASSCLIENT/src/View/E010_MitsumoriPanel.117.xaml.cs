@@ -7,45 +7,21 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Menus;
 using Infragistics.Windows.DockManager.Events;
 using Infragistics.Windows.DockManager;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataType;
-using K_ESCOMPASS_COMMON_LIB.Common.Calculation;
-using K_ESCOMPASS_COMMON_LIB.Common.Extension;
-using K_ESCOMPASS_COMMON_LIB.Common.Util;
-using K_ESCOMPASS_COMMON_LIB.UtilitiesGeneral.Common;
-using K_ESCOMPASS_COMMON_LIB.UtilitiesGeneral.Connect;
-using K_ESCOMPASS_COMMON_LIB.UtilitiesGeneral.ExcelImportExport;
 using System.Windows.Data;
 using System.Collections;
-using BRATEFEN.Err;
 using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN;
-using BRATEFEN.AAA._ApplicationData;
-using BRATEFEN.AAA._UtilitiesGeneral;
 using Microsoft.VisualBasic;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM._UtilitiesGeneral;
-using K_ESCOMPASS_CLIENT_LIB._ApplicationData;
-using K_ESCOMPASS_COMMON_LIB._Authority;
-using IG_CLIENT_CUSTOM._UtilitiesGeneral;
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Export.Excel.Section;
-using GrapeCity.ActiveReports.SectionReportModel;
-using BRATEFEN._UtilitiesGeneral;
-using K_ESCOMPASS_CLIENT_CUSTOM._UtilitiesGeneral;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_SYMETEC_ORIGINAL_UTIL;
-using SYMETEC_COMMON_LIB.AAA_UtilitiesGeneral;
 using Infragistics.Windows.Controls;
 using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization;
@@ -54,16 +30,10 @@ using System.Windows.Interop;
 using System.Windows.Resources;
 using System.Windows.Threading;
 using System.Windows.Shell;
-using K_ESCOMPASS_CLIENT_LIB.Connect;
-using K_ESCOMPASS_COMMON_LIB._ApplicationData;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_SYMETEC_ORIGINAL_UTIL.Common;
-using K_ESCOMPASS_SYMETEC_ORIGINAL_UTIL.Robot.Base;
 using System.Xml.Schema;
 using System.Net.Http;
 using System.IO.Compression;
-using K_ESCOMPASS_SYMETEC_ORIGINAL_UTIL.Consts;
-using K_ESCOMPASS_SYMETEC_ORIGINAL_UTIL.FileOperation;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -72,9 +42,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        public bool IsNarabeKae;
-
-        public bool IsGaibuEdit;
 
         public bool isUnsorted;
 

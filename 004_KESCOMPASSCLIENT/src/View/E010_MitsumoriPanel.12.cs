@@ -2,9 +2,6 @@ using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT.View.User_Control;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -16,25 +13,15 @@ using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Model.Common;
-using K_ESCOMPASS_CLIENT.Model.Tree;
 using System.Windows.Media;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using System.Data;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using BRATEFEN.Common;
-using K_ESCOMPASS_CLIENT.View.Front;
-using K_ESCOMPASS_CLIENT.Client;
 using Infragistics.Windows.DockManager;
-using Infragistics.Windows.Editors;
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT.Front;
-using K_ESCOMPASS_CLIENT.View.Kouji;
-using K_ESCOMPASS_CLIENT.Model.Impl;
-using K_ESCOMPASS_CLIENT.Model.Kouji;
 using BRATEFEN.Model;
 using System.Threading.Tasks;
-using SYMETEC_KBL_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

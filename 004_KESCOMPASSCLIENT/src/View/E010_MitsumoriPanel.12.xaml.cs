@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.DataControlLib;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -27,13 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region Public
 
         #region 変数
-
-        /// <summary>
-        /// 内訳査定明細数量参照先・見積書明細表示区分が”2”で「自動作成」にチェックが入っている状態で、
-        /// 自動で空行の追加中はtrue,その他はfalse
-        /// Trueの場合は、空行の行高も小さくする
-        /// </summary>
-        public bool IsUchiwakeAutoKaragyoAdding;
         #endregion
 
         /// <summary>

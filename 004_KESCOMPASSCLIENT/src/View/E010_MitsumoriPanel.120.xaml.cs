@@ -16,16 +16,15 @@ using GrapeCity.Windows.SpreadGrid.Presenters;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
 using BRATEFEN.Control;
-using SYMETEC_COMMON_LIB.CommonLogic;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -34,10 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 明細行一覧だった場合はtrue
-        /// </summary>
-        public bool IsMeisaiIchiran;
         public bool IsFilterSuspended;
 
         /// <summary>

@@ -13,8 +13,6 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using K_ESCOMPASS_COMMON_LIB.UserDataType;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

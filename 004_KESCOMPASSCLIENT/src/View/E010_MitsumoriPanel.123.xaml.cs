@@ -11,49 +11,14 @@ using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.ConstDetail;
-using K_ESCOMPASS_CLIENT.ConstDetail;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CTRL_LIB.Helper;
-using SYMETEC_CTRL_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessLogic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Dialog;
-using SYMETEC_CTRL_LIB.Business;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.ConstDetail;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataObject;
-using K_ESCOMPASS_CLIENT.Node;
-using K_ESCOMPASS_CLIENT.Dialog;
-using GCBUKEN.MTHead.ChkIppanMaster;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserClass;
 using System.Collections.ObjectModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityClass;
 using System.Net.Http;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.JSON;
-using SYMETEC_COMMON_LIB.JSON;
-using K_ESCOMPASS_COMMON_LIB.JSON.M_COMMODITY;
-using K_ESCOMPASS_COMMON_LIB.JSON.M_MEKA;
-using K_ESCOMPASS_COMMON_LIB.JSON.M_SET;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebUtility;
-using K_ESCOMPASS_COMMON_LIB.Main.M_COMMODITY_050;
-using K_ESCOMPASS_COMMON_LIB.Main.M_MEKA_230;
-using K_ESCOMPASS_COMMON_LIB.Main.M_SET_270;
-using K_ESCOMPASS_COMMON_LIB.Main.M_RYOHO_240;
-using K_ESCOMPASS_COMMON_LIB.Main.M_KBL_050;
-using K_ESCOMPASS_COMMON_LIB.Main.T_PROJECT;
-using K_ESCOMPASS_COMMON_LIB.Main.T_BUKEN;
-using K_ESCOMPASS_COMMON_LIB.Main.T_MITSUMORI;
-using K_ESCOMPASS_COMMON_LIB.Main.T_JOINT_JIGYO;
-using K_ESCOMPASS_COMMON_LIB.Main.T_JOINT_JIGYOSHA;
-using K_ESCOMPASS_COMMON_LIB.Main.T_UCHIWAKE;
-using K_ESCOMPASS_COMMON_LIB.Main.T_MEISAI;
-using K_ESCOMPASS_COMMON_LIB.Main.T_SASHIZU;
-using K_ESCOMPASS_COMMON_LIB.Main.T_SURYO;
-using K_ESCOMPASS_CLIENT.Extension;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -63,26 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 明細系表示用Class
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        /// <summary>
-        /// 見積ビューモデル
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 明細View用ObservableCollection。
-        /// ビヘイビアへの受け渡し用。
-        /// 見積ビューモデルから編集するようにする。
-        /// </summary>
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-
-        /// <summary>
-        /// 施工方法取得
-        /// </summary>
-        public List<UdtSepenKatamuki> sepenKatamuki { get; set; }
 
         /// <summary>
         /// Colours the two MEISAI_TN cells (suffix __0 and __1) of one row against the thresholds

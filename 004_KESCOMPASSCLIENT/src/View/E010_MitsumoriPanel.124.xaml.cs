@@ -1,9 +1,7 @@
 #region using namespace
 using GC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.Control;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
-using BRATEFEN.Base;
 using BRATEFEN.Define;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
@@ -15,31 +13,19 @@ using System.Windows;
 using System.Windows.Input;
 using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using SYMETEC_KBL_LIB.Helpers;
-using BRATEFEN.Enum;
 using BRATEFEN.Control;
 using System.Windows.Controls;
-using GrapeCity.Windows.SpreadGrid.Data.Filter;
 using System.ComponentModel.Design;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Component;
-using SYMETEC_KBL_LIB.Helpers.Kbl;
-using SYMETEC_KBL_LIB.Models.Parts;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Helpers;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB;
 using Newtonsoft.Json;
-using GrapeCity.Windows.SpreadGrid.Constants;
 using System.Windows.Controls.Primitives;
 #endregion
 
@@ -54,8 +40,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private const long KariNullKey = long.MinValue;
         private const int MotoTeiNullKey = int.MinValue;
         private const long NoNullKey = long.MinValue + 1;
-
-        public bool IsMeisaiIchiran;
 
         private Dictionary<string, string> _itemNameCache;
         private Dictionary<long, Dictionary<long, Dictionary<int, int>>> _tekiyoCountMap;

@@ -1,14 +1,11 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.DataPresenter;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Define;
-using K_ESCOMPASS_CLIENT.Util;
 
 using KCL = BRATEFEN;
 using KDL = SYMETEC_COMMON_LIB;
@@ -27,10 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         #region レイアウト
-        /// <summary>
-        /// 明細グリッド
-        /// </summary>
-        internal KSpreadGrid spread;
 
         /// <summary>
         /// 消去行メニュー項目のスタイルを生成

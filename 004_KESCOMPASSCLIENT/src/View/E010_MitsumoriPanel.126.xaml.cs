@@ -7,29 +7,18 @@ using System.Threading.Tasks;
 
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.DataObject;
-using BRATEFEN.Extension;
-using SYMETEC_COMMON_LIB.DataObject.DBAccess;
-using SYMETEC_COMMON_LIB.DataObject.DBAccess.WhereCondition;
-using SYMETEC_COMMON_LIB.DataObject.DBRecord;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataControl;
 using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBRecord;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBRecord.Edit;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using GrapeCity.Windows.SpreadGrid;
 using System.ComponentModel;
 using System.Windows.Media.Animation;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBAccess.UserWhereCondition;
-using SYMETEC_COMMON_LIB.CommonExtension;
-using GC_CLIENT_CUSTOM.SpreadCell;
-using GrapeCity.Windows.SpreadGrid.EditCell;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using BRATEFEN;
 using GC_CLIENT_CUSTOM;
@@ -57,14 +46,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.setPatternGroup(PATTERN.GRP_2);
             this.setGenkaNebikimae();
             this.setNebikiShokei();
-        }
-
-        /// <summary>
-        /// 粗利率を再表示
-        /// </summary>
-        private void refreshArariritsu()
-        {
-            this.setArariritsu();
         }
 
         private void refreshPatternGroups()

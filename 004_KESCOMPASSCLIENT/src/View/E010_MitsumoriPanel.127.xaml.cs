@@ -6,11 +6,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_CLIENT.View.Extend;
-using K_ESCOMPASS_CLIENT.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -23,8 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        //DDlookup選択インデックス
-        private  int _selectKbn1SelectIndex;
         private int _selectKbn2SelectIndex;
 
         /// <summary>

@@ -10,22 +10,12 @@ using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Work;
-using K_ESCOMPASS_CLIENT.Popup;
-using K_ESCOMPASS_CLIENT.Controller;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Work;
-using K_ESCOMPASS_COMMON_LIB.Utilitys;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using KUtility = K_ESCOMPASS_CLIENT_LIB.Utilitys.KUtility;
 
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_CUSTOM.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controller;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common.CustomControl;
-using KUtilityControl = K_ESCOMPASS_CLIENT_CUSTOM.Common.KUtility;
 
 using K_BH_CLIENT;
 

@@ -8,20 +8,15 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.PObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN.Common;
 using BRATEFEN.Control;
-using BRATEFEN.Dialog;
-using KYOEI_CLIENT_CUSTOM.KUserControl;
-using KYOEI_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using GC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.EventArgs;
 using K_ESCOMPASS_CLIENT.Resource;
 using IG_CLIENT_CUSTOM;
-using StringType = K_ESCOMPASS_CLIENT.Control.StringType;
 
 
 namespace K_ESCOMPASS_CLIENT.View

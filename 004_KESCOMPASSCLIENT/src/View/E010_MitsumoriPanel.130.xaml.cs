@@ -9,27 +9,15 @@ using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Ribbon;
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.KRS.Shinchiku;
-using K_ESCOMPASS_CLIENT.KSS.Kozo;
-using K_ESCOMPASS_CLIENT.KSS.Koji;
-using K_ESCOMPASS_CLIENT.MITM.Shisetsu;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using Common.Validation;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.Const;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Microsoft.Win32;
-using GenericUtility = SYMETEC_COMMON_LIB.Common.GenericUtility;
-using Infragistics.Windows.Editors;
 using BRATEFEN;
 using K_ESCOMPASS_CLIENT_LIB;
 

@@ -12,26 +12,15 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Runtime.Serialization.Json;
     using System.Threading.Tasks;
 
-    using ISWP = Infragistics.Windows.DataPresenter;
-    using IGPe = Infragistics.Windows.Editors;
     using R = K_ESCOMPASS_CLIENT.Resource;
     using CL = BRATEFEN.Common;
     using CIC = GC_CLIENT_CUSTOM.ClientInformationCommon;
     using KCD = SYMETEC_COMMON_LIB.DataObject;
     using KCT = SYMETEC_COMMON_LIB.Common;
     using KCU = SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using KCD_D = KCD.Definition;
 
-    using GC.WPF.SpreadGrid.Column;
     
     using GrapeCity.Windows.SpreadGrid;
-    using GrapeCity.ApplicationFramework.Common;
-    using GrapeCity.ApplicationFramework.Common.Models;
-    using GrapeCity.ApplicationFramework.Adaptability.Spider.Net.ClientService;
-    using GrapeCity.ApplicationFramework.Adaptability.Spider.Net.ClientService.Base;
-    using GrapeCity.ApplicationFramework.Adaptability.Spider.Net.ClientService.AddIn;
-    using GrapeCity.ApplicationFramework.Common.ExceptionManagement;
-    using GrapeCity.ApplicationFramework.Adaptability.Silverlight.Helpers;
 
     using KY_C_WSC = BRATEFEN.ClientService;
 
@@ -49,8 +38,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_CLIENT;
     using K_ESCOMPASS_CLIENT.View;
     using K_ESCOMPASS_CLIENT.Model;
-    using K_ESCOMPASS_CLIENT.Dialog;
-    using K_ESCOMPASS_CLIENT.LocalData;
     
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {

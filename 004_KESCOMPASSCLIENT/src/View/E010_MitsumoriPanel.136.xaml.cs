@@ -5,43 +5,27 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Grpsr = GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheets.Commands;
-using GrapeCity.Windows.SpreadSheets.Data;
-using GrapeCity.Windows.SpreadSheets.Graphics;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using K_ESCOMPASS_CLIENT.Controls;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Common.TreeControl;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Attachment;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel.E010_Mitsumori;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.Parts;
-using K_ESCOMPASS_CLIENT.Common.Behavior;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Threading.Tasks;
 using BRATEFEN.Constant;
 using System.Windows.Threading;
-using BRATEFEN.GridOperation;
 using K_ESCOMPASS_CLIENT.Common;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Std;
-using Infragistics.Windows.Editors;
 using Grpsc = GrapeCity.Windows.SpreadGrid.Commands;
 using System.Windows.Interop;
 using System.Net.Http;
 using Microsoft.Win32;
-using Excc = ExcelCreator;
 using System.Web;
 using BRATEFEN.Common;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MitsumoriTreeControl;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -50,34 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 明細データを取得する
-        /// </summary>
-        /// <param name="info">物件Info</param>
-        /// <returns>明細データ</returns>
-        private async Task<WsMeisaiData> getMeisaiData(WsMeisaiSelect info)
-        {
-            HttpResponseMessage response = new HttpResponseMessage();
-            if (ShoriMode == SHORI_MODE.GYOUSHABETSU)
-            {
-                response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetGyoushabetsuMeisaiDataOther", info);
-            }
-            else
-            {
-                response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataOther", info);
-            }
-
-            var status = ServiceUtility.GetStatus(response);
-            // Any status other than normal completion is reported to the caller as null, with no
-            // distinction between failure kinds. Enum.Parse throws if the status text is not a
-            // member of the enum.
-            if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER), status) != ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER.サービスを正常終了)
-            {
-                return null;
-            }
-
-            return ServiceUtility.GetResponseObject<WsMeisaiData>(response);
-        }
 
 		/// <summary>
 		/// 同じ世代Noの物件が存在するかを取得する

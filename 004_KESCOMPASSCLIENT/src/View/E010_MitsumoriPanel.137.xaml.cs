@@ -7,34 +7,22 @@ namespace K_ESCOMPASS_CLIENT.View {
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Threading;
-    using Infragistics.Controls.Editors;
     using Infragistics.Windows.DockManager;
     using Infragistics.Windows.DockManager.Events;
     using BRATEFEN.Constant;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using SYMETEC_COMMON_LIB;
     using BRATEFEN.Utility;
-    using SYMETEC_CLIENT_CUSTOM.Controls;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_COMMON_LIB.Function;
-    using K_ESCOMPASS_COMMON_LIB.Common.Io;
     using K_ESCOMPASS_CLIENT.Resource;
-    using K_ESCOMPASS_CLIENT.Excel;
     using K_ESCOMPASS_CLIENT.Common.Utility;
-    using K_ESCOMPASS_COMMON_LIB.Function.Serialize;
     using K_ESCOMPASS_COMMON_LIB.Constant;
-    using K_ESCOMPASS_CLIENT.Common.Log;
-    using K_ESCOMPASS_COMMON_LIB.Common.Log;
     using K_ESCOMPASS_CLIENT.Common;
-    using SYMETEC_CLIENT_CUSTOM.Function;
-    using K_ESCOMPASS_CLIENT.ViewModel;
     using K_ESCOMPASS_CLIENT.Model;
     using System.Net.Http;
     using Newtonsoft.Json;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsExcel;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Common;
 
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
@@ -218,27 +206,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
             
             var wsRet = ServiceUtility.GetResponseObject<WsUchiwakeInitRet>(response);
-            
-            return wsRet;
-        }
-        
-        /// <summary>
-        /// E010_Mitsumoriサービスから明細部の初期化データ取得
-        /// </summary>
-        /// <param name="wsPrm">明細部保持用の見積番号、内訳番号、明細番号設定済みの明細情報</param>
-        /// <returns>呼び出し成功（明細部保持） or 失敗(null)</returns>
-        public async System.Threading.Tasks.Task<WsMeisaiInitRet> GetMeisaiInitData(WsMeisaiInitPrm wsPrm) {
-            
-            // As with the breakdown init data, wsPrm must already carry the estimate, breakdown
-            // and line numbers. A status other than SUCCESS returns null without a message.
-            var response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiInitData", wsPrm);
-            var status = ServiceUtility.GetStatus(response);
-         
-            if ((ServiceStatusConstant.E010_GET_MEISAI_INIT_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_INIT_DATA), status) != ServiceStatusConstant.E010_GET_MEISAI_INIT_DATA.SUCCESS) {
-                return null;
-            }
-            
-            var wsRet = ServiceUtility.GetResponseObject<WsMeisaiInitRet>(response);
             
             return wsRet;
         }

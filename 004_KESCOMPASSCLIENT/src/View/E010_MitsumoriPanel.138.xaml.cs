@@ -10,38 +10,17 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows;
     using System.Windows.Controls;
     using GrapeCity.Windows.SpreadGrid;
-    using GrapeCity.Windows.SpreadSheet.Data;
-    using GrapeCity.Windows.SpreadSheet.Reporting;
     using IG_CLIENT_CUSTOM;
-    using Infragistics.Windows.DataPresenter;
-    using Infragistics.Windows.DataPresenter.Events;
-    using Infragistics.Windows.Editors.Events;
     using K_ESCOMPASS_CLIENT.Common.Utility;
-    using K_ESCOMPASS_CLIENT.Common.Validation;
-    using Infragistics.Windows.Themes;
-    using K_ESCOMPASS_CLIENT.SpreadCommon;
     using K_ESCOMPASS_CLIENT_LIB;
-    using K_ESCOMPASS_CLIENT.View.M120TantoSearch;
-    using K_ESCOMPASS_COMMON_LIB.Common.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.DataSet;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.TableRow;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using SYMETEC_CLIENT_CUSTOM;
     using BRATEFEN;
     using BRATEFEN.Utility;
-    using SYMETEC_COMMON_LIB.Buhin;
-    using SYMETEC_COMMON_LIB.Buhin.Format;
-    using SYMETEC_COMMON_LIB.Buhin.MouseLocker;
-    using SYMETEC_COMMON_LIB.Buhin.WindowSupport;
-    using SYMETEC_COMMON_LIB.Common;
-    using SYMETEC_COMMON_LIB.Common.UserDataType;
     using SYMETEC_COMMON_LIB.Constant;
-    using SYMETEC_COMMON_LIB.DataObject.Common;
-    using SYMETEC_COMMON_LIB.DataObject.WebService;
 
     #endregion Using Directives
 

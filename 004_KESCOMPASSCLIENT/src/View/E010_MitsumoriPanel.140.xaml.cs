@@ -1,27 +1,16 @@
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Ribbon;
-using K_ESCOMPASS_CLIENT.Common.Control;
-using K_ESCOMPASS_CLIENT.Common.Customer;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.ViewModel.Command;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Const;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Service;
 using BRATEFEN.Utility;
 using Microsoft.Win32;
 using System;
@@ -32,17 +21,9 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using ExcelCreator;
-using K_ESCOMPASS_CLIENT.Common.Utility.ProfileService.ProfilePanel;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT_LIB.Const.RouteProperty;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Log;
-using K_ESCOMPASS_CLIENT_LIB.Const.Log;
 using System.Security.Principal;
-using K_ESCOMPASS_CLIENT_LIB.Component;
-using Infragistics.Controls.Layouts;
-using K_ESCOMPASS_CLIENT.Common.Utility.ExcelImportExportService;
 
 namespace K_ESCOMPASS_CLIENT.View {
 	/// <summary>

@@ -9,18 +9,15 @@ using System.Windows.Threading;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Window;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.CommonInfo;
 using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.ComponentModel;
 using CommonUtility = K_ESCOMPASS_CLIENT.Utility.CommonUtility;
-using ErrMsgConstant = K_ESCOMPASS_CLIENT.Constant.ErrMsgConstant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

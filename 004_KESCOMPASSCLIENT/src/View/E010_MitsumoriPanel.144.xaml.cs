@@ -6,14 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Threading.Tasks;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using SYMETEC_CLIENT_CUSTOM.Controls;
-using SYMETEC_CLIENT_CUSTOM.Converter;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.DataPresenter;
-using Neturl = BRATEFEN.Exchange.Netoffice;
-using ComExec = BRATEFEN.Exchange.Netoffice.ExcelApi;
 using System.Security.Cryptography;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
@@ -22,11 +16,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT.Common.Models;
 using BRATEFEN.Utility;
-using BRATEFEN.CalcBaseData.Model;
-using BRATEFEN.CalcBaseData.Model.SpecialModel;
-using BRATEFEN.ExtentionMethod;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Controller.Tab.Base;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;

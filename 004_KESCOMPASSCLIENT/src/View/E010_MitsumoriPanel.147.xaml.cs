@@ -10,70 +10,17 @@ using System.Windows.Interactivity;
 using System.Windows.Threading;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Selection;
-using Infragistics.Windows.Themes;
-using Infragistics.Windows.Tree;
-using K_ESCOMPASS_CLIENT.Converter;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Pub;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Setting;
-using K_ESCOMPASS_CLIENT.View.Util.Cell;
-using K_ESCOMPASS_CLIENT.Window.MessageDetail;
-using K_ESCOMPASS_CLIENT.Window.Share;
-using K_ESCOMPASS_CLIENT.Window.Sub;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Api.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Api.Param;
-using K_ESCOMPASS_CLIENT_LIB.Api.Return;
-using K_ESCOMPASS_CLIENT_LIB.Api.Util;
-using K_ESCOMPASS_CLIENT_LIB.Component.Validation;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataControl;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.TableData.KskSekisan.TblSekisanKsk;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.TableData.KskSikkoKanri.TblSikkou;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Queue;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Util.Map;
-using K_ESCOMPASS_CLIENT_LIB.Util.UserData;
-using K_ESCOMPASS_CLIENT_LIB.Client;
-using K_ESCOMPASS_CLIENT_LIB.DataCache.Cache;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Common.BaseModel;
-using K_ESCOMPASS_COMMON_LIB.Common.Client.Json;
-using K_ESCOMPASS_COMMON_LIB.Common.ClientSettingModel;
-using K_ESCOMPASS_COMMON_LIB.Common.DebugPatch.NGTest;
-using K_ESCOMPASS_COMMON_LIB.Common.Linq;
-using K_ESCOMPASS_COMMON_LIB.Common.Model.Preferences;
-using K_ESCOMPASS_COMMON_LIB.Common.Request.AnkenInfo;
-using K_ESCOMPASS_COMMON_LIB.Common.TableData.KskBashouData;
-using K_ESCOMPASS_COMMON_LIB.Common.TableData.SymetecKousei;
-using K_ESCOMPASS_COMMON_LIB.Common.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Util.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.Util.Dodai;
-using K_ESCOMPASS_COMMON_LIB.Util.Mapper;
-using K_ESCOMPASS_COMMON_LIB.Util.Parallel;
-using K_ESCOMPASS_COMMON_LIB.Util.ValueObject;
-using K_BH_CLIENT.Common;
 using BRATEFEN;
-using BRATEFEN.Component.Readonly;
-using BRATEFEN.Component.Validation;
-using BRATEFEN.CustomGrid;
-using BRATEFEN.CustomGrid.ViewCell.DateTimeMaskedTextBox;
-using BRATEFEN.Util.UserData;
-using SYMETEC_COMMON_LIB.Constant.ConstLogLevel;
-using SYMETEC_COMMON_LIB.DataAccess;
-using SYMETEC_COMMON_LIB.DataObject.SearchCondition;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DI;
-using SYMETEC_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.Common;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -82,25 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 見積の再表示（後処理あり）
-        /// </summary>
-        /// <returns>操作の成功可否</returns>
-        public async Task<bool> RefreshMitsumori()
-        {
-            // Default refresh with post-processing.
-            return await RefreshMitsumori(true);
-        }
-
-        /// <summary>
-        /// 見積の再表示（後処理あり、OP5）
-        /// </summary>
-        /// <param name="requestAutoKaragyo">自動空行書込み要求フラグ</param>
-        /// <returns>操作の成功可否</returns>
-        public async Task<bool> RefreshMitsumori_OP5(bool requestAutoKaragyo)
-        {
-            return await RefreshMitsumori_OP5(true, requestAutoKaragyo);
-        }
 
         /// <summary>
         /// 見積の再表示

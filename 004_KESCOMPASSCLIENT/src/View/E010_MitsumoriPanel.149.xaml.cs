@@ -8,26 +8,15 @@ using System.Windows.Threading;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Controls.Events;
-using Infragistics.Windows.OutlookBar;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.Charts;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.Com.Util;
-using K_ESCOMPASS_CLIENT.Com.Constant;
-using K_ESCOMPASS_CLIENT.Extension;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.DataObject.Enum;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 

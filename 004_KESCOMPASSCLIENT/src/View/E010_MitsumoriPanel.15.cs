@@ -13,18 +13,12 @@ using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Excel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Model.E060_BukkenSentaku;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Const.Setting;
 using BRATEFEN.Model;
-using BRATEFEN.Model.CommonSetting;
 using BRATEFEN.Util;
-using BRATEFEN.Win;
-using K_ESCOMPASS_CLIENT_LIB.Model.LogUtils;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,19 +8,13 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using SYMETEC_CLIENT_CUSTOM.Event;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataConnector;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_COMMON_LIB.ViewModelFunc;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Data.Client;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -17,7 +16,6 @@ using SYMETEC_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Export;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using Newtonsoft.Json;
@@ -27,7 +25,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.ComponentModel;
 using System.Runtime.Serialization.Formatters.Binary;
-using K_ESCOMPASS_CLIENT.Common.PrintReport;
 using System.Data;
 
 namespace K_ESCOMPASS_CLIENT.View

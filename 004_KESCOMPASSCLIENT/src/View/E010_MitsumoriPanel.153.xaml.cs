@@ -5,9 +5,9 @@ using System.Linq;
 using System.ComponentModel;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Application = System.Windows.Application;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,15 +5,12 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT.Controls.RangeSelect;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using WsMstKaisyaSelectPms = K_ESCOMPASS_CLIENT.Model.WebService.WsMstKaisya.WsMstKaisyaSelectPms;
-using WsMstUserSelectPms = K_ESCOMPASS_CLIENT.Model.WebService.WsMstUser.WsMstUserSelectPms;
 
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -23,15 +20,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl
     {
-        /// <summary>
-        /// 単価率変更判定フラグ(true=変更した、false=変更してない)
-        /// </summary>
-        private bool underLevelTankaRtHasuChoseiChangeFlg = false;
-
-        /// <summary>
-        /// 端数処理変更判定フラグ(true=変更した、false=変更してない)
-        /// </summary>
-        private bool underLevelHasuChoseiChangeFlg = false;
 
 
 

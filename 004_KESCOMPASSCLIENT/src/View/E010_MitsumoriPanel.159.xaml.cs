@@ -8,31 +8,20 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
-    using Infragistics.Windows.Editors;
-    using Infragistics.Windows.Editors.Events;
-    using Infragistics.Windows.DataPresenter;
-    using Infragistics.Windows.DataPresenter.Events;
     using System.Data;
     using System.Threading.Tasks;
     using SYMETEC_COMMON_LIB.DataObject.Base;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using SYMETEC_COMMON_LIB.DataObject.WebService;
-    using SYMETEC_COMMON_LIB.Exception;
     using SYMETEC_COMMON_LIB.Utility;
-    using K_ESCOMPASS_CLIENT.Exception;
     using K_ESCOMPASS_CLIENT.Model;
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_CLIENT.Utility;
-    using K_ESCOMPASS_CLIENT.User;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.Constant;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.CaseConvert;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.Utility;
-    using ExcelCreator;
     using DRAWING = System.Drawing;
     using KEISAN = SYMETEC_COMMON_LIB.Utility.Calculation;
     using SPEC = SYMETEC_COMMON_LIB.Utility.Specialized;
@@ -44,8 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
     using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
     using MEISAI_DETAIL_YOUSHIKI = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MEISAI_DETAIL_YOUSHIKI;
-    using U_WINDOW = K_ESCOMPASS_COMMON_LIB.Enum.UserOperation;
-    using T_WINDOW = SYMETEC_COMMON_LIB.Enum.ButtonControl;
 
     public partial class E010_MitsumoriPanel
     {

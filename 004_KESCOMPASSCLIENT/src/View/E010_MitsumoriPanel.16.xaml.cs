@@ -11,41 +11,23 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT.CalcDetailLogic;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.CalcLogic;
-using K_ESCOMPASS_CLIENT.PanelView;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.BaseClass;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Controls;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Enum;
-using SYMETEC_COMMON_LIB.Extensions;
 using GrapeCity.Windows.SpreadGrid;
 using static K_ESCOMPASS_CLIENT_LIB.Utility.Util;
 using static K_ESCOMPASS_COMMON_LIB.Const.CommonConstant;
-using HitProcessLib.Extentions;
-using K_ESCOMPASS_CLIENT.PanelView.Ichiran;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT.PanelView.Common;
-using K_ESCOMPASS_CLIENT.View.Custom;
 using Color = System.Windows.Media.Color;
-using K_ESCOMPASS_CLIENT_LIB.Dto.Calc;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dto;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dto.ExcelExport;
-using K_ESCOMPASS_CLIENT_LIB.Interface;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -55,27 +37,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged
     {
         #region Class member
-        public VmUchiwakeCalc UchiwakeData { get { return ViewModel != null ? ViewModel.UchiwakeData : null; } }
-        public VmMeisaiCalc MeisaiData { get { return ViewModel != null ? ViewModel.MeisaiData : null; } }
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        /// <summary>
-        /// 表示用のビューモデル
-        /// </summary>
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-
-        /// <summary>
-        /// 親明細№
-        /// </summary>
-        public long? OyaMeisaiNo { get; set; }
-
-        /// <summary>
-        /// 親仮明細№
-        /// </summary>
-        public long? OyaKariMeisaiNo { get; set; }
         #endregion
 
         #region 親行が仮伝票で子行がある場合の確定処理 
@@ -388,15 +349,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region 外から明細更新を行うためのメソッド
-
-        /// <summary>
-        /// S011データ更新用メソッド（ブロック有り）
-        /// </summary>
-        public async Task<bool> RefreshMitsumori()
-        {
-            // A plain refresh never requests the automatic blank line.
-            return await RefreshMitsumori_OP5(false);
-        }
 
         /// <summary>
         /// S011データ更新用メソッド（ブロック有り）

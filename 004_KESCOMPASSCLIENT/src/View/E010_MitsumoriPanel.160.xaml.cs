@@ -9,7 +9,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Controls;
 
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using SYMETEC_COMMON_LIB.Report.ViewModel;
     using SYMETEC_COMMON_LIB.Utility;
 
     using K_ESCOMPASS_CLIENT.Model;
@@ -17,11 +16,7 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using K_ESCOMPASS_COMMON_LIB.Enum;
-    using K_ESCOMPASS_COMMON_LIB.Report;
-    using K_ESCOMPASS_COMMON_LIB.Report.ViewModel;
 
-    using SYMETEC_CLIENT_CUSTOM.Converter;
 
     using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
     using TotalKingaku = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.TotalKingaku;

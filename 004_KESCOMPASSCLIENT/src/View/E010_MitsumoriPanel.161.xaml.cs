@@ -16,39 +16,19 @@ namespace K_ESCOMPASS_CLIENT.View
 
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_COMMON_LIB.Lib;
-    using K_ESCOMPASS_COMMON_LIB.Lib.Excel;
-    using K_ESCOMPASS_COMMON_LIB.Resource;
     using K_ESCOMPASS_COMMON_LIB.Utility;
-    using K_ESCOMPASS_COMMON_LIB.View;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
-    using K_ESCOMPASS_CLIENT_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_CLIENT_LIB.Lib;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using K_ESCOMPASS_CLIENT_LIB.Service;
-    using K_ESCOMPASS_CLIENT.Control;
     using K_ESCOMPASS_CLIENT.Resource;
-    using IG_CLIENT_CUSTOM.Resource;
-    using IG_CLIENT_CUSTOM.Lib;
-    using Infragistics.Controls.Grid;
-    using Infragistics.Controls.Layouts;
     using Infragistics.Controls.Charts;
-    using Infragistics.DataPresenter;
     using Infragistics.Windows.DockManager.Events;
     using System.Windows.Interactivity;
-    using K_ESCOMPASS_CLIENT.Lib;
-    using SYMETEC_COMMON_LIB.Lib;
-    using K_ESCOMPASS_COMMON_LIB.Lib.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_CLIENT_LIB.Service.ValnoroService;
     
     using SYMETEC_COMMON_LIB.DataObject.Base;
-    using SYMETEC_COMMON_LIB.Lib.Extensions;
-    using SYMETEC_COMMON_LIB.Resource;
-    using BRATEFEN.Lib;
     using SYMETEC_COMMON_LIB.DataObject;
-    using SYMETEC_CLIENT_CUSTOM.Resource;
 
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック

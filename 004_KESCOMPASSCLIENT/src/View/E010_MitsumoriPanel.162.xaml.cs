@@ -15,8 +15,6 @@ using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.SharedMemory;
-using K_ESCOMPASS_CLIENT.DataGridManager;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;

@@ -14,38 +14,21 @@ using System.Windows.Interactivity;
 using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
-using Infragistics.Windows.Menus;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.Bhk;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.ViewModel.SubData;
-using SYMETEC_COMMON_LIB.Model.Request;
-using SYMETEC_COMMON_LIB.Model.Response;
-using SYMETEC_COMMON_LIB.Util;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.ViewModel;
-using BRATEFEN.Model.Util;
-using BRATEFEN.Model.ViewModel;
 using Newtonsoft.Json;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using SYMETEC_COMMON_LIB.Model.Data;
-using K_ESCOMPASS_CLIENT.Model.Component;
 using BRATEFEN.Model;
 using System.Windows.Data;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.ExtensionMethod;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

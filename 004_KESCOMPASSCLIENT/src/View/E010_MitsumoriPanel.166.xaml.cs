@@ -9,31 +9,17 @@ using System.Windows.Documents;
 using System.Windows.Input;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WSObject;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
-using IG_CLIENT_CUSTOM.Util;
-using IG_CLIENT_CUSTOM.CellEditor;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Util;
-using K_ESCOMPASS_CLIENT.View.Dialog;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT.ViewModel.Common;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT.Printing;
-using BRATEFEN.Printing;
-using K_ESCOMPASS_CLIENT.Keys;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Enum;
 using System.Windows.Interactivity;
 using System.Collections;
 

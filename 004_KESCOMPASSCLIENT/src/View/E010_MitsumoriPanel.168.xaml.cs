@@ -8,28 +8,15 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using Infragistics.Windows.DataPresenter;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Controller;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ParameterObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ReferenceObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Event;
-using K_ESCOMPASS_COMMON_LIB.ValueConverter;
-using K_ESCOMPASS_CLIENT.Common.Controls;
-using K_ESCOMPASS_CLIENT.Common.Controls.WindowExtend;
-using K_ESCOMPASS_CLIENT.Common.Base;
-using K_ESCOMPASS_CLIENT.Common.Layout.Model;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.GUIProcessForCS;
-using K_ESCOMPASS_CLIENT.Common.Layout.Factory;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

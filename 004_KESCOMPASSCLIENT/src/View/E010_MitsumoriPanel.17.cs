@@ -5,41 +5,18 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using GrapeCity.Windows.SpreadGrid.Input;
 using Infragistics.Calculations.Engine;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.CommonLegacy;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataSet;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT_LIB.Model.Spread;
-using K_ESCOMPASS_COMMON.Control;
-using K_ESCOMPASS_COMMON_LIB.AppDefine;
-using K_ESCOMPASS_COMMON_LIB.AppDefine.SpreadGridDef;
-using K_ESCOMPASS_COMMON_LIB.AppDefine.SpreadGridDef.RowKindsDef;
-using K_ESCOMPASS_COMMON_LIB.AppDefine.SpreadGridDef.ShiyoKbnDef;
-using K_ESCOMPASS_COMMON_LIB.AppDefine.StringInfoDef;
-using K_ESCOMPASS_COMMON_LIB.CmnExecute;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.ExtensionMethods;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_COMMON_LIB.SpreadGridProcess;
 using SymetecSystem.Framework.Windows.Controls;
-using SymetecSystem.Framework.Windows.Controls.Grid;
-using BRATEFEN.AppDefine;
 using BRATEFEN.Common;
-using SYMETEC_COMMON_LIB.AppDefine;
-using SYMETEC_COMMON_LIB.AppDefine.IOkbnDef;
-using SYMETEC_COMMON_LIB.AppDefine.StringInfoDef;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.ExtensionMethods;
-using SYMETEC_COMMON_LIB.Function;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,47 +79,6 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 
 			return await minusConvMeisaiWithChild(kihonList, mototeiList);
-		}
-
-		/// <summary>
-		/// 下位階層を含めて明細数量をマイナスに変換する
-		/// </summary>
-		private async Task<bool> minusConvMeisaiWithChild(IEnumerable<UdtIOMeisaiInf> kihonList, IEnumerable<int?> mototeiList)
-		{
-			WsSuryoMinusPrm prm = new WsSuryoMinusPrm();
-			prm.BukenUchiwakeMeisaiPrm = kihonList.Select(x => new UdtKeyBukenUchiwakeMeisaiPrm
-			{
-				BUKEN_NO = x.BUKEN_NO,
-				UCHIWAKE_NO = x.UCHIWAKE_NO,
-				MEISAI_NO = x.MEISAI_NO
-			}).ToList();
-			// Keeps only the master entries whose HANYO_MEISHO_KBN matches a selected category;
-			// null categories never match, so an all-null selection sends an empty name list.
-			prm.HanyoNameList = (from hanyo in ViewModel.MototeiList
-								 from mototei in mototeiList.Where(x => hanyo.HANYO_MEISHO_KBN == x)
-								 where mototei.HasValue
-								 select hanyo).ToList();
-
-			// On failure the user is warned and no reload happens, so the grid keeps its state
-			// from before the request.
-			if (!await suryoMinus(prm))
-			{
-				MessageBox.Show((Window)Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
-				return false;
-			}
-
-			bool result;
-			// The OP5 option reloads through its own refresh path; the result of either reload is
-			// the method's result.
-			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
-			{
-				result = await RefreshMitsumori_OP5(true);
-			}
-			else
-			{
-				result = await RefreshMitsumori();
-			}
-			return result;
 		}
 	}
 }

@@ -20,24 +20,11 @@ using Infragistics.Windows.Ribbon.Events;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 
-using BRATEFEN.Function.Communication;
-using BRATEFEN.Form.Panel;
 
-using K_ESCOMPASS_CLIENT_LIB.Configuration;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ControlLibrary.Mitsumori;
-using K_ESCOMPASS_CLIENT_LIB.Function.Combine;
-using K_ESCOMPASS_CLIENT_LIB.Function.Common;
-using K_ESCOMPASS_CLIENT_LIB.Function.Communication;
-using K_ESCOMPASS_CLIENT_LIB.Function.FileIO;
-using K_ESCOMPASS_CLIENT_LIB.Function.Status;
-using K_ESCOMPASS_CLIENT_LIB.View.MtmFormula;
-using K_ESCOMPASS_CLIENT_LIB.View.Panel;
-using K_ESCOMPASS_CLIENT_LIB.Window;
 
 using K_ESCOMPASS_COMMON_LIB;
 
-using Excel;
 
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -47,14 +34,6 @@ using Path = System.IO.Path;
 using Application = System.Windows.Application;
 using MessageBox = System.Windows.MessageBox;
 using Clipboard = System.Windows.Clipboard;
-using SYMETEC_CLIENT_CUSTOM.Form;
-using SYMETEC_CLIENT_CUSTOM.StdForm;
-using SYMETEC_COMMON_LIB.DataObject.CustomEventArg;
-using SYMETEC_COMMON_LIB.DataObject.CustomEventHandler;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT_LIB.Dialog;
-using BRATEFEN.Custom;
-using BRATEFEN.Window;
 
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {

@@ -8,41 +8,19 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using CommonLib;
-using ExcelCreator.XlsCreator;
-using ExcelCreator.XlsxCreator;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheet.Charting;
-using GrapeCity.Windows.SpreadSheet.Data;
-using GrapeCity.Windows.SpreadSheet.Print;
-using GrapeCity.Windows.SpreadSheet.SS2KInterop;
-using IrregularClient.DataAccess;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT_LIB.Control.Edit.MitsumoriControlEX;
-using K_ESCOMPASS_COMMON_LIB.Control;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Resources;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Control;
 using SYMETEC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Template;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Define;
-using SYMETEC_COMMON_LIB.Clipboard;
-using Infragistics.Windows.Chart;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Charts.Util;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER.Define;
-using K_ESCOMPASS_COMMON_LIB.Client;
-using K_ESCOMPASS_COMMON_LIB.Control.Filter;
-using K_ESCOMPASS_COMMON_LIB.ControlType;
 using System.Data.SqlClient;
 using System.Windows.Threading;
-using K_ESCOMPASS_COMMON_LIB.Control.Edit;
 
 
 
@@ -200,30 +178,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			// Reached only when none of the lines has child lines.
 			return await chackKaiAsync(prmList);
-		}
-
-		/// <summary>
-		/// 見積明細合計と見積金額の判定処理
-		/// </summary>
-		/// <param name="prmList"></param>
-		/// <returns></returns>
-		public async Task<bool?> chackKaiAsync(IEnumerable<UdtUchiwakemeisaiKaiJugde> prmList)
-		{
-			// A null result means the check data could not be fetched; the user sees an error
-			// dialog and the caller gets null rather than false.
-			var infs = await checkMitsumoriKai(prmList);
-			if (infs == null)
-			{
-				MessageBox.Show(Win, Resource.Message.EZ999_011, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-				return null;
-			}
-			// Same precedence as above: a null KAIHANTEI_FLG falls back to false, so only an
-			// explicit true makes the result true.
-			int count = infs.Where(A => A.KAIHANTEI_FLG ?? false == true).Count();
-			if (count > 0)
-				return true;
-			else
-				return false;
 		}
 
 

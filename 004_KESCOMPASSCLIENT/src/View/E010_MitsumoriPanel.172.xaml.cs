@@ -1,16 +1,12 @@
 using CKY = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnKeyStrInf;
-using CLR = K_ESCOMPASS_COMMON_LIB.DataObject.ClassLib.RegAuth;
 using CPE = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnPrmEdit;
-using ENU = K_ESCOMPASS_COMMON_LIB.DataObject.Enum.EnumCommon;
 using KKBN = K_ESCOMPASS_CLIENT.Resource.KbnCShort;
 using Disp = K_ESCOMPASS_CLIENT.Resource.Display;
-using Rod = K_ESCOMPASS_COMMON_LIB.Resource.Definition;
 using Mes = K_ESCOMPASS_CLIENT.Resource.Message;
 
 using iLib = K_ESCOMPASS_COMMON_LIB.DataObject.DLib;
 using icmn = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnPrmEdit;
 using iobj = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using ifb = K_ESCOMPASS_CLIENT_LIB.DataObject.DObject.DObjFirebase;
 using iUdt = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 using System.ComponentModel;
@@ -28,7 +24,6 @@ using System.Windows.Markup;
 
 using System.Collections;
 using System.Dynamic;
-using K_ESCOMPASS_COMMON_LIB.APCommon.BusinessLogic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using System.Runtime.CompilerServices;
 using Infragistics.Controls.Charts;

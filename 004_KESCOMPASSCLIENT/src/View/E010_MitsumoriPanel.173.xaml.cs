@@ -15,37 +15,18 @@ using off = Infragistics.Windows.DockManager;
 using GrapeCity.Windows.SpreadGrid;
 
 /** ユーザ設定 **/
-using K_BH_COMMON_LIB.BhClient.BhFolderCreator;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Dialogs;
-using K_ESCOMPASS_CLIENT.Factory;
-using K_ESCOMPASS_CLIENT.Logic;
-using K_ESCOMPASS_CLIENT.ViewModels;
 using K_ESCOMPASS_CLIENT.Resource;
 
-using SYMETEC_CLIENT_CUSTOM.Factory;
-using SYMETEC_CLIENT_CUSTOM.GridUtil;
 
-using BRATEFEN.DataCache;
-using BRATEFEN.Error;
-using BRATEFEN.Error.Class;
-using BRATEFEN.Error.Interface;
 using BRATEFEN.Function;
-using BRATEFEN.Window;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Factory;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controls;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DbConst;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_COMMON_LIB.Function.Interface;
 
-using K_ESCOMPASS_CLIENT_USER.Logic;
 
-using K_ESCOMPASS_COMMON_LIB.LogicFunction.Auth;
 
 using static SYMETEC_CLIENT_CUSTOM.Factory.CstCmnFactory;
 using static K_ESCOMPASS_CLIENT.Factory.EscFactory;

@@ -11,34 +11,21 @@ using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Component;
-using SYMETEC_COMMON_LIB.Exceptions;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Components;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Validations;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_COMMON_LIB.Control;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Component.K14_1;
-using SYMETEC_COMMON_LIB.Component.K14_1.Command;
-using SYMETEC_COMMON_LIB.DataObject.WebService.K14;
-using K_ESCOMPASS_CLIENT.Component.E010_Mitsumori;
-using K_ESCOMPASS_CLIENT.Component.E010_Mitsumori.AfterProcess;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Command;
 using System.Data;
 using K_ESCOMPASS_CLIENT_LIB.Control;
 using BRATEFEN.ViewModel;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT.Model.E010_MItsumori;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

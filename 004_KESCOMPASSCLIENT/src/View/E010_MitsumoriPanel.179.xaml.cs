@@ -14,35 +14,21 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
-using K_ESCOMPASS_COMMON_LIB.Common.BaseDataGet;
-using K_ESCOMPASS_COMMON_LIB.Common.StatusManager;
-using K_ESCOMPASS_COMMON_LIB.Common.User;
 using SYMETEC_COMMON_LIB;
 
-using K_ESCOMPASS_CLIENT.Common.Spread;
-using K_ESCOMPASS_CLIENT.CommonUTIL;
-using K_ESCOMPASS_CLIENT.Function;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.CustomControl;
 
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Calculations.Engine;
 using Infragistics.Windows.Controls;
 using Infragistics.Themes;
-using Infragistics.Documents.Excel;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using BRATEFEN.Functions;
 using Infragistics.Windows.Ribbon;
 
 using System.Collections.Concurrent;
 using Infragistics.Windows.DockManager;
 using System.Runtime.Serialization.Json;
-using Infragistics.Documents.Email;
 using GrapeCity.Windows.SpreadGrid.Data;
-using BRATEFEN.DataGet;
-using K_COLLECTION_COMMON_LIB.DataObject.DpObject;
-using K_COLLECTION_COMMON_LIB.Common.DataGet;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

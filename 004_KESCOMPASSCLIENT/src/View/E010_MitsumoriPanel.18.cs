@@ -5,31 +5,17 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 //自動生成処理用追加using
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataTypeCollection;
 using BRATEFEN.Control;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using KSKDataSpreadGridCommon;
 using BRATEFEN.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.DataObject.UserDataTypeCollection;
-using BRATEFEN.DataObject.ViewModel;
-using BRATEFEN.DataObject.DObject.CustomControl;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Util;
-using K_ESCOMPASS_COMMON_LIB.Util.Shitamitsumori;
-using K_ESCOMPASS_COMMON_LIB.Util.Base;
-using K_ESCOMPASS_COMMON_LIB.Util.Kojimei;
-using K_ESCOMPASS_COMMON_LIB.Util.Mitsumori;
-using K_ESCOMPASS_COMMON_LIB.Util.MitsumoriFile.CollectionFileMaker;
-using KSKKanjyoKamoku = KSKDataSpreadGridCommon.ConstantGrid.E040_KamokuMeisaiGridConst;
 using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -19,16 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        public E010_280_HasuChosei HasuWindow_Cell { get; set; }
-
-        public int SystemType { get; set; }
-
-        public VmUchiwakeCalc UchiwakeData { get;}
-        public VmMeisaiCalc MeisaiData { get; }
-
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        private IEnumerable<ORIJINAL_HASU_DATA> orijinalHasu { get; set; }
 
         /// <summary>
         /// 端数調整設定画面に送る、内訳行/明細行の明細番号を所得する。
@@ -63,39 +53,6 @@ namespace K_ESCOMPASS_CLIENT.View
             var _interruptionUchiwakeList = _targetMeisaiCollection.Select(x => x.UCHIWAKE_NO).ToList();
 
             await this.changeUnderLevelTnRtHasuChoseiAsync(kSpread, _interruptionUchiwakeList, this.getHasuWindowTargetMeisaiNo());
-        }
-
-        /// <summary>
-        /// 子階層の端数調整設定を変更
-        /// 下層条件変更時
-        /// </summary>
-        /// <param name="kSpread"></param>
-        /// <param name="uchiwakeNoCollection"></param>
-        /// <param name="meisaiNoCollection"></param>
-        /// <returns></returns>
-        private async System.Threading.Tasks.Task changeUnderLevelTnRtHasuChoseiAsync(KSpreadGrid kSpread, IEnumerable<long?> uchiwakeNoCollection, IEnumerable<long?> meisaiNoCollection)
-        {
-            // Only rows whose numbers are in the given collections are passed on; if a collection
-            // is empty, no rows of that level are changed.
-            var _vmUchiwakeCollection = this.UchiwakeData.VmUchiwakeViewAll.Where(x => uchiwakeNoCollection.Contains(x.UCHIWAKE_NO)).ToList();
-            var _vmMeisaiCollection = this.MeisaiData.VmMeisaiViewAll.Where(x => meisaiNoCollection.Contains(x.MEISAI_NO)).ToList();
-
-            // A null prmCutSource marks a call made after a dialog change, as opposed to the
-            // initial load, which passes property keys.
-            await this.changeUnderLevelTnRtHasuChosei(_vmUchiwakeCollection, _vmMeisaiCollection, null);
-        }
-
-        /// <summary>
-        /// 子階層の端数調整設定を変更
-        /// 下層条件変更時
-        /// </summary>
-        /// <param name="vmUchiwakeCollection"></param>
-        /// <param name="vmMeisaiCollection"></param>
-        /// <returns></returns>
-        private async System.Threading.Tasks.Task changeUnderLevelTnRtHasuChosei(IEnumerable<VmUchiwakeView> vmUchiwakeCollection, IEnumerable<VmMeisaiView> vmMeisaiCollection,IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> prmCutSource)
-        {
-            await this.ViewModel.changeHasuChoseiCodeLowerLevel(vmUchiwakeCollection, vmMeisaiCollection, this.UchiwakeData, this.MeisaiData, prmCutSource);
-
         }
         /// <summary>
         /// 子階層の端数調整設定を変更
@@ -206,16 +163,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
-        }
-        
-    /// <summary>
-    /// 明細行、内訳行の単価区分を、汎用→改定のみ、に変更したとき
-    /// 下層の端数調整設定を更新
-    /// </summary>
-    /// <returns></returns>
-    private async System.Threading.Tasks.Task<bool> setUnderLevelTankaRtHasuChoseiAsync(WsUpdateTankaRtHasuChosei parameter)
-        {
-            return await this.ViewModel.setUnderLevelTankaRtHasuChoseiAsync(parameter);
         }
 
 

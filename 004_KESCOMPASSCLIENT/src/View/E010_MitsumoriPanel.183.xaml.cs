@@ -4,28 +4,18 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shell;
 using System.Xaml;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Menus;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 using Infragistics.Windows.DockManager.Events;
-using K_ESCOMPASS_CLIENT.Printing.Outputs;
-using K_ESCOMPASS_CLIENT.Common.Def;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.InternalWindows.Dlg;
-using K_ESCOMPASS_CLIENT.View.Outputs;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using BRATEFEN;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.Types;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.ComponentModel;
@@ -36,9 +26,6 @@ using System.Windows.Interop;
 using static K_ESCOMPASS_CLIENT.View.E001_MainMenuPanel;
 using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtComboBoxItem;
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT.Common.Interface;
-using K_ESCOMPASS_CLIENT.View.Controls.ImportGenka;
-using K_ESCOMPASS_CLIENT.Vue;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -13,15 +13,13 @@ using System.Windows.Interop;
 using System.ComponentModel.Design.Serialization;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,22 +6,16 @@ using System.Windows.Controls;
 using BRATEFEN;
 using BRATEFEN.Model;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Control;
-using BRATEFEN.RestApi;
 using CL_STD_IN_OUT = BRATEFEN.Control.StandardDataInputOutput;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModelUtility;
 using K_ESCOMPASS_CLIENT_LIB.Control;
 using K_ESCOMPASS_CLIENT_LIB.Model;
 using Newtonsoft.Json;
 using GrapeCity.Windows.SpreadGrid;
-using ExcelCreator;
-using K_ESCOMPASS_CLIENT_USER.Models;
-using K_ESCOMPASS_CLIENT_USER.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>

@@ -12,45 +12,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using K_ESCOMPASS_CLIENT.Annotations;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controller;
-using K_ESCOMPASS_CLIENT_LIB.EXTERNAL.SQLHelper;
-using GC_CLIENT_CUSTOM.Prop;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EDataSetE010;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.EXTERNAL.Constants;
-using K_ESCOMPASS_COMMON_LIB.EXTERNAL.Extensions;
-using K_ESCOMPASS_COMMON_LIB.EXTERNAL.Utilities;
-using K_ESCOMPASS_CLIENT_LIB.EXTERNAL.StringHelper;
-using BRATEFEN.EXTERNAL.Extensions;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using BRATEFEN.EXTERNAL.Constants;
-using BRATEFEN.EXTERNAL.LogHelper;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.EXTERNAL.GrapeCity.Extensions;
-using SYMETEC_CLIENT_CUSTOM.Component;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT_LIB.EXTERNAL.DataHelper;
 using GrapeCity.Windows.SpreadGrid.Input;
-using BRATEFEN.EXTERNAL.UserControlHelper;
 using static SYMETEC_CLIENT_CUSTOM.IG.IGController;
 using static SYMETEC_COMMON_LIB.EXTERNAL.Constants.CommonConstant;
-using K_ESCOMPASS_CLIENT_CUSTOM.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.EXTERNAL.StringHelper.Service;
-using K_ESCOMPASS_COMMON_LIB.EXTERNAL.CommandHelper;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Convert;
 using Microsoft.VisualBasic;
-using GC_CLIENT_CUSTOM.Style;
-using K_COLLECTION_COMMON_LIB.DataObject.EDataSetCLCTE010;
-using SYMETEC_COMMON_LIB.DataObject.EDataSetSYMETEC98;
-using SYMETEC_CLIENT_CUSTOM.Views;
 
 #endregion
 
@@ -65,10 +39,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// ボーダーカラー
         /// </summary>
         private const string BORDER_COLOR = "#FF688CAF";
-        /// <summary>
-        /// 差額列
-        /// </summary>
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
 
         /// <summary>
         /// 坪単価列
@@ -79,98 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 坪単価計算式
         /// </summary>
         private const string TSUBO_TN_KEISANSHIKI = "ROUND({0}{1} / {2}, 0)";
-
-        internal KSpreadGrid spread;
-
-        /// <summary>
-        /// 行追加動作がウェイトされるかどうかを取得します。もしくはウェイトするかどうかを設定します。
-        /// </summary>
-        public bool DoRowAppendWaitSync { get; set; }
         private bool canSetStatusKaiPage { get; set; }
-
-        /// <summary>
-        /// このユーザコントロールが配置されているウィンドウオブジェクトを取得し又は設定します。
-        /// </summary>
-        public E010_010_InputMitsumori Win { get; set; }
-
-        /// <summary>
-        /// このビュー操作対象オブジェクトの一覧を取得します。
-        /// </summary>
-        public IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmSpreadViewBase> ViewList
-        {
-            get
-            {
-                // Each read builds a new list from the window's spread, so the property must be
-                // read again after rows change.
-                return this.Win.GetSpread().ToList<K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmSpreadViewBase>();
-            }
-        }
-        /// <summary>
-        /// 行追加イベントを抑止するかどうかを取得し又は設定します。
-        /// </summary>
-        public bool IsSuspendRowAddAction { get; set; }
-
-        /// <summary>
-        /// このユーザコントロールで使用するデータコントロールオブジェクトを取得し 又は設定します。
-        /// </summary>
-        /// <value>
-        /// このユーザコントロールで使用する <see cref="E010_MitsumoriDataControl"/> オブジェクト。
-        /// </value>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// 物件情報を取得し 又は設定します。
-        /// </summary>
-        /// <value>
-        /// 物件情報のユーザデータ型オブジェクト。
-        /// </value>
-        public UdtBukenInf BukenInfo { get; set; }
-
-        /// <summary>
-        /// ビューモデルを取得し 又は設定します。
-        /// </summary>
-        /// <value>
-        /// <see cref="VmMitsumoriInput"/> オブジェクト。
-        /// </value>
-        public K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// このユーザコントロールで使用する見積計算オブジェクトを取得し 又は設定します。
-        /// </summary>
-        /// <value>
-        /// このユーザコントロールで使用する <see cref="E010_MitsumoriCalculate"/> オブジェクト。
-        /// </value>
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
-        /// <summary>
-        /// データ区分を取得し 又は設定します。
-        /// </summary>
-        /// <value>
-        /// スプレッドで表示しているデータ区分。
-        /// </value>
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        /// <summary>
-        /// スプレッドの内訳一覧を取得し又は設定します。
-        /// </summary>
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-
-        /// <summary>
-        /// スプレッドの明細一覧を取得し又は設定します。
-        /// </summary>
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-
-        public VmTree<UdtReadBeshiOyaTreeRet> CurrentNode { get; set; }
-
-        /// <summary>
-        /// コード検査のための明細行移動が可能かどうかを取得し又は設定します。
-        /// </summary>
-        public bool CanMoveMeisaiForCodeCheck { get; set; }
-
-        /// <summary>
-        /// コード検査で移動すべき明細を取得し又は設定します。
-        /// </summary>
-        public UdtMeisaiSearchRet MoveMeisaiCodeCheck { get; set; }
 
         /// <summary>
         /// スプレッドパネルの行が追加された時のイベント

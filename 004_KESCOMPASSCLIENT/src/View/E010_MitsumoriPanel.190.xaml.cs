@@ -12,29 +12,15 @@ using System.Windows.Markup;
 
 using Newtonsoft.Json;
 
-using GrapeCity.Win.Spread;
-using GrapeCity.Win.Spread.Extender;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JsonDataClass.GetData;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.GlobalClass;
-using BRATEFEN.SpreadUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Microsoft.Win32;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.GlobalClass;
-using GrApp.CellTypes;
-using ExcelCreator.Core;
-using ExcelCreator.Spreadsheet;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_KBLibrary.DataObject.JsonDataClass;
-using ExcelCreator.Shared;
-using ExcelCreator.Spreadsheet.WPF;
-using K_WorkFlowLibrary.Client.UI.Workflow;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -13,7 +13,6 @@ using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.SpreadCommon;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 using SIMILATION_FUNC = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC;

@@ -12,7 +12,6 @@ using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.CommonFunction.Enum;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -418,11 +417,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        public KSpreadGrid Spread { get { return spread; } }
-
         public KSpreadGrid ShitaSpread { get { return shitaSpread; } }
-
-        public KTreeView Tree { get { return uchiwakeTree; } }
 
         public KTreeView KamokubetsuTree { get { return kamokubetsuTree; } }
 
@@ -518,8 +513,6 @@ namespace K_ESCOMPASS_CLIENT.View
         public UdtHanyoNameRet SelectTargetGyoushabetsuMotoTeiKbn_2ForItem { get { return selGyoushaKbn_2.SelectedItem as UdtHanyoNameRet; } }
 
         public KTextBox TxtDummy { get { return txtDummy; } }
-
-        public E010_MitsumoriDataControl DataControl { get; set; }
 
         public string _UserId { get; set; }
 

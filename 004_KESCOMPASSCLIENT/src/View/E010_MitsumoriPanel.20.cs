@@ -2,15 +2,12 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.EsCommon.Window;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DataControl;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Property;
 using BRATEFEN.Utility;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

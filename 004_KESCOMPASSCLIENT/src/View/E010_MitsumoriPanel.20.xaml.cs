@@ -1,10 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
-using SymetecSystem.Framework.Common.Data;
-using SymetecSystem.Framework.Common.Utility;
-using SymetecSystem.Framework.Controls.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Sys;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System;

@@ -1,4 +1,3 @@
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
 
 using Microsoft.Win32;
 using GrapeCity.Windows.SpreadGrid;
@@ -9,12 +8,9 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_USER.K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.Custom.Extension;
-using BRATEFEN.Custom.Interface;
 using BRATEFEN.Utility;
 using Infragistics.Calculations.Engine;
 using K_ESCOMPASS_CLIENT_LIB;
@@ -27,13 +23,9 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Common.Document;
-using BRATEFEN.Utility.Document;
 using K_BH_COMMON_LIB;
-using K_BH_COMMON_LIB.BH_STRUCT;
 
 using G = K_ESCOMPASS_CLIENT.Common.MasterLists;
-using K_ESCOMPASS_CLIENT.UserControls;
 
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {

@@ -7,30 +7,18 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.ComponentModel;
 using Infragistics.Windows;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.DockManager;
 using FontFamily = System.Windows.Media.FontFamily;
 using System.Collections;
-using JBaseCommonLib;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBL_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Calculations;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.ViewModel.E010_MitsumoriCommon;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.JsonLib;
-using K_ESCOMPASS_CLIENT_LIB.JsonLib.Data;
-using SYMETEC_COMMON_LIB.KCL;
-using SYMETEC_COMMON_LIB.KCL.KGridKindObj;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT_USER.Authority;
-using K_ESCOMPASS_CLIENT_USER.Message;
-using RaigEditGrp;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using IG_CLIENT_CUSTOM.Controller;
 using BRATEFEN.ViewModel;
 using System.Windows.Media;
 using Infragistics.Windows.DockManager;

@@ -14,12 +14,7 @@ using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.WebAccess.Mitsumori;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
-using SYMETEC_CLIENT_CUSTOM.Util;
-using GC_CLIENT_CUSTOM.View;
-using K_ESCOMPASS_CLIENT.UserControls;
 
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow {

@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
 using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel.DataAnnotations;
@@ -14,42 +11,19 @@ using System.Windows.Input;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Ribbon;
 
-using GrapeCity.Windows.SpreadSheets.Data;
-using GrapeCity.Windows.SpreadSheets.Data.Validation;
-using GrapeCity.Windows.SpreadSheets.Extensions.Excel;
-using GrapeCity.Windows.SpreadSheets.Extensions.Excel.Serializer;
 
-using GrapeCity.Windows.SpreadSheets.Data.Filter;
-using GrapeCity.Windows.SpreadSheets.Data.Shapes;
 
-using GrapeCity.Windows.SpreadSheets.CalcEngine;
-using GrapeCity.Windows.SpreadSheets.ConditionalFormatting;
-using GrapeCity.Windows.SpreadSheets.Formatting;
-using GrapeCity.Windows.SpreadSheets;
-using GrapeCity.Windows.SpreadGrid.AutoFilter;
-using GrapeCity.Windows.SpreadSheets.Data.Sorting;
 
-using GrapeCity.Windows.SpreadSheets.Designer;
 
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common.Enum;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Type;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WorkDataType;
-using K_ESCOMPASS_COMMON_LIB.Memo;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.CalcBiz;
-using K_ESCOMPASS_CLIENT.Data;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -59,21 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region パブリックプロパティ
-
-        /// <summary>
-        /// スプレッドデータ操作クラス
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// 見積入力データ
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 内訳明細行リスト
-        /// </summary>
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
 
         #endregion
 

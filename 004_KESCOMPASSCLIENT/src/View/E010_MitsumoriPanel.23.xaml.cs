@@ -8,13 +8,9 @@ using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Model.A020_NinushiTel;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
-using BRATEFEN.Controller;
-using BRATEFEN.CustomControl;
-using BRATEFEN.CustomControl.SpreadCustomElement;
 using Microsoft.Win32;
 using System.Windows.Input;
 using System.Net.Http;
@@ -23,10 +19,7 @@ using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using K_ESCOMPASS_CLIENT.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using IG_CLIENT_CUSTOM.Controls;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DObject.MstDobj;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

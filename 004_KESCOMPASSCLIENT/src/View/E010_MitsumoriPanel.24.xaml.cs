@@ -15,24 +15,18 @@ using Infragistics.Windows.Controls;
 using Infragistics.Windows.DockManager;
 
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Converter;
 using BRATEFEN.Common;
 using BRATEFEN.Constant;
 
-using K_ESCOMPASS_CLIENT.Common.DataAdapter.K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using GC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.Converter;
 
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.DialogWindow;
-using K_ESCOMPASS_CLIENT.Logic;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace K_ESCOMPASS_CLIENT.View {
@@ -40,7 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
-        public bool IsMeisaiIchiran;
 
         private void spread_EditElementShowing(object sender, EditElementShowingEventArgs e)
         {

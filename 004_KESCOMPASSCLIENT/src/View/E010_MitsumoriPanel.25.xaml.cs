@@ -4,23 +4,12 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Static;
-using K_ESCOMPASS_CLIENT.View.ViewModels;
 using Infragistics.Windows.DockManager.Events;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using WpfKit.UIControl;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Table;
 using SpreadCellArea = GrapeCity.Windows.SpreadGrid.CellRange;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using K_ESCOMPASS_CLIENT.View.ViewModels.Common;
 using System.Windows.Controls;
-using ExcelCreator.Core.v10;
-using ExcelCreator.Xlsx.v10;
-using BRATEFEN.CodePath;
-using WpfUserControlsLibrary.Controls;
 using System.Windows.Controls.Primitives;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -30,12 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
     {
-        // 厚物紐付用 歳入祭列番号10固定
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
-        // 厚物紐付用 歳入祭列番号14固定
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
-        // 厚物紐付用 割掛処理区分がカスタム4(数量)
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
 
         /// <summary>
         /// 端数調整に変更があるかどうか

@@ -18,7 +18,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Common.Util;
 using Const = K_ESCOMPASS_COMMON_LIB.Constant.Const;
 
 
@@ -27,7 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region データをセットするプロパティ
-        public bool IsMeisaiIchiran;
         #endregion
 
         #region 内訳明細下段スプレッド列幅保持
@@ -36,9 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region 画面部品
-        internal KSpreadGrid spread;
-        internal KSpreadGrid shitaSpread;
-        internal KSpreadGrid spreadMeisho;
         internal Column retsuTekiyoNm0;
         internal Column retsuTeikyoNm90;
         #endregion

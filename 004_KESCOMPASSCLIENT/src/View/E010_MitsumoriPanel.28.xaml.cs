@@ -1,16 +1,13 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Windows;
 using K_ESCOMPASS_CLIENT.Command;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Control.SpreadGridCustom;
 using System;
 using System.Collections;
 using System.Collections.Generic;

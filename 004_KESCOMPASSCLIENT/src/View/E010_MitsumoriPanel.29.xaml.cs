@@ -10,10 +10,8 @@ using K_ESCOMPASS_CLIENT.Properties;
 //データオブジェクト
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DORepository;
 
 //IGCレポート
-using K_ESCOMPASS_CLIENT.ReportDataSource;
 
 //WPF
 using System.Windows;
@@ -24,38 +22,22 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Threading;
 //コモン
-using SYMETEC_COMMON_LIB.ClientLibraryCustom;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.DataLibrary;
 using SYMETEC_COMMON_LIB.Utility;
 
 //クライアント
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Data;
 using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.LabelData;
-using K_ESCOMPASS_CLIENT_LIB.Message;
 using K_ESCOMPASS_CLIENT.Model;
 
 //KCollection
-using K_COLLECTION_COMMON_LIB.QueryObject;
-using K_COLLECTION_COMMON_LIB.DataAccessObject;
 
 //IGCクライアント
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.SpreadHelper;
-using IG_CLIENT_CUSTOM.CommonControls;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Util;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
-using K_ESCOMPASS_CLIENT_LIB.ClientLibrary;
-using K_ESCOMPASS_COMMON_LIB.DataAccessObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DOSerializable;
 using System.Collections.Concurrent;
-using K_ESCOMPASS_CLIENT_LIB.Window;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common;
 using Newtonsoft.Json;
 #endregion
 
@@ -68,12 +50,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-
-        /// <summary>
-        /// This is the colour value given to the expense-rate cell under option 8. It is converted
-        /// with CommonUtility.Int2Color, the same way as the settings colours.
-        /// </summary>
-        private const int SHOKEIHI_COLOR_OPCD_8 = -8587;
 
         #region private
 

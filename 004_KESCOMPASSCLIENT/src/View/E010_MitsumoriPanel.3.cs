@@ -4,16 +4,9 @@ namespace K_ESCOMPASS_CLIENT.View
     using GrapeCity.Windows.SpreadGrid;
     using SYMETEC_CLIENT_CUSTOM;
     using BRATEFEN.Control;
-    using BRATEFEN.Control.Calendar;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_CLIENT.ComobBoxSourceMaker;
-    using K_ESCOMPASS_CLIENT.CommonClass;
-    using K_ESCOMPASS_CLIENT.CommonClass.Utility;
-    using K_ESCOMPASS_CLIENT.Keys;
     using K_ESCOMPASS_CLIENT.Model;
-    using K_ESCOMPASS_CLIENT.View.ColumnDefinition;
-    using K_ESCOMPASS_CLIENT.Window;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -34,11 +27,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
     public partial class E010_MitsumoriPanel : UserControl, IComponentConnector, INotifyPropertyChanged, IStyleConnector
     {
-        public bool IsMeisaiIchiran;
 #pragma warning disable 649
         internal KComboBox selectKbn_1;
         internal KComboBox selectKbn_2;
-        internal KSpreadGrid spread;
         internal KSpreadGrid spreadMeisho;
 #pragma warning restore 649
 

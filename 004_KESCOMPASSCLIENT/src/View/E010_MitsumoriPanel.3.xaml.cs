@@ -56,9 +56,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region プロパティ
 
-        public E010_010_InputMitsumori Win { get; set; }
-        public int SystemType { get; set; }
-
         /// <summary>
         /// Being readonly, the object used as the lock can never be swapped for another while a
         /// thread holds it.

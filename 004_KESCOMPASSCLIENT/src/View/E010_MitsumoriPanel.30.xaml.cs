@@ -11,11 +11,9 @@ using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Extension;
 using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Extensions;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -23,13 +21,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region 定数
-
-        /// <summary>
-        /// Passed to CommonUtility.Int2Color for the cost-rate column on BC_Ken rows whose
-        /// KEISAN_KEIHI_KBN is 102. As a negative int it is converted like the other colour
-        /// settings, not looked up in the category brushes.
-        /// </summary>
-        private const int SHOKEIHI_COLOR_OPCD_8 = -8587;
 
         #endregion
 

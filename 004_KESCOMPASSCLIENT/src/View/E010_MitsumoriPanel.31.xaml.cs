@@ -7,33 +7,23 @@ using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Media;
-using SYMETEC_CLIENT_CUSTOM.ViewModel;
-using Infragistics.Controls.Menus;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Properties;
-using GrapeCity.Windows.SpreadGrid.StaticColumns;
 using Microsoft.Win32;
 using System.Windows.Input;
 using BRATEFEN.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_CLIENT.Model;
 using System.ComponentModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BindableModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        public int SystemType { get; set; }
-
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
 
         #region ハイライトメソッド
 

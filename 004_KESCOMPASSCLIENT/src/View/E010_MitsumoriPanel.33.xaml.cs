@@ -13,26 +13,13 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using K_ESCOMPASS_CLIENT.Constant;
-using K_ESCOMPASS_CLIENT.Dac;
-using K_ESCOMPASS_CLIENT.Excel;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.UserControl;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ClientData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.ExProcess;
-using K_ESCOMPASS_COMMON_LIB.Validation;
-using BRATEFEN.Class;
 using BRATEFEN.Constant;
-using BRATEFEN.Log;
-using SYMETEC_COMMON_LIB.Entities;
-using SYMETEC_COMMON_LIB.Property;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Validation;
 using MessageBox = System.Windows.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
 
@@ -43,13 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        // 上の見積書の本底基区分
-        public int? UpperMototeiKbn { get; set; }
-
-        // 下の見積書の本底基区分
-        public int? UnderMototeiKbn { get; set; }
 
         /// <summary>
         /// スプレッドの行のBackgroudを変更する処理

@@ -1,28 +1,11 @@
 #region NameSpace
-using Infragistics.Documents.Excel;
-using Infragistics.Windows.DataPresenter;
-using K_ESCOMPASS_CLIENT.CellModel;
-using K_ESCOMPASS_CLIENT.CellModel.Cells;
-using K_ESCOMPASS_CLIENT.Dto;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.Spread;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableEntity;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.LocalServiceInterface;
-using K_ESCOMPASS_COMMON_LIB.ServiceResultData;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Http;
-using BRATEFEN.API;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Excel.Out;
 using GC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.BaseExtensions;
-using GC_CLIENT_CUSTOM.Rules;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Appearance;
-using KBL_LIB.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -33,16 +16,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interactivity;
 using System.Windows.Media;
-using K_ESCOMPASS_CLIENT_CUSTOM.PropertyChnagedWeak;
 using System.Data;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Db.Dao.BhRegnArea;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT.Manager;
-using K_ESCOMPASS_CLIENT.BLogicData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dto;
-using K_ESCOMPASS_COMMON_LIB.Excel;
-using GC_CLIENT_CUSTOM.SpreadRule;
-using K_ESCOMPASS_CLIENT.WPF;
 using K_ESCOMPASS_CLIENT_USER;
 using System.Windows.Threading;
 
@@ -55,10 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region ViewModel
-        /// <summary>
-        /// 見積入力/出力数量のデータ
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
 
         #endregion
 

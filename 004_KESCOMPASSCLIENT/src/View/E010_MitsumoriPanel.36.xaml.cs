@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using System.Xml.Serialization;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
@@ -20,25 +19,13 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT_LIB.Model.Rpt;
-using K_ESCOMPASS_CLIENT_LIB.Proxy;
-using K_ESCOMPASS_CLIENT_LIB.Subwindow;
-using K_ESCOMPASS_CLIENT_LIB.Subwindow.MIT.Common;
-using K_ESCOMPASS_CLIENT_LIB.Subwindow.Mitsumori;
 using K_ESCOMPASS_CLIENT.Properties;
-using SYMETEC_CLIENT_CUSTOM.Control;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Message;
-using SYMETEC_COMMON_LIB.Subwindow;
-using SYMETEC_COMMON_LIB.Subwindow.FUN;
 using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.Subwindow.SET;
-using SYMETEC_COMMON_LIB.DataObject.OUT;
 using System.IO.Compression;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SearchResult;
 using Infragistics.Controls.Charts;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -48,20 +35,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// 明細金額内訳区分（合成内訳）
-        /// </summary>
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
-
-        /// <summary>
-        /// 明細金額内訳区分（代価合成）
-        /// </summary>
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
-
-        /// <summary>
-        /// 明細金額内訳区分（付属内訳）
-        /// </summary>
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
 
 
         /// <summary>

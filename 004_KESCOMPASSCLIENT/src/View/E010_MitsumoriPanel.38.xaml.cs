@@ -8,7 +8,6 @@ using System.Windows.Media;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Interactivity;
-using K_ESCOMPASS_CLIENT.Logics;
 using App = K_ESCOMPASS_CLIENT.App;
 using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
@@ -28,14 +27,8 @@ namespace K_ESCOMPASS_CLIENT.View
         private const Int32 ELLEZA_COL_SAGAKU_NUMBER        = 10;
         private const Int32 ELLEZA_COL_COLOR_2_NUMBER       = 14;
         private const Int32 WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
-        private const Int32 SHOKEIHI_COLOR_OPCD_8          = -8587;
 
         #region プロパティ
-
-        /// <summary>
-        /// 見積入力ViewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
         #endregion
 
         #region メソッド

@@ -15,10 +15,8 @@ using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DbAccessObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RetObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
@@ -26,11 +24,8 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.View.Component;
-using SYMETEC_COMMON_LIB.Exceptions;
 using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_KBL_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -40,20 +35,9 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region 定数
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
         #endregion
 
         #region プロパティ
-        public int SystemType { get; set; }
-        public WsBukenInitializeInf BukenInitData { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-        public int? UnderMototeiKbn { get; set; }
         #endregion
 
         #region METHOD

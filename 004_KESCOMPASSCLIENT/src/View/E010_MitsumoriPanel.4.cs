@@ -11,41 +11,20 @@ using K_ESCOMPASS_CLIENT.Model;
 using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
-using K_ESCOMPASS_CLIENT_LIB.DataCommunication;
-using K_ESCOMPASS_CLIENT_LIB.Logic.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_CLIENT_LIB.Functions;
-using K_ESCOMPASS_COMMON_LIB.Const.Const_E010;
 using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Functions;
-using KBL_COMMON.Functions;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DetailDataType;
-using k.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.ShinPurchase;
 using Newtonsoft.Json;
-using k.Common.logSetting;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WebService;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Controls.Primitives;
 using Infragistics;
 using Infragistics.Calculations;
-using K_ESCOMPASS_CLIENT_LIB.Constant.MitsumoriEventArg;
 using System.Collections;
-using KBH_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.ViewData.E005_BukenInput;
-using K_ESCOMPASS_COMMON_LIB.Const.Const_E040;
-using K_ESCOMPASS_COMMON_LIB.Const.Const_E060;
-using KBH_CLIENT.Functions;
-using K_ESCOMPASS_CLIENT_LIB.Functions.LibAcceptStatus;
-using K_ESCOMPASS_CLIENT_LIB.Functions.LibSmlogSetting;
 using Newtonsoft.Json.Linq;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -56,58 +35,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region プロパティ
-
-        /// <summary>
-        /// 物件情報標準構台情報（単一）の取得（親子構台仕様追加）
-        /// </summary>
-        public UdtIOBukenSetei BukenSetei
-        {
-            get
-            {
-                return DataControl.BukenSetei;
-            }
-        }
-
-        /// <summary>
-        /// 物件情報標準構台情報（複数）の取得（親子構台仕様追加）
-        /// </summary>
-        public IEnumerable<UdtIOBukenSeteiDetail> BukenSeteiDetail
-        {
-            get
-            {
-                return DataControl.BukenSeteiDetail;
-            }
-        }
-
-        /// <summary>
-        /// 元の明細摘要情報配列
-        /// </summary>
-        private IEnumerable<UdtIOMeisaiTekiyo> originalMeisaiTekiyo { get; set; }
-
-        /// <summary>
-        /// 未使用の画面かどうか
-        /// (1物件内に見積書画面が複数存在しているとき、タブを切り替えたタイミングで表示されているタブのみ連携を有効にしたい)
-        /// </summary>
-        private bool notUsing { get; set; }
-
-        /// <summary>
-        /// 処理モード
-        /// </summary>
-        public SHORI_MODE ShoriMode { get; set; }
-
-        /// <summary>
-        /// 見積明細、明細摘要情報
-        /// </summary>
-		public VmMeisaiCalc MeisaiData { get { return DataControl.MeisaiData; } }
-
-        public LAYOUT_UPDATE_ACTION LayaoutUpdateAction { get; set; }
-
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        public VmMitsumoriInput ViewModel { get; set; }
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
-        public DATA_KBN DataKbn { get; set; }
 
         #endregion
 

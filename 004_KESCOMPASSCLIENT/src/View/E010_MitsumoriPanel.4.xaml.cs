@@ -14,30 +14,16 @@ using System.Text.RegularExpressions;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Picture;
-using GrapeCity.Windows.SpreadGrid.Shape;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.Data.Filter;
-using GrapeCity.Windows.SpreadGrid.Primitives;
-using GrapeCity.Windows.SpreadGrid.Rendering;
-using GrapeCity.Windows.SpreadGrid.Resource;
-using GrapeCity.Windows.SpreadGrid.AdvBehaviors;
-using GrapeCity.Windows.SpreadGrid.Styling;
 
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.UserException;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.WebApiAgent;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.MitsumoriControl;
-using K_ESCOMPASS_CLIENT.CommonControl.SpreadControl;
-using K_ESCOMPASS_CLIENT.CommonDialog;
 
 using Drawing = System.Drawing;
 using System.ComponentModel.Design;

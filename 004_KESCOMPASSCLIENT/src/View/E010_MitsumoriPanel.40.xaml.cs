@@ -6,41 +6,23 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using SymetecSystem.Library.WindowsBase;
-using SymetecSystem.Framework.Common.Utility;
-using GC.Library.ClientUtility.Control;
 using K_BH_CLIENT.View;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Logic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KConst;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using System.ComponentModel;
 using GC_CLIENT_CUSTOM;
 using System.Windows.Threading;
-using IG_CLIENT_CUSTOM.Controls.Excel;
-using GC.Library.ClientUtility.Win32;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using BRATEFEN.View;
-using ExcelCreator;
 using K_ESCOMPASS_CLIENT.View;
-using IG_CLIENT_CUSTOM.Controls.FindReplace;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
-using SymetecSystem.PresentationFramework.Windows;
-using K_BH_CLIENT.Dialog;
-using K_ESCOMPASS_CLIENT_CUSTOM.Dialog;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Model;
-using Infragistics.Controls.Menus;
-using RibbonControlsLibrary;
-using K_ESCOMPASS_CLIENT_USER.Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -49,7 +31,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        internal KSpreadGrid spread;
 
         /// <summary>
         /// Applies the editable and locked state to one grid row. The state depends on view type,

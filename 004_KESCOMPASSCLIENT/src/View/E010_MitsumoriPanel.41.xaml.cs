@@ -11,22 +11,17 @@ namespace K_ESCOMPASS_CLIENT.View
     using GrapeCity.Windows.SpreadGrid;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
 
-	using KY_App;
 	using GC_CLIENT_CUSTOM;
 	using K_ESCOMPASS_CLIENT_LIB.Utility;
-	using K_ESCOMPASS_COMMON_LIB.DataObject.Annotation;
 	using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.Utility;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.LocalViewModel;
-    using K_ESCOMPASS_CLIENT.Model.SpreadView;
     using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
     using CMODEL = K_ESCOMPASS_CLIENT.Model.SpreadView;
 
     using K_ESCOMPASS_CLIENT.Properties;
 
-    using KY_App.UI.Spreadsheet;
 
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック

@@ -6,26 +6,14 @@ using System.Windows.Input;
 using System.ComponentModel;
 using System.Windows.Interactivity;
 using System.Windows.Threading;
-using GrapeCity.Windows.SpreadGrid.Resources;
 
-using BRATEFEN.Window;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.UserDataType;
-using SYMETEC_COMMON_LIB.OriginalException;
-using BRATEFEN.Enum;
 
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using K_ESCOMPASS_COMMON_LIB.ExceptionCustom;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Utility.Messages;
-using K_ESCOMPASS_CLIENT.Model.Event;
-using K_ESCOMPASS_CLIENT.Enum;
-using K_ESCOMPASS_CLIENT.View.Panel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

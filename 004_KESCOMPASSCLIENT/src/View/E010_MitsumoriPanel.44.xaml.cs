@@ -10,31 +10,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Behavior;
-using IG_CLIENT_CUSTOM.Core;
-using SYMETEC_CLIENT_CUSTOM.UserControl;
 using BRATEFEN.Model;
-using SYMETEC_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.AppDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.UserControl;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Control;
-using K_ESCOMPASS_CLIENT_USER.UserApi;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using Keys = BRATEFEN.Constant.Keys;
 using SizeConstants = K_ESCOMPASS_CLIENT_LIB.Constant.SizeConstants;
 
@@ -645,21 +633,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 hasu++;
             }
             return true;
-        }
-
-        private async void setArariritsu()
-        {
-            //非同期処理(await)にしない処理
-            try
-            {
-                var result = this.setArariritsuMin();
-                var id = Thread.CurrentThread.ManagedThreadId;
-                Debug.WriteLine($"setArariritsuMin id:{id}");
-            }
-            catch (Exception ex)
-            {
-                Debug.WriteLine($"setArariritsu error{ex}");
-            }
         }
 
         /// <summary>

@@ -26,12 +26,8 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Util;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.Functions;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ApiRequest;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KblDData;
 using K_ESCOMPASS_CLIENT.Utility;
 #endregion
-using GC_CLIENT_CUSTOM.形式別の共通項目;
 
 using K_ESCOMPASS_CLIENT.Model;
 

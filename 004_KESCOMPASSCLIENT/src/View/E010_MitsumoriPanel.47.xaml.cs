@@ -11,11 +11,7 @@ using System.Drawing;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Schedule;
-using GrapeCity.Windows.SpreadGrid.Processing;
-using GrapeCity.Windows.SpreadGrid.Rendering;
 using GrapeCity.Windows.SpreadGrid.Design;
-using IBatisMapper;
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
 using BRATEFEN.ViewModel;
@@ -23,39 +19,25 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB.Service;
-using K_ESCOMPASS_CLIENT.PresentationLogic.E010;
-using K_ESCOMPASS_COMMON_LIB.DataAccessLayer;
-using K_ESCOMPASS_COMMON_LIB.DataAccessLayer.Imp;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.IO;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using iBatisNet.DataMapper;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Controls.Interactions;
-using RibbonControlsLibrary;
 using System.Windows.Markup;
-using Infragistics.Windows.Editors.Events;
 using System.Windows.Media;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.DockManager;
-using Infragistics.Calculations.CalcManager;
-using Infragistics.Calculations.Util;
-using Infragistics.Controls.Schedules;
-using Infragistics.Windows.OutlookBar;
-using Infragistics.Windows.Editors.Events.XamComboEditor;
 using System.Windows.Interactivity;
 using System.Windows.Input;
 using System.Windows.Markup;
-using K_ESCOMPASS_CLIENT.Common.Extensions;
 
 
-using XamComboEditor = Infragistics.Windows.Editors.XamComboEditor;
+using SYMETEC_COMMON_LIB.Utility;
 
 /// <summary>
 /// 見積画面_建物明細Panel UserControl

@@ -8,23 +8,11 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT.CommonUI;
-using K_ESCOMPASS_CLIENT.Interface;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Business.Common.Api;
-using K_ESCOMPASS_CLIENT_LIB.Business.Common.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Business.Service.Business.ClientBusiness;
-using K_ESCOMPASS_COMMON_LIB.CommonApi;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityData;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.InputData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBEntity;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityData.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Util.CmnApi;
-using K_ESCOMPASS_CLIENT_LIB.Business.Service;
 
 #endregion
 
@@ -44,16 +32,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             get; set;
         }
-
-        /// <summary>表示モード</summary>
-        public Model.E010_MitsumoriCommon.SHORI_MODE ShoriMode { get; set; }
-
-        /// <summary>
-        /// パネルのコンテキスト
-        /// ボインディング用とパネル外から
-        /// Panel.ViewModel　で参照できるようにしたのです
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
 
         #endregion
 

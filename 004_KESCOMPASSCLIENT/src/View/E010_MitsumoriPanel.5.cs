@@ -6,11 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
 
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Controls.Grids;
-using Infragistics.Windows.Editors.Events;
-using Infragistics.Windows.Editors;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Common;
@@ -18,29 +13,15 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Input;
 using System.Threading.Tasks;
-using K_BH_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.HirsType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Class;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EnumType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DomType;
-using K_BH_COMMON_LIB.DataObject.DObject;
-using K_BH_COMMON_LIB.Util;
-using K_BH_COMMON_LIB.DataObject.DomType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TypeTemplate;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using K_ESCOMPASS_CLIENT.View.Element_Code;
 using System.Windows.Controls.Primitives;
-using GrapeCity.Windows.SpreadGrid.Drawing.View;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using K_BH_CLIENT.View;
-using GrapeCity.Windows.SpreadGrid.Drawing.Infos;
-using K_ESCOMPASS_CLIENT.View.Element_Code.CodeCtrl;
 using System.Threading;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,21 +1,14 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Text;
-using GrapeCity.Windows.SpreadGrid.VisualElements;
 using Infragistics.Windows.Ribbon;
-using K_ESCOMPASS_CLIENT.Dao;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.User;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SessionDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.SPREAD;
-using SYMETEC_CLIENT_CUSTOM.Window;
 
 using BRATEFEN.Common;
 using System;
@@ -37,8 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>明細一覧であるか</summary>
-        public bool IsMeisaiIchiran;
 
         public void setControlText()
         {

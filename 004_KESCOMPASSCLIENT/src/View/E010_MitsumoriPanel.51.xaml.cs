@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Rendering;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using System;
 using System.Collections.Generic;
@@ -12,30 +11,15 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using K_COLLECTION_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using K_ESCOMPASS_CLIENT.ESCWebService.E010_Mitsumori;
-using K_ESCOMPASS_CLIENT.JsonData;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.LogicClass.E010;
-using K_ESCOMPASS_CLIENT_CUSTOM.ViewModel.E010;
-using K_ESCOMPASS_CLIENT_LIB.BackColorConfigDataObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataHensyu;
-using K_ESCOMPASS_CLIENT_LIB.Prop;
-using K_ESCOMPASS_CLIENT_LIB.SettingData;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_USER.SYMETEC;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.LogicClass.E000;
-using SYMETEC_CLIENT_CUSTOM.Prop;
-using SYMETEC_COMMON_LIB.Prop;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.LogicClass.E010.MitsLogic;
-using K_ESCOMPASS_CLIENT_CUSTOM.LogicClass.E010.MitsLogic.myExtensions;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,31 +7,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Defined;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Logic;
-using BRATEFEN.Memory;
-using BRATEFEN.ConvertData;
-using K_ESCOMPASS_COMMON_LIB.Mapping;
 using System.ComponentModel;
-using K_ESCOMPASS_CLIENT.Window;
-using BRATEFEN.Client;
-using BRATEFEN.ConstMessage;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataClass;
-using BRATEFEN.StringCalc;
-using K_ESCOMPASS_COMMON_LIB.DataObject.OtherWeb;
-using BRATEFEN.Window;
-using K_ESCOMPASS_CLIENT.Logic.E020_GenkaShisan;
 using System.Windows.Markup;
 using System.Windows.Interop;
-using SYMETEC_COMMON.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MessageCostKariage;
-using K_ESCOMPASS_COMMON_LIB.ConstMessage;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT.Model.E010_Mitsumori;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,18 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using DataDynamicsGrid;
-using GrapeCity.Windows.SpreadGrid.Interactivity;
 using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Helper;
 using BRATEFEN.Common;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -25,9 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        public E010_ShitaMitsumoriControl ShitaMitControl { get; set; }
-
-        public VmMitsumoriInput ViewModel { get; set; }
 
         /// <summary>
         /// Keeps only rows whose MOTO_TEI_KBN matches a HANYO_MEISHO_KBN in a category list. Each

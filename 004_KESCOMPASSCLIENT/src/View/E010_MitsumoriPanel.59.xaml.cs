@@ -10,35 +10,22 @@ using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SYMETEC_MODEL;
-using Common;
-using Common.Ken_ALL_Model;
-using Common.Token;
-using KBExcelUtility;
-using SymetecSystem.Application.Common.Constraint;
-using SymetecSystem.Application.Common.Constraint.Token;
-using SymetecSystem.Application.Common.Utility;
-using SymetecSystem.Framework.Common;
 using SymetecSystem.Framework.Windows.Controls;
 using Row = GrapeCity.Windows.SpreadGrid.Row;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SqlJoin;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.View;
 using BRATEFEN.Common;
-using K_ESCOMPASS_COMMON_LIB.CommonConstant;
 using System.Data.SqlClient;
-using K_ESCOMPASS_CLIENT.View.E010_Mitsumori;
 using System.Windows.Threading;
 using System.ComponentModel;
-using BRATEFEN.UI;
 using System.Windows.Media.Media3D;
 using BRATEFEN.Utility;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -47,11 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary>
-        /// This is the thin border colour shared by resetSpreadBorder and the same-KanriNo
-        /// separators in setRowHeaderByTekiyo.
-        /// </summary>
-        private const string BORDER_COLOR = "#FF688CAF";
 
         /// <summary>
         /// 罫線の再設定

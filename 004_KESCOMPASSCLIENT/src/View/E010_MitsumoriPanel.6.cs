@@ -7,39 +7,19 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Drawing.Imaging;
 
-using SymetecSystem.Framework.ExControl;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Framework.Core;
 
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Interface;
-using SymetecSystem.Framework.Core.Interface;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Resource;
-using SymetecSystem.Framework.ExControl.Dhccl.PopHandler;
-using SymetecSystem.Framework.ExControl.Dhccl.Cellpopup.PopupData;
 using SymetecSystem.Framework.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Const;
-using K_ESCOMPASS_CLIENT.ControlUtil;
-using SymetecSystem.Framework.ExControl.Dhccl.PopupEditor;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.PopupWin;
-using K_ESCOMPASS_CLIENT.View.P_ESCOMPASS_MAIN;
-using BRATEFEN.Common.Excel;
-using SymetecSystem.Framework.ExControl.Dhccl.Cellpopup.PopupEditor;
-using K_ESCOMPASS_CLIENT.PopupWin.W790_TekiyoSearch;
-using BRATEFEN.Common.TsvUtil;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT.Util.ExcelStyle;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

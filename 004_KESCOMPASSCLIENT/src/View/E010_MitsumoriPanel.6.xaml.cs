@@ -18,9 +18,6 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.Control;
-using SYMETEC_CLIENT_CUSTOM.Func;
-using SYMETEC_CLIENT_CUSTOM.Func.DataSetCustom;
 
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -32,72 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         /// <summary> 明細データ取得キャンセルトークン </summary>
         private CancellationTokenSource TokenAllMeisaiData;
-
-        /// <summary> 見積全明細ビューリスト </summary>
-        public List<DObjMeisaiViewList> AllMeisaiViewList;
-
-        /// <summary> 見積全明細リスト </summary>
-        public List<DObjMeisaiRec> AllMeisaiRecList;
-
-        /// <summary> 見積全明細即追加明細リスト </summary>
-        public List<DObjMeisaiRec> _AllMeisaiRecList;
-
-        /// <summary> 見積全明細割増率リスト </summary>
-        List<UdtUchiwakeMeisaiBaisu> AllMeisaiBaisuList;
-
-        /// <summary> 見積全明細割増率即追加明細リスト </summary>
-        List<UdtUchiwakeMeisaiBaisu> _AllMeisaiBaisuList;
-
-        /// <summary> 見積全明細海外区分リスト </summary>
-        List<UdtUchiwakemeisaiKaiJugde> AllMeisaiKaiList;
-
-        /// <summary> 見積全明細海外区分即追加明細リスト </summary>
-        List<UdtUchiwakemeisaiKaiJugde> _AllMeisaiKaiList;
-
-        /// <summary> 見積全明細親内訳明細リスト </summary>
-        public List<UdtIOUchiwakeInf> AllMeisaiOyaUchiwakeList;
-
-        /// <summary> 見積全明細親内訳明細即追加明細リスト </summary>
-        public List<UdtIOUchiwakeInf> _AllMeisaiOyaUchiwakeList;
-
-        /// <summary> 見積全明細親内訳内訳リスト </summary>
-        List<UdtIOUchiwakeDetail> AllMeisaiOyaUchiwakeDetailList;
-
-        /// <summary> 見積全明細親内訳内訳即追加明細リスト </summary>
-        List<UdtIOUchiwakeDetail> _AllMeisaiOyaUchiwakeDetailList;
-
-        /// <summary> 見積全明細親内訳経費リスト </summary>
-        List<UdtIOUchiwakeKeihiInf> AllMeisaiOyaUchiwakeKeihiList;
-
-        /// <summary> 見積全明細親内訳経費即追加明細リスト </summary>
-        List<UdtIOUchiwakeKeihiInf> _AllMeisaiOyaUchiwakeKeihiList;
-
-        /// <summary> 見積全明細親内訳海外区分リスト </summary>
-        List<UdtUchiwakemeisaiKaiJugde> AllMeisaiOyaUchiwakeKaiList;
-
-        /// <summary> 見積全明細親内訳海外区分即追加明細リスト </summary>
-        List<UdtUchiwakemeisaiKaiJugde> _AllMeisaiOyaUchiwakeKaiList;
-
-        /// <summary> 見積全下見積行者リスト </summary>
-        List<UdtShitamitsumoriGyoshaInf> AllShitamitsumoriGyoshaList;
-
-        /// <summary> 見積全明細下見積行者即追加明細リスト </summary>
-        List<UdtShitamitsumoriGyoshaInf> _AllShitamitsumoriGyoshaList;
-
-        /// <summary> データ取得中親内訳番号リスト </summary>
-        List<long?> DoingAddMeisaiViewist;
-
-        /// <summary> データ取得済親内訳番号リスト </summary>
-        List<long?> AcquiredUchiwakeList;
-
-        /// <summary> 見積データ詳細ビューリスト追加済親内訳番号リスト </summary>
-        List<long?> AddedMeisaiViewList;
-
-        public long? OyaUchiwakeNo { get; set; }
-        public long? uchiwakeNo { get; set; }
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        public long? OyaMeisaiNo { get; set; }
-        public long? OyaKariMeisaiNo { get; set; }
 
         /// <summary>
         /// 見積明細情報をすべて削除

@@ -1,14 +1,10 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.UserControl;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using BRATEFEN;
-using BRATEFEN.Operation;
-using SYMETEC_COMMON_LIB.Dao;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -26,7 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged
     {
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
 
         /// <summary>
         /// 行ヘッダーを明細単位で付与処理

@@ -1,10 +1,8 @@
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Func;
 using GrapeCity.Windows.SpreadGrid;
 using System;
 using System.Collections.Generic;
@@ -25,11 +23,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region プライベート定数
-
-        /// <summary>
-        /// 西暦列内訳数
-        /// </summary>
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
 
         #endregion
 

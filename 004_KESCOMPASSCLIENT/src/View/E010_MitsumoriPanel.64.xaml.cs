@@ -12,12 +12,10 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.CommonFunction;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

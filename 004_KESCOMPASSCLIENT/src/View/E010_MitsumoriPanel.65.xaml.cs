@@ -6,12 +6,8 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Method;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using GC_CLIENT_CUSTOM;
 
@@ -19,21 +15,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
     {
-        /// <summary>
-        /// 更新系種類設定（更新-0、製番ー1、製番用概算-1）
-        /// </summary>
-        public int SystemType { get; set; }
-
-        /// <summary>
-        /// データ制御クラスを設定
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        /// <summary>
-        /// ViewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
         /// <summary>
         /// グリッド内の指定した行が、見積書のどの行に該当するかを返す
         /// </summary>

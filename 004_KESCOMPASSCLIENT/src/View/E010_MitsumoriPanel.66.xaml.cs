@@ -9,16 +9,11 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.View.dialog;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using System.Collections.ObjectModel;
 using BRATEFEN;
 using System.Data;
-using SYMETEC_COMMON_LIB.Validate;
-using K_ESCOMPASS_CLIENT.Conf;
-using K_ESCOMPASS_CLIENT.View.dialog.Spread;
-using K_ESCOMPASS_COMMON_LIB.DataObjects.MessageDataObject;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -28,48 +23,9 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl , INotifyPropertyChanged
     {
         #region 列数定数
-        /// <summary>
-        /// 列数定数
-        /// </summary>
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
         #endregion
 
         #region プロパティ
-
-        /// <summary>
-        /// 全行リストView
-        /// </summary>
-        public IEnumerable<VmSpreadViewBase> ViewList { get; }
-
-        /// <summary>
-        /// データコントロール
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// E010_VUCtrlのviewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 現在開いているのが内訳か明細かを示すenum
-        /// </summary>
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        /// <summary>
-        /// 明細ListView
-        /// </summary>
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-
-        /// <summary>
-        /// Tag2を上方向に移動した数
-        /// </summary>
-        public int? UpperMototeiKbn { get; set; }
-
-        /// <summary>
-        /// Tag2を下方向に移動した数
-        /// </summary>
-        public int? UnderMototeiKbn { get; set; }
 
         #endregion
 

@@ -1,49 +1,19 @@
-using K_ESCOMPASS_CLIENT.Constant;
 using K_ESCOMPASS_CLIENT.View;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataProvider;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Model.Client.M403;
 using K_COLLECTION_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Model.FUD010_MstKaishaKihon;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Enum.Client;
-using K_ESCOMPASS_CLIENT_LIB.StrategyExcelExporter;
 using BRATEFEN.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Constant.Client;
-using EXCEPTION_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
-using K_ESCOMPASS_CLIENT_CUSTOM.Window;
-using K_COLLECTION_CLIENT.Constant;
-using K_COLLECTION_COMMON_LIB.DataObject.DObject;
-using SYMETEC_CLIENT_CUSTOM.PublicFunc;
-using SYMETEC_CLIENT_CUSTOM.Util;
 
-using SYMETEC_CLIENT_CUSTOM.Window;
-using BRATEFEN.Interface;
-using K_ESCOMPASS_CLIENT_LIB.Model.Client.FMM160;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataCondition;
-using BRATEFEN.DataProvider;
-using StrategyPattern;
-using MenuListCustomProvider = BRATEFEN.DataProvider.MenuListCustomProvider;
 using Server = BRATEFEN.Constant.Server;
-using SYMETEC_COMMON_LIB.DataObject.DataCondition;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Model;
-using K_ESCOMPASS_CLIENT_LIB.Model.Client;
 using Grid = System.Windows.Controls.Grid;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.DataObject.IView;
-using BRATEFEN.DataObject.ViewModel;
 
 using KLibIg = BRATEFEN.Model.KLibIg;
-using K_ESCOMPASS_CLIENT_LIB.Model.Client.FUD010;
-using FUD010_21 = K_ESCOMPASS_CLIENT_LIB.Model.Client.FUD010.FUD010_21;
-using SYMETEC_COMMON_LIB.IO;
 
 using System;
 using System.Collections.Generic;
@@ -58,16 +28,9 @@ using GrapeCity.Windows.SpreadGrid;
 using Point = GrapeCity.Windows.SpreadGrid.Point;
 using Range = GrapeCity.Windows.SpreadGrid.Range;
 using IG_CLIENT_CUSTOM;
-using FMM_OPTBJR = SYMETEC_COMMON_LIB.Constant.ClientConstant.FMM_OPTBJR;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using Infragistics.Windows.Editors.Events;
-using FMM_OPTKIT = SYMETEC_COMMON_LIB.Constant.ClientConstant.FMM_OPTKIT;
-using K_ESCOMPASS_CLIENT_CUSTOM.Constant;
-using Constant_Chukei = K_ESCOMPASS_COMMON_LIB.DataProvider.Constant.Chukei;
-using ClientConstantFMM_OPTGTRS = SYMETEC_COMMON_LIB.Constant.ClientConstant.FMM_OPTGTRS;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using RadioButton = System.Windows.Controls.RadioButton;
-using K_COLLECTION_CLIENT.View;
 using Point4 = GrapeCity.Windows.SpreadGrid.Point;
 using ClientUtil = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
 using Util = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
@@ -80,9 +43,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         public Model.E010_MitsumoriDataControl DataControl { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        public int? UpperMototeiKbn { get; set; }
         
         /// <summary>
         /// Moves the active cell up to the previous row that may be edited in the current column.

@@ -9,17 +9,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Service;
 using SYMETEC_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.ComDataType;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.DataObject.ComDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,20 +4,12 @@ using System.Linq;
 using System.Windows.Controls;
 using Infragistics.Controls;
 using Infragistics.Windows.DockManager;
-using K_COLLECTION_COMMON_LIB.ExtensionMethod;
-using SYMETEC_COMMON_LIB.DataConverter;
-using SYMETEC_COMMON_LIB.Enumerate;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ParameterType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Enumerate;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Component;
-using K_ESCOMPASS_CLIENT_USER.UserDataBind;
-using K_ESCOMPASS_CLIENT_USER.UserDataBind.ProcessData;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View

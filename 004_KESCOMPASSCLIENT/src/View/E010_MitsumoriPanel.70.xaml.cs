@@ -6,23 +6,13 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Shell;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheets.Data;
-using GrapeCity.Windows.SpreadSheets.ExcelIO;
-using GrapeCity.Windows.SpreadSheets.Layout;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.Class;
-using SYMETEC_CLIENT_CUSTOM.Message;
-using BRATEFEN.Lib;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_KBL_LIB.Lib;
-using SYMETEC_KBL_LIB.Model;
 namespace K_ESCOMPASS_CLIENT.View
 {
 	public partial class E010_MitsumoriPanel : global::System.Windows.Controls.UserControl, global::System.ComponentModel.INotifyPropertyChanged, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector

@@ -1,14 +1,12 @@
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.RequestResult;
-using K_ESCOMPASS_COMMON_LIB.DataObjectHelper;
 using Microsoft.VisualBasic;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -18,21 +16,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region Property
-
-        /// <summary>
-        /// 内訳データ
-        /// </summary>
-        public VmUchiwakeCalc UchiwakeData { get { return UchiwakeCalc; } }
-
-        /// <summary>
-        /// 明細データ
-        /// </summary>
-        public VmMeisaiCalc MeisaiData { get { return MeisaiCalc; } }
-
-        /// <summary>
-        /// 内訳/明細の区分
-        /// </summary>
-        public DATA_KBN DataKbn { get; set; }
 
         #endregion Property
 

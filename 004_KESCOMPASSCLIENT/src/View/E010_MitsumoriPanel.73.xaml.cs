@@ -17,15 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>参照中の内訳書摘要型配列</summary>
         private IEnumerable<UdtIOUchiwakeTekiyo> originalUchiwakeTekiyo { get; set; }
 
-        /// <summary>見積明細情報ViewModel</summary>
-        public VmUchiwakeCalc UchiwakeData { get { return (VmUchiwakeCalc)this.DataContext; } }
-
-        /// <summary>見積データコントロールクラス</summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>集計ロジッククラス</summary>
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
         /// <summary>
         /// outline : 内訳書摘要の差分取得を行う
         /// </summary>

@@ -9,26 +9,15 @@ using System.Windows.Interactivity;
 using System.Windows.Media.Animation;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.Ribbon.Internal;
-using K_ESCOMPASS_CLIENT.ControlUtil.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Logic.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using Kbl_Lib_CS;
-using SYMETEC_CLIENT_CUSTOM.ExConverter;
-using SYMETEC_CLIENT_CUSTOM.Util;
-using Charm = BRATEFEN.Logic.Charm;
 using CostTotal = K_ESCOMPASS_COMMON_LIB.DataObject.WebService.CostTotal;
 using Logger = BRATEFEN.Util.Logger;
-using ValidationRulesDefine = K_ESCOMPASS_CLIENT.Util.ValidationRulesDefine;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

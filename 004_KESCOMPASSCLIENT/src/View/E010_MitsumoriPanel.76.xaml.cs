@@ -25,22 +25,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel :
         UserControl, INotifyPropertyChanged
     {
-        public E010_010_InputMitsumori Win { get; set; }
-        public Dictionary<string, DObjMitsumoriColumnInf> ColumnInf { get; set; }
-
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// 見積書初期データ
-        /// </summary>
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// 画面表示用情報
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
 
         /// <summary>
         /// 選択行の後に改行を追加する

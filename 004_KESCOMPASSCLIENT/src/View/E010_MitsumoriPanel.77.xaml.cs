@@ -11,14 +11,8 @@ using System.Windows.Documents;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Asynchronous;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.CELL;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Convertor;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.DataAccess;
 
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
@@ -29,8 +23,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
 using BRATEFEN.Constant;
 using BRATEFEN.Control;
-using BRATEFEN.GStorage;
-using BRATEFEN.Log;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Constant;
 
@@ -38,7 +30,6 @@ using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.DockManager.Events;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.RibbonBar;
 using System.Data;
 using Ribbon = Infragistics.Windows.Ribbon.XamRibbon;
 using LibCons = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
@@ -46,7 +37,6 @@ using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
 using COPY_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.COPY_KBN;
 using System.Collections;
 using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT.Converter;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,12 +7,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Interface;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.CustomControl;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View {
@@ -20,27 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View {
   /// E010_MitsumoriPanel.xaml の相互作用ロジック
   /// </summary>
   public partial class E010_MitsumoriPanel : UserControl {
-
-    //********************************************--　Properties　--****************************************************
-
-    /// <summary>
-    /// ユーザー コントロールのコードビハインドクラスであるE010_010_InputMitsumori画面のインスタンスを保持するプロパティです
-    /// </summary>
-    public E010_010_InputMitsumori Win { get; set; }
-
-    /// <summary>
-    /// 初期コピー(見積から見積)フラグを保持するプロパティです
-    /// </summary>
-    public bool IsMinusCopy { get; set; }
-
-    // E010ファミリデータ制御用のプロパティ
-    public E010_MitsumoriDataControl DataControl { get; set; }
-
-    // 見積入力ビューモデル
-    public VmMitsumoriInput ViewModel { get; set; }
-
-    // 明細Viewリスト
-    public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
 
     /// <summary>
     /// Renumbers DISP_NO for moved detail lines (kihonList) together with the lines they were moved

@@ -2,28 +2,18 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.ColumnData;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel.Converters;
-using K_ESCOMPASS_COMMON_LIB.Constraint;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Messages;
-using K_ESCOMPASS_COMMON_LIB.Utility.VerifyUtility;
 using K_ESCOMPASS_CLIENT;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.BaseWindow;
-using BRATEFEN.dto;
 using BRATEFEN.Util;
-using SYMETEC_COMMON_LIB.Constraint;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Utility.VerifyUtility;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -33,12 +23,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using GrapeCity.Windows.SpreadGrid.Rendering;
-using EScmCmDataAccessClient;
 using BRATEFEN.DataObject;
-using SYMETEC_CLIENT_CUSTOM.ViewModel.Converters;
-using GrapeCity.Windows.SpreadGrid.CellTypes;
-using GrapeCity.Windows.SpreadGrid.Outlook;
 using GrapeCity.Windows.SpreadGrid.Designer;
 using Microsoft.VisualBasic;
 
@@ -50,25 +35,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
     {
         #region Properties
-
-        /// <summary>
-        /// 親見積金額の管理用(内訳見出し用)
-        /// </summary>
-        private Dictionary<int?, decimal?> bukenKingaku { get; set; }
-
-        private E010_MitsumoriUndoRedo mitUndoRedo { get; set; }
-
-        public DObjMeisaiUndoRedo meisaiUndoRedo;
-
-        /// <summary>
-        /// メイン画面
-        /// </summary>
-        public E010_010_InputMitsumori Win { get; set; }
-
-        /// <summary>
-        /// 見積モード
-        /// </summary>
-        public E010_MitsumoriCommon.SHORI_MODE ShoriMode { get; set; }
 
         /// <summary>
         /// 内訳データ
@@ -105,53 +71,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
         }
-
-        /// <summary>
-        /// 内訳のみフラグ
-        /// </summary>
-        public bool isMeisaiSortOn { get; set; }
-
-        /// <summary>
-        /// Undo操作中フラグ
-        /// </summary>
-        public bool UndoRedoFlg { get; set; }
-
-        public E010_ShitaMitsumoriControl ShitaMitControl { get; set; }
-
-        public int? MeisaiKaisoKbn { get; set; }
-
-        public KTreeView Tree
-        {
-            get { return uchiwakeTree; }
-        }
-
-        /// <summary>
-        /// データアクセス
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// 見積ビューモデル
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 見積計算コントロール
-        /// </summary>
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
-        public ObservableCollection<VmTree<UdtReadBeshiOyaTreeRet>> treeData { get; set; }
-
-        public VmTree<UdtReadBeshiOyaTreeRet> CurrentNode { get; set; }
-
-        /// <summary>
-        /// 親見積番号
-        /// </summary>
-        public long? OyaMeisaiNo { get; set; }
-        /// <summary>
-        /// 親仮見積番号
-        /// </summary>
-        public long? OyaKariMeisaiNo { get; set; }
 
         #endregion
 

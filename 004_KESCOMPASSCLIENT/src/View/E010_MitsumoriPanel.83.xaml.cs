@@ -9,17 +9,10 @@ using System.Windows.Media;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using BRATEFEN.StateManagement;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using GC_CLIENT_CUSTOM.CustomObject;
-using K_ESCOMPASS_COMMON_LIB.RegistData;
 using SYMETEC_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Revit;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.ExcelOutput;
-using K_ESCOMPASS_CLIENT_LIB.UIMana;
-using GC_CLIENT_CUSTOM.CustomUtility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using GC_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
@@ -28,19 +21,12 @@ using BRATEFEN;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Properties;
-using Infragistics.Documents.Excel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SubDirTypeRoom;
-using K_ESCOMPASS_CLIENT_LIB.Work;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.ClientDObject;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
     /// コスM工事毎入力画面見積りタブ
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl {
-        //---横明細　＞定義値
-        //西
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;             //西の[高低差(少数)]列番号(見、変、訂、光以外) 
         public bool isKeyboardInput;
         public bool iszenRetsuKaijo;
         /// <summary>

@@ -8,23 +8,15 @@ using GCSG = GrapeCity.Windows.SpreadGrid;
  
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.MessageBoxCustom;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Chouhyou.Element;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Conv;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.classes;
-using K_ESCOMPASS_CLIENT.UserCtrl;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using K_ESCOMPASS_CLIENT_LIB.View;
-using K_ESCOMPASS_CLIENT.PrintOut;
 using System.ComponentModel.Design;
  
 using GlobalConst = K_ESCOMPASS_COMMON_LIB.Utility.GlobalConst;
 using Resource = K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Interface;
 using K_ESCOMPASS_CLIENT.Resource;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
 using ROW_ZOKUSEI_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.ROW_ZOKUSEI_KBN;

@@ -8,28 +8,21 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 
-using K_ESCOMPASS_CLIENT.Dialog;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Extensions;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessDao;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
-using SYMETEC_CLIENT_CUSTOM.Common;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Controls;
-using SYMETEC_CLIENT_CUSTOM.Model.Common;
 using System.Net.Http;
 using Newtonsoft.Json;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.ViewModel;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

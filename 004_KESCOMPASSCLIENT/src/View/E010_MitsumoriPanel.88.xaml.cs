@@ -8,17 +8,11 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Common;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT.View.Common.E010;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Entity;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.ControlsManagement;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -26,7 +20,6 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 
 using SYMETEC_CLIENT_CUSTOM;
 
-using SYMETEC_COMMON_LIB.Log;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -37,8 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region Field
-        /// <summary>西日本ユーザ固有の拡張横の明細時の、スプレッド列数/開始列のオフセット値</summary>
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
         #endregion
 
         #region 子画面

@@ -15,7 +15,6 @@ using K_ESCOMPASS_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Class;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -27,26 +26,9 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         #region 見積入力値表示用ViewModel定義
 
-        public VmMeisaiCalc MeisaiData { get; }
-
         #endregion
 
         #region プロパティ定義
-        /// <summary>
-        /// 見積のデータコントロール
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-        /// <summary>
-        /// 物件情報
-        /// </summary>
-        public UdtBukenInf BukenInfo { get; set; }
-
-        /// <summary>
-        /// 除外も含めた「全データ」のバーチャルスプレッドビュー
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
         #endregion
 
         #region メソッド

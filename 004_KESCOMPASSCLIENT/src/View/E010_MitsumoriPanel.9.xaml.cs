@@ -15,9 +15,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        private const int ELLEZA_COL_SAGAKU_NUMBER = 10;
-        private const int ELLEZA_COL_COLOR_2_NUMBER = 14;
-        private const int WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO = 11;
         private async Task<WS.WsMeisaiInitRet> getMeisaiInitDataReplaceAsync(WS.WsMeisaiInitReplacePrm wsPrm)
         {
             WS.WsMeisaiInitRet ret = new WS.WsMeisaiInitRet();
@@ -234,11 +231,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return CAN_MOVE_UCHIWAKE_MEISAI.OK;
-        }
-        private async Task<bool?> changeKaisoKbnAsync(long? uchiwakeNo, int? kaisoKbn)
-        {
-            await this.ViewModel.ChangeKaisoKbn(uchiwakeNo, kaisoKbn);
-            return true;
         }
 
         public async Task<CAN_MOVE_UCHIWAKE_MEISAI> CanMoveMeisai(UDT.UdtMeisaiSearchRet prm)

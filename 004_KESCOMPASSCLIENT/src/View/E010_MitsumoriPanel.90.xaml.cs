@@ -10,18 +10,12 @@ using SYMETEC_COMMON_LIB;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.Element;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Element;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_DB;
-using K_ESCOMPASS_COMMON_DB.Function;
-using K_ESCOMPASS_COMMON_DB.Function.FDC0003;
 using System.Threading.Tasks;
-using Dd = K_ESCOMPASS_CLIENT_LIB.Function.ExcelDropdown;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
@@ -29,8 +23,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl,INotifyPropertyChanged
     {
-
-        public bool IsHaijo;
 
         private decimal? convToNum(object value)
         {

@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.View;
-using K_ESCOMPASS_CLIENT_LIB.WS;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

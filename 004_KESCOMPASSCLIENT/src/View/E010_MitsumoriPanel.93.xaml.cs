@@ -7,19 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Common.Data;
-using K_ESCOMPASS_COMMON_LIB.Common.Enum;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ControlObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SearchCondition;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using SYMETEC_CLIENT_CUSTOM.Utility;
 using BRATEFEN.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

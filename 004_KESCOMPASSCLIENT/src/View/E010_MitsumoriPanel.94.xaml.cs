@@ -29,7 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl , INotifyPropertyChanged
     {
         #region "Field"
-        internal GC_CLIENT_CUSTOM.KSpreadGrid spread;
         #endregion
 
         #region "otherCalsses"

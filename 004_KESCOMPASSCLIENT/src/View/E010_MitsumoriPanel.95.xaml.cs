@@ -3,11 +3,9 @@
 /// 電子基準注文システム 見積編集パネルクラス
 /// </summary>
 #endregion
-using FXYLib.Control;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Provider;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB;
@@ -17,24 +15,11 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataSource;
-using K_ESCOMPASS_COMMON_LIB.DataSupply;
-using K_ESCOMPASS_COMMON_LIB.DataTransfer;
-using K_ESCOMPASS_COMMON_LIB.DataSetting;
-using K_ESCOMPASS_COMMON_LIB.StateControl;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Constant;
-using BRATEFEN.Messenger;
-using BRATEFEN.SystemData;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.Control;
-using SYMETEC_COMMON_LIB.DataObject.DefineData;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.StateControl;
 using SYMETEC_COMMON_LIB.Utility;
-using CommonDBM = K_ESCOMPASS_COMMON_LIB.DataSource.DBManager.DBManager;
-using LocalDBM = K_ESCOMPASS_CLIENT_LIB.DataSource.DBManager.LocalDBManager;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -52,8 +37,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        /// <summary> 単価マスタからの値-塗装色範囲外時 背景色：淡水色 </summary>
-        public const int TANKAMST_REF_COLOR_OPCD_13 = -8323073;
 
         #region パブリックメソッド
         /// <summary>

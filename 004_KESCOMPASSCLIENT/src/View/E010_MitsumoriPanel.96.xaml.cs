@@ -11,8 +11,6 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// </summary>
 	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
 	{
-		
-		internal GC_CLIENT_CUSTOM.KSpreadGrid spread;
 
 		private void addTekiyoForMaster(K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiDetail udtDetail, int dispNo, string tekito)
 		{

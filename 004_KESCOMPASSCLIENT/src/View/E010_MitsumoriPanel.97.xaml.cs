@@ -9,15 +9,9 @@ using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Grp;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MasterSearch;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.ExportCsv;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.SearchCondition;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Attribute;
 using Expression = System.Linq.Expressions.Expression;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -29,31 +23,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         #region プロパティ
-        /// <summary>
-        /// 大内訳行番号(明細見積パネルを開いた際の大内訳行番号を保持する)
-        /// </summary>
-        public long? OyaUchiwakeNo { get; set; }
-
-        /// <summary>
-        /// 明細見積画面データ
-        /// </summary>
-        public E010_MitsumoriDataControl DataControl { get; set; }
-
-        /// <summary>
-        /// ViewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-
-        /// <summary>
-        /// 見積単位区分
-        /// </summary>
-        public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        /// <summary>
-        /// 明細端数調整元値データ
-        /// </summary>
-        private IEnumerable<ORIJINAL_HASU_DATA> orijinalHasu { get; set; }
 
 
         /// <summary>

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using K_ESCOMPASS_COMMON_LIB.Context;
-using K_ESCOMPASS_CLIENT_USER.NLogManager;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ModelStyle;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataModel;
 using K_ESCOMPASS_CLIENT.Model;
 
 namespace K_ESCOMPASS_CLIENT.View

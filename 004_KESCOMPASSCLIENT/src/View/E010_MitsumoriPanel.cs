@@ -1,9 +1,6 @@
-using SYMETEC_COMMON_LIB.Log;
 using BRATEFEN.Common;
-using BRATEFEN.Exception;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -230,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                                 Cell.Background = haijoColor;
 
-                            } else if (viewMain.UchiwakeDetail[(int)columnInf.MototeiKbn].UCHIWAKE_KIN_UCHI_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstant.UCHIWAKE_KIN_UCHI_KBN.KANKEI_KIRI) {
+                            } else if (viewMain.UchiwakeDetail[(int)columnInf.MototeiKbn].UCHIWAKE_KIN_UCHI_KBN == (int)SYMETEC_COMMON_LIB.Constant.CommonConstant.UCHIWAKE_KIN_UCHI_KBN.KANKEI_KIRI) {
 
                                 Cell.Background = kankeigiriColor;
 

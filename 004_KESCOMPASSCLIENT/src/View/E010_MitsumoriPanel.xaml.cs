@@ -11,45 +11,25 @@ using System.Windows.Media;
 using System.Runtime.Serialization.Json;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.View.Dialog;
-using K_ESCOMPASS_COMMON_LIB.CommonApi.UIData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataResult;
-using K_ESCOMPASS_COMMON_LIB.WebAccess;
 using BRATEFEN;
 using BRATEFEN.DOperator;
-using K_BH_CLIENT.TreeViewModel;
-using SYMETEC_COMMON_LIB.CommonException;
-using SYMETEC_COMMON_LIB.DataResult;
 using GrapeCity.Windows.SpreadGrid;
-using IG_CLIENT_CUSTOM.Ribbon;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DObject.ExceptionMessage;
-using K_ESCOMPASS_CLIENT.View.Limit;
 using BRATEFEN.CResult;
 using BRATEFEN.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DObject.BukkenSearch;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.UCSBuhinSelect;
 using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
 using BRATEFEN.Control;
 using System.ComponentModel;
-using K_ESCOMPASS_COMMON_LIB.DataResult;
-using SYMETEC_KBL_LIB.Communication;
-using K_ESCOMPASS_COMMON_LIB.DataResult.AltakumiKosuu;
 using static K_ESCOMPASS_CLIENT.Common.KSpreadGridExpansion;
-using SYMETEC_COMMON_LIB.CommonApi.UIData;
-using K_ESCOMPASS_CLIENT.Model.CommonByUser;
-using K_ESCOMPASS_CLIENT_LIB.CommonApi.WebAccess;
 using BRATEFEN.GridKeyHandler;
-using K_ESCOMPASS_CLIENT.Model.CommonByUser.ColumnChange;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataResult.TankaGroup;
 using Infragistics.Windows.DockManager;
 
 namespace K_ESCOMPASS_CLIENT.View {
@@ -58,18 +38,12 @@ namespace K_ESCOMPASS_CLIENT.View {
 	/// </summary>
 	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
 		#region バインドプロパティ
-		//現場情報
-		public UdtIOBukenSetei BukenSetei { get { return BukenInitData.BukenSetei.First(); } }
 
 		#region Ver17追加 2022/12/06 棟別階層をなくして、表示する
 		/// <summary>
 		/// 現場定義詳細情報
 		/// </summary>
 		public IEnumerable<UdtIOBukenSeteiDetail> BukenSeteiDetail { get { return BukenInitData.BukenSeteiDetail; } }
-		/// <summary>
-		/// 現場定義詳細一覧のkey:現場定義詳細番号、value現場定義詳細
-		/// </summary>
-		public Dictionary<int?, UdtIOBukenSeteiDetail> BukenSeteiDetailDic { get; set; }
 		#endregion
 		#region ツリー
 		/// <summary>
@@ -86,10 +60,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 元の内訳明細
 		/// </summary>
 		IEnumerable<UdtIOUchiwakeDetail> originalUchiwakeDetail { get; set; }
-		/// <summary>
-		/// 元の内訳摘要
-		/// </summary>
-		IEnumerable<UdtIOUchiwakeTekiyo> originalUchiwakeTekiyo { get; set; }
 
 		/// <summary>
 		/// 同期で取得する時用に保持する
@@ -388,8 +358,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 会改ページなし部分に点線を引くか。
 		/// </summary>
 		IList<int> kaiPageDashedLineRowList { get; set; }
-
-		bool canSetStatusKaiPage { get; set; }
 		#endregion
 
 		#region Ver17 範囲外合計行自動化　2022/12/16
@@ -626,18 +594,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		public IEnumerable<UdtIOColumnPatternHeader> ColPatternHeaderList { get; set; }
 		#region 表示処理
-		/// <summary>
-		/// 内訳計算データ
-		/// </summary>
-		public VmUchiwakeCalc UchiwakeData {
-			get { return MitsumoriCalc.UchiwakeCalc; }
-		}
-		/// <summary>
-		/// 明細計算データ
-		/// </summary>
-		public VmMeisaiCalc MeisaiData {
-			get { return MitsumoriCalc.MeisaiCalc; }
-		}
 		/// <summary>
 		/// 実際に表示しているViewのリスト実際に書かれている（表示されている）内容に用いる
 		/// </summary>

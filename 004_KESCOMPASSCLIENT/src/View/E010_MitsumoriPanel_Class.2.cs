@@ -1,33 +1,16 @@
-using GrapeCity.Win.Input;
-using GrapeCity.Win.Input.Internal;
-using GrapeCity.Win.SpreadGrid;
-using GrapeCity.Win.SpreadGrid.InputMan;
-using GrapeCity.Win.SpreadGrid.Options;
-using GrapeCity.Win.SpreadGrid.Validation;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Reporting;
-using GrapeCity.Windows.SpreadGrid.Text;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common.Spread;
-using K_ESCOMPASS_CLIENT_CUSTOM.Components;
-using K_ESCOMPASS_CLIENT_CUSTOM.Converter;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Converter;
-using K_ESCOMPASS_CLIENT_LIB.Edit;
 using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Entity;
-using K_ESCOMPASS_COMMON_LIB.Service;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,146 +24,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Threading;
-using cgrid = GC_CLIENT.UIUtil.CardGrid;
-using grid = GC_CLIENT.UIUtil.GridUtil;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-		/// <summary>
-		/// Pastes the copied rows at the row index insIdx. All records must share the first one's
-		/// estimate and breakdown, and an empty sequence makes First() throw.
-		/// </summary>
-		private async Task<bool> pasteAsync(int insIdx, IEnumerable<DObjMeisaiRec> records)
-		{
-			//挿入位置コピーデータの作成
-			// --------------------------------
-			Int32? insDispNo;
-			Guid srcBukenNo = records.First().MeisaiInf.BUKEN_NO;
-			Int64? insUchiwakeNo = records.First().MeisaiInf.UCHIWAKE_NO;
-			// Finds the panel showing the source estimate. It is null when none is open, and the
-			// IsEnabled access below then throws.
-			var OtherPanel = this.Win.PanelList.Where(A => (A.Panel is E010_MitsumoriPanel) &&
-			                                                     (A.Panel as E010_MitsumoriPanel).BukenInfo.BUKEN_NO == srcBukenNo
-			                                          ).Select(A => A.Panel as E010_MitsumoriPanel).DefaultIfEmpty().First();
-
-			insDispNo = this.DataControl.GetMeisaiDispNoByActiveRow(insIdx);
-			// Rows marked "D" are left out, so only live rows are renumbered, in display order.
-			var EnableMeisai = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != "D").OrderBy(A => A.DISP_NO);
-			List<UdtMeisaiDispNo> insMeisaiList = EnableMeisai.Select(
-				A =>
-				{
-					return new UdtMeisaiDispNo() { BUKEN_NO = A.BUKEN_NO, KARI_MEISAI_NO = A.KARI_MEISAI_NO, DISP_NO = A.DISP_NO };
-				}).ToList();
-
-			UdtMeisaiDispNo delMeisai = null;
-			WsCopyUchiwakeMeisai insPrm = new WsCopyUchiwakeMeisai();
-			insPrm.BukenNo = this.BukenInfo.BUKEN_NO;
-			insPrm.IsMinusCopy = false;
-			// Each pasted row takes the next temporary number. Three records starting at 100 get
-			// 100, 101 and 102.
-			long? CopyKariNo = this.DataControl.GetKariMeisaiNo();
-			// 仮明細NOを取得してインクリメント
-			//  仮明細Noを取得
-
-			List<UdtCopyUchiwakeMeisaiPrm> copyMeisaiPrmList = new List<UdtCopyUchiwakeMeisaiPrm>();
-			UdtCopyUchiwakeMeisaiPrm meisaiPrm = null;
-			foreach (var record in records) {
-				meisaiPrm = new UdtCopyUchiwakeMeisaiPrm();
-
-				meisaiPrm.IN_BUKEN_NO = record.MeisaiInf.BUKEN_NO;
-				meisaiPrm.IN_UCHIWAKE_NO = record.MeisaiInf.UCHIWAKE_NO;
-				meisaiPrm.IN_MEISAI_NO = record.MeisaiInf.MEISAI_NO;
-				meisaiPrm.OUT_OYA_UCHIWAKE_NO = this.CurrentNode.Tree.UCHIWAKE_NO;
-				// Falls back to the parent's temporary number when the parent has no saved number
-				// yet.
-				meisaiPrm.OUT_OYA_MEISAI_NO = OyaMeisaiNo != null ? OyaMeisaiNo : OyaKariMeisaiNo;
-				meisaiPrm.KARI_SEQ_NO = CopyKariNo;
-				copyMeisaiPrmList.Add(meisaiPrm);
-
-				delMeisai = new UdtMeisaiDispNo();
-				delMeisai.BUKEN_NO = this.BukenInfo.BUKEN_NO;
-				delMeisai.KARI_MEISAI_NO = CopyKariNo;
-				// Display numbers run on from the insert point, so three rows at 5 get 5, 6 and 7.
-				// A null counter stays null.
-				delMeisai.DISP_NO = insDispNo;
-				insMeisaiList.Add(delMeisai);
-				insDispNo++;
-				CopyKariNo++;
-				//元が張り付け用バッファはキャンセル扱い
-				record.MeisaiInf.UPDATE_CD = "D";
-			}
-			//更新処理
-
-			insPrm.CopyUchiwakeMeisaiPrm = copyMeisaiPrmList;
-			insPrm.MeisaiDispNo          = insMeisaiList;
-
-			WsWriteMitsumoriPrm writePrm = this.createWriteData();
-
-			WsWriteMitsumoriPrm afterWritePrm = new WsWriteMitsumoriPrm();
-			afterWritePrm.BukenNo = srcBukenNo;
-			// This carries the rows just marked "D" back to the source estimate, which cancels the
-			// paste buffer in the same request.
-			afterWritePrm.MeisaiInf = records.Select(A => A.MeisaiInf).ToList();
-
-			insPrm.AfterWriteMitsumoriPrm = afterWritePrm;
-			insPrm.WsWriteMitsumoriPrm = writePrm;
-
-			//明細を更新する。
-			OtherPanel.IsEnabled = false;
-			OtherPanel.Tree.IsEnabled = false;
-			// The lock is taken only when the source breakdown differs from the one the source
-			// panel shows. The release below uses the same test.
-			if (insUchiwakeNo != OtherPanel.CurrentNode.Tree.UCHIWAKE_NO) {
-				//変更元の見積を一時排他
-				UdtKeyBukenUchiwakePrm prm = new UdtKeyBukenUchiwakePrm();
-				prm.BUKEN_NO = srcBukenNo;
-				prm.UCHIWAKE_NO = insUchiwakeNo;
-				var aL = new List<UdtKeyBukenUchiwakePrm>();
-				aL.Add(prm);
-				if (await OtherPanel.AddUchiwakeHaitaAsync(aL) == false)
-				{
-					MessageBox.Show((Window)this.Win, Message.IE010_011, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
-					OtherPanel.Tree.IsEnabled = true;
-					OtherPanel.IsEnabled = true;
-					return false;
-				}
-			}
-			//新規データを登録
-			if (await copyMitsumoriDataAsync(insPrm) == false) {
-				MessageBox.Show((Window)this.Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-				OtherPanel.Tree.IsEnabled = true;
-				OtherPanel.IsEnabled      = true;
-				return false;
-			}
-			// The lock is released only after a successful copy.
-			if (insUchiwakeNo != OtherPanel.CurrentNode.Tree.UCHIWAKE_NO) {
-				//変更元の見積は更新する必要ない
-				await OtherPanel.DelHaitaAsync(insUchiwakeNo);
-			}
-
-            
-
-            //操作ボタン制御
-
-            var optCode = ((App)System.Windows.Application.Current).OptionCode;
-            if (optCode == ClientConstant.OPT_CODE.OP5)
-            {        
-                // This refresh is not awaited. The method's result comes from this panel's refresh
-                // only.
-                OtherPanel.RefreshMitsumori_OP5(true, true);
-
-                return await this.RefreshMitsumori_OP5(true, true);
-            }
-            else
-            {//この結果を決して使わない
-                OtherPanel.RefreshMitsumori(true);
-                return await this.RefreshMitsumori(true);
-            }
-
-
-
-        }
 	}
 }

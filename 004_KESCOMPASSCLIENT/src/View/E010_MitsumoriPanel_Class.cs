@@ -1,33 +1,16 @@
-using GrapeCity.Win.Input;
-using GrapeCity.Win.Input.Internal;
-using GrapeCity.Win.SpreadGrid;
-using GrapeCity.Win.SpreadGrid.InputMan;
-using GrapeCity.Win.SpreadGrid.Options;
-using GrapeCity.Win.SpreadGrid.Validation;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Reporting;
-using GrapeCity.Windows.SpreadGrid.Text;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common.Spread;
-using K_ESCOMPASS_CLIENT_CUSTOM.Components;
-using K_ESCOMPASS_CLIENT_CUSTOM.Converter;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Converter;
-using K_ESCOMPASS_CLIENT_LIB.Edit;
 using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Entity;
-using K_ESCOMPASS_COMMON_LIB.Service;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,8 +24,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Threading;
-using cgrid = GC_CLIENT.UIUtil.CardGrid;
-using grid = GC_CLIENT.UIUtil.GridUtil;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

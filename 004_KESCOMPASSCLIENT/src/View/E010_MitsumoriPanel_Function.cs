@@ -2,31 +2,17 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSetTable;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Base;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Base;
-using K_ESCOMPASS_CLIENT.Custom;
-using Infragistics.Collections;
-using GrapeCity.Win.SpreadGrid;
-using GrapeCity.Win.SpreadGrid.Design;
-using K_ESCOMPASS_CLIENT.View.DataControl;
 using System.Linq;
 using System.Data;
 using System.Windows;
 using Infragistics.Calculations.Engine;
-using SYMETEC_COMMON_LIB.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Message;
 using System.Windows.Media.Media3D;
-using K_ESCOMPASS_CLIENT_LIB.Otros;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT_USER.Custom;
-using K_ESCOMPASS_CLIENT_CUSTOM.Custom;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

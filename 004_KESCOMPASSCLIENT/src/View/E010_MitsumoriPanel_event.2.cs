@@ -23,7 +23,6 @@ using System.Collections;
 using K_ESCOMPASS_CLIENT_LIB;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Register;
 using ESC_LIB = K_ESCOMPASS_CLIENT_LIB;
 using ESC_USER = K_ESCOMPASS_CLIENT_LIB.Model;
 using ESC_CONST = K_ESCOMPASS_CLIENT_LIB.Constant;
@@ -52,10 +51,6 @@ namespace K_ESCOMPASS_CLIENT.View
     #endregion
 
     #region 登録画面
-    /// <summary>
-    /// 登録画面
-    /// </summary>
-    public E010_010_InputMitsumori Win { get; set; }
 
     #endregion
 
@@ -74,26 +69,14 @@ namespace K_ESCOMPASS_CLIENT.View
     #endregion
 
     #region データコントロール
-    /// <summary>
-    /// データコントロール
-    /// </summary>
-    public E010_MitsumoriDataControl DataControl { get; set; }
 
     #endregion
 
     #region 見積書ビューモデル
-    /// <summary>
-    /// 見積書ビューモデル
-    /// </summary>
-    public E010_VMAP ViewModel { get; set; }
 
     #endregion
 
     #region データ区分
-    /// <summary>
-    /// データ区分
-    /// </summary>
-    public E010_COMMON.DATA_KBN DataKbn { get; set; }
 
     #endregion
 

@@ -8,16 +8,12 @@ using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Utilities;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.View.Utilities;
 using K_ESCOMPASS_COMMON_LIB;
-using Infragistics.Windows.Themes;
 using Infragistics.Windows.Ribbon;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using BRATEFEN.Common.Message;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -11,7 +11,6 @@ using System.Windows.Shapes;
 using System.Runtime.CompilerServices;
 
 using System.IO;
-using ExcelCreator.Xlsx;
 
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Utility;
@@ -30,7 +29,6 @@ using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Operation;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

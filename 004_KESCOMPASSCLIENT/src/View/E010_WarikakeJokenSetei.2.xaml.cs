@@ -7,28 +7,19 @@ using System.Windows;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Extension;
-using K_ESCOMPASS_COMMON_LIB.Log;
-using PELVARIA_CLIENT_LIB.GridManager.Report.DataSet;
 using MotoCodeKbnHanyouRef = K_ESCOMPASS_COMMON_LIB.DataObject.MotoCodeKbnHanyouRef;
-using KAKERITSU_TYPE = K_ESCOMPASS_COMMON_LIB.Constant.ClientConstant.KAKERITSU_TYPE;
-using MOTO_MIT_KBN = K_ESCOMPASS_COMMON_LIB.Constant.ClientConstant.MOTO_MIT_KBN;
-using THEORY_PRICE_FACTOR = K_ESCOMPASS_COMMON_LIB.Constant.ClientConstant.THEORY_PRICE_FACTOR;
-using PROCESS_NAME = K_ESCOMPASS_COMMON_LIB.Constant.ClientConstant.PROCESS_NAME;
-using K_ESCOMPASS_CLIENT.Model.E010;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using MOTO_MIT_KBN = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.MOTO_MIT_KBN;
+using PROCESS_NAME = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.PROCESS_NAME;
 using SYMETEC_CLIENT_CUSTOM;
-using PELVARIA_CLIENT_LIB.Common;
 using Microsoft.VisualBasic;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.WebSvcMsg;
 using Newtonsoft.Json;
 using System.Windows.Controls.Primitives;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Logic.E010_LogicCommon;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -15,14 +13,11 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_KBL_LIB.Constant;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.Logic.E010_Logic;
-using K_ESCOMPASS_CLIENT.Util.ControlUtils;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Linq.Expressions;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 #endregion
 

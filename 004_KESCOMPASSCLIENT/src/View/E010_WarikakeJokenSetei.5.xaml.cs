@@ -4,23 +4,15 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using BRATEFEN.ViewUtility.ExtensionClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel.E010_Warikake;
-using SYMETEC_COMMON_LIB.CommonUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.ClientDataType;
 using K_ESCOMPASS_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using IG_CLIENT_CUSTOM.DataTransfer;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.ViewUtility.Controls;
-using GC_CLIENT_CUSTOM.SpreadLib.Controls;
-using SYMETEC_COMMON_LIB.CommonModel;
 using System.Windows.Threading;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

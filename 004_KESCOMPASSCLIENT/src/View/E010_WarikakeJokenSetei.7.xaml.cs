@@ -1,12 +1,8 @@
 using Infragistics.Windows.DockManager.Events;
-using IG_CLIENT_CUSTOM.Cache;
-using IG_CLIENT_CUSTOM.View;
-using IG_CLIENT_CUSTOM.ViewModel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Object.UserDataType;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -14,12 +10,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.GridExControll.Cell;
-using IG_CLIENT_CUSTOM.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common.Constant;
-using SYMETEC_CLIENT_CUSTOM.View;
 using K_ESCOMPASS_CLIENT.View;
 
 namespace K_ESCOMPASS_CLIENT.View {

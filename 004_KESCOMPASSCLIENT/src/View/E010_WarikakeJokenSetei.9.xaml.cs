@@ -1,19 +1,13 @@
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ModPec01Tanka;
-using K_ESCOMPASS_CLIENT.Repository;
-using K_ESCOMPASS_CLIENT.ViewModel.E010_WarikakeJokenSetei;
-using K_ESCOMPASS_CLIENT_LIB.Lib.Com;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.SystemController;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.Const;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View

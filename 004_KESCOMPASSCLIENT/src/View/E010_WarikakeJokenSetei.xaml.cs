@@ -8,31 +8,20 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using K_COLLECTION_COMMON_LIB.KCollection;
 using K_ESCOMPASS_CLIENT.Command;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.WebService;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.Common;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Common;
-using SYMETEC_KBL_LIB.Common;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Error;
-using K_ESCOMPASS_CLIENT.Common.Validate;
-using K_ESCOMPASS_CLIENT.View.Common;
 using IG_CLIENT_CUSTOM;
-using K_BH_COMMON_LIB.Common;
 using static SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm;
 using static SYMETEC_COMMON_LIB.Common.GetHanyoData;
-using SYMETEC_COMMON_LIB.Common.Validate;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -510,23 +499,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region "select"
-        /// <summary>
-        /// 物件設定情報を取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsBukenSeteiData> getBukenSeteiDataAsync()
-        {
-            var bukenSeteiData = default(WsBukenSeteiData);
-            // APIパラメータ設定
-            var prm = new UdtBukenSeteiPrm();
-            // BukenInfo must be set before this is called, otherwise this line throws a
-            // NullReferenceException.
-            prm.BUKEN_NO = this.BukenInfo.BUKEN_NO;
-            // 通信
-            bukenSeteiData = await WsBukenSeteiAccess.GetBukenSeteiDataAsync(prm, this, FunctionBar, ViewModel);
-            // 物件設定情報と見積設定情報を取得
-            return bukenSeteiData;
-        }
 
         /// <summary>
         /// 端数区分情報を取得
@@ -560,21 +532,6 @@ namespace K_ESCOMPASS_CLIENT.View
             mstHasuKbnChoseiDetailList = await WsMstHasuKbnDetailAccess.GetMstHasuKbnDetailListAsync(prm, this, FunctionBar, this.ViewModel);
             }
             return mstHasuKbnChoseiDetailList;
-        }
-
-        /// <summary>
-        /// 汎用名情報を取得
-        /// </summary>
-        /// <param name="hanyoCategoryNoList">汎用区分情報リスト</param>
-        /// <returns></returns>
-        protected async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IList<UdtHanyoNamePrm> hanyoCategoryNoList)
-        {
-            var hanyoNameList = default(IEnumerable<UdtHanyoNameRet>);
-            // API検索パラメータ
-            var prm = new UdtGetHanyoNamePrm { CATEGORY_INFO_LIST = hanyoCategoryNoList };
-            // WEBサービスへ送信、データを取得
-            hanyoNameList = await GetHanyoData.GetHanyoNameListAsync(prm, this, FunctionBar, this.vmWarikakeJokenSetei);
-            return hanyoNameList;
         }
         #endregion
     }

@@ -6,53 +6,21 @@ using System.Windows.Threading;
 using System.ServiceModel;
 
 using Infragistics.Windows.Ribbon;
-using Infragistics.Documents.Report.Document.Text;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.WcfK_ESCOMPASS;
-using K_ESCOMPASS_COMMON_LIB.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constant.Function.不動産.見積.E010;
-using K_ESCOMPASS_COMMON_LIB.Constant.Function.不動産.見積.E020;
-using K_ESCOMPASS_COMMON_LIB.Constant.Function.不動産.見積.E100;
-using K_ESCOMPASS_CLIENT_LIB.Locator;
-using K_ESCOMPASS_CLIENT_LIB.Message;
 using K_ESCOMPASS_CLIENT.Model;
 using System.Windows.Controls.Primitives;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System.ComponentModel.DataAnnotations;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 
-using K_ESCOMPASS_COMMON_LIB.DataModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS.Constant.Function.共通.E;
-using K_ESCOMPASS_COMMON_LIB.RippleControl;
 
-using Infragistics.Windows.Editors;
-using K_ESCOMPASS_COMMON_LIB.Common.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_CLIENT.Common.Widget.E;
-using K_ESCOMPASS_CLIENT.Process.E担当窓;
-using K_ESCOMPASS_CLIENT.Common.Function;
-using K_ESCOMPASS_CLIENT.Common.Ripple.Converter.Function;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ReadModel;
-using K_ESCOMPASS_COMMON_LIB.DataGridControl;
-using GrapeCity.ActiproSoftware.Windows.Popup;
 using System.Windows.Controls;
-using Infragistics.Controls.Grids;
-using Infragistics.Documents.Excel;
-using K_ESCOMPASS_CLIENT.Process.共通窓;
 using Infragistics.Controls.Charts;
-using Infragistics.Windows.Editors.Events;
-using K_ESCOMPASS_COMMON_LIB.Imaging;
-using GrapeCity.ApplicationFramework.Core.Actions;
-using K_ESCOMPASS_CLIENT.Validations;
 
-using WCF = K_ESCOMPASS_CLIENT.Proxy.WcfK_ESCOMPASS.ServiceClient;
-using K_ESCOMPASS_CLIENT.Common.File;
 using SIMILATION_FUNC = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
 
