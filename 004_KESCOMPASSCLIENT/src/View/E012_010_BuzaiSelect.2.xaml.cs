@@ -8,22 +8,16 @@ using System.Windows.Media;
 
 using Infragistics.Windows.DockManager;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.SpreadEvents;
 
-using SYMETEC_COMMON_LIB.DataObject.DtObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using KCV = SYMETEC_COMMON_LIB.DataObject.ValueConverter;
 using KUA = SYMETEC_COMMON_LIB.Utility.CommonUtility;
-using EDA = K_ESCOMPASS_COMMON_LIB.DataAccess;
-using EUA = K_ESCOMPASS_COMMON_LIB.Utility.EscompassUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,16 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using BRATEFEN.ClientManager;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Manager;
-using BRATEFEN.CommonManager;
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using BRATEFEN.UserControl;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;

@@ -12,25 +12,13 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Infragistics.Windows.DockManager;
 
-using K_ESCOMPASS_COMMON_LIB.RestClientProcessing;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ApiReqType;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-using SYMETEC_COMMON_LIB.ClientProcessing;
-using SYMETEC_COMMON_LIB.DataObject.ApiReqType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using SYMETEC_COMMON_LIB.DataObject.Configs;
-using SYMETEC_COMMON_LIB.Define;
-using SYMETEC_COMMON_LIB.ExApi;
-using SYMETEC_COMMON_LIB.Lib;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
-using K_ESCOMPASS_COMMON_LIB.ExApi;
-using K_ESCOMPASS_CLIENT.ViewModel.Common;
 
 using GrapeCity.Windows.SpreadGrid;
 

@@ -6,15 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Infragistics.Documents.Excel;
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.DockManager;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Validation;
-using Infragistics.Controls.Editors;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using GrapeCity.Windows.SpreadGrid;
 
@@ -151,30 +146,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 Broadcaster.Post(this.Name, E012_009_KakeDataSelectInfo.Name, "ReLoadScreenData");
             }
-        }
-
-        /// <summary>
-        /// Sends the whole material list to the server and returns true only for a non-null
-        /// response whose result code is normal.
-        /// </summary>
-        public async Task<bool> teikakeSaveProc()
-        {
-            Broadcaster.Service.E012_009_KakeDataSelectInfo.UpdTeiKakeRateBuzaiListReq reqData = new Broadcaster.Service.E012_009_KakeDataSelectInfo.UpdTeiKakeRateBuzaiListReq()
-            {
-                ListBuzai = this.buzaiIchiranInf
-            };
-             var result =
-                    await
-                    Connector.BroadcastServiceClient<Broadcaster.Service.E012_009_KakeDataSelectInfo.UpdTeiKakeRateBuzaiListAresReq,
-                                                    Broadcaster.Service.E012_009_KakeDataSelectInfo.UpdTeiKakeRateBuzaiListAresRes>
-                    (new Broadcaster.Service.E012_009_KakeDataSelectInfo.UpdTeiKakeRateBuzaiListAresReq(reqData));
-            
-            if (result == null || result.Common.RESULT != C_COMMON_ERR_CD.C_NORMAL)
-            {
-                return false;
-            }
-
-            return true;
         }
 
         /// <summary>

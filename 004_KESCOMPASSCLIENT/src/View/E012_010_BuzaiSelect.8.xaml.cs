@@ -12,23 +12,13 @@ using Infragistics.Windows.DockManager;
 using Infragistics.Windows.DockManager.Events;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT.Common.ServerCommunication;
-using K_ESCOMPASS_CLIENT.Common.Enum;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.DataObject.ViewModel;
 using Newtonsoft.Json;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.StaticUtility;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Controls.Primitives;
-using GrapeCity.Windows.SpreadGrid.Editing;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ResultObject;
-using K_ESCOMPASS_CLIENT.DataObjectUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.StaticUtility;
-using K_ESCOMPASS_CLIENT.PrintCommon;
-using K_ESCOMPASS_CLIENT.DataObject;
 using K_ESCOMPASS_CLIENT.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -5,12 +5,10 @@ using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Coll = K_ESCOMPASS_COMMON_LIB.DataObject.Collection;
 using DObj = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using Model = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using KModel = SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using UserType = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using CommonClass = K_ESCOMPASS_COMMON_LIB.CommonClass;
 using Resource = K_ESCOMPASS_CLIENT.Resource;
 using Util = K_ESCOMPASS_CLIENT.Utility;
 using log = SYMETEC_COMMON_LIB.util.WriteLog;
@@ -18,7 +16,6 @@ using DataMgr = SYMETEC_COMMON_LIB.DataObject.CDataManager;
 using Infragistics.Windows.DockManager;
 using System.Windows.Controls;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.DataControl;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

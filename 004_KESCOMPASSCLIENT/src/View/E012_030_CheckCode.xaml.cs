@@ -4,7 +4,6 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
-using BRATEFEN.Resource;
 using IG_CLIENT_CUSTOM;
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.KLog;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Component;
-using BRATEFEN.Commons;
-using K_ESCOMPASS_CLIENT_LIB.Client.KLib.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 

@@ -1,5 +1,4 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.FunctionType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -626,35 +625,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region メソッド
 
         #region コンボボックスの設定
-        /// <summary>
-        /// コンボ設定
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> setComboAsync(int? bukenNo)
-        {
-            //汎用名称マスタ参照
-            var kbnMeiList = new List<UdtHanyoNamePrm>()
-            {
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.HanyoKbnKbn),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.TandokuBundanKbn),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.MensekiTani),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.ShuUchiwakeZokuseiKbn),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.KijunSuryoSanshutuKbn),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.ShuShukeiKoumoku),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.NitteiKubun),
-                new UdtHanyoNamePrm(DefKeyHanyoKbn.UchiwakeKingakuKbn)
-            };
-
-            // One request fetches all eight name categories, and the result is filtered locally
-            // for each list.
-            var hanyoNameList = await getHanyoNameListAsync(kbnMeiList);
-
-            //作業区分リスト
-            sagyoKbnList.ItemsSource = hanyoNameList.Where(k => k.KEY_HANYO_KBN == DefKeyHanyoKbn.HanyoKbnKbn).ToList();
-
-            // The return value is always true when the method completes.
-            return true;
-        }
         #endregion
 
 

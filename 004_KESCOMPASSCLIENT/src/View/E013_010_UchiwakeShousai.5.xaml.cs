@@ -4,32 +4,17 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CLIENT_CUSTOM.Control.Param;
 using SYMETEC_CLIENT_CUSTOM.Control;
 using BRATEFEN.Control;
 using BRATEFEN.Model;
-using BRATEFEN.Master;
-using SYMETEC_COMMON_LIB.DataObject.TransParam;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.Extension;
-using SYMETEC_COMMON_LIB.Delegate;
-using SYMETEC_COMMON_LIB.Interface.DataObject;
-using SYMETEC_COMMON_LIB.Interface.Master;
-using SYMETEC_COMMON_LIB.Interface.Module;
-using SYMETEC_COMMON_LIB.Master;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.DataValidate;
-using BRATEFEN.Dictionary;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TransParam;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Dictionary;
-using K_ESCOMPASS_CLIENT.Extension;
-using K_ESCOMPASS_CLIENT.ExtensionsCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

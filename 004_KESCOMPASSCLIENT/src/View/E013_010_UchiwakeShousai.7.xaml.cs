@@ -24,10 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E013_010_UchiwakeShousai : E000_MitWindow
     {
-        /// <summary>
-        /// 対象の内訳情報
-        /// </summary>
-        private UdtIOUchiwakeInf targetUchiwakeListData { get; set; }
 
         /// <summary>
         /// 画面の初期表示
@@ -233,28 +229,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.kosuShubetsuList = (IList<UdtMstKosuShubetsu>)ServiceUtility.GetResponseObject<IEnumerable<UdtMstKosuShubetsu>>(result);
 
             return true;
-        }
-
-        /// <summary>
-        /// 汎用区分Bデータを探してコンポ項目群を生成する
-        /// </summary>
-        /// <param name="kbnMeiList">汎用名称条件リスト</param>
-        /// <returns>汎用名称情報リスト</returns>
-        public async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
-        {
-            var webevent = EsHttpClient.Instance;
-            // 汎用区分Bデータを探してコンポ項目群を生成する
-            HttpResponseMessage result = await webevent.SendRequestAsync(this, WebServiceConstants.PRM_GET_VMHANYONAME, new WsHanyoMeisho(kbnMeiList));
-            string hanteiKekka = ServiceUtility.GetStatus(result);
-
-            // 汎用区分明称取得
-            if ((ServiceStatusConstant.PRM_GET_VMHANYONAME)Enum.Parse(typeof(ServiceStatusConstant.PRM_GET_VMHANYONAME), hanteiKekka) == ServiceStatusConstant.PRM_GET_VMHANYONAME.NULL
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(result) == null)
-            {
-                return null;
-            }
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(result);
         }
 
         /// <summary>

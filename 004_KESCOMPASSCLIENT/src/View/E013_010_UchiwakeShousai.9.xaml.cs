@@ -7,18 +7,13 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using SYMETEC_CLIENT_CUSTOM.Control;
-using SYMETEC_CLIENT_CUSTOM.CustomWindow;
-using SYMETEC_CLIENT_CUSTOM.ListBoxDataType;
-using BRATEFEN.DataAccess;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -2,16 +2,9 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.MDataAccess.AccessObject.DObjectAccess;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using BRATEFEN.CLibTwinDataGrid;
-using BRATEFEN.CLibWPFWindow;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -19,7 +12,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Manager;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

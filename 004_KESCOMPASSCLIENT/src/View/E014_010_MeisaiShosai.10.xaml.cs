@@ -3,33 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CLIENT_CUSTOM.Commons;
 using Microsoft.VisualBasic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Api.Request;
-using BRATEFEN.DataObject.Api.Base;
 using SYMETEC_COMMON_LIB.DataObject;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using SYMETEC_COMMON_LIB.ApiClient;
-using BRATEFEN.DataObject.ApiRequest;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using BRATEFEN.ApiClient;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.DBData;
-using SYMETEC_COMMON_LIB.DataObject.DBData.TENPO;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Api.Response;
 using Newtonsoft.Json;
-using BRATEFEN.Api.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.Const;
-using K_ESCOMPASS_COMMON_LIB.Commons;
-using K_ESCOMPASS_COMMON_LIB.DataDefinition;
-using BRATEFEN.Common.Const;
-using K_ESCOMPASS_CLIENT.Api.Common;
 using System.Security.Principal;
 using System.Collections;
-using SYMETEC_CLIENT_CUSTOM.View._6_5_SELECTWINDOW;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,23 +5,15 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.CmUtil;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Formatted;
-using K_ESCOMPASS_CLIENT.ResultService;
-using SYMETEC_CLIENT_CUSTOM.MsgBox;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Defaults;
 using GrapeCity.Windows.SpreadGrid.Input;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Threading.Tasks;
-using Infragistics.Windows.Editors;
 using System.Collections.ObjectModel;
-using K_ESCOMPASS_COMMON_LIB.DataOperation;
-using BRATEFEN.ClientDataAccessUtil;
 
 #endregion
 namespace K_ESCOMPASS_CLIENT.View
@@ -418,31 +410,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region データ取得処理
 
         #region コンボボックス作成処理(複合単位単価)
-
-        /// <summary>
-        /// 内訳明細コンボ作成処理
-        /// </summary>
-        /// <param name="bukenNo">物件番号</param>
-        private async Task<bool> setComboAsync(int? bukenNo)
-        {
-            // 空白行を追加するように変更
-            List<UdtChouteibiComboBox> chouteibiKomokuList = await Task.Run(() =>
-                    ServiceManager.MibevioCommonPortClient().GetChotebiKomokuSousa(
-                        ShisakuCommon.ShisakuGlobal.EventShisakuNo,
-                        bukenNo));
-
-            // 空白行を追加
-            chouteibiKomokuList.Add(new UdtChouteibiComboBox { KOMOKU_NM = "", CHOUTEIBI_KOMOKU_CD = "" });
-
-            // リスト順番変更
-            chouteibiKomokuList = chouteibiKomokuList.OrderBy(n => n.CHOUTEIBI_KOMOKU_CD).ToList();
-
-            // The blank entry sorts first because an empty code orders before any non-empty code.
-            hukugotanitsuTaniCode.ItemsSource = chouteibiKomokuList;
-
-            // Always true; the result only lets callers await completion.
-            return true;
-        }
 
         #endregion
 

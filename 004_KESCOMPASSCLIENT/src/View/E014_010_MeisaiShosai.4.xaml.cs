@@ -7,30 +7,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.DataBase;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.DataSet;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_CLIENT.Base;
-using K_ESCOMPASS_CLIENT.Extension;
 using K_ESCOMPASS_CLIENT.Model;
-using IFormattable = K_ESCOMPASS_COMMON_LIB.Utility.IFormattable;
 
 using BRATEFEN.Utility;
-using BRATEFEN.Base;
-using SYMETEC_KBL_LIB.UserFunction;
-using SYMETEC_KBL_LIB.SpreadGridIO;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Designer;
 using GrapeCity.Windows.SpreadGrid.Data;
-using K_ESCOMPASS_CLIENT.Custom;
-using SYMETEC_COMMON_LIB.DataAccess.DataBase;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

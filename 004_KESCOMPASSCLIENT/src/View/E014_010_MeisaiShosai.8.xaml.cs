@@ -5,22 +5,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Dialog;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Services.DataAccess;
-using K_ESCOMPASS_CLIENT.Services.ServiceProxy;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.GridDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewDataType;
-using K_ESCOMPASS_COMMON_LIB.Dto;
 using SYMETEC_COMMON_LIB.Utility;
 using Newtonsoft.Json;
-using Infragistics.Controls.Grids;
 
 
 namespace K_ESCOMPASS_CLIENT.View {

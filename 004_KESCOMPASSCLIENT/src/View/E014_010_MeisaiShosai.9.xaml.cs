@@ -1,19 +1,11 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.Layout;
 using GrapeCity.Windows.SpreadGrid.Excel;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_COMMON_LIB;
-using KESCOM_CLIENT;
-using K_ESCOMPASS_CLIENT_LIB.UI;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ContextData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.UIComponents;
-using SYMETEC_COMMON_LIB.DataObject.HttpConnect;
-using SYMETEC_COMMON_LIB.Types;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_KBL_LIB.KblClient.Common;
 using SYMETEC_KBL_LIB.KblClient.Libs;
@@ -21,11 +13,8 @@ using SYMETEC_KBL_LIB.KblClient.Resources.Base;
 using SYMETEC_KBL_LIB.KblClient.Types;
 using SYMETEC_KBL_LIB.KblClient.Types.Base;
 using SYMETEC_KBL_LIB.KblClient.Types.OpenKia;
-using K_ESCOMPASS_CLIENT_CUSTOM.Inherit;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
-using RibbonControlsLibrary;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -48,8 +37,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using GrapeCity.Windows.SpreadGrid.Designer;
     using GrapeCity.Windows.SpreadGrid.Editors;
     using GrapeCity.Windows.SpreadGrid.Excel;
-    using GrapeCity.Windows.SpreadGrid.Layout;
-    using Infragistics.Windows.Editors;
     
     
     /// <summary>

@@ -12,12 +12,9 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Controls;
     using K_ESCOMPASS_CLIENT.Common;
     using K_ESCOMPASS_CLIENT.Common.Utility;
-    using K_ESCOMPASS_CLIENT.MethodClass;
     using K_ESCOMPASS_CLIENT.Model;
     using K_ESCOMPASS_CLIENT.Resource;
-    using K_ESCOMPASS_CLIENT.RibbonPanelClass;
     using K_ESCOMPASS_CLIENT.Utility;
-    using K_ESCOMPASS_ClIENT.RibbonPanelClass;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -26,8 +23,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using Newtonsoft.Json;
 
-    using UdtIOMeisaiKohiInf = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiKohiInf;
-    using UdtIOMeisaiIshikiInf = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiIshikiInf;
     using UdtIOKohiDetail = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOKohiDetail;
     using UdtIOIshikiDetail = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOIshikiDetail;
     using UdtKohiDetailInitialPrm = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKohiDetailInitialPrm;

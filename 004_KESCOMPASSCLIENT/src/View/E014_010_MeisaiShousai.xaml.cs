@@ -1,14 +1,8 @@
-using K_BH_CLIENT.CommonView;
-using K_ESCOMPASS_CLIENT.CommonView;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.Control;
 using K_ESCOMPASS_CLIENT_LIB.Control;
 using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.CrossoverDataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.DataContainer;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
 using System;

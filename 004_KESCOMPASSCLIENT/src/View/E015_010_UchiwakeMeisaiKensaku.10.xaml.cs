@@ -1,7 +1,5 @@
 using Infragistics.Windows.Controls;
-using BRATEFEN.Model.Common;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_ClINET_LIB.Model.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
@@ -15,8 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BRATEFEN;
 using BRATEFEN.Common;
-using BRATEFEN.Model.WebService;
-using BRATEFEN.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using GrapeCity.Spreads;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using SYMETEC_KBL_LIB.Common;
-using K_BH_COMMON_LIB.Common;
 using K_ESCOMPASS_CLIENT.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

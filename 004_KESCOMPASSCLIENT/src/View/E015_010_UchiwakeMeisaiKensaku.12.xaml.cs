@@ -9,7 +9,6 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Shapes;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.Connection;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -23,8 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     using ent = K_ESCOMPASS_CLIENT.Resource.CommonEnums;
     using com = SYMETEC_COMMON_LIB.Utility.CommonUtility;
-    using cli = K_ESCOMPASS_CLIENT_LIB.Utility.ClientUtility;
-    using K_ESCOMPASS_CLIENT_LIB.Resource;
     using K_ESCOMPASS_COMMON_LIB.Utility;
     /// <summary>
     /// E015_010_UchiwakeMeisaiKensaku.xaml の相互作用ロジック
@@ -507,69 +504,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// Xmlから若番判定情報を取得
-        /// </summary>
-        /// <param name="infList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtUchiwakemeisaiKaiJugde>> getMeisaiKaiInfo(IEnumerable<UdtIOMeisaiInf> infList)
-        {
-            #region 入力項目リスト作成
-
-            // 若番判定に必要な項目のリスト作成
-            var selectProNameList = new List<string>
-            {
-                "#MITSUMORI_SNO",
-                "#KAI_NO",
-                "#UCHIWAKEMEISAI_KBN",
-                "#KAI_KBN",
-                "#UCHIWAKEMEISAI_ID"
-            };
-
-            // #から始まるのを除去
-            selectProNameList =
-                selectProNameList.Select(s => s.Replace("#", "")).ToList();
-
-            // entity生成時に設定される内訳明細KBNを除去（引数で渡した場合、この値を使うため）
-            var fInfList = new List<UdtIOMeisaiInf>();
-            foreach (var inf in infList)
-            {
-                // This changes the caller's objects as well as the list sent to the server, so the
-                // items in infList leave with UCHIWAKEMEISAI_KBN set to null.
-                inf.UCHIWAKEMEISAI_KBN = null;
-                fInfList.Add(inf);
-            }
-
-            #endregion
-
-            // クライアント⇒サーバー　若番判定
-            var response = await ClientUtility.PostAsyncToObj<IEnumerable<UdtUchiwakemeisaiKaiJugde>>(KarnUrl.CheckMeisaiKai, fInfList, selectProNameList);
-            // A missing response, a server error or a missing result all give null, so callers
-            // must check for null rather than for an empty list.
-            if (response == null || response.HasError == true || response.RetValue == null)
-                return null;
-
-            // サーバー判定結果を返す
-            return response.RetValue;
-        }
-
-        /// <summary>
-        /// 若番判定チェック項目
-        /// </summary>
-        /// <param name="info"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtUchiwakemeisaiKaiJugde>> checkMitsumoriKai(IEnumerable<UdtUchiwakemeisaiKaiJugde> info)
-        {
-            // 最大若番を求める
-            decimal maxValue = 1;
-            // When the list is empty the maximum stays at 1. In every case the input list is
-            // returned unchanged.
-            if (info.Count() > 0)
-                maxValue = info.Max(a => a.KAI_NO);
-
-            // リターンを返す
-            return info;
-        }
         #endregion
 
         /// <summary>

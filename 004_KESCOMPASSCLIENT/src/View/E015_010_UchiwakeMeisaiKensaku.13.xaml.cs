@@ -8,20 +8,14 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.IF;
-using K_ESCOMPASS_CLIENT.IF.Client;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.IF.ESCOM002;
-using K_ESCOMPASS_COMMON_LIB.Log;
-using K_ESCOMPASS_COMMON_LIB.Util;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

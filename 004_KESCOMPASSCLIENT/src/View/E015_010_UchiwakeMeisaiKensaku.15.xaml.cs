@@ -7,14 +7,10 @@ using System.Windows.Controls;
 
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.CustomLib;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.Constants;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SymetecSystem.Framework.Common.UtilClass;
 
-using DOTNEXT = SymetecSystem.Framework.CustomControl.DOTNEXT;
 using GridLength = System.Windows.GridLength;
 using K_ESCOMPASS_CLIENT.Model;
 

@@ -10,11 +10,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DatabaseDataType;
-using BRATEFEN.Api.Constant;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using SYMETEC_COMMON_LIB.Exception;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View

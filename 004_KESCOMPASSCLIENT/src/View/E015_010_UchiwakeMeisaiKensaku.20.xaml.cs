@@ -5,22 +5,19 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Net.Http;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
-using KYOEI_CLIENT_CUSTOM.Action;
-using KYOEI_CLIENT_CUSTOM.Utility;
-using KYOEI_CLIENT_CUSTOM.Parameter;
-using KYOEI_CLIENT_CUSTOM;
-using BRATEFEN.WindowControl;
-using BRATEFEN.WsAction;
+using SYMETEC_CLIENT_CUSTOM.Action;
+using SYMETEC_CLIENT_CUSTOM.Utility;
+using SYMETEC_CLIENT_CUSTOM.Parameter;
+using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.WsAction;
 using System.Threading.Tasks;
 
 

@@ -1,16 +1,11 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheets;
-using GrapeCity.Windows.SpreadSheets.Data;
-using GrapeCity.Windows.SpreadSheets.Extensions;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.View.WindowsCustom;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
@@ -23,18 +18,11 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.Windows;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TempDataType;
 using SYMETEC_COMMON_LIB.Constant;
-using BRATEFEN.Converter;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_LIB.Service.Z040;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserLibDataType;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WSModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Service.Z010;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

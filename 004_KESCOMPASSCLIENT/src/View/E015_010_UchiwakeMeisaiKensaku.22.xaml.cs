@@ -9,11 +9,9 @@ using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using EUtility = K_ESCOMPASS_CLIENT.Common.Utility.EsExcelUtility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -5,20 +5,14 @@ using Infragistics.Windows.DockManager;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls.Primitives;
-using K_COLLECTION_COMMON_LIB.DataObject.DCollection;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ApiResultObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UpdateData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserProfile;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Function;
 using BRATEFEN;
 using BRATEFEN.Function;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

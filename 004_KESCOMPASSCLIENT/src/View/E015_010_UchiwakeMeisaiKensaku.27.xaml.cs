@@ -10,18 +10,14 @@ using System.Data;
 
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Common.Exceptions;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 
-using Dt_Mapping;
-using Infragistics.Documents.Excel;
 
 using BRATEFEN;
 using BRATEFEN.Utility;

@@ -12,7 +12,6 @@ using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Net.Http;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.FileProc;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Model;
@@ -22,9 +21,6 @@ using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM.Control;
-using SYMETEC_CLIENT_CUSTOM.Control.Renderer;
-using Infragistics.Controls.Grids;
-using SYMETEC_CLIENT_CUSTOM.EventArgs;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -11,21 +11,13 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 using GC_CLIENT_CUSTOM;
 using BRATEFEN.Control;
-using BRATEFEN.Data.DataManager;
-using BRATEFEN.Data.DataUtility;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Window.Dialog;
-using SYMETEC_COMMON_LIB.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Window.Dialog;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using IG_CLIENT_CUSTOM.WindowCustom;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,20 +8,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using BRATEFEN;
-using BRATEFEN.MSG;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Model;
 using BRATEFEN.Utility;
-using BRATEFEN.Controller;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityModel;
-using K_ESCOMPASS_COMMON_LIB.Mapper;
-using K_ESCOMPASS_CLIENT_USER.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -451,21 +445,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// 汎用名称リストを取得
-        /// </summary>
-        async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
-        {
-            // The title is set after this await, so it shows BUKEN_NO as it stands once the names
-            // have loaded.
-            await base.SearchVm.GetHanyoNameAsync(kbnMeiList);
-
-            // ウィンドウタイトルの部分コードを設定する
-            this.Title = "コード検索 - " + base.SearchVm.MeisaiInf.BUKEN_NO;
-
-            return base.SearchVm.HanyoNameList;
         }
 
         /// <summary>

@@ -3,18 +3,12 @@ using System.Windows;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JsonObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_KBL_LIB.Common.FileOperation;
 using System;
 using System.Collections.Generic;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.ServiceFunction;
-using UsrCtlLib;
 using Infragistics.Windows.Controls;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using System.Linq;
 
 namespace K_ESCOMPASS_CLIENT.View

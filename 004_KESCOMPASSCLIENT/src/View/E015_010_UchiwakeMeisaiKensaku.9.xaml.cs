@@ -8,9 +8,6 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Controls;
 
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors.Events;
 using Infragistics.Windows.Controls;
 
 using K_ESCOMPASS_CLIENT.Model;
@@ -21,13 +18,9 @@ using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.QField;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
-using KY_RetCode = K_ESCOMPASS_COMMON_LIB.DS_WinForms.RETURN_INFO.EnumCode;
-using KY_Logf = K_ESCOMPASS_COMMON_LIB.DS_WinForms.ExceptionLoger.FILENAME_KIND;
-using KY_TableUpOpe = K_ESCOMPASS_COMMON_LIB.DS_StaticClass.TABLE_UP_OPE_DIV;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -21,11 +21,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow
     {
-        private enum UCHIMEI_KBN
-        {
-            UCHIWAKE,
-            MEISAI
-        };
 
         /// <summary>
         /// 内訳明細呼出ボタン押下時の処理を実行します。

@@ -1,7 +1,6 @@
 #region using
 using Infragistics.Windows.Ribbon;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_COMMON;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -23,13 +22,9 @@ using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using GrapeCity.Windows.SpreadGrid.Data;
 using System.Linq;
 using System.Collections.Generic;
-using GrapeCity.Windows.SpreadGrid.GridComponents;
 using Microsoft.VisualBasic.FileIO;
 using System.Text.RegularExpressions;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.Format;
-using SYMETEC_COMMON_LIB.DataObject.Format.Util;
-using SYMETEC_COMMON_LIB.DataObject.Format.PrintData.Sub;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;

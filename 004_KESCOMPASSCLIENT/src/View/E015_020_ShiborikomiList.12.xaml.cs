@@ -8,16 +8,12 @@ using System.Windows.Input;
 
 using GC_CLIENT_CUSTOM;
 
-using K_ESCOMPASS_CLIENT.Biz;
-using K_ESCOMPASS_CLIENT.Common.Popup;
-using K_ESCOMPASS_CLIENT.Common.Popup.Z;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Common.LogicCustomUtility;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -9,8 +9,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableDataType;
-using K_ESCOMPASS_COMMON_LIB.Comparer;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Utility;
 using GrapeCity.Windows.SpreadGrid.Editors;

@@ -3,7 +3,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;

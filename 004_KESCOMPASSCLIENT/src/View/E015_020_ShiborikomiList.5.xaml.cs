@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.SrvCaller;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
@@ -22,20 +21,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E015_020_ShiborikomiList
     {
-
-        private const string COL_DELIMITER = "__";
-        public IList<VmUchiwakeSearchRet> vmUchiSearchRet { get; set; }
-        public IList<VmMeisaiSearchRet> vmMeiSearchRet { get; set; }
-        private GC_CLIENT_CUSTOM.KSpreadGrid spread { get; set; }
-        public UCHIMEI_KBN uchiMeiKbn { get; set; }
-        public E010_MitsumoriPanel mitPanel { get; set; }
-
-        private E010_MitsumoriCalculate mitsumoriCalc { get; set; }
-
-        WsWriteMitsumoriPrm updateList { get; set; }
-
-        //DALRIVO
-        private K_ESCOMPASS_CLIENT_LIB.Utility.DALRIVO_common dalrivo_common { get; set; }
 
         /// <summary>
         /// 更新データをセットする関数
@@ -169,25 +154,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     updateList.MeisaiTekiyo = sMeisaiTekiyo.Where(A => A.UPDATE_CD != null).ToArray();
                     break;
             }
-        }
-
-        /// <summary>
-        /// 更新処理
-        /// </summary>
-        private async Task<IEnumerable<UdtWriteMitsumoriRet>> updateShiborikomiData()
-        {
-            SOUDAN_HEADER chk_header = new SOUDAN_HEADER();
-            chk_header.SOUDAN_KBN = (uchiMeiKbn == UCHIMEI_KBN.UCHIWAKE) ? SOUDAN_KBN.UCHIWAKE_INPUT : SOUDAN_KBN.MEISAI_INPUT;
-            chk_header.BUKEN_NO = mitPanel.BukenInfo.BUKEN_NO;
-
-            //データ更新処理
-            WsWriteMitsumori service = new WsWriteMitsumori();
-            // This sends the updateList built by setUpdateData or setClearData. One of them must
-            // run first, or updateList is null or out of date. chk_header is built but not passed
-            // to the service.
-            var result = await service.WriteMitsumoriAsync(updateList, WsConst.API_TIMEOUT);
-
-            return result;
         }
 
 

@@ -8,12 +8,10 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.BL;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.DataObject.Model;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 #endregion

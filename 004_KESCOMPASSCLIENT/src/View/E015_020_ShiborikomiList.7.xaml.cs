@@ -10,26 +10,19 @@ using System.Windows.Shapes;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using IG_CLIENT_CUSTOM;
-using Infragistics.Controls.Grids;
 using Infragistics.Controls.Charts;
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_LIB.DataSource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using BRATEFEN.Utility;
 using GC_CLIENT_CUSTOM;
-using BRATEFEN.DataObject.ViewModel;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Constant;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,36 +6,19 @@ using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Gaia;
-using IG_CLIENT_CUSTOM.Utility;
-using K_ESCOMPASS_CLIENT.Enum;
-using K_ESCOMPASS_CLIENT.ExCreateReoirt;
-using K_ESCOMPASS_CLIENT.MitsNyuReportApp;
-using K_ESCOMPASS_CLIENT.Request;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.BaseClass;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.View;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataObject.GeneratedDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ManualDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ManualDataType.UpdInfo;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.VTData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBLooK_LIB.MDIPrint;
 using Newtonsoft.Json;
-using Shiren_Library.Utility;
-using ERR = IG_CLIENT_CUSTOM.Resource.DisplayError;
 using OPT_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE;
-using K_ESCOMPASS_CLIENT.KCollectionDB;
 namespace K_ESCOMPASS_CLIENT.View
 {
 	public partial class E015_020_ShiborikomiList : KXamRibbonWindow

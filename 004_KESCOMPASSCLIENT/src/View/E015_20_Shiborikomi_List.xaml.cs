@@ -5,25 +5,10 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Entity;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common;
-using K_ESCOMPASS_COMMON_LIB.Entity;
-using SYMETEC_COMMON_LIB.Entity;
 using SYMETEC_KBL_LIB;
 using BRATEFEN.Const;
-using SYMETEC_CLIENT_CUSTOM.Exception;
-using BRATEFEN.Service;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Validate;
-using BRATEFEN.Logic;
-using BRATEFEN.Grid;
-using SYMETEC_CLIENT_CUSTOM.Logic;
-using GC_CLIENT_CUSTOM.Common;
 using Newtonsoft.Json.Linq;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_BH_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Validate;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -32,10 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// </summary>
 	public partial class E015_020_ShiborikomiList : KXamRibbonWindow
 	{
-        /// <summary>
-        /// Keyed by PropertyPath and built only by createSpreadInfoList.
-        /// </summary>
-        private IDictionary<string, typeSpreadInfo> spreadInfoDic { get; set; }
 
         //グリッドの情報を作成
         private IList<typeSpreadInfo> createSpreadInfoList()

@@ -23,7 +23,6 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Entinty;
 using SYMETEC_COMMON_LIB.Utility;
 using System.IO;
 using System.Drawing;

@@ -20,7 +20,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     using K_ESCOMPASS_CLIENT.Properties;
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_CLIENT.Utility;
-    using IG_CLIENT_CUSTOM.Core;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.Utility;

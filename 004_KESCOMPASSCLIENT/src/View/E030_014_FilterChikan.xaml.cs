@@ -7,17 +7,14 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using k_escompass_client_custom = K_ESCOMPASS_CLIENT_CUSTOM;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using System.Windows.Interop;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using System.ComponentModel;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Controls.Charts;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.View;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Utility;

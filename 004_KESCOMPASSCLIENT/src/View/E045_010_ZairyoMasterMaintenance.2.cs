@@ -11,12 +11,9 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.UserControls;
 using BRATEFEN.Utility;
 using System.Windows.Automation;
-using K_ESCOMPASS_COMMON_LIB.CommonClass;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

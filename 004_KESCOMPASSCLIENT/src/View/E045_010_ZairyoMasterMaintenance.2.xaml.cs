@@ -17,41 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E045_010_ZairyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
-        /// <summary>
-        /// 件名明新規登録リスト
-        /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
-        public IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho> mstKenMeishoList { get; set; }
-
-        /// <summary>
-        /// 件名明編集リスト
-        /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
-        public ObservableCollection<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho> mstKenMeishoEdit { get; set; }
-
-        /// <summary>
-        /// マスタデータ更新
-        /// </summary>
-        /// <param name="updateDataList"></param>
-        /// <returns></returns>
-        // 20181101 2019年対応 件名名を明細名に変更
-        private async Task<bool> writeMstData(IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho> updateDataList)
-        {
-            var client = new ClientLib.KMstKenMeishoClientLib(UatConnectionString, Config.Settings.Default.CommandTimeout);
-            // Sends every row in the list with this office's code and the master-data execution
-            // mode. Only "update completed" and "no record" count as success; any other status
-            // shows the error message and returns false.
-            var result = await client.CallMstKenMeishotWs((string)K_ESCOMPASS_CLIENT.Config.Settings.Default.EigyoshoCode, (int)ProcMode.E045_Master_Maintenance_ExecCode.E045_MasterData, updateDataList.ToList());
-            switch (result.ErrorStatus)
-            {
-                case ErrorStatus.E_200_UPDATE_COMPLETED:
-                case ErrorStatus.E_201_SELECT_COMPLETED_NO_RECORD:
-                    return true;
-                default:
-                    MessageBox.Show(Msg.MSG063E, Config.Settings.Default.SystemName, MessageBoxButton.OK, MessageBoxImage.Error);
-                    return false;
-            }
-        }
 
         /// <summary>
         /// 行追加(左上の赤丸を押下)

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
-using BRATEFEN.CustomControl;
 using BRATEFEN.Define;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Common.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -19,22 +16,12 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
 using Newtonsoft.Json;
 using System.Windows.Controls.Primitives;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Constant;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using SYMETEC_CLIENT_CUSTOM.Component;
 using SYMETEC_CLIENT_CUSTOM;
 using System.Collections;
 using System.Net.Http;
-using Infragistics.Windows.Editors.Events;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT.Common.KExcelUtil;
-using BRATEFEN.KExcelUtil;
 using Infragistics.Windows.Controls;
-using SYMETEC_CLIENT_CUSTOM.Control.VoucherSheetControl;
-using SYMETEC_CLIENT_CUSTOM.Control.VoucherSheetControl.Sheet;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
-using K_ESCOMPASS_CLIENT.Common.Const.Ktb0650Const;
-using K_ESCOMPASS_CLIENT.Common.CustomCommand;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Common.Control;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.Utility.AttributePropertyUtility;
 using BRATEFEN.Utility;
 using System;
 using System.Collections.Generic;

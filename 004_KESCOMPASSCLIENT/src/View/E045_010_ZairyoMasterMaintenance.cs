@@ -7,25 +7,11 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheets.Data;
-using Infragistics.Windows.Editors;
-using SYMETEC_CLIENT_CUSTOM.LIB.JikiXamTextEditor.JikiXamNumericTextEditor;
-using SYMETEC_COMMON_LIB.C_Other;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Function;
-using SYMETEC_COMMON_LIB.Interface;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Class.Consts;
-using K_ESCOMPASS_CLIENT.Class.IO;
-using K_ESCOMPASS_CLIENT.Enum;
-using K_ESCOMPASS_COMMON_LIB.Class.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Function.DbAccess.KESaaS;
-using K_ESCOMPASS_COMMON_LIB.Utils;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT.Class.Exp;
-using SYMETEC_CLIENT_CUSTOM.User_Control;
 using Infragistics.Calculations.Engine;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -463,45 +449,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 科目一覧を取得
         /// </summary>
-        private async Task<bool> getShumokuList()
-        {
-            ModelBehaviorHelper mBh = new ModelBehaviorHelper();
-            masterSpread.BeginBusy(mBh.MsgReturn(this, MethodBase.GetCurrentMethod().Name, SYSMessage.MSG_COMPILE_GET_SHUMOKU));
-            try
-            {
-                //科目一覧を取得
-                var shumokuResult = await UdtShumoku.FindByJURYO_KBN(this, K_ESCOMPASS_CLIENT.Resource.Display.TXT_ALL);
-
-                //抽出科目工種情報取得
-                this.shumokuKamokuTreeData = await UdtShumokuKamokuSaimokuTree.SelectByShumokuKamokuSedai(this, this.shumokuKamokuSedaiNo);
-                // 科目一覧の生成
-                var shumokuList = this.shumokuKamokuTreeData.Where(
-                                                            item => item.Tree.KAMOKU_CD == null && item.Tree.SAIMOKU_CD == null)
-                                                            .Select(item => new UdtShumoku() { SHUMOKU_CD = item.Tree.SHUMOKU_CD, SHUMOKU_NM = item.Tree.KOMOKU_NM }).Distinct().ToArray();
-                this.shumokuCombo = CellTypeCreator.CreateEditable<ComboBoxCellType>(shumokuList, CommonUtility.GetPropertyName<UdtShumoku>(p => p.SHUMOKU_CD), CommonUtility.GetPropertyName<UdtShumoku>(p => p.SHUMOKU_NM));
-                // Matching is set to column 1, the name column, so typed text is compared against
-                // names.
-                this.shumokuCombo.MatchingColumnIndex = 1;
-            }
-            catch (Exception ex)
-            {
-                // The specific exception is dropped and a generic one is shown, so the error text
-                // does not tell which call failed.
-                this.ShowMessageBoxError(SYSMessageUtil.MSG_E01, new SystemException("科目一覧取得失敗"));
-
-                return false;
-            }
-            finally
-            {
-                masterSpread.EndBusy();
-            }
-
-            return true;
-        }
-
-        /// <summary>
-        /// 科目一覧を取得
-        /// </summary>
         private async Task<bool> getKamokuList()
         {
             ModelBehaviorHelper mBh = new ModelBehaviorHelper();
@@ -606,25 +553,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// 科目の追加工種を取得する
-        /// </summary>
-        /// <returns>科目の追加工種</returns>
-        private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
-        {
-            var mstSedaiKanriDetail = new UdtMstSedaiKanriDetail(this);
-            // Convert.ToInt32 turns a null generation number into 0, so the lookup then runs for
-            // generation 0 and not for "no generation".
-            var response = await mstSedaiKanriDetail.GetAdditionalItemsForClassification(Convert.ToInt32(this.shumokuKamokuSedaiNo));
-
-            if (response == null)
-            {
-                return null;
-            }
-
-            return response;
         }
 
         /// <summary>

@@ -9,13 +9,10 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Const;
 using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataAccess;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 

@@ -10,12 +10,7 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Acounting;
-using K_ESCOMPASS_COMMON_LIB.Constants;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Domain.MST;
-using K_ESCOMPASS_COMMON_LIB.MsgCustom;
 
 using K_ESCOMPASS_CLIENT.Utility;
 
@@ -24,7 +19,6 @@ using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DomainLayer.TRN;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -34,24 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E045_010_ZairyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
-        /// <summary>件名読込一覧</summary>
-        public IEnumerable<UdtMstKenMeisho> mstKenMeishoList { get; set; }
-        /// <summary>編集用件名一覧</summary>
-        public ObservableCollection<UdtMstKenMeisho> mstKenMeishoEdit { get; set; }
-        /// <summary>抽出一覧</summary>
-        private IEnumerable<UdtMstKenMeisho> selectList { get; set; }
-        /// <summary>項目科目細目ツリーデータ</summary>
-        public VmTree<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeDataDisp { get; set; }
-        /// <summary>項目コンボボックス型保持用</summary>
-        private ComboBoxCellType shumokuCombo { get; set; }
-        /// <summary>選択ツリー</summary>
-        private VmTree<UdtShumokuKamokuSaimokuTree> selectedTree { get; set; }
-        /// <summary>科目抽出一覧</summary>
-        private IEnumerable<UdtMstKamoku> shiborikomiKamokuList { get; set; }
-        /// <summary>見積資材パネル</summary>
-        public E010_MitsumoriPanel mitPanel { get; set; }
-        /// <summary>ウィンドウの表示経路状態</summary>
-        private DISP_KBN dispKbn { get; set; }
 
         #region イベント
 

@@ -11,12 +11,8 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SystemDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_USER.Infrastructure.CustomException;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
@@ -29,23 +25,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E046_010_TekiyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
         #region SG更新
-        /// <summary>
-        /// 摘要マスタの更新を行う
-        /// </summary>
-        /// <param name="updateDataList">更新対象データのリスト</param>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKenTekiyo> updateDataList)
-        {
-            // The list is passed to the service unchanged. The result is true only when the
-            // service reports success.
-            IEnumerable<UdtMstKenTekiyo> updateDataList1 = updateDataList;
-            //結果
-            bool updResult = false;
-
-            //SG更新
-            updResult = await getServiceClient().writeMstKenTekiyo(updateDataList1);
-                
-            return updResult;
-        }
         #endregion
 
         #region 行おきに追加行

@@ -5,34 +5,18 @@ using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Tools;
-using K_ESCOMPASS_CLIENT.Common.Pdf;
-using K_ESCOMPASS_CLIENT.Common.Security;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.OriginalSpreadGrid;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.ViewUtility;
-using K_ESCOMPASS_CLIENT_LIB.Logging;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using SYMETEC_CLIENT_CUSTOM.Filter;
 using BRATEFEN.Utility;
-using CWE = SYMETEC_COMMON_LIB.Constant.CommonWebServiceE;
-using SYMETEC_CLIENT_CUSTOM.Controls;
-using K_COLLECTION_COMMON_LIB.DataObject.Dto;
-using K_ESCOMPASS_CLIENT.Event;
-using K_ESCOMPASS_CLIENT_LIB.Utility.GcSpreadUtility;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT_LIB.Action;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using static K_COLLECTION_COMMON_LIB.Constant.FolderStructureE;
@@ -187,38 +171,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 		#endregion
 
 		#region マスタ取得
-		/// <summary>
-		/// マスタ取得実行処理
-		/// </summary>
-		private async Task<bool> getMstTekiyo() {
-			var client = EsHttpClient.Instance;
-
-			// リクエストデータ作成
-			var req = new WsMstShumokuKamokuSaimokuKey();
-			// Uses the category generation number, so it must be set before this request is sent.
-			req.SEDAI_NO = this.shumokuKamokuSedaiNo;
-			// All-null codes request every category for the generation rather than one item.
-			var prm = new UdtShumokuKamokuSaimokuPrm { SHUMOKU_CD = null, KAMOKU_CD = null, SAIMOKU_CD = null };
-			req.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm> { prm };
-
-			// 科目情報取得WebAPI呼出
-			var res = await client.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", req);
-			var status = ServiceUtility.GetStatus(res);
-
-			// 科目取得エラー
-			if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(res) == null) {
-				// エラーダイアログ出力
-				MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-
-				this.Close();
-
-				this.shumokuCombo.ItemsSource = null;
-				return false;
-			}
-
-			this.shumokuCombo.ItemsSource = ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(res);
-			return true;
-		}
 		#endregion
 
 		#endregion

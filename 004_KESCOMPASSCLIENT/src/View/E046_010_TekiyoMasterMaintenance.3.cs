@@ -1,8 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Facade;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Enum;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Linq;
@@ -10,21 +8,13 @@ using System.Windows;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBDefinitionObject;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common;
-using SYMETEC_COMMON_LIB.DataObject.Common;
 using BRATEFEN.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.View;
 using System.Windows.Input;
-using SYMETEC_COMMON_LIB.DataObject.Data.masterTableData;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.Data.KAMI_DATA;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DTO;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using BRATEFEN.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.Common_VM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

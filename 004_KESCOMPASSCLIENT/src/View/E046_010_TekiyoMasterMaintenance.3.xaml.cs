@@ -13,9 +13,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.Control.KEditControl;
-using K_ESCOMPASS_CLIENT_CUSTOM.Control.KTileView;
-using K_ESCOMPASS_CLIENT_CUSTOM.DataObject.UserDataType;
 
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
@@ -111,30 +108,6 @@ namespace K_ESCOMPASS_CLIENT.View
 			shumokuKamokuTreeData = ServiceUtility.GetResponseObject<IEnumerable<UdtShumokuKamokuSaimokuTree>>(response1);
 
 			return true;
-		}
-
-		/// ==========================================================================================
-		/// <summary>
-		/// 世代管理_明細マスターデータ取得
-		/// </summary>
-		/// <returns></returns>
-		private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
-		{
-			var client = EsHttpClient.Instance;
-			var response = await client.SendRequestAsync(this, "K0B0_MstSedaiKanri.svc/GetMstSedaiKanriDetailList");
-			var responseStatus = ServiceUtility.GetStatus(response);
-
-			var servicesStatus = (ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), responseStatus);
-			// On failure this method closes the window itself and returns null, which callers must
-			// treat as already handled.
-			if (servicesStatus == ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.NODATA || ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response) == null)
-			{
-				MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-				Close();
-				return null;
-			}
-
-			return ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response);
 		}
 
 

@@ -7,15 +7,12 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Common.ClassUtil;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Condition;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Common.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using System.IO;
 

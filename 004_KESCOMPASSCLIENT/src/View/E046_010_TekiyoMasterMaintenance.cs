@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using SYMETEC_COMMON_LIB.Const;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Message;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using static SYMETEC_COMMON_LIB.Const.CommConstant;
@@ -16,7 +14,6 @@ using System.Windows.Data;
 using System.Windows.Controls;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Const;
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E046_010_TekiyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance

@@ -9,15 +9,11 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Extension;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Keys;
-using SYMETEC_COMMON_LIB.Robustness;
 using SYMETEC_COMMON_LIB.Utility;
 using Message = K_ESCOMPASS_CLIENT.Resource.Message;
-using MsgBox = K_ESCOMPASS_CLIENT.Resource.MsgBox;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,17 +7,12 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.Common;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ClientLGC;
-using K_ESCOMPASS_COMMON_LIB.ClientLGC.CommonMethod;
 
-using K_ESCOMPASS_CLIENT_LIB.SecurityUtility;
-using K_ESCOMPASS_CLIENT_LIB.SexyUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

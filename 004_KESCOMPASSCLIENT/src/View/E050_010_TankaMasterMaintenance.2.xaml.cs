@@ -5,7 +5,6 @@ using System;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using System.Windows.Data;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Controls;

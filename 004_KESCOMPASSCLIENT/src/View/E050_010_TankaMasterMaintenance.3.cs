@@ -1,16 +1,7 @@
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Common.Controller;
-using K_ESCOMPASS_CLIENT.Common.Function;
-using K_ESCOMPASS_CLIENT.Common.Process.FileSave;
-using K_ESCOMPASS_CLIENT.Common.ToolBarInfo;
-using K_ESCOMPASS_CLIENT.Common.Ui;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Utility.LocalCache;
-using K_ESCOMPASS_CLIENT.Common.Utility.Localization;
-using K_ESCOMPASS_CLIENT.Common.Utility.Shortcut;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.ClientLib;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -24,8 +15,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using IG_CLIENT_CUSTOM.Resource;
-using IG_CLIENT_CUSTOM.UserControls;
 using Binding = System.Windows.Data.Binding;
 using Button = System.Windows.Controls.Button;
 using CheckBox = System.Windows.Controls.CheckBox;
@@ -33,12 +22,10 @@ using MessageBox = System.Windows.MessageBox;
 using Message = K_ESCOMPASS_CLIENT.Resource.Message;
 using Screen = System.Windows.Forms.Screen;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using System.IO.Compression;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Storage;
-using K_ESCOMPASS_CLIENT.Common.Process.FileSave.Excel;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -71,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 絞込んだデータを読込します。
         /// </summary>
-        private async Task<bool> InitMstTanka()
+        public async Task<bool> InitMstTanka()
         {
             // The grid and the import list are cleared first, so an early return on a failed
             // lookup leaves the screen empty rather than showing rows from the previous

@@ -13,21 +13,12 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Linq;
     using System.Threading.Tasks;
     using System.Windows.Controls;
-    using K_ESCOMPASS_CLIENT.Common.Funcs;
-    using K_ESCOMPASS_CLIENT.Common.Funcs.ClientCommon;
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_CLIENT_LIB.Commons;
-    using SYMETEC_CLIENT_CUSTOM.ImportExcel;
     using Microsoft.Win32;
     using GrapeCity.Windows.SpreadGrid;
-    using K_ESCOMPASS_CLIENT.DataModel;
     using K_ESCOMPASS_CLIENT.Properties;
-    using K_ESCOMPASS_COMMON_LIB.Commons;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.UserWebAPI;
-    using SYMETEC_COMMON_LIB.DataObject.Commons;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using BRATEFEN.Commons;
     using System.Windows;
 
     /// <summary>
@@ -35,9 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E050_010_TankaMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
-        public IEnumerable<UdtMstKenTankaMeisaiInf> mstKenTankaList { get; set; }
-        private IEnumerable<UdtMstKenTankaMeisaiInf> mstKenTankaAtTreeNode { get; set; }
-        public ObservableCollection<UdtMstKenTankaMeisaiInf> mstKenTankaEdit { get; set; }
 
         public override void SearchMasterData()
         {

@@ -11,15 +11,12 @@ using System.Windows.Documents;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Master.Common;
-using K_ESCOMPASS_CLIENT.Master.E0_MasterMaintenance.Model;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.KDataGridPaste;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

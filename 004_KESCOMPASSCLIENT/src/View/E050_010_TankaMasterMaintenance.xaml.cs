@@ -9,17 +9,13 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CommonType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DatabaseType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Logic;
 using SYMETEC_COMMON_LIB.Utility;
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -334,72 +330,12 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
         #region 単価マスタ初期化処理
 
-        /// <summary>
-        /// 単価マスタ初期化処理
-        /// </summary>
-        /// <returns></returns>
-        public async Task<bool> InitMstTanka()
-        {
-            // 単価マスタ取得
-            mstKenTankaList = await getMstTanka();
-            // Null means the server fetch failed. No generation is set and no tree is built.
-            if (mstKenTankaList == null)
-            {
-                return false;
-            }
-
-            // UDTの世代を最大世代に
-            if (windowMode == WindowMode.READ)
-            {
-                await setKenchikuSedaiNoAsync();
-            }
-            else
-            {
-                maikingTree();
-            }
-
-            return true;
-        }
         #endregion
         #region 世代を最新にする処理
 
-        /// <summary>
-        /// 世代を最新にする処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> setKenchikuSedaiNoAsync()
-        {
-            IEnumerable<UdtMstSedaiKanriDetail> sedaiKanriData = await getSedaiKanriDetailMaster();
-
-            // First throws if there is no row for own-company use without a branch code, so such a
-            // row must exist for READ mode.
-            var udtSedai = sedaiKanriData.First(s => s.SHIMUKE_SAKI_CD == ClientConstant.SHIMUKE_SAKI.MYCOMPANY && s.KENSETSU_SHISHO_CD == null);
-            kenchikuSedaiNo = udtSedai.SEDAI_NO;
-
-            return true;
-        }
-        private async Task<bool> setKenchikuSedaiNoAsyncShiborikomi()
-        {
-
-            kenchikuSedaiNo = shiborikomiList.kenchiku_sedaiList_FY.SEDAI_NO;
-
-            return true;
-        }
         #endregion
         #region 工種　種目　科目　細目　ツリーデータ取得処理（既存を新コンポーネントに対応するため）
 
-        /// <summary>
-        /// 種目　科目List 取得処理
-        /// </summary>
-        /// <returns>工種　種目　科目　細目　ツリーデータ</returns>
-        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList()
-        {
-            // A null generation number is passed through unchanged when opening from the import
-            // list.
-            IEnumerable<UdtMstShumoku> result = await LogicMst.getMstShumokuAsync(this, shumokuKamokuSedaiNo);
-
-            return result;
-        }
         /// <summary>
         /// 科目List 取得処理
         /// </summary>
@@ -438,18 +374,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
         #region 世代情報取得処理
 
-        /// <summary>
-        /// 世代情報取得処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
-        {
-            UdtMstSedaiKanriDetail query = new UdtMstSedaiKanriDetail();
-            // Generations are looked up only for the master type configured for this window.
-            query.MASTER_SHUBETSU = windowSetting.maintenanceKBN;
-            var result = await BRATEFEN.Logic.LogicMst.GetSedaiKanriDetailMaster(this, query, true);
-            return result;
-        }
         #endregion
         #region 単価マスタ取得処理
 

@@ -21,11 +21,9 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using System.Windows.Documents;
-using K_ESCOMPASS_CLIENT.Common.Window;
 using System.Windows.Threading;
 using System.Data;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;
-using ExcelCreator;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

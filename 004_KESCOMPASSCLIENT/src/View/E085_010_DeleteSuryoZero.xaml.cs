@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using BUCode = K_BH_COMMON_LIB.BussinessLogic.CommonLogic.BusinesCode;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using KDOCode = BRATEFEN.User_Class.UserDefineCode;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
-using KRCOM = K_ESCOMPASS_CLIENT.Resource.ResourceCommon;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Model.E060Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,25 +1,16 @@
-using Codeplex.Data;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Utilities;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Business;
-using K_ESCOMPASS_CLIENT.Common.AppVal;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Common.Exceptions;
-using K_ESCOMPASS_CLIENT.Common.SG;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.ExBusiness;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RibbonControlsLibrary;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -31,7 +22,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using KRibbon = Infragistics.Windows.Ribbon;
-using ServiceConstant = K_ESCOMPASS_COMMON_LIB.Constant.ServiceConstant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

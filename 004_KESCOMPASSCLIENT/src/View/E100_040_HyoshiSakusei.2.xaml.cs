@@ -12,28 +12,19 @@ using System.Windows.Input;
 using System.IO.Compression;
 using Microsoft.VisualBasic;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.Utility.Client;
-using SYMETEC_COMMON_LIB.Utility.Client;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT_LIB.Utility.Client;
 using SYMETEC_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 using System.Windows.Threading;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
-using BRATEFEN.Utility.Common;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.Utility.Common;
-using K_ESCOMPASS_COMMON_LIB.Setting.Client;
 using IG_CLIENT_CUSTOM;
 using System.Windows.Automation.Peers;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebServiceRet;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.Utility.Data;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -106,25 +97,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /**************************************************/
         //画面更新処理
         /**************************************************/
-        private async Task<bool> updateHyoshiData()
-        {
-            // The update-date check must pass before the update call is sent. On failure, the user
-            // is told and nothing is saved.
-            bool UdtCheck = await UtilClient.ChkUpdateDtBeforeF12(this);
-            if (UdtCheck == false)
-            {
-                Utility.DispMessageBox(m: ComFunc.GetMessage(Message.MM003E, Display.CONFIRM_UPDATE), dialogTitle: Display.DLG_CONFIRM);
-                return false;
-            }
-            var updHyoshiUchiwakeRet = await WebApiExecutionControler.ExecutionAsync<WsUpdHyoshiUchiwakeAsyncData, WsUpdHyoshiUchiwakeAsyncData>(WSEnum.UpdHyoshiUchiwakeTranAsyncEZ99915002, new WsUpdHyoshiUchiwakeAsyncData(busyInfo, UdtCheck));
-            if (!updHyoshiUchiwakeRet.Code._HasError)
-            {
-                // A log is written only when the call returns no error. The transfer result then
-                // decides the return value in both cases.
-                Utility.SaveLog(TokenManager.user, updHyoshiUchiwakeRet.Data.LogMessage, logExecFlg: true);
-            }
-            return updHyoshiUchiwakeRet.Code._CheckTransferAsync(processingName: ConstCode.Message.MM017Name, targetWindow: this);
-        }
 
         /**************************************************/
         //カラム存在チェック

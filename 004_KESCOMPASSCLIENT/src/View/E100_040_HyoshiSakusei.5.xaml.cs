@@ -12,10 +12,7 @@ using System.Windows.Threading;
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.IODataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBTable;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBView;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
@@ -23,8 +20,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Data;
-using K_COLLECTION_COMMON_LIB.DataObject.DBView;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Mini;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

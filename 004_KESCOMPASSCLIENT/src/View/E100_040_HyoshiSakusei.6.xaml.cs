@@ -1,5 +1,4 @@
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Windows;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DbType;
 using K_ESCOMPASS_COMMON_LIB;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -18,7 +16,6 @@ using Microsoft.VisualBasic;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT.Util.Common;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_CLIENT_CUSTOM;
 

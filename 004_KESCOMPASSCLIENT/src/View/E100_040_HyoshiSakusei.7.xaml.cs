@@ -8,8 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.BindingExtension;
-using K_ESCOMPASS_CLIENT.Common.Constants;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
@@ -17,21 +15,10 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using BRATEFEN.DataObject.Args;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Resource = K_ESCOMPASS_CLIENT.Resource;
 
-using UtilClient = BRATEFEN.Common.Utility.Constants.UtilConstants;
-using UtilFileInfo = BRATEFEN.Common.Utility.FileUtil.UtilFileInfo;
-using UtilGridCol = BRATEFEN.Common.Utility.GridUtil.UtilGridCol;
-using UtilMessage = BRATEFEN.Common.Utility.Message.UtilMessage;
-using UtilMsgButton = BRATEFEN.Common.Utility.Message.UtilMsgButton;
-using UtilMsgImage = BRATEFEN.Common.Utility.Message.UtilMsgImage;
-using UtilMsgResult = BRATEFEN.Common.Utility.Message.UtilMsgResult;
-using UtilWinMain = BRATEFEN.Common.Utility.Window.UtilWinMain;
-using BRATEFEN.Common.Utility.FileUtil;
 
 namespace K_ESCOMPASS_CLIENT.View {
 
@@ -234,25 +221,6 @@ namespace K_ESCOMPASS_CLIENT.View {
         #endregion
 
         #region <<イベント>>
-        /// <summary>
-        /// キーダウン処理
-        /// </summary>
-        private async void spread_PreviewKeyDown(object sender, KeyEventArgs e) {
-
-            // The check requires Ctrl to be the only modifier held, so Ctrl+Shift+S or Ctrl+Alt+S
-            // does not save.
-            if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.S) {
-
-                // A successful save is followed by reloading the user control so the grid shows
-                // the stored data. After a failed save the grid keeps what was on screen.
-                var res = await this.saveHyoshiData();
-                if(res) {
-                    await this.initUserControl();
-                }
-            }
-
-            return;
-        }
         /// <summary>
         /// ウインドウ終了前イベント
         /// </summary>

@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,6 @@
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Model.Command;
-using SYMETEC_COMMON_LIB.DataObject.CommonDataType;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Utility;
@@ -16,7 +12,6 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.GroupHeader;
 using Infragistics.Windows.Ribbon;
 using System;
 using System.Collections.Generic;
@@ -710,24 +705,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             hyoshiUpdCd.LAST_UPDATE_DATE = projectBuken.LAST_UPDATE_DATE;
 
             return hyoshiData;
-        }
-
-        /// <summary>
-        /// 【表紙編集】表紙で使用する名称区分を取得する。
-        /// </summary>
-        /// <returns>表紙で使用する名称区分リスト</returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoMeishoList() {
-            // MEISHO_KBN型設定
-            UpdateProgress(0, 8, CommonConst.BAR_MESSAGE_KEY_INIT);
-            var temp = await Task.Run(() => base.GetWebService<WsHanyoNameRet>(QUERY_SERVICE, Service.E000_000_COMMON,
-                            new WsReadHanyoNamePrm {
-                                HANYO_KBN = CommonConst.HANYO_KBN_HYOSHI_STZ,
-                                LANGUAGE_KBN = int.Parse(Environment.GetLanguageKbn())
-                            }));
-
-            // Only name categories that are defined in E_MEISHO_KBN are kept, and unknown codes
-            // from the service are left out.
-            return from item in temp.DataList where Enum.IsDefined(typeof(E_MEISHO_KBN), item.HANYO_MEISHO_KBN) select item;
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Common.Log;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.Net.Http;
 using IG_CLIENT_CUSTOM;

@@ -7,9 +7,7 @@ using System.Windows.Controls;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Storage;
 
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;

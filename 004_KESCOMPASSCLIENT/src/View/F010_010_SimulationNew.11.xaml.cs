@@ -8,11 +8,6 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Define;
-using K_ESCOMPASS_COMMON_LIB.Entity;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Dao;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,11 +4,8 @@ using System.Data;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Data;
-using K_ESCOMPASS_CLIENT_LIB.Manager;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_COMMON_LIB.DataObject.InputData;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
@@ -20,13 +17,8 @@ using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon;
 using BRATEFEN.Model;
-using BRATEFEN.Extensions;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataModel;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Objects;
 using BRATEFEN.Control;
-using CommonLib.Common.Message;
-using KLogger;
 using System.Text;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -3,8 +3,6 @@ using GrapeCity.Windows.SpreadGrid.Editors;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.CustomControl;
-using K_ESCOMPASS_CLIENT.DataObject;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

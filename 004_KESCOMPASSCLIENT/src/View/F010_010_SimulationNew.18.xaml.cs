@@ -10,26 +10,14 @@ using JalvoRia.ExcelCreator.Xlsx;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
 using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.KohiShisanSekisan;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Request;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Response;
-using K_ESCOMPASS_CLIENT.ExtendsClass.ConditionChecker;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RelatedProcessType.Response;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Proxy;
-using K_ESCOMPASS_CLIENT.ExtendsClass.StyleModifier;
-using K_ESCOMPASS_CLIENT.UserInterface;
 using System.Data.SqlClient;
-using K_ESCOMPASS_CLIENT_LIB.ErrorMessage;
 using System.Windows.Threading;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Type;
 using BRATEFEN.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RelatedProcessType.Request;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

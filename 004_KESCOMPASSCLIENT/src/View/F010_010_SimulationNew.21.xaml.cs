@@ -3,9 +3,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.CommonClass;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -7,20 +7,12 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using Infragistics.Windows.Ribbon;
-using BRATEFEN.Lib;
-using BRATEFEN.Lib.DataControl;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Common.Consts;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using IG_CLIENT_CUSTOM.Custom;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.FGSI.Wrapper;
-using K_ESCOMPASS_CLIENT.Custom;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Utility.Dictionary;
-using SYMETEC_KBL_LIB.Connect;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -2,19 +2,12 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using Excel = ExcelCreator;
 using System.Windows.Input;
 using System.Windows.Resources;
 using System.Threading.Tasks;
 
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Documents.Excel;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
-using Infragistics.Windows.Events;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 using Infragistics.Calculations.Engine;
@@ -25,12 +18,7 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Logic;
-using K_COLLECTION_COMMON_LIB.DataObject.Tables;
-using K_COLLECTION_COMMON_LIB.DataObject.Device;
-using K_COLLECTION_COMMON_LIB.Logic.Device.DataAccessLogic;
 using K_COLLECTION_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Tables;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -250,16 +238,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// リボン保存ボタンのクリック
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void btnSave_Click(object sender, RoutedEventArgs e)
-        {
-            await doSave();
         }
 
 

@@ -15,38 +15,23 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Resource;
 
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.WindowsController;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using BRATEFEN.BaseControl;
-using BRATEFEN.BaseWindow;
 using BRATEFEN.Utility;
 
-using SYMETEC_COMMON_LIB.Control.Custom;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.EXCEL;
-using SYMETEC_COMMON_LIB.DataObject.ColumnDataType;
-using SYMETEC_COMMON_LIB.DataObject.Procedure;
-using SYMETEC_COMMON_LIB.DataObject.Procedure.Err;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService.Mst;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Control;
 
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.CustomControl;
 
 using Newtonsoft.Json;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_USER.Custom;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER.CustomWindow;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Markup;
-using K_ESCOMPASS_CLIENT_USER.StandardWindow;
 using System.Runtime.CompilerServices;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Child;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -16,7 +15,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.Others.XamDataGrid;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -248,39 +246,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
 
-        private async Task<IEnumerable<UdtIOBukenSeteiDetail>> getbukenseteiAsync()
-        {
-            //パラメータ
-            WsMeisaiDetailYukoListKey sendKey = new WsMeisaiDetailYukoListKey();
-            sendKey.ScreenConf = this.Name;
-            // The numbers are converted with ToInt, unlike BUKEN_NO above, which uses a direct
-            // cast.
-            sendKey.bukenNoKousei = this.bukenInfo.BUKEN_NO.ToInt();
-            sendKey.bukenNoKouki = this.bukenInfo.BUKEN_NO_KOUKI.ToInt();
-            sendKey.bukenNoJuchu = this.bukenInfo.BUKEN_NO_JUCHU.ToInt();
-            sendKey.bukenNoHoshu = this.bukenInfo.BUKEN_NO_HOSHU.ToInt();
-            sendKey.bukenNoSaiseisaku = this.bukenInfo.BUKEN_NO_SAISEI.ToInt();
-            sendKey.BUKEN_RIREKI_NO = this.bukenInfo.BUKEN_RIREKI_NO.ToInt();
-            var client = EsHttpClient.Instance;
-
-            var response = await client.SendRequestAsync(this, "F010_Simulation.svc/GetBukenSeteiDetailInfo", sendKey);
-            IEnumerable<UdtIOBukenSeteiDetail> retList = null;
-            var status = ServiceUtility.GetStatus(response);
-
-            // This method returns data only on SERVICE_SUCCESS and gives null for every other
-            // status, which is stricter than the rate lookup above.
-            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.F010_GET_SIMULATION_LIST)Enum.Parse(
-                typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.F010_GET_SIMULATION_LIST), status) ==
-                K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.F010_GET_SIMULATION_LIST.SERVICE_SUCCESS)
-            {
-
-                retList = ServiceUtility.GetResponseObject<IEnumerable<UdtIOBukenSeteiDetail>>(response);
-                return retList;
-            }
-
-            return null;
-
-        }
         #endregion
     }
 }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.Grid;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -23,7 +22,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using BRATEFEN.Utility;
-using BRATEFEN.Common.GridCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.AttachedPropaty;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Window;
-using K_ESCOMPASS_CLIENT.Window.MultipleFilter;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

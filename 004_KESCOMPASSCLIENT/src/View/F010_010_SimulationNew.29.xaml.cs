@@ -8,12 +8,12 @@ using System.Windows.Interop;
 
 using IG_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
-using KYOEI_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
 
 using BRATEFEN;
 using BRATEFEN.Utility;
 
-using KYOEI_COMMON_LIB;
+using SYMETEC_COMMON_LIB;
 
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Common;

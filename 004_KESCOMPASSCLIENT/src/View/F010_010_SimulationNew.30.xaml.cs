@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Common.Logger;
-using IgroupApp.Common;
-using K_ESCOMPASS_CLIENT.Common.Debug;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Common.Screen;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Common.Config;
 using System.Net.Http;
 using JalvoRia.ExcelCreator.Xlsx;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataLog;
 using BRATEFEN;
-using BRATEFEN.Common.Function;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using JalvoRia.ExcelCreator.Xlsx.Drawing;
-using K_ESCOMPASS_CLIENT_LIB.Common.Function;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -30,16 +30,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Ctrl;
 using BRATEFEN;
-using BRATEFEN.DataObject.Popup;
-using BRATEFEN.DataObject.Master;
-using BRATEFEN.DataObject.Serialization;
-using BRATEFEN.DataObject.WebService;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Popup;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_USER;
 

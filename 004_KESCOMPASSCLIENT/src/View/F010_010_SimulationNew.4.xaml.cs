@@ -8,15 +8,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Data;
 using System.Collections;
-using K_ESCOMPASS_CLIENT.CommonLogic;
-using K_ESCOMPASS_CLIENT_LIB.CommonLogic;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT_USER.User;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Collections.Concurrent;
@@ -24,20 +18,13 @@ using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Markup;
 using System.Windows.Controls.Primitives;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Data.Compare;
 using System.Linq.Expressions;
 using System.Windows.Input.Manipulations;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Converter;
-using K_ESCOMPASS_COMMON_LIB.Database;
 using System.Windows.Media.Animation;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CalcResult;
 using System.Windows.Automation.Peers;
 using System.Data.SqlClient;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using Infragistics.Controls.Maps;
 using static K_ESCOMPASS_COMMON_LIB.AppConst;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -46,83 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class F010_010_SimulationNew : KXamRibbonWindow
     {
-        const string DT_IN_KG = "IN_KG";//原価集計用チラシ回収量
-        const string DT_OUT_KG = "OUT_KG";//原価集計用チラシ販売量
 
-
-        /// <summary>
-        /// 物件情報
-        /// </summary>
-        private UdtBukenInf bukenInfo { get; set; } = null;
-
-        /// <summary>
-        /// 明細データ
-        /// </summary>
-        private DataTable spreadTable { get; set; }
-
-        /// <summary>
-        /// 計算情報
-        /// </summary>
-        private IList<WsSimulationCalcData> calcData { get; set; }
-
-        /// <summary>
-        /// 元に戻すリスト
-        /// </summary>
-        private Stack<DObjOperationRecord> undoList { get; set; }
-
-        /// <summary>
-        /// undo可否フラグ
-        /// </summary>
-        public bool canUndo { get; set; }
-
-        /// <summary>
-        /// やり直しリスト
-        /// </summary>
-        private Stack<DObjOperationRecord> redoList { get; set; }
-
-        /// <summary>
-        /// redo可否フラグ
-        /// </summary>
-        public bool canRedo { get; set; }
-
-        /// <summary>
-        /// 切り取り/コピー可否フラグ
-        /// </summary>
-        public bool canCopy { get; set; }
-
-        /// <summary>
-        /// 貼り付け可否フラグ
-        /// </summary>
-        public bool canPaste { get; set; }
-
-        /// <summary>
-        /// コピーデータ
-        /// </summary>
-        private List<List<object>> copyData { get; set; } = null;
-
-        /// <summary>
-        /// 伝送量出力先変更フラグ
-        /// </summary>
-        private bool updateChkFlg { get; set; } = false;
-        /// <summary>
-        /// 集計欄データ
-        /// </summary>
-        private VmSimulationData simSumData { get; set; }
-
-        /// <summary>
-        /// 集計機能のコンボボックスに渡したいので別型で用意
-        /// </summary>
-        private IEnumerable<VmSimulationData> simSumDataList { get; set; }
-
-        /// <summary>
-        /// 要確認行の表示するかしないかのフラグ
-        /// </summary>
-        public bool rouAllDispFlg { get; set; }
-
-        /// <summary>
-        /// 原価集計用の掛率
-        /// </summary>
-        private Dictionary<int?, Dictionary<string, decimal?>> genkaShukeiKakeRtDic { get; set; }
 
         /// <summary>
         /// 表示処理
@@ -192,23 +103,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 undoList = new Stack<DObjOperationRecord>();
                 redoList = new Stack<DObjOperationRecord>();
             })));
-        }
-
-        /// <summary>
-        /// 集計表示の変更を処理
-        /// </summary>
-        private async void summarizeTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
-        {
-            await Task.Run(() => Dispatcher.Invoke(new Action(() =>
-            {
-                //集計の選択を変更した場合
-                var index = this.simulationTree.SelectedIndex;
-                // The index from the tree must be 0 while the list holds one item. ElementAt
-                // throws for -1 or anything larger.
-                this.simSumData = this.simSumDataList.ElementAt(index);
-            })));
-            // Layout is refreshed after the summary object changes.
-            this.UpdateLayout();
         }
 
         /// <summary>

@@ -12,12 +12,8 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_CLIENT.Properties;
     using K_ESCOMPASS_CLIENT.Common;
     using K_ESCOMPASS_COMMON_LIB;
-    using K_ESCOMPASS_COMMON_LIB.Common.Base;
-    using K_ESCOMPASS_COMMON_LIB.Common;
-    using K_ESCOMPASS_COMMON_LIB.Consts;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.DTag;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using IG_CLIENT_CUSTOM;

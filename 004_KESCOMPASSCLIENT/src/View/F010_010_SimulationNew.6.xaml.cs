@@ -10,23 +10,12 @@ using System.Windows.Documents;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Base;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.ChildWin;
-using K_ESCOMPASS_CLIENT_CUSTOM.Model;
-using K_ESCOMPASS_CLIENT_CUSTOM.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ReturnResult;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Table;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using SYMETEC_COMMON_LIB.DataObject.PrmType;
-using SYMETEC_COMMON_LIB.DataObject.Table;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Util;
 using Infragistics.Windows.Ribbon;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,61 +6,37 @@ using System.Windows.Controls;
 using System.Data;
 
 // BRATEFEN
-using BRATEFEN.Setting;
 using BRATEFEN.Define;
 using BRATEFEN.DataObject;
 
 // K_ESCOMPASS_COMMON_LIB
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ExportObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 // K_ESCOMPASS_CLIENT_LIB
-using K_ESCOMPASS_CLIENT_LIB.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 
 //IG_CLIENT_CUSTOM
 using IG_CLIENT_CUSTOM;
 
 // Infragistics
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors.Events;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Themes;
-using Infragistics.Windows.Selection;
-using Infragistics.Windows.Resizing;
 using Infragistics.Windows.Helpers;
-using Infragistics.Windows.Editors.DecisionDialog;
 
 
 // 稟議書作成
-using K_ESCOMPASS_CLIENT_LIB.Excel;
-using K_ESCOMPASS_CLIENT_LIB.Excel.Define;
-using ExcelCreator.CellRegion;
-using ExcelCreator.CellRegion.Range;
-using ExcelCreator.XLS;
 
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.View.Control;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Theming;
 using System.Runtime.CompilerServices;
-using K_COLLECTION_COMMON_LIB.DataObject.CollectionDataObject;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;
-using K_COLLECTION_COMMON_LIB.Define;
 
 using System.Runtime.InteropServices;   //DLLImport用
 using System.Windows.Automation.Peers;
 using System.Runtime.InteropServices.WindowsRuntime;
-using K_ESCOMPASS_COMMON_LIB.Instrument;
-using K_ESCOMPASS_CLIENT.Enum;
 using System.Windows.Automation;
 using System.Reflection.Emit;
 using System.Windows.Threading;

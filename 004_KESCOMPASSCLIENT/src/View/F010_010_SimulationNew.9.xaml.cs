@@ -13,40 +13,22 @@ using System.Linq;
 using GrapeCity.Windows;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Filter;
-using GrapeCity.Windows.SpreadGrid.Helpers;
-using GrapeCity.Windows.SpreadGrid.Extensions;
 using GrapeCity.Windows.SpreadGrid.Editors;
 
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Controls.Primitives;
 
 
 using BRATEFEN;
-using BRATEFEN.Security;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM.Button;
-using SYMETEC_CLIENT_CUSTOM.ViewModel;
 using SYMETEC_CLIENT_CUSTOM.Button;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Validator;
 using K_ESCOMPASS_CLIENT.Common;
 
-using K_ESCOMPASS_CLIENT.Search.F010.F010_007;
-using K_ESCOMPASS_CLIENT.Search.F010.F010_008;
-using K_ESCOMPASS_CLIENT.Search.F010.F010_009;
-using K_ESCOMPASS_CLIENT.Query.F010;
-using K_ESCOMPASS_CLIENT.Modal.F010;
-using K_ESCOMPASS_CLIENT.Modal.F010._010;
-using K_ESCOMPASS_CLIENT.Modal.F010._011;
-using K_ESCOMPASS_CLIENT.Modal.F010.F010_006;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Data;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

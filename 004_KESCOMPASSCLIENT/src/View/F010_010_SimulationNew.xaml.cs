@@ -4,16 +4,9 @@ using IG_CLIENT_CUSTOM;
 using Infragistics.Calculations.Engine;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Ribbon;
-using K_ESCOMPASS_CLIENT.API;
-using K_ESCOMPASS_CLIENT.Class.Common;
-using K_ESCOMPASS_CLIENT.Controller;
-using K_ESCOMPASS_CLIENT.Sql;
-using K_ESCOMPASS_CLIENT.Sql.SimulationNew;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityBase;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.DataObject.EntityBase;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -58,18 +51,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region メンバー定数
-
-        /// <summary>
-        /// Null is -1, so the others number from 0: LBuken 0, MBuken 1, SBuken 2; code that uses
-        /// these as indexes or stored ints depends on this order.
-        /// </summary>
-        public enum TEIKA_RT_DISP_TYPE
-        {
-            Null = -1,
-            LBuken,
-            MBuken,
-            SBuken,
-        }
 
         //DataColumnの定数
         private const string DT_SHUKEI_1_CODE_TXT = "SHUKEI_1_CODE_TXT";

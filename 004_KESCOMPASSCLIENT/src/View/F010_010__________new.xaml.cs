@@ -12,29 +12,19 @@ using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Calculations.Engine;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
-using K_ESCOMPASS_CLIENT.GC;
 using Newtonsoft.Json;
 using IG_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 
-using GlobalUtility = SYMETEC_CLIENT_CUSTOM.Util.GlobalUtility;
-using GlobalConstant = SYMETEC_COMMON_LIB.GlobalConstant;
 using Constant = K_ESCOMPASS_COMMON_LIB.Constant;
-using DateTimeUtility = BRATEFEN.DateTimeUtility;
-using DialogUtility = K_ESCOMPASS_CLIENT_LIB.DialogUtility;
 using ControlsUtility = K_ESCOMPASS_CLIENT_LIB.Utility.ControlsUtility;
 
 using Display = K_ESCOMPASS_CLIENT.Resource.Display;
 using Message = K_ESCOMPASS_CLIENT.Resource.Message;
 
-using AppInfo = K_ESCOMPASS_CLIENT.Properties.AppInfo;
 using Settings = K_ESCOMPASS_CLIENT.Properties.Settings;
 
-using UdtTeamTheme = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtTeamTheme;
-using UdtOutputFormat = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtOutputFormat;
-using UdtMstHasuKbnGansiyo = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstHasuKbnGansiyo;
-using XamCalculationManager = Infragistics.Calculations.CalcManager.XamCalculationManager;
 using ContextMenu = System.Windows.Controls.ContextMenu;
 using MenuItem = System.Windows.Controls.MenuItem;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -1,6 +1,4 @@
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.AppProcess;
-using K_ESCOMPASS_COMMON_LIB.Common;
 
 using Infragistics.Windows.Ribbon;
 

@@ -10,28 +10,13 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.OutlookBar;
 using Infragistics.Windows.DockManager;
-using Infragistics.Windows.DataPresenter;
-using K_ESCOMPASS_CLIENT.DataSet;
-using K_ESCOMPASS_CLIENT_LIB.Api;
-using K_ESCOMPASS_CLIENT_LIB.Cache;
-using K_ESCOMPASS_CLIENT_CUSTOM.Const;
-using K_ESCOMPASS_CLIENT_CUSTOM.Interface;
-using K_ESCOMPASS_CLIENT_CUSTOM.Presenter;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Validation;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.General;
-using BRATEFEN.Presenter;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
@@ -40,10 +25,6 @@ using GrapeCity.Windows.SpreadGrid.Script;
 using System.Data.OleDb;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using K_ESCOMPASS_CLIENT_USER;
-using K_ESCOMPASS_CLIENT_USER.Cache;
-using K_ESCOMPASS_CLIENT_USER.Const;
-using K_ESCOMPASS_CLIENT_USER.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.Presenter;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -420,46 +401,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
 
-
-        /// <summary>
-        /// 夜間区分情報取得
-        /// </summary>
-        /// <param name="bukenNo">部分NOを指定</param>
-        /// <returns>夜間区分リスト</returns>
-        private async Task<IEnumerable<UdtMstYakanKbnB>> getYakanKbnList(int? bukenNo)
-        {
-            // エントリデータ
-            UdtMstYakanKbnB[] entryData = new UdtMstYakanKbnB[]
-            {
-                new UdtMstYakanKbnB()
-                {
-                    BUKEN_NO = bukenNo,
-                }
-            };
-
-            // Web APIで検索
-            UdtMstYakanKbnB[] yakanData = await SQLiteManager.MasterDataSelect<UdtMstYakanKbnB>(entryData);
-
-            return yakanData;
-        }
-
-        /// <summary>
-        /// 工数種別情報取得
-        /// </summary>
-        /// <returns>工数種別リスト</returns>
-        private async Task<IEnumerable<UdtMstKosuShubetsu>> getKosuShubetsuMaster()
-        {
-            // エントリデータ
-            UdtMstKosuShubetsu[] entryData = new UdtMstKosuShubetsu[]
-            {
-                new UdtMstKosuShubetsu()
-            };
-
-            // Web APIで検索
-            UdtMstKosuShubetsu[] kosuShuebtsuData = await SQLiteManager.MasterDataSelect<UdtMstKosuShubetsu>(entryData);
-
-            return kosuShuebtsuData;
-        }
 
         /// <summary>
         /// 夜間コードから夜間名称取得

@@ -9,24 +9,16 @@ using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.Windows.Automation.Text;
 
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
-using Infragistics.Collections;
 
 using BRATEFEN.Common;
-using BRATEFEN.WebServiceClient;
-using BRATEFEN.Constants;
 
 using K_ESCOMPASS_CLIENT_LIB.Common;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSetDto;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Linq;
 using System.Collections.Generic;
 using System.Linq;
-using CodeEditor;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Windows;
 using IG_CLIENT_CUSTOM;

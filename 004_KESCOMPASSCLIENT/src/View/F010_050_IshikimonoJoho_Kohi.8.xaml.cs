@@ -10,12 +10,10 @@ using System.ComponentModel;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Resources;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.View;
@@ -97,17 +95,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 画面初期化処理
 
-        /// <summary>
-        /// 画面初期化処理
-        /// </summary>
-        public async void F010_050_Loaded_Kohi(object sender, RoutedEventArgs e)
-        {
-            // The flag is cleared only after display_do has finished, so it ends up false even
-            // after display has filled the grid.
-            await display_do();
-
-            this.updateChkFlg = false;
-        }
         #endregion
 
         #region 壷鉄筋工費明細へSetする合計欄

@@ -11,11 +11,8 @@ using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Logging;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.UserCollection;
-using K_ESCOMPASS_CLIENT.Model.Simulation;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -11,8 +11,6 @@ using System.Data;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DbAccessLogSpace;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSet;
 using K_ESCOMPASS_CLIENT_LIB;
 using static K_ESCOMPASS_COMMON_LIB.Common.Constants.IOA_BUKEN_JOHO_TORIKOMI;
 using static K_ESCOMPASS_CLIENT_LIB.Common.Consts.ClientEventHandler;

@@ -1,25 +1,10 @@
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.DataPresenter;
-using K_BH_CLIUSTOM;
-using K_BH_CLIUSTOM.BaseForm;
-using K_BH_COMMON.Utility;
-using K_BH_LibraryWrapper;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT.BaseForm;
-using SYMETEC_CLIENT.MVVM;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using SYMETEC_COMMON.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Ipc;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Sql.TMKJNM05;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System.CodeDom;
@@ -28,10 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
-using K_BH_COMMON.DataObject.Session;
-using GrapeCity.Windows.SpreadGrid.Calculations;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
