@@ -1,0 +1,10 @@
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// Base
+    /// </summary>
+    public class DObjBase
+    {
+
+    }
+}

@@ -1,0 +1,18 @@
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// BunsekihyoWork
+    /// </summary>
+    public class DObjBunsekihyoWork
+    {
+        /// <summary>
+        /// kaisha名称
+        /// </summary>
+        public string kaishaNm { get; set; }
+
+        /// <summary>
+        /// times
+        /// </summary>
+        public string times { get; set; }
+    }
+}

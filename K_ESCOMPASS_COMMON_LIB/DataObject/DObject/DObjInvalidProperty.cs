@@ -1,0 +1,43 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// InvalidProperty
+    /// </summary>
+    public class DObjInvalidProperty
+    {
+        /// <summary>
+        /// 明細Object
+        /// </summary>
+        public UdtIOMeisaiDetail MeisaiObject { get; set; }
+
+        /// <summary>
+        /// Property名称
+        /// </summary>
+        public string PropertyName { get; set; }
+
+        /// <summary>
+        /// 内訳Object
+        /// </summary>
+        public UdtIOUchiwakeDetail UchiwakeObject { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public DObjInvalidProperty()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public DObjInvalidProperty(DObjInvalidProperty source)
+        {
+            this.MeisaiObject = source.MeisaiObject;
+            this.PropertyName = source.PropertyName;
+            this.UchiwakeObject = source.UchiwakeObject;
+        }
+    }
+}

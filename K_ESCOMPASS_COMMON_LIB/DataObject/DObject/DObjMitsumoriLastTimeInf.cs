@@ -1,0 +1,10 @@
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// 見積LastTimeInf
+    /// </summary>
+    public class DObjMitsumoriLastTimeInf
+    {
+
+    }
+}

@@ -1,0 +1,51 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// 内訳Rec
+    /// </summary>
+    public class DObjUchiwakeRec
+    {
+        /// <summary>
+        /// 内訳DETAIL
+        /// </summary>
+        public UdtIOUchiwakeDetail UCHIWAKE_DETAIL { get; set; }
+
+        /// <summary>
+        /// 内訳区分
+        /// </summary>
+        public string UCHIWAKE_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳DALRIVO備考
+        /// </summary>
+        public UdtIOUchiwakeDALRIVOBiko UchiwakeDALRIVOBiko { get; set; }
+
+        /// <summary>
+        /// 内訳Detail
+        /// </summary>
+        public IEnumerable<UdtIOUchiwakeDetail> UchiwakeDetail { get; set; }
+
+        /// <summary>
+        /// 内訳Inf
+        /// </summary>
+        public UdtIOUchiwakeInf UchiwakeInf { get; set; }
+
+        /// <summary>
+        /// 内訳経費Inf
+        /// </summary>
+        public IEnumerable<UdtIOUchiwakeKeihiInf> UchiwakeKeihiInf { get; set; }
+
+        /// <summary>
+        /// 内訳労務Inf
+        /// </summary>
+        public IEnumerable<UdtIOUchiwakeRomuInf> UchiwakeRomuInf { get; set; }
+
+        /// <summary>
+        /// 内訳摘要
+        /// </summary>
+        public IEnumerable<UdtIOUchiwakeTekiyo> UchiwakeTekiyo { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
+{
+    /// <summary>
+    /// WinToWin
+    /// </summary>
+    public class DObjWinToWin<T>
+    {
+        /// <summary>
+        /// NotCalcAll
+        /// </summary>
+        public bool NotCalcAll { get; set; }
+
+        /// <summary>
+        /// Rec
+        /// </summary>
+        public DObjMeisaiRec Rec { get; set; }
+    }
+}

@@ -1,0 +1,138 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// BehaviorSettings
+    /// </summary>
+    [DataContract]
+    public class UdtBehaviorSettings : KUserDataTypeBase
+    {
+        /// <summary>
+        /// ALIGN数量
+        /// </summary>
+        [DataMember]
+        public decimal? ALIGN_SURYO { get; set; }
+
+        /// <summary>
+        /// BACKSPACEMOVEPREV
+        /// </summary>
+        [DataMember]
+        public string BACKSPACE_MOVE_PREV { get; set; }
+
+        /// <summary>
+        /// CANCHANGESHOSUKETA
+        /// </summary>
+        [DataMember]
+        public bool CAN_CHANGE_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// CANINPWHEN単価ISNULL
+        /// </summary>
+        [DataMember]
+        public bool CAN_INP_WHEN_TANKA_IS_NULL { get; set; }
+
+        /// <summary>
+        /// CANMOVEWHENSINGLECLICKED
+        /// </summary>
+        [DataMember]
+        public bool CAN_MOVE_WHEN_SINGLECLICKED { get; set; }
+
+        /// <summary>
+        /// CANNULLKIBOKG
+        /// </summary>
+        [DataMember]
+        public string CAN_NULL_KIBO_KG { get; set; }
+
+        /// <summary>
+        /// CLEAR単価COMMENTTO明細
+        /// </summary>
+        [DataMember]
+        public decimal? CLEAR_TANKA_COMMENT_TO_MEISAI { get; set; }
+
+        /// <summary>
+        /// CLEAR単価WITH単位CLEAR
+        /// </summary>
+        [DataMember]
+        public decimal? CLEAR_TANKA_WITH_TANI_CLEAR { get; set; }
+
+        /// <summary>
+        /// CONTRACT1STDEPTH
+        /// </summary>
+        [DataMember]
+        public string CONTRACT_1ST_DEPTH { get; set; }
+
+        /// <summary>
+        /// COPY単位AND単価
+        /// </summary>
+        [DataMember]
+        public bool COPY_TANI_AND_TANKA { get; set; }
+
+        /// <summary>
+        /// EXCLUDEINVALID単位
+        /// </summary>
+        [DataMember]
+        public bool EXCLUDE_INVALID_TANI { get; set; }
+
+        /// <summary>
+        /// EXPKAISOコードATBCS
+        /// </summary>
+        [DataMember]
+        public bool EXP_KAISO_CODE_AT_BCS { get; set; }
+
+        /// <summary>
+        /// IMPKAISOコードATBCS
+        /// </summary>
+        [DataMember]
+        public bool IMP_KAISO_CODE_AT_BCS { get; set; }
+
+        /// <summary>
+        /// INPUT数量単位計GYO
+        /// </summary>
+        [DataMember]
+        public decimal? INPUT_SURYO_TANI_KEI_GYO { get; set; }
+
+        /// <summary>
+        /// LOADSETSELECTNo
+        /// </summary>
+        [DataMember]
+        public int? LOAD_SET_SELECT_NO { get; set; }
+
+        /// <summary>
+        /// MITSUMMORICOLUMNCOLORHEADERMATCH
+        /// </summary>
+        [DataMember]
+        public string MITSUMMORI_COLUMN_COLOR_HEADER_MATCH { get; set; }
+
+        /// <summary>
+        /// MOVEALL単価CELL
+        /// </summary>
+        [DataMember]
+        public bool MOVE_ALL_TANKA_CELL { get; set; }
+
+        /// <summary>
+        /// OUTPUTWARNING明細TO計
+        /// </summary>
+        [DataMember]
+        public string OUTPUT_WARNING_MEISAI_TO_KEI { get; set; }
+
+        /// <summary>
+        /// SAMESOURCEANDTARGET
+        /// </summary>
+        [DataMember]
+        public bool SAME_SOURCE_AND_TARGET { get; set; }
+
+        /// <summary>
+        /// SUMALLRANGE
+        /// </summary>
+        [DataMember]
+        public string SUM_ALL_RANGE { get; set; }
+
+        /// <summary>
+        /// TARGETLOWERレベル
+        /// </summary>
+        [DataMember]
+        public bool TARGET_LOWER_LEVEL { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 物件JbhnRet
+    /// </summary>
+    [DataContract]
+    public class UdtBukenJbhnRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BUKEN_NO { get; set; }
+    }
+}

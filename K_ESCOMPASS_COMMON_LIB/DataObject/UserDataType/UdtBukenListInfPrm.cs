@@ -1,0 +1,30 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 物件一覧InfPrm
+    /// </summary>
+    [DataContract]
+    public class UdtBukenListInfPrm : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public string BukenNo { get; set; }
+
+        /// <summary>
+        /// CommandID
+        /// </summary>
+        [DataMember]
+        public string CommandId { get; set; }
+
+        /// <summary>
+        /// ユーザーProperty
+        /// </summary>
+        [DataMember]
+        public string UserProperty { get; set; }
+    }
+}

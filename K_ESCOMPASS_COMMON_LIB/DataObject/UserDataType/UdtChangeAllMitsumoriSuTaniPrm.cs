@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// ChangeAll見積Su単位Prm
+    /// </summary>
+    [DataContract]
+    public class UdtChangeAllMitsumoriSuTaniPrm : KUserDataTypeBase
+    {
+
+    }
+}

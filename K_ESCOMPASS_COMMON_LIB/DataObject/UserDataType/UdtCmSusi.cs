@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// CmSusi
+    /// </summary>
+    [DataContract]
+    public class UdtCmSusi : KUserDataTypeBase
+    {
+        /// <summary>
+        /// SUSI
+        /// </summary>
+        [DataMember]
+        public object SUSI { get; set; }
+    }
+}

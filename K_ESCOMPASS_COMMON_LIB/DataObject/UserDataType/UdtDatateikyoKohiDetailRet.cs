@@ -1,0 +1,42 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Datateikyo工費DetailRet
+    /// </summary>
+    [DataContract]
+    public class UdtDatateikyoKohiDetailRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// KOSU
+        /// </summary>
+        [DataMember]
+        public string KOSU { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public string MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Datateikyo明細摘要Ret
+    /// </summary>
+    [DataContract]
+    public class UdtDatateikyoMeisaiTekiyoRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int DISP_NO { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 摘要名称
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_NM { get; set; }
+    }
+}

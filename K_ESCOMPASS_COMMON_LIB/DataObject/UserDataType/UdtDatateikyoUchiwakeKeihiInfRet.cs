@@ -1,0 +1,54 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Datateikyo内訳経費InfRet
+    /// </summary>
+    [DataContract]
+    public class UdtDatateikyoUchiwakeKeihiInfRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// KOUTEI単位No
+        /// </summary>
+        [DataMember]
+        public int? KOUTEI_TANI_NO { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public string MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 単位No
+        /// </summary>
+        [DataMember]
+        public int? TANI_NO { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// WAKUNo
+        /// </summary>
+        [DataMember]
+        public int? WAKU_NO { get; set; }
+    }
+}

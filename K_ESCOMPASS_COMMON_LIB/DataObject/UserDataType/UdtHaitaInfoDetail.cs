@@ -1,0 +1,30 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// HaitaInfoDetail
+    /// </summary>
+    [DataContract]
+    public class UdtHaitaInfoDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// EDIT区分
+        /// </summary>
+        [DataMember]
+        public int EDIT_KBN { get; set; }
+
+        /// <summary>
+        /// EDIT名称
+        /// </summary>
+        [DataMember]
+        public string EDIT_NM { get; set; }
+
+        /// <summary>
+        /// KAISO名称
+        /// </summary>
+        [DataMember]
+        public string KAISO_NM { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+using System.Windows;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// HeaderMoveRet
+    /// </summary>
+    [DataContract]
+    public class UdtHeaderMoveRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// ERRMSG
+        /// </summary>
+        [DataMember]
+        public Window ERR_MSG { get; set; }
+    }
+}

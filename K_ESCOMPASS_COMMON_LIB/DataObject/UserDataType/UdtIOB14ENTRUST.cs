@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IOB14ENTRUST
+    /// </summary>
+    [DataContract]
+    public class UdtIOB14ENTRUST : KUserDataTypeBase
+    {
+        /// <summary>
+        /// Pjコード
+        /// </summary>
+        [DataMember]
+        public string PjCd { get; set; }
+    }
+}

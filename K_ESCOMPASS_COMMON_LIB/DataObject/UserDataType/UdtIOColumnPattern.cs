@@ -1,0 +1,85 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IOColumnPattern
+    /// </summary>
+    [DataContract]
+    public class UdtIOColumnPattern : KUserDataTypeBase
+    {
+        /// <summary>
+        /// CALCPATTERN
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtMstKeisanPattern> CALC_PATTERN { get; set; }
+
+        /// <summary>
+        /// COLUMNPATTERN名称
+        /// </summary>
+        [DataMember]
+        public string COLUMN_PATTERN_NM { get; set; }
+
+        /// <summary>
+        /// COLUMNPATTERNNo
+        /// </summary>
+        [DataMember]
+        public int COLUMN_PATTERN_NO { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int DISP_NO { get; set; }
+
+        /// <summary>
+        /// GAMENID
+        /// </summary>
+        [DataMember]
+        public string GAMEN_ID { get; set; }
+
+        /// <summary>
+        /// GAMENモード区分
+        /// </summary>
+        [DataMember]
+        public int? GAMEN_MODE_KBN { get; set; }
+
+        /// <summary>
+        /// LOGINID
+        /// </summary>
+        [DataMember]
+        public string LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// columnID
+        /// </summary>
+        [DataMember]
+        public string columnID { get; set; }
+
+        /// <summary>
+        /// field名称
+        /// </summary>
+        [DataMember]
+        public string fieldName { get; set; }
+
+        /// <summary>
+        /// msFieldAttr一覧
+        /// </summary>
+        [DataMember]
+        public string msFieldAttrList { get; set; }
+
+        /// <summary>
+        /// msYosunData一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> msYosunDataList { get; set; }
+    }
+}

@@ -1,0 +1,146 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO表紙Detail
+    /// </summary>
+    [DataContract]
+    public class UdtIOHyoshiDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// 表紙No
+        /// </summary>
+        [DataMember]
+        public int HYOSHI_NO { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 単位コード
+        /// </summary>
+        [DataMember]
+        public string TANI_CD { get; set; }
+
+        /// <summary>
+        /// 単位名称
+        /// </summary>
+        [DataMember]
+        public string TANI_NM { get; set; }
+
+        /// <summary>
+        /// TEKIYO1名称
+        /// </summary>
+        [DataMember]
+        public string TEKIYO1_NM { get; set; }
+
+        /// <summary>
+        /// TEKIYO2名称
+        /// </summary>
+        [DataMember]
+        public string TEKIYO2_NM { get; set; }
+
+        /// <summary>
+        /// TEKIYO3名称
+        /// </summary>
+        [DataMember]
+        public string TEKIYO3_NM { get; set; }
+
+        /// <summary>
+        /// 内訳備考
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_BIKO { get; set; }
+
+        /// <summary>
+        /// 内訳KG
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_KG { get; set; }
+
+        /// <summary>
+        /// 内訳名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳SU
+        /// </summary>
+        [DataMember]
+        public double? UCHIWAKE_SU { get; set; }
+
+        /// <summary>
+        /// 内訳SUUCHI区分
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_SU_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳TN
+        /// </summary>
+        [DataMember]
+        public double? UCHIWAKE_TN { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOHyoshiDetail()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOHyoshiDetail(UdtIOHyoshiDetail source)
+        {
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.HYOSHI_NO = source.HYOSHI_NO;
+            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.TANI_CD = source.TANI_CD;
+            this.TANI_NM = source.TANI_NM;
+            this.TEKIYO1_NM = source.TEKIYO1_NM;
+            this.TEKIYO2_NM = source.TEKIYO2_NM;
+            this.TEKIYO3_NM = source.TEKIYO3_NM;
+            this.UCHIWAKE_BIKO = source.UCHIWAKE_BIKO;
+            this.UCHIWAKE_KG = source.UCHIWAKE_KG;
+            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UCHIWAKE_SU = source.UCHIWAKE_SU;
+            this.UCHIWAKE_SU_UCHI_KBN = source.UCHIWAKE_SU_UCHI_KBN;
+            this.UCHIWAKE_TN = source.UCHIWAKE_TN;
+            this.UPDATE_CD = source.UPDATE_CD;
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO表紙Inf
+    /// </summary>
+    [DataContract]
+    public class UdtIOHyoshiInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 表紙No
+        /// </summary>
+        [DataMember]
+        public int HYOSHI_NO { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 計区分
+        /// </summary>
+        [DataMember]
+        public int? KEI_KBN { get; set; }
+
+        /// <summary>
+        /// 親内訳No
+        /// </summary>
+        [DataMember]
+        public long? OYA_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// PRINTAUTOKIGOSKIPフラグ
+        /// </summary>
+        [DataMember]
+        public bool PRINT_AUTOKIGO_SKIP_FLG { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳種別区分
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_SHUBETSU_KBN { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// ZOKUSEIコード
+        /// </summary>
+        [DataMember]
+        public string ZOKUSEI_CD { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOHyoshiInf()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOHyoshiInf(UdtIOHyoshiInf source)
+        {
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.DISP_NO = source.DISP_NO;
+            this.HYOSHI_NO = source.HYOSHI_NO;
+            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
+            this.KEI_KBN = source.KEI_KBN;
+            this.OYA_UCHIWAKE_NO = source.OYA_UCHIWAKE_NO;
+            this.PRINT_AUTOKIGO_SKIP_FLG = source.PRINT_AUTOKIGO_SKIP_FLG;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UCHIWAKE_SHUBETSU_KBN = source.UCHIWAKE_SHUBETSU_KBN;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.ZOKUSEI_CD = source.ZOKUSEI_CD;
+        }
+    }
+}

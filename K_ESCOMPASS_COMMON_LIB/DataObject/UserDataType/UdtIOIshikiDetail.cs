@@ -1,0 +1,181 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO一式Detail
+    /// </summary>
+    [DataContract]
+    public class UdtIOIshikiDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// FUKUGOTAISHOGAIフラグ
+        /// </summary>
+        [DataMember]
+        public bool FUKUGO_TAISHOGAI_FLG { get; set; }
+
+        /// <summary>
+        /// HASEIMOTO明細No
+        /// </summary>
+        [DataMember]
+        public int? HASEI_MOTO_MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// HASEISAKI明細No
+        /// </summary>
+        [DataMember]
+        public int? HASEI_SAKI_MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// IKATSUSHORI名称
+        /// </summary>
+        [DataMember]
+        public string IKATSU_SHORI_NM { get; set; }
+
+        /// <summary>
+        /// IKATSUSHORINo
+        /// </summary>
+        [DataMember]
+        public int? IKATSU_SHORI_NO { get; set; }
+
+        /// <summary>
+        /// 一式KAKERT
+        /// </summary>
+        [DataMember]
+        public string ISHIKI_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// 一式KG
+        /// </summary>
+        [DataMember]
+        public string ISHIKI_KG { get; set; }
+
+        /// <summary>
+        /// 仮明細No
+        /// </summary>
+        [DataMember]
+        public long? KARI_MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MOTODATAKG
+        /// </summary>
+        [DataMember]
+        public string MOTODATA_KG { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOIshikiDetail()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOIshikiDetail(UdtIOIshikiDetail source)
+        {
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.CREATE_DT = source.CREATE_DT;
+            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
+            this.CREATE_PG = source.CREATE_PG;
+            this.DISP_NO = source.DISP_NO;
+            this.FUKUGO_TAISHOGAI_FLG = source.FUKUGO_TAISHOGAI_FLG;
+            this.HASEI_MOTO_MEISAI_NO = source.HASEI_MOTO_MEISAI_NO;
+            this.HASEI_SAKI_MEISAI_NO = source.HASEI_SAKI_MEISAI_NO;
+            this.IKATSU_SHORI_NM = source.IKATSU_SHORI_NM;
+            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
+            this.ISHIKI_KAKE_RT = source.ISHIKI_KAKE_RT;
+            this.ISHIKI_KG = source.ISHIKI_KG;
+            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
+            this.MEISAI_NO = source.MEISAI_NO;
+            this.MEISHO_CD = source.MEISHO_CD;
+            this.MOTODATA_KG = source.MOTODATA_KG;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.TEKIYO_CD = source.TEKIYO_CD;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.UPDATE_DT = source.UPDATE_DT;
+            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
+            this.UPDATE_PG = source.UPDATE_PG;
+        }
+    }
+}

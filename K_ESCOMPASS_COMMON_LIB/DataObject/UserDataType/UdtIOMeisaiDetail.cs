@@ -1,0 +1,847 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO明細Detail
+    /// </summary>
+    [DataContract]
+    public class UdtIOMeisaiDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// BESHIBUNBOSHOSU
+        /// </summary>
+        [DataMember]
+        public int? BESHI_BUNBO_SHOSU { get; set; }
+
+        /// <summary>
+        /// BESHIBUNBO単位SU
+        /// </summary>
+        [DataMember]
+        public decimal? BESHI_BUNBO_TANI_SU { get; set; }
+
+        /// <summary>
+        /// BUGAKARI
+        /// </summary>
+        [DataMember]
+        public decimal? BUGAKARI { get; set; }
+
+        /// <summary>
+        /// BUGAKARIKEISANSHIKI
+        /// </summary>
+        [DataMember]
+        public string BUGAKARI_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// BUZAI1SymbolSTR1
+        /// </summary>
+        [DataMember]
+        public string BUZAI1_Symbol_STR1 { get; set; }
+
+        /// <summary>
+        /// BUZAI2SymbolSTR1
+        /// </summary>
+        [DataMember]
+        public string BUZAI2_Symbol_STR1 { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int DISP_NO { get; set; }
+
+        /// <summary>
+        /// Denshikeisansho区分
+        /// </summary>
+        [DataMember]
+        public int DenshikeisanshoKbn { get; set; }
+
+        /// <summary>
+        /// EDITKOMOKUコード
+        /// </summary>
+        [DataMember]
+        public string EDIT_KOMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 業者BANGO
+        /// </summary>
+        [DataMember]
+        public string GYOSHA_BANGO { get; set; }
+
+        /// <summary>
+        /// 業者TN
+        /// </summary>
+        [DataMember]
+        public decimal? GYOSHA_TN { get; set; }
+
+        /// <summary>
+        /// GYOSHUコード
+        /// </summary>
+        [DataMember]
+        public string GYOSHU_CD { get; set; }
+
+        /// <summary>
+        /// GYOSHUNo
+        /// </summary>
+        [DataMember]
+        public int? GYOSHU_NO { get; set; }
+
+        /// <summary>
+        /// GSYURUIKETA2
+        /// </summary>
+        [DataMember]
+        public int G_SYURUI_KETA2 { get; set; }
+
+        /// <summary>
+        /// HAIJOフラグ
+        /// </summary>
+        [DataMember]
+        public bool? HAIJO_FLG { get; set; }
+
+        /// <summary>
+        /// 変更10区分
+        /// </summary>
+        [DataMember]
+        public string HENKO_10_KBN { get; set; }
+
+        /// <summary>
+        /// 変更1区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_1_KBN { get; set; }
+
+        /// <summary>
+        /// 変更2区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_2_KBN { get; set; }
+
+        /// <summary>
+        /// 変更3区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_3_KBN { get; set; }
+
+        /// <summary>
+        /// 変更4区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_4_KBN { get; set; }
+
+        /// <summary>
+        /// 変更5区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_5_KBN { get; set; }
+
+        /// <summary>
+        /// 変更6区分
+        /// </summary>
+        [DataMember]
+        public int? HENKO_6_KBN { get; set; }
+
+        /// <summary>
+        /// 変更7区分
+        /// </summary>
+        [DataMember]
+        public string HENKO_7_KBN { get; set; }
+
+        /// <summary>
+        /// 変更8区分
+        /// </summary>
+        [DataMember]
+        public string HENKO_8_KBN { get; set; }
+
+        /// <summary>
+        /// 変更9区分
+        /// </summary>
+        [DataMember]
+        public string HENKO_9_KBN { get; set; }
+
+        /// <summary>
+        /// HOKYURT
+        /// </summary>
+        [DataMember]
+        public decimal? HOKYU_RT { get; set; }
+
+        /// <summary>
+        /// HOTHER明細No
+        /// </summary>
+        [DataMember]
+        public int? H_OTHER_MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// IKATSUNEBIKIWARIHURIフラグ
+        /// </summary>
+        [DataMember]
+        public bool IKATSUNEBIKIWARIHURI_FLG { get; set; }
+
+        /// <summary>
+        /// JUZOKUGYOSU
+        /// </summary>
+        [DataMember]
+        public int JUZOKU_GYOSU { get; set; }
+
+        /// <summary>
+        /// KAIHENKB
+        /// </summary>
+        [DataMember]
+        public string KAIHEN_KB { get; set; }
+
+        /// <summary>
+        /// KANKEIGIRIフラグ
+        /// </summary>
+        [DataMember]
+        public bool? KANKEIGIRI_FLG { get; set; }
+
+        /// <summary>
+        /// 仮明細No
+        /// </summary>
+        [DataMember]
+        public long? KARI_MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// KEIHIKOMITN
+        /// </summary>
+        [DataMember]
+        public decimal? KEIHIKOMI_TN { get; set; }
+
+        /// <summary>
+        /// 経費RT
+        /// </summary>
+        [DataMember]
+        public decimal? KEIHI_RT { get; set; }
+
+        /// <summary>
+        /// KIBOKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? KIBO_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// KIBOTN
+        /// </summary>
+        [DataMember]
+        public decimal? KIBO_TN { get; set; }
+
+        /// <summary>
+        /// KIGO名称
+        /// </summary>
+        [DataMember]
+        public string KIGO_NM { get; set; }
+
+        /// <summary>
+        /// 金額TAISHOGAIBUGAKARIKEISU
+        /// </summary>
+        [DataMember]
+        public decimal? KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get; set; }
+
+        /// <summary>
+        /// 金額TAISHOGAIコード
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_TAISHOGAI_CD { get; set; }
+
+        /// <summary>
+        /// 金額TAISHOGAI名称
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_TAISHOGAI_NM { get; set; }
+
+        /// <summary>
+        /// 工費名称コード
+        /// </summary>
+        [DataMember]
+        public string KOHI_MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 工費摘要コード
+        /// </summary>
+        [DataMember]
+        public string KOHI_TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// KOJISHUID
+        /// </summary>
+        [DataMember]
+        public string KOJISHU_ID { get; set; }
+
+        /// <summary>
+        /// KOSU種別コード
+        /// </summary>
+        [DataMember]
+        public string KOSU_SHUBETSU_CD { get; set; }
+
+        /// <summary>
+        /// KOSU種別名称
+        /// </summary>
+        [DataMember]
+        public string KOSU_SHUBETSU_NM { get; set; }
+
+        /// <summary>
+        /// 明細備考
+        /// </summary>
+        [DataMember]
+        public string MEISAI_BIKO { get; set; }
+
+        /// <summary>
+        /// 明細DETAILNo
+        /// </summary>
+        [DataMember]
+        public int MEISAI_DETAIL_NO { get; set; }
+
+        /// <summary>
+        /// 明細GYONo
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_GYO_NO { get; set; }
+
+        /// <summary>
+        /// 明細ID
+        /// </summary>
+        [DataMember]
+        public string MEISAI_ID { get; set; }
+
+        /// <summary>
+        /// 明細KG
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_KG { get; set; }
+
+        /// <summary>
+        /// 明細KINUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_KIN_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細KINUCHI区分名称
+        /// </summary>
+        [DataMember]
+        public string MEISAI_KIN_UCHI_KBN_NM { get; set; }
+
+        /// <summary>
+        /// 明細名称
+        /// </summary>
+        [DataMember]
+        public string MEISAI_NM { get; set; }
+
+        /// <summary>
+        /// 明細名称RENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_NM_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// 明細SU
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_SU { get; set; }
+
+        /// <summary>
+        /// 明細SUKEISANSHIKI
+        /// </summary>
+        [DataMember]
+        public string MEISAI_SU_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 明細SURENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_SU_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細SURT
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_SU_RT { get; set; }
+
+        /// <summary>
+        /// 明細SUSHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_SU_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 明細SUUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_SU_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細SUUCHI区分名称
+        /// </summary>
+        [DataMember]
+        public string MEISAI_SU_UCHI_KBN_NM { get; set; }
+
+        /// <summary>
+        /// 明細単位RENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_TANI_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細TEKIRENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_TEKI_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細TN
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_TN { get; set; }
+
+        /// <summary>
+        /// 明細TNKEISANSHIKI
+        /// </summary>
+        [DataMember]
+        public string MEISAI_TN_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 明細TNRENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_TN_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細TNSHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_TN_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 名称コード部材
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD_BUZAI { get; set; }
+
+        /// <summary>
+        /// MEI名称COLOR
+        /// </summary>
+        [DataMember]
+        public int? MEI_MEISHO_COLOR { get; set; }
+
+        /// <summary>
+        /// MEI数量COLOR
+        /// </summary>
+        [DataMember]
+        public int? MEI_SURYO_COLOR { get; set; }
+
+        /// <summary>
+        /// MEI摘要COLOR
+        /// </summary>
+        [DataMember]
+        public int? MEI_TEKIYO_COLOR { get; set; }
+
+        /// <summary>
+        /// MEITNKOTEIフラグ
+        /// </summary>
+        [DataMember]
+        public string MEI_TN_KOTEI_FLG { get; set; }
+
+        /// <summary>
+        /// 見積COMMENT
+        /// </summary>
+        [DataMember]
+        public object MITSUMORI_COMMENT { get; set; }
+
+        /// <summary>
+        /// MOKUHYOKG
+        /// </summary>
+        [DataMember]
+        public decimal? MOKUHYO_KG { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 名称コードSplit区分
+        /// </summary>
+        [DataMember]
+        public int MeishoCodeSplitKbn { get; set; }
+
+        /// <summary>
+        /// 値引KG
+        /// </summary>
+        [DataMember]
+        public decimal? NEBIKI_KG { get; set; }
+
+        /// <summary>
+        /// 名称
+        /// </summary>
+        [DataMember]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// SATEIKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? SATEI_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// SATEITN
+        /// </summary>
+        [DataMember]
+        public decimal? SATEI_TN { get; set; }
+
+        /// <summary>
+        /// SATEITN端数調整コード
+        /// </summary>
+        [DataMember]
+        public string SATEI_TN_HASU_CHOSEI_CD { get; set; }
+
+        /// <summary>
+        /// SEQ
+        /// </summary>
+        [DataMember]
+        public string SEQ { get; set; }
+
+        /// <summary>
+        /// SERIALNo
+        /// </summary>
+        [DataMember]
+        public int? SERIAL_NO { get; set; }
+
+        /// <summary>
+        /// 下SUMKG
+        /// </summary>
+        [DataMember]
+        public decimal? SHITA_SUM_KG { get; set; }
+
+        /// <summary>
+        /// SU変更RT
+        /// </summary>
+        [DataMember]
+        public string SU_HENKO_RT { get; set; }
+
+        /// <summary>
+        /// SU変更選択フラグ
+        /// </summary>
+        [DataMember]
+        public bool? SU_HENKO_SENTAKU_FLG { get; set; }
+
+        /// <summary>
+        /// 単位コード
+        /// </summary>
+        [DataMember]
+        public string TANI_CD { get; set; }
+
+        /// <summary>
+        /// 単位名称
+        /// </summary>
+        [DataMember]
+        public string TANI_NM { get; set; }
+
+        /// <summary>
+        /// 単位SU
+        /// </summary>
+        [DataMember]
+        public string TANI_SU { get; set; }
+
+        /// <summary>
+        /// TEIKART
+        /// </summary>
+        [DataMember]
+        public decimal? TEIKA_RT { get; set; }
+
+        /// <summary>
+        /// 摘要KAISHI区分
+        /// </summary>
+        [DataMember]
+        public int? TEKIYO_KAISHI_KBN { get; set; }
+
+        /// <summary>
+        /// TNKAKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? TNKA_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// TN変更RT
+        /// </summary>
+        [DataMember]
+        public string TN_HENKO_RT { get; set; }
+
+        /// <summary>
+        /// TN変更選択フラグ
+        /// </summary>
+        [DataMember]
+        public bool? TN_HENKO_SENTAKU_FLG { get; set; }
+
+        /// <summary>
+        /// TONAIOKUNo
+        /// </summary>
+        [DataMember]
+        public int? TONAI_OKU_NO { get; set; }
+
+        /// <summary>
+        /// TORIKOMI備考2
+        /// </summary>
+        [DataMember]
+        public string TORIKOMI_BIKO_2 { get; set; }
+
+        /// <summary>
+        /// TORIKOMI備考3
+        /// </summary>
+        [DataMember]
+        public string TORIKOMI_BIKO_3 { get; set; }
+
+        /// <summary>
+        /// TORIKOMIBUGAKARI
+        /// </summary>
+        [DataMember]
+        public string TORIKOMI_BUGAKARI { get; set; }
+
+        /// <summary>
+        /// TORIKOMIKOSU種別コード
+        /// </summary>
+        [DataMember]
+        public string TORIKOMI_KOSU_SHUBETSU_CD { get; set; }
+
+        /// <summary>
+        /// TORIKOMITEI掛率コード
+        /// </summary>
+        [DataMember]
+        public decimal? TORIKOMI_TEI_KAKERITSU_CD { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+
+        /// <summary>
+        /// UPDATE単価
+        /// </summary>
+        [DataMember]
+        public string UPDATE_TANKA { get; set; }
+
+        /// <summary>
+        /// ユーザーLASTTS
+        /// </summary>
+        [DataMember]
+        public DateTime USER_LAST_TS { get; set; }
+
+        /// <summary>
+        /// Value
+        /// </summary>
+        [DataMember]
+        public string Value { get; set; }
+
+        /// <summary>
+        /// ZEIGAKUKG
+        /// </summary>
+        [DataMember]
+        public decimal? ZEIGAKU_KG { get; set; }
+
+        /// <summary>
+        /// ZEIRITSU区分
+        /// </summary>
+        [DataMember]
+        public decimal? ZEIRITSU_KBN { get; set; }
+
+        /// <summary>
+        /// ZENKAIKINUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? ZENKAI_KIN_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOMeisaiDetail()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOMeisaiDetail(UdtIOMeisaiDetail source)
+        {
+            this.BESHI_BUNBO_SHOSU = source.BESHI_BUNBO_SHOSU;
+            this.BESHI_BUNBO_TANI_SU = source.BESHI_BUNBO_TANI_SU;
+            this.BUGAKARI = source.BUGAKARI;
+            this.BUGAKARI_KEISANSHIKI = source.BUGAKARI_KEISANSHIKI;
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.BUZAI1_Symbol_STR1 = source.BUZAI1_Symbol_STR1;
+            this.BUZAI2_Symbol_STR1 = source.BUZAI2_Symbol_STR1;
+            this.CREATE_DT = source.CREATE_DT;
+            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
+            this.CREATE_PG = source.CREATE_PG;
+            this.DISP_NO = source.DISP_NO;
+            this.DenshikeisanshoKbn = source.DenshikeisanshoKbn;
+            this.EDIT_KOMOKU_CD = source.EDIT_KOMOKU_CD;
+            this.GYOSHA_BANGO = source.GYOSHA_BANGO;
+            this.GYOSHA_TN = source.GYOSHA_TN;
+            this.GYOSHU_CD = source.GYOSHU_CD;
+            this.GYOSHU_NO = source.GYOSHU_NO;
+            this.G_SYURUI_KETA2 = source.G_SYURUI_KETA2;
+            this.HAIJO_FLG = source.HAIJO_FLG;
+            this.HENKO_10_KBN = source.HENKO_10_KBN;
+            this.HENKO_1_KBN = source.HENKO_1_KBN;
+            this.HENKO_2_KBN = source.HENKO_2_KBN;
+            this.HENKO_3_KBN = source.HENKO_3_KBN;
+            this.HENKO_4_KBN = source.HENKO_4_KBN;
+            this.HENKO_5_KBN = source.HENKO_5_KBN;
+            this.HENKO_6_KBN = source.HENKO_6_KBN;
+            this.HENKO_7_KBN = source.HENKO_7_KBN;
+            this.HENKO_8_KBN = source.HENKO_8_KBN;
+            this.HENKO_9_KBN = source.HENKO_9_KBN;
+            this.HOKYU_RT = source.HOKYU_RT;
+            this.H_OTHER_MEISAI_NO = source.H_OTHER_MEISAI_NO;
+            this.IKATSUNEBIKIWARIHURI_FLG = source.IKATSUNEBIKIWARIHURI_FLG;
+            this.JUZOKU_GYOSU = source.JUZOKU_GYOSU;
+            this.KAIHEN_KB = source.KAIHEN_KB;
+            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
+            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
+            this.KEIHIKOMI_TN = source.KEIHIKOMI_TN;
+            this.KEIHI_RT = source.KEIHI_RT;
+            this.KIBO_KAKE_RT = source.KIBO_KAKE_RT;
+            this.KIBO_TN = source.KIBO_TN;
+            this.KIGO_NM = source.KIGO_NM;
+            this.KINGAKU_TAISHOGAI_BUGAKARI_KEISU = source.KINGAKU_TAISHOGAI_BUGAKARI_KEISU;
+            this.KINGAKU_TAISHOGAI_CD = source.KINGAKU_TAISHOGAI_CD;
+            this.KINGAKU_TAISHOGAI_NM = source.KINGAKU_TAISHOGAI_NM;
+            this.KOHI_MEISHO_CD = source.KOHI_MEISHO_CD;
+            this.KOHI_TEKIYO_CD = source.KOHI_TEKIYO_CD;
+            this.KOJISHU_ID = source.KOJISHU_ID;
+            this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
+            this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
+            this.MEISAI_BIKO = source.MEISAI_BIKO;
+            this.MEISAI_DETAIL_NO = source.MEISAI_DETAIL_NO;
+            this.MEISAI_GYO_NO = source.MEISAI_GYO_NO;
+            this.MEISAI_ID = source.MEISAI_ID;
+            this.MEISAI_KG = source.MEISAI_KG;
+            this.MEISAI_KIN_UCHI_KBN = source.MEISAI_KIN_UCHI_KBN;
+            this.MEISAI_KIN_UCHI_KBN_NM = source.MEISAI_KIN_UCHI_KBN_NM;
+            this.MEISAI_NM = source.MEISAI_NM;
+            this.MEISAI_NM_RENDO_MOTO_TEI_KBN = source.MEISAI_NM_RENDO_MOTO_TEI_KBN;
+            this.MEISAI_NO = source.MEISAI_NO;
+            this.MEISAI_SU = source.MEISAI_SU;
+            this.MEISAI_SU_KEISANSHIKI = source.MEISAI_SU_KEISANSHIKI;
+            this.MEISAI_SU_RENDO_MOTO_TEI_KBN = source.MEISAI_SU_RENDO_MOTO_TEI_KBN;
+            this.MEISAI_SU_RT = source.MEISAI_SU_RT;
+            this.MEISAI_SU_SHOSU_KETA = source.MEISAI_SU_SHOSU_KETA;
+            this.MEISAI_SU_UCHI_KBN = source.MEISAI_SU_UCHI_KBN;
+            this.MEISAI_SU_UCHI_KBN_NM = source.MEISAI_SU_UCHI_KBN_NM;
+            this.MEISAI_TANI_RENDO_MOTO_TEI_KBN = source.MEISAI_TANI_RENDO_MOTO_TEI_KBN;
+            this.MEISAI_TEKI_RENDO_MOTO_TEI_KBN = source.MEISAI_TEKI_RENDO_MOTO_TEI_KBN;
+            this.MEISAI_TN = source.MEISAI_TN;
+            this.MEISAI_TN_KEISANSHIKI = source.MEISAI_TN_KEISANSHIKI;
+            this.MEISAI_TN_RENDO_MOTO_TEI_KBN = source.MEISAI_TN_RENDO_MOTO_TEI_KBN;
+            this.MEISAI_TN_SHOSU_KETA = source.MEISAI_TN_SHOSU_KETA;
+            this.MEISHO_CD = source.MEISHO_CD;
+            this.MEISHO_CD_BUZAI = source.MEISHO_CD_BUZAI;
+            this.MEI_MEISHO_COLOR = source.MEI_MEISHO_COLOR;
+            this.MEI_SURYO_COLOR = source.MEI_SURYO_COLOR;
+            this.MEI_TEKIYO_COLOR = source.MEI_TEKIYO_COLOR;
+            this.MEI_TN_KOTEI_FLG = source.MEI_TN_KOTEI_FLG;
+            this.MITSUMORI_COMMENT = source.MITSUMORI_COMMENT;
+            this.MOKUHYO_KG = source.MOKUHYO_KG;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.MeishoCodeSplitKbn = source.MeishoCodeSplitKbn;
+            this.NEBIKI_KG = source.NEBIKI_KG;
+            this.Name = source.Name;
+            this.SATEI_KAKE_RT = source.SATEI_KAKE_RT;
+            this.SATEI_TN = source.SATEI_TN;
+            this.SATEI_TN_HASU_CHOSEI_CD = source.SATEI_TN_HASU_CHOSEI_CD;
+            this.SEQ = source.SEQ;
+            this.SERIAL_NO = source.SERIAL_NO;
+            this.SHITA_SUM_KG = source.SHITA_SUM_KG;
+            this.SU_HENKO_RT = source.SU_HENKO_RT;
+            this.SU_HENKO_SENTAKU_FLG = source.SU_HENKO_SENTAKU_FLG;
+            this.TANI_CD = source.TANI_CD;
+            this.TANI_NM = source.TANI_NM;
+            this.TANI_SU = source.TANI_SU;
+            this.TEIKA_RT = source.TEIKA_RT;
+            this.TEKIYO_KAISHI_KBN = source.TEKIYO_KAISHI_KBN;
+            this.TNKA_KAKE_RT = source.TNKA_KAKE_RT;
+            this.TN_HENKO_RT = source.TN_HENKO_RT;
+            this.TN_HENKO_SENTAKU_FLG = source.TN_HENKO_SENTAKU_FLG;
+            this.TONAI_OKU_NO = source.TONAI_OKU_NO;
+            this.TORIKOMI_BIKO_2 = source.TORIKOMI_BIKO_2;
+            this.TORIKOMI_BIKO_3 = source.TORIKOMI_BIKO_3;
+            this.TORIKOMI_BUGAKARI = source.TORIKOMI_BUGAKARI;
+            this.TORIKOMI_KOSU_SHUBETSU_CD = source.TORIKOMI_KOSU_SHUBETSU_CD;
+            this.TORIKOMI_TEI_KAKERITSU_CD = source.TORIKOMI_TEI_KAKERITSU_CD;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.UPDATE_DT = source.UPDATE_DT;
+            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
+            this.UPDATE_PG = source.UPDATE_PG;
+            this.UPDATE_TANKA = source.UPDATE_TANKA;
+            this.USER_LAST_TS = source.USER_LAST_TS;
+            this.Value = source.Value;
+            this.ZEIGAKU_KG = source.ZEIGAKU_KG;
+            this.ZEIRITSU_KBN = source.ZEIRITSU_KBN;
+            this.ZENKAI_KIN_UCHI_KBN = source.ZENKAI_KIN_UCHI_KBN;
+        }
+    }
+}

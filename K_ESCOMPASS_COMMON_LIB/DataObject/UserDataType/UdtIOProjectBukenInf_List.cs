@@ -1,0 +1,312 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IOプロジェクト物件Inf一覧
+    /// </summary>
+    [DataContract]
+    public class UdtIOProjectBukenInf_List : UdtIOProjectBukenInf
+    {
+        /// <summary>
+        /// 物件KAITEINo
+        /// </summary>
+        [DataMember]
+        public string BUKEN_KAITEI_NO { get; set; }
+
+        /// <summary>
+        /// 物件TANTOBUSHO
+        /// </summary>
+        [DataMember]
+        public string BUKEN_TANTOBUSHO { get; set; }
+
+        /// <summary>
+        /// 物件TANTOBUSHOコード
+        /// </summary>
+        [DataMember]
+        public string BUKEN_TANTOBUSHO_CD { get; set; }
+
+        /// <summary>
+        /// 物件TANTOSHAコード
+        /// </summary>
+        [DataMember]
+        public string BUKEN_TANTOSHA_CD { get; set; }
+
+        /// <summary>
+        /// 物件UPDATEYMDHMS
+        /// </summary>
+        [DataMember]
+        public string BUKEN_UPDATE_YMDHMS { get; set; }
+
+        /// <summary>
+        /// CHOKUZENEDITST
+        /// </summary>
+        [DataMember]
+        public int? CHOKUZEN_EDIT_ST { get; set; }
+
+        /// <summary>
+        /// CHOKUZENEDITユーザー
+        /// </summary>
+        [DataMember]
+        public string CHOKUZEN_EDIT_USER { get; set; }
+
+        /// <summary>
+        /// COLOR
+        /// </summary>
+        [DataMember]
+        public int? COLOR { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// EDITST
+        /// </summary>
+        [DataMember]
+        public int? EDIT_ST { get; set; }
+
+        /// <summary>
+        /// ENDPOINTID
+        /// </summary>
+        [DataMember]
+        public string ENDPOINT_ID { get; set; }
+
+        /// <summary>
+        /// EXECINFO
+        /// </summary>
+        [DataMember]
+        public string EXEC_INFO { get; set; }
+
+        /// <summary>
+        /// HEYAKOSHITSU名称
+        /// </summary>
+        [DataMember]
+        public string HEYA_KOSHITSU_NM { get; set; }
+
+        /// <summary>
+        /// HEYANo
+        /// </summary>
+        [DataMember]
+        public int? HEYA_NO { get; set; }
+
+        /// <summary>
+        /// IsSelected
+        /// </summary>
+        [DataMember]
+        public bool IsSelected { get; set; }
+
+        /// <summary>
+        /// 鑑DAT
+        /// </summary>
+        [DataMember]
+        public string KAGAMI_DAT { get; set; }
+
+        /// <summary>
+        /// 鑑LOADCNT
+        /// </summary>
+        [DataMember]
+        public int? KAGAMI_LOAD_CNT { get; set; }
+
+        /// <summary>
+        /// 鑑TSUBO単価
+        /// </summary>
+        [DataMember]
+        public decimal? KAGAMI_TSUBO_TANKA { get; set; }
+
+        /// <summary>
+        /// 鑑ZEUIKOCNT
+        /// </summary>
+        [DataMember]
+        public int? KAGAMI_ZEUIKO_CNT { get; set; }
+
+        /// <summary>
+        /// 管理No
+        /// </summary>
+        [DataMember]
+        public string KANRI_NO { get; set; }
+
+        /// <summary>
+        /// KENSAコード
+        /// </summary>
+        [DataMember]
+        public string KENSA_CD { get; set; }
+
+        /// <summary>
+        /// KIKANSHURYODT
+        /// </summary>
+        [DataMember]
+        public DateTime? KIKAN_SHURYO_DT { get; set; }
+
+        /// <summary>
+        /// KOSHITSU
+        /// </summary>
+        [DataMember]
+        public string KOSHITSU { get; set; }
+
+        /// <summary>
+        /// LAST物件KAITEINo
+        /// </summary>
+        [DataMember]
+        public string LAST_BUKEN_KAITEI_NO { get; set; }
+
+        /// <summary>
+        /// 見積ICONPATH
+        /// </summary>
+        [DataMember]
+        public string MITSUMORI_ICON_PATH { get; set; }
+
+        /// <summary>
+        /// NENDO
+        /// </summary>
+        [DataMember]
+        public string NENDO { get; set; }
+
+        /// <summary>
+        /// NOTIFIABLEFLAG
+        /// </summary>
+        [DataMember]
+        public bool NOTIFIABLE_FLAG { get; set; }
+
+        /// <summary>
+        /// プロジェクトCOLOR
+        /// </summary>
+        [DataMember]
+        public int PROJECT_COLOR { get; set; }
+
+        /// <summary>
+        /// プロジェクト名称
+        /// </summary>
+        [DataMember]
+        public string PROJECT_NAME { get; set; }
+
+        /// <summary>
+        /// プロジェクト親区分
+        /// </summary>
+        [DataMember]
+        public string PROJECT_OYA_KBN { get; set; }
+
+        /// <summary>
+        /// READONLYフラグ
+        /// </summary>
+        [DataMember]
+        public int? READ_ONLY_FLG { get; set; }
+
+        /// <summary>
+        /// RECORDCOLOR
+        /// </summary>
+        [DataMember]
+        public int? RECORD_COLOR { get; set; }
+
+        /// <summary>
+        /// RIREKIプロジェクトNo
+        /// </summary>
+        [DataMember]
+        public int? RIREKI_PROJECT_NO { get; set; }
+
+        /// <summary>
+        /// ROUTEコード
+        /// </summary>
+        [DataMember]
+        public string ROUTE_CD { get; set; }
+
+        /// <summary>
+        /// SAGYOステータスコード
+        /// </summary>
+        [DataMember]
+        public string SAGYO_STATUS_CD { get; set; }
+
+        /// <summary>
+        /// SAGYOステータスIMG
+        /// </summary>
+        [DataMember]
+        public string SAGYO_STATUS_IMG { get; set; }
+
+        /// <summary>
+        /// SEARCHKEKAフラグ
+        /// </summary>
+        [DataMember]
+        public bool SEARCH_KEKA_FLG { get; set; }
+
+        /// <summary>
+        /// SEIDOコード
+        /// </summary>
+        [DataMember]
+        public string SEIDO_CD { get; set; }
+
+        /// <summary>
+        /// 支店物件コード
+        /// </summary>
+        [DataMember]
+        public string SHITEN_BUKEN_CD { get; set; }
+
+        /// <summary>
+        /// SOKATSUKOJIKAKAKUNYURYOKU区分
+        /// </summary>
+        [DataMember]
+        public decimal? SOKATSU_KOJIKAKAKU_NYURYOKU_KBN { get; set; }
+
+        /// <summary>
+        /// SOKATSUSONOTAYOBIMIDASHI3
+        /// </summary>
+        [DataMember]
+        public string SOKATSU_SONOTA_YOBI_MIDASHI_3 { get; set; }
+
+        /// <summary>
+        /// SOKATSUSONOTAYOBIMIDASHI4
+        /// </summary>
+        [DataMember]
+        public string SOKATSU_SONOTA_YOBI_MIDASHI_4 { get; set; }
+
+        /// <summary>
+        /// SUBDATA
+        /// </summary>
+        [DataMember]
+        public string SUB_DATA { get; set; }
+
+        /// <summary>
+        /// TATEMONO名称
+        /// </summary>
+        [DataMember]
+        public string TATEMONO_NM { get; set; }
+
+        /// <summary>
+        /// Table0
+        /// </summary>
+        [DataMember]
+        public int Table0 { get; set; }
+
+        /// <summary>
+        /// Table1
+        /// </summary>
+        [DataMember]
+        public string Table1 { get; set; }
+
+        /// <summary>
+        /// UPDATEユーザーコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_USER_CD { get; set; }
+
+        /// <summary>
+        /// URIAGENo
+        /// </summary>
+        [DataMember]
+        public string URIAGE_NO { get; set; }
+
+        /// <summary>
+        /// USELOGINID
+        /// </summary>
+        [DataMember]
+        public string USE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// raw
+        /// </summary>
+        [DataMember]
+        public string raw { get; set; }
+    }
+}

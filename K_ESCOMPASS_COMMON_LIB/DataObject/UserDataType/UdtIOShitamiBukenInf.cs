@@ -1,0 +1,42 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IOShitami物件Inf
+    /// </summary>
+    [DataContract]
+    public class UdtIOShitamiBukenInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件名称
+        /// </summary>
+        [DataMember]
+        public string BUKEN_NM { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CHECKED
+        /// </summary>
+        [DataMember]
+        public bool CHECKED { get; set; }
+
+        /// <summary>
+        /// MITSUMORICODETXT
+        /// </summary>
+        [DataMember]
+        public string MITSUMORICODE_TXT { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+    }
+}

@@ -1,0 +1,525 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO内訳Detail
+    /// </summary>
+    [DataContract]
+    public class UdtIOUchiwakeDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件ID
+        /// </summary>
+        [DataMember]
+        public string BUKEN_ID { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// COST区分
+        /// </summary>
+        [DataMember]
+        public string COST_KBN { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// DETAIL区分
+        /// </summary>
+        [DataMember]
+        public int DETAIL_KBN { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// Display一覧
+        /// </summary>
+        [DataMember]
+        public string DisplayList { get; set; }
+
+        /// <summary>
+        /// GUIDSEQNo
+        /// </summary>
+        [DataMember]
+        public int? GUID_SEQ_NO { get; set; }
+
+        /// <summary>
+        /// GYONo
+        /// </summary>
+        [DataMember]
+        public int? GYO_NO { get; set; }
+
+        /// <summary>
+        /// HAIJOフラグ
+        /// </summary>
+        [DataMember]
+        public bool? HAIJO_FLG { get; set; }
+
+        /// <summary>
+        /// HANBAI管理区分
+        /// </summary>
+        [DataMember]
+        public string HANBAI_KANRI_KBN { get; set; }
+
+        /// <summary>
+        /// JUZOKUGYOSU
+        /// </summary>
+        [DataMember]
+        public int JUZOKU_GYOSU { get; set; }
+
+        /// <summary>
+        /// KANKEIGIRIフラグ
+        /// </summary>
+        [DataMember]
+        public bool? KANKEIGIRI_FLG { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// KEISAN経費RT
+        /// </summary>
+        [DataMember]
+        public decimal? KEISAN_KEIHI_RT { get; set; }
+
+        /// <summary>
+        /// キーNARABIJUN
+        /// </summary>
+        [DataMember]
+        public string KEY_NARABIJUN { get; set; }
+
+        /// <summary>
+        /// KIGO名称
+        /// </summary>
+        [DataMember]
+        public string KIGO_NM { get; set; }
+
+        /// <summary>
+        /// KIHON内訳No
+        /// </summary>
+        [DataMember]
+        public long? KIHON_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// MOKUHYOKG
+        /// </summary>
+        [DataMember]
+        public decimal? MOKUHYO_KG { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 値引KG
+        /// </summary>
+        [DataMember]
+        public decimal? NEBIKI_KG { get; set; }
+
+        /// <summary>
+        /// 名称
+        /// </summary>
+        [DataMember]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// READURI原価区分
+        /// </summary>
+        [DataMember]
+        public string READ_URI_GENKA_KBN { get; set; }
+
+        /// <summary>
+        /// REF仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? REF_KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// REF内訳No
+        /// </summary>
+        [DataMember]
+        public long? REF_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 下SUMKG
+        /// </summary>
+        [DataMember]
+        public decimal? SHITA_SUM_KG { get; set; }
+
+        /// <summary>
+        /// SU変更RT
+        /// </summary>
+        [DataMember]
+        public string SU_HENKO_RT { get; set; }
+
+        /// <summary>
+        /// SU変更選択フラグ
+        /// </summary>
+        [DataMember]
+        public string SU_HENKO_SENTAKU_FLG { get; set; }
+
+        /// <summary>
+        /// 単位コード
+        /// </summary>
+        [DataMember]
+        public string TANI_CD { get; set; }
+
+        /// <summary>
+        /// 単位名称
+        /// </summary>
+        [DataMember]
+        public string TANI_NM { get; set; }
+
+        /// <summary>
+        /// 摘要KAISHI区分
+        /// </summary>
+        [DataMember]
+        public int? TEKIYO_KAISHI_KBN { get; set; }
+
+        /// <summary>
+        /// TN変更RT
+        /// </summary>
+        [DataMember]
+        public string TN_HENKO_RT { get; set; }
+
+        /// <summary>
+        /// TN変更選択フラグ
+        /// </summary>
+        [DataMember]
+        public string TN_HENKO_SENTAKU_FLG { get; set; }
+
+        /// <summary>
+        /// 内訳備考
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_BIKO { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENT
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_COMMENT { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENT2
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_COMMENT_2 { get; set; }
+
+        /// <summary>
+        /// 内訳DETAILNo
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_DETAIL_NO { get; set; }
+
+        /// <summary>
+        /// 内訳KAISONo
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_KAISO_NO { get; set; }
+
+        /// <summary>
+        /// 内訳KG
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_KG { get; set; }
+
+        /// <summary>
+        /// 内訳KINUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_KIN_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+
+        /// <summary>
+        /// 内訳名称RENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_NM_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳種別区分名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SHUBETSU_KBN_NM { get; set; }
+
+        /// <summary>
+        /// 内訳SU
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_SU { get; set; }
+
+        /// <summary>
+        /// 内訳SUKEISANSHIKI
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SU_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 内訳SURENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳SURT
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_SU_RT { get; set; }
+
+        /// <summary>
+        /// 内訳SUSHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 内訳SUUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳SUUCHI区分名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SU_UCHI_KBN_NM { get; set; }
+
+        /// <summary>
+        /// 内訳単位RENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_TANI_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳摘要一覧
+        /// </summary>
+        [DataMember]
+        public IList<UdtIOUchiwakeTekiyo> UCHIWAKE_TEKIYO_LIST { get; set; }
+
+        /// <summary>
+        /// 内訳TEKIRENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_TEKI_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳TN
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_TN { get; set; }
+
+        /// <summary>
+        /// 内訳TNKEISANSHIKI
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_TN_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 内訳TNRENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_TN_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳TNRT
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_TN_RT { get; set; }
+
+        /// <summary>
+        /// 内訳TNSHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_TN_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 内訳WEBNo
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_WEB_NO { get; set; }
+
+        /// <summary>
+        /// UCHITNKOTEIフラグ
+        /// </summary>
+        [DataMember]
+        public string UCHI_TN_KOTEI_FLG { get; set; }
+
+        /// <summary>
+        /// UINAコード
+        /// </summary>
+        [DataMember]
+        public long? UINA_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+
+        /// <summary>
+        /// VIRTUAL行フラグ
+        /// </summary>
+        [DataMember]
+        public bool VIRTUAL_ROW_FLG { get; set; }
+
+        /// <summary>
+        /// WEBNo
+        /// </summary>
+        [DataMember]
+        public int? WEB_NO { get; set; }
+
+        /// <summary>
+        /// ZENKAIKINUCHI区分
+        /// </summary>
+        [DataMember]
+        public int? ZENKAI_KIN_UCHI_KBN { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOUchiwakeDetail()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOUchiwakeDetail(UdtIOUchiwakeDetail source)
+        {
+            this.BUKEN_ID = source.BUKEN_ID;
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.COST_KBN = source.COST_KBN;
+            this.CREATE_DT = source.CREATE_DT;
+            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
+            this.CREATE_PG = source.CREATE_PG;
+            this.DETAIL_KBN = source.DETAIL_KBN;
+            this.DISP_NO = source.DISP_NO;
+            this.DisplayList = source.DisplayList;
+            this.GUID_SEQ_NO = source.GUID_SEQ_NO;
+            this.GYO_NO = source.GYO_NO;
+            this.HAIJO_FLG = source.HAIJO_FLG;
+            this.HANBAI_KANRI_KBN = source.HANBAI_KANRI_KBN;
+            this.JUZOKU_GYOSU = source.JUZOKU_GYOSU;
+            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
+            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
+            this.KEISAN_KEIHI_RT = source.KEISAN_KEIHI_RT;
+            this.KEY_NARABIJUN = source.KEY_NARABIJUN;
+            this.KIGO_NM = source.KIGO_NM;
+            this.KIHON_UCHIWAKE_NO = source.KIHON_UCHIWAKE_NO;
+            this.MOKUHYO_KG = source.MOKUHYO_KG;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.NEBIKI_KG = source.NEBIKI_KG;
+            this.Name = source.Name;
+            this.READ_URI_GENKA_KBN = source.READ_URI_GENKA_KBN;
+            this.REF_KARI_UCHIWAKE_NO = source.REF_KARI_UCHIWAKE_NO;
+            this.REF_UCHIWAKE_NO = source.REF_UCHIWAKE_NO;
+            this.SHITA_SUM_KG = source.SHITA_SUM_KG;
+            this.SU_HENKO_RT = source.SU_HENKO_RT;
+            this.SU_HENKO_SENTAKU_FLG = source.SU_HENKO_SENTAKU_FLG;
+            this.TANI_CD = source.TANI_CD;
+            this.TANI_NM = source.TANI_NM;
+            this.TEKIYO_KAISHI_KBN = source.TEKIYO_KAISHI_KBN;
+            this.TN_HENKO_RT = source.TN_HENKO_RT;
+            this.TN_HENKO_SENTAKU_FLG = source.TN_HENKO_SENTAKU_FLG;
+            this.UCHIWAKE_BIKO = source.UCHIWAKE_BIKO;
+            this.UCHIWAKE_COMMENT = source.UCHIWAKE_COMMENT;
+            this.UCHIWAKE_COMMENT_2 = source.UCHIWAKE_COMMENT_2;
+            this.UCHIWAKE_DETAIL_NO = source.UCHIWAKE_DETAIL_NO;
+            this.UCHIWAKE_KAISO_NO = source.UCHIWAKE_KAISO_NO;
+            this.UCHIWAKE_KG = source.UCHIWAKE_KG;
+            this.UCHIWAKE_KIN_UCHI_KBN = source.UCHIWAKE_KIN_UCHI_KBN;
+            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
+            this.UCHIWAKE_NM_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_NM_RENDO_MOTO_TEI_KBN;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UCHIWAKE_SHUBETSU_KBN_NM = source.UCHIWAKE_SHUBETSU_KBN_NM;
+            this.UCHIWAKE_SU = source.UCHIWAKE_SU;
+            this.UCHIWAKE_SU_KEISANSHIKI = source.UCHIWAKE_SU_KEISANSHIKI;
+            this.UCHIWAKE_SU_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_SU_RENDO_MOTO_TEI_KBN;
+            this.UCHIWAKE_SU_RT = source.UCHIWAKE_SU_RT;
+            this.UCHIWAKE_SU_SHOSU_KETA = source.UCHIWAKE_SU_SHOSU_KETA;
+            this.UCHIWAKE_SU_UCHI_KBN = source.UCHIWAKE_SU_UCHI_KBN;
+            this.UCHIWAKE_SU_UCHI_KBN_NM = source.UCHIWAKE_SU_UCHI_KBN_NM;
+            this.UCHIWAKE_TANI_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TANI_RENDO_MOTO_TEI_KBN;
+            this.UCHIWAKE_TEKIYO_LIST = source.UCHIWAKE_TEKIYO_LIST;
+            this.UCHIWAKE_TEKI_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TEKI_RENDO_MOTO_TEI_KBN;
+            this.UCHIWAKE_TN = source.UCHIWAKE_TN;
+            this.UCHIWAKE_TN_KEISANSHIKI = source.UCHIWAKE_TN_KEISANSHIKI;
+            this.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN;
+            this.UCHIWAKE_TN_RT = source.UCHIWAKE_TN_RT;
+            this.UCHIWAKE_TN_SHOSU_KETA = source.UCHIWAKE_TN_SHOSU_KETA;
+            this.UCHIWAKE_WEB_NO = source.UCHIWAKE_WEB_NO;
+            this.UCHI_TN_KOTEI_FLG = source.UCHI_TN_KOTEI_FLG;
+            this.UINA_CD = source.UINA_CD;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.UPDATE_DT = source.UPDATE_DT;
+            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
+            this.UPDATE_PG = source.UPDATE_PG;
+            this.VIRTUAL_ROW_FLG = source.VIRTUAL_ROW_FLG;
+            this.WEB_NO = source.WEB_NO;
+            this.ZENKAI_KIN_UCHI_KBN = source.ZENKAI_KIN_UCHI_KBN;
+        }
+    }
+}

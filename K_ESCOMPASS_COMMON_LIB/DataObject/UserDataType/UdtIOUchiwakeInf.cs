@@ -1,0 +1,757 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO内訳Inf
+    /// </summary>
+    [DataContract]
+    public class UdtIOUchiwakeInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// BEFORE仮内訳No
+        /// </summary>
+        [DataMember]
+        public int? BEFORE_KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// BEFORE内訳No
+        /// </summary>
+        [DataMember]
+        public int? BEFORE_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// DENPYOID
+        /// </summary>
+        [DataMember]
+        public string DENPYO_ID { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// GAICHUフラグ
+        /// </summary>
+        [DataMember]
+        public bool? GAICHU_FLG { get; set; }
+
+        /// <summary>
+        /// GUIDSEQNo
+        /// </summary>
+        [DataMember]
+        public int? GUID_SEQ_NO { get; set; }
+
+        /// <summary>
+        /// HOKYURTUMUフラグ
+        /// </summary>
+        [DataMember]
+        public bool? HOKYU_RT_UMU_FLG { get; set; }
+
+        /// <summary>
+        /// KAHENキーURIAGEID
+        /// </summary>
+        [DataMember]
+        public string KAHEN_KEY_URIAGE_ID { get; set; }
+
+        /// <summary>
+        /// KAIPAGEフラグ
+        /// </summary>
+        [DataMember]
+        public bool? KAIPAGE_FLG { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 科目名称
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_NM { get; set; }
+
+        /// <summary>
+        /// KANKEIGIRIフラグ
+        /// </summary>
+        [DataMember]
+        public bool KANKEIGIRI_FLG { get; set; }
+
+        /// <summary>
+        /// KARAGYOフラグ
+        /// </summary>
+        [DataMember]
+        public bool? KARAGYO_FLG { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// KEISAN経費区分
+        /// </summary>
+        [DataMember]
+        public int? KEISAN_KEIHI_KBN { get; set; }
+
+        /// <summary>
+        /// 計コード
+        /// </summary>
+        [DataMember]
+        public string KEI_CD { get; set; }
+
+        /// <summary>
+        /// 計区分
+        /// </summary>
+        [DataMember]
+        public int? KEI_KBN { get; set; }
+
+        /// <summary>
+        /// 計区分名称
+        /// </summary>
+        [DataMember]
+        public string KEI_KBN_NM { get; set; }
+
+        /// <summary>
+        /// KIJUNSU
+        /// </summary>
+        [DataMember]
+        public string KIJUN_SU { get; set; }
+
+        /// <summary>
+        /// KIJUNSU表示フラグ
+        /// </summary>
+        [DataMember]
+        public bool KIJUN_SU_DISP_FLG { get; set; }
+
+        /// <summary>
+        /// KIJUNSU単位コード
+        /// </summary>
+        [DataMember]
+        public string KIJUN_SU_TANI_CD { get; set; }
+
+        /// <summary>
+        /// KIJUNSU単位名称
+        /// </summary>
+        [DataMember]
+        public string KIJUN_SU_TANI_NM { get; set; }
+
+        /// <summary>
+        /// 金額FMF
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_FM_F { get; set; }
+
+        /// <summary>
+        /// 金額FMF区分
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_FM_F_KBN { get; set; }
+
+        /// <summary>
+        /// 金額FMI区分
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_FM_I_KBN { get; set; }
+
+        /// <summary>
+        /// 金額FMU区分
+        /// </summary>
+        [DataMember]
+        public string KINGAKU_FM_U_KBN { get; set; }
+
+        /// <summary>
+        /// KYOURYOKUGYOUSHA名称
+        /// </summary>
+        [DataMember]
+        public string KYOURYOKU_GYOUSHA_NM { get; set; }
+
+        /// <summary>
+        /// KYOURYOKUGYOUSHANo
+        /// </summary>
+        [DataMember]
+        public int? KYOURYOKU_GYOUSHA_NO { get; set; }
+
+        /// <summary>
+        /// レベルNo
+        /// </summary>
+        [DataMember]
+        public int LEVEL_NO { get; set; }
+
+        /// <summary>
+        /// LOGINID
+        /// </summary>
+        [DataMember]
+        public string LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// 明細ID
+        /// </summary>
+        [DataMember]
+        public string MEISAI_ID { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public string MITSUMORI_NO { get; set; }
+
+        /// <summary>
+        /// 見積種別
+        /// </summary>
+        [DataMember]
+        public string MITSUMORI_SHUBETSU { get; set; }
+
+        /// <summary>
+        /// MOTO
+        /// </summary>
+        [DataMember]
+        public int MOTO { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// MainChuKomoku一覧
+        /// </summary>
+        [DataMember]
+        public string MainChuKomokuList { get; set; }
+
+        /// <summary>
+        /// 見積ShousaiDetail
+        /// </summary>
+        [DataMember]
+        public List<DObjMitsumoriShousaiDetail> MitsumoriShousaiDetail { get; set; }
+
+        /// <summary>
+        /// NOBEYUKAMENSEKI
+        /// </summary>
+        [DataMember]
+        public decimal? NOBEYUKA_MENSEKI { get; set; }
+
+        /// <summary>
+        /// OYAKAMOKUSARYO
+        /// </summary>
+        [DataMember]
+        public string OYAKAMOKU_SARYO { get; set; }
+
+        /// <summary>
+        /// 親仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? OYA_KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 親内訳No
+        /// </summary>
+        [DataMember]
+        public long? OYA_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// PRINTAUTOKIGOSKIPフラグ
+        /// </summary>
+        [DataMember]
+        public bool? PRINT_AUTOKIGO_SKIP_FLG { get; set; }
+
+        /// <summary>
+        /// PRTKINTOWARI区分
+        /// </summary>
+        [DataMember]
+        public string PRT_KINTOWARI_KBN { get; set; }
+
+        /// <summary>
+        /// REMARK摘要
+        /// </summary>
+        [DataMember]
+        public string REMARK_TEKIYO { get; set; }
+
+        /// <summary>
+        /// 労務単価RT
+        /// </summary>
+        [DataMember]
+        public int? ROMU_TANKA_RT { get; set; }
+
+        /// <summary>
+        /// SAGAKU
+        /// </summary>
+        [DataMember]
+        public decimal? SAGAKU { get; set; }
+
+        /// <summary>
+        /// 細目コード
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 細目名称
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_NM { get; set; }
+
+        /// <summary>
+        /// SAIHIHYOJIフラグ
+        /// </summary>
+        [DataMember]
+        public bool? SAI_HIHYOJI_FLG { get; set; }
+
+        /// <summary>
+        /// SEKOOPコード
+        /// </summary>
+        [DataMember]
+        public string SEKO_OP_CD { get; set; }
+
+        /// <summary>
+        /// SHOHIZEIフラグ
+        /// </summary>
+        [DataMember]
+        public bool? SHOHIZEI_FLG { get; set; }
+
+        /// <summary>
+        /// 集計範囲
+        /// </summary>
+        [DataMember]
+        public string SHUKEI_HANI { get; set; }
+
+        /// <summary>
+        /// 集計区分
+        /// </summary>
+        [DataMember]
+        public string SHUKEI_KBN { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 種目名称
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_NM { get; set; }
+
+        /// <summary>
+        /// SLEEVEUMUフラグ
+        /// </summary>
+        [DataMember]
+        public bool? SLEEVE_UMU_FLG { get; set; }
+
+        /// <summary>
+        /// SUCHI1
+        /// </summary>
+        [DataMember]
+        public string SUCHI_1 { get; set; }
+
+        /// <summary>
+        /// SUCHI2
+        /// </summary>
+        [DataMember]
+        public string SUCHI_2 { get; set; }
+
+        /// <summary>
+        /// SUCHI3
+        /// </summary>
+        [DataMember]
+        public string SUCHI_3 { get; set; }
+
+        /// <summary>
+        /// SUCHI4
+        /// </summary>
+        [DataMember]
+        public string SUCHI_4 { get; set; }
+
+        /// <summary>
+        /// SUCHI5
+        /// </summary>
+        [DataMember]
+        public string SUCHI_5 { get; set; }
+
+        /// <summary>
+        /// 数量KETA区分
+        /// </summary>
+        [DataMember]
+        public int? SURYO_KETA_KBN { get; set; }
+
+        /// <summary>
+        /// SYOKEI区分
+        /// </summary>
+        [DataMember]
+        public int? SYOKEI_KBN { get; set; }
+
+        /// <summary>
+        /// Seq
+        /// </summary>
+        [DataMember]
+        public string Seq { get; set; }
+
+        /// <summary>
+        /// SynoMex
+        /// </summary>
+        [DataMember]
+        public string SynoMex { get; set; }
+
+        /// <summary>
+        /// 単価SEQ
+        /// </summary>
+        [DataMember]
+        public decimal? TANKA_SEQ { get; set; }
+
+        /// <summary>
+        /// 内訳BANGO
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_BANGO { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENT
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_COMMENT { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENT2
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_COMMENT_2 { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENTCOLOR
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_COMMENT_COLOR { get; set; }
+
+        /// <summary>
+        /// 内訳COMMENTCOLOR2
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_COMMENT_COLOR_2 { get; set; }
+
+        /// <summary>
+        /// 内訳ID
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_ID { get; set; }
+
+        /// <summary>
+        /// 内訳KEISAN区分
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_KEISAN_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳KIN端数調整コード
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_KIN_HASU_CHOSEI_CD { get; set; }
+
+        /// <summary>
+        /// 内訳名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳SEQ
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SEQ { get; set; }
+
+        /// <summary>
+        /// 内訳SHIWAKE1
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SHIWAKE_1 { get; set; }
+
+        /// <summary>
+        /// 内訳SHIWAKE2
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SHIWAKE_2 { get; set; }
+
+        /// <summary>
+        /// 内訳種別区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SHUBETSU_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳種別区分名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SHUBETSU_KBN_NM { get; set; }
+
+        /// <summary>
+        /// 内訳SUMARUME区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_MARUME_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳SUMARUMESHOSUKETA区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳TN端数調整コード
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_TN_HASU_CHOSEI_CD { get; set; }
+
+        /// <summary>
+        /// 内訳ZOKUSEI区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_ZOKUSEI_KBN { get; set; }
+
+        /// <summary>
+        /// 内訳ZOKUSEI区分名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_ZOKUSEI_KBN_NM { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+
+        /// <summary>
+        /// ユーザーCODE1TXT
+        /// </summary>
+        [DataMember]
+        public string USER_CODE1_TXT { get; set; }
+
+        /// <summary>
+        /// ユーザーCODE2TXT
+        /// </summary>
+        [DataMember]
+        public string USER_CODE2_TXT { get; set; }
+
+        /// <summary>
+        /// ユーザーCODE3TXT
+        /// </summary>
+        [DataMember]
+        public string USER_CODE3_TXT { get; set; }
+
+        /// <summary>
+        /// ユーザーCODE4TXT
+        /// </summary>
+        [DataMember]
+        public string USER_CODE4_TXT { get; set; }
+
+        /// <summary>
+        /// ユーザーCODE5TXT
+        /// </summary>
+        [DataMember]
+        public string USER_CODE5_TXT { get; set; }
+
+        /// <summary>
+        /// 内訳DetailEdit
+        /// </summary>
+        [DataMember]
+        public UdtIOUchiwakeDetail UchiwakeDetailEdit { get; set; }
+
+        /// <summary>
+        /// 内訳Information
+        /// </summary>
+        [DataMember]
+        public DObjUchiwakeRec UchiwakeInformation { get; set; }
+
+        /// <summary>
+        /// VIRTUAL行フラグ
+        /// </summary>
+        [DataMember]
+        public bool? VIRTUAL_ROW_FLG { get; set; }
+
+        /// <summary>
+        /// YOBI2
+        /// </summary>
+        [DataMember]
+        public string YOBI_2 { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOUchiwakeInf()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOUchiwakeInf(UdtIOUchiwakeInf source)
+        {
+            this.BEFORE_KARI_UCHIWAKE_NO = source.BEFORE_KARI_UCHIWAKE_NO;
+            this.BEFORE_UCHIWAKE_NO = source.BEFORE_UCHIWAKE_NO;
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.CREATE_DT = source.CREATE_DT;
+            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
+            this.CREATE_PG = source.CREATE_PG;
+            this.DENPYO_ID = source.DENPYO_ID;
+            this.DISP_NO = source.DISP_NO;
+            this.GAICHU_FLG = source.GAICHU_FLG;
+            this.GUID_SEQ_NO = source.GUID_SEQ_NO;
+            this.HOKYU_RT_UMU_FLG = source.HOKYU_RT_UMU_FLG;
+            this.KAHEN_KEY_URIAGE_ID = source.KAHEN_KEY_URIAGE_ID;
+            this.KAIPAGE_FLG = source.KAIPAGE_FLG;
+            this.KAMOKU_CD = source.KAMOKU_CD;
+            this.KAMOKU_NM = source.KAMOKU_NM;
+            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
+            this.KARAGYO_FLG = source.KARAGYO_FLG;
+            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
+            this.KEISAN_KEIHI_KBN = source.KEISAN_KEIHI_KBN;
+            this.KEI_CD = source.KEI_CD;
+            this.KEI_KBN = source.KEI_KBN;
+            this.KEI_KBN_NM = source.KEI_KBN_NM;
+            this.KIJUN_SU = source.KIJUN_SU;
+            this.KIJUN_SU_DISP_FLG = source.KIJUN_SU_DISP_FLG;
+            this.KIJUN_SU_TANI_CD = source.KIJUN_SU_TANI_CD;
+            this.KIJUN_SU_TANI_NM = source.KIJUN_SU_TANI_NM;
+            this.KINGAKU_FM_F = source.KINGAKU_FM_F;
+            this.KINGAKU_FM_F_KBN = source.KINGAKU_FM_F_KBN;
+            this.KINGAKU_FM_I_KBN = source.KINGAKU_FM_I_KBN;
+            this.KINGAKU_FM_U_KBN = source.KINGAKU_FM_U_KBN;
+            this.KYOURYOKU_GYOUSHA_NM = source.KYOURYOKU_GYOUSHA_NM;
+            this.KYOURYOKU_GYOUSHA_NO = source.KYOURYOKU_GYOUSHA_NO;
+            this.LEVEL_NO = source.LEVEL_NO;
+            this.LOGIN_ID = source.LOGIN_ID;
+            this.MEISAI_ID = source.MEISAI_ID;
+            this.MEISAI_NO = source.MEISAI_NO;
+            this.MITSUMORI_NO = source.MITSUMORI_NO;
+            this.MITSUMORI_SHUBETSU = source.MITSUMORI_SHUBETSU;
+            this.MOTO = source.MOTO;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.MainChuKomokuList = source.MainChuKomokuList;
+            this.MitsumoriShousaiDetail = source.MitsumoriShousaiDetail;
+            this.NOBEYUKA_MENSEKI = source.NOBEYUKA_MENSEKI;
+            this.OYAKAMOKU_SARYO = source.OYAKAMOKU_SARYO;
+            this.OYA_KARI_UCHIWAKE_NO = source.OYA_KARI_UCHIWAKE_NO;
+            this.OYA_UCHIWAKE_NO = source.OYA_UCHIWAKE_NO;
+            this.PRINT_AUTOKIGO_SKIP_FLG = source.PRINT_AUTOKIGO_SKIP_FLG;
+            this.PRT_KINTOWARI_KBN = source.PRT_KINTOWARI_KBN;
+            this.REMARK_TEKIYO = source.REMARK_TEKIYO;
+            this.ROMU_TANKA_RT = source.ROMU_TANKA_RT;
+            this.SAGAKU = source.SAGAKU;
+            this.SAIMOKU_CD = source.SAIMOKU_CD;
+            this.SAIMOKU_NM = source.SAIMOKU_NM;
+            this.SAI_HIHYOJI_FLG = source.SAI_HIHYOJI_FLG;
+            this.SEKO_OP_CD = source.SEKO_OP_CD;
+            this.SHOHIZEI_FLG = source.SHOHIZEI_FLG;
+            this.SHUKEI_HANI = source.SHUKEI_HANI;
+            this.SHUKEI_KBN = source.SHUKEI_KBN;
+            this.SHUMOKU_CD = source.SHUMOKU_CD;
+            this.SHUMOKU_NM = source.SHUMOKU_NM;
+            this.SLEEVE_UMU_FLG = source.SLEEVE_UMU_FLG;
+            this.SUCHI_1 = source.SUCHI_1;
+            this.SUCHI_2 = source.SUCHI_2;
+            this.SUCHI_3 = source.SUCHI_3;
+            this.SUCHI_4 = source.SUCHI_4;
+            this.SUCHI_5 = source.SUCHI_5;
+            this.SURYO_KETA_KBN = source.SURYO_KETA_KBN;
+            this.SYOKEI_KBN = source.SYOKEI_KBN;
+            this.Seq = source.Seq;
+            this.SynoMex = source.SynoMex;
+            this.TANKA_SEQ = source.TANKA_SEQ;
+            this.UCHIWAKE_BANGO = source.UCHIWAKE_BANGO;
+            this.UCHIWAKE_COMMENT = source.UCHIWAKE_COMMENT;
+            this.UCHIWAKE_COMMENT_2 = source.UCHIWAKE_COMMENT_2;
+            this.UCHIWAKE_COMMENT_COLOR = source.UCHIWAKE_COMMENT_COLOR;
+            this.UCHIWAKE_COMMENT_COLOR_2 = source.UCHIWAKE_COMMENT_COLOR_2;
+            this.UCHIWAKE_ID = source.UCHIWAKE_ID;
+            this.UCHIWAKE_KEISAN_KBN = source.UCHIWAKE_KEISAN_KBN;
+            this.UCHIWAKE_KIN_HASU_CHOSEI_CD = source.UCHIWAKE_KIN_HASU_CHOSEI_CD;
+            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UCHIWAKE_SEQ = source.UCHIWAKE_SEQ;
+            this.UCHIWAKE_SHIWAKE_1 = source.UCHIWAKE_SHIWAKE_1;
+            this.UCHIWAKE_SHIWAKE_2 = source.UCHIWAKE_SHIWAKE_2;
+            this.UCHIWAKE_SHUBETSU_KBN = source.UCHIWAKE_SHUBETSU_KBN;
+            this.UCHIWAKE_SHUBETSU_KBN_NM = source.UCHIWAKE_SHUBETSU_KBN_NM;
+            this.UCHIWAKE_SU_MARUME_KBN = source.UCHIWAKE_SU_MARUME_KBN;
+            this.UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN = source.UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN;
+            this.UCHIWAKE_TN_HASU_CHOSEI_CD = source.UCHIWAKE_TN_HASU_CHOSEI_CD;
+            this.UCHIWAKE_ZOKUSEI_KBN = source.UCHIWAKE_ZOKUSEI_KBN;
+            this.UCHIWAKE_ZOKUSEI_KBN_NM = source.UCHIWAKE_ZOKUSEI_KBN_NM;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.UPDATE_DT = source.UPDATE_DT;
+            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
+            this.UPDATE_PG = source.UPDATE_PG;
+            this.USER_CODE1_TXT = source.USER_CODE1_TXT;
+            this.USER_CODE2_TXT = source.USER_CODE2_TXT;
+            this.USER_CODE3_TXT = source.USER_CODE3_TXT;
+            this.USER_CODE4_TXT = source.USER_CODE4_TXT;
+            this.USER_CODE5_TXT = source.USER_CODE5_TXT;
+            this.UchiwakeDetailEdit = source.UchiwakeDetailEdit;
+            this.UchiwakeInformation = source.UchiwakeInformation;
+            this.VIRTUAL_ROW_FLG = source.VIRTUAL_ROW_FLG;
+            this.YOBI_2 = source.YOBI_2;
+        }
+    }
+}

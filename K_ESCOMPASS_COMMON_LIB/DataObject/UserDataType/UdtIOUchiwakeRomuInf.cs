@@ -1,0 +1,174 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// IO内訳労務Inf
+    /// </summary>
+    [DataContract]
+    public class UdtIOUchiwakeRomuInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// IKATSUSHORINo
+        /// </summary>
+        [DataMember]
+        public int? IKATSU_SHORI_NO { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 科目名称
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_NM { get; set; }
+
+        /// <summary>
+        /// 仮内訳No
+        /// </summary>
+        [DataMember]
+        public long? KARI_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// KOSUNo
+        /// </summary>
+        [DataMember]
+        public string KOSU_NO { get; set; }
+
+        /// <summary>
+        /// KOSU種別コード
+        /// </summary>
+        [DataMember]
+        public string KOSU_SHUBETSU_CD { get; set; }
+
+        /// <summary>
+        /// KOSU種別名称
+        /// </summary>
+        [DataMember]
+        public string KOSU_SHUBETSU_NM { get; set; }
+
+        /// <summary>
+        /// MOTO労務TN
+        /// </summary>
+        [DataMember]
+        public string MOTO_ROMU_TN { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 種目名称
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_NM { get; set; }
+
+        /// <summary>
+        /// TEI労務TN
+        /// </summary>
+        [DataMember]
+        public string TEI_ROMU_TN { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOUchiwakeRomuInf()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOUchiwakeRomuInf(UdtIOUchiwakeRomuInf source)
+        {
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.CREATE_DT = source.CREATE_DT;
+            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
+            this.CREATE_PG = source.CREATE_PG;
+            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
+            this.KAMOKU_CD = source.KAMOKU_CD;
+            this.KAMOKU_NM = source.KAMOKU_NM;
+            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
+            this.KOSU_NO = source.KOSU_NO;
+            this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
+            this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
+            this.MOTO_ROMU_TN = source.MOTO_ROMU_TN;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.SHUMOKU_CD = source.SHUMOKU_CD;
+            this.SHUMOKU_NM = source.SHUMOKU_NM;
+            this.TEI_ROMU_TN = source.TEI_ROMU_TN;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UPDATE_CD = source.UPDATE_CD;
+            this.UPDATE_DT = source.UPDATE_DT;
+            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
+            this.UPDATE_PG = source.UPDATE_PG;
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Kamokubetsu明細TreeRet
+    /// </summary>
+    [DataContract]
+    public class UdtKamokubetsuMeisaiTreeRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 部位コード
+        /// </summary>
+        [DataMember]
+        public string BUI_CD { get; set; }
+
+        /// <summary>
+        /// HYOJISHO科目コード
+        /// </summary>
+        [DataMember]
+        public string HYOJISHO_KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// HasEvData
+        /// </summary>
+        [DataMember]
+        public bool HasEvData { get; set; }
+
+        /// <summary>
+        /// IsOrverSet
+        /// </summary>
+        [DataMember]
+        public bool IsOrverSet { get; set; }
+
+        /// <summary>
+        /// KAMOKUBETSUSYUKEIKUBUN
+        /// </summary>
+        [DataMember]
+        public string KAMOKUBETSU_SYUKEI_KUBUN { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 科目表示No
+        /// </summary>
+        [DataMember]
+        public int? KAMOKU_DISP_NO { get; set; }
+
+        /// <summary>
+        /// 科目名称
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_NM { get; set; }
+
+        /// <summary>
+        /// KATAMEI科目ID
+        /// </summary>
+        [DataMember]
+        public string KATAMEI_KAMOKU_ID { get; set; }
+
+        /// <summary>
+        /// KTREEEXPANDEDフラグ
+        /// </summary>
+        [DataMember]
+        public bool K_TREE_EXPANDED_FLG { get; set; }
+
+        /// <summary>
+        /// 明細TN
+        /// </summary>
+        [DataMember]
+        public string MEISAI_TN { get; set; }
+
+        /// <summary>
+        /// REPORTDAY
+        /// </summary>
+        [DataMember]
+        public string REPORT_DAY { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// TORIHIKISAKIDENTYPE
+        /// </summary>
+        [DataMember]
+        public int TORIHIKISAKI_DENTYPE { get; set; }
+
+        /// <summary>
+        /// TORIHIKISAKI科目コード
+        /// </summary>
+        [DataMember]
+        public string TORIHIKISAKI_KAMOKU_CD { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MessageResult
+    /// </summary>
+    [DataContract]
+    public class UdtMessageResult : KUserDataTypeBase
+    {
+        /// <summary>
+        /// IsOK
+        /// </summary>
+        [DataMember]
+        public bool IsOK { get; set; }
+    }
+}

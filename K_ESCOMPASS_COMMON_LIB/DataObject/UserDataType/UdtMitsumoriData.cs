@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 見積Data
+    /// </summary>
+    [DataContract]
+    public class UdtMitsumoriData : KUserDataTypeBase
+    {
+
+    }
+}

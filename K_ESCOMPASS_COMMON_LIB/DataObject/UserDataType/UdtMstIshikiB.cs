@@ -1,0 +1,114 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst一式B
+    /// </summary>
+    [DataContract]
+    public class UdtMstIshikiB : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// IKATSUSHORINo
+        /// </summary>
+        [DataMember]
+        public int? IKATSU_SHORI_NO { get; set; }
+
+        /// <summary>
+        /// 一式名称コード
+        /// </summary>
+        [DataMember]
+        public string ISHIKI_MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 一式摘要コード
+        /// </summary>
+        [DataMember]
+        public string ISHIKI_TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// KINA
+        /// </summary>
+        [DataMember]
+        public string KIN_A { get; set; }
+
+        /// <summary>
+        /// KOMOKU名称
+        /// </summary>
+        [DataMember]
+        public string KOMOKU_NM { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MOTO一式KAKERT
+        /// </summary>
+        [DataMember]
+        public string MOTO_ISHIKI_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// MOTO名称コード
+        /// </summary>
+        [DataMember]
+        public string MOTO_MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MOTO摘要コード
+        /// </summary>
+        [DataMember]
+        public string MOTO_TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// SEKOコード
+        /// </summary>
+        [DataMember]
+        public string SEKO_CD { get; set; }
+
+        /// <summary>
+        /// TEI一式KAKERT
+        /// </summary>
+        [DataMember]
+        public string TEI_ISHIKI_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// TXTKOMOKU名称
+        /// </summary>
+        [DataMember]
+        public string TXT_KOMOKU_NM { get; set; }
+
+        /// <summary>
+        /// TXT摘要INF
+        /// </summary>
+        [DataMember]
+        public string TXT_TEKIYO_INF { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// YOTOコード
+        /// </summary>
+        [DataMember]
+        public string YOTO_CD { get; set; }
+    }
+}

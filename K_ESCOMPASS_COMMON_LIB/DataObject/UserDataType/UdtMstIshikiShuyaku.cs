@@ -1,0 +1,36 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst一式Shuyaku
+    /// </summary>
+    [DataContract]
+    public class UdtMstIshikiShuyaku : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public object MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// SHUYAKU名称コード
+        /// </summary>
+        [DataMember]
+        public object SHUYAKU_MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// SHUYAKU摘要コード
+        /// </summary>
+        [DataMember]
+        public object SHUYAKU_TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public object TEKIYO_CD { get; set; }
+    }
+}

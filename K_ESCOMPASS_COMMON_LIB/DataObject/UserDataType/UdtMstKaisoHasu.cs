@@ -1,0 +1,36 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstKaiso端数
+    /// </summary>
+    [DataContract]
+    public class UdtMstKaisoHasu : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 端数調整コード
+        /// </summary>
+        [DataMember]
+        public object HASU_CHOSEI_CD { get; set; }
+
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public object MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public object TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// YUSENJUNNo
+        /// </summary>
+        [DataMember]
+        public object YUSENJUN_NO { get; set; }
+    }
+}

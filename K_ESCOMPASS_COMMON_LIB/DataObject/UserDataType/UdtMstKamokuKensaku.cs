@@ -1,0 +1,60 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst科目Kensaku
+    /// </summary>
+    [DataContract]
+    public class UdtMstKamokuKensaku : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// KENSAKU科目名称
+        /// </summary>
+        [DataMember]
+        public string KENSAKU_KAMOKU_NM { get; set; }
+
+        /// <summary>
+        /// KENSAKU名称
+        /// </summary>
+        [DataMember]
+        public string KENSAKU_NM { get; set; }
+
+        /// <summary>
+        /// KENSAKU細目名称
+        /// </summary>
+        [DataMember]
+        public string KENSAKU_SAIMOKU_NM { get; set; }
+
+        /// <summary>
+        /// 細目コード
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 世代No
+        /// </summary>
+        [DataMember]
+        public int SEDAI_NO { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+    }
+}

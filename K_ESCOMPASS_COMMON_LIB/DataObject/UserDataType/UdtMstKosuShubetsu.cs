@@ -1,0 +1,30 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstKosu種別
+    /// </summary>
+    [DataContract]
+    public class UdtMstKosuShubetsu : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public object DISP_NO { get; set; }
+
+        /// <summary>
+        /// KOSU種別コード
+        /// </summary>
+        [DataMember]
+        public string KOSU_SHUBETSU_CD { get; set; }
+
+        /// <summary>
+        /// KOSU種別名称
+        /// </summary>
+        [DataMember]
+        public object KOSU_SHUBETSU_NM { get; set; }
+    }
+}

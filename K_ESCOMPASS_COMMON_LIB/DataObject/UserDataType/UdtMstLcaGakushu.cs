@@ -1,0 +1,120 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstLcaGakushu
+    /// </summary>
+    [DataContract]
+    public class UdtMstLcaGakushu : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 部位名称
+        /// </summary>
+        [DataMember]
+        public string BUI_NM { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// LCAATSU
+        /// </summary>
+        [DataMember]
+        public decimal? LCA_ATSU { get; set; }
+
+        /// <summary>
+        /// LCAATSU変更
+        /// </summary>
+        [DataMember]
+        public decimal? LCA_ATSU_HENKO { get; set; }
+
+        /// <summary>
+        /// LCA部位
+        /// </summary>
+        [DataMember]
+        public string LCA_BUI { get; set; }
+
+        /// <summary>
+        /// LCA部材名称
+        /// </summary>
+        [DataMember]
+        public string LCA_BUZAI_NM { get; set; }
+
+        /// <summary>
+        /// LCA表示No
+        /// </summary>
+        [DataMember]
+        public int? LCA_DISP_NO { get; set; }
+
+        /// <summary>
+        /// LCATAISHO
+        /// </summary>
+        [DataMember]
+        public bool LCA_TAISHO { get; set; }
+
+        /// <summary>
+        /// LCA単位
+        /// </summary>
+        [DataMember]
+        public string LCA_TANI { get; set; }
+
+        /// <summary>
+        /// LCA単位変更
+        /// </summary>
+        [DataMember]
+        public string LCA_TANI_HENKO { get; set; }
+
+        /// <summary>
+        /// LCA単位KANSANKEISU
+        /// </summary>
+        [DataMember]
+        public string LCA_TANI_KANSAN_KEISU { get; set; }
+
+        /// <summary>
+        /// 明細名称
+        /// </summary>
+        [DataMember]
+        public string MEISAI_NM { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public string MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// NAIGAI区分
+        /// </summary>
+        [DataMember]
+        public string NAIGAI_KBN { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 単位名称
+        /// </summary>
+        [DataMember]
+        public string TANI_NM { get; set; }
+
+        /// <summary>
+        /// 摘要名称
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_NM { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+    }
+}

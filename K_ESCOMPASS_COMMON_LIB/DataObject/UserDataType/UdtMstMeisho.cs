@@ -1,0 +1,24 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst名称
+    /// </summary>
+    [DataContract]
+    public class UdtMstMeisho : KUserDataTypeBase
+    {
+        /// <summary>
+        /// コードコード
+        /// </summary>
+        [DataMember]
+        public string CODE_CD { get; set; }
+
+        /// <summary>
+        /// コード名称
+        /// </summary>
+        [DataMember]
+        public string CODE_NM { get; set; }
+    }
+}

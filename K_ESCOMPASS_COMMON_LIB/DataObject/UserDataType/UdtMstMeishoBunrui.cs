@@ -1,0 +1,24 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst名称分類
+    /// </summary>
+    [DataContract]
+    public class UdtMstMeishoBunrui : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 名称分類コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_BUNRUI_CD { get; set; }
+
+        /// <summary>
+        /// 名称分類名称
+        /// </summary>
+        [DataMember]
+        public string MEISHO_BUNRUI_NM { get; set; }
+    }
+}

@@ -1,0 +1,60 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstPrint設定Detail
+    /// </summary>
+    [DataContract]
+    public class UdtMstPrintSeteiDetail : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 管理CHOHYOITEMNo
+        /// </summary>
+        [DataMember]
+        public int? KANRI_CHOHYO_ITEM_NO { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// SELECTフラグ
+        /// </summary>
+        [DataMember]
+        public bool? SELECT_FLG { get; set; }
+
+        /// <summary>
+        /// SHANAIKANRICHOHYOTITLE
+        /// </summary>
+        [DataMember]
+        public string SHANAIKANRI_CHOHYO_TITLE { get; set; }
+
+        /// <summary>
+        /// SHOSHIKINo
+        /// </summary>
+        [DataMember]
+        public int? SHOSHIKI_NO { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+    }
+}

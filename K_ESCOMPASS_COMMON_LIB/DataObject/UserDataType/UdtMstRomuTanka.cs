@@ -1,0 +1,48 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst労務単価
+    /// </summary>
+    [DataContract]
+    public class UdtMstRomuTanka : KUserDataTypeBase
+    {
+        /// <summary>
+        /// HASEISAKI名称コード
+        /// </summary>
+        [DataMember]
+        public object HASEISAKI_MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// HASEISAKI摘要コード
+        /// </summary>
+        [DataMember]
+        public object HASEISAKI_TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public object KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// KOSU種別コード
+        /// </summary>
+        [DataMember]
+        public object KOSU_SHUBETSU_CD { get; set; }
+
+        /// <summary>
+        /// MOTO労務TN
+        /// </summary>
+        [DataMember]
+        public object MOTO_ROMU_TN { get; set; }
+
+        /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public object SHUMOKU_CD { get; set; }
+    }
+}

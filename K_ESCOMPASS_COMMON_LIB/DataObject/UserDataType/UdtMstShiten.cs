@@ -1,0 +1,24 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Mst支店
+    /// </summary>
+    [DataContract]
+    public class UdtMstShiten : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 支店コード
+        /// </summary>
+        [DataMember]
+        public object SHITEN_CD { get; set; }
+
+        /// <summary>
+        /// 支店名称
+        /// </summary>
+        [DataMember]
+        public string SHITEN_NM { get; set; }
+    }
+}

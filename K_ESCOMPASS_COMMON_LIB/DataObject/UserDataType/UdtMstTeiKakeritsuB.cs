@@ -1,0 +1,529 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstTei掛率B
+    /// </summary>
+    [DataContract]
+    public class UdtMstTeiKakeritsuB : KUserDataTypeBase
+    {
+        /// <summary>
+        /// BUGAKARIBACKCOLOR区分
+        /// </summary>
+        [DataMember]
+        public int BUGAKARI_BACKCOLOR_KBN { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// BUNSEKIHYONo
+        /// </summary>
+        [DataMember]
+        public int? BUNSEKIHYO_NO { get; set; }
+
+        /// <summary>
+        /// BUNSEKISHUKEINo
+        /// </summary>
+        [DataMember]
+        public int? BUNSEKISHUKEI_NO { get; set; }
+
+        /// <summary>
+        /// BUNSEKI名称
+        /// </summary>
+        [DataMember]
+        public string BUNSEKI_NM { get; set; }
+
+        /// <summary>
+        /// BUNSHU名称
+        /// </summary>
+        [DataMember]
+        public string BUNSHU_NM { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
+        /// DELETEフラグ
+        /// </summary>
+        [DataMember]
+        public bool DELETE_FLG { get; set; }
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int DISP_NO { get; set; }
+
+        /// <summary>
+        /// GENKASHUKEI名称
+        /// </summary>
+        [DataMember]
+        public string GENKASHUKEI_NM { get; set; }
+
+        /// <summary>
+        /// GENKASHUKEINo
+        /// </summary>
+        [DataMember]
+        public int? GENKASHUKEI_NO { get; set; }
+
+        /// <summary>
+        /// グループ名称
+        /// </summary>
+        [DataMember]
+        public string GROUP_NM { get; set; }
+
+        /// <summary>
+        /// グループNo
+        /// </summary>
+        [DataMember]
+        public int? GROUP_NO { get; set; }
+
+        /// <summary>
+        /// HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// INSERTDATETIME
+        /// </summary>
+        [DataMember]
+        public DateTime INSERT_DATETIME { get; set; }
+
+        /// <summary>
+        /// INSERTPERSON
+        /// </summary>
+        [DataMember]
+        public string INSERT_PERSON { get; set; }
+
+        /// <summary>
+        /// LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER10HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_10_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER10LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_10_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER10MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_10_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER10名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_10_NM { get; set; }
+
+        /// <summary>
+        /// MAKER10SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_10_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER1HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_1_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER1LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_1_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER1MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_1_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER1名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_1_NM { get; set; }
+
+        /// <summary>
+        /// MAKER1SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_1_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER2HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_2_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER2LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_2_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER2MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_2_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER2名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_2_NM { get; set; }
+
+        /// <summary>
+        /// MAKER2SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_2_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER3HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_3_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER3LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_3_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER3MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_3_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER3名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_3_NM { get; set; }
+
+        /// <summary>
+        /// MAKER3SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_3_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER4HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_4_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER4LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_4_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER4MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_4_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER4名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_4_NM { get; set; }
+
+        /// <summary>
+        /// MAKER4SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_4_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER5HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_5_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER5LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_5_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER5MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_5_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER5名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_5_NM { get; set; }
+
+        /// <summary>
+        /// MAKER5SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_5_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER6HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_6_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER6LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_6_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER6MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_6_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER6名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_6_NM { get; set; }
+
+        /// <summary>
+        /// MAKER6SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_6_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER7HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_7_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER7LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_7_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER7MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_7_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER7名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_7_NM { get; set; }
+
+        /// <summary>
+        /// MAKER7SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_7_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER8HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_8_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER8LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_8_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER8MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_8_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER8名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_8_NM { get; set; }
+
+        /// <summary>
+        /// MAKER8SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_8_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER9HYOJUNRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_9_HYOJUN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER9LBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_9_LBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER9MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_9_MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER9名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_9_NM { get; set; }
+
+        /// <summary>
+        /// MAKER9SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MAKER_9_SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// MAKER名称
+        /// </summary>
+        [DataMember]
+        public string MAKER_NM { get; set; }
+
+        /// <summary>
+        /// MBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? MBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// PRGID
+        /// </summary>
+        [DataMember]
+        public string PRG_ID { get; set; }
+
+        /// <summary>
+        /// SBUKKENRT
+        /// </summary>
+        [DataMember]
+        public decimal? SBUKKEN_RT { get; set; }
+
+        /// <summary>
+        /// SHOKEIHI種別区分
+        /// </summary>
+        [DataMember]
+        public string SHOKEIHI_SHUBETSU_KBN { get; set; }
+
+        /// <summary>
+        /// SONOTAフラグ
+        /// </summary>
+        [DataMember]
+        public bool SONOTA_FLG { get; set; }
+
+        /// <summary>
+        /// TEIKABACKCOLOR区分
+        /// </summary>
+        [DataMember]
+        public int TEIKA_BACKCOLOR_KBN { get; set; }
+
+        /// <summary>
+        /// TEI掛率コード
+        /// </summary>
+        [DataMember]
+        public string TEI_KAKERITSU_CD { get; set; }
+
+        /// <summary>
+        /// TEI掛率名称
+        /// </summary>
+        [DataMember]
+        public string TEI_KAKERITSU_NM { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATECNT
+        /// </summary>
+        [DataMember]
+        public int UPDATE_CNT { get; set; }
+
+        /// <summary>
+        /// UPDATECNTCHK
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CNT_CHK { get; set; }
+
+        /// <summary>
+        /// UPDATEDATETIME
+        /// </summary>
+        [DataMember]
+        public DateTime UPDATE_DATETIME { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPERSON
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PERSON { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
+    }
+}

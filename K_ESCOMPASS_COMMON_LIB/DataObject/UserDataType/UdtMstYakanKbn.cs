@@ -1,0 +1,30 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstYakan区分
+    /// </summary>
+    [DataContract]
+    public class UdtMstYakanKbn : KUserDataTypeBase
+    {
+        /// <summary>
+        /// YAKANコード
+        /// </summary>
+        [DataMember]
+        public object YAKAN_CD { get; set; }
+
+        /// <summary>
+        /// YAKAN名称
+        /// </summary>
+        [DataMember]
+        public object YAKAN_NM { get; set; }
+
+        /// <summary>
+        /// YAKANWARIMASHIRT
+        /// </summary>
+        [DataMember]
+        public object YAKAN_WARIMASHI_RT { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstYoko
+    /// </summary>
+    [DataContract]
+    public class UdtMstYoko : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public object BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// PAGENo
+        /// </summary>
+        [DataMember]
+        public int? PAGE_NO { get; set; }
+
+        /// <summary>
+        /// YOKOSHOTITLE
+        /// </summary>
+        [DataMember]
+        public string YOKOSHO_TITLE { get; set; }
+
+        /// <summary>
+        /// YOKOSHOTITLEPRTフラグ
+        /// </summary>
+        [DataMember]
+        public bool YOKOSHO_TITLE_PRT_FLG { get; set; }
+    }
+}

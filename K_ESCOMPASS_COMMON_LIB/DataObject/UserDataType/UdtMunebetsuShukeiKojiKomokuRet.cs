@@ -1,0 +1,42 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Munebetsu集計工事KomokuRet
+    /// </summary>
+    [DataContract]
+    public class UdtMunebetsuShukeiKojiKomokuRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 親内訳No
+        /// </summary>
+        [DataMember]
+        public long? OYA_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// SELECTCHK
+        /// </summary>
+        [DataMember]
+        public bool SELECT_CHK { get; set; }
+
+        /// <summary>
+        /// TOUNo
+        /// </summary>
+        [DataMember]
+        public int? TOU_NO { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_NO { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Permitedユーザー一覧
+    /// </summary>
+    [DataContract]
+    public class UdtPermitedUserList : KUserDataTypeBase
+    {
+        /// <summary>
+        /// ALLOWユーザー
+        /// </summary>
+        [DataMember]
+        public bool ALLOW_USER { get; set; }
+
+        /// <summary>
+        /// LOGINID
+        /// </summary>
+        [DataMember]
+        public string LOGIN_ID { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// ReadKamokubetsu明細TreeDetail一覧Ret
+    /// </summary>
+    [DataContract]
+    public class UdtReadKamokubetsuMeisaiTreeDetailListRet : KUserDataTypeBase
+    {
+        /// <summary>
+        /// ExceptionKind
+        /// </summary>
+        [DataMember]
+        public string ExceptionKind { get; set; }
+    }
+}

@@ -1,0 +1,42 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// ReturnValue
+    /// </summary>
+    [DataContract]
+    public class UdtReturnValue : KUserDataTypeBase
+    {
+        /// <summary>
+        /// FncReturnコード
+        /// </summary>
+        [DataMember]
+        public int FncReturnCode { get; set; }
+
+        /// <summary>
+        /// FncReturnコードステータス
+        /// </summary>
+        [DataMember]
+        public string FncReturnCodeStatus { get; set; }
+
+        /// <summary>
+        /// PutHistoryMst
+        /// </summary>
+        [DataMember]
+        public string PutHistoryMst { get; set; }
+
+        /// <summary>
+        /// ReturnValue
+        /// </summary>
+        [DataMember]
+        public string ReturnValue { get; set; }
+
+        /// <summary>
+        /// rMessage
+        /// </summary>
+        [DataMember]
+        public string rMessage { get; set; }
+    }
+}

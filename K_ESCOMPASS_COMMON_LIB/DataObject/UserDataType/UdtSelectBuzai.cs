@@ -1,0 +1,19 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Select部材
+    /// </summary>
+    [DataContract]
+    public class UdtSelectBuzai : KUserDataTypeBase
+    {
+        /// <summary>
+        /// Select部材Inf
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> SelectBuzaiInf { get; set; }
+    }
+}

@@ -1,0 +1,146 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Shitamitsumori業者Inf
+    /// </summary>
+    [DataContract]
+    public class UdtShitamitsumoriGyoshaInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public long? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// GYOSHUコード
+        /// </summary>
+        [DataMember]
+        public string GYOSHU_CD { get; set; }
+
+        /// <summary>
+        /// GYOSHUNo
+        /// </summary>
+        [DataMember]
+        public int? GYOSHU_NO { get; set; }
+
+        /// <summary>
+        /// 経費RT
+        /// </summary>
+        [DataMember]
+        public decimal? KEIHI_RT { get; set; }
+
+        /// <summary>
+        /// KIBOKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? KIBO_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// 明細No
+        /// </summary>
+        [DataMember]
+        public long? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// MINCOST
+        /// </summary>
+        [DataMember]
+        public int MIN_COST { get; set; }
+
+        /// <summary>
+        /// MITSUMORIGYOSHAコード
+        /// </summary>
+        [DataMember]
+        public string MITSUMORIGYOSHA_CD { get; set; }
+
+        /// <summary>
+        /// MITSUMORIGYOSHA名称
+        /// </summary>
+        [DataMember]
+        public string MITSUMORIGYOSHA_NM { get; set; }
+
+        /// <summary>
+        /// 見積HOTEIFUKURIKG
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_HOTEI_FUKURI_KG { get; set; }
+
+        /// <summary>
+        /// MOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// SATEIKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? SATEI_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// 追加HOTEIFUKURIフラグ
+        /// </summary>
+        [DataMember]
+        public bool TSUIKA_HOTEI_FUKURI_FLG { get; set; }
+
+        /// <summary>
+        /// 追加経費KANRENフラグ
+        /// </summary>
+        [DataMember]
+        public string TSUIKA_KEIHI_KANREN_FLG { get; set; }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// UPDATEコード
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtShitamitsumoriGyoshaInf()
+        {
+        }
+
+        /// <summary>
+        /// コピーコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtShitamitsumoriGyoshaInf(UdtShitamitsumoriGyoshaInf source)
+        {
+            this.BUKEN_NO = source.BUKEN_NO;
+            this.CREATE_DT = source.CREATE_DT;
+            this.GYOSHU_CD = source.GYOSHU_CD;
+            this.GYOSHU_NO = source.GYOSHU_NO;
+            this.KEIHI_RT = source.KEIHI_RT;
+            this.KIBO_KAKE_RT = source.KIBO_KAKE_RT;
+            this.MEISAI_NO = source.MEISAI_NO;
+            this.MIN_COST = source.MIN_COST;
+            this.MITSUMORIGYOSHA_CD = source.MITSUMORIGYOSHA_CD;
+            this.MITSUMORIGYOSHA_NM = source.MITSUMORIGYOSHA_NM;
+            this.MITSUMORI_HOTEI_FUKURI_KG = source.MITSUMORI_HOTEI_FUKURI_KG;
+            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.SATEI_KAKE_RT = source.SATEI_KAKE_RT;
+            this.TSUIKA_HOTEI_FUKURI_FLG = source.TSUIKA_HOTEI_FUKURI_FLG;
+            this.TSUIKA_KEIHI_KANREN_FLG = source.TSUIKA_KEIHI_KANREN_FLG;
+            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            this.UPDATE_CD = source.UPDATE_CD;
+        }
+    }
+}

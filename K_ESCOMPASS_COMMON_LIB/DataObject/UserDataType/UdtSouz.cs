@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Souz
+    /// </summary>
+    [DataContract]
+    public class UdtSouz : KUserDataTypeBase
+    {
+        /// <summary>
+        /// GYONo
+        /// </summary>
+        [DataMember]
+        public int? GYO_NO { get; set; }
+    }
+}

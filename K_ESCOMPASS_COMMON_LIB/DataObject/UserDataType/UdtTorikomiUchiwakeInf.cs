@@ -1,0 +1,30 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// Torikomi内訳Inf
+    /// </summary>
+    [DataContract]
+    public class UdtTorikomiUchiwakeInf : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// TORIMOTO内訳No
+        /// </summary>
+        [DataMember]
+        public int? TORI_MOTO_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 内訳名称
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+    }
+}

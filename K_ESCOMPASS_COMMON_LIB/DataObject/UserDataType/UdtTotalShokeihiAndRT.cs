@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// TotalShokeihiAndRT
+    /// </summary>
+    [DataContract]
+    public class UdtTotalShokeihiAndRT : KUserDataTypeBase
+    {
+        /// <summary>
+        /// SHOKENKEIKAKUSHO
+        /// </summary>
+        [DataMember]
+        public string SHOKEN_KEIKAKUSHO { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// 内訳明細SearchTable
+    /// </summary>
+    [DataContract]
+    public class UdtUchiwakeMeisaiSearchTable : KUserDataTypeBase
+    {
+        /// <summary>
+        /// TAISHOKAISO
+        /// </summary>
+        [DataMember]
+        public int TAISHO_KAISO { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// BukkenPatternM (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmBukkenPatternM : KViewModelBase
+    {
+        private UdtIOBukkenPatternMInf _patternSelect;
+        private UdtIOBukkenPatternMInf _bPM;
+
+        /// <summary>
+        /// BPM
+        /// </summary>
+        [DataMember]
+        public UdtIOBukkenPatternMInf BPM
+        {
+            get { return this._bPM; }
+            set { this._bPM = value; this.OnPropertyChanged(nameof(BPM)); }
+        }
+
+        /// <summary>
+        /// PatternSelect
+        /// </summary>
+        [DataMember]
+        public UdtIOBukkenPatternMInf PatternSelect
+        {
+            get { return this._patternSelect; }
+            set { this._patternSelect = value; this.OnPropertyChanged(nameof(PatternSelect)); }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Check一覧 (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmCheckList : KViewModelBase
+    {
+        private bool _isSelected;
+        private string _hanyoName;
+        private int? _hanyoMeishoKbn;
+
+        /// <summary>
+        /// 汎用名称区分
+        /// </summary>
+        [DataMember]
+        public int? HanyoMeishoKbn
+        {
+            get { return this._hanyoMeishoKbn; }
+            set { this._hanyoMeishoKbn = value; this.OnPropertyChanged(nameof(HanyoMeishoKbn)); }
+        }
+
+        /// <summary>
+        /// 汎用名称
+        /// </summary>
+        [DataMember]
+        public string HanyoName
+        {
+            get { return this._hanyoName; }
+            set { this._hanyoName = value; this.OnPropertyChanged(nameof(HanyoName)); }
+        }
+
+        /// <summary>
+        /// IsSelected
+        /// </summary>
+        [DataMember]
+        public bool IsSelected
+        {
+            get { return this._isSelected; }
+            set { this._isSelected = value; this.OnPropertyChanged(nameof(IsSelected)); }
+        }
+    }
+}

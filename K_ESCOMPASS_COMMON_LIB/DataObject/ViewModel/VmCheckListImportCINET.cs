@@ -1,0 +1,68 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Check一覧ImportCINET (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmCheckListImportCINET : KViewModelBase
+    {
+        private string _torikomiJokenText;
+        private bool _torikomiJokenRadioVisible;
+        private int _torikomiJoken;
+        private bool _isSelected;
+        private int _hanyoMeishoKbn;
+
+        /// <summary>
+        /// 汎用名称区分
+        /// </summary>
+        [DataMember]
+        public int HanyoMeishoKbn
+        {
+            get { return this._hanyoMeishoKbn; }
+            set { this._hanyoMeishoKbn = value; this.OnPropertyChanged(nameof(HanyoMeishoKbn)); }
+        }
+
+        /// <summary>
+        /// IsSelected
+        /// </summary>
+        [DataMember]
+        public bool IsSelected
+        {
+            get { return this._isSelected; }
+            set { this._isSelected = value; this.OnPropertyChanged(nameof(IsSelected)); }
+        }
+
+        /// <summary>
+        /// TorikomiJoken
+        /// </summary>
+        [DataMember]
+        public int TorikomiJoken
+        {
+            get { return this._torikomiJoken; }
+            set { this._torikomiJoken = value; this.OnPropertyChanged(nameof(TorikomiJoken)); }
+        }
+
+        /// <summary>
+        /// TorikomiJokenRadioVisible
+        /// </summary>
+        [DataMember]
+        public bool TorikomiJokenRadioVisible
+        {
+            get { return this._torikomiJokenRadioVisible; }
+            set { this._torikomiJokenRadioVisible = value; this.OnPropertyChanged(nameof(TorikomiJokenRadioVisible)); }
+        }
+
+        /// <summary>
+        /// TorikomiJokenText
+        /// </summary>
+        [DataMember]
+        public string TorikomiJokenText
+        {
+            get { return this._torikomiJokenText; }
+            set { this._torikomiJokenText = value; this.OnPropertyChanged(nameof(TorikomiJokenText)); }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Check一覧支店 (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmCheckListShiten : KViewModelBase
+    {
+        private string _name;
+        private bool _isSelected;
+        private string _code;
+
+        /// <summary>
+        /// コード
+        /// </summary>
+        [DataMember]
+        public string Code
+        {
+            get { return this._code; }
+            set { this._code = value; this.OnPropertyChanged(nameof(Code)); }
+        }
+
+        /// <summary>
+        /// IsSelected
+        /// </summary>
+        [DataMember]
+        public bool IsSelected
+        {
+            get { return this._isSelected; }
+            set { this._isSelected = value; this.OnPropertyChanged(nameof(IsSelected)); }
+        }
+
+        /// <summary>
+        /// 名称
+        /// </summary>
+        [DataMember]
+        public string Name
+        {
+            get { return this._name; }
+            set { this._name = value; this.OnPropertyChanged(nameof(Name)); }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// ConvertTo20Inf (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmConvertTo20Inf : KViewModelBase
+    {
+        private bool _uchiwakeTekiyoFlag;
+        private bool _uchiwakeNameFlag;
+        private int _option_Cd;
+        private bool _meisaiTekiyoFlag;
+        private bool _meisaiNameFlag;
+        private int? _bukenNo;
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BukenNo
+        {
+            get { return this._bukenNo; }
+            set { this._bukenNo = value; this.OnPropertyChanged(nameof(BukenNo)); }
+        }
+
+        /// <summary>
+        /// 明細名称Flag
+        /// </summary>
+        [DataMember]
+        public bool MeisaiNameFlag
+        {
+            get { return this._meisaiNameFlag; }
+            set { this._meisaiNameFlag = value; this.OnPropertyChanged(nameof(MeisaiNameFlag)); }
+        }
+
+        /// <summary>
+        /// 明細摘要Flag
+        /// </summary>
+        [DataMember]
+        public bool MeisaiTekiyoFlag
+        {
+            get { return this._meisaiTekiyoFlag; }
+            set { this._meisaiTekiyoFlag = value; this.OnPropertyChanged(nameof(MeisaiTekiyoFlag)); }
+        }
+
+        /// <summary>
+        /// OptionCd
+        /// </summary>
+        [DataMember]
+        public int Option_Cd
+        {
+            get { return this._option_Cd; }
+            set { this._option_Cd = value; this.OnPropertyChanged(nameof(Option_Cd)); }
+        }
+
+        /// <summary>
+        /// 内訳名称Flag
+        /// </summary>
+        [DataMember]
+        public bool UchiwakeNameFlag
+        {
+            get { return this._uchiwakeNameFlag; }
+            set { this._uchiwakeNameFlag = value; this.OnPropertyChanged(nameof(UchiwakeNameFlag)); }
+        }
+
+        /// <summary>
+        /// 内訳摘要Flag
+        /// </summary>
+        [DataMember]
+        public bool UchiwakeTekiyoFlag
+        {
+            get { return this._uchiwakeTekiyoFlag; }
+            set { this._uchiwakeTekiyoFlag = value; this.OnPropertyChanged(nameof(UchiwakeTekiyoFlag)); }
+        }
+    }
+}

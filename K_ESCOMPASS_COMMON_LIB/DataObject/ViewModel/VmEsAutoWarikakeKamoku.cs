@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// EsAutoWarikake科目 (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmEsAutoWarikakeKamoku : KViewModelBase
+    {
+
+    }
+}

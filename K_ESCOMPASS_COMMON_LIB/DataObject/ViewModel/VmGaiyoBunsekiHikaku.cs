@@ -1,0 +1,357 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// GaiyoBunsekiHikaku (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmGaiyoBunsekiHikaku : KViewModelBase
+    {
+        private string _jvKbnList;
+        private string _userList;
+        private decimal? _teiKakeritsuSedaiList;
+        private string _tatemonoYotoKbnList;
+        private string _shitenList;
+        private string _setsubiKojiKbnList;
+        private List<UdtIOProjectBukenInf> _selectedBukenList;
+        private string _sekei_jimushoKbnList;
+        private string _sekeiKbnListNm;
+        private string _seigaisanKbnList;
+        private string _sedaiKanriList;
+        private UdtSearchBukenPrm _searchConditions;
+        private string _sagyojokyoKbnList;
+        private int? _projectNo;
+        private ObservableCollection<VmOutputGraph> _outputGraphData;
+        private string _nyusatsuKeishikiKbnList;
+        private string _nyusatsuHoshikiKbnList;
+        private string _naibuGradeKbnList;
+        private string _mitsumorikiKbnList;
+        private string _masterGenerationComboData;
+        private string _kuikoShubetsuKbnList;
+        private string _kozoKbnList;
+        private string _kojiShubetsuKbnList;
+        private string _kinoKbnList;
+        private string _kenchikunushiKbnList;
+        private string _kenchikuchiKbnList;
+        private string _kanseiNengapiHyogenKbnList;
+        private string _kanminKbnList;
+        private string _gaibuGradeKbnList;
+        private string _chakoNengapiHyogenKbnList;
+        private IEnumerable<UdtIOProjectBukenInf> _bukenSearcResult;
+
+        /// <summary>
+        /// 物件SearcResult
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOProjectBukenInf> BukenSearcResult
+        {
+            get { return this._bukenSearcResult; }
+            set { this._bukenSearcResult = value; this.OnPropertyChanged(nameof(BukenSearcResult)); }
+        }
+
+        /// <summary>
+        /// ChakoNengapiHyogen区分一覧
+        /// </summary>
+        [DataMember]
+        public string ChakoNengapiHyogenKbnList
+        {
+            get { return this._chakoNengapiHyogenKbnList; }
+            set { this._chakoNengapiHyogenKbnList = value; this.OnPropertyChanged(nameof(ChakoNengapiHyogenKbnList)); }
+        }
+
+        /// <summary>
+        /// GaibuGrade区分一覧
+        /// </summary>
+        [DataMember]
+        public string GaibuGradeKbnList
+        {
+            get { return this._gaibuGradeKbnList; }
+            set { this._gaibuGradeKbnList = value; this.OnPropertyChanged(nameof(GaibuGradeKbnList)); }
+        }
+
+        /// <summary>
+        /// Kanmin区分一覧
+        /// </summary>
+        [DataMember]
+        public string KanminKbnList
+        {
+            get { return this._kanminKbnList; }
+            set { this._kanminKbnList = value; this.OnPropertyChanged(nameof(KanminKbnList)); }
+        }
+
+        /// <summary>
+        /// KanseiNengapiHyogen区分一覧
+        /// </summary>
+        [DataMember]
+        public string KanseiNengapiHyogenKbnList
+        {
+            get { return this._kanseiNengapiHyogenKbnList; }
+            set { this._kanseiNengapiHyogenKbnList = value; this.OnPropertyChanged(nameof(KanseiNengapiHyogenKbnList)); }
+        }
+
+        /// <summary>
+        /// Kenchikuchi区分一覧
+        /// </summary>
+        [DataMember]
+        public string KenchikuchiKbnList
+        {
+            get { return this._kenchikuchiKbnList; }
+            set { this._kenchikuchiKbnList = value; this.OnPropertyChanged(nameof(KenchikuchiKbnList)); }
+        }
+
+        /// <summary>
+        /// Kenchikunushi区分一覧
+        /// </summary>
+        [DataMember]
+        public string KenchikunushiKbnList
+        {
+            get { return this._kenchikunushiKbnList; }
+            set { this._kenchikunushiKbnList = value; this.OnPropertyChanged(nameof(KenchikunushiKbnList)); }
+        }
+
+        /// <summary>
+        /// Kino区分一覧
+        /// </summary>
+        [DataMember]
+        public string KinoKbnList
+        {
+            get { return this._kinoKbnList; }
+            set { this._kinoKbnList = value; this.OnPropertyChanged(nameof(KinoKbnList)); }
+        }
+
+        /// <summary>
+        /// 工事種別区分一覧
+        /// </summary>
+        [DataMember]
+        public string KojiShubetsuKbnList
+        {
+            get { return this._kojiShubetsuKbnList; }
+            set { this._kojiShubetsuKbnList = value; this.OnPropertyChanged(nameof(KojiShubetsuKbnList)); }
+        }
+
+        /// <summary>
+        /// Kozo区分一覧
+        /// </summary>
+        [DataMember]
+        public string KozoKbnList
+        {
+            get { return this._kozoKbnList; }
+            set { this._kozoKbnList = value; this.OnPropertyChanged(nameof(KozoKbnList)); }
+        }
+
+        /// <summary>
+        /// Kuiko種別区分一覧
+        /// </summary>
+        [DataMember]
+        public string KuikoShubetsuKbnList
+        {
+            get { return this._kuikoShubetsuKbnList; }
+            set { this._kuikoShubetsuKbnList = value; this.OnPropertyChanged(nameof(KuikoShubetsuKbnList)); }
+        }
+
+        /// <summary>
+        /// MasterGenerationComboData
+        /// </summary>
+        [DataMember]
+        public string MasterGenerationComboData
+        {
+            get { return this._masterGenerationComboData; }
+            set { this._masterGenerationComboData = value; this.OnPropertyChanged(nameof(MasterGenerationComboData)); }
+        }
+
+        /// <summary>
+        /// Mitsumoriki区分一覧
+        /// </summary>
+        [DataMember]
+        public string MitsumorikiKbnList
+        {
+            get { return this._mitsumorikiKbnList; }
+            set { this._mitsumorikiKbnList = value; this.OnPropertyChanged(nameof(MitsumorikiKbnList)); }
+        }
+
+        /// <summary>
+        /// NaibuGrade区分一覧
+        /// </summary>
+        [DataMember]
+        public string NaibuGradeKbnList
+        {
+            get { return this._naibuGradeKbnList; }
+            set { this._naibuGradeKbnList = value; this.OnPropertyChanged(nameof(NaibuGradeKbnList)); }
+        }
+
+        /// <summary>
+        /// NyusatsuHoshiki区分一覧
+        /// </summary>
+        [DataMember]
+        public string NyusatsuHoshikiKbnList
+        {
+            get { return this._nyusatsuHoshikiKbnList; }
+            set { this._nyusatsuHoshikiKbnList = value; this.OnPropertyChanged(nameof(NyusatsuHoshikiKbnList)); }
+        }
+
+        /// <summary>
+        /// NyusatsuKeishiki区分一覧
+        /// </summary>
+        [DataMember]
+        public string NyusatsuKeishikiKbnList
+        {
+            get { return this._nyusatsuKeishikiKbnList; }
+            set { this._nyusatsuKeishikiKbnList = value; this.OnPropertyChanged(nameof(NyusatsuKeishikiKbnList)); }
+        }
+
+        /// <summary>
+        /// OutputGraphData
+        /// </summary>
+        [DataMember]
+        public ObservableCollection<VmOutputGraph> OutputGraphData
+        {
+            get { return this._outputGraphData; }
+            set { this._outputGraphData = value; this.OnPropertyChanged(nameof(OutputGraphData)); }
+        }
+
+        /// <summary>
+        /// プロジェクトNo
+        /// </summary>
+        [DataMember]
+        public int? ProjectNo
+        {
+            get { return this._projectNo; }
+            set { this._projectNo = value; this.OnPropertyChanged(nameof(ProjectNo)); }
+        }
+
+        /// <summary>
+        /// Sagyojokyo区分一覧
+        /// </summary>
+        [DataMember]
+        public string SagyojokyoKbnList
+        {
+            get { return this._sagyojokyoKbnList; }
+            set { this._sagyojokyoKbnList = value; this.OnPropertyChanged(nameof(SagyojokyoKbnList)); }
+        }
+
+        /// <summary>
+        /// SearchConditions
+        /// </summary>
+        [DataMember]
+        public UdtSearchBukenPrm SearchConditions
+        {
+            get { return this._searchConditions; }
+            set { this._searchConditions = value; this.OnPropertyChanged(nameof(SearchConditions)); }
+        }
+
+        /// <summary>
+        /// 世代管理一覧
+        /// </summary>
+        [DataMember]
+        public string SedaiKanriList
+        {
+            get { return this._sedaiKanriList; }
+            set { this._sedaiKanriList = value; this.OnPropertyChanged(nameof(SedaiKanriList)); }
+        }
+
+        /// <summary>
+        /// Seigaisan区分一覧
+        /// </summary>
+        [DataMember]
+        public string SeigaisanKbnList
+        {
+            get { return this._seigaisanKbnList; }
+            set { this._seigaisanKbnList = value; this.OnPropertyChanged(nameof(SeigaisanKbnList)); }
+        }
+
+        /// <summary>
+        /// Sekei区分一覧名称
+        /// </summary>
+        [DataMember]
+        public string SekeiKbnListNm
+        {
+            get { return this._sekeiKbnListNm; }
+            set { this._sekeiKbnListNm = value; this.OnPropertyChanged(nameof(SekeiKbnListNm)); }
+        }
+
+        /// <summary>
+        /// SekeijimushoKbnList
+        /// </summary>
+        [DataMember]
+        public string Sekei_jimushoKbnList
+        {
+            get { return this._sekei_jimushoKbnList; }
+            set { this._sekei_jimushoKbnList = value; this.OnPropertyChanged(nameof(Sekei_jimushoKbnList)); }
+        }
+
+        /// <summary>
+        /// Selected物件一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOProjectBukenInf> SelectedBukenList
+        {
+            get { return this._selectedBukenList; }
+            set { this._selectedBukenList = value; this.OnPropertyChanged(nameof(SelectedBukenList)); }
+        }
+
+        /// <summary>
+        /// Setsubi工事区分一覧
+        /// </summary>
+        [DataMember]
+        public string SetsubiKojiKbnList
+        {
+            get { return this._setsubiKojiKbnList; }
+            set { this._setsubiKojiKbnList = value; this.OnPropertyChanged(nameof(SetsubiKojiKbnList)); }
+        }
+
+        /// <summary>
+        /// 支店一覧
+        /// </summary>
+        [DataMember]
+        public string ShitenList
+        {
+            get { return this._shitenList; }
+            set { this._shitenList = value; this.OnPropertyChanged(nameof(ShitenList)); }
+        }
+
+        /// <summary>
+        /// TatemonoYoto区分一覧
+        /// </summary>
+        [DataMember]
+        public string TatemonoYotoKbnList
+        {
+            get { return this._tatemonoYotoKbnList; }
+            set { this._tatemonoYotoKbnList = value; this.OnPropertyChanged(nameof(TatemonoYotoKbnList)); }
+        }
+
+        /// <summary>
+        /// Tei掛率世代一覧
+        /// </summary>
+        [DataMember]
+        public decimal? TeiKakeritsuSedaiList
+        {
+            get { return this._teiKakeritsuSedaiList; }
+            set { this._teiKakeritsuSedaiList = value; this.OnPropertyChanged(nameof(TeiKakeritsuSedaiList)); }
+        }
+
+        /// <summary>
+        /// ユーザー一覧
+        /// </summary>
+        [DataMember]
+        public string UserList
+        {
+            get { return this._userList; }
+            set { this._userList = value; this.OnPropertyChanged(nameof(UserList)); }
+        }
+
+        /// <summary>
+        /// jv区分一覧
+        /// </summary>
+        [DataMember]
+        public string jvKbnList
+        {
+            get { return this._jvKbnList; }
+            set { this._jvKbnList = value; this.OnPropertyChanged(nameof(jvKbnList)); }
+        }
+    }
+}

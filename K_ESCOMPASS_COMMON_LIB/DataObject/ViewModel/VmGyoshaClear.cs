@@ -1,0 +1,68 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// 業者Clear (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmGyoshaClear : KViewModelBase
+    {
+        private string _torikomiKbnName;
+        private bool _isCheck;
+        private string _gyoshaName;
+        private string _gyoshaInf;
+        private bool _canClear;
+
+        /// <summary>
+        /// CanClear
+        /// </summary>
+        [DataMember]
+        public bool CanClear
+        {
+            get { return this._canClear; }
+            set { this._canClear = value; this.OnPropertyChanged(nameof(CanClear)); }
+        }
+
+        /// <summary>
+        /// 業者Inf
+        /// </summary>
+        [DataMember]
+        public string GyoshaInf
+        {
+            get { return this._gyoshaInf; }
+            set { this._gyoshaInf = value; this.OnPropertyChanged(nameof(GyoshaInf)); }
+        }
+
+        /// <summary>
+        /// 業者名称
+        /// </summary>
+        [DataMember]
+        public string GyoshaName
+        {
+            get { return this._gyoshaName; }
+            set { this._gyoshaName = value; this.OnPropertyChanged(nameof(GyoshaName)); }
+        }
+
+        /// <summary>
+        /// IsCheck
+        /// </summary>
+        [DataMember]
+        public bool IsCheck
+        {
+            get { return this._isCheck; }
+            set { this._isCheck = value; this.OnPropertyChanged(nameof(IsCheck)); }
+        }
+
+        /// <summary>
+        /// Torikomi区分名称
+        /// </summary>
+        [DataMember]
+        public string TorikomiKbnName
+        {
+            get { return this._torikomiKbnName; }
+            set { this._torikomiKbnName = value; this.OnPropertyChanged(nameof(TorikomiKbnName)); }
+        }
+    }
+}

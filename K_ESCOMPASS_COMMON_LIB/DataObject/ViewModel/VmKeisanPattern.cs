@@ -1,0 +1,35 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// KeisanPattern (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmKeisanPattern : KViewModelBase
+    {
+        private string _keisanPatternDetail;
+        private bool _colHiddenFlg;
+
+        /// <summary>
+        /// 列Hiddenフラグ
+        /// </summary>
+        [DataMember]
+        public bool ColHiddenFlg
+        {
+            get { return this._colHiddenFlg; }
+            set { this._colHiddenFlg = value; this.OnPropertyChanged(nameof(ColHiddenFlg)); }
+        }
+
+        /// <summary>
+        /// KeisanPatternDetail
+        /// </summary>
+        [DataMember]
+        public string KeisanPatternDetail
+        {
+            get { return this._keisanPatternDetail; }
+            set { this._keisanPatternDetail = value; this.OnPropertyChanged(nameof(KeisanPatternDetail)); }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// 見積ShanaiInf (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmMitsumoriShanaiInf : KViewModelBase
+    {
+        private string _title;
+        private string _mototeiName;
+        private int? _mototeiKbn;
+        private int? _mitsumorishoshikiNo;
+        private bool _heiki;
+        private int _hYOJI_KBN;
+        private int _dispNo;
+
+        /// <summary>
+        /// 表示No
+        /// </summary>
+        [DataMember]
+        public int DispNo
+        {
+            get { return this._dispNo; }
+            set { this._dispNo = value; this.OnPropertyChanged(nameof(DispNo)); }
+        }
+
+        /// <summary>
+        /// 表示区分
+        /// </summary>
+        [DataMember]
+        public int HYOJI_KBN
+        {
+            get { return this._hYOJI_KBN; }
+            set { this._hYOJI_KBN = value; this.OnPropertyChanged(nameof(HYOJI_KBN)); }
+        }
+
+        /// <summary>
+        /// heiki
+        /// </summary>
+        [DataMember]
+        public bool heiki
+        {
+            get { return this._heiki; }
+            set { this._heiki = value; this.OnPropertyChanged(nameof(heiki)); }
+        }
+
+        /// <summary>
+        /// mitsumorishoshikiNo
+        /// </summary>
+        [DataMember]
+        public int? mitsumorishoshikiNo
+        {
+            get { return this._mitsumorishoshikiNo; }
+            set { this._mitsumorishoshikiNo = value; this.OnPropertyChanged(nameof(mitsumorishoshikiNo)); }
+        }
+
+        /// <summary>
+        /// mototei区分
+        /// </summary>
+        [DataMember]
+        public int? mototeiKbn
+        {
+            get { return this._mototeiKbn; }
+            set { this._mototeiKbn = value; this.OnPropertyChanged(nameof(mototeiKbn)); }
+        }
+
+        /// <summary>
+        /// mototei名称
+        /// </summary>
+        [DataMember]
+        public string mototeiName
+        {
+            get { return this._mototeiName; }
+            set { this._mototeiName = value; this.OnPropertyChanged(nameof(mototeiName)); }
+        }
+
+        /// <summary>
+        /// title
+        /// </summary>
+        [DataMember]
+        public string title
+        {
+            get { return this._title; }
+            set { this._title = value; this.OnPropertyChanged(nameof(title)); }
+        }
+    }
+}

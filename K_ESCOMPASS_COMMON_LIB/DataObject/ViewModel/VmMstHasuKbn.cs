@@ -1,0 +1,37 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Mst端数区分 (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmMstHasuKbn : KViewModelBase
+    {
+        private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;
+        private IEnumerable<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
+
+        /// <summary>
+        /// Mst端数区分Detail一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtMstHasuKbnDetail> MstHasuKbnDetailList
+        {
+            get { return this._mstHasuKbnDetailList; }
+            set { this._mstHasuKbnDetailList = value; this.OnPropertyChanged(nameof(MstHasuKbnDetailList)); }
+        }
+
+        /// <summary>
+        /// Mst端数区分一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtMstHasuKbn> MstHasuKbnList
+        {
+            get { return this._mstHasuKbnList; }
+            set { this._mstHasuKbnList = value; this.OnPropertyChanged(nameof(MstHasuKbnList)); }
+        }
+    }
+}

@@ -1,0 +1,535 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using System.Windows.Data;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// OneClickLCASetting (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmOneClickLCASetting : KViewModelBase
+    {
+        private string _dealCheck;
+        private IEnumerable<char> _udtKamokubetsuMeisai;
+        private string _uPDATE_CD_YES;
+        private string _uPDATE_CD_SHUKEI_KAISO;
+        private string _uPDATE_CD_NO;
+        private string _uPDATE_CD_LCA_MANUALLY;
+        private string _spreadItems;
+        private IEnumerable<char> _spreadCopiedItems;
+        private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
+        private IEnumerable<UdtKamokubetsuMeisaiListRet> _selectedRows;
+        private int _selectedRowIndex;
+        private int _selectedRowCounts;
+        private string _prevShumokuMode;
+        private string _mstLcaHiju;
+        private List<char> _mstLcaCategoryList;
+        private string _mstLcaBuzaiTani;
+        private string _mstLcaBuzaiCategoryList;
+        private string _mstLcaBunruiList;
+        private string _mstLcaBuiList;
+        private List<UdtMstLcaBuzai> _mstBuzaiList;
+        private string _meisaiLCAView;
+        private ObservableCollection<UdtOneClickLCASetting> _meisaiLCACollection;
+        private ListCollectionView _lcaDetailCollection;
+        private string _layoutCalcService;
+        private string _lCAItemFilter;
+        private bool _isDataLoaded;
+        private bool? _fLG;
+        private string _curShumokuMode;
+        private string _companyCD;
+        private string _cmdShowDetailWindow;
+        private string _cmdSetTemplate;
+        private string _cmdPasteLca;
+        private string _cmdOutPutExcel;
+        private decimal? _cmdGakushuMst;
+        private string _cmdCopyLca;
+        private string _cmdClearLca;
+        private int _categoryComboSelectedIndex;
+        private int? _bukenNo;
+        private string _btnShowDetail;
+        private string _btnSetTemplate;
+        private string _btnPasteLca;
+        private string _btnOutPutExcel;
+        private string _btnMstGakushu;
+        private string _btnCopyLca;
+        private string _btnClearLca;
+        private IEnumerable<char> _allSpreadItems;
+        private IList _allMeisaiData;
+
+        /// <summary>
+        /// All明細Data
+        /// </summary>
+        [DataMember]
+        public IList AllMeisaiData
+        {
+            get { return this._allMeisaiData; }
+            set { this._allMeisaiData = value; this.OnPropertyChanged(nameof(AllMeisaiData)); }
+        }
+
+        /// <summary>
+        /// AllSpreadItems
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> AllSpreadItems
+        {
+            get { return this._allSpreadItems; }
+            set { this._allSpreadItems = value; this.OnPropertyChanged(nameof(AllSpreadItems)); }
+        }
+
+        /// <summary>
+        /// BtnClearLca
+        /// </summary>
+        [DataMember]
+        public string BtnClearLca
+        {
+            get { return this._btnClearLca; }
+            set { this._btnClearLca = value; this.OnPropertyChanged(nameof(BtnClearLca)); }
+        }
+
+        /// <summary>
+        /// BtnCopyLca
+        /// </summary>
+        [DataMember]
+        public string BtnCopyLca
+        {
+            get { return this._btnCopyLca; }
+            set { this._btnCopyLca = value; this.OnPropertyChanged(nameof(BtnCopyLca)); }
+        }
+
+        /// <summary>
+        /// BtnMstGakushu
+        /// </summary>
+        [DataMember]
+        public string BtnMstGakushu
+        {
+            get { return this._btnMstGakushu; }
+            set { this._btnMstGakushu = value; this.OnPropertyChanged(nameof(BtnMstGakushu)); }
+        }
+
+        /// <summary>
+        /// BtnOutPutExcel
+        /// </summary>
+        [DataMember]
+        public string BtnOutPutExcel
+        {
+            get { return this._btnOutPutExcel; }
+            set { this._btnOutPutExcel = value; this.OnPropertyChanged(nameof(BtnOutPutExcel)); }
+        }
+
+        /// <summary>
+        /// BtnPasteLca
+        /// </summary>
+        [DataMember]
+        public string BtnPasteLca
+        {
+            get { return this._btnPasteLca; }
+            set { this._btnPasteLca = value; this.OnPropertyChanged(nameof(BtnPasteLca)); }
+        }
+
+        /// <summary>
+        /// BtnSetTemplate
+        /// </summary>
+        [DataMember]
+        public string BtnSetTemplate
+        {
+            get { return this._btnSetTemplate; }
+            set { this._btnSetTemplate = value; this.OnPropertyChanged(nameof(BtnSetTemplate)); }
+        }
+
+        /// <summary>
+        /// BtnShowDetail
+        /// </summary>
+        [DataMember]
+        public string BtnShowDetail
+        {
+            get { return this._btnShowDetail; }
+            set { this._btnShowDetail = value; this.OnPropertyChanged(nameof(BtnShowDetail)); }
+        }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BukenNo
+        {
+            get { return this._bukenNo; }
+            set { this._bukenNo = value; this.OnPropertyChanged(nameof(BukenNo)); }
+        }
+
+        /// <summary>
+        /// CategoryComboSelectedIndex
+        /// </summary>
+        [DataMember]
+        public int CategoryComboSelectedIndex
+        {
+            get { return this._categoryComboSelectedIndex; }
+            set { this._categoryComboSelectedIndex = value; this.OnPropertyChanged(nameof(CategoryComboSelectedIndex)); }
+        }
+
+        /// <summary>
+        /// CmdClearLca
+        /// </summary>
+        [DataMember]
+        public string CmdClearLca
+        {
+            get { return this._cmdClearLca; }
+            set { this._cmdClearLca = value; this.OnPropertyChanged(nameof(CmdClearLca)); }
+        }
+
+        /// <summary>
+        /// CmdCopyLca
+        /// </summary>
+        [DataMember]
+        public string CmdCopyLca
+        {
+            get { return this._cmdCopyLca; }
+            set { this._cmdCopyLca = value; this.OnPropertyChanged(nameof(CmdCopyLca)); }
+        }
+
+        /// <summary>
+        /// CmdGakushuMst
+        /// </summary>
+        [DataMember]
+        public decimal? CmdGakushuMst
+        {
+            get { return this._cmdGakushuMst; }
+            set { this._cmdGakushuMst = value; this.OnPropertyChanged(nameof(CmdGakushuMst)); }
+        }
+
+        /// <summary>
+        /// CmdOutPutExcel
+        /// </summary>
+        [DataMember]
+        public string CmdOutPutExcel
+        {
+            get { return this._cmdOutPutExcel; }
+            set { this._cmdOutPutExcel = value; this.OnPropertyChanged(nameof(CmdOutPutExcel)); }
+        }
+
+        /// <summary>
+        /// CmdPasteLca
+        /// </summary>
+        [DataMember]
+        public string CmdPasteLca
+        {
+            get { return this._cmdPasteLca; }
+            set { this._cmdPasteLca = value; this.OnPropertyChanged(nameof(CmdPasteLca)); }
+        }
+
+        /// <summary>
+        /// CmdSetTemplate
+        /// </summary>
+        [DataMember]
+        public string CmdSetTemplate
+        {
+            get { return this._cmdSetTemplate; }
+            set { this._cmdSetTemplate = value; this.OnPropertyChanged(nameof(CmdSetTemplate)); }
+        }
+
+        /// <summary>
+        /// CmdShowDetailWindow
+        /// </summary>
+        [DataMember]
+        public string CmdShowDetailWindow
+        {
+            get { return this._cmdShowDetailWindow; }
+            set { this._cmdShowDetailWindow = value; this.OnPropertyChanged(nameof(CmdShowDetailWindow)); }
+        }
+
+        /// <summary>
+        /// Companyコード
+        /// </summary>
+        [DataMember]
+        public string CompanyCD
+        {
+            get { return this._companyCD; }
+            set { this._companyCD = value; this.OnPropertyChanged(nameof(CompanyCD)); }
+        }
+
+        /// <summary>
+        /// Cur種目モード
+        /// </summary>
+        [DataMember]
+        public string CurShumokuMode
+        {
+            get { return this._curShumokuMode; }
+            set { this._curShumokuMode = value; this.OnPropertyChanged(nameof(CurShumokuMode)); }
+        }
+
+        /// <summary>
+        /// フラグ
+        /// </summary>
+        [DataMember]
+        public bool? FLG
+        {
+            get { return this._fLG; }
+            set { this._fLG = value; this.OnPropertyChanged(nameof(FLG)); }
+        }
+
+        /// <summary>
+        /// IsDataLoaded
+        /// </summary>
+        [DataMember]
+        public bool IsDataLoaded
+        {
+            get { return this._isDataLoaded; }
+            set { this._isDataLoaded = value; this.OnPropertyChanged(nameof(IsDataLoaded)); }
+        }
+
+        /// <summary>
+        /// LCAItemFilter
+        /// </summary>
+        [DataMember]
+        public string LCAItemFilter
+        {
+            get { return this._lCAItemFilter; }
+            set { this._lCAItemFilter = value; this.OnPropertyChanged(nameof(LCAItemFilter)); }
+        }
+
+        /// <summary>
+        /// LayoutCalcService
+        /// </summary>
+        [DataMember]
+        public string LayoutCalcService
+        {
+            get { return this._layoutCalcService; }
+            set { this._layoutCalcService = value; this.OnPropertyChanged(nameof(LayoutCalcService)); }
+        }
+
+        /// <summary>
+        /// LcaDetailCollection
+        /// </summary>
+        [DataMember]
+        public ListCollectionView LcaDetailCollection
+        {
+            get { return this._lcaDetailCollection; }
+            set { this._lcaDetailCollection = value; this.OnPropertyChanged(nameof(LcaDetailCollection)); }
+        }
+
+        /// <summary>
+        /// 明細LCACollection
+        /// </summary>
+        [DataMember]
+        public ObservableCollection<UdtOneClickLCASetting> MeisaiLCACollection
+        {
+            get { return this._meisaiLCACollection; }
+            set { this._meisaiLCACollection = value; this.OnPropertyChanged(nameof(MeisaiLCACollection)); }
+        }
+
+        /// <summary>
+        /// 明細LCAView
+        /// </summary>
+        [DataMember]
+        public string MeisaiLCAView
+        {
+            get { return this._meisaiLCAView; }
+            set { this._meisaiLCAView = value; this.OnPropertyChanged(nameof(MeisaiLCAView)); }
+        }
+
+        /// <summary>
+        /// Mst部材一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtMstLcaBuzai> MstBuzaiList
+        {
+            get { return this._mstBuzaiList; }
+            set { this._mstBuzaiList = value; this.OnPropertyChanged(nameof(MstBuzaiList)); }
+        }
+
+        /// <summary>
+        /// MstLca部位一覧
+        /// </summary>
+        [DataMember]
+        public string MstLcaBuiList
+        {
+            get { return this._mstLcaBuiList; }
+            set { this._mstLcaBuiList = value; this.OnPropertyChanged(nameof(MstLcaBuiList)); }
+        }
+
+        /// <summary>
+        /// MstLca分類一覧
+        /// </summary>
+        [DataMember]
+        public string MstLcaBunruiList
+        {
+            get { return this._mstLcaBunruiList; }
+            set { this._mstLcaBunruiList = value; this.OnPropertyChanged(nameof(MstLcaBunruiList)); }
+        }
+
+        /// <summary>
+        /// MstLca部材Category一覧
+        /// </summary>
+        [DataMember]
+        public string MstLcaBuzaiCategoryList
+        {
+            get { return this._mstLcaBuzaiCategoryList; }
+            set { this._mstLcaBuzaiCategoryList = value; this.OnPropertyChanged(nameof(MstLcaBuzaiCategoryList)); }
+        }
+
+        /// <summary>
+        /// MstLca部材単位
+        /// </summary>
+        [DataMember]
+        public string MstLcaBuzaiTani
+        {
+            get { return this._mstLcaBuzaiTani; }
+            set { this._mstLcaBuzaiTani = value; this.OnPropertyChanged(nameof(MstLcaBuzaiTani)); }
+        }
+
+        /// <summary>
+        /// MstLcaCategory一覧
+        /// </summary>
+        [DataMember]
+        public List<char> MstLcaCategoryList
+        {
+            get { return this._mstLcaCategoryList; }
+            set { this._mstLcaCategoryList = value; this.OnPropertyChanged(nameof(MstLcaCategoryList)); }
+        }
+
+        /// <summary>
+        /// MstLcaHiju
+        /// </summary>
+        [DataMember]
+        public string MstLcaHiju
+        {
+            get { return this._mstLcaHiju; }
+            set { this._mstLcaHiju = value; this.OnPropertyChanged(nameof(MstLcaHiju)); }
+        }
+
+        /// <summary>
+        /// Prev種目モード
+        /// </summary>
+        [DataMember]
+        public string PrevShumokuMode
+        {
+            get { return this._prevShumokuMode; }
+            set { this._prevShumokuMode = value; this.OnPropertyChanged(nameof(PrevShumokuMode)); }
+        }
+
+        /// <summary>
+        /// Selected行Counts
+        /// </summary>
+        [DataMember]
+        public int SelectedRowCounts
+        {
+            get { return this._selectedRowCounts; }
+            set { this._selectedRowCounts = value; this.OnPropertyChanged(nameof(SelectedRowCounts)); }
+        }
+
+        /// <summary>
+        /// Selected行Index
+        /// </summary>
+        [DataMember]
+        public int SelectedRowIndex
+        {
+            get { return this._selectedRowIndex; }
+            set { this._selectedRowIndex = value; this.OnPropertyChanged(nameof(SelectedRowIndex)); }
+        }
+
+        /// <summary>
+        /// SelectedRows
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtKamokubetsuMeisaiListRet> SelectedRows
+        {
+            get { return this._selectedRows; }
+            set { this._selectedRows = value; this.OnPropertyChanged(nameof(SelectedRows)); }
+        }
+
+        /// <summary>
+        /// Shiborikomi部材一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtMstLcaBuzai> ShiborikomiBuzaiList
+        {
+            get { return this._shiborikomiBuzaiList; }
+            set { this._shiborikomiBuzaiList = value; this.OnPropertyChanged(nameof(ShiborikomiBuzaiList)); }
+        }
+
+        /// <summary>
+        /// SpreadCopiedItems
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> SpreadCopiedItems
+        {
+            get { return this._spreadCopiedItems; }
+            set { this._spreadCopiedItems = value; this.OnPropertyChanged(nameof(SpreadCopiedItems)); }
+        }
+
+        /// <summary>
+        /// SpreadItems
+        /// </summary>
+        [DataMember]
+        public string SpreadItems
+        {
+            get { return this._spreadItems; }
+            set { this._spreadItems = value; this.OnPropertyChanged(nameof(SpreadItems)); }
+        }
+
+        /// <summary>
+        /// UPDATEコードLCAMANUALLY
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD_LCA_MANUALLY
+        {
+            get { return this._uPDATE_CD_LCA_MANUALLY; }
+            set { this._uPDATE_CD_LCA_MANUALLY = value; this.OnPropertyChanged(nameof(UPDATE_CD_LCA_MANUALLY)); }
+        }
+
+        /// <summary>
+        /// UPDATEコードNo
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD_NO
+        {
+            get { return this._uPDATE_CD_NO; }
+            set { this._uPDATE_CD_NO = value; this.OnPropertyChanged(nameof(UPDATE_CD_NO)); }
+        }
+
+        /// <summary>
+        /// UPDATEコード集計KAISO
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD_SHUKEI_KAISO
+        {
+            get { return this._uPDATE_CD_SHUKEI_KAISO; }
+            set { this._uPDATE_CD_SHUKEI_KAISO = value; this.OnPropertyChanged(nameof(UPDATE_CD_SHUKEI_KAISO)); }
+        }
+
+        /// <summary>
+        /// UPDATEコードYES
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD_YES
+        {
+            get { return this._uPDATE_CD_YES; }
+            set { this._uPDATE_CD_YES = value; this.OnPropertyChanged(nameof(UPDATE_CD_YES)); }
+        }
+
+        /// <summary>
+        /// UdtKamokubetsu明細
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> UdtKamokubetsuMeisai
+        {
+            get { return this._udtKamokubetsuMeisai; }
+            set { this._udtKamokubetsuMeisai = value; this.OnPropertyChanged(nameof(UdtKamokubetsuMeisai)); }
+        }
+
+        /// <summary>
+        /// dealCheck
+        /// </summary>
+        [DataMember]
+        public string dealCheck
+        {
+            get { return this._dealCheck; }
+            set { this._dealCheck = value; this.OnPropertyChanged(nameof(dealCheck)); }
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Shizai分類HyoInf (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmShizaiBunruiHyoInf : KViewModelBase
+    {
+        private bool _uchiwakeFlag;
+        private IEnumerable<UdtReadUchiwakeTreeRet> _readUchiwakeTreeRet;
+        private int _motoTeiKbn;
+        private int _bukenNo;
+        private string _bukenName;
+
+        /// <summary>
+        /// 物件名称
+        /// </summary>
+        [DataMember]
+        public string BukenName
+        {
+            get { return this._bukenName; }
+            set { this._bukenName = value; this.OnPropertyChanged(nameof(BukenName)); }
+        }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BukenNo
+        {
+            get { return this._bukenNo; }
+            set { this._bukenNo = value; this.OnPropertyChanged(nameof(BukenNo)); }
+        }
+
+        /// <summary>
+        /// MotoTei区分
+        /// </summary>
+        [DataMember]
+        public int MotoTeiKbn
+        {
+            get { return this._motoTeiKbn; }
+            set { this._motoTeiKbn = value; this.OnPropertyChanged(nameof(MotoTeiKbn)); }
+        }
+
+        /// <summary>
+        /// Read内訳TreeRet
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtReadUchiwakeTreeRet> ReadUchiwakeTreeRet
+        {
+            get { return this._readUchiwakeTreeRet; }
+            set { this._readUchiwakeTreeRet = value; this.OnPropertyChanged(nameof(ReadUchiwakeTreeRet)); }
+        }
+
+        /// <summary>
+        /// 内訳Flag
+        /// </summary>
+        [DataMember]
+        public bool UchiwakeFlag
+        {
+            get { return this._uchiwakeFlag; }
+            set { this._uchiwakeFlag = value; this.OnPropertyChanged(nameof(UchiwakeFlag)); }
+        }
+    }
+}

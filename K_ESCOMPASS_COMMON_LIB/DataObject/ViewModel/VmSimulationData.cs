@@ -1,0 +1,68 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// SimulationData (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmSimulationData : KViewModelBase
+    {
+        private decimal? _targetKingaku;
+        private string _kaisouSaki;
+        private string _kaisouMoto;
+        private string _bukenSaki;
+        private string _bukenMoto;
+
+        /// <summary>
+        /// 物件Moto
+        /// </summary>
+        [DataMember]
+        public string BukenMoto
+        {
+            get { return this._bukenMoto; }
+            set { this._bukenMoto = value; this.OnPropertyChanged(nameof(BukenMoto)); }
+        }
+
+        /// <summary>
+        /// 物件Saki
+        /// </summary>
+        [DataMember]
+        public string BukenSaki
+        {
+            get { return this._bukenSaki; }
+            set { this._bukenSaki = value; this.OnPropertyChanged(nameof(BukenSaki)); }
+        }
+
+        /// <summary>
+        /// KaisouMoto
+        /// </summary>
+        [DataMember]
+        public string KaisouMoto
+        {
+            get { return this._kaisouMoto; }
+            set { this._kaisouMoto = value; this.OnPropertyChanged(nameof(KaisouMoto)); }
+        }
+
+        /// <summary>
+        /// KaisouSaki
+        /// </summary>
+        [DataMember]
+        public string KaisouSaki
+        {
+            get { return this._kaisouSaki; }
+            set { this._kaisouSaki = value; this.OnPropertyChanged(nameof(KaisouSaki)); }
+        }
+
+        /// <summary>
+        /// Target金額
+        /// </summary>
+        [DataMember]
+        public decimal? TargetKingaku
+        {
+            get { return this._targetKingaku; }
+            set { this._targetKingaku = value; this.OnPropertyChanged(nameof(TargetKingaku)); }
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Simulation科目明細View (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmSimulationKamokuMeisaiView : KViewModelBase
+    {
+        private string _seteiKingaku;
+        private string _mEI_TN_KOTEI_FLG;
+        private decimal? _koseihi2;
+        private decimal? _koseihi1;
+        private Dictionary<int, VmSplitValue> _kingaku;
+        private long? _key;
+        private int _kBN;
+        private Dictionary<int, UdtKamokubetsuSimMeisaiListRet> _inf;
+        private string _hENKO_SENTAKU_FLG;
+        private string _hENKO_RT;
+
+        /// <summary>
+        /// 変更RT
+        /// </summary>
+        [DataMember]
+        public string HENKO_RT
+        {
+            get { return this._hENKO_RT; }
+            set { this._hENKO_RT = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
+        }
+
+        /// <summary>
+        /// 変更選択フラグ
+        /// </summary>
+        [DataMember]
+        public string HENKO_SENTAKU_FLG
+        {
+            get { return this._hENKO_SENTAKU_FLG; }
+            set { this._hENKO_SENTAKU_FLG = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
+        }
+
+        /// <summary>
+        /// Inf
+        /// </summary>
+        [DataMember]
+        public Dictionary<int, UdtKamokubetsuSimMeisaiListRet> Inf
+        {
+            get { return this._inf; }
+            set { this._inf = value; this.OnPropertyChanged(nameof(Inf)); }
+        }
+
+        /// <summary>
+        /// 区分
+        /// </summary>
+        [DataMember]
+        public int KBN
+        {
+            get { return this._kBN; }
+            set { this._kBN = value; this.OnPropertyChanged(nameof(KBN)); }
+        }
+
+        /// <summary>
+        /// キー
+        /// </summary>
+        [DataMember]
+        public long? Key
+        {
+            get { return this._key; }
+            set { this._key = value; this.OnPropertyChanged(nameof(Key)); }
+        }
+
+        /// <summary>
+        /// 金額
+        /// </summary>
+        [DataMember]
+        public Dictionary<int, VmSplitValue> Kingaku
+        {
+            get { return this._kingaku; }
+            set { this._kingaku = value; this.OnPropertyChanged(nameof(Kingaku)); }
+        }
+
+        /// <summary>
+        /// Koseihi1
+        /// </summary>
+        [DataMember]
+        public decimal? Koseihi1
+        {
+            get { return this._koseihi1; }
+            set { this._koseihi1 = value; this.OnPropertyChanged(nameof(Koseihi1)); }
+        }
+
+        /// <summary>
+        /// Koseihi2
+        /// </summary>
+        [DataMember]
+        public decimal? Koseihi2
+        {
+            get { return this._koseihi2; }
+            set { this._koseihi2 = value; this.OnPropertyChanged(nameof(Koseihi2)); }
+        }
+
+        /// <summary>
+        /// MEITNKOTEIフラグ
+        /// </summary>
+        [DataMember]
+        public string MEI_TN_KOTEI_FLG
+        {
+            get { return this._mEI_TN_KOTEI_FLG; }
+            set { this._mEI_TN_KOTEI_FLG = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
+        }
+
+        /// <summary>
+        /// 設定金額
+        /// </summary>
+        [DataMember]
+        public string SeteiKingaku
+        {
+            get { return this._seteiKingaku; }
+            set { this._seteiKingaku = value; this.OnPropertyChanged(nameof(SeteiKingaku)); }
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// SokatsuHeiKg (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmSokatsuHeiKg : KViewModelBase
+    {
+        private UdtSokatsuTouUchiKg _touUchiKg;
+        private IEnumerable<UdtSokatsuTouUchiKg> _lineDetail;
+        private List<decimal?> _kingakuList;
+        private string _keiLevelString;
+        private bool _isBelongGokeiTou;
+        private UdtSokatsuHeiUchiKg _heiUchiKg;
+        private int _capacity;
+
+        /// <summary>
+        /// Capacity
+        /// </summary>
+        [DataMember]
+        public int Capacity
+        {
+            get { return this._capacity; }
+            set { this._capacity = value; this.OnPropertyChanged(nameof(Capacity)); }
+        }
+
+        /// <summary>
+        /// HeiUchiKg
+        /// </summary>
+        [DataMember]
+        public UdtSokatsuHeiUchiKg HeiUchiKg
+        {
+            get { return this._heiUchiKg; }
+            set { this._heiUchiKg = value; this.OnPropertyChanged(nameof(HeiUchiKg)); }
+        }
+
+        /// <summary>
+        /// IsBelong合計Tou
+        /// </summary>
+        [DataMember]
+        public bool IsBelongGokeiTou
+        {
+            get { return this._isBelongGokeiTou; }
+            set { this._isBelongGokeiTou = value; this.OnPropertyChanged(nameof(IsBelongGokeiTou)); }
+        }
+
+        /// <summary>
+        /// 計レベルString
+        /// </summary>
+        [DataMember]
+        public string KeiLevelString
+        {
+            get { return this._keiLevelString; }
+            set { this._keiLevelString = value; this.OnPropertyChanged(nameof(KeiLevelString)); }
+        }
+
+        /// <summary>
+        /// 金額一覧
+        /// </summary>
+        [DataMember]
+        public List<decimal?> KingakuList
+        {
+            get { return this._kingakuList; }
+            set { this._kingakuList = value; this.OnPropertyChanged(nameof(KingakuList)); }
+        }
+
+        /// <summary>
+        /// LineDetail
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtSokatsuTouUchiKg> LineDetail
+        {
+            get { return this._lineDetail; }
+            set { this._lineDetail = value; this.OnPropertyChanged(nameof(LineDetail)); }
+        }
+
+        /// <summary>
+        /// TouUchiKg
+        /// </summary>
+        [DataMember]
+        public UdtSokatsuTouUchiKg TouUchiKg
+        {
+            get { return this._touUchiKg; }
+            set { this._touUchiKg = value; this.OnPropertyChanged(nameof(TouUchiKg)); }
+        }
+    }
+}

@@ -1,0 +1,312 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// 内訳SearchRet (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmUchiwakeSearchRet : KViewModelBase
+    {
+        private int? _uchiwakeZokuseiKeiKbn;
+        private IList<UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
+        private string _uchiwakeNmPath;
+        private UdtIOUchiwakeInf _uchiwakeInf;
+        private UdtIOUchiwakeDetail[] _uchiwakeDetail;
+        private int? _uCHIWAKE_NO;
+        private string _tanka__9;
+        private string _tanka__8;
+        private string _tanka__7;
+        private string _tanka__6;
+        private string _tanka__5;
+        private string _tanka__4;
+        private string _tanka__3;
+        private string _tanka__2;
+        private string _tanka__1;
+        private string _tanka__0;
+        private string _suryo__9;
+        private string _suryo__8;
+        private string _suryo__7;
+        private string _suryo__6;
+        private string _suryo__5;
+        private string _suryo__4;
+        private string _suryo__3;
+        private string _suryo__2;
+        private string _suryo__1;
+        private string _suryo__0;
+        private int? _bUKEN_NO;
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO
+        {
+            get { return this._bUKEN_NO; }
+            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+        }
+
+        /// <summary>
+        /// Suryo0
+        /// </summary>
+        [DataMember]
+        public string Suryo__0
+        {
+            get { return this._suryo__0; }
+            set { this._suryo__0 = value; this.OnPropertyChanged(nameof(Suryo__0)); }
+        }
+
+        /// <summary>
+        /// Suryo1
+        /// </summary>
+        [DataMember]
+        public string Suryo__1
+        {
+            get { return this._suryo__1; }
+            set { this._suryo__1 = value; this.OnPropertyChanged(nameof(Suryo__1)); }
+        }
+
+        /// <summary>
+        /// Suryo2
+        /// </summary>
+        [DataMember]
+        public string Suryo__2
+        {
+            get { return this._suryo__2; }
+            set { this._suryo__2 = value; this.OnPropertyChanged(nameof(Suryo__2)); }
+        }
+
+        /// <summary>
+        /// Suryo3
+        /// </summary>
+        [DataMember]
+        public string Suryo__3
+        {
+            get { return this._suryo__3; }
+            set { this._suryo__3 = value; this.OnPropertyChanged(nameof(Suryo__3)); }
+        }
+
+        /// <summary>
+        /// Suryo4
+        /// </summary>
+        [DataMember]
+        public string Suryo__4
+        {
+            get { return this._suryo__4; }
+            set { this._suryo__4 = value; this.OnPropertyChanged(nameof(Suryo__4)); }
+        }
+
+        /// <summary>
+        /// Suryo5
+        /// </summary>
+        [DataMember]
+        public string Suryo__5
+        {
+            get { return this._suryo__5; }
+            set { this._suryo__5 = value; this.OnPropertyChanged(nameof(Suryo__5)); }
+        }
+
+        /// <summary>
+        /// Suryo6
+        /// </summary>
+        [DataMember]
+        public string Suryo__6
+        {
+            get { return this._suryo__6; }
+            set { this._suryo__6 = value; this.OnPropertyChanged(nameof(Suryo__6)); }
+        }
+
+        /// <summary>
+        /// Suryo7
+        /// </summary>
+        [DataMember]
+        public string Suryo__7
+        {
+            get { return this._suryo__7; }
+            set { this._suryo__7 = value; this.OnPropertyChanged(nameof(Suryo__7)); }
+        }
+
+        /// <summary>
+        /// Suryo8
+        /// </summary>
+        [DataMember]
+        public string Suryo__8
+        {
+            get { return this._suryo__8; }
+            set { this._suryo__8 = value; this.OnPropertyChanged(nameof(Suryo__8)); }
+        }
+
+        /// <summary>
+        /// Suryo9
+        /// </summary>
+        [DataMember]
+        public string Suryo__9
+        {
+            get { return this._suryo__9; }
+            set { this._suryo__9 = value; this.OnPropertyChanged(nameof(Suryo__9)); }
+        }
+
+        /// <summary>
+        /// Tanka0
+        /// </summary>
+        [DataMember]
+        public string Tanka__0
+        {
+            get { return this._tanka__0; }
+            set { this._tanka__0 = value; this.OnPropertyChanged(nameof(Tanka__0)); }
+        }
+
+        /// <summary>
+        /// Tanka1
+        /// </summary>
+        [DataMember]
+        public string Tanka__1
+        {
+            get { return this._tanka__1; }
+            set { this._tanka__1 = value; this.OnPropertyChanged(nameof(Tanka__1)); }
+        }
+
+        /// <summary>
+        /// Tanka2
+        /// </summary>
+        [DataMember]
+        public string Tanka__2
+        {
+            get { return this._tanka__2; }
+            set { this._tanka__2 = value; this.OnPropertyChanged(nameof(Tanka__2)); }
+        }
+
+        /// <summary>
+        /// Tanka3
+        /// </summary>
+        [DataMember]
+        public string Tanka__3
+        {
+            get { return this._tanka__3; }
+            set { this._tanka__3 = value; this.OnPropertyChanged(nameof(Tanka__3)); }
+        }
+
+        /// <summary>
+        /// Tanka4
+        /// </summary>
+        [DataMember]
+        public string Tanka__4
+        {
+            get { return this._tanka__4; }
+            set { this._tanka__4 = value; this.OnPropertyChanged(nameof(Tanka__4)); }
+        }
+
+        /// <summary>
+        /// Tanka5
+        /// </summary>
+        [DataMember]
+        public string Tanka__5
+        {
+            get { return this._tanka__5; }
+            set { this._tanka__5 = value; this.OnPropertyChanged(nameof(Tanka__5)); }
+        }
+
+        /// <summary>
+        /// Tanka6
+        /// </summary>
+        [DataMember]
+        public string Tanka__6
+        {
+            get { return this._tanka__6; }
+            set { this._tanka__6 = value; this.OnPropertyChanged(nameof(Tanka__6)); }
+        }
+
+        /// <summary>
+        /// Tanka7
+        /// </summary>
+        [DataMember]
+        public string Tanka__7
+        {
+            get { return this._tanka__7; }
+            set { this._tanka__7 = value; this.OnPropertyChanged(nameof(Tanka__7)); }
+        }
+
+        /// <summary>
+        /// Tanka8
+        /// </summary>
+        [DataMember]
+        public string Tanka__8
+        {
+            get { return this._tanka__8; }
+            set { this._tanka__8 = value; this.OnPropertyChanged(nameof(Tanka__8)); }
+        }
+
+        /// <summary>
+        /// Tanka9
+        /// </summary>
+        [DataMember]
+        public string Tanka__9
+        {
+            get { return this._tanka__9; }
+            set { this._tanka__9 = value; this.OnPropertyChanged(nameof(Tanka__9)); }
+        }
+
+        /// <summary>
+        /// 内訳No
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_NO
+        {
+            get { return this._uCHIWAKE_NO; }
+            set { this._uCHIWAKE_NO = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
+        }
+
+        /// <summary>
+        /// 内訳Detail
+        /// </summary>
+        [DataMember]
+        public UdtIOUchiwakeDetail[] UchiwakeDetail
+        {
+            get { return this._uchiwakeDetail; }
+            set { this._uchiwakeDetail = value; this.OnPropertyChanged(nameof(UchiwakeDetail)); }
+        }
+
+        /// <summary>
+        /// 内訳Inf
+        /// </summary>
+        [DataMember]
+        public UdtIOUchiwakeInf UchiwakeInf
+        {
+            get { return this._uchiwakeInf; }
+            set { this._uchiwakeInf = value; this.OnPropertyChanged(nameof(UchiwakeInf)); }
+        }
+
+        /// <summary>
+        /// 内訳名称Path
+        /// </summary>
+        [DataMember]
+        public string UchiwakeNmPath
+        {
+            get { return this._uchiwakeNmPath; }
+            set { this._uchiwakeNmPath = value; this.OnPropertyChanged(nameof(UchiwakeNmPath)); }
+        }
+
+        /// <summary>
+        /// 内訳摘要
+        /// </summary>
+        [DataMember]
+        public IList<UdtIOUchiwakeTekiyo> UchiwakeTekiyo
+        {
+            get { return this._uchiwakeTekiyo; }
+            set { this._uchiwakeTekiyo = value; this.OnPropertyChanged(nameof(UchiwakeTekiyo)); }
+        }
+
+        /// <summary>
+        /// 内訳Zokusei計区分
+        /// </summary>
+        [DataMember]
+        public int? UchiwakeZokuseiKeiKbn
+        {
+            get { return this._uchiwakeZokuseiKeiKbn; }
+            set { this._uchiwakeZokuseiKeiKbn = value; this.OnPropertyChanged(nameof(UchiwakeZokuseiKeiKbn)); }
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// UploadFile (ビューモデル)
+    /// </summary>
+    [DataContract]
+    public class VmUploadFile : KViewModelBase
+    {
+        private string _uploadFilePath;
+        private int? _pjNo;
+        private bool _linkFlg;
+        private string _linkFilePath;
+        private int _fileTypeKbn;
+        private long _fileSize;
+        private string _fileParam;
+        private string _fileName;
+        private byte[] _fileData;
+        private string _displayFileName;
+        private int? _bukkenNo;
+        private int _rowNumber;
+        private string _relativeFilePath;
+        private string _optionCode;
+
+        /// <summary>
+        /// Optionコード
+        /// </summary>
+        [DataMember]
+        public string OptionCode
+        {
+            get { return this._optionCode; }
+            set { this._optionCode = value; this.OnPropertyChanged(nameof(OptionCode)); }
+        }
+
+        /// <summary>
+        /// RelativeFilePath
+        /// </summary>
+        [DataMember]
+        public string RelativeFilePath
+        {
+            get { return this._relativeFilePath; }
+            set { this._relativeFilePath = value; this.OnPropertyChanged(nameof(RelativeFilePath)); }
+        }
+
+        /// <summary>
+        /// 行Number
+        /// </summary>
+        [DataMember]
+        public int RowNumber
+        {
+            get { return this._rowNumber; }
+            set { this._rowNumber = value; this.OnPropertyChanged(nameof(RowNumber)); }
+        }
+
+        /// <summary>
+        /// bukkenNo
+        /// </summary>
+        [DataMember]
+        public int? bukkenNo
+        {
+            get { return this._bukkenNo; }
+            set { this._bukkenNo = value; this.OnPropertyChanged(nameof(bukkenNo)); }
+        }
+
+        /// <summary>
+        /// displayFile名称
+        /// </summary>
+        [DataMember]
+        public string displayFileName
+        {
+            get { return this._displayFileName; }
+            set { this._displayFileName = value; this.OnPropertyChanged(nameof(displayFileName)); }
+        }
+
+        /// <summary>
+        /// fileData
+        /// </summary>
+        [DataMember]
+        public byte[] fileData
+        {
+            get { return this._fileData; }
+            set { this._fileData = value; this.OnPropertyChanged(nameof(fileData)); }
+        }
+
+        /// <summary>
+        /// file名称
+        /// </summary>
+        [DataMember]
+        public string fileName
+        {
+            get { return this._fileName; }
+            set { this._fileName = value; this.OnPropertyChanged(nameof(fileName)); }
+        }
+
+        /// <summary>
+        /// fileParam
+        /// </summary>
+        [DataMember]
+        public string fileParam
+        {
+            get { return this._fileParam; }
+            set { this._fileParam = value; this.OnPropertyChanged(nameof(fileParam)); }
+        }
+
+        /// <summary>
+        /// fileSize
+        /// </summary>
+        [DataMember]
+        public long fileSize
+        {
+            get { return this._fileSize; }
+            set { this._fileSize = value; this.OnPropertyChanged(nameof(fileSize)); }
+        }
+
+        /// <summary>
+        /// fileタイプ区分
+        /// </summary>
+        [DataMember]
+        public int fileTypeKbn
+        {
+            get { return this._fileTypeKbn; }
+            set { this._fileTypeKbn = value; this.OnPropertyChanged(nameof(fileTypeKbn)); }
+        }
+
+        /// <summary>
+        /// linkFilePath
+        /// </summary>
+        [DataMember]
+        public string linkFilePath
+        {
+            get { return this._linkFilePath; }
+            set { this._linkFilePath = value; this.OnPropertyChanged(nameof(linkFilePath)); }
+        }
+
+        /// <summary>
+        /// linkフラグ
+        /// </summary>
+        [DataMember]
+        public bool linkFlg
+        {
+            get { return this._linkFlg; }
+            set { this._linkFlg = value; this.OnPropertyChanged(nameof(linkFlg)); }
+        }
+
+        /// <summary>
+        /// pjNo
+        /// </summary>
+        [DataMember]
+        public int? pjNo
+        {
+            get { return this._pjNo; }
+            set { this._pjNo = value; this.OnPropertyChanged(nameof(pjNo)); }
+        }
+
+        /// <summary>
+        /// uploadFilePath
+        /// </summary>
+        [DataMember]
+        public string uploadFilePath
+        {
+            get { return this._uploadFilePath; }
+            set { this._uploadFilePath = value; this.OnPropertyChanged(nameof(uploadFilePath)); }
+        }
+    }
+}

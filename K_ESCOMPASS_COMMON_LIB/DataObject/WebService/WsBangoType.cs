@@ -1,0 +1,25 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Bangoタイプ (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsBangoType
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? bukenNo { get; set; }
+
+        /// <summary>
+        /// mstBangoタイプ
+        /// </summary>
+        [DataMember]
+        public ObservableCollection<UdtMstBangoType> mstBangoType { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Beshi親Tree (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsBeshiOyaTree
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public string bukenNo { get; set; }
+
+        /// <summary>
+        /// 内訳Beshiフラグ
+        /// </summary>
+        [DataMember]
+        public bool uchiwakeBeshiFlg { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// ConnectionResult (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsConnectionResult
+    {
+        /// <summary>
+        /// 明細Data
+        /// </summary>
+        [DataMember]
+        public string MeisaiData { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Del内訳HaitaRet (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsDelUchiwakeHaitaRet
+    {
+
+    }
+}

@@ -1,0 +1,50 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// GaiyoBunsekiHikaku (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsGaiyoBunsekiHikaku
+    {
+        /// <summary>
+        /// ColumnPatternDetail
+        /// </summary>
+        [DataMember]
+        public List<UdtIOColumnPatternDetail> ColumnPatternDetail { get; set; }
+
+        /// <summary>
+        /// 汎用名称一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtHanyoNameRet> HanyoNameList { get; set; }
+
+        /// <summary>
+        /// 世代管理一覧
+        /// </summary>
+        [DataMember]
+        public string SedaiKanriList { get; set; }
+
+        /// <summary>
+        /// 支店一覧
+        /// </summary>
+        [DataMember]
+        public string ShitenList { get; set; }
+
+        /// <summary>
+        /// Tei掛率一覧
+        /// </summary>
+        [DataMember]
+        public decimal? TeiKakeritsuList { get; set; }
+
+        /// <summary>
+        /// ユーザー一覧
+        /// </summary>
+        [DataMember]
+        public string UserList { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// GaiyoBunsekiHikakuSendPostData (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsGaiyoBunsekiHikakuSendPostData
+    {
+        /// <summary>
+        /// KenchikuGaiyohyoShiyoToUpdInfo
+        /// </summary>
+        [DataMember]
+        public string KenchikuGaiyohyoShiyoToUpdInfo { get; set; }
+
+        /// <summary>
+        /// SearchConditions
+        /// </summary>
+        [DataMember]
+        public string SearchConditions { get; set; }
+    }
+}

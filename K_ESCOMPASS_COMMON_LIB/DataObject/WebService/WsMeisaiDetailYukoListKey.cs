@@ -1,0 +1,101 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 明細DetailYuko一覧キー (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsMeisaiDetailYukoListKey
+    {
+        /// <summary>
+        /// 物件RIREKINo
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_RIREKI_NO { get; set; }
+
+        /// <summary>
+        /// ScreenConf
+        /// </summary>
+        [DataMember]
+        public string ScreenConf { get; set; }
+
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? bukenNo { get; set; }
+
+        /// <summary>
+        /// 物件NoHoshu
+        /// </summary>
+        [DataMember]
+        public string bukenNoHoshu { get; set; }
+
+        /// <summary>
+        /// 物件NoJuchu
+        /// </summary>
+        [DataMember]
+        public string bukenNoJuchu { get; set; }
+
+        /// <summary>
+        /// 物件NoKouki
+        /// </summary>
+        [DataMember]
+        public string bukenNoKouki { get; set; }
+
+        /// <summary>
+        /// 物件NoKousei
+        /// </summary>
+        [DataMember]
+        public string bukenNoKousei { get; set; }
+
+        /// <summary>
+        /// 物件NoSaiseisaku
+        /// </summary>
+        [DataMember]
+        public string bukenNoSaiseisaku { get; set; }
+
+        /// <summary>
+        /// inMotoTei区分
+        /// </summary>
+        [DataMember]
+        public int? inMotoTeiKbn { get; set; }
+
+        /// <summary>
+        /// kaisoキー1
+        /// </summary>
+        [DataMember]
+        public int kaisoKey1 { get; set; }
+
+        /// <summary>
+        /// kaisoキー1Item
+        /// </summary>
+        [DataMember]
+        public object[] kaisoKey1Item { get; set; }
+
+        /// <summary>
+        /// kaisoキー2
+        /// </summary>
+        [DataMember]
+        public int kaisoKey2 { get; set; }
+
+        /// <summary>
+        /// kaisoキー2Item
+        /// </summary>
+        [DataMember]
+        public object[] kaisoKey2Item { get; set; }
+
+        /// <summary>
+        /// outMotoTei区分
+        /// </summary>
+        [DataMember]
+        public int? outMotoTeiKbn { get; set; }
+
+        /// <summary>
+        /// 集計キー1
+        /// </summary>
+        [DataMember]
+        public int? shukeiKey1 { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 明細Ret (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsMeisaiRet
+    {
+        /// <summary>
+        /// 明細Detail
+        /// </summary>
+        [DataMember]
+        public string MeisaiDetail { get; set; }
+
+        /// <summary>
+        /// 明細Info
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOMeisaiInf> MeisaiInfo { get; set; }
+
+        /// <summary>
+        /// Message
+        /// </summary>
+        [DataMember]
+        public string Message { get; set; }
+
+        /// <summary>
+        /// ステータス
+        /// </summary>
+        [DataMember]
+        public string Status { get; set; }
+    }
+}

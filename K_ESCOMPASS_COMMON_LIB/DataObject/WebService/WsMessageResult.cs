@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// MessageResult (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsMessageResult
+    {
+        /// <summary>
+        /// HasError
+        /// </summary>
+        [DataMember]
+        public bool HasError { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 見積Tree (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsMitsumoriTree
+    {
+        /// <summary>
+        /// 物件金額
+        /// </summary>
+        [DataMember]
+        public string BukenKingaku { get; set; }
+
+        /// <summary>
+        /// 内訳Tree一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtReadUchiwakeTreeRet> UchiwakeTreeList { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Mst端数区分DetailSvc (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsMstHasuKbnDetailSvc
+    {
+        /// <summary>
+        /// Fileタイプ
+        /// </summary>
+        [DataMember]
+        public string FileType { get; set; }
+
+        /// <summary>
+        /// Label一覧
+        /// </summary>
+        [DataMember]
+        public string LabelList { get; set; }
+    }
+}

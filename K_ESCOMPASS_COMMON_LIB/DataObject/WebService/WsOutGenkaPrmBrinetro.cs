@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Out原価PrmBrinetro (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsOutGenkaPrmBrinetro
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// MOTOEDABAN
+        /// </summary>
+        [DataMember]
+        public string MOTO_EDABAN { get; set; }
+    }
+}

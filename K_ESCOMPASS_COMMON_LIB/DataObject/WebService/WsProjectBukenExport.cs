@@ -1,0 +1,31 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// プロジェクト物件Export (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsProjectBukenExport
+    {
+        /// <summary>
+        /// モード区分
+        /// </summary>
+        [DataMember]
+        public int ModeKbn { get; set; }
+
+        /// <summary>
+        /// Optionコード
+        /// </summary>
+        [DataMember]
+        public string OptionCode { get; set; }
+
+        /// <summary>
+        /// Targetプロジェクト物件
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOProjectBukenInf_List> TargetProjectBuken { get; set; }
+    }
+}

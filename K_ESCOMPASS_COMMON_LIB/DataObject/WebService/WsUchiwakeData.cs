@@ -1,0 +1,61 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 内訳Data (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsUchiwakeData
+    {
+        /// <summary>
+        /// 親内訳Detail一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeDetail> OyaUchiwakeDetailList { get; set; }
+
+        /// <summary>
+        /// 親内訳一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeInf> OyaUchiwakeList { get; set; }
+
+        /// <summary>
+        /// 内訳DALRIVO備考一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> UchiwakeDALRIVOBikoList { get; set; }
+
+        /// <summary>
+        /// 内訳Detail一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeDetail> UchiwakeDetailList { get; set; }
+
+        /// <summary>
+        /// 内訳経費一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeKeihiInf> UchiwakeKeihiList { get; set; }
+
+        /// <summary>
+        /// 内訳一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeInf> UchiwakeList { get; set; }
+
+        /// <summary>
+        /// 内訳労務一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeRomuInf> UchiwakeRomuList { get; set; }
+
+        /// <summary>
+        /// 内訳摘要一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeTekiyo> UchiwakeTekiyoList { get; set; }
+    }
+}

@@ -1,0 +1,37 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 内訳InitRet (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsUchiwakeInitRet
+    {
+        /// <summary>
+        /// 内訳Detail一覧
+        /// </summary>
+        [DataMember]
+        public string UchiwakeDetailList { get; set; }
+
+        /// <summary>
+        /// 内訳Inf一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtIOUchiwakeInf> UchiwakeInfList { get; set; }
+
+        /// <summary>
+        /// 内訳経費一覧
+        /// </summary>
+        [DataMember]
+        public string UchiwakeKeihiList { get; set; }
+
+        /// <summary>
+        /// 内訳労務一覧
+        /// </summary>
+        [DataMember]
+        public string UchiwakeRomuList { get; set; }
+    }
+}

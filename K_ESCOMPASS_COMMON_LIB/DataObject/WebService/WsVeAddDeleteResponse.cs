@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// VeAddDeleteResponse (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsVeAddDeleteResponse
+    {
+        /// <summary>
+        /// d
+        /// </summary>
+        [DataMember]
+        public string d { get; set; }
+    }
+}

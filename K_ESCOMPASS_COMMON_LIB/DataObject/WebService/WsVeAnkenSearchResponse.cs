@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// VeAnkenSearchResponse (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsVeAnkenSearchResponse
+    {
+        /// <summary>
+        /// d
+        /// </summary>
+        [DataMember]
+        public string d { get; set; }
+    }
+}

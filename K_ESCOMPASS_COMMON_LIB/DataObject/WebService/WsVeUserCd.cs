@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Veユーザーコード (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsVeUserCd
+    {
+        /// <summary>
+        /// InSMCD
+        /// </summary>
+        [DataMember]
+        public string InSMCD { get; set; }
+    }
+}

@@ -1,0 +1,43 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// Write表紙Prm (サービスのパラメータ)
+    /// </summary>
+    [DataContract]
+    public class WsWriteHyoshiPrm
+    {
+        /// <summary>
+        /// 物件No
+        /// </summary>
+        [DataMember]
+        public int BukenNo { get; set; }
+
+        /// <summary>
+        /// 表紙Detail一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOHyoshiDetail> HyoshiDetailList { get; set; }
+
+        /// <summary>
+        /// 表紙Inf
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOHyoshiInf> HyoshiInf { get; set; }
+
+        /// <summary>
+        /// 表紙No
+        /// </summary>
+        [DataMember]
+        public int HyoshiNo { get; set; }
+
+        /// <summary>
+        /// 表紙摘要一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOHyoshiTekiyo> HyoshiTekiyoList { get; set; }
+    }
+}
