@@ -357,7 +357,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // ツリー設定
-            if (!await this.getMasterMainteTreeAsync())
+            if (!await this.getMasterMainteTree())
             {
                 return false;
             }

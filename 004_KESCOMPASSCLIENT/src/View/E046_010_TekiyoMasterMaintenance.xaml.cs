@@ -290,7 +290,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (await this.settingSedaiComboAsync() == false) return false;
 
             // TreeViewを作成
-            if (await this.getMasterMainteTreeAsync() == false) return false;
+            if (await this.getMasterMainteTree() == false) return false;
 
             // 「脱・ACCESS」ファイルのインポート先が「摘要マスタ」にしか見えなかったので 進捗画面を回避する
             this.getTreeData();
