@@ -14,7 +14,6 @@ using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;

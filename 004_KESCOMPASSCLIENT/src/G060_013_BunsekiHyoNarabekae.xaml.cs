@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Infragistics.Windows.Editors;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;

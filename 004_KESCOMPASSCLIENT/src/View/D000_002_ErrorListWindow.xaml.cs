@@ -1,4 +1,4 @@
-using K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
+using static K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

@@ -1,10 +1,8 @@
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Control;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -19,7 +17,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using static K_ESCOMPASS_CLIENT.Utility.KengenUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

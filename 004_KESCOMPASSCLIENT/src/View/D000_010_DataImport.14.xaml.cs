@@ -1,7 +1,5 @@
-using AxeHttpClient;
 using Newtonsoft.Json;
 
-using Reports;
 
 using System;
 using System.Collections.Generic;
@@ -11,10 +9,7 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.GridFactory;
-using K_ESCOMPASS_CLIENT.Common.Const;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Function;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -22,16 +17,12 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
-using Infragistics.Windows.Editors.Events;
 using K_ESCOMPASS_CLIENT.ButtonLogic.A. プロジェクト選択;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.CustomControls;
 using GrapeCity.Windows.SpreadGrid;
 using DataObject = K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using CommonClassLib.Utility;
 using System.Windows.Markup;
-using EncodeLib;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -3,25 +3,20 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using BRATEFEN;
-using BRATEFEN.Exceptions;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.BM;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Functions.SinsaKanri;
 using System.Windows.Controls;
 using System.Linq;
 using SYMETEC_KBL_LIB;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT.Dialog;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using SYMETEC_CLIENT_CUSTOM.Customize;
 using UdtHanyoNameRet = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,22 +1,10 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Printing;
 using IG_CLIENT_CUSTOM;
-using K_BH_CLIENT.Utility;
-using K_BH_COMMON_LIB.Const;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Annotations;
-using K_ESCOMPASS_CLIENT_LIB.Base;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Helper;
-using K_ESCOMPASS_CLIENT.UC000_Common;
-using K_ESCOMPASS_COMMON_LIB.Base;
-using K_ESCOMPASS_COMMON_LIB.DataBaseAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Log;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Base;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
@@ -27,10 +15,8 @@ using System.Runtime.Serialization.Json;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
-using K_ESCOMPASS_CLIENT.UC000_Common;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using SYMETEC_CLIENT_CUSTOM.Properties;
 using System.Security.Policy;
 
 namespace K_ESCOMPASS_CLIENT.View

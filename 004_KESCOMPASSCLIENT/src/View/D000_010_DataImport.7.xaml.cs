@@ -2,38 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using GrapeCity.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_CLIENT_USER.Const;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using GridView = K_ESCOMPASS_CLIENT_LIB.Facade.GridView;
-using ViewControl = K_ESCOMPASS_CLIENT_USER.Facade.ViewControl;
-using K_ESCOMPASS_CLIENT_CUSTOM.KxGrid;
-using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT_LIB.Const;
-using K_ESCOMPASS_CLIENT_LIB.DataBaseConnecter.Abstract;
-using K_ESCOMPASS_COMMON_LIB.Input.KDataBaseConnecter;
-using K_ESCOMPASS_CLIENT_LIB.DataBaseConnecter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_SHARE.Input;
-using K_ESCOMPASS_COMMON_LIB.DataBaseConnecter.Output;
-using SYMETEC_COMMON_LIB.CommonUtility.Abstract;
-using SYMETEC_COMMON_LIB.ExceptionManagement;
-using K_ESCOMPASS_COMMON_LIB.Configuration;
-using K_ESCOMPASS_CLIENT_CUSTOM.KxGrid.Model;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT_USER.Util;
-using K_ESCOMPASS_COMMON_LIB.Logging;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.FreeModel;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.CommonUtility;
-using K_ESCOMPASS_CLIENT_CUSTOM.KxGeneralDataGrid;
 using System.IO.Compression;
 using System.ComponentModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.KxGrid.Abstraction;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -9,8 +9,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.View.Dialog;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
@@ -19,7 +17,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Enum;
 using Message = K_ESCOMPASS_CLIENT.Resource.Message;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -12,31 +12,17 @@ using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.Dao;
-using K_ESCOMPASS_COMMON_LIB.Dao.Search;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SpreadTable;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using K_ESCOMPASS_COMMON_LIB.Exception;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB;
 
-using K_ESCOMPASS_CLIENT.Const;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Dao;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
-using SYMETEC_COMMON_LIB.Dao;
-using SYMETEC_COMMON_LIB.DataObject.DataTable;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Util;
 using SYMETEC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -5,12 +5,8 @@ using System.Windows;
 
 using system = SYMETEC_COMMON_LIB.Utility;
 using util = BRATEFEN.Utility;
-using ExcelWriter = ExcelCreator.Xlsx.Creator;
-using K_COLLECTION_COMMON_LIB.Utility.CommonUtilities;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Manager;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.OutParam;
 using System.Windows.Controls;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using BRATEFEN.Define;
-using BRATEFEN.Function;
-using BRATEFEN.LogicClass;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

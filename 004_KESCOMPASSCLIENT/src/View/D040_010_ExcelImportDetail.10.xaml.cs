@@ -6,25 +6,16 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using GrapeCity.Windows.Common.Validation;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Manager;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_CLIENT.Service.Factory;
-using K_ESCOMPASS_CLIENT.Service.IService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN;
-using BRATEFEN.Service.Factory;
-using SYMETEC_COMMON_LIB.Const;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
 using D000_FileImportCommon = K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
-using SYMETEC_COMMON_LIBMessage = SYMETEC_COMMON_LIB.Const.Message;
-using CommonFileUtility = BRATEFEN.Utility.CommonFileUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

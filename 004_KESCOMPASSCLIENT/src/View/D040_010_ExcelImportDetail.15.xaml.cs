@@ -3,19 +3,12 @@ using JalvoRia.ExcelCreator.Xlsx;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN;
-using BRATEFEN.Define;
-using BRATEFEN.Model;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Define;
-using SYMETEC_COMMON_LIB.Resource;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
+using static K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Define;
-using K_ESCOMPASS_COMMON_LIB.Define.AssyTree;
-using K_ESCOMPASS_COMMON_LIB.Define.Keiyaku;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using Newtonsoft.Json;
 using System;
@@ -29,7 +22,6 @@ using System.Windows.Threading;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Define.Torikomi;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -14,7 +14,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Business;
 using IG_CLIENT_CUSTOM;
 using System.Reflection;
 using System.Linq.Expressions;

@@ -3,16 +3,10 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using System.Xml.Serialization;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Component.Utility;
-using K_ESCOMPASS_CLIENT.Component;
-using K_ESCOMPASS_COMMON_LIB.Data;
-using SYMETEC_COMMON_LIB.Data;
-using BRATEFEN.Session;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using System.Collections.Generic;
-using ExcelCreator;
-using Infragistics.Windows.Editors;
+using JalvoRia.ExcelCreator;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

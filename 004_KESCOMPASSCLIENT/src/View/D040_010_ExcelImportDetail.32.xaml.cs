@@ -11,22 +11,16 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
-using IG_CLIENT_CUSTOM.Manager;
 
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 
-using BRATEFEN.GUI_Control;
-using BRATEFEN.Message;
 using BRATEFEN.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Message;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common.Utility.ExcelSettingUtility;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 //***********************************************************************************
 //顧客管理ｼｽﾃﾑ 
 //

@@ -1,16 +1,10 @@
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Exception;
-using SYMETEC_COMMON_LIB.Message;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Controls;
 using Microsoft.Win32;
-using K_ESCOMPASS_CLIENT.Service;
 using System;
 using System.ComponentModel;
 using System.Net.Http;

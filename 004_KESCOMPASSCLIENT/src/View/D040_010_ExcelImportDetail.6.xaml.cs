@@ -1,18 +1,13 @@
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using Infragistics.Documents.Excel;
-using BRATEFEN.Logic;
 using BRATEFEN;
-using K_ESCOMPASS_CLIENT_LIB.CellProsessor;
-using SYMETEC_COMMON_LIB.Logic;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>

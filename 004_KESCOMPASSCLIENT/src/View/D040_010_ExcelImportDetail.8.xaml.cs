@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using SYMETEC_COMMON_LIB.Property;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Windows.Input;
-using IG_CLIENT_CUSTOM.Messaging;
 using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System.Data;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 

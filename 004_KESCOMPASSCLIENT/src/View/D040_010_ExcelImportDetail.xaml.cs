@@ -4,21 +4,11 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows;
     using System.Windows.Controls;
     using IG_CLIENT_CUSTOM;
-    using K_ESCOMPASS_CLIENT.EscView.Model;
-    using K_ESCOMPASS_CLIENT.ExcelFileManage.Validation;
-    using K_ESCOMPASS_CLIENT.FileParser;
     using K_ESCOMPASS_CLIENT.Model;
-    using K_ESCOMPASS_COMMON_LIB.DataAccess;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_COMMON_LIB.Functions;
-    using K_ESCOMPASS_COMMON_LIB.Log;
-    using K_ESCOMPASS_COMMON_LIB.Util;
     using SYMETEC_CLIENT_CUSTOM;
-    using SYMETEC_COMMON_LIB.DataObject.DObject.KScreenWork;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using SYMETEC_COMMON_LIB.Functions;
-    using SYMETEC_COMMON_LIB.Log;
 
     /// <summary>
     /// D040_010_ExcelImportDetail.xaml の相互作用ロジック

@@ -17,7 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Text;
     using System.Data;
     using System.Reflection;
-    using K_ESCOMPASS_CLIENT.Context;
     using System.Windows.Controls;
     using SYMETEC_COMMON_LIB.Utility;
     using Microsoft.VisualBasic.FileIO;

@@ -1,4 +1,3 @@
-using Grapecity = GrapeCity.Windows.SpreadSheets.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,13 +10,10 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ServerSideDataType;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.DataProvider;
 using BRATEFEN;
 using System.Windows;
 using System.IO.Compression;
-using K_ESCOMPASS_CLIENT.Common.Exceptions;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.IO.Packaging;

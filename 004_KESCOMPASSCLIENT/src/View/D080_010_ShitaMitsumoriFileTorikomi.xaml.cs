@@ -10,14 +10,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using Microsoft.Win32;
 using JalvoRia.ExcelCreator;
-using JalvoRia.ExcelCreator.Common;
-using JalvoRia.ExcelCreator.Shared;
 using JalvoRia.ExcelCreator.Xlsx;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common.DataObj.Struct;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

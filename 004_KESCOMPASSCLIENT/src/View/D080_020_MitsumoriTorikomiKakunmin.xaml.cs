@@ -6,11 +6,7 @@ using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Presenter;
-using GrapeCity.Windows.SpreadSheets;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ServerSideDataType;
 using System.Windows;
-using Grapecity = GrapeCity.Windows.SpreadSheets.Data;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -11,35 +11,19 @@ using IG_CLIENT_CUSTOM;
 
 using SymetecSystem.Framework.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using SymetecSystem.Framework.Core;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using IoProjectBukenInf = K_ESCOMPASS_COMMON_LIB.DataObject.IoDataObject.IoProjectBukenInf;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.IoDataObject;
-using UdtMitsumorishoMeisai = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMitsumorishoMeisai;
 using System.Linq.Expressions;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using ExcelCreator.Graph;
-using SymetecSystem.Framework.Windows.Input;
-using K_ESCOMPASS_CLIENT.Repository.G_Genba;
-using EGenba = K_ESCOMPASS_COMMON_LIB.Enum.G_Genba.EGenba;
 
-using IG_500;
-using ExcelCreator.Core.Enum;
-using ExcelCreator.Core.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using BRATEFEN.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.Flow;
 using Newtonsoft.Json;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Flow.G_Genba;
 using System.Collections.Concurrent;
-using K_ESCOMPASS_CLIENT.G100_MitsuMorishoIns.Flow.G_Genba;
-using K_ESCOMPASS_COMMON_LIB.Def;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,16 +1,13 @@
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Class;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
@@ -18,10 +15,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using EU = K_ESCOMPASS_CLIENT.Common.Utility.EsUtility;
-using MU = K_ESCOMPASS_COMMON_LIB.Util.MathUtility;
 using System.IO;
-using K_ESCOMPASS_USER.Common.Model;
 using K_ESCOMPASS_CLIENT_USER;
 namespace K_ESCOMPASS_CLIENT.View
 {

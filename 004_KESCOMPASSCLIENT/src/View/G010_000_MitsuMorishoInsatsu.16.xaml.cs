@@ -3,20 +3,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Runtime.CompilerServices;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using IG_CLIENT_CUSTOM.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controls;
-using Infragistics.Documents.Excel;
-using Infragistics.Shared;
 using System.Net.Http;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Threading.Tasks;
 
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel.G010;
-using K_ESCOMPASS_CLIENT.Model.G010;
 
 using IG_CLIENT_CUSTOM;
 
@@ -22,7 +20,6 @@ using Infragistics.Windows.Ribbon.Events;
 using SYMETEC_CLIENT_CUSTOM;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using static K_ESCOMPASS_CLIENT.Utility.PrintUtility;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -8,26 +8,15 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_USER.User.Viewer.UserApi;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_CLIENT_USER.User.Viewer.UserApi.hanyo;
-using SYMETEC_REPORT_LIB;
 using System.Threading.Tasks;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.User.Viewer.UserApi.mitumori;
-using SYMETEC_COMMON_LIB.Api;
-using K_ESCOMPASS_CLIENT.Model.H040_ExcelFileExport;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CsvLayout;
+using static K_ESCOMPASS_CLIENT.Model.H040_ExcelFileExport;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_USER.Util;
-using K_ESCOMPASS_CLIENT_LIB.IO.Dynamic;
-using SYMETEC_EXCELCREATOR_UTIL.Util;
-using K_ESCOMPASS_CLIENT_USER.User.Viewer.UserApi.etc;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

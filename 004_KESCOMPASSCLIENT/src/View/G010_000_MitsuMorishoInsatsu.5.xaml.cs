@@ -6,17 +6,11 @@ using System.Windows;
 using System.Windows.Controls;
 
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
-using K_ESCOMPASS_CLIENT_LIB.Filter;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.App.Client;
-using K_ESCOMPASS_CLIENT_LIB.Printing;
-using K_ESCOMPASS_CLIENT_LIB.Page;
-using K_ESCOMPASS_CLIENT_LIB.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 using K_ESCOMPASS_COMMON_LIB.Utility;
@@ -25,8 +19,6 @@ using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Class;
-using K_ESCOMPASS_CLIENT_LIB.Extension;
 
 using OPT_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE;
 

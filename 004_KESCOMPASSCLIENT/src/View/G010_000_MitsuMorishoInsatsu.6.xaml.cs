@@ -12,48 +12,20 @@ using Infragistics.Windows.Ribbon.Events;
 using Infragistics.Windows.DockManager;
 
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Windows.Control;
-using BRATEFEN.Message;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Infragistics;
-using K_ESCOMPASS_CLIENT_LIB.Messages;
-using GC_CLIENT_CUSTOM.Windows.Control;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Infragistics;
-using SYMETEC_KBL_LIB.SymetecBukkenListCommon;
-using K_COLLECTION_COMMON_LIB.SymetecCollectionUtility;
 using Newtonsoft.Json;
 
 using K_ESCOMPASS_CLIENT_LIB;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Windows.Control;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.ExcelExport;
-using K_ESCOMPASS_CLIENT_CUSTOM.Windows.Control.KMitsumoriListSelect;
 using System.Data;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.FileIO;
 using K_BH_CLIENT;
-using K_BH_CLIENT.ExcelOut;
-using K_BH_COMMON_LIB.DataObject.Common;
-using K_BH_COMMON_LIB.Utility;
-using K_BH_CLIENT.DataObject.Common;
-using K_BH_COMMON_LIB.Constant;
-using K_BH_COMMON_LIB.FolderNameInsatuShori;
-using SYMETEC_COMMON_LIB.Constant.ShoriKekka;
-using BRATEFEN.ClientCtr.Data;
-using K_COLLECTION_COMMON_LIB.SymetecExceptionManager;
-using K_COLLECTION_COMMON_LIB.SymetecCollectionMetsuke;
-using K_ESCOMPASS_CLIENT_CUSTOM.Windows.Dialog;
-using K_ESCOMPASS_CLIENT_CUSTOM.Windows.Control.UchiwakeTree;
-using SYMETEC_KBL_LIB.KBLEvents;
 using System.IO.Compression;
-using BRATEFEN.RestMethod;
-using BRATEFEN.Calendar;
-using IG_CLIENT_CUSTOM.Windows.Control.IG_CLIENT_CUSTOM.Windows.Control;
-using K_ESCOMPASS_CLIENT_LIB.Window;
 using K_ESCOMPASS_CLIENT_USER;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,14 +1,9 @@
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.ContentsControlBase;
-using K_ESCOMPASS_CLIENT.BLL;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.ClientFunction;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Function;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -22,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using K_ESCOMPASS_COMMON_LIB;
 
-using K_ESCOMPASS_COMMON_LIB.WsConnection;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,23 +7,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Net.Http.Headers;
-using K_ESCOMPASS_CLIENT.ViewModel.BindingFormat;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Communication;
 using JalvoRia.ExcelCreator;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.StaticDataList;
-using K_ESCOMPASS_CLIENT_LIB.Printing;
-using K_ESCOMPASS_CLIENT_LIB.Import;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Mitsumori;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,23 +5,16 @@ using Infragistics.Windows.Ribbon;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Infragistics.Windows.Editors;
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.ApiObject;
-using K_ESCOMPASS_CLIENT_LIB.FieldCheckRule;
 using System.Data;
-using BRATEFEN.DataViewModel;
 using System.Windows.Documents;
-using SYMETEC_COMMON_LIB.CommonClass;
-using K_ESCOMPASS_CLIENT.Master;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Constant;
-using BRATEFEN.DataObject.ApiObject;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,10 +1,8 @@
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.KESUtility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Data;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -22,11 +20,9 @@ using Microsoft.VisualBasic;
 using System.ComponentModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System;
-using K_ESCOMPASS_CLIENT_LIB.WebService;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Threading.Tasks;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common.Entities;
 using Infragistics.Windows.Controls;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,20 +6,14 @@ using System.Runtime.Serialization.Json;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using IG_CLIENT_CUSTOM.Util;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
-using K_ESCOMPASS_COMMON_LIB.Statics;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Define;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using IG_CLIENT_CUSTOM.User;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Web_Service.Method;
 using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 

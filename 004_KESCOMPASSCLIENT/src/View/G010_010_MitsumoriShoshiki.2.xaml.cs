@@ -8,27 +8,14 @@ using System.Collections.ObjectModel;
 using System.Windows.Controls.Primitives;
 using System.Windows.Resources;
 using IG_CLIENT_CUSTOM;
-using KYOEI_COMMON_LIB.Utility;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Windows;
-using K_ESCOMPASS_CLIENT_LIB.Windows.APIWrapper.Request;
-using K_ESCOMPASS_CLIENT_LIB.Windows.APIWrapper.Response;
-using K_ESCOMPASS_CLIENT.Logic.PrintUtility;
-using K_ESCOMPASS_CLIENT.Logic;
-using K_ESCOMPASS_CLIENT.Logic.UserWebAPI.Data.Common;
-using K_ESCOMPASS_CLIENT.Logic.UserWebAPI.Request.Common;
-using K_ESCOMPASS_CLIENT.Logic.UserWebAPI.Request.PrintSetting;
+using SYMETEC_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.GlobalInstance;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Spreadsheet;
-using K_ESCOMPASS_CLIENT_LIB.StaticScopeMemory.Variable;
-using K_ESCOMPASS_CLIENT_LIB.Windows.APIWrapper.Request.User;
-using K_ESCOMPASS_CLIENT_LIB.Windows.APIWrapper.Response.User;
-using KYOEI_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,18 +4,13 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN;
-using BRATEFEN.Util;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.Constant;
 using SpreadCellType = GrapeCity.Windows.SpreadGrid.CellType;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT.Utility;
-using SYMETEC_CLIENT_CUSTOM.Util;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Utility;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View

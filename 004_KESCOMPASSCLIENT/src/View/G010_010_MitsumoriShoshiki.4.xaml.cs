@@ -1,24 +1,16 @@
-using IG_CLIENT_CUSTOM.Controls;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_CLIENT_LIB.Controller;
-using K_ESCOMPASS_CLIENT_LIB.Manager.EventHandlers;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_CLIENT_CUSTOM.Controls;
-using KYOEI_CLIENT_CUSTOM.Controls.ThreadSafe;
+using SYMETEC_CLIENT_CUSTOM.Controls;
+using SYMETEC_CLIENT_CUSTOM.Controls.ThreadSafe;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using BRATEFEN.AbstractClass;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Common.Password;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -4,23 +4,15 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_CLIENT.viewModel;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using KBL.Mpf;
-using KBL_CLIENT_LIB.Exception;
-using KBL_CLIENT_LIB.Util;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_KBL_LIB;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON.CONF;
-using K_ESCOMPASS_COMMON.Utilitys;
 using SYMETEC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View

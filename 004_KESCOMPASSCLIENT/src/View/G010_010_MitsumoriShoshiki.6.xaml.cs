@@ -5,7 +5,6 @@ using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.WsWebService.Mitsumori;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,7 +4,6 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using System;

@@ -1,20 +1,11 @@
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Event;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Component.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Interface;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Component.DataObject;
-using BRATEFEN.Utility.MessageUtil;
-using SYMETEC_KBL_LIB.Define.KblQueryType;
-using SYMETEC_KBL_LIB.Define.KblSqlOption;
-using SYMETEC_KBL_LIB.Define.KblSqlTypeConstant;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,10 +21,6 @@ using System.Collections;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using JalvoRia.ExcelCreator.Xlsx;
-using JalvoRia.ExcelCreator.Shared;
-using JalvoRia.ExcelCreator.Shared.PaintObject;
-using JalvoRia.ExcelCreator.Shared.PaintObject.Cell;
-using JalvoRia.ExcelCreator.Shared.PaintObject.PicturePaint;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View

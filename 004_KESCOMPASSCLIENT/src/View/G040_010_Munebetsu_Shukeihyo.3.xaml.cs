@@ -2,24 +2,13 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using Infragistics.Controls.Menus;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Helpers;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER.App;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ModelDao;
-using K_ESCOMPASS_COMMON_LIB.EZDataMapping;
 using BRATEFEN.Utility;
-using IG_CLIENT_CUSTOM.Utility;
-using SYMETEC_CLIENT_CUSTOM.FixedLength;
 
-using SYMETEC_KBL_LIB.DAO;
-using SYMETEC_KBL_LIB.Util;
-using SYMETEC_KBL_LIB.DTO;
 using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
 

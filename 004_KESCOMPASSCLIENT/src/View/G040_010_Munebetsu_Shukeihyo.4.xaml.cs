@@ -8,9 +8,7 @@ using System.Windows.Controls.Primitives;
 using IG_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using BRATEFEN.Manager.ViewManager.GcEditors;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_USER.EventProcess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -3,12 +3,10 @@ namespace K_ESCOMPASS_CLIENT.View
     #region Required namespaces.
     using K_ESCOMPASS_CLIENT.Common.Utility;
     using K_ESCOMPASS_CLIENT.Resource;
-    using K_ESCOMPASS_CLIENT.Util;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using BRATEFEN.Control;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.Constant;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -22,9 +20,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Controls;
     using System.Windows.Media;
     using JalvoRia.ExcelCreator;
-    using K_ESCOMPASS_CLIENT.Reports;
-    using K_ESCOMPASS_CLIENT.Common.UserControls;
-    using K_ESCOMPASS_CLIENT.Util.PreviewWindowUtil;
     using K_ESCOMPASS_CLIENT.Utility;
     using GrapeCity.Windows.SpreadGrid;
     #endregion

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 
-using DBIF = K_ESCOMPASS_CLIENT_LIB.DataBaseIF;
 using ESBK = K_ESCOMPASS_CLIENT_LIB.JsonToClassAsync;
 using GSG = GrapeCity.Windows.SpreadGrid;
 using K_COMMON = SYMETEC_COMMON_LIB.Utility.CommonUtility;
@@ -12,7 +11,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.Win32;
 using Msg = K_ESCOMPASS_CLIENT.Resource.Message;
 using Res = K_ESCOMPASS_CLIENT.Resource.Display;
-using RibbonBase = K_ESCOMPASS_CLIENT.Model.RibbonBase;
 using UDT = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using VIEWMODEL = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Utils = BRATEFEN.Utility.Utils;
@@ -21,14 +19,9 @@ using System.IO;
 using System.Reflection;
 using System.Management;
 using K_ESCOMPASS_CLIENT.Properties;
-using SYMETEC_COMMON_LIB.Component;
 using System.Net.Http;
 using KBL_LIB = SYMETEC_KBL_LIB.File;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT_USER.Utility;
-using SYMETEC_COMMON_LIB.Utility.CommonConstants;
-using K_ESCOMPASS_CLIENT.Component;
-using K_ESCOMPASS_COMMON_LIB.Component;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

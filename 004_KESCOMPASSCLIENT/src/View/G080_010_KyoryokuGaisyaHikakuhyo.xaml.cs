@@ -1,8 +1,6 @@
-using JalvoRia.ExcelCreator.Core;
 using JalvoRia.ExcelCreator.Xlsx;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.Primitives;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

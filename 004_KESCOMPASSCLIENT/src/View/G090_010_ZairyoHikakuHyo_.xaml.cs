@@ -7,27 +7,14 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Control;
 
-using JalvoRia.ExcelCreator.Command;
 using JalvoRia.ExcelCreator.Xlsx;
 using SYMETEC_CLIENT_CUSTOM;
 
-using IG_CLIENT_CUSTOM.Utility;
 using Microsoft.Win32;
 
-using BRATEFEN.GridColumn.Binding;
-using BRATEFEN.GridColumn.Command;
-using BRATEFEN.GridColumn.Config;
-using BRATEFEN.GridColumn.Filter;
-using BRATEFEN.GridColumn.Styling;
-using BRATEFEN.GridColumn.Header;
 
-using K_ESCOMPASS_CLIENT.Common.Model.ListTable.Binding;
-using K_ESCOMPASS_CLIENT.Common.Model.ListTable.Config;
-using K_ESCOMPASS_CLIENT.Common.Model.ListTable.Filler;
 
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Constant;

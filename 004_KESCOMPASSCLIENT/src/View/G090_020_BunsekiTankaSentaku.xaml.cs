@@ -8,7 +8,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Extensions;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Controls;
 

@@ -6,7 +6,7 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Model.G090_CellExtensions;
+using static K_ESCOMPASS_CLIENT.Model.G090_CellExtensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using System.Data;
 #endregion
 

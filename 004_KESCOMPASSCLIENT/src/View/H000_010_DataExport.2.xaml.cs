@@ -5,18 +5,12 @@ using System.Threading.Tasks;
 using System.Windows.Controls;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Windows;
-using BRATEFEN.DataConvert;
 using K_ESCOMPASS_CLIENT.Model;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Util;
 using System.Data;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.Form;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.SessionHold;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.DataConvert.Interface;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

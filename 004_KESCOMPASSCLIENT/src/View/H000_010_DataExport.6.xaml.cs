@@ -14,7 +14,6 @@ using System.Windows;
 using K_ESCOMPASS_CLIENT.Model;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Common.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
 namespace K_ESCOMPASS_CLIENT.View

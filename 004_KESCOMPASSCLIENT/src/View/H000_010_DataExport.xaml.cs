@@ -7,28 +7,21 @@ using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Validations;
-using K_ESCOMPASS_CLIENT.Validations.Rules;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_USER.BackgroundWorker;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constants;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.Model;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Threading.Tasks;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtSek;
 using System.Diagnostics;
 using System.Text;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtB30WCSF;
+using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtB30WCSF;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Constant.Models;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -10,19 +10,13 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Control;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Manager;
 using K_ESCOMPASS_CLIENT.Model;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.ExceptionSim;
-using SYMETEC_COMMON_LIB.Param;
 using K_ESCOMPASS_COMMON_LIB;
 using BRATEFEN;
-using BRATEFEN.Manager;
-using K_ESCOMPASS_COMMON_LIB.Manager.UserReleaseManager;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,9 +1,8 @@
 using CL = K_ESCOMPASS_COMMON_LIB;
 using DO = K_ESCOMPASS_COMMON_LIB.DataObject;
 using CT = K_ESCOMPASS_CLIENT;
-using ExcelCreator;
+using JalvoRia.ExcelCreator;
 using Microsoft.Win32;
-using IC.Common.Log;
 using System;
 using System.IO;
 using System.Threading.Tasks;

@@ -9,7 +9,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
-using K_ESCOMPASS_CLIENT.GlobalControls;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
@@ -18,14 +17,12 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 
-using GrapeCity.Win.MultiRow;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using Infragistics.Windows.Controls;
 
 
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT.ComboBox;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

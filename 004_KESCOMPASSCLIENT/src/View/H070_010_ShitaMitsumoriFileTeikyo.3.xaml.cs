@@ -12,13 +12,9 @@ namespace K_ESCOMPASS_CLIENT.View
     using SYMETEC_CLIENT_CUSTOM;
     using BRATEFEN.Utility;
     using K_COLLECTION_COMMON_LIB.DataObject;
-    using K_COLLECTION_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_CLIENT_LIB.Script.CheckScript;
-    using K_ESCOMPASS_CLIENT_LIB.Script.MakeScript;
-    using K_ESCOMPASS_CLIENT_LIB.Script.ReadScript;
     using K_ESCOMPASS_CLIENT_LIB.Utility;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using System.Data;

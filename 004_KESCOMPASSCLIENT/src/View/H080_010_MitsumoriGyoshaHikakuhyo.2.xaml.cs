@@ -5,17 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Define;
-using BRATEFEN.util;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Method;
-using K_ESCOMPASS_CLIENT_LIB.util;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
-using K_ESCOMPASS_COMMON_LIB.Method;
 using JalvoRia.ExcelCreator;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,18 +1,9 @@
 using JalvoRia.ExcelCreator;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.CellTypes;
 using GrapeCity.Windows.SpreadGrid.Data;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Extension;
-using IG_CLIENT_CUSTOM.Model;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Scripts.Communication;
-using K_ESCOMPASS_CLIENT.Scripts.Communication.DataSchema;
-using K_ESCOMPASS_CLIENT.Scripts.H080_MitsumoriGyoshaHikakuhyo;
-using K_ESCOMPASS_CLIENT.Scripts.Utils;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Utils;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -33,7 +24,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using Infragistics.Windows.Ribbon;
-using SYMETEC_CLIENT_CUSTOM.Controls;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

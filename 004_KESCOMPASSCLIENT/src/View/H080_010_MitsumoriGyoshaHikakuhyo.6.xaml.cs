@@ -8,7 +8,6 @@ using System.Windows.Shapes;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;

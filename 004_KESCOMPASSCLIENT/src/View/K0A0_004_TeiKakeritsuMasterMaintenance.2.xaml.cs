@@ -4,31 +4,12 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using JalvoRia.ExcelCreator;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Editors;
 using BRATEFEN;
-using BRATEFEN.Base;
-using BRATEFEN.Data;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER.Data;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using kUtil = BRATEFEN.Util.Class.KUtil;
-using kCheck = BRATEFEN.Util.Class.KCheckUtil;
-using kCaption= BRATEFEN.Util.Class.KCaptionUtil;
-using kString = BRATEFEN.Util.Class.KStringUtil;
-using kMessage = SYMETEC_CLIENT_CUSTOM.Util.KCustomMessageManager;
-using kClient = BRATEFEN.Util.Initializer.KClientInitializer;
-using kMsg = BRATEFEN.Util.KMessageManager;
-using kConst = BRATEFEN.Util.KConstant;
-using IG = IG_CLIENT_CUSTOM.Util;
-using IG_V = IG_CLIENT_CUSTOM.Util.Controls;
-using KSystemLib = SYMETEC_CLIENT_CUSTOM.Resource.KSystemLibs;
-using K_ESCOMPASS_CLIENT_USER.Window;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Define;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Util.Popup;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

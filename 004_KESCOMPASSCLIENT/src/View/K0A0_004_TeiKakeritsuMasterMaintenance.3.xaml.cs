@@ -10,15 +10,10 @@ using System.Windows.Input;
 using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Extension;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Debug;
 using SYMETEC_COMMON_LIB.Utility;
-using Infragistics.Windows.Editors;
-using SYMETEC_CLIENT_CUSTOM.BASE;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -9,18 +9,14 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Threading.Tasks;
 
     using BRATEFEN.Common;
-    using BRATEFEN.Common.Dialogs;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.Constant;
-    using SYMETEC_COMMON_LIB.DataObject.ServiceResult;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_CLIENT.Common.Controls;
     using K_ESCOMPASS_CLIENT.Common.Utility;
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using Infragistics.Controls.Interactions;
     #endregion
 
     /// <summary>

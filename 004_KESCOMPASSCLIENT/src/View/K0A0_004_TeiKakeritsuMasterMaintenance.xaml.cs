@@ -9,37 +9,19 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using ExcelCreator;
-using GrapeCity.Win.SpreadGrid;
+using JalvoRia.ExcelCreator;
 using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.DataObject.BusinessDataType;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.SQL.WHERE_QUERY;
-using K_COLLECTION_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using BRATEFEN.Utility.CustomClass;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.SQL.SEARCH_CONDITION;
 using SYMETEC_COMMON_LIB.Utility;
-using Shinobi.Foundation.Wpf.Util;
-using CommonExcel = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtExcel;
 using CommonMstTeiKakeritsu = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstTeiKakeritsu;
-using K_ESCOMPASS_CLIENT.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
-using K_ESCOMPASS_CLIENT.WSA0200_TeiKakeritsuMasterMaintenance;
-using K_ESCOMPASS_CLIENT.WS;
-using BRATEFEN.WindowBase;
 using GC_CLIENT_CUSTOM;
 using Microsoft.Office.Interop.Excel;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Controls.Editors;
 using DataTable = System.Data.DataTable;
-using Infragistics.Windows.DataPresenter;
 using K_ESCOMPASS_CLIENT.View;
 using _Excel = Microsoft.Office.Interop.Excel;
-using Infragistics.Controls.Grids;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>

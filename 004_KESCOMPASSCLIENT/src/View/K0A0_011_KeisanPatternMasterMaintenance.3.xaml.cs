@@ -7,18 +7,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 
-using SYMETEC_COMMON_LIB.ExceptionUtil;
-using BRATEFEN.Command;
-using BRATEFEN.Command.BaseCommand;
-using BRATEFEN.ProcessWork;
-using BRATEFEN.ServiceClient;
-using BRATEFEN.MessageBoxShow;
-using BRATEFEN.DataControl;
-using K_ESCOMPASS_CLIENT_LIB.Command;
-using K_ESCOMPASS_CLIENT_LIB.DataControl;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.WcfServiceClient;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -9,7 +9,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Header.CustomEventArgs;
 using BRATEFEN.Utility;
 using Newtonsoft.Json;
 using K_ESCOMPASS_CLIENT.Resource;

@@ -5,14 +5,10 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Work;
-using K_ESCOMPASS_CLIENT.Tools;
 
-using K_ESCOMPASS_COMMON_LIB.CommonApi;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Worker;
 
-using ExcelCreator;
+using JalvoRia.ExcelCreator;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -19,8 +19,6 @@ using Newtonsoft.Json.Linq;
 
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Exception;
-using BRATEFEN.MessageDataLogic;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -31,8 +29,6 @@ using K_ESCOMPASS_CLIENT.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
 
-using ColWidth = K_ESCOMPASS_CLIENT.Constant.ColumnWidthConstant;
-using K_ESCOMPASS_CLIENT.Custom;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,15 +6,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.Resources.Message;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.CustomUtility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.Utility.Collections;
 using SYMETEC_COMMON_LIB;
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,18 +5,12 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Extensions;
-using SYMETEC_CLIENT_CUSTOM.Window;
-using SYMETEC_CLIENT_CUSTOM.UserControl;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ConstantDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows;
-using BRATEFEN.Define;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>

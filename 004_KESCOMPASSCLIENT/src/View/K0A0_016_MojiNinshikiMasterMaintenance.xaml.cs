@@ -1,18 +1,9 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using BRATEFEN.SpreadHelper;
-using SYMETEC_COMMON_LIB.CustomExceptions;
-using SYMETEC_COMMON_LIB.DataObject.Dao;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dao;
-using K_ESCOMPASS_CLIENT_LIB.Dao;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSet;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System;
 using System.Collections;
@@ -26,7 +17,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Infragistics;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,15 +6,12 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using K_ESCOMPASS_CLIENT.Const;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Resource;
 using GrapeCity.Windows.SpreadGrid;
 using System.Collections.ObjectModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataClass;
 using System.Runtime.CompilerServices;
-using SYMETEC_COMMON_LIB.Lib.Util;
 using SYMETEC_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
 

@@ -25,7 +25,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.Validate;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>「端数調整区分マスタ保守」画面コードビハインド

@@ -9,10 +9,8 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Controls;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
-using MasterLib = K_ESCOMPASS_COMMON_LIB.DataObject.Master;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

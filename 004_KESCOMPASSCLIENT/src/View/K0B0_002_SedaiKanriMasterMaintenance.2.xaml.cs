@@ -8,19 +8,14 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using K_ESCOMPASS_CLIENT.MstClientServiceRef;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Resource;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using SYMETEC_COMMON_LIB.DataObject.MasterEntity;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_CLIENT.Authentication;
 using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Const;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

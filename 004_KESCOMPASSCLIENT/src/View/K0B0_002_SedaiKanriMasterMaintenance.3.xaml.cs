@@ -17,17 +17,12 @@ using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
 
-using K_ESCOMPASS_COMMON_LIB.ComController;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ComParam;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.ComParam;
-using SYMETEC_COMMON_LIB.DataObject.ExceptionApp;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Excel;
 using SYMETEC_COMMON_LIB.Utility;
 
 using BRATEFEN.Utility;

@@ -1,4 +1,3 @@
-using K_ESCOMPASS_CLIENT.Common.UserDefined;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -8,17 +8,11 @@ using System.Threading.Tasks;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using K_ESCOMPASS_COMMON_LIB.BaseClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Logic;
-using K_ESCOMPASS_COMMON_LIB.UserDataClass;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Logic;
-using SYMETEC_COMMON_LIB.UserDataClass;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.WebServiceClientLogic;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

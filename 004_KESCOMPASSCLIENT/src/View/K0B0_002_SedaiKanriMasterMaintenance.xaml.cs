@@ -10,22 +10,13 @@ using System.Windows.Automation.Peers;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.AtlasWebReference;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Class.Lib;
-using K_ESCOMPASS_CLIENT_CUSTOM.Class.Lib;
-using K_ESCOMPASS_CLIENT_CUSTOM.MessageBox;
-using K_ESCOMPASS_CLIENT_CUSTOM.Class;
-using COMMON = SYMETEC.Common;
 using CMN = K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_CLIENT.Class;
-using K_ESCOMPASS_COMMON_LIB.Common;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using MSG = K_ESCOMPASS_CLIENT_CUSTOM.MessageBox.ClsMsgBox;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

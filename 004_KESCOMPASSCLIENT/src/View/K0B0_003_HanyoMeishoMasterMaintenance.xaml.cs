@@ -11,14 +11,14 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using CommonUtility = KYOEI_COMMON_LIB.Utility.CommonUtility;
+using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 using DataObject = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Constant = K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Linq;
 using K_ESCOMPASS_CLIENT.Properties;
 using JalvoRia.ExcelCreator;
 using System.Windows.Data;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid.Editors;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -11,7 +11,6 @@ using GrapeCity.Windows.SpreadGrid.Editors;
 using System.IO;
 using System.Net.Http;
 using JalvoRia.ExcelCreator;
-using MasterMaintenance;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -25,7 +25,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.ClientCommon;
-using BRATEFEN.ClientSetting;
-using BRATEFEN.Define;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DbAccess;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;

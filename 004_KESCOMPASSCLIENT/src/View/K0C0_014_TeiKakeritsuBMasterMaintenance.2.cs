@@ -3,19 +3,12 @@ using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Utility.Depend;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using BRATEFEN.Window;
-using SYMETEC_COMMON_LIB.General;
-using K_ESCOMPASS_CLIENT_USER.ViewModels;
 using System.ComponentModel;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_COMMON_LIB.General;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Define;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,5 @@
-using GC_CLIENT_CUSTOM.Logic.DataTableCollection;
-using GrapeCity.Enterprise.Data.Client.Proxy;
-using GrapeCity.Enterprise.Data.Common;
-using GrapeCity.Enterprise.Data.Common.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Design;
-using SYMETEC_CLIENT_CUSTOM.Logic.Common;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;

@@ -7,19 +7,13 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Newtonsoft.Json;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
-using K_ESCOMPASS_CLIENT.Common.Form;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Validation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
-using SymetecKbl.CommonLibrary.DataObject.ClientServerKbl.KBL001_SearchMaintenance;
-using K_ESCOMPASS_CLIENT_LIB.CommonSubWindow.Validation;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.PostData;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

@@ -11,18 +11,7 @@ using GrapeCity.Windows.SpreadGrid;
 using CellPosition = GrapeCity.Windows.SpreadGrid.CellPosition;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Entity;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.KCO_COM;
-using K_ESCOMPASS_CLIENT.Common.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using BRATEFEN.Common.Attribute;
-using BRATEFEN.Common.Interface;
-using BRATEFEN.Common.Base;
-using BRATEFEN.Common.Common;
-using SYMETEC_COMMON_LIB.DataObject.Interface;
-using SYMETEC_COMMON_LIB.DataAccess.Interface;
-using BRATEFEN.Common.Class;
 #endregion
 
 namespace K_ESCOMPASS_CLIENT.View

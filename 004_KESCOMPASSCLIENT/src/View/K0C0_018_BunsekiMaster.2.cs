@@ -1,23 +1,13 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Excel;
-using IgExcelCreator;
-using K_ESCOMPASS_COMMON_LIB.Define;
-using K_ESCOMPASS_COMMON_LIB.Functions;
-using K_ESCOMPASS_CLIENT.Function;
 
 using Infragistics.Calculations;
 
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using BRATEFEN.Define;
-using K_ESCOMPASS_CLIENT_LIB.Function;
-using BRATEFEN.Define.Constants;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,6 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using K_ESCOMPASS_CLIENT.Common.Util;
 using K_ESCOMPASS_CLIENT.Model;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;

@@ -13,11 +13,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Properties;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using ExcelCreator.Shared.V4_0.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using System.Text;
-using K_ESCOMPASS_COMMON_LIB.DataObject.AddFooterDataType;
-using static K_ESCOMPASS_CLIENT.Common.Constant.LocalConstant;
 using System.Net.Http;
 
 namespace K_ESCOMPASS_CLIENT.View

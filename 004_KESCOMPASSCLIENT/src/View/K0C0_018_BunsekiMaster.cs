@@ -2,20 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel.Common;
-using SYMETEC_COMMON_LIB.DataObject.FrwDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Grid;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using BRATEFEN.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Primitives;
-using GrapeCity.Windows.SpreadGrid.Style;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,11 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Common;
-using BRATEFEN.Control;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,13 +1,7 @@
 namespace K_ESCOMPASS_CLIENT.View
 {
     using JalvoRia.ExcelCreator;
-    using K_ESCOMPASS_CLIENT.Base;
     using K_ESCOMPASS_CLIENT.Common;
-    using K_ESCOMPASS_CLIENT.Customize;
-    using K_ESCOMPASS_CLIENT.ExcelCreatePG;
-    using K_ESCOMPASS_CLIENT.ExceptionHandler;
-    using K_ESCOMPASS_CLIENT.Window;
-    using K_ESCOMPASS_COMMON_LIB.CodeAttribute;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.HelperDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 

@@ -1,15 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using SYMETEC_KBL_LIB.SymetecKBLLibClient.Models.Xkbs;
-using SYMETEC_KBL_LIB.SymetecKBLLibClient.Models.Mss;
-using K_BH_CLIENT.K_BH_CLIENT.Model;
-using SYMETEC_KBL_LIB.SymetecKBLLibClient.Models.Xkbs.Entities;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.Model;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.View.PopUpWindow;
-using K_ESCOMPASS_CLIENT.Models.Comon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

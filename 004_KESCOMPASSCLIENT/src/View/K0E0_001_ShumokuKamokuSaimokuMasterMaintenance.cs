@@ -10,14 +10,11 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Data;
     using GrapeCity.Windows.SpreadGrid;
     using GrapeCity.Windows.SpreadGrid.Editors;
-    using GrapeCity.Windows.SpreadGrid.Filter;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_COMMON_LIB.Net.Asmx;
     using K_ESCOMPASS_CLIENT.Resource;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using SYMETEC_COMMON_LIB.Net.Asmx;
     using SYMETEC_COMMON_LIB.Utility;
     using Newtonsoft.Json;
 

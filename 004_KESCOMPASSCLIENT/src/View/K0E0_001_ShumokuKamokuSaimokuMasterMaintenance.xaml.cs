@@ -9,22 +9,15 @@ using GrapeCity.Windows.SpreadGrid;
 
 using BRATEFEN.Utility;
 
-using SYMETEC_COMMON_LIB.Configuration;
 using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT.WorkClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using GrapeCity.Windows.SpreadGrid.Designer.Model;
-using SYMETEC_CLIENT_CUSTOM.Settings;
 using JalvoRia.ExcelCreator;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.UnitClass;
-using BRATEFEN.Validate;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

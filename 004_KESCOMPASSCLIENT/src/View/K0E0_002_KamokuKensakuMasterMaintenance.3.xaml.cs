@@ -11,17 +11,11 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Controls;
     using System.Windows.Documents;
     using GrapeCity.Windows.SpreadGrid;
-    using K_ESCOMPASS_COMMON_LIB.Common;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.DataAccess;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using K_ESCOMPASS_CLIENT.Resource;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using SYMETEC_COMMON_LIB.DataObject.WebService;
-    using BRATEFEN.DataAccess;
     using Newtonsoft.Json;
-    using SYMETEC_COMMON_LIB.Common;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
     using Properties;
     using System.ComponentModel;
 

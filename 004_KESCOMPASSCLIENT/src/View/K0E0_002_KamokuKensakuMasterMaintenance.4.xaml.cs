@@ -10,22 +10,13 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.BaseForm;
-using K_ESCOMPASS_CLIENT.BaseLogic;
-using SYMETEC_COMMON_LIB.GridSetting;
-using K_ESCOMPASS_COMMON_LIB.ConstList;
-using SYMETEC_COMMON_LIB.ItemSettings;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.ComboItem;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.LogicBase;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.CloseMessageBoxByTimer;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using Infragistics.Windows.Editors;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT.Common.Control;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;

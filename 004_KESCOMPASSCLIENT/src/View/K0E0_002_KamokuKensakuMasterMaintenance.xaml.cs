@@ -8,20 +8,13 @@ using System.Windows.Controls;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Common;
 
-using SYMETEC_CLIENT_CUSTOM.Common;
-using SYMETEC_CLIENT_CUSTOM.Window;
 
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDisplayType;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.DataAccess;
-using K_ESCOMPASS_CLIENT_CUSTOM.Window;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

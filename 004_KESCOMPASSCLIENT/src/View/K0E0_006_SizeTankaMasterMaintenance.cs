@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Resource = K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;

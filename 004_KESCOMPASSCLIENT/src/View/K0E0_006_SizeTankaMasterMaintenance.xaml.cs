@@ -5,18 +5,15 @@ using System.Linq;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.ObjectModel;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_CLIENT.Common;
 using System.Data;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Net.Http.Headers;
-using ExcelCreator.Xlsx.Creator.Native;
 using GrapeCity.Windows.SpreadGrid;
 using System.Threading.Tasks;
 using System.Data.SqlTypes;
-using K_ESCOMPASS_COMMON_LIB.DataObject.HeadData;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 
 namespace K_ESCOMPASS_CLIENT.View

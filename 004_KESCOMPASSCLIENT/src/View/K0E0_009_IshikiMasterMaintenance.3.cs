@@ -7,14 +7,11 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.CommonLib;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using Lib = K_ESCOMPASS_CLIENT.Common.Utility.Utility;
 using System.Net.Http;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Utility;
-using GrapeCity.Framework.Core.Win.Controls.DataGridView;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 

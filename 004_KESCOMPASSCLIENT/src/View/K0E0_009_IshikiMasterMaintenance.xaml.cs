@@ -1,9 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using SYMETEC_COMMON_LIB.CommonLibrary;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Connection;
-using K_ESCOMPASS_COMMON_LIB.CommonLibrary;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;

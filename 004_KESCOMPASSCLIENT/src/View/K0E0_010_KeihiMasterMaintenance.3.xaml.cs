@@ -1,11 +1,6 @@
 using JalvoRia.ExcelCreator;
-using JalvoRia.ExcelCreator.Report;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Business.DC;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System;
 using System.Collections;
@@ -18,12 +13,8 @@ using K_ESCOMPASS_CLIENT.Resource;
 using System.Collections.ObjectModel;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Business.CSV;
 using K_ESCOMPASS_CLIENT.Common;
-using BRATEFEN.User_Control;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Reports;
-using K_ESCOMPASS_CLIENT.Resource.MessageDatas;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

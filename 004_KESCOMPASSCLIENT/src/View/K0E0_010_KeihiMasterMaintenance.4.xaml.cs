@@ -9,8 +9,6 @@ using GrapeCity.Windows.SpreadGrid.Data;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.ATProcess;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -10,18 +10,10 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Model;
-using SYMETEC_COMMON_LIB.Define;
-using SYMETEC_COMMON_LIB.Define.K_ESCommonDefine;
-using SYMETEC_COMMON_LIB.Control;
-using SYMETEC_COMMON_LIB.Control.Common;
-using SYMETEC_COMMON_LIB.Event;
-using SYMETEC_COMMON_LIB.Event.Interface;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
-using K_ESCOMPASS_CLIENT.Model.K0E0;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -12,21 +12,13 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 
 using BRATEFEN.Utility;
-using BRATEFEN.Common.Dialog;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ImportData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel.CommonModel.ServiceProxy;
-using K_ESCOMPASS_CLIENT.ViewModel.CommonModel.ServiceConnect;
-using K_ESCOMPASS_CLIENT.FileImport.Service;
-using K_ESCOMPASS_CLIENT.View.CommonControl.DataFilterDialog;
-using K_ESCOMPASS_CLIENT.View.CommonControl.ProgressDialog;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 
-using EsCommonUtility = K_ESCOMPASS_COMMON_LIB.Utility.CommonUtility;
 
 
 #endregion

@@ -1,13 +1,8 @@
 namespace K_ESCOMPASS_CLIENT.View
 {
     using K_ESCOMPASS_CLIENT.Resource;
-    using K_ESCOMPASS_COMMON_LIB.Common;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_CLIENT.BusinessLogic.Actions;
-    using K_ESCOMPASS_COMMON_LIB.DataControl;
-    using SYMETEC_COMMON_LIB.Common;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using SYMETEC_COMMON_LIB.MessageBox;
     using GrapeCity.Windows.SpreadGrid;
     using System;
     using System.Collections.Generic;

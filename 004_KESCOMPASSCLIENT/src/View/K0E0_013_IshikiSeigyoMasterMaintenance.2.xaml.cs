@@ -8,14 +8,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN;
-using BRATEFEN.Aspect;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.UserDefineWindows;
-using JalvoRia.ExcelCreator.Shared;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,8 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using K_ESCOMPASS_CLIENT.subWindow;
-using K_ESCOMPASS_COMMON_LIB.Common.CommonLogic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Definition;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

@@ -1,9 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Utility;
-using BRATEFEN.Window;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;

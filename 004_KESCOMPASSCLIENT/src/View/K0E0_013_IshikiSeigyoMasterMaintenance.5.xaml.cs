@@ -6,19 +6,12 @@ using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Message;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using System.Net.Http;
-using Infragistics.Windows.DataPresenter;
-using BRATEFEN.DataPresenter.CustomPanel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.Converter;
-using Infragistics.Windows.DataPresenter.Events;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using BRATEFEN.Communication;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -9,18 +9,11 @@ using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
 
 
-using SYMETEC_CLIENT_CUSTOM.Const;
-using SYMETEC_CLIENT_CUSTOM.Tool;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Const;
 using KCntExcelIo = K_ESCOMPASS_CLIENT.Util.KCntExcelIo;
 using KCntMessageBox = SYMETEC_CLIENT_CUSTOM.Tool.KCntMessageBox;
-using KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl = K_ESCOMPASS_CLIENT_LIB.Dao.KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl;
-using KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl20 = K_ESCOMPASS_CLIENT_LIB.Dao.KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl20;
-using KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl40 = K_ESCOMPASS_CLIENT_LIB.Dao.KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl40;
 using Msg = K_ESCOMPASS_CLIENT.Const.MessageConstants.KE_CLASS.Const.Resource.Const.KE0000_INFO;
 using MsgKey = K_ESCOMPASS_CLIENT.Const.MessageConstants.KE_CLASS.Const.Resource.Const.KE0000_INFO.ExtKeyName;
 using MstDisplay = K_ESCOMPASS_CLIENT.Resource.MstDisplay;

@@ -1,23 +1,7 @@
 #region インポート
 
-using Infragistics.Windows.DataPresentation;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
-using K_ESCOMPASS_BH_COMMON.Control.SimulationValue;
-using K_ESCOMPASS_BH_COMMON;
-using K_ESCOMPASS_BH_COMMON.Obj.SimulationValue;
-using K_ESCOMPASS_BH_COMMON.Utilities;
-using K_ESCOMPASS_BH_COMMON.Utilities.DeptCodeChange;
-using K_ESCOMPASS_BH_COMMON.Utilities.PointingControl;
-using K_ESCOMPASS_CLIENT.Window;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using BRATEFEN.Constant;
-using BRATEFEN.Function;
-using BRATEFEN.Util;
-using SYMETEC_COMMON_LIB.Util;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -30,9 +14,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.ExChange.KESCOMPASS.Function;
-using K_ESCOMPASS_CLIENT_LIB.BaseAssy;
-using BRATEFEN.Guide.ViewLine;
 
 #endregion
 

@@ -1,15 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Common;
-using BRATEFEN.Communication;
-using BRATEFEN.DataObject.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Json.Param;
-using SYMETEC_COMMON_LIB.DataObject.Json.Result;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.DataObject.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;

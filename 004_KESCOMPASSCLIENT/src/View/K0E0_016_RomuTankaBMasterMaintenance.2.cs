@@ -9,7 +9,6 @@ using JalvoRia.ExcelCreator;
 
 using GrapeCity.Windows.SpreadGrid.Data;
 
-using BRATEFEN._01_ObserverBase.ExServiceBase;
 
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -18,14 +17,12 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Function;
 using SYMETEC_COMMON_LIB.Utility;
 
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 
 using BRATEFEN.DataObject;
-using BRATEFEN.DataObject.ViewModelBase;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,17 +8,12 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Calculations;
-using K_ESCOMPASS_CLIENT.Common.DataConvert;
-using K_ESCOMPASS_CLIENT.Common.Library;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.General;
 using Newtonsoft.Json;
 
 #endregion

@@ -5,13 +5,10 @@ using System.Linq;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Control.Calendar;
-using SYMETEC_COMMON_LIB.Window;
 using System.Collections.ObjectModel;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using K_ESCOMPASS_COMMON_LIB.Title;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,13 +8,10 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using ExcelCreator;
-using BRATEFEN.Constant;
-using BRATEFEN.Control;
+using JalvoRia.ExcelCreator;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.SystemDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -3,8 +3,6 @@ using GrapeCity.Windows.SpreadGrid.Editors;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.UserDataSet;
-using BRATEFEN.CommonWindows;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;

@@ -4,22 +4,10 @@ using System.Windows;
 using System.Linq;
 using JalvoRia.ExcelCreator;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.Command;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.UserFunction;
-using K_ESCOMPASS_CLIENT.api;
-using K_ESCOMPASS_CLIENT.DataObject;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
-using SYMETEC_CLIENT_CUSTOM.Command;
-using SYMETEC_CLIENT_CUSTOM.ExceptionCtrl;
-using SYMETEC_CLIENT_CUSTOM.UiConstraints;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
-using BRATEFEN.api;
-using SYMETEC_COMMON_LIB.ConstKeys;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.GetMasterQuery.QueryClasses;
-using SYMETEC_COMMON_LIB.ValidationKeys;
 using TreeView = System.Windows.Controls.TreeView;
 namespace K_ESCOMPASS_CLIENT.View
 {

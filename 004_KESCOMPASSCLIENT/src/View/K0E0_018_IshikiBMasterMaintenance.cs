@@ -7,25 +7,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.DAC;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.Com;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Base;
-using BRATEFEN.Component;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DB;
-using SYMETEC_COMMON_LIB.Style;
 using Microsoft.Win32;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_CLIENT_CUSTOM.Dialog;
 using System.Data;
-using ExcelCreator;
+using JalvoRia.ExcelCreator;
 using System.Resources;
-using RibbonControlsLibrary;
 
 #endregion
 

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_CUSTOM.Custom;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

@@ -1,24 +1,10 @@
 using JalvoRia.ExcelCreator;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.CommonLogic;
-using K_ESCOMPASS_CLIENT.ConstantList;
-using K_ESCOMPASS_CLIENT.Controller;
-using K_ESCOMPASS_CLIENT.DataObject;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.DEF;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using KIBANRHRK;
-using BRATEFEN.Control;
-using BRATEFEN.DEF;
-using BRATEFEN.View;
-using SYMETEC_CLIENT_USER;
-using SYMETEC_COMMON_LIB.Common;
+using K_ESCOMPASS_CLIENT_USER;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.Conditions;
-using SYMETEC_COMMON_LIB.DataObject.DataType;
-using SYMETEC_COMMON_LIB.DataObject.Extension;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System;
@@ -30,7 +16,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using TriEs.Tools;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,16 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Controls.Menus;
-using SymetecSystem.Application.Behavior;
-using SymetecSystem.Framework.Ribbon.ViewModels.Command;
 using SymetecSystem.Framework.Windows.Controls;
-using SymetecSystem.Framework.Windows.Input;
-using BRATEFEN.Screen;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Setting;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using GrapeCity.Windows.SpreadGrid.Data;
 using SYMETEC_COMMON_LIB.Utility;
@@ -23,9 +15,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Linq.Expressions;
 using System.Windows.Media.Animation;
-using K_ESCOMPASS_COMMON_LIB.Validation;
 using System.Data.SqlClient;
-using SymetecSystem.Framework.Windows.Controls.WPFSpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Windows.Controls;
-using BRATEFEN.ExClass;
-using BRATEFEN.Function;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
@@ -20,7 +18,6 @@ using System.Net.Http;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Common.SubWindow;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

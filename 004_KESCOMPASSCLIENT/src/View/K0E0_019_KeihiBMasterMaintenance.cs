@@ -15,8 +15,6 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Enum;
-using K_ESCOMPASS_CLIENT.Common.TreeView;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using SYMETEC_COMMON_LIB.Utility;
 

@@ -1,6 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using BRATEFEN.Style;
 using BRATEFEN.Utility;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;

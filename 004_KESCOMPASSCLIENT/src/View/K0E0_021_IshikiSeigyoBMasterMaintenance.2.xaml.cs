@@ -1,7 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.View.ContentControl.ContentControlViewModel;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Collections.ObjectModel;
@@ -10,9 +8,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System;
-using SYMETEC_COMMON_LIB.Exceptions;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessDataTable;
-using K_ESCOMPASS_CLIENT.Cahche;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

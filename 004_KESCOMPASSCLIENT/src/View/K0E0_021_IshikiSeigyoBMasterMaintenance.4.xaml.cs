@@ -1,19 +1,11 @@
-using BRATEFEN.CustomView;
-using BRATEFEN.CustomView.SheetComponent;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Builder;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Utility.SpreadUtil;
-using K_ESCOMPASS_CLIENT.CustomControl;
-using K_ESCOMPASS_COMMON_LIB.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Resource.Constant;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.DataPresenter;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,7 +16,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SeigyoParam;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CsvDataClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using GrapeCity.Windows.SpreadGrid;

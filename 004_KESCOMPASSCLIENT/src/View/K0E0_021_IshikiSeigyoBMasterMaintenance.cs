@@ -14,7 +14,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BRATEFEN.Common;
 using JalvoRia.ExcelCreator;
-using BRATEFEN.DataObject.Base;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -12,7 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using RibbonControlsLibrary;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>

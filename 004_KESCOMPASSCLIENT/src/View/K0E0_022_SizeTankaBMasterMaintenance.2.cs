@@ -2,24 +2,13 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Controls.Events;
-using Infragistics.Windows.Themes;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.ViewModel;
 
-using K_ESCOMPASS_CLIENT.Reference;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Control;
-using K_ESCOMPASS_COMMON_LIB.PartsConvert;
-using K_ESCOMPASS_COMMON_LIB.Exceptions;
-using K_ESCOMPASS_COMMON_LIB.LoggingManager;
 
-using BRATEFEN.COMMON;
 
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

@@ -11,24 +11,11 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT.Properties;
 using System.Threading.Tasks;
-using BRATEFEN.DataObject.ClientSystem;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.Base;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001;
 using System.Windows;
-using SYMETEC_CLIENT_CUSTOM.Common.CustomLogManager;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.IO;
-using K_ESCOMPASS_COMMON_LIB.Base.Protocol;
 using System.ComponentModel;
-using SYMETEC_COMMON_LIB.DataObject.Communication;
-using K_COLLECTION_COMMON_LIB.Extensions;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KEligibilityType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KSystemType;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPGetInfoM;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPOutputLog;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPMergeData;
-using K_ESCOMPASS_COMMON_LIB.Base.CommunicationProtocol.v0001.KPGetInfoMat;
 #endregion using
 
 namespace K_ESCOMPASS_CLIENT.View

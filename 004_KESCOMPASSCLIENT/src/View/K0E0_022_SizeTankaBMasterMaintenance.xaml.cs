@@ -11,7 +11,6 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.ViewModel;
 using Microsoft.Win32;
 using GC_CLIENT_CUSTOM;
 using Path = System.IO.Path;

@@ -12,9 +12,8 @@ using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Dialog;
-using ExcelCreator;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using JalvoRia.ExcelCreator;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using BRATEFEN.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

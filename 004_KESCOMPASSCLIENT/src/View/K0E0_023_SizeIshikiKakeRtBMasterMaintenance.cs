@@ -5,10 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using ExcelCreator.Printing;
-using ExcelCreator.Printing.PrintDocument;
-using ExcelCreator.Printing.Utility;
 using System.Windows.Markup;
 using SYMETEC_COMMON_LIB.DataObject;
 using BRATEFEN;
@@ -20,13 +16,8 @@ using System.Windows.Interactivity;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using DsSpreadLib;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.Logging;
 using Infragistics.Windows;
 using Infragistics.Windows.Ribbon;
-using DsRibbonLib;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -14,8 +14,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT.View.Control;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

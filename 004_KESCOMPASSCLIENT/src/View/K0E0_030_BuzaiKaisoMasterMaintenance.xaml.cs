@@ -12,12 +12,9 @@ using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Ribbon.Events;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DB;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K000_Const = SYMETEC_COMMON_LIB.DataObject.Constants.K000_Const;
-using K0E0_Const = K_ESCOMPASS_COMMON_LIB.DataObject.Constants.K0E0_Const;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

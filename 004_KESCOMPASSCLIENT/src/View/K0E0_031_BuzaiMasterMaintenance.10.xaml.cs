@@ -11,29 +11,22 @@ using System.Windows.Threading;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 using Newtonsoft.Json;
 
 using BRATEFEN;
-using BRATEFEN.Control;
 using BRATEFEN.Utility;
 
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.DBDataType;
 using SYMETEC_COMMON_LIB.Utility;
 
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBDataType.Maintenance;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ParameterObject;
-using K_ESCOMPASS_COMMON_LIB.WCFUtility;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

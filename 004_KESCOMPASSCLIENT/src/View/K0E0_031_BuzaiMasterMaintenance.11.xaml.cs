@@ -13,27 +13,15 @@ using JalvoRia.ExcelCreator;
 
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.IGUtility;
-using K_ESCOMPASS_CLIENT.Common.ExcelUtility;
 
-using K_ESCOMPASS_CLIENT.Controls;
-using K_ESCOMPASS_CLIENT.Controls.Behavior;
 
-using SYMETEC_CLIENT_CUSTOM.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Constant;
-using SYMETEC_CLIENT_CUSTOM.Resource;
-using BRATEFEN.BaseView;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.Grid;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT.Controls.Converter;
 using System.Windows.Forms;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using System.Threading.Tasks;

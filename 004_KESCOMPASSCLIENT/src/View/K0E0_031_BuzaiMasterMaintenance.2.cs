@@ -8,12 +8,9 @@ using System.Windows.Input;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Const;
-using SYMETEC_COMMON_LIB.Model;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.IF;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

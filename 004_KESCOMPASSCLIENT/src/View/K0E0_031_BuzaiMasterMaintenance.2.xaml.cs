@@ -8,37 +8,22 @@ using System.Windows.Threading;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using BRATEFEN.Control;
-using BRATEFEN.Define;
-using BRATEFEN.Util;
-using BRATEFEN.Connect.DAC;
 
-using SYMETEC_COMMON_LIB.Define;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.DataObject.Connect;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Attribute;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Define;
 
-using K_ESCOMPASS_CLIENT_LIB.Connect.Interface;
 
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_USER;
 using Infragistics.Windows.DockManager;
-using K_ESCOMPASS_COMMON_LIB.Define.DBConst;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using BRATEFEN.Validation;
 using BRATEFEN;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT.Util;
-using SYMETEC_COMMON_LIB.Define.DBConst;
-using K_ESCOMPASS_CLIENT.Define;
-using K_ESCOMPASS_CLIENT_LIB.Define;
 
 
 namespace K_ESCOMPASS_CLIENT.View {

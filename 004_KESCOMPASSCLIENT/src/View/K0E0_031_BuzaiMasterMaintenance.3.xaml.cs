@@ -11,29 +11,12 @@ using System.Collections.Concurrent;
 using System.Windows;
 using System.Collections.ObjectModel;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_COMMON_LIB.Utility.KCommonTools;
-using SYMETEC_COMMON_LIB.Order;
-using SYMETEC_COMMON_LIB.Data;
 using GC_CLIENT_CUSTOM;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Setting;
-using K_ESCOMPASS_CLIENT.View.Panel;
-using K_ESCOMPASS_CLIENT_LIB.Setting;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.UserOptionManage;
-using K_ESCOMPASS_CLIENT_CUSTOM.Interface;
-using BRATEFEN.Generic;
-using SYMETEC_CLIENT_CUSTOM.Interface;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Data;
-using BRATEFEN.Exceptions;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT_LIB.Data;
-using K_ESCOMPASS_CLIENT_LIB.RequestObject;
-using K_ESCOMPASS_CLIENT_LIB.ResponseObject;
-using static BRATEFEN.Exceptions.KClientException;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -8,14 +8,11 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Net.Http;
-using BRATEFEN.Validator;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Constant.DbTypeConstant;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Controls.Primitives;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,15 +6,9 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Design;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Common_Class.Common_Function;
-using K_ESCOMPASS_COMMON_LIB.Common_Class.Common_Function.Extensions;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Misc;
-using BRATEFEN.Constants;
-using BRATEFEN.Service_Data;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 

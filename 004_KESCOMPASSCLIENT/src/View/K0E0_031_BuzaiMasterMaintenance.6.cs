@@ -8,29 +8,16 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
-using SYMETEC_CLIENT_CUSTOM.Presenter;
 using BRATEFEN;
-using K_ESCOMPASS_CLIENT.Presenter;
-using SYMETEC_COMMON_LIB.Constraint;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Markup;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Constraint;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Documents;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CtlStatus;
-using K_ESCOMPASS_CLIENT_LIB.ESearchCondition.K0E0;
-using SYMETEC_COMMON_LIB.Constraint.KStringValidateConstraint;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using GrapeCity.Windows.SpreadGrid.Layout;
-using K_ESCOMPASS_COMMON_LIB.Presenter.SpreadFunctions;
-using BRATEFEN.Controls;
-using SYMETEC_COMMON_LIB.Constraint.KValidationRule;
 using System.Collections;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KLib.SystemCheck;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

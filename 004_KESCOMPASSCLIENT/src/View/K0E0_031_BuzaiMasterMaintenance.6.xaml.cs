@@ -1,6 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Editors;
-using K_COLLECTION_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -7,28 +7,21 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.View;
 using K_ESCOMPASS_CLIENT.Model;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Common.DataObject;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Windows.Shell;
 using System.Windows.Interop;
-using K_ESCOMPASS_CLIENT.Common.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.BaseClass;
-using K_ESCOMPASS_CLIENT.Common.Manager;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System.Linq.Expressions;
 using System.Collections;
-using K_ESCOMPASS_COMMON_LIB.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,12 +7,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.CommonFunctions;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using GcUtil = K_ESCOMPASS_CLIENT.UtilExt.GcSpreadGridUtil;
 #endregion
 
 namespace K_ESCOMPASS_CLIENT.View

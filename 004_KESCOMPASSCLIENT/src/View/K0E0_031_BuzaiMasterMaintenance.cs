@@ -9,15 +9,10 @@ using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Logic;
-using SYMETEC_COMMON_LIB.View;
-using SYMETEC_KBL_LIB.DataAccess;
-using K_BH_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Controls.Primitives;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 using System.Windows.Interactivity;
 using System.Collections.ObjectModel;
 

@@ -1,16 +1,11 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Tools;
-using GrapeCity.Windows.SpreadGrid.Tools.Commands;
-using GrapeCity.Windows.SpreadGrid.Tools.Operation;
 using K_BH_CLIENT;
 using K_BH_COMMON_LIB;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.DataObject.DataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_COLLECTION_COMMON_LIB.IML;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;

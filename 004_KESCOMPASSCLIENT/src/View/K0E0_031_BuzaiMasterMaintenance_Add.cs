@@ -2,10 +2,8 @@
 using System;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.MessageId;
 using K_ESCOMPASS_CLIENT.View;
 #endregion
 

@@ -1,10 +1,8 @@
 #region using
 using System.Data;
 using GrapeCity.Windows.SpreadGrid;
-using K_COLLECTION_COMMON_LIB.GcCellType;
 using System;
 using System.Collections.Generic;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Util = K_ESCOMPASS_CLIENT.UtilExt.GcSpreadGridUtil;

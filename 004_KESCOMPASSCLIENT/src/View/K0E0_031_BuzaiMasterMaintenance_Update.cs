@@ -6,8 +6,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using K_COLLECTION_COMMON_LIB.GcCellType;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Util = K_ESCOMPASS_CLIENT.UtilExt.GcSpreadGridUtil;

@@ -2,21 +2,12 @@ using System.Windows;
 using System.Windows.Forms;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Framework;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.FlowInfo;
-using K_ESCOMPASS_COMMON_LIB.Info;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.View.Parts;
-using K_ESCOMPASS_CLIENT_LIB.Logic.Utility;
-using SYMETEC_CLIENT_CUSTOM.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.FrameworkControl;
-using K_ESCOMPASS_CLIENT.Style;
 using GrapeCity.Windows.SpreadGrid.Data;
 using System.Windows.Controls;
 using System.Net.Http;
-using SYMETEC_CLIENT_CUSTOM.ViewModel.Control;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

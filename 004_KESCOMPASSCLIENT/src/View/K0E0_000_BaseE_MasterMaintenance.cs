@@ -1,0 +1,191 @@
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using SYMETEC_CLIENT_CUSTOM;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 積算マスタ(ツリー付き)のマスタ共通クラス
+    /// 左にマスタメンテツリー、右に画面本体のspreadを置き、ツリーで選択した条件でspreadを絞り込む
+    /// </summary>
+    public abstract class K0E0_000_BaseE_MasterMaintenance : K0C0_000_BaseC_MasterMaintenance
+    {
+        #region プロパティ
+        /// <summary>
+        /// マスタメンテツリー
+        /// (基底のコンストラクタが呼ぶsettingSpreadFieldでテンプレートをセットするため、先に生成しておく)
+        /// </summary>
+        public KTreeView masterTree { get; } = new KTreeView();
+
+        /// <summary>
+        /// コンボ(世代)変更フラグ
+        /// 未取得か、取得後に世代が変わった間はtrue。GetMasterDataでコンボの選択肢とツリーを取り直す
+        /// (世代変更時のGetMasterDataは基底の世代選択イベントから呼ばれるため、選択中の世代と比べて判定する)
+        /// </summary>
+        protected bool ComboChengeFlg
+        {
+            get { return !this.comboLoaded || !Equals(this.loadedSedai, this.sedaiList.SelectedValue); }
+            set
+            {
+                this.comboLoaded = !value;
+                this.loadedSedai = this.sedaiList.SelectedValue;
+            }
+        }
+
+        /// <summary>
+        /// コンボとツリーを取得済みか
+        /// </summary>
+        private bool comboLoaded;
+
+        /// <summary>
+        /// コンボとツリーを取得した世代
+        /// </summary>
+        private object loadedSedai;
+        #endregion
+
+        /// <summary>
+        /// コンストラクター
+        /// </summary>
+        /// <param name="_mstKey">マスタキー</param>
+        /// <param name="_mode">履歴ウィンドの可変フラグ</param>
+        /// <param name="bukenMstFlg">物件マスタ判定フラグ</param>
+        protected K0E0_000_BaseE_MasterMaintenance(int? _mstKey, WindowMode _mode, bool bukenMstFlg)
+            : base(_mstKey, _mode, bukenMstFlg)
+        {
+            // ツリーの選択・展開はノード(VmTree)のIsSelected/IsExpandedと連動させる
+            Style treeItemStyle = new Style(typeof(TreeViewItem));
+            treeItemStyle.Setters.Add(new Setter(TreeViewItem.IsSelectedProperty, new Binding("IsSelected") { Mode = BindingMode.TwoWay }));
+            treeItemStyle.Setters.Add(new Setter(TreeViewItem.IsExpandedProperty, new Binding("IsExpanded") { Mode = BindingMode.TwoWay }));
+            this.masterTree.ItemContainerStyle = treeItemStyle;
+            this.masterTree.SelectedItemChanged += masterTree_SelectedItemChanged;
+
+            #region ツリー領域(すべて表示・すべて非表示ボタン＋ツリー)
+            KStackPanel buttons = new KStackPanel() { Orientation = Orientation.Horizontal };
+            KButton openButton = new KButton() { Content = Resource.Display.BTN_ALL_OPEN };
+            openButton.Click += (sender, e) => masterTreeOpenClick(sender, e);
+            KButton closeButton = new KButton() { Content = Resource.Display.BTN_ALL_CLOSE };
+            closeButton.Click += (sender, e) => masterTreeCloseClick(sender, e);
+            buttons.Children.Add(openButton);
+            buttons.Children.Add(closeButton);
+
+            DockPanel treeArea = new DockPanel();
+            DockPanel.SetDock(buttons, Dock.Top);
+            treeArea.Children.Add(buttons);
+            treeArea.Children.Add(this.masterTree);
+            #endregion
+
+            // 基底が作ったグリッドの左列にツリー、右列にspreadを置く
+            Grid kg = (Grid)this.contentArea.Content;
+            kg.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(250) });
+            kg.ColumnDefinitions.Add(new ColumnDefinition());
+            Grid.SetColumn(treeArea, 0);
+            kg.Children.Add(treeArea);
+            Grid.SetColumn(this.masterSpread, 1);
+        }
+
+        #region マスタ固有
+        /// <summary>
+        /// マスタメンテツリーのデータを取得
+        /// </summary>
+        /// <returns>取得できた場合true</returns>
+        public abstract Task<bool> getTreeData();
+
+        /// <summary>
+        /// 取得したデータからツリーを構築
+        /// </summary>
+        public abstract void maikingTree();
+
+        /// <summary>
+        /// 選択されているツリーの条件でspreadを絞り込む
+        /// </summary>
+        public abstract void shiborikomiMstData();
+
+        /// <summary>
+        /// すべて表示クリック時、ツリーを開く
+        /// </summary>
+        public virtual void masterTreeOpenClick(object sender, RoutedEventArgs e)
+        {
+            setTreeExpanded(this.masterTree, true);
+        }
+
+        /// <summary>
+        /// すべて非表示クリック時、ツリーを閉じる
+        /// </summary>
+        public virtual void masterTreeCloseClick(object sender, RoutedEventArgs e)
+        {
+            setTreeExpanded(this.masterTree, false);
+        }
+        #endregion
+
+        /// <summary>
+        /// マスタメンテツリーを取得して構築する
+        /// </summary>
+        /// <returns>構築できた場合true</returns>
+        protected async Task<bool> getMasterMainteTree()
+        {
+            if (!await getTreeData())
+            {
+                return false;
+            }
+            maikingTree();
+            // 選択ノード(IsSelected)をSelectedItemへ反映させてから絞込みに進む
+            this.masterTree.UpdateLayout();
+            return true;
+        }
+
+        /// <summary>
+        /// ツリー選択変更時、未保存の編集を確認してから絞り込む
+        /// </summary>
+        private async void masterTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            if (e.NewValue == null)
+            {
+                return;
+            }
+            if (updateMasterFlg == true)
+            {
+                switch (MessageBox.Show(Resource.MstMessage.QK000_001, Resource.Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question))
+                {
+                    case MessageBoxResult.Yes:
+                        if (!await UpdateMasterData())
+                        {
+                            MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                            this.masterTree.SelectedCancel(e.OldValue);
+                            return;
+                        }
+                        // 保存後は取り直したデータを新しいノードで絞り込む
+                        GetMasterData();
+                        refreshMasterFlg();
+                        return;
+
+                    case MessageBoxResult.No:
+                        break;
+
+                    case MessageBoxResult.Cancel:
+                        this.masterTree.SelectedCancel(e.OldValue);
+                        return;
+                }
+            }
+            shiborikomiMstData();
+            refreshMasterFlg();
+        }
+
+        /// <summary>
+        /// 生成済みのツリーノードをすべて開く(閉じる)
+        /// </summary>
+        private static void setTreeExpanded(ItemsControl parent, bool flg)
+        {
+            foreach (object item in parent.Items)
+            {
+                if (parent.ItemContainerGenerator.ContainerFromItem(item) is TreeViewItem treeItem)
+                {
+                    treeItem.IsExpanded = flg;
+                    treeItem.UpdateLayout();
+                    setTreeExpanded(treeItem, flg);
+                }
+            }
+        }
+    }
+}
