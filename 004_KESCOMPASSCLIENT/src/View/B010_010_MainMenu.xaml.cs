@@ -5,7 +5,6 @@ using Infragistics.Windows.Ribbon;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Validation;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// B010_014_起動メニュー画面(マスタメニュー)
     /// </summary>
-    public partial class B010_014_MasterSubMenu
+    public partial class B010_014_MasterSubMenu : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region プロパティ
         /// <summary>

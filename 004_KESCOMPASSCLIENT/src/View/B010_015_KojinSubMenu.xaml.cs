@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// B010_015_個人メニュー
     /// </summary>
-    public partial class B010_015_KojinSubMenu
+    public partial class B010_015_KojinSubMenu : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region コンストラクタ
 

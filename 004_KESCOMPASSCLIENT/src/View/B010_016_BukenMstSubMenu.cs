@@ -1,6 +1,5 @@
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 

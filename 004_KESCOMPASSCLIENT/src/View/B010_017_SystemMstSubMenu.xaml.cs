@@ -3,10 +3,8 @@ using SYMETEC_CLIENT_CUSTOM;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.KLog;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_USER;
-using SYMETEC_COMMON_LIB.Util;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;

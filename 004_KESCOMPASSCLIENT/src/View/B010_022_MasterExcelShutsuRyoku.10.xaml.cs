@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using ClientLibrary = K_ESCOMPASS_CLIENT.ClientLibrary;
 using Constants = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using DataObject = K_ESCOMPASS_COMMON_LIB.DataObject;
 using EsClient = K_ESCOMPASS_CLIENT.Common.Utility;

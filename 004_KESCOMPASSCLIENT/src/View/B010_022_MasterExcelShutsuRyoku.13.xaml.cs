@@ -1,13 +1,7 @@
-using JalvoRia.ExcelCreator.Core;
 using JalvoRia.ExcelCreator.Xlsx;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT.CommonControl;
-using K_ESCOMPASS_CLIENT.CommonFunction;
-using K_ESCOMPASS_CLIENT.CommonUtility;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

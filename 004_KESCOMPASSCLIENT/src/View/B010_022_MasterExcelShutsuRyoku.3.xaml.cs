@@ -1,16 +1,9 @@
-using ExcelCreator.Xlsx;
-using ExcelCreator.Xlsx.Style;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.DataObject.InitDataType;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using BRATEFEN.Function;
-using BRATEFEN.Message;
-using BRATEFEN.Util;
 using System;
 using System.Linq;
 using System.Windows;

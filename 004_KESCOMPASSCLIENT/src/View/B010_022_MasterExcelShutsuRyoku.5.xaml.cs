@@ -1,5 +1,3 @@
-using GrapeCity.Win.Spread.Data;
-using GrapeCity.Win.Spread.Printing;
 using IG_CLIENT_CUSTOM;
 using System;
 using System.Data;

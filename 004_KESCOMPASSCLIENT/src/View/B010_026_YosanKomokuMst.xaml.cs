@@ -3,7 +3,7 @@ using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;

@@ -3,13 +3,10 @@ using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.CommonDefine;
-using Infragistics.Controls.Interactions;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -15,7 +15,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using BRATEFEN.Constant;
     using BRATEFEN.DataObject;
     using BRATEFEN.Utility;
 

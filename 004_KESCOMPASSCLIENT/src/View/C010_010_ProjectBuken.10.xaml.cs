@@ -6,25 +6,20 @@ using System.Windows.Markup;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Presenters;
-using GrapeCity.Windows.SpreadGrid.Processing;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Controller;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_CLIENT_CUSTOM;
 using System.Data;
-using SYMETEC_COMMON_LIB.GlobalLog;
 using Microsoft.Win32;
 using GC_CLIENT_CUSTOM;
 using System.Linq;
-using BRATEFEN.Controller;
 using System.Runtime.CompilerServices;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using System.Threading.Tasks;
@@ -304,21 +299,6 @@ namespace K_ESCOMPASS_CLIENT.View
             window.Owner = this;
             window.ShowDialog();
         }
-        /// <summary>
-        /// 概要分析結果を取得
-        /// </summary>
-        /// <remarks>2019/05/24追加 定義変更による不具合対応</remarks>
-        /// <param name="bukenNo"></param>
-        private async Task<IEnumerable<UdtGaiyoBunsekiJoho>> getGaiyoBunsekiInf(int bukenNo, int calc_kbn)
-        {
-            return await K_ESCOMPASS_CLIENT.Properties.Settings.Default.BaseEndPointUrl
-                .CallUrl<List<UdtGaiyoBunsekiJoho>>
-                (CommonConst.SERVICE_NAME, CommonConst.METHOD_GET_GAIYOBUNSEKI_BUKEN, new WsGetGaiyoBunsekiBukenParam
-                {
-                    BUKEN_NO = bukenNo,
-                    CALC_KBN = calc_kbn
-                });
-        }
 
         /// <summary>
         /// Spreadの列のフィルタリスト生成が完了時の処理(対象列がnullを取る場合､「空白」へ変更する)
@@ -577,16 +557,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 .CallUrl<List<UdtBaisuMeisaiList>>(LibClientServiceTypeEnum.EscompassCommon, CommonConstant.BCS_GET_BAISU_MEISAI, bukenNo);
         }
 
-        /// <summary>
-        /// ハニングマスタ情報を取得して返す
-        /// </summary>
-        /// <param name="hanyoNameList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IList<UdtHanyoNamePrm> hanyoNameList)
-        {
-            return await CommonControllerConst.Instance.BaseEndPointUrl
-                .CallUrl<List<UdtHanyoNameRet>>(CommonConst.SERVICE_NAME, CommonConst.GET_HANYOMST_NAME, hanyoNameList);
-        }
         /// <summary>
         /// 指定した案件データをデータベースから削除する
         /// </summary>

@@ -8,30 +8,19 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 
-using SYMETEC_CLIENT_CUSTOM.Const;
-using SYMETEC_COMMON_LIB.CommonConst;
-using K_ESCOMPASS_COMMON_LIB.CommonConst;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using SYMETEC_CLIENT_CUSTOM.Message;
-using SYMETEC_COMMON_LIB.DataObject.PatternType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Themes;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 
 using K_ESCOMPASS_CLIENT.Utility;
-using ComCodeTblS = K_ESCOMPASS_COMMON_LIB.DataObject.ComCodeTblS;
 
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using System.Windows.Interactivity;
 
-using Infragistics.DragDrop;
 using System.Collections;
 
 namespace K_ESCOMPASS_CLIENT.View

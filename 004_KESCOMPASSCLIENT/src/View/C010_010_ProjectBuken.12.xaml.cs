@@ -10,24 +10,13 @@ using System.Windows.Media.Animation;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using K_BH_CLIENT;
-using K_BH_CLIENT.Function;
-using K_ESCOMPASS_CLIENT.Function.FunctionCollection;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Sp;
-using BRATEFEN.Class;
-using BRATEFEN.Function;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Infragistics.Windows.Ribbon.Events;
-using K_ESCOMPASS_CLIENT.Function.FunctionCollection.FunckSeisan;
-using K_ESCOMPASS_CLIENT.Function.FunctionCollection.KitakakakuHangaku;
-using K_ESCOMPASS_CLIENT.Function.FunctionCollection.FunckSpread;
-using SYMETEC_CLIENT_CUSTOM.Control;
-using SYMETEC_CLIENT_CUSTOM.Class;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.LogicClass;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -16,7 +16,6 @@ using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_BH_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.BaseIO;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,14 +1,7 @@
-using K_ESCOMPASS_CLIENT.Common.Component;
-using K_ESCOMPASS_CLIENT.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Utility.Dialog;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataGrid.Common;
-using K_ESCOMPASS_CLIENT_LIB.Win;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System;
 using System.Collections.Generic;
@@ -20,13 +13,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interactivity;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.Input;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Dialog;
 using System.Collections;
 using System.Threading.Tasks;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -11,13 +11,9 @@ using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Common;
 using GrapeCity.Windows.SpreadGrid;
-using static K_ESCOMPASS_CLIENT.Common.CommonConst;
 using System.Windows.Markup;
-using GrapeCity.Windows.SpreadGrid.Input;
 
-using K_COLLECTION_CLIENT_LIB = K_ESCOMPASS_CLIENT_LIB.CommonUtil;
 
 /// <summary>
 /// C010_010_ProjectBuken.xaml

@@ -1,41 +1,13 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designing;
-using GrapeCity.Windows.SpreadGrid.Headers;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.ToExcel;
 using IG_CLIENT_CUSTOM;
 using K_BH_CLIENT;
-using K_BH_CLIENT.MNS;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Const;
-using K_ESCOMPASS_CLIENT.ConvertType;
-using K_ESCOMPASS_CLIENT.Logic;
-using K_ESCOMPASS_CLIENT.UserDef;
-using K_ESCOMPASS_COMMON_LIB.CmnDataManager;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Definision;
-using K_ESCOMPASS_COMMON_LIB.DataObject.EsfMapData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KanaConvData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.KbyData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.ESComPress;
-using K_ESCOMPASS_COMMON_LIB.ESComPress.IG;
-using K_ESCOMPASS_COMMON_LIB.KBLheimen;
-using K_ESCOMPASS_COMMON_LIB.PublicDataAccess;
-using BRATEFEN.Const;
-using BRATEFEN.ESLib;
-using BRATEFEN.ESLib.DataManager;
-using BRATEFEN.ESLib.DataObject;
-using BRATEFEN.ESLib.Manager;
-using BRATEFEN.ESLib.Util;
-using BRATEFEN.WpfControl;
-using SYMETEC_COMMON_LIB.DataObject.Message;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Util;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -78,6 +50,20 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 物件絞込みパラメータ
 		/// </summary>
 		private UdtSearchBukenPrm bukenJiTantosha { get; set; }
+
+		/// <summary>
+		/// 編集モードの種類（呼出元が画面の使い方を指定する）
+		/// </summary>
+		public enum EDIT_FLG {
+			NONE,
+			SELECT,
+			UPDATE,
+			INSERT,
+			EditChg,
+			OPEN,
+			REFERENCE,
+			EXCEL_KAKO
+		}
 
 		/// <summary>
 		/// 編集モード

@@ -1,13 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Utility;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using Infragistics.Controls.Editors;
-using GrapeCity.Windows.SpreadGrid.ExcelCompatible;
 using System.IO.Compression;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT_LIB.Constant;

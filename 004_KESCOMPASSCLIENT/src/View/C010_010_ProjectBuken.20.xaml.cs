@@ -9,14 +9,10 @@ using System.Windows.Markup;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager.Events;
-using IG_CLIENT_CUSTOM.Function;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Function;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

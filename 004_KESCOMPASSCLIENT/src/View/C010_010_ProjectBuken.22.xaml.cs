@@ -13,13 +13,9 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using BRATEFEN.Common.Utility;
 using Newtonsoft.Json;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid.Data;
-using K_ESCOMPASS_CLIENT.Common.Methodology;
-using K_ESCOMPASS_COMMON_LIB.Method;
-using K_ESCOMPASS_CLIENT.Methodology;
 using System.Net.Http;
 
 namespace K_ESCOMPASS_CLIENT.View

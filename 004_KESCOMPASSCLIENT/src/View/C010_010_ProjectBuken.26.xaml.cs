@@ -12,15 +12,9 @@ using System.Windows.Interactivity;
 using System.Windows.Threading;
 using System.Timers;
 
-using Column = Infragistics.Controls.Grids.Column;
-using CellValuePresenter = Infragistics.Controls.Grids.Primitives.CellValuePresenter;
-using Infragistics.Collections;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using Infragistics.Controls.Charts.Util;
 
 using BRATEFEN.Utility;
 
@@ -30,20 +24,17 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Presenter;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.Stories;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 
-using SYMETEC_COMMON_LIB.Constant.CommonConstant;
+using static SYMETEC_COMMON_LIB.Constant.CommonConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using IG_CLIENT_CUSTOM;
 using System.Threading.Tasks;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Table;
 using System.Security.Cryptography;
 using System.Transactions;
 using System.Windows.Ink;

@@ -1,29 +1,14 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using IG_CLIENT_CUSTOM.Util;
-using IG_CLIENT_CUSTOM.Util.Grid;
 using Infragistics.Themes;
 using Infragistics.Windows.Ribbon;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Model.User;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel.Common;
-using K_ESCOMPASS_CLIENT.ViewModel.User.C010_ProjectBuken;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Resource;
-using K_ESCOMPASS_COMMON_LIB.User;
-using SYMETEC_CLIENT_CUSTOM.Control;
-using BRATEFEN.Constant;
-using BRATEFEN.Control;
-using BRATEFEN.Logger;
-using BRATEFEN.Util;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +18,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using PARTS_COMMON = K_ESCOMPASS_CLIENT_LIB.Constant.PARTS_COMMON;
-using IG_CLIENT_CUSTOM.Util.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -45,88 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region メソッド
 
         #region 初期起動
-        /// <summary>
-        /// 画面初期起動処理。
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        async private void C010_010_Loaded(object sender, RoutedEventArgs e)
-        {
-            vm = DataContext as C010_010_ProjectBukenViewModel;
-            vm.SetVisibleBtnLockOut();
-            kBukkenSearchTerm1.Kg_Init(Search.BUKKEN);
-            vm.InitTextBoxCheckBoxSpreadLock();
-
-            //初期フォーカスを設定
-            KScreenUtil.Focus(tab_folder);
-
-            //スプレッドの列幅調整
-            setSpreadViewSalse();
-            setSpreadListColumnWidth();
-            
-            // A new single-slot semaphore is created on every load.
-            sem = new SemaphoreSlim(1, 1);
-            bool RirekiEventLocked = false;
-            //App.Currentからフィールドを取得
-            project.Add(((App)App.Current).OptionCode);
-            bukken.Add(((App)App.Current).OptionCode);
-            recentBukenList.fieldRepoName.Add(((App)App.Current).OptionCode);
-
-            try
-            {
-                // While the history selection is locked, loading stops here and the finally block
-                // does not release.
-                RirekiEventLocked = RirekiSelectEventLocked;
-                if (RirekiEventLocked)
-                {
-                    return;
-                }
-                vm.clearDispData();
-                bool rst = await GetMoveData(); //遷移元データ取得
-                setTstSpreadLayoutData(); //tstスプレッドのレイアウトデータセット
-                // rootNodeDispName変更文字列をセットする
-                ((VmTree<UdtProjectInf>)projectTree.Items.GetItemAt(0)).DispName = CaptionChangeUtility.PJ_BUKEN_txt_Folder;
-                SetCpButton();
-                // When source screen data was restored, the initial search is skipped; the history
-                // tab only triggers its enter handler.
-                if (rst)
-                {
-                    if (tab_recentBukenList.IsSelected)
-                    {
-                        RecentBukenList_MouseEnter(tab_recentBukenList, null);
-                    }
-                    return;
-                }
-                else
-                {
-                    recentBukenList.SetInst();
-                }
-
-                //初期表示
-                await onStart();
-            }
-            catch (ApplicationException ex)
-            {
-                msg.Error(ex.ToString());
-                await recentBukenList.AlreadyCheckUpdate();
-                vm.SetFocus(projectTree);
-            }
-            catch (Exception ex)
-            {
-                msg.Exception(ex);
-            }
-            finally
-            {
-                if (!RirekiEventLocked)
-                {
-                    sem.Release();
-                }
-            }
-
-            ((App)App.Current).fileUtilCls1.dispAllMessage();
-            // 遷移元から戻ってきた際の期間入力チェックフラグをONにする
-            vm.Kg_textbox_kikan.isCheckleave = true;
-        }
 
         /// <summary>
         /// 直近案件履歴タブが選択された際の処理。
@@ -480,128 +382,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 folderFinderCheckBox1.IsChecked = false;
                 allViewCheckBox1.IsChecked = false;
                 kCheckBoxNoAddPJ_BKTree.IsChecked = false;
-            }
-        }
-
-        /// <summary>
-        /// エクスプローラ画面の貼付け機能。
-        /// </summary>
-        async private void cpDataTenkai_Click(object sender, RoutedEventArgs e)
-        {
-            // 案件階層PJ_LEV→対象の階層が案件PJ_LEV_PROJECT_ビリのため、常にビリをセットしてPJ情報取得処理を通す
-            //同一フォルダで貼付けしたかどうか
-            var info = new UdtProjectInf { PROJECT_NO = currentTree.Tree.PROJECT_NO, EDA_NO = ClientConstant.EDA_NO_ROOT, PROJECT_LEV = ClientConstant.PROJECT_LEV_PJROOT };
-            try
-            {
-                string msgText;
-                // Pasting into the same folder the entries came from is refused. The message names
-                // a project when copying and a folder when cutting.
-                if (!((App)App.Current).PJInfClass.SrcFolderNotEquals(info))
-                {
-                    msgText = false || haritsukeFlg == true ?
-                            string.Format(Message.IC010_008, CaptionChangeUtility.PJ_BUKEN_txt_Project) :
-                            string.Format(Message.IC010_008,CaptionChangeUtility.PJ_BUKEN_txt_Folder);
-                    msg.Info(msgText);
-                    return;
-                }
-                // 貼付先が配下の案件だった場合のチェック処理（切取貼付のみ）
-                if (haritsukeFlg == false && ((App)App.Current).PJInfClass.GoUnderIdo(new UdtProjectInf { PROJECT_NO = currentTree.Tree.PROJECT_NO, EDA_NO = currentTree.Tree.EDA_NO, PROJECT_LEV = ClientConstant.PROJECT_LEV_PROJECT }))
-                {
-                    msgText = string.Format(Message.EC010_002, CaptionChangeUtility.PJ_BUKEN_txt_Project);
-                    msg.Info(msgText);
-                    return;
-                }
-                // 切取貼付処理の場合にメッセージ表示
-                if (kiriHariFlg)
-                {
-                    msgText = string.Format(Message.QC010_001, CaptionChangeUtility.PJ_BUKEN_txt_Folder,CaptionChangeUtility.PJ_BUKEN_txt_Project);
-                    if (MessageBoxResult.OK != msg.Info(msgText, System.Windows.MessageBoxButton.OKCancel))
-                    {
-                        return;
-                    }
-                }
-                else
-                {
-                    msgText = string.Format(Message.QC010_004, CaptionChangeUtility.PJ_BUKEN_txt_Folder);
-                    if (MessageBoxResult.OK != msg.Info(msgText, System.Windows.MessageBoxButton.OKCancel))
-                    {
-                        return;
-                    }
-                }
-                // 紐付先情報取得
-                var uInfo = new WsPasteUpdatePJInf_Nt { IDO_UP_KBN = 0, BK_SEL_MODE = false, BK_SEL_MODE_PLUS = false, HANDAN_DATA = false, SPECIFY_KEIJYO_YMD = false, UPDATE_CHECK = false, FOLDER_READ_KBN = false, FOLDER_NO = currentTree.Tree.PROJECT_NO, WsPJInf = info.Clone() };
-                // The history information stays null for a cut. It is built only for a copy, and
-                // the joint-venture overrides apply only in stand-alone mode.
-                UdtTokiRirekiInf rirekiInf = null;
-                if (haritsukeFlg == true)
-                {
-                    int? _GYOTAI_SYU_KBN = null;
-                    string _KYODO_KIGYOTAI_NO = null;
-                    // スタンドアローンの場合のみ下記処理を行う
-                    if (GlobalDataManager.Instance.StandAloneFlag == true)
-                    {
-                        // 貼付先情報のみ共同企業体情報での上書きを行う
-                        _GYOTAI_SYU_KBN = vm.GetKyodoGyotaiShu();
-                        _KYODO_KIGYOTAI_NO = vm.GetKyodoGyotaiNo();
-                    }
-                    rirekiInf = vm.CreateTokiRirekiInf(_GYOTAI_SYU_KBN, _KYODO_KIGYOTAI_NO);
-                }
-
-                //同一案件NOの対象の階層フォルダの情報(対象外フォルダの場合は親フォルダの情報)
-                UdtProjectInf foldInf = vm.GetDataFolder(info.PROJECT_NO, false);
-                //建物情報・代理店情報取得
-                var bInfo = new WsBukkenSelectInf_NT { PROJECT_NO = foldInf.PROJECT_NO, EDA_NO = foldInf.EDA_NO, PROJECT_LEV = foldInf.PROJECT_LEV, SHOW_KBN = ClientConstant.BUKKEN_SHOW_KEN, BACKUP_SHOW_KBN = ClientConstant.BUKKEN_SHOW_KEN_BACKUP, KEIJYO_YMD_FROM = DateUtility.ToString(vm.Kg_textbox_kikan.From), KEIJYO_YMD_TO = DateUtility.ToString(vm.Kg_textbox_kikan.To) };
-                vm.LOCK_OUT = false;
-                // 切取貼付処理実施時のみ制御を実施
-                if (kiriHariFlg == true && !vm.SwapHaitaGroup(info.CreateKengenInfo205()))
-                {
-                    msgText = string.Format(Message.EC010_003, uInfo.WsPJInf.EDA_NO != ClientConstant.EDA_NO_ROOT ? ClientConstant.PROJECT_ROLE_NAME_PROJECT : ClientConstant.PROJECT_ROLE_NAME_PJROOT);
-                    msg.Info(msgText);
-                    return;
-                }
-                var CopyBukenData = await vm.CopyUchiwakePasteAsync(copyBukenList, uInfo, rirekiInf, bInfo);
-                if (CopyBukenData.StatMsgBox(this))
-                {
-                    // The success text is read before the refreshes so that it can be shown last,
-                    // after all reloads have finished.
-                    string succes = CopyBukenData.Result.mrvMsg[0];
-                    await refreshProjectBuken();
-                    if (bInfo != null && !vm.HIDE_BUKEN_FLG)
-                    {
-                        await vm.UriageGenkaRitsuSearchAsync();
-                    }
-
-                    // 0:案件スプレッド 1:部単位スプレッド(デフォルト)
-                    if (vm.SpdChangeFlg == 0)
-                    {
-                        KScreenUtil.Focus(tab_project);
-                    }
-                    else
-                    {
-                        KScreenUtil.Focus(tab_bukenList);
-                    }
-                    // Both remembered numbers are cleared and then saved, so the next checkLastNo
-                    // falls back to the top node.
-                    lastProjectNo = null;
-                    lastFolderNo = null;
-                    saveLastNo();
-
-                    // switchTab selects which tab to reload. Values other than 0 and 1 reload no
-                    // tab.
-                    if (CopyBukenData.Result.switchTab == 0)
-                    {
-                        await tab[0].RefleshAsync();
-                    }
-                    else if (CopyBukenData.Result.switchTab == 1)
-                    {
-                        await tab[1].RefleshAsync();
-                    }
-                    msg.Info(succes);
-                }
-            }
-            catch (Exception ex)
-            {
-                msg.Exception(ex);
             }
         }
 

@@ -6,38 +6,20 @@ using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using BRATEFEN.ESEventStorage;
-using BRATEFEN.ExtendClass;
-using BRATEFEN.CusmtomControl;
-using SYMETEC_COMMON_LIB.DataObject.CommonDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_C_LIB;
-using ExcelCreator.Shared;
-using ExcelCreator.Xlsx.Creator;
 using Microsoft.CSharp;
-using SYMETEC_ES_LIB;
-using BRATEFEN.WebService;
-using C = K_ESCOMPASS_CLIENT.Utility.ESControlUtility;
 using P = K_ESCOMPASS_CLIENT.Properties.Settings;
 using IC = K_ESCOMPASS_CLIENT.Resource.Message;
 using IT = K_ESCOMPASS_CLIENT.Resource.Display;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheet.Data;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.DataObject.COMMON_DISPLAY;
-using K_ESCOMPASS_CLIENT.Abstract;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.Interface;
-using K_ESCOMPASS_CLIENT.Authentication;
-using Infragistics.Controls.Menus;
-using K_ESCOMPASS_COMMON_LIB.DataObject.COMMON_DATA.KBL_CONTA;
-using BRATEFEN.DataObject.Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

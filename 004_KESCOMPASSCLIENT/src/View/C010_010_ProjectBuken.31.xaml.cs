@@ -6,25 +6,16 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.VisualBasic;
 
-using K_ESCOMPASS_CLIENT.Base;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Constant;
-using BRATEFEN.DialogIF;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT_LIB.DataOperation;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JsonData;
 using GrapeCity.Windows.SpreadGrid;
-using Prop = K_ESCOMPASS_CLIENT.Resource.PropMember_C010_010_ProjectBuken;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 
 using Newtonsoft.Json;
-using SYMETEC_COMMON_LIB.DataUtil;
-using BRATEFEN.Asynchronous;
 using SYMETEC_COMMON_LIB.Utility;
 using Display = K_ESCOMPASS_CLIENT.Resource.Display;
 using KE_Properties = K_ESCOMPASS_CLIENT.Properties;

@@ -7,46 +7,23 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Linq.Expressions;
 
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors.Events;
 using Microsoft.VisualBasic;
-using IG_CLIENT_CUSTOM.Forms;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using SYMETEC_CLIENT_CUSTOM.Common.Components;
-using SYMETEC_CLIENT_CUSTOM.Common.Constants;
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Constants;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Forms;
-using K_ESCOMPASS_CLIENT.Common.Components;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constant.ItemInfo;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common;
-using BRATEFEN.Common.Interface;
-using BRATEFEN.Common.Types;
-using K_ESCOMPASS_CLIENT.Common.General;
-using K_ESCOMPASS_CLIENT.Common.Void;
-using K_ESCOMPASS_CLIENT.Common.Utility.CustomAttribute;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT.Common.Utility.CopySpecial;
-using K_ESCOMPASS_CLIENT.Common.ExtendedType;
-using K_ESCOMPASS_CLIENT.Common.Utility.UnitConversion;
 
-using K_ESCOMPASS_CLIENT.Add_Custum;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using K_ESCOMPASS_CLIENT.Common.Component;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -157,68 +134,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
-        /// <summary>
-        /// 鏡価格を取得する。
-        /// </summary>
-        /// <param name="pjBuken">物件情報</param>
-        /// <returns>元データは元建鏡価格(本体)、定価鏡価格(本体)、元建鏡価格(消費税込)、定価鏡価格(消費税込)のタプル</returns>
-        private async Task<Tuple<Decimal?, Decimal?, Decimal?, Decimal?>> getKagamiKingaku(UdtIOProjectBukenInf_List pjBuken)
-        {
-
-            EsHttpClient httpClient = EsHttpClient.Instance;
-            var response = await httpClient.SendRequestAsync<UdtIOProjectBukenInf_List>(null
-                                                                   , "C031_KagamiYokosho.svc/GetKingakuKeisan"
-                                                                   , pjBuken);
-
-            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the status text is not a member of C031_GET_KINGAKU_KEISAN, so
-            // an unknown status ends in an exception rather than the all-null result.
-            if ((ServiceStatusConstant.C031_GET_KINGAKU_KEISAN)Enum.Parse(typeof(ServiceStatusConstant.C031_GET_KINGAKU_KEISAN)
-                                                            , status) != ServiceStatusConstant.C031_GET_KINGAKU_KEISAN.SUCCESS)
-            {
-                // Any status other than SUCCESS yields four nulls, which callers store as-is.
-                return new Tuple<decimal?, decimal?, decimal?, decimal?>(null, null, null, null);
-            }
-
-            //戻り値をもらう
-            var ret = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtKagamiKingakuRet>>(response).ToArray();
-
-            if (ret.Length == 0)
-            {
-                return new Tuple<decimal?, decimal?, decimal?, decimal?>(null, null, null, null);
-            }
-
-            var monboHontei = (decimal?)null;            //本体・見展鏡建物込み
-            var serviceHontei = (decimal?)null;          //本体・サービス鏡建物込み
-
-            var monboZeikomi = (decimal?)null;            //消費税込・見展鏡建物込み
-            var serviceZeikomi = (decimal?)null;          //消費税込・サービス鏡建物込み
-
-            var monboEnum = ret.Where(item => item.MOTO_TEI_KBN == 0);
-            // A total is taken only when exactly one row carries MOTO_TEI_KBN 0; none or
-            // duplicates leave it null.
-            if (monboEnum.Count() == 1)//1件のみ
-            {
-                var monbo = monboEnum.First();
-                monboHontei = monbo.KOJI_KG;
-                monboZeikomi = monbo.SOGOKEI_KG;
-            }
-
-            // Rows with MOTO_TEI_KBN 1 supply the second and fourth tuple items the callers store
-            // as TEI_KG values; any other MOTO_TEI_KBN value is ignored.
-            var serviceEnum = ret.Where(item => item.MOTO_TEI_KBN == 1);
-            if (serviceEnum.Count() == 1)//1件のみ
-            {
-                var service = serviceEnum.First();
-                serviceHontei = service.KOJI_KG;
-                serviceZeikomi = service.SOGOKEI_KG;
-            }
-
-            // Order is (kind 0 KOJI_KG, kind 1 KOJI_KG, kind 0 SOGOKEI_KG, kind 1 SOGOKEI_KG);
-            // callers read Item1–Item4 in this order.
-            return new Tuple<decimal?, decimal?, decimal?, decimal?>(monboHontei, serviceHontei
-                                                                        , monboZeikomi, serviceZeikomi);
-        }
     }
 
 }

@@ -5,89 +5,53 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 
-using SYMETEC_CLIENT_CUSTOM.Extension;
-using SYMETEC_CLIENT_CUSTOM.Extension.Editors;
 
-using BRATEFEN.ViewModel;
 using BRATEFEN.Utility;
-using BRATEFEN.Constant;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Dao;
 
-using K_ESCOMPASS_CLIENT.Controller.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Generic.Constant;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.SearchCondition;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.EscmAppDataType;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Constant.DefaultValueConstant;
 
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using K_BH_COMMON_LIB.DataObject.SearchCondition;
 using K_BH_COMMON_LIB.DataObject.WebService;
 using K_BH_COMMON_LIB.DataObject.UserDataType;
 
-using Infragistics.Controls.Menus;
 using System.Collections;
 using System.Data;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.SpreadTemplate.C010.TDD;
 
-using Infragistics.Windows.Selection;
-using static SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtExport;
-using BRATEFEN.Constant.OuputConstant;
 using System.Windows.Media.Animation;
 
-using K_ESCOMPASS_CLIENT.Dao.Data;
 
 using Microsoft.VisualBasic.FileIO;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
-using K_ESCOMPASS_CLIENT.View.Behavioer;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.WebService.Extension;
 using GrapeCity.Windows.SpreadGrid;
 using System.Net.Http;
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_BH_COMMON_LIB.Constant;
 using Newtonsoft.Json;
-using SYMETEC_COMMON_LIB.NotifyData;
 using System.ComponentModel;
-using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT.Common.Constant.ErrorMessageConstant;
 using System.Threading.Tasks;
-using K_ESCOMPASS_COMMON_LIB.Constant.PoppingSettingConstant;
-using BRATEFEN.Constant.ScrollConstant;
 
 using GrapeCity.Windows.SpreadGrid.Data;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Converter;
-using K_ESCOMPASS_CLIENT.Popup;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Properties;
 
-using IG_CLIENT_CUSTOM.Extension.Designer;
 using System.Windows.Interactivity;
-using GC_CLIENT_CUSTOM.Extension.Formatter;
-using Infragistics.Controls.Editors;
-using BRATEFEN.Common.Constant.ErrorMessageConstant;
-using K_ESCOMPASS_CLIENT.Common.ErrMessage;
-using K_ESCOMPASS_CLIENT.Common.Author.Process;
 
 
 namespace K_ESCOMPASS_CLIENT.View

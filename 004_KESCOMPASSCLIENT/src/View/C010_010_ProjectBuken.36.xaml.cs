@@ -135,30 +135,5 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
-        /// <summary>
-        /// 建物CPデータ初期読込
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsCPCollection> getCpCollectionData()
-        {
-            WsCPCollection wsCPCollectionData;
-            try
-            {
-                C000_ReadBukenDataRecord dao = new C000_ReadBukenDataRecord(SelectBuken.BUKEN_NO);
-
-
-
-                wsCPCollectionData = await dao.getBukenDataForCollect();
-
-
-
-                return wsCPCollectionData;
-
-            }
-            catch
-            {
-                throw;
-            }
-        }
     }
 }

@@ -13,10 +13,8 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.DockManager.Events;
-using K_COLLECTION_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Sort;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -155,16 +153,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }
-        }
-
-        /// <summary>
-        /// 物件のカラー更新
-        /// </summary>
-        /// <param name="colorDialog"></param>
-        private void setBukenColorAsync(UdtIOProjectBukenInf_List bkItemSource, KColorDialog colorDialog)
-        {
-            bkItemSource.PROJECT_COLOR = colorDialog.ColorARGB;
-            this.viewChangeBukenListKanbanItem(bkItemSource);
         }
 
         private async Task<CommonConstant.RESULT> updateOyaBukenInfoAsync(UdtProjectInf oyaBukenInf)

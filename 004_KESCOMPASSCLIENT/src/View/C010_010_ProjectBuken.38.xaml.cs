@@ -2,10 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Editors;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
@@ -19,15 +17,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using Microsoft.VisualBasic.FileIO;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.Attributes;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using BRATEFEN.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using GrapeCity.Windows.SpreadGrid.Headers;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Common.Attributes;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View

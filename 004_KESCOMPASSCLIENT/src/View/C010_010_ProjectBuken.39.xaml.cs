@@ -11,12 +11,10 @@ using IG_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Store;
 using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT.Model;
 

@@ -10,31 +10,18 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using BRATEFEN.Function;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT.Function;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ChannelParameter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Web_Service;
-using K_ESCOMPASS_CLIENT.Web_Service;
 using K_ESCOMPASS_CLIENT.View;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.DataObject.ChannelParameter;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Web_Service;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Ribbon;
-using G_COMMON_LIB.DataObject.UserDataType;
-using G_COMMON_LIB.Function;
 using GC_CLIENT_CUSTOM;
 using System.IO;
-using G_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.Function;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.FileIO;
@@ -45,18 +32,8 @@ using System.Windows.Forms;
 using TextBox = System.Windows.Controls.TextBox;
 using Control = System.Windows.Controls.Control;
 using MessageBox = System.Windows.MessageBox;
-using KX = G_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
-using ExcelCreator;
-using RibbonControlsLibrary;
-using IG_CLIENT_CUSTOM.Layout.Main.Child.TatehikiSyojikiSakuseiJoukyou;
-using K_ESCOMPASS_CLIENT.Function.Main;
-using K_ESCOMPASS_CLIENT.Page;
-using K_ESCOMPASS_CLIENT.Layout.Main.Child.Hannyu;
-using GrapeCity.Windows.SpreadGrid.Input;
-using IG_CLIENT_CUSTOM.Page.Parent;
-using DenkiJikken;
-using GC_CLIENT_CUSTOM.Http;
+using BRATEFEN.Common;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
@@ -183,195 +160,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Both paths return true once the confirmation was accepted; false only means
             // cancelled or blocked by a lock.
             return true;
-        }
-
-        /// <summary>
-        /// 削除処理
-        /// </summary>
-        private async Task execDelete() {
-
-            // The query is deferred, so it is run again by each loop below and reflects the
-            // selection state at that moment.
-            IEnumerable<UdtIOProjectBukenInf_List> infos = from info in bukenSpread.Rows.Select(t => t.Tag as UdtIOProjectBukenInf_List)
-                                                           where info.IsSelected
-                                                           select info;
-
-            foreach (var selectedInfo in infos) {
-
-                //ロック用パラメータ
-                WsGetParameter GetParameter = new WsGetParameter();
-                GetParameter.pSyoriKbn = (int)WsGetParameter.SyoriKbn.buken;
-                GetParameter.pBukenNo = selectedInfo.BUKEN_NO;
-                GetParameter.pKanriNo = selectedInfo.KANRI_NO;
-                GetParameter.pNendo_Start = selectedInfo.NENDO;
-                GetParameter.pNendo_End = selectedInfo.NENDO;
-                GetParameter.pURIAGE_NO = null;
-                GetParameter.pPROJECT_NO = selectedInfo.PROJECT_NO;
-                GetParameter.pKOSHITSU = selectedInfo.KOSHITSU;
-                GetParameter.pHEYA_NO = selectedInfo.HEYA_NO;
-
-                SpreadLockVm vm = new SpreadLockVm(GetParameter);
-                vm.getLockRecord(false);
-                int count = vm.lockRecordCount();
-                // Any locked record stops the delete before the confirmation dialog, so nothing is
-                // deleted.
-                if (count > 0) {
-                    StringBuilder msg = new StringBuilder();
-                    msg.Append(selectedInfo.HEYA_KOSHITSU_NM + " " + Display.MSG_NO_DELETE_RECORD);
-                    C020_020_MessageShow errorMessage = new C020_020_MessageShow("削除", msg.ToString());
-                    errorMessage.Owner = this;
-                    errorMessage.ShowDialog();
-                    return;
-                }
-            }
-
-            //Dialog表示
-            StringBuilder info = new StringBuilder();
-            foreach (UdtIOProjectBukenInf_List selectedInfo in infos) {
-                info.Append(selectedInfo.HEYA_KOSHITSU_NM + " \n");
-            }
-
-            var messageForm = new C020_020_MessageShow(Display.BTN_DELETE, info.ToString(), Display.MSG_COFIRM_DELETE, C020_020_MessageShow.OKCancel);
-            messageForm.Owner = this;
-            if (messageForm.ShowDialog() != System.Windows.Forms.DialogResult.OK) {
-                return;
-            }
-
-            List<UdtIOProjectBukenInf_List> data = new List<UdtIOProjectBukenInf_List>();
-
-            foreach (var selectedInfo in infos) {
-                // Checks and deletion work on a copy so that setting SYORI_KBN and the item info
-                // does not change the row bound to the grid.
-                var infoCopy = selectedInfo.CopyToNew();
-                //パラメータ情報
-                infoCopy.SYORI_KBN = (int)WsGetParameter.SyoriKbn.buken;
-
-                //項目インフォをセットする
-                SetUdtKoumokuInfToProjectBukenList(ref infoCopy);
-
-                //案件が空であることの確認
-                string hastu = (infoCopy.JUZYOHYO_HAKKO_DT.HasValue) ? ((DateTime)infoCopy.JUZYOHYO_HAKKO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string kibo = (infoCopy.JUZYOHYO_KIBO_DT.HasValue) ? ((DateTime)infoCopy.JUZYOHYO_KIBO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string hasso = (infoCopy.HACCHU_HASSO_DT.HasValue) ? ((DateTime)infoCopy.HACCHU_HASSO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string nouki = (infoCopy.HACCHU_NOUKI_KIBO_DT.HasValue) ? ((DateTime)infoCopy.HACCHU_NOUKI_KIBO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string sekkei = (infoCopy.SEKKEISHO_NOUKI_DT.HasValue) ? ((DateTime)infoCopy.SEKKEISHO_NOUKI_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string kado = (infoCopy.CP_KADO_SEKKEISYA_IRAI_DT.HasValue) ? ((DateTime)infoCopy.CP_KADO_SEKKEISYA_IRAI_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string huho = (infoCopy.CP_HOUKI_NOUKI_DT.HasValue) ? ((DateTime)infoCopy.CP_HOUKI_NOUKI_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string syuka = (infoCopy.TEKKASYO_SHUKA_DT.HasValue) ? ((DateTime)infoCopy.TEKKASYO_SHUKA_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string hakko = (infoCopy.TEKKASYO_HAKKO_DT.HasValue) ? ((DateTime)infoCopy.TEKKASYO_HAKKO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string syokan = (infoCopy.SYOCHI_KANRYO_DT.HasValue) ? ((DateTime)infoCopy.SYOCHI_KANRYO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string anshu = (infoCopy.TEKKASYO_ANSYU_DT.HasValue) ? ((DateTime)infoCopy.TEKKASYO_ANSYU_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string anshu_g = (infoCopy.TEKKASYO_ANSYU_DT_G.HasValue) ? ((DateTime)infoCopy.TEKKASYO_ANSYU_DT_G).ToString("yyyy/MM/dd(ddd)") : "";
-                string mikomi_kin = (infoCopy.URIAGEYOTEIGAKU.HasValue) ? ((decimal)infoCopy.URIAGEYOTEIGAKU).ToString("N0") : "";
-                string mitsumori_kin = (infoCopy.MITSUMORIKINGAKU.HasValue) ? ((decimal)infoCopy.MITSUMORIKINGAKU).ToString("N0") : "";
-                string hushou = (infoCopy.NOUNYU_KIBO_DT.HasValue) ? ((DateTime)infoCopy.NOUNYU_KIBO_DT).ToString("yyyy/MM/dd(ddd)") : "";
-                string code = (!string.IsNullOrEmpty(infoCopy.NOUNYU_KEITAI_CD)) ? infoCopy.NOUNYU_KEITAI_CD : "";
-
-                // A record that holds any date, amount or delivery code cannot be deleted here;
-                // the first such record cancels the whole batch, including records already
-                // checked.
-                if (!string.IsNullOrEmpty(hastu) ||
-                    !string.IsNullOrEmpty(kibo) ||
-                    !string.IsNullOrEmpty(hasso) ||
-                    !string.IsNullOrEmpty(nouki) ||
-                    !string.IsNullOrEmpty(sekkei) ||
-                    !string.IsNullOrEmpty(kado) ||
-                    !string.IsNullOrEmpty(huho) ||
-                    !string.IsNullOrEmpty(syuka) ||
-                    !string.IsNullOrEmpty(hakko) ||
-                    !string.IsNullOrEmpty(syokan) ||
-                    !string.IsNullOrEmpty(anshu) ||
-                    !string.IsNullOrEmpty(anshu_g) ||
-                    !string.IsNullOrEmpty(mikomi_kin) ||
-                    !string.IsNullOrEmpty(mitsumori_kin) ||
-                    !string.IsNullOrEmpty(hushou) ||
-                    !string.IsNullOrEmpty(code)) {
-                    using (var form = new C020_020_MessageShow(this.Title, selectedInfo.HEYA_KOSHITSU_NM + "\n" + Display.MSG_NO_DELETE_BUKEN + "(" + Display.BTN_IRREGULAR_DELETE + ")")) {
-                        form.Owner = this;
-                        form.ShowDialog();
-                    }
-                    return;
-                }
-
-                data.Add(infoCopy);
-            }
-
-
-            using (WaitCursor wCursor = new WaitCursor()) {
-                string execInfo = "";
-                // Each line is one record's EXEC_INFO; the same text goes to the recording and to
-                // the log.
-                foreach (var delInf in data) {
-                    execInfo += delInf.EXEC_INFO + " \n";
-                }
-
-                //録画開始
-                if (ZipTwain.IsTwainStart) {
-                    LrecXCtl.BtnRecodingOn(ZipTwain.LrecProSelect, Convert.ToString(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + "_" + System.Reflection.MethodBase.GetCurrentMethod().Name), execInfo);
-                }
-
-                //ログ出力（行の指定とExecInfoの指定に置き換え）
-                Log.Info(execInfo);
-                // The finally block stops the recording even when the service call throws.
-                try {
-                    //物件入力の場合は見積情報・履歴として保存
-                    UdtReturnValue ret = await Service.ExecDeleteDataAsync(data);
-
-                    if (ret.FncReturnCode == (int)UdtReturnValue.FncReturnCodeStatus.Normal) {
-                        // Setting this flag before the refresh makes the list reload pick a top
-                        // row again.
-                        isFirstSelected = true;
-                        registProjectBukenInfo(false);
-
-                        if (infoMasking.IsActive == true) {
-                            //案件／見積情報表示
-                            if (tabbedMdiProjectInfo.Items.Count != 0) {
-                                KamokuData_spanel new_kmk_spanel = (KamokuData_spanel)((ContentPane)tabbedMdiProjectInfo.Items[0]).Content;
-
-                                List<UdtIOProjectBukenInf_List> kmk_spanel_datas = new List<UdtIOProjectBukenInf_List>();
-                                kmk_spanel_datas = (List<UdtIOProjectBukenInf_List>)((ContentPane)tabbedMdiProjectInfo.Items[0]).Tag;
-
-                                // After a successful delete, the detail pane is cleared when it
-                                // shows a deleted row, matched by BUKEN_NO, room name and NENDO.
-                                foreach (UdtIOProjectBukenInf_List gyo in bukenSpread.Rows.Select(t => t.Tag as UdtIOProjectBukenInf_List)) {
-                                    if (gyo.IsSelected) {
-                                        foreach (UdtIOProjectBukenInf_List data2 in kmk_spanel_datas) {
-                                            if (data2.BUKEN_NO == gyo.BUKEN_NO &&
-                                                data2.HEYA_KOSHITSU_NM == gyo.HEYA_KOSHITSU_NM &&
-                                                data2.NENDO == gyo.NENDO) {
-                                                (new_kmk_spanel.ProjectBukenList_spanel.FindName("projectNm") as TextBox).Text = "";
-                                                (new_kmk_spanel.ProjectBukenList_spanel.FindName("villaNm") as TextBox).Text = "";
-                                                (new_kmk_spanel.ProjectBukenList_spanel.FindName("heyaNm") as TextBox).Text = "";
-                                                (new_kmk_spanel.ProjectBukenList_spanel.FindName("contentsTitleTx") as TextBox).Text = "";//コンテンツタイトル
-                                                (new_kmk_spanel.ProjectBukenList_spanel.FindName("contentsNoTx") as TextBox).Text = "";//コンテンツNo
-
-                                            }
-                                        }
-                                    }
-                                }
-                            }
-                        }
-
-                        using (var form = new C020_020_MessageShow(this.Title, Display.MSG_COMPLETE_DELETE)) {
-                            form.Owner = this;
-                            form.ShowDialog();
-                        }
-                    } else {
-                        // On failure ReturnValue is a JSON array; items 2 and 3 are shown as the
-                        // message and its detail.
-                        var error = JsonConvert.DeserializeObject<object[]>((string)ret.ReturnValue);
-                        using (var form = new C020_020_MessageShow(this.Title, (string)error[2], (string)error[3], C020_030_ErrorDetail.detailErrMessage)) {
-                            form.Owner = this;
-                            form.ShowDialog();
-                        }
-                    }
-                } finally {
-                    //録画終了
-                    if (ZipTwain.IsTwainStart) {
-                        LrecXCtl.BtnRecodingOff();
-                    }
-                }
-            }
         }
 
         /// <summary>
@@ -567,114 +355,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             detailView.IsEnabled = true;
 
             return true;
-        }
-
-        /// <summary>
-        /// 案件一覧表示（検索）
-        /// </summary>
-        private async Task execSearch() {
-            //更新処理中は検索処理を実行しない（不正な入力案件情報を表示しない）
-            if (SystemProperty.UpdateOperationFlg == true) {
-                return;
-            }
-            try {
-                //検索中は閲覧者以外処理しない
-                if (Lib.CheckSearchMode()) {
-                    return;
-                }
-
-                WsSearchProjectBuken searchJoken = new WsSearchProjectBuken();
-                //木構造
-                searchJoken.ProjectNo = (treeView.SelectedItem as VmTree<UdtProjectInf>).Tree.PROJECT_NO;
-                searchJoken.ProjectBango = null;
-                searchJoken.KEISHO_CD = null;//フリーワード検索の場合のi案件名での検索処理の追加
-
-                if (tbxOwnerName.Text != "") {
-                    searchJoken.ProjectBango = tbxOwnerName.Text;
-                }
-
-                if (floorSet.Visibility == Visibility.Visible) {
-                    //階数
-                    searchJoken.Floor = 0;
-                    string tempFloor = Convert.ToString(tbxFloor.Text).Trim();
-                    if (!string.IsNullOrEmpty(tempFloor)) {
-                        bool judgeFloor = int.TryParse(tempFloor, out int intNo);
-                        if (judgeFloor == true) {
-                            searchJoken.Floor = intNo;
-                        }
-                    }
-
-                    //部屋番号
-                    if (tbxRoomNo.Text != "") {
-                        searchJoken.RomNo = tbxRoomNo.Text;
-                    }
-                }
-
-                //受注表Oフラグ
-                searchJoken.JUTYUFlg = false;
-                if (cbUketsukeInfo.IsChecked == true && cbUketsukeInfo.Visibility == Visibility.Visible) {
-                    //案件合梱の受注内容所納品係に限る場合
-                    searchJoken.JUTYUFlg = true;
-                    searchJoken.nounyuFlg = true;
-                }
-
-                // ベン図作成、作成状況用Ｏフラグ
-                searchJoken.madobashiFlg = false;
-                if (cbMadobashi.IsChecked == true && cbMadobashi.Visibility == Visibility.Visible) { //ベン図作成
-                    //案件合梱の窓外記号一覧表に限る場合
-                    searchJoken.madobashiFlg = true;
-                }
-
-
-                //圏別 (index)
-                if (comboComArea.SelectedIndex > 0) {
-                    // Index 0 is taken as "all areas", so AreaCd is left unset for it.
-                    searchJoken.AreaCd = ((TempVm.AreaCd)comboComArea.SelectedItem).Value;
-                }
-                //圏別 (Id)
-                searchJoken.AreaCdId = ((TempVm.ADDRESS_AREA)comboComArea.SelectedItem).ID;
-                //未知数
-                if (comboMichisu.SelectedIndex >= 0) {
-                    searchJoken.MichisuFlg = Convert.ToInt32(((TempVm.MichisuFlag)comboMichisu.SelectedItem)?.Value);
-                } else {
-                    searchJoken.MichisuFlg = (int)TempVm.MichisuFlag.None;
-                }
-
-                //突合金額
-                if (comboTougou.SelectedIndex >= 0) {
-                    searchJoken.TougouFlg = ((TempVm.TougouFlag)comboTougou.SelectedItem).Value;
-                } else {
-                    searchJoken.TougouFlg = null;
-                }
-
-                //表示ボタンＯＦＦの場合は、表示ごみ箱内案件以外は取得しない
-                if (infoMasking.IsActive == false && boxRadioBtn.IsChecked == false) {
-                    using (var form = new C020_020_MessageShow(this.Title, Display.MSG_NO_DISP_JOKEN)) {
-                        form.Owner = this;
-                        form.ShowDialog();
-                    }
-                    return;
-                }
-
-                //パラメータセット（共有、見積作成、物件入力）
-                searchJoken.SyoriKbn = ((int)SpreadContentsVm.Projectbuken.project).ToString("00");
-                searchJoken.ParameterSyoriKbn = WsGetParameter.SyoriKbn.mitsu;
-
-                await getProjectBuken(searchJoken);
-            } catch (Exception ex) {
-                using (var form = new C020_020_MessageShow(Display.ErrTitle, Display.ErrID_0015 + Display.Kaigyo + ex.Message, C020_030_ErrorDetail.detailErrMessage)) {
-                    form.Owner = this;
-                    form.ShowDialog();
-                }
-            }
-        }
-
-        /// <summary>
-        /// 検索結果 再検索クリック
-        /// </summary>
-        private async void retrySearch_Click(object sender, RoutedEventArgs e) {
-            await execSearch();
-            await selectTopRow();
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
-using KYOEI_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;

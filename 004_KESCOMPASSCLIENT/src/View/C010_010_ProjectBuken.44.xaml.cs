@@ -12,34 +12,15 @@ using System.Data.OleDb;
 
 
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Constant;
-using IG_CLIENT_CUSTOM.Utility;
-using IG_CLIENT_CUSTOM.Utility.Common;
-using IG_CLIENT_CUSTOM.Utility.Dialog;
-using IG_CLIENT_CUSTOM.Utility.Http;
-using IG_CLIENT_CUSTOM.Messages;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using BRATEFEN.OptionFunction;
 using SYMETEC_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.UserViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Constant;
-using K_ESCOMPASS_CLIENT.Messages;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.View.Tab;
-using K_ESCOMPASS_CLIENT.View.Dialog;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel.Page;
-using K_ESCOMPASS_CLIENT.ViewModel.Page.CustomColumn;
-using K_ESCOMPASS_CLIENT.ViewModel.Dialog;
-using K_ESCOMPASS_CLIENT.ViewModel.Popup;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,16 +1,9 @@
 using IG_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Constant.SystemConst;
-using BRATEFEN.DataObject.HanyoName;
-using BRATEFEN.Model;
-using BRATEFEN.Utilities;
-using K_ESCOMPASS_CLIENT.Dialogs;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
+using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,26 +13,18 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using C1.WPF.TreeGrid;
-using Infragistics.Windows.Calculations;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.DataObject.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer.Filter;
-using Infragistics.Controls.Grids;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.DataPresenter;
-using GrapeCity.Windows.SpreadGrid.Primitives;
-using Infragistics.Windows.DataPresenter.Internal;
 using System.Runtime.CompilerServices;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Windows.Media.Animation;
 using Infragistics;
 using Infragistics.Controls.Charts;
 using System.Dynamic;
-using K_ESCOMPASS_CLIENT.Utility.ColumnSetting;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.BusDateConfirmPrm;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

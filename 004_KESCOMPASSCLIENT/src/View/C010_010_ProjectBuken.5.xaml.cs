@@ -2,11 +2,9 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.FormController;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataCore;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -30,12 +28,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using Microsoft.VisualBasic.FileIO;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.DataObject.WebService;
-using SYMETEC_KBL_LIB.DataObject.LOADER_KBL_RES;
-using BRATEFEN.DataObject.DataCore;
-using K_ESCOMPASS_STUB_LIB.Const;
-using K_ESCOMPASS_STUB_LIB;
 using System.Data;
 using System.Windows.Input.StylusPlugIns;
 using FILE_UPLOAD_RESULT = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.FILE_UPLOAD_RESULT;
@@ -43,6 +35,8 @@ using YOKYU_KBN = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.YOKYU_KBN;
 using BUKENLOAD_MODE = K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.BUKENLOAD_MODE;
 using C010_GET_EDITING_STATE = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C010_GET_EDITING_STATE;
 using RESULT = SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using SYMETEC_COMMON_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -51,8 +45,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
-        internal KSpreadGrid bukenSpread;
-
         /// <summary>
         /// プロジェクト建物表KSpreadGridD
         /// </summary>
@@ -473,23 +465,6 @@ namespace K_ESCOMPASS_CLIENT.View
                               MessageBox.Show("現在、ログインユーザーが権限を持たない部署の工事番号「" + bukennos + "」の建物情報が画面に表示されています。\n表示されている工事番号の編集状態はロック状態に変更されます。\nロック状態を解除したい場合は、一度該当工事番号の建物画面を「閉じる」か、" +
             "\n「ツール」タブにある「集計再計算」を実行するか、またはシステム管理者にご連絡下さい。", "確認", MessageBoxButton.OK, MessageBoxImage.Warning);            
             }
-        }
-
-        /// <summary>
-        /// 編集状態を取得
-        /// </summary>
-        /// <param name="bukenNo"></param>
-        /// <returns></returns>
-        private async Task<C010_GET_EDITING_STATE> getEditingState(int? bukenNo)
-        {
-            // Asks the service for the current edit state of one building in the current database
-            // and option.
-            return await ((App)Application.Current).wsAccess.WsGetEditSt(new StubWsParamGetEditSt
-            {
-                BukenNo = bukenNo,
-                Db = ClientConstant.SEKKEISAKI.CurrentDb,
-                OptionCode = (int)((App)Application.Current).OptionCode,
-            }).ConfigureAwait(true);
         }
 
         //コマンドの有効状態の判定を行う。

@@ -7,28 +7,20 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Classification;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.DockManager;
-using Infragistics.Ribbon.Rendering;
 using Infragistics.Windows.Ribbon;
 using K_BH_CLIENT.View;
 using K_BH_COMMON_LIB.DataObject.WebService;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService.COMPASS.Revision2_0_1;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_KBL_LIB.Service;
-using K_ESCOMPASS_CLIENT.LogWriting;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Model;
-using BRATEFEN.ClientSetting;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -924,31 +916,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region サーバーのKCP物件建物情報を削除する
-        /// <summary>
-        /// サーバーのKCP物件建物情報を削除する
-        /// </summary>
-        private async Task<WsCompassBuken> getDeleteCompassProjectBuken(WsCompassBuken buken)
-        {
-            // Same contract as the fetch methods: a WsCompassBuken on RESULTS_OK, null otherwise.
-            K_BH_COMMON_LIB.DataObject.WebService.WsBaseResponse res = await deleteKcpDataFromWebService(buken);
-
-            // サーバから返ってきた物件建物情報削除 処理ステータス
-            switch (res.ResultsCode)
-            {
-                case K_BH_COMMON_LIB.DataObject.WebService.WsConst.RESULTS_OK:
-                    // 処理成功時
-                    // サーバから返ってきた物件建物情報を取得し返却
-                    return (WsCompassBuken)res.ReturnValues[0];
-                case K_BH_COMMON_LIB.DataObject.WebService.WsConst.RESULTS_OK_1:
-                    // 補足メッセージ取得処理
-                    ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                    break;
-                default:
-                    ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                    break;
-            }
-            return null;
-        }
         #endregion
 
         #region サーバーから現在のサーババージョン情報を取得する

@@ -4,30 +4,21 @@ using System.Linq;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Converters;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using IG_CLIENT_CUSTOM;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DbModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Util;
-using SYMETEC_COMMON_LIB.DataObject.DbModel;
 using System.Data;
 using System.Windows;
 using System.Diagnostics;
 using System.Windows.Controls;
 using System.ComponentModel;
 using Infragistics.Calculations;
-using K_ESCOMPASS_CLIENT.Common.Module;
-using K_ESCOMPASS_CLIENT.Utility.WebApi;
 using Microsoft.Win32;
 using System.Windows.Input;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -517,29 +508,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         
         /// <summary>
-        /// Cancelling the dialog leaves the colour unchanged. A null colour is first treated as
-        /// ColorID.DEFAULT_VALUE so the previous value can be restored as an int.
-        /// </summary>
-        private async Task setOyaBukenColorAsync(UdtProjectInf oyaBukenInf,KColorDialog colorDialog)
-        {
-            if (colorDialog.ShowDialog() != true) return;
-            if (oyaBukenInf.RECORD_COLOR == null)
-            {
-                oyaBukenInf.RECORD_COLOR = ColorID.DEFAULT_VALUE;
-            }
-            int checkId = colorDialog.SelectedColorItem.ViewModelId;
-            int beforeBuk = (int)oyaBukenInf.RECORD_COLOR;
-            oyaBukenInf.RECORD_COLOR = checkId;
-            SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result = await updateOyaBukenInfoAsync(oyaBukenInf);
-            // If the update reports Error or Warning, the in-memory colour is rolled back to the
-            // value it had before the dialog.
-            if (result == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Error || result == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Warning)
-            {
-                oyaBukenInf.RECORD_COLOR = beforeBuk;
-            }
-        }
-
-        /// <summary>
         /// Opens the mode editor in READ mode for the active pane. It returns early when another
         /// dialog takes focus, when the permission check fails, or when no component row is
         /// selected.
@@ -623,261 +591,5 @@ namespace K_ESCOMPASS_CLIENT.View
             return;
         }
 
-        /// <summary>
-        /// 親部件情報を更新する。
-        /// </summary>
-        /// <param name="oyaBukenInf"></param>
-        /// <returns></returns>
-        private async Task<SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT> updateOyaBukenInfoAsync(UdtProjectInf oyaBukenInf)
-        {
-            _ = Await<UdtProjectInf>.RunAsync(() => updateProjectInfAsync(oyaBukenInf));
-
-            return SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Success;
-        }
-
-        /// <summary>
-        /// Sends the project record to the update procedure. It returns the first row of the result
-        /// as a UdtProjectInf, or null when no rows come back.
-        /// </summary>
-        private async Task<UdtProjectInf> updateProjectInfAsync(UdtProjectInf projectInf)
-        {
-            //表示中のプロジェクトを更新。更新後はグリッドを再描画
-            DbResult dabaseParam = KengenUtility.GetDbQuery(EditItem.FOLDER, projectInf.PROJECT_NO);
-            DbResult returnDbParam = dabaseParam;
-
-            var sqlResult = await QueryUtilClient.TableWriteQueryAsync(
-                new Parameter()
-                {
-                    DB_PARAM = returnDbParam,
-                    ID = CommunicationID.PJBK_KAKAKU_GAIBU_UPDATE_PROJECT_INF,
-                    STORAGEPROCEDURE = "PRC_ESCOMPASS_PJBK_KAKAKU_GAIBU_UPDATE_PROJECT_INF",
-                    DATA = projectInf
-                });
-
-            // sqlResult is assumed to be non-null, because Rows is read without a check.
-            if (sqlResult.Rows.Count <= 0)
-            {
-                return null;
-            }
-
-            UdtProjectInf buken = InputChecker.SearchTableforClass<UdtProjectInf>(sqlResult, 0);
-            return buken;
-        }
-
-        /// <summary>
-        /// Component colour change: the previous colour is restored if the inheritance check is
-        /// refused or the update returns Warning or Error. After a successful update, the row and
-        /// the tree's project are redrawn.
-        /// </summary>
-        private async void setBukenColorAsync(UdtIOProjectBukenInf_List pjBukenInf, KColorDialog colorDialog)
-        {
-            if (colorDialog.ShowDialog() != true) return;
-            if (pjBukenInf.RECORD_COLOR == null)
-            {
-                pjBukenInf.RECORD_COLOR = ColorID.DEFAULT_VALUE;
-            }
-            int checkId = colorDialog.SelectedColorItem.ViewModelId;
-            int beforeBuk = (int)pjBukenInf.RECORD_COLOR;
-            pjBukenInf.RECORD_COLOR = checkId;
-            // The BUKEN_NO cast throws when the selected row has no number, before any database
-            // call is made.
-            bool result = await getBukenSeteiAsync((int)pjBukenInf.BUKEN_NO);
-            if (result == true)
-            {
-                SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result2 = await updateBukenSeteiAsync();
-                if (result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Success)
-                {
-                    getIOProjectBukenInf((int)pjBukenInf.BUKEN_NO);
-                    VmTree<UdtProjectInf> vm = projectTree.SelectedItem as VmTree<UdtProjectInf>;
-                    UdtProjectInf projectInf = (UdtProjectInf)vm;
-                    changeColorReDisplayProject(projectInf);
-
-                }
-                if (result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Warning || result2 == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.Error)
-                {
-                    pjBukenInf.RECORD_COLOR = beforeBuk;
-                }
-            }
-            if (result == false)
-            {
-                pjBukenInf.RECORD_COLOR = beforeBuk;
-            }
-        }
-
-        /// <summary>
-        /// Returns true when the component has no auto-set row or auto-set is already on. Otherwise
-        /// it asks whether to set up inheritance, and false means the colour change must be undone.
-        /// </summary>
-        private async Task<bool> getBukenSeteiAsync(int? bukenNo)
-        {
-            DataRow autoRow = await Await<DataRow>.RunAsync(() => AutoSetBukenSquery(bukenNo));
-            if (autoRow != null && !InputChecker.ParseBool(autoRow[TB_CM_BUKEN.AUTO_SET_FLG]))
-            {
-                DbResult dbParam = KengenUtility.GetDbQuery(EditItem.BUKEN, bukenNo);
-                // The yes/no question is asked before the change-message query, so the answer is
-                // known in both the dr and no-dr branches.
-                MessageBoxResult result = MessageBox.Show(this, ClientMessageConstant.QUESTION_BUKEN_AUTOSET_OFF + "。\r\n" + "継承設定しますか？", ClientMessageConstant.QUESTION_TITLE, MessageBoxButton.YesNo);
-                DataRow dr = await QueryUtilClient.SingleTableSelectQueryAsync(
-                    new Parameter()
-                    {
-                        DB_PARAM = dbParam,
-                        ID = CommunicationID.PJBK_KAKAKU_GAIBU_GET_BUKEN_SETEI_CHANGE_MESSEAGE,
-                        STORAGEPROCEDURE = "PRC_ESCOMPASS_PJBK_KAKAKU_GAIBU_GET_BUKEN_SETEI_CHANGE_MESSEAGE",
-                        DATA = new { BUKEN_NO = bukenNo }
-                    });
-
-                dr = InputChecker.ParseDataRow(dr);
-                if (dr != null)
-                {
-                    if (result == MessageBoxResult.Yes)
-                    {
-                        if (dr != null)
-                        {
-                            decimal? sekisan_keisan_no = await getSekisanKeisanNoAsync((int)bukenNo);
-                            if (sekisan_keisan_no != null)
-                            {
-                                CKeep_Setting_Client keepSettingWindow = new CKeep_Setting_Client(this.HSEKSAN_SET_TORIKOMI, (decimal)sekisan_keisan_no);
-                                keepSettingWindow.ShowDialog();
-                                // Choosing at least one inherited setting turns the auto-set flag
-                                // on for the row, and the component update check must pass.
-                                // Choosing none returns false.
-                                if (keepSettingWindow.SelectedDataCount > 0)
-                                {
-                                    dr[TB_CM_BUKEN.AUTO_SET_FLG] = true;
-                                    DbResult dbParam2 = KengenUtility.GetDbQuery(EditItem.BUKEN, (int)bukenNo);
-                                    bool r2 = await checkBukenUpdateAsync(bukenNo);
-                                    if (r2 == false)
-                                    {
-                                        List<string> messages = new List<string>();
-                                        KengenUtility.SetOteMojigenList(dbParam2, messages);
-                                        foreach (string message in messages)
-                                        {
-                                            MessageBox.Show(this, message, ClientMessageConstant.MESSAGE_BOX_TITLE);
-                                        }
-                                        // Setting DialogResult only works on a window shown with
-                                        // ShowDialog. On any other window it throws
-                                        // InvalidOperationException.
-                                        this.DialogResult = false;
-                                        return false;
-                                    }
-                                    return true;
-                                }
-                                if (keepSettingWindow.SelectedDataCount <= 0)
-                                {
-                                    return false;
-                                }
-                            }
-                            return false;
-                        }
-                    }
-                    else if (result == MessageBoxResult.No)
-                    {
-                        // Declining inheritance: if calculation routes or set patterns refer to
-                        // this component, each list is shown for confirmation. Cancel at either
-                        // prompt rejects the change.
-                        string usedList = await getUsedCalcRouteListAsync((int)bukenNo, false);
-                        if (!string.IsNullOrWhiteSpace(usedList))
-                        {
-                            MessageBoxResult result3 = MessageBoxResult.OK;
-                            // The wording depends on the connection type. Stand-alone uses one
-                            // message, and all server modes use the _SERVER variant.
-                            if (Settings.Default.STAND_ALONE_FLG)
-                            {
-                                result3 = MessageBox.Show(
-                                    this,
-                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", usedList + "を参照しています"),
-                                    ClientMessageConstant.BUTTON_QUESTION,
-                                    MessageBoxButton.OKCancel);
-                            }
-                            else
-                            {
-                                result3 = MessageBox.Show(
-                                    this,
-                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", usedList + "を参照しています"),
-                                    ClientMessageConstant.BUTTON_QUESTION,
-                                    MessageBoxButton.OKCancel);
-                            }
-                            if (result3 == MessageBoxResult.Cancel)
-                            {
-                                this.DialogResult = false;
-                                return false;
-                            }
-                        }
-                        string keepUsedList = (bukenNo != null) ? await getUsedSetPatternList(dbParam, (int)bukenNo, false) : "";
-                        if (!string.IsNullOrWhiteSpace(keepUsedList))
-                        {
-                            MessageBoxResult result4 = MessageBoxResult.OK;
-                            if (Settings.Default.STAND_ALONE_FLG)
-                            {
-                                result4 = MessageBox.Show(
-                                    this,
-                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", keepUsedList + "を参照しています"),
-                                    ClientMessageConstant.BUTTON_QUESTION,
-                                    MessageBoxButton.OKCancel);
-                            }
-                            else
-                            {
-                                result4 = MessageBox.Show(
-                                    this,
-                                    ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", keepUsedList + "を参照しています"),
-                                    ClientMessageConstant.BUTTON_QUESTION,
-                                    MessageBoxButton.OKCancel);
-                            }
-                            if (result4 == MessageBoxResult.Cancel)
-                            {
-                                this.DialogResult = false;
-                                return false;
-                            }
-                        }
-                    }
-                    return true;
-                }
-                // When no change message exists, the plain confirmation is shown with the
-                // placeholder removed, and OK allows the change.
-                if (dr == null)
-                {
-                    MessageBoxResult result2 = MessageBoxResult.OK;
-                    if (Settings.Default.STAND_ALONE_FLG)
-                    {
-                        result2 = MessageBox.Show(
-                            this,
-                            ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF.Replace("[control]", ""),
-                            ClientMessageConstant.BUTTON_QUESTION,
-                            MessageBoxButton.OKCancel);
-                    }
-                    else
-                    {
-                        result2 = MessageBox.Show(
-                            this,
-                            ClientMessageConstant.CHANG_QUESTION_AUTO_SET_OFF_SERVER.Replace("[control]", ""),
-                            ClientMessageConstant.BUTTON_QUESTION,
-                            MessageBoxButton.OKCancel);
-                    }
-                    if (result2 == MessageBoxResult.Cancel)
-                    {
-                        this.DialogResult = false;
-                        return false;
-                    }
-                    return true;
-                }
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// Updates the component that is selected in the grid at this moment, not the row that was
-        /// passed to the colour method. The selection must not change between the two.
-        /// </summary>
-        private async Task<SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT> updateBukenSeteiAsync()
-        {
-            UdtIOProjectBukenInf_List pjBukenInf = bukenSpread.SelectedItem as UdtIOProjectBukenInf_List;
-            
-            SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT result = await BukenListDb.Instance
-                .UpdateBukenJdgmtInfAsync(pjBukenInf, KengenUtility.GetUpdateOwnerFlg());
-                                      
-
-            return result;
-        }
     }
 }

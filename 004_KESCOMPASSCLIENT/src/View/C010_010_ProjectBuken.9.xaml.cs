@@ -1,32 +1,17 @@
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Common.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Controls;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Service;
 using K_ESCOMPASS_CLIENT.Utility;
-using BRATEFEN.Controls;
-using SYMETEC_COMMON_LIB.Const;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseDataType;
 using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Excel;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Common;
-using IG_CLIENT_CUSTOM.Controls;
 using BRATEFEN.Common;
-using BRATEFEN.Common.Utility;
-using BRATEFEN.Controls.SortKeyListView;
 using GC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.Common;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -41,10 +26,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 // 2020/10/01 ロム専用データ量低減対策 ADD START
-using K_ESCOMPASS_COMMON_LIB.DataObject.ErrorDataType;
 // 2020/10/01 ロム専用データ量低減対策 ADD END
-using K_ESCOMPASS_COMMON_LIB.Common.RomUtility;
-using K_ESCOMPASS_COMMON_LIB.Controls;
 using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -54,96 +36,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
-        /// <summary>物件Spread</summary>
-        internal KSpreadGrid bukenSpread;
-
-        /// <summary>
-        /// ツリー表示更新処理。非同期処理。
-        /// </summary>
-        /// <param name="selectInfo">検索条件</param>
-        private async Task refreshTree(UdtProjectInf selectInfo)
-        {
-            // フォルダ情報を取得。
-            UdtProject_List folderInfo =
-                await ClientCommonUtility.GetComDataService().GetProjectListAsync(selectInfo, ProcMode.None);
-
-            // An invalid folder count ends the refresh and leaves the existing tree unchanged.
-            if (!ClientCommonUtility.CheckInt(folderInfo.Count))
-            {
-                return;
-            }
-
-            await projectTree.BuildKTree(new List<string>() { "PROJECT_NO" },
-                new List<string>()
-                {
-                    string.Empty
-                },
-                "OYA_PROJECT_NO", "PROJECT_NO", PROJECT_NO_NUM, false);
-        }
-
-        /// <summary>
-        /// 親物件Spread更新処理。非同期処理。
-        /// </summary>
-        /// <param name="oyaBukenInf">親物件情報</param>
-        /// <param name="isRefreshBk">物件Spreadを更新するか</param>
-        /// <param name="selectIndex">選択行</param>
-        private async Task refreshOyaBukenSpread(UdtProjectInf oyaBukenInf, Boolean isRefreshBk, int selectIndex = -1)
-        {
-            // 親物件を取得。
-            UdtProject_List projectList = new UdtProject_List();
-            projectList.Add(oyaBukenInf);
-            // The property list is reloaded here only when isRefreshBk is false. It is loaded from
-            // the project selected before the project grid is rebound below.
-            if (!isRefreshBk)
-            {
-                await refreshBukenSpread(
-                    projectSpread.SelectedItems.Count > 0 ? (UdtIOProjectBukenInf_List)projectSpread.SelectedItems[0] : null);
-            }
-
-            // 親物件Spread更新
-            projectSpread.ItemsSource = projectList.ConvertAll(a => new UdtIOProjectBukenInf_List(a.GetCopy()));
-
-            // 見積ステータスにより背景色設定
-            settingSpreadBackground(projectSpread);
-            // A negative selectIndex, which is the default, leaves the current cell untouched.
-            // Otherwise the column selectIndex on the current row becomes current, and that row is
-            // taken as the selected project.
-            if (0 <= selectIndex)
-            {
-
-                // 入力規制一時解除
-                projectSpread.IsReadOnly = false;
-
-                projectSpread.CurrentCell = projectSpread.Cells[CurrentCellPosition.RowIndex, selectIndex];
-
-                // 入力規制戻す
-                projectSpread.IsReadOnly = true;
-
-                SelectedPjList = (UdtIOProjectBukenInf_List)projectSpread.SelectedItems[0];
-            }
-            // After rebinding, the first row is selected if nothing is selected, so SelectedItem
-            // is set whenever the list has rows.
-            if (projectSpread.SelectedItem == null)
-            {
-                // 選択されていなければ、先頭項目を選択状態にしてあげる
-                ((KSpreadGrid)projectSpread).SelectedIndex = 0;
-            }
-        }
-        /// <summary>
-        /// 物件Spread更新処理。非同期処理
-        /// </summary>
-        /// <param name="selectInfo">物件情報</param>
-        private async Task refreshBukenSpread(UdtIOProjectBukenInf_List selectInfo)
-        {
-            // 物件リストを取得し、Spreadにデータを設置
-            bukenSpread.ItemsSource =
-                (await ClientCommonUtility.GetComDataService().GetProjectBukenListAsync(
-                    Account.Instance.AccountCode,
-                    null, selectInfo == null ? null : selectInfo.OYA_PROJECT_NO,
-                    useUnitPriceMaster: false, useProgressMaster: false)).ConvertAll(a =>
-                        // 物件情報リスト＋UIモード設定
-                        new UdtIOProjectBukenInf_List(a.GetCopy(), UI_MODE.SHOW_INPUT));
-        }
         /// <summary>
         /// Spreadに選択されている親物件情報を取得
         /// </summary>
@@ -302,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // This applies only when SystemType is 0 and no edit is in progress. The loop shuts
             // the application down as soon as any window other than this one is still open.
-            if (((App)Application.Current).SystemType == 0 && editMode == EDIT_FLG.None)
+            if (((App)Application.Current).SystemType == 0 && editMode == EDIT_FLG.NONE)
             {
                 // 他のウィンドウが開いている場合はアプリケーションを終了する
                 bool existsOtherWindow = false;

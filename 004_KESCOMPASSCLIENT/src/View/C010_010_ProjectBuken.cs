@@ -1,36 +1,17 @@
-using C020BE_Page_Client_LIB.DataObject.DataSource.SearchParts;
-using C020BE_Page_Common_LIB.DataObject;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Presenters;
 using Infragistics.Windows.Ribbon;
 using IG_CLIENT_CUSTOM;
-using K_BH_CLIENT.DataObject.DataSource;
-using K_ESCOMPASS_CLIENT.logic.Common;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_LIB.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_UTIL.GrapeCity;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.DataObject;
-using BRATEFEN.Function;
-using BRATEFEN.Function.Http;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType.UPD02100P;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Function;
-using SYMETEC_COMMON_LIB.Function.Erros;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
-using static C020BE_Page_Client_LIB.DataObject.DataSource.SearchParts.SearchGakushoha;
-using static K_ESCOMPASS_CLIENT.logic.Common.C010_BL_PdfViewer;
-using static K_ESCOMPASS_CLIENT.Logic.C020_BL_ProjectBuken;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMoldParamData;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -104,7 +104,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     
     
     #line 18 "..\..\..\..\Source\View\C010_010_ProjectBuken.xaml"
-    using K_ESCOMPASS_CLIENT.C010_COMMON;
     
     #line default
     #line hidden
@@ -125,21 +124,18 @@ namespace K_ESCOMPASS_CLIENT.View {
     
     
     #line 36 "..\..\..\..\Source\View\C010_010_ProjectBuken.xaml"
-    using GrapeCity.Windows.SpreadGrid.Editor;
     
     #line default
     #line hidden
     
     
     #line 37 "..\..\..\..\Source\View\C010_010_ProjectBuken.xaml"
-    using GrapeCity.Windows.SpreadGrid.Collections;
     
     #line default
     #line hidden
     
     
     #line 38 "..\..\..\..\Source\View\C010_010_ProjectBuken.xaml"
-    using GrapeCity.Windows.SpreadGrid.Primitives;
     
     #line default
     #line hidden

@@ -1,21 +1,12 @@
-using C020BE_Page_Client_LIB.DataObject.DataSource.SearchParts;
-using C020BE_Page_Common_LIB.DataObject;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Presenters;
 using Infragistics.Windows.Ribbon;
 using IG_CLIENT_CUSTOM;
-using K_BH_CLIENT.DataObject.DataSource;
-using K_ESCOMPASS_CLIENT.View.Common;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Function;
-using K_ESCOMPASS_UTIL.GrapeCity;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.DataObject;
-using BRATEFEN.Function.Http;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Microsoft.Win32;
@@ -27,11 +18,6 @@ using System.IO.Compression;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
-using static IG_CLIENT_CUSTOM.IG_CLIENT_FUNC;
-using static K_ESCOMPASS_CLIENT.logic.Common.C010_BL_IO_RIBC;
-using static K_ESCOMPASS_CLIENT.Logic.C020_BL_ProjectBuken;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMoldParamData;
-using static K_ESCOMPASS_COMMON_LIB.GC_FUNCTION;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -97,20 +83,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region === KXamRibbon_Loadedイベント ===
-
-        public C010_010_ProjectBuken()
-        {
-            // The window can be built with no BL, DAM or MyFuncElement attached; in that case it
-            // runs in dummy mode rather than failing here.
-            if (this.BL == null || this.DAM == null || this.MyFuncElement == null)
-            {
-                // Set before InitializeComponent, so the flag is already known by the time the
-                // XAML-created controls and their handlers exist.
-                this._isDummy = true;
-            }
-
-            InitializeComponent();
-        }
 
         private void KXamRibbon_Loaded(object sender, RoutedEventArgs e)
         {

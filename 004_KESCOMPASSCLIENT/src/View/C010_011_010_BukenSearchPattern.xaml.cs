@@ -4,24 +4,18 @@ using System.Windows.Interactivity;
 
 using Newtonsoft.Json;
 
-using Infragistics.Controls.Editors;
-using Infragistics.Controls.Editors.Primitives;
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.DockManager.Events;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Net.Http;
-using IG_CLIENT_CUSTOM.Grid;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Logic;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -17,7 +17,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Application = System.Windows.Application;
-using Message = SYMETEC_CLIENT_CUSTOM.Message;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

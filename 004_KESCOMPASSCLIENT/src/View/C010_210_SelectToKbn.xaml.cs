@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Constant.ClientConstant;
 using BRATEFEN.Utility;
-using KYOEI_COMMON_LIB.DataObject;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,17 +4,14 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime;
 using IG_CLIENT_CUSTOM;
-using KYOEI_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using KYOEI_COMMON_LIB.Collections;
-using KYOEI_COMMON_LIB.CommonUtil;
 using K_ESCOMPASS_CLIENT.Common;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using KYOEI_KBL_LIB.AsposeWordsWrapper.KAsposeCell.R1C1Converter;
 using Infragistics.Controls.Charts;
 using SpreadGrid = GC_CLIENT_CUSTOM.KSpreadGrid;
 

@@ -6,16 +6,11 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Common;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using System.Threading.Tasks;
-using GrapeCity.Windows.SpreadGrid.Input;
-using SYMETEC_COMMON_LIB.Const;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

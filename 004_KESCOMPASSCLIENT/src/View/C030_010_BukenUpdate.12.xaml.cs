@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT_CUSTOM;
 using System.Collections.ObjectModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Controls;
-using BRATEFEN.Utilities;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB;

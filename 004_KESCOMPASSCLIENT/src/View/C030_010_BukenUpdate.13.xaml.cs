@@ -12,18 +12,11 @@ using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Common.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common.CustomException;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.Common.Utility;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.Common.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject;
 

@@ -6,19 +6,11 @@ using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.BizLogic;
-using K_ESCOMPASS_CLIENT.Common.CacheManagement;
-using K_ESCOMPASS_CLIENT.Common.Delegate;
-using K_ESCOMPASS_CLIENT.Common.Delegate.ValidationRule;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Utility.KASystem;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Logger;
 using BRATEFEN.Utility;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Common.Enum;
-using K_ESCOMPASS_COMMON_LIB.DataObject.XBRLDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Microsoft.VisualBasic;
 
 namespace K_ESCOMPASS_CLIENT.View

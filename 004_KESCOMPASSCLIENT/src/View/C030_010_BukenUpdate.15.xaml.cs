@@ -6,36 +6,18 @@ using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Service.Caller;
-using K_ESCOMPASS_CLIENT.WindowIF;
-using K_ESCOMPASS_COMMON_LIB.Bulk;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT.Cache;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using BRATEFEN.Cache;
-using SYMETEC_COMMON_LIB.DataObject.CacheDtType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
 using System.ComponentModel;
-using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT_LIB.Bind;
-using NUMBER_DOMAIN = K_ESCOMPASS_CLIENT_LIB.Constant.Domain.NumberItem;
-using TEXT_DOMAIN = K_ESCOMPASS_CLIENT_LIB.Constant.Domain.TextItem;
 using TBL_CONST = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.TableColumnItemLen;
 using CACHE_CONST = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.CacheConstKeyName;
-using MSG = K_ESCOMPASS_CLIENT_LIB.Constant.Message.MsgDef;
 using UI = K_ESCOMPASS_CLIENT.Resource.Display;
-using SymetecFileManagement.Service.Utility;
-using SymetecFileManagement.DataObject.CommonType;
-using SymetecFileManagement.DataObject.UserDataType;
-using SymetecFileManagement.Constant;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT_LIB.Utility.Dialog;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.Handler;
 using System.Windows.Interop;
-using BRATEFEN.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

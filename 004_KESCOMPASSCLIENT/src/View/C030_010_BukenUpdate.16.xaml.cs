@@ -1,19 +1,7 @@
-using GrapeCity.Windows.SpreadGridCommand;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Main;
-using GrapeCity.Windows.SpreadInput;
-using GrapeCity.Windows.SpreadSheetsCore;
-using HM.Common.AppLib.Error;
-using HM.Common.DB;
-using K_BH_CLIENT.Common;
-using K_BH_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ExcelCommon;
-using K_ESCOMPASS_CLIENT_LIB.Dialog;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_CLIENT_CUSTOM.Class;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -24,14 +12,9 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using KAAppLib.Error;
-using LIB.LibWindow;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Biz;
 using System.Windows.Controls.Primitives;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using K_ESCOMPASS_CLIENT_LIB.Converter;
 using Microsoft.VisualBasic;
-using static K_ESCOMPASS_CLIENT.View.C050_090_TatemonoYotoUpdate;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Constant.MessageConstant;
 using BRATEFEN.Utility;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;

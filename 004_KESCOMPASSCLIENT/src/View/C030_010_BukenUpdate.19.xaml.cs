@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
-using BRATEFEN.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 

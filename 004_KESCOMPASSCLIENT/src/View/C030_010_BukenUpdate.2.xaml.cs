@@ -1,18 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT_LIB.Data;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using BRATEFEN.Base;
-using BRATEFEN.Data;
-using BRATEFEN.WebAPI;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Exceptions;
-using K_ESCOMPASS_CLIENT_LIB.WebAPI;
 using K_ESCOMPASS_CLIENT.Common;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Utility.File;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

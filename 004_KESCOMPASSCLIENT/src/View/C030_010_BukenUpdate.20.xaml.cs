@@ -6,35 +6,21 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 
 using BRATEFEN;
-using BRATEFEN.Print;
 using BRATEFEN.Common;
-using BRATEFEN.DataUtility;
-using BRATEFEN.Context;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.DebugLog;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using IG_CLIENT_CUSTOM.PrintDesion;
-using K_ESCOMPASS_CLIENT.Contoroller.C030.C030_010.Context;
 
-using Infragistics.Controls.Grids.Printing;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Controls.Grids;
 
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using System.Windows.Threading;
 using System.Collections;
 using System.ComponentModel.Design;
 using System.Threading.Tasks;
 using Microsoft.Win32;
-using RibbonControlsLibrary;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.ConstantsTool;
-using K_ESCOMPASS_COMMON_LIB.Var;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Var.FilterInfo.GG001;
 using K_ESCOMPASS_COMMON_LIB;
 
 namespace K_ESCOMPASS_CLIENT.View

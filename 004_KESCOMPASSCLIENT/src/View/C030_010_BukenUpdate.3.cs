@@ -4,26 +4,17 @@ using System.Windows;
 using System.Windows.Forms;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using K_BH_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Constant;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CommonDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using KEsCompassClientCustom.Control;
 using BRATEFEN.Common;
 using BRATEFEN.DataObject;
-using SYMETEC_COMMON_LIB.Common;
 using Infragistics.Windows.DockManager;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Interop;
-using K_ESCOMPASS_CLIENT.Settings;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT.Common.LogOperated;
 
 
 namespace K_ESCOMPASS_CLIENT.View

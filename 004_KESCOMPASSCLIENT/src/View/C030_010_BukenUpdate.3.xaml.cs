@@ -2,25 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.SystemSetting;
-using K_ESCOMPASS_CLIENT.Services_Ika;
-using K_ESCOMPASS_CLIENT.ViewModel.C030_BukenT;
-using K_ESCOMPASS_COMMON_LIB.DataModel;
-using K_ESCOMPASS_CLIENT.User;
 using K_ESCOMPASS_CLIENT.Utility;
-using GC_CLIENT_CUSTOM.Utility;
-using GC_CLIENT_CUSTOM.Widget;
-using K_ESCOMPASS_CLIENT_CUSTOM.Widget;
-using BRATEFEN.Utility.Charset;
-using BRATEFEN.Utility.Jbc;
-using K_ESCOMPASS_CLIENT.DRDC;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -7,22 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Interactivity;
-using Commons = K_ESCOMPASS_COMMON_LIB.Common;
-using Messages = K_ESCOMPASS_COMMON_LIB.Message;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Dao;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Utility;
-using Infragistics.Controls.Schedules;
-using Infragistics.Controls.Editors;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.Message;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using static K_ESCOMPASS_CLIENT.Common.Utility.ModelessUtility;
-using static K_ESCOMPASS_CLIENT.Common.Utility.TimeOutHelper;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

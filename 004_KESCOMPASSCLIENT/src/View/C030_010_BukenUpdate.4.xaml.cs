@@ -11,9 +11,7 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.SQLUtil;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Exception;
 using GrapeCity.Windows.SpreadGrid;
 using System;
 using System.Collections.Generic;
@@ -24,7 +22,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using GC_CLIENT_CUSTOM;
 using System.Threading.Tasks;
-using BRATEFEN.ExConst;
 #endregion
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,11 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
-using K.Windows.ExplorerBar;
 using K_ESCOMPASS_CLIENT.Utility;
 using Newtonsoft.Json.Linq;
-using Shinkin.DbService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

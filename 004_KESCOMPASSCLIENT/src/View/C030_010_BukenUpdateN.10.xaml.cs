@@ -1,46 +1,29 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using RibbonControlsLibrary;
 using System.Net.Http;
 
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_BH_CLIENT.Utility;
 using K_BH_COMMON_LIB;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.CommonControl;
 
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Menus;
-using Infragistics.Controls.Editors;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Controls.Grids;
 using System.Windows.Interop;
 using Microsoft.VisualBasic.CompilerServices;
 
 using System.Resources;
 using System.Windows.Threading;
-using Infragistics.Windows.DataPresenter;
-using NativeStructures;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.View;
 using System.Threading.Tasks;
-using SYMETEC_KBL_LIB.Interop;
-using K_BH_CLIENT.UserService;
-using K_BH_COMMON_LIB.DataObject.UserDataType.GakkouInfo;
-using K_BH_CLIENT.DataObject.UserDataType;
 using System.IO.Compression;
-using static NativeStructures.NativeStructures;
-using K_BH_COMMON_LIB.Utility;
-using RT.ESCommon.CommonClass;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,14 +1,8 @@
-using IG_CLIENT_CUSTOM.Infragistics.ViewModel;
-using K_ESCOMPASS_CLIENT.Annotations;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Service.C020_ProjectUpdate;
-using K_ESCOMPASS_CLIENT.Service.C030_BukenUpdate;
-using K_ESCOMPASS_CLIENT.Service.E010_Mitsumori;
 using K_ESCOMPASS_CLIENT.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.StringUtility;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -18,12 +12,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.Service.C010_SeachProject;
-using K_ESCOMPASS_CLIENT.Common.Utility.MessageBox;
-using K_ESCOMPASS_CLIENT.Service.C040_ShitenInf;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsC020_ProjectUpdate;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

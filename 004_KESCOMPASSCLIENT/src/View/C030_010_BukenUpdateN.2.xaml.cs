@@ -9,17 +9,11 @@ using System.Windows;
 using System.Windows.Controls;
 
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.DataObject.Domain;
-using BRATEFEN.DataObject.Panel;
-using BRATEFEN.DataObject.UserService.KojinService;
-using BRATEFEN.Client;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Domain;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using Infragistics.Windows.DockManager;
 
 using System.Linq;

@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewData;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -21,14 +20,11 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SaveData;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Define;
-using BRATEFEN.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Linq.Expressions;
 using System.Windows;
-using K_ESCOMPASS_CLIENT_USER.View;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

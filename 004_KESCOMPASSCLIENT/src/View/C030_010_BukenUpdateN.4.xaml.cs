@@ -3,33 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.CustomControls;
-using K_ESCOMPASS_CLIENT.UserOperation;
-using BRATEFEN.UserOperation;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.Define;
-using BRATEFEN.State;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ClientCommon;
-using BRATEFEN.Model;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using BRATEFEN.Common;
-using SYMETEC_CLIENT_CUSTOM.SharedClass;
-using BRATEFEN.UserControls;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.Common.WebApi;
-using BRATEFEN.UserOperation.Modal;
-using BRATEFEN.View.SYMETECDialog;
-using K_ESCOMPASS_CLIENT.UserOperation.Operation;
-using K_ESCOMPASS_COMMON_LIB.Model;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using Infragistics.Windows.Controls;
 using Newtonsoft.Json;
-using BRATEFEN.Common.Constants;
-using K_BH_CLIENT.Model;
-using K_BH_COMMON_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.Common.Constants;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,10 +6,8 @@
 #region header
 
 using System.Windows;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel.C030_010_BukenUpdate_N;
 using IG_CLIENT_CUSTOM;
 using System.Windows.Controls;
 

@@ -8,37 +8,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Config;
-using K_ESCOMPASS_CLIENT.Const;
-using K_ESCOMPASS_CLIENT.IO;
-using K_ESCOMPASS_CLIENT.Logic;
-using K_ESCOMPASS_CLIENT.Menu;
-using K_ESCOMPASS_CLIENT.Menu.MenuEvent;
-using K_ESCOMPASS_CLIENT.ModelBinding;
-using K_ESCOMPASS_CLIENT.Service;
-using K_ESCOMPASS_COMMON_LIB.Ext;
-using K_ESCOMPASS_COMMON_LIB.ModelBinding;
-using K_ESCOMPASS_COMMON_LIB.Service;
-using K_ESCOMPASS_COMMON_LIB.ModelBinding.Prod;
-using BRATEFEN.Control;
-using BRATEFEN.Control.Event;
-using BRATEFEN.Control.ModelBinding;
-using SYMETEC_CLIENT_CUSTOM.Resource;
-using BRATEFEN.Service;
-using SYMETEC_CLIENT_CUSTOM.Util;
-using SYMETEC_CLIENT_USER.Config;
 
 using System.Windows.Threading;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
-using static K_ESCOMPASS_CLIENT.IO.ReportUtil;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT_CUSTOM.ModelBinding;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using CODE_K;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

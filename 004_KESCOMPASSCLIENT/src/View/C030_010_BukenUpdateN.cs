@@ -4,21 +4,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Log;
-using K_ESCOMPASS_COMMON_LIB.CommonDefineLib;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.CommonLib;
-using SYMETEC_COMMON_LIB.CommonLib;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Utility;
 using System.Windows.Controls;
 using Microsoft.VisualBasic.FileIO;
 using System.Windows.Threading;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_CLIENT_LIB.Class;
-using K_ESCOMPASS_CLIENT_LIB.Interface;
-using SYMETEC_CLIENT_CUSTOM.Class;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

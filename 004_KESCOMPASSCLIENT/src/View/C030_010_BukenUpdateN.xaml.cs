@@ -4,19 +4,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using Infragistics.Windows.DataPresenter;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Grid;
-using IG_CLIENT_CUSTOM.Utility;
-using K_ESCOMPASS_CLIENT.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Authentication;
-using Infragistics.Windows.OutlookBar;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -4,19 +4,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using Infragistics.Controls.Menus;
 using Infragistics.Windows.DockManager.Events;
 
-using BRATEFEN.Class;
-using BRATEFEN.Function;
 using BRATEFEN.Utility;
 
-using SYMETEC_COMMON_LIB.DataObject.Lib;
 
 using IG_CLIENT_CUSTOM;
 
-using GC_CLIENT_CUSTOM.Utility;
-using K_ESCOMPASS_CLIENT.Common.Class;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;

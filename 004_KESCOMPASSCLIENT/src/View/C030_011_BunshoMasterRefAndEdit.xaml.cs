@@ -14,15 +14,13 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RowObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ParamObject;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// C030_011_BunshoMasterRefAndEdit.xaml の相互作用ロジック
     /// </summary>
-    public partial class C030_011_BunshoMasterRefAndEdit
+    public partial class C030_011_BunshoMasterRefAndEdit : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
 
         #region フィールド

@@ -8,36 +8,18 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Text.RegularExpressions;
-using BRATEFEN.Controls.TextBoxAttachedClasses; // KTextBox関連
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.ExcelIO;
-using BRATEFEN.ExcelIO.Tools.XlsTools;
-using BRATEFEN.ExcelIO.Interface;
-using BRATEFEN.ExcelIO.Xls;
 using SYMETEC_COMMON_LIB.Constant;
-using BRATEFEN.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ExcelIO;
-using K_ESCOMPASS_CLIENT_LIB.ExcelIO.Tools.XlsTools;
-using K_ESCOMPASS_CLIENT_LIB.ExcelIO.Interface;
-using K_ESCOMPASS_CLIENT_LIB.ExcelIO.Xlsm;
 
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel.Validation;
-using K_ESCOMPASS_CLIENT.Model.Manager;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TerasoObject;
-using SYMETEC_CLIENT_CUSTOM.Interface;
-using BRATEFEN.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using DataTable = System.Data.DataTable;
 using System.Collections.ObjectModel;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,42 +7,19 @@ using System.Windows.Media;
 
 using IG_CLIENT_CUSTOM;
 
-using BRATEFEN.Base;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 
-using K_ESCOMPASS_CLIENT_LIB.Base;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Condition.Common;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Condition.MSSQL;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.FileAccess;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.MSSQL;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_CLIENT.FetchData;
-using K_ESCOMPASS_CLIENT.Component.Printing;
-using K_ESCOMPASS_CLIENT.Component;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess.Ret;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Cond;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Utility;
-using BRATEFEN.DataAccess.MSSQL;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess.MSSQL;
 using System.Data.SqlTypes;
-using K_ESCOMPASS_CLIENT_USER.Utility;
 
 
-using K_ESCOMPASS_CLIENT.View.CommonView;
-using K_ESCOMPASS_CLIENT.Component.Printing._031_見積管理;
-using K_ESCOMPASS_CLIENT.Utility._031_見積管理;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess.MSSQL.Common;
-using K_ESCOMPASS_CLIENT.Utility._030_管理共通;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -7,7 +7,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Threading.Tasks;
     using System.Windows;
     using IG_CLIENT_CUSTOM;
-    using SYMETEC_CLIENT_CUSTOM.Extensions;
     using SYMETEC_COMMON_LIB.Constant;
     using K_ESCOMPASS_CLIENT.Common.Utility;
     using K_ESCOMPASS_CLIENT.Resource;

@@ -10,15 +10,9 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.View;
-using K_ESCOMPASS_CLIENT.Common.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.Validator;
-using K_ESCOMPASS_CLIENT.GridComponents;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -26,7 +20,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 

@@ -2,23 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Drawing;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserControlDataType;
-using K_ESCOMPASS_COMMON_LIB.Dto;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
-using SYMETEC_COMMON_LIB.DataObject.UserControlDataType;
 using BRATEFEN;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.Common.StaticComponent;
-using System.Enums;
-using System.Extensions;
-using BRATEFEN.Code;
-using K_ESCOMPASS_CLIENT.Dmdl;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Dto.DAT001_PjectTaisho;
 using Point = System.Drawing.Point;
 
 namespace K_ESCOMPASS_CLIENT.View {

@@ -10,26 +10,18 @@ using IG_CLIENT_CUSTOM;
 using Infragistics.Calculations.Engine;
 using Infragistics.Windows.Controls;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.UserControls;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.Common;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN.Common;
-using K_ESCOMPASS_CLIENT.Model.Z009_MstData;
-using K_ESCOMPASS_CLIENT.Model.Z017_AttachedFile;
-using GrapeCity.Windows.SpreadSheet.Data;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using Microsoft.VisualBasic;
 using System.Collections;
-using SYMETEC_CLIENT_CUSTOM.Validation;
-using K_ESCOMPASS_CLIENT_LIB.IG;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,20 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Manager;
-using K_ESCOMPASS_CLIENT.U401;
-using K_ESCOMPASS_COMMON_LIB.Manager;
-using K_ESCOMPASS_COMMON_LIB.Struct;
-using BRATEFEN.Interface;
-using BRATEFEN.Manager;
-using BRATEFEN.Struct;
-using Infragistics.Windows.DataPresenter;
-using SYMETEC_CLIENT_CUSTOM.View;
-using K_COLLECTION_COMMON_LIB.Struct;
-using K_ESCOMPASS_CLIENT_CUSTOM.Manager;
-using K_ESCOMPASS_CLIENT_USER.U401.Model;
-using K_ESCOMPASS_COMMON_LIB.Struct.U404;
-using BRATEFEN.Helper;
 using System.Net.Mail;
 
 namespace K_ESCOMPASS_CLIENT.View

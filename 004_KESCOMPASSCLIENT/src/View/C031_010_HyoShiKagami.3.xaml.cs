@@ -4,37 +4,22 @@ using System.Windows.Controls;
 // アセンブリ参照開始
 using IG_CLIENT_CUSTOM;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.DataObject.CommonType;
 using BRATEFEN.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Constant;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.DataBaseUtility;
-using BRATEFEN.DbAccess;
-using BRATEFEN.Connection;
-using BRATEFEN.ExceptionAction;
-using SYMETEC_CLIENT_CUSTOM.Navigation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DbAccess;
-using K_ESCOMPASS_CLIENT_LIB.DataBaseUtility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Resource;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using GC_CLIENT_CUSTOM;
-using C_MSG = BRATEFEN.Constant.ClientConstMessage;
 using OPT_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE;
 using CaptionChangeUtility = K_ESCOMPASS_CLIENT.Utility.CaptionChangeUtility;
-using Common = K_ESCOMPASS_CLIENT_LIB.Utility.FSXLSCtrlCommon;
-using ParamCommon = K_ESCOMPASS_CLIENT_LIB.FSXLSCtrlParamCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,12 +1,9 @@
 namespace K_ESCOMPASS_CLIENT.View
 {
     using K_ESCOMPASS_CLIENT.Common;
-    using K_ESCOMPASS_CLIENT.Common.Printer;
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
-    using K_ESCOMPASS_CLIENT_LIB.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.Constant;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Request;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using System;
@@ -19,24 +16,17 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Input;
     using System.Windows.Markup;
     using GrapeCity.Windows.SpreadGrid;
-    using GrapeCity.Windows.SpreadGrid.Input;
     using System.Windows.Controls;
     using SYMETEC_COMMON_LIB.Constant;
-    using BRATEFEN.Common.Models;
-    using K_ESCOMPASS_COMMON_LIB.Common.Models;
     using K_ESCOMPASS_COMMON_LIB;
-    using K_ESCOMPASS_COMMON_LIB.Constant.WebService;
 
     using SYMETEC_COMMON_LIB;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using SYMETEC_COMMON_LIB.DataObject.WebService;
     using System.Windows.Threading;
     using System.Threading.Tasks;
     using System.Runtime.CompilerServices;
     using Microsoft.VisualBasic;
-    using K_ESCOMPASS_CLIENT_LIB.Common;
     using BRATEFEN;
-    using BRATEFEN.Exceptions;
 
 
     /// <summary>

@@ -6,13 +6,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Printing;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using ExcelC;
 using System.IO.Compression;
-using PrintMaster;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,27 +1,12 @@
-using JalvoRia.ExcelCreator.Ole.Ole;
 using JalvoRia.ExcelCreator.Xlsx;
-using GrapeCity.Windows.SpreadSheet.Data;
-using GrapeCity.Windows.SpreadSheet.Printing;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon.Events;
-using BRATEFEN.View;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.DataObject.BusinessObjectData;
-using SYMETEC_COMMON_LIB.DataObject.ExternalAccessData;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.CustomControl;
-using K_ESCOMPASS_CLIENT.EsLibBase;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.View.C021;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Authority.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Constants;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataAccessData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RetrievalData;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -31,18 +16,10 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using DsWSHRSvc;
 using System.Net.Http;
 using MessageBox = System.Windows.MessageBox;
 using DataTable = System.Data.DataTable;
-using SYMETEC_CLIENT_CUSTOM.Control;
-using K_ESCOMPASS_COMMON_LIB.External.Model;
-using K_ESCOMPASS_COMMON_LIB.External.DataObject;
-using JalvoRia.ExcelCreator.Shared.Pdf;
 using System.Windows.Markup;
-using static SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtDenkiSetei;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.BusinessObjectData.BizDenkiUriageInf;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessObjectData;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

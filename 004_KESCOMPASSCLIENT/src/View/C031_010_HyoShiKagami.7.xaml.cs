@@ -5,17 +5,13 @@ using System.Windows;
 using System.Threading.Tasks;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataRow;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.WebServiceConnection;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Control.Function;
 using K_ESCOMPASS_CLIENT.Resource;
 using GrapeCity.Windows.SpreadGrid;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Messeage;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using Microsoft.Win32;
@@ -23,9 +19,8 @@ using JalvoRia.ExcelCreator;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Newtonsoft.Json;
-using Infragistics.Windows.Editors;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Control;
+using SYMETEC_COMMON_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

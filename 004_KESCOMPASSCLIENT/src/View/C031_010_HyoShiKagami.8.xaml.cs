@@ -10,22 +10,10 @@ using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
 using System.IO;
-using ExcelCreator;
-using K_ESCOMPASS_COMMON_LIB.Log;
-using K_ESCOMPASS_COMMON_LIB.Query;
-using K_ESCOMPASS_COMMON_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using K_ESCOMPASS_COMMON_LIB.Loader;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Control;
-using K_ESCOMPASS_CLIENT_LIB.Control;
 using System.Threading.Tasks;
 using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using IntraNetCommunication.Client;
-using K_ESCOMPASS_COMMON_MODEL.Request;
-using K_ESCOMPASS_COMMON_MODEL.Response;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Collections;
 using System.Windows;
-using IG_CLIENT_LIB;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
@@ -18,7 +17,6 @@ using JalvoRia.ExcelCreator.Xlsx;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.Control;
 using System.IO.Compression;
 
 

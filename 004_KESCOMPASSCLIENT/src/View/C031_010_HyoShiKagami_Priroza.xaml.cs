@@ -1,28 +1,16 @@
-using ExcelCreator.Core;
-using ExcelCreator.Shared;
-using ExcelCreator.XlsxIO;
-using ExcelCreator.XlsxIO.Data;
-using ExcelCreator.XlsxIO.Drawing;
-using ExcelCreator.XlsxIO.Elements;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Calculations.Engine;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.CommonCheck;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBL_LIB.Helpers;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.CommonCode;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Misc;
-using K_ESCOMPASS_COMMON_LIB.Network;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using RibbonControlsLibrary;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,20 +19,15 @@ using System.Management;
 using System.Media;
 using System.Windows;
 using System.Windows.Controls;
-using SymetecSystem.Application.Windows.Controls;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using Infragistics.Controls.Charts;
-using SYMETEC_CLIENT_CUSTOM.Controls;
 using System.Net.Http;
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.Win32;
 using Window = System.Windows.Window;
 using DataTable = System.Data.DataTable;
 using System.Threading.Tasks;
-using ExcelCreator.XlsxIO.Codes;
-using DbType = K_ESCOMPASS_COMMON_LIB.CommonCode.DbType;
 
 //＜コントロール出力クラス＞
 namespace K_ESCOMPASS_CLIENT.View

@@ -18,7 +18,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.Utility;
-    using K_BH_CLIENT.Utilities;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

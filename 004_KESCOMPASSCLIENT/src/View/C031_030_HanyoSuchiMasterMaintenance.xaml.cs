@@ -15,7 +15,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using CONST_SVC = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using System.Collections.ObjectModel;
 using System.Data;
-using SYMETEC_COMMON_LIB.Utility.KDataAccess;
 using System.IO;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -23,13 +22,10 @@ using System.ComponentModel;
 using System.Windows.Controls.Primitives;
 using System.Collections;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using BRATEFEN.UI;
-using GrapeCity.Windows.SpreadGrid.Input;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	using ExcelCreator;
     using SYMETEC_CLIENT_CUSTOM;
 
 

@@ -3,7 +3,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.GlobalConst;
 using SYMETEC_CLIENT_CUSTOM;
 using System;
 using System.ComponentModel;

@@ -12,15 +12,13 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.StoreProcedureStatus;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CommonExtendMethod;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// OBIC案件一覧
     /// </summary>
-    public partial class C032_010_ObicAnkenIchiran
+    public partial class C032_010_ObicAnkenIchiran : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region プロパティ
         #region 親工番

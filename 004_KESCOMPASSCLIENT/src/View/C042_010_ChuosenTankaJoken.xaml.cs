@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C042_010_ChuosenTankaJoken.xaml の相互作用ロジック
     /// </summary>
-    public partial class C042_010_ChuosenTankaJoken
+    public partial class C042_010_ChuosenTankaJoken : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region 定数
         /// <summary>

@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C044_010_HachusakiHyokaKensaku.xaml の相互作用ロジック
     /// </summary>
-    public partial class C044_010_HachusakiHyokaKensaku
+    public partial class C044_010_HachusakiHyokaKensaku : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
         /// 出力処理結果

@@ -1,30 +1,14 @@
 using System;
 using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Converter;
-using PropGridLib;
-using BRATEFEN.Model;
-using BRATEFEN.ExceptionSupport;
 using K_ESCOMPASS_CLIENT.Command;
-using IG_CLIENT_CUSTOM.Command;
-using K_ESCOMPASS_CLIENT_LIB.Component;
-using K_ESCOMPASS_CLIENT_LIB.Wcf.CommonClient.DALRIVO;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseType;
-using SYMETEC_COMMON_LIB.Component;
-using K_ESCOMPASS_CLIENT.Wcf;
-using K_ESCOMPASS_COMMON_LIB.Wcf.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.StaticDataType;
 using K_ESCOMPASS_CLIENT.Utility;
-using BRATEFEN.Converter;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using IG_CLIENT_CUSTOM.Utility;
-using K_ESCOMPASS_COMMON_LIB.Component;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -11,16 +11,8 @@ using System.Net.Http;
 using System.IO.Compression;
 
 using Newtonsoft.Json;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
-using Infragistics.Controls.Interactions;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows.Helpers;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Windows.Themes;
-using Infragistics.Windows.Editors.Events;
 
 using IG_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Utility;
@@ -29,10 +21,7 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.FilePickerPrm;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Attribute;
-using K_ESCOMPASS_CLIENT.CommonDialog;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;

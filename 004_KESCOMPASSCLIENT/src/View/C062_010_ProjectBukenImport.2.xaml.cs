@@ -9,14 +9,11 @@ using System.Windows.Input;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Enums;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.MasterDataOperation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Data;
 using SYMETEC_COMMON_LIB.DataObject;
-using BRATEFEN.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 

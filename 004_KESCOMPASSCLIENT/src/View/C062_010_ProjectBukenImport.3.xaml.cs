@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using GrapeCity.Windows.SpreadGrid;
 using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;

@@ -6,26 +6,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Interface.API;
-using K_ESCOMPASS_CLIENT_LIB.Interface.Controller;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Constants;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Helpers.IndexConverter.ProjectBukenSpread;
-using K_ESCOMPASS_COMMON_LIB.Helpers.IndexConverter.SedaiKanriList;
-using SYMETEC_TRANS;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using static SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
-using SYMETEC_TRANS.Constant;
-using K_ESCOMPASS_COMMON_LIB.Helpers;
 using GrapeCity.Windows.SpreadGrid;
 using System.IO.Compression;
-using GrapeCity.Windows.SpreadGrid.Excel;
-using static K_ESCOMPASS_COMMON_LIB.Constants.KnjzConstants;
-using Infragistics.Windows.DataPresenter;
 
 
 namespace K_ESCOMPASS_CLIENT.View {

@@ -3,25 +3,17 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Resources;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Constant;
-using IG_CLIENT_CUSTOM.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Setting;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Resource;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Microsoft.VisualBasic.FileIO;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Utility.DB;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using IG_CLIENT_CUSTOM.Primitives;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
@@ -31,8 +23,6 @@ using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Ret;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Db;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

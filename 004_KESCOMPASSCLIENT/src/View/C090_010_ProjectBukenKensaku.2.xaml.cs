@@ -1,14 +1,10 @@
 using System.Windows;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Constant;
-using K_ESCOMPASS_CLIENT.Coordinator;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using BRATEFEN.Utility;
 using IG_CLIENT_CUSTOM;
-using Entity = K_ESCOMPASS_CLIENT.Coordinator.Entity;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,21 +1,7 @@
-using ESCOM;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Common.Process;
-using K_ESCOMPASS_CLIENT.DataConnection;
-using K_ESCOMPASS_COMMON_LIB.DataConnection;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ClientDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ServerDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.RelatedInfo;
-using BRATEFEN.DataControl;
-using BRATEFEN.DataObject.Const;
-using BRATEFEN.DataObject.UserDataType;
-using BRATEFEN.Function;
-using SYMETEC_COMMON_LIB.Function.Common.ViewFunction;
-using SYMETEC_CLIENT_CUSTOM.Function;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
-using RibbonControlsLibrary;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -23,10 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using Utils = BRATEFEN.Function.Utils;
-using SYMETEC_COMMON_LIB.Function.Common.Log;
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_MAIN.WND_TODOKEOKURI;
-using BRATEFEN.Function.Log_OLD;
-using BRATEFEN.Function.Util;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,16 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Proxy;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Service;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System.Windows.Controls.Primitives;
-using BRATEFEN.DataManagement;
-using BRATEFEN.Attribute;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

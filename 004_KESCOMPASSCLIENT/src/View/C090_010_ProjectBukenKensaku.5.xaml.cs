@@ -3,19 +3,10 @@ using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_COMMON_LIB.CommonFunction;
-using SymetecSystem.Framework.Common.Utility;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.GCListBox;
-using K_ESCOMPASS_CLIENT.Common.CommonFunction;
-using K_ESCOMPASS_CLIENT.GCListBox.ValueConverter;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Common.CommonFunction;
 using System.Windows.Documents.Serialization;
 using Forms = System.Windows.Forms;
-using SYMETEC_CLIENT_CUSTOM.Infragistics;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

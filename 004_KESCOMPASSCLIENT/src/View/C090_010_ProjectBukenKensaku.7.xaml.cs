@@ -10,24 +10,11 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Interactivity;
 using System.Runtime.CompilerServices;
 using Infragistics.Windows.Controls;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Grids.Primitives;
-using Infragistics.Controls.Menus;
 
-using BRATEFEN.Const;
-using BRATEFEN.Control;
-using BRATEFEN.Control.Behaviors;
-using BRATEFEN.Control.GridEx;
-using BRATEFEN.Control.Parts;
-using BRATEFEN.Other;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DbLogic;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Const;
-using K_ESCOMPASS_CLIENT.Data.UserDataType;
-using K_ESCOMPASS_CLIENT.Common.KSocketServiceRef;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
@@ -36,6 +23,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
 using System.Web;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using IG_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -2,7 +2,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     #region [USING一覧]
     using K_ESCOMPASS_CLIENT.Common.Utility;
-    using K_ESCOMPASS_CLIENT.Constant;
     using K_ESCOMPASS_CLIENT.Utility;
     using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -1,20 +1,8 @@
-using InfragisticsWPF4.DockManager;
-using InfragisticsWPF4.Ribbon;
-using K_ESCOMPASS_CLIENT_CUSTOM.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.Common.LibDefineType;
-using K_ESCOMPASS_CLIENT_CUSTOM.Renderer;
-using K_ESCOMPASS_CLIENT_LIB.Business;
-using K_ESCOMPASS_CLIENT_CUSTOM.DataContext;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataSet;
-using SYMETEC_CLIENT_CUSTOM.Util;
-using SYMETEC_CLIENT_CUSTOM.Renderer;
-using K_ESCOMPASS_COMMON_LIB.Common.ResultInfo;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System.Collections;
 
 namespace K_ESCOMPASS_CLIENT.View {

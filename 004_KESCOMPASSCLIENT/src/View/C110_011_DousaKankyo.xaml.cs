@@ -2,7 +2,6 @@
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows;
 #endregion

@@ -1,7 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Command;
-using K_ESCOMPASS_CLIENT.Common.Service;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
@@ -11,10 +10,10 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using KYOEI_CLIENT_CUSTOM;
-using KYOEI_COMMON_LIB.Constant;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_CLIENT_CUSTOM;
+using SYMETEC_COMMON_LIB.Constant;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -736,7 +735,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // The copy gets the per-project column names, so the list returned for key
                         // 1 is not changed in place.
-                        var newHanyoHyoji = KYOEI_COMMON_LIB.Utility.CommonUtility.DeepCopy(hanyoHyoji);
+                        var newHanyoHyoji = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(hanyoHyoji);
 
                         HanyoHyojiyoRetsuMeishoUtility.ReplaceHanyoNameList(newHanyoHyoji, bukenSeteiDetailList);
 
@@ -953,8 +952,8 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtHanyoNameRet pathDummy = new UdtHanyoNameRet();
             // The display and value paths are taken from UdtHanyoNameRet's property names, so
             // renaming those properties updates them too.
-            string contentPath = KYOEI_COMMON_LIB.Utility.CommonUtility.GetPropertyName<string>(() => pathDummy.HANYO_NM);
-            string selectedValuePath = KYOEI_COMMON_LIB.Utility.CommonUtility.GetPropertyName<int?>(() => pathDummy.HANYO_MEISHO_KBN);
+            string contentPath = SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName<string>(() => pathDummy.HANYO_NM);
+            string selectedValuePath = SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName<int?>(() => pathDummy.HANYO_MEISHO_KBN);
 
             ComboBoxCellType motoTeiCell = new ComboBoxCellType();
             motoTeiCell.ContentPath = contentPath;
@@ -998,7 +997,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // The header column index is the position in BukenSeteiDetailList. This relies
                     // on the list being in the same order as the spread columns.
-                    this.detailSpread.ColumnHeader[0, z.index].Background = new System.Windows.Media.SolidColorBrush(KYOEI_COMMON_LIB.Utility.CommonUtility.Int2Color(z.detail.GAMEN_BACK_COLOR.Value));
+                    this.detailSpread.ColumnHeader[0, z.index].Background = new System.Windows.Media.SolidColorBrush(SYMETEC_COMMON_LIB.Utility.CommonUtility.Int2Color(z.detail.GAMEN_BACK_COLOR.Value));
                 }
             }
             #endregion

@@ -2,30 +2,15 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using ExcelCreator;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ResultObject;
-using K_ESCOMPASS_COMMON_LIB.ServiceJsonObject;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.SystemDataType;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
-using SYMETEC_COMMON_LIB.ResultObject;
-using K_ESCOMPASS_COMMON_LIB.DataManager.CommonManager.DbRelation;
-using K_ESCOMPASS_COMMON_LIB.ExtendedExcel;
-using IG_CLIENT_CUSTOM.Common.Utility;
 using Newtonsoft.Json;
-using K_ESCOMPASS_CLIENT.Utilities;
-using SYMETEC_CLIENT_CUSTOM.Base;
 using System.Windows.Threading;
 using SYMETEC_COMMON_LIB.Constant;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.View;
-using K_ESCOMPASS_CLIENT.View.VA.MakeResource.InputPanel;
-using K_ESCOMPASS_CLIENT.View.OtherInput;
-using K_ESCOMPASS_CLIENT.Base;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -9,27 +9,15 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheets.Data;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using SYMETEC_CLIENT_CUSTOM.MessageManager;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ManagerParameter;
-using K_ESCOMPASS_COMMON_LIB.ManagerData;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
-using K_ESCOMPASS_CLIENT_LIB.Job;
-using K_ESCOMPASS_CLIENT_LIB.JobAsync;
-using K_ESCOMPASS_CLIENT_LIB.API;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.DataObject.ViewModel;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;
 using K_COLLECTION_COMMON_LIB.DataObject;
 using SYMETEC_CLIENT_CUSTOM;
-using GC_CLIENT_CUSTOM.XlsIOLib;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Collections.Generic;
 using System.Linq;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
 
 using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_CLIENT_LIB;

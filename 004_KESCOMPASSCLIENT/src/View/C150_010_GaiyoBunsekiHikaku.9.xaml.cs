@@ -5,27 +5,12 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using IG_CLIENT_CUSTOM.Behaviors;
-using IG_CLIENT_CUSTOM.Controls.Columns;
-using IG_CLIENT_CUSTOM.Controls.Editors;
-using IG_CLIENT_CUSTOM.Editors;
-using K_ESCOMPASS_CLIENT.Common.Const;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controls.Columns.EscColumns;
-using K_ESCOMPASS_CLIENT_CUSTOM.Controls.Editors;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ExcelData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Control.Message;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Utility.Excel.DataObject;
-using SYMETEC_KBL_LIB.Excel;
-using BRATEFEN.ViewModel;
-using Infragistics.Controls.Interactions;
-using Infragistics.Controls.Interactions.Primitives;
 using ServiceUtility = BRATEFEN.Utility.ServiceUtility;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -4,20 +4,12 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Utility;
-using IG_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Conditions;
-using K_ESCOMPASS_CLIENT_LIB.Facade.Logic;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Exceptions;
 using K_ESCOMPASS_CLIENT.Resource;
-using IG_CLIENT_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using Infragistics.Controls.Editors;
 
-using K_ESCOMPASS_CLIENT.ViewModel;
-using Grapecity.Scut.Core;
 
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;

@@ -1,17 +1,12 @@
-using K_ESCOMPASS_COMMON_LIB.DataManager.CommonManager.DbRelation;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
-using IG_CLIENT_CUSTOM.Common.Utility;
 using Newtonsoft.Json;
 using System;
 using System.Windows;
-using SYMETEC_COMMON_LIB.DataObject.SystemDataType;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.View;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 

@@ -9,9 +9,7 @@ using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.LibConstMain;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -30,19 +30,8 @@ using Service_Status = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 #endregion
 
 #region 名前空間別名宣言
-using Outbound = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.TAIKAI_KBN_OUT;
-using Inbound = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.TAIKAI_KBN_IN;
 
-using BUK = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.BUKKEN_KBN;
-using TK1 = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.TIKK1_KBN;
-using TK2 = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.TIKK2_KBN;
-using GET = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.GETUJI_YOTEI_FLG;
-using ZYU = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.JYUTYUYOTEI_FLG;
-using KEN = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.KENSIN_KBN;
 
-using SYMETEC_LIB = BRATEFEN.Logger;
-using RES_CO = K_ESCOMPASS_COMMON_LIB.Resources.C160_ResourcesConstant.Logger;
-using RETURN_CD = K_ESCOMPASS_COMMON_LIB.CommonConstant.C160_GetujiIOConstant.ServiceParameter;
 #endregion
 namespace K_ESCOMPASS_CLIENT.View
 {

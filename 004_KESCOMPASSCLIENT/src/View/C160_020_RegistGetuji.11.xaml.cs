@@ -9,21 +9,14 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
-using BRATEFEN.ExceptionCustom;
-using K_ESCOMPASS_CLIENT.Common.Constants.Const;
 using System.Collections.ObjectModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheet.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 using System.Windows.Interop;
 using System.Collections;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_CLIENT.Common;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadSheet;
-using GrapeCity.UI.SpreadSheet.Resources;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.CLIENT;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.NETWORK;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_KBL_LIB;
 using System;

@@ -4,22 +4,17 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Ret;
 using BRATEFEN;
 using System.Collections.ObjectModel;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
-using IG_CLIENT_CUSTOM.UiPatternForms;
 using System.Windows.Resources;
 using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_CLIENT.Common;
-using SYMETEC_CLIENT_CUSTOM.Moji;
 using K_COLLECTION_COMMON_LIB;
 using SYMETEC_CLIENT_CUSTOM;
 using IO = System.IO;
-using ExcelCreator.Xlsx.Creator;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_CUSTOM.Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

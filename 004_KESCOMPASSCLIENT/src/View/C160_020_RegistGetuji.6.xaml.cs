@@ -1,18 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using IG_CLIENT_CUSTOM;
 using BRATEFEN;
-using K_ESCOMPASS_COMMON_LIB.master.vo;
-using K_ESCOMPASS_COMMON_LIB.master.dac;
 
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.custom.column;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.common;
-using K_ESCOMPASS_CLIENT.localcommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

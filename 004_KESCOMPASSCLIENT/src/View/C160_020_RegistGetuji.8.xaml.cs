@@ -5,7 +5,6 @@ using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Logic;
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class C160_020_RegistGetuji : IG_CLIENT_CUSTOM.KXamRibbonWindow

@@ -4,20 +4,11 @@ using Infragistics.Windows.Controls;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using SYMETEC_COMMON_LIB.CommonUtil;
-using SYMETEC_COMMON_LIB.SystemUtil;
-using SYMETEC_COMMON_LIB.KaBl;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Util;
 
-using K_ESCOMPASS_CLIENT_LIB.LogicClass;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
 
-using K_ESCOMPASS_CLIENT.ViewUtil;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.DataObject.UserDataType;
-using KBH_COMMON_LIB.SystemUtil;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,17 +1,10 @@
-using GCM = GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Dao;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Request;
 using BRATEFEN.Common;
-using BRATEFEN.ExtensionClass;
-using SYMETEC_COMMON_LIB.ExtensionMethod;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

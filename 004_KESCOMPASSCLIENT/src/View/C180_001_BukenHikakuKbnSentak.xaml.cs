@@ -4,8 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using KYOEI_COMMON_LIB.DataObject.BusinessLogicDataType;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Utility;
@@ -14,7 +13,6 @@ using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Net.Http;
 using IG_CLIENT_CUSTOM;
-using RibbonControlsLibrary;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
