@@ -5,18 +5,11 @@ using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.View;
 using Microsoft.Win32;
 using SYMETEC_CLIENT_CUSTOM;
-using ExcelCreator;
 using GC_CLIENT_CUSTOM;
 using System.Windows;
-using SYMETEC_CLIENT_CUSTOM.Communication;
 using System.Security.Cryptography;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Controls;
-using BRATEFEN.DataObject.CustomEventArgs;
-using BRATEFEN.Controller.Action;
-using SYMETEC_COMMON_LIB.DataObject.TableAccessor;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.KoudaiSearch;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.View;
-using BRATEFEN.Controller.Action;
-using SYMETEC_COMMON_LIB.DataObject.TableAccessor;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
 using GrapeCity.Windows.SpreadGrid;
 
 namespace K_ESCOMPASS_CLIENT.Command

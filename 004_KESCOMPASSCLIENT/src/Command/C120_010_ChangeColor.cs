@@ -8,8 +8,6 @@ using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableAccessor;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
 using SYMETEC_COMMON_LIB.Utility;
 using GrapeCity.Windows.SpreadGrid.Data;
 

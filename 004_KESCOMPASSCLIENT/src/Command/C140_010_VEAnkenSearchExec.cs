@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableAccessor;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
-using SYMETEC_COMMON_LIB.DataObject.TableAccessor;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.MessageManager;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 

@@ -1,25 +1,16 @@
-using K_ESCOMPASS_CLIENT.Communication;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableAccessor;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.DataObject.CustomEventArgs;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.MessageManager;
-using BRATEFEN.Controller.Action;
 using SYMETEC_COMMON_LIB;
 using System;
 using System.Windows.Input;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT_LIB;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_COMMON_LIB;
-using BRATEFEN.Controller.Calc;
-using SYMETEC_COMMON_LIB.DataObject.TableAccessor;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Windows;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.KoudaiSearch;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

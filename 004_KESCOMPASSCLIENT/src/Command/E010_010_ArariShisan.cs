@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableAccessor;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.TableAccessor;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.MessageManager;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Windows;
 

@@ -2,8 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.Model.Common;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Properties;
 

@@ -2,7 +2,6 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Entities;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;

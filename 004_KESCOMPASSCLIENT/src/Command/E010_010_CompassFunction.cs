@@ -1,9 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Control.UserContents.Compass;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.DataGrid;
-using K_ESCOMPASS_CLIENT.Settings;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using Microsoft.Win32;

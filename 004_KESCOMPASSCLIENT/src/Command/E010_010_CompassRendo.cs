@@ -3,7 +3,6 @@ using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_COLLECTION_COMMON_LIB.View;
 using K_ESCOMPASS_COMMON_LIB;
 
 namespace K_ESCOMPASS_CLIENT.Command

@@ -1,5 +1,3 @@
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Control.UserContents.MeisaiGrid;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

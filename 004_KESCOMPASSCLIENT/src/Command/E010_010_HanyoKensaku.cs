@@ -1,7 +1,6 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.Const;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
 using SYMETEC_COMMON_LIB.Utility;

@@ -1,8 +1,6 @@
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.SymetecProgressBar;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.View;
-using BRATEFEN.Custom;
-using K_ESCOMPASS_CLIENT_LIB.Custom;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Model.GMUndo.Essential;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Model.ExcelOut;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -1,11 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.Model.Common;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Input;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

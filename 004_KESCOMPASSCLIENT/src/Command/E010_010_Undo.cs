@@ -1,4 +1,4 @@
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.View;
 using System;
 using System.Windows.Input;

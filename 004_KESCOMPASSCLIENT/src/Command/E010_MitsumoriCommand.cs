@@ -1,19 +1,13 @@
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Util;
 using System;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.Enum;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.View.Child;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.Command;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.DataPresenter.Events;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -1,6 +1,6 @@
 using System;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.View;
 

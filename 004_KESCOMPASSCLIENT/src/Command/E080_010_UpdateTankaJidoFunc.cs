@@ -1,4 +1,4 @@
-using K_ESCOMPASS_CLIENT.Model.E080_UpdateTankaJido;
+using static K_ESCOMPASS_CLIENT.Model.E080_UpdateTankaJido;
 using K_ESCOMPASS_CLIENT.View;
 using System;
 using System.Windows.Input;

@@ -1,13 +1,7 @@
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.View;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.DataObject.BusinessLogicHelper;
-using BRATEFEN.DataAccess.Rest;
-using BRATEFEN.DataObject.DObject;
-using BRATEFEN.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using BRATEFEN.DataAccess;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections;
@@ -21,11 +15,8 @@ using K_ESCOMPASS_CLIENT.Model;
 using Newtonsoft.Json;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using System.Data;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess.Rest;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

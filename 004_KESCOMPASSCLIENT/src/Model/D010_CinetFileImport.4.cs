@@ -11,13 +11,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Repository;
 using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Utility;
-using BRATEFEN.DataObject.DObject;
-using BRATEFEN.DataObject.UserDataType;
-using GC_CLIENT_CUSTOM.Repository;
-using IG_CLIENT_CUSTOM.Utility;
 using System.Data;
 
 namespace K_ESCOMPASS_CLIENT.Model

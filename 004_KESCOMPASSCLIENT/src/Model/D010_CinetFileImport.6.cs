@@ -1,5 +1,4 @@
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Model;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB;
 using System;

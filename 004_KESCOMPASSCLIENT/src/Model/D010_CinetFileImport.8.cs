@@ -1,21 +1,12 @@
 namespace K_ESCOMPASS_CLIENT.Model
 {
     using Microsoft.VisualBasic;
-    using K_ESCOMPASS_CLIENT_LIB.Const;
-    using K_ESCOMPASS_CLIENT_LIB.Manager;
     using K_ESCOMPASS_CLIENT_LIB.Utility;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.Utility;
-    using SYMETEC_CLIENT_CUSTOM.DataMapper;
-    using SYMETEC_CLIENT_CUSTOM.Dto;
     using BRATEFEN;
-    using BRATEFEN.Abstract;
-    using BRATEFEN.Card;
     using BRATEFEN.Common;
-    using BRATEFEN.Const;
-    using BRATEFEN.Controller;
-    using BRATEFEN.Factory;
     using BRATEFEN.Utility;
     using System.Collections;
     using System.Collections.Generic;

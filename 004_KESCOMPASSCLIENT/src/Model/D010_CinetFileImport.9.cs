@@ -1,8 +1,6 @@
 using System.Xml.XPath;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using BRATEFEN.Controls.ExchangeGrid;
-using BRATEFEN.SharedLib.MasterData;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

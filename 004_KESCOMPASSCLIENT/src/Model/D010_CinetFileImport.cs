@@ -1,16 +1,9 @@
-using BRATEFEN.Helpers;
-using K_BH_CLIENT.Model;
 using System.Collections.Generic;
-using static BRATEFEN.Lib.KLCommon;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtDataTorikomiShori;
-using static K_ESCOMPASS_COMMON_LIB.EsUtil;
-using static K_ESCOMPASS_COMMON_LIB.Constants;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -11,7 +11,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using K_ESCOMPASS_COMMON_LIB.Define;
     using K_ESCOMPASS_COMMON_LIB.Utility;
 
     using SYMETEC_COMMON_LIB.Utility;

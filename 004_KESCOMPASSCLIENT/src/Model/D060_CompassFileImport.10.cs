@@ -3,12 +3,7 @@ using System.Linq;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataSet.DS_Delegate;
-using BRATEFEN.DataObject.Helper;
-using BRATEFEN.DataObject.Interface;
-using BRATEFEN.WinForms;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Utility.Helper;
 using Microsoft.VisualBasic.FileIO;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Enumeration;
-using BRATEFEN.Interface;
-using K_ESCOMPASS_CLIENT.Enumeration;
-using K_ESCOMPASS_CLIENT_LIB.Enumeration;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -2,8 +2,6 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using KBL_BLIB;
-using Kconv;
 using Microsoft.SqlServer.Server;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;

@@ -1,12 +1,9 @@
 using System.Windows.Controls;
 using System.Windows.Forms;
-using K_ESCOMPASS_CLIENT.CommonUtil;
 using CONSTS = K_ESCOMPASS_CLIENT.CommonUtil.CommonConst.CONSTS;
 using Dao = K_ESCOMPASS_CLIENT.CommonUtil.Dao;
-using K_ESCOMPASS_COMMON_LIB.DataObject.APIObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Attribute;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

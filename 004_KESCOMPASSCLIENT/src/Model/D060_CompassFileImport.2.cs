@@ -1,18 +1,10 @@
 using System.Collections.Generic;
 using System.Windows;
-using GrapeCity.Win.ControlExt.KeyHandle;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Log;
 using SYMETEC_COMMON_LIB.Utility;
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.KeyHandle;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Custom;
-using K_ESCOMPASS_CLIENT.Custom.Collection.Collections;
-using K_ESCOMPASS_CLIENT.Custom.Collection.Controls;
 
 namespace K_ESCOMPASS_CLIENT.Model {
     #region PublicClass

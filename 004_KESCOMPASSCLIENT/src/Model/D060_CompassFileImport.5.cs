@@ -5,7 +5,6 @@ using System.Linq;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Util;
 using System.Data;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Collections;

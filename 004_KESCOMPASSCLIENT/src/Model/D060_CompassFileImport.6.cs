@@ -1,15 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadSheet.Data;
-using K_ESCOMPASS_CLIENT.Function.H.H030;
-using K_ESCOMPASS_CLIENT.H.H010;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DBAccess;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.DataAccess.DoubleDispose;
-using SYMETEC_COMMON_LIB.DataAccess.CommandAccess;
-using SYMETEC_COMMON_LIB.DataAccess.DBAccess;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Data;
 using System.Data.SqlClient;

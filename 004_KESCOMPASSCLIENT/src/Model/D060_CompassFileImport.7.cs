@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SYMETEC_CLIENT_CUSTOM.Constant;
-using K_ESCOMPASS_CLIENT.Propertys;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BaseObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Library;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
 using Microsoft.VisualBasic.FileIO;
 

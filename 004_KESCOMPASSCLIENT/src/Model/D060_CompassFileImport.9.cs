@@ -7,24 +7,16 @@ using System.IO.Packaging;
 using System.Data.Common;
 using System.Data.OleDb;
 
-using GrapeCity.Windows.SpreadSheet.Data;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Outlining;
 
 using Shared = ExcelCreator.Shared;
 using XlsxCreator = ExcelCreator.Xlsx.Creator;
 
-using K_ESCOMPASS_CLIENT.Forms;
-using K_ESCOMPASS_CLIENT.Config;
 using K_ESCOMPASS_CLIENT.Common;
 
-using K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT.BRATEFEN;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DAccess;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

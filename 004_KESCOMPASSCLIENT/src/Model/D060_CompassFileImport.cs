@@ -1,23 +1,9 @@
 using System.Collections.Generic;
-using KBH_LIB;
-using KBH_LIB.Common;
-using KBH_LIB.Model;
-using SYMETEC_LIB;
-using SYMETEC_LIB.Model;
-using SYMETEC_LIB.DataObject.DObject;
-using SYMETEC_LIB.DataObject.UserDataType;
-using SYMETEC_LIB.DataObject.UserDataTypeSub;
-using SYMETEC_LIB.Common.ExceptionHandling;
-using K_ESCOMPASS_CLIENT_LIB.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_CUSTOM.Control.DialogJoken;
+using K_BH_COMMON_LIB;
 using System.Windows.Forms;
 using COMMON_CONST = SYMETEC_LIB.CommonConst;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.CreateSql;
-using K_ESCOMPASS_COMMON_LIB.Common;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,4 +1,3 @@
-using K_ESCOMPASS_CLIENT_LIB.Control;
 using System.Data.SqlClient;
 using Proxy = K_ESCOMPASS_CLIENT_LIB.BusinessDataAccess;
 using DObj = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -9,7 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using Microsoft.VisualBasic.FileIO;
-using K_ESCOMPASS_CLIENT_LIB.ExceptionManager;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -3,12 +3,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using KYOEI_ALGORITHM;
-using KYOEI_COMMON_LIB.DataObject.DObject;
-using KYOEI_COMMON_LIB.Resources;
-using KYOEI_COMMON_LIB.Utility;
-using KYOEI_KBL_LIB.BaseDataObject;
-using KYOEI_KBL_LIB.CommonData;
+using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
@@ -19,11 +14,7 @@ using System.Threading.Tasks;
 using System.Transactions;
 using System.Windows;
 using System.Xml.Serialization;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Resources;
-using K_ESCOMPASS_CLIENT_LIB.Resources;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Business;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -253,7 +244,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             var kikaku = uchiwakeDetail.Kikaku.Replace("\r", string.Empty).Replace("\n", string.Empty);
                             // TEKIYO_KAISHI_KBN becomes 1 when the spec text holds a break marker
                             // or fails the 32 check from CheckStrLenB.
-                            if (kikaku.Contains("!") || kikaku.Contains("！") || KYOEI_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(kikaku, 32) == -1)
+                            if (kikaku.Contains("!") || kikaku.Contains("！") || SYMETEC_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(kikaku, 32) == -1)
                             {
                                 udtMeisaiRec.TEKIYO_KAISHI_KBN = 1;
                             }
@@ -298,7 +289,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // into chunks of 32. Each chunk becomes one description row.
                             string[] kikakuArray = uchiwakeDetail.Kikaku.Replace("\r", string.Empty).Replace("\n", string.Empty).Split(
                                 new[] { '!' }).SelectMany(x => x.Split(
-                                new[] { '！' })).SelectMany(x => KYOEI_COMMON_LIB.Utility.CommonUtility.SplitString(x, 32)).ToArray();
+                                new[] { '！' })).SelectMany(x => SYMETEC_COMMON_LIB.Utility.CommonUtility.SplitString(x, 32)).ToArray();
 
                             foreach (string tekiyoData in kikakuArray)
                             {
@@ -326,11 +317,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 D000_FileImportCommon.SetJigyoJodan(torikomiUchiwakeDetail, tekiyoUchiwakeNo);
                             }
                             string[] kikakuArray = uchiwakeDetail.Kikaku.Replace("\r", string.Empty).Replace("\n", string.Empty).Split(new[] { '!', '！' });
-                            string[] tekiyoDataArray = kikakuArray.SelectMany(x => KYOEI_COMMON_LIB.Utility.CommonUtility.SplitString(x, 32)).ToArray();
+                            string[] tekiyoDataArray = kikakuArray.SelectMany(x => SYMETEC_COMMON_LIB.Utility.CommonUtility.SplitString(x, 32)).ToArray();
 
                             // A single segment that passes the 32 check is preceded by an empty
                             // (null) description row, so it starts one position lower.
-                            if (kikakuArray.Length == 1 && KYOEI_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(kikakuArray[0], 32) > 0)
+                            if (kikakuArray.Length == 1 && SYMETEC_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(kikakuArray[0], 32) > 0)
                             {
                                 UdtDataTorikomiUchiwakeTekiyo tekiyoJodanRec = new UdtDataTorikomiUchiwakeTekiyo
                                 {

@@ -4,11 +4,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using System.Collections;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Commons;
-using K_ESCOMPASS_CLIENT_LIB.Views;
-using K_ESCOMPASS_CLIENT_LIB.Commons;
 using Infragistics.Windows.DockManager;
-using K_ESCOMPASS_CLIENT.Views;
 using K_ESCOMPASS_CLIENT_LIB;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -8,8 +8,6 @@ using System.Text;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Windows;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON.Util;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CDataType;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,25 +1,13 @@
 #region 名前空間
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Calculation;
-using GrapeCity.Windows.SpreadGrid.Excel;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Primitives;
-using GrapeCity.Windows.SpreadGrid.Processing;
-using GrapeCity.Windows.SpreadGrid.Renderers;
-using GrapeCity.Windows.SpreadGrid.Smart;
 using K_COLLECTION_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DAcess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_SELECTION_POPUP;
-using SYMETEC_ASYNC.ui_utility;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System;
@@ -30,7 +18,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static SYMETEC_COMMON_LIB.DataAccess.DaUserData;
 #endregion
 
 namespace K_ESCOMPASS_CLIENT.Model

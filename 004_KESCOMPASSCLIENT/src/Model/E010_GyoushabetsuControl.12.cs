@@ -11,11 +11,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WindowInput;
-using SYMETEC_COMMON_LIB.ConstantCode;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Exception;
 using System.Linq.Expressions;
 using System.Collections.ObjectModel;
 

@@ -7,7 +7,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     using K_ESCOMPASS_CLIENT.Command;
     using K_ESCOMPASS_CLIENT.Properties;
     using K_ESCOMPASS_CLIENT.View;
-    using K_ESCOMPASS_CLIENT_LIB.Api;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;

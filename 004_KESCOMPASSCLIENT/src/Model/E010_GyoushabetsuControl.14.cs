@@ -5,16 +5,12 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Threading.Tasks;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.DataType;
-using SYMETEC_COMMON_LIB.Dao.Entity;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSearch.BS;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataRecMaintenance.BS;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -41,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			// The status string must name a member of this enum, or Enum.Parse throws instead of
 			// returning null.
-			if (!(ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE), status).Equals(ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE.CORRECT))
+			if (!((ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE), status)).Equals(ServiceStatusConstant.E010_GET_GYOUSHABETSU_MEISAI_TREE.CORRECT))
 			{
 				return null;
 			}
@@ -72,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			var status = ServiceUtility.GetStatus(response);
 
-			if (!(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST), status).Equals(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST.CORRECT))
+			if (!((ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST), status)).Equals(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST.CORRECT))
 			{
 				// On failure ShukeiData is cleared, so the totals table and sogokei keep their
 				// previous values while the list is gone.
@@ -158,7 +154,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			var response = await httpClient.SendRequestAsync(null, url, info);
 
 			var status = ServiceUtility.GetStatus(response);
-			if (!(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF), status).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF.CORRECT))
+			if (!((ServiceStatusConstant.E010_GET_MEISAI_DATA_INF)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF), status)).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF.CORRECT))
 			{
 				return null;
 			}
@@ -194,7 +190,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 				var status = ServiceUtility.GetStatus(response);
 
-				if (!(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL), status).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL.CORRECT))
+				if (!((ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL), status)).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL.CORRECT))
 				{
 					return null;
 				}
@@ -243,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			var status = ServiceUtility.GetStatus(response);
 
-			if (!(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO), status).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO.CORRECT))
+			if (!((ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO), status)).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO.CORRECT))
 			{
 				return null;
 			}
@@ -267,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			var status = ServiceUtility.GetStatus(response);
 
-			if (!(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER), status).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER.CORRECT))
+			if (!((ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER)System.Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER), status)).Equals(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER.CORRECT))
 			{
 				return null;
 			}

@@ -3,27 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Common.ExtendedControl.ChildPannel;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.Window;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Common.Constant.SpreadConstantEnum;
-using K_ESCOMPASS_CLIENT.Common.ExtendedControl.SpreadUtility;
 using System.Windows.Documents;
-using K_ESCOMPASS_CLIENT.Common.ExtendedControl.SpreadUtility.Color;
-using K_ESCOMPASS_CLIENT.Common.ExtendedControl.SpreadUtility.SpecialLabelDrawProcess;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Common.ExtendedControl.SpreadUtility.KeyAction;
 using GC_CLIENT_CUSTOM;
 using System.Threading.Tasks;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.Constant.MessageConstant;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Component;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -5,22 +5,13 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using CUSTOM_CONTROL;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Rendering;
-using K_ESCOMPASS_CLIENT.Library.GC;
-using K_ESCOMPASS_CLIENT.Library.Message;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Kanriteihyo;
-using K_ESCOMPASS_COMMON_LIB.Meisai;
-using K_ESCOMPASS_COMMON_LIB.User;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 

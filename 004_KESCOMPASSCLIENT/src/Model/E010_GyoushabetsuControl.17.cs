@@ -8,16 +8,11 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Establish;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.Constant;
-using BRATEFEN.Controls;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
 using System.Threading.Tasks;
-using SYMETEC_COMMON_LIB.DataObject.SpreadDef;
 using K_ESCOMPASS_CLIENT.Properties;
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -4,17 +4,12 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager.Events;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Utility.SpreadGridUtil;
-using SYMETEC_COMMON_LIB.DataAccess;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.Misc;
-using SYMETEC_COMMON_LIB.Misc.JkData;
 using SYMETEC_KBL_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using GC_CLIENT_CUSTOM;
@@ -29,18 +24,9 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
 using System.Windows.Controls.Ribbon;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjStatusData;
-using K_ESCOMPASS_COMMON_LIB.Misc;
 using K_COLLECTION_COMMON_LIB;
 using System.Windows.Interop;
-using SYMETEC_COMMON_LIB.Misc.FileUtil;
 using Microsoft.Win32;
-using BRATEFEN.Utility.CmnCtrl;
-using SYMETEC_COMMON_LIB.Misc.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Misc;
-using BRATEFEN.Misc.Utility;
-using K_ESCOMPASS_CLIENT_LIB.View;
 namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_GyoushabetsuControl

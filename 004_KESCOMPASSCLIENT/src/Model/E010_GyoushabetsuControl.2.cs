@@ -10,7 +10,6 @@ using GrapeCity.Windows.SpreadGrid;
 
 using BRATEFEN;
 using BRATEFEN.Common;
-using BRATEFEN.Functions;
 
 using SYMETEC_CLIENT_CUSTOM;
 
@@ -31,10 +30,7 @@ using System.Windows.Media;
 
 using K_ESCOMPASS_CLIENT.Properties;
 
-using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.Layout;
 
-using K_ESCOMPASS_CLIENT.API;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using System.Net.Http;
@@ -42,7 +38,6 @@ using System.Windows.Media.Animation;
 
 using Newtonsoft.Json;
 
-using K_ESCOMPASS_CLIENT_USER.Utility;
 
 namespace K_ESCOMPASS_CLIENT.Model {
     /// <summary>
@@ -264,8 +259,6 @@ namespace K_ESCOMPASS_CLIENT.Model {
         /// </summary>
         private bool isSpredSelectionChanging { get; set; }
 
-        public enum SURYO_TANKA_KBN { None, Suryo, Tanka }
-
         public SURYO_TANKA_KBN SuryoTanKaKbn { get; set; }
 
         /// <summary>
@@ -342,42 +335,6 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
 
             return data;
-        }
-
-        /// <summary>
-        /// 明細データ取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getMeisaiDataInfAsync(WsMeisaiSelect info) {
-            ModelMeisaiInf modelMeisaiInf = new ModelMeisaiInf();
-            return await modelMeisaiInf.GetMeisaiDataInfAsync(info);
-        }
-
-        /// <summary>
-        /// 明細データ取得(詳細)
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getMeisaiDataDetailAsync(WsMeisaiSelect info) {
-            ModelMeisaiDetail modelMeisaiDetail = new ModelMeisaiDetail();
-            return await modelMeisaiDetail.GetMeisaiDeitalDataAsync(info);
-        }
-
-        /// <summary>
-        /// 明細データ取得(摘要)
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getMeisaiDataTekiyoAsync(WsMeisaiSelect info) {
-            ModelMeisaiTekiyo modelMeisaiTekiyo = new ModelMeisaiTekiyo();
-            return await modelMeisaiTekiyo.GetMeisaiTekiyoDataAsync(info);
-        }
-
-        /// <summary>
-        /// 明細データ取得(その他)
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getMeisaiDataOtherAsync(WsMeisaiSelect info) {
-            ModelMeisaiOther modelMeisaiOther = new ModelMeisaiOther();
-            return await modelMeisaiOther.GetMeisaiOtherDataAsync(info);
         }
 
         /// <summary>

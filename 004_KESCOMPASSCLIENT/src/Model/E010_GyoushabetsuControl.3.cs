@@ -10,7 +10,6 @@ using GC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Windows;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;

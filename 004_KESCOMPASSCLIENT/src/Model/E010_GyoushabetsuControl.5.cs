@@ -4,36 +4,21 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.messageBox;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using System.Reflection;
-using SYMETEC_COMMON_LIB.DataObject.Enum;
-using SYMETEC_COMMON_LIB.CustomControl;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.View;
 using System.Windows.Controls.Primitives;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.Dao;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Dao;
-using K_ESCOMPASS_COMMON_LIB.Enum.CommonEnumModel;
 using static SYMETEC_COMMON_LIB.Utility.CommonUtility;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_CLIENT.Utility.Api;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using gc = GrapeCity.Windows.SpreadGrid;
-using SYMETEC_COMMON_LIB.Utilisty;
-using IG_CLIENT_CUSTOM.CommonUtility;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace K_ESCOMPASS_CLIENT.Model
@@ -41,28 +26,9 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// <summary>
     /// イベント処理クラス(業者別見積)
     /// </summary>
-    public class E010_GyoushabetsuControl
+    public partial class E010_GyoushabetsuControl
     {
         #region プロパティ
-        /// <summary>
-        /// 明細書SpreadControlが紐づくウインドウクラス
-        /// </summary>
-        public E010_010_InputMitsumori Win { get; set; }
-
-        /// <summary>
-        /// 明細書SpreadControlが紐づくパネルクラス
-        /// </summary>
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        /// <summary>
-        /// 見積内容初期化情報
-        /// </summary>
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// スプレッドへのアクセサ
-        /// </summary>
-        public GC_CLIENT_CUSTOM.KSpreadGrid Spread => Panel.Spread;
         #endregion
 
         #region 単位チェック

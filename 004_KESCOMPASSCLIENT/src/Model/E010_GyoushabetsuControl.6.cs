@@ -6,10 +6,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserTypeConvert;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using GC_CLIENT_CUSTOM.Common;
-using IG_CLIENT_CUSTOM.Common;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.View;
 #endregion

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using SYMETEC_COMMON_LIB.Log;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.Model

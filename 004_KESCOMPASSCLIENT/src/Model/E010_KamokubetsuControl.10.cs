@@ -3,23 +3,16 @@ using System.Linq;
 using K_ESCOMPASS_CLIENT.View;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModelUtil;
-using K_ESCOMPASS_COMMON_LIB.DataRelated;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using static K_ESCOMPASS_COMMON_LIB.Common.GeneralUtil;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Control;
-using BRATEFEN.DataRelated;
-using BRATEFEN.Dialog;
 using SymetecCommonDataRelated = BRATEFEN.DataRelated;
 using SymetecCommonUtil = BRATEFEN.Common;
 using SymetecDialog = BRATEFEN.Dialog;
@@ -654,34 +647,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 科目別処理後に行う処理
-        /// </summary>
-        public async Task<bool> ChangeToKamokubetsuAfterAsync()
-        {
-            try
-            {
-                //変更フラグ（ミラー枠制御、ツールバー）
-                changeUpdateFlg(false);
-                //Undo領域を更新
-                PushUndo(true);
-                //TreeViewの選択状態を更新
-                var wrap = Tree.TreeViewModel.FindWrapper(this.CurrentNode);
-                this.Tree.SelectedItemWrapper = wrap;
-                //科目別ヘッダー初期化
-                this.Panel.tbxKazu_1.Text = "";
-                //画面下段のSpreadの色を更新
-                var shukeiKubunList = MeisaiData.Select(n => n.SHUKEI_KUBUN).ToList().Distinct().OrderBy(A => A).ToList();
-                setRowColor(shukeiKubunList);
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// 通常モードに切り替え
         /// </summary>
         public async Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
@@ -770,56 +735,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (Panel.IsFixedBorder == true)
             {
                 this.Win.ChangeFrameFixed();
-            }
-        }
-
-        /// <summary>
-        /// 通常モード時の科目別ツリーの再構成
-        /// </summary>
-        /// <param name="treeList"></param>
-        private async Task<bool> resetKamokubetsuTree(IEnumerable<UdtKamokubetsuMeisaiTreeRet> treeList)
-        {
-            try
-            {
-                await Panel.executeTask(() =>
-                {
-                    //フレーム単位で集計
-                    TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind1(treeList);
-                    //コンボボックスに科目を設定
-                    switch (this.Panel.SelKamokuKbn_1.SelectedIndex)
-                    {
-                        // Each category rebinds the tree filtered to that category code and shows
-                        // the code. ZENTAI and any unknown index rebind with null and clear the
-                        // code box.
-                        case (int)E010_MitsumoriCommon.KAMOKU_KBN_SELECTED.KOJI_KAMOKU:
-                            TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind2(KamokuKbn.KAMOKU_KOJI, TreeData);
-                            this.Panel.TxtKamokruiCcd_1.Text = KamokuKbn.KAMOKU_KOJI;
-                            break;
-                        case (int)E010_MitsumoriCommon.KAMOKU_KBN_SELECTED.MACHI_KAMOKU:
-                            TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind2(KamokuKbn.KAMOKU_MACHI, TreeData);
-                            this.Panel.TxtKamokruiCcd_1.Text = KamokuKbn.KAMOKU_MACHI;
-                            break;
-                        case (int)E010_MitsumoriCommon.KAMOKU_KBN_SELECTED.DAIRI_KAMOKU:
-                            TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind2(KamokuKbn.KAMOKU_DAIRI, TreeData);
-                            this.Panel.TxtKamokruiCcd_1.Text = KamokuKbn.KAMOKU_DAIRI;
-                            break;
-                        case (int)E010_MitsumoriCommon.KAMOKU_KBN_SELECTED.KANTEN_KAMOKU:
-                            TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind2(KamokuKbn.KAMOKU_KANTEN, TreeData);
-                            this.Panel.TxtKamokruiCcd_1.Text = KamokuKbn.KAMOKU_KANTEN;
-                            break;
-                        case (int)E010_MitsumoriCommon.KAMOKU_KBN_SELECTED.ZENTAI:
-                        default:
-                            TreeData = TreeDataConstructor.KamokubetsuMeisaiTreeBind2(null, TreeData);
-                            this.Panel.TxtKamokruiCcd_1.Text = "";
-                            break;
-                    }
-                });
-                return true;
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
             }
         }
 

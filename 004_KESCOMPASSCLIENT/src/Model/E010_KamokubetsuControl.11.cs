@@ -20,46 +20,21 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.IO;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.IO;
 using System.Windows.Markup;
-using K_ESCOMPASS_COMMON_LIB.DataUtility;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Const;
-using SYMETEC_CLIENT_CUSTOM.DataGridEx;
-using K_ESCOMPASS_CLIENT.Mitsumori.View.E010_Mitsumori.View;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
     /// <summary>
     /// E010_KamokubetsuControl
     /// </summary>
-    public class E010_KamokubetsuControl
+    public partial class E010_KamokubetsuControl
     {
         #region プロパティ
-
-        /// <summary>
-        /// パネルプロパティ
-        /// </summary>
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        /// <summary>
-        /// spread用プロパティ
-        /// </summary>
-        public GC_CLIENT_CUSTOM.KSpreadGrid Spread { get; }
-
-        /// <summary>
-        /// 金額書式定義　プロパティ
-        /// </summary>
-        private string NUM_FORMAT;
-
-        /// <summary>
-        /// 科目別集計空間のデータ
-        /// </summary>
-        private IEnumerable<UdtKamokubetsuShukeiListRet> ShukeiData { get; set; }
 
         #endregion
 

@@ -7,7 +7,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -15,24 +14,12 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using Editors = GrapeCity.Windows.SpreadGrid.Editors;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    public class E010_KamokubetsuControl
+    public partial class E010_KamokubetsuControl
     {
-        /// <summary>
-        /// NUM_FORMAT is never assigned in this class, so the number editors are built with
-        /// whatever value it holds when this method runs.
-        /// </summary>
-        private string NUM_FORMAT;
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        public KSpreadGrid Spread
-        {
-            get { return this.Panel.grdSpread; }
-        }
 
         #region Common
 

@@ -1,15 +1,12 @@
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    using KYOEI_COMMON_LIB.DataObject.WebService;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using K_ESCOMPASS_COMMON_LIB.Service;
     using K_ESCOMPASS_CLIENT.View;
-    using KYOEI_CLIENT_CUSTOM;
-    using KYOEI_COMMON_LIB.DataObject.ViewModel;
-    using KYOEI_COMMON_LIB.Service;
-    using KYOEI_COMMON_LIB.Utility;
+    using SYMETEC_CLIENT_CUSTOM;
+    using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+    using SYMETEC_COMMON_LIB.Utility;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -210,21 +207,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             return await this.writeShitaMitsumoriAsync(wsPrm);
-        }
-
-        /// <summary>
-        /// 科目別明細データ下見書き込み
-        /// </summary>
-        /// <param name="wsPrm">書き込み用WSのプロパティクラス</param>
-        /// <returns>処理結果</returns>
-        private async Task<bool> writeShitaMitsumoriAsync(WsWriteKamokubetsuShitaMitsumoriPrm wsPrm)
-        {
-            var task = Task.Run(() =>
-            {
-                return this.writeShitaMitsumoriData(wsPrm);
-            });
-
-            return await task;
         }
 
         /// <summary>

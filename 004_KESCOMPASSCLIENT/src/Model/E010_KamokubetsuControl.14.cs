@@ -13,36 +13,18 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT.Command;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.BaseView;
-using SYMETEC_COMMON_LIB.WebService;
-using GrapeCity.Xlsx.Writer;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.View;
 using GC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Udt;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    public class E010_KamokubetsuControl
+    public partial class E010_KamokubetsuControl
     {
         #region Properties
-        /// <summary>
-        /// Description text is split on exactly this pair; a bare "\n" is not treated as a line
-        /// break.
-        /// </summary>
-        private string CRLF = "\r\n";
-        public E010_010_InputMitsumori Win { get; set; }
-        public E010_MitsumoriPanel Panel { get; set; }
-        public KSpreadGrid Spread { get { return Panel.Kamokubetsu_KSpreadGrid; } }
-        public ObservableCollection<VmTree<UdtKamokubetsuMeisaiTreeRet>> TreeData { get; set; }
-        public VmTree<UdtKamokubetsuMeisaiTreeRet> CurrentNode { get; set; }
-
-        private IEnumerable<UdtKamokubetsuMeisaiListRet> MeisaiData { get; set; }
-
-        public bool IsInModeSwitching { get; set; }
         #endregion Properties
 
         #region Private method

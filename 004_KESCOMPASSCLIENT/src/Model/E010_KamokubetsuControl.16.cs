@@ -6,18 +6,12 @@ using System.Runtime.Serialization.Json;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT.Common.Grid;
-using K_ESCOMPASS_CLIENT.Common.Model;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Common.View;
-using K_ESCOMPASS_CLIENT.Finance;
-using K_ESCOMPASS_CLIENT.Panel;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,10 +1,7 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.Processing;
-using GrapeCity.Windows.SpreadGrid.Styles;
 using K_ESCOMPASS_CLIENT.Common.Constant;
-using K_ESCOMPASS_CLIENT.Common.CustomEvent;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;

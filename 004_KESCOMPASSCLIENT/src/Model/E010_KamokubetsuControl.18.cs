@@ -1,13 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using K_COLLECTION_COMMON_LIB.DataObject.TreeView;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Event;
-using K_ESCOMPASS_CLIENT.View.Control;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Master;
-using BRATEFEN.DataObject.ViewModel;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;

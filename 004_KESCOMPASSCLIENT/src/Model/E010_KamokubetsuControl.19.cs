@@ -1,8 +1,6 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Design;
-using GrapeCity.Windows.SpreadGrid.Proxies;
-using SYMETEC_CLIENT_CUSTOM.Interface;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
@@ -10,7 +8,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.APCall;
 using System;
 using System.Linq;
 using System.Windows;

@@ -10,29 +10,15 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_CLIENT_CUSTOM.eDbManager;
-using SYMETEC_CLIENT_CUSTOM.eosapiManager;
-using SYMETEC_CLIENT_CUSTOM.Event;
-using BRATEFEN.eosapi.vManager;
-using BRATEFEN.eosapi.cManager;
-using BRATEFEN.Functions;
 using BRATEFEN.Utility;
-using BRATEFEN.View;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Messaging;
-using SYMETEC_COMMON_LIB.Functions.Additional;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Event;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.eosapi;
-using K_ESCOMPASS_COMMON_LIB.eosapi.vManager;
-using K_ESCOMPASS_COMMON_LIB.eosapi.cManager;
-using K_ESCOMPASS_COMMON_LIB.eosapi.uManager;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
@@ -782,21 +768,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             this.addSimColorKamoku(this.MeisaiData.ToList());
 
             return true;
-        }
-
-        /// <summary>
-        /// 科目別明細シミュレーションリスト取得
-        /// </summary>
-        /// <param name="prm"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtKamokubetsuSimMeisaiListRet>> getKaomkubetsuSimuDetaAsync(WsKamokubetsuMeisaiListPrm prm)
-        {
-            /*********************************************
-              * 科目別シミュレーションリスト取得 WebService実施
-              * ******************************************/
-            var simulationMeisaiRet = await new ApiKamokuSimulationList().ExecuteAsync(prm);
-
-            return simulationMeisaiRet.DATA;
         }
         #endregion
         #endregion

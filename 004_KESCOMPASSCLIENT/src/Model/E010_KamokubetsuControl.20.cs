@@ -1,8 +1,6 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Presenter;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.DataSourceSource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System;

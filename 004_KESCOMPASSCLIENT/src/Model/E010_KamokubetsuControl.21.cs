@@ -12,9 +12,6 @@ using Microsoft.VisualBasic;
 
 using Infragistics.Windows.DockManager.Events;
 using GrapeCity.Windows.SpreadGrid;
-using Infragistics.Windows.Tiles;
-using Infragistics.Windows.Tiles.Events;
-using Infragistics.Documents.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -23,22 +20,13 @@ using BRATEFEN;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ExceptionProcess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.CollectionDataObject.UserDataType;
-using K_COLLECTION_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.WebApi;
-using K_ESCOMPASS_CLIENT_CUSTOM.View;
-using K_COLLECTION_COMMON_LIB.Common;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT_LIB.MemoryData;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

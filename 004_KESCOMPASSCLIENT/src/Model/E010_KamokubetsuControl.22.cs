@@ -1,6 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using Quavaria.Bh.Com.ObjectAnalyzer;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,20 +10,14 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shell;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Editors.Events;
 using Infragistics.Windows.Helpers;
 using Infragistics.Windows.Ribbon;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GC_CLIENT_CUSTOM;
 using CoreLib           = SymetecSystem.Framework.Core;
 using CommonLib         = SymetecSystem.Framework.Common;
 using WindowsLib        = SymetecSystem.Framework.Windows;
 using ControlsLib       = SymetecSystem.Framework.Controls;
-using L3Ware.Common;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.View;
 

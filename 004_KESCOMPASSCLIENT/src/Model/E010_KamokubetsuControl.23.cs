@@ -7,11 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Processing;
-using K_ESCOMPASS_CLIENT.UpLoad;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -144,34 +140,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (!await ChangeToKamokubetsuBeforeAsync()) return false;
             // 科目別表示にする
             if (!await ChangeToKamokubetsuAfterAsync()) return false;
-            return true;
-        }
-
-        /// <summary>
-        /// 科目別変更前の必要な前処理
-        /// </summary>
-        /// <returns></returns>
-        public async Task<bool> ChangeToKamokubetsuBeforeAsync()
-        {
-            // 表示中の入荷物があるかどうかの判定
-            if (Panel.IsHaitaOn)
-            {
-                // 見積書を保存する
-                if (!await Panel.SaveMitsumoriDataAsync()) return false;
-            }
-
-            // 入荷モードが背番単位の時は
-            if (Panel.BukenInfo.HAITA_MODE_KBN != 1)
-            {
-                // 科目別変更
-                WsChangeKamokubetsuModePrm prm = new WsChangeKamokubetsuModePrm();
-                // Tells the server to switch this project to cost-item mode; skipped when the
-                // stored mode is already 1.
-                prm.BukenNo = Panel.BukenInfo.BUKEN_NO;
-                prm.KamokubetsuModeFlg = 1;
-                if (!await ChangeKamokubetsuModeAsync(prm)) return false;
-            }
-
             return true;
         }
 

@@ -99,24 +99,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 下見積書データ書込み処理
-        /// </summary>
-        /// <returns>書込み成功、または書込み対象なしの場合true</returns>
-        protected async Task<bool> WriteShitaMitsumoriAsync()
-        {
-            var wsPrm = createKamokuShitaMitsumoriWritePrm();
-            // No write target counts as success.
-            if (wsPrm == null) return true;
-
-            if (!await writeShitaMitsumoriAsync(wsPrm))
-            {
-                return false;
-            }
-
-            return true;
-        }
-
-        /// <summary>
         /// 科目別集計情報書き込み処理
         /// </summary>
         protected async Task<bool> updateKamokuShukeiInfo(WsWriteKamokubetsuShitaMitsumoriPrm wsPrm)

@@ -8,28 +8,21 @@ using System.ComponentModel;
 using System.Data;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.DockManager.Events;
-using BRATEFEN.DataAccess;
 using CmCast = SYMETEC_CLIENT_CUSTOM.CastCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using UdtGyosha = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtGyosha;
 using UdtHanyoNameRet = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
 using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Define;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ModelUserType;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Define;
 using BRATEFEN.Utility;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using SymetecSystem.Framework.Excel;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_CLIENT.ModelSearchHist;
 using mitsumori = SYMETEC_CLIENT_CUSTOM.GlobalMethods.mitsumori;
 
 namespace K_ESCOMPASS_CLIENT.Model
@@ -255,17 +248,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return false;
             }
             return true;
-        }
-
-        /// <summary>
-        /// 科目別見積書詳細(科目)データ取得
-        /// </summary>
-        /// <param name="prm"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisai>> getKamokubetsuShitaDataAsync(WsKamokubetsuMeisaiListPrm prm)
-        {
-            IEnumerable<UdtKamokubetsuShitaMitsumoriMeisai> ret = await Panel.WsAccessMitsumori.GetKamokubetsuMitsumoriMeisaiListAsync(prm);
-            return ret;
         }
         /// <summary>
         /// 科目別見積書詳細(科目・摘要情報)データ取得
@@ -544,17 +526,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return false;
             }
             return true;
-        }
-
-        /// <summary>
-        /// 科目別見積書詳細科目データ書き込み
-        /// </summary>
-        /// <param name="prm"></param>
-        /// <returns></returns>
-        private async Task<bool> writeKamokubetsuMeisaiAsync(WsWriteKamokubetsuMeisaiPrm prm)
-        {
-            bool ret = await Panel.WsAccessMitsumori.WriteKamokubetsuMitsumoriMeisaiAsync(prm);
-            return ret;
         }
 
         /// <summary>

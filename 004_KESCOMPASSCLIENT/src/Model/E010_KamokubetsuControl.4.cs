@@ -14,7 +14,6 @@ using K_ESCOMPASS_CLIENT.Properties;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Exceptions;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.View;
 
@@ -196,28 +195,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 PushUndo(true);
             }
-        }
-
-        /// <summary>
-        /// ダブルクリック後の処理
-        /// </summary>
-        /// <param name="cellInf"></param>
-        /// <returns></returns>
-        private async Task<bool> cellDoubleClickActionAsync(CellHitTestInfo cellInf)
-        {
-            // The row header column jumps to the tree. Other columns open the input picker only
-            // when their header info names a reference item.
-            if (cellInf.ColumnIndex == (int)SYS_KAMOKU_COL.ROW_HEADER_COLUMN)
-            {
-                return rowHeaderDoubleClickAction(Spread.Rows[cellInf.RowIndex].Cells[cellInf.ColumnIndex]);
-            }
-
-            var colInf = E010_MitsumoriCommon.GetColumnHeaderInfo(cellInf.ColumnName);
-            if (string.IsNullOrEmpty(colInf.RifferItem))
-                return false;
-
-            //　入力支援の起動
-            return inputSelectCell(cellInf, colInf);
         }
 
         /// <summary>

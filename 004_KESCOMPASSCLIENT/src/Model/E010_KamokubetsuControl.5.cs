@@ -9,12 +9,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT_LIB.Control;
 using System.Windows;
 using System.Windows.Input;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Property;
-using K_ESCOMPASS_COMMON_LIB.Common.MLog;
 using SYMETEC_COMMON_LIB;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows;
-using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataObjectClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Input;
 

@@ -3,29 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using BRATEFEN.Controls;
 using BRATEFEN;
-using SYMETEC_COMMON_LIB.DataObject.ApiPostData;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Controls;
-using K_ESCOMPASS_CLIENT_LIB.Type;
 using Infragistics.Windows.Controls;
-using K_ESCOMPASS_CLIENT_LIB.Controls.BasePanel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ApiData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using SYMETEC_KBL_LIB.DataObject.ApiPostData;
-using K_BH_COMMON_LIB.DataObject.ApiData;
-using K_COLLECTION_COMMON_LIB.Client;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ErrorMessage;
-using K_ESCOMPASS_CLIENT.Model.Common;
-using K_ESCOMPASS_CLIENT.E.E010;
 using Microsoft.VisualBasic;
 using K_COLLECTION_COMMON_LIB;
-using Infragistics.Windows.DataPresenter;
-using GrapeCity.Windows.SpreadGrid.Primitives;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

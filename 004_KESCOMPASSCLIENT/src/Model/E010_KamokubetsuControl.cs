@@ -2,30 +2,13 @@ using System.Collections.Generic;
 using System.Windows;
 
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT.Extension;
-using K_ESCOMPASS_CLIENT.Spread;
-using K_ESCOMPASS_CLIENT.Spread.SpreadHeader;
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.List;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Dialog;
-using BRATEFEN.Util;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.DataObject.List;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using Omu.ValueInjecter;
-using K_ESCOMPASS_COMMON_LIB.Extension;
-using SYMETEC_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using BRATEFEN.DataObject.UserDataType;
 using System.Windows.Controls;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.List.UserDataType;
-using SYMETEC_COMMON_LIB.Extension;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

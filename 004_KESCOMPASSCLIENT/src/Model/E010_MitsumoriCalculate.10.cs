@@ -11,12 +11,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Logic;
 
 #if INF_CLIENT
 using GrapeCity.Win.CalcEngine;
 #else
-using GrapeCity.CalcEngine;
 #endif
 #if SIN_CLIENT
 using K_ESCOMPASS_CLIENT_LIB;
@@ -24,7 +22,6 @@ using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using EB.Utility;
 #endif
 
-using K_ESCOMPASS_COMMON_LIB.Util;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

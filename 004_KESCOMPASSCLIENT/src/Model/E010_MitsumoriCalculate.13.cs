@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ComDBType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CustDBType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Enum;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -4,15 +4,11 @@ using System.ComponentModel;
 using System.Linq;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Data;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.View;
-using K_ESCOMPASS_COMMON_LIB.Data;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Consts;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -4,18 +4,14 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.ViewModel;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBL_LIB.ConstantValue.Precon;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataAccess.Jimuin;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.Wrapper;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

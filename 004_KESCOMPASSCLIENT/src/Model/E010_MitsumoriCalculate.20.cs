@@ -1,9 +1,6 @@
 using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Custom;
-using K_ESCOMPASS_CLIENT_CUSTOM.Custom;
-using K_ESCOMPASS_CLIENT.LanranorCustom;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -8,12 +8,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Framework.Core.ConstParam;
-using SymetecSystem.Framework.Core.Util;
 using SymetecSystem.Framework.Windows.Controls;
-using SymetecSystem.Framework.Windows.Servants;
-using SymetecSystem.Framework.Windows.Servants.ActionController;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

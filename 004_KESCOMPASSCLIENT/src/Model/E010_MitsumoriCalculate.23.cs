@@ -9,9 +9,6 @@ using System.ComponentModel;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
-using K_ESCOMPASS_COMMON_LIB.Logic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ModelDataType;
-using SYMETEC_COMMON_LIB.DataBase.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -9,20 +9,8 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.Symetec.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Symetec.Common;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using SYMETEC_CLIENT_CUSTOM.Symetec.Common;
-using SYMETEC_CLIENT_CUSTOM.Symetec.Dialog;
-using K_COLLECTION_COMMON_LIB.Common;
-using K_ESCOMPASS_CLIENT_CUSTOM.Symetec.Dialog;
-using K_ESCOMPASS_CLIENT_LIB.Symetec.Dialog;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Common.Common;
-using BRATEFEN.KBL;
-using SYMETEC_CLIENT_CUSTOM.KBL;
-using K_ESCOMPASS_COMMON_LIB.Common.Common;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -8,7 +8,6 @@ using SYMETEC_COMMON_LIB.Utility;
 namespace K_ESCOMPASS_CLIENT.Model {
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
-        public VmUchiwakeCalc UchiwakeCalc { get; set; }
 
         public VmMeisaiCalc MeisaiCalc { get; set; }
       

@@ -1,13 +1,7 @@
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Common.Logger;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BizLogic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.OutputData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ResultType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.OutputData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System;
@@ -15,13 +9,10 @@ using System.Data;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.Definition;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using System.Windows.Controls;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB;
 using System.Reflection;
-using K_ESCOMPASS_CLIENT_CUSTOM.GLOBALIZATION;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -3,7 +3,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.DataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.ComponentModel;
@@ -16,7 +15,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
         public E010_MitsumoriPanel Panel { set; get; }
-        public VmMeisaiCalc MeisaiCalc { set; get; }
         public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
         public WsBukenInitializeInf BukenInitData { get; set; }
 

@@ -2,18 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 
-using BRATEFEN.Asynchronous;
-using BRATEFEN.DataAccess;
-using BRATEFEN.DataObject.FunctionParts;
-using BRATEFEN.Function;
 using BRATEFEN.Utility;
-using K_COLLECTION_COMMON_LIB.Enum;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.GrapeCity;
 using SYMETEC_COMMON_LIB.Utility;
 
 using SYMETEC_CLIENT_CUSTOM;

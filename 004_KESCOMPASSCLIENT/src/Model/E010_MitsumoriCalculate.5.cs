@@ -9,9 +9,7 @@ using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Helper;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_CLIENT.View;
 
 namespace K_ESCOMPASS_CLIENT.Model

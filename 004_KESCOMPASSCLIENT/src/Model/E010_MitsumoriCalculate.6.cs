@@ -8,12 +8,9 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.InternalResources;
-using GrapeCity.Windows.SpreadGrid.Primitives;
 
 using BRATEFEN.Utility;
 
-using K_ESCOMPASS_CLIENT.Custom.Enum;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -22,20 +19,12 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
-using InfSoftCreate;
 
-using SYMETEC_COMMON_LIB.KBLSeigyo;
-using SYMETEC_COMMON_LIB.KBLCommon;
 
-using SYMETEC_COMMON_LIB.Constants;
 using SYMETEC_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.EntityLib;
 
-using BRATEFEN.Utility.Program;
-using BRATEFEN.Utility.Excel;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.DaoLib;
 
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 

@@ -1,16 +1,11 @@
 #region Using
 
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Methods;
-using K_ESCOMPASS_COMMON_LIB.Resource;
-using K_ESCOMPASS_COMMON_LIB.Utilitys;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Constant;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -5,10 +5,7 @@ using System.Linq;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DDL;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Exception;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 

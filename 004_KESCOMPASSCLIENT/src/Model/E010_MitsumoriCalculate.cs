@@ -1,12 +1,8 @@
-using K_ESCOMPASS_COMMON_LIB.COMMON;
-using BRATEFEN.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Windows;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Common;
-using IG_CLIENT_CUSTOM.OriginalControlsLibrary;
 using System.ComponentModel;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -1,22 +1,14 @@
-using KYOEI_COMMON_LIB.DataObject;
-using KYOEI_COMMON_LIB.DataObject.Base;
-using KYOEI_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_COMMON_LIB.Utility;
+using SYMETEC_COMMON_LIB.DataObject;
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DBConst;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BunruiTable;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using BRATEFEN.Constant;
-using BRATEFEN.PO;
-using BRATEFEN.Property;
-using BRATEFEN.Utilities;
-using KYOEI_CLIENT_CUSTOM.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
 

@@ -1,24 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Windows;
 using System.Windows.Controls;
-using SymetecSystem.Framework.Common.Data;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Foundation;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Logic;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.Data;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DaoCall;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -10,8 +10,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     // 入力データコントロールを行うクラス
     public partial class E010_MitsumoriDataControl
     {
-        // 画面ViewModel
-        public VmMitsumoriInput ViewModel { get; set; }
 
         // 引数の範囲の（メイン）グリッドの画面アイテムモデルを行Key : アイテムモデルで抽出
         public Dictionary<int, VmSpreadViewBase> GetMainViewByRanges(KSpreadGrid kSpread, IEnumerable<GrapeCity.Windows.SpreadGrid.CellRange> rangeList, bool withNewRow)

@@ -6,7 +6,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataSet;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -4,34 +4,16 @@ namespace K_ESCOMPASS_CLIENT.Model
     using System.Collections.Generic;
     using System.Linq;
     using System.Collections;
-    using BRATEFEN.BasicLogic;
-    using K_ESCOMPASS_CLIENT_LIB.BusinessLogic.GrandTotal;
-    using K_ESCOMPASS_CLIENT_LIB.BusinessLogic.SpreadReport;
-    using BRATEFEN.DataObject.Entity;
-    using BRATEFEN.DataAccess.Report;
-    using SYMETEC_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using SYMETEC_COMMON_LIB.Utility;
-    using K_ESCOMPASS_CLIENT.Services;
     using BRATEFEN.DataObject;
-    using SYMETEC_COMMON_LIB.DataObject.Entity;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtEscom;
-    using SYMETEC_COMMON_LIB.DataObject.Entity.SQLServer;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Entity.SQLServer;
     using System.Windows.Input;
-    using K_ESCOMPASS_CLIENT.ViewModel.E010;
-    using K_ESCOMPASS_CLIENT.Controls.E010;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKarsCs;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Interface;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-    using K_ESCOMPASS_COMMON_LIB.BusinessLogic;
     using K_ESCOMPASS_COMMON_LIB.Utility;
     using K_ESCOMPASS_CLIENT.Resource;
-    using SYMETEC_CLIENT_CUSTOM.GridSort;
-    using SYMETEC_CLIENT_CUSTOM.Calculation;
 
     public partial class E010_MitsumoriDataControl
     {

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using K_ESCOMPASS_CLIENT.WsEscompassMitsumori;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.GlobalAppSettings;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.ExtendMethod;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.ComponentModel;
-using K_ESCOMPASS_CLIENT.E010_Mitsumori.Util;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -21,11 +17,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 見積取得データ
         /// </summary>
         public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// 見積入力ViewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
         /// <summary>
         /// 列パターンNo
         /// </summary>
@@ -34,16 +25,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             get
             {
                 return ViewModel.MototeiList.PatternNo;
-            }
-        }
-        /// <summary>
-        /// 見積明細データ
-        /// </summary>
-        public VmMeisaiCalc MeisaiData
-        {
-            get
-            {
-                return ViewModel.MeisaiData;
             }
         }
         /// <summary>

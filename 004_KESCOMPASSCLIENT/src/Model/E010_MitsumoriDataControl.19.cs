@@ -1,10 +1,6 @@
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT_LIB.ApiModule;
-using K_ESCOMPASS_CLIENT_LIB.LibModule;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.LogicModule;
-using BRATEFEN.LibModule;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

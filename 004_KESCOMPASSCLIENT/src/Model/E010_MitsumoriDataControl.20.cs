@@ -9,9 +9,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Collections;
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Reporting;
 
 
 namespace K_ESCOMPASS_CLIENT.Model

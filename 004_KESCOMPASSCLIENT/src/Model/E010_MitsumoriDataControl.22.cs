@@ -8,7 +8,6 @@ using System.ComponentModel;
 
 using System.Net.Http;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Logic;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject;
@@ -16,12 +15,10 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-using BRATEFEN.APlugin;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -30,8 +27,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         #region --------------------------- 変数 ---------------------------
 
         public UdtBukenInf BukenInfo { get; set; }
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-        public VmMitsumoriInput ViewModel { get; set; }
         public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
         public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
 
@@ -39,9 +34,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         //画面上段・下段に配置する元定区分
         public int? UpperMototeiKbn { get; set; }
         public int? UnderMototeiKbn { get; set; }
-
-        //下段作成時にセットする主明細のUCHIWAKE_NO
-        public long? OyaUchiwakeNo { get; set; }
         #endregion --------------------------- 変数 ---------------------------
 
         #region--------------------- createUchiwakeInputRow ---------------------

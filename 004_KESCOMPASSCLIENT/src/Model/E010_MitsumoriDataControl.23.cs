@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

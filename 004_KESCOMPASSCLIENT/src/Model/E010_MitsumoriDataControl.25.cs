@@ -7,11 +7,8 @@ using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.CommonUtils;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.DataControl;
-using BRATEFEN.CommonUtils;
 namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_MitsumoriDataControl

@@ -10,17 +10,12 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Controls.Grid;
-using BRATEFEN.Controls.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.Data;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using BRATEFEN.Window.Base;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using System.Windows;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -1,24 +1,15 @@
 using System.Collections.Generic;
 using System.Windows;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.DataObject.Entity;
-using SYMETEC_COMMON_LIB.Extensions;
 using SYMETEC_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.Entity;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ResultType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_CUSTOM.Util;
-using BRATEFEN.Operation;
 
-using GrapeCity.Windows.SpreadSheet.Data;
 using System.Linq.Expressions;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DObject.M;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

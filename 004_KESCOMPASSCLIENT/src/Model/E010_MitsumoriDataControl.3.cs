@@ -6,9 +6,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using SYMETEC_COMMON_LIB.Utility;
-    using BRATEFEN.Helper;
 
-    using ViewModel;
 
     /// <summary>
     /// 01_見積の入力に使われるデータクラスです。
@@ -99,8 +97,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 // Both breakdown view types use branch number 0 for the key row, and every other
                 // view type uses 1.
-                case (int)EsCommonConstants.EsgaDataInput.ViewType.ViewUchiwake:
-                case (int)EsCommonConstants.EsgaDataInput.ViewType.ViewUchiwakeClick:
+                case (int)EsCommonConstant.EsgaDataInput.ViewType.ViewUchiwake:
+                case (int)EsCommonConstant.EsgaDataInput.ViewType.ViewUchiwakeClick:
                     return 0;
 
                 default:

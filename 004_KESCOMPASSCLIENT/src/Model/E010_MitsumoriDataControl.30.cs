@@ -8,14 +8,10 @@ using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using BRATEFEN.Param;
 
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Common.Util;
 using System.Collections;
-using SYMETEC_CLIENT_CUSTOM.DataObject.DObject;
 using GC_CLIENT_CUSTOM;
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -6,36 +6,14 @@ using System.Text;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.ApplicationServices;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_MitsumoriDataControl
     {
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
 
         public E010_MitsumoriCommon.DATA_KBN DataKbn { get; set; }
-
-        public VmUchiwakeCalc UchiwakeData
-        {
-            get
-            {
-                return Panel.UchiwakeData;
-            }
-        }
-
-        public VmMeisaiCalc MeisaiData
-        {
-            get
-            {
-                return Panel.MeisaiData;
-            }
-        }
 
         public bool IsPasteOrClear { get; set; }
 

@@ -7,26 +7,11 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataFormat;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_CLIENT.Dialog;
-using K_ESCOMPASS_CLIENT.DataAccess.CommonDA;
-using K_ESCOMPASS_CLIENT.Search.Result;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using K_ESCOMPASS_CLIENT.Common.Function;
-using K_ESCOMPASS_CLIENT.Common.BK;
-using K_ESCOMPASS_CLIENT.Common.Function.BK;
-using K_ESCOMPASS_CLIENT.Common.MessageType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.Kasou;
-using K_ESCOMPASS_COMMON_LIB.CommonLib;
 using K_ESCOMPASS_COMMON_LIB.Definition;
 using SYMETEC_KBL_LIB;
-using K_ESCOMPASS_CLIENT.DataAccess;
-using K_ESCOMPASS_CLIENT.Common.MessageType.Result;
-using K_ESCOMPASS_CLIENT.Common.MessageType.Event;
-using K_ESCOMPASS_CLIENT.SystemSettingFile;
 using GC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -5,14 +5,8 @@ namespace K_ESCOMPASS_CLIENT.Model
     using System.Data.SqlClient;
     using System.Linq;
     using Infragistics.Calculations.Engine;
-    using Infragistics.Controls.Grids;
-    using Infragistics.Controls.Grids.Primitives;
-    using K_ESCOMPASS_COMMON_LIB.CommonConstDef;
-    using K_ESCOMPASS_COMMON_LIB.CommonDBAccess;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.TableEntity;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_COMMON_LIB.Function;
     using KCL = BRATEFEN;
 
     /// <summary>

@@ -7,10 +7,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
-using BRATEFEN.Common.TypeUtil;
-using BRATEFEN.Common.BizLogic;
-using SYMETEC_CLIENT_CUSTOM.Events;
-using BRATEFEN.ControlExtension;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -8,31 +8,14 @@ using GrapeCity.Windows.SpreadGrid.Design;
 using System.Collections;
 
 using GC_CLIENT_CUSTOM;
-using GC_COMMON_LIB;
 
-using K_BH_CLIENT.DataAccess;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Book;
-using K_ESCOMPASS_COMMON_LIB.Category;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Kobetsu;
-using K_ESCOMPASS_COMMON_LIB.ViewModel;
 using BRATEFEN;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessLogic;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Enum;
-using GC_CLIENT_CUSTOM.Utility;
-using GC_COLLECTION_LIB.BusinessLogic;
-using GC_COLLECTION_LIB.DataAccess;
-using GC_COLLECTION_LIB.DataObject;
-using GC_COLLECTION_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.ViewModel.InputItemSettingSheet;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

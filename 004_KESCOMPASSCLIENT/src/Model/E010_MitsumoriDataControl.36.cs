@@ -13,26 +13,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
 	public partial class E010_MitsumoriDataControl
 	{
-		public E010_MitsumoriPanel Panel { get; set; }
-
-		public VmMitsumoriInput ViewModel { get; set; }
-
-		public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
-		public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-
-		public VmUchiwakeCalc UchiwakeData
-		{
-			get
-			{
-				VmMitsumoriInput viewModel = ViewModel;
-				if (viewModel == null)
-				{
-					return null;
-				}
-				return viewModel.UchiwakeData;
-			}
-		}
 
 
 		public bool TekiyoPropertyChangeCancel { get; set; }

@@ -6,31 +6,18 @@ using System.Windows.Threading;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using BRATEFEN.Control;
 
-using BRATEFEN.CommonUI.Panel;
-using BRATEFEN.Logic.Base;
-using BRATEFEN.Logic.Interface;
-using BRATEFEN.Logic.KbManager;
-using BRATEFEN.Logic.Message.ObjMsgError;
 using BRATEFEN.Utility;
 
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.MessageAndLog;
 using SYMETEC_COMMON_LIB.Utility;
 
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Logic.Session;
-using K_ESCOMPASS_CLIENT_LIB.Enum;
 
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Entity;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Condition;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.MessageAndLog;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -11,30 +11,15 @@ using System.Runtime.CompilerServices;
 using GrapeCity.Windows.SpreadGrid;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.ExceptionExtentions;
-using BRATEFEN.UserData;
 
-using SYMETEC_CLIENT_CUSTOM.TextBoxEx;
-using SYMETEC_CLIENT_CUSTOM.Collections;
-using SYMETEC_CLIENT_CUSTOM.Behaviors;
-using SYMETEC_CLIENT_CUSTOM.Util;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Table;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Control;
 using K_ESCOMPASS_CLIENT.View;
 
-using K_ESCOMPASS_CLIENT.Behavior;
-using K_ESCOMPASS_CLIENT.Popup;
-using K_ESCOMPASS_CLIENT.SpreadForm;
-using K_ESCOMPASS_CLIENT.Behavior.Toriatsukai;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using GC_CLIENT_CUSTOM;
 
-using K_ESCOMPASS_CLIENT.BookMark;
 using System.Windows;
 
 #endregion

@@ -10,16 +10,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_MitsumoriDataControl
     {
-        public VmMitsumoriInput ViewModel { get; set; }
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-        public VmMeisaiCalc MeisaiData
-        {
-            get
-            {
-                return MitsumoriCalc.MeisaiCalc;
-            }
-        }
 
         /// <summary>
         /// 摘要枝番より明細テーブル、納入先テーブルを更新

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using SYMETEC_COMMON_LIB.Utility;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -15,27 +14,8 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// <summary>
     /// 見積入力で利用するデータ格納クラス
     /// </summary>
-    public class E010_MitsumoriDataControl
+    public partial class E010_MitsumoriDataControl
     {
-        /// <summary>
-        /// 見積入力画面初期化情報
-        /// </summary>
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// 見積入力ビューモデル
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 内訳ビューモデルリスト
-        /// </summary>
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-
-        /// <summary>
-        /// 明細ビューモデルリスト
-        /// </summary>
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
 
         /// <summary>
         /// 内訳単価のコピー情報

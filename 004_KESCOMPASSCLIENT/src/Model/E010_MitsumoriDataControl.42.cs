@@ -1,6 +1,5 @@
 using Infragistics.Calculations.Engine;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

@@ -35,35 +35,13 @@ using DN =K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
 using KYC =SYMETEC_COMMON_LIB.DataObject.DTO_Class;
 using System.Windows;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Type;
-using K_ESCOMPASS_CLIENT.DbAccess;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    public class E010_MitsumoriDataControl
+    public partial class E010_MitsumoriDataControl
     {
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        //VM
-        public VmMitsumoriInput ViewModel { get; set; }
-        //計算ロジック
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-        //内訳ビュー
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-        //明細ビュー
-        public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-        //明細データ
-        public VmMeisaiCalc MeisaiData
-        {
-            get
-            {
-                // Reads through MitsumoriCalc on every access, so MitsumoriCalc must be set before
-                // any lookup.
-                return MitsumoriCalc.MsiCalc;
-            }
-        }
 
         //内訳ビュー削除
         private void delRowOnView(VmUchiwakeView vmMain)

@@ -11,30 +11,11 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataServices;
-using KCL001.Base;
-using SYMETEC_CLIENT_CUSTOM.CET;
-using SYMETEC_CLIENT_CUSTOM.SCR;
-using SYMETEC_CLIENT_CUSTOM.SST;
-using SYMETEC_CLIENT_CUSTOM.USR;
-using BRATEFEN.Extension;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Api;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Extension;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Security.Cryptography;
-using KCL001.ViewModel;
-using KCL001.Utils;
-using SYMETEC_COMMON_LIB.UserDataType;
-using SYMETEC_COMMON_LIB.Predicate;
-using K_ESCOMPASS_CLIENT_USER.AdditionalView;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.Predicate;
-using SYMETEC_CLIENT_CUSTOM.CalicTextBox;
-using K_ESCOMPASS_CLIENT.Control.Button;
-using SYMETEC_CLIENT_CUSTOM.SCR.UTILITY;
 
 #endregion
 

@@ -11,36 +11,13 @@ using System.Data;
 using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Windows.Forms;
-using BRATEFEN.PopUpWindowInfo;
-using K_ESCOMPASS_CLIENT_CUSTOM.PopUpWindowInfo;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.Extensions;
 using System.Windows.Input;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_MitsumoriDataControl
     {
-        /// <summary>
-        /// 見積データiViewModel
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 内訳View
-        /// </summary>
-        public ObservableCollection<VmUchiwakeView> UchiwakeView { get; set; }
-
-        /// <summary>
-        /// 内訳データ
-        /// </summary>
-        public VmUchiwakeCalc UchiwakeData
-        {
-            get
-            {
-                return this.ViewModel.UchiwakeData;
-            }
-        }
 
         /// <summary>
         /// データ行を指定した状態で適用行をすべて再構築

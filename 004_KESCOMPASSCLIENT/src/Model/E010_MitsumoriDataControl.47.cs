@@ -2,14 +2,8 @@ using System;
 using System.Linq;
 using System.Windows;
 
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ModelData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.View.Main;
-using K_ESCOMPASS_CLIENT.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT.Model.Master;
-using SYMETEC_COMMON_LIB.Common;
 
 //////////////////////////////////////////////////
 //  データコントロール

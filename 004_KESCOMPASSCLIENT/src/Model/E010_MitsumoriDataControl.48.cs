@@ -1,38 +1,18 @@
 using System.Windows;
 using System.Windows.Interactivity;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using SYMETEC_CLIENT_CUSTOM.SpreadEventBehavior;
-using SYMETEC_CLIENT_CUSTOM.SpreadEventBehavior.Base;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using SYMETEC_CLIENT_CUSTOM.CellControl;
-using SYMETEC_CLIENT_CUSTOM.Common.LibAdapter;
-using SYMETEC_CLIENT_CUSTOM.SpreadEventBehavior.EditObserver.Impl;
 using K_ESCOMPASS_CLIENT.View;
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT.Common.Adapter;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.Enum;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JKNDataType;
-using GrapeCity.Win.Input;
-using GrapeCity.Spreads.Base.Data;
-using GrapeCity.Spreads.Data;
-using SYMETEC_CLIENT_CUSTOM.Common.Util.MessageUtil;
-using SYMETEC_CLIENT_CUSTOM.Validation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_CLIENT_CUSTOM.Common.Util;
 using Infragistics.Windows.Ribbon;
-using Infragistics.Windows.Editors;
-using SYMETEC_CLIENT_CUSTOM.SpreadEventBehavior.Base.DataObject;
-using K_ESCOMPASS_CLIENT.Common.Util;
 
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
 using ColumnInfo = K_ESCOMPASS_COMMON_LIB.DataObject.JKNDataType.ColumnInfo;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MeisaiDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.JKNDataType.RestApiAccessModel.MitsumoriSyousai;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

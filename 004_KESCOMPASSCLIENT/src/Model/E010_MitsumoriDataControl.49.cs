@@ -1,5 +1,4 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.InfragisticsEntity;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Data;
 using K_ESCOMPASS_COMMON_LIB.DataObject;

@@ -1,8 +1,5 @@
-using K_ESCOMPASS_CLIENT.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Models;
-using SYMETEC_COMMON_LIB.Authentication;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Utility;
@@ -11,9 +8,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Structure.Const;
-using K_ESCOMPASS_COMMON_LIB.ConstVariable;
-using K_ESCOMPASS_CLIENT_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -29,11 +23,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public VmMitsumoriInput ViewModel { get; set; }
         public ObservableCollection<VmMeisaiView> MeisaiView { get; set; }
-
-        /// <summary>
-        /// データコントロールのリスの参照
-        /// </summary>
-        public VmMeisaiCalc MeisaiData { get { return this.ViewModel.MeisaiData; } }
         #endregion
 
         #region getMeisaiKihonList

@@ -1,7 +1,4 @@
-using GeminiBH_ClientBusinessLayer.Business;
-using GeminiBH_CommonLib.Utility;
 using Infragistics.Calculations.Engine;
-using K_BH_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -10,7 +7,6 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using System;
 using System.Text.RegularExpressions;
 using System.Windows;
-using GeminiBH_CommonLib.EventArgs;
 using System.ComponentModel;
 using SYMETEC_COMMON_LIB.Utility;
 

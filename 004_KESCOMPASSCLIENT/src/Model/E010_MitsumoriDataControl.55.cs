@@ -1,17 +1,12 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Menus;
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_CLIENT.Window;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using SYMETEC_CLIENT_CUSTOM.Base;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -31,28 +26,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 見積画面
         /// </summary>
         public View.E010_MitsumoriPanel Panel { get; set; }
-
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// ViewModel 内訳及び明細部分
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 内訳データ区分
-        /// </summary>
-        public DATA_KBN DataKbn { get; set; }
-
-        /// <summary>
-        /// 内訳ビュー一覧
-        /// </summary>
-        public VmUchiwakeCalc UchiwakeData { get { return DataKbn == DATA_KBN.UCHIWAKE ? (VmUchiwakeCalc)ViewModel.TypeData : null; } }
-
-        /// <summary>
-        /// 明細データ一覧
-        /// </summary>
-        public VmMeisaiCalc MeisaiData { get { return DataKbn == DATA_KBN.MEISAI ? (VmMeisaiCalc)ViewModel.TypeData : null; } }
 
         /// <summary>
         /// 明細計算エンジン

@@ -7,22 +7,13 @@ namespace K_ESCOMPASS_CLIENT.Model
     using GC_CLIENT_CUSTOM;
     using GrapeCity.Windows.SpreadGrid;
     using K_ESCOMPASS_CLIENT.Common;
-    using K_ESCOMPASS_CLIENT.Common.Custom;
-    using K_ESCOMPASS_CLIENT.Handler;
     using K_ESCOMPASS_CLIENT.View;
-    using K_ESCOMPASS_CLIENT_LIB.Control;
-    using K_ESCOMPASS_CLIENT_LIB.Information;
     using K_ESCOMPASS_COMMON_LIB.DataObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using BRATEFEN.Information;
     using SYMETEC_COMMON_LIB.DataObject;
     using SYMETEC_COMMON_LIB.Utility;
-    using Infragistics.Controls.Editors;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
-    using K_ESCOMPASS_CLIENT.Common.BaseClass;
-    using BRATEFEN.Controls;
-    using K_ESCOMPASS_CLIENT.Common.Collection;
     #endregion
 
     /// <summary>

@@ -1,9 +1,6 @@
 using K_ESCOMPASS_CLIENT.View;
-using InfCommonClass;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserData;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Value;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Constant;
 using System.Collections.Generic;
@@ -13,7 +10,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using Infragistics.Windows.Controls;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebServiceReturn;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 

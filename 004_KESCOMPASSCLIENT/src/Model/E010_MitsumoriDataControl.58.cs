@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SYMETEC_CLIENT_CUSTOM.Constant;
 using BRATEFEN.DataObject;
-using BRATEFEN.DataObject.MessageResource;
-using BRATEFEN.DataObject.MsgResource;
-using BRATEFEN.DataObject.UserDataType;
-using BRATEFEN.View.CommonView.SpreadHelper;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

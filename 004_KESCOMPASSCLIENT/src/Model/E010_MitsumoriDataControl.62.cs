@@ -1,54 +1,27 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Ribbon;
-using K_COLLECTION_COMMON_LIB.Constant;
 using K_COLLECTION_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.Extension;
-using K_ESCOMPASS_CLIENT.SpreadGridCellComponent.CellProperty;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BusinessObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ProgressObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SearchCriteria;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using BRATEFEN;
-using BRATEFEN.DataOperation;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Location;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.Service;
-using SYMETEC_COMMON_LIB.Util;
-using SYMETEC_KBL_LIB.OverrideToString;
-using SYMETEC_KBL_LIB.StringUtil;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using K_ESCOMPASS_CLIENT.RibbonControl;
-using K_ESCOMPASS_COMMON_LIB.Util.Conversion;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Client;
 using System.Windows.Documents;
 using System.Data;
 using SYMETEC_COMMON_LIB.DataObject;
-using BRATEFEN.Util;
 using Microsoft.VisualBasic;
-using SYMETEC_COMMON_LIB.Connection;
-using SYMETEC_COMMON_LIB.Label;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using SYMETEC_COMMON_LIB.DataObject.Dao;
 using System.Resources;
 using System.Windows.Controls;
 using System.Collections.Concurrent;
-using K_ESCOMPASS_CLIENT_LIB.Component;
 using System.Windows.Media.Animation;
-using K_ESCOMPASS_CLIENT.Dao;
-using K_ESCOMPASS_CLIENT_CUSTOM.ExcelExport;
-using K_ESCOMPASS_CLIENT_CUSTOM.Model.SpreadGridCustom;
 using Microsoft.Win32;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -61,17 +34,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         #region メンバー変数
-
-        /// <summary>
-        /// E010_MitsumoriPanelクラス
-        /// </summary>
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        /// <summary>
-        /// 見積データ初期化情報
-        /// ※Panel.MitsumoriInitDataと同様、見積IDが変更されると初期情報の見積IDも上書きされてしまう為念の為バックアップしておく
-        /// </summary>
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
 
         /// <summary>
         /// 物件初期情報
@@ -102,16 +64,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return LnqBukenSetei.First();
             }
         }
-        
-        /// <summary>
-        /// ビューモデル
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 見積計算
-        /// </summary>
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
 
         #endregion
         

@@ -5,15 +5,11 @@ using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT.Util.Attribute;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Media.Animation;
-using K_ESCOMPASS_COMMON_LIB.Util;
-using K_ESCOMPASS_COMMON_LIB.Database;
-using SymetecCommonDatabase;
 using System.Data.SqlClient;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 

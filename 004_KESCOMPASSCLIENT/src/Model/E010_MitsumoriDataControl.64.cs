@@ -4,23 +4,13 @@ using System.Linq;
 using System.Windows;
 
 using BRATEFEN.Common;
-using BRATEFEN.Service.ClientUtility;
-using BRATEFEN.Services.Window;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Services.MitsumoriInput;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.View;
-using SymetecSystem.Application.AppFrame.Window.Core;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_CLIENT_LIB.Services.SaimokuDecision;
-using K_ESCOMPASS_CLIENT_LIB.Common.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Client.Service;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.Model
@@ -31,33 +21,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         #region プロパティ
-
-        /// <summary>
-        /// 見積画面情報
-        /// </summary>
-        public E010_MitsumoriPanel Panel { get; set; }
-
-        /// <summary>
-        /// 見積初期化情報
-        /// </summary>
-        public WsMitsumoriInitializeInf MitsumoriInitData { get; set; }
-
-        /// <summary>
-        /// 部件初期化情報
-        /// </summary>
-        public WsBukenInitializeInf BukenInitData { get; set; }
-
-        /// <summary>
-        /// ビューデータを取得する
-        /// </summary>
-        public VmMitsumoriInput ViewModel { get; set; }
-
-        /// <summary>
-        /// 見積計算アクセサ
-        /// </summary>
-        public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
-
-        public VmMeisaiCalc MeisaiData { get { return MitsumoriCalc.MeisaiData; } }
 
         #endregion
 
@@ -408,27 +371,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             // example, 999 detail rows and 1000 tekiyo rows return true.
             int wsMeisaiTekiyoBoxCount = this.GetCountFast(ws.MeisaiTekiyoList);
             return wsMeisaiBoxCount >= 1000 || (wsMeisaiTekiyoBoxCount >= 1000);
-        }
-
-        /// <summary>
-        /// 画像明細の中で親明細が選択されているの明細対応する画像明細INFOを取る
-        /// </summary>
-        /// <param name="oyaMeisai">親明細</param>
-        /// <param name="minDispNo">選択された最小イメージ明細の表示番号</param>
-        /// <param name="maxDispNo">選択された最大イメージ明細の表示番号</param>
-        /// <returns></returns>
-        private IEnumerable<UdtIOMeisaiInf> getMeisaiInfListByDispNo_ForBigData(UdtIOMeisaiInf oyaMeisai, int minDispNo, int maxDispNo,IEnumerable<UdtIOMeisaiInf> udtInfEnum)
-        {
-            // The filter is deferred, so it is re-run on each enumeration. The caller passes a
-            // snapshot array so that later edits to MeisaiList do not change the result
-            // mid-iteration.
-            IEnumerable<UdtIOMeisaiInf> retVal = udtInfEnum.Where(A => A.UPDATE_CD != ClientConstant.CONST_UPDATE_CD_D
-                         && oyaMeisai.MEISAI_NO == A.OYA_MEISAI_NO
-                         && oyaMeisai.BUKEN_NO == A.BUKEN_NO
-                         && (A.DISP_NO >= minDispNo
-                              && A.DISP_NO <= maxDispNo));
-
-            return retVal;
         }
 
         /// <summary>

@@ -7,14 +7,9 @@ using System.Windows;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.WcfCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using BRATEFEN.WcfCommon;
-using BRATEFEN.ApiProxy;
-using BRATEFEN.Common.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ForEigyoRf;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -5,21 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Asynchronous;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Attribute;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataManual;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataEdit;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Service;
-using BRATEFEN.Service.Spread;
 using CL_Functions = SYMETEC_COMMON_LIB.Utility.CommonValidateUtility;
 using SP = BRATEFEN.Service.Spread;
-using BRATEFEN.Service.ImportExport.Excel.ColInf;
-using SYMETEC_COMMON_LIB.DataObject.Attribute;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataBase;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Utility;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

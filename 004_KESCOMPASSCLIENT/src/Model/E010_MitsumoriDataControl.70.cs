@@ -1,19 +1,13 @@
-using BRATEFEN.Define;
 using SYMETEC_COMMON_LIB.Constant;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using BRATEFEN.Utility;
-using SYMETEC_CLIENT_CUSTOM.Dialogs;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT.Common.Define;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT_USER.Common.Utility;
 using System.Net.Http;
 using System.Windows;
 

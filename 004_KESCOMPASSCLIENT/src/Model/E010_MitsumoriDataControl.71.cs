@@ -1,6 +1,3 @@
-using K_ESCOMPASS_CLIENT_LIB.ControlUtilStack;
-using K_ESCOMPASS_CLIENT_LIB.CustomControlStack;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CommonType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Collections.Generic;
@@ -8,13 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Data;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Service.Misc;
-using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.UserViewType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.KeyDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Table;
-using SymetecSystem.Application.Const;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -7,26 +7,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadSheet.Data;
 using K_ESCOMPASS_CLIENT.View;
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Framework.ExcelAdapter;
 using SymetecSystem.Framework.Windows.Controls;
-using K_ESCOMPASS_COMMON.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DbAccess;
-using K_ESCOMPASS_CLIENT.View.E014_InsatsuHakkoDialog.DataObject;
-using SymetecSystem.Framework.Core;
 using K_ESCOMPASS_CLIENT.Model;
-using SymetecSystem.Framework.Utilities;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.Common;
-using GrapeCity.Windows.SpreadSheet.Data.Excel;
 using System.Data.SqlClient;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -5,15 +5,11 @@ using System.Linq.Expressions;
 
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.CommonDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_KBL_LIB;
 using BRATEFEN;
-using BRATEFEN.ExceptionHandle;
 using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.Methods;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataExtractIoFormat;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 

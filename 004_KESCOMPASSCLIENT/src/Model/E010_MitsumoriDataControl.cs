@@ -48,10 +48,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         private const long NoNullKey = long.MinValue + 1;
 
-
-        public delegate void ChangeKaragyoHandler();
-        public delegate void ChangeValueHandler(string p, string v, bool resetValue);
-
         /// <summary>反映処理が終わった時のイベントの登録先</summary>
         private ChangeKaragyoHandler karagyoChangedHandler;
 

@@ -6,8 +6,6 @@ using System.Windows;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Extension;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

@@ -2,23 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Collections.Generic;
-using SYMETEC_COMMON_LIB.Business;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.DataObject.DataClass;
-using BRATEFEN.Business.ComClass;
-using SYMETEC_KBL_LIB.Utility;
-using BRATEFEN.Utility.ComFunction;
-using BRATEFEN.Utility.Validation;
-using BRATEFEN.Dialog.SymetecMessageBox;
-using BRATEFEN.Dialog.Setting;
-using BRATEFEN.Dialog.Selector.BukkenSelector;
-using SYMETEC_KBL_LIB.DialogOwner;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Business.ComClass;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,32 +1,17 @@
 using System.Linq;
-using K_ESCOMPASS_CLIENT_LIB.Config;
-using K_ESCOMPASS_CLIENT.OperationConstant.E010;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.UserControl;
 using Prop = K_ESCOMPASS_CLIENT.Properties;
 using MsgBox = K_ESCOMPASS_CLIENT_LIB.Common.CommonMsgBox;
 using BsProcess = K_ESCOMPASS_CLIENT_LIB.Process.BatchSaveProcess;
 using UComm = K_ESCOMPASS_CLIENT_LIB.Common.UpdateLockCommon;
 using ClassCommon = K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT.View;
-using Infragistics.Controls.Grids;
-using SymetecSystem.Framework.Common.Util;
 using System.Windows;
-using Infragistics.Windows.Editors;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_UTILITY.Utility;
 using Infragistics.Windows.Controls;
-using ExcelCreator.Xlsx;
-using ExcelCreator;
-using K_ESCOMPASS_CLIENT_LIB.Process;
-using MsFlexGridData;
-using BRATEFEN.Class.COM;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using K_ESCOMPASS_CLIENT_LIB.Common.CommonConvert;
-using K_ESCOMPASS_CLIENT_LIB.Common.KaryoKeisan;
+using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 
 
 namespace K_ESCOMPASS_CLIENT.Model

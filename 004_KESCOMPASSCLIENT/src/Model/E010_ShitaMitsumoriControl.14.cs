@@ -2,14 +2,9 @@ namespace K_ESCOMPASS_CLIENT.Model {
     using GC_CLIENT_CUSTOM;
     using GrapeCity.Windows.SpreadGrid;
     using K_ESCOMPASS_CLIENT.View;
-    using K_ESCOMPASS_COMMON_LIB.Clients;
-    using K_ESCOMPASS_COMMON_LIB.Criteria;
-    using K_ESCOMPASS_COMMON_LIB.DataObject.Collection;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using K_ESCOMPASS_COMMON_LIB.Enums;
     using K_ESCOMPASS_CLIENT.Properties;
-    using K_ESCOMPASS_COMMON_LIB.Logic.LogicV3;
     using SYMETEC_COMMON_LIB.Utility;
     using System;
     using System.Collections.Generic;
@@ -17,7 +12,6 @@ namespace K_ESCOMPASS_CLIENT.Model {
     using System.Windows;
     using System.Windows.Media;
     using System.Windows.Threading;
-    using SYMETEC_COMMON_LIB.DataObject.Collections;
 
     public partial class E010_ShitaMitsumoriControl {
         /// <summary>

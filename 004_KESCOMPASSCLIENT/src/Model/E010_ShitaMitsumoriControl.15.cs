@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.AdvancedFeatures;
 using GrapeCity.Windows.SpreadGrid.Data;
 using System;
 using System.Linq;
@@ -7,19 +6,12 @@ using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Properties;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Ope;
-using SYMETEC_COMMON_LIB.DataObject.Ret;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using GrapeCity.Windows.SpreadGrid.InputMan;
-using GrapeCity.Data.SpreadJSIO;
 using System.Windows.Media;
 using System.Windows;
 using GC_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Manager;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ResponseDataObject;
 using System.Windows.Controls;
-using SYMETEC_COMMON_LIB.DataObject.Ope;
 using BRATEFEN;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -4,20 +4,14 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using Infragistics.Windows.DataPresenter;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataType;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_ShitaMitsumoriControl
     {
-        List<UdtIOMeisaiDetail> setKiboTankaCancel { get; set; }
-        List<UdtIOMeisaiDetail> setSateiTankaCancel { get; set; }
-        List<UdtIOMeisaiDetail> setSateiKakeRtCancel { get; set; }
 
         List<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> setKamokuKeihikomiTankaCancel { get; set; }
         List<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> setKamokuKiboTankaCancel { get; set; }

@@ -3,12 +3,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.DataNameConst;
-using K_ESCOMPASS_COMMON_LIB.DataObject.TableDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.OriginalEventArgs;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

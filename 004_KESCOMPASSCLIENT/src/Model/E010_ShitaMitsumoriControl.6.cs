@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BizDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using BRATEFEN.Util;
-using K_ESCOMPASS_CLIENT_CUSTOM.Main.Yoko.Ucl;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

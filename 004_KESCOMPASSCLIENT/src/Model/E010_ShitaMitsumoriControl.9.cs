@@ -9,7 +9,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.View;
-using SYMETEC_COMMON_LIB.UILogic.Tran;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,10 +1,6 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ConstantValue;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Logic;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Logic.Imp;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.DataObject.UtilityClass;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System;

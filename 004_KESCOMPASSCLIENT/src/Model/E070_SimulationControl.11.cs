@@ -1,17 +1,10 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
-using BRATEFEN.DataObject.UserDataType;
-using BRATEFEN.DataObject.ViewModel;
-using BRATEFEN.FormControl;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.FuncLib;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataContract;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.FuncLib.Customization;
-using K_ESCOMPASS_COMMON_LIB.FuncLib.Interface;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -242,28 +242,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             #endregion
         }
 
-        /// <summary>
-        /// 子見積を順にたどる
-        /// </summary>
-        /// <param name="tree"></param>
-        /// <returns></returns>
-        private IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> enumerateTree(IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> tree)
-        {
-            foreach (var st in tree)
-            {
-                yield return st;
-
-                var childTree = st.Children;
-                // Leaf nodes may have a null Children collection; skipping here keeps the
-                // recursion from enumerating null.
-                if (childTree == null)
-                    continue;
-
-                foreach (var childSt in enumerateTree(childTree))
-                    yield return childSt;
-            }
-        }
-
         public void SetAlternatingRow(E010_MitsumoriCommon.SIMILATION_FUNC simFunc)
         {
             switch (simFunc)

@@ -1,4 +1,3 @@
-using K_ESCOMPASS_CLIENT.Smoothie;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -11,7 +10,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
-using BRATEFEN.View;
 
 namespace K_ESCOMPASS_CLIENT.Model {
 

@@ -1,25 +1,8 @@
-using ESCOMPASS_CLIENT.Common;
-using GetCommonCmb;
-using BRATEFEN.ClientModel.Interface;
 using BRATEFEN.Common;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.DataObject.DataBaseAccess.Interface;
-using SYMETEC_COMMON_LIB.DataObject.DataBaseAccess.View;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_KBL_LIB.DataObject.WebService;
-using K_BH_COMMON_LIB.Common.ESCO;
-using K_COLLECTION_COMMON_LIB.DataObject.WebService.E070;
-using K_ESCOMPASS_CLIENT.ClientModel.Common;
-using K_ESCOMPASS_CLIENT.ClientProcess;
-using K_ESCOMPASS_CLIENT_LIB.ClientModel.Callback;
-using K_ESCOMPASS_CLIENT_LIB.ClientModel.Interface;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Request;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.RetResponse;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.Temporary;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -411,69 +394,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             // The JBP log is written on both paths once the simulation has completed.
             outputJbpLog.SaveJbpLog(Win, false, true);
 
-
-            return true;
-        }
-
-        /// <summary>
-        /// グループシミュレーション実行後見積データ再描画
-        /// </summary>
-        /// <param name="isExecute"></param>
-        /// <returns></returns>
-        public async Task<bool> execGroupSimulation(bool isExecute)
-        {
-
-            // A failed or cancelled check still writes a JBP log before returning false.
-            if (CheckInput(isExecute) == false)
-            {
-                OutputJbpLog outputJbpLog = new OutputJbpLog();
-                outputJbpLog.SaveJbpLog(Win, false, false);
-
-                return false;
-            }
-
-            if (isExecute)
-            {
-                //IO処理
-                if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.INPUT)
-                {
-                    Logger.StartES0022LogWrite(Win, E010_MitsumoriCommon.BEFORE_AFTER.BEFORE);
-                    // The before/after usage logs enclose the awaited write. Its bool result is
-                    // not checked, so a failed write still falls through to the reset below.
-                    await writeGroupSimulation(isExecute);
-                    Logger.EndES0022LogWrite(Win, E010_MitsumoriCommon.BEFORE_AFTER.AFTER);
-
-                    //見積参照一覧をリロードする
-                    Win.browseControl.RenewBrowse();
-                }
-                else
-                {
-                    // 明細見積はリロードしないので、登録ボタンを押せないようにする
-                    Logger.StartES0022LogWrite(Win, E010_MitsumoriCommon.BEFORE_AFTER.BEFORE);
-                    await writeGroupSimulation(isExecute);
-                    Logger.EndES0022LogWrite(Win, E010_MitsumoriCommon.BEFORE_AFTER.AFTER);
-                }
-            }
-            else
-            {
-                //IO処理なし
-                //先にwriteGroupSimulationを経由しないとレスポンスを先に返してしまう
-                OutputJbpLog outputJbpLog = new OutputJbpLog();
-                // Without execution, the log is written first so that the write below does not
-                // return its response ahead of it.
-                _ = outputJbpLog.SaveJbpLog(Win);
-                await writeGroupSimulation(isExecute);
-            }
-
-            // After either path the process is suspended, the status bar is reset, the panel
-            // returns to initial mode and the command buttons are disabled.
-            E010_MitsumoriCommon.SuspensionOfProcess(Win);
-
-            StatusBarControl.StatusBarAllReset(Win.DBPanel.sbControl.StatusBar_JoupTyouseiList.Status_Bar);
-
-            Win.DBPanel.InitMode();
-
-            setCommandButtonEnabled(Win, false);
 
             return true;
         }

@@ -1,5 +1,3 @@
-using E010_MitsumoriCommon;
-using K_ESCOMPASS_COMMON_LIB.LogicClass;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
@@ -8,7 +6,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Param;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 

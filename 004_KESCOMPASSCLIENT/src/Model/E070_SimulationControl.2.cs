@@ -1,30 +1,13 @@
 #region of using
 
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Widget.SpreadGrid.Interface;
-using K_COLLECTION_CLIENT_LIB.Util;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Access.C;
-using K_ESCOMPASS_CLIENT_LIB.Access.E;
-using K_ESCOMPASS_CLIENT_LIB.Operation;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Model;
-using BRATEFEN.Operation;
-using BRATEFEN.Util;
-using BRATEFEN.Widget.SpreadGrid.KEventArgs;
-using BRATEFEN.Widget.SpreadGrid.KMessageEx;
-using SYMETEC_COMMON_LIB.MessageFormat;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using SYMETEC_COMMON_LIB.Util;
-using SYMETEC_KBL_LIB.KCS_MessageBox;
 using Newtonsoft.Json;
-using RibbonControlsLibrary;
-using RibbonControlsLibrary.ContextualTab;
-using RibbonControlsLibrary.Palette;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -35,8 +18,6 @@ using C000 = K_COLLECTION_CLIENT_LIB.Access.C.StaticInterface;
 using I010 = K_BUKKEN_CLIENT.Window.I010_BukenIchiranWindow;
 using KPntStat = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtStat;
 using KPntStatType = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtStatType;
-using K_ESCOMPASS_CLIENT_LIB.Access.D;
-using SYMETEC_CLIENT_CUSTOM.MessageBoxEx.MessageEx;
 
 #endregion
 
@@ -51,8 +32,6 @@ namespace K_ESCOMPASS_CLIENT.Model
     partial class E070_SimulationControl
     {
         #region of Field
-
-        private ObservableCollection<VmGroupSimulationView> _GroupSimulationView; // シミュレーション(グループ)テーブルビュー
         /// <summary>
         /// Format string used when formatting numbers for the grid.
         /// </summary>

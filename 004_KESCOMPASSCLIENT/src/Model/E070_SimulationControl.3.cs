@@ -1,25 +1,14 @@
-using Infragistics.Controls.Editors;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using BRATEFEN;
-using BRATEFEN.Client;
-using BRATEFEN.Controls;
-using BRATEFEN.DataObject.MonitorObject;
-using BRATEFEN.DataObject.SendObject;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Client;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_KBL_LIB.SYMETEC;
-using SYMETEC_KBL_LIB.SYMETEC.Tools;
-using SYMETEC_KBL_LIB.Logic;
-using K_ESCOMPASS_CLIENT_USER.Function;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,7 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.SpreadExcelImporter;
 using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_ESCOMPASS_CLIENT.Model

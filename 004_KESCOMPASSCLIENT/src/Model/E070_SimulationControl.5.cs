@@ -1,14 +1,7 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Charts.Util;
-using K_ESCOMPASS_CLIENT.CustomComponents;
-using K_ESCOMPASS_CLIENT.Main.K_2_MAIN.View;
-using K_ESCOMPASS_CLIENT_LIB.LogicClass;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataModel;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Component.U46_CellInfo;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;

@@ -7,15 +7,12 @@ using System.Windows.Data;
 using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using K_ESCOMPASS_CLIENT.Memory;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Dialog;
-using E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,7 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

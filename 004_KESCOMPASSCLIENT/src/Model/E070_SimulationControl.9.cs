@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using K_ESCOMPASS_CLIENT.Dao;
-using K_ESCOMPASS_CLIENT.Mng;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using JalvoRia.ExcelCreator;
-using JalvoRia.ExcelCreator.Shared;
 using JalvoRia.ExcelCreator.Xlsx;
 
 namespace K_ESCOMPASS_CLIENT.Model

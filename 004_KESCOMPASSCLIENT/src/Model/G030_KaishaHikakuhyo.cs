@@ -18,10 +18,8 @@ using System.Drawing;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT.View;
 
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using JalvoRia.ExcelCreator;
-using JalvoRia.ExcelCreator.Common;
 using JalvoRia.ExcelCreator.Xlsx;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;

@@ -1,5 +1,3 @@
-using GC_CLIENT_CUSTOM.DataBind;
-using K_ESCOMPASS_COMMON_LIB.DataAccessLayer;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Utility;

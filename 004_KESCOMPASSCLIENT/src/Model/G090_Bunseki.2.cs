@@ -1,6 +1,3 @@
-using K_ESCOMPASS_COMMON_LIB.C05_SCREEN;
-using K_ESCOMPASS_CLIENT_USER.Dao;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,19 +7,9 @@ using JalvoRia.ExcelCreator.Xlsx;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.DataObject.IOType.IN;
-using K_ESCOMPASS_COMMON_LIB.DataObject.IOType.IO;
-using K_ESCOMPASS_CLIENT.Function;
-using SYMETEC_COMMON_LIB.DataObject.ReportType;
-using K_ESCOMPASS_COMMON_LIB.Shared;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ReportType;
-using BRATEFEN.Constants;
 using SYMETEC_COMMON_LIB;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Cache;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ExcelConfig;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Report;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 

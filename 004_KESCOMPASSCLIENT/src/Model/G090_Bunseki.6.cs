@@ -4,11 +4,9 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.BuiltInCellTypes;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Modelbase;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 

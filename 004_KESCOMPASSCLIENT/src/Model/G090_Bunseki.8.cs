@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.Base;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using BRATEFEN.Common;

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using SymetecSystem.Framework.Common.Utility;
-using SymetecSystem.Framework.Exceptions;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using BRATEFEN.Utility;
-using BRATEFEN.Service;
-using SymetecSystem.Framework.Application.Utility;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

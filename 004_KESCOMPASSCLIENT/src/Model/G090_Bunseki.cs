@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using JalvoRia.ExcelCreator.Xlsx;
-using BRATEFEN.Web;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -13,7 +12,6 @@ using System.Reflection;
 using System.Linq.Expressions;
 using System.Collections.Concurrent;
 using System;
-using BRATEFEN.Init;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Collections;
@@ -183,17 +181,6 @@ namespace K_ESCOMPASS_CLIENT.Model {
 		}
 
 		/// <summary>
-		/// 諸経費、期待利回り（想定賃料）と乖離率（想定賃料）を取得
-		/// </summary>
-		/// <param name="param">情報</param>
-		/// <returns>パイプ処理受信値</returns>
-		public async static Task<UdtTotalShokeihiAndRT> readTotalShokeihiAndRT(UdtBunsekiParam param) {
-			var client = new ComClient();
-			var ret = await client.requestAsync<UdtBunsekiParam, UdtTotalShokeihiAndRT>(Method.ESCST9050, param);
-			return ret;
-		}
-
-		/// <summary>
 		/// 物件用途選択によって一意に決められた世代管理名を求める為パイプ処理を行います。
 		/// </summary>
 		/// <param name="bukenInfo">物件情報</param>
@@ -326,19 +313,6 @@ namespace K_ESCOMPASS_CLIENT.Model {
 					KbnName = e.ToString()
 				};
 			}
-		}
-
-		/// <summary>
-		/// 物件比較表ページサブジェクト取得
-		/// </summary>
-		/// <param name="param">物件比較表で選択した条件</param>
-		/// <returns>比較表サブジェクト情報</returns>
-		public async static Task<UdtIOBunsekiSubject> getBunsekiSubject(UdtBunsekiHikakuKG param) {
-			var client = new ComClient();
-			var ret = await client.requestAsync<UdtBunsekiHikakuKG, UdtIOBunsekiSubject>(
-					Method.BUKENHIKAKU_SUBJECT_SELECT, param
-			);
-			return ret;
 		}
 
 		/// <summary>

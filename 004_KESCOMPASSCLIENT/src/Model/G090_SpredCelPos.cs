@@ -1,4 +1,3 @@
-using KCL.win;
 using U = KCL.DB;
 using System.Windows;
 using System.Windows.Controls;

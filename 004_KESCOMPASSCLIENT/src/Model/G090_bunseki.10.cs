@@ -3,20 +3,14 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
-using Infragistics.Collections;
-using Infragistics.Controls.Grids;
-using Infragistics.Controls.Menus;
 using Infragistics.Windows.Ribbon;
 using System.Windows.Media.Effects;
-using SymetecSystem.Application.Windows.Forms;
 using BRATEFEN;
 
 using System.Windows.Interop;
 using Microsoft.VisualBasic;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_DATA_W;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -4,30 +4,12 @@ using System.IO;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_USER;
-using K_ESCOMPASS_COMMON_LIB.Consts;
-using K_ESCOMPASS_CLIENT_CUSTOM.Custom;
-using ExcelCreator.Core.WorkSheet;
-using ExcelCreator.Xlsx.Creator;
-using ExcelCreator.Xlsx.Common;
-using ExcelCreator.Core.Common.Enum;
-using K_ESCOMPASS_COMMON_LIB.Recorder;
-using ExcelCreator.Core.Document;
-using ExcelCreator.Core.WorkSheet.CellObjects;
-using ExcelCreator.Core.Drawing.Charts;
-using ExcelCreator.Core.Common.InternalData;
 using System.Windows;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.MsAccessDto;
 using System.Collections;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using ExcelCreator.Advanced.Drawing;
-using BRATEFEN.UnmanageResource;
 using System.Windows.Controls;
-using ExcelCreator.Common.InternalData;
-using K_ESCOMPASS_COMMON_LIB.DataObject.WebService.AccessViewModel;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

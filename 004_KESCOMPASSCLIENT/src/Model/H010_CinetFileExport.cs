@@ -6,7 +6,6 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.Win32;

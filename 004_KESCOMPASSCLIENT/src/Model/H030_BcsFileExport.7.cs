@@ -1,11 +1,6 @@
-using K_ESCOMPASS_CLIENT.KUserControls;
-using K_ESCOMPASS_CLIENT.Stream.Base;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT.Model.ModelResources;
-using K_ESCOMPASS_COMMON_LIB.Resources;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,22 +1,14 @@
-using K_ESCOMPASS_CLIENT.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Result;
-using SYMETEC_COMMON_LIB.Extension;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.IO;
-using K_ESCOMPASS_CLIENT_LIB.InterFace;
-using SYMETEC_COMMON_LIB.Util;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using System.Linq;
-using K_ESCOMPASS_COMMON_LIB.Module.ReductionCalc.Core;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -8,17 +8,9 @@ using System.Windows;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
-using BRATEFEN.Constant;
-using BRATEFEN.View;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataAccess;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
-using Galmetra;
-using Galmetra.Models;
 using EXCEP = K_ESCOMPASS_COMMON_LIB.Utility.DefEscompsCommon.EXCEP;
-using K_ESCOMPASS_CLIENT_LIB.DataAccess;
 using HCM = K_ESCOMPASS_COMMON_LIB.Constant.HULC_CALL_MODE;
 using HXM = K_ESCOMPASS_CLIENT_LIB.Constant.HUDT_EXCEL_MODE;
 using DU = K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjExcelCreate;
@@ -27,10 +19,6 @@ using DUI = K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsDateishoKikyonJgKihon
 using SMI = K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumorishoInf;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.View;
-using BRATEFEN.BaseView.Interface;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using DSI = K_ESCOMPASS_COMMON_LIB.Utility.DefEnterpriseCommon.ShohinCategory;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using LFN = K_ESCOMPASS_CLIENT_LIB.Constant.LogFileName;
@@ -40,17 +28,10 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using BHGC = K_BH_COMMON_LIB.Constant.BHConst.KIHON_CLIENT.KIHON_CLASS;
 using DYB = K_ESCOMPASS_COMMON_LIB.Utility.DefYokyubijigyouIF;
 using DKC = K_ESCOMPASS_COMMON_LIB.Utility.DefKoujiCost;
-using ExcelCreator_Entity.Enum;
 using Newtonsoft.Json;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_KBL_LIB.TagGroup;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using HAC = K_BH_COMMON_LIB.Constant.BHConst.Client;
-using K_ESCOMPASS_COMMON_LIB.MappingBase.BaseDataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Constant.ExcelTagGroup.common;
-using K_ESCOMPASS_COMMON_LIB.Constant.DBDataName;
-using ExcelCreator_Entity;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -1,10 +1,7 @@
 using JalvoRia.ExcelCreator.Xlsx;
-using K_ESCOMPASS_CLIENT.CmnWindow.ViewModel;
-using K_ESCOMPASS_CLIENT_CUSTOM.Constant.Client_Custom;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Constant.Common;
 using DObject = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;

@@ -2,29 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 // Client
-using K_ESCOMPASS_CLIENT.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 // Common
 using static BRATEFEN.Utility.ExcelUtility;
-using K_ESCOMPASS_CLIENT_CUSTOM.Model;
 using System.Linq;
-using static K_ESCOMPASS_CLIENT_LIB.Utility.WSUtility; // K-ESCOMPASS
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using K_ESCOMPASS_CLIENT_LIB.Model;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Compass;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using System.Data.Common;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using static K_ESCOMPASS_CLIENT_LIB.Utility.LogUtility;
-using static K_ESCOMPASS_CLIENT_LIB.Utility.TemplateUtility;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 
 using Infragistics.Windows.Controls;
 

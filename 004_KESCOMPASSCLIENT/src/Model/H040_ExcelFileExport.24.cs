@@ -1,17 +1,10 @@
 using JalvoRia.ExcelCreator.Xlsx;
-using K_COLLECTION_COMMON_LIB.Common;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using K_ESCOMPASS_COMMON_LIB.CommonObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.Tsunagariyaku;
 using BRATEFEN.Common;
-using BRATEFEN.IF;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Kbl;
 using System;
 using System.Drawing;
 

@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Business;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -7,39 +6,13 @@ using System.Windows.Media;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO.Compression;
-using K_ESCOMPASS_CLIENT_LIB.Catalog.BusinessImpl;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataInterface.CodeMasterAccess;
-using K_ESCOMPASS_CLIENT_LIB.DataInterface.MitsumoriAccess;
-using K_ESCOMPASS_CLIENT_LIB.DataInterface.NingenbetsuKingakuAccess;
-using K_ESCOMPASS_CLIENT_LIB.DataInterface.StringResourcesAccess;
-using K_ESCOMPASS_CLIENT_LIB.DataInterface.UpdateAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Extension;
-using K_ESCOMPASS_CLIENT_LIB.HttpRequest;
-using K_ESCOMPASS_CLIENT_LIB.MessageBoxDialog;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.BukkenAttribute.MitsumoriHyoshiSort;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.BukkenAttribute.OutputMitsumoriMaintenanceBusiness;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.ChangeMonitoring;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.DataFileWriteProcess;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.DataFileWriteProcess.CommonUtil;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.DataFileWriteProcess.CommonUtil.HyoTorikomiPatternCommon;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.DataFileWriteProcess.CommonUtil.Utilites;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.DataLoadProcess.DataLoadBusiness;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.OutputTemplate;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.ProcessComponents.VoyagerReport.MitsumoriHyoshiFormat;
-using SYMETEC_COMMON_LIB.CommonUtil;
 
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.KeiHikaku;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Base;
-using K_ESCOMPASS_CLIENT_LIB.UI_Base;
-using K_ESCOMPASS_CLIENT_CUSTOM.ProcessComponents.DataFileWriteProcess.CommonUtil.Utilites;
 using SYMETEC_COMMON_LIB.Utility;
-using K_BH.Common.Util.NameStr;
 using K_ESCOMPASS_CLIENT.Model;
 
 namespace K_ESCOMPASS_CLIENT.Model

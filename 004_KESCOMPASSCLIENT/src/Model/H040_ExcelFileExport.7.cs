@@ -8,12 +8,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_CUSTOM.Logic;
-using K_ESCOMPASS_CLIENT_CUSTOM.Logic.Common.ExcelFileExport.Env;
-using GrapeCity.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.ExceptionHandling;
 
-using K_ESCOMPASS_CLIENT_CUSTOM.Logic.Common.ExcelFileExport;
 using K_ESCOMPASS_CLIENT.Properties;
 
 namespace K_ESCOMPASS_CLIENT.Model

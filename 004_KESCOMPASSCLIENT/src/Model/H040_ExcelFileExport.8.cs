@@ -7,9 +7,6 @@ using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Markup;
-using ExcelCreator;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.BaseClass;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -1,16 +1,6 @@
-using K_ESCOMPASS_CLIENT.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Const;
-using K_ESCOMPASS_COMMON_LIB.Const.DbConst;
-using K_ESCOMPASS_COMMON_LIB.Const.ModeConst;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.Constans;
-using BRATEFEN.Const.DbConst;
-using BRATEFEN.Model;
-using SYMETEC_COMMON_LIB.Const;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

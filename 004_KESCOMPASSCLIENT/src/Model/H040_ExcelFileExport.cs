@@ -2,44 +2,23 @@ using System.Web;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Collections;
-using System.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using System.Data.Linq;
 using System.ComponentModel;
-using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.Prism.Events;
-using BRATEFEN.ClientService;
-using BRATEFEN.ClientData;
-using SYMETEC_CLIENT_CUSTOM.ClientControl;
-using SYMETEC_CLIENT_CUSTOM.View;
-using SYMETEC_CLIENT_CUSTOM.Helper;
-using GC_CLIENT_CUSTOM.Helper;
-using K_ESCOMPASS_CLIENT_LIB.ClientService;
-using K_ESCOMPASS_CLIENT_LIB.ClientData;
-using K_ESCOMPASS_CLIENT.Helper;
 using K_ESCOMPASS_CLIENT.View;
 
-using K_ESCOMPASS_COMMON_LIB.WsInterface;
-using ExcelCreator;
-using ExcelCreator.Commons;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Net.Http;
-using BRATEFEN.Service;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json.Linq;
 using IENUM = System.Collections.Generic.IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtDatateikyoMeisaiDetailRet>;
-using SYMETEC_COMMON_LIB.BsComponents;
-using K_ESCOMPASS_COMMON_LIB.BL;
 
 
 namespace K_ESCOMPASS_CLIENT.Model

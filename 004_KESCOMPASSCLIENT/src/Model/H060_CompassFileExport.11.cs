@@ -1,6 +1,5 @@
 using System.IO;
 using System.Text;
-using K_ESCOMPASS_COMMON_LIB.ConstClass;
 using SYMETEC_COMMON_LIB.Utility;
 using static K_ESCOMPASS_CLIENT.Model.H000_FileExportCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

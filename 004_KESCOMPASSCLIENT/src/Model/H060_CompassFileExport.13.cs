@@ -1,11 +1,4 @@
-using GrapeCity.Windows.SpreadGrid.Excel;
-using K_ESCOMPASS_CLIENT_LIB.ClientLIB;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.Message;
-using K_ESCOMPASS_COMMON_LIB.Utilitys;
-using SYMETEC_COMMON_LIB.ClientLIB;
-using SYMETEC_COMMON_LIB.Utilitys;
 using System;
 using System.Drawing;
 using System.Text;

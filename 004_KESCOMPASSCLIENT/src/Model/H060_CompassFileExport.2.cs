@@ -6,12 +6,9 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Common_Lib;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using BRATEFEN.Utility;
 using System.Windows.Media.Animation;
 using System.Collections;
-using SYMETEC_COMMON_LIB.Common_Lib;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

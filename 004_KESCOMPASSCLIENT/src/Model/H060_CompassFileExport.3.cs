@@ -9,15 +9,12 @@ using Microsoft.Win32;
 
 using SYMETEC_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_COMMON_LIB.UserInf;
-using K_ESCOMPASS_COMMON_LIB.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
-using K_ESCOMPASS_CLIENT.Util;
 using K_ESCOMPASS_CLIENT.Resource;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -31,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// <summary>
     /// COMPASS ファイル出力
     /// </summary>
-    public class H060_CompassFileExport : H000_FileExportBase
+    public partial class H060_CompassFileExport : H000_FileExportBase
     {
 
         #region CreateOutPutFile

@@ -1,18 +1,7 @@
-using GrapeCity.Spreadsheet.ExcelImport;
-using K_ESCOMPASS_CLIENT.MasterMaintenance.M030.Model;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Model.Entity;
-using SymetecSystem.Application.AttributeExtentions;
-using SymetecSystem.Application.Windows.Controls;
 using SymetecSystem.Framework.Windows.Controls;
-using SymetecSystem.Framework.Windows.Controls.SpreadGridView;
 using BRATEFEN.Common;
-using BRATEFEN.Function;
 using BRATEFEN.Utility;
-using BRATEFEN.ViewModel;
-using SYMETEC_COMMON_LIB.Const;
-using SymetecSystem.Application.Windows.Views;
-using BRATEFEN.Model.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,17 +13,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 	/// </summary>
 	public partial class H060_CompassFileExport : H000_FileExportBase
 	{
-		/// <summary>
-		/// 親内訳Noごとの内訳削除コメントの数。
-		/// key: 親内訳No
-		/// value: 削除コメントの数
-		/// </summary>
-		private Dictionary<long?, int> countUchiwakeHaijoCommentPDic;
-
-		/// <summary>
-		/// 生成した明細摘要の数。
-		/// </summary>
-		private int countMeisaiTekiyoAdded { get; set; }
 
 		/// <summary>
 		/// 内訳摘要削除コメントを削除、減らした明細摘要の数を調整を行います。
@@ -93,15 +71,5 @@ namespace K_ESCOMPASS_CLIENT.Model
 					return false;
 			}
 		}
-
-		/// <summary>
-		/// 削除コメントを読み込んだ内訳の区分とNo
-		/// </summary>
-		private HashSet<KeyValuePair<KAISO_KBN, long?>> HaijoCommnetPUchiwakeRec { get; set; }
-
-		/// <summary>
-		/// 削除コメントを読み込んだ明細の区分とNo
-		/// </summary>
-		private HashSet<KeyValuePair<KAISO_KBN, long?>> HaijoCommnetPMeisaiRec { get; set; }
 	}
 }

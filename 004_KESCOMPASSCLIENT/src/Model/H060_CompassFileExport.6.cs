@@ -3,22 +3,14 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
-using K_ESCOMPASS_CLIENT.ConstantVariable;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.SearchCondition;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Const;
-using SYMETEC_COMMON_LIB.Const;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    public class H060_CompassFileExport : H000_FileExportBase
+    public partial class H060_CompassFileExport : H000_FileExportBase
     {
-        /// <summary>
-        /// 備考の最大文字数
-        /// </summary>
-        private const int BYTE_BIKO = 20;
 
         /// <summary>
         /// 訳内容取得データセット

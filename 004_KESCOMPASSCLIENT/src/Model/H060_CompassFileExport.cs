@@ -1,4 +1,3 @@
-using K_ESCOMPASS_CLIENT_LIB.Controller;
 using BRATEFEN.DataObject;
 
 using System.Collections.Generic;
@@ -8,17 +7,10 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Controller;
 using Newtonsoft.Json;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using GrapeCity.Windows.SpreadGrid;
 
-using SYMETEC_COMMON_LIB.Xceed;
-using K_ESCOMPASS_CLIENT.Util;
-using K_ESCOMPASS_CLIENT.Model.User;
-using SYMETEC_COMMON_LIB.CheckSyoruiHash;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // enumerated.
                 XlsxCreator ukexcel = new XlsxCreator();
 
-                DirectoryInfo ukexceltmp = KYOEI_COMMON_LIB.Utility.FileUtility.CreateTempDirectory();
+                DirectoryInfo ukexceltmp = SYMETEC_COMMON_LIB.Utility.FileUtility.CreateTempDirectory();
                 // The template is resolved against the executable's folder, not the current
                 // directory. This keeps the path stable no matter where the program was started
                 // from.

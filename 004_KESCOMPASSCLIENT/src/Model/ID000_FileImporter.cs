@@ -1,11 +1,8 @@
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Assy;
-using K_ESCOMPASS_COMMON_LIB.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Function;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

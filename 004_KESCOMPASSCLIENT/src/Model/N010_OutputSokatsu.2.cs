@@ -1,7 +1,5 @@
 using JalvoRia.ExcelCreator.Xlsx;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Connection;
-using K_ESCOMPASS_CLIENT.Function;
 using K_ESCOMPASS_CLIENT.Resource;
 using System;
 using System.Collections.Generic;

@@ -5,21 +5,17 @@ using System.Linq;
 using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
 
-using K_ESCOMPASS_CLIENT.Common.DataAccess;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Values;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
 using BRATEFEN.Utility;
-using BRATEFEN.ExEntity;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.Const;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -20,7 +20,6 @@ using JalvoRia.ExcelCreator.Xlsx;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataModel;
 using Point = System.Drawing.Point;
 using CHECKBOX_TYPE = K_ESCOMPASS_CLIENT.View.X060_011_ExcelKakoShori.CHECKBOX_TYPE;
 

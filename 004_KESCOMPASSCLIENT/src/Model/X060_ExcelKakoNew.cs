@@ -10,7 +10,6 @@ using GrapeCity.Windows.SpreadGrid;
 using System.Drawing;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.View;
 using SYMETEC_COMMON_LIB.DataObject;

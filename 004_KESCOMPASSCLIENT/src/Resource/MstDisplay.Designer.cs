@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_CLIENT.Resource {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class MstDisplay {
+    internal partial class MstDisplay {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

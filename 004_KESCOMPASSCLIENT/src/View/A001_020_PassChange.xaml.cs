@@ -9,7 +9,6 @@ using Infragistics.Windows.Ribbon;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.DataObject.BizLogic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Utility;

@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
-using K_ESCOMPASS_CLIENT_USER.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,10 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Primitives;
-using GrapeCity.Windows.SpreadGrid.Rendering;
-using GrapeCity.Windows.SpreadGrid.Localization;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -18,13 +13,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Command;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.Control;
-using K_ESCOMPASS_COMMON_LIB.Common;
-using SYMETEC_COMMON_LIB.DataClient;
 using Infragistics.Windows.Ribbon.Events;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataExporter;
 using System.Threading;
-using K_ESCOMPASS_CLIENT.Data;
 using DataTable = System.Data.DataTable;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -34,25 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        private async Task<WsMeisaiData> getMeisaiDataAsync(WsMeisaiSelect wsSel)
-        {
-            Task<WsMeisaiData> getTask;
-
-            // A filled shared list is always used as is and the web service is skipped; wsSel only
-            // matters when the list is null.
-            if (E009_MitsumoriListPanel.KeepMeisaiDataListForSingleton == null)
-            {
-                getTask = getMeisaiDataFromWebAsync(wsSel);
-            }
-            else
-            {
-                getTask = Task.FromResult(E009_MitsumoriListPanel.KeepMeisaiDataListForSingleton); ;
-            }
-
-            var count = await getTask;
-
-            return count;
-        }
         private async Task<WsMeisaiData> getMeisaiDataFromWebAsync(WsMeisaiSelect wsSel)
         {
             //.NET4.5のAsync Await

@@ -13,12 +13,10 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using BRATEFEN.Common.Utility.Client;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.Common.Utility.Client;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

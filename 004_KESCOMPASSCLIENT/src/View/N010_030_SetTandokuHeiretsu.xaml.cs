@@ -1,5 +1,4 @@
 #region
-using BRATEFEN.Extension;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Command;
@@ -25,7 +24,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using static BRATEFEN.Utility.ServiceUtility;
 using static SYMETEC_COMMON_LIB.Utility.CommonUtility;
-using static SYMETEC_COMMON_LIB.Utility.InstanceUtility;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 #endregion

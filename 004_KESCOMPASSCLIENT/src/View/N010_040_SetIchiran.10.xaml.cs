@@ -1,18 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Interaction;
-using GrapeCity.Windows.SpreadGrid.VisualStyles.CellType;
-using InfoSoftGlobal;
 using IG_CLIENT_CUSTOM;
-using IG_CLIENT_CUSTOM.Info;
-using IG_CLIENT_CUSTOM.Utility.Spread;
-using K_COLLECTION_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.Resources;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.N010_SokatsuHyo.Control;
-using K_ESCOMPASS_CLIENT.N010_SokatsuHyo.Model;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Biz;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -26,30 +16,16 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ExcelCreator;
-using IG_CLIENT_CUSTOM.Utility;
-using Infragistics.Documents.Excel;
-using GrapeCity.Windows.SpreadGrid.Main;
-using SYMETEC_CLIENT_CUSTOM.Utility;
-using BRATEFEN.Biz;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.MultiModel;
 using System.Collections.ObjectModel;
 using DhtmlXCharts = InfoSoftGlobal.DhtmlXCharts;
 using DhtmlXChartsType = InfoSoftGlobal.DhtmlXChartsType;
 using System.Windows.Interop;
-using Infragistics.Documents.Excel.Serialization;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.Ribbon.Events;
 using System.Windows.Threading;
-using Infragistics.Windows.Editors.Events;
-using ExcelCreator.Export;
 using Microsoft.Win32;
-using ExcelCreator.Xlsx.Creator;
-using ExcelCreator.Shared;
-using K_ESCOMPASS_CLIENT.N060_KumitateninKumiawaseDaichoListHyo.View;
 using Infragistics.Windows.Controls.Events;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -239,24 +215,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // The response is read only on SUCCESS; every other status shows the error and returns
             // null, which callers must check.
             return ServiceUtility.GetResponseObject<UdtBukenInf>(response);
-        }
-
-        /// <summary>
-        /// 物件情報更新
-        /// </summary>
-        private async Task<bool> writeBukenInf()
-        {
-            EsHttpClient client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync<UdtBukenInf>(this, "N010_SokatsuHyo.svc/UpdateSokatsuBuken", viewModel.BukenInf);
-            string status = ServiceUtility.GetStatus(response);
-            // Any status other than SUCCESS shows the write error and returns false, so the caller
-            // stops before opening the dialog.
-            if ((N010_WRITE_BUKEN_SOKATSU)Enum.Parse(typeof(N010_WRITE_BUKEN_SOKATSU), status) != N010_WRITE_BUKEN_SOKATSU.SUCCESS)
-            {
-                showWritingErrorMessage();
-                return false;
-            }
-            return true;
         }
 
         #endregion

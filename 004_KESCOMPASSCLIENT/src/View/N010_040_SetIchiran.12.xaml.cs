@@ -8,7 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Message;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;

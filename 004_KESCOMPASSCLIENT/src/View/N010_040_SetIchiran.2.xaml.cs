@@ -11,25 +11,14 @@ using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Dao;
-using K_ESCOMPASS_CLIENT_LIB.Dao.Table;
-using K_ESCOMPASS_CLIENT_LIB.Data;
-using K_ESCOMPASS_CLIENT_LIB.Form;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Request;
-using K_ESCOMPASS_CLIENT_LIB.Request.Table.N010;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Extention;
-using K_ESCOMPASS_CLIENT_LIB.Utility.Excel;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Extention;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Request;
-using K_ESCOMPASS_CLIENT_LIB.Request.Table.N010.Hyoji;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -110,16 +99,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             headerSpread.ComboBoxCellSelectionChanged += headerSpread_ComboBoxCellSelectionChanged;
-        }
-
-
-        private async Task<UdtBukenInf> getBukenInf()
-        {
-            // Reads the basic project record by its key: project number plus the
-            // SOKATSU_MIMANJIKOJI_KBN division.
-            var dao = new TA110_SOKATSU_KIHON_JOHODao(MessageBox.Show, Execute.SqlExe);
-
-            return await dao.GetForPk(viewModel.BukenInf.BUKEN_NO, viewModel.BukenInf.SOKATSU_MIMANJIKOJI_KBN);
         }
 
         /// <summary>
@@ -267,64 +246,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-
-        /// <summary>
-        /// Builds the summary sheet and the cost statement from database data plus the current,
-        /// possibly unsaved, header grid values. outputFlg true writes to a location chosen by the
-        /// user; false writes to a temp folder for preview. Always returns true when it completes.
-        /// </summary>
-        private async Task<bool> outputSokatsuHyo(bool outputFlg)
-        {
-            var dao = new N010_040_SetIchiranDao(MessageBox.Show, Execute.SqlExe);
-
-            var request = new TableRequest
-            {
-                Executer = dao,
-                BukenNo = viewModel.BukenInf.BUKEN_NO,
-                SokatuKbn = viewModel.BukenInf.SOKATSU_MIMANJIKOJI_KBN,
-            };
-
-            var wsKagamiYokosho = await getMstDataAsync();
-
-            // getSokatsuHyo is given the "N010" code along with the selected header rows.
-            var headerList = getSokatsuHyo(await dao.SelectSokatsuHyoHeader(request), "N010");
-
-            // Only the first dispHeaderCount building numbers are requested, cast to int for the
-            // query.
-            var result = await dao.SelectMainDataDynamic(request, Enumerable.Range(0, dispHeaderCount).Select(c => (int)this.mototeiList.ElementAt(c)));
-
-            var koteiBetsuRousai = await N010_010_SetIchiran.GetBodyKoteiBetsuRousaiList(dao, request, headerList, result);
-
-            var headerSupportDic = result.GetSokatuHyoHeader();
-
-            // SetSaveHeader overlays the grid's current header values, so the preview reflects
-            // edits not yet saved.
-            var dataSokatsuHyo = new N010_010_SetIchiran.PreviewOutputData(this.viewModel.BukenInf, headerSupportDic, headerList, result, koteiBetsuRousai, wsKagamiYokosho).SetSaveHeader(this.saveTouHeader());
-
-            var dataSaisanHyo = new N010_010_SetIchiran.SaisanHyoOutputData(await this.GetUriageShukeiData(dispHeaderCount, this.mototeiList), result);
-
-            var excel = new N010_010_SetIchiran.VariousPapersCreator(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST).Create(dataSokatsuHyo, dataSaisanHyo);
-
-            // The bundled workbook resource is the template the output is written into.
-            var session = ResourcesUtility.GetBytesFromResources("K-ESCOMPASS_CLIENT.ReadFile.原価計算書書出元.xlsx");
-
-            string ExcelPath;
-            if (outputFlg)
-            {
-                N010_010_SetIchiran.OutputFolderSelector.StartNewProcess(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST, excel, session, out ExcelPath);
-            }
-            else
-            {
-                // Each preview goes into its own timestamped folder under the user temp path, for
-                // example ...\Escompass\SokatsuHyo\20240101093005. Two previews within the same
-                // second share a folder.
-                string outputPath = System.IO.Path.GetTempPath() + "\\Escompass\\SokatsuHyo\\" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                N010_010_SetIchiran.OutputFolderSelector.StartNewProcess(SymetecListProperties.FIRST_ITEM_LIST, SymetecListProperties.ITEM_LIST, excel, session, out ExcelPath, outputPath);
-            }
-
-            return true;
-        }
-
         /// <summary>
         /// 必須チェック
         /// </summary>
@@ -407,19 +328,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return ret;
-        }
-
-        private async Task<WsKagamiYokosho> getMstDataAsync()
-        {
-            IEnumerable<GetMasterEntityParam<WsKagamiYokosho>> task =
-            await new GetTask().GetAsync<WsKagamiYokosho>(
-                async t => t.KAGAMI_YOKOSHO_DATA = GetMaster.To(JsonWebApi(Properties.Settings.Default.UriKagamiYokoshoMasterApiUri))
-            );
-
-            // Only the first master result is used.
-            WsKagamiYokosho kagamiYokoshoMst = task.First().Data;
-
-            return kagamiYokoshoMst;
         }
 
         /// <summary>

@@ -3,32 +3,13 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
-using IG_CLIENT_CUSTOM.Control;
-using K_ESCOMPASS_CLIENT_LIB.Connectivity;
-using BRATEFEN.Connectivity;
-using K_ESCOMPASS_COMMON_LIB.DataObject.MessageDataType;
-using SYMETEC_COMMON_LIB.DataObject.MessageDataType;
-using BRATEFEN.View;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.ComUtil.ActionFile;
-using K_ESCOMPASS_CLIENT.Event;
-using K_ESCOMPASS_COMMON_LIB.ComUtil.ErrorHandling;
-using K_ESCOMPASS_COMMON_LIB.ComUtil.FormInput;
-using K_ESCOMPASS_COMMON_LIB.ComUtil.DataSheet;
-using BRATEFEN.ComUtil.FormInput;
-using SYMETEC_COMMON_LIB.ComUtil.DateConvert;
-using BRATEFEN.ComUtil.DataSheet;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DatabaseDataType;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Command;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.ComUtil.DecisionAttribute;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
-using BRATEFEN.Template;
 using System.IO;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmLockInf;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,19 +5,11 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using K_ESCOMPASS_CLIENT.Win;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModelType;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.ValueObject;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.CellTypes;
-using K_ESCOMPASS_COMMON_LIB.WebService;
-using SYMETEC_COMMON_LIB.Extensions;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Model;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

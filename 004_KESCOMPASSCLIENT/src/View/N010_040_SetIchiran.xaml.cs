@@ -4,36 +4,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_COMMON_LIB.ApplicationBase;
-using SYMETEC_COMMON_LIB.DataObject.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DCom;
-using SYMETEC_COMMON_LIB.Loggers;
 using SYMETEC_COMMON_LIB.Utility;
-using K_BH_CLIENT.View.N130_MeisaiKeijyo.N130_030_MeisaiKeijyoTorokuList;
-using K_BH_COMMON_LIB.DataObject.Consts;
-using K_BH_COMMON_LIB.DataObject.Rest.Entity;
-using K_BH_COMMON_LIB.DataObject.ViewModel;
-using K_BH_COMMON_LIB.Utilities;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Consts;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Media;
 using System.Windows.Controls;
-using K_ESCOMPASS_COMMON_LIB.DataObject.RestResult;
-using K_ESCOMPASS_COMMON_LIB.DCom.RestClient;
-using Kpx.Wpf.Controls;
 using System.Collections.ObjectModel;
-using BRATEFEN.Dialog;
 using GC_CLIENT_CUSTOM;
 using Microsoft.Win32;
-using K_ESCOMPASS_CLIENT.Loggers;
-using SYMETEC_COMMON_LIB.Treatment;
-using K_ESCOMPASS_CLIENT.Menu;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,42 +6,25 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 
-using GrapeCity.Windows.Layout;
 
-using GrapeCity.Windows.FloatingControls;
-using GrapeCity.Windows.SpreadSheet;
-using GrapeCity.Windows.SpreadSheet.Data;
 using Infragistics.Windows.Controls;
-using Infragistics.Windows.Editors;
-using Infragistics.Windows.Licensing;
 using Infragistics.Windows.Ribbon.Events;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.DataPresenter.Events;
 using Infragistics.Windows;
-using Infragistics.Collections;
 
 using IG_CLIENT_CUSTOM;
 
-using BRATEFEN.CustomAttribute;
 using BRATEFEN.Utility;
 
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_CLIENT.Common.LibData;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.Panel;
 
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.DatabaseAccess;
-using K_ESCOMPASS_COMMON_LIB.Extension;
-using BRATEFEN.Extension;
 using System.Windows.Controls;
-using Elity;
 using System.Windows.Forms;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Database;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -179,93 +162,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// 保存処理
-        /// </summary>
-        /// <param name="btn">MessageBoxButton</param>
-        /// <param name="cursor">trueでカーソル操作をする</param>
-        /// <returns>
-        /// 戻り値がTrue    ：保存成功
-        /// 戻り値がFalse　 ：保存失敗
-        /// 戻り値がnull　　：保存せずに戻る
-        /// </returns>
-        private async Task<bool?> saveData(MessageBoxButton btn, bool cursor)
-        {
-            try
-            {
-                if (cursor)
-                {
-                    Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
-                }
-                // Display numbers are written into the rows before they are collected, so they go
-                // out with the save.
-                vmLCA.WriteDispNo();
-
-                // 送信データリスト
-                var outputDataList = new WsLca
-                {
-                    BukenNo = _panel.BukenInfo.BUKEN_NO,
-                    LcaMeisaiData = this.vmLCA.AllMeisaiData.Where(x => x.UPDATE_CD == "U" || x.UPDATE_CD == "I" || x.UPDATE_CD == "D")
-                };
-
-                // With no changed rows there is no prompt, and the request below is still sent
-                // with an empty list.
-                if (outputDataList.LcaMeisaiData.Any())
-                {
-                    // 更新有りの場合、保存メッセージ表示
-                    var result = System.Windows.MessageBox.Show("更新内容を保存しますか？", "", btn);
-                    // On No, nothing is sent and false is returned. saveAndOutput treats that as
-                    // go on and still exports the unsaved state.
-                    if (result == MessageBoxResult.No)
-                    {
-                        return false;
-                    }
-                    else if (result != MessageBoxResult.Yes)
-                    {
-                        return null;
-                    }
-                }
-
-                //データ送信
-                var client = EsHttpClient.Instance;
-                HttpResponseMessage response = await client.SendRequestAsync<WsLca>(null, "E010_Mitsumori.svc/WriteLcaData", outputDataList);
-
-                // レスポンスから画面用ステータス取得
-                var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
-
-                // ステータス判定
-                if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA), status) != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA.S1)
-                {
-                    System.Windows.MessageBox.Show("保存に失敗しました。", K_ESCOMPASS_CLIENT.Resource.Display.DLG_SAVE_ERROR, MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return null;
-                }
-
-                // LcaMeisaiData is a deferred Where over AllMeisaiData, so it is filtered again
-                // here by UPDATE_CD. This loop must run before ClearUpdateCode, or it would match
-                // nothing.
-                foreach (var me in outputDataList.LcaMeisaiData.Where(x => x.UPDATE_CD == "U" || x.UPDATE_CD == "I"))
-                {
-                    // Once saved, inserted and updated rows are real rows and no longer dummies.
-                    me.IS_DUMMY_ROW = false;
-                }
-
-                // Codes are cleared only after a successful save. A failed save keeps them, so the
-                // same rows are sent again next time.
-                this.vmLCA.ClearUpdateCode();
-
-                return true;
-            }
-            finally
-            {
-                // The cursor is reset only if this method set it, so a caller's wait cursor, as in
-                // saveAndOutput, is left alone.
-                if (cursor)
-                {
-                    Mouse.OverrideCursor = null;
-                }
-            }
         }
 
     }

@@ -9,25 +9,15 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Constant;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT.DataObject.Constant;
-using SYMETEC_CLIENT_CUSTOM.DialogWin;
-using BRATEFEN.DataBinds;
-using BRATEFEN.DataObjects;
 using BRATEFEN.Utility;
-using SYMETEC_COMMON_LIB.Constants.CommonConstant;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.WindowControl;
-using SYMETEC_COMMON_LIB.Constants;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,19 +1,13 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.CellTypes;
-using GrapeCity.Windows.SpreadGrid.Excel;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Summary;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Ribbon.Events;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.DockManager;
 using K_BH_CLIENT;
-using K_BH_CLIENT.Model;
 using K_BH_COMMON_LIB.DataObject;
 using K_COLLECTION_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Controller;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
@@ -22,14 +16,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using SYMETEC_CLIENT_CUSTOM.Common.Utility;
-using BRATEFEN.RibbonRuntimeCustomizer;
 using BRATEFEN.Utility;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBL_LIB.DataObject.UserDataType;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -39,16 +29,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Infragistics.Windows.Licensing;
-using RibbonControlsLibrary;
 using System.ComponentModel;
 using System.Net.Http;
 using System.Windows.Media.Animation;
-using Infragistics.Windows.DataVisualization.Primitives;
 using Microsoft.VisualBasic;
 using System.Threading.Tasks;
 using System.Data;
-using SYMETEC_KBL_LIB.DataObject.Constant;
 
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -496,20 +482,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             }
 
-        }
-        /// <summary>
-        /// 前処理実行
-        /// </summary>
-        /// <param name="sender">sender</param>
-        /// <param name="e">e</param>
-        /// <returns>実行に成功したかを表すフラグ</returns>
-        private async Task<bool> preClosing(object sender, CancelEventArgs e)
-        {
-            //処理が終わるまでウィンドウを閉じれない様にする
-            await this.saveData(MessageBoxButton.YesNo, true);
-            // The close is never cancelled here: e is not touched, and because the closing handler
-            // is async void, the window goes on closing before the save dialog finishes.
-            return true;
         }
         /// <summary>
         /// クローズ実行

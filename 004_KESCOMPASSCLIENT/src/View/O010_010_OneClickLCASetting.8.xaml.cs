@@ -2,18 +2,10 @@ using IG_CLIENT_CUSTOM;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using SYMETEC_CLIENT.CLASS;
-using SYMETEC_COMMON_LIB.COMMON;
 using BRATEFEN;
 using System.IO.Ports;
-using CE_CLIENT.CLASS;
 using K_ESCOMPASS_CLIENT.Model;
-using static BRATEFEN.COMMON.FolderDialogHelper;
-using static K_ESCOMPASS_CLIENT.Model.C100_OneClickLCAExcel;
-using K_ESCOMPASS_COMMON_LIB.COMMON;
 using System.Data.SqlClient;
-using ExcelCreator.XlsIO;
-using ExcelCreator.Shared;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -3,23 +3,15 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_COMMON_LIB.Const;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_COMMON_LIB.Enum;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Extention;
-using SYMETEC_COMMON_LIB.Log;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.Helper;
 using K_ESCOMPASS_CLIENT.Model;
-using SYMETEC_CLIENT_CUSTOM.Helper;
-using K_ESCOMPASS_CLIENT.MsgBox;
-using SYMETEC_COMMON_LIB.Extention;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System;
@@ -38,17 +30,13 @@ using System.Windows.Interop;
 using System.Windows.Shell;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
-using BRATEFEN.Helper;
 using K_ESCOMPASS_CLIENT;
 using System.Security.Policy;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmCommonForm;
 using System.Diagnostics.Eventing.Reader;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using K_BH_CLIENT.MsgBox;
 using K_ESCOMPASS_CLIENT.Properties;
-using K_ESCOMPASS_CLIENT.Net;
 using System.Collections;
 using System.Windows.Interactivity;
 using System.Windows.Media.Animation;
@@ -582,22 +570,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 保存して出力
-        /// </summary>
-        private async Task<bool> saveAndOutput()
-        {
-            bool result = false;
-            var resNullable = await saveData();
-            // Only an explicit false from saveData stops the output.
-            if (resNullable == false)
-            {
-                return result;
-            }
-            result = true;
-            return result;
-        }
-
-        /// <summary>
         /// 画面閉じるボタン押下時（保存処理）
         /// </summary>
         private async Task<System.Nullable<bool>> saveData(MessageBoxButton btn = MessageBoxButton.YesNoCancel, bool cursor = true)
@@ -833,30 +805,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void KamokubetsuTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
             await this.treeChangeActionAsync((VmTree<UdtKamokubetsuMeisaiTreeRet>)e.NewValue, (VmTree<UdtKamokubetsuMeisaiTreeRet>)e.OldValue);
-        }
-
-        /// <summary>
-        /// ツリー 移動時処理
-        /// </summary>
-        private async Task<bool> treeChangeActionAsync(VmTree<UdtKamokubetsuMeisaiTreeRet> newNode, VmTree<UdtKamokubetsuMeisaiTreeRet> oldNode)
-        {
-            if (oldNode != null)//初回は動かない
-            {
-                // 入力内容の選択アイテム取得
-                if (oldNode.NodeType == EnumNodeType.MEISAI)
-                {
-                    bool ret = Spread.CommitEdit();
-                    return ret;
-                }
-                else
-                {
-                    return true;
-                }
-            }
-            //下を有効にする
-            Spread.IsEnabled = true;
-            return true;
-
         }
 
         /// <summary>

@@ -1,10 +1,6 @@
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT.ViewModel.SetteiIryo;
-using K_ESCOMPASS_CLIENT_LIB.Base;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Function;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using Translate;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -33,14 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class X030_011_DispColPattern : KXamRibbonWindow
     {
-        /// <summary>
-        /// 内訳明細区分
-        /// </summary>
-        public enum UCHI_MEI_KBN
-        {
-            UCHIWAKE = 0,
-            MEISAI = 1,
-        }
 
         /// <summary>
         /// マスター解除

@@ -20,7 +20,6 @@ using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT.Dialog;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -68,11 +67,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
         #region パターン
-
-        private async void pattern_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
-            await ptnSelectionChanged();
-        }
 
         private async Task<bool> ptnSelectionChanged()
         {

@@ -5,11 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using K_COLLECTION_COMMON_LIB.DataObject;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using IG_CLIENT_CUSTOM;
-using BRATEFEN.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
@@ -275,94 +273,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 meisaiCulcColumn_Spread.ItemsSource = meisaiCulcColumnDetail.Where(x => x.ColHiddenFlg == true)
                                                                              .ToArray();
             }
-            return true;
-        }
-
-        /// <summary>
-        /// 汎用名称リスト設定
-        /// </summary>
-        /// <returns>処理結果</returns>
-        async Task<bool> setHanyoNameList()
-        {
-            // 汎用名称マスタ
-            using (var responseData =
-                await GetData<DB_GNRL_MST>(MstDataIdInfo.MST_GENERAL_URL))
-            {
-                if (responseData.Count() == 0)
-                { 
-                    return false;
-                }
-                uchiwakeHanyoNameDetail = new ObservableCollection<DB_GNRL_MST>();
-                meisaiHanyoNameDetail = new ObservableCollection<DB_GNRL_MST>(responseData);
-            }
-            return true;
-        }
-
-        /// <summary>
-        ///  列パターン情報取得
-        /// </summary>
-        /// <returns></returns>
-        async Task<bool> setColPatternAsync()
-        {
-            // マスター情報存在チェック
-            if (!await setCalcPtnList())
-            {
-                return false;
-            }
-
-            // 　汎用マスター存在チェック
-            if (!await setHanyoNameList())
-            {
-                return false;
-            }
-
-            // 列パターン設定をデフォルト設定にコピー
-            var prms = new UdtIOColumnPatternPrm()
-            {
-                UDT_IO_COLUMN_PATTERN = new UdtIOColumnPattern
-                {
-                    USER_ID = Const.USER_INFO.USER_ID,
-                    PROGRAM_ID = K_ESCOMPASS_COMMON_LIB.Constant.EcsConstant.PROGRAM_ID_WX030,
-                    PROGRAM_BUILD = K_ESCOMPASS_COMMON_LIB.Constant.EcsConstant.BUILD_WX030
-                }
-            };
-
-            // コピー実行
-            var copyResult =
-                await PostData<ResultType.ResultProc>(
-                    Const.BH_URL +
-                    DataModelBase.ServiceActionEnums[DataModelBase.ServiceType.CopyDefaultColPattern],
-                            Const.LoginInfo.COMPANY_CD, prms.UDT_IO_COLUMN_PATTERN);
-            if (copyResult.Result != ResultType.ResponseResult.OK)
-            {
-                // 取得が失敗した場合
-                return false;
-            }
-
-            // 内訳列情報
-            using (var responseData =
-                await PostData<UdtIOColumnPatternDetail>(MstDataIdInfo.MST_ESCOMP_DATA_FORMAT_URL +
-                DataModelBase.ServiceTypeEnums[DataModelBase.DataType.IOHeader], Const.LoginInfo.COMPANY_CD, prms.UDT_IO_COLUMN_PATTERN))
-            {
-                if (responseData.Count() == 0)
-                { 
-                    return true;
-                }
-
-                // IF部はデフォルト表示のまま
-
-                // BL部
-                uchiwakeSelectedDetail = new ObservableCollection<UdtIOColumnPatternDetail>(responseData);
-                meisaiSelectedDetail = new ObservableCollection<UdtIOColumnPatternDetail>(responseData);
-
-                // Spread設定
-                refreshSettingSpread(uchiwakeSettingSpread, uchiwakeSelectedDetail);
-                refreshSettingSpread(meisaiSettingSpread, meisaiSelectedDetail);
-            }
-
-            // 列幅情報を取得
-            await getWidthInfo();
- 
             return true;
         }
 

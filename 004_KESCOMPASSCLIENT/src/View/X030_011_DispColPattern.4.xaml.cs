@@ -8,36 +8,20 @@ using System.Net.Http;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using GrapeCity.SpreadGridMessage;
 using KCL = Kcl.KCL_0003;
 using System.Threading.Tasks;
-using K_ESCOMPASS_CLIENT.CommonLogic;
-using K_ESCOMPASS_CLIENT.CustomControl;
-using K_ESCOMPASS_CLIENT.Subform;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.CommonConstants.ComCode;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.Common;
-using K_ESCOMPASS_CLIENT.CommonParts.S010_Common;
 using Microsoft.Win32;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using GC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.LocalMessageManager;
-using BRATEFEN.Constant;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_USER.CommonLogic;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
 using BRATEFEN.DataObject;
-using BRATEFEN.UserPreference;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.CommonMessageManager;
-using BRATEFEN.Message;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DataTable;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.Models.DataAccessLogic;
-using K_ESCOMPASS_CLIENT_LIB.CustomResponse;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -16,9 +16,6 @@ using Newtonsoft.Json;
 using System.Collections.ObjectModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.KYXmlCom;
-using BRATEFEN.KYRestCom.Service;
-using BRATEFEN.KYRestCom.Service.Mst;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -364,28 +361,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
         #region データ取得
-
-        /// <summary>
-        /// 物件設定詳細データの取得
-        /// </summary>
-        /// <returns>正常終了：true、異常終了：false</returns>
-        private async Task<IEnumerable<UdtIOBukenSeteiDetail>> GetMstBukenSeteiDetail()
-        {
-            var ret = await KYRestService.GetIOBukenSeteiDetailsAsync(UketoriNo);
-
-            // Both a null result and an empty result show the warning and give null, so callers
-            // must check for null instead of an empty list.
-            if (ret == null || ret.Count() == 0)
-            {
-                MessageBox.Show(Message.WC030_008,
-                                Display.DLG_MESSAGE,
-                                MessageBoxButton.OK,
-                                MessageBoxImage.Exclamation);
-                return null;
-            }
-
-            return ret;
-        }
 
         #endregion
 

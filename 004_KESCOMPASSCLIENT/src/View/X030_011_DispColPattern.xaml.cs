@@ -15,29 +15,15 @@ using Newtonsoft.Json;
 using IG_CLIENT_CUSTOM;
 
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.DataKanri.Common;
-using BRATEFEN.DataKanri.Constant;
-using BRATEFEN.DataKanri.Exception;
-using BRATEFEN.DataKanri.Template.Views;
-using BRATEFEN.Service;
-using BRATEFEN.ServiceProxy.Service;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.LogUtility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.LogUtility;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_KBL_LIB.DataObject.ScreenService;
-using SYMETEC_KBL_LIB.DataObject.Output;
-using SYMETEC_KBL_LIB.Output;
-using SYMETEC_KBL_LIB.Service;
 
-using K_ESCOMPASS_CLIENT.Model.E010_Mitsumori;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
-using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Controls;
 
 using System.Collections.Concurrent;
@@ -469,7 +455,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ServiceManager.SERVICE.GetValueList,
                 Enumerable.Empty<int>(),
                 new int[]{
-                    K_ESCOMPASS_COMMON_LIB.Constant.CommonConstant.NAME_SBT_NET_TEI_KBN,
+                    SYMETEC_COMMON_LIB.Constant.CommonConstant.NAME_SBT_NET_TEI_KBN,
                 },
                 SecurityUtility.SecurityCheck(K_ESCOMPASS_CLIENT_LIB.Security.ClientSecurity.GetSecurityList())
             );
@@ -479,7 +465,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ServiceManager.SERVICE.GetValueList,
                 Enumerable.Empty<int>(),
                 new int[]{
-                    K_ESCOMPASS_COMMON_LIB.Constant.CommonConstant.KEISAN_NAME_SBT_KM_ONLY
+                    SYMETEC_COMMON_LIB.Constant.CommonConstant.KEISAN_NAME_SBT_KM_ONLY
                 },
                 SecurityUtility.SecurityCheck(K_ESCOMPASS_CLIENT_LIB.Security.ClientSecurity.GetSecurityList())
             );
@@ -489,7 +475,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ServiceManager.SERVICE.GetValueList,
                 Enumerable.Empty<int>(),
                 new int[]{
-                    K_ESCOMPASS_COMMON_LIB.Constant.CommonConstant.KEISAN_NAME_SBT_KM_NONE
+                    SYMETEC_COMMON_LIB.Constant.CommonConstant.KEISAN_NAME_SBT_KM_NONE
                 },
                 SecurityUtility.SecurityCheck(K_ESCOMPASS_CLIENT_LIB.Security.ClientSecurity.GetSecurityList())
             );
@@ -519,7 +505,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 null,
                 bukenSeteiDetails,
                 out errorField,
-                K_ESCOMPASS_COMMON_LIB.Constant.CommonConstant.WIN_X010_FLG)
+                SYMETEC_COMMON_LIB.Constant.CommonConstant.WIN_X010_FLG)
             )
             {
                 this.mstBukenSeteiDetail = bukenSeteiDetails;

@@ -10,19 +10,13 @@ using BRATEFEN.Utility;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT.Utility;
-using BRATEFEN.Common.LoadActionHistoryUtility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using BRATEFEN.Common.JsonUtility;
-using K_ESCOMPASS_COMMON_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using Newtonsoft.Json.Linq;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ScreenType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Common;
-using SYMETEC_COMMON_LIB.DataObj;
 using System.Net.Http;
-using K_ESCOMPASS_COMMON_LIB.DataObject.CustomerMasterType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

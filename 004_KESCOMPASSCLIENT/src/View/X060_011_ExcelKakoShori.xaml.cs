@@ -1,14 +1,11 @@
 using JalvoRia.ExcelCreator.Xlsx;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.Controller;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_COMMON_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
-using BRATEFEN.Windows;
 using SYMETEC_COMMON_LIB.Utility;
 using Microsoft.Win32;
 using System;
@@ -20,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Collections.ObjectModel;
-using BRATEFEN.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.ComponentModel;
 

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_USER.CommonUtil;
 using JalvoRia.ExcelCreator.Xlsx;
 using BRATEFEN.Utility;
 using System.Threading.Tasks;

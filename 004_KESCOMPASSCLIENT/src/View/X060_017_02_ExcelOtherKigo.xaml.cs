@@ -9,16 +9,12 @@ using Microsoft.VisualBasic;
 using SYMETEC_COMMON_LIB.Utility;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.SpreadGridService;
 
 using IG_CLIENT_CUSTOM;
 
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Data;
-using SYMETEC_CLIENT_CUSTOM.UserControls;
 
 using GC_CLIENT_CUSTOM;
-using K_COLLECTION_COMMON_LIB.Models;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,13 +1,8 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
-using IgLibrary;
 using K_ESCOMPASS_CLIENT.Resource;
-using SYMETEC_CLIENT_CUSTOM.Util;
 using BRATEFEN;
-using BRATEFEN.Style;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_COMMON_LIB.Const;
-using BRATEFEN.CommonUtil;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,15 +5,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT.DataObject;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Utility;
 using JalvoRia.ExcelCreator;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT.Logic;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -16,7 +16,6 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Media;
-using BRATEFEN.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -8,7 +8,6 @@ using System.Windows.Navigation;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_COMMON_LIB.Function;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Interop;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.Function;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

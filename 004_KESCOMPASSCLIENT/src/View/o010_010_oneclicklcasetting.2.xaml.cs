@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using Infragistics.Windows.Ribbon;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Data.Foundation.Commands;
 
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
@@ -28,27 +27,14 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_COMMON_LIB.DataObject.GeneratedDataType;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.DataCommon;
 
-using K_ESCOMPASS_CLIENT.UserCommandReceiver;
-using K_ESCOMPASS_CLIENT.UserCommandReceiver.Kikaku;
-using K_ESCOMPASS_CLIENT.UserCommandReceiver.Simulation;
-using K_ESCOMPASS_CLIENT.UserCommandReceiver.Report;
-using K_ESCOMPASS_CLIENT.UserCommandReceiver.Kenso;
-using K_ESCOMPASS_CLIENT.UserCommandReceiver.Setting;
 
 using K_ESCOMPASS_CLIENT_USER;
 
 using System.Collections.ObjectModel;
 using System.Windows.Data;
 
-using BRATEFEN.Define;
 
-using Topaz.ExcelCreator;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.Input;
-using K_ESCOMPASS_CLIENT.Viewer;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -459,20 +445,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region 科目部品（LCA）学習マスター
-        /// <summary>
-        /// LCA学習マスタデータ取得
-        /// </summary>
-        private async Task<IEnumerable<UdtMstLcaGakushu>> getMstMainteLcaGakushuData()
-        {
-            IEnumerable<UdtMstLcaGakushu> ret = null;
-
-            UdtMstLcaGakushu keyData = new UdtMstLcaGakushu();
-
-            // An empty key object is passed, so the query is limited only by the Bgm key option.
-            MstLcaGakushu mstLcaGakushu = new MstLcaGakushu(this, LcaGakushuKeyOption.Bgm);
-            ret = await mstLcaGakushu.getMstLcaGakushuDataAsync(keyData);
-            return ret;
-        }
         #endregion
 
         /// <summary>
@@ -502,16 +474,6 @@ namespace K_ESCOMPASS_CLIENT.View
             currentTree.IsSelected = true;
             Tree.TreeNodeIntoView(currentTree);
             return true;
-        }
-
-        /// <summary>
-        /// 集計結果画面選択時、集計行判定処理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void Spread_SelectionChanged(object sender, EventArgs e)
-        {
-            return;
         }
 
         #region コピー・貼付・削除処理

@@ -1,7 +1,6 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using IG_CLIENT_CUSTOM.Common;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;

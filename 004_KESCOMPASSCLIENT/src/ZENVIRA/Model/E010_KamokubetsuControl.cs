@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using TELBEREX_COMMON_LIB.DataObject.DObject;
 
 namespace ZENVIRA.Model
 {

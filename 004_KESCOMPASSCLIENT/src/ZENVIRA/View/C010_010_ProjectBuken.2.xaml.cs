@@ -9,36 +9,14 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows;
-using Infragistics.Windows.DataPresenter;
-using Infragistics.Windows.Editors;
 using Infragistics.Windows.Ribbon;
 using IG_CLIENT_CUSTOM;
-using ZENVIRA.Common.Constant;
-using ZENVIRA.Common.Feedback;
-using ZENVIRA.Common.Utility;
-using ZENVIRA.Common.Window;
-using ZENVIRA.Constant;
-using ZENVIRA.DataObject.ViewModel.EsDeviceViewModel;
-using ZENVIRA.Feedback;
-using ZENVIRA.Style.CoreWindow;
-using ZENVIRA.Utility;
 using ZENVIRA.View;
-using ZENVIRA.ViewModel.C010_ProjectBukenViewModel;
-using ZENVIRA_LIB.Constant;
-using TELBEREX_COMMON_LIB.Constant;
-using TELBEREX_COMMON_LIB.DataObject.UserDataType;
-using TELBEREX_COMMON_LIB.DataObject.WebService;
-using TELBEREX_COMMON_LIB.Style.EsDataGridStyle;
-using TELBEREX_COMMON_LIB.Style.EsTreeStyle;
-using BRATEFEN.Constant;
-using BRATEFEN.Feedback;
-using BRATEFEN.Style.CoreWindow;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
-using Infragistics.Windows.DataPresenter.Events;
 
 //------------------------------------------------------
 //  施工物件データ作成　メインフォーム

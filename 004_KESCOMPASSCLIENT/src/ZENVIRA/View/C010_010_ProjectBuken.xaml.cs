@@ -5,37 +5,18 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Threading.Tasks;
 
-using Infragistics.Controls.Grids;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Controls;
 
-using TELBEREX_COMMON_LIB.Constant;
-using TELBEREX_COMMON_LIB.Logic;
-using TELBEREX_COMMON_LIB.DataObject.UserDataType;
-using TELBEREX_COMMON_LIB.DataObject.WebService;
-using TELBEREX_COMMON_LIB.Utility;
 
-using IG_CLIENT_CUSTOM.Model;
 
-using ZENVIRA_LIB.Constant;
-using ZENVIRA_LIB.Utility;
-using ZENVIRA_LIB.Logic;
 
-using ZENVIRA.View.HelpWindow;
 
-using ZENVIRA.Utility;
 
-using ZENVIRA_CUSTOM;
-using ZENVIRA_USER.Custom;
 
-using ZENVIRA.ESCSTD.Model;
-using ZENVIRA.ESCSTD.Logic;
 
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Shell;
-using TELBEREX_COMMON_LIB.DataObject.APIData;
-using TELBEREX_COMMON_LIB.API;
-using TELBEREX_COMMON_LIB.DataObject.JsonData;
 
 namespace ZENVIRA.View
 {

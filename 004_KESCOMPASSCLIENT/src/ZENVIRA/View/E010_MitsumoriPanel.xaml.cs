@@ -7,13 +7,8 @@ using System.Windows.Documents;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using RibbonControlsLibrary;
-using TELBEREX_COMMON_LIB.DataObject.ViewModel;
-using TELBEREX_COMMON_LIB.DataObject.WebService;
-using TELBEREX_COMMON_LIB.Common;
 using ZENVIRA;
 using ZENVIRA.Model;
-using TELBEREX_COMMON_LIB.DataObject.UserDataType;
 using System.ComponentModel;
 using System.Windows.Markup;
 

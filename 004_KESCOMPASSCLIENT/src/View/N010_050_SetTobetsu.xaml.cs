@@ -10,23 +10,23 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 
-using ZENVIRA.Common.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
 
-using TELBEREX_COMMON_LIB.Constant;
-using TELBEREX_COMMON_LIB.DataObject.UserDataType;
-using TELBEREX_COMMON_LIB.DataObject.ViewModel;
-using TELBEREX_COMMON_LIB.DataObject.WebService;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
-using ZENVIRA.Command;
-using ZENVIRA.Resource;
-using ZENVIRA.Utility;
+using K_ESCOMPASS_CLIENT.Command;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT.Utility;
 
 using BRATEFEN.Utility;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 
-namespace ZENVIRA.View
+namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// N010_050_SetTobetsu.xaml の相互作用ロジック

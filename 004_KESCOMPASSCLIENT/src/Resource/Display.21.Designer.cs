@@ -1,4 +1,4 @@
-namespace ZENVIRA.Resource {
+namespace K_ESCOMPASS_CLIENT.Resource {
     
     
     internal partial class Display {
@@ -156,12 +156,6 @@ namespace ZENVIRA.Resource {
         internal static string DLG_UPLOAD_DELETE {
             get {
                 return ResourceManager.GetString("DLG_UPLOAD_DELETE", resourceCulture);
-            }
-        }
-        
-        internal static string DLG_WARNING {
-            get {
-                return ResourceManager.GetString("DLG_WARNING", resourceCulture);
             }
         }
         

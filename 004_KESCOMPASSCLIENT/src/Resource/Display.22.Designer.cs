@@ -1,4 +1,4 @@
-namespace ZENVIRA.Resource {
+namespace K_ESCOMPASS_CLIENT.Resource {
     /// <summary>
     ///   ローカライズされたリソース文字列などを検索するための、厳密に型指定されたリソース クラスです。
     /// </summary>

@@ -4,20 +4,14 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 
 
-using K_FENVONEX.Common;
-using K_FENVONEX.Resource;
-using K_FENVONEX.Constants;
-using K_FENVONEX.Processing;
-using K_FENVONEX.Dialog;
-using K_DORREVIK_COMMON_LIB.Constants;
-using K_DORREVIK_COMMON_LIB.Entity;
-using K_DORREVIK_COMMON_LIB.DataObject;
-using K_DORREVIK_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
-using K_FENVONEX_LIB.Dialog;
 
 
-namespace K_FENVONEX.View
+namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// パターン名称登録ダイアログ
