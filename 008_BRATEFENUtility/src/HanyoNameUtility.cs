@@ -10,6 +10,29 @@ namespace BRATEFEN.Utility
     public class HanyoNameUtility
     {
         /// <summary>
+        /// 汎用名 カテゴリNo（65000 カテゴリ表示区分: K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant と同じ値）
+        /// </summary>
+        public enum HanyoShubetuNo
+        {
+            /// <summary>
+            /// 内訳属性区分（CategoryConstant.UCHIWAKE_ZOKUSEI_KBN）
+            /// </summary>
+            MS_MITSU_ZOKUSEI_KBN = 55,
+            /// <summary>
+            /// 明細属性区分（CategoryConstant.MEISAI_ZOKUSEI_KBN）
+            /// </summary>
+            MS_E009_ZOKUSEI_KBN_SAKI = 65,
+            /// <summary>
+            /// 内訳金額内訳区分（CategoryConstant.UCHIWAKE_KIN_UCHI_KBN）
+            /// </summary>
+            MS_E009_SHITA_KBN_SAKI = 780,
+            /// <summary>
+            /// 明細金額内訳区分（CategoryConstant.MEISAI_KIN_UCHI_KBN）
+            /// </summary>
+            MS_MITSU_KIN_UCHI_KBN = 790,
+        }
+
+        /// <summary>
         /// 汎用名 指定のデータを抽出する（1カテゴリ）
         /// </summary>
         /// <param name="allList">指定元リスト</param>

@@ -145,7 +145,18 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             cylerex = 25,
             norrovik = 26,
             OPT_BH_ESCORT = 27,
-            OPT_CP = 28
+            OPT_CP = 28,
+            SEKO = 29,
+            DALRIVO = 30,
+            BRINETRO = 31,
+            BH = 32,
+            GC = 33,
+            ESCOMPASS = 34,
+            E = 35,
+            SYMETEC = 36,
+            KBL = 37,
+            KBH = 38,
+            B = 39
            };
 
         /// <summary>
