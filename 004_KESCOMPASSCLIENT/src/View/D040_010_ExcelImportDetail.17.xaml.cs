@@ -18,11 +18,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         #region フィールド
 
-        /// <summary>
-        /// 選択されたExcel取込設定ワーク
-        /// </summary>
-        private UdtExcelTorikomi selectedExcelTorikomiSetei { get; set; }
-
         #endregion
 
         #region メソッド

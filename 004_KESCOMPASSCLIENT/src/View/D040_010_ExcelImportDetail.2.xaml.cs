@@ -24,9 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>内訳明細行IDリスト</summary>
         private List<UdtUchiwakeMeisaiGyoIdNo> gyoIdList { get; set; }
 
-        /// <summary>物件設定ビューモデル</summary>
-        private VmBukenSetei vmBukenSetei { get; set; }
-
         #region Excelファイル内の全シートを対象にする内容
 
         /// <summary>Excelファイルの全シート名</summary>
@@ -34,9 +31,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>登録済Excel取込設定リスト</summary>
         private ObservableCollection<UdtExcelTorikomi> excelTorikomiSeteiList { get; set; }
-
-        /// <summary>Excel取込設定</summary>
-        private UdtExcelTorikomi selectedExcelTorikomiSetei { get; set; }
 
         /// <summary>比較用Excel取込設定</summary>
         private UdtExcelTorikomi excelTorikomiSeteiForCompare { get; set; }
@@ -59,9 +53,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>データ取込内訳備考情報</summary>
         private IList<UdtDataTorikomiUchiwakeDalrivoBiko> torikomiUchiwakeDalrivoBiko { get; set; }
 
-        /// <summary>取込エラーリスト</summary>
-        private IList<VmImportErrorList> importErrorList { get; set; }
-
         /// <summary>取込先リスト</summary>
         private IEnumerable<VmCheckList> torikomisakiList { get; set; }
 
@@ -71,14 +62,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>インポート用ワーク</summary>
         private IList<DObjExcelFileWork> workForImport { get; set; }
 
-        /// <summary>取込結果</summary>
-        IMPORT_RESULT importResult { get; set; }
-
         /// <summary>Recalcコメント表示要否</summary>
         private bool flgReCalc { get; set; }
-
-        /// <summary>Modeを示す値</summary>
-        private MODE mode { get; set; }
 
         /// <summary>CP3用ワーク</summary>
         IList<DObjCp3ExcelFileWork> cp3FileWork { get; set; }
@@ -88,9 +73,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>レベル用辞書</summary>
         private IDictionary<string, int?> keiLevelDictionary { get; set; }
-
-        /// <summary>単価・金額の小数許可</summary>
-        private bool allowTankaKingakuDecimal { get; set; }
 
         /// <summary>終了確認なしフラグ</summary>
         private bool noCheckCloseFlg { get; set; }

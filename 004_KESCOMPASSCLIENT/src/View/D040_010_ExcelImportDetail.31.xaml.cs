@@ -163,51 +163,5 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
-
-        /// <summary>
-        /// 画面初期設定処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> initializeAsync()
-        {
-            switch (this.mode)
-            {
-                case MODE.SETSUBI:
-                    this.getSetsubiExcelSettings();
-                    break;
-                case MODE.EXCEL_KAKO:
-                    this.getExcelKakoSetting();
-                    break;
-                case MODE.NORMAL:
-                case MODE.COMPASSV3:
-                case MODE.KAISO:
-                case MODE.REUPTAKE:
-                case MODE.KENCHIKU_SEKISAN:
-                    if(!await this.getExcelSeteiListAsync())
-                    {
-                        return false;
-                    }
-                    break;
-            }
-
-            // CSV files skip sheet reading, so only Excel files can fail at this step.
-            if (this.isFileCSV)
-            {
-                this.CSVHyojiSettei();
-            }
-            else if (!this.getExcelSheetData())
-            {
-                return false;
-            }
-
-            this.initializeDisplayItems();
-
-            this.initializeExcelDataToDisplay();
-
-            // Runs last, after the display items and Excel data have been set up.
-            await getBukenSeteiAsync();
-
-            return true;
-        }
     }
 }

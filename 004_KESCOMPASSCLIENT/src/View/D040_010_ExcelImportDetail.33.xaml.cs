@@ -54,17 +54,6 @@ namespace K_ESCOMPASS_CLIENT.View
             COL_KINGAKU_UE_KB = 20, // 金額上段
         }
 
-        public enum MODE
-        {
-            NORMAL,
-            COMPASSV3,
-            SETSUBI,
-            EXCEL_KAKO,
-            KAISO,
-            REUPTAKE,
-            KENCHIKU_SEKISAN
-        }
-
         private struct typeColumnName
         {
             public string FigicalName;

@@ -649,29 +649,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        private async Task<bool> execLoaded()
-        {
-            await initializeAsync();
-
-            //基本情報ペインはデフォルトではロック
-            ((SearchExcelRibbonGroup)SearchingExcelGroup).SetBaseInfoPaneFlag(true);
-
-            //プレビューをダブルクリックしたときの処理
-            gridPreviewList.PreviewMouseDoubleClick += new MouseButtonEventHandler(gridPreviewList_PreviewMouseDoubleClick);
-
-            //明細一括置換ボタンを指定文字列で置き換え
-            string s = queForm.ParentForm.KinkyuKbn == true ? "原価緊急着手" : "原価着手";
-            btnCostTakeInApplyall.Label = String.Format(btnCostTakeInApplyall.Label, s);
-
-            //工種の文字化けを防止
-            dummyUchiwakeMaster.WriteXlsSJisToUnicode(new Action<string>((str) =>
-            {
-                EffcNamecellClass.Instance.SourceEncoding = Encoding.GetEncoding("Shift_Jis");
-            }));
-
-            return true;
-        }
-
         private void setBoolReverseRadioButtonBinding(BindingMode bindingMode)
         {
             BoolReverseConverter boolReverseConveter = new BoolReverseConverter();
@@ -1077,93 +1054,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 this.Close();
             }
-        }
-
-        /// <summary>
-        /// プリセットの登録を行います。
-        /// </summary>
-        /// <param name="flgOutputMessage">ユーザにメッセージを出力するかのフラグ</param>
-        /// <returns>保存したならTrue、保存してないならFalse</returns>
-        private async Task<bool> savePresetAsync(bool flgOutputMessage)
-        {
-            //最終の確認
-            if (checkName())
-            {
-                UdtExcelTorikomi registPreset;
-                List<UdtExcelTorikomi> registPresetInfo;
-
-                //原価用
-                registPreset = selectedExcelTorikomiSetei;
-                registPresetInfo = excelTorikomiSeteiList;
-
-                //登録するのは映せ取込で連動する項目でなければ、何もしない。
-                bool isSave = false;
-
-                UdtExcelTorikomi result = registPresetInfo.Where(item => item.EXCEL_TORIKOMI_NO == registPreset.EXCEL_TORIKOMI_NO).FirstOrDefault();
-
-                if (result != null)
-                {
-                    var temp = this.savePropertyList.Where(item => result.GetType().GetProperty(item).GetValue(result) != this.renkeibuTemp[item]).ToList();
-
-                    if (temp.Count > 0)
-                    {
-                        isSave = true;
-                    }
-                }
-                else
-                {
-                    isSave = true;
-                }
-
-                if (isSave == false)
-                {
-                    ShowMessage(Resource.Message.EK000_025);
-                    return false;
-                }
-
-                //値が更新するとき以外where条件は変えない
-                UdtExcelTorikomi whereExcelTorikomi = new UdtExcelTorikomi() { EXCEL_TORIKOMI_NO = registPreset.EXCEL_TORIKOMI_NO };
-
-                //帳票で使用していて取込で使用しない項目について
-                //ヘッダは帳票専用。
-                registPreset.FORMAT_EXCEL_HEADER_OUTPUT = null;
-                //表紙の取込/帳票の出力位置設定を行わないので初期化
-                registPreset.FORMAT_EXCEL_TITLE_OUTPUT = null;
-                if (ServerParam.ParamTane == ServerParam.TANE_KBNS.UPDATE)
-                {
-                    if (Gate.TaneUpdate != null)
-                    {
-                        registPreset.TANE_ENDDATE = Convert.ToDateTime(Gate.TaneUpdate.End_TANE);
-                        registPreset.TANE = Convert.ToInt32(Gate.TaneUpdate.TANE) - 1;
-                        registPreset.UDATE = Convert.ToDateTime(Gate.TaneUpdate.UDATE);
-                    }
-                }
-                else
-                {
-                    registPreset.TANE_ENDDATE = DateTime.Now;
-                    registPreset.TANE = -1;
-                    registPreset.UDATE = DateTime.Now;
-                }
-
-                logRegisterPreset(whereExcelTorikomi, registPreset);
-
-                this.svcUpdateExcelTorikomi(whereExcelTorikomi, registPreset);
-
-                try
-                {
-                    int res = resUpdateExcelTorikomi.RESULT;
-
-                    if (res >= 0)
-                    {
-                        return true;
-                    }
-                }
-                catch (Exception)
-                {
-                    return false;
-                }
-            }
-            return false;
         }
 
         /// <summary>

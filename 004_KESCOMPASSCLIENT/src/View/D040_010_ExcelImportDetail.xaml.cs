@@ -102,16 +102,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private const string DATA_KB_HEAD = "HED";
 
         /// <summary>
-        /// データ区分（削除）
-        /// </summary>
-        private const string DATA_KB_DEL = "DEL";
-
-        /// <summary>
-        /// データ区分（エラー）
-        /// </summary>
-        private const string DATA_KB_ERR = "ERR";
-
-        /// <summary>
         /// 既定の項目数
         /// </summary>
         private const int DEFAULT_ITEM_COUNT = 12;
@@ -253,34 +243,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private const int KAISO_LEVEL_9 = 9;
 
         /// <summary>
-        /// 除外階層_階層10
-        /// </summary>
-        private const int KAISO_LEVEL_10 = 10;
-
-        /// <summary>
-        /// 除外階層_階層11
-        /// </summary>
-        private const int KAISO_LEVEL_11 = 11;
-
-        /// <summary>
         /// 除外階層_階層12
         /// </summary>
         private const int KAISO_LEVEL_12 = 12;
-
-        /// <summary>
-        /// 除外階層_階層13
-        /// </summary>
-        private const int KAISO_LEVEL_13 = 13;
-
-        /// <summary>
-        /// 除外階層_階層14
-        /// </summary>
-        private const int KAISO_LEVEL_14 = 14;
-
-        /// <summary>
-        /// 除外階層_階層15
-        /// </summary>
-        private const int KAISO_LEVEL_15 = 15;
         #endregion
 
         #region 内訳Noのフォーマットに関する正規表現

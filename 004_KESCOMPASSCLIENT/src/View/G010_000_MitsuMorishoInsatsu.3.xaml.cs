@@ -207,55 +207,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 見積・内訳書印刷設定画面初期化情報を取得する
-        /// </summary>
-        /// <returns>false:エラー true:正常</returns>
-        private async Task<bool> getMitsumoriPrintSeteiData()
-        {
-            //1.見積・内訳書印刷設定取得API
-            GetMitsumoriPrintSeteiRequestModel reqModel = new()
-            {
-                MItemCd = "",
-                GamenId = (int)ClientConstant.MitsumoriGamen.Mitsumori,
-                CompanyCode = Settings.Default.COMPANY_CODE,
-                UserId = Settings.Default.USER_NAME
-            };
-
-            // GetInfo's response body is never read. Only the success or failure of the call
-            // decides the result.
-            string sUrl = "MitsumoriPrint2/GetInfo";
-
-            HttpResponseMessage r = await SymetecCommonUtility.PostHttpResult(sUrl, reqModel);
-            (HttpStatusCode statusCode, string hResult) = await SymetecCommonUtility.HandleWebAPIResponseAsync(r, Display.WIN_G010_010, true);
-
-            // 全てが正常に終了した場合
-            if (hResult == "")
-            {
-            }
-            else
-            {
-                ////メッセージ出し分け(SYMETEC_CLIENT)
-                SymetecCommonUtility.ShowMessageFromString(this, hResult, Display.WIN_G010_010);
-                // PJ_BUKEN情報取得
-                ViewModel.G010.G010_000_MitsuMorishoInsatsuViewModel.LblTotalFufuriPJTxt
-                    = PJ_BUKEN_txt_PJ;
-                // On failure the server's hResult text is shown as-is, unlike the fixed KY_200
-                // used by the initializers. The captions are still filled so the window stays
-                // readable.
-                ViewModel.G010.G010_000_MitsuMorishoInsatsuViewModel.BtnKojiMaiesh1Txt
-                    = PJ_BUKEN_txt_Koji1;
-                ViewModel.G010.G010_000_MitsuMorishoInsatsuViewModel.BtnKojiMaiesh2Txt
-                    = PJ_BUKEN_txt_Koji2;
-
-                // false is returned after the message has already been shown, so callers should
-                // not show another one.
-                return false;
-            }
-            // true means only that the request succeeded. No settings are copied from it.
-            return true;
-        }
-
-        /// <summary>
         /// 見積・内訳書印刷の画面制御を行う
         /// </summary>
         /// <returns>true:成功、false:失敗</returns>

@@ -22,12 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class G010_000_MitsuMorishoInsatsu : KXamRibbonWindow
     {
-        private async Task<IEnumerable<UdtHanyoNameRet>> GetHanyoNameList(List<UdtHanyoNamePrm> hanyoNamePrmList) 
-        {
-            GetHanyoName getHanyoName = new GetHanyoName();
-            getHanyoName.hanyoNamePrmList = hanyoNamePrmList;
-            return await WebCommunicationer.CommunicateAsync<IEnumerable<UdtHanyoNameRet>>(getHanyoName);
-        }
 
         private void InitializeValues()
         {

@@ -33,39 +33,9 @@ namespace K_ESCOMPASS_CLIENT.View
         #region プロパティ
 
         /// <summary>
-        /// マスタ印刷設定データ
-        /// </summary>
-        private WsMitsumoriPrintSeteiData mitsumoriPrintSeteiData { get; set; }
-
-        /// <summary>
-        /// 汎用名称リスト
-        /// </summary>
-        private IEnumerable<UdtHanyoNameRet> udtHanyoNameRet { get; set; }
-
-        /// <summary>
-        /// 見積部位設定マスタリスト
-        /// </summary>
-        private UdtIOBukenSetei ioBukenSetei { get; set; }
-
-        /// <summary>
-        /// 見積部位設定マスタ明細リスト項目
-        /// </summary>
-        private IEnumerable<UdtIOBukenSeteiDetail> ioBukenSeteiDetail { get; set; }
-
-        /// <summary>
         /// 現在選択している見積書情報
         /// </summary>
         private int? choiceShoshikiNo { get; set; }
-
-        /// <summary>
-        /// 見積印刷設定グリッド表示用データ
-        /// </summary>
-        private UdtMstPrintSetei mstPrintSetei { get; set; }
-
-        /// <summary>
-        /// 社内管理帳票用グリッドModel
-        /// </summary>
-        private ObservableCollection<VmMitsumoriShanaiInf> mitsumoriShanaiInf { get; set; }
 
         #endregion
 

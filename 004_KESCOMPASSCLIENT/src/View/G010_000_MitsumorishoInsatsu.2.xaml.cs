@@ -41,9 +41,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>udtIOBukenSeteiDetail</summary>
         private System.Collections.Generic.IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOBukenSeteiDetail> ioBukenSeteiDetail { get; set; }
 
-        /// <summary>選択した書式番号</summary>
-        private int? choiceShoshikiNo { get; set; }
-
         /// <summary>書式設定マスタ情報</summary>
         private K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstPrintSetei mstPrintSetei { get; set; }
 

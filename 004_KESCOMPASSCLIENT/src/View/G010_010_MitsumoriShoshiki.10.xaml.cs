@@ -136,25 +136,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             #endregion 選択されているにもかかわらず社内管理帳票データがない場合
         }
-
-        /// <summary>
-        /// 初期設定
-        /// </summary>
-        /// <returns>true - 初期データ取得成功,false - 初期データなしorエラー</returns>
-        private async Task<bool> InitializeSettings()
-        {
-            // 初期化情報取得処理
-            var result = await this.get_syoshikiSeteiJyoho(false);
-            // Stops before the item settings load, because that step depends on this data.
-            if (!result) return false;
-
-            // 見積項目設定情報取得処理
-            if (!await CtrlSettings()) return false;
-
-            initializeKomoku();
-
-            return true;
-        }
     }
 }
 #pragma warning restore 1591

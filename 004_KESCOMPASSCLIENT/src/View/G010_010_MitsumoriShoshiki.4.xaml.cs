@@ -352,22 +352,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return udtHanyoNameRetList;
         }
 
-        /// <summary>
-        /// 汎用名情報の取得
-        /// </summary>
-        /// <param name="hanyoNameList">汎用名情報</param>
-        /// <returns>汎用名マスタ情報</returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameAsync(IList<UdtHanyoNamePrm> hanyoNameList)
-        {
-            // getHanyoName is a synchronous call. It runs on a pool thread so the caller's thread
-            // is not blocked while the names are fetched.
-            return await Task.Factory.StartNew(() =>
-            {
-                UdtHanyoNameRet[] hanyoMeisyo = GetHanyoNameCtrl.getHanyoName(hanyoNameList);
-                return hanyoMeisyo;
-            });
-        }
-
 
         /// <summary>
         /// syosikiの中に見積書式設定情報を並び順に表示させる

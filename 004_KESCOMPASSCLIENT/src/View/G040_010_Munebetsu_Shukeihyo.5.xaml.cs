@@ -92,41 +92,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region コンボボックス初期化処理
 
-        /// <summary>
-        /// 元請区分コンボボックスを初期化する
-        /// </summary>
-        /// <returns>処理正常終了：true,処理異常終了：false</returns>
-        private async Task<bool> setComboAsync()
-        {
-            //汎用名称取得パラメータ設定
-            IList<UdtHanyoNamePrm> hanyoNamePrmList = new List<UdtHanyoNamePrm>();
-            hanyoNamePrmList.Add(new UdtHanyoNamePrm(1));
-            WsHanyoMeisho wsHanyoMeisho = new WsHanyoMeisho();
-            wsHanyoMeisho.HanyoMeishoList = hanyoNamePrmList;
-            wsHanyoMeisho.OptionCd = KengenUtility.GetOptionCode();
-
-            //汎用名称取得
-            EsHttpClient client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync<WsHanyoMeisho>(this, "Z010_HanyoName.svc/GetHanyoNameList", wsHanyoMeisho);
-            string status = ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the status text is not a member of Z010_GET_HANYO_NAME_LIST.
-            // Only the ERROR member is treated as failure; every other parsed status goes on to
-            // read the response.
-            if ((ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST)Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), status) == ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST.ERROR)
-            {
-                return false;
-            }
-
-            //コンボボックスへ設定
-            IEnumerable<UdtHanyoNameRet> hanyoNameRet = ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(response);
-            // Only entries for name category 1 are kept, the same category requested above.
-            IEnumerable<UdtHanyoNameRet> motoTeiKbnList = HanyoNameUtility.GetHanyoNameList(hanyoNameRet, 1, false);
-            this.motoTeiKbn.ItemsSource = motoTeiKbnList;
-            // The filtered list is also kept in a field, apart from the combo's ItemsSource.
-            this.motoTeiKbnHanyoNameRet = motoTeiKbnList;
-            return true;
-        }
-
         #endregion
 
         #region 画面ロード時処理

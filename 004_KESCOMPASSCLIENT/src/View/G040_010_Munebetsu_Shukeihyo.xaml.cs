@@ -672,33 +672,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return;
         }
 
-        /// <summary>
-        /// 物件情報をDBから取得して画面に保持する
-        /// </summary>
-        private async System.Threading.Tasks.Task<bool> changeBukenInf()
-        {
-            //Class&拡張メソッド
-            ESBK.Get_api_klist_tochi_bukken_info g = new ESBK.Get_api_klist_tochi_bukken_info();
-            //パラメータ値は検索条件クラスから持ってくる
-            g.Query.Add("hdnBukkenCD", munebetsuShukeihyoBindData.BukenCd);
-            g.Query.Add("hdnSetsubiCD", munebetsuShukeihyoBindData.SetsubiCd);
-            //await処理を記載してここから下は終了時処理
-            if (await g.GetJsonAsync() == true)
-            {
-                // Only a positive MethodNo is taken as returned data; otherwise the current
-                // property fields are kept. The method returns true either way.
-                if (g.Result.MethodNo > 0)
-                {
-                    // The result is deep-copied before its fields are read.
-                    KBL_LIB.klist_tochi_bukken_info fjosnObj = Utils.DeepCopy<KBL_LIB.klist_tochi_bukken_info>(g.Result.MethodReturn);
-                    munebetsuShukeihyoBindData.BukenCd = fjosnObj.BukkenCD;
-                    munebetsuShukeihyoBindData.SetsubiCd = fjosnObj.SetsubiCD;
-                    munebetsuShukeihyoBindData.BukenNm = fjosnObj.BukkenNm;
-                }
-            }
-            return true;
-        }
-
         private void updateKojiKomokuInfAtMotoTeiKbnChange()
         {
             // The list is filtered to the current category and put in display-path order.

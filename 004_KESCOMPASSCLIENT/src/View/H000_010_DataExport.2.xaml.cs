@@ -279,16 +279,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// 汎用コードを取得します。
-        /// </summary>
-        /// <param name="hanyoNameList"></param>
-        /// <returns>名称</returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameAsync(IList<UdtHanyoNamePrm> hanyoNameList)
-        {
-            return await Service.ClientCommonService.selectHanyoNameAsynv(hanyoNameList);
-        }
-
         // 変換マスタバージョン情報コンボ取得(初期表示用）
         private async Task<Boolean> setComboHenkanMstVersionAsync()
         {
@@ -298,16 +288,6 @@ namespace K_ESCOMPASS_CLIENT.View
             selectVersion.ItemsSource = await getHenkanMstVersionAsync();
 
             return true;
-        }
-
-        /// <summary>
-        /// 施代管理情報を取得します。
-        /// </summary>
-        /// <returns>施代管理情報</returns>
-        private async Task<IEnumerable<UdtSedaiKanriRet>> getSedaiKanriAsync()
-        {
-            // Passing null requests the management information with no filter parameter.
-            return await K_ESCOMPASS_CLIENT.Service.ClientCommonService.selectSedaiKanriAsync(null);
         }
 
         /// <summary>

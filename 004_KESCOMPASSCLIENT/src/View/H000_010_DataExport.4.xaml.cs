@@ -134,24 +134,6 @@ namespace K_ESCOMPASS_CLIENT.View
                            service => service.GetMitsumoriData(DataExportInf));
         }
 
-
-
-        /// <summary>
-        ///  積算設定を取得し、ビューモデルにする
-        /// </summary>
-        private async Task<VmBukenSetei> getBukenSetei()
-        {
-            return await WebServiceManager<MitsumoriWcfServiceClient>.CallWsAsync<VmBukenSetei>(() =>
-                 {
-                     return new MitsumoriWcfServiceClient(ConstantUtility.SETEI_STATE_IDIRECT);
-                 },
-                 client =>
-                 {
-                     return client.GetBukenSetei(DataExportInf.ProjectBukenInf);
-                 });
-
-        }
-
         /// <summary>
         /// 印字設定のみワールドワイドから、取得する。  詳細は仕様書へ
         /// </summary>

@@ -15,8 +15,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class H040_010_ExcelExportDetail : K_ESCOMPASS_CLIENT.Model.H000_FileExportBase
     {
-        /// <summary> XLSXファイル</summary>
-        private const string EXCEL_KAKUCYOSHI = ".xlsx";
 
         /// <summary>
         /// Excel出力時の出力履歴テーブルのデータ削除処理

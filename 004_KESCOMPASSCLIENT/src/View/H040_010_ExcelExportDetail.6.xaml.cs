@@ -250,34 +250,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 内訳データ帳票出力指定
-        /// 帳票出力指定フラグ更新処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> ShiteiUchiwakeDataUpdateProc()
-        {
-            // 請負工事内訳の帳票出力指定フラグをサービスで更新する
-            var httpClient = Common.Utility.EsHttpClient.Instance;
-            // Sends the whole list with every flag, not just the changed items, so the service
-            // receives the full print selection.
-            var response = await httpClient.SendRequestAsync(this, "G010_MitsumoriShoshiki.svc/WriteShiteiUchiwakeTree", this.uchiwakeTreeShitei);
-            var status = ServiceUtility.GetStatus(response);
-
-            // The status string is parsed into the enum; a status that is not a member name makes
-            // Enum.Parse throw. Only Error counts as failure, so every other status returns true.
-            if ((ServiceStatusConstant.G010_WRITE_PRINT_SETTEI_DATA)System.Enum.Parse(typeof(ServiceStatusConstant.G010_WRITE_PRINT_SETTEI_DATA), status) == ServiceStatusConstant.G010_WRITE_PRINT_SETTEI_DATA.Error)
-            {
-                MessageBox.Show(Message.EZ999_006, string.Empty, MessageBoxButton.OK,
-                    MessageBoxImage.Error);
-                return false;
-            }
-            else
-            {
-                return true;
-            }
-        }
-
-        /// <summary>
         /// 削除ボタン
         /// クリック時処理
         /// </summary>

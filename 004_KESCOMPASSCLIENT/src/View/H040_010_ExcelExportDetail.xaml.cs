@@ -368,44 +368,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region setComboBox()
-        /// <summary>
-        /// 提供Excel設定の初期化
-        /// </summary>
-        /// <param name="excelOutNo">画面 Pattern</param>
-        private async Task<bool> setComboBox(int? excelOutNo)
-        {
-            bool retVal = await ExecProgressBarAsync(
-                        MSG.GetCURMsg(),
-                        MSG.GetCMNMsg(),
-                        MSG.GetMessage(MSG_ID.PROGRESSBAR_WAITTIME_001),
-                        () =>
-                        {
-
-                            // .Result blocks inside the progress-bar delegate. If no layout
-                            // matches excelOutNo, the DEFFAULT_EXCEL_NO layout from app config is
-                            // used instead. A missing or non-numeric key throws at int.Parse.
-                            excelTeikyo = getExcelTeikyoList().Result.Where(x => x.EXCEL_OUTPUT_NO == excelOutNo);
-
-                            if (excelTeikyo.Any())
-                            {
-                                // setDispItem runs before viewUdtExcelTeikyo is reassigned below,
-                                // so the first binding uses the previous layout object.
-                                setDispItem();
-                            }
-                            else
-                            {
-                                // 提供Excelの設定が存在しない場合は規定のExcel項目設定を初期値とする「デフォルトExcel項目設定」を表示する
-                                excelOutNo = int.Parse(Convert.ToString(ConfigurationManager.AppSettings["DEFFAULT_EXCEL_NO"]));
-                                excelTeikyo = getExcelTeikyoList().Result.Where(x => x.EXCEL_OUTPUT_NO == excelOutNo);
-                                setDispItem();
-                            }
-                            // Throws if even the default layout number has no row. The method's
-                            // own delegate always returns false.
-                            ExcelExportInfo.viewUdtExcelTeikyo = (excelTeikyo).ToList()[0];
-                            return false;
-                        });
-            return retVal;
-        }
 
         #endregion setComboBox()
 

@@ -52,21 +52,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 設定情報一覧を返す
-        /// </summary>
-        private async Task<IEnumerable<UdtExcelTeikyo>> getExcelTeikyoList()
-        {
-            var client = EsHttpClient.Instance;
-            // The body sent here is the literal false, not a settings object.
-            HttpResponseMessage responseMsg = await client.SendRequestAsync(this, "H040_ExcelFileTeikyo.svc/GetExcelTeikyoList", false);
-
-            var result = ServiceUtility.GetStatus(responseMsg);
-            if ((ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO)Enum.Parse(typeof(ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO), result) == ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO.NG) return null;
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtExcelTeikyo>>(responseMsg);
-        }
-
-        /// <summary>
         /// システム初期表示設定をコンボボックスに表示する。
         /// </summary>       
         private async Task<bool> setComboBox(int? excelOutNo)
@@ -254,31 +239,6 @@ namespace K_ESCOMPASS_CLIENT.View
             setDispItem();
 
             return true;
-        }
-
-        /// <summary>
-        /// Excel出力設定の登録
-        /// </summary>
-        private async Task<int?> registExcelOutData()
-        {
-            var client = EsHttpClient.Instance;
-            HttpResponseMessage responseMsg = await client.SendRequestAsync(this, "H040_ExcelFileTeikyo.svc/WriteExcelTeikyo", this.ExcelExportInfo.viewUdtExcelTeikyo);
-
-            var result = ServiceUtility.GetStatus(responseMsg);
-
-            if ((ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO)Enum.Parse(typeof(ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO), result) == ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO.NG) return null;
-            var excelTeikyo = ServiceUtility.GetResponseObject<IEnumerable<UdtExcelSeteiNoRet>>(responseMsg);
-
-            // Only a single returned number is accepted. Zero or several numbers give null, and
-            // the caller treats that as failure.
-            if (excelTeikyo.Count() == 1)
-            {
-                return excelTeikyo.First().EXCEL_SETEI_NO;
-            }
-            else
-            {
-                return null;
-            }
         }
 
 

@@ -106,14 +106,8 @@ namespace K_ESCOMPASS_CLIENT.View
             => await uchiwakeTree.readShitamitsumoriGyoshaInf();
         private async Task<IEnumerable<UdtShitamitsumoriGyoshaInf>> readShitamitsumoriGyoshaInf(UdtKamokubetsuMeisaiTreeRet uchiwakeTree)
             => await uchiwakeTree.readShitamitsumoriGyoshaInf();
-
-        private async Task<IEnumerable<UdtIOMeisaiDetail>> readShitamitsumoriTorikomiList(UdtKeyBukenUchiwakePrm bukenUchiwakePrm)
-            => await bukenUchiwakePrm.readShitamitsumoriTorikomiList();
         private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet>> readShitamitsumoriTorikomiList(UdtKamokubetsuShukeiListRet bukenUchiwakePrm)
             => await bukenUchiwakePrm.readShitamitsumoriTorikomiList();
-
-        private async Task<IEnumerable<UdtIOMeisaiInf>> readMeisaiInfList(UdtKeyBukenUchiwakePrm bukenUchiwakePrm)
-            => await bukenUchiwakePrm.readMeisaiInfList();
         private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisai>> readMeisaiInfList(UdtKamokubetsuShukeiListRet bukenUchiwakePrm)
             => await bukenUchiwakePrm.readMeisaiInfList();
 

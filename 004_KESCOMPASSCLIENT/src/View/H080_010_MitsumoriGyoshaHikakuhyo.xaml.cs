@@ -27,7 +27,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #endregion
         private const String TEMPLATE_SHEET_NAME_UCHIWAKE = "見積比較";
-        private VmShitaMitumoriFileSearchInf shitaMitumoriFileSearchInf { get; set; }
 
 
         #region 工業社用見積比較表の出力用処理

@@ -503,16 +503,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 世代情報切り替え
-        /// </summary>
-        private async void sedaiList_SelectionChanged(object sender, SelectionChangedEventArgs e)
-        {
-            // This is an async void event handler, so an exception from settingSedaiCombo is not
-            // returned to any caller.
-            await settingSedaiCombo();
-        }
-
-        /// <summary>
         /// 世代一覧の設定
         /// </summary>
         protected async Task<bool> settingSedaiCombo()
@@ -581,37 +571,6 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion
             return true;
 
-        }
-
-        /// <summary>
-        /// 世代一覧の取得
-        /// </summary>
-        private async Task<bool> getSedaiCombo()
-        {
-            #region [1]現在の状態を取得する。
-
-            UdtCurrentState state = await getCurrentStatus();
-
-            // [1-1]現在の状態が取れなかった場合はreturn false
-            if (state == null)
-                return false;
-            #endregion
-
-            #region [2]世代情報一覧を作成し、コンボボックスにセットする。
-
-            // [2-1]世代情報リストが取れた場合は続行
-            if (state != null)
-            {
-                // Copies every item from combo_Sedai into combo as it is, with no relabelling.
-                // Existing items in combo are not cleared first.
-                foreach (var item in combo_Sedai.Items)
-                {
-                    combo.Items.Add(item);
-                }
-            }
-            #endregion
-
-            return true;
         }
     }
 }

@@ -203,28 +203,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタデータ更新
-        /// </summary>
-        /// <param name="updateMstDataList"></param>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKeisanPattern> updateMstDataList)
-        {
-            using (var insSv = new WcfInsFunctionClient())
-            {
-                // The save counts as succeeded only when the server reports more than zero
-                // affected rows. A zero or negative result falls through and returns the current
-                // flag unchanged.
-                var result = await insSv.keisanPatternMasterUpdateAsync(updateMstDataList.ToClient());
-
-                if (result > 0)
-                {
-                    return true;
-                }
-            }
-            return updateMasterFlg;
-        }
-
-        /// <summary>
         /// 行追加
         /// </summary>
         public override void AddRowMasterSpread()

@@ -605,18 +605,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region default処理
-
-        /// <summary>
-        /// プロパティ変更時イベント
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        async void mojiNinshikiMaster_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            // All row edits go through the base class edit check. The handler is marked async but
-            // awaits nothing.
-            base.editChkProcess(e);
-        }
         #endregion
 
         /// <summary>

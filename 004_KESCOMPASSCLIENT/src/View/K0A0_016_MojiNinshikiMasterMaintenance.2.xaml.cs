@@ -103,41 +103,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタ情報取得
-        /// </summary>
-        /// <returns>文字認識マスタ</returns>
-        private async Task<IEnumerable<UdtMstMojiNinshiki>> getMakerMaster()
-        {
-            IEnumerable<UdtMstMojiNinshiki> lst = null;
-
-            HttpResponseMessage responseMessage;
-
-            var client = EsHttpClient.Instance;
-
-            // The selected company number is sent as the request argument, so the company list
-            // must be bound before this call or SelectedValue is null.
-            responseMessage = await client.SendRequestAsync(this, "K0A0_MstMojiNinshiki.svc/GetMstMainteMojiNinshikiList", (int?)this.sedaiList.SelectedValue);
-
-            var status = ServiceUtility.GetStatus(responseMessage);
-
-            // Enum.Parse throws if the status text is not a member name of the enum, including
-            // when it is empty, so an unexpected response surfaces as an exception rather than as
-            // the error dialog.
-            if ((ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), status) == ServiceStatusConstant.K0A0_MST_MOJININSHIKI.ERROR
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstMojiNinshiki>>(responseMessage) == null)
-            {
-
-                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-
-                this.Close();
-                return null;
-            }
-
-            lst = ServiceUtility.GetResponseObject<IEnumerable<UdtMstMojiNinshiki>>(responseMessage);
-            return lst;
-        }
-
-        /// <summary>
         /// マスタ更新
         /// </summary>
         /// <param name="updateMstDataList">更新データ</param>

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 文字認識テーブルマスターメンテナンスの列設定を行います
     /// </summary>
-    public class K0A0_016_MojiNinshikiMasterMaintenance : K0C0_000_BaseC_MasterMaintenance
+    public partial class K0A0_016_MojiNinshikiMasterMaintenance : K0C0_000_BaseC_MasterMaintenance
     {
         /// <summary>
         /// 列設定を行います

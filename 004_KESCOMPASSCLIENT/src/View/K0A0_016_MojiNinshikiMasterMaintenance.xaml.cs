@@ -436,21 +436,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        /// <summary>
-        /// 条件に応じて会社リストを返します
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> getMeisaiGakushuKaishaList()
-        {
-            var tuApp = new TuApplicationManager(_GetKaishaNo());
-            var userInfo = new UserInfo();
-            // Only companies with SHUKEI_KBN set are kept for the combo and the company-number
-            // lookup.
-            allMeisaiGakushuKaishaList = (await tuApp.GetMeisaiGakushuKaishaListBy(userInfo, _GetKaishaNo()))
-                .Where(c => c.SHUKEI_KBN == true);
-            return true;
-        }
-
         private async Task<IEnumerable<UdtMstMojiNinshiki>> getNinshikiRef(IEnumerable<UdtMstMojiNinshiki> lst)
         {
             if (Resource.MstFiles.FILE_MST_MOJI_NINSHIKI.Contains(TxtContext.WAKU_MOJI_NINSHIKI))

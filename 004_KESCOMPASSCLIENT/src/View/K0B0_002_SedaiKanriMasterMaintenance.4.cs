@@ -133,21 +133,5 @@ namespace K_ESCOMPASS_CLIENT.View
             this.mstDetailUpdateFlg = false;
             return true;
         }
-        private async System.Threading.Tasks.Task<bool> writeMstData(WsMstMainteSedaiKanri updateDataList)
-        {
-            var http = EsHttpClient.Instance;
-            var method = "K0B0_MstSedaiKanri.svc/WriteMstSedaiKanri";
-            var response = await http.SendRequestAsync<WsMstMainteSedaiKanri>(this, method, updateDataList);
-
-            var status = ServiceUtility.GetStatus(response);
-
-            // Only status E counts as failure; any other status is treated as success.
-            if ((ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), status) == ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.E)
-            {
-                return false;
-            }
-
-            return true;
-        }
     }
 }

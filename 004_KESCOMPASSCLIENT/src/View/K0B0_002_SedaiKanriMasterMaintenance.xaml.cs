@@ -44,20 +44,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region マスタ区分
         /// <summary>
-        /// 現行流用マスタ区分
-        /// </summary>
-        private const int MASTER_KBN_EXCEPT_19 = 19;
-        /// <summary>
         /// マスタ区分（世代対象）
         /// </summary>
         private const int MASTER_KBN_EXCEPT_20 = 20;
         #endregion
 
         #region 世代No初期値
-        /// <summary>
-        /// This value is the starting generation number for new rows.
-        /// </summary>
-        private const int SEDAI_NO_DEFAULT = 99;
         #endregion
         #region 列幅
         /// <summary>
@@ -87,25 +79,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region プロパティ
         /// <summary>
-        /// 世代管理マスタ内の一覧
-        /// </summary>
-        IEnumerable<UdtMstSedaiKanri> mstSedaiKanriList { get; set; }
-        /// <summary>
         /// 世代管理明細マスタ内の一覧
         /// </summary>
         IEnumerable<UdtMstSedaiKanriDetail> mstSedaiKanriDetailList { get; set; }
         /// <summary>
-        /// 世代管理明細の編集用コピーを保持する
-        /// </summary>
-        IList<UdtMstSedaiKanriDetail> mstSedaiKanriDetailListCopy { get; set; }
-        /// <summary>
         /// 世代管理明細の編集後コピーを保持する
         /// </summary>
         IEnumerable<UdtMstSedaiKanriDetail> mstSedaiKanriDetailListCopyEdit { get; set; }
-        /// <summary>
-        /// 編集する世代管理/明細マスタ
-        /// </summary>
-        VmMstSedaiKanri mstSedaiKanriEdit { get; set; }
         /// <summary>
         /// Excelから取り込んだ世代管理
         /// </summary>
@@ -131,19 +111,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region マスタ内データリスト
-        /// <summary>
-        /// マスタ区分内の名称
-        /// 「マスタ区分（世代対象）かつ世代対象」
-        /// かつ「マスタ区分（世代対象対象外）かつ現行流用」
-        /// </summary>
-        IEnumerable<UdtHanyoNameRet> masterKbnList { get; set; }
-        /// <summary>
-        /// すべての世代一覧
-        /// </summary>
-        IEnumerable<UdtSedaiRet> allSedaiList { get; set; }
-
-        // 仮世代管理番号
-        int? kariSedaiKanriNo { get; set; }
         #endregion
 
         #endregion

@@ -142,32 +142,5 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// 定期割賦Ｂデータを登録する。
-        /// </summary>
-        /// <param name="updateMstDataList">定期割賦Ｂデータリスト</param>
-        /// <returns></returns>
-        protected async Task<bool> writeMstData(IEnumerable<UdtMstTeiKakeritsuB> updateMstDataList)
-        {
-            // Only the list produced by the delete and update narrowing is sent, not the raw grid
-            // contents.
-            var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0C0_MstTeiKakeritsuB.svc/WriteMstTeiKakeritsuB", updateMstDataList);
-
-            var status = ServiceUtility.GetStatus(response);
-            // Only ERROR_UPDATE is treated as a write failure by enum value. Any other parsed
-            // status counts as success.
-            if ((ServiceStatusConstant.K0C0_MST_TEI_KAKERITSU_B)Enum.Parse(typeof(ServiceStatusConstant.K0C0_MST_TEI_KAKERITSU_B), status) == ServiceStatusConstant.K0C0_MST_TEI_KAKERITSU_B.ERROR_UPDATE)
-            {
-                return false;
-            }
-            else if (string.IsNullOrEmpty(status))
-            {
-                // A null or empty status is also reported as a failure.
-                return false;
-            }
-
-            return true;
-        }
-
     }
 }

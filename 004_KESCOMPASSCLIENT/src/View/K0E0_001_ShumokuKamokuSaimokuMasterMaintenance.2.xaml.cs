@@ -736,66 +736,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region Update Master Data
 
         /// <summary>
-        /// 種目データの更新処理を実行する。
-        /// </summary>
-        /// <param name="shumokuList">編集された種目リスト</param>
-        /// <returns>更新処理が成功するかどうか</returns>
-        private async Task<bool> editShumokuMst(IEnumerable<UdtMstShumoku> shumokuList)
-        {
-            // The progress text is set before the call so it stays visible while the service call
-            // is awaited.
-            this.splashInfomation.SetSplashInfomation(CommonMessage.MSG_INF_UPDATING);
-            
-            // 種目データの追加処理
-            if (!await this.clientEscompass03.EditMstShumoku(shumokuList))
-            {
-                // On failure the service's status is shown here, so callers only need to stop on
-                // false.
-                this.ShowMessageBoxError(this.clientEscompass03.ResultStatus);
-                return false;
-            }
-
-            return true;
-        }
-
-        /// <summary>
-        /// 科目データの更新処理を実行する。
-        /// </summary>
-        /// <param name="kamokuList">編集された科目リスト</param>
-        /// <returns>更新処理が成功するかどうか</returns>
-        private async Task<bool> editKamokuMst(IEnumerable<UdtMstKamoku> kamokuList)
-        {
-            this.splashInfomation.SetSplashInfomation(CommonMessage.MSG_INF_UPDATING);
-
-            // 科目データの追加処理
-            if (!await this.clientEscompass03.EditMstKamoku(kamokuList))
-            {
-                this.ShowMessageBoxError(this.clientEscompass03.ResultStatus);
-                return false;
-            }
-
-            return true;
-        }
-
-        /// <summary>
-        /// 細目データの更新処理を実行する。
-        /// </summary>
-        /// <param name="saimokuList">編集された細目リスト</param>
-        /// <returns>更新処理が成功するかどうか</returns>
-        private async Task<bool> editSaimokuMst(IEnumerable<UdtMstSaimoku> saimokuList)
-        {
-            this.splashInfomation.SetSplashInfomation(CommonMessage.MSG_INF_UPDATING);
-
-            // 細目データの追加処理
-            if (!await this.clientEscompass03.EditMstSaimoku(saimokuList))
-            {
-                this.ShowMessageBoxError(this.clientEscompass03.ResultStatus);
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// マスタデータの更新
         /// </summary>
         /// <returns></returns>

@@ -303,40 +303,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// サーバ上にあるMstを更新する
-        /// </summary>
-        /// <param name="list"></param>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(WsMstMainteKamokuKensaku updateDataList)
-        {
-            bool ret = false;
-
-            WebRequestMstMainteKamokuKensaku updTblAccessor = new WebRequestMstMainteKamokuKensaku();
-
-            //データアクセスメソッドをコールして、ＤＢを更新
-            ret = await updTblAccessor.WriteKamokuKensakuMstDataTbl(updateDataList);
-
-            return ret;
-        }
-        
-        /// <summary>
-        /// サーバ上にあるMstを更新する
-        /// </summary>
-        /// <param name="list"></param>
-        /// <returns></returns>
-        private async Task<bool> writeMstDataSaimoku(WsMstMainteKamokuKensaku updateDataList)
-        {
-            bool ret = false;
-
-            WebRequestMstMainteKamokuKensaku updTblAccessor = new WebRequestMstMainteKamokuKensaku();
-
-            //データアクセスメソッドをコールして、ＤＢを更新
-            ret = await updTblAccessor.WriteKamokuKensakuSaimokuMstDataTbl(updateDataList);
-
-            return ret;
-        }
-
-        /// <summary>
         /// 行を追加します
         /// </summary>
         public override void AddRowMasterSpread()

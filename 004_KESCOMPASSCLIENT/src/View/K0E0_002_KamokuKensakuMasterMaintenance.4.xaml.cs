@@ -25,10 +25,6 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// </summary>
 	public partial class K0E0_002_KamokuKensakuMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
 	{
-		public IEnumerable<UdtMstKamokuKensaku> mstKamokuKensakuList { get; set; }
-
-
-		public ObservableCollection<UdtMstKamokuKensaku> mstKamokuKensakuEdit { get; set; }
 
         public VmTree<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeDataDisp { get; set; }
 

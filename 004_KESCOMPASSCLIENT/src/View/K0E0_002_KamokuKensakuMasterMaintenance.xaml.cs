@@ -23,17 +23,9 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class K0E0_002_KamokuKensakuMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
-        /// <summary> 科目検索マスタデータ </summary>
-        public IEnumerable<UdtMstKamokuKensaku> mstKamokuKensakuList { get; set; }
-
-        /// <summary> 科目検索マスタ：表示用 </summary>
-        public ObservableCollection<UdtMstKamokuKensaku> mstKamokuKensakuEdit { get; set; }
 
         /// <summary> 科目種目検索ツリーデータ </summary>
         public IEnumerable<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeData { get; set; }
-
-        /// <summary> 科目種目検索ツリー：表示用 </summary>
-        public VmTree<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeDataDisp { get; set; }
 
         /// <summary> 科目検索インポート用データ </summary>
         private List<UdtMstKamokuKensaku> importMstKamokuKensakuList { get; set; }
@@ -41,20 +33,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary> 科目検索インポート用データ：細目 </summary>
         private List<UdtMstKamokuKensaku> importMstSaimokuKensakuList { get; set; }
 
-        /// <summary> 種目コンボボックス </summary>
-        private ComboBoxCellType shumokuCombo { get; set; }
-
         /// <summary> 科目コンボボックス </summary>
         private ComboBoxCellType kamokuCombo { get; set; }
 
         /// <summary> 細目コンボボックス </summary>
         private ComboBoxCellType saimokuCombo { get; set; }
-
-        /// <summary> 科目種目検索ツリー選択項目 </summary>
-        private VmTree<UdtShumokuKamokuSaimokuTree> selectedTree { get; set; }
-
-        /// <summary> 科目絞込みコンボボックス用リスト </summary>
-        private IEnumerable<UdtMstKamoku> shiborikomiKamokuList { get; set; }
 
         /// <summary> 細目絞込みコンボボックス用リスト </summary>
         private IEnumerable<UdtMstSaimoku> shiborikomiSaimokuList { get; set; }
@@ -95,32 +78,6 @@ namespace K_ESCOMPASS_CLIENT.View
         public async override void GetMasterData()
         {
             // 処理なし
-        }
-
-        /// <summary>
-        /// 科目種別マスタデータを取得
-        /// </summary>
-        /// <returns>マスタデータ(科目種別)</returns>
-        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList()
-        {
-            // Each call builds its own ApiCommonClass for the request and another for the access
-            // info. No client instance is shared between calls.
-            return await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListShumoku)
-                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_SHUMOKU });
-        }
-
-        /// <summary>
-        /// 科目マスタデータを取得
-        /// </summary>
-        /// <returns>マスタデータ(科目)</returns>
-        private async Task<IEnumerable<UdtMstKamoku>> getKamokuList()
-        {
-            return await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListKamoku)
-                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_KAMOKU });
         }
 
         /// <summary>

@@ -183,69 +183,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 素材摘要情報取得処理
-        /// </summary>
-        private async Task<IEnumerable<UdtMstBuzaiMeisho>> getBuzaiMeishoList()
-        {
-            UdtMstBuzaiMeisho searchData = new UdtMstBuzaiMeisho();
-
-            var head = new UdtMstSizeTanka(this.sysProp, null);
-            head.BUZAI_KB = KBuzaiKB.S;
-
-            var buzaiKbList = new ObservableCollection<string>()
-            {
-                "80",
-                "84",
-                "60",
-                "60"
-            };
-
-            // The header and the list of classification codes are sent together as a two-item
-            // tuple.
-            var param = Tuple.Create<dynamic, dynamic>(head, buzaiKbList);
-            var holder = new AppiHolder<UdtMstBuzaiMeisho>("/api/Meisho/GetBuzaiMeisho", param);
-
-            await System.Threading.Tasks.Task.Run(() =>
-            {
-                // Invoke runs Get on the UI thread; Task.Run only keeps this method awaitable.
-                this.Invoke((Action)(() =>
-                {
-                    holder.Get();
-                }));
-            });
-
-            return (IEnumerable<UdtMstBuzaiMeisho>)holder.Data;
-        }
-
-        private async Task<IEnumerable<UdtMstBuzaiTekiyoInf>> getBuzaiTekiyoInfoList()
-        {
-            var para = Tuple.Create<object, bool>(null, true);
-            var hol = new AppiHolder<UdtMstBuzaiTekiyoInf>("/api/TekiyoInf/GetTekiyoInfList", para);
-
-            await hol.GetAsync();
-
-            return null;
-        }
-
-        /// <summary>
-        /// S形材サイズ単価マスタ取得処理
-        /// </summary>
-        private async Task<IEnumerable<UdtMstSizeTanka>> getMstSizeTanka()
-        {
-            var head = new UdtMstSizeTanka(this.sysProp, null);
-
-            String url = "api/MstSizeTanka/GetMstSizeTankaList";
-            var holderMstSizeTankaList = new AppiHolder<UdtMstSizeTanka>(url, head);
-
-            await Task.Run(() =>
-            {
-                return holderMstSizeTankaList.Get();
-            });
-
-            return (IEnumerable<UdtMstSizeTanka>)holderMstSizeTankaList.Data;
-        }
-
-        /// <summary>
         /// 明照・摘要ツリー表示用データ取得処理 
         /// </summary>
         /// <returns></returns>

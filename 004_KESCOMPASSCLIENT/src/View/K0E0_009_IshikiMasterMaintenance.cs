@@ -299,18 +299,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region 更新処理
-        /// <summary>
-        /// 更新処理
-        /// </summary>
-        /// <param name="updateDataList">登録用データリスト</param>
-        /// <returns>True：正常、False：異常</returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstIshiki> updateDataList)
-        {
-            return await Task<bool>.Run(() =>
-            {
-                return true;
-            });
-        }
         #endregion
         #endregion
 

@@ -182,61 +182,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         }
 
-
-
-        /// <summary>
-        /// 経費データ取得
-        /// </summary>
-        private async Task<IEnumerable<UdtMstKeihi>> getMstKeihi()
-        {
-            var client = EsHttpClient.Instance;
-
-            // The generation goes out as a nullable int to match the service parameter; the
-            // unboxing cast still requires a selected value.
-            var response = await client.SendRequestAsync(this, "K0E0_MstKeihi.svc/GetMstKeihiList", (int?)(int)this.sedaiList.SelectedValue);
-            
-            var statusCode = ServiceUtility.GetStatus(response);
-
-            // An empty but non-null list counts as success, so a generation with no expense rows
-            // loads an empty grid.
-            if ((ServiceStatusConstant.K0E0_MST_KEIHI)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_KEIHI), statusCode) == ServiceStatusConstant.K0E0_MST_KEIHI.SERVICE_ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeihi>>(response) == null)
-            {
-                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                this.Close();
-                return null;
-            }
-            else
-            {
-                return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeihi>>(response);
-            }
-        }
-
-
-        /// <summary>
-        /// 経費データ更新
-        /// </summary>
-        /// <param name="updateDataList"></param>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKeihi> updateDataList)
-        {
-
-            var client = EsHttpClient.Instance;
-
-            var response = await client.SendRequestAsync(this, ServiceConst.URI_MST_KEIHI + "/" + ServiceConst.SERVICE_METHOD_MST_KEIHI_UPDATE, updateDataList);
-           
-            var status = ServiceUtility.GetStatus(response);
-
-            // Both the service status and the HTTP status must indicate success; either one
-            // failing reports the save as failed. No dialog is shown here; the caller reports it.
-            if ((ServiceStatusConstant.K0E0_MST_KEIHI_WRITE)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_KEIHI_WRITE), status) == ServiceStatusConstant.K0E0_MST_KEIHI_WRITE.SERVICE_ERROR || response.StatusCode != System.Net.HttpStatusCode.OK)
-            {
-                return false;
-            }
-
-            return true;
-
-        }
-
         #endregion
 
 

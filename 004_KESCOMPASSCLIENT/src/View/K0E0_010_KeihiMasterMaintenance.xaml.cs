@@ -19,14 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class K0E0_010_KeihiMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
         /// <summary>
-        /// 経費テーブルデータ
-        /// </summary>
-        public IEnumerable<UdtMstKeihi> mstKeihiList { get; set; }
-        /// <summary>
-        /// 経費テーブル編集用
-        /// </summary>
-        public ObservableCollection<UdtMstKeihi> mstKeihiEdit { get; set; }
-        /// <summary>
         /// 科目科細目テーブルデータ
         /// </summary>
         public IEnumerable<UdtShumokuKamokuSaimokuTree> shumokuKamokuSaimokuTreeData { get; set; }
@@ -50,13 +42,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 集計科目入力用コンボボックス
         /// </summary>
         private ComboBoxCellType saimokuCombo { get; set; }
-        /// <summary>
-        /// 画面表示用
-        /// </summary>
-        /// <remarks>
-        /// 選択された明細
-        /// </remarks>
-        private VmTree<UdtShumokuKamokuSaimokuTree> selectedTree { get; set; }
         /// <summary>
         /// 科目整合用
         /// </summary>
@@ -276,61 +261,9 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region 科目コンボ取得
-        /// <summary>
-        /// 科目コンボ取得
-        /// </summary>
-        /// <param name="sedai">改装年度</param>
-        /// <returns>科目マスタ</returns>
-        private async Task<IEnumerable<UdtMstKamoku>> getKamokuList(int sedai)
-        {
-            var wk = new UdtCommonKanriInfo() 
-            {
-                KAISO_NEN_DO = sedai,
-                JOKEN_KYOTU_CD = "01",
-            };
-
-            var param = new ParamDataBase(UtilConvert.ToInt(処理モード.データソース), UtilConvert.ToInt(処理対象.マスタ), Const.KOTEI_KANRI_CD_1901, NetDrawConst.STOPWATCH_LOG_ID_KEIHI_MST_KANRI);
-            param.json = UtilData.OptimizeDataToJSON(wk);
-            param.str_joken = EnumFixedLavel.処理名_取得 + Const.STR_MSG_DELM +
-                              EnumFixedLavel.マスタ;
-
-            var resKamoku = await EscompassCommon.Dao.PostExecuteAsync(Const.API_NAME_NSMKEIHI09, param);
-            IEnumerable<UdtMstKamoku> kamokuListBind = null;
-            if (resKamoku.Data != null)
-            {
-                kamokuListBind = await resKamoku.GetJsonStringAsync<IEnumerable<UdtMstKamoku>>();
-            }
-            return kamokuListBind;
-        }
         #endregion
 
         #region 細目コンボ取得
-        /// <summary>
-        /// 細目コンボ取得
-        /// </summary>
-        /// <returns>細目マスタ</returns>
-        /// <param name="sedai">改装年度</param>
-        private async Task<IEnumerable<UdtMstSaimoku>> getSaimokuList(int sedai)
-        {
-            var wk = new UdtCommonKanriInfo() 
-            {
-                KAISO_NEN_DO = sedai,
-                JOKEN_KYOTU_CD = "01",
-            };
-
-            var param = new ParamDataBase(UtilConvert.ToInt(処理モード.データソース), UtilConvert.ToInt(処理対象.マスタ), Const.KOTEI_KANRI_CD_1901, NetDrawConst.STOPWATCH_LOG_ID_KEIHI_MST_KANRI);
-            param.json = UtilData.OptimizeDataToJSON(wk);
-            param.str_joken = EnumFixedLavel.処理名_取得 + Const.STR_MSG_DELM +
-                              EnumFixedLavel.マスタ;
-
-            var resKamoku = await EscompassCommon.Dao.PostExecuteAsync(Const.API_NAME_NSMKEIHI10  , param);
-            IEnumerable<UdtMstSaimoku> saimokuListBind = null;
-            if (resKamoku.Data != null)
-            {
-                saimokuListBind = await resKamoku.GetJsonStringAsync<IEnumerable<UdtMstSaimoku>>();
-            }
-            return saimokuListBind;
-        }
         #endregion
 
         #region マスタデータツリー取得

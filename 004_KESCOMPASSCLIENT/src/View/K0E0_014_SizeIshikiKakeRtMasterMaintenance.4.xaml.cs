@@ -59,47 +59,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタデータ取得
-        /// </summary>
-        protected override async Task<IEnumerable<UdtMstSizeIshikiKakeRt>> GetMasterData()
-        {
-            EsHttpClient client = EsHttpClient.Instance;
-            // The selected generation is unboxed straight to int, so a null or non-int
-            // SelectedValue throws before any request is sent.
-            HttpResponseMessage response = await client.SendRequestAsync<int?>(
-                this, "K0E0_MstSizeIshikiKakeRt.svc/GetMstSizeIshikiKakeRtList", (int)this.sedaiList.SelectedValue);
-            string status = ServiceUtility.GetStatus(response);
-            if ((ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT), status) == ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT.ERROR
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstSizeIshikiKakeRt>>(response) == null)
-            {
-                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                this.Close();
-                // Null, not an empty list, marks a failed load. The window has already been closed
-                // by then.
-                return null;
-            }
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstSizeIshikiKakeRt>>(response);
-        }
-
-        /// <summary>
-        /// マスタデータ登録
-        /// </summary>
-        protected override async Task<bool> writeMstData(IEnumerable<UdtMstSizeIshikiKakeRt> updateDataList)
-        {
-            EsHttpClient client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync<IEnumerable<UdtMstSizeIshikiKakeRt>>(
-                this, "K0E0_MstSizeIshikiKakeRt.svc/WriteMstSizeIshikiKakeRt", updateDataList);
-            string status = ServiceUtility.GetStatus(response);
-            // Only the ERROR status counts as failure here. Any other member of the enum is
-            // treated as a successful write.
-            if ((ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT), status) == ServiceStatusConstant.K0E0_MST_SIZE_ISHIKI_KAKE_RT.ERROR)
-            {
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// データ登録処理
         /// </summary>
         protected override async Task<bool> execUpdate()

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// K0E0_014_歩危岩種別掛率マスタ保守.xaml の相互作用ロジック
     /// </summary>
-    public class K0E0_014_SizeIshikiKakeRtMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    public partial class K0E0_014_SizeIshikiKakeRtMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
         /// <summary>
         /// SpreadGridにフィールド設定

@@ -119,36 +119,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return updateDataList;
         }
 
-        /// <summary>
-        /// マスタ書き込み処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstRomuTankaB> updateDataList)
-        {
-            // ローディング開始
-            this.IsBusyLoaded();
-
-            // The service call is wrapped in a task and started explicitly so that the blocking
-            // call runs off the UI thread; the using block disposes the service inside the task
-            // once the call returns.
-            Task<bool> task = new Task<bool>(() =>
-            {
-                using (var smgr = new KESCOMPASSMstMtService())
-                {
-                    // 書込み実行
-                    return smgr.KESCOMPASS_RomuTankaBMaster(
-                                updateDataList
-                                , this.LOGIN_INFO.LoginUserInfomation
-                                , this.LOGIN_INFO.BukkenInfomation
-                                , (int)eDataModeKbn.Destructive);
-                }
-            });
-
-            task.Start();
-
-            return await task;
-        }
-
 
         /// <summary>
         /// 行追加時の処理

@@ -147,19 +147,5 @@ namespace K_ESCOMPASS_CLIENT.View
 			// the price rows.
 			dataChangeFlag = false;
 		}
-
-		/// <summary>
-		///     世代管理情報取得
-		/// </summary>
-		/// <returns>IEnumerable<UdtMstSedaiKanriDetail>世代管理マスタ一覧</returns>
-		private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getMstSedaiKanriDetailList()
-		{
-			/* 世代管理マスタ Select情報作成 Start */
-			var result = await new EsHttpClient().Communicate(SYMETEC_COMMON_LIB.Common.Const.CommunicationConstants.GetMstSedaiKanriDetailList, "") as HttpResponseMessage;
-			string resultValue = await result.Content.ReadAsStringAsync();
-			IEnumerable<UdtMstSedaiKanriDetail> selectedMstSedaiKanriDetailList = JsonConvert.DeserializeObject<IEnumerable<UdtMstSedaiKanriDetail>>(resultValue);
-			/* 世代管理マスタ Select情報作成 End */
-			return selectedMstSedaiKanriDetailList;
-		}
 	}
 }

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// [K0E0_018]医職B（セットプラン）マスタメンテナンス画面
     /// </summary>
-    public class K0E0_018_IshikiBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
+    public partial class K0E0_018_IshikiBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
         #region Property
 
@@ -29,8 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
             get;
             set;
         }
-
-        private int? bukenNO { get; set; }
         #endregion
 
         #region Command

@@ -28,17 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class K0E0_018_IshikiBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
         #region プロパティ
-        /// <summary>
-        /// 積算基準B取得用
-        /// </summary>
-        /// <remarks>積算基準Bを格納</remarks>
-        public IEnumerable<UdtMstIshikiB> mstIshikiBList { get; set; } = null;
-
-        /// <summary>
-        /// バインディングデータ
-        /// </summary>
-        /// <remarks>バインディングデータを格納</remarks>
-        public ObservableCollection<UdtMstIshikiB> mstIshikiBEdit { get; set; }
 
         /// <summary>
         /// 名称摘要ツリー

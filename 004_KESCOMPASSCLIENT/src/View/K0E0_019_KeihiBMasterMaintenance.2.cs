@@ -117,17 +117,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return updateDataList;
         }
 
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKeihiB> updateDataList)
-        {
-
-            // The result dialog is shown whether the server update succeeded or failed.
-            bool res = await K0E0_019_KeihiBMasterMaintenanceControl.UpdateNyukinMaster(updateDataList, mstKeihiCondType, ckamokuList, cSaimokuList);
-
-            OpenDialog(updateResultMessage());
-
-            return (res);
-        }
-
         //行追加
         public override void AddRowMasterSpread()
         {

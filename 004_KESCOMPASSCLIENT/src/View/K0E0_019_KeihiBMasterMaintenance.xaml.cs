@@ -149,35 +149,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 項目情報を抽出して返します。
-        /// </summary>
-        /// <param name="sedaiNo">世代番号</param>
-        /// <returns>マスタ情報</returns>
-        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList(int? sedaiNo)
-        {
-            var param = new List<UdtMstShumoku>();
-            param.Add(new UdtMstShumoku { SEDAI_NO = sedaiNo });
-
-            // The request is a one-element list that carries only the generation number. Its
-            // element type decides which master is fetched.
-            var result = await ServiceAccess.Instance.DataAccessClient.GetDataAsync(param);
-
-            //チェック処理
-            if (result == null || result.reply == null || result.reply.resultMessage == null
-                || ErrChk.CheckMessage(result.reply.resultMessage) == true
-                || result.retShumokuData == null)
-            {
-                // On failure, the message names the item master, and null is returned in place of
-                // an empty list.
-                var msg = new MessageModel(string.Format(MSG0002, MstFiles.FILE_MST_SHUMOKU));
-                msgView = MsgControl.GetInstance(msg);
-
-                return null;
-            }
-            return result.retShumokuData;
-        }
-
-        /// <summary>
         /// 科目情報を抽出して返します。
         /// </summary>
         /// <param name="sedaiNo">世代番号</param>

@@ -175,22 +175,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// マスタ更新
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstIshikiSeigyoB> updateDataList)
-        {
-            //通信クラス
-            var httpClient = EsHttpClient.Instance;
-
-            HttpResponseMessage response = await httpClient.SendRequestAsync(this, "K0E0_MstIshikiSeigyoB.svc/WriteMstIshikiSeigyoB", updateDataList);
-            var status = ServiceUtility.GetStatus(response);
-            // Only E9999 counts as failure, so any other status, including warnings, is reported
-            // as success.
-            return (ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B), status) != ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B.E9999;
-        }
-
 
     }
 }

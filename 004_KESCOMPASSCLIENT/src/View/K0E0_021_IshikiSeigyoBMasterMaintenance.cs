@@ -24,15 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class K0E0_021_IshikiSeigyoBMasterMaintenance : K0E0_000_BaseE_MasterMaintenance
     {
         #region -- 意識・制御区分Ｂマスタデータ --
-        /// <summary>
-        /// 意識・制御区分Ｂマスタデータリスト
-        /// </summary>
-        public IEnumerable<UdtMstIshikiSeigyoB> mstIshikiSeigyoBList { get; set; }
-
-        /// <summary>
-        /// 意識・制御区分Ｂマスタデータ
-        /// </summary>
-        public ObservableCollection<UdtMstIshikiSeigyoB> mstIshikiSeigyoBEdit { get; set; }
         #endregion
 
         #region --物件情報初期データ--

@@ -147,40 +147,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
         #region getBuzaiMeishoList 部材名称CD一覧を取得
-        /// <summary>
-        /// 部材名称CD一覧を取得
-        /// </summary>
-        private async Task<IEnumerable<UdtMstBuzaiMeisho>> getBuzaiMeishoList()
-        {
-            // 部材名称取得通信
-            var response = await EsHttpClient.Instance.SendRequestAsync<WsMstMeishoTekiyoKey>(this,
-                          "K0E0_MstMeishoTekiyo.svc/GetMstBuzaiMeishoList", new WsMstMeishoTekiyoKey
-                          {
-                              MeishoTekiyoPrm = new List<UdtMeishoTekiyoPrm>{
-                                 new UdtMeishoTekiyoPrm { MEISHO_CD = null
-                                                        , TEKIYO_CD = null}
-                              }
-                          });
-            var status = ServiceUtility.GetStatus(response);
-            // The status must parse as a K0E0_GET_MST_MEISHO_LIST name. A null-code key asks for
-            // the whole list, and an empty result is treated as an error.
-            if ((K0E0_GET_MST_MEISHO_LIST)Enum.Parse(typeof(K0E0_GET_MST_MEISHO_LIST), status)
-                == K0E0_GET_MST_MEISHO_LIST.LIST_NONE
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiMeisho>>(response) == null)
-            {
-                MessageBox.Show(Message.EZ999_003,
-                      Display.DLG_GET_MASTER_ERROR,
-                      MessageBoxButton.OK,
-                      MessageBoxImage.Error);
-                // Closes this screen after reporting the error, and returns null to
-                // masterDataImport.
-                Window visibleWindow = this;
-                visibleWindow.Close();
-                return null;
-            }
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstBuzaiMeisho>>(response);
-        }
         #endregion
         #region getBuzaiTekiyoInfoList 部材適用情報一覧を取得
         /// <summary>

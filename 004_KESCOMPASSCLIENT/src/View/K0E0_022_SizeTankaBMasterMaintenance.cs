@@ -255,30 +255,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return result;
         }
         /// <summary>
-        /// 採用情報リスト取得
-        /// </summary>
-        /// <returns>採用情報リスト</returns>
-        private async Task<IEnumerable<UdtMstBuzaiTekiyoInf>> getBuzaiTekiyoInfoList()
-        {
-            // The "無" entry with code 0 is built outside the background task and put first, so it
-            // is always the first choice in the adoption combo, above the server rows.
-            var data = new UdtMstBuzaiTekiyoInf();
-            data.TEKIYO_CD = 0;
-            data.TEKIYO_NM = "無";
-            return await Task<IEnumerable<UdtMstBuzaiTekiyoInf>>.Factory.StartNew(() => {
-
-                // This select runs synchronously, so it is moved to a worker thread to avoid
-                // blocking the UI thread while the other loads are in flight.
-                List<UdtMstBuzaiTekiyoInf> lista = kqConnect.DspBuzaiTekiyoInf_Select();
-
-                // Insert assumes the select returns a list; a null result would throw here and
-                // fail the whole load.
-                lista.Insert(0, data);
-
-
-                return lista; });
-        }
-        /// <summary>
         /// 名称適用ツリー表示リスト取得
         /// </summary>
         /// <returns>false:エラー、true:正常</returns>
@@ -305,17 +281,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             this.meishoTekiyoTreeData = meishoTekiyoTreeDatalist;
             return true;
-        }
-
-        /// <summary>
-        /// マスタ情報取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtMstSizeTankaB>> getMstSizeTanka()
-        {
-            var result = await kqConnect.MstSizeTankaB_SelectByDefZero();
-
-            return result;
         }
 
         /// <summary>

@@ -87,30 +87,5 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
-
-
-        /// <summary>
-        ///     サービス処理
-        /// </summary>
-        /// <param name="updateDataList">マスター更新データ</param>
-        /// <returns></returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstSizeTankaB> updateDataList)
-        {
-            /* EsHttpClient の初期化 */
-            EsHttpClient client = EsHttpClient.Instance;
-            /* サービス実行結果の取得 */
-            HttpResponseMessage response = await client.SendRequestAsync(this, @"K0E0_MstSizeTankaB.svc/WriteMstSizeTankaB", updateDataList);
-            /* サービス ステータス情報 */
-            string status = ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the returned status is not a member name of
-            // K0E0_MST_SIZE_TANKA_B. Only 異常終了 counts as failure; every other member is treated as
-            // success.
-            if ((ServiceStatusConstant.K0E0_MST_SIZE_TANKA_B)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_SIZE_TANKA_B), status) ==
-                ServiceStatusConstant.K0E0_MST_SIZE_TANKA_B.異常終了)
-            {
-                return false;
-            }
-            return true;
-        }
     }
 }

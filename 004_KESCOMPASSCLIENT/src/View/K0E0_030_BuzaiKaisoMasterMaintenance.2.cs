@@ -101,27 +101,6 @@ namespace K_ESCOMPASS_CLIENT.View
             maikingTree();
             shiborikomiMstData();
         }
-
-        /// <summary>
-        /// 部材階層明細マスタ・部材マスタを取得する
-        /// </summary> 
-        private async Task<bool> getMstBuzaiKaisoDetail()
-        {
-            // 部材階層明細マスタ情報取得
-            mstBuzaiKaisoDetailList = await K_ESCOMPASS_CLIENT.Lib.Utility.ViewUtility.GetMstBuzaiKaisoDetailList();
-
-            return true;
-        }
-        /// <summary>
-        /// 明称マスタ情報を取得する
-        /// 一回で読んでコードから名称を参照可能なリストに変換しておく
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> getMstBuzaiMeisho()
-        {
-            cmnDM.stbMeishoMstList = await K_ESCOMPASS_CLIENT.Lib.Utility.ViewUtility.GetMstBuzaiMeishoList();
-            return true;
-        }
         /// <summary>
         /// 摘要情報を取得する
         /// コンボボックス用にキャストしておく

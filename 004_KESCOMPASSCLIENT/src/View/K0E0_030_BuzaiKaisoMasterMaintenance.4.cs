@@ -86,25 +86,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
-
-        /// <summary>
-        /// 明細データ書き込み
-        /// </summary>
-        /// <param name="editTargetCollection">書き込むデータコレクション</param>
-        /// <returns>True:正常終了,False:異常終了</returns>
-        private async Task<bool> editMstBuzaiKaisoDetail(IEnumerable<UdtMstBuzaiKaisoDetail> editTargetCollection)
-        {
-            var client = EsHttpClient.Instance;
-            var response = await client.SendRequestAsync(this, "K0E0_MstBuzaiKaiso.svc/WriteMstBuzaiKaisoDetail", editTargetCollection);
-            var status = KBL.ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the returned status is not a member name of UpdateType; any
-            // parsed value other than FAILURE counts as success.
-            if ((UpdateType)Enum.Parse(typeof(UpdateType), status) == UpdateType.FAILURE)
-            {
-                return false;
-            }
-            return true;
-        }
         
         /// <summary>
         /// データインポート

@@ -183,29 +183,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region DBアクセス
 
-        /// <summary>
-        /// DBから資材適用区分マスタ編集
-        /// </summary>
-        /// <param name="buzaiDetailList">更新対象の明細</param>
-        private async Task<bool> editBuzaiDetail(IEnumerable<UdtMstBuzaiDetail> buzaiDetailList)
-        {
-            var wc = EsHttpClient.Instance;
-
-            // DBの資材明細を更新
-            HttpResponseMessage responseMessage = await wc.SendRequestAsync(this, "K0E0_MstBuzai.svc/EditMstBuzaiDetail", buzaiDetailList);
-
-            string resultList = ServiceUtility.GetStatus(responseMessage);
-
-            // Enum.Parse throws when the status string is not a member of this enum; it does not
-            // return false.
-            if ((ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL), resultList)
-                == ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_DETAIL.ERROR)
-            {
-                return false;
-            }
-            return true;
-        }
-
         #endregion
 
         #endregion

@@ -203,27 +203,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return true;
         }
-
-        /// <summary>
-        /// 消耗品マスタの編集
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> editBuzaiMeisho(IEnumerable<UdtMstBuzaiMeisho> buzaiMeishoList)
-        {
-            var client = EsHttpClient.Instance;
-            var response = await client.SendRequestAsync(this, "K0E0_MstBuzai.svc/EditMstBuzaiMeisho", buzaiMeishoList);
-
-            string status = ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the returned status is not a member name of this enum. Any
-            // status other than FAILURE counts as success.
-            if ((ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_MEISHO)Enum.Parse(
-                typeof(ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_MEISHO), status) == ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_MEISHO.FAILURE)
-            {
-                return false;
-            }
-
-            return true;
-        }
         #endregion
     }
 }

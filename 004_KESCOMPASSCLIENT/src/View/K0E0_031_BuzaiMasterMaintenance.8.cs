@@ -145,55 +145,5 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return true;
         }
-
-        /// <summary>
-        /// 部材適用区分情報を保存（サービスコール）を行います。
-        /// </summary>
-        /// <param name="buzaiTekiyoList">保存するデータ</param>
-        /// <returns>
-        /// true：処理成功
-        /// false：処理失敗
-        /// </returns>
-        private async Task<bool> editBuzaiTekiyo(IEnumerable<UdtMstBuzaiTekiyo> buzaiTekiyoList)
-        {
-            var client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync(this, "K0E0_MstBuzai.svc/EditMstBuzaiTekiyo", buzaiTekiyoList);
-            string status = ServiceUtility.GetStatus(response);
-            // Enum.Parse throws if the status is not a member name of this enum. Only Error counts
-            // as failure, and every other status is taken as success.
-            switch ((ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TEKIYO)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TEKIYO), status))
-            {
-                case ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TEKIYO.Error:
-                    return false;
-
-                default:
-                    return true;
-            }
-        }
-
-        /// <summary>
-        /// 部材単価情報を保存（サービスコール）を行います。
-        /// </summary>
-        /// <param name="buzaiTankaList">保存するデータ</param>
-        /// <returns>
-        /// true：処理成功
-        /// false：処理失敗
-        /// </returns>
-        private async Task<bool> editBuzaiTanka(IEnumerable<UdtMstBuzaiTanka> buzaiTankaList)
-        {
-            var client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync(this, "K0E0_MstBuzai.svc/EditMstBuzaiTanka", buzaiTankaList);
-            string status = ServiceUtility.GetStatus(response);
-            // As in editBuzaiTekiyo, an unknown status name throws, and any status other than
-            // Error is treated as saved.
-            switch ((ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TANKA)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TANKA), status))
-            {
-                case ServiceStatusConstant.K0E0_MST_BUZAI_EDIT_MST_BUZAI_TANKA.Error:
-                    return false;
-
-                default:
-                    return true;
-            }
-        }
     }
 }

@@ -383,50 +383,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region マスタ行更新
-
-        /// <summary>
-        /// マスタ行更新を行う処理
-        /// </summary>
-        /// <returns>処理結果</returns>
-        protected override async Task<bool> UpdateMasterData()
-        {
-            // Only the grid of the selected tab is validated. Changes on other tabs are not
-            // checked by this call.
-            if (panel.buzaiTab.SelectedItem == panel.buzaiMeisho)
-            {
-                if (await this.updateBuzaiMeisho() == false)
-                {
-                    return false;
-                }
-            }
-            else if (panel.buzaiTab.SelectedItem == panel.buzaiDetail)
-            {
-                if (await this.updateBuzaiDetail() == false)
-                {
-                    return false;
-                }
-            }
-            else if (panel.buzaiTab.SelectedItem == panel.buzaiTekiyo)
-            {
-                if (await this.updateBuzaiTekiyo() == false)
-                {
-                    return false;
-                }
-            }
-            else if (panel.buzaiTab.SelectedItem == panel.buzaiTanka)
-            {
-                if (await this.updateBuzaiTanka() == false)
-                {
-                    return false;
-                }
-            }
-
-            //「データ更新」処理完了
-            this.refreshMasterFlg();
-            // Reached when no tab matched or the tab's update passed. In both cases the dirty flag
-            // has just been cleared.
-            return true;
-        }
         #endregion
     }
 }

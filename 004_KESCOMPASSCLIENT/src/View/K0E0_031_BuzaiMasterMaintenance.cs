@@ -203,11 +203,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 全部材名称マスタリスト
-        /// </summary>
-        private IEnumerable<UdtMstBuzaiMeisho> allBuzaiMeishoList { get; set; }
-
-        /// <summary>
         /// 部材名称シートの部材名称マスタリスト（バインディング用ディクショナリ）
         /// </summary>
         private IDictionary<UdtMstBuzaiMeisho, string> buzaiMeishoDic { get; set; }
@@ -218,11 +213,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private ObservableCollection<UdtMstBuzaiMeisho> boundBuzaiMeishoList { get; set; }
 
         /// <summary>
-        /// 全部材細目マスタリスト
-        /// </summary>
-        private IEnumerable<UdtMstBuzaiDetail> allBuzaiDetailList { get; set; }
-
-        /// <summary>
         /// 部材細目シートの部材細目マスタリスト（バインディング用ディクショナリ）
         /// </summary>
         private IDictionary<UdtMstBuzaiDetail, string> buzaiDetailDic { get; set; }
@@ -231,11 +221,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 部材細目シートの部材細目マスタリスト（バインディング用）
         /// </summary>
         private ObservableCollection<UdtMstBuzaiDetail> boundBuzaiDetailList { get; set; }
-
-        /// <summary>
-        /// 全部材摘要マスタリスト
-        /// </summary>
-        private IEnumerable<UdtMstBuzaiTekiyo> allBuzaiTekiyoList { get; set; }
 
         /// <summary>
         /// 部材（％分類）摘要マスタリスト

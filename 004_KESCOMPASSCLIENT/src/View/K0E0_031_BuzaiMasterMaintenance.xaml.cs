@@ -292,43 +292,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 			if (!await panel.GetAllHanyoNameListAsync(EarthConst.SOUKO_CD)) await CatchCore.ShowDbGetErrDialog("汎用名称");
 			return true;
 		}
-		private async Task<bool> getBuzaiDetailListAsync(bool flgWait) {
-			if (await panel.GetBuzaiDetailListAsync(BuzaiKbn.SETTEI) == false) await CatchCore.ShowDbGetErrDialog("部材詳細図区分");
-			return true;
-		}
 		private async Task<bool> getMstSedaiListAsync() {
 			if (!await panel.GetMstSedaiListAsync(EarthConst.SOUKO_CD)) await CatchCore.ShowDbGetErrDialog("世代");
-			return true;
-		}
-		private async Task<bool> getBuzaiTankaListAsync(bool flgWait) {
-			if (await panel.GetBuzaiTankaListAsync((int)BuzaiTankaKbn.MATOMETE_DAKA) == false) await CatchCore.ShowDbGetErrDialog("部材単価区分");
-			return true;
-		}
-		private async Task<bool> getBuzaiTekiyoListAsync(bool flgWait) {
-			if (await panel.GetBuzaiTekiyoListAsync((int)BuzaiTekiyoKbn.HARI_KAKO) == false) await CatchCore.ShowDbGetErrDialog("部材適用区分");
-			return true;
-		}
-		private async Task<bool> getBuzaiMeishoListAsync(bool flgWait) {
-			String _BangoFrom = String.Empty;
-			String _BangoTo = String.Empty;
-			//タブのどちらが選択されているかで、抽出条件が違うので、それを考慮してから検索
-			if (null == panel.buzaiMeisho.Tag || panel.buzaiMeisho.Tag.ToString() == "2") {
-				_BangoFrom = "101";
-				_BangoTo = "500";
-			} else {
-				_BangoFrom = "701";
-				_BangoTo = "1000";
-			}
-
-			VmTree<UdtBunyaDaiChuShoBunruiTree> item = panel.bunyaTree.SelectedItem as VmTree<UdtBunyaDaiChuShoBunruiTree>;
-			// A missing selection or the root category with KAISO_CD "0" both load every material
-			// in the range; any other node narrows the query to that category.
-			if (item == null || item.Tree.KAISO_CD == "0") {
-				if (!await panel.GetAllBuzaiMeishoListAsync(_BangoFrom, _BangoTo)) await CatchCore.ShowDbGetErrDialog(K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_K0E0001);
-			} else {
-				if (!await panel.GetBuzaiMeishoListAsync(item.Tree.KAISO_CD, _BangoFrom, _BangoTo)) await CatchCore.ShowDbGetErrDialog(K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_K0E0001);
-			}
-
 			return true;
 		}
 		private async Task<bool> getTreeDataAsync() {

@@ -62,62 +62,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region スプレッドのデータ登録
-
-        /// <summary>
-        /// 資材名称スプレッドのデータを設定します。<br />
-        /// 別スドットから検索条件操作以外での、資材名称のスプレッド表示再設定でのみ使用されます。
-        /// </summary>
-        public void setBuzaiMeishoSpread()
-        {
-            //資材名称Spreadのソースに「boundMeishoList」をセット
-            this.spdFieldMeisho.DataSource = boundMeishoList;
-            // Making this sheet active also keeps activeSpread in step with the visible tab. The
-            // tab-switch logic casts activeSpread.SelectedItem by that assumption.
-            panel.spdBuzaiMeisho.ActiveSheet = spdBuzaiMeisho;
-            // EndEdit commits any cell still being edited before the rebinding is shown.
-            panel.spdBuzaiMeisho.EndEdit();
-            // activeSpread decides which grid the tab-switch code reads its selection from.
-            this.activeSpread = this.spdBuzaiMeisho;
-        }
-
-        /// <summary>
-        /// 資材基本スプレッドのデータを設定します。<br />
-        /// 別スドットから検索条件操作以外での、資材基本のスプレッド表示再設定でのみ使用されます。
-        /// </summary>
-        public void setBuzaiDetailSpread()
-        {
-            //「資材基本Spread」のソースに「boundBuzaiDetailList」をセット
-            this.spdFieldDetail.DataSource = this.boundBuzaiDetailList;
-            panel.spdBuzaiDetail.ActiveSheet = spdBuzaiDetail;
-            panel.spdBuzaiDetail.EndEdit(); 
-            this.activeSpread = this.spdBuzaiDetail;
-        }
-
-        /// <summary>
-        /// 資材適用スプレッドのデータを設定します。<br />
-        /// 別スドットから検索条件操作以外での、資材適用のスプレッド表示再設定でのみ使用されます。
-        /// </summary>
-        public void setBuzaiTekiyoSpread()
-        {
-            //資材適用Spreadのソースに「boundTekiyoList」をセット
-            this.spdFieldBuzaiTekiyo.DataSource = this.boundTekiyoList;
-            panel.spdBuzaiTekiyo.ActiveSheet = spdBuzaiTekiyo;
-            panel.spdBuzaiTekiyo.EndEdit();
-            this.activeSpread = this.spdBuzaiTekiyo;
-        }
-
-        /// <summary>
-        /// 資材単価スプレッドのデータを設定します。<br />
-        /// 別スドットから検索条件操作以外での、資材単価のスプレッド表示再設定でのみ使用されます。
-        /// </summary>
-        public void setBuzaiTankaSpread()
-        {
-            //資材単価Spreadのソースに「boundTankaList」をセット
-            this.spdFieldBuzaiTanka.DataSource = this.boundTankaList;
-            panel.spdBuzaiTanka.ActiveSheet = spdBuzaiTanka;
-            panel.spdBuzaiTanka.EndEdit();
-            this.activeSpread = this.spdBuzaiTanka;
-        }
         #endregion
 
         #region コンボボックスデータ設定

@@ -118,113 +118,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
         #region 資材基本
-
-        /// <summary>
-        /// 資材基本を更新する処理
-        /// </summary>
-        /// <returns>処理結果</returns>
-        private async Task<bool> updateBuzaiDetail()
-        {
-            // Details are validated cell by cell only. There is no key duplicate check on this
-            // tab.
-            if (!this.spdFieldDetail.ValidateCells(0, 0, this.spdFieldDetail.RowCount - 1, this.spdFieldDetail.ColumnCount - 1, false, false))
-            {
-                return false;
-            }
-            return true;
-        }
         #endregion
 
         #region 資材適用
-        /// <summary>
-        /// 資材適用を更新する処理
-        /// </summary>
-        /// <returns>処理結果</returns>
-        private async Task<bool> updateBuzaiTekiyo()
-        {
-            if (!this.spdFieldBuzaiTekiyo.ValidateCells(0, 0, this.spdFieldBuzaiTekiyo.RowCount - 1, this.spdFieldBuzaiTekiyo.ColumnCount - 1, false, false))
-            {
-                return false;
-            }
-            // An empty application grid skips the key check and counts as valid.
-            if (this.spdFieldBuzaiTekiyo.RowCount > 0)
-            {
-                UdtMstBuzaiTekiyo row = (UdtMstBuzaiTekiyo)this.spdFieldBuzaiTekiyo.SelectedItem;
-
-                //現在選択中のスプレッドと適用スプレッドでのみ一意なキー「資材略称(工法)コード」の重複チェック
-                if (this.activeSpread == this.spdBuzaiTekiyo)
-                {
-                    //選択されている行を取得
-                    UdtMstBuzaiDetail mstBuzaiDetail =
-                        (UdtMstBuzaiDetail)this.spdBuzaiDetail.SelectedItem;
-
-                    string motoMeishoCd = mstBuzaiDetail.MEISHO_CD;
-
-                    // Application codes are unique only within one name, so candidates are limited
-                    // to rows with the selected detail's MEISHO_CD.
-                    IEnumerable<UdtMstBuzaiTekiyo> target = this.boundTekiyoList.Values.Where(buzaiTekiyo => buzaiTekiyo.MEISHO_CD == motoMeishoCd);
-                    // These are the code values as they are shown in the application grid.
-                    string[] tekiyoCdCollection = this.spdBuzaiTekiyo.GetValues(Tekiyo.TEKIYO_CD, false);
-
-                    // Pairs each application row under this name with a TEKIYO_CD that occurs more
-                    // than once.
-                    IEnumerable<KeyValuePair<UdtMstBuzaiTekiyo, string>> duplicatedItems = Util.GetDuplicatedItems(target, Tekiyo.TEKIYO_CD);
-
-                    foreach (var duplicatedItem in duplicatedItems)
-                    {
-                        if (duplicatedItem.Key == row)
-                        {
-                            if (!tekiyoCdCollection.Contains(duplicatedItem.Value))
-                            {
-                                duplicatedItem.Key.SetError(Tekiyo.TEKIYO_CD, Message.StringId.E00001);
-                            }
-                        }
-                    }
-
-                    // Adds up, for each code in the grid, how many rows under this name carry it.
-                    // For example, codes {"1","2"} matching 1 and 2 rows give 3.
-                    int sumDate =
-                        tekiyoCdCollection.Select(item =>
-                            target.Where(buzaiTekiyo => buzaiTekiyo.TEKIYO_CD == item).Count()).Sum();
-
-                    // Valid when there are no duplicates, or when the grid codes match exactly one
-                    // row in total, and all cells also pass validation.
-                    bool isValid =
-                        (
-                            (duplicatedItems.Count() == 0 || sumDate == 1) &&
-                            this.spdFieldBuzaiTekiyo.ValidateCells(0, 0, this.spdFieldBuzaiTekiyo.RowCount - 1, this.spdFieldBuzaiTekiyo.ColumnCount - 1, false, false)
-                        );
-
-                    if (isValid == false)
-                    {
-                        return false;
-                    }
-                }
-                // isWorking is cleared only when the grid has rows.
-                this.isWorking = false;
-            }
-
-            return true;
-        }
         #endregion
         #region 資材単価
-        /// <summary>
-        /// 資材詳細単価を更新する処理
-        /// </summary>
-        /// <returns>処理結果</returns>
-        private async Task<bool> updateBuzaiTanka()
-        {
-            if (!this.spdFieldBuzaiTanka.ValidateCells(0, 0, this.spdFieldBuzaiTanka.RowCount - 1, this.spdFieldBuzaiTanka.ColumnCount - 1, false, false))
-            {
-                return false;
-            }
-            // Prices are checked by cell validation only.
-            if (this.spdFieldBuzaiTanka.RowCount > 0)
-            {
-                this.isWorking = false;
-            }
-            return true;
-        }
         #endregion
     }
 }

@@ -24,23 +24,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         //インポートデータ
         private List<UdtMstIshikiSeigyoB> importMstIshikiSeigyoBList;
-
-        //コンボボックスに挿入するデータ
-        private ComboBoxCellType shumokuCombo;
         private ComboBoxCellType kamokuCombo;
         private ComboBoxCellType saimokuCombo;
-
-        //選択中のツリー
-        private VmTree<UdtShumokuKamokuSaimokuTree> selectedTree;
-
-        //科目リスト
-        private IEnumerable<UdtMstKamoku> shiborikomiKamokuList;
-
-        //細目リスト
-        private IEnumerable<UdtMstSaimoku> shiborikomiSaimokuList;
-
-        //物件NO
-        private int? bukenNO;
 
         //世代NO
         private int? sedaiNO;
@@ -51,11 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region プロパティ
-
-        public IEnumerable<UdtMstIshikiSeigyoB> mstIshikiSeigyoBList { get; set; }
-        public ObservableCollection<UdtMstIshikiSeigyoB> mstIshikiSeigyoBEdit { get; set; }
         public IEnumerable<UdtShumokuKamokuSaimokuTree> shumokuKamokuSaimokuTreeData { get; set; }
-        public VmTree<UdtShumokuKamokuSaimokuTree> shumokuKamokuSaimokuTreeDataDisp { get; set; }
 
         #endregion
 
