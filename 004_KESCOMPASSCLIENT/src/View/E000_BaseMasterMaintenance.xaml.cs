@@ -740,7 +740,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// Tは保持するオブジェクトの種類
         /// </summary>
         /// <param name="obj"></param>
-        protected virtual void MyUndoPush<T>(object obj)
+        protected virtual void MyUndoPush<T>(T obj)
         {
             quickUndo.IsEnabled = true;
             undo.IsEnabled = true;
@@ -755,7 +755,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 undoFlg = true;
             }
             // A deep copy is stored so that later edits to the live object cannot change the
-            // snapshot. The cast to T throws if obj is not of type T.
+            // snapshot.
             this.UndoList.Insert(0, CommonUtility.DeepCopy((T)obj));
         }
 
@@ -776,7 +776,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// UndoPushしたオブジェクトをRedoListにPushする処理
         /// </summary>
         /// <param name="obj"></param>
-        protected virtual void MyRedoPush<T>(object obj)
+        protected virtual void MyRedoPush<T>(T obj)
         {
             quickRedo.IsEnabled = true;
             redo.IsEnabled = true;

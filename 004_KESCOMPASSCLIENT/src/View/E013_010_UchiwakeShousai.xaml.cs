@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB;
 using KLib = BRATEFEN;
 using GrapeCity.Windows.SpreadGrid;
-using SYMETEC_CLIENT_CUSTOM.Control;
 using K_ESCOMPASS_CLIENT.View;
 
 namespace K_ESCOMPASS_CLIENT.View

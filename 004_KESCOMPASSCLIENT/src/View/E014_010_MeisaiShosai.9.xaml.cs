@@ -1,6 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -34,15 +32,13 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Markup;
     using System.Windows.Media.Animation;
     using GrapeCity.Windows.SpreadGrid;
-    using GrapeCity.Windows.SpreadGrid.Designer;
     using GrapeCity.Windows.SpreadGrid.Editors;
-    using GrapeCity.Windows.SpreadGrid.Excel;
     
     
     /// <summary>
     /// E014_010_MeisaiShosai
     /// </summary>
-    public partial class E014_010_MeisaiShosai : K_ESCOMPASS_CLIENT.Model.E000_MitWindow, System.Windows.Markup.IComponentConnector {
+    public partial class E014_010_MeisaiShosai : K_ESCOMPASS_CLIENT.Model.E000_MitWindow {
         /// <summary>
         /// Loads the cost (Kohi) details for the target item into kohiDetailCopyMoto, always as
         /// deep copies so edits on this screen do not touch meisaiCalcData until they are written

@@ -6,7 +6,7 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View {
-    public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow, System.Windows.Markup.IComponentConnector {
+    public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow {
 
         /// <summary>
         /// Replaces the next match only. Order: edit check, lock, empty-input check, build the

@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E015_010_UchiwakeMeisaiKensaku.xaml の相互作用ロジック
     /// </summary>
-    public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow, IComponentConnector
+    public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow
     {
         #region comment ▼
 

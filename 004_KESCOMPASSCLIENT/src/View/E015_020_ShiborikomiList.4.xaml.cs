@@ -4,7 +4,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.Utility;
 using System;

@@ -16,7 +16,6 @@ using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using BRATEFEN.Utility;

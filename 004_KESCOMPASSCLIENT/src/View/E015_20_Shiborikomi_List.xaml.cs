@@ -6,7 +6,6 @@ using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_KBL_LIB;
-using BRATEFEN.Const;
 using SYMETEC_CLIENT_CUSTOM;
 using Newtonsoft.Json.Linq;
 

@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using GrapeCity.Windows.SpreadGrid.Command;
 using BRATEFEN;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using IG_CLIENT_CUSTOM;

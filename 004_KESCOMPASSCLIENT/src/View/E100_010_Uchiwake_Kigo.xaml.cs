@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E100_010_Uchiwake_Kigo.xaml の相互作用ロジック
     /// </summary>
-    public partial class E100_010_Uchiwake_Kigo : IG_CLIENT_CUSTOM.KXamRibbonWindow, IComponentConnector
+    public partial class E100_010_Uchiwake_Kigo : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
 
         public WsMitsumoriPrintSeteiData misumoriPrintSeteiData { get; set; }

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View

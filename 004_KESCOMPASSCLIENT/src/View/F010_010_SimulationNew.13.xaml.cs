@@ -16,9 +16,6 @@ using Infragistics.Windows.DockManager;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon;
-using BRATEFEN.Model;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using BRATEFEN.Control;
 using System.Text;
 
 namespace K_ESCOMPASS_CLIENT.View

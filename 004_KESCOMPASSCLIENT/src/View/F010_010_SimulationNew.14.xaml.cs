@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Const;
 using SYMETEC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon;

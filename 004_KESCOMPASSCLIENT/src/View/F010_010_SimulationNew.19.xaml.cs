@@ -415,7 +415,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // uses the decimal format.
             if (TeikaRtDispType == TEIKA_RT_DISP_TYPE.PERCENT)
             {
-                if (type == EXCEL_PERCNT_FORMAT_TYPE.TYPE_ONE)
+                if (type == EXCEL_PERCNT_FORMAT_TYPE.EXCEL_FORMAT_PRCNT)
                 {
                     return EXCEL_FORMAT_PRCNT;
                 }

@@ -36,7 +36,7 @@ using System.Runtime.CompilerServices;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class F010_010_SimulationNew : KXamRibbonWindow, IComponentConnector, IStyleConnector
+    public partial class F010_010_SimulationNew : KXamRibbonWindow
     {
         /// <summary>
         /// Saves pending edits before the screen is left or closed. Returns false only when the

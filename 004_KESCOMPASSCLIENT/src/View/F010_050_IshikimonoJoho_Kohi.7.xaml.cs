@@ -12,7 +12,6 @@ using System.Windows.Automation.Text;
 
 using BRATEFEN.Common;
 
-using K_ESCOMPASS_CLIENT_LIB.Common;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
