@@ -225,43 +225,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region マスタ取得
-        /// <summary>
-        /// 設代情報を取得します
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtSedaiRet>> getSedaiList()
-        {
-            // 検索処理
-            KE19000EscompassClient db = new KE19000EscompassClient();
-            // The query text is read from an embedded XML resource under the data/Query path. If
-            // it comes back empty, the method returns null, and the Loaded handler's `is` test
-            // skips the whole generation setup. The bind values follow the rule shared by most
-            // getters here: DAIHYO_CLIENT_CD is the registered company, or the fixed code "4000"
-            // when that is empty; CLIENT_CD is the company in use, or the registered company when
-            // that is empty.
-            string sql = db.EscompassClient.GetStringQueryResource(
-                "Get_SEDAI_NO_Query.xml",
-                new string[] { "data/Query"});
-
-            // CLIENTテーブル用共通バインド項目
-            Dictionary<string, object> parameters = new Dictionary<string, object>()
-            {
-                { "DAIHYO_CLIENT_CD", StringUtil.IsEmpty(Client.stat.登録企業) ? "4000" : Client.stat.登録企業 },
-                { "CLIENT_CD", StringUtil.IsEmpty(Client.stat.使用企業) ? Client.stat.登録企業 : Client.stat.使用企業 },
-            };
-
-            if (StringUtil.IsNotEmpty(sql))
-            {
-                var ret = new List<UdtSedaiRet>();
-                // executeSelect fills the list passed in, so a query with no rows still returns an
-                // empty list. A null result therefore only means the query text was empty.
-                await this.executeSelect(sql, parameters, ret);
-                return ret;
-            }
-            // Callers must tell null, meaning no query text, apart from an empty list, meaning no
-            // rows. Only the Loaded handler shown uses an `is` test for this.
-            return null;
-        }
 
         /// <summary>
         /// 設代管理マスタを取得します

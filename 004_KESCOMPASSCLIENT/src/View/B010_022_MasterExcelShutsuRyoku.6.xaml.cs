@@ -618,32 +618,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// チェックボックスを状態によってコンボボックスを無効にする
-        /// </summary>
-        private void comboBoxToggleSet()
-        {
-            // Each control is inverted rather than set to a fixed value. Its result therefore
-            // depends on the state before the call.
-            this.Cmb_BzMst1.IsEnabled = !this.Cmb_BzMst1.IsEnabled;
-            this.Cmb_BzMst2.IsEnabled = !this.Cmb_BzMst2.IsEnabled;
-            this.Cmb_BzMst3.IsEnabled = !this.Cmb_BzMst3.IsEnabled;
-            this.Cmb_BzMst4.IsEnabled = !this.Cmb_BzMst4.IsEnabled;
-            this.Cmb_BzMst5.IsEnabled = !this.Cmb_BzMst5.IsEnabled;
-            this.Cmb_TeiKakeMst.IsEnabled = !this.Cmb_TeiKakeMst.IsEnabled;
-            this.Cmb_GrpMeiTa.IsEnabled = !this.Cmb_GrpMeiTa.IsEnabled;
-            this.Cmb_BukenGaiMst.IsEnabled = !this.Cmb_BukenGaiMst.IsEnabled;
-            this.Cmb_GentaniMst.IsEnabled = !this.Cmb_GentaniMst.IsEnabled;
-            this.Cmb_YoSeKakeMst1.IsEnabled = !this.Cmb_YoSeKakeMst1.IsEnabled;
-            this.Cmb_YoSeKakeMst2.IsEnabled = !this.Cmb_YoSeKakeMst2.IsEnabled;
-            this.Cmb_Shu_Ka_Sai_Moku_Mst.IsEnabled = !this.Cmb_Shu_Ka_Sai_Moku_Mst.IsEnabled;
-            this.Cmb_RomuTnMst.IsEnabled = !this.Cmb_RomuTnMst.IsEnabled;
-            this.Cmb_YakanKbn.IsEnabled = !this.Cmb_YakanKbn.IsEnabled;
-            this.Cmb_KingakuTaishogai.IsEnabled = !this.Cmb_KingakuTaishogai.IsEnabled;
-            this.Cmb_IshikiShuyaku.IsEnabled = !this.Cmb_IshikiShuyaku.IsEnabled;
-            this.Cmb_KaisoHasu.IsEnabled = !this.Cmb_KaisoHasu.IsEnabled;
-        }
-
-        /// <summary>
         /// オブジェクトをINT?（null）に変換する
         /// </summary>
         /// <param name="boolVal">チェック状態</param>

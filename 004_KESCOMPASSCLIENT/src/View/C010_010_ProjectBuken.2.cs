@@ -52,6 +52,56 @@ namespace K_ESCOMPASS_CLIENT.View {
 		private UdtSearchBukenPrm bukenJiTantosha { get; set; }
 
 		/// <summary>
+		/// 処理種別（メニュー・ボタンから実行する処理）
+		/// </summary>
+		public enum EXEC_TYPE {
+			TYPE_BUKENSAVE,
+			TYPE_CHECKDATASIZE,
+			TYPE_COLOR,
+			TYPE_COPY,
+			TYPE_CUT,
+			TYPE_DELETE,
+			TYPE_EDIT,
+			TYPE_EDITOR,
+			TYPE_EXPORT,
+			TYPE_FILELIST,
+			TYPE_FOLDERSAVE,
+			TYPE_FOLDER_MOVE_DOWN,
+			TYPE_FOLDER_MOVE_UP,
+			TYPE_GENKA_MITSUMORI_HIKAKU,
+			TYPE_GOMIBAKOCLEAR,
+			TYPE_GOMIBAKOOPEN,
+			TYPE_HYOKA_KENSAKU,
+			TYPE_HYOKA_TOKO,
+			TYPE_IMPORT,
+			TYPE_NEW,
+			TYPE_OPEN,
+			TYPE_OYABUKENSAVE,
+			TYPE_PASTE,
+			TYPE_REDUCE_DATA,
+			TYPE_SEARCH,
+			TYPE_SEARCH_TEMP_FILE,
+			TYPE_SHITA_IDO,
+			TYPE_SOKATSUKG,
+			TYPE_SOLVIRIXCSV,
+			TYPE_TEISHUTSU_PASTE,
+			TYPE_TOGO_MITSUMORISAVE,
+			TYPE_UE_IDO,
+			TYPE_UPLOAD,
+			TYPE_VE_SEARCH
+		}
+
+		/// <summary>
+		/// 操作対象の領域（フォルダツリー・プロジェクト一覧・物件一覧）
+		/// </summary>
+		private enum PJ_BK_MODE {
+			TREE,
+			FOLDER,
+			PROJECT,
+			BUKEN
+		}
+
+		/// <summary>
 		/// 編集モードの種類（呼出元が画面の使い方を指定する）
 		/// </summary>
 		public enum EDIT_FLG {

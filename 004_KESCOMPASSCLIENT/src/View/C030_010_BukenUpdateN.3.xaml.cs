@@ -328,20 +328,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
-        private async Task<IEnumerable<UdtSedaiKanriRet>> getSedaiKanriListAsync(UdtBukenInf bukenInf)
-        {
-            // The generation control list is read by the site number of the given record, with no
-            // return-code check.
-            var sedaiKanriSelectPrm = new UdtBukenInfPrm
-            {
-                CommandId = CommandID.SedaiKanriSelect,
-                UserProperty = ((App)Application.Current).loginInfo.UserProperty,
-                BukenNo = bukenInf.BUKEN_NO,
-            };
-            var readListRet = await LoadDataExAsync<IEnumerable<UdtSedaiKanriRet>>(sedaiKanriSelectPrm, sedaiKanriSelectPrm.CommandId);
-
-            return readListRet;
-        }
         //サーバに値がない場合はデフォルト値を入れる
         private void setDispState()
         {

@@ -206,25 +206,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region ********************<updateAllTogetherKagamiYokoshoAsync>********************
-        /// <summary>
-        /// updateAllTogetherKagamiYokoshoAsyncメソッド
-        /// </summary>
-        /// <returns>処理結果</returns>
-        private async System.Threading.Tasks.Task<bool> updateAllTogetherKagamiYokoshoAsync(WsKagamiYokosho kagamiYokosho)
-        {
-            var client = EsHttpClient.Instance;
-            var responseResult = await client.SendRequestAsync(this, "C031_KagamiYokosho.svc/WriteKagamiYokosho", kagamiYokosho);
-
-            var status = ServiceUtility.GetStatus(responseResult);
-            // The status text must match a member name of the enum, or Enum.Parse throws. Only
-            // status _1 counts as failure; every other status is treated as success.
-            if ((ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO)Enum.Parse(typeof(ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO), status) == ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO._1)
-            {
-                return false;
-            }
-
-            return true;
-        }
         #endregion
 
         #region ********************<updateBukenSeteiAsyncメソッド>********************

@@ -247,46 +247,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 鏡メインを取得する処理を行います
-        /// </summary>
-        /// <returns>画面基幹情報取得するコマンド</returns>
-        private async Task<WsKagamiYokosho> getMstDataAsync()
-        {
-            // 取得するテーブルのリスト
-            var tblLst = new List<String[]>() { 
-				new String[] {// 鏡
-					WebServiceConstant.PARAM_KEY_KAGAMI, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_KAGAMI},
-				new String[] {// 横書
-					WebServiceConstant.PARAM_KEY_YOKO, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_YOKO}
-			};
-
-            // 送信パラメーターの作成
-            var prmData = new BaseInfo() { BukenNo = mstKagami.BUKEN_NO };
-
-            // サービスを呼び出す
-            var result = await callWsAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS, "getMstDataKagamiYokosyoComboListAsync",
-                tblLst, prmData);
-
-            if (result == null)
-            {
-                App.MsgBox.Show("W00004", ScreenlName);
-                return null;
-            }
-
-            // データ存在チェック
-            // ※【鏡・横書調整】
-            ioKagamiYokoshoInitialInfo.KagamiMst = CollectionUtil.firstOrDefault(result.KagamiLst);
-            ioKagamiYokoshoInitialInfo.YokoshoMstList = result.YokoshoLst;
-
-            return result;
-        }
-
-        /// <summary>
         /// 鏡テンプレを取得する処理を行います
         /// </summary>
         /// <returns>鏡テンプレを取得するコマンド</returns>

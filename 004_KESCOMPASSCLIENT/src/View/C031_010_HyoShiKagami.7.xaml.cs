@@ -781,25 +781,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return await this.updateMitsumoriPrintSeteiDataAsync();
         }
 
-        /// <summary>
-        /// 見積書印紙設定データ更新処理
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> updateMitsumoriPrintSeteiDataAsync()
-        {
-            var mstPrintSetei = this.mstKagami.toUdtKanriPrintSetei();
-            // The print settings are saved with the current user, the estimate data kind and this
-            // project's number.
-            mstPrintSetei.USER_ID = this.mstUser.USER_ID;
-            mstPrintSetei.DATA_KBN = CommonConstant.DATA_KBN.MITSUMORI;
-            mstPrintSetei.BUKEN_NO = this.mstKagami.BUKEN_NO;
-            return await this.getResultFromServiceAsync(
-                KESCOMPASS_SERVICE.K_ESCOMPASS_SERVICE_MF.EsPrintSeteiService,
-                "updateMitsumoriPrintSeteiAsync",
-                ESServiceClient.Mode.MITSUMORI_PRINT_SETEI_UPDATE,
-                mstPrintSetei);
-        }
-
         private async Task<bool> updateProjectBukenAsync(UdtBukenInf bukenInf)
         {
             return await this.getResultFromServiceAsync(

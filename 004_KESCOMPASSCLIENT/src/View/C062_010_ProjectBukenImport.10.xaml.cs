@@ -193,38 +193,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 建物取り込みを呼び出し、成否を返す
-        /// </summary>
-        /// <param name="stream"></param>
-        /// <returns>成否</returns>
-        private async Task<bool> importProjectBukenAsync(Stream stream)
-        {
-            HttpResponseMessage result = null;
-            // The installed option code selects the import endpoint. Codes 6, 7 and 8 each have
-            // their own variant, and every other value uses the plain ImportProjectBuken service.
-            switch (((App)Application.Current).OptionCode)
-            {
-                case ClientConstant.OPT_CODE._6:
-                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBuken_OPCD6", stream);
-                    break;
-                case ClientConstant.OPT_CODE._7:
-                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBukenTnKoteiKeep", stream);
-                    break;
-                case ClientConstant.OPT_CODE._8:
-                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBukenKeisanKeihiKeep", stream);
-                    break;
-                default:
-                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBuken", stream);
-                    break;
-            }
-            var status = result.GetStatus();
-
-            // Only ERROR counts as failure, so every other status is reported as success. An
-            // unknown status name makes Enum.Parse throw.
-            return (ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN)Enum.Parse(typeof(ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN), status) != ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN.ERROR;
-        }
-
-        /// <summary>
         /// 更新対象取得（全件取得）を呼び出し、Listを返す
         /// </summary>
         /// <returns>List</returns>

@@ -87,24 +87,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// スプレッド上の表示物件を抽出
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtIOProjectBukenInf>> getVisibleBukenList(IEnumerable<UdtIOProjectBukenInf> bukenList)
-        {
-            // スプレッド上に表示されている物件のみ抽出
-            return bukenList.Where(item => boundProjectBukenInf.Any(vmProjectBuken =>
-            {
-                // Rows match on the PROJECT_NO and BUKEN_NO pair, so an item is kept only when
-                // that exact pair is bound to the grid.
-                var projectBuken = (UdtIOProjectBukenInf)vmProjectBuken.ProjectBuken;
-                bool key = projectBuken.PROJECT_NO == item.PROJECT_NO && projectBuken.BUKEN_NO == item.BUKEN_NO;
-
-                return key;
-            }));
-        }
-
-        /// <summary>
         /// 画面で選択した物件情報を取得
         /// </summary>
         /// <returns>物件情報</returns>
@@ -338,39 +320,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     rowIdx++;
                 }
-            }
-        }
-
-        /// <summary>
-        /// ⑤重複チェック対象物件のうち、重複している物件を対象に請求書出力日を更新対象外にするチェック
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtIOProjectBukenInf_List>> checkBukenCdAsync(WsProjectBukenImport parameter)
-        {
-            var logInfo = base.CurrentLoginInfo.Value;
-
-            // サーバ接続メソッド呼出
-            using (var w = new WebServiceAccessClass())
-            {
-                var updateResult = w.Service<WsProjectBukenImport>("WsProjectBukenImport", parameter);
-                // Only the exception status shows a dialog; any other status falls through to
-                // deserialising Results.
-                if (updateResult.ResultsStatus == (int)ClientCommon.EXCEPTION_ERR)
-                {
-                    var statusComment = await ClientCommon.AttachStatusComment(logInfo.CompanyPrimalyKey, logInfo.UseScene, 0);
-                    string messageStr = ClientCommon.GetReplaceMessage(Properties.Resources.G_WCOM_ERR_D06132, new string[2] { statusComment, updateResult.Results }); // ビジネスロジック側のエラーです [{0}]{1}\n\n考えられる原因：もし繰り返して同様のメッセージが表示される場合には、お問合せをお願い致します。\n\n※スプレッド上の物件情報は更新されていません。
-
-                    // メッセージダイアログ
-                    GcMessageDialog.Show(this, messageStr, Properties.Resources.G_WCOM_TIT_ERR, GcMessageDialog.ButtonPattern.OK, GcMessageDialog.MessageBoxIcon.Warning, result =>
-                    {
-                        //OKイベント処理
-
-                    }, null);
-                    // null means the server call failed; callers must check for it before
-                    // enumerating.
-                    return null;
-                }
-                return JsonConvert.DeserializeObject<IEnumerable<UdtIOProjectBukenInf_List>>(updateResult.Results);
             }
         }
 

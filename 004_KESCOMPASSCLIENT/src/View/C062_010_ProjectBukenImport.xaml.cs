@@ -783,56 +783,7 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region サーバー連携
-        /// <summary>
-        /// 【T3500】エクスポート用の世代名称取込に施展名称取込を利用する
-        /// </summary>
-        /// <param name="hanyoNameParamList">汎用名称取得条件</param>
-        /// <returns>成功・失敗</returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameKbnListAsync(IEnumerable<UdtHanyoNamePrm> hanyoNameParamList)
-        {
-            try
-            {
-                // データ抽出
-                var localData = await new Service.T3500_GetHanyoTemp_Service(true).Send_GetHanyo(hanyoNameParamList);
-                // A null service reply gives null so that callers can report failure. A reply
-                // whose Groups holds some other array type makes the cast throw.
-                if (localData == null)
-                {
-                    return null;
-                }
 
-                // 返却用に変換
-                return ((UdtHanyoNameRet[])localData.Groups);
-            }
-            catch (Exception ex) when (ClientLibUtility.AbortsOnThrow(ex))
-            {
-                throw new UnexpectedException(ex);
-            }
-        }
-
-        /// <summary>
-        /// 【T3560】施展一覧情報取込
-        /// </summary>
-        /// <returns>成功・失敗</returns>
-        private async Task<IEnumerable<UdtReadShitenListRet>> getShitenListAsync()
-        {
-            try
-            {
-                // データ抽出
-                var localData = await new Service.T3560_GetShitenList_Service(true).Send_GetShitenList();
-                if (localData == null)
-                {
-                    return null;
-                }
-
-                // 返却用に変換
-                return ((UdtReadShitenListRet[])localData.Groups);
-            }
-            catch (Exception ex) when (ClientLibUtility.AbortsOnThrow(ex))
-            {
-                throw new UnexpectedException(ex);
-            }
-        }
         #endregion
 
     }
