@@ -171,5 +171,36 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             現場 = 1,
             OPTSUB_FIX = 2
         };
+
+        /// <summary>
+        /// 明細金額内訳区分（MEISAI_KIN_UCHI_KBN と比べる値）
+        /// </summary>
+        public class KIN_UCHI_KBN
+        {
+            /// <summary>
+            /// 合計
+            /// </summary>
+            public const int GOKEI = 3;
+            /// <summary>
+            /// 付帯工事
+            /// </summary>
+            public const int FUTAI = 10;
+            /// <summary>
+            /// 一般管理費
+            /// </summary>
+            public const int IPPANKANRI = 11;
+            /// <summary>
+            /// リサイクル費
+            /// </summary>
+            public const int RECYCLE = 12;
+            /// <summary>
+            /// 法定福利費
+            /// </summary>
+            public const int HOUTE = 13;
+            /// <summary>
+            /// 設計価格
+            /// </summary>
+            public const int SETEIKAKAKU = 14;
+        }
     }
 }
