@@ -728,7 +728,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// UndoRedo配列に要素を加える時
         /// </summary>
         /// <param name="obj"></param>
-        protected virtual void MyUndoPush<T>(object obj)
+        protected virtual void MyUndoPush<T>(T obj)
         {
             this.quickUndo.IsEnabled = true;
             this.undo.IsEnabled = true;
@@ -745,7 +745,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // A deep copy is stored so that later edits to the live object do not change the saved
-            // state. The cast to T fails at runtime if obj is not a T.
+            // state.
             UndoList.Insert(0, CommonUtility.DeepCopy<T>((T)obj));
         }
 
@@ -767,7 +767,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// UndoRedo配列に要素を加える時
         /// </summary>
         /// <param name="obj"></param>
-        protected virtual void MyRedoPush<T>(object obj)
+        protected virtual void MyRedoPush<T>(T obj)
         {
             this.quickRedo.IsEnabled = true;
             this.redo.IsEnabled = true;

@@ -832,7 +832,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <typeparam name="T">逆シリアライズ</typeparam>
         /// <param name="obj">クローン対象オブジェクト</param>
-        protected virtual void MyUndoPush<T>(object obj)
+        protected virtual void MyUndoPush<T>(T obj)
         {
             this.quickUndo.IsEnabled = true;
             this.undo.IsEnabled = true;
@@ -873,7 +873,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <typeparam name="T">逆シリアライズ</typeparam>
         /// <param name="obj">クローン対象オブジェクト</param>
-        protected virtual void MyRedoPush<T>(object obj)
+        protected virtual void MyRedoPush<T>(T obj)
         {
             this.quickRedo.IsEnabled = true;
             this.redo.IsEnabled = true;

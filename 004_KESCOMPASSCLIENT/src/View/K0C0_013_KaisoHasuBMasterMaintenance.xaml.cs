@@ -160,6 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //参照モード
                 case WindowMode.READ:
+                {
                     //列の数
                     masterSpread.ColumnCount = 6;
 
@@ -251,9 +252,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     masterSpread.Columns[5].IsVisible = false;
                     #endregion
                     break;
+                }
 
                 //編集モード
                 case WindowMode.WRITE:
+                {
                     //列の数
                     masterSpread.ColumnCount = 6;
 
@@ -358,9 +361,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     masterSpread.Columns[5].IsVisible = false;
                     #endregion
                     break;
+                }
 
                 //参照モード
                 case WindowMode.REFERENCE:
+                {
                     //列の数
                     masterSpread.ColumnCount = 6;
 
@@ -444,6 +449,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     #endregion
                     break;
+                }
             }
             #endregion
         }

@@ -35,6 +35,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 保存確認中のツリー選択変更(OldValueが表示中の行のノード)。確認中以外はnull
+        /// </summary>
+        protected RoutedPropertyChangedEventArgs<object> SelectedTreeObj { get; set; }
+
+        /// <summary>
         /// コンボとツリーを取得済みか
         /// </summary>
         private bool comboLoaded;
@@ -146,10 +151,15 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             if (updateMasterFlg == true)
             {
-                switch (MessageBox.Show(Resource.MstMessage.QK000_001, Resource.Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question))
+                // 保存は変更前のノードの範囲で行う
+                this.SelectedTreeObj = e;
+                MessageBoxResult result = MessageBox.Show(Resource.MstMessage.QK000_001, Resource.Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+                bool saved = result == MessageBoxResult.Yes && await UpdateMasterData();
+                this.SelectedTreeObj = null;
+                switch (result)
                 {
                     case MessageBoxResult.Yes:
-                        if (!await UpdateMasterData())
+                        if (!saved)
                         {
                             MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                             this.masterTree.SelectedCancel(e.OldValue);

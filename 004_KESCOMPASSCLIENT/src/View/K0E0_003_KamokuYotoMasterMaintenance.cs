@@ -403,6 +403,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     #endregion
                     break;
                 case WindowMode.WRITE:
+                {
                     #region WRITE
                     #region 編集
 
@@ -456,7 +457,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     #endregion
                     #endregion
                     break;
+                }
                 case WindowMode.REFERENCE:
+                {
                     #region REFERENCE
                     #region 編集・マスタ出力
 
@@ -507,6 +510,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     #endregion
                     #endregion
                     break;
+                }
             }
 
             #region ツリー

@@ -46,6 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // 参照
                 case K000_BaseMasterMaintenance.WindowMode.READ:
+                {
 
                 ((GcSpreadGrid)masterSpread).ColumnCount = 10;
 
@@ -169,9 +170,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The remaining cases set up their own columns. Nothing carries over from this
                     // case.
                     break;
+                }
 
                 // 新規登録
                 case K000_BaseMasterMaintenance.WindowMode.WRITE:
+                {
 
                     ((GcSpreadGrid)masterSpread).ColumnCount = 10;
 
@@ -286,9 +289,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The column layout here matches READ in column order and binding, so one data
                     // source fits every mode.
                     break;
+                }
 
                 // 参照
                 case K000_BaseMasterMaintenance.WindowMode.REFERENCE:
+                {
 
                 ((GcSpreadGrid)masterSpread).ColumnCount = 10;
 
@@ -395,6 +400,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     ((GcSpreadGrid)masterSpread).Columns[9].IsVisible = false;
                     // The tree template below is applied after the switch, whichever mode ran.
                     break;
+                }
 
                 // Any other mode leaves the grid columns as they were before this call. The tree
                 // template below is still set.
