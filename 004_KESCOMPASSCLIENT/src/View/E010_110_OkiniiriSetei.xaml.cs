@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E010_110_OkiniiriSetei.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_110_OkiniiriSetei
+    public partial class E010_110_OkiniiriSetei : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region フィールド
 

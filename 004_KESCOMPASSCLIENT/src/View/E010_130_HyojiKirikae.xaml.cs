@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E010_130_HyojiKirikae.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_130_HyojiKirikae 
+    public partial class E010_130_HyojiKirikae : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region プロパティ
 
