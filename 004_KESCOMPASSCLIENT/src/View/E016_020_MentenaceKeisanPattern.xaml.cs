@@ -16,6 +16,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Resource;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -11,6 +11,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -13,6 +13,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Resource;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
