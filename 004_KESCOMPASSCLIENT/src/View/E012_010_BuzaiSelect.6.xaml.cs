@@ -19,24 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E012_010_BuzaiSelect : PaneToolWindow
     {
-        /// <summary>
-        /// 画面の初期化用
-        /// </summary>
-        enum INIT_STATE
-        {
-            /// <summary>
-            /// 値の未設定
-            /// </summary>
-            NONE,
-            /// <summary>
-            /// キーの設定が完了した状態
-            /// </summary>
-            KEY_SETTING,
-            /// <summary>
-            /// 初期化処理を通過した
-            /// </summary>
-            INITED,
-        }
 
         /// <summary>
         /// 絞込一致部材一覧反転表示
