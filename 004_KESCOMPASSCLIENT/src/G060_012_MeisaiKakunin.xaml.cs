@@ -275,11 +275,11 @@ namespace K_ESCOMPASS_CLIENT
             // The request is sent with udtBunsekiList, which only the two-argument constructor
             // sets. The other constructors leave it null.
             HttpResponseMessage messageBunsekiList = await esHttpClient.SendRequestAsync(this, "G060_BunsekiHyo.svc/readBunsekihyoMeisai", udtBunsekiList);
-            string strStatus = messageBunsekiList.GetStatus();
+            string strStatus = ServiceUtility.GetStatus(messageBunsekiList);
             // Enum.Parse throws if the status string is not a member of
             // G060_GET_BUNSEKIHYO_MEISAI. Both a NODATA status and a null body lead to the same
             // error dialog.
-            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI), strStatus) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI.NODATA || messageBunsekiList.GetResponseObject<IEnumerable<UdtReadMeisaiAll>>() == null)
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI), strStatus) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.G060_GET_BUNSEKIHYO_MEISAI.NODATA || ServiceUtility.GetResponseObject<IEnumerable<UdtReadMeisaiAll>>(messageBunsekiList) == null)
             {
                 MessageBox.Show(MstMessage.EK0A0_005
                                 , Display.DLG_GET_MASTER_ERROR
@@ -288,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT
                 return null;
             }
             // The response object is read a second time here after the null check above.
-            IEnumerable<UdtReadMeisaiAll> responseObject = messageBunsekiList.GetResponseObject<IEnumerable<UdtReadMeisaiAll>>();
+            IEnumerable<UdtReadMeisaiAll> responseObject = ServiceUtility.GetResponseObject<IEnumerable<UdtReadMeisaiAll>>(messageBunsekiList);
 
             return responseObject;            
         }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// H000_020_DataExportDetail.xaml の相互作用ロジック
     /// </summary>
-    public partial class H000_020_DataExportDetail
+    public partial class H000_020_DataExportDetail : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region プロパティ
         /// <summary>

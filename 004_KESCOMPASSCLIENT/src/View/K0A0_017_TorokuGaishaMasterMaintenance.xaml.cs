@@ -160,12 +160,12 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage res = await _service.SendRequestAsync(this, "K0A0_MstMeisaiGakushu.svc/GetMeisaiGakushuKaishaList");
             // Enum.Parse throws if the status text is not a member name, so an unexpected status
             // ends in an exception rather than a false return.
-            string strRes = res.GetStatus();
+            string strRes = ServiceUtility.GetStatus(res);
 
             //サービスからのメッセージチェック
             if ((ServiceStatusConstant.K0A0_GET_MEISAI_GAKUSHU_KAISHA_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0A0_GET_MEISAI_GAKUSHU_KAISHA_LIST), strRes) ==
                 ServiceStatusConstant.K0A0_GET_MEISAI_GAKUSHU_KAISHA_LIST.FALSE ||
-                res.GetResponseObject<IEnumerable<UdtMstMeisaiGakushuKaisha>>() == null)
+                ServiceUtility.GetResponseObject<IEnumerable<UdtMstMeisaiGakushuKaisha>>(res) == null)
             {
                 //ErrorMessage
                 MessageBox.Show(
@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //Serviceから返却されたデータをクラス変数に設定
-            mstMojiNinshikiList = res.GetResponseObject<IEnumerable<UdtMstMeisaiGakushuKaisha>>().ToArray();
+            mstMojiNinshikiList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstMeisaiGakushuKaisha>>(res).ToArray();
 
             return true;
         }
@@ -768,7 +768,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this,
                 "K0A0_MstMeisaiGakushu.svc/WriteMeisaiGakushuKaishaList",
                 updateMstDataList);
-            string strRes = res.GetStatus();
+            string strRes = ServiceUtility.GetStatus(res);
 
             //サービスからのメッセージチェック
             if ((ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), strRes) ==

@@ -141,8 +141,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 var esClient = EsHttpClient.Instance;
                 var response = await esClient.SendRequestAsync(this, "K0B0_MstHanyoMeisho.svc/GetMstHanyoMeishoList");
                 // 取得したアセンブリ情報と共通データを取得
-                var resObj = response.GetResponseObject<IEnumerable<DataObject.UdtMstHanyoMeisho>>();
-                var serviceStatus = response.GetStatus();
+                var resObj = ServiceUtility.GetResponseObject<IEnumerable<DataObject.UdtMstHanyoMeisho>>(response);
+                var serviceStatus = ServiceUtility.GetStatus(response);
 
                 // A status name outside the enum makes Enum.Parse throw. A non-NORMAL status or a
                 // null body shows the error, closes the window and returns null.
@@ -173,8 +173,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 var esClient = EsHttpClient.Instance;
                 var response = await esClient.SendRequestAsync(this, "K0B0_MstHanyoMeisho.svc/GetMstHanyoMeishoDetailList");
                 // 取得したアセンブリ情報と共通データを取得
-                var resObj = response.GetResponseObject<IEnumerable<DataObject.UdtMstHanyoMeisho>>();
-                var serviceStatus = response.GetStatus();
+                var resObj = ServiceUtility.GetResponseObject<IEnumerable<DataObject.UdtMstHanyoMeisho>>(response);
+                var serviceStatus = ServiceUtility.GetStatus(response);
 
                 if ((Constant.ServiceStatusConstant.K0B0_MST_HANYO_MEISHO)Enum.Parse(typeof(Constant.ServiceStatusConstant.K0B0_MST_HANYO_MEISHO), serviceStatus) != Constant.ServiceStatusConstant.K0B0_MST_HANYO_MEISHO.NORMAL
                     || resObj == null)
@@ -918,7 +918,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var esClient = EsHttpClient.Instance;
                 var response = await esClient.SendRequestAsync(this, "K0B0_MstHanyoMeisho.svc/WriteMstHanyoMeisho", updateDataList);
                 // 取得したアセンブリ情報と共通データを取得
-                var serviceStatus = response.GetStatus();
+                var serviceStatus = ServiceUtility.GetStatus(response);
                 // Only the ERROR status counts as failure. Any other parsed status is reported as
                 // success. An unknown status name makes Enum.Parse throw, and the exception
                 // propagates.

@@ -488,7 +488,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // shares its IKATSU_SHORI_NO. Example: loaded Nos 1,2,3 and edited rows 1(U),3 and a
             // new 2(I) mark row 2 as "D", because the new 2 does not match.
             IEnumerable<UdtMstSetsubiIkatsuB> delDataList = (from delData in this.mstSetsubiIkatsuBList
-                                                             where (!this.mstSetsubiIkatsuBList.SelectMany<UdtMstSetsubiIkatsuB, UdtMstSetsubiIkatsuB>(mstData => this.mstSetsubiIkatsuBListEdit,
+                                                             where (!this.mstSetsubiIkatsuBList.SelectMany(mstData => this.mstSetsubiIkatsuBListEdit,
                                                                     (mstData, mstDataEdit) => new { mstData = mstData, mstDataEdit = mstDataEdit })
                                                                     .Where(a => a.mstData.IKATSU_SHORI_NO == a.mstDataEdit.IKATSU_SHORI_NO &&
                                                                     a.mstDataEdit.UPDATE_CD != "I").Select(a => a.mstData).Contains(delData))
