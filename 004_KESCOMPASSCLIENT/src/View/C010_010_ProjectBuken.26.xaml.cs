@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
             projectTree_SelectedItemChanged(null, null);
         }
 
-        private async void csvOutput1_Click(object sender, RoutedEventArgs e)
+        private async void csvOutput_Click(object sender, RoutedEventArgs e)
         {
             await csvOutput();
         }

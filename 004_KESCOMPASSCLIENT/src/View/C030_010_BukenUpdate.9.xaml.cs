@@ -2,11 +2,10 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows;
-using System.Windows.Markup;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class C030_010_BukenUpdate : KXamRibbonWindow, IComponentConnector
+	public partial class C030_010_BukenUpdate : KXamRibbonWindow
 	{
 		/// <summary>
 		/// Returns the project information held by the screen, meant to be read once saving is

@@ -386,28 +386,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        ///  section.GetUkeoishaListAsyncを参照
-        /// </summary>
-        /// <returns>受渡し</returns>
-        private async Task<IEnumerable<UdtMstUkeoisha>> getUkeoishaListAsync()
-        {
-            try
-            {
-                // Task.Run with an async delegate returns the inner task unwrapped, so awaiting it
-                // gives the list itself, not a nested task.
-                var result = await Task.Run(() => _proc.GetUkeoishaListAsync());
-                return result;
-            }
-            catch (Exception ex)
-            {
-                ControlsUtility.ShowMessageError("MW012", ex.Message);
-                // On failure the error is shown here and null is returned, so the caller's own
-                // catch does not run and it shows no second message. The caller must handle null.
-                return null;
-            }
-        }
-
-        /// <summary>
         /// section.SetHanyoNameComboAsyncを参照
         /// </summary>
         /// <returns>受渡し</returns>

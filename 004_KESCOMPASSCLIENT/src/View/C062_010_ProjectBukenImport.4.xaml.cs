@@ -247,25 +247,6 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         /// <summary>
-        /// Blocks the calling thread for two seconds and then yields for another half second before
-        /// running the site code check, so the check starts about 2.5 seconds after the call.
-        /// </summary>
-        private async Task<bool> IsChkBukenCodeAsync_Brinetro(UdtIOProjectBukenInf pjBukenInf) {
-            Thread.Sleep(2000);
-            await Task.Delay(500);           
-            return await checkBukenCode(pjBukenInf);
-        }
-
-        /// <summary>
-        /// Same 2.5 second wait as the site code check, then runs the project code check.
-        /// </summary>
-        private async Task<bool> IsChkProjectCodeAsync_Brinetro(UdtIOProjectBukenInf pjBukenInf) {
-            Thread.Sleep(2000);
-            await Task.Delay(500);
-            return await checkProjectCode(pjBukenInf);            
-        }
-
-        /// <summary>
         /// Returns false when the site code already appears among the existing rows, or when the
         /// server count for it is above zero. A null count from the server is treated as no
         /// conflict.

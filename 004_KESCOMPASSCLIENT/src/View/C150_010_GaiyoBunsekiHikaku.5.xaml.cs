@@ -314,18 +314,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
         }
 
-        private async Task<Tuple<decimal?, decimal?, decimal?, decimal?>> getKagamiKingaku(UdtIOProjectBukenInf pjBuken)
-        {
-
-            // The four amounts come back in one tuple. Arguments are passed positionally: project
-            // number, generation number, then the two pattern values taken from pjBuken.
-            return await (new WebAccessC010()).GetKagamiKingaku(
-                pjBuken.bken_no,
-                pjBuken.teikei_sd_no,
-                pjBuken.kagami_t_ptrn,
-                pjBuken.kagami_s_ptrn
-                );
-        }
         #endregion
 
         #endregion
