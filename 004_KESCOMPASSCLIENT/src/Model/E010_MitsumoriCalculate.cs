@@ -119,12 +119,12 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// チェンジハンドラ（外注費）
         /// </summary>
-        public event ChangeKaragyoHandler OnChangeKaragyo;
+        public event ChangeKaragyoHandler ChangeKaragyo;
 
         /// <summary>
         /// チェンジハンドラ（値）
         /// </summary>
-        public event ChangeValueHandler OnChangeValue;
+        public event ChangeValueHandler ChangeValue;
 
         #endregion
 

@@ -15,6 +15,7 @@ using System.Net.Http;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Threading.Tasks;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var response = await client.SendRequestAsync(null, "G090_BunsekiBukenHikakuhyoOut.svc/WriteBunsekiSubject", bukens, "writeBukenSubjectAsync");
             // Enum.Parse throws when the returned status is not a member name or number, so an
             // unexpected status surfaces as an exception rather than as false.
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             //書込み失敗
             if ((ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT)Enum.Parse(typeof(ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT), status) == ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT.ERROR)
@@ -51,8 +51,8 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             var response = await client.SendRequestAsync(null, "G090_BunsekiBukenHikakuhyoOut.svc/ReadMstBunsekiParam", string.Empty);
 
-            var status = response.GetStatus();
-            response.GetResponseObject<IEnumerable<UdtBunsekiMst>>();
+            var status = ServiceUtility.GetStatus(response);
+            ServiceUtility.GetResponseObject<IEnumerable<UdtBunsekiMst>>(response);
 
             //読込み失敗
             if ((ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT)Enum.Parse(typeof(ServiceStatusConstant.K0C0_GET_GAIYO_BUNSEKI), status) == ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT.ERROR)
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // list.
                 return null;
             }
-            return response.GetResponseObject<IEnumerable<UdtBunsekiMst>>();
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtBunsekiMst>>(response);
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync(null, "G090_BunsekiBukenHikakuhyoOut.svc/ReadBunsekiSubject", param, "getBunsekiSubject");
 
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             //読込み失敗
             if ((ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT)Enum.Parse(typeof(ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT), status) == ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT.ERROR)
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // The body is only deserialised after the status check has passed.
-            return response.GetResponseObject<UdtIOBunsekiSubject>();
+            return ServiceUtility.GetResponseObject<UdtIOBunsekiSubject>(response);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 
             var response = await client.SendRequestAsync(null, "G090_ExcelOutput.svc/MakeExcel", pack);
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             // A full error returns without calling Update, so the workbook is not reopened for
             // editing.

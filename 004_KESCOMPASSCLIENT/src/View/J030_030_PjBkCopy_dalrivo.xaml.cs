@@ -205,13 +205,13 @@ namespace K_ESCOMPASS_CLIENT.View
             prm.BukenCode = this.bukenCd1.Text + this.bukenCd2.Text;
 
             var res = await httpCli.SendRequestAsync(this, apiStr, this.prm);
-            var status = res.GetStatus();
+            var status = ServiceUtility.GetStatus(res);
             // Enum.Parse throws if the server returns a status name that is not defined in
             // J030_PJBK_COPY.
             if ((ServiceStatusConstant.J030_PJBK_COPY)Enum.Parse(typeof(ServiceStatusConstant.J030_PJBK_COPY), status) == ServiceStatusConstant.J030_PJBK_COPY.J030_PJBK_COPY_REPLCATE)
             {
                 //登録処理時に重複が発見された場合、重複内容を表示する
-                IEnumerable<UdtUchiwakeHaitaRet> retList = res.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>();
+                IEnumerable<UdtUchiwakeHaitaRet> retList = ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>(res);
                 // A duplicate status with an empty list still needs a message, so the generic
                 // update error is shown instead of the lock dialog.
                 if (retList.Count() > 0)
@@ -384,7 +384,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpCli = EsHttpClient.Instance;
             var res = await httpCli.SendRequestAsync(this, "C030_BukenUpdate.svc/ChkBukenCode", tgtBukenInf);
 
-            var status = res.GetStatus();
+            var status = ServiceUtility.GetStatus(res);
             // Only BUKENCODE_CHECK_ERROR is treated as a duplicate. Every other status passes.
             if ((ServiceStatusConstant.C030_CHK_BUKEN_CODE)Enum.Parse(typeof(ServiceStatusConstant.C030_CHK_BUKEN_CODE), status) == ServiceStatusConstant.C030_CHK_BUKEN_CODE.BUKENCODE_CHECK_ERROR)
             {
@@ -416,8 +416,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var res = await httpCli.SendRequestAsync(this, "C030_BukenUpdate.svc/CheckDuplicateBukenNm", new UdtBukenInf[] { tgtBukenInf });
 
-            var status = res.GetStatus();
-            IEnumerable<UdtIOProjectBukenInf> duplicateList = res.GetResponseObject<IEnumerable<UdtIOProjectBukenInf>>();
+            var status = ServiceUtility.GetStatus(res);
+            IEnumerable<UdtIOProjectBukenInf> duplicateList = ServiceUtility.GetResponseObject<IEnumerable<UdtIOProjectBukenInf>>(res);
             if ((ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM)Enum.Parse(typeof(ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM), status) == ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM.BUKEN_DUPLICATE)
             {
                 // The same list is returned whatever the status, so callers must themselves handle
@@ -437,14 +437,14 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var res = await httpCli.SendRequestAsync(this, "C100_FileTransfer.svc/GetProjectBukenList");
 
-            var apiAtatus = res.GetStatus();
+            var apiAtatus = ServiceUtility.GetStatus(res);
             if ((ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST)Enum.Parse(typeof(ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST)
                 , apiAtatus) == ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST.GET_PROJECT_BUKEN_LIST_ERROR)
             {
                 // On the error status, null is returned instead of a list.
                 return null;
             }
-            return res.GetResponseObject<IEnumerable<UdtIOProjectBukenInf>>();
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtIOProjectBukenInf>>(res);
         }
 
         /// <summary>
@@ -550,12 +550,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var res = await httpCli.SendRequestAsync(this, "C030_BukenUpdate.svc/ChkBukenCode_Brinetro", bukenInf);
 
-            var status = res.GetStatus();
+            var status = ServiceUtility.GetStatus(res);
             // checkResult is assigned only when the status is not BUKENCODE_CHECK_ERROR. On that
             // error, the value from the previous attempt is left unchanged, and false is returned.
             if ((ServiceStatusConstant.C030_CHK_BUKEN_CODE)Enum.Parse(typeof(ServiceStatusConstant.C030_CHK_BUKEN_CODE), status) != ServiceStatusConstant.C030_CHK_BUKEN_CODE.BUKENCODE_CHECK_ERROR)
             {
-                this.checkResult = res.GetResponseObject<UdtUchiwakeMeisaiDataCheck>();
+                this.checkResult = ServiceUtility.GetResponseObject<UdtUchiwakeMeisaiDataCheck>(res);
             }
             else
             {

@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Jsonに変換し、サービスを実行する
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "N010_SokatsuHyo.svc/GetBukenSeteiDetail", viewModel.BukenInf);
 
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
             // Enum.Parse throws if the status text is not a member of the enum. Only ERROR stops
             // processing; every other status is treated as success.
             if ((ServiceStatusConstant.N010_GET_BUKEN_SETEI_DEATIL)Enum.Parse(
@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 物件設定明細を取得する
-            var detail = response.GetResponseObject<IEnumerable<UdtBukenSeteiDetail>>();
+            var detail = ServiceUtility.GetResponseObject<IEnumerable<UdtBukenSeteiDetail>>(response);
 
             return detail;
         }
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage response = await
                 EsHttpClient.Instance.SendRequestAsync(this, "N010_SokatsuHyo.svc/GetSokatsuToList", viewModel.BukenInf);
 
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
             if ((ServiceStatusConstant.N010_READ_TO_LIST)Enum.Parse(
                 typeof(ServiceStatusConstant.N010_READ_TO_LIST), status) ==
                 ServiceStatusConstant.N010_READ_TO_LIST.ERROR)
@@ -207,7 +207,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 総柄登録情報を取得する
-            var touList = response.GetResponseObject<IEnumerable<UdtSokatsuTou>>();
+            var touList = ServiceUtility.GetResponseObject<IEnumerable<UdtSokatsuTou>>(response);
             // Rows numbered 0 are dropped on load, so the header row written by writeTouList never
             // shows as an editable building. The null test is already covered by "!= 0", since
             // null != 0 is true.
@@ -436,7 +436,7 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage httpResponse = await EsHttpClient.Instance.SendRequestAsync(this, "Z010_HanyoName.svc/GetHanyoNameList", udtWsCom);
 
             // 処理ステータスを取得
-            var status = httpResponse.GetStatus();
+            var status = ServiceUtility.GetStatus(httpResponse);
 
             // 処理ステータスによって処理分岐
             if ((ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST)Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), status) == ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST.ERROR)
@@ -447,7 +447,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return null;
             }
 
-            return httpResponse.GetResponseObject<IEnumerable<UdtHanyoNameRet>>();
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(httpResponse);
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "E010_Mitsumori.svc/UpdateHyojiTanka", param);
 
             // ステータスを確認する
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             if ((ServiceStatusConstant.E010_UPDATE_HYOJI_TANKA)Enum.Parse(typeof(ServiceStatusConstant.E010_UPDATE_HYOJI_TANKA), status) ==
                 ServiceStatusConstant.E010_UPDATE_HYOJI_TANKA.ERROR)
@@ -507,7 +507,7 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "N010_SokatsuHyo.svc/UpdateSokatsuBuken", viewModel.BukenInf);
 
             //処理ステータスを取得
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             //処理ステータスによって処理分岐
             if ((ServiceStatusConstant.N010_WRITE_BUKEN_SOKATSU)Enum.Parse(
@@ -571,7 +571,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 EsHttpClient.Instance.SendRequestAsync(this, "N010_SokatsuHyo.svc/WriteSokatsuToList", param);
 
             //処理ステータスを取得
-            var status = response.GetStatus();
+            var status = ServiceUtility.GetStatus(response);
 
             //処理ステータスによって処理分岐
             if ((ServiceStatusConstant.N010_WRITE_TO_LIST)Enum.Parse(

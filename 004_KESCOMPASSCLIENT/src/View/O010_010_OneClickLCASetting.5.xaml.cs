@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
             requestList.Add(prm);
 
             HttpResponseMessage msg = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/LcaHaitaLock", requestList);
-            var status = msg.GetStatus();
+            var status = ServiceUtility.GetStatus(msg);
 
             // Enum.Parse throws if the service returns a status that is not a member of this enum.
             if ((ServiceStatusConstant.E010_KAMOKU_HAITA_LOCK)Enum.Parse(typeof(ServiceStatusConstant.E010_KAMOKU_HAITA_LOCK), status) == ServiceStatusConstant.E010_KAMOKU_HAITA_LOCK.HAITA_ERROR)
@@ -130,7 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // On a refused lock the response body carries the users currently holding it,
                     // shown in a modal dialog owned by the panel window.
-                    var list = msg.GetResponseObject<IEnumerable<UdtHaitaUserListRet>>();
+                    var list = ServiceUtility.GetResponseObject<IEnumerable<UdtHaitaUserListRet>>(msg);
 
                     List<UdtUchiwakeHaitaRet> uchiwakeList = list.Select(A => new UdtUchiwakeHaitaRet()
                     {
@@ -162,7 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             HttpResponseMessage msg = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/LcaHaitaUnLock");
-            var status = msg.GetStatus();
+            var status = ServiceUtility.GetStatus(msg);
 
             // Any status other than COMPLETION counts as a failed release.
             if ((ServiceStatusConstant.E010_KAMOKU_HAITA_UNLOCK)Enum.Parse(typeof(ServiceStatusConstant.E010_KAMOKU_HAITA_UNLOCK), status) != ServiceStatusConstant.E010_KAMOKU_HAITA_UNLOCK.COMPLETION)
@@ -186,7 +186,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // LCA科目別明細ツリー情報を取得  ネットワーク経由で行う。
             HttpResponseMessage responseMessage = await EsHttpClient.Instance.SendRequestAsync<WsLca>(null, "E010_Mitsumori.svc/GetMStLca", lcaRequest);
-            String status = responseMessage.GetStatus();
+            String status = ServiceUtility.GetStatus(responseMessage);
             // A status other than COMPLETION returns null, so callers must check for null before
             // using the list.
             if ((ServiceStatusConstant.E010_GET_MST_LCA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MST_LCA), status) != ServiceStatusConstant.E010_GET_MST_LCA.COMPLETION)
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return null;
             }
 
-            WsLca getKamokubetsuMeisaiTreeResult = responseMessage.GetResponseObject<WsLca>();
+            WsLca getKamokubetsuMeisaiTreeResult = ServiceUtility.GetResponseObject<WsLca>(responseMessage);
 
             // 集計箇所表表示
             this.ShukeiData = getKamokubetsuMeisaiTreeResult.KamokubetsuShukeiList;

@@ -42,6 +42,7 @@ using System.Windows.Interactivity;
 using System.Windows.Media.Animation;
 using System.IO.Compression;
 using System.Diagnostics.Eventing.Reader;
+using GC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -25,6 +25,7 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Model;
 using Newtonsoft.Json;
+using SYMETEC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

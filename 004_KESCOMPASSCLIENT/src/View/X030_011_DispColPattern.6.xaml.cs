@@ -12,6 +12,7 @@ using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Net.Http;
 using GrapeCity.Windows.SpreadGrid;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 番号情報マスタの取得
                 responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/GetBangoTypeMstData");
 
-                status = responseMessage.GetStatus();
+                status = ServiceUtility.GetStatus(responseMessage);
                 // Enum.Parse throws if the status text is not a member name, so an unexpected
                 // status surfaces as an exception rather than a false return; only ERROR is
                 // treated as failure here.
@@ -158,21 +158,21 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //物件１番号情報マスタレスポンスオブジェクト取得
-                dataList = responseMessage.GetResponseObject<ObservableCollection<UdtMstBangoType>>();
+                dataList = ServiceUtility.GetResponseObject<ObservableCollection<UdtMstBangoType>>(responseMessage);
             }
             else
             {
                 // 番号情報マスタの取得
                 responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/GetBangoTypeData", bukenNo);
 
-                status = responseMessage.GetStatus();
+                status = ServiceUtility.GetStatus(responseMessage);
                 if ((ServiceStatusConstant.B010_GET_BANGO_TYPE_DATA)Enum.Parse(typeof(ServiceStatusConstant.B010_GET_BANGO_TYPE_DATA), status) == ServiceStatusConstant.B010_GET_BANGO_TYPE_DATA.ERROR)
                 {
                     return false;
                 }
 
                 //物件１番号情報マスタレスポンスオブジェクト取得
-                dataList = responseMessage.GetResponseObject<ObservableCollection<UdtMstBangoType>>();
+                dataList = ServiceUtility.GetResponseObject<ObservableCollection<UdtMstBangoType>>(responseMessage);
             }
 
             // The grid is bound to this collection, so later additions and removals show in the
