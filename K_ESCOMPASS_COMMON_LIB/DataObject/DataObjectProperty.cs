@@ -141,6 +141,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject
         }
 
         /// <summary>
+        /// 読み取れるどのプロパティにも値が無い（null か空文字）かを返します。
+        /// </summary>
+        public static bool IsBlank(object target)
+        {
+            foreach (PropertyInfo property in target.GetType().GetProperties())
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+                object value = property.GetValue(target, null);
+                if (value != null && !(value is string text && text.Length == 0))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
         /// 値をプロパティの型に変換します。空文字は null 許容の型では null です。
         /// </summary>
         public static object ChangeType(object value, Type type)

@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// CIN1218明細SU
         /// </summary>
-        public int? CIN_1218_MEISAI_SU { get; set; }
+        public decimal? CIN_1218_MEISAI_SU { get; set; }
 
         /// <summary>
         /// CIN1219明細SU単位

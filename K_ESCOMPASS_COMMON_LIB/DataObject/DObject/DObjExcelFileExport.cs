@@ -53,6 +53,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 内訳Kigo一覧Ret
         /// </summary>
-        public string UchiwakeKigoListRet { get; set; }
+        public IEnumerable<UdtUchiwakeKigoListRet> UchiwakeKigoListRet { get; set; }
     }
 }

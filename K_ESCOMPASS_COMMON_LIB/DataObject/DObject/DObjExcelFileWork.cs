@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KariOyaUchiwakeNo
         /// </summary>
-        public long? Kari_Oya_Uchiwake_No { get; set; }
+        public int? Kari_Oya_Uchiwake_No { get; set; }
 
         /// <summary>
         /// KariUchiwakeNo

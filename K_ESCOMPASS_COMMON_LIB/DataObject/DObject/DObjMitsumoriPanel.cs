@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 物件No
         /// </summary>
-        public string BukenNo { get; set; }
+        public int? BukenNo { get; set; }
 
         /// <summary>
         /// IsClosed
@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// IsReadOnly
         /// </summary>
-        public bool IsReadOnly { get; set; }
+        public bool? IsReadOnly { get; set; }
 
         /// <summary>
         /// IsUpdateByClose

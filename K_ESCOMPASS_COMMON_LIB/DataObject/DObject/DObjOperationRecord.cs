@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// afterData
         /// </summary>
-        public List<decimal?> afterData { get; set; }
+        public IEnumerable<decimal?> afterData { get; set; }
 
         /// <summary>
         /// afterDataColor
@@ -20,22 +20,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// afterDatastr
         /// </summary>
-        public List<string> afterDatastr { get; set; }
+        public IEnumerable<string> afterDatastr { get; set; }
 
         /// <summary>
         /// beforeData
         /// </summary>
-        public List<decimal?> beforeData { get; set; }
+        public IEnumerable<decimal?> beforeData { get; set; }
 
         /// <summary>
         /// beforeDataColor
         /// </summary>
-        public List<int?> beforeDataColor { get; set; }
+        public IEnumerable<int?> beforeDataColor { get; set; }
 
         /// <summary>
         /// beforeDatastr
         /// </summary>
-        public List<string> beforeDatastr { get; set; }
+        public IEnumerable<string> beforeDatastr { get; set; }
 
         /// <summary>
         /// cellPosition

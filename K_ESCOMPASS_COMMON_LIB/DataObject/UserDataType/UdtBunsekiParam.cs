@@ -136,6 +136,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KAMOKU_NM { get; set; }
 
         /// <summary>
+        /// KENBETURIYUコード
+        /// </summary>
+        [DataMember]
+        public string KENBETU_RIYU_CD { get; set; }
+
+        /// <summary>
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
@@ -956,5 +962,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string ZOKUSEI_SHISETSU_SHOKEN { get; set; }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtBunsekiParam clone()
+        {
+            return (UdtBunsekiParam)this.MemberwiseClone();
+        }
     }
 }

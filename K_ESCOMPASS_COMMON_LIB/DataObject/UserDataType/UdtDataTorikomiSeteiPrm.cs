@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MITSUMORIKI区分
         /// </summary>
         [DataMember]
-        public string MITSUMORIKI_KBN { get; set; }
+        public int? MITSUMORIKI_KBN { get; set; }
 
         /// <summary>
         /// MOJININSHIKISHIYOフラグ

@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 表示単価KAKUNIN名称
         /// </summary>
         [DataMember]
-        public decimal? HYOJI_TANKA_KAKUNIN_MEISHO { get; set; }
+        public string HYOJI_TANKA_KAKUNIN_MEISHO { get; set; }
 
         /// <summary>
         /// 見積HEADNo

@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BKKNSRCHコード
         /// </summary>
         [DataMember]
-        public string BKKN_SRCH_CD { get; set; }
+        public List<string> BKKN_SRCH_CD { get; set; }
 
         /// <summary>
         /// 物件01No
@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// GETSRKIJUNYYYY
         /// </summary>
         [DataMember]
-        public List<int> GET_SR_KIJUN_YYYY { get; set; }
+        public string GET_SR_KIJUN_YYYY { get; set; }
 
         /// <summary>
         /// HajimeScreenID
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// RYUIKIコード
         /// </summary>
         [DataMember]
-        public string RYUIKI_CD { get; set; }
+        public List<string> RYUIKI_CD { get; set; }
 
         /// <summary>
         /// Taikyaku区分
@@ -134,12 +134,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// USE
         /// </summary>
         [DataMember]
-        public string USE { get; set; }
+        public List<string> USE { get; set; }
 
         /// <summary>
         /// USE区分
         /// </summary>
         [DataMember]
-        public string USE_KBN { get; set; }
+        public List<string> USE_KBN { get; set; }
     }
 }

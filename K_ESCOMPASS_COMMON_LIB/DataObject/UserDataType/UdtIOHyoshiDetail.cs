@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public int MOTO_TEI_KBN { get; set; }
+        public string MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// 単位コード

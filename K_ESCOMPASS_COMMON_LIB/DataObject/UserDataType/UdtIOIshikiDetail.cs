@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// CREATEDT
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HASEIMOTO明細No
         /// </summary>
         [DataMember]
-        public int? HASEI_MOTO_MEISAI_NO { get; set; }
+        public long? HASEI_MOTO_MEISAI_NO { get; set; }
 
         /// <summary>
         /// HASEISAKI明細No
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式KG
         /// </summary>
         [DataMember]
-        public string ISHIKI_KG { get; set; }
+        public decimal? ISHIKI_KG { get; set; }
 
         /// <summary>
         /// 仮明細No
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public long? MEISAI_NO { get; set; }
+        public int? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 名称コード
@@ -176,6 +176,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.UPDATE_DT = source.UPDATE_DT;
             this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
             this.UPDATE_PG = source.UPDATE_PG;
+        }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtIOIshikiDetail Clone()
+        {
+            return (UdtIOIshikiDetail)this.MemberwiseClone();
         }
     }
 }

@@ -219,5 +219,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
             this.UPDATE_PG = source.UPDATE_PG;
         }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtIOKohiDetail Clone()
+        {
+            return (UdtIOKohiDetail)this.MemberwiseClone();
+        }
     }
 }

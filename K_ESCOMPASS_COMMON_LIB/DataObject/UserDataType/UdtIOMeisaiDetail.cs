@@ -113,6 +113,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? GYOSHU_NO { get; set; }
 
         /// <summary>
+        /// GYONo
+        /// </summary>
+        [DataMember]
+        public int? GYO_NO { get; set; }
+
+        /// <summary>
         /// GSYURUIKETA2
         /// </summary>
         [DataMember]
@@ -200,7 +206,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// IKATSUNEBIKIWARIHURIフラグ
         /// </summary>
         [DataMember]
-        public bool IKATSUNEBIKIWARIHURI_FLG { get; set; }
+        public bool? IKATSUNEBIKIWARIHURI_FLG { get; set; }
 
         /// <summary>
         /// JUZOKUGYOSU
@@ -362,7 +368,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public long? MEISAI_NO { get; set; }
+        public int? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細SU
@@ -742,6 +748,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.GYOSHA_TN = source.GYOSHA_TN;
             this.GYOSHU_CD = source.GYOSHU_CD;
             this.GYOSHU_NO = source.GYOSHU_NO;
+            this.GYO_NO = source.GYO_NO;
             this.G_SYURUI_KETA2 = source.G_SYURUI_KETA2;
             this.HAIJO_FLG = source.HAIJO_FLG;
             this.HENKO_10_KBN = source.HENKO_10_KBN;

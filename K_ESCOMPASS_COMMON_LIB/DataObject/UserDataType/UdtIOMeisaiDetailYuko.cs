@@ -10,6 +10,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtIOMeisaiDetailYuko : KUserDataTypeBase
     {
         /// <summary>
+        /// BAISU
+        /// </summary>
+        [DataMember]
+        public decimal? BAISU { get; set; }
+
+        /// <summary>
         /// 業者TN
         /// </summary>
         [DataMember]
@@ -55,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細KINUCHI区分
         /// </summary>
         [DataMember]
-        public int? MEISAI_KIN_UCHI_KBN { get; set; }
+        public int MEISAI_KIN_UCHI_KBN { get; set; }
 
         /// <summary>
         /// 明細名称
@@ -76,10 +82,40 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public decimal? MEISAI_SU { get; set; }
 
         /// <summary>
+        /// 明細SURENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_SU_RENDO_MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細SURT
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_SU_RT { get; set; }
+
+        /// <summary>
+        /// 明細SUSHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_SU_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 明細SUUCHI区分
+        /// </summary>
+        [DataMember]
+        public int MEISAI_SU_UCHI_KBN { get; set; }
+
+        /// <summary>
         /// 明細TN
         /// </summary>
         [DataMember]
         public decimal? MEISAI_TN { get; set; }
+
+        /// <summary>
+        /// 明細TNRENDOMOTOTEI区分
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_TN_RENDO_MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// MOTOTEI区分
@@ -98,5 +134,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public decimal? TEIKA_RT { get; set; }
+
+        /// <summary>
+        /// TNKAKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? TNKA_KAKE_RT { get; set; }
     }
 }

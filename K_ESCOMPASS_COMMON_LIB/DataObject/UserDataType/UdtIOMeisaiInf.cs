@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System;
 using System.Runtime.Serialization;
@@ -1613,12 +1614,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TYOTATSUSAKI_CD_UchSaKensaku { get; set; }
 
         /// <summary>
-        /// UCHIWAKEMEISAI区分
-        /// </summary>
-        [DataMember]
-        public string UCHIWAKEMEISAI_KBN { get; set; }
-
-        /// <summary>
         /// 内訳No
         /// </summary>
         [DataMember]
@@ -2222,7 +2217,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.TORIKOMI_GAIBU_BUZAI_CD = source.TORIKOMI_GAIBU_BUZAI_CD;
             this.TORIKOMI_GAIBU_SYSTEM_KBN = source.TORIKOMI_GAIBU_SYSTEM_KBN;
             this.TYOTATSUSAKI_CD_UchSaKensaku = source.TYOTATSUSAKI_CD_UchSaKensaku;
-            this.UCHIWAKEMEISAI_KBN = source.UCHIWAKEMEISAI_KBN;
             this.UCHIWAKE_NO = source.UCHIWAKE_NO;
             this.UKEWATASHI_YMD_FROM = source.UKEWATASHI_YMD_FROM;
             this.UKEWATASHI_YMD_TO = source.UKEWATASHI_YMD_TO;
@@ -2277,6 +2271,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.YOTO_CD = source.YOTO_CD;
             this.YOTO_NM = source.YOTO_NM;
             this.ZAN_SURYO = source.ZAN_SURYO;
+        }
+
+        /// <summary>
+        /// 名前で示すプロパティに入力値を設定します。
+        /// </summary>
+        /// <param name="propertyName">プロパティ名（列名）</param>
+        /// <param name="value">入力値</param>
+        /// <returns>設定前の値の文字列</returns>
+        public string SetPropertyValue(string propertyName, string value)
+        {
+            object before = DataObjectProperty.SetValue(this, propertyName, value);
+            return before == null ? null : before.ToString();
         }
     }
 }

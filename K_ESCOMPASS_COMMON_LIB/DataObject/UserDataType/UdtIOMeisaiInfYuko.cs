@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// グループNo
@@ -28,10 +28,28 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string HASU_CHOSEI_CD { get; set; }
 
         /// <summary>
+        /// HJRT
+        /// </summary>
+        [DataMember]
+        public decimal? HJ_RT { get; set; }
+
+        /// <summary>
         /// JIDO作成フラグ
         /// </summary>
         [DataMember]
-        public object JIDO_SAKUSEI_FLG { get; set; }
+        public bool JIDO_SAKUSEI_FLG { get; set; }
+
+        /// <summary>
+        /// KIN端数調整コード
+        /// </summary>
+        [DataMember]
+        public string KIN_HASU_CHOSEI_CD { get; set; }
+
+        /// <summary>
+        /// LRT
+        /// </summary>
+        [DataMember]
+        public decimal? L_RT { get; set; }
 
         /// <summary>
         /// MAKER名称
@@ -46,10 +64,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public long? MEISAI_NO { get; set; }
 
         /// <summary>
+        /// 明細種別区分
+        /// </summary>
+        [DataMember]
+        public int MEISAI_SHUBETSU_KBN { get; set; }
+
+        /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]
         public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// MRT
+        /// </summary>
+        [DataMember]
+        public decimal? M_RT { get; set; }
 
         /// <summary>
         /// SEKEISU
@@ -70,6 +100,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string SEKO_NM { get; set; }
 
         /// <summary>
+        /// SRT
+        /// </summary>
+        [DataMember]
+        public decimal? S_RT { get; set; }
+
+        /// <summary>
         /// TEIKAKG
         /// </summary>
         [DataMember]
@@ -85,7 +121,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI掛率名称
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_NM { get; set; }
+        public string TEI_KAKERITSU_NM { get; set; }
 
         /// <summary>
         /// 摘要コード

@@ -47,6 +47,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? EDA_BAN { get; set; }
 
         /// <summary>
+        /// GYONo
+        /// </summary>
+        [DataMember]
+        public int? GYO_NO { get; set; }
+
+        /// <summary>
         /// 仮明細No
         /// </summary>
         [DataMember]
@@ -143,6 +149,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.CREATE_PG = source.CREATE_PG;
             this.DISP_NO = source.DISP_NO;
             this.EDA_BAN = source.EDA_BAN;
+            this.GYO_NO = source.GYO_NO;
             this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
             this.MEISAI_ID = source.MEISAI_ID;
             this.MEISAI_NO = source.MEISAI_NO;

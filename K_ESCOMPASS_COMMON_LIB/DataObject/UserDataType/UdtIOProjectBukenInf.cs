@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -571,7 +572,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MITSUMORIKI区分
         /// </summary>
         [DataMember]
-        public string MITSUMORIKI_KBN { get; set; }
+        public int? MITSUMORIKI_KBN { get; set; }
 
         /// <summary>
         /// MITSUMORIKI名称
@@ -607,13 +608,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOKG税KOMI
         /// </summary>
         [DataMember]
-        public string MOTO_KG_ZEI_KOMI { get; set; }
+        public decimal? MOTO_KG_ZEI_KOMI { get; set; }
 
         /// <summary>
         /// MOTOTSUBO単価
         /// </summary>
         [DataMember]
-        public decimal MOTO_TSUBO_TANKA { get; set; }
+        public decimal? MOTO_TSUBO_TANKA { get; set; }
 
         /// <summary>
         /// MSPKCODE
@@ -1939,19 +1940,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEIKG
         /// </summary>
         [DataMember]
-        public object TEI_KG { get; set; }
+        public decimal? TEI_KG { get; set; }
 
         /// <summary>
         /// TEIKG税KOMI
         /// </summary>
         [DataMember]
-        public string TEI_KG_ZEI_KOMI { get; set; }
+        public decimal? TEI_KG_ZEI_KOMI { get; set; }
 
         /// <summary>
         /// TEITSUBO単価
         /// </summary>
         [DataMember]
-        public decimal TEI_TSUBO_TANKA { get; set; }
+        public decimal? TEI_TSUBO_TANKA { get; set; }
 
         /// <summary>
         /// TOYAKAISU
@@ -2006,5 +2007,21 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? teikei_sd_no { get; set; }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtIOProjectBukenInf GetCopy()
+        {
+            return (UdtIOProjectBukenInf)this.MemberwiseClone();
+        }
+
+        /// <summary>
+        /// 同じ値を持つ一覧表示用の物件情報を返します。
+        /// </summary>
+        public UdtIOProjectBukenInf_List GetDownCast()
+        {
+            return DataObjectProperty.CopyProperties(this, new UdtIOProjectBukenInf_List());
+        }
     }
 }

@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System;
 using System.Runtime.Serialization;
 
@@ -76,12 +77,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string ENDPOINT_ID { get; set; }
 
         /// <summary>
-        /// EXECINFO
-        /// </summary>
-        [DataMember]
-        public string EXEC_INFO { get; set; }
-
-        /// <summary>
         /// HEYAKOSHITSU名称
         /// </summary>
         [DataMember]
@@ -94,22 +89,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? HEYA_NO { get; set; }
 
         /// <summary>
-        /// IsSelected
-        /// </summary>
-        [DataMember]
-        public bool IsSelected { get; set; }
-
-        /// <summary>
         /// 鑑DAT
         /// </summary>
         [DataMember]
-        public string KAGAMI_DAT { get; set; }
+        public decimal? KAGAMI_DAT { get; set; }
 
         /// <summary>
         /// 鑑LOADCNT
         /// </summary>
         [DataMember]
-        public int? KAGAMI_LOAD_CNT { get; set; }
+        public decimal? KAGAMI_LOAD_CNT { get; set; }
 
         /// <summary>
         /// 鑑TSUBO単価
@@ -121,7 +110,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 鑑ZEUIKOCNT
         /// </summary>
         [DataMember]
-        public int? KAGAMI_ZEUIKO_CNT { get; set; }
+        public decimal? KAGAMI_ZEUIKO_CNT { get; set; }
 
         /// <summary>
         /// 管理No
@@ -172,12 +161,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public bool NOTIFIABLE_FLAG { get; set; }
 
         /// <summary>
-        /// プロジェクトCOLOR
-        /// </summary>
-        [DataMember]
-        public int PROJECT_COLOR { get; set; }
-
-        /// <summary>
         /// プロジェクト名称
         /// </summary>
         [DataMember]
@@ -187,19 +170,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// プロジェクト親区分
         /// </summary>
         [DataMember]
-        public string PROJECT_OYA_KBN { get; set; }
+        public int? PROJECT_OYA_KBN { get; set; }
 
         /// <summary>
         /// READONLYフラグ
         /// </summary>
         [DataMember]
         public int? READ_ONLY_FLG { get; set; }
-
-        /// <summary>
-        /// RECORDCOLOR
-        /// </summary>
-        [DataMember]
-        public int? RECORD_COLOR { get; set; }
 
         /// <summary>
         /// RIREKIプロジェクトNo
@@ -236,6 +213,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SEIDO_CD { get; set; }
+
+        /// <summary>
+        /// 選択
+        /// </summary>
+        [DataMember]
+        public string SENTAKU { get; set; }
 
         /// <summary>
         /// 支店物件コード
@@ -308,5 +291,30 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string raw { get; set; }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public new UdtIOProjectBukenInf_List GetCopy()
+        {
+            return (UdtIOProjectBukenInf_List)this.MemberwiseClone();
+        }
+
+        /// <summary>
+        /// 同じ値を持つ新しいインスタンスを返します（一覧の行は変わりません）。
+        /// </summary>
+        public UdtIOProjectBukenInf_List CopyToNew()
+        {
+            return this.GetCopy();
+        }
+
+        /// <summary>
+        /// 物件情報の値をこのインスタンスに写して返します。
+        /// </summary>
+        /// <param name="source">物件情報</param>
+        public UdtIOProjectBukenInf_List GetUpCast(UdtIOProjectBukenInf source)
+        {
+            return DataObjectProperty.CopyProperties(source, this);
+        }
     }
 }

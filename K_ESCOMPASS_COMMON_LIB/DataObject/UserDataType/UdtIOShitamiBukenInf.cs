@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件名称
         /// </summary>
         [DataMember]
-        public string BUKEN_NM { get; set; }
+        public object BUKEN_NM { get; set; }
 
         /// <summary>
         /// 物件No
         /// </summary>
         [DataMember]
-        public int? BUKEN_NO { get; set; }
+        public object BUKEN_NO { get; set; }
 
         /// <summary>
         /// CHECKED
@@ -31,12 +31,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MITSUMORICODETXT
         /// </summary>
         [DataMember]
-        public string MITSUMORICODE_TXT { get; set; }
+        public object MITSUMORICODE_TXT { get; set; }
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get; set; }
+        public object UPDATE_DT { get; set; }
     }
 }

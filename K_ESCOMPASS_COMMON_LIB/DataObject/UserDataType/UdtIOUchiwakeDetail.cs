@@ -131,6 +131,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public long? KIHON_UCHIWAKE_NO { get; set; }
 
         /// <summary>
+        /// LINENo
+        /// </summary>
+        [DataMember]
+        public int? LINE_NO { get; set; }
+
+        /// <summary>
         /// MOKUHYOKG
         /// </summary>
         [DataMember]
@@ -469,6 +475,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.KEY_NARABIJUN = source.KEY_NARABIJUN;
             this.KIGO_NM = source.KIGO_NM;
             this.KIHON_UCHIWAKE_NO = source.KIHON_UCHIWAKE_NO;
+            this.LINE_NO = source.LINE_NO;
             this.MOKUHYO_KG = source.MOKUHYO_KG;
             this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
             this.NEBIKI_KG = source.NEBIKI_KG;

@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
@@ -27,7 +28,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// CREATEDT
@@ -312,6 +313,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? ROMU_TANKA_RT { get; set; }
 
         /// <summary>
+        /// 労務TEHAI区分
+        /// </summary>
+        [DataMember]
+        public string ROMU_TEHAI_KBN { get; set; }
+
+        /// <summary>
         /// SAGAKU
         /// </summary>
         [DataMember]
@@ -345,7 +352,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOHIZEIフラグ
         /// </summary>
         [DataMember]
-        public bool? SHOHIZEI_FLG { get; set; }
+        public bool SHOHIZEI_FLG { get; set; }
 
         /// <summary>
         /// 集計範囲
@@ -698,6 +705,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.PRT_KINTOWARI_KBN = source.PRT_KINTOWARI_KBN;
             this.REMARK_TEKIYO = source.REMARK_TEKIYO;
             this.ROMU_TANKA_RT = source.ROMU_TANKA_RT;
+            this.ROMU_TEHAI_KBN = source.ROMU_TEHAI_KBN;
             this.SAGAKU = source.SAGAKU;
             this.SAIMOKU_CD = source.SAIMOKU_CD;
             this.SAIMOKU_NM = source.SAIMOKU_NM;
@@ -752,6 +760,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.UchiwakeInformation = source.UchiwakeInformation;
             this.VIRTUAL_ROW_FLG = source.VIRTUAL_ROW_FLG;
             this.YOBI_2 = source.YOBI_2;
+        }
+
+        /// <summary>
+        /// 名前で示すプロパティに入力値を設定します。
+        /// </summary>
+        /// <param name="propertyName">プロパティ名（列名）</param>
+        /// <param name="value">入力値</param>
+        /// <returns>設定前の値の文字列</returns>
+        public string SetPropertyValue(string propertyName, string value)
+        {
+            object before = DataObjectProperty.SetValue(this, propertyName, value);
+            return before == null ? null : before.ToString();
         }
     }
 }

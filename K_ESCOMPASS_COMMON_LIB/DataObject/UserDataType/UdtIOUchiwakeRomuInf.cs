@@ -76,6 +76,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KOSU_SHUBETSU_NM { get; set; }
 
         /// <summary>
+        /// LINENo
+        /// </summary>
+        [DataMember]
+        public int? LINE_NO { get; set; }
+
+        /// <summary>
         /// MOTO労務TN
         /// </summary>
         [DataMember]
@@ -86,6 +92,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// 労務KUMI区分
+        /// </summary>
+        [DataMember]
+        public string ROMU_KUMI_KBN { get; set; }
 
         /// <summary>
         /// 種目コード
@@ -159,8 +171,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.KOSU_NO = source.KOSU_NO;
             this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
             this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
+            this.LINE_NO = source.LINE_NO;
             this.MOTO_ROMU_TN = source.MOTO_ROMU_TN;
             this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
+            this.ROMU_KUMI_KBN = source.ROMU_KUMI_KBN;
             this.SHUMOKU_CD = source.SHUMOKU_CD;
             this.SHUMOKU_NM = source.SHUMOKU_NM;
             this.TEI_ROMU_TN = source.TEI_ROMU_TN;

@@ -88,6 +88,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KEY_NARABIJUN { get; set; }
 
         /// <summary>
+        /// LINENo
+        /// </summary>
+        [DataMember]
+        public int? LINE_NO { get; set; }
+
+        /// <summary>
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
@@ -197,6 +203,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             this.GYO_NO = source.GYO_NO;
             this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
             this.KEY_NARABIJUN = source.KEY_NARABIJUN;
+            this.LINE_NO = source.LINE_NO;
             this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
             this.OYA_MOTO_TEI_KBN = source.OYA_MOTO_TEI_KBN;
             this.TEKIYO = source.TEKIYO;

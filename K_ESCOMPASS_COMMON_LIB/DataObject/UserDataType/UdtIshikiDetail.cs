@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式KG
         /// </summary>
         [DataMember]
-        public decimal ISHIKI_KG { get; set; }
+        public decimal? ISHIKI_KG { get; set; }
 
         /// <summary>
         /// 明細No
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTODATAKG
         /// </summary>
         [DataMember]
-        public decimal MOTODATA_KG { get; set; }
+        public decimal? MOTODATA_KG { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

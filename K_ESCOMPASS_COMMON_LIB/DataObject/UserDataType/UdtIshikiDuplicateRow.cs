@@ -19,37 +19,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public object MEISAI_NO { get; set; }
 
         /// <summary>
         /// 名称名称
         /// </summary>
         [DataMember]
-        public string MEISHO_NM { get; set; }
+        public object MEISHO_NM { get; set; }
 
         /// <summary>
         /// 親明細No
         /// </summary>
         [DataMember]
-        public int? OYA_MEISAI_NO { get; set; }
+        public object OYA_MEISAI_NO { get; set; }
 
         /// <summary>
         /// SUM
         /// </summary>
         [DataMember]
-        public string SUM { get; set; }
+        public object SUM { get; set; }
 
         /// <summary>
         /// TEI掛率コード
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_CD { get; set; }
+        public object TEI_KAKERITSU_CD { get; set; }
 
         /// <summary>
         /// TEI掛率名称
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_NM { get; set; }
+        public object TEI_KAKERITSU_NM { get; set; }
 
         /// <summary>
         /// 内訳No
@@ -61,6 +61,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// YOTO名称
         /// </summary>
         [DataMember]
-        public string YOTO_NM { get; set; }
+        public object YOTO_NM { get; set; }
     }
 }

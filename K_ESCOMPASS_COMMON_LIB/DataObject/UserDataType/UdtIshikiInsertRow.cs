@@ -13,54 +13,54 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int? BUKEN_NO { get; set; }
+        public object BUKEN_NO { get; set; }
 
         /// <summary>
         /// 明細名称
         /// </summary>
         [DataMember]
-        public string MEISAI_NM { get; set; }
+        public object MEISAI_NM { get; set; }
 
         /// <summary>
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public object MEISAI_NO { get; set; }
 
         /// <summary>
         /// TEI掛率コード
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_CD { get; set; }
+        public object TEI_KAKERITSU_CD { get; set; }
 
         /// <summary>
         /// TEI掛率名称
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_NM { get; set; }
+        public object TEI_KAKERITSU_NM { get; set; }
 
         /// <summary>
         /// TREE表示No
         /// </summary>
         [DataMember]
-        public int? TREE_DISP_NO { get; set; }
+        public object TREE_DISP_NO { get; set; }
 
         /// <summary>
         /// 内訳名称PATH
         /// </summary>
         [DataMember]
-        public string UCHIWAKE_NM_PATH { get; set; }
+        public object UCHIWAKE_NM_PATH { get; set; }
 
         /// <summary>
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public object UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// 内訳NoPATH
         /// </summary>
         [DataMember]
-        public string UCHIWAKE_NO_PATH { get; set; }
+        public object UCHIWAKE_NO_PATH { get; set; }
     }
 }

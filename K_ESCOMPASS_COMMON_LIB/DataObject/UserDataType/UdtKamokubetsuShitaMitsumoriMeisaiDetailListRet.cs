@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// 業者BANGO
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public long? MEISAI_NO { get; set; }
+        public int? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細SUUCHI区分

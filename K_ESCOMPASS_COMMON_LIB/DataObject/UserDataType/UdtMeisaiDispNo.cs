@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// 表示No
@@ -31,6 +31,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public long? MEISAI_NO { get; set; }
+        public int? MEISAI_NO { get; set; }
     }
 }

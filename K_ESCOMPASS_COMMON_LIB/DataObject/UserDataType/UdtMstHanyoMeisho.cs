@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 汎用名称名称KETA
         /// </summary>
         [DataMember]
-        public int HANYO_MEISHO_NM_KETA { get; set; }
+        public int? HANYO_MEISHO_NM_KETA { get; set; }
 
         /// <summary>
         /// 汎用名称

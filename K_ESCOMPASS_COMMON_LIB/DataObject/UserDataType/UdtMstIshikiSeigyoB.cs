@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTO一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public string MOTO_ISHIKI_KAKE_RT_KEISU { get; set; }
+        public object MOTO_ISHIKI_KAKE_RT_KEISU { get; set; }
 
         /// <summary>
         /// 細目コード
@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public string TEI_ISHIKI_KAKE_RT_KEISU { get; set; }
+        public object TEI_ISHIKI_KAKE_RT_KEISU { get; set; }
 
         /// <summary>
         /// 摘要コード

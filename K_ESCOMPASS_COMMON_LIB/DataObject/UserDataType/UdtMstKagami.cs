@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -205,7 +206,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 工事KG
         /// </summary>
         [DataMember]
-        public decimal? KOJI_KG { get; set; }
+        public object KOJI_KG { get; set; }
 
         /// <summary>
         /// 工事KG名称
@@ -553,7 +554,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get; set; }
+        public DateTime? UPDATE_DT { get; set; }
 
         /// <summary>
         /// UPDATELOGINID

@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KEN明細No
         /// </summary>
         [DataMember]
-        public long? KEN_MEISAI_NO { get; set; }
+        public object KEN_MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細名称
@@ -146,61 +146,61 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 単価A
         /// </summary>
         [DataMember]
-        public decimal TANKA_A { get; set; }
+        public decimal? TANKA_A { get; set; }
 
         /// <summary>
         /// 単価B
         /// </summary>
         [DataMember]
-        public decimal TANKA_B { get; set; }
+        public decimal? TANKA_B { get; set; }
 
         /// <summary>
         /// 単価C
         /// </summary>
         [DataMember]
-        public decimal TANKA_C { get; set; }
+        public decimal? TANKA_C { get; set; }
 
         /// <summary>
         /// 単価D
         /// </summary>
         [DataMember]
-        public decimal TANKA_D { get; set; }
+        public decimal? TANKA_D { get; set; }
 
         /// <summary>
         /// 単価E
         /// </summary>
         [DataMember]
-        public decimal TANKA_E { get; set; }
+        public decimal? TANKA_E { get; set; }
 
         /// <summary>
         /// 単価F
         /// </summary>
         [DataMember]
-        public decimal TANKA_F { get; set; }
+        public decimal? TANKA_F { get; set; }
 
         /// <summary>
         /// 単価G
         /// </summary>
         [DataMember]
-        public decimal TANKA_G { get; set; }
+        public decimal? TANKA_G { get; set; }
 
         /// <summary>
         /// 単価H
         /// </summary>
         [DataMember]
-        public decimal TANKA_H { get; set; }
+        public decimal? TANKA_H { get; set; }
 
         /// <summary>
         /// 単価I
         /// </summary>
         [DataMember]
-        public decimal TANKA_I { get; set; }
+        public decimal? TANKA_I { get; set; }
 
         /// <summary>
         /// 単価J
         /// </summary>
         [DataMember]
-        public decimal TANKA_J { get; set; }
+        public decimal? TANKA_J { get; set; }
 
         /// <summary>
         /// TANKARINASIフラグ

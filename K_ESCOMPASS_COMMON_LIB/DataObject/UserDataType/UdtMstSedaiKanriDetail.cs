@@ -64,22 +64,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KANRI_SHUBETSU { get; set; }
 
         /// <summary>
-        /// KENSETSUSHISHOコード
-        /// </summary>
-        [DataMember]
-        public string KENSETSU_SHISHO_CD { get; set; }
-
-        /// <summary>
         /// MASTER区分
         /// </summary>
         [DataMember]
         public int? MASTER_KBN { get; set; }
-
-        /// <summary>
-        /// MASTER種別
-        /// </summary>
-        [DataMember]
-        public string MASTER_SHUBETSU { get; set; }
 
         /// <summary>
         /// MEISAIBUNRUICODE
@@ -106,10 +94,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? SEDAI_NO { get; set; }
 
         /// <summary>
-        /// SHIMUKESAKIコード
+        /// 世代SHURUIコード
         /// </summary>
         [DataMember]
-        public string SHIMUKE_SAKI_CD { get; set; }
+        public string SEDAI_SHURUI_CD { get; set; }
 
         /// <summary>
         /// 世代管理名称

@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// プロジェクト名称
         /// </summary>
         [DataMember]
-        public object PROJECT_NM { get; set; }
+        public string PROJECT_NM { get; set; }
 
         /// <summary>
         /// 支店コード

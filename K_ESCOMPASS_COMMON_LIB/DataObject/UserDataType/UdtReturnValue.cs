@@ -28,12 +28,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string PutHistoryMst { get; set; }
 
         /// <summary>
-        /// ReturnValue
-        /// </summary>
-        [DataMember]
-        public string ReturnValue { get; set; }
-
-        /// <summary>
         /// rMessage
         /// </summary>
         [DataMember]

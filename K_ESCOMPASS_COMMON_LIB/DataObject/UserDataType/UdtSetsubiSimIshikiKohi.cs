@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// JIDO作成フラグ
         /// </summary>
         [DataMember]
-        public object JIDO_SAKUSEI_FLG { get; set; }
+        public bool JIDO_SAKUSEI_FLG { get; set; }
 
         /// <summary>
         /// 金額TAISHOGAIBUGAKARIKEISU

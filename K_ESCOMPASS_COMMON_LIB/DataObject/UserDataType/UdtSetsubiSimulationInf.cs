@@ -35,6 +35,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string CREATE_PG { get; set; }
 
         /// <summary>
+        /// SIMCOMMENT
+        /// </summary>
+        [DataMember]
+        public string SIM_COMMENT { get; set; }
+
+        /// <summary>
+        /// SIMFROMKEISURT
+        /// </summary>
+        [DataMember]
+        public decimal? SIM_FROM_KEISU_RT { get; set; }
+
+        /// <summary>
         /// SIMFROMMOTOTEI区分
         /// </summary>
         [DataMember]
@@ -59,10 +71,28 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? SIM_KAKE_RT_COLOR { get; set; }
 
         /// <summary>
+        /// SIMTEIKAINPUTKG
+        /// </summary>
+        [DataMember]
+        public decimal? SIM_TEIKA_INPUT_KG { get; set; }
+
+        /// <summary>
         /// SIMTEISHUTSU名称COLOR
         /// </summary>
         [DataMember]
         public int? SIM_TEISHUTSU_NM_COLOR { get; set; }
+
+        /// <summary>
+        /// SIMTOINPUTKG
+        /// </summary>
+        [DataMember]
+        public decimal? SIM_TO_INPUT_KG { get; set; }
+
+        /// <summary>
+        /// SIMTOKAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? SIM_TO_KAKE_RT { get; set; }
 
         /// <summary>
         /// SIMTOMOTOTEI区分

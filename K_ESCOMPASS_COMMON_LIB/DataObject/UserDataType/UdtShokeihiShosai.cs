@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOKEIHIDAIRITN
         /// </summary>
         [DataMember]
-        public object SHOKEIHI_DAIRI_TN { get; set; }
+        public decimal? SHOKEIHI_DAIRI_TN { get; set; }
 
         /// <summary>
         /// SHOKEIHIKAKERT

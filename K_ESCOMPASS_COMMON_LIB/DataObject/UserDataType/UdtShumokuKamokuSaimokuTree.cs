@@ -50,5 +50,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtShumokuKamokuSaimokuTree Clone()
+        {
+            return (UdtShumokuKamokuSaimokuTree)this.MemberwiseClone();
+        }
     }
 }

@@ -13,6 +13,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOKENKEIKAKUSHO
         /// </summary>
         [DataMember]
-        public string SHOKEN_KEIKAKUSHO { get; set; }
+        public int SHOKEN_KEIKAKUSHO { get; set; }
     }
 }

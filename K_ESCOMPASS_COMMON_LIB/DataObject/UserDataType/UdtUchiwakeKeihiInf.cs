@@ -10,6 +10,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtUchiwakeKeihiInf : KUserDataTypeBase
     {
         /// <summary>
+        /// 一式KAKERT
+        /// </summary>
+        [DataMember]
+        public decimal? ISHIKI_KAKE_RT { get; set; }
+
+        /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]

@@ -26,5 +26,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string JOKEN_SHITEI_INPUT { get; set; }
+
+        /// <summary>
+        /// TAISHOKAISO
+        /// </summary>
+        [DataMember]
+        public int TAISHO_KAISO { get; set; }
     }
 }

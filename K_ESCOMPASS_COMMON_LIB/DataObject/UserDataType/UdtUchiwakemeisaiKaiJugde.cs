@@ -22,12 +22,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public bool? KAIHANTEI_FLG { get; set; }
 
         /// <summary>
-        /// KAINo
-        /// </summary>
-        [DataMember]
-        public int? KAI_NO { get; set; }
-
-        /// <summary>
         /// 明細No
         /// </summary>
         [DataMember]

@@ -9,46 +9,46 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBehaviorSettings : KViewModelBase
     {
-        private bool _uCHIWAKE_TREE_BESHI_OYA;
-        private decimal? _tEI_KAKERITSU_UWAGAKI_FLG;
-        private bool _tARGET_LOWER_LEVEL;
+        private decimal? _align_suryo;
+        private string _backspace_move_prev;
+        private bool _can_change_shosu_keta;
+        private bool _can_inp_when_tanka_is_null;
+        private bool _can_move_when_singleclicked;
+        private string _can_null_kibo_kg;
+        private decimal? _clear_tanka_comment_to_meisai;
+        private decimal? _clear_tanka_with_tani_clear;
+        private bool _client_server_ver_message;
+        private bool _contract_1st_depth;
+        private bool _copy_tani_and_tanka;
+        private bool _exclude_invalid_tani;
+        private bool _exp_kaiso_code_at_bcs;
+        private bool _imp_kaiso_code_at_bcs;
+        private decimal? _input_suryo_tani_kei_gyo;
+        private bool _load_set_select_no;
+        private string _mitsummori_column_color_header_match;
+        private string _mode2_kojigaiyo_sokatsuhyo_setei_list;
+        private string _mode2_yobi_midashi_1;
+        private string _mode2_yobi_midashi_2;
+        private string _mode2_yobi_midashi_3;
+        private string _mode2_yobi_midashi_4;
+        private string _mode2_yobi_midashi_5;
+        private string _mode2_yobi_midashi_6;
+        private string _mode2_yobi_midashi_7;
+        private string _mode2_yobi_midashi_8;
+        private string _mode2_yobi_midashi_9;
+        private bool _move_all_tanka_cell;
+        private bool _move_trush_buken_data;
+        private string _not_edit_two_rec;
+        private string _output_warning_meisai_to_kei;
+        private string _reset_default_hasu_chosei;
+        private bool _same_source_and_target;
+        private string _shitamitsumori_default_sagyo;
+        private string _show_message_tani_biko_rendo;
+        private string _sum_all_range;
         private decimal? _tANKA_SAIYO_COMMENT_SETTEI_Value;
-        private string _sUM_ALL_RANGE;
-        private string _sHOW_MESSAGE_TANI_BIKO_RENDO;
-        private string _sHITAMITSUMORI_DEFAULT_SAGYO;
-        private bool _sAME_SOURCE_AND_TARGET;
-        private string _rESET_DEFAULT_HASU_CHOSEI;
-        private string _oUTPUT_WARNING_MEISAI_TO_KEI;
-        private string _nOT_EDIT_TWO_REC;
-        private bool _mOVE_TRUSH_BUKEN_DATA;
-        private bool _mOVE_ALL_TANKA_CELL;
-        private string _mODE2_YOBI_MIDASHI_9;
-        private string _mODE2_YOBI_MIDASHI_8;
-        private string _mODE2_YOBI_MIDASHI_7;
-        private string _mODE2_YOBI_MIDASHI_6;
-        private string _mODE2_YOBI_MIDASHI_5;
-        private string _mODE2_YOBI_MIDASHI_4;
-        private string _mODE2_YOBI_MIDASHI_3;
-        private string _mODE2_YOBI_MIDASHI_2;
-        private string _mODE2_YOBI_MIDASHI_1;
-        private string _mODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST;
-        private string _mITSUMMORI_COLUMN_COLOR_HEADER_MATCH;
-        private bool _lOAD_SET_SELECT_NO;
-        private decimal? _iNPUT_SURYO_TANI_KEI_GYO;
-        private bool _iMP_KAISO_CODE_AT_BCS;
-        private bool _eXP_KAISO_CODE_AT_BCS;
-        private bool _eXCLUDE_INVALID_TANI;
-        private bool _cOPY_TANI_AND_TANKA;
-        private bool _cONTRACT_1ST_DEPTH;
-        private bool _cLIENT_SERVER_VER_MESSAGE;
-        private decimal? _cLEAR_TANKA_WITH_TANI_CLEAR;
-        private decimal? _cLEAR_TANKA_COMMENT_TO_MEISAI;
-        private string _cAN_NULL_KIBO_KG;
-        private bool _cAN_MOVE_WHEN_SINGLECLICKED;
-        private bool _cAN_INP_WHEN_TANKA_IS_NULL;
-        private bool _cAN_CHANGE_SHOSU_KETA;
-        private string _bACKSPACE_MOVE_PREV;
-        private decimal? _aLIGN_SURYO;
+        private bool _target_lower_level;
+        private decimal? _tei_kakeritsu_uwagaki_flg;
+        private bool _uchiwake_tree_beshi_oya;
 
         /// <summary>
         /// ALIGN数量
@@ -56,8 +56,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? ALIGN_SURYO
         {
-            get { return this._aLIGN_SURYO; }
-            set { this._aLIGN_SURYO = value; this.OnPropertyChanged(nameof(ALIGN_SURYO)); }
+            get { return this._align_suryo; }
+            set { this._align_suryo = value; this.OnPropertyChanged(nameof(ALIGN_SURYO)); }
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BACKSPACE_MOVE_PREV
         {
-            get { return this._bACKSPACE_MOVE_PREV; }
-            set { this._bACKSPACE_MOVE_PREV = value; this.OnPropertyChanged(nameof(BACKSPACE_MOVE_PREV)); }
+            get { return this._backspace_move_prev; }
+            set { this._backspace_move_prev = value; this.OnPropertyChanged(nameof(BACKSPACE_MOVE_PREV)); }
         }
 
         /// <summary>
@@ -76,8 +76,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool CAN_CHANGE_SHOSU_KETA
         {
-            get { return this._cAN_CHANGE_SHOSU_KETA; }
-            set { this._cAN_CHANGE_SHOSU_KETA = value; this.OnPropertyChanged(nameof(CAN_CHANGE_SHOSU_KETA)); }
+            get { return this._can_change_shosu_keta; }
+            set { this._can_change_shosu_keta = value; this.OnPropertyChanged(nameof(CAN_CHANGE_SHOSU_KETA)); }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool CAN_INP_WHEN_TANKA_IS_NULL
         {
-            get { return this._cAN_INP_WHEN_TANKA_IS_NULL; }
-            set { this._cAN_INP_WHEN_TANKA_IS_NULL = value; this.OnPropertyChanged(nameof(CAN_INP_WHEN_TANKA_IS_NULL)); }
+            get { return this._can_inp_when_tanka_is_null; }
+            set { this._can_inp_when_tanka_is_null = value; this.OnPropertyChanged(nameof(CAN_INP_WHEN_TANKA_IS_NULL)); }
         }
 
         /// <summary>
@@ -96,8 +96,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool CAN_MOVE_WHEN_SINGLECLICKED
         {
-            get { return this._cAN_MOVE_WHEN_SINGLECLICKED; }
-            set { this._cAN_MOVE_WHEN_SINGLECLICKED = value; this.OnPropertyChanged(nameof(CAN_MOVE_WHEN_SINGLECLICKED)); }
+            get { return this._can_move_when_singleclicked; }
+            set { this._can_move_when_singleclicked = value; this.OnPropertyChanged(nameof(CAN_MOVE_WHEN_SINGLECLICKED)); }
         }
 
         /// <summary>
@@ -106,8 +106,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string CAN_NULL_KIBO_KG
         {
-            get { return this._cAN_NULL_KIBO_KG; }
-            set { this._cAN_NULL_KIBO_KG = value; this.OnPropertyChanged(nameof(CAN_NULL_KIBO_KG)); }
+            get { return this._can_null_kibo_kg; }
+            set { this._can_null_kibo_kg = value; this.OnPropertyChanged(nameof(CAN_NULL_KIBO_KG)); }
         }
 
         /// <summary>
@@ -116,8 +116,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? CLEAR_TANKA_COMMENT_TO_MEISAI
         {
-            get { return this._cLEAR_TANKA_COMMENT_TO_MEISAI; }
-            set { this._cLEAR_TANKA_COMMENT_TO_MEISAI = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_COMMENT_TO_MEISAI)); }
+            get { return this._clear_tanka_comment_to_meisai; }
+            set { this._clear_tanka_comment_to_meisai = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_COMMENT_TO_MEISAI)); }
         }
 
         /// <summary>
@@ -126,8 +126,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? CLEAR_TANKA_WITH_TANI_CLEAR
         {
-            get { return this._cLEAR_TANKA_WITH_TANI_CLEAR; }
-            set { this._cLEAR_TANKA_WITH_TANI_CLEAR = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_WITH_TANI_CLEAR)); }
+            get { return this._clear_tanka_with_tani_clear; }
+            set { this._clear_tanka_with_tani_clear = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_WITH_TANI_CLEAR)); }
         }
 
         /// <summary>
@@ -136,8 +136,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool CLIENT_SERVER_VER_MESSAGE
         {
-            get { return this._cLIENT_SERVER_VER_MESSAGE; }
-            set { this._cLIENT_SERVER_VER_MESSAGE = value; this.OnPropertyChanged(nameof(CLIENT_SERVER_VER_MESSAGE)); }
+            get { return this._client_server_ver_message; }
+            set { this._client_server_ver_message = value; this.OnPropertyChanged(nameof(CLIENT_SERVER_VER_MESSAGE)); }
         }
 
         /// <summary>
@@ -146,8 +146,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool CONTRACT_1ST_DEPTH
         {
-            get { return this._cONTRACT_1ST_DEPTH; }
-            set { this._cONTRACT_1ST_DEPTH = value; this.OnPropertyChanged(nameof(CONTRACT_1ST_DEPTH)); }
+            get { return this._contract_1st_depth; }
+            set { this._contract_1st_depth = value; this.OnPropertyChanged(nameof(CONTRACT_1ST_DEPTH)); }
         }
 
         /// <summary>
@@ -156,8 +156,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool COPY_TANI_AND_TANKA
         {
-            get { return this._cOPY_TANI_AND_TANKA; }
-            set { this._cOPY_TANI_AND_TANKA = value; this.OnPropertyChanged(nameof(COPY_TANI_AND_TANKA)); }
+            get { return this._copy_tani_and_tanka; }
+            set { this._copy_tani_and_tanka = value; this.OnPropertyChanged(nameof(COPY_TANI_AND_TANKA)); }
         }
 
         /// <summary>
@@ -166,8 +166,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool EXCLUDE_INVALID_TANI
         {
-            get { return this._eXCLUDE_INVALID_TANI; }
-            set { this._eXCLUDE_INVALID_TANI = value; this.OnPropertyChanged(nameof(EXCLUDE_INVALID_TANI)); }
+            get { return this._exclude_invalid_tani; }
+            set { this._exclude_invalid_tani = value; this.OnPropertyChanged(nameof(EXCLUDE_INVALID_TANI)); }
         }
 
         /// <summary>
@@ -176,8 +176,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool EXP_KAISO_CODE_AT_BCS
         {
-            get { return this._eXP_KAISO_CODE_AT_BCS; }
-            set { this._eXP_KAISO_CODE_AT_BCS = value; this.OnPropertyChanged(nameof(EXP_KAISO_CODE_AT_BCS)); }
+            get { return this._exp_kaiso_code_at_bcs; }
+            set { this._exp_kaiso_code_at_bcs = value; this.OnPropertyChanged(nameof(EXP_KAISO_CODE_AT_BCS)); }
         }
 
         /// <summary>
@@ -186,8 +186,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool IMP_KAISO_CODE_AT_BCS
         {
-            get { return this._iMP_KAISO_CODE_AT_BCS; }
-            set { this._iMP_KAISO_CODE_AT_BCS = value; this.OnPropertyChanged(nameof(IMP_KAISO_CODE_AT_BCS)); }
+            get { return this._imp_kaiso_code_at_bcs; }
+            set { this._imp_kaiso_code_at_bcs = value; this.OnPropertyChanged(nameof(IMP_KAISO_CODE_AT_BCS)); }
         }
 
         /// <summary>
@@ -196,8 +196,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? INPUT_SURYO_TANI_KEI_GYO
         {
-            get { return this._iNPUT_SURYO_TANI_KEI_GYO; }
-            set { this._iNPUT_SURYO_TANI_KEI_GYO = value; this.OnPropertyChanged(nameof(INPUT_SURYO_TANI_KEI_GYO)); }
+            get { return this._input_suryo_tani_kei_gyo; }
+            set { this._input_suryo_tani_kei_gyo = value; this.OnPropertyChanged(nameof(INPUT_SURYO_TANI_KEI_GYO)); }
         }
 
         /// <summary>
@@ -206,8 +206,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOAD_SET_SELECT_NO
         {
-            get { return this._lOAD_SET_SELECT_NO; }
-            set { this._lOAD_SET_SELECT_NO = value; this.OnPropertyChanged(nameof(LOAD_SET_SELECT_NO)); }
+            get { return this._load_set_select_no; }
+            set { this._load_set_select_no = value; this.OnPropertyChanged(nameof(LOAD_SET_SELECT_NO)); }
         }
 
         /// <summary>
@@ -216,8 +216,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MITSUMMORI_COLUMN_COLOR_HEADER_MATCH
         {
-            get { return this._mITSUMMORI_COLUMN_COLOR_HEADER_MATCH; }
-            set { this._mITSUMMORI_COLUMN_COLOR_HEADER_MATCH = value; this.OnPropertyChanged(nameof(MITSUMMORI_COLUMN_COLOR_HEADER_MATCH)); }
+            get { return this._mitsummori_column_color_header_match; }
+            set { this._mitsummori_column_color_header_match = value; this.OnPropertyChanged(nameof(MITSUMMORI_COLUMN_COLOR_HEADER_MATCH)); }
         }
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST
         {
-            get { return this._mODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST; }
-            set { this._mODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST = value; this.OnPropertyChanged(nameof(MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST)); }
+            get { return this._mode2_kojigaiyo_sokatsuhyo_setei_list; }
+            set { this._mode2_kojigaiyo_sokatsuhyo_setei_list = value; this.OnPropertyChanged(nameof(MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST)); }
         }
 
         /// <summary>
@@ -236,8 +236,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_1
         {
-            get { return this._mODE2_YOBI_MIDASHI_1; }
-            set { this._mODE2_YOBI_MIDASHI_1 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_1)); }
+            get { return this._mode2_yobi_midashi_1; }
+            set { this._mode2_yobi_midashi_1 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_1)); }
         }
 
         /// <summary>
@@ -246,8 +246,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_2
         {
-            get { return this._mODE2_YOBI_MIDASHI_2; }
-            set { this._mODE2_YOBI_MIDASHI_2 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_2)); }
+            get { return this._mode2_yobi_midashi_2; }
+            set { this._mode2_yobi_midashi_2 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_2)); }
         }
 
         /// <summary>
@@ -256,8 +256,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_3
         {
-            get { return this._mODE2_YOBI_MIDASHI_3; }
-            set { this._mODE2_YOBI_MIDASHI_3 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_3)); }
+            get { return this._mode2_yobi_midashi_3; }
+            set { this._mode2_yobi_midashi_3 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_3)); }
         }
 
         /// <summary>
@@ -266,8 +266,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_4
         {
-            get { return this._mODE2_YOBI_MIDASHI_4; }
-            set { this._mODE2_YOBI_MIDASHI_4 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_4)); }
+            get { return this._mode2_yobi_midashi_4; }
+            set { this._mode2_yobi_midashi_4 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_4)); }
         }
 
         /// <summary>
@@ -276,8 +276,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_5
         {
-            get { return this._mODE2_YOBI_MIDASHI_5; }
-            set { this._mODE2_YOBI_MIDASHI_5 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_5)); }
+            get { return this._mode2_yobi_midashi_5; }
+            set { this._mode2_yobi_midashi_5 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_5)); }
         }
 
         /// <summary>
@@ -286,8 +286,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_6
         {
-            get { return this._mODE2_YOBI_MIDASHI_6; }
-            set { this._mODE2_YOBI_MIDASHI_6 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_6)); }
+            get { return this._mode2_yobi_midashi_6; }
+            set { this._mode2_yobi_midashi_6 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_6)); }
         }
 
         /// <summary>
@@ -296,8 +296,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_7
         {
-            get { return this._mODE2_YOBI_MIDASHI_7; }
-            set { this._mODE2_YOBI_MIDASHI_7 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_7)); }
+            get { return this._mode2_yobi_midashi_7; }
+            set { this._mode2_yobi_midashi_7 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_7)); }
         }
 
         /// <summary>
@@ -306,8 +306,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_8
         {
-            get { return this._mODE2_YOBI_MIDASHI_8; }
-            set { this._mODE2_YOBI_MIDASHI_8 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_8)); }
+            get { return this._mode2_yobi_midashi_8; }
+            set { this._mode2_yobi_midashi_8 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_8)); }
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE2_YOBI_MIDASHI_9
         {
-            get { return this._mODE2_YOBI_MIDASHI_9; }
-            set { this._mODE2_YOBI_MIDASHI_9 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_9)); }
+            get { return this._mode2_yobi_midashi_9; }
+            set { this._mode2_yobi_midashi_9 = value; this.OnPropertyChanged(nameof(MODE2_YOBI_MIDASHI_9)); }
         }
 
         /// <summary>
@@ -326,8 +326,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool MOVE_ALL_TANKA_CELL
         {
-            get { return this._mOVE_ALL_TANKA_CELL; }
-            set { this._mOVE_ALL_TANKA_CELL = value; this.OnPropertyChanged(nameof(MOVE_ALL_TANKA_CELL)); }
+            get { return this._move_all_tanka_cell; }
+            set { this._move_all_tanka_cell = value; this.OnPropertyChanged(nameof(MOVE_ALL_TANKA_CELL)); }
         }
 
         /// <summary>
@@ -336,8 +336,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool MOVE_TRUSH_BUKEN_DATA
         {
-            get { return this._mOVE_TRUSH_BUKEN_DATA; }
-            set { this._mOVE_TRUSH_BUKEN_DATA = value; this.OnPropertyChanged(nameof(MOVE_TRUSH_BUKEN_DATA)); }
+            get { return this._move_trush_buken_data; }
+            set { this._move_trush_buken_data = value; this.OnPropertyChanged(nameof(MOVE_TRUSH_BUKEN_DATA)); }
         }
 
         /// <summary>
@@ -346,8 +346,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string NOT_EDIT_TWO_REC
         {
-            get { return this._nOT_EDIT_TWO_REC; }
-            set { this._nOT_EDIT_TWO_REC = value; this.OnPropertyChanged(nameof(NOT_EDIT_TWO_REC)); }
+            get { return this._not_edit_two_rec; }
+            set { this._not_edit_two_rec = value; this.OnPropertyChanged(nameof(NOT_EDIT_TWO_REC)); }
         }
 
         /// <summary>
@@ -356,8 +356,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string OUTPUT_WARNING_MEISAI_TO_KEI
         {
-            get { return this._oUTPUT_WARNING_MEISAI_TO_KEI; }
-            set { this._oUTPUT_WARNING_MEISAI_TO_KEI = value; this.OnPropertyChanged(nameof(OUTPUT_WARNING_MEISAI_TO_KEI)); }
+            get { return this._output_warning_meisai_to_kei; }
+            set { this._output_warning_meisai_to_kei = value; this.OnPropertyChanged(nameof(OUTPUT_WARNING_MEISAI_TO_KEI)); }
         }
 
         /// <summary>
@@ -366,8 +366,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string RESET_DEFAULT_HASU_CHOSEI
         {
-            get { return this._rESET_DEFAULT_HASU_CHOSEI; }
-            set { this._rESET_DEFAULT_HASU_CHOSEI = value; this.OnPropertyChanged(nameof(RESET_DEFAULT_HASU_CHOSEI)); }
+            get { return this._reset_default_hasu_chosei; }
+            set { this._reset_default_hasu_chosei = value; this.OnPropertyChanged(nameof(RESET_DEFAULT_HASU_CHOSEI)); }
         }
 
         /// <summary>
@@ -376,8 +376,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool SAME_SOURCE_AND_TARGET
         {
-            get { return this._sAME_SOURCE_AND_TARGET; }
-            set { this._sAME_SOURCE_AND_TARGET = value; this.OnPropertyChanged(nameof(SAME_SOURCE_AND_TARGET)); }
+            get { return this._same_source_and_target; }
+            set { this._same_source_and_target = value; this.OnPropertyChanged(nameof(SAME_SOURCE_AND_TARGET)); }
         }
 
         /// <summary>
@@ -386,8 +386,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHITAMITSUMORI_DEFAULT_SAGYO
         {
-            get { return this._sHITAMITSUMORI_DEFAULT_SAGYO; }
-            set { this._sHITAMITSUMORI_DEFAULT_SAGYO = value; this.OnPropertyChanged(nameof(SHITAMITSUMORI_DEFAULT_SAGYO)); }
+            get { return this._shitamitsumori_default_sagyo; }
+            set { this._shitamitsumori_default_sagyo = value; this.OnPropertyChanged(nameof(SHITAMITSUMORI_DEFAULT_SAGYO)); }
         }
 
         /// <summary>
@@ -396,8 +396,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHOW_MESSAGE_TANI_BIKO_RENDO
         {
-            get { return this._sHOW_MESSAGE_TANI_BIKO_RENDO; }
-            set { this._sHOW_MESSAGE_TANI_BIKO_RENDO = value; this.OnPropertyChanged(nameof(SHOW_MESSAGE_TANI_BIKO_RENDO)); }
+            get { return this._show_message_tani_biko_rendo; }
+            set { this._show_message_tani_biko_rendo = value; this.OnPropertyChanged(nameof(SHOW_MESSAGE_TANI_BIKO_RENDO)); }
         }
 
         /// <summary>
@@ -406,8 +406,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SUM_ALL_RANGE
         {
-            get { return this._sUM_ALL_RANGE; }
-            set { this._sUM_ALL_RANGE = value; this.OnPropertyChanged(nameof(SUM_ALL_RANGE)); }
+            get { return this._sum_all_range; }
+            set { this._sum_all_range = value; this.OnPropertyChanged(nameof(SUM_ALL_RANGE)); }
         }
 
         /// <summary>
@@ -426,8 +426,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool TARGET_LOWER_LEVEL
         {
-            get { return this._tARGET_LOWER_LEVEL; }
-            set { this._tARGET_LOWER_LEVEL = value; this.OnPropertyChanged(nameof(TARGET_LOWER_LEVEL)); }
+            get { return this._target_lower_level; }
+            set { this._target_lower_level = value; this.OnPropertyChanged(nameof(TARGET_LOWER_LEVEL)); }
         }
 
         /// <summary>
@@ -436,8 +436,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? TEI_KAKERITSU_UWAGAKI_FLG
         {
-            get { return this._tEI_KAKERITSU_UWAGAKI_FLG; }
-            set { this._tEI_KAKERITSU_UWAGAKI_FLG = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_UWAGAKI_FLG)); }
+            get { return this._tei_kakeritsu_uwagaki_flg; }
+            set { this._tei_kakeritsu_uwagaki_flg = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_UWAGAKI_FLG)); }
         }
 
         /// <summary>
@@ -446,8 +446,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool UCHIWAKE_TREE_BESHI_OYA
         {
-            get { return this._uCHIWAKE_TREE_BESHI_OYA; }
-            set { this._uCHIWAKE_TREE_BESHI_OYA = value; this.OnPropertyChanged(nameof(UCHIWAKE_TREE_BESHI_OYA)); }
+            get { return this._uchiwake_tree_beshi_oya; }
+            set { this._uchiwake_tree_beshi_oya = value; this.OnPropertyChanged(nameof(UCHIWAKE_TREE_BESHI_OYA)); }
         }
     }
 }

@@ -9,17 +9,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBukenHaita : KViewModelBase
     {
-        private string _hANTEI_KOMOKU1;
-        private int _hAITA_NO;
+        private int? _haita_no;
+        private string _hantei_komoku1;
 
         /// <summary>
         /// HAITANo
         /// </summary>
         [DataMember]
-        public int HAITA_NO
+        public int? HAITA_NO
         {
-            get { return this._hAITA_NO; }
-            set { this._hAITA_NO = value; this.OnPropertyChanged(nameof(HAITA_NO)); }
+            get { return this._haita_no; }
+            set { this._haita_no = value; this.OnPropertyChanged(nameof(HAITA_NO)); }
         }
 
         /// <summary>
@@ -28,8 +28,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HANTEI_KOMOKU1
         {
-            get { return this._hANTEI_KOMOKU1; }
-            set { this._hANTEI_KOMOKU1 = value; this.OnPropertyChanged(nameof(HANTEI_KOMOKU1)); }
+            get { return this._hantei_komoku1; }
+            set { this._hantei_komoku1 = value; this.OnPropertyChanged(nameof(HANTEI_KOMOKU1)); }
         }
     }
 }

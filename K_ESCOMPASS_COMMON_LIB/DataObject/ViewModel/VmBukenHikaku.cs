@@ -10,46 +10,46 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBukenHikaku : KViewModelBase
     {
-        private bool? _koumokuFlg8;
-        private bool? _koumokuFlg7;
-        private bool? _koumokuFlg6;
-        private bool? _koumokuFlg5;
-        private bool? _koumokuFlg4;
-        private bool? _koumokuFlg3;
-        private bool? _koumokuFlg2;
-        private bool? _koumokuFlg1;
-        private int _koumokuColor9;
-        private int _koumokuColor8;
-        private int _koumokuColor7;
-        private int _koumokuColor6;
-        private int _koumokuColor5;
-        private int _koumokuColor4;
-        private int _koumokuColor3;
-        private int _koumokuColor2;
-        private int _koumokuColor12;
-        private int _koumokuColor11;
-        private int _koumokuColor10;
-        private int _koumokuColor1;
-        private int _hikakuKekkaFlg;
-        private UdtReadMeisaiHikaku _hikakuBukenList;
-        private string _zOKUSEI;
-        private string _uCHIWAKE_NM;
-        private string _tEKIYO_NM;
-        private bool? _tANKA_HIKAKU_Flg;
-        private object _tANKA;
-        private bool? _tANI_NM_HIKAKU_Flg;
-        private object _tANI_NM;
-        private object _sURYO;
-        private string _sHITA;
-        private string _mEISAI_UCHIEWAKE_NM;
-        private bool? _kINGAKU_HIKAKU_Flg;
-        private object _kINGAKU;
-        private int? _dISP_NO;
-        private string _cOMMENT2;
-        private string _cOMMENT1;
-        private object _bUI_NM;
+        private string _bikou;
         private bool? _bIKOU_HIKAKU_Flg;
-        private string _bIKOU;
+        private object _bui_nm;
+        private string _comment1;
+        private string _comment2;
+        private int? _disp_no;
+        private object _kingaku;
+        private bool? _kINGAKU_HIKAKU_Flg;
+        private string _meisai_uchiewake_nm;
+        private string _shita;
+        private object _suryo;
+        private object _tani_nm;
+        private bool? _tANI_NM_HIKAKU_Flg;
+        private object _tanka;
+        private bool? _tANKA_HIKAKU_Flg;
+        private string _tekiyo_nm;
+        private string _uchiwake_nm;
+        private string _zokusei;
+        private UdtReadMeisaiHikaku _hikakuBukenList;
+        private int _hikakuKekkaFlg;
+        private int _koumokuColor1;
+        private int _koumokuColor10;
+        private int _koumokuColor11;
+        private int _koumokuColor12;
+        private int _koumokuColor2;
+        private int _koumokuColor3;
+        private int _koumokuColor4;
+        private int _koumokuColor5;
+        private int _koumokuColor6;
+        private int _koumokuColor7;
+        private int _koumokuColor8;
+        private int _koumokuColor9;
+        private bool? _koumokuFlg1;
+        private bool? _koumokuFlg2;
+        private bool? _koumokuFlg3;
+        private bool? _koumokuFlg4;
+        private bool? _koumokuFlg5;
+        private bool? _koumokuFlg6;
+        private bool? _koumokuFlg7;
+        private bool? _koumokuFlg8;
 
         /// <summary>
         /// BIKOU
@@ -57,8 +57,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BIKOU
         {
-            get { return this._bIKOU; }
-            set { this._bIKOU = value; this.OnPropertyChanged(nameof(BIKOU)); }
+            get { return this._bikou; }
+            set { this._bikou = value; this.OnPropertyChanged(nameof(BIKOU)); }
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object BUI_NM
         {
-            get { return this._bUI_NM; }
-            set { this._bUI_NM = value; this.OnPropertyChanged(nameof(BUI_NM)); }
+            get { return this._bui_nm; }
+            set { this._bui_nm = value; this.OnPropertyChanged(nameof(BUI_NM)); }
         }
 
         /// <summary>
@@ -87,8 +87,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string COMMENT1
         {
-            get { return this._cOMMENT1; }
-            set { this._cOMMENT1 = value; this.OnPropertyChanged(nameof(COMMENT1)); }
+            get { return this._comment1; }
+            set { this._comment1 = value; this.OnPropertyChanged(nameof(COMMENT1)); }
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string COMMENT2
         {
-            get { return this._cOMMENT2; }
-            set { this._cOMMENT2 = value; this.OnPropertyChanged(nameof(COMMENT2)); }
+            get { return this._comment2; }
+            set { this._comment2 = value; this.OnPropertyChanged(nameof(COMMENT2)); }
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? DISP_NO
         {
-            get { return this._dISP_NO; }
-            set { this._dISP_NO = value; this.OnPropertyChanged(nameof(DISP_NO)); }
+            get { return this._disp_no; }
+            set { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); }
         }
 
         /// <summary>
@@ -117,8 +117,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object KINGAKU
         {
-            get { return this._kINGAKU; }
-            set { this._kINGAKU = value; this.OnPropertyChanged(nameof(KINGAKU)); }
+            get { return this._kingaku; }
+            set { this._kingaku = value; this.OnPropertyChanged(nameof(KINGAKU)); }
         }
 
         /// <summary>
@@ -137,8 +137,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISAI_UCHIEWAKE_NM
         {
-            get { return this._mEISAI_UCHIEWAKE_NM; }
-            set { this._mEISAI_UCHIEWAKE_NM = value; this.OnPropertyChanged(nameof(MEISAI_UCHIEWAKE_NM)); }
+            get { return this._meisai_uchiewake_nm; }
+            set { this._meisai_uchiewake_nm = value; this.OnPropertyChanged(nameof(MEISAI_UCHIEWAKE_NM)); }
         }
 
         /// <summary>
@@ -147,8 +147,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHITA
         {
-            get { return this._sHITA; }
-            set { this._sHITA = value; this.OnPropertyChanged(nameof(SHITA)); }
+            get { return this._shita; }
+            set { this._shita = value; this.OnPropertyChanged(nameof(SHITA)); }
         }
 
         /// <summary>
@@ -157,8 +157,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object SURYO
         {
-            get { return this._sURYO; }
-            set { this._sURYO = value; this.OnPropertyChanged(nameof(SURYO)); }
+            get { return this._suryo; }
+            set { this._suryo = value; this.OnPropertyChanged(nameof(SURYO)); }
         }
 
         /// <summary>
@@ -167,8 +167,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object TANI_NM
         {
-            get { return this._tANI_NM; }
-            set { this._tANI_NM = value; this.OnPropertyChanged(nameof(TANI_NM)); }
+            get { return this._tani_nm; }
+            set { this._tani_nm = value; this.OnPropertyChanged(nameof(TANI_NM)); }
         }
 
         /// <summary>
@@ -187,8 +187,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object TANKA
         {
-            get { return this._tANKA; }
-            set { this._tANKA = value; this.OnPropertyChanged(nameof(TANKA)); }
+            get { return this._tanka; }
+            set { this._tanka = value; this.OnPropertyChanged(nameof(TANKA)); }
         }
 
         /// <summary>
@@ -207,8 +207,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_NM
         {
-            get { return this._tEKIYO_NM; }
-            set { this._tEKIYO_NM = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
+            get { return this._tekiyo_nm; }
+            set { this._tekiyo_nm = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
         }
 
         /// <summary>
@@ -217,8 +217,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UCHIWAKE_NM
         {
-            get { return this._uCHIWAKE_NM; }
-            set { this._uCHIWAKE_NM = value; this.OnPropertyChanged(nameof(UCHIWAKE_NM)); }
+            get { return this._uchiwake_nm; }
+            set { this._uchiwake_nm = value; this.OnPropertyChanged(nameof(UCHIWAKE_NM)); }
         }
 
         /// <summary>
@@ -227,8 +227,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string ZOKUSEI
         {
-            get { return this._zOKUSEI; }
-            set { this._zOKUSEI = value; this.OnPropertyChanged(nameof(ZOKUSEI)); }
+            get { return this._zokusei; }
+            set { this._zokusei = value; this.OnPropertyChanged(nameof(ZOKUSEI)); }
         }
 
         /// <summary>

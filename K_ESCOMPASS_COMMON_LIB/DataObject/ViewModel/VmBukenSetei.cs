@@ -12,20 +12,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBukenSetei : KViewModelBase
     {
-        private IEnumerable<VmBukenHaita> _vmBukenHaitaList;
-        private IEnumerable<UdtIOBukenSeteiDetail> _bukenSeteiDetailList;
-        private ArrayList _bukenSeteiDetailForDisplay;
+        private UdtIOBukenSetei _buken_setei;
         private UdtIOBukenSetei _bukenSetei;
-        private string _bUKEN_SETEI;
+        private ArrayList _bukenSeteiDetailForDisplay;
+        private IEnumerable<UdtIOBukenSeteiDetail> _bukenSeteiDetailList;
+        private IEnumerable<VmBukenHaita> _vmBukenHaitaList;
 
         /// <summary>
         /// 物件設定
         /// </summary>
         [DataMember]
-        public string BUKEN_SETEI
+        public UdtIOBukenSetei BUKEN_SETEI
         {
-            get { return this._bUKEN_SETEI; }
-            set { this._bUKEN_SETEI = value; this.OnPropertyChanged(nameof(BUKEN_SETEI)); }
+            get { return this._buken_setei; }
+            set { this._buken_setei = value; this.OnPropertyChanged(nameof(BUKEN_SETEI)); }
         }
 
         /// <summary>

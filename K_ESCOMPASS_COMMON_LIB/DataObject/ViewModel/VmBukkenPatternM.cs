@@ -10,8 +10,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBukkenPatternM : KViewModelBase
     {
+        private UdtIOBukkenPatternMInf _bpm;
         private UdtIOBukkenPatternMInf _patternSelect;
-        private UdtIOBukkenPatternMInf _bPM;
 
         /// <summary>
         /// BPM
@@ -19,8 +19,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public UdtIOBukkenPatternMInf BPM
         {
-            get { return this._bPM; }
-            set { this._bPM = value; this.OnPropertyChanged(nameof(BPM)); }
+            get { return this._bpm; }
+            set { this._bpm = value; this.OnPropertyChanged(nameof(BPM)); }
         }
 
         /// <summary>

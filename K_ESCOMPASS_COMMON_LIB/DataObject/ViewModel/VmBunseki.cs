@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBunseki : KViewModelBase
     {
-        private ObservableCollection<UdtHanyoNameRet> _tankaMotoTeiList;
         private ObservableCollection<UdtHanyoNameRet> _syukeichiTeiList;
+        private ObservableCollection<UdtHanyoNameRet> _tankaMotoTeiList;
 
         /// <summary>
         /// SyukeichiTei一覧

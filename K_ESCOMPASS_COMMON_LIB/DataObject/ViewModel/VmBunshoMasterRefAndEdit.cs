@@ -12,18 +12,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmBunshoMasterRefAndEdit : KViewModelBase
     {
-        private string _windowTitle;
-        private int _targetBunshoShubetsuKbn;
-        private string _selectStr;
-        private int? _selectBunshoPattern;
-        private bool _refFlg;
-        private string _joinStr;
-        private List<UdtHanyoBunshoRet> _hanyoBunshoRetAll;
-        private ObservableCollection<UdtHanyoBunshoRet> _hanyoBunshoDisp;
-        private bool _defaultCombo2;
-        private string _bunshoBunshoPatternCombo;
-        private ObservableCollection<UdtHanyoBunshoRet> _appendHanyoBunsho;
         private bool _appendFlg;
+        private ObservableCollection<UdtHanyoBunshoRet> _appendHanyoBunsho;
+        private string _bunshoBunshoPatternCombo;
+        private bool _defaultCombo2;
+        private ObservableCollection<UdtHanyoBunshoRet> _hanyoBunshoDisp;
+        private List<UdtHanyoBunshoRet> _hanyoBunshoRetAll;
+        private string _joinStr;
+        private bool _refFlg;
+        private int? _selectBunshoPattern;
+        private string _selectStr;
+        private int _targetBunshoShubetsuKbn;
+        private string _windowTitle;
 
         /// <summary>
         /// Appendフラグ

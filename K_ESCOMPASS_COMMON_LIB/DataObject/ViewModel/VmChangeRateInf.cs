@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmChangeRateInf : KViewModelBase
     {
-        private int _toMotoTeiKbn;
-        private int _marumeKbn;
-        private decimal _kanzanRate;
-        private int _fromMotoTeiKbn;
-        private int? _bukenNo;
         private string _bukenName;
+        private int? _bukenNo;
+        private int _fromMotoTeiKbn;
+        private decimal _kanzanRate;
+        private int _marumeKbn;
+        private int _toMotoTeiKbn;
 
         /// <summary>
         /// 物件名称

@@ -11,17 +11,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCharRecogReapplication : KViewModelBase
     {
-        private string _title;
-        private UdtMeisaiGakushuKaishaRet _selectedCompanyForMeisaiGakushu;
-        private UdtMeisaiGakushuKaishaRet _selectedCompanyForCharRecogReapply;
-        private ObservableCollection<UdtMeisaiGakushuKaishaRet> _registeredCompanyNameList;
-        private string _registeredCompanyName;
-        private string _ok;
-        private string _meisaiGakushuMasterText;
-        private string _explanatoryText;
-        private string _chooseCompanyText;
-        private string _charRecogReapplicationText;
         private string _cancel;
+        private string _charRecogReapplicationText;
+        private string _chooseCompanyText;
+        private string _explanatoryText;
+        private string _meisaiGakushuMasterText;
+        private string _ok;
+        private string _registeredCompanyName;
+        private ObservableCollection<UdtMeisaiGakushuKaishaRet> _registeredCompanyNameList;
+        private UdtMeisaiGakushuKaishaRet _selectedCompanyForCharRecogReapply;
+        private UdtMeisaiGakushuKaishaRet _selectedCompanyForMeisaiGakushu;
+        private string _title;
 
         /// <summary>
         /// Cancel

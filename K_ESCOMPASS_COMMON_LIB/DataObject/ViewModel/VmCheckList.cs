@@ -9,9 +9,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCheckList : KViewModelBase
     {
-        private bool _isSelected;
-        private string _hanyoName;
         private int? _hanyoMeishoKbn;
+        private string _hanyoName;
+        private bool _isSelected;
 
         /// <summary>
         /// 汎用名称区分

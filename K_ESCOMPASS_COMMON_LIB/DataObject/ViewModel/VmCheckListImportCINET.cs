@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCheckListImportCINET : KViewModelBase
     {
-        private string _torikomiJokenText;
-        private bool _torikomiJokenRadioVisible;
-        private int _torikomiJoken;
-        private bool _isSelected;
         private int _hanyoMeishoKbn;
+        private bool _isSelected;
+        private int _torikomiJoken;
+        private bool _torikomiJokenRadioVisible;
+        private string _torikomiJokenText;
 
         /// <summary>
         /// 汎用名称区分

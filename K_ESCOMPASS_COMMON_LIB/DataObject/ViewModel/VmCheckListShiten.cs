@@ -9,9 +9,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCheckListShiten : KViewModelBase
     {
-        private string _name;
-        private bool _isSelected;
         private string _code;
+        private bool _isSelected;
+        private string _name;
 
         /// <summary>
         /// コード

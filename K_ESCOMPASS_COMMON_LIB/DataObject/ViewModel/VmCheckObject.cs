@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCheckObject : KViewModelBase
     {
-        private string _name;
-        private int? _kbn;
-        private bool? _isSelected;
-        private bool _isEnabled;
         private bool? _isChecked;
+        private bool _isEnabled;
+        private bool? _isSelected;
+        private int? _kbn;
+        private string _name;
 
         /// <summary>
         /// IsChecked

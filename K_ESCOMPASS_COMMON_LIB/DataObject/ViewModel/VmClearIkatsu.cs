@@ -10,19 +10,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmClearIkatsu : KViewModelBase
     {
-        private bool _uchiShiwakeKomoku;
-        private bool _uchiCommentKomoku;
-        private bool _teikaRitsuTarget;
-        private bool _teikaKomoku;
-        private bool _tankaTarget;
-        private bool _suryoTarget;
-        private bool _meiShiwakeKomoku;
-        private bool _meiCommentKomoku;
-        private bool _makerNmTarget;
-        private ObservableCollection<VmCheckList> _checkList;
-        private bool _bikoTarget;
-        private bool _allTarget;
         private bool _allKomoku;
+        private bool _allTarget;
+        private bool _bikoTarget;
+        private ObservableCollection<VmCheckList> _checkList;
+        private bool _makerNmTarget;
+        private bool _meiCommentKomoku;
+        private bool _meiShiwakeKomoku;
+        private bool _suryoTarget;
+        private bool _tankaTarget;
+        private bool _teikaKomoku;
+        private bool _teikaRitsuTarget;
+        private bool _uchiCommentKomoku;
+        private bool _uchiShiwakeKomoku;
 
         /// <summary>
         /// AllKomoku

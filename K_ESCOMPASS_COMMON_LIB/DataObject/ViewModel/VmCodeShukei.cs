@@ -9,9 +9,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCodeShukei : KViewModelBase
     {
-        private string _selectUserCode;
-        private string _bukenNm2;
         private string _bukenNm1;
+        private string _bukenNm2;
+        private string _selectUserCode;
 
         /// <summary>
         /// 物件名称1

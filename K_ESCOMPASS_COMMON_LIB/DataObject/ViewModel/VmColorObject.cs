@@ -10,10 +10,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmColorObject : KViewModelBase
     {
-        private string _name;
-        private bool _isSelected;
-        private bool _isEnabled;
         private SolidColorBrush _background;
+        private bool _isEnabled;
+        private bool _isSelected;
+        private string _name;
 
         /// <summary>
         /// Background

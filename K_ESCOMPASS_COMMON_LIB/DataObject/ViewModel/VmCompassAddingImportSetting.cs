@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCompassAddingImportSetting : KViewModelBase
     {
-        private UdtShiageKbn[] _shiageKbnList;
-        private UdtNaigaiKbn[] _naigaiKbnList;
         private UdtDataTorikomiSeteiPrm _commonSettings;
+        private UdtNaigaiKbn[] _naigaiKbnList;
+        private UdtShiageKbn[] _shiageKbnList;
 
         /// <summary>
         /// CommonSettings

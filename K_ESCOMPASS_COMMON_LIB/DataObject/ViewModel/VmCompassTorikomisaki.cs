@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCompassTorikomisaki : KViewModelBase
     {
-        private int? _tanka4;
-        private int? _tanka3;
-        private int? _tanka2;
+        private int _torikomi_shubetsu;
         private int? _tanka1;
-        private int _tORIKOMI_SHUBETSU;
+        private int? _tanka2;
+        private int? _tanka3;
+        private int? _tanka4;
 
         /// <summary>
         /// TORIKOMI種別
@@ -21,8 +21,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int TORIKOMI_SHUBETSU
         {
-            get { return this._tORIKOMI_SHUBETSU; }
-            set { this._tORIKOMI_SHUBETSU = value; this.OnPropertyChanged(nameof(TORIKOMI_SHUBETSU)); }
+            get { return this._torikomi_shubetsu; }
+            set { this._torikomi_shubetsu = value; this.OnPropertyChanged(nameof(TORIKOMI_SHUBETSU)); }
         }
 
         /// <summary>

@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmConvertTo20Inf : KViewModelBase
     {
-        private bool _uchiwakeTekiyoFlag;
-        private bool _uchiwakeNameFlag;
-        private int _option_Cd;
-        private bool _meisaiTekiyoFlag;
-        private bool _meisaiNameFlag;
         private int? _bukenNo;
+        private bool _meisaiNameFlag;
+        private bool _meisaiTekiyoFlag;
+        private int _option_Cd;
+        private bool _uchiwakeNameFlag;
+        private bool _uchiwakeTekiyoFlag;
 
         /// <summary>
         /// 物件No

@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmConvertTo32Inf : KViewModelBase
     {
-        private int _space;
-        private int _option_Cd;
-        private bool _meisaiTekiyoFlag;
-        private bool _meisaiNameFlag;
         private int? _bukenNo;
+        private bool _meisaiNameFlag;
+        private bool _meisaiTekiyoFlag;
+        private int _option_Cd;
+        private int _space;
 
         /// <summary>
         /// 物件No

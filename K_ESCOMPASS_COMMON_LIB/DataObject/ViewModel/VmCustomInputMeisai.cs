@@ -10,40 +10,40 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCustomInputMeisai : KViewModelBase
     {
-        private bool _teikaKeisanshikiEventCancelFlg;
-        private string _teikaKeisanshiki;
-        private bool _teikaEventCancelFlg;
-        private string _teika;
-        private bool _tankaKeisanshikiEventCancelFlg;
-        private string _tankaKeisanshiki;
-        private bool _tankaEventCancelFlg;
-        private bool _tankaDigitCancelFlg;
-        private decimal? _tankaAlignFlg;
-        private string _tanka;
-        private bool _suryoKeisanshikiEventCancelFlg;
-        private string _suryoKeisanshiki;
-        private bool _suryoEventCancelFlg;
-        private bool _suryoDigitCancelFlg;
-        private decimal? _suryoAlignFlg;
-        private string _suryo;
-        private bool _sekeiSuryoKeisanshikiEventCancelFlg;
-        private string _sekeiSuryoKeisanshiki;
-        private bool _sekeiSuryoEventCancelFlg;
-        private bool _sekeiSuryoDigitCancelFlg;
-        private string _sekeiSuryo;
-        private UdtIOMeisaiInf _meisaiInf;
-        private UdtIOMeisaiDetail _meisaiDetail;
-        private bool _kijunTankaKeisanshikiEventCancelFlg;
-        private string _kijunTankaKeisanshiki;
-        private bool _kijunTankaEventCancelFlg;
-        private string _kijunTanka;
-        private bool _bunboTaniSuEventCancelFlg;
-        private bool _bunboTaniSuDigitCancelFlg;
-        private string _bunboTaniSu;
-        private bool _bugakarikeisanshikiEventCancelFlg;
-        private string _bugakariKeisanshiki;
-        private bool _bugakariEventCancelFlg;
         private string _bugakari;
+        private bool _bugakariEventCancelFlg;
+        private string _bugakariKeisanshiki;
+        private bool _bugakarikeisanshikiEventCancelFlg;
+        private string _bunboTaniSu;
+        private bool _bunboTaniSuDigitCancelFlg;
+        private bool _bunboTaniSuEventCancelFlg;
+        private string _kijunTanka;
+        private bool _kijunTankaEventCancelFlg;
+        private string _kijunTankaKeisanshiki;
+        private bool _kijunTankaKeisanshikiEventCancelFlg;
+        private UdtIOMeisaiDetail _meisaiDetail;
+        private UdtIOMeisaiInf _meisaiInf;
+        private string _sekeiSuryo;
+        private bool _sekeiSuryoDigitCancelFlg;
+        private bool _sekeiSuryoEventCancelFlg;
+        private string _sekeiSuryoKeisanshiki;
+        private bool _sekeiSuryoKeisanshikiEventCancelFlg;
+        private string _suryo;
+        private decimal? _suryoAlignFlg;
+        private bool _suryoDigitCancelFlg;
+        private bool _suryoEventCancelFlg;
+        private string _suryoKeisanshiki;
+        private bool _suryoKeisanshikiEventCancelFlg;
+        private string _tanka;
+        private decimal? _tankaAlignFlg;
+        private bool _tankaDigitCancelFlg;
+        private bool _tankaEventCancelFlg;
+        private string _tankaKeisanshiki;
+        private bool _tankaKeisanshikiEventCancelFlg;
+        private string _teika;
+        private bool _teikaEventCancelFlg;
+        private string _teikaKeisanshiki;
+        private bool _teikaKeisanshikiEventCancelFlg;
 
         /// <summary>
         /// Bugakari
@@ -383,6 +383,161 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._teikaKeisanshikiEventCancelFlg; }
             set { this._teikaKeisanshikiEventCancelFlg = value; this.OnPropertyChanged(nameof(TeikaKeisanshikiEventCancelFlg)); }
+        }
+
+        /// <summary>
+        /// 数量を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetSuryo(decimal? value, int? shosuKeta)
+        {
+            this.SuryoEventCancelFlg = true;
+            this.Suryo = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 単価を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetTanka(decimal? value, int? shosuKeta)
+        {
+            this.TankaEventCancelFlg = true;
+            this.Tanka = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 設計数量を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetSekeiSuryo(decimal? value, int? shosuKeta)
+        {
+            this.SekeiSuryoEventCancelFlg = true;
+            this.SekeiSuryo = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 分母単位数を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetBunboTaniSu(decimal? value, int? shosuKeta)
+        {
+            this.BunboTaniSuEventCancelFlg = true;
+            this.BunboTaniSu = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 歩掛を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        public void SetBugakari(decimal? value)
+        {
+            this.BugakariEventCancelFlg = true;
+            this.Bugakari = FormatValue(value, null);
+        }
+
+        /// <summary>
+        /// 定価を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        public void SetTeika(decimal? value)
+        {
+            this.TeikaEventCancelFlg = true;
+            this.Teika = FormatValue(value, null);
+        }
+
+        /// <summary>
+        /// 基準単価を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        public void SetKijunTanka(decimal? value)
+        {
+            this.KijunTankaEventCancelFlg = true;
+            this.KijunTanka = FormatValue(value, null);
+        }
+
+        /// <summary>
+        /// 数量計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetSuryoKeisanshiki(string value)
+        {
+            this.SuryoKeisanshikiEventCancelFlg = true;
+            this.SuryoKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 単価計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetTankaKeisanshiki(string value)
+        {
+            this.TankaKeisanshikiEventCancelFlg = true;
+            this.TankaKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 設計数量計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetSekeiSuryoKeisanshiki(string value)
+        {
+            this.SekeiSuryoKeisanshikiEventCancelFlg = true;
+            this.SekeiSuryoKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 歩掛計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetBugakariKeisanshiki(string value)
+        {
+            this.BugakarikeisanshikiEventCancelFlg = true;
+            this.BugakariKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 定価計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetTeikaKeisanshiki(string value)
+        {
+            this.TeikaKeisanshikiEventCancelFlg = true;
+            this.TeikaKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 基準単価計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetKijunTankaKeisanshiki(string value)
+        {
+            this.KijunTankaKeisanshikiEventCancelFlg = true;
+            this.KijunTankaKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 明細の単価と小数桁数から単価を設定します。
+        /// </summary>
+        /// <param name="detail">明細</param>
+        public void SetTankaByDetail(UdtIOMeisaiDetail detail)
+        {
+            this.SetTanka(detail.MEISAI_TN, detail.MEISAI_TN_SHOSU_KETA);
+        }
+
+        /// <summary>
+        /// 値を表示用の文字列にします。小数桁数の指定が無い時は値のままです。
+        /// </summary>
+        private static string FormatValue(decimal? value, int? shosuKeta)
+        {
+            if (!value.HasValue)
+            {
+                return null;
+            }
+            return shosuKeta.HasValue ? value.Value.ToString("N" + shosuKeta.Value) : value.Value.ToString();
         }
     }
 }

@@ -10,20 +10,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCustomInputUchiwake : KViewModelBase
     {
-        private UdtIOUchiwakeInf _uchiwakeInf;
-        private UdtIOUchiwakeDetail _uchiwakeDetail;
-        private bool _tankaKeisanshikiEventCancelFlg;
-        private string _tankaKeisanshiki;
-        private bool _tankaEventCancelFlg;
-        private bool _tankaDigitCancelFlg;
-        private decimal? _tankaAlignFlg;
-        private string _tanka;
-        private bool _suryoKeisanshikiEventCancelFlg;
-        private string _suryoKeisanshiki;
-        private bool _suryoEventCancelFlg;
-        private bool _suryoDigitCancelFlg;
-        private decimal? _suryoAlignFlg;
         private string _suryo;
+        private decimal? _suryoAlignFlg;
+        private bool _suryoDigitCancelFlg;
+        private bool _suryoEventCancelFlg;
+        private string _suryoKeisanshiki;
+        private bool _suryoKeisanshikiEventCancelFlg;
+        private string _tanka;
+        private decimal? _tankaAlignFlg;
+        private bool _tankaDigitCancelFlg;
+        private bool _tankaEventCancelFlg;
+        private string _tankaKeisanshiki;
+        private bool _tankaKeisanshikiEventCancelFlg;
+        private UdtIOUchiwakeDetail _uchiwakeDetail;
+        private UdtIOUchiwakeInf _uchiwakeInf;
 
         /// <summary>
         /// 数量
@@ -163,6 +163,60 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._uchiwakeInf; }
             set { this._uchiwakeInf = value; this.OnPropertyChanged(nameof(UchiwakeInf)); }
+        }
+
+        /// <summary>
+        /// 数量を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetSuryo(decimal? value, int? shosuKeta)
+        {
+            this.SuryoEventCancelFlg = true;
+            this.Suryo = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 単価を表示用の文字列で設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">値</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        public void SetTanka(decimal? value, int? shosuKeta)
+        {
+            this.TankaEventCancelFlg = true;
+            this.Tanka = FormatValue(value, shosuKeta);
+        }
+
+        /// <summary>
+        /// 数量計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetSuryoKeisanshiki(string value)
+        {
+            this.SuryoKeisanshikiEventCancelFlg = true;
+            this.SuryoKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 単価計算式を設定します。変更通知による入力処理は行いません。
+        /// </summary>
+        /// <param name="value">計算式</param>
+        public void SetTankaKeisanshiki(string value)
+        {
+            this.TankaKeisanshikiEventCancelFlg = true;
+            this.TankaKeisanshiki = value;
+        }
+
+        /// <summary>
+        /// 値を表示用の文字列にします。小数桁数の指定が無い時は値のままです。
+        /// </summary>
+        private static string FormatValue(decimal? value, int? shosuKeta)
+        {
+            if (!value.HasValue)
+            {
+                return null;
+            }
+            return shosuKeta.HasValue ? value.Value.ToString("N" + shosuKeta.Value) : value.Value.ToString();
         }
     }
 }

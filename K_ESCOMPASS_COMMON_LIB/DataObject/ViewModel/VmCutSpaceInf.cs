@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCutSpaceInf : KViewModelBase
     {
-        private bool _uchiwakeNameUpper;
-        private bool _uchiwakeNameLower;
-        private int _option_Cd;
-        private bool _meisaiNameUpper;
-        private bool _meisaiNameLower;
         private int? _bukenNo;
+        private bool _meisaiNameLower;
+        private bool _meisaiNameUpper;
+        private int _option_Cd;
+        private bool _uchiwakeNameLower;
+        private bool _uchiwakeNameUpper;
 
         /// <summary>
         /// 物件No

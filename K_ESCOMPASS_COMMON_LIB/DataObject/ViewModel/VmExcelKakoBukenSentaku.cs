@@ -9,8 +9,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelKakoBukenSentaku : KViewModelBase
     {
-        private string _fileName;
         private string _bukenName;
+        private string _fileName;
 
         /// <summary>
         /// 物件名称

@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelKakoCheckList : KViewModelBase
     {
-        private bool _isVisible;
-        private bool _isSelected;
-        private bool _isEnabled;
-        private string _hanyoName;
         private int _hanyoMeishoKbn;
+        private string _hanyoName;
+        private bool _isEnabled;
+        private bool _isSelected;
+        private bool _isVisible;
 
         /// <summary>
         /// 汎用名称区分

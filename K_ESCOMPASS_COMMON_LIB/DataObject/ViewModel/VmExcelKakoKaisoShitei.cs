@@ -10,8 +10,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelKakoKaisoShitei : KViewModelBase
     {
-        private ObservableCollection<int?> _kaisoNo;
         private int _baseLineNo;
+        private ObservableCollection<int?> _kaisoNo;
 
         /// <summary>
         /// BaseLineNo

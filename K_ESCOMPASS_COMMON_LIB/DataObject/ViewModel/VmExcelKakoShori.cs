@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelKakoShori : KViewModelBase
     {
-        private int _shoriType;
-        private ObservableCollection<VmExcelKakoCheckList> _checkOnOffList;
         private ObservableCollection<VmExcelKakoCheckList> _checkList;
+        private ObservableCollection<VmExcelKakoCheckList> _checkOnOffList;
+        private int _shoriType;
 
         /// <summary>
         /// Check一覧

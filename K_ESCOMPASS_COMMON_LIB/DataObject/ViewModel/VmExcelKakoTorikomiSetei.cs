@@ -9,14 +9,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelKakoTorikomiSetei : KViewModelBase
     {
-        private string _tORIKOMI_KOSHIN_KBN;
-        private string _sheetNo;
-        private string _sheetNm;
-        private string _meisaiKaishiGyo;
-        private string _excelKishuPatternUmu;
-        private string _daiSanKaisoNm;
-        private string _daiNiKaisoNm;
         private string _daiIchiKaisoNm;
+        private string _daiNiKaisoNm;
+        private string _daiSanKaisoNm;
+        private string _excelKishuPatternUmu;
+        private string _meisaiKaishiGyo;
+        private string _sheetNm;
+        private string _sheetNo;
+        private string _torikomi_koshin_kbn;
 
         /// <summary>
         /// DaiIchiKaiso名称
@@ -94,8 +94,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TORIKOMI_KOSHIN_KBN
         {
-            get { return this._tORIKOMI_KOSHIN_KBN; }
-            set { this._tORIKOMI_KOSHIN_KBN = value; this.OnPropertyChanged(nameof(TORIKOMI_KOSHIN_KBN)); }
+            get { return this._torikomi_koshin_kbn; }
+            set { this._torikomi_koshin_kbn = value; this.OnPropertyChanged(nameof(TORIKOMI_KOSHIN_KBN)); }
         }
     }
 }

@@ -11,23 +11,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelReuptakeInput : KViewModelBase
     {
-        private string _torikomigoContent;
-        private string _title;
-        private ObservableCollection<UdtHanyoNameRet> _tanka2MotoTeiList;
-        private string _tanka2Content;
-        private int? _tanka2;
-        private ObservableCollection<UdtHanyoNameRet> _tanka1MotoTeiList;
-        private string _tanka1Content;
-        private int? _tanka1;
-        private string _selectedNo;
-        private string _selectFileContent;
-        private int _method;
-        private int? _gaibuKbn;
-        private string _gaibuContent;
-        private string _excelContent;
-        private string _closeContent;
-        private string _bukenName;
         private string _arrow;
+        private string _bukenName;
+        private string _closeContent;
+        private string _excelContent;
+        private string _gaibuContent;
+        private int? _gaibuKbn;
+        private int _method;
+        private string _selectFileContent;
+        private string _selectedNo;
+        private int? _tanka1;
+        private string _tanka1Content;
+        private ObservableCollection<UdtHanyoNameRet> _tanka1MotoTeiList;
+        private int? _tanka2;
+        private string _tanka2Content;
+        private ObservableCollection<UdtHanyoNameRet> _tanka2MotoTeiList;
+        private string _title;
+        private string _torikomigoContent;
 
         /// <summary>
         /// Arrow

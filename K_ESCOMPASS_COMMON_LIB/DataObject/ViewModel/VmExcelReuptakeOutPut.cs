@@ -13,15 +13,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExcelReuptakeOutPut : KViewModelBase
     {
-        private IEnumerable<UdtExcelReuptake> _excelReuptakeList;
-        private string _title;
-        private string _tanka2Content;
-        private int? _tanka2;
-        private ObservableCollection<UdtHanyoNameRet> _tanka1MotoTeiList;
-        private string _tanka1Content;
-        private int? _tanka1;
-        private string _selectFileContent;
         private string _closeContent;
+        private string _selectFileContent;
+        private int? _tanka1;
+        private string _tanka1Content;
+        private ObservableCollection<UdtHanyoNameRet> _tanka1MotoTeiList;
+        private int? _tanka2;
+        private string _tanka2Content;
+        private string _title;
+        private IEnumerable<UdtExcelReuptake> _excelReuptakeList;
 
         /// <summary>
         /// CloseContent

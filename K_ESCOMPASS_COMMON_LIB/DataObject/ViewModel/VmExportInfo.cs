@@ -14,100 +14,100 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmExportInfo : KViewModelBase
     {
-        private string _writeOfferPlace;
-        private List<long> _uchiwakeNoUpdateResult;
-        private IEnumerable<UdtReadUchiwakeTreeRet> _uchiwakeNoList;
-        private string _uSER_2_SELECT_CD;
-        private bool _totalRow;
-        private bool _totalComment;
-        private DirectoryInfo _to_WF_TempDirectory;
-        private string _to_WF_SaveFileName_Mit_OPCD6;
-        private string _to_WF_SaveFileName_Gen_OPCD6;
-        private WsKagamiYokosho _to_WF_MstKagamiYokoData_OPCD6;
-        private MessageBoxResult _to_WF_MsgRet_ShainYokyu;
-        private UdtKagamiKingakuRet _to_WF_KagamiKgRet_OPCD6;
-        private UdtBukenInf _to_WF_BukenInf_OPCD6;
-        private bool? _thermal;
-        private decimal? _tankaChoseiShineLostList;
-        private int _taniKbn;
-        private string _taketaLinkInf;
-        private bool? _summarySpace;
-        private bool? _summaryNew;
-        private bool? _summaryMax;
-        private bool? _summaryExpressionTitle;
-        private Dictionary<long, List<int>> _structureUntnks;
-        private string _simpleMitsumoriTotalSaimokuSogoukei;
-        private string _simpleMitsumoriTotalSaimokuMeisai;
-        private string _simpleMitsumoriTotalKamokuSogoukei;
-        private string _simpleMitsumoriTotalKamokuMeisai;
-        private string _simpleMitsumoriClmn;
-        private bool? _shitamitsumoriOutputFlg;
-        private WsShitamitsumoriData _shitamitsumoriData;
-        private int _selectVersion;
-        private int _selectProvAgencyList;
-        private string _selectMasterVer;
-        private int _selectInequality;
-        private int? _selectDetailsLevel;
-        private int? _selectDataFormat;
-        private string _saveFileShitenNm;
-        private string _saveFilePath;
-        private string _saveFileName;
-        private int _saveFileMode_OPCD6;
-        private bool? _remarkSpace;
-        private bool? _remarkNew;
-        private bool? _remarkMax;
-        private bool? _rIBC出力_コメントＰを行出力;
-        private UdtIOProjectBukenInf _projectBukenInf;
-        private bool? _paint;
-        private bool _offerUnitPrice;
-        private UdtMstExportAgency _offerAgency;
-        private bool _nameVolumeSpace;
-        private bool _nameVolumeNew;
-        private bool _nameVolumeMax;
-        private List<UdtMstPrintIshikiSetei> _msaPrintIshikiSetei;
-        private List<VmMitsumoriIshikiUchiInjiInf> _mitsumoriIshikiUchiInjiInf;
-        private bool _koshoTaisyoNombaiFlg;
-        private bool _koshoTaisyoKisoFlg;
-        private bool _koshoTaisyoKaisouBetuKeisu020Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu019Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu018Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu017Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu016Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu015Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu014Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu013Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu012Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu011Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu010Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu009Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu008Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu007Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu006Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu005Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu004Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu003Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu002Flg;
-        private bool _koshoTaisyoKaisouBetuKeisu001Flg;
-        private int _kamokubetsuMode;
-        private bool _itemRange;
-        private int _isGroundInformation;
-        private bool? _groundWork;
-        private bool? _fountWork;
-        private UdtDontTakeInLineHeader3 _dontTakeInLineHeader3;
-        private bool _detailRow2;
-        private bool _detailRow1;
-        private bool _detailComment;
-        private bool _dataOffer;
-        private string _dataObjectName;
-        private bool _commentPGyoOutFlg;
-        private bool? _cOMPASSTXT出力_提供単価分析;
-        private bool? _cOMPASSTXT出力_コメントＰを行出力;
-        private bool? _cINET出力_提供単価分析;
-        private bool? _cINET出力_コメントＰを行出力;
-        private bool? _buiMeishogedanOutputFlg;
+        private bool? _bca出力_コメントｐを行出力;
+        private bool? _bca出力_提供単価分析;
         private bool? _bcsShumokuKamokuSaimokuBuiCdOutPutFlg;
-        private bool? _bCA出力_提供単価分析;
-        private bool? _bCA出力_コメントＰを行出力;
+        private bool? _buiMeishogedanOutputFlg;
+        private bool? _cinet出力_コメントｐを行出力;
+        private bool? _cinet出力_提供単価分析;
+        private bool? _compasstxt出力_コメントｐを行出力;
+        private bool? _compasstxt出力_提供単価分析;
+        private bool _commentPGyoOutFlg;
+        private string _dataObjectName;
+        private bool _dataOffer;
+        private bool _detailComment;
+        private bool _detailRow1;
+        private bool _detailRow2;
+        private UdtDontTakeInLineHeader3 _dontTakeInLineHeader3;
+        private bool? _fountWork;
+        private bool? _groundWork;
+        private int _isGroundInformation;
+        private bool _itemRange;
+        private int _kamokubetsuMode;
+        private bool _koshoTaisyoKaisouBetuKeisu001Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu002Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu003Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu004Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu005Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu006Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu007Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu008Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu009Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu010Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu011Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu012Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu013Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu014Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu015Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu016Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu017Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu018Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu019Flg;
+        private bool _koshoTaisyoKaisouBetuKeisu020Flg;
+        private bool _koshoTaisyoKisoFlg;
+        private bool _koshoTaisyoNombaiFlg;
+        private List<VmMitsumoriIshikiUchiInjiInf> _mitsumoriIshikiUchiInjiInf;
+        private List<UdtMstPrintIshikiSetei> _msaPrintIshikiSetei;
+        private bool _nameVolumeMax;
+        private bool _nameVolumeNew;
+        private bool _nameVolumeSpace;
+        private UdtMstExportAgency _offerAgency;
+        private bool _offerUnitPrice;
+        private bool? _paint;
+        private UdtIOProjectBukenInf _projectBukenInf;
+        private bool? _ribc出力_コメントｐを行出力;
+        private bool? _remarkMax;
+        private bool? _remarkNew;
+        private bool? _remarkSpace;
+        private int _saveFileMode_OPCD6;
+        private string _saveFileName;
+        private string _saveFilePath;
+        private string _saveFileShitenNm;
+        private int? _selectDataFormat;
+        private int? _selectDetailsLevel;
+        private int _selectInequality;
+        private string _selectMasterVer;
+        private int _selectProvAgencyList;
+        private int _selectVersion;
+        private WsShitamitsumoriData _shitamitsumoriData;
+        private bool? _shitamitsumoriOutputFlg;
+        private string _simpleMitsumoriClmn;
+        private string _simpleMitsumoriTotalKamokuMeisai;
+        private string _simpleMitsumoriTotalKamokuSogoukei;
+        private string _simpleMitsumoriTotalSaimokuMeisai;
+        private string _simpleMitsumoriTotalSaimokuSogoukei;
+        private Dictionary<long, List<int>> _structureUntnks;
+        private bool? _summaryExpressionTitle;
+        private bool? _summaryMax;
+        private bool? _summaryNew;
+        private bool? _summarySpace;
+        private string _taketaLinkInf;
+        private int _taniKbn;
+        private decimal? _tankaChoseiShineLostList;
+        private bool? _thermal;
+        private UdtBukenInf _to_WF_BukenInf_OPCD6;
+        private UdtKagamiKingakuRet _to_WF_KagamiKgRet_OPCD6;
+        private MessageBoxResult _to_WF_MsgRet_ShainYokyu;
+        private WsKagamiYokosho _to_WF_MstKagamiYokoData_OPCD6;
+        private string _to_WF_SaveFileName_Gen_OPCD6;
+        private string _to_WF_SaveFileName_Mit_OPCD6;
+        private DirectoryInfo _to_WF_TempDirectory;
+        private bool _totalComment;
+        private bool _totalRow;
+        private string _user_2_select_cd;
+        private IEnumerable<UdtReadUchiwakeTreeRet> _uchiwakeNoList;
+        private List<long> _uchiwakeNoUpdateResult;
+        private string _writeOfferPlace;
 
         /// <summary>
         /// BCA出力コメントＰを行出力
@@ -115,8 +115,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? BCA出力_コメントＰを行出力
         {
-            get { return this._bCA出力_コメントＰを行出力; }
-            set { this._bCA出力_コメントＰを行出力 = value; this.OnPropertyChanged(nameof(BCA出力_コメントＰを行出力)); }
+            get { return this._bca出力_コメントｐを行出力; }
+            set { this._bca出力_コメントｐを行出力 = value; this.OnPropertyChanged(nameof(BCA出力_コメントＰを行出力)); }
         }
 
         /// <summary>
@@ -125,8 +125,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? BCA出力_提供単価分析
         {
-            get { return this._bCA出力_提供単価分析; }
-            set { this._bCA出力_提供単価分析 = value; this.OnPropertyChanged(nameof(BCA出力_提供単価分析)); }
+            get { return this._bca出力_提供単価分析; }
+            set { this._bca出力_提供単価分析 = value; this.OnPropertyChanged(nameof(BCA出力_提供単価分析)); }
         }
 
         /// <summary>
@@ -155,8 +155,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? CINET出力_コメントＰを行出力
         {
-            get { return this._cINET出力_コメントＰを行出力; }
-            set { this._cINET出力_コメントＰを行出力 = value; this.OnPropertyChanged(nameof(CINET出力_コメントＰを行出力)); }
+            get { return this._cinet出力_コメントｐを行出力; }
+            set { this._cinet出力_コメントｐを行出力 = value; this.OnPropertyChanged(nameof(CINET出力_コメントＰを行出力)); }
         }
 
         /// <summary>
@@ -165,8 +165,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? CINET出力_提供単価分析
         {
-            get { return this._cINET出力_提供単価分析; }
-            set { this._cINET出力_提供単価分析 = value; this.OnPropertyChanged(nameof(CINET出力_提供単価分析)); }
+            get { return this._cinet出力_提供単価分析; }
+            set { this._cinet出力_提供単価分析 = value; this.OnPropertyChanged(nameof(CINET出力_提供単価分析)); }
         }
 
         /// <summary>
@@ -175,8 +175,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? COMPASSTXT出力_コメントＰを行出力
         {
-            get { return this._cOMPASSTXT出力_コメントＰを行出力; }
-            set { this._cOMPASSTXT出力_コメントＰを行出力 = value; this.OnPropertyChanged(nameof(COMPASSTXT出力_コメントＰを行出力)); }
+            get { return this._compasstxt出力_コメントｐを行出力; }
+            set { this._compasstxt出力_コメントｐを行出力 = value; this.OnPropertyChanged(nameof(COMPASSTXT出力_コメントＰを行出力)); }
         }
 
         /// <summary>
@@ -185,8 +185,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? COMPASSTXT出力_提供単価分析
         {
-            get { return this._cOMPASSTXT出力_提供単価分析; }
-            set { this._cOMPASSTXT出力_提供単価分析 = value; this.OnPropertyChanged(nameof(COMPASSTXT出力_提供単価分析)); }
+            get { return this._compasstxt出力_提供単価分析; }
+            set { this._compasstxt出力_提供単価分析 = value; this.OnPropertyChanged(nameof(COMPASSTXT出力_提供単価分析)); }
         }
 
         /// <summary>
@@ -625,8 +625,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? RIBC出力_コメントＰを行出力
         {
-            get { return this._rIBC出力_コメントＰを行出力; }
-            set { this._rIBC出力_コメントＰを行出力 = value; this.OnPropertyChanged(nameof(RIBC出力_コメントＰを行出力)); }
+            get { return this._ribc出力_コメントｐを行出力; }
+            set { this._ribc出力_コメントｐを行出力 = value; this.OnPropertyChanged(nameof(RIBC出力_コメントＰを行出力)); }
         }
 
         /// <summary>
@@ -1015,8 +1015,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string USER_2_SELECT_CD
         {
-            get { return this._uSER_2_SELECT_CD; }
-            set { this._uSER_2_SELECT_CD = value; this.OnPropertyChanged(nameof(USER_2_SELECT_CD)); }
+            get { return this._user_2_select_cd; }
+            set { this._user_2_select_cd = value; this.OnPropertyChanged(nameof(USER_2_SELECT_CD)); }
         }
 
         /// <summary>

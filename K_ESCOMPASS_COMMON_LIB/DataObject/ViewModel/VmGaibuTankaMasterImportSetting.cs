@@ -9,13 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGaibuTankaMasterImportSetting : KViewModelBase
     {
-        private bool _sekisanShiryo;
-        private bool _kensetsuBukaChosakai;
-        private bool _kensetsuBuka;
-        private bool _kenchikuSekoTanka;
-        private bool _kenchikuCost;
-        private bool _keizaiChosakai;
         private string _fileName;
+        private bool _keizaiChosakai;
+        private bool _kenchikuCost;
+        private bool _kenchikuSekoTanka;
+        private bool _kensetsuBuka;
+        private bool _kensetsuBukaChosakai;
+        private bool _sekisanShiryo;
 
         /// <summary>
         /// File名称

@@ -1,5 +1,6 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
@@ -12,37 +13,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGaiyoBunsekiHikaku : KViewModelBase
     {
-        private string _jvKbnList;
-        private string _userList;
-        private decimal? _teiKakeritsuSedaiList;
-        private string _tatemonoYotoKbnList;
-        private string _shitenList;
-        private string _setsubiKojiKbnList;
-        private List<UdtIOProjectBukenInf> _selectedBukenList;
-        private string _sekei_jimushoKbnList;
-        private string _sekeiKbnListNm;
-        private string _seigaisanKbnList;
-        private string _sedaiKanriList;
-        private UdtSearchBukenPrm _searchConditions;
-        private string _sagyojokyoKbnList;
-        private int? _projectNo;
-        private ObservableCollection<VmOutputGraph> _outputGraphData;
-        private string _nyusatsuKeishikiKbnList;
-        private string _nyusatsuHoshikiKbnList;
-        private string _naibuGradeKbnList;
-        private string _mitsumorikiKbnList;
-        private string _masterGenerationComboData;
-        private string _kuikoShubetsuKbnList;
-        private string _kozoKbnList;
-        private string _kojiShubetsuKbnList;
-        private string _kinoKbnList;
-        private string _kenchikunushiKbnList;
-        private string _kenchikuchiKbnList;
-        private string _kanseiNengapiHyogenKbnList;
-        private string _kanminKbnList;
-        private string _gaibuGradeKbnList;
-        private string _chakoNengapiHyogenKbnList;
         private IEnumerable<UdtIOProjectBukenInf> _bukenSearcResult;
+        private ICollection<UdtHanyoNameRet> _chakoNengapiHyogenKbnList;
+        private ICollection<UdtHanyoNameRet> _gaibuGradeKbnList;
+        private ICollection<UdtHanyoNameRet> _kanminKbnList;
+        private ICollection<UdtHanyoNameRet> _kanseiNengapiHyogenKbnList;
+        private ICollection<UdtHanyoNameRet> _kenchikuchiKbnList;
+        private ICollection<UdtHanyoNameRet> _kenchikunushiKbnList;
+        private ICollection<UdtHanyoNameRet> _kinoKbnList;
+        private ICollection<UdtHanyoNameRet> _kojiShubetsuKbnList;
+        private ICollection<UdtHanyoNameRet> _kozoKbnList;
+        private ICollection<UdtHanyoNameRet> _kuikoShubetsuKbnList;
+        private List<UdtMstSedaiKanri> _masterGenerationComboData;
+        private ICollection<UdtHanyoNameRet> _mitsumorikiKbnList;
+        private ICollection<UdtHanyoNameRet> _naibuGradeKbnList;
+        private ICollection<UdtHanyoNameRet> _nyusatsuHoshikiKbnList;
+        private ICollection<UdtHanyoNameRet> _nyusatsuKeishikiKbnList;
+        private ObservableCollection<VmOutputGraph> _outputGraphData;
+        private int? _projectNo;
+        private ICollection<UdtHanyoNameRet> _sagyojokyoKbnList;
+        private UdtSearchBukenPrm _searchConditions;
+        private ICollection<UdtMstSedaiKanri> _sedaiKanriList;
+        private ICollection<UdtHanyoNameRet> _seigaisanKbnList;
+        private ICollection<UdtHanyoNameRet> _sekeiKbnListNm;
+        private ICollection<UdtHanyoNameRet> _sekei_jimushoKbnList;
+        private List<UdtIOProjectBukenInf> _selectedBukenList;
+        private ICollection<UdtHanyoNameRet> _setsubiKojiKbnList;
+        private ICollection<UdtReadShitenListRet> _shitenList;
+        private ICollection<UdtHanyoNameRet> _tatemonoYotoKbnList;
+        private ICollection<UdtSedaiRet> _teiKakeritsuSedaiList;
+        private ICollection<UdtReadUserListRet> _userList;
+        private ICollection<UdtHanyoNameRet> _jvKbnList;
 
         /// <summary>
         /// 物件SearcResult
@@ -58,7 +59,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ChakoNengapiHyogen区分一覧
         /// </summary>
         [DataMember]
-        public string ChakoNengapiHyogenKbnList
+        public ICollection<UdtHanyoNameRet> ChakoNengapiHyogenKbnList
         {
             get { return this._chakoNengapiHyogenKbnList; }
             set { this._chakoNengapiHyogenKbnList = value; this.OnPropertyChanged(nameof(ChakoNengapiHyogenKbnList)); }
@@ -68,7 +69,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// GaibuGrade区分一覧
         /// </summary>
         [DataMember]
-        public string GaibuGradeKbnList
+        public ICollection<UdtHanyoNameRet> GaibuGradeKbnList
         {
             get { return this._gaibuGradeKbnList; }
             set { this._gaibuGradeKbnList = value; this.OnPropertyChanged(nameof(GaibuGradeKbnList)); }
@@ -78,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kanmin区分一覧
         /// </summary>
         [DataMember]
-        public string KanminKbnList
+        public ICollection<UdtHanyoNameRet> KanminKbnList
         {
             get { return this._kanminKbnList; }
             set { this._kanminKbnList = value; this.OnPropertyChanged(nameof(KanminKbnList)); }
@@ -88,7 +89,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KanseiNengapiHyogen区分一覧
         /// </summary>
         [DataMember]
-        public string KanseiNengapiHyogenKbnList
+        public ICollection<UdtHanyoNameRet> KanseiNengapiHyogenKbnList
         {
             get { return this._kanseiNengapiHyogenKbnList; }
             set { this._kanseiNengapiHyogenKbnList = value; this.OnPropertyChanged(nameof(KanseiNengapiHyogenKbnList)); }
@@ -98,7 +99,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kenchikuchi区分一覧
         /// </summary>
         [DataMember]
-        public string KenchikuchiKbnList
+        public ICollection<UdtHanyoNameRet> KenchikuchiKbnList
         {
             get { return this._kenchikuchiKbnList; }
             set { this._kenchikuchiKbnList = value; this.OnPropertyChanged(nameof(KenchikuchiKbnList)); }
@@ -108,7 +109,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kenchikunushi区分一覧
         /// </summary>
         [DataMember]
-        public string KenchikunushiKbnList
+        public ICollection<UdtHanyoNameRet> KenchikunushiKbnList
         {
             get { return this._kenchikunushiKbnList; }
             set { this._kenchikunushiKbnList = value; this.OnPropertyChanged(nameof(KenchikunushiKbnList)); }
@@ -118,7 +119,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kino区分一覧
         /// </summary>
         [DataMember]
-        public string KinoKbnList
+        public ICollection<UdtHanyoNameRet> KinoKbnList
         {
             get { return this._kinoKbnList; }
             set { this._kinoKbnList = value; this.OnPropertyChanged(nameof(KinoKbnList)); }
@@ -128,7 +129,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 工事種別区分一覧
         /// </summary>
         [DataMember]
-        public string KojiShubetsuKbnList
+        public ICollection<UdtHanyoNameRet> KojiShubetsuKbnList
         {
             get { return this._kojiShubetsuKbnList; }
             set { this._kojiShubetsuKbnList = value; this.OnPropertyChanged(nameof(KojiShubetsuKbnList)); }
@@ -138,7 +139,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kozo区分一覧
         /// </summary>
         [DataMember]
-        public string KozoKbnList
+        public ICollection<UdtHanyoNameRet> KozoKbnList
         {
             get { return this._kozoKbnList; }
             set { this._kozoKbnList = value; this.OnPropertyChanged(nameof(KozoKbnList)); }
@@ -148,7 +149,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kuiko種別区分一覧
         /// </summary>
         [DataMember]
-        public string KuikoShubetsuKbnList
+        public ICollection<UdtHanyoNameRet> KuikoShubetsuKbnList
         {
             get { return this._kuikoShubetsuKbnList; }
             set { this._kuikoShubetsuKbnList = value; this.OnPropertyChanged(nameof(KuikoShubetsuKbnList)); }
@@ -158,7 +159,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MasterGenerationComboData
         /// </summary>
         [DataMember]
-        public string MasterGenerationComboData
+        public List<UdtMstSedaiKanri> MasterGenerationComboData
         {
             get { return this._masterGenerationComboData; }
             set { this._masterGenerationComboData = value; this.OnPropertyChanged(nameof(MasterGenerationComboData)); }
@@ -168,7 +169,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Mitsumoriki区分一覧
         /// </summary>
         [DataMember]
-        public string MitsumorikiKbnList
+        public ICollection<UdtHanyoNameRet> MitsumorikiKbnList
         {
             get { return this._mitsumorikiKbnList; }
             set { this._mitsumorikiKbnList = value; this.OnPropertyChanged(nameof(MitsumorikiKbnList)); }
@@ -178,7 +179,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// NaibuGrade区分一覧
         /// </summary>
         [DataMember]
-        public string NaibuGradeKbnList
+        public ICollection<UdtHanyoNameRet> NaibuGradeKbnList
         {
             get { return this._naibuGradeKbnList; }
             set { this._naibuGradeKbnList = value; this.OnPropertyChanged(nameof(NaibuGradeKbnList)); }
@@ -188,7 +189,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// NyusatsuHoshiki区分一覧
         /// </summary>
         [DataMember]
-        public string NyusatsuHoshikiKbnList
+        public ICollection<UdtHanyoNameRet> NyusatsuHoshikiKbnList
         {
             get { return this._nyusatsuHoshikiKbnList; }
             set { this._nyusatsuHoshikiKbnList = value; this.OnPropertyChanged(nameof(NyusatsuHoshikiKbnList)); }
@@ -198,7 +199,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// NyusatsuKeishiki区分一覧
         /// </summary>
         [DataMember]
-        public string NyusatsuKeishikiKbnList
+        public ICollection<UdtHanyoNameRet> NyusatsuKeishikiKbnList
         {
             get { return this._nyusatsuKeishikiKbnList; }
             set { this._nyusatsuKeishikiKbnList = value; this.OnPropertyChanged(nameof(NyusatsuKeishikiKbnList)); }
@@ -228,7 +229,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Sagyojokyo区分一覧
         /// </summary>
         [DataMember]
-        public string SagyojokyoKbnList
+        public ICollection<UdtHanyoNameRet> SagyojokyoKbnList
         {
             get { return this._sagyojokyoKbnList; }
             set { this._sagyojokyoKbnList = value; this.OnPropertyChanged(nameof(SagyojokyoKbnList)); }
@@ -248,7 +249,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 世代管理一覧
         /// </summary>
         [DataMember]
-        public string SedaiKanriList
+        public ICollection<UdtMstSedaiKanri> SedaiKanriList
         {
             get { return this._sedaiKanriList; }
             set { this._sedaiKanriList = value; this.OnPropertyChanged(nameof(SedaiKanriList)); }
@@ -258,7 +259,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Seigaisan区分一覧
         /// </summary>
         [DataMember]
-        public string SeigaisanKbnList
+        public ICollection<UdtHanyoNameRet> SeigaisanKbnList
         {
             get { return this._seigaisanKbnList; }
             set { this._seigaisanKbnList = value; this.OnPropertyChanged(nameof(SeigaisanKbnList)); }
@@ -268,7 +269,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Sekei区分一覧名称
         /// </summary>
         [DataMember]
-        public string SekeiKbnListNm
+        public ICollection<UdtHanyoNameRet> SekeiKbnListNm
         {
             get { return this._sekeiKbnListNm; }
             set { this._sekeiKbnListNm = value; this.OnPropertyChanged(nameof(SekeiKbnListNm)); }
@@ -278,7 +279,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SekeijimushoKbnList
         /// </summary>
         [DataMember]
-        public string Sekei_jimushoKbnList
+        public ICollection<UdtHanyoNameRet> Sekei_jimushoKbnList
         {
             get { return this._sekei_jimushoKbnList; }
             set { this._sekei_jimushoKbnList = value; this.OnPropertyChanged(nameof(Sekei_jimushoKbnList)); }
@@ -298,7 +299,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Setsubi工事区分一覧
         /// </summary>
         [DataMember]
-        public string SetsubiKojiKbnList
+        public ICollection<UdtHanyoNameRet> SetsubiKojiKbnList
         {
             get { return this._setsubiKojiKbnList; }
             set { this._setsubiKojiKbnList = value; this.OnPropertyChanged(nameof(SetsubiKojiKbnList)); }
@@ -308,7 +309,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 支店一覧
         /// </summary>
         [DataMember]
-        public string ShitenList
+        public ICollection<UdtReadShitenListRet> ShitenList
         {
             get { return this._shitenList; }
             set { this._shitenList = value; this.OnPropertyChanged(nameof(ShitenList)); }
@@ -318,7 +319,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TatemonoYoto区分一覧
         /// </summary>
         [DataMember]
-        public string TatemonoYotoKbnList
+        public ICollection<UdtHanyoNameRet> TatemonoYotoKbnList
         {
             get { return this._tatemonoYotoKbnList; }
             set { this._tatemonoYotoKbnList = value; this.OnPropertyChanged(nameof(TatemonoYotoKbnList)); }
@@ -328,7 +329,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Tei掛率世代一覧
         /// </summary>
         [DataMember]
-        public decimal? TeiKakeritsuSedaiList
+        public ICollection<UdtSedaiRet> TeiKakeritsuSedaiList
         {
             get { return this._teiKakeritsuSedaiList; }
             set { this._teiKakeritsuSedaiList = value; this.OnPropertyChanged(nameof(TeiKakeritsuSedaiList)); }
@@ -338,7 +339,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ユーザー一覧
         /// </summary>
         [DataMember]
-        public string UserList
+        public ICollection<UdtReadUserListRet> UserList
         {
             get { return this._userList; }
             set { this._userList = value; this.OnPropertyChanged(nameof(UserList)); }
@@ -348,10 +349,28 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// jv区分一覧
         /// </summary>
         [DataMember]
-        public string jvKbnList
+        public ICollection<UdtHanyoNameRet> jvKbnList
         {
             get { return this._jvKbnList; }
             set { this._jvKbnList = value; this.OnPropertyChanged(nameof(jvKbnList)); }
+        }
+
+        /// <summary>
+        /// 一覧に項目を追加します。
+        /// </summary>
+        /// <typeparam name="T">項目の型</typeparam>
+        /// <param name="target">追加先の一覧</param>
+        /// <param name="items">追加する項目</param>
+        public void AddRange<T>(ICollection<T> target, IEnumerable<T> items)
+        {
+            if (items == null)
+            {
+                return;
+            }
+            foreach (T item in items)
+            {
+                target.Add(item);
+            }
         }
     }
 }

@@ -12,11 +12,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGakushuMasterToroku : KViewModelBase
     {
-        private int? _torokusuruMotoTeiKbn;
-        private string _selectedGakushuKaishaNm;
-        private int? _selectGakushuKaishaNo;
-        private ObservableCollection<VmGakushuMasterTorokuList> _gakushuTorokuList;
         private IEnumerable<UdtMeisaiGakushuKaishaRet> _gakushuKaishaList;
+        private ObservableCollection<VmGakushuMasterTorokuList> _gakushuTorokuList;
+        private int? _selectGakushuKaishaNo;
+        private string _selectedGakushuKaishaNm;
+        private int? _torokusuruMotoTeiKbn;
 
         /// <summary>
         /// GakushuKaisha一覧

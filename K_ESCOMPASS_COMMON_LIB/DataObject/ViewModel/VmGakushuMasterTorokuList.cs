@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGakushuMasterTorokuList : KViewModelBase
     {
-        private UdtMeisaiGakushuToroku _torokuList;
-        private bool _isSelected;
         private bool? _isEnabled;
+        private bool _isSelected;
+        private UdtMeisaiGakushuToroku _torokuList;
 
         /// <summary>
         /// IsEnabled

@@ -10,29 +10,29 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGroupSimulationView : KViewModelBase
     {
-        private decimal? _tnHenkoRt;
-        private string _strKeisanSakiShukeiKg;
-        private decimal? _sogakuKg;
-        private decimal? _orgTnHenkoRt;
-        private decimal? _orgSogakuKg;
-        private string _orgHasuChoseiCd;
-        private UdtGroupSimulation[] _orgGroupSimulation;
-        private decimal? _koseiRate;
-        private decimal? _keisanSakiShukeiKg;
-        private decimal? _keisanMotoShukeiKg;
-        private string _kakeRateUe;
-        private string _kakeRateShita;
-        private decimal? _kakeRate;
-        private bool _isNewRow;
-        private bool _isChanged;
-        private int _inputKbn;
-        private string _hasuChoseiCd;
-        private string _gyoshaNameUe;
-        private string _gyoshaNameShita;
-        private string _groupSimulation;
-        private string _groupNameUe;
-        private string _groupNameShita;
         private string _groupCd;
+        private string _groupNameShita;
+        private string _groupNameUe;
+        private string _groupSimulation;
+        private string _gyoshaNameShita;
+        private string _gyoshaNameUe;
+        private string _hasuChoseiCd;
+        private int _inputKbn;
+        private bool _isChanged;
+        private bool _isNewRow;
+        private decimal? _kakeRate;
+        private string _kakeRateShita;
+        private string _kakeRateUe;
+        private decimal? _keisanMotoShukeiKg;
+        private decimal? _keisanSakiShukeiKg;
+        private decimal? _koseiRate;
+        private UdtGroupSimulation[] _orgGroupSimulation;
+        private string _orgHasuChoseiCd;
+        private decimal? _orgSogakuKg;
+        private decimal? _orgTnHenkoRt;
+        private decimal? _sogakuKg;
+        private string _strKeisanSakiShukeiKg;
+        private decimal? _tnHenkoRt;
 
         /// <summary>
         /// グループコード

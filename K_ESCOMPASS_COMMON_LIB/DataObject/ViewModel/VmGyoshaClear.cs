@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGyoshaClear : KViewModelBase
     {
-        private string _torikomiKbnName;
-        private bool _isCheck;
-        private string _gyoshaName;
-        private string _gyoshaInf;
         private bool _canClear;
+        private string _gyoshaInf;
+        private string _gyoshaName;
+        private bool _isCheck;
+        private string _torikomiKbnName;
 
         /// <summary>
         /// CanClear

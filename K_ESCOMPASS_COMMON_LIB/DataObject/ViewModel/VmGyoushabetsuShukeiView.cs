@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGyoushabetsuShukeiView : KViewModelBase
     {
-        private int? _kyouryokuGyoushaNo;
         private Dictionary<int, UdtGyoushabetsuShukeiListRet> _gyoushabetsuShukeiList;
+        private int? _kyouryokuGyoushaNo;
 
         /// <summary>
         /// Gyoushabetsu集計一覧

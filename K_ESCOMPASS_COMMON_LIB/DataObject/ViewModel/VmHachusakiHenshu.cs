@@ -10,8 +10,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHachusakiHenshu : KViewModelBase
     {
-        private string _sekoJisekiBuken;
         private UdtHachusaki _hachusaki;
+        private string _sekoJisekiBuken;
 
         /// <summary>
         /// Hachusaki

@@ -10,11 +10,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHachusakiHyoka : KViewModelBase
     {
-        private string _sekoJisekiBuken;
-        private string _jigyochiikiNm;
-        private string _hachusakiNm;
-        private UdtHachusakiHyoka _hachusakiHyoka;
         private string _gyoshuNm;
+        private UdtHachusakiHyoka _hachusakiHyoka;
+        private string _hachusakiNm;
+        private string _jigyochiikiNm;
+        private string _sekoJisekiBuken;
 
         /// <summary>
         /// Gyoshu名称

@@ -10,8 +10,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHanyoKensaku : KViewModelBase
     {
-        private UdtMyJoken _myJoken;
         private UdtIOMeisaiInf _meisaiInf;
+        private UdtMyJoken _myJoken;
 
         /// <summary>
         /// 明細Inf

@@ -10,25 +10,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHasuChosei : KViewModelBase
     {
-        private IEnumerable<long?> _uchiwakeNoList;
-        private long? _uchiwakeNo;
-        private int? _tN_marumeKbn_moto;
-        private int? _tN_marumeKbn;
-        private int? _tN_digit_moto;
-        private int? _tN_digit;
-        private decimal? _tN_KakeRt_moto;
-        private decimal? _tN_KakeRt;
-        private bool? _suryoFlg;
-        private int? _sU_marumeKbn_moto;
-        private int? _sU_marumeKbn;
-        private int? _sU_digit_moto;
-        private int? _sU_digit;
-        private decimal? _sU_KakeRt_moto;
-        private string _sU_KakeRt;
+        private int _gyoshaMotoTeiKbn;
         private string _mode;
         private IEnumerable<long?> _meisaiNoList;
-        private string _mODE;
-        private int _gyoshaMotoTeiKbn;
+        private string _Mode;
+        private string _sU_KakeRt;
+        private decimal? _sU_KakeRt_moto;
+        private int? _sU_digit;
+        private int? _sU_digit_moto;
+        private int? _sU_marumeKbn;
+        private int? _sU_marumeKbn_moto;
+        private bool? _suryoFlg;
+        private decimal? _tN_KakeRt;
+        private decimal? _tN_KakeRt_moto;
+        private int? _tN_digit;
+        private int? _tN_digit_moto;
+        private int? _tN_marumeKbn;
+        private int? _tN_marumeKbn_moto;
+        private long? _uchiwakeNo;
+        private IEnumerable<long?> _uchiwakeNoList;
 
         /// <summary>
         /// 業者MotoTei区分
@@ -46,8 +46,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MODE
         {
-            get { return this._mODE; }
-            set { this._mODE = value; this.OnPropertyChanged(nameof(MODE)); }
+            get { return this._mode; }
+            set { this._mode = value; this.OnPropertyChanged(nameof(MODE)); }
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string Mode
         {
-            get { return this._mode; }
-            set { this._mode = value; this.OnPropertyChanged(nameof(Mode)); }
+            get { return this._Mode; }
+            set { this._Mode = value; this.OnPropertyChanged(nameof(Mode)); }
         }
 
         /// <summary>

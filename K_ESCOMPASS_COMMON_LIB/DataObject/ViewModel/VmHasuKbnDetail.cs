@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHasuKbnDetail : KViewModelBase
     {
-        private string _marumeTani;
-        private string _marumeName;
-        private int _marumeKbn;
-        private string _haniMin;
         private string _haniMax;
+        private string _haniMin;
+        private int _marumeKbn;
+        private string _marumeName;
+        private string _marumeTani;
 
         /// <summary>
         /// 範囲Max

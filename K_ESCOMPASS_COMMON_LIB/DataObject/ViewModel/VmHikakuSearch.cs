@@ -9,45 +9,45 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHikakuSearch : KViewModelBase
     {
-        private int? _zokuseiKbn;
-        private string _updateCd;
-        private int _uchiwakeNo;
-        private decimal? _tanka;
-        private string _taniNm2;
-        private string _taniNm1;
-        private string _tani;
-        private decimal? _suryo;
-        private int? _shubetsuKbn;
-        private string _sabunTn;
-        private string _sabunSu;
-        private string _sabunKg;
-        private int _rownum;
-        private string _nmPath;
-        private bool _lockflg;
-        private string _kinuti;
-        private decimal? _kingaku;
-        private int? _kinUchiKbn2;
-        private int? _kinUchiKbn1;
-        private string _kinHasuChoseiCd;
-        private decimal? _hikakuTn2;
-        private decimal? _hikakuTn1;
-        private string _hikakuTekiyo;
-        private decimal? _hikakuSu2;
-        private decimal? _hikakuSu1;
-        private long? _hikakuNo;
-        private string _hikakuNm;
-        private decimal? _hikakuKg2;
-        private decimal? _hikakuKg1;
-        private string _hikakuBiko2;
-        private string _hikakuBiko1;
-        private string _hasuChoseiCd;
-        private int? _dISP_NO;
-        private int? _commentColor2;
-        private int? _commentColor1;
-        private string _comment2;
-        private string _comment1;
-        private string _buiNm;
         private string _biko;
+        private string _buiNm;
+        private string _comment1;
+        private string _comment2;
+        private int? _commentColor1;
+        private int? _commentColor2;
+        private int? _disp_no;
+        private string _hasuChoseiCd;
+        private string _hikakuBiko1;
+        private string _hikakuBiko2;
+        private decimal? _hikakuKg1;
+        private decimal? _hikakuKg2;
+        private string _hikakuNm;
+        private long? _hikakuNo;
+        private decimal? _hikakuSu1;
+        private decimal? _hikakuSu2;
+        private string _hikakuTekiyo;
+        private decimal? _hikakuTn1;
+        private decimal? _hikakuTn2;
+        private string _kinHasuChoseiCd;
+        private int? _kinUchiKbn1;
+        private int? _kinUchiKbn2;
+        private decimal? _kingaku;
+        private string _kinuti;
+        private bool _lockflg;
+        private string _nmPath;
+        private int _rownum;
+        private string _sabunKg;
+        private string _sabunSu;
+        private string _sabunTn;
+        private int? _shubetsuKbn;
+        private decimal? _suryo;
+        private string _tani;
+        private string _taniNm1;
+        private string _taniNm2;
+        private decimal? _tanka;
+        private int _uchiwakeNo;
+        private string _updateCd;
+        private int? _zokuseiKbn;
 
         /// <summary>
         /// 備考
@@ -115,8 +115,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? DISP_NO
         {
-            get { return this._dISP_NO; }
-            set { this._dISP_NO = value; this.OnPropertyChanged(nameof(DISP_NO)); }
+            get { return this._disp_no; }
+            set { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); }
         }
 
         /// <summary>

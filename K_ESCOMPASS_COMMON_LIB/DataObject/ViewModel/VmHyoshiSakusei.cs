@@ -9,8 +9,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmHyoshiSakusei : KViewModelBase
     {
-        private string _undoCommand;
         private string _redoCommand;
+        private string _undoCommand;
 
         /// <summary>
         /// RedoCommand

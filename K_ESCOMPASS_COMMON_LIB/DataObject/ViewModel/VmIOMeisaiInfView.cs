@@ -9,9 +9,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmIOMeisaiInfView : KViewModelBase
     {
-        private string _iSEXECUTED;
-        private string _iO_BANGO;
-        private int _eSTIMATE_DATA_CNT;
+        private int _estimate_data_cnt;
+        private string _io_bango;
+        private string _isexecuted;
 
         /// <summary>
         /// ESTIMATEDATACNT
@@ -19,8 +19,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ESTIMATE_DATA_CNT
         {
-            get { return this._eSTIMATE_DATA_CNT; }
-            set { this._eSTIMATE_DATA_CNT = value; this.OnPropertyChanged(nameof(ESTIMATE_DATA_CNT)); }
+            get { return this._estimate_data_cnt; }
+            set { this._estimate_data_cnt = value; this.OnPropertyChanged(nameof(ESTIMATE_DATA_CNT)); }
         }
 
         /// <summary>
@@ -29,8 +29,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string IO_BANGO
         {
-            get { return this._iO_BANGO; }
-            set { this._iO_BANGO = value; this.OnPropertyChanged(nameof(IO_BANGO)); }
+            get { return this._io_bango; }
+            set { this._io_bango = value; this.OnPropertyChanged(nameof(IO_BANGO)); }
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string ISEXECUTED
         {
-            get { return this._iSEXECUTED; }
-            set { this._iSEXECUTED = value; this.OnPropertyChanged(nameof(ISEXECUTED)); }
+            get { return this._isexecuted; }
+            set { this._isexecuted = value; this.OnPropertyChanged(nameof(ISEXECUTED)); }
         }
     }
 }

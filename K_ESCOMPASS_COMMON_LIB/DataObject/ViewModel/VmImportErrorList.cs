@@ -9,15 +9,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmImportErrorList : KViewModelBase
     {
-        private long? _uchiwakeNo;
-        private string _uchiwakeNm;
-        private decimal? _teiKakeritsuCd;
-        private int? _rowNumber;
-        private string _messageID;
-        private string _meisaiNm;
-        private string _kikakuNm;
-        private string _itemName;
         private string _errorMessage;
+        private string _itemName;
+        private string _kikakuNm;
+        private string _meisaiNm;
+        private string _messageID;
+        private int? _rowNumber;
+        private decimal? _teiKakeritsuCd;
+        private object _uchiwakeNm;
+        private long? _uchiwakeNo;
 
         /// <summary>
         /// ErrorMessage
@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳名称
         /// </summary>
         [DataMember]
-        public string UchiwakeNm
+        public object UchiwakeNm
         {
             get { return this._uchiwakeNm; }
             set { this._uchiwakeNm = value; this.OnPropertyChanged(nameof(UchiwakeNm)); }

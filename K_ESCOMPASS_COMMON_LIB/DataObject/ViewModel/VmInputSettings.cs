@@ -9,15 +9,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmInputSettings : KViewModelBase
     {
-        private bool _lOCK_TEKIYO;
-        private bool _lOCK_TANKA;
-        private bool _lOCK_TANI;
-        private bool _lOCK_SURYO;
-        private bool _lOCK_REMARKS;
-        private bool _lOCK_MEISHO;
-        private bool _lOCK_KINGAKU;
-        private bool _lOCK_BUI;
         private bool _changeFlag;
+        private bool _lock_bui;
+        private bool _lock_kingaku;
+        private bool _lock_meisho;
+        private bool _lock_remarks;
+        private bool _lock_suryo;
+        private bool _lock_tani;
+        private bool _lock_tanka;
+        private bool _lock_tekiyo;
 
         /// <summary>
         /// ChangeFlag
@@ -35,8 +35,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_BUI
         {
-            get { return this._lOCK_BUI; }
-            set { this._lOCK_BUI = value; this.OnPropertyChanged(nameof(LOCK_BUI)); }
+            get { return this._lock_bui; }
+            set { this._lock_bui = value; this.OnPropertyChanged(nameof(LOCK_BUI)); }
         }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_KINGAKU
         {
-            get { return this._lOCK_KINGAKU; }
-            set { this._lOCK_KINGAKU = value; this.OnPropertyChanged(nameof(LOCK_KINGAKU)); }
+            get { return this._lock_kingaku; }
+            set { this._lock_kingaku = value; this.OnPropertyChanged(nameof(LOCK_KINGAKU)); }
         }
 
         /// <summary>
@@ -55,8 +55,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_MEISHO
         {
-            get { return this._lOCK_MEISHO; }
-            set { this._lOCK_MEISHO = value; this.OnPropertyChanged(nameof(LOCK_MEISHO)); }
+            get { return this._lock_meisho; }
+            set { this._lock_meisho = value; this.OnPropertyChanged(nameof(LOCK_MEISHO)); }
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_REMARKS
         {
-            get { return this._lOCK_REMARKS; }
-            set { this._lOCK_REMARKS = value; this.OnPropertyChanged(nameof(LOCK_REMARKS)); }
+            get { return this._lock_remarks; }
+            set { this._lock_remarks = value; this.OnPropertyChanged(nameof(LOCK_REMARKS)); }
         }
 
         /// <summary>
@@ -75,8 +75,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_SURYO
         {
-            get { return this._lOCK_SURYO; }
-            set { this._lOCK_SURYO = value; this.OnPropertyChanged(nameof(LOCK_SURYO)); }
+            get { return this._lock_suryo; }
+            set { this._lock_suryo = value; this.OnPropertyChanged(nameof(LOCK_SURYO)); }
         }
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_TANI
         {
-            get { return this._lOCK_TANI; }
-            set { this._lOCK_TANI = value; this.OnPropertyChanged(nameof(LOCK_TANI)); }
+            get { return this._lock_tani; }
+            set { this._lock_tani = value; this.OnPropertyChanged(nameof(LOCK_TANI)); }
         }
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_TANKA
         {
-            get { return this._lOCK_TANKA; }
-            set { this._lOCK_TANKA = value; this.OnPropertyChanged(nameof(LOCK_TANKA)); }
+            get { return this._lock_tanka; }
+            set { this._lock_tanka = value; this.OnPropertyChanged(nameof(LOCK_TANKA)); }
         }
 
         /// <summary>
@@ -105,8 +105,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool LOCK_TEKIYO
         {
-            get { return this._lOCK_TEKIYO; }
-            set { this._lOCK_TEKIYO = value; this.OnPropertyChanged(nameof(LOCK_TEKIYO)); }
+            get { return this._lock_tekiyo; }
+            set { this._lock_tekiyo = value; this.OnPropertyChanged(nameof(LOCK_TEKIYO)); }
         }
     }
 }

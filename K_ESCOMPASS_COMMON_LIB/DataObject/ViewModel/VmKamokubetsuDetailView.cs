@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKamokubetsuDetailView : KViewModelBase
     {
-        private Dictionary<int, UdtReadKamokubetsuMeisaiDetailListRet> _kamokubetsuDetail;
         private string _kaisoName;
+        private Dictionary<int, UdtReadKamokubetsuMeisaiDetailListRet> _kamokubetsuDetail;
 
         /// <summary>
         /// Kaiso名称

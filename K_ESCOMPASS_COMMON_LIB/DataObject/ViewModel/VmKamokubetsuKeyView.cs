@@ -11,9 +11,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKamokubetsuKeyView : KViewModelBase
     {
-        private string _tekiyoName;
-        private string _meisaiName;
         private Dictionary<int, UdtKamokubetsuMeisaiListRet> _kamokubetuMeisai;
+        private string _meisaiName;
+        private string _tekiyoName;
 
         /// <summary>
         /// Kamokubetu明細

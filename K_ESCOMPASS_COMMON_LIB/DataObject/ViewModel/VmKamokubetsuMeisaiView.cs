@@ -11,11 +11,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKamokubetsuMeisaiView : KViewModelBase
     {
-        private Dictionary<int, VmSplitValue> _kingaku;
-        private long? _key;
-        private Dictionary<int, UdtKamokubetsuMeisaiListRet> _kamokubetsuMeisai;
-        private string _dispShumokuCd;
         private string _dispKamokuCd;
+        private string _dispShumokuCd;
+        private Dictionary<int, UdtKamokubetsuMeisaiListRet> _kamokubetsuMeisai;
+        private long? _key;
+        private Dictionary<int, VmSplitValue> _kingaku;
 
         /// <summary>
         /// 表示科目コード

@@ -11,10 +11,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKamokubetsuShukeiView : KViewModelBase
     {
-        private string _shumokuCode;
-        private string _meisaiName;
-        private Dictionary<int, UdtKamokubetsuShukeiListRet> _kamokubetsuShukeiList;
         private string _kamokuCode;
+        private Dictionary<int, UdtKamokubetsuShukeiListRet> _kamokubetsuShukeiList;
+        private string _meisaiName;
+        private string _shumokuCode;
 
         /// <summary>
         /// 科目コード

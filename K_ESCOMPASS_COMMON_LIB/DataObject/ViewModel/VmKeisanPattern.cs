@@ -9,8 +9,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKeisanPattern : KViewModelBase
     {
-        private string _keisanPatternDetail;
         private bool _colHiddenFlg;
+        private string _keisanPatternDetail;
 
         /// <summary>
         /// 列Hiddenフラグ

@@ -9,28 +9,28 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKohiDetail : KViewModelBase
     {
-        private string _uPDATE_CD;
-        private string _tEKIYO_CD;
-        private decimal? _rOMU_TN;
-        private int? _mOTO_TEI_KBN;
-        private string _mEISHO_CD;
-        private long? _mEISAI_NO;
-        private string _kohiDetail;
-        private string _kOSU_SHUBETSU_NM;
-        private string _kOSU_SHUBETSU_CD;
-        private decimal? _kOSU_KEI;
-        private string _kOHI_NM;
-        private string _kOHI_KG;
-        private long? _kARI_MEISAI_NO;
+        private decimal? _bugakari;
+        private int? _buken_no;
+        private int _delete_flg;
+        private string _fukugo_taishogai_flg;
+        private int? _hasei_saki_meisai_no;
+        private int? _ikatsu_disp_no;
+        private string _ikatsu_shori_nm;
+        private int? _ikatsu_shori_no;
         private bool _isSelected;
-        private int? _iKATSU_SHORI_NO;
-        private string _iKATSU_SHORI_NM;
-        private int? _iKATSU_DISP_NO;
-        private int? _hASEI_SAKI_MEISAI_NO;
-        private string _fUKUGO_TAISHOGAI_FLG;
-        private int _dELETE_FLG;
-        private int? _bUKEN_NO;
-        private decimal? _bUGAKARI;
+        private long? _kari_meisai_no;
+        private string _kohi_kg;
+        private string _kohi_nm;
+        private decimal? _kosu_kei;
+        private string _kosu_shubetsu_cd;
+        private string _kosu_shubetsu_nm;
+        private string _kohiDetail;
+        private long? _meisai_no;
+        private string _meisho_cd;
+        private int? _moto_tei_kbn;
+        private decimal? _romu_tn;
+        private string _tekiyo_cd;
+        private string _update_cd;
 
         /// <summary>
         /// BUGAKARI
@@ -38,8 +38,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? BUGAKARI
         {
-            get { return this._bUGAKARI; }
-            set { this._bUGAKARI = value; this.OnPropertyChanged(nameof(BUGAKARI)); }
+            get { return this._bugakari; }
+            set { this._bugakari = value; this.OnPropertyChanged(nameof(BUGAKARI)); }
         }
 
         /// <summary>
@@ -48,8 +48,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? BUKEN_NO
         {
-            get { return this._bUKEN_NO; }
-            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+            get { return this._buken_no; }
+            set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DELETE_FLG
         {
-            get { return this._dELETE_FLG; }
-            set { this._dELETE_FLG = value; this.OnPropertyChanged(nameof(DELETE_FLG)); }
+            get { return this._delete_flg; }
+            set { this._delete_flg = value; this.OnPropertyChanged(nameof(DELETE_FLG)); }
         }
 
         /// <summary>
@@ -68,8 +68,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string FUKUGO_TAISHOGAI_FLG
         {
-            get { return this._fUKUGO_TAISHOGAI_FLG; }
-            set { this._fUKUGO_TAISHOGAI_FLG = value; this.OnPropertyChanged(nameof(FUKUGO_TAISHOGAI_FLG)); }
+            get { return this._fukugo_taishogai_flg; }
+            set { this._fukugo_taishogai_flg = value; this.OnPropertyChanged(nameof(FUKUGO_TAISHOGAI_FLG)); }
         }
 
         /// <summary>
@@ -78,8 +78,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? HASEI_SAKI_MEISAI_NO
         {
-            get { return this._hASEI_SAKI_MEISAI_NO; }
-            set { this._hASEI_SAKI_MEISAI_NO = value; this.OnPropertyChanged(nameof(HASEI_SAKI_MEISAI_NO)); }
+            get { return this._hasei_saki_meisai_no; }
+            set { this._hasei_saki_meisai_no = value; this.OnPropertyChanged(nameof(HASEI_SAKI_MEISAI_NO)); }
         }
 
         /// <summary>
@@ -88,8 +88,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? IKATSU_DISP_NO
         {
-            get { return this._iKATSU_DISP_NO; }
-            set { this._iKATSU_DISP_NO = value; this.OnPropertyChanged(nameof(IKATSU_DISP_NO)); }
+            get { return this._ikatsu_disp_no; }
+            set { this._ikatsu_disp_no = value; this.OnPropertyChanged(nameof(IKATSU_DISP_NO)); }
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string IKATSU_SHORI_NM
         {
-            get { return this._iKATSU_SHORI_NM; }
-            set { this._iKATSU_SHORI_NM = value; this.OnPropertyChanged(nameof(IKATSU_SHORI_NM)); }
+            get { return this._ikatsu_shori_nm; }
+            set { this._ikatsu_shori_nm = value; this.OnPropertyChanged(nameof(IKATSU_SHORI_NM)); }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? IKATSU_SHORI_NO
         {
-            get { return this._iKATSU_SHORI_NO; }
-            set { this._iKATSU_SHORI_NO = value; this.OnPropertyChanged(nameof(IKATSU_SHORI_NO)); }
+            get { return this._ikatsu_shori_no; }
+            set { this._ikatsu_shori_no = value; this.OnPropertyChanged(nameof(IKATSU_SHORI_NO)); }
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public long? KARI_MEISAI_NO
         {
-            get { return this._kARI_MEISAI_NO; }
-            set { this._kARI_MEISAI_NO = value; this.OnPropertyChanged(nameof(KARI_MEISAI_NO)); }
+            get { return this._kari_meisai_no; }
+            set { this._kari_meisai_no = value; this.OnPropertyChanged(nameof(KARI_MEISAI_NO)); }
         }
 
         /// <summary>
@@ -138,8 +138,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOHI_KG
         {
-            get { return this._kOHI_KG; }
-            set { this._kOHI_KG = value; this.OnPropertyChanged(nameof(KOHI_KG)); }
+            get { return this._kohi_kg; }
+            set { this._kohi_kg = value; this.OnPropertyChanged(nameof(KOHI_KG)); }
         }
 
         /// <summary>
@@ -148,8 +148,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOHI_NM
         {
-            get { return this._kOHI_NM; }
-            set { this._kOHI_NM = value; this.OnPropertyChanged(nameof(KOHI_NM)); }
+            get { return this._kohi_nm; }
+            set { this._kohi_nm = value; this.OnPropertyChanged(nameof(KOHI_NM)); }
         }
 
         /// <summary>
@@ -158,8 +158,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? KOSU_KEI
         {
-            get { return this._kOSU_KEI; }
-            set { this._kOSU_KEI = value; this.OnPropertyChanged(nameof(KOSU_KEI)); }
+            get { return this._kosu_kei; }
+            set { this._kosu_kei = value; this.OnPropertyChanged(nameof(KOSU_KEI)); }
         }
 
         /// <summary>
@@ -168,8 +168,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOSU_SHUBETSU_CD
         {
-            get { return this._kOSU_SHUBETSU_CD; }
-            set { this._kOSU_SHUBETSU_CD = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_CD)); }
+            get { return this._kosu_shubetsu_cd; }
+            set { this._kosu_shubetsu_cd = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_CD)); }
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOSU_SHUBETSU_NM
         {
-            get { return this._kOSU_SHUBETSU_NM; }
-            set { this._kOSU_SHUBETSU_NM = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_NM)); }
+            get { return this._kosu_shubetsu_nm; }
+            set { this._kosu_shubetsu_nm = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_NM)); }
         }
 
         /// <summary>
@@ -198,8 +198,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public long? MEISAI_NO
         {
-            get { return this._mEISAI_NO; }
-            set { this._mEISAI_NO = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
+            get { return this._meisai_no; }
+            set { this._meisai_no = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
         }
 
         /// <summary>
@@ -208,8 +208,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISHO_CD
         {
-            get { return this._mEISHO_CD; }
-            set { this._mEISHO_CD = value; this.OnPropertyChanged(nameof(MEISHO_CD)); }
+            get { return this._meisho_cd; }
+            set { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); }
         }
 
         /// <summary>
@@ -218,8 +218,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? MOTO_TEI_KBN
         {
-            get { return this._mOTO_TEI_KBN; }
-            set { this._mOTO_TEI_KBN = value; this.OnPropertyChanged(nameof(MOTO_TEI_KBN)); }
+            get { return this._moto_tei_kbn; }
+            set { this._moto_tei_kbn = value; this.OnPropertyChanged(nameof(MOTO_TEI_KBN)); }
         }
 
         /// <summary>
@@ -228,8 +228,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? ROMU_TN
         {
-            get { return this._rOMU_TN; }
-            set { this._rOMU_TN = value; this.OnPropertyChanged(nameof(ROMU_TN)); }
+            get { return this._romu_tn; }
+            set { this._romu_tn = value; this.OnPropertyChanged(nameof(ROMU_TN)); }
         }
 
         /// <summary>
@@ -238,8 +238,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_CD
         {
-            get { return this._tEKIYO_CD; }
-            set { this._tEKIYO_CD = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); }
+            get { return this._tekiyo_cd; }
+            set { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); }
         }
 
         /// <summary>
@@ -248,8 +248,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD
         {
-            get { return this._uPDATE_CD; }
-            set { this._uPDATE_CD = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
+            get { return this._update_cd; }
+            set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
         }
     }
 }

@@ -9,10 +9,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKojiGaiyoSokatsuHyoSetei : KViewModelBase
     {
-        private bool _outputHisu;
-        private string _itemName;
-        private string _itemButsuriName;
         private string _inputHisu;
+        private string _itemButsuriName;
+        private string _itemName;
+        private bool _outputHisu;
 
         /// <summary>
         /// InputHisu

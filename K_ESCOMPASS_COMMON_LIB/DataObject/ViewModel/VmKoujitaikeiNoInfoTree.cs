@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKoujitaikeiNoInfoTree : KViewModelBase
     {
-        private int? _dISP_NO;
+        private int? _disp_no;
 
         /// <summary>
         /// 表示No
@@ -17,8 +17,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? DISP_NO
         {
-            get { return this._dISP_NO; }
-            set { this._dISP_NO = value; this.OnPropertyChanged(nameof(DISP_NO)); }
+            get { return this._disp_no; }
+            set { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); }
         }
     }
 }

@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmKyoryokuGaishaHikakuhyo : KViewModelBase
     {
-        private UdtKaishaHikakuhyo _hikakuInf;
         private Dictionary<long, UdtKaishaHikakuhyo> _genkaShukeiList;
+        private UdtKaishaHikakuhyo _hikakuInf;
 
         /// <summary>
         /// 原価集計一覧

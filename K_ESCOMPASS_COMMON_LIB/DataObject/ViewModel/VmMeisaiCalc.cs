@@ -12,33 +12,33 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiCalc : KViewModelBase
     {
-        private IEnumerable<VmMeisaiView> _vmMeisaiViewAll;
-        private string _uchiwakeInf;
-        private IEnumerable<char> _topUchiwakeList;
-        private IEnumerable<char> _topUchiwakeDetailList;
-        private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
-        private IEnumerable<char> _oyaUchiwakeKeihiList;
-        private string _oyaUchiwakeKamokuKagaiList;
-        private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
-        private ObservableCollection<UdtIOMeisaiTekiyo> _meisaiTekiyoList;
-        private object[] _meisaiNm;
-        private ObservableCollection<UdtIOMeisaiInf> _meisaiList;
-        private char _meisaiKazei;
-        private string _meisaiGrpList;
-        private ObservableCollection<UdtIOMeisaiDetail> _meisaiDetailList;
-        private ObservableCollection<UdtIOMeisaiDALRIVOBiko> _meisaiDALRIVOBiko;
-        private string _kohiList;
-        private ObservableCollection<UdtIOKohiDetail> _kohiDetailList;
-        private string _ishikiList;
-        private ObservableCollection<UdtIOIshikiDetail> _ishikiDetailList;
-        private string _ioBango;
-        private char _hokatsu;
-        private string _gyoushaNg;
-        private IEnumerable<UdtGroupSimulation> _groupSimulationList;
-        private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
-        private ObservableCollection<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
-        private string _config;
         private string _besshiNm;
+        private string _config;
+        private IEnumerable<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
+        private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
+        private string _groupSimulationList;
+        private string _gyoushaNg;
+        private char _hokatsu;
+        private string _ioBango;
+        private ObservableCollection<UdtIOIshikiDetail> _ishikiDetailList;
+        private string _ishikiList;
+        private ObservableCollection<UdtIOKohiDetail> _kohiDetailList;
+        private string _kohiList;
+        private ObservableCollection<UdtIOMeisaiDALRIVOBiko> _meisaiDALRIVOBiko;
+        private ObservableCollection<UdtIOMeisaiDetail> _meisaiDetailList;
+        private string _meisaiGrpList;
+        private char _meisaiKazei;
+        private ObservableCollection<UdtIOMeisaiInf> _meisaiList;
+        private object[] _meisaiNm;
+        private ObservableCollection<UdtIOMeisaiTekiyo> _meisaiTekiyoList;
+        private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
+        private string _oyaUchiwakeKamokuKagaiList;
+        private IEnumerable<char> _oyaUchiwakeKeihiList;
+        private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
+        private IEnumerable<char> _topUchiwakeDetailList;
+        private IEnumerable<char> _topUchiwakeList;
+        private string _uchiwakeInf;
+        private IEnumerable<VmMeisaiView> _vmMeisaiViewAll;
 
         /// <summary>
         /// Besshi名称
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Gaibu明細Detail一覧
         /// </summary>
         [DataMember]
-        public ObservableCollection<UdtIOMeisaiDetail> GaibuMeisaiDetailList
+        public IEnumerable<UdtIOMeisaiDetail> GaibuMeisaiDetailList
         {
             get { return this._gaibuMeisaiDetailList; }
             set { this._gaibuMeisaiDetailList = value; this.OnPropertyChanged(nameof(GaibuMeisaiDetailList)); }
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// グループSimulation一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtGroupSimulation> GroupSimulationList
+        public string GroupSimulationList
         {
             get { return this._groupSimulationList; }
             set { this._groupSimulationList = value; this.OnPropertyChanged(nameof(GroupSimulationList)); }

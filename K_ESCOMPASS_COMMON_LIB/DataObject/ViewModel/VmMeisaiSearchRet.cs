@@ -11,45 +11,45 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiSearchRet : KViewModelBase
     {
-        private IEnumerable<UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
-        private string _uchiwakeNmPath;
-        private string _uchiwakeInf;
-        private IEnumerable<UdtIOUchiwakeDetail> _uchiwakeDetail;
-        private string _tanka__9;
-        private string _tanka__8;
-        private string _tanka__7;
-        private string _tanka__6;
-        private string _tanka__5;
-        private string _tanka__4;
-        private string _tanka__3;
-        private string _tanka__2;
-        private string _tanka__1;
-        private string _tanka__0;
-        private object _tankaKoteiFlg__9;
-        private object _tankaKoteiFlg__8;
-        private object _tankaKoteiFlg__7;
-        private object _tankaKoteiFlg__6;
-        private object _tankaKoteiFlg__5;
-        private object _tankaKoteiFlg__4;
-        private object _tankaKoteiFlg__3;
-        private object _tankaKoteiFlg__2;
-        private object _tankaKoteiFlg__1;
-        private object _tankaKoteiFlg__0;
-        private string _suryo__9;
-        private string _suryo__8;
-        private string _suryo__7;
-        private string _suryo__6;
-        private string _suryo__5;
-        private string _suryo__4;
-        private string _suryo__3;
-        private string _suryo__2;
-        private string _suryo__1;
-        private string _suryo__0;
-        private int? _meisaiZokuseiKeiKbn;
-        private IEnumerable<UdtIOMeisaiTekiyo> _meisaiTekiyo;
-        private string _meisaiNmPath;
-        private UdtIOMeisaiInf _meisaiInf;
         private UdtIOMeisaiDetail[] _meisaiDetail;
+        private UdtIOMeisaiInf _meisaiInf;
+        private string _meisaiNmPath;
+        private IList<UdtIOMeisaiTekiyo> _meisaiTekiyo;
+        private int? _meisaiZokuseiKeiKbn;
+        private string _suryo__0;
+        private string _suryo__1;
+        private string _suryo__2;
+        private string _suryo__3;
+        private string _suryo__4;
+        private string _suryo__5;
+        private string _suryo__6;
+        private string _suryo__7;
+        private string _suryo__8;
+        private string _suryo__9;
+        private object _tankaKoteiFlg__0;
+        private object _tankaKoteiFlg__1;
+        private object _tankaKoteiFlg__2;
+        private object _tankaKoteiFlg__3;
+        private object _tankaKoteiFlg__4;
+        private object _tankaKoteiFlg__5;
+        private object _tankaKoteiFlg__6;
+        private object _tankaKoteiFlg__7;
+        private object _tankaKoteiFlg__8;
+        private object _tankaKoteiFlg__9;
+        private string _tanka__0;
+        private string _tanka__1;
+        private string _tanka__2;
+        private string _tanka__3;
+        private string _tanka__4;
+        private string _tanka__5;
+        private string _tanka__6;
+        private string _tanka__7;
+        private string _tanka__8;
+        private string _tanka__9;
+        private IEnumerable<UdtIOUchiwakeDetail> _uchiwakeDetail;
+        private string _uchiwakeInf;
+        private string _uchiwakeNmPath;
+        private IEnumerable<UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
 
         /// <summary>
         /// 明細Detail
@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細摘要
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOMeisaiTekiyo> MeisaiTekiyo
+        public IList<UdtIOMeisaiTekiyo> MeisaiTekiyo
         {
             get { return this._meisaiTekiyo; }
             set { this._meisaiTekiyo = value; this.OnPropertyChanged(nameof(MeisaiTekiyo)); }

@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiShosai : KViewModelBase
     {
-        private IList<UdtSetsubiIkatsuB> _setsubiIkatsuList;
         private UdtIOIshikiDetail _ishikiList;
+        private IList<UdtSetsubiIkatsuB> _setsubiIkatsuList;
 
         /// <summary>
         /// 一式一覧

@@ -9,14 +9,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiTankaToitsu : KViewModelBase
     {
-        private string _tEKIYO_NM;
-        private string _tANI_NM;
-        private decimal? _mEISAI_TN;
-        private decimal? _mEISAI_SU;
-        private string _mEISAI_NM;
-        private decimal? _mEISAI_KG;
-        private string _mEISAI_BIKO;
-        private string _bUI_NM;
+        private string _bui_nm;
+        private string _meisai_biko;
+        private decimal? _meisai_kg;
+        private string _meisai_nm;
+        private decimal? _meisai_su;
+        private decimal? _meisai_tn;
+        private string _tani_nm;
+        private string _tekiyo_nm;
 
         /// <summary>
         /// 部位名称
@@ -24,8 +24,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BUI_NM
         {
-            get { return this._bUI_NM; }
-            set { this._bUI_NM = value; this.OnPropertyChanged(nameof(BUI_NM)); }
+            get { return this._bui_nm; }
+            set { this._bui_nm = value; this.OnPropertyChanged(nameof(BUI_NM)); }
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISAI_BIKO
         {
-            get { return this._mEISAI_BIKO; }
-            set { this._mEISAI_BIKO = value; this.OnPropertyChanged(nameof(MEISAI_BIKO)); }
+            get { return this._meisai_biko; }
+            set { this._meisai_biko = value; this.OnPropertyChanged(nameof(MEISAI_BIKO)); }
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? MEISAI_KG
         {
-            get { return this._mEISAI_KG; }
-            set { this._mEISAI_KG = value; this.OnPropertyChanged(nameof(MEISAI_KG)); }
+            get { return this._meisai_kg; }
+            set { this._meisai_kg = value; this.OnPropertyChanged(nameof(MEISAI_KG)); }
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISAI_NM
         {
-            get { return this._mEISAI_NM; }
-            set { this._mEISAI_NM = value; this.OnPropertyChanged(nameof(MEISAI_NM)); }
+            get { return this._meisai_nm; }
+            set { this._meisai_nm = value; this.OnPropertyChanged(nameof(MEISAI_NM)); }
         }
 
         /// <summary>
@@ -64,8 +64,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? MEISAI_SU
         {
-            get { return this._mEISAI_SU; }
-            set { this._mEISAI_SU = value; this.OnPropertyChanged(nameof(MEISAI_SU)); }
+            get { return this._meisai_su; }
+            set { this._meisai_su = value; this.OnPropertyChanged(nameof(MEISAI_SU)); }
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? MEISAI_TN
         {
-            get { return this._mEISAI_TN; }
-            set { this._mEISAI_TN = value; this.OnPropertyChanged(nameof(MEISAI_TN)); }
+            get { return this._meisai_tn; }
+            set { this._meisai_tn = value; this.OnPropertyChanged(nameof(MEISAI_TN)); }
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TANI_NM
         {
-            get { return this._tANI_NM; }
-            set { this._tANI_NM = value; this.OnPropertyChanged(nameof(TANI_NM)); }
+            get { return this._tani_nm; }
+            set { this._tani_nm = value; this.OnPropertyChanged(nameof(TANI_NM)); }
         }
 
         /// <summary>
@@ -94,8 +94,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_NM
         {
-            get { return this._tEKIYO_NM; }
-            set { this._tEKIYO_NM = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
+            get { return this._tekiyo_nm; }
+            set { this._tekiyo_nm = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
         }
     }
 }

@@ -12,46 +12,46 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiView : VmSpreadViewBase
     {
-        private UdtIOMeisaiDetail _w1_DETAIL;
-        private Dictionary<int, VmSplitValue> _tekiyo;
-        private string _tagUchiwake;
-        private string _tagMeisai;
-        private string _tABLE_TAG;
-        private decimal? _sAGAKU;
-        private int? _rOW_NO;
-        private string _rOW_INDEX_ALL;
-        private string _oyabukenName;
-        private long? _oyaUchiwakeNo;
-        private string _oyaMeisaiNo;
-        private string _meisaiZokuseiKeiKbnNm;
-        private int? _meisaiZokuseiKeiKbn;
-        private Dictionary<int, UdtIOMeisaiTekiyo> _meisaiTekiyo;
-        private string _meisaiShizai;
-        private string _meisaiSekisanBiko;
-        private Dictionary<int, VmSplitValue> _meisaiName;
-        private string _meisaiMaster;
-        private UdtIOMeisaiInf _meisaiKihon;
-        private string _meisaiInf;
-        private Dictionary<int, UdtIOMeisaiDetail> _meisaiDetail;
-        private DObjMeisaiRec _meisaiDObj;
-        private UdtIOMeisaiDALRIVOBiko _meisaiDALRIVOBiko;
-        private string _meisaiComment2;
-        private string _meisaiComment;
-        private Dictionary<int, VmSplitValue> _meisaiBiko;
-        private string _makerName;
-        private int? _mEISAI_NO;
-        private int? _mEISAI_KIN_UCHI_KBN;
-        private int? _kIKAKU_NO;
-        private string _itemNo;
-        private bool _isKaiPutOut;
-        private int _insRowIdx;
-        private string _hinbanName;
-        private string _hOTEI_TSUBO_TN;
-        private string _goukiName;
-        private UdtIOMeisaiTekiyo _detail;
-        private VmCustomInputMeisai _customInputInf;
-        private Dictionary<int, VmCustomInputMeisai> _customInput;
         private string _currentRow;
+        private Dictionary<int, VmCustomInputMeisai> _customInput;
+        private VmCustomInputMeisai _customInputInf;
+        private UdtIOMeisaiTekiyo _detail;
+        private string _goukiName;
+        private string _hotei_tsubo_tn;
+        private string _hinbanName;
+        private int _insRowIdx;
+        private bool _isKaiPutOut;
+        private string _itemNo;
+        private int? _kikaku_no;
+        private int? _meisai_kin_uchi_kbn;
+        private int? _meisai_no;
+        private string _makerName;
+        private Dictionary<int, VmSplitValue> _meisaiBiko;
+        private string _meisaiComment;
+        private string _meisaiComment2;
+        private UdtIOMeisaiDALRIVOBiko _meisaiDALRIVOBiko;
+        private DObjMeisaiRec _meisaiDObj;
+        private Dictionary<int, UdtIOMeisaiDetail> _meisaiDetail;
+        private string _meisaiInf;
+        private UdtIOMeisaiInf _meisaiKihon;
+        private string _meisaiMaster;
+        private Dictionary<int, VmSplitValue> _meisaiName;
+        private string _meisaiSekisanBiko;
+        private string _meisaiShizai;
+        private Dictionary<int, UdtIOMeisaiTekiyo> _meisaiTekiyo;
+        private int? _meisaiZokuseiKeiKbn;
+        private string _meisaiZokuseiKeiKbnNm;
+        private string _oyaMeisaiNo;
+        private long? _oyaUchiwakeNo;
+        private string _oyabukenName;
+        private string _row_index_all;
+        private int? _row_no;
+        private decimal? _sagaku;
+        private string _table_tag;
+        private string _tagMeisai;
+        private string _tagUchiwake;
+        private Dictionary<int, VmSplitValue> _tekiyo;
+        private UdtIOMeisaiDetail _w1_detail;
 
         /// <summary>
         /// Current行
@@ -109,8 +109,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HOTEI_TSUBO_TN
         {
-            get { return this._hOTEI_TSUBO_TN; }
-            set { this._hOTEI_TSUBO_TN = value; this.OnPropertyChanged(nameof(HOTEI_TSUBO_TN)); }
+            get { return this._hotei_tsubo_tn; }
+            set { this._hotei_tsubo_tn = value; this.OnPropertyChanged(nameof(HOTEI_TSUBO_TN)); }
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? KIKAKU_NO
         {
-            get { return this._kIKAKU_NO; }
-            set { this._kIKAKU_NO = value; this.OnPropertyChanged(nameof(KIKAKU_NO)); }
+            get { return this._kikaku_no; }
+            set { this._kikaku_no = value; this.OnPropertyChanged(nameof(KIKAKU_NO)); }
         }
 
         /// <summary>
@@ -169,8 +169,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? MEISAI_KIN_UCHI_KBN
         {
-            get { return this._mEISAI_KIN_UCHI_KBN; }
-            set { this._mEISAI_KIN_UCHI_KBN = value; this.OnPropertyChanged(nameof(MEISAI_KIN_UCHI_KBN)); }
+            get { return this._meisai_kin_uchi_kbn; }
+            set { this._meisai_kin_uchi_kbn = value; this.OnPropertyChanged(nameof(MEISAI_KIN_UCHI_KBN)); }
         }
 
         /// <summary>
@@ -179,8 +179,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? MEISAI_NO
         {
-            get { return this._mEISAI_NO; }
-            set { this._mEISAI_NO = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
+            get { return this._meisai_no; }
+            set { this._meisai_no = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
         }
 
         /// <summary>
@@ -379,8 +379,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string ROW_INDEX_ALL
         {
-            get { return this._rOW_INDEX_ALL; }
-            set { this._rOW_INDEX_ALL = value; this.OnPropertyChanged(nameof(ROW_INDEX_ALL)); }
+            get { return this._row_index_all; }
+            set { this._row_index_all = value; this.OnPropertyChanged(nameof(ROW_INDEX_ALL)); }
         }
 
         /// <summary>
@@ -389,8 +389,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? ROW_NO
         {
-            get { return this._rOW_NO; }
-            set { this._rOW_NO = value; this.OnPropertyChanged(nameof(ROW_NO)); }
+            get { return this._row_no; }
+            set { this._row_no = value; this.OnPropertyChanged(nameof(ROW_NO)); }
         }
 
         /// <summary>
@@ -399,8 +399,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? SAGAKU
         {
-            get { return this._sAGAKU; }
-            set { this._sAGAKU = value; this.OnPropertyChanged(nameof(SAGAKU)); }
+            get { return this._sagaku; }
+            set { this._sagaku = value; this.OnPropertyChanged(nameof(SAGAKU)); }
         }
 
         /// <summary>
@@ -409,8 +409,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TABLE_TAG
         {
-            get { return this._tABLE_TAG; }
-            set { this._tABLE_TAG = value; this.OnPropertyChanged(nameof(TABLE_TAG)); }
+            get { return this._table_tag; }
+            set { this._table_tag = value; this.OnPropertyChanged(nameof(TABLE_TAG)); }
         }
 
         /// <summary>
@@ -449,8 +449,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public UdtIOMeisaiDetail W1_DETAIL
         {
-            get { return this._w1_DETAIL; }
-            set { this._w1_DETAIL = value; this.OnPropertyChanged(nameof(W1_DETAIL)); }
+            get { return this._w1_detail; }
+            set { this._w1_detail = value; this.OnPropertyChanged(nameof(W1_DETAIL)); }
         }
 
         /// <summary>

@@ -9,13 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMitsumoriIshikiUchiInjiInf : KViewModelBase
     {
-        private int? _mitsumorishoshikiNo;
-        private bool _masterTeikyo;
-        private bool _masterMotozumori;
-        private string _ishikiuchiwakeinji;
-        private int _ishikishubetsuKbn;
-        private int? _ishikiinjiKbn;
         private bool _ishiki;
+        private int? _ishikiinjiKbn;
+        private int _ishikishubetsuKbn;
+        private string _ishikiuchiwakeinji;
+        private bool _masterMotozumori;
+        private bool _masterTeikyo;
+        private int? _mitsumorishoshikiNo;
 
         /// <summary>
         /// 一式

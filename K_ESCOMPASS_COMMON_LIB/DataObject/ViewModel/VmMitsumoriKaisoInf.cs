@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMitsumoriKaisoInf : KViewModelBase
     {
-        private int? _uchiwakekigoNo;
-        private int? _mitsumorishoshikiNo;
-        private int? _kaisoLevelNo;
-        private string _kaishimoji;
         private int? _kaishiichi;
+        private string _kaishimoji;
+        private int? _kaisoLevelNo;
+        private int? _mitsumorishoshikiNo;
+        private int? _uchiwakekigoNo;
 
         /// <summary>
         /// kaishiichi

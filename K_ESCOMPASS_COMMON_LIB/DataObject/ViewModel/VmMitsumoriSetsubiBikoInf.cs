@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMitsumoriSetsubiBikoInf : KViewModelBase
     {
-        private int? _mitsumorishoshikiNo;
-        private int? _injinaiyoKbn;
-        private string _injinaiyo;
-        private int? _injiichiKbn;
         private int? _hyojijunNo;
+        private int? _injiichiKbn;
+        private string _injinaiyo;
+        private int? _injinaiyoKbn;
+        private int? _mitsumorishoshikiNo;
 
         /// <summary>
         /// hyojijunNo

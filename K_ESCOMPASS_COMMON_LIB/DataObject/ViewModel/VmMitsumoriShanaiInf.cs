@@ -9,13 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMitsumoriShanaiInf : KViewModelBase
     {
-        private string _title;
-        private string _mototeiName;
-        private int? _mototeiKbn;
-        private int? _mitsumorishoshikiNo;
-        private bool _heiki;
-        private int _hYOJI_KBN;
         private int _dispNo;
+        private int _hyoji_kbn;
+        private bool _heiki;
+        private int? _mitsumorishoshikiNo;
+        private int? _mototeiKbn;
+        private string _mototeiName;
+        private string _title;
 
         /// <summary>
         /// 表示No
@@ -33,8 +33,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int HYOJI_KBN
         {
-            get { return this._hYOJI_KBN; }
-            set { this._hYOJI_KBN = value; this.OnPropertyChanged(nameof(HYOJI_KBN)); }
+            get { return this._hyoji_kbn; }
+            set { this._hyoji_kbn = value; this.OnPropertyChanged(nameof(HYOJI_KBN)); }
         }
 
         /// <summary>

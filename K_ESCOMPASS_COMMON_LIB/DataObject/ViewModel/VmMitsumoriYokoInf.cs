@@ -9,14 +9,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMitsumoriYokoInf : KViewModelBase
     {
-        private string _yoshikiType;
-        private string _title;
-        private string _teiShayukaiiraiseiKbn;
-        private bool _selectflg;
-        private bool _printflg;
-        private int? _pageNo;
-        private string _gyoNo;
         private int? _bukkenNo;
+        private string _gyoNo;
+        private int? _pageNo;
+        private bool _printflg;
+        private bool _selectflg;
+        private string _teiShayukaiiraiseiKbn;
+        private string _title;
+        private string _yoshikiType;
 
         /// <summary>
         /// bukkenNo

@@ -11,16 +11,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMotoTeiCopyClear : KViewModelBase
     {
-        private IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> _target;
-        private bool _tankaFlg;
-        private bool _taniFlg;
-        private bool _suryoFlg;
-        private int _shoriModeKbn;
-        private bool _relationFlg;
-        private int _outputKbn;
-        private int _inputKbn;
-        private string _changeHasuDefaultFlg;
         private bool _bikoFlg;
+        private string _changeHasuDefaultFlg;
+        private int _inputKbn;
+        private int _outputKbn;
+        private bool _relationFlg;
+        private int _shoriModeKbn;
+        private bool _suryoFlg;
+        private bool _taniFlg;
+        private bool _tankaFlg;
+        private IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> _target;
 
         /// <summary>
         /// 備考フラグ

@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMstHasuKbn : KViewModelBase
     {
-        private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;
         private IEnumerable<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
+        private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;
 
         /// <summary>
         /// Mst端数区分Detail一覧

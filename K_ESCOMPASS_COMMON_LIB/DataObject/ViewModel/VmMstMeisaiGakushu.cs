@@ -11,9 +11,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMstMeisaiGakushu : KViewModelBase
     {
-        private int? _selectGakushuKaishaNo;
-        private ObservableCollection<VmMstMeisaiGakushuList> _gakushuList;
         private ObservableCollection<UdtMstMeisaiGakushuKaisha> _gakushuKaishaList;
+        private ObservableCollection<VmMstMeisaiGakushuList> _gakushuList;
+        private int? _selectGakushuKaishaNo;
 
         /// <summary>
         /// GakushuKaisha一覧

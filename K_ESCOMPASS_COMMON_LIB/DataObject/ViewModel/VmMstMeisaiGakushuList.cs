@@ -9,19 +9,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMstMeisaiGakushuList : KViewModelBase
     {
-        private int? _uWAGAKI_KBN;
-        private int? _tOROKU_KAISHA_NO;
-        private string _tEKIYO_NM;
-        private string _tEKIYO_CD;
-        private string _tEI_KAKERITSU_NAME;
-        private string _tEI_KAKERITSU_CD;
-        private string _tANI_NM;
-        private string _mEISHO_CD;
-        private string _mEISAI_NM;
-        private int _mEISAI_GAKUSHU_NO;
-        private string _mASTER_TANI_NAME;
-        private string _mASTER_NAME;
-        private string _mASTER_KIKAKU;
+        private string _master_kikaku;
+        private string _master_name;
+        private string _master_tani_name;
+        private int _meisai_gakushu_no;
+        private string _meisai_nm;
+        private string _meisho_cd;
+        private string _tani_nm;
+        private string _tei_kakeritsu_cd;
+        private string _tei_kakeritsu_name;
+        private string _tekiyo_cd;
+        private string _tekiyo_nm;
+        private int? _toroku_kaisha_no;
+        private int? _uwagaki_kbn;
 
         /// <summary>
         /// MASTER規格
@@ -29,8 +29,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MASTER_KIKAKU
         {
-            get { return this._mASTER_KIKAKU; }
-            set { this._mASTER_KIKAKU = value; this.OnPropertyChanged(nameof(MASTER_KIKAKU)); }
+            get { return this._master_kikaku; }
+            set { this._master_kikaku = value; this.OnPropertyChanged(nameof(MASTER_KIKAKU)); }
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MASTER_NAME
         {
-            get { return this._mASTER_NAME; }
-            set { this._mASTER_NAME = value; this.OnPropertyChanged(nameof(MASTER_NAME)); }
+            get { return this._master_name; }
+            set { this._master_name = value; this.OnPropertyChanged(nameof(MASTER_NAME)); }
         }
 
         /// <summary>
@@ -49,8 +49,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MASTER_TANI_NAME
         {
-            get { return this._mASTER_TANI_NAME; }
-            set { this._mASTER_TANI_NAME = value; this.OnPropertyChanged(nameof(MASTER_TANI_NAME)); }
+            get { return this._master_tani_name; }
+            set { this._master_tani_name = value; this.OnPropertyChanged(nameof(MASTER_TANI_NAME)); }
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int MEISAI_GAKUSHU_NO
         {
-            get { return this._mEISAI_GAKUSHU_NO; }
-            set { this._mEISAI_GAKUSHU_NO = value; this.OnPropertyChanged(nameof(MEISAI_GAKUSHU_NO)); }
+            get { return this._meisai_gakushu_no; }
+            set { this._meisai_gakushu_no = value; this.OnPropertyChanged(nameof(MEISAI_GAKUSHU_NO)); }
         }
 
         /// <summary>
@@ -69,8 +69,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISAI_NM
         {
-            get { return this._mEISAI_NM; }
-            set { this._mEISAI_NM = value; this.OnPropertyChanged(nameof(MEISAI_NM)); }
+            get { return this._meisai_nm; }
+            set { this._meisai_nm = value; this.OnPropertyChanged(nameof(MEISAI_NM)); }
         }
 
         /// <summary>
@@ -79,8 +79,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEISHO_CD
         {
-            get { return this._mEISHO_CD; }
-            set { this._mEISHO_CD = value; this.OnPropertyChanged(nameof(MEISHO_CD)); }
+            get { return this._meisho_cd; }
+            set { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); }
         }
 
         /// <summary>
@@ -89,8 +89,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TANI_NM
         {
-            get { return this._tANI_NM; }
-            set { this._tANI_NM = value; this.OnPropertyChanged(nameof(TANI_NM)); }
+            get { return this._tani_nm; }
+            set { this._tani_nm = value; this.OnPropertyChanged(nameof(TANI_NM)); }
         }
 
         /// <summary>
@@ -99,8 +99,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEI_KAKERITSU_CD
         {
-            get { return this._tEI_KAKERITSU_CD; }
-            set { this._tEI_KAKERITSU_CD = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_CD)); }
+            get { return this._tei_kakeritsu_cd; }
+            set { this._tei_kakeritsu_cd = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_CD)); }
         }
 
         /// <summary>
@@ -109,8 +109,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEI_KAKERITSU_NAME
         {
-            get { return this._tEI_KAKERITSU_NAME; }
-            set { this._tEI_KAKERITSU_NAME = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_NAME)); }
+            get { return this._tei_kakeritsu_name; }
+            set { this._tei_kakeritsu_name = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_NAME)); }
         }
 
         /// <summary>
@@ -119,8 +119,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_CD
         {
-            get { return this._tEKIYO_CD; }
-            set { this._tEKIYO_CD = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); }
+            get { return this._tekiyo_cd; }
+            set { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); }
         }
 
         /// <summary>
@@ -129,8 +129,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_NM
         {
-            get { return this._tEKIYO_NM; }
-            set { this._tEKIYO_NM = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
+            get { return this._tekiyo_nm; }
+            set { this._tekiyo_nm = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
         }
 
         /// <summary>
@@ -139,8 +139,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? TOROKU_KAISHA_NO
         {
-            get { return this._tOROKU_KAISHA_NO; }
-            set { this._tOROKU_KAISHA_NO = value; this.OnPropertyChanged(nameof(TOROKU_KAISHA_NO)); }
+            get { return this._toroku_kaisha_no; }
+            set { this._toroku_kaisha_no = value; this.OnPropertyChanged(nameof(TOROKU_KAISHA_NO)); }
         }
 
         /// <summary>
@@ -149,8 +149,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? UWAGAKI_KBN
         {
-            get { return this._uWAGAKI_KBN; }
-            set { this._uWAGAKI_KBN = value; this.OnPropertyChanged(nameof(UWAGAKI_KBN)); }
+            get { return this._uwagaki_kbn; }
+            set { this._uwagaki_kbn = value; this.OnPropertyChanged(nameof(UWAGAKI_KBN)); }
         }
     }
 }

@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMstSedaiKanri : KViewModelBase
     {
-        private IEnumerable<UdtMstSedaiKanri> _mstSedaiKanriList;
         private List<UdtMstSedaiKanriDetail> _mstSedaiKanriDetailList;
+        private IEnumerable<UdtMstSedaiKanri> _mstSedaiKanriList;
 
         /// <summary>
         /// Mst世代管理Detail一覧

@@ -11,15 +11,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMunebetsuShukeiInf : KViewModelBase
     {
-        private IEnumerable<char> _vmMunebetsuShukeiInf1;
-        private string _setsubiCd;
-        private int _resultRowCount;
-        private string _motoTeiKbn;
-        private IEnumerable<UdtMunebetsuShukeiKojiKomokuRet> _kojiKomokuInf;
-        private IEnumerable<VmMunebetsuShukeiKbnbetsu> _kbnbetsuTotal;
-        private string _commonInf;
-        private string _bukenNm;
         private string _bukenCd;
+        private string _bukenNm;
+        private string _commonInf;
+        private IEnumerable<VmMunebetsuShukeiKbnbetsu> _kbnbetsuTotal;
+        private IEnumerable<UdtMunebetsuShukeiKojiKomokuRet> _kojiKomokuInf;
+        private string _motoTeiKbn;
+        private int _resultRowCount;
+        private string _setsubiCd;
+        private IEnumerable<char> _vmMunebetsuShukeiInf1;
 
         /// <summary>
         /// 物件コード

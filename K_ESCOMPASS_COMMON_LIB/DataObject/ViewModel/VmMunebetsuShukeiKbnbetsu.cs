@@ -10,21 +10,21 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMunebetsuShukeiKbnbetsu : KViewModelBase
     {
-        private decimal? _totalTuboTn;
-        private decimal? _totalKg;
-        private bool _shumokuFlag;
-        private int? _shumokuDispNo;
-        private string _shumokuCd;
-        private object _saimokuNm;
-        private bool _saimokuFlag;
-        private int? _saimokuDispNo;
-        private string _saimokuCd;
-        private Dictionary<int, VmMunebetsuShukeiKbnbetsu> _muneData;
-        private string _komokuNm;
-        private string _kamokuNm;
-        private bool _kamokuFlag;
-        private int? _kamokuDispNo;
         private string _kamokuCd;
+        private int? _kamokuDispNo;
+        private bool _kamokuFlag;
+        private string _kamokuNm;
+        private string _komokuNm;
+        private Dictionary<int, VmMunebetsuShukeiKbnbetsu> _muneData;
+        private string _saimokuCd;
+        private int? _saimokuDispNo;
+        private bool _saimokuFlag;
+        private object _saimokuNm;
+        private string _shumokuCd;
+        private int? _shumokuDispNo;
+        private bool _shumokuFlag;
+        private decimal? _totalKg;
+        private decimal? _totalTuboTn;
 
         /// <summary>
         /// 科目コード

@@ -10,10 +10,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMunebetuKbnSetting : KViewModelBase
     {
-        private decimal? _nobeyukaMenseki;
-        private int _muneNo;
-        private string _kubunNm;
         private Color _cellColor;
+        private string _kubunNm;
+        private int _muneNo;
+        private decimal? _nobeyukaMenseki;
 
         /// <summary>
         /// CellColor

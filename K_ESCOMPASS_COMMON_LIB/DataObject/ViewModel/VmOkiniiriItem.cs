@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmOkiniiriItem : KViewModelBase
     {
-        private string _parentKey;
-        private string _name;
-        private string _key;
-        private string _itemType;
         private int _displayNo;
+        private string _itemType;
+        private string _key;
+        private string _name;
+        private string _parentKey;
 
         /// <summary>
         /// DisplayNo

@@ -9,24 +9,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmOneClickLCADisp : KViewModelBase
     {
-        private string _uPDATE_CD;
-        private string _tani;
-        private string _suryo;
-        private string _meisho;
-        private string _lca単位;
-        private string _lcaBuzai;
-        private string _lcaBui;
-        private string _lcaAtsuChange;
-        private object _lCA_TANI_HENKO;
-        private string _lCA_TANI;
-        private int? _lCA_DISP_NO;
-        private string _lCA_BUZAI_NM;
-        private string _lCA_BUZAI_CD;
-        private string _lCA_ATSU;
-        private string _kikaku;
-        private string _iDX;
-        private string _dISP_LCA_TANI;
         private string _bui;
+        private string _disp_lca_tani;
+        private string _idx;
+        private string _kikaku;
+        private string _lca_atsu;
+        private string _lca_buzai_cd;
+        private string _lca_buzai_nm;
+        private int? _lca_disp_no;
+        private string _lca_tani;
+        private object _lca_tani_henko;
+        private string _lcaAtsuChange;
+        private string _lcaBui;
+        private string _lcaBuzai;
+        private string _lca単位;
+        private string _meisho;
+        private string _suryo;
+        private string _tani;
+        private string _update_cd;
 
         /// <summary>
         /// 部位
@@ -44,8 +44,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string DISP_LCA_TANI
         {
-            get { return this._dISP_LCA_TANI; }
-            set { this._dISP_LCA_TANI = value; this.OnPropertyChanged(nameof(DISP_LCA_TANI)); }
+            get { return this._disp_lca_tani; }
+            set { this._disp_lca_tani = value; this.OnPropertyChanged(nameof(DISP_LCA_TANI)); }
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string IDX
         {
-            get { return this._iDX; }
-            set { this._iDX = value; this.OnPropertyChanged(nameof(IDX)); }
+            get { return this._idx; }
+            set { this._idx = value; this.OnPropertyChanged(nameof(IDX)); }
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string LCA_ATSU
         {
-            get { return this._lCA_ATSU; }
-            set { this._lCA_ATSU = value; this.OnPropertyChanged(nameof(LCA_ATSU)); }
+            get { return this._lca_atsu; }
+            set { this._lca_atsu = value; this.OnPropertyChanged(nameof(LCA_ATSU)); }
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string LCA_BUZAI_CD
         {
-            get { return this._lCA_BUZAI_CD; }
-            set { this._lCA_BUZAI_CD = value; this.OnPropertyChanged(nameof(LCA_BUZAI_CD)); }
+            get { return this._lca_buzai_cd; }
+            set { this._lca_buzai_cd = value; this.OnPropertyChanged(nameof(LCA_BUZAI_CD)); }
         }
 
         /// <summary>
@@ -94,8 +94,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string LCA_BUZAI_NM
         {
-            get { return this._lCA_BUZAI_NM; }
-            set { this._lCA_BUZAI_NM = value; this.OnPropertyChanged(nameof(LCA_BUZAI_NM)); }
+            get { return this._lca_buzai_nm; }
+            set { this._lca_buzai_nm = value; this.OnPropertyChanged(nameof(LCA_BUZAI_NM)); }
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? LCA_DISP_NO
         {
-            get { return this._lCA_DISP_NO; }
-            set { this._lCA_DISP_NO = value; this.OnPropertyChanged(nameof(LCA_DISP_NO)); }
+            get { return this._lca_disp_no; }
+            set { this._lca_disp_no = value; this.OnPropertyChanged(nameof(LCA_DISP_NO)); }
         }
 
         /// <summary>
@@ -114,8 +114,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string LCA_TANI
         {
-            get { return this._lCA_TANI; }
-            set { this._lCA_TANI = value; this.OnPropertyChanged(nameof(LCA_TANI)); }
+            get { return this._lca_tani; }
+            set { this._lca_tani = value; this.OnPropertyChanged(nameof(LCA_TANI)); }
         }
 
         /// <summary>
@@ -124,8 +124,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object LCA_TANI_HENKO
         {
-            get { return this._lCA_TANI_HENKO; }
-            set { this._lCA_TANI_HENKO = value; this.OnPropertyChanged(nameof(LCA_TANI_HENKO)); }
+            get { return this._lca_tani_henko; }
+            set { this._lca_tani_henko = value; this.OnPropertyChanged(nameof(LCA_TANI_HENKO)); }
         }
 
         /// <summary>
@@ -204,8 +204,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD
         {
-            get { return this._uPDATE_CD; }
-            set { this._uPDATE_CD = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
+            get { return this._update_cd; }
+            set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
         }
     }
 }

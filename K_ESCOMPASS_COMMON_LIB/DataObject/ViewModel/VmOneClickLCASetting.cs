@@ -14,53 +14,53 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmOneClickLCASetting : KViewModelBase
     {
-        private string _dealCheck;
-        private IEnumerable<char> _udtKamokubetsuMeisai;
-        private string _uPDATE_CD_YES;
-        private string _uPDATE_CD_SHUKEI_KAISO;
-        private string _uPDATE_CD_NO;
-        private string _uPDATE_CD_LCA_MANUALLY;
-        private string _spreadItems;
-        private IEnumerable<char> _spreadCopiedItems;
-        private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
-        private IEnumerable<UdtKamokubetsuMeisaiListRet> _selectedRows;
-        private int _selectedRowIndex;
-        private int _selectedRowCounts;
-        private string _prevShumokuMode;
-        private string _mstLcaHiju;
-        private List<char> _mstLcaCategoryList;
-        private string _mstLcaBuzaiTani;
-        private string _mstLcaBuzaiCategoryList;
-        private string _mstLcaBunruiList;
-        private string _mstLcaBuiList;
-        private List<UdtMstLcaBuzai> _mstBuzaiList;
-        private string _meisaiLCAView;
-        private ObservableCollection<UdtOneClickLCASetting> _meisaiLCACollection;
-        private ListCollectionView _lcaDetailCollection;
-        private string _layoutCalcService;
-        private string _lCAItemFilter;
-        private bool _isDataLoaded;
-        private bool? _fLG;
-        private string _curShumokuMode;
-        private string _companyCD;
-        private string _cmdShowDetailWindow;
-        private string _cmdSetTemplate;
-        private string _cmdPasteLca;
-        private string _cmdOutPutExcel;
-        private decimal? _cmdGakushuMst;
-        private string _cmdCopyLca;
-        private string _cmdClearLca;
-        private int _categoryComboSelectedIndex;
-        private int? _bukenNo;
-        private string _btnShowDetail;
-        private string _btnSetTemplate;
-        private string _btnPasteLca;
-        private string _btnOutPutExcel;
-        private string _btnMstGakushu;
-        private string _btnCopyLca;
-        private string _btnClearLca;
-        private IEnumerable<char> _allSpreadItems;
         private IList _allMeisaiData;
+        private IEnumerable<char> _allSpreadItems;
+        private string _btnClearLca;
+        private string _btnCopyLca;
+        private string _btnMstGakushu;
+        private string _btnOutPutExcel;
+        private string _btnPasteLca;
+        private string _btnSetTemplate;
+        private string _btnShowDetail;
+        private int? _bukenNo;
+        private int _categoryComboSelectedIndex;
+        private string _cmdClearLca;
+        private string _cmdCopyLca;
+        private decimal? _cmdGakushuMst;
+        private string _cmdOutPutExcel;
+        private string _cmdPasteLca;
+        private string _cmdSetTemplate;
+        private string _cmdShowDetailWindow;
+        private string _companyCD;
+        private string _curShumokuMode;
+        private bool? _flg;
+        private bool _isDataLoaded;
+        private string _lCAItemFilter;
+        private string _layoutCalcService;
+        private ListCollectionView _lcaDetailCollection;
+        private ObservableCollection<UdtOneClickLCASetting> _meisaiLCACollection;
+        private string _meisaiLCAView;
+        private List<UdtMstLcaBuzai> _mstBuzaiList;
+        private string _mstLcaBuiList;
+        private string _mstLcaBunruiList;
+        private string _mstLcaBuzaiCategoryList;
+        private string _mstLcaBuzaiTani;
+        private List<char> _mstLcaCategoryList;
+        private string _mstLcaHiju;
+        private string _prevShumokuMode;
+        private int _selectedRowCounts;
+        private int _selectedRowIndex;
+        private IEnumerable<UdtKamokubetsuMeisaiListRet> _selectedRows;
+        private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
+        private IEnumerable<char> _spreadCopiedItems;
+        private string _spreadItems;
+        private string _update_cd_lca_manually;
+        private string _update_cd_no;
+        private string _update_cd_shukei_kaiso;
+        private string _update_cd_yes;
+        private IEnumerable<char> _udtKamokubetsuMeisai;
+        private string _dealCheck;
 
         /// <summary>
         /// All明細Data
@@ -268,8 +268,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? FLG
         {
-            get { return this._fLG; }
-            set { this._fLG = value; this.OnPropertyChanged(nameof(FLG)); }
+            get { return this._flg; }
+            set { this._flg = value; this.OnPropertyChanged(nameof(FLG)); }
         }
 
         /// <summary>
@@ -478,8 +478,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD_LCA_MANUALLY
         {
-            get { return this._uPDATE_CD_LCA_MANUALLY; }
-            set { this._uPDATE_CD_LCA_MANUALLY = value; this.OnPropertyChanged(nameof(UPDATE_CD_LCA_MANUALLY)); }
+            get { return this._update_cd_lca_manually; }
+            set { this._update_cd_lca_manually = value; this.OnPropertyChanged(nameof(UPDATE_CD_LCA_MANUALLY)); }
         }
 
         /// <summary>
@@ -488,8 +488,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD_NO
         {
-            get { return this._uPDATE_CD_NO; }
-            set { this._uPDATE_CD_NO = value; this.OnPropertyChanged(nameof(UPDATE_CD_NO)); }
+            get { return this._update_cd_no; }
+            set { this._update_cd_no = value; this.OnPropertyChanged(nameof(UPDATE_CD_NO)); }
         }
 
         /// <summary>
@@ -498,8 +498,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD_SHUKEI_KAISO
         {
-            get { return this._uPDATE_CD_SHUKEI_KAISO; }
-            set { this._uPDATE_CD_SHUKEI_KAISO = value; this.OnPropertyChanged(nameof(UPDATE_CD_SHUKEI_KAISO)); }
+            get { return this._update_cd_shukei_kaiso; }
+            set { this._update_cd_shukei_kaiso = value; this.OnPropertyChanged(nameof(UPDATE_CD_SHUKEI_KAISO)); }
         }
 
         /// <summary>
@@ -508,8 +508,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD_YES
         {
-            get { return this._uPDATE_CD_YES; }
-            set { this._uPDATE_CD_YES = value; this.OnPropertyChanged(nameof(UPDATE_CD_YES)); }
+            get { return this._update_cd_yes; }
+            set { this._update_cd_yes = value; this.OnPropertyChanged(nameof(UPDATE_CD_YES)); }
         }
 
         /// <summary>

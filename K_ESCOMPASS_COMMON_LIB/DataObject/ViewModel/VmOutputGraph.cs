@@ -9,11 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmOutputGraph : KViewModelBase
     {
-        private string _oYA_BUKEN_FLG;
-        private decimal? _nOBEYUKA_MENSEKI;
-        private int? _bUKEN_NO;
-        private object _bUKEN_NM_1;
-        private string _bUKEN_CHACK;
+        private string _buken_chack;
+        private object _buken_nm_1;
+        private int? _buken_no;
+        private decimal? _nobeyuka_menseki;
+        private string _oya_buken_flg;
 
         /// <summary>
         /// 物件CHACK
@@ -21,8 +21,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BUKEN_CHACK
         {
-            get { return this._bUKEN_CHACK; }
-            set { this._bUKEN_CHACK = value; this.OnPropertyChanged(nameof(BUKEN_CHACK)); }
+            get { return this._buken_chack; }
+            set { this._buken_chack = value; this.OnPropertyChanged(nameof(BUKEN_CHACK)); }
         }
 
         /// <summary>
@@ -31,8 +31,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public object BUKEN_NM_1
         {
-            get { return this._bUKEN_NM_1; }
-            set { this._bUKEN_NM_1 = value; this.OnPropertyChanged(nameof(BUKEN_NM_1)); }
+            get { return this._buken_nm_1; }
+            set { this._buken_nm_1 = value; this.OnPropertyChanged(nameof(BUKEN_NM_1)); }
         }
 
         /// <summary>
@@ -41,8 +41,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? BUKEN_NO
         {
-            get { return this._bUKEN_NO; }
-            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+            get { return this._buken_no; }
+            set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
         }
 
         /// <summary>
@@ -51,8 +51,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? NOBEYUKA_MENSEKI
         {
-            get { return this._nOBEYUKA_MENSEKI; }
-            set { this._nOBEYUKA_MENSEKI = value; this.OnPropertyChanged(nameof(NOBEYUKA_MENSEKI)); }
+            get { return this._nobeyuka_menseki; }
+            set { this._nobeyuka_menseki = value; this.OnPropertyChanged(nameof(NOBEYUKA_MENSEKI)); }
         }
 
         /// <summary>
@@ -61,8 +61,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string OYA_BUKEN_FLG
         {
-            get { return this._oYA_BUKEN_FLG; }
-            set { this._oYA_BUKEN_FLG = value; this.OnPropertyChanged(nameof(OYA_BUKEN_FLG)); }
+            get { return this._oya_buken_flg; }
+            set { this._oya_buken_flg = value; this.OnPropertyChanged(nameof(OYA_BUKEN_FLG)); }
         }
     }
 }

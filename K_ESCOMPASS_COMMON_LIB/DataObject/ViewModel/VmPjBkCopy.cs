@@ -11,18 +11,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmPjBkCopy : KViewModelBase
     {
-        private int? _toProjectNo;
-        private List<UdtIOProjectBukenInf> _selectInf;
-        private int? _rirekiMode;
-        private int _optionCd;
-        private int _fromPjBkNo;
-        private int _dataCopyMode;
-        private bool _childCopyFlg;
-        private string _bukenName2;
-        private string _bukenName1;
-        private string _bukenCode;
-        private bool _bkNmSaveAsFlg;
         private bool _autoNumberingEdabanFlg;
+        private bool _bkNmSaveAsFlg;
+        private string _bukenCode;
+        private string _bukenName1;
+        private string _bukenName2;
+        private bool _childCopyFlg;
+        private int _dataCopyMode;
+        private int _fromPjBkNo;
+        private int _optionCd;
+        private int? _rirekiMode;
+        private List<UdtIOProjectBukenInf> _selectInf;
+        private string _toProjectNo;
 
         /// <summary>
         /// AutoNumberingEdabanフラグ
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ToプロジェクトNo
         /// </summary>
         [DataMember]
-        public int? ToProjectNo
+        public string ToProjectNo
         {
             get { return this._toProjectNo; }
             set { this._toProjectNo = value; this.OnPropertyChanged(nameof(ToProjectNo)); }

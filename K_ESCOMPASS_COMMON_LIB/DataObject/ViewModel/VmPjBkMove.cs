@@ -11,15 +11,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmPjBkMove : KViewModelBase
     {
-        private string _toProjectNo;
+        private IEnumerable<UdtIOProjectBukenInf_List> _fromPjBkList;
         private List<UdtIOProjectBukenInf> _selectInf;
-        private string _fromPjBkList;
+        private int? _toProjectNo;
 
         /// <summary>
         /// FromPjBk一覧
         /// </summary>
         [DataMember]
-        public string FromPjBkList
+        public IEnumerable<UdtIOProjectBukenInf_List> FromPjBkList
         {
             get { return this._fromPjBkList; }
             set { this._fromPjBkList = value; this.OnPropertyChanged(nameof(FromPjBkList)); }
@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ToプロジェクトNo
         /// </summary>
         [DataMember]
-        public string ToProjectNo
+        public int? ToProjectNo
         {
             get { return this._toProjectNo; }
             set { this._toProjectNo = value; this.OnPropertyChanged(nameof(ToProjectNo)); }

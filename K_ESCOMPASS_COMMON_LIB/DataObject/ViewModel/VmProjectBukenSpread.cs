@@ -10,15 +10,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmProjectBukenSpread : KViewModelBase
     {
-        private int _sEDAI;
-        private UdtIOProjectBukenInf _projectBuken;
-        private string _jUCHU_KIGOHOKUTIARI;
-        private string _jUCHU_KIGOHOKUSHAPE;
-        private string _jUCHU_KIGOHOKUSARISU;
-        private string _jUCHU_KIGOHOKUSARIARI;
-        private string _jUCHU_KIGOHOKUKIKAKUARI;
-        private string _jUCHU_KIGOHOKUKIKAKU;
         private bool _isSelected;
+        private string _juchu_kigohokukikaku;
+        private string _juchu_kigohokukikakuari;
+        private string _juchu_kigohokusariari;
+        private string _juchu_kigohokusarisu;
+        private string _juchu_kigohokushape;
+        private string _juchu_kigohokutiari;
+        private UdtIOProjectBukenInf _projectBuken;
+        private int _sedai;
 
         /// <summary>
         /// IsSelected
@@ -36,8 +36,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUKIKAKU
         {
-            get { return this._jUCHU_KIGOHOKUKIKAKU; }
-            set { this._jUCHU_KIGOHOKUKIKAKU = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUKIKAKU)); }
+            get { return this._juchu_kigohokukikaku; }
+            set { this._juchu_kigohokukikaku = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUKIKAKU)); }
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUKIKAKUARI
         {
-            get { return this._jUCHU_KIGOHOKUKIKAKUARI; }
-            set { this._jUCHU_KIGOHOKUKIKAKUARI = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUKIKAKUARI)); }
+            get { return this._juchu_kigohokukikakuari; }
+            set { this._juchu_kigohokukikakuari = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUKIKAKUARI)); }
         }
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUSARIARI
         {
-            get { return this._jUCHU_KIGOHOKUSARIARI; }
-            set { this._jUCHU_KIGOHOKUSARIARI = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSARIARI)); }
+            get { return this._juchu_kigohokusariari; }
+            set { this._juchu_kigohokusariari = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSARIARI)); }
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUSARISU
         {
-            get { return this._jUCHU_KIGOHOKUSARISU; }
-            set { this._jUCHU_KIGOHOKUSARISU = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSARISU)); }
+            get { return this._juchu_kigohokusarisu; }
+            set { this._juchu_kigohokusarisu = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSARISU)); }
         }
 
         /// <summary>
@@ -76,8 +76,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUSHAPE
         {
-            get { return this._jUCHU_KIGOHOKUSHAPE; }
-            set { this._jUCHU_KIGOHOKUSHAPE = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSHAPE)); }
+            get { return this._juchu_kigohokushape; }
+            set { this._juchu_kigohokushape = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUSHAPE)); }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string JUCHU_KIGOHOKUTIARI
         {
-            get { return this._jUCHU_KIGOHOKUTIARI; }
-            set { this._jUCHU_KIGOHOKUTIARI = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUTIARI)); }
+            get { return this._juchu_kigohokutiari; }
+            set { this._juchu_kigohokutiari = value; this.OnPropertyChanged(nameof(JUCHU_KIGOHOKUTIARI)); }
         }
 
         /// <summary>
@@ -106,8 +106,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SEDAI
         {
-            get { return this._sEDAI; }
-            set { this._sEDAI = value; this.OnPropertyChanged(nameof(SEDAI)); }
+            get { return this._sedai; }
+            set { this._sedai = value; this.OnPropertyChanged(nameof(SEDAI)); }
         }
     }
 }

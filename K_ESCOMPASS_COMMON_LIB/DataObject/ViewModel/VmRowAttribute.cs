@@ -11,22 +11,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmRowAttribute : KViewModelBase
     {
-        private int? _zokuseiKbn;
-        private UdtIOUchiwakeInf _uchiwakeInf;
-        private IEnumerable<UdtIOUchiwakeDetail> _uchiwakeDetail;
-        private int? _shubetsuKbn;
-        private bool? _shohizei;
-        private string _printKintowariKbn;
-        private bool? _printAutoKigoSkipFlg;
-        private UdtIOMeisaiInf _meisaiInf;
-        private IEnumerable<UdtIOMeisaiDetail> _meisaiDetail;
-        private int? _keiKbn;
-        private string _kankeigiriList;
-        private bool? _kaiPageFlg;
-        private bool? _hasKaiData;
-        private bool _haijoData;
-        private bool _canEdit;
         private UdtIOBukenSetei _bukenSetei;
+        private bool _canEdit;
+        private bool _haijoData;
+        private bool? _hasKaiData;
+        private bool? _kaiPageFlg;
+        private string _kankeigiriList;
+        private int? _keiKbn;
+        private IEnumerable<UdtIOMeisaiDetail> _meisaiDetail;
+        private UdtIOMeisaiInf _meisaiInf;
+        private bool? _printAutoKigoSkipFlg;
+        private string _printKintowariKbn;
+        private bool? _shohizei;
+        private int? _shubetsuKbn;
+        private IEnumerable<UdtIOUchiwakeDetail> _uchiwakeDetail;
+        private UdtIOUchiwakeInf _uchiwakeInf;
+        private int? _zokuseiKbn;
 
         /// <summary>
         /// 物件設定

@@ -11,10 +11,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSelectHanyoName : KViewModelBase
     {
-        private string _windowTitle;
-        private UdtHanyoNameRet _selectData;
-        private List<UdtHanyoNameRet> _dispList;
         private string _comboTitle;
+        private List<UdtHanyoNameRet> _dispList;
+        private UdtHanyoNameRet _selectData;
+        private string _windowTitle;
 
         /// <summary>
         /// ComboTitle

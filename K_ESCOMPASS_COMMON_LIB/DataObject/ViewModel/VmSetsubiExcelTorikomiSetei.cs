@@ -10,17 +10,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSetsubiExcelTorikomiSetei : KViewModelBase
     {
-        private string _tanka;
-        private string _tani;
-        private string _suryo;
-        private CommonUtility.EFFECTIVE_TYPE _sHOSU_SHORI_KBN;
-        private string _meisho;
-        private string _meisaiKaishiGyo;
-        private string _kingaku;
-        private string _kikaku;
-        private string _kamoku;
-        private string _daiIchiKaisoNm;
         private string _biko;
+        private string _daiIchiKaisoNm;
+        private string _kamoku;
+        private string _kikaku;
+        private string _kingaku;
+        private string _meisaiKaishiGyo;
+        private string _meisho;
+        private CommonUtility.EFFECTIVE_TYPE _shosu_shori_kbn;
+        private string _suryo;
+        private string _tani;
+        private string _tanka;
 
         /// <summary>
         /// 備考
@@ -98,8 +98,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public CommonUtility.EFFECTIVE_TYPE SHOSU_SHORI_KBN
         {
-            get { return this._sHOSU_SHORI_KBN; }
-            set { this._sHOSU_SHORI_KBN = value; this.OnPropertyChanged(nameof(SHOSU_SHORI_KBN)); }
+            get { return this._shosu_shori_kbn; }
+            set { this._shosu_shori_kbn = value; this.OnPropertyChanged(nameof(SHOSU_SHORI_KBN)); }
         }
 
         /// <summary>

@@ -9,50 +9,50 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSettingColor : KViewModelBase
     {
-        private int _zENNOMEX_KEIHI_COLOR;
-        private int _zENNOMEX_HOTEI_COLOR;
-        private int _zENNOMEX_GYOSHA_ADOPT_COLOR;
-        private int _zENNOMEX_GYOSHA_ADD_COLOR;
-        private int _uNENABLE_COLOR;
-        private int _tSUGITE_COLOR;
-        private int _sOKEI_COLOR;
-        private int _sHOSHOKEI_COLOR;
-        private int _sHOKEI_COLOR;
-        private int _sHOHIZEI_COLOR;
-        private int _sANKOUKEI_COLOR;
-        private int _sAIYASUNE_COLOR;
-        private int _mSTHENKO_COLOR;
-        private int _mEISAI_COLOR;
-        private int _kOMOKU_NASHI_COLOR;
-        private int _kOMOKU_ARI_COLOR;
-        private int _kOHI_COLOR;
-        private int _kEI_COLOR;
-        private int _kEIHI_COLOR;
-        private int _kANKEIGIRI_COLOR;
-        private int _kAKE_RT_GAIBU_NET;
-        private int _kAIKEI_COLOR;
-        private int _iSHIKI_NASHI_COLOR;
-        private int _iSHIKI_COLOR;
-        private int _hAIJO_COLOR;
-        private int _gOUSEIUCHIWAKE_COLOR;
-        private int _gOKEI_COLOR;
-        private int _gAIBUHENKO_COLOR;
-        private int _fUZOKUUCHIWAKE_COLOR;
-        private int _fUZOKUGOUSEI_COLOR;
-        private int _fUYOKOMOKU_NASHI_COLOR;
-        private int _fUYOKOMOKU_ARI_COLOR;
-        private int _dAIKEI_COLOR;
-        private int _dAIKAUCHIWAKE_COLOR;
-        private int _dAIKAGOUSEI_COLOR;
-        private int _dAIDAIKEI9_COLOR;
-        private int _dAIDAIKEI8_COLOR;
-        private int _dAIDAIKEI7_COLOR;
-        private int _dAIDAIKEI6_COLOR;
-        private int _dAIDAIKEI5_COLOR;
-        private int _cOMMENT_COLOR;
-        private int _cHUKEI_COLOR;
-        private int _bESHIMEISAI_COLOR;
-        private int _bANGONASHI_COLOR;
+        private int _bangonashi_color;
+        private int _beshimeisai_color;
+        private int _chukei_color;
+        private int _comment_color;
+        private int _daidaikei5_color;
+        private int _daidaikei6_color;
+        private int _daidaikei7_color;
+        private int _daidaikei8_color;
+        private int _daidaikei9_color;
+        private int _daikagousei_color;
+        private int _daikauchiwake_color;
+        private int _daikei_color;
+        private int _fuyokomoku_ari_color;
+        private int _fuyokomoku_nashi_color;
+        private int _fuzokugousei_color;
+        private int _fuzokuuchiwake_color;
+        private int _gaibuhenko_color;
+        private int _gokei_color;
+        private int _gouseiuchiwake_color;
+        private int _haijo_color;
+        private int _ishiki_color;
+        private int _ishiki_nashi_color;
+        private int _kaikei_color;
+        private int _kake_rt_gaibu_net;
+        private int _kankeigiri_color;
+        private int _keihi_color;
+        private int _kei_color;
+        private int _kohi_color;
+        private int _komoku_ari_color;
+        private int _komoku_nashi_color;
+        private int _meisai_color;
+        private int _msthenko_color;
+        private int _saiyasune_color;
+        private int _sankoukei_color;
+        private int _shohizei_color;
+        private int _shokei_color;
+        private int _shoshokei_color;
+        private int _sokei_color;
+        private int _tsugite_color;
+        private int _unenable_color;
+        private int _zennomex_gyosha_add_color;
+        private int _zennomex_gyosha_adopt_color;
+        private int _zennomex_hotei_color;
+        private int _zennomex_keihi_color;
 
         /// <summary>
         /// BANGONASHICOLOR
@@ -60,8 +60,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int BANGONASHI_COLOR
         {
-            get { return this._bANGONASHI_COLOR; }
-            set { this._bANGONASHI_COLOR = value; this.OnPropertyChanged(nameof(BANGONASHI_COLOR)); }
+            get { return this._bangonashi_color; }
+            set { this._bangonashi_color = value; this.OnPropertyChanged(nameof(BANGONASHI_COLOR)); }
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int BESHIMEISAI_COLOR
         {
-            get { return this._bESHIMEISAI_COLOR; }
-            set { this._bESHIMEISAI_COLOR = value; this.OnPropertyChanged(nameof(BESHIMEISAI_COLOR)); }
+            get { return this._beshimeisai_color; }
+            set { this._beshimeisai_color = value; this.OnPropertyChanged(nameof(BESHIMEISAI_COLOR)); }
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int CHUKEI_COLOR
         {
-            get { return this._cHUKEI_COLOR; }
-            set { this._cHUKEI_COLOR = value; this.OnPropertyChanged(nameof(CHUKEI_COLOR)); }
+            get { return this._chukei_color; }
+            set { this._chukei_color = value; this.OnPropertyChanged(nameof(CHUKEI_COLOR)); }
         }
 
         /// <summary>
@@ -90,8 +90,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int COMMENT_COLOR
         {
-            get { return this._cOMMENT_COLOR; }
-            set { this._cOMMENT_COLOR = value; this.OnPropertyChanged(nameof(COMMENT_COLOR)); }
+            get { return this._comment_color; }
+            set { this._comment_color = value; this.OnPropertyChanged(nameof(COMMENT_COLOR)); }
         }
 
         /// <summary>
@@ -100,8 +100,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIDAIKEI5_COLOR
         {
-            get { return this._dAIDAIKEI5_COLOR; }
-            set { this._dAIDAIKEI5_COLOR = value; this.OnPropertyChanged(nameof(DAIDAIKEI5_COLOR)); }
+            get { return this._daidaikei5_color; }
+            set { this._daidaikei5_color = value; this.OnPropertyChanged(nameof(DAIDAIKEI5_COLOR)); }
         }
 
         /// <summary>
@@ -110,8 +110,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIDAIKEI6_COLOR
         {
-            get { return this._dAIDAIKEI6_COLOR; }
-            set { this._dAIDAIKEI6_COLOR = value; this.OnPropertyChanged(nameof(DAIDAIKEI6_COLOR)); }
+            get { return this._daidaikei6_color; }
+            set { this._daidaikei6_color = value; this.OnPropertyChanged(nameof(DAIDAIKEI6_COLOR)); }
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIDAIKEI7_COLOR
         {
-            get { return this._dAIDAIKEI7_COLOR; }
-            set { this._dAIDAIKEI7_COLOR = value; this.OnPropertyChanged(nameof(DAIDAIKEI7_COLOR)); }
+            get { return this._daidaikei7_color; }
+            set { this._daidaikei7_color = value; this.OnPropertyChanged(nameof(DAIDAIKEI7_COLOR)); }
         }
 
         /// <summary>
@@ -130,8 +130,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIDAIKEI8_COLOR
         {
-            get { return this._dAIDAIKEI8_COLOR; }
-            set { this._dAIDAIKEI8_COLOR = value; this.OnPropertyChanged(nameof(DAIDAIKEI8_COLOR)); }
+            get { return this._daidaikei8_color; }
+            set { this._daidaikei8_color = value; this.OnPropertyChanged(nameof(DAIDAIKEI8_COLOR)); }
         }
 
         /// <summary>
@@ -140,8 +140,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIDAIKEI9_COLOR
         {
-            get { return this._dAIDAIKEI9_COLOR; }
-            set { this._dAIDAIKEI9_COLOR = value; this.OnPropertyChanged(nameof(DAIDAIKEI9_COLOR)); }
+            get { return this._daidaikei9_color; }
+            set { this._daidaikei9_color = value; this.OnPropertyChanged(nameof(DAIDAIKEI9_COLOR)); }
         }
 
         /// <summary>
@@ -150,8 +150,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIKAGOUSEI_COLOR
         {
-            get { return this._dAIKAGOUSEI_COLOR; }
-            set { this._dAIKAGOUSEI_COLOR = value; this.OnPropertyChanged(nameof(DAIKAGOUSEI_COLOR)); }
+            get { return this._daikagousei_color; }
+            set { this._daikagousei_color = value; this.OnPropertyChanged(nameof(DAIKAGOUSEI_COLOR)); }
         }
 
         /// <summary>
@@ -160,8 +160,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIKAUCHIWAKE_COLOR
         {
-            get { return this._dAIKAUCHIWAKE_COLOR; }
-            set { this._dAIKAUCHIWAKE_COLOR = value; this.OnPropertyChanged(nameof(DAIKAUCHIWAKE_COLOR)); }
+            get { return this._daikauchiwake_color; }
+            set { this._daikauchiwake_color = value; this.OnPropertyChanged(nameof(DAIKAUCHIWAKE_COLOR)); }
         }
 
         /// <summary>
@@ -170,8 +170,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int DAIKEI_COLOR
         {
-            get { return this._dAIKEI_COLOR; }
-            set { this._dAIKEI_COLOR = value; this.OnPropertyChanged(nameof(DAIKEI_COLOR)); }
+            get { return this._daikei_color; }
+            set { this._daikei_color = value; this.OnPropertyChanged(nameof(DAIKEI_COLOR)); }
         }
 
         /// <summary>
@@ -180,8 +180,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int FUYOKOMOKU_ARI_COLOR
         {
-            get { return this._fUYOKOMOKU_ARI_COLOR; }
-            set { this._fUYOKOMOKU_ARI_COLOR = value; this.OnPropertyChanged(nameof(FUYOKOMOKU_ARI_COLOR)); }
+            get { return this._fuyokomoku_ari_color; }
+            set { this._fuyokomoku_ari_color = value; this.OnPropertyChanged(nameof(FUYOKOMOKU_ARI_COLOR)); }
         }
 
         /// <summary>
@@ -190,8 +190,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int FUYOKOMOKU_NASHI_COLOR
         {
-            get { return this._fUYOKOMOKU_NASHI_COLOR; }
-            set { this._fUYOKOMOKU_NASHI_COLOR = value; this.OnPropertyChanged(nameof(FUYOKOMOKU_NASHI_COLOR)); }
+            get { return this._fuyokomoku_nashi_color; }
+            set { this._fuyokomoku_nashi_color = value; this.OnPropertyChanged(nameof(FUYOKOMOKU_NASHI_COLOR)); }
         }
 
         /// <summary>
@@ -200,8 +200,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int FUZOKUGOUSEI_COLOR
         {
-            get { return this._fUZOKUGOUSEI_COLOR; }
-            set { this._fUZOKUGOUSEI_COLOR = value; this.OnPropertyChanged(nameof(FUZOKUGOUSEI_COLOR)); }
+            get { return this._fuzokugousei_color; }
+            set { this._fuzokugousei_color = value; this.OnPropertyChanged(nameof(FUZOKUGOUSEI_COLOR)); }
         }
 
         /// <summary>
@@ -210,8 +210,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int FUZOKUUCHIWAKE_COLOR
         {
-            get { return this._fUZOKUUCHIWAKE_COLOR; }
-            set { this._fUZOKUUCHIWAKE_COLOR = value; this.OnPropertyChanged(nameof(FUZOKUUCHIWAKE_COLOR)); }
+            get { return this._fuzokuuchiwake_color; }
+            set { this._fuzokuuchiwake_color = value; this.OnPropertyChanged(nameof(FUZOKUUCHIWAKE_COLOR)); }
         }
 
         /// <summary>
@@ -220,8 +220,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int GAIBUHENKO_COLOR
         {
-            get { return this._gAIBUHENKO_COLOR; }
-            set { this._gAIBUHENKO_COLOR = value; this.OnPropertyChanged(nameof(GAIBUHENKO_COLOR)); }
+            get { return this._gaibuhenko_color; }
+            set { this._gaibuhenko_color = value; this.OnPropertyChanged(nameof(GAIBUHENKO_COLOR)); }
         }
 
         /// <summary>
@@ -230,8 +230,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int GOKEI_COLOR
         {
-            get { return this._gOKEI_COLOR; }
-            set { this._gOKEI_COLOR = value; this.OnPropertyChanged(nameof(GOKEI_COLOR)); }
+            get { return this._gokei_color; }
+            set { this._gokei_color = value; this.OnPropertyChanged(nameof(GOKEI_COLOR)); }
         }
 
         /// <summary>
@@ -240,8 +240,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int GOUSEIUCHIWAKE_COLOR
         {
-            get { return this._gOUSEIUCHIWAKE_COLOR; }
-            set { this._gOUSEIUCHIWAKE_COLOR = value; this.OnPropertyChanged(nameof(GOUSEIUCHIWAKE_COLOR)); }
+            get { return this._gouseiuchiwake_color; }
+            set { this._gouseiuchiwake_color = value; this.OnPropertyChanged(nameof(GOUSEIUCHIWAKE_COLOR)); }
         }
 
         /// <summary>
@@ -250,8 +250,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int HAIJO_COLOR
         {
-            get { return this._hAIJO_COLOR; }
-            set { this._hAIJO_COLOR = value; this.OnPropertyChanged(nameof(HAIJO_COLOR)); }
+            get { return this._haijo_color; }
+            set { this._haijo_color = value; this.OnPropertyChanged(nameof(HAIJO_COLOR)); }
         }
 
         /// <summary>
@@ -260,8 +260,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ISHIKI_COLOR
         {
-            get { return this._iSHIKI_COLOR; }
-            set { this._iSHIKI_COLOR = value; this.OnPropertyChanged(nameof(ISHIKI_COLOR)); }
+            get { return this._ishiki_color; }
+            set { this._ishiki_color = value; this.OnPropertyChanged(nameof(ISHIKI_COLOR)); }
         }
 
         /// <summary>
@@ -270,8 +270,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ISHIKI_NASHI_COLOR
         {
-            get { return this._iSHIKI_NASHI_COLOR; }
-            set { this._iSHIKI_NASHI_COLOR = value; this.OnPropertyChanged(nameof(ISHIKI_NASHI_COLOR)); }
+            get { return this._ishiki_nashi_color; }
+            set { this._ishiki_nashi_color = value; this.OnPropertyChanged(nameof(ISHIKI_NASHI_COLOR)); }
         }
 
         /// <summary>
@@ -280,8 +280,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KAIKEI_COLOR
         {
-            get { return this._kAIKEI_COLOR; }
-            set { this._kAIKEI_COLOR = value; this.OnPropertyChanged(nameof(KAIKEI_COLOR)); }
+            get { return this._kaikei_color; }
+            set { this._kaikei_color = value; this.OnPropertyChanged(nameof(KAIKEI_COLOR)); }
         }
 
         /// <summary>
@@ -290,8 +290,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KAKE_RT_GAIBU_NET
         {
-            get { return this._kAKE_RT_GAIBU_NET; }
-            set { this._kAKE_RT_GAIBU_NET = value; this.OnPropertyChanged(nameof(KAKE_RT_GAIBU_NET)); }
+            get { return this._kake_rt_gaibu_net; }
+            set { this._kake_rt_gaibu_net = value; this.OnPropertyChanged(nameof(KAKE_RT_GAIBU_NET)); }
         }
 
         /// <summary>
@@ -300,8 +300,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KANKEIGIRI_COLOR
         {
-            get { return this._kANKEIGIRI_COLOR; }
-            set { this._kANKEIGIRI_COLOR = value; this.OnPropertyChanged(nameof(KANKEIGIRI_COLOR)); }
+            get { return this._kankeigiri_color; }
+            set { this._kankeigiri_color = value; this.OnPropertyChanged(nameof(KANKEIGIRI_COLOR)); }
         }
 
         /// <summary>
@@ -310,8 +310,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KEIHI_COLOR
         {
-            get { return this._kEIHI_COLOR; }
-            set { this._kEIHI_COLOR = value; this.OnPropertyChanged(nameof(KEIHI_COLOR)); }
+            get { return this._keihi_color; }
+            set { this._keihi_color = value; this.OnPropertyChanged(nameof(KEIHI_COLOR)); }
         }
 
         /// <summary>
@@ -320,8 +320,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KEI_COLOR
         {
-            get { return this._kEI_COLOR; }
-            set { this._kEI_COLOR = value; this.OnPropertyChanged(nameof(KEI_COLOR)); }
+            get { return this._kei_color; }
+            set { this._kei_color = value; this.OnPropertyChanged(nameof(KEI_COLOR)); }
         }
 
         /// <summary>
@@ -330,8 +330,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KOHI_COLOR
         {
-            get { return this._kOHI_COLOR; }
-            set { this._kOHI_COLOR = value; this.OnPropertyChanged(nameof(KOHI_COLOR)); }
+            get { return this._kohi_color; }
+            set { this._kohi_color = value; this.OnPropertyChanged(nameof(KOHI_COLOR)); }
         }
 
         /// <summary>
@@ -340,8 +340,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KOMOKU_ARI_COLOR
         {
-            get { return this._kOMOKU_ARI_COLOR; }
-            set { this._kOMOKU_ARI_COLOR = value; this.OnPropertyChanged(nameof(KOMOKU_ARI_COLOR)); }
+            get { return this._komoku_ari_color; }
+            set { this._komoku_ari_color = value; this.OnPropertyChanged(nameof(KOMOKU_ARI_COLOR)); }
         }
 
         /// <summary>
@@ -350,8 +350,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KOMOKU_NASHI_COLOR
         {
-            get { return this._kOMOKU_NASHI_COLOR; }
-            set { this._kOMOKU_NASHI_COLOR = value; this.OnPropertyChanged(nameof(KOMOKU_NASHI_COLOR)); }
+            get { return this._komoku_nashi_color; }
+            set { this._komoku_nashi_color = value; this.OnPropertyChanged(nameof(KOMOKU_NASHI_COLOR)); }
         }
 
         /// <summary>
@@ -360,8 +360,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int MEISAI_COLOR
         {
-            get { return this._mEISAI_COLOR; }
-            set { this._mEISAI_COLOR = value; this.OnPropertyChanged(nameof(MEISAI_COLOR)); }
+            get { return this._meisai_color; }
+            set { this._meisai_color = value; this.OnPropertyChanged(nameof(MEISAI_COLOR)); }
         }
 
         /// <summary>
@@ -370,8 +370,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int MSTHENKO_COLOR
         {
-            get { return this._mSTHENKO_COLOR; }
-            set { this._mSTHENKO_COLOR = value; this.OnPropertyChanged(nameof(MSTHENKO_COLOR)); }
+            get { return this._msthenko_color; }
+            set { this._msthenko_color = value; this.OnPropertyChanged(nameof(MSTHENKO_COLOR)); }
         }
 
         /// <summary>
@@ -380,8 +380,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SAIYASUNE_COLOR
         {
-            get { return this._sAIYASUNE_COLOR; }
-            set { this._sAIYASUNE_COLOR = value; this.OnPropertyChanged(nameof(SAIYASUNE_COLOR)); }
+            get { return this._saiyasune_color; }
+            set { this._saiyasune_color = value; this.OnPropertyChanged(nameof(SAIYASUNE_COLOR)); }
         }
 
         /// <summary>
@@ -390,8 +390,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SANKOUKEI_COLOR
         {
-            get { return this._sANKOUKEI_COLOR; }
-            set { this._sANKOUKEI_COLOR = value; this.OnPropertyChanged(nameof(SANKOUKEI_COLOR)); }
+            get { return this._sankoukei_color; }
+            set { this._sankoukei_color = value; this.OnPropertyChanged(nameof(SANKOUKEI_COLOR)); }
         }
 
         /// <summary>
@@ -400,8 +400,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SHOHIZEI_COLOR
         {
-            get { return this._sHOHIZEI_COLOR; }
-            set { this._sHOHIZEI_COLOR = value; this.OnPropertyChanged(nameof(SHOHIZEI_COLOR)); }
+            get { return this._shohizei_color; }
+            set { this._shohizei_color = value; this.OnPropertyChanged(nameof(SHOHIZEI_COLOR)); }
         }
 
         /// <summary>
@@ -410,8 +410,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SHOKEI_COLOR
         {
-            get { return this._sHOKEI_COLOR; }
-            set { this._sHOKEI_COLOR = value; this.OnPropertyChanged(nameof(SHOKEI_COLOR)); }
+            get { return this._shokei_color; }
+            set { this._shokei_color = value; this.OnPropertyChanged(nameof(SHOKEI_COLOR)); }
         }
 
         /// <summary>
@@ -420,8 +420,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SHOSHOKEI_COLOR
         {
-            get { return this._sHOSHOKEI_COLOR; }
-            set { this._sHOSHOKEI_COLOR = value; this.OnPropertyChanged(nameof(SHOSHOKEI_COLOR)); }
+            get { return this._shoshokei_color; }
+            set { this._shoshokei_color = value; this.OnPropertyChanged(nameof(SHOSHOKEI_COLOR)); }
         }
 
         /// <summary>
@@ -430,8 +430,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SOKEI_COLOR
         {
-            get { return this._sOKEI_COLOR; }
-            set { this._sOKEI_COLOR = value; this.OnPropertyChanged(nameof(SOKEI_COLOR)); }
+            get { return this._sokei_color; }
+            set { this._sokei_color = value; this.OnPropertyChanged(nameof(SOKEI_COLOR)); }
         }
 
         /// <summary>
@@ -440,8 +440,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int TSUGITE_COLOR
         {
-            get { return this._tSUGITE_COLOR; }
-            set { this._tSUGITE_COLOR = value; this.OnPropertyChanged(nameof(TSUGITE_COLOR)); }
+            get { return this._tsugite_color; }
+            set { this._tsugite_color = value; this.OnPropertyChanged(nameof(TSUGITE_COLOR)); }
         }
 
         /// <summary>
@@ -450,8 +450,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int UNENABLE_COLOR
         {
-            get { return this._uNENABLE_COLOR; }
-            set { this._uNENABLE_COLOR = value; this.OnPropertyChanged(nameof(UNENABLE_COLOR)); }
+            get { return this._unenable_color; }
+            set { this._unenable_color = value; this.OnPropertyChanged(nameof(UNENABLE_COLOR)); }
         }
 
         /// <summary>
@@ -460,8 +460,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ZENNOMEX_GYOSHA_ADD_COLOR
         {
-            get { return this._zENNOMEX_GYOSHA_ADD_COLOR; }
-            set { this._zENNOMEX_GYOSHA_ADD_COLOR = value; this.OnPropertyChanged(nameof(ZENNOMEX_GYOSHA_ADD_COLOR)); }
+            get { return this._zennomex_gyosha_add_color; }
+            set { this._zennomex_gyosha_add_color = value; this.OnPropertyChanged(nameof(ZENNOMEX_GYOSHA_ADD_COLOR)); }
         }
 
         /// <summary>
@@ -470,8 +470,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ZENNOMEX_GYOSHA_ADOPT_COLOR
         {
-            get { return this._zENNOMEX_GYOSHA_ADOPT_COLOR; }
-            set { this._zENNOMEX_GYOSHA_ADOPT_COLOR = value; this.OnPropertyChanged(nameof(ZENNOMEX_GYOSHA_ADOPT_COLOR)); }
+            get { return this._zennomex_gyosha_adopt_color; }
+            set { this._zennomex_gyosha_adopt_color = value; this.OnPropertyChanged(nameof(ZENNOMEX_GYOSHA_ADOPT_COLOR)); }
         }
 
         /// <summary>
@@ -480,8 +480,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ZENNOMEX_HOTEI_COLOR
         {
-            get { return this._zENNOMEX_HOTEI_COLOR; }
-            set { this._zENNOMEX_HOTEI_COLOR = value; this.OnPropertyChanged(nameof(ZENNOMEX_HOTEI_COLOR)); }
+            get { return this._zennomex_hotei_color; }
+            set { this._zennomex_hotei_color = value; this.OnPropertyChanged(nameof(ZENNOMEX_HOTEI_COLOR)); }
         }
 
         /// <summary>
@@ -490,8 +490,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int ZENNOMEX_KEIHI_COLOR
         {
-            get { return this._zENNOMEX_KEIHI_COLOR; }
-            set { this._zENNOMEX_KEIHI_COLOR = value; this.OnPropertyChanged(nameof(ZENNOMEX_KEIHI_COLOR)); }
+            get { return this._zennomex_keihi_color; }
+            set { this._zennomex_keihi_color = value; this.OnPropertyChanged(nameof(ZENNOMEX_KEIHI_COLOR)); }
         }
     }
 }

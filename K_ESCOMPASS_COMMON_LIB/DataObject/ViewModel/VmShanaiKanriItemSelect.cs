@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShanaiKanriItemSelect : KViewModelBase
     {
-        private bool? _tsuboTanka;
-        private decimal? _sagakuGenzanAsc;
-        private bool _sagakuEnabled;
-        private bool _sagaku;
-        private string _comment2;
         private string _comment1;
+        private string _comment2;
+        private bool _sagaku;
+        private bool _sagakuEnabled;
+        private decimal? _sagakuGenzanAsc;
+        private bool? _tsuboTanka;
 
         /// <summary>
         /// Comment1

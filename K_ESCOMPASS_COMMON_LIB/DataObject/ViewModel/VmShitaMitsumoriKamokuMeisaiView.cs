@@ -11,29 +11,29 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShitaMitsumoriKamokuMeisaiView : KViewModelBase
     {
-        private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisai> _udtIOMeisaiInf;
-        private decimal? _sateiKingakuTotal;
-        private Dictionary<int, VmSplitValue> _sateiKingaku;
-        private string _saiyoGyoshaName;
-        private string _notInput5;
-        private string _notInput4;
-        private string _notInput3;
-        private string _notInput2;
-        private string _notInput1;
-        private string _kiboKgTotal;
-        private Dictionary<int, VmSplitValue> _kiboKg;
-        private string _keihikomiKgTotal;
-        private Dictionary<int, VmSplitValue> _keihikomiKg;
-        private string _kanriRowType;
-        private int? _kanriNo;
-        private UdtIOMeisaiTekiyo _hikakuMotoTekiyoUpper;
-        private UdtIOMeisaiTekiyo _hikakuMotoTekiyoLower;
-        private UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet _hikakuMotoDetail;
-        private string _gyoshaName;
-        private string _gyoshaKgTotal;
-        private Dictionary<int, VmSplitValue> _gyoshaKg;
+        private string _col_id;
         private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> _gyoshaDetail;
-        private string _cOL_ID;
+        private Dictionary<int, VmSplitValue> _gyoshaKg;
+        private string _gyoshaKgTotal;
+        private string _gyoshaName;
+        private UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet _hikakuMotoDetail;
+        private UdtIOMeisaiTekiyo _hikakuMotoTekiyoLower;
+        private UdtIOMeisaiTekiyo _hikakuMotoTekiyoUpper;
+        private int? _kanriNo;
+        private string _kanriRowType;
+        private Dictionary<int, VmSplitValue> _keihikomiKg;
+        private string _keihikomiKgTotal;
+        private Dictionary<int, VmSplitValue> _kiboKg;
+        private string _kiboKgTotal;
+        private string _notInput1;
+        private string _notInput2;
+        private string _notInput3;
+        private string _notInput4;
+        private string _notInput5;
+        private string _saiyoGyoshaName;
+        private Dictionary<int, VmSplitValue> _sateiKingaku;
+        private decimal? _sateiKingakuTotal;
+        private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisai> _udtIOMeisaiInf;
 
         /// <summary>
         /// 列ID
@@ -41,8 +41,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string COL_ID
         {
-            get { return this._cOL_ID; }
-            set { this._cOL_ID = value; this.OnPropertyChanged(nameof(COL_ID)); }
+            get { return this._col_id; }
+            set { this._col_id = value; this.OnPropertyChanged(nameof(COL_ID)); }
         }
 
         /// <summary>

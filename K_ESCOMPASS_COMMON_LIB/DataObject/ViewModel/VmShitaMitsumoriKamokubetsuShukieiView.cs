@@ -11,10 +11,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShitaMitsumoriKamokubetsuShukieiView : KViewModelBase
     {
-        private string _shumokuCode;
-        private string _meisaiName;
-        private string _kamokuCode;
         private Dictionary<int, UdtKamokubetsuShukeiListRet> _hikakuMotoShukei;
+        private string _kamokuCode;
+        private string _meisaiName;
+        private string _shumokuCode;
 
         /// <summary>
         /// HikakuMoto集計

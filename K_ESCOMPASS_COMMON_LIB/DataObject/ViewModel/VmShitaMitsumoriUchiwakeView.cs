@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShitaMitsumoriUchiwakeView : KViewModelBase
     {
-        private VmSplitValue _hikakuMotoTekiyo;
-        private UdtIOUchiwakeInf _hikakuMotoInf;
         private UdtIOUchiwakeDetail _hikakuMotoDetail;
+        private UdtIOUchiwakeInf _hikakuMotoInf;
+        private VmSplitValue _hikakuMotoTekiyo;
 
         /// <summary>
         /// HikakuMotoDetail

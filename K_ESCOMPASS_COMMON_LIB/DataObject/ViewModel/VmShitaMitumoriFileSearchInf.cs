@@ -12,15 +12,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShitaMitumoriFileSearchInf : KViewModelBase
     {
-        private string _yosanKmNm;
-        private ObservableCollection<UdtReadUchiwakeTreeRet> _uchiwakeTree;
-        private string _mototeiKbn;
-        private int _motoTeiKbn;
-        private string _exceptionMsg;
-        private string _chuban;
-        private int? _bukenNo;
-        private List<UdtReadShitaMitsumoriFileRet> _nonTorikomiSakiList;
         private IEnumerable<UdtKamokubetsuMeisaiTreeRet> _kamokubetsuTree;
+        private List<UdtReadShitaMitsumoriFileRet> _nonTorikomiSakiList;
+        private int? _bukenNo;
+        private string _chuban;
+        private string _exceptionMsg;
+        private int _motoTeiKbn;
+        private string _mototeiKbn;
+        private ObservableCollection<UdtReadUchiwakeTreeRet> _uchiwakeTree;
+        private string _yosanKmNm;
 
         /// <summary>
         /// KamokubetsuTree

@@ -11,11 +11,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShizaiBunruiHyoInf : KViewModelBase
     {
-        private bool _uchiwakeFlag;
-        private IEnumerable<UdtReadUchiwakeTreeRet> _readUchiwakeTreeRet;
-        private int _motoTeiKbn;
-        private int _bukenNo;
         private string _bukenName;
+        private int _bukenNo;
+        private int _motoTeiKbn;
+        private IEnumerable<UdtReadUchiwakeTreeRet> _readUchiwakeTreeRet;
+        private bool _uchiwakeFlag;
 
         /// <summary>
         /// 物件名称

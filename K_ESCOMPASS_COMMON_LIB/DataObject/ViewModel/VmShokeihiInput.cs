@@ -9,18 +9,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShokeihiInput : KViewModelBase
     {
-        private decimal? _tEI_KAKERITSU_NM;
-        private string _tEI_KAKERITSU_CD;
-        private decimal? _tEIKA_RT;
-        private decimal? _tEIKA;
-        private int _sHOKEIHI_SHUBETSU_KBN;
-        private int? _nET_KG;
-        private string _mEMORY;
-        private int? _mEISAI_NO;
-        private string _kOUKI;
-        private string _dAIRI_TN;
-        private string _dAIRI_NINGETSU;
-        private int? _bUKEN_NO;
+        private int? _buken_no;
+        private string _dairi_ningetsu;
+        private string _dairi_tn;
+        private string _kouki;
+        private int? _meisai_no;
+        private string _memory;
+        private decimal? _net_kg;
+        private int _shokeihi_shubetsu_kbn;
+        private decimal? _teika;
+        private decimal? _teika_rt;
+        private string _tei_kakeritsu_cd;
+        private decimal? _tei_kakeritsu_nm;
 
         /// <summary>
         /// 物件No
@@ -28,8 +28,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? BUKEN_NO
         {
-            get { return this._bUKEN_NO; }
-            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+            get { return this._buken_no; }
+            set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string DAIRI_NINGETSU
         {
-            get { return this._dAIRI_NINGETSU; }
-            set { this._dAIRI_NINGETSU = value; this.OnPropertyChanged(nameof(DAIRI_NINGETSU)); }
+            get { return this._dairi_ningetsu; }
+            set { this._dairi_ningetsu = value; this.OnPropertyChanged(nameof(DAIRI_NINGETSU)); }
         }
 
         /// <summary>
@@ -48,8 +48,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string DAIRI_TN
         {
-            get { return this._dAIRI_TN; }
-            set { this._dAIRI_TN = value; this.OnPropertyChanged(nameof(DAIRI_TN)); }
+            get { return this._dairi_tn; }
+            set { this._dairi_tn = value; this.OnPropertyChanged(nameof(DAIRI_TN)); }
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOUKI
         {
-            get { return this._kOUKI; }
-            set { this._kOUKI = value; this.OnPropertyChanged(nameof(KOUKI)); }
+            get { return this._kouki; }
+            set { this._kouki = value; this.OnPropertyChanged(nameof(KOUKI)); }
         }
 
         /// <summary>
@@ -68,8 +68,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? MEISAI_NO
         {
-            get { return this._mEISAI_NO; }
-            set { this._mEISAI_NO = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
+            get { return this._meisai_no; }
+            set { this._meisai_no = value; this.OnPropertyChanged(nameof(MEISAI_NO)); }
         }
 
         /// <summary>
@@ -78,18 +78,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEMORY
         {
-            get { return this._mEMORY; }
-            set { this._mEMORY = value; this.OnPropertyChanged(nameof(MEMORY)); }
+            get { return this._memory; }
+            set { this._memory = value; this.OnPropertyChanged(nameof(MEMORY)); }
         }
 
         /// <summary>
         /// NETKG
         /// </summary>
         [DataMember]
-        public int? NET_KG
+        public decimal? NET_KG
         {
-            get { return this._nET_KG; }
-            set { this._nET_KG = value; this.OnPropertyChanged(nameof(NET_KG)); }
+            get { return this._net_kg; }
+            set { this._net_kg = value; this.OnPropertyChanged(nameof(NET_KG)); }
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SHOKEIHI_SHUBETSU_KBN
         {
-            get { return this._sHOKEIHI_SHUBETSU_KBN; }
-            set { this._sHOKEIHI_SHUBETSU_KBN = value; this.OnPropertyChanged(nameof(SHOKEIHI_SHUBETSU_KBN)); }
+            get { return this._shokeihi_shubetsu_kbn; }
+            set { this._shokeihi_shubetsu_kbn = value; this.OnPropertyChanged(nameof(SHOKEIHI_SHUBETSU_KBN)); }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? TEIKA
         {
-            get { return this._tEIKA; }
-            set { this._tEIKA = value; this.OnPropertyChanged(nameof(TEIKA)); }
+            get { return this._teika; }
+            set { this._teika = value; this.OnPropertyChanged(nameof(TEIKA)); }
         }
 
         /// <summary>
@@ -118,8 +118,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? TEIKA_RT
         {
-            get { return this._tEIKA_RT; }
-            set { this._tEIKA_RT = value; this.OnPropertyChanged(nameof(TEIKA_RT)); }
+            get { return this._teika_rt; }
+            set { this._teika_rt = value; this.OnPropertyChanged(nameof(TEIKA_RT)); }
         }
 
         /// <summary>
@@ -128,8 +128,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEI_KAKERITSU_CD
         {
-            get { return this._tEI_KAKERITSU_CD; }
-            set { this._tEI_KAKERITSU_CD = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_CD)); }
+            get { return this._tei_kakeritsu_cd; }
+            set { this._tei_kakeritsu_cd = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_CD)); }
         }
 
         /// <summary>
@@ -138,8 +138,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? TEI_KAKERITSU_NM
         {
-            get { return this._tEI_KAKERITSU_NM; }
-            set { this._tEI_KAKERITSU_NM = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_NM)); }
+            get { return this._tei_kakeritsu_nm; }
+            set { this._tei_kakeritsu_nm = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_NM)); }
         }
     }
 }

@@ -9,17 +9,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationData : KViewModelBase
     {
-        private decimal? _targetKingaku;
-        private string _kaisouSaki;
-        private string _kaisouMoto;
-        private string _bukenSaki;
-        private string _bukenMoto;
+        private decimal? _bukenMoto;
+        private decimal? _bukenSaki;
+        private decimal _kaisouMoto;
+        private decimal _kaisouSaki;
+        private int? _targetKingaku;
 
         /// <summary>
         /// 物件Moto
         /// </summary>
         [DataMember]
-        public string BukenMoto
+        public decimal? BukenMoto
         {
             get { return this._bukenMoto; }
             set { this._bukenMoto = value; this.OnPropertyChanged(nameof(BukenMoto)); }
@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 物件Saki
         /// </summary>
         [DataMember]
-        public string BukenSaki
+        public decimal? BukenSaki
         {
             get { return this._bukenSaki; }
             set { this._bukenSaki = value; this.OnPropertyChanged(nameof(BukenSaki)); }
@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KaisouMoto
         /// </summary>
         [DataMember]
-        public string KaisouMoto
+        public decimal KaisouMoto
         {
             get { return this._kaisouMoto; }
             set { this._kaisouMoto = value; this.OnPropertyChanged(nameof(KaisouMoto)); }
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KaisouSaki
         /// </summary>
         [DataMember]
-        public string KaisouSaki
+        public decimal KaisouSaki
         {
             get { return this._kaisouSaki; }
             set { this._kaisouSaki = value; this.OnPropertyChanged(nameof(KaisouSaki)); }
@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Target金額
         /// </summary>
         [DataMember]
-        public decimal? TargetKingaku
+        public int? TargetKingaku
         {
             get { return this._targetKingaku; }
             set { this._targetKingaku = value; this.OnPropertyChanged(nameof(TargetKingaku)); }

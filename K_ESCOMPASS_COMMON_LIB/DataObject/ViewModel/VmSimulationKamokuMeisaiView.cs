@@ -11,16 +11,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationKamokuMeisaiView : KViewModelBase
     {
-        private string _seteiKingaku;
-        private string _mEI_TN_KOTEI_FLG;
-        private decimal? _koseihi2;
-        private decimal? _koseihi1;
-        private Dictionary<int, VmSplitValue> _kingaku;
-        private long? _key;
-        private int _kBN;
+        private string _henko_rt;
+        private string _henko_sentaku_flg;
         private Dictionary<int, UdtKamokubetsuSimMeisaiListRet> _inf;
-        private string _hENKO_SENTAKU_FLG;
-        private string _hENKO_RT;
+        private int _kbn;
+        private long? _key;
+        private Dictionary<int, VmSplitValue> _kingaku;
+        private decimal? _koseihi1;
+        private decimal? _koseihi2;
+        private string _mei_tn_kotei_flg;
+        private string _seteiKingaku;
 
         /// <summary>
         /// 変更RT
@@ -28,8 +28,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HENKO_RT
         {
-            get { return this._hENKO_RT; }
-            set { this._hENKO_RT = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
+            get { return this._henko_rt; }
+            set { this._henko_rt = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HENKO_SENTAKU_FLG
         {
-            get { return this._hENKO_SENTAKU_FLG; }
-            set { this._hENKO_SENTAKU_FLG = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
+            get { return this._henko_sentaku_flg; }
+            set { this._henko_sentaku_flg = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
         }
 
         /// <summary>
@@ -58,8 +58,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int KBN
         {
-            get { return this._kBN; }
-            set { this._kBN = value; this.OnPropertyChanged(nameof(KBN)); }
+            get { return this._kbn; }
+            set { this._kbn = value; this.OnPropertyChanged(nameof(KBN)); }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string MEI_TN_KOTEI_FLG
         {
-            get { return this._mEI_TN_KOTEI_FLG; }
-            set { this._mEI_TN_KOTEI_FLG = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
+            get { return this._mei_tn_kotei_flg; }
+            set { this._mei_tn_kotei_flg = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
         }
 
         /// <summary>

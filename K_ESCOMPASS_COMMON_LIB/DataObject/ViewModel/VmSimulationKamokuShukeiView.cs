@@ -11,16 +11,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationKamokuShukeiView : KViewModelBase
     {
-        private string _uCHI_TN_KOTEI_FLG;
-        private string _shumokuCode;
-        private string _seteiKingaku;
-        private string _meisaiName;
-        private decimal? _koseihi2;
-        private decimal? _koseihi1;
-        private string _kamokuCode;
+        private string _henko_rt;
+        private bool? _henko_sentaku_flg;
         private Dictionary<int, UdtKamokubetsuSimShukeiListRet> _inf;
-        private bool? _hENKO_SENTAKU_FLG;
-        private string _hENKO_RT;
+        private string _kamokuCode;
+        private decimal? _koseihi1;
+        private decimal? _koseihi2;
+        private string _meisaiName;
+        private string _seteiKingaku;
+        private string _shumokuCode;
+        private string _uchi_tn_kotei_flg;
 
         /// <summary>
         /// 変更RT
@@ -28,8 +28,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HENKO_RT
         {
-            get { return this._hENKO_RT; }
-            set { this._hENKO_RT = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
+            get { return this._henko_rt; }
+            set { this._henko_rt = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? HENKO_SENTAKU_FLG
         {
-            get { return this._hENKO_SENTAKU_FLG; }
-            set { this._hENKO_SENTAKU_FLG = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
+            get { return this._henko_sentaku_flg; }
+            set { this._henko_sentaku_flg = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
         }
 
         /// <summary>
@@ -118,8 +118,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UCHI_TN_KOTEI_FLG
         {
-            get { return this._uCHI_TN_KOTEI_FLG; }
-            set { this._uCHI_TN_KOTEI_FLG = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }
+            get { return this._uchi_tn_kotei_flg; }
+            set { this._uchi_tn_kotei_flg = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }
         }
     }
 }

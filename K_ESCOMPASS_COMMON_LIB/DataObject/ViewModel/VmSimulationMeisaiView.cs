@@ -10,18 +10,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationMeisaiView : KViewModelBase
     {
-        private string _yST_SYMETEC_KAMOKU_CD;
-        private VmSplitValue _tekiyo;
-        private decimal? _seteiKingaku;
-        private bool? _mEI_TN_KOTEI_FLG;
-        private decimal? _koseihi2;
-        private decimal? _koseihi1;
-        private string _kAMOKU_NM;
-        private UdtIOMeisaiInf _inf;
-        private bool? _hENKO_SENTAKU_FLG;
-        private decimal? _hENKO_RT;
-        private UdtIOMeisaiDetail _detail2;
         private UdtIOMeisaiDetail _detail1;
+        private UdtIOMeisaiDetail _detail2;
+        private decimal? _henko_rt;
+        private bool? _henko_sentaku_flg;
+        private UdtIOMeisaiInf _inf;
+        private string _kamoku_nm;
+        private decimal? _koseihi1;
+        private decimal? _koseihi2;
+        private bool? _mei_tn_kotei_flg;
+        private decimal? _seteiKingaku;
+        private VmSplitValue _tekiyo;
+        private string _yst_symetec_kamoku_cd;
 
         /// <summary>
         /// Detail1
@@ -49,8 +49,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? HENKO_RT
         {
-            get { return this._hENKO_RT; }
-            set { this._hENKO_RT = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
+            get { return this._henko_rt; }
+            set { this._henko_rt = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? HENKO_SENTAKU_FLG
         {
-            get { return this._hENKO_SENTAKU_FLG; }
-            set { this._hENKO_SENTAKU_FLG = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
+            get { return this._henko_sentaku_flg; }
+            set { this._henko_sentaku_flg = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
         }
 
         /// <summary>
@@ -79,8 +79,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KAMOKU_NM
         {
-            get { return this._kAMOKU_NM; }
-            set { this._kAMOKU_NM = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
+            get { return this._kamoku_nm; }
+            set { this._kamoku_nm = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
         }
 
         /// <summary>
@@ -109,8 +109,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? MEI_TN_KOTEI_FLG
         {
-            get { return this._mEI_TN_KOTEI_FLG; }
-            set { this._mEI_TN_KOTEI_FLG = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
+            get { return this._mei_tn_kotei_flg; }
+            set { this._mei_tn_kotei_flg = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
         }
 
         /// <summary>
@@ -139,8 +139,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string YST_SYMETEC_KAMOKU_CD
         {
-            get { return this._yST_SYMETEC_KAMOKU_CD; }
-            set { this._yST_SYMETEC_KAMOKU_CD = value; this.OnPropertyChanged(nameof(YST_SYMETEC_KAMOKU_CD)); }
+            get { return this._yst_symetec_kamoku_cd; }
+            set { this._yst_symetec_kamoku_cd = value; this.OnPropertyChanged(nameof(YST_SYMETEC_KAMOKU_CD)); }
         }
     }
 }

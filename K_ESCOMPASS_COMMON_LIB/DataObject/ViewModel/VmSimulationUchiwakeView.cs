@@ -10,22 +10,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationUchiwakeView : KViewModelBase
     {
-        private bool? _uCHI_TN_KOTEI_FLG;
-        private VmSplitValue _tekiyo;
-        private decimal? _seteiKingaku;
-        private string _sHOHIN_CD;
-        private string _sETSUBI_CD;
-        private decimal? _koseihi2;
-        private decimal? _koseihi1;
-        private string _kOJI_KEITAI_KBN;
-        private string _kAMOKU_NM;
-        private string _kAMOKU_CD;
-        private UdtIOUchiwakeInf _inf;
-        private bool? _hENKO_SENTAKU_FLG;
-        private decimal? _hENKO_RT;
-        private UdtIOUchiwakeDetail _detail2;
+        private string _buka_cd;
         private UdtIOUchiwakeDetail _detail1;
-        private string _bUKA_CD;
+        private UdtIOUchiwakeDetail _detail2;
+        private decimal? _henko_rt;
+        private bool? _henko_sentaku_flg;
+        private UdtIOUchiwakeInf _inf;
+        private string _kamoku_cd;
+        private string _kamoku_nm;
+        private string _koji_keitai_kbn;
+        private decimal? _koseihi1;
+        private decimal? _koseihi2;
+        private string _setsubi_cd;
+        private string _shohin_cd;
+        private decimal? _seteiKingaku;
+        private VmSplitValue _tekiyo;
+        private bool? _uchi_tn_kotei_flg;
 
         /// <summary>
         /// BUKAコード
@@ -33,8 +33,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BUKA_CD
         {
-            get { return this._bUKA_CD; }
-            set { this._bUKA_CD = value; this.OnPropertyChanged(nameof(BUKA_CD)); }
+            get { return this._buka_cd; }
+            set { this._buka_cd = value; this.OnPropertyChanged(nameof(BUKA_CD)); }
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? HENKO_RT
         {
-            get { return this._hENKO_RT; }
-            set { this._hENKO_RT = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
+            get { return this._henko_rt; }
+            set { this._henko_rt = value; this.OnPropertyChanged(nameof(HENKO_RT)); }
         }
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? HENKO_SENTAKU_FLG
         {
-            get { return this._hENKO_SENTAKU_FLG; }
-            set { this._hENKO_SENTAKU_FLG = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
+            get { return this._henko_sentaku_flg; }
+            set { this._henko_sentaku_flg = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KAMOKU_CD
         {
-            get { return this._kAMOKU_CD; }
-            set { this._kAMOKU_CD = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); }
+            get { return this._kamoku_cd; }
+            set { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); }
         }
 
         /// <summary>
@@ -103,8 +103,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KAMOKU_NM
         {
-            get { return this._kAMOKU_NM; }
-            set { this._kAMOKU_NM = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
+            get { return this._kamoku_nm; }
+            set { this._kamoku_nm = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
         }
 
         /// <summary>
@@ -113,8 +113,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOJI_KEITAI_KBN
         {
-            get { return this._kOJI_KEITAI_KBN; }
-            set { this._kOJI_KEITAI_KBN = value; this.OnPropertyChanged(nameof(KOJI_KEITAI_KBN)); }
+            get { return this._koji_keitai_kbn; }
+            set { this._koji_keitai_kbn = value; this.OnPropertyChanged(nameof(KOJI_KEITAI_KBN)); }
         }
 
         /// <summary>
@@ -143,8 +143,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SETSUBI_CD
         {
-            get { return this._sETSUBI_CD; }
-            set { this._sETSUBI_CD = value; this.OnPropertyChanged(nameof(SETSUBI_CD)); }
+            get { return this._setsubi_cd; }
+            set { this._setsubi_cd = value; this.OnPropertyChanged(nameof(SETSUBI_CD)); }
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHOHIN_CD
         {
-            get { return this._sHOHIN_CD; }
-            set { this._sHOHIN_CD = value; this.OnPropertyChanged(nameof(SHOHIN_CD)); }
+            get { return this._shohin_cd; }
+            set { this._shohin_cd = value; this.OnPropertyChanged(nameof(SHOHIN_CD)); }
         }
 
         /// <summary>
@@ -183,8 +183,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool? UCHI_TN_KOTEI_FLG
         {
-            get { return this._uCHI_TN_KOTEI_FLG; }
-            set { this._uCHI_TN_KOTEI_FLG = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }
+            get { return this._uchi_tn_kotei_flg; }
+            set { this._uchi_tn_kotei_flg = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }
         }
     }
 }

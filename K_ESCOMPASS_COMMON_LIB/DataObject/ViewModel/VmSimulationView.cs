@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSimulationView : KViewModelBase
     {
-        private UdtSimulationIOCount _uDT_IO_COUNT;
+        private UdtSimulationIOCount _udt_io_count;
 
         /// <summary>
         /// UDTIOCOUNT
@@ -18,8 +18,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public UdtSimulationIOCount UDT_IO_COUNT
         {
-            get { return this._uDT_IO_COUNT; }
-            set { this._uDT_IO_COUNT = value; this.OnPropertyChanged(nameof(UDT_IO_COUNT)); }
+            get { return this._udt_io_count; }
+            set { this._udt_io_count = value; this.OnPropertyChanged(nameof(UDT_IO_COUNT)); }
         }
     }
 }

@@ -11,13 +11,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSokatsuHeiKg : KViewModelBase
     {
-        private UdtSokatsuTouUchiKg _touUchiKg;
-        private IEnumerable<UdtSokatsuTouUchiKg> _lineDetail;
-        private List<decimal?> _kingakuList;
-        private string _keiLevelString;
-        private bool _isBelongGokeiTou;
-        private UdtSokatsuHeiUchiKg _heiUchiKg;
         private int _capacity;
+        private UdtSokatsuHeiUchiKg _heiUchiKg;
+        private bool _isBelongGokeiTou;
+        private string _keiLevelString;
+        private List<decimal?> _kingakuList;
+        private IEnumerable<UdtSokatsuTouUchiKg> _lineDetail;
+        private UdtSokatsuTouUchiKg _touUchiKg;
 
         /// <summary>
         /// Capacity

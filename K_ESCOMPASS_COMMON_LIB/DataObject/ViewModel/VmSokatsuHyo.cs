@@ -1,5 +1,6 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,29 +14,33 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSokatsuHyo : KViewModelBase
     {
-        private IEnumerable<long?> _uchiwakeNoList;
-        private ObservableCollection<VmTree<UdtReadUchiwakeTreeRet>> _treeData;
-        private int?[] _touNoList;
-        private bool _tobetsuSumColKeisanShikiFlg;
-        private IEnumerable<string> _templateFileList;
-        private string _tO_NM;
-        private IEnumerable<VmSokatsuTouUchiwake> _sokatsuTouUchiwakeList;
-        private ObservableCollection<UdtSokatsuTouUchiKg> _sokatsuTouUchiKgList;
-        private ObservableCollection<UdtSokatsuTou> _sokatsuTouList;
-        private object _sokatsuTouKg;
-        private object[] _sokatsuHyo;
-        private ObservableCollection<UdtSokatsuHeiretsu> _sokatsuHeiretsuList;
-        private ObservableCollection<UdtSokatsuHeiUchiKg> _sokatsuHeiUchiKgList;
-        private ObservableCollection<VmSokatsuHeiKg> _sokatsuHeiKg;
-        private string _setsubikojiMasterNo;
-        private bool _setsubikojiFlgWelsavik;
-        private string _selectedTempate;
-        private object[] _sekouKadou;
-        private string _n030_MoveUp;
-        private string _n030_MoveDown;
-        private bool[] _hasCheckedArari;
-        private int _currentTouPosition;
         private UdtBukenInf _bukenInf;
+        private IEnumerable<UdtBukenSeteiDetail> _bukenSeteiDetailList;
+        private int _currentTouPosition;
+        private string _deleteRow;
+        private decimal? _gokei_to_nm;
+        private bool[] _hasCheckedArari;
+        private ObservableCollection<UdtHanyoNameRet> _mototeiList;
+        private string _n030_MoveDown;
+        private string _n030_MoveUp;
+        private object[] _sekouKadou;
+        private string _selectedTempate;
+        private bool _setsubikojiFlgWelsavik;
+        private string _setsubikojiMasterNo;
+        private ObservableCollection<VmSokatsuHeiKg> _sokatsuHeiKg;
+        private ObservableCollection<UdtSokatsuHeiUchiKg> _sokatsuHeiUchiKgList;
+        private ObservableCollection<UdtSokatsuHeiretsu> _sokatsuHeiretsuList;
+        private object[] _sokatsuHyo;
+        private object _sokatsuTouKg;
+        private ObservableCollection<UdtSokatsuTou> _sokatsuTouList;
+        private ObservableCollection<UdtSokatsuTouUchiKg> _sokatsuTouUchiKgList;
+        private IEnumerable<VmSokatsuTouUchiwake> _sokatsuTouUchiwakeList;
+        private string _to_nm;
+        private IEnumerable<string> _templateFileList;
+        private bool _tobetsuSumColKeisanShikiFlg;
+        private List<int?> _touNoList;
+        private ObservableCollection<VmTree<UdtReadUchiwakeTreeRet>> _treeData;
+        private IEnumerable<long?> _uchiwakeNoList;
 
         /// <summary>
         /// 物件Inf
@@ -45,6 +50,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._bukenInf; }
             set { this._bukenInf = value; this.OnPropertyChanged(nameof(BukenInf)); }
+        }
+
+        /// <summary>
+        /// 物件設定Detail一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtBukenSeteiDetail> BukenSeteiDetailList
+        {
+            get { return this._bukenSeteiDetailList; }
+            set { this._bukenSeteiDetailList = value; this.OnPropertyChanged(nameof(BukenSeteiDetailList)); }
         }
 
         /// <summary>
@@ -58,6 +73,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// Delete行
+        /// </summary>
+        [DataMember]
+        public string DeleteRow
+        {
+            get { return this._deleteRow; }
+            set { this._deleteRow = value; this.OnPropertyChanged(nameof(DeleteRow)); }
+        }
+
+        /// <summary>
+        /// 合計TO名称
+        /// </summary>
+        [DataMember]
+        public decimal? GOKEI_TO_NM
+        {
+            get { return this._gokei_to_nm; }
+            set { this._gokei_to_nm = value; this.OnPropertyChanged(nameof(GOKEI_TO_NM)); }
+        }
+
+        /// <summary>
         /// HasCheckedArari
         /// </summary>
         [DataMember]
@@ -65,6 +100,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._hasCheckedArari; }
             set { this._hasCheckedArari = value; this.OnPropertyChanged(nameof(HasCheckedArari)); }
+        }
+
+        /// <summary>
+        /// Mototei一覧
+        /// </summary>
+        [DataMember]
+        public ObservableCollection<UdtHanyoNameRet> MototeiList
+        {
+            get { return this._mototeiList; }
+            set { this._mototeiList = value; this.OnPropertyChanged(nameof(MototeiList)); }
         }
 
         /// <summary>
@@ -213,8 +258,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TO_NM
         {
-            get { return this._tO_NM; }
-            set { this._tO_NM = value; this.OnPropertyChanged(nameof(TO_NM)); }
+            get { return this._to_nm; }
+            set { this._to_nm = value; this.OnPropertyChanged(nameof(TO_NM)); }
         }
 
         /// <summary>
@@ -241,7 +286,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TouNo一覧
         /// </summary>
         [DataMember]
-        public int?[] TouNoList
+        public List<int?> TouNoList
         {
             get { return this._touNoList; }
             set { this._touNoList = value; this.OnPropertyChanged(nameof(TouNoList)); }

@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSokatsuTouUchiwake : KViewModelBase
     {
-        private string _uCHIWAKE_PATH_NM;
-        private long? _sOKATSU_TOU_UCHIWAKE_NO;
-        private string _sOKATSU_TOU_UCHIWAKE_NM;
-        private int? _sOKATSU_TOU_NO;
-        private decimal? _sOKATSU_TOU_HYOJI_KAISO_KBN_DISP;
-        private int? _sELECTED_TOU_NO;
+        private int? _selected_tou_no;
+        private decimal? _sokatsu_tou_hyoji_kaiso_kbn_disp;
+        private int? _sokatsu_tou_no;
+        private string _sokatsu_tou_uchiwake_nm;
+        private long? _sokatsu_tou_uchiwake_no;
+        private string _uchiwake_path_nm;
 
         /// <summary>
         /// SELECTEDTOUNo
@@ -22,8 +22,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? SELECTED_TOU_NO
         {
-            get { return this._sELECTED_TOU_NO; }
-            set { this._sELECTED_TOU_NO = value; this.OnPropertyChanged(nameof(SELECTED_TOU_NO)); }
+            get { return this._selected_tou_no; }
+            set { this._selected_tou_no = value; this.OnPropertyChanged(nameof(SELECTED_TOU_NO)); }
         }
 
         /// <summary>
@@ -32,8 +32,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? SOKATSU_TOU_HYOJI_KAISO_KBN_DISP
         {
-            get { return this._sOKATSU_TOU_HYOJI_KAISO_KBN_DISP; }
-            set { this._sOKATSU_TOU_HYOJI_KAISO_KBN_DISP = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_HYOJI_KAISO_KBN_DISP)); }
+            get { return this._sokatsu_tou_hyoji_kaiso_kbn_disp; }
+            set { this._sokatsu_tou_hyoji_kaiso_kbn_disp = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_HYOJI_KAISO_KBN_DISP)); }
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? SOKATSU_TOU_NO
         {
-            get { return this._sOKATSU_TOU_NO; }
-            set { this._sOKATSU_TOU_NO = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_NO)); }
+            get { return this._sokatsu_tou_no; }
+            set { this._sokatsu_tou_no = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_NO)); }
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SOKATSU_TOU_UCHIWAKE_NM
         {
-            get { return this._sOKATSU_TOU_UCHIWAKE_NM; }
-            set { this._sOKATSU_TOU_UCHIWAKE_NM = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NM)); }
+            get { return this._sokatsu_tou_uchiwake_nm; }
+            set { this._sokatsu_tou_uchiwake_nm = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NM)); }
         }
 
         /// <summary>
@@ -62,8 +62,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public long? SOKATSU_TOU_UCHIWAKE_NO
         {
-            get { return this._sOKATSU_TOU_UCHIWAKE_NO; }
-            set { this._sOKATSU_TOU_UCHIWAKE_NO = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NO)); }
+            get { return this._sokatsu_tou_uchiwake_no; }
+            set { this._sokatsu_tou_uchiwake_no = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NO)); }
         }
 
         /// <summary>
@@ -72,8 +72,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UCHIWAKE_PATH_NM
         {
-            get { return this._uCHIWAKE_PATH_NM; }
-            set { this._uCHIWAKE_PATH_NM = value; this.OnPropertyChanged(nameof(UCHIWAKE_PATH_NM)); }
+            get { return this._uchiwake_path_nm; }
+            set { this._uchiwake_path_nm = value; this.OnPropertyChanged(nameof(UCHIWAKE_PATH_NM)); }
         }
     }
 }

@@ -9,12 +9,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSplitValue : KViewModelBase
     {
-        private string _splitValue;
-        private long? _no;
-        private int? _motoTeiKbn;
-        private long? _kariNo;
-        private string _itemName;
         private decimal? _decimalValue;
+        private string _itemName;
+        private long? _kariNo;
+        private int? _motoTeiKbn;
+        private long? _no;
+        private string _splitValue;
 
         /// <summary>
         /// DecimalValue

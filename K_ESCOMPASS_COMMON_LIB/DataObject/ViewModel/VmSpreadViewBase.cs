@@ -10,11 +10,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSpreadViewBase : KViewModelBase
     {
-        private Dictionary<int?, int> _rowHeightCount;
-        private string _kanriRowType;
-        private string _kanriRowState;
-        private int? _kanriRowEdaban;
         private long? _kanriNo;
+        private int? _kanriRowEdaban;
+        private string _kanriRowState;
+        private string _kanriRowType;
+        private Dictionary<int?, int> _rowHeightCount;
 
         /// <summary>
         /// 管理No

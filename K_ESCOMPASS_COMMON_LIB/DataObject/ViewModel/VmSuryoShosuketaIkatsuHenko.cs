@@ -11,11 +11,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmSuryoShosuketaIkatsuHenko : KViewModelBase
     {
-        private Dictionary<int, string> _shosuKetaList;
-        private string _selectShosuKeta;
-        private string _selectMotoTeiKbn;
-        private IEnumerable<UdtIOBukenSeteiDetail> _motoTeiKbnList;
         private int? _bukenNo;
+        private IEnumerable<UdtIOBukenSeteiDetail> _motoTeiKbnList;
+        private string _selectMotoTeiKbn;
+        private string _selectShosuKeta;
+        private Dictionary<int, string> _shosuKetaList;
 
         /// <summary>
         /// 物件No

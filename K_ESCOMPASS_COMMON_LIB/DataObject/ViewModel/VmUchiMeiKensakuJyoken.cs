@@ -9,9 +9,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiMeiKensakuJyoken : KViewModelBase
     {
-        private bool _taishoFlg;
-        private string _jokenShiteiInput;
         private string _jokenColumn;
+        private string _jokenShiteiInput;
+        private bool _taishoFlg;
 
         /// <summary>
         /// JokenColumn

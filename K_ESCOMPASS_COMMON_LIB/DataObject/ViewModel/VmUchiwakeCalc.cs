@@ -12,29 +12,29 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeCalc : KViewModelBase
     {
-        private IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> _vmUchiwakeViewAll;
-        private string _vmRomuInf;
-        private string _viewModel;
-        private ObservableCollection<UdtIOUchiwakeTekiyo> _uchiwakeTekiyoList;
-        private string _uchiwakeSetteiList;
-        private ObservableCollection<UdtIOUchiwakeRomuInf> _uchiwakeRomuList;
-        private ObservableCollection<UdtIOUchiwakeInf> _uchiwakeList;
-        private ObservableCollection<UdtIOUchiwakeKeihiInf> _uchiwakeKeihiList;
-        private ObservableCollection<UdtIOUchiwakeDetail> _uchiwakeDetailList;
-        private IEnumerable<UdtIOUchiwakeDALRIVOBiko> _uchiwakeDALRIVOBiko;
-        private IEnumerable<char> _topUchiwakeList;
-        private IEnumerable<char> _topUchiwakeDetailList;
-        private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
-        private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
-        private string _mitsumoriCalc;
+        private string _groupSimulationList;
         private string _kaiJudge;
-        private IEnumerable<UdtGroupSimulation> _groupSimulationList;
+        private string _mitsumoriCalc;
+        private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
+        private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
+        private IEnumerable<char> _topUchiwakeDetailList;
+        private IEnumerable<char> _topUchiwakeList;
+        private IEnumerable<UdtIOUchiwakeDALRIVOBiko> _uchiwakeDALRIVOBiko;
+        private ObservableCollection<UdtIOUchiwakeDetail> _uchiwakeDetailList;
+        private ObservableCollection<UdtIOUchiwakeKeihiInf> _uchiwakeKeihiList;
+        private ObservableCollection<UdtIOUchiwakeInf> _uchiwakeList;
+        private ObservableCollection<UdtIOUchiwakeRomuInf> _uchiwakeRomuList;
+        private string _uchiwakeSetteiList;
+        private ObservableCollection<UdtIOUchiwakeTekiyo> _uchiwakeTekiyoList;
+        private string _viewModel;
+        private string _vmRomuInf;
+        private IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> _vmUchiwakeViewAll;
 
         /// <summary>
         /// グループSimulation一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtGroupSimulation> GroupSimulationList
+        public string GroupSimulationList
         {
             get { return this._groupSimulationList; }
             set { this._groupSimulationList = value; this.OnPropertyChanged(nameof(GroupSimulationList)); }

@@ -10,19 +10,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeRomuInf : KViewModelBase
     {
+        private int? _buken_no;
+        private string _kamoku_cd;
+        private string _kamoku_nm;
+        private long? _kari_uchiwake_no;
+        private string _kosu_shubetsu_cd;
+        private string _kosu_shubetsu_nm;
+        private int _moto_tei_kbn;
+        private int? _romu_tn;
+        private string _shumoku_cd;
+        private string _shumoku_nm;
+        private int? _uchiwake_no;
+        private string _update_cd;
         private UdtIOUchiwakeRomuInf[] _uchiwakeRomuInf;
-        private string _uPDATE_CD;
-        private int? _uCHIWAKE_NO;
-        private string _sHUMOKU_NM;
-        private string _sHUMOKU_CD;
-        private int? _rOMU_TN;
-        private int _mOTO_TEI_KBN;
-        private string _kOSU_SHUBETSU_NM;
-        private string _kOSU_SHUBETSU_CD;
-        private long? _kARI_UCHIWAKE_NO;
-        private string _kAMOKU_NM;
-        private string _kAMOKU_CD;
-        private int? _bUKEN_NO;
 
         /// <summary>
         /// 物件No
@@ -30,8 +30,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? BUKEN_NO
         {
-            get { return this._bUKEN_NO; }
-            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+            get { return this._buken_no; }
+            set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KAMOKU_CD
         {
-            get { return this._kAMOKU_CD; }
-            set { this._kAMOKU_CD = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); }
+            get { return this._kamoku_cd; }
+            set { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); }
         }
 
         /// <summary>
@@ -50,8 +50,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KAMOKU_NM
         {
-            get { return this._kAMOKU_NM; }
-            set { this._kAMOKU_NM = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
+            get { return this._kamoku_nm; }
+            set { this._kamoku_nm = value; this.OnPropertyChanged(nameof(KAMOKU_NM)); }
         }
 
         /// <summary>
@@ -60,8 +60,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public long? KARI_UCHIWAKE_NO
         {
-            get { return this._kARI_UCHIWAKE_NO; }
-            set { this._kARI_UCHIWAKE_NO = value; this.OnPropertyChanged(nameof(KARI_UCHIWAKE_NO)); }
+            get { return this._kari_uchiwake_no; }
+            set { this._kari_uchiwake_no = value; this.OnPropertyChanged(nameof(KARI_UCHIWAKE_NO)); }
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOSU_SHUBETSU_CD
         {
-            get { return this._kOSU_SHUBETSU_CD; }
-            set { this._kOSU_SHUBETSU_CD = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_CD)); }
+            get { return this._kosu_shubetsu_cd; }
+            set { this._kosu_shubetsu_cd = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_CD)); }
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KOSU_SHUBETSU_NM
         {
-            get { return this._kOSU_SHUBETSU_NM; }
-            set { this._kOSU_SHUBETSU_NM = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_NM)); }
+            get { return this._kosu_shubetsu_nm; }
+            set { this._kosu_shubetsu_nm = value; this.OnPropertyChanged(nameof(KOSU_SHUBETSU_NM)); }
         }
 
         /// <summary>
@@ -90,8 +90,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int MOTO_TEI_KBN
         {
-            get { return this._mOTO_TEI_KBN; }
-            set { this._mOTO_TEI_KBN = value; this.OnPropertyChanged(nameof(MOTO_TEI_KBN)); }
+            get { return this._moto_tei_kbn; }
+            set { this._moto_tei_kbn = value; this.OnPropertyChanged(nameof(MOTO_TEI_KBN)); }
         }
 
         /// <summary>
@@ -100,8 +100,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? ROMU_TN
         {
-            get { return this._rOMU_TN; }
-            set { this._rOMU_TN = value; this.OnPropertyChanged(nameof(ROMU_TN)); }
+            get { return this._romu_tn; }
+            set { this._romu_tn = value; this.OnPropertyChanged(nameof(ROMU_TN)); }
         }
 
         /// <summary>
@@ -110,8 +110,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHUMOKU_CD
         {
-            get { return this._sHUMOKU_CD; }
-            set { this._sHUMOKU_CD = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); }
+            get { return this._shumoku_cd; }
+            set { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); }
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SHUMOKU_NM
         {
-            get { return this._sHUMOKU_NM; }
-            set { this._sHUMOKU_NM = value; this.OnPropertyChanged(nameof(SHUMOKU_NM)); }
+            get { return this._shumoku_nm; }
+            set { this._shumoku_nm = value; this.OnPropertyChanged(nameof(SHUMOKU_NM)); }
         }
 
         /// <summary>
@@ -130,8 +130,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? UCHIWAKE_NO
         {
-            get { return this._uCHIWAKE_NO; }
-            set { this._uCHIWAKE_NO = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
+            get { return this._uchiwake_no; }
+            set { this._uchiwake_no = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
         }
 
         /// <summary>
@@ -140,8 +140,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDATE_CD
         {
-            get { return this._uPDATE_CD; }
-            set { this._uPDATE_CD = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
+            get { return this._update_cd; }
+            set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
         }
 
         /// <summary>

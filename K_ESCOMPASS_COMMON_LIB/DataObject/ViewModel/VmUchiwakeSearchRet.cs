@@ -11,33 +11,33 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeSearchRet : KViewModelBase
     {
-        private int? _uchiwakeZokuseiKeiKbn;
-        private IList<UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
-        private string _uchiwakeNmPath;
-        private UdtIOUchiwakeInf _uchiwakeInf;
-        private UdtIOUchiwakeDetail[] _uchiwakeDetail;
-        private int? _uCHIWAKE_NO;
-        private string _tanka__9;
-        private string _tanka__8;
-        private string _tanka__7;
-        private string _tanka__6;
-        private string _tanka__5;
-        private string _tanka__4;
-        private string _tanka__3;
-        private string _tanka__2;
-        private string _tanka__1;
-        private string _tanka__0;
-        private string _suryo__9;
-        private string _suryo__8;
-        private string _suryo__7;
-        private string _suryo__6;
-        private string _suryo__5;
-        private string _suryo__4;
-        private string _suryo__3;
-        private string _suryo__2;
-        private string _suryo__1;
+        private int? _buken_no;
         private string _suryo__0;
-        private int? _bUKEN_NO;
+        private string _suryo__1;
+        private string _suryo__2;
+        private string _suryo__3;
+        private string _suryo__4;
+        private string _suryo__5;
+        private string _suryo__6;
+        private string _suryo__7;
+        private string _suryo__8;
+        private string _suryo__9;
+        private string _tanka__0;
+        private string _tanka__1;
+        private string _tanka__2;
+        private string _tanka__3;
+        private string _tanka__4;
+        private string _tanka__5;
+        private string _tanka__6;
+        private string _tanka__7;
+        private string _tanka__8;
+        private string _tanka__9;
+        private int? _uchiwake_no;
+        private UdtIOUchiwakeDetail[] _uchiwakeDetail;
+        private UdtIOUchiwakeInf _uchiwakeInf;
+        private string _uchiwakeNmPath;
+        private IList<UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
+        private int? _uchiwakeZokuseiKeiKbn;
 
         /// <summary>
         /// 物件No
@@ -45,8 +45,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? BUKEN_NO
         {
-            get { return this._bUKEN_NO; }
-            set { this._bUKEN_NO = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
+            get { return this._buken_no; }
+            set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); }
         }
 
         /// <summary>
@@ -255,8 +255,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? UCHIWAKE_NO
         {
-            get { return this._uCHIWAKE_NO; }
-            set { this._uCHIWAKE_NO = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
+            get { return this._uchiwake_no; }
+            set { this._uchiwake_no = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
         }
 
         /// <summary>

@@ -11,8 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeShosai : KViewModelBase
     {
-        private UdtIOUchiwakeKeihiInf _uchiwakeKeihiList;
         private IList<UdtSetsubiIkatsuB> _setsubiIkatsuList;
+        private UdtIOUchiwakeKeihiInf _uchiwakeKeihiList;
 
         /// <summary>
         /// SetsubiIkatsu一覧

@@ -9,13 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeTankaToitsu : KViewModelBase
     {
-        private decimal? _uCHIWAKE_TN;
-        private decimal? _uCHIWAKE_SU;
-        private string _uCHIWAKE_NM;
-        private decimal? _uCHIWAKE_KG;
-        private string _uCHIWAKE_BIKO;
-        private string _tEKIYO_NM;
-        private string _tANI_NM;
+        private string _tani_nm;
+        private string _tekiyo_nm;
+        private string _uchiwake_biko;
+        private decimal? _uchiwake_kg;
+        private string _uchiwake_nm;
+        private decimal? _uchiwake_su;
+        private decimal? _uchiwake_tn;
 
         /// <summary>
         /// 単位名称
@@ -23,8 +23,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TANI_NM
         {
-            get { return this._tANI_NM; }
-            set { this._tANI_NM = value; this.OnPropertyChanged(nameof(TANI_NM)); }
+            get { return this._tani_nm; }
+            set { this._tani_nm = value; this.OnPropertyChanged(nameof(TANI_NM)); }
         }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEKIYO_NM
         {
-            get { return this._tEKIYO_NM; }
-            set { this._tEKIYO_NM = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
+            get { return this._tekiyo_nm; }
+            set { this._tekiyo_nm = value; this.OnPropertyChanged(nameof(TEKIYO_NM)); }
         }
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UCHIWAKE_BIKO
         {
-            get { return this._uCHIWAKE_BIKO; }
-            set { this._uCHIWAKE_BIKO = value; this.OnPropertyChanged(nameof(UCHIWAKE_BIKO)); }
+            get { return this._uchiwake_biko; }
+            set { this._uchiwake_biko = value; this.OnPropertyChanged(nameof(UCHIWAKE_BIKO)); }
         }
 
         /// <summary>
@@ -53,8 +53,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? UCHIWAKE_KG
         {
-            get { return this._uCHIWAKE_KG; }
-            set { this._uCHIWAKE_KG = value; this.OnPropertyChanged(nameof(UCHIWAKE_KG)); }
+            get { return this._uchiwake_kg; }
+            set { this._uchiwake_kg = value; this.OnPropertyChanged(nameof(UCHIWAKE_KG)); }
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UCHIWAKE_NM
         {
-            get { return this._uCHIWAKE_NM; }
-            set { this._uCHIWAKE_NM = value; this.OnPropertyChanged(nameof(UCHIWAKE_NM)); }
+            get { return this._uchiwake_nm; }
+            set { this._uchiwake_nm = value; this.OnPropertyChanged(nameof(UCHIWAKE_NM)); }
         }
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? UCHIWAKE_SU
         {
-            get { return this._uCHIWAKE_SU; }
-            set { this._uCHIWAKE_SU = value; this.OnPropertyChanged(nameof(UCHIWAKE_SU)); }
+            get { return this._uchiwake_su; }
+            set { this._uchiwake_su = value; this.OnPropertyChanged(nameof(UCHIWAKE_SU)); }
         }
 
         /// <summary>
@@ -83,8 +83,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? UCHIWAKE_TN
         {
-            get { return this._uCHIWAKE_TN; }
-            set { this._uCHIWAKE_TN = value; this.OnPropertyChanged(nameof(UCHIWAKE_TN)); }
+            get { return this._uchiwake_tn; }
+            set { this._uchiwake_tn = value; this.OnPropertyChanged(nameof(UCHIWAKE_TN)); }
         }
     }
 }

@@ -11,33 +11,33 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUchiwakeView : VmSpreadViewBase
     {
-        private UdtIOUchiwakeDetail _w1_DETAIL;
-        private string _uchiwakeZokuseiKeiKbnNm;
-        private int? _uchiwakeZokuseiKeiKbn;
-        private Dictionary<int, UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
-        private string _uchiwakeSekisanBiko;
-        private Dictionary<int, VmSplitValue> _uchiwakeName;
-        private string _uchiwakeKizai;
-        private UdtIOUchiwakeInf _uchiwakeKihon;
-        private Dictionary<int, UdtIOUchiwakeDetail> _uchiwakeDetail;
-        private UdtIOUchiwakeDALRIVOBiko _uchiwakeDALRIVOBiko;
-        private string _uchiwakeComment2;
-        private string _uchiwakeComment;
-        private Dictionary<int, VmSplitValue> _uchiwakeBiko;
-        private int? _uCHIWAKE_NO;
-        private Dictionary<int, VmSplitValue> _tekiyo;
-        private string _tABLE_TAG;
-        private int _sHOHIN_KBN;
-        private Dictionary<int, decimal?> _sEKO_TSUBO_TN;
-        private decimal? _sAGAKU;
-        private int? _kIKAKU_NO;
-        private bool _isKaiPutOut;
-        private int _idx;
-        private Dictionary<int, decimal?> _hOTEI_TSUBO_TN;
-        private string _detail;
-        private VmCustomInputUchiwake _customInputInf;
-        private Dictionary<int, VmCustomInputUchiwake> _customInput;
         private string _currentRow;
+        private Dictionary<int, VmCustomInputUchiwake> _customInput;
+        private VmCustomInputUchiwake _customInputInf;
+        private string _detail;
+        private Dictionary<int, decimal?> _hotei_tsubo_tn;
+        private int _idx;
+        private bool _isKaiPutOut;
+        private int? _kikaku_no;
+        private decimal? _sagaku;
+        private Dictionary<int, decimal?> _seko_tsubo_tn;
+        private int _shohin_kbn;
+        private string _table_tag;
+        private Dictionary<int, VmSplitValue> _tekiyo;
+        private int? _uchiwake_no;
+        private Dictionary<int, VmSplitValue> _uchiwakeBiko;
+        private string _uchiwakeComment;
+        private string _uchiwakeComment2;
+        private UdtIOUchiwakeDALRIVOBiko _uchiwakeDALRIVOBiko;
+        private Dictionary<int, UdtIOUchiwakeDetail> _uchiwakeDetail;
+        private UdtIOUchiwakeInf _uchiwakeKihon;
+        private string _uchiwakeKizai;
+        private Dictionary<int, VmSplitValue> _uchiwakeName;
+        private string _uchiwakeSekisanBiko;
+        private Dictionary<int, UdtIOUchiwakeTekiyo> _uchiwakeTekiyo;
+        private int? _uchiwakeZokuseiKeiKbn;
+        private string _uchiwakeZokuseiKeiKbnNm;
+        private UdtIOUchiwakeDetail _w1_detail;
 
         /// <summary>
         /// Current行
@@ -85,8 +85,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public Dictionary<int, decimal?> HOTEI_TSUBO_TN
         {
-            get { return this._hOTEI_TSUBO_TN; }
-            set { this._hOTEI_TSUBO_TN = value; this.OnPropertyChanged(nameof(HOTEI_TSUBO_TN)); }
+            get { return this._hotei_tsubo_tn; }
+            set { this._hotei_tsubo_tn = value; this.OnPropertyChanged(nameof(HOTEI_TSUBO_TN)); }
         }
 
         /// <summary>
@@ -115,8 +115,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? KIKAKU_NO
         {
-            get { return this._kIKAKU_NO; }
-            set { this._kIKAKU_NO = value; this.OnPropertyChanged(nameof(KIKAKU_NO)); }
+            get { return this._kikaku_no; }
+            set { this._kikaku_no = value; this.OnPropertyChanged(nameof(KIKAKU_NO)); }
         }
 
         /// <summary>
@@ -125,8 +125,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public decimal? SAGAKU
         {
-            get { return this._sAGAKU; }
-            set { this._sAGAKU = value; this.OnPropertyChanged(nameof(SAGAKU)); }
+            get { return this._sagaku; }
+            set { this._sagaku = value; this.OnPropertyChanged(nameof(SAGAKU)); }
         }
 
         /// <summary>
@@ -135,8 +135,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public Dictionary<int, decimal?> SEKO_TSUBO_TN
         {
-            get { return this._sEKO_TSUBO_TN; }
-            set { this._sEKO_TSUBO_TN = value; this.OnPropertyChanged(nameof(SEKO_TSUBO_TN)); }
+            get { return this._seko_tsubo_tn; }
+            set { this._seko_tsubo_tn = value; this.OnPropertyChanged(nameof(SEKO_TSUBO_TN)); }
         }
 
         /// <summary>
@@ -145,8 +145,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int SHOHIN_KBN
         {
-            get { return this._sHOHIN_KBN; }
-            set { this._sHOHIN_KBN = value; this.OnPropertyChanged(nameof(SHOHIN_KBN)); }
+            get { return this._shohin_kbn; }
+            set { this._shohin_kbn = value; this.OnPropertyChanged(nameof(SHOHIN_KBN)); }
         }
 
         /// <summary>
@@ -155,8 +155,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TABLE_TAG
         {
-            get { return this._tABLE_TAG; }
-            set { this._tABLE_TAG = value; this.OnPropertyChanged(nameof(TABLE_TAG)); }
+            get { return this._table_tag; }
+            set { this._table_tag = value; this.OnPropertyChanged(nameof(TABLE_TAG)); }
         }
 
         /// <summary>
@@ -175,8 +175,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public int? UCHIWAKE_NO
         {
-            get { return this._uCHIWAKE_NO; }
-            set { this._uCHIWAKE_NO = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
+            get { return this._uchiwake_no; }
+            set { this._uchiwake_no = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }
         }
 
         /// <summary>
@@ -305,8 +305,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public UdtIOUchiwakeDetail W1_DETAIL
         {
-            get { return this._w1_DETAIL; }
-            set { this._w1_DETAIL = value; this.OnPropertyChanged(nameof(W1_DETAIL)); }
+            get { return this._w1_detail; }
+            set { this._w1_detail = value; this.OnPropertyChanged(nameof(W1_DETAIL)); }
         }
 
         /// <summary>

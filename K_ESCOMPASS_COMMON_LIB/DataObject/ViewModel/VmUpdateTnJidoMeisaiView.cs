@@ -10,11 +10,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUpdateTnJidoMeisaiView : KViewModelBase
     {
-        private VmSplitValue _tekiyo;
-        private decimal? _koseihi;
-        private bool _isSelect;
-        private UdtIOMeisaiInf _inf;
         private UdtIOMeisaiDetail _detail;
+        private UdtIOMeisaiInf _inf;
+        private bool _isSelect;
+        private decimal? _koseihi;
+        private VmSplitValue _tekiyo;
 
         /// <summary>
         /// Detail

@@ -9,20 +9,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmUploadFile : KViewModelBase
     {
-        private string _uploadFilePath;
-        private int? _pjNo;
-        private bool _linkFlg;
-        private string _linkFilePath;
-        private int _fileTypeKbn;
-        private long _fileSize;
-        private string _fileParam;
-        private string _fileName;
-        private byte[] _fileData;
-        private string _displayFileName;
-        private int? _bukkenNo;
-        private int _rowNumber;
-        private string _relativeFilePath;
         private string _optionCode;
+        private string _relativeFilePath;
+        private int _rowNumber;
+        private int? _bukkenNo;
+        private string _displayFileName;
+        private byte[] _fileData;
+        private string _fileName;
+        private string _fileParam;
+        private long _fileSize;
+        private int _fileTypeKbn;
+        private string _linkFilePath;
+        private bool _linkFlg;
+        private int? _pjNo;
+        private string _uploadFilePath;
 
         /// <summary>
         /// Optionコード

@@ -12,11 +12,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmVeAnkenDispInfo : KViewModelBase
     {
-        private List<DObjVeMstInfo> _veFlgMstInfo;
-        private List<DObjVeMstInfo> _sitenMstInfo;
-        private List<DObjVeMstInfo> _saihiMstInfo;
-        private List<DObjVeMstInfo> _barterMstInfo;
         private ObservableCollection<VmVeAnkenInfo> _ankenInfo;
+        private List<DObjVeMstInfo> _barterMstInfo;
+        private List<DObjVeMstInfo> _saihiMstInfo;
+        private List<DObjVeMstInfo> _sitenMstInfo;
+        private List<DObjVeMstInfo> _veFlgMstInfo;
 
         /// <summary>
         /// AnkenInfo

@@ -10,33 +10,33 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmVeAnkenInfo : KViewModelBase
     {
+        private ICommand _add_btn;
+        private string _barter;
+        private string _barter_disp;
+        private string _biko;
+        private string _busho;
+        private string _crtuser;
+        private ICommand _del_btn;
+        private string _eigyono;
+        private string _genkakin;
+        private object _genkei;
+        private string _hscd;
+        private string _hscd_disp;
+        private string _ketlimit;
+        private object _kjadd;
+        private string _kjcd9;
+        private string _recvflg;
+        private string _saihi;
+        private string _saihi_disp;
+        private string _smj;
+        private string _teishkin;
+        private string _upduser;
+        private string _veflg;
+        private string _veflg_disp;
+        private string _veid;
+        private object _veteian;
+        private string _zusetucd;
         private string _zumenInfo;
-        private string _zUSETUCD;
-        private string _vETEIAN;
-        private string _vEID;
-        private string _vEFLG_DISP;
-        private string _vEFLG;
-        private string _uPDUSER;
-        private string _tEISHKIN;
-        private string _sMJ;
-        private string _sAIHI_DISP;
-        private string _sAIHI;
-        private string _rECVFLG;
-        private string _kJCD9;
-        private string _kJADD;
-        private string _kETLIMIT;
-        private string _hSCD_DISP;
-        private string _hSCD;
-        private string _gENKEI;
-        private string _gENKAKIN;
-        private string _eIGYONO;
-        private ICommand _dEL_BTN;
-        private string _cRTUSER;
-        private string _bUSHO;
-        private string _bIKO;
-        private string _bARTER_DISP;
-        private string _bARTER;
-        private ICommand _aDD_BTN;
 
         /// <summary>
         /// ADDBTN
@@ -44,8 +44,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public ICommand ADD_BTN
         {
-            get { return this._aDD_BTN; }
-            set { this._aDD_BTN = value; this.OnPropertyChanged(nameof(ADD_BTN)); }
+            get { return this._add_btn; }
+            set { this._add_btn = value; this.OnPropertyChanged(nameof(ADD_BTN)); }
         }
 
         /// <summary>
@@ -54,8 +54,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BARTER
         {
-            get { return this._bARTER; }
-            set { this._bARTER = value; this.OnPropertyChanged(nameof(BARTER)); }
+            get { return this._barter; }
+            set { this._barter = value; this.OnPropertyChanged(nameof(BARTER)); }
         }
 
         /// <summary>
@@ -64,8 +64,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BARTER_DISP
         {
-            get { return this._bARTER_DISP; }
-            set { this._bARTER_DISP = value; this.OnPropertyChanged(nameof(BARTER_DISP)); }
+            get { return this._barter_disp; }
+            set { this._barter_disp = value; this.OnPropertyChanged(nameof(BARTER_DISP)); }
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BIKO
         {
-            get { return this._bIKO; }
-            set { this._bIKO = value; this.OnPropertyChanged(nameof(BIKO)); }
+            get { return this._biko; }
+            set { this._biko = value; this.OnPropertyChanged(nameof(BIKO)); }
         }
 
         /// <summary>
@@ -84,8 +84,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string BUSHO
         {
-            get { return this._bUSHO; }
-            set { this._bUSHO = value; this.OnPropertyChanged(nameof(BUSHO)); }
+            get { return this._busho; }
+            set { this._busho = value; this.OnPropertyChanged(nameof(BUSHO)); }
         }
 
         /// <summary>
@@ -94,8 +94,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string CRTUSER
         {
-            get { return this._cRTUSER; }
-            set { this._cRTUSER = value; this.OnPropertyChanged(nameof(CRTUSER)); }
+            get { return this._crtuser; }
+            set { this._crtuser = value; this.OnPropertyChanged(nameof(CRTUSER)); }
         }
 
         /// <summary>
@@ -104,8 +104,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public ICommand DEL_BTN
         {
-            get { return this._dEL_BTN; }
-            set { this._dEL_BTN = value; this.OnPropertyChanged(nameof(DEL_BTN)); }
+            get { return this._del_btn; }
+            set { this._del_btn = value; this.OnPropertyChanged(nameof(DEL_BTN)); }
         }
 
         /// <summary>
@@ -114,8 +114,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string EIGYONO
         {
-            get { return this._eIGYONO; }
-            set { this._eIGYONO = value; this.OnPropertyChanged(nameof(EIGYONO)); }
+            get { return this._eigyono; }
+            set { this._eigyono = value; this.OnPropertyChanged(nameof(EIGYONO)); }
         }
 
         /// <summary>
@@ -124,18 +124,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string GENKAKIN
         {
-            get { return this._gENKAKIN; }
-            set { this._gENKAKIN = value; this.OnPropertyChanged(nameof(GENKAKIN)); }
+            get { return this._genkakin; }
+            set { this._genkakin = value; this.OnPropertyChanged(nameof(GENKAKIN)); }
         }
 
         /// <summary>
         /// GENKEI
         /// </summary>
         [DataMember]
-        public string GENKEI
+        public object GENKEI
         {
-            get { return this._gENKEI; }
-            set { this._gENKEI = value; this.OnPropertyChanged(nameof(GENKEI)); }
+            get { return this._genkei; }
+            set { this._genkei = value; this.OnPropertyChanged(nameof(GENKEI)); }
         }
 
         /// <summary>
@@ -144,8 +144,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HSCD
         {
-            get { return this._hSCD; }
-            set { this._hSCD = value; this.OnPropertyChanged(nameof(HSCD)); }
+            get { return this._hscd; }
+            set { this._hscd = value; this.OnPropertyChanged(nameof(HSCD)); }
         }
 
         /// <summary>
@@ -154,8 +154,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string HSCD_DISP
         {
-            get { return this._hSCD_DISP; }
-            set { this._hSCD_DISP = value; this.OnPropertyChanged(nameof(HSCD_DISP)); }
+            get { return this._hscd_disp; }
+            set { this._hscd_disp = value; this.OnPropertyChanged(nameof(HSCD_DISP)); }
         }
 
         /// <summary>
@@ -164,18 +164,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KETLIMIT
         {
-            get { return this._kETLIMIT; }
-            set { this._kETLIMIT = value; this.OnPropertyChanged(nameof(KETLIMIT)); }
+            get { return this._ketlimit; }
+            set { this._ketlimit = value; this.OnPropertyChanged(nameof(KETLIMIT)); }
         }
 
         /// <summary>
         /// KJADD
         /// </summary>
         [DataMember]
-        public string KJADD
+        public object KJADD
         {
-            get { return this._kJADD; }
-            set { this._kJADD = value; this.OnPropertyChanged(nameof(KJADD)); }
+            get { return this._kjadd; }
+            set { this._kjadd = value; this.OnPropertyChanged(nameof(KJADD)); }
         }
 
         /// <summary>
@@ -184,8 +184,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string KJCD9
         {
-            get { return this._kJCD9; }
-            set { this._kJCD9 = value; this.OnPropertyChanged(nameof(KJCD9)); }
+            get { return this._kjcd9; }
+            set { this._kjcd9 = value; this.OnPropertyChanged(nameof(KJCD9)); }
         }
 
         /// <summary>
@@ -194,8 +194,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string RECVFLG
         {
-            get { return this._rECVFLG; }
-            set { this._rECVFLG = value; this.OnPropertyChanged(nameof(RECVFLG)); }
+            get { return this._recvflg; }
+            set { this._recvflg = value; this.OnPropertyChanged(nameof(RECVFLG)); }
         }
 
         /// <summary>
@@ -204,8 +204,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SAIHI
         {
-            get { return this._sAIHI; }
-            set { this._sAIHI = value; this.OnPropertyChanged(nameof(SAIHI)); }
+            get { return this._saihi; }
+            set { this._saihi = value; this.OnPropertyChanged(nameof(SAIHI)); }
         }
 
         /// <summary>
@@ -214,8 +214,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SAIHI_DISP
         {
-            get { return this._sAIHI_DISP; }
-            set { this._sAIHI_DISP = value; this.OnPropertyChanged(nameof(SAIHI_DISP)); }
+            get { return this._saihi_disp; }
+            set { this._saihi_disp = value; this.OnPropertyChanged(nameof(SAIHI_DISP)); }
         }
 
         /// <summary>
@@ -224,8 +224,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string SMJ
         {
-            get { return this._sMJ; }
-            set { this._sMJ = value; this.OnPropertyChanged(nameof(SMJ)); }
+            get { return this._smj; }
+            set { this._smj = value; this.OnPropertyChanged(nameof(SMJ)); }
         }
 
         /// <summary>
@@ -234,8 +234,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string TEISHKIN
         {
-            get { return this._tEISHKIN; }
-            set { this._tEISHKIN = value; this.OnPropertyChanged(nameof(TEISHKIN)); }
+            get { return this._teishkin; }
+            set { this._teishkin = value; this.OnPropertyChanged(nameof(TEISHKIN)); }
         }
 
         /// <summary>
@@ -244,8 +244,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string UPDUSER
         {
-            get { return this._uPDUSER; }
-            set { this._uPDUSER = value; this.OnPropertyChanged(nameof(UPDUSER)); }
+            get { return this._upduser; }
+            set { this._upduser = value; this.OnPropertyChanged(nameof(UPDUSER)); }
         }
 
         /// <summary>
@@ -254,8 +254,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string VEFLG
         {
-            get { return this._vEFLG; }
-            set { this._vEFLG = value; this.OnPropertyChanged(nameof(VEFLG)); }
+            get { return this._veflg; }
+            set { this._veflg = value; this.OnPropertyChanged(nameof(VEFLG)); }
         }
 
         /// <summary>
@@ -264,8 +264,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string VEFLG_DISP
         {
-            get { return this._vEFLG_DISP; }
-            set { this._vEFLG_DISP = value; this.OnPropertyChanged(nameof(VEFLG_DISP)); }
+            get { return this._veflg_disp; }
+            set { this._veflg_disp = value; this.OnPropertyChanged(nameof(VEFLG_DISP)); }
         }
 
         /// <summary>
@@ -274,18 +274,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string VEID
         {
-            get { return this._vEID; }
-            set { this._vEID = value; this.OnPropertyChanged(nameof(VEID)); }
+            get { return this._veid; }
+            set { this._veid = value; this.OnPropertyChanged(nameof(VEID)); }
         }
 
         /// <summary>
         /// VETEIAN
         /// </summary>
         [DataMember]
-        public string VETEIAN
+        public object VETEIAN
         {
-            get { return this._vETEIAN; }
-            set { this._vETEIAN = value; this.OnPropertyChanged(nameof(VETEIAN)); }
+            get { return this._veteian; }
+            set { this._veteian = value; this.OnPropertyChanged(nameof(VETEIAN)); }
         }
 
         /// <summary>
@@ -294,8 +294,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public string ZUSETUCD
         {
-            get { return this._zUSETUCD; }
-            set { this._zUSETUCD = value; this.OnPropertyChanged(nameof(ZUSETUCD)); }
+            get { return this._zusetucd; }
+            set { this._zusetucd = value; this.OnPropertyChanged(nameof(ZUSETUCD)); }
         }
 
         /// <summary>

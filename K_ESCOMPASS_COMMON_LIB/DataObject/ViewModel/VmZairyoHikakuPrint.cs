@@ -9,24 +9,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmZairyoHikakuPrint : KViewModelBase
     {
-        private int? _motoTeiKbn5;
-        private int? _motoTeiKbn4;
-        private int? _motoTeiKbn3;
-        private int? _motoTeiKbn2;
-        private int? _motoTeiKbn1;
-        private int? _motoTeiKbn0;
-        private int? _bukenNo5;
-        private int? _bukenNo4;
-        private int? _bukenNo3;
-        private int? _bukenNo2;
-        private int? _bukenNo1;
-        private int? _bukenNo0;
-        private string _bukenName5;
-        private string _bukenName4;
-        private string _bukenName3;
-        private string _bukenName2;
-        private string _bukenName1;
         private string _bukenName0;
+        private string _bukenName1;
+        private string _bukenName2;
+        private string _bukenName3;
+        private string _bukenName4;
+        private string _bukenName5;
+        private int? _bukenNo0;
+        private int? _bukenNo1;
+        private int? _bukenNo2;
+        private int? _bukenNo3;
+        private int? _bukenNo4;
+        private int? _bukenNo5;
+        private int? _motoTeiKbn0;
+        private int? _motoTeiKbn1;
+        private int? _motoTeiKbn2;
+        private int? _motoTeiKbn3;
+        private int? _motoTeiKbn4;
+        private int? _motoTeiKbn5;
 
         /// <summary>
         /// 物件名称0

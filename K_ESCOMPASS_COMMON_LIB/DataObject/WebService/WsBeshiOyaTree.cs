@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public string bukenNo { get; set; }
+        public int? bukenNo { get; set; }
 
         /// <summary>
         /// 内訳Beshiフラグ

@@ -36,6 +36,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// プロジェクトNo
         /// </summary>
         [DataMember]
-        public int? ProjectNo { get; set; }
+        public string ProjectNo { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -104,13 +105,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MotoTei区分汎用名称Ret
         /// </summary>
         [DataMember]
-        public string MotoTeiKbnHanyoNameRet { get; set; }
+        public IEnumerable<UdtHanyoNameRet> MotoTeiKbnHanyoNameRet { get; set; }
 
         /// <summary>
         /// Mst汎用名称Mst一覧
         /// </summary>
         [DataMember]
-        public string MstHanyoNameMstList { get; set; }
+        public IEnumerable<UdtHanyoNameRet> MstHanyoNameMstList { get; set; }
 
         /// <summary>
         /// Mst科目一覧

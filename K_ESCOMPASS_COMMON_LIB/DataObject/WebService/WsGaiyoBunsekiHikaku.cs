@@ -27,24 +27,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 世代管理一覧
         /// </summary>
         [DataMember]
-        public string SedaiKanriList { get; set; }
+        public IEnumerable<UdtMstSedaiKanri> SedaiKanriList { get; set; }
 
         /// <summary>
         /// 支店一覧
         /// </summary>
         [DataMember]
-        public string ShitenList { get; set; }
+        public IEnumerable<UdtReadShitenListRet> ShitenList { get; set; }
 
         /// <summary>
         /// Tei掛率一覧
         /// </summary>
         [DataMember]
-        public decimal? TeiKakeritsuList { get; set; }
+        public IEnumerable<UdtSedaiRet> TeiKakeritsuList { get; set; }
 
         /// <summary>
         /// ユーザー一覧
         /// </summary>
         [DataMember]
-        public string UserList { get; set; }
+        public IEnumerable<UdtReadUserListRet> UserList { get; set; }
     }
 }

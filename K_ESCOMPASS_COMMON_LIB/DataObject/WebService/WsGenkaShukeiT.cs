@@ -1,4 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -14,7 +15,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public string BukenNo { get; set; }
+        public int BukenNo { get; set; }
 
         /// <summary>
         /// 原価集計Data一覧
@@ -38,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 端数Kubn一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> HasuKubnList { get; set; }
+        public IEnumerable HasuKubnList { get; set; }
 
         /// <summary>
         /// InMotoTei区分

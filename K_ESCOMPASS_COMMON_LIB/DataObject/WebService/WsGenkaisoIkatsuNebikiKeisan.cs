@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MotoTei区分
         /// </summary>
         [DataMember]
-        public string MotoTeiKbn { get; set; }
+        public int? MotoTeiKbn { get; set; }
 
         /// <summary>
         /// 内訳No

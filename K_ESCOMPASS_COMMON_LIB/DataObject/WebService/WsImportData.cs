@@ -101,7 +101,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Mst単位一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<object> MstTaniList { get; set; }
+        public IEnumerable<UdtMstTani> MstTaniList { get; set; }
 
         /// <summary>
         /// 数量Shosu1ketaMarume

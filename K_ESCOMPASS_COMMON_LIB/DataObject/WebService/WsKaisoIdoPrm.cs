@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Idosaki物件No
         /// </summary>
         [DataMember]
-        public string IdosakiBukenNo { get; set; }
+        public int? IdosakiBukenNo { get; set; }
 
         /// <summary>
         /// Idosaki仮内訳No

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public string BukenNo { get; set; }
+        public int? BukenNo { get; set; }
 
         /// <summary>
         /// 内訳No

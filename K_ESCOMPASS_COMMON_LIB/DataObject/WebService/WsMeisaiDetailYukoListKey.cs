@@ -9,52 +9,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     public class WsMeisaiDetailYukoListKey
     {
         /// <summary>
-        /// 物件RIREKINo
-        /// </summary>
-        [DataMember]
-        public int? BUKEN_RIREKI_NO { get; set; }
-
-        /// <summary>
-        /// ScreenConf
-        /// </summary>
-        [DataMember]
-        public string ScreenConf { get; set; }
-
-        /// <summary>
         /// 物件No
         /// </summary>
         [DataMember]
         public int? bukenNo { get; set; }
-
-        /// <summary>
-        /// 物件NoHoshu
-        /// </summary>
-        [DataMember]
-        public string bukenNoHoshu { get; set; }
-
-        /// <summary>
-        /// 物件NoJuchu
-        /// </summary>
-        [DataMember]
-        public string bukenNoJuchu { get; set; }
-
-        /// <summary>
-        /// 物件NoKouki
-        /// </summary>
-        [DataMember]
-        public string bukenNoKouki { get; set; }
-
-        /// <summary>
-        /// 物件NoKousei
-        /// </summary>
-        [DataMember]
-        public string bukenNoKousei { get; set; }
-
-        /// <summary>
-        /// 物件NoSaiseisaku
-        /// </summary>
-        [DataMember]
-        public string bukenNoSaiseisaku { get; set; }
 
         /// <summary>
         /// inMotoTei区分

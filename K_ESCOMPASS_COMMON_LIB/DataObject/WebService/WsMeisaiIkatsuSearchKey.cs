@@ -87,5 +87,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// </summary>
         [DataMember]
         public string wsKey { get; set; }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public WsMeisaiIkatsuSearchKey Clone()
+        {
+            return (WsMeisaiIkatsuSearchKey)this.MemberwiseClone();
+        }
     }
 }

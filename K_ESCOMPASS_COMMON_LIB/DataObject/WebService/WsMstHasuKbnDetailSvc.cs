@@ -18,6 +18,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Label一覧
         /// </summary>
         [DataMember]
-        public string LabelList { get; set; }
+        public int?[] LabelList { get; set; }
     }
 }

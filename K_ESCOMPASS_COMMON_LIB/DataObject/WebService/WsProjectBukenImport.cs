@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Import一覧
         /// </summary>
         [DataMember]
-        public string ImportList { get; set; }
+        public IEnumerable<UdtIOProjectBukenInf_List> ImportList { get; set; }
 
         /// <summary>
         /// プロジェクト物件

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public int bukenNo { get; set; }
+        public int? bukenNo { get; set; }
 
         /// <summary>
         /// taishoNensu

@@ -11,18 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     public class WsSearchProjectBuken
     {
         /// <summary>
-        /// Areaコード
-        /// </summary>
-        [DataMember]
-        public string AreaCd { get; set; }
-
-        /// <summary>
-        /// AreaコードID
-        /// </summary>
-        [DataMember]
-        public string AreaCdId { get; set; }
-
-        /// <summary>
         /// 物件JiTantosha
         /// </summary>
         [DataMember]
@@ -47,58 +35,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public UdtSearchBukenPrm BukenSearch { get; set; }
 
         /// <summary>
-        /// Floor
-        /// </summary>
-        [DataMember]
-        public int Floor { get; set; }
-
-        /// <summary>
-        /// JUTYUフラグ
-        /// </summary>
-        [DataMember]
-        public bool JUTYUFlg { get; set; }
-
-        /// <summary>
-        /// KEISHOコード
-        /// </summary>
-        [DataMember]
-        public string KEISHO_CD { get; set; }
-
-        /// <summary>
-        /// Michisuフラグ
-        /// </summary>
-        [DataMember]
-        public int MichisuFlg { get; set; }
-
-        /// <summary>
         /// Optionコード
         /// </summary>
         [DataMember]
         public string OptionCode { get; set; }
 
         /// <summary>
-        /// ParameterSyori区分
-        /// </summary>
-        [DataMember]
-        public string ParameterSyoriKbn { get; set; }
-
-        /// <summary>
-        /// プロジェクトBango
-        /// </summary>
-        [DataMember]
-        public string ProjectBango { get; set; }
-
-        /// <summary>
         /// プロジェクトNo
         /// </summary>
         [DataMember]
         public int? ProjectNo { get; set; }
-
-        /// <summary>
-        /// RomNo
-        /// </summary>
-        [DataMember]
-        public string RomNo { get; set; }
 
         /// <summary>
         /// Searchフラグ
@@ -113,33 +59,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public string SearchResult { get; set; }
 
         /// <summary>
-        /// Syori区分
-        /// </summary>
-        [DataMember]
-        public string SyoriKbn { get; set; }
-
-        /// <summary>
-        /// Tougouフラグ
-        /// </summary>
-        [DataMember]
-        public string TougouFlg { get; set; }
-
-        /// <summary>
         /// Yokyu区分
         /// </summary>
         [DataMember]
         public EsCommonConstant.YOKYU_KBN YokyuKbn { get; set; }
-
-        /// <summary>
-        /// madobashiフラグ
-        /// </summary>
-        [DataMember]
-        public bool madobashiFlg { get; set; }
-
-        /// <summary>
-        /// nounyuフラグ
-        /// </summary>
-        [DataMember]
-        public bool nounyuFlg { get; set; }
     }
 }

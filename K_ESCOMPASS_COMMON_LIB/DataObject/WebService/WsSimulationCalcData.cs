@@ -152,7 +152,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 一式Detail一覧Saki
         /// </summary>
         [DataMember]
-        public List<UdtIshikiDetail> ishikiDetailListSaki { get; set; }
+        public IEnumerable<UdtIshikiDetail> ishikiDetailListSaki { get; set; }
 
         /// <summary>
         /// 工費Detail一覧Moto
@@ -170,25 +170,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細DetailYuko一覧Saki
         /// </summary>
         [DataMember]
-        public List<UdtIOMeisaiDetailYuko> meisaiDetailYukoListSaki { get; set; }
+        public IEnumerable<UdtIOMeisaiDetailYuko> meisaiDetailYukoListSaki { get; set; }
 
         /// <summary>
         /// 明細表示Only一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOSimulationDispOnly> meisaiDispOnlyList { get; set; }
+        public IEnumerable<UdtIOSimulationDispOnly> meisaiDispOnlyList { get; set; }
 
         /// <summary>
         /// 明細InfYuko一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOMeisaiInfYuko> meisaiInfYukoList { get; set; }
+        public IEnumerable<UdtIOMeisaiInfYuko> meisaiInfYukoList { get; set; }
 
         /// <summary>
         /// setsubiSimulation一覧
         /// </summary>
         [DataMember]
         public IEnumerable<UdtSetsubiSimulationInf> setsubiSimulationList { get; set; }
+
+        /// <summary>
+        /// tei掛率コード
+        /// </summary>
+        [DataMember]
+        public string teiKakeritsuCd { get; set; }
 
         /// <summary>
         /// 内訳経費一覧Moto

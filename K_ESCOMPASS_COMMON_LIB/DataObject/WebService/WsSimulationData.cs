@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 工費Detail一覧
         /// </summary>
         [DataMember]
-        public List<UdtKohiDetail> kohiDetailList { get; set; }
+        public IEnumerable<UdtKohiDetail> kohiDetailList { get; set; }
 
         /// <summary>
         /// 明細DetailYuko一覧
@@ -62,6 +62,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳経費一覧
         /// </summary>
         [DataMember]
-        public List<UdtUchiwakeKeihiInf> uchiwakeKeihiList { get; set; }
+        public IEnumerable<UdtUchiwakeKeihiInf> uchiwakeKeihiList { get; set; }
     }
 }

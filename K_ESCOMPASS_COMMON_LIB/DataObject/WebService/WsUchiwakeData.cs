@@ -14,13 +14,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 親内訳Detail一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeDetail> OyaUchiwakeDetailList { get; set; }
+        public IEnumerable<UdtIOUchiwakeDetail> OyaUchiwakeDetailList { get; set; }
 
         /// <summary>
         /// 親内訳一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeInf> OyaUchiwakeList { get; set; }
+        public IEnumerable<UdtIOUchiwakeInf> OyaUchiwakeList { get; set; }
 
         /// <summary>
         /// 内訳DALRIVO備考一覧
@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Detail一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeDetail> UchiwakeDetailList { get; set; }
+        public IEnumerable<UdtIOUchiwakeDetail> UchiwakeDetailList { get; set; }
 
         /// <summary>
         /// 内訳経費一覧
@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳一覧
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeInf> UchiwakeList { get; set; }
+        public IEnumerable<UdtIOUchiwakeInf> UchiwakeList { get; set; }
 
         /// <summary>
         /// 内訳労務一覧

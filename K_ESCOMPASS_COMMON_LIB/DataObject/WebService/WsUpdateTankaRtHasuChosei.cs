@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BukenNo { get; set; }
+        public int? BukenNo { get; set; }
 
         /// <summary>
         /// 物件RevNo

@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細DALRIVO備考一覧
         /// </summary>
         [DataMember]
-        public ObservableCollection<UdtIOMeisaiDALRIVOBiko> MeisaiDALRIVOBikoList { get; set; }
+        public IEnumerable<UdtIOMeisaiDALRIVOBiko> MeisaiDALRIVOBikoList { get; set; }
 
         /// <summary>
         /// 明細Detail
@@ -165,7 +165,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Detail
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeDetail> UchiwakeDetail { get; set; }
+        public IEnumerable<UdtIOUchiwakeDetail> UchiwakeDetail { get; set; }
 
         /// <summary>
         /// 内訳表示No
@@ -177,7 +177,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Inf
         /// </summary>
         [DataMember]
-        public List<UdtIOUchiwakeInf> UchiwakeInf { get; set; }
+        public IEnumerable<UdtIOUchiwakeInf> UchiwakeInf { get; set; }
 
         /// <summary>
         /// 内訳経費Inf

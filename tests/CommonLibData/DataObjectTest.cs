@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Runtime.Serialization.Json;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using Xunit;
+
+namespace Tests.CommonLibData
+{
+    public class DataObjectTest
+    {
+        [Fact]
+        public void MeisaiDataSentToTheServiceArrivesWhole()
+        {
+            var ws = new WsMeisaiData { MeisaiList = new[] { new UdtIOMeisaiInf { KEI_KBN = 2, HASU_CHOSEI_CD = "01", KARAGYO_FLG = true } } };
+
+            // the JSON form in which ServiceUtility sends requests and reads responses
+            var serializer = new DataContractJsonSerializer(typeof(WsMeisaiData));
+            var json = new MemoryStream();
+            serializer.WriteObject(json, ws);
+            json.Position = 0;
+            UdtIOMeisaiInf meisai = ((WsMeisaiData)serializer.ReadObject(json)).MeisaiList.Single();
+
+            Assert.Equal(2, meisai.KEI_KBN);
+            Assert.Equal("01", meisai.HASU_CHOSEI_CD);
+            Assert.True(meisai.KARAGYO_FLG);
+        }
+
+        [Fact]
+        public void EnteredCellTextIsStoredAsTheColumnTypeAndTheOldValueReturned()
+        {
+            var meisai = new UdtIOMeisaiInf { KEI_KBN = 1 };
+
+            Assert.Equal("1", meisai.SetPropertyValue("KEI_KBN", "3"));
+            Assert.Equal(3, meisai.KEI_KBN);
+            Assert.Equal("3", meisai.SetPropertyValue("KEI_KBN", ""));
+            Assert.Null(meisai.KEI_KBN);
+            Assert.Null(meisai.SetPropertyValue("HASU_CHOSEI_CD", "02"));
+            Assert.Equal("02", meisai.HASU_CHOSEI_CD);
+        }
+
+        [Fact]
+        public void RowForTheProcessesTakesCellValuesByBindingPath()
+        {
+            var mototei = new[] { new UdtHanyoNameRet { HANYO_MEISHO_KBN = 0 }, new UdtHanyoNameRet { HANYO_MEISHO_KBN = 2 }, new UdtHanyoNameRet() };
+            var row = new VmMeisaiView(mototei, "N") { MeisaiKihon = new UdtIOMeisaiInf() };
+
+            Assert.Equal("N", row.KanriRowState);
+            Assert.Equal(new[] { 0, 2 }, row.CustomInput.Keys.ToArray());
+            row.SetValueFromProperty("MeisaiName[2].SplitValue", "壁");
+            row.SetValueFromProperty("MeisaiKihon.KEI_KBN", "4");
+            Assert.Equal("壁", row.MeisaiName[2].SplitValue);
+            Assert.Equal(4, row.MeisaiKihon.KEI_KBN);
+        }
+
+        [Fact]
+        public void ValueSetByTheProgramIsFormattedAndMarkedSoTheInputHandlerSkipsIt()
+        {
+            var input = new VmCustomInputMeisai();
+            var changed = new List<string>();
+            input.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            input.SetSuryo(1234.5m, 2);
+
+            Assert.Equal(1234.5m.ToString("N2"), input.Suryo);
+            Assert.True(input.SuryoEventCancelFlg);
+            Assert.Contains("Suryo", changed);
+        }
+
+        [Fact]
+        public void ListRowIsACopyOfTheProjectBuken()
+        {
+            var buken = new UdtIOProjectBukenInf { BUKEN_NM_1 = "A棟", PROJECT_NM = "P" };
+
+            UdtIOProjectBukenInf_List row = buken.GetDownCast();
+            UdtIOProjectBukenInf_List copy = row.GetCopy();
+            copy.BUKEN_NM_1 = "B棟";
+
+            Assert.Equal("A棟", row.BUKEN_NM_1);
+            Assert.Equal("P", copy.PROJECT_NM);
+        }
+    }
+}
