@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             EsHttpClient httpClient = EsHttpClient.Instance;
             // No parameter is sent, so the server decides which lock to release.
-            HttpResponseMessage response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/KamokuHaitaUnLock");
+            HttpResponseMessage response = await httpClient.SendRequestAsync((System.Windows.Window)null, "E010_Mitsumori.svc/KamokuHaitaUnLock");
 
             // ロック解除の結果
             string status = ServiceUtility.GetStatus(response);

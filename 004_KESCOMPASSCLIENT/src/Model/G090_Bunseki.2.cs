@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // rows change the ranges.
             excel.FullCalcOnLoad = true;
 
-            excel.CloseBook(true, null, false);
+            excel.CloseBook(true);
 
             return insertedRowCounts;
         }

@@ -177,12 +177,12 @@ namespace K_ESCOMPASS_CLIENT.View
             if (viewModel.BukenInf.SOKATSU_ARARI_NYURYOKUZUMI_FLG == true)
             {
                 //4.表計算一覧画面に遷移
-                window = new N010_020_SetArarieki(DeepCopy(viewModel));
+                window = new N010_020_SetArarieki(SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(viewModel));
             }
             else
             { //該当物件の情報がサーバー上に存在しない場合
                 //引数n.物件番号をもとに1.物件一覧の画面を開く
-                window = new N010_010_SelectSokatsu(DeepCopy(viewModel.BukenInf.BUKEN_NO));
+                window = new N010_010_SelectSokatsu(SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(viewModel.BukenInf.BUKEN_NO));
             }
 
             // The new window first gets this window as owner and is shown. Ownership is then moved
@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //内訳登録PD出力・単価入力-3.階層一覧画面に遷移
-            var window = new N010_040_SetIchiran(DeepCopy(viewModel));
+            var window = new N010_040_SetIchiran(SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(viewModel));
             // The same owner handover as in previous_Click keeps the next window open after this
             // one closes.
             window.Owner = this;
@@ -651,7 +651,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     int activeRowPosition = this.outputView.ActiveCellPosition.Row;
 
                     // DeepCloneする
-                    var result = DeepCopy(viewModel.SokatsuHeiretsuList);
+                    var result = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(viewModel.SokatsuHeiretsuList);
 
                     // 上へ移動
                     result.Move(activeRowPosition, activeRowPosition - 1);
@@ -715,7 +715,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     int activeRowPosition = this.outputView.ActiveCellPosition.Row;
 
                     // DeepCloneする
-                    var result = DeepCopy(viewModel.SokatsuHeiretsuList);
+                    var result = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(viewModel.SokatsuHeiretsuList);
 
                     // 下へ移動
                     result.Move(activeRowPosition, activeRowPosition + 1);

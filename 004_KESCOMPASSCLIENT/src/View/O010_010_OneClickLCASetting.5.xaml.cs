@@ -161,7 +161,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            HttpResponseMessage msg = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/LcaHaitaUnLock");
+            HttpResponseMessage msg = await EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, "E010_Mitsumori.svc/LcaHaitaUnLock");
             var status = ServiceUtility.GetStatus(msg);
 
             // Any status other than COMPLETION counts as a failed release.

@@ -321,7 +321,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // HttpClientを取得
                 var httpClient = EsHttpClient.Instance;
                 // HTTPレスポンスを取得
-                var response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetLcaGakushuData");
+                var response = await httpClient.SendRequestAsync((System.Windows.Window)null, "E010_Mitsumori.svc/GetLcaGakushuData");
                 // 一鍵入力学習マスタ情報取得
                 var udtLCA = ServiceUtility.GetResponseObject<IEnumerable<UdtMstLcaGakushu>>(response);
 

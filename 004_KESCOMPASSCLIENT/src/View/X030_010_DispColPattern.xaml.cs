@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 列パターン定義画面
     /// </summary>
-    public partial class X030_010_DispColPattern
+    public partial class X030_010_DispColPattern : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
         /// 画面種別
