@@ -281,6 +281,28 @@ namespace K_ESCOMPASS_CLIENT.View
 
         // ─── 画面レイアウト ──────────────────────────────────────
 
+        // InitializeComponentが生成する画面部品
+        internal ApplicationMenu home;
+        internal ButtonTool close;
+        internal ButtonTool uwagakiHozon;
+        internal RibbonTabItem menu;
+        internal RibbonGroup fileGroup;
+        internal ButtonTool clear;
+        internal RibbonGroup sortFilterGroup;
+        internal ToggleButtonTool filterOnOff;
+        internal ToggleButtonTool sortOnOff;
+        internal RibbonGroup simulationGroup;
+        internal MenuTool simulation;
+        internal ButtonTool tankaSimulation;
+        internal ButtonTool suryoSimulation;
+        internal RibbonGroup mstRefGroup;
+        internal ButtonTool tankaMst;
+        internal KButton update;
+        internal KButton cancel;
+        internal KSpreadGrid shiborikomiKekaUchiwake;
+        internal KSpreadGrid shiborikomiKekaMeisai;
+
+
         /// <summary>画面のリボン・ボタン・グリッドを生成し、イベントを接続する。</summary>
         public void InitializeComponent()
         {
@@ -378,7 +400,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // which grid raised the event.
             spread.MouseDoubleClick += shiborikomiKeka_MouseDoubleClick;
             spread.CellEditEnded += shiborikomiKeka_CellEditEnded;
-            spread.PreviewKeyDown += shiborikomiKeka_PreviewKeyDown;
+            spread.PreviewKeyDown += spread_PreviewKeyDown;
             spread.CellEditEnding += shiborikomiKeka_CellEditEnding;
             spread.ClipboardPasting += shiborikomiKeka_ClipboardPasting;
             spread.ClipboardPasted += shiborikomiKeka_ClipboardPasted;
