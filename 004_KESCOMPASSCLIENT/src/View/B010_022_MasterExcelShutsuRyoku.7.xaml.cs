@@ -60,5 +60,50 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
 
+        /// <summary>
+        /// Async void event handler: each await resumes on the UI thread, and an exception thrown
+        /// here is not returned to any caller.
+        /// </summary>
+        private async void B010_022_MasterExcelShutsuRyoku_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Both import lists start empty on every load, so nothing held over from an earlier
+            // load remains.
+            importSedaiKanriList = new List<UdtMstSedaiKanri>();
+            importSedaiKanriDetailList = new List<UdtMstSedaiKanriDetail>();
+
+            // mstTaniListを取得する
+            mstTaniList = await getMstTaniAsync();
+
+            //世代リストを取得する
+            var listResult = await getSedaiList();
+            // A null result means no generation data was found; the combo boxes, sheet list and
+            // checkboxes are left unfilled.
+            if (listResult == null)
+            {
+                return;
+            }
+            allSedaiList = listResult;
+
+            //マスタ管理リストを取得する
+            var controlResult = await getSedaiKanriMaster();
+            // Stops before binding when the management list could not be obtained, so the combo
+            // gets no ItemsSource.
+            if (controlResult == null)
+            {
+                return;
+            }
+            mstSedaiKanriList = controlResult;
+
+            // masterKanriListのItemSourceに値をセットする
+            this.Cmb_masterSedaiSentaku.ItemsSource = controlResult;
+
+            //世代コンボにデータを設定する
+            bool ret = await setComboBoxValue();
+            //sheet一覧にデータを設定する
+            setSheetComboBox(false);
+            //checkboxにデータを設定する
+            checkBoxSetting(true);
+        }
+
     }
 }

@@ -134,6 +134,69 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
+        /// <summary>
+        /// 鏡価格を取得する。
+        /// </summary>
+        /// <param name="pjBuken">物件情報</param>
+        /// <returns>元データは元建鏡価格(本体)、定価鏡価格(本体)、元建鏡価格(消費税込)、定価鏡価格(消費税込)のタプル</returns>
+        private async Task<Tuple<Decimal?, Decimal?, Decimal?, Decimal?>> getKagamiKingaku(UdtIOProjectBukenInf_List pjBuken)
+        {
+
+            EsHttpClient httpClient = EsHttpClient.Instance;
+            var response = await httpClient.SendRequestAsync<UdtIOProjectBukenInf_List>(null
+                                                                   , "C031_KagamiYokosho.svc/GetKingakuKeisan"
+                                                                   , pjBuken);
+
+            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            // Enum.Parse throws if the status text is not a member of C031_GET_KINGAKU_KEISAN, so
+            // an unknown status ends in an exception rather than the all-null result.
+            if ((ServiceStatusConstant.C031_GET_KINGAKU_KEISAN)Enum.Parse(typeof(ServiceStatusConstant.C031_GET_KINGAKU_KEISAN)
+                                                            , status) != ServiceStatusConstant.C031_GET_KINGAKU_KEISAN.SUCCESS)
+            {
+                // Any status other than SUCCESS yields four nulls, which callers store as-is.
+                return new Tuple<decimal?, decimal?, decimal?, decimal?>(null, null, null, null);
+            }
+
+            //戻り値をもらう
+            var ret = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtKagamiKingakuRet>>(response).ToArray();
+
+            if (ret.Length == 0)
+            {
+                return new Tuple<decimal?, decimal?, decimal?, decimal?>(null, null, null, null);
+            }
+
+            var monboHontei = (decimal?)null;            //本体・見展鏡建物込み
+            var serviceHontei = (decimal?)null;          //本体・サービス鏡建物込み
+
+            var monboZeikomi = (decimal?)null;            //消費税込・見展鏡建物込み
+            var serviceZeikomi = (decimal?)null;          //消費税込・サービス鏡建物込み
+
+            var monboEnum = ret.Where(item => item.MOTO_TEI_KBN == 0);
+            // A total is taken only when exactly one row carries MOTO_TEI_KBN 0; none or
+            // duplicates leave it null.
+            if (monboEnum.Count() == 1)//1件のみ
+            {
+                var monbo = monboEnum.First();
+                monboHontei = monbo.KOJI_KG;
+                monboZeikomi = monbo.SOGOKEI_KG;
+            }
+
+            // Rows with MOTO_TEI_KBN 1 supply the second and fourth tuple items the callers store
+            // as TEI_KG values; any other MOTO_TEI_KBN value is ignored.
+            var serviceEnum = ret.Where(item => item.MOTO_TEI_KBN == 1);
+            if (serviceEnum.Count() == 1)//1件のみ
+            {
+                var service = serviceEnum.First();
+                serviceHontei = service.KOJI_KG;
+                serviceZeikomi = service.SOGOKEI_KG;
+            }
+
+            // Order is (kind 0 KOJI_KG, kind 1 KOJI_KG, kind 0 SOGOKEI_KG, kind 1 SOGOKEI_KG);
+            // callers read Item1–Item4 in this order.
+            return new Tuple<decimal?, decimal?, decimal?, decimal?>(monboHontei, serviceHontei
+                                                                        , monboZeikomi, serviceZeikomi);
+        }
+
     }
 
 }

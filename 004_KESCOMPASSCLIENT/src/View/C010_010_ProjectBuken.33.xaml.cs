@@ -30,6 +30,34 @@ namespace K_ESCOMPASS_CLIENT.View
         
         #endregion
 
+        /// <summary>
+        /// Marks each listed property as being edited by writing Display.TXT_EDITING into
+        /// USE_LOGIN_ID. Because it is async void, callers cannot await it, and the list may change
+        /// after they return.
+        /// </summary>
+        private async void setEditingState(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList)
+        {
+            // ToArray takes a snapshot of the rows first, so setting USE_LOGIN_ID inside the loop
+            // does not change what this loop goes through. Rows are checked one after another,
+            // with one awaited request per row.
+            foreach (var bukenInf in pjBukenList.Where(x => x.USE_LOGIN_ID == null).ToArray())
+            {
+                var state = await getEditingState(bukenInf.BUKEN_NO);
+                if (state == ServiceStatusConstant.C010_GET_EDITING_STATE.EDITING)
+                {
+                    bukenInf.USE_LOGIN_ID = Display.TXT_EDITING;
+                }
+            }
+
+            // This runs after the first loop, so rows just marked as editing are included. Any
+            // non-null USE_LOGIN_ID, including one set before this method ran, ends up as
+            // Display.TXT_EDITING.
+            foreach (var bukenInf in pjBukenList.Where(x => x.USE_LOGIN_ID != null).ToArray())
+            {
+                bukenInf.USE_LOGIN_ID = Display.TXT_EDITING;
+            }
+        }
+
         private async Task<ServiceStatusConstant.C010_GET_EDITING_STATE> getEditingState(int? bukenNo)
         {
             var client = EsHttpClient.Instance;
@@ -114,6 +142,26 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // This is reached only when every file returned SUCCESS.
             MessageBox.Show(Message.IC100_001, Display.DLG_UPLOAD, MessageBoxButton.OK, MessageBoxImage.Information);
+        }
+
+        private async Task<EsCommonConstant.FILE_UPLOAD_RESULT> uploadFileAsync(VmUploadFile uploadFileInfo)
+        {
+            uploadFileInfo.fileTypeKbn = 0;
+            if (uploadFileInfo.fileSize > Properties.Settings.Default.MAX_FILE_SIZE)
+            {
+                return EsCommonConstant.FILE_UPLOAD_RESULT.SIZE_OVER;
+            }
+
+            var client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync<VmUploadFile>(this, "C100_FileTransfer.svc/UploadFile", uploadFileInfo);
+            var status = ServiceUtility.GetStatus(response);
+            // Only the ERROR status counts as a failure. Any other status that parses is reported
+            // as SUCCESS.
+            if ((ServiceStatusConstant.C100_UPLOAD_FILE)Enum.Parse(typeof(ServiceStatusConstant.C100_UPLOAD_FILE), status) == ServiceStatusConstant.C100_UPLOAD_FILE.ERROR)
+            {
+                return EsCommonConstant.FILE_UPLOAD_RESULT.ERROR;
+            }
+            return EsCommonConstant.FILE_UPLOAD_RESULT.SUCCESS;
         }
 
     }
