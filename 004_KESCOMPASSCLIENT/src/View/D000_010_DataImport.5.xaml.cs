@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// D000_010_DataImport.xaml の相互作用ロジック
     /// </summary>
-    public partial class D000_010_DataImport : KXamRibbonWindow, IComponentConnector
+    public partial class D000_010_DataImport : KXamRibbonWindow
     {
         #region 部材をCOMPASS標準に取込ボタンクリック時の処理
         /// <summary>

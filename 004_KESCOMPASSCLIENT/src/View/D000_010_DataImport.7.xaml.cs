@@ -709,16 +709,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return ret;
         }
 
-        ///<summary>
-        ///汎用テーブルから)を取得する
-        ///</summary>
-        private async Task<IEnumerable<UdtHanyoNameRet>> GetHanyoNameList(List<UdtHanyoNamePrm> hanyoNamePrmList)
-        {
-            UdtHanyoNameRet[] ret = await _deCmn.GetHanyoNameData(new KParameter() { UdtHanyoNamePrmList = hanyoNamePrmList });
-
-            return ret;
-        }
-
         /// <summary>
         /// サマリファイル取込みの物件適用チェック用物件コード取得
         /// </summary>

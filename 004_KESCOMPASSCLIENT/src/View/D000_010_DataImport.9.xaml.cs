@@ -164,26 +164,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 読込行ID-No取得
-        /// </summary>
-        /// <returns>True：正常終了、False：異常終了</returns>
-        public async Task<bool> getGyoIdNo()
-        {
-            var svc = EsHttpClient.Instance;
-            var res = await
-                svc.SendRequestAsync(this, "D000_DataImport.svc/GetUchiwakeMeisaiGyoIdNo", torikomiParameter.BUKEN_NO);
-            string stat = ServiceUtility.GetStatus(res);
-            // Enum.Parse throws if the status string is not a member name, so any unknown status
-            // surfaces as an exception rather than false.
-            if ((ServiceStatusConstant.D000_DATA_IMPORT_GET_UCHIWAKE_MEISAI_GYO_ID_NO)Enum.Parse(typeof(ServiceStatusConstant.D000_DATA_IMPORT_GET_UCHIWAKE_MEISAI_GYO_ID_NO), stat) == ServiceStatusConstant.D000_DATA_IMPORT_GET_UCHIWAKE_MEISAI_GYO_ID_NO.LoadNg) return false;
-            // A null response body becomes an empty list, so the list is never null after a
-            // successful call.
-            gyoIdList = (ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeMeisaiGyoIdNo>>(res)
-                ?? new List<UdtUchiwakeMeisaiGyoIdNo>()).ToList();
-            return true;
-        }
-
-        /// <summary>
         /// 案件取得ボタンクリック（表示用）
         /// </summary>
         private async void execProjectInfInquiryClik()

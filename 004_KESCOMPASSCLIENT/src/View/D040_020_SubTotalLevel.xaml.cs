@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// D040_020_SubTotalLevel.xaml の相互作用ロジック
     /// </summary>
-    public partial class D040_020_SubTotalLevel
+    public partial class D040_020_SubTotalLevel : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
         /// 取込情報

@@ -20,7 +20,7 @@ using K_ESCOMPASS_COMMON_LIB;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class G010_000_MitsuMorishoInsatsu : KXamRibbonWindow, System.Windows.Markup.IComponentConnector
+	public partial class G010_000_MitsuMorishoInsatsu : KXamRibbonWindow
 	{
 		/// <summary>
 		/// Validates every print format before output. Returns false at the first failure, after

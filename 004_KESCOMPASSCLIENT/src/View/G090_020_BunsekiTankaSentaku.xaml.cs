@@ -13,7 +13,7 @@ using System.Windows.Controls;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class G090_020_BunsekiTankaSentaku
+    public partial class G090_020_BunsekiTankaSentaku : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         private readonly E010_MitsumoriPanel Panel;
         private VmBunseki viewModel { get; set; }

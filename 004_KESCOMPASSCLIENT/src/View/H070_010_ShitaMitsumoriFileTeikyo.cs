@@ -17,7 +17,7 @@ using HorizontalAlignment = JalvoRia.ExcelCreator.HorizontalAlignment;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class H070_010_ShitaMitsumoriFileTeikyo : KXamRibbonWindow, IComponentConnector
+    public partial class H070_010_ShitaMitsumoriFileTeikyo : KXamRibbonWindow
     {
 		/// <summary>
 		/// Fills the cover sheet for one section. Returns false at the first library error, leaving

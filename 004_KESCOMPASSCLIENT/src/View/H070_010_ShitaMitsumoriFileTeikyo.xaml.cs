@@ -124,31 +124,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private ClientUtility DalrivoUtility;
 
-        internal KLabel motoTeiKbnLabel;
-        internal KComboBox motoTeiKbn;
-        internal KGrid bunkatsu_grid;
-        internal KLabel bunkatsuLbl;
-        internal KRadioButton bunatsu_ON;
-        internal KRadioButton bunatsu_OFF;
-        internal KTreeView uchiwakeTree;
-        internal MenuItem sateichu;
-        internal MenuItem saiyozumi;
-        internal MenuItem mishori;
-        internal KTreeView kamokubetsuTree;
-        internal KSpreadGrid outputView;
-        internal Column uchiwakeNm_col;
-        internal Column oyakaiso_col;
-        internal KSpreadGrid kamokubetsuOutputView;
-        internal Column kamokuNm_col;
-        internal KButton inOutputItem;
-        internal KButton outOutputItem;
-        internal KStackPanel hanrei;
-        internal KTextBlock sateiMidashi;
-        internal KTextBlock saiyoMidashi;
-        internal KTextBlock mishoriMidashi;
-        internal KButton ok;
-        internal KButton cancel;
-
         /// <summary>
         /// プロジェクト物件情報
         /// </summary>

@@ -7,6 +7,7 @@ using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Utility;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
