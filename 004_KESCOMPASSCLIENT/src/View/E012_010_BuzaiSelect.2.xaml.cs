@@ -16,6 +16,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.Utility;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using KUA = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 

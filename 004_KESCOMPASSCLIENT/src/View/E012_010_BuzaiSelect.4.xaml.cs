@@ -21,6 +21,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 
 using GrapeCity.Windows.SpreadGrid;
+using GC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

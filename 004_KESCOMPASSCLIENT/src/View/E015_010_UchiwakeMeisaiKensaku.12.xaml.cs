@@ -17,6 +17,7 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject;
+using BRATEFEN.Common;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -19,6 +19,7 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Threading.Tasks;
+using SYMETEC_COMMON_LIB.Constant;
 
 
 

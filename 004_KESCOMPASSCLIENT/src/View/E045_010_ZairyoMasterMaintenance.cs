@@ -13,6 +13,8 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using Newtonsoft.Json;
 using Infragistics.Calculations.Engine;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -19,6 +19,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
+using GC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -20,6 +20,8 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.Resource;
 using JalvoRia.ExcelCreator.Xlsx;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using SYMETEC_COMMON_LIB.Utility;
 using ExcelHorizontalAlignment = JalvoRia.ExcelCreator.HorizontalAlignment;
 using ExcelVerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment;
 using ExcelPageOrientation = JalvoRia.ExcelCreator.PageOrientation;
