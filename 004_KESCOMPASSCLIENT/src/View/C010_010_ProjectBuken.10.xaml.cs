@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 案件一覧
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector, IStyleConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
     {
         /// <summary>
         /// 諸経費情報を取得

@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C010_010_ProjectBuken.xaml の相互作用ロジック
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector, IStyleConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
     {
         /// <summary>
         /// Double-click handler for a property row. The move check must pass before anything else

@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// <summary>
 		/// 操作対象の領域（フォルダツリー・プロジェクト一覧・物件一覧）
 		/// </summary>
-		private enum PJ_BK_MODE {
+		public enum PJ_BK_MODE {
 			TREE,
 			FOLDER,
 			PROJECT,

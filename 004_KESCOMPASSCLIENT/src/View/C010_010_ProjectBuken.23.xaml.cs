@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_CLIENT.View
   /// <summary>
   /// C010_010_ProjectBuken.xaml の相互作用ロジック
   /// </summary>
-  public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector, IStyleConnector
+  public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
   {
     private async Task uploadAsync()
     {

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C010_010_ProjectBuken.xaml の相互作用ロジック
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector, IStyleConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
     {
         /// <summary>
         /// Shows the project picker modally; returns null when it is cancelled or nothing is

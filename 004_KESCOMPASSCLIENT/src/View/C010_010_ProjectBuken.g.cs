@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
     /// C010_010_ProjectBuken
     /// </summary>
-    public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector {
         
         
         #line 140 "..\..\..\..\Source\View\C010_010_ProjectBuken.xaml"
