@@ -1,4 +1,5 @@
-// Settings of the E and F screens (material select, ishiki, simulation, learning master, general search); the first commit
+// Settings of the E and F screens (material select, ishiki, simulation, learning master, general search, the estimate
+// hide flags the estimate screen also reads); the first commit
 // names no value for them, so each starts empty (False, 0, an empty string or no list).
 namespace K_ESCOMPASS_CLIENT.Properties {
     internal sealed partial class Settings {
@@ -1043,6 +1044,138 @@ namespace K_ESCOMPASS_CLIENT.Properties {
             }
             set {
                 this["YOTO_SEKO_WIDTH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_MOTOZUMORI {
+            get {
+                return ((bool)(this["HIDE_FLG_MOTOZUMORI"]));
+            }
+            set {
+                this["HIDE_FLG_MOTOZUMORI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_TEISHUTSU {
+            get {
+                return ((bool)(this["HIDE_FLG_TEISHUTSU"]));
+            }
+            set {
+                this["HIDE_FLG_TEISHUTSU"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI1 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI1"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI1"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI2 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI2"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI2"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI3 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI3"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI3"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI4 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI4"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI4"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI5 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI5"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI5"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI6 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI6"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI6"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI7 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI7"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI7"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_YOBI8 {
+            get {
+                return ((bool)(this["HIDE_FLG_YOBI8"]));
+            }
+            set {
+                this["HIDE_FLG_YOBI8"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HIDE_FLG_GAIBU {
+            get {
+                return ((bool)(this["HIDE_FLG_GAIBU"]));
+            }
+            set {
+                this["HIDE_FLG_GAIBU"] = value;
             }
         }
     }
