@@ -1,5 +1,3 @@
-using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT_USER;
 
 
 namespace K_ESCOMPASS_CLIENT

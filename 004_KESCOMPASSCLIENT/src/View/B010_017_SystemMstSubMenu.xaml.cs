@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
 using BRATEFEN;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

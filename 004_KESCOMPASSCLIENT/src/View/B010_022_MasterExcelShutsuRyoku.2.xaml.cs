@@ -27,10 +27,8 @@ using K_ESCOMPASS_CLIENT_CUSTOM;
 using SYMETEC_KBL_LIB;
 using BRATEFEN;
 using BRATEFEN.DataObject;
-using System.Windows.Interactivity;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using K_ESCOMPASS_CLIENT_USER;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -17,7 +17,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT_USER;
 using System.Data;
 using System.IO;
 using JalvoRia.ExcelCreator.Xlsx;

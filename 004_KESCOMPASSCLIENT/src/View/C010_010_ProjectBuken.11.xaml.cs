@@ -19,7 +19,6 @@ using Infragistics.Windows.Ribbon.Events;
 using K_ESCOMPASS_CLIENT.Utility;
 
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using System.Windows.Interactivity;
 
 using System.Collections;
 

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Interactivity;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
 using System.Collections;

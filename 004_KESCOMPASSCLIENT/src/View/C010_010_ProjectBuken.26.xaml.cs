@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Controls.Primitives;
-using System.Windows.Interactivity;
 using System.Windows.Threading;
 using System.Timers;
 

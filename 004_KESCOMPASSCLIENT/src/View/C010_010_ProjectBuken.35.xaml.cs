@@ -51,7 +51,6 @@ using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Properties;
 
-using System.Windows.Interactivity;
 
 
 namespace K_ESCOMPASS_CLIENT.View

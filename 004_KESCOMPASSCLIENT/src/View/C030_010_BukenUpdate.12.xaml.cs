@@ -15,7 +15,6 @@ using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB;
-using K_ESCOMPASS_CLIENT_USER;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

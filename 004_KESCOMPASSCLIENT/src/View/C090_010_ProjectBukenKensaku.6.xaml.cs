@@ -7,7 +7,6 @@ using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
 using Newtonsoft.Json;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_USER;
 using KGrid = SYMETEC_CLIENT_CUSTOM.KGrid;
 using KLabel = SYMETEC_CLIENT_CUSTOM.KLabel;
 using KTextBox = SYMETEC_CLIENT_CUSTOM.KTextBox;

@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using SYMETEC_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;
 using System.Windows.Resources;
-using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_CLIENT.Common;
 using K_COLLECTION_COMMON_LIB;
 using SYMETEC_CLIENT_CUSTOM;

@@ -12,7 +12,6 @@ using different=System.Collections.Generic;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using System.Windows.Interactivity;
 using Microsoft.Win32;
 using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_COMMON_LIB;

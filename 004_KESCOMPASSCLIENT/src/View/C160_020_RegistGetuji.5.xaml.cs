@@ -3,7 +3,6 @@ using IG_CLIENT_CUSTOM;
 using K_BH_CLIENT;
 using K_BH_COMMON_LIB;
 using K_ESCOMPASS_CLIENT;
-using K_ESCOMPASS_CLIENT_USER;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Collections;
