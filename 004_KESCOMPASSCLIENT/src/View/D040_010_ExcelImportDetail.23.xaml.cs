@@ -1,5 +1,5 @@
 namespace K_ESCOMPASS_CLIENT.View {
-    public partial class D040_010_ExcelImportDetail : IG_CLIENT_CUSTOM.KXamRibbonWindow , System.Windows.Markup.IComponentConnector , K_ESCOMPASS_CLIENT.Model.ID000_FileImporter {
+    public partial class D040_010_ExcelImportDetail : IG_CLIENT_CUSTOM.KXamRibbonWindow  , K_ESCOMPASS_CLIENT.Model.ID000_FileImporter {
         /// <summary>
         /// Returns false at the first line whose amount, breakdown total or detail amount does not
         /// match, and true when every line passes, including an empty collection. Amounts compare

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// H080_010_MitsumoriGyoshaHikakuhyo.xaml の相互作用ロジック
     /// </summary>
-    public partial class H080_010_MitsumoriGyoshaHikakuhyo : KXamRibbonWindow, IComponentConnector
+    public partial class H080_010_MitsumoriGyoshaHikakuhyo : KXamRibbonWindow
     {
         #region 定数
 

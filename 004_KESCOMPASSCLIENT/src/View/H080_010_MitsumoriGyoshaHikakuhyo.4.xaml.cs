@@ -32,7 +32,7 @@ using System.Drawing;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class H080_010_MitsumoriGyoshaHikakuhyo : KXamRibbonWindow, IComponentConnector
+    public partial class H080_010_MitsumoriGyoshaHikakuhyo : KXamRibbonWindow
     {
         /// <summary>
         /// 明細レコードを書き込む
