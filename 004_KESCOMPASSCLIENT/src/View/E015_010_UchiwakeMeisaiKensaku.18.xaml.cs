@@ -14,6 +14,7 @@ using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.View;
 using GC_CLIENT_CUSTOM;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

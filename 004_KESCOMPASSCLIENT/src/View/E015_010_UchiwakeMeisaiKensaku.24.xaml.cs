@@ -13,6 +13,7 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using BRATEFEN;
 using BRATEFEN.Function;
 using K_ESCOMPASS_CLIENT.Model;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -90,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // option. If no option is checked, no range condition is sent.
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -99,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -108,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "2";
 
                         udtJohen.Add(tmpJoken);
@@ -120,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // neither option is checked.
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -129,7 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -150,7 +151,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -159,7 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -168,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "2";
 
                         udtJohen.Add(tmpJoken);
@@ -178,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -187,7 +188,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -208,7 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -217,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -226,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "2";
 
                         udtJohen.Add(tmpJoken);
@@ -236,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -245,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -266,7 +267,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -275,7 +276,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -284,7 +285,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.SHORIHANI;
+                        tmpJoken.JOKEN_COLUMN = SHORIHANI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "2";
 
                         udtJohen.Add(tmpJoken);
@@ -294,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "0";
 
                         udtJohen.Add(tmpJoken);
@@ -303,7 +304,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         var tmpJoken = new UdtUchiwakeMeisaiSearchJoken();
 
-                        tmpJoken.JOKEN_COLUMN = DCommon.MEISAI_COMMENT_ZOKUSEI;
+                        tmpJoken.JOKEN_COLUMN = MEISAI_COMMENT_ZOKUSEI;
                         tmpJoken.JOKEN_SHITEI_INPUT = "1";
 
                         udtJohen.Add(tmpJoken);
@@ -343,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             var udtTemp = new UdtUchiwakeMeisaiSearchJoken();
 
                             udtTemp.JOKEN_SHITEI_INPUT = dr.HanyoMeishoKbn.ToString();
-                            udtTemp.JOKEN_COLUMN = DCommon.MOTO_TEI_KBN;
+                            udtTemp.JOKEN_COLUMN = MOTO_TEI_KBN;
 
                             udtJohen.Add(udtTemp);
                         }
@@ -407,19 +408,19 @@ namespace K_ESCOMPASS_CLIENT.View
                                 UdtUchiwakeMeisaiSearchJoken udtJoken = new UdtUchiwakeMeisaiSearchJoken();
                                 switch (joken.JokenShiteiInput)
                                 {
-                                    case DCommon.MEISHO_NM:
+                                    case MEISHO_NM:
                                         // The item or sub-item choice is read from the _4 option,
                                         // whichever tab is shown.
-                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? DCommon.MEISAI_NM : DCommon.UCHIWAKE_NM;
+                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? MEISAI_NM : UCHIWAKE_NM;
                                         break;
-                                    case DCommon.SURYO_NM:
-                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? DCommon.MEISAI_SU : DCommon.UCHIWAKE_SU;
+                                    case SURYO_NM:
+                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? MEISAI_SU : UCHIWAKE_SU;
                                         break;
-                                    case DCommon.TANKA_NM:
-                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? DCommon.MEISAI_TN : DCommon.UCHIWAKE_TN;
+                                    case TANKA_NM:
+                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? MEISAI_TN : UCHIWAKE_TN;
                                         break;
-                                    case DCommon.KINGAKU_NM:
-                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? DCommon.MEISAI_KG : DCommon.UCHIWAKE_KG;
+                                    case KINGAKU_NM:
+                                        udtJoken.JOKEN_SHITEI_INPUT = (this.meisai_4.IsChecked == true) ? MEISAI_KG : UCHIWAKE_KG;
                                         break;
                                     default:
                                         // Any other saved input value is passed on unchanged.
@@ -438,7 +439,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 // SelectedValue must not be null here, or ToString throws.
                                 motoTeiJyoken.JOKEN_SHITEI_INPUT = this.motoTei.SelectedValue.ToString();
-                                motoTeiJyoken.JOKEN_COLUMN = DCommon.MOTO_TEI_KBN;
+                                motoTeiJyoken.JOKEN_COLUMN = MOTO_TEI_KBN;
                                 udtJohen.Add(motoTeiJyoken);
                                 break;
 
@@ -447,7 +448,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // The per-item mode reads its source type from a different control
                                 // than the per-sheet mode.
                                 motoTeiJyoken.JOKEN_SHITEI_INPUT = this.tabukenMotoTei.SelectedValue.ToString();
-                                motoTeiJyoken.JOKEN_COLUMN = DCommon.MOTO_TEI_KBN;
+                                motoTeiJyoken.JOKEN_COLUMN = MOTO_TEI_KBN;
                                 udtJohen.Add(motoTeiJyoken);
 
                                 break;
@@ -583,28 +584,28 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (this.comment1.IsChecked == true)
                         {
                             var tmpJoken1 = new UdtUchiwakeMeisaiSearchJoken();
-                            tmpJoken1.JOKEN_COLUMN = DCommon.COMMENT_COLOR_FLG_1;
+                            tmpJoken1.JOKEN_COLUMN = COMMENT_COLOR_FLG_1;
                             tmpJoken1.JOKEN_SHITEI_INPUT = "1";
                             udtJohen.Add(tmpJoken1);
                         }
                         else
                         {
                             var tmpJoken1 = new UdtUchiwakeMeisaiSearchJoken();
-                            tmpJoken1.JOKEN_COLUMN = DCommon.COMMENT_COLOR_FLG_1;
+                            tmpJoken1.JOKEN_COLUMN = COMMENT_COLOR_FLG_1;
                             tmpJoken1.JOKEN_SHITEI_INPUT = "0";
                             udtJohen.Add(tmpJoken1);
                         }
                         if (this.comment2.IsChecked == true)
                         {
                             var tmpJoken2 = new UdtUchiwakeMeisaiSearchJoken();
-                            tmpJoken2.JOKEN_COLUMN = DCommon.COMMENT_COLOR_FLG_2;
+                            tmpJoken2.JOKEN_COLUMN = COMMENT_COLOR_FLG_2;
                             tmpJoken2.JOKEN_SHITEI_INPUT = "1";
                             udtJohen.Add(tmpJoken2);
                         }
                         else
                         {
                             var tmpJoken2 = new UdtUchiwakeMeisaiSearchJoken();
-                            tmpJoken2.JOKEN_COLUMN = DCommon.COMMENT_COLOR_FLG_2;
+                            tmpJoken2.JOKEN_COLUMN = COMMENT_COLOR_FLG_2;
                             tmpJoken2.JOKEN_SHITEI_INPUT = "0";
                             udtJohen.Add(tmpJoken2);
                         }
