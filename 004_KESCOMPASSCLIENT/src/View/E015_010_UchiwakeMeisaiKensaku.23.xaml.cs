@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var result = ServiceUtility.GetStatus(response);
                 // Enum.Parse throws ArgumentException if the status string is not a member of this
                 // enum, so an unexpected status raises an exception instead of returning false.
-                if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NORMAL_END)
+                if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NORMAL_END)
                 {
                     var uchiTable = ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeSearchRet>>(response);
                     // The information message appears only when at least one row came back. An
@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var dalrivoResponse = await client.SendRequestAsync(this, "E015_UchiwakeMeisaiKensakuChikan.svc/SetMeisaiTankaJido_Dalrivo", ikatsuSearchJyoken);
 
                         var dalrivoResult = ServiceUtility.GetStatus(dalrivoResponse);
-                        if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO), dalrivoResult) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO.NORMAL_END)
+                        if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO), dalrivoResult) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO.NORMAL_END)
                         {
                             var dalrivoTable = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiSearchRet>>(dalrivoResponse);
                             if (dalrivoTable != null && dalrivoTable.Count() > 0)
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var dalrivoResponse = await client.SendRequestAsync(this, "E015_UchiwakeMeisaiKensakuChikan.svc/SetMeisaiTankaJido_Dalrivo", ikatsuSearchJyoken);
 
                         var dalrivoResult = ServiceUtility.GetStatus(dalrivoResponse);
-                        if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO), dalrivoResult) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO.NORMAL_END)
+                        if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO), dalrivoResult) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST_DALRIVO.NORMAL_END)
                         {
                             var dalrivoTable = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiSearchRet>>(dalrivoResponse);
                             if (dalrivoTable != null && dalrivoTable.Count() > 0)
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var meisaiResponse = await client.SendRequestAsync(this, "E015_UchiwakeMeisaiKensakuChikan.svc/SetMeisaiTankaJido", ikatsuSearchJyoken);
 
                 var meisaiResult = ServiceUtility.GetStatus(meisaiResponse);
-                if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), meisaiResult) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NORMAL_END)
+                if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), meisaiResult) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NORMAL_END)
                 {
                     var meisaiTable = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiSearchRet>>(meisaiResponse);
                     if (meisaiTable != null && meisaiTable.Count() > 0)
@@ -135,11 +135,11 @@ namespace K_ESCOMPASS_CLIENT.View
             EsHttpClient client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync(this, "E015_UchiwakeMeisaiKensakuChikan.svc/GetBukenCommentColorList", commentInfo);
             var result = ServiceUtility.GetStatus(response);
-            if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.ERROR_END)
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.ERROR_END)
             {
                 flagShiborikomi = null;
             }
-            else if ((Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NO_DATA)
+            else if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST), result) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E015_GET_UCHIWAKE_MEISAI_SEARCH_LIST.NO_DATA)
             {
                 // NO_DATA still leaves the screen with 12 colour slots, each with a null
                 // COMMENT_COLOR. Enumerable.Repeat yields the same instance 12 times, so a change
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var result = ServiceUtility.GetStatus(response);
             // A null response object is handled the same way as ERROR_END, so the caller never
             // receives an empty list from this path.
-            if ((Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), result) == Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.ERROR_END
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), result) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.ERROR_END
                 || ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response) == null)
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
