@@ -1,5 +1,5 @@
-// Settings that only the estimate screens (E010) read and write; the first commit names no value for them,
-// so each starts empty (False, 0, an empty string or no list).
+// Settings of the estimate screens (E010); the first commit names no value for them, so each starts
+// empty (False, 0, an empty string or no list), but the unit/remark link notice, which shows until the user turns it off.
 namespace K_ESCOMPASS_CLIENT.Properties {
     internal sealed partial class Settings {
 
@@ -440,6 +440,53 @@ namespace K_ESCOMPASS_CLIENT.Properties {
             }
             set {
                 this["SHITA_SPREAD_WIDTH"] = value;
+            }
+        }
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_UCHIWAKE_TREE_BESHI_OYA {
+            get {
+                return ((bool)(this["ENV_UCHIWAKE_TREE_BESHI_OYA"]));
+            }
+            set {
+                this["ENV_UCHIWAKE_TREE_BESHI_OYA"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool SHOW_MESSAGE_TANI_BIKO_RENDO {
+            get {
+                return ((bool)(this["SHOW_MESSAGE_TANI_BIKO_RENDO"]));
+            }
+            set {
+                this["SHOW_MESSAGE_TANI_BIKO_RENDO"] = value;
             }
         }
     }

@@ -16,8 +16,6 @@ using Infragistics.Windows.Ribbon.Events;
 using Infragistics.Windows.DockManager;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
-using BRATEFEN.Util;
-using BRATEFEN.Constant;
 using BRATEFEN.DataObject;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;

@@ -7,8 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Excel;
-using GrapeCity.Windows.SpreadGrid.Input;
 using System.Windows.Markup;
 
 using Infragistics.Windows.Ribbon;

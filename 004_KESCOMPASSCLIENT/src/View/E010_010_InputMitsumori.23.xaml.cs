@@ -17,7 +17,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View

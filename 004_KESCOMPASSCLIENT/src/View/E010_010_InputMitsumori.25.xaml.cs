@@ -3,7 +3,6 @@ using System.Windows;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using OPT_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE;
 using OPT_SUB_CODE = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_SUB_CODE;
 

@@ -12,7 +12,6 @@ using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using BRATEFEN;
 using K_ESCOMPASS_CLIENT_LIB;
 using System.Windows.Controls.Ribbon;

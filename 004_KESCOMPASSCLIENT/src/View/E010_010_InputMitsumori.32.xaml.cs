@@ -6,8 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Designer;
 
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT_LIB;

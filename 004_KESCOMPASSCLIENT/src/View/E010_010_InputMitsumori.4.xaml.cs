@@ -1,4 +1,3 @@
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -7,8 +6,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB;
-using BRATEFEN.Util;
-using BRATEFEN.Model;
 using K_ESCOMPASS_CLIENT.Model;
 using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

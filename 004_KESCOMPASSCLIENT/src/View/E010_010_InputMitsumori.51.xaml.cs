@@ -8,7 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.Control;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon.Events;
 using CL = K_ESCOMPASS_CLIENT.Model.K_ESCOMPASS_Model;

@@ -6,7 +6,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Function;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;

@@ -15,9 +15,7 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Constant;
 using SYMETEC_KBL_LIB;
 using Newtonsoft.Json;
 

@@ -24,7 +24,6 @@ using System.Windows.Controls;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using K_ESCOMPASS_CLIENT_LIB.View;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

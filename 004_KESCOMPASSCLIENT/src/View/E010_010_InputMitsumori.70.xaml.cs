@@ -15,7 +15,6 @@ using K_BH_CLIENT.View;
 using K_BH_COMMON_LIB.DataObject.WebService;
 using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.Utility;
-using BRATEFEN.Function;
 using Microsoft.Win32;
 using System.Net.Http;
 using GrapeCity.Windows.SpreadGrid.Design;

@@ -13,7 +13,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using GC_CLIENT_CUSTOM;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 using Infragistics.Windows.Ribbon;

@@ -1,7 +1,6 @@
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -9,7 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using BRATEFEN;
 using BRATEFEN.Common;
-using BRATEFEN.Const;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

@@ -9,15 +9,11 @@ using Infragistics.Windows.Helpers;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Function;
 using IG_CLIENT_CUSTOM;
 using System.ComponentModel;
-using BRATEFEN.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Renderers;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 

@@ -13,11 +13,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Service;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -33,7 +30,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input.StylusPlugIns;
 
 using System.Net.Http;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 

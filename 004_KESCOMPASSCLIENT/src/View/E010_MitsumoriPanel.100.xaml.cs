@@ -1,7 +1,5 @@
 using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_CLIENT.View;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Microsoft.VisualBasic;

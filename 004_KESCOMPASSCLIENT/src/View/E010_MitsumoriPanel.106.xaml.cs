@@ -21,7 +21,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Common.Converter;
-using BRATEFEN.Controls;
 using Setting = K_ESCOMPASS_CLIENT.Properties.Settings;
 using KBLCommon = SYMETEC_KBL_LIB.CommonKbl;
 

@@ -21,11 +21,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         /// <summary>
-        /// 下段見積グリッド
-        /// </summary>
-        internal GC_CLIENT_CUSTOM.KSpreadGrid shitaSpread;
-
-        /// <summary>
         /// setMeisaiColumnTemplate
         /// </summary>
         private void setMeisaiColumnTemplate()

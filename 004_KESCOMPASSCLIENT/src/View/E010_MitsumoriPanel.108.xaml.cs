@@ -7,8 +7,6 @@ using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using GrapeCity.Windows.SpreadGrid.Input;
-using GrapeCity.Windows.SpreadGrid.Designer;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

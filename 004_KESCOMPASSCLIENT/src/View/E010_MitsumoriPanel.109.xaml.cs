@@ -5,8 +5,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_BH_CLIENT.View;
 using BRATEFEN;
-using BRATEFEN.Util;
-using BRATEFEN.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Microsoft.VisualBasic;
 using System;

@@ -25,8 +25,6 @@ namespace K_ESCOMPASS_CLIENT.View
   public partial class E010_MitsumoriPanel : UserControl, System.ComponentModel.INotifyPropertyChanged
   {
 
-    internal KSpreadGrid simulationSpread;
-
     /// <summary>
     /// 内訳明細を再計算する必要があるかどうかを判定
     /// </summary>

@@ -1,6 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using BRATEFEN.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;

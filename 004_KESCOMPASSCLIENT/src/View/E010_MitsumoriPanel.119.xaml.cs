@@ -10,8 +10,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using static GrapeCity.Windows.SpreadGrid.SpreadSheetColors;
 using BRATEFEN;
-using BRATEFEN.Control;
-using BRATEFEN.Util;
 using DataColor = System.Drawing.Color;
 using dcl = BRATEFEN.Util.DocumentCommonLogic;
 using DynObj = System.Dynamic.ExpandoObject;

@@ -15,7 +15,6 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Presenters;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

@@ -2,7 +2,6 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
-using BRATEFEN.Define;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using BRATEFEN.Control;
 using System.Windows.Controls;
 using System.ComponentModel.Design;
 using K_ESCOMPASS_CLIENT.View;

@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -12,7 +12,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN.Common;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;

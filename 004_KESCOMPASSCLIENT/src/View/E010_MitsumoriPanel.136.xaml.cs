@@ -14,7 +14,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Threading.Tasks;
-using BRATEFEN.Constant;
 using System.Windows.Threading;
 using K_ESCOMPASS_CLIENT.Common;
 using Newtonsoft.Json;

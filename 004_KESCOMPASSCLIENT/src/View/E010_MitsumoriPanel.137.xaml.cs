@@ -9,7 +9,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     using System.Windows.Threading;
     using Infragistics.Windows.DockManager;
     using Infragistics.Windows.DockManager.Events;
-    using BRATEFEN.Constant;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using SYMETEC_COMMON_LIB;
     using BRATEFEN.Utility;

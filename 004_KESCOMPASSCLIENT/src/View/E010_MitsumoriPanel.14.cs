@@ -1,9 +1,6 @@
 #region NameSpaceUsing
 
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Control;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

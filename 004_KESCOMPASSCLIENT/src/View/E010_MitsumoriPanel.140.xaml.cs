@@ -21,7 +21,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT_LIB;
 using System.Security.Principal;
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using Infragistics.Windows.Ribbon;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_COMMON_LIB.Constant;

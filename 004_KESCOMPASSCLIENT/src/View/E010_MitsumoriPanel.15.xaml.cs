@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 using K_ESCOMPASS_CLIENT.Model;

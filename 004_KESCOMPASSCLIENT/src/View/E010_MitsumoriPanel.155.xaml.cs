@@ -19,7 +19,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using Infragistics.Windows.DockManager;
 using static K_ESCOMPASS_CLIENT.Common.CustomControl.CommonValidation;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Threading.Tasks;
 

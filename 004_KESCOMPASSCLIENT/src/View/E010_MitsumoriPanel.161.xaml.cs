@@ -19,7 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_COMMON_LIB.Utility;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-    using K_ESCOMPASS_CLIENT_LIB.Service;
     using K_ESCOMPASS_CLIENT.Resource;
     using Infragistics.Controls.Charts;
     using Infragistics.Windows.DockManager.Events;

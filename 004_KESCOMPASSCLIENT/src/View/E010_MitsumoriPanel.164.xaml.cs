@@ -16,7 +16,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.Define;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
@@ -26,7 +25,6 @@ using System.Windows.Resources;
 using System.Xml.Serialization;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

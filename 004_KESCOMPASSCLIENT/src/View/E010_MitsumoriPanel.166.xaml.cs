@@ -12,12 +12,9 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Common;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 using K_ESCOMPASS_CLIENT.Resource;
-using BRATEFEN.Util;
 using System.Windows.Threading;
 using IG_CLIENT_CUSTOM;
 using System.Windows.Interactivity;

@@ -10,12 +10,10 @@ using System.Windows.Markup;
 using Infragistics.Windows;
 using Infragistics.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
-using BRATEFEN.Function;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using BRATEFEN.Constant;
 using Microsoft.Win32;
 using K_ESCOMPASS_CLIENT.Common;
 

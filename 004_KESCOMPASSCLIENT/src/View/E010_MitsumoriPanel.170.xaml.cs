@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Infragistics.Windows.Ribbon;

@@ -19,7 +19,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Resource;
 
 
-using BRATEFEN.Function;
 
 
 using K_ESCOMPASS_COMMON_LIB.DataObject;

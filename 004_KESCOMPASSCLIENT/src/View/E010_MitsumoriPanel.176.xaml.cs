@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB;
@@ -23,8 +22,6 @@ using SYMETEC_COMMON_LIB;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using K_ESCOMPASS_CLIENT.Command;
 using System.Data;
-using K_ESCOMPASS_CLIENT_LIB.Control;
-using BRATEFEN.ViewModel;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using GrapeCity.Windows.SpreadGrid;
 using System.ComponentModel;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 //自動生成処理用追加using
-using BRATEFEN.Control;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -15,7 +14,6 @@ using BRATEFEN.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Util;
 using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 
 namespace K_ESCOMPASS_CLIENT.View

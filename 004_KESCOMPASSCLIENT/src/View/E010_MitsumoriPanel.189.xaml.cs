@@ -4,16 +4,12 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using BRATEFEN;
-using BRATEFEN.Model;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Control;
 using CL_STD_IN_OUT = BRATEFEN.Control.StandardDataInputOutput;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.Control;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using Newtonsoft.Json;
 using GrapeCity.Windows.SpreadGrid;
 

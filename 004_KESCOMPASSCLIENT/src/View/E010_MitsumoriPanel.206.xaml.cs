@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
-using BRATEFEN.ViewModel;
 using System.Windows.Media;
 using Infragistics.Windows.DockManager;
 

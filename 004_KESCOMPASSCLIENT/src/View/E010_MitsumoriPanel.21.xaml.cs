@@ -10,7 +10,6 @@ using Infragistics.Windows.Controls;
 using System.Windows.Input;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 
 

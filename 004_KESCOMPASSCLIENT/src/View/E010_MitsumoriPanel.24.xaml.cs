@@ -16,7 +16,6 @@ using Infragistics.Windows.DockManager;
 
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
-using BRATEFEN.Constant;
 
 using K_ESCOMPASS_CLIENT.Model;
 using GC_CLIENT_CUSTOM;

@@ -34,8 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region 画面部品
-        internal Column retsuTekiyoNm0;
-        internal Column retsuTeikyoNm90;
         #endregion
 
         // -----------------------------------------------------------------------------------------------------

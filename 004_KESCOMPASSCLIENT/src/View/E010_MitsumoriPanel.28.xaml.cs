@@ -1,6 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
-using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;

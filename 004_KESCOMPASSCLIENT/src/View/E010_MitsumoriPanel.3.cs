@@ -28,9 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_MitsumoriPanel : UserControl, IComponentConnector, INotifyPropertyChanged, IStyleConnector
     {
 #pragma warning disable 649
-        internal KComboBox selectKbn_1;
-        internal KComboBox selectKbn_2;
-        internal KSpreadGrid spreadMeisho;
 #pragma warning restore 649
 
         /// <summary>

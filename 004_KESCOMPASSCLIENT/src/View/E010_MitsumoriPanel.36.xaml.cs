@@ -16,9 +16,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;

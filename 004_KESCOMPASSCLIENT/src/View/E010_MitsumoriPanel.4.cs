@@ -10,11 +10,9 @@ using System.Windows.Interop;
 using K_ESCOMPASS_CLIENT.Model;
 using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
 using GrapeCity.Windows.SpreadGrid;
@@ -24,7 +22,6 @@ using Infragistics.Calculations;
 using System.Collections;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using Newtonsoft.Json.Linq;
 
 namespace K_ESCOMPASS_CLIENT.View

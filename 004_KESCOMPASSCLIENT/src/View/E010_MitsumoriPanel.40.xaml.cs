@@ -17,12 +17,10 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using System.ComponentModel;
 using GC_CLIENT_CUSTOM;
 using System.Windows.Threading;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Model;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -16,7 +16,6 @@ using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using System.Windows.Controls.Primitives;
 using System.Windows.Interop;

@@ -11,8 +11,6 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
-using K_ESCOMPASS_CLIENT_LIB.Service;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Model;

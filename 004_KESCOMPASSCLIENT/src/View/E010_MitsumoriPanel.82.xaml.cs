@@ -10,7 +10,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Util;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
@@ -24,7 +23,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using BRATEFEN.DataObject;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using Microsoft.VisualBasic;
 
 namespace K_ESCOMPASS_CLIENT.View

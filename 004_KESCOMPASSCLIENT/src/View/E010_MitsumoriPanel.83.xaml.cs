@@ -16,7 +16,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using GC_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using BRATEFEN;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

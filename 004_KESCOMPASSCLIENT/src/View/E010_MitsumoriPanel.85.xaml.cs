@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using System.ComponentModel.Design;
  
 using GlobalConst = K_ESCOMPASS_COMMON_LIB.Utility.GlobalConst;

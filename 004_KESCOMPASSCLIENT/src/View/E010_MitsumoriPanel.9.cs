@@ -3,7 +3,6 @@ using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections;

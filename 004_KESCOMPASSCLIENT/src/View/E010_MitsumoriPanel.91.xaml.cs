@@ -8,7 +8,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.Windows.Media.Animation;
 

@@ -1,11 +1,7 @@
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Service;
-using K_ESCOMPASS_CLIENT_LIB.View;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -12,7 +12,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
 using System.Windows.Controls.Primitives;
 using System.ComponentModel.DataAnnotations;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
