@@ -15,5 +15,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class D100_SeltavikFileImport : ID000_FileImporter
     {
+
     }
 }

@@ -597,58 +597,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAfterAsync()
-        {
-            // 内訳明細起動不可能な科目なら終了
-            if (!Panel.CheckGyoushabetsuMeisai())
-            {
-                return false;
-            }
-
-            ////工事科目のノードを取得
-            //this.Tree.NodesにKOUJI_FS=1のノードがあるか
-            UdtGyoushabetsuMeisaiTreeRet SelectKoujiItem = null;
-            // Only the first node flagged as a construction subject is checked. With none, the
-            // consistency check is skipped.
-            var koujiItem = this.Tree.ViewModel.GetKoujiFlgNodes(this.Tree.Nodes);
-            if (koujiItem.Count > 0)
-            {
-                SelectKoujiItem = koujiItem.First();
-            }
-            if (SelectKoujiItem != null)
-            {
-                //単価合計を取得
-                var calDataSets = await DaMitsumori.GetTankaGoukeiSumAsync(SelectKoujiItem);
-
-                //明細システムコード一覧を取得
-                var mitsumoriMeisaiSystemCodeDataSets = await MitsumoriChouseiNaiyou.GetMitsumoriMeisaiSystemCodeAsync(SelectKoujiItem);
-
-                //工事科目明細システムコードと単価合計の整合性チェック
-                var checkRsCalDataSet = Ccommon.getResultSuccess((DataParam)calDataSets[0]);
-                var checkRsMitsumoriMeisaiSystemCodeDataSets = Ccommon.getResultSuccess((DataParam)mitsumoriMeisaiSystemCodeDataSets[0]);
-                ////エラー終了
-                if (checkRsCalDataSet == null || checkRsMitsumoriMeisaiSystemCodeDataSets == null)
-                {
-                    InputMessageTeian.MessageBoxW(Panel.parentWindow.ActivePanel, WarningMessage.SYS_MITSUMORI_CHANGE_ERR, false);
-                    return false;
-                }
-                else
-                    if ((decimal)checkRsCalDataSet.Tables[0].Rows.Count > 0)
-                {
-                    return false;
-                }
-            }
-
-            // 行選択を解除
-            this.Spread.UnselectAll();
-            //行者別内訳の変更後の内訳の起動
-            if (!await Panel.ChangeToGyoushabetsuAfter(false))
-            {
-                return false;
-            }
-            return true;
-        }
-
 
         public async System.Threading.Tasks.Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
         {

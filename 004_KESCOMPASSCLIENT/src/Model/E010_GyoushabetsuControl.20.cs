@@ -67,6 +67,44 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
+        /// <summary>行者別表示に切り替える処理（後処理）</summary>
+        private async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAfterAsync()
+        {
+            // 排他モード解除
+            Panel.BukenInfo.HAITA_MODE_KBN = (int)E010_MitsumoriCommon.HAITA_MODE.OFF;
+
+            Panel.ColPatternHeaderList = await Panel.GetDispColHeaderAsync();
+            // A null header list means the column layout could not be fetched; the mode is left
+            // unchanged and an error is shown.
+            if (Panel.ColPatternHeaderList == null)
+            {
+                MessageBox.Show(Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+
+            // 行者別表示に切り替える
+            this.freeFixedBorder();
+            Panel.ShoriMode = E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU;
+            this.changeHeader(E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU);
+
+            // When initialization fails, the mode and header have already switched but the ribbon
+            // tabs are not hidden.
+            if (!await Panel.initControlAsync())
+            {
+                return false;
+            }
+
+            // 下見積ボタンを非表示にする
+            Win.comShitamitsumoriTab.Visibility = System.Windows.Visibility.Collapsed;
+
+            // The draft-estimate, simulation and attribute tabs are hidden in per-contractor mode
+            // and shown again when returning to per-account-item mode.
+            Win.comSimulationTab.Visibility = System.Windows.Visibility.Collapsed;
+
+            Win.comAttributeTab.Visibility = System.Windows.Visibility.Collapsed;
+            return true;
+        }
+
         /// <summary>科目別表示に遷移する処理</summary>
         /// <param name="requestAutoKaragyo">空行作成を要求するかどうか</param>
         public async System.Threading.Tasks.Task<bool> ChangeToKamokubetsu(bool requestAutoKaragyo)

@@ -599,54 +599,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 科目別処理前に行う処理
-        /// </summary>
-        /// <returns></returns>
-        public async Task<bool> ChangeToKamokubetsuBeforeAsync()
-        {
-            try
-            {
-                //集計の場合閉じたノードとして扱う
-                var actionList = new List<Action>();
-                //展開状況を折りたたむに変更
-                actionList.Add(() =>
-                {
-                    CurrentNode.Tree.K_TREE_EXPANDED_FLG = false;
-                });
-                //展開状況を親を全て折りたたむに変更
-                if (Tree.SelectedItemWrapper != null)
-                {
-                    // The parent wrapper is captured now, outside the action, so the walk up the
-                    // tree starts from the current selection even if it changes before the action
-                    // runs.
-                    var tree = Tree.SelectedItemWrapper.parentWrapper;
-                    actionList.Add(() =>
-                    {
-                        // Walks up until it reaches a wrapper that is not a per-item tree node.
-                        // Only nodes that are expanded are notified, to avoid needless redraws.
-                        while (tree != null && tree.t is VmTree<UdtKamokubetsuMeisaiTreeRet>)
-                        {
-                            var kamokubetsuNode = (VmTree<UdtKamokubetsuMeisaiTreeRet>)tree.t;
-                            if (kamokubetsuNode.Tree.K_TREE_EXPANDED_FLG == true)
-                            {
-                                kamokubetsuNode.Tree.K_TREE_EXPANDED_FLG = false;
-                                kamokubetsuNode.Tree.NotifyPropertyChanged();
-                            }
-                            tree = tree.parentWrapper;
-                        }
-                    });
-                }
-                await Panel.executeTask(actionList);
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// 通常モードに切り替え
         /// </summary>
         public async Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)

@@ -17,6 +17,34 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_KamokubetsuControl
     {
         /// <summary>
+        /// 科目別変更前の必要な前処理
+        /// </summary>
+        /// <returns></returns>
+        public async Task<bool> ChangeToKamokubetsuBeforeAsync()
+        {
+            // 表示中の入荷物があるかどうかの判定
+            if (Panel.IsHaitaOn)
+            {
+                // 見積書を保存する
+                if (!await Panel.SaveMitsumoriDataAsync()) return false;
+            }
+
+            // 入荷モードが背番単位の時は
+            if (Panel.BukenInfo.HAITA_MODE_KBN != 1)
+            {
+                // 科目別変更
+                WsChangeKamokubetsuModePrm prm = new WsChangeKamokubetsuModePrm();
+                // Tells the server to switch this project to cost-item mode; skipped when the
+                // stored mode is already 1.
+                prm.BukenNo = Panel.BukenInfo.BUKEN_NO;
+                prm.KamokubetsuModeFlg = 1;
+                if (!await ChangeKamokubetsuModeAsync(prm)) return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
         /// Reloads the grid for the current tree node and refreshes sub-estimate details; false
         /// means a fetch or display step failed.
         /// </summary>

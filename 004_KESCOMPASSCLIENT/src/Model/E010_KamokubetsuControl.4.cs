@@ -22,6 +22,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_KamokubetsuControl
     {
         #region チェンジイベント
+
         /// <summary>
         /// チェンジイベント
         /// </summary>

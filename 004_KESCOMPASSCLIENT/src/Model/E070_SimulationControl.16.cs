@@ -13,6 +13,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     partial class E070_SimulationControl
     {
+
         /// <summary>
         /// 入力チェック
         /// </summary>

@@ -193,6 +193,24 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
+        /// <summary>
+        /// 物件情報更新
+        /// </summary>
+        private async Task<bool> writeBukenInf()
+        {
+            EsHttpClient client = EsHttpClient.Instance;
+            HttpResponseMessage response = await client.SendRequestAsync<UdtBukenInf>(this, "N010_SokatsuHyo.svc/UpdateSokatsuBuken", viewModel.BukenInf);
+            string status = ServiceUtility.GetStatus(response);
+            // Any status other than SUCCESS shows the write error and returns false, so the caller
+            // stops before opening the dialog.
+            if ((N010_WRITE_BUKEN_SOKATSU)Enum.Parse(typeof(N010_WRITE_BUKEN_SOKATSU), status) != N010_WRITE_BUKEN_SOKATSU.SUCCESS)
+            {
+                showWritingErrorMessage();
+                return false;
+            }
+            return true;
+        }
+
         #endregion
 
         #region サービス呼出

@@ -164,5 +164,92 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
+        /// <summary>
+        /// 保存処理
+        /// </summary>
+        /// <param name="btn">MessageBoxButton</param>
+        /// <param name="cursor">trueでカーソル操作をする</param>
+        /// <returns>
+        /// 戻り値がTrue    ：保存成功
+        /// 戻り値がFalse　 ：保存失敗
+        /// 戻り値がnull　　：保存せずに戻る
+        /// </returns>
+        private async Task<bool?> saveData(MessageBoxButton btn, bool cursor)
+        {
+            try
+            {
+                if (cursor)
+                {
+                    Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+                }
+                // Display numbers are written into the rows before they are collected, so they go
+                // out with the save.
+                vmLCA.WriteDispNo();
+
+                // 送信データリスト
+                var outputDataList = new WsLca
+                {
+                    BukenNo = _panel.BukenInfo.BUKEN_NO,
+                    LcaMeisaiData = this.vmLCA.AllMeisaiData.Where(x => x.UPDATE_CD == "U" || x.UPDATE_CD == "I" || x.UPDATE_CD == "D")
+                };
+
+                // With no changed rows there is no prompt, and the request below is still sent
+                // with an empty list.
+                if (outputDataList.LcaMeisaiData.Any())
+                {
+                    // 更新有りの場合、保存メッセージ表示
+                    var result = System.Windows.MessageBox.Show("更新内容を保存しますか？", "", btn);
+                    // On No, nothing is sent and false is returned. saveAndOutput treats that as
+                    // go on and still exports the unsaved state.
+                    if (result == MessageBoxResult.No)
+                    {
+                        return false;
+                    }
+                    else if (result != MessageBoxResult.Yes)
+                    {
+                        return null;
+                    }
+                }
+
+                //データ送信
+                var client = EsHttpClient.Instance;
+                HttpResponseMessage response = await client.SendRequestAsync<WsLca>(null, "E010_Mitsumori.svc/WriteLcaData", outputDataList);
+
+                // レスポンスから画面用ステータス取得
+                var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+
+                // ステータス判定
+                if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA), status) != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_LCA.S1)
+                {
+                    System.Windows.MessageBox.Show("保存に失敗しました。", K_ESCOMPASS_CLIENT.Resource.Display.DLG_SAVE_ERROR, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    return null;
+                }
+
+                // LcaMeisaiData is a deferred Where over AllMeisaiData, so it is filtered again
+                // here by UPDATE_CD. This loop must run before ClearUpdateCode, or it would match
+                // nothing.
+                foreach (var me in outputDataList.LcaMeisaiData.Where(x => x.UPDATE_CD == "U" || x.UPDATE_CD == "I"))
+                {
+                    // Once saved, inserted and updated rows are real rows and no longer dummies.
+                    me.IS_DUMMY_ROW = false;
+                }
+
+                // Codes are cleared only after a successful save. A failed save keeps them, so the
+                // same rows are sent again next time.
+                this.vmLCA.ClearUpdateCode();
+
+                return true;
+            }
+            finally
+            {
+                // The cursor is reset only if this method set it, so a caller's wait cursor, as in
+                // saveAndOutput, is left alone.
+                if (cursor)
+                {
+                    Mouse.OverrideCursor = null;
+                }
+            }
+        }
+
     }
 }

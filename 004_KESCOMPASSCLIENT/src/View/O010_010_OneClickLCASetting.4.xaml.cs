@@ -272,6 +272,44 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region サービスアクセス
 
+/// <summary>
+/// 科目別データ取得処理
+/// </summary>
+/// <param name="prm"></param>
+/// <returns></returns>
+private async Task<IEnumerable<UdtOneClickLCASetting>> getKamokubetsuMeisaiListAsync(WsKamokubetsuMeisaiListPrm prm)
+{
+    var sc = EsHttpClient.Instance;
+    var res = await sc.SendRequestAsync(null, "E010_Mitsumori.svc/GetKamokubetsuMeisaiListLCA", prm);
+    var status = ServiceUtility.GetStatus(res);
+
+    if ((ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST), status) == ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST.EZ000_000)
+    {
+        //正常時
+        var prms = ServiceUtility.GetResponseObject<IEnumerable<UdtOneClickLCASetting>>(res);
+        // Calculation is suspended while the collection is rebuilt, so the grid does not
+        // recalculate for each added row. Resuming in finally keeps the grid live even if adding a
+        // row throws.
+        this.Spread.SuspendCalcService();
+        try
+        {
+            this.vmLCA.AllMeisaiData.Clear();
+            foreach (var data in prms)
+            {
+                this.vmLCA.AllMeisaiData.Add(new VmOneClickLCADisp(data));
+            }
+        }
+        finally
+        {
+            this.Spread.ResumeCalcService(true);
+        }
+        return prms;
+    }
+
+    // Null is returned for any non-success status. The caller shows the load-error message.
+    return null;
+}
+
 #endregion
 
         #endregion

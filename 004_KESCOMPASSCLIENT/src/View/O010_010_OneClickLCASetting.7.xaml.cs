@@ -484,6 +484,20 @@ namespace K_ESCOMPASS_CLIENT.View
 
         }
         /// <summary>
+        /// 前処理実行
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">e</param>
+        /// <returns>実行に成功したかを表すフラグ</returns>
+        private async Task<bool> preClosing(object sender, CancelEventArgs e)
+        {
+            //処理が終わるまでウィンドウを閉じれない様にする
+            await this.saveData(MessageBoxButton.YesNo, true);
+            // The close is never cancelled here: e is not touched, and because the closing handler
+            // is async void, the window goes on closing before the save dialog finishes.
+            return true;
+        }
+        /// <summary>
         /// クローズ実行
         /// </summary>
         /// <param name="sender">sender</param>

@@ -36,6 +36,15 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         /// <summary>
+        /// 内訳明細区分
+        /// </summary>
+        public enum UCHI_MEI_KBN
+        {
+            UCHIWAKE = 0,
+            MEISAI = 1,
+        }
+
+        /// <summary>
         /// マスター解除
         /// </summary>
         private async Task<SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT> DispMasterReset()

@@ -23,6 +23,47 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         /// <summary>
+        /// 画面ロード時
+        /// </summary>
+        private async void KXamRibbonWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Both setting grids share one checked and one unchecked handler, so those handlers
+            // must work out for themselves which grid raised the event.
+            ListTab.SelectionChanged += ListTab_SelectionChanged;
+            uchiwakeSettingSpread.CheckBoxCellChecked += kSpread_CheckBoxCellChecked;
+            meisaiSettingSpread.CheckBoxCellChecked += kSpread_CheckBoxCellChecked;
+            uchiwakeSettingSpread.CheckBoxCellUnchecked += kSpread_CheckBoxCellUnchecked;
+            meisaiSettingSpread.CheckBoxCellUnchecked += kSpread_CheckBoxCellUnchecked;
+
+            // Any DataKbn other than 0 selects the detail (MEISAI) view, so only 0 maps to the
+            // breakdown (UCHIWAKE) view.
+            if ((int)mitPanel.DataKbn == 0)
+            {
+                UchiMeiKbn = UCHI_MEI_KBN.UCHIWAKE;
+            }
+            else
+            {
+                UchiMeiKbn = UCHI_MEI_KBN.MEISAI;
+            }
+            // The switch is applied before init() runs, so initialisation sees the list type
+            // already chosen from the panel.
+            ChangeUchiMeiSwitch(UchiMeiKbn);
+
+            // Row-change handlers are attached only to the three breakdown grids, not to any
+            // detail grid.
+            uchiwakeDispColumn_Spread.RowCollectionChanged += KSpreadGrid_Spread_RowCollectionChanged;
+            uchiwakeCulcColumn_Spread.RowCollectionChanged += KSpreadGrid_Spread_RowCollectionChanged;
+            uchiwakeDispName_Spread.RowCollectionChanged += KSpreadGrid_Spread_RowCollectionChanged;
+
+            // If init() reports failure the window closes straight away, with the handlers above
+            // already attached.
+            if (!await init())
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
         /// パターン選択変更時
         /// </summary>
         private async void pattern_SelectionChanged(object sender, SelectionChangedEventArgs e)

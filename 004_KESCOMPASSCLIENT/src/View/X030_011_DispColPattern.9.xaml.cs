@@ -28,6 +28,30 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class X030_011_DispColPattern : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
+        /// 計算パターンを取得・バインドします。
+        /// </summary>
+        private async Task<bool> setCalcPtnList()
+        {
+            EsHttpClient client = EsHttpClient.Instance;
+            int optionCd = KengenUtility.GetOptionCode();
+            HttpResponseMessage response = await client.SendRequestAsync(this, "E016_MstKeisanPattern.svc/GetMstKeisanPattern", optionCd);
+            string statusE016 = ServiceUtility.GetStatus(response);
+
+            // Enum.Parse throws if the status string is not a member name of the enum. Only
+            // OTHER_ERR is treated as failure; every other status goes on to read the response
+            // body.
+            if ((ServiceStatusConstant.E016_GET_KEISAN_PATTERN_LIST)Enum.Parse(typeof(ServiceStatusConstant.E016_GET_KEISAN_PATTERN_LIST), statusE016) == ServiceStatusConstant.E016_GET_KEISAN_PATTERN_LIST.OTHER_ERR)
+            {
+                MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+
+            this.calcPtnList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeisanPattern>>(response);
+
+            return true;
+        }   //*******************   setCalcPtnLis   *******************
+
+        /// <summary>
         /// 初期表示イベント
         /// </summary>
         private async Task<bool> executeOnLoadProc()

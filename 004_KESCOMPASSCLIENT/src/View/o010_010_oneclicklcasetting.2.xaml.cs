@@ -638,35 +638,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 終了処理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        /// <returns></returns>
-        private async Task<bool> preClosing(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // 変更あり処理
-            if (vmLCA.IsChanged())
-            {
-                // When there are unsaved changes, choosing OK keeps the window open; only Cancel
-                // goes on with closing.
-                MessageBoxResult result = ShowMessage(SystemDefine.MSG_KSESSION_CHECK, SystemDefine.SYS_CONFIRM_ERROR, MessageBoxButton.OKCancel);
-                if (result == MessageBoxResult.OK)
-                {
-                    return false;
-                }
-            }
-
-            e.Cancel = false;
-
-            //科目部品（LCA）の終了処理
-            await this.oneClickLCALogic.LcaCloseAsync(Header_KyotenId, Header_KojiId, Header_BunruiCd, Header_KoshoId);
-            e.Cancel = false;
-            return true;
-
-        }
-
-        /// <summary>
         /// キーダウンイベントハンドラー
         /// </summary>
         /// <param name="sender"></param>
