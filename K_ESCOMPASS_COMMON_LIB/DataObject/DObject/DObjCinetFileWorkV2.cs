@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// GyoNo
         /// </summary>
-        public int Gyo_No { get; set; }
+        public int? Gyo_No { get; set; }
 
         /// <summary>
         /// Kaiso

@@ -12,12 +12,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// AMIKAKEPRINTCOMMENTフラグ
         /// </summary>
-        public string AMIKAKE_PRINT_COMMENT_FLG { get; set; }
+        public bool AMIKAKE_PRINT_COMMENT_FLG { get; set; }
 
         /// <summary>
         /// AMIKAKEPRINTFUSENフラグ
         /// </summary>
-        public string AMIKAKE_PRINT_FUSEN_FLG { get; set; }
+        public bool AMIKAKE_PRINT_FUSEN_FLG { get; set; }
 
         /// <summary>
         /// BESHIKEIGYOHYOGEN区分
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// COMMENTPRINTフラグ
         /// </summary>
-        public string COMMENT_PRINT_FLG { get; set; }
+        public bool COMMENT_PRINT_FLG { get; set; }
 
         /// <summary>
         /// COPYFROMGRPCD
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// DAI1BUKKEN名称区分
         /// </summary>
-        public string DAI1_BUKKEN_NM_KBN { get; set; }
+        public int? DAI1_BUKKEN_NM_KBN { get; set; }
 
         /// <summary>
         /// DAIICHIKAISOU物件MEISYO
@@ -1117,7 +1117,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// selectInequality
         /// </summary>
-        public string selectInequality { get; set; }
+        public int selectInequality { get; set; }
 
         /// <summary>
         /// totalComment

@@ -30,14 +30,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public DObjInvalidProperty(DObjInvalidProperty source)
+        public DObjInvalidProperty(object source)
         {
-            this.MeisaiObject = source.MeisaiObject;
-            this.PropertyName = source.PropertyName;
-            this.UchiwakeObject = source.UchiwakeObject;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -307,5 +307,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// Tree
         /// </summary>
         public string Tree { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public DObjMeisaiRec()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public DObjMeisaiRec(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

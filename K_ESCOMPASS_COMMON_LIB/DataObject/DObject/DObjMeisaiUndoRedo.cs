@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// CellPosition一覧
         /// </summary>
-        public string CellPositionList { get; set; }
+        public List<DObjMeisaiUndoRedo.CellPosition> CellPositionList { get; set; }
 
         /// <summary>
         /// IsOperatedOverMaxBuffer
@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// TotalKg一覧
         /// </summary>
-        public List<char> TotalKgList { get; set; }
+        public List<DObjMeisaiUndoRedo.TotalKg> TotalKgList { get; set; }
 
         /// <summary>
         /// Updateフラグ
@@ -108,5 +108,52 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// spread明細Db
         /// </summary>
         public ObservableCollection<UdtReadMeisaiAll> spreadMeisaiDb { get; set; }
+
+        /// <summary>
+        /// セル位置（元に戻す・やり直し時のフォーカス先）
+        /// </summary>
+        public class CellPosition
+        {
+            /// <summary>
+            /// 行インデックス
+            /// </summary>
+            public int RowIndex { get; set; }
+
+            /// <summary>
+            /// 列インデックス
+            /// </summary>
+            public int ColumnIndex { get; set; }
+        }
+
+        /// <summary>
+        /// 重量の合計（元に戻す・やり直し時の表示）
+        /// </summary>
+        public class TotalKg
+        {
+            /// <summary>
+            /// 正味計
+            /// </summary>
+            public decimal? NetTotalKg { get; set; }
+
+            /// <summary>
+            /// 提出計
+            /// </summary>
+            public decimal? TeishutsuTotalKg { get; set; }
+
+            /// <summary>
+            /// 外部計
+            /// </summary>
+            public decimal? GaibuTotalKg { get; set; }
+
+            /// <summary>
+            /// 定価計
+            /// </summary>
+            public decimal? TeikaTotalKg { get; set; }
+
+            /// <summary>
+            /// 基準計
+            /// </summary>
+            public decimal? KijunTotalKg { get; set; }
+        }
     }
 }

@@ -54,17 +54,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 見積CalcDataUpdateフラグ
         /// </summary>
-        public string MitsumoriCalcDataUpdateFlg { get; set; }
+        public bool MitsumoriCalcDataUpdateFlg { get; set; }
 
         /// <summary>
         /// 見積CalcKaiDeleteフラグ
         /// </summary>
-        public string MitsumoriCalcKaiDeleteFlg { get; set; }
+        public bool MitsumoriCalcKaiDeleteFlg { get; set; }
 
         /// <summary>
         /// 見積Calc摘要Updateフラグ
         /// </summary>
-        public string MitsumoriCalcTekiyoUpdateFlg { get; set; }
+        public bool MitsumoriCalcTekiyoUpdateFlg { get; set; }
 
         /// <summary>
         /// 見積Calc摘要UpdateNo一覧

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// GyoNo
         /// </summary>
-        public int GyoNo { get; set; }
+        public int? GyoNo { get; set; }
 
         /// <summary>
         /// KaisoNo一覧

@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// IfcGrobalID
         /// </summary>
-        public int IfcGrobalId { get; set; }
+        public int? IfcGrobalId { get; set; }
 
         /// <summary>
         /// Ifcタイプ

@@ -47,5 +47,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// 内訳摘要
         /// </summary>
         public IEnumerable<UdtIOUchiwakeTekiyo> UchiwakeTekiyo { get; set; }
+
+        /// <summary>
+        /// 内訳の管理番号（内訳No、無い時は仮内訳No）を返します。
+        /// </summary>
+        public long? GetUchiwakeNo()
+        {
+            if (this.UchiwakeInf == null)
+            {
+                return null;
+            }
+            return this.UchiwakeInf.UCHIWAKE_NO.HasValue ? this.UchiwakeInf.UCHIWAKE_NO : this.UchiwakeInf.KARI_UCHIWAKE_NO;
+        }
     }
 }

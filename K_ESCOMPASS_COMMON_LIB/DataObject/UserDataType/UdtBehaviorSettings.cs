@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// LOADSETSELECTNo
         /// </summary>
         [DataMember]
-        public int? LOAD_SET_SELECT_NO { get; set; }
+        public bool LOAD_SET_SELECT_NO { get; set; }
 
         /// <summary>
         /// MITSUMMORICOLUMNCOLORHEADERMATCH

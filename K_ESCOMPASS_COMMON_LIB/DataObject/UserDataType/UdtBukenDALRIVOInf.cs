@@ -375,5 +375,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string YO_JU_KI { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtBukenDALRIVOInf()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtBukenDALRIVOInf(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

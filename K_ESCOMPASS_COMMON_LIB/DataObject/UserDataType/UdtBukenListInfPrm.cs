@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public string BukenNo { get; set; }
+        public int? BukenNo { get; set; }
 
         /// <summary>
         /// CommandID

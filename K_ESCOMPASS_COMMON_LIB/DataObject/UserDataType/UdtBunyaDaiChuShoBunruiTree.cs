@@ -34,12 +34,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? DISP_NO { get; set; }
 
         /// <summary>
-        /// KAISOコード
-        /// </summary>
-        [DataMember]
-        public string KAISO_CD { get; set; }
-
-        /// <summary>
         /// KAISONo
         /// </summary>
         [DataMember]

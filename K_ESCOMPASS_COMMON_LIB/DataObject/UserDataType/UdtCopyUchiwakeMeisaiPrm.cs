@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// IN明細No
         /// </summary>
         [DataMember]
-        public int? IN_MEISAI_NO { get; set; }
+        public long? IN_MEISAI_NO { get; set; }
 
         /// <summary>
         /// IN内訳No

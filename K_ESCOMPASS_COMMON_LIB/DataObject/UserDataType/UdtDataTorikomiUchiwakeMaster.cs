@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 金額KUBUN
         /// </summary>
         [DataMember]
-        public decimal? KINGAKU_KUBUN { get; set; }
+        public string KINGAKU_KUBUN { get; set; }
 
         /// <summary>
         /// LOCATION列
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 数量KUBUN
         /// </summary>
         [DataMember]
-        public decimal? SURYO_KUBUN { get; set; }
+        public string SURYO_KUBUN { get; set; }
 
         /// <summary>
         /// 単位KUBUN
@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 単価KUBUN
         /// </summary>
         [DataMember]
-        public decimal? TANKA_KUBUN { get; set; }
+        public string TANKA_KUBUN { get; set; }
 
         /// <summary>
         /// 内訳明細KAISHIGYO

@@ -38,5 +38,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtDatateikyoKohiDetailRet()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtDatateikyoKohiDetailRet(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

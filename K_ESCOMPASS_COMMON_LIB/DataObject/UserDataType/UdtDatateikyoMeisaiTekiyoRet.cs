@@ -32,5 +32,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TEKIYO_NM { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtDatateikyoMeisaiTekiyoRet()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtDatateikyoMeisaiTekiyoRet(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

@@ -46,12 +46,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public bool? DISP_FLG { get; set; }
 
         /// <summary>
-        /// EXCELOUTPUTNo
-        /// </summary>
-        [DataMember]
-        public int? EXCEL_OUTPUT_NO { get; set; }
-
-        /// <summary>
         /// EXCELTEIKYO名称
         /// </summary>
         [DataMember]
@@ -223,7 +217,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHEETBUNKATSUフラグ
         /// </summary>
         [DataMember]
-        public bool SHEET_BUNKATSU_FLG { get; set; }
+        public bool? SHEET_BUNKATSU_FLG { get; set; }
 
         /// <summary>
         /// SHOSHIKISETTEI
@@ -248,6 +242,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool? TANKAGAKU_FLG { get; set; }
+
+        /// <summary>
+        /// 単価OUTPUTHONMEISAIフラグ
+        /// </summary>
+        [DataMember]
+        public bool TANKA_OUTPUT_HONMEISAI_FLG { get; set; }
+
+        /// <summary>
+        /// 単価OUTPUTKAIMEISAIフラグ
+        /// </summary>
+        [DataMember]
+        public bool TANKA_OUTPUT_KAIMEISAI_FLG { get; set; }
 
         /// <summary>
         /// TEIKYOEXCELSHEETTEMPLATE名称

@@ -58,12 +58,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string HYOJI_TANKA_KAKUNIN_MEISHO { get; set; }
 
         /// <summary>
-        /// 見積HEADNo
-        /// </summary>
-        [DataMember]
-        public int? MITSUMORI_HEAD_NO { get; set; }
-
-        /// <summary>
         /// MOKUHYOKG
         /// </summary>
         [DataMember]
@@ -86,5 +80,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// 空白行（どの項目にも値が無い）かを返します。
+        /// </summary>
+        public bool IsBlank()
+        {
+            return DataObjectProperty.IsBlank(this);
+        }
     }
 }

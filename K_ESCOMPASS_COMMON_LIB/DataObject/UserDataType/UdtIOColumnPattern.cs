@@ -11,12 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtIOColumnPattern : KUserDataTypeBase
     {
         /// <summary>
-        /// CALCPATTERN
-        /// </summary>
-        [DataMember]
-        public IEnumerable<UdtMstKeisanPattern> CALC_PATTERN { get; set; }
-
-        /// <summary>
         /// COLUMNPATTERN名称
         /// </summary>
         [DataMember]

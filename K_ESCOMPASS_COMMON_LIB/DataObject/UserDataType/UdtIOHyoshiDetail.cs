@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public string MOTO_TEI_KBN { get; set; }
+        public int MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// 単位コード
@@ -119,28 +119,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOHyoshiDetail(UdtIOHyoshiDetail source)
+        public UdtIOHyoshiDetail(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.HYOSHI_NO = source.HYOSHI_NO;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.TANI_CD = source.TANI_CD;
-            this.TANI_NM = source.TANI_NM;
-            this.TEKIYO1_NM = source.TEKIYO1_NM;
-            this.TEKIYO2_NM = source.TEKIYO2_NM;
-            this.TEKIYO3_NM = source.TEKIYO3_NM;
-            this.UCHIWAKE_BIKO = source.UCHIWAKE_BIKO;
-            this.UCHIWAKE_KG = source.UCHIWAKE_KG;
-            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UCHIWAKE_SU = source.UCHIWAKE_SU;
-            this.UCHIWAKE_SU_UCHI_KBN = source.UCHIWAKE_SU_UCHI_KBN;
-            this.UCHIWAKE_TN = source.UCHIWAKE_TN;
-            this.UPDATE_CD = source.UPDATE_CD;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

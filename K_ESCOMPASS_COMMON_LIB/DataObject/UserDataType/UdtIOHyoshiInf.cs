@@ -83,22 +83,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOHyoshiInf(UdtIOHyoshiInf source)
+        public UdtIOHyoshiInf(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.DISP_NO = source.DISP_NO;
-            this.HYOSHI_NO = source.HYOSHI_NO;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.KEI_KBN = source.KEI_KBN;
-            this.OYA_UCHIWAKE_NO = source.OYA_UCHIWAKE_NO;
-            this.PRINT_AUTOKIGO_SKIP_FLG = source.PRINT_AUTOKIGO_SKIP_FLG;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UCHIWAKE_SHUBETSU_KBN = source.UCHIWAKE_SHUBETSU_KBN;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.ZOKUSEI_CD = source.ZOKUSEI_CD;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

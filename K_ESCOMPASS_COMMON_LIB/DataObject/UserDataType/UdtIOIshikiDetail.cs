@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HASEIMOTO明細No
         /// </summary>
         [DataMember]
-        public long? HASEI_MOTO_MEISAI_NO { get; set; }
+        public int? HASEI_MOTO_MEISAI_NO { get; set; }
 
         /// <summary>
         /// HASEISAKI明細No
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式KG
         /// </summary>
         [DataMember]
-        public decimal? ISHIKI_KG { get; set; }
+        public string ISHIKI_KG { get; set; }
 
         /// <summary>
         /// 仮明細No
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 名称コード
@@ -149,33 +149,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOIshikiDetail(UdtIOIshikiDetail source)
+        public UdtIOIshikiDetail(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DISP_NO = source.DISP_NO;
-            this.FUKUGO_TAISHOGAI_FLG = source.FUKUGO_TAISHOGAI_FLG;
-            this.HASEI_MOTO_MEISAI_NO = source.HASEI_MOTO_MEISAI_NO;
-            this.HASEI_SAKI_MEISAI_NO = source.HASEI_SAKI_MEISAI_NO;
-            this.IKATSU_SHORI_NM = source.IKATSU_SHORI_NM;
-            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
-            this.ISHIKI_KAKE_RT = source.ISHIKI_KAKE_RT;
-            this.ISHIKI_KG = source.ISHIKI_KG;
-            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MEISHO_CD = source.MEISHO_CD;
-            this.MOTODATA_KG = source.MOTODATA_KG;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.TEKIYO_CD = source.TEKIYO_CD;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
 
         /// <summary>

@@ -185,39 +185,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOKohiDetail(UdtIOKohiDetail source)
+        public UdtIOKohiDetail(object source)
         {
-            this.BUGAKARI = source.BUGAKARI;
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DENPYO_SHUBETSU = source.DENPYO_SHUBETSU;
-            this.DISP_NO = source.DISP_NO;
-            this.EQUAL_KEY = source.EQUAL_KEY;
-            this.FUKUGO_TAISHOGAI_FLG = source.FUKUGO_TAISHOGAI_FLG;
-            this.HASEI_SAKI_MEISAI_NO = source.HASEI_SAKI_MEISAI_NO;
-            this.IKATSU_DISP_NO = source.IKATSU_DISP_NO;
-            this.IKATSU_SHORI_NM = source.IKATSU_SHORI_NM;
-            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
-            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
-            this.KOHI_KG = source.KOHI_KG;
-            this.KOHI_NM = source.KOHI_NM;
-            this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
-            this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MEISHO_CD = source.MEISHO_CD;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.MST_ROMU_TN = source.MST_ROMU_TN;
-            this.ROMU_TN = source.ROMU_TN;
-            this.TEKIYO_CD = source.TEKIYO_CD;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
 
         /// <summary>

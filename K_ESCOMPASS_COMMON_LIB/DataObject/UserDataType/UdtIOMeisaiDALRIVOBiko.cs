@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// SATEI率
@@ -71,20 +71,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOMeisaiDALRIVOBiko(UdtIOMeisaiDALRIVOBiko source)
+        public UdtIOMeisaiDALRIVOBiko(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.GYOSHA_NM = source.GYOSHA_NM;
-            this.GYOSHA_TN_DALRIVO = source.GYOSHA_TN_DALRIVO;
-            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
-            this.KEIHIKOMI_TN_DALRIVO = source.KEIHIKOMI_TN_DALRIVO;
-            this.KIHI_RITSU = source.KIHI_RITSU;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.SATEI_RITSU = source.SATEI_RITSU;
-            this.SEKISAN_BIKO = source.SEKISAN_BIKO;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// IKATSUNEBIKIWARIHURIフラグ
         /// </summary>
         [DataMember]
-        public bool? IKATSUNEBIKIWARIHURI_FLG { get; set; }
+        public bool IKATSUNEBIKIWARIHURI_FLG { get; set; }
 
         /// <summary>
         /// JUZOKUGYOSU
@@ -368,7 +368,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細SU
@@ -726,129 +726,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOMeisaiDetail(UdtIOMeisaiDetail source)
+        public UdtIOMeisaiDetail(object source)
         {
-            this.BESHI_BUNBO_SHOSU = source.BESHI_BUNBO_SHOSU;
-            this.BESHI_BUNBO_TANI_SU = source.BESHI_BUNBO_TANI_SU;
-            this.BUGAKARI = source.BUGAKARI;
-            this.BUGAKARI_KEISANSHIKI = source.BUGAKARI_KEISANSHIKI;
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.BUZAI1_Symbol_STR1 = source.BUZAI1_Symbol_STR1;
-            this.BUZAI2_Symbol_STR1 = source.BUZAI2_Symbol_STR1;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DISP_NO = source.DISP_NO;
-            this.DenshikeisanshoKbn = source.DenshikeisanshoKbn;
-            this.EDIT_KOMOKU_CD = source.EDIT_KOMOKU_CD;
-            this.GYOSHA_BANGO = source.GYOSHA_BANGO;
-            this.GYOSHA_TN = source.GYOSHA_TN;
-            this.GYOSHU_CD = source.GYOSHU_CD;
-            this.GYOSHU_NO = source.GYOSHU_NO;
-            this.GYO_NO = source.GYO_NO;
-            this.G_SYURUI_KETA2 = source.G_SYURUI_KETA2;
-            this.HAIJO_FLG = source.HAIJO_FLG;
-            this.HENKO_10_KBN = source.HENKO_10_KBN;
-            this.HENKO_1_KBN = source.HENKO_1_KBN;
-            this.HENKO_2_KBN = source.HENKO_2_KBN;
-            this.HENKO_3_KBN = source.HENKO_3_KBN;
-            this.HENKO_4_KBN = source.HENKO_4_KBN;
-            this.HENKO_5_KBN = source.HENKO_5_KBN;
-            this.HENKO_6_KBN = source.HENKO_6_KBN;
-            this.HENKO_7_KBN = source.HENKO_7_KBN;
-            this.HENKO_8_KBN = source.HENKO_8_KBN;
-            this.HENKO_9_KBN = source.HENKO_9_KBN;
-            this.HOKYU_RT = source.HOKYU_RT;
-            this.H_OTHER_MEISAI_NO = source.H_OTHER_MEISAI_NO;
-            this.IKATSUNEBIKIWARIHURI_FLG = source.IKATSUNEBIKIWARIHURI_FLG;
-            this.JUZOKU_GYOSU = source.JUZOKU_GYOSU;
-            this.KAIHEN_KB = source.KAIHEN_KB;
-            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
-            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
-            this.KEIHIKOMI_TN = source.KEIHIKOMI_TN;
-            this.KEIHI_RT = source.KEIHI_RT;
-            this.KIBO_KAKE_RT = source.KIBO_KAKE_RT;
-            this.KIBO_TN = source.KIBO_TN;
-            this.KIGO_NM = source.KIGO_NM;
-            this.KINGAKU_TAISHOGAI_BUGAKARI_KEISU = source.KINGAKU_TAISHOGAI_BUGAKARI_KEISU;
-            this.KINGAKU_TAISHOGAI_CD = source.KINGAKU_TAISHOGAI_CD;
-            this.KINGAKU_TAISHOGAI_NM = source.KINGAKU_TAISHOGAI_NM;
-            this.KOHI_MEISHO_CD = source.KOHI_MEISHO_CD;
-            this.KOHI_TEKIYO_CD = source.KOHI_TEKIYO_CD;
-            this.KOJISHU_ID = source.KOJISHU_ID;
-            this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
-            this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
-            this.MEISAI_BIKO = source.MEISAI_BIKO;
-            this.MEISAI_DETAIL_NO = source.MEISAI_DETAIL_NO;
-            this.MEISAI_GYO_NO = source.MEISAI_GYO_NO;
-            this.MEISAI_ID = source.MEISAI_ID;
-            this.MEISAI_KG = source.MEISAI_KG;
-            this.MEISAI_KIN_UCHI_KBN = source.MEISAI_KIN_UCHI_KBN;
-            this.MEISAI_KIN_UCHI_KBN_NM = source.MEISAI_KIN_UCHI_KBN_NM;
-            this.MEISAI_NM = source.MEISAI_NM;
-            this.MEISAI_NM_RENDO_MOTO_TEI_KBN = source.MEISAI_NM_RENDO_MOTO_TEI_KBN;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MEISAI_SU = source.MEISAI_SU;
-            this.MEISAI_SU_KEISANSHIKI = source.MEISAI_SU_KEISANSHIKI;
-            this.MEISAI_SU_RENDO_MOTO_TEI_KBN = source.MEISAI_SU_RENDO_MOTO_TEI_KBN;
-            this.MEISAI_SU_RT = source.MEISAI_SU_RT;
-            this.MEISAI_SU_SHOSU_KETA = source.MEISAI_SU_SHOSU_KETA;
-            this.MEISAI_SU_UCHI_KBN = source.MEISAI_SU_UCHI_KBN;
-            this.MEISAI_SU_UCHI_KBN_NM = source.MEISAI_SU_UCHI_KBN_NM;
-            this.MEISAI_TANI_RENDO_MOTO_TEI_KBN = source.MEISAI_TANI_RENDO_MOTO_TEI_KBN;
-            this.MEISAI_TEKI_RENDO_MOTO_TEI_KBN = source.MEISAI_TEKI_RENDO_MOTO_TEI_KBN;
-            this.MEISAI_TN = source.MEISAI_TN;
-            this.MEISAI_TN_KEISANSHIKI = source.MEISAI_TN_KEISANSHIKI;
-            this.MEISAI_TN_RENDO_MOTO_TEI_KBN = source.MEISAI_TN_RENDO_MOTO_TEI_KBN;
-            this.MEISAI_TN_SHOSU_KETA = source.MEISAI_TN_SHOSU_KETA;
-            this.MEISHO_CD = source.MEISHO_CD;
-            this.MEISHO_CD_BUZAI = source.MEISHO_CD_BUZAI;
-            this.MEI_MEISHO_COLOR = source.MEI_MEISHO_COLOR;
-            this.MEI_SURYO_COLOR = source.MEI_SURYO_COLOR;
-            this.MEI_TEKIYO_COLOR = source.MEI_TEKIYO_COLOR;
-            this.MEI_TN_KOTEI_FLG = source.MEI_TN_KOTEI_FLG;
-            this.MITSUMORI_COMMENT = source.MITSUMORI_COMMENT;
-            this.MOKUHYO_KG = source.MOKUHYO_KG;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.MeishoCodeSplitKbn = source.MeishoCodeSplitKbn;
-            this.NEBIKI_KG = source.NEBIKI_KG;
-            this.Name = source.Name;
-            this.SATEI_KAKE_RT = source.SATEI_KAKE_RT;
-            this.SATEI_TN = source.SATEI_TN;
-            this.SATEI_TN_HASU_CHOSEI_CD = source.SATEI_TN_HASU_CHOSEI_CD;
-            this.SEQ = source.SEQ;
-            this.SERIAL_NO = source.SERIAL_NO;
-            this.SHITA_SUM_KG = source.SHITA_SUM_KG;
-            this.SU_HENKO_RT = source.SU_HENKO_RT;
-            this.SU_HENKO_SENTAKU_FLG = source.SU_HENKO_SENTAKU_FLG;
-            this.TANI_CD = source.TANI_CD;
-            this.TANI_NM = source.TANI_NM;
-            this.TANI_SU = source.TANI_SU;
-            this.TEIKA_RT = source.TEIKA_RT;
-            this.TEKIYO_KAISHI_KBN = source.TEKIYO_KAISHI_KBN;
-            this.TNKA_KAKE_RT = source.TNKA_KAKE_RT;
-            this.TN_HENKO_RT = source.TN_HENKO_RT;
-            this.TN_HENKO_SENTAKU_FLG = source.TN_HENKO_SENTAKU_FLG;
-            this.TONAI_OKU_NO = source.TONAI_OKU_NO;
-            this.TORIKOMI_BIKO_2 = source.TORIKOMI_BIKO_2;
-            this.TORIKOMI_BIKO_3 = source.TORIKOMI_BIKO_3;
-            this.TORIKOMI_BUGAKARI = source.TORIKOMI_BUGAKARI;
-            this.TORIKOMI_KOSU_SHUBETSU_CD = source.TORIKOMI_KOSU_SHUBETSU_CD;
-            this.TORIKOMI_TEI_KAKERITSU_CD = source.TORIKOMI_TEI_KAKERITSU_CD;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
-            this.UPDATE_TANKA = source.UPDATE_TANKA;
-            this.USER_LAST_TS = source.USER_LAST_TS;
-            this.Value = source.Value;
-            this.ZEIGAKU_KG = source.ZEIGAKU_KG;
-            this.ZEIRITSU_KBN = source.ZEIRITSU_KBN;
-            this.ZENKAI_KIN_UCHI_KBN = source.ZENKAI_KIN_UCHI_KBN;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

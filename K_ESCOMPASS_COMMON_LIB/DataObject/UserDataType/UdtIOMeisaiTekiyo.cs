@@ -138,31 +138,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOMeisaiTekiyo(UdtIOMeisaiTekiyo source)
+        public UdtIOMeisaiTekiyo(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DISP_NO = source.DISP_NO;
-            this.EDA_BAN = source.EDA_BAN;
-            this.GYO_NO = source.GYO_NO;
-            this.KARI_MEISAI_NO = source.KARI_MEISAI_NO;
-            this.MEISAI_ID = source.MEISAI_ID;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.SEQ = source.SEQ;
-            this.STK_NO = source.STK_NO;
-            this.TEKIYO_NM = source.TEKIYO_NM;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
-            this.UP_STK_NO = source.UP_STK_NO;
-            this.USER_LAST_TS = source.USER_LAST_TS;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -1,4 +1,3 @@
-using K_ESCOMPASS_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -380,7 +379,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KANZAN区分
         /// </summary>
         [DataMember]
-        public int? KANZAN_KBN { get; set; }
+        public string KANZAN_KBN { get; set; }
 
         /// <summary>
         /// KEIJOGRPID
@@ -1985,28 +1984,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string USER_2_SELECT_CD { get; set; }
 
         /// <summary>
-        /// bkenno
+        /// コンストラクタ
         /// </summary>
-        [DataMember]
-        public int? bken_no { get; set; }
+        public UdtIOProjectBukenInf()
+        {
+        }
 
         /// <summary>
-        /// kagamisptrn
+        /// 他の物件・プロジェクト情報から同名の項目をコピーするコンストラクタ
         /// </summary>
-        [DataMember]
-        public string kagami_s_ptrn { get; set; }
-
-        /// <summary>
-        /// kagamitptrn
-        /// </summary>
-        [DataMember]
-        public string kagami_t_ptrn { get; set; }
-
-        /// <summary>
-        /// teikeisdno
-        /// </summary>
-        [DataMember]
-        public int? teikei_sd_no { get; set; }
+        /// <param name="source">コピー元</param>
+        public UdtIOProjectBukenInf(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
 
         /// <summary>
         /// 同じ値を持つ複製を返します。

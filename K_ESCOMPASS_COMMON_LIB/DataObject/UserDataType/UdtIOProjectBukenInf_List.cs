@@ -1,4 +1,3 @@
-using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System;
 using System.Runtime.Serialization;
 
@@ -29,28 +28,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string BUKEN_TANTOBUSHO_CD { get; set; }
 
         /// <summary>
-        /// 物件TANTOSHAコード
-        /// </summary>
-        [DataMember]
-        public string BUKEN_TANTOSHA_CD { get; set; }
-
-        /// <summary>
         /// 物件UPDATEYMDHMS
         /// </summary>
         [DataMember]
         public string BUKEN_UPDATE_YMDHMS { get; set; }
-
-        /// <summary>
-        /// CHOKUZENEDITST
-        /// </summary>
-        [DataMember]
-        public int? CHOKUZEN_EDIT_ST { get; set; }
-
-        /// <summary>
-        /// CHOKUZENEDITユーザー
-        /// </summary>
-        [DataMember]
-        public string CHOKUZEN_EDIT_USER { get; set; }
 
         /// <summary>
         /// COLOR
@@ -63,12 +44,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? DISP_NO { get; set; }
-
-        /// <summary>
-        /// EDITST
-        /// </summary>
-        [DataMember]
-        public int? EDIT_ST { get; set; }
 
         /// <summary>
         /// ENDPOINTID
@@ -269,12 +244,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string Table1 { get; set; }
 
         /// <summary>
-        /// UPDATEユーザーコード
-        /// </summary>
-        [DataMember]
-        public string UPDATE_USER_CD { get; set; }
-
-        /// <summary>
         /// URIAGENo
         /// </summary>
         [DataMember]
@@ -291,6 +260,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string raw { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtIOProjectBukenInf_List()
+        {
+        }
+
+        /// <summary>
+        /// 他の物件・プロジェクト情報から同名の項目をコピーするコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtIOProjectBukenInf_List(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
 
         /// <summary>
         /// 同じ値を持つ複製を返します。

@@ -41,15 +41,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeDALRIVOBiko(UdtIOUchiwakeDALRIVOBiko source)
+        public UdtIOUchiwakeDALRIVOBiko(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.SEKISAN_BIKO = source.SEKISAN_BIKO;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -89,6 +89,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string HANBAI_KANRI_KBN { get; set; }
 
         /// <summary>
+        /// 品名BLOCK区分
+        /// </summary>
+        [DataMember]
+        public string HINMEI_BLOCK_KBN { get; set; }
+
+        /// <summary>
         /// JUZOKUGYOSU
         /// </summary>
         [DataMember]
@@ -149,10 +155,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? MOTO_TEI_KBN { get; set; }
 
         /// <summary>
+        /// MSPID
+        /// </summary>
+        [DataMember]
+        public string MSP_ID { get; set; }
+
+        /// <summary>
         /// 値引KG
         /// </summary>
         [DataMember]
         public decimal? NEBIKI_KG { get; set; }
+
+        /// <summary>
+        /// NENDO
+        /// </summary>
+        [DataMember]
+        public string NENDO { get; set; }
 
         /// <summary>
         /// 名称
@@ -450,83 +468,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeDetail(UdtIOUchiwakeDetail source)
+        public UdtIOUchiwakeDetail(object source)
         {
-            this.BUKEN_ID = source.BUKEN_ID;
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.COST_KBN = source.COST_KBN;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DETAIL_KBN = source.DETAIL_KBN;
-            this.DISP_NO = source.DISP_NO;
-            this.DisplayList = source.DisplayList;
-            this.GUID_SEQ_NO = source.GUID_SEQ_NO;
-            this.GYO_NO = source.GYO_NO;
-            this.HAIJO_FLG = source.HAIJO_FLG;
-            this.HANBAI_KANRI_KBN = source.HANBAI_KANRI_KBN;
-            this.JUZOKU_GYOSU = source.JUZOKU_GYOSU;
-            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.KEISAN_KEIHI_RT = source.KEISAN_KEIHI_RT;
-            this.KEY_NARABIJUN = source.KEY_NARABIJUN;
-            this.KIGO_NM = source.KIGO_NM;
-            this.KIHON_UCHIWAKE_NO = source.KIHON_UCHIWAKE_NO;
-            this.LINE_NO = source.LINE_NO;
-            this.MOKUHYO_KG = source.MOKUHYO_KG;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.NEBIKI_KG = source.NEBIKI_KG;
-            this.Name = source.Name;
-            this.READ_URI_GENKA_KBN = source.READ_URI_GENKA_KBN;
-            this.REF_KARI_UCHIWAKE_NO = source.REF_KARI_UCHIWAKE_NO;
-            this.REF_UCHIWAKE_NO = source.REF_UCHIWAKE_NO;
-            this.SHITA_SUM_KG = source.SHITA_SUM_KG;
-            this.SU_HENKO_RT = source.SU_HENKO_RT;
-            this.SU_HENKO_SENTAKU_FLG = source.SU_HENKO_SENTAKU_FLG;
-            this.TANI_CD = source.TANI_CD;
-            this.TANI_NM = source.TANI_NM;
-            this.TEKIYO_KAISHI_KBN = source.TEKIYO_KAISHI_KBN;
-            this.TN_HENKO_RT = source.TN_HENKO_RT;
-            this.TN_HENKO_SENTAKU_FLG = source.TN_HENKO_SENTAKU_FLG;
-            this.UCHIWAKE_BIKO = source.UCHIWAKE_BIKO;
-            this.UCHIWAKE_COMMENT = source.UCHIWAKE_COMMENT;
-            this.UCHIWAKE_COMMENT_2 = source.UCHIWAKE_COMMENT_2;
-            this.UCHIWAKE_DETAIL_NO = source.UCHIWAKE_DETAIL_NO;
-            this.UCHIWAKE_KAISO_NO = source.UCHIWAKE_KAISO_NO;
-            this.UCHIWAKE_KG = source.UCHIWAKE_KG;
-            this.UCHIWAKE_KIN_UCHI_KBN = source.UCHIWAKE_KIN_UCHI_KBN;
-            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
-            this.UCHIWAKE_NM_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_NM_RENDO_MOTO_TEI_KBN;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UCHIWAKE_SHUBETSU_KBN_NM = source.UCHIWAKE_SHUBETSU_KBN_NM;
-            this.UCHIWAKE_SU = source.UCHIWAKE_SU;
-            this.UCHIWAKE_SU_KEISANSHIKI = source.UCHIWAKE_SU_KEISANSHIKI;
-            this.UCHIWAKE_SU_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_SU_RENDO_MOTO_TEI_KBN;
-            this.UCHIWAKE_SU_RT = source.UCHIWAKE_SU_RT;
-            this.UCHIWAKE_SU_SHOSU_KETA = source.UCHIWAKE_SU_SHOSU_KETA;
-            this.UCHIWAKE_SU_UCHI_KBN = source.UCHIWAKE_SU_UCHI_KBN;
-            this.UCHIWAKE_SU_UCHI_KBN_NM = source.UCHIWAKE_SU_UCHI_KBN_NM;
-            this.UCHIWAKE_TANI_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TANI_RENDO_MOTO_TEI_KBN;
-            this.UCHIWAKE_TEKIYO_LIST = source.UCHIWAKE_TEKIYO_LIST;
-            this.UCHIWAKE_TEKI_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TEKI_RENDO_MOTO_TEI_KBN;
-            this.UCHIWAKE_TN = source.UCHIWAKE_TN;
-            this.UCHIWAKE_TN_KEISANSHIKI = source.UCHIWAKE_TN_KEISANSHIKI;
-            this.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN = source.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN;
-            this.UCHIWAKE_TN_RT = source.UCHIWAKE_TN_RT;
-            this.UCHIWAKE_TN_SHOSU_KETA = source.UCHIWAKE_TN_SHOSU_KETA;
-            this.UCHIWAKE_WEB_NO = source.UCHIWAKE_WEB_NO;
-            this.UCHI_TN_KOTEI_FLG = source.UCHI_TN_KOTEI_FLG;
-            this.UINA_CD = source.UINA_CD;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
-            this.VIRTUAL_ROW_FLG = source.VIRTUAL_ROW_FLG;
-            this.WEB_NO = source.WEB_NO;
-            this.ZENKAI_KIN_UCHI_KBN = source.ZENKAI_KIN_UCHI_KBN;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -1,4 +1,3 @@
-using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
@@ -310,7 +309,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 労務単価RT
         /// </summary>
         [DataMember]
-        public int? ROMU_TANKA_RT { get; set; }
+        public decimal? ROMU_TANKA_RT { get; set; }
 
         /// <summary>
         /// 労務TEHAI区分
@@ -502,7 +501,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public long? UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// 内訳SEQ
@@ -650,116 +649,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeInf(UdtIOUchiwakeInf source)
+        public UdtIOUchiwakeInf(object source)
         {
-            this.BEFORE_KARI_UCHIWAKE_NO = source.BEFORE_KARI_UCHIWAKE_NO;
-            this.BEFORE_UCHIWAKE_NO = source.BEFORE_UCHIWAKE_NO;
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DENPYO_ID = source.DENPYO_ID;
-            this.DISP_NO = source.DISP_NO;
-            this.GAICHU_FLG = source.GAICHU_FLG;
-            this.GUID_SEQ_NO = source.GUID_SEQ_NO;
-            this.HOKYU_RT_UMU_FLG = source.HOKYU_RT_UMU_FLG;
-            this.KAHEN_KEY_URIAGE_ID = source.KAHEN_KEY_URIAGE_ID;
-            this.KAIPAGE_FLG = source.KAIPAGE_FLG;
-            this.KAMOKU_CD = source.KAMOKU_CD;
-            this.KAMOKU_NM = source.KAMOKU_NM;
-            this.KANKEIGIRI_FLG = source.KANKEIGIRI_FLG;
-            this.KARAGYO_FLG = source.KARAGYO_FLG;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.KEISAN_KEIHI_KBN = source.KEISAN_KEIHI_KBN;
-            this.KEI_CD = source.KEI_CD;
-            this.KEI_KBN = source.KEI_KBN;
-            this.KEI_KBN_NM = source.KEI_KBN_NM;
-            this.KIJUN_SU = source.KIJUN_SU;
-            this.KIJUN_SU_DISP_FLG = source.KIJUN_SU_DISP_FLG;
-            this.KIJUN_SU_TANI_CD = source.KIJUN_SU_TANI_CD;
-            this.KIJUN_SU_TANI_NM = source.KIJUN_SU_TANI_NM;
-            this.KINGAKU_FM_F = source.KINGAKU_FM_F;
-            this.KINGAKU_FM_F_KBN = source.KINGAKU_FM_F_KBN;
-            this.KINGAKU_FM_I_KBN = source.KINGAKU_FM_I_KBN;
-            this.KINGAKU_FM_U_KBN = source.KINGAKU_FM_U_KBN;
-            this.KYOURYOKU_GYOUSHA_NM = source.KYOURYOKU_GYOUSHA_NM;
-            this.KYOURYOKU_GYOUSHA_NO = source.KYOURYOKU_GYOUSHA_NO;
-            this.LEVEL_NO = source.LEVEL_NO;
-            this.LOGIN_ID = source.LOGIN_ID;
-            this.MEISAI_ID = source.MEISAI_ID;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MITSUMORI_NO = source.MITSUMORI_NO;
-            this.MITSUMORI_SHUBETSU = source.MITSUMORI_SHUBETSU;
-            this.MOTO = source.MOTO;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.MainChuKomokuList = source.MainChuKomokuList;
-            this.MitsumoriShousaiDetail = source.MitsumoriShousaiDetail;
-            this.NOBEYUKA_MENSEKI = source.NOBEYUKA_MENSEKI;
-            this.OYAKAMOKU_SARYO = source.OYAKAMOKU_SARYO;
-            this.OYA_KARI_UCHIWAKE_NO = source.OYA_KARI_UCHIWAKE_NO;
-            this.OYA_UCHIWAKE_NO = source.OYA_UCHIWAKE_NO;
-            this.PRINT_AUTOKIGO_SKIP_FLG = source.PRINT_AUTOKIGO_SKIP_FLG;
-            this.PRT_KINTOWARI_KBN = source.PRT_KINTOWARI_KBN;
-            this.REMARK_TEKIYO = source.REMARK_TEKIYO;
-            this.ROMU_TANKA_RT = source.ROMU_TANKA_RT;
-            this.ROMU_TEHAI_KBN = source.ROMU_TEHAI_KBN;
-            this.SAGAKU = source.SAGAKU;
-            this.SAIMOKU_CD = source.SAIMOKU_CD;
-            this.SAIMOKU_NM = source.SAIMOKU_NM;
-            this.SAI_HIHYOJI_FLG = source.SAI_HIHYOJI_FLG;
-            this.SEKO_OP_CD = source.SEKO_OP_CD;
-            this.SHOHIZEI_FLG = source.SHOHIZEI_FLG;
-            this.SHUKEI_HANI = source.SHUKEI_HANI;
-            this.SHUKEI_KBN = source.SHUKEI_KBN;
-            this.SHUMOKU_CD = source.SHUMOKU_CD;
-            this.SHUMOKU_NM = source.SHUMOKU_NM;
-            this.SLEEVE_UMU_FLG = source.SLEEVE_UMU_FLG;
-            this.SUCHI_1 = source.SUCHI_1;
-            this.SUCHI_2 = source.SUCHI_2;
-            this.SUCHI_3 = source.SUCHI_3;
-            this.SUCHI_4 = source.SUCHI_4;
-            this.SUCHI_5 = source.SUCHI_5;
-            this.SURYO_KETA_KBN = source.SURYO_KETA_KBN;
-            this.SYOKEI_KBN = source.SYOKEI_KBN;
-            this.Seq = source.Seq;
-            this.SynoMex = source.SynoMex;
-            this.TANKA_SEQ = source.TANKA_SEQ;
-            this.UCHIWAKE_BANGO = source.UCHIWAKE_BANGO;
-            this.UCHIWAKE_COMMENT = source.UCHIWAKE_COMMENT;
-            this.UCHIWAKE_COMMENT_2 = source.UCHIWAKE_COMMENT_2;
-            this.UCHIWAKE_COMMENT_COLOR = source.UCHIWAKE_COMMENT_COLOR;
-            this.UCHIWAKE_COMMENT_COLOR_2 = source.UCHIWAKE_COMMENT_COLOR_2;
-            this.UCHIWAKE_ID = source.UCHIWAKE_ID;
-            this.UCHIWAKE_KEISAN_KBN = source.UCHIWAKE_KEISAN_KBN;
-            this.UCHIWAKE_KIN_HASU_CHOSEI_CD = source.UCHIWAKE_KIN_HASU_CHOSEI_CD;
-            this.UCHIWAKE_NM = source.UCHIWAKE_NM;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UCHIWAKE_SEQ = source.UCHIWAKE_SEQ;
-            this.UCHIWAKE_SHIWAKE_1 = source.UCHIWAKE_SHIWAKE_1;
-            this.UCHIWAKE_SHIWAKE_2 = source.UCHIWAKE_SHIWAKE_2;
-            this.UCHIWAKE_SHUBETSU_KBN = source.UCHIWAKE_SHUBETSU_KBN;
-            this.UCHIWAKE_SHUBETSU_KBN_NM = source.UCHIWAKE_SHUBETSU_KBN_NM;
-            this.UCHIWAKE_SU_MARUME_KBN = source.UCHIWAKE_SU_MARUME_KBN;
-            this.UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN = source.UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN;
-            this.UCHIWAKE_TN_HASU_CHOSEI_CD = source.UCHIWAKE_TN_HASU_CHOSEI_CD;
-            this.UCHIWAKE_ZOKUSEI_KBN = source.UCHIWAKE_ZOKUSEI_KBN;
-            this.UCHIWAKE_ZOKUSEI_KBN_NM = source.UCHIWAKE_ZOKUSEI_KBN_NM;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
-            this.USER_CODE1_TXT = source.USER_CODE1_TXT;
-            this.USER_CODE2_TXT = source.USER_CODE2_TXT;
-            this.USER_CODE3_TXT = source.USER_CODE3_TXT;
-            this.USER_CODE4_TXT = source.USER_CODE4_TXT;
-            this.USER_CODE5_TXT = source.USER_CODE5_TXT;
-            this.UchiwakeDetailEdit = source.UchiwakeDetailEdit;
-            this.UchiwakeInformation = source.UchiwakeInformation;
-            this.VIRTUAL_ROW_FLG = source.VIRTUAL_ROW_FLG;
-            this.YOBI_2 = source.YOBI_2;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
 
         /// <summary>

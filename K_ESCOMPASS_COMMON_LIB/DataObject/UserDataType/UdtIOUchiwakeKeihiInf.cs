@@ -137,31 +137,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeKeihiInf(UdtIOUchiwakeKeihiInf source)
+        public UdtIOUchiwakeKeihiInf(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.IKATSU_DISP_NO = source.IKATSU_DISP_NO;
-            this.IKATSU_HYOJI_FLG = source.IKATSU_HYOJI_FLG;
-            this.IKATSU_SHORI_NM = source.IKATSU_SHORI_NM;
-            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
-            this.ISHIKI_KAKE_RT = source.ISHIKI_KAKE_RT;
-            this.KAMOKU_CD = source.KAMOKU_CD;
-            this.KAMOKU_EDA_NO = source.KAMOKU_EDA_NO;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.MEISHO_CD = source.MEISHO_CD;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.TEKIYO_CD = source.TEKIYO_CD;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -155,34 +155,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeRomuInf(UdtIOUchiwakeRomuInf source)
+        public UdtIOUchiwakeRomuInf(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.IKATSU_SHORI_NO = source.IKATSU_SHORI_NO;
-            this.KAMOKU_CD = source.KAMOKU_CD;
-            this.KAMOKU_NM = source.KAMOKU_NM;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.KOSU_NO = source.KOSU_NO;
-            this.KOSU_SHUBETSU_CD = source.KOSU_SHUBETSU_CD;
-            this.KOSU_SHUBETSU_NM = source.KOSU_SHUBETSU_NM;
-            this.LINE_NO = source.LINE_NO;
-            this.MOTO_ROMU_TN = source.MOTO_ROMU_TN;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.ROMU_KUMI_KBN = source.ROMU_KUMI_KBN;
-            this.SHUMOKU_CD = source.SHUMOKU_CD;
-            this.SHUMOKU_NM = source.SHUMOKU_NM;
-            this.TEI_ROMU_TN = source.TEI_ROMU_TN;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -185,39 +185,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtIOUchiwakeTekiyo(UdtIOUchiwakeTekiyo source)
+        public UdtIOUchiwakeTekiyo(object source)
         {
-            this.AREA_COL = source.AREA_COL;
-            this.AREA_KBN = source.AREA_KBN;
-            this.AREA_ROW = source.AREA_ROW;
-            this.BUKEN_ID = source.BUKEN_ID;
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DETAIL_KBN = source.DETAIL_KBN;
-            this.DISP_NO = source.DISP_NO;
-            this.GYO_NO = source.GYO_NO;
-            this.KARI_UCHIWAKE_NO = source.KARI_UCHIWAKE_NO;
-            this.KEY_NARABIJUN = source.KEY_NARABIJUN;
-            this.LINE_NO = source.LINE_NO;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.OYA_MOTO_TEI_KBN = source.OYA_MOTO_TEI_KBN;
-            this.TEKIYO = source.TEKIYO;
-            this.TEKIYO_INDEX = source.TEKIYO_INDEX;
-            this.TEKIYO_KINGAKU = source.TEKIYO_KINGAKU;
-            this.TEKIYO_NM = source.TEKIYO_NM;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UCHIWAKE_WEB_NO = source.UCHIWAKE_WEB_NO;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
-            this.UPDATE_SHAIN_NO = source.UPDATE_SHAIN_NO;
-            this.WEB_NO = source.WEB_NO;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

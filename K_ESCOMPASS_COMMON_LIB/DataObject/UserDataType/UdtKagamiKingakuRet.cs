@@ -25,13 +25,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public int? MOTO_TEI_KBN { get; set; }
+        public int MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// SOGOKEIKG
         /// </summary>
         [DataMember]
-        public decimal SOGOKEI_KG { get; set; }
+        public decimal? SOGOKEI_KG { get; set; }
 
         /// <summary>
         /// ZEIGAKUKG

@@ -98,5 +98,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TORIHIKISAKI_KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 全項目の変更を通知し、表示を更新させます。
+        /// </summary>
+        public void NotifyPropertyChanged()
+        {
+            this.OnPropertyChanged(string.Empty);
+        }
     }
 }

@@ -125,29 +125,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtKamokubetsuSimMeisaiListRet(UdtKamokubetsuSimMeisaiListRet source)
+        public UdtKamokubetsuSimMeisaiListRet(object source)
         {
-            this.AFTER_MEISAI_NM = source.AFTER_MEISAI_NM;
-            this.AFTER_MEISAI_TN = source.AFTER_MEISAI_TN;
-            this.AFTER_TANI_NM = source.AFTER_TANI_NM;
-            this.AFTER_TEKIYO_NM = source.AFTER_TEKIYO_NM;
-            this.BEFORE_MEISAI_TN = source.BEFORE_MEISAI_TN;
-            this.KAMOKU_CD = source.KAMOKU_CD;
-            this.MEISAI_COMMENT = source.MEISAI_COMMENT;
-            this.MEISAI_COMMENT_2 = source.MEISAI_COMMENT_2;
-            this.MEISAI_COMMENT_COLOR = source.MEISAI_COMMENT_COLOR;
-            this.MEISAI_COMMENT_COLOR_2 = source.MEISAI_COMMENT_COLOR_2;
-            this.MEISAI_COUNT = source.MEISAI_COUNT;
-            this.MEISAI_SU = source.MEISAI_SU;
-            this.MEI_TN_KOTEI_FLG = source.MEI_TN_KOTEI_FLG;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.ROW_NO = source.ROW_NO;
-            this.SEQ_NO = source.SEQ_NO;
-            this.TN_HENKO_RT = source.TN_HENKO_RT;
-            this.TN_HENKO_SENTAKU_FLG = source.TN_HENKO_SENTAKU_FLG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

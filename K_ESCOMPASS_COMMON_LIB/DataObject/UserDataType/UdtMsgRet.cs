@@ -11,18 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtMsgRet : KUserDataTypeBase
     {
         /// <summary>
-        /// Errフラグ
-        /// </summary>
-        [DataMember]
-        public int ErrFlg { get; set; }
-
-        /// <summary>
-        /// ErrMsg
-        /// </summary>
-        [DataMember]
-        public string ErrMsg { get; set; }
-
-        /// <summary>
         /// Msg
         /// </summary>
         [DataMember]
@@ -35,21 +23,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string Result { get; set; }
 
         /// <summary>
-        /// Warnフラグ
-        /// </summary>
-        [DataMember]
-        public int WarnFlg { get; set; }
-
-        /// <summary>
         /// WarnMsg
         /// </summary>
         [DataMember]
         public Window WarnMsg { get; set; }
-
-        /// <summary>
-        /// WarnRet物件No
-        /// </summary>
-        [DataMember]
-        public string WarnRetBukenNo { get; set; }
     }
 }

@@ -10,6 +10,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtMstBuzaiDetail : KUserDataTypeBase
     {
         /// <summary>
+        /// 部材名称
+        /// </summary>
+        [DataMember]
+        public string BUZAI_MEISHO { get; set; }
+
+        /// <summary>
         /// CHOTATSU分類コード
         /// </summary>
         [DataMember]

@@ -46,12 +46,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string DAIBUNRUI_CD { get; set; }
 
         /// <summary>
-        /// DELETEフラグ
-        /// </summary>
-        [DataMember]
-        public int DELETE_FLG { get; set; }
-
-        /// <summary>
         /// DELフラグ
         /// </summary>
         [DataMember]
@@ -70,12 +64,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string DOKUJI_APRICOT_CD { get; set; }
 
         /// <summary>
-        /// INSERTコード
-        /// </summary>
-        [DataMember]
-        public string INSERT_CD { get; set; }
-
-        /// <summary>
         /// 区分
         /// </summary>
         [DataMember]
@@ -91,19 +79,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOMOKU名称
         /// </summary>
         [DataMember]
-        public string KOMOKU_NM { get; set; }
+        public object KOMOKU_NM { get; set; }
 
         /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]
         public string MEISHO_CD { get; set; }
-
-        /// <summary>
-        /// 名称コードSTR
-        /// </summary>
-        [DataMember]
-        public string MEISHO_CD_STR { get; set; }
 
         /// <summary>
         /// MOTOLANG2名称
@@ -164,12 +146,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_DT { get; set; }
-
-        /// <summary>
-        /// UPDATEフラグ
-        /// </summary>
-        [DataMember]
-        public int UPDATE_FLG { get; set; }
 
         /// <summary>
         /// UPDATELOGINID

@@ -28,12 +28,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TEKIYO_CD { get; set; }
 
         /// <summary>
-        /// 摘要名称
-        /// </summary>
-        [DataMember]
-        public string TEKIYO_NM { get; set; }
-
-        /// <summary>
         /// TXT摘要INF
         /// </summary>
         [DataMember]

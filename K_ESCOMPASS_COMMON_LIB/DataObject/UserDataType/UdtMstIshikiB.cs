@@ -13,7 +13,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int? BUKEN_NO { get; set; }
+        public int BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
 
         /// <summary>
         /// IKATSUSHORINo
@@ -37,13 +55,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KINA
         /// </summary>
         [DataMember]
-        public string KIN_A { get; set; }
+        public decimal KIN_A { get; set; }
 
         /// <summary>
         /// KOMOKU名称
         /// </summary>
         [DataMember]
-        public string KOMOKU_NM { get; set; }
+        public object KOMOKU_NM { get; set; }
 
         /// <summary>
         /// 名称コード
@@ -104,6 +122,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
 
         /// <summary>
         /// YOTOコード

@@ -37,7 +37,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HASEISEIGYO区分
         /// </summary>
         [DataMember]
-        public string HASEI_SEIGYO_KBN { get; set; }
+        public int? HASEI_SEIGYO_KBN { get; set; }
+
+        /// <summary>
+        /// 一式SEIGYOID
+        /// </summary>
+        [DataMember]
+        public string ISHIKI_SEIGYO_ID { get; set; }
+
+        /// <summary>
+        /// KAISONo
+        /// </summary>
+        [DataMember]
+        public int KAISO_NO { get; set; }
 
         /// <summary>
         /// 科目コード

@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 工事KG
         /// </summary>
         [DataMember]
-        public object KOJI_KG { get; set; }
+        public decimal? KOJI_KG { get; set; }
 
         /// <summary>
         /// 工事KG名称

@@ -10,6 +10,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtMstKamokuKensaku : KUserDataTypeBase
     {
         /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
         /// 科目コード
         /// </summary>
         [DataMember]
@@ -56,5 +74,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// UPDATEDT
+        /// </summary>
+        [DataMember]
+        public string UPDATE_DT { get; set; }
+
+        /// <summary>
+        /// UPDATELOGINID
+        /// </summary>
+        [DataMember]
+        public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
     }
 }

@@ -202,6 +202,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? KEKKA_HYOJI_KBN { get; set; }
 
         /// <summary>
+        /// キー
+        /// </summary>
+        [DataMember]
+        public object KEY { get; set; }
+
+        /// <summary>
         /// UCHIMEI区分
         /// </summary>
         [DataMember]

@@ -107,26 +107,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtMstKenTekiyo(UdtMstKenTekiyo source)
+        public UdtMstKenTekiyo(object source)
         {
-            this.CREATE_DT = source.CREATE_DT;
-            this.CREATE_LOGIN_ID = source.CREATE_LOGIN_ID;
-            this.CREATE_PG = source.CREATE_PG;
-            this.DISP_NO = source.DISP_NO;
-            this.HYOJI_JUN = source.HYOJI_JUN;
-            this.KAMOKU_CD = source.KAMOKU_CD;
-            this.SEDAI_NO = source.SEDAI_NO;
-            this.SHUMOKU_CD = source.SHUMOKU_CD;
-            this.SHUMOKU_KAMOKU_SEDAI_NO = source.SHUMOKU_KAMOKU_SEDAI_NO;
-            this.TEKIYO_CD = source.TEKIYO_CD;
-            this.TEKIYO_NM = source.TEKIYO_NM;
-            this.UPDATE_CD = source.UPDATE_CD;
-            this.UPDATE_DT = source.UPDATE_DT;
-            this.UPDATE_LOGIN_ID = source.UPDATE_LOGIN_ID;
-            this.UPDATE_PG = source.UPDATE_PG;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
 
         /// <summary>

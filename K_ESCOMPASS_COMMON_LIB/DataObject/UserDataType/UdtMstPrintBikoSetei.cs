@@ -40,6 +40,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int DISP_NO { get; set; }
 
         /// <summary>
+        /// FORMAT区分
+        /// </summary>
+        [DataMember]
+        public string FORMAT_KBN { get; set; }
+
+        /// <summary>
         /// GAMENICHI
         /// </summary>
         [DataMember]
@@ -76,10 +82,28 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? INJI_ICHI_KBN { get; set; }
 
         /// <summary>
+        /// INSATSU区分
+        /// </summary>
+        [DataMember]
+        public string INSATSU_KBN { get; set; }
+
+        /// <summary>
         /// KAISSHIKI
         /// </summary>
         [DataMember]
-        public int KAIS_SHIKI { get; set; }
+        public string KAIS_SHIKI { get; set; }
+
+        /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_NO { get; set; }
+
+        /// <summary>
+        /// PERSONALID
+        /// </summary>
+        [DataMember]
+        public string PERSONAL_ID { get; set; }
 
         /// <summary>
         /// RAMBAIINJIICHI区分
@@ -92,6 +116,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? SHOSHIKI_NO { get; set; }
+
+        /// <summary>
+        /// TEMPLATE区分
+        /// </summary>
+        [DataMember]
+        public string TEMPLATE_KBN { get; set; }
 
         /// <summary>
         /// UPDATEコード

@@ -16,10 +16,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? BUKEN_NO { get; set; }
 
         /// <summary>
+        /// FORMAT区分
+        /// </summary>
+        [DataMember]
+        public string FORMAT_KBN { get; set; }
+
+        /// <summary>
         /// INJI一式SHIKIBETSU区分
         /// </summary>
         [DataMember]
         public int INJI_ISHIKI_SHIKIBETSU_KBN { get; set; }
+
+        /// <summary>
+        /// INSATSU区分
+        /// </summary>
+        [DataMember]
+        public string INSATSU_KBN { get; set; }
 
         /// <summary>
         /// 一式ID
@@ -52,6 +64,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int MEISYO_HYOJI_ICHI_KBN { get; set; }
 
         /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_NO { get; set; }
+
+        /// <summary>
+        /// PERSONALID
+        /// </summary>
+        [DataMember]
+        public string PERSONAL_ID { get; set; }
+
+        /// <summary>
         /// SHOSHIKINo
         /// </summary>
         [DataMember]
@@ -62,6 +86,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int SHURUI_KBN { get; set; }
+
+        /// <summary>
+        /// TEMPLATE区分
+        /// </summary>
+        [DataMember]
+        public string TEMPLATE_KBN { get; set; }
 
         /// <summary>
         /// UPDATEコード

@@ -16,6 +16,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? BUKEN_NO { get; set; }
 
         /// <summary>
+        /// FORMAT区分
+        /// </summary>
+        [DataMember]
+        public string FORMAT_KBN { get; set; }
+
+        /// <summary>
+        /// INSATSU区分
+        /// </summary>
+        [DataMember]
+        public string INSATSU_KBN { get; set; }
+
+        /// <summary>
         /// KAISHIICHI
         /// </summary>
         [DataMember]
@@ -28,10 +40,34 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int KAISO_LEVEL_NO { get; set; }
 
         /// <summary>
+        /// KAISSHIKI
+        /// </summary>
+        [DataMember]
+        public string KAIS_SHIKI { get; set; }
+
+        /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_NO { get; set; }
+
+        /// <summary>
+        /// PERSONALID
+        /// </summary>
+        [DataMember]
+        public string PERSONAL_ID { get; set; }
+
+        /// <summary>
         /// SHOSHIKINo
         /// </summary>
         [DataMember]
         public int? SHOSHIKI_NO { get; set; }
+
+        /// <summary>
+        /// TEMPLATE区分
+        /// </summary>
+        [DataMember]
+        public string TEMPLATE_KBN { get; set; }
 
         /// <summary>
         /// 内訳KIGONo

@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// DAI1物件名称区分
         /// </summary>
         [DataMember]
-        public string DAI1_BUKEN_NM_KBN { get; set; }
+        public int? DAI1_BUKEN_NM_KBN { get; set; }
 
         /// <summary>
         /// DAIICHIKAISOU物件名称
@@ -147,6 +147,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? FOOTER_FONT_KBN { get; set; }
+
+        /// <summary>
+        /// FORMAT区分
+        /// </summary>
+        [DataMember]
+        public string FORMAT_KBN { get; set; }
 
         /// <summary>
         /// HEADERFONT区分
@@ -219,6 +225,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int HYOSHI_INJI_KBN { get; set; }
+
+        /// <summary>
+        /// INSATSU区分
+        /// </summary>
+        [DataMember]
+        public string INSATSU_KBN { get; set; }
 
         /// <summary>
         /// JODANINJIフラグ
@@ -455,6 +467,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public bool? MEI_ZERO_INJI_FLG { get; set; }
 
         /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_NO { get; set; }
+
+        /// <summary>
+        /// MITSUDAISHIKISHIJIKAIS
+        /// </summary>
+        [DataMember]
+        public int MITSU_DAISHIKI_SHIJI_KAIS { get; set; }
+
+        /// <summary>
+        /// MITSUSHOUSHIKISHIJIKAIS
+        /// </summary>
+        [DataMember]
+        public int MITSU_SHOUSHIKI_SHIJI_KAIS { get; set; }
+
+        /// <summary>
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
@@ -465,6 +495,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string NEBIKI_KOMOKU_NM { get; set; }
+
+        /// <summary>
+        /// NIJISANJIMEISAIOUTPUTフラグ
+        /// </summary>
+        [DataMember]
+        public bool NIJISANJIMEISAI_OUTPUT_FLG { get; set; }
 
         /// <summary>
         /// NOHINHOSOKUKEIYAKUSHOSHIKI選択
@@ -543,6 +579,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool? PAGETYPE_KASENN_FLG { get; set; }
+
+        /// <summary>
+        /// PERSONALID
+        /// </summary>
+        [DataMember]
+        public string PERSONAL_ID { get; set; }
 
         /// <summary>
         /// RANGAIPAGEKEIINJIフラグ
@@ -723,6 +765,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TSUBO_TANKA_RETSU_NM { get; set; }
+
+        /// <summary>
+        /// 内訳HANISHITEI区分
+        /// </summary>
+        [DataMember]
+        public int UCHIWAKE_HANISHITEI_KBN { get; set; }
 
         /// <summary>
         /// 内訳OUTPUTフラグ

@@ -22,16 +22,40 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? DISP_NO { get; set; }
 
         /// <summary>
+        /// FORMAT区分
+        /// </summary>
+        [DataMember]
+        public string FORMAT_KBN { get; set; }
+
+        /// <summary>
+        /// INSATSU区分
+        /// </summary>
+        [DataMember]
+        public string INSATSU_KBN { get; set; }
+
+        /// <summary>
         /// 管理CHOHYOITEMNo
         /// </summary>
         [DataMember]
-        public int? KANRI_CHOHYO_ITEM_NO { get; set; }
+        public string KANRI_CHOHYO_ITEM_NO { get; set; }
+
+        /// <summary>
+        /// 見積No
+        /// </summary>
+        [DataMember]
+        public int? MITSUMORI_NO { get; set; }
 
         /// <summary>
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
         public int? MOTO_TEI_KBN { get; set; }
+
+        /// <summary>
+        /// PERSONALID
+        /// </summary>
+        [DataMember]
+        public string PERSONAL_ID { get; set; }
 
         /// <summary>
         /// SELECTフラグ
@@ -50,6 +74,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? SHOSHIKI_NO { get; set; }
+
+        /// <summary>
+        /// TEMPLATE区分
+        /// </summary>
+        [DataMember]
+        public string TEMPLATE_KBN { get; set; }
 
         /// <summary>
         /// UPDATEコード

@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -10,16 +11,34 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public class UdtMstSedaiKanri : KUserDataTypeBase
     {
         /// <summary>
+        /// CREATEDT
+        /// </summary>
+        [DataMember]
+        public string CREATE_DT { get; set; }
+
+        /// <summary>
+        /// CREATELOGINID
+        /// </summary>
+        [DataMember]
+        public string CREATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// CREATEPG
+        /// </summary>
+        [DataMember]
+        public string CREATE_PG { get; set; }
+
+        /// <summary>
         /// DELETEフラグ
         /// </summary>
         [DataMember]
-        public bool DELETE_FLG { get; set; }
+        public object DELETE_FLG { get; set; }
 
         /// <summary>
         /// 表示No
         /// </summary>
         [DataMember]
-        public int DISP_NO { get; set; }
+        public int? DISP_NO { get; set; }
 
         /// <summary>
         /// MITSUMORIKI区分
@@ -34,12 +53,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string MstSedaiKanriSedaiList { get; set; }
 
         /// <summary>
-        /// 労務単価
-        /// </summary>
-        [DataMember]
-        public decimal? ROMU_TANKA { get; set; }
-
-        /// <summary>
         /// 世代管理名称
         /// </summary>
         [DataMember]
@@ -49,25 +62,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 世代管理No
         /// </summary>
         [DataMember]
-        public int SEDAI_KANRI_NO { get; set; }
-
-        /// <summary>
-        /// 世代名称
-        /// </summary>
-        [DataMember]
-        public string SEDAI_NM { get; set; }
-
-        /// <summary>
-        /// 世代No
-        /// </summary>
-        [DataMember]
-        public int? SEDAI_NO { get; set; }
+        public int? SEDAI_KANRI_NO { get; set; }
 
         /// <summary>
         /// 支店コード
         /// </summary>
         [DataMember]
         public string SHITEN_CD { get; set; }
+
+        /// <summary>
+        /// 世代Info一覧
+        /// </summary>
+        [DataMember]
+        public List<UdtMstSedaiKanriDetail> SedaiInfoList { get; set; }
+
+        /// <summary>
+        /// 世代管理No
+        /// </summary>
+        [DataMember]
+        public string SedaiKanriNo { get; set; }
+
+        /// <summary>
+        /// Shitenkeitou
+        /// </summary>
+        [DataMember]
+        public string Shitenkeitou { get; set; }
 
         /// <summary>
         /// UPDATEコード
@@ -86,5 +105,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_LOGIN_ID { get; set; }
+
+        /// <summary>
+        /// UPDATEPG
+        /// </summary>
+        [DataMember]
+        public string UPDATE_PG { get; set; }
     }
 }

@@ -70,18 +70,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? MASTER_KBN { get; set; }
 
         /// <summary>
-        /// MEISAIBUNRUICODE
-        /// </summary>
-        [DataMember]
-        public int MEISAIBUNRUICODE { get; set; }
-
-        /// <summary>
-        /// MEISAIBUNRUICODENM
-        /// </summary>
-        [DataMember]
-        public string MEISAIBUNRUICODENM { get; set; }
-
-        /// <summary>
         /// 世代管理No
         /// </summary>
         [DataMember]
@@ -98,6 +86,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SEDAI_SHURUI_CD { get; set; }
+
+        /// <summary>
+        /// SHIYO区分MUKO
+        /// </summary>
+        [DataMember]
+        public string SHIYO_KBN_MUKO { get; set; }
 
         /// <summary>
         /// 世代管理名称

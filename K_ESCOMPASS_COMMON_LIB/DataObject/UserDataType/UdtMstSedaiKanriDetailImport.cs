@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MASTER区分
         /// </summary>
         [DataMember]
-        public int? MASTER_KBN { get; set; }
+        public int MASTER_KBN { get; set; }
 
         /// <summary>
         /// 世代管理No

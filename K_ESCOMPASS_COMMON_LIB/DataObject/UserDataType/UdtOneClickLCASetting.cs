@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// LCATAISHO
         /// </summary>
         [DataMember]
-        public string LCA_TAISHO { get; set; }
+        public bool LCA_TAISHO { get; set; }
 
         /// <summary>
         /// LCA単位

@@ -1,3 +1,4 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
 using System;
 using System.Runtime.Serialization;
 
@@ -6,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// <summary>
     /// プロジェクトInf: 呼び出し側が読み書きする項目
     /// </summary>
-    public partial class UdtProjectInf
+    public partial class UdtProjectInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -66,13 +67,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CHIJOKAISU
         /// </summary>
         [DataMember]
-        public object CHIJO_KAI_SU { get; set; }
+        public decimal? CHIJO_KAI_SU { get; set; }
 
         /// <summary>
         /// CHIKAKAISU
         /// </summary>
         [DataMember]
-        public object CHIKA_KAI_SU { get; set; }
+        public decimal? CHIKA_KAI_SU { get; set; }
 
         /// <summary>
         /// COMMENT1
@@ -198,7 +199,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KANMIN区分
         /// </summary>
         [DataMember]
-        public int KANMIN_KBN { get; set; }
+        public int? KANMIN_KBN { get; set; }
 
         /// <summary>
         /// KANSEINEN
@@ -336,7 +337,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANNEN
         /// </summary>
         [DataMember]
-        public object KOKI_KIKAN_NEN { get; set; }
+        public int KOKI_KIKAN_NEN { get; set; }
 
         /// <summary>
         /// KOKIKIKANNENGAPI備考
@@ -420,7 +421,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NENGAPI1
         /// </summary>
         [DataMember]
-        public string NENGAPI_1 { get; set; }
+        public DateTime? NENGAPI_1 { get; set; }
 
         /// <summary>
         /// NENGAPI2
@@ -606,7 +607,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIJOCONCRETEPERMENSEKI2
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIJO_CONCRETE_PERMENSEKI_2 { get; set; }
+        public decimal? SOKATSU_CHIJO_CONCRETE_PERMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOKATAWAKUPERCONCRETE1
@@ -642,7 +643,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIJO数量CONCRETE2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_CHIJO_SURYO_CONCRETE_2 { get; set; }
+        public int? SOKATSU_CHIJO_SURYO_CONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJO数量KATAWAKU1
@@ -780,13 +781,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKACONCRETEPERMENSEKI1
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIKA_CONCRETE_PERMENSEKI_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_CONCRETE_PERMENSEKI_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKACONCRETEPERMENSEKI2
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIKA_CONCRETE_PERMENSEKI_2 { get; set; }
+        public decimal? SOKATSU_CHIKA_CONCRETE_PERMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKAKATAWAKUPERCONCRETE1
@@ -828,13 +829,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKA数量CONCRETE2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_CHIKA_SURYO_CONCRETE_2 { get; set; }
+        public int? SOKATSU_CHIKA_SURYO_CONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKA数量KATAWAKU1
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIKA_SURYO_KATAWAKU_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_SURYO_KATAWAKU_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKA数量KATAWAKU2
@@ -846,7 +847,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKA数量TEKIN1
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIKA_SURYO_TEKIN_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_SURYO_TEKIN_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKA数量TEKIN2
@@ -1278,7 +1279,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKEISANCHIJOMENSEKI2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_KEISANCHIJOMENSEKI_2 { get; set; }
+        public int? SOKATSU_KEISANCHIJOMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUKEISANCHIKAMENSEKI1
@@ -1290,7 +1291,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKEISANCHIKAMENSEKI2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_KEISANCHIKAMENSEKI_2 { get; set; }
+        public int? SOKATSU_KEISANCHIKAMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUKEISANMENSEKI1
@@ -1302,7 +1303,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKEISANMENSEKI2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_KEISANMENSEKI_2 { get; set; }
+        public int? SOKATSU_KEISANMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUKEISANYOBIMENSEKIMIDASHI1
@@ -1530,7 +1531,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUMOKUHYOARARIKG
         /// </summary>
         [DataMember]
-        public string SOKATSU_MOKUHYOARARI_KG { get; set; }
+        public decimal? SOKATSU_MOKUHYOARARI_KG { get; set; }
 
         /// <summary>
         /// SOKATSUMOKUHYOARARIRT
@@ -1944,7 +1945,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTEISHUTSUDT
         /// </summary>
         [DataMember]
-        public string SOKATSU_TEISHUTSU_DT { get; set; }
+        public DateTime? SOKATSU_TEISHUTSU_DT { get; set; }
 
         /// <summary>
         /// SOKATSUTEISHUTSUTM
@@ -2754,13 +2755,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUZENTAICONCRETEPERMENSEKI1
         /// </summary>
         [DataMember]
-        public int? SOKATSU_ZENTAI_CONCRETE_PERMENSEKI_1 { get; set; }
+        public decimal? SOKATSU_ZENTAI_CONCRETE_PERMENSEKI_1 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAICONCRETEPERMENSEKI2
         /// </summary>
         [DataMember]
-        public int? SOKATSU_ZENTAI_CONCRETE_PERMENSEKI_2 { get; set; }
+        public decimal? SOKATSU_ZENTAI_CONCRETE_PERMENSEKI_2 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAIKATAWAKUPERCONCRETE1
@@ -2796,7 +2797,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUZENTAI数量CONCRETE2
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_ZENTAI_SURYO_CONCRETE_2 { get; set; }
+        public int? SOKATSU_ZENTAI_SURYO_CONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAI数量KATAWAKU1
@@ -2958,7 +2959,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOYAKAISU
         /// </summary>
         [DataMember]
-        public object TOYA_KAI_SU { get; set; }
+        public decimal? TOYA_KAI_SU { get; set; }
 
         /// <summary>
         /// TOSU
@@ -2971,5 +2972,32 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string 正式PATH_TXT { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtProjectInf()
+        {
+        }
+
+        /// <summary>
+        /// 他の物件・プロジェクト情報から同名の項目をコピーするコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public UdtProjectInf(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
+
+        /// <summary>
+        /// 同じ値を持つ複製を返します。
+        /// </summary>
+        public UdtProjectInf GetCopy()
+        {
+            return (UdtProjectInf)this.MemberwiseClone();
+        }
     }
 }

@@ -229,7 +229,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細KG1
         /// </summary>
         [DataMember]
-        public decimal? MEISAI_KG_1 { get; set; }
+        public int? MEISAI_KG_1 { get; set; }
 
         /// <summary>
         /// 明細KG90

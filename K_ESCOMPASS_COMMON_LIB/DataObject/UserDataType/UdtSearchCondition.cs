@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// Value1
         /// </summary>
         [DataMember]
-        public string Value1 { get; set; }
+        public int Value1 { get; set; }
 
         /// <summary>
         /// Value2

@@ -34,6 +34,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int MASTER_KBN { get; set; }
 
         /// <summary>
+        /// 世代管理No
+        /// </summary>
+        [DataMember]
+        public int? SEDAI_KANRI_NO { get; set; }
+
+        /// <summary>
         /// 世代名称
         /// </summary>
         [DataMember]

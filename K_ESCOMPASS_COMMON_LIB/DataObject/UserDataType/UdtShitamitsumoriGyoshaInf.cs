@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// MINCOST
@@ -91,13 +91,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 追加HOTEIFUKURIフラグ
         /// </summary>
         [DataMember]
-        public bool TSUIKA_HOTEI_FUKURI_FLG { get; set; }
+        public bool? TSUIKA_HOTEI_FUKURI_FLG { get; set; }
 
         /// <summary>
         /// 追加経費KANRENフラグ
         /// </summary>
         [DataMember]
-        public string TSUIKA_KEIHI_KANREN_FLG { get; set; }
+        public bool? TSUIKA_KEIHI_KANREN_FLG { get; set; }
 
         /// <summary>
         /// 内訳No
@@ -119,28 +119,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
-        /// コピーコンストラクタ
+        /// 同名の項目をコピー元から写すコンストラクタ
         /// </summary>
         /// <param name="source">コピー元</param>
-        public UdtShitamitsumoriGyoshaInf(UdtShitamitsumoriGyoshaInf source)
+        public UdtShitamitsumoriGyoshaInf(object source)
         {
-            this.BUKEN_NO = source.BUKEN_NO;
-            this.CREATE_DT = source.CREATE_DT;
-            this.GYOSHU_CD = source.GYOSHU_CD;
-            this.GYOSHU_NO = source.GYOSHU_NO;
-            this.KEIHI_RT = source.KEIHI_RT;
-            this.KIBO_KAKE_RT = source.KIBO_KAKE_RT;
-            this.MEISAI_NO = source.MEISAI_NO;
-            this.MIN_COST = source.MIN_COST;
-            this.MITSUMORIGYOSHA_CD = source.MITSUMORIGYOSHA_CD;
-            this.MITSUMORIGYOSHA_NM = source.MITSUMORIGYOSHA_NM;
-            this.MITSUMORI_HOTEI_FUKURI_KG = source.MITSUMORI_HOTEI_FUKURI_KG;
-            this.MOTO_TEI_KBN = source.MOTO_TEI_KBN;
-            this.SATEI_KAKE_RT = source.SATEI_KAKE_RT;
-            this.TSUIKA_HOTEI_FUKURI_FLG = source.TSUIKA_HOTEI_FUKURI_FLG;
-            this.TSUIKA_KEIHI_KANREN_FLG = source.TSUIKA_KEIHI_KANREN_FLG;
-            this.UCHIWAKE_NO = source.UCHIWAKE_NO;
-            this.UPDATE_CD = source.UPDATE_CD;
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

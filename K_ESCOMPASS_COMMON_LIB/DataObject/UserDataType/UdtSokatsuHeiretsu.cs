@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSURETSU表示No
         /// </summary>
         [DataMember]
-        public int? SOKATSU_RETSU_DISP_NO { get; set; }
+        public int SOKATSU_RETSU_DISP_NO { get; set; }
 
         /// <summary>
         /// SOKATSURETSUINJIフラグ

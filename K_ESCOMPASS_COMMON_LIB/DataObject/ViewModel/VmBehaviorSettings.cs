@@ -43,11 +43,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _reset_default_hasu_chosei;
         private bool _same_source_and_target;
         private string _shitamitsumori_default_sagyo;
-        private string _show_message_tani_biko_rendo;
+        private bool _show_message_tani_biko_rendo;
         private string _sum_all_range;
         private decimal? _tANKA_SAIYO_COMMENT_SETTEI_Value;
         private bool _target_lower_level;
-        private decimal? _tei_kakeritsu_uwagaki_flg;
+        private bool _tei_kakeritsu_uwagaki_flg;
         private bool _uchiwake_tree_beshi_oya;
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SHOWMESSAGE単位備考RENDO
         /// </summary>
         [DataMember]
-        public string SHOW_MESSAGE_TANI_BIKO_RENDO
+        public bool SHOW_MESSAGE_TANI_BIKO_RENDO
         {
             get { return this._show_message_tani_biko_rendo; }
             set { this._show_message_tani_biko_rendo = value; this.OnPropertyChanged(nameof(SHOW_MESSAGE_TANI_BIKO_RENDO)); }
@@ -434,7 +434,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TEI掛率UWAGAKIフラグ
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_UWAGAKI_FLG
+        public bool TEI_KAKERITSU_UWAGAKI_FLG
         {
             get { return this._tei_kakeritsu_uwagaki_flg; }
             set { this._tei_kakeritsu_uwagaki_flg = value; this.OnPropertyChanged(nameof(TEI_KAKERITSU_UWAGAKI_FLG)); }

@@ -42,5 +42,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._isSelected; }
             set { this._isSelected = value; this.OnPropertyChanged(nameof(IsSelected)); }
         }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmCheckList()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmCheckList(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

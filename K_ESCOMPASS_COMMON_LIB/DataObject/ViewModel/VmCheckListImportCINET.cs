@@ -64,5 +64,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._torikomiJokenText; }
             set { this._torikomiJokenText = value; this.OnPropertyChanged(nameof(TorikomiJokenText)); }
         }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmCheckListImportCINET()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmCheckListImportCINET(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

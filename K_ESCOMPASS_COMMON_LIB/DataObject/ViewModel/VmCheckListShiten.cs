@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmCheckListShiten : KViewModelBase
     {
-        private string _code;
+        private object _code;
         private bool _isSelected;
         private string _name;
 
@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// コード
         /// </summary>
         [DataMember]
-        public string Code
+        public object Code
         {
             get { return this._code; }
             set { this._code = value; this.OnPropertyChanged(nameof(Code)); }

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _daiNiKaisoNm;
         private string _daiSanKaisoNm;
         private string _excelKishuPatternUmu;
-        private string _meisaiKaishiGyo;
+        private int? _meisaiKaishiGyo;
         private string _sheetNm;
         private string _sheetNo;
         private string _torikomi_koshin_kbn;
@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細KaishiGyo
         /// </summary>
         [DataMember]
-        public string MeisaiKaishiGyo
+        public int? MeisaiKaishiGyo
         {
             get { return this._meisaiKaishiGyo; }
             set { this._meisaiKaishiGyo = value; this.OnPropertyChanged(nameof(MeisaiKaishiGyo)); }

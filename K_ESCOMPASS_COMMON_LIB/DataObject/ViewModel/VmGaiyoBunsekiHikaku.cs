@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ICollection<UdtHanyoNameRet> _kojiShubetsuKbnList;
         private ICollection<UdtHanyoNameRet> _kozoKbnList;
         private ICollection<UdtHanyoNameRet> _kuikoShubetsuKbnList;
-        private List<UdtMstSedaiKanri> _masterGenerationComboData;
+        private string _masterGenerationComboData;
         private ICollection<UdtHanyoNameRet> _mitsumorikiKbnList;
         private ICollection<UdtHanyoNameRet> _naibuGradeKbnList;
         private ICollection<UdtHanyoNameRet> _nyusatsuHoshikiKbnList;
@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MasterGenerationComboData
         /// </summary>
         [DataMember]
-        public List<UdtMstSedaiKanri> MasterGenerationComboData
+        public string MasterGenerationComboData
         {
             get { return this._masterGenerationComboData; }
             set { this._masterGenerationComboData = value; this.OnPropertyChanged(nameof(MasterGenerationComboData)); }

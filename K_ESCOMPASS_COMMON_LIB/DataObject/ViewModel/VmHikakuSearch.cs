@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _taniNm1;
         private string _taniNm2;
         private decimal? _tanka;
-        private int _uchiwakeNo;
+        private long? _uchiwakeNo;
         private string _updateCd;
         private int? _zokuseiKbn;
 
@@ -413,7 +413,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int UchiwakeNo
+        public long? UchiwakeNo
         {
             get { return this._uchiwakeNo; }
             set { this._uchiwakeNo = value; this.OnPropertyChanged(nameof(UchiwakeNo)); }

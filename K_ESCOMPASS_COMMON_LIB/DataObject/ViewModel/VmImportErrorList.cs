@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _messageID;
         private int? _rowNumber;
         private decimal? _teiKakeritsuCd;
-        private object _uchiwakeNm;
+        private string _uchiwakeNm;
         private long? _uchiwakeNo;
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳名称
         /// </summary>
         [DataMember]
-        public object UchiwakeNm
+        public string UchiwakeNm
         {
             get { return this._uchiwakeNm; }
             set { this._uchiwakeNm = value; this.OnPropertyChanged(nameof(UchiwakeNm)); }

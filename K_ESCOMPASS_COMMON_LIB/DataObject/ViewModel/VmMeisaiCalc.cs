@@ -12,9 +12,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMeisaiCalc : KViewModelBase
     {
-        private string _besshiNm;
+        private object _besshiNm;
         private string _config;
-        private IEnumerable<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
+        private ObservableCollection<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
         private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
         private string _groupSimulationList;
         private string _gyoushaNg;
@@ -29,14 +29,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _meisaiGrpList;
         private char _meisaiKazei;
         private ObservableCollection<UdtIOMeisaiInf> _meisaiList;
-        private object[] _meisaiNm;
+        private object _meisaiNm;
         private ObservableCollection<UdtIOMeisaiTekiyo> _meisaiTekiyoList;
         private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
         private string _oyaUchiwakeKamokuKagaiList;
-        private IEnumerable<char> _oyaUchiwakeKeihiList;
+        private UdtIOUchiwakeKeihiInf[] _oyaUchiwakeKeihiList;
         private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
-        private IEnumerable<char> _topUchiwakeDetailList;
-        private IEnumerable<char> _topUchiwakeList;
+        private UdtIOUchiwakeDetail[] _topUchiwakeDetailList;
+        private UdtIOUchiwakeInf[] _topUchiwakeList;
         private string _uchiwakeInf;
         private IEnumerable<VmMeisaiView> _vmMeisaiViewAll;
 
@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Besshi名称
         /// </summary>
         [DataMember]
-        public string BesshiNm
+        public object BesshiNm
         {
             get { return this._besshiNm; }
             set { this._besshiNm = value; this.OnPropertyChanged(nameof(BesshiNm)); }
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Gaibu明細Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOMeisaiDetail> GaibuMeisaiDetailList
+        public ObservableCollection<UdtIOMeisaiDetail> GaibuMeisaiDetailList
         {
             get { return this._gaibuMeisaiDetailList; }
             set { this._gaibuMeisaiDetailList = value; this.OnPropertyChanged(nameof(GaibuMeisaiDetailList)); }
@@ -214,7 +214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細名称
         /// </summary>
         [DataMember]
-        public object[] MeisaiNm
+        public object MeisaiNm
         {
             get { return this._meisaiNm; }
             set { this._meisaiNm = value; this.OnPropertyChanged(nameof(MeisaiNm)); }
@@ -254,7 +254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 親内訳経費一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> OyaUchiwakeKeihiList
+        public UdtIOUchiwakeKeihiInf[] OyaUchiwakeKeihiList
         {
             get { return this._oyaUchiwakeKeihiList; }
             set { this._oyaUchiwakeKeihiList = value; this.OnPropertyChanged(nameof(OyaUchiwakeKeihiList)); }
@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Top内訳Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> TopUchiwakeDetailList
+        public UdtIOUchiwakeDetail[] TopUchiwakeDetailList
         {
             get { return this._topUchiwakeDetailList; }
             set { this._topUchiwakeDetailList = value; this.OnPropertyChanged(nameof(TopUchiwakeDetailList)); }
@@ -284,7 +284,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Top内訳一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> TopUchiwakeList
+        public UdtIOUchiwakeInf[] TopUchiwakeList
         {
             get { return this._topUchiwakeList; }
             set { this._topUchiwakeList = value; this.OnPropertyChanged(nameof(TopUchiwakeList)); }
@@ -308,6 +308,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._vmMeisaiViewAll; }
             set { this._vmMeisaiViewAll = value; this.OnPropertyChanged(nameof(VmMeisaiViewAll)); }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmMeisaiCalc()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmMeisaiCalc(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

@@ -600,7 +600,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _kbn;
         private int _lastViewType;
         private int _max_retsu_cnt;
-        private string _mItemDic;
         private ObservableCollection<UdtReadMeisaiAll> _meisaiDataGrid;
         private string _meisaiEtcInput;
         private string _meisaiGridView;
@@ -6851,16 +6850,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// MItemDic
-        /// </summary>
-        [DataMember]
-        public string MItemDic
-        {
-            get { return this._mItemDic; }
-            set { this._mItemDic = value; this.OnPropertyChanged(nameof(MItemDic)); }
-        }
-
-        /// <summary>
         /// 明細DataGrid
         /// </summary>
         [DataMember]
@@ -10838,6 +10827,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._virtual_a23; }
             set { this._virtual_a23 = value; this.OnPropertyChanged(nameof(virtual_a23)); }
+        }
+
+        /// <summary>
+        /// 指定したプロパティの変更を通知します。
+        /// </summary>
+        /// <param name="propertyName">プロパティ名</param>
+        public void RunPropertyChangedEvent(string propertyName)
+        {
+            this.OnPropertyChanged(propertyName);
         }
     }
 }

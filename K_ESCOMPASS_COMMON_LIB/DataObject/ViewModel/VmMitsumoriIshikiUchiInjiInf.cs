@@ -86,5 +86,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._mitsumorishoshikiNo; }
             set { this._mitsumorishoshikiNo = value; this.OnPropertyChanged(nameof(mitsumorishoshikiNo)); }
         }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmMitsumoriIshikiUchiInjiInf()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmMitsumoriIshikiUchiInjiInf(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

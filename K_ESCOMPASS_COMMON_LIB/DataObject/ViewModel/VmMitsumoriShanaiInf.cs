@@ -11,10 +11,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private int _dispNo;
         private int _hyoji_kbn;
+        private int? _shanaikanri_tate_chohyo_lcode;
         private bool _heiki;
         private int? _mitsumorishoshikiNo;
         private int? _mototeiKbn;
         private string _mototeiName;
+        private bool _selectflg;
         private string _title;
 
         /// <summary>
@@ -35,6 +37,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._hyoji_kbn; }
             set { this._hyoji_kbn = value; this.OnPropertyChanged(nameof(HYOJI_KBN)); }
+        }
+
+        /// <summary>
+        /// SHANAIKANRITATECHOHYOLCODE
+        /// </summary>
+        [DataMember]
+        public int? SHANAIKANRI_TATE_CHOHYO_LCODE
+        {
+            get { return this._shanaikanri_tate_chohyo_lcode; }
+            set { this._shanaikanri_tate_chohyo_lcode = value; this.OnPropertyChanged(nameof(SHANAIKANRI_TATE_CHOHYO_LCODE)); }
         }
 
         /// <summary>
@@ -75,6 +87,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._mototeiName; }
             set { this._mototeiName = value; this.OnPropertyChanged(nameof(mototeiName)); }
+        }
+
+        /// <summary>
+        /// selectflg
+        /// </summary>
+        [DataMember]
+        public bool selectflg
+        {
+            get { return this._selectflg; }
+            set { this._selectflg = value; this.OnPropertyChanged(nameof(selectflg)); }
         }
 
         /// <summary>

@@ -11,14 +11,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMstSedaiKanri : KViewModelBase
     {
-        private List<UdtMstSedaiKanriDetail> _mstSedaiKanriDetailList;
+        private IEnumerable<UdtMstSedaiKanriDetail> _mstSedaiKanriDetailList;
         private IEnumerable<UdtMstSedaiKanri> _mstSedaiKanriList;
 
         /// <summary>
         /// Mst世代管理Detail一覧
         /// </summary>
         [DataMember]
-        public List<UdtMstSedaiKanriDetail> MstSedaiKanriDetailList
+        public IEnumerable<UdtMstSedaiKanriDetail> MstSedaiKanriDetailList
         {
             get { return this._mstSedaiKanriDetailList; }
             set { this._mstSedaiKanriDetailList = value; this.OnPropertyChanged(nameof(MstSedaiKanriDetailList)); }

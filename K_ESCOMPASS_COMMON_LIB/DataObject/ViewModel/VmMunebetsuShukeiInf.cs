@@ -11,25 +11,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmMunebetsuShukeiInf : KViewModelBase
     {
-        private string _bukenCd;
         private string _bukenNm;
         private string _commonInf;
         private IEnumerable<VmMunebetsuShukeiKbnbetsu> _kbnbetsuTotal;
         private IEnumerable<UdtMunebetsuShukeiKojiKomokuRet> _kojiKomokuInf;
         private string _motoTeiKbn;
         private int _resultRowCount;
-        private string _setsubiCd;
         private IEnumerable<char> _vmMunebetsuShukeiInf1;
-
-        /// <summary>
-        /// 物件コード
-        /// </summary>
-        [DataMember]
-        public string BukenCd
-        {
-            get { return this._bukenCd; }
-            set { this._bukenCd = value; this.OnPropertyChanged(nameof(BukenCd)); }
-        }
 
         /// <summary>
         /// 物件名称
@@ -89,16 +77,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._resultRowCount; }
             set { this._resultRowCount = value; this.OnPropertyChanged(nameof(ResultRowCount)); }
-        }
-
-        /// <summary>
-        /// Setsubiコード
-        /// </summary>
-        [DataMember]
-        public string SetsubiCd
-        {
-            get { return this._setsubiCd; }
-            set { this._setsubiCd = value; this.OnPropertyChanged(nameof(SetsubiCd)); }
         }
 
         /// <summary>

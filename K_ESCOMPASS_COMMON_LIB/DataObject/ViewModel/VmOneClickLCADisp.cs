@@ -11,18 +11,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private string _bui;
         private string _disp_lca_tani;
+        private string _dataState;
+        private string _dispKamokuCD;
         private string _idx;
+        private bool _is_dummy_row;
+        private string _kamoku_cd;
         private string _kikaku;
         private string _lca_atsu;
+        private string _lca_atsu_henko;
+        private string _lca_bui;
         private string _lca_buzai_cd;
         private string _lca_buzai_nm;
         private int? _lca_disp_no;
+        private bool _lca_taisho;
         private string _lca_tani;
-        private object _lca_tani_henko;
-        private string _lcaAtsuChange;
-        private string _lcaBui;
-        private string _lcaBuzai;
-        private string _lca単位;
+        private string _lca_tani_henko;
+        private string _lca_tani_kansan_keisu;
         private string _meisho;
         private string _suryo;
         private string _tani;
@@ -49,6 +53,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// DataState
+        /// </summary>
+        [DataMember]
+        public string DataState
+        {
+            get { return this._dataState; }
+            set { this._dataState = value; this.OnPropertyChanged(nameof(DataState)); }
+        }
+
+        /// <summary>
+        /// 表示科目コード
+        /// </summary>
+        [DataMember]
+        public string DispKamokuCD
+        {
+            get { return this._dispKamokuCD; }
+            set { this._dispKamokuCD = value; this.OnPropertyChanged(nameof(DispKamokuCD)); }
+        }
+
+        /// <summary>
         /// IDX
         /// </summary>
         [DataMember]
@@ -56,6 +80,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._idx; }
             set { this._idx = value; this.OnPropertyChanged(nameof(IDX)); }
+        }
+
+        /// <summary>
+        /// ISDUMMY行
+        /// </summary>
+        [DataMember]
+        public bool IS_DUMMY_ROW
+        {
+            get { return this._is_dummy_row; }
+            set { this._is_dummy_row = value; this.OnPropertyChanged(nameof(IS_DUMMY_ROW)); }
+        }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD
+        {
+            get { return this._kamoku_cd; }
+            set { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); }
         }
 
         /// <summary>
@@ -76,6 +120,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._lca_atsu; }
             set { this._lca_atsu = value; this.OnPropertyChanged(nameof(LCA_ATSU)); }
+        }
+
+        /// <summary>
+        /// LCAATSU変更
+        /// </summary>
+        [DataMember]
+        public string LCA_ATSU_HENKO
+        {
+            get { return this._lca_atsu_henko; }
+            set { this._lca_atsu_henko = value; this.OnPropertyChanged(nameof(LCA_ATSU_HENKO)); }
+        }
+
+        /// <summary>
+        /// LCA部位
+        /// </summary>
+        [DataMember]
+        public string LCA_BUI
+        {
+            get { return this._lca_bui; }
+            set { this._lca_bui = value; this.OnPropertyChanged(nameof(LCA_BUI)); }
         }
 
         /// <summary>
@@ -109,6 +173,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// LCATAISHO
+        /// </summary>
+        [DataMember]
+        public bool LCA_TAISHO
+        {
+            get { return this._lca_taisho; }
+            set { this._lca_taisho = value; this.OnPropertyChanged(nameof(LCA_TAISHO)); }
+        }
+
+        /// <summary>
         /// LCA単位
         /// </summary>
         [DataMember]
@@ -122,50 +196,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// LCA単位変更
         /// </summary>
         [DataMember]
-        public object LCA_TANI_HENKO
+        public string LCA_TANI_HENKO
         {
             get { return this._lca_tani_henko; }
             set { this._lca_tani_henko = value; this.OnPropertyChanged(nameof(LCA_TANI_HENKO)); }
         }
 
         /// <summary>
-        /// LcaAtsuChange
+        /// LCA単位KANSANKEISU
         /// </summary>
         [DataMember]
-        public string LcaAtsuChange
+        public string LCA_TANI_KANSAN_KEISU
         {
-            get { return this._lcaAtsuChange; }
-            set { this._lcaAtsuChange = value; this.OnPropertyChanged(nameof(LcaAtsuChange)); }
-        }
-
-        /// <summary>
-        /// Lca部位
-        /// </summary>
-        [DataMember]
-        public string LcaBui
-        {
-            get { return this._lcaBui; }
-            set { this._lcaBui = value; this.OnPropertyChanged(nameof(LcaBui)); }
-        }
-
-        /// <summary>
-        /// Lca部材
-        /// </summary>
-        [DataMember]
-        public string LcaBuzai
-        {
-            get { return this._lcaBuzai; }
-            set { this._lcaBuzai = value; this.OnPropertyChanged(nameof(LcaBuzai)); }
-        }
-
-        /// <summary>
-        /// Lca
-        /// </summary>
-        [DataMember]
-        public string Lca単位
-        {
-            get { return this._lca単位; }
-            set { this._lca単位 = value; this.OnPropertyChanged(nameof(Lca単位)); }
+            get { return this._lca_tani_kansan_keisu; }
+            set { this._lca_tani_kansan_keisu = value; this.OnPropertyChanged(nameof(LCA_TANI_KANSAN_KEISU)); }
         }
 
         /// <summary>
@@ -206,6 +250,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._update_cd; }
             set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmOneClickLCADisp()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmOneClickLCADisp(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

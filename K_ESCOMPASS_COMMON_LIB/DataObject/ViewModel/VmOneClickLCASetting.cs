@@ -1,6 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
@@ -14,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmOneClickLCASetting : KViewModelBase
     {
-        private IList _allMeisaiData;
+        private List<VmOneClickLCADisp> _allMeisaiData;
         private IEnumerable<char> _allSpreadItems;
         private string _btnClearLca;
         private string _btnCopyLca;
@@ -34,7 +33,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _cmdShowDetailWindow;
         private string _companyCD;
         private string _curShumokuMode;
-        private bool? _flg;
         private bool _isDataLoaded;
         private string _lCAItemFilter;
         private string _layoutCalcService;
@@ -66,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// All明細Data
         /// </summary>
         [DataMember]
-        public IList AllMeisaiData
+        public List<VmOneClickLCADisp> AllMeisaiData
         {
             get { return this._allMeisaiData; }
             set { this._allMeisaiData = value; this.OnPropertyChanged(nameof(AllMeisaiData)); }
@@ -260,16 +258,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._curShumokuMode; }
             set { this._curShumokuMode = value; this.OnPropertyChanged(nameof(CurShumokuMode)); }
-        }
-
-        /// <summary>
-        /// フラグ
-        /// </summary>
-        [DataMember]
-        public bool? FLG
-        {
-            get { return this._flg; }
-            set { this._flg = value; this.OnPropertyChanged(nameof(FLG)); }
         }
 
         /// <summary>

@@ -187,5 +187,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._zokuseiKbn; }
             set { this._zokuseiKbn = value; this.OnPropertyChanged(nameof(ZokuseiKbn)); }
         }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmRowAttribute()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmRowAttribute(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

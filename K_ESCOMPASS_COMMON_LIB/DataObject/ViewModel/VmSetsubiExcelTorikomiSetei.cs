@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _kamoku;
         private string _kikaku;
         private string _kingaku;
-        private string _meisaiKaishiGyo;
+        private int? _meisaiKaishiGyo;
         private string _meisho;
         private CommonUtility.EFFECTIVE_TYPE _shosu_shori_kbn;
         private string _suryo;
@@ -76,7 +76,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細KaishiGyo
         /// </summary>
         [DataMember]
-        public string MeisaiKaishiGyo
+        public int? MeisaiKaishiGyo
         {
             get { return this._meisaiKaishiGyo; }
             set { this._meisaiKaishiGyo = value; this.OnPropertyChanged(nameof(MeisaiKaishiGyo)); }

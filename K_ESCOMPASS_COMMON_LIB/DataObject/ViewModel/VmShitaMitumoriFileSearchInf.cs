@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmShitaMitumoriFileSearchInf : KViewModelBase
     {
-        private IEnumerable<UdtKamokubetsuMeisaiTreeRet> _kamokubetsuTree;
+        private ObservableCollection<UdtKamokubetsuMeisaiTreeRet> _kamokubetsuTree;
         private List<UdtReadShitaMitsumoriFileRet> _nonTorikomiSakiList;
         private int? _bukenNo;
         private string _chuban;
@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KamokubetsuTree
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtKamokubetsuMeisaiTreeRet> KamokubetsuTree
+        public ObservableCollection<UdtKamokubetsuMeisaiTreeRet> KamokubetsuTree
         {
             get { return this._kamokubetsuTree; }
             set { this._kamokubetsuTree = value; this.OnPropertyChanged(nameof(KamokubetsuTree)); }

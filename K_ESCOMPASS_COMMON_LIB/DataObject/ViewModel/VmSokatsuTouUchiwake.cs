@@ -75,5 +75,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._uchiwake_path_nm; }
             set { this._uchiwake_path_nm = value; this.OnPropertyChanged(nameof(UCHIWAKE_PATH_NM)); }
         }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmSokatsuTouUchiwake()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmSokatsuTouUchiwake(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

@@ -17,8 +17,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mitsumoriCalc;
         private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
         private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
-        private IEnumerable<char> _topUchiwakeDetailList;
-        private IEnumerable<char> _topUchiwakeList;
+        private UdtIOUchiwakeDetail[] _topUchiwakeDetailList;
+        private UdtIOUchiwakeInf[] _topUchiwakeList;
         private IEnumerable<UdtIOUchiwakeDALRIVOBiko> _uchiwakeDALRIVOBiko;
         private ObservableCollection<UdtIOUchiwakeDetail> _uchiwakeDetailList;
         private ObservableCollection<UdtIOUchiwakeKeihiInf> _uchiwakeKeihiList;
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Top内訳Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> TopUchiwakeDetailList
+        public UdtIOUchiwakeDetail[] TopUchiwakeDetailList
         {
             get { return this._topUchiwakeDetailList; }
             set { this._topUchiwakeDetailList = value; this.OnPropertyChanged(nameof(TopUchiwakeDetailList)); }
@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Top内訳一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> TopUchiwakeList
+        public UdtIOUchiwakeInf[] TopUchiwakeList
         {
             get { return this._topUchiwakeList; }
             set { this._topUchiwakeList = value; this.OnPropertyChanged(nameof(TopUchiwakeList)); }
@@ -198,6 +198,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._vmUchiwakeViewAll; }
             set { this._vmUchiwakeViewAll = value; this.OnPropertyChanged(nameof(VmUchiwakeViewAll)); }
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public VmUchiwakeCalc()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public VmUchiwakeCalc(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
         }
     }
 }

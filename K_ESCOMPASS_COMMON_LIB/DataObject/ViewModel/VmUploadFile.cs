@@ -10,19 +10,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public class VmUploadFile : KViewModelBase
     {
         private string _optionCode;
-        private string _relativeFilePath;
         private int _rowNumber;
         private int? _bukkenNo;
-        private string _displayFileName;
         private byte[] _fileData;
         private string _fileName;
-        private string _fileParam;
         private long _fileSize;
         private int _fileTypeKbn;
         private string _linkFilePath;
         private bool _linkFlg;
         private int? _pjNo;
-        private string _uploadFilePath;
 
         /// <summary>
         /// Optionコード
@@ -32,16 +28,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._optionCode; }
             set { this._optionCode = value; this.OnPropertyChanged(nameof(OptionCode)); }
-        }
-
-        /// <summary>
-        /// RelativeFilePath
-        /// </summary>
-        [DataMember]
-        public string RelativeFilePath
-        {
-            get { return this._relativeFilePath; }
-            set { this._relativeFilePath = value; this.OnPropertyChanged(nameof(RelativeFilePath)); }
         }
 
         /// <summary>
@@ -65,16 +51,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// displayFile名称
-        /// </summary>
-        [DataMember]
-        public string displayFileName
-        {
-            get { return this._displayFileName; }
-            set { this._displayFileName = value; this.OnPropertyChanged(nameof(displayFileName)); }
-        }
-
-        /// <summary>
         /// fileData
         /// </summary>
         [DataMember]
@@ -92,16 +68,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._fileName; }
             set { this._fileName = value; this.OnPropertyChanged(nameof(fileName)); }
-        }
-
-        /// <summary>
-        /// fileParam
-        /// </summary>
-        [DataMember]
-        public string fileParam
-        {
-            get { return this._fileParam; }
-            set { this._fileParam = value; this.OnPropertyChanged(nameof(fileParam)); }
         }
 
         /// <summary>
@@ -152,16 +118,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._pjNo; }
             set { this._pjNo = value; this.OnPropertyChanged(nameof(pjNo)); }
-        }
-
-        /// <summary>
-        /// uploadFilePath
-        /// </summary>
-        [DataMember]
-        public string uploadFilePath
-        {
-            get { return this._uploadFilePath; }
-            set { this._uploadFilePath = value; this.OnPropertyChanged(nameof(uploadFilePath)); }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件設定Detail
         /// </summary>
         [DataMember]
-        public string BukenSeteiDetail { get; set; }
+        public IEnumerable<UdtIOBukenSeteiDetail> BukenSeteiDetail { get; set; }
 
         /// <summary>
         /// 物件設定Info

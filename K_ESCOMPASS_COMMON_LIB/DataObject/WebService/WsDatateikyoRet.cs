@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳労務InfRet一覧
         /// </summary>
         [DataMember]
-        public List<UdtDatateikyoUchiwakeRomuInfRet> UchiwakeRomuInfRetList { get; set; }
+        public UdtDatateikyoUchiwakeRomuInfRet[] UchiwakeRomuInfRetList { get; set; }
 
         /// <summary>
         /// 内訳摘要Ret一覧

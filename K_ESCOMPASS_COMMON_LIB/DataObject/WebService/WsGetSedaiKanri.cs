@@ -8,6 +8,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     [DataContract]
     public class WsGetSedaiKanri
     {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public WsGetSedaiKanri()
+        {
+        }
 
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public WsGetSedaiKanri(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MotoTei区分
         /// </summary>
         [DataMember]
-        public string MotoTeiKbn { get; set; }
+        public IEnumerable<UdtMotoTeiKbnPrm> MotoTeiKbn { get; set; }
 
         /// <summary>
         /// 行Insert区分

@@ -1,4 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -44,7 +45,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Lca明細Data
         /// </summary>
         [DataMember]
-        public string LcaMeisaiData { get; set; }
+        public IEnumerable<VmOneClickLCADisp> LcaMeisaiData { get; set; }
 
         /// <summary>
         /// MstLca部位

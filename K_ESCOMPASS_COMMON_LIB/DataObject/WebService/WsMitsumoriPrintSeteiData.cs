@@ -54,6 +54,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public IEnumerable<UdtExcelTeikyo> excelTeikyo { get; set; }
 
         /// <summary>
+        /// 鑑Inf
+        /// </summary>
+        [DataMember]
+        public IEnumerable<char> kagamiInf { get; set; }
+
+        /// <summary>
         /// kigoInfo
         /// </summary>
         [DataMember]
@@ -90,6 +96,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public IEnumerable<UdtMstPrintSeteiDetail> printSeteiDatail { get; set; }
 
         /// <summary>
+        /// print設定Inf
+        /// </summary>
+        [DataMember]
+        public string printSeteiInf { get; set; }
+
+        /// <summary>
         /// printsetei
         /// </summary>
         [DataMember]
@@ -100,5 +112,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// </summary>
         [DataMember]
         public IEnumerable<UdtMstPrintTemplate> templateInf { get; set; }
+
+        /// <summary>
+        /// yokoshoInf
+        /// </summary>
+        [DataMember]
+        public string yokoshoInf { get; set; }
     }
 }

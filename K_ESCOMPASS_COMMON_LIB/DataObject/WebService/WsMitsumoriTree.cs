@@ -11,12 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     public class WsMitsumoriTree
     {
         /// <summary>
-        /// 物件金額
-        /// </summary>
-        [DataMember]
-        public string BukenKingaku { get; set; }
-
-        /// <summary>
         /// 内訳Tree一覧
         /// </summary>
         [DataMember]

@@ -22,5 +22,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// </summary>
         [DataMember]
         public string I_B30JIOUB_PRI { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public WsTelQu()
+        {
+        }
+
+        /// <summary>
+        /// 同名の項目をコピー元から写すコンストラクタ
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public WsTelQu(object source)
+        {
+            if (source != null)
+            {
+                DataObjectProperty.CopyProperties(source, this);
+            }
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// InMotoTei区分
         /// </summary>
         [DataMember]
-        public string InMotoTeiKbn { get; set; }
+        public int? InMotoTeiKbn { get; set; }
 
         /// <summary>
         /// モード
@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// OutMotoTei区分
         /// </summary>
         [DataMember]
-        public string OutMotoTeiKbn { get; set; }
+        public int? OutMotoTeiKbn { get; set; }
 
         /// <summary>
         /// Target

@@ -20,13 +20,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 表紙Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOHyoshiDetail> HyoshiDetailList { get; set; }
+        public UdtIOHyoshiDetail[] HyoshiDetailList { get; set; }
 
         /// <summary>
         /// 表紙Inf
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOHyoshiInf> HyoshiInf { get; set; }
+        public UdtIOHyoshiInf[] HyoshiInf { get; set; }
 
         /// <summary>
         /// 表紙No
