@@ -11,8 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.Const;
-using BRATEFEN.ViewModel;
 using SymetecSystem.Framework.Windows.Controls;
 using System.ComponentModel;
 using System.Collections.ObjectModel;

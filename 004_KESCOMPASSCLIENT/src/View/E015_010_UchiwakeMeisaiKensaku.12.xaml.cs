@@ -15,7 +15,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject;
 using BRATEFEN.Common;
 

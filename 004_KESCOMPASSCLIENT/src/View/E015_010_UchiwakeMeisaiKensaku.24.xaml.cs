@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using BRATEFEN;
-using BRATEFEN.Function;
 using K_ESCOMPASS_CLIENT.Model;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 

@@ -11,7 +11,6 @@ using System.Windows.Controls;
 using Infragistics.Windows.Controls;
 
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using GrapeCity.Windows.SpreadGrid;
 using System.Windows.Controls.Primitives;
 

@@ -25,7 +25,6 @@ using System.Net.Http;
 using Newtonsoft.Json;
 
 using BRATEFEN.Utility;
-using BRATEFEN.Model;
 
 using IG_CLIENT_CUSTOM;
 

@@ -25,7 +25,6 @@ using System.Windows.Controls;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using System.IO.Compression;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Data;
 
 // BRATEFEN
-using BRATEFEN.Define;
 using BRATEFEN.DataObject;
 
 // K_ESCOMPASS_COMMON_LIB

@@ -21,7 +21,6 @@ using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using GrapeCity.Windows.SpreadGrid.Script;
 using System.Data.OleDb;
 using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 using K_ESCOMPASS_CLIENT_USER;

@@ -1,7 +1,6 @@
 #region Reference
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Common;
