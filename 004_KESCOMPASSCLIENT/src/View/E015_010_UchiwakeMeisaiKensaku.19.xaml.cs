@@ -3,8 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using static K_ESCOMPASS_COMMON_LIB.CommonConstants;
-using static KCL.Constants;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
