@@ -11,7 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media.Animation;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

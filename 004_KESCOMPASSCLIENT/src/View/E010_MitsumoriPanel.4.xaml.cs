@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
         #region 内部定数
 
         /// <summary>レイアウト更新種別</summary>
-        private enum LAYOUT_UPDATE_ACTION
+        public enum LAYOUT_UPDATE_ACTION
         {
             /// <summary>なし</summary>
             NONE,
@@ -48,6 +48,10 @@ namespace K_ESCOMPASS_CLIENT.View
             SAVE,
             /// <summary>印刷時</summary>
             PRINT,
+            /// <summary>行を表示範囲に入れる</summary>
+            ROW_IN_VIEW,
+            /// <summary>下方向への新規行追加</summary>
+            NEW_ROW_ADD_BY_DOWN,
         }
 
         #endregion
