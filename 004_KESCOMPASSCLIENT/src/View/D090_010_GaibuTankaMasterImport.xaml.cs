@@ -15,7 +15,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Microsoft.VisualBasic.FileIO;
 using System.IO;
-using MS = K_ESCOMPASS_CLIENT.Resource.Message;
+using MSG = K_ESCOMPASS_CLIENT.Resource.Message;
 using K_ESCOMPASS_CLIENT.Model;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -250,12 +250,12 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch(Exception ex)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             if(line == null)
             {
-                MessageBox.Show(MS.ED090_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -358,12 +358,12 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             if (fields == null)
             {
-                MessageBox.Show(MS.ED090_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -412,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
-            MessageBox.Show(MS.ED090_001,DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+            MessageBox.Show(MSG.ED090_001,DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             return false;
         }
 
@@ -427,7 +427,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The confirmation shows the city name, year and month taken from the file, so the
             // user can stop before anything is sent.
-            var dialogResult = MessageBox.Show(string.Format(MS.QD090_001, teikyoToshiNm, year, month), DM.DLG_QUESTION, MessageBoxButton.YesNo, MessageBoxImage.Question);
+            var dialogResult = MessageBox.Show(string.Format(MSG.QD090_001, teikyoToshiNm, year, month), DM.DLG_QUESTION, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (dialogResult == MessageBoxResult.No) return;
 
             // The list is rebuilt on every click, so a second OK after a failure does not send
@@ -438,7 +438,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Nothing is written to the server until both files have been parsed without error.
             if (!await writeMaster()) return;
 
-            MessageBox.Show(MS.ID090_001, DM.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
+            MessageBox.Show(MSG.ID090_001, DM.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
 
             this.Close();
         }
@@ -447,7 +447,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (string.IsNullOrEmpty(setting.FileName))
             {
-                MessageBox.Show(MS.EZ999_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.EZ999_001, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 inputFileFullPath.Focus();
                 return false;
             }
@@ -456,7 +456,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (!fileinfo.Exists)
             {
-                MessageBox.Show(MS.ED090_003, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_003, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -473,7 +473,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // marker character during detection.
             if (setting.KensetsuBukaChosakai && !setting.KensetsuBuka && !setting.KenchikuCost)
             {
-                MessageBox.Show(MS.ED090_007, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_007, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 kensetsuBuka.Focus();
                 return false;
             }
@@ -486,7 +486,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var bunruiFileInfo = new FileInfo(bunruiFilePath);
                 if (!bunruiFileInfo.Exists)
                 {
-                    MessageBox.Show(MS.ED090_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(MSG.ED090_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
             }
@@ -566,7 +566,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             return true;
@@ -605,7 +605,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             return true;
@@ -681,7 +681,7 @@ namespace K_ESCOMPASS_CLIENT.View
             teikyoToshiCd = await getTeikyoToshiCd(gaibuTankaKbn);
             if(teikyoToshiCd == null)
             {
-                MessageBox.Show(MS.ED090_006, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_006, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             if (csvFlg)
@@ -758,7 +758,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -784,7 +784,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             return true;
@@ -819,7 +819,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -847,7 +847,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                MessageBox.Show(MS.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED000_002, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
 
@@ -973,7 +973,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // write fails, the first has already been sent.
             if (!await writeGaibuTankaMst())
             {
-                MessageBox.Show(MS.ED090_004, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(MSG.ED090_004, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             // Only the second source has a classification file, so only it writes classifications.
@@ -981,7 +981,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 if (!await writeGaibuTankaBunruiMst())
                 {
-                    MessageBox.Show(MS.ED090_005, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(MSG.ED090_005, DM.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
             }

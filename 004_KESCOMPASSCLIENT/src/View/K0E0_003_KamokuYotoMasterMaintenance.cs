@@ -352,6 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.myMode)
             {
                 case WindowMode.READ:
+                {
                     #region READ
                     #region 編集・マスタ出力
 
@@ -402,6 +403,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     #endregion
                     #endregion
                     break;
+                }
                 case WindowMode.WRITE:
                 {
                     #region WRITE
