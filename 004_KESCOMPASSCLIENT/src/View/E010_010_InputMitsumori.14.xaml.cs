@@ -1,4 +1,3 @@
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;

@@ -590,7 +590,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (!isReadOnly)
                 {
                     //工期(終)取得
-                    UdtProjectInf _wsProjectInf = await getProjectInfAsync(this.bukenInfo.PROJECT_NO);
+                    UdtProjectInf _wsProjectInf = await GetProjectInfAsync(this.bukenInfo.PROJECT_NO);
 
                     // 取得結果が存在しない場合または削除済みの場合
                     if (_wsProjectInf == null || _wsProjectInf.DELETE_FLG == true)

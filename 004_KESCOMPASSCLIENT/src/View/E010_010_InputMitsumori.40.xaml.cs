@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Command;

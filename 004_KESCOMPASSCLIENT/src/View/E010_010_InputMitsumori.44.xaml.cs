@@ -176,7 +176,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					if (!forcedIsReadOnlyFlag)
 					{
 						//見積書案件が削除されていないかチェック
-						UdtProjectInf projectCheck = await this.getProjectInfAsync(udtBukenInf.PROJECT_NO);
+						UdtProjectInf projectCheck = await this.GetProjectInfAsync(udtBukenInf.PROJECT_NO);
 
 						// A project that is missing or flagged deleted stops the open entirely,
 						// not just editing.

@@ -1,6 +1,5 @@
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject;

@@ -207,7 +207,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private static UdtIOUchiwakeInf uchiwakeSelf(UdtIOUchiwakeInf M) => M;
 
         private static bool isUchiwakeNotDeleted2(UdtIOUchiwakeInf A) => A.UPDATE_CD != "D";
-        private static int? uchiwakeDispNo(UdtIOUchiwakeInf A) => A.DISP_NO;
 
         private static Tuple<DObjMeisaiRec, DObjMeisaiRec> pairMeisai(DObjMeisaiRec A, DObjMeisaiRec B) => new Tuple<DObjMeisaiRec, DObjMeisaiRec>(A, B);
 

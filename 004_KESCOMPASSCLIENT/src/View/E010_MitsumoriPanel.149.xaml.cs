@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Threading;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using Infragistics.Windows.Controls.Events;
 using Infragistics.Windows.Ribbon.Events;
 

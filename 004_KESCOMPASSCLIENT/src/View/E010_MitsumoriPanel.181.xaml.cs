@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using MIT = K_ESCOMPASS_CLIENT.Properties.Settings;

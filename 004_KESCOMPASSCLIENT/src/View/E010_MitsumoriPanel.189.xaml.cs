@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         async private Task<bool> readShitaKamokuGyoshaList() {
             var postData = new WsShitaMitumoriGyoshaPrm { BukenNo = BukenInfo.BUKEN_NO, UchiwakeNo = CurrentNode.Tree.UCHIWAKE_NO };
-            var gyoshaList = await getShitaMitsumoriGyosha(postData);
+            var gyoshaList = await GetShitaMitsumoriGyosha(postData);
             if (gyoshaList == null) return false;
             ShitaMitControl.GyoshaList = gyoshaList;
             return true;

@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					UchiwakeInfList = sinUchiwakeInfList,
 					UchiwakeDispNoList = sinUchiwakeDispNoList
 				};
-				if (!(await this.kaisoIdoUpAsync(wsPrm)))
+				if (!(await this.KaisoIdoUpAsync(wsPrm)))
 				{
 					await this.SetHaitaAsync(selectedUchiwakeNo, selectedUchiwakeNo, false);
 					foreach (UdtIOUchiwakeInf writeInf in sinUchiwakeInfList)

@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 genteiParent.UchiwakeDetail.Values.ToArray();
             wsPrm.UchiwakeDispNoList = uchiwakeDispNolist;
 
-            var result = await kaisoIdoDownAsync(wsPrm);
+            var result = await KaisoIdoDownAsync(wsPrm);
             // A null result means the save failed; the user is told and the tree is left as it was
             // before the reload.
             if (result == null) {

@@ -10,7 +10,6 @@ using System.Windows.Threading;
 using System.Drawing;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Design;
 using BRATEFEN.Common;
 using BRATEFEN.Utility;

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 
 using K_ESCOMPASS_CLIENT.Model;

@@ -36,7 +36,6 @@ using LibCons = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;
 using COPY_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.COPY_KBN;
 using System.Collections;
-using GrapeCity.Windows.SpreadGrid.Input;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

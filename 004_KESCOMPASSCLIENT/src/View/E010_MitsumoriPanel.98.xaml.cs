@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
@@ -50,7 +49,6 @@ using K_ESCOMPASS_CLIENT.Resource;
 using Infragistics.Windows.DockManager.Events;
 using Infragistics.Calculations.Engine;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Input;
 using Infragistics.Controls.Charts;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using System.Collections;
@@ -592,7 +590,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> DeleteCommentP()
         {
-            Spread.SelectionChanged -= Spread_SelectionChanged;
+            Spread.SelectionChanged -= spread_SelectionChanged;
 
             var currentPosition = Spread.ActiveCellPosition;
 
@@ -603,7 +601,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // not match for comment purposes.
                 if (this.viewComBodyNoMatch(ViewModel.MeisaiViewList[Spread.ActiveRowIndex - 1], ViewModel.MeisaiViewList[Spread.ActiveRowIndex]))
                 {
-                    Spread.SelectionChanged += Spread_SelectionChanged;
+                    Spread.SelectionChanged += spread_SelectionChanged;
                     return true;
                 }
                 foreach (CommentRangeView com in commentList)
@@ -631,7 +629,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
-            Spread.SelectionChanged += Spread_SelectionChanged;
+            Spread.SelectionChanged += spread_SelectionChanged;
             return true;
         }
         /// <summary>
@@ -643,7 +641,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // SpreadGridのイベントを一時
 
-            Spread.SelectionChanged -= Spread_SelectionChanged;
+            Spread.SelectionChanged -= spread_SelectionChanged;
             var currentPosition = Spread.ActiveCellPosition;
             VmMitsumoriTemplateInput.ITEM_TEMPLATE template = Win.MitViewModel.ItemTemplate[Win.TemplateSetting];
             int changeRow = Spread.ActiveRowIndex;
@@ -683,7 +681,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE) this.setNextRowIdxUchiwake(this.Spread, currentPosition);
             else if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI) this.setNextRowIdxMeisai(this.Spread, currentPosition);
 
-            Spread.SelectionChanged += Spread_SelectionChanged;
+            Spread.SelectionChanged += spread_SelectionChanged;
             Win.ActivePanel.Spread.Focus();
             return true;
         }
@@ -693,7 +691,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> DeleteShosuZero()
         {
-            Spread.SelectionChanged -= Spread_SelectionChanged;
+            Spread.SelectionChanged -= spread_SelectionChanged;
             List<VmSpreadViewBase> viewAll = DataControl.GetAllViewOrigin(Spread);
             // Returning here leaves SelectionChanged detached, because it was removed just above.
             if (Spread.ActiveCell == null)
@@ -781,7 +779,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (hasCalc) Win.ActivePanel.CalcTickness();
             Win.ActivePanel.RefreshViewData(changeRow);
             Win.ActivePanel.Spread.Focus();
-            Spread.SelectionChanged += Spread_SelectionChanged;
+            Spread.SelectionChanged += spread_SelectionChanged;
             return true;
         }
         public async Task<bool> DeleteSuryoZero()
@@ -808,7 +806,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return true;
             }
             int changeRow = delSuryoZeroInfo.ZenkouRow;
-            Spread.SelectionChanged -= Spread_SelectionChanged;
+            Spread.SelectionChanged -= spread_SelectionChanged;
 
             WsMitsumoriUpdateView updView = setDataToRedraw(delSuryoZeroInfo, winDeleteSuryoZero);
             if (updView == null)
