@@ -1395,7 +1395,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
         }
 
-        private void syosikiSettei_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        private void syosikiSettei_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
         }
 

@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             #region イベント
             //新規追加アイテム初期化
-            masterSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(this.masterSpread_InitializingNewItem);
+            masterSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(this.masterSpread_InitializingNewItem);
             //セル編集終了時処理
             masterSpread.CellEditEnding += new EventHandler<SpreadCellEditEndingEventArgs>(masterSpread_CellEditEnding);
             //グリッドのプレビューキー入力
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public abstract void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e);
+        public abstract void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e);
         #endregion
 
         #endregion

@@ -101,7 +101,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.masterSpread.ContextMenu = cm;
 
             // 新規行初期化イベント
-            this.masterSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(this.masterSpread_InitializingNewItem);
+            this.masterSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(this.masterSpread_InitializingNewItem);
 
             // セル編集終了時にアンドゥ用のリスト作成メソッドを呼ぶ ※抽象化しているのでマスタ毎に修正が必要
             this.masterSpread.CellEditEnding += masterSpread_CellEditEnding;
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 新規行初期化
         /// </summary>
-        public abstract void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e);
+        public abstract void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e);
 
         /// <summary>
         /// セル編集終了時にアンドゥ用のリスト作成メソッドを呼び出し

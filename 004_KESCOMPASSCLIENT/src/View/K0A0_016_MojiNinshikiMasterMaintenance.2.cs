@@ -281,7 +281,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 文字認識マスタ行追加時の処理
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             //Undo用リストの作成
             MakingUndoList();

@@ -1289,7 +1289,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The snapshot is taken before the new row is filled in, so undo removes the whole
             // added row.
@@ -1308,7 +1308,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public override void masterSpreadDetail_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpreadDetail_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // A detail row may be added only while an existing header row is active, because the
             // header's code is copied into the new row. On the header's new-item row, the user is

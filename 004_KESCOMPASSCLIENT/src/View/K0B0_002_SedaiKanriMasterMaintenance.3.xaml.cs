@@ -539,7 +539,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         /// <remarks></remarks>
         public override void masterSpread_InitializingNewItem(object sender,
-                                                           InitializingNewItemEventArgs e)
+                                                           GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The snapshot is taken before the new row and its detail rows are added, so one undo
             // removes all of them together.
@@ -577,7 +577,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="sender"></param>
         /// <param name="e"></param>
         /// <remarks></remarks>
-        public override void masterSpreadDetail_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpreadDetail_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
         }
 

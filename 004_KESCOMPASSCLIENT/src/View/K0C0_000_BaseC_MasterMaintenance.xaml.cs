@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public abstract void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e);
+        public abstract void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e);
 
           
         /// <summary>

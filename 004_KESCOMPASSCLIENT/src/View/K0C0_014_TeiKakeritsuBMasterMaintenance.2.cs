@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public override void masterSpread_InitializingNewItem(Object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(Object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The undo snapshot is taken before the new row is filled in, so an undo returns to
             // the grid as it was before the row was added.

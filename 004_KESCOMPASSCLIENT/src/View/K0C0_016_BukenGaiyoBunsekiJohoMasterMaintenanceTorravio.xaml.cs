@@ -314,7 +314,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             setSetColumnFlg(false);
         }
 
-        public override void masterSpread_InitializingNewItem(object sender,InitializingNewItemEventArgs e) {
+        public override void masterSpread_InitializingNewItem(object sender,GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e) {
             // The undo snapshot is taken before the new row exists, so undo removes it.
             MakingUndoList();
             updateMasterFlg = true;

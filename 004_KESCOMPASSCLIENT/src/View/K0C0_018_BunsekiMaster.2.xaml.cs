@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // Take the undo snapshot before the new row is initialised, so that an undo returns
             // the grid to its state without the row. Adding a row also marks the master as

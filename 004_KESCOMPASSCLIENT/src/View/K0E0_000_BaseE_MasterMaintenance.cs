@@ -40,6 +40,11 @@ namespace K_ESCOMPASS_CLIENT.View
         protected RoutedPropertyChangedEventArgs<object> SelectedTreeObj { get; set; }
 
         /// <summary>
+        /// ツリー構築中か
+        /// </summary>
+        private bool treeBuilding;
+
+        /// <summary>
         /// コンボとツリーを取得済みか
         /// </summary>
         private bool comboLoaded;
@@ -134,9 +139,18 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            maikingTree();
-            // 選択ノード(IsSelected)をSelectedItemへ反映させてから絞込みに進む
-            this.masterTree.UpdateLayout();
+            // 構築中の選択変更では絞り込まない(絞込みは呼出し元がデータを揃えてから行う)
+            this.treeBuilding = true;
+            try
+            {
+                maikingTree();
+                // 選択ノード(IsSelected)をSelectedItemへ反映させてから絞込みに進む
+                this.masterTree.UpdateLayout();
+            }
+            finally
+            {
+                this.treeBuilding = false;
+            }
             return true;
         }
 
@@ -145,7 +159,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void masterTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            if (e.NewValue == null)
+            if (e.NewValue == null || this.treeBuilding)
             {
                 return;
             }

@@ -469,7 +469,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         ///  マスタデータ登録コントロールの新規データ設定
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The state before the new row is snapshotted first, so undo removes the row that is
             // about to be added.

@@ -622,7 +622,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender">マスタ情報スプレッド</param>
         /// <param name="e">マスタ情報</param>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The snapshot is taken before the new row's fields are set, so undo returns to the
             // grid without this row.

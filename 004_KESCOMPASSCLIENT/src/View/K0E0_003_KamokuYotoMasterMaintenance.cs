@@ -1041,7 +1041,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 行追加イベント
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // 更新データ編集画面状態保持用Undoリスト作成
             this.MakingUndoList();

@@ -982,7 +982,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 新規行の初期化時イベント
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             //やり直し処理のためにスタックに挿し込み
             this.MakingUndoList();

@@ -384,7 +384,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 拡張行データ入力
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e) {
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e) {
             // A snapshot is pushed onto the undo stack before the new row is filled in, so an undo
             // returns to the state before the row was added.
             MakingUndoList();

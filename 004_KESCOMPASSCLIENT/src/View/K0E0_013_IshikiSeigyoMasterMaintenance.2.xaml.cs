@@ -465,7 +465,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender">イベント発生元</param>
         /// <param name="e">イベントの引数</param>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             //履歴用リストの更新
             MakingUndoList();

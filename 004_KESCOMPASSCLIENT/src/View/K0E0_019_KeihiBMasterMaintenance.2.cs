@@ -522,7 +522,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         //スプレッドでInsertした時のイベント(主キー制約をかけるために必要)
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             //今のデータをUndoリストへ追加
             MakingUndoList();

@@ -1873,11 +1873,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region メイン画面編集処理
 
-        #region  masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        #region  masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         /// <summary>
         /// スプレッドが新規行モードのときに新規行データを作成する際に発生するイベント
         /// </summary>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // A snapshot is taken before the new row is initialized, so undo removes the row.
             MakingUndoList();

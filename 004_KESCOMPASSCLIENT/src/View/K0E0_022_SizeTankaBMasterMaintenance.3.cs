@@ -750,7 +750,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender">使用していません</param>
         /// <param name="e">セルの変更時のイベントを利用する</param>
-        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
         {
             // The undo snapshot is taken before the grid's new item is filled in, so undo goes
             // back to the state without this row.

@@ -126,10 +126,10 @@ namespace K_ESCOMPASS_CLIENT.View {
 			panel.buzaiDetailSpread.RowEditEnded += new EventHandler<SpreadRowEditEndedEventArgs>(spread_RowEditEnded);
 			panel.buzaiTekiyoSpread.RowEditEnded += new EventHandler<SpreadRowEditEndedEventArgs>(spread_RowEditEnded);
 			panel.buzaiTankaSpread.RowEditEnded += new EventHandler<SpreadRowEditEndedEventArgs>(spread_RowEditEnded);
-			panel.buzaiMeishoSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(spread_InitializingNewItem);
-			panel.buzaiDetailSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(spread_InitializingNewItem);
-			panel.buzaiTekiyoSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(spread_InitializingNewItem);
-			panel.buzaiTankaSpread.InitializingNewItem += new EventHandler<InitializingNewItemEventArgs>(spread_InitializingNewItem);
+			panel.buzaiMeishoSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(spread_InitializingNewItem);
+			panel.buzaiDetailSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(spread_InitializingNewItem);
+			panel.buzaiTekiyoSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(spread_InitializingNewItem);
+			panel.buzaiTankaSpread.InitializingNewItem += new EventHandler<GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs>(spread_InitializingNewItem);
 
 			// 色付けボタンイベント
 			panel.colorButton.Command = new K0E0_031_ChangeColor(panel.buzaiDetailSpread, panel.meisaiComment.Index, 1);
