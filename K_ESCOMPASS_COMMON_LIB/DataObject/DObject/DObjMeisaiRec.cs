@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// CopyMoveSrcRecords
         /// </summary>
-        public IEnumerable<char> CopyMoveSrcRecords { get; set; }
+        public string CopyMoveSrcRecords { get; set; }
 
         /// <summary>
         /// EIGYOUKOUSU

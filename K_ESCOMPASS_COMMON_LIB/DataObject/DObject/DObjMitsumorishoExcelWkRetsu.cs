@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 単価D
         /// </summary>
-        public List<char> tankaD { get; set; }
+        public string tankaD { get; set; }
 
         /// <summary>
         /// 単価S

@@ -46,12 +46,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public object ARARI_SHORI_KB { get; set; }
 
         /// <summary>
-        /// AUTOJUCHUTORIKOMIフラグ
-        /// </summary>
-        [DataMember]
-        public string AUTO_JUCHU_TORIKOMI_FLG { get; set; }
-
-        /// <summary>
         /// BESSYU1
         /// </summary>
         [DataMember]
@@ -86,12 +80,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string BESSYU_3_MEI { get; set; }
-
-        /// <summary>
-        /// 備考
-        /// </summary>
-        [DataMember]
-        public string BIKO { get; set; }
 
         /// <summary>
         /// BIKOU
@@ -146,18 +134,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string BUKEN_GAIYO { get; set; }
-
-        /// <summary>
-        /// 物件名称
-        /// </summary>
-        [DataMember]
-        public string BUKEN_NAME { get; set; }
-
-        /// <summary>
-        /// 物件名称GAIGOKUJIN
-        /// </summary>
-        [DataMember]
-        public string BUKEN_NAME_GAIGOKUJIN { get; set; }
 
         /// <summary>
         /// 物件名称1
@@ -259,13 +235,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CHIJOKAISU
         /// </summary>
         [DataMember]
-        public object CHIJO_KAI_SU { get; set; }
+        public decimal? CHIJO_KAI_SU { get; set; }
 
         /// <summary>
         /// CHIKAKAISU
         /// </summary>
         [DataMember]
-        public object CHIKA_KAI_SU { get; set; }
+        public decimal? CHIKA_KAI_SU { get; set; }
 
         /// <summary>
         /// CHOIKIID
@@ -346,18 +322,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string CREATE_PG { get; set; }
 
         /// <summary>
-        /// CREATEPGID
-        /// </summary>
-        [DataMember]
-        public string CREATE_PG_ID { get; set; }
-
-        /// <summary>
-        /// CREATESHAコード
-        /// </summary>
-        [DataMember]
-        public string CREATE_SHA_CD { get; set; }
-
-        /// <summary>
         /// CREATEユーザーID
         /// </summary>
         [DataMember]
@@ -406,12 +370,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? EIGYOSHO_NO { get; set; }
 
         /// <summary>
-        /// EIGYOGENREIBUSHO管理TANTOSHAコード
-        /// </summary>
-        [DataMember]
-        public string EIGYO_GENREI_BUSHO_KANRI_TANTOSHA_CD { get; set; }
-
-        /// <summary>
         /// EISEITANTOLOGINID
         /// </summary>
         [DataMember]
@@ -428,18 +386,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool? FUKUGO_FLG { get; set; }
-
-        /// <summary>
-        /// FURIKOMIGINKOコード
-        /// </summary>
-        [DataMember]
-        public string FURIKOMI_GINKO_CD { get; set; }
-
-        /// <summary>
-        /// FURIKOMI支店コード
-        /// </summary>
-        [DataMember]
-        public string FURIKOMI_SHITEN_CD { get; set; }
 
         /// <summary>
         /// GAIBUGRADE名称
@@ -538,18 +484,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string HIDING_FLAG { get; set; }
 
         /// <summary>
-        /// HIKAKUKEI工事GAKU
-        /// </summary>
-        [DataMember]
-        public decimal? HIKAKUKEI_KOJI_GAKU { get; set; }
-
-        /// <summary>
-        /// HIKAKUKEI工事GAKUKIJUNBI
-        /// </summary>
-        [DataMember]
-        public decimal? HIKAKUKEI_KOJI_GAKU_KIJUNBI { get; set; }
-
-        /// <summary>
         /// JIGENRYUDO区分
         /// </summary>
         [DataMember]
@@ -574,58 +508,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string JIGYOSHO_KATA_ID { get; set; }
 
         /// <summary>
-        /// JUCHUGYOSHUコード
-        /// </summary>
-        [DataMember]
-        public string JUCHU_GYOSHU_CD { get; set; }
-
-        /// <summary>
-        /// JUCHUKIBO
-        /// </summary>
-        [DataMember]
-        public string JUCHU_KIBO { get; set; }
-
-        /// <summary>
-        /// JUCHUKUBUNコード
-        /// </summary>
-        [DataMember]
-        public string JUCHU_KUBUN_CD { get; set; }
-
-        /// <summary>
-        /// JUCHUKUMIN
-        /// </summary>
-        [DataMember]
-        public string JUCHU_KUMIN { get; set; }
-
-        /// <summary>
         /// JUCHUNAIYO区分名称
         /// </summary>
         [DataMember]
         public string JUCHU_NAIYO_KBN_NM { get; set; }
 
         /// <summary>
-        /// JUCHUNETPROFITAFTERTAX
-        /// </summary>
-        [DataMember]
-        public string JUCHU_NET_PROFIT_AFTER_TAX { get; set; }
-
-        /// <summary>
         /// JUCHUNo
         /// </summary>
         [DataMember]
         public int? JUCHU_NO { get; set; }
-
-        /// <summary>
-        /// JUCHUPROFITINBANKINGSYSTEM
-        /// </summary>
-        [DataMember]
-        public string JUCHU_PROFIT_IN_BANKING_SYSTEM { get; set; }
-
-        /// <summary>
-        /// JUCHUTAXSUBTOTAL
-        /// </summary>
-        [DataMember]
-        public string JUCHU_TAX_SUBTOTAL { get; set; }
 
         /// <summary>
         /// JUKOSU
@@ -682,12 +574,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KAMOKU_MEISAI_FLG { get; set; }
 
         /// <summary>
-        /// KANDOKUTANTOSHAコード
-        /// </summary>
-        [DataMember]
-        public string KANDOKU_TANTOSHA_CD { get; set; }
-
-        /// <summary>
         /// KANMIN区分
         /// </summary>
         [DataMember]
@@ -698,24 +584,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string KANRI_CHEKKU { get; set; }
-
-        /// <summary>
-        /// KANRYOUKEWATASHIZUMIフラグ
-        /// </summary>
-        [DataMember]
-        public string KANRYO_UKEWATASHIZUMI_FLG { get; set; }
-
-        /// <summary>
-        /// KANSEIHOSHOKIKAN区分
-        /// </summary>
-        [DataMember]
-        public string KANSEI_HOSHOKIKAN_KBN { get; set; }
-
-        /// <summary>
-        /// KANSEIHOSHOKIKAN区分SONOTA
-        /// </summary>
-        [DataMember]
-        public string KANSEI_HOSHOKIKAN_KBN_SONOTA { get; set; }
 
         /// <summary>
         /// KANSEINEN
@@ -748,12 +616,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KANSEI_NICHI { get; set; }
 
         /// <summary>
-        /// KANSEISEKKEIZUMENMAISU
-        /// </summary>
-        [DataMember]
-        public string KANSEI_SEKKEI_ZUMEN_MAISU { get; set; }
-
-        /// <summary>
         /// KANSEITSUKI
         /// </summary>
         [DataMember]
@@ -764,18 +626,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? KANZAN_KBN { get; set; }
-
-        /// <summary>
-        /// KARIKOJIGENKAKG
-        /// </summary>
-        [DataMember]
-        public string KARIKOJIGENKA_KG { get; set; }
-
-        /// <summary>
-        /// KASHIKINGENSEN区分
-        /// </summary>
-        [DataMember]
-        public string KASHIKIN_GENSEN_KBN { get; set; }
 
         /// <summary>
         /// KEIJOGRPID
@@ -860,18 +710,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string KENCHIKU_TANTO_NM { get; set; }
-
-        /// <summary>
-        /// KENSETSU種別
-        /// </summary>
-        [DataMember]
-        public string KENSETSU_SHUBETSU { get; set; }
-
-        /// <summary>
-        /// KENTIKUSEKKEISHA名称
-        /// </summary>
-        [DataMember]
-        public string KENTIKU_SEKKEISHA_NAME { get; set; }
 
         /// <summary>
         /// キーTANTOUSYA
@@ -970,150 +808,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KOJIBASHO { get; set; }
 
         /// <summary>
-        /// KOJIBETSUKOHYOJUN区分
-        /// </summary>
-        [DataMember]
-        public string KOJIBETSU_KOHYOJUN_KBN { get; set; }
-
-        /// <summary>
-        /// KOJIGENKAKG
-        /// </summary>
-        [DataMember]
-        public string KOJIGENKA_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARIフラグ
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_ARARI_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARIKESSANKOJIGENKAフラグ
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARIKESSANKOJIGENKAKG
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_ARARI_KESSAN_KOJIGENKA_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARIKG
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_ARARI_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARI率
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_ARARI_RITSU { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOARARI率フラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_ARARI_RITSU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYODSPフラグ
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_DSP_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOJUCHUKOJIGAKUフラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_JUCHU_KOJIGAKU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOJUCHUKOJIGAKUKG
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_JUCHU_KOJIGAKU_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOKAOKUフラグ
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_KAOKU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOKAOKUKG
-        /// </summary>
-        [DataMember]
-        public string KOJI_GAIYO_KAOKU_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOKOJIKAKAKUフラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_KOJIKAKAKU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOKOJIKAKAKUKG
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_KOJIKAKAKU_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOMENSEKI
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_MENSEKI { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOMENSEKIフラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_MENSEKI_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOMENSEKI選択区分
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_MENSEKI_SENTAKU_KBN { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOMENSEKI選択区分フラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_MENSEKI_SENTAKU_KBN_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYO値引KOJIGAKUフラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_NEBIKI_KOJIGAKU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYO値引KOJIGAKUKG
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_NEBIKI_KOJIGAKU_KG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOSAGAKUフラグ
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_SAGAKU_FLG { get; set; }
-
-        /// <summary>
-        /// 工事GAIYOSAGAKUKG
-        /// </summary>
-        [DataMember]
-        public decimal? KOJI_GAIYO_SAGAKU_KG { get; set; }
-
-        /// <summary>
-        /// 工事JIGYOSHOコード
-        /// </summary>
-        [DataMember]
-        public string KOJI_JIGYOSHO_CD { get; set; }
-
-        /// <summary>
         /// 工事KEITAI区分
         /// </summary>
         [DataMember]
@@ -1153,7 +847,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANTSUKI
         /// </summary>
         [DataMember]
-        public int KOKI_KIKAN_TSUKI { get; set; }
+        public object KOKI_KIKAN_TSUKI { get; set; }
 
         /// <summary>
         /// KOKYAKUNo
@@ -1168,40 +862,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public object KOMUITEN_HASU_SHORI_ZERO { get; set; }
 
         /// <summary>
-        /// KOSHINRIREKIUMUフラグ
-        /// </summary>
-        [DataMember]
-        public string KOSHINRIREKI_UMU_FLG { get; set; }
-
-        /// <summary>
         /// KOUJINo
         /// </summary>
         [DataMember]
         public int? KOUJI_NO { get; set; }
-
-        /// <summary>
-        /// KOURIKG
-        /// </summary>
-        [DataMember]
-        public string KOURI_KG { get; set; }
-
-        /// <summary>
-        /// KOZA区分
-        /// </summary>
-        [DataMember]
-        public string KOZA_KBN { get; set; }
-
-        /// <summary>
-        /// KOZAMEIGI
-        /// </summary>
-        [DataMember]
-        public string KOZA_MEIGI { get; set; }
-
-        /// <summary>
-        /// KOZANo
-        /// </summary>
-        [DataMember]
-        public int? KOZA_NO { get; set; }
 
         /// <summary>
         /// KOZO区分名称1
@@ -1226,12 +890,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string KOZO_RANK_ID { get; set; }
-
-        /// <summary>
-        /// KOZOTOKKI
-        /// </summary>
-        [DataMember]
-        public string KOZO_TOKKI { get; set; }
 
         /// <summary>
         /// KUCHOTANTOLOGINID
@@ -1312,18 +970,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string NAIBU_GRADE_NM { get; set; }
 
         /// <summary>
-        /// 値引NEBIKIGOKOJIGENKAKG
-        /// </summary>
-        [DataMember]
-        public string NEBIKI_NEBIKIGO_KOJIGENKA_KG { get; set; }
-
-        /// <summary>
-        /// 値引NEBIKIMAEKOJIGENKAKG
-        /// </summary>
-        [DataMember]
-        public string NEBIKI_NEBIKIMAE_KOJIGENKA_KG { get; set; }
-
-        /// <summary>
         /// NENDO
         /// </summary>
         [DataMember]
@@ -1384,12 +1030,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? NOTE_NO { get; set; }
 
         /// <summary>
-        /// NOUHINSAKIコード
-        /// </summary>
-        [DataMember]
-        public string NOUHINSAKI_CD { get; set; }
-
-        /// <summary>
         /// NYUSATSUHOSHIKI名称
         /// </summary>
         [DataMember]
@@ -1400,24 +1040,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string NYUSATSU_KEISHIKI_NM { get; set; }
-
-        /// <summary>
-        /// 親物件EDABAN
-        /// </summary>
-        [DataMember]
-        public string OYA_BUKEN_EDABAN { get; set; }
-
-        /// <summary>
-        /// 親物件No
-        /// </summary>
-        [DataMember]
-        public int? OYA_BUKEN_NO { get; set; }
-
-        /// <summary>
-        /// PFMOJIRETSU
-        /// </summary>
-        [DataMember]
-        public string PF_MOJIRETSU { get; set; }
 
         /// <summary>
         /// PJERRORYUKO
@@ -1474,34 +1096,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public char RYUIKI_CD { get; set; }
 
         /// <summary>
-        /// SAGAKU
-        /// </summary>
-        [DataMember]
-        public decimal? SAGAKU { get; set; }
-
-        /// <summary>
         /// SAGYOJOKYO区分
         /// </summary>
         [DataMember]
         public int? SAGYOJOKYO_KBN { get; set; }
-
-        /// <summary>
-        /// SAIKENMINASHIGAKU
-        /// </summary>
-        [DataMember]
-        public decimal? SAIKEN_MINASHI_GAKU { get; set; }
-
-        /// <summary>
-        /// SAIKENMINASHIHASHIRANAIRIYU
-        /// </summary>
-        [DataMember]
-        public string SAIKEN_MINASHI_HASHIRANAI_RIYU { get; set; }
-
-        /// <summary>
-        /// SAIKENMINASHIHASHIRANAIRIYUSONOTA
-        /// </summary>
-        [DataMember]
-        public string SAIKEN_MINASHI_HASHIRANAI_RIYU_SONOTA { get; set; }
 
         /// <summary>
         /// SAMSTARGETフラグ
@@ -1520,12 +1118,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SEIGAISAN_NM { get; set; }
-
-        /// <summary>
-        /// SEIKYUSAKIコード
-        /// </summary>
-        [DataMember]
-        public string SEIKYUSAKI_CD { get; set; }
 
         /// <summary>
         /// SEKEIJIMUSHO名称
@@ -1552,22 +1144,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string SEKO_CHEKKU { get; set; }
 
         /// <summary>
-        /// SEKOCHUIEVRANK
-        /// </summary>
-        [DataMember]
-        public string SEKO_CHUI_EV_RANK { get; set; }
-
-        /// <summary>
         /// SEKODAYKAISU
         /// </summary>
         [DataMember]
         public string SEKO_DAY_KAISU { get; set; }
-
-        /// <summary>
-        /// SEKO管理TANTOSHAコード
-        /// </summary>
-        [DataMember]
-        public string SEKO_KANRI_TANTOSHA_CD { get; set; }
 
         /// <summary>
         /// SEKOMENSEKI
@@ -1903,7 +1483,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKAMENSEKI
         /// </summary>
         [DataMember]
-        public int? SOKATSU_CHIKA_MENSEKI { get; set; }
+        public decimal? SOKATSU_CHIKA_MENSEKI { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKA数量CONCRETE1
@@ -2618,12 +2198,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SOKATSU_MAXSPAN_TO { get; set; }
-
-        /// <summary>
-        /// SOKATSUMIMANJIKOJI区分
-        /// </summary>
-        [DataMember]
-        public string SOKATSU_MIMANJIKOJI_KBN { get; set; }
 
         /// <summary>
         /// SOKATSUモード区分
@@ -4090,24 +3664,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public object TANKA_HASU_SHORI_ZERO { get; set; }
 
         /// <summary>
-        /// TANTOBUSHOコード
-        /// </summary>
-        [DataMember]
-        public string TANTOBUSHO_CD { get; set; }
-
-        /// <summary>
-        /// TANTOBUSHOMIMANTANTOSHAKENGENコード
-        /// </summary>
-        [DataMember]
-        public string TANTOBUSHO_MIMAN_TANTOSHA_KENGEN_CD { get; set; }
-
-        /// <summary>
-        /// TANTOSHAコード
-        /// </summary>
-        [DataMember]
-        public string TANTOSHA_CD { get; set; }
-
-        /// <summary>
         /// TATEMONOKATAID
         /// </summary>
         [DataMember]
@@ -4186,16 +3742,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TOKI_HI { get; set; }
 
         /// <summary>
-        /// TORIHIKINAIYO
-        /// </summary>
-        [DataMember]
-        public string TORIHIKI_NAIYO { get; set; }
-
-        /// <summary>
         /// TOYAKAISU
         /// </summary>
         [DataMember]
-        public object TOYA_KAI_SU { get; set; }
+        public decimal? TOYA_KAI_SU { get; set; }
 
         /// <summary>
         /// TOSU
@@ -4240,70 +3790,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string UPDATE_PG { get; set; }
 
         /// <summary>
-        /// UPDATEPGID
-        /// </summary>
-        [DataMember]
-        public string UPDATE_PG_ID { get; set; }
-
-        /// <summary>
-        /// UPDATESHAコード
-        /// </summary>
-        [DataMember]
-        public string UPDATE_SHA_CD { get; set; }
-
-        /// <summary>
         /// UPDATEユーザーID
         /// </summary>
         [DataMember]
         public string UPDATE_USER_ID { get; set; }
 
         /// <summary>
-        /// UPDATE年月日
-        /// </summary>
-        [DataMember]
-        public string UPDATE_YMD { get; set; }
-
-        /// <summary>
         /// UPDATEYMDHMS
         /// </summary>
         [DataMember]
         public string UPDATE_YMDHMS { get; set; }
-
-        /// <summary>
-        /// URIAGEKEIJYOKIJUN区分
-        /// </summary>
-        [DataMember]
-        public string URIAGE_KEIJYO_KIJUN_KBN { get; set; }
-
-        /// <summary>
-        /// URIAGEKIJUNKANSEIGAKU摘要BI
-        /// </summary>
-        [DataMember]
-        public decimal? URIAGE_KIJUN_KANSEIGAKU_TEKIYO_BI { get; set; }
-
-        /// <summary>
-        /// URIAGEKIJUNKOUJIKAISHIBI
-        /// </summary>
-        [DataMember]
-        public string URIAGE_KIJUN_KOUJI_KAISHI_BI { get; set; }
-
-        /// <summary>
-        /// URIAGEKIJUNKOUJIKANRYOBI
-        /// </summary>
-        [DataMember]
-        public string URIAGE_KIJUN_KOUJI_KANRYO_BI { get; set; }
-
-        /// <summary>
-        /// URIAGEKIJUNKOUJIKANRYOHASSEIBI
-        /// </summary>
-        [DataMember]
-        public string URIAGE_KIJUN_KOUJI_KANRYO_HASSEIBI { get; set; }
-
-        /// <summary>
-        /// URIAGEKIJUNKOUJIKEIKAKUBI
-        /// </summary>
-        [DataMember]
-        public string URIAGE_KIJUN_KOUJI_KEIKAKUBI { get; set; }
 
         /// <summary>
         /// URIAGE金額

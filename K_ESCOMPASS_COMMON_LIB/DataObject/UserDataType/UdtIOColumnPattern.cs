@@ -1,5 +1,4 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -59,10 +58,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string columnID { get; set; }
 
         /// <summary>
+        /// columnTitle
+        /// </summary>
+        [DataMember]
+        public string columnTitle { get; set; }
+
+        /// <summary>
         /// field名称
         /// </summary>
         [DataMember]
         public string fieldName { get; set; }
+
+        /// <summary>
+        /// headerText
+        /// </summary>
+        [DataMember]
+        public string headerText { get; set; }
 
         /// <summary>
         /// msFieldAttr一覧
@@ -74,6 +85,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// msYosunData一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> msYosunDataList { get; set; }
+        public string msYosunDataList { get; set; }
+
+        /// <summary>
+        /// sortChk
+        /// </summary>
+        [DataMember]
+        public int? sortChk { get; set; }
+
+        /// <summary>
+        /// sortCnt
+        /// </summary>
+        [DataMember]
+        public int? sortCnt { get; set; }
+
+        /// <summary>
+        /// visibleChk
+        /// </summary>
+        [DataMember]
+        public int? visibleChk { get; set; }
     }
 }

@@ -64,12 +64,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KATAMEI_KAMOKU_ID { get; set; }
 
         /// <summary>
-        /// KTREEEXPANDEDフラグ
-        /// </summary>
-        [DataMember]
-        public bool K_TREE_EXPANDED_FLG { get; set; }
-
-        /// <summary>
         /// 明細TN
         /// </summary>
         [DataMember]

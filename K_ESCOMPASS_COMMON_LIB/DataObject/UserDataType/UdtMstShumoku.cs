@@ -1,5 +1,4 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -38,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// IWMST科目
         /// </summary>
         [DataMember]
-        public IEnumerable<char> IW_MST_KAMOKU { get; set; }
+        public string IW_MST_KAMOKU { get; set; }
 
         /// <summary>
         /// KENCHIKUSETSUBI区分

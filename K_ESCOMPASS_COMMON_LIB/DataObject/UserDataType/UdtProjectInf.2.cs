@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANNEN
         /// </summary>
         [DataMember]
-        public int KOKI_KIKAN_NEN { get; set; }
+        public object KOKI_KIKAN_NEN { get; set; }
 
         /// <summary>
         /// KOKIKIKANNENGAPI備考

@@ -1,5 +1,4 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -14,6 +13,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// Select部材Inf
         /// </summary>
         [DataMember]
-        public IEnumerable<char> SelectBuzaiInf { get; set; }
+        public string SelectBuzaiInf { get; set; }
     }
 }

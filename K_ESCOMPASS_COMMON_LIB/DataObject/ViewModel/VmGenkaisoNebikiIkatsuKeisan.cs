@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public class VmGenkaisoNebikiIkatsuKeisan : KViewModelBase
     {
-        private UdtIOBukenSetei _bukenSeteiInf;
+        private char _bukenSeteiInf;
         private IEnumerable<UdtMstHasuKbn> _hasuChoseiKbnList;
         private IEnumerable<UdtMstHasuKbnDetail> _hasuChoseiKbnShosaiList;
         private IEnumerable<UdtIOBukenSeteiDetail> _motoKbnList;
@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 物件設定Inf
         /// </summary>
         [DataMember]
-        public UdtIOBukenSetei BukenSeteiInf
+        public char BukenSeteiInf
         {
             get { return this._bukenSeteiInf; }
             set { this._bukenSeteiInf = value; this.OnPropertyChanged(nameof(BukenSeteiInf)); }

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private object _besshiNm;
         private string _config;
-        private ObservableCollection<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
+        private IEnumerable<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
         private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
         private string _groupSimulationList;
         private string _gyoushaNg;
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Gaibu明細Detail一覧
         /// </summary>
         [DataMember]
-        public ObservableCollection<UdtIOMeisaiDetail> GaibuMeisaiDetailList
+        public IEnumerable<UdtIOMeisaiDetail> GaibuMeisaiDetailList
         {
             get { return this._gaibuMeisaiDetailList; }
             set { this._gaibuMeisaiDetailList = value; this.OnPropertyChanged(nameof(GaibuMeisaiDetailList)); }

@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtMunebetsuShukeiKojiKomokuRet> _kojiKomokuInf;
         private string _motoTeiKbn;
         private int _resultRowCount;
-        private IEnumerable<char> _vmMunebetsuShukeiInf1;
+        private string _vmMunebetsuShukeiInf1;
 
         /// <summary>
         /// 物件名称
@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// VmMunebetsu集計Inf1
         /// </summary>
         [DataMember]
-        public IEnumerable<char> VmMunebetsuShukeiInf1
+        public string VmMunebetsuShukeiInf1
         {
             get { return this._vmMunebetsuShukeiInf1; }
             set { this._vmMunebetsuShukeiInf1 = value; this.OnPropertyChanged(nameof(VmMunebetsuShukeiInf1)); }

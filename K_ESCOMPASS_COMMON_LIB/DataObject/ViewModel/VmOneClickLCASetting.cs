@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public class VmOneClickLCASetting : KViewModelBase
     {
         private List<VmOneClickLCADisp> _allMeisaiData;
-        private IEnumerable<char> _allSpreadItems;
+        private string _allSpreadItems;
         private string _btnClearLca;
         private string _btnCopyLca;
         private string _btnMstGakushu;
@@ -44,20 +44,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mstLcaBunruiList;
         private string _mstLcaBuzaiCategoryList;
         private string _mstLcaBuzaiTani;
-        private List<char> _mstLcaCategoryList;
+        private List<UdtMstLcaCategory> _mstLcaCategoryList;
         private string _mstLcaHiju;
         private string _prevShumokuMode;
         private int _selectedRowCounts;
         private int _selectedRowIndex;
         private IEnumerable<UdtKamokubetsuMeisaiListRet> _selectedRows;
         private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
-        private IEnumerable<char> _spreadCopiedItems;
+        private string _spreadCopiedItems;
         private string _spreadItems;
         private string _update_cd_lca_manually;
         private string _update_cd_no;
         private string _update_cd_shukei_kaiso;
         private string _update_cd_yes;
-        private IEnumerable<char> _udtKamokubetsuMeisai;
+        private string _udtKamokubetsuMeisai;
         private string _dealCheck;
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// AllSpreadItems
         /// </summary>
         [DataMember]
-        public IEnumerable<char> AllSpreadItems
+        public string AllSpreadItems
         {
             get { return this._allSpreadItems; }
             set { this._allSpreadItems = value; this.OnPropertyChanged(nameof(AllSpreadItems)); }
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MstLcaCategory一覧
         /// </summary>
         [DataMember]
-        public List<char> MstLcaCategoryList
+        public List<UdtMstLcaCategory> MstLcaCategoryList
         {
             get { return this._mstLcaCategoryList; }
             set { this._mstLcaCategoryList = value; this.OnPropertyChanged(nameof(MstLcaCategoryList)); }
@@ -444,7 +444,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SpreadCopiedItems
         /// </summary>
         [DataMember]
-        public IEnumerable<char> SpreadCopiedItems
+        public string SpreadCopiedItems
         {
             get { return this._spreadCopiedItems; }
             set { this._spreadCopiedItems = value; this.OnPropertyChanged(nameof(SpreadCopiedItems)); }
@@ -504,7 +504,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// UdtKamokubetsu明細
         /// </summary>
         [DataMember]
-        public IEnumerable<char> UdtKamokubetsuMeisai
+        public string UdtKamokubetsuMeisai
         {
             get { return this._udtKamokubetsuMeisai; }
             set { this._udtKamokubetsuMeisai = value; this.OnPropertyChanged(nameof(UdtKamokubetsuMeisai)); }

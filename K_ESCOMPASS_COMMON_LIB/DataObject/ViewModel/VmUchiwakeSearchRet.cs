@@ -308,5 +308,39 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             get { return this._uchiwakeZokuseiKeiKbn; }
             set { this._uchiwakeZokuseiKeiKbn = value; this.OnPropertyChanged(nameof(UchiwakeZokuseiKeiKbn)); }
         }
+
+        /// <summary>
+        /// 元停区分ごとの数量欄に値を表示用の文字列で設定します。
+        /// </summary>
+        /// <param name="value">数量</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        /// <param name="motoTeiKbn">元停区分（列の番号）</param>
+        public void SetSuryo(decimal? value, int? shosuKeta, int motoTeiKbn)
+        {
+            DataObjectProperty.SetValue(this, "Suryo__" + motoTeiKbn, FormatValue(value, shosuKeta));
+        }
+
+        /// <summary>
+        /// 元停区分ごとの単価欄に値を表示用の文字列で設定します。
+        /// </summary>
+        /// <param name="value">単価</param>
+        /// <param name="shosuKeta">小数桁数</param>
+        /// <param name="motoTeiKbn">元停区分（列の番号）</param>
+        public void SetTanka(decimal? value, int? shosuKeta, int motoTeiKbn)
+        {
+            DataObjectProperty.SetValue(this, "Tanka__" + motoTeiKbn, FormatValue(value, shosuKeta));
+        }
+
+        /// <summary>
+        /// 値を表示用の文字列にします。小数桁数の指定が無い時は値のままです。
+        /// </summary>
+        private static string FormatValue(decimal? value, int? shosuKeta)
+        {
+            if (!value.HasValue)
+            {
+                return null;
+            }
+            return shosuKeta.HasValue ? value.Value.ToString("N" + shosuKeta.Value) : value.Value.ToString();
+        }
     }
 }

@@ -39,13 +39,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件Inf
         /// </summary>
         [DataMember]
-        public IEnumerable<char> BukenInf { get; set; }
+        public string BukenInf { get; set; }
 
         /// <summary>
         /// 物件設定
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOBukenSetei> BukenSetei { get; set; }
+        public string BukenSetei { get; set; }
 
         /// <summary>
         /// 物件設定Detail
@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Kikizairo一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> KikizairoList { get; set; }
+        public string KikizairoList { get; set; }
 
         /// <summary>
         /// 金額Taishogai一覧
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Inf
         /// </summary>
         [DataMember]
-        public IEnumerable<char> UchiwakeInf { get; set; }
+        public string UchiwakeInf { get; set; }
 
         /// <summary>
         /// Yakan区分一覧

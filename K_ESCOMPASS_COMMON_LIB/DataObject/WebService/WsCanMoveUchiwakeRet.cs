@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// KaiJudge
         /// </summary>
         [DataMember]
-        public IEnumerable<char> KaiJudge { get; set; }
+        public string KaiJudge { get; set; }
 
         /// <summary>
         /// 内訳Detail一覧
@@ -26,6 +26,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Inf一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> UchiwakeInfList { get; set; }
+        public string UchiwakeInfList { get; set; }
     }
 }

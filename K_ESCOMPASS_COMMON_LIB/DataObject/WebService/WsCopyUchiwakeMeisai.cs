@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// WsWrite見積Ret
         /// </summary>
         [DataMember]
-        public IEnumerable<char> WsWriteMitsumoriRet { get; set; }
+        public string WsWriteMitsumoriRet { get; set; }
 
         /// <summary>
         /// panelCount

@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 表紙一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> HyoshiList { get; set; }
+        public string HyoshiList { get; set; }
 
         /// <summary>
         /// Inf

@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MstLca部材
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MstLcaBuzai { get; set; }
+        public string MstLcaBuzai { get; set; }
 
         /// <summary>
         /// MstLca部材Category
@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MstLcaCategory
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MstLcaCategory { get; set; }
+        public string MstLcaCategory { get; set; }
 
         /// <summary>
         /// MstLcaGakushu

@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Hokatu一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> HokatuList { get; set; }
+        public string HokatuList { get; set; }
 
         /// <summary>
         /// Io明細Data
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Fukakin一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MeisaiFukakinList { get; set; }
+        public string MeisaiFukakinList { get; set; }
 
         /// <summary>
         /// 明細Kai一覧
@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Kazei一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MeisaiKazeiList { get; set; }
+        public string MeisaiKazeiList { get; set; }
 
         /// <summary>
         /// 明細一覧
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Meisaikin一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MeisaikinList { get; set; }
+        public string MeisaikinList { get; set; }
 
         /// <summary>
         /// 親Baisu一覧

@@ -14,13 +14,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Inf一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<char> MeisaiInfList { get; set; }
+        public string MeisaiInfList { get; set; }
 
         /// <summary>
         /// 親明細Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOMeisaiDetail> OyaMeisaiDetailList { get; set; }
+        public UdtIOMeisaiDetail[] OyaMeisaiDetailList { get; set; }
 
         /// <summary>
         /// 親明細Inf一覧

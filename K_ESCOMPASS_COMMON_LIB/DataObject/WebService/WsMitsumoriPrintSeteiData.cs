@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 鑑Inf
         /// </summary>
         [DataMember]
-        public IEnumerable<char> kagamiInf { get; set; }
+        public string kagamiInf { get; set; }
 
         /// <summary>
         /// kigoInfo

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
@@ -19,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// ErrInfs
         /// </summary>
         [DataMember]
-        public IEnumerable<char> ErrInfs { get; set; }
+        public string ErrInfs { get; set; }
 
         /// <summary>
         /// IsGetグループSimulation

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
@@ -19,6 +18,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Udt単価JidoSetRet
         /// </summary>
         [DataMember]
-        public IEnumerable<char> UdtTankaJidoSetRet { get; set; }
+        public string UdtTankaJidoSetRet { get; set; }
     }
 }

@@ -63,19 +63,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 一式Detail
         /// </summary>
         [DataMember]
-        public IEnumerable<char> IshikiDetail { get; set; }
+        public string IshikiDetail { get; set; }
 
         /// <summary>
         /// キー物件内訳Prm
         /// </summary>
         [DataMember]
-        public IEnumerable<char> KeyBukenUchiwakePrm { get; set; }
+        public string KeyBukenUchiwakePrm { get; set; }
 
         /// <summary>
         /// 工費Detail
         /// </summary>
         [DataMember]
-        public IEnumerable<char> KohiDetail { get; set; }
+        public string KohiDetail { get; set; }
 
         /// <summary>
         /// 明細DALRIVO備考一覧
