@@ -284,7 +284,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 計算パターンマスタ取得
         /// </summary>
-        private async void GetMasterData()
+        public override async void GetMasterData()
         {
             //focus移動
             masterSpread.Focus();
