@@ -10,6 +10,7 @@ using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Common;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Command
 {

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
