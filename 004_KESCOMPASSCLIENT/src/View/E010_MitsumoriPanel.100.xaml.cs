@@ -20,7 +20,7 @@ using System.Windows.Markup;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IStyleConnector, IComponentConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// 科目別明細列を設定します。

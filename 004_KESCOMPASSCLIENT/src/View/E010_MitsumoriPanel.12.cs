@@ -14,13 +14,11 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Media;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using System.Data;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using BRATEFEN.Common;
 using Infragistics.Windows.DockManager;
 using System.Net.Http;
-using BRATEFEN.Model;
 using System.Threading.Tasks;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -391,15 +391,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return new { ID = i, view = x };
         }
 
-        /// <summary>
-        /// 順番を決定する
-        /// </summary>
-        /// <param name="x"></param>
-        /// <returns></returns>
-        private static int Key(dynamic x)
-        {
-            return x.ID;
-        }
 
         /// <summary>
         /// インデックス付きビューモデルを作成

@@ -17,7 +17,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Tears down the panel in a fixed order: cancels the background line-item fetch, closes

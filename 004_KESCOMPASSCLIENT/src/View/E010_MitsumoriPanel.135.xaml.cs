@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary class="E010_MitsumoriPanel">
     /// 見積パネル
     /// </summary>
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         // 明細データ取得
         private async Task<WsMeisaiData> getMeisaiData(WsMeisaiSelect wsSel)

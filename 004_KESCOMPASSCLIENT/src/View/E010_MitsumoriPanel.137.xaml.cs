@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
         /// <summary>
         /// The service is chosen by ShoriMode, and the breakdown flag by the licensed option and
         /// the system type. The result is null when the service reports anything other than

@@ -13,7 +13,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.ComponentModel;

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged {
         #region "Validation"
 
         /// <summary> <para>アクティブ行の変更に伴う処理を実行する</para> </summary>

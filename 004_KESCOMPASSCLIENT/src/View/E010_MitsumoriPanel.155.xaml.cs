@@ -18,7 +18,6 @@ using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using Infragistics.Windows.DockManager;
-using static K_ESCOMPASS_CLIENT.Common.CustomControl.CommonValidation;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Threading.Tasks;
 

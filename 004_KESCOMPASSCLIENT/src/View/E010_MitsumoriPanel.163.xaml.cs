@@ -25,7 +25,6 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using Newtonsoft.Json;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using BRATEFEN.Model;
 using System.Windows.Data;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;

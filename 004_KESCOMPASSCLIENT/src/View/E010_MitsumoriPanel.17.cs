@@ -25,8 +25,6 @@ using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using KOutput = SYMETEC_COMMON_LIB.DataObject.ViewModel.KOutput;
-using KScheduler = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.KScheduler;
 using FontWeight = System.Windows.FontWeight;
 
 #endregion using句

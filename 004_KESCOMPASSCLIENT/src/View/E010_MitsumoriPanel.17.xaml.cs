@@ -36,7 +36,7 @@ using MessageBox = System.Windows.MessageBox;
 using Clipboard = System.Windows.Clipboard;
 
 namespace K_ESCOMPASS_CLIENT.View {
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
         /// <summary>
         /// 明示的に、一度に指定した範囲のセルを選択します。
         /// （スプレーシート1.1の自動挙動が邪魔で、その回避策）

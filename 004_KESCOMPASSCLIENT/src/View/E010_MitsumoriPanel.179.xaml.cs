@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// <summary>
 	/// E010_MitsumoriPanel.xaml の相互作用ロジック
 	/// </summary>
-	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Adds the selected material's parent and child rows, then selects and scrolls to them as

@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
 
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// Pastes the selected materials into the grid in one of three ways: onto the rows given in

@@ -12,9 +12,7 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using MIT = K_ESCOMPASS_CLIENT.Properties.Settings;
 
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
-using BRATEFEN.Control;
 using CIZ = BRATEFEN.Constant.ClientConst;
 using KCC = K_ESCOMPASS_COMMON_LIB.DataObject.ConstantValue;
 using BRATEFEN.Utility;

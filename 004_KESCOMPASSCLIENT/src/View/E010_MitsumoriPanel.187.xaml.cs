@@ -13,8 +13,6 @@ using GrapeCity.Windows.SpreadGrid;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB;
-using static K_ESCOMPASS_CLIENT.common.E010Cmn;
-using static K_ESCOMPASS_CLIENT.common.KCL;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

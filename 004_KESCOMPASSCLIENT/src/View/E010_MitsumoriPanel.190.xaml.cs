@@ -24,7 +24,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IComponentConnector, IStyleConnector
+	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Handles both views. A cancelled dialog returns true with nothing marked; the per-account

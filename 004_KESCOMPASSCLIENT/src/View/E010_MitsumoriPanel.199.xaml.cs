@@ -14,7 +14,7 @@ using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Validates the move first, saves pending edits, then runs the move; returns false without

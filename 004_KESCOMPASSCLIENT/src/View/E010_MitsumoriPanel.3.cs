@@ -3,7 +3,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using GC_CLIENT_CUSTOM;
     using GrapeCity.Windows.SpreadGrid;
     using SYMETEC_CLIENT_CUSTOM;
-    using BRATEFEN.Control;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_CLIENT.Model;
@@ -25,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Media.TextFormatting;
     using System.Windows.Threading;
 
-    public partial class E010_MitsumoriPanel : UserControl, IComponentConnector, INotifyPropertyChanged, IStyleConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
 #pragma warning disable 649
 #pragma warning restore 649

@@ -35,7 +35,7 @@ using System.IO.Compression;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, IComponentConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// Applies a highlight color to comment or detail cells of the row at rowIdx. It writes the

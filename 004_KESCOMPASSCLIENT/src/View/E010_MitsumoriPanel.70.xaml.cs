@@ -15,7 +15,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_MitsumoriPanel : global::System.Windows.Controls.UserControl, global::System.ComponentModel.INotifyPropertyChanged, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector
+	public partial class E010_MitsumoriPanel : global::System.Windows.Controls.UserControl, global::System.ComponentModel.INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Finds the next or previous cell in the current branch where a quantity, or for TANKA a

@@ -14,7 +14,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.ComponentModel.Design;
  
-using GlobalConst = K_ESCOMPASS_COMMON_LIB.Utility.GlobalConst;
 using Resource = K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Resource;
 using DATA_KBN = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// <summary>
 	/// E010_MitsumoriPanel.xaml の相互作用ロジック
 	/// </summary>
-	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged
 	{
 
 		private void addTekiyoForMaster(K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiDetail udtDetail, int dispNo, string tekito)

@@ -62,7 +62,7 @@ using System.Windows.Media;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class E010_MitsumoriPanel : System.Windows.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// Applies the rounding chosen in the dialog to every selected detail line of the

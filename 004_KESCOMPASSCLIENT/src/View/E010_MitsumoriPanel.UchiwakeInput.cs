@@ -24,7 +24,7 @@ using GrapeCity.Windows.SpreadGrid.Design;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// 明細差込データの取得
