@@ -13,6 +13,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using System.Data;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

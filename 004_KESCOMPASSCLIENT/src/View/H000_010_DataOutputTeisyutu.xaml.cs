@@ -26,6 +26,7 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Interactivity;
 using MessageBox = System.Windows.MessageBox;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -24,6 +24,7 @@ using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_CLIENT.Common;
 using BRATEFEN;
 using System.Windows.Threading;
+using IG_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
