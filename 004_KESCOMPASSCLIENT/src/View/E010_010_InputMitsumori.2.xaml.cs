@@ -112,6 +112,9 @@ namespace K_ESCOMPASS_CLIENT.View {
         public E030_015_SLMitsumoriWarimodoshiritsu WinSLMitsumoriWarimodoshiritsu { get; set; }
 
 
+        /// <summary>表示中パネルの値</summary>
+        private E010_MitsumoriPanel _ActivePanel;
+
         public E010_MitsumoriPanel ActivePanel {
             get {
                 return _ActivePanel;

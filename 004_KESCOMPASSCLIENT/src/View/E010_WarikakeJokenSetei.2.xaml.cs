@@ -28,6 +28,9 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_WarikakeJokenSetei : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
+        /// <summary>画面のViewModel（InitializeViewModelで作成）</summary>
+        private VmWarikakeJokenSetei vmWarikakeJokenSetei;
+
         /// <summary>
         /// 物件設定を行数ごとに挿入・更新
         /// </summary>
