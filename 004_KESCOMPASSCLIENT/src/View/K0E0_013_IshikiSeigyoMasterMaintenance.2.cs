@@ -70,31 +70,6 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         /// <summary>
-        /// 更新処理
-        /// </summary>
-        /// <param name="updateDataList"></param>
-        /// <returns>true:成功、false:失敗</returns>
-        /// <remarks>更新データをサーバへ送信、更新処理を行う</remarks>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstIshikiSeigyo> updateDataList) {
-            EsHttpClient esHttpClient = EsHttpClient.Instance;
-
-            HttpResponseMessage response =
-                await esHttpClient.SendRequestAsync(this, "K0E0_MstIshikiSeigyo.svc/WriteMstIshikiSeigyo",
-                    updateDataList);
-
-            String status = ServiceUtility.GetStatus(response);
-            // Enum.Parse throws when the status text matches no member of
-            // K0E0_WRITE_MST_ISHIKI_SEIGYO, so an unexpected server status surfaces as an
-            // exception, not as false. Only the ERROR member counts as failure; every other parsed
-            // status is treated as success.
-            if ((ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO)Enum.Parse(typeof(ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO), status) == ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO.ERROR) {
-                return false;
-            } else {
-                return true;
-            }
-        }
-
-        /// <summary>
         /// 取込処理
         /// </summary>
         /// <returns>true:成功、false:失敗</returns>

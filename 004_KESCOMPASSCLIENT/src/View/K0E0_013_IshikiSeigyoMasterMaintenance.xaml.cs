@@ -82,17 +82,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 世代を取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<int> getSedaiSaishin()
-        {
-            // 最新世代を取得
-            return await clsComFnc.GetSaishinNendoSedai(DbAccessSend.MstIkkatsuSedaiAccess);
-
-        }
-
-        /// <summary>
         /// 項目マスタ で 引数の世代 に紐づく項目リストを取得
         /// </summary>
         /// <param name="sedai">世代</param>
