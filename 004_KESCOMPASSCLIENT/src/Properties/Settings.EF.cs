@@ -1178,5 +1178,29 @@ namespace K_ESCOMPASS_CLIENT.Properties {
                 this["HIDE_FLG_GAIBU"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_BACKSPACE_MOVE_PREV {
+            get {
+                return ((bool)(this["ENV_BACKSPACE_MOVE_PREV"]));
+            }
+            set {
+                this["ENV_BACKSPACE_MOVE_PREV"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int ISHIKI_NASHI_COLOR {
+            get {
+                return ((int)(this["ISHIKI_NASHI_COLOR"]));
+            }
+            set {
+                this["ISHIKI_NASHI_COLOR"] = value;
+            }
+        }
     }
 }

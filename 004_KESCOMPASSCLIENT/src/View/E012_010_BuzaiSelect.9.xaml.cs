@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> SetBuzaiTreeList()
         {
             EsHttpClient client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync(null, "E012_BuzaiSelect.svc/GetBuzaiTree");
+            HttpResponseMessage response = await client.SendRequestAsync((Window)null, "E012_BuzaiSelect.svc/GetBuzaiTree");
 
             var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
 

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //サービスクライアント
             var httpClient = Common.Utility.EsHttpClient.Instance;
             //HTTPレスポンス
-            var response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetGyoshaList");
+            var response = await httpClient.SendRequestAsync((Window)null, "E010_Mitsumori.svc/GetGyoshaList");
             //ステータス取得
             string status = ServiceUtility.GetStatus(response);
             //接続失敗の場合

@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async Task<bool> GetShitamiBukenListAsync()
         {
-            var response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetShitamiBukenList");
+            var response = await EsHttpClient.Instance.SendRequestAsync((Window)null, "E010_Mitsumori.svc/GetShitamiBukenList");
 
             var result = ServiceUtility.GetStatus(response);
             // The status string is parsed twice, once per enum value tested. Any status other than
