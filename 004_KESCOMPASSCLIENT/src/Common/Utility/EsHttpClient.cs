@@ -1,6 +1,7 @@
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -307,6 +308,83 @@ namespace K_ESCOMPASS_CLIENT.Common.Utility
                     Mouse.OverrideCursor = null;
                 }
             }
+        }
+
+        /// <summary>
+        /// リクエストを送信後、レスポンスを取得し自前でハンドリングを行える状態にします。
+        /// ウィンドウを操作不可にせずに送信します。
+        /// </summary>
+        /// <typeparam name="Type">パラメータ</typeparam>
+        /// <param name="url">Uri</param>
+        /// <param name="content">パラメータオブジェクト</param>
+        /// <returns>レスポンス</returns>
+        public async Task<HttpResponseMessage> SendAbsoluteRequestAsync<Type>(string url, Type content)
+        {
+            HttpContent httpContent = ServiceUtility.GetHttpContent<Type>(content);
+
+            //ユーザID設定
+            httpContent.Headers.Add("x-user-id", ((App)Application.Current).loginInfo.userId);
+
+            //クラウドモードの場合はワンタイムパスワードユーザIDを送信
+            if (((App)Application.Current).isCloudMode)
+            {
+                httpContent.Headers.Add("x-cloud-guid", Encrypt(((App)Application.Current).OneTimePassGuid, clientToServerPublicKey));
+            }
+
+            StackFrame sf = new StackFrame(5);
+            var currentMethod = sf.GetMethod();
+            var callingMain = sf.GetMethod().ReflectedType.FullName;
+            var clientName = callingMain.Split('.').DefaultIfEmpty(string.Empty).LastOrDefault();
+
+            httpContent.Headers.Add("x-program-name", clientName + "/" + currentMethod.Name);
+
+            // ユーザー識別IDを破棄→マイクラウドのActivateCodeを送る用に変更
+            httpContent.Headers.Add("x-com-id", ((App)Application.Current).isCloudMode ? Properties.Settings.Default.KOKYAKU_ID : Properties.Settings.Default.USER_IDENTIFICATION_ID);
+
+            this.DefaultRequestHeaders.ExpectContinue = false;
+            HttpResponseMessage response = await this.PostAsync(url, httpContent);
+
+            //ワンタイムパスワード認証エラー
+            if (!response.IsSuccessStatusCode)
+            {
+                this.checkOneTimePassError(response);
+            }
+            return response;
+        }
+
+        /// <summary>
+        /// パラメータなしでリクエストを送信します (空文字列を送信)。ウィンドウを操作不可にしません。
+        /// </summary>
+        /// <param name="url">Uri</param>
+        /// <returns>レスポンス</returns>
+        public Task<HttpResponseMessage> SendAbsoluteRequestAsync(string url)
+        {
+            return this.SendAbsoluteRequestAsync<string>(url, string.Empty);
+        }
+
+        /// <summary>
+        /// GET リクエストを、名前付きの内容 (マルチパート) を付けて送信します。
+        /// </summary>
+        /// <param name="requestUri">Uri</param>
+        /// <param name="param">内容の名前と内容</param>
+        /// <returns>レスポンス</returns>
+        public async Task<HttpResponseMessage> SendGetAsyncWithStringContent(string requestUri, KeyValuePair<string, HttpContent> param)
+        {
+            MultipartFormDataContent content = new MultipartFormDataContent();
+            content.Add(param.Value, param.Key);
+
+            //ユーザID設定
+            content.Headers.Add("x-user-id", ((App)Application.Current).loginInfo.userId);
+
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri) { Content = content };
+            HttpResponseMessage response = await this.SendAsync(request);
+
+            //ワンタイムパスワード認証エラー
+            if (!response.IsSuccessStatusCode)
+            {
+                this.checkOneTimePassError(response);
+            }
+            return response;
         }
 
         /// <summary>
