@@ -2402,40 +2402,40 @@ namespace K_ESCOMPASS_CLIENT.Model
                     switch (udtHanyo.HANYO_MEISHO_KBN)
                     {
                         case 3:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 1 : 2;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 1 : 2;
                             break;
                         case 4:
                         case 5:
                             keiKbn = 1;
                             break;
                         case 6:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 2 : 4;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 2 : 4;
                             break;
                         case 7:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 3 : 5;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 3 : 5;
                             break;
                         case 10:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 4 : 1;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 4 : 1;
                             break;
                         case 11:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 5 : 3;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 5 : 3;
                             break;
                         // Under OPTION_5, codes 12 to 14 leave keiKbn null. The lookup then
                         // matches only a record whose kbn is null.
                         case 12:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 6;
                             }
                             break;
                         case 13:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 7;
                             }
                             break;
                         case 14:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 8;
                             }
@@ -2451,38 +2451,38 @@ namespace K_ESCOMPASS_CLIENT.Model
                     switch (udtHanyo.HANYO_MEISHO_KBN)
                     {
                         case 3:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 1 : 2;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 1 : 2;
                             break;
                         case 4:
                         case 5:
                             keiKbn = 1;
                             break;
                         case 6:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 2 : 4;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 2 : 4;
                             break;
                         case 7:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 3 : 5;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 3 : 5;
                             break;
                         case 9:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 4 : 1;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 4 : 1;
                             break;
                         case 10:
-                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_5 ? 5 : 3;
+                            keiKbn = ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia ? 5 : 3;
                             break;
                         case 11:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 6;
                             }
                             break;
                         case 12:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 7;
                             }
                             break;
                         case 13:
-                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_5)
+                            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.garretia)
                             {
                                 keiKbn = 8;
                             }
@@ -2525,7 +2525,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     switch (((App)Application.Current).OptionCode)
                     {
                         // OPTION_2 and the default branch use the same mapping.
-                        case ClientConstant.OPT_CODE.OPTION_2:
+                        case ClientConstant.OPT_CODE.tellador:
                             switch (udtInf.KEI_KBN)
                             {
                                 case 2:
@@ -2541,7 +2541,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             break;
                         // OPTION_5 numbers KEI_KBN from 1. Here 4 and 5 map to 10 and 11, matching
                         // the 8350 side of CnvKeiKbnFromZokuseiKei.
-                        case ClientConstant.OPT_CODE.OPTION_5:
+                        case ClientConstant.OPT_CODE.garretia:
                             switch (udtInf.KEI_KBN)
                             {
                                 case 1:
@@ -2606,7 +2606,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case 3:
                     switch (((App)Application.Current).OptionCode)
                     {
-                        case ClientConstant.OPT_CODE.OPTION_2:
+                        case ClientConstant.OPT_CODE.tellador:
                             switch (udtInf.KEI_KBN)
                             {
                                 case 2:
@@ -2623,7 +2623,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // Under OPTION_5, KEI_KBN 4 and 5 map to 9 and 10, one lower than the
                         // uchiwake side. This follows the 8360 numbering in
                         // CnvKeiKbnFromZokuseiKei.
-                        case ClientConstant.OPT_CODE.OPTION_5:
+                        case ClientConstant.OPT_CODE.garretia:
                             switch (udtInf.KEI_KBN)
                             {
                                 case 1:
@@ -2786,7 +2786,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             int shosuKeta = 0;
             // For option codes other than OPTION_6, only decimal places are checked (at most 4).
             // The integer part is unlimited here.
-            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_6)
+            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.teldalix)
             {
                 shosuKeta = SHOSU_KETA_MAX_VALUE;
             }
@@ -2846,7 +2846,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // This value is replaced under OPTION_6 and not read otherwise.
             int seisuKeta = DEC_MAX_VALUE.ToString().Length;
             // Only OPTION_6 limits the integer part, to 10 digits.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_6)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 seisuKeta = 10;
                 if (vals[0].Length > seisuKeta)
@@ -3433,7 +3433,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             prmList.Add(new UdtHanyoNamePrm(8760));
             prmList.Add(new UdtHanyoNamePrm(8770));
             // Category 8370 is requested only for OPTION_2.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 prmList.Add(new UdtHanyoNamePrm(8370));
             }
