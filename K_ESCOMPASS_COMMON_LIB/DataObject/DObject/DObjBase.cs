@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// Base
     /// </summary>
-    public class DObjBase
+    public partial class DObjBase
     {
 
     }

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// BcsFileWork
     /// </summary>
-    public class DObjBcsFileWork
+    public partial class DObjBcsFileWork
     {
         /// <summary>
         /// BESHIBUNBO

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// Biz物件Data
     /// </summary>
-    public class DObjBizBukenData
+    public partial class DObjBizBukenData
     {
         /// <summary>
         /// B物件名称

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// BizJugyoinData
     /// </summary>
-    public class DObjBizJugyoinData
+    public partial class DObjBizJugyoinData
     {
         /// <summary>
         /// J社員No

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// BunsekiHyoキー
     /// </summary>
-    public class DObjBunsekiHyoKey
+    public partial class DObjBunsekiHyoKey
     {
         /// <summary>
         /// 物件No

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// BunsekihyoWork
     /// </summary>
-    public class DObjBunsekihyoWork
+    public partial class DObjBunsekihyoWork
     {
         /// <summary>
         /// kaisha名称

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 部材明細キー
     /// </summary>
-    public class DObjBuzaiMeisaiKey
+    public partial class DObjBuzaiMeisaiKey
     {
         /// <summary>
         /// 物件Inf

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CinetFile鑑V1
     /// </summary>
-    public class DObjCinetFileKagamiV1
+    public partial class DObjCinetFileKagamiV1
     {
         /// <summary>
         /// CIN2JOHOKBNコード

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CinetFileWorkV1
     /// </summary>
-    public class DObjCinetFileWorkV1
+    public partial class DObjCinetFileWorkV1
     {
         /// <summary>
         /// CIN1200明細コード

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CinetFileWorkV2
     /// </summary>
-    public class DObjCinetFileWorkV2
+    public partial class DObjCinetFileWorkV2
     {
         /// <summary>
         /// CIN1200明細コード

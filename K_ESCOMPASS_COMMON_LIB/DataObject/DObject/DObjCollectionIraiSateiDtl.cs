@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CollectionIraiSateiDtl
     /// </summary>
-    public class DObjCollectionIraiSateiDtl
+    public partial class DObjCollectionIraiSateiDtl
     {
         /// <summary>
         /// KOMOKUSHITEIHOHO区分TEXT

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CompassFileWorkDT
     /// </summary>
-    public class DObjCompassFileWorkDT
+    public partial class DObjCompassFileWorkDT
     {
         /// <summary>
         /// BANGOコード

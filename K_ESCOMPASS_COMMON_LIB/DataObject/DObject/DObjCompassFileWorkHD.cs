@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CompassFileWorkHD
     /// </summary>
-    public class DObjCompassFileWorkHD
+    public partial class DObjCompassFileWorkHD
     {
         /// <summary>
         /// BESHI明細TITLE

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CopyBuffer
     /// </summary>
-    public class DObjCopyBuffer
+    public partial class DObjCopyBuffer
     {
         /// <summary>
         /// BufferData

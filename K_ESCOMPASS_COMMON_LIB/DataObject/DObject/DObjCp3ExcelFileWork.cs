@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// Cp3ExcelFileWork
     /// </summary>
-    public class DObjCp3ExcelFileWork
+    public partial class DObjCp3ExcelFileWork
     {
         /// <summary>
         /// 備考2

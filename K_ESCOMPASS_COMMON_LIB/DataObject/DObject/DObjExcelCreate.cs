@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// ExcelCreate
     /// </summary>
-    public class DObjExcelCreate
+    public partial class DObjExcelCreate
     {
         /// <summary>
         /// AMIKAKEPRINTCOMMENTフラグ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// ExcelFileExport
     /// </summary>
-    public class DObjExcelFileExport
+    public partial class DObjExcelFileExport
     {
         /// <summary>
         /// 物件設定

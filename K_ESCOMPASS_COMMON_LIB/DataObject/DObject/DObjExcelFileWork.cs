@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// ExcelFileWork
     /// </summary>
-    public class DObjExcelFileWork
+    public partial class DObjExcelFileWork
     {
         /// <summary>
         /// 備考

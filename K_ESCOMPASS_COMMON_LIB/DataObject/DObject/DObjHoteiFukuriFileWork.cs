@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// HoteiFukuriFileWork
     /// </summary>
-    public class DObjHoteiFukuriFileWork
+    public partial class DObjHoteiFukuriFileWork
     {
         /// <summary>
         /// hoteiFukuri金額

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 表紙ColumnInf
     /// </summary>
-    public class DObjHyoshiColumnInf
+    public partial class DObjHyoshiColumnInf
     {
         /// <summary>
         /// categoryNo

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 表紙View
     /// </summary>
-    public class DObjHyoshiView
+    public partial class DObjHyoshiView
     {
         /// <summary>
         /// 表紙Detail

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// InvalidProperty
     /// </summary>
-    public class DObjInvalidProperty
+    public partial class DObjInvalidProperty
     {
         /// <summary>
         /// 明細Object

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 鑑設定Priroza
     /// </summary>
-    public class DObjKagamiSetei_Priroza
+    public partial class DObjKagamiSetei_Priroza
     {
         /// <summary>
         /// kagamiSentakuFLGpriroza

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 科目細目
     /// </summary>
-    public class DObjKamokuSaimoku
+    public partial class DObjKamokuSaimoku
     {
         /// <summary>
         /// 物件Inf

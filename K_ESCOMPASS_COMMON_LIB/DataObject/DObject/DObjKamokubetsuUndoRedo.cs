@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// KamokubetsuUndoRedo
     /// </summary>
-    public class DObjKamokubetsuUndoRedo
+    public partial class DObjKamokubetsuUndoRedo
     {
         /// <summary>
         /// CurrentNode

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// KouInfRec
     /// </summary>
-    public class DObjKouInfRec
+    public partial class DObjKouInfRec
     {
         /// <summary>
         /// KOUJIコード

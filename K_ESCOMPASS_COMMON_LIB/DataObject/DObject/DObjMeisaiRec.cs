@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 明細Rec
     /// </summary>
-    public class DObjMeisaiRec
+    public partial class DObjMeisaiRec
     {
         /// <summary>
         /// ATARAIERR

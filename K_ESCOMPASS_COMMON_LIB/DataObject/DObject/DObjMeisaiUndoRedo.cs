@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 明細UndoRedo
     /// </summary>
-    public class DObjMeisaiUndoRedo
+    public partial class DObjMeisaiUndoRedo
     {
         /// <summary>
         /// CellPosition一覧

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 明細View一覧
     /// </summary>
-    public class DObjMeisaiViewList
+    public partial class DObjMeisaiViewList
     {
         /// <summary>
         /// 明細View一覧

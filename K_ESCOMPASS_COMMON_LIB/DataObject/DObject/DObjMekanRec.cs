@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MekanRec
     /// </summary>
-    public class DObjMekanRec
+    public partial class DObjMekanRec
     {
         /// <summary>
         /// BUKKENMEI

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積ColumnHeader
     /// </summary>
-    public class DObjMitsumoriColumnHeader : DObjMitsumoriColumnInf
+    public partial class DObjMitsumoriColumnHeader : DObjMitsumoriColumnInf
     {
         /// <summary>
         /// 業者SHUコード

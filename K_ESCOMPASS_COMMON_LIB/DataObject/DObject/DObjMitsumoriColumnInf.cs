@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積ColumnInf
     /// </summary>
-    public class DObjMitsumoriColumnInf
+    public partial class DObjMitsumoriColumnInf
     {
         /// <summary>
         /// 列1ID

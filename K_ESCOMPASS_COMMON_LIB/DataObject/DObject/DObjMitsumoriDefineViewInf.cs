@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積DefineViewInf
     /// </summary>
-    public class DObjMitsumoriDefineViewInf
+    public partial class DObjMitsumoriDefineViewInf
     {
         /// <summary>
         /// Column名称

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積LastTimeInf
     /// </summary>
-    public class DObjMitsumoriLastTimeInf
+    public partial class DObjMitsumoriLastTimeInf
     {
 
     }

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積PageInf
     /// </summary>
-    public class DObjMitsumoriPageInf
+    public partial class DObjMitsumoriPageInf
     {
         /// <summary>
         /// BookPage

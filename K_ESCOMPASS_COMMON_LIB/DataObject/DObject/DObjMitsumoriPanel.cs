@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積Panel
     /// </summary>
-    public class DObjMitsumoriPanel
+    public partial class DObjMitsumoriPanel
     {
         /// <summary>
         /// 物件Info

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積ShousaiDetail
     /// </summary>
-    public class DObjMitsumoriShousaiDetail
+    public partial class DObjMitsumoriShousaiDetail
     {
         /// <summary>
         /// 明細SU

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積ShuyakuInf
     /// </summary>
-    public class DObjMitsumoriShuyakuInf
+    public partial class DObjMitsumoriShuyakuInf
     {
         /// <summary>
         /// 表示No

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積UndoRedo
     /// </summary>
-    public class DObjMitsumoriUndoRedo
+    public partial class DObjMitsumoriUndoRedo
     {
         /// <summary>
         /// 物件金額

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 見積View
     /// </summary>
-    public class DObjMitsumoriView
+    public partial class DObjMitsumoriView
     {
 
     }

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorikunKojikomokuWork
     /// </summary>
-    public class DObjMitsumorikunKojikomokuWork
+    public partial class DObjMitsumorikunKojikomokuWork
     {
         /// <summary>
         /// ConstructionKind1

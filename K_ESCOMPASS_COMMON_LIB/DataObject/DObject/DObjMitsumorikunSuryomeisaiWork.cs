@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorikunSuryomeisaiWork
     /// </summary>
-    public class DObjMitsumorikunSuryomeisaiWork
+    public partial class DObjMitsumorikunSuryomeisaiWork
     {
         /// <summary>
         /// AttachmentRate

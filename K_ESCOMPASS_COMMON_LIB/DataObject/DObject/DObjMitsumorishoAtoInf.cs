@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoAtoInf
     /// </summary>
-    public class DObjMitsumorishoAtoInf
+    public partial class DObjMitsumorishoAtoInf
     {
         /// <summary>
         /// 明細No

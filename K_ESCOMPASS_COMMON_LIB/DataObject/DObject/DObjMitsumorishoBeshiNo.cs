@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoBeshiNo
     /// </summary>
-    public class DObjMitsumorishoBeshiNo
+    public partial class DObjMitsumorishoBeshiNo
     {
         /// <summary>
         /// besshiNo

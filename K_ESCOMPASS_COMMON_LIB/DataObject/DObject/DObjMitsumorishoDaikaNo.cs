@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoDaikaNo
     /// </summary>
-    public class DObjMitsumorishoDaikaNo
+    public partial class DObjMitsumorishoDaikaNo
     {
 
     }

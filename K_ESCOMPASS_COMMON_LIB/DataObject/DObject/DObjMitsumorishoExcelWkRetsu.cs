@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoExcelWkRetsu
     /// </summary>
-    public class DObjMitsumorishoExcelWkRetsu
+    public partial class DObjMitsumorishoExcelWkRetsu
     {
         /// <summary>
         /// CommentColor

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoHoseiData
     /// </summary>
-    public class DObjMitsumorishoHoseiData
+    public partial class DObjMitsumorishoHoseiData
     {
         /// <summary>
         /// mojiData

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorishoTanitsuData
     /// </summary>
-    public class DObjMitsumorishoTanitsuData
+    public partial class DObjMitsumorishoTanitsuData
     {
         /// <summary>
         /// mojiData

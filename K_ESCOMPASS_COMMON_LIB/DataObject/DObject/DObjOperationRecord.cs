@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// OperationRecord
     /// </summary>
-    public class DObjOperationRecord
+    public partial class DObjOperationRecord
     {
         /// <summary>
         /// afterData

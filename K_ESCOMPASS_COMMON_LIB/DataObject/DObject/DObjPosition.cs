@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// Position
     /// </summary>
-    public class DObjPosition
+    public partial class DObjPosition
     {
         /// <summary>
         /// ColumnCount

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// ReuptakeExcelFileWork
     /// </summary>
-    public class DObjReuptakeExcelFileWork : DObjCp3ExcelFileWork
+    public partial class DObjReuptakeExcelFileWork : DObjCp3ExcelFileWork
     {
         /// <summary>
         /// GyoIDNo

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// RibcFileWork
     /// </summary>
-    public class DObjRibcFileWork
+    public partial class DObjRibcFileWork
     {
         /// <summary>
         /// BESHIKAISOキー

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 労務内訳SearchCondInfo
     /// </summary>
-    public class DObjRomuUchiwakeSearchCondInfo
+    public partial class DObjRomuUchiwakeSearchCondInfo
     {
         /// <summary>
         /// condition内訳No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// Select部材Data
     /// </summary>
-    public class DObjSelectBuzaiData
+    public partial class DObjSelectBuzaiData
     {
         /// <summary>
         /// 物件Inf

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SeltavikFileWorkB
     /// </summary>
-    public class DObjSeltavikFileWorkB
+    public partial class DObjSeltavikFileWorkB
     {
         /// <summary>
         /// Jv区分

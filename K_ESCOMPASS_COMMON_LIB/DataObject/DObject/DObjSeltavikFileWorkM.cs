@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SeltavikFileWorkM
     /// </summary>
-    public class DObjSeltavikFileWorkM
+    public partial class DObjSeltavikFileWorkM
     {
         /// <summary>
         /// 部位

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SetsubiExcelFileWork
     /// </summary>
-    public class DObjSetsubiExcelFileWork
+    public partial class DObjSetsubiExcelFileWork
     {
         /// <summary>
         /// 備考

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SetsubiIfcFileWork
     /// </summary>
-    public class DObjSetsubiIfcFileWork
+    public partial class DObjSetsubiIfcFileWork
     {
         /// <summary>
         /// ConnectingPoint1

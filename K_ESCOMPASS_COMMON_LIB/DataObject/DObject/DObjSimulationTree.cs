@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SimulationTree
     /// </summary>
-    public class DObjSimulationTree
+    public partial class DObjSimulationTree
     {
         /// <summary>
         /// キー1コード

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 内訳Rec
     /// </summary>
-    public class DObjUchiwakeRec
+    public partial class DObjUchiwakeRec
     {
         /// <summary>
         /// 内訳DETAIL

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// 内訳SearchCondInfo
     /// </summary>
-    public class DObjUchiwakeSearchCondInfo
+    public partial class DObjUchiwakeSearchCondInfo
     {
         /// <summary>
         /// conditionImports

@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// VeMstInfo
     /// </summary>
-    public class DObjVeMstInfo
+    public partial class DObjVeMstInfo
     {
         /// <summary>
         /// コード

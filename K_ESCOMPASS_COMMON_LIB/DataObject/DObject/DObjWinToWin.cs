@@ -3,7 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// WinToWin
     /// </summary>
-    public class DObjWinToWin<T>
+    public partial class DObjWinToWin<T>
     {
         /// <summary>
         /// NotCalcAll

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// B30WCSF
     /// </summary>
     [DataContract]
-    public class UdtB30WCSF : KUserDataTypeBase
+    public partial class UdtB30WCSF : KUserDataTypeBase
     {
         /// <summary>
         /// CINETAPPPATH

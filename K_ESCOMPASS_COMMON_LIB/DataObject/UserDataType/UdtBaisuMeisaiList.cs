@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Baisu明細一覧
     /// </summary>
     [DataContract]
-    public class UdtBaisuMeisaiList : KUserDataTypeBase
+    public partial class UdtBaisuMeisaiList : KUserDataTypeBase
     {
         /// <summary>
         /// HAIJOフラグFIRST

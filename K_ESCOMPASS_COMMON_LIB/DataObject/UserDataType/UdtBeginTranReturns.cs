@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BeginTranReturns
     /// </summary>
     [DataContract]
-    public class UdtBeginTranReturns : KUserDataTypeBase
+    public partial class UdtBeginTranReturns : KUserDataTypeBase
     {
         /// <summary>
         /// ReturnArySt

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BehaviorSettings
     /// </summary>
     [DataContract]
-    public class UdtBehaviorSettings : KUserDataTypeBase
+    public partial class UdtBehaviorSettings : KUserDataTypeBase
     {
         /// <summary>
         /// ALIGN数量

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BuHaitaInf
     /// </summary>
     [DataContract]
-    public class UdtBuHaitaInf : KUserDataTypeBase
+    public partial class UdtBuHaitaInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

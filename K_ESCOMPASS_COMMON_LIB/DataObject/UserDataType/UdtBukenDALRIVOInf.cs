@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件DALRIVOInf
     /// </summary>
     [DataContract]
-    public class UdtBukenDALRIVOInf : KUserDataTypeBase
+    public partial class UdtBukenDALRIVOInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件Hikaku一覧
     /// </summary>
     [DataContract]
-    public class UdtBukenHikakuList : KUserDataTypeBase
+    public partial class UdtBukenHikakuList : KUserDataTypeBase
     {
         /// <summary>
         /// HIKAKUMOTO物件ALL

@@ -1483,7 +1483,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKAMENSEKI
         /// </summary>
         [DataMember]
-        public decimal? SOKATSU_CHIKA_MENSEKI { get; set; }
+        public int? SOKATSU_CHIKA_MENSEKI { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKA数量CONCRETE1

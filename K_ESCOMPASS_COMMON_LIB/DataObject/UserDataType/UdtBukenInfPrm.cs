@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件InfPrm
     /// </summary>
     [DataContract]
-    public class UdtBukenInfPrm : KUserDataTypeBase
+    public partial class UdtBukenInfPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

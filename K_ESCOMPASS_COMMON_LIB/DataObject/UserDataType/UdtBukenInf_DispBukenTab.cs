@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件Inf表示物件Tab
     /// </summary>
     [DataContract]
-    public class UdtBukenInf_DispBukenTab : KUserDataTypeBase
+    public partial class UdtBukenInf_DispBukenTab : KUserDataTypeBase
     {
         /// <summary>
         /// RIREKIプロジェクトNo

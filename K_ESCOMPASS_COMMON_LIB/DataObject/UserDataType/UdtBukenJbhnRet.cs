@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件JbhnRet
     /// </summary>
     [DataContract]
-    public class UdtBukenJbhnRet : KUserDataTypeBase
+    public partial class UdtBukenJbhnRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

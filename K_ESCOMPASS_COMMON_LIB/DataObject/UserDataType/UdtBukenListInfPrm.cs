@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件一覧InfPrm
     /// </summary>
     [DataContract]
-    public class UdtBukenListInfPrm : KUserDataTypeBase
+    public partial class UdtBukenListInfPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件一覧InfRet
     /// </summary>
     [DataContract]
-    public class UdtBukenListInfRet : KUserDataTypeBase
+    public partial class UdtBukenListInfRet : KUserDataTypeBase
     {
 
     }

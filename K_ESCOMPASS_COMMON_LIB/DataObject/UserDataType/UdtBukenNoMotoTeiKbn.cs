@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件NoMotoTei区分
     /// </summary>
     [DataContract]
-    public class UdtBukenNoMotoTeiKbn : KUserDataTypeBase
+    public partial class UdtBukenNoMotoTeiKbn : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

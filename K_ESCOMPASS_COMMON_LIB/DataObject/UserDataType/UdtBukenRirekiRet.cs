@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件RirekiRet
     /// </summary>
     [DataContract]
-    public class UdtBukenRirekiRet : KUserDataTypeBase
+    public partial class UdtBukenRirekiRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件設定Detail
     /// </summary>
     [DataContract]
-    public class UdtBukenSeteiDetail : KUserDataTypeBase
+    public partial class UdtBukenSeteiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 表示単価KAKUNIN名称

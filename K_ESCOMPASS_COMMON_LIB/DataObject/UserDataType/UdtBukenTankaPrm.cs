@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 物件単価Prm
     /// </summary>
     [DataContract]
-    public class UdtBukenTankaPrm : KUserDataTypeBase
+    public partial class UdtBukenTankaPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件名称

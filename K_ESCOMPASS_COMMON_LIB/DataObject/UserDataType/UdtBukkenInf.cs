@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BukkenInf
     /// </summary>
     [DataContract]
-    public class UdtBukkenInf : KUserDataTypeBase
+    public partial class UdtBukkenInf : KUserDataTypeBase
     {
         /// <summary>
         /// ESTIMATIONCHIKUコード

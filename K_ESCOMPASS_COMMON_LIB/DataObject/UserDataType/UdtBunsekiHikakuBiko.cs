@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiHikaku備考
     /// </summary>
     [DataContract]
-    public class UdtBunsekiHikakuBiko : KUserDataTypeBase
+    public partial class UdtBunsekiHikakuBiko : KUserDataTypeBase
     {
         /// <summary>
         /// 備考

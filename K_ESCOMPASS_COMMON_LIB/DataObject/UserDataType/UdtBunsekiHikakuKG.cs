@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiHikakuKG
     /// </summary>
     [DataContract]
-    public class UdtBunsekiHikakuKG : KUserDataTypeBase
+    public partial class UdtBunsekiHikakuKG : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

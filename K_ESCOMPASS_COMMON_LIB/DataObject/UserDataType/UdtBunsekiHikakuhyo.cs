@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiHikakuhyo
     /// </summary>
     [DataContract]
-    public class UdtBunsekiHikakuhyo : KUserDataTypeBase
+    public partial class UdtBunsekiHikakuhyo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 原価KG
         /// </summary>
         [DataMember]
-        public object GENKA_KG { get; set; }
+        public decimal? GENKA_KG { get; set; }
 
         /// <summary>
         /// 原価RT
@@ -85,6 +85,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEIKAKG
         /// </summary>
         [DataMember]
-        public object TEIKA_KG { get; set; }
+        public decimal? TEIKA_KG { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiJoho
     /// </summary>
     [DataContract]
-    public class UdtBunsekiJoho : KUserDataTypeBase
+    public partial class UdtBunsekiJoho : KUserDataTypeBase
     {
         /// <summary>
         /// GENTANISUTI

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiMst
     /// </summary>
     [DataContract]
-    public class UdtBunsekiMst : KUserDataTypeBase
+    public partial class UdtBunsekiMst : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

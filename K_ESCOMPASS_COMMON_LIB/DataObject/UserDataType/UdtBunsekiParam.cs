@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiParam
     /// </summary>
     [DataContract]
-    public class UdtBunsekiParam : KUserDataTypeBase
+    public partial class UdtBunsekiParam : KUserDataTypeBase
     {
         /// <summary>
         /// 備考

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekiSubject
     /// </summary>
     [DataContract]
-    public class UdtBunsekiSubject : KUserDataTypeBase
+    public partial class UdtBunsekiSubject : KUserDataTypeBase
     {
         /// <summary>
         /// 物件01No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Bunsekihyo
     /// </summary>
     [DataContract]
-    public class UdtBunsekihyo : KUserDataTypeBase
+    public partial class UdtBunsekihyo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAITOUKG
         /// </summary>
         [DataMember]
-        public object KAITOU_KG { get; set; }
+        public decimal? KAITOU_KG { get; set; }
 
         /// <summary>
         /// 科目コード
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEIKAKG
         /// </summary>
         [DataMember]
-        public object TEIKA_KG { get; set; }
+        public decimal? TEIKA_KG { get; set; }
 
         /// <summary>
         /// TEIKART

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunsekihyoKaishaInf
     /// </summary>
     [DataContract]
-    public class UdtBunsekihyoKaishaInf : KUserDataTypeBase
+    public partial class UdtBunsekihyoKaishaInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

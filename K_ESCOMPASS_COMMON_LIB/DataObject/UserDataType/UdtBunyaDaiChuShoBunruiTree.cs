@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BunyaDaiChuSho分類Tree
     /// </summary>
     [DataContract]
-    public class UdtBunyaDaiChuShoBunruiTree : KUserDataTypeBase
+    public partial class UdtBunyaDaiChuShoBunruiTree : KUserDataTypeBase
     {
         /// <summary>
         /// BUNYAコード

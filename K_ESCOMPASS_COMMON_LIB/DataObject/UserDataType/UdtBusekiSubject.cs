@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BusekiSubject
     /// </summary>
     [DataContract]
-    public class UdtBusekiSubject : KUserDataTypeBase
+    public partial class UdtBusekiSubject : KUserDataTypeBase
     {
         /// <summary>
         /// 物件01No

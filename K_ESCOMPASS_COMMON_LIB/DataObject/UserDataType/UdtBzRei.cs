@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// BzRei
     /// </summary>
     [DataContract]
-    public class UdtBzRei : KUserDataTypeBase
+    public partial class UdtBzRei : KUserDataTypeBase
     {
 
     }

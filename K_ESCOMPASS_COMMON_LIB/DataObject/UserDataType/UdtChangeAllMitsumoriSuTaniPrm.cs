@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ChangeAll見積Su単位Prm
     /// </summary>
     [DataContract]
-    public class UdtChangeAllMitsumoriSuTaniPrm : KUserDataTypeBase
+    public partial class UdtChangeAllMitsumoriSuTaniPrm : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ChangeAllSortPrm
     /// </summary>
     [DataContract]
-    public class UdtChangeAllSortPrm : KUserDataTypeBase
+    public partial class UdtChangeAllSortPrm : KUserDataTypeBase
     {
         /// <summary>
         /// ASCDESC

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ChangeWarikakePrm
     /// </summary>
     [DataContract]
-    public class UdtChangeWarikakePrm : KUserDataTypeBase
+    public partial class UdtChangeWarikakePrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// CheckDataSize
     /// </summary>
     [DataContract]
-    public class UdtCheckDataSize : KUserDataTypeBase
+    public partial class UdtCheckDataSize : KUserDataTypeBase
     {
         /// <summary>
         /// COMMENTフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ClearInfPrm
     /// </summary>
     [DataContract]
-    public class UdtClearInfPrm : KUserDataTypeBase
+    public partial class UdtClearInfPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 備考UPDATEフラグ

@@ -7,12 +7,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// CmSusi
     /// </summary>
     [DataContract]
-    public class UdtCmSusi : KUserDataTypeBase
+    public partial class UdtCmSusi : KUserDataTypeBase
     {
         /// <summary>
         /// SUSI
         /// </summary>
         [DataMember]
-        public object SUSI { get; set; }
+        public decimal? SUSI { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ComboItem
     /// </summary>
     [DataContract]
-    public class UdtComboItem : KUserDataTypeBase
+    public partial class UdtComboItem : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// CommentColor
     /// </summary>
     [DataContract]
-    public class UdtCommentColor : KUserDataTypeBase
+    public partial class UdtCommentColor : KUserDataTypeBase
     {
         /// <summary>
         /// COMMENTCOLOR

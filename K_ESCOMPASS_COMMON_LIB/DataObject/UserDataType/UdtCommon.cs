@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Common
     /// </summary>
     [DataContract]
-    public class UdtCommon : KUserDataTypeBase
+    public partial class UdtCommon : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Common管理Info
     /// </summary>
     [DataContract]
-    public class UdtCommonKanriInfo : KUserDataTypeBase
+    public partial class UdtCommonKanriInfo : KUserDataTypeBase
     {
         /// <summary>
         /// JOKENKYOTUコード

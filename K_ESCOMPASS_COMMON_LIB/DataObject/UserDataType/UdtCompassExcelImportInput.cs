@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// CompassExcelImportInput
     /// </summary>
     [DataContract]
-    public class UdtCompassExcelImportInput : KUserDataTypeBase
+    public partial class UdtCompassExcelImportInput : KUserDataTypeBase
     {
         /// <summary>
         /// Cmdタイプ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Copy内訳明細Prm
     /// </summary>
     [DataContract]
-    public class UdtCopyUchiwakeMeisaiPrm : KUserDataTypeBase
+    public partial class UdtCopyUchiwakeMeisaiPrm : KUserDataTypeBase
     {
         /// <summary>
         /// IN物件No

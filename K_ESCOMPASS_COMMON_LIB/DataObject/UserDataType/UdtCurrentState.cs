@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// CurrentState
     /// </summary>
     [DataContract]
-    public class UdtCurrentState : KUserDataTypeBase
+    public partial class UdtCurrentState : KUserDataTypeBase
     {
 
     }

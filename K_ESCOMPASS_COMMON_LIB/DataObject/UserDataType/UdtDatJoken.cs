@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DatJoken
     /// </summary>
     [DataContract]
-    public class UdtDatJoken : KUserDataTypeBase
+    public partial class UdtDatJoken : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

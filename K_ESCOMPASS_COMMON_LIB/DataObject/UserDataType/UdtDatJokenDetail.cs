@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DatJokenDetail
     /// </summary>
     [DataContract]
-    public class UdtDatJokenDetail : KUserDataTypeBase
+    public partial class UdtDatJokenDetail : KUserDataTypeBase
     {
         /// <summary>
         /// BETOフラグ

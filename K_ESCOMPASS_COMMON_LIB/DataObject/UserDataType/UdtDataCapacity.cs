@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataCapacity
     /// </summary>
     [DataContract]
-    public class UdtDataCapacity : KUserDataTypeBase
+    public partial class UdtDataCapacity : KUserDataTypeBase
     {
         /// <summary>
         /// AVAILABLEFREESPACE

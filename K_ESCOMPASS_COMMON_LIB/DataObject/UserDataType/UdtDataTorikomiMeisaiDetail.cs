@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi明細Detail
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiMeisaiDetail : KUserDataTypeBase
+    public partial class UdtDataTorikomiMeisaiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 明細KINUCHI区分

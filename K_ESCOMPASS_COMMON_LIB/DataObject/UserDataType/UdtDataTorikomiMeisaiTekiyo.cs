@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi明細摘要
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiMeisaiTekiyo : KUserDataTypeBase
+    public partial class UdtDataTorikomiMeisaiTekiyo : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi設定Prm
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiSeteiPrm : KUserDataTypeBase
+    public partial class UdtDataTorikomiSeteiPrm : KUserDataTypeBase
     {
         /// <summary>
         /// BUBUNICHICOLOR

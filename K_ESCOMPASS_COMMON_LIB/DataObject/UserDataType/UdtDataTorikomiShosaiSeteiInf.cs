@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi詳細設定Inf
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiShosaiSeteiInf : KUserDataTypeBase
+    public partial class UdtDataTorikomiShosaiSeteiInf : KUserDataTypeBase
     {
         /// <summary>
         /// ALLNUM

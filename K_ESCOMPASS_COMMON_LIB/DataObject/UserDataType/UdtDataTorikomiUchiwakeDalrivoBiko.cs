@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi内訳Dalrivo備考
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiUchiwakeDalrivoBiko : KUserDataTypeBase
+    public partial class UdtDataTorikomiUchiwakeDalrivoBiko : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi内訳Detail
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiUchiwakeDetail : KUserDataTypeBase
+    public partial class UdtDataTorikomiUchiwakeDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

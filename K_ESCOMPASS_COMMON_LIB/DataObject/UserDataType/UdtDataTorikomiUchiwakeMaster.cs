@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi内訳Master
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiUchiwakeMaster : KUserDataTypeBase
+    public partial class UdtDataTorikomiUchiwakeMaster : KUserDataTypeBase
     {
         /// <summary>
         /// 備考KUBUN

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DataTorikomi内訳摘要
     /// </summary>
     [DataContract]
-    public class UdtDataTorikomiUchiwakeTekiyo : KUserDataTypeBase
+    public partial class UdtDataTorikomiUchiwakeTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo一式DetailRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoIshikiDetailRet : KUserDataTypeBase
+    public partial class UdtDatateikyoIshikiDetailRet : KUserDataTypeBase
     {
         /// <summary>
         /// HASEISAKI明細No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo鑑Ret
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoKagamiRet : KUserDataTypeBase
+    public partial class UdtDatateikyoKagamiRet : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo工費DetailRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoKohiDetailRet : KUserDataTypeBase
+    public partial class UdtDatateikyoKohiDetailRet : KUserDataTypeBase
     {
         /// <summary>
         /// KOSU

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo明細DetailRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoMeisaiDetailRet : KUserDataTypeBase
+    public partial class UdtDatateikyoMeisaiDetailRet : KUserDataTypeBase
     {
         /// <summary>
         /// BESHIBUNBOSHOSU

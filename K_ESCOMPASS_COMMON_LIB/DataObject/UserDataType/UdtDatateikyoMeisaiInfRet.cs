@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo明細InfRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoMeisaiInfRet : KUserDataTypeBase
+    public partial class UdtDatateikyoMeisaiInfRet : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

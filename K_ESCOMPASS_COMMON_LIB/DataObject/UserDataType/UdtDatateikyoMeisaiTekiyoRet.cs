@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo明細摘要Ret
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoMeisaiTekiyoRet : KUserDataTypeBase
+    public partial class UdtDatateikyoMeisaiTekiyoRet : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

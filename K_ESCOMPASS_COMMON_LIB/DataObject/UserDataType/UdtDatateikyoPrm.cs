@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DatateikyoPrm
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoPrm : KUserDataTypeBase
+    public partial class UdtDatateikyoPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

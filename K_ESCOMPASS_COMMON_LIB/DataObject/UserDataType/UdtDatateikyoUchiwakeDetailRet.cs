@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo内訳DetailRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoUchiwakeDetailRet : KUserDataTypeBase
+    public partial class UdtDatateikyoUchiwakeDetailRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo内訳InfRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoUchiwakeInfRet : KUserDataTypeBase
+    public partial class UdtDatateikyoUchiwakeInfRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo内訳経費InfRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoUchiwakeKeihiInfRet : KUserDataTypeBase
+    public partial class UdtDatateikyoUchiwakeKeihiInfRet : KUserDataTypeBase
     {
         /// <summary>
         /// KOUTEI単位No

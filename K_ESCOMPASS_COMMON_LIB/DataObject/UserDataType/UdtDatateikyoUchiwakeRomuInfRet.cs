@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo内訳労務InfRet
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoUchiwakeRomuInfRet : KUserDataTypeBase
+    public partial class UdtDatateikyoUchiwakeRomuInfRet : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

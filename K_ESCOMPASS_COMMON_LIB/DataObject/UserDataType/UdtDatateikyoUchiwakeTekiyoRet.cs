@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo内訳摘要Ret
     /// </summary>
     [DataContract]
-    public class UdtDatateikyoUchiwakeTekiyoRet : KUserDataTypeBase
+    public partial class UdtDatateikyoUchiwakeTekiyoRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

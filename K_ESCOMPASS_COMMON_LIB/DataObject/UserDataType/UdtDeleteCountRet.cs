@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DeleteCountRet
     /// </summary>
     [DataContract]
-    public class UdtDeleteCountRet : KUserDataTypeBase
+    public partial class UdtDeleteCountRet : KUserDataTypeBase
     {
         /// <summary>
         /// DELETECOUNT

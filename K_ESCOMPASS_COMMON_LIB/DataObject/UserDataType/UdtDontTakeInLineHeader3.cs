@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// DontTakeInLineHeader3
     /// </summary>
     [DataContract]
-    public class UdtDontTakeInLineHeader3 : KUserDataTypeBase
+    public partial class UdtDontTakeInLineHeader3 : KUserDataTypeBase
     {
         /// <summary>
         /// 単価1CP

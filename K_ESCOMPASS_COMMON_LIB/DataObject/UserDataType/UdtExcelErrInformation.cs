@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelErrInformation
     /// </summary>
     [DataContract]
-    public class UdtExcelErrInformation : KUserDataTypeBase
+    public partial class UdtExcelErrInformation : KUserDataTypeBase
     {
         /// <summary>
         /// ErrLocFileNme

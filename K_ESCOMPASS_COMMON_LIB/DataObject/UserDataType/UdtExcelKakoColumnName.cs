@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelKakoColumn名称
     /// </summary>
     [DataContract]
-    public class UdtExcelKakoColumnName : KUserDataTypeBase
+    public partial class UdtExcelKakoColumnName : KUserDataTypeBase
     {
         /// <summary>
         /// COLUMN名称

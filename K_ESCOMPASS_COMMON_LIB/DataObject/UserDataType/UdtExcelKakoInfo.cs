@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelKakoInfo
     /// </summary>
     [DataContract]
-    public class UdtExcelKakoInfo : KUserDataTypeBase
+    public partial class UdtExcelKakoInfo : KUserDataTypeBase
     {
         /// <summary>
         /// DOWNLOADFILEPATH

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelPoint
     /// </summary>
     [DataContract]
-    public class UdtExcelPoint : KUserDataTypeBase
+    public partial class UdtExcelPoint : KUserDataTypeBase
     {
         /// <summary>
         /// X

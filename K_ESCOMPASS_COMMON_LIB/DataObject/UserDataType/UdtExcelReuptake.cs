@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelReuptake
     /// </summary>
     [DataContract]
-    public class UdtExcelReuptake : KUserDataTypeBase
+    public partial class UdtExcelReuptake : KUserDataTypeBase
     {
         /// <summary>
         /// 備考1

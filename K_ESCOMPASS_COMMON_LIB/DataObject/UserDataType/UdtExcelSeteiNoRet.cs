@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Excel設定NoRet
     /// </summary>
     [DataContract]
-    public class UdtExcelSeteiNoRet : KUserDataTypeBase
+    public partial class UdtExcelSeteiNoRet : KUserDataTypeBase
     {
         /// <summary>
         /// EXCEL設定No

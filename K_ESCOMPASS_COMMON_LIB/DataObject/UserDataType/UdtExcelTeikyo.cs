@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelTeikyo
     /// </summary>
     [DataContract]
-    public class UdtExcelTeikyo : KUserDataTypeBase
+    public partial class UdtExcelTeikyo : KUserDataTypeBase
     {
         /// <summary>
         /// 備考INSATSUフラグ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelTorikomi
     /// </summary>
     [DataContract]
-    public class UdtExcelTorikomi : KUserDataTypeBase
+    public partial class UdtExcelTorikomi : KUserDataTypeBase
     {
         /// <summary>
         /// EXCELTORIKOMI名称

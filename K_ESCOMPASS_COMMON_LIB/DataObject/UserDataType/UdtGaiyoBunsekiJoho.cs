@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// GaiyoBunsekiJoho
     /// </summary>
     [DataContract]
-    public class UdtGaiyoBunsekiJoho : KUserDataTypeBase
+    public partial class UdtGaiyoBunsekiJoho : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOSUTI
         /// </summary>
         [DataMember]
-        public object SAIYO_SUTI { get; set; }
+        public decimal? SAIYO_SUTI { get; set; }
 
         /// <summary>
         /// SAIYO単位名称

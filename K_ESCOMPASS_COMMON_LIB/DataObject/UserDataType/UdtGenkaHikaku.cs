@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 原価Hikaku
     /// </summary>
     [DataContract]
-    public class UdtGenkaHikaku : KUserDataTypeBase
+    public partial class UdtGenkaHikaku : KUserDataTypeBase
     {
         /// <summary>
         /// 物件INF

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 原価Hikaku一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtGenkaHikakuListRet : KUserDataTypeBase
+    public partial class UdtGenkaHikakuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 明細KG

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// GentaniJoho
     /// </summary>
     [DataContract]
-    public class UdtGentaniJoho : KUserDataTypeBase
+    public partial class UdtGentaniJoho : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOSUTI
         /// </summary>
         [DataMember]
-        public object SAIYO_SUTI { get; set; }
+        public decimal? SAIYO_SUTI { get; set; }
 
         /// <summary>
         /// SAIYO単位名称

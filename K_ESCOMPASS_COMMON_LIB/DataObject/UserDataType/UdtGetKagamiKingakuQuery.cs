@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Get鑑金額Query
     /// </summary>
     [DataContract]
-    public class UdtGetKagamiKingakuQuery : KUserDataTypeBase
+    public partial class UdtGetKagamiKingakuQuery : KUserDataTypeBase
     {
         /// <summary>
         /// ECompassForestPfコード

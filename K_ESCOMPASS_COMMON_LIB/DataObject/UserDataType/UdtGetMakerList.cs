@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// GetMaker一覧
     /// </summary>
     [DataContract]
-    public class UdtGetMakerList : KUserDataTypeBase
+    public partial class UdtGetMakerList : KUserDataTypeBase
     {
         /// <summary>
         /// MAKERコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// グループSimulation
     /// </summary>
     [DataContract]
-    public class UdtGroupSimulation : KUserDataTypeBase
+    public partial class UdtGroupSimulation : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

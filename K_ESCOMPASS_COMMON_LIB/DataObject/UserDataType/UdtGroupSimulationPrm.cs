@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// グループSimulationPrm
     /// </summary>
     [DataContract]
-    public class UdtGroupSimulationPrm : KUserDataTypeBase
+    public partial class UdtGroupSimulationPrm : KUserDataTypeBase
     {
         /// <summary>
         /// BEFORE集計1コードTXT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Gyoushabetsu明細TreeRet
     /// </summary>
     [DataContract]
-    public class UdtGyoushabetsuMeisaiTreeRet : KUserDataTypeBase
+    public partial class UdtGyoushabetsuMeisaiTreeRet : KUserDataTypeBase
     {
         /// <summary>
         /// ESTIMATENo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Gyoushabetsu集計一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtGyoushabetsuShukeiListRet : KUserDataTypeBase
+    public partial class UdtGyoushabetsuShukeiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Hステータス
     /// </summary>
     [DataContract]
-    public class UdtH_STATUS : KUserDataTypeBase
+    public partial class UdtH_STATUS : KUserDataTypeBase
     {
         /// <summary>
         /// p物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Hachusaki
     /// </summary>
     [DataContract]
-    public class UdtHachusaki : KUserDataTypeBase
+    public partial class UdtHachusaki : KUserDataTypeBase
     {
         /// <summary>
         /// GYOSHU名称

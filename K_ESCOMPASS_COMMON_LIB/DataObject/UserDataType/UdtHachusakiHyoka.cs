@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HachusakiHyoka
     /// </summary>
     [DataContract]
-    public class UdtHachusakiHyoka : KUserDataTypeBase
+    public partial class UdtHachusakiHyoka : KUserDataTypeBase
     {
         /// <summary>
         /// HACHUSAKIコード

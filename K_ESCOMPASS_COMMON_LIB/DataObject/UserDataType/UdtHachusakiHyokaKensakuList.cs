@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HachusakiHyokaKensaku一覧
     /// </summary>
     [DataContract]
-    public class UdtHachusakiHyokaKensakuList : KUserDataTypeBase
+    public partial class UdtHachusakiHyokaKensakuList : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

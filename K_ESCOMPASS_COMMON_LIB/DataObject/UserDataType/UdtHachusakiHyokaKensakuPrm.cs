@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HachusakiHyokaKensakuPrm
     /// </summary>
     [DataContract]
-    public class UdtHachusakiHyokaKensakuPrm : KUserDataTypeBase
+    public partial class UdtHachusakiHyokaKensakuPrm : KUserDataTypeBase
     {
         /// <summary>
         /// CREATELOGINID

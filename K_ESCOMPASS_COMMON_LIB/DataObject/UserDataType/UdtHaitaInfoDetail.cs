@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HaitaInfoDetail
     /// </summary>
     [DataContract]
-    public class UdtHaitaInfoDetail : KUserDataTypeBase
+    public partial class UdtHaitaInfoDetail : KUserDataTypeBase
     {
         /// <summary>
         /// EDIT区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Haitaユーザー一覧Prm
     /// </summary>
     [DataContract]
-    public class UdtHaitaUserListPrm : KUserDataTypeBase
+    public partial class UdtHaitaUserListPrm : KUserDataTypeBase
     {
         /// <summary>
         /// ALLフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Haitaユーザー一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtHaitaUserListRet : KUserDataTypeBase
+    public partial class UdtHaitaUserListRet : KUserDataTypeBase
     {
         /// <summary>
         /// LOGINID

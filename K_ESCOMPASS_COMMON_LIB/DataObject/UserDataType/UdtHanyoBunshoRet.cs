@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 汎用BunshoRet
     /// </summary>
     [DataContract]
-    public class UdtHanyoBunshoRet : KUserDataTypeBase
+    public partial class UdtHanyoBunshoRet : KUserDataTypeBase
     {
         /// <summary>
         /// BUNSHODETAIL

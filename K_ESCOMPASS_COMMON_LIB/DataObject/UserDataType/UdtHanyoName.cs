@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 汎用名称
     /// </summary>
     [DataContract]
-    public class UdtHanyoName : KUserDataTypeBase
+    public partial class UdtHanyoName : KUserDataTypeBase
     {
         /// <summary>
         /// 汎用2

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 端数区分
     /// </summary>
     [DataContract]
-    public class UdtHasuKbn : KUserDataTypeBase
+    public partial class UdtHasuKbn : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

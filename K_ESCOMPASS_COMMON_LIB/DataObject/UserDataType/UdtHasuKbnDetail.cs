@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 端数区分Detail
     /// </summary>
     [DataContract]
-    public class UdtHasuKbnDetail : KUserDataTypeBase
+    public partial class UdtHasuKbnDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HeaderMoveRet
     /// </summary>
     [DataContract]
-    public class UdtHeaderMoveRet : KUserDataTypeBase
+    public partial class UdtHeaderMoveRet : KUserDataTypeBase
     {
         /// <summary>
         /// ERRMSG

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// HistoryInf
     /// </summary>
     [DataContract]
-    public class UdtHistoryInf : KUserDataTypeBase
+    public partial class UdtHistoryInf : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 表紙CreatePrm
     /// </summary>
     [DataContract]
-    public class UdtHyoshiCreatePrm : KUserDataTypeBase
+    public partial class UdtHyoshiCreatePrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

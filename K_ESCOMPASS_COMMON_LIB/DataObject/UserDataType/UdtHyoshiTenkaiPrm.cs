@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 表紙TenkaiPrm
     /// </summary>
     [DataContract]
-    public class UdtHyoshiTenkaiPrm : KUserDataTypeBase
+    public partial class UdtHyoshiTenkaiPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

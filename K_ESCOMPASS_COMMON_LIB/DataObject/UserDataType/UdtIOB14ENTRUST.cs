@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOB14ENTRUST
     /// </summary>
     [DataContract]
-    public class UdtIOB14ENTRUST : KUserDataTypeBase
+    public partial class UdtIOB14ENTRUST : KUserDataTypeBase
     {
         /// <summary>
         /// Pjコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO物件Haita
     /// </summary>
     [DataContract]
-    public class UdtIOBukenHaita : KUserDataTypeBase
+    public partial class UdtIOBukenHaita : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

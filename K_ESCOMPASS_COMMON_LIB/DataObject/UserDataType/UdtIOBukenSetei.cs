@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO物件設定
     /// </summary>
     [DataContract]
-    public class UdtIOBukenSetei : KUserDataTypeBase
+    public partial class UdtIOBukenSetei : KUserDataTypeBase
     {
         /// <summary>
         /// AMIKAKEPRINTCOMMENTフラグ
@@ -190,6 +190,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KEI_NM { get; set; }
 
         /// <summary>
+        /// KETASUSEIRIフラグ
+        /// </summary>
+        [DataMember]
+        public string KETASU_SEIRI_FLG { get; set; }
+
+        /// <summary>
         /// 工事ED
         /// </summary>
         [DataMember]
@@ -214,6 +220,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? MARUME_KBN { get; set; }
 
         /// <summary>
+        /// MARUMESHOSUKETA
+        /// </summary>
+        [DataMember]
+        public int MARUME_SHOSU_KETA { get; set; }
+
+        /// <summary>
         /// MARUMESHOSUKETA区分
         /// </summary>
         [DataMember]
@@ -236,6 +248,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? MEISHO_MOJISU_KBN { get; set; }
+
+        /// <summary>
+        /// MITOROKU単位TAISHOフラグ
+        /// </summary>
+        [DataMember]
+        public bool MITOROKU_TANI_TAISHO_FLG { get; set; }
 
         /// <summary>
         /// NAIBUKEI名称
@@ -328,6 +346,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string SOKEI_NM { get; set; }
 
         /// <summary>
+        /// SUCOPYフラグ
+        /// </summary>
+        [DataMember]
+        public decimal? SU_COPY_FLG { get; set; }
+
+        /// <summary>
         /// SYUKEIKANRISAKIHYOJINIHON
         /// </summary>
         [DataMember]
@@ -344,6 +368,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? SYUKEIKANRISAKI_NO { get; set; }
+
+        /// <summary>
+        /// 単位COPYフラグ
+        /// </summary>
+        [DataMember]
+        public bool TANI_COPY_FLG { get; set; }
+
+        /// <summary>
+        /// 単価COPYフラグ
+        /// </summary>
+        [DataMember]
+        public bool TANKA_COPY_FLG { get; set; }
+
+        /// <summary>
+        /// 単価MARUME単位
+        /// </summary>
+        [DataMember]
+        public decimal? TANKA_MARUME_TANI { get; set; }
 
         /// <summary>
         /// 摘要KAISHI区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO物件設定Detail
     /// </summary>
     [DataContract]
-    public class UdtIOBukenSeteiDetail : KUserDataTypeBase
+    public partial class UdtIOBukenSeteiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

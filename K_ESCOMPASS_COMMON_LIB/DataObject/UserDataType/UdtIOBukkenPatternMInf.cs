@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOBukkenPatternMInf
     /// </summary>
     [DataContract]
-    public class UdtIOBukkenPatternMInf : KUserDataTypeBase
+    public partial class UdtIOBukkenPatternMInf : KUserDataTypeBase
     {
         /// <summary>
         /// BUHINFUM区分

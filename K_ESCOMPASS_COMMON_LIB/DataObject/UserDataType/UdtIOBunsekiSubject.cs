@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOBunsekiSubject
     /// </summary>
     [DataContract]
-    public class UdtIOBunsekiSubject : KUserDataTypeBase
+    public partial class UdtIOBunsekiSubject : KUserDataTypeBase
     {
         /// <summary>
         /// 備考SYUBETSUコード

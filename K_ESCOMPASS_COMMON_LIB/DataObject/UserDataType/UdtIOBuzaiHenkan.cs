@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO部材Henkan
     /// </summary>
     [DataContract]
-    public class UdtIOBuzaiHenkan : KUserDataTypeBase
+    public partial class UdtIOBuzaiHenkan : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOColumnPattern
     /// </summary>
     [DataContract]
-    public class UdtIOColumnPattern : KUserDataTypeBase
+    public partial class UdtIOColumnPattern : KUserDataTypeBase
     {
         /// <summary>
         /// COLUMNPATTERN名称

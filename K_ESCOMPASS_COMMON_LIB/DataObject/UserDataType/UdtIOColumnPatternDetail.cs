@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOColumnPatternDetail
     /// </summary>
     [DataContract]
-    public class UdtIOColumnPatternDetail : KUserDataTypeBase
+    public partial class UdtIOColumnPatternDetail : KUserDataTypeBase
     {
         /// <summary>
         /// COLUMNDPNOTOP

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOColumnPatternHeader
     /// </summary>
     [DataContract]
-    public class UdtIOColumnPatternHeader : KUserDataTypeBase
+    public partial class UdtIOColumnPatternHeader : KUserDataTypeBase
     {
         /// <summary>
         /// 列1ID

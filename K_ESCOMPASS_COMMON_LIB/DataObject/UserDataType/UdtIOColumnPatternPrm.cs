@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOColumnPatternPrm
     /// </summary>
     [DataContract]
-    public class UdtIOColumnPatternPrm : KUserDataTypeBase
+    public partial class UdtIOColumnPatternPrm : KUserDataTypeBase
     {
         /// <summary>
         /// UDTIOCOLUMNPATTERN

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO原価集計
     /// </summary>
     [DataContract]
-    public class UdtIOGenkaShukei : KUserDataTypeBase
+    public partial class UdtIOGenkaShukei : KUserDataTypeBase
     {
         /// <summary>
         /// GAIBUHIRITSU

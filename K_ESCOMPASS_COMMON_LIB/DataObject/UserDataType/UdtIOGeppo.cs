@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOGeppo
     /// </summary>
     [DataContract]
-    public class UdtIOGeppo : KUserDataTypeBase
+    public partial class UdtIOGeppo : KUserDataTypeBase
     {
         /// <summary>
         /// GENBATANTOSYAAMMOUNT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOGeppoDetail
     /// </summary>
     [DataContract]
-    public class UdtIOGeppoDetail : KUserDataTypeBase
+    public partial class UdtIOGeppoDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOHandan
     /// </summary>
     [DataContract]
-    public class UdtIOHandan : KUserDataTypeBase
+    public partial class UdtIOHandan : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO表紙Detail
     /// </summary>
     [DataContract]
-    public class UdtIOHyoshiDetail : KUserDataTypeBase
+    public partial class UdtIOHyoshiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO表紙Inf
     /// </summary>
     [DataContract]
-    public class UdtIOHyoshiInf : KUserDataTypeBase
+    public partial class UdtIOHyoshiInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

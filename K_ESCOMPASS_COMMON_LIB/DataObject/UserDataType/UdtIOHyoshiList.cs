@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO表紙一覧
     /// </summary>
     [DataContract]
-    public class UdtIOHyoshiList : KUserDataTypeBase
+    public partial class UdtIOHyoshiList : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

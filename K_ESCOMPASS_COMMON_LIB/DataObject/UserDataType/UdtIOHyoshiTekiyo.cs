@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO表紙摘要
     /// </summary>
     [DataContract]
-    public class UdtIOHyoshiTekiyo : KUserDataTypeBase
+    public partial class UdtIOHyoshiTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO一式Detail
     /// </summary>
     [DataContract]
-    public class UdtIOIshikiDetail : KUserDataTypeBase
+    public partial class UdtIOIshikiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOKamokubetsu下見積
     /// </summary>
     [DataContract]
-    public class UdtIOKamokubetsuShitaMitsumori : KUserDataTypeBase
+    public partial class UdtIOKamokubetsuShitaMitsumori : KUserDataTypeBase
     {
         /// <summary>
         /// 部位名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO工費Detail
     /// </summary>
     [DataContract]
-    public class UdtIOKohiDetail : KUserDataTypeBase
+    public partial class UdtIOKohiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// BUGAKARI

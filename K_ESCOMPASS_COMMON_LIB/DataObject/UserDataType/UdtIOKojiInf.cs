@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO工事Inf
     /// </summary>
     [DataContract]
-    public class UdtIOKojiInf : KUserDataTypeBase
+    public partial class UdtIOKojiInf : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細DALRIVO備考
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiDALRIVOBiko : KUserDataTypeBase
+    public partial class UdtIOMeisaiDALRIVOBiko : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細Detail
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiDetail : KUserDataTypeBase
+    public partial class UdtIOMeisaiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// BESHIBUNBOSHOSU

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細DetailKyouryoku
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiDetailKyouryoku : KUserDataTypeBase
+    public partial class UdtIOMeisaiDetailKyouryoku : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細DetailYuko
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiDetailYuko : KUserDataTypeBase
+    public partial class UdtIOMeisaiDetailYuko : KUserDataTypeBase
     {
         /// <summary>
         /// BAISU

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細Inf
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiInf : KUserDataTypeBase
+    public partial class UdtIOMeisaiInf : KUserDataTypeBase
     {
         /// <summary>
         /// AITE掛率FROMUchSaKensaku

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細InfYuko
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiInfYuko : KUserDataTypeBase
+    public partial class UdtIOMeisaiInfYuko : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

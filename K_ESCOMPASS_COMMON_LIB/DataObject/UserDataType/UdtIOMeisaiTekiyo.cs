@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO明細摘要
     /// </summary>
     [DataContract]
-    public class UdtIOMeisaiTekiyo : KUserDataTypeBase
+    public partial class UdtIOMeisaiTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOプロジェクト物件Inf
     /// </summary>
     [DataContract]
-    public class UdtIOProjectBukenInf : KUserDataTypeBase
+    public partial class UdtIOProjectBukenInf : KUserDataTypeBase
     {
         /// <summary>
         /// BUKENBRANCHCODETXT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOプロジェクト物件Inf一覧
     /// </summary>
     [DataContract]
-    public class UdtIOProjectBukenInf_List : UdtIOProjectBukenInf
+    public partial class UdtIOProjectBukenInf_List : UdtIOProjectBukenInf
     {
         /// <summary>
         /// 物件KAITEINo

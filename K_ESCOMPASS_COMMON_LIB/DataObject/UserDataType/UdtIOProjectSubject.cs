@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOプロジェクトSubject
     /// </summary>
     [DataContract]
-    public class UdtIOProjectSubject : KUserDataTypeBase
+    public partial class UdtIOProjectSubject : KUserDataTypeBase
     {
         /// <summary>
         /// BUKENBRANCHCODE

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO下見積
     /// </summary>
     [DataContract]
-    public class UdtIOShitaMitsumori : KUserDataTypeBase
+    public partial class UdtIOShitaMitsumori : KUserDataTypeBase
     {
         /// <summary>
         /// BESHIBUNBO単位SU

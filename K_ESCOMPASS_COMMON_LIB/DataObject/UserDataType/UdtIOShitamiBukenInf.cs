@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOShitami物件Inf
     /// </summary>
     [DataContract]
-    public class UdtIOShitamiBukenInf : KUserDataTypeBase
+    public partial class UdtIOShitamiBukenInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOSimulation表示Only
     /// </summary>
     [DataContract]
-    public class UdtIOSimulationDispOnly : KUserDataTypeBase
+    public partial class UdtIOSimulationDispOnly : KUserDataTypeBase
     {
         /// <summary>
         /// COMMENT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOSimulationGenkashukeiT
     /// </summary>
     [DataContract]
-    public class UdtIOSimulationGenkashukeiT : KUserDataTypeBase
+    public partial class UdtIOSimulationGenkashukeiT : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

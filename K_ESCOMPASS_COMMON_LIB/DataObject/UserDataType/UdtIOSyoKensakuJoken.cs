@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOSyoKensakuJoken
     /// </summary>
     [DataContract]
-    public class UdtIOSyoKensakuJoken : KUserDataTypeBase
+    public partial class UdtIOSyoKensakuJoken : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IOTeikakeritsuRtInf
     /// </summary>
     [DataContract]
-    public class UdtIOTeikakeritsuRtInf : KUserDataTypeBase
+    public partial class UdtIOTeikakeritsuRtInf : KUserDataTypeBase
     {
         /// <summary>
         /// HJRT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳DALRIVO備考
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeDALRIVOBiko : KUserDataTypeBase
+    public partial class UdtIOUchiwakeDALRIVOBiko : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳Detail
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeDetail : KUserDataTypeBase
+    public partial class UdtIOUchiwakeDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件ID

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳Inf
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeInf : KUserDataTypeBase
+    public partial class UdtIOUchiwakeInf : KUserDataTypeBase
     {
         /// <summary>
         /// BEFORE仮内訳No

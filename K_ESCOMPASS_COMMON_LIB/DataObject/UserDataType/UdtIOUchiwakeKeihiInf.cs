@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳経費Inf
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeKeihiInf : KUserDataTypeBase
+    public partial class UdtIOUchiwakeKeihiInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳経費Prm
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeKeihiPrm : KUserDataTypeBase
+    public partial class UdtIOUchiwakeKeihiPrm : KUserDataTypeBase
     {
         /// <summary>
         /// ENTRY区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳Param
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeParam : KUserDataTypeBase
+    public partial class UdtIOUchiwakeParam : KUserDataTypeBase
     {
         /// <summary>
         /// AREAコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳労務Inf
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeRomuInf : KUserDataTypeBase
+    public partial class UdtIOUchiwakeRomuInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

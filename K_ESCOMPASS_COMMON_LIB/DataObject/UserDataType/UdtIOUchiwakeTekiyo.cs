@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IO内訳摘要
     /// </summary>
     [DataContract]
-    public class UdtIOUchiwakeTekiyo : KUserDataTypeBase
+    public partial class UdtIOUchiwakeTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// AREA列

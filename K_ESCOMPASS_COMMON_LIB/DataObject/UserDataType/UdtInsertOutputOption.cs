@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// InsertOutputOption
     /// </summary>
     [DataContract]
-    public class UdtInsertOutputOption : KUserDataTypeBase
+    public partial class UdtInsertOutputOption : KUserDataTypeBase
     {
         /// <summary>
         /// Existsフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 一式Detail
     /// </summary>
     [DataContract]
-    public class UdtIshikiDetail : KUserDataTypeBase
+    public partial class UdtIshikiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// HASEISAKI明細No

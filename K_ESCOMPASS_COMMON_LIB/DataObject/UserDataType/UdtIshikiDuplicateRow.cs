@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 一式Duplicate行
     /// </summary>
     [DataContract]
-    public class UdtIshikiDuplicateRow : KUserDataTypeBase
+    public partial class UdtIshikiDuplicateRow : KUserDataTypeBase
     {
         /// <summary>
         /// CODECHECK区分

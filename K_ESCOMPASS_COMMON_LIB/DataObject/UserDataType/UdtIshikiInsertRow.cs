@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 一式Insert行
     /// </summary>
     [DataContract]
-    public class UdtIshikiInsertRow : KUserDataTypeBase
+    public partial class UdtIshikiInsertRow : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

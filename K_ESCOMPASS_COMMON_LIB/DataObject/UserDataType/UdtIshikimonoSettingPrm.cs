@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// IshikimonoSettingPrm
     /// </summary>
     [DataContract]
-    public class UdtIshikimonoSettingPrm : KUserDataTypeBase
+    public partial class UdtIshikimonoSettingPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

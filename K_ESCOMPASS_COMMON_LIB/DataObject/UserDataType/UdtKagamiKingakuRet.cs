@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 鑑金額Ret
     /// </summary>
     [DataContract]
-    public class UdtKagamiKingakuRet : KUserDataTypeBase
+    public partial class UdtKagamiKingakuRet : KUserDataTypeBase
     {
         /// <summary>
         /// 金額TOTALKB

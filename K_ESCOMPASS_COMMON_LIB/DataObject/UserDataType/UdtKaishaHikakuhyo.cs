@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KaishaHikakuhyo
     /// </summary>
     [DataContract]
-    public class UdtKaishaHikakuhyo : KUserDataTypeBase
+    public partial class UdtKaishaHikakuhyo : KUserDataTypeBase
     {
         /// <summary>
         /// DIFF

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kaiso端数B
     /// </summary>
     [DataContract]
-    public class UdtKaisoHasuB : KUserDataTypeBase
+    public partial class UdtKaisoHasuB : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

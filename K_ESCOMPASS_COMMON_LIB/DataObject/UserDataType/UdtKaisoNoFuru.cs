@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KaisoNoFuru
     /// </summary>
     [DataContract]
-    public class UdtKaisoNoFuru : KUserDataTypeBase
+    public partial class UdtKaisoNoFuru : KUserDataTypeBase
     {
         /// <summary>
         /// DELETE

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KaisoSuRet
     /// </summary>
     [DataContract]
-    public class UdtKaisoSuRet : KUserDataTypeBase
+    public partial class UdtKaisoSuRet : KUserDataTypeBase
     {
         /// <summary>
         /// KAISOSU

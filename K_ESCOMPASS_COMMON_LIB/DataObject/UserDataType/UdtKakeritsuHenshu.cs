@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 掛率Henshu
     /// </summary>
     [DataContract]
-    public class UdtKakeritsuHenshu : KUserDataTypeBase
+    public partial class UdtKakeritsuHenshu : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

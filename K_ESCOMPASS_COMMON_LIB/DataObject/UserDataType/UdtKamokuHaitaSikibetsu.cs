@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 科目HaitaSikibetsu
     /// </summary>
     [DataContract]
-    public class UdtKamokuHaitaSikibetsu : KUserDataTypeBase
+    public partial class UdtKamokuHaitaSikibetsu : KUserDataTypeBase
     {
         /// <summary>
         /// 分類コード

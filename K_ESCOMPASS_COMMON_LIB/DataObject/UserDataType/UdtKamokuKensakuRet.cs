@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 科目KensakuRet
     /// </summary>
     [DataContract]
-    public class UdtKamokuKensakuRet : KUserDataTypeBase
+    public partial class UdtKamokuKensakuRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

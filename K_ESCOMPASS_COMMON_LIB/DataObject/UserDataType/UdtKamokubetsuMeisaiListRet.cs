@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu明細一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuMeisaiListRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuMeisaiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// AFTER部位名称
@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// COW区分
         /// </summary>
         [DataMember]
-        public object COW_KBN { get; set; }
+        public int? COW_KBN { get; set; }
 
         /// <summary>
         /// CTRL単価金額

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu明細Tree
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuMeisaiTree : KUserDataTypeBase
+    public partial class UdtKamokubetsuMeisaiTree : KUserDataTypeBase
     {
         /// <summary>
         /// 分類コード

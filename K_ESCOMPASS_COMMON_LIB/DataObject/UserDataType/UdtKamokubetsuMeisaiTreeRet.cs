@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu明細TreeRet
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuMeisaiTreeRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuMeisaiTreeRet : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu下見積明細
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuShitaMitsumoriMeisai : KUserDataTypeBase
+    public partial class UdtKamokubetsuShitaMitsumoriMeisai : KUserDataTypeBase
     {
         /// <summary>
         /// AFTER部位名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu下見積明細Detail一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

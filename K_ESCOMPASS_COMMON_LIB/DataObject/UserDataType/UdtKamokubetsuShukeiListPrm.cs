@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu集計一覧Prm
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuShukeiListPrm : KUserDataTypeBase
+    public partial class UdtKamokubetsuShukeiListPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu集計一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuShukeiListRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuShukeiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// AKAGYU区分
@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// COW区分
         /// </summary>
         [DataMember]
-        public object COW_KBN { get; set; }
+        public int? COW_KBN { get; set; }
 
         /// <summary>
         /// CTRL単価金額

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KamokubetsuSim明細一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuSimMeisaiListRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuSimMeisaiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// AFTER明細名称

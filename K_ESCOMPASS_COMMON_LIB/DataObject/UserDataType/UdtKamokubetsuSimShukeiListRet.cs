@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KamokubetsuSim集計一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuSimShukeiListRet : KUserDataTypeBase
+    public partial class UdtKamokubetsuSimShukeiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

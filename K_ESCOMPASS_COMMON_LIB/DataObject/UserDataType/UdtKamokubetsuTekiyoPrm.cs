@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Kamokubetsu摘要Prm
     /// </summary>
     [DataContract]
-    public class UdtKamokubetsuTekiyoPrm : KUserDataTypeBase
+    public partial class UdtKamokubetsuTekiyoPrm : KUserDataTypeBase
     {
         /// <summary>
         /// AFTER表示No

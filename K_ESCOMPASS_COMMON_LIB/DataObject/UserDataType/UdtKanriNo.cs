@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 管理No
     /// </summary>
     [DataContract]
-    public class UdtKanriNo : KUserDataTypeBase
+    public partial class UdtKanriNo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KengenInf
     /// </summary>
     [DataContract]
-    public class UdtKengenInf : KUserDataTypeBase
+    public partial class UdtKengenInf : KUserDataTypeBase
     {
         /// <summary>
         /// EDANo

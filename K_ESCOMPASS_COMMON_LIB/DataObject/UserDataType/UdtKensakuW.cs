@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KensakuW
     /// </summary>
     [DataContract]
-    public class UdtKensakuW : KUserDataTypeBase
+    public partial class UdtKensakuW : KUserDataTypeBase
     {
         /// <summary>
         /// Field

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キー物件内訳明細Prm
     /// </summary>
     [DataContract]
-    public class UdtKeyBukenUchiwakeMeisaiPrm : KUserDataTypeBase
+    public partial class UdtKeyBukenUchiwakeMeisaiPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キー物件内訳Prm
     /// </summary>
     [DataContract]
-    public class UdtKeyBukenUchiwakePrm : KUserDataTypeBase
+    public partial class UdtKeyBukenUchiwakePrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

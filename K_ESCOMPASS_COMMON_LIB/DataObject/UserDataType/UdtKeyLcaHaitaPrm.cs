@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キーLcaHaitaPrm
     /// </summary>
     [DataContract]
-    public class UdtKeyLcaHaitaPrm : KUserDataTypeBase
+    public partial class UdtKeyLcaHaitaPrm : KUserDataTypeBase
     {
         /// <summary>
         /// Allフラグ

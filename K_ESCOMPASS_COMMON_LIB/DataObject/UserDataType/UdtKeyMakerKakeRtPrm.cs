@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キーMakerKakeRtPrm
     /// </summary>
     [DataContract]
-    public class UdtKeyMakerKakeRtPrm : KUserDataTypeBase
+    public partial class UdtKeyMakerKakeRtPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キー明細InfPrm
     /// </summary>
     [DataContract]
-    public class UdtKeyMeisaiInfPrm : KUserDataTypeBase
+    public partial class UdtKeyMeisaiInfPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// キーNoPrm
     /// </summary>
     [DataContract]
-    public class UdtKeyNoPrm : KUserDataTypeBase
+    public partial class UdtKeyNoPrm : KUserDataTypeBase
     {
         /// <summary>
         /// SERCHKEYNo

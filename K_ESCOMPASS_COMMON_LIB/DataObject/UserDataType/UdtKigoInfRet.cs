@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// KigoInfRet
     /// </summary>
     [DataContract]
-    public class UdtKigoInfRet : KUserDataTypeBase
+    public partial class UdtKigoInfRet : KUserDataTypeBase
     {
 
     }

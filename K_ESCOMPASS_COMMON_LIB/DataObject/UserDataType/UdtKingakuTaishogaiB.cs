@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 金額TaishogaiB
     /// </summary>
     [DataContract]
-    public class UdtKingakuTaishogaiB : KUserDataTypeBase
+    public partial class UdtKingakuTaishogaiB : KUserDataTypeBase
     {
         /// <summary>
         /// 金額TAISHOGAIコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 工費Detail
     /// </summary>
     [DataContract]
-    public class UdtKohiDetail : KUserDataTypeBase
+    public partial class UdtKohiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// BUGAKARI

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 工費DetailInitialPrm
     /// </summary>
     [DataContract]
-    public class UdtKohiDetailInitialPrm : KUserDataTypeBase
+    public partial class UdtKohiDetailInitialPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// LineColor
     /// </summary>
     [DataContract]
-    public class UdtLineColor : KUserDataTypeBase
+    public partial class UdtLineColor : KUserDataTypeBase
     {
         /// <summary>
         /// LINECOLORHACCHUSHAコード

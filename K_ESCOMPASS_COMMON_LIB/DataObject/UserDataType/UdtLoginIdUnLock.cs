@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// LoginIDUnLock
     /// </summary>
     [DataContract]
-    public class UdtLoginIdUnLock : KUserDataTypeBase
+    public partial class UdtLoginIdUnLock : KUserDataTypeBase
     {
         /// <summary>
         /// LOGINID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MakerKakeRtB
     /// </summary>
     [DataContract]
-    public class UdtMakerKakeRtB : KUserDataTypeBase
+    public partial class UdtMakerKakeRtB : KUserDataTypeBase
     {
 
     }

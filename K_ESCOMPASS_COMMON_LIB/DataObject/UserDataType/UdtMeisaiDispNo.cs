@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細表示No
     /// </summary>
     [DataContract]
-    public class UdtMeisaiDispNo : KUserDataTypeBase
+    public partial class UdtMeisaiDispNo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細FileUpdateCheck
     /// </summary>
     [DataContract]
-    public class UdtMeisaiFileUpdateCheck : KUserDataTypeBase
+    public partial class UdtMeisaiFileUpdateCheck : KUserDataTypeBase
     {
         /// <summary>
         /// Execute

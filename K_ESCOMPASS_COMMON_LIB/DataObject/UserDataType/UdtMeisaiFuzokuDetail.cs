@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細FuzokuDetail
     /// </summary>
     [DataContract]
-    public class UdtMeisaiFuzokuDetail : KUserDataTypeBase
+    public partial class UdtMeisaiFuzokuDetail : KUserDataTypeBase
     {
 
     }

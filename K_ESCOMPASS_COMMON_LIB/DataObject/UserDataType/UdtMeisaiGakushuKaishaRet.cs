@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細GakushuKaishaRet
     /// </summary>
     [DataContract]
-    public class UdtMeisaiGakushuKaishaRet : KUserDataTypeBase
+    public partial class UdtMeisaiGakushuKaishaRet : KUserDataTypeBase
     {
         /// <summary>
         /// 登録KAISHA名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細Gakushu登録
     /// </summary>
     [DataContract]
-    public class UdtMeisaiGakushuToroku : KUserDataTypeBase
+    public partial class UdtMeisaiGakushuToroku : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

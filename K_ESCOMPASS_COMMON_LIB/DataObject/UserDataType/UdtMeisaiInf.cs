@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細Inf
     /// </summary>
     [DataContract]
-    public class UdtMeisaiInf : KUserDataTypeBase
+    public partial class UdtMeisaiInf : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細InfInitialPrm
     /// </summary>
     [DataContract]
-    public class UdtMeisaiInfInitialPrm : KUserDataTypeBase
+    public partial class UdtMeisaiInfInitialPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

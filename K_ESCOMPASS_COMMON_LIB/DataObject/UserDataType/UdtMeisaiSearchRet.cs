@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細SearchRet
     /// </summary>
     [DataContract]
-    public class UdtMeisaiSearchRet : KUserDataTypeBase
+    public partial class UdtMeisaiSearchRet : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

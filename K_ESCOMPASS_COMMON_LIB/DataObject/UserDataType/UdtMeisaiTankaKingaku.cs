@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 明細単価金額
     /// </summary>
     [DataContract]
-    public class UdtMeisaiTankaKingaku : KUserDataTypeBase
+    public partial class UdtMeisaiTankaKingaku : KUserDataTypeBase
     {
         /// <summary>
         /// 明細KG

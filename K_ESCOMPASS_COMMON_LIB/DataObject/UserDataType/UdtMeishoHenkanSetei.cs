@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 名称Henkan設定
     /// </summary>
     [DataContract]
-    public class UdtMeishoHenkanSetei : KUserDataTypeBase
+    public partial class UdtMeishoHenkanSetei : KUserDataTypeBase
     {
         /// <summary>
         /// HENKAN規格

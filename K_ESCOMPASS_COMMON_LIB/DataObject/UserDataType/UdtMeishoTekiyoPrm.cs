@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 名称摘要Prm
     /// </summary>
     [DataContract]
-    public class UdtMeishoTekiyoPrm : KUserDataTypeBase
+    public partial class UdtMeishoTekiyoPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 名称摘要Tree
     /// </summary>
     [DataContract]
-    public class UdtMeishoTekiyoTree : KUserDataTypeBase
+    public partial class UdtMeishoTekiyoTree : KUserDataTypeBase
     {
         /// <summary>
         /// KAISONo

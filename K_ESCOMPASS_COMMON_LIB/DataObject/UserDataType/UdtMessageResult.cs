@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MessageResult
     /// </summary>
     [DataContract]
-    public class UdtMessageResult : KUserDataTypeBase
+    public partial class UdtMessageResult : KUserDataTypeBase
     {
         /// <summary>
         /// IsOK

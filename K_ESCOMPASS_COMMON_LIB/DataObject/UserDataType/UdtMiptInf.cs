@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MiptInf
     /// </summary>
     [DataContract]
-    public class UdtMiptInf : KUserDataTypeBase
+    public partial class UdtMiptInf : KUserDataTypeBase
     {
 
     }

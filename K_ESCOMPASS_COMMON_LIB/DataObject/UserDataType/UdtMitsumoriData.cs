@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 見積Data
     /// </summary>
     [DataContract]
-    public class UdtMitsumoriData : KUserDataTypeBase
+    public partial class UdtMitsumoriData : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 見積HedderInfo
     /// </summary>
     [DataContract]
-    public class UdtMitsumoriHedderInfo : KUserDataTypeBase
+    public partial class UdtMitsumoriHedderInfo : KUserDataTypeBase
     {
 
     }

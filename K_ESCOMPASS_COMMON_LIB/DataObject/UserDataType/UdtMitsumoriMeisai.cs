@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 見積明細
     /// </summary>
     [DataContract]
-    public class UdtMitsumoriMeisai : KUserDataTypeBase
+    public partial class UdtMitsumoriMeisai : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 見積Sekai子Koku
     /// </summary>
     [DataContract]
-    public class UdtMitsumoriSekaiKoKoku : KUserDataTypeBase
+    public partial class UdtMitsumoriSekaiKoKoku : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 見積ShutsubutuIto
     /// </summary>
     [DataContract]
-    public class UdtMitsumoriShutsubutuIto : KUserDataTypeBase
+    public partial class UdtMitsumoriShutsubutuIto : KUserDataTypeBase
     {
 
     }

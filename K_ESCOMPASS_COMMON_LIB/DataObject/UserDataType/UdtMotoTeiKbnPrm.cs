@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MotoTei区分Prm
     /// </summary>
     [DataContract]
-    public class UdtMotoTeiKbnPrm : KUserDataTypeBase
+    public partial class UdtMotoTeiKbnPrm : KUserDataTypeBase
     {
         /// <summary>
         /// コンストラクタ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MsgRet
     /// </summary>
     [DataContract]
-    public class UdtMsgRet : KUserDataTypeBase
+    public partial class UdtMsgRet : KUserDataTypeBase
     {
         /// <summary>
         /// Msg

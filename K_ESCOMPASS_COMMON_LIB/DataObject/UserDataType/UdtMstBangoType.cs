@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstBangoタイプ
     /// </summary>
     [DataContract]
-    public class UdtMstBangoType : KUserDataTypeBase
+    public partial class UdtMstBangoType : KUserDataTypeBase
     {
         /// <summary>
         /// BANGOTITLE名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstBubun
     /// </summary>
     [DataContract]
-    public class UdtMstBubun : KUserDataTypeBase
+    public partial class UdtMstBubun : KUserDataTypeBase
     {
         /// <summary>
         /// BUBUN名称

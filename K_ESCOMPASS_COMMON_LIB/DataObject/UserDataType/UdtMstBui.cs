@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部位
     /// </summary>
     [DataContract]
-    public class UdtMstBui : KUserDataTypeBase
+    public partial class UdtMstBui : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

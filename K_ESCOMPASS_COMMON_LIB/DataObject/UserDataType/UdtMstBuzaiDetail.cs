@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材Detail
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiDetail : KUserDataTypeBase
+    public partial class UdtMstBuzaiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 部材名称

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材Kaiso
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiKaiso : KUserDataTypeBase
+    public partial class UdtMstBuzaiKaiso : KUserDataTypeBase
     {
         /// <summary>
         /// 部材KAISO名称

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材KaisoDetail
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiKaisoDetail : KUserDataTypeBase
+    public partial class UdtMstBuzaiKaisoDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 部材KAISONo

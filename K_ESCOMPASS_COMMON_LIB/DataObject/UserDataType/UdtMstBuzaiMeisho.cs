@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材名称
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiMeisho : KUserDataTypeBase
+    public partial class UdtMstBuzaiMeisho : KUserDataTypeBase
     {
         /// <summary>
         /// BUNYAコード

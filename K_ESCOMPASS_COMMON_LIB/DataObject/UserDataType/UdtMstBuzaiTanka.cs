@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材単価
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiTanka : KUserDataTypeBase
+    public partial class UdtMstBuzaiTanka : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材摘要
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiTekiyo : KUserDataTypeBase
+    public partial class UdtMstBuzaiTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// 部材KINDコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst部材摘要Inf
     /// </summary>
     [DataContract]
-    public class UdtMstBuzaiTekiyoInf : KUserDataTypeBase
+    public partial class UdtMstBuzaiTekiyoInf : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstChotatsu分類
     /// </summary>
     [DataContract]
-    public class UdtMstChotatsuBunrui : KUserDataTypeBase
+    public partial class UdtMstChotatsuBunrui : KUserDataTypeBase
     {
         /// <summary>
         /// CHOTATSU分類コード

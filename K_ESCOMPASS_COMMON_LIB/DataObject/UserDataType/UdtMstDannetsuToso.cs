@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstDannetsuToso
     /// </summary>
     [DataContract]
-    public class UdtMstDannetsuToso : KUserDataTypeBase
+    public partial class UdtMstDannetsuToso : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstDannetsuTosoB
     /// </summary>
     [DataContract]
-    public class UdtMstDannetsuTosoB : KUserDataTypeBase
+    public partial class UdtMstDannetsuTosoB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

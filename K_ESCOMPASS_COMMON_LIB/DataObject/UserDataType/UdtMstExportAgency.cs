@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstExportAgency
     /// </summary>
     [DataContract]
-    public class UdtMstExportAgency : KUserDataTypeBase
+    public partial class UdtMstExportAgency : KUserDataTypeBase
     {
         /// <summary>
         /// SelectDataFormat

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaibu部材Henkan
     /// </summary>
     [DataContract]
-    public class UdtMstGaibuBuzaiHenkan : KUserDataTypeBase
+    public partial class UdtMstGaibuBuzaiHenkan : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

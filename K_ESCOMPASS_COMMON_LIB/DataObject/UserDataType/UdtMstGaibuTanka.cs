@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaibu単価
     /// </summary>
     [DataContract]
-    public class UdtMstGaibuTanka : KUserDataTypeBase
+    public partial class UdtMstGaibuTanka : KUserDataTypeBase
     {
         /// <summary>
         /// 備考下

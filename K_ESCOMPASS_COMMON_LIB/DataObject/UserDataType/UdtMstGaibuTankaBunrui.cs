@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaibu単価分類
     /// </summary>
     [DataContract]
-    public class UdtMstGaibuTankaBunrui : KUserDataTypeBase
+    public partial class UdtMstGaibuTankaBunrui : KUserDataTypeBase
     {
         /// <summary>
         /// 分類名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaibu単価Toshi
     /// </summary>
     [DataContract]
-    public class UdtMstGaibuTankaToshi : KUserDataTypeBase
+    public partial class UdtMstGaibuTankaToshi : KUserDataTypeBase
     {
         /// <summary>
         /// GAIBU単価区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaibu単価TreeRet
     /// </summary>
     [DataContract]
-    public class UdtMstGaibuTankaTreeRet : KUserDataTypeBase
+    public partial class UdtMstGaibuTankaTreeRet : KUserDataTypeBase
     {
         /// <summary>
         /// CHUBUNRUI名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGaiyoBunsekiJoho
     /// </summary>
     [DataContract]
-    public class UdtMstGaiyoBunsekiJoho : KUserDataTypeBase
+    public partial class UdtMstGaiyoBunsekiJoho : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGansiyoCustom
     /// </summary>
     [DataContract]
-    public class UdtMstGansiyoCustom : KUserDataTypeBase
+    public partial class UdtMstGansiyoCustom : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstGentani
     /// </summary>
     [DataContract]
-    public class UdtMstGentani : KUserDataTypeBase
+    public partial class UdtMstGentani : KUserDataTypeBase
     {
         /// <summary>
         /// 科目区分

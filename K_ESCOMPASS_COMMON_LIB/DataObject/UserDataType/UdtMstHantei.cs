@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstHantei
     /// </summary>
     [DataContract]
-    public class UdtMstHantei : KUserDataTypeBase
+    public partial class UdtMstHantei : KUserDataTypeBase
     {
         /// <summary>
         /// HANTEIID

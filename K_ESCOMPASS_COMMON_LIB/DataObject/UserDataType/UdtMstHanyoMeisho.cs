@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst汎用名称
     /// </summary>
     [DataContract]
-    public class UdtMstHanyoMeisho : KUserDataTypeBase
+    public partial class UdtMstHanyoMeisho : KUserDataTypeBase
     {
         /// <summary>
         /// CATEGORYNo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst汎用Suchi
     /// </summary>
     [DataContract]
-    public class UdtMstHanyoSuchi : KUserDataTypeBase
+    public partial class UdtMstHanyoSuchi : KUserDataTypeBase
     {
         /// <summary>
         /// CATEGORYNo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst端数区分
     /// </summary>
     [DataContract]
-    public class UdtMstHasuKbn : KUserDataTypeBase
+    public partial class UdtMstHasuKbn : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst端数区分DetailPrm
     /// </summary>
     [DataContract]
-    public class UdtMstHasuKbnDetailPrm : KUserDataTypeBase
+    public partial class UdtMstHasuKbnDetailPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 端数区分

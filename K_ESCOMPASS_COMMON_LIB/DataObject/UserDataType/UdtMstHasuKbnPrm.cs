@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst端数区分Prm
     /// </summary>
     [DataContract]
-    public class UdtMstHasuKbnPrm : KUserDataTypeBase
+    public partial class UdtMstHasuKbnPrm : KUserDataTypeBase
     {
 
     }

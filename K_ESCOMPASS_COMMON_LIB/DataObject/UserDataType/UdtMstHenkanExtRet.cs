@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstHenkanExtRet
     /// </summary>
     [DataContract]
-    public class UdtMstHenkanExtRet : KUserDataTypeBase
+    public partial class UdtMstHenkanExtRet : KUserDataTypeBase
     {
         /// <summary>
         /// TORIDASHIコードID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstHeya
     /// </summary>
     [DataContract]
-    public class UdtMstHeya : KUserDataTypeBase
+    public partial class UdtMstHeya : KUserDataTypeBase
     {
         /// <summary>
         /// HEYA名称

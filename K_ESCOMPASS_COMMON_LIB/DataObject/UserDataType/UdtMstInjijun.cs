@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstInjijun
     /// </summary>
     [DataContract]
-    public class UdtMstInjijun : KUserDataTypeBase
+    public partial class UdtMstInjijun : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式
     /// </summary>
     [DataContract]
-    public class UdtMstIshiki : KUserDataTypeBase
+    public partial class UdtMstIshiki : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

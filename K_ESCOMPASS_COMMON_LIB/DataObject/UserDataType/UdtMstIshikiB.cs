@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式B
     /// </summary>
     [DataContract]
-    public class UdtMstIshikiB : KUserDataTypeBase
+    public partial class UdtMstIshikiB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

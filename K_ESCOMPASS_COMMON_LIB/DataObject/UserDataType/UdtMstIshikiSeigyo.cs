@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式Seigyo
     /// </summary>
     [DataContract]
-    public class UdtMstIshikiSeigyo : KUserDataTypeBase
+    public partial class UdtMstIshikiSeigyo : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

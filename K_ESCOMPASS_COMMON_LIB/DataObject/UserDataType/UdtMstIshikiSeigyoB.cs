@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式SeigyoB
     /// </summary>
     [DataContract]
-    public class UdtMstIshikiSeigyoB : KUserDataTypeBase
+    public partial class UdtMstIshikiSeigyoB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

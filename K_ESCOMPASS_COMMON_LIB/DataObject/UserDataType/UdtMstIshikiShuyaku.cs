@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式Shuyaku
     /// </summary>
     [DataContract]
-    public class UdtMstIshikiShuyaku : KUserDataTypeBase
+    public partial class UdtMstIshikiShuyaku : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

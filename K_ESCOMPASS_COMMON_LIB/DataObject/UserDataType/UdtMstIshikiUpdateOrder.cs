@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst一式UpdateOrder
     /// </summary>
     [DataContract]
-    public class UdtMstIshikiUpdateOrder : KUserDataTypeBase
+    public partial class UdtMstIshikiUpdateOrder : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst鑑
     /// </summary>
     [DataContract]
-    public class UdtMstKagami : KUserDataTypeBase
+    public partial class UdtMstKagami : KUserDataTypeBase
     {
         /// <summary>
         /// BANGOU

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKaiso端数
     /// </summary>
     [DataContract]
-    public class UdtMstKaisoHasu : KUserDataTypeBase
+    public partial class UdtMstKaisoHasu : KUserDataTypeBase
     {
         /// <summary>
         /// 端数調整コード

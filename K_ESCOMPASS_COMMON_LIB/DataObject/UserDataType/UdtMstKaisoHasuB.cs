@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKaiso端数B
     /// </summary>
     [DataContract]
-    public class UdtMstKaisoHasuB : KUserDataTypeBase
+    public partial class UdtMstKaisoHasuB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

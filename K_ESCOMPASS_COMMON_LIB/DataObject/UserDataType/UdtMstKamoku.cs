@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst科目
     /// </summary>
     [DataContract]
-    public class UdtMstKamoku : KUserDataTypeBase
+    public partial class UdtMstKamoku : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

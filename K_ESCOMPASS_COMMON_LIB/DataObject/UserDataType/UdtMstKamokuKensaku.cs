@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst科目Kensaku
     /// </summary>
     [DataContract]
-    public class UdtMstKamokuKensaku : KUserDataTypeBase
+    public partial class UdtMstKamokuKensaku : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst科目Seko
     /// </summary>
     [DataContract]
-    public class UdtMstKamokuSeko : KUserDataTypeBase
+    public partial class UdtMstKamokuSeko : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst科目Yoto
     /// </summary>
     [DataContract]
-    public class UdtMstKamokuYoto : KUserDataTypeBase
+    public partial class UdtMstKamokuYoto : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst計コードB
     /// </summary>
     [DataContract]
-    public class UdtMstKeiCdB : KUserDataTypeBase
+    public partial class UdtMstKeiCdB : KUserDataTypeBase
     {
         /// <summary>
         /// 汎用名称区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst経費
     /// </summary>
     [DataContract]
-    public class UdtMstKeihi : KUserDataTypeBase
+    public partial class UdtMstKeihi : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst経費B
     /// </summary>
     [DataContract]
-    public class UdtMstKeihiB : KUserDataTypeBase
+    public partial class UdtMstKeihiB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

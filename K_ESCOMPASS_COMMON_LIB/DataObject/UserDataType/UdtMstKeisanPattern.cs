@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKeisanPattern
     /// </summary>
     [DataContract]
-    public class UdtMstKeisanPattern : KUserDataTypeBase
+    public partial class UdtMstKeisanPattern : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKen名称
     /// </summary>
     [DataContract]
-    public class UdtMstKenMeisho : KUserDataTypeBase
+    public partial class UdtMstKenMeisho : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

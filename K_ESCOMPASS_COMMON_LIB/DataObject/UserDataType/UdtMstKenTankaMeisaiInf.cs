@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKen単価明細Inf
     /// </summary>
     [DataContract]
-    public class UdtMstKenTankaMeisaiInf : KUserDataTypeBase
+    public partial class UdtMstKenTankaMeisaiInf : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKen摘要
     /// </summary>
     [DataContract]
-    public class UdtMstKenTekiyo : KUserDataTypeBase
+    public partial class UdtMstKenTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

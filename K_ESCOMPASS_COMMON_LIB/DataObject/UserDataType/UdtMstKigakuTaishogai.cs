@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKigakuTaishogai
     /// </summary>
     [DataContract]
-    public class UdtMstKigakuTaishogai : KUserDataTypeBase
+    public partial class UdtMstKigakuTaishogai : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKigakuTaishogaiB
     /// </summary>
     [DataContract]
-    public class UdtMstKigakuTaishogaiB : KUserDataTypeBase
+    public partial class UdtMstKigakuTaishogaiB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI金額TAISHOGAIBUGAKARIKEISU
         /// </summary>
         [DataMember]
-        public object TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get; set; }
+        public decimal? TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get; set; }
 
         /// <summary>
         /// UPDATEコード

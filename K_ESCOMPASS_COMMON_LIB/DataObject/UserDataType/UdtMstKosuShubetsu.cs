@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKosu種別
     /// </summary>
     [DataContract]
-    public class UdtMstKosuShubetsu : KUserDataTypeBase
+    public partial class UdtMstKosuShubetsu : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstKyouryokuGyousha
     /// </summary>
     [DataContract]
-    public class UdtMstKyouryokuGyousha : KUserDataTypeBase
+    public partial class UdtMstKyouryokuGyousha : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstLca部材
     /// </summary>
     [DataContract]
-    public class UdtMstLcaBuzai : KUserDataTypeBase
+    public partial class UdtMstLcaBuzai : KUserDataTypeBase
     {
         /// <summary>
         /// ATSU

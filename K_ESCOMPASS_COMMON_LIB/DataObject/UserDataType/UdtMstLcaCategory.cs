@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstLcaCategory
     /// </summary>
     [DataContract]
-    public class UdtMstLcaCategory : KUserDataTypeBase
+    public partial class UdtMstLcaCategory : KUserDataTypeBase
     {
         /// <summary>
         /// CATEGORYID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstLcaGakushu
     /// </summary>
     [DataContract]
-    public class UdtMstLcaGakushu : KUserDataTypeBase
+    public partial class UdtMstLcaGakushu : KUserDataTypeBase
     {
         /// <summary>
         /// 部位名称

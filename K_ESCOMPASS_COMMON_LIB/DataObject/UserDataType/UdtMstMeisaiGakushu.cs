@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst明細Gakushu
     /// </summary>
     [DataContract]
-    public class UdtMstMeisaiGakushu : KUserDataTypeBase
+    public partial class UdtMstMeisaiGakushu : KUserDataTypeBase
     {
         /// <summary>
         /// 明細GAKUSHUNo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst明細GakushuKaisha
     /// </summary>
     [DataContract]
-    public class UdtMstMeisaiGakushuKaisha : KUserDataTypeBase
+    public partial class UdtMstMeisaiGakushuKaisha : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst明細Gakushu摘要
     /// </summary>
     [DataContract]
-    public class UdtMstMeisaiGakushuTekiyo : KUserDataTypeBase
+    public partial class UdtMstMeisaiGakushuTekiyo : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

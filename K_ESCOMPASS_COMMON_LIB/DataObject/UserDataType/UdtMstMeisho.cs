@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst名称
     /// </summary>
     [DataContract]
-    public class UdtMstMeisho : KUserDataTypeBase
+    public partial class UdtMstMeisho : KUserDataTypeBase
     {
         /// <summary>
         /// コードコード

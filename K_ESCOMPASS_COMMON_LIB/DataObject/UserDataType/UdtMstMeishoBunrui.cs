@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst名称分類
     /// </summary>
     [DataContract]
-    public class UdtMstMeishoBunrui : KUserDataTypeBase
+    public partial class UdtMstMeishoBunrui : KUserDataTypeBase
     {
         /// <summary>
         /// 名称分類コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstMojiNinshiki
     /// </summary>
     [DataContract]
-    public class UdtMstMojiNinshiki : KUserDataTypeBase
+    public partial class UdtMstMojiNinshiki : KUserDataTypeBase
     {
         /// <summary>
         /// 部材グループコード
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOJI登録KAISHANo
         /// </summary>
         [DataMember]
-        public object MOJI_TOROKU_KAISHA_NO { get; set; }
+        public int? MOJI_TOROKU_KAISHA_NO { get; set; }
 
         /// <summary>
         /// NG1明細名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPj物件
     /// </summary>
     [DataContract]
-    public class UdtMstPj_Buken : KUserDataTypeBase
+    public partial class UdtMstPj_Buken : KUserDataTypeBase
     {
         /// <summary>
         /// OUTPUT世代

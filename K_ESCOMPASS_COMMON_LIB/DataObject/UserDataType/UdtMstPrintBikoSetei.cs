@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrint備考設定
     /// </summary>
     [DataContract]
-    public class UdtMstPrintBikoSetei : KUserDataTypeBase
+    public partial class UdtMstPrintBikoSetei : KUserDataTypeBase
     {
         /// <summary>
         /// BIKORANINJINAIYO区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrint一式設定
     /// </summary>
     [DataContract]
-    public class UdtMstPrintIshikiSetei : KUserDataTypeBase
+    public partial class UdtMstPrintIshikiSetei : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrintKaiso設定
     /// </summary>
     [DataContract]
-    public class UdtMstPrintKaisoSetei : KUserDataTypeBase
+    public partial class UdtMstPrintKaisoSetei : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrint設定
     /// </summary>
     [DataContract]
-    public class UdtMstPrintSetei : KUserDataTypeBase
+    public partial class UdtMstPrintSetei : KUserDataTypeBase
     {
         /// <summary>
         /// BESHIMEITANISUINJIフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrint設定Detail
     /// </summary>
     [DataContract]
-    public class UdtMstPrintSeteiDetail : KUserDataTypeBase
+    public partial class UdtMstPrintSeteiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstPrintTemplate
     /// </summary>
     [DataContract]
-    public class UdtMstPrintTemplate : KUserDataTypeBase
+    public partial class UdtMstPrintTemplate : KUserDataTypeBase
     {
         /// <summary>
         /// 備考MOJISUJOGEN

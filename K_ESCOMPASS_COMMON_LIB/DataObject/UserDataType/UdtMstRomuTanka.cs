@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst労務単価
     /// </summary>
     [DataContract]
-    public class UdtMstRomuTanka : KUserDataTypeBase
+    public partial class UdtMstRomuTanka : KUserDataTypeBase
     {
         /// <summary>
         /// HASEISAKI名称コード

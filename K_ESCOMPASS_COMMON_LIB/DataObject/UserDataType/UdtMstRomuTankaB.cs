@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst労務単価B
     /// </summary>
     [DataContract]
-    public class UdtMstRomuTankaB : KUserDataTypeBase
+    public partial class UdtMstRomuTankaB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

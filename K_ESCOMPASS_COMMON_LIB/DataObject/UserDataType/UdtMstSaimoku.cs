@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst細目
     /// </summary>
     [DataContract]
-    public class UdtMstSaimoku : KUserDataTypeBase
+    public partial class UdtMstSaimoku : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

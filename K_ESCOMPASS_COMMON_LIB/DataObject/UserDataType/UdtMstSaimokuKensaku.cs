@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst細目Kensaku
     /// </summary>
     [DataContract]
-    public class UdtMstSaimokuKensaku : KUserDataTypeBase
+    public partial class UdtMstSaimokuKensaku : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst世代
     /// </summary>
     [DataContract]
-    public class UdtMstSedai : KUserDataTypeBase
+    public partial class UdtMstSedai : KUserDataTypeBase
     {
         /// <summary>
         /// 世代No

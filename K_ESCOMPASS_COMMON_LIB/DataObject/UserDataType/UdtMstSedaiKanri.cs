@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst世代管理
     /// </summary>
     [DataContract]
-    public class UdtMstSedaiKanri : KUserDataTypeBase
+    public partial class UdtMstSedaiKanri : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT
@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// DELETEフラグ
         /// </summary>
         [DataMember]
-        public object DELETE_FLG { get; set; }
+        public bool? DELETE_FLG { get; set; }
 
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst世代管理Detail
     /// </summary>
     [DataContract]
-    public class UdtMstSedaiKanriDetail : KUserDataTypeBase
+    public partial class UdtMstSedaiKanriDetail : KUserDataTypeBase
     {
         /// <summary>
         /// COMPANYコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst世代管理DetailImport
     /// </summary>
     [DataContract]
-    public class UdtMstSedaiKanriDetailImport : KUserDataTypeBase
+    public partial class UdtMstSedaiKanriDetailImport : KUserDataTypeBase
     {
         /// <summary>
         /// MASTER区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSeko
     /// </summary>
     [DataContract]
-    public class UdtMstSeko : KUserDataTypeBase
+    public partial class UdtMstSeko : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSetsubiIkatsu
     /// </summary>
     [DataContract]
-    public class UdtMstSetsubiIkatsu : KUserDataTypeBase
+    public partial class UdtMstSetsubiIkatsu : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

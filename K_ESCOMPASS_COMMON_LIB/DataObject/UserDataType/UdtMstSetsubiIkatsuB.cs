@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSetsubiIkatsuB
     /// </summary>
     [DataContract]
-    public class UdtMstSetsubiIkatsuB : KUserDataTypeBase
+    public partial class UdtMstSetsubiIkatsuB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

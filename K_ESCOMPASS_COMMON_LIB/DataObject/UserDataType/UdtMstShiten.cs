@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst支店
     /// </summary>
     [DataContract]
-    public class UdtMstShiten : KUserDataTypeBase
+    public partial class UdtMstShiten : KUserDataTypeBase
     {
         /// <summary>
         /// 支店コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst種目
     /// </summary>
     [DataContract]
-    public class UdtMstShumoku : KUserDataTypeBase
+    public partial class UdtMstShumoku : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstShutsuryokuYotoSekoBugakari
     /// </summary>
     [DataContract]
-    public class UdtMstShutsuryokuYotoSekoBugakari : KUserDataTypeBase
+    public partial class UdtMstShutsuryokuYotoSekoBugakari : KUserDataTypeBase
     {
         /// <summary>
         /// 部材A

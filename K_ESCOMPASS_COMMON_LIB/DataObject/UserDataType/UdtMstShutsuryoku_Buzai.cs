@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstShutsuryoku部材
     /// </summary>
     [DataContract]
-    public class UdtMstShutsuryoku_Buzai : KUserDataTypeBase
+    public partial class UdtMstShutsuryoku_Buzai : KUserDataTypeBase
     {
         /// <summary>
         /// 部材A

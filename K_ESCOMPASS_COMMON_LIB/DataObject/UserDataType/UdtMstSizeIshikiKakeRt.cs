@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSize一式KakeRt
     /// </summary>
     [DataContract]
-    public class UdtMstSizeIshikiKakeRt : KUserDataTypeBase
+    public partial class UdtMstSizeIshikiKakeRt : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

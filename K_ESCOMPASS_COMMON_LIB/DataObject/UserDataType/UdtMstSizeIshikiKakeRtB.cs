@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSize一式KakeRtB
     /// </summary>
     [DataContract]
-    public class UdtMstSizeIshikiKakeRtB : KUserDataTypeBase
+    public partial class UdtMstSizeIshikiKakeRtB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

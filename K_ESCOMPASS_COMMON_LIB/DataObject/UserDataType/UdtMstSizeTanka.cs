@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSize単価
     /// </summary>
     [DataContract]
-    public class UdtMstSizeTanka : KUserDataTypeBase
+    public partial class UdtMstSizeTanka : KUserDataTypeBase
     {
         /// <summary>
         /// ADDフラグ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstSize単価B
     /// </summary>
     [DataContract]
-    public class UdtMstSizeTankaB : KUserDataTypeBase
+    public partial class UdtMstSizeTankaB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst単位
     /// </summary>
     [DataContract]
-    public class UdtMstTani : KUserDataTypeBase
+    public partial class UdtMstTani : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KENSHOSUUMUフラグ
         /// </summary>
         [DataMember]
-        public object KEN_SHOSU_UMU_FLG { get; set; }
+        public bool? KEN_SHOSU_UMU_FLG { get; set; }
 
         /// <summary>
         /// SET表示No

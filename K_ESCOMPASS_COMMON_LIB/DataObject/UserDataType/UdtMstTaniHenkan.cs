@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst単位Henkan
     /// </summary>
     [DataContract]
-    public class UdtMstTaniHenkan : KUserDataTypeBase
+    public partial class UdtMstTaniHenkan : KUserDataTypeBase
     {
         /// <summary>
         /// HENKANMAE単位名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstTei掛率
     /// </summary>
     [DataContract]
-    public class UdtMstTeiKakeritsu : KUserDataTypeBase
+    public partial class UdtMstTeiKakeritsu : KUserDataTypeBase
     {
         /// <summary>
         /// BUGAKARIBACKCOLOR区分

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstTei掛率B
     /// </summary>
     [DataContract]
-    public class UdtMstTeiKakeritsuB : KUserDataTypeBase
+    public partial class UdtMstTeiKakeritsuB : KUserDataTypeBase
     {
         /// <summary>
         /// BUGAKARIBACKCOLOR区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstTei掛率New
     /// </summary>
     [DataContract]
-    public class UdtMstTeiKakeritsuNew : KUserDataTypeBase
+    public partial class UdtMstTeiKakeritsuNew : KUserDataTypeBase
     {
         /// <summary>
         /// BUGAKARIBACKCOLOR区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstTorikomiWriteRet
     /// </summary>
     [DataContract]
-    public class UdtMstTorikomi_WriteRet : KUserDataTypeBase
+    public partial class UdtMstTorikomi_WriteRet : KUserDataTypeBase
     {
         /// <summary>
         /// WRITEERR

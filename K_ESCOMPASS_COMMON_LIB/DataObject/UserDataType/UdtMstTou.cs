@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstTou
     /// </summary>
     [DataContract]
-    public class UdtMstTou : KUserDataTypeBase
+    public partial class UdtMstTou : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mstタイプ
     /// </summary>
     [DataContract]
-    public class UdtMstType : KUserDataTypeBase
+    public partial class UdtMstType : KUserDataTypeBase
     {
         /// <summary>
         /// タイプ名称

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst内訳Kigo
     /// </summary>
     [DataContract]
-    public class UdtMstUchiwakeKigo : KUserDataTypeBase
+    public partial class UdtMstUchiwakeKigo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstUkeoisha
     /// </summary>
     [DataContract]
-    public class UdtMstUkeoisha : KUserDataTypeBase
+    public partial class UdtMstUkeoisha : KUserDataTypeBase
     {
         /// <summary>
         /// 業者Mei

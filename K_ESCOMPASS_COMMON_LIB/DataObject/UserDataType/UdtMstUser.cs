@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mstユーザー
     /// </summary>
     [DataContract]
-    public class UdtMstUser : KUserDataTypeBase
+    public partial class UdtMstUser : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

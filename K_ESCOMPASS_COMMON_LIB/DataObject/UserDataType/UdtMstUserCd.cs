@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mstユーザーコード
     /// </summary>
     [DataContract]
-    public class UdtMstUserCd : KUserDataTypeBase
+    public partial class UdtMstUserCd : KUserDataTypeBase
     {
         /// <summary>
         /// ユーザーコード

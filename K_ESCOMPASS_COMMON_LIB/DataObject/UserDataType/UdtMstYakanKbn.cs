@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstYakan区分
     /// </summary>
     [DataContract]
-    public class UdtMstYakanKbn : KUserDataTypeBase
+    public partial class UdtMstYakanKbn : KUserDataTypeBase
     {
         /// <summary>
         /// YAKANコード

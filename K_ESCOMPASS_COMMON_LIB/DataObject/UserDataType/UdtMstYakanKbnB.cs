@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstYakan区分B
     /// </summary>
     [DataContract]
-    public class UdtMstYakanKbnB : KUserDataTypeBase
+    public partial class UdtMstYakanKbnB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,13 +7,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstYoko
     /// </summary>
     [DataContract]
-    public class UdtMstYoko : KUserDataTypeBase
+    public partial class UdtMstYoko : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
         /// </summary>
         [DataMember]
-        public object BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// PAGENo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstYokoDetail
     /// </summary>
     [DataContract]
-    public class UdtMstYokoDetail : KUserDataTypeBase
+    public partial class UdtMstYokoDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst予算科目Henkan
     /// </summary>
     [DataContract]
-    public class UdtMstYosanKamokuHenkan : KUserDataTypeBase
+    public partial class UdtMstYosanKamokuHenkan : KUserDataTypeBase
     {
         /// <summary>
         /// CP科目コード

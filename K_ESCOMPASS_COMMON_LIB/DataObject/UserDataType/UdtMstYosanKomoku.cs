@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst予算Komoku
     /// </summary>
     [DataContract]
-    public class UdtMstYosanKomoku : KUserDataTypeBase
+    public partial class UdtMstYosanKomoku : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Mst予算KoteiKaiso
     /// </summary>
     [DataContract]
-    public class UdtMstYosanKoteiKaiso : KUserDataTypeBase
+    public partial class UdtMstYosanKoteiKaiso : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEDT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MstYoto
     /// </summary>
     [DataContract]
-    public class UdtMstYoto : KUserDataTypeBase
+    public partial class UdtMstYoto : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Munebetsu集計工事KomokuRet
     /// </summary>
     [DataContract]
-    public class UdtMunebetsuShukeiKojiKomokuRet : KUserDataTypeBase
+    public partial class UdtMunebetsuShukeiKojiKomokuRet : KUserDataTypeBase
     {
         /// <summary>
         /// MOTOTEI区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// MyJoken
     /// </summary>
     [DataContract]
-    public class UdtMyJoken : KUserDataTypeBase
+    public partial class UdtMyJoken : KUserDataTypeBase
     {
         /// <summary>
         /// HACHUNoHISUフラグ

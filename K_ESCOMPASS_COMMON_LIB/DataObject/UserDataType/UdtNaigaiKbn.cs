@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Naigai区分
     /// </summary>
     [DataContract]
-    public class UdtNaigaiKbn : KUserDataTypeBase
+    public partial class UdtNaigaiKbn : KUserDataTypeBase
     {
         /// <summary>
         /// NAIGAI区分名称

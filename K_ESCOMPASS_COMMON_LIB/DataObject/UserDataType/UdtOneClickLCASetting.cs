@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// OneClickLCASetting
     /// </summary>
     [DataContract]
-    public class UdtOneClickLCASetting : KUserDataTypeBase
+    public partial class UdtOneClickLCASetting : KUserDataTypeBase
     {
         /// <summary>
         /// ATSUCHANGEフラグ

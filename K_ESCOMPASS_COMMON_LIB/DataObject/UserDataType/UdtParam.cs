@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Param
     /// </summary>
     [DataContract]
-    public class UdtParam : KUserDataTypeBase
+    public partial class UdtParam : KUserDataTypeBase
     {
         /// <summary>
         /// KG

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Permitedユーザー一覧
     /// </summary>
     [DataContract]
-    public class UdtPermitedUserList : KUserDataTypeBase
+    public partial class UdtPermitedUserList : KUserDataTypeBase
     {
         /// <summary>
         /// ALLOWユーザー

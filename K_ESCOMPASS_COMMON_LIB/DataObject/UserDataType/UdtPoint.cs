@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Point
     /// </summary>
     [DataContract]
-    public class UdtPoint : KUserDataTypeBase
+    public partial class UdtPoint : KUserDataTypeBase
     {
         /// <summary>
         /// X

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// プロジェクト物件NoPrm
     /// </summary>
     [DataContract]
-    public class UdtProjectBukenNoPrm : KUserDataTypeBase
+    public partial class UdtProjectBukenNoPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// プロジェクトDALRIVOInf
     /// </summary>
     [DataContract]
-    public class UdtProjectDALRIVOInf : KUserDataTypeBase
+    public partial class UdtProjectDALRIVOInf : KUserDataTypeBase
     {
         /// <summary>
         /// CHIJOSKOMENSEKI

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// プロジェクトInfPrm
     /// </summary>
     [DataContract]
-    public class UdtProjectInfPrm : KUserDataTypeBase
+    public partial class UdtProjectInfPrm : KUserDataTypeBase
     {
         /// <summary>
         /// CommandID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// プロジェクトユーザーInf
     /// </summary>
     [DataContract]
-    public class UdtProjectUserInf : KUserDataTypeBase
+    public partial class UdtProjectUserInf : KUserDataTypeBase
     {
         /// <summary>
         /// BUKENBRANCHCODE

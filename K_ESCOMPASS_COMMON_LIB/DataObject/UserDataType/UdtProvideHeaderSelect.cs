@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ProvideHeaderSelect
     /// </summary>
     [DataContract]
-    public class UdtProvideHeaderSelect : KUserDataTypeBase
+    public partial class UdtProvideHeaderSelect : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// REgetDefaultLedgerRet
     /// </summary>
     [DataContract]
-    public class UdtREgetDefaultLedgerRet : KUserDataTypeBase
+    public partial class UdtREgetDefaultLedgerRet : KUserDataTypeBase
     {
 
     }

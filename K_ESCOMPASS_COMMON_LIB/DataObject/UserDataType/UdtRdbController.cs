@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// RdbController
     /// </summary>
     [DataContract]
-    public class UdtRdbController : KUserDataTypeBase
+    public partial class UdtRdbController : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read部材Henkan一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadBuzaiHenkanListRet : KUserDataTypeBase
+    public partial class UdtReadBuzaiHenkanListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read部材一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadBuzaiListRet : KUserDataTypeBase
+    public partial class UdtReadBuzaiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 部材KAISONo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read部材TreeRet
     /// </summary>
     [DataContract]
-    public class UdtReadBuzaiTreeRet : KUserDataTypeBase
+    public partial class UdtReadBuzaiTreeRet : KUserDataTypeBase
     {
         /// <summary>
         /// 部材KAISO名称

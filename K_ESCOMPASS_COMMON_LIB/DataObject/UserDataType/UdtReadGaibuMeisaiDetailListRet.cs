@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadGaibu明細Detail一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadGaibuMeisaiDetailListRet : KUserDataTypeBase
+    public partial class UdtReadGaibuMeisaiDetailListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

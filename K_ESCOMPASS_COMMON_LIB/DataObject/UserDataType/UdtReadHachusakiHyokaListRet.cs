@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadHachusakiHyoka一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadHachusakiHyokaListRet : KUserDataTypeBase
+    public partial class UdtReadHachusakiHyokaListRet : KUserDataTypeBase
     {
         /// <summary>
         /// CREATEユーザー名称

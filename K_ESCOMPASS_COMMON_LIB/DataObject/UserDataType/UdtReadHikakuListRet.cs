@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadHikaku一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadHikakuListRet : KUserDataTypeBase
+    public partial class UdtReadHikakuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadIsshikiUwagaki一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadIsshikiUwagakiListRet : KUserDataTypeBase
+    public partial class UdtReadIsshikiUwagakiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

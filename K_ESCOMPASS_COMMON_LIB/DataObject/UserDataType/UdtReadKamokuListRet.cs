@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read科目一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadKamokuListRet : KUserDataTypeBase
+    public partial class UdtReadKamokuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadKamokubetsu明細Detail一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadKamokubetsuMeisaiDetailListRet : KUserDataTypeBase
+    public partial class UdtReadKamokubetsuMeisaiDetailListRet : KUserDataTypeBase
     {
         /// <summary>
         /// BAISU

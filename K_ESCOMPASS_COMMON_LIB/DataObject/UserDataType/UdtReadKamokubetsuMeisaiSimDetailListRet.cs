@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadKamokubetsu明細SimDetail一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadKamokubetsuMeisaiSimDetailListRet : KUserDataTypeBase
+    public partial class UdtReadKamokubetsuMeisaiSimDetailListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

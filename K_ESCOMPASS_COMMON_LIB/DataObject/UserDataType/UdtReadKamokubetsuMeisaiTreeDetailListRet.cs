@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadKamokubetsu明細TreeDetail一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadKamokubetsuMeisaiTreeDetailListRet : KUserDataTypeBase
+    public partial class UdtReadKamokubetsuMeisaiTreeDetailListRet : KUserDataTypeBase
     {
         /// <summary>
         /// ExceptionKind

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadKoutei一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadKouteiListRet : KUserDataTypeBase
+    public partial class UdtReadKouteiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// Kouteiコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadMaker一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadMakerListRet : KUserDataTypeBase
+    public partial class UdtReadMakerListRet : KUserDataTypeBase
     {
         /// <summary>
         /// MAKERコード

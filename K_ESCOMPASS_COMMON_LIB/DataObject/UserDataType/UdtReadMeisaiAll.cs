@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read明細All
     /// </summary>
     [DataContract]
-    public class UdtReadMeisaiAll : KUserDataTypeBase
+    public partial class UdtReadMeisaiAll : KUserDataTypeBase
     {
         /// <summary>
         /// BAISU0

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read明細Brinetro
     /// </summary>
     [DataContract]
-    public class UdtReadMeisaiBrinetro : KUserDataTypeBase
+    public partial class UdtReadMeisaiBrinetro : KUserDataTypeBase
     {
         /// <summary>
         /// IS明細フラグ

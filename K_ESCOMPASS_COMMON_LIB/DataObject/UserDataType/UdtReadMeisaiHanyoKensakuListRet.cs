@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read明細汎用Kensaku一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadMeisaiHanyoKensakuListRet : KUserDataTypeBase
+    public partial class UdtReadMeisaiHanyoKensakuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件名称1

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read明細Hikaku
     /// </summary>
     [DataContract]
-    public class UdtReadMeisaiHikaku : KUserDataTypeBase
+    public partial class UdtReadMeisaiHikaku : KUserDataTypeBase
     {
         /// <summary>
         /// 部位名称

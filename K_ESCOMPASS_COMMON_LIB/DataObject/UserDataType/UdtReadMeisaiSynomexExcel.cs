@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read明細SynomexExcel
     /// </summary>
     [DataContract]
-    public class UdtReadMeisaiSynomexExcel : KUserDataTypeBase
+    public partial class UdtReadMeisaiSynomexExcel : KUserDataTypeBase
     {
         /// <summary>
         /// 部位コード

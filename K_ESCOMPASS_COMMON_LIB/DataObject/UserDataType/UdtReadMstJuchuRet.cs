@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadMstJuchuRet
     /// </summary>
     [DataContract]
-    public class UdtReadMstJuchuRet : KUserDataTypeBase
+    public partial class UdtReadMstJuchuRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件TANTOLOGINID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadMyJoken一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadMyJokenListRet : KUserDataTypeBase
+    public partial class UdtReadMyJokenListRet : KUserDataTypeBase
     {
         /// <summary>
         /// MYJOKENNo

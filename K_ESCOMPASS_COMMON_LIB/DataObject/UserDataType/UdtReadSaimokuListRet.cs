@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read細目一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadSaimokuListRet : KUserDataTypeBase
+    public partial class UdtReadSaimokuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

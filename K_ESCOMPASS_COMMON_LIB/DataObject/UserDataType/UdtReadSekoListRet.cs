@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadSeko一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadSekoListRet : KUserDataTypeBase
+    public partial class UdtReadSekoListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

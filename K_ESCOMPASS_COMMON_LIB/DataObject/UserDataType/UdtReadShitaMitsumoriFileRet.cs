@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read下見積FileRet
     /// </summary>
     [DataContract]
-    public class UdtReadShitaMitsumoriFileRet : KUserDataTypeBase
+    public partial class UdtReadShitaMitsumoriFileRet : KUserDataTypeBase
     {
         /// <summary>
         /// TORIKOMISAKI

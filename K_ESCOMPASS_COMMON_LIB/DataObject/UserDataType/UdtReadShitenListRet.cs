@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read支店一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadShitenListRet : KUserDataTypeBase
+    public partial class UdtReadShitenListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 支店コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadShizai分類一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadShizaiBunruiListRet : KUserDataTypeBase
+    public partial class UdtReadShizaiBunruiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目表示No

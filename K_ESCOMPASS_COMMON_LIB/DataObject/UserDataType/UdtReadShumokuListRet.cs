@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read種目一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadShumokuListRet : KUserDataTypeBase
+    public partial class UdtReadShumokuListRet : KUserDataTypeBase
     {
         /// <summary>
         /// KENCHIKUSETSUBI区分

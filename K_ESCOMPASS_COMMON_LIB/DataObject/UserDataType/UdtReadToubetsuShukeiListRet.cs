@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadToubetsu集計一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadToubetsuShukeiListRet : KUserDataTypeBase
+    public partial class UdtReadToubetsuShukeiListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

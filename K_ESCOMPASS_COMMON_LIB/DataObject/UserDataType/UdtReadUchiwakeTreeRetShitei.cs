@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Read内訳TreeRetShitei
     /// </summary>
     [DataContract]
-    public class UdtReadUchiwakeTreeRetShitei : KUserDataTypeBase
+    public partial class UdtReadUchiwakeTreeRetShitei : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Readユーザー一覧
     /// </summary>
     [DataContract]
-    public class UdtReadUserList : KUserDataTypeBase
+    public partial class UdtReadUserList : KUserDataTypeBase
     {
         /// <summary>
         /// SHIYOUSHAUID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Readユーザー一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadUserListRet : KUserDataTypeBase
+    public partial class UdtReadUserListRet : KUserDataTypeBase
     {
         /// <summary>
         /// LOGINID

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReadYoto一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtReadYotoListRet : KUserDataTypeBase
+    public partial class UdtReadYotoListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// RegistExcelTeikyo
     /// </summary>
     [DataContract]
-    public class UdtRegistExcelTeikyo : KUserDataTypeBase
+    public partial class UdtRegistExcelTeikyo : KUserDataTypeBase
     {
         /// <summary>
         /// KUNIISAIKBN

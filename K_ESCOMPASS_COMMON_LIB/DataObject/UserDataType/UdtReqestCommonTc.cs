@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReqestCommonTc
     /// </summary>
     [DataContract]
-    public class UdtReqestCommonTc : KUserDataTypeBase
+    public partial class UdtReqestCommonTc : KUserDataTypeBase
     {
         /// <summary>
         /// ColumnData

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReqestPostData
     /// </summary>
     [DataContract]
-    public class UdtReqestPostData : KUserDataTypeBase
+    public partial class UdtReqestPostData : KUserDataTypeBase
     {
         /// <summary>
         /// PassInfo

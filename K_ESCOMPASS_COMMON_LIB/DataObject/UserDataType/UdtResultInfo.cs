@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ResultInfo
     /// </summary>
     [DataContract]
-    public class UdtResultInfo : KUserDataTypeBase
+    public partial class UdtResultInfo : KUserDataTypeBase
     {
         /// <summary>
         /// Resultコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ReturnValue
     /// </summary>
     [DataContract]
-    public class UdtReturnValue : KUserDataTypeBase
+    public partial class UdtReturnValue : KUserDataTypeBase
     {
         /// <summary>
         /// FncReturnコード

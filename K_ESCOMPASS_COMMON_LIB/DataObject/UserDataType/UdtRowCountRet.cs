@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 行CountRet
     /// </summary>
     [DataContract]
-    public class UdtRowCountRet : KUserDataTypeBase
+    public partial class UdtRowCountRet : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 細目KensakuRet
     /// </summary>
     [DataContract]
-    public class UdtSaimokuKensakuRet : KUserDataTypeBase
+    public partial class UdtSaimokuKensakuRet : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Saiyo単価区分Prm
     /// </summary>
     [DataContract]
-    public class UdtSaiyoTankaKbnPrm : KUserDataTypeBase
+    public partial class UdtSaiyoTankaKbnPrm : KUserDataTypeBase
     {
         /// <summary>
         /// MOTOTEI区分

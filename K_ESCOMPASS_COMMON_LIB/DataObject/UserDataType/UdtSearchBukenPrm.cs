@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Search物件Prm
     /// </summary>
     [DataContract]
-    public class UdtSearchBukenPrm : KUserDataTypeBase
+    public partial class UdtSearchBukenPrm : KUserDataTypeBase
     {
         /// <summary>
         /// CHAKOHYOGEN区分FROM

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SearchCondition
     /// </summary>
     [DataContract]
-    public class UdtSearchCondition : KUserDataTypeBase
+    public partial class UdtSearchCondition : KUserDataTypeBase
     {
         /// <summary>
         /// Condition1

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 世代管理Ret
     /// </summary>
     [DataContract]
-    public class UdtSedaiKanriRet : KUserDataTypeBase
+    public partial class UdtSedaiKanriRet : KUserDataTypeBase
     {
         /// <summary>
         /// RENNUM

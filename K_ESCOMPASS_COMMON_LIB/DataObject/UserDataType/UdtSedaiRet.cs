@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 世代Ret
     /// </summary>
     [DataContract]
-    public class UdtSedaiRet : KUserDataTypeBase
+    public partial class UdtSedaiRet : KUserDataTypeBase
     {
         /// <summary>
         /// Insertコード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SekoJisekiTatemono
     /// </summary>
     [DataContract]
-    public class UdtSekoJisekiTatemono : KUserDataTypeBase
+    public partial class UdtSekoJisekiTatemono : KUserDataTypeBase
     {
         /// <summary>
         /// TATEMONO名称

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Select部材
     /// </summary>
     [DataContract]
-    public class UdtSelectBuzai : KUserDataTypeBase
+    public partial class UdtSelectBuzai : KUserDataTypeBase
     {
         /// <summary>
         /// Select部材Inf

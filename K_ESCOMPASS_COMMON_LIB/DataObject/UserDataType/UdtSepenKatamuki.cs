@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SepenKatamuki
     /// </summary>
     [DataContract]
-    public class UdtSepenKatamuki : KUserDataTypeBase
+    public partial class UdtSepenKatamuki : KUserDataTypeBase
     {
         /// <summary>
         /// KATAMUKI

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ServiceClient
     /// </summary>
     [DataContract]
-    public class UdtServiceClient : KUserDataTypeBase
+    public partial class UdtServiceClient : KUserDataTypeBase
     {
 
     }

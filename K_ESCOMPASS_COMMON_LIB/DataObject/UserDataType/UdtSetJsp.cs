@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SetJsp
     /// </summary>
     [DataContract]
-    public class UdtSetJsp : KUserDataTypeBase
+    public partial class UdtSetJsp : KUserDataTypeBase
     {
         /// <summary>
         /// 管理Sha

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SetsubiIkatsuB
     /// </summary>
     [DataContract]
-    public class UdtSetsubiIkatsuB : KUserDataTypeBase
+    public partial class UdtSetsubiIkatsuB : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SetsubiSim一式一式
     /// </summary>
     [DataContract]
-    public class UdtSetsubiSimIshikiIshiki : KUserDataTypeBase
+    public partial class UdtSetsubiSimIshikiIshiki : KUserDataTypeBase
     {
         /// <summary>
         /// FROMKAKERT
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// JIDO作成フラグ
         /// </summary>
         [DataMember]
-        public object JIDO_SAKUSEI_FLG { get; set; }
+        public bool? JIDO_SAKUSEI_FLG { get; set; }
 
         /// <summary>
         /// KIJUN単価
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI掛率コード
         /// </summary>
         [DataMember]
-        public object TEI_KAKERITSU_CD { get; set; }
+        public string TEI_KAKERITSU_CD { get; set; }
 
         /// <summary>
         /// TOTALフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SetsubiSim一式工費
     /// </summary>
     [DataContract]
-    public class UdtSetsubiSimIshikiKohi : KUserDataTypeBase
+    public partial class UdtSetsubiSimIshikiKohi : KUserDataTypeBase
     {
         /// <summary>
         /// 表示金額TAISHOGAI名称
@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 金額TAISHOGAIコード
         /// </summary>
         [DataMember]
-        public object KINGAKU_TAISHOGAI_CD { get; set; }
+        public string KINGAKU_TAISHOGAI_CD { get; set; }
 
         /// <summary>
         /// 金額TAISHOGAI名称

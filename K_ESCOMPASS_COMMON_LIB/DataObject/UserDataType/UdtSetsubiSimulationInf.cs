@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SetsubiSimulationInf
     /// </summary>
     [DataContract]
-    public class UdtSetsubiSimulationInf : KUserDataTypeBase
+    public partial class UdtSetsubiSimulationInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SettingColor
     /// </summary>
     [DataContract]
-    public class UdtSettingColor : KUserDataTypeBase
+    public partial class UdtSettingColor : KUserDataTypeBase
     {
         /// <summary>
         /// BANGONASHICOLOR

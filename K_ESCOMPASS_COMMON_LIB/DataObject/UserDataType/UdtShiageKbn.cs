@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shiage区分
     /// </summary>
     [DataContract]
-    public class UdtShiageKbn : KUserDataTypeBase
+    public partial class UdtShiageKbn : KUserDataTypeBase
     {
         /// <summary>
         /// SHIAGE区分名称

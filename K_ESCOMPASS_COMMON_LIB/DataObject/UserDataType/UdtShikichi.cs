@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shikichi
     /// </summary>
     [DataContract]
-    public class UdtShikichi : KUserDataTypeBase
+    public partial class UdtShikichi : KUserDataTypeBase
     {
         /// <summary>
         /// 名称コード

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ShitamitsumoriFileSearchInf
     /// </summary>
     [DataContract]
-    public class UdtShitamitsumoriFileSearchInf : KUserDataTypeBase
+    public partial class UdtShitamitsumoriFileSearchInf : KUserDataTypeBase
     {
         /// <summary>
         /// KamokubetsuTree

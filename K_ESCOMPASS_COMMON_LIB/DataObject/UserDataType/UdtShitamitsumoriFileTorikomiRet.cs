@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ShitamitsumoriFileTorikomiRet
     /// </summary>
     [DataContract]
-    public class UdtShitamitsumoriFileTorikomiRet : KUserDataTypeBase
+    public partial class UdtShitamitsumoriFileTorikomiRet : KUserDataTypeBase
     {
 
     }

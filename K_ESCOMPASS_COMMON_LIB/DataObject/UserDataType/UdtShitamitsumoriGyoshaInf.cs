@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shitamitsumori業者Inf
     /// </summary>
     [DataContract]
-    public class UdtShitamitsumoriGyoshaInf : KUserDataTypeBase
+    public partial class UdtShitamitsumoriGyoshaInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shitamitsumori明細Detail
     /// </summary>
     [DataContract]
-    public class UdtShitamitsumoriMeisaiDetail : KUserDataTypeBase
+    public partial class UdtShitamitsumoriMeisaiDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 支店コード
     /// </summary>
     [DataContract]
-    public class UdtShitenCd : KUserDataTypeBase
+    public partial class UdtShitenCd : KUserDataTypeBase
     {
         /// <summary>
         /// 支店コード

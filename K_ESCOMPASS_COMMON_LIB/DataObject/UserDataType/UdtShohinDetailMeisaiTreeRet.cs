@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ShohinDetail明細TreeRet
     /// </summary>
     [DataContract]
-    public class UdtShohinDetailMeisaiTreeRet : KUserDataTypeBase
+    public partial class UdtShohinDetailMeisaiTreeRet : KUserDataTypeBase
     {
 
     }

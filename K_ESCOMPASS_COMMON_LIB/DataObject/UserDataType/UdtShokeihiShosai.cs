@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shokeihi詳細
     /// </summary>
     [DataContract]
-    public class UdtShokeihiShosai : KUserDataTypeBase
+    public partial class UdtShokeihiShosai : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No
@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOKEIHIDAIRISU
         /// </summary>
         [DataMember]
-        public object SHOKEIHI_DAIRI_SU { get; set; }
+        public decimal? SHOKEIHI_DAIRI_SU { get; set; }
 
         /// <summary>
         /// SHOKEIHIDAIRITN
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOKEIHIKOKIKIKANTSUKIDEC
         /// </summary>
         [DataMember]
-        public object SHOKEIHI_KOKI_KIKAN_TSUKI_DEC { get; set; }
+        public decimal? SHOKEIHI_KOKI_KIKAN_TSUKI_DEC { get; set; }
 
         /// <summary>
         /// SHOKEIHI種別区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 種目科目細目Prm
     /// </summary>
     [DataContract]
-    public class UdtShumokuKamokuSaimokuPrm : KUserDataTypeBase
+    public partial class UdtShumokuKamokuSaimokuPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 科目コード

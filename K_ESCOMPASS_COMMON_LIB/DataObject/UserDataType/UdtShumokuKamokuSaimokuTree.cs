@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 種目科目細目Tree
     /// </summary>
     [DataContract]
-    public class UdtShumokuKamokuSaimokuTree : KUserDataTypeBase
+    public partial class UdtShumokuKamokuSaimokuTree : KUserDataTypeBase
     {
         /// <summary>
         /// 表示No

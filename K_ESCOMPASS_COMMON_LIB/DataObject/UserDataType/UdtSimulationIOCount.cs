@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SimulationIOCount
     /// </summary>
     [DataContract]
-    public class UdtSimulationIOCount : KUserDataTypeBase
+    public partial class UdtSimulationIOCount : KUserDataTypeBase
     {
         /// <summary>
         /// CNT

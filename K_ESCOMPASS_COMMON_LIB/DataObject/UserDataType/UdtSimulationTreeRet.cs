@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SimulationTreeRet
     /// </summary>
     [DataContract]
-    public class UdtSimulationTreeRet : KUserDataTypeBase
+    public partial class UdtSimulationTreeRet : KUserDataTypeBase
     {
         /// <summary>
         /// KAISOKEY1コード

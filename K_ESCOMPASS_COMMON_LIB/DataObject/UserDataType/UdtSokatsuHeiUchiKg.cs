@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SokatsuHeiUchiKg
     /// </summary>
     [DataContract]
-    public class UdtSokatsuHeiUchiKg : KUserDataTypeBase
+    public partial class UdtSokatsuHeiUchiKg : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

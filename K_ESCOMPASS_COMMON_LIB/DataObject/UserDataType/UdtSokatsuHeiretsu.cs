@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SokatsuHeiretsu
     /// </summary>
     [DataContract]
-    public class UdtSokatsuHeiretsu : KUserDataTypeBase
+    public partial class UdtSokatsuHeiretsu : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SokatsuTou
     /// </summary>
     [DataContract]
-    public class UdtSokatsuTou : KUserDataTypeBase
+    public partial class UdtSokatsuTou : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

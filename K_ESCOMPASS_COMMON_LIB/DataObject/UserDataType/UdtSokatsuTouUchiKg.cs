@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SokatsuTouUchiKg
     /// </summary>
     [DataContract]
-    public class UdtSokatsuTouUchiKg : KUserDataTypeBase
+    public partial class UdtSokatsuTouUchiKg : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SokatsuTou内訳
     /// </summary>
     [DataContract]
-    public class UdtSokatsuTouUchiwake : KUserDataTypeBase
+    public partial class UdtSokatsuTouUchiwake : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

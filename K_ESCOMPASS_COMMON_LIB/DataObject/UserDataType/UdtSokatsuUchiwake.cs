@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Sokatsu内訳
     /// </summary>
     [DataContract]
-    public class UdtSokatsuUchiwake : KUserDataTypeBase
+    public partial class UdtSokatsuUchiwake : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Souz
     /// </summary>
     [DataContract]
-    public class UdtSouz : KUserDataTypeBase
+    public partial class UdtSouz : KUserDataTypeBase
     {
         /// <summary>
         /// GYONo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// SummaryProcタイプ
     /// </summary>
     [DataContract]
-    public class UdtSummaryProcType : KUserDataTypeBase
+    public partial class UdtSummaryProcType : KUserDataTypeBase
     {
         /// <summary>
         /// タイプ

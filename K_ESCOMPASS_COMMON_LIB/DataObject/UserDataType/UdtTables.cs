@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Tables
     /// </summary>
     [DataContract]
-    public class UdtTables<T1, T2, T3, T4, T5> : KUserDataTypeBase
+    public partial class UdtTables<T1, T2, T3, T4, T5> : KUserDataTypeBase
     {
 
     }

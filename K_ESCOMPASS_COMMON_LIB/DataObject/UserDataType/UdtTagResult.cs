@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// TagResult
     /// </summary>
     [DataContract]
-    public class UdtTagResult : KUserDataTypeBase
+    public partial class UdtTagResult : KUserDataTypeBase
     {
 
     }

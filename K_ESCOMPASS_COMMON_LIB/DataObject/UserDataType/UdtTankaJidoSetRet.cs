@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 単価JidoSetRet
     /// </summary>
     [DataContract]
-    public class UdtTankaJidoSetRet : KUserDataTypeBase
+    public partial class UdtTankaJidoSetRet : KUserDataTypeBase
     {
         /// <summary>
         /// KENSAKUTAISHOSU

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Torikomi内訳Inf
     /// </summary>
     [DataContract]
-    public class UdtTorikomiUchiwakeInf : KUserDataTypeBase
+    public partial class UdtTorikomiUchiwakeInf : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// TotalShokeihi
     /// </summary>
     [DataContract]
-    public class UdtTotalShokeihi : KUserDataTypeBase
+    public partial class UdtTotalShokeihi : KUserDataTypeBase
     {
 
     }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// TotalShokeihiAndRT
     /// </summary>
     [DataContract]
-    public class UdtTotalShokeihiAndRT : KUserDataTypeBase
+    public partial class UdtTotalShokeihiAndRT : KUserDataTypeBase
     {
         /// <summary>
         /// SHOKENKEIKAKUSHO

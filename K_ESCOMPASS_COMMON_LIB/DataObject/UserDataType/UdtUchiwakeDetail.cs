@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳Detail
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeDetail : KUserDataTypeBase
+    public partial class UdtUchiwakeDetail : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳表示No
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeDispNo : KUserDataTypeBase
+    public partial class UdtUchiwakeDispNo : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

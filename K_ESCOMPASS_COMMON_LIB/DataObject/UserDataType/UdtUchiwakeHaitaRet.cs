@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳HaitaRet
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeHaitaRet : KUserDataTypeBase
+    public partial class UdtUchiwakeHaitaRet : KUserDataTypeBase
     {
         /// <summary>
         /// IDX

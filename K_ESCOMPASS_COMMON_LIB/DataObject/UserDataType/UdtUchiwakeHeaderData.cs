@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳HeaderData
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeHeaderData : KUserDataTypeBase
+    public partial class UdtUchiwakeHeaderData : KUserDataTypeBase
     {
 
     }

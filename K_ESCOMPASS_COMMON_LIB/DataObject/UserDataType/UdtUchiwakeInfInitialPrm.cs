@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳InfInitialPrm
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeInfInitialPrm : KUserDataTypeBase
+    public partial class UdtUchiwakeInfInitialPrm : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

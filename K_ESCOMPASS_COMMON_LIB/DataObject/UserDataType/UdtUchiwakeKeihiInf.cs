@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳経費Inf
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeKeihiInf : KUserDataTypeBase
+    public partial class UdtUchiwakeKeihiInf : KUserDataTypeBase
     {
         /// <summary>
         /// 一式KAKERT

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳Kigo一覧Ret
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeKigoListRet : KUserDataTypeBase
+    public partial class UdtUchiwakeKigoListRet : KUserDataTypeBase
     {
         /// <summary>
         /// 内訳KIGO表示No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳Master
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMaster : KUserDataTypeBase
+    public partial class UdtUchiwakeMaster : KUserDataTypeBase
     {
         /// <summary>
         /// 工事No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisai : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisai : KUserDataTypeBase
     {
 
     }

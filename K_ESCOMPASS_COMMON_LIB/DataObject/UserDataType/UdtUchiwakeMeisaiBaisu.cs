@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細Baisu
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiBaisu : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiBaisu : KUserDataTypeBase
     {
         /// <summary>
         /// 明細BAISU

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細DataCheck
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiDataCheck : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiDataCheck : KUserDataTypeBase
     {
         /// <summary>
         /// DATACHECK区分

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細GyoIDNo
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiGyoIdNo : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiGyoIdNo : KUserDataTypeBase
     {
         /// <summary>
         /// GYOIDNo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細HikakuJoken
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiHikakuJoken : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiHikakuJoken : KUserDataTypeBase
     {
         /// <summary>
         /// MOTOTEI区分1

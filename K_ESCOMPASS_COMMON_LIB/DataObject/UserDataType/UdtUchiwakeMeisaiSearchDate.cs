@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細Search日付
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiSearchDate : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiSearchDate : KUserDataTypeBase
     {
         /// <summary>
         /// FROMTO

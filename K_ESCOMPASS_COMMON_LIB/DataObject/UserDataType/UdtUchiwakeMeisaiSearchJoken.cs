@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細SearchJoken
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiSearchJoken : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiSearchJoken : KUserDataTypeBase
     {
         /// <summary>
         /// JOKENCOLUMN

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細SearchMoji
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiSearchMoji : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiSearchMoji : KUserDataTypeBase
     {
         /// <summary>
         /// ANDOR

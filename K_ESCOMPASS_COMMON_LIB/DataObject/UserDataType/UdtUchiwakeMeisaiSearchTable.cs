@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細SearchTable
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiSearchTable : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiSearchTable : KUserDataTypeBase
     {
         /// <summary>
         /// TAISHOKAISO

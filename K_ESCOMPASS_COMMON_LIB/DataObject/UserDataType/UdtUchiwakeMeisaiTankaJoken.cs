@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳明細単価Joken
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeMeisaiTankaJoken : KUserDataTypeBase
+    public partial class UdtUchiwakeMeisaiTankaJoken : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

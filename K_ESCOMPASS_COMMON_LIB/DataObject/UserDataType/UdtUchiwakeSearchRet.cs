@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳SearchRet
     /// </summary>
     [DataContract]
-    public class UdtUchiwakeSearchRet : KUserDataTypeBase
+    public partial class UdtUchiwakeSearchRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

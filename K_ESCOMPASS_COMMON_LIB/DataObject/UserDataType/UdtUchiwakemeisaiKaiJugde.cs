@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// UchiwakemeisaiKaiJugde
     /// </summary>
     [DataContract]
-    public class UdtUchiwakemeisaiKaiJugde : KUserDataTypeBase
+    public partial class UdtUchiwakemeisaiKaiJugde : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// UpdateTei掛率
     /// </summary>
     [DataContract]
-    public class UdtUpdateTeiKakeritsu : KUserDataTypeBase
+    public partial class UdtUpdateTeiKakeritsu : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ユーザーDataAccess
     /// </summary>
     [DataContract]
-    public class UdtUserDataAccess : KUserDataTypeBase
+    public partial class UdtUserDataAccess : KUserDataTypeBase
     {
         /// <summary>
         /// DataAccess

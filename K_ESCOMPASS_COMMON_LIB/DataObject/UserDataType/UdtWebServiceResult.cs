@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// WebServiceResult
     /// </summary>
     [DataContract]
-    public class UdtWebServiceResult : KUserDataTypeBase
+    public partial class UdtWebServiceResult : KUserDataTypeBase
     {
         /// <summary>
         /// コードタイプ

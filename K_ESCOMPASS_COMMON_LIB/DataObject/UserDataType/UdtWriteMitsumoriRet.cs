@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Write見積Ret
     /// </summary>
     [DataContract]
-    public class UdtWriteMitsumoriRet : KUserDataTypeBase
+    public partial class UdtWriteMitsumoriRet : KUserDataTypeBase
     {
         /// <summary>
         /// ERRNo
@@ -44,6 +44,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? MEISAI_NO { get; set; }
+
+        /// <summary>
+        /// OPTION12
+        /// </summary>
+        [DataMember]
+        public string OPTION12 { get; set; }
 
         /// <summary>
         /// 内訳No

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Ws明細IkatsuResult
     /// </summary>
     [DataContract]
-    public class UdtWsMeisaiIkatsuResult : KUserDataTypeBase
+    public partial class UdtWsMeisaiIkatsuResult : KUserDataTypeBase
     {
         /// <summary>
         /// CHIKANC

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// XyzZahyo
     /// </summary>
     [DataContract]
-    public class UdtXyzZahyo : KUserDataTypeBase
+    public partial class UdtXyzZahyo : KUserDataTypeBase
     {
         /// <summary>
         /// XAxis

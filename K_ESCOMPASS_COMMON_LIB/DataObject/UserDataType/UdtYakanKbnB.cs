@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Yakan区分B
     /// </summary>
     [DataContract]
-    public class UdtYakanKbnB : KUserDataTypeBase
+    public partial class UdtYakanKbnB : KUserDataTypeBase
     {
         /// <summary>
         /// 区分コード

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 材料HikakuHyoRet
     /// </summary>
     [DataContract]
-    public class UdtZairyoHikakuHyoRet : KUserDataTypeBase
+    public partial class UdtZairyoHikakuHyoRet : KUserDataTypeBase
     {
         /// <summary>
         /// 物件No

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ZennomexBehaviorSettings
     /// </summary>
     [DataContract]
-    public class UdtZennomexBehaviorSettings : KUserDataTypeBase
+    public partial class UdtZennomexBehaviorSettings : KUserDataTypeBase
     {
         /// <summary>
         /// MODE2KOJIGAIYOSOKATSUHYO設定一覧

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// BehaviorSettings (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBehaviorSettings : KViewModelBase
+    public partial class VmBehaviorSettings : KViewModelBase
     {
         private decimal? _align_suryo;
         private string _backspace_move_prev;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 物件Haita (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBukenHaita : KViewModelBase
+    public partial class VmBukenHaita : KViewModelBase
     {
         private int? _haita_no;
         private string _hantei_komoku1;

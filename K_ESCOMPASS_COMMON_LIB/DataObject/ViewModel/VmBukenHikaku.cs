@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 物件Hikaku (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBukenHikaku : KViewModelBase
+    public partial class VmBukenHikaku : KViewModelBase
     {
         private string _bikou;
         private bool? _bIKOU_HIKAKU_Flg;

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 物件設定 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBukenSetei : KViewModelBase
+    public partial class VmBukenSetei : KViewModelBase
     {
         private UdtIOBukenSetei _buken_setei;
         private UdtIOBukenSetei _bukenSetei;

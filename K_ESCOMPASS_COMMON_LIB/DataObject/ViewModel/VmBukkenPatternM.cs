@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// BukkenPatternM (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBukkenPatternM : KViewModelBase
+    public partial class VmBukkenPatternM : KViewModelBase
     {
         private UdtIOBukkenPatternMInf _bpm;
         private UdtIOBukkenPatternMInf _patternSelect;

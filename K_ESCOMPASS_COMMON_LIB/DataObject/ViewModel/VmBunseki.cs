@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Bunseki (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBunseki : KViewModelBase
+    public partial class VmBunseki : KViewModelBase
     {
         private ObservableCollection<UdtHanyoNameRet> _syukeichiTeiList;
         private ObservableCollection<UdtHanyoNameRet> _tankaMotoTeiList;

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// BunshoMasterRefAndEdit (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBunshoMasterRefAndEdit : KViewModelBase
+    public partial class VmBunshoMasterRefAndEdit : KViewModelBase
     {
         private bool _appendFlg;
         private ObservableCollection<UdtHanyoBunshoRet> _appendHanyoBunsho;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 部材SearchJyoken (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmBuzaiSearchJyoken : KViewModelBase
+    public partial class VmBuzaiSearchJyoken : KViewModelBase
     {
         private bool _allSearchFlg;
         private bool _orSearchFlg;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ChangeRateInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmChangeRateInf : KViewModelBase
+    public partial class VmChangeRateInf : KViewModelBase
     {
         private string _bukenName;
         private int? _bukenNo;

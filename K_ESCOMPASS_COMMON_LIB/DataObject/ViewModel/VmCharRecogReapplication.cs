@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CharRecogReapplication (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCharRecogReapplication : KViewModelBase
+    public partial class VmCharRecogReapplication : KViewModelBase
     {
         private string _cancel;
         private string _charRecogReapplicationText;

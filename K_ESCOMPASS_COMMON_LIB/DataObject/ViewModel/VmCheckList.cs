@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Check一覧 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCheckList : KViewModelBase
+    public partial class VmCheckList : KViewModelBase
     {
         private int? _hanyoMeishoKbn;
         private string _hanyoName;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Check一覧ImportCINET (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCheckListImportCINET : KViewModelBase
+    public partial class VmCheckListImportCINET : KViewModelBase
     {
         private int _hanyoMeishoKbn;
         private bool _isSelected;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Check一覧支店 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCheckListShiten : KViewModelBase
+    public partial class VmCheckListShiten : KViewModelBase
     {
         private object _code;
         private bool _isSelected;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CheckObject (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCheckObject : KViewModelBase
+    public partial class VmCheckObject : KViewModelBase
     {
         private bool? _isChecked;
         private bool _isEnabled;

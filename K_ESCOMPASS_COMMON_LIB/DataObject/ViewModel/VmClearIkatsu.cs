@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ClearIkatsu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmClearIkatsu : KViewModelBase
+    public partial class VmClearIkatsu : KViewModelBase
     {
         private bool _allKomoku;
         private bool _allTarget;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// コード集計 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCodeShukei : KViewModelBase
+    public partial class VmCodeShukei : KViewModelBase
     {
         private string _bukenNm1;
         private string _bukenNm2;

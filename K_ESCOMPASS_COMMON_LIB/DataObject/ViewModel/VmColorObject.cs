@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ColorObject (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmColorObject : KViewModelBase
+    public partial class VmColorObject : KViewModelBase
     {
         private SolidColorBrush _background;
         private bool _isEnabled;

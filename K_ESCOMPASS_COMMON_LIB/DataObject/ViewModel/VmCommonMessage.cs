@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CommonMessage (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCommonMessage : KViewModelBase
+    public partial class VmCommonMessage : KViewModelBase
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CompassAddingImportSetting (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCompassAddingImportSetting : KViewModelBase
+    public partial class VmCompassAddingImportSetting : KViewModelBase
     {
         private UdtDataTorikomiSeteiPrm _commonSettings;
         private UdtNaigaiKbn[] _naigaiKbnList;

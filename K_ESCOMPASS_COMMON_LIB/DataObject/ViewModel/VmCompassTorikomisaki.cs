@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CompassTorikomisaki (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCompassTorikomisaki : KViewModelBase
+    public partial class VmCompassTorikomisaki : KViewModelBase
     {
         private int _torikomi_shubetsu;
         private int? _tanka1;

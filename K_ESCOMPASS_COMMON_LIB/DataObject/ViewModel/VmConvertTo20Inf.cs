@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ConvertTo20Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmConvertTo20Inf : KViewModelBase
+    public partial class VmConvertTo20Inf : KViewModelBase
     {
         private int? _bukenNo;
         private bool _meisaiNameFlag;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ConvertTo32Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmConvertTo32Inf : KViewModelBase
+    public partial class VmConvertTo32Inf : KViewModelBase
     {
         private int? _bukenNo;
         private bool _meisaiNameFlag;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CustomInput明細 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCustomInputMeisai : KViewModelBase
+    public partial class VmCustomInputMeisai : KViewModelBase
     {
         private string _bugakari;
         private bool _bugakariEventCancelFlg;

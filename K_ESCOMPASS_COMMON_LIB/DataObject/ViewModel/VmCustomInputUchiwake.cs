@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CustomInput内訳 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCustomInputUchiwake : KViewModelBase
+    public partial class VmCustomInputUchiwake : KViewModelBase
     {
         private string _suryo;
         private decimal? _suryoAlignFlg;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// CutSpaceInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmCutSpaceInf : KViewModelBase
+    public partial class VmCutSpaceInf : KViewModelBase
     {
         private int? _bukenNo;
         private bool _meisaiNameLower;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// EsAutoWarikake科目 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmEsAutoWarikakeKamoku : KViewModelBase
+    public partial class VmEsAutoWarikakeKamoku : KViewModelBase
     {
 
     }

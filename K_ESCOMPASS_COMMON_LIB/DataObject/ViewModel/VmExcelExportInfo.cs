@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelExportInfo (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelExportInfo : KViewModelBase
+    public partial class VmExcelExportInfo : KViewModelBase
     {
         private string _gyoId;
         private string _oyaNmKuhakuSetup;

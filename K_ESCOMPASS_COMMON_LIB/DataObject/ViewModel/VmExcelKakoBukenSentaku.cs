@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelKako物件選択 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelKakoBukenSentaku : KViewModelBase
+    public partial class VmExcelKakoBukenSentaku : KViewModelBase
     {
         private string _bukenName;
         private string _fileName;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelKakoCheck一覧 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelKakoCheckList : KViewModelBase
+    public partial class VmExcelKakoCheckList : KViewModelBase
     {
         private int _hanyoMeishoKbn;
         private string _hanyoName;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelKakoKaisoShitei (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelKakoKaisoShitei : KViewModelBase
+    public partial class VmExcelKakoKaisoShitei : KViewModelBase
     {
         private int _baseLineNo;
         private ObservableCollection<int?> _kaisoNo;

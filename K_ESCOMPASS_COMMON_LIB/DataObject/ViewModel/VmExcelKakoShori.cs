@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelKakoShori (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelKakoShori : KViewModelBase
+    public partial class VmExcelKakoShori : KViewModelBase
     {
         private ObservableCollection<VmExcelKakoCheckList> _checkList;
         private ObservableCollection<VmExcelKakoCheckList> _checkOnOffList;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelKakoTorikomi設定 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelKakoTorikomiSetei : KViewModelBase
+    public partial class VmExcelKakoTorikomiSetei : KViewModelBase
     {
         private string _daiIchiKaisoNm;
         private string _daiNiKaisoNm;

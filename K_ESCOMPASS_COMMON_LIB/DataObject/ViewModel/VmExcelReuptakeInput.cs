@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelReuptakeInput (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelReuptakeInput : KViewModelBase
+    public partial class VmExcelReuptakeInput : KViewModelBase
     {
         private string _arrow;
         private string _bukenName;

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExcelReuptakeOutPut (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExcelReuptakeOutPut : KViewModelBase
+    public partial class VmExcelReuptakeOutPut : KViewModelBase
     {
         private string _closeContent;
         private string _selectFileContent;

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ExportInfo (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmExportInfo : KViewModelBase
+    public partial class VmExportInfo : KViewModelBase
     {
         private bool? _bca出力_コメントｐを行出力;
         private bool? _bca出力_提供単価分析;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// FilterSearch (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmFilterSearch : KViewModelBase
+    public partial class VmFilterSearch : KViewModelBase
     {
         private string _myTextValue;
 

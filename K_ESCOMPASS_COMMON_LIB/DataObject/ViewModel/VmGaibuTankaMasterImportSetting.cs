@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Gaibu単価MasterImportSetting (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGaibuTankaMasterImportSetting : KViewModelBase
+    public partial class VmGaibuTankaMasterImportSetting : KViewModelBase
     {
         private string _fileName;
         private bool _keizaiChosakai;

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// GaiyoBunsekiHikaku (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGaiyoBunsekiHikaku : KViewModelBase
+    public partial class VmGaiyoBunsekiHikaku : KViewModelBase
     {
         private IEnumerable<UdtIOProjectBukenInf> _bukenSearcResult;
         private ICollection<UdtHanyoNameRet> _chakoNengapiHyogenKbnList;
@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ICollection<UdtHanyoNameRet> _kojiShubetsuKbnList;
         private ICollection<UdtHanyoNameRet> _kozoKbnList;
         private ICollection<UdtHanyoNameRet> _kuikoShubetsuKbnList;
-        private string _masterGenerationComboData;
+        private List<UdtMstSedaiKanri> _masterGenerationComboData;
         private ICollection<UdtHanyoNameRet> _mitsumorikiKbnList;
         private ICollection<UdtHanyoNameRet> _naibuGradeKbnList;
         private ICollection<UdtHanyoNameRet> _nyusatsuHoshikiKbnList;
@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MasterGenerationComboData
         /// </summary>
         [DataMember]
-        public string MasterGenerationComboData
+        public List<UdtMstSedaiKanri> MasterGenerationComboData
         {
             get { return this._masterGenerationComboData; }
             set { this._masterGenerationComboData = value; this.OnPropertyChanged(nameof(MasterGenerationComboData)); }

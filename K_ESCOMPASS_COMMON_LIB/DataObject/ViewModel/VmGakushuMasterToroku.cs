@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// GakushuMaster登録 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGakushuMasterToroku : KViewModelBase
+    public partial class VmGakushuMasterToroku : KViewModelBase
     {
         private IEnumerable<UdtMeisaiGakushuKaishaRet> _gakushuKaishaList;
         private ObservableCollection<VmGakushuMasterTorokuList> _gakushuTorokuList;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// GakushuMaster登録一覧 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGakushuMasterTorokuList : KViewModelBase
+    public partial class VmGakushuMasterTorokuList : KViewModelBase
     {
         private bool? _isEnabled;
         private bool _isSelected;

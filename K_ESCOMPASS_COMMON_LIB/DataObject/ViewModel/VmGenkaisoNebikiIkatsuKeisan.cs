@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Genkaiso値引IkatsuKeisan (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGenkaisoNebikiIkatsuKeisan : KViewModelBase
+    public partial class VmGenkaisoNebikiIkatsuKeisan : KViewModelBase
     {
         private char _bukenSeteiInf;
         private IEnumerable<UdtMstHasuKbn> _hasuChoseiKbnList;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// グループSimulationView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGroupSimulationView : KViewModelBase
+    public partial class VmGroupSimulationView : KViewModelBase
     {
         private string _groupCd;
         private string _groupNameShita;

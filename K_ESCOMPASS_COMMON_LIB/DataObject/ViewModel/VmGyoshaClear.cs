@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 業者Clear (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGyoshaClear : KViewModelBase
+    public partial class VmGyoshaClear : KViewModelBase
     {
         private bool _canClear;
         private string _gyoshaInf;

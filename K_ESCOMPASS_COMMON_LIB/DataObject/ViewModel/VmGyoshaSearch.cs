@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 業者Search (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGyoshaSearch : KViewModelBase
+    public partial class VmGyoshaSearch : KViewModelBase
     {
 
     }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Gyoushabetsu集計View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmGyoushabetsuShukeiView : KViewModelBase
+    public partial class VmGyoushabetsuShukeiView : KViewModelBase
     {
         private Dictionary<int, UdtGyoushabetsuShukeiListRet> _gyoushabetsuShukeiList;
         private int? _kyouryokuGyoushaNo;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// HachusakiHenshu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHachusakiHenshu : KViewModelBase
+    public partial class VmHachusakiHenshu : KViewModelBase
     {
         private UdtHachusaki _hachusaki;
         private string _sekoJisekiBuken;

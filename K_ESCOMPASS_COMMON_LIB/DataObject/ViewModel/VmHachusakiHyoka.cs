@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// HachusakiHyoka (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHachusakiHyoka : KViewModelBase
+    public partial class VmHachusakiHyoka : KViewModelBase
     {
         private string _gyoshuNm;
         private UdtHachusakiHyoka _hachusakiHyoka;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 汎用 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHanyo : KViewModelBase
+    public partial class VmHanyo : KViewModelBase
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 汎用Kensaku (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHanyoKensaku : KViewModelBase
+    public partial class VmHanyoKensaku : KViewModelBase
     {
         private UdtIOMeisaiInf _meisaiInf;
         private UdtMyJoken _myJoken;

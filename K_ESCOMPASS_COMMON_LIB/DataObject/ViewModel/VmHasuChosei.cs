@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 端数調整 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHasuChosei : KViewModelBase
+    public partial class VmHasuChosei : KViewModelBase
     {
         private int _gyoshaMotoTeiKbn;
         private string _mode;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 端数区分Detail (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHasuKbnDetail : KViewModelBase
+    public partial class VmHasuKbnDetail : KViewModelBase
     {
         private string _haniMax;
         private string _haniMin;

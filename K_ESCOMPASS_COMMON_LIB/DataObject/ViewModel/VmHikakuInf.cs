@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// HikakuInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHikakuInf : KViewModelBase
+    public partial class VmHikakuInf : KViewModelBase
     {
         private string _bukenName0;
         private string _bukenName1;

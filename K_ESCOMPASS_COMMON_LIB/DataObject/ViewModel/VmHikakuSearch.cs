@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// HikakuSearch (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHikakuSearch : KViewModelBase
+    public partial class VmHikakuSearch : KViewModelBase
     {
         private string _biko;
         private string _buiNm;

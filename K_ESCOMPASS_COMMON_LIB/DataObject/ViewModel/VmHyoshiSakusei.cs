@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 表紙作成 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmHyoshiSakusei : KViewModelBase
+    public partial class VmHyoshiSakusei : KViewModelBase
     {
         private string _redoCommand;
         private string _undoCommand;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// IO明細InfView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmIOMeisaiInfView : KViewModelBase
+    public partial class VmIOMeisaiInfView : KViewModelBase
     {
         private int _estimate_data_cnt;
         private string _io_bango;

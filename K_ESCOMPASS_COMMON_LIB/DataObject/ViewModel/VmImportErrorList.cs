@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ImportError一覧 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmImportErrorList : KViewModelBase
+    public partial class VmImportErrorList : KViewModelBase
     {
         private string _errorMessage;
         private string _itemName;

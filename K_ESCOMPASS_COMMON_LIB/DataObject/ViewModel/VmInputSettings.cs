@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// InputSettings (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmInputSettings : KViewModelBase
+    public partial class VmInputSettings : KViewModelBase
     {
         private bool _changeFlag;
         private bool _lock_bui;

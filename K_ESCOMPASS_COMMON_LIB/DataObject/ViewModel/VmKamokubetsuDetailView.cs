@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// KamokubetsuDetailView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKamokubetsuDetailView : KViewModelBase
+    public partial class VmKamokubetsuDetailView : KViewModelBase
     {
         private string _kaisoName;
         private Dictionary<int, UdtReadKamokubetsuMeisaiDetailListRet> _kamokubetsuDetail;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// KamokubetsuキーView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKamokubetsuKeyView : KViewModelBase
+    public partial class VmKamokubetsuKeyView : KViewModelBase
     {
         private Dictionary<int, UdtKamokubetsuMeisaiListRet> _kamokubetuMeisai;
         private string _meisaiName;

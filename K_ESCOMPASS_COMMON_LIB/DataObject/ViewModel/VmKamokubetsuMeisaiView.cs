@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Kamokubetsu明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKamokubetsuMeisaiView : KViewModelBase
+    public partial class VmKamokubetsuMeisaiView : KViewModelBase
     {
         private string _dispKamokuCd;
         private string _dispShumokuCd;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Kamokubetsu集計View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKamokubetsuShukeiView : KViewModelBase
+    public partial class VmKamokubetsuShukeiView : KViewModelBase
     {
         private string _kamokuCode;
         private Dictionary<int, UdtKamokubetsuShukeiListRet> _kamokubetsuShukeiList;

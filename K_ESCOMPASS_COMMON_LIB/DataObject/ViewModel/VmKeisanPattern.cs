@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// KeisanPattern (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKeisanPattern : KViewModelBase
+    public partial class VmKeisanPattern : KViewModelBase
     {
         private bool _colHiddenFlg;
         private string _keisanPatternDetail;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 工費Detail (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKohiDetail : KViewModelBase
+    public partial class VmKohiDetail : KViewModelBase
     {
         private decimal? _bugakari;
         private int? _buken_no;

@@ -7,11 +7,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 工事GaiyoSokatsuHyo設定 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKojiGaiyoSokatsuHyoSetei : KViewModelBase
+    public partial class VmKojiGaiyoSokatsuHyoSetei : KViewModelBase
     {
         private string _inputHisu;
         private string _itemButsuriName;
-        private string _itemName;
+        private object _itemName;
         private bool _outputHisu;
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Item名称
         /// </summary>
         [DataMember]
-        public string ItemName
+        public object ItemName
         {
             get { return this._itemName; }
             set { this._itemName = value; this.OnPropertyChanged(nameof(ItemName)); }

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// KoujitaikeiNoInfoTree (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKoujitaikeiNoInfoTree : KViewModelBase
+    public partial class VmKoujitaikeiNoInfoTree : KViewModelBase
     {
         private int? _disp_no;
 

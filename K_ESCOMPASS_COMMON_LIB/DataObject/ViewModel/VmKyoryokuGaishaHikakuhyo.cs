@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// KyoryokuGaishaHikakuhyo (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmKyoryokuGaishaHikakuhyo : KViewModelBase
+    public partial class VmKyoryokuGaishaHikakuhyo : KViewModelBase
     {
         private Dictionary<long, UdtKaishaHikakuhyo> _genkaShukeiList;
         private UdtKaishaHikakuhyo _hikakuInf;

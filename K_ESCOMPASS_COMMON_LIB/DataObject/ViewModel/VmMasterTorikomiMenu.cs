@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MasterTorikomiMenu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMasterTorikomiMenu : KViewModelBase
+    public partial class VmMasterTorikomiMenu : KViewModelBase
     {
         private string _arrow;
         private string _baseSedaiLabel;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisai : KViewModelBase
+    public partial class VmMeisai : KViewModelBase
     {
 
     }

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細Calc (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiCalc : KViewModelBase
+    public partial class VmMeisaiCalc : KViewModelBase
     {
         private object _besshiNm;
         private string _config;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細Kihon (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiKihon : KViewModelBase
+    public partial class VmMeisaiKihon : KViewModelBase
     {
 
     }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細SearchRet (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiSearchRet : KViewModelBase
+    public partial class VmMeisaiSearchRet : KViewModelBase
     {
         private UdtIOMeisaiDetail[] _meisaiDetail;
         private UdtIOMeisaiInf _meisaiInf;

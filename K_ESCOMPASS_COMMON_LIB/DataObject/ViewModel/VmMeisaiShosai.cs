@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細詳細 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiShosai : KViewModelBase
+    public partial class VmMeisaiShosai : KViewModelBase
     {
         private UdtIOIshikiDetail _ishikiList;
         private IList<UdtSetsubiIkatsuB> _setsubiIkatsuList;

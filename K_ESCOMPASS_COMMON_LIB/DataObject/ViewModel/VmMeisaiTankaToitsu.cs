@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細単価Toitsu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiTankaToitsu : KViewModelBase
+    public partial class VmMeisaiTankaToitsu : KViewModelBase
     {
         private string _bui_nm;
         private string _meisai_biko;

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMeisaiView : VmSpreadViewBase
+    public partial class VmMeisaiView : VmSpreadViewBase
     {
         private string _currentRow;
         private Dictionary<int, VmCustomInputMeisai> _customInput;

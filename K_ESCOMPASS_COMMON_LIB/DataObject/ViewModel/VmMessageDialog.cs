@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MessageDialog (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMessageDialog : KViewModelBase
+    public partial class VmMessageDialog : KViewModelBase
     {
 
     }

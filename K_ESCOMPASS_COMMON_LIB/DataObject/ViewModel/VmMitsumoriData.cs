@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積Data (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriData : KViewModelBase
+    public partial class VmMitsumoriData : KViewModelBase
     {
         private UdtBukkenInf _bukenInf;
 

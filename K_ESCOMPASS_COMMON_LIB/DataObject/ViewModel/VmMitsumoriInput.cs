@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積Input (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriInput : KViewModelBase
+    public partial class VmMitsumoriInput : KViewModelBase
     {
         private bool _activePanelCanEdit;
         private IEnumerable<UdtIOUchiwakeInf> _allUchiwakeList;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積一式UchiInjiInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriIshikiUchiInjiInf : KViewModelBase
+    public partial class VmMitsumoriIshikiUchiInjiInf : KViewModelBase
     {
         private bool _ishiki;
         private int? _ishikiinjiKbn;

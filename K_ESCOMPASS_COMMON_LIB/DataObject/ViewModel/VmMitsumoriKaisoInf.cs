@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積KaisoInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriKaisoInf : KViewModelBase
+    public partial class VmMitsumoriKaisoInf : KViewModelBase
     {
         private int? _kaishiichi;
         private string _kaishimoji;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積Setsubi備考Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriSetsubiBikoInf : KViewModelBase
+    public partial class VmMitsumoriSetsubiBikoInf : KViewModelBase
     {
         private int? _hyojijunNo;
         private int? _injiichiKbn;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積ShanaiInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriShanaiInf : KViewModelBase
+    public partial class VmMitsumoriShanaiInf : KViewModelBase
     {
         private int _dispNo;
         private int _hyoji_kbn;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積TemplateInput (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriTemplateInput : KViewModelBase
+    public partial class VmMitsumoriTemplateInput : KViewModelBase
     {
 
     }

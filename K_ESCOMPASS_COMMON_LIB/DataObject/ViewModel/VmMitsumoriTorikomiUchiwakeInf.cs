@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積Torikomi内訳Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriTorikomiUchiwakeInf : KViewModelBase
+    public partial class VmMitsumoriTorikomiUchiwakeInf : KViewModelBase
     {
         private string _sheetUchiwakeNm;
 

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 見積YokoInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMitsumoriYokoInf : KViewModelBase
+    public partial class VmMitsumoriYokoInf : KViewModelBase
     {
         private int? _bukkenNo;
         private string _gyoNo;

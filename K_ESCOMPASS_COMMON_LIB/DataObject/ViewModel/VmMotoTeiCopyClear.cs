@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MotoTeiCopyClear (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMotoTeiCopyClear : KViewModelBase
+    public partial class VmMotoTeiCopyClear : KViewModelBase
     {
         private bool _bikoFlg;
         private string _changeHasuDefaultFlg;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MototeiBool (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMototeiBool : KViewModelBase
+    public partial class VmMototeiBool : KViewModelBase
     {
 
     }

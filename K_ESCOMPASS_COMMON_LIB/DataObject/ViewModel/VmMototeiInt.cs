@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MototeiInt (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMototeiInt : KViewModelBase
+    public partial class VmMototeiInt : KViewModelBase
     {
 
     }

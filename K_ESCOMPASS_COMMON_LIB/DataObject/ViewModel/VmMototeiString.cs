@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// MototeiString (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMototeiString : KViewModelBase
+    public partial class VmMototeiString : KViewModelBase
     {
 
     }

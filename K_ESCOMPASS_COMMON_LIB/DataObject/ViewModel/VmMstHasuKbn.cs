@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Mst端数区分 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMstHasuKbn : KViewModelBase
+    public partial class VmMstHasuKbn : KViewModelBase
     {
         private IEnumerable<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
         private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Mst明細Gakushu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMstMeisaiGakushu : KViewModelBase
+    public partial class VmMstMeisaiGakushu : KViewModelBase
     {
         private ObservableCollection<UdtMstMeisaiGakushuKaisha> _gakushuKaishaList;
         private ObservableCollection<VmMstMeisaiGakushuList> _gakushuList;

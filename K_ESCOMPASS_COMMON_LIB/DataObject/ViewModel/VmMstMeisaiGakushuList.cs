@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Mst明細Gakushu一覧 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMstMeisaiGakushuList : KViewModelBase
+    public partial class VmMstMeisaiGakushuList : KViewModelBase
     {
         private string _master_kikaku;
         private string _master_name;

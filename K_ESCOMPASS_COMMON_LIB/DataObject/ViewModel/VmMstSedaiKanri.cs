@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Mst世代管理 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMstSedaiKanri : KViewModelBase
+    public partial class VmMstSedaiKanri : KViewModelBase
     {
         private IEnumerable<UdtMstSedaiKanriDetail> _mstSedaiKanriDetailList;
         private IEnumerable<UdtMstSedaiKanri> _mstSedaiKanriList;

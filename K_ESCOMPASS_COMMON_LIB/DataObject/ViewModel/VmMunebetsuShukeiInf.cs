@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Munebetsu集計Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMunebetsuShukeiInf : KViewModelBase
+    public partial class VmMunebetsuShukeiInf : KViewModelBase
     {
         private string _bukenNm;
         private string _commonInf;

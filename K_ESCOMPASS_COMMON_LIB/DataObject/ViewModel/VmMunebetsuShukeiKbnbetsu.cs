@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Munebetsu集計Kbnbetsu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMunebetsuShukeiKbnbetsu : KViewModelBase
+    public partial class VmMunebetsuShukeiKbnbetsu : KViewModelBase
     {
         private string _kamokuCd;
         private int? _kamokuDispNo;

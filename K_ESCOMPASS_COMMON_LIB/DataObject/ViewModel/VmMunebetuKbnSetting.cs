@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Munebetu区分Setting (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmMunebetuKbnSetting : KViewModelBase
+    public partial class VmMunebetuKbnSetting : KViewModelBase
     {
         private Color _cellColor;
         private string _kubunNm;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// OkiniiriItem (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmOkiniiriItem : KViewModelBase
+    public partial class VmOkiniiriItem : KViewModelBase
     {
         private int _displayNo;
         private string _itemType;

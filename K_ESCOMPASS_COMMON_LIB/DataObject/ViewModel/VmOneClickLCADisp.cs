@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// OneClickLCA表示 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmOneClickLCADisp : KViewModelBase
+    public partial class VmOneClickLCADisp : KViewModelBase
     {
         private string _bui;
         private string _disp_lca_tani;

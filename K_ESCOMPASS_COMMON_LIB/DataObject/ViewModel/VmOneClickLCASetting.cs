@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// OneClickLCASetting (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmOneClickLCASetting : KViewModelBase
+    public partial class VmOneClickLCASetting : KViewModelBase
     {
         private List<VmOneClickLCADisp> _allMeisaiData;
         private string _allSpreadItems;

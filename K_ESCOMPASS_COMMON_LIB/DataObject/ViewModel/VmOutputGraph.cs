@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// OutputGraph (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmOutputGraph : KViewModelBase
+    public partial class VmOutputGraph : KViewModelBase
     {
         private string _buken_chack;
         private object _buken_nm_1;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// PjBkCopy (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmPjBkCopy : KViewModelBase
+    public partial class VmPjBkCopy : KViewModelBase
     {
         private bool _autoNumberingEdabanFlg;
         private bool _bkNmSaveAsFlg;
@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _optionCd;
         private int? _rirekiMode;
         private List<UdtIOProjectBukenInf> _selectInf;
-        private string _toProjectNo;
+        private int? _toProjectNo;
 
         /// <summary>
         /// AutoNumberingEdabanフラグ
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ToプロジェクトNo
         /// </summary>
         [DataMember]
-        public string ToProjectNo
+        public int? ToProjectNo
         {
             get { return this._toProjectNo; }
             set { this._toProjectNo = value; this.OnPropertyChanged(nameof(ToProjectNo)); }

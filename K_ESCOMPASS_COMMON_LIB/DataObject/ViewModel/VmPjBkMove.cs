@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// PjBkMove (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmPjBkMove : KViewModelBase
+    public partial class VmPjBkMove : KViewModelBase
     {
         private IEnumerable<UdtIOProjectBukenInf_List> _fromPjBkList;
         private List<UdtIOProjectBukenInf> _selectInf;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// プロジェクト物件Spread (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmProjectBukenSpread : KViewModelBase
+    public partial class VmProjectBukenSpread : KViewModelBase
     {
         private bool _isSelected;
         private string _juchu_kigohokukikaku;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 行Attribute (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmRowAttribute : KViewModelBase
+    public partial class VmRowAttribute : KViewModelBase
     {
         private UdtIOBukenSetei _bukenSetei;
         private bool _canEdit;

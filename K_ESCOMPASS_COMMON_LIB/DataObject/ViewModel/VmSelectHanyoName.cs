@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Select汎用名称 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSelectHanyoName : KViewModelBase
+    public partial class VmSelectHanyoName : KViewModelBase
     {
         private string _comboTitle;
         private List<UdtHanyoNameRet> _dispList;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SetsubiExcelTorikomi設定 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSetsubiExcelTorikomiSetei : KViewModelBase
+    public partial class VmSetsubiExcelTorikomiSetei : KViewModelBase
     {
         private string _biko;
         private string _daiIchiKaisoNm;

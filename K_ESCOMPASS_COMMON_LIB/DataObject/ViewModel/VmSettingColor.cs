@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SettingColor (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSettingColor : KViewModelBase
+    public partial class VmSettingColor : KViewModelBase
     {
         private int _bangonashi_color;
         private int _beshimeisai_color;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Shanai管理ItemSelect (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShanaiKanriItemSelect : KViewModelBase
+    public partial class VmShanaiKanriItemSelect : KViewModelBase
     {
         private string _comment1;
         private string _comment2;

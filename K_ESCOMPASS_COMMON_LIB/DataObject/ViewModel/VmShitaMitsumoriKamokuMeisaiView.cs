@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 下見積科目明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShitaMitsumoriKamokuMeisaiView : KViewModelBase
+    public partial class VmShitaMitsumoriKamokuMeisaiView : KViewModelBase
     {
         private string _col_id;
         private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> _gyoshaDetail;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 下見積KamokubetsuShukieiView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShitaMitsumoriKamokubetsuShukieiView : KViewModelBase
+    public partial class VmShitaMitsumoriKamokubetsuShukieiView : KViewModelBase
     {
         private Dictionary<int, UdtKamokubetsuShukeiListRet> _hikakuMotoShukei;
         private string _kamokuCode;

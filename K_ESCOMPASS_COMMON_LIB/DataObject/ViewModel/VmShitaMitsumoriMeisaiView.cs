@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 下見積明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShitaMitsumoriMeisaiView : KViewModelBase
+    public partial class VmShitaMitsumoriMeisaiView : KViewModelBase
     {
         private string _col_id;
         private Dictionary<int, UdtIOMeisaiDetail> _gyoshaDetail;

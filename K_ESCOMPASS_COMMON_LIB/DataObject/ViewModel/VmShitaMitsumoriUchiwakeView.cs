@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 下見積内訳View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShitaMitsumoriUchiwakeView : KViewModelBase
+    public partial class VmShitaMitsumoriUchiwakeView : KViewModelBase
     {
         private UdtIOUchiwakeDetail _hikakuMotoDetail;
         private UdtIOUchiwakeInf _hikakuMotoInf;

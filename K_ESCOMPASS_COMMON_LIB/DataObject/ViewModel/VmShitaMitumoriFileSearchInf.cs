@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 下MitumoriFileSearchInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShitaMitumoriFileSearchInf : KViewModelBase
+    public partial class VmShitaMitumoriFileSearchInf : KViewModelBase
     {
         private ObservableCollection<UdtKamokubetsuMeisaiTreeRet> _kamokubetsuTree;
         private List<UdtReadShitaMitsumoriFileRet> _nonTorikomiSakiList;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Shizai分類HyoInf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShizaiBunruiHyoInf : KViewModelBase
+    public partial class VmShizaiBunruiHyoInf : KViewModelBase
     {
         private string _bukenName;
         private int _bukenNo;

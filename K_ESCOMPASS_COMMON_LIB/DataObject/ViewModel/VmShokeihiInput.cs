@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// ShokeihiInput (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmShokeihiInput : KViewModelBase
+    public partial class VmShokeihiInput : KViewModelBase
     {
         private int? _buken_no;
         private string _dairi_ningetsu;

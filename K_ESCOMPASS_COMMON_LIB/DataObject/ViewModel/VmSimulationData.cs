@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SimulationData (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationData : KViewModelBase
+    public partial class VmSimulationData : KViewModelBase
     {
         private decimal? _bukenMoto;
         private decimal? _bukenSaki;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Simulation科目明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationKamokuMeisaiView : KViewModelBase
+    public partial class VmSimulationKamokuMeisaiView : KViewModelBase
     {
         private string _henko_rt;
         private string _henko_sentaku_flg;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Simulation科目集計View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationKamokuShukeiView : KViewModelBase
+    public partial class VmSimulationKamokuShukeiView : KViewModelBase
     {
         private string _henko_rt;
         private bool? _henko_sentaku_flg;

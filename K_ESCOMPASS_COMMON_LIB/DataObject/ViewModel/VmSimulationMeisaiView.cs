@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Simulation明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationMeisaiView : KViewModelBase
+    public partial class VmSimulationMeisaiView : KViewModelBase
     {
         private UdtIOMeisaiDetail _detail1;
         private UdtIOMeisaiDetail _detail2;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// Simulation内訳View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationUchiwakeView : KViewModelBase
+    public partial class VmSimulationUchiwakeView : KViewModelBase
     {
         private string _buka_cd;
         private UdtIOUchiwakeDetail _detail1;

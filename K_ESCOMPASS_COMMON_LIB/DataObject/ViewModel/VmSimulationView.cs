@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SimulationView (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSimulationView : KViewModelBase
+    public partial class VmSimulationView : KViewModelBase
     {
         private UdtSimulationIOCount _udt_io_count;
 

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SokatsuHeiKg (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSokatsuHeiKg : KViewModelBase
+    public partial class VmSokatsuHeiKg : KViewModelBase
     {
         private int _capacity;
         private UdtSokatsuHeiUchiKg _heiUchiKg;

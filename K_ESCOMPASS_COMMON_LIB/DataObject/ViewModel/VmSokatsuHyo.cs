@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SokatsuHyo (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSokatsuHyo : KViewModelBase
+    public partial class VmSokatsuHyo : KViewModelBase
     {
         private UdtBukenInf _bukenInf;
         private IEnumerable<UdtBukenSeteiDetail> _bukenSeteiDetailList;

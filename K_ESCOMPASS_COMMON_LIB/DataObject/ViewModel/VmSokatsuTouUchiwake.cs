@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SokatsuTou内訳 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSokatsuTouUchiwake : KViewModelBase
+    public partial class VmSokatsuTouUchiwake : KViewModelBase
     {
         private int? _selected_tou_no;
         private decimal? _sokatsu_tou_hyoji_kaiso_kbn_disp;

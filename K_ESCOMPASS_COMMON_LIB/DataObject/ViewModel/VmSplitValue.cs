@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SplitValue (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSplitValue : KViewModelBase
+    public partial class VmSplitValue : KViewModelBase
     {
         private decimal? _decimalValue;
         private string _itemName;

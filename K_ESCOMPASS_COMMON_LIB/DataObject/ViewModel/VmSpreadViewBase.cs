@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// SpreadViewBase (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSpreadViewBase : KViewModelBase
+    public partial class VmSpreadViewBase : KViewModelBase
     {
         private long? _kanriNo;
         private int? _kanriRowEdaban;

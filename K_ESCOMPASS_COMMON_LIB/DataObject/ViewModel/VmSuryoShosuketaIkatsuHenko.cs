@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 数量ShosuketaIkatsu変更 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmSuryoShosuketaIkatsuHenko : KViewModelBase
+    public partial class VmSuryoShosuketaIkatsuHenko : KViewModelBase
     {
         private int? _bukenNo;
         private IEnumerable<UdtIOBukenSeteiDetail> _motoTeiKbnList;

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 単価MstJidoSetJoken (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmTankaMstJidoSetJoken : KViewModelBase
+    public partial class VmTankaMstJidoSetJoken : KViewModelBase
     {
         private string _beshiMeisaiJikoCheckContent;
         private UdtIOBukenSetei _bukenSetei;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// UchiMeiKensakuJyoken (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiMeiKensakuJyoken : KViewModelBase
+    public partial class VmUchiMeiKensakuJyoken : KViewModelBase
     {
         private string _jokenColumn;
         private string _jokenShiteiInput;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwake : KViewModelBase
+    public partial class VmUchiwake : KViewModelBase
     {
 
     }

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳Calc (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeCalc : KViewModelBase
+    public partial class VmUchiwakeCalc : KViewModelBase
     {
         private string _groupSimulationList;
         private string _kaiJudge;

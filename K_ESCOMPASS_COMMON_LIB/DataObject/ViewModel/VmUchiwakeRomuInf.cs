@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳労務Inf (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeRomuInf : KViewModelBase
+    public partial class VmUchiwakeRomuInf : KViewModelBase
     {
         private int? _buken_no;
         private string _kamoku_cd;

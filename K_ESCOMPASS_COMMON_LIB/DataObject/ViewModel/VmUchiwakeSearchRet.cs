@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳SearchRet (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeSearchRet : KViewModelBase
+    public partial class VmUchiwakeSearchRet : KViewModelBase
     {
         private int? _buken_no;
         private string _suryo__0;

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳詳細 (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeShosai : KViewModelBase
+    public partial class VmUchiwakeShosai : KViewModelBase
     {
         private IList<UdtSetsubiIkatsuB> _setsubiIkatsuList;
         private UdtIOUchiwakeKeihiInf _uchiwakeKeihiList;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳単価Toitsu (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeTankaToitsu : KViewModelBase
+    public partial class VmUchiwakeTankaToitsu : KViewModelBase
     {
         private string _tani_nm;
         private string _tekiyo_nm;

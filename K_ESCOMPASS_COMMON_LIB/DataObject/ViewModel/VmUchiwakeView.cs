@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 内訳View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUchiwakeView : VmSpreadViewBase
+    public partial class VmUchiwakeView : VmSpreadViewBase
     {
         private string _currentRow;
         private Dictionary<int, VmCustomInputUchiwake> _customInput;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// UpdateTnJido明細View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUpdateTnJidoMeisaiView : KViewModelBase
+    public partial class VmUpdateTnJidoMeisaiView : KViewModelBase
     {
         private UdtIOMeisaiDetail _detail;
         private UdtIOMeisaiInf _inf;

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// UpdateTnJido内訳View (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUpdateTnJidoUchiwakeView : KViewModelBase
+    public partial class VmUpdateTnJidoUchiwakeView : KViewModelBase
     {
         private UdtIOUchiwakeDetail _detail;
         private UdtIOUchiwakeInf _inf;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// UploadFile (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmUploadFile : KViewModelBase
+    public partial class VmUploadFile : KViewModelBase
     {
         private string _optionCode;
         private int _rowNumber;

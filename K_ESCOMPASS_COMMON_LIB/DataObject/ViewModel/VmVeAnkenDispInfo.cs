@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// VeAnken表示Info (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmVeAnkenDispInfo : KViewModelBase
+    public partial class VmVeAnkenDispInfo : KViewModelBase
     {
         private ObservableCollection<VmVeAnkenInfo> _ankenInfo;
         private List<DObjVeMstInfo> _barterMstInfo;

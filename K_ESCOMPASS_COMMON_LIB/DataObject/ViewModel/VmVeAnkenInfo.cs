@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// VeAnkenInfo (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmVeAnkenInfo : KViewModelBase
+    public partial class VmVeAnkenInfo : KViewModelBase
     {
         private ICommand _add_btn;
         private string _barter;

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     /// 材料HikakuPrint (ビューモデル)
     /// </summary>
     [DataContract]
-    public class VmZairyoHikakuPrint : KViewModelBase
+    public partial class VmZairyoHikakuPrint : KViewModelBase
     {
         private string _bukenName0;
         private string _bukenName1;

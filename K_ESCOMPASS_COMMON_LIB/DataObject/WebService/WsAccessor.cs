@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Accessor (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsAccessor
+    public partial class WsAccessor
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Add内訳HaitaPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsAddUchiwakeHaitaPrm
+    public partial class WsAddUchiwakeHaitaPrm
     {
         /// <summary>
         /// 明細No

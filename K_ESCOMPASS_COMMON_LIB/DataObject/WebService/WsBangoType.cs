@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Bangoタイプ (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBangoType
+    public partial class WsBangoType
     {
         /// <summary>
         /// 物件No

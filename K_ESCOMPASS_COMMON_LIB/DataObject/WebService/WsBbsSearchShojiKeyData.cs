@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// BbsSearchShojiキーData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBbsSearchShojiKeyData
+    public partial class WsBbsSearchShojiKeyData
     {
         /// <summary>
         /// DATA区分

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Beshi親Tree (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBeshiOyaTree
+    public partial class WsBeshiOyaTree
     {
         /// <summary>
         /// 物件No

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 物件InitializeInf (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukenInitializeInf
+    public partial class WsBukenInitializeInf
     {
         /// <summary>
         /// AppControlInf

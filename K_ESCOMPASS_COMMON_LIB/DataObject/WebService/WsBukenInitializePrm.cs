@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 物件InitializePrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukenInitializePrm
+    public partial class WsBukenInitializePrm
     {
         /// <summary>
         /// 物件No
@@ -36,6 +36,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// プロジェクトNo
         /// </summary>
         [DataMember]
-        public string ProjectNo { get; set; }
+        public int? ProjectNo { get; set; }
     }
 }

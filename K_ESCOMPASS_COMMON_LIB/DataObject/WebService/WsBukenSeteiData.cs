@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 物件設定Data (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukenSeteiData
+    public partial class WsBukenSeteiData
     {
         /// <summary>
         /// 物件設定

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 物件設定Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukenSeteiPrm
+    public partial class WsBukenSeteiPrm
     {
         /// <summary>
         /// ChinrekiHyouji区分1

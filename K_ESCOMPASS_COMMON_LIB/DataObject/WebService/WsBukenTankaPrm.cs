@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 物件単価Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukenTankaPrm
+    public partial class WsBukenTankaPrm
     {
         /// <summary>
         /// 物件No

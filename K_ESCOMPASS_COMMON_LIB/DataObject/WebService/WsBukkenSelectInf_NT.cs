@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// BukkenSelectInfNT (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukkenSelectInf_NT
+    public partial class WsBukkenSelectInf_NT
     {
         /// <summary>
         /// BACKUPSHOW区分

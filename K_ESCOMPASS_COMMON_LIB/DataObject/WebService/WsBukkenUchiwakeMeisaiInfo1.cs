@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Bukken内訳明細Info1 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBukkenUchiwakeMeisaiInfo1
+    public partial class WsBukkenUchiwakeMeisaiInfo1
     {
         /// <summary>
         /// 内訳Detail一覧

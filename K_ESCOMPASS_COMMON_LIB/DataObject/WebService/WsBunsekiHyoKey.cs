@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// BunsekiHyoキー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsBunsekiHyoKey
+    public partial class WsBunsekiHyoKey
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CanMove内訳Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCanMoveUchiwakeRet
+    public partial class WsCanMoveUchiwakeRet
     {
         /// <summary>
         /// KaiJudge

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ChangeKaiso区分Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsChangeKaisoKbnPrm
+    public partial class WsChangeKaisoKbnPrm
     {
         /// <summary>
         /// 物件Inf

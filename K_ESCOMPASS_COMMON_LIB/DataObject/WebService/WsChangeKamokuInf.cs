@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Change科目Inf (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsChangeKamokuInf
+    public partial class WsChangeKamokuInf
     {
         /// <summary>
         /// BukkenInf

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ChangeKamokubetsuモードPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsChangeKamokubetsuModePrm
+    public partial class WsChangeKamokubetsuModePrm
     {
         /// <summary>
         /// 物件No

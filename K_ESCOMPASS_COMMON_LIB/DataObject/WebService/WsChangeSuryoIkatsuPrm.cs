@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Change数量IkatsuPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsChangeSuryoIkatsuPrm
+    public partial class WsChangeSuryoIkatsuPrm
     {
         /// <summary>
         /// Con
@@ -38,13 +38,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Marume区分
         /// </summary>
         [DataMember]
-        public string MarumeKbn { get; set; }
+        public int? MarumeKbn { get; set; }
 
         /// <summary>
         /// MarumeShosuKeta区分
         /// </summary>
         [DataMember]
-        public string MarumeShosuKetaKbn { get; set; }
+        public int? MarumeShosuKetaKbn { get; set; }
 
         /// <summary>
         /// MitInfo

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Change単価IkatsuPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsChangeTankaIkatsuPrm
+    public partial class WsChangeTankaIkatsuPrm
     {
         /// <summary>
         /// Change端数Defaultフラグ
@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 数量Copyフラグ
         /// </summary>
         [DataMember]
-        public decimal? SuryoCopyFlg { get; set; }
+        public bool SuryoCopyFlg { get; set; }
 
         /// <summary>
         /// TAISHOJOUKEN
@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 単位Copyフラグ
         /// </summary>
         [DataMember]
-        public string TaniCopyFlg { get; set; }
+        public bool TaniCopyFlg { get; set; }
 
         /// <summary>
         /// UdtChangeWarikakePrm一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CharRecocReapplication (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCharRecocReapplication
+    public partial class WsCharRecocReapplication
     {
         /// <summary>
         /// 物件Inf

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CheckコードPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCheckCodePrm
+    public partial class WsCheckCodePrm
     {
         /// <summary>
         /// CcmContext

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ClassInfNT (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsClassInf_NT
+    public partial class WsClassInf_NT
     {
         /// <summary>
         /// BukkenSelectInf

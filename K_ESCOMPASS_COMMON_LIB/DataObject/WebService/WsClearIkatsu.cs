@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ClearIkatsu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsClearIkatsu
+    public partial class WsClearIkatsu
     {
         /// <summary>
         /// 物件内訳明細キー一覧

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// コードSearchParam (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCodeSearchParam
+    public partial class WsCodeSearchParam
     {
         /// <summary>
         /// 品名コード

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CommentColor (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCommentColor
+    public partial class WsCommentColor
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ConnectionResult (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsConnectionResult
+    public partial class WsConnectionResult
     {
         /// <summary>
         /// 明細Data

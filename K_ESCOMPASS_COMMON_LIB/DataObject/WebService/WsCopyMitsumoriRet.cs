@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Copy見積Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCopyMitsumoriRet
+    public partial class WsCopyMitsumoriRet
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Copy内訳明細 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCopyUchiwakeMeisai
+    public partial class WsCopyUchiwakeMeisai
     {
         /// <summary>
         /// AfterWrite見積Prm

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Create物件コード集計 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCreateBukenCodeShukei
+    public partial class WsCreateBukenCodeShukei
     {
         /// <summary>
         /// 物件コード

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CreateSeikyuRequest (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCreateSeikyuRequest
+    public partial class WsCreateSeikyuRequest
     {
         /// <summary>
         /// FubanCount

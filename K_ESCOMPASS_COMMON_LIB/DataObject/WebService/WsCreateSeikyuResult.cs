@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// CreateSeikyuResult (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsCreateSeikyuResult
+    public partial class WsCreateSeikyuResult
     {
 
     }

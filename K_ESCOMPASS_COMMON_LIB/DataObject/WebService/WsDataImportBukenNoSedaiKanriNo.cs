@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// DataImport物件No世代管理No (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDataImportBukenNoSedaiKanriNo
+    public partial class WsDataImportBukenNoSedaiKanriNo
     {
         /// <summary>
         /// 物件No

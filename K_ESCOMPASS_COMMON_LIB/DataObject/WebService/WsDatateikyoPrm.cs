@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// DatateikyoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDatateikyoPrm
+    public partial class WsDatateikyoPrm
     {
         /// <summary>
         /// DataTeikyoInfo

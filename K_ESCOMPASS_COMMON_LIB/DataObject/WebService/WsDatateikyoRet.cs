@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// DatateikyoRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDatateikyoRet
+    public partial class WsDatateikyoRet
     {
         /// <summary>
         /// Baisu明細一覧

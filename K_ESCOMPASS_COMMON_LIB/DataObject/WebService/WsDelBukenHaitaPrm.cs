@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Del物件HaitaPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDelBukenHaitaPrm
+    public partial class WsDelBukenHaitaPrm
     {
         /// <summary>
         /// BukkenNo

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Del内訳HaitaRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDelUchiwakeHaitaRet
+    public partial class WsDelUchiwakeHaitaRet
     {
 
     }

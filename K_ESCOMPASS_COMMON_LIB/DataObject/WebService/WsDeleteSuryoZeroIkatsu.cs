@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Delete数量ZeroIkatsu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDeleteSuryoZeroIkatsu
+    public partial class WsDeleteSuryoZeroIkatsu
     {
         /// <summary>
         /// 物件内訳明細キー一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 表示列PatternInf (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDispColPatternInf
+    public partial class WsDispColPatternInf
     {
         /// <summary>
         /// 列PatternDetail一覧

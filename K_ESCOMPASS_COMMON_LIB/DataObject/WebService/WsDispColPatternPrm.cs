@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 表示列PatternPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsDispColPatternPrm
+    public partial class WsDispColPatternPrm
     {
         /// <summary>
         /// 列PtnNo

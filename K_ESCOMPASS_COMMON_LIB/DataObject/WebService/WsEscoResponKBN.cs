@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// EscoRespon区分 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsEscoResponKBN
+    public partial class WsEscoResponKBN
     {
         /// <summary>
         /// respon区分

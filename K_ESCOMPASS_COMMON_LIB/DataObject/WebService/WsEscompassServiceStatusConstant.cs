@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// EscompassServiceステータスConstant (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsEscompassServiceStatusConstant
+    public partial class WsEscompassServiceStatusConstant
     {
         /// <summary>
         /// E010GETHAITAINFO

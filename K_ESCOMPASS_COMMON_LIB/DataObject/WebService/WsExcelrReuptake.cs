@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ExcelrReuptake (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsExcelrReuptake
+    public partial class WsExcelrReuptake
     {
         /// <summary>
         /// 物件No

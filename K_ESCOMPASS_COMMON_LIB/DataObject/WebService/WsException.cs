@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Exception (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsException
+    public partial class WsException
     {
 
     }

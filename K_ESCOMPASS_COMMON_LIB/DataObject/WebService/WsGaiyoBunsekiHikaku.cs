@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// GaiyoBunsekiHikaku (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGaiyoBunsekiHikaku
+    public partial class WsGaiyoBunsekiHikaku
     {
         /// <summary>
         /// ColumnPatternDetail

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// GaiyoBunsekiHikakuSendPostData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGaiyoBunsekiHikakuSendPostData
+    public partial class WsGaiyoBunsekiHikakuSendPostData
     {
         /// <summary>
         /// KenchikuGaiyohyoShiyoToUpdInfo

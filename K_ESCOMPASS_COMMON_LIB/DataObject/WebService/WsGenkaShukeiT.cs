@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 原価集計T (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGenkaShukeiT
+    public partial class WsGenkaShukeiT
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// GenkaisoIkatsu値引Keisan (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGenkaisoIkatsuNebikiKeisan
+    public partial class WsGenkaisoIkatsuNebikiKeisan
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Get金額集計Ikkatsu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGetKingakuShukeiIkkatsu
+    public partial class WsGetKingakuShukeiIkkatsu
     {
         /// <summary>
         /// プロジェクトNo

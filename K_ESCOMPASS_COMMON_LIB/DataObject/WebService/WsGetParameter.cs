@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// GetParameter (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGetParameter
+    public partial class WsGetParameter
     {
         /// <summary>
         /// Syori区分

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Get世代管理 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGetSedaiKanri
+    public partial class WsGetSedaiKanri
     {
         /// <summary>
         /// コンストラクタ

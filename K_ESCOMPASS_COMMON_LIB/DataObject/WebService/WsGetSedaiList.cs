@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Get世代一覧 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGetSedaiList
+    public partial class WsGetSedaiList
     {
         /// <summary>
         /// MST区分

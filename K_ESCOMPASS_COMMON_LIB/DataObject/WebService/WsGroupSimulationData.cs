@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// グループSimulationData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGroupSimulationData
+    public partial class WsGroupSimulationData
     {
         /// <summary>
         /// グループSimulation一覧

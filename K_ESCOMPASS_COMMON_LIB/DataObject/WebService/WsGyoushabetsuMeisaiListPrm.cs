@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Gyoushabetsu明細一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGyoushabetsuMeisaiListPrm
+    public partial class WsGyoushabetsuMeisaiListPrm
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Gyoushabetsu明細TreeRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGyoushabetsuMeisaiTreeRet
+    public partial class WsGyoushabetsuMeisaiTreeRet
     {
         /// <summary>
         /// Gyoushabetsu明細Tree一覧

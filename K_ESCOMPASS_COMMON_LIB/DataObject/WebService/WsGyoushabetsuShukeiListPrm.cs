@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Gyoushabetsu集計一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsGyoushabetsuShukeiListPrm
+    public partial class WsGyoushabetsuShukeiListPrm
     {
         /// <summary>
         /// ESTIMATENo

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// HachusakiHyokaPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsHachusakiHyokaPrm
+    public partial class WsHachusakiHyokaPrm
     {
         /// <summary>
         /// Hachusakiコード

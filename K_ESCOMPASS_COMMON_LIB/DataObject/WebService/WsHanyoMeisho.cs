@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 汎用名称 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsHanyoMeisho
+    public partial class WsHanyoMeisho
     {
         /// <summary>
         /// 汎用名称一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 端数InfoRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsHasuInfoRet
+    public partial class WsHasuInfoRet
     {
         /// <summary>
         /// 端数区分Detail一覧

@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 表紙Data (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsHyoshiData
+    public partial class WsHyoshiData
     {
         /// <summary>
         /// 表紙一覧

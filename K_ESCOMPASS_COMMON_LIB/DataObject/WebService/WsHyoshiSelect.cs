@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 表紙Select (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsHyoshiSelect
+    public partial class WsHyoshiSelect
     {
         /// <summary>
         /// 物件EDANo

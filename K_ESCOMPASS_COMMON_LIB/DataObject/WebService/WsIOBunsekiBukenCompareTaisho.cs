@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// IOBunseki物件CompareTaisho (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsIOBunsekiBukenCompareTaisho
+    public partial class WsIOBunsekiBukenCompareTaisho
     {
         /// <summary>
         /// Bunseki物件CompareTaishoInf

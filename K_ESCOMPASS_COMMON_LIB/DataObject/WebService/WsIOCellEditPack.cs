@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// IOCellEditPack (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsIOCellEditPack
+    public partial class WsIOCellEditPack
     {
         /// <summary>
         /// BookPath

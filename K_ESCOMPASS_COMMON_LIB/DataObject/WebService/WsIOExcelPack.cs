@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// IOExcelPack (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsIOExcelPack
+    public partial class WsIOExcelPack
     {
         /// <summary>
         /// Datalist

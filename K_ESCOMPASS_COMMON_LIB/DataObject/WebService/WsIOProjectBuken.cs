@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// IOプロジェクト物件 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsIOProjectBuken
+    public partial class WsIOProjectBuken
     {
         /// <summary>
         /// LogInf

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ImportData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsImportData
+    public partial class WsImportData
     {
         /// <summary>
         /// 物件設定

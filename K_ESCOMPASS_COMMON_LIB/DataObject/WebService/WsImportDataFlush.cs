@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ImportDataFlush (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsImportDataFlush
+    public partial class WsImportDataFlush
     {
         /// <summary>
         /// モード区分

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// IshikimonoJidoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsIshikimonoJidoPrm
+    public partial class WsIshikimonoJidoPrm
     {
         /// <summary>
         /// コードCheck区分

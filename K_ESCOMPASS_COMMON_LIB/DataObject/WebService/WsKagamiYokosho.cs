@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 鑑Yokosho (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKagamiYokosho
+    public partial class WsKagamiYokosho
     {
         /// <summary>
         /// ioプロジェクト物件Inf

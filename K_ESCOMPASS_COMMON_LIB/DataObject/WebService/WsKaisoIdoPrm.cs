@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// KaisoIdoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKaisoIdoPrm
+    public partial class WsKaisoIdoPrm
     {
         /// <summary>
         /// Idosaki物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 掛率HenshuPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKakeritsuHenshuPrm
+    public partial class WsKakeritsuHenshuPrm
     {
         /// <summary>
         /// 掛率Henshu内訳一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 科目HaitaLockRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokuHaitaLockRet
+    public partial class WsKamokuHaitaLockRet
     {
         /// <summary>
         /// DATA

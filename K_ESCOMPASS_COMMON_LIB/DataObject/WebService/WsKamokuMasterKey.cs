@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 科目Masterキー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokuMasterKey
+    public partial class WsKamokuMasterKey
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Kamokubetsu明細一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuMeisaiListPrm
+    public partial class WsKamokubetsuMeisaiListPrm
     {
         /// <summary>
         /// Allフラグ

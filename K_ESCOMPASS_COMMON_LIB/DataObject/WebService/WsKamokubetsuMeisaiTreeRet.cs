@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Kamokubetsu明細TreeRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuMeisaiTreeRet
+    public partial class WsKamokubetsuMeisaiTreeRet
     {
         /// <summary>
         /// Kamokubetsu明細Tree一覧

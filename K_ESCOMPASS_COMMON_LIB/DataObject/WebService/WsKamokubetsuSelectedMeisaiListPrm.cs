@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// KamokubetsuSelected明細一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuSelectedMeisaiListPrm
+    public partial class WsKamokubetsuSelectedMeisaiListPrm
     {
         /// <summary>
         /// select明細Indexs

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// KamokubetsuSelected明細Sim一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuSelectedMeisaiSimListPrm
+    public partial class WsKamokubetsuSelectedMeisaiSimListPrm
     {
         /// <summary>
         /// MOTOTEI区分

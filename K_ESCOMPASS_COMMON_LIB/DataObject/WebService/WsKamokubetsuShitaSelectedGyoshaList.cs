@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Kamokubetsu下Selected業者一覧 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuShitaSelectedGyoshaList
+    public partial class WsKamokubetsuShitaSelectedGyoshaList
     {
         /// <summary>
         /// selectPrm

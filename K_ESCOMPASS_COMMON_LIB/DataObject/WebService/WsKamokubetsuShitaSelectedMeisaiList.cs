@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Kamokubetsu下Selected明細一覧 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuShitaSelectedMeisaiList
+    public partial class WsKamokubetsuShitaSelectedMeisaiList
     {
         /// <summary>
         /// select明細Indexs

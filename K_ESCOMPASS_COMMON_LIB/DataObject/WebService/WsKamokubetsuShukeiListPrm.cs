@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Kamokubetsu集計一覧Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKamokubetsuShukeiListPrm
+    public partial class WsKamokubetsuShukeiListPrm
     {
         /// <summary>
         /// CanInput単価Degit

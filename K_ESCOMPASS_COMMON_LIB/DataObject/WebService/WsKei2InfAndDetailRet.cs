@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 計2InfAndDetailRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKei2InfAndDetailRet
+    public partial class WsKei2InfAndDetailRet
     {
         /// <summary>
         /// 内訳Detail一覧

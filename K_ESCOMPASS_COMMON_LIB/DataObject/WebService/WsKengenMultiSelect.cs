@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// KengenMultiSelect (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKengenMultiSelect
+    public partial class WsKengenMultiSelect
     {
         /// <summary>
         /// KinoNo

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// キー物件内訳Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKeyBukenUchiwakePrm
+    public partial class WsKeyBukenUchiwakePrm
     {
         /// <summary>
         /// Info

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// KyouryokuGyousha (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsKyouryokuGyousha
+    public partial class WsKyouryokuGyousha
     {
         /// <summary>
         /// 物件No

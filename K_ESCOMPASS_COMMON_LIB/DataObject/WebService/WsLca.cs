@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Lca (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsLca
+    public partial class WsLca
     {
         /// <summary>
         /// 部位分類ID

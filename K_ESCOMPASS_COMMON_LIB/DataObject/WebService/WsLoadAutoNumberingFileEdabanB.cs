@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// LoadAutoNumberingFileEdabanB (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsLoadAutoNumberingFileEdabanB
+    public partial class WsLoadAutoNumberingFileEdabanB
     {
 
     }

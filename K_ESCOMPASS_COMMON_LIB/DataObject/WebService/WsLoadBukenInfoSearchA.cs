@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Load物件InfoSearchA (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsLoadBukenInfoSearchA
+    public partial class WsLoadBukenInfoSearchA
     {
         /// <summary>
         /// 物件No

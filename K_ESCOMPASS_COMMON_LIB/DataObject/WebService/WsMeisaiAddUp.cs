@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細AddUp (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiAddUp
+    public partial class WsMeisaiAddUp
     {
         /// <summary>
         /// 物件No

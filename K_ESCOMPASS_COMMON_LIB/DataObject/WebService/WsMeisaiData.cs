@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細Data (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiData
+    public partial class WsMeisaiData
     {
         /// <summary>
         /// Errorコード

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細DetailYuko一覧キー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiDetailYukoListKey
+    public partial class WsMeisaiDetailYukoListKey
     {
         /// <summary>
         /// 物件No

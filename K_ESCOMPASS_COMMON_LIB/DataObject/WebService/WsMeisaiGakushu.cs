@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細Gakushu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiGakushu
+    public partial class WsMeisaiGakushu
     {
         /// <summary>
         /// 明細Gakushu一覧

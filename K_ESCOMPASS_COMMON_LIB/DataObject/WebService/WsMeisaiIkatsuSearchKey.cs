@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細IkatsuSearchキー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiIkatsuSearchKey
+    public partial class WsMeisaiIkatsuSearchKey
     {
         /// <summary>
         /// キー物件内訳明細

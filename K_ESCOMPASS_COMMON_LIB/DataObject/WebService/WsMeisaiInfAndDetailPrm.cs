@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細InfAndDetailPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiInfAndDetailPrm
+    public partial class WsMeisaiInfAndDetailPrm
     {
         /// <summary>
         /// 物件No

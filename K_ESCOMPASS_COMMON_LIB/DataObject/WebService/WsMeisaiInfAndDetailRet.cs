@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細InfAndDetailRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiInfAndDetailRet
+    public partial class WsMeisaiInfAndDetailRet
     {
         /// <summary>
         /// 明細Inf一覧

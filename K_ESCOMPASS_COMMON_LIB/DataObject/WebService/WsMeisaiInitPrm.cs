@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細InitPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiInitPrm
+    public partial class WsMeisaiInitPrm
     {
         /// <summary>
         /// 明細InfInit一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細InitReplacePrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiInitReplacePrm
+    public partial class WsMeisaiInitReplacePrm
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細InitRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiInitRet
+    public partial class WsMeisaiInitRet
     {
         /// <summary>
         /// Existing一式Detail一覧

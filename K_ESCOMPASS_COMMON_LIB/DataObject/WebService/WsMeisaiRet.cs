@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiRet
+    public partial class WsMeisaiRet
     {
         /// <summary>
         /// 明細Detail

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 明細Select (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMeisaiSelect
+    public partial class WsMeisaiSelect
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MessageResult (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMessageResult
+    public partial class WsMessageResult
     {
         /// <summary>
         /// HasError

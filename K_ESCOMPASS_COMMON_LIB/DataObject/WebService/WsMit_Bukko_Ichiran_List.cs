@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MitBukkoIchiran一覧 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMit_Bukko_Ichiran_List
+    public partial class WsMit_Bukko_Ichiran_List
     {
         /// <summary>
         /// FIXED単価UMUフラグ

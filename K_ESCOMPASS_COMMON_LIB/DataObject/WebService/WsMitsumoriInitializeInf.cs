@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積InitializeInf (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriInitializeInf
+    public partial class WsMitsumoriInitializeInf
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積InitializePrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriInitializePrm
+    public partial class WsMitsumoriInitializePrm
     {
         /// <summary>
         /// ESTIMATENo

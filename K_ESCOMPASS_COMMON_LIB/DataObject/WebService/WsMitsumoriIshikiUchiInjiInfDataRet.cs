@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積一式UchiInjiInfDataRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriIshikiUchiInjiInfDataRet
+    public partial class WsMitsumoriIshikiUchiInjiInfDataRet
     {
         /// <summary>
         /// 見積一式UchiInjiInf

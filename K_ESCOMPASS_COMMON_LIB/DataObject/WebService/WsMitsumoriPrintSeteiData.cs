@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積Print設定Data (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriPrintSeteiData
+    public partial class WsMitsumoriPrintSeteiData
     {
         /// <summary>
         /// DictionaryMstPrintSeteiUdtMstPrintSetei

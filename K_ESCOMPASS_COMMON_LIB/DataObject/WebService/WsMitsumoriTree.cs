@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積Tree (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriTree
+    public partial class WsMitsumoriTree
     {
         /// <summary>
         /// 内訳Tree一覧

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積UpdateView (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMitsumoriUpdateView
+    public partial class WsMitsumoriUpdateView
     {
 
     }

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstGaibu単価 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstGaibuTanka
+    public partial class WsMstGaibuTanka
     {
         /// <summary>
         /// GAIBUCHUBUNRUIコードTXT

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Mstグループ名称 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstGroupNm
+    public partial class WsMstGroupNm
     {
         /// <summary>
         /// CategoryNo一覧

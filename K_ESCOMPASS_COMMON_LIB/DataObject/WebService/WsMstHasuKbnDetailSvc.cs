@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Mst端数区分DetailSvc (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstHasuKbnDetailSvc
+    public partial class WsMstHasuKbnDetailSvc
     {
         /// <summary>
         /// Fileタイプ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainteDannetsuToso (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteDannetsuToso
+    public partial class WsMstMainteDannetsuToso
     {
         /// <summary>
         /// DannetsuTosoPrm

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainteDannetsuTosoB (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteDannetsuTosoB
+    public partial class WsMstMainteDannetsuTosoB
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainteGaiyoBunseki (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteGaiyoBunseki
+    public partial class WsMstMainteGaiyoBunseki
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainteGentani (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteGentani
+    public partial class WsMstMainteGentani
     {
         /// <summary>
         /// 物件No

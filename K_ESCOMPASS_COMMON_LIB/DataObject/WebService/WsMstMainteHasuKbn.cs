@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte端数区分 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteHasuKbn
+    public partial class WsMstMainteHasuKbn
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte科目Kensaku (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteKamokuKensaku
+    public partial class WsMstMainteKamokuKensaku
     {
         /// <summary>
         /// 科目KensakuPrm

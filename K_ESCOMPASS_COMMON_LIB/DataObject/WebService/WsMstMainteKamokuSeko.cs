@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte科目Seko (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteKamokuSeko
+    public partial class WsMstMainteKamokuSeko
     {
         /// <summary>
         /// 科目SekoPrm

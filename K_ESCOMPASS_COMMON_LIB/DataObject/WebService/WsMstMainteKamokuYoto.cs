@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte科目Yoto (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteKamokuYoto
+    public partial class WsMstMainteKamokuYoto
     {
         /// <summary>
         /// 科目YotoPrm

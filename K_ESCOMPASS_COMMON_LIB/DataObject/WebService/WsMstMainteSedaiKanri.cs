@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte世代管理 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteSedaiKanri
+    public partial class WsMstMainteSedaiKanri
     {
         /// <summary>
         /// Mst世代管理Detail一覧

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstMainte世代管理Logic (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMainteSedaiKanriLogic
+    public partial class WsMstMainteSedaiKanriLogic
     {
         /// <summary>
         /// コンストラクタ

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Mst名称摘要キー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstMeishoTekiyoKey
+    public partial class WsMstMeishoTekiyoKey
     {
         /// <summary>
         /// 名称摘要Prm

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Mst種目科目細目キー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstShumokuKamokuSaimokuKey
+    public partial class WsMstShumokuKamokuSaimokuKey
     {
         /// <summary>
         /// 世代No

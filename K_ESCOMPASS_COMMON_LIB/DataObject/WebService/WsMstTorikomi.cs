@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstTorikomi (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstTorikomi
+    public partial class WsMstTorikomi
     {
         /// <summary>
         /// 物件GaiyoBunseki

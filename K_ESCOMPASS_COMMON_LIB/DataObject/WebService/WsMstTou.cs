@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// MstTou (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstTou
+    public partial class WsMstTou
     {
         /// <summary>
         /// 物件No

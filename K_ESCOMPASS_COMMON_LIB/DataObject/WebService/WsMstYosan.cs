@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Mst予算 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMstYosan
+    public partial class WsMstYosan
     {
         /// <summary>
         /// 科目Henkan一覧

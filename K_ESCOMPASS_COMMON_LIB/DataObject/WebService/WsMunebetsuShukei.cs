@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Munebetsu集計 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsMunebetsuShukei
+    public partial class WsMunebetsuShukei
     {
         /// <summary>
         /// KensakuKeka列

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Original物件NoSet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsOriginalBukenNoSet
+    public partial class WsOriginalBukenNoSet
     {
         /// <summary>
         /// New物件No
@@ -24,6 +24,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// プロジェクトNo
         /// </summary>
         [DataMember]
-        public string ProjectNo { get; set; }
+        public int? ProjectNo { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Out原価PrmBrinetro (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsOutGenkaPrmBrinetro
+    public partial class WsOutGenkaPrmBrinetro
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// OutputGeppoGraph (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsOutputGeppoGraph
+    public partial class WsOutputGeppoGraph
     {
         /// <summary>
         /// KijunNendo

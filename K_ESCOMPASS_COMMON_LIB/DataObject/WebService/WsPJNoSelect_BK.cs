@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// PJNoSelectBK (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsPJNoSelect_BK
+    public partial class WsPJNoSelect_BK
     {
         /// <summary>
         /// 物件SHOWFLAG

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ParamGet明細Detail一覧 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsParamGetMeisaiDetailList
+    public partial class WsParamGetMeisaiDetailList
     {
         /// <summary>
         /// KAKIN区分

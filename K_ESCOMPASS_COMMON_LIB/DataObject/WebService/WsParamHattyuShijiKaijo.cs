@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ParamHattyuShijiKaijo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsParamHattyuShijiKaijo
+    public partial class WsParamHattyuShijiKaijo
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Param変更登録 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsParamHenkoToroku
+    public partial class WsParamHenkoToroku
     {
         /// <summary>
         /// P物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// プロジェクト物件Export (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsProjectBukenExport
+    public partial class WsProjectBukenExport
     {
         /// <summary>
         /// モード区分

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// プロジェクト物件Import (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsProjectBukenImport
+    public partial class WsProjectBukenImport
     {
         /// <summary>
         /// Import一覧

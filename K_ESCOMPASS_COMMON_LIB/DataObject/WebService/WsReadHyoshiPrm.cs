@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Read表紙Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsReadHyoshiPrm
+    public partial class WsReadHyoshiPrm
     {
         /// <summary>
         /// 物件No

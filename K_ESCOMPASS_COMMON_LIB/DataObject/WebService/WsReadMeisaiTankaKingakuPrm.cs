@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Read明細単価金額Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsReadMeisaiTankaKingakuPrm
+    public partial class WsReadMeisaiTankaKingakuPrm
     {
         /// <summary>
         /// 物件No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Read世代NoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsReadSedaiNoPrm
+    public partial class WsReadSedaiNoPrm
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Regist単価 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsRegistTanka
+    public partial class WsRegistTanka
     {
         /// <summary>
         /// Saiyo単価Prm

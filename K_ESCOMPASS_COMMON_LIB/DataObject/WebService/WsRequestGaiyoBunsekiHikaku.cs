@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// RequestGaiyoBunsekiHikaku (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsRequestGaiyoBunsekiHikaku
+    public partial class WsRequestGaiyoBunsekiHikaku
     {
         /// <summary>
         /// ColumnPatternPrm

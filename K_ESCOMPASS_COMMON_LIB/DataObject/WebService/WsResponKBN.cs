@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Respon区分 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsResponKBN
+    public partial class WsResponKBN
     {
         /// <summary>
         /// Denpyo管理No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Result (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsResult
+    public partial class WsResult
     {
 
     }

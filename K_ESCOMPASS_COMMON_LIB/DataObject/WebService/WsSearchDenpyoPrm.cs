@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SearchDenpyoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSearchDenpyoPrm
+    public partial class WsSearchDenpyoPrm
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Searchプロジェクト物件 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSearchProjectBuken
+    public partial class WsSearchProjectBuken
     {
         /// <summary>
         /// 物件JiTantosha

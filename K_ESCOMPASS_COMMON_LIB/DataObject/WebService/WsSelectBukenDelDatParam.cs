@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Select物件DelDatParam (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSelectBukenDelDatParam
+    public partial class WsSelectBukenDelDatParam
     {
         /// <summary>
         /// Db

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SetHaitaDataPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSetHaitaDataPrm
+    public partial class WsSetHaitaDataPrm
     {
         /// <summary>
         /// 明細No

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 下Mitumori業者Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsShitaMitumoriGyoshaPrm
+    public partial class WsShitaMitumoriGyoshaPrm
     {
         /// <summary>
         /// 物件No

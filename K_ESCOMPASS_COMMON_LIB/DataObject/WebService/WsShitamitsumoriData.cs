@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// ShitamitsumoriData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsShitamitsumoriData
+    public partial class WsShitamitsumoriData
     {
         /// <summary>
         /// MESSAGE区分

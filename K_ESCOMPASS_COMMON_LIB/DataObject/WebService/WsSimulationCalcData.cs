@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SimulationCalcData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSimulationCalcData
+    public partial class WsSimulationCalcData
     {
         /// <summary>
         /// GCBETSUTESURATE

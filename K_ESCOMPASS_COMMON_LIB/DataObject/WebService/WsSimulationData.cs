@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SimulationData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSimulationData
+    public partial class WsSimulationData
     {
         /// <summary>
         /// 行Uwagaki区分

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Simulation一覧キー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSimulationListKey
+    public partial class WsSimulationListKey
     {
         /// <summary>
         /// bukkenNo

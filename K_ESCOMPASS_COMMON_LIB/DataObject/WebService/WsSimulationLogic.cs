@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SimulationLogic (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSimulationLogic
+    public partial class WsSimulationLogic
     {
 
     }

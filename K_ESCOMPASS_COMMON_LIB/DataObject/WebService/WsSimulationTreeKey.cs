@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SimulationTreeキー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSimulationTreeKey
+    public partial class WsSimulationTreeKey
     {
         /// <summary>
         /// 物件No

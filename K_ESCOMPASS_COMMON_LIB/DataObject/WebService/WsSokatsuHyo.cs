@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SokatsuHyo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSokatsuHyo
+    public partial class WsSokatsuHyo
     {
         /// <summary>
         /// 物件Inf

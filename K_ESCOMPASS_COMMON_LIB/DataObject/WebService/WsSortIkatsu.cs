@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SortIkatsu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSortIkatsu
+    public partial class WsSortIkatsu
     {
         /// <summary>
         /// 物件内訳明細キー一覧

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 数量MinusPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSuryoMinusPrm
+    public partial class WsSuryoMinusPrm
     {
         /// <summary>
         /// 物件内訳明細Prm

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SystemMstImport (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSystemMstImport
+    public partial class WsSystemMstImport
     {
         /// <summary>
         /// bangoTableフラグ

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// SysteMstExport (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsSysteｍMstExport
+    public partial class WsSysteｍMstExport
     {
         /// <summary>
         /// behaviorSettings

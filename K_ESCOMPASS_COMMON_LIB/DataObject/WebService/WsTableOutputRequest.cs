@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// TableOutputRequest (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsTableOutputRequest
+    public partial class WsTableOutputRequest
     {
         /// <summary>
         /// trnRirekiInfo

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// TelQu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsTelQu
+    public partial class WsTelQu
     {
         /// <summary>
         /// B30WCSFForLCINET

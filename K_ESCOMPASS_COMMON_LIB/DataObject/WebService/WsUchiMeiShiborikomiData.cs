@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// UchiMeiShiborikomiData (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiMeiShiborikomiData
+    public partial class WsUchiMeiShiborikomiData
     {
 
     }

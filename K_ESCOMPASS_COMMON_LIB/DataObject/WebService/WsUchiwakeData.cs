@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳Data (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeData
+    public partial class WsUchiwakeData
     {
         /// <summary>
         /// 親内訳Detail一覧

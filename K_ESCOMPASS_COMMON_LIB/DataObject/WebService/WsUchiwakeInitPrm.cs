@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳InitPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeInitPrm
+    public partial class WsUchiwakeInitPrm
     {
         /// <summary>
         /// 内訳InfInit一覧

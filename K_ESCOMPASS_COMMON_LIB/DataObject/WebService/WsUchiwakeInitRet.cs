@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳InitRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeInitRet
+    public partial class WsUchiwakeInitRet
     {
         /// <summary>
         /// 内訳Detail一覧

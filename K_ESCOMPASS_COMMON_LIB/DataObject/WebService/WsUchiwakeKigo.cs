@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳Kigo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeKigo
+    public partial class WsUchiwakeKigo
     {
         /// <summary>
         /// 物件No

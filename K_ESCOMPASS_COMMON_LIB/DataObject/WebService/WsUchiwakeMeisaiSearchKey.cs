@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳明細Searchキー (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeMeisaiSearchKey
+    public partial class WsUchiwakeMeisaiSearchKey
     {
         /// <summary>
         /// キー物件内訳明細

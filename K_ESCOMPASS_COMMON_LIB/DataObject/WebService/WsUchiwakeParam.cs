@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳Param (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeParam
+    public partial class WsUchiwakeParam
     {
 
     }

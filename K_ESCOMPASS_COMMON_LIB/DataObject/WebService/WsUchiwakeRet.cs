@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeRet
+    public partial class WsUchiwakeRet
     {
         /// <summary>
         /// Eステータス

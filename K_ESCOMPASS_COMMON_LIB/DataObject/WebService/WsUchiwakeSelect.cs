@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 内訳Select (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUchiwakeSelect
+    public partial class WsUchiwakeSelect
     {
         /// <summary>
         /// 物件No

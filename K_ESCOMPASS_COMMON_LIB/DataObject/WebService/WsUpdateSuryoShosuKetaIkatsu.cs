@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Update数量ShosuKetaIkatsu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUpdateSuryoShosuKetaIkatsu
+    public partial class WsUpdateSuryoShosuKetaIkatsu
     {
         /// <summary>
         /// 物件No

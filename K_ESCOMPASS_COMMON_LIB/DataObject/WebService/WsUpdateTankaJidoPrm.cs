@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Update単価JidoPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUpdateTankaJidoPrm
+    public partial class WsUpdateTankaJidoPrm
     {
         /// <summary>
         /// Beshi明細ShiteJikoフラグ

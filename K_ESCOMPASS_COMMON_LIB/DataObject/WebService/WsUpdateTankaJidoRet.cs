@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Update単価JidoRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUpdateTankaJidoRet
+    public partial class WsUpdateTankaJidoRet
     {
         /// <summary>
         /// IsResult

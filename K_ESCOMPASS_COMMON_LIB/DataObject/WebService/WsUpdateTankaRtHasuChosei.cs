@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Update単価Rt端数調整 (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsUpdateTankaRtHasuChosei
+    public partial class WsUpdateTankaRtHasuChosei
     {
         /// <summary>
         /// 物件No

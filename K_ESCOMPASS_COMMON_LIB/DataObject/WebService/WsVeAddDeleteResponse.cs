@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeAddDeleteResponse (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeAddDeleteResponse
+    public partial class WsVeAddDeleteResponse
     {
         /// <summary>
         /// d

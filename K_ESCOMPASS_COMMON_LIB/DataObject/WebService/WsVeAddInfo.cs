@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeAddInfo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeAddInfo
+    public partial class WsVeAddInfo
     {
         /// <summary>
         /// BcsInfo

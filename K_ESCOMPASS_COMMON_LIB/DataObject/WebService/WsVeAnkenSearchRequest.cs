@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeAnkenSearchRequest (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeAnkenSearchRequest
+    public partial class WsVeAnkenSearchRequest
     {
         /// <summary>
         /// InBARTER

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeAnkenSearchResponse (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeAnkenSearchResponse
+    public partial class WsVeAnkenSearchResponse
     {
         /// <summary>
         /// d

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeBcsInfo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeBcsInfo
+    public partial class WsVeBcsInfo
     {
         /// <summary>
         /// InBIKO1G

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeDeleteInfo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeDeleteInfo
+    public partial class WsVeDeleteInfo
     {
         /// <summary>
         /// InHSCD

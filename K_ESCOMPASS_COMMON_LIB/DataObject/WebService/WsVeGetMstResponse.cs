@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeGetMstResponse (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeGetMstResponse
+    public partial class WsVeGetMstResponse
     {
         /// <summary>
         /// d

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeMstInfoResult (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeMstInfoResult
+    public partial class WsVeMstInfoResult
     {
         /// <summary>
         /// MstInfo

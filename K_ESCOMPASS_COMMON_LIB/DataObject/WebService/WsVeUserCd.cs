@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Veユーザーコード (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeUserCd
+    public partial class WsVeUserCd
     {
         /// <summary>
         /// InSMCD

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// VeZumenNo (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsVeZumenNo
+    public partial class WsVeZumenNo
     {
         /// <summary>
         /// ZUMENNO

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write物件設定Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteBukenSeteiPrm
+    public partial class WsWriteBukenSeteiPrm
     {
         /// <summary>
         /// 物件設定Detail一覧

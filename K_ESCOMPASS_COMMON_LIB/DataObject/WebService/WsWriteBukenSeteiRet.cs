@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write物件設定Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteBukenSeteiRet
+    public partial class WsWriteBukenSeteiRet
     {
 
     }

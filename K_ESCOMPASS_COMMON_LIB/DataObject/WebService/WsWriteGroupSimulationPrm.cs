@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// WriteグループSimulationPrm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteGroupSimulationPrm
+    public partial class WsWriteGroupSimulationPrm
     {
         /// <summary>
         /// グループSimulation一覧

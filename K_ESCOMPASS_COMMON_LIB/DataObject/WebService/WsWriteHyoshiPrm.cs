@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write表紙Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteHyoshiPrm
+    public partial class WsWriteHyoshiPrm
     {
         /// <summary>
         /// 物件No

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// WriteKamokubetsu明細Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteKamokubetsuMeisaiPrm
+    public partial class WsWriteKamokubetsuMeisaiPrm
     {
         /// <summary>
         /// Kamokubetsu明細一覧

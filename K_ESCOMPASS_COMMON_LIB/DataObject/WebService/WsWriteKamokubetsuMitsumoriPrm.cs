@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// WriteKamokubetsu見積Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteKamokubetsuMitsumoriPrm
+    public partial class WsWriteKamokubetsuMitsumoriPrm
     {
 
     }

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// WriteKamokubetsu下見積Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteKamokubetsuShitaMitsumoriPrm
+    public partial class WsWriteKamokubetsuShitaMitsumoriPrm
     {
         /// <summary>
         /// 科目コード

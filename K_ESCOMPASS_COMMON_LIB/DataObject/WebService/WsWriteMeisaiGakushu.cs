@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write明細Gakushu (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteMeisaiGakushu
+    public partial class WsWriteMeisaiGakushu
     {
         /// <summary>
         /// 明細Prm

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write明細Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteMeisaiPrm
+    public partial class WsWriteMeisaiPrm
     {
         /// <summary>
         /// 明細Detail一覧

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write明細Ret (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteMeisaiRet
+    public partial class WsWriteMeisaiRet
     {
 
     }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write見積Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteMitsumoriPrm
+    public partial class WsWriteMitsumoriPrm
     {
         /// <summary>
         /// 物件Inf

@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// Write下見積Prm (サービスのパラメータ)
     /// </summary>
     [DataContract]
-    public class WsWriteShitaMitsumoriPrm
+    public partial class WsWriteShitaMitsumoriPrm
     {
         /// <summary>
         /// 明細Detail一覧
