@@ -12,13 +12,7 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB;
-using static K_ESCOMPASS_COMMON_LIB.Common.Constants.IOA_BUKEN_JOHO_TORIKOMI;
-using static K_ESCOMPASS_CLIENT_LIB.Common.Consts.ClientEventHandler;
-using static K_ESCOMPASS_COMMON_LIB.Common.Constants.SETSUBI_TORIKOMI_ERROR_MSG;
-using static K_ESCOMPASS_COMMON_LIB.Common.Constants.IOU_COMMON;
-using static K_ESCOMPASS_COMMON_LIB.Common.Constants.IOZ_COMMON;
-using static K_ESCOMPASS_CLIENT_LIB.Common.Common;
-using static K_ESCOMPASS_CLIENT.Common.Consts;
+using SYMETEC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
