@@ -11,7 +11,6 @@ using System.Windows.Controls.Primitives;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using MessageBox = BRATEFEN.Common.KCLMessageBox;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using MessageBoxAdv = Infragistics.Windows.Controls.MessageBoxAdv;
 using MessageBoxIcon = Infragistics.Windows.Controls.MessageBoxIcon;
 using MessageBoxButton = System.Windows.MessageBoxButton;
 using Style = GrapeCity.Windows.SpreadGrid.Style;
