@@ -1202,5 +1202,17 @@ namespace K_ESCOMPASS_CLIENT.Properties {
                 this["ISHIKI_NASHI_COLOR"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int KAKE_RT_GAIBU_NET {
+            get {
+                return ((int)(this["KAKE_RT_GAIBU_NET"]));
+            }
+            set {
+                this["KAKE_RT_GAIBU_NET"] = value;
+            }
+        }
     }
 }

@@ -9,7 +9,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
-using GrapeCity.Windows.SpreadGrid.Input;
 using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN;
