@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // details are requested by BUKEN_NO.
             if (DataExportInf.ProjectBukenInf.BUKEN_NO == null)
             {
-                responseMessage = await httpClient.SendRequestAsync(null, "K0B0_MstHasuChoseiKbn.svc/GetMstMainteHasuKbnDetailList");
+                responseMessage = await httpClient.SendRequestAsync((System.Windows.Window)null, "K0B0_MstHasuChoseiKbn.svc/GetMstMainteHasuKbnDetailList");
 
                 getStatus = ServiceUtility.GetStatus(responseMessage);
                 // A master request accepts only GOOD; every other status gives null. Enum.Parse

@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <returns></returns>
         private async Task<bool> getBuzaiKaisoTreeInfo() {
             EsHttpClient holder = EsHttpClient.Instance;
-            HttpResponseMessage response = await holder.SendRequestAsync(null, "E012_BuzaiSelect.svc/GetBuzaiTree");
+            HttpResponseMessage response = await holder.SendRequestAsync((System.Windows.Window)null, "E012_BuzaiSelect.svc/GetBuzaiTree");
 
             string resStatus = ServiceUtility.GetStatus(response);
 

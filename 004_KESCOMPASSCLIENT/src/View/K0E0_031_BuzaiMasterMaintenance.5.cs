@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, "K0A0_MstTani.svc/GetMstTaniList");
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, "K0A0_MstTani.svc/GetMstTaniList");
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);
@@ -76,7 +76,7 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, "K0A0_MstMeishoBunrui.svc/GetMstMeishoBunruiList");
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, "K0A0_MstMeishoBunrui.svc/GetMstMeishoBunruiList");
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);
@@ -153,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, "K0E0_MstBuzai.svc/GetBunyaDaiChuShoSaiBunruiTree");
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, "K0E0_MstBuzai.svc/GetBunyaDaiChuShoSaiBunruiTree");
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);
@@ -190,7 +190,7 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, "K0E0_MstBuzai.svc/GetMstBuzaiMeisho");
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, "K0E0_MstBuzai.svc/GetMstBuzaiMeisho");
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);
@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, "K0E0_MstBuzai.svc/GetMstBuzaiTekiyo");
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, "K0E0_MstBuzai.svc/GetMstBuzaiTekiyo");
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);

@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstChotatsuBunrui> chotatsuBunruiList;
 
             // 調達分類取得
-            response = await client.SendRequestAsync(null, "K0A0_MstChotatsuBunrui.svc/GetChotatsuBunruiList");
+            response = await client.SendRequestAsync((System.Windows.Window)null, "K0A0_MstChotatsuBunrui.svc/GetChotatsuBunruiList");
 
             // The status string is parsed with Enum.Parse, so a value that is not a member name of
             // the enum throws instead of reaching the NG check.
@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstTeiKakeritsu> teiKakeritsuList;
 
             // 定率引テーブル取得
-            response = await client.SendRequestAsync(null, "K0A0_MstTeiKakeritsu.svc/GetTeiKakeritsuList");
+            response = await client.SendRequestAsync((System.Windows.Window)null, "K0A0_MstTeiKakeritsu.svc/GetTeiKakeritsuList");
 
             // The status string must name a member of K0A0_MST_TEI_KAKERITSU; any other value
             // makes Enum.Parse throw before the NG check.
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstHasuKbn> hasuKbnList;
 
             // マスタデータ取得
-            response = await client.SendRequestAsync(null, "K0B0_MstHasuChoseiKbn.svc/GetHasuKbnList");
+            response = await client.SendRequestAsync((System.Windows.Window)null, "K0B0_MstHasuChoseiKbn.svc/GetHasuKbnList");
 
             // The status string must name a member of K0B0_GET_HASUKBN_LIST; any other value makes
             // Enum.Parse throw before the NG check.
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstKosuShubetsu> kosuShubetsuList;
 
             // マスタデータ取得
-            response = await client.SendRequestAsync(null, "K0A0_MstKosuShubetsu.svc/GetMstKosuShubetsuList");
+            response = await client.SendRequestAsync((System.Windows.Window)null, "K0A0_MstKosuShubetsu.svc/GetMstKosuShubetsuList");
 
             // The status string must name a member of K0A0_MST_KOSU_SHUBETSU; any other value
             // makes Enum.Parse throw before the NG check.
