@@ -5,7 +5,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// Excel application (COM interface).
     /// </summary>
-    public interface Application
+    public partial interface Application
     {
         bool Visible { get; set; }
 

@@ -5,7 +5,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// An Excel workbook.
     /// </summary>
-    public interface Workbook
+    public partial interface Workbook
     {
         void Save();
 

@@ -5,7 +5,7 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// The open workbooks of an Excel application.
     /// </summary>
-    public interface Workbooks
+    public partial interface Workbooks
     {
         Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password,
             object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter,
