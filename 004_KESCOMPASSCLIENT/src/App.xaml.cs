@@ -153,6 +153,12 @@ namespace K_ESCOMPASS_CLIENT
 
         /// <summary>クラウド調査情報内ワンタイムパスワードGUID</summary>
         public string OneTimePassGuid = string.Empty;
+
+        /// <summary>実行中のアプリケーション (App.Current.bukenInfo 等で読む)</summary>
+        public static new App Current
+        {
+            get { return (App)Application.Current; }
+        }
         #endregion
         #region "コンストラクタ"
         /// <summary>

@@ -162,32 +162,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 物件テーブルのバージョンを取得するメソッドです。
-        /// </summary>
-        /// <param name="bukenNo">物件No</param>
-        /// <returns>物件情報</returns>
-        private async Task<UdtBukenInf> ReadVersionAsync(int? bukenNo)
-        {
-            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(
-                this, "C030_BukenUpdate.svc/GetBukenInf", bukenNo);
-
-            string status;
-            // Only NO_DATA yields null; any other parsed status falls through and the body is read
-            // as a UdtBukenInf, so callers must treat null as "record gone", not as a failed call.
-            if (((ServiceStatusConstant.C030_GET_BUKEN_INF)Enum.Parse(
-                    typeof(
-                        ServiceStatusConstant.C030_GET_BUKEN_INF),
-                    status = ServiceUtility.GetStatus(response))
-                 == ServiceStatusConstant.C030_GET_BUKEN_INF.NO_DATA))
-            {
-                // 無し
-                return null;
-            }
-
-            return ServiceUtility.GetResponseObject<UdtBukenInf>(response);
-        }
-
-        /// <summary>
         ///  トーゴー済用チェック更新を行います。 
         /// </summary>
         /// <param name="bukeninf">物件情報</param>

@@ -11,11 +11,16 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Microsoft.Win32;
 using Newtonsoft.Json;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO.Compression;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -116,5 +121,31 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #endregion
+
+        /// <summary>
+        /// 物件テーブルのバージョンを取得するメソッドです。
+        /// </summary>
+        /// <param name="bukenNo">物件No</param>
+        /// <returns>物件情報</returns>
+        private async Task<UdtBukenInf> getBukenInfAsync(int? bukenNo)
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(
+                this, "C030_BukenUpdate.svc/GetBukenInf", bukenNo);
+
+            string status;
+            // Only NO_DATA yields null; any other parsed status falls through and the body is read
+            // as a UdtBukenInf, so callers must treat null as "record gone", not as a failed call.
+            if (((ServiceStatusConstant.C030_GET_BUKEN_INF)Enum.Parse(
+                    typeof(
+                        ServiceStatusConstant.C030_GET_BUKEN_INF),
+                    status = ServiceUtility.GetStatus(response))
+                 == ServiceStatusConstant.C030_GET_BUKEN_INF.NO_DATA))
+            {
+                // 無し
+                return null;
+            }
+
+            return ServiceUtility.GetResponseObject<UdtBukenInf>(response);
+        }
     }
 }
