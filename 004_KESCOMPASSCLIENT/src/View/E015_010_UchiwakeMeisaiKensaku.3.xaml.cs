@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The search key is cloned so that setting SEARCHKBN and the tab number does not
                 // change the shared ikatsuSearchJyoken.
                 var joken = ((WsMeisaiIkatsuSearchKey)ikatsuSearchJyoken.Clone());
-                joken.SEARCHKBN = (int)WsMeisaiIkatsuSearchKey.SEARCHKBN.CONDSEARCH;
+                joken.SearchKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.CONDSEARCH;
 
                 //検索条件取得、Validation＋相関
                 if (!getJoken(joken,false)) return;
@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
             try
             {
                 var joken = ((WsMeisaiIkatsuSearchKey)ikatsuSearchJyoken.Clone());
-                joken.SEARCHKBN = (int)WsMeisaiIkatsuSearchKey.SEARCHKBN.ALLSEARCH;
+                joken.SearchKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.ALLSEARCH;
 
                 //検索条件取得、Validation＋相関
                 if (!getJoken(joken,false)) return;
@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // REREAD narrows the previous results, whereas the other buttons use CONDSEARCH or
                 // ALLSEARCH.
-                joken.SEARCHKBN = (int)WsMeisaiIkatsuSearchKey.SEARCHKBN.REREAD;
+                joken.SearchKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.REREAD;
 
                 wsMeisaiIkatsuSearch = await getSearchData(joken);
 

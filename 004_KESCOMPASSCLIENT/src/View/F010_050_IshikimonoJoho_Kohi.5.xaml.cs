@@ -398,6 +398,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return (decimal)tmpValue;
         }
+        private decimal nullDecToZero(object cellValue)
+        {
+            return cellValue == null ? 0 : Convert.ToDecimal(cellValue);
+        }
 
 
 

@@ -23,18 +23,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public int? PJ_BUKEN_NO { get; set; }
 
         /// <summary>
-        /// SEARCHKBN
-        /// </summary>
-        [DataMember]
-        public int SEARCHKBN { get; set; }
-
-        /// <summary>
-        /// Search区分
-        /// </summary>
-        [DataMember]
-        public int SearchKbn { get; set; }
-
-        /// <summary>
         /// ShowWindowDialogTab区分
         /// </summary>
         [DataMember]
