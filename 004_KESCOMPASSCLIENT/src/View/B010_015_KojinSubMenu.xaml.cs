@@ -66,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // PROJECT_PATTERN picks the project-level column-order patterns. mitsumoriCol_Click
             // opens the same window with INPUT_PATTERN.
-            X030_010_DispColPattern frmDispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.PROJECT_PATTERN);
+            X030_010_DispColPattern frmDispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.PROJECT_PATTERN, 0, null);
             frmDispColPattern.Owner = this;
             // CenterOwner needs Owner, which is set just above, before ShowDialog.
             frmDispColPattern.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // INPUT_PATTERN opens the estimate-level column-order patterns in the same window used
             // for the project level.
-            X030_010_DispColPattern frmDispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.INPUT_PATTERN);
+            X030_010_DispColPattern frmDispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.INPUT_PATTERN, 0, null);
             frmDispColPattern.Owner = this;
             frmDispColPattern.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             frmDispColPattern.ShowDialog();

@@ -111,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 設定を保存する。次画面を開くときに、そっちで使う
             Properties.Settings.Default.Save();
             // 列一覧画面表示
-            X030_010_DispColPattern dispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.Project, 0, null);
+            X030_010_DispColPattern dispColPattern = new X030_010_DispColPattern(X030_010_DispColPattern.DispType.PROJECT_PATTERN, 0, null);
             // オーナー画面
             dispColPattern.Owner = this;
             // オーナーの中央に来るように設定する

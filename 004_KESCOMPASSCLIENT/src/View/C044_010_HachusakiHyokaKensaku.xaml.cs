@@ -501,7 +501,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 sfd.Filter = "CSV files (*.csv)|*.csv";
                 // Closing the dialog without choosing a file returns XLSX_OUTPUT_CANCEL, and the
                 // caller then shows no message.
-                if (sfd.ShowDialog() == DialogResult.OK)
+                if (sfd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // 列明記入
                     createColumnNameList();
