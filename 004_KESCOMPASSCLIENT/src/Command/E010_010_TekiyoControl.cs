@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             if (spread.ActiveCell == null) return false;
             // The column is looked up by the active cell's column name, so the item is taken as
             // non-null for every column name.
-            DObjMitsumoriColumnHeader item = MitsumoriConstant.GetColumnHeaderInfo(spread.ActiveCell.Position.ColumnName);
+            DObjMitsumoriColumnHeader item = GetColumnHeaderInfo(spread.ActiveCell.Position.ColumnName);
             switch (item.ItemName)
             {
                 case "TEKIYO_NM":

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using K_BH_COMMON_LIB;
 using System.Windows.Forms;
-using COMMON_CONST = SYMETEC_LIB.CommonConst;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Proxy = K_ESCOMPASS_CLIENT_LIB.BusinessDataAccess;
 using DObj = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using System;
 using System.Linq;

@@ -12,7 +12,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using Infragistics.Windows.Ribbon;
 
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;
-using ColumnInfo = K_ESCOMPASS_COMMON_LIB.DataObject.JKNDataType.ColumnInfo;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -23,7 +23,6 @@ using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using DataUtil = K_ESCOMPASS_COMMON_LIB.Utility.DataUtility;
 using System.IO;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Excel = K_ESCOMPASS_CLIENT.ViewModel.Common.Excel;
 using SYMETEC_COMMON_LIB;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -1,4 +1,3 @@
-using U = KCL.DB;
 using System.Windows;
 using System.Windows.Controls;
 

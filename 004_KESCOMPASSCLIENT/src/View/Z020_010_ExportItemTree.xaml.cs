@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="uchiwakeNo">工種番号</param>
         /// <param name="uchiwakeflg">すべて印刷判定用</param>
         public Z020_010_ExportItemTree(
-            UdtIOProjectBukenInf shukeiProjectBuken, IEnumerable<UdtReadUchiwakeTreeRet> UchiwakeNoList, long? uchiwakeNo, bool? uchiwakeflg = false,bool kakeritsuflg = false)
+            UdtIOProjectBukenInf shukeiProjectBuken, IEnumerable<UdtReadUchiwakeTreeRet> UchiwakeNoList, long? uchiwakeNo = null, bool? uchiwakeflg = false,bool kakeritsuflg = false)
         {
             this.InitializeComponent();
             // 画面情報の初期化
@@ -358,7 +358,7 @@ namespace K_ESCOMPASS_CLIENT.View
             UchiwakeTreeRet = ServiceUtility.GetResponseObject<IEnumerable<UdtReadUchiwakeTreeRet>>(responseMessage);
 
             // 画面表示データの区別
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP26 && this.kakeritsuFlg) 
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik && this.kakeritsuFlg) 
             {
                 #region (NonOp26)数量割設定時
 
