@@ -674,5 +674,48 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #endregion
+
+
+        #endregion
+
+        #region サブルーチン
+
+        #region 見積パネル全再描画
+        /// <summary>
+        /// 見積パネル全再描画
+        /// </summary>
+        /// <returns></returns>
+        public async Task<bool> ResetAllPanelAsyncViewAfterAsync()
+        {
+            return await Task<bool>.Run(() =>
+            {
+                // The check runs on a worker thread and reads panel state from there.
+                bool allView = ResetAllPanelAsyncViewAfter();
+                return allView;
+            });
+        }
+
+
+        #endregion
+
+        #region ペインウィンドウ閉じた時
+
+        /// <summary>
+        /// コンテンツペインが閉じるときの処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void ContentPane_Closing(object sender, PaneClosingEventArgs e)
+        {
+            // クローズ状態チェック
+            var panel = ((E010_MitsumoriPanel)((Infragistics.Windows.DockManager.ContentPane)sender).Content);
+            // While a panel is already closing, another close request for its pane is refused.
+            if (panel.IsClosing == true)
+            {
+                e.Cancel = true;
+                return;
+            }
+        }
+
     }
 }

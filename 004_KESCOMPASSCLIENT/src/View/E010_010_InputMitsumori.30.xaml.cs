@@ -530,5 +530,36 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
+
+
+        #endregion
+
+        #region 式@チェック処理
+        /// <summary>
+        /// 式チェック確認処理
+        /// </summary>
+        /// <returns></returns>
+        public async Task<IEnumerable<UdtIshikiDuplicateRow>> checkCodeMain()
+        {
+            // 式＠(品漢)を表示しているかどうか判定
+            if (!this.ActivePanel.check住宅会社設定確認処理Flg(Format.Shohin) &&
+                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.Kokyaku) &&
+                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.KokyakuToOrokan) &&
+                !this.ActivePanel.check住宅会社設定確認処理Flg(Format.OrokanToWcadKokyaku))
+            {
+                // Returns null rather than an empty sequence when none of the four
+                // customer-setting formats is enabled, so callers must treat null as "check not
+                // applicable".
+                return null;
+            }
+
+            // 式@チェック処理
+            IEnumerable<UdtIshikiDuplicateRow> lstIshikiRows = await this.checkCode(this.ActivePanel.MakeWebServicePrm());
+
+            // May be null when the duplicate split yields nothing; callers cannot distinguish that
+            // from the setting-disabled case above.
+            return lstIshikiRows;
+        }
+
     }
 }

@@ -85,5 +85,24 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
         #endregion Function
+
+        #region SelectBuzaiPanel
+        /// <summary>
+        /// 部材選択パネルを作成
+        /// </summary>
+        /// <returns></returns>
+        private async Task<bool> createBuzaiSelect(E010_MitsumoriPanel panel)
+        {
+            // Each call replaces the panel's member-selection window with a new one owned by this
+            // window, so the window is rebuilt every time the panel is initialized.
+            panel.WinBuzaiSelect = new E012_010_BuzaiSelect();
+            panel.WinBuzaiSelect.OwnerWin = this;
+            bool bRet = await panel.WinBuzaiSelect.InitBuzaiSelect();
+
+            // Returns true whatever InitBuzaiSelect reports, so its result never stops the panel
+            // from initializing.
+            return true;
+        }
+
     }
 }

@@ -55,48 +55,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        private async Task<Boolean> createBuzaiSelect(E010_MitsumoriPanel panel)
-        {
-            Boolean apiResult;
-            // The selection dialog and its filtered view are built only once per panel. Later
-            // calls return true without fetching anything.
-            if (panel.WinBuzaiSelect == null)
-            {
-                //ウィンドウ初期化
-                panel.WinBuzaiSelect = new E010_010_BuzaiSelect();
-
-                panel.meisaiItemCopyDb = new ObservableCollection<UdtReadMeisaiAll>();
-
-                panel.meisaiItemCopyDb = this.MeisaiData.CloneCollection(panel.meisaiUndoRedo.spreadMeisaiDb);
-
-                panel.meisaiItemView = CollectionViewSource.GetDefaultView(panel.meisaiItemCopyDb);
-                // The view over meisaiItemCopyDb is filtered by m200Filter, not the grid's own
-                // spreadMeisaiDb collection.
-                panel.meisaiItemView.Filter = m200Filter;
-
-                //設定検索系の取得
-                apiResult = await this.GetM200Setting(panel.WinBuzaiSelect.ucInputJoken1);
-
-                //設定検索系の取得
-                apiResult = await this.GetK600Setting(panel.WinBuzaiSelect.ucInputJoken1);
-
-                //仕事一覧の取得
-                apiResult = await this.GetJigyoshuDb(panel.WinBuzaiSelect.ucInputJoken1);
-
-                apiResult = await this.GetM100Setting(panel.WinBuzaiSelect.ucInputJoken1, panel);
-                // Only a failed GetM100Setting stops initialisation. The results of the other
-                // setting fetches are overwritten and never checked.
-                if (!apiResult)
-                {
-                    ModernDialog.ShowMessage(Message.ErrorMessages[Message.ERROR.E040], Display.ERRORED, this);
-                    return false;
-                }
-
-                apiResult = await this.GetK602Setting(panel.WinBuzaiSelect.ucInputJoken1);
-            }
-            return true;
-        }
-
         private void setBuzaiPanel(E010_MitsumoriPanel panel)
         {
             //部材選択モーダルにUserControlをセットする。

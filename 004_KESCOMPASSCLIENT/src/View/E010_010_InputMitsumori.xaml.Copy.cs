@@ -979,5 +979,48 @@ namespace K_ESCOMPASS_CLIENT.View
                     return false;
             }
         }
+
+
+        /// <summary>
+        /// 貼付時の下級単価、回り端数調整の一括変更判定処理
+        /// </summary>
+        private async Task changeUnderLevelTnRtHasuChoseiForPasteAsync(DObjCopyBuffer buffer)
+        {
+            const int theEstimateSection = 1;
+
+            // The predicate runs on a worker thread, and the method completes once that work is
+            // done. IkatsuChangeJudgedFlgForPaste is only ever set to true here, never cleared.
+            await Task.Run(() =>
+            {
+                // The lambda assigns each panel's underLevelTankaRtHasuChoseiChangeFlg as a side
+                // effect. Because Any() stops at the first panel whose result is true, panels
+                // after that one keep whatever flag they already had.
+                bool changeToIkatsu =
+                    MitsumoriPanelList.Any(
+                        panel =>
+                        panel.underLevelTankaRtHasuChoseiChangeFlg = vmMitsumoriChangeTotalNum.Any(
+                            header =>
+                            header.UchiwakeHeader != null && header.UchiwakeHeader.GENBA_ID == panel.Genba.GENBA_ID &&
+                            header.UchiwakeHeader.ESTIMATE_ID == panel.Estimate.ESTIMATE_ID &&
+                            header.UchiwakeHeader.UCHIWAKE_KBN == (int) E010_MitsumoriCommon.TREE_KBN.EST &&
+                            header.UchiwakeHeader.UCHIWAKE_NO == panel.CurrentNode.Tree.UCHIWAKE_NO &&
+                            header.UchiwakeHeader.SEQ == 0 &&
+                            header.UchiwakeHeader.SEKISAN_SEQ == theEstimateSection &&
+                            (header.UchiwakeHeader.UCHIWAKE_TN_CNT > 0 ||
+                             header.UchiwakeHeader.UCHIWAKE_TN_RT_CNT > 0 ||
+                             header.UchiwakeHeader.MEISAI_TN_CNT > 0 ||
+                             header.UchiwakeHeader.TNKA_KAKE_RT_CNT > 0)));
+
+                if (!changeToIkatsu)
+                {
+                    return;
+                }
+                else
+                {
+                    IkatsuChangeJudgedFlgForPaste = true;
+                }
+            });
+        }
+
     }
 }

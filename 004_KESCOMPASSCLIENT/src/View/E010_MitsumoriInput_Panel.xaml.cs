@@ -524,5 +524,28 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.setColorSylero(rowIdx);
             }
         }
+
+        //20211227 見積社設定 BEGIN
+        async Task<IEnumerable<UdtMeisaiTankaKingaku>> getMeisaiTankaKingakuAsync(WsReadMeisaiTankaKingakuPrm meishoTekiyo)
+        {
+            var tenkaKg = (IEnumerable<UdtMeisaiTankaKingaku>)null;
+
+            //明細連携項目取得
+            await ClientDataUtility.SelectMapAsync(
+               "BuzaiLink/meisaitankakingakukekka",
+              () => new WsReadMeisaiTankaKingakuPrm()
+              {
+                  MEISHO_CD = meishoTekiyo.MEISHO_CD,
+                  TEKIYO_CD = meishoTekiyo.TEKIYO_CD,
+              },
+              res =>
+              {
+                  tenkaKg = res.MeisaiTankaKg;
+              }
+              );
+
+            return tenkaKg;
+        }
+
     }
 }

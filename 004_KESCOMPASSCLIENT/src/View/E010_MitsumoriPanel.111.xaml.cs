@@ -657,6 +657,15 @@ namespace K_ESCOMPASS_CLIENT.View
             return retVal;
         }
         #endregion
+
+
+        private async void simulationSpread_PreviewMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            // The result is not used. The await only keeps the handler running until the
+            // double-click processing has finished.
+            var temp = await this.SimulationControl.notifySimulationTextBoxDoubleClickAsync(sender, e, this);
+        }
+
     }
 }
 #pragma warning restore

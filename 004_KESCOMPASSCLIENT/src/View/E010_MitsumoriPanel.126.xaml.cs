@@ -319,5 +319,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private static Tuple<int, UdtReadMeisaiAll> indexMeisaiAll(UdtReadMeisaiAll x, int i) => new Tuple<int, UdtReadMeisaiAll>(i, x);
         private static int? meisaiInfDispNo(UdtMeisaiInf x) => x.DISP_NO;
+
+
+        /// <summary>
+        /// 粗利率を再表示
+        /// </summary>
+        private void refreshArariritsu()
+        {
+            this.setArariritsu();
+        }
+
     }
 }

@@ -22,66 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
-        // 明細データ取得
-        private async Task<WsMeisaiData> getMeisaiData(WsMeisaiSelect wsSel)
-        {
-            // GET_ALL_DATA makes the detail request loop over pages until every row is in, instead
-            // of stopping after a single request.
-            wsSel.MeisaiShoriKbn = (int)E010_MitsumoriCommon.MEISAI_SHORI_KBN.GET_ALL_DATA;
-            // 取得件数
-            wsSel.MeisaiCount = Properties.Settings.Default.MITSUMORI_SPREAD_COUNT;
-
-            // 明細情報以外を先に取得
-            Task<WsMeisaiData>[] wsMeisaiDataInfo = new Task<WsMeisaiData>[4];
-            // The array order is fixed: 0 info, 1 detail, 2 tekiyo, 3 other, 4 remarks. The merge
-            // below reads each result by this index.
-            if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.GAISYA_DALRIVO)
-                wsMeisaiDataInfo = new Task<WsMeisaiData>[5];
-
-            // The same WsMeisaiSelect instance is handed to every request, so the MeisaiMaxCount
-            // and RequestTimes values set by the detail loop are also present on this object when
-            // the other requests send it.
-            wsMeisaiDataInfo[0] = getMeisaiDataInfAsync(wsSel);
-            wsMeisaiDataInfo[1] = getMeisaiDataDetailAsync(wsSel);
-            wsMeisaiDataInfo[2] = getMeisaiDataTekiyoAsync(wsSel);
-            wsMeisaiDataInfo[3] = getMeisaiDataOtherAsync(wsSel);
-            if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.GAISYA_DALRIVO)
-                wsMeisaiDataInfo[4] = getMeisaiDALRIVOBikoAsync(wsSel);
-
-            // 明細情報以外を待機する
-            await Task.WhenAll(wsMeisaiDataInfo);
-
-            // 取得結果のNullチェック
-            foreach (Task<WsMeisaiData> info in wsMeisaiDataInfo)
-            {
-                // Any one null result makes the whole load return null, so the caller never gets
-                // partly merged data. Result does not block here because WhenAll has already
-                // completed every task.
-                if (info.Result == null)
-                    return null;
-            }
-
-            // 明細情報を抽出
-            WsMeisaiData wsMeisaiData = wsMeisaiDataInfo[0].Result;
-            // Slot 0 supplies the base object, and only the list properties below are copied onto
-            // it from the other responses, so any other field in responses 1 to 4 is dropped.
-            wsMeisaiData.MeisaiDetailList = wsMeisaiDataInfo[1].Result.MeisaiDetailList;
-            wsMeisaiData.MeisaiTekiyoList = wsMeisaiDataInfo[2].Result.MeisaiTekiyoList;
-            wsMeisaiData.KohiDetailList = wsMeisaiDataInfo[3].Result.KohiDetailList;
-            // Slot 3 supplies two lists. In GYOUSHABETSU mode it holds an empty WsMeisaiData, so
-            // both lists take that object's default values.
-            wsMeisaiData.IshikiDetailList = wsMeisaiDataInfo[3].Result.IshikiDetailList;
-
-            if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.GAISYA_DALRIVO)
-            {
-                wsMeisaiData.MeisaiDALRIVOBikoList = wsMeisaiDataInfo[4].Result.MeisaiDALRIVOBikoList;
-                // The remarks list must be attached before this call, and the object this call
-                // returns replaces the merged one.
-                wsMeisaiData = setMeisaiDALRIVOBiko(wsMeisaiData);
-            }
-
-            return wsMeisaiData;
-        }
 
         // 明細FJT備考取得
         private async Task<WsMeisaiData> getMeisaiDALRIVOBikoAsync(WsMeisaiSelect info)

@@ -182,5 +182,35 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
+
+        /// <summary>
+        /// 明細データを取得する
+        /// </summary>
+        /// <param name="info">物件Info</param>
+        /// <returns>明細データ</returns>
+        private async Task<WsMeisaiData> getMeisaiData(WsMeisaiSelect info)
+        {
+            HttpResponseMessage response = new HttpResponseMessage();
+            if (ShoriMode == SHORI_MODE.GYOUSHABETSU)
+            {
+                response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetGyoushabetsuMeisaiDataOther", info);
+            }
+            else
+            {
+                response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataOther", info);
+            }
+
+            var status = ServiceUtility.GetStatus(response);
+            // Any status other than normal completion is reported to the caller as null, with no
+            // distinction between failure kinds. Enum.Parse throws if the status text is not a
+            // member of the enum.
+            if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER), status) != ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER.サービスを正常終了)
+            {
+                return null;
+            }
+
+            return ServiceUtility.GetResponseObject<WsMeisaiData>(response);
+        }
+
     }
 }

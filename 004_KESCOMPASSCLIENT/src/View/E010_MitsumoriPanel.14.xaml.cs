@@ -757,5 +757,43 @@ namespace K_ESCOMPASS_CLIENT.View
 
             });
         }
+
+        #endregion
+        #region ツリー
+        /// <summary>
+        /// ツリーの選択変更
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void uchiwakeTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            //ウィンドウのメニューをクリックした時はこちらを先に更新する　三者連動のため
+            //割り込み無しでメインウィンドウの明細タブ再取得明細行増減を行わせるため
+            
+            uchiwakeTree.GlyphMode = E010_MitsumoriCommon.TREE_GLYPH_COLLAPSED;//6.18.0_22041
+            // The new node, or null, is sent to the main window before anything else, so the
+            // window stays in step even when the move is cancelled below.
+            this.informWinUchiwake(e.NewValue as VmTree<UdtReadBeshiOyaTreeRet>);
+
+            // Anything that is not a tree node, null included, ends here without a refresh.
+            if (!(e.NewValue is VmTree<UdtReadBeshiOyaTreeRet> newVal)) {
+                return;
+            }
+          
+            //2017/10/18_23112_訂正対応・少数桁数Not対応分の同時対応(業者共通)
+            //親和PGでは行変更時点でチェックを行っているので、同等のネットを取得後パネルを閉じる
+            //ネットを引く＝強制的に画面に再描画をかける
+            if (!isCancelInTreeSelected && !await RenewCurrentNodeAsync(e.OldValue as VmTree<UdtReadBeshiOyaTreeRet>, true, newVal, isCancelInTreeSelected, false))//6.17.0_22022
+            {
+                // When the refresh fails, the tree goes back to the old node and sets a flag so
+                // the re-selection that follows skips the refresh once.
+                treeSelectedCancelWithPanelEnable(e.OldValue as VmTree<UdtReadBeshiOyaTreeRet>);
+                return;
+            }
+
+            // The skip flag lasts for one selection change only.
+            isCancelInTreeSelected = false;
+        }
+
     }
 }

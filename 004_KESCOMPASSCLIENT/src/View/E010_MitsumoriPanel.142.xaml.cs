@@ -213,66 +213,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region 階層区分の変更
-        /// <summary>
-        /// 階層区分の変更
-        /// </summary>
-        /// <param name="uchiwakeNo">内訳番号</param>
-        /// <param name="kaisoKbn">階層区分</param>
-        /// <returns>成功時true、通信エラー時false</returns>
-        private async Task<bool?> changeKaisoKbnAsync(long? uchiwakeNo, int? kaisoKbn)
-        {
-            //--------パラメータ設定
-            var wsPrm = new WsChangeKaisoKbnPrm
-            {
-                BukenNo = BukenInfo.BUKEN_NO,
-                UchiwakeNo = uchiwakeNo,
-                KaisoKbn = kaisoKbn,
-                BukenInf = BukenInfo
-            };
-
-            // The option code sent depends on the client's option mode. The fixed option always
-            // sends 3, and any other mode sends 0.
-            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.KENGEN_OPTION)
-            {
-                wsPrm.Option_Cd = KengenUtility.GetOptionCode();
-            }
-            else if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.FIXED_OPTION)
-            {
-                wsPrm.Option_Cd = 3;
-            }
-            else
-            {
-                wsPrm.Option_Cd = 0;
-            }
-
-            //--------通信処理
-            var client = EsHttpClient.Instance;
-            HttpResponseMessage response = await client.SendRequestAsync(
-                null,
-                @"E010_Mitsumori.svc/ChangeKaisoKbn",
-                wsPrm
-            );
-
-            string rtnStatus = ServiceUtility.GetStatus(response);
-
-            // WSからの返却ステータスチェック
-            if ((ServiceStatusConstant.E010_CHANGE_KAISO_KBN)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_KAISO_KBN), rtnStatus) ==
-                ServiceStatusConstant.E010_CHANGE_KAISO_KBN.ERROR)
-            {
-                // Only ERROR counts as failure. Any other status is taken as success.
-                return false;
-            }
-
-            // Switching an item to level type 3 drops its cached detail lines and removes it from
-            // the acquired list. The next check then fetches fresh data from the service.
-            if (kaisoKbn == 3 && HasLocalData)
-            {
-                delAllMeisaiByOyaUchiwake(uchiwakeNo);
-                AcquiredUchiwakeList.Remove(uchiwakeNo);
-            }
-
-            return true;
-        }
         #endregion
 
         #region 明細が移動可能かを判定

@@ -316,6 +316,18 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             return await refreshTreeForSeparate();
         }
+
+
+        /// <summary>
+        /// 見積の再表示（後処理あり、OP5）
+        /// </summary>
+        /// <param name="requestAutoKaragyo">自動空行書込み要求フラグ</param>
+        /// <returns>操作の成功可否</returns>
+        public async Task<bool> RefreshMitsumori_OP5(bool requestAutoKaragyo)
+        {
+            return await RefreshMitsumori_OP5(true, requestAutoKaragyo);
+        }
+
     }
 }
 

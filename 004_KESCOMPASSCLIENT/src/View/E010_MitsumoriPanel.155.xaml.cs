@@ -85,38 +85,6 @@ namespace K_ESCOMPASS_CLIENT.View
             var retSearch = await RenewWithRestoreRanges();
         }
 
-        /// <summary>
-        /// 下層単価代端数調整一括ボタン処理
-        /// </summary>
-        /// <param name="parameter"></param>
-        /// <returns></returns>
-        private async Task<bool> setUnderLevelTankaRtHasuChoseiAsync(WsUpdateTankaRtHasuChosei parameter)
-        {
-            var client = EsHttpClient.Instance;
-
-            var response = await client.
-               SendRequestAsync(
-                   Win,
-                   "E010_Mitsumori.svc/UnderLevelTankaRtHasuChoseiIkatsuChange",
-                   parameter);
-
-            // Enum.Parse throws if the status string is not a member of
-            // E010_UPDATE_TANKA_RT_HASU_CHOSEI, so an unexpected status surfaces as an exception
-            // rather than false.
-            var statusString = ServiceUtility.GetStatus(response);
-
-            //結果を所定の文字列に変換する
-            if ((E010_UPDATE_TANKA_RT_HASU_CHOSEI)Enum.Parse(typeof(E010_UPDATE_TANKA_RT_HASU_CHOSEI), statusString)
-                == E010_UPDATE_TANKA_RT_HASU_CHOSEI.ERROR)
-            {
-                //戻り値がエラーの場合、False
-                return false;
-            }
-
-            // Any status other than ERROR counts as success; the response body is not read.
-            return true;
-        }
-
         #endregion 
 
         #region 数量単価端数調整一括ボタンクリック

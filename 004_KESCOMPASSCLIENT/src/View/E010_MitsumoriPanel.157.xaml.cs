@@ -59,21 +59,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 粗利率計算
-        /// 改装見積時で 内訳明細で編集の場合は計算しない
-        /// </summary>
-        private async void refreshArariritsu()
-        {
-            // While MEISAI edits wait for the header to load, the header figures are not ready, so
-            // the recalculation is skipped.
-            if (DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI && isWaitingHeaderLoad)
-            {
-                return;
-            }
-            await setArariritsuMin();
-        }
-
-        /// <summary>
         /// 消費税計（改装管理費込）計算
         /// 改装見積時で 内訳明細で編集の場合は計算しない
         /// </summary>
@@ -196,82 +181,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // This is the value that setArariritsu reads back through header.ZEIGAKU_KEI_OPC12, so
             // the tax total must be refreshed before the margin is.
             header.ZEIGAKU_KEI_OPC12 = (zeigakukeiValue).ToString("###,###,###,##0.####");
-            return true;
-        }
-
-        /// <summary>
-        /// 粗利率計算
-        /// </summary>
-        /// <returns></returns>
-        public async Task<bool> setArariritsu()
-        {
-            E010_MitsumoriHeader header = headerBindObject1;
-            E010_MitsumoriHeader header2 = headerBindObject2;
-
-            var motoTeiKbn = header2.MOTO_TEI_KBN;
-
-            if (MitsumoriCalc == null || MitsumoriCalc.OyaUchiwakeDetail == null)
-            {
-                return false;
-            }
-
-            var hanyoSuchi = MitsumoriInitData.HanyoSuchiList.Where((A) =>
-            A.CATEGORY_NO == 100 &&
-            A.DEFAULT_FLG == true).FirstOrDefault();
-
-            // If no default CATEGORY_NO 100 entry exists, the rate stays 0, so the overhead lines
-            // add nothing to the site expense.
-            System.Nullable<decimal> rate = 0.00M;
-            if (hanyoSuchi != null)
-            {
-                rate = hanyoSuchi.HANYO_SHUCHI_1_VAL;
-            }
-
-            //分母である総計が0の時にDiveZeroErrorが発生するの対処
-            decimal so_gokei_basis = Convert.ToDecimal(header.SO_GOKEI);
-            decimal arariritu;
-
-            // SO_GOKEI is the divisor below. A zero total shows a 0.00% margin and does not
-            // divide.
-            if (so_gokei_basis != 0)
-            {
-                // 現場経費の税比率取得
-                var genbaKeihiZeiHiritu = MitsumoriInitData.HanyoSuchiList.Where((A) =>
-                A.CATEGORY_NO == 400 &&
-                A.HANYO_SUCHI_KBN == 1).Select((A) => A.HANYO_SHUCHI_1_VAL).FirstOrDefault();
-
-                System.Nullable<decimal> tmpGenbakeihiKaisu = 0;
-                // When Gyosyuflg is true, the site expense is rounded down to a whole number
-                // before it is subtracted. For example, (1,000,000 + 100,000 + 50,000 × rate 1) ×
-                // 0.1 = 115,000.
-                if (Win.Gyosyuflg == true)
-                {
-                    // 現場経費を一度端数処理してから、被仕入高よりマイナスする必要がある
-                    // 粗利の集計画面の表示値と元見積書画面の粗利が不一致となるため
-                    tmpGenbakeihiKaisu = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(
-                        ((Convert.ToDecimal(header.SO_GOKEI) + Convert.ToDecimal(header.ZEIGAKU_KEI_OPC12)
-                    + ((Convert.ToDecimal(header.SHOKEIHI_OPC12)
-                         + Convert.ToDecimal(header.GENBAKANRIHI_OPC12)
-                         + Convert.ToDecimal(header.SONOTA_OPC12)
-                         + Convert.ToDecimal(header.NEBIKI_OPC12))
-                    * rate.Value))
-                     * genbaKeihiZeiHiritu.Value),
-                    0,
-                    SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.ROUND_DOWN);
-                }
-                // The margin is (header total − (header2 total + site expense)) / header total.
-                // For example, (1,000,000 − 850,000) / 1,000,000 shows 15.00%.
-                arariritu = ((Convert.ToDecimal(header.SO_GOKEI) - (Convert.ToDecimal(header2.SO_GOKEI) +
-                                                                    tmpGenbakeihiKaisu.Value)) /
-                              Convert.ToDecimal(header.SO_GOKEI));
-            }
-            else
-            {
-                arariritu = 0;
-            }
-
-            header2.ARARIRITSU_OPC12 = arariritu.ToString("0.00%");
-
             return true;
         }
 

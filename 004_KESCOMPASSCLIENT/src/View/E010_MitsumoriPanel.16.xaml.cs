@@ -350,34 +350,20 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 外から明細更新を行うためのメソッド
 
+        #endregion
+
+        #endregion
+
+        #region 外から明細更新を行うためのメソッド
+
         /// <summary>
         /// S011データ更新用メソッド（ブロック有り）
         /// </summary>
-        /// <param name="requestAutoKaragyo"></param>
-        public async Task<bool> RefreshMitsumori_OP5(bool requestAutoKaragyo)
+        public async Task<bool> RefreshMitsumori()
         {
-            // The dialog block covers the whole reload. Disposing it at the end of the using block
-            // releases it even if ReloadSheet throws.
-            using (KDialogBlock block = new KDialogBlock(this))
-            {
-                // The one-millisecond delay yields once before the reload starts.
-                // ConfigureAwait(true) resumes on the UI thread, which the grid calls that follow
-                // need.
-                await Task.Delay(1).ConfigureAwait(true);
-                {
-                    //見積書の再表示
-                    await ReloadSheet(requestAutoKaragyo);
-                    // Focus moves to the blank line only after the reload has finished, so it
-                    // lands on the newly built rows.
-                    SetFocusKaraGyou();
-                }
-            }
-
-            // The result is always true; a failure during the reload surfaces as an exception, not
-            // as false.
-            return true;
+            // A plain refresh never requests the automatic blank line.
+            return await RefreshMitsumori_OP5(false);
         }
 
-        #endregion
     }
 }

@@ -75,5 +75,48 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			return await minusConvMeisaiWithChild(kihonList, mototeiList);
 		}
+
+
+		/// <summary>
+		/// 下位階層を含めて明細数量をマイナスに変換する
+		/// </summary>
+		private async Task<bool> minusConvMeisaiWithChild(IEnumerable<UdtIOMeisaiInf> kihonList, IEnumerable<int?> mototeiList)
+		{
+			WsSuryoMinusPrm prm = new WsSuryoMinusPrm();
+			prm.BukenUchiwakeMeisaiPrm = kihonList.Select(x => new UdtKeyBukenUchiwakeMeisaiPrm
+			{
+				BUKEN_NO = x.BUKEN_NO,
+				UCHIWAKE_NO = x.UCHIWAKE_NO,
+				MEISAI_NO = x.MEISAI_NO
+			}).ToList();
+			// Keeps only the master entries whose HANYO_MEISHO_KBN matches a selected category;
+			// null categories never match, so an all-null selection sends an empty name list.
+			prm.HanyoNameList = (from hanyo in ViewModel.MototeiList
+								 from mototei in mototeiList.Where(x => hanyo.HANYO_MEISHO_KBN == x)
+								 where mototei.HasValue
+								 select hanyo).ToList();
+
+			// On failure the user is warned and no reload happens, so the grid keeps its state
+			// from before the request.
+			if (!await suryoMinus(prm))
+			{
+				MessageBox.Show((Window)Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
+				return false;
+			}
+
+			bool result;
+			// The OP5 option reloads through its own refresh path; the result of either reload is
+			// the method's result.
+			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+			{
+				result = await RefreshMitsumori_OP5(true);
+			}
+			else
+			{
+				result = await RefreshMitsumori();
+			}
+			return result;
+		}
+
 	}
 }

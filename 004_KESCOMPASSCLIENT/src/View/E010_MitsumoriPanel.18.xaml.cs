@@ -217,5 +217,32 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
         }
+
+
+        /// <summary>
+        /// 子階層の端数調整設定を変更
+        /// 下層条件変更時
+        /// </summary>
+        /// <param name="vmUchiwakeCollection"></param>
+        /// <param name="vmMeisaiCollection"></param>
+        /// <returns></returns>
+        private async System.Threading.Tasks.Task changeUnderLevelTnRtHasuChosei(IEnumerable<VmUchiwakeView> vmUchiwakeCollection, IEnumerable<VmMeisaiView> vmMeisaiCollection,IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> prmCutSource)
+        {
+            await this.ViewModel.changeHasuChoseiCodeLowerLevel(vmUchiwakeCollection, vmMeisaiCollection, this.UchiwakeData, this.MeisaiData, prmCutSource);
+
+        }
+
+
+        
+    /// <summary>
+    /// 明細行、内訳行の単価区分を、汎用→改定のみ、に変更したとき
+    /// 下層の端数調整設定を更新
+    /// </summary>
+    /// <returns></returns>
+    private async System.Threading.Tasks.Task<bool> setUnderLevelTankaRtHasuChoseiAsync(WsUpdateTankaRtHasuChosei parameter)
+        {
+            return await this.ViewModel.setUnderLevelTankaRtHasuChoseiAsync(parameter);
+        }
+
     }
 }

@@ -33,5 +33,19 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         #endregion 下見積書き込み
+
+
+        public async Task<bool> writeShitaMitsumoriAsync(WsWriteShitaMitsumoriPrm wsPrm) {
+            bool writeResult = await writeShitaMitsumoriData(wsPrm);
+            if (!writeResult) {
+                MessageBox.Show(Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
+                return false;
+            }
+            // The pending-change flag is cleared only after a successful write, so a failed save
+            // leaves the changes marked unsaved.
+            ShitaMitControl.IsUpdateFlg = false;
+            return true;
+        }
+
     }
 }

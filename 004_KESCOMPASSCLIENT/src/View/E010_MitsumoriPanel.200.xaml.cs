@@ -240,24 +240,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             return ServiceUtility.GetResponseObject<IEnumerable<UdtKagamiKingakuRet>>(response);
         }
 
-        /// <summary>
-        /// 見積ツリーと現場管理費を再取得し、ヘッダを設定する
-        /// </summary>
-        /// <returns>処理結果</returns>
-        public async Task<bool> RefreshMitsumori() {
-            //見積ツリーの取得
-            if (!await getMitsumoriTree())
-                return false;
-
-            //現場管理費の取得
-            genbaKanrihiList_opcd6 = await getGenbaKanrihiAFS(BukenInfo.BUKEN_NO);
-            // The header is set only after both the tree and the site management cost list have
-            // been reloaded.
-            setHeaderAFS();
-
-            return true;
-        }
-
         #endregion
 
     }

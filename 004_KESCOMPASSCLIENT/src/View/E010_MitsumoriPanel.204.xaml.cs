@@ -23,19 +23,6 @@ namespace K_ESCOMPASS_CLIENT.View
 {
 	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
 	{
-		private async Task<IEnumerable<UdtMeisaiTankaKingaku>> getMeisaiTankaKingakuAsync(WsReadMeisaiTankaKingakuPrm meishoTekiyo)
-		{
-			EsHttpClient client = EsHttpClient.Instance;
-			HttpResponseMessage httpResponseMessage = await client.SendRequestAsync((System.Windows.Window)Win, "E015_UchiwakeMeisaiKensakuChikan.svc/GetMeisaiTankaKingaku", meishoTekiyo);
-			string status = ServiceUtility.GetStatus(httpResponseMessage);
-			// A "no data" status returns null instead of an empty list, so callers must check for
-			// null.
-			if ((ServiceStatusConstant.E015_GET_MEISAI_TANKA_KINGAKU)Enum.Parse(typeof(ServiceStatusConstant.E015_GET_MEISAI_TANKA_KINGAKU), status) == ServiceStatusConstant.E015_GET_MEISAI_TANKA_KINGAKU.獲得情報なし)
-			{
-				return null;
-			}
-			return ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiTankaKingaku>>(httpResponseMessage);
-		}
 
 		/// <summary>
 		/// Async void, so the settings arrive some time after this returns. Setting 700 supplies

@@ -714,5 +714,22 @@ namespace K_ESCOMPASS_CLIENT.View
             await Task.Run(() => this.Main(string.Empty, MITSUMORI_EVENT.TREE_AFTER_DROP, srcNode, dstNode));
             return await Task.Run(() => this.setZeigakuKeiAwait());
         }
+
+
+        private async void setArariritsu()
+        {
+            //非同期処理(await)にしない処理
+            try
+            {
+                var result = this.setArariritsuMin();
+                var id = Thread.CurrentThread.ManagedThreadId;
+                Debug.WriteLine($"setArariritsuMin id:{id}");
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine($"setArariritsu error{ex}");
+            }
+        }
+
     }
 }

@@ -524,5 +524,114 @@ namespace K_ESCOMPASS_CLIENT.View
 			mitUndoRedo.UndoPushParallel(undo, redoClear);
 		}
 		#endregion ここまでUNDO
+
+
+		/// <summary>
+		/// 内訳レコードの回締めチェックを行います
+		/// </summary>
+		/// <param name="records"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckUchiwakeKaiAsync(IEnumerable<DObjUchiwakeRec> records)
+		{
+			// 伝票情報を取得
+			var infList = await CreateInfList(records).ConfigureAwait(false);
+
+			// 回締めチェックの実行
+			var result = await CheckUchiwakeKaiAsync(infList).ConfigureAwait(false);
+
+			return result;
+		}
+
+
+
+		/// <summary>
+		/// 内訳情報の回締めチェックを行います
+		/// </summary>
+		/// <param name="udtKihon"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckUchiwakeKaiAsync(UdtIOUchiwakeInf udtKihon)
+		{
+			// This await does not use ConfigureAwait(false), so the call after it resumes on the
+			// caller's context.
+			var inf = await CreateInfList(udtKihon);
+
+			// 回締めチェックの実行
+			var result = await CheckUchiwakeKaiAsync(inf).ConfigureAwait(false);
+
+			return result;
+		}
+
+
+
+		/// <summary>
+		/// 内訳情報一覧の回締めチェックを行います
+		/// </summary>
+		/// <param name="infList"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckUchiwakeKaiAsync(IEnumerable<UdtIOUchiwakeInf> infList)
+		{
+			// 回締め確認用の情報を取得
+			var kaiList = await GetUchiwakeKaiInfo(infList);
+
+			// 回締めチェックの実行
+			var result = await chackKaiAsync(kaiList).ConfigureAwait(false);
+
+			return result;
+		}
+
+
+
+		/// <summary>
+		/// 明細レコードの回締めチェックを行います
+		/// </summary>
+		/// <param name="records"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckMeisaiKaiAsync(IEnumerable<DObjMeisaiRec> records)
+		{
+			// 情報作成処理
+			var infList = await CreateInfList(records).ConfigureAwait(false);
+
+			// 回締めチェックの実行
+			var result = await CheckMeisaiKaiAsync(infList).ConfigureAwait(false);
+
+			return result;
+		}
+
+
+
+		/// <summary>
+		/// 明細情報の回締めチェックを行います
+		/// </summary>
+		/// <param name="udtKihon"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckMeisaiKaiAsync(UdtIOMeisaiInf udtKihon)
+		{
+			// 情報作成処理
+			var inf = await CreateInfList(udtKihon);
+
+			// 回締めチェックの実行
+			var result = await CheckMeisaiKaiAsync(inf);
+
+			return result;
+		}
+
+
+
+		/// <summary>
+		/// 明細情報一覧の回締めチェックを行います
+		/// </summary>
+		/// <param name="infList"></param>
+		/// <returns></returns>
+		public async Task<bool?> CheckMeisaiKaiAsync(IEnumerable<UdtIOMeisaiInf> infList)
+		{
+			// 回締め確認用の情報を取得
+			var kaiList = await getMeisaiKaiInfo(infList);
+
+			// 回締めチェックの実行
+			var result = await chackKaiAsync(kaiList);
+
+			return result;
+		}
+
 	}
 }

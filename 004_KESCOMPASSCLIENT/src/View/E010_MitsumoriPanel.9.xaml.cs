@@ -550,5 +550,12 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
+
+        private async Task<bool?> changeKaisoKbnAsync(long? uchiwakeNo, int? kaisoKbn)
+        {
+            await this.ViewModel.ChangeKaisoKbn(uchiwakeNo, kaisoKbn);
+            return true;
+        }
+
     }
 }

@@ -695,58 +695,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return result;
         }
-        /// <summary>
-        /// 業者情報更新
-        /// </summary>
-        /// <param name="wsPrm">更新データ</param>
-        /// <returns>処理結果</returns>
-        private async Task<bool> writeShitaMitsumoriAsync(WsWriteShitaMitsumoriPrm wsPrm)
-        {
-            var resultDbCtrl = await ViewModelCtrl.WriteShitaMitsumori(this.CurrentNode.Tree.BUKKEN_NO
-                                                       , this.ViewModel
-                                                       , wsPrm);
-            // After a successful write on a DALRIVO common file, the tip sheet is re-registered.
-            // When that succeeds, the result is refilled with the current view-model lists before
-            // it is read back.
-            if (resultDbCtrl != null && resultDbCtrl.ResultIsSuccess)
-            {// 登録成功時、データ変更有りで見積書が最適となった場合はチップ再登録
-                ClsTipSheetInfoHeader clsTipSheet = new ClsTipSheetInfoHeader();
-                DALRIVO_common fcom = new DALRIVO_common();
-                if (fcom.IsCommon_DALRIVO(CurrentNode, BukenInfo.KOUJI_NO))
-                {
-                    if (await clsTipSheet.SheetBukkenUpdateExecuteAsync(KInputCommon.DbConnectName.CurrentConnectString(), CurrentNode.Tree.KOUJI_NO))
-                    {
-                        resultDbCtrl.ResultIsSuccess = true;
-                        resultDbCtrl.CriteriaList = this.ViewModel.MitsumoriKihonList;
-                        resultDbCtrl.CriteriaListDetail = this.ViewModel.SelectedMitsumoriMeisai;
-
-                    }                  
-                }
-            }
-
-            if (resultDbCtrl == null) { return false; }
-            // The write result is merged back into the panel first. The estimate is then reloaded
-            // using the returned update time, so the reload matches what was just saved.
-            if (!await this.PmMitCtrl.DataExReadanceFromS_U_D(resultDbCtrl)) { return false; }
-
-            //見積データ再登録
-            var resultVModel = await ViewModelCtrl.Mitsumori(DataKbn == KClass.DATA_KBN.SEKKEIIN ? ModCm.ModE010.Sekkei : ModCm.ModE010.Mitsumori
-                                       , new NodeSelectController().GetMitsumoriInitPrms(CurrentNode.Tree
-                                                                                              , new List<string> { BukenInfo.MITSUMORICODE_TXT }
-                                                                                              , resultDbCtrl.DateKousinTime));
-            if (resultVModel == null) { return false; }
-            ViewModel = resultVModel;
-            await OriginalMethods.KInitializeComboBoxAsync(ViewModel, (GcSpreadGrid)this.spread);
-            // Grid rows are expanded for every handle kind except OTHERS. The row count is then
-            // set to the number of detail rows so the sheet matches the reloaded data.
-            if (ViewModel.SelectedMitsumoriKihon.MITSUMORISHO_HANDLE_KBN != (int)KInputCommon.HandleKbn.OTHERS)
-            {
-                OriginalMethods.ExpansionGrid(this.spread);
-            }
-            ((GcSpreadGrid)this.spread).Sheets[0].RowCount = this.ViewModel.MeisaiViewDetailOnly.Count;
-
-            return true;
-        }
         #endregion
     }
 }
