@@ -80,8 +80,9 @@ namespace K_ESCOMPASS_CLIENT.Common.Utility
         /// <param name="win">ウィンドウ</param>
         /// <param name="requestUri">Uri</param>
         /// <param name="obj">パラメータオブジェクト</param>
+        /// <param name="methodName">呼び出し元メソッド名 (x-program-name に使う。省略時はスタックから求める)</param>
         /// <returns>レスポンス</returns>
-        public async Task<HttpResponseMessage> SendRequestAsync<Type>(Window win, string requestUri, Type obj)
+        public async Task<HttpResponseMessage> SendRequestAsync<Type>(Window win, string requestUri, Type obj, string methodName = null)
         {
             bool isChange = false;
 
@@ -126,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.Common.Utility
                 // "A.B.OrderWindow" the header becomes "OrderWindow/<method>".
                 var clientName = callingMain.Split('.').DefaultIfEmpty(string.Empty).LastOrDefault();
 
-                content.Headers.Add("x-program-name", clientName + "/" + currentMethod.Name);
+                content.Headers.Add("x-program-name", clientName + "/" + (methodName ?? currentMethod.Name));
 
                 // ユーザー識別IDを破棄→マイクラウドのActivateCodeを送る用に変更
                 content.Headers.Add("x-com-id", ((App)Application.Current).isCloudMode ? Properties.Settings.Default.KOKYAKU_ID : Properties.Settings.Default.USER_IDENTIFICATION_ID);
