@@ -52,6 +52,18 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public bool ShowSortIndicator { get; set; }
 
+        /// <summary>Whether the column header offers the filter drop-down.</summary>
+        public bool CanUserFilter { get; set; } = true;
+
+        /// <summary>The same as IsVisible.</summary>
+        public bool Visible
+        {
+            get { return IsVisible; }
+            set { IsVisible = value; }
+        }
+
+        public string StyleName { get; set; }
+
         /// <summary>The data items of the grid's rows in the order shown (the stand-in does not sort).</summary>
         public System.Collections.Generic.IList<object> SortedRows
         {

@@ -364,18 +364,15 @@ namespace GrapeCity.Windows.SpreadGrid
             return text.ToString();
         }
 
-        public object[,] GetClipValue(int row, int column, int rowCount, int columnCount)
+        /// <summary>The cells' values, tab-separated, one line per row.</summary>
+        public string GetClipValue(int row, int column, int rowCount, int columnCount)
         {
-            var lines = RangeRows(row, column, rowCount, columnCount).ToList();
-            var values = new object[lines.Count, lines.Count == 0 ? 0 : lines[0].Count];
-            for (int r = 0; r < lines.Count; r++)
+            var text = new StringBuilder();
+            foreach (IList<Cell> line in RangeRows(row, column, rowCount, columnCount))
             {
-                for (int c = 0; c < lines[r].Count; c++)
-                {
-                    values[r, c] = lines[r][c].Value;
-                }
+                text.Append(string.Join("\t", line.Select(c => c.Value == null ? string.Empty : c.Value.ToString()))).Append("\r\n");
             }
-            return values;
+            return text.ToString();
         }
 
         public IEnumerable<Cell> GetCells(int row, int column, int rowCount, int columnCount)

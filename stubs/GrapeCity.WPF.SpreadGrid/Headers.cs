@@ -8,7 +8,7 @@ using GrapeCity.Windows.SpreadGrid.Data;
 namespace GrapeCity.Windows.SpreadGrid
 {
     /// <summary>The cells of an area by row and column, or the cells of one row by column.</summary>
-    public class CellCollection : IEnumerable<Cell>
+    public class CellCollection : SpreadGridArea, IEnumerable<Cell>
     {
         private readonly RowCollection _rows;
         private readonly ColumnCollection _columns;
@@ -50,12 +50,12 @@ namespace GrapeCity.Windows.SpreadGrid
             get { return AreaColumns == null ? 0 : AreaRows.Count() * AreaColumns.Count; }
         }
 
-        public Cell this[int row, int column]
+        public override Cell this[int row, int column]
         {
             get { return _rows[row].GetCell(_columns[column]); }
         }
 
-        public Cell this[int row, string columnName]
+        public override Cell this[int row, string columnName]
         {
             get { return _rows[row].GetCell(_columns[columnName]); }
         }
@@ -88,8 +88,17 @@ namespace GrapeCity.Windows.SpreadGrid
         }
     }
 
+    /// <summary>An area of cells (the grid's cells or a header's), addressed by row and column
+    /// index or by row and column name.</summary>
+    public abstract class SpreadGridArea
+    {
+        public abstract Cell this[int row, int column] { get; }
+
+        public abstract Cell this[int row, string columnName] { get; }
+    }
+
     /// <summary>A header area: its own rows or columns crossed with the grid's.</summary>
-    public abstract class HeaderArea
+    public abstract class HeaderArea : SpreadGridArea
     {
         internal HeaderArea(RowCollection rows, ColumnCollection columns)
         {
@@ -105,9 +114,14 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public CellCollection Cells { get; private set; }
 
-        public Cell this[int row, int column]
+        public override Cell this[int row, int column]
         {
             get { return Cells[row, column]; }
+        }
+
+        public override Cell this[int row, string columnName]
+        {
+            get { return Cells[row, columnName]; }
         }
 
         public bool IsVisible { get; set; }
