@@ -8,7 +8,7 @@ namespace IG_CLIENT_CUSTOM
     /// <summary>
     /// KXamRibbonWindow Window継承．画面の基底ウィンドウ(内容はRibbonWindowContentHost)．
     /// </summary>
-    public class KXamRibbonWindow : Window
+    public partial class KXamRibbonWindow : Window
     {
         /// <summary>
         /// コンストラクタ
