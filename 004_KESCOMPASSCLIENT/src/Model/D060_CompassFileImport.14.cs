@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Forms;
-using CONSTS = K_ESCOMPASS_CLIENT.CommonUtil.CommonConst.CONSTS;
-using Dao = K_ESCOMPASS_CLIENT.CommonUtil.Dao;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -9,8 +9,6 @@ using System.Data.OleDb;
 
 using GrapeCity.Windows.SpreadGrid;
 
-using Shared = ExcelCreator.Shared;
-using XlsxCreator = ExcelCreator.Xlsx.Creator;
 
 using K_ESCOMPASS_CLIENT.Common;
 

@@ -884,7 +884,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 
                 //ファイルを開く
-                creator.OpenBook(targetFileName);
+                creator.OpenBook(targetFileName, string.Empty);
                 // Returns straight away. Any book opened for the first file in this loop is not
                 // closed on this path.
                 if (creator.ErrorNo != ErrorNo.NoError)

@@ -8,8 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using CL_Functions = SYMETEC_COMMON_LIB.Utility.CommonValidateUtility;
-using SP = BRATEFEN.Service.Spread;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
