@@ -103,5 +103,9 @@ namespace GrapeCity.Windows.SpreadGrid
         public object Content { get; set; }
 
         public bool IsEditing { get; internal set; }
+
+        /// <summary>The input errors the screens attach to the cell.</summary>
+        public System.Collections.ObjectModel.ObservableCollection<SpreadValidationError> ValidationErrors { get; }
+            = new System.Collections.ObjectModel.ObservableCollection<SpreadValidationError>();
     }
 }

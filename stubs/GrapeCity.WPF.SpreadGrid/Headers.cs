@@ -70,6 +70,13 @@ namespace GrapeCity.Windows.SpreadGrid
             get { return AreaColumns; }
         }
 
+        /// <summary>The area's row count; the cells of one row have one row.</summary>
+        public override int RowCount
+        {
+            get { return _row != null ? 1 : _rows.Count; }
+            set { _rows.SetCount(value); }
+        }
+
         public IEnumerator<Cell> GetEnumerator()
         {
             if (AreaColumns == null) { yield break; }
@@ -95,6 +102,8 @@ namespace GrapeCity.Windows.SpreadGrid
         public abstract Cell this[int row, int column] { get; }
 
         public abstract Cell this[int row, string columnName] { get; }
+
+        public abstract int RowCount { get; set; }
     }
 
     /// <summary>A header area: its own rows or columns crossed with the grid's.</summary>
@@ -126,7 +135,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public bool IsVisible { get; set; }
 
-        public int RowCount
+        public override int RowCount
         {
             get { return Rows.Count; }
             set { Rows.SetCount(value); }
