@@ -163,7 +163,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             bool ret;
             // The OP5 option reloads through its own routine, which alone takes the request for
             // automatic blank rows; other options ignore the flag.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
             {
                 ret = await Panel.RefreshMitsumori_OP5(requestAutoKaragyo);
             }

@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // A name found on the ignore list came from a link. Only the OPT2 case
                         // with MOTO_TEI_KBN 2 still derives the code; every other case returns
                         // here so no further unit linking happens.
-                        if (((App)App.Current).SystemType == 0 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2 && udtDetail.MOTO_TEI_KBN == 2 )
+                        if (((App)App.Current).SystemType == 0 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged -= meisaiDetail_PropertyChanged;
                             if (!ignoreObjectList.Contains(udtDetail))
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // reattached under the same test below. Both tests must stay identical, or
                         // the handler is left off or attached twice.
                         if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2 && udtDetail.MOTO_TEI_KBN == 2 )
+                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged -= meisaiDetail_PropertyChanged;
                         }
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             setTaniCodeFromName(udtDetail, name);
                         }
                         if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2 && udtDetail.MOTO_TEI_KBN == 2 )
+                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged += meisaiDetail_PropertyChanged;
                         }
@@ -177,7 +177,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2 && udtDetail.MOTO_TEI_KBN == 2)
+                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2)
                     {
                         if (K_ESCOMPASS_CLIENT.Properties.Settings.Default.SHOW_MESSAGE_TANI_BIKO_RENDO == true)
                         {
@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 case "MEISAI_BIKO":
                     if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsBikoRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2 && udtDetail.MOTO_TEI_KBN == 2 )
+                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                     {
                         if (K_ESCOMPASS_CLIENT.Properties.Settings.Default.SHOW_MESSAGE_TANI_BIKO_RENDO == true)
                         {
@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 金額計算
                             calcMeisaiKingaku(udtDetail);
 
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                             {
                                 // 税入力単価に数量乗じて計算し表示
                                 calcZeGaku(udtDetail);
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // 連動がない場合のみ連動する
                         if (!RendoAll(udtDetail, name))
                         {
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                             {
                                 
                                 IEnumerable<UdtIOMeisaiDetail> list = getMeisaiDetailList(udtDetail);
@@ -397,7 +397,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             rendoMeisaiValTo(udtMeisai, udtDetail, name);
                         }
 
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                         {
                             if (Panel.Win.MitViewModel.IsKyochoEdit == true)
                             {
@@ -550,7 +550,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 金額計算
                             calcMeisaiKingaku(udtDetail);
 
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                             {
                                 // 税入力単価に数量乗じて計算し表示
                                 calcZeGaku(udtDetail);
@@ -562,7 +562,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 連動がない場合のみ連動する
                             if (!RendoAll(udtDetail, name))
                             {
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                                 {
                                     IEnumerable<UdtIOMeisaiDetail> list = getMeisaiDetailList(udtDetail);
 
@@ -640,7 +640,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // 金額計算
                     calcMeisaiKingaku(udtDetail);
 
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                     {
                         // 税入力単価に数量乗じて計算し表示
                         calcZeGaku(udtDetail);

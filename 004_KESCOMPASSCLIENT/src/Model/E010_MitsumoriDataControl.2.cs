@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			{
 				var opt_code = ((App)Application.Current).OptionCode;
 
-				if (opt_code != ClientConstant.OPT_CODE.OP5)
+				if (opt_code != ClientConstant.OPT_CODE.garretia)
 					return;
 
 				if (Panel != null)

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // selection stores 1 there and 2 otherwise. Selections 6, 7, 10 and 11
                         // swap in the same way, so a change to one mapping usually needs the
                         // matching change in the detail switch.
-                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 1 : 2;
+                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 1 : 2;
                         vw.UchiwakeKihon.SHOHIZEI_FLG = false;
                         break;
                     case 4:
@@ -100,12 +100,12 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                     case 6:
                         vw.UchiwakeKihon.UCHIWAKE_ZOKUSEI_KBN = 3;
-                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 2 : 4;
+                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 2 : 4;
                         vw.UchiwakeKihon.SHOHIZEI_FLG = false;
                         break;
                     case 7:
                         vw.UchiwakeKihon.UCHIWAKE_ZOKUSEI_KBN = 3;
-                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 3 : 5;
+                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 3 : 5;
                         vw.UchiwakeKihon.SHOHIZEI_FLG = false;
                         break;
                     case 10:
@@ -113,12 +113,12 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // Selection 10 stores 1 without the option, the same code that selections
                         // 4 and 5 store, so without CODE05 the total category alone cannot tell
                         // these rows apart.
-                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 4 : 1;
+                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 4 : 1;
                         vw.UchiwakeKihon.SHOHIZEI_FLG = false;
                         break;
                     case 11:
                         vw.UchiwakeKihon.UCHIWAKE_ZOKUSEI_KBN = 3;
-                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 5 : 3;
+                        vw.UchiwakeKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 5 : 3;
                         vw.UchiwakeKihon.SHOHIZEI_FLG = false;
                         break;
                     case 12:
@@ -207,7 +207,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         break;
                     case 3:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
-                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 1 : 2;
+                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 1 : 2;
                         break;
                     case 4:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
@@ -237,20 +237,20 @@ namespace K_ESCOMPASS_CLIENT.Model
                         break;
                     case 6:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
-                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 2 : 4;
+                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 2 : 4;
                         break;
                     case 7:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
-                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 3 : 5;
+                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 3 : 5;
                         break;
                     case 9:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
                         // Same option swap as breakdown selection 10: 4 with CODE05, otherwise 1.
-                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 4 : 1;
+                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 4 : 1;
                         break;
                     case 10:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;
-                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE05) ? 5 : 3;
+                        vw.MeisaiKihon.KEI_KBN = (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) ? 5 : 3;
                         break;
                     case 11:
                         vw.MeisaiKihon.MEISAI_ZOKUSEI_KBN = 3;

@@ -223,10 +223,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                     udtDetail.GYOSHA_TN = HasuKeisan.AdjustNumeric(udtDetail.GYOSHA_TN, KenchikuSimulationHasuChoseiCode);
                     udtDetail.KEIHIKOMI_TN = HasuKeisan.AdjustNumeric(udtDetail.KEIHIKOMI_TN, KenchikuSimulationHasuChoseiCode);
                     udtDetail.KIBO_TN = HasuKeisan.AdjustNumeric(udtDetail.KIBO_TN, KenchikuSimulationHasuChoseiCode);
-                    // Under OPT_CODE.CODE_2 the SATEI_TN price uses the row's own rounding code
+                    // Under OPT_CODE.tellador the SATEI_TN price uses the row's own rounding code
                     // instead of the screen-wide KenchikuSimulationHasuChoseiCode. The same split
                     // is repeated in every case that touches SATEI_TN.
-                    if (((App)Application.Current).OptionCode == OPT_CODE.CODE_2)
+                    if (((App)Application.Current).OptionCode == OPT_CODE.tellador)
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, udtDetail.SATEI_TN_HASU_CHOSEI_CD);
                     else
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, KenchikuSimulationHasuChoseiCode);
@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case GYOSYA_KAKERITSU_KBN.KEIHI_RT_TN:
                     udtDetail.KEIHIKOMI_TN = HasuKeisan.AdjustNumeric(udtDetail.KEIHIKOMI_TN, KenchikuSimulationHasuChoseiCode);
                     udtDetail.KIBO_TN = HasuKeisan.AdjustNumeric(udtDetail.KIBO_TN, KenchikuSimulationHasuChoseiCode);
-                    if (((App)Application.Current).OptionCode == OPT_CODE.CODE_2)
+                    if (((App)Application.Current).OptionCode == OPT_CODE.tellador)
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, udtDetail.SATEI_TN_HASU_CHOSEI_CD);
                     else
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, KenchikuSimulationHasuChoseiCode);
@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 // Only SATEI_TN is rounded for this kbn.
                 case GYOSYA_KAKERITSU_KBN.SATEI_KAKE_RT_TN:
-                    if (((App)Application.Current).OptionCode == OPT_CODE.CODE_2)
+                    if (((App)Application.Current).OptionCode == OPT_CODE.tellador)
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, udtDetail.SATEI_TN_HASU_CHOSEI_CD);
                     else
                         udtDetail.SATEI_TN = HasuKeisan.AdjustNumeric(udtDetail.SATEI_TN, KenchikuSimulationHasuChoseiCode);

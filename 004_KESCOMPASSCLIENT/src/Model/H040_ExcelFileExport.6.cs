@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var midashiGyo = midashiRow + offsetY;
 
             //列セット
-            if (optionCode == OPT_CODE.OPTION_06)
+            if (optionCode == OPT_CODE.teldalix)
             {
                 // A negative count means the page numbers printed in the footer are shifted back
                 // by the number of extra sheets output ahead of them. With the flag set, a null or
@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // Returning here skips group merging, fonts and borders for these cover sheets.
                 return;
             }
-            else if (optionCode == OPT_CODE.OPTION_26 &&
+            else if (optionCode == OPT_CODE.norrovik &&
                 (dobjExcelCreate.TEMPLATE_KBN == 3
                 || dobjExcelCreate.TEMPLATE_KBN == 6
                 || dobjExcelCreate.TEMPLATE_KBN == 4
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 var detailIndex = 0;
                 foreach (var detail in dobjExcelCreate.printSeteiDetail)
                 {
-                    if (optionCode == OPT_CODE.OPTION_06 && targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_YOKO_SHANAI_KANRI)
+                    if (optionCode == OPT_CODE.teldalix && targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_YOKO_SHANAI_KANRI)
                     {
                         // OPTION_06 on the internal-management landscape sheet skips the copying
                         // and titling of detail sets entirely.
@@ -345,7 +345,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                     switch (optionCode)
                     {
-                        case OPT_CODE.OPTION_02:
+                        case OPT_CODE.tellador:
                             if (dobjExcelCreate.printSeteiDetail.Count() == 2 && settings.MODE2_PRINT_FLG_SAGAKU)
                             {
                                 // OPTION_02 with exactly two sets adds a prefix from mototeiNo to
@@ -355,7 +355,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     dobjExcelCreate.SHANAI_KANRI_YOKO_CHOHYO_GYO.Value).Str = mototeiNo[detailIndex + 1] + detail.SHANAIKANRI_CHOHYO_TITLE;
                             }
                             break;
-                        case OPT_CODE.OPTION_03:
+                        case OPT_CODE.ralvimex:
                             if (dobjExcelCreate.printSeteiDetail.Count() > 2)
                             {
                                 // With more than two sets, OPTION_03 clears the title cell and
@@ -392,14 +392,14 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                         switch (optionCode)
                         {
-                            case OPT_CODE.OPTION_03:
+                            case OPT_CODE.ralvimex:
                                 // A left line at each set's unit price column separates the sets.
                                 // OPTION_03 draws it with style 6, OPTION_02 draws none, and the
                                 // other options use style 0.
                                 setBorderLine(new int?(int.Parse(dobjExcelCreate.RETSU_TANKA) + offset), new int?(dobjExcelCreate.SHANAI_KANRI_YOKO_CHOHYO_GYO.Value),
                                     new int?(int.Parse(dobjExcelCreate.RETSU_TANKA) + offset), new int?(20), new int?(6), BoxType.Left);
                                 break;
-                            case OPT_CODE.OPTION_02:
+                            case OPT_CODE.tellador:
                                 break;
                             default:
                                 setBorderLine(new int?(int.Parse(dobjExcelCreate.RETSU_TANKA) + offset), new int?(dobjExcelCreate.SHANAI_KANRI_YOKO_CHOHYO_GYO.Value),
@@ -423,7 +423,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         dobjExcelCreate.UCHIWAKE_COMMENT_RETSU = headerRPoint.X >= 0 ? headerRPoint.X : (int?)null;
                     }
 
-                    if (optionCode == OPT_CODE.OPTION_03 && dobjExcelCreate.printSeteiDetail.Count() > 1)
+                    if (optionCode == OPT_CODE.ralvimex && dobjExcelCreate.printSeteiDetail.Count() > 1)
                     {
                         // OPTION_03 hides the remarks column as soon as there are two or more
                         // sets.
@@ -436,7 +436,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 switch (optionCode)
                 {
-                    case OPT_CODE.OPTION_02:
+                    case OPT_CODE.tellador:
                     {
                         // Column 23 holds the difference heading, and a second line shows the
                         // subtraction order chosen in the settings.
@@ -567,7 +567,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         break;
                     }
-                    case OPT_CODE.OPTION_03:
+                    case OPT_CODE.ralvimex:
                     {
                         var pasteStart = 0;
                         switch (dobjExcelCreate.printSeteiDetail.Count())
@@ -617,7 +617,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
             }
             #endregion 社内管理
-            else if (dobjExcelCreate.TEMPLATE_KBN == 10 && optionCode == OPT_CODE.OPTION_02)
+            else if (dobjExcelCreate.TEMPLATE_KBN == 10 && optionCode == OPT_CODE.tellador)
             {
                 #region 横
 
@@ -732,7 +732,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             int headerR;
             // OPTION_02 uses a fixed right edge for templates 9 and 10. Other options extend the
             // remarks column by the group columns and 5 columns per extra detail set.
-            if (optionCode == OPT_CODE.OPTION_02)
+            if (optionCode == OPT_CODE.tellador)
             {
                 switch (dobjExcelCreate.TEMPLATE_KBN)
                 {
@@ -778,7 +778,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // OPTION_11 with the 18-row first-level output on KAGAMI type-2 sheets has one more
             // row above the heading. The title then spans rows offsetY to offsetY + 2.
-            if (optionCode == OPT_CODE.OPTION_11 && is18RowDaiichiKaisoOutPut())
+            if (optionCode == OPT_CODE.eldelia && is18RowDaiichiKaisoOutPut())
             {
                 if (targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_A4_YOKO_2_18_KAGAMI_TYPE_2 ||
                     targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_A4_YOKO_1_18_KAGAMI_TYPE_2 ||
@@ -806,7 +806,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // Fonts for the upper part of cover sheets. In the else branch the block rows run
                 // to HeadNo - 3, and the two rows just above the details, HeadNo - 2 and HeadNo -
                 // 1, get the detail font.
-                if (optionCode == OPT_CODE.OPTION_11 && is18RowDaiichiKaisoOutPut() &&
+                if (optionCode == OPT_CODE.eldelia && is18RowDaiichiKaisoOutPut() &&
                     (targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_A4_YOKO_2_18_KAGAMI_TYPE_2 ||
                      targetSheetName == K_ESCOMPASS_CLIENT.Resource.Files.SHEET_KAGAMI_UCHI_A4_YOKO_1_18_KAGAMI_TYPE_2))
                 {
@@ -888,12 +888,12 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 明細枠
-            if (optionCode == OPT_CODE.OPTION_26 &&
+            if (optionCode == OPT_CODE.norrovik &&
                 (dobjExcelCreate.TEMPLATE_KBN == 3 || dobjExcelCreate.TEMPLATE_KBN == 5 ||
                  dobjExcelCreate.TEMPLATE_KBN == 4 || dobjExcelCreate.TEMPLATE_KBN == 6))
             {
             }
-            else if (optionCode == OPT_CODE.OPTION_26 && dobjExcelCreate.TEMPLATE_KBN == 1 && dentetsuFlg)
+            else if (optionCode == OPT_CODE.norrovik && dobjExcelCreate.TEMPLATE_KBN == 1 && dentetsuFlg)
             {
                 // For OPTION_26 template 1 with dentetsuFlg, the detail frame stops at fixed
                 // column 16.
@@ -988,7 +988,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         .Attr.LineBottom(BorderStyle.None, xlColor.Black);
 
                     var lineStyle = sotoStyle;
-                    if (optionCode == OPT_CODE.OPTION_02)
+                    if (optionCode == OPT_CODE.tellador)
                     {
                         lineStyle = someBorder;
                     }
@@ -1032,7 +1032,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // set, plus the group columns. OPTION_02 with 3 or 4 sets uses the fixed edges
                     // +13 or +18 instead.
                     var rightRetsu = int.Parse(dobjExcelCreate.RETSU_BIKO) + 5 * maxColumns + KagamiFlg;
-                    if (optionCode == OPT_CODE.OPTION_02)
+                    if (optionCode == OPT_CODE.tellador)
                     {
                         if (maxColumns == 2)
                         {
@@ -1046,7 +1046,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                     excelCreator.Pos(0, topRow, rightRetsu, to_row).Attr.Box(BoxType.Box, sotoStyle, xlColor.Black);
 
-                    if (optionCode == OPT_CODE.OPTION_02)
+                    if (optionCode == OPT_CODE.tellador)
                     {
                         if (settings.MODE2_PRINT_FLG_SAGAKU || settings.MODE2_PRINT_FLG_COMMENT1 || settings.MODE2_PRINT_FLG_COMMENT2)
                         {
@@ -1075,7 +1075,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                     }
                 }
-                else if (optionCode == OPT_CODE.OPTION_02)
+                else if (optionCode == OPT_CODE.tellador)
                 {
                     switch (maxColumns)
                     {
@@ -1140,7 +1140,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                 }
             }
-            else if (dobjExcelCreate.TEMPLATE_KBN == 10 && optionCode == OPT_CODE.OPTION_02)
+            else if (dobjExcelCreate.TEMPLATE_KBN == 10 && optionCode == OPT_CODE.tellador)
             {
                 // Template 10 draws the inner-style right line on the remarks column only when a
                 // comment column follows it.
@@ -1175,7 +1175,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
             }
 
-            if (optionCode == OPT_CODE.OPTION_06)
+            if (optionCode == OPT_CODE.teldalix)
             {
                 BorderStyle sotoStyle;
                 switch (dobjExcelCreate.SOTO_LINE_STYLE_KBN)

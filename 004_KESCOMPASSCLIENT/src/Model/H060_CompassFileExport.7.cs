@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // SHUKEI_CD from SHUKEI_1_CODE_TXT is overwritten here in every case. A null
             // SAIMOKU_CD gives HASU_CHOSEI_CD_SESU_KIRISUTE. A four-character code loses its first
             // character, for example "A123" becomes "123". Any other length is used as it is.
-            if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.OPTION_03)
+            if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ralvimex)
             {
                 if (meisaiInfRet.SAIMOKU_CD == null)
                 {

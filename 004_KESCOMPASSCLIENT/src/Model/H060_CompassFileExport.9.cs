@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // For daily allowance and travel rows, the letter depends on the installed
                     // option code as well as KEI_KBN. A KEI_KBN with no case in the chosen branch
                     // leaves RECORDZOKUSEI unchanged.
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                     {
                         switch (uchiwakeInf.KEI_KBN)
                         {
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 break;
                         }
                     }
-                    else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                    else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                     {
                         // Under OPT12, KEI_KBN 1 to 3 keep the letters S, T and D, and 4 to 13 map
                         // in order to the digits "0" to "9". For example, KEI_KBN 7 is written as
@@ -251,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // This follows the same option-code mapping as breakdown attribute 3. A change
                     // to one of the two tables should be made to both, or breakdown rows and
                     // detail rows will disagree.
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                     {
                         switch (meisaiInf.KEI_KBN)
                         {
@@ -266,7 +266,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 break;
                         }
                     }
-                    else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+                    else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                     {
                         switch (meisaiInf.KEI_KBN)
                         {

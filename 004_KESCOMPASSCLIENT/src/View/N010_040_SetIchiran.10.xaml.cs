@@ -17,8 +17,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using DhtmlXCharts = InfoSoftGlobal.DhtmlXCharts;
-using DhtmlXChartsType = InfoSoftGlobal.DhtmlXChartsType;
 using System.Windows.Interop;
 using System.Net.Http;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
