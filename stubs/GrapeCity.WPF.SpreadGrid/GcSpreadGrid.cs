@@ -111,14 +111,18 @@ namespace GrapeCity.Windows.SpreadGrid
             get { return ActiveCellPosition.Column; }
         }
 
+        /// <summary>The active cell's row; setting a row moves the active cell to it, in the same column.</summary>
         public Row ActiveRow
         {
             get { return ActiveRowIndex >= 0 && ActiveRowIndex < Rows.Count ? Rows[ActiveRowIndex] : null; }
+            set { ActiveCellPosition = new CellPosition(value == null ? -1 : value.Index, ActiveColumnIndex); }
         }
 
+        /// <summary>The active cell's column; setting a column moves the active cell to it, in the same row.</summary>
         public Column ActiveColumn
         {
             get { return ActiveColumnIndex >= 0 && ActiveColumnIndex < Columns.Count ? Columns[ActiveColumnIndex] : null; }
+            set { ActiveCellPosition = new CellPosition(ActiveRowIndex, value == null ? -1 : value.Index); }
         }
 
         public GcSpreadGrid ActiveSheet
