@@ -39,7 +39,7 @@ namespace BRATEFEN.Utility
         /// <param name="categoryNo">カテゴリNo</param>
         /// <param name="blankFlg">空白挿入フラグ</param>
         /// <returns>指定したカテゴリNoのListのみを抽出し、表示順昇順に並び替えたリスト</returns>
-        public static IEnumerable<UdtHanyoNameRet> GetHanyoNameList(IEnumerable<UdtHanyoNameRet> allList, int categoryNo, bool blankFlg)
+        public static IEnumerable<UdtHanyoNameRet> GetHanyoNameList(IEnumerable<UdtHanyoNameRet> allList, int categoryNo, bool blankFlg = false)
         {
             List<UdtHanyoNameRet> retList = new List<UdtHanyoNameRet>();
 
@@ -66,7 +66,7 @@ namespace BRATEFEN.Utility
         /// <param name="categoryNoList">カテゴリNoの配列</param>
         /// <param name="blankFlg">空白挿入フラグ</param>
         /// <returns>指定したカテゴリNoのListのみを抽出し、表示順昇順に並び替えたリスト</returns>
-        public static IEnumerable<UdtHanyoNameRet> GetHanyoNameList(IEnumerable<UdtHanyoNameRet> allList, int[] categoryNoList, bool blankFlg)
+        public static IEnumerable<UdtHanyoNameRet> GetHanyoNameList(IEnumerable<UdtHanyoNameRet> allList, int[] categoryNoList, bool blankFlg = false)
         {
             List<UdtHanyoNameRet> retList = new List<UdtHanyoNameRet>();
 
