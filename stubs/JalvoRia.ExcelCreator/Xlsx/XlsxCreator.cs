@@ -10,7 +10,7 @@ using ClosedXML.Excel;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {
-    public class XlsxCreator : IDisposable
+    public partial class XlsxCreator : IDisposable
     {
         private XLWorkbook book;
         private string savePath;
