@@ -489,5 +489,17 @@ namespace K_ESCOMPASS_CLIENT.Properties {
                 this["SHOW_MESSAGE_TANI_BIKO_RENDO"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MOVE_TRUSH_BUKEN_DATA {
+            get {
+                return ((bool)(this["ENV_MOVE_TRUSH_BUKEN_DATA"]));
+            }
+            set {
+                this["ENV_MOVE_TRUSH_BUKEN_DATA"] = value;
+            }
+        }
     }
 }

@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 業務区分チェック
-            if (ClientConstant.OPT_CODE.OPT_CODE_02 == ((App)Application.Current).OptionCode)
+            if (ClientConstant.OPT_CODE.tellador == ((App)Application.Current).OptionCode)
             {
                 // Under option 02, a column whose MototeiKbn is 0 does not accept input from this
                 // dialog, so the edit ends quietly with no message.
@@ -229,7 +229,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case "HASU_CHOSEI_NM":                      // 端数調整名称
                     // Rounding and fraction-adjustment columns only need special handling under
                     // option 02. Other options fall through to the normal write path.
-                    if (ClientConstant.OPT_CODE.OPT_CODE_02 != ((App)Application.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.tellador != ((App)Application.Current).OptionCode)
                     {
                         break;
                     }
@@ -412,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         vmUchiwake.UchiwakeKihon.UCHIWAKE_ZOKUSEI_KBN = 0;
                         vmUchiwake.UchiwakeKihon.UCHIWAKE_ZOKUSEI_KBN_NM = selectedItem.HANYO_NM;
                         vmUchiwake.UchiwakeKihon.SHOHIZEI_FLG = false;
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_06
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix
                             && selectedItem.HANYO_MEISHO_KBN == 102)
                         {
                             // Under option 06 with type 102, the fixed item code is applied
@@ -507,7 +507,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         switch (((App)Application.Current).OptionCode)
                         {
-                            case ClientConstant.OPT_CODE.OPT_CODE_02:
+                            case ClientConstant.OPT_CODE.tellador:
                                 switch (vmUc.UchiwakeKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -536,7 +536,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
                                 }
                                 break;
-                            case ClientConstant.OPT_CODE.OPT_CODE_05:
+                            case ClientConstant.OPT_CODE.garretia:
                                 switch (vmUc.UchiwakeKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -556,7 +556,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
                                 }
                                 break;
-                            case ClientConstant.OPT_CODE.OPT_CODE_18:
+                            case ClientConstant.OPT_CODE.belnolia:
                                 switch (vmUc.UchiwakeKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -644,7 +644,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         switch (((App)Application.Current).OptionCode)
                         {
-                            case ClientConstant.OPT_CODE.OPT_CODE_02:
+                            case ClientConstant.OPT_CODE.tellador:
                                 switch (vmMei.MeisaiKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -673,7 +673,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
                                 }
                                 break;
-                            case ClientConstant.OPT_CODE.OPT_CODE_05:
+                            case ClientConstant.OPT_CODE.garretia:
                                 switch (vmMei.MeisaiKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -693,7 +693,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
                                 }
                                 break;
-                            case ClientConstant.OPT_CODE.OPT_CODE_18:
+                            case ClientConstant.OPT_CODE.belnolia:
                                 switch (vmMei.MeisaiKihon.KEI_KBN)
                                 {
                                     case 1:
@@ -812,7 +812,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var isOverWrite = false;
                     // Option 01 under system type 1 reads a different settings key from every
                     // other option. Material info must be present for the overwrite to happen.
-                    if (ClientConstant.OPT_CODE.OPT_CODE_01 == ((App)Application.Current).OptionCode &&
+                    if (ClientConstant.OPT_CODE.jalrozo == ((App)Application.Current).OptionCode &&
                         1 == ((App)Application.Current).SystemType)
                     {
                         if (buzaiSelect.SelectBuzaiInf != null &&

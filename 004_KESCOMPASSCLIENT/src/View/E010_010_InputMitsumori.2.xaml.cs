@@ -500,7 +500,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             System.Windows.Application currentApp = System.Windows.Application.Current;
             // 取引を見積毎に保持
             OPT_CODE optCode = ((App)currentApp).OptionCode;
-            if (optCode == OPT_CODE.OPT_CODE2) {
+            if (optCode == OPT_CODE.tellador) {
                 // オプションNo2
                 comViewByTwoRecordWork.Visibility = Visibility.Visible;
                 comHasuChoseiDisplay.Visibility = Visibility.Visible;
@@ -519,14 +519,14 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             //オプション12
-                if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.OPT_CODE12) {
+                if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.belsavex) {
                     // This only ever shows the group. For any other option code the group keeps
                     // its XAML visibility.
                     escKakoHachuKyochoGroup.Visibility = Visibility.Visible;
                 }
 
             // #2249 オプション1かつサブオプション1の場合は以下の項目を表示する
-            if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.OPT_CODE1 &&
+            if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.jalrozo &&
                 SystemType == 0 &&
                 ((App)System.Windows.Application.Current).OptionSubCode == OPT_SUB_CODE.OPT_SUB_CODE1) {
                 // All three conditions must hold: option 1, mode 0 (ESCOMPASS) and sub-option 1.
@@ -540,7 +540,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             switch(((App)System.Windows.Application.Current).OptionCode) {
 
                 // オプションNo4
-                case OPT_CODE.OPT_CODE4:
+                case OPT_CODE.zenvinia:
                     // The switch covers only options 4 and 26, and it only turns controls on.
                     // Other codes leave these controls at their XAML defaults.
                     comMeisho64.Visibility = Visibility.Visible;
@@ -548,13 +548,13 @@ namespace K_ESCOMPASS_CLIENT.View {
                     break;
 
                 // オプションNo.26
-                case OPT_CODE.OPT_CODE26:
+                case OPT_CODE.norrovik:
                     comTekiyo28.Visibility = Visibility.Visible;
                     break;
             }
 
             // KBS オプション9
-            if (((App)currentApp).OptionCode == OPT_CODE.OPT_CODE9) {
+            if (((App)currentApp).OptionCode == OPT_CODE.林建設実行予算) {
                 // This has to come after the com tab block above, because it overrides
                 // comShitamitsumoriTab and the kamokubetsu tabs, which were set to comVisibility
                 // there.
@@ -568,7 +568,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             // オプションNo18 ＥＳＣＯＭＰＡＳＳ対応
-            if (((App)currentApp).OptionCode == OPT_CODE.OPT_CODE18) {
+            if (((App)currentApp).OptionCode == OPT_CODE.belnolia) {
                 // With option 18 in mode 0, these controls keep their XAML visibility. They are
                 // hidden only in other modes, or when the option is not 18.
                 if (SystemType != 0) {
@@ -589,7 +589,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             // Option 26 has already shown comTekiyo28 in the switch above. This block adds the
             // remaining option 26 controls.
-            if (((App)currentApp).OptionCode == OPT_CODE.OPT_CODE26) {
+            if (((App)currentApp).OptionCode == OPT_CODE.norrovik) {
                 // オプションNo26 ESCOMPASS追加機能
                 comUchiwakeKigoGroup.Visibility = Visibility.Visible;
 
@@ -654,7 +654,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             OPT_CODE optCode = ((App)System.Windows.Application.Current).OptionCode;
-            if (optCode == OPT_CODE.OPT_CODE2) {
+            if (optCode == OPT_CODE.tellador) {
                 // Exactly one of the two copy buttons holds the "V" tip for a given option code.
                 // Setting the other to null removes any tip it had.
                 comCopyMototei.KeyTip = null;

@@ -339,7 +339,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.escMeisaiUndoRedoGroup.Visibility = Visibility.Visible;
 
                     // The partner-company quote comparison group is shown only for option 1.
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_1)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
                     {
                         //協力会社見積比較
                         this.escKyoryokugaishaHikakuGroup.Visibility = Visibility.Visible;
@@ -400,7 +400,7 @@ namespace K_ESCOMPASS_CLIENT.View
             
             // Rounding display, the same-panel button and the unit and remark links are restored
             // only for option 2. Other options keep both links false, as set before the switch.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 //端数調整／切上げ・切捨て表示
                 MitViewModel.IsCheckHasuChoseiDisplay = Properties.Settings.Default.HASU_CHOSEI_DISPLAY;
@@ -460,7 +460,7 @@ namespace K_ESCOMPASS_CLIENT.View
             addBlankRec(this.MitsumoriInitData);
 
             // オプション設定がOPTION_9の場合のみ予算マスタを取得する
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_9)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.林建設実行予算)
             {
                 // The budget master is fetched only for option 9; for every other option MstYosan
                 // is left unchanged here.
@@ -517,7 +517,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // オプションコードが鉄筋の場合は、オプションの有無チェック後に下記チェックを実施する
             // コンパスの場合は不要
-            if (KengenUtility.GetOptionCode() == (int)ClientConstant.OPT_CODE.OPTION_1)
+            if (KengenUtility.GetOptionCode() == (int)ClientConstant.OPT_CODE.jalrozo)
             {
                 // Excel集計依頼済みや適用中の場合は読み取り専用にする。
                 if ((this.MitsumoriInitData.ReadOnlyFlg) != 0)
@@ -541,7 +541,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //データ含め権限を見る
-            if (this.bukenInfo.BUKEN_NO != null && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_12)
+            if (this.bukenInfo.BUKEN_NO != null && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 // Excel集計を実施したときは編集不可。
                 if (this.MitsumoriInitData.ReadOnlyFlg != 0)
@@ -641,7 +641,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             //オプションコードがOPTION_6の場合、且つ部件NOが入っている場合
             //ワークフロー状態によっては編集不可
-            if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_6) && this.bukenInfo.BUKEN_NO != null)
+            if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix) && this.bukenInfo.BUKEN_NO != null)
             {
                 //読み取り専用フラグの設定
                 this.bukenInfo = await this.getBukenInfAsync(this.bukenInfo.BUKEN_NO);
@@ -670,13 +670,13 @@ namespace K_ESCOMPASS_CLIENT.View
             string bukenNmWithShinki = this.bukenInfo.BUKEN_NM_1 + this.bukenInfo.BUKEN_NM_2;
             // For option 12, merged ordering parties get a fixed suffix; a null merged flag counts
             // as false.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_12 &&
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex &&
                 ((this.bukenInfo.SOKATSU_ARARI_NYURYOKUZUMI_FLG ?? false)))
             {
                 // The merged suffix takes the place of the joint-venture and ordering-party names.
                 bukenNmWithShinki += " 発注先統合";
             }
-            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_12)
+            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 // Otherwise the joint-venture name and the ordering-party name are added,
                 // separated by a colon.
@@ -896,7 +896,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.Height = 768;
             // The window is always reset to 1024 by 768, replacing any restored size.
             this.Width = 1024;
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_26)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 // Option 26 locks the active panel for viewing only. ActivePanel must not be null
                 // here, and on the new-record path it may already refer to a closed panel.

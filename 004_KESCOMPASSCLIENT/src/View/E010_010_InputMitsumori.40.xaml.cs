@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         {
                                             // Only OP_01 inserts the selected material in mode 2.
                                             // Other option codes exclude instead.
-                                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_01)
+                                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
                                             {
                                                 ActivePanel.WinBuzaiSelect.InsertDetailData(true);
                                             }
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 case 3:
                                     // Under OP_26 the USER_CODE2_TXT column opens the
                                     // building-code master instead of the normal lookup input.
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_26)
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                                     {
                                         switch (inf.ColumnName)
                                         {
@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             // The quantity check applies only under OP_18 in
                                             // GYOUSHABETSU mode. Everywhere else MEISAI_SU edits
                                             // normally.
-                                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_18
+                                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia
                                                 && this.ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU
                                                 && !this.ActivePanel.ChkCanInputSuryo(cell, true))
                                             {
@@ -401,8 +401,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // Under OP_05, or OP_26 with ENV_UCHIWAKE_TREE_BESHI_OYA set,
                                     // the click only syncs the tree to this detail row. No child
                                     // screen is opened.
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_05
-                                        || (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_26 
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia
+                                        || (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik 
                                             && Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA))
                                     {   // (奉行)内訳ツリーにて同じ階層を開いた時に明細側も同じにする
                                         // 直接の親階層ノードを選択
@@ -452,7 +452,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     case SpreadArea.ColumnHeader:
                         // Column header toggles exist only for SystemType 0 with OP_02.
-                        if (((App)Application.Current).SystemType == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_02)
+                        if (((App)Application.Current).SystemType == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                         {
                             DObjMitsumoriColumnHeader columnheader = null;
 

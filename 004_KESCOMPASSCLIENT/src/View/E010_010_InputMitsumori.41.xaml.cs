@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> MitsumoriPanelInitAsync(E010_MitsumoriPanel panel)
         {
             //見積データがあるかチェック
-            var sedaiNo = await panel.ChkSedaiNoAsync();
+            var sedaiNo = await panel.checkSedaiNo();
             if (sedaiNo == false)
             {
                 // The warning appears only when a property is selected; with BUKEN_NO null the

@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // both 101 and 102.
                             switch (((App)Application.Current).OptionCode)
                             {
-                                case ClientConstant.OPT_CODE.OP_CODE8:
+                                case ClientConstant.OPT_CODE.fenlevia:
                                     optList = oneList.Where(x => x.HANYO_MEISHO_KBN == 102);
                                     break;
 

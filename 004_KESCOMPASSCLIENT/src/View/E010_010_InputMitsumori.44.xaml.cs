@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			App app = (App)App.Current;
 
-			if (app.OptionCode == ClientConstant.OPT_CODE.OPT_CODE_18)
+			if (app.OptionCode == ClientConstant.OPT_CODE.belnolia)
 			{
 				// Under option 18 nothing opens until the original-to-copy number list exists.
 				if (this.originalBukenNoList == null)
@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			// Option 5 asks only when the tab is not already forced read-only; any answer other
 			// than Yes opens it read-only.
-			if (walkThrough.OptionCode == ClientConstant.OPT_CODE.OPT_CODE_5 && !forcedIsReadOnlyFlag)
+			if (walkThrough.OptionCode == ClientConstant.OPT_CODE.garretia && !forcedIsReadOnlyFlag)
 			{
 				MessageBoxResult resultMessage = MessageBox.Show(this, "編集可能で開きますか？", "編集確認", MessageBoxButton.YesNo, MessageBoxImage.Question);
 				if (resultMessage != MessageBoxResult.Yes)
@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				}
 			}
 
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_6)
+			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
 			{
 				// Under option 6 the building opens read-only when its status field matches the
 				// C030 or C010 workflow status text. FirstOrDefault on a missing key yields a
@@ -146,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			switch (((App)App.Current).OptionCode)
 			{
-				case ClientConstant.OPT_CODE.OPT_CODE_12:
+				case ClientConstant.OPT_CODE.belsavex:
 					var shiten = ((App)App.Current).loginInfo.shitenCode != null ? ((App)App.Current).loginInfo.shitenCode.Trim() : null;
 					var hanyo = this.MitsumoriInitData.HanyoNameList.Where(
 									A => A.CATEGORY_NO == 8810
@@ -253,7 +253,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				return;
 			}
 
-			if (walkThrough.OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+			if (walkThrough.OptionCode == ClientConstant.OPT_CODE.norrovik)
 			{
 				// Option 26 locks the grid of the active panel and greys the tab and header
 				// colours. Resources are cleared first so the Add calls do not collide with
@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			// 参照モードだった場合
 			if (newPanel.IsReadOnly)
 			{
-				if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+				if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 				{
 					// Option 26 read-only headers show the estimate code instead of the second
 					// building name.

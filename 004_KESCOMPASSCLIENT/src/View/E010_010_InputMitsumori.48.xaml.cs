@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // type 0 with option OPT_02.
                 panel.MitsumoriCalc.showConfirmWindow = true;
 
-                if (app.SystemType == 0 && app.OptionCode == ClientConstant.OPT_CODE.OPT_02)
+                if (app.SystemType == 0 && app.OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     int rowIndex = 0;
                     bool isTargetColumn = false;
@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case E010_MitsumoriCommon.PASTE_KBN.NORMAL:
                         // With option OPT_13 the unit-price edit step runs before the normal
                         // paste.
-                        if (app.OptionCode == ClientConstant.OPT_CODE.OPT_13)
+                        if (app.OptionCode == ClientConstant.OPT_CODE.brateno)
                         {
                             this.tankaEditPaste_OPCD13();
                         }
@@ -251,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 貼付けた明細行の表示を更新する
                 if (app.SystemType == 0
-                    && app.OptionCode == ClientConstant.OPT_CODE.OPT_02
+                    && app.OptionCode == ClientConstant.OPT_CODE.tellador
                     && ActivePanel.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI)
                 {
                     int? viewType = ActivePanel.ViewModel.ViewType;

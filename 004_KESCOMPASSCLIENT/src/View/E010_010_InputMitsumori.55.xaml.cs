@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 見積書を保存
             if (await Panel.SaveMitsumoriDataAsync()) {
                 // OP6を使用しているか
-                if ((App.Current as App).OptionCode == ClientConstant.OPT_CODE.OP6) {
+                if ((App.Current as App).OptionCode == ClientConstant.OPT_CODE.teldalix) {
                     // 工事原価集計を再計算
                     await Panel.ReCalcHeader_OPCD6();
                 }
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 _= Panel.WinPrint.ShowDialog();
 
                 // OP5の場合は、見積書印刷設定より空白行の数を取得
-                if ((App.Current as App).OptionCode == ClientConstant.OPT_CODE.OP5) {
+                if ((App.Current as App).OptionCode == ClientConstant.OPT_CODE.garretia) {
                     // 見積書行数を取得
                     int? Ant = await getPrintSeteiRowCnt_OP5(Panel.BukenInfo.BUKEN_NO);
 

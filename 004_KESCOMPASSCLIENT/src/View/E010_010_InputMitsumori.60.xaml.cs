@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // name of the first detail with MOTO_TEI_KBN 0. For example, a name of "X"
                     // gives "X協力会社見積" and "X提出". When no such detail exists, str stays empty, so
                     // the names become "協力会社見積" and "提出".
-                    if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.OPT1) {
+                    if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.jalrozo) {
                         string str = string.Empty;
                         UdtIOBukenSeteiDetail detail = ActivePanel.BukenSeteiDetail.FirstOrDefault(x => x.MOTO_TEI_KBN == 0);
                         if (detail != null) {

@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             this.MitViewModel.IsMeisaiIchiran = false;
             // These two settings apply only under option OP_12; under other options the view model
             // keeps whatever values it already had.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_12) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex) {
                 this.MitViewModel.IsKyochoEdit = false;
                 this.MitViewModel.BtnKyocho = "乖離強調表示ON";
             }
@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             // Only OP_5 queries the print setting row count. A null result leaves
             // OP5_AntoKaragyo_Count at its existing value instead of zero.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia) {
                 var antoKaragyoCount = await getPrintSeteiRowCnt_OP5(mitsumoriPanel.BukenInfo.BUKEN_NO);
                 if (antoKaragyoCount != null) {
                     // グローバル領域に保持
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         break;
                 }
 
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_6) {
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix) {
                     // Matches the custom pattern by number or by name. If both match different
                     // rows, the lowest COLUMN_PATTERN_NO wins.
                     var uchiwakePattern = this.MitsumoriInitData.ColumnPattern
@@ -165,7 +165,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The upper class defaults to 2 unless the lower class is already 2. In that case it
             // takes the first MototeiList entry other than 2 by DISP_NO, so the two never both
             // default to 2. First() throws if MototeiList holds only class 2.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_2) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador) {
                 if (MitViewModel.ViewType == 3 || MitViewModel.ViewType == 4) {
                     if (mitsumoriPanel.UpperMototeiKbn == null) {
                         if (mitsumoriPanel.UnderMototeiKbn != 2) {
@@ -316,7 +316,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             #region 【搬入業者初期化計算】
             // Only OP_18 runs the supplier toggle at panel start.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_18) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
                 KyouryokuGyoushaOnOff();
             }
             #endregion 【搬入業者初期化計算】

@@ -86,8 +86,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 仕備見積の場合、必要ならば、表データとして保持している先DBのデータから
                 // 階層情報を取る
-                if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_05 ||
-                    ((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_26)
+                if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.garretia ||
+                    ((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     // With this setting on, a node that carries a MEISAI_NO or KARI_MEISAI_NO is a
                     // detail row, and its level is taken from its parent node so the depth check
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         this.NewNodeUchiwakeInf = new UdtIOUchiwakeInf();
 
-                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_06)
+                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix)
                         {
                             // A node with no UCHIWAKE_NO exists only in memory, so its data is
                             // taken from the local list. A saved node is fetched from the server
@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // Under OPT_26 the level dialog is shown only in edit mode. In every other
                         // option it is shown for every OK_SELECT move.
-                        if (((App)(Application.Current)).OptionCode != ClientConstant.OPT_CODE.OPT_26 || this.EditMode)
+                        if (((App)(Application.Current)).OptionCode != ClientConstant.OPT_CODE.norrovik || this.EditMode)
                         {
                             lSelectForm = new E010_260_MenuMoveKaiso(this);
                             lSelectForm.Owner = this.Win;
@@ -307,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // For a node that exists only in memory, the new classification is written
                     // into the local list before the save prompt, so a save made at the prompt
                     // already includes it.
-                    if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_06
+                    if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix
                         && lSelectForm != null && lSelectForm.kaisoUpdateFlg)
                     {
                         if(newNode.Tree.UCHIWAKE_NO == null)
@@ -390,7 +390,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // For a saved node, the new classification is applied only after the save
                     // prompt, then written to the database at once with UPDATE_CD "U", and the
                     // tree is reloaded from the server.
-                    if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_06
+                    if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix
                         && lSelectForm != null && lSelectForm.kaisoUpdateFlg)
                     {
                         if (newNode.Tree.UCHIWAKE_NO != null)
@@ -575,7 +575,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // Under OPT_26 the tab colours show whether the lock was taken: white when
                         // held, grey when refused.
-                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_26)
+                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
                             string lColor = "#FFFFFF";
                             BrushConverter lConverter = new BrushConverter();
@@ -589,7 +589,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     else
                     {
-                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_26)
+                        if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
                             // This branch runs only when IsHaitaOn is already false, so in effect
                             // it only turns edit mode off.
@@ -616,7 +616,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Edit mode is turned on again for the reload unless the panel is read-only. Under
                 // OPT_26 this also requires the lower-estimate mode.
-                if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPT_26)
+                if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     if (this.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI && !this.IsReadOnly)
                     {

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
             Task<K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMeisaiData>[] tasks = new Task<K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMeisaiData>[4];
             // With option 26 a fifth slot holds the per-line extra remarks request. Otherwise only
             // four requests are started and awaited.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 tasks = new Task<K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMeisaiData>[5];
             }
@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
             tasks[1] = getMeisaiDataDetailAsync(wsSel);
             tasks[2] = getMeisaiDataTekiyoAsync(wsSel);
             tasks[3] = getMeisaiDataOtherAsync(wsSel);
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 tasks[4] = getMeisaiDALRIVOBikoAsync(wsSel);
             }
@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
             OtherWsData.KohiDetailList = tasks[3].Result.KohiDetailList;
             OtherWsData.IshikiDetailList = tasks[3].Result.IshikiDetailList;
 
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 OtherWsData.MeisaiDALRIVOBikoList = tasks[4].Result.MeisaiDALRIVOBikoList;
                 OtherWsData = setMeisaiDALRIVOBiko(OtherWsData);
@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     MitsumoriCalc.KaiList.AddRange(wsData.MeisaiKaiList);
                 }
 
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_26)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     //明細と明細備考を明細番号でマッチングする
                     foreach (var udtInf in wsData.MeisaiList)

@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// 同じ世代Noの物件が存在するかを取得する
 		/// </summary>
 		/// <returns></returns>
-		private async Task<bool> checkSedaiNo()
+		internal async Task<bool> checkSedaiNo()
 		{
 			// Without a project number there is nothing to look up, so no request is sent and the
 			// result is treated as "no matching generation".

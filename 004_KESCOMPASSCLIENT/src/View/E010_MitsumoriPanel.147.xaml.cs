@@ -154,7 +154,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 bool isRefreshed;
                 // Two grid rebuild paths. The OP5 option uses its own variant, which also takes
                 // the auto blank-row flag. Every other option ignores requestAutoKaragyo.
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     isRefreshed = await refreshForRenewAsync_OP5(isRemakeColumn, requestAutoKaragyo);
                 }

@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // 再表示
             bool refreshed;
             // With the OP5 option, a different refresh path is used.
-            if (((App)(System.Windows.Application.Current)).OptionCode == ClientConstant.OPT_CODE.OP5) {
+            if (((App)(System.Windows.Application.Current)).OptionCode == ClientConstant.OPT_CODE.garretia) {
                 refreshed = await this.RefreshMitsumori_OP5(true);
             } else {
                 refreshed = await this.RefreshMitsumori();

@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // ＳＨモード
                 case E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI:
-                    return await WriteShitaMitsumoriAsync();
+                    return await writeShitaMitsumori();
 
                 // 科目別
                 case E010_MitsumoriCommon.SHORI_MODE.KAMOKUBETSU:

@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     dataMeisaiInfSingle.KARI_MEISAI_NO = null;
                 }
                 //MEISAI_DALRIVO_BIKO：確定伝票No
-                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP26)
+                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     // The remarks list is read only under option OP26; under other options it is
                     // never touched.

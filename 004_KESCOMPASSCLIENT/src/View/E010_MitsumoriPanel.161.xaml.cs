@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ignoreBackgroundSettingView = true;
 
                 bool isGetSuccess;
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     isGetSuccess = await this.RenewCurrentNodeAsync_OP5();
                 }
@@ -322,7 +322,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ignoreBackgroundSettingView = true;
 
                 bool isGetSuccess;
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     isGetSuccess = await this.renewSelectNodeAsync_OP5(selectTree);
                 }

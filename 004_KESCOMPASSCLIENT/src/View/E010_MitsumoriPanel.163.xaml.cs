@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // The OP5 option code uses its own refresh routine for the current
                             // node.
                             ClientConstant.OPT_CODE option = ((App)Application.Current).OptionCode;
-                            if (option == ClientConstant.OPT_CODE.OP5)
+                            if (option == ClientConstant.OPT_CODE.garretia)
                             {
                                 await RenewCurrentNodeAsync_OP5(CurrentNode);
                             }

@@ -190,7 +190,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 改訂価格更新
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
             {
                 // The other panel is not awaited; only this panel's refresh decides the result.
                 destCc.RefreshMitsumori_OP5(true, false);

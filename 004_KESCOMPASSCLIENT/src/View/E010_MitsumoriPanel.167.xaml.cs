@@ -67,8 +67,8 @@ namespace K_ESCOMPASS_CLIENT.View
 			#endregion
 			#region [3]内訳ツリー表示
 			// リスト画面のみ内訳ツリー表示更新
-			if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP005
-				|| ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP026)
+			if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia
+				|| ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 				&& Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA == true)
 			{
 				// With option OP005 or OP026 and the separate-parent tree setting on, the whole

@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			bool result;
 			// The OP5 option reloads through its own refresh path; the result of either reload is
 			// the method's result.
-			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
 			{
 				result = await RefreshMitsumori_OP5(true);
 			}

@@ -479,7 +479,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             if (isRemakeColumn) {
                 this.settingSpreadBinding();
             }
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP18) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
                 Win.KyouryokuGyoushaOnOff();
             }
             status = await (GetViewUpdateStatus(isRemakeColumn, requestAutoKaragyo));
@@ -532,7 +532,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     return;
             }
 
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP18) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
                 Win.KyouryokuGyoushaOnOff();
             }
             // Locks are applied before the data is rebuilt and the header is set, so the new rows
@@ -706,14 +706,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 			await updateSelStatusBarAsync();
 
 			setMeisaiKaisoKbn();
-			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP18) {
+			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
 				Win.KyouryokuGyoushaOnOff();
 			}
 			// The IME is updated after the level and the OP18 switch, so it sees the new active
 			// cell.
 			settingActiveCellIme();
 
-			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP18) {
+			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
 				await reloadPanelWinAsync();
 			}
 

@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     bool isLoaded;
                     // The OP5 option code reloads through its own refresh path; every other code
                     // uses the standard one.
-                    if (ClientConstant.OPT_CODE.OP5 == ((App)Application.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.garretia == ((App)Application.Current).OptionCode)
                     {
                         bool result2 = await this.RefreshMitsumori_OP5(true);
                         isLoaded = result2;

@@ -122,7 +122,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // detail's rate comes from the general-name table, looked up by its
                         // sales-management class. The stored value is a percentage, so "15"
                         // becomes 0.15. decimal.Parse throws if the name is not numeric.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE6)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
                         {
                             foreach (DObjUchiwakeRec current in newRecs)
                             {

@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 case SHORI_MODE.NORMAL:
                     //OP2で下見積作業が既定の場合はそのまま下見積入力画面
-                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_2 && Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO)
+                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador && Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO)
                     {
                         // With this option and setting, comparison basis 1 is set directly and the
                         // confirmation dialog is skipped.
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         //OP５の場合は内訳ツリー部課親
-                        if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5 && Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
+                        if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia && Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                         {
                             // A node at detail level (a real or provisional detail number set) is
                             // replaced by the parent node found from its breakdown numbers; a null
@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 case SHORI_MODE.KAMOKUBETSU:
                     //OP2で下見積作業が既定の場合はそのまま下見積入力画面
-                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_2 && Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO)
+                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador && Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO)
                     {
                         this.ShitaMitControl.HikakuMototeiKbn = 1; //労務費　を入れて飛ばす
                     }
@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         //OP５・OP26の場合は内訳ツリー部課親
-                        if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5 || ((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_26)
+                        if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia || ((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
                             // Unlike the NORMAL case, OP_26 is also accepted here, but the setting
                             // is still required for both options.
@@ -250,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             // OP_5 refreshes the node with its own routine; any other option uses
                             // the common refresh, and neither result is checked.
-                            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5)
+                            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                             {
                                 await RenewCurrentNodeAsync_OP5();
                             }
@@ -261,7 +261,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             ShoriMode = SHORI_CODE;
 
                             //OP2の場合は見積再計算
-                            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_2)
+                            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                             {
                                 // Under OP_2 the estimate is recalculated after returning, so
                                 // totals reflect changes made in subcontract mode.

@@ -101,8 +101,8 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // Only under OPT_05 or OPT_26, with the ENV_UCHIWAKE_TREE_BESHI_OYA setting on and
                 // a parent number present, is the target the node for that parent rather than the
                 // breakdown node.
-                if (((App)Application.Current).OptionCode == CPROP.OPT_CODE.OPT_05
-                    || ((App)Application.Current).OptionCode == CPROP.OPT_CODE.OPT_26) {
+                if (((App)Application.Current).OptionCode == CPROP.OPT_CODE.garretia
+                    || ((App)Application.Current).OptionCode == CPROP.OPT_CODE.norrovik) {
                     if (USL.Default.ENV_UCHIWAKE_TREE_BESHI_OYA && meisaiReault.OYA_MEISAI_NO.HasValue) {
                         treeNode = this.DataControl.GetBeshiOyaTreeNode(meisaiReault.UCHIWAKE_NO, null, meisaiReault.OYA_MEISAI_NO);
                     }
@@ -120,8 +120,8 @@ namespace K_ESCOMPASS_CLIENT.View {
                         this.OyaKariMeisaiNo = null;
                         // Locks the parent number just set, so it is kept while the node changes.
                         this.lockOyaMeisaiNo = true;
-                        if (((App)Application.Current).OptionCode == CPROP.OPT_CODE.OPT_05
-                            || ((App)Application.Current).OptionCode == CPROP.OPT_CODE.OPT_26) {
+                        if (((App)Application.Current).OptionCode == CPROP.OPT_CODE.garretia
+                            || ((App)Application.Current).OptionCode == CPROP.OPT_CODE.norrovik) {
                             // Under the same option and setting, the parent node is selected here
                             // ahead of the general selection below.
                             if (USL.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)

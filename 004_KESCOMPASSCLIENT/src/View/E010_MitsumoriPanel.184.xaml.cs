@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // OP5 installations reload through their own refresh path. The value true is
                 // passed as that method requires.
-                if ((K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE)((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.OP5)
+                if ((K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE)((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.garretia)
                 {
                     if (await RefreshMitsumori_OP5(true) == false)
                     {
@@ -226,7 +226,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 notUsing = false;
 
-                if ((K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE)((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.OP5)
+                if ((K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE)((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.garretia)
                 {
                     if (await RefreshMitsumori_OP5(true) == false)
                     {

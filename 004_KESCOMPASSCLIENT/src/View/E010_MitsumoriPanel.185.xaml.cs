@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // OP5 installations reload through a separate refresh path; both paths end the
                 // method with false if the reload fails.
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     if (!await this.RefreshMitsumori_OP5(true))
                     {
@@ -158,7 +158,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 notUsing = false;
 
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     if (!await this.RefreshMitsumori_OP5(true))
                     {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using CL_STD_IN_OUT = BRATEFEN.Control.StandardDataInputOutput;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -165,7 +165,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						this.simulationConUnCheck.Visibility = Visibility.Visible;
 						// Under OPT26, columns 7 to 15 are collapsed and the fixed-group controls
 						// replace the general one.
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT26)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 						{
 							this.Win.comSim_Hide7.Visibility = Visibility.Collapsed;
 							this.Win.comSim_Hide8.Visibility = Visibility.Collapsed;
@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						this.simulationConUnCheck.Visibility = Visibility.Collapsed;
 						// Unlike the price modes, Hidden keeps the layout space of columns 7 to 15
 						// in total-amount mode.
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT26)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 						{
 							this.Win.comSim_Hide7.Visibility = Visibility.Hidden;
 							this.Win.comSim_Hide8.Visibility = Visibility.Hidden;
@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						this.simulationConChkSeparator.Visibility = Visibility.Visible;
 						this.simulationConCheck.Visibility = Visibility.Visible;
 						this.simulationConUnCheck.Visibility = Visibility.Visible;
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT26)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 						{
 							this.Win.comSim_Hide7.Visibility = Visibility.Collapsed;
 							this.Win.comSim_Hide8.Visibility = Visibility.Collapsed;
@@ -514,7 +514,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						this.simulationConChkSeparator.Visibility = Visibility.Visible;
 						this.simulationConCheck.Visibility = Visibility.Visible;
 						this.simulationConUnCheck.Visibility = Visibility.Visible;
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT26)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 						{
 							this.Win.comSim_Hide7.Visibility = Visibility.Collapsed;
 							this.Win.comSim_Hide8.Visibility = Visibility.Collapsed;
@@ -545,7 +545,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						this.simulationConChkSeparator.Visibility = Visibility.Collapsed;
 						this.simulationConCheck.Visibility = Visibility.Collapsed;
 						this.simulationConUnCheck.Visibility = Visibility.Collapsed;
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT26)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
 						{
 							this.Win.comSim_Hide7.Visibility = Visibility.Hidden;
 							this.Win.comSim_Hide8.Visibility = Visibility.Hidden;
@@ -802,7 +802,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						}
 						bool isRenewed;
 						// OPT5 uses its own reload routine.
-						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT5)
+						if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
 						{
 							isRenewed = await this.RenewCurrentNodeAsync_OP5();
 						}

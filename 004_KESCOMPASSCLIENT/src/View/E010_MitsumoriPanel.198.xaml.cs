@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             KamokuControl.IsInModeSwitching = true;
                             bool isOp5 = false;
                             ClientConstant.OPT_CODE optionCode = ((App)Application.Current).OptionCode;
-                            if (optionCode == ClientConstant.OPT_CODE.OP5)
+                            if (optionCode == ClientConstant.OPT_CODE.garretia)
                             {
                                 isOp5 = true;
                             }
@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             Win.MitViewModel.BtnGyoushabetsu = Display.BTN_GYOUSHABETSU_BUNRUI;
                             bool isOp5 = false;
                             ClientConstant.OPT_CODE optionCode = ((App)Application.Current).OptionCode;
-                            if (optionCode == ClientConstant.OPT_CODE.OP5)
+                            if (optionCode == ClientConstant.OPT_CODE.garretia)
                             {
                                 isOp5 = true;
                             }
@@ -209,7 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         Win.ComSimRowGroup.Visibility = Visibility.Collapsed;
                         selectKbn_1.IsEnabled = true;
                         selectKbn_2.IsEnabled = false;
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP2)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                         {
                             IEnumerable<UdtHanyoNameRet> hanyoNames = BukenInitData.HanyoNameList.Where(IsUpdateTnJidoKbnItem).ToArray();
                             int? selectedValue = selectKbn_1.SelectedValue as int?;
@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The current node is renewed before leaving, with an OP5-specific
                         // variant. If the renewal fails, the method returns false and the screen
                         // stays in update mode with its handlers attached.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP5)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                         {
                             renewed = await RenewCurrentNodeAsync_OP5();
                         }
@@ -279,7 +279,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         selectKbn_2.IsEnabled = true;
                         // This restores the full name list that the OP2 branch replaced on entry.
                         // The handler is detached for the same reason as on entry.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP2)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                         {
                             selectKbn_1.SelectionChanged -= selectKbn_SelectionChanged;
                             selectKbn_1.ItemsSource = BukenInitData.HanyoNameList;

@@ -292,7 +292,7 @@ namespace K_ESCOMPASS_CLIENT.View
             TextCellType tct = null;
 
             // 単価欄表示有サーバ設定区分
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 // 数量・単位・単価表示
 
@@ -341,7 +341,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             // 通常見積　経費オプション12対応
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION12)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 // OPTION12 adds expense totals (sub-expenses, site management, other, discount),
                 // using the same number format and empty-on-null rule as the totals above.
@@ -422,7 +422,7 @@ namespace K_ESCOMPASS_CLIENT.View
             retsuKijunTeika.Background = UnenableBrush;
 
             //任意明細区分
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION1)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
             {
                 retsuMeisaiTN0.Background = UnenableBrush;
                 retsuMeisaiTN1.Background = UnenableBrush;
@@ -501,7 +501,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // OPTION9 hides the hierarchy move-up and move-down items and their separator in the
             // breakdown context menu. Every item is cast to Control, so a menu entry that is not a
             // Control would throw here.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION9)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.林建設実行予算)
             {
                 foreach (Control c in ((ContextMenu)this.Resources[CONTEXT_COMPASS_UCHIWAKE]).Items)
                 {
@@ -515,7 +515,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION12)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 // OPTION12 loads its general-purpose numeric values as the last setup step, after
                 // the total bindings are in place.

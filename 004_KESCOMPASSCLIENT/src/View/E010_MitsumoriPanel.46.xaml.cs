@@ -592,7 +592,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Under system type 1 with option OP001, the detail unit price of source code
                     // 0 is locked, even though CanInputColumn allows every column for system type
                     // 1.
-                    if (colInfo.MototeiKbn == 0 && colName == "MEISAI_TN" && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP001)
+                    if (colInfo.MototeiKbn == 0 && colName == "MEISAI_TN" && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
                     {
                         col.Locked = true;
                     }
@@ -675,7 +675,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // With option OP018 the contractor display is toggled after the columns are rebuilt,
             // and before the context menu is rebuilt at the end.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP018)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
             {
                 Win.KyouryokuGyoushaOnOff();
             }

@@ -109,8 +109,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     //別紙親ツリーから削除
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_05
-                        || ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_26)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia
+                        || ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         // The parent tree entry is only removed when the option code and the
                         // setting both enable it.

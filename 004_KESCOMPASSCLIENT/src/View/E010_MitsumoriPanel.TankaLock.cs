@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                VMMainAll = DataControl.GetMMainViewAll(kSpread, isViewAll);
+                VMMainAll = DataControl.GetMMainViewAll(kSpread, isViewAll, false);
             }
             var mmae = VMMainAll.Where(A => A.Key >= spIdx.RowIndex && A.Key < spIdx.RowIndex + spIdx.RowCount).ToArray();
             UdtIOMeisaiInf mInf = null;

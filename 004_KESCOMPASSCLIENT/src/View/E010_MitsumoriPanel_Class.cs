@@ -144,7 +144,7 @@ namespace K_ESCOMPASS_CLIENT.View
       //操作ボタン制御
 
       var optCode = ((App)System.Windows.Application.Current).OptionCode;
-      if (optCode == ClientConstant.OPT_CODE.OP5)
+      if (optCode == ClientConstant.OPT_CODE.garretia)
       {        
         // This refresh of the source panel is not awaited, and only this panel's refresh result is
         // returned.

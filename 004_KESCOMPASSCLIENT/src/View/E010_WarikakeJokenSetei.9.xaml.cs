@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // DALRIVO_ALTERATION. For an ordinary estimate number this happens when
                         // the first allocation row has OUT_MOTO_TEI_KBN FALSE; for a dedicated
                         // number, when it is TRUE.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTCODE_BRINETRO)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.BRINETRO)
                         {
                             //オプションコードが「DALRIVO」
                             DALRIVO_common dalrivo = new DALRIVO_common();
@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // Same mode override as the simulation branch, but the estimate number
                         // here comes from BukenInfo rather than Panel.BukenInfo.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTCODE_BRINETRO)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.BRINETRO)
                         {
                             //オプションコードが「DALRIVO」
                             DALRIVO_common dalrivo = new DALRIVO_common();
