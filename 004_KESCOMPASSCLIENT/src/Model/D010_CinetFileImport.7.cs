@@ -8,8 +8,6 @@ using GrapeCity.Windows.SpreadGrid;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-using KCL = SymetecSystem.Framework.Common;
-using KEL = SymetecSystem.Application.Common.ExceptionLog;
 
 /// <summary>
 /// CINET請求ファイルの取込み処理を定義します。

@@ -10,7 +10,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Properties = K_ESCOMPASS_CLIENT.Properties;
-using Reg = K_ESCOMPASS_COMMON_LIB.Registory;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -13,7 +13,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using SymetecCommonDataRelated = BRATEFEN.DataRelated;
 using SymetecCommonUtil = BRATEFEN.Common;
 using SymetecDialog = BRATEFEN.Dialog;
 using SpreadIndex = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl.SpreadIndex;

@@ -14,10 +14,7 @@ using Infragistics.Windows.Helpers;
 using Infragistics.Windows.Ribbon;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using CoreLib           = SymetecSystem.Framework.Core;
-using CommonLib         = SymetecSystem.Framework.Common;
 using WindowsLib        = SymetecSystem.Framework.Windows;
-using ControlsLib       = SymetecSystem.Framework.Controls;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.View;
 

@@ -8,9 +8,7 @@ using System.ComponentModel;
 using System.Data;
 using Infragistics.Windows.DockManager;
 using Infragistics.Windows.DockManager.Events;
-using CmCast = SYMETEC_CLIENT_CUSTOM.CastCommon;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using UdtGyosha = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtGyosha;
 using UdtHanyoNameRet = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
 using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -23,7 +21,6 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Infragistics.Windows.Controls;
-using mitsumori = SYMETEC_CLIENT_CUSTOM.GlobalMethods.mitsumori;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

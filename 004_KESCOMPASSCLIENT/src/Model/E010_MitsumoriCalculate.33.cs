@@ -14,7 +14,6 @@ using BRATEFEN;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using IG_E_CREATOR_CNV = Shared.EclCreatorConv;
 #endregion
 
 

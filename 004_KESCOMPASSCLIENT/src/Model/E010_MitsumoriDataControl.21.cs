@@ -6,8 +6,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
-using EX = SYMETEC_COMMON_LIB.CommonLib.ExceptionManager;
-using BASE = BRATEFEN.DataObject.BaseData.KClientBase;
 using System.Data;
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -18,12 +18,9 @@ using K_ESCOMPASS_COMMON_LIB.Utility;
 using System.Windows;
 using Infragistics.Windows.DockManager;
 using System.Windows.Input;
-using InfNavigationBar = IG_CLIENT_CUSTOM.Navigation.NavigationBar.NavigationBar;
-using KY_LIB = K_ESCOMPASS_COMMON_LIB.DataAccess.SymetecTenpoCallData;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Xml.XPath;
 using System.IO.Packaging;
-using ParamSLP0250 = K_ESCOMPASS_CLIENT_LIB.Model.Parameter.ParamSLP0250;
 
 
 namespace K_ESCOMPASS_CLIENT.Model

@@ -4,36 +4,20 @@ using System.Linq;
 
 using System.Collections.ObjectModel;
 
-using KBn =SYMETEC_COMMON.Common;
-
-using KBL =SYMETEC_KBL.KbSetting;
-using KWC =BRATEFEN.KWEBAPI_CLIENT.KWEB_ACCESS_CONTROL;
-
-using KBT =BRATEFEN.KbsWeb;
-
-using KAU =BRATEFEN.SymetecApi;
 
 
-using SYMETEC_KANRI = SYMETEC_COMMON_LIB.Kanri_PG.Data;
 
-using KBC =SYMETEC_COMMON_LIB.Common;
+
+
+
 using KBD =SYMETEC_COMMON_LIB.DataObject;
-using KMD =K_ESCOMPASS_COMMON.DataObject.DTOClasses;
-
-using KDO =K_ESCOMPASS_COMMON.DataObject;
-using KSC =K_ESCOMPASS_COMMON.Common;
-using KWB =K_ESCOMPASS_CLIENT.Window;
 
 
-using KE =K_ESCOMPASS_COMMON_LIB.Common;
+
 
 using UT =K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using TY =K_ESCOMPASS_COMMON_LIB.DataObject.Type;
-using DT =K_ESCOMPASS_COMMON_LIB.DataObject.Dto;
-using TX =K_ESCOMPASS_COMMON_LIB.Common.TextControlIDType;
 using DN =K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-using KYC =SYMETEC_COMMON_LIB.DataObject.DTO_Class;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

@@ -1,10 +1,6 @@
 using System.Linq;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using Prop = K_ESCOMPASS_CLIENT.Properties;
-using MsgBox = K_ESCOMPASS_CLIENT_LIB.Common.CommonMsgBox;
-using BsProcess = K_ESCOMPASS_CLIENT_LIB.Process.BatchSaveProcess;
-using UComm = K_ESCOMPASS_CLIENT_LIB.Common.UpdateLockCommon;
-using ClassCommon = K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_CLIENT.View;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

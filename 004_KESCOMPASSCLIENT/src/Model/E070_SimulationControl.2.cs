@@ -14,10 +14,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using E010 = K_ESCOMPASS_CLIENT.View.E010_MitsumoriPanel;
-using C000 = K_COLLECTION_CLIENT_LIB.Access.C.StaticInterface;
-using I010 = K_BUKKEN_CLIENT.Window.I010_BukenIchiranWindow;
-using KPntStat = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtStat;
-using KPntStatType = SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtStatType;
 
 #endregion
 

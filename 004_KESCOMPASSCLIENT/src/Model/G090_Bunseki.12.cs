@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_CLIENT.Resource;
 using System.Management;
-using RdbAccess = K_ESCOMPASS_COMMON_LIB.RdbAccess.RdbAccess;
 
 #endregion
 

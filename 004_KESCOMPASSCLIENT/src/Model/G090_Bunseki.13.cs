@@ -7,22 +7,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using CommonUtility = K_ESCOMPASS_CLIENT.Util.CommonUtility;
-using KCommonDbi = K_ESCOMPASS_COMMON_LIB.DataAccessLayer.CommonDbi;
-using KCommonPropertyLib = K_ESCOMPASS_CLIENT_LIB.K_CommonProperty;
-using KDataCate = K_ESCOMPASS_COMMON_LIB.DataObject.DataCategory;
-using KDataIndex = K_ESCOMPASS_COMMON_LIB.DataObject.DataContainer.DataIndex;
-using KDataIndexGrid = K_ESCOMPASS_COMMON_LIB.DataObject.DataContainer.DataIndex.GridColumn;
-using KDataProperty = K_ESCOMPASS_COMMON_LIB.DataObject.DataContainer.DataIndex.DataProperty;
-using KKbnGetFacade = K_ESCOMPASS_COMMON_LIB.KDataUtil.KbnGetFacade;
-using KMst = K_ESCOMPASS_COMMON_LIB.DataObject.EX.Mst;
-using KSpreadActionContainer = GC_CLIENT_CUSTOM.SpreadActions.KSpreadActionContainer;
-using KSpreadGridUtil = GC_CLIENT_CUSTOM.Util.KSpreadGridUtil;
 using KText = K_ESCOMPASS_CLIENT.Model.G090_Bunseki;
 using KUserCustomProperties = K_ESCOMPASS_CLIENT.Properties.Settings;
-using KUserDetaBase = K_ESCOMPASS_CLIENT.K_ESCOMPASS_CLIENT_USER_DATABASE;
-using KUserExecSql = K_ESCOMPASS_CLIENT.DataObject.UserPartialAccessLayer.ExecuteSql;
-using KUserMst = K_ESCOMPASS_COMMON_LIB.DataObject.EX.UserMasterHelper;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

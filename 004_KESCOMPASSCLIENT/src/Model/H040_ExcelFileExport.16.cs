@@ -10,28 +10,15 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using EXCEP = K_ESCOMPASS_COMMON_LIB.Utility.DefEscompsCommon.EXCEP;
-using HCM = K_ESCOMPASS_COMMON_LIB.Constant.HULC_CALL_MODE;
-using HXM = K_ESCOMPASS_CLIENT_LIB.Constant.HUDT_EXCEL_MODE;
 using DU = K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjExcelCreate;
-using DUP = K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumorishoParam;
-using DUI = K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsDateishoKikyonJgKihonRet;
-using SMI = K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumorishoInf;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using DSI = K_ESCOMPASS_COMMON_LIB.Utility.DefEnterpriseCommon.ShohinCategory;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using LFN = K_ESCOMPASS_CLIENT_LIB.Constant.LogFileName;
-using DFNT = K_ESCOMPASS_COMMON_LIB.Constant.Def_Font_Name;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
-using BHGC = K_BH_COMMON_LIB.Constant.BHConst.KIHON_CLIENT.KIHON_CLASS;
-using DYB = K_ESCOMPASS_COMMON_LIB.Utility.DefYokyubijigyouIF;
-using DKC = K_ESCOMPASS_COMMON_LIB.Utility.DefKoujiCost;
 using Newtonsoft.Json;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using HAC = K_BH_COMMON_LIB.Constant.BHConst.Client;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

@@ -10,9 +10,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Category = K_ESCOMPASS_COMMON_LIB.Constant.Common.Common.HanyoNameCateNo;
-using HanyoKbn = K_ESCOMPASS_COMMON_LIB.Constant.Common.Common.HanyoNameKbn;
-using WindowType = K_ESCOMPASS_COMMON_LIB.Constant.Common.Common.WindowType;
 
 
 namespace K_ESCOMPASS_CLIENT.Model
