@@ -178,12 +178,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string KOSU_SHUBETSU_CD_0 { get; set; }
 
         /// <summary>
-        /// 子SU
-        /// </summary>
-        [DataMember]
-        public string KO_SU { get; set; }
-
-        /// <summary>
         /// 明細備考0
         /// </summary>
         [DataMember]
@@ -302,12 +296,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string MEISAI_SU_1_STR { get; set; }
-
-        /// <summary>
-        /// 明細SU90
-        /// </summary>
-        [DataMember]
-        public string MEISAI_SU_90 { get; set; }
 
         /// <summary>
         /// 明細SUSHOSUKETA0
@@ -518,12 +506,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TORIKOMIJI_KOSU_SHUBETSU_CD { get; set; }
-
-        /// <summary>
-        /// TORIKOMIJITEIKA
-        /// </summary>
-        [DataMember]
-        public string TORIKOMIJI_TEIKA { get; set; }
 
         /// <summary>
         /// TORIKOMIJITEI掛率コード
