@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            if (ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode)
+            if (ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode)
             {
                 if (this.existBuken.IsChecked == false)
                 {
@@ -226,7 +226,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.torikomiParameter.MEISAIGAKUSHU_SHIYO_FLG = true;
             }
 
-            if (ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode)
+            if (ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode)
             {
                 DALRIVO_common dalriVo_common = new DALRIVO_common();
                 if (dalriVo_common.IsTeiBuken_DALRIVO(this.newBukenCodeText.Text))
@@ -633,7 +633,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     UdtIOProjectBukenInf projectBukenInf = new UdtIOProjectBukenInf(projectInf);
                     UdtBukenInf projectBuken = new UdtBukenInf(projectBukenInf);
-                    if (ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode)
                     {
                         this.retProjectDALRIVOInf = await this.getProjectDALRIVOInfAsync(this.torikomiParameter.PROJECT_NO);
                         if (this.retProjectDALRIVOInf == null)
@@ -722,7 +722,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             UdtIOProjectBukenInf newProjectBukenInf = new UdtIOProjectBukenInf(newProjectInf);
                             UdtBukenInf newBukenInf = new UdtBukenInf(newProjectBukenInf);
                             newBukenInf.BUKEN_NM_1 = this.newBukenName.Text;
-                            if (ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode)
+                            if (ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode)
                             {
                                 newBukenInf.MITSUMORICODE_TXT = this.newBukenCodeText.Text;
                                 newBukenInf.BUKEN_NM_2 = newProjectBukenInf.COMMENT_1;
@@ -747,7 +747,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             newBukenInf = ServiceUtility.GetResponseObject<UdtBukenInf>(response);
 
-                            if (ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode)
+                            if (ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode)
                             {
                                 this.bukenDALRIVOInf.BUKEN_NO = newBukenInf.BUKEN_NO;
                                 response = await client.SendRequestAsync(this, "C030_BukenUpdate.svc/WriteBukenDALRIVOInf", this.bukenDALRIVOInf);
@@ -821,7 +821,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             f.Serialize(fs, importDataParam.TorikomiUchiwakeTekiyo);
                         }
 
-                        if ((ClientConstant.OPT_CODE.brinetro == ((App)Application.Current).OptionCode) &&
+                        if ((ClientConstant.OPT_CODE.BRINETRO == ((App)Application.Current).OptionCode) &&
                             importDataParam.TorikomiUchiwakeDalrivoBiko != null)
                         {
                             string dalrivoBikoFilePath = IO.Path.Combine(importDataParam.DataDirectory.FullName, "UdtDataTorikomiUchiwakeDalrivoBiko.bin");

@@ -531,7 +531,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 WsMstShumokuKamokuSaimokuKey wsPrm = new WsMstShumokuKamokuSaimokuKey();
                 wsPrm.SEDAI_NO = this.sedaiKanriNo;
                 UdtShumokuKamokuSaimokuPrm param = new UdtShumokuKamokuSaimokuPrm();
-                wsPrm.ShumokuKamokuSaimokuPrm = new UdtShumokuKamokuSaimokuPrm[] { param };
+                wsPrm.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm> { param };
                 response = await client.SendRequestAsync<WsMstShumokuKamokuSaimokuKey>(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstSaimokuList", wsPrm);
                 // The call fails on an INVALID status or when the body does not read as a
                 // UdtMstSaimoku list.

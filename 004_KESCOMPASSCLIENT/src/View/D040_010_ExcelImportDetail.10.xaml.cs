@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // line by line, after normalizing CRLF to LF. Under other options,
                                 // the character count is checked instead. Only the first violation
                                 // is reported, because the method returns right away.
-                                if (((App) System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT03)
+                                if (((App) System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
                                 {
                                     if ((DATA_COLUMN) i == DATA_COLUMN.COL_BUI_KB)
                                     {
@@ -550,7 +550,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Location and estimate remarks, in slots 13 and 14, are carried over only under
             // option OPT03, which matches the option-specific length checks.
-            if (((App) System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT03)
+            if (((App) System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
             {
                 if (!String.IsNullOrEmpty(rowDataWork[KAISO_LEVEL_13]))
                 {

@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await execLoaded();
 
                 this.selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO = 3;
-                this.selectedExcelTorikomiSetei.SHOSU_SHORI_KBN = 1;
+                this.selectedExcelTorikomiSetei.SHOSU_SHORI_KBN = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.UP;
                 this.commentGyouSettei.IsChecked = true;
 
                 // Fixed column letters for the re-import layout. Column D is never assigned here,

@@ -473,7 +473,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The "要素：" label is used only for system type 1 with option code 06. All other cases
             // use the submission-rate label.
             if (((App)System.Windows.Application.Current).SystemType == 1
-                && ((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE06)
+                && ((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 elementD = "要素：";
             }

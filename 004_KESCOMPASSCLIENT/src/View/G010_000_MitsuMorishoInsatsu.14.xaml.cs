@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // For option V6 with pjbkFlg set, the PDF path comes from exportInfo and no dialog is
             // shown. In save mode 1, the A4_TATE_26 template takes the _Mit_ name and every other
             // template the _Gen_ name; any other mode uses SaveFileName.
-            if (ClientConstant.OPT_CODE.V6 == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg)
+            if (ClientConstant.OPT_CODE.teldalix == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg)
             {
                 if (exportInfo.SaveFileMode_OPCD6 == 1)
                 {
@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     fileName = exportInfo.SaveFilePath + exportInfo.SaveFileName + ".pdf";
                 }
             }
-            else if(ClientConstant.OPT_CODE.V26 == ((App)System.Windows.Application.Current).OptionCode && (syosikiSentaku.SelectedIndex == 3 || syosikiSentaku.SelectedIndex == 4 || syosikiSentaku.SelectedIndex == 5 || syosikiSentaku.SelectedIndex == 6)){
+            else if(ClientConstant.OPT_CODE.norrovik == ((App)System.Windows.Application.Current).OptionCode && (syosikiSentaku.SelectedIndex == 3 || syosikiSentaku.SelectedIndex == 4 || syosikiSentaku.SelectedIndex == 5 || syosikiSentaku.SelectedIndex == 6)){
                 
                 // Option V26 with formats 3 to 6 names the file by property type. Permanent
                 // properties get the property name plus the submission breakdown suffix; others
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Option V9 uses its own dialog title; every other option shares the estimate print
             // title.
-            if (ClientConstant.OPT_CODE.V9 == ((App)System.Windows.Application.Current).OptionCode)
+            if (ClientConstant.OPT_CODE.林建設実行予算 == ((App)System.Windows.Application.Current).OptionCode)
             {
                 sfd.Title = Display.TXT_JIKOYOSAN_PRINT;
             }
@@ -121,11 +121,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // With option V6 and pjbkFlg set, the dialog is never shown and the path fixed above
             // is used; for every other case, cancelling the dialog ends the export with false
             // before any file is built.
-            if (!(ClientConstant.OPT_CODE.V6 == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg) && sfd.ShowDialog() == true)
+            if (!(ClientConstant.OPT_CODE.teldalix == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg) && sfd.ShowDialog() == true)
             {
                 fileName = sfd.FileName;
             }
-            else if (!(ClientConstant.OPT_CODE.V6 == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg))
+            else if (!(ClientConstant.OPT_CODE.teldalix == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg))
             {
                 return false;
             }
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if(tempDirectoryKagamiYokoSho != null)
                         tempDirectoryKagamiYokoSho.Delete(true);
-                    if(((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.V6 && tempDirectory != null)
+                    if(((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && tempDirectory != null)
                         tempDirectory.Delete(true);
                 }
                 catch
@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // In the V6 fixed-path flow, a completion message and the target folder are shown only
             // when the save mode is not 1.
-            if (ClientConstant.OPT_CODE.V6 == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg)
+            if (ClientConstant.OPT_CODE.teldalix == ((App)System.Windows.Application.Current).OptionCode && pjbkFlg)
             {
                 if (exportInfo.SaveFileMode_OPCD6 != 1)
                 {
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 MessageBox.Show(Resource.Message.IZ999_004, Display.DLG_SAVE_PDF_FILE, MessageBoxButton.OK, MessageBoxImage.Information);
 
                 // Only option V26 opens the folder holding the chosen file after saving.
-                if (ClientConstant.OPT_CODE.V26 == ((App)System.Windows.Application.Current).OptionCode)
+                if (ClientConstant.OPT_CODE.norrovik == ((App)System.Windows.Application.Current).OptionCode)
                 {
                     BRATEFEN.Utility.ClientUtility.OpenExplorer(Path.GetDirectoryName(fileName));
                 }
@@ -230,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // File naming matches the PDF export for option V26 formats 3 to 6, with an .xlsx
             // extension. This path has no V6 fixed-path mode, so the dialog is always shown.
-            if (ClientConstant.OPT_CODE.V26 == ((App)System.Windows.Application.Current).OptionCode && (syosikiSentaku.SelectedIndex == 3 || syosikiSentaku.SelectedIndex == 4 || syosikiSentaku.SelectedIndex == 5 || syosikiSentaku.SelectedIndex == 6))
+            if (ClientConstant.OPT_CODE.norrovik == ((App)System.Windows.Application.Current).OptionCode && (syosikiSentaku.SelectedIndex == 3 || syosikiSentaku.SelectedIndex == 4 || syosikiSentaku.SelectedIndex == 5 || syosikiSentaku.SelectedIndex == 6))
             {
                 
                 dalrivo_common = new K_ESCOMPASS_CLIENT_LIB.Utility.DALRIVO_common();
@@ -285,7 +285,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if (tempDirectoryKagamiYokoSho != null)
                         tempDirectoryKagamiYokoSho.Delete(true);
-                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.V6 && tempDirectory != null)
+                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && tempDirectory != null)
                         tempDirectory.Delete(true);
                     else
                         tempDirectory.Delete(true);
@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             MessageBox.Show(Resource.Message.IZ999_004, Display.DLG_SAVE_EXCEL_FILE, MessageBoxButton.OK, MessageBoxImage.None);
             // Only option V26 opens the destination folder after the success message.
-            if (ClientConstant.OPT_CODE.V26 == ((App)System.Windows.Application.Current).OptionCode)
+            if (ClientConstant.OPT_CODE.norrovik == ((App)System.Windows.Application.Current).OptionCode)
             {
                 BRATEFEN.Utility.ClientUtility.OpenExplorer(Path.GetDirectoryName(fileName));
             }

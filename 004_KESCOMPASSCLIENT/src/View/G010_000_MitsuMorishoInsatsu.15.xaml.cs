@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
         public async void excelPrintAsync()
         {
             // Only option o2 refreshes this data before the template is saved.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.o2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 this.setKagamiYokosho_elleza();
             }
@@ -154,7 +154,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (pdfFileInfo == null)
                     {
                         // Option o9 shows the same error under a different window title.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.o9)
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.林建設実行予算)
                         {
                             MessageBox.Show(Resource.Message.EZ999_008, Resource.Display.TXT_JIKOYOSAN_PRINT,
                             MessageBoxButton.OK, MessageBoxImage.Error);
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         if (ret1 == Model.G000_InsatsuKyotsu.PRINT_RESULT.RET_PRINT_ERROR)
                         {
-                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.o9)
+                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.林建設実行予算)
                             {
                                 MessageBox.Show(Resource.Message.EZ999_008, Resource.Display.TXT_JIKOYOSAN_PRINT,
                                 MessageBoxButton.OK, MessageBoxImage.Error);

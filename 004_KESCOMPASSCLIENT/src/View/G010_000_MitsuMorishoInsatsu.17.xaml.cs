@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //オプション6の場合、併記データを設定する
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション6 && pjbkFlg == true)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && pjbkFlg == true)
             {
                 ((Primitives.ToggleButton)this.uchiwakePrtAll).IsChecked = true;
                 foreach (var wkMitsumori in mitsumoriShanaiInf)
@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 switch (((App)Application.Current).OptionCode)
                 {
-                    case ClientConstant.OPT_CODE.オプション3:
+                    case ClientConstant.OPT_CODE.ralvimex:
                         // Amounts are pulled from the server only when they were not entered by
                         // hand (KG_TENYURYOKU_FLG false). Hand-entered amounts are left as they
                         // are.
@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     // Option 2 refreshes the amounts even when they were entered by hand. It has
                     // no KG_TENYURYOKU_FLG check.
-                    case ClientConstant.OPT_CODE.オプション2:
+                    case ClientConstant.OPT_CODE.tellador:
                         var kagamiKingaku3 = await this.getKojiKakakuAsync();
                         if (kagamiKingaku3 == null) kagamiKingaku3 = new UdtKagamiKingakuRet[0];
                         var kagami3 = kagamiKingaku3.Where(r => r.RECODE_KBN == 0 && r.KINGAKU_SHUBETSU == 0);
@@ -231,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //表紙・鏡のExcelファイルを作成する
                 C031_010_HyoShiKagami hyoshiKagami = new C031_010_HyoShiKagami(ioProjectBukenInf);
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション25)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)
                 {
                     hyoshiKagami.KagamiSetei_Priroza = KagamiSetei_Priroza;
                 }
@@ -258,13 +258,13 @@ namespace K_ESCOMPASS_CLIENT.View
             //オプションによって参照ファイルのパスを変更する
             switch (((App)(Application.Current)).OptionCode)
             {
-                case ClientConstant.OPT_CODE.オプション2:
+                case ClientConstant.OPT_CODE.tellador:
                     // Option 2 reads its template from the root of the drive holding the
                     // executable, not from the application folder.
                     string nmSrv = Directory.GetDirectoryRoot(System.Reflection.Assembly.GetEntryAssembly().Location);
                     templatePath = Path.Combine(nmSrv, Settings.Default.MODE2_TEMPLATE_EXCEL, Settings.Default.TEMPLATE_MITSUMORISHO);
                     break;
-                case ClientConstant.OPT_CODE.オプション3:
+                case ClientConstant.OPT_CODE.ralvimex:
                     if (mstPrintSetei.SHANAI_KANRI_CHOHYO_FLG == false)
                     {
                         // Option 3 with no in-house management report picks the template file
@@ -484,7 +484,7 @@ namespace K_ESCOMPASS_CLIENT.View
             excelcreateSetValue.KEISANSHIKI_FLG = mitperExceTeikyo.KEISANSHIKI_FLG;
 
             //オプション26の場合、シート分割・排除を設定する
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション26)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 if (((Primitives.ToggleButton)this.bunkatsu_OFF).IsChecked == true)
                 {
@@ -616,7 +616,7 @@ namespace K_ESCOMPASS_CLIENT.View
             excelcreateSetValue.BIKO_RETSU_NM = mitperSei.BIKO_RETSU_NM;
 
             //備考列名を汎用名称から取得する
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション12 && mstPrintSetei.TEMPLATE_KBN != 10 && mstPrintSetei.TEMPLATE_KBN != 9)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex && mstPrintSetei.TEMPLATE_KBN != 10 && mstPrintSetei.TEMPLATE_KBN != 9)
             {
                 var hanyoNameList = HanyoNameUtility.GetHanyoNameList(await getHanyoNameListAsync(new List<UdtHanyoNamePrm>() { new UdtHanyoNamePrm(8785) }), 8785, false);
                 excelcreateSetValue.BIKO_RETSU_NM = hanyoNameList.FirstOrDefault().HANYO_NM;
@@ -716,7 +716,7 @@ namespace K_ESCOMPASS_CLIENT.View
             excelcreateSetValue.KAGAMI_TYPE_KBN = mitperSei.KAGAMI_TYPE_KBN;
             // Option 6 with combined data always outputs the cover and the summary sheet, whatever
             // the stored flags say.
-            if(((App)(Application.Current)).OptionCode== ClientConstant.OPT_CODE.オプション6 && pjbkFlg == true)
+            if(((App)(Application.Current)).OptionCode== ClientConstant.OPT_CODE.teldalix && pjbkFlg == true)
             {
                 excelcreateSetValue.KAGAMI_OUTPUT_FLG = true;
             }
@@ -724,7 +724,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 excelcreateSetValue.KAGAMI_OUTPUT_FLG = mitperSei.KAGAMI_OUTPUT_FLG.Value;
             }
-            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.オプション6 && pjbkFlg == true)
+            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix && pjbkFlg == true)
             {
                 excelcreateSetValue.YOKOSHO_OUTPUT_FLG = true;
             }
@@ -779,7 +779,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //オプションによってシート名を変更する
             switch (((App)(Application.Current)).OptionCode)
             {
-                case ClientConstant.OPT_CODE.オプション2:
+                case ClientConstant.OPT_CODE.tellador:
                     // Option 2 with template 9 or 10 cuts the sheet name after the first "）". For
                     // example, "A）B" becomes "A）". A name without "）" gives index 0 and stays
                     // unchanged.
@@ -846,7 +846,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //オプション6設定
-            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.オプション6)
+            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 excelcreateSetValue.SENTO_INJI_TSUBAN_FLG = true;
                 //併記データ時
@@ -908,7 +908,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //直課時の開始番号はすべて1の状態
             this.getInitGroupCodeStart(ref excelcreateSetValue);
 
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション3)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
             {
                 // Option 3 maps template kinds 1–3 to layout entry 0 and kind 10 to entry 9, so
                 // they share layout table rows. All other kinds index the tables directly.
@@ -1001,7 +1001,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 switch (((App)(Application.Current)).OptionCode)
                 {
-                    case ClientConstant.OPT_CODE.オプション2:
+                    case ClientConstant.OPT_CODE.tellador:
                         // Option 2 uses one footer row for the left, middle and right footers. The
                         // comment row and the out-of-margin page-total row share another.
                         excelcreateSetValue.FOOTER_L_GYO = ZENNOMEX_FOOTER_GYO[mitperSei.TEMPLATE_KBN.Value];
@@ -1014,7 +1014,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         excelcreateSetValue.PAGE_RANGAI_KEI_GYO = ZALRIRA_COMMENT_GYO[mitperSei.TEMPLATE_KBN.Value];
                         break;
-                    case ClientConstant.OPT_CODE.オプション26:
+                    case ClientConstant.OPT_CODE.norrovik:
                         excelcreateSetValue.FOOTER_L_GYO = DALRIVO_FOOTER_GYO[mitperSei.TEMPLATE_KBN.Value];
 
                         excelcreateSetValue.FOOTER_M_GYO = DALRIVO_FOOTER_GYO[mitperSei.TEMPLATE_KBN.Value];
@@ -1072,7 +1072,7 @@ namespace K_ESCOMPASS_CLIENT.View
             prmExpitex.BukenSetei = this.ioBukenSetei;
             prmExpitex.KaiPageRowGetFlg = this.kaiPageRowGetFlg;
             
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 var array = new string[] { "\r\n" };
                 foreach (UdtDatateikyoUchiwakeInfRet uchiwake in prmExpitex.DatateikyoRet.UchiwakeInfRetList)
@@ -1163,7 +1163,7 @@ namespace K_ESCOMPASS_CLIENT.View
             prmExpitex.ExcelCreateSetValue.yokoshoChkInf = mitsumoriYokoData_prn;
 
             /*オプション6の場合は、マスタ情報を取得してエラーチェックを行う*/
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション6 && kaiPageRowGetFlg == false)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && kaiPageRowGetFlg == false)
             {
                 // Option 6 checks the data against the accounting-export rules. Any error opens
                 // the error window and stops the preview.
@@ -1664,7 +1664,7 @@ namespace K_ESCOMPASS_CLIENT.View
             /* パフォーマンスチューニングのため、工事価格取得処理を追加
                 見積に合わせて再度、価格項目を取得する。
             */
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション10)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.alvelor)
             {
                 // Option 10 fetches the construction prices again just before building, so the
                 // workbook uses current totals.
@@ -1704,14 +1704,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Option 6 always recalculates the intermediate workbook. Option 10 recalculates
                 // it only for cover type 2 with templates 6–8.
-                case ClientConstant.OPT_CODE.オプション6:
+                case ClientConstant.OPT_CODE.teldalix:
 
                     if (this.chukanFileInfo != null)
                     {
                         ExcelUtility.RecalcExcelFile(this.chukanFileInfo);
                     }
                     break;
-                case ClientConstant.OPT_CODE.オプション10:
+                case ClientConstant.OPT_CODE.alvelor:
 
                     if (this.chukanFileInfo != null)
                     {

@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_CLIENT.View
                          mototeiName = bukenSeteiDetail.HYOJIYO_RETSU_MEISHO,
                          //タイトル
                          title = printSeteiDetail?.SHANAIKANRI_CHOHYO_TITLE
-                            ?? (((App)Application.Current).OptionCode == OPT_CODE.OPT_2
+                            ?? (((App)Application.Current).OptionCode == OPT_CODE.tellador
                                 ? (bukenSeteiDetail.HYOJI_TANKA_KAKUNIN_MEISHO ?? bukenSeteiDetail.HYOJIYO_RETSU_MEISHO) : bukenSeteiDetail.HYOJIYO_RETSU_MEISHO),
                          //印刷設定番号
                          mototeiKbn = bukenSeteiDetail.MOTO_TEI_KBN.Value,
@@ -112,7 +112,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.kagamiType.DataContext = this.mstPrintSetei;
 
             // 許可番号印刷変更対応 ADD 20210616 start
-            if (((App)Application.Current).OptionCode == OPT_CODE.OPT_6)
+            if (((App)Application.Current).OptionCode == OPT_CODE.teldalix)
             {
                 // Under OPT_6, a negative SelectedIndex means no format is chosen in the combo
                 // box, so index 1 is used as the default; otherwise the saved DAI1_BUKEN_NM_KBN
@@ -173,7 +173,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // ↓ OPT:26 制御追加.
             // 除外明細設定
-            if (((App)Application.Current).OptionCode == OPT_CODE.OPT_26)
+            if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
             {
                 this.haijo_grid.DataContext = null;
                 this.haijo_grid.DataContext = this.mstPrintSetei;
@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // OPT_9 turns off cover and side-sheet output after the defaults above and fills
                 // the four list boxes from name lists 2680 and 2710; ItemsSource is set before
                 // DataContext so the bound values can match an item.
-                case OPT_CODE.OPT_9:
+                case OPT_CODE.林建設実行予算:
 
                     this.mstPrintSetei.KAGAMI_OUTPUT_FLG = false;
                     this.mstPrintSetei.YOKOSHO_OUTPUT_FLG = false;
@@ -204,11 +204,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // OPT_12 keeps cover output off no matter what the range kind set earlier; the
                 // else branch further down also keeps kagamiPrt disabled for it.
-                case OPT_CODE.OPT_12:
+                case OPT_CODE.belsavex:
                     this.mstPrintSetei.KAGAMI_OUTPUT_FLG = false;
                     break;
 
-                case OPT_CODE.OPT_26:
+                case OPT_CODE.norrovik:
                     // FirstOrDefault gives null when no excel entry has this number, and reading
                     // SHEET_BUNKATSU_FLG then throws, so OPT_26 needs an excelTeikyo entry for
                     // every format number.
@@ -246,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // is editable.
                 this.shanaiKanriChohyoG.IsEnabled = true;
                 // ↓ OPT:26 制御追加.
-                if (((App)Application.Current).OptionCode == OPT_CODE.OPT_26)
+                if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
                 {
                     this.haijo_grid.IsEnabled = false;
                 }
@@ -256,7 +256,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Under OPT_6, cover and side output are checked by default but can only be
                     // edited while the individual range option is checked; every other option code
                     // unchecks and locks both.
-                    case OPT_CODE.OPT_6:
+                    case OPT_CODE.teldalix:
                         //設定の初期値は鏡のみ出力と横のみ出力にチェックを入れる。
                         this.kagamiPrt.IsChecked = true;
                         this.yokoPrt.IsChecked = true;
@@ -287,7 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.shanaiKanriChohyoG.IsEnabled = false;
                 //■イベント 20200316 ADD START
                 // ↓ OPT:26 制御追加.
-                if (((App)Application.Current).OptionCode == OPT_CODE.OPT_26)
+                if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
                 {
                     this.haijo_grid.IsEnabled = true;
                 }
@@ -302,7 +302,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.uchiwake.IsEnabled = true;
                 }
                 //オプションが12の場合、鏡の設定を変更できないようにする
-                if (((App)Application.Current).OptionCode == OPT_CODE.OPT_12)
+                if (((App)Application.Current).OptionCode == OPT_CODE.belsavex)
                 {
                     this.kagamiPrt.IsEnabled = false;
                 }
@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // OPT_5 shows the vertical remarks group only for format number 10 and refreshes it
             // through changeShanaiKanriTateBiko; Hidden keeps its layout space for the other
             // formats.
-            if (((App)Application.Current).OptionCode == OPT_CODE.OPT_5)
+            if (((App)Application.Current).OptionCode == OPT_CODE.garretia)
             {
                 // 書式番号10のテンプレートの場合
                 if (choiceShoshikiNo == 10)
@@ -346,7 +346,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // under OPT_2, and any other value, including null, is not selected.
             if (motoTeiKbn == 0)
             {
-                if (((App)Application.Current).OptionCode == OPT_CODE.OPT_2)
+                if (((App)Application.Current).OptionCode == OPT_CODE.tellador)
                 {
                     return false;
                 }

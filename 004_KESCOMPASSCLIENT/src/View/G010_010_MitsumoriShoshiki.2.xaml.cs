@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.titleSetG.Width = 400;
                         break;
                     }
-                case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.KYOEI:
+                case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.SYMETEC:
                     {
                         // 鏡の設定は編集不可
                         kagamiPrt.IsEnabled = false;

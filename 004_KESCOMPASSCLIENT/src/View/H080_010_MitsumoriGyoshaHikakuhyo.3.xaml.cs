@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // blank.
                 bool Flg = false;
                 // 単価積算見積か判定
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Option2)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     // The cellName_total arrays are fields and keep their text between calls. An
                     // empty entry means no formula has been started for that slot yet. Otherwise
@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 else
                 {
                     // 単価積算見積か判定
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Option2)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                     {
                         // The Option2 layout uses six columns per contractor. For i = 2 this
                         // writes columns 26 (材料合計), 22 (行者) and 24 (経費).
@@ -276,7 +276,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region 20241223 Excel二重線対応
             string start = "";
             string end = "";
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Option2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 // The hairline border goes on the row three below the subtotal row. It ends at BQ
                 // for the wider Option2 layout and at AM otherwise. rowPos is known to be non-null

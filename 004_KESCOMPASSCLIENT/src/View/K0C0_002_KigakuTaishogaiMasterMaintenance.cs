@@ -587,7 +587,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 削除対象リスト生成
             IEnumerable<UdtMstKigakuTaishogai> delList = this.mstKigakuTaishogaiList.Where(delData =>
                 // データベースにあり、スプレッドにない場合（他の人が起動していて、マスタデータを新規登録してきた場合に、データベースにのみ存在するデータが更新対象になるのを防ぐ）
-                !(this.mstKigakuTaishogaiList.SelectMany(mstData => this.mstKigakuTaishogaiListEdit, (mstData, mstDataEdit) => new { mstData, mstDataEdit }).Where(a => a.mstData.KINGAKU_TAISHOGAI_CD == a.mstDataEdit.KINGAKU_TAISHOGAI_CD && a.mstData.UPDATE_CD != GS_DN_UPDATE_CD_I).Select(a => a.mstData).Contains(delData)
+                !(this.mstKigakuTaishogaiList.SelectMany(mstData => this.mstKigakuTaishogaiListEdit, (mstData, mstDataEdit) => new { mstData, mstDataEdit }).Where(a => a.mstData.KINGAKU_TAISHOGAI_CD == a.mstDataEdit.KINGAKU_TAISHOGAI_CD && a.mstData.UPDATE_CD != SystemConstant.UpdateProcessPattern.INSERT).Select(a => a.mstData).Contains(delData)
             )).OrderBy(delData => delData.DISP_NO);
 
             //取得したデータを削除対象とする
@@ -596,7 +596,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // This writes the delete code onto the fetched originals, not onto the edit
                 // copies. That is why the delete rows and the edit rows can both be sent in one
                 // request.
-                item.UPDATE_CD = GS_DN_UPDATE_CD_D;
+                item.UPDATE_CD = SystemConstant.UpdateProcessPattern.DELETE;
             }
 
             // 戻り値用のリストを生成
@@ -670,7 +670,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     for (int j = 0; j < ranges.RowCount; j++)
                     {
                         UdtMstKigakuTaishogai addData = new UdtMstKigakuTaishogai();
-                        addData.UPDATE_CD = GS_DN_UPDATE_CD_I;
+                        addData.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                         addData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                         addData.KINGAKU_TAISHOGAI_CD = string.Empty;
                         addData.KINGAKU_TAISHOGAI_NM = string.Empty;
@@ -703,7 +703,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // リストに行追加
                     UdtMstKigakuTaishogai addData = new UdtMstKigakuTaishogai();
-                    addData.UPDATE_CD = GS_DN_UPDATE_CD_I;
+                    addData.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                     addData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                     addData.KINGAKU_TAISHOGAI_CD = string.Empty;
                     addData.KINGAKU_TAISHOGAI_NM = string.Empty;
@@ -850,7 +850,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // 金額対象外マスタ
                     UdtMstKigakuTaishogai udt = new UdtMstKigakuTaishogai();
-                    udt.UPDATE_CD = GS_DN_UPDATE_CD_I;
+                    udt.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                     udt.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                     #region 金額対象外コード
                     udt.KINGAKU_TAISHOGAI_CD = Convert.ToString(this.excelCreator.Pos(1, i).Value);
@@ -951,7 +951,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //既存データの削除対象化
                 foreach (var delData in this.mstKigakuTaishogaiList)
                 {
-                    delData.UPDATE_CD = GS_DN_UPDATE_CD_D;
+                    delData.UPDATE_CD = SystemConstant.UpdateProcessPattern.DELETE;
                 }
 
                 //更新対象データ作成用リスト生成
@@ -1038,7 +1038,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //初期値
             udtTmp.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            udtTmp.UPDATE_CD = GS_DN_UPDATE_CD_I;
+            udtTmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
             udtTmp.KINGAKU_TAISHOGAI_CD = string.Empty;
             udtTmp.KINGAKU_TAISHOGAI_NM = string.Empty;
             udtTmp.MOTO_KINGAKU_TAISHOGAI_BUGAKARI_KEISU = null;
@@ -1062,12 +1062,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 金額対象外コードを変更した場合は、更新コードをIとする
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstKigakuTaishogai)sender).KINGAKU_TAISHOGAI_CD))
                 {
-                    ((UdtMstKigakuTaishogai)sender).UPDATE_CD = GS_DN_UPDATE_CD_I;
+                    ((UdtMstKigakuTaishogai)sender).UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                 }
                 // 変更箇所が更新コード以外かつ、更新コードがIの場合以外は、更新コードをUとする
-                else if (((UdtMstKigakuTaishogai)sender).UPDATE_CD != GS_DN_UPDATE_CD_I)
+                else if (((UdtMstKigakuTaishogai)sender).UPDATE_CD != SystemConstant.UpdateProcessPattern.INSERT)
                 {
-                    ((UdtMstKigakuTaishogai)sender).UPDATE_CD = GS_DN_UPDATE_CD_U;
+                    ((UdtMstKigakuTaishogai)sender).UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                 }
                 //取り消しリストをクリアする
                 RedoList.Clear();
@@ -1107,7 +1107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // 金額対象外マスタ
                             UdtMstKigakuTaishogai addData = new UdtMstKigakuTaishogai();
-                            addData.UPDATE_CD = GS_DN_UPDATE_CD_I;
+                            addData.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                             addData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                             addData.KINGAKU_TAISHOGAI_CD = string.Empty;
                             addData.KINGAKU_TAISHOGAI_NM = string.Empty;
@@ -1135,7 +1135,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 int insertRow = this.mstKigakuTaishogaiListEdit.IndexOf((UdtMstKigakuTaishogai)this.masterSpread.SelectedItem);
 
                                 UdtMstKigakuTaishogai addData = new UdtMstKigakuTaishogai();
-                                addData.UPDATE_CD = GS_DN_UPDATE_CD_I;
+                                addData.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                                 addData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                                 addData.KINGAKU_TAISHOGAI_CD = string.Empty;
                                 addData.KINGAKU_TAISHOGAI_NM = string.Empty;

@@ -448,7 +448,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // This sets the flag on the baseline objects in mstInjijunList, not on the grid
                 // copies.
-                item.UPDATE_CD = DataModifyFlagConstant.VALUE_DELETE;
+                item.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE;
             }
 
             return deletedata;
@@ -516,7 +516,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     for (int i = 0; i < range.RowCount; i++)
                     {
                         UdtMstInjijun mstData = new UdtMstInjijun();
-                        mstData.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                        mstData.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                         mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                         mstData.MEISHO_CD = string.Empty;
                         mstData.TEKIYO_CD = string.Empty;
@@ -544,7 +544,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 for (int i = 0; i < range.RowCount; i++)
                 {
                     UdtMstInjijun mstData = new UdtMstInjijun();
-                    mstData.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                    mstData.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                     mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                     mstData.MEISHO_CD = string.Empty;
                     mstData.TEKIYO_CD = string.Empty;
@@ -570,7 +570,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // the state without the row.
             this.MakingUndoList();
             UdtMstInjijun mstData = (UdtMstInjijun)e.NewItem;
-            mstData.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+            mstData.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
             mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
             mstData.MEISHO_CD = string.Empty;
             mstData.TEKIYO_CD = string.Empty;
@@ -598,11 +598,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstInjijun)sender).MEISHO_CD
                                                                   ) || e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstInjijun)sender).TEKIYO_CD))
                 {
-                    ((UdtMstInjijun)sender).UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                    ((UdtMstInjijun)sender).UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                 }
-                else if (((UdtMstInjijun)sender).UPDATE_CD != DataModifyFlagConstant.VALUE_INSERT)
+                else if (((UdtMstInjijun)sender).UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT)
                 {
-                    ((UdtMstInjijun)sender).UPDATE_CD = DataModifyFlagConstant.VALUE_UPDATE;
+                    ((UdtMstInjijun)sender).UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.UPDATE;
                 }
                 // Any new edit makes the redo history invalid.
                 this.RedoList.Clear();
@@ -727,7 +727,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     UdtMstInjijun data = new UdtMstInjijun();
                     // Every imported row is sent as an insert for the selected generation.
-                    data.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                    data.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                     data.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                     data.MEISHO_CD = Convert.ToString(excelCreator.Pos(1, i).Value);
                     if (enc.GetByteCount(data.MEISHO_CD) > 11 || string.IsNullOrEmpty(data.MEISHO_CD))
@@ -823,7 +823,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // sent together with the imported inserts in one request.
             foreach (UdtMstInjijun item in this.mstInjijunList)
             {
-                item.UPDATE_CD = DataModifyFlagConstant.VALUE_DELETE;
+                item.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE;
             }
             var updateDataList = this.mstInjijunList.Union(this.importMstInjijunList);
 
@@ -909,7 +909,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         for (int i = 1; i <= cr.RowCount; i++)
                         {
                             UdtMstInjijun mstData = new UdtMstInjijun();
-                            mstData.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                            mstData.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                             mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                             mstData.MEISHO_CD = string.Empty;
                             mstData.TEKIYO_CD = string.Empty;
@@ -936,7 +936,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 //マスタ項目数分編集用テーブルに行を追加する。
                                 int index = this.mstInjijunEdit.IndexOf((UdtMstInjijun)this.masterSpread.SelectedItem);
                                 UdtMstInjijun mstData = new UdtMstInjijun();
-                                mstData.UPDATE_CD = DataModifyFlagConstant.VALUE_INSERT;
+                                mstData.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                                 mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
                                 mstData.MEISHO_CD = string.Empty;
                                 mstData.TEKIYO_CD = string.Empty;

@@ -663,7 +663,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The generation is taken from the first row being edited. Every row gets its SEDAI_NO
             // from the generation combo when it is created.
             updateData.SEDAI_NO = mstKamokuYotoEdit.First().SEDAI_NO;
-            updateData.KamokuYotoPrm = mstKamokuYotoEdit;
+            updateData.KamokuYotoPrm = mstKamokuYotoEdit.ToList();
 
             UdtShumokuKamokuSaimokuPrm prm = new UdtShumokuKamokuSaimokuPrm();
             // When the tree selection has just changed, OldValue is the node that was selected

@@ -594,7 +594,7 @@ namespace K_ESCOMPASS_CLIENT.View
             updateDataList.SEDAI_NO = this.mstKamokuSekoEdit.First().SEDAI_NO;
             // The filtered edit list is sent as is, including the UPDATE_CD marks ("I" or "U") set
             // while editing.
-            updateDataList.KamokuSekoPrm = this.mstKamokuSekoEdit;
+            updateDataList.KamokuSekoPrm = this.mstKamokuSekoEdit.ToList();
             var shumokuKamoku = new UdtShumokuKamokuSaimokuPrm();
             // When SelectedTreeObj is set, its OldValue node is sent as the scope, which is the
             // node the grid was filtered by before the tree selection changed; otherwise the

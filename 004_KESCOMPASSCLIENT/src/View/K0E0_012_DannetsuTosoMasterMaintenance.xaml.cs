@@ -830,7 +830,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // First() throws on an empty list, so saving relies on at least one row being present.
             // The generation number is taken from the first row.
             ws.SEDAI_NO = this.mstDannetsuTosoEdit.First().SEDAI_NO;
-            ws.DannetsuTosoPrm = this.mstDannetsuTosoEdit;
+            ws.DannetsuTosoPrm = this.mstDannetsuTosoEdit.ToList();
 
             UdtMeishoTekiyoPrm mtPrm;
             // SelectedTreeObj is non-null when the tree selection changed without focus. Its

@@ -1392,7 +1392,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The project number is taken from the first edited row. First() throws on an empty
             // list, for example after every row was removed from a filtered view.
             retParamList.BUKEN_NO = this.mstDannetsuTosoBEdit.First().BUKEN_NO;
-            retParamList.DannetsuTosoBPrm = this.mstDannetsuTosoBEdit;
+            retParamList.DannetsuTosoBPrm = this.mstDannetsuTosoBEdit.ToList();
 
             UdtMeishoTekiyoPrm treeParam = new UdtMeishoTekiyoPrm();
             // When a tree-selection change is pending, the tree key is taken from the node

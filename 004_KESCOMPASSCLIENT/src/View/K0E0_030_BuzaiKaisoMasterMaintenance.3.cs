@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             var meishoTekiyo = new WsMstMeishoTekiyoKey();
             // The request carries one default parameter object rather than an empty array.
-            meishoTekiyo.MeishoTekiyoPrm = new UdtMeishoTekiyoPrm[] { new UdtMeishoTekiyoPrm() };
+            meishoTekiyo.MeishoTekiyoPrm = new List<UdtMeishoTekiyoPrm> { new UdtMeishoTekiyoPrm() };
 
             var response = await httpClient.SendRequestAsync(this, "K0E0_MstMeishoTekiyo.svc/GetMstBuzaiTekiyoInfoList", meishoTekiyo);
             var status = ServiceUtility.GetStatus(response);

@@ -331,7 +331,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             WsMstMeishoTekiyoKey wsMstMeishoTekiyoKey = new WsMstMeishoTekiyoKey();
             // The request sends one default parameter entry rather than an empty array.
-            wsMstMeishoTekiyoKey.MeishoTekiyoPrm = new UdtMeishoTekiyoPrm[] { new UdtMeishoTekiyoPrm() };
+            wsMstMeishoTekiyoKey.MeishoTekiyoPrm = new List<UdtMeishoTekiyoPrm> { new UdtMeishoTekiyoPrm() };
 
             HttpResponseMessage response = await client.SendRequestAsync(this, "K0E0_MstMeishoTekiyo.svc/GetMstBuzaiMeishoList", wsMstMeishoTekiyoKey);
 
