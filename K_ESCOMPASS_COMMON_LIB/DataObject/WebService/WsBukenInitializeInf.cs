@@ -90,12 +90,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public string KaisoHasuList { get; set; }
 
         /// <summary>
-        /// 科目一覧
-        /// </summary>
-        [DataMember]
-        public string KamokuList { get; set; }
-
-        /// <summary>
         /// Kenchiku世代
         /// </summary>
         [DataMember]
@@ -142,12 +136,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// </summary>
         [DataMember]
         public string RomuTankaList { get; set; }
-
-        /// <summary>
-        /// 細目一覧
-        /// </summary>
-        [DataMember]
-        public string SaimokuList { get; set; }
 
         /// <summary>
         /// Seko一覧
