@@ -38,6 +38,11 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const int TEKIYO_INDEX_THRESHOLD = 1000;
 
         /// <summary>
+        /// 列パターン明細（初期情報の ColumnPatternDetail から設定する）
+        /// </summary>
+        public IEnumerable<UdtIOColumnPatternDetail> ColPatternDetailList { get; set; }
+
+        /// <summary>
         /// Sentinel keys stand in for null in the index dictionaries, because a Dictionary key
         /// cannot be null; they sit at the minimum values so they never collide with real numbers.
         /// </summary>
