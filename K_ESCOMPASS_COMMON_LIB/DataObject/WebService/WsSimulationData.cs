@@ -17,12 +17,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public IList<UdtReadIsshikiUwagakiListRet> RowUwagakiKbn { get; set; }
 
         /// <summary>
-        /// 内訳Inf一覧
-        /// </summary>
-        [DataMember]
-        public string UchiwakeInfList { get; set; }
-
-        /// <summary>
         /// 一式Detail一覧
         /// </summary>
         [DataMember]
