@@ -177,7 +177,7 @@ namespace K_ESCOMPASS_CLIENT.View
             ClientConstant.OPT_CODE optCode = ((App)Application.Current).OptionCode;
             // Option 6 uses fixed headers; all other options insert the property caption into the
             // header format strings.
-            if (optCode == ClientConstant.OPT_CODE.OPTCODE_6)
+            if (optCode == ClientConstant.OPT_CODE.teldalix)
             {
                 currentBukenGrp.Header = Resource.Display.TXT_CURRENT_KOJIKENMEI;
                 bukenListGrp.Header = Resource.Display.TXT_KOJIKENMEI_RIREKI;
@@ -192,7 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
             sysUpdateContent.Content = Resource.Display.TXT_SYSTEM_LAST_UPDATE;
 
             // No12オプションの場合、分析表ボタンを非表示
-            if(((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPTCODE_12)
+            if(((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 bunsekihyo.Visibility = Visibility.Collapsed;
             }
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
             form.ShowDialog();
 
             // No6オプションの場合、物件情報を再取得
-            if(((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPTCODE_6)
+            if(((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
 
                 // Only reloads when a property is selected; getBukenInfAsync may return null,
@@ -417,7 +417,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Both branches create the same screen, so the option code currently has no effect
             // here.
-            if (optCode == ClientConstant.OPT_CODE.OPTCODE_1)
+            if (optCode == ClientConstant.OPT_CODE.jalrozo)
             {
                 form = new F010_010_SimulationNew(null);
             }
@@ -455,7 +455,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void tokushu_Click(object sender, RoutedEventArgs e)
         {
             // No6オプションの場合、物件情報を取得して、ワークフロー状態が読取専用ならエラー
-            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.OPTCODE_6)
+            if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 // With option 6 and no property object the click silently does nothing.
                 if (((App)Application.Current).bukenInfo != null)
@@ -534,7 +534,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             #endregion
             // No6オプションの場合、物件情報を取得して、ワークフロー状態が読取専用ならエラー
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTCODE_6)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 // bukenInfo is dereferenced here without the null check used in tokushu_Click.
                 var bukenInf = await getBukenInfAsync(((App)Application.Current).bukenInfo.BUKEN_NO);
@@ -709,7 +709,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         ((App)Application.Current).bukenInfo.TEI_KAKERITSU_SEDAI_NO = target.TEI_KAKERITSU_SEDAI_NO;
                         ((App)Application.Current).bukenInfo.MITSUMORICODE_TXT = target.MITSUMORICODE_TXT;
                         // No12カスタムの場合
-                        if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.OPTCODE_12)
+                        if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.belsavex)
                         {
                             ((App)Application.Current).bukenInfo.KYODO_KIGYOTAI_NM = target.KYODO_KIGYOTAI_NM;
                             ((App)Application.Current).bukenInfo.HACHUSAKI_NM = target.HACHUSAKI_NM;
@@ -912,7 +912,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             // No6オプションの場合、物件情報を取得して、ワークフロー状態が読取専用ならエラー
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTCODE_6)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 
                     var bukenInf = await getBukenInfAsync(((App)Application.Current).bukenInfo.BUKEN_NO);

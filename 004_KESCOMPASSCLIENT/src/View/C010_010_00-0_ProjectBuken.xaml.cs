@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 
 			// OP6の場合,選択したデータに総括情報があれば削除不可
-			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP6)
+			if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
 			{
 				var isNotDelete = false;
 				//フォルダーから呼ばれている場合はフォルダー情報を直接取得
@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View
 							((App)Application.Current).bukenInfo.SEKO_MENSEKI = null;
 							((App)Application.Current).bukenInfo.NOBEYUKA_MENSEKI = null;
 							// These three fields are cleared only under OP12.
-							if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP12)
+							if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
 							{
 								((App)Application.Current).bukenInfo.KYODO_KIGYOTAI_NM = null;
 								((App)Application.Current).bukenInfo.HACHUSAKI_NM = null;

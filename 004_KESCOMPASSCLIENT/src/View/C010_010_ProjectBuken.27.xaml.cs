@@ -255,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // With option 12 active, import is not offered while the project view is active; the
             // method returns before any check or dialog.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION_12 && activeMode == PJ_BK_MODE.PROJECT)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex && activeMode == PJ_BK_MODE.PROJECT)
             {
                 return;
             }

@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Under option 12 a job can only be opened when either the gross profit input flag is
             // set, or both the joint venture name and the contract price input type are present.
-            if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._12)
+            if ((((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                 && ((BukenInf.SOKATSU_ARARI_NYURYOKUZUMI_FLG == false || BukenInf.SOKATSU_ARARI_NYURYOKUZUMI_FLG == null)
                     && (BukenInf.KYODO_KIGYOTAI_NM == null || BukenInf.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN == null)
                     )
@@ -137,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ((App)Application.Current).bukenInfo.SEKO_MENSEKI = BukenInf.SEKO_MENSEKI;
                 ((App)Application.Current).bukenInfo.NOBEYUKA_MENSEKI = BukenInf.NOBEYUKA_MENSEKI;
 
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._12)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                 {
                     ((App)Application.Current).bukenInfo.KYODO_KIGYOTAI_NM = BukenInf.KYODO_KIGYOTAI_NM;
                     ((App)Application.Current).bukenInfo.HACHUSAKI_NM = BukenInf.HACHUSAKI_NM;
@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Under option 2 in the estimating system, an open summary sheet is closed before
                 // the input screen takes over.
-                if (((App)Application.Current).SystemType == (int)ClientConstant.SYSTEM_TYPE.SEKISAN && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._2)
+                if (((App)Application.Current).SystemType == (int)ClientConstant.SYSTEM_TYPE.SEKISAN && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     dynamic opendSokatsuHyo = this.getOpendSokatsuHyo();
                     if (opendSokatsuHyo != null)
@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.originalBukenNoList = new List<WsOriginalBukenNoSet>();
                     //本体工事コピーのために追加
                     WsOriginalBukenNoSet setOriginalBukenNo = new WsOriginalBukenNoSet();
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._18)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
                     {
                         UdtBukenInf getbukenInfo = new UdtBukenInf();
                         //元工事番号を設定
@@ -231,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return;
                     }
 
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._18)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
                     {
                         inputMitsumori.originalBukenNoList = this.originalBukenNoList;
                     }
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                     await this.getBukenRireki();
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._18)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
                     {
                         //途中で工事情報入力エクセルキャンセルしたとき、発注用見積提出実行したとき（発注用見積提出実行したときはここでは呼ばれない）用に残しておく
                         this.saveLastBukenNo();

@@ -144,7 +144,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 漢字印刷名と漢字印刷名２も取得対象に加える
                 switch (((App)Application.Current).OptionCode)
                 {
-                    case ClientConstant.OPT_CODE.OP_CD6:
+                    case ClientConstant.OPT_CODE.teldalix:
                         udtHanyoPrmList.Add(
                             new UdtHanyoNamePrm((int)EnumCommon.HanyoList.C1030_漢字印刷名)
                             );

@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Under OPT12, the import, export, data-reduction and copy/cut/paste menus work only
             // while the property grid has focus. The tree and project handlers disable them, and
             // the property handler enables them again.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 appMenuImport.IsEnabled = false;
                 appMenuExport.IsEnabled = false;
@@ -369,7 +369,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void projectSpread_FocusContainer_GotLogicalFocus(object sender, RoutedEventArgs e)
         {
             this.activeMode = PJ_BK_MODE.PROJECT;
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 appMenuImport.IsEnabled = false;
                 appMenuExport.IsEnabled = false;
@@ -386,7 +386,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void bukenSpread_FocusContainer_GotLogicalFocus(object sender, RoutedEventArgs e)
         {
             this.activeMode = PJ_BK_MODE.BUKEN;
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
             {
                 appMenuImport.IsEnabled = true;
                 appMenuExport.IsEnabled = true;
@@ -398,7 +398,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 物件管理権限がなく、期間終了日を過ぎている場合は保存不可とする
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT12 && !KengenUtility.HasBukenManage()
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex && !KengenUtility.HasBukenManage()
                 && SelectedPjList != null)
             {
                 // The end date is compared with today, so a period ending today can still be
@@ -535,7 +535,7 @@ namespace K_ESCOMPASS_CLIENT.View
                  *・管理ステータスによりセルの文字色を変更する。              *
                  *・列によりセルの書式を変更する。                          　*
                  *************************************************************/
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT6 && spread == bukenSpread)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && spread == bukenSpread)
                 {
                     for (int m = 0; m < ((KSpreadGrid)spread).ColumnCount; m++)
                     {

@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // Supplementary details are written only when the running application's option
                     // code is OPTION26; otherwise a successful main write alone returns true.
-                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION26)
+                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         // The supplementary record takes the property number from the server's
                         // response to the main write, so it can only be sent after that write has
@@ -246,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return false;
                     }
 
-                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OPTION26)
+                    if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         // The supplementary record is keyed by the project number the server
                         // returned, so this must run after the project write and reads

@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //オプションコード6の場合、鏡データを編集する。
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPCD_6)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 //工事名2に物件名1を設定する
                 if(this.ioProjectBukenInf != null)

@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Only OP025 swaps the tabs. For every other option the XAML visibility is left as it
             // is, and nothing here ever restores the standard tab once it is hidden.
-            if (((App)Application.Current).OptionCode == OPT_CODE.OP025)
+            if (((App)Application.Current).OptionCode == OPT_CODE.cylerex)
             {
                 this.kagamiTab.Visibility = Visibility.Collapsed;
                 this.kagamiTab_honma.Visibility = Visibility.Visible;
@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.cMenuDelRow.Header = K_ESCOMPASS_CLIENT.Resource.Display.BTN_DEL_ROW;
 
             // OP25以外の場合は処理を行わない
-            if (((App)Application.Current).OptionCode != OPT_CODE.OP025)
+            if (((App)Application.Current).OptionCode != OPT_CODE.cylerex)
             {
                 // Everything after this return runs only for OP025. Captions common to all options
                 // must be placed above it, or other options will show them blank.

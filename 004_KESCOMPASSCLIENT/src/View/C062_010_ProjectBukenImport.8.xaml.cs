@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 MessageBox.Show(string.Format(Message.WC062_004, CaptionChangeUtility.PJ_BUKEN_txt_Project,CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return false;
                             }
-                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_26) {
+                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik) {
                                 // 取込先プロジェクトフォルダに取込対象物件記号が存在しない場合エラー
                                 var chkResult = await this.checkBukenCode(importItem);
                                 // 物件記号重複チェック エラーがあった場合、OKボタン押下可
@@ -111,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         // Under option 26 a parent part takes its code from its estimate code.
                         // That code must pass the project-code check before any child rows are
                         // compared against it.
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_26
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik
                             && (importItem.OYA_BUKEN_FLG ?? false) == true) {
                             // ファイルから取込んだ部件記号 ＝ 見積記号
                             importItem.PROJECTCODE_TXT = importItem.MITSUMORICODE_TXT;
@@ -146,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             return false;
                         }
 
-                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_26) {
+                        if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik) {
                             // 取込先プロジェクトフォルダに取込対象物件記号が存在しない場合エラー
                             var chkResult = await this.checkBukenCode(importItem);
                             // 物件記号重複チェック エラーがあった場合、OKボタン押下可
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             // The name duplicate check runs only for option 12 on system type 1. If it finds a
             // duplicate, the import stops before the confirmation message is shown.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_12) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex) {
                 // システムタイプ チェック
                 int systemType = ((App)Application.Current).SystemType;
                 if (systemType == 1) {

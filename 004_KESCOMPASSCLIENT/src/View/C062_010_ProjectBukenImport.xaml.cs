@@ -375,7 +375,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Under option code 6, a missing workflow status is set to the entry for C000.
                 // FirstOrDefault().Value throws if the dictionary has no such key.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CODE_6)
+                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
                 {
                     foreach (VmProjectBukenSpread vm in this.boundProjectBukenInf)
                     {
@@ -409,7 +409,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     .Select(item => new VmProjectBukenSpread() { ProjectBuken = item.GetDownCast() }).ToArray();
             }
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CODE_6)
+            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 foreach (VmProjectBukenSpread vm in this.boundProjectBukenInf)
                 {
