@@ -872,5 +872,59 @@ namespace K_ESCOMPASS_CLIENT.Resource {
                 return ResourceManager.GetString("ZZZ_WRN_801", resourceCulture);
             }
         }
+        
+        internal static string ED090_001 {
+            get {
+                return ResourceManager.GetString("ED090_001", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_002 {
+            get {
+                return ResourceManager.GetString("ED090_002", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_003 {
+            get {
+                return ResourceManager.GetString("ED090_003", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_004 {
+            get {
+                return ResourceManager.GetString("ED090_004", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_005 {
+            get {
+                return ResourceManager.GetString("ED090_005", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_006 {
+            get {
+                return ResourceManager.GetString("ED090_006", resourceCulture);
+            }
+        }
+        
+        internal static string ED090_007 {
+            get {
+                return ResourceManager.GetString("ED090_007", resourceCulture);
+            }
+        }
+        
+        internal static string ID090_001 {
+            get {
+                return ResourceManager.GetString("ID090_001", resourceCulture);
+            }
+        }
+        
+        internal static string QD090_001 {
+            get {
+                return ResourceManager.GetString("QD090_001", resourceCulture);
+            }
+        }
     }
 }

@@ -143,7 +143,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         newReport = new UdtExcelTorikomi
                         {
-                            SHOSU_SHORI_KBN = 1,
+                            SHOSU_SHORI_KBN = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.UP,
                             MEISAI_GYOSU_FLG = false,
                             KEI_LEVEL_HANTEIMOJI_1 = Resource.Display.TXT_KEI,
                             KEI_LEVEL_KBN_1 = 2,
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         newReport = new UdtExcelTorikomi
                         {
-                            SHOSU_SHORI_KBN = 1,
+                            SHOSU_SHORI_KBN = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.UP,
                             MEISAI_GYOSU_FLG = false,
                             KEI_LEVEL_HANTEIMOJI_1 = Resource.Display.TXT_KEI,
                             KEI_LEVEL_KBN_1 = 1,

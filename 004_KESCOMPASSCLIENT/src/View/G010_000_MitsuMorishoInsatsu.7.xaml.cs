@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The checkbox lives inside the item's DataTemplate, so it must be found by
                     // name through the template and its presenter; it cannot be reached as a field
                     // of the window.
-                    var targetCheckbox = (KYOEI_CLIENT_CUSTOM.KCheckBox)targetResource.FindName("yokoPagePrtShitei", presenter);
+                    var targetCheckbox = (SYMETEC_CLIENT_CUSTOM.KCheckBox)targetResource.FindName("yokoPagePrtShitei", presenter);
 					//値変更
 					targetCheckbox.IsEnabled = bolean;
 					// When the boxes are unlocked they keep their current check state in this
@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					//取得したItem内部から名前を取得
 					var presenter = this.FindVisualChild<ContentPresenter>(targetListBoxItem);
 					var targetResource = presenter.ContentTemplate;
-					var targetCheckbox = (KYOEI_CLIENT_CUSTOM.KCheckBox)targetResource.FindName("yokoPagePrtShitei", presenter);
+					var targetCheckbox = (SYMETEC_CLIENT_CUSTOM.KCheckBox)targetResource.FindName("yokoPagePrtShitei", presenter);
 					//値変更
 					targetCheckbox.IsEnabled = bolean;
 					// Unlike the direct path, this path also sets the initial picks when the boxes

@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 汎用名称
         /// </summary>
-        private IEnumerable<KYOEI_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet> udtHanyoNameRet { get; set; }
+        private IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet> udtHanyoNameRet { get; set; }
 
         /// <summary>
         /// 選択した書式番号

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 
-using ESBK = K_ESCOMPASS_CLIENT_LIB.JsonToClassAsync;
 using GSG = GrapeCity.Windows.SpreadGrid;
 using K_COMMON = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 using SYMETEC_COMMON_LIB.Utility;
@@ -13,14 +12,12 @@ using Msg = K_ESCOMPASS_CLIENT.Resource.Message;
 using Res = K_ESCOMPASS_CLIENT.Resource.Display;
 using UDT = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using VIEWMODEL = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using Utils = BRATEFEN.Utility.Utils;
 using G000 = K_ESCOMPASS_CLIENT.Model.G000_InsatsuKyotsu;
 using System.IO;
 using System.Reflection;
 using System.Management;
 using K_ESCOMPASS_CLIENT.Properties;
 using System.Net.Http;
-using KBL_LIB = SYMETEC_KBL_LIB.File;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -580,7 +577,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 印刷処理
                 G000.PRINT_RESULT printRet = G000.PrintPdf(pdfFile);
                 // 印刷エラー時
-                if (printRet != G000.PRINT_RESULT.RET_OK)
+                if (printRet != G000.PRINT_RESULT.RET_NORMAL)
                 {
                     if (printRet == G000.PRINT_RESULT.RET_PRINT_ERROR)
                     {

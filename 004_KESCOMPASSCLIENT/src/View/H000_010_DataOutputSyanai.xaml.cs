@@ -153,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
             await this.setComboBox();
 
             // マスタデータ取得(見積書印刷設定) ⇒ 入力済地区データ取得
-            Nullable<long> bukenNo = this.Panel.BukenInfo.BUKEN_NO;
+            Nullable<int> bukenNo = this.Panel.BukenInfo.BUKEN_NO;
             // The combo boxes are filled before the controller's load runs, so anything that load
             // sets up can already use the price-type lists.
             await this.ExportController.loadedEvent(bukenNo, this);
