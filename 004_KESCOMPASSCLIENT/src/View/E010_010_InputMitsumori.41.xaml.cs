@@ -103,6 +103,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // from initializing.
             return true;
         }
-
+        #endregion SelectBuzaiPanel
     }
 }

@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.DataControl.CopyUchiwakeRec( baseDispNo, records );
 
                     // 新規内訳の行区分を再度設定する
-                    MitsumoriCalc.RenewOyaKinKbn();
+                    MitsumoriCalc.RenewOyaKinKbn(null, null);
 
                     //----------------------------------------------------------
                     // DB書き込み処理

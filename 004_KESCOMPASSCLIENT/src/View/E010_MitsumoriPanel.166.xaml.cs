@@ -121,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                     // Parent amount flags are renewed before createWriteData so the saved data
                     // matches them.
-                    MitsumoriCalc.RenewOyaKinKbn();
+                    MitsumoriCalc.RenewOyaKinKbn(null, null);
                     var param = createWriteData();
                     paramUchiwakeMeisai.WsWriteMitsumoriPrm = param;
 

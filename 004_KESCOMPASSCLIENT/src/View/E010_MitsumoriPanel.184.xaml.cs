@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Locks are taken in order: the whole project record first, then the branch of the
                 // selected tree node. If either fails, the method returns false.
-                if (await SetHaitaAsync() == false)
+                if (await SetHaitaAsync(null, null) == false)
                 {
                     return false;
                 }
@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.IsEnabled = false;
                 uchiwakeTree.IsEnabled = false;
 
-                if (await SetHaitaAsync() == false)
+                if (await SetHaitaAsync(null, null) == false)
                 {
                     return false;
                 }

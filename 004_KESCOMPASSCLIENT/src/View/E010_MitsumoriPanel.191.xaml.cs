@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
 
         public async Task<bool> writeShitaMitsumoriAsync(WsWriteShitaMitsumoriPrm wsPrm) {
-            bool writeResult = await writeShitaMitsumoriData(wsPrm);
+            bool writeResult = await WriteShitaMitsumoriData(wsPrm);
             if (!writeResult) {
                 MessageBox.Show(Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;
