@@ -180,7 +180,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			{
 				return false;
 			}
-			objExcelOutput.Pos(2, 3).Attr.FontStyle = FontStyle.Bold;
+			objExcelOutput.Pos(2, 3).Attr.FontStyle = JalvoRia.ExcelCreator.FontStyle.Bold;
 			if (objExcelOutput.ErrorNo != ErrorNo.NoError)
 			{
 				return false;
@@ -217,20 +217,20 @@ namespace K_ESCOMPASS_CLIENT.View
 				// Every entry column is unlocked so the subcontractor can type into it when the
 				// sheet is protected. The other cells stay locked.
 				objExcelOutput.Pos(0, num5).Attr.Locked = false;
-				objExcelOutput.Pos(0, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(0, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(1, num5).Attr.Locked = false;
 				objExcelOutput.Pos(2, num5).Attr.Locked = false;
 				objExcelOutput.Pos(3, num5).Attr.Locked = false;
-				objExcelOutput.Pos(3, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(3, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(4, num5).Attr.Locked = false;
-				objExcelOutput.Pos(4, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(4, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(5, num5).Attr.Locked = false;
-				objExcelOutput.Pos(5, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
-				objExcelOutput.Pos(5, num5).Attr.HorizontalAlignment = HorizontalAlignment.Right;
+				objExcelOutput.Pos(5, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
+				objExcelOutput.Pos(5, num5).Attr.HorizontalAlignment = JalvoRia.ExcelCreator.HorizontalAlignment.Right;
 				objExcelOutput.Pos(6, num5).Attr.Locked = false;
-				objExcelOutput.Pos(6, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(6, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(7, num5).Attr.Locked = false;
-				objExcelOutput.Pos(7, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(7, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(8, num5).Attr.Locked = false;
 				objExcelOutput.Pos(9, num5).Attr.Locked = false;
 				if (objExcelOutput.ErrorNo != ErrorNo.NoError)
@@ -322,7 +322,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			{
 				return false;
 			}
-			objExcelOutput.Pos(2, 3).Attr.FontStyle = FontStyle.Bold;
+			objExcelOutput.Pos(2, 3).Attr.FontStyle = JalvoRia.ExcelCreator.FontStyle.Bold;
 			if (objExcelOutput.ErrorNo != ErrorNo.NoError)
 			{
 				return false;
@@ -352,20 +352,20 @@ namespace K_ESCOMPASS_CLIENT.View
 			for (int num5 = num3.Value; num5 <= (((!num3.HasValue) ? new int?(0) : new int?(num3.GetValueOrDefault() + num2))).GetValueOrDefault(); num5++)
 			{
 				objExcelOutput.Pos(0, num5).Attr.Locked = false;
-				objExcelOutput.Pos(0, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(0, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(1, num5).Attr.Locked = false;
 				objExcelOutput.Pos(2, num5).Attr.Locked = false;
 				objExcelOutput.Pos(3, num5).Attr.Locked = false;
-				objExcelOutput.Pos(3, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(3, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(4, num5).Attr.Locked = false;
-				objExcelOutput.Pos(4, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(4, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(5, num5).Attr.Locked = false;
-				objExcelOutput.Pos(5, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
-				objExcelOutput.Pos(5, num5).Attr.HorizontalAlignment = HorizontalAlignment.Right;
+				objExcelOutput.Pos(5, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
+				objExcelOutput.Pos(5, num5).Attr.HorizontalAlignment = JalvoRia.ExcelCreator.HorizontalAlignment.Right;
 				objExcelOutput.Pos(6, num5).Attr.Locked = false;
-				objExcelOutput.Pos(6, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(6, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(7, num5).Attr.Locked = false;
-				objExcelOutput.Pos(7, num5).Attr.VerticalAlignment = VerticalAlignment.Top;
+				objExcelOutput.Pos(7, num5).Attr.VerticalAlignment = JalvoRia.ExcelCreator.VerticalAlignment.Top;
 				objExcelOutput.Pos(8, num5).Attr.Locked = false;
 				objExcelOutput.Pos(9, num5).Attr.Locked = false;
 				if (objExcelOutput.ErrorNo != ErrorNo.NoError)

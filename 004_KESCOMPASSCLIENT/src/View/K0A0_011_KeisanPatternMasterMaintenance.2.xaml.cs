@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // In view mode every visible column is locked, and numeric codes use
                 // NumberCellType without spin buttons, so values display as numbers and cannot be
                 // stepped.
-                case K_ESCOMPASS_CLIENT.Ctl.K103_Base.K000_BaseMasterMaintenance.WindowMode.READ:
+                case K000_BaseMasterMaintenance.WindowMode.READ:
 
                     // マスタ列数設定
                     this.masterSpread.ColumnCount = 31;
@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // In edit mode no column sets Locked, so every visible cell can be typed into.
                 // Input is limited by the cell types instead.
-                case K_ESCOMPASS_CLIENT.Ctl.K103_Base.K000_BaseMasterMaintenance.WindowMode.WRITE:
+                case K000_BaseMasterMaintenance.WindowMode.WRITE:
                     // マスタ列数設定
                     this.masterSpread.ColumnCount = 31;
 
@@ -680,7 +680,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Reference mode repeats the READ layout column for column. A change to one branch
                 // needs the same change in the other.
-                case K_ESCOMPASS_CLIENT.Ctl.K103_Base.K000_BaseMasterMaintenance.WindowMode.REFERENCE:
+                case K000_BaseMasterMaintenance.WindowMode.REFERENCE:
 
                     // マスタ列数設定
                     this.masterSpread.ColumnCount = 31;

@@ -14,6 +14,7 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>

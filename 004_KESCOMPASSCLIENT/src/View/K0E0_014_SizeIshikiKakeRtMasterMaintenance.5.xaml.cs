@@ -66,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     UdtMstSizeIshikiKakeRt udtMstSizeIshikiKakeRt = new UdtMstSizeIshikiKakeRt();
                     // Each imported row is marked with the insert code I, while the rows already
                     // shown are later marked D, so one write call can both delete and insert.
-                    udtMstSizeIshikiKakeRt.UPDATE_CD = ComConsts.UPDATE_CD.I;
+                    udtMstSizeIshikiKakeRt.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT;
                     // Every imported row takes the generation currently selected in sedaiList, and
                     // the sheet gives no generation column.
                     udtMstSizeIshikiKakeRt.SEDAI_NO = (int)this.sedaiList.SelectedValue;
@@ -445,7 +445,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var data in this.mstSizeIshikiKakeRtList)
             {
                 //更新区分の設定
-                data.UPDATE_CD = ComConsts.UPDATE_CD.D;
+                data.UPDATE_CD = SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE;
 
             }
 
