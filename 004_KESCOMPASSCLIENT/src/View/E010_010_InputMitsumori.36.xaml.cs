@@ -641,8 +641,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public void InitializeComponent()
         {
-            Loaded += E010_010_Loaded;
-            Closing += E010_010_Closing;
+            Loaded += KXamRibbonWindow_Loaded;
+            Closing += MitViewer_ClosingAsync;
             Activated += KXamRibbonWindow_Activated;
             PreviewKeyDown += E010_010_PreviewKeyDown;
             KeyDown += E010_010_KeyDown;

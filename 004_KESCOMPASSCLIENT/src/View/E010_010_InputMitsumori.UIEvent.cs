@@ -83,7 +83,7 @@ public partial class E010_010_InputMitsumori
             // Under this option code, each open writable panel gets its own save dialog, and
             // closing is finished here without the shared prompt below. A declined dialog cancels
             // the close, but panels handled before it are already closed.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._18)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
             {
                 foreach (DObjMitsumoriPanel item in PanelList)
                 {
@@ -159,7 +159,7 @@ public partial class E010_010_InputMitsumori
 
                     if (panel.ShitaMitControl.IsUpdateFlg == true)
                     {
-                        if (await panel.WriteShitaMitsumoriAsync() == false)
+                        if (await panel.writeShitaMitsumori() == false)
                         {
                             panel.treeContent.Activate();
                             IsClosing = false;

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case "UCHIWAKE_TN_KEISANSHIKI":
                     viewUchiwake = DataControl.GetUMainViewByRowIdx(sg, r, true);
                     // 建物パック見積システムの場合
-                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.CD6
+                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix
                         && (columnHeaderInfo.MototeiKbn <= 9 && columnHeaderInfo.MototeiKbn != null))
                     {
                         //属性区分が空(明細入力)の場合
@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     // 建物パック見積システムの諸経費の場合
-                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.CD6
+                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.teldalix
                         && viewUchiwake.UchiwakeKihon.UPDATE_CD != "D"
                         && viewUchiwake.UchiwakeKihon.SAIMOKU_CD == Model.Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6)
                     {
@@ -325,7 +325,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     //元定区分が0の場合、科目・名称・摘要をクリア
-                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.CD13)
+                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.brateno)
                     {
                         if (mototeiKbn == 0)
                         {
@@ -366,7 +366,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case "TNKA_KAKE_RT":
                     //画面項目：1階層_単価掛
                     // ---------------------マルチ単価見積 -----↓
-                    if (((App)(App.Current)).OptionCode != ClientConstant.OPT_CODE.CD2
+                    if (((App)(App.Current)).OptionCode != ClientConstant.OPT_CODE.tellador
                         || columnHeaderInfo.MototeiKbn != 1)
                     {
                         break;

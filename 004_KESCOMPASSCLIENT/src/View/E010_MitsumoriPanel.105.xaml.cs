@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var listData = colList.SelectMany(A => {
                 //列パターン
                 return this.ColPatternHeaderList.Where(
-                    B => A.Name.GetColumnHeaderInfo().ItemName == B.COL_2_ID
+                    B => E010_MitsumoriCommon.GetColumnHeaderInfo(A.Name).ItemName == B.COL_2_ID
                     && B.GAMEN_MODE_KBN == 1
                 ).Select(B => new { Detail = A, ColName = B.COL_HEADER_NM });
             }
@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //列名称
                 col.Name = data.Detail.Name;
                 //列情報
-                header = data.Detail.Name.GetColumnHeaderInfo();
+                header = E010_MitsumoriCommon.GetColumnHeaderInfo(data.Detail.Name);
 
                 switch (header.ItemName)
                 {

@@ -38,15 +38,15 @@ namespace K_ESCOMPASS_CLIENT.View
             info.BukenInf = this.BukenInfo;
 
             // オプションコードによって改造
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._12遠藤照明)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                 info.Option_Cd = KengenUtility.GetOptionCode();
-            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._26タイセイ)
+            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 info.Option_Cd = (int)(K_ESCOMPASS_COMMON_LIB.Constant.OptionCD.Code.TALBERA);
             else
                 info.Option_Cd = (int)(K_ESCOMPASS_COMMON_LIB.Constant.OptionCD.Code.NORMAL);
 
             // myコラボの場合、協力業者金額算出
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._18myコラボ) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
                 // This runs before the per-contractor restoration and the send, so contractor
                 // amounts are already on info when it is written.
                 await UpdateMeisaiInfoKyouryokuGyousha(info);
@@ -188,7 +188,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 WinKensaku.JokenChangeFlg = true;
 
             // オプションコード6の場合、見積ツリーを取得し直し、鏡価格と物件情報を更新する
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE._6AFS) {
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix) {
                 // The tree is reloaded first so the header totals and property update that follow
                 // work from the saved state.
                 await getMitsumoriTree();

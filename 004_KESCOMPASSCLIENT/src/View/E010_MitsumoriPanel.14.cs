@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         // Both branches currently make the same call.
-                        if ( ( ( App )Application.Current ).OptionCode == ClientConstant.OPT_CODE.O5 )
+                        if ( ( ( App )Application.Current ).OptionCode == ClientConstant.OPT_CODE.garretia )
                         {
                             await this.RefreshMitsumoriBySeparate( false );
                         }
@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 見積を再取得
-            if ( ( ( App )Application.Current ).OptionCode == ClientConstant.OPT_CODE.O5 )
+            if ( ( ( App )Application.Current ).OptionCode == ClientConstant.OPT_CODE.garretia )
             {
                 await this.RefreshMitsumori_OP5( false );
             }

@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.settingColumnIme();
                 }
 
-                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.kOption18)
+                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
                 {
                     Win.KyouryokuGyoushaOnOff();
                 }
@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.settingColumnIme();
                 }
 
-                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.kOption18)
+                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
                 {
                     Win.KyouryokuGyoushaOnOff();
                 }
@@ -255,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //出来高曲線集計
             switch (((App)System.Windows.Application.Current).OptionCode)
             {
-                case ClientConstant.OPT_CODE.kOption5:
+                case ClientConstant.OPT_CODE.garretia:
                     // Totals are rebuilt with full recalculation only when the whole data set is
                     // loaded, that is, when the view is not staged.
                     rebuildSpreadData(!isAsyncView, requestAutoKaragyo);
@@ -271,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //現場管理費取得
             switch (((App)System.Windows.Application.Current).OptionCode)
             {
-                case ClientConstant.OPT_CODE.kOption6:
+                case ClientConstant.OPT_CODE.teldalix:
                     genbaKanrihiList_opcd6 = await getGenbaKanrihiAFS(this.BukenInfo.BUKEN_NO);
                     break;
             }
@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // The cache must exist before column colouring, and the tax totals must be set
                     // before tax colouring. Each step is waited on before the next one starts.
-                    case ClientConstant.OPT_CODE.kOption12:
+                    case ClientConstant.OPT_CODE.belsavex:
                         //必ず実行順を守る
                         // 金額増減チェックのキャッシュ作成
                         Task task1 = Task.Run(() => { TaskKingakuZougenGenerateCache(); });

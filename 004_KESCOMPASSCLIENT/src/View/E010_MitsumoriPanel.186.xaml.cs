@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 Debug.WriteLine("見積書更新処理開始　" + DateTime.Now.ToString());
 
                 // API-018
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Option5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     // Option5 clients reload through their own refresh variant; every other option
                     // code uses the common refresh.
@@ -410,7 +410,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 Debug.WriteLine("見積書更新処理開始　" + DateTime.Now.ToString());
 
                 // API-018
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Option5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     // Option5 clients reload through their own refresh variant; every other option
                     // code uses the common refresh.

@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Option 2 pins the column order by turning off column dragging, and enables the
             // two-record view.
-            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OptCode2)
+            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 spread.ColumnDragMode = DragMode.None;
                 ViewModel.AtTwoRecEnabled = true;
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Option 2 always appends a SAGAKU column with COL_3_ID of -1, so it still shows when
             // the saved layout lacks it.
-            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OptCode2)
+            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 UdtIOColumnPatternDetail addDetail = null;
                 addDetail = new UdtIOColumnPatternDetail();
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Option 18 adds the two KYOURYOKU_GYOUSHA columns only when the layout does not
             // already hold them, so neither appears twice.
-            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OptCode18)
+            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
             {
                 UdtIOColumnPatternDetail addDetail = null;
                 if (!colPatternDetailList.Any(x => x.COL_2_ID == nameof(UdtIOUchiwakeInf.KYOURYOKU_GYOUSHA_NO)))
@@ -263,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //添二レコード表示では編集不可
-                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OptCode2)
+                if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     // In the two-record view with the check set, the rate columns for quantity and
                     // price are always locked, even when an earlier rule unlocked them.
@@ -282,7 +282,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // 見積行の背景色でない場合は色を変更する
-                if (((App)System.Windows.Application.Current).OptionCode != ClientConstant.OPT_CODE.OptCode2)
+                if (((App)System.Windows.Application.Current).OptionCode != ClientConstant.OPT_CODE.tellador)
                 {
                     spread.ColumnHeader[0, Cnt].Background = GetHeaderColorBrush(columnItem.Detail.COL_3_ID);
                 }
@@ -290,7 +290,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 spread.Columns[Cnt].TabIndex = Cnt;
             }
 
-            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.OptCode2)
+            if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 setColumnHeaderForTowRec();
             }

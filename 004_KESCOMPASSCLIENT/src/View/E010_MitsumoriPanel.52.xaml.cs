@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // With option CD002 the grid uses a two-row header, so column dragging is turned off
             // there; every other option lets the user reorder columns.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CD002)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 spread.ColumnDragMode = DragMode.None;
                 ViewModel.AtTwoRecEnabled = true;
@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // CD002 always appends the SAGAKU and HOTEI_TSUBO_TN columns after the user's pattern,
             // with COL_3_ID -1, whatever the saved layout holds.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CD002)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 UdtIOColumnPatternDetail at;
                 at = new UdtIOColumnPatternDetail();
@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // CD019 appends the two KYOURYOKU_GYOUSHA columns only when the pattern lacks them, so
             // a saved layout that already places them is never duplicated.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CD019)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.selvavo)
             {
                 UdtIOColumnPatternDetail at;
                 if (!colPatternDetailList.Any(x => x.COL_2_ID == "KYOURYOKU_GYOUSHA_NO"))
@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //単発モード時は、数量RT、単価RTをロック
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CD002)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     // In split mode with two-record display under CD002, the quantity rate and
                     // unit price rate columns are forced locked, after the other lock rules so
@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // 見出し色
-                if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.CD002)
+                if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.tellador)
                 {
                     // Header colours by COL_3_ID are skipped under CD002, where the two-row header
                     // is built separately below.
@@ -307,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 spread.Columns[i].TabIndex = i;
             }
             // セットできたら2行構造にしておく
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CD002)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 // Runs only after every column exists, because the two-row header is built over
                 // the finished column set.

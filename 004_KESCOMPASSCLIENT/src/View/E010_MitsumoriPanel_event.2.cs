@@ -693,7 +693,7 @@ namespace K_ESCOMPASS_CLIENT.View
           // When the client runs with option code OPT0006, the name code is cleared after it is
           // set, so only the name text is kept. A row whose code was already empty then counts as
           // changed only if its name differs.
-          if (ESC_CONST.ClientConstant.OPT_CODE.teldalix == ((App)Application.Current).OptionCode)
+          if (ESC_CONST.ClientConstant.OPT_CODE.OPT0006 == ((App)Application.Current).OptionCode)
           {
             //名称ｺｰﾄﾞを初期化
             viewData.MeisaiKihon.MEISHO_CD = string.Empty;

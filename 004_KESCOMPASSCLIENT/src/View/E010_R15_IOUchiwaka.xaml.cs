@@ -376,7 +376,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
 
                     case "SHUMOKU_CD":
-                        if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.Brinetro)
+                        if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.BRINETRO)
                         {
                             bindPath.Converter = shumokuToText;
                         }
