@@ -28,12 +28,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string INSATSU_KBN { get; set; }
 
         /// <summary>
-        /// KAISHIICHI
-        /// </summary>
-        [DataMember]
-        public string KAISHI_ICHI { get; set; }
-
-        /// <summary>
         /// KAISOレベルNo
         /// </summary>
         [DataMember]
@@ -68,12 +62,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string TEMPLATE_KBN { get; set; }
-
-        /// <summary>
-        /// 内訳KIGONo
-        /// </summary>
-        [DataMember]
-        public string UCHIWAKE_KIGO_NO { get; set; }
 
         /// <summary>
         /// UPDATEコード
