@@ -501,5 +501,423 @@ namespace K_ESCOMPASS_CLIENT.Properties {
                 this["ENV_MOVE_TRUSH_BUKEN_DATA"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BANGONASHI_COLOR {
+            get {
+                return ((int)(this["BANGONASHI_COLOR"]));
+            }
+            set {
+                this["BANGONASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BESHIMEISAI_COLOR {
+            get {
+                return ((int)(this["BESHIMEISAI_COLOR"]));
+            }
+            set {
+                this["BESHIMEISAI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public decimal CHANGE_AREA_RATE {
+            get {
+                return ((decimal)(this["CHANGE_AREA_RATE"]));
+            }
+            set {
+                this["CHANGE_AREA_RATE"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList COMPASS_SPREAD_COLUMN {
+            get {
+                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_COLUMN"]));
+            }
+            set {
+                this["COMPASS_SPREAD_COLUMN"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList COMPASS_SPREAD_WIDTH {
+            get {
+                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_WIDTH"]));
+            }
+            set {
+                this["COMPASS_SPREAD_WIDTH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIDAIKEI_5_COLOR {
+            get {
+                return ((int)(this["DAIDAIKEI_5_COLOR"]));
+            }
+            set {
+                this["DAIDAIKEI_5_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIDAIKEI_6_COLOR {
+            get {
+                return ((int)(this["DAIDAIKEI_6_COLOR"]));
+            }
+            set {
+                this["DAIDAIKEI_6_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIKAGOUSEI_COLOR {
+            get {
+                return ((int)(this["DAIKAGOUSEI_COLOR"]));
+            }
+            set {
+                this["DAIKAGOUSEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIKAUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["DAIKAUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["DAIKAUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO {
+            get {
+                return ((bool)(this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"]));
+            }
+            set {
+                this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_CLEAR_TANKA_COMMENT_TO_MEISAI {
+            get {
+                return ((bool)(this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"]));
+            }
+            set {
+                this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_NOT_EDIT_TWO_REC {
+            get {
+                return ((bool)(this["ENV_NOT_EDIT_TWO_REC"]));
+            }
+            set {
+                this["ENV_NOT_EDIT_TWO_REC"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_OUTPUT_WARNING_MEISAI_TO_KEI {
+            get {
+                return ((bool)(this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"]));
+            }
+            set {
+                this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_RESET_HASU_CHOSEI {
+            get {
+                return ((bool)(this["ENV_RESET_HASU_CHOSEI"]));
+            }
+            set {
+                this["ENV_RESET_HASU_CHOSEI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_SHITAMITSUMORI_DEFAULT_SAGYO {
+            get {
+                return ((bool)(this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"]));
+            }
+            set {
+                this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUYOKOMOKU_ARI_COLOR {
+            get {
+                return ((int)(this["FUYOKOMOKU_ARI_COLOR"]));
+            }
+            set {
+                this["FUYOKOMOKU_ARI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUYOKOMOKU_NASHI_COLOR {
+            get {
+                return ((int)(this["FUYOKOMOKU_NASHI_COLOR"]));
+            }
+            set {
+                this["FUYOKOMOKU_NASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUZOKUGOUSEI_COLOR {
+            get {
+                return ((int)(this["FUZOKUGOUSEI_COLOR"]));
+            }
+            set {
+                this["FUZOKUGOUSEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUZOKUUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["FUZOKUUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["FUZOKUUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int GAIBUHENKO_COLOR {
+            get {
+                return ((int)(this["GAIBUHENKO_COLOR"]));
+            }
+            set {
+                this["GAIBUHENKO_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int GOUSEIUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["GOUSEIUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["GOUSEIUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int KOMOKU_ARI_COLOR {
+            get {
+                return ((int)(this["KOMOKU_ARI_COLOR"]));
+            }
+            set {
+                this["KOMOKU_ARI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int KOMOKU_NASHI_COLOR {
+            get {
+                return ((int)(this["KOMOKU_NASHI_COLOR"]));
+            }
+            set {
+                this["KOMOKU_NASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MODE2_GYOSHA_ADD_COLOR {
+            get {
+                return ((int)(this["MODE2_GYOSHA_ADD_COLOR"]));
+            }
+            set {
+                this["MODE2_GYOSHA_ADD_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MODE2_GYOSHA_ADOPT_COLOR {
+            get {
+                return ((int)(this["MODE2_GYOSHA_ADOPT_COLOR"]));
+            }
+            set {
+                this["MODE2_GYOSHA_ADOPT_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MODE5_GOKEI_COLOR {
+            get {
+                return ((int)(this["MODE5_GOKEI_COLOR"]));
+            }
+            set {
+                this["MODE5_GOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MODE5_KAIKEI_COLOR {
+            get {
+                return ((int)(this["MODE5_KAIKEI_COLOR"]));
+            }
+            set {
+                this["MODE5_KAIKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MSTHENKO_COLOR {
+            get {
+                return ((int)(this["MSTHENKO_COLOR"]));
+            }
+            set {
+                this["MSTHENKO_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int NSM_GOKEI_COLOR {
+            get {
+                return ((int)(this["NSM_GOKEI_COLOR"]));
+            }
+            set {
+                this["NSM_GOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int NSM_KAIKEI_COLOR {
+            get {
+                return ((int)(this["NSM_KAIKEI_COLOR"]));
+            }
+            set {
+                this["NSM_KAIKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int NSM_KEI_COLOR {
+            get {
+                return ((int)(this["NSM_KEI_COLOR"]));
+            }
+            set {
+                this["NSM_KEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int NSM_SHOSHOKEI_COLOR {
+            get {
+                return ((int)(this["NSM_SHOSHOKEI_COLOR"]));
+            }
+            set {
+                this["NSM_SHOSHOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int NSM_SOKEI_COLOR {
+            get {
+                return ((int)(this["NSM_SOKEI_COLOR"]));
+            }
+            set {
+                this["NSM_SOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool SUM_ALL_RANGE {
+            get {
+                return ((bool)(this["SUM_ALL_RANGE"]));
+            }
+            set {
+                this["SUM_ALL_RANGE"] = value;
+            }
+        }
     }
 }
