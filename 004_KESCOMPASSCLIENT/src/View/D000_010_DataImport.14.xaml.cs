@@ -17,7 +17,6 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT.ButtonLogic.A. プロジェクト選択;
 using Infragistics.Windows.Controls;
 using GrapeCity.Windows.SpreadGrid;
 using DataObject = K_ESCOMPASS_COMMON_LIB.DataObject;

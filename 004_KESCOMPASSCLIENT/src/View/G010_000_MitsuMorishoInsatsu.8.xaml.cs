@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using K_ESCOMPASS_COMMON_LIB;
+using Message = K_ESCOMPASS_CLIENT.Resource.Message;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -1,6 +1,4 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_CLIENT_CUSTOM.Controls;
-using SYMETEC_CLIENT_CUSTOM.Controls.ThreadSafe;
 using System;
 using System.Collections.Generic;
 using System.Linq;

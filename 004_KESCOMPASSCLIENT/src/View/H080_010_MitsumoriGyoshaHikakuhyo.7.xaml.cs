@@ -23,8 +23,6 @@ using KResourceMessage = K_ESCOMPASS_CLIENT.Resource.Message;
 
 using System.IO;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using DialogConstant = K_ESCOMPASS_CLIENT_LIB.Constant.DialogConstant;
-using Common = K_ESCOMPASS_CLIENT_LIB.DataObject.Common;
 using System.Windows.Controls.Primitives;
 using System.Windows.Controls;
 using System.Windows.Markup;
