@@ -162,7 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The open estimate is refreshed before the count is shown, so the message
                     // appears only after the panel reflects the new codes.
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                     {
                         await this.MitPanel.RefreshMitsumori_OP5(isMassSearchDLG: true);
                     }
@@ -197,7 +197,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     IEnumerable<UdtMeisaiSearchRet> meisaiList = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiSearchRet>>(response);
 
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OP_5)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                     {
                         // Detail-line replacement passes the changed lines to the refresh, unlike
                         // the breakdown branch, which refreshes without them.

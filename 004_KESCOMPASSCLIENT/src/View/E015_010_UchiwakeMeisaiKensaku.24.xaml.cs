@@ -474,7 +474,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                     // Option code OPT2 opens the result list with optFlg set. All
                                     // other codes use the default.
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                                     {
                                         // The cast to int? expects SelectedValue to be an int or
                                         // null.
@@ -497,7 +497,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                                         return;
                                     }
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT2)
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                                     {
                                         childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, kbn: false, optFlg: true,sortFlg:this.sortON_Flg);
                                     }
@@ -553,7 +553,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     switch (((App)Application.Current).OptionCode)
                                     {
-                                        case ClientConstant.OPT_CODE.OPT5:
+                                        case ClientConstant.OPT_CODE.garretia:
                                             await this.MitPanel.RefreshMitsumori_OP5(true);
                                             break;
                                         default:

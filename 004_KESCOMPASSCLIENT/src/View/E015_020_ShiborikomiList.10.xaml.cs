@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // tekiyo and subject codes and resets the comment colour to -1,
                             // repainting column 0 of that row with the matching brush.
                             if (ctx.MotoTeiKbn == 0
-                                && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE_13)
+                                && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.brateno)
                             {
                                 detachMeisai.MeisaiInf.MEISHO_CD = null;
                                 detachMeisai.MeisaiInf.TEKIYO_CD = null;

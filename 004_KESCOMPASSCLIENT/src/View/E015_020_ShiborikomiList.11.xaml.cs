@@ -201,7 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                 case UCHIMEI_KBN.MEISAI:
                     // 「明細書」画面遷移時の初期化処理
-                    if ((((App)Application.Current).OptionCode == OPT_CODE.USER_CUSTOM_12))
+                    if ((((App)Application.Current).OptionCode == OPT_CODE.belsavex))
                     {
                         // 工種名称取得のリクエストプロパティを設定
                         var prefList = new List<UdtHanyoNamePrm>
@@ -275,9 +275,9 @@ namespace K_ESCOMPASS_CLIENT.View {
             this.Closing += E015_020_ShiborikomiList_Closing;
 
             #region 日毎に使用できる機能制限のため、ボタン状態を変更 DNO.613
-            // The ribbon is adjusted only for USER_CUSTOM_13. Other options keep the ribbon state
+            // The ribbon is adjusted only for brateno (13). Other options keep the ribbon state
             // defined in the markup.
-            if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.USER_CUSTOM_13)
+            if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.brateno)
             {
                 if (this.uchiMeiKbn == UCHIMEI_KBN.MEISAI)
                 {

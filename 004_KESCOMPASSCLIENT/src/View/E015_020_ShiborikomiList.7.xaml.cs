@@ -201,11 +201,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     spread.FrozenColumnCount = 8;
 
                     // Lock overrides apply only when SystemType is 0 and the option code is
-                    // OPT_01. In every other case the definition's Locked value is used as is.
+                    // jalrozo (1). In every other case the definition's Locked value is used as is.
                     if (this.mitPanel.SystemType == 0)
                     {
                         //建設エクスプローラだけの処理
-                        if (K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.OPT_01== ((App)Application.Current).OptionCode)
+                        if (K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.jalrozo== ((App)Application.Current).OptionCode)
                         {
                             //数量の特定プロパティをロックする
                             var suryoHeaderName = mitPanel.BukenSeteiDetailDic[0].HYOJIYO_RETSU_MEISHO;

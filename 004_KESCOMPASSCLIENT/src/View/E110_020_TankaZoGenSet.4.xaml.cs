@@ -170,7 +170,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.uchiMeiKbn)
             {
                 case UCHIMEI_KBN.UCHIWAKE:
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT5)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                     {
                         await this.mitPanel.RefreshMitsumori_OP5(true);
                     }
@@ -193,9 +193,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         MEISAI_NO = a.Value
                     }).ToArray();
-                    // The OPT5 option uses its own refresh path. The true argument is passed in
+                    // The garretia (5) option uses its own refresh path. The true argument is passed in
                     // both the breakdown and the detail branches.
-                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT5)
+                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                     {
                         await this.mitPanel.RefreshMitsumori_OP5(ids, true);
                     }

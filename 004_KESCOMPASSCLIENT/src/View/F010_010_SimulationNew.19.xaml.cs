@@ -303,9 +303,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="right"></param>
         private bool doSetCellColor(object left, object right)
         {
-            // The colour rule applies only under the BRIBETO option code, and only when both
+            // The colour rule applies only under the BRINETRO option code, and only when both
             // values are boxed decimals.
-            if ((System.Windows.Application.Current as App).OptionCode != ClientConstant.OPT_CODE.BRIBETO)
+            if ((System.Windows.Application.Current as App).OptionCode != ClientConstant.OPT_CODE.BRINETRO)
             {
                 return false;
             }

@@ -264,7 +264,7 @@ namespace K_ESCOMPASS_CLIENT.View
             meisaiInfData = null;
 
             // 定価掛率の表示形式
-            if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.OPTION_1)
+            if ((Application.Current as App).OptionCode == ClientConstant.OPT_CODE.jalrozo)
             {
                 TeikaRtDispType = TEIKA_RT_DISP_TYPE.DECIMAL;
             }
