@@ -16,19 +16,14 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN;
-using BRATEFEN.DOperator;
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid.Editors;
-using BRATEFEN.CResult;
 using BRATEFEN.Common;
 using SYMETEC_CLIENT_CUSTOM;
 using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
-using BRATEFEN.Control;
 using System.ComponentModel;
-using static K_ESCOMPASS_CLIENT.Common.KSpreadGridExpansion;
-using BRATEFEN.GridKeyHandler;
 using K_ESCOMPASS_CLIENT.View;
 using Infragistics.Windows.DockManager;
 
@@ -1014,6 +1009,20 @@ namespace K_ESCOMPASS_CLIENT.View {
 			get {
 				return simulationSpread;
 			}
+		}
+
+		/// <summary>
+		/// シミュレーションの設定単位
+		/// </summary>
+		public enum SIMULATION_KBN {
+			/// <summary>なし</summary>
+			NONE,
+			/// <summary>単価・数量</summary>
+			TANKA_OR_SURYO,
+			/// <summary>総額</summary>
+			SOGAKU,
+			/// <summary>グループ</summary>
+			GROUP
 		}
 
 		/// <summary>
