@@ -528,7 +528,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // #2249 オプション1かつサブオプション1の場合は以下の項目を表示する
             if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.jalrozo &&
                 SystemType == 0 &&
-                ((App)System.Windows.Application.Current).OptionSubCode == OPT_SUB_CODE.OPT_SUB_CODE1) {
+                ((App)System.Windows.Application.Current).OptionSubCode == OPT_SUB_CODE.現場) {
                 // All three conditions must hold: option 1, mode 0 (ESCOMPASS) and sub-option 1.
                 // With only option 1, these items stay at their XAML visibility.
                 veSeparator.Visibility = Visibility.Visible;
