@@ -716,6 +716,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
         }
-
+        #endregion
     }
 }

@@ -21,7 +21,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_010_InputMitsumori : KXamRibbonWindow, IComponentConnector
+	public partial class E010_010_InputMitsumori : KXamRibbonWindow
 	{
 		private bool canPasteSpreadRepeat()
 		{

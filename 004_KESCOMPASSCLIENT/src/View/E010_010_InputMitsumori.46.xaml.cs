@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E010_010_InputMitsumori.xaml の相互作用ロジック
     /// </summary>
-    public partial class E010_010_InputMitsumori : KXamRibbonWindow, IComponentConnector
+    public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
         private async void docManager_ActivePaneChanged(object sender, RoutedPropertyChangedEventArgs<ContentPane> e)
         {

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// <summary>
 	/// E010_010_InputMitsumori.xaml の相互作用ロジック
 	/// </summary>
-	public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector
+	public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
 	{
 		//スプレッド－上位セルへのペースト
 		private async Task pasteCellUpperAction(int rowIdx, int colIdx)
