@@ -55,11 +55,11 @@ namespace K_ESCOMPASS_CLIENT.View
             var projectInfo = ((App)Application.Current).projectInfo;
             udtIOProjectBukenInf.SHITEN_CD = projectInfo.SHITEN_CD;
             udtIOProjectBukenInf.MITSUMORIKI_KBN = projectInfo.MITSUMORIKI_KBN;
-            var J010_010_BukenPricesUpdate = new J010_010_BukenPricesUpdate(udtIOProjectBukenInf);
+            var bukenPricesUpdate = new J010_010_BukenPricesUpdate(udtIOProjectBukenInf);
             // Setting the owner keeps the modal dialog above this submenu; ShowDialog blocks until
             // it closes.
-            J010_010_BukenPricesUpdate.Owner = this;
-            J010_010_BukenPricesUpdate.ShowDialog();
+            bukenPricesUpdate.Owner = this;
+            bukenPricesUpdate.ShowDialog();
 
             // Brings this submenu back into view once the modal dialog returns.
             this.Show();
