@@ -163,7 +163,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             // Undo is reset before the handler runs, so the bulk discount becomes its own undo
             // unit.
             Win.ActivePanel.InitUndo();
-            Win.escIkatsuNebiki_Click();
+            Win.setIkatsuNebiki();
         }
     }
 
@@ -230,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.Command
         {
             // Undo is reset first, so the inserted line can be undone on its own.
             Win.ActivePanel.InitUndo();
-            Win.escInsertRosaihoken_Click();
+            Win.InsertRosaiHoken();
         }
     }
 

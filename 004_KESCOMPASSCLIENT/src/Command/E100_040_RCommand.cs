@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.Command
     /// This command does nothing and is always enabled, so a key bound to it is swallowed without
     /// any effect.
     /// </summary>
-    public class E100_040_None : ICommand
+    public class Z000_None : ICommand
     {
         public event EventHandler CanExecuteChanged
         {

@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        private async Task<UdtBukenInf> getBukenInf(int? bukenNo)
+        private async Task<UdtBukenInf> getBukenInfAsync(int? bukenNo)
         {
             EsHttpClient client = EsHttpClient.Instance;
             var httpResponse = await client.SendRequestAsync(this, "C030_BukenUpdate.svc/GetBukenInf", bukenNo);
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// This is async void, so an exception from setIkatsuNebiki cannot be awaited or caught by
         /// the caller.
         /// </summary>
-        private async void setIkatsuNebiki()
+        internal async void setIkatsuNebiki()
         {
             await ActivePanel.setIkatsuNebiki();
         }
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// This is async void, so the caller continues before the insurance row is inserted.
         /// </summary>
-        private async void InsertRosaiHoken()
+        internal async void InsertRosaiHoken()
         {
             await ActivePanel.InsertRosaiHoken();
         }
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
         #region 帳票出力
 
         #region 帳票出力データ取得
-        private async Task<int?> getShoshikiNo(int? BUKEN_NO)
+        private async Task<int?> getPrintSeteiRowCnt_OP5(int? BUKEN_NO)
         {
             int? shoshikino = null;
 

@@ -1,10 +1,8 @@
 namespace K_ESCOMPASS_CLIENT.View {
     using K_ESCOMPASS_CLIENT.Resource;
     using K_ESCOMPASS_CLIENT_LIB.Constant;
-    using K_ESCOMPASS_CLIENT_LIB.Service;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using SYMETEC_CLIENT_CUSTOM;
-    using BRATEFEN.Util;
     using Microsoft.VisualBasic;
     using Newtonsoft.Json;
     using System;

@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             var client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync(this, "E010_Mitsumori.svc/ChangeTankaIkatsu", prm);
-            string status = response.GetStatus();
+            string status = ServiceUtility.GetStatus(response);
             // Enum.Parse throws if the status string is not a member name of the enum. The
             // exception goes up to ok_Click, whose finally block still re-enables the window.
             if (((ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU), status) == ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU.E050_CHANGE_TANKA_IKATSU_SUCCESS))
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            return response.GetResponseObject<bool>();
+            return ServiceUtility.GetResponseObject<bool>(response);
         }
 
         /// <summary>
@@ -210,10 +210,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync(this, "E010_Mitsumori.svc/GetHaitaInfo", udtKeyBukenUchiwakePrm);
-            string status = response.GetStatus();
+            string status = ServiceUtility.GetStatus(response);
             if (((ServiceStatusConstant.E010_GET_HAITA_INFO)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_HAITA_INFO), status) == ServiceStatusConstant.E010_GET_HAITA_INFO.E010_GET_HAITA_INFO_SUCCESS))
             {
-                _haitaList = response.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>();
+                _haitaList = ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>(response);
             }
             else
             {

@@ -11,6 +11,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;
+using InitializingNewItemEventArgs = GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Utility;

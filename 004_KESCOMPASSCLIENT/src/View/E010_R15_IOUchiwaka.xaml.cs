@@ -447,7 +447,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // throws if the property list is empty.
                 switch (((App)Application.Current).OptionCode)
                 {
-                    case ClientConstant.OPT_CODE.Brinetro:
+                    case ClientConstant.OPT_CODE.BRINETRO:
                         if( colPattern.Detail.COL_3_ID == 0 )
                         {
                             spread.Columns[idx].Locked = true;
