@@ -1,3 +1,4 @@
+using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
 
@@ -66,7 +67,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Rangeタイプ
         /// </summary>
-        public string RangeType { get; set; }
+        public CellRangeType RangeType { get; set; }
 
         /// <summary>
         /// 行Count
@@ -86,7 +87,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SelectRanges
         /// </summary>
-        public string SelectRanges { get; set; }
+        public CellRange SelectRanges { get; set; }
 
         /// <summary>
         /// ShousaiDetail

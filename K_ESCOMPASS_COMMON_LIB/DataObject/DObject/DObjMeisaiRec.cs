@@ -1,5 +1,7 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
 {
@@ -326,5 +328,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
                 DataObjectProperty.CopyProperties(source, this);
             }
         }
-    }
+    
+        /// <summary>
+        /// 明細書検索結果の行 (明細情報・明細詳細・摘要) にします。
+        /// </summary>
+        public VmMeisaiSearchRet GetVmData()
+        {
+            return new VmMeisaiSearchRet
+            {
+                MeisaiInf = this.MeisaiInf,
+                MeisaiDetail = this.MeisaiDetail?.ToArray(),
+                MeisaiTekiyo = this.MeisaiTekiyo?.ToList(),
+            };
+        }
+}
 }

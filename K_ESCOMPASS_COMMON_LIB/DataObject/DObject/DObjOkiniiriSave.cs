@@ -1,3 +1,6 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using System.Collections.Generic;
+
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
 {
     /// <summary>
@@ -5,5 +8,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// </summary>
     public partial class DObjOkiniiriSave
     {
+        /// <summary>
+        /// お気に入りの項目 (フォルダと機能。ParentKey で親の Key を指す)
+        /// </summary>
+        public List<VmOkiniiriItem> Node { get; set; } = new List<VmOkiniiriItem>();
     }
 }

@@ -239,5 +239,34 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// Zokusei区分
         /// </summary>
         public int? ZokuseiKbn { get; set; }
+
+        /// <summary>
+        /// 規格も含めて、行の記載項目 (部位・項目名・規格・単位・摘要・その他・式・数量・単価・金額) がすべて空白か
+        /// </summary>
+        /// <param name="comment2Sonota1">true: コメント2 をその他1 から取る (その他1 を見る)、false: その他2 を見る</param>
+        public bool IsBlank(bool comment2Sonota1)
+        {
+            return this.IsBlankExceptKikaku(comment2Sonota1) && string.IsNullOrEmpty(this.Kikaku);
+        }
+
+        /// <summary>
+        /// 規格を除いて、行の記載項目がすべて空白か
+        /// </summary>
+        /// <param name="comment2Sonota1">true: コメント2 をその他1 から取る (その他1 を見る)、false: その他2 を見る</param>
+        public bool IsBlankExceptKikaku(bool comment2Sonota1)
+        {
+            string other = comment2Sonota1 ? this.Other1 : this.Other2;
+            return string.IsNullOrEmpty(this.Bui)
+                && string.IsNullOrEmpty(this.KomokuNm)
+                && string.IsNullOrEmpty(this.Tani)
+                && string.IsNullOrEmpty(this.TekiyoDowner)
+                && string.IsNullOrEmpty(other)
+                && string.IsNullOrEmpty(this.GenSuryoShikiU)
+                && string.IsNullOrEmpty(this.GenSuryoShikiD)
+                && string.IsNullOrEmpty(this.GenTankaShikiU)
+                && string.IsNullOrEmpty(this.GenTankaShikiD)
+                && this.SuryoU == null && this.TankaU == null && this.KingakuU == null
+                && this.SuryoD == null && this.TankaD == null && this.KingakuD == null;
+        }
     }
 }

@@ -1,5 +1,7 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
 {
@@ -58,6 +60,21 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
                 return null;
             }
             return this.UchiwakeInf.UCHIWAKE_NO.HasValue ? this.UchiwakeInf.UCHIWAKE_NO : this.UchiwakeInf.KARI_UCHIWAKE_NO;
+        }
+
+        /// <summary>
+        /// 内訳書検索結果の行 (内訳情報・内訳詳細・摘要) にします。
+        /// </summary>
+        public VmUchiwakeSearchRet GetVmData()
+        {
+            return new VmUchiwakeSearchRet
+            {
+                BUKEN_NO = this.UchiwakeInf?.BUKEN_NO,
+                UCHIWAKE_NO = (int?)this.UchiwakeInf?.UCHIWAKE_NO,
+                UchiwakeInf = this.UchiwakeInf,
+                UchiwakeDetail = this.UchiwakeDetail?.ToArray(),
+                UchiwakeTekiyo = this.UchiwakeTekiyo?.ToList(),
+            };
         }
     }
 }

@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtIOIshikiDetail> _ishikiDetailList;
         private string _ishikiList;
         private ObservableCollection<UdtIOKohiDetail> _kohiDetailList;
-        private string _kohiList;
+        private ObservableCollection<UdtIOKohiDetail> _kohiList;
         private ObservableCollection<UdtIOMeisaiDALRIVOBiko> _meisaiDALRIVOBiko;
         private ObservableCollection<UdtIOMeisaiDetail> _meisaiDetailList;
         private string _meisaiGrpList;
@@ -154,7 +154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 工費一覧
         /// </summary>
         [DataMember]
-        public string KohiList
+        public ObservableCollection<UdtIOKohiDetail> KohiList
         {
             get { return this._kohiList; }
             set { this._kohiList = value; this.OnPropertyChanged(nameof(KohiList)); }

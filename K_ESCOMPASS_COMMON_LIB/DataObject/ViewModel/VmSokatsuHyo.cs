@@ -5,6 +5,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 {
@@ -21,8 +22,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private decimal? _gokei_to_nm;
         private bool[] _hasCheckedArari;
         private ObservableCollection<UdtHanyoNameRet> _mototeiList;
-        private string _n030_MoveDown;
-        private string _n030_MoveUp;
+        private ICommand _n030_MoveDown;
+        private ICommand _n030_MoveUp;
         private object[] _sekouKadou;
         private string _selectedTempate;
         private bool _setsubikojiFlgWelsavik;
@@ -115,8 +116,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// <summary>
         /// N030MoveDown
         /// </summary>
-        [DataMember]
-        public string N030_MoveDown
+        public ICommand N030_MoveDown
         {
             get { return this._n030_MoveDown; }
             set { this._n030_MoveDown = value; this.OnPropertyChanged(nameof(N030_MoveDown)); }
@@ -125,8 +125,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// <summary>
         /// N030MoveUp
         /// </summary>
-        [DataMember]
-        public string N030_MoveUp
+        public ICommand N030_MoveUp
         {
             get { return this._n030_MoveUp; }
             set { this._n030_MoveUp = value; this.OnPropertyChanged(nameof(N030_MoveUp)); }

@@ -22,6 +22,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _suryo__7;
         private string _suryo__8;
         private string _suryo__9;
+        private string _tankaKoteiFlg__0;
+        private string _tankaKoteiFlg__1;
+        private string _tankaKoteiFlg__2;
+        private string _tankaKoteiFlg__3;
+        private string _tankaKoteiFlg__4;
+        private string _tankaKoteiFlg__5;
+        private string _tankaKoteiFlg__6;
+        private string _tankaKoteiFlg__7;
+        private string _tankaKoteiFlg__8;
+        private string _tankaKoteiFlg__9;
         private string _tanka__0;
         private string _tanka__1;
         private string _tanka__2;
@@ -310,6 +320,106 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// 単価固定フラグ0
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__0
+        {
+            get { return this._tankaKoteiFlg__0; }
+            set { this._tankaKoteiFlg__0 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__0)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ1
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__1
+        {
+            get { return this._tankaKoteiFlg__1; }
+            set { this._tankaKoteiFlg__1 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__1)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ2
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__2
+        {
+            get { return this._tankaKoteiFlg__2; }
+            set { this._tankaKoteiFlg__2 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__2)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ3
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__3
+        {
+            get { return this._tankaKoteiFlg__3; }
+            set { this._tankaKoteiFlg__3 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__3)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ4
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__4
+        {
+            get { return this._tankaKoteiFlg__4; }
+            set { this._tankaKoteiFlg__4 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__4)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ5
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__5
+        {
+            get { return this._tankaKoteiFlg__5; }
+            set { this._tankaKoteiFlg__5 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__5)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ6
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__6
+        {
+            get { return this._tankaKoteiFlg__6; }
+            set { this._tankaKoteiFlg__6 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__6)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ7
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__7
+        {
+            get { return this._tankaKoteiFlg__7; }
+            set { this._tankaKoteiFlg__7 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__7)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ8
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__8
+        {
+            get { return this._tankaKoteiFlg__8; }
+            set { this._tankaKoteiFlg__8 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__8)); }
+        }
+
+        /// <summary>
+        /// 単価固定フラグ9
+        /// </summary>
+        [DataMember]
+        public string TankaKoteiFlg__9
+        {
+            get { return this._tankaKoteiFlg__9; }
+            set { this._tankaKoteiFlg__9 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__9)); }
+        }
+
+        /// <summary>
         /// 元停区分ごとの数量欄に値を表示用の文字列で設定します。
         /// </summary>
         /// <param name="value">数量</param>
@@ -329,6 +439,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public void SetTanka(decimal? value, int? shosuKeta, int motoTeiKbn)
         {
             DataObjectProperty.SetValue(this, "Tanka__" + motoTeiKbn, FormatValue(value, shosuKeta));
+        }
+
+        /// <summary>
+        /// 元停区分ごとの単価固定フラグを設定し、その内訳詳細にも写します。
+        /// </summary>
+        /// <param name="flag">単価固定フラグ</param>
+        /// <param name="motoTeiKbn">元停区分（列の番号）</param>
+        public void SetTankaKotei(string flag, int motoTeiKbn)
+        {
+            DataObjectProperty.SetValue(this, "TankaKoteiFlg__" + motoTeiKbn, flag);
+            if (this.UchiwakeDetail != null && motoTeiKbn < this.UchiwakeDetail.Length && this.UchiwakeDetail[motoTeiKbn] != null)
+            {
+                this.UchiwakeDetail[motoTeiKbn].UCHI_TN_KOTEI_FLG = flag;
+            }
         }
 
         /// <summary>

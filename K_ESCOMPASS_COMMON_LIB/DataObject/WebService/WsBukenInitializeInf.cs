@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件設定
         /// </summary>
         [DataMember]
-        public string BukenSetei { get; set; }
+        public IEnumerable<UdtIOBukenSetei> BukenSetei { get; set; }
 
         /// <summary>
         /// 物件設定Detail

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 原価集計Data一覧
         /// </summary>
         [DataMember]
-        public string GenkaShukeiDataList { get; set; }
+        public IEnumerable<UdtIOGenkaShukei> GenkaShukeiDataList { get; set; }
 
         /// <summary>
         /// 原価集計一覧

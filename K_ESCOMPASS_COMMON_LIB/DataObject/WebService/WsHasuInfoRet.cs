@@ -20,6 +20,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 端数区分一覧
         /// </summary>
         [DataMember]
-        public string HasuKbnList { get; set; }
+        public IEnumerable<UdtMstHasuKbn> HasuKbnList { get; set; }
     }
 }

@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// ColumnPatternHeader
         /// </summary>
         [DataMember]
-        public string ColumnPatternHeader { get; set; }
+        public IEnumerable<UdtIOColumnPatternHeader> ColumnPatternHeader { get; set; }
 
         /// <summary>
         /// 汎用名称一覧
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 汎用Suchi一覧
         /// </summary>
         [DataMember]
-        public string HanyoSuchiList { get; set; }
+        public IEnumerable<UdtHanyoSuchiRet> HanyoSuchiList { get; set; }
 
         /// <summary>
         /// IsColumnPatternDetailAllLoaded

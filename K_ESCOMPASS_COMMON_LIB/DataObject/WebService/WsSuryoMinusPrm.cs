@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -14,7 +15,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件内訳明細Prm
         /// </summary>
         [DataMember]
-        public string BukenUchiwakeMeisaiPrm { get; set; }
+        public List<UdtKeyBukenUchiwakeMeisaiPrm> BukenUchiwakeMeisaiPrm { get; set; }
 
         /// <summary>
         /// 汎用名称一覧
