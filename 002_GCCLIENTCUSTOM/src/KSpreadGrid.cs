@@ -13,7 +13,7 @@ namespace GC_CLIENT_CUSTOM
     /// <summary>
     /// KSpreadGrid GcSpreadGrid継承
     /// </summary>
-    public class KSpreadGrid : GcSpreadGrid
+    public partial class KSpreadGrid : GcSpreadGrid
     {
         /// <summary>
         /// Gridの画面倍率．

@@ -80,7 +80,7 @@ namespace GrapeCity.Windows.SpreadGrid
             set { _text = value; }
         }
 
-        public CellType InheritedCellType
+        public CellTypeBase InheritedCellType
         {
             get { return CellType ?? Row.CellType ?? Column.CellType; }
         }

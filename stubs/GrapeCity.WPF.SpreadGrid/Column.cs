@@ -38,6 +38,16 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public BindingBase Binding { get; set; }
 
+        /// <summary>The path of the item's property the column's cells show, or null for an unbound column.</summary>
+        public string PropertyPath
+        {
+            get
+            {
+                var dataField = EffectiveDataField as BindingDataField;
+                return dataField == null || dataField.Binding == null || dataField.Binding.Path == null ? null : dataField.Binding.Path.Path;
+            }
+        }
+
         public BindingBase CellBinding { get; set; }
 
         public BindingBase LocationBinding { get; set; }

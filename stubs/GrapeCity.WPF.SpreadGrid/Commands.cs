@@ -44,5 +44,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public ICommand MoveRight { get; } = new RoutedCommand();
         public ICommand MoveNext { get; } = new RoutedCommand();
         public ICommand MovePrevious { get; } = new RoutedCommand();
+        public ICommand MoveNextThenControl { get; } = new RoutedCommand();
+        public ICommand MovePreviousThenControl { get; } = new RoutedCommand();
     }
 }

@@ -86,6 +86,16 @@ namespace GrapeCity.Windows.SpreadGrid
         }
     }
 
+    /// <summary>A field read from and written to the item's property of the given name.</summary>
+    public class PropertyDataField : BindingDataField
+    {
+        public string Property
+        {
+            get { return Binding == null || Binding.Path == null ? null : Binding.Path.Path; }
+            set { Binding = new Binding(value); }
+        }
+    }
+
     public class DataFieldConverter : TypeConverter
     {
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)

@@ -53,4 +53,10 @@ namespace GrapeCity.Windows.SpreadGrid
     public enum ClearMode { ClearValues, DeleteRows }
 
     public enum KeyboardNavigationOption { Normal, RuntimeEdit }
+
+    public enum HeaderAutoText { Numbers, Blank }
+
+    public enum RowDisplayState { Normal }
+
+    public enum HighlightHeader { All, None }
 }

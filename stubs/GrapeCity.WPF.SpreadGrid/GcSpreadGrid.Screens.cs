@@ -84,6 +84,50 @@ namespace GrapeCity.Windows.SpreadGrid
             return -1;
         }
 
+        /// <summary>Whether the grid redraws only when a scroll ends rather than while it moves.</summary>
+        public bool IsDeferredScrollingEnabled { get; set; }
+
+        /// <summary>Whether the user may drag a cell range to another place.</summary>
+        public bool CanUserDragCell { get; set; } = true;
+
+        /// <summary>Which headers mark the active cell's row and column.</summary>
+        public HighlightHeader HighlightHeader { get; set; }
+
+        /// <summary>Whether grouping, sorting and filtering wait for ResumeGroupSortFilter.</summary>
+        public bool IsGroupSortFilterSuspended { get; private set; }
+
+        public void SuspendGroupSortFilter()
+        {
+            IsGroupSortFilterSuspended = true;
+        }
+
+        public void ResumeGroupSortFilter()
+        {
+            IsGroupSortFilterSuspended = false;
+        }
+
+        /// <summary>Removes every column filter.</summary>
+        public void ResetAllFilters()
+        {
+            FilterDescriptions.Clear();
+        }
+
+        /// <summary>The cells the selected ranges cover, each once.</summary>
+        public IEnumerable<Cell> SelectedCells
+        {
+            get
+            {
+                var seen = new HashSet<Cell>();
+                foreach (CellRange range in SelectedRanges)
+                {
+                    foreach (Cell cell in RangeCells(range.Row, range.Column, range.RowCount, range.ColumnCount))
+                    {
+                        if (seen.Add(cell)) { yield return cell; }
+                    }
+                }
+            }
+        }
+
         public double GetColumnWidth(int column)
         {
             return Columns[column].Width;

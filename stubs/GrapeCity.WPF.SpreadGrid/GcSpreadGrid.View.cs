@@ -109,6 +109,10 @@ namespace GrapeCity.Windows.SpreadGrid
         {
         }
 
+        public void RefreshCellValue(CellRange range)
+        {
+        }
+
         public void RefreshContent()
         {
         }

@@ -401,9 +401,20 @@ namespace GrapeCity.Windows.SpreadGrid
             return !Rows[row].IsVisible;
         }
 
-        public void SetCellType(int row, int column, CellType cellType)
+        public void SetCellType(int row, int column, CellTypeBase cellType)
         {
             Cells[row, column].CellType = cellType;
+        }
+
+        /// <summary>Sets the cell type of a cell of the grid's cells or of its column or row header.</summary>
+        public void SetCellType(int row, int column, CellTypeBase cellType, SpreadArea area)
+        {
+            switch (area)
+            {
+                case SpreadArea.ColumnHeader: ColumnHeader[row, column].CellType = cellType; break;
+                case SpreadArea.RowHeader: RowHeader[row, column].CellType = cellType; break;
+                default: SetCellType(row, column, cellType); break;
+            }
         }
 
         public void SetBorder(CellRange range, BorderLine line, SetBorderOptions options)

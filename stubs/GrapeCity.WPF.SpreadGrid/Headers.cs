@@ -202,6 +202,9 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             Columns.Add(new Column());
         }
+
+        /// <summary>What the row header shows in rows whose header cell has no text of its own.</summary>
+        public HeaderAutoText AutoText { get; set; }
     }
 }
 

@@ -37,6 +37,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public double Height { get; set; }
 
+        public RowDisplayState State { get; set; }
+
         public CellRange ToCellRange()
         {
             return new CellRange(Index, -1, 1, -1);

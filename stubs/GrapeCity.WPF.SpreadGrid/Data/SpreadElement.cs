@@ -15,7 +15,7 @@ namespace GrapeCity.Windows.SpreadGrid.Data
             set { LockedValue = value; }
         }
 
-        public CellType CellType { get; set; }
+        public CellTypeBase CellType { get; set; }
 
         public Brush Background { get; set; }
 

@@ -16,6 +16,17 @@ namespace GrapeCity.Windows.SpreadGrid.Presenters
         public Cell Cell { get; set; }
     }
 
+    public class ColumnHeaderCellPresenter : CellPresenter
+    {
+    }
+
+    /// <summary>The panel of a column's filter drop-down: the values the column's cells hold.</summary>
+    public class AutoFilterPanel : Control
+    {
+        public System.Collections.ObjectModel.ObservableCollection<AutoFilterItem> Items { get; }
+            = new System.Collections.ObjectModel.ObservableCollection<AutoFilterItem>();
+    }
+
     public class AutoFilterListBox : ListBox
     {
     }

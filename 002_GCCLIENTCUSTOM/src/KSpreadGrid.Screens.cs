@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Threading.Tasks;
+using System.Windows;
+using GrapeCity.Windows.SpreadGrid;
+
+namespace GC_CLIENT_CUSTOM
+{
+    /// <summary>
+    /// 貼付け可否判定．貼付け先の列ごとに呼ばれ，falseの列には貼り付けない．
+    /// </summary>
+    public delegate bool Paste_DisipatchOperation(KSpreadGrid targetSpread, CellRange targetRange, string targetColHeadRetNm, bool isOtherWorksheetPasting);
+
+    public partial class KSpreadGrid
+    {
+        /// <summary>
+        /// 貼付け可否判定．Pasteが貼付け先の列ごとに呼ぶ．
+        /// </summary>
+        public Paste_DisipatchOperation PasteDispatcher { get; set; }
+
+        /// <summary>
+        /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．
+        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列は元のままにする．
+        /// </summary>
+        public void Paste()
+        {
+            string text = Clipboard.ContainsText() ? Clipboard.GetText() : null;
+            if (string.IsNullOrEmpty(text)) { return; }
+
+            int row = ActiveRowIndex;
+            int column = ActiveColumnIndex;
+            if (SelectedRanges.Count > 0)
+            {
+                row = Math.Max(0, SelectedRanges[0].Row);
+                column = Math.Max(0, SelectedRanges[0].Column);
+            }
+            if (row < 0 || column < 0) { return; }
+
+            string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            string[][] values = Array.ConvertAll(lines, line => line.Split('\t'));
+            int columnCount = 0;
+            foreach (string[] line in values) { columnCount = Math.Max(columnCount, line.Length); }
+
+            for (int c = 0; c < columnCount && column + c < ColumnCount; c++)
+            {
+                int col = column + c;
+                // The paste source is not told apart: every paste counts as one from this sheet.
+                if (PasteDispatcher != null
+                    && !PasteDispatcher(this, new CellRange(row, col, values.Length, 1), Columns[col].Name, false))
+                {
+                    continue;
+                }
+                for (int r = 0; r < values.Length && row + r < RowCount; r++)
+                {
+                    Cells[row + r, col].Value = c < values[r].Length ? values[r][c] : null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 指定セルに空セルを挿入する．列の指定行以降の値を1行下へずらし(最終行の値は消える)，上書き時は指定セルを空にするだけ．
+        /// 入力スタイル(1:単価，2:スポット)はセルのTagに保持し，moveToCellがtrueならそのセルをアクティブにする．
+        /// </summary>
+        public void InsertCell(int style, int column, int row, bool isOverWrite, bool moveToCell)
+        {
+            if (row < 0 || row >= RowCount || column < 0 || column >= ColumnCount) { return; }
+            if (!isOverWrite)
+            {
+                for (int r = RowCount - 1; r > row; r--)
+                {
+                    Cells[r, column].Value = Cells[r - 1, column].Value;
+                }
+            }
+            Cell cell = Cells[row, column];
+            cell.Value = null;
+            cell.Tag = style;
+            if (moveToCell) { SetActiveCell(row, column, true); }
+        }
+
+        /// <summary>
+        /// 選択位置を保持してスプレッドをリフレッシュする．ItemsSourceから行を読み直し，itemの行(Equalsで探す)を選択する．
+        /// 見つからなければ元の行位置を選択し直す．kaiteiNoは呼び出し元が選択していた改訂Noで，行はitemで探す．
+        /// </summary>
+        public Task SpdSelectRefleshAsync(object item, string kaiteiNo = null)
+        {
+            int rowIndex = ActiveRowIndex;
+            int columnIndex = Math.Max(0, ActiveColumnIndex);
+            IEnumerable source = ItemsSource;
+            ItemsSource = null;
+            ItemsSource = source;
+
+            for (int i = 0; i < RowCount; i++)
+            {
+                if (item != null && item.Equals(Rows[i].DataContext))
+                {
+                    rowIndex = i;
+                    break;
+                }
+            }
+            if (rowIndex >= 0 && rowIndex < RowCount)
+            {
+                SetActiveCell(rowIndex, columnIndex, true);
+            }
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// 行の元になっているリスト(ItemsSource)．リストでなければnull．
+        /// </summary>
+        public IList MatchItemSource()
+        {
+            return ItemsSource as IList;
+        }
+
+        /// <summary>
+        /// 全セルの入力エラー表示をクリアする．
+        /// </summary>
+        public void RemoveCustomCellStyle()
+        {
+            foreach (Cell cell in Cells)
+            {
+                if (cell.ValidationErrors.Count > 0) { cell.ValidationErrors.Clear(); }
+            }
+        }
+
+        /// <summary>
+        /// 2セル以上が選択されているか．行・列全体の選択も複数とみなす．
+        /// </summary>
+        public bool CheckMultiSelectionSpread()
+        {
+            if (SelectedRanges.Count > 1) { return true; }
+            if (SelectedRanges.Count == 0) { return false; }
+            CellRange range = SelectedRanges[0];
+            return range.RowCount != 1 || range.ColumnCount != 1;
+        }
+    }
+}
