@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task KoumokuModificationClickAsync()
         {
             // Nothing below runs unless chkMovePjBkInf returns true.
-            if (await this.chkMovePjBkInf())
+            if (await this.chkMovePjBkInf(true, true))
             {
                 UdtIOProjectBukenInf_List selectedItem = new UdtIOProjectBukenInf_List();
                 switch (this.activeMode)
