@@ -3556,6 +3556,33 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>集計書</summary>
             SHUKEI = 2,
 
+            /// <summary>工事</summary>
+            KOJI = 3,
+
+            /// <summary>解説</summary>
+            KAISETSU = 4,
+
+            /// <summary>表紙摘要</summary>
+            HYOSHI_TEKIYOU = 5,
+
+            /// <summary>COMPASS摘要</summary>
+            COMPASS_TEKIYOU = 6,
+
+            /// <summary>下見積別紙</summary>
+            SHITA_MIT_BSK = 7,
+
+            /// <summary>表紙</summary>
+            HYOUSHI = 8,
+
+            /// <summary>本体</summary>
+            HEAD_HONTAI = 9,
+
+            /// <summary>入力</summary>
+            INPUT = 10,
+
+            /// <summary>なし</summary>
+            None = 11,
+
         }
 
         public enum KAISO_IDO_KBN : int
@@ -3618,6 +3645,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// </summary>
             ROW_BUFFER = 9,
 
+            /// <summary>カレント</summary>
+            CURRENT = 10,
+
         }
 
         public enum COPY_KBN : int
@@ -3633,6 +3663,21 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>上のセルと同じ場合コピー　</summary>
             UP_CELL_COPY = 3,
+
+            /// <summary>内訳メインコピー</summary>
+            COPY_UMAIN = 4,
+
+            /// <summary>内訳メイン切取り</summary>
+            CUT_UMAIN = 5,
+
+            /// <summary>備考コピー</summary>
+            COPY_BIKO = 6,
+
+            /// <summary>備考切取り</summary>
+            CUT_BIKO = 7,
+
+            /// <summary>削除</summary>
+            DELETE = 8,
 
         }
 
@@ -3720,6 +3765,24 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>最上部へ</summary>
             TOP = 5,
+
+            /// <summary>ツリー上へ</summary>
+            TREE_UP = 6,
+
+            /// <summary>ツリー下へ</summary>
+            TREE_DOWN = 7,
+
+            /// <summary>ツリー先頭</summary>
+            TREE_TOP = 8,
+
+            /// <summary>階層上へ</summary>
+            KAISO_UP = 9,
+
+            /// <summary>階層下へ</summary>
+            KAISO_DOWN = 10,
+
+            /// <summary>ツリー削除</summary>
+            TREE_DEL = 11,
 
         }
 
@@ -3974,6 +4037,21 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>大々計9</summary>
             DAIDAI_KEI_9 = 22,
 
+            /// <summary>通常行</summary>
+            NORMAL = MEISAI,
+
+            /// <summary>項行</summary>
+            KOU = COMMENT_C,
+
+            /// <summary>内部計</summary>
+            NAIBU_KEI = 23,
+
+            /// <summary>外部計</summary>
+            GAIBU_KEI = 24,
+
+            /// <summary>ミニ</summary>
+            MINI = 25,
+
         }
 
         /// <summary>
@@ -4035,6 +4113,9 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>業者別見積計算</summary>
             GYOUSHA_WARIKAKE = 4,
+
+            /// <summary>実行</summary>
+            EXECUTE = 5,
 
         }
 
@@ -4156,6 +4237,55 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>業者別モード</summary>
             GYOUSHABETSU = 6,
+
+            /// <summary>通常モード</summary>
+            TSUJOU = NORMAL,
+
+            /// <summary>下見積モード</summary>
+            SHITA = SHITA_MITSUMORI,
+
+            /// <summary>特別モード</summary>
+            TOKUBETSU = 7,
+
+            /// <summary>内訳モード</summary>
+            UCHIWAKE = 8,
+
+            /// <summary>全表示モード</summary>
+            SHOW_ALL = 9,
+
+            /// <summary>履歴モード</summary>
+            RIREKI = 10,
+
+            /// <summary>集計モード</summary>
+            TOTAL = 11,
+
+            /// <summary>単価モード</summary>
+            TANKA = 12,
+
+            /// <summary>標準書式モード</summary>
+            STANDARD_FORMAT = 13,
+
+            /// <summary>シート別モード</summary>
+            SHEETBETSU = 14,
+
+            /// <summary>開くモード</summary>
+            OPEN = 15,
+
+            /// <summary>お気に入りモード</summary>
+            OKINIIRI = 16,
+
+            /// <summary>基本モード</summary>
+            KIHON = 17,
+
+            /// <summary>保管モード</summary>
+            HOKAN = 18,
+
+            /// <summary>編集モード</summary>
+            Edit = 19,
+
+            /// <summary>部材モード</summary>
+            BUZAI = 20,
+
         }
 
         public enum SIMILATION_FUNC : int
@@ -4190,6 +4320,12 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>数量チェック</summary>
             CHECK_SURYO = 9,
+
+            /// <summary>表示</summary>
+            DISPLAY = 10,
+
+            /// <summary>更新</summary>
+            UPDATE = 11,
 
         }
 
@@ -4360,6 +4496,25 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             /// <summary>ワンクリックLCA</summary>
             ONE_CLICK_LCA = 49,
+
+            /// <summary>明細</summary>
+            MEISAI = 50,
+
+            /// <summary>内訳</summary>
+            UCHIWAKE = 51,
+
+            /// <summary>摘要</summary>
+            TEKIYO = 52,
+
+            /// <summary>材料</summary>
+            ZAIRYO = 53,
+
+            /// <summary>ファイル一覧</summary>
+            FILELIST = FILE_LIST,
+
+            /// <summary>ワンクリックLCA</summary>
+            ONECLICK_LCA = ONE_CLICK_LCA,
+
         }
 
 
@@ -4407,6 +4562,10 @@ namespace K_ESCOMPASS_CLIENT.Model
             CONV_32 = 1,
             // 標準2000
             SPACE = 2,
+
+            /// <summary>見積数量</summary>
+            MITSU_SURYO = 3,
+
         }
         #endregion
 
@@ -4517,6 +4676,651 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// Value 1.
             /// </summary>
             CLEAR = 1,
+
+            /// <summary>計算式入力・アクティブセル変更</summary>
+            CHANGE = 2,
+
+            /// <summary>計算式入力取出し値固定</summary>
+            GET = 3,
+
+            /// <summary>計算式入力・アクティブセル削除</summary>
+            DELETE = 4,
+
+        }
+
+        /// <summary>
+        /// 見積画面の表示形式。単独・摘要行付・従来(複数行)・2行の4形式は画面ごとに別名で呼ばれるため同じ値を持つ。
+        /// </summary>
+        public enum VIEW_TYPE : int
+        {
+            /// <summary>単独表欄付</summary>
+            SINGLE = 0,
+            /// <summary>摘要行付</summary>
+            TEKIYO = 1,
+            /// <summary>従来</summary>
+            MULTI = 2,
+            /// <summary>2行</summary>
+            TWO_RECORD = 3,
+            /// <summary>単独表欄付</summary>
+            INDIVIDUAL_FOR_1RECORD = SINGLE,
+            /// <summary>摘要行付</summary>
+            INDIVIDUAL_FOR_TEKIYO = TEKIYO,
+            /// <summary>従来</summary>
+            INDIVIDUAL_FOR_MULTIRECORD = MULTI,
+            /// <summary>2行</summary>
+            INDIVIDUAL_FOR_2RECORD = TWO_RECORD,
+            /// <summary>内訳 単独</summary>
+            UCHIWAKE_SINGLE = SINGLE,
+            /// <summary>内訳 摘要行付</summary>
+            UCHIWAKE_TEKIYO = TEKIYO,
+            /// <summary>内訳 従来</summary>
+            UCHIWAKE_MULTI = MULTI,
+            /// <summary>2行</summary>
+            MEISAI_DOUBLE = TWO_RECORD,
+            /// <summary>明細 単独</summary>
+            MEISAI_SINGLE = SINGLE,
+            /// <summary>明細 摘要行付</summary>
+            MEISAI_TEKIYO = TEKIYO,
+            /// <summary>明細 従来</summary>
+            MEISAI_MULTI = MULTI,
+            /// <summary>内訳 一行</summary>
+            SINGLE_UTIWAKE = 10,
+            /// <summary>明細 一行</summary>
+            SINGLE_MEISAI = 11,
+            /// <summary>内訳 複数行</summary>
+            MULTI_UTIWAKE = 12,
+            /// <summary>明細 複数行</summary>
+            MULTI_MEISAI = 13,
+            /// <summary>内訳 複数行摘要</summary>
+            MULTI_UTIWAKE_TEKIYO = 14,
+            /// <summary>明細 複数行摘要</summary>
+            MULTI_MEISAI_TEKIYO = 15,
+            /// <summary>単価</summary>
+            TANKA = 16,
+            /// <summary>摘要名称</summary>
+            TEKIYO_NM = 17,
+            /// <summary>内訳説明</summary>
+            UCHIWAKE_SETUMEI = 18,
+            /// <summary>内訳</summary>
+            UCHIWAKE = 19,
+            /// <summary>明細</summary>
+            MEISAI = 20,
+            /// <summary>精算書</summary>
+            SEISANSYO = 21,
+            /// <summary>内訳明細 上下</summary>
+            UCHIWAKE_MEISAI = 22,
+            /// <summary>内訳 下段</summary>
+            UCHIWAKE_UNDER = 23,
+            /// <summary>参照</summary>
+            EVMEDOR_KEIRIN_REF = 24,
+            /// <summary>複数参照</summary>
+            EVMEDOR_MULTI_REF = 25,
+            /// <summary>特殊 複数項参照</summary>
+            TOKUSHU_MULTI_KOU_REF = 26,
+            /// <summary>特殊 用項参照</summary>
+            TOKUSHU_YOU_KOU_REF = 27,
+            /// <summary>2行 KD3</summary>
+            KD3 = 28,
+            /// <summary>2行 KD4</summary>
+            KD4 = 29,
+            /// <summary>新規</summary>
+            SHINKI_DOSA = 30,
+            /// <summary>修正</summary>
+            SHUSEI = 31,
+        }
+
+        /// <summary>
+        /// 見積画面の表示形式 (VIEW_TYPE と同じ値)
+        /// </summary>
+        public enum MITSUMORI_VIEW_TYPE : int
+        {
+            /// <summary>単独</summary>
+            SINGLE = (int)VIEW_TYPE.SINGLE,
+            /// <summary>摘要行付</summary>
+            TEKIYO = (int)VIEW_TYPE.TEKIYO,
+            /// <summary>従来</summary>
+            MULTI = (int)VIEW_TYPE.MULTI,
+            /// <summary>2行</summary>
+            TWOREC = (int)VIEW_TYPE.TWO_RECORD,
+        }
+
+        /// <summary>
+        /// 属性・計区分 (行属性区分 ROW_ZOKUSEI_KBN と同じ値)
+        /// </summary>
+        public enum ZOKUSEI_KEI_KBN : int
+        {
+            /// <summary>明細</summary>
+            MEISAI = (int)ROW_ZOKUSEI_KBN.MEISAI,
+            /// <summary>小々計</summary>
+            SHO_SHO_KEI = (int)ROW_ZOKUSEI_KBN.SHOSHO_KEI,
+            /// <summary>小計</summary>
+            SHO_KEI = (int)ROW_ZOKUSEI_KBN.SHO_KEI,
+            /// <summary>中計</summary>
+            CHU_KEI = (int)ROW_ZOKUSEI_KBN.CHU_KEI,
+            /// <summary>大計</summary>
+            DAI_KEI = (int)ROW_ZOKUSEI_KBN.DAI_KEI,
+            /// <summary>合計</summary>
+            GO_KEI = (int)ROW_ZOKUSEI_KBN.GO_KEI,
+            /// <summary>改計</summary>
+            KAI_KEI = (int)ROW_ZOKUSEI_KBN.KAI_KEI,
+            /// <summary>総計</summary>
+            SO_KEI = (int)ROW_ZOKUSEI_KBN.SO_KEI,
+            /// <summary>参考計</summary>
+            SANKO_KEI = (int)ROW_ZOKUSEI_KBN.SANKO_KEI,
+            /// <summary>消費税</summary>
+            SHOHIZEI = (int)ROW_ZOKUSEI_KBN.SHOHIZEI,
+            /// <summary>大々計5</summary>
+            DAI_DAI_KEI5 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_5,
+            /// <summary>大々計6</summary>
+            DAI_DAI_KEI6 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_6,
+            /// <summary>大々計7</summary>
+            DAI_DAI_KEI7 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_7,
+            /// <summary>大々計8</summary>
+            DAI_DAI_KEI8 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_8,
+            /// <summary>大々計9</summary>
+            DAI_DAI_KEI9 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_9,
+            /// <summary>内部計</summary>
+            NAI_BU_KEI = (int)ROW_ZOKUSEI_KBN.NAIBU_KEI,
+            /// <summary>外部計</summary>
+            GAI_BU_KEI = (int)ROW_ZOKUSEI_KBN.GAIBU_KEI,
+            /// <summary>改計2</summary>
+            KAI_KEI2 = 26,
+        }
+
+        /// <summary>
+        /// 明細 属性・計区分 (ROW_ZOKUSEI_KBN と同じ値)
+        /// </summary>
+        public enum MEISAI_ZOKUSEI_KEI_KBN : int
+        {
+            /// <summary>明細</summary>
+            MAIN = (int)ROW_ZOKUSEI_KBN.MEISAI,
+            /// <summary>小々計</summary>
+            SHOSHOKEI = (int)ROW_ZOKUSEI_KBN.SHOSHO_KEI,
+            /// <summary>小計</summary>
+            SHOKEI = (int)ROW_ZOKUSEI_KBN.SHO_KEI,
+            /// <summary>計</summary>
+            KEI = (int)ROW_ZOKUSEI_KBN.KEI,
+            /// <summary>中計</summary>
+            CHUKEI = (int)ROW_ZOKUSEI_KBN.CHU_KEI,
+            /// <summary>大計</summary>
+            DAIKEI = (int)ROW_ZOKUSEI_KBN.DAI_KEI,
+            /// <summary>合計</summary>
+            GOKEI = (int)ROW_ZOKUSEI_KBN.GO_KEI,
+            /// <summary>改計</summary>
+            KAIKEI = (int)ROW_ZOKUSEI_KBN.KAI_KEI,
+            /// <summary>総計</summary>
+            SOKEI = (int)ROW_ZOKUSEI_KBN.SO_KEI,
+            /// <summary>参考計</summary>
+            SANKOUKEI = (int)ROW_ZOKUSEI_KBN.SANKO_KEI,
+            /// <summary>大々計5</summary>
+            DAIDAIKEI5 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_5,
+            /// <summary>大々計6</summary>
+            DAIDAIKEI6 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_6,
+            /// <summary>大々計7</summary>
+            DAIDAIKEI7 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_7,
+            /// <summary>大々計8</summary>
+            DAIDAIKEI8 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_8,
+            /// <summary>大々計9</summary>
+            DAIDAIKEI9 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_9,
+            /// <summary>内部計</summary>
+            NAIBUKEI = (int)ROW_ZOKUSEI_KBN.NAIBU_KEI,
+            /// <summary>外部計</summary>
+            GAIBUKEI = (int)ROW_ZOKUSEI_KBN.GAIBU_KEI,
+        }
+
+        /// <summary>
+        /// 内訳 属性・計区分 (計行は ROW_ZOKUSEI_KBN、属性は MEISAI_ZOKUSEI_KBN と同じ値)
+        /// </summary>
+        public enum UCHIWAKE_ZOKUSEI_KEI_KBN : int
+        {
+            /// <summary>明細</summary>
+            MEISAI = (int)ROW_ZOKUSEI_KBN.MEISAI,
+            /// <summary>全体摘要</summary>
+            COMMENT_C = (int)ROW_ZOKUSEI_KBN.COMMENT_C,
+            /// <summary>工事区分摘要</summary>
+            COMMENT_P = (int)ROW_ZOKUSEI_KBN.COMMENT_P,
+            /// <summary>小々計</summary>
+            SHOSHO_KEI = (int)ROW_ZOKUSEI_KBN.SHOSHO_KEI,
+            /// <summary>小計</summary>
+            SHO_KEI = (int)ROW_ZOKUSEI_KBN.SHO_KEI,
+            /// <summary>計</summary>
+            KEI = (int)ROW_ZOKUSEI_KBN.KEI,
+            /// <summary>中計</summary>
+            CHU_KEI = (int)ROW_ZOKUSEI_KBN.CHU_KEI,
+            /// <summary>大計</summary>
+            DAI_KEI = (int)ROW_ZOKUSEI_KBN.DAI_KEI,
+            /// <summary>合計</summary>
+            GO_KEI = (int)ROW_ZOKUSEI_KBN.GO_KEI,
+            /// <summary>改計</summary>
+            KAI_KEI = (int)ROW_ZOKUSEI_KBN.KAI_KEI,
+            /// <summary>総計</summary>
+            SO_KEI = (int)ROW_ZOKUSEI_KBN.SO_KEI,
+            /// <summary>参考計</summary>
+            SANKO_KEI = (int)ROW_ZOKUSEI_KBN.SANKO_KEI,
+            /// <summary>消費税</summary>
+            SHOHIZEI = (int)ROW_ZOKUSEI_KBN.SHOHIZEI,
+            /// <summary>大々計5</summary>
+            DAIDAI_KEI_5 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_5,
+            /// <summary>大々計6</summary>
+            DAIDAI_KEI_6 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_6,
+            /// <summary>大々計7</summary>
+            DAIDAI_KEI_7 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_7,
+            /// <summary>大々計8</summary>
+            DAIDAI_KEI_8 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_8,
+            /// <summary>大々計9</summary>
+            DAIDAI_KEI_9 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_9,
+            /// <summary>内部計</summary>
+            NAIBU_KEI = (int)ROW_ZOKUSEI_KBN.NAIBU_KEI,
+            /// <summary>外部計</summary>
+            GAIBU_KEI = (int)ROW_ZOKUSEI_KBN.GAIBU_KEI,
+            /// <summary>単価</summary>
+            TANKA = (int)MEISAI_ZOKUSEI_KBN.TANKA,
+            /// <summary>内訳</summary>
+            UCHI = (int)MEISAI_ZOKUSEI_KBN.UCHI,
+            /// <summary>金額</summary>
+            KINGAKU = (int)MEISAI_ZOKUSEI_KBN.KINGAKU,
+            /// <summary>諸費</summary>
+            SAGYO = (int)MEISAI_ZOKUSEI_KBN.SAGYO,
+            /// <summary>営繕工事</summary>
+            EIZEN = (int)MEISAI_ZOKUSEI_KBN.EIZEN,
+        }
+
+        /// <summary>
+        /// 属性区分 (ROW_ZOKUSEI_KBN と同じ値)
+        /// </summary>
+        public enum ZOKUSEI_KBN : int
+        {
+            /// <summary>明細</summary>
+            MEISAI = (int)ROW_ZOKUSEI_KBN.MEISAI,
+            /// <summary>全体摘要</summary>
+            COMMENT_C = (int)ROW_ZOKUSEI_KBN.COMMENT_C,
+            /// <summary>工事区分摘要</summary>
+            COMMENT_P = (int)ROW_ZOKUSEI_KBN.COMMENT_P,
+            /// <summary>計</summary>
+            KEI = (int)ROW_ZOKUSEI_KBN.KEI,
+            /// <summary>参考計</summary>
+            SANKO_KEI = (int)ROW_ZOKUSEI_KBN.SANKO_KEI,
+            /// <summary>摘要</summary>
+            TEKIYO = 27,
+        }
+
+        /// <summary>
+        /// 計区分 (ROW_ZOKUSEI_KBN と同じ値)
+        /// </summary>
+        public enum KEI_KBN : int
+        {
+            /// <summary>小計</summary>
+            SHO_KEI = (int)ROW_ZOKUSEI_KBN.SHO_KEI,
+            /// <summary>計</summary>
+            KEI = (int)ROW_ZOKUSEI_KBN.KEI,
+            /// <summary>中計</summary>
+            CHU_KEI = (int)ROW_ZOKUSEI_KBN.CHU_KEI,
+            /// <summary>大計</summary>
+            DAI_KEI = (int)ROW_ZOKUSEI_KBN.DAI_KEI,
+            /// <summary>改計</summary>
+            KAI_KEI = (int)ROW_ZOKUSEI_KBN.KAI_KEI,
+            /// <summary>総計</summary>
+            SO_KEI = (int)ROW_ZOKUSEI_KBN.SO_KEI,
+            /// <summary>大々計5</summary>
+            DAIDAI_KEI_5 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_5,
+            /// <summary>大々計6</summary>
+            DAIDAI_KEI_6 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_6,
+            /// <summary>大々計7</summary>
+            DAIDAI_KEI_7 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_7,
+            /// <summary>大々計8</summary>
+            DAIDAI_KEI_8 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_8,
+            /// <summary>大々計9</summary>
+            DAIDAI_KEI_9 = (int)ROW_ZOKUSEI_KBN.DAIDAI_KEI_9,
+            /// <summary>内部計</summary>
+            NAIBUKEI = (int)ROW_ZOKUSEI_KBN.NAIBU_KEI,
+            /// <summary>外部計</summary>
+            GAIBUKEI = (int)ROW_ZOKUSEI_KBN.GAIBU_KEI,
+        }
+
+        /// <summary>
+        /// 明細 属性区分
+        /// </summary>
+        public enum MEISAI_ZOKUSEI_KBN : int
+        {
+            /// <summary>通常</summary>
+            NORMAL = 0,
+            /// <summary>単価</summary>
+            TANKA = 30,
+            /// <summary>内訳</summary>
+            UCHI = 31,
+            /// <summary>金額</summary>
+            KINGAKU = 32,
+            /// <summary>諸費</summary>
+            SAGYO = 33,
+            /// <summary>営繕工事</summary>
+            EIZEN = 34,
+        }
+
+        /// <summary>
+        /// 内訳 属性区分
+        /// </summary>
+        public enum UCHIWAKE_ZOKUSEI_KBN : int
+        {
+            /// <summary>通常</summary>
+            NORMAL = (int)MEISAI_ZOKUSEI_KBN.NORMAL,
+        }
+
+        /// <summary>
+        /// 明細 属性 (完成工事・完成品目)
+        /// </summary>
+        public enum MEISAI_SYZK : int
+        {
+            /// <summary>完成工事</summary>
+            KANSEI_KOJI = 0,
+            /// <summary>完成品目</summary>
+            KANSEI_HINMEI = 1,
+        }
+
+        /// <summary>
+        /// 内訳 属性 (MEISAI_SYZK と同じ値)
+        /// </summary>
+        public enum UCHIWAKE_SYZK : int
+        {
+            /// <summary>完成工事</summary>
+            KANSEI_KOJI = (int)MEISAI_SYZK.KANSEI_KOJI,
+            /// <summary>完成品目</summary>
+            KANSEI_HINMEI = (int)MEISAI_SYZK.KANSEI_HINMEI,
+        }
+
+        /// <summary>
+        /// 明細 金額内訳区分
+        /// </summary>
+        public enum MEISAI_KIN_UCHI_KBN : int
+        {
+            /// <summary>手入力</summary>
+            MANUAL = 0,
+            /// <summary>割込</summary>
+            WARIIZUMI = 1,
+            /// <summary>組合</summary>
+            KUMIAI = 2,
+            /// <summary>鉱山</summary>
+            KOZAN = 3,
+            /// <summary>MB</summary>
+            MB = 4,
+            /// <summary>ネゴ単価</summary>
+            NEGOSUTANKA = 5,
+        }
+
+        /// <summary>
+        /// 内訳 金額内訳区分
+        /// </summary>
+        public enum UCHIWAKE_KIN_UCHI_KBN : int
+        {
+            /// <summary>手入力</summary>
+            MANUAL = (int)MEISAI_KIN_UCHI_KBN.MANUAL,
+            /// <summary>下位</summary>
+            KAI = 0,
+            /// <summary>下位帯</summary>
+            KAI_OBI = 1,
+        }
+
+        /// <summary>
+        /// 金額内訳の入力区分
+        /// </summary>
+        public static class INPUT_KIN_UCHI_KBN
+        {
+            /// <summary>入力なし</summary>
+            public const int NOT_INPUT = 0;
+            /// <summary>金額内訳入力</summary>
+            public const int INPUT_KIN_UCHI = 1;
+        }
+
+        /// <summary>
+        /// 記載区分
+        /// </summary>
+        public static class ATT_KBN
+        {
+            /// <summary>記載</summary>
+            public const int KISAI = 0;
+            /// <summary>後記載</summary>
+            public const int ATO_KISAI = 1;
+        }
+
+        /// <summary>
+        /// 金額区分
+        /// </summary>
+        public enum KINGAKU_KUBUN : int
+        {
+            /// <summary>共通</summary>
+            KYOTUU = 0,
+            /// <summary>資料</summary>
+            SIRYO = 1,
+        }
+
+        /// <summary>
+        /// 金額内訳割区分
+        /// </summary>
+        public enum KINGAK_UCHI_WARI_KBN : int
+        {
+            /// <summary>分室</summary>
+            BUNSHITSU = 0,
+        }
+
+        /// <summary>
+        /// 計算経費区分
+        /// </summary>
+        public enum KEISANKEIHI_KBN : int
+        {
+            /// <summary>現場管理費</summary>
+            GENBAKANRIHI = 1,
+            /// <summary>諸経費</summary>
+            SHOKEIHI = 2,
+        }
+
+        /// <summary>
+        /// 計算経費区分 (継承)
+        /// </summary>
+        public enum CALC_KEIHI_KBN : int
+        {
+            /// <summary>継承</summary>
+            KEISYOU = 0,
+        }
+
+        /// <summary>
+        /// 部門元定区分
+        /// </summary>
+        public enum BumonMotoTeiKbn : int
+        {
+            /// <summary>定価</summary>
+            TEI = 0,
+            /// <summary>金額連動</summary>
+            KINGAKU_RENDOU = 1,
+        }
+
+        /// <summary>
+        /// 元定の色キー
+        /// </summary>
+        public enum MototeiColorKey : int
+        {
+            /// <summary>元定原価</summary>
+            MototeiCost = 0,
+            /// <summary>未収原価</summary>
+            MishuCost = 1,
+        }
+
+        /// <summary>
+        /// 見積画面のサイズ
+        /// </summary>
+        public enum MITSUMORI_SCREEN_TYPE : int
+        {
+            /// <summary>S</summary>
+            S_SIZE = 0,
+            /// <summary>M</summary>
+            M_SIZE = 1,
+            /// <summary>L</summary>
+            L_SIZE = 2,
+            /// <summary>T</summary>
+            T_SIZE = 3,
+        }
+
+        /// <summary>
+        /// パネル表示形式
+        /// </summary>
+        public enum PANEL_VIEW_TYPE : int
+        {
+            /// <summary>内訳明細 上下</summary>
+            MIX_VIEW = (int)VIEW_TYPE.UCHIWAKE_MEISAI,
+        }
+
+        /// <summary>
+        /// 内訳表示リストの位置
+        /// </summary>
+        public enum UCHIWAKE_LIST_Type : int
+        {
+            /// <summary>分</summary>
+            Bun = 0,
+            /// <summary>実</summary>
+            Jitsu = 1,
+        }
+
+        /// <summary>
+        /// 明細処理区分
+        /// </summary>
+        public enum MEISAI_SHORI_KBN : int
+        {
+            /// <summary>全データ取得</summary>
+            GET_ALL_DATA = 0,
+        }
+
+        /// <summary>
+        /// 行区切り区分
+        /// </summary>
+        public enum ROW_DIV_KBN : int
+        {
+            /// <summary>黒線</summary>
+            DIV_BLACK = 0,
+        }
+
+        /// <summary>
+        /// 素材機器区分
+        /// </summary>
+        public enum SOZAI_KIKI_KBN : int
+        {
+            /// <summary>その他</summary>
+            ETC = 9,
+        }
+
+        /// <summary>
+        /// 改種別区分
+        /// </summary>
+        public enum KAI_SHUBETSU_KBN : int
+        {
+            /// <summary>通常</summary>
+            NORMAL = 0,
+        }
+
+        /// <summary>
+        /// 単価計算フラグ
+        /// </summary>
+        public enum TANKA_KEISAN_FLAG : int
+        {
+            /// <summary>原価工事計</summary>
+            GENKA_KOJOKEI = 1,
+        }
+
+        /// <summary>
+        /// テーブルID
+        /// </summary>
+        public enum TBL_ID : int
+        {
+            /// <summary>見積明細 属性計</summary>
+            MITSUMORI_MEISAI_ZOKUSEI_KEI = 0,
+        }
+
+        /// <summary>
+        /// ツリー区分
+        /// </summary>
+        public enum TREE_KBN : int
+        {
+            /// <summary>見積</summary>
+            EST = 0,
+        }
+
+        /// <summary>
+        /// 表示区分
+        /// </summary>
+        public enum VIEW_KBN : int
+        {
+            /// <summary>明細</summary>
+            MEISAI = (int)VIEW_TYPE.MEISAI,
+        }
+
+        /// <summary>
+        /// 内訳属性
+        /// </summary>
+        public enum ZOKUSEI : int
+        {
+            /// <summary>材料</summary>
+            ZAIRYO = 0,
+        }
+
+        /// <summary>
+        /// コピー制御区分
+        /// </summary>
+        public enum COPY_CONTROL_KBN : int
+        {
+            /// <summary>なし</summary>
+            NONE = 0,
+        }
+
+        /// <summary>
+        /// 排他モード
+        /// </summary>
+        public enum HAITA_MODE : int
+        {
+            /// <summary>なし</summary>
+            OFF = 0,
+        }
+
+        /// <summary>
+        /// 処理区分
+        /// </summary>
+        public enum SHORI_KBN : int
+        {
+            /// <summary>興味</summary>
+            KYOMI = 0,
+            /// <summary>作業1</summary>
+            SAGYO1 = 1,
+        }
+
+        /// <summary>
+        /// プログレスバーの種類
+        /// </summary>
+        public enum ProgressBarType : int
+        {
+            /// <summary>汎用</summary>
+            Generic = 0,
+        }
+
+        /// <summary>
+        /// 部材行 選択
+        /// </summary>
+        public enum BUZAIGYO_SELECT : int
+        {
+            /// <summary>自動</summary>
+            AUTO = (int)BUZAI_UWAGAKI_KBN.AUTO,
+            /// <summary>手動</summary>
+            MANUAL = (int)BUZAI_UWAGAKI_KBN.MANUAL,
+            /// <summary>非表示</summary>
+            HIDE = (int)BUZAI_UWAGAKI_KBN.HIDE,
+            /// <summary>挿入</summary>
+            INSERT = 4,
+        }
+
+        /// <summary>
+        /// 部材行 挿入可否
+        /// </summary>
+        public enum BUZAIGYO_INSERT : int
+        {
+            /// <summary>挿入可</summary>
+            CAN_INSERT = 0,
+            /// <summary>挿入不可</summary>
+            CANNOT_INSERT = 1,
         }
 
         #region 2025年度FJT改修

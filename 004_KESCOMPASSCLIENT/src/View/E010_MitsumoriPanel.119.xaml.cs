@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using System.Windows.Controls;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using static GrapeCity.Windows.SpreadGrid.SpreadSheetColors;
 using BRATEFEN;
 using DataColor = System.Drawing.Color;
 using dcl = BRATEFEN.Util.DocumentCommonLogic;

@@ -258,8 +258,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> GenkaisoNebikiCal()
         {
             GrapeCity.Windows.SpreadGrid.GcSpreadGrid gsg = new GrapeCity.Windows.SpreadGrid.GcSpreadGrid();
-            ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__0"].Data = "0%";
-            ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__1"].Data = "0%";
+            ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__0"].Value = "0%";
+            ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__1"].Value = "0%";
 
             for (int row = 0; MeisaiView.Count > row; row++)
             {
@@ -269,18 +269,18 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (vmRow.MeisaiInf.MEISHO_CD == Properties.Settings.Default.MyThumbnail) continue;
                 // Rows with no data in column row+5 are skipped, and a value of "Infinity" there
                 // forces both discounts to "0%".
-                if (((SpreadGridArea)gsg.Cells)[0, Convert.ToString(row + 5)].Data == null) continue;
+                if (((SpreadGridArea)gsg.Cells)[0, Convert.ToString(row + 5)].Value == null) continue;
 
                 string meisaiHaofu, meisaiSofu;
-                if (((SpreadGridArea)gsg.Cells)[0, Convert.ToString(row + 5)].Data.ToString() == "Infinity")
+                if (((SpreadGridArea)gsg.Cells)[0, Convert.ToString(row + 5)].Value.ToString() == "Infinity")
                 {
                     meisaiHaofu = "0%";
                     meisaiSofu = "0%";
                 }
                 else
                 {
-                    meisaiHaofu = ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__0"].Data.ToString();
-                    meisaiSofu = ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__1"].Data.ToString();
+                    meisaiHaofu = ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__0"].Value.ToString();
+                    meisaiSofu = ((SpreadGridArea)gsg.Cells)[0, "UdtIOMeisaiDetail__NEBIKI_HYOJI__1"].Value.ToString();
                 }
                 // Index 0 and 1 of this array line up with MeisaiDetail slots 0 and 1; the loop
                 // below reaches index 2 only when those slots also have a MEISAI_TN.

@@ -14,7 +14,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
     using R = K_ESCOMPASS_CLIENT.Resource;
     using CL = BRATEFEN.Common;
-    using CIC = GC_CLIENT_CUSTOM.ClientInformationCommon;
     using KCD = SYMETEC_COMMON_LIB.DataObject;
     using KCT = SYMETEC_COMMON_LIB.Common;
     using KCU = SYMETEC_COMMON_LIB.DataObject.UserDataType;

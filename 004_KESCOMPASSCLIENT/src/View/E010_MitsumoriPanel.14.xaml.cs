@@ -463,8 +463,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         spread.ActiveColumn?.SetValue(GcSpreadGrid.IsCurrentProperty, true);
 
                         spread.Focus();
-                        spread.BringRangeToView(new CellRange(IndexInfo.Calc_LeftTopRowIndex.Value,
-                            IndexInfo.Calc_LeftTopColIndex.Value, SheetArea.Cells), false, false, true);
+                        spread.ShowCell(IndexInfo.Calc_LeftTopRowIndex.Value,
+                            IndexInfo.Calc_LeftTopColIndex.Value);
                     };
                     if (!spread.CheckAccess())
                     {
@@ -538,8 +538,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         spread.ActiveColumn?.SetValue(GcSpreadGrid.IsCurrentProperty, true);
 
                         spread.Focus();
-                        spread.BringRangeToView(new CellRange(IndexInfo.Calc_LeftTopRowIndex.Value,
-                            IndexInfo.Calc_LeftTopColIndex.Value, SheetArea.Cells), false, false, true);
+                        spread.ShowCell(IndexInfo.Calc_LeftTopRowIndex.Value,
+                            IndexInfo.Calc_LeftTopColIndex.Value);
                     };
                     if (!((GcSpreadGrid)spread).CheckAccess())
                     {

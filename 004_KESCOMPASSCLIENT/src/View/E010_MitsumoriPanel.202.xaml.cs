@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			// Only the first selected range is read, so the column index comes from
 			// SelectedRanges[0] even when several ranges are selected.
 			int columnIndex = this.spreadMeisho.SelectedRanges[0].Column;
-			SpreadColumn column = this.spreadMeisho.ActiveColumn;
+			Column column = this.spreadMeisho.ActiveColumn;
 			filterColumnName = this.spreadMeisho.ActiveColumn.Name;
 			zenretsuOn = false;
 			bool isLocked = true;

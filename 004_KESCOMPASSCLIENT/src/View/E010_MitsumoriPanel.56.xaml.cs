@@ -524,7 +524,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 通常産出行の場合、行選択解除
             if (!this.MitsumoriCalc.AutoKaragyoFlg)
             {
-                this.spread.ClearSelectedRows();
+                this.spread.UnselectAll();
             }
 
             // Gives the grid a short pause after Output and NewRowAutoHyperStart before the

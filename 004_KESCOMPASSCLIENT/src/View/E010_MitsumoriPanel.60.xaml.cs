@@ -267,7 +267,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //見出し行を表示
-            Spread.ColHeader.IsVisible = true;
+            Spread.ColumnHeader.IsVisible = true;
 
             //改頁ハッチング点線表記部分を非表示にする
             await getDashedKaiPage();

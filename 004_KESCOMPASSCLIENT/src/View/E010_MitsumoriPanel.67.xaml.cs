@@ -25,13 +25,10 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using GrapeCity.Windows.SpreadGrid;
-using Point = GrapeCity.Windows.SpreadGrid.Point;
-using Range = GrapeCity.Windows.SpreadGrid.Range;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using RadioButton = System.Windows.Controls.RadioButton;
-using Point4 = GrapeCity.Windows.SpreadGrid.Point;
 using ClientUtil = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
 using Util = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
 

@@ -1,4 +1,5 @@
 using GrapeCity.Windows.SpreadGrid;
+using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;

@@ -186,7 +186,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (!isFromBuzaiScreen)
                     {
                         Dictionary<int, VmSpreadViewBase> meisaiKeyTmp = null;
-                        SortedDictionary<int, GrapeCity.Windows.SpreadGrid.SpreadGridRow> viewRows = null;
+                        SortedDictionary<int, Row> viewRows = null;
                         // Only detail-type view models are gathered. If there are none,
                         // meisaiKeyTmp stays null for the row lookup.
                         var same = this.ViewModel.PrimeViewModel.Where(vm => vm.Value is MeisaiSpreadViewBase);

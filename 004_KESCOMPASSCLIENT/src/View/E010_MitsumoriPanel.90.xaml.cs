@@ -50,7 +50,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (spreadMeisho.Rows.Count > 0)
             {
                 //選択中の明細行
-                int idx = spreadMeisho.SelectedRows[0].RowIndex;
+                int idx = spreadMeisho.SelectedRanges[0].Row;
                 //明細番号区分列。明細行以外ではnull
                 int meisaiZokusei = 0;
                 if (spreadMeisho.Cells[idx, retsuMeisaiZokuseiKbn.Index].Value != null)

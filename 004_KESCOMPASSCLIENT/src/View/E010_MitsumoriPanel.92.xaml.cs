@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Cells are indexed as [row, column] using each column's Index, so the row index must
             // lie within the grid's row range.
-            Cells sprCells = spreadMeisho.Cells;
+            CellCollection sprCells = spreadMeisho.Cells;
 
             #region 明細ブレイク①排除
             // The pattern match is true only for a boxed bool true, so null or false leaves the

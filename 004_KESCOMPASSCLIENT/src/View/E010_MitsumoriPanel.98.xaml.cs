@@ -1,5 +1,4 @@
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -50,7 +49,6 @@ using Infragistics.Windows.DockManager.Events;
 using Infragistics.Calculations.Engine;
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Controls.Charts;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using System.Collections;
 using System.Data;
 using System.Drawing;
@@ -502,7 +500,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return true;
             }
 
-            GcSpreadGrid kSpread = this.Spread;
+            GC_CLIENT_CUSTOM.KSpreadGrid kSpread = this.Spread;
             int rowIdx = this.Spread.ActiveRowIndex;
 
             if (this.MeisaiView.Count == 0)

@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // max starts as the last row index of the sheet. It is overwritten after the first
                 // pass, so this starting value only matters if no selection exists.
                 int max = spread.ActiveSheet.RowCount - 1;
-                int cnt = spread.ActiveSheet.GetSelections().Count();
+                int cnt = spread.ActiveSheet.SelectedRanges.Count;
                 for (var i = 0; i < cnt; i++)
                 {
                     // The selection index i is also used as an index into GyoshaList. Each
@@ -254,12 +254,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     // through BeginInvoke. The lambda captures max, so the queued work reads
                     // whatever value max holds when it actually runs, not the value at the moment
                     // it was queued.
-                    spread.ActiveSheet.BeginInvoke(new Action(() => {
+                    spread.ActiveSheet.Dispatcher.BeginInvoke(new Action(() => {
                         for (var j = 0; j < spread.ActiveSheet.Columns.Count; j++)
                         {
                             for (var k = 0; k < max; k++)
                             {
-                                spread.ActiveSheet.UpdateOnDataModel(k, j);
+                                spread.ActiveSheet.RefreshCellValue(new CellRange(k, j));
                             }
                         }
                     }));

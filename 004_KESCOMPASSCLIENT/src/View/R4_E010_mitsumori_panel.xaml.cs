@@ -307,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						// セルが複数選択されているかをチェック
 						if (spread.CheckMultiSelectionSpread())
 						{
-							spread.SetSelectionLeadCell(0, 0);
+							spread.SetActiveCell(0, 0, true);
 						}
 					}
 					catch (Exception exception)
