@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     continue;
                 }
 
-                foreach (Cell cel in row.Cells)
+                foreach (GrapeCity.Windows.SpreadGrid.Cell cel in row.Cells)
                 {
                     CellPosition pos = cel.Position;
 

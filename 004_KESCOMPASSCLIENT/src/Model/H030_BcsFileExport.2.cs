@@ -804,7 +804,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // information message.
                 return true;
             }
-            else if (outputBcsFile(resultBcsDataFileData) != RtfCommFuncRet.SUCCESSED)
+            else if (outputBcsFile(resultBcsDataFileData) != H000_FileExportCommon.EXPORT_RESULT.SUCCESS)
             {
                 MessageBox.Show(Message.EC061_001, Display.DLG_EXPORT_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 //失敗

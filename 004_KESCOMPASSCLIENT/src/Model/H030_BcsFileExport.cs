@@ -831,7 +831,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             // Each export mode shows its own confirmation message, but they all share the same
             // title and the OK/Cancel buttons. Only OK lets the export go on.
-            if (this.rncpBcsMode == RNCP_BCS_SEL_MODE.B_EXPORT)
+            if (this.rncpBcsMode == RNCP_BCS_SEL_MODE.BCS)
             {
                 //◆「外部データ出力確認」メッセージ表示（メッセージID：I-H001-001）
                 System.Windows.MessageBoxResult msgResult = System.Windows.MessageBox.Show(
@@ -927,8 +927,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case RNCP_BCS_SEL_MODE.GACCI:
                     sfd.FileName = Display.TXT_PREFIX_GACCI + exportInf.DataObjectName + ".csv";
                     break;
-                case RNCP_BCS_SEL_MODE.B_EXPORT:
-                // B_EXPORT and any unlisted mode share the fixed default name DEFAULT_FN. A mode
+                case RNCP_BCS_SEL_MODE.BCS:
+                // BCS and any unlisted mode share the fixed default name DEFAULT_FN. A mode
                 // added to the enum later falls here and gets "BCS.csv" unless it gets its own
                 // case.
                 default:

@@ -1,3 +1,4 @@
+using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Xlsx;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

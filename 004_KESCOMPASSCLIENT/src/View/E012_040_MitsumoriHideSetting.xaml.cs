@@ -12,6 +12,23 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E012_040_MitsumoriHideSetting : E000_MitWindow
     {
+        /// <summary>
+        /// 非表示項目の区分 (VmCheckObject.Kbn: 汎用名称区分、E010_010_InputMitsumori.makeMitHideSettings が作る値)
+        /// </summary>
+        private enum MitsumoriHideSettingKbn
+        {
+            Net = 0,
+            Teishutsu = 1,
+            Yobi1 = 2,
+            Yobi2 = 3,
+            Yobi3 = 4,
+            Yobi4 = 5,
+            Yobi5 = 6,
+            Yobi6 = 7,
+            Yobi7 = 8,
+            Yobi8 = 9,
+            Gaibu = 90,
+        }
 
         /// <summary>
         /// 初期設定表示用変数

@@ -11,8 +11,6 @@ using GrapeCity.Windows.SpreadGrid.Editors;
 using System.Windows.Interactivity;
 using IG_CLIENT_CUSTOM;
 using SYMETEC_CLIENT_CUSTOM;
-using BRATEFEN.Constant;
-using BRATEFEN.Function;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -36,6 +34,26 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E020_011_IshikiRowInsertMessage : KXamRibbonWindow
     {
         #region const
+        /// <summary>
+        /// 見出し変更の分類 (CaptionChangeUtility の category_no)
+        /// </summary>
+        private enum TASK_CHANGE
+        {
+            /// <summary>提出掛率</summary>
+            SUBMIT_RATIO = 8650,
+        }
+
+        /// <summary>
+        /// 見出し変更の区分 (CaptionChangeUtility の kubun)
+        /// </summary>
+        private enum CAPTION_CHANGE
+        {
+            /// <summary>提出掛率</summary>
+            DEFAULT = 0,
+            /// <summary>提出掛率コード</summary>
+            NO_DISPLAY = 1,
+        }
+
         /// <summary>
         /// 通常セルフォーマット
         /// </summary>

@@ -22,25 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E045_010_ZairyoMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
         /// <summary>
-        /// マスタ詳細表示区分
-        /// </summary>
-        public enum DISP_KBN : int
-        {
-            /// <summary>
-            /// メインメニュー
-            /// </summary>
-            MEIN_MENU = 0,
-            /// <summary>
-            /// 見積書入力
-            /// </summary>
-            INPUT_MITSUMORI,
-            /// <summary>
-            /// マスタ単価
-            /// </summary>
-            MST_TANKA,
-        }
-
-        /// <summary>
         /// 登録・更新処理を行います。
         /// </summary>
         /// <returns> true:成功、false:失敗 </returns>

@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// G010_010_MitsumoriShoshiki.xaml の相互作用ロジック
     /// </summary>
-    public partial class G010_010_MitsumoriShoshiki : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IStyleConnector
+    public partial class G010_010_MitsumoriShoshiki : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region "Methods"
 

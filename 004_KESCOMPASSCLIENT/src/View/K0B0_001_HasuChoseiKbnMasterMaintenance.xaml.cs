@@ -1476,7 +1476,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 for (int i = 1; i <= cuttingDataObj.Count; i++)
                                 {
                                     // add indexer 2014/04/26
-                                    newIndex = mstHasuKbnEdit.MstHasuKbnList.IndexOf((UdtMstHasuKbn)masterSpread.SelectedItem);
+                                    int newIndex = mstHasuKbnEdit.MstHasuKbnList.IndexOf((UdtMstHasuKbn)masterSpread.SelectedItem);
 
                                     UdtMstHasuKbn newData = new UdtMstHasuKbn();
                                     newData.UPDATE_CD = "I";

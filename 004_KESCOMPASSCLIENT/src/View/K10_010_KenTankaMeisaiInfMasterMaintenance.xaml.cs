@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// KC10_010_KenTankaMeisaiInfMasterMaintenance.xaml の相互作用ロジック
     /// </summary>
-    public partial class KC10_010_KenTankaMeisaiInfMasterMaintenance
+    public partial class KC10_010_KenTankaMeisaiInfMasterMaintenance : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         # region enum
 
