@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows.Controls;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 namespace SYMETEC_CLIENT_CUSTOM
 {
@@ -11,6 +13,34 @@ namespace SYMETEC_CLIENT_CUSTOM
         /// 選択取消中フラグ
         /// </summary>
         private bool isSelectedCanceling;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public KComboBox()
+        {
+            this.UcomboDic = new KComboBoxDic(this);
+        }
+
+        /// <summary>
+        /// 項目の一覧と値・表示のメンバ名
+        /// </summary>
+        public KComboBoxDic UcomboDic { get; }
+
+        /// <summary>
+        /// 汎用名称の項目を選択する(該当する項目がなければ選択は変えない)
+        /// </summary>
+        /// <param name="categoryNo">カテゴリNo</param>
+        /// <param name="hanyoMeishoKbn">汎用名称区分</param>
+        public void Select_Item(int categoryNo, int hanyoMeishoKbn)
+        {
+            UdtHanyoNameRet item = this.Items.OfType<UdtHanyoNameRet>()
+                .FirstOrDefault(i => i.CATEGORY_NO == categoryNo && i.HANYO_MEISHO_KBN == hanyoMeishoKbn);
+            if (item != null)
+            {
+                this.SelectedItem = item;
+            }
+        }
 
         /// <summary>
         /// 選択を指定の項目に戻す．

@@ -65,14 +65,46 @@ namespace SYMETEC_CLIENT_CUSTOM
                 if (item != null)
                 {
                     item.IsSelected = true;
+                    // Set by the caller just before, for this one selection.
+                    if (this.IsExpandSelectChange)
+                    {
+                        item.IsExpanded = true;
+                    }
+                }
+            }
+            finally
+            {
+                this.isSelectedCanceling = false;
+                this.IsExpandSelectChange = false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 選択状態を解除する．
+        /// 解除する間のSelectedItemChangedはハンドラへ通知しない．
+        /// </summary>
+        public void SelectedCancel()
+        {
+            this.isSelectedCanceling = true;
+            try
+            {
+                TreeViewItem item = this.SelectedNode;
+                if (item != null)
+                {
+                    item.IsSelected = false;
                 }
             }
             finally
             {
                 this.isSelectedCanceling = false;
             }
-            return true;
         }
+
+        /// <summary>
+        /// 次に選択を戻すノードを展開するフラグ(SelectedCancel(node)で1回使われ、戻される)
+        /// </summary>
+        public bool IsExpandSelectChange { get; set; }
 
         /// <summary>
         /// ノードを表示領域へスクロールする

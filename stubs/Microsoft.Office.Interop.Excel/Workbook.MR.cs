@@ -18,6 +18,9 @@ namespace Microsoft.Office.Interop.Excel
 
         Sheets Sheets { get; }
 
+        /// <summary>The sheet shown in the book's window (a worksheet or chart sheet, reached late-bound).</summary>
+        dynamic ActiveSheet { get; }
+
         void Close([Optional] object SaveChanges, [Optional] object Filename, [Optional] object RouteWorkbook);
 
         void SaveAs([Optional] object Filename, [Optional] object FileFormat, [Optional] object Password,

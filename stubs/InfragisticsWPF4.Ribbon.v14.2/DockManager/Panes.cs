@@ -19,6 +19,8 @@ namespace Infragistics.Windows.DockManager
     {
         public PaneCloseAction CloseAction { get; set; }
         public PaneLocation PaneLocation { get; internal set; } = PaneLocation.Document;
+        /// <summary>Whether the pane stays docked (true) or is unpinned to slide out from the edge.</summary>
+        public bool IsPinned { get; set; } = true;
 
         private static long activations;
 

@@ -76,6 +76,17 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
         }
 
+        /// <summary>The last row (from 0) of the sheet that holds a value in the cell's column; -1 when it holds none.</summary>
+        public int EndRow
+        {
+            get
+            {
+                if (Missing()) return -1;
+                IXLCell last = range.Worksheet.Column(First.Address.ColumnNumber).LastCellUsed(XLCellsUsedOptions.Contents);
+                return last == null ? -1 : last.Address.RowNumber - 1;
+            }
+        }
+
         /// <summary>The value as text (null when blank); setting writes text.</summary>
         public string Str
         {

@@ -2,6 +2,7 @@
 // The work is handed on to ClosedXML. Rows and columns are numbered from 0, as the callers count them.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -10,7 +11,7 @@ using ClosedXML.Excel;
 
 namespace JalvoRia.ExcelCreator.Xlsx
 {
-    public partial class XlsxCreator : IDisposable
+    public partial class XlsxCreator : Component
     {
         private XLWorkbook book;
         private string savePath;
@@ -26,6 +27,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
         public XlsxCreator()
         {
             Pdf = new PdfOptions();
+        }
+
+        /// <summary>Makes the component and adds it to <paramref name="container"/> (if any), which disposes it with itself.</summary>
+        public XlsxCreator(IContainer container)
+            : this()
+        {
+            container?.Add(this);
         }
 
         /// <summary>Result of the last operation.</summary>
@@ -88,7 +96,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
         }
 
         /// <summary>Opens <paramref name="fileName"/> to edit it; with an overlay, the overlay book is opened and written to <paramref name="fileName"/>.</summary>
-        public void OpenBook(string fileName, string overlay)
+        public void OpenBook(string fileName, string overlay = "")
         {
             Load(string.IsNullOrEmpty(overlay) ? fileName : overlay);
             savePath = book == null ? null : fileName;
@@ -221,9 +229,13 @@ namespace JalvoRia.ExcelCreator.Xlsx
             attrs.Clear();
         }
 
-        public void Dispose()
+        protected override void Dispose(bool disposing)
         {
-            Release();
+            if (disposing)
+            {
+                Release();
+            }
+            base.Dispose(disposing);
         }
 
         // ---- sheets ----
