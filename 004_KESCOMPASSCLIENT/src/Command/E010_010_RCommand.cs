@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 if (Win.ActivePanel.DataKbn == 0)
                 {
                     int kouzouIdx = Win.ActivePanel.Spread.ActiveRowIndex;
-                    DObjMitsumoriView umView = Win.ActivePanel.DataControl.GetUMainViewByRowIdx(Win.ActivePanel.Spread, kouzouIdx, false);
+                    VmUchiwakeView umView = Win.ActivePanel.DataControl.GetUMainViewByRowIdx(Win.ActivePanel.Spread, kouzouIdx, false);
 
                     return false;
                 }
@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 else if (Win.ActivePanel.DataKbn == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.MEISAI)
                 {
                     int maxRowIdx = Win.ActivePanel.Spread.ActiveRowIndex;
-                    DObjMitsumoriView mView = Win.ActivePanel.DataControl.GetMeisaiViewMainRow(maxRowIdx, false);
+                    VmMeisaiView mView = Win.ActivePanel.DataControl.GetMeisaiViewMainRow(maxRowIdx, false);
                 }
             }
 

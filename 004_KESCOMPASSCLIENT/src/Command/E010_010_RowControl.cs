@@ -290,7 +290,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 this.selectRowRange(startRowInx, insRowCount);
 
                 // カラム自動入力は、MODE5 の場合のみ
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.MODE5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     var uchiwake = Win.ActivePanel.DataControl.GetUchiwakeViewKihon(startRowInx);
                     Win.ActivePanel.addAutoKaragyo_Slide_OP5(uchiwake);
@@ -315,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                     this.selectRowRange(startRowInx, insRowCount);
                 }
                 // カラム自動入力は、MODE5 の場合のみ
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.MODE5)
+                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     var meisai = Win.ActivePanel.DataControl.GetMeisaiViewKihon(startRowInx);
                     Win.ActivePanel.addAutoKaragyo_Slide_OP5(meisai, false /* 大行別作業詳細 */);

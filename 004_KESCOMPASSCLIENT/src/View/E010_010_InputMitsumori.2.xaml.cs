@@ -341,6 +341,26 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         private TaskCompletionSource<bool> _closingTaskSource = new TaskCompletionSource<bool>();
 
+        /// <summary>
+        /// クローズ完了待ちタスク（_closingTaskSource のタスク）
+        /// </summary>
+        public Task<bool> ClosingTask { get; private set; }
+
+        /// <summary>
+        /// 文字入力以外での編集開始
+        /// </summary>
+        private bool isEditWithoutChar { get; set; }
+
+        /// <summary>
+        /// 下位階層に棟区分が入力済み
+        /// </summary>
+        private bool isInputTouCode { get; set; }
+
+        /// <summary>
+        /// CP物件再読込用の物件情報
+        /// </summary>
+        public K_BH_COMMON_LIB.DataObject.WebService.WsCompassBuken saiyomikomiCPBuken { get; set; } = new K_BH_COMMON_LIB.DataObject.WebService.WsCompassBuken();
+
 		//#2677 自見積の内訳書・明細を見やすくしてください No.12  Start
         // INPUT部
         Brush komoku_ari_color = new SolidColorBrush(CommonUtility.Int2Color(K_ESCOMPASS_CLIENT.Properties.Settings.Default.KOMOKU_ARI_COLOR));

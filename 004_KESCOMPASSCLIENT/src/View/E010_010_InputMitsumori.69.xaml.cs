@@ -87,6 +87,45 @@ namespace K_ESCOMPASS_CLIENT.View
             await ActivePanel.InsertRosaiHoken();
         }
 
+        /// <summary>
+        /// VE案件一覧連動出力処理
+        /// </summary>
+        /// <remarks>
+        /// The project screen's VE search (C010_010_ProjectBuken.veAnkenExecute) run for the
+        /// active panel's project: the code setting is switched on while the window is open and
+        /// put back afterwards.
+        /// </remarks>
+        public Task veAnkenExecute()
+        {
+            //環境変数(海装機の場合はコードを仕様書上の値を出力)
+            bool env_path = Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS;
+
+            try
+            {
+                Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS = true;
+                Properties.Settings.Default.Save();
+
+                UdtIOProjectBukenInf projectBukenInf = this.ActivePanel?.ProjectBukenInf;
+                //対象の案件が存在すれば処理
+                if (projectBukenInf != null && projectBukenInf.BUKEN_NO.HasValue)
+                {
+                    C140_VE_Search window = new C140_VE_Search(projectBukenInf);
+                    window.Owner = this;
+                    window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                    window.WindowState = WindowState.Maximized;
+                    window.ShowDialog();
+                }
+            }
+            finally
+            {
+                //環境変数を元に戻しておく
+                Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS = env_path;
+                Properties.Settings.Default.Save();
+            }
+
+            return Task.CompletedTask;
+        }
+
         #region Excel出力用ロジック
 
         #region 帳票出力

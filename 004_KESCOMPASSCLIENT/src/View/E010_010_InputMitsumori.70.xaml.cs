@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="node">footer_keyを発行したセルのある階層ノード</param>
         /// <returns>内訳入力する見積もり階層情報</returns>
-        private async Task<VmTree<UdtReadBeshiOyaTreeRet>>  getEditableBeshiOyaTreeNode(VmTree<UdtReadBeshiOyaTreeRet> node)
+        private async Task<VmTree<UdtReadBeshiOyaTreeRet>> existInputTouCode(VmTree<UdtReadBeshiOyaTreeRet> node)
         {
             // A node with no children has no breakdown to edit. The flag is cleared so a value
             // from an earlier call cannot linger.

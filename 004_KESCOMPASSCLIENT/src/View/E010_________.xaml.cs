@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (0 < add.Count) HenkoData.AddRange(add);
                         // The toggled fixed-flag rows are added only when the client option code
                         // is OPT_CODE_7, and then only for the narrowed-down unit price.
-                        if (((K_ESCOMPASS_CLIENT.App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_7)
+                        if (((K_ESCOMPASS_CLIENT.App)App.Current).OptionCode == ClientConstant.OPT_CODE.brivario)
                         {
                             var tnKoteis = new List<VmSimulationUchiwakeView>();
                             if (this.SimulationFunc == SIMILATION_FUNC.SHIBORIKOMI_TANKA)
@@ -326,7 +326,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (0 < add.Count) HenkoData.AddRange(add);
                         // The fixed-flag step for details depends on the same option code as for
                         // breakdowns.
-                        if (((K_ESCOMPASS_CLIENT.App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_7)
+                        if (((K_ESCOMPASS_CLIENT.App)App.Current).OptionCode == ClientConstant.OPT_CODE.brivario)
                         {
                             var tnKoteis = new List<VmSimulationMeisaiView>();
                             if (this.SimulationFunc == SIMILATION_FUNC.SHIBORIKOMI_TANKA)
