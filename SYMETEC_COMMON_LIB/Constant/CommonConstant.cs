@@ -3,7 +3,7 @@ namespace SYMETEC_COMMON_LIB.Constant
     /// <summary>
     /// 共通定数
     /// </summary>
-    public class CommonConstant
+    public partial class CommonConstant
     {
         /// <summary>
         /// 処理結果（同じ値の名前は同じ結果です）
@@ -35,6 +35,9 @@ namespace SYMETEC_COMMON_LIB.Constant
 
             /// <summary>データベースエラー</summary>
             DB_ERROR = 4,
+
+            /// <summary>例外 (no file shows its value: the next free number)</summary>
+            EXCEPTION = 5,
         }
     }
 }

@@ -101,6 +101,11 @@ namespace SYMETEC_COMMON_LIB.Utility
         private const int CHECK_STR_LEN_NG = -1;
 
         /// <summary>
+        /// 数値の 1（1 から数える範囲の始まりなど）
+        /// </summary>
+        public const int INT_ONE = 1;
+
+        /// <summary>
         /// バイト数の計算に使う文字コード
         /// </summary>
         private static readonly Encoding sjis = Encoding.GetEncoding("Shift_JIS");

@@ -25,6 +25,15 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="categoryNo">カテゴリNo（null も可）</param>
+        public UdtHanyoNamePrm(int? categoryNo)
+        {
+            this.CATEGORY_NO = categoryNo;
+        }
+
+        /// <summary>
         /// カテゴリNo
         /// </summary>
         [DataMember]

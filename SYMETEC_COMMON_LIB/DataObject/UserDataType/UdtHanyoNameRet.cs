@@ -49,5 +49,11 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool? HEADER_FLG { get; set; }
+
+        /// <summary>
+        /// 固定区分
+        /// </summary>
+        [DataMember]
+        public int? KOTEI_KBN { get; set; }
     }
 }

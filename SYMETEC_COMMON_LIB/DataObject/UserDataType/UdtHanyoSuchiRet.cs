@@ -43,5 +43,11 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 既定値フラグ
+        /// </summary>
+        [DataMember]
+        public bool? DEFAULT_FLG { get; set; }
     }
 }

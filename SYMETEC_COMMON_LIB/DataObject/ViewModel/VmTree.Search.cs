@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// ツリー表示用ViewModel: 名前付きのノード、子ノードの設定と検索
+    /// </summary>
+    public partial class VmTree<T>
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="tree">ノードのデータ</param>
+        /// <param name="dispName">表示名</param>
+        public VmTree(T tree, string dispName)
+            : this(tree)
+        {
+            this.DispName = dispName;
+        }
+
+        /// <summary>
+        /// 表示名
+        /// </summary>
+        public string DispName { get; set; }
+
+        /// <summary>
+        /// ノードに付けて持つ任意のデータ
+        /// </summary>
+        public object Tag { get; set; }
+
+        /// <summary>
+        /// 子ノードを持つか
+        /// </summary>
+        public bool HasCildren
+        {
+            get { return Children != null && Children.Count > 0; }
+        }
+
+        /// <summary>
+        /// 子ノードを設定します（各子の親をこのノードに、深さを一つ下にします）。
+        /// </summary>
+        /// <param name="children">子ノード</param>
+        public void SetChildren(IEnumerable<VmTree<T>> children)
+        {
+            var list = new ObservableCollection<VmTree<T>>(children ?? Enumerable.Empty<VmTree<T>>());
+            foreach (var child in list)
+            {
+                child.Parent = new ObservableCollection<VmTree<T>> { this };
+                child.Depth = this.Depth + 1;
+            }
+            this.Children = list;
+        }
+
+        /// <summary>
+        /// このノードから幅優先で探し、条件に合う最初のノードを返します。無い時は null。
+        /// </summary>
+        /// <param name="match">条件</param>
+        /// <returns>見つかったノード</returns>
+        public VmTree<T> BreadthFirstSearchEx(Func<VmTree<T>, bool> match)
+        {
+            var queue = new Queue<VmTree<T>>();
+            queue.Enqueue(this);
+            while (queue.Count > 0)
+            {
+                var node = queue.Dequeue();
+                if (match(node))
+                {
+                    return node;
+                }
+                if (node.Children == null)
+                {
+                    continue;
+                }
+                foreach (var child in node.Children)
+                {
+                    queue.Enqueue(child);
+                }
+            }
+            return null;
+        }
+    }
+}
