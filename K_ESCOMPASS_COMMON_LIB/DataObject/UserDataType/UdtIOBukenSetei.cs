@@ -349,7 +349,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SUCOPYフラグ
         /// </summary>
         [DataMember]
-        public decimal? SU_COPY_FLG { get; set; }
+        public bool SU_COPY_FLG { get; set; }
 
         /// <summary>
         /// SYUKEIKANRISAKIHYOJINIHON

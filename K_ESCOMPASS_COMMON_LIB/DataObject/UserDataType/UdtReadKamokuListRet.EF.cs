@@ -9,5 +9,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 細目コード
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_CD { get; set; }
     }
 }

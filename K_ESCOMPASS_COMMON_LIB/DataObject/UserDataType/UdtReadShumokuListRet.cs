@@ -10,6 +10,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtReadShumokuListRet : KUserDataTypeBase
     {
         /// <summary>
+        /// 表示順
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
         /// KENCHIKUSETSUBI区分
         /// </summary>
         [DataMember]

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmGenkaisoNebikiIkatsuKeisan : KViewModelBase
     {
-        private char _bukenSeteiInf;
+        private UdtIOBukenSetei _bukenSeteiInf;
         private IEnumerable<UdtMstHasuKbn> _hasuChoseiKbnList;
         private IEnumerable<UdtMstHasuKbnDetail> _hasuChoseiKbnShosaiList;
         private IEnumerable<UdtIOBukenSeteiDetail> _motoKbnList;
@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 物件設定Inf
         /// </summary>
         [DataMember]
-        public char BukenSeteiInf
+        public UdtIOBukenSetei BukenSeteiInf
         {
             get { return this._bukenSeteiInf; }
             set { this._bukenSeteiInf = value; this.OnPropertyChanged(nameof(BukenSeteiInf)); }
