@@ -463,7 +463,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 if (this.UpdateMitsumoriCell(cell, cellValue, vmHanyo, colInf, udtTree, vmUchiwake, vmUchiwakeCal, vmMeisai, vmMeisaiCal, canInputTanka))
                 {
                     //Spread編集確定
-                    this.Spread.ExitEditMode(ExitEditModeReason.Finished);
+                    this.Spread.CommitCellEdit();
 
                     #region 表示倍率　（別ウインドウ表示）
                     if (selHanyoForm.HanyoViewRatio != null)

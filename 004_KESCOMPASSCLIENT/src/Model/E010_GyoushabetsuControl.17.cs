@@ -297,7 +297,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             vmUchiwake.UchiwakeKihon.SHOHIZEI_FLG = false;
 
                             //Ώې??????x?o ????Ύۂ????????ŋ??
-                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.Lanranor &&
+                            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.LANRANOR &&
                                 selZokueiNameCnv.HANYO_MEISHO_KBN == 102)
                             {
                                 var udtShokeihiSaimoku = Panel.BukenInitData.SaimokuList.Where(x => x.SAIMOKU_CD == Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6).FirstOrDefault();

@@ -299,9 +299,9 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
             // The summary is keyed by the selected node, so CurrentNode must be set before this
             // call.
-            prm.ESTIMATE_NO = CurrentNode.UserData.ESTIMATE_NO;
-            prm.REVISION_NO = CurrentNode.UserData.REVISION_NO;
-            prm.GYOUSYA_NO = CurrentNode.UserData.GYOUSYA_NO;
+            prm.ESTIMATE_NO = CurrentNode.Tree.ESTIMATE_NO;
+            prm.REVISION_NO = CurrentNode.Tree.REVISION_NO;
+            prm.GYOUSYA_NO = CurrentNode.Tree.GYOUSYA_NO;
 
             // Both the tax-included and the tax-excluded cumulative amounts are requested.
             prm.RUIKEI_ZEIKOMI_KG_FLG = true;
@@ -351,19 +351,19 @@ namespace K_ESCOMPASS_CLIENT.Model {
             //障害物を登録する為に必要
             WsMitsumoriInitializeInf setData = new WsMitsumoriInitializeInf();
             setData._SyokuchiItem = MitsumoriInitData._SyokuchiItem;
-            setData._EstimateNo = CurrentNode.UserData.ESTIMATE_NO;
-            setData._EstimateRev = CurrentNode.UserData.REVISION_NO;
+            setData._EstimateNo = CurrentNode.Tree.ESTIMATE_NO;
+            setData._EstimateRev = CurrentNode.Tree.REVISION_NO;
             setData._GyoushaWk = null;
             // A node whose GYOUSYA_NO is -1 is a category child with no contractor of its own. It
             // takes the contractor number from its parent and keeps its own MOTO_TEI_KBN.
-            if (CurrentNode.UserData.GYOUSYA_NO == -1) {
-                setData._GyoushaNo = CurrentNode.Parent.UserData.GYOUSYA_NO;
-                setData._MotoTeiKbn = CurrentNode.UserData.MOTO_TEI_KBN;
-            } else if (CurrentNode.UserData.MOTO_TEI_KBN != null) {
-                setData._MotoTeiKbn = CurrentNode.UserData.MOTO_TEI_KBN;
-                setData._GyoushaNo = CurrentNode.UserData.GYOUSYA_NO;
+            if (CurrentNode.Tree.GYOUSYA_NO == -1) {
+                setData._GyoushaNo = CurrentNode.Parent[0].Tree.GYOUSYA_NO;
+                setData._MotoTeiKbn = CurrentNode.Tree.MOTO_TEI_KBN;
+            } else if (CurrentNode.Tree.MOTO_TEI_KBN != null) {
+                setData._MotoTeiKbn = CurrentNode.Tree.MOTO_TEI_KBN;
+                setData._GyoushaNo = CurrentNode.Tree.GYOUSYA_NO;
             } else {
-                setData._GyoushaNo = CurrentNode.UserData.GYOUSYA_NO;
+                setData._GyoushaNo = CurrentNode.Tree.GYOUSYA_NO;
             }
             setData._KyouryokuGyoushaNo = kyouryokuGyoushaNo;
 
@@ -497,7 +497,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
             // A category child node (GYOUSYA_NO -1) has no summary of its own. Its headers stay
             // empty and the call counts as a success.
-            if (CurrentNode.UserData.GYOUSYA_NO == -1)
+            if (CurrentNode.Tree.GYOUSYA_NO == -1)
                 return true;
 
             // 行者別集計データ取得
@@ -566,7 +566,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
             // A category child node is loaded under its parent's contractor number, filtered by
             // its own MOTO_TEI_KBN.
             if (udtTree.GYOUSYA_NO == -1) {
-                prm.GYOUSYA_NO = CurrentNode.Parent.UserData.GYOUSYA_NO;
+                prm.GYOUSYA_NO = CurrentNode.Parent[0].Tree.GYOUSYA_NO;
             } else {
                 prm.GYOUSYA_NO = udtTree.GYOUSYA_NO;
             }
@@ -599,15 +599,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                 String name2 = "";
 
                 //赤フラグから色の判別
-                if ((CurrentNode.UserData.SIR_KAKUNIN_FLG == "0" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "2" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "4" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "6") && CurrentNode.UserData.KIJUN_BI != MitViewModel.KIJUN_BI) {
+                if ((CurrentNode.Tree.SIR_KAKUNIN_FLG == "0" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "2" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "4" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "6") && CurrentNode.Tree.KIJUN_BI != MitViewModel.KIJUN_BI) {
                     //基準日が異なる
                     name2 = "[基準日が最新でない]";
                 }
-                if ((CurrentNode.UserData.SIR_KAKUNIN_FLG == "1" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "2" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "5" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "6") && CurrentNode.UserData.IS_THAN_GYOUSHU == true) {
+                if ((CurrentNode.Tree.SIR_KAKUNIN_FLG == "1" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "2" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "5" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "6") && CurrentNode.Tree.IS_THAN_GYOUSHU == true) {
                     //他行者実週が存在する
                     name2 = "[他行者実週が存在]";
                 }
-                if ((CurrentNode.UserData.SIR_KAKUNIN_FLG == "3" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "4" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "5" || CurrentNode.UserData.SIR_KAKUNIN_FLG == "6") && CurrentNode.UserData.IS_THAN_TOKUZYOUREN == true) {
+                if ((CurrentNode.Tree.SIR_KAKUNIN_FLG == "3" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "4" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "5" || CurrentNode.Tree.SIR_KAKUNIN_FLG == "6") && CurrentNode.Tree.IS_THAN_TOKUZYOUREN == true) {
                     //他行者特上連が存在する
                     name2 = "[他行者特上連が存在]";
                 }
@@ -670,14 +670,14 @@ namespace K_ESCOMPASS_CLIENT.Model {
             }
 
             // 表示のスケジュール
-            string msg = this.CurrentNode.UserData.YOTEI_HYOUJI_TEXT;
+            string msg = this.CurrentNode.Tree.YOTEI_HYOUJI_TEXT;
             if (msg != null) {
                 this.Panel.NohinsakiInfCategory.NohinYoteiMsg.Text
-                    = this.CurrentNode.UserData.YOTEI_HYOUJI_TEXT;
+                    = this.CurrentNode.Tree.YOTEI_HYOUJI_TEXT;
             }
 
             //行者NG_OKを退避
-            this.MeisaiData.GyoushaNg = this.CurrentNode.UserData.NG_OK;
+            this.MeisaiData.GyoushaNg = this.CurrentNode.Tree.NG_OK;
 
             // 表示する項目の状態の取得
             await getColumnCheckAsync();

@@ -579,7 +579,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // New rows, rows pending insert, and blank rows never need the check. A null
             // KARAGYO_FLG counts as not blank.
             if (vmView.KanriRowState == E010_MitsumoriCommon.KANRI_ROW_STATE.新規登録
-                        || inf.UPDATE_CD == ClientConstant.UPDATE_CD.Insert
+                        || inf.UPDATE_CD == SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT
                         || (kara != null && (bool)kara))
             {
                 return false;

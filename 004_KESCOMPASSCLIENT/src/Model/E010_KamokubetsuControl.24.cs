@@ -289,9 +289,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // every child is a common subject or one of the two special building codes.
                     // That case falls back to the property name node.
                     VmTree<UdtKamokubetsuMeisaiTreeRet> initFocusedTabNode =
-                        children.Where(t => t.Item.KYOUTSUU_KAMOKU_FLG == 0
-                            && t.Item.KAMOKU_CD != K_ESCOMPASS_COMMON_LIB.ClientConstant.CONST_SPECIAL_CD_TATEMONO_BUNRUI
-                            && t.Item.KAMOKU_CD != K_ESCOMPASS_COMMON_LIB.ClientConstant.CONST_SPECIAL_CD_TATEMONO_MEISHOU)
+                        children.Where(t => t.Tree.KYOUTSUU_KAMOKU_FLG == 0
+                            && t.Tree.KAMOKU_CD != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.CONST_SPECIAL_CD_TATEMONO_BUNRUI
+                            && t.Tree.KAMOKU_CD != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.CONST_SPECIAL_CD_TATEMONO_MEISHOU)
                         .DefaultIfEmpty(null)
                         .First();
                     if (initFocusedTabNode == null)

@@ -67,10 +67,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 #region 表示データ作る
                 // The two combos are given fresh single-item sources on each load. Their
                 // HANYO_MEISHO_KBN values are what setHeaderValue matches against MOTO_TEI_KBN.
-                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_MEISHO_NM = "正", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_NM = "正", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_1.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_1.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
-                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_MEISHO_NM = "負", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_NM = "負", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_2.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_2.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
 
@@ -297,10 +297,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 #region 表示データ作る
                 // The combo sources are rebuilt the same way as in the other loads, so both combos
                 // offer the same two values.
-                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_MEISHO_NM = "正", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_NM = "正", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_1.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_1.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
-                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_MEISHO_NM = "負", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_NM = "負", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_2.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_2.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
 
@@ -631,10 +631,10 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 #region 表示データ作る(行全部消してから再表示)
                 // The combo sources are rebuilt the same way as in the other loads.
-                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_MEISHO_NM = "正", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_1.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 62, HANYO_NM = "正", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_1.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_1.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
-                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_MEISHO_NM = "負", MEISHO_KBN_GROUP = 509 } };
+                Panel.SelKamokuKbn_2.UcomboDic.Source = new[] { new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 63, HANYO_NM = "負", CATEGORY_NO = 509 } };
                 Panel.SelKamokuKbn_2.UcomboDic.ValueMemberPath = "HANYO_MEISHO_KBN";
                 Panel.SelKamokuKbn_2.UcomboDic.DisplayMemberPath = "HANYO_MEISHO_NM";
 
@@ -998,7 +998,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         private async Task<bool> treeChangeActionAsync(VmTree<UdtKamokubetsuMeisaiTreeRet> newNode, VmTree<UdtKamokubetsuMeisaiTreeRet> oldNode)
         {
 
-            if (!await showKamokubetsuData(newNode.Item))
+            if (!await showKamokubetsuData(newNode.Tree))
             {
                 return false;
             }
@@ -1015,7 +1015,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         private async Task<bool> simTreeChangeActionAsync(VmTree<UdtKamokubetsuMeisaiTreeRet> newNode, VmTree<UdtKamokubetsuMeisaiTreeRet> oldNode)
         {
 
-            if (!await showSimKamokubetsuData(newNode.Item))
+            if (!await showSimKamokubetsuData(newNode.Tree))
             {
                 return false;
             }
@@ -1031,7 +1031,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         private async Task<bool> shitaTreeChangeActionAsync(VmTree<UdtKamokubetsuMeisaiTreeRet> newNode, VmTree<UdtKamokubetsuMeisaiTreeRet> oldNode)
         {
 
-            if (!await showKamokubetsuData(newNode.Item))
+            if (!await showKamokubetsuData(newNode.Tree))
             {
                 return false;
             }

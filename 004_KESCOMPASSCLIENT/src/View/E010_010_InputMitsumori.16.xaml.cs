@@ -473,10 +473,10 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Favourites are stored per system type; any other type keeps the new tree in memory
             // but skips saving and the ribbon rebuild.
             switch (this.SystemType) {
-                case (int)K_ESCOMPASS_COMMON_LIB.Util.LocalDef.SystemType.ESCORT:
+                case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
                     Properties.Settings.Default.OKINIIRI_ESCORT.Node = this.convOkiniiriNodeToList();
                     break;
-                case (int)K_ESCOMPASS_COMMON_LIB.Util.LocalDef.SystemType.COMPASS:
+                case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS:
                     Properties.Settings.Default.OKINIIRI_COMPASS.Node = this.convOkiniiriNodeToList();
                     break;
                 default:

@@ -23,7 +23,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using CMsg = SYMETEC_COMMON_LIB.Constant.MessageConst;
 using CUtil = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 using System.Windows.Input;
 using BRATEFEN;

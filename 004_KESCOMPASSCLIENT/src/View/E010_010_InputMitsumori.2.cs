@@ -22,9 +22,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
-using BRATEFEN.Function;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using MPTYPE = K_ESCOMPASS_CLIENT.Model.ENUM_MITSUMORI_NOUHIN_HINMEI;
 using K_ESCOMPASS_CLIENT.Resource;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using Infragistics.Windows.Ribbon;
 using GrapeCity.Windows.SpreadGrid;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Threading;
-using GrapeCity.Windows.SpreadGrid.Excel;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.Ribbon.Events;
@@ -14,7 +13,6 @@ using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Constant;
@@ -25,7 +23,6 @@ using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 
 
-using ListObjectDefinition = BRATEFEN.Utility.ListObjectDefinition;
 
 using static K_ESCOMPASS_CLIENT.Common.C13ShitamitsumoriCommon;
 using static K_ESCOMPASS_CLIENT.Resource.K_ESCOMPASS_CLIENT;

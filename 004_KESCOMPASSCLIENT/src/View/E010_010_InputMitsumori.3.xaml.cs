@@ -8,7 +8,6 @@ using K_ESCOMPASS_CLIENT.Properties;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -89,9 +88,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         // toolset when the name grid is visible.
                         switch (SystemType)
                         {
-                            case (int)SYSTEM_TYPE.COMPASS:
+                            case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS:
                                 break;
-                            case (int)SYSTEM_TYPE.ESCORT:
+                            case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
 
                                 //　科目再計算
                                 quickKamokuSaimoku.Visibility = Visibility.Collapsed;
@@ -265,9 +264,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // visibility is kept.
                     switch (SystemType)
                     {
-                        case (int)SYSTEM_TYPE.COMPASS:
+                        case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS:
                             break;
-                        case (int)SYSTEM_TYPE.ESCORT:
+                        case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
                             // 部材ツールボタン群を表示する。
                             quickBuzaiSentaku.Visibility = Visibility.Visible;
                             break;
@@ -449,7 +448,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 摘要の幅（１）
                 switch (SystemType)
                 {
-                    case (int)SYSTEM_TYPE.COMPASS:
+                    case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS:
                         //　コンパスの項目を設定
                         switch (((App)Application.Current).OptionCode)
                         {
@@ -480,7 +479,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 break;
                         }
                         break;
-                    case (int)SYSTEM_TYPE.ESCORT:
+                    case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
                         //　エスコートの項目を設定
                         switch (((App)Application.Current).OptionCode)
                         {
@@ -538,7 +537,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             switch (SystemType)
             {
-                case (int)SYSTEM_TYPE.ESCORT:
+                case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
                     lastTimeBukenNo = ObjectToInt(Settings.Default.MITSUMORI_LAST_ESCORT_BUKEN_NO);
                     lastTimeUchiwakeNo = ObjectToLong(Settings.Default.MITSUMORI_LAST_ESCORT_UCHIWAKE_NO);
                     lastTimeUchiwakePatternNo = ObjectToLong(Settings.Default.MITSUMORI_LAST_ESCORT_UCHIWAKE_PATTERN_NO);
@@ -549,7 +548,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     MitViewModel.LastViewType = lastTimeViewType;
                     lastTimeCursorKbn = ObjectToCursorKbn(Settings.Default.MITSUMORI_LAST_ESCORT_CURSOR_KBN);
                     break;
-                case (int)SYSTEM_TYPE.COMPASS:
+                case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS:
                     lastTimeBukenNo = ObjectToInt(Settings.Default.MITSUMORI_LAST_COMPASS_BUKEN_NO);
                     lastTimeUchiwakeNo = ObjectToLong(Settings.Default.MITSUMORI_LAST_COMPASS_UCHIWAKE_NO);
                     lastTimeUchiwakePatternNo = ObjectToLong(Settings.Default.MITSUMORI_LAST_COMPASS_UCHIWAKE_PATTERN_NO);

@@ -6,7 +6,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Logic;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -142,7 +141,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ActivePanel.ViewModel.SpreadBindingFlg = true;
 
             // 金額の再計算を行う
-            foreach (GcRow row in kSspread.GetCells(-1, this.ActivePanel.retsuTanka0Disp.Index, -1, this.ActivePanel.retsuTanka1Disp.Index).Rows)
+            foreach (Row row in kSspread.Rows)
             {
                 // Recalculates every row in the range between the two unit-price columns, one row
                 // at a time, passing the list-price column as the changed column so the full row

@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using BRATEFEN.Common;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -33,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 汎用選択画面を表示する
         /// </summary>
         /// <returns>汎用選択画面</returns>
-        private async Task<E010_020_SelectHanyo> ShowHanyoWindow(SpreadCell cell, ColumnInfo colInf)
+        private async Task<E010_020_SelectHanyo> ShowHanyoWindow(Cell cell, ColumnInfo colInf)
         {
             // Finds the master list, display property and value property for the cell's column and
             // builds a selection popup at the cell. It returns null whenever the row or state

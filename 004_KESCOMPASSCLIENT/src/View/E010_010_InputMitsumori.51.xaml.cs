@@ -10,7 +10,6 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
 using Infragistics.Windows.Ribbon.Events;
-using CL = K_ESCOMPASS_CLIENT.Model.K_ESCOMPASS_Model;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -6,8 +6,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Util;
-using BRATEFEN.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

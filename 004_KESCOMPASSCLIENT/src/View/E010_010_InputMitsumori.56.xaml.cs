@@ -17,7 +17,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static SYMETEC_CLIENT_CUSTOM.CustomConst.CustomConstants;
 using static SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode;
 namespace K_ESCOMPASS_CLIENT.View
 {

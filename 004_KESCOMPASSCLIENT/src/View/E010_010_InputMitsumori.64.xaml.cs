@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Stays false until the end of the method. Every early return below leaves it false,
             // and only a normal pass through the cell-hit path sets it back to true.
             this.isEditWithoutChar = false;
-            SpreadCellInfo spreadCellInfo = sg.HitTest(e.GetPosition(sg));
+            CellHitTestInfo spreadCellInfo = sg.HitTest(e.GetPosition(sg));
             // Only a hit on a cell opens a picker. Headers and other areas fall through, leaving
             // isEditWithoutChar as true.
             if (spreadCellInfo is CellHitTestInfo)

@@ -166,7 +166,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The editing element is non-null only while an in-cell text editor is open; it is
             // used to show the formula as text starting with "=".
-            TextEditElement element = ActivePanel.spreadMeisho.GetEditingElement() as TextEditElement;
+            TextEditElement element = ActivePanel.spreadMeisho.EditElement as TextEditElement;
 
             // 計算式　記入あり
             if (!string.IsNullOrWhiteSpace(meisaiSuKeisaiShikiCell.Value as string))
@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Same handling as the value-change case, except that with the editor closed and no
             // formula the display goes back to previousValue instead of being cleared.
-            TextEditElement element = ActivePanel.spreadMeisho.GetEditingElement() as TextEditElement;
+            TextEditElement element = ActivePanel.spreadMeisho.EditElement as TextEditElement;
 
             // 計算式　記入あり
             if (!string.IsNullOrWhiteSpace(meisaiSuKeisaiShikiCell.Value as string))

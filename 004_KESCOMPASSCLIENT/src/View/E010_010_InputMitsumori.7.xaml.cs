@@ -257,16 +257,16 @@ namespace K_ESCOMPASS_CLIENT.View
             this.MitViewModel.CanViewByTwoRecord = true;
             switch (MitViewModel.ViewType)
             {
-                case E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
                     MitViewModel.BtnViewType = K_ESCOMPASS_CLIENT.Resource.Display.BTN_VIEW_TYPE_SINGLE;
                     break;
-                case E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
                     MitViewModel.BtnViewType = K_ESCOMPASS_CLIENT.Resource.Display.BTN_VIEW_TYPE_TEKIYO;
                     break;
-                case E010_MitsumoriCommon.VIEW_TYPE.MULTI:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI:
                     MitViewModel.BtnViewType = K_ESCOMPASS_CLIENT.Resource.Display.BTN_VIEW_TYPE_MULTI;
                     break;
-                case E010_MitsumoriCommon.VIEW_TYPE.TWO_RECORD:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.TWO_RECORD:
                     // The two-record view uses the plain view-type label.
                     MitViewModel.BtnViewType = K_ESCOMPASS_CLIENT.Resource.Display.BTN_VIEW_TYPE;
                     break;

@@ -14,11 +14,9 @@ using GrapeCity.Windows.SpreadGrid.Editors;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Resource;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Common;
-using BRATEFEN.Controls;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

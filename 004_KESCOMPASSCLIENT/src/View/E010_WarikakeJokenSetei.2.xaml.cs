@@ -11,7 +11,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using MotoCodeKbnHanyouRef = K_ESCOMPASS_COMMON_LIB.DataObject.MotoCodeKbnHanyouRef;
 using MOTO_MIT_KBN = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.MOTO_MIT_KBN;
 using PROCESS_NAME = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.PROCESS_NAME;
 using SYMETEC_CLIENT_CUSTOM;

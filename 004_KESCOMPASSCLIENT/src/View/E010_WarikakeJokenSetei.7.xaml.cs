@@ -89,8 +89,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             // the service is asked for the group both with and without that filter in a single
             // call.
             List<UdtHanyoNamePrm> hanyoPrm = new List<UdtHanyoNamePrm>(){
-                new UdtHanyoNamePrm{ GRP_NO = HASU_KBN_CONSTANTS.GRP_NO },
-                new UdtHanyoNamePrm{ GRP_NO = HASU_KBN_CONSTANTS.GRP_NO, IN_FORMAT_1 = "00000" }
+                new UdtHanyoNamePrm{ CATEGORY_NO = HASU_KBN_CONSTANTS.GRP_NO },
+                new UdtHanyoNamePrm{ CATEGORY_NO = HASU_KBN_CONSTANTS.GRP_NO, IN_FORMAT_1 = "00000" }
             };
 
             WsBukenSeteiPrm prm = new WsBukenSeteiPrm();
