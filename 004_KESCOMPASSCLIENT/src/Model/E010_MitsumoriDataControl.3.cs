@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
+    using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using SYMETEC_COMMON_LIB.Utility;

@@ -458,7 +458,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 if (ShoriMode == Model.E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
                 {
-                    if (DataKbn == Model.E010_MitsumoriCommon.DATA_KBN.DATA_KBN_MEISAIA)
+                    if (DataKbn == Model.E010_MitsumoriCommon.DATA_KBN.MEISAI)
                     {
                         e.Handled = true;
                         return;

@@ -87,8 +87,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                         switch (ViewModel.ViewType)
                         {
-                            case E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE:
-                            case E010_MitsumoriCommon.VIEW_TYPE.MEISAI:
+                            case (int)E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE:
+                            case (int)E010_MitsumoriCommon.VIEW_TYPE.MEISAI:
                                 break;
 
                             default:
@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         switch (itemInfo.ItemName)
                         {
                             case "TEKIYO_NM":
-                                if (ViewModel.ViewType == E010_MitsumoriCommon.VIEW_TYPE.MEISAI)
+                                if (ViewModel.ViewType == (int)E010_MitsumoriCommon.VIEW_TYPE.MEISAI)
                                 {
                                     isMultiline = false;
                                 }

@@ -311,8 +311,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     switch (ViewModel.ViewType)
                     {
-                        case E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_YOU_KOU_REF:
-                        case E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_KEIRIN_REF:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_YOU_KOU_REF:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_KEIRIN_REF:
                             if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
                             {
                                 // The last argument is true only when OptionCode is ESITIMATER.
@@ -324,8 +324,8 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             break;
 
-                        case E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_MULTI_KOU_REF:
-                        case E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_MULTI_REF:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_MULTI_KOU_REF:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_MULTI_REF:
                             if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
                             {
                                 DataControl.AddUchiwakeNewRowByMulti(rowIdx, cnt, zokusei, shubetsu, keiKbn, true);

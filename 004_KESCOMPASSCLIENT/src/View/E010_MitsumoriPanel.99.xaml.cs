@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             var result = new List<UdtChangeWarikakePrm>();
-            if (this.DataKbn == KClass.DATA_KBN.UTIWAKE)
+            if (this.DataKbn == KClass.DATA_KBN.UCHIWAKE)
             {
                 var uchiwakeViews = (List<VmUchiwakeView>)selectItem;
                 result = uchiwakeViews.ConvertAll<UdtChangeWarikakePrm>(row => new UdtChangeWarikakePrm
@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Switching goes to Editable2 whenever the panel is in display mode or is not showing
             // breakdown data. Only the breakdown view in an editing state drops back to Display2.
-            if (ViewModel.EditMode == E010_Common.EditMode2.Display2 || DataKbn != KClass.DATA_KBN.UTIWAKE)
+            if (ViewModel.EditMode == E010_Common.EditMode2.Display2 || DataKbn != KClass.DATA_KBN.UCHIWAKE)
             {
                 ViewModel.EditMode = E010_Common.EditMode2.Editable2;
             }

@@ -69,28 +69,28 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                     switch (ViewModel.ViewType) {
                         //単独表欄付
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_1RECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_1RECORD:
 
                             setRowColorUchiwakeBySingle(rowIdx);
 
                             break;
 
                         //摘要行付
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_TEKIYO:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_TEKIYO:
 
                             setRowColorUchiwakeByTekiyo(rowIdx);
 
                             break;
 
                         //従来
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_MULTIRECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_MULTIRECORD:
 
                             setRowColorUchiwakeByMulti(rowIdx);
 
                             break;
 
                         //2行
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_2RECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_2RECORD:
 
                             setRowColorUchiwakeByTwoRec(rowIdx);
 
@@ -104,21 +104,21 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                     switch (ViewModel.ViewType) {
                         //単独表欄付
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_1RECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_1RECORD:
 
                             setRowColorMeisaiBySingle(rowIdx);
                             break;
                         //摘要行付
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_TEKIYO:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_TEKIYO:
 
                             setRowColorMeisaiByTekiyo(rowIdx);
                             break;
                         //従来
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_MULTIRECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_MULTIRECORD:
                             setRowColorMeisaiByMulti(rowIdx);
                             break;
                         //2行
-                        case E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_2RECORD:
+                        case (int)E010_MitsumoriCommon.VIEW_TYPE.INDIVIDUAL_FOR_2RECORD:
                             setRowColorMeisaiByTwoRec(rowIdx);
                             break;
                     }
