@@ -7,7 +7,7 @@ namespace SYMETEC_KBL_LIB
     /// KBL (ライセンス) 認証: KBL ID とパスワード (とプロキシ) で利用を認証します。
     /// Result is true only after the KBL server has authorised the start.
     /// </summary>
-    public class Login
+    public partial class Login
     {
         /// <summary>
         /// 認証対象

@@ -55,5 +55,47 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? KOTEI_KBN { get; set; }
+
+        /// <summary>
+        /// 管理コード
+        /// </summary>
+        [DataMember]
+        public string KANRI_CD { get; set; }
+
+        /// <summary>
+        /// 管理サブコード
+        /// </summary>
+        [DataMember]
+        public string KANRI_SUB_CD { get; set; }
+
+        /// <summary>
+        /// 小グループID
+        /// </summary>
+        [DataMember]
+        public string SMALL_GROUP_ID { get; set; }
+
+        /// <summary>
+        /// 会社No
+        /// </summary>
+        [DataMember]
+        public int? KAISHA_NO { get; set; }
+
+        /// <summary>
+        /// 汎用項目2
+        /// </summary>
+        [DataMember]
+        public string HANYO_2 { get; set; }
+
+        /// <summary>
+        /// 汎用項目5
+        /// </summary>
+        [DataMember]
+        public int? HANYO_5 { get; set; }
+
+        /// <summary>
+        /// 数値キー1
+        /// </summary>
+        [DataMember]
+        public string num_key1 { get; set; }
     }
 }

@@ -40,7 +40,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// 子ノードを設定します（各子の親をこのノードに、深さを一つ下にします）。
+        /// 子ノードを設定します（各子の親をこのノードに、子孫の深さをこのノードから数え直します）。
         /// </summary>
         /// <param name="children">子ノード</param>
         public void SetChildren(IEnumerable<VmTree<T>> children)
@@ -49,9 +49,22 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
             foreach (var child in list)
             {
                 child.Parent = new ObservableCollection<VmTree<T>> { this };
-                child.Depth = this.Depth + 1;
             }
             this.Children = list;
+            SetDepth(this, this.Depth);
+        }
+
+        private static void SetDepth(VmTree<T> node, int depth)
+        {
+            node.Depth = depth;
+            if (node.Children == null)
+            {
+                return;
+            }
+            foreach (var child in node.Children)
+            {
+                SetDepth(child, depth + 1);
+            }
         }
 
         /// <summary>
