@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             switch (value)
             {
-                case UCHI_MEI_KBN.UCHI:
+                case UCHI_MEI_KBN.UCHIWAKE:
                     // The grid and both move buttons of a side are switched together, so the
                     // disabled side cannot be edited through its buttons.
                     this.uchiwakeSettingSpread.IsEnabled = true;
