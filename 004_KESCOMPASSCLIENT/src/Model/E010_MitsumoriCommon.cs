@@ -51,6 +51,15 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>改行文字 LF</summary>
         public const string LF = "\n";
 
+        /// <summary>計算式の記号 加算 (CheckCalcString が許す記号)</summary>
+        public const string PLUS_STRING = "+";
+        /// <summary>計算式の記号 乗算</summary>
+        public const string MULTIPLY_STRING = "*";
+        /// <summary>計算式の記号 除算</summary>
+        public const string DEVIDE_STRING = "/";
+        /// <summary>計算式の記号 等号</summary>
+        public const string EQUAL_STRING = "=";
+
         /// <summary>通常 数値フォーマット</summary>
         public const string DECIMAL_COMMON_FORMAT = "###,###,###,##0.####";
 

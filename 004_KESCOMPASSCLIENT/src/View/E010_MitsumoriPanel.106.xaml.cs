@@ -22,7 +22,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using Setting = K_ESCOMPASS_CLIENT.Properties.Settings;
-using KBLCommon = SYMETEC_KBL_LIB.CommonKbl;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

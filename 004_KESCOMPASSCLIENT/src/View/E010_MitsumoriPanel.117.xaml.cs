@@ -23,8 +23,6 @@ using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using SYMETEC_CLIENT_CUSTOM;
 using Infragistics.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Controls.DataVisualization;
 using System.Windows.Ink;
 using System.Windows.Interop;
 using System.Windows.Resources;

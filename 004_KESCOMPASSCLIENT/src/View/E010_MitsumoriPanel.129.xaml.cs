@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using KUtility = K_ESCOMPASS_CLIENT_LIB.Utilitys.KUtility;
 
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;

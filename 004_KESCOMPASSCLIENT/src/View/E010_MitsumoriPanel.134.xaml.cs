@@ -15,23 +15,18 @@ namespace K_ESCOMPASS_CLIENT.View
     using R = K_ESCOMPASS_CLIENT.Resource;
     using CL = BRATEFEN.Common;
     using KCD = SYMETEC_COMMON_LIB.DataObject;
-    using KCT = SYMETEC_COMMON_LIB.Common;
     using KCU = SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
     
     using GrapeCity.Windows.SpreadGrid;
 
-    using KY_C_WSC = BRATEFEN.ClientService;
 
     using WS_N = K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using K_COMMON = K_ESCOMPASS_COMMON_LIB.Common;
     using K_COMMON_D = K_ESCOMPASS_COMMON_LIB.DataObject.Define;
     using K_COMMON_UD = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
     using K_COMMON_VM = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-    using K_COMMON_LD = K_ESCOMPASS_COMMON_LIB.DataObject.LocalData;
     using KC = K_ESCOMPASS_CLIENT.Common;
-    using KC_D = K_ESCOMPASS_CLIENT.Define;
-    using KCL = K_ESCOMPASS_CLIENT.Location;
     using KCIM = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
     
     using K_ESCOMPASS_CLIENT;

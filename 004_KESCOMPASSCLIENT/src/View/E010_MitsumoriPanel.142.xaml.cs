@@ -16,7 +16,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.ComponentModel;
-using CommonUtility = K_ESCOMPASS_CLIENT.Utility.CommonUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

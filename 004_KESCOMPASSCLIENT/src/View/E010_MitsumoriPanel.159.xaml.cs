@@ -23,11 +23,7 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.Utility;
     using DRAWING = System.Drawing;
-    using KEISAN = SYMETEC_COMMON_LIB.Utility.Calculation;
-    using SPEC = SYMETEC_COMMON_LIB.Utility.Specialized;
     using USER_CONST = K_ESCOMPASS_CLIENT_LIB.Constant;
-    using USER_ENUM = K_ESCOMPASS_CLIENT_LIB.Enum;
-    using USER_SINGLETON = K_ESCOMPASS_CLIENT_LIB.Singleton;
     using USER_UTIL = K_ESCOMPASS_CLIENT_LIB.Utility;
     using USER_DO = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 

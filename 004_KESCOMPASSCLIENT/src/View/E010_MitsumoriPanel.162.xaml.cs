@@ -20,7 +20,6 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Utility = K_ESCOMPASS_CLIENT.Common.Utility;
-using District = K_ESCOMPASS_CLIENT.District;
 using K_ESCOMPASS_CLIENT.Resource;
 using ClientConstant = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using ServiceStatusConstant = K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;

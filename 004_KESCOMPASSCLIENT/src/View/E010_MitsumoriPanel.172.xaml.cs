@@ -1,11 +1,6 @@
-using CKY = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnKeyStrInf;
-using CPE = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnPrmEdit;
-using KKBN = K_ESCOMPASS_CLIENT.Resource.KbnCShort;
 using Disp = K_ESCOMPASS_CLIENT.Resource.Display;
 using Mes = K_ESCOMPASS_CLIENT.Resource.Message;
 
-using iLib = K_ESCOMPASS_COMMON_LIB.DataObject.DLib;
-using icmn = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.CmnPrmEdit;
 using iobj = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using iUdt = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 

@@ -13,8 +13,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using MIT = K_ESCOMPASS_CLIENT.Properties.Settings;
 
 using BRATEFEN.Utility;
-using CIZ = BRATEFEN.Constant.ClientConst;
-using KCC = K_ESCOMPASS_COMMON_LIB.DataObject.ConstantValue;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_MODEL = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -23,7 +21,6 @@ using Infragistics.Calculations.Engine;
 using HPR = BRATEFEN.Utility.HaspUtility;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using INUM = BRATEFEN.Utility.IndexNumberUtility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Interactivity;

@@ -20,10 +20,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT.Resource;
-using COM = K_ESCOMPASS_CLIENT_LIB.Common;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using COM_CLIENT = BRATEFEN.Common.CommonClient;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

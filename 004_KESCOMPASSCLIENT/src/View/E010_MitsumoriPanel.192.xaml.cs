@@ -11,7 +11,6 @@ using GrapeCity.Windows.SpreadGrid.Data;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using BRATEFEN.Constant;
 using BRATEFEN.Utility;
 using System.Collections;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

@@ -25,7 +25,6 @@ using System.Windows.Controls;
 using K_ESCOMPASS_COMMON_LIB;
 using K_BH_COMMON_LIB;
 
-using G = K_ESCOMPASS_CLIENT.Common.MasterLists;
 
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {

@@ -70,8 +70,8 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (item.ItemName)
             {
                 // 内訳・単価
-                case E010_MitsumoriCommon.COL_UCHIWAKE_TN:
-                case E010_MitsumoriCommon.COL_UCHIWAKE_TN_KEISANSHIKI:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_TN:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_TN_KEISANSHIKI:
                     VmUchiwakeView uchiwakeView = view as VmUchiwakeView;
                     uchiwakeKihon = uchiwakeView.UchiwakeKihon;
                     // item.MototeiKbn must have a value for unit price columns, or .Value throws.
@@ -117,8 +117,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     break;
                 // 明細・単価
-                case E010_MitsumoriCommon.COL_MEISAI_TN:
-                case E010_MitsumoriCommon.COL_MEISAI_TN_KEISANSHIKI:
+                case E010_MitsumoriCommon.ITEM_MEISAI_TN:
+                case E010_MitsumoriCommon.ITEM_MEISAI_TN_KEISANSHIKI:
                     meisaiView = view as VmMeisaiView;
                     meisaiKihon = meisaiView.MeisaiKihon;
                     meisaiDetail = meisaiView.MeisaiDetail[item.MototeiKbn.Value];
@@ -253,8 +253,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             switch (headerInfo.ItemName)
             {
-                case E010_MitsumoriCommon.COL_UCHIWAKE_BIKO:
-                case E010_MitsumoriCommon.COL_MEISAI_BIKO:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_BIKO:
+                case E010_MitsumoriCommon.ITEM_MEISAI_BIKO:
                     maxLength = 20;
                     // ぼうさいシステムの場合は40バイトとする
                     if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SYSTEM26)
@@ -262,8 +262,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         maxLength = 40;
                     }
                     break;
-                case E010_MitsumoriCommon.COL_UCHIWAKE_NM:
-                case E010_MitsumoriCommon.COL_MEISAI_NM:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_NM:
+                case E010_MitsumoriCommon.ITEM_MEISAI_NM:
                     // A MEISHO_MOJISU_KBN of 0 turns off the byte check for name columns.
                     maxLength = (int)ViewModel.BukenSetei.MEISHO_MOJISU_KBN;
                     if (maxLength == 0)
@@ -271,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return true;
                     }
                     break;
-                case E010_MitsumoriCommon.COL_TEKIYO_NM:
+                case E010_MitsumoriCommon.ITEM_TEKIYO_NM:
                     // In view type 1 the summary column is never checked.
                     if (ViewModel.ViewType == 1)
                     {
@@ -283,13 +283,13 @@ namespace K_ESCOMPASS_CLIENT.View
                         return true;
                     }
                     break;
-                case E010_MitsumoriCommon.COL_UCHIWAKE_COMMENT:
-                case E010_MitsumoriCommon.COL_UCHIWAKE_COMMENT_2:
-                case E010_MitsumoriCommon.COL_MEISAI_COMMENT:
-                case E010_MitsumoriCommon.COL_MEISAI_COMMENT_2:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_COMMENT:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_COMMENT_2:
+                case E010_MitsumoriCommon.ITEM_MEISAI_COMMENT:
+                case E010_MitsumoriCommon.ITEM_MEISAI_COMMENT_2:
                     maxLength = 100;
                     break;
-                case E010_MitsumoriCommon.COL_SEKISAN_BIKO:
+                case E010_MitsumoriCommon.COL_ID2_UCHI_DALRIVO_BIKO:
                     maxLength = 40;
                     break;
                 default:
@@ -325,13 +325,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
             switch (headerInfo.ItemName)
             {
-                case E010_MitsumoriCommon.COL_UCHIWAKE_BIKO:
-                case E010_MitsumoriCommon.COL_MEISAI_BIKO:
-                case E010_MitsumoriCommon.COL_UCHIWAKE_COMMENT:
-                case E010_MitsumoriCommon.COL_UCHIWAKE_COMMENT_2:
-                case E010_MitsumoriCommon.COL_MEISAI_COMMENT:
-                case E010_MitsumoriCommon.COL_MEISAI_COMMENT_2:
-                case E010_MitsumoriCommon.COL_SEKISAN_BIKO:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_BIKO:
+                case E010_MitsumoriCommon.ITEM_MEISAI_BIKO:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_COMMENT:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_COMMENT_2:
+                case E010_MitsumoriCommon.ITEM_MEISAI_COMMENT:
+                case E010_MitsumoriCommon.ITEM_MEISAI_COMMENT_2:
+                case E010_MitsumoriCommon.COL_ID2_UCHI_DALRIVO_BIKO:
                     var maxLineInfo = getMaxLineInString(cell.Position.Row, headerInfo.MototeiKbn);
                     // Comment and remark columns take their line limit from the row and the
                     // MototeiKbn, not from a fixed number.
@@ -346,8 +346,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         return false;
                     }
                     break;
-                case E010_MitsumoriCommon.COL_UCHIWAKE_NM:
-                case E010_MitsumoriCommon.COL_MEISAI_NM:
+                case E010_MitsumoriCommon.ITEM_UCHIWAKE_NM:
+                case E010_MitsumoriCommon.ITEM_MEISAI_NM:
                     // Name columns allow at most two lines, and unlike other line errors, no
                     // validation error is added here.
                     if (checkMojiList.Count() > 2)
@@ -567,7 +567,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 switch (item.ItemName)
                 {
-                    case E010_MitsumoriCommon.COL_TEKIYO_NM:
+                    case E010_MitsumoriCommon.ITEM_TEKIYO_NM:
                         for (int rows = iRow; rows < (iRow + iRowCnt); rows++)
                         {
                             viewRow = ViewList.ElementAt(rows);

@@ -18,7 +18,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using Const = K_ESCOMPASS_COMMON_LIB.Constant.Const;
 
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -18,7 +18,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
     using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
     using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-    using CMODEL = K_ESCOMPASS_CLIENT.Model.SpreadView;
 
     using K_ESCOMPASS_CLIENT.Properties;
 

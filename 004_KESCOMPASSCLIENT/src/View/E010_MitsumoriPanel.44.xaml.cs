@@ -21,8 +21,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
-using Keys = BRATEFEN.Constant.Keys;
-using SizeConstants = K_ESCOMPASS_CLIENT_LIB.Constant.SizeConstants;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -5,15 +5,11 @@ using SYMETEC_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_COLLECTION_COMMON_LIB.DataObject;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using BRATEFEN.Constant;
 
-using Server = BRATEFEN.Constant.Server;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
-using BRATEFEN.Model;
 using Grid = System.Windows.Controls.Grid;
 using SYMETEC_CLIENT_CUSTOM;
 
-using KLibIg = BRATEFEN.Model.KLibIg;
 
 using System;
 using System.Collections.Generic;

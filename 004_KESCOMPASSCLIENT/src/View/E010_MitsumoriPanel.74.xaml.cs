@@ -13,8 +13,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using CostTotal = K_ESCOMPASS_COMMON_LIB.DataObject.WebService.CostTotal;
-using Logger = BRATEFEN.Util.Logger;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View

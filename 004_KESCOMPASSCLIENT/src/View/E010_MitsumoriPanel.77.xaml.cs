@@ -21,8 +21,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
-using BRATEFEN.Constant;
-using BRATEFEN.Control;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.Constant;
 

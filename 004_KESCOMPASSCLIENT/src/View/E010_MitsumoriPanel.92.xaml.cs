@@ -9,8 +9,6 @@ using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
-using K_ESCOMPASS_CLIENT_LIB.Util;
-using K_ESCOMPASS_CLIENT_LIB.View;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

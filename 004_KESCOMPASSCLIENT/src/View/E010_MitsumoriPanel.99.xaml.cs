@@ -13,7 +13,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_CLIENT_CUSTOM;
 using BRATEFEN.Common;
-using ModCm = K_BH_CLIENT.Controller.F010_Methods.Common.ModCm;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using KCL_CUSTOM = SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
-using CL_COMBINE = IG_CLIENT_CUSTOM.CLIENT_COMBINE;
 using E010_VMAP = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmMitsumoriInput;
 using K_ESCOMPASS_CLIENT.Model;
 using System.Collections;
@@ -22,9 +21,7 @@ using K_ESCOMPASS_CLIENT_LIB;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using ESC_LIB = K_ESCOMPASS_CLIENT_LIB;
-using ESC_USER = K_ESCOMPASS_CLIENT_LIB.Model;
 using ESC_CONST = K_ESCOMPASS_CLIENT_LIB.Constant;
-using ESC_REGSTR = K_ESCOMPASS_CLIENT_LIB.Register;
 using E010_COMMON = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
