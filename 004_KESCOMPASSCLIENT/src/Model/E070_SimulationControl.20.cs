@@ -141,7 +141,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 // Depth-first pre-order walk over the whole tree. Unlike the generic overload, it
                 // does not stop at the first match.
-                if (match(item.ShuruiMotoNo)) yield return item;
+                if (match(item.Tree)) yield return item;
 
                 foreach (var res in Search(item.Children, match))
                     yield return res;
@@ -159,10 +159,10 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             foreach (var r in src)
             {
-                int? sakiTei = (int?)r.ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(r.ShuruiMotoNo, null);
+                int? sakiTei = (int?)r.Tree.GetType().GetProperty(propertyName).GetValue(r.Tree, null);
                 // Enumeration stops at the first node that matches or whose value differs from the
                 // first node's. Later siblings are never visited, even if they would qualify.
-                if (match(r.ShuruiMotoNo) || motoTei != sakiTei)
+                if (match(r.Tree) || motoTei != sakiTei)
                 {
                     yield break;
                 }

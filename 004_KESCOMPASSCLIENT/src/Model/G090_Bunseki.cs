@@ -306,11 +306,11 @@ namespace K_ESCOMPASS_CLIENT.Model {
 						y = (int)Enum.Parse(typeof(T), e.ToString());
 						break;
 				}
-				// The id is the number as text, and the display name is the member name.
+				// The id is the number, and the display name is the member name.
 				yield return new UdtHanyoNameRet() {
-					Category = categoryNo,
-					KbnId = y.ToString(),
-					KbnName = e.ToString()
+					CATEGORY_NO = categoryNo,
+					HANYO_MEISHO_KBN = y,
+					HANYO_NM = e.ToString()
 				};
 			}
 		}

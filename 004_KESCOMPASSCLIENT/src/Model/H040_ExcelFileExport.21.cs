@@ -411,7 +411,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                     break;
                 // 【３】オプションの補正処理
-                case ClientConstant.OPT_CODE.OPT_CODE_3:
+                case ClientConstant.OPT_CODE.ralvimex:
                     // Option 3 keeps the template's own alignment for the centre cell.
                     break;
                 // それ以外は汎用的にフッター中央ページ番号については補正
@@ -422,7 +422,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             // Option 25 left-aligns the centre footer, while every other option in
                             // this branch right-aligns it.
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_25)
+                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)
                             {
                                 excelCreator.Pos(keyCellRetsu, keyCellGyo, keyCellRetsu, keyCellGyo).Attr.HorizontalAlignment = HorizontalAlignment.Left;
                             }
@@ -587,7 +587,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // For option 11, on the second page of the cover-only pass with the 18-row
                     // first level, the break on the following row is removed so those rows stay on
                     // one page.
-                    if ((System.Windows.Application.Current as App).OptionCode == ClientConstant.OPT_CODE.OPT_CODE_11 &&
+                    if ((System.Windows.Application.Current as App).OptionCode == ClientConstant.OPT_CODE.eldelia &&
                         is18RowDaiichiKaisoOutPut() && mitsumoriPageInf.CreatedPage == 2 && kagamiUchiwakeExec)
                     {
                         // 18行で2ページ目の場合は次の行の改ページを解除する

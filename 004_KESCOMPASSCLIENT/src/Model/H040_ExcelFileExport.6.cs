@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     excelCreator.Pos(int.Parse(dobjExcelCreate.RETSU_BIKO), midashiGyo).Str = dobjExcelCreate.BIKO_RETSU_NM;
                 }
             }
-            else if (optionCode == OPT_CODE.OPTION_10 && kagami &&
+            else if (optionCode == OPT_CODE.alvelor && kagami &&
                 (dobjExcelCreate.TEMPLATE_KBN == 6 || dobjExcelCreate.TEMPLATE_KBN == 7 || dobjExcelCreate.TEMPLATE_KBN == 8))
             {
                 // OPTION_10 cover sheets for templates 6, 7 and 8 put their headings on fixed row
@@ -217,7 +217,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             else
             {
                 // 名称列
-                if (optionCode == OPT_CODE.OPTION_09)
+                if (optionCode == OPT_CODE.林建設実行予算)
                 {
                     // OPTION_09 puts the name heading in RETSU_NM; every other option puts it in
                     // RETSU_KIGO.

@@ -170,70 +170,70 @@ namespace K_ESCOMPASS_CLIENT.View
             // Results with an empty HANYO_NAME and results with a non-empty one are split here.
             // Neither split decides which lists are filled below.
             var resultList = ServiceUtility.GetResponseObject<ICollection<UdtHanyoNameRet>>(response);
-            var noName = resultList.Where(x => x.HANYO_NAME == "");
-            var typeName = resultList.Where(x => x.HANYO_NAME != "");
+            var noName = resultList.Where(x => x.HANYO_NM == "");
+            var typeName = resultList.Where(x => x.HANYO_NM != "");
 
             // マスター名（扱者）
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_ATUSYA).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_ATUSYA).Any())
             {
                 // The list is rebuilt from every result whose HANYO_NAME_TYPE equals the numeric
                 // form of the key, so one call can fill several lists. A list whose key was not
                 // requested keeps its earlier contents.
                 this.atusyaList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_ATUSYA)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_BUNRUI).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_BUNRUI).Any())
             {
                 this.bunruiList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_BUNRUI)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_SHITENBASHO).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_SHITENBASHO).Any())
             {
                 this.shitenBashoList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_SHITENBASHO)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_KBN_HIGAWARI).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_KBN_HIGAWARI).Any())
             {
                 this.kbnHigawariList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_KBN_HIGAWARI)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_BUI_CODE).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_BUI_CODE).Any())
             {
                 this.buiCdList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_BUI_CODE)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_KENCHIKU).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_KENCHIKU).Any())
             {
                 this.kenchikuList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_KENCHIKU)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_KONPOU).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_KONPOU).Any())
             {
                 this.konpouList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_KONPOU)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_TIKUZIKU).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_TIKUZIKU).Any())
             {
                 this.tikuzikuList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_TIKUZIKU)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_ZIKAN).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_ZIKAN).Any())
             {
                 this.zikanList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_ZIKAN)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_GENBA).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_GENBA).Any())
             {
                 this.genbaList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_GENBA)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_KOUA_KIND_EDABAN).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_KOUA_KIND_EDABAN).Any())
             {
                 this.kouaKindEdabanList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_KOUA_KIND_EDABAN)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_KPN_NYUURYOKU).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_KPN_NYUURYOKU).Any())
             {
                 this.kpnNyuryokuList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_KPN_NYUURYOKU)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_JOUKENGA_KIND_EDABAN).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_JOUKENGA_KIND_EDABAN).Any())
             {
                 this.jyoukengaKindEdabanList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_JOUKENGA_KIND_EDABAN)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_JGN_NYUURYOKU).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_JGN_NYUURYOKU).Any())
             {
                 this.jgnNyuryokuList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_JGN_NYUURYOKU)).ToList();
             }
-            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).HANYO_KEY == CommonConstants.HANYO_KEY_SETUBI_KIND_H_EDABAN).Any())
+            if (resultList.Where((x, index) => hanyoNamePrms.ElementAt(index).CATEGORY_NO == CommonConstants.HANYO_KEY_SETUBI_KIND_H_EDABAN).Any())
             {
                 this.setubiKindHEdabanList = resultList.Where(x => x.HANYO_NAME_TYPE == int.Parse(CommonConstants.HANYO_KEY_SETUBI_KIND_H_EDABAN)).ToList();
             }

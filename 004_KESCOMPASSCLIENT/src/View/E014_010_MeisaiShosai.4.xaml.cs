@@ -18,7 +18,6 @@ using K_ESCOMPASS_CLIENT.Model;
 using BRATEFEN.Utility;
 
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace K_ESCOMPASS_CLIENT.View

@@ -13,7 +13,6 @@ using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using GrapeCity.Windows.SpreadGrid;
-using GrapeCity.Windows.SpreadGrid.Designer;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.Constant;

@@ -20,7 +20,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Control;
 using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT.View

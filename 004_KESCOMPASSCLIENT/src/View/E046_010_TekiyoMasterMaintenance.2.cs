@@ -324,8 +324,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Changing the frozen settings, including freezing the top row and then unfreezing
                 // it, makes the grid redraw after the import edits.
                 masterSpread.FrozenColumnCount = 1;
-                masterSpread.FrozenTopRowCount = 1;
-                masterSpread.FrozenTopRowCount = 0;
+                masterSpread.FrozenRowCount = 1;
+                masterSpread.FrozenRowCount = 0;
                 changeResult = true;
             }
             catch (Exception)

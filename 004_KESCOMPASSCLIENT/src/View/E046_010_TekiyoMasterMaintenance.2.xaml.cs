@@ -19,7 +19,6 @@ using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using static K_COLLECTION_COMMON_LIB.Constant.FolderStructureE;
 
 namespace K_ESCOMPASS_CLIENT.View {
 	/// <summary>

@@ -485,7 +485,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            this.masterSpread.ActiveSheet.SetCellType(1, 0, this.shumokuCombo, CellRange.ColumnHeader);
+            this.masterSpread.ActiveSheet.SetCellType(1, 0, this.shumokuCombo, SpreadArea.ColumnHeader);
             this.masterSpread.ActiveSheet.SetCellType(2, 0, this.shumokuCombo);
             return true;
         }
@@ -522,7 +522,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             this.kamokuCombo = new ComboBoxCellType(list);
-            this.masterSpread.ActiveSheet.SetCellType(1, 1, this.kamokuCombo, CellRange.ColumnHeader);
+            this.masterSpread.ActiveSheet.SetCellType(1, 1, this.kamokuCombo, SpreadArea.ColumnHeader);
             this.masterSpread.ActiveSheet.SetCellType(2, 1, this.kamokuCombo);
             return true;
         }

@@ -873,7 +873,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A failed list fetch closes the screen and returns null. The caller then binds
                 // null, which clears the grid.
-                MessageBox.Show(MstMessage.EZ999_003, MstDisplay.DLG_GET_MASTER_ERROR,
+                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR,
                     MessageBoxButton.OK, MessageBoxImage.Error);
                 // データ取得に失敗した場合は画面を閉じる
                 this.Close();
@@ -1067,7 +1067,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // result checked, and on NG the screen is closed instead of reloading.
             if (!await delMstGaibuTankaList(mstGaibuTankaList))
             {
-                MessageBox.Show(MstMessage.EZ999_018, MstDisplay.DLG_GET_MASTER_ERROR,
+                MessageBox.Show(Message.EZ999_018, Display.DLG_GET_MASTER_ERROR,
                     MessageBoxButton.OK, MessageBoxImage.Error);
                 // データ削除に失敗した場合は画面を閉じる
                 this.Close();

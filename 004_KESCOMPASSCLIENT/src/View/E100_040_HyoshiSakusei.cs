@@ -187,9 +187,9 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The three entries have HANYO_MEISHO_KBN 0, 1 and 2, which are used as indexes into
             // propDispUchiwakeList, so the lists must follow the same order.
             this.motoTeiKbnList = new List<UdtHanyoNameRet>();
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 0, HANYO_MEISHO = KESCODE.getName(typeof(E_MEISHO_KBN), "0")});
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 1, HANYO_MEISHO = KESCODE.getName(typeof(E_MEISHO_KBN), "1") });
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 2, HANYO_MEISHO = KESCODE.getName(typeof(E_MEISHO_KBN), "2") });
+            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 0, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "0")});
+            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 1, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "1") });
+            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 2, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "2") });
 
             // グリッドに名称設定
             this.motoTei.ItemsSource = this.motoTeiKbnList;

@@ -37,9 +37,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private void setInputBindings()
         {
             // ショートカットから使用不可にするメニュー情報
-            var noneComm = new E100_040_None();
+            var noneComm = new Z000_None();
             // Ctrl+Insert, Shift+Delete and Shift+Insert are the grid's alternate copy, cut and
-            // paste keys; binding them to E100_040_None keeps them from reaching the grid, so
+            // paste keys; binding them to Z000_None keeps them from reaching the grid, so
             // clipboard work only goes through the Ctrl+C/X/V commands below, which record undo
             // state.
             this.setInputBinding(noneComm, null, Key.Insert, ModifierKeys.Control);

@@ -20,8 +20,6 @@ using Infragistics.Windows.Controls;
 
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
-using SYMETEC_CLIENT_CUSTOM.Button;
-using SYMETEC_CLIENT_CUSTOM.Button;
 using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;

@@ -350,7 +350,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            if (this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Column.ReadOnly)
+            if (this.simulationSpread.Cells[cellPoint.Row, cellPoint.Column].Column.Locked)
             {
                 return;
             }

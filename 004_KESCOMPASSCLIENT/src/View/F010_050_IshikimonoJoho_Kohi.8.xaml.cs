@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.editKakeritsuFlg)
                 {
                     //編集有 編集値採用
-                    kohiKakeRtAve = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(totalKingakuB / kingakuTotal * get100IfPercentDisp, 1, SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.Rounding);
+                    kohiKakeRtAve = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(totalKingakuB / kingakuTotal * get100IfPercentDisp, 1, SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.ROUND);
 
                     // The average is the amount total over the computed total, scaled for display
                     // and rounded to one digit. For example, 50000 / 40000 * 100 = 125.0.

@@ -347,8 +347,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //KBNMEIRET
             var kbnMeiList = new List<UdtHanyoNamePrm>();
-            kbnMeiList.Add(new UdtHanyoNamePrm { KBN_GROUP_CD = KCodeName.HASUUKIRISUTE, KBN_CD = string.Empty });
-            kbnMeiList.Add(new UdtHanyoNamePrm { KBN_GROUP_CD = KCodeName.HASUUKIRIAGEROUND, KBN_CD = string.Empty });
+            kbnMeiList.Add(new UdtHanyoNamePrm { CATEGORY_NO = KCodeName.HASUUKIRISUTE, KBN_CD = string.Empty });
+            kbnMeiList.Add(new UdtHanyoNamePrm { CATEGORY_NO = KCodeName.HASUUKIRIAGEROUND, KBN_CD = string.Empty });
 
 
             // This call sets isLoaded itself and may return null, in which case OrderBy below
@@ -356,7 +356,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var userDatatype = await this.getHanyoNameListAsync(kbnMeiList);
 
             //DB検索を行う（区分明細表示順、区分名前の順で表示する。
-            var ret = userDatatype.OrderBy(x => Array.IndexOf(KName.confHantekiyokeisanHasuName, x.KBN_NM));
+            var ret = userDatatype.OrderBy(x => Array.IndexOf(KName.confHantekiyokeisanHasuName, x.HANYO_NM));
 
             // Tracking resumes only after the lookups have been applied.
             this.isLoaded = true;

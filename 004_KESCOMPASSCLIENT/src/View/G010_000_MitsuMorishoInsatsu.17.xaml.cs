@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (mitperBiko.Count() < 1)
             {
                 var hanyoNameList = HanyoNameUtility.GetHanyoNameList(this.udtHanyoNameRet, 2760, false);
-                mitperBiko = hanyoNameList.OrderBy(m2 => m2.HANYO_CD)
+                mitperBiko = hanyoNameList.OrderBy(m2 => m2.HANYO_MEISHO_KBN)
                             .Select(m1 => new UdtMstPrintBikoSetei
                             {
                                 INF_KBN = 0,
@@ -414,7 +414,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (mitperIshiki.Count() < 1)
             {
                 var hanyoNameList = HanyoNameUtility.GetHanyoNameList(this.udtHanyoNameRet, 2750, false)
-                                  .OrderBy(m2 => m2.HANYO_CD)
+                                  .OrderBy(m2 => m2.HANYO_MEISHO_KBN)
                                   .Select(m1 => new UdtMstPrintIshikiSetei
                                   {
                                       KBN = 2,
@@ -1299,7 +1299,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     int mototeiKbn = uwDetail.MOTO_TEI_KBN.Value;
                     // The general-name lookup assumes every MOTO_TEI_KBN code exists.
                     // FirstOrDefault returning null would throw on .HANYO_NM.
-                    var uchiwakeMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_CD == uwDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
+                    var uchiwakeMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == uwDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
 
                     var uchiwakeZokuseiKbn = prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.UCHIWAKE_NO == uchiwakeNo).FirstOrDefault().UCHIWAKE_ZOKUSEI_KBN;
 
@@ -1310,7 +1310,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         errorList = new VmImportErrorList();
                         errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, null, mototeiKbn, prmExpitex.DatateikyoRet.MstTaniList,
                                                                     uchiwakeTreeRetAllList,
-                                                                    prmExpitex.HanyoNameMaster.Where(r => r.SYUBETSU_CD == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
+                                                                    prmExpitex.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
                                                                     , prmExpitex.DatateikyoRet.UchiwakeDetailRetList, prmExpitex.DatateikyoRet.MeisaiDetailRetList);
                         if (errorList != null)
                         {
@@ -1394,7 +1394,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var meisaiNo = meisaiDetail.MEISAI_NO;
                     int mototeiKbn = meisaiDetail.MOTO_TEI_KBN.Value;
 
-                    var meisaiMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_CD == meisaiDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
+                    var meisaiMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == meisaiDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
 
                     var meisaiZokuseiKbn = prmExpitex.DatateikyoRet.MeisaiInfRetList.Where(r => r.MEISAI_NO == meisaiNo).FirstOrDefault().MEISAI_ZOKUSEI_KBN;
 
@@ -1403,7 +1403,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         errorList = new VmImportErrorList();
                         errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, meisaiNo, mototeiKbn, prmExpitex.DatateikyoRet.MstTaniList,
                                                                     uchiwakeTreeRetAllList,
-                                                                    prmExpitex.HanyoNameMaster.Where(r => r.SYUBETSU_CD == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
+                                                                    prmExpitex.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
                                                                     , prmExpitex.DatateikyoRet.UchiwakeDetailRetList, prmExpitex.DatateikyoRet.MeisaiDetailRetList);
                         if (errorList != null)
                         {

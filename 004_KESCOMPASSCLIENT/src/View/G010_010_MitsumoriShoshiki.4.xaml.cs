@@ -317,7 +317,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Requests one general-name group by HNY_ID 23 and CD_1 "10". The same ID 23 is used
             // when preselecting the items below.
             List<UdtHanyoNamePrm> hanyoNamePrmList = new List<UdtHanyoNamePrm>(){
-                    new UdtHanyoNamePrm(){HNY_ID = 23 , CD_1 = "10"}
+                    new UdtHanyoNamePrm(){CATEGORY_NO = 23 , CD_1 = "10"}
             };
 
             IEnumerable<UdtHanyoNameRet> udtHanyoNameRetList = null;

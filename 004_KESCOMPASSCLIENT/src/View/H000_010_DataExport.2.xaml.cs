@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // HANYO_KUBUN_2 narrows the detail-level lookup to the "1" subset of the
                     // names.
-                    HANYO_KUBUN = ClientConstant.HanyoNameKbn.MEISAI_LEVEL,
+                    CATEGORY_NO = ClientConstant.HanyoNameKbn.MEISAI_LEVEL,
                     HANYO_KUBUN_2 = "1"
                 }
             };
@@ -228,7 +228,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 new UdtHanyoNamePrm()
                 {
-                    HANYO_KUBUN = ClientConstant.HanyoNameKbn.HAITA_MODE
+                    CATEGORY_NO = ClientConstant.HanyoNameKbn.HAITA_MODE
                 }
             };
 
@@ -252,7 +252,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 new UdtHanyoNamePrm()
                 {
-                    HANYO_KUBUN = ClientConstant.HanyoNameKbn.PROV_ORDER_DEST
+                    CATEGORY_NO = ClientConstant.HanyoNameKbn.PROV_ORDER_DEST
                 }
             });
 

@@ -554,7 +554,7 @@ namespace K_ESCOMPASS_CLIENT.View
             colAction(0);
 
             //再描画
-            this.masterSpread.Refresh();
+            this.masterSpread.RefreshContent();
 
             // Setting the edit flag enables saving, so the imported rows are written only by a
             // later save.

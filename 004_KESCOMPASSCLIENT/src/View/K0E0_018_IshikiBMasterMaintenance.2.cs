@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
 
                     masterSpread.CancelEdit();
-                    masterSpread.Redraw();
+                    masterSpread.RefreshContent();
                 }
             }
 

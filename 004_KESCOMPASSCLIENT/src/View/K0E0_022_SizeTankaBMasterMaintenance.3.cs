@@ -541,24 +541,24 @@ namespace K_ESCOMPASS_CLIENT.View
                         // not by field count. Only surrounding whitespace is trimmed before the
                         // comparison.
                         var title = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11},{12},{13},{14},{15},{16}"
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_NO
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_MEISHO_CD
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEKIYO_CD
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_1
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_2
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SUNPO_3
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_JURYO
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_KOKEI
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_SHUCHO
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEIKA_KG
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_MOTO_TN
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_TEI_TN
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_LOGIN_ID
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_DT
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_CREATE_PG
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_LOGIN_ID
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_DT
-                                                                                              , SYMETEC_CLIENT_CUSTOM.Resource.MstDisplay.TXT_UPDATE_PG);
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_NO
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MEISHO_CD
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEKIYO_CD
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_1
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_2
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SUNPO_3
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_JURYO
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_KOKEI
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_SHUCHO
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEIKA_KG
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MOTO_TN
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEI_TN
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_LOGIN_ID
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_DT
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_CREATE_PG
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_LOGIN_ID
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_DT
+                                                                                              , K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_UPDATE_PG);
 
                         // --------------タイトル行は文字コードUTF-8でチェック--------------
                         if (line.Trim() != title)

@@ -207,8 +207,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.masterSpread.ActiveSheet.SetActiveCell(0, 0, false);
                 // A count of -1 for rows and columns is passed so the selection starts at the
                 // top-left cell.
-                this.masterSpread.ActiveSheet.AddSelection(0, 0, -1, -1);
-                this.masterSpread.HorizontalScrollBarPolicy = System.Windows.Controls.ScrollBarPolicy.Never;
+                this.masterSpread.Select(new CellRange(0, 0, -1, -1), SelectionType.Add);
+                ScrollViewer.SetHorizontalScrollBarVisibility(this.masterSpread, ScrollBarVisibility.Disabled);
             }
         }
         /// <summary>

@@ -487,7 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // The busy cursor stays for the whole block and goes back when it is disposed,
             // including on exceptions.
-            using (KBusyCursor busyCursor = new KBusyCursor(this.Cursor))
+            using (new SYMETEC_CLIENT_CUSTOM.KCursor())
             {
                 result = true;
                 // 編集対象があれば確定

@@ -66,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var topChildren = this.TreeData.First().Children;
                     // DefaultIfEmpty makes First return null instead of throwing when every child
                     // is an overset item or there are no children, and the root is then used.
-                    var firstNode = topChildren.Where(p => !p.Data.IsOrverSet).DefaultIfEmpty().First();
+                    var firstNode = topChildren.Where(p => !p.Tree.IsOrverSet).DefaultIfEmpty().First();
                     if (firstNode == null)
                     {
                         this.CurrentNode = root;

@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     VmKamokubetsuMeisaiView nodeData = (VmKamokubetsuMeisaiView)this.Tree.SelectedNode.Tag;
 
                     var nowKmkTree = this.Tree.SelectedItem as VmTree<UdtKamokubetsuMeisaiTreeRet>;
-                    var targetMeisaiTn = nowKmkTree.Src.BEFORE_MEISAI_TN;
+                    var targetMeisaiTn = nowKmkTree.Tree.BEFORE_MEISAI_TN;
                     var beforeCnt = this.vmLCA.SpreadItems.Where(s => s.BEFORE_MEISAI_TN == targetMeisaiTn).Count();
                     var afterCnt = this.vmLCA.SpreadItems.Where(s => s.AFTER_MEISAI_TN == targetMeisaiTn).Count();
                     // Output is for the detail selected in the tree. If its unit-price key only
@@ -207,7 +207,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The count of distinct BUKEN_NO values becomes part of the default file name.
                     // For example, bills from 3 estimates give "L材_3件".
-                    int count = nowKmkTree.Src.Bills.Select(x => x.BUKEN_NO).Distinct().Count();
+                    int count = nowKmkTree.Tree.Bills.Select(x => x.BUKEN_NO).Distinct().Count();
                     //プログレス２
                     Progress.StartReport();
                     SaveFileDialog sfDialog = new SaveFileDialog()
@@ -636,15 +636,15 @@ namespace K_ESCOMPASS_CLIENT.View
             string nextKamoku1, nextKamoku2;
             if (prm.ModeFlg == SHUMOKU_KAMOKU_MODE.SHUMOKU)
             {
-                dispKamoku1 = ((VmKamokubetsuMeisaiView)curNode.Src).DispShumokuCd;
+                dispKamoku1 = ((VmKamokubetsuMeisaiView)curNode.Tree).DispShumokuCd;
                 dispKamoku2 = "";
                 nextKamoku1 = prm.ShumokuCd;
                 nextKamoku2 = "";
             }
             else
             {
-                dispKamoku1 = ((VmKamokubetsuMeisaiView)curNode.Src).DispShumokuCd;
-                dispKamoku2 = ((VmKamokubetsuMeisaiView)curNode.Src).DispKamokuCd;
+                dispKamoku1 = ((VmKamokubetsuMeisaiView)curNode.Tree).DispShumokuCd;
+                dispKamoku2 = ((VmKamokubetsuMeisaiView)curNode.Tree).DispKamokuCd;
                 nextKamoku1 = prm.ShumokuCd;
                 nextKamoku2 = prm.KamokuCd;
             }
@@ -915,7 +915,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 var kamokubetsuTree = (KTreeView)this.Tree;
                 VmTree<UdtKamokubetsuMeisaiTreeRet> curNode = ((VmTree<UdtKamokubetsuMeisaiTreeRet>)kamokubetsuTree.SelectedItem);
-                var dispKamoku = (VmKamokubetsuMeisaiView)curNode.Src;
+                var dispKamoku = (VmKamokubetsuMeisaiView)curNode.Tree;
                 // The tree is rebuilt with a single "Top" root, and the fetched nodes become its
                 // children.
                 TreeData = new ObservableCollection<VmTree<UdtKamokubetsuMeisaiTreeRet>> { new VmTree<UdtKamokubetsuMeisaiTreeRet>(getKamokuMeisaiTreeRoot(), "Top") };
@@ -931,7 +931,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // The previous selection is restored by matching the kamoku code, or
                             // the shumoku code in shumoku mode. If nothing matches, the first node
                             // is selected.
-                            var tgtNode = this.TreeData[0].Children.FirstOrDefault(c => 0 == String.Compare(((VmKamokubetsuMeisaiView)c.Src).DispKamokuCd, dispKamoku.DispKamokuCd));
+                            var tgtNode = this.TreeData[0].Children.FirstOrDefault(c => 0 == String.Compare(((VmKamokubetsuMeisaiView)c.Tree).DispKamokuCd, dispKamoku.DispKamokuCd));
                             // 合致ノードを探す
                             if (tgtNode != null)
                             {
@@ -951,7 +951,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 種目のとき
                     case SHUMOKU_KAMOKU_MODE.SHUMOKU:
                         {
-                            var tgtNode = this.TreeData[0].Children.FirstOrDefault(c => 0 == String.Compare(((VmKamokubetsuMeisaiView)c.Src).DispShumokuCd, dispKamoku.DispShumokuCd));
+                            var tgtNode = this.TreeData[0].Children.FirstOrDefault(c => 0 == String.Compare(((VmKamokubetsuMeisaiView)c.Tree).DispShumokuCd, dispKamoku.DispShumokuCd));
                             // 合致ノードを探す
                             if (tgtNode != null)
                             {

@@ -114,7 +114,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // This runs inside Task.Run, so the status bar is updated from a thread-pool
                 // thread rather than from the UI thread.
-                SetStatus(statusBar.statusPath, _pathBase + PATH_SETTEI, string.Empty);
+                SetStatus(statusPath, _pathBase + PATH_SETTEI, string.Empty);
 
                 try
                 {
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View
             catch (Exception e)
             {
                 DisplayMessage(SystemDefine.SYS_ERR_MSG, SystemDefine.SYS_CONFIRM_ERROR, ex: e);
-                SetStatus(statusBar.statusPath, string.Empty);
+                SetStatus(statusPath, string.Empty);
                 return false;
             }
             return true;
@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (!await cellDoubleClickActionAsync(cellInfo)) return;
 
             // 計画一致マスター出力項目へ連動処理
-            if (cellInfo.Column == col.FUKA_KAGEN && int.TryParse(Convert.ToString(statusBar.statusPath.Content), out int gakuNo))
+            if (cellInfo.Column == col.FUKA_KAGEN && int.TryParse(Convert.ToString(statusPath.Content), out int gakuNo))
             {
                 // 編集イベント発火
                 (sender as GcSpreadGrid).CommandToCell(e.GetPosition(Spread), Commands.BeginEdit);
@@ -298,13 +298,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (vmLCA.MeisaiLCAView.EditItem != null)
                     {
                         rowIndex = GetMatchingCellsCount(0, activeCell.Position.Row,
-                            (Spread.Rows[activeCell.Position.Row] as SpreadRow).IsChanged, ColorChange)[0];
+                            Spread.ModifiedRows.Contains(Spread.Rows[activeCell.Position.Row]), ColorChange)[0];
                     }
                     // セルに変更なし
                     else
                     {
                         rowIndex = GetMatchingCellsCount(0, activeCell.Position.Row,
-                            (Spread.Rows[activeCell.Position.Row] as SpreadRow).IsChanged, ColorDefault)[0];
+                            Spread.ModifiedRows.Contains(Spread.Rows[activeCell.Position.Row]), ColorDefault)[0];
                     }
 
                     // 集計リンクの上から２行下へ
@@ -431,7 +431,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // パス作成
             StatusMessage = SystemDefine.MSG_KSESSION_OUTPUT_EXC;
-            SetStatus(statusBar.statusPath, statusOutPutExc, StatusMessage);
+            SetStatus(statusPath, statusOutPutExc, StatusMessage);
 
             // Excel出力選択フォルダ指定用
             xlsFile = await setExcelFilePath(xlsFile);
@@ -674,7 +674,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // メッセージ、ステータスバーにパスを表示
-            SetStatus(statusBar.statusPath, statusOutPutExc, SystemDefine.MSG_KSESSION_OUTPUT_EXC);
+            SetStatus(statusPath, statusOutPutExc, SystemDefine.MSG_KSESSION_OUTPUT_EXC);
 
             // Excel出力選択フォルダ指定用
             xlsFile = await setExcelFilePath(xlsFile);

@@ -419,7 +419,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 column.Locked = !Panel.CanInputColumn("MEISAI_SU");
                 // For key 0 under option OPT_2 the quantity stays read-only even when the column
                 // is otherwise editable.
-                if (kbn == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_2) {
+                if (kbn == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador) {
                     column.Locked = true;
                 }
 
