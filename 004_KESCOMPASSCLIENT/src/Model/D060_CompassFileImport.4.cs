@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="initFilePath"></param>
         /// <returns></returns>
-        private D000_FileImportCommon.IMPORT_RESULT readTextFile(string initFilePath)
+        private D000_FileImportCommon.IMPORT_RESULT readTextFile(string initFilePath = null)
         {
             bool isInit = initFilePath != null;
             string filepath = torikomiSetei.DIRECTORY_PATH;
