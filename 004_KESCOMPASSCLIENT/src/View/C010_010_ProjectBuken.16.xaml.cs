@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             UdtProjectInf ptInfoData = ptInfo.Tree;
 
-            var f = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.EDIT, ptInfoData.PROJECT_NO, null);
+            var f = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.UPDATE, ptInfoData.PROJECT_NO, null);
 
             f.Owner = this;
             f.WindowStartupLocation = WindowStartupLocation.CenterOwner;
