@@ -256,7 +256,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region 変数宣言
 
             E010_MitsumoriPanel uC;
-            E010_MitsumoriPanel.SpreadIndex spIdx;
+            E010_MitsumoriDataControl.SpreadIndex spIdx;
             string ut = "__UCHIWAKE_TN__";
             string mt = "__MEISAI_TN__";
 

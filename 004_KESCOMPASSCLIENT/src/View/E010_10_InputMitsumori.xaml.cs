@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // GetSpreadIndex turns the selected range into a start index and a count for
                     // rows and columns; the loops below treat the counts as exclusive upper
                     // bounds, as in start + count.
-                    E010_MitsumoriPanel.SpreadIndex spreadIndex = ActivePanel.GetSpreadIndex(spread, cellRange);
+                    E010_MitsumoriDataControl.SpreadIndex spreadIndex = ActivePanel.GetSpreadIndex(spread, cellRange);
                     rowIdx = spreadIndex.RowIndex;
                     rowCnt = spreadIndex.RowCount;
                     colIdx = spreadIndex.ColumnIndex;
@@ -114,7 +114,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 foreach (CellRange cellRange in spread.SelectedRanges)
                 {
-                    E010_MitsumoriPanel.SpreadIndex spreadIndex = ActivePanel.GetSpreadIndex(spread, cellRange);
+                    E010_MitsumoriDataControl.SpreadIndex spreadIndex = ActivePanel.GetSpreadIndex(spread, cellRange);
                     rowIdx = spreadIndex.RowIndex;
                     rowCnt = spreadIndex.RowCount;
                     colIdx = spreadIndex.ColumnIndex;
