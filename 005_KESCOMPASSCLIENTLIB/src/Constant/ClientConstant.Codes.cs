@@ -117,6 +117,11 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>システムオプション (No file shows its value: the next free option number.)</summary>
         public const int GARDEZA_SYSTEM_OPTION = 595;
 
+        /// <summary>特殊科目コード: 建物分類 (no file shows its value)</summary>
+        public const string CONST_SPECIAL_CD_TATEMONO_BUNRUI = "TATEMONO_BUNRUI";
+        /// <summary>特殊科目コード: 建物名称 (no file shows its value)</summary>
+        public const string CONST_SPECIAL_CD_TATEMONO_MEISHOU = "TATEMONO_MEISHOU";
+
         /// <summary>メッセージ末尾</summary>
         public static class LanguageSystem
         {

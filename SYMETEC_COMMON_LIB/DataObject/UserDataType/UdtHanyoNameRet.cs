@@ -97,5 +97,23 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string num_key1 { get; set; }
+
+        /// <summary>
+        /// 汎用区分1
+        /// </summary>
+        [DataMember]
+        public string HANYO_KBN1 { get; set; }
+
+        /// <summary>
+        /// 汎用区分2
+        /// </summary>
+        [DataMember]
+        public string HANYO_KBN2 { get; set; }
+
+        /// <summary>
+        /// 汎用区分3
+        /// </summary>
+        [DataMember]
+        public string HANYO_KBN3 { get; set; }
     }
 }
