@@ -122,6 +122,43 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>特殊科目コード: 建物名称 (no file shows its value)</summary>
         public const string CONST_SPECIAL_CD_TATEMONO_MEISHOU = "TATEMONO_MEISHOU";
 
+        /// <summary>
+        /// 処理名と処理パラメータのキー (no file shows the values the server takes: each is its name)
+        /// </summary>
+        public static class PROCESS_NAME
+        {
+            public const string COMMON_SET_TANKA = "COMMON_SET_TANKA";
+            public const string EXEC_HINAGATA_RYOU_TANKA = "EXEC_HINAGATA_RYOU_TANKA";
+            public const string EXEC_HINAGATA_SURYO_IKATSU_SET = "EXEC_HINAGATA_SURYO_IKATSU_SET";
+            public const string EXEC_HINAGATA_TANAKA_IKATSU_SET = "EXEC_HINAGATA_TANAKA_IKATSU_SET";
+            public const string EXEC_RYOU_TANKA = "EXEC_RYOU_TANKA";
+            public const string EXEC_SURYO_IKATSU_SET = "EXEC_SURYO_IKATSU_SET";
+            public const string EXEC_TANAKA_IKATSU_SET = "EXEC_TANAKA_IKATSU_SET";
+            public const string GET_BUKEN_ICHIMENSHIKI = "GET_BUKEN_ICHIMENSHIKI";
+            public const string GET_HINAGATA_ICHIMENSHIKI_CNT = "GET_HINAGATA_ICHIMENSHIKI_CNT";
+            public const string GET_HINAGATA_MIT_INFO = "GET_HINAGATA_MIT_INFO";
+            public const string GET_HINAGATA_MIT_INFO_FOR_BUKKEN_ICHIMENSHIKI = "GET_HINAGATA_MIT_INFO_FOR_BUKKEN_ICHIMENSHIKI";
+            public const string GET_MIT_INFO_TANKA_TANI = "GET_MIT_INFO_TANKA_TANI";
+            public const string GET_RYOU_TANKA_LIST = "GET_RYOU_TANKA_LIST";
+            public const string GET_TANTOSHA_KYUYO_DATA = "GET_TANTOSHA_KYUYO_DATA";
+            public const string KOUJI_HAITA_SET_UPDATE = "KOUJI_HAITA_SET_UPDATE";
+            public const string PARAM_BUKEN_SETEI_KEY = "PARAM_BUKEN_SETEI_KEY";
+            public const string PARAM_COMMON_DATA_OBJECT_KEY = "PARAM_COMMON_DATA_OBJECT_KEY";
+            public const string PARAM_DB_TABLE_KEY = "PARAM_DB_TABLE_KEY";
+            public const string PARAM_DB_TABLE_SELECT_KEY = "PARAM_DB_TABLE_SELECT_KEY";
+            public const string PARAM_KEY = "PARAM_KEY";
+            public const string PARAM_ODENSHA_HAITA_SETTEI_SET = "PARAM_ODENSHA_HAITA_SETTEI_SET";
+            public const string PARAM_SET_TANTOSHA_KYUYO_BUKKEN = "PARAM_SET_TANTOSHA_KYUYO_BUKKEN";
+            public const string PARAM_WORK_DB_TABLE_KEY = "PARAM_WORK_DB_TABLE_KEY";
+        }
+
+        /// <summary>元見積区分</summary>
+        public static class MOTO_MIT_KBN
+        {
+            /// <summary>ルートの見積 (no file shows its value)</summary>
+            public const int ROOT = 0;
+        }
+
         /// <summary>メッセージ末尾</summary>
         public static class LanguageSystem
         {
