@@ -34,6 +34,19 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         }
 
         /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="categoryCode">カテゴリNo の文字列（数値でない時はカテゴリNo なし）</param>
+        public UdtHanyoNamePrm(string categoryCode)
+        {
+            int categoryNo;
+            if (int.TryParse(categoryCode, out categoryNo))
+            {
+                this.CATEGORY_NO = categoryNo;
+            }
+        }
+
+        /// <summary>
         /// カテゴリNo
         /// </summary>
         [DataMember]
