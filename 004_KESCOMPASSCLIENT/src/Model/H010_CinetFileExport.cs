@@ -18,6 +18,12 @@ namespace K_ESCOMPASS_CLIENT.Model {
   /// </summary>
   public class H010_CinetFileExport:H000_FileExportBase {
     #region　定数
+    /// <summary>
+    /// 摘要開始区分 (TEKIYO_KAISHI_KBN): 0 は 1 行目の摘要を下段から出す (H060_CompassFileExport と同じ値)
+    /// </summary>
+    private enum StartKbn {
+      UpDoum = 0,
+    }
     //情報区分コード
     private const string CIN_2_JOHOKBN_CD = "0302";
     //ファイル拡張子

@@ -12,6 +12,17 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class H030_BcsFileExport : H000_FileExportBase
     {
         /// <summary>
+        /// 摘要開始区分 (TEKIYO_KAISHI_KBN、H060_CompassFileExport と同じ値):
+        /// 0 は 1 行目の摘要を下段から、1 は上段から、2 は摘要を出さない
+        /// </summary>
+        private enum BCS_TEKIYO_KAISHI_KBN
+        {
+            CHANGE_BEHAVIOR_NO = 0,
+            CHANGE_BEHAVIOR_YES = 1,
+            CHANGE_BEHAVIOR_TWO = 2,
+        }
+
+        /// <summary>
         /// 訂正請求内訳情報からファイル転送用Listデータを作成
         /// </summary>
         /// <returns></returns>

@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // failing.
                 var sourceArray =
                     hanyoNameList
-                        .Where(x => x.HANYO_MEISHO_KBN == categoryComboCell.category.HANYO_MEISHO_KBN).ToArray();
+                        .Where(x => x.CATEGORY_NO == categoryComboCell.category.CATEGORY_NO).ToArray();
                 categoryComboCell.comboCell.ContentPath = memberDispPath;
                 categoryComboCell.comboCell.SelectedValuePath = selectedValuePath;
                 categoryComboCell.comboCell.ItemsSource = sourceArray;
