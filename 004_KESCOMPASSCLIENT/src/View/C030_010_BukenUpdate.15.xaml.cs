@@ -12,8 +12,6 @@ using K_ESCOMPASS_CLIENT_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
 using System.ComponentModel;
-using TBL_CONST = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.TableColumnItemLen;
-using CACHE_CONST = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.CacheConstKeyName;
 using UI = K_ESCOMPASS_CLIENT.Resource.Display;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.View;

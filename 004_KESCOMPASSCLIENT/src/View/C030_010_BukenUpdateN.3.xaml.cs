@@ -50,11 +50,11 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var readRet in readListRet)
             {
                 // Only the requested master ID is handled; any other ID in the reply is ignored.
-                switch (readRet.MASTER_KUBUN_ID)
+                switch (readRet.CATEGORY_NO)
                 {
                     //営業中断範囲区分
                     case MasterID.EigyoChudanHaniKubun_ID:
-                        this.adapter.selectAppliedComboSource(this.selectSurabuKeishiki2, readRet.MEISHO);
+                        this.adapter.selectAppliedComboSource(this.selectSurabuKeishiki2, readRet.HANYO_NM);
                         break;
                     default:
                         break;
@@ -236,23 +236,23 @@ namespace K_ESCOMPASS_CLIENT.View
             //工事種別総括名称取得
             foreach (var readRet in readListRet)
             {
-                switch (readRet.MASTER_KUBUN_ID)
+                switch (readRet.CATEGORY_NO)
                 {
                     //作業所見積
                     case MasterID.Shigotsusho_Mitsumori_ID:
-                        this.adapter.selectAppliedComboSource(this.selectShigotsushoMitsu, readRet.MEISHO);
+                        this.adapter.selectAppliedComboSource(this.selectShigotsushoMitsu, readRet.HANYO_NM);
                         break;
                     //作業所見積事業者
                     case MasterID.Shigotsusho_MitsumoriJigyo_ID:
-                        this.adapter.selectAppliedComboSource(this.selectShigotsushoMitsuJigyo, readRet.MEISHO);
+                        this.adapter.selectAppliedComboSource(this.selectShigotsushoMitsuJigyo, readRet.HANYO_NM);
                         break;
                     //請求形態
                     case MasterID.SeikyuKeitaiKubun_ID:
-                        this.adapter.selectAppliedComboSource(this.selectSeikyuKeitai, readRet.MEISHO);
+                        this.adapter.selectAppliedComboSource(this.selectSeikyuKeitai, readRet.HANYO_NM);
                         break;
                     //敬語文言
                     case MasterID.KeigoMojiKubun_ID:
-                        this.adapter.selectAppliedComboSource(this.selectKeigoMoji, readRet.MEISHO);
+                        this.adapter.selectAppliedComboSource(this.selectKeigoMoji, readRet.HANYO_NM);
                         break;
                     default:
                         break;
@@ -304,7 +304,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     CommandId = CommandID.TankaRegFlg,
                     UserProperty = ((App)Application.Current).loginInfo.UserProperty,
-                    BukenNo = bukenNo.Value,
+                    BukenNo = bukenInf.BUKEN_NO,
                     ProjectNo = projectNo,
                 };
                 // The price registration flag is read only when combined methods are disabled, and

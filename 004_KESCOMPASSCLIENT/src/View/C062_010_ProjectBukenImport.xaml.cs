@@ -446,7 +446,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // When the generic names hold no entry for the estimate-basis count, a single
                 // fallback is built from the project's total settings. That count is formatted as
                 // four digits, so 12 becomes "0012".
-                if (this.mitsumorikiList == null || !(this.mitsumorikiList.Where(e => e.cdKbnSubNo.Equals(paramMitsumorikiStr)).Any()))
+                if (this.mitsumorikiList == null || !(this.mitsumorikiList.Where(e => e.HANYO_MEISHO_KBN.ToString() == paramMitsumorikiStr).Any()))
                 {
                     //集計_プロジェクト内設定取得
                     UdtIOProjectBukenInf searchProjectBuken = new UdtIOProjectBukenInf();
