@@ -1,5 +1,3 @@
-using System;
-
 namespace K_ESCOMPASS_CLIENT_LIB.Constant
 {
     /// <summary>
@@ -9,7 +7,6 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
     /// </summary>
     public partial class ClientConstant
     {
-
         // ROW_* values as the rows' own code writes them ("D", "T", "M"); no file shows the values of
         // the other codes and names here: they are numbered in order or named after the constant.
         /// <summary>内訳行 DB 追加状態 (KanriRowState)</summary>
@@ -199,16 +196,17 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>システム種別（App.SystemType と比べる値）</summary>
         public static class SystemType
         {
-            // No file shows these values: numbered in order.
-            public const int DALRIVO = 0;
-            public const int KOUTARA = 1;
-            public const int KENSHU = 2;
-            public const int ESTShopCat = 3;
-            public const int MITSUMORI = 4;
-            public const int SEKKEI = 5;
-            public const int ESTIMATE = 6;
-            public const int SELTAVIK = 7;
-            public const int COMM = 8;
+            // No file shows these values: numbered in order after the system types SYSTEM_LIB gives
+            // (0 COMPASS, 1 ESCORT), so none of them is taken for a running system.
+            public const int DALRIVO = 2;
+            public const int KOUTARA = 3;
+            public const int KENSHU = 4;
+            public const int ESTShopCat = 5;
+            public const int MITSUMORI = 6;
+            public const int SEKKEI = 7;
+            public const int ESTIMATE = 8;
+            public const int SELTAVIK = 9;
+            public const int COMM = 10;
         }
 
         /// <summary>出力データ形式（SelectDataFormat と比べる値）</summary>
@@ -286,11 +284,12 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>システム種別（App.SystemType と比べる値）</summary>
         public static class SYSTEM_TYPE
         {
-            // No file shows these values: numbered in order.
-            public const int OP = 0;
-            public const int KANKEI = 1;
-            public const int SEKISAN = 2;
-            public const int KANRI = 3;
+            // No file shows these values: numbered in order after the system types SYSTEM_LIB gives
+            // (0 COMPASS, 1 ESCORT, EsCommonConstant.SYSTEM_TYPE), so none of them is taken for a running system.
+            public const int OP = 2;
+            public const int KANKEI = 3;
+            public const int SEKISAN = 4;
+            public const int KANRI = 5;
         }
 
         /// <summary>テンプレート区分</summary>
@@ -405,7 +404,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>システム種別</summary>
         public static class K_COMPASS_SYSTEM_TYPE
         {
-            // No file shows these values: numbered in order.
+            // Each value is the number its name carries.
             public const int SYSTEM_TYPE_0_MITSUMORI = 0;
             public const int SYSTEM_TYPE_1_MIKOMI = 1;
         }
