@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 汎用選択画面を表示する
         /// </summary>
         /// <returns>汎用選択画面</returns>
-        private async Task<E010_020_SelectHanyo> ShowHanyoWindow(Cell cell, ColumnInfo colInf)
+        private async Task<E010_020_SelectHanyo> ShowHanyoWindow(Cell cell, K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumoriColumnInf colInf)
         {
             // Finds the master list, display property and value property for the cell's column and
             // builds a selection popup at the cell. It returns null whenever the row or state
