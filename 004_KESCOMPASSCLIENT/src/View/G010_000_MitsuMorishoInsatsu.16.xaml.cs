@@ -11,6 +11,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.Net.Http;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

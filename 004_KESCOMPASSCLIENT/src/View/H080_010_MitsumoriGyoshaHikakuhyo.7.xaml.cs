@@ -27,6 +27,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Microsoft.Win32;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -16,6 +16,8 @@ using K_ESCOMPASS_CLIENT.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using CommonMstTeiKakeritsu = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstTeiKakeritsu;
+using UdtMstHanyoMeisho = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstHanyoMeisho;
+using UdtSedaiRet = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtSedaiRet;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using GC_CLIENT_CUSTOM;
 using Microsoft.Office.Interop.Excel;

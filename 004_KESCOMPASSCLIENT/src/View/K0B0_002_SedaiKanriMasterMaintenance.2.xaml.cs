@@ -16,6 +16,7 @@ using K_ESCOMPASS_CLIENT.Resource;
 using GrapeCity.Windows.SpreadGrid.Editors;
 using Newtonsoft.Json;
 using K_ESCOMPASS_COMMON_LIB;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

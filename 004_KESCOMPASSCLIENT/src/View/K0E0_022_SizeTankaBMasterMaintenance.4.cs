@@ -11,6 +11,7 @@ using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
