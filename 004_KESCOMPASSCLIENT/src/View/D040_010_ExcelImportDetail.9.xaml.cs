@@ -23,7 +23,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using Callback = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.Callback;
 using WindowState = System.Windows.WindowState;
 using Point = System.Drawing.Point;
 
