@@ -290,6 +290,14 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         private int?[] kanriKaisoNo = new int?[17];
         /// <summary>
+        /// 管理階層番号の添字: 階層 n は n-1 番目 (パスの深さ strs.Length - 1 と同じ)、最後の 16 番目は摘要階層
+        /// </summary>
+        private enum enumKaisoLv
+        {
+            No1, No2, No3, No4, No5, No6, No7, No8, No9, No10, No11, No12, No13, No14, No15, No16,
+            TekiyoKaiso,
+        }
+        /// <summary>
         /// 内訳ごとのコメントP行除外件数
         /// </summary>
         private Dictionary<long?, int> countUchiwakeHaijoCommentPDic = new Dictionary<long?, int>();

@@ -403,9 +403,9 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // The submission target is cut to 40 bytes, and only the first piece is kept.
             heading.TEISHUTSU_SAKI = H000_FileExportCommon.EditOverMoji(exportInfo.WriteOfferPlace, true, false, true, 40)[0];	// 提出先 文字数40バイト制限
-            heading.KAISO1_HYOGEN_MAE = this.kaiso1HyogenMae;		// 改葉1の表現［名称］
+            heading.KAISO1_HYOGEN_MAE = kaiso1HyogenMae;		// 改葉1の表現［名称］
             heading.KAISO2_HYOGEN_ATO = "";		// 改葉2の表現［名称］
-            heading.BESHI_MEISAI_TITLE = this.beshimeisai;			// 別紙明細のタイトル
+            heading.BESHI_MEISAI_TITLE = beshimeisai;			// 別紙明細のタイトル
             heading.NAIBU_KEIGYO_NM = "";			// 内部計業の経費名称
             heading.GAIBU_KEIGYO_NM = "";			// 外部計業の経費名称
             heading.SHOHIZEI_GYO_IRO = "";

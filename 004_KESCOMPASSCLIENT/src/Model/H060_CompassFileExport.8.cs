@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             compassFileWork.SHITAKAISO_KBN = 0;
             compassFileWork.SHITAKAISO_DATASHUBETSU = " ";
             // First() throws when no detail rows are given, so at least one is required.
-            H060_CompassFileExport.setMeisaiRecordZokusei(meisaiInfRet, meisaiDetailRet.First(), ref compassFileWork);
+            setMeisaiRecordZokusei(meisaiInfRet, meisaiDetailRet.First(), ref compassFileWork);
             // A null page-break flag leaves the field unset.
             if (meisaiInfRet.KAIPAGE_FLG == true)
             {

@@ -233,7 +233,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (!string.IsNullOrEmpty(inputColumn.Item1.Text))
                 {
                     // アルファベットのみ
-                    if (!System.Text.RegularExpressions.Regex.IsMatch(inputColumn.Item1.Text, this.REGULAR_EXPRESSION_ALPHABET))
+                    if (!System.Text.RegularExpressions.Regex.IsMatch(inputColumn.Item1.Text, REGULAR_EXPRESSION_ALPHABET))
                     {
                         // The first bad box stops the whole check. Focus goes to it so the user
                         // can correct it straight away.
@@ -248,7 +248,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     inputColumn.Item1.Text = inputColumn.Item1.Text.ToUpper();
 
                     // 範囲内
-                    if (inputColumn.Item1.Text.Length == inputColumn.Item1.MaxLength && inputColumn.Item1.Text.CompareTo(this.MAX_EXCEL_COLUMN_NAME) > 0)
+                    if (inputColumn.Item1.Text.Length == inputColumn.Item1.MaxLength && inputColumn.Item1.Text.CompareTo(MAX_EXCEL_COLUMN_NAME) > 0)
                     {
                         MessageBox.Show(string.Format(Resource.Message.WD040_007, inputColumn.Item2), Resource.Display.DLG_INPUT_ERROR, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                         inputColumn.Item1.Focus();

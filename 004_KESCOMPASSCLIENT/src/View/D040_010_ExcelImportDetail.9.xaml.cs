@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     if (addKigo)
                     {
-                        var keyValue = new KeyValuePair<String, String>(x.ToString(), (x + 1).Int2Alphabet());
+                        var keyValue = new KeyValuePair<String, String>(x.ToString(), ExcelUtility.Int2Alphabet(x + 1));
                         columnAndKigoDict.Add(keyValue);
                     }
                 }
@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // Column letters plus the row number form a cell address such as
                                 // "C12".
                                 String kigo = column.Value.TrimEnd() + rowNo.ToString();
-                                Point pos = kigo.Alphabet2Point();
+                                Point pos = ExcelUtility.Alphabet2Point(kigo);
                                 String value = null;
                                 //明細取込1行表示
                                 if (selectedExcelTorikomiSetei.MEISAI_GYOSU_FLG == true && selectedExcelTorikomiSetei.MEISAI_GYOSU_FLG != null)
@@ -607,7 +607,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             IList<String> items = new List<String>();
                             for (int i = 0; i < count; i++)
                             {
-                                items.Add((i+1).Int2Alphabet());
+                                items.Add(ExcelUtility.Int2Alphabet(i+1));
                             }
                             workForPreview.Add(items);
                         }
