@@ -33,6 +33,41 @@ namespace K_ESCOMPASS_CLIENT.Model
         public long? OyaUchiwakeNo { get; set; }
 
         /// <summary>
+        /// 親明細No (パネルの OyaMeisaiNo から設定する)
+        /// </summary>
+        public long? OyaMeisaiNo { get; set; }
+
+        /// <summary>
+        /// 親仮明細No (パネルの OyaKariMeisaiNo から設定する)
+        /// </summary>
+        public long? OyaKariMeisaiNo { get; set; }
+
+        /// <summary>
+        /// 内訳のパターンNo (パネルの UchiwakePatternNo から設定する)
+        /// </summary>
+        public long? UchiwakePatternNo { get; set; }
+
+        /// <summary>
+        /// 明細のパターンNo (パネルの MeisaiPatternNo から設定する)
+        /// </summary>
+        public long? MeisaiPatternNo { get; set; }
+
+        /// <summary>
+        /// 最上位の消費税行の内訳Noのリスト (パネルがツリー取得時に設定する)
+        /// </summary>
+        public List<long?> TopShohizeiList { get; set; }
+
+        /// <summary>
+        /// スプレッドの並び替え可否 (パネルがスプレッドから写す)
+        /// </summary>
+        public bool SortFlg { get; set; }
+
+        /// <summary>
+        /// スプレッドのフィルタ可否 (パネルがスプレッドから写す)
+        /// </summary>
+        public bool FilterFlg { get; set; }
+
+        /// <summary>
         /// 計算したカラムのリスト
         /// </summary>
         public Dictionary<string, UdtMstKeisanPattern> KeisanColList { get; set; }

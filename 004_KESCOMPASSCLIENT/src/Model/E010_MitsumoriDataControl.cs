@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -38,9 +40,32 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const int TEKIYO_INDEX_THRESHOLD = 1000;
 
         /// <summary>
+        /// 一度に処理・取得する行数 (リソース Values.SPLIT_ROW_COUNT)
+        /// </summary>
+        public int SPLIT_ROW_COUNT
+        {
+            get { return int.Parse(Resource.Values.SPLIT_ROW_COUNT); }
+        }
+
+        /// <summary>
         /// 列パターン明細（初期情報の ColumnPatternDetail から設定する）
         /// </summary>
         public IEnumerable<UdtIOColumnPatternDetail> ColPatternDetailList { get; set; }
+
+        /// <summary>
+        /// 別紙親ツリー (パネルの treeData から設定する)
+        /// </summary>
+        public ObservableCollection<VmTree<UdtReadBeshiOyaTreeRet>> BeshiOyaTreeData { get; set; }
+
+        /// <summary>
+        /// 別紙親ツリーの全ノードのデータ (パネルがツリー取得時に設定する)
+        /// </summary>
+        public List<UdtReadBeshiOyaTreeRet> TreeList { get; set; }
+
+        /// <summary>
+        /// 選択中のツリーノード (パネルの CurrentNode から設定する)
+        /// </summary>
+        public VmTree<UdtReadBeshiOyaTreeRet> CurrentNode { get; set; }
 
         /// <summary>
         /// Sentinel keys stand in for null in the index dictionaries, because a Dictionary key
