@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// ALIGN数量
         /// </summary>
         [DataMember]
-        public decimal? ALIGN_SURYO { get; set; }
+        public bool ALIGN_SURYO { get; set; }
 
         /// <summary>
         /// BACKSPACEMOVEPREV
         /// </summary>
         [DataMember]
-        public string BACKSPACE_MOVE_PREV { get; set; }
+        public bool BACKSPACE_MOVE_PREV { get; set; }
 
         /// <summary>
         /// CANCHANGESHOSUKETA
@@ -43,25 +43,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CANNULLKIBOKG
         /// </summary>
         [DataMember]
-        public string CAN_NULL_KIBO_KG { get; set; }
+        public bool CAN_NULL_KIBO_KG { get; set; }
 
         /// <summary>
         /// CLEAR単価COMMENTTO明細
         /// </summary>
         [DataMember]
-        public decimal? CLEAR_TANKA_COMMENT_TO_MEISAI { get; set; }
+        public bool CLEAR_TANKA_COMMENT_TO_MEISAI { get; set; }
 
         /// <summary>
         /// CLEAR単価WITH単位CLEAR
         /// </summary>
         [DataMember]
-        public decimal? CLEAR_TANKA_WITH_TANI_CLEAR { get; set; }
+        public bool CLEAR_TANKA_WITH_TANI_CLEAR { get; set; }
 
         /// <summary>
         /// CONTRACT1STDEPTH
         /// </summary>
         [DataMember]
-        public string CONTRACT_1ST_DEPTH { get; set; }
+        public bool CONTRACT_1ST_DEPTH { get; set; }
 
         /// <summary>
         /// COPY単位AND単価
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// INPUT数量単位計GYO
         /// </summary>
         [DataMember]
-        public decimal? INPUT_SURYO_TANI_KEI_GYO { get; set; }
+        public bool INPUT_SURYO_TANI_KEI_GYO { get; set; }
 
         /// <summary>
         /// LOADSETSELECTNo
@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MITSUMMORICOLUMNCOLORHEADERMATCH
         /// </summary>
         [DataMember]
-        public string MITSUMMORI_COLUMN_COLOR_HEADER_MATCH { get; set; }
+        public bool MITSUMMORI_COLUMN_COLOR_HEADER_MATCH { get; set; }
 
         /// <summary>
         /// MOVEALL単価CELL
@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// OUTPUTWARNING明細TO計
         /// </summary>
         [DataMember]
-        public string OUTPUT_WARNING_MEISAI_TO_KEI { get; set; }
+        public bool OUTPUT_WARNING_MEISAI_TO_KEI { get; set; }
 
         /// <summary>
         /// SAMESOURCEANDTARGET
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SUMALLRANGE
         /// </summary>
         [DataMember]
-        public string SUM_ALL_RANGE { get; set; }
+        public bool SUM_ALL_RANGE { get; set; }
 
         /// <summary>
         /// TARGETLOWERレベル

@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BANGONASHICOLOR
         /// </summary>
         [DataMember]
-        public string BANGONASHI_COLOR { get; set; }
+        public int BANGONASHI_COLOR { get; set; }
 
         /// <summary>
         /// BESHIMEISAICOLOR
         /// </summary>
         [DataMember]
-        public string BESHIMEISAI_COLOR { get; set; }
+        public int BESHIMEISAI_COLOR { get; set; }
 
         /// <summary>
         /// CHUKEICOLOR
@@ -37,13 +37,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// DAIKAGOUSEICOLOR
         /// </summary>
         [DataMember]
-        public string DAIKAGOUSEI_COLOR { get; set; }
+        public int DAIKAGOUSEI_COLOR { get; set; }
 
         /// <summary>
         /// DAIKAUCHIWAKECOLOR
         /// </summary>
         [DataMember]
-        public string DAIKAUCHIWAKE_COLOR { get; set; }
+        public int DAIKAUCHIWAKE_COLOR { get; set; }
 
         /// <summary>
         /// DAIKEICOLOR
@@ -55,19 +55,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// FUZOKUGOUSEICOLOR
         /// </summary>
         [DataMember]
-        public string FUZOKUGOUSEI_COLOR { get; set; }
+        public int FUZOKUGOUSEI_COLOR { get; set; }
 
         /// <summary>
         /// FUZOKUUCHIWAKECOLOR
         /// </summary>
         [DataMember]
-        public string FUZOKUUCHIWAKE_COLOR { get; set; }
+        public int FUZOKUUCHIWAKE_COLOR { get; set; }
 
         /// <summary>
         /// GOUSEIUCHIWAKECOLOR
         /// </summary>
         [DataMember]
-        public string GOUSEIUCHIWAKE_COLOR { get; set; }
+        public int GOUSEIUCHIWAKE_COLOR { get; set; }
 
         /// <summary>
         /// HAIJOCOLOR
@@ -181,13 +181,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// ZENNOMEX業者ADDCOLOR
         /// </summary>
         [DataMember]
-        public string ZENNOMEX_GYOSHA_ADD_COLOR { get; set; }
+        public int ZENNOMEX_GYOSHA_ADD_COLOR { get; set; }
 
         /// <summary>
         /// ZENNOMEX業者ADOPTCOLOR
         /// </summary>
         [DataMember]
-        public string ZENNOMEX_GYOSHA_ADOPT_COLOR { get; set; }
+        public int ZENNOMEX_GYOSHA_ADOPT_COLOR { get; set; }
 
         /// <summary>
         /// ZENNOMEXHOTEICOLOR

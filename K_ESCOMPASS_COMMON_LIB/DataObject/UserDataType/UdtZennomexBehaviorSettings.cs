@@ -75,19 +75,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOTEDITTWOREC
         /// </summary>
         [DataMember]
-        public string NOT_EDIT_TWO_REC { get; set; }
+        public bool NOT_EDIT_TWO_REC { get; set; }
 
         /// <summary>
         /// RESETDEFAULT端数調整
         /// </summary>
         [DataMember]
-        public string RESET_DEFAULT_HASU_CHOSEI { get; set; }
+        public bool RESET_DEFAULT_HASU_CHOSEI { get; set; }
 
         /// <summary>
         /// SHITAMITSUMORIDEFAULTSAGYO
         /// </summary>
         [DataMember]
-        public string SHITAMITSUMORI_DEFAULT_SAGYO { get; set; }
+        public bool SHITAMITSUMORI_DEFAULT_SAGYO { get; set; }
 
         /// <summary>
         /// 単価SAIYOCOMMENTSETTEIValue

@@ -9,23 +9,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmBehaviorSettings : KViewModelBase
     {
-        private decimal? _align_suryo;
-        private string _backspace_move_prev;
+        private bool _align_suryo;
+        private bool _backspace_move_prev;
         private bool _can_change_shosu_keta;
         private bool _can_inp_when_tanka_is_null;
         private bool _can_move_when_singleclicked;
-        private string _can_null_kibo_kg;
-        private decimal? _clear_tanka_comment_to_meisai;
-        private decimal? _clear_tanka_with_tani_clear;
+        private bool _can_null_kibo_kg;
+        private bool _clear_tanka_comment_to_meisai;
+        private bool _clear_tanka_with_tani_clear;
         private bool _client_server_ver_message;
         private bool _contract_1st_depth;
         private bool _copy_tani_and_tanka;
         private bool _exclude_invalid_tani;
         private bool _exp_kaiso_code_at_bcs;
         private bool _imp_kaiso_code_at_bcs;
-        private decimal? _input_suryo_tani_kei_gyo;
+        private bool _input_suryo_tani_kei_gyo;
         private bool _load_set_select_no;
-        private string _mitsummori_column_color_header_match;
+        private bool _mitsummori_column_color_header_match;
         private string _mode2_kojigaiyo_sokatsuhyo_setei_list;
         private string _mode2_yobi_midashi_1;
         private string _mode2_yobi_midashi_2;
@@ -38,13 +38,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mode2_yobi_midashi_9;
         private bool _move_all_tanka_cell;
         private bool _move_trush_buken_data;
-        private string _not_edit_two_rec;
-        private string _output_warning_meisai_to_kei;
-        private string _reset_default_hasu_chosei;
+        private bool _not_edit_two_rec;
+        private bool _output_warning_meisai_to_kei;
+        private bool _reset_default_hasu_chosei;
         private bool _same_source_and_target;
-        private string _shitamitsumori_default_sagyo;
+        private bool _shitamitsumori_default_sagyo;
         private bool _show_message_tani_biko_rendo;
-        private string _sum_all_range;
+        private bool _sum_all_range;
         private decimal? _tANKA_SAIYO_COMMENT_SETTEI_Value;
         private bool _target_lower_level;
         private bool _tei_kakeritsu_uwagaki_flg;
@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ALIGN数量
         /// </summary>
         [DataMember]
-        public decimal? ALIGN_SURYO
+        public bool ALIGN_SURYO
         {
             get { return this._align_suryo; }
             set { this._align_suryo = value; this.OnPropertyChanged(nameof(ALIGN_SURYO)); }
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// BACKSPACEMOVEPREV
         /// </summary>
         [DataMember]
-        public string BACKSPACE_MOVE_PREV
+        public bool BACKSPACE_MOVE_PREV
         {
             get { return this._backspace_move_prev; }
             set { this._backspace_move_prev = value; this.OnPropertyChanged(nameof(BACKSPACE_MOVE_PREV)); }
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CANNULLKIBOKG
         /// </summary>
         [DataMember]
-        public string CAN_NULL_KIBO_KG
+        public bool CAN_NULL_KIBO_KG
         {
             get { return this._can_null_kibo_kg; }
             set { this._can_null_kibo_kg = value; this.OnPropertyChanged(nameof(CAN_NULL_KIBO_KG)); }
@@ -114,7 +114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CLEAR単価COMMENTTO明細
         /// </summary>
         [DataMember]
-        public decimal? CLEAR_TANKA_COMMENT_TO_MEISAI
+        public bool CLEAR_TANKA_COMMENT_TO_MEISAI
         {
             get { return this._clear_tanka_comment_to_meisai; }
             set { this._clear_tanka_comment_to_meisai = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_COMMENT_TO_MEISAI)); }
@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CLEAR単価WITH単位CLEAR
         /// </summary>
         [DataMember]
-        public decimal? CLEAR_TANKA_WITH_TANI_CLEAR
+        public bool CLEAR_TANKA_WITH_TANI_CLEAR
         {
             get { return this._clear_tanka_with_tani_clear; }
             set { this._clear_tanka_with_tani_clear = value; this.OnPropertyChanged(nameof(CLEAR_TANKA_WITH_TANI_CLEAR)); }
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// INPUT数量単位計GYO
         /// </summary>
         [DataMember]
-        public decimal? INPUT_SURYO_TANI_KEI_GYO
+        public bool INPUT_SURYO_TANI_KEI_GYO
         {
             get { return this._input_suryo_tani_kei_gyo; }
             set { this._input_suryo_tani_kei_gyo = value; this.OnPropertyChanged(nameof(INPUT_SURYO_TANI_KEI_GYO)); }
@@ -214,7 +214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MITSUMMORICOLUMNCOLORHEADERMATCH
         /// </summary>
         [DataMember]
-        public string MITSUMMORI_COLUMN_COLOR_HEADER_MATCH
+        public bool MITSUMMORI_COLUMN_COLOR_HEADER_MATCH
         {
             get { return this._mitsummori_column_color_header_match; }
             set { this._mitsummori_column_color_header_match = value; this.OnPropertyChanged(nameof(MITSUMMORI_COLUMN_COLOR_HEADER_MATCH)); }
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// NOTEDITTWOREC
         /// </summary>
         [DataMember]
-        public string NOT_EDIT_TWO_REC
+        public bool NOT_EDIT_TWO_REC
         {
             get { return this._not_edit_two_rec; }
             set { this._not_edit_two_rec = value; this.OnPropertyChanged(nameof(NOT_EDIT_TWO_REC)); }
@@ -354,7 +354,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// OUTPUTWARNING明細TO計
         /// </summary>
         [DataMember]
-        public string OUTPUT_WARNING_MEISAI_TO_KEI
+        public bool OUTPUT_WARNING_MEISAI_TO_KEI
         {
             get { return this._output_warning_meisai_to_kei; }
             set { this._output_warning_meisai_to_kei = value; this.OnPropertyChanged(nameof(OUTPUT_WARNING_MEISAI_TO_KEI)); }
@@ -364,7 +364,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// RESETDEFAULT端数調整
         /// </summary>
         [DataMember]
-        public string RESET_DEFAULT_HASU_CHOSEI
+        public bool RESET_DEFAULT_HASU_CHOSEI
         {
             get { return this._reset_default_hasu_chosei; }
             set { this._reset_default_hasu_chosei = value; this.OnPropertyChanged(nameof(RESET_DEFAULT_HASU_CHOSEI)); }
@@ -384,7 +384,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SHITAMITSUMORIDEFAULTSAGYO
         /// </summary>
         [DataMember]
-        public string SHITAMITSUMORI_DEFAULT_SAGYO
+        public bool SHITAMITSUMORI_DEFAULT_SAGYO
         {
             get { return this._shitamitsumori_default_sagyo; }
             set { this._shitamitsumori_default_sagyo = value; this.OnPropertyChanged(nameof(SHITAMITSUMORI_DEFAULT_SAGYO)); }
@@ -404,7 +404,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SUMALLRANGE
         /// </summary>
         [DataMember]
-        public string SUM_ALL_RANGE
+        public bool SUM_ALL_RANGE
         {
             get { return this._sum_all_range; }
             set { this._sum_all_range = value; this.OnPropertyChanged(nameof(SUM_ALL_RANGE)); }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmUploadFile : KViewModelBase
     {
-        private string _optionCode;
+        private int _optionCode;
         private int _rowNumber;
         private int? _bukkenNo;
         private byte[] _fileData;
@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Optionコード
         /// </summary>
         [DataMember]
-        public string OptionCode
+        public int OptionCode
         {
             get { return this._optionCode; }
             set { this._optionCode = value; this.OnPropertyChanged(nameof(OptionCode)); }

@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// OptionCd
         /// </summary>
         [DataMember]
-        public string Option_Cd { get; set; }
+        public int Option_Cd { get; set; }
 
         /// <summary>
         /// 表示列Ptn

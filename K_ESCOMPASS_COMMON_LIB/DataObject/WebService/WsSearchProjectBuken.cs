@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Optionコード
         /// </summary>
         [DataMember]
-        public string OptionCode { get; set; }
+        public int OptionCode { get; set; }
 
         /// <summary>
         /// プロジェクトNo
