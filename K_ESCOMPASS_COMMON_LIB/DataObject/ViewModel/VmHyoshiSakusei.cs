@@ -1,5 +1,6 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 {
@@ -9,14 +10,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmHyoshiSakusei : KViewModelBase
     {
-        private string _redoCommand;
-        private string _undoCommand;
+        private ICommand _redoCommand;
+        private ICommand _undoCommand;
 
         /// <summary>
         /// RedoCommand
         /// </summary>
         [DataMember]
-        public string RedoCommand
+        public ICommand RedoCommand
         {
             get { return this._redoCommand; }
             set { this._redoCommand = value; this.OnPropertyChanged(nameof(RedoCommand)); }
@@ -26,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// UndoCommand
         /// </summary>
         [DataMember]
-        public string UndoCommand
+        public ICommand UndoCommand
         {
             get { return this._undoCommand; }
             set { this._undoCommand = value; this.OnPropertyChanged(nameof(UndoCommand)); }

@@ -4,6 +4,7 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 {
@@ -65,7 +66,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _chkyotoSekoMst;
         private string _chkyotoSekoMstSheet;
         private string _createNew;
-        private string _createNewItem;
+        private ICommand _createNewItem;
         private string _excelFileName;
         private string _excelFileText;
         private bool _existsSedaiList;
@@ -158,7 +159,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtSedaiRet> _sedaiList;
         private string _sedaiNameNew;
         private string _selectFile;
-        private string _selectIndivisually;
+        private ICommand _selectIndivisually;
         private int? _selectedBaseSedaiKanriNo;
         private string _selectedNewNendoKbn;
         private int? _selectedNewSedaiKanriNo;
@@ -709,7 +710,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CreateNewItem
         /// </summary>
         [DataMember]
-        public string CreateNewItem
+        public ICommand CreateNewItem
         {
             get { return this._createNewItem; }
             set { this._createNewItem = value; this.OnPropertyChanged(nameof(CreateNewItem)); }
@@ -1639,7 +1640,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SelectIndivisually
         /// </summary>
         [DataMember]
-        public string SelectIndivisually
+        public ICommand SelectIndivisually
         {
             get { return this._selectIndivisually; }
             set { this._selectIndivisually = value; this.OnPropertyChanged(nameof(SelectIndivisually)); }

@@ -5,6 +5,7 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 using System.Windows;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -412,73 +413,73 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _canViewBySingle;
         private bool _canViewByTekiyo;
         private bool _canViewByTwoRecord;
-        private string _cmdAddRow;
-        private string _cmdArariShisan;
-        private string _cmdAutoCalc;
-        private string _cmdBuzaiButtons;
-        private string _cmdBuzaiUpdateButtons;
-        private string _cmdChangeColFromList;
-        private string _cmdChangeMeishoLength;
-        private string _cmdChangeTekiyoLength;
-        private string _cmdChangeViewType;
-        private string _cmdCheckHasuChoseiDisplay;
-        private string _cmdCheckKaiPageLine;
-        private string _cmdClear;
-        private string _cmdCmdKaisoIdo;
-        private string _cmdColPattern;
-        private string _cmdComConv;
-        private string _cmdComFunc;
-        private string _cmdCutAndCopy;
-        private string _cmdDataExport;
-        private string _cmdDelRow;
-        private string _cmdEliminate;
-        private string _cmdFilterSort;
-        private string _cmdFormula;
-        private string _cmdGaibuEdit;
-        private string _cmdGyoushabetsuFunc;
-        private string _cmdHanyoKensaku;
-        private string _cmdHoteiFukuri;
-        private string _cmdIkatsu;
-        private string _cmdIkatsunebiki;
-        private string _cmdInsertRosaihoken;
-        private string _cmdIshikimono;
-        private string _cmdKamokuEdit;
-        private string _cmdKamokuSetComment;
-        private string _cmdKamokuUpdate;
-        private string _cmdKamokubetsuFunc;
-        private string _cmdKensaku;
-        private string _cmdKigo;
-        private string _cmdKoumokuSetei;
-        private string _cmdMaster;
-        private string _cmdMeisaiNarabe;
-        private string _cmdMinusCnv;
-        private string _cmdMoveCell;
-        private string _cmdMoveRow;
-        private string _cmdMoveTree;
-        private string _cmdPaste;
-        private string _cmdReCalc;
-        private string _cmdRedo;
-        private string _cmdRendo;
-        private string _cmdSave;
-        private string _cmdSayuJoge;
-        private string _cmdScroll;
-        private string _cmdSetComment;
-        private string _cmdShitaMitEdit;
-        private string _cmdShitaMitFunc;
-        private string _cmdShowChild;
-        private string _cmdSimulationExeFunc;
-        private string _cmdSimulationFunc;
-        private string _cmdSimulationRowFunc;
-        private string _cmdSimulationSpreadEdit;
-        private string _cmdSpreadDefaultWidth;
-        private string _cmdTekiyo;
-        private string _cmdTomeido;
-        private string _cmdUndo;
-        private decimal? _cmdUpdateTankaJidoFunc;
-        private string _cmdVESearch;
-        private string _cmdWriteComponent;
-        private string _cmdZokusei;
-        private string _cmdexeIshikimono;
+        private ICommand _cmdAddRow;
+        private ICommand _cmdArariShisan;
+        private ICommand _cmdAutoCalc;
+        private ICommand _cmdBuzaiButtons;
+        private ICommand _cmdBuzaiUpdateButtons;
+        private ICommand _cmdChangeColFromList;
+        private ICommand _cmdChangeMeishoLength;
+        private ICommand _cmdChangeTekiyoLength;
+        private ICommand _cmdChangeViewType;
+        private ICommand _cmdCheckHasuChoseiDisplay;
+        private ICommand _cmdCheckKaiPageLine;
+        private ICommand _cmdClear;
+        private ICommand _cmdCmdKaisoIdo;
+        private ICommand _cmdColPattern;
+        private ICommand _cmdComConv;
+        private ICommand _cmdComFunc;
+        private ICommand _cmdCutAndCopy;
+        private ICommand _cmdDataExport;
+        private ICommand _cmdDelRow;
+        private ICommand _cmdEliminate;
+        private ICommand _cmdFilterSort;
+        private ICommand _cmdFormula;
+        private ICommand _cmdGaibuEdit;
+        private ICommand _cmdGyoushabetsuFunc;
+        private ICommand _cmdHanyoKensaku;
+        private ICommand _cmdHoteiFukuri;
+        private ICommand _cmdIkatsu;
+        private ICommand _cmdIkatsunebiki;
+        private ICommand _cmdInsertRosaihoken;
+        private ICommand _cmdIshikimono;
+        private ICommand _cmdKamokuEdit;
+        private ICommand _cmdKamokuSetComment;
+        private ICommand _cmdKamokuUpdate;
+        private ICommand _cmdKamokubetsuFunc;
+        private ICommand _cmdKensaku;
+        private ICommand _cmdKigo;
+        private ICommand _cmdKoumokuSetei;
+        private ICommand _cmdMaster;
+        private ICommand _cmdMeisaiNarabe;
+        private ICommand _cmdMinusCnv;
+        private ICommand _cmdMoveCell;
+        private ICommand _cmdMoveRow;
+        private ICommand _cmdMoveTree;
+        private ICommand _cmdPaste;
+        private ICommand _cmdReCalc;
+        private ICommand _cmdRedo;
+        private ICommand _cmdRendo;
+        private ICommand _cmdSave;
+        private ICommand _cmdSayuJoge;
+        private ICommand _cmdScroll;
+        private ICommand _cmdSetComment;
+        private ICommand _cmdShitaMitEdit;
+        private ICommand _cmdShitaMitFunc;
+        private ICommand _cmdShowChild;
+        private ICommand _cmdSimulationExeFunc;
+        private ICommand _cmdSimulationFunc;
+        private ICommand _cmdSimulationRowFunc;
+        private ICommand _cmdSimulationSpreadEdit;
+        private ICommand _cmdSpreadDefaultWidth;
+        private ICommand _cmdTekiyo;
+        private ICommand _cmdTomeido;
+        private ICommand _cmdUndo;
+        private ICommand _cmdUpdateTankaJidoFunc;
+        private ICommand _cmdVESearch;
+        private ICommand _cmdWriteComponent;
+        private ICommand _cmdZokusei;
+        private ICommand _cmdexeIshikimono;
         private string _colIdName;
         private int _color1;
         private int _color2;
@@ -493,7 +494,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _contextMenuSubMenuAbility;
         private string _controlValu;
         private DObjCopyBuffer _copyBuffer;
-        private string _currentCell;
+        private GrapeCity.Windows.SpreadGrid.Cell _currentCell;
         private string _currentMeisaishoID;
         private string _currentNendo;
         private object _cursorMoveKbn;
@@ -616,235 +617,235 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool? _moveAllTankaCell;
         private int? _oldViewType;
         private string _oyaUchiwakeInf;
-        private string _previousCell;
+        private GrapeCity.Windows.SpreadGrid.Cell _previousCell;
         private string _primeViewModel;
-        private string _prmAddRowComment;
-        private string _prmAddRowKei;
-        private string _prmAddRowMeisai;
-        private string _prmBikoRendo;
-        private string _prmBukenCompare;
-        private string _prmBukenSetei;
-        private string _prmBuzaiButtons1;
-        private string _prmBuzaiButtons2;
-        private string _prmBuzaiButtons3;
-        private string _prmBuzaiButtons4;
-        private string _prmBuzaiSelect;
-        private string _prmChangeShosuIkatsu;
-        private string _prmCharacterRecognitionReapplication;
-        private string _prmChgViewMulti;
-        private string _prmChgViewSingle;
-        private string _prmChgViewTekiyo;
-        private string _prmChgViewTwoRec;
-        private string _prmChgViewTwoRecWork;
-        private string _prmCodeShukeiBukenSakusei;
-        private string _prmComConv20;
-        private string _prmComConv32;
-        private string _prmComConvSpace;
-        private string _prmCopy;
-        private string _prmCopyMototei;
-        private string _prmCopyMototei_FromKakutei;
-        private string _prmCopyMototei_FromSagyo1;
-        private string _prmCopyMototei_SpcToSpc;
-        private string _prmCopyMototei_ToSagyo2;
-        private string _prmCopyTaniBikou;
-        private string _prmCut;
-        private string _prmDataCheck;
+        private object _prmAddRowComment;
+        private object _prmAddRowKei;
+        private object _prmAddRowMeisai;
+        private object _prmBikoRendo;
+        private object _prmBukenCompare;
+        private object _prmBukenSetei;
+        private object _prmBuzaiButtons1;
+        private object _prmBuzaiButtons2;
+        private object _prmBuzaiButtons3;
+        private object _prmBuzaiButtons4;
+        private object _prmBuzaiSelect;
+        private object _prmChangeShosuIkatsu;
+        private object _prmCharacterRecognitionReapplication;
+        private object _prmChgViewMulti;
+        private object _prmChgViewSingle;
+        private object _prmChgViewTekiyo;
+        private object _prmChgViewTwoRec;
+        private object _prmChgViewTwoRecWork;
+        private object _prmCodeShukeiBukenSakusei;
+        private object _prmComConv20;
+        private object _prmComConv32;
+        private object _prmComConvSpace;
+        private object _prmCopy;
+        private object _prmCopyMototei;
+        private object _prmCopyMototei_FromKakutei;
+        private object _prmCopyMototei_FromSagyo1;
+        private object _prmCopyMototei_SpcToSpc;
+        private object _prmCopyMototei_ToSagyo2;
+        private object _prmCopyTaniBikou;
+        private object _prmCut;
+        private object _prmDataCheck;
         private int _prmDataExportBcs;
         private int _prmDataExportCompass;
         private int _prmDataExportCompassCsv;
         private int _prmDataExportExcel;
         private int _prmDataExportGACCI;
-        private string _prmDataExportGyoushabetsuShanai;
-        private string _prmDataExportGyoushabetsuTeishutsu;
+        private object _prmDataExportGyoushabetsuShanai;
+        private object _prmDataExportGyoushabetsuTeishutsu;
         private int _prmDataExportRncp;
-        private string _prmDelRowChild;
-        private string _prmDelRowCurrent;
-        private string _prmDelRowFlag;
-        private string _prmDelete;
-        private string _prmDeleteComma;
-        private string _prmDeleteCommentP;
-        private string _prmDeleteShosuZero;
-        private decimal? _prmDeleteSuryoZero;
-        private string _prmDetail;
-        private string _prmDown;
-        private string _prmFileInput;
-        private string _prmFileList;
-        private string _prmFilter;
-        private string _prmFormulaClear;
-        private decimal? _prmGakushuMaster;
-        private string _prmGenkaisoNebikiIkatsuKeisan;
-        private string _prmGyoshaClear;
-        private string _prmGyoshaHikaku;
-        private string _prmGyoshaRegist;
-        private string _prmGyoshaSaiyo;
-        private string _prmGyoshaSaiyoCancel;
-        private string _prmGyoshaSearch;
-        private string _prmGyoshaTaisho;
-        private string _prmGyoushabetsuTransition;
+        private object _prmDelRowChild;
+        private object _prmDelRowCurrent;
+        private object _prmDelRowFlag;
+        private object _prmDelete;
+        private object _prmDeleteComma;
+        private object _prmDeleteCommentP;
+        private object _prmDeleteShosuZero;
+        private object _prmDeleteSuryoZero;
+        private object _prmDetail;
+        private object _prmDown;
+        private object _prmFileInput;
+        private object _prmFileList;
+        private object _prmFilter;
+        private object _prmFormulaClear;
+        private object _prmGakushuMaster;
+        private object _prmGenkaisoNebikiIkatsuKeisan;
+        private object _prmGyoshaClear;
+        private object _prmGyoshaHikaku;
+        private object _prmGyoshaRegist;
+        private object _prmGyoshaSaiyo;
+        private object _prmGyoshaSaiyoCancel;
+        private object _prmGyoshaSearch;
+        private object _prmGyoshaTaisho;
+        private object _prmGyoushabetsuTransition;
         private bool _prmHaijo;
-        private string _prmHanyoKensaku;
-        private string _prmHasuchosei;
-        private string _prmHenshumodeChange;
-        private string _prmHideMitsumori;
-        private string _prmHikakuOutput;
-        private string _prmHyoshi;
-        private string _prmHyoshiKagami;
-        private string _prmIkatsuClear;
-        private string _prmIkatsuSort;
-        private string _prmIkatsunebiki;
-        private string _prmInsert;
-        private string _prmInsertRosaihoken;
-        private string _prmIraiOutput;
-        private string _prmJoge;
-        private string _prmKaisoIdoDown;
-        private string _prmKaisoIdoUp;
-        private decimal? _prmKakeritsuHenshu;
-        private string _prmKamokuChangeMode;
-        private decimal? _prmKamokuCheckSuryo;
-        private decimal? _prmKamokuCheckTanka;
-        private string _prmKamokuClear;
-        private string _prmKamokuCopy;
-        private string _prmKamokuCut;
-        private string _prmKamokuPaste;
-        private string _prmKamokuSaimoku;
-        private string _prmKamokuTransition;
-        private string _prmKamokuWarikake;
+        private object _prmHanyoKensaku;
+        private object _prmHasuchosei;
+        private object _prmHenshumodeChange;
+        private object _prmHideMitsumori;
+        private object _prmHikakuOutput;
+        private object _prmHyoshi;
+        private object _prmHyoshiKagami;
+        private object _prmIkatsuClear;
+        private object _prmIkatsuSort;
+        private object _prmIkatsunebiki;
+        private object _prmInsert;
+        private object _prmInsertRosaihoken;
+        private object _prmIraiOutput;
+        private object _prmJoge;
+        private object _prmKaisoIdoDown;
+        private object _prmKaisoIdoUp;
+        private object _prmKakeritsuHenshu;
+        private object _prmKamokuChangeMode;
+        private object _prmKamokuCheckSuryo;
+        private object _prmKamokuCheckTanka;
+        private object _prmKamokuClear;
+        private object _prmKamokuCopy;
+        private object _prmKamokuCut;
+        private object _prmKamokuPaste;
+        private object _prmKamokuSaimoku;
+        private object _prmKamokuTransition;
+        private object _prmKamokuWarikake;
         private int _prmKensakuReplace;
         private int _prmKensakuSearch;
         private int _prmKensakuSearchDisp;
-        private string _prmKigoAlphaDai;
-        private string _prmKigoAlphaSho;
-        private string _prmKigoIrohaMoji;
-        private string _prmKigoKanaMoji;
-        private string _prmKigoNumHan;
-        private string _prmKigoNumRoman;
-        private string _prmKigoNumZen;
-        private string _prmKoumokuSetei1;
-        private string _prmKoumokuSetei2;
-        private string _prmKoumokuSetei3;
-        private string _prmKoumokuSetei4;
-        private string _prmKoumokuSetei5;
-        private string _prmKyoryokugaishaHikakuScreen_denki;
-        private string _prmKyoryokugaishaHikakuScreen_eisei;
-        private string _prmKyoryokugaishaHikakuScreen_kucho;
-        private string _prmLoginInf;
-        private string _prmMeisaiAddUp;
-        private string _prmMeishoLength20;
-        private string _prmMeishoLength32;
-        private string _prmMeishoLength64;
-        private string _prmMitsumoriHide;
-        private string _prmMoveTreeNext;
-        private string _prmMoveTreePrev;
-        private string _prmMoveTreeTop;
-        private string _prmMoveTreeUnder;
-        private string _prmMoveTreeUpper;
-        private string _prmMstBango;
-        private string _prmMstBubun;
-        private string _prmMstBui;
-        private decimal? _prmMstGaibuTanka;
-        private string _prmMstHasu;
-        private string _prmMstHeya;
-        private string _prmMstKyouryokuGyousha;
-        private string _prmMstTani;
-        private decimal? _prmMstTanka;
-        private string _prmMstTekiyo;
-        private string _prmMstType;
-        private string _prmMstZairyo;
-        private string _prmNameSava;
-        private string _prmNext;
-        private string _prmOneClickLCA;
-        private string _prmPasteNormal;
-        private string _prmPasteRowMinus;
-        private string _prmPasteRowPreviousIns;
-        private string _prmPasteRowRepeat;
-        private string _prmPasteRowUpper;
-        private string _prmPrev;
-        private string _prmPrint;
-        private string _prmPrintExcel;
-        private string _prmRateChange;
-        private string _prmRefMaster;
-        private decimal? _prmRegistTanka;
-        private decimal? _prmReturnKakeritsu;
-        private string _prmReuptakeExcelInput;
-        private string _prmReuptakeExcelOutput;
-        private string _prmSLMitsumoriWarimodoshi;
-        private string _prmSateiHikaku;
-        private string _prmSayu;
-        private string _prmShitaMitClear;
-        private string _prmShitaMitCopy;
-        private string _prmShitaMitCut;
-        private string _prmShitaMitPaste;
-        private string _prmShukeiGroupRef;
-        private string _prmSimulationExeFuncDisplayMode;
-        private string _prmSimulationExeFuncExecuteMode;
-        private string _prmSimulationGroup;
-        private decimal? _prmSimulationKamokuSougaku;
-        private decimal? _prmSimulationKamokuTanka;
-        private string _prmSimulationReturn;
-        private string _prmSimulationRowAllClear;
-        private string _prmSimulationRowAllClearTnKotei;
-        private string _prmSimulationRowAllSelect;
-        private string _prmSimulationRowAllSelectTnKotei;
-        private string _prmSimulationRowCheck;
-        private string _prmSimulationRowCheckTnKotei;
-        private string _prmSimulationRowUnCheck;
-        private string _prmSimulationRowUnCheckTnKotei;
-        private string _prmSimulationScreen;
-        private decimal? _prmSimulationSogaku;
-        private string _prmSimulationSpreadClear;
-        private string _prmSimulationSpreadCopy;
-        private string _prmSimulationSpreadCut;
-        private string _prmSimulationSpreadDelete;
-        private string _prmSimulationSpreadPaste;
-        private decimal? _prmSimulationSuryo;
-        private decimal? _prmSimulationTanka;
-        private string _prmSort;
-        private string _prmSoukatsuHyo;
-        private string _prmSpreadDefaultWidthShitamitsumori;
-        private string _prmTaniRendo;
-        private string _prmTekiyoLength20;
-        private string _prmTekiyoLength28;
-        private string _prmTekiyoLength32;
-        private string _prmTekiyoLength64;
-        private string _prmUchiwakeKigo;
-        private string _prmUp;
-        private decimal? _prmUpdateTankaJido;
-        private decimal? _prmUpdateTankaJidoFuncAllCheck;
-        private decimal? _prmUpdateTankaJidoFuncAllUnCheck;
-        private decimal? _prmUpdateTankaJidoFuncCheck;
-        private decimal? _prmUpdateTankaJidoFuncClear;
-        private decimal? _prmUpdateTankaJidoFuncCopy;
-        private decimal? _prmUpdateTankaJidoFuncCut;
-        private decimal? _prmUpdateTankaJidoFuncPaste;
-        private decimal? _prmUpdateTankaJidoFuncReturn;
-        private decimal? _prmUpdateTankaJidoFuncShowDigDisplay;
-        private decimal? _prmUpdateTankaJidoFuncShowDigExec;
-        private decimal? _prmUpdateTankaJidoFuncUnCheck;
-        private string _prmUpload;
-        private string _prmWarikake;
-        private string _prmZeroCheck;
-        private string _prmZokuseiChuKei;
-        private string _prmZokuseiCommentC;
-        private string _prmZokuseiCommentP;
-        private string _prmZokuseiDaiDaiKei5;
-        private string _prmZokuseiDaiDaiKei6;
-        private string _prmZokuseiDaiDaiKei7;
-        private string _prmZokuseiDaiDaiKei8;
-        private string _prmZokuseiDaiDaiKei9;
-        private string _prmZokuseiDaiKei;
-        private string _prmZokuseiDisp;
-        private string _prmZokuseiGoKei;
-        private string _prmZokuseiKaiKei;
-        private string _prmZokuseiKaiPage;
-        private string _prmZokuseiKei;
-        private string _prmZokuseiMeisai;
-        private string _prmZokuseiNoNumber;
-        private string _prmZokuseiRelationOff;
-        private string _prmZokuseiSankoKei;
-        private string _prmZokuseiShoKei;
-        private string _prmZokuseiShohizei;
-        private string _prmZokuseiShoshoKei;
-        private string _prmZokuseiSoKei;
+        private object _prmKigoAlphaDai;
+        private object _prmKigoAlphaSho;
+        private object _prmKigoIrohaMoji;
+        private object _prmKigoKanaMoji;
+        private object _prmKigoNumHan;
+        private object _prmKigoNumRoman;
+        private object _prmKigoNumZen;
+        private object _prmKoumokuSetei1;
+        private object _prmKoumokuSetei2;
+        private object _prmKoumokuSetei3;
+        private object _prmKoumokuSetei4;
+        private object _prmKoumokuSetei5;
+        private object _prmKyoryokugaishaHikakuScreen_denki;
+        private object _prmKyoryokugaishaHikakuScreen_eisei;
+        private object _prmKyoryokugaishaHikakuScreen_kucho;
+        private object _prmLoginInf;
+        private object _prmMeisaiAddUp;
+        private object _prmMeishoLength20;
+        private object _prmMeishoLength32;
+        private object _prmMeishoLength64;
+        private object _prmMitsumoriHide;
+        private object _prmMoveTreeNext;
+        private object _prmMoveTreePrev;
+        private object _prmMoveTreeTop;
+        private object _prmMoveTreeUnder;
+        private object _prmMoveTreeUpper;
+        private object _prmMstBango;
+        private object _prmMstBubun;
+        private object _prmMstBui;
+        private object _prmMstGaibuTanka;
+        private object _prmMstHasu;
+        private object _prmMstHeya;
+        private object _prmMstKyouryokuGyousha;
+        private object _prmMstTani;
+        private object _prmMstTanka;
+        private object _prmMstTekiyo;
+        private object _prmMstType;
+        private object _prmMstZairyo;
+        private object _prmNameSava;
+        private object _prmNext;
+        private object _prmOneClickLCA;
+        private object _prmPasteNormal;
+        private object _prmPasteRowMinus;
+        private object _prmPasteRowPreviousIns;
+        private object _prmPasteRowRepeat;
+        private object _prmPasteRowUpper;
+        private object _prmPrev;
+        private object _prmPrint;
+        private object _prmPrintExcel;
+        private object _prmRateChange;
+        private object _prmRefMaster;
+        private object _prmRegistTanka;
+        private object _prmReturnKakeritsu;
+        private object _prmReuptakeExcelInput;
+        private object _prmReuptakeExcelOutput;
+        private object _prmSLMitsumoriWarimodoshi;
+        private object _prmSateiHikaku;
+        private object _prmSayu;
+        private object _prmShitaMitClear;
+        private object _prmShitaMitCopy;
+        private object _prmShitaMitCut;
+        private object _prmShitaMitPaste;
+        private object _prmShukeiGroupRef;
+        private object _prmSimulationExeFuncDisplayMode;
+        private object _prmSimulationExeFuncExecuteMode;
+        private object _prmSimulationGroup;
+        private object _prmSimulationKamokuSougaku;
+        private object _prmSimulationKamokuTanka;
+        private object _prmSimulationReturn;
+        private object _prmSimulationRowAllClear;
+        private object _prmSimulationRowAllClearTnKotei;
+        private object _prmSimulationRowAllSelect;
+        private object _prmSimulationRowAllSelectTnKotei;
+        private object _prmSimulationRowCheck;
+        private object _prmSimulationRowCheckTnKotei;
+        private object _prmSimulationRowUnCheck;
+        private object _prmSimulationRowUnCheckTnKotei;
+        private object _prmSimulationScreen;
+        private object _prmSimulationSogaku;
+        private object _prmSimulationSpreadClear;
+        private object _prmSimulationSpreadCopy;
+        private object _prmSimulationSpreadCut;
+        private object _prmSimulationSpreadDelete;
+        private object _prmSimulationSpreadPaste;
+        private object _prmSimulationSuryo;
+        private object _prmSimulationTanka;
+        private object _prmSort;
+        private object _prmSoukatsuHyo;
+        private object _prmSpreadDefaultWidthShitamitsumori;
+        private object _prmTaniRendo;
+        private object _prmTekiyoLength20;
+        private object _prmTekiyoLength28;
+        private object _prmTekiyoLength32;
+        private object _prmTekiyoLength64;
+        private object _prmUchiwakeKigo;
+        private object _prmUp;
+        private object _prmUpdateTankaJido;
+        private object _prmUpdateTankaJidoFuncAllCheck;
+        private object _prmUpdateTankaJidoFuncAllUnCheck;
+        private object _prmUpdateTankaJidoFuncCheck;
+        private object _prmUpdateTankaJidoFuncClear;
+        private object _prmUpdateTankaJidoFuncCopy;
+        private object _prmUpdateTankaJidoFuncCut;
+        private object _prmUpdateTankaJidoFuncPaste;
+        private object _prmUpdateTankaJidoFuncReturn;
+        private object _prmUpdateTankaJidoFuncShowDigDisplay;
+        private object _prmUpdateTankaJidoFuncShowDigExec;
+        private object _prmUpdateTankaJidoFuncUnCheck;
+        private object _prmUpload;
+        private object _prmWarikake;
+        private object _prmZeroCheck;
+        private object _prmZokuseiChuKei;
+        private object _prmZokuseiCommentC;
+        private object _prmZokuseiCommentP;
+        private object _prmZokuseiDaiDaiKei5;
+        private object _prmZokuseiDaiDaiKei6;
+        private object _prmZokuseiDaiDaiKei7;
+        private object _prmZokuseiDaiDaiKei8;
+        private object _prmZokuseiDaiDaiKei9;
+        private object _prmZokuseiDaiKei;
+        private object _prmZokuseiDisp;
+        private object _prmZokuseiGoKei;
+        private object _prmZokuseiKaiKei;
+        private object _prmZokuseiKaiPage;
+        private object _prmZokuseiKei;
+        private object _prmZokuseiMeisai;
+        private object _prmZokuseiNoNumber;
+        private object _prmZokuseiRelationOff;
+        private object _prmZokuseiSankoKei;
+        private object _prmZokuseiShoKei;
+        private object _prmZokuseiShohizei;
+        private object _prmZokuseiShoshoKei;
+        private object _prmZokuseiSoKei;
         private int? _revision_no;
         private bool _reSetting;
         private bool _recalcFlg;
@@ -4973,7 +4974,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdAdd行
         /// </summary>
         [DataMember]
-        public string CmdAddRow
+        public ICommand CmdAddRow
         {
             get { return this._cmdAddRow; }
             set { this._cmdAddRow = value; this.OnPropertyChanged(nameof(CmdAddRow)); }
@@ -4983,7 +4984,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdArariShisan
         /// </summary>
         [DataMember]
-        public string CmdArariShisan
+        public ICommand CmdArariShisan
         {
             get { return this._cmdArariShisan; }
             set { this._cmdArariShisan = value; this.OnPropertyChanged(nameof(CmdArariShisan)); }
@@ -4993,7 +4994,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdAutoCalc
         /// </summary>
         [DataMember]
-        public string CmdAutoCalc
+        public ICommand CmdAutoCalc
         {
             get { return this._cmdAutoCalc; }
             set { this._cmdAutoCalc = value; this.OnPropertyChanged(nameof(CmdAutoCalc)); }
@@ -5003,7 +5004,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd部材Buttons
         /// </summary>
         [DataMember]
-        public string CmdBuzaiButtons
+        public ICommand CmdBuzaiButtons
         {
             get { return this._cmdBuzaiButtons; }
             set { this._cmdBuzaiButtons = value; this.OnPropertyChanged(nameof(CmdBuzaiButtons)); }
@@ -5013,7 +5014,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd部材UpdateButtons
         /// </summary>
         [DataMember]
-        public string CmdBuzaiUpdateButtons
+        public ICommand CmdBuzaiUpdateButtons
         {
             get { return this._cmdBuzaiUpdateButtons; }
             set { this._cmdBuzaiUpdateButtons = value; this.OnPropertyChanged(nameof(CmdBuzaiUpdateButtons)); }
@@ -5023,7 +5024,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdChange列From一覧
         /// </summary>
         [DataMember]
-        public string CmdChangeColFromList
+        public ICommand CmdChangeColFromList
         {
             get { return this._cmdChangeColFromList; }
             set { this._cmdChangeColFromList = value; this.OnPropertyChanged(nameof(CmdChangeColFromList)); }
@@ -5033,7 +5034,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdChange名称Length
         /// </summary>
         [DataMember]
-        public string CmdChangeMeishoLength
+        public ICommand CmdChangeMeishoLength
         {
             get { return this._cmdChangeMeishoLength; }
             set { this._cmdChangeMeishoLength = value; this.OnPropertyChanged(nameof(CmdChangeMeishoLength)); }
@@ -5043,7 +5044,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdChange摘要Length
         /// </summary>
         [DataMember]
-        public string CmdChangeTekiyoLength
+        public ICommand CmdChangeTekiyoLength
         {
             get { return this._cmdChangeTekiyoLength; }
             set { this._cmdChangeTekiyoLength = value; this.OnPropertyChanged(nameof(CmdChangeTekiyoLength)); }
@@ -5053,7 +5054,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdChangeViewタイプ
         /// </summary>
         [DataMember]
-        public string CmdChangeViewType
+        public ICommand CmdChangeViewType
         {
             get { return this._cmdChangeViewType; }
             set { this._cmdChangeViewType = value; this.OnPropertyChanged(nameof(CmdChangeViewType)); }
@@ -5063,7 +5064,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdCheck端数調整Display
         /// </summary>
         [DataMember]
-        public string CmdCheckHasuChoseiDisplay
+        public ICommand CmdCheckHasuChoseiDisplay
         {
             get { return this._cmdCheckHasuChoseiDisplay; }
             set { this._cmdCheckHasuChoseiDisplay = value; this.OnPropertyChanged(nameof(CmdCheckHasuChoseiDisplay)); }
@@ -5073,7 +5074,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdCheckKaiPageLine
         /// </summary>
         [DataMember]
-        public string CmdCheckKaiPageLine
+        public ICommand CmdCheckKaiPageLine
         {
             get { return this._cmdCheckKaiPageLine; }
             set { this._cmdCheckKaiPageLine = value; this.OnPropertyChanged(nameof(CmdCheckKaiPageLine)); }
@@ -5083,7 +5084,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdClear
         /// </summary>
         [DataMember]
-        public string CmdClear
+        public ICommand CmdClear
         {
             get { return this._cmdClear; }
             set { this._cmdClear = value; this.OnPropertyChanged(nameof(CmdClear)); }
@@ -5093,7 +5094,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdCmdKaisoIdo
         /// </summary>
         [DataMember]
-        public string CmdCmdKaisoIdo
+        public ICommand CmdCmdKaisoIdo
         {
             get { return this._cmdCmdKaisoIdo; }
             set { this._cmdCmdKaisoIdo = value; this.OnPropertyChanged(nameof(CmdCmdKaisoIdo)); }
@@ -5103,7 +5104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd列Pattern
         /// </summary>
         [DataMember]
-        public string CmdColPattern
+        public ICommand CmdColPattern
         {
             get { return this._cmdColPattern; }
             set { this._cmdColPattern = value; this.OnPropertyChanged(nameof(CmdColPattern)); }
@@ -5113,7 +5114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdComConv
         /// </summary>
         [DataMember]
-        public string CmdComConv
+        public ICommand CmdComConv
         {
             get { return this._cmdComConv; }
             set { this._cmdComConv = value; this.OnPropertyChanged(nameof(CmdComConv)); }
@@ -5123,7 +5124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdComFunc
         /// </summary>
         [DataMember]
-        public string CmdComFunc
+        public ICommand CmdComFunc
         {
             get { return this._cmdComFunc; }
             set { this._cmdComFunc = value; this.OnPropertyChanged(nameof(CmdComFunc)); }
@@ -5133,7 +5134,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdCutAndCopy
         /// </summary>
         [DataMember]
-        public string CmdCutAndCopy
+        public ICommand CmdCutAndCopy
         {
             get { return this._cmdCutAndCopy; }
             set { this._cmdCutAndCopy = value; this.OnPropertyChanged(nameof(CmdCutAndCopy)); }
@@ -5143,7 +5144,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdDataExport
         /// </summary>
         [DataMember]
-        public string CmdDataExport
+        public ICommand CmdDataExport
         {
             get { return this._cmdDataExport; }
             set { this._cmdDataExport = value; this.OnPropertyChanged(nameof(CmdDataExport)); }
@@ -5153,7 +5154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdDel行
         /// </summary>
         [DataMember]
-        public string CmdDelRow
+        public ICommand CmdDelRow
         {
             get { return this._cmdDelRow; }
             set { this._cmdDelRow = value; this.OnPropertyChanged(nameof(CmdDelRow)); }
@@ -5163,7 +5164,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdEliminate
         /// </summary>
         [DataMember]
-        public string CmdEliminate
+        public ICommand CmdEliminate
         {
             get { return this._cmdEliminate; }
             set { this._cmdEliminate = value; this.OnPropertyChanged(nameof(CmdEliminate)); }
@@ -5173,7 +5174,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdFilterSort
         /// </summary>
         [DataMember]
-        public string CmdFilterSort
+        public ICommand CmdFilterSort
         {
             get { return this._cmdFilterSort; }
             set { this._cmdFilterSort = value; this.OnPropertyChanged(nameof(CmdFilterSort)); }
@@ -5183,7 +5184,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdFormula
         /// </summary>
         [DataMember]
-        public string CmdFormula
+        public ICommand CmdFormula
         {
             get { return this._cmdFormula; }
             set { this._cmdFormula = value; this.OnPropertyChanged(nameof(CmdFormula)); }
@@ -5193,7 +5194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdGaibuEdit
         /// </summary>
         [DataMember]
-        public string CmdGaibuEdit
+        public ICommand CmdGaibuEdit
         {
             get { return this._cmdGaibuEdit; }
             set { this._cmdGaibuEdit = value; this.OnPropertyChanged(nameof(CmdGaibuEdit)); }
@@ -5203,7 +5204,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdGyoushabetsuFunc
         /// </summary>
         [DataMember]
-        public string CmdGyoushabetsuFunc
+        public ICommand CmdGyoushabetsuFunc
         {
             get { return this._cmdGyoushabetsuFunc; }
             set { this._cmdGyoushabetsuFunc = value; this.OnPropertyChanged(nameof(CmdGyoushabetsuFunc)); }
@@ -5213,7 +5214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd汎用Kensaku
         /// </summary>
         [DataMember]
-        public string CmdHanyoKensaku
+        public ICommand CmdHanyoKensaku
         {
             get { return this._cmdHanyoKensaku; }
             set { this._cmdHanyoKensaku = value; this.OnPropertyChanged(nameof(CmdHanyoKensaku)); }
@@ -5223,7 +5224,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdHoteiFukuri
         /// </summary>
         [DataMember]
-        public string CmdHoteiFukuri
+        public ICommand CmdHoteiFukuri
         {
             get { return this._cmdHoteiFukuri; }
             set { this._cmdHoteiFukuri = value; this.OnPropertyChanged(nameof(CmdHoteiFukuri)); }
@@ -5233,7 +5234,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdIkatsu
         /// </summary>
         [DataMember]
-        public string CmdIkatsu
+        public ICommand CmdIkatsu
         {
             get { return this._cmdIkatsu; }
             set { this._cmdIkatsu = value; this.OnPropertyChanged(nameof(CmdIkatsu)); }
@@ -5243,7 +5244,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdIkatsunebiki
         /// </summary>
         [DataMember]
-        public string CmdIkatsunebiki
+        public ICommand CmdIkatsunebiki
         {
             get { return this._cmdIkatsunebiki; }
             set { this._cmdIkatsunebiki = value; this.OnPropertyChanged(nameof(CmdIkatsunebiki)); }
@@ -5253,7 +5254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdInsertRosaihoken
         /// </summary>
         [DataMember]
-        public string CmdInsertRosaihoken
+        public ICommand CmdInsertRosaihoken
         {
             get { return this._cmdInsertRosaihoken; }
             set { this._cmdInsertRosaihoken = value; this.OnPropertyChanged(nameof(CmdInsertRosaihoken)); }
@@ -5263,7 +5264,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdIshikimono
         /// </summary>
         [DataMember]
-        public string CmdIshikimono
+        public ICommand CmdIshikimono
         {
             get { return this._cmdIshikimono; }
             set { this._cmdIshikimono = value; this.OnPropertyChanged(nameof(CmdIshikimono)); }
@@ -5273,7 +5274,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd科目Edit
         /// </summary>
         [DataMember]
-        public string CmdKamokuEdit
+        public ICommand CmdKamokuEdit
         {
             get { return this._cmdKamokuEdit; }
             set { this._cmdKamokuEdit = value; this.OnPropertyChanged(nameof(CmdKamokuEdit)); }
@@ -5283,7 +5284,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd科目SetComment
         /// </summary>
         [DataMember]
-        public string CmdKamokuSetComment
+        public ICommand CmdKamokuSetComment
         {
             get { return this._cmdKamokuSetComment; }
             set { this._cmdKamokuSetComment = value; this.OnPropertyChanged(nameof(CmdKamokuSetComment)); }
@@ -5293,7 +5294,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd科目Update
         /// </summary>
         [DataMember]
-        public string CmdKamokuUpdate
+        public ICommand CmdKamokuUpdate
         {
             get { return this._cmdKamokuUpdate; }
             set { this._cmdKamokuUpdate = value; this.OnPropertyChanged(nameof(CmdKamokuUpdate)); }
@@ -5303,7 +5304,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdKamokubetsuFunc
         /// </summary>
         [DataMember]
-        public string CmdKamokubetsuFunc
+        public ICommand CmdKamokubetsuFunc
         {
             get { return this._cmdKamokubetsuFunc; }
             set { this._cmdKamokubetsuFunc = value; this.OnPropertyChanged(nameof(CmdKamokubetsuFunc)); }
@@ -5313,7 +5314,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdKensaku
         /// </summary>
         [DataMember]
-        public string CmdKensaku
+        public ICommand CmdKensaku
         {
             get { return this._cmdKensaku; }
             set { this._cmdKensaku = value; this.OnPropertyChanged(nameof(CmdKensaku)); }
@@ -5323,7 +5324,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdKigo
         /// </summary>
         [DataMember]
-        public string CmdKigo
+        public ICommand CmdKigo
         {
             get { return this._cmdKigo; }
             set { this._cmdKigo = value; this.OnPropertyChanged(nameof(CmdKigo)); }
@@ -5333,7 +5334,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdKoumoku設定
         /// </summary>
         [DataMember]
-        public string CmdKoumokuSetei
+        public ICommand CmdKoumokuSetei
         {
             get { return this._cmdKoumokuSetei; }
             set { this._cmdKoumokuSetei = value; this.OnPropertyChanged(nameof(CmdKoumokuSetei)); }
@@ -5343,7 +5344,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdMaster
         /// </summary>
         [DataMember]
-        public string CmdMaster
+        public ICommand CmdMaster
         {
             get { return this._cmdMaster; }
             set { this._cmdMaster = value; this.OnPropertyChanged(nameof(CmdMaster)); }
@@ -5353,7 +5354,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd明細Narabe
         /// </summary>
         [DataMember]
-        public string CmdMeisaiNarabe
+        public ICommand CmdMeisaiNarabe
         {
             get { return this._cmdMeisaiNarabe; }
             set { this._cmdMeisaiNarabe = value; this.OnPropertyChanged(nameof(CmdMeisaiNarabe)); }
@@ -5363,7 +5364,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdMinusCnv
         /// </summary>
         [DataMember]
-        public string CmdMinusCnv
+        public ICommand CmdMinusCnv
         {
             get { return this._cmdMinusCnv; }
             set { this._cmdMinusCnv = value; this.OnPropertyChanged(nameof(CmdMinusCnv)); }
@@ -5373,7 +5374,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdMoveCell
         /// </summary>
         [DataMember]
-        public string CmdMoveCell
+        public ICommand CmdMoveCell
         {
             get { return this._cmdMoveCell; }
             set { this._cmdMoveCell = value; this.OnPropertyChanged(nameof(CmdMoveCell)); }
@@ -5383,7 +5384,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdMove行
         /// </summary>
         [DataMember]
-        public string CmdMoveRow
+        public ICommand CmdMoveRow
         {
             get { return this._cmdMoveRow; }
             set { this._cmdMoveRow = value; this.OnPropertyChanged(nameof(CmdMoveRow)); }
@@ -5393,7 +5394,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdMoveTree
         /// </summary>
         [DataMember]
-        public string CmdMoveTree
+        public ICommand CmdMoveTree
         {
             get { return this._cmdMoveTree; }
             set { this._cmdMoveTree = value; this.OnPropertyChanged(nameof(CmdMoveTree)); }
@@ -5403,7 +5404,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdPaste
         /// </summary>
         [DataMember]
-        public string CmdPaste
+        public ICommand CmdPaste
         {
             get { return this._cmdPaste; }
             set { this._cmdPaste = value; this.OnPropertyChanged(nameof(CmdPaste)); }
@@ -5413,7 +5414,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdReCalc
         /// </summary>
         [DataMember]
-        public string CmdReCalc
+        public ICommand CmdReCalc
         {
             get { return this._cmdReCalc; }
             set { this._cmdReCalc = value; this.OnPropertyChanged(nameof(CmdReCalc)); }
@@ -5423,7 +5424,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdRedo
         /// </summary>
         [DataMember]
-        public string CmdRedo
+        public ICommand CmdRedo
         {
             get { return this._cmdRedo; }
             set { this._cmdRedo = value; this.OnPropertyChanged(nameof(CmdRedo)); }
@@ -5433,7 +5434,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdRendo
         /// </summary>
         [DataMember]
-        public string CmdRendo
+        public ICommand CmdRendo
         {
             get { return this._cmdRendo; }
             set { this._cmdRendo = value; this.OnPropertyChanged(nameof(CmdRendo)); }
@@ -5443,7 +5444,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSave
         /// </summary>
         [DataMember]
-        public string CmdSave
+        public ICommand CmdSave
         {
             get { return this._cmdSave; }
             set { this._cmdSave = value; this.OnPropertyChanged(nameof(CmdSave)); }
@@ -5453,7 +5454,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSayuJoge
         /// </summary>
         [DataMember]
-        public string CmdSayuJoge
+        public ICommand CmdSayuJoge
         {
             get { return this._cmdSayuJoge; }
             set { this._cmdSayuJoge = value; this.OnPropertyChanged(nameof(CmdSayuJoge)); }
@@ -5463,7 +5464,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdScroll
         /// </summary>
         [DataMember]
-        public string CmdScroll
+        public ICommand CmdScroll
         {
             get { return this._cmdScroll; }
             set { this._cmdScroll = value; this.OnPropertyChanged(nameof(CmdScroll)); }
@@ -5473,7 +5474,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSetComment
         /// </summary>
         [DataMember]
-        public string CmdSetComment
+        public ICommand CmdSetComment
         {
             get { return this._cmdSetComment; }
             set { this._cmdSetComment = value; this.OnPropertyChanged(nameof(CmdSetComment)); }
@@ -5483,7 +5484,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd下MitEdit
         /// </summary>
         [DataMember]
-        public string CmdShitaMitEdit
+        public ICommand CmdShitaMitEdit
         {
             get { return this._cmdShitaMitEdit; }
             set { this._cmdShitaMitEdit = value; this.OnPropertyChanged(nameof(CmdShitaMitEdit)); }
@@ -5493,7 +5494,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd下MitFunc
         /// </summary>
         [DataMember]
-        public string CmdShitaMitFunc
+        public ICommand CmdShitaMitFunc
         {
             get { return this._cmdShitaMitFunc; }
             set { this._cmdShitaMitFunc = value; this.OnPropertyChanged(nameof(CmdShitaMitFunc)); }
@@ -5503,7 +5504,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdShowChild
         /// </summary>
         [DataMember]
-        public string CmdShowChild
+        public ICommand CmdShowChild
         {
             get { return this._cmdShowChild; }
             set { this._cmdShowChild = value; this.OnPropertyChanged(nameof(CmdShowChild)); }
@@ -5513,7 +5514,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSimulationExeFunc
         /// </summary>
         [DataMember]
-        public string CmdSimulationExeFunc
+        public ICommand CmdSimulationExeFunc
         {
             get { return this._cmdSimulationExeFunc; }
             set { this._cmdSimulationExeFunc = value; this.OnPropertyChanged(nameof(CmdSimulationExeFunc)); }
@@ -5523,7 +5524,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSimulationFunc
         /// </summary>
         [DataMember]
-        public string CmdSimulationFunc
+        public ICommand CmdSimulationFunc
         {
             get { return this._cmdSimulationFunc; }
             set { this._cmdSimulationFunc = value; this.OnPropertyChanged(nameof(CmdSimulationFunc)); }
@@ -5533,7 +5534,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSimulation行Func
         /// </summary>
         [DataMember]
-        public string CmdSimulationRowFunc
+        public ICommand CmdSimulationRowFunc
         {
             get { return this._cmdSimulationRowFunc; }
             set { this._cmdSimulationRowFunc = value; this.OnPropertyChanged(nameof(CmdSimulationRowFunc)); }
@@ -5543,7 +5544,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSimulationSpreadEdit
         /// </summary>
         [DataMember]
-        public string CmdSimulationSpreadEdit
+        public ICommand CmdSimulationSpreadEdit
         {
             get { return this._cmdSimulationSpreadEdit; }
             set { this._cmdSimulationSpreadEdit = value; this.OnPropertyChanged(nameof(CmdSimulationSpreadEdit)); }
@@ -5553,7 +5554,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSpreadDefaultWidth
         /// </summary>
         [DataMember]
-        public string CmdSpreadDefaultWidth
+        public ICommand CmdSpreadDefaultWidth
         {
             get { return this._cmdSpreadDefaultWidth; }
             set { this._cmdSpreadDefaultWidth = value; this.OnPropertyChanged(nameof(CmdSpreadDefaultWidth)); }
@@ -5563,7 +5564,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd摘要
         /// </summary>
         [DataMember]
-        public string CmdTekiyo
+        public ICommand CmdTekiyo
         {
             get { return this._cmdTekiyo; }
             set { this._cmdTekiyo = value; this.OnPropertyChanged(nameof(CmdTekiyo)); }
@@ -5573,7 +5574,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdTomeido
         /// </summary>
         [DataMember]
-        public string CmdTomeido
+        public ICommand CmdTomeido
         {
             get { return this._cmdTomeido; }
             set { this._cmdTomeido = value; this.OnPropertyChanged(nameof(CmdTomeido)); }
@@ -5583,7 +5584,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdUndo
         /// </summary>
         [DataMember]
-        public string CmdUndo
+        public ICommand CmdUndo
         {
             get { return this._cmdUndo; }
             set { this._cmdUndo = value; this.OnPropertyChanged(nameof(CmdUndo)); }
@@ -5593,7 +5594,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdUpdate単価JidoFunc
         /// </summary>
         [DataMember]
-        public decimal? CmdUpdateTankaJidoFunc
+        public ICommand CmdUpdateTankaJidoFunc
         {
             get { return this._cmdUpdateTankaJidoFunc; }
             set { this._cmdUpdateTankaJidoFunc = value; this.OnPropertyChanged(nameof(CmdUpdateTankaJidoFunc)); }
@@ -5603,7 +5604,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdVESearch
         /// </summary>
         [DataMember]
-        public string CmdVESearch
+        public ICommand CmdVESearch
         {
             get { return this._cmdVESearch; }
             set { this._cmdVESearch = value; this.OnPropertyChanged(nameof(CmdVESearch)); }
@@ -5613,7 +5614,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdWriteComponent
         /// </summary>
         [DataMember]
-        public string CmdWriteComponent
+        public ICommand CmdWriteComponent
         {
             get { return this._cmdWriteComponent; }
             set { this._cmdWriteComponent = value; this.OnPropertyChanged(nameof(CmdWriteComponent)); }
@@ -5623,7 +5624,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdZokusei
         /// </summary>
         [DataMember]
-        public string CmdZokusei
+        public ICommand CmdZokusei
         {
             get { return this._cmdZokusei; }
             set { this._cmdZokusei = value; this.OnPropertyChanged(nameof(CmdZokusei)); }
@@ -5633,7 +5634,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdexeIshikimono
         /// </summary>
         [DataMember]
-        public string CmdexeIshikimono
+        public ICommand CmdexeIshikimono
         {
             get { return this._cmdexeIshikimono; }
             set { this._cmdexeIshikimono = value; this.OnPropertyChanged(nameof(CmdexeIshikimono)); }
@@ -5783,7 +5784,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CurrentCell
         /// </summary>
         [DataMember]
-        public string CurrentCell
+        public GrapeCity.Windows.SpreadGrid.Cell CurrentCell
         {
             get { return this._currentCell; }
             set { this._currentCell = value; this.OnPropertyChanged(nameof(CurrentCell)); }
@@ -7013,7 +7014,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PreviousCell
         /// </summary>
         [DataMember]
-        public string PreviousCell
+        public GrapeCity.Windows.SpreadGrid.Cell PreviousCell
         {
             get { return this._previousCell; }
             set { this._previousCell = value; this.OnPropertyChanged(nameof(PreviousCell)); }
@@ -7033,7 +7034,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmAdd行Comment
         /// </summary>
         [DataMember]
-        public string PrmAddRowComment
+        public object PrmAddRowComment
         {
             get { return this._prmAddRowComment; }
             set { this._prmAddRowComment = value; this.OnPropertyChanged(nameof(PrmAddRowComment)); }
@@ -7043,7 +7044,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmAdd行計
         /// </summary>
         [DataMember]
-        public string PrmAddRowKei
+        public object PrmAddRowKei
         {
             get { return this._prmAddRowKei; }
             set { this._prmAddRowKei = value; this.OnPropertyChanged(nameof(PrmAddRowKei)); }
@@ -7053,7 +7054,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmAdd行明細
         /// </summary>
         [DataMember]
-        public string PrmAddRowMeisai
+        public object PrmAddRowMeisai
         {
             get { return this._prmAddRowMeisai; }
             set { this._prmAddRowMeisai = value; this.OnPropertyChanged(nameof(PrmAddRowMeisai)); }
@@ -7063,7 +7064,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm備考Rendo
         /// </summary>
         [DataMember]
-        public string PrmBikoRendo
+        public object PrmBikoRendo
         {
             get { return this._prmBikoRendo; }
             set { this._prmBikoRendo = value; this.OnPropertyChanged(nameof(PrmBikoRendo)); }
@@ -7073,7 +7074,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm物件Compare
         /// </summary>
         [DataMember]
-        public string PrmBukenCompare
+        public object PrmBukenCompare
         {
             get { return this._prmBukenCompare; }
             set { this._prmBukenCompare = value; this.OnPropertyChanged(nameof(PrmBukenCompare)); }
@@ -7083,7 +7084,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm物件設定
         /// </summary>
         [DataMember]
-        public string PrmBukenSetei
+        public object PrmBukenSetei
         {
             get { return this._prmBukenSetei; }
             set { this._prmBukenSetei = value; this.OnPropertyChanged(nameof(PrmBukenSetei)); }
@@ -7093,7 +7094,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm部材Buttons1
         /// </summary>
         [DataMember]
-        public string PrmBuzaiButtons1
+        public object PrmBuzaiButtons1
         {
             get { return this._prmBuzaiButtons1; }
             set { this._prmBuzaiButtons1 = value; this.OnPropertyChanged(nameof(PrmBuzaiButtons1)); }
@@ -7103,7 +7104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm部材Buttons2
         /// </summary>
         [DataMember]
-        public string PrmBuzaiButtons2
+        public object PrmBuzaiButtons2
         {
             get { return this._prmBuzaiButtons2; }
             set { this._prmBuzaiButtons2 = value; this.OnPropertyChanged(nameof(PrmBuzaiButtons2)); }
@@ -7113,7 +7114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm部材Buttons3
         /// </summary>
         [DataMember]
-        public string PrmBuzaiButtons3
+        public object PrmBuzaiButtons3
         {
             get { return this._prmBuzaiButtons3; }
             set { this._prmBuzaiButtons3 = value; this.OnPropertyChanged(nameof(PrmBuzaiButtons3)); }
@@ -7123,7 +7124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm部材Buttons4
         /// </summary>
         [DataMember]
-        public string PrmBuzaiButtons4
+        public object PrmBuzaiButtons4
         {
             get { return this._prmBuzaiButtons4; }
             set { this._prmBuzaiButtons4 = value; this.OnPropertyChanged(nameof(PrmBuzaiButtons4)); }
@@ -7133,7 +7134,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm部材Select
         /// </summary>
         [DataMember]
-        public string PrmBuzaiSelect
+        public object PrmBuzaiSelect
         {
             get { return this._prmBuzaiSelect; }
             set { this._prmBuzaiSelect = value; this.OnPropertyChanged(nameof(PrmBuzaiSelect)); }
@@ -7143,7 +7144,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChangeShosuIkatsu
         /// </summary>
         [DataMember]
-        public string PrmChangeShosuIkatsu
+        public object PrmChangeShosuIkatsu
         {
             get { return this._prmChangeShosuIkatsu; }
             set { this._prmChangeShosuIkatsu = value; this.OnPropertyChanged(nameof(PrmChangeShosuIkatsu)); }
@@ -7153,7 +7154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCharacterRecognitionReapplication
         /// </summary>
         [DataMember]
-        public string PrmCharacterRecognitionReapplication
+        public object PrmCharacterRecognitionReapplication
         {
             get { return this._prmCharacterRecognitionReapplication; }
             set { this._prmCharacterRecognitionReapplication = value; this.OnPropertyChanged(nameof(PrmCharacterRecognitionReapplication)); }
@@ -7163,7 +7164,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChgViewMulti
         /// </summary>
         [DataMember]
-        public string PrmChgViewMulti
+        public object PrmChgViewMulti
         {
             get { return this._prmChgViewMulti; }
             set { this._prmChgViewMulti = value; this.OnPropertyChanged(nameof(PrmChgViewMulti)); }
@@ -7173,7 +7174,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChgViewSingle
         /// </summary>
         [DataMember]
-        public string PrmChgViewSingle
+        public object PrmChgViewSingle
         {
             get { return this._prmChgViewSingle; }
             set { this._prmChgViewSingle = value; this.OnPropertyChanged(nameof(PrmChgViewSingle)); }
@@ -7183,7 +7184,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChgView摘要
         /// </summary>
         [DataMember]
-        public string PrmChgViewTekiyo
+        public object PrmChgViewTekiyo
         {
             get { return this._prmChgViewTekiyo; }
             set { this._prmChgViewTekiyo = value; this.OnPropertyChanged(nameof(PrmChgViewTekiyo)); }
@@ -7193,7 +7194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChgViewTwoRec
         /// </summary>
         [DataMember]
-        public string PrmChgViewTwoRec
+        public object PrmChgViewTwoRec
         {
             get { return this._prmChgViewTwoRec; }
             set { this._prmChgViewTwoRec = value; this.OnPropertyChanged(nameof(PrmChgViewTwoRec)); }
@@ -7203,7 +7204,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmChgViewTwoRecWork
         /// </summary>
         [DataMember]
-        public string PrmChgViewTwoRecWork
+        public object PrmChgViewTwoRecWork
         {
             get { return this._prmChgViewTwoRecWork; }
             set { this._prmChgViewTwoRecWork = value; this.OnPropertyChanged(nameof(PrmChgViewTwoRecWork)); }
@@ -7213,7 +7214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prmコード集計物件作成
         /// </summary>
         [DataMember]
-        public string PrmCodeShukeiBukenSakusei
+        public object PrmCodeShukeiBukenSakusei
         {
             get { return this._prmCodeShukeiBukenSakusei; }
             set { this._prmCodeShukeiBukenSakusei = value; this.OnPropertyChanged(nameof(PrmCodeShukeiBukenSakusei)); }
@@ -7223,7 +7224,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmComConv20
         /// </summary>
         [DataMember]
-        public string PrmComConv20
+        public object PrmComConv20
         {
             get { return this._prmComConv20; }
             set { this._prmComConv20 = value; this.OnPropertyChanged(nameof(PrmComConv20)); }
@@ -7233,7 +7234,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmComConv32
         /// </summary>
         [DataMember]
-        public string PrmComConv32
+        public object PrmComConv32
         {
             get { return this._prmComConv32; }
             set { this._prmComConv32 = value; this.OnPropertyChanged(nameof(PrmComConv32)); }
@@ -7243,7 +7244,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmComConvSpace
         /// </summary>
         [DataMember]
-        public string PrmComConvSpace
+        public object PrmComConvSpace
         {
             get { return this._prmComConvSpace; }
             set { this._prmComConvSpace = value; this.OnPropertyChanged(nameof(PrmComConvSpace)); }
@@ -7253,7 +7254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopy
         /// </summary>
         [DataMember]
-        public string PrmCopy
+        public object PrmCopy
         {
             get { return this._prmCopy; }
             set { this._prmCopy = value; this.OnPropertyChanged(nameof(PrmCopy)); }
@@ -7263,7 +7264,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopyMototei
         /// </summary>
         [DataMember]
-        public string PrmCopyMototei
+        public object PrmCopyMototei
         {
             get { return this._prmCopyMototei; }
             set { this._prmCopyMototei = value; this.OnPropertyChanged(nameof(PrmCopyMototei)); }
@@ -7273,7 +7274,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopyMototeiFromKakutei
         /// </summary>
         [DataMember]
-        public string PrmCopyMototei_FromKakutei
+        public object PrmCopyMototei_FromKakutei
         {
             get { return this._prmCopyMototei_FromKakutei; }
             set { this._prmCopyMototei_FromKakutei = value; this.OnPropertyChanged(nameof(PrmCopyMototei_FromKakutei)); }
@@ -7283,7 +7284,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopyMototeiFromSagyo1
         /// </summary>
         [DataMember]
-        public string PrmCopyMototei_FromSagyo1
+        public object PrmCopyMototei_FromSagyo1
         {
             get { return this._prmCopyMototei_FromSagyo1; }
             set { this._prmCopyMototei_FromSagyo1 = value; this.OnPropertyChanged(nameof(PrmCopyMototei_FromSagyo1)); }
@@ -7293,7 +7294,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopyMototeiSpcToSpc
         /// </summary>
         [DataMember]
-        public string PrmCopyMototei_SpcToSpc
+        public object PrmCopyMototei_SpcToSpc
         {
             get { return this._prmCopyMototei_SpcToSpc; }
             set { this._prmCopyMototei_SpcToSpc = value; this.OnPropertyChanged(nameof(PrmCopyMototei_SpcToSpc)); }
@@ -7303,7 +7304,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopyMototeiToSagyo2
         /// </summary>
         [DataMember]
-        public string PrmCopyMototei_ToSagyo2
+        public object PrmCopyMototei_ToSagyo2
         {
             get { return this._prmCopyMototei_ToSagyo2; }
             set { this._prmCopyMototei_ToSagyo2 = value; this.OnPropertyChanged(nameof(PrmCopyMototei_ToSagyo2)); }
@@ -7313,7 +7314,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCopy単位Bikou
         /// </summary>
         [DataMember]
-        public string PrmCopyTaniBikou
+        public object PrmCopyTaniBikou
         {
             get { return this._prmCopyTaniBikou; }
             set { this._prmCopyTaniBikou = value; this.OnPropertyChanged(nameof(PrmCopyTaniBikou)); }
@@ -7323,7 +7324,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmCut
         /// </summary>
         [DataMember]
-        public string PrmCut
+        public object PrmCut
         {
             get { return this._prmCut; }
             set { this._prmCut = value; this.OnPropertyChanged(nameof(PrmCut)); }
@@ -7333,7 +7334,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDataCheck
         /// </summary>
         [DataMember]
-        public string PrmDataCheck
+        public object PrmDataCheck
         {
             get { return this._prmDataCheck; }
             set { this._prmDataCheck = value; this.OnPropertyChanged(nameof(PrmDataCheck)); }
@@ -7393,7 +7394,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDataExportGyoushabetsuShanai
         /// </summary>
         [DataMember]
-        public string PrmDataExportGyoushabetsuShanai
+        public object PrmDataExportGyoushabetsuShanai
         {
             get { return this._prmDataExportGyoushabetsuShanai; }
             set { this._prmDataExportGyoushabetsuShanai = value; this.OnPropertyChanged(nameof(PrmDataExportGyoushabetsuShanai)); }
@@ -7403,7 +7404,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDataExportGyoushabetsuTeishutsu
         /// </summary>
         [DataMember]
-        public string PrmDataExportGyoushabetsuTeishutsu
+        public object PrmDataExportGyoushabetsuTeishutsu
         {
             get { return this._prmDataExportGyoushabetsuTeishutsu; }
             set { this._prmDataExportGyoushabetsuTeishutsu = value; this.OnPropertyChanged(nameof(PrmDataExportGyoushabetsuTeishutsu)); }
@@ -7423,7 +7424,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDel行Child
         /// </summary>
         [DataMember]
-        public string PrmDelRowChild
+        public object PrmDelRowChild
         {
             get { return this._prmDelRowChild; }
             set { this._prmDelRowChild = value; this.OnPropertyChanged(nameof(PrmDelRowChild)); }
@@ -7433,7 +7434,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDel行Current
         /// </summary>
         [DataMember]
-        public string PrmDelRowCurrent
+        public object PrmDelRowCurrent
         {
             get { return this._prmDelRowCurrent; }
             set { this._prmDelRowCurrent = value; this.OnPropertyChanged(nameof(PrmDelRowCurrent)); }
@@ -7443,7 +7444,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDel行Flag
         /// </summary>
         [DataMember]
-        public string PrmDelRowFlag
+        public object PrmDelRowFlag
         {
             get { return this._prmDelRowFlag; }
             set { this._prmDelRowFlag = value; this.OnPropertyChanged(nameof(PrmDelRowFlag)); }
@@ -7453,7 +7454,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDelete
         /// </summary>
         [DataMember]
-        public string PrmDelete
+        public object PrmDelete
         {
             get { return this._prmDelete; }
             set { this._prmDelete = value; this.OnPropertyChanged(nameof(PrmDelete)); }
@@ -7463,7 +7464,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDeleteComma
         /// </summary>
         [DataMember]
-        public string PrmDeleteComma
+        public object PrmDeleteComma
         {
             get { return this._prmDeleteComma; }
             set { this._prmDeleteComma = value; this.OnPropertyChanged(nameof(PrmDeleteComma)); }
@@ -7473,7 +7474,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDeleteCommentP
         /// </summary>
         [DataMember]
-        public string PrmDeleteCommentP
+        public object PrmDeleteCommentP
         {
             get { return this._prmDeleteCommentP; }
             set { this._prmDeleteCommentP = value; this.OnPropertyChanged(nameof(PrmDeleteCommentP)); }
@@ -7483,7 +7484,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDeleteShosuZero
         /// </summary>
         [DataMember]
-        public string PrmDeleteShosuZero
+        public object PrmDeleteShosuZero
         {
             get { return this._prmDeleteShosuZero; }
             set { this._prmDeleteShosuZero = value; this.OnPropertyChanged(nameof(PrmDeleteShosuZero)); }
@@ -7493,7 +7494,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDelete数量Zero
         /// </summary>
         [DataMember]
-        public decimal? PrmDeleteSuryoZero
+        public object PrmDeleteSuryoZero
         {
             get { return this._prmDeleteSuryoZero; }
             set { this._prmDeleteSuryoZero = value; this.OnPropertyChanged(nameof(PrmDeleteSuryoZero)); }
@@ -7503,7 +7504,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDetail
         /// </summary>
         [DataMember]
-        public string PrmDetail
+        public object PrmDetail
         {
             get { return this._prmDetail; }
             set { this._prmDetail = value; this.OnPropertyChanged(nameof(PrmDetail)); }
@@ -7513,7 +7514,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmDown
         /// </summary>
         [DataMember]
-        public string PrmDown
+        public object PrmDown
         {
             get { return this._prmDown; }
             set { this._prmDown = value; this.OnPropertyChanged(nameof(PrmDown)); }
@@ -7523,7 +7524,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmFileInput
         /// </summary>
         [DataMember]
-        public string PrmFileInput
+        public object PrmFileInput
         {
             get { return this._prmFileInput; }
             set { this._prmFileInput = value; this.OnPropertyChanged(nameof(PrmFileInput)); }
@@ -7533,7 +7534,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmFile一覧
         /// </summary>
         [DataMember]
-        public string PrmFileList
+        public object PrmFileList
         {
             get { return this._prmFileList; }
             set { this._prmFileList = value; this.OnPropertyChanged(nameof(PrmFileList)); }
@@ -7543,7 +7544,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmFilter
         /// </summary>
         [DataMember]
-        public string PrmFilter
+        public object PrmFilter
         {
             get { return this._prmFilter; }
             set { this._prmFilter = value; this.OnPropertyChanged(nameof(PrmFilter)); }
@@ -7553,7 +7554,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmFormulaClear
         /// </summary>
         [DataMember]
-        public string PrmFormulaClear
+        public object PrmFormulaClear
         {
             get { return this._prmFormulaClear; }
             set { this._prmFormulaClear = value; this.OnPropertyChanged(nameof(PrmFormulaClear)); }
@@ -7563,7 +7564,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmGakushuMaster
         /// </summary>
         [DataMember]
-        public decimal? PrmGakushuMaster
+        public object PrmGakushuMaster
         {
             get { return this._prmGakushuMaster; }
             set { this._prmGakushuMaster = value; this.OnPropertyChanged(nameof(PrmGakushuMaster)); }
@@ -7573,7 +7574,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmGenkaiso値引IkatsuKeisan
         /// </summary>
         [DataMember]
-        public string PrmGenkaisoNebikiIkatsuKeisan
+        public object PrmGenkaisoNebikiIkatsuKeisan
         {
             get { return this._prmGenkaisoNebikiIkatsuKeisan; }
             set { this._prmGenkaisoNebikiIkatsuKeisan = value; this.OnPropertyChanged(nameof(PrmGenkaisoNebikiIkatsuKeisan)); }
@@ -7583,7 +7584,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Clear
         /// </summary>
         [DataMember]
-        public string PrmGyoshaClear
+        public object PrmGyoshaClear
         {
             get { return this._prmGyoshaClear; }
             set { this._prmGyoshaClear = value; this.OnPropertyChanged(nameof(PrmGyoshaClear)); }
@@ -7593,7 +7594,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Hikaku
         /// </summary>
         [DataMember]
-        public string PrmGyoshaHikaku
+        public object PrmGyoshaHikaku
         {
             get { return this._prmGyoshaHikaku; }
             set { this._prmGyoshaHikaku = value; this.OnPropertyChanged(nameof(PrmGyoshaHikaku)); }
@@ -7603,7 +7604,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Regist
         /// </summary>
         [DataMember]
-        public string PrmGyoshaRegist
+        public object PrmGyoshaRegist
         {
             get { return this._prmGyoshaRegist; }
             set { this._prmGyoshaRegist = value; this.OnPropertyChanged(nameof(PrmGyoshaRegist)); }
@@ -7613,7 +7614,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Saiyo
         /// </summary>
         [DataMember]
-        public string PrmGyoshaSaiyo
+        public object PrmGyoshaSaiyo
         {
             get { return this._prmGyoshaSaiyo; }
             set { this._prmGyoshaSaiyo = value; this.OnPropertyChanged(nameof(PrmGyoshaSaiyo)); }
@@ -7623,7 +7624,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者SaiyoCancel
         /// </summary>
         [DataMember]
-        public string PrmGyoshaSaiyoCancel
+        public object PrmGyoshaSaiyoCancel
         {
             get { return this._prmGyoshaSaiyoCancel; }
             set { this._prmGyoshaSaiyoCancel = value; this.OnPropertyChanged(nameof(PrmGyoshaSaiyoCancel)); }
@@ -7633,7 +7634,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Search
         /// </summary>
         [DataMember]
-        public string PrmGyoshaSearch
+        public object PrmGyoshaSearch
         {
             get { return this._prmGyoshaSearch; }
             set { this._prmGyoshaSearch = value; this.OnPropertyChanged(nameof(PrmGyoshaSearch)); }
@@ -7643,7 +7644,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm業者Taisho
         /// </summary>
         [DataMember]
-        public string PrmGyoshaTaisho
+        public object PrmGyoshaTaisho
         {
             get { return this._prmGyoshaTaisho; }
             set { this._prmGyoshaTaisho = value; this.OnPropertyChanged(nameof(PrmGyoshaTaisho)); }
@@ -7653,7 +7654,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmGyoushabetsuTransition
         /// </summary>
         [DataMember]
-        public string PrmGyoushabetsuTransition
+        public object PrmGyoushabetsuTransition
         {
             get { return this._prmGyoushabetsuTransition; }
             set { this._prmGyoushabetsuTransition = value; this.OnPropertyChanged(nameof(PrmGyoushabetsuTransition)); }
@@ -7673,7 +7674,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm汎用Kensaku
         /// </summary>
         [DataMember]
-        public string PrmHanyoKensaku
+        public object PrmHanyoKensaku
         {
             get { return this._prmHanyoKensaku; }
             set { this._prmHanyoKensaku = value; this.OnPropertyChanged(nameof(PrmHanyoKensaku)); }
@@ -7683,7 +7684,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmHasuchosei
         /// </summary>
         [DataMember]
-        public string PrmHasuchosei
+        public object PrmHasuchosei
         {
             get { return this._prmHasuchosei; }
             set { this._prmHasuchosei = value; this.OnPropertyChanged(nameof(PrmHasuchosei)); }
@@ -7693,7 +7694,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmHenshumodeChange
         /// </summary>
         [DataMember]
-        public string PrmHenshumodeChange
+        public object PrmHenshumodeChange
         {
             get { return this._prmHenshumodeChange; }
             set { this._prmHenshumodeChange = value; this.OnPropertyChanged(nameof(PrmHenshumodeChange)); }
@@ -7703,7 +7704,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmHide見積
         /// </summary>
         [DataMember]
-        public string PrmHideMitsumori
+        public object PrmHideMitsumori
         {
             get { return this._prmHideMitsumori; }
             set { this._prmHideMitsumori = value; this.OnPropertyChanged(nameof(PrmHideMitsumori)); }
@@ -7713,7 +7714,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmHikakuOutput
         /// </summary>
         [DataMember]
-        public string PrmHikakuOutput
+        public object PrmHikakuOutput
         {
             get { return this._prmHikakuOutput; }
             set { this._prmHikakuOutput = value; this.OnPropertyChanged(nameof(PrmHikakuOutput)); }
@@ -7723,7 +7724,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm表紙
         /// </summary>
         [DataMember]
-        public string PrmHyoshi
+        public object PrmHyoshi
         {
             get { return this._prmHyoshi; }
             set { this._prmHyoshi = value; this.OnPropertyChanged(nameof(PrmHyoshi)); }
@@ -7733,7 +7734,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm表紙鑑
         /// </summary>
         [DataMember]
-        public string PrmHyoshiKagami
+        public object PrmHyoshiKagami
         {
             get { return this._prmHyoshiKagami; }
             set { this._prmHyoshiKagami = value; this.OnPropertyChanged(nameof(PrmHyoshiKagami)); }
@@ -7743,7 +7744,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmIkatsuClear
         /// </summary>
         [DataMember]
-        public string PrmIkatsuClear
+        public object PrmIkatsuClear
         {
             get { return this._prmIkatsuClear; }
             set { this._prmIkatsuClear = value; this.OnPropertyChanged(nameof(PrmIkatsuClear)); }
@@ -7753,7 +7754,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmIkatsuSort
         /// </summary>
         [DataMember]
-        public string PrmIkatsuSort
+        public object PrmIkatsuSort
         {
             get { return this._prmIkatsuSort; }
             set { this._prmIkatsuSort = value; this.OnPropertyChanged(nameof(PrmIkatsuSort)); }
@@ -7763,7 +7764,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmIkatsunebiki
         /// </summary>
         [DataMember]
-        public string PrmIkatsunebiki
+        public object PrmIkatsunebiki
         {
             get { return this._prmIkatsunebiki; }
             set { this._prmIkatsunebiki = value; this.OnPropertyChanged(nameof(PrmIkatsunebiki)); }
@@ -7773,7 +7774,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmInsert
         /// </summary>
         [DataMember]
-        public string PrmInsert
+        public object PrmInsert
         {
             get { return this._prmInsert; }
             set { this._prmInsert = value; this.OnPropertyChanged(nameof(PrmInsert)); }
@@ -7783,7 +7784,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmInsertRosaihoken
         /// </summary>
         [DataMember]
-        public string PrmInsertRosaihoken
+        public object PrmInsertRosaihoken
         {
             get { return this._prmInsertRosaihoken; }
             set { this._prmInsertRosaihoken = value; this.OnPropertyChanged(nameof(PrmInsertRosaihoken)); }
@@ -7793,7 +7794,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmIraiOutput
         /// </summary>
         [DataMember]
-        public string PrmIraiOutput
+        public object PrmIraiOutput
         {
             get { return this._prmIraiOutput; }
             set { this._prmIraiOutput = value; this.OnPropertyChanged(nameof(PrmIraiOutput)); }
@@ -7803,7 +7804,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmJoge
         /// </summary>
         [DataMember]
-        public string PrmJoge
+        public object PrmJoge
         {
             get { return this._prmJoge; }
             set { this._prmJoge = value; this.OnPropertyChanged(nameof(PrmJoge)); }
@@ -7813,7 +7814,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKaisoIdoDown
         /// </summary>
         [DataMember]
-        public string PrmKaisoIdoDown
+        public object PrmKaisoIdoDown
         {
             get { return this._prmKaisoIdoDown; }
             set { this._prmKaisoIdoDown = value; this.OnPropertyChanged(nameof(PrmKaisoIdoDown)); }
@@ -7823,7 +7824,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKaisoIdoUp
         /// </summary>
         [DataMember]
-        public string PrmKaisoIdoUp
+        public object PrmKaisoIdoUp
         {
             get { return this._prmKaisoIdoUp; }
             set { this._prmKaisoIdoUp = value; this.OnPropertyChanged(nameof(PrmKaisoIdoUp)); }
@@ -7833,7 +7834,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率Henshu
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuHenshu
+        public object PrmKakeritsuHenshu
         {
             get { return this._prmKakeritsuHenshu; }
             set { this._prmKakeritsuHenshu = value; this.OnPropertyChanged(nameof(PrmKakeritsuHenshu)); }
@@ -7843,7 +7844,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Changeモード
         /// </summary>
         [DataMember]
-        public string PrmKamokuChangeMode
+        public object PrmKamokuChangeMode
         {
             get { return this._prmKamokuChangeMode; }
             set { this._prmKamokuChangeMode = value; this.OnPropertyChanged(nameof(PrmKamokuChangeMode)); }
@@ -7853,7 +7854,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Check数量
         /// </summary>
         [DataMember]
-        public decimal? PrmKamokuCheckSuryo
+        public object PrmKamokuCheckSuryo
         {
             get { return this._prmKamokuCheckSuryo; }
             set { this._prmKamokuCheckSuryo = value; this.OnPropertyChanged(nameof(PrmKamokuCheckSuryo)); }
@@ -7863,7 +7864,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Check単価
         /// </summary>
         [DataMember]
-        public decimal? PrmKamokuCheckTanka
+        public object PrmKamokuCheckTanka
         {
             get { return this._prmKamokuCheckTanka; }
             set { this._prmKamokuCheckTanka = value; this.OnPropertyChanged(nameof(PrmKamokuCheckTanka)); }
@@ -7873,7 +7874,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Clear
         /// </summary>
         [DataMember]
-        public string PrmKamokuClear
+        public object PrmKamokuClear
         {
             get { return this._prmKamokuClear; }
             set { this._prmKamokuClear = value; this.OnPropertyChanged(nameof(PrmKamokuClear)); }
@@ -7883,7 +7884,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Copy
         /// </summary>
         [DataMember]
-        public string PrmKamokuCopy
+        public object PrmKamokuCopy
         {
             get { return this._prmKamokuCopy; }
             set { this._prmKamokuCopy = value; this.OnPropertyChanged(nameof(PrmKamokuCopy)); }
@@ -7893,7 +7894,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Cut
         /// </summary>
         [DataMember]
-        public string PrmKamokuCut
+        public object PrmKamokuCut
         {
             get { return this._prmKamokuCut; }
             set { this._prmKamokuCut = value; this.OnPropertyChanged(nameof(PrmKamokuCut)); }
@@ -7903,7 +7904,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Paste
         /// </summary>
         [DataMember]
-        public string PrmKamokuPaste
+        public object PrmKamokuPaste
         {
             get { return this._prmKamokuPaste; }
             set { this._prmKamokuPaste = value; this.OnPropertyChanged(nameof(PrmKamokuPaste)); }
@@ -7913,7 +7914,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目細目
         /// </summary>
         [DataMember]
-        public string PrmKamokuSaimoku
+        public object PrmKamokuSaimoku
         {
             get { return this._prmKamokuSaimoku; }
             set { this._prmKamokuSaimoku = value; this.OnPropertyChanged(nameof(PrmKamokuSaimoku)); }
@@ -7923,7 +7924,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Transition
         /// </summary>
         [DataMember]
-        public string PrmKamokuTransition
+        public object PrmKamokuTransition
         {
             get { return this._prmKamokuTransition; }
             set { this._prmKamokuTransition = value; this.OnPropertyChanged(nameof(PrmKamokuTransition)); }
@@ -7933,7 +7934,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm科目Warikake
         /// </summary>
         [DataMember]
-        public string PrmKamokuWarikake
+        public object PrmKamokuWarikake
         {
             get { return this._prmKamokuWarikake; }
             set { this._prmKamokuWarikake = value; this.OnPropertyChanged(nameof(PrmKamokuWarikake)); }
@@ -7973,7 +7974,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoAlphaDai
         /// </summary>
         [DataMember]
-        public string PrmKigoAlphaDai
+        public object PrmKigoAlphaDai
         {
             get { return this._prmKigoAlphaDai; }
             set { this._prmKigoAlphaDai = value; this.OnPropertyChanged(nameof(PrmKigoAlphaDai)); }
@@ -7983,7 +7984,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoAlphaSho
         /// </summary>
         [DataMember]
-        public string PrmKigoAlphaSho
+        public object PrmKigoAlphaSho
         {
             get { return this._prmKigoAlphaSho; }
             set { this._prmKigoAlphaSho = value; this.OnPropertyChanged(nameof(PrmKigoAlphaSho)); }
@@ -7993,7 +7994,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoIrohaMoji
         /// </summary>
         [DataMember]
-        public string PrmKigoIrohaMoji
+        public object PrmKigoIrohaMoji
         {
             get { return this._prmKigoIrohaMoji; }
             set { this._prmKigoIrohaMoji = value; this.OnPropertyChanged(nameof(PrmKigoIrohaMoji)); }
@@ -8003,7 +8004,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoKanaMoji
         /// </summary>
         [DataMember]
-        public string PrmKigoKanaMoji
+        public object PrmKigoKanaMoji
         {
             get { return this._prmKigoKanaMoji; }
             set { this._prmKigoKanaMoji = value; this.OnPropertyChanged(nameof(PrmKigoKanaMoji)); }
@@ -8013,7 +8014,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoNumHan
         /// </summary>
         [DataMember]
-        public string PrmKigoNumHan
+        public object PrmKigoNumHan
         {
             get { return this._prmKigoNumHan; }
             set { this._prmKigoNumHan = value; this.OnPropertyChanged(nameof(PrmKigoNumHan)); }
@@ -8023,7 +8024,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoNumRoman
         /// </summary>
         [DataMember]
-        public string PrmKigoNumRoman
+        public object PrmKigoNumRoman
         {
             get { return this._prmKigoNumRoman; }
             set { this._prmKigoNumRoman = value; this.OnPropertyChanged(nameof(PrmKigoNumRoman)); }
@@ -8033,7 +8034,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKigoNumZen
         /// </summary>
         [DataMember]
-        public string PrmKigoNumZen
+        public object PrmKigoNumZen
         {
             get { return this._prmKigoNumZen; }
             set { this._prmKigoNumZen = value; this.OnPropertyChanged(nameof(PrmKigoNumZen)); }
@@ -8043,7 +8044,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKoumoku設定1
         /// </summary>
         [DataMember]
-        public string PrmKoumokuSetei1
+        public object PrmKoumokuSetei1
         {
             get { return this._prmKoumokuSetei1; }
             set { this._prmKoumokuSetei1 = value; this.OnPropertyChanged(nameof(PrmKoumokuSetei1)); }
@@ -8053,7 +8054,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKoumoku設定2
         /// </summary>
         [DataMember]
-        public string PrmKoumokuSetei2
+        public object PrmKoumokuSetei2
         {
             get { return this._prmKoumokuSetei2; }
             set { this._prmKoumokuSetei2 = value; this.OnPropertyChanged(nameof(PrmKoumokuSetei2)); }
@@ -8063,7 +8064,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKoumoku設定3
         /// </summary>
         [DataMember]
-        public string PrmKoumokuSetei3
+        public object PrmKoumokuSetei3
         {
             get { return this._prmKoumokuSetei3; }
             set { this._prmKoumokuSetei3 = value; this.OnPropertyChanged(nameof(PrmKoumokuSetei3)); }
@@ -8073,7 +8074,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKoumoku設定4
         /// </summary>
         [DataMember]
-        public string PrmKoumokuSetei4
+        public object PrmKoumokuSetei4
         {
             get { return this._prmKoumokuSetei4; }
             set { this._prmKoumokuSetei4 = value; this.OnPropertyChanged(nameof(PrmKoumokuSetei4)); }
@@ -8083,7 +8084,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKoumoku設定5
         /// </summary>
         [DataMember]
-        public string PrmKoumokuSetei5
+        public object PrmKoumokuSetei5
         {
             get { return this._prmKoumokuSetei5; }
             set { this._prmKoumokuSetei5 = value; this.OnPropertyChanged(nameof(PrmKoumokuSetei5)); }
@@ -8093,7 +8094,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKyoryokugaishaHikakuScreendenki
         /// </summary>
         [DataMember]
-        public string PrmKyoryokugaishaHikakuScreen_denki
+        public object PrmKyoryokugaishaHikakuScreen_denki
         {
             get { return this._prmKyoryokugaishaHikakuScreen_denki; }
             set { this._prmKyoryokugaishaHikakuScreen_denki = value; this.OnPropertyChanged(nameof(PrmKyoryokugaishaHikakuScreen_denki)); }
@@ -8103,7 +8104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKyoryokugaishaHikakuScreeneisei
         /// </summary>
         [DataMember]
-        public string PrmKyoryokugaishaHikakuScreen_eisei
+        public object PrmKyoryokugaishaHikakuScreen_eisei
         {
             get { return this._prmKyoryokugaishaHikakuScreen_eisei; }
             set { this._prmKyoryokugaishaHikakuScreen_eisei = value; this.OnPropertyChanged(nameof(PrmKyoryokugaishaHikakuScreen_eisei)); }
@@ -8113,7 +8114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmKyoryokugaishaHikakuScreenkucho
         /// </summary>
         [DataMember]
-        public string PrmKyoryokugaishaHikakuScreen_kucho
+        public object PrmKyoryokugaishaHikakuScreen_kucho
         {
             get { return this._prmKyoryokugaishaHikakuScreen_kucho; }
             set { this._prmKyoryokugaishaHikakuScreen_kucho = value; this.OnPropertyChanged(nameof(PrmKyoryokugaishaHikakuScreen_kucho)); }
@@ -8123,7 +8124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmLoginInf
         /// </summary>
         [DataMember]
-        public string PrmLoginInf
+        public object PrmLoginInf
         {
             get { return this._prmLoginInf; }
             set { this._prmLoginInf = value; this.OnPropertyChanged(nameof(PrmLoginInf)); }
@@ -8133,7 +8134,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm明細AddUp
         /// </summary>
         [DataMember]
-        public string PrmMeisaiAddUp
+        public object PrmMeisaiAddUp
         {
             get { return this._prmMeisaiAddUp; }
             set { this._prmMeisaiAddUp = value; this.OnPropertyChanged(nameof(PrmMeisaiAddUp)); }
@@ -8143,7 +8144,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm名称Length20
         /// </summary>
         [DataMember]
-        public string PrmMeishoLength20
+        public object PrmMeishoLength20
         {
             get { return this._prmMeishoLength20; }
             set { this._prmMeishoLength20 = value; this.OnPropertyChanged(nameof(PrmMeishoLength20)); }
@@ -8153,7 +8154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm名称Length32
         /// </summary>
         [DataMember]
-        public string PrmMeishoLength32
+        public object PrmMeishoLength32
         {
             get { return this._prmMeishoLength32; }
             set { this._prmMeishoLength32 = value; this.OnPropertyChanged(nameof(PrmMeishoLength32)); }
@@ -8163,7 +8164,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm名称Length64
         /// </summary>
         [DataMember]
-        public string PrmMeishoLength64
+        public object PrmMeishoLength64
         {
             get { return this._prmMeishoLength64; }
             set { this._prmMeishoLength64 = value; this.OnPropertyChanged(nameof(PrmMeishoLength64)); }
@@ -8173,7 +8174,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm見積Hide
         /// </summary>
         [DataMember]
-        public string PrmMitsumoriHide
+        public object PrmMitsumoriHide
         {
             get { return this._prmMitsumoriHide; }
             set { this._prmMitsumoriHide = value; this.OnPropertyChanged(nameof(PrmMitsumoriHide)); }
@@ -8183,7 +8184,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMoveTreeNext
         /// </summary>
         [DataMember]
-        public string PrmMoveTreeNext
+        public object PrmMoveTreeNext
         {
             get { return this._prmMoveTreeNext; }
             set { this._prmMoveTreeNext = value; this.OnPropertyChanged(nameof(PrmMoveTreeNext)); }
@@ -8193,7 +8194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMoveTreePrev
         /// </summary>
         [DataMember]
-        public string PrmMoveTreePrev
+        public object PrmMoveTreePrev
         {
             get { return this._prmMoveTreePrev; }
             set { this._prmMoveTreePrev = value; this.OnPropertyChanged(nameof(PrmMoveTreePrev)); }
@@ -8203,7 +8204,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMoveTreeTop
         /// </summary>
         [DataMember]
-        public string PrmMoveTreeTop
+        public object PrmMoveTreeTop
         {
             get { return this._prmMoveTreeTop; }
             set { this._prmMoveTreeTop = value; this.OnPropertyChanged(nameof(PrmMoveTreeTop)); }
@@ -8213,7 +8214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMoveTreeUnder
         /// </summary>
         [DataMember]
-        public string PrmMoveTreeUnder
+        public object PrmMoveTreeUnder
         {
             get { return this._prmMoveTreeUnder; }
             set { this._prmMoveTreeUnder = value; this.OnPropertyChanged(nameof(PrmMoveTreeUnder)); }
@@ -8223,7 +8224,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMoveTreeUpper
         /// </summary>
         [DataMember]
-        public string PrmMoveTreeUpper
+        public object PrmMoveTreeUpper
         {
             get { return this._prmMoveTreeUpper; }
             set { this._prmMoveTreeUpper = value; this.OnPropertyChanged(nameof(PrmMoveTreeUpper)); }
@@ -8233,7 +8234,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstBango
         /// </summary>
         [DataMember]
-        public string PrmMstBango
+        public object PrmMstBango
         {
             get { return this._prmMstBango; }
             set { this._prmMstBango = value; this.OnPropertyChanged(nameof(PrmMstBango)); }
@@ -8243,7 +8244,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstBubun
         /// </summary>
         [DataMember]
-        public string PrmMstBubun
+        public object PrmMstBubun
         {
             get { return this._prmMstBubun; }
             set { this._prmMstBubun = value; this.OnPropertyChanged(nameof(PrmMstBubun)); }
@@ -8253,7 +8254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst部位
         /// </summary>
         [DataMember]
-        public string PrmMstBui
+        public object PrmMstBui
         {
             get { return this._prmMstBui; }
             set { this._prmMstBui = value; this.OnPropertyChanged(nameof(PrmMstBui)); }
@@ -8263,7 +8264,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstGaibu単価
         /// </summary>
         [DataMember]
-        public decimal? PrmMstGaibuTanka
+        public object PrmMstGaibuTanka
         {
             get { return this._prmMstGaibuTanka; }
             set { this._prmMstGaibuTanka = value; this.OnPropertyChanged(nameof(PrmMstGaibuTanka)); }
@@ -8273,7 +8274,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst端数
         /// </summary>
         [DataMember]
-        public string PrmMstHasu
+        public object PrmMstHasu
         {
             get { return this._prmMstHasu; }
             set { this._prmMstHasu = value; this.OnPropertyChanged(nameof(PrmMstHasu)); }
@@ -8283,7 +8284,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstHeya
         /// </summary>
         [DataMember]
-        public string PrmMstHeya
+        public object PrmMstHeya
         {
             get { return this._prmMstHeya; }
             set { this._prmMstHeya = value; this.OnPropertyChanged(nameof(PrmMstHeya)); }
@@ -8293,7 +8294,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstKyouryokuGyousha
         /// </summary>
         [DataMember]
-        public string PrmMstKyouryokuGyousha
+        public object PrmMstKyouryokuGyousha
         {
             get { return this._prmMstKyouryokuGyousha; }
             set { this._prmMstKyouryokuGyousha = value; this.OnPropertyChanged(nameof(PrmMstKyouryokuGyousha)); }
@@ -8303,7 +8304,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst単位
         /// </summary>
         [DataMember]
-        public string PrmMstTani
+        public object PrmMstTani
         {
             get { return this._prmMstTani; }
             set { this._prmMstTani = value; this.OnPropertyChanged(nameof(PrmMstTani)); }
@@ -8313,7 +8314,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst単価
         /// </summary>
         [DataMember]
-        public decimal? PrmMstTanka
+        public object PrmMstTanka
         {
             get { return this._prmMstTanka; }
             set { this._prmMstTanka = value; this.OnPropertyChanged(nameof(PrmMstTanka)); }
@@ -8323,7 +8324,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst摘要
         /// </summary>
         [DataMember]
-        public string PrmMstTekiyo
+        public object PrmMstTekiyo
         {
             get { return this._prmMstTekiyo; }
             set { this._prmMstTekiyo = value; this.OnPropertyChanged(nameof(PrmMstTekiyo)); }
@@ -8333,7 +8334,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMstタイプ
         /// </summary>
         [DataMember]
-        public string PrmMstType
+        public object PrmMstType
         {
             get { return this._prmMstType; }
             set { this._prmMstType = value; this.OnPropertyChanged(nameof(PrmMstType)); }
@@ -8343,7 +8344,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmMst材料
         /// </summary>
         [DataMember]
-        public string PrmMstZairyo
+        public object PrmMstZairyo
         {
             get { return this._prmMstZairyo; }
             set { this._prmMstZairyo = value; this.OnPropertyChanged(nameof(PrmMstZairyo)); }
@@ -8353,7 +8354,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm名称Sava
         /// </summary>
         [DataMember]
-        public string PrmNameSava
+        public object PrmNameSava
         {
             get { return this._prmNameSava; }
             set { this._prmNameSava = value; this.OnPropertyChanged(nameof(PrmNameSava)); }
@@ -8363,7 +8364,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmNext
         /// </summary>
         [DataMember]
-        public string PrmNext
+        public object PrmNext
         {
             get { return this._prmNext; }
             set { this._prmNext = value; this.OnPropertyChanged(nameof(PrmNext)); }
@@ -8373,7 +8374,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmOneClickLCA
         /// </summary>
         [DataMember]
-        public string PrmOneClickLCA
+        public object PrmOneClickLCA
         {
             get { return this._prmOneClickLCA; }
             set { this._prmOneClickLCA = value; this.OnPropertyChanged(nameof(PrmOneClickLCA)); }
@@ -8383,7 +8384,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPasteNormal
         /// </summary>
         [DataMember]
-        public string PrmPasteNormal
+        public object PrmPasteNormal
         {
             get { return this._prmPasteNormal; }
             set { this._prmPasteNormal = value; this.OnPropertyChanged(nameof(PrmPasteNormal)); }
@@ -8393,7 +8394,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPaste行Minus
         /// </summary>
         [DataMember]
-        public string PrmPasteRowMinus
+        public object PrmPasteRowMinus
         {
             get { return this._prmPasteRowMinus; }
             set { this._prmPasteRowMinus = value; this.OnPropertyChanged(nameof(PrmPasteRowMinus)); }
@@ -8403,7 +8404,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPaste行PreviousIns
         /// </summary>
         [DataMember]
-        public string PrmPasteRowPreviousIns
+        public object PrmPasteRowPreviousIns
         {
             get { return this._prmPasteRowPreviousIns; }
             set { this._prmPasteRowPreviousIns = value; this.OnPropertyChanged(nameof(PrmPasteRowPreviousIns)); }
@@ -8413,7 +8414,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPaste行Repeat
         /// </summary>
         [DataMember]
-        public string PrmPasteRowRepeat
+        public object PrmPasteRowRepeat
         {
             get { return this._prmPasteRowRepeat; }
             set { this._prmPasteRowRepeat = value; this.OnPropertyChanged(nameof(PrmPasteRowRepeat)); }
@@ -8423,7 +8424,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPaste行Upper
         /// </summary>
         [DataMember]
-        public string PrmPasteRowUpper
+        public object PrmPasteRowUpper
         {
             get { return this._prmPasteRowUpper; }
             set { this._prmPasteRowUpper = value; this.OnPropertyChanged(nameof(PrmPasteRowUpper)); }
@@ -8433,7 +8434,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPrev
         /// </summary>
         [DataMember]
-        public string PrmPrev
+        public object PrmPrev
         {
             get { return this._prmPrev; }
             set { this._prmPrev = value; this.OnPropertyChanged(nameof(PrmPrev)); }
@@ -8443,7 +8444,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPrint
         /// </summary>
         [DataMember]
-        public string PrmPrint
+        public object PrmPrint
         {
             get { return this._prmPrint; }
             set { this._prmPrint = value; this.OnPropertyChanged(nameof(PrmPrint)); }
@@ -8453,7 +8454,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmPrintExcel
         /// </summary>
         [DataMember]
-        public string PrmPrintExcel
+        public object PrmPrintExcel
         {
             get { return this._prmPrintExcel; }
             set { this._prmPrintExcel = value; this.OnPropertyChanged(nameof(PrmPrintExcel)); }
@@ -8463,7 +8464,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmRateChange
         /// </summary>
         [DataMember]
-        public string PrmRateChange
+        public object PrmRateChange
         {
             get { return this._prmRateChange; }
             set { this._prmRateChange = value; this.OnPropertyChanged(nameof(PrmRateChange)); }
@@ -8473,7 +8474,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmRefMaster
         /// </summary>
         [DataMember]
-        public string PrmRefMaster
+        public object PrmRefMaster
         {
             get { return this._prmRefMaster; }
             set { this._prmRefMaster = value; this.OnPropertyChanged(nameof(PrmRefMaster)); }
@@ -8483,7 +8484,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmRegist単価
         /// </summary>
         [DataMember]
-        public decimal? PrmRegistTanka
+        public object PrmRegistTanka
         {
             get { return this._prmRegistTanka; }
             set { this._prmRegistTanka = value; this.OnPropertyChanged(nameof(PrmRegistTanka)); }
@@ -8493,7 +8494,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmReturn掛率
         /// </summary>
         [DataMember]
-        public decimal? PrmReturnKakeritsu
+        public object PrmReturnKakeritsu
         {
             get { return this._prmReturnKakeritsu; }
             set { this._prmReturnKakeritsu = value; this.OnPropertyChanged(nameof(PrmReturnKakeritsu)); }
@@ -8503,7 +8504,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmReuptakeExcelInput
         /// </summary>
         [DataMember]
-        public string PrmReuptakeExcelInput
+        public object PrmReuptakeExcelInput
         {
             get { return this._prmReuptakeExcelInput; }
             set { this._prmReuptakeExcelInput = value; this.OnPropertyChanged(nameof(PrmReuptakeExcelInput)); }
@@ -8513,7 +8514,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmReuptakeExcelOutput
         /// </summary>
         [DataMember]
-        public string PrmReuptakeExcelOutput
+        public object PrmReuptakeExcelOutput
         {
             get { return this._prmReuptakeExcelOutput; }
             set { this._prmReuptakeExcelOutput = value; this.OnPropertyChanged(nameof(PrmReuptakeExcelOutput)); }
@@ -8523,7 +8524,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSL見積Warimodoshi
         /// </summary>
         [DataMember]
-        public string PrmSLMitsumoriWarimodoshi
+        public object PrmSLMitsumoriWarimodoshi
         {
             get { return this._prmSLMitsumoriWarimodoshi; }
             set { this._prmSLMitsumoriWarimodoshi = value; this.OnPropertyChanged(nameof(PrmSLMitsumoriWarimodoshi)); }
@@ -8533,7 +8534,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSateiHikaku
         /// </summary>
         [DataMember]
-        public string PrmSateiHikaku
+        public object PrmSateiHikaku
         {
             get { return this._prmSateiHikaku; }
             set { this._prmSateiHikaku = value; this.OnPropertyChanged(nameof(PrmSateiHikaku)); }
@@ -8543,7 +8544,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSayu
         /// </summary>
         [DataMember]
-        public string PrmSayu
+        public object PrmSayu
         {
             get { return this._prmSayu; }
             set { this._prmSayu = value; this.OnPropertyChanged(nameof(PrmSayu)); }
@@ -8553,7 +8554,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm下MitClear
         /// </summary>
         [DataMember]
-        public string PrmShitaMitClear
+        public object PrmShitaMitClear
         {
             get { return this._prmShitaMitClear; }
             set { this._prmShitaMitClear = value; this.OnPropertyChanged(nameof(PrmShitaMitClear)); }
@@ -8563,7 +8564,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm下MitCopy
         /// </summary>
         [DataMember]
-        public string PrmShitaMitCopy
+        public object PrmShitaMitCopy
         {
             get { return this._prmShitaMitCopy; }
             set { this._prmShitaMitCopy = value; this.OnPropertyChanged(nameof(PrmShitaMitCopy)); }
@@ -8573,7 +8574,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm下MitCut
         /// </summary>
         [DataMember]
-        public string PrmShitaMitCut
+        public object PrmShitaMitCut
         {
             get { return this._prmShitaMitCut; }
             set { this._prmShitaMitCut = value; this.OnPropertyChanged(nameof(PrmShitaMitCut)); }
@@ -8583,7 +8584,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm下MitPaste
         /// </summary>
         [DataMember]
-        public string PrmShitaMitPaste
+        public object PrmShitaMitPaste
         {
             get { return this._prmShitaMitPaste; }
             set { this._prmShitaMitPaste = value; this.OnPropertyChanged(nameof(PrmShitaMitPaste)); }
@@ -8593,7 +8594,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm集計グループRef
         /// </summary>
         [DataMember]
-        public string PrmShukeiGroupRef
+        public object PrmShukeiGroupRef
         {
             get { return this._prmShukeiGroupRef; }
             set { this._prmShukeiGroupRef = value; this.OnPropertyChanged(nameof(PrmShukeiGroupRef)); }
@@ -8603,7 +8604,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationExeFuncDisplayモード
         /// </summary>
         [DataMember]
-        public string PrmSimulationExeFuncDisplayMode
+        public object PrmSimulationExeFuncDisplayMode
         {
             get { return this._prmSimulationExeFuncDisplayMode; }
             set { this._prmSimulationExeFuncDisplayMode = value; this.OnPropertyChanged(nameof(PrmSimulationExeFuncDisplayMode)); }
@@ -8613,7 +8614,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationExeFuncExecuteモード
         /// </summary>
         [DataMember]
-        public string PrmSimulationExeFuncExecuteMode
+        public object PrmSimulationExeFuncExecuteMode
         {
             get { return this._prmSimulationExeFuncExecuteMode; }
             set { this._prmSimulationExeFuncExecuteMode = value; this.OnPropertyChanged(nameof(PrmSimulationExeFuncExecuteMode)); }
@@ -8623,7 +8624,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationグループ
         /// </summary>
         [DataMember]
-        public string PrmSimulationGroup
+        public object PrmSimulationGroup
         {
             get { return this._prmSimulationGroup; }
             set { this._prmSimulationGroup = value; this.OnPropertyChanged(nameof(PrmSimulationGroup)); }
@@ -8633,7 +8634,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation科目Sougaku
         /// </summary>
         [DataMember]
-        public decimal? PrmSimulationKamokuSougaku
+        public object PrmSimulationKamokuSougaku
         {
             get { return this._prmSimulationKamokuSougaku; }
             set { this._prmSimulationKamokuSougaku = value; this.OnPropertyChanged(nameof(PrmSimulationKamokuSougaku)); }
@@ -8643,7 +8644,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation科目単価
         /// </summary>
         [DataMember]
-        public decimal? PrmSimulationKamokuTanka
+        public object PrmSimulationKamokuTanka
         {
             get { return this._prmSimulationKamokuTanka; }
             set { this._prmSimulationKamokuTanka = value; this.OnPropertyChanged(nameof(PrmSimulationKamokuTanka)); }
@@ -8653,7 +8654,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationReturn
         /// </summary>
         [DataMember]
-        public string PrmSimulationReturn
+        public object PrmSimulationReturn
         {
             get { return this._prmSimulationReturn; }
             set { this._prmSimulationReturn = value; this.OnPropertyChanged(nameof(PrmSimulationReturn)); }
@@ -8663,7 +8664,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行AllClear
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowAllClear
+        public object PrmSimulationRowAllClear
         {
             get { return this._prmSimulationRowAllClear; }
             set { this._prmSimulationRowAllClear = value; this.OnPropertyChanged(nameof(PrmSimulationRowAllClear)); }
@@ -8673,7 +8674,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行AllClearTnKotei
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowAllClearTnKotei
+        public object PrmSimulationRowAllClearTnKotei
         {
             get { return this._prmSimulationRowAllClearTnKotei; }
             set { this._prmSimulationRowAllClearTnKotei = value; this.OnPropertyChanged(nameof(PrmSimulationRowAllClearTnKotei)); }
@@ -8683,7 +8684,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行AllSelect
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowAllSelect
+        public object PrmSimulationRowAllSelect
         {
             get { return this._prmSimulationRowAllSelect; }
             set { this._prmSimulationRowAllSelect = value; this.OnPropertyChanged(nameof(PrmSimulationRowAllSelect)); }
@@ -8693,7 +8694,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行AllSelectTnKotei
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowAllSelectTnKotei
+        public object PrmSimulationRowAllSelectTnKotei
         {
             get { return this._prmSimulationRowAllSelectTnKotei; }
             set { this._prmSimulationRowAllSelectTnKotei = value; this.OnPropertyChanged(nameof(PrmSimulationRowAllSelectTnKotei)); }
@@ -8703,7 +8704,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行Check
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowCheck
+        public object PrmSimulationRowCheck
         {
             get { return this._prmSimulationRowCheck; }
             set { this._prmSimulationRowCheck = value; this.OnPropertyChanged(nameof(PrmSimulationRowCheck)); }
@@ -8713,7 +8714,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行CheckTnKotei
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowCheckTnKotei
+        public object PrmSimulationRowCheckTnKotei
         {
             get { return this._prmSimulationRowCheckTnKotei; }
             set { this._prmSimulationRowCheckTnKotei = value; this.OnPropertyChanged(nameof(PrmSimulationRowCheckTnKotei)); }
@@ -8723,7 +8724,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行UnCheck
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowUnCheck
+        public object PrmSimulationRowUnCheck
         {
             get { return this._prmSimulationRowUnCheck; }
             set { this._prmSimulationRowUnCheck = value; this.OnPropertyChanged(nameof(PrmSimulationRowUnCheck)); }
@@ -8733,7 +8734,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation行UnCheckTnKotei
         /// </summary>
         [DataMember]
-        public string PrmSimulationRowUnCheckTnKotei
+        public object PrmSimulationRowUnCheckTnKotei
         {
             get { return this._prmSimulationRowUnCheckTnKotei; }
             set { this._prmSimulationRowUnCheckTnKotei = value; this.OnPropertyChanged(nameof(PrmSimulationRowUnCheckTnKotei)); }
@@ -8743,7 +8744,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationScreen
         /// </summary>
         [DataMember]
-        public string PrmSimulationScreen
+        public object PrmSimulationScreen
         {
             get { return this._prmSimulationScreen; }
             set { this._prmSimulationScreen = value; this.OnPropertyChanged(nameof(PrmSimulationScreen)); }
@@ -8753,7 +8754,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSogaku
         /// </summary>
         [DataMember]
-        public decimal? PrmSimulationSogaku
+        public object PrmSimulationSogaku
         {
             get { return this._prmSimulationSogaku; }
             set { this._prmSimulationSogaku = value; this.OnPropertyChanged(nameof(PrmSimulationSogaku)); }
@@ -8763,7 +8764,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSpreadClear
         /// </summary>
         [DataMember]
-        public string PrmSimulationSpreadClear
+        public object PrmSimulationSpreadClear
         {
             get { return this._prmSimulationSpreadClear; }
             set { this._prmSimulationSpreadClear = value; this.OnPropertyChanged(nameof(PrmSimulationSpreadClear)); }
@@ -8773,7 +8774,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSpreadCopy
         /// </summary>
         [DataMember]
-        public string PrmSimulationSpreadCopy
+        public object PrmSimulationSpreadCopy
         {
             get { return this._prmSimulationSpreadCopy; }
             set { this._prmSimulationSpreadCopy = value; this.OnPropertyChanged(nameof(PrmSimulationSpreadCopy)); }
@@ -8783,7 +8784,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSpreadCut
         /// </summary>
         [DataMember]
-        public string PrmSimulationSpreadCut
+        public object PrmSimulationSpreadCut
         {
             get { return this._prmSimulationSpreadCut; }
             set { this._prmSimulationSpreadCut = value; this.OnPropertyChanged(nameof(PrmSimulationSpreadCut)); }
@@ -8793,7 +8794,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSpreadDelete
         /// </summary>
         [DataMember]
-        public string PrmSimulationSpreadDelete
+        public object PrmSimulationSpreadDelete
         {
             get { return this._prmSimulationSpreadDelete; }
             set { this._prmSimulationSpreadDelete = value; this.OnPropertyChanged(nameof(PrmSimulationSpreadDelete)); }
@@ -8803,7 +8804,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulationSpreadPaste
         /// </summary>
         [DataMember]
-        public string PrmSimulationSpreadPaste
+        public object PrmSimulationSpreadPaste
         {
             get { return this._prmSimulationSpreadPaste; }
             set { this._prmSimulationSpreadPaste = value; this.OnPropertyChanged(nameof(PrmSimulationSpreadPaste)); }
@@ -8813,7 +8814,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation数量
         /// </summary>
         [DataMember]
-        public decimal? PrmSimulationSuryo
+        public object PrmSimulationSuryo
         {
             get { return this._prmSimulationSuryo; }
             set { this._prmSimulationSuryo = value; this.OnPropertyChanged(nameof(PrmSimulationSuryo)); }
@@ -8823,7 +8824,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSimulation単価
         /// </summary>
         [DataMember]
-        public decimal? PrmSimulationTanka
+        public object PrmSimulationTanka
         {
             get { return this._prmSimulationTanka; }
             set { this._prmSimulationTanka = value; this.OnPropertyChanged(nameof(PrmSimulationTanka)); }
@@ -8833,7 +8834,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSort
         /// </summary>
         [DataMember]
-        public string PrmSort
+        public object PrmSort
         {
             get { return this._prmSort; }
             set { this._prmSort = value; this.OnPropertyChanged(nameof(PrmSort)); }
@@ -8843,7 +8844,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSoukatsuHyo
         /// </summary>
         [DataMember]
-        public string PrmSoukatsuHyo
+        public object PrmSoukatsuHyo
         {
             get { return this._prmSoukatsuHyo; }
             set { this._prmSoukatsuHyo = value; this.OnPropertyChanged(nameof(PrmSoukatsuHyo)); }
@@ -8853,7 +8854,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmSpreadDefaultWidthShitamitsumori
         /// </summary>
         [DataMember]
-        public string PrmSpreadDefaultWidthShitamitsumori
+        public object PrmSpreadDefaultWidthShitamitsumori
         {
             get { return this._prmSpreadDefaultWidthShitamitsumori; }
             set { this._prmSpreadDefaultWidthShitamitsumori = value; this.OnPropertyChanged(nameof(PrmSpreadDefaultWidthShitamitsumori)); }
@@ -8863,7 +8864,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm単位Rendo
         /// </summary>
         [DataMember]
-        public string PrmTaniRendo
+        public object PrmTaniRendo
         {
             get { return this._prmTaniRendo; }
             set { this._prmTaniRendo = value; this.OnPropertyChanged(nameof(PrmTaniRendo)); }
@@ -8873,7 +8874,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm摘要Length20
         /// </summary>
         [DataMember]
-        public string PrmTekiyoLength20
+        public object PrmTekiyoLength20
         {
             get { return this._prmTekiyoLength20; }
             set { this._prmTekiyoLength20 = value; this.OnPropertyChanged(nameof(PrmTekiyoLength20)); }
@@ -8883,7 +8884,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm摘要Length28
         /// </summary>
         [DataMember]
-        public string PrmTekiyoLength28
+        public object PrmTekiyoLength28
         {
             get { return this._prmTekiyoLength28; }
             set { this._prmTekiyoLength28 = value; this.OnPropertyChanged(nameof(PrmTekiyoLength28)); }
@@ -8893,7 +8894,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm摘要Length32
         /// </summary>
         [DataMember]
-        public string PrmTekiyoLength32
+        public object PrmTekiyoLength32
         {
             get { return this._prmTekiyoLength32; }
             set { this._prmTekiyoLength32 = value; this.OnPropertyChanged(nameof(PrmTekiyoLength32)); }
@@ -8903,7 +8904,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm摘要Length64
         /// </summary>
         [DataMember]
-        public string PrmTekiyoLength64
+        public object PrmTekiyoLength64
         {
             get { return this._prmTekiyoLength64; }
             set { this._prmTekiyoLength64 = value; this.OnPropertyChanged(nameof(PrmTekiyoLength64)); }
@@ -8913,7 +8914,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm内訳Kigo
         /// </summary>
         [DataMember]
-        public string PrmUchiwakeKigo
+        public object PrmUchiwakeKigo
         {
             get { return this._prmUchiwakeKigo; }
             set { this._prmUchiwakeKigo = value; this.OnPropertyChanged(nameof(PrmUchiwakeKigo)); }
@@ -8923,7 +8924,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUp
         /// </summary>
         [DataMember]
-        public string PrmUp
+        public object PrmUp
         {
             get { return this._prmUp; }
             set { this._prmUp = value; this.OnPropertyChanged(nameof(PrmUp)); }
@@ -8933,7 +8934,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価Jido
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJido
+        public object PrmUpdateTankaJido
         {
             get { return this._prmUpdateTankaJido; }
             set { this._prmUpdateTankaJido = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJido)); }
@@ -8943,7 +8944,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncAllCheck
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncAllCheck
+        public object PrmUpdateTankaJidoFuncAllCheck
         {
             get { return this._prmUpdateTankaJidoFuncAllCheck; }
             set { this._prmUpdateTankaJidoFuncAllCheck = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncAllCheck)); }
@@ -8953,7 +8954,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncAllUnCheck
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncAllUnCheck
+        public object PrmUpdateTankaJidoFuncAllUnCheck
         {
             get { return this._prmUpdateTankaJidoFuncAllUnCheck; }
             set { this._prmUpdateTankaJidoFuncAllUnCheck = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncAllUnCheck)); }
@@ -8963,7 +8964,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncCheck
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncCheck
+        public object PrmUpdateTankaJidoFuncCheck
         {
             get { return this._prmUpdateTankaJidoFuncCheck; }
             set { this._prmUpdateTankaJidoFuncCheck = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncCheck)); }
@@ -8973,7 +8974,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncClear
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncClear
+        public object PrmUpdateTankaJidoFuncClear
         {
             get { return this._prmUpdateTankaJidoFuncClear; }
             set { this._prmUpdateTankaJidoFuncClear = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncClear)); }
@@ -8983,7 +8984,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncCopy
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncCopy
+        public object PrmUpdateTankaJidoFuncCopy
         {
             get { return this._prmUpdateTankaJidoFuncCopy; }
             set { this._prmUpdateTankaJidoFuncCopy = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncCopy)); }
@@ -8993,7 +8994,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncCut
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncCut
+        public object PrmUpdateTankaJidoFuncCut
         {
             get { return this._prmUpdateTankaJidoFuncCut; }
             set { this._prmUpdateTankaJidoFuncCut = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncCut)); }
@@ -9003,7 +9004,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncPaste
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncPaste
+        public object PrmUpdateTankaJidoFuncPaste
         {
             get { return this._prmUpdateTankaJidoFuncPaste; }
             set { this._prmUpdateTankaJidoFuncPaste = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncPaste)); }
@@ -9013,7 +9014,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncReturn
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncReturn
+        public object PrmUpdateTankaJidoFuncReturn
         {
             get { return this._prmUpdateTankaJidoFuncReturn; }
             set { this._prmUpdateTankaJidoFuncReturn = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncReturn)); }
@@ -9023,7 +9024,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncShowDigDisplay
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncShowDigDisplay
+        public object PrmUpdateTankaJidoFuncShowDigDisplay
         {
             get { return this._prmUpdateTankaJidoFuncShowDigDisplay; }
             set { this._prmUpdateTankaJidoFuncShowDigDisplay = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncShowDigDisplay)); }
@@ -9033,7 +9034,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncShowDigExec
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncShowDigExec
+        public object PrmUpdateTankaJidoFuncShowDigExec
         {
             get { return this._prmUpdateTankaJidoFuncShowDigExec; }
             set { this._prmUpdateTankaJidoFuncShowDigExec = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncShowDigExec)); }
@@ -9043,7 +9044,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpdate単価JidoFuncUnCheck
         /// </summary>
         [DataMember]
-        public decimal? PrmUpdateTankaJidoFuncUnCheck
+        public object PrmUpdateTankaJidoFuncUnCheck
         {
             get { return this._prmUpdateTankaJidoFuncUnCheck; }
             set { this._prmUpdateTankaJidoFuncUnCheck = value; this.OnPropertyChanged(nameof(PrmUpdateTankaJidoFuncUnCheck)); }
@@ -9053,7 +9054,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmUpload
         /// </summary>
         [DataMember]
-        public string PrmUpload
+        public object PrmUpload
         {
             get { return this._prmUpload; }
             set { this._prmUpload = value; this.OnPropertyChanged(nameof(PrmUpload)); }
@@ -9063,7 +9064,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmWarikake
         /// </summary>
         [DataMember]
-        public string PrmWarikake
+        public object PrmWarikake
         {
             get { return this._prmWarikake; }
             set { this._prmWarikake = value; this.OnPropertyChanged(nameof(PrmWarikake)); }
@@ -9073,7 +9074,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZeroCheck
         /// </summary>
         [DataMember]
-        public string PrmZeroCheck
+        public object PrmZeroCheck
         {
             get { return this._prmZeroCheck; }
             set { this._prmZeroCheck = value; this.OnPropertyChanged(nameof(PrmZeroCheck)); }
@@ -9083,7 +9084,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiChu計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiChuKei
+        public object PrmZokuseiChuKei
         {
             get { return this._prmZokuseiChuKei; }
             set { this._prmZokuseiChuKei = value; this.OnPropertyChanged(nameof(PrmZokuseiChuKei)); }
@@ -9093,7 +9094,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiCommentC
         /// </summary>
         [DataMember]
-        public string PrmZokuseiCommentC
+        public object PrmZokuseiCommentC
         {
             get { return this._prmZokuseiCommentC; }
             set { this._prmZokuseiCommentC = value; this.OnPropertyChanged(nameof(PrmZokuseiCommentC)); }
@@ -9103,7 +9104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiCommentP
         /// </summary>
         [DataMember]
-        public string PrmZokuseiCommentP
+        public object PrmZokuseiCommentP
         {
             get { return this._prmZokuseiCommentP; }
             set { this._prmZokuseiCommentP = value; this.OnPropertyChanged(nameof(PrmZokuseiCommentP)); }
@@ -9113,7 +9114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDaiDai計5
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiDaiKei5
+        public object PrmZokuseiDaiDaiKei5
         {
             get { return this._prmZokuseiDaiDaiKei5; }
             set { this._prmZokuseiDaiDaiKei5 = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiDaiKei5)); }
@@ -9123,7 +9124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDaiDai計6
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiDaiKei6
+        public object PrmZokuseiDaiDaiKei6
         {
             get { return this._prmZokuseiDaiDaiKei6; }
             set { this._prmZokuseiDaiDaiKei6 = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiDaiKei6)); }
@@ -9133,7 +9134,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDaiDai計7
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiDaiKei7
+        public object PrmZokuseiDaiDaiKei7
         {
             get { return this._prmZokuseiDaiDaiKei7; }
             set { this._prmZokuseiDaiDaiKei7 = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiDaiKei7)); }
@@ -9143,7 +9144,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDaiDai計8
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiDaiKei8
+        public object PrmZokuseiDaiDaiKei8
         {
             get { return this._prmZokuseiDaiDaiKei8; }
             set { this._prmZokuseiDaiDaiKei8 = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiDaiKei8)); }
@@ -9153,7 +9154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDaiDai計9
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiDaiKei9
+        public object PrmZokuseiDaiDaiKei9
         {
             get { return this._prmZokuseiDaiDaiKei9; }
             set { this._prmZokuseiDaiDaiKei9 = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiDaiKei9)); }
@@ -9163,7 +9164,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiDai計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDaiKei
+        public object PrmZokuseiDaiKei
         {
             get { return this._prmZokuseiDaiKei; }
             set { this._prmZokuseiDaiKei = value; this.OnPropertyChanged(nameof(PrmZokuseiDaiKei)); }
@@ -9173,7 +9174,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokusei表示
         /// </summary>
         [DataMember]
-        public string PrmZokuseiDisp
+        public object PrmZokuseiDisp
         {
             get { return this._prmZokuseiDisp; }
             set { this._prmZokuseiDisp = value; this.OnPropertyChanged(nameof(PrmZokuseiDisp)); }
@@ -9183,7 +9184,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiGo計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiGoKei
+        public object PrmZokuseiGoKei
         {
             get { return this._prmZokuseiGoKei; }
             set { this._prmZokuseiGoKei = value; this.OnPropertyChanged(nameof(PrmZokuseiGoKei)); }
@@ -9193,7 +9194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiKai計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiKaiKei
+        public object PrmZokuseiKaiKei
         {
             get { return this._prmZokuseiKaiKei; }
             set { this._prmZokuseiKaiKei = value; this.OnPropertyChanged(nameof(PrmZokuseiKaiKei)); }
@@ -9203,7 +9204,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiKaiPage
         /// </summary>
         [DataMember]
-        public string PrmZokuseiKaiPage
+        public object PrmZokuseiKaiPage
         {
             get { return this._prmZokuseiKaiPage; }
             set { this._prmZokuseiKaiPage = value; this.OnPropertyChanged(nameof(PrmZokuseiKaiPage)); }
@@ -9213,7 +9214,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokusei計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiKei
+        public object PrmZokuseiKei
         {
             get { return this._prmZokuseiKei; }
             set { this._prmZokuseiKei = value; this.OnPropertyChanged(nameof(PrmZokuseiKei)); }
@@ -9223,7 +9224,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokusei明細
         /// </summary>
         [DataMember]
-        public string PrmZokuseiMeisai
+        public object PrmZokuseiMeisai
         {
             get { return this._prmZokuseiMeisai; }
             set { this._prmZokuseiMeisai = value; this.OnPropertyChanged(nameof(PrmZokuseiMeisai)); }
@@ -9233,7 +9234,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiNoNumber
         /// </summary>
         [DataMember]
-        public string PrmZokuseiNoNumber
+        public object PrmZokuseiNoNumber
         {
             get { return this._prmZokuseiNoNumber; }
             set { this._prmZokuseiNoNumber = value; this.OnPropertyChanged(nameof(PrmZokuseiNoNumber)); }
@@ -9243,7 +9244,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiRelationOff
         /// </summary>
         [DataMember]
-        public string PrmZokuseiRelationOff
+        public object PrmZokuseiRelationOff
         {
             get { return this._prmZokuseiRelationOff; }
             set { this._prmZokuseiRelationOff = value; this.OnPropertyChanged(nameof(PrmZokuseiRelationOff)); }
@@ -9253,7 +9254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiSanko計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiSankoKei
+        public object PrmZokuseiSankoKei
         {
             get { return this._prmZokuseiSankoKei; }
             set { this._prmZokuseiSankoKei = value; this.OnPropertyChanged(nameof(PrmZokuseiSankoKei)); }
@@ -9263,7 +9264,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiSho計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiShoKei
+        public object PrmZokuseiShoKei
         {
             get { return this._prmZokuseiShoKei; }
             set { this._prmZokuseiShoKei = value; this.OnPropertyChanged(nameof(PrmZokuseiShoKei)); }
@@ -9273,7 +9274,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiShohizei
         /// </summary>
         [DataMember]
-        public string PrmZokuseiShohizei
+        public object PrmZokuseiShohizei
         {
             get { return this._prmZokuseiShohizei; }
             set { this._prmZokuseiShohizei = value; this.OnPropertyChanged(nameof(PrmZokuseiShohizei)); }
@@ -9283,7 +9284,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiShosho計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiShoshoKei
+        public object PrmZokuseiShoshoKei
         {
             get { return this._prmZokuseiShoshoKei; }
             set { this._prmZokuseiShoshoKei = value; this.OnPropertyChanged(nameof(PrmZokuseiShoshoKei)); }
@@ -9293,7 +9294,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrmZokuseiSo計
         /// </summary>
         [DataMember]
-        public string PrmZokuseiSoKei
+        public object PrmZokuseiSoKei
         {
             get { return this._prmZokuseiSoKei; }
             set { this._prmZokuseiSoKei = value; this.OnPropertyChanged(nameof(PrmZokuseiSoKei)); }

@@ -3,6 +3,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 using System.Windows.Data;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -24,13 +25,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _btnShowDetail;
         private int? _bukenNo;
         private int _categoryComboSelectedIndex;
-        private string _cmdClearLca;
-        private string _cmdCopyLca;
-        private decimal? _cmdGakushuMst;
-        private string _cmdOutPutExcel;
-        private string _cmdPasteLca;
-        private string _cmdSetTemplate;
-        private string _cmdShowDetailWindow;
+        private ICommand _cmdClearLca;
+        private ICommand _cmdCopyLca;
+        private ICommand _cmdGakushuMst;
+        private ICommand _cmdOutPutExcel;
+        private ICommand _cmdPasteLca;
+        private ICommand _cmdSetTemplate;
+        private ICommand _cmdShowDetailWindow;
         private string _companyCD;
         private string _curShumokuMode;
         private bool _isDataLoaded;
@@ -174,7 +175,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdClearLca
         /// </summary>
         [DataMember]
-        public string CmdClearLca
+        public ICommand CmdClearLca
         {
             get { return this._cmdClearLca; }
             set { this._cmdClearLca = value; this.OnPropertyChanged(nameof(CmdClearLca)); }
@@ -184,7 +185,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdCopyLca
         /// </summary>
         [DataMember]
-        public string CmdCopyLca
+        public ICommand CmdCopyLca
         {
             get { return this._cmdCopyLca; }
             set { this._cmdCopyLca = value; this.OnPropertyChanged(nameof(CmdCopyLca)); }
@@ -194,7 +195,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdGakushuMst
         /// </summary>
         [DataMember]
-        public decimal? CmdGakushuMst
+        public ICommand CmdGakushuMst
         {
             get { return this._cmdGakushuMst; }
             set { this._cmdGakushuMst = value; this.OnPropertyChanged(nameof(CmdGakushuMst)); }
@@ -204,7 +205,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdOutPutExcel
         /// </summary>
         [DataMember]
-        public string CmdOutPutExcel
+        public ICommand CmdOutPutExcel
         {
             get { return this._cmdOutPutExcel; }
             set { this._cmdOutPutExcel = value; this.OnPropertyChanged(nameof(CmdOutPutExcel)); }
@@ -214,7 +215,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdPasteLca
         /// </summary>
         [DataMember]
-        public string CmdPasteLca
+        public ICommand CmdPasteLca
         {
             get { return this._cmdPasteLca; }
             set { this._cmdPasteLca = value; this.OnPropertyChanged(nameof(CmdPasteLca)); }
@@ -224,7 +225,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdSetTemplate
         /// </summary>
         [DataMember]
-        public string CmdSetTemplate
+        public ICommand CmdSetTemplate
         {
             get { return this._cmdSetTemplate; }
             set { this._cmdSetTemplate = value; this.OnPropertyChanged(nameof(CmdSetTemplate)); }
@@ -234,7 +235,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CmdShowDetailWindow
         /// </summary>
         [DataMember]
-        public string CmdShowDetailWindow
+        public ICommand CmdShowDetailWindow
         {
             get { return this._cmdShowDetailWindow; }
             set { this._cmdShowDetailWindow = value; this.OnPropertyChanged(nameof(CmdShowDetailWindow)); }

@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private UdtBukenInf _bukenInf;
         private IEnumerable<UdtBukenSeteiDetail> _bukenSeteiDetailList;
         private int _currentTouPosition;
-        private string _deleteRow;
+        private ICommand _deleteRow;
         private decimal? _gokei_to_nm;
         private bool[] _hasCheckedArari;
         private ObservableCollection<UdtHanyoNameRet> _mototeiList;
@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Delete行
         /// </summary>
         [DataMember]
-        public string DeleteRow
+        public ICommand DeleteRow
         {
             get { return this._deleteRow; }
             set { this._deleteRow = value; this.OnPropertyChanged(nameof(DeleteRow)); }

@@ -3,6 +3,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 {
@@ -15,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _beshiMeisaiJikoCheckContent;
         private UdtIOBukenSetei _bukenSetei;
         private string _cancelButtonContent;
-        private decimal? _cmdKakeritsuTextBoxEdit;
+        private ICommand _cmdKakeritsuTextBoxEdit;
         private IEnumerable<UdtHanyoNameRet> _codeKensakuJokenItemSource;
         private string _codeKensakuJokenLabelContent;
         private IEnumerable<UdtMstHasuKbn> _hasuChoseiItemSource;
@@ -31,9 +32,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _meisaiTankaSetJokenLabelContent;
         private IEnumerable<UdtHanyoNameRet> _meisaiTnSetJokenItemSource;
         private string _okButtonContent;
-        private decimal? _prmKakeritsuTextBoxEditCopy;
-        private decimal? _prmKakeritsuTextBoxEditCut;
-        private decimal? _prmKakeritsuTextBoxEditPaste;
+        private object _prmKakeritsuTextBoxEditCopy;
+        private object _prmKakeritsuTextBoxEditCut;
+        private object _prmKakeritsuTextBoxEditPaste;
         private IEnumerable<UdtHanyoNameRet> _saiyoTankaItemSource;
         private string _saiyoTankaLabelContent;
         private string _tankaMarumeTaniGroupHeader;
@@ -74,7 +75,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd掛率TextBoxEdit
         /// </summary>
         [DataMember]
-        public decimal? CmdKakeritsuTextBoxEdit
+        public ICommand CmdKakeritsuTextBoxEdit
         {
             get { return this._cmdKakeritsuTextBoxEdit; }
             set { this._cmdKakeritsuTextBoxEdit = value; this.OnPropertyChanged(nameof(CmdKakeritsuTextBoxEdit)); }
@@ -234,7 +235,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率TextBoxEditCopy
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuTextBoxEditCopy
+        public object PrmKakeritsuTextBoxEditCopy
         {
             get { return this._prmKakeritsuTextBoxEditCopy; }
             set { this._prmKakeritsuTextBoxEditCopy = value; this.OnPropertyChanged(nameof(PrmKakeritsuTextBoxEditCopy)); }
@@ -244,7 +245,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率TextBoxEditCut
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuTextBoxEditCut
+        public object PrmKakeritsuTextBoxEditCut
         {
             get { return this._prmKakeritsuTextBoxEditCut; }
             set { this._prmKakeritsuTextBoxEditCut = value; this.OnPropertyChanged(nameof(PrmKakeritsuTextBoxEditCut)); }
@@ -254,7 +255,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率TextBoxEditPaste
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuTextBoxEditPaste
+        public object PrmKakeritsuTextBoxEditPaste
         {
             get { return this._prmKakeritsuTextBoxEditPaste; }
             set { this._prmKakeritsuTextBoxEditPaste = value; this.OnPropertyChanged(nameof(PrmKakeritsuTextBoxEditPaste)); }

@@ -4,6 +4,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using System.Windows.Input;
 using System.Windows;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -26,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _checkTankaCopyEnabled;
         private Visibility _checkTankaCopyVisibility;
         private bool _checkWarikakeShoriTaishoEnabled;
-        private decimal? _cmdKakeritsuTextBoxEdit;
+        private ICommand _cmdKakeritsuTextBoxEdit;
         private bool _hasuChoseiEnabled;
         private Visibility _hasuChoseiGrpVisibility;
         private IEnumerable<UdtMstHasuKbnDetail> _hasuChoseiKbnDetailList;
@@ -62,12 +63,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtHanyoNameRet> _motoTeiTaishoToList;
         private int? _motoTeiTaishoToSelectValue;
         private string _okButtonContent;
-        private decimal? _prmKakeritsuFromTextBoxEditCopy;
-        private decimal? _prmKakeritsuFromTextBoxEditCut;
-        private decimal? _prmKakeritsuFromTextBoxEditPaste;
-        private decimal? _prmKakeritsuToTextBoxEditCopy;
-        private decimal? _prmKakeritsuToTextBoxEditCut;
-        private decimal? _prmKakeritsuToTextBoxEditPaste;
+        private object _prmKakeritsuFromTextBoxEditCopy;
+        private object _prmKakeritsuFromTextBoxEditCut;
+        private object _prmKakeritsuFromTextBoxEditPaste;
+        private object _prmKakeritsuToTextBoxEditCopy;
+        private object _prmKakeritsuToTextBoxEditCut;
+        private object _prmKakeritsuToTextBoxEditPaste;
         private int _progressValue;
         private WsMit_Bukko_Ichiran_List _selectBukken;
         private string _suryoTaniCopyGrpHeader;
@@ -215,7 +216,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Cmd掛率TextBoxEdit
         /// </summary>
         [DataMember]
-        public decimal? CmdKakeritsuTextBoxEdit
+        public ICommand CmdKakeritsuTextBoxEdit
         {
             get { return this._cmdKakeritsuTextBoxEdit; }
             set { this._cmdKakeritsuTextBoxEdit = value; this.OnPropertyChanged(nameof(CmdKakeritsuTextBoxEdit)); }
@@ -575,7 +576,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率FromTextBoxEditCopy
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuFromTextBoxEditCopy
+        public object PrmKakeritsuFromTextBoxEditCopy
         {
             get { return this._prmKakeritsuFromTextBoxEditCopy; }
             set { this._prmKakeritsuFromTextBoxEditCopy = value; this.OnPropertyChanged(nameof(PrmKakeritsuFromTextBoxEditCopy)); }
@@ -585,7 +586,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率FromTextBoxEditCut
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuFromTextBoxEditCut
+        public object PrmKakeritsuFromTextBoxEditCut
         {
             get { return this._prmKakeritsuFromTextBoxEditCut; }
             set { this._prmKakeritsuFromTextBoxEditCut = value; this.OnPropertyChanged(nameof(PrmKakeritsuFromTextBoxEditCut)); }
@@ -595,7 +596,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率FromTextBoxEditPaste
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuFromTextBoxEditPaste
+        public object PrmKakeritsuFromTextBoxEditPaste
         {
             get { return this._prmKakeritsuFromTextBoxEditPaste; }
             set { this._prmKakeritsuFromTextBoxEditPaste = value; this.OnPropertyChanged(nameof(PrmKakeritsuFromTextBoxEditPaste)); }
@@ -605,7 +606,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率ToTextBoxEditCopy
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuToTextBoxEditCopy
+        public object PrmKakeritsuToTextBoxEditCopy
         {
             get { return this._prmKakeritsuToTextBoxEditCopy; }
             set { this._prmKakeritsuToTextBoxEditCopy = value; this.OnPropertyChanged(nameof(PrmKakeritsuToTextBoxEditCopy)); }
@@ -615,7 +616,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率ToTextBoxEditCut
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuToTextBoxEditCut
+        public object PrmKakeritsuToTextBoxEditCut
         {
             get { return this._prmKakeritsuToTextBoxEditCut; }
             set { this._prmKakeritsuToTextBoxEditCut = value; this.OnPropertyChanged(nameof(PrmKakeritsuToTextBoxEditCut)); }
@@ -625,7 +626,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Prm掛率ToTextBoxEditPaste
         /// </summary>
         [DataMember]
-        public decimal? PrmKakeritsuToTextBoxEditPaste
+        public object PrmKakeritsuToTextBoxEditPaste
         {
             get { return this._prmKakeritsuToTextBoxEditPaste; }
             set { this._prmKakeritsuToTextBoxEditPaste = value; this.OnPropertyChanged(nameof(PrmKakeritsuToTextBoxEditPaste)); }
