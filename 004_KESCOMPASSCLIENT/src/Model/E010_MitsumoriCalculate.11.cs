@@ -197,7 +197,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // Under option code 006 the amount is limited to 10 characters instead of the 12
             // integer and 4 decimal digit range.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE_006)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 SetKingakuValue(udtDetail, "UCHIWAKE_KG", kingaku); //小数値チェック項目を整数値チェックへ変更
             }
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 kingaku = this.HasuKeisan.AdjustNumeric(kingaku, udtInf.KIN_HASU_CHOSEI_CD);
             }
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.CODE_006)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 SetKingakuValue(udtDetail, "MEISAI_KG", kingaku); //小数値チェック項目を整数値チェックへ変更
             }

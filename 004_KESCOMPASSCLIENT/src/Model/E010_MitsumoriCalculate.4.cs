@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             switch (udtKihon.KEISAN_KEIHI_KBN)
                             {
                                 case 101:
-                                    var ret1 = MitsumoriInitData.HanyoNameList.Where(x => x.GroupCD == ClientConstant.HANYO_GROUP_CODE.KEI_KEIHI_GENBAKANRI_RT && x.HANYO_CD == udtKihon.KEI_CD).FirstOrDefault();
+                                    var ret1 = MitsumoriInitData.HanyoNameList.Where(x => x.CATEGORY_NO == ClientConstant.HANYO_GROUP_CODE.KEI_KEIHI_GENBAKANRI_RT && Convert.ToString(x.HANYO_MEISHO_KBN) == udtKihon.KEI_CD).FirstOrDefault();
                                     if (ret1 != null)
                                     {
                                         // The master stores the rate as a percentage string, so
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     udtDetail.KEISAN_KEIHI_RT = genbaKanriRt;
                                     break;
                                 case 102:
-                                    var ret2 = MitsumoriInitData.HanyoNameList.Where(x => x.GroupCD == ClientConstant.HANYO_GROUP_CODE.KEI_KEIHI_SHOKEIHI_RT && x.HANYO_CD == udtKihon.KEI_CD).FirstOrDefault();
+                                    var ret2 = MitsumoriInitData.HanyoNameList.Where(x => x.CATEGORY_NO == ClientConstant.HANYO_GROUP_CODE.KEI_KEIHI_SHOKEIHI_RT && Convert.ToString(x.HANYO_MEISHO_KBN) == udtKihon.KEI_CD).FirstOrDefault();
                                     if (ret2 != null)
                                     {
                                         shokeihiRt = decimal.Parse(ret2.HANYO_NM) / 100;

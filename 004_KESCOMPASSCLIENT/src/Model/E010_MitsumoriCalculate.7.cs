@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 case "KIGO_NM":
                 case "MEISAI_NM":
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT5
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.garretia
                         && K_ESCOMPASS_CLIENT.Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                     {
                         // Only the main row (MOTO_TEI_KBN 0) renames its tree node. Other rows
@@ -479,7 +479,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // parent row. The handler is detached so that clearing does not trigger a new
                     // calculation. DALRIVOBikoCalcFlg skips the clear when the price itself came from
                     // that calculation, and it is reset after each use.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT26 && !DALRIVOBikoCalcFlg)
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik && !DALRIVOBikoCalcFlg)
                     {
                         UdtIOMeisaiDALRIVOBiko DALRIVOBiko = MeisaiCalc.MeisaiDALRIVOBiko.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO)).FirstOrDefault();
                         if (DALRIVOBiko != null)
@@ -595,7 +595,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         udtDetail.MEISAI_KIN_UCHI_KBN = 1;
                     }
 
-                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.OPT13)
+                    if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.brateno)
                     {
                         if (udtDetail.MOTO_TEI_KBN == 0)
                         {

@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // Only option codes 2 and 18 get their own column sets; every other code falls through
             // to the final else, which gives the shortest list. Column order within each branch is
             // the grid's column order.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション区分2)
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 // エコム基本情報.明細属性区分名
                 name = CommonUtility.GetPropertyName(() => udtInf.MEISAI_ZOKUSEI_KBN_NM);
@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 path = null;
                 fieldList.Add(new DObjMitsumoriDefineViewInf { Name = name, Path = path });
             }
-            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.オプション区分18)
+            else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
             {
                 // エコム基本情報.協力業者
                 name = CommonUtility.GetPropertyName(() => udtInf.KYOURYOKU_GYOUSHA_NO);

@@ -459,7 +459,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             break;
 
                         // 独自仕様 6
-                        case ClientConstant.OPT_CODE.Lanranor:
+                        case ClientConstant.OPT_CODE.LANRANOR:
                             setValue = CnvMeisaiTanka(d, vmInput.MeisaiInf.HASU_CHOSEI_CD);
                             restore_flg = E010_MitsumoriCommon.IsTankaDigitOver(setValue);
                             break;
@@ -483,7 +483,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     // 独自仕様（オプション6）
-                    if (ClientConstant.OPT_CODE.Lanranor == ((App)System.Windows.Application.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.LANRANOR == ((App)System.Windows.Application.Current).OptionCode)
                     {
                         // Calculated input follows the same option rules as a plain number, except
                         // that Hpsv falls through to Math.Floor here.

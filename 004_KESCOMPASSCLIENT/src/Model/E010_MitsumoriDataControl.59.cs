@@ -652,7 +652,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
             // the real and the temporary parent numbers must match.
             var vmOyaInf = (from x in MeisaiData.MeisaiList
                             where x.MEISAI_NO == koInf.OYA_MEISAI_NO && x.KARI_MEISAI_NO == koInf.OYA_KARI_MEISAI_NO
-                            where x.UPDATE_CD != ClientConstant.UPDATE_KBN.DELETE
+                            where x.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE
                             select x).DefaultIfEmpty().First();
 
             // A parent not found among live rows ends the walk.

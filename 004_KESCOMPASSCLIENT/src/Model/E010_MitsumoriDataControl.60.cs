@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             // maxCnt caps how many link hops are followed; with five generic-name entries, cnt may
             // reach 4 before a fifth hop is treated as a loop.
-            int maxCnt = MitsumoriInitData.HanyoNameList.GetHanyoNameList(1, false).Count() - 1;
+            int maxCnt = HanyoNameUtility.GetHanyoNameList(MitsumoriInitData.HanyoNameList, 1, false).Count() - 1;
             DObjMitsumoriColumnHeader header = Common.GetColumnHeaderInfo(colName);
             if (DataKbn == Common.DATA_KBN.UCHIWAKE)
             {

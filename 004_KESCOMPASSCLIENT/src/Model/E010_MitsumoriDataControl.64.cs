@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // Only a live parent row counts: rows marked with the delete update code are
                     // skipped, and the parent is matched on both MEISAI_NO and BUKEN_NO, because a
                     // line number alone can repeat across BUKEN_NO values.
-                    var uwAttr = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != ClientConstant.CONST_UPDATE_CD_D &&
+                    var uwAttr = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE &&
                     A.MEISAI_NO == UdtInf.OYA_MEISAI_NO &&
                         A.BUKEN_NO == UdtInf.BUKEN_NO).FirstOrDefault();
                     if (uwAttr != null)
@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 if (UdtInf.OYA_MEISAI_NO.HasValue)
                 {
-                    var uwAttr = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != ClientConstant.CONST_UPDATE_CD_D &&
+                    var uwAttr = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE &&
                     A.MEISAI_NO == UdtInf.OYA_MEISAI_NO &&
                         A.BUKEN_NO == UdtInf.BUKEN_NO).FirstOrDefault();
                     if (uwAttr != null)
@@ -459,7 +459,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 // integer and compared with SYOKEI_FUYO_ID as text.
                                 var SyoKeiList = ws.KohiSyoukeiList.OrderBy(A => A.DISP_NO);
                                 //着地後計算先(傭車)でＩＤ変更したい場合
-                                int intSyoKei = SYMETEC_COMMON_LIB.Common.ConvStrToInteger.ToInt(udtKyakukohiDetail.DENPYO_SHUBETSU);
+                                int intSyoKei = BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(udtKyakukohiDetail.DENPYO_SHUBETSU);
                                 var wssyokeiInf = SyoKeiList.Where(x => x.MOTO_TEI_KBN == udtKyakukohiDetail.MOTO_TEI_KBN && x.SYOKEI_FUYO_ID == intSyoKei.ToString()).FirstOrDefault();
 
                                 // One child can have several kohi details, so this yields one

@@ -122,11 +122,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // Costs marked UPDATE_CD_D are dropped here and in UchiwakeRomuList. Details and
                 // notes keep them.
                 ret.UchiwakeKeihiInf = UchiwakeData.UchiwakeKeihiList.Where(A => A.UCHIWAKE_NO == udtKihon.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == udtKihon.KARI_UCHIWAKE_NO
-                                                                              && A.UPDATE_CD != ClientConstant.UPDATE_CD_D).ToArray();
+                                                                              && A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE).ToArray();
             }, () =>
             {
                 ret.UchiwakeRomuInf = UchiwakeData.UchiwakeRomuList.Where(A => A.UCHIWAKE_NO == udtKihon.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == udtKihon.KARI_UCHIWAKE_NO
-                                                                            && A.UPDATE_CD != ClientConstant.UPDATE_CD_D).ToArray();
+                                                                            && A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE).ToArray();
             });
             return ret;
         }
@@ -156,11 +156,11 @@ namespace K_ESCOMPASS_CLIENT.Model
             }, () =>
             {
                 ret.KohiDetail = MeisaiData.KohiDetailList.Where(A => A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO
-                                                          && A.UPDATE_CD != ClientConstant.UPDATE_CD_D).ToArray();
+                                                          && A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE).ToArray();
             }, () =>
             {
                 ret.IshikiDetail = MeisaiData.IshikiDetailList.Where(A => A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO
-                                                              && A.UPDATE_CD != ClientConstant.UPDATE_CD_D).ToArray();
+                                                              && A.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.DELETE).ToArray();
             });
             return ret;
         }

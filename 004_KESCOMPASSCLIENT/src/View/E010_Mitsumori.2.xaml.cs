@@ -17,7 +17,6 @@ using System.Windows.Controls;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ClientDefine;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceClassConstant.E010_Mitsumori;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using static SymetecSystem.Framework.Common.Util.WrapFunctions.WrapFunc;
 using static K_ESCOMPASS_COMMON_LIB.Constant.Path;
 using Vxm = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using System.IO;

@@ -293,10 +293,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 //内訳
                 case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
-                    reqEstCountChange.IO_BANGO = this.CurrentNode.Current.IO_BANGO;
+                    reqEstCountChange.IO_BANGO = this.CurrentNode.Tree.IO_BANGO;
                     // The fetched estimate count is stored both on the request and on the current
                     // tree node in one chained assignment.
-                    this.CurrentNode.Current.ESTIMATE_DATA_CNT = reqEstCountChange.ESTIMATE_DATA_CNT = await IO_EST_CNT_CHANGE_REQ.GetF_Cnt_Est_By_Bango(reqEstCountChange.IO_BANGO);
+                    this.CurrentNode.Tree.ESTIMATE_DATA_CNT = reqEstCountChange.ESTIMATE_DATA_CNT = await IO_EST_CNT_CHANGE_REQ.GetF_Cnt_Est_By_Bango(reqEstCountChange.IO_BANGO);
                     break;
                 //明細
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
                                 // After a successful update, the estimate count on the current
                                 // node or row is reset to zero.
-                                this.CurrentNode.Current.ESTIMATE_DATA_CNT = 0;
+                                this.CurrentNode.Tree.ESTIMATE_DATA_CNT = 0;
                                 break;
                             //明細
                             case E010_MitsumoriCommon.DATA_KBN.MEISAI:
@@ -369,7 +369,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // This branch keys on the tree node's TREE_KBN compared with the enum's hash
                     // code, which for an enum is its underlying value. The DISPLAY branch keys on
                     // DataKbn instead.
-                    if (this.CurrentNode.Current.TREE_KBN == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE.GetHashCode())
+                    if (this.CurrentNode.Tree.TREE_KBN == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE.GetHashCode())
                     {
                         allRow = Convert.ToString(simulationIOCount.CNT);
                         this.Win.LabSimAllNum.Content = new Run(allRow + "件");

@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // takes the branch path.
                             var kyotenCodeVal = MitsumoriInitData
                                 .HanyoNameList
-                                .Where(apple => { return apple.KBN_CODE == "9602"; })
+                                .Where(apple => { return apple.HANYO_MEISHO_KBN == 9602; })
                                 .Select(apple => { return apple.VALUE1; }).FirstOrDefault();
 
                             // Users of the branch whose code matches that entry get kind 2 for the
@@ -392,7 +392,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     var kyotenCodeVal = MitsumoriInitData
                         .HanyoNameList
-                        .Where(apple => { return apple.KBN_CODE == "9602"; })
+                        .Where(apple => { return apple.HANYO_MEISHO_KBN == 9602; })
                         .Select(apple => { return apple.VALUE1; }).FirstOrDefault();
 
                     // Only the matching branch hides the second pattern group and can edit the

@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void Spread_EditEnded(object sender, SpreadEditActionEventArgs e)
         {
             KSpreadGrid View = (KSpreadGrid)sender;
-            if (((App)App.Current).OptionCode == OPT_CODE.OP_CD_6 && sender == null && e == null)
+            if (((App)App.Current).OptionCode == OPT_CODE.teldalix && sender == null && e == null)
             {
                 return;
             }
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case "UCHIWAKE_TN_RT":
                 case "TNKA_KAKE_RT":
                     //掛け(率)セル 
-                    if (((App)App.Current).OptionCode == OPT_CODE.OP_CD_2)
+                    if (((App)App.Current).OptionCode == OPT_CODE.tellador)
                     {
                         // Rounding of the total rate for lower levels is skipped while the
                         // rounding window is open.
@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // Which setting allows the materials to be overwritten depends on
                                 // the option code and system type; without a selected material
                                 // nothing is written.
-                                if (((App)App.Current).OptionCode == OPT_CODE.OP_CD_1 && ((App)App.Current).SystemType == (int)ClientConstant.SystemType.KOUTARA)
+                                if (((App)App.Current).OptionCode == OPT_CODE.jalrozo && ((App)App.Current).SystemType == (int)ClientConstant.SystemType.KOUTARA)
                                 {
                                     if (setteri.SelectBuzaiInf != null && Settings.Default.ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO)
                                     {
@@ -244,7 +244,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					// Remark linking applies only to this system type, with linking switched on
 					// and this option code; otherwise the edit falls through to the common steps.
 					if (((App)App.Current).SystemType != (int)ClientConstant.SystemType.KENSHU) break;
-					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.OP_CD_2) break;
+					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.tellador) break;
 
                     if (info.MototeiKbn == (int)HEADER_INDEX.ShosaiIdx && MitsumoriCalc.isExecConfirm)
                     {
@@ -276,7 +276,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					// Remark linking applies only to this system type, with linking switched on
 					// and this option code; otherwise the edit falls through to the common steps.
 					if (((App)App.Current).SystemType != (int)ClientConstant.SystemType.KENSHU) break;
-					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.OP_CD_2) break;
+					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.tellador) break;
 
                     if (info.MototeiKbn == (int)HEADER_INDEX.ShosaiIdx && MitsumoriCalc.isExecConfirm)
                     {
@@ -308,8 +308,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 case MitsumoriConst.ITEM_NAME_MEISAI_NM:
                     MeiView = DataControl.GetMMainViewByRowIdx(View, rowIndex);
 
-					if (((App)App.Current).OptionCode == OPT_CODE.OP_CD_5
-                     || ((App)App.Current).OptionCode == OPT_CODE.OP_CD_26)
+					if (((App)App.Current).OptionCode == OPT_CODE.garretia
+                     || ((App)App.Current).OptionCode == OPT_CODE.norrovik)
                     {
                         // 複数列別表科目対応はビリビリだった科目の明細を見積書から編集した場合親科目に反映する
                         if (Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)

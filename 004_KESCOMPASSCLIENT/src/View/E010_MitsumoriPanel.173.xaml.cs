@@ -27,7 +27,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 
 
-using static SYMETEC_CLIENT_CUSTOM.Factory.CstCmnFactory;
 using static K_ESCOMPASS_CLIENT.Factory.EscFactory;
 
 #endregion

@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     foreach (UdtIOUchiwakeDetail itemUdtDtl in current.UchiwakeDetail)
                                     {
                                         UdtHanyoNameRet smallAllAppliConst = MitsumoriInitData.HanyoNameList.Where((UdtHanyoNameRet x) =>
-                                            x.SMALL_GROUP_ID == Define.TK_BUZAI_RATIO && x.HANYO_KEY_CD == itemUdtDtl.HANBAI_KANRI_KBN
+                                            x.SMALL_GROUP_ID == Define.TK_BUZAI_RATIO && Convert.ToString(x.HANYO_MEISHO_KBN) == itemUdtDtl.HANBAI_KANRI_KBN
                                         ).FirstOrDefault();
                                         // A detail with no matching table entry keeps the rate it
                                         // came with.

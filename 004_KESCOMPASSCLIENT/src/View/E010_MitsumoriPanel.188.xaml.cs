@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 行業社情報
                 UdtShitamitsumoriGyoshaInf udtGyosha = this.ShitaMitControl.GyoshaList.Where(x => (x.MOTO_TEI_KBN == header.MototeiKbn && x.MITSUMORIGYOSHA_CD == header.GyoshaSHUCode)).DefaultIfEmpty(null).First();
                 // 下見積区分名
-                string kubun = (this.ShitaMitControl.ShitaMitsumoriKbn.Where(x => x.CODE == ClientConstant.OptShitaType.ToString()).First()).HANYO_NM;
+                string kubun = (this.ShitaMitControl.ShitaMitsumoriKbn.Where(x => x.HANYO_MEISHO_KBN == ClientConstant.OptShitaType).First()).HANYO_NM;
 
                 // 行業社入力画面起動
                 E030_011_GyoshaSave windowData = new E030_011_GyoshaSave(udtGyosha, kubun);
@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 行業社情報
                 UdtShitamitsumoriGyoshaInf udtGyosha = this.ShitaMitControl.GyoshaList.Where(x => (x.MOTO_TEI_KBN == header.MototeiKbn && x.MITSUMORIGYOSHA_CD == header.GyoshaSHUCode.StringToInt())).DefaultIfEmpty(null).First();
                 // 下見積区分名
-                string kubun = (this.ShitaMitControl.ShitaMitsumoriKbn.Where(x => x.CODE == ClientConstant.OptShitaType.ToString()).First()).HANYO_NM;
+                string kubun = (this.ShitaMitControl.ShitaMitsumoriKbn.Where(x => x.HANYO_MEISHO_KBN == ClientConstant.OptShitaType).First()).HANYO_NM;
 
                 // This query is deferred. It runs against GyoshaList each time it is enumerated
                 // below, after the dialog has closed.

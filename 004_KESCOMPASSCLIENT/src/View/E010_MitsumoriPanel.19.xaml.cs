@@ -19,7 +19,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
-using static SYMETEC_CLIENT_CUSTOM.IG.IGController;
 using static SYMETEC_COMMON_LIB.EXTERNAL.Constants.CommonConstant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GC_CLIENT_CUSTOM;

@@ -41,10 +41,10 @@ namespace K_ESCOMPASS_CLIENT.View
 				// once from each list, giving one dialog row per pair, ordered by the category
 				// SORT_NO.
 				var vm = ShitaMitControl.ShitaMitsumoriKbn.SelectMany(
-							shitaKbn => gyoshaList.Where(x => Convert.ToString(x.MOTO_TEI_KBN) == shitaKbn.KEY_CD),
+							shitaKbn => gyoshaList.Where(x => Convert.ToString(x.MOTO_TEI_KBN) == Convert.ToString(shitaKbn.HANYO_MEISHO_KBN)),
 							(shitaKbn, gyosha) => new { shitaKbn, gyosha }
 						).SelectMany(
-							x => saiyoList.Where(y => Convert.ToString(y.MOTO_TEI_KBN) == x.shitaKbn.KEY_CD),
+							x => saiyoList.Where(y => Convert.ToString(y.MOTO_TEI_KBN) == Convert.ToString(x.shitaKbn.HANYO_MEISHO_KBN)),
 							(x, saiyo) => new { x, saiyo })
 						.OrderBy(x => x.x.shitaKbn.SORT_NO).Select(x => new VmGyoshaClear
 						{
@@ -103,8 +103,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // space, GyoshaInf is null and CanClear is false.
                 foreach (var shitaKbn in ShitaMitControl.ShitaMitsumoriKbn)
 				{
-					var gyosha = saiyoList.Where(x => Convert.ToString(x.Key) == shitaKbn.KEY_CD);
-					var saiyoGyosha = saiyo.Where(x => Convert.ToString(x.Key) == shitaKbn.KEY_CD);
+					var gyosha = saiyoList.Where(x => Convert.ToString(x.Key) == Convert.ToString(shitaKbn.HANYO_MEISHO_KBN));
+					var saiyoGyosha = saiyo.Where(x => Convert.ToString(x.Key) == Convert.ToString(shitaKbn.HANYO_MEISHO_KBN));
 					// The first quote of the matching category group stands for the whole
 					// category.
 					var sai = gyosha.FirstOrDefault()?.Select(x => x)?.FirstOrDefault();

@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // The rounding code follows the vendor's assessed rounding. If
                                     // the code is not in HasuKbnList, the name is set to null.
                                     vmView.HikakuMotoInf.HASU_CHOSEI_CD = sateiTnHasuChoseiCd;
-                                    var hasuData = BukenInitData.HasuKbnList.Where(item_hasu => item_hasu.HASU_CHOSEI_CD == sateiTnHasuChoseiCd);
+                                    var hasuData = BukenInitData.HasuKbnList.Where(item_hasu => item_hasu.HASU_CHOSEI_CD == sateiTnHasuChoseiCd.ToString());
                                     string hasuChoseiNm = null;
                                     if (hasuData.Any()){ hasuChoseiNm = hasuData.First().HASU_CHOSEI_NM; }
                                     vmView.HikakuMotoInf.HASU_CHOSEI_NM = hasuChoseiNm;
@@ -485,7 +485,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 CommonUtility.EffectiveDigit(keihi * kakeRt, 4);
 
                                 int sateiTnHasuChoseiCd = vmView.GyoshaDetail[(int)udtGyosha.MOTO_TEI_KBN].SATEI_TN_HASU_CHOSEI_CD;
-                                var hasuData = BukenInitData.HasuKbnList.Where(item_hasu => item_hasu.HASU_CHOSEI_CD == sateiTnHasuChoseiCd);
+                                var hasuData = BukenInitData.HasuKbnList.Where(item_hasu => item_hasu.HASU_CHOSEI_CD == sateiTnHasuChoseiCd.ToString());
                                 string hasuChoseiNm = null;
                                 if (hasuData.Any()) { hasuChoseiNm = hasuData.First().HASU_CHOSEI_NM; }
 

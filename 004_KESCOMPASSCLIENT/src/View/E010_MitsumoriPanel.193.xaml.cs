@@ -232,7 +232,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
                         // A null SHITAMI_MEISAI_KBN is treated as 0, so only rows of the
                         // subcontractor unit-price kind get the added-row color.
-                        if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)ClientConstant.SHITAMI_MEISAI_KBN.GYOSHADANKA)
+                        if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
                         {
                             MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
                         }
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
                             //2016/10/18 丸め処理区分
                             MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
-                            if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)ClientConstant.SHITAMI_MEISAI_KBN.GYOSHADANKA)
+                            if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
                             {
                                 MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
                             }

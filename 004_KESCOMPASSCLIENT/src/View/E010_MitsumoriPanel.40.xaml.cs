@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             break;
 
                         // オプションによっては、特定物件は元伝見積の値をセルにコピーした直後に入力不可にする
-                        case ClientConstant.OPT_CODE_DALRIVO:
+                        case ClientConstant.OPT_CODE.DALRIVO:
                             {
                                 DALRIVO_common dalrivo = new DALRIVO_common();
                                 // Uses the first entry of BukenInf only; an empty list makes First
@@ -388,7 +388,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
 
                                     // オプションによっては、特定物件は元伝見積の項目を選択できないようにする
-                                    case ClientConstant.OPT_CODE_DALRIVO:
+                                    case ClientConstant.OPT_CODE.DALRIVO:
                                         DALRIVO_common dalrivo = new DALRIVO_common();
                                         if (dalrivo.IsTeiBuken_DALRIVO(BukenInitData.BukenInf.First().MITSUMORICODE_TXT))
                                         {
@@ -447,7 +447,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         break;
 
                                     // オプションによっては、特定物件は元伝見積の値をセルにコピーした直後に入力不可にする
-                                    case ClientConstant.OPT_CODE_DALRIVO:
+                                    case ClientConstant.OPT_CODE.DALRIVO:
                                         {
                                             DALRIVO_common dalrivo = new DALRIVO_common();
                                             if (dalrivo.IsTeiBuken_DALRIVO(BukenInitData.BukenInf.First().MITSUMORICODE_TXT))
@@ -556,7 +556,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     this.setCellLockForTwoRecWork(spGrid, idx, vwRow, colTankaList);
                                     
                                 }
-                                else if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE_DALRIVO)
+                                else if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO)
                                 {
                                     //1レコード目のみロック処理を行うが、特定物件は元伝仕様単位の値をコピーしてるため、単位と数量のみコピー時に入力不可にする
                                     //ただし、特定物件はロック解除タイミングで、数量の入力可に切り替わる。

@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     var mView = DataControl.GetMainViewByRowIdx(kSpread, rowIndex, true) as ViewModel;
                                     mView.MeisaiKihon.TEKIYO_CD = udtMst.TEKIYO_CD;
                                     //せっかく入力した摘要を、摘要マスタセット時に消してしまう！
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.SYMETEC_)
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.SYMETEC)
                                     { mView.MeisaiKihon.TEKIYO_CD = string.Empty; }
                                 }
 
@@ -289,7 +289,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     var mView = DataControl.GetMainViewByRowIdx(kSpread, rowIndex, true) as ViewModel;
                                     mView.MeisaiKihon.TEKIYO_CD = udtMst.TEKIYO_CD;
-                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.SYMETEC_)
+                                    if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.SYMETEC)
                                     { mView.MeisaiKihon.TEKIYO_CD = string.Empty; }
                                 }
 

@@ -686,10 +686,10 @@ namespace K_ESCOMPASS_CLIENT.View
           meisaiNM = udtData.MEISAI_NM;
 
           viewData.MeisaiKihon.MEISHO_CD = udtMaster.MEISHO_CD;
-          // When the client runs with option code OPT0006, the name code is cleared after it is
+          // When the client runs with option code teldalix, the name code is cleared after it is
           // set, so only the name text is kept. A row whose code was already empty then counts as
           // changed only if its name differs.
-          if (ESC_CONST.ClientConstant.OPT_CODE.OPT0006 == ((App)Application.Current).OptionCode)
+          if (ESC_CONST.ClientConstant.OPT_CODE.teldalix == ((App)Application.Current).OptionCode)
           {
             //名称ｺｰﾄﾞを初期化
             viewData.MeisaiKihon.MEISHO_CD = string.Empty;
