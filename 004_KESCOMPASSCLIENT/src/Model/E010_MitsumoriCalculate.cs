@@ -4,6 +4,7 @@ using System.Windows;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.ComponentModel;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -12,6 +13,76 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// </summary>
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
+        /// <summary>
+        /// 計算元カラム区分 (計算式パターンの KEISANMOTO_COLUMN_KBN_1..3)。値は DataControl の
+        /// DicNameUchiwake / DicNameMeisai のキーで、カテゴリ 2950 (内訳) と 2955 (明細) と同じく
+        /// 行の詳細の項目が 0 から、行の基本の項目が 100 からの二つの帯に分かれる。getKeisanVal が
+        /// 詳細から読む区分は下の帯、基本から読む区分は上の帯に、同じ順で並ぶ。
+        /// 明細の基本の区分のうちカテゴリ 2955 の帯 (100..125) に入りきらないものは、対応する列がない。
+        /// </summary>
+        public enum KEISANMOTO_COLUMN_KBN : int
+        {
+            KINGAKU_KIHON = CategoryConstant.KEISANMOTO_COLUMN_KBN_0,
+            SUURYOU_HYOUJI = CategoryConstant.KEISANMOTO_COLUMN_KBN_1,
+            SUURYOU_BUSSITU = CategoryConstant.KEISANMOTO_COLUMN_KBN_2,
+            JUNKAN_SUURYOU_SUGI = CategoryConstant.KEISANMOTO_COLUMN_KBN_3,
+            SUURYOU_KEIKAKU = CategoryConstant.KEISANMOTO_COLUMN_KBN_4,
+            SUURYOU_JISSEKI = CategoryConstant.KEISANMOTO_COLUMN_KBN_5,
+            SUURYOU_SAGAKU = CategoryConstant.KEISANMOTO_COLUMN_KBN_6,
+            KOUJIKAISOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_7,
+            COMMENTOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_8,
+            DOUKONKEI = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_9,
+            DOMAIN = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_10,
+            KINGAKU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_11,
+            KATA = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_12,
+            SAGAKU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_13,
+            TANKI_SHIYOURYOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_14,
+            KIHON_TANKA_JITSU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_15,
+            EDIT_NO = CategoryConstant.KEISANMOTO_COLUMN_KBN_100,
+            CHECK_FLG = CategoryConstant.KEISANMOTO_COLUMN_KBN_101,
+            UCHIWAKE_NO = CategoryConstant.KEISANMOTO_COLUMN_KBN_102,
+            YOSAN_NO = CategoryConstant.KEISANMOTO_COLUMN_KBN_103,
+            YOSAN_MEIMOKU = CategoryConstant.KEISANMOTO_COLUMN_KBN_104,
+            KEIKAKU_MEISHOU = CategoryConstant.KEISANMOTO_COLUMN_KBN_105,
+            KEIKAKU_TANKA = CategoryConstant.KEISANMOTO_COLUMN_KBN_106,
+            KEIKAKU_BUKKA_TANKA = CategoryConstant.KEISANMOTO_COLUMN_KBN_107,
+            MEISAI_NO = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_108,
+            KOUJI_KUBUN_CD = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_109,
+            GENBA_KAIGAI = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_110,
+            ATENA_KAKUNIN_SHIYOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_111,
+            TEKIYOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_112,
+            ATENA = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_113,
+            TANI_CD = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_114,
+            SHIYOUKAISHI_HIDUKE = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_115,
+            SHIYOUSHURYOU_HIDUKE = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_116,
+            KIKAKU_KATA_NO = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_117,
+            EXCELHAITOU = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_118,
+            TANKA_TANI_CD = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_119,
+            KEISANSHIKI_USED_FLG = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_120,
+            BIKOU_1 = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_121,
+            BIKOU_2 = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_122,
+            BIKOU_3 = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_123,
+            BIKOU_4 = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_124,
+            BIKOU_5 = CategoryConstant.MEISAI_KEISANMOTO_COLUMN_KBN_125,
+            BIKOU_6 = 126,
+            BIKOU_7 = 127,
+            BIKOU_8 = 128,
+            BIKOU_9 = 129,
+            BIKOU_10 = 130,
+            BIKOU_11 = 131,
+            BIKOU_12 = 132,
+            BIKOU_13 = 133,
+            BIKOU_14 = 134,
+            BIKOU_15 = 135,
+            BIKOU_16 = 136,
+            BIKOU_17 = 137,
+            BIKOU_18 = 138,
+            BIKOU_19 = 139,
+            BIKOU_20 = 140,
+            KAIGAI_FLG = 141,
+            UTIWAKE_MEISAI_BIKOU_FLAG = 142,
+        }
+
         #region const
         /// <summary>
         /// 一括処理実行番号:1101　データ取得（見積）
