@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Markup;
 
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Presenters;
@@ -29,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 案件一覧
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
         /// <summary>
         /// 諸経費情報を取得

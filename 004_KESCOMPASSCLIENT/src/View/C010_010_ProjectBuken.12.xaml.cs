@@ -326,7 +326,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>単価根拠登録者のお名前取得</returns>
         private async Task<IEnumerable<UdtReadMeisaiBrinetro>> getGenkaOutDataAsync(WsOutGenkaPrmBrinetro wsOutGenkaPrmBrinetro)
         {
-            return await SymetecSystem.GetGenkaOutDataAsyncBrinetro(wsOutGenkaPrmBrinetro);
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(
+                this, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.H040_OUT_GENKA_BRINETRO, wsOutGenkaPrmBrinetro);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO),
+                BRATEFEN.Utility.ServiceUtility.GetStatus(response)) != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.H040_EXCEL_FILE_TEIKYO.SUCCESS) return null;
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtReadMeisaiBrinetro>>(response);
         }
         #endregion
     }

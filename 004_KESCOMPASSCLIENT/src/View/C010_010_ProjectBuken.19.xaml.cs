@@ -12,7 +12,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using IG_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using System.Windows.Markup;
 
 
 /// <summary>
@@ -23,13 +22,18 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C010_010_ProjectBuken.xaml の相互作用ロジック
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
         /// <summary>
         /// Double-click handler for a property row. The move check must pass before anything else
         /// runs, so a property that may not be worked on never opens or brings forward a summary
         /// sheet dialog.
         /// </summary>
+        private async void spread_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            await idflBuken_DoubleClickAsync(sender, e);
+        }
+
         async private Task idflBuken_DoubleClickAsync(object sender, RoutedEventArgs e)
         {
             //物件移動可否チェック

@@ -11,14 +11,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Markup;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
   /// <summary>
   /// C010_010_ProjectBuken.xaml の相互作用ロジック
   /// </summary>
-  public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
+  public partial class C010_010_ProjectBuken : KXamRibbonWindow
   {
     private async Task uploadAsync()
     {

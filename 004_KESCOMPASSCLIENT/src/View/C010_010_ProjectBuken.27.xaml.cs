@@ -96,6 +96,22 @@ namespace K_ESCOMPASS_CLIENT.View
             await excelOutput();
         }
         #endregion ExcelOutput()                                積算システムExcel出力処理
+
+        /// <summary>
+        /// 積算システムExcel出力 (application menu)
+        /// </summary>
+        private void excelOutput_Click(object sender, RoutedEventArgs e)
+        {
+            ExcelOutput();
+        }
+
+        /// <summary>
+        /// 原価システムExcel出力 (application menu and the site list's context menu)
+        /// </summary>
+        private void genkaOutput_Click(object sender, RoutedEventArgs e)
+        {
+            ExcelExecGenka();
+        }
         #region melExcelExec_Click                              積算システムExcel出力ボタン
         /// <summary>
         /// 積算Excel出力ボタン（物件個別に出力）

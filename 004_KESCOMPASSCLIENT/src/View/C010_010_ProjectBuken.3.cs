@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Markup;
 using IG_CLIENT_CUSTOM;
 using K_BH_COMMON_LIB.DataObject.UserDataType;
 using K_BH_COMMON_LIB.DataObject.WebService;
@@ -14,7 +13,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C010_010_ProjectBuken.xaml の相互作用ロジック
     /// </summary>
-    public partial class C010_010_ProjectBuken : KXamRibbonWindow, IComponentConnector
+    public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
         /// <summary>
         /// Shows the project picker modally; returns null when it is cancelled or nothing is

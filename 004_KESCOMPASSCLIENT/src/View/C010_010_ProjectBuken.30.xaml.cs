@@ -30,6 +30,14 @@ namespace K_ESCOMPASS_CLIENT.View
     {
 
         /// <summary>
+        /// OKボタン (選択モード)
+        /// </summary>
+        private async void ok_Click(object sender, RoutedEventArgs e)
+        {
+            await this.executeSelect(this.insertRirekiFlg);
+        }
+
+        /// <summary>
         /// 了承済み工事選択ボタンを押したとき
         /// </summary>
         /// <param name="rirekiFlg">閲覧履歴を登録する場合true</param>

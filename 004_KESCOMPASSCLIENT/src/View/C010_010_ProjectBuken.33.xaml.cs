@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C010_010_ProjectBuken
     /// </summary>
-    public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector
+    public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         
         #region Fields

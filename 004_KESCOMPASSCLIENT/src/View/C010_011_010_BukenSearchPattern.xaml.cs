@@ -62,14 +62,14 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<UdtIOColumnPattern>> getColPtn(WsDispColPatternPrm prm)
         {
             EsHttpClient httpClient = EsHttpClient.Instance;
-            HttpResponseMessage response = await httpClient.SendRequestAsync<WsDispColPatternPrm>(this, WebServiceConst.M_COLUMN_PATTERN, prm);
+            HttpResponseMessage response = await httpClient.SendRequestAsync<WsDispColPatternPrm>(this, "X030_DispColPattern.svc/GetColPattern", prm);
 
             // ステータスチェック
             var status = ServiceUtility.GetStatus(response);
-            // This check is stricter than the search: any status other than OK, not just NG,
+            // This check is stricter than the search: any status other than SUCCESS, not just NG,
             // yields null.
-            if ((WebServiceConst.M_GET_COLUMN_PATTERN)Enum.Parse(typeof(WebServiceConst.M_GET_COLUMN_PATTERN), status) !=
-               WebServiceConst.M_GET_COLUMN_PATTERN.OK)
+            if ((ServiceStatusConstant.X030_GET_COL_PATTERN)Enum.Parse(typeof(ServiceStatusConstant.X030_GET_COL_PATTERN), status) !=
+               ServiceStatusConstant.X030_GET_COL_PATTERN.SUCCESS)
             {
                 return null;
             }
