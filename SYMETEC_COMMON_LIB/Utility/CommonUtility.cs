@@ -268,6 +268,18 @@ namespace SYMETEC_COMMON_LIB.Utility
             return CHECK_NUM_RANGE_RET.OK;
         }
 
+        /// <summary>
+        /// null を許す数値が範囲内（最小値以上、最大値以下）かチェックします（null は最小値未満）。
+        /// </summary>
+        public static CHECK_NUM_RANGE_RET CheckNumRange<T>(this T? value, T minValue, T maxValue) where T : struct, IComparable<T>
+        {
+            if (!value.HasValue)
+            {
+                return CHECK_NUM_RANGE_RET.LESS_THAN_MIN_VALUE;
+            }
+            return CheckNumRange(value.Value, minValue, maxValue);
+        }
+
         #endregion
 
         #region パス

@@ -77,6 +77,11 @@ namespace GrapeCity.Windows.SpreadGrid
             get { return Cells[row, column]; }
         }
 
+        public Cell this[int row, string columnName]
+        {
+            get { return Cells[row, columnName]; }
+        }
+
         public int RowCount
         {
             get { return Rows.Count; }

@@ -286,6 +286,23 @@ namespace JalvoRia.ExcelCreator.Xlsx
             creator.Copy(range, false, false);
         }
 
+        /// <summary>Copies the cell or range (values, formulas and attributes) so that its top-left stands at the A1 address <paramref name="address"/> of the same sheet.</summary>
+        public void Copy(string address)
+        {
+            if (Missing()) return;
+            IXLCell target;
+            try
+            {
+                target = range.Worksheet.Cell(address);
+            }
+            catch (Exception)
+            {
+                creator.SetError(ErrorNo.CellAddress);
+                return;
+            }
+            range.CopyTo(target);
+        }
+
         /// <summary>Writes what Copy took with its top-left here.</summary>
         public void Paste()
         {

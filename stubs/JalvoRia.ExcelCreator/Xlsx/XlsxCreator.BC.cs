@@ -4,9 +4,9 @@ namespace JalvoRia.ExcelCreator.Xlsx
     public partial class XlsxCreator
     {
         /// <summary>Makes a new book of <paramref name="sheetCount"/> sheets in the default (2007) format.</summary>
-        public void CreateBook(string fileName, int sheetCount)
+        public ErrorNo CreateBook(string fileName, int sheetCount)
         {
-            CreateBook(fileName, sheetCount, xlsxVersion.ver2007);
+            return CreateBook(fileName, sheetCount, xlsxVersion.ver2007);
         }
     }
 }

@@ -78,14 +78,14 @@ namespace JalvoRia.ExcelCreator.Xlsx
 
         internal void SetError(ErrorNo error) => ErrorNo = error;
 
-        /// <summary>Makes a new book of <paramref name="sheetCount"/> sheets, written to <paramref name="fileName"/> by CloseBook(true).</summary>
-        public void CreateBook(string fileName, int sheetCount, xlsxVersion version)
+        /// <summary>Makes a new book of <paramref name="sheetCount"/> sheets, written to <paramref name="fileName"/> by CloseBook(true); returns the result (as ErrorNo).</summary>
+        public ErrorNo CreateBook(string fileName, int sheetCount, xlsxVersion version)
         {
             Release();
             if (string.IsNullOrEmpty(fileName) || sheetCount < 1)
             {
                 ErrorNo = ErrorNo.Argument;
-                return;
+                return ErrorNo;
             }
             book = new XLWorkbook();
             for (int i = 1; i <= sheetCount; i++)
@@ -93,13 +93,15 @@ namespace JalvoRia.ExcelCreator.Xlsx
             savePath = fileName;
             sheetNo = 0;
             ErrorNo = ErrorNo.NoError;
+            return ErrorNo;
         }
 
-        /// <summary>Opens <paramref name="fileName"/> to edit it; with an overlay, the overlay book is opened and written to <paramref name="fileName"/>.</summary>
-        public void OpenBook(string fileName, string overlay = "")
+        /// <summary>Opens <paramref name="fileName"/> to edit it; with an overlay, the overlay book is opened and written to <paramref name="fileName"/>. Returns the result (as ErrorNo).</summary>
+        public ErrorNo OpenBook(string fileName, string overlay = "")
         {
             Load(string.IsNullOrEmpty(overlay) ? fileName : overlay);
             savePath = book == null ? null : fileName;
+            return ErrorNo;
         }
 
         /// <summary>Opens <paramref name="fileName"/> to read it.</summary>
@@ -137,8 +139,8 @@ namespace JalvoRia.ExcelCreator.Xlsx
             }
         }
 
-        /// <summary>Closes the book, writing it first to the file it was made or opened with when <paramref name="save"/> is set.</summary>
-        public void CloseBook(bool save)
+        /// <summary>Closes the book, writing it first to the file it was made or opened with when <paramref name="boSave"/> is set.</summary>
+        public void CloseBook(bool boSave)
         {
             if (book == null)
             {
@@ -146,7 +148,7 @@ namespace JalvoRia.ExcelCreator.Xlsx
                 return;
             }
             ErrorNo = ErrorNo.NoError;
-            if (save)
+            if (boSave)
                 Write(() => book.SaveAs(savePath, false, FullCalcOnLoad));
             Release();
         }
