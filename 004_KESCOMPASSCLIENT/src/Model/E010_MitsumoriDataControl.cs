@@ -84,6 +84,38 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>内訳行の値が変更された時のイベントの登録先</summary>
         private ChangeValueHandler uchiwakeValueChangedHandler;
 
+        /// <summary>
+        /// 空行変更イベント (登録先は karagyoChangedHandler)
+        /// </summary>
+        public event ChangeKaragyoHandler ChangeKaragyo
+        {
+            add { karagyoChangedHandler += value; }
+            remove { karagyoChangedHandler -= value; }
+        }
+
+        /// <summary>
+        /// 空行変更イベントを発生させます。
+        /// </summary>
+        protected virtual void OnChangeKaragyo(E010_ChangeKaragyoEventArgs e)
+        {
+            karagyoChangedHandler?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// ログインユーザーID (パネルの UserId から設定する)
+        /// </summary>
+        public string UserId { get; set; }
+
+        /// <summary>
+        /// 編集可否 (パネルの CanEdit から設定する)
+        /// </summary>
+        public bool CanEdit { get; set; }
+
+        /// <summary>
+        /// 新規行を出さない指定 (パネルの CanNotNewRow から設定する)
+        /// </summary>
+        public bool CanNotNewRow { get; set; }
+
 
         private bool restore_flg;
 

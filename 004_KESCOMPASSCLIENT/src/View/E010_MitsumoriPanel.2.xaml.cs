@@ -611,7 +611,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     String key = String.Empty;
                     switch (this.SystemType)
                     {
-                        case (int)SYSTEM_KBN.ESCORT:
+                        case (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.ESCORT:
                             if (_DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
                             {
                                 key = CONTEXT_ESCORT_UCHIWAKE;

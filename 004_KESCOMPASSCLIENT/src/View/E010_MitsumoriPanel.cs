@@ -4,6 +4,7 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
