@@ -134,6 +134,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 建物に保存された世代管理か
+        /// </summary>
+        private bool isBukenSedaiKanri(UdtSedaiKanriRet sedaiKanri)
+        {
+            return sedaiKanri.SEDAI_KANRI_NO == this.bukenInf.SEDAI_KANRI_NO;
+        }
+
+        /// <summary>
         /// 世代管理一覧を取得
         /// </summary>
         private async Task<IEnumerable<UdtSedaiKanriRet>> getSedaiKanriListAsync(UdtBukenInf bukenInf)

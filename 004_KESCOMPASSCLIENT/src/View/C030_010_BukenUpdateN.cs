@@ -122,12 +122,12 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// <returns></returns>
 		public static async Task<C030_010_BukenUpdateN> GetInstance(NEW_FLG newFlg,int? parentNo, int? childNo, PJ_BK_KBN kbn)
 		{
-			// The window is built first and initialised afterwards, because Init is asynchronous
-			// and a constructor cannot await it.
-			C030_010_BukenUpdateN control = new C030_010_BukenUpdateN();
+			// The window is built first and initialised afterwards, because initialize is
+			// asynchronous and a constructor cannot await it.
+			C030_010_BukenUpdateN control = new C030_010_BukenUpdateN(newFlg, parentNo, childNo, kbn);
 
 			// 画面表示前初期化
-			if (!await control.Init(newFlg,parentNo, childNo,kbn)) return null;
+			if (!await control.initialize()) return null;
 			// ウィンドウ生成
 			return control;
 		}
