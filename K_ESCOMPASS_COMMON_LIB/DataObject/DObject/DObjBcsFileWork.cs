@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 単価掛率
         /// </summary>
-        public string TANKA_KAKERITSU { get; set; }
+        public decimal? TANKA_KAKERITSU { get; set; }
 
         /// <summary>
         /// 単価TN

@@ -283,12 +283,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAISONO2
         /// </summary>
-        public int KAISO_NO2 { get; set; }
+        public int? KAISO_NO2 { get; set; }
 
         /// <summary>
         /// KAISONO3
         /// </summary>
-        public int KAISO_NO3 { get; set; }
+        public int? KAISO_NO3 { get; set; }
 
         /// <summary>
         /// KAISONO4
@@ -818,7 +818,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ステータス
         /// </summary>
-        public string STATUS { get; set; }
+        public int? STATUS { get; set; }
 
         /// <summary>
         /// SUKEISANSHIKI1

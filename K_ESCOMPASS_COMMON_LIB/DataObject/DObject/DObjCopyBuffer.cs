@@ -102,7 +102,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ユーザーControl
         /// </summary>
-        public string UserControl { get; set; }
+        public object UserControl { get; set; }
 
         /// <summary>
         /// Viewタイプ

@@ -317,7 +317,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAMOKUBETSUモード
         /// </summary>
-        public string KAMOKUBETSU_MODE { get; set; }
+        public int KAMOKUBETSU_MODE { get; set; }
 
         /// <summary>
         /// KARAMEISAIGYOINJIフラグ
@@ -832,7 +832,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SYSTEMHYOJUNフラグ
         /// </summary>
-        public string SYSTEM_HYOJUN_FLG { get; set; }
+        public bool SYSTEM_HYOJUN_FLG { get; set; }
 
         /// <summary>
         /// 単位PRTフラグ

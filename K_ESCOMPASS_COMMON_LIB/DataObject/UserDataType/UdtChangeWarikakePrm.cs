@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 設定KG
         /// </summary>
         [DataMember]
-        public int? SETEI_KG { get; set; }
+        public decimal? SETEI_KG { get; set; }
 
         /// <summary>
         /// TNKOTEIフラグ
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOKAKERT
         /// </summary>
         [DataMember]
-        public string TO_KAKE_RT { get; set; }
+        public decimal? TO_KAKE_RT { get; set; }
 
         /// <summary>
         /// 内訳No

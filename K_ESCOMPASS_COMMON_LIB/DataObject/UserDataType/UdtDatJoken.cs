@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -49,7 +50,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get; set; }
+        public DateTime? UPDATE_DT { get; set; }
 
         /// <summary>
         /// UPDATELOGINID

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// DAIICHIKAISOUPAGESU
         /// </summary>
         [DataMember]
-        public string DAIICHI_KAISOU_PAGESU { get; set; }
+        public int DAIICHI_KAISOU_PAGESU { get; set; }
 
         /// <summary>
         /// 表示フラグ
@@ -229,13 +229,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SUTANKAGAKU区分
         /// </summary>
         [DataMember]
-        public string SUTANKAGAKU_KBN { get; set; }
+        public int SUTANKAGAKU_KBN { get; set; }
 
         /// <summary>
         /// SYSTEMHYOJUNフラグ
         /// </summary>
         [DataMember]
-        public string SYSTEM_HYOJUN_FLG { get; set; }
+        public bool SYSTEM_HYOJUN_FLG { get; set; }
 
         /// <summary>
         /// TANKAGAKUフラグ

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public string BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// HAITAグループNo

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件EDANo
         /// </summary>
         [DataMember]
-        public int BUKEN_EDA_NO { get; set; }
+        public int? BUKEN_EDA_NO { get; set; }
 
         /// <summary>
         /// 物件No

@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOKUHYOKG
         /// </summary>
         [DataMember]
-        public string MOKUHYO_KG { get; set; }
+        public decimal? MOKUHYO_KG { get; set; }
 
         /// <summary>
         /// MOTOTEI区分
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 値引KG
         /// </summary>
         [DataMember]
-        public string NEBIKI_KG { get; set; }
+        public decimal? NEBIKI_KG { get; set; }
 
         /// <summary>
         /// UPDATEコード

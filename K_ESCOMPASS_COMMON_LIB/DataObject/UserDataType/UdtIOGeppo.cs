@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MONTH
         /// </summary>
         [DataMember]
-        public string MONTH { get; set; }
+        public int MONTH { get; set; }
 
         /// <summary>
         /// PROGRESSKOJIDAKA
@@ -193,6 +193,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// YEAR
         /// </summary>
         [DataMember]
-        public string YEAR { get; set; }
+        public int YEAR { get; set; }
     }
 }

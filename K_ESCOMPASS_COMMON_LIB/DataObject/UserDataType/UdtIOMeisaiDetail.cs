@@ -482,7 +482,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MEITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string MEI_TN_KOTEI_FLG { get; set; }
+        public bool? MEI_TN_KOTEI_FLG { get; set; }
 
         /// <summary>
         /// 見積COMMENT
@@ -560,7 +560,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SU変更RT
         /// </summary>
         [DataMember]
-        public string SU_HENKO_RT { get; set; }
+        public decimal? SU_HENKO_RT { get; set; }
 
         /// <summary>
         /// SU変更選択フラグ
@@ -608,7 +608,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TN変更RT
         /// </summary>
         [DataMember]
-        public string TN_HENKO_RT { get; set; }
+        public decimal? TN_HENKO_RT { get; set; }
 
         /// <summary>
         /// TN変更選択フラグ

@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get; set; }
+        public int? BUKEN_NO { get; set; }
 
         /// <summary>
         /// 分類コードFROM
@@ -950,7 +950,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細NoUchSaKensaku

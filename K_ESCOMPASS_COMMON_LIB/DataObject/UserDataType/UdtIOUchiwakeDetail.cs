@@ -206,13 +206,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SU変更RT
         /// </summary>
         [DataMember]
-        public string SU_HENKO_RT { get; set; }
+        public decimal? SU_HENKO_RT { get; set; }
 
         /// <summary>
         /// SU変更選択フラグ
         /// </summary>
         [DataMember]
-        public string SU_HENKO_SENTAKU_FLG { get; set; }
+        public bool? SU_HENKO_SENTAKU_FLG { get; set; }
 
         /// <summary>
         /// 単位コード
@@ -236,13 +236,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TN変更RT
         /// </summary>
         [DataMember]
-        public string TN_HENKO_RT { get; set; }
+        public decimal? TN_HENKO_RT { get; set; }
 
         /// <summary>
         /// TN変更選択フラグ
         /// </summary>
         [DataMember]
-        public string TN_HENKO_SENTAKU_FLG { get; set; }
+        public bool? TN_HENKO_SENTAKU_FLG { get; set; }
 
         /// <summary>
         /// 内訳備考
@@ -410,7 +410,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UCHITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string UCHI_TN_KOTEI_FLG { get; set; }
+        public bool? UCHI_TN_KOTEI_FLG { get; set; }
 
         /// <summary>
         /// UINAコード

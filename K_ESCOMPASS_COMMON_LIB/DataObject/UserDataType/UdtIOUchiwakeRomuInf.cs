@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTO労務TN
         /// </summary>
         [DataMember]
-        public string MOTO_ROMU_TN { get; set; }
+        public int? MOTO_ROMU_TN { get; set; }
 
         /// <summary>
         /// MOTOTEI区分
@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI労務TN
         /// </summary>
         [DataMember]
-        public string TEI_ROMU_TN { get; set; }
+        public int? TEI_ROMU_TN { get; set; }
 
         /// <summary>
         /// 内訳No

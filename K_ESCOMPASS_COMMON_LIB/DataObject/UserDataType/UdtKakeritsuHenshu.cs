@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public long MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

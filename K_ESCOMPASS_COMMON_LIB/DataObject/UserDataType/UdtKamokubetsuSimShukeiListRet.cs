@@ -115,6 +115,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UCHITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string UCHI_TN_KOTEI_FLG { get; set; }
+        public bool? UCHI_TN_KOTEI_FLG { get; set; }
     }
 }

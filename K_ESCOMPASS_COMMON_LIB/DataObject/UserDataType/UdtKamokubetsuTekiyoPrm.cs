@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BEFORE明細TN
         /// </summary>
         [DataMember]
-        public string BEFORE_MEISAI_TN { get; set; }
+        public decimal? BEFORE_MEISAI_TN { get; set; }
 
         /// <summary>
         /// BEFORE名称コード

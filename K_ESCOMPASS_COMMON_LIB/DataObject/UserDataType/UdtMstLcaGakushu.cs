@@ -85,13 +85,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public string MOTO_TEI_KBN { get; set; }
+        public int MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// NAIGAI区分
         /// </summary>
         [DataMember]
-        public string NAIGAI_KBN { get; set; }
+        public int NAIGAI_KBN { get; set; }
 
         /// <summary>
         /// 種目コード

@@ -86,13 +86,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 予算KAISO2
         /// </summary>
         [DataMember]
-        public int YOSAN_KAISO_2 { get; set; }
+        public int? YOSAN_KAISO_2 { get; set; }
 
         /// <summary>
         /// 予算KAISO3
         /// </summary>
         [DataMember]
-        public int YOSAN_KAISO_3 { get; set; }
+        public int? YOSAN_KAISO_3 { get; set; }
 
         /// <summary>
         /// 予算KAISO4

@@ -241,7 +241,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KANZAN区分
         /// </summary>
         [DataMember]
-        public string KANZAN_KBN { get; set; }
+        public int? KANZAN_KBN { get; set; }
 
         /// <summary>
         /// KENCHIKUCHI名称
@@ -2065,61 +2065,61 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTOBETSUKENCHIKU1
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_1 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_1 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU10
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_10 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_10 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU2
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_2 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_2 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU3
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_3 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_3 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU4
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_4 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_4 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU5
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_5 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_5 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU6
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_6 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_6 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU7
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_7 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_7 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU8
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_8 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_8 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKENCHIKU9
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_KENCHIKU_9 { get; set; }
+        public decimal? SOKATSU_TOBETSU_KENCHIKU_9 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUKOZO1
@@ -2245,121 +2245,121 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTOBETSUNOBEYUKA1
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_1 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_1 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA10
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_10 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_10 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA2
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_2 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_2 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA3
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_3 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_3 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA4
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_4 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_4 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA5
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_5 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_5 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA6
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_6 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_6 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA7
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_7 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_7 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA8
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_8 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_8 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUNOBEYUKA9
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_NOBEYUKA_9 { get; set; }
+        public decimal? SOKATSU_TOBETSU_NOBEYUKA_9 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA1
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_1 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_1 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA10
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_10 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_10 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA2
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_2 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_2 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA3
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_3 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_3 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA4
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_4 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_4 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA5
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_5 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_5 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA6
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_6 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_6 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA7
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_7 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_7 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA8
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_8 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_8 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUSEKOYUKA9
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOBETSU_SEKOYUKA_9 { get; set; }
+        public decimal? SOKATSU_TOBETSU_SEKOYUKA_9 { get; set; }
 
         /// <summary>
         /// SOKATSUTOBETSUTOMEI1

@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MEITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string MEI_TN_KOTEI_FLG { get; set; }
+        public bool? MEI_TN_KOTEI_FLG { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
@@ -19,7 +20,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get; set; }
+        public DateTime? CREATE_DT { get; set; }
 
         /// <summary>
         /// GYOSHUコード

@@ -37,6 +37,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// YAKANWARIMASHIRT
         /// </summary>
         [DataMember]
-        public string YAKAN_WARIMASHI_RT { get; set; }
+        public decimal? YAKAN_WARIMASHI_RT { get; set; }
     }
 }

@@ -26,16 +26,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _suryo__7;
         private string _suryo__8;
         private string _suryo__9;
-        private string _tankaKoteiFlg__0;
-        private string _tankaKoteiFlg__1;
-        private string _tankaKoteiFlg__2;
-        private string _tankaKoteiFlg__3;
-        private string _tankaKoteiFlg__4;
-        private string _tankaKoteiFlg__5;
-        private string _tankaKoteiFlg__6;
-        private string _tankaKoteiFlg__7;
-        private string _tankaKoteiFlg__8;
-        private string _tankaKoteiFlg__9;
+        private bool? _tankaKoteiFlg__0;
+        private bool? _tankaKoteiFlg__1;
+        private bool? _tankaKoteiFlg__2;
+        private bool? _tankaKoteiFlg__3;
+        private bool? _tankaKoteiFlg__4;
+        private bool? _tankaKoteiFlg__5;
+        private bool? _tankaKoteiFlg__6;
+        private bool? _tankaKoteiFlg__7;
+        private bool? _tankaKoteiFlg__8;
+        private bool? _tankaKoteiFlg__9;
         private string _tanka__0;
         private string _tanka__1;
         private string _tanka__2;
@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg0
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__0
+        public bool? TankaKoteiFlg__0
         {
             get { return this._tankaKoteiFlg__0; }
             set { this._tankaKoteiFlg__0 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__0)); }
@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg1
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__1
+        public bool? TankaKoteiFlg__1
         {
             get { return this._tankaKoteiFlg__1; }
             set { this._tankaKoteiFlg__1 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__1)); }
@@ -225,7 +225,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg2
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__2
+        public bool? TankaKoteiFlg__2
         {
             get { return this._tankaKoteiFlg__2; }
             set { this._tankaKoteiFlg__2 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__2)); }
@@ -235,7 +235,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg3
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__3
+        public bool? TankaKoteiFlg__3
         {
             get { return this._tankaKoteiFlg__3; }
             set { this._tankaKoteiFlg__3 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__3)); }
@@ -245,7 +245,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg4
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__4
+        public bool? TankaKoteiFlg__4
         {
             get { return this._tankaKoteiFlg__4; }
             set { this._tankaKoteiFlg__4 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__4)); }
@@ -255,7 +255,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg5
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__5
+        public bool? TankaKoteiFlg__5
         {
             get { return this._tankaKoteiFlg__5; }
             set { this._tankaKoteiFlg__5 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__5)); }
@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg6
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__6
+        public bool? TankaKoteiFlg__6
         {
             get { return this._tankaKoteiFlg__6; }
             set { this._tankaKoteiFlg__6 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__6)); }
@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg7
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__7
+        public bool? TankaKoteiFlg__7
         {
             get { return this._tankaKoteiFlg__7; }
             set { this._tankaKoteiFlg__7 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__7)); }
@@ -285,7 +285,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg8
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__8
+        public bool? TankaKoteiFlg__8
         {
             get { return this._tankaKoteiFlg__8; }
             set { this._tankaKoteiFlg__8 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__8)); }
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TankaKoteiFlg9
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__9
+        public bool? TankaKoteiFlg__9
         {
             get { return this._tankaKoteiFlg__9; }
             set { this._tankaKoteiFlg__9 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__9)); }
@@ -480,7 +480,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// </summary>
         /// <param name="flag">単価固定フラグ</param>
         /// <param name="motoTeiKbn">元停区分（列の番号）</param>
-        public void SetTankaKotei(string flag, int motoTeiKbn)
+        public void SetTankaKotei(bool? flag, int motoTeiKbn)
         {
             DataObjectProperty.SetValue(this, "TankaKoteiFlg__" + motoTeiKbn, flag);
             if (this.MeisaiDetail != null && motoTeiKbn < this.MeisaiDetail.Length && this.MeisaiDetail[motoTeiKbn] != null)

@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _commonInf;
         private IEnumerable<VmMunebetsuShukeiKbnbetsu> _kbnbetsuTotal;
         private IEnumerable<UdtMunebetsuShukeiKojiKomokuRet> _kojiKomokuInf;
-        private string _motoTeiKbn;
+        private int _motoTeiKbn;
         private int _resultRowCount;
         private string _vmMunebetsuShukeiInf1;
 
@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MotoTei区分
         /// </summary>
         [DataMember]
-        public string MotoTeiKbn
+        public int MotoTeiKbn
         {
             get { return this._motoTeiKbn; }
             set { this._motoTeiKbn = value; this.OnPropertyChanged(nameof(MotoTeiKbn)); }

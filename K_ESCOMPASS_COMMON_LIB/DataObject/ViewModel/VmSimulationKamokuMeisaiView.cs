@@ -12,15 +12,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmSimulationKamokuMeisaiView : KViewModelBase
     {
         private string _henko_rt;
-        private string _henko_sentaku_flg;
+        private bool? _henko_sentaku_flg;
         private Dictionary<int, UdtKamokubetsuSimMeisaiListRet> _inf;
         private int _kbn;
         private long? _key;
         private Dictionary<int, VmSplitValue> _kingaku;
         private decimal? _koseihi1;
         private decimal? _koseihi2;
-        private string _mei_tn_kotei_flg;
-        private string _seteiKingaku;
+        private bool? _mei_tn_kotei_flg;
+        private decimal? _seteiKingaku;
 
         /// <summary>
         /// 変更RT
@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 変更選択フラグ
         /// </summary>
         [DataMember]
-        public string HENKO_SENTAKU_FLG
+        public bool? HENKO_SENTAKU_FLG
         {
             get { return this._henko_sentaku_flg; }
             set { this._henko_sentaku_flg = value; this.OnPropertyChanged(nameof(HENKO_SENTAKU_FLG)); }
@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MEITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string MEI_TN_KOTEI_FLG
+        public bool? MEI_TN_KOTEI_FLG
         {
             get { return this._mei_tn_kotei_flg; }
             set { this._mei_tn_kotei_flg = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 設定金額
         /// </summary>
         [DataMember]
-        public string SeteiKingaku
+        public decimal? SeteiKingaku
         {
             get { return this._seteiKingaku; }
             set { this._seteiKingaku = value; this.OnPropertyChanged(nameof(SeteiKingaku)); }

@@ -18,9 +18,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private decimal? _koseihi1;
         private decimal? _koseihi2;
         private string _meisaiName;
-        private string _seteiKingaku;
+        private decimal? _seteiKingaku;
         private string _shumokuCode;
-        private string _uchi_tn_kotei_flg;
+        private bool? _uchi_tn_kotei_flg;
 
         /// <summary>
         /// 変更RT
@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 設定金額
         /// </summary>
         [DataMember]
-        public string SeteiKingaku
+        public decimal? SeteiKingaku
         {
             get { return this._seteiKingaku; }
             set { this._seteiKingaku = value; this.OnPropertyChanged(nameof(SeteiKingaku)); }
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// UCHITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string UCHI_TN_KOTEI_FLG
+        public bool? UCHI_TN_KOTEI_FLG
         {
             get { return this._uchi_tn_kotei_flg; }
             set { this._uchi_tn_kotei_flg = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }

@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _kamoku_nm;
         private decimal? _koseihi1;
         private decimal? _koseihi2;
-        private string _mei_tn_kotei_flg;
+        private bool? _mei_tn_kotei_flg;
         private decimal? _seteiKingaku;
         private VmSplitValue _tekiyo;
         private string _yst_symetec_kamoku_cd;
@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MEITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string MEI_TN_KOTEI_FLG
+        public bool? MEI_TN_KOTEI_FLG
         {
             get { return this._mei_tn_kotei_flg; }
             set { this._mei_tn_kotei_flg = value; this.OnPropertyChanged(nameof(MEI_TN_KOTEI_FLG)); }

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _shohin_cd;
         private decimal? _seteiKingaku;
         private VmSplitValue _tekiyo;
-        private string _uchi_tn_kotei_flg;
+        private bool? _uchi_tn_kotei_flg;
 
         /// <summary>
         /// BUKAコード
@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// UCHITNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string UCHI_TN_KOTEI_FLG
+        public bool? UCHI_TN_KOTEI_FLG
         {
             get { return this._uchi_tn_kotei_flg; }
             set { this._uchi_tn_kotei_flg = value; this.OnPropertyChanged(nameof(UCHI_TN_KOTEI_FLG)); }

@@ -22,16 +22,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _suryo__7;
         private string _suryo__8;
         private string _suryo__9;
-        private string _tankaKoteiFlg__0;
-        private string _tankaKoteiFlg__1;
-        private string _tankaKoteiFlg__2;
-        private string _tankaKoteiFlg__3;
-        private string _tankaKoteiFlg__4;
-        private string _tankaKoteiFlg__5;
-        private string _tankaKoteiFlg__6;
-        private string _tankaKoteiFlg__7;
-        private string _tankaKoteiFlg__8;
-        private string _tankaKoteiFlg__9;
+        private bool? _tankaKoteiFlg__0;
+        private bool? _tankaKoteiFlg__1;
+        private bool? _tankaKoteiFlg__2;
+        private bool? _tankaKoteiFlg__3;
+        private bool? _tankaKoteiFlg__4;
+        private bool? _tankaKoteiFlg__5;
+        private bool? _tankaKoteiFlg__6;
+        private bool? _tankaKoteiFlg__7;
+        private bool? _tankaKoteiFlg__8;
+        private bool? _tankaKoteiFlg__9;
         private string _tanka__0;
         private string _tanka__1;
         private string _tanka__2;
@@ -323,7 +323,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ0
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__0
+        public bool? TankaKoteiFlg__0
         {
             get { return this._tankaKoteiFlg__0; }
             set { this._tankaKoteiFlg__0 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__0)); }
@@ -333,7 +333,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ1
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__1
+        public bool? TankaKoteiFlg__1
         {
             get { return this._tankaKoteiFlg__1; }
             set { this._tankaKoteiFlg__1 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__1)); }
@@ -343,7 +343,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ2
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__2
+        public bool? TankaKoteiFlg__2
         {
             get { return this._tankaKoteiFlg__2; }
             set { this._tankaKoteiFlg__2 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__2)); }
@@ -353,7 +353,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ3
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__3
+        public bool? TankaKoteiFlg__3
         {
             get { return this._tankaKoteiFlg__3; }
             set { this._tankaKoteiFlg__3 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__3)); }
@@ -363,7 +363,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ4
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__4
+        public bool? TankaKoteiFlg__4
         {
             get { return this._tankaKoteiFlg__4; }
             set { this._tankaKoteiFlg__4 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__4)); }
@@ -373,7 +373,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ5
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__5
+        public bool? TankaKoteiFlg__5
         {
             get { return this._tankaKoteiFlg__5; }
             set { this._tankaKoteiFlg__5 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__5)); }
@@ -383,7 +383,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ6
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__6
+        public bool? TankaKoteiFlg__6
         {
             get { return this._tankaKoteiFlg__6; }
             set { this._tankaKoteiFlg__6 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__6)); }
@@ -393,7 +393,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ7
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__7
+        public bool? TankaKoteiFlg__7
         {
             get { return this._tankaKoteiFlg__7; }
             set { this._tankaKoteiFlg__7 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__7)); }
@@ -403,7 +403,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ8
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__8
+        public bool? TankaKoteiFlg__8
         {
             get { return this._tankaKoteiFlg__8; }
             set { this._tankaKoteiFlg__8 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__8)); }
@@ -413,7 +413,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価固定フラグ9
         /// </summary>
         [DataMember]
-        public string TankaKoteiFlg__9
+        public bool? TankaKoteiFlg__9
         {
             get { return this._tankaKoteiFlg__9; }
             set { this._tankaKoteiFlg__9 = value; this.OnPropertyChanged(nameof(TankaKoteiFlg__9)); }
@@ -446,7 +446,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// </summary>
         /// <param name="flag">単価固定フラグ</param>
         /// <param name="motoTeiKbn">元停区分（列の番号）</param>
-        public void SetTankaKotei(string flag, int motoTeiKbn)
+        public void SetTankaKotei(bool? flag, int motoTeiKbn)
         {
             DataObjectProperty.SetValue(this, "TankaKoteiFlg__" + motoTeiKbn, flag);
             if (this.UchiwakeDetail != null && motoTeiKbn < this.UchiwakeDetail.Length && this.UchiwakeDetail[motoTeiKbn] != null)

@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
@@ -18,6 +19,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// SearchConditions
         /// </summary>
         [DataMember]
-        public string SearchConditions { get; set; }
+        public UdtSearchBukenPrm SearchConditions { get; set; }
     }
 }

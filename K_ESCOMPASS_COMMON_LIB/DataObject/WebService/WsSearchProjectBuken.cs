@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件Narrow
         /// </summary>
         [DataMember]
-        public string BukenNarrow { get; set; }
+        public UdtSearchBukenPrm BukenNarrow { get; set; }
 
         /// <summary>
         /// 物件Search

@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 一式Detail
         /// </summary>
         [DataMember]
-        public string IshikiDetail { get; set; }
+        public IEnumerable<UdtIOIshikiDetail> IshikiDetail { get; set; }
 
         /// <summary>
         /// キー物件内訳Prm
@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 工費Detail
         /// </summary>
         [DataMember]
-        public string KohiDetail { get; set; }
+        public IEnumerable<UdtIOKohiDetail> KohiDetail { get; set; }
 
         /// <summary>
         /// 明細DALRIVO備考一覧
