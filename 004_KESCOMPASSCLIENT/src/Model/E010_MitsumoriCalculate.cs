@@ -3,6 +3,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Windows;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
+using System.Collections.Generic;
 using System.ComponentModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 
@@ -182,6 +183,21 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// raise PropertyChanged, so nothing bound to this class is told when it changes.
         /// </summary>
         private bool DALRIVOBikoCalcFlg = false;
+
+        /// <summary>
+        /// 物件の元定区分ごとの総合計金額 (パネルがツリー取得時に設定する)
+        /// </summary>
+        public Dictionary<int?, decimal?> BukenKingaku { get; set; }
+
+        /// <summary>
+        /// 親内訳の元定区分ごとの倍数 (パネルが設定する)
+        /// </summary>
+        public Dictionary<int?, UdtUchiwakeMeisaiBaisu> OyaUchiwakeBaisu { get; set; }
+
+        /// <summary>
+        /// 変更前の元定区分ごとの金額 (パネルが設定する)
+        /// </summary>
+        public Dictionary<int?, E010_MitsumoriCommon.TotalKingaku> OldKingaku { get; set; }
 
         #endregion
 
