@@ -19,6 +19,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public int MOTO_TEI_KBN { get; set; }
+        public int? MOTO_TEI_KBN { get; set; }
     }
 }

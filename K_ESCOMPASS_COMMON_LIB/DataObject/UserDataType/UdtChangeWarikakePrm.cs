@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TNKOTEIフラグ
         /// </summary>
         [DataMember]
-        public string TN_KOTEI_FLG { get; set; }
+        public bool? TN_KOTEI_FLG { get; set; }
 
         /// <summary>
         /// TOKAKERT

@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOKUHYOKG
         /// </summary>
         [DataMember]
-        public int? MOKUHYO_KG { get; set; }
+        public decimal? MOKUHYO_KG { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 列HIDDENフラグ
         /// </summary>
         [DataMember]
-        public bool COL_HIDDEN_FLG { get; set; }
+        public bool? COL_HIDDEN_FLG { get; set; }
 
         /// <summary>
         /// 列ID

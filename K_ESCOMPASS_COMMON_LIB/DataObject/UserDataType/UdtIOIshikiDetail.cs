@@ -73,13 +73,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式KAKERT
         /// </summary>
         [DataMember]
-        public string ISHIKI_KAKE_RT { get; set; }
+        public decimal? ISHIKI_KAKE_RT { get; set; }
 
         /// <summary>
         /// 一式KG
         /// </summary>
         [DataMember]
-        public string ISHIKI_KG { get; set; }
+        public decimal? ISHIKI_KG { get; set; }
 
         /// <summary>
         /// 仮明細No
@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTODATAKG
         /// </summary>
         [DataMember]
-        public string MOTODATA_KG { get; set; }
+        public decimal? MOTODATA_KG { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NINKUSU
         /// </summary>
         [DataMember]
-        public object NINKUSU { get; set; }
+        public long? NINKUSU { get; set; }
 
         /// <summary>
         /// TREE表示No

@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SATEIKG
         /// </summary>
         [DataMember]
-        public int SATEI_KG { get; set; }
+        public int? SATEI_KG { get; set; }
 
         /// <summary>
         /// TOU区分

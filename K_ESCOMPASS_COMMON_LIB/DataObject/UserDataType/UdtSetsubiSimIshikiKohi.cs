@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 金額TAISHOGAI名称
         /// </summary>
         [DataMember]
-        public decimal? KINGAKU_TAISHOGAI_NM { get; set; }
+        public string KINGAKU_TAISHOGAI_NM { get; set; }
 
         /// <summary>
         /// KINUCHIフラグ

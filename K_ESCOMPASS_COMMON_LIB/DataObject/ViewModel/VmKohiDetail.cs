@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int? _ikatsu_shori_no;
         private bool _isSelected;
         private long? _kari_meisai_no;
-        private string _kohi_kg;
+        private decimal? _kohi_kg;
         private string _kohi_nm;
         private decimal? _kosu_kei;
         private string _kosu_shubetsu_cd;
@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 工費KG
         /// </summary>
         [DataMember]
-        public string KOHI_KG
+        public decimal? KOHI_KG
         {
             get { return this._kohi_kg; }
             set { this._kohi_kg = value; this.OnPropertyChanged(nameof(KOHI_KG)); }

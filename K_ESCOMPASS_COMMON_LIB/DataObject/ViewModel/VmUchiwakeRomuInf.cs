@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int? _romu_tn;
         private string _shumoku_cd;
         private string _shumoku_nm;
-        private int? _uchiwake_no;
+        private long? _uchiwake_no;
         private string _update_cd;
         private UdtIOUchiwakeRomuInf[] _uchiwakeRomuInf;
 
@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO
+        public long? UCHIWAKE_NO
         {
             get { return this._uchiwake_no; }
             set { this._uchiwake_no = value; this.OnPropertyChanged(nameof(UCHIWAKE_NO)); }

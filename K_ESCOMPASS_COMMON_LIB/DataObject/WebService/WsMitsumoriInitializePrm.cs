@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Optionコード
         /// </summary>
         [DataMember]
-        public string OptionCd { get; set; }
+        public int OptionCd { get; set; }
 
         /// <summary>
         /// REVISIONNo

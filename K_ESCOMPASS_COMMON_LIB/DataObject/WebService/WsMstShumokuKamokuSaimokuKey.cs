@@ -20,6 +20,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 種目科目細目Prm
         /// </summary>
         [DataMember]
-        public List<UdtShumokuKamokuSaimokuPrm> ShumokuKamokuSaimokuPrm { get; set; }
+        public IEnumerable<UdtShumokuKamokuSaimokuPrm> ShumokuKamokuSaimokuPrm { get; set; }
     }
 }

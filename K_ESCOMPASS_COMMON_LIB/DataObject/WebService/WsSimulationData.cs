@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 一式NashiColor
         /// </summary>
         [DataMember]
-        public string ishikiNashiColor { get; set; }
+        public int ishikiNashiColor { get; set; }
 
         /// <summary>
         /// 工費Detail一覧
