@@ -456,7 +456,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
             // 定番版とオプションで条件分岐
-            if (((App)App.Current).SystemType == SysSystemType.TEIBAN
+            if (((App)App.Current).SystemType == 1
                 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PIECE)
             {
                 this.setTaniNarrowConvert();

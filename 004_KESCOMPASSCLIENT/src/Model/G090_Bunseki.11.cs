@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="param"></param>
         /// <returns></returns>
-        public async Task<UdtIOBunsekiSubject> getBunsekiSubject(UdtBunsekiHikakuKG param)
+        public static async Task<UdtIOBunsekiSubject> getBunsekiSubject(UdtBunsekiHikakuKG param)
         {
             var client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync(null, "G090_BunsekiBukenHikakuhyoOut.svc/ReadBunsekiSubject", param, "getBunsekiSubject");

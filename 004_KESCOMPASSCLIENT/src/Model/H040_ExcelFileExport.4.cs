@@ -427,7 +427,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                         // The generated list is taken as the whole set of names, and its last
                         // entry becomes the cover sheet's new name.
-                        sheetNameList = (List<string>)ExcelUtility.CreateExcelSheetNameList(sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.横, 26);
+                        sheetNameList = (List<string>)ExcelUtility.CreateExcelSheetNameList(sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 26);
                         excelCreator.SheetNo = kaganum.Value;
                         excelCreator.SheetName = sheetNameList[sheetNameList.Count -1];
                     }
@@ -439,7 +439,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                         // The list already holds the cover's new name, so the terms sheet cannot
                         // be given the same one.
-                        sheetNameList = (List<string>)ExcelUtility.CreateExcelSheetNameList(sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.横, 26);
+                        sheetNameList = (List<string>)ExcelUtility.CreateExcelSheetNameList(sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 26);
                         excelCreator.SheetNo = mitsumoriJoken.Value;
                         excelCreator.SheetName = sheetNameList[sheetNameList.Count - 1];
                     }

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>処理状態</returns>
         public async Task<bool> ImportProcess(bool bizFlg, bool noDispFlg, bool noDispHikaku, UdtIOKojiInf udtIOKojiInf = null)
         {
-            D000_FileImportCommon fileImporter = null;
+            ID000_FileImporter fileImporter = null;
             WsImportData importDataParam = null;
             bool closeFlg = false;
             UdtBukenInf selectBukenInf = new UdtBukenInf();

@@ -176,7 +176,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                CommonUtility.EffectiveDigit(record.TO_KAKE_RT, 1, CommonUtility.EFFECTIVE_TYPE.ADD);
+                CommonUtility.EffectiveDigit(record.TO_KAKE_RT, 1, CommonUtility.EFFECTIVE_TYPE.UP);
                 // The rate is scaled like the surcharge and then cut to one decimal place. For
                 // example, 0.8765 times 100 gives 87.65, which shows as 87.6.
                 row[DT_KGB_KAKERITSU] = CommonUtility.EffectiveDigit(record.TO_KAKE_RT * get100IfPercentDisp, 1, CommonUtility.EFFECTIVE_TYPE.CUT);

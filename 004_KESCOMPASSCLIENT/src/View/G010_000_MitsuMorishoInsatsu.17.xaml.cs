@@ -378,7 +378,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 GAMEN_ICHI = 1,
                                 RAMBAI_INJI_ICHI_KBN = 2,
                                 INJI_ICHI_KBN = KBN_INJI_POSIION.KAHEN,
-                                BIKO_SHUBETSU_KBN = (int)m1.HANYO_CD,
+                                BIKO_SHUBETSU_KBN = (int)m1.HANYO_MEISHO_KBN,
                                 BIKO_NM = m1.HANYO_NM,
                                 HANYO_KBN1 = m1.HANYO_KBN1,
                                 HANYO_KBN2 = m1.HANYO_KBN2,
@@ -418,7 +418,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                   .Select(m1 => new UdtMstPrintIshikiSetei
                                   {
                                       KBN = 2,
-                                      SHURUI_KBN = (int)m1.HANYO_CD,
+                                      SHURUI_KBN = (int)m1.HANYO_MEISHO_KBN,
                                       MEISYO_HYOJI_ICHI_KBN = 1,
                                       KIKAKU_HYOJI_ICHI_KBN = 1,
                                       ISHIKI_KONKYO_INJI_KBN = m1.HANYO_KBN1

@@ -625,7 +625,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // 重複チェック処理、重複文字修正処理を実施
-                IDictionary<long, string> dupeCheckList = ExcelUtility.CreateExcelSheetName(this.sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.TEISHUTU_UCHIWAKE_SHANAI, 26);
+                IDictionary<long, string> dupeCheckList = ExcelUtility.CreateExcelSheetName(this.sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 26);
 
                 // [mod] 2016/06 START
 

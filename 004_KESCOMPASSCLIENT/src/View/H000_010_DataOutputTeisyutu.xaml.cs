@@ -448,7 +448,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //シート名が重複したときのやつ
-                var changeSheetName = ExcelUtility.CreateExcelSheetName(this.sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.見積書, 26);
+                var changeSheetName = ExcelUtility.CreateExcelSheetName(this.sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 26);
 
                 // ワークシート位置
                 SelvedexWorkSheetPositions = 1;

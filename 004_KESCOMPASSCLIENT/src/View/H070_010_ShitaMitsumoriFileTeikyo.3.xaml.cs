@@ -284,7 +284,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // sheetNameMaxlength.
             maxlength = this.sheetNameMaxlength - "内訳明細_".Length;
 
-            return ExcelUtility.CreateExcelSheetName((IDictionary<long, string>)nameHash, ExcelUtility.EXCEL_SHEET_TYPE.EXIST, maxlength.Value) as Dictionary<long, string>;
+            return ExcelUtility.CreateExcelSheetName((IDictionary<long, string>)nameHash, ExcelUtility.EXCEL_SHEET_TYPE.UNDER_SCORE, maxlength.Value) as Dictionary<long, string>;
         }
 
         //////////////////
@@ -323,7 +323,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Uses the same prefix allowance as the breakdown sheets.
             maxlength = this.sheetNameMaxlength - "内訳明細_".Length;
 
-            return ExcelUtility.CreateExcelSheetName((IDictionary<string, string>)nameHash, ExcelUtility.EXCEL_SHEET_TYPE.EXIST, maxlength.Value) as Dictionary<string, string>;
+            return ExcelUtility.CreateExcelSheetName((IDictionary<string, string>)nameHash, ExcelUtility.EXCEL_SHEET_TYPE.UNDER_SCORE, maxlength.Value) as Dictionary<string, string>;
         }
 
         /// <summary>

@@ -365,7 +365,7 @@ namespace K_ESCOMPASS_CLIENT.View
             uchiwakeBikoMaxLength = this.sheetNameMaxlength - "見積比較表_".Length;
             // The "as" cast yields null if the library returns another dictionary type, and
             // callers then receive null.
-            return BRATEFEN.Utility.ExcelUtility.CreateExcelSheetName(sheetNameHash, BRATEFEN.Utility.ExcelUtility.EXCEL_SHEET_TYPE.UCHIWAKE, (int)uchiwakeBikoMaxLength) as Dictionary<long, string>;
+            return BRATEFEN.Utility.ExcelUtility.CreateExcelSheetName(sheetNameHash, BRATEFEN.Utility.ExcelUtility.EXCEL_SHEET_TYPE.UNDER_SCORE, (int)uchiwakeBikoMaxLength) as Dictionary<long, string>;
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The 5 characters of the "内訳明細_" prefix are reserved here, so a limit of 31 leaves 26
             // characters.
             uchiwakeBikoMaxLength = this.sheetNameMaxlength - "内訳明細_".Length;
-            return BRATEFEN.Utility.ExcelUtility.CreateExcelSheetName(sheetNameHash, BRATEFEN.Utility.ExcelUtility.EXCEL_SHEET_TYPE.UCHIWAKE, (int)uchiwakeBikoMaxLength) as Dictionary<string, string>;
+            return BRATEFEN.Utility.ExcelUtility.CreateExcelSheetName(sheetNameHash, BRATEFEN.Utility.ExcelUtility.EXCEL_SHEET_TYPE.UNDER_SCORE, (int)uchiwakeBikoMaxLength) as Dictionary<string, string>;
         }
     }
 }
