@@ -64,5 +64,16 @@ namespace SYMETEC_COMMON_LIB.Constant
         /// 取込形式一覧の汎用番号: 見積側 (no file shows its value)
         /// </summary>
         public const int HANYO_BAN_MITSUMORI_TORIKOMI_HYOJI_KBN = 2;
+
+        /// <summary>
+        /// 内訳・明細行の枝番区分（行の KanriRowEdaban と比べる値）
+        /// </summary>
+        public static class UCHIWAKE_EDABAN_KBN
+        {
+            /// <summary>0枝番（込み／単価のみ／…）: サブ行</summary>
+            public const int ZERO_EDA = 0;
+            /// <summary>1枝番（予算 or 内訳）: メイン行</summary>
+            public const int ONE_EDA = 1;
+        }
     }
 }

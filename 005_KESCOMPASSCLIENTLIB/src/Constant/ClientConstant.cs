@@ -724,6 +724,8 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             AGARIYAKU = 591, // no file shows its value
             ADJ = 592, // no file shows its value
             A110800066 = 593, // no file shows its value
+            NP = 595, // no file shows its value (594 is OPT_CODE_MITR)
+            RALVEREL = 596, // no file shows its value
            };
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.Base
         /// プロパティ変更を通知します。
         /// </summary>
         /// <param name="propertyName">プロパティ名</param>
-        protected virtual void OnPropertyChanged(string propertyName)
+        public virtual void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -115,5 +115,11 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string HANYO_KBN3 { get; set; }
+
+        /// <summary>
+        /// 値1（拠点コードなど、名称に付く値）
+        /// </summary>
+        [DataMember]
+        public string VALUE1 { get; set; }
     }
 }

@@ -54,6 +54,15 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
             SetDepth(this, this.Depth);
         }
 
+        /// <summary>
+        /// データの一覧を、それぞれ一つの子ノードとして設定します。
+        /// </summary>
+        /// <param name="children">子ノードのデータ</param>
+        public void SetChildren(IEnumerable<T> children)
+        {
+            SetChildren((children ?? Enumerable.Empty<T>()).Select(child => new VmTree<T>(child)));
+        }
+
         private static void SetDepth(VmTree<T> node, int depth)
         {
             node.Depth = depth;

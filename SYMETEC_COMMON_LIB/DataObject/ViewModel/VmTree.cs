@@ -159,7 +159,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
         /// プロパティ変更を通知します。
         /// </summary>
         /// <param name="propertyName">プロパティ名</param>
-        protected void OnPropertyChanged(string propertyName)
+        public void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
