@@ -199,6 +199,16 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public Dictionary<int?, E010_MitsumoriCommon.TotalKingaku> OldKingaku { get; set; }
 
+        /// <summary>
+        /// 読込時の明細基本 (パネルが設定する)
+        /// </summary>
+        public IEnumerable<UdtIOMeisaiInf> OriginalMeisaiKihon { get; set; }
+
+        /// <summary>
+        /// 読込時の明細詳細 (パネルが設定する)
+        /// </summary>
+        public IEnumerable<UdtIOMeisaiDetail> OriginalMeisaiDetail { get; set; }
+
         #endregion
 
         #region　イベントハンドラ
