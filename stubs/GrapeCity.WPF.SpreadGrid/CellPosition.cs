@@ -9,6 +9,12 @@ namespace GrapeCity.Windows.SpreadGrid
             Column = column;
         }
 
+        /// <summary>A position by column name; its column index is unknown (-1) until a grid resolves the name.</summary>
+        public CellPosition(int row, string columnName) : this(row, -1)
+        {
+            ColumnName = columnName;
+        }
+
         public int Row { get; set; }
 
         public int Column { get; set; }
@@ -37,7 +43,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public static bool operator ==(CellPosition a, CellPosition b)
         {
-            return a.Row == b.Row && a.Column == b.Column;
+            // Positions without a column index (made by column name) tell their columns apart by name.
+            return a.Row == b.Row && a.Column == b.Column && (a.Column >= 0 || a.ColumnName == b.ColumnName);
         }
 
         public static bool operator !=(CellPosition a, CellPosition b)
@@ -52,7 +59,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public override int GetHashCode()
         {
-            return Row * 397 ^ Column;
+            return Row * 397 ^ Column ^ (Column < 0 && ColumnName != null ? ColumnName.GetHashCode() : 0);
         }
     }
 

@@ -338,6 +338,13 @@ namespace GrapeCity.Windows.SpreadGrid
             if (select) { Select(new CellRange(row, column, 1, 1), SelectionType.New); }
         }
 
+        /// <summary>Makes the cell of row <paramref name="row"/> in the column named <paramref name="columnName"/> active.</summary>
+        public void SetActiveCell(int row, string columnName, bool select = false)
+        {
+            Column column = Columns[columnName];
+            SetActiveCell(row, column == null ? -1 : column.Index, select);
+        }
+
         public void SetActivePosition(CellPosition position, bool select)
         {
             SetActiveCell(position.Row, position.Column, select);

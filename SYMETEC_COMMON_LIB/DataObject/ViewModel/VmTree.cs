@@ -141,17 +141,17 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
         /// ツリー展開状態の変更（指定のノードとその子孫すべて）
         /// </summary>
         /// <param name="item">設定対象ノード</param>
-        /// <param name="flg">展開状態</param>
-        public void ChangeTreeExpanded(VmTree<T> item, bool flg)
+        /// <param name="isExpanded">展開状態</param>
+        public void ChangeTreeExpanded(VmTree<T> item, bool isExpanded)
         {
-            item.IsExpanded = flg;
+            item.IsExpanded = isExpanded;
             if (item.Children == null)
             {
                 return;
             }
             foreach (var child in item.Children)
             {
-                ChangeTreeExpanded(child, flg);
+                ChangeTreeExpanded(child, isExpanded);
             }
         }
 
