@@ -372,7 +372,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             return null;
                         }
 
-                        string bukenNo = this.Panel.BukenInfo.BUKEN_NO;
+                        int? bukenNo = this.Panel.BukenInfo.BUKEN_NO;
                         string meishoCd = (string)mainRow.MeisaiKihon.MEISHO_CD;
                         string tekiyoCd = (string)mainRow.MeisaiKihon.TEKIYO_CD;
                         // The request uses the project number and the main row's MEISHO_CD and
