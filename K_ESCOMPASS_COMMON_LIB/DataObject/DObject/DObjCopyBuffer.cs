@@ -47,12 +47,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Copy区分
         /// </summary>
-        public string CopyKbn { get; set; }
+        public object CopyKbn { get; set; }
 
         /// <summary>
         /// Data区分
         /// </summary>
-        public string DataKbn { get; set; }
+        public object DataKbn { get; set; }
 
         /// <summary>
         /// 親仮明細No

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 表示金額TAISHOGAI名称
         /// </summary>
         [DataMember]
-        public decimal? DISP_KINGAKU_TAISHOGAI_NM { get; set; }
+        public string DISP_KINGAKU_TAISHOGAI_NM { get; set; }
 
         /// <summary>
         /// 表示YAKAN名称

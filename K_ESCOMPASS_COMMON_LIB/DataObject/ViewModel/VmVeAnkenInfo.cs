@@ -1,4 +1,6 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows.Input;
 
@@ -36,7 +38,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _veid;
         private object _veteian;
         private string _zusetucd;
-        private string _zumenInfo;
+        private IEnumerable<WsVeZumenNo> _zumenInfo;
 
         /// <summary>
         /// ADDBTN
@@ -302,7 +304,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ZumenInfo
         /// </summary>
         [DataMember]
-        public string ZumenInfo
+        public IEnumerable<WsVeZumenNo> ZumenInfo
         {
             get { return this._zumenInfo; }
             set { this._zumenInfo = value; this.OnPropertyChanged(nameof(ZumenInfo)); }

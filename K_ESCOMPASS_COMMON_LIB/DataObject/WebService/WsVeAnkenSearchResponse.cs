@@ -12,6 +12,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// d
         /// </summary>
         [DataMember]
-        public string d { get; set; }
+        public WsVeAnkenSearchResult d { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
@@ -12,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MstInfo
         /// </summary>
         [DataMember]
-        public string MstInfo { get; set; }
+        public IEnumerable<DObjVeMstInfo> MstInfo { get; set; }
 
         /// <summary>
         /// message
