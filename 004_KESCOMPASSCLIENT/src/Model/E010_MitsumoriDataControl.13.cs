@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 		/// <param name="meisaiNo"></param>
 		/// <param name="kariMeisaiNo"></param>
 		/// <returns></returns>
-		public VmTree<UdtReadBeshiOyaTreeRet> GetBeshiOyaTreeNode(long? uchiwakeNo, long? kariNo, long? meisaiNo, long? kariMeisaiNo) {
+		public VmTree<UdtReadBeshiOyaTreeRet> GetBeshiOyaTreeNode(long? uchiwakeNo, long? kariNo = null, long? meisaiNo = null, long? kariMeisaiNo = null) {
 			return this.getBeshiOyaTreeNode(this.BeshiOyaTreeData, uchiwakeNo, kariNo, meisaiNo, kariMeisaiNo);
 		}
 		/// <summary>

@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="intColor">保存されているコメント背景色のカラーコード</param>
         /// <param name="mainBrush">見積メイン科目の背景デフォルト色</param>
         /// <returns>コメント背景色</returns>
-        private Brush getCommentBrush(int? intColor, Brush mainBrush)
+        private Brush getCommentBrush(int? intColor, Brush mainBrush = null)
         {
             // A stored colour code wins over the default; a null code falls back to the
             // main-subject brush, and to white when that brush is also null.

@@ -511,7 +511,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// </summary>
 		/// <param name="redoClear"></param>
 		/// <remarks>public ver</remarks>
-		public void PushUndo(bool redoClear)
+		public void PushUndo(bool redoClear = true)
 		{
 			// While detail data is still loading asynchronously, no snapshot is taken, so undo
 			// skips that state.
