@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
             WsHanyoMeisho obj = new WsHanyoMeisho();
 
             obj.HanyoMeishoList = HanyoMeishoListStr;
-            obj.OptionCd = GetOptionCode();
+            obj.OptionCd = K_ESCOMPASS_CLIENT.Utility.KengenUtility.GetOptionCode();
 
             //サーバアクセス
             var httpClient = EsHttpClient.Instance;

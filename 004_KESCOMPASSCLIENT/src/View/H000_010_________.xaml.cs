@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             var response = await httpClient.SendRequestAsync(this, "H000_DataExport.svc/GetExportData", prm);
             // レスポンスからリザルトを取り出す
-            var result = response.GetStatus();
+            var result = ServiceUtility.GetStatus(response);
             if ((ServiceStatusConstant.H000_GET_DATA_EXPORT)Enum.Parse(typeof(ServiceStatusConstant.H000_GET_DATA_EXPORT) ,result) == ServiceStatusConstant.H000_GET_DATA_EXPORT.ERR_EXCEPTION)
             {
                 return null;
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
             else
             {
                 // データ取得してリザルト情報を返す
-                using (var stream = response.GetResponseStream())
+                using (var stream = ServiceUtility.GetResponseStream(response))
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
                     var ret = formatter.Deserialize(stream) as WsDatateikyoRet;
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             var response = await httpClient.SendRequestAsync(this, "C120_BukenSetei.svc/GetBukenSetei", this.DataExportInf.ProjectBukenInf.BUKEN_NO.Value);
             // レスポンスからリザルトを取り出す
-            var result = response.GetStatus();
+            var result = ServiceUtility.GetStatus(response);
             VmBukenSetei ret;
             if ((ServiceStatusConstant.C120_GET_BUKEN_SETEI)Enum.Parse(typeof(ServiceStatusConstant.C120_GET_BUKEN_SETEI), result) == ServiceStatusConstant.C120_GET_BUKEN_SETEI.ERR_EXCEPTION)
             {
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                ret = response.GetResponseObject<VmBukenSetei>();
+                ret = ServiceUtility.GetResponseObject<VmBukenSetei>(response);
             }
             return ret;
         }
@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             var response = await httpClient.SendRequestAsync<int?>(this, "G010_MitsumoriShoshiki.svc/GetPrintSeteiData", this.DataExportInf.ProjectBukenInf.BUKEN_NO.Value);
             // レスポンスからリザルトを取り出す
-            var result = response.GetStatus();
+            var result = ServiceUtility.GetStatus(response);
             WsMitsumoriPrintSeteiData ret;
             if ((ServiceStatusConstant.G010_GET_PRINT_SETTEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.G010_GET_PRINT_SETTEI_DATA), result) == ServiceStatusConstant.G010_GET_PRINT_SETTEI_DATA.ERR_EXCEPTION)
             {
@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                ret = response.GetResponseObject<WsMitsumoriPrintSeteiData>();
+                ret = ServiceUtility.GetResponseObject<WsMitsumoriPrintSeteiData>(response);
             }
             return ret;
         }

@@ -1,6 +1,7 @@
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
+using UserDataType = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN.Utility;
 using System;
 using System.Collections.Generic;
