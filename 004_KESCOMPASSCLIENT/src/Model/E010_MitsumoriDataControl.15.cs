@@ -146,9 +146,9 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             //表示用に名称から変換文字列を削除する
             var temp = (udtDetail.UCHIWAKE_NM != null ? udtDetail.UCHIWAKE_NM : string.Empty);
-            // CELF is removed from the name so that it shows on one line in the tree. For example,
-            // "A" + CELF + "B" becomes "AB".
-            string chgUchiwakeNm = temp.Replace(CELF, string.Empty);
+            // CRLF is removed from the name so that it shows on one line in the tree. For example,
+            // "A" + CRLF + "B" becomes "AB".
+            string chgUchiwakeNm = temp.Replace(E010_MitsumoriCommon.CRLF, string.Empty);
 
             //置き換えて空になった場合はnoname文字列を挿入
             if (string.IsNullOrEmpty(chgUchiwakeNm))
@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 temp = (udtMeisaiDetail.MEISAI_NM != null ? udtMeisaiDetail.MEISAI_NM : string.Empty);
             }
             
-            string chgUchiwakeNm = temp.Replace(CELF, string.Empty);
+            string chgUchiwakeNm = temp.Replace(E010_MitsumoriCommon.CRLF, string.Empty);
 
             //置き換えて空になった場合はnoname文字列を挿入
             if (string.IsNullOrEmpty(chgUchiwakeNm))

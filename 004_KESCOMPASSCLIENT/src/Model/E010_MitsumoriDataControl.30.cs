@@ -148,9 +148,9 @@ public partial class E010_MitsumoriDataControl
                     }
                     if(ViewModel.ViewType == 0)
                     {
-                        // The split keeps empty entries, so text ending in CELF yields a trailing
+                        // The split keeps empty entries, so text ending in CRLF yields a trailing
                         // empty line. JUZOKU_GYOSU is always at least 1 for non-empty text.
-                        string[] tekiyoSum = strTekiyo.Split(new string[]{CELF},StringSplitOptions.None);
+                        string[] tekiyoSum = strTekiyo.Split(new string[]{E010_MitsumoriCommon.CRLF},StringSplitOptions.None);
                         int count = 1;
                         foreach(string counta in tekiyoSum)
                         {
@@ -235,7 +235,7 @@ public partial class E010_MitsumoriDataControl
                         // Every section receives the source's start setting and its own copy of
                         // the description lines under its own MOTO_TEI_KBN.
                         if(srcDetail != null) updLst.Value.TEKIYO_KAISHI_KBN = srcDetail.TEKIYO_KAISHI_KBN;
-                        string[] tekiyoSum = strTekiyo.Split(new string[]{CELF},StringSplitOptions.None);
+                        string[] tekiyoSum = strTekiyo.Split(new string[]{E010_MitsumoriCommon.CRLF},StringSplitOptions.None);
                         int count = 1;
                         foreach(string counta in tekiyoSum)
                         {

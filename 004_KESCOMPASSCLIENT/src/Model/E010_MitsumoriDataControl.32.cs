@@ -186,13 +186,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (!string.IsNullOrEmpty(strUpper) && !string.IsNullOrEmpty(strLower))
             {
                 // The stored text keeps the separator whenever the upper part has text. "A" and
-                // "B" give "A" + CELF + "B", "A" and empty give "A" + CELF, empty and "B" give
+                // "B" give "A" + CRLF + "B", "A" and empty give "A" + CRLF, empty and "B" give
                 // only "B", and two empty parts store null rather than an empty string.
-                obj.GetType().GetProperty(itemName).SetValue(obj, strUpper + CELF + strLower);
+                obj.GetType().GetProperty(itemName).SetValue(obj, strUpper + E010_MitsumoriCommon.CRLF + strLower);
             }
             else if (!string.IsNullOrEmpty(strUpper) && string.IsNullOrEmpty(strLower))
             {
-                obj.GetType().GetProperty(itemName).SetValue(obj, strUpper + CELF);
+                obj.GetType().GetProperty(itemName).SetValue(obj, strUpper + E010_MitsumoriCommon.CRLF);
             }
             else if (string.IsNullOrEmpty(strUpper) && !string.IsNullOrEmpty(strLower))
             {
@@ -279,14 +279,14 @@ namespace K_ESCOMPASS_CLIENT.Model
         public string ConcatString(string strUpper, string strLower)
         {
             // Only null counts as a missing part. An empty string still gets the separator, so
-            // ("", "B") returns CELF + "B" and ("", "") returns CELF.
+            // ("", "B") returns CRLF + "B" and ("", "") returns CRLF.
             if ((strUpper != null) && (strLower != null))
             {
-                return strUpper + CELF + strLower;
+                return strUpper + E010_MitsumoriCommon.CRLF + strLower;
             }
             else if ((strUpper != null) && (strLower == null))
             {
-                return strUpper + CELF;
+                return strUpper + E010_MitsumoriCommon.CRLF;
             }
             else if ((strUpper == null) && (strLower != null))
             {

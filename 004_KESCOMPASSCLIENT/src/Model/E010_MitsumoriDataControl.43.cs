@@ -152,8 +152,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             if (!String.IsNullOrEmpty(name))
                             {
-                                var arrData = name.Split(new[] { CELF }, StringSplitOptions.None);  //CELFで分割
-                                // A value holding the CELF separator puts the part before it on
+                                var arrData = name.Split(new[] { E010_MitsumoriCommon.CRLF }, StringSplitOptions.None);  //CRLFで分割
+                                // A value holding the CRLF separator puts the part before it on
                                 // the row above and the part after it on this row; any text after
                                 // a second separator is not shown.
                                 if (arrData.Count() > 1)
