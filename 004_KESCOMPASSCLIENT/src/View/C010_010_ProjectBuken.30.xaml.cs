@@ -34,14 +34,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void ok_Click(object sender, RoutedEventArgs e)
         {
-            await this.executeSelect(this.insertRirekiFlg);
+            await this.registProjectBukenInfo(this.insertRirekiFlg);
         }
 
         /// <summary>
         /// 了承済み工事選択ボタンを押したとき
         /// </summary>
         /// <param name="rirekiFlg">閲覧履歴を登録する場合true</param>
-        public async Task executeSelect(bool rirekiFlg)
+        public async Task registProjectBukenInfo(bool rirekiFlg)
         {
             // The move and consistency check runs first; a false result aborts the whole
             // selection.

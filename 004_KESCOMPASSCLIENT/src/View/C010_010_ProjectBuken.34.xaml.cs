@@ -61,10 +61,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     await execSearch();
                     break;
                 case EXEC_TYPE.TYPE_GOMIBAKOOPEN:
-                    await OpenGomibako();
+                    await shimekomi_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_GOMIBAKOCLEAR:
-                    await ClearGomibako();
+                    await carBtn_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_IMPORT:
                     await import_Click();
@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     await export_Click(EXEC_TYPE.TYPE_EXPORT);
                     break;
                 case EXEC_TYPE.TYPE_SOLVIRIXCSV:
-                    await solvirixCsvOut_Click();
+                    await SolvirixCsvOutNew();
                     break;
                 case EXEC_TYPE.TYPE_FOLDER_MOVE_DOWN:
                     await treeMenuMoveDown_Click();
