@@ -315,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         decimal keihiRt = gyoDet.KEIHI_RT ?? 0m;
                         // The rate is the overhead rate times the assessment rate, kept to 4
                         // digits by EffectiveDigit. For example 1.1 × 0.95 gives 1.045.
-                        det.TNKA_KAKE_RT = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(keihiRt * sateiKakeRt, 4, SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.IntSurplus);
+                        det.TNKA_KAKE_RT = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(keihiRt * sateiKakeRt, 4, SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.ROUND);
 
                         inf.HASU_CHOSEI_CD = gyoDet.SATEI_TN_HASU_CHOSEI_CD;
                         // The rounding name is looked up from the code. An unknown code leaves the

@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // records must be non-empty, since First() throws otherwise; all records are taken to
             // share the first record's estimate and parent section.
-            string srcBukenNo = records.First().UchiwakeInf.BUKEN_NO;
+            int? srcBukenNo = records.First().UchiwakeInf.BUKEN_NO;
             long? parentNodeUchiwakeNo = records.First().UchiwakeInf.OYA_UCHIWAKE_NO;
 
             // 移動相手の画面情報を用意しておく.

@@ -39,14 +39,14 @@ namespace K_ESCOMPASS_CLIENT.View
 				var saiyoList = gyoshaList.Where(x => x.MIN_COST != 0).Distinct().ToList();
 				// Joins each quote category to the nonzero-cost quotes of the same MOTO_TEI_KBN,
 				// once from each list, giving one dialog row per pair, ordered by the category
-				// SORT_NO.
+				// DISP_NO.
 				var vm = ShitaMitControl.ShitaMitsumoriKbn.SelectMany(
 							shitaKbn => gyoshaList.Where(x => Convert.ToString(x.MOTO_TEI_KBN) == Convert.ToString(shitaKbn.HANYO_MEISHO_KBN)),
 							(shitaKbn, gyosha) => new { shitaKbn, gyosha }
 						).SelectMany(
 							x => saiyoList.Where(y => Convert.ToString(y.MOTO_TEI_KBN) == Convert.ToString(x.shitaKbn.HANYO_MEISHO_KBN)),
 							(x, saiyo) => new { x, saiyo })
-						.OrderBy(x => x.x.shitaKbn.SORT_NO).Select(x => new VmGyoshaClear
+						.OrderBy(x => x.x.shitaKbn.DISP_NO).Select(x => new VmGyoshaClear
 						{
 							TorikomiKbnName = x.x.shitaKbn.HANYO_NM,
 							GyoshaName = x.saiyo?.MITSUMORIGYOSHA_NM ?? "　",

@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (WinKensaku.ikatsuSearchJyoken.UchiMeiDataCheck.DATACHECK_KBN == 5)
                 {
                     // 明細または摘要が無い内訳は表示対象外とする
-                    WinShiborikomiList.vmSimUchiSearchRet = WinShiborikomiList.vmSimUchiSearchRet.Where(vmData => vmData.UchiwakeDetail.Count > 0 && vmData.UchiwakeTekiyo.Count > 0).OrderBy(vmData => vmData.UchiwakeDetail.First().UCHIWAKE_NM).ThenBy(vmData => vmData.UchiwakeTekiyo.First().TEKIYO_NM).ToArray();
+                    WinShiborikomiList.vmSimUchiSearchRet = WinShiborikomiList.vmSimUchiSearchRet.Where(vmData => vmData.UchiwakeDetail.Count() > 0 && vmData.UchiwakeTekiyo.Count() > 0).OrderBy(vmData => vmData.UchiwakeDetail.First().UCHIWAKE_NM).ThenBy(vmData => vmData.UchiwakeTekiyo.First().TEKIYO_NM).ToArray();
                 }
             }
 

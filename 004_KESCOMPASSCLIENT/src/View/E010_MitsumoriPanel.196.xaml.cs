@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.WinKensaku.ikatsuSearchJyoken.UchiMeiDataCheck.DATACHECK_KBN.GetValueOrDefault() == 5)
             {
                 this.WinShiborikomiList.vmSimMeiSearchRet =
-                    this.WinShiborikomiList.vmSimMeiSearchRet.Where(vmData => vmData.MeisaiDetail.Count > 0 && vmData.MeisaiTekiyo.Count > 0)
+                    this.WinShiborikomiList.vmSimMeiSearchRet.Where(vmData => vmData.MeisaiDetail.Count() > 0 && vmData.MeisaiTekiyo.Count() > 0)
                         .OrderBy(vmData => vmData.MeisaiDetail.First().MEISAI_NM)
                         .ThenBy(vmData => vmData.MeisaiTekiyo.First().TEKIYO_NM).ToArray();
             }

@@ -301,8 +301,8 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtIOUchiwakeInf udt = vmMain.UchiwakeKihon;
 
             int backColor = Settings.Default.MEISAI_COLOR;
-            // A null SHOHIZEI_FLG counts as false. The tax colour wins over every other rule.
-            if (udt.SHOHIZEI_FLG?? false)
+            // The tax colour wins over every other rule.
+            if (udt.SHOHIZEI_FLG)
             {
                 // 消費税行の場合
                 backColor = Settings.Default.SHOHIZEI_COLOR;

@@ -25,8 +25,6 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using RadioButton = System.Windows.Controls.RadioButton;
-using ClientUtil = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
-using Util = K_ESCOMPASS_CLIENT_LIB.Util.ClientUtil;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

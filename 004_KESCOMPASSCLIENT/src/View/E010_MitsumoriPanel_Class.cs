@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_CLIENT.View
       //挿入位置コピーデータの作成
       // --------------------------------
       Int32? insDispNo;
-      Guid srcBukenNo = records.First().MeisaiInf.BUKEN_NO;
+      int? srcBukenNo = records.First().MeisaiInf.BUKEN_NO;
       Int64? insUchiwakeNo = records.First().MeisaiInf.UCHIWAKE_NO;
       // The panel showing the source estimate. DefaultIfEmpty yields null when no such panel is
       // open, and the later IsEnabled access then throws, so that panel must be open.
