@@ -20,12 +20,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 備考E
         /// </summary>
-        public string bikoE { get; set; }
+        public Dictionary<int, List<string>> bikoE { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// 備考S
         /// </summary>
-        public string bikoS { get; set; }
+        public Dictionary<int, List<string>> bikoS { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// 部位名称Setフラグ
@@ -105,22 +105,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// kigoD
         /// </summary>
-        public string kigoD { get; set; }
+        public List<string> kigoD { get; set; } = new List<string>();
 
         /// <summary>
         /// kigoE
         /// </summary>
-        public string kigoE { get; set; }
+        public List<string> kigoE { get; set; } = new List<string>();
 
         /// <summary>
         /// kinD
         /// </summary>
-        public Dictionary<int, List<decimal?>> kinD { get; set; }
+        public Dictionary<int, List<decimal?>> kinD { get; set; } = new Dictionary<int, List<decimal?>>();
 
         /// <summary>
         /// kinS
         /// </summary>
-        public string kinS { get; set; }
+        public Dictionary<int, List<string>> kinS { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// lkasenフラグ
@@ -140,12 +140,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 名称D
         /// </summary>
-        public IEnumerable<string> nmD { get; set; }
+        public List<string> nmD { get; set; } = new List<string>();
 
         /// <summary>
         /// 名称E
         /// </summary>
-        public List<string> nmE { get; set; }
+        public List<string> nmE { get; set; } = new List<string>();
 
         /// <summary>
         /// 親明細KinUchi区分
@@ -165,7 +165,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// pageNo
         /// </summary>
-        public string pageNo { get; set; }
+        public int? pageNo { get; set; }
 
         /// <summary>
         /// rkasenフラグ
@@ -175,12 +175,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// suD
         /// </summary>
-        public string suD { get; set; }
+        public Dictionary<int, List<decimal?>> suD { get; set; } = new Dictionary<int, List<decimal?>>();
 
         /// <summary>
         /// suS
         /// </summary>
-        public string suS { get; set; }
+        public Dictionary<int, List<string>> suS { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// syamei
@@ -195,22 +195,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 単位D
         /// </summary>
-        public string taniD { get; set; }
+        public Dictionary<int, List<string>> taniD { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// 単位E
         /// </summary>
-        public string taniE { get; set; }
+        public Dictionary<int, List<string>> taniE { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// 単価D
         /// </summary>
-        public string tankaD { get; set; }
+        public Dictionary<int, List<decimal?>> tankaD { get; set; } = new Dictionary<int, List<decimal?>>();
 
         /// <summary>
         /// 単価S
         /// </summary>
-        public string tankaS { get; set; }
+        public Dictionary<int, List<string>> tankaS { get; set; } = new Dictionary<int, List<string>>();
 
         /// <summary>
         /// teikyoKeishiフラグ
@@ -220,12 +220,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// tekiyouD
         /// </summary>
-        public IEnumerable<string> tekiyouD { get; set; }
+        public List<string> tekiyouD { get; set; } = new List<string>();
 
         /// <summary>
         /// tekiyouE
         /// </summary>
-        public List<string> tekiyouE { get; set; }
+        public List<string> tekiyouE { get; set; } = new List<string>();
 
         /// <summary>
         /// 内訳Kintouwari区分

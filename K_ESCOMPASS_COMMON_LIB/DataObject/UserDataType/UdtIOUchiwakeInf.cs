@@ -351,7 +351,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOHIZEIフラグ
         /// </summary>
         [DataMember]
-        public bool SHOHIZEI_FLG { get; set; }
+        public bool? SHOHIZEI_FLG { get; set; }
 
         /// <summary>
         /// 集計範囲

@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTO一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public object MOTO_ISHIKI_KAKE_RT_KEISU { get; set; }
+        public decimal? MOTO_ISHIKI_KAKE_RT_KEISU { get; set; }
 
         /// <summary>
         /// 細目コード
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public object TEI_ISHIKI_KAKE_RT_KEISU { get; set; }
+        public decimal? TEI_ISHIKI_KAKE_RT_KEISU { get; set; }
 
         /// <summary>
         /// 摘要コード
