@@ -61,9 +61,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                     if (ViewModel.ViewType == 0)
                     {
                         // StringSplitOptions.None keeps empty lines, so a blank line still becomes
-                        // its own record. "a" + CELF + CELF + "b" gives three records with DISP_NO
+                        // its own record. "a" + CRLF + CRLF + "b" gives three records with DISP_NO
                         // 1, 2 and 3, and JUZOKU_GYOSU becomes 3.
-                        string[] tekiyoArr = strTekiyo.Split(new[] { CELF }, StringSplitOptions.None);
+                        string[] tekiyoArr = strTekiyo.Split(new[] { E010_MitsumoriCommon.CRLF }, StringSplitOptions.None);
                         int dispNo = 1;
                         foreach (var tekiyo in tekiyoArr)
                         {
@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // The full text is split again for every detail, so each division gets its
                         // own complete set of records keyed by its MOTO_TEI_KBN, each numbered
                         // from DISP_NO 1.
-                        string[] tekiyoArr = strTekiyo.Split(new[] { CELF }, StringSplitOptions.None);
+                        string[] tekiyoArr = strTekiyo.Split(new[] { E010_MitsumoriCommon.CRLF }, StringSplitOptions.None);
                         int dispNo = 1;
                         foreach (var tekiyo in tekiyoArr)
                         {
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             if (!string.IsNullOrEmpty(val))
             {
-                string[] vals = val.Split(new string[] { CELF }, StringSplitOptions.None);
+                string[] vals = val.Split(new string[] { E010_MitsumoriCommon.CRLF }, StringSplitOptions.None);
                 if (vals.Count() > 1)
                 {
                     vmUpper.SplitValue = vals[0];

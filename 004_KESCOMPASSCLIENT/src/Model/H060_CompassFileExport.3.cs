@@ -450,7 +450,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return false;
             }
             // Any result other than NORMAL_END shows the generic export error and returns false.
-            if (outputCompassFile(heading, sortedList) != PROCESS_KBN.NORMAL_END)
+            if (outputCompassFile(heading, sortedList) != EXPORT_RESULT.SUCCESS)
             {
                 System.Windows.MessageBox.Show(Message.EC061_001, Display.DLG_EXPORT_ERROR, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                 return false;
