@@ -758,8 +758,6 @@ namespace K_ESCOMPASS_CLIENT.View
             });
         }
 
-        #endregion
-        #region ツリー
         /// <summary>
         /// ツリーの選択変更
         /// </summary>

@@ -24,7 +24,7 @@ using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
 using static K_ESCOMPASS_CLIENT_LIB.Utility.Util;
-using static K_ESCOMPASS_COMMON_LIB.Const.CommonConstant;
+using static SYMETEC_COMMON_LIB.Constant.CommonConstant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Color = System.Windows.Media.Color;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
@@ -350,12 +350,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 外から明細更新を行うためのメソッド
 
-        #endregion
-
-        #endregion
-
-        #region 外から明細更新を行うためのメソッド
-
         /// <summary>
         /// S011データ更新用メソッド（ブロック有り）
         /// </summary>
@@ -364,6 +358,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // A plain refresh never requests the automatic blank line.
             return await RefreshMitsumori_OP5(false);
         }
-
+        #endregion
     }
 }
