@@ -271,7 +271,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOTNMOTOTEI区分
         /// </summary>
         [DataMember]
-        public int SAIYO_TN_MOTO_TEI_KBN { get; set; }
+        public int? SAIYO_TN_MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// SAIYOTNRT

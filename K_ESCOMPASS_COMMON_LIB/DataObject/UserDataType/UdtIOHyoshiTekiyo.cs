@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public string MOTO_TEI_KBN { get; set; }
+        public int MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// 親内訳No

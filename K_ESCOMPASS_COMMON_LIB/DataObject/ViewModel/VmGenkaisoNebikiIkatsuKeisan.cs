@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtMstHasuKbn> _hasuChoseiKbnList;
         private IEnumerable<UdtMstHasuKbnDetail> _hasuChoseiKbnShosaiList;
         private IEnumerable<UdtIOBukenSeteiDetail> _motoKbnList;
-        private string _motoTeiTaishoSelectedValue;
+        private int? _motoTeiTaishoSelectedValue;
         private IEnumerable<UdtHanyoNameRet> _roundKbnList;
         private string _windowTitle;
 
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MotoTeiTaishoSelectedValue
         /// </summary>
         [DataMember]
-        public string MotoTeiTaishoSelectedValue
+        public int? MotoTeiTaishoSelectedValue
         {
             get { return this._motoTeiTaishoSelectedValue; }
             set { this._motoTeiTaishoSelectedValue = value; this.OnPropertyChanged(nameof(MotoTeiTaishoSelectedValue)); }

@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -10,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmGyoshaClear : KViewModelBase
     {
         private bool _canClear;
-        private string _gyoshaInf;
+        private UdtShitamitsumoriGyoshaInf _gyoshaInf;
         private string _gyoshaName;
         private bool _isCheck;
         private string _torikomiKbnName;
@@ -29,7 +30,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 業者Inf
         /// </summary>
         [DataMember]
-        public string GyoshaInf
+        public UdtShitamitsumoriGyoshaInf GyoshaInf
         {
             get { return this._gyoshaInf; }
             set { this._gyoshaInf = value; this.OnPropertyChanged(nameof(GyoshaInf)); }
