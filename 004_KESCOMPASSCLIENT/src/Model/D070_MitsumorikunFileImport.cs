@@ -1652,7 +1652,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     long? UCHIWAKE_NO = item.ID;
 
                     // 施設情報定義.建物NO
-                    long? BUKEN_NO = this.torikomiSetei.BUKEN_NO;
+                    int? BUKEN_NO = this.torikomiSetei.BUKEN_NO;
 
                     // 親内訳NO
                     long? OYA_UCHIWAKE_NO = item.ParentID;
