@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// CategoryNo
         /// </summary>
-        public int CategoryNo { get; set; }
+        public int? CategoryNo { get; set; }
 
         /// <summary>
         /// Cellタイプ

@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Marume区分D
         /// </summary>
-        public string MarumeKbnD { get; set; }
+        public int? MarumeKbnD { get; set; }
 
         /// <summary>
         /// Marume区分U
@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// MarumeKeta区分D
         /// </summary>
-        public string MarumeKetaKbnD { get; set; }
+        public int? MarumeKetaKbnD { get; set; }
 
         /// <summary>
         /// MarumeKeta区分U

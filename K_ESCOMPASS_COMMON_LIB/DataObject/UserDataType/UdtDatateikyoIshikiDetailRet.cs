@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// INJI一式SHIKIBETSU区分
         /// </summary>
         [DataMember]
-        public string INJI_ISHIKI_SHIKIBETSU_KBN { get; set; }
+        public int INJI_ISHIKI_SHIKIBETSU_KBN { get; set; }
 
         /// <summary>
         /// 明細No

@@ -151,7 +151,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳COMMENTCOLOR
         /// </summary>
         [DataMember]
-        public string UCHIWAKE_COMMENT_COLOR { get; set; }
+        public int? UCHIWAKE_COMMENT_COLOR { get; set; }
 
         /// <summary>
         /// 内訳COMMENTCOLOR2

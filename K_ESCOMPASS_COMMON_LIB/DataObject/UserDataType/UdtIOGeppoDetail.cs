@@ -103,13 +103,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// PROGRESSKOJIDAKA
         /// </summary>
         [DataMember]
-        public string PROGRESS_KOJIDAKA { get; set; }
+        public decimal? PROGRESS_KOJIDAKA { get; set; }
 
         /// <summary>
         /// PROGRESSLASTMONTHKG
         /// </summary>
         [DataMember]
-        public string PROGRESS_LAST_MONTH_KG { get; set; }
+        public decimal? PROGRESS_LAST_MONTH_KG { get; set; }
 
         /// <summary>
         /// PROGRESSLASTMONTHRT
@@ -121,7 +121,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// PROGRESSTHISMONTHKG
         /// </summary>
         [DataMember]
-        public string PROGRESS_THIS_MONTH_KG { get; set; }
+        public decimal? PROGRESS_THIS_MONTH_KG { get; set; }
 
         /// <summary>
         /// PROGRESSTHISMONTHRT
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TUIKA工事MONEY
         /// </summary>
         [DataMember]
-        public string TUIKA_KOJI_MONEY { get; set; }
+        public decimal? TUIKA_KOJI_MONEY { get; set; }
 
         /// <summary>
         /// VEMONEY

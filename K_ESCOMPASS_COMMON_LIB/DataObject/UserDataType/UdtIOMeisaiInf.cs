@@ -446,13 +446,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HANNYUKOSU
         /// </summary>
         [DataMember]
-        public string HANNYU_KOSU { get; set; }
+        public decimal? HANNYU_KOSU { get; set; }
 
         /// <summary>
         /// HANNYUTN
         /// </summary>
         [DataMember]
-        public string HANNYU_TN { get; set; }
+        public decimal? HANNYU_TN { get; set; }
 
         /// <summary>
         /// 端数調整コード
@@ -692,31 +692,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KISOKASHOSU
         /// </summary>
         [DataMember]
-        public string KISO_KASHOSU { get; set; }
+        public decimal? KISO_KASHOSU { get; set; }
 
         /// <summary>
         /// KISOSUNPO1
         /// </summary>
         [DataMember]
-        public string KISO_SUNPO_1 { get; set; }
+        public decimal? KISO_SUNPO_1 { get; set; }
 
         /// <summary>
         /// KISOSUNPO2
         /// </summary>
         [DataMember]
-        public string KISO_SUNPO_2 { get; set; }
+        public decimal? KISO_SUNPO_2 { get; set; }
 
         /// <summary>
         /// KISOSUNPO3
         /// </summary>
         [DataMember]
-        public string KISO_SUNPO_3 { get; set; }
+        public decimal? KISO_SUNPO_3 { get; set; }
 
         /// <summary>
         /// KISOTN
         /// </summary>
         [DataMember]
-        public string KISO_TN { get; set; }
+        public decimal? KISO_TN { get; set; }
 
         /// <summary>
         /// 工費摘要区分
@@ -860,7 +860,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MAKERMOTOTEIKART
         /// </summary>
         [DataMember]
-        public string MAKER_MOTO_TEIKA_RT { get; set; }
+        public decimal? MAKER_MOTO_TEIKA_RT { get; set; }
 
         /// <summary>
         /// MAKER名称
@@ -872,7 +872,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MAKERTEITEIKART
         /// </summary>
         [DataMember]
-        public string MAKER_TEI_TEIKA_RT { get; set; }
+        public decimal? MAKER_TEI_TEIKA_RT { get; set; }
 
         /// <summary>
         /// 明細BANGO

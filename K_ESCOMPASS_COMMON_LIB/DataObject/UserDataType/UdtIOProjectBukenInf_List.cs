@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 管理No
         /// </summary>
         [DataMember]
-        public string KANRI_NO { get; set; }
+        public int? KANRI_NO { get; set; }
 
         /// <summary>
         /// KENSAコード

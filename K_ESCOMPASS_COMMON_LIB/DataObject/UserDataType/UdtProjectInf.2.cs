@@ -427,19 +427,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NENGAPI2
         /// </summary>
         [DataMember]
-        public string NENGAPI_2 { get; set; }
+        public DateTime? NENGAPI_2 { get; set; }
 
         /// <summary>
         /// NENGAPI3
         /// </summary>
         [DataMember]
-        public string NENGAPI_3 { get; set; }
+        public DateTime? NENGAPI_3 { get; set; }
 
         /// <summary>
         /// NENGAPI4
         /// </summary>
         [DataMember]
-        public string NENGAPI_4 { get; set; }
+        public DateTime? NENGAPI_4 { get; set; }
 
         /// <summary>
         /// NOBEYOSEKI

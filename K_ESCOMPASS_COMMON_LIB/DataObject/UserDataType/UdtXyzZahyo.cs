@@ -13,19 +13,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// XAxis
         /// </summary>
         [DataMember]
-        public string XAxis { get; set; }
+        public double? XAxis { get; set; }
 
         /// <summary>
         /// YAxis
         /// </summary>
         [DataMember]
-        public string YAxis { get; set; }
+        public double? YAxis { get; set; }
 
         /// <summary>
         /// ZAxis
         /// </summary>
         [DataMember]
-        public string ZAxis { get; set; }
+        public double? ZAxis { get; set; }
 
         /// <summary>
         /// コンストラクタ

@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _sekeiSuryoKeisanshiki;
         private bool _sekeiSuryoKeisanshikiEventCancelFlg;
         private string _suryo;
-        private decimal? _suryoAlignFlg;
+        private bool _suryoAlignFlg;
         private bool _suryoDigitCancelFlg;
         private bool _suryoEventCancelFlg;
         private string _suryoKeisanshiki;
@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 数量Alignフラグ
         /// </summary>
         [DataMember]
-        public decimal? SuryoAlignFlg
+        public bool SuryoAlignFlg
         {
             get { return this._suryoAlignFlg; }
             set { this._suryoAlignFlg = value; this.OnPropertyChanged(nameof(SuryoAlignFlg)); }

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmCustomInputUchiwake : KViewModelBase
     {
         private string _suryo;
-        private decimal? _suryoAlignFlg;
+        private bool _suryoAlignFlg;
         private bool _suryoDigitCancelFlg;
         private bool _suryoEventCancelFlg;
         private string _suryoKeisanshiki;
@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 数量Alignフラグ
         /// </summary>
         [DataMember]
-        public decimal? SuryoAlignFlg
+        public bool SuryoAlignFlg
         {
             get { return this._suryoAlignFlg; }
             set { this._suryoAlignFlg = value; this.OnPropertyChanged(nameof(SuryoAlignFlg)); }

@@ -87,19 +87,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// EstimateNo
         /// </summary>
         [DataMember]
-        public string _EstimateNo { get; set; }
+        public int? _EstimateNo { get; set; }
 
         /// <summary>
         /// EstimateRev
         /// </summary>
         [DataMember]
-        public string _EstimateRev { get; set; }
+        public int? _EstimateRev { get; set; }
 
         /// <summary>
         /// GyoushaNo
         /// </summary>
         [DataMember]
-        public string _GyoushaNo { get; set; }
+        public int? _GyoushaNo { get; set; }
 
         /// <summary>
         /// GyoushaWk
