@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            long targetUchiwakeNo = targetMeisaiInf.UCHIWAKE_NO;
+            long? targetUchiwakeNo = targetMeisaiInf.UCHIWAKE_NO;
             // Both start at 0, not null. OYA_UCHIWAKE_NO is only read once the target number is
             // found in keepUchiwakeInfList; otherwise the loop compares against 0.
             Nullable<long> oyaUchiwakeNo = 0;
@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     isKaiUchiwake = MitsumoriCalc.HasKaiUchiwake(viewUchiwake.UchiwakeKihon);
                 }
 
-                E010_MitsumoriCommon.UMainHeaderInfo mainCol = null;
+                DObjMitsumoriColumnHeader mainCol = null;
                 UdtIOUchiwakeDetail viewUchiwakeDetail = null;
                 Cell cell = null;
 
