@@ -536,7 +536,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SATEITN端数調整コード
         /// </summary>
         [DataMember]
-        public int SATEI_TN_HASU_CHOSEI_CD { get; set; }
+        public string SATEI_TN_HASU_CHOSEI_CD { get; set; }
 
         /// <summary>
         /// SEQ

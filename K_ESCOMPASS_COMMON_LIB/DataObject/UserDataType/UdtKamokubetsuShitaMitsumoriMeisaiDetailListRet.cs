@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SATEITN端数調整コード
         /// </summary>
         [DataMember]
-        public int SATEI_TN_HASU_CHOSEI_CD { get; set; }
+        public string SATEI_TN_HASU_CHOSEI_CD { get; set; }
 
         /// <summary>
         /// 摘要KAISHI区分
