@@ -235,7 +235,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // EffectiveDigit with 4. For example, 1.1 × 0.85 gives 0.935.
                                     vmView.HikakuMotoDetail.TNKA_KAKE_RT = CommonUtility.EffectiveDigit(keihi * kakeRt, 4);
 
-                                    int sateiTnHasuChoseiCd = vmView.GyoshaDetail[(int)udtGyosha.MOTO_TEI_KBN].SATEI_TN_HASU_CHOSEI_CD;
+                                    string sateiTnHasuChoseiCd = vmView.GyoshaDetail[(int)udtGyosha.MOTO_TEI_KBN].SATEI_TN_HASU_CHOSEI_CD;
                                     // The rounding code follows the vendor's assessed rounding. If
                                     // the code is not in HasuKbnList, the name is set to null.
                                     vmView.HikakuMotoInf.HASU_CHOSEI_CD = sateiTnHasuChoseiCd;
@@ -484,7 +484,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 CommonUtility.EffectiveDigit(keihi * kakeRt, 4);
 
-                                int sateiTnHasuChoseiCd = vmView.GyoshaDetail[(int)udtGyosha.MOTO_TEI_KBN].SATEI_TN_HASU_CHOSEI_CD;
+                                string sateiTnHasuChoseiCd = vmView.GyoshaDetail[(int)udtGyosha.MOTO_TEI_KBN].SATEI_TN_HASU_CHOSEI_CD;
                                 var hasuData = BukenInitData.HasuKbnList.Where(item_hasu => item_hasu.HASU_CHOSEI_CD == sateiTnHasuChoseiCd.ToString());
                                 string hasuChoseiNm = null;
                                 if (hasuData.Any()) { hasuChoseiNm = hasuData.First().HASU_CHOSEI_NM; }

@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // For a tax line every unit price column is locked, and for any other line it is
                 // unlocked again. Each call therefore also clears the lock an earlier call may
                 // have set.
-                row.Cells[col.Index].Locked = vmUch.UchiwakeKihon.SHOHIZEI_FLG;
+                row.Cells[col.Index].Locked = vmUch.UchiwakeKihon.SHOHIZEI_FLG == true;
 
                 // In the combined breakdown and detail view, one record takes two grid rows. The
                 // upper row sits directly above the lower one, so its price cells get the same
@@ -66,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if (UpperMototeiKbn != null)
                     {
-                        spread.Rows[row.Index - 1].Cells[col.Index].Locked = vmUch.UchiwakeKihon.SHOHIZEI_FLG;
+                        spread.Rows[row.Index - 1].Cells[col.Index].Locked = vmUch.UchiwakeKihon.SHOHIZEI_FLG == true;
                     }
                 }
             }

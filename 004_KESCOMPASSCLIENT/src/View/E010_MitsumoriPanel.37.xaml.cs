@@ -301,8 +301,8 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtIOUchiwakeInf udt = vmMain.UchiwakeKihon;
 
             int backColor = Settings.Default.MEISAI_COLOR;
-            // The tax colour wins over every other rule.
-            if (udt.SHOHIZEI_FLG)
+            // A null SHOHIZEI_FLG counts as false. The tax colour wins over every other rule.
+            if (udt.SHOHIZEI_FLG?? false)
             {
                 // 消費税行の場合
                 backColor = Settings.Default.SHOHIZEI_COLOR;
