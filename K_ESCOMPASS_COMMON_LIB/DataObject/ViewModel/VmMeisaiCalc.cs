@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _config;
         private IEnumerable<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
         private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
-        private string _groupSimulationList;
+        private IEnumerable<UdtGroupSimulation> _groupSimulationList;
         private string _gyoushaNg;
         private char _hokatsu;
         private string _ioBango;
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// グループSimulation一覧
         /// </summary>
         [DataMember]
-        public string GroupSimulationList
+        public IEnumerable<UdtGroupSimulation> GroupSimulationList
         {
             get { return this._groupSimulationList; }
             set { this._groupSimulationList = value; this.OnPropertyChanged(nameof(GroupSimulationList)); }

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmUchiwakeCalc : KViewModelBase
     {
-        private string _groupSimulationList;
+        private IEnumerable<UdtGroupSimulation> _groupSimulationList;
         private string _kaiJudge;
         private string _mitsumoriCalc;
         private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// グループSimulation一覧
         /// </summary>
         [DataMember]
-        public string GroupSimulationList
+        public IEnumerable<UdtGroupSimulation> GroupSimulationList
         {
             get { return this._groupSimulationList; }
             set { this._groupSimulationList = value; this.OnPropertyChanged(nameof(GroupSimulationList)); }
