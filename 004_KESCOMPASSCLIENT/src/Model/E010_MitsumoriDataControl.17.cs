@@ -33,6 +33,11 @@ namespace K_ESCOMPASS_CLIENT.Model
         public long? OyaUchiwakeNo { get; set; }
 
         /// <summary>
+        /// 元所分け仮番号 (OyaUchiwakeNo の仮番号)
+        /// </summary>
+        public long? OyaKariUchiwakeNo { get; set; }
+
+        /// <summary>
         /// 親明細No (パネルの OyaMeisaiNo から設定する)
         /// </summary>
         public long? OyaMeisaiNo { get; set; }

@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 //カスタム入力エリアを設定する
                 viewData.CustomInput[key].UchiwakeInf = udtUchiwakeInf;
                 viewData.CustomInput[key].UchiwakeDetail = dicDetail.Value;
-                if (((App)Application.Current).SystemType == E010_MitsumoriCommon.SYSTEM_TYPE.SYMETEC)
+                if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
                 {
                     viewData.CustomInput[key].SuryoAlignFlg = Properties.Settings.Default.ALIGN_SURYO;
                 }
@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 viewDataSub.CustomInput[key].UchiwakeInf = udtUchiwakeInf;
                 viewDataSub.CustomInput[key].UchiwakeDetail = dicDetail.Value;
 
-                if (((App)Application.Current).SystemType == E010_MitsumoriCommon.SYSTEM_TYPE.SYMETEC)
+                if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
                 {
                     viewDataSub.CustomInput[key].SuryoAlignFlg = Properties.Settings.Default.ALIGN_SURYO;
                 }
@@ -272,7 +272,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     viewDataMain.CustomInput[UnderMototeiKbn.Value].UchiwakeInf = udtUchiwakeInf;
                     viewDataMain.CustomInput[UnderMototeiKbn.Value].UchiwakeDetail = viewDataSub.UchiwakeDetail.Where(A => A.Key == UpperMototeiKbn).Select(A => A.Value).First();
 
-                    if (((App)Application.Current).SystemType == E010_MitsumoriCommon.SYSTEM_TYPE.SYMETEC)
+                    if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
                     {
                         viewDataMain.CustomInput[UnderMototeiKbn.Value].SuryoAlignFlg = Properties.Settings.Default.ALIGN_SURYO;
                     }

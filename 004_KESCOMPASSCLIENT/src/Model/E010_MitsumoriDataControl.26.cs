@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // カスタム入力部の初期値に明細情報を設定
             vmLower.CustomInputInf.MeisaiInf = meisaiInf;
-            if (((App)Application.Current).SystemType == SYSTEM_TYPE.DEFAULT)
+            if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
             {
                 vmLower.CustomInputInf.SuryoAlignFlg = Settings.Default.ALIGN_SURYO;
             }
@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 var mototeiKbn = dicDetail.Key;
                 vmLower.CustomInput[mototeiKbn].MeisaiInf = meisaiInf;
                 vmLower.CustomInput[mototeiKbn].MeisaiDetail = dicDetail.Value;
-                if (((App)Application.Current).SystemType == SYSTEM_TYPE.DEFAULT)
+                if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
                 {
                     vmLower.CustomInput[mototeiKbn].SuryoAlignFlg = Settings.Default.ALIGN_SURYO;
                 }
@@ -163,7 +163,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     VmCustomInputMeisai customUpper = vmUpper.CustomInput[this.UnderMototeiKbn.Value];
                     customUpper.MeisaiInf = meisaiInf;
                     customUpper.MeisaiDetail = detail;
-                    if (((App)Application.Current).SystemType == SYSTEM_TYPE.DEFAULT)
+                    if (((App)Application.Current).SystemType == (int)K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant.SYSTEM_TYPE.COMPASS)
                     {
                         customUpper.SuryoAlignFlg = Settings.Default.ALIGN_SURYO;
                     }
