@@ -439,7 +439,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.templateName = mitsumoriPrintSeteiData_prn.templateInf.FirstOrDefault().TEMPLATE_NM;
 
             //記号リストマスタの格納
-            List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKigoInfRet> mitperKigo = this.mitsumoriPrintSeteiData.kigoInfo;
+            IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtUchiwakeKigoListRet> mitperKigo = this.mitsumoriPrintSeteiData.kigoInfo;
 
             String selectPage = ((TextBox)(this.hyoshiSelectPage)).Text.ToString();
             int hyoshiPrintPage = 0;
