@@ -293,7 +293,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAISONO4
         /// </summary>
-        public int KAISO_NO4 { get; set; }
+        public int? KAISO_NO4 { get; set; }
 
         /// <summary>
         /// KAISONO5

@@ -493,6 +493,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI掛率名称
         /// </summary>
         [DataMember]
-        public decimal? TEI_KAKERITSU_NM { get; set; }
+        public string TEI_KAKERITSU_NM { get; set; }
     }
 }

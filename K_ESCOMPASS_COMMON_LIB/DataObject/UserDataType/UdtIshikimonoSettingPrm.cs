@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式NASHICOLOR
         /// </summary>
         [DataMember]
-        public string ISHIKI_NASHI_COLOR { get; set; }
+        public int ISHIKI_NASHI_COLOR { get; set; }
 
         /// <summary>
         /// 一式PATTERNSETTING

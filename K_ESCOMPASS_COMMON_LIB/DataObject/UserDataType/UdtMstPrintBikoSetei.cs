@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BIKORANINJINAIYO区分
         /// </summary>
         [DataMember]
-        public int BIKORAN_INJI_NAIYO_KBN { get; set; }
+        public int? BIKORAN_INJI_NAIYO_KBN { get; set; }
 
         /// <summary>
         /// 備考名称
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 表示No
         /// </summary>
         [DataMember]
-        public int DISP_NO { get; set; }
+        public int? DISP_NO { get; set; }
 
         /// <summary>
         /// FORMAT区分

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// INJI一式SHIKIBETSU区分
         /// </summary>
         [DataMember]
-        public int INJI_ISHIKI_SHIKIBETSU_KBN { get; set; }
+        public int? INJI_ISHIKI_SHIKIBETSU_KBN { get; set; }
 
         /// <summary>
         /// INSATSU区分
@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 一式KONKYOINJI区分
         /// </summary>
         [DataMember]
-        public int ISHIKI_KONKYO_INJI_KBN { get; set; }
+        public int? ISHIKI_KONKYO_INJI_KBN { get; set; }
 
         /// <summary>
         /// 区分

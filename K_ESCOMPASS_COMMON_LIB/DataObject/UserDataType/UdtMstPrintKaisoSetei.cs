@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAISOレベルNo
         /// </summary>
         [DataMember]
-        public int KAISO_LEVEL_NO { get; set; }
+        public int? KAISO_LEVEL_NO { get; set; }
 
         /// <summary>
         /// KAISSHIKI

@@ -50,7 +50,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOKUMEIフラグ
         /// </summary>
         [DataMember]
-        public string TOKUMEI_FLG { get; set; }
+        public bool? TOKUMEI_FLG { get; set; }
 
         /// <summary>
         /// UPDATEDT

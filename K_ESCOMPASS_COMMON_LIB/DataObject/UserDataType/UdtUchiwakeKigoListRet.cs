@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳KIGO表示No
         /// </summary>
         [DataMember]
-        public int UCHIWAKE_KIGO_DISP_NO { get; set; }
+        public int? UCHIWAKE_KIGO_DISP_NO { get; set; }
 
         /// <summary>
         /// 内訳KIGO区分
         /// </summary>
         [DataMember]
-        public int UCHIWAKE_KIGO_KBN { get; set; }
+        public int? UCHIWAKE_KIGO_KBN { get; set; }
 
         /// <summary>
         /// 内訳KIGO名称

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private object _buken_nm_1;
         private int? _buken_no;
         private decimal? _nobeyuka_menseki;
-        private string _oya_buken_flg;
+        private bool? _oya_buken_flg;
 
         /// <summary>
         /// 物件CHACK
@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 親物件フラグ
         /// </summary>
         [DataMember]
-        public string OYA_BUKEN_FLG
+        public bool? OYA_BUKEN_FLG
         {
             get { return this._oya_buken_flg; }
             set { this._oya_buken_flg = value; this.OnPropertyChanged(nameof(OYA_BUKEN_FLG)); }

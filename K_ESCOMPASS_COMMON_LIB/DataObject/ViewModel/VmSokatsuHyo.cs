@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtBukenSeteiDetail> _bukenSeteiDetailList;
         private int _currentTouPosition;
         private ICommand _deleteRow;
-        private decimal? _gokei_to_nm;
+        private string _gokei_to_nm;
         private bool[] _hasCheckedArari;
         private ObservableCollection<UdtHanyoNameRet> _mototeiList;
         private ICommand _n030_MoveDown;
@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 合計TO名称
         /// </summary>
         [DataMember]
-        public decimal? GOKEI_TO_NM
+        public string GOKEI_TO_NM
         {
             get { return this._gokei_to_nm; }
             set { this._gokei_to_nm = value; this.OnPropertyChanged(nameof(GOKEI_TO_NM)); }

@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件Inf
         /// </summary>
         [DataMember]
-        public string BukenInf { get; set; }
+        public IEnumerable<UdtBukenInf> BukenInf { get; set; }
 
         /// <summary>
         /// 物件設定

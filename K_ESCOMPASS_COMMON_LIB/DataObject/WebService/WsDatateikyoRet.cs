@@ -147,13 +147,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Shitamitsumori業者一覧
         /// </summary>
         [DataMember]
-        public string ShitamitsumoriGyoshaList { get; set; }
+        public IEnumerable<UdtShitamitsumoriGyoshaInf> ShitamitsumoriGyoshaList { get; set; }
 
         /// <summary>
         /// Shitamitsumori明細Detail一覧
         /// </summary>
         [DataMember]
-        public string ShitamitsumoriMeisaiDetailList { get; set; }
+        public IEnumerable<UdtShitamitsumoriMeisaiDetail> ShitamitsumoriMeisaiDetailList { get; set; }
 
         /// <summary>
         /// 内訳DetailRet一覧

@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 表紙一覧
         /// </summary>
         [DataMember]
-        public string HyoshiList { get; set; }
+        public IEnumerable<UdtIOHyoshiInf> HyoshiList { get; set; }
 
         /// <summary>
         /// Inf
@@ -40,13 +40,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// UdtIO表紙Detail一覧
         /// </summary>
         [DataMember]
-        public string UdtIOHyoshiDetailList { get; set; }
+        public IEnumerable<UdtIOHyoshiDetail> UdtIOHyoshiDetailList { get; set; }
 
         /// <summary>
         /// UdtIO表紙摘要一覧
         /// </summary>
         [DataMember]
-        public string UdtIOHyoshiTekiyoList { get; set; }
+        public IEnumerable<UdtIOHyoshiTekiyo> UdtIOHyoshiTekiyoList { get; set; }
 
         /// <summary>
         /// UdtMst単位一覧
