@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KANKOKI区分
         /// </summary>
         [DataMember]
-        public string KANKOKI_KBN { get; set; }
+        public int KANKOKI_KBN { get; set; }
 
         /// <summary>
         /// 工事名称
