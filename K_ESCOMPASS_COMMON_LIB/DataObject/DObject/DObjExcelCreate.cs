@@ -112,7 +112,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// DAIICHIKAISOUPAGESU
         /// </summary>
-        public int DAIICHI_KAISOU_PAGESU { get; set; }
+        public int? DAIICHI_KAISOU_PAGESU { get; set; }
 
         /// <summary>
         /// DAINIKAISOUIKOUKEIHYOGEN規格

@@ -1,3 +1,5 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
 {
     /// <summary>
@@ -8,7 +10,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 物件Info
         /// </summary>
-        public string BukenInfo { get; set; }
+        public UdtBukenInf BukenInfo { get; set; }
 
         /// <summary>
         /// 物件No

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// DAIICHIKAISOUPAGESU
         /// </summary>
         [DataMember]
-        public int DAIICHI_KAISOU_PAGESU { get; set; }
+        public int? DAIICHI_KAISOU_PAGESU { get; set; }
 
         /// <summary>
         /// 表示フラグ

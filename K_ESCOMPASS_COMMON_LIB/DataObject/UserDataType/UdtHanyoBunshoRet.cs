@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BUNSHOKETA
         /// </summary>
         [DataMember]
-        public int BUNSHO_KETA { get; set; }
+        public int? BUNSHO_KETA { get; set; }
 
         /// <summary>
         /// BUNSHOPATTERN区分

@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 親内訳No
         /// </summary>
         [DataMember]
-        public int OYA_UCHIWAKE_NO { get; set; }
+        public long? OYA_UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// 摘要名称

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 業者TN
         /// </summary>
         [DataMember]
-        public string GYOSHA_TN { get; set; }
+        public decimal? GYOSHA_TN { get; set; }
 
         /// <summary>
         /// JUZOKUGYOSU
@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KEIHIKOMITN
         /// </summary>
         [DataMember]
-        public string KEIHIKOMI_TN { get; set; }
+        public decimal? KEIHIKOMI_TN { get; set; }
 
         /// <summary>
         /// 金額TAISHOGAIBUGAKARIKEISU

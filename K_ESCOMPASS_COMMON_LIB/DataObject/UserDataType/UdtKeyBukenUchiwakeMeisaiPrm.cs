@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件REVNo
         /// </summary>
         [DataMember]
-        public string BUKEN_REV_NO { get; set; }
+        public int? BUKEN_REV_NO { get; set; }
 
         /// <summary>
         /// 明細No

@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細KG
         /// </summary>
         [DataMember]
-        public string MEISAI_KG { get; set; }
+        public decimal? MEISAI_KG { get; set; }
 
         /// <summary>
         /// 明細TN
         /// </summary>
         [DataMember]
-        public string MEISAI_TN { get; set; }
+        public decimal? MEISAI_TN { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

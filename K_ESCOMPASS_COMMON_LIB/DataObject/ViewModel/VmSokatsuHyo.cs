@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private object[] _sekouKadou;
         private string _selectedTempate;
         private bool _setsubikojiFlgWelsavik;
-        private string _setsubikojiMasterNo;
+        private int _setsubikojiMasterNo;
         private ObservableCollection<VmSokatsuHeiKg> _sokatsuHeiKg;
         private ObservableCollection<UdtSokatsuHeiUchiKg> _sokatsuHeiUchiKgList;
         private ObservableCollection<UdtSokatsuHeiretsu> _sokatsuHeiretsuList;
@@ -165,7 +165,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SetsubikojiMasterNo
         /// </summary>
         [DataMember]
-        public string SetsubikojiMasterNo
+        public int SetsubikojiMasterNo
         {
             get { return this._setsubikojiMasterNo; }
             set { this._setsubikojiMasterNo = value; this.OnPropertyChanged(nameof(SetsubikojiMasterNo)); }

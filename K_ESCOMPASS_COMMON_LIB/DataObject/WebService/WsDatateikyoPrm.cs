@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Kamokubetsuモード
         /// </summary>
         [DataMember]
-        public string KamokubetsuMode { get; set; }
+        public int KamokubetsuMode { get; set; }
 
         /// <summary>
         /// MotoTei区分一覧

@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// kaisoキー1Item
         /// </summary>
         [DataMember]
-        public object[] kaisoKey1Item { get; set; }
+        public string kaisoKey1Item { get; set; }
 
         /// <summary>
         /// kaisoキー2
@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// kaisoキー2Item
         /// </summary>
         [DataMember]
-        public object[] kaisoKey2Item { get; set; }
+        public string kaisoKey2Item { get; set; }
 
         /// <summary>
         /// outMotoTei区分
