@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 汎用SuchiPrm
         /// </summary>
         [DataMember]
-        public string HanyoSuchiPrm { get; set; }
+        public IEnumerable<UdtHanyoSuchiPrm> HanyoSuchiPrm { get; set; }
 
         /// <summary>
         /// LoginID
