@@ -25,12 +25,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 親明細No
         /// </summary>
         [DataMember]
-        public int? OYA_MEISAI_NO { get; set; }
+        public long? OYA_MEISAI_NO { get; set; }
 
         /// <summary>
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public long? UCHIWAKE_NO { get; set; }
     }
 }
