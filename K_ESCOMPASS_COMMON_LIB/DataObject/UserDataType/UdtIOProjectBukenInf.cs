@@ -404,7 +404,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KENCHIKUMENSEKI
         /// </summary>
         [DataMember]
-        public object KENCHIKU_MENSEKI { get; set; }
+        public decimal? KENCHIKU_MENSEKI { get; set; }
 
         /// <summary>
         /// KENCHIKUTANTOLOGINID
@@ -656,7 +656,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOBEYOSEKI
         /// </summary>
         [DataMember]
-        public string NOBEYOSEKI { get; set; }
+        public decimal? NOBEYOSEKI { get; set; }
 
         /// <summary>
         /// NOBEYUKAMENSEKI
@@ -830,7 +830,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHIKICHIMENSEKI
         /// </summary>
         [DataMember]
-        public object SHIKICHI_MENSEKI { get; set; }
+        public decimal? SHIKICHI_MENSEKI { get; set; }
 
         /// <summary>
         /// SHISETSUコード
@@ -872,13 +872,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIJOKATAWAKUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_KATAWAKU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIJO_KATAWAKU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOKATAWAKUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_KATAWAKU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIJO_KATAWAKU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOKATAWAKUPERMENSEKI1
@@ -944,13 +944,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIJOTEKINPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_TEKIN_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIJO_TEKIN_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOTEKINPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_TEKIN_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIJO_TEKIN_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOTEKINPERMENSEKI1
@@ -968,13 +968,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIJOTEKOTSUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_TEKOTSU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIJO_TEKOTSU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOTEKOTSUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIJO_TEKOTSU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIJO_TEKOTSU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIJOTEKOTSUPERMENSEKI1
@@ -1004,13 +1004,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKAKATAWAKUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_KATAWAKU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_KATAWAKU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKAKATAWAKUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_KATAWAKU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIKA_KATAWAKU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKAKATAWAKUPERMENSEKI1
@@ -1082,13 +1082,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKATEKINPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_TEKIN_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_TEKIN_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKATEKINPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_TEKIN_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIKA_TEKIN_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKATEKINPERMENSEKI1
@@ -1106,13 +1106,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUCHIKATEKOTSUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_TEKOTSU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_CHIKA_TEKOTSU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKATEKOTSUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_CHIKA_TEKOTSU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_CHIKA_TEKOTSU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUCHIKATEKOTSUPERMENSEKI1
@@ -1166,13 +1166,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUHARISHITAMAX
         /// </summary>
         [DataMember]
-        public string SOKATSU_HARISHITA_MAX { get; set; }
+        public decimal? SOKATSU_HARISHITA_MAX { get; set; }
 
         /// <summary>
         /// SOKATSUHARISHITAMIN
         /// </summary>
         [DataMember]
-        public string SOKATSU_HARISHITA_MIN { get; set; }
+        public decimal? SOKATSU_HARISHITA_MIN { get; set; }
 
         /// <summary>
         /// SOKATSUJIMUBENJOMENSEKI
@@ -1184,13 +1184,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUJIMUSOKORT
         /// </summary>
         [DataMember]
-        public string SOKATSU_JIMUSOKO_RT { get; set; }
+        public decimal? SOKATSU_JIMUSOKO_RT { get; set; }
 
         /// <summary>
         /// SOKATSUJVRT
         /// </summary>
         [DataMember]
-        public string SOKATSU_JV_RT { get; set; }
+        public decimal? SOKATSU_JV_RT { get; set; }
 
         /// <summary>
         /// SOKATSUKAISHUMENSEKI
@@ -1208,7 +1208,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKASHIYUKAYUKORT
         /// </summary>
         [DataMember]
-        public string SOKATSU_KASHIYUKAYUKO_RT { get; set; }
+        public decimal? SOKATSU_KASHIYUKAYUKO_RT { get; set; }
 
         /// <summary>
         /// SOKATSUKASHIYUKAMENSEKI
@@ -1298,43 +1298,43 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKOKIKIKANTSUKIDEC
         /// </summary>
         [DataMember]
-        public string SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
+        public decimal? SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
 
         /// <summary>
         /// SOKATSUKUIFUKASAFROM
         /// </summary>
         [DataMember]
-        public string SOKATSU_KUIFUKASA_FROM { get; set; }
+        public decimal? SOKATSU_KUIFUKASA_FROM { get; set; }
 
         /// <summary>
         /// SOKATSUKUIFUKASATO
         /// </summary>
         [DataMember]
-        public string SOKATSU_KUIFUKASA_TO { get; set; }
+        public decimal? SOKATSU_KUIFUKASA_TO { get; set; }
 
         /// <summary>
         /// SOKATSUKUIKEIFROM
         /// </summary>
         [DataMember]
-        public string SOKATSU_KUIKEI_FROM { get; set; }
+        public decimal? SOKATSU_KUIKEI_FROM { get; set; }
 
         /// <summary>
         /// SOKATSUKUIKEITO
         /// </summary>
         [DataMember]
-        public string SOKATSU_KUIKEI_TO { get; set; }
+        public decimal? SOKATSU_KUIKEI_TO { get; set; }
 
         /// <summary>
         /// SOKATSUMAXSPANFROM
         /// </summary>
         [DataMember]
-        public string SOKATSU_MAXSPAN_FROM { get; set; }
+        public decimal? SOKATSU_MAXSPAN_FROM { get; set; }
 
         /// <summary>
         /// SOKATSUMAXSPANTO
         /// </summary>
         [DataMember]
-        public string SOKATSU_MAXSPAN_TO { get; set; }
+        public decimal? SOKATSU_MAXSPAN_TO { get; set; }
 
         /// <summary>
         /// SOKATSUモード区分
@@ -1346,13 +1346,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUMOKUHYOARARIKG
         /// </summary>
         [DataMember]
-        public string SOKATSU_MOKUHYOARARI_KG { get; set; }
+        public decimal? SOKATSU_MOKUHYOARARI_KG { get; set; }
 
         /// <summary>
         /// SOKATSUMOKUHYOARARIRT
         /// </summary>
         [DataMember]
-        public string SOKATSU_MOKUHYOARARI_RT { get; set; }
+        public decimal? SOKATSU_MOKUHYOARARI_RT { get; set; }
 
         /// <summary>
         /// SOKATSUNOBEYUKASOKOMENSEKI
@@ -1376,7 +1376,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSURAKUSATSUKG
         /// </summary>
         [DataMember]
-        public string SOKATSU_RAKUSATSU_KG { get; set; }
+        public decimal? SOKATSU_RAKUSATSU_KG { get; set; }
 
         /// <summary>
         /// SOKATSURAMPMENSEKI
@@ -1394,7 +1394,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSU作成DT
         /// </summary>
         [DataMember]
-        public string SOKATSU_SAKUSEI_DT { get; set; }
+        public DateTime? SOKATSU_SAKUSEI_DT { get; set; }
 
         /// <summary>
         /// SOKATSUSEKOSOKOMENSEKI
@@ -1418,13 +1418,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUSPANFROM
         /// </summary>
         [DataMember]
-        public string SOKATSU_SPAN_FROM { get; set; }
+        public decimal? SOKATSU_SPAN_FROM { get; set; }
 
         /// <summary>
         /// SOKATSUSPANTO
         /// </summary>
         [DataMember]
-        public string SOKATSU_SPAN_TO { get; set; }
+        public decimal? SOKATSU_SPAN_TO { get; set; }
 
         /// <summary>
         /// SOKATSUTATEGU単価1
@@ -1442,13 +1442,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTEISHUTSUDT
         /// </summary>
         [DataMember]
-        public string SOKATSU_TEISHUTSU_DT { get; set; }
+        public DateTime? SOKATSU_TEISHUTSU_DT { get; set; }
 
         /// <summary>
         /// SOKATSUTEISHUTSUTM
         /// </summary>
         [DataMember]
-        public string SOKATSU_TEISHUTSU_TM { get; set; }
+        public DateTime? SOKATSU_TEISHUTSU_TM { get; set; }
 
         /// <summary>
         /// SOKATSUTEKIN単価1
@@ -1664,7 +1664,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTOJOHI
         /// </summary>
         [DataMember]
-        public string SOKATSU_TOJOHI { get; set; }
+        public decimal? SOKATSU_TOJOHI { get; set; }
 
         /// <summary>
         /// SOKATSUYAMADOME単価1
@@ -1700,31 +1700,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUYUKAKAJUSHAROVALUE
         /// </summary>
         [DataMember]
-        public string SOKATSU_YUKAKAJUSHARO_VALUE { get; set; }
+        public decimal? SOKATSU_YUKAKAJUSHARO_VALUE { get; set; }
 
         /// <summary>
         /// SOKATSUYUKAKAJUVALUE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_YUKAKAJU_VALUE_1 { get; set; }
+        public decimal? SOKATSU_YUKAKAJU_VALUE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUYUKAKAJUVALUE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_YUKAKAJU_VALUE_2 { get; set; }
+        public decimal? SOKATSU_YUKAKAJU_VALUE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUYUKAKAJUVALUE3
         /// </summary>
         [DataMember]
-        public string SOKATSU_YUKAKAJU_VALUE_3 { get; set; }
+        public decimal? SOKATSU_YUKAKAJU_VALUE_3 { get; set; }
 
         /// <summary>
         /// SOKATSUYUKOYUKORT
         /// </summary>
         [DataMember]
-        public string SOKATSU_YUKOYUKO_RT { get; set; }
+        public decimal? SOKATSU_YUKOYUKO_RT { get; set; }
 
         /// <summary>
         /// SOKATSUYUKOMENSEKI
@@ -1748,13 +1748,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUZENTAIKATAWAKUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_KATAWAKU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_ZENTAI_KATAWAKU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAIKATAWAKUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_KATAWAKU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_ZENTAI_KATAWAKU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAIKATAWAKUPERMENSEKI1
@@ -1832,13 +1832,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUZENTAITEKINPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_TEKIN_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_ZENTAI_TEKIN_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAITEKINPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_TEKIN_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_ZENTAI_TEKIN_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAITEKINPERMENSEKI1
@@ -1856,13 +1856,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUZENTAITEKOTSUPERCONCRETE1
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_TEKOTSU_PERCONCRETE_1 { get; set; }
+        public decimal? SOKATSU_ZENTAI_TEKOTSU_PERCONCRETE_1 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAITEKOTSUPERCONCRETE2
         /// </summary>
         [DataMember]
-        public string SOKATSU_ZENTAI_TEKOTSU_PERCONCRETE_2 { get; set; }
+        public decimal? SOKATSU_ZENTAI_TEKOTSU_PERCONCRETE_2 { get; set; }
 
         /// <summary>
         /// SOKATSUZENTAITEKOTSUPERMENSEKI1

@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private UdtIOMeisaiDALRIVOBiko _meisaiDALRIVOBiko;
         private DObjMeisaiRec _meisaiDObj;
         private Dictionary<int, UdtIOMeisaiDetail> _meisaiDetail;
-        private string _meisaiInf;
+        private UdtIOMeisaiInf _meisaiInf;
         private UdtIOMeisaiInf _meisaiKihon;
         private string _meisaiMaster;
         private Dictionary<int, VmSplitValue> _meisaiName;
@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細Inf
         /// </summary>
         [DataMember]
-        public string MeisaiInf
+        public UdtIOMeisaiInf MeisaiInf
         {
             get { return this._meisaiInf; }
             set { this._meisaiInf = value; this.OnPropertyChanged(nameof(MeisaiInf)); }

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmMotoTeiCopyClear : KViewModelBase
     {
         private bool _bikoFlg;
-        private string _changeHasuDefaultFlg;
+        private bool _changeHasuDefaultFlg;
         private int _inputKbn;
         private int _outputKbn;
         private bool _relationFlg;
@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Change端数Defaultフラグ
         /// </summary>
         [DataMember]
-        public string ChangeHasuDefaultFlg
+        public bool ChangeHasuDefaultFlg
         {
             get { return this._changeHasuDefaultFlg; }
             set { this._changeHasuDefaultFlg = value; this.OnPropertyChanged(nameof(ChangeHasuDefaultFlg)); }
