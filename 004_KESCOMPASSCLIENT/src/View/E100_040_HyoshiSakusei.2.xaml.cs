@@ -123,14 +123,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 length = GetLenB(tekiyoString);
             // The confirmed breakdown number is used when it is present, and the provisional one
             // otherwise. If both are null, Value throws.
-            int UCHIWAKE_NO = detail.UCHIWAKE_NO.HasValue ? detail.UCHIWAKE_NO.Value : detail.KARI_UCHIWAKE_NO.Value;
+            long UCHIWAKE_NO = detail.UCHIWAKE_NO.HasValue ? detail.UCHIWAKE_NO.Value : detail.KARI_UCHIWAKE_NO.Value;
             // One description line is made for every full 80 bytes, plus one more. For example,
             // 170 bytes gives 170 / 80 = 2, plus 1, so 3 lines. An empty or blank string gives a
             // single line.
             for (var j = 0; j < (int)Math.Truncate((double)(length / 80)) + 1; j++)
             {
                 var tekiyo = new UdtIOHyoshiTekiyo();
-                int OYA_UCHIWAKE_NO;
+                long OYA_UCHIWAKE_NO;
                 // With no parent breakdown number on the screen, the row acts as its own parent.
                 if(this.oyaUchiwakeNo == null)
                     OYA_UCHIWAKE_NO = detail.UCHIWAKE_NO.HasValue ? detail.UCHIWAKE_NO.Value : detail.KARI_UCHIWAKE_NO.Value;
