@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 YEAR = udtIOGeppoDetail.YEAR,
                 MONTH = udtIOGeppoDetail.MONTH,
                 SHITEN_CD = udtIOGeppoDetail.SHITEN_CD,
-                KANKOKI_KBN = ((int)kankokiKbn).ToString()
+                KANKOKI_KBN = (int)kankokiKbn
             };
 
             // Each period gets its own ObservableCollection, which the grid binds to and which the
