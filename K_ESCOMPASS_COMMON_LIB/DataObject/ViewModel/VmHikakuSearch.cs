@@ -31,20 +31,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _kinHasuChoseiCd;
         private int? _kinUchiKbn1;
         private int? _kinUchiKbn2;
-        private decimal? _kingaku;
+        private string _kingaku;
         private string _kinuti;
         private bool _lockflg;
         private string _nmPath;
         private int _rownum;
-        private string _sabunKg;
-        private string _sabunSu;
-        private string _sabunTn;
+        private decimal? _sabunKg;
+        private decimal? _sabunSu;
+        private decimal? _sabunTn;
         private int? _shubetsuKbn;
-        private decimal? _suryo;
+        private string _suryo;
         private string _tani;
         private string _taniNm1;
         private string _taniNm2;
-        private decimal? _tanka;
+        private string _tanka;
         private long? _uchiwakeNo;
         private string _updateCd;
         private int? _zokuseiKbn;
@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 金額
         /// </summary>
         [DataMember]
-        public decimal? Kingaku
+        public string Kingaku
         {
             get { return this._kingaku; }
             set { this._kingaku = value; this.OnPropertyChanged(nameof(Kingaku)); }
@@ -323,7 +323,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SabunKg
         /// </summary>
         [DataMember]
-        public string SabunKg
+        public decimal? SabunKg
         {
             get { return this._sabunKg; }
             set { this._sabunKg = value; this.OnPropertyChanged(nameof(SabunKg)); }
@@ -333,7 +333,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SabunSu
         /// </summary>
         [DataMember]
-        public string SabunSu
+        public decimal? SabunSu
         {
             get { return this._sabunSu; }
             set { this._sabunSu = value; this.OnPropertyChanged(nameof(SabunSu)); }
@@ -343,7 +343,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SabunTn
         /// </summary>
         [DataMember]
-        public string SabunTn
+        public decimal? SabunTn
         {
             get { return this._sabunTn; }
             set { this._sabunTn = value; this.OnPropertyChanged(nameof(SabunTn)); }
@@ -363,7 +363,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 数量
         /// </summary>
         [DataMember]
-        public decimal? Suryo
+        public string Suryo
         {
             get { return this._suryo; }
             set { this._suryo = value; this.OnPropertyChanged(nameof(Suryo)); }
@@ -403,7 +403,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価
         /// </summary>
         [DataMember]
-        public decimal? Tanka
+        public string Tanka
         {
             get { return this._tanka; }
             set { this._tanka = value; this.OnPropertyChanged(nameof(Tanka)); }
