@@ -1301,6 +1301,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? REP_REC_NO { get; set; }
 
         /// <summary>
+        /// 労災事業区分 (null: 区分なし)
+        /// </summary>
+        [DataMember]
+        public int? ROSAI_JIGYO_KBN { get; set; }
+
+        /// <summary>
         /// ROSAIHOKENフラグ
         /// </summary>
         [DataMember]
