@@ -277,7 +277,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOTNRT
         /// </summary>
         [DataMember]
-        public string SAIYO_TN_RT { get; set; }
+        public int? SAIYO_TN_RT { get; set; }
 
         /// <summary>
         /// SANKOUKEI名称

@@ -421,7 +421,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 単価CALC
         /// </summary>
         [DataMember]
-        public string TANKA_CALC { get; set; }
+        public decimal? TANKA_CALC { get; set; }
 
         /// <summary>
         /// 単価KAKUTEI

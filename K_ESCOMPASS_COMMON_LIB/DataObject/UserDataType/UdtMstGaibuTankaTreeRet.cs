@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// GAIBU単価区分名称
         /// </summary>
         [DataMember]
-        public decimal? GAIBU_TANKA_KBN_NM { get; set; }
+        public string GAIBU_TANKA_KBN_NM { get; set; }
 
         /// <summary>
         /// SAIBUNRUI名称

@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAISSHIKI
         /// </summary>
         [DataMember]
-        public string KAIS_SHIKI { get; set; }
+        public int? KAIS_SHIKI { get; set; }
 
         /// <summary>
         /// 見積No

@@ -176,13 +176,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HEADERIMAGEBIN
         /// </summary>
         [DataMember]
-        public string HEADER_IMAGE_BIN { get; set; }
+        public byte[] HEADER_IMAGE_BIN { get; set; }
 
         /// <summary>
         /// HEADERIMAGEPOSRT
         /// </summary>
         [DataMember]
-        public string HEADER_IMAGE_POS_RT { get; set; }
+        public decimal? HEADER_IMAGE_POS_RT { get; set; }
 
         /// <summary>
         /// HEADERKAISHA名称
@@ -806,7 +806,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UCHIFOOTERGAZOBINARY
         /// </summary>
         [DataMember]
-        public string UCHI_FOOTER_GAZO_BINARY { get; set; }
+        public byte[] UCHI_FOOTER_GAZO_BINARY { get; set; }
 
         /// <summary>
         /// UCHIFOOTERGAZOICHI

@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// Shitenkeitou
         /// </summary>
         [DataMember]
-        public string Shitenkeitou { get; set; }
+        public int? Shitenkeitou { get; set; }
 
         /// <summary>
         /// UPDATEコード

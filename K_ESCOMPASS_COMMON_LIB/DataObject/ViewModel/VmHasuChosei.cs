@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mode;
         private IEnumerable<long?> _meisaiNoList;
         private string _Mode;
-        private string _sU_KakeRt;
+        private decimal? _sU_KakeRt;
         private decimal? _sU_KakeRt_moto;
         private int? _sU_digit;
         private int? _sU_digit_moto;
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SUKakeRt
         /// </summary>
         [DataMember]
-        public string SU_KakeRt
+        public decimal? SU_KakeRt
         {
             get { return this._sU_KakeRt; }
             set { this._sU_KakeRt = value; this.OnPropertyChanged(nameof(SU_KakeRt)); }

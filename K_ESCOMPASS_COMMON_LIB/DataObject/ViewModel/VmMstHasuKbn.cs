@@ -1,6 +1,7 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -11,14 +12,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmMstHasuKbn : KViewModelBase
     {
-        private IEnumerable<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
+        private ObservableCollection<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
         private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;
 
         /// <summary>
         /// Mst端数区分Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtMstHasuKbnDetail> MstHasuKbnDetailList
+        public ObservableCollection<UdtMstHasuKbnDetail> MstHasuKbnDetailList
         {
             get { return this._mstHasuKbnDetailList; }
             set { this._mstHasuKbnDetailList = value; this.OnPropertyChanged(nameof(MstHasuKbnDetailList)); }

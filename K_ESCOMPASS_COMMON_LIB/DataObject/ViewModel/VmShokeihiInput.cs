@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmShokeihiInput : KViewModelBase
     {
         private int? _buken_no;
-        private string _dairi_ningetsu;
-        private string _dairi_tn;
-        private string _kouki;
+        private decimal? _dairi_ningetsu;
+        private decimal? _dairi_tn;
+        private decimal? _kouki;
         private int? _meisai_no;
         private string _memory;
         private decimal? _net_kg;
@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// DAIRININGETSU
         /// </summary>
         [DataMember]
-        public string DAIRI_NINGETSU
+        public decimal? DAIRI_NINGETSU
         {
             get { return this._dairi_ningetsu; }
             set { this._dairi_ningetsu = value; this.OnPropertyChanged(nameof(DAIRI_NINGETSU)); }
@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// DAIRITN
         /// </summary>
         [DataMember]
-        public string DAIRI_TN
+        public decimal? DAIRI_TN
         {
             get { return this._dairi_tn; }
             set { this._dairi_tn = value; this.OnPropertyChanged(nameof(DAIRI_TN)); }
@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KOUKI
         /// </summary>
         [DataMember]
-        public string KOUKI
+        public decimal? KOUKI
         {
             get { return this._kouki; }
             set { this._kouki = value; this.OnPropertyChanged(nameof(KOUKI)); }

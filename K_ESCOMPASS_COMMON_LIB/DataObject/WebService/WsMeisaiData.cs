@@ -164,7 +164,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// oldHantei
         /// </summary>
         [DataMember]
-        public string old_Hantei { get; set; }
+        public int? old_Hantei { get; set; }
 
         /// <summary>
         /// oldIndex
