@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get; set; }
+        public DateTime? CREATE_DT { get; set; }
 
         /// <summary>
         /// CREATELOGINID
@@ -668,7 +668,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get; set; }
+        public DateTime? UPDATE_DT { get; set; }
 
         /// <summary>
         /// UPDATELOGINID

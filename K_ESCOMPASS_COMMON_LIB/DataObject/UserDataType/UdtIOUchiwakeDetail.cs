@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -32,7 +33,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get; set; }
+        public DateTime? CREATE_DT { get; set; }
 
         /// <summary>
         /// CREATELOGINID
@@ -428,7 +429,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get; set; }
+        public DateTime? UPDATE_DT { get; set; }
 
         /// <summary>
         /// UPDATELOGINID
