@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 選択
         /// </summary>
         [DataMember]
-        public string SENTAKU { get; set; }
+        public bool SENTAKU { get; set; }
 
         /// <summary>
         /// 支店物件コード

@@ -17,7 +17,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _suryoKeisanshiki;
         private bool _suryoKeisanshikiEventCancelFlg;
         private string _tanka;
-        private decimal? _tankaAlignFlg;
+        private bool _tankaAlignFlg;
         private bool _tankaDigitCancelFlg;
         private bool _tankaEventCancelFlg;
         private string _tankaKeisanshiki;
@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価Alignフラグ
         /// </summary>
         [DataMember]
-        public decimal? TankaAlignFlg
+        public bool TankaAlignFlg
         {
             get { return this._tankaAlignFlg; }
             set { this._tankaAlignFlg = value; this.OnPropertyChanged(nameof(TankaAlignFlg)); }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmKojiGaiyoSokatsuHyoSetei : KViewModelBase
     {
-        private string _inputHisu;
+        private bool _inputHisu;
         private string _itemButsuriName;
         private object _itemName;
         private bool _outputHisu;
@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// InputHisu
         /// </summary>
         [DataMember]
-        public string InputHisu
+        public bool InputHisu
         {
             get { return this._inputHisu; }
             set { this._inputHisu = value; this.OnPropertyChanged(nameof(InputHisu)); }

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmOutputGraph : KViewModelBase
     {
-        private string _buken_chack;
+        private bool _buken_chack;
         private object _buken_nm_1;
         private int? _buken_no;
         private decimal? _nobeyuka_menseki;
@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 物件CHACK
         /// </summary>
         [DataMember]
-        public string BUKEN_CHACK
+        public bool BUKEN_CHACK
         {
             get { return this._buken_chack; }
             set { this._buken_chack = value; this.OnPropertyChanged(nameof(BUKEN_CHACK)); }
