@@ -112,6 +112,60 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string UPDATE_CD { get; set; }
 
         /// <summary>
+        /// 記号名称（記号や見出しの際に使用される）
+        /// </summary>
+        [DataMember]
+        public string KIGO_NM { get; set; }
+
+        /// <summary>
+        /// 数量/歩掛
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SU_RT { get; set; }
+
+        /// <summary>
+        /// 数量/計算式
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_SU_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 数量/四捨五入区分(1;四捨五入 2;小数点切捨て 3;小数点切上げ)
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_SU_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 単価/歩掛
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_TN_RT { get; set; }
+
+        /// <summary>
+        /// 単価/計算式
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_TN_KEISANSHIKI { get; set; }
+
+        /// <summary>
+        /// 単価/四捨五入区分(1;四捨五入 2;小数点切捨て 3;小数点切上げ)
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_TN_SHOSU_KETA { get; set; }
+
+        /// <summary>
+        /// 削除フラグ
+        /// </summary>
+        [DataMember]
+        public bool? HAIJO_FLG { get; set; }
+
+        /// <summary>
+        /// 金額内訳区分
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_KIN_UCHI_KBN { get; set; }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public UdtIOHyoshiDetail()

@@ -76,6 +76,36 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string ZOKUSEI_CD { get; set; }
 
         /// <summary>
+        /// 種目コード
+        /// </summary>
+        [DataMember]
+        public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 科目コード
+        /// </summary>
+        [DataMember]
+        public string KAMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 細目コード
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 数量端数処理方法区分
+        /// </summary>
+        [DataMember]
+        public int? PRT_KINTOWARI_KBN { get; set; }
+
+        /// <summary>
+        /// 数量端数桁数
+        /// </summary>
+        [DataMember]
+        public decimal? SURYO_KETA_KBN { get; set; }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public UdtIOHyoshiInf()

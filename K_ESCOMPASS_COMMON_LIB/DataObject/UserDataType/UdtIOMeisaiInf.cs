@@ -1943,6 +1943,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public decimal? ZAN_SURYO { get; set; }
 
         /// <summary>
+        /// グループ区分
+        /// </summary>
+        [DataMember]
+        public int GROUP_KBN { get; set; }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public UdtIOMeisaiInf()

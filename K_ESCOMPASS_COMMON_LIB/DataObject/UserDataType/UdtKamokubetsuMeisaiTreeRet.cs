@@ -100,5 +100,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         {
             this.OnPropertyChanged(string.Empty);
         }
+
+        /// <summary>
+        /// 共通科目フラグ（0：共通科目でない）
+        /// </summary>
+        [DataMember]
+        public int? KYOUTSUU_KAMOKU_FLG { get; set; }
+
+        /// <summary>
+        /// 変更前明細単価
+        /// </summary>
+        [DataMember]
+        public decimal? BEFORE_MEISAI_TN { get; set; }
     }
 }

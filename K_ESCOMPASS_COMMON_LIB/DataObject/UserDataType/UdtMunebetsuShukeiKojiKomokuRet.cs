@@ -38,5 +38,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 表示順パス
+        /// </summary>
+        [DataMember]
+        public string DISP_NO_PATH { get; set; }
     }
 }

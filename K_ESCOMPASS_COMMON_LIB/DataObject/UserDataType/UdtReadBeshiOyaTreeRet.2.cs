@@ -60,5 +60,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// IO番号
+        /// </summary>
+        [DataMember]
+        public string IO_BANGO { get; set; }
+
+        /// <summary>
+        /// シミュレーション見積データ件数
+        /// </summary>
+        [DataMember]
+        public int ESTIMATE_DATA_CNT { get; set; }
+
+        /// <summary>
+        /// ツリー区分（内訳・明細）
+        /// </summary>
+        [DataMember]
+        public int? TREE_KBN { get; set; }
     }
 }

@@ -113,6 +113,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string UPDATE_CD { get; set; }
 
         /// <summary>
+        /// 業者番号
+        /// </summary>
+        [DataMember]
+        public string GYOSHA_BANGO { get; set; }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public UdtShitamitsumoriGyoshaInf()
