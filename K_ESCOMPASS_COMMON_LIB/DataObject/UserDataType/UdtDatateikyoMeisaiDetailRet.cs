@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細KINUCHI区分
         /// </summary>
         [DataMember]
-        public int MEISAI_KIN_UCHI_KBN { get; set; }
+        public int? MEISAI_KIN_UCHI_KBN { get; set; }
 
         /// <summary>
         /// 明細名称
@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 値引KG
         /// </summary>
         [DataMember]
-        public int? NEBIKI_KG { get; set; }
+        public decimal? NEBIKI_KG { get; set; }
 
         /// <summary>
         /// SAGYOKUBUN

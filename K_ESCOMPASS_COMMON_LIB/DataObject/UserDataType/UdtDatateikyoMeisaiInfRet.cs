@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細No
         /// </summary>
         [DataMember]
-        public int? MEISAI_NO { get; set; }
+        public long? MEISAI_NO { get; set; }
 
         /// <summary>
         /// 明細NoPATH

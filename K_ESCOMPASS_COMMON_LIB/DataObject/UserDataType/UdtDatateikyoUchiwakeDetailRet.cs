@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 値引KG
         /// </summary>
         [DataMember]
-        public int? NEBIKI_KG { get; set; }
+        public decimal? NEBIKI_KG { get; set; }
 
         /// <summary>
         /// SAGYOKUBUN

@@ -25,6 +25,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOSU種別名称
         /// </summary>
         [DataMember]
-        public object KOSU_SHUBETSU_NM { get; set; }
+        public string KOSU_SHUBETSU_NM { get; set; }
     }
 }

@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細TN2
         /// </summary>
         [DataMember]
-        public int? MEISAI_TN_2 { get; set; }
+        public decimal? MEISAI_TN_2 { get; set; }
 
         /// <summary>
         /// 明細TN3
