@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmMstHasuKbn : KViewModelBase
     {
         private ObservableCollection<UdtMstHasuKbnDetail> _mstHasuKbnDetailList;
-        private IEnumerable<UdtMstHasuKbn> _mstHasuKbnList;
+        private ObservableCollection<UdtMstHasuKbn> _mstHasuKbnList;
 
         /// <summary>
         /// Mst端数区分Detail一覧
@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Mst端数区分一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtMstHasuKbn> MstHasuKbnList
+        public ObservableCollection<UdtMstHasuKbn> MstHasuKbnList
         {
             get { return this._mstHasuKbnList; }
             set { this._mstHasuKbnList = value; this.OnPropertyChanged(nameof(MstHasuKbnList)); }

@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Mst端数区分Detail一覧
         /// </summary>
         [DataMember]
-        public List<UdtMstHasuKbnDetail> MstHasuKbnDetailList { get; set; }
+        public IEnumerable<UdtMstHasuKbnDetail> MstHasuKbnDetailList { get; set; }
 
         /// <summary>
         /// Mst端数区分一覧
