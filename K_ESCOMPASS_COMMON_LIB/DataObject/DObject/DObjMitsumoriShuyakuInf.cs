@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// kingakutaishogai名称
         /// </summary>
-        public decimal? kingakutaishogaiNm { get; set; }
+        public string kingakutaishogaiNm { get; set; }
 
         /// <summary>
         /// kosu
@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 明細Tn
         /// </summary>
-        public string meisaiTn { get; set; }
+        public decimal? meisaiTn { get; set; }
 
         /// <summary>
         /// 名称コード
@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// oyameisaiNo
         /// </summary>
-        public string oya_meisaiNo { get; set; }
+        public int? oya_meisaiNo { get; set; }
 
         /// <summary>
         /// sekeiSu
@@ -103,6 +103,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 内訳No
         /// </summary>
-        public string uchiwakeNo { get; set; }
+        public long? uchiwakeNo { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOSU
         /// </summary>
         [DataMember]
-        public string KOSU { get; set; }
+        public decimal? KOSU { get; set; }
 
         /// <summary>
         /// 明細No
