@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SUCHI1
         /// </summary>
         [DataMember]
-        public object SUCHI_1 { get; set; }
+        public string SUCHI_1 { get; set; }
 
         /// <summary>
         /// 数量KETA区分
@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public long? UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// 内訳NoPATH

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private bool _appendFlg;
         private ObservableCollection<UdtHanyoBunshoRet> _appendHanyoBunsho;
-        private string _bunshoBunshoPatternCombo;
+        private IEnumerable<UdtHanyoBunshoRet> _bunshoBunshoPatternCombo;
         private bool _defaultCombo2;
         private ObservableCollection<UdtHanyoBunshoRet> _hanyoBunshoDisp;
         private List<UdtHanyoBunshoRet> _hanyoBunshoRetAll;
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// BunshoBunshoPatternCombo
         /// </summary>
         [DataMember]
-        public string BunshoBunshoPatternCombo
+        public IEnumerable<UdtHanyoBunshoRet> BunshoBunshoPatternCombo
         {
             get { return this._bunshoBunshoPatternCombo; }
             set { this._bunshoBunshoPatternCombo = value; this.OnPropertyChanged(nameof(BunshoBunshoPatternCombo)); }

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private string _bukenNm1;
         private string _bukenNm2;
-        private string _selectUserCode;
+        private int _selectUserCode;
 
         /// <summary>
         /// 物件名称1
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Selectユーザーコード
         /// </summary>
         [DataMember]
-        public string SelectUserCode
+        public int SelectUserCode
         {
             get { return this._selectUserCode; }
             set { this._selectUserCode = value; this.OnPropertyChanged(nameof(SelectUserCode)); }

@@ -11,9 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmHasuChosei : KViewModelBase
     {
         private int _gyoshaMotoTeiKbn;
-        private string _mode;
         private IEnumerable<long?> _meisaiNoList;
-        private string _Mode;
+        private MODE _Mode;
         private decimal? _sU_KakeRt;
         private decimal? _sU_KakeRt_moto;
         private int? _sU_digit;
@@ -41,13 +40,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// モード
+        /// モード (端数調整、掛率、セル、選択、単一)
         /// </summary>
-        [DataMember]
-        public string MODE
+        public enum MODE
         {
-            get { return this._mode; }
-            set { this._mode = value; this.OnPropertyChanged(nameof(MODE)); }
+            HasuChosei,
+            KAKE_RT,
+            CELL,
+            CHOOSE,
+            SINGLE
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// モード
         /// </summary>
         [DataMember]
-        public string Mode
+        public MODE Mode
         {
             get { return this._Mode; }
             set { this._Mode = value; this.OnPropertyChanged(nameof(Mode)); }
