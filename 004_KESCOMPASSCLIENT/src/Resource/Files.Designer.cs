@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_CLIENT.Resource {
     // ResGen を実行し直すか、または VS プロジェクトをビルドし直します。
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Files {
+    internal partial class Files {
 
         private static global::System.Resources.ResourceManager resourceMan;
 
