@@ -239,6 +239,22 @@ namespace SYMETEC_COMMON_LIB.Utility
         }
 
         /// <summary>
+        /// 半角の英数字・記号・空白を全角にします（その他の文字はそのまま）。
+        /// </summary>
+        public static string ToWide(this string value)
+        {
+            if (value == null) return null;
+            var sb = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == ' ') sb.Append('\u3000');
+                else if (c >= '!' && c <= '~') sb.Append((char)(c + 0xFEE0));
+                else sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// 文字列の文字数をチェックします。
         /// </summary>
         /// <returns>文字数。上限を超える時は -1</returns>
