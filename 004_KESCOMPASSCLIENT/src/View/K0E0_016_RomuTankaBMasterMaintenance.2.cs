@@ -16,6 +16,7 @@ using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
+using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 
@@ -37,18 +38,6 @@ namespace K_ESCOMPASS_CLIENT.View
             //スプレッドの検索処理
             searchSpread(this.masterSpread);
 
-        }
-
-        /// <summary>
-        /// マスタ登録
-        /// </summary>
-        /// <returns>true：登録成功/false：登録失敗</returns>
-        public async override Task<bool> UpdateMasterData()
-        {
-            //マスタに反映するリストを取得
-            IEnumerable<UdtMstRomuTankaB> updateDataList = this.makingUpdateData();
-
-            return await this.writeMstData(updateDataList);
         }
 
         /// <summary>
@@ -139,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         //一行分のデータを追加
                         UdtMstRomuTankaB mstRomuTankaB = new UdtMstRomuTankaB();
-                        mstRomuTankaB.UPDATE_CD = UdtMstRomuTankaB.UPD_MODE_INS;
+                        mstRomuTankaB.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                         mstRomuTankaB.BUKEN_NO = this.bukenNO.Value;
                         // The category and account from the selected tree node are only copied
                         // when they are set, so a node above the account level leaves KAMOKU_CD
@@ -188,7 +177,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         //一行分のデータを追加
                         UdtMstRomuTankaB mstRomuTankaB = new UdtMstRomuTankaB();
-                        mstRomuTankaB.UPDATE_CD = UdtMstRomuTankaB.UPD_MODE_INS;
+                        mstRomuTankaB.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                         mstRomuTankaB.BUKEN_NO = this.bukenNO.Value;
                         if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD != null)
                         {
@@ -306,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public override async Task<bool> ImportMasterDataMain()
         {
-            var ret = await this.putInRomuTankaBmasterData();
+            var ret = await this.importExcelData();
             if (ret)
             {
                 // The grid edits a new collection built from the loaded list, so adding or
@@ -317,7 +306,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     item.PropertyChanged += mstRomuTankaB_PropertyChanged;
                 }
                 this.masterSpread.ItemsSource = this.mstRomuTankaBEdit;
-                this.masterSpread.ActiveCell.Column = this.masterSpread.Columns[0];
+                this.masterSpread.ActiveColumn = this.masterSpread.Columns[0];
             }
             return ret;
         }
@@ -393,7 +382,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //UndoRedo対象のプロパティに変更があった時のイベント
             UdtMstRomuTankaB romuTankaB = (UdtMstRomuTankaB)e.NewItem;
-            romuTankaB.UPDATE_CD = UdtMstRomuTankaB.UPD_MODE_INS;
+            romuTankaB.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
             romuTankaB.BUKEN_NO = this.bukenNO.Value;
             if (((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD != null)
             {
@@ -456,12 +445,12 @@ namespace K_ESCOMPASS_CLIENT.View
                    || e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstRomuTankaB)sender).KAMOKU_CD)
                    || e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstRomuTankaB)sender).KOSU_SHUBETSU_CD))
                 {
-                    ((UdtMstRomuTankaB)sender).UPDATE_CD = UdtMstRomuTankaB.UPD_MODE_INS;
+                    ((UdtMstRomuTankaB)sender).UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                 }
                 // 追加以外過去データの場合修正フラグをたてる
-                if (((UdtMstRomuTankaB)sender).UPDATE_CD != UdtMstRomuTankaB.UPD_MODE_INS)
+                if (((UdtMstRomuTankaB)sender).UPDATE_CD != SystemConstant.UpdateProcessPattern.INSERT)
                 {
-                    ((UdtMstRomuTankaB)sender).UPDATE_CD = UdtMstRomuTankaB.UPD_MODE_UPD;
+                    ((UdtMstRomuTankaB)sender).UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                 }
 
                 //入力されたタイミングでPropertyChangeが発行される機能仕様のためRedoリストの削除とRedoの非活性処理を行う

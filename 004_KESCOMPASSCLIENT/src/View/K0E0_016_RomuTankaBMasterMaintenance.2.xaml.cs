@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// <summary>
 		///     page load when this function execute.
 		/// </summary>
-		protected override async void ExecuteLoadedProcess()
+		public override async void GetMasterData()
 
 		{
 			((UIElement)masterSpread).Focus();
@@ -123,14 +123,14 @@ namespace K_ESCOMPASS_CLIENT.View
 				// generation of this screen's master.
 				int? sedaiNo = getSedaiKanriDetailLists.Where(s => s.MASTER_KBN == 18).FirstOrDefault().SEDAI_NO;
 
-				shumokuCombo.ItemsSource = await getShumokuList(sedaiNo); // 工事種別取得
+				shumokuCombo.ItemsSource = await getMstShumoku(sedaiNo); // 工事種別取得
 				// マスタ取得
-				shiborikomiKamokuList = await getKamokuList(sedaiNo); // 科目取得
+				shiborikomiKamokuList = await getMstKamoku(sedaiNo); // 科目取得
 				kamokuCombo.ItemsSource = shiborikomiKamokuList;
 			}
 
 			//労務単価Bマスタを取得
-			mstRomuTankaBList = await getMstRomuTankaB();
+			mstRomuTankaBList = await getMstData();
 
 			//ツリー表示設定
 			if (dataChangeFlag)

@@ -144,7 +144,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return ServiceUtility.GetResponseObject<IEnumerable<UdtMstRomuTankaB>>(result);
         }
-        protected override async Task<bool> write()
+        public override async Task<bool> UpdateMasterData()
         {
             // This variable is only assigned inside the Where call below and is never read again.
             Func<UdtMstRomuTankaB, bool> predicate;
