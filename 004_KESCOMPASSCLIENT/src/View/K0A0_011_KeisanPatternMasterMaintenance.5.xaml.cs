@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// Returns false on any failed check or failed write, after showing its own message.
         /// </summary>
-        async Task<bool> executeSave()
+        public override async Task<bool> UpdateMasterData()
         {
             //検索キー項目のエラーチェック
             if (0 < this.checkKeyKomoku())

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// インポート処理
         /// </summary>
         /// <returns></returns>
-        protected override async Task<bool> importData()
+        public override async Task<bool> ImportMasterDataMain()
         {
             // インスタンス初期化
             this.importMstKeisanPatternList.Clear();
