@@ -35,13 +35,13 @@ namespace K_ESCOMPASS_CLIENT.View
             if (ChkBox_BzMst.IsChecked == true && Cmb_BzMst1.SelectedValuePath != NEW_SELECTED_VALUE && Cmb_BzMst2.SelectedValuePath != NEW_SELECTED_VALUE
                 && Cmb_BzMst3.SelectedValuePath != NEW_SELECTED_VALUE && Cmb_BzMst4.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                IEnumerable<UdtMstShutsuryoku_Buzai> cnt = await getBuzaiMaster();
+                IEnumerable<UdtMstShutsuryoku_Buzai> cnt = await GetMstShutsuryoku();
                 this.buzai_Mst = cnt;
             }
 
             if (ChkBox_TeiKakeMst.IsChecked == true)
             {
-                IEnumerable<UdtMstTeiKakeritsuNew> con = await getTeiKakeritsuMaster();
+                IEnumerable<UdtMstTeiKakeritsuNew> con = await GetTekiyoKigo();
                 this.teiKakeritsu_Mst = con;
             }
 
@@ -52,14 +52,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 // nothing removes duplicates.
                 List<UdtHanyoNameRet> groupNameList = new List<UdtHanyoNameRet>();
 
-                IEnumerable<UdtHanyoNameRet> ctx = await getHanyoNameListAsync();
+                IEnumerable<UdtHanyoNameRet> ctx = await GetShurui();
 
                 foreach (var s in ctx)
                 {
                     groupNameList.Add(s);
                 }
 
-                IEnumerable<UdtHanyoNameRet> cut = await this.getGroupNameMst();
+                IEnumerable<UdtHanyoNameRet> cut = await this.GetGroupList();
                 foreach (var s in cut)
                 {
                     groupNameList.Add(s);
@@ -70,33 +70,33 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (ChkBox_BukenGaiMst.IsChecked == true)
             {
-                // Both arguments are fixed here, null and 0, so the building summary load ignores
-                // every combo box on the screen.
-                IEnumerable<UdtGaiyoBunsekiJoho> dep = await getGaiyoBunsekiInf(null, 0);
+                // The request takes no argument, so the building summary load ignores every combo
+                // box on the screen.
+                IEnumerable<UdtGaiyoBunsekiJoho> dep = await GetGaiyouJouhou();
                 this.bukenGaiyoBunseki_Mst = dep;
             }
 
             if (ChkBox_GentaniMst.IsChecked == true)
             {
-                IEnumerable<UdtGentaniJoho> dic = await getGentaniMaster();
+                IEnumerable<UdtGentaniJoho> dic = await GetM_GENTANI_JOHO();
                 this.gentani_Mst = dic;
             }
 
             if (ChkBox_YotoMst.IsChecked == true)
             {
-                IEnumerable<UdtMstYoto> dir = await getYotoMaster();
+                IEnumerable<UdtMstYoto> dir = await GetMstYotoList();
                 this.yoto_Mst = dir;
             }
 
             if (ChkBox_SekoMst.IsChecked == true)
             {
-                IEnumerable<UdtMstSeko> dkm = await getSekoMaster();
+                IEnumerable<UdtMstSeko> dkm = await GetMstSekoList();
                 this.seko_Mst = dkm;
             }
 
             if (ChkBox_YoSeKakeMst.IsChecked == true)
             {
-                IEnumerable<UdtMstShutsuryokuYotoSekoBugakari> end = await getYotoSekoBetsuMaster();
+                IEnumerable<UdtMstShutsuryokuYotoSekoBugakari> end = await GetMstShutsuryokuYotoSeko();
                 this.yotoSekoBetsu_Mst = end;
             }
 
@@ -104,13 +104,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // fetches the master twice, and this second result is the one stored.
             if (ChkBox_GentaniMst.IsChecked == true)
             {
-                IEnumerable<UdtGentaniJoho> dkm = await getGentaniMaster();
+                IEnumerable<UdtGentaniJoho> dkm = await GetM_GENTANI_JOHO();
                 this.gentani_Mst = dkm;
             }
 
             if (ChkBox_KosuShubetsu.IsChecked == true)
             {
-                IEnumerable<UdtMstKosuShubetsu> gdt = await getKosuShubetsuMaster();
+                IEnumerable<UdtMstKosuShubetsu> gdt = await GetMstKosuShubetsuList();
                 this.kosuShubetsu_Mst = gdt;
             }
 
@@ -120,25 +120,25 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The (int?) cast throws InvalidCastException when SelectedValue is a boxed value
                 // of some other type. A null SelectedValue passes through as null.
-                var gim = await getMstShumoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
+                var gim = await GetMstShumoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
                 this.shumoku_Mst = gim;
 
-                var git = await getMstSaimoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
+                var git = await GetMstSaimokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
                 this.saimoku_Mst = git;
 
-                var gkm = await getMstKamoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
+                var gkm = await GetMstKamokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
                 this.kamoku_Mst = gkm;
             }
 
             if (ChkBox_TaniMst.IsChecked == true)
             {
-                var hnm = await getMstTaniAsync();
+                var hnm = await GetMstTaniList();
                 this.tani_Mst = hnm;
             }
 
             if (ChkBox_TaniHenkanMst.IsChecked == true)
             {
-                var inf = await getTaniHenkanMaster();
+                var inf = await GetMstTaniHenkanList();
                 this.taniHenkan_Mst = inf;
             }
 
@@ -147,31 +147,31 @@ namespace K_ESCOMPASS_CLIENT.View
             // on as the key.
             if (ChkBox_RomuTnMst.IsChecked == true && Cmb_RomuTnMst.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var all = await getRomuTankaMaster((int?)Cmb_RomuTnMst.SelectedValue);
+                var all = await GetMstRomuTankaList((int?)Cmb_RomuTnMst.SelectedValue);
                 this.romuTn_Mst = all;
             }
 
             if (ChkBox_YakanKbn.IsChecked == true && Cmb_YakanKbn.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var kei = await getYakanKbnList((int?)Cmb_YakanKbn.SelectedValue);
+                var kei = await GetMstYakanKbnList((int?)Cmb_YakanKbn.SelectedValue);
                 this.yakanKbn_Mst = kei;
             }
 
             if (ChkBox_KingakuTaishogai.IsChecked == true && Cmb_KingakuTaishogai.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var key = await getKingakuTaishogaiList((int?)Cmb_KingakuTaishogai.SelectedValue);
+                var key = await GetMstKigakuTaishogaiAsync((int?)Cmb_KingakuTaishogai.SelectedValue);
                 this.kgTaishogai_Mst = key;
             }
 
             if (ChkBox_IshikiShuyaku.IsChecked == true && Cmb_IshikiShuyaku.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var kom = await getIshikiShuyakuList((int?)Cmb_IshikiShuyaku.SelectedValue);
+                var kom = await GetMstIshikiShuyakuAsync((int?)Cmb_IshikiShuyaku.SelectedValue);
                 this.ishikiShuyaku_Mst = kom;
             }
             
             if (ChkBox_KaisoHasu.IsChecked == true && Cmb_KaisoHasu.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var cmb = await getKaisoHasuMst((int?)Cmb_KaisoHasu.SelectedValue);
+                var cmb = await GetMstKaisoHasuAsync((int?)Cmb_KaisoHasu.SelectedValue);
                 this.kaisoHasu_Mst = cmb;
             }
 

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (result == true)
             {
                 //マスタデータを取得できない場合
-                if (!await this.getMasterData())
+                if (!await this.Init())
                 {
                     // Returned before the cursor is changed and before any book is opened, so
                     // nothing needs to be reset or closed on this path.

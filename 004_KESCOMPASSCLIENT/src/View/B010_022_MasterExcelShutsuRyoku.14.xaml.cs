@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
             // 取得処理を呼ぶ
-            bool isValid = await setComboBoxValue();
+            bool isValid = await createSedaiRetList();
 
             // 画面表示フラグをfalseに変える
             setDefaultFileName = false;
@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.Cmb_masterSedaiSentaku.SelectedValue.ToString();
 
             // 取得処理を呼ぶ
-            bool isValid = await setComboBoxValue();
+            bool isValid = await createSedaiRetList();
 
             // 画面表示フラグをtrueに変える
             setDefaultFileName = true;
@@ -123,14 +123,14 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // 出力情報共通処理
             savediag = new SaveFileDialog();
-            // Only .xlsx is offered, matching the workbook format that fileOutput writes.
+            // Only .xlsx is offered, matching the workbook format that outputMasterExcel writes.
             savediag.Filter = "EXCEL files (*.xlsx)|*.xlsx";
             // setDefaultFileName is true after comboBoxToggleSet finishes loading and false after
             // refreshComboBox finishes, so the proposed name depends on which of the two ran last.
             savediag.FileName = setExcelFileName(setDefaultFileName);
-            // The dialog is created here and kept in savediag for fileOutput to use; the returned
-            // flag is not checked.
-            bool flag = await fileOutput();
+            // The dialog is created here and kept in savediag for outputMasterExcel to use; the
+            // returned flag is not checked.
+            bool flag = await outputMasterExcel();
         } 
         #endregion
     }

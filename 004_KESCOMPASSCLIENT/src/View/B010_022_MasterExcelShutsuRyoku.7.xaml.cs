@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
             importSedaiKanriDetailList = new List<UdtMstSedaiKanriDetail>();
 
             // mstTaniListを取得する
-            mstTaniList = await getMstTaniAsync();
+            mstTaniList = await GetMstTaniList();
 
             //世代リストを取得する
             var listResult = await getSedaiList();
@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View
             allSedaiList = listResult;
 
             //マスタ管理リストを取得する
-            var controlResult = await getSedaiKanriMaster();
+            var controlResult = await GetComboSettingList();
             // Stops before binding when the management list could not be obtained, so the combo
             // gets no ItemsSource.
             if (controlResult == null)
@@ -98,12 +98,37 @@ namespace K_ESCOMPASS_CLIENT.View
             this.Cmb_masterSedaiSentaku.ItemsSource = controlResult;
 
             //世代コンボにデータを設定する
-            bool ret = await setComboBoxValue();
+            bool ret = await createSedaiRetList();
             //sheet一覧にデータを設定する
             setSheetComboBox(false);
             //checkboxにデータを設定する
             checkBoxSetting(true);
         }
 
+        /// <summary>
+        /// 新規 / 編集モード制御
+        /// </summary>
+        private void setSheetComboBox(bool enabled)
+        {
+            // These are the same 17 combos that receive the 1 to 99 list in the Loaded handler. A
+            // combo added to one place needs adding to the other so the two stay in step.
+            this.Cmb_BzMst1.IsEnabled = enabled;
+            this.Cmb_BzMst2.IsEnabled = enabled;
+            this.Cmb_BzMst3.IsEnabled = enabled;
+            this.Cmb_BzMst4.IsEnabled = enabled;
+            this.Cmb_BzMst5.IsEnabled = enabled;
+            this.Cmb_TeiKakeMst.IsEnabled = enabled;
+            this.Cmb_GrpMeiTa.IsEnabled = enabled;
+            this.Cmb_BukenGaiMst.IsEnabled = enabled;
+            this.Cmb_GentaniMst.IsEnabled = enabled;
+            this.Cmb_YoSeKakeMst1.IsEnabled = enabled;
+            this.Cmb_YoSeKakeMst2.IsEnabled = enabled;
+            this.Cmb_Shu_Ka_Sai_Moku_Mst.IsEnabled = enabled;
+            this.Cmb_RomuTnMst.IsEnabled = enabled;
+            this.Cmb_YakanKbn.IsEnabled = enabled;
+            this.Cmb_KingakuTaishogai.IsEnabled = enabled;
+            this.Cmb_IshikiShuyaku.IsEnabled = enabled;
+            this.Cmb_KaisoHasu.IsEnabled = enabled;
+        }
     }
 }

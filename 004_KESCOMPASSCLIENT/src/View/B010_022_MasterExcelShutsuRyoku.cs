@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Each detail row links a management set number and a master kind (MASTER_KBN) to one
             // generation number (SEDAI_NO).
-            var sedaiDetailItemList = await getSedaiKanriDetailList();
+            var sedaiDetailItemList = await GetDetailList();
 
             var firstSedaiItem = allSedaiList.First();
 
