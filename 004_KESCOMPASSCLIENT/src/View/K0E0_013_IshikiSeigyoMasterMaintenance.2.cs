@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         /// <returns>true:成功、false:失敗</returns>
         /// <remarks>主キー重複チェック、空白更新、追加、更新、変更</remarks>
-        protected async override Task<bool> execUpdateMaster() {
+        public override async Task<bool> UpdateMasterData() {
             // 入力チェック
             if (this.checkKeyKomoku() > 0) {
                 MessageBox.Show(MstMessage.EK000_001, Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             // 主キー重複チェック
-            UdtMstIshikiSeigyo cnt = base.primaryCheck(this.mstIshikiSeigyoEdit);
+            UdtMstIshikiSeigyo cnt = this.primaryCheck(this.mstIshikiSeigyoEdit);
             // A non-null result is the first row whose key duplicates another. That row is
             // selected in the grid so the user can find it, and the save is cancelled.
             if (cnt != null) {
@@ -70,12 +70,37 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         /// <summary>
+        /// 更新処理
+        /// </summary>
+        /// <param name="updateDataList"></param>
+        /// <returns>true:成功、false:失敗</returns>
+        /// <remarks>更新データをサーバへ送信、更新処理を行う</remarks>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstIshikiSeigyo> updateDataList) {
+            EsHttpClient esHttpClient = EsHttpClient.Instance;
+
+            HttpResponseMessage response =
+                await esHttpClient.SendRequestAsync(this, "K0E0_MstIshikiSeigyo.svc/WriteMstIshikiSeigyo",
+                    updateDataList);
+
+            String status = ServiceUtility.GetStatus(response);
+            // Enum.Parse throws when the status text matches no member of
+            // K0E0_WRITE_MST_ISHIKI_SEIGYO, so an unexpected server status surfaces as an
+            // exception, not as false. Only the ERROR member counts as failure; every other parsed
+            // status is treated as success.
+            if ((ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO)Enum.Parse(typeof(ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO), status) == ServiceStatusConstant.K0E0_WRITE_MST_ISHIKI_SEIGYO.ERROR) {
+                return false;
+            } else {
+                return true;
+            }
+        }
+
+        /// <summary>
         /// 取込処理
         /// </summary>
         /// <returns>true:成功、false:失敗</returns>
         /// <remarks>ファイル取込 -> インポートデータ取得 -> 主キー重複チェック -> 既存データに削除更新データをかける
         ///          -> DBへInsert -> 完了</remarks>
-        protected async override Task<bool> execImportMaster() {
+        public override async Task<bool> ImportMasterDataMain() {
             // 取込データ格納リスト初期化
             this.importMstIshikiSeigyoList.Clear();
 
@@ -273,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             // 主キー重複チェック
-            UdtMstIshikiSeigyo cnt = base.primaryCheck(this.importMstIshikiSeigyoList);
+            UdtMstIshikiSeigyo cnt = this.primaryCheck(this.importMstIshikiSeigyoList);
 
             // The duplicate message lists every field of the offending row, so the user can locate
             // it in the spreadsheet.

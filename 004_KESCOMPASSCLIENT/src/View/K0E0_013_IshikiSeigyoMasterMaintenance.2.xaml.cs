@@ -30,50 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 更新ボタン押下処理
-        /// </summary>
-        /// <returns>更新結果</returns>
-        public override async Task<Boolean> UpdateMasterData()
-        {
-            //申請者へメール送信
-            sendMail(masterGrid.Title, masterGrid.Title + Resource.StatusLBL.APPLICATIONS, K_ESCOMPASS_COMMON_LIB.STATUS_ICHIRAN_DAIKO.APPLICATIONS_CD);
-
-            //ローディング画面非表示
-            Lwc.Visibility = Visibility.Collapsed;
-
-            //CSVファイル作成
-            bool result = await Task.Run(() => exportCsvMstFiles(Properties.Settings.Default.IESHIKI_CONTROL_CSV_PATH, index.ToString("D3") + "_" + masterGrid.Title, mstIshikiSeigyoList));
-            
-            //ローディング画面非表示
-            Lwc.Visibility = Visibility.Collapsed;
-            
-            // The message is the grid title followed by the applied or the cancelled text; a
-            // failed CSV export also changes the icon to the error icon.
-            string message = string.Empty;
-            MessageBoxIcon icon = MessageBoxIcon.Information;
-            if (result)
-            {
-                message = masterGrid.Title + Resource.MsgUser.I006_APPLY_COMPLETED;
-            }
-            else
-            {
-                message = masterGrid.Title + Resource.MsgUser.I007_APPLY_CANCELLED;
-                icon = MessageBoxIcon.Error;
-            }
-
-            //メッセージボックス
-            MessageBoxResult resultMsgBox = MessageBoxWrapper.Show(
-                   message,
-                   Resource.MsgUser.TITLE_INFO,
-                   MessageBoxButton.OK,
-                   icon);
-
-            // The result of the CSV export is returned whatever the user clicks in the message
-            // box.
-            return result;
-        }
-
-        /// <summary>
         /// 重複データチェック
         /// </summary>
         /// <returns>チェック結果</returns>
@@ -161,37 +117,6 @@ namespace K_ESCOMPASS_CLIENT.View
             var updateDataList = updateMstDataShiborikomi(deleteMstDataShiborikomi());
 
             return updateDataList;
-        }
-
-        /// <summary>
-        /// 更新データを書き込み
-        /// </summary>
-        /// <returns>更新結果</returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstIshikiSeigyo> updateDataList)
-        {
-            return await Task.Run(() =>
-            {
-                int result = 0;
-
-                // The transaction is opened on the worker thread and must be committed or rolled
-                // back before the lambda returns, because the same ctx is used by other operations
-                // on this screen.
-                ctx.BeginTransaction();
-                result += new DaoHanyo(ctx).CopyIshikiSeigyoKBN(updateDataList.ToList());
-                // CopyIshikiSeigyoKBN is treated as succeeded for any count of zero or more, so a
-                // call that wrote no rows still commits; only a negative count rolls the
-                // transaction back.
-                if (result >= 0)
-                {
-                    ctx.CommitTransaction();
-                    return true;
-                }
-                else
-                {
-                    ctx.RollbackTransaction();
-                    return false;
-                }
-            });
         }
 
         /// <summary>
@@ -366,28 +291,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 //更新有無フラグ
                 updateMasterFlg = true;
             }
-        }
-        /// <summary>
-        /// 一括取込ボタン押下時処理
-        /// </summary>
-        /// <returns>取込結果</returns>
-        public override async Task<Boolean> ImportMasterDataMain()
-        {
-            List<UdtMstIshikiSeigyo> importList = null;
-            bool result = await Task.Run(() =>
-            {
-                //マスタファイルインポート処理
-                importMasterData(Properties.Settings.Default.MST_ISHIKI_SEIGYO_PATH, out importList);
-
-                // The import counts as done only when at least one row is read; a null or empty
-                // result reports failure.
-                return importList?.Count > 0;
-            });
-
-            //ローディング画面非表示
-            Lwc.Visibility = Visibility.Collapsed;
-
-            return result;
         }
 
         /// <summary>

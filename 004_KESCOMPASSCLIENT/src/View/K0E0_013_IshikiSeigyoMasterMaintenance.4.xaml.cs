@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ページ初期表示時の処理を行う
         /// </summary>
-        public async void initializePage()
+        public override async void GetMasterData()
         {
             this.masterSpread.Focus();
             this.importMstIshikiSeigyoList.Clear();
@@ -38,15 +38,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 // All three lookup lists must be fetched for the same generation number, or the
                 // grid's drop-downs would mix entries from different generations.
                 int sedaiNo = await this.getSedaiSaishin();
-                this.shumokuCombo.ItemsSource = await this.getShumokuList(sedaiNo);
-                this.shiborikomiKamokuList = await this.getKamokuList(sedaiNo);
+                this.shumokuCombo.ItemsSource = await this.GetShumokuList(sedaiNo);
+                this.shiborikomiKamokuList = await this.GetKamokuList(sedaiNo);
                 this.kamokuCombo.ItemsSource = this.shiborikomiKamokuList;
-                this.shiborikomiSaimokuList = await this.getSaimokuList(sedaiNo);
+                this.shiborikomiSaimokuList = await this.GetSaimokuList(sedaiNo);
                 this.saimokuCombo.ItemsSource = this.shiborikomiSaimokuList;
             }
 
             // マスタ保守情報のリスト表示処理
-            this.mstIshikiSeigyoList = await this.getMstIshikiSeigyo();
+            this.mstIshikiSeigyoList = await this.GetIshikiSeigyoList();
 
             if (this.ComboChengeFlg)
             {

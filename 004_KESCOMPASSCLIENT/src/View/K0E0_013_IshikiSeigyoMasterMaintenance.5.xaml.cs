@@ -125,7 +125,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// shumokuKamokuSaimokuTreeData; returns false after showing an error and closing the
         /// screen if loading fails.
         /// </summary>
-        async private System.Threading.Tasks.Task<bool> GetShumokuKamokuSaimokuTreeData()
+        public override async System.Threading.Tasks.Task<bool> getTreeData()
         {
 
             var httpClient = EsHttpClient.Instance;
