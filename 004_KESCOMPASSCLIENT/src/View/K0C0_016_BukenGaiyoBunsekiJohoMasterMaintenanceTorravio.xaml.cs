@@ -79,6 +79,31 @@ namespace K_ESCOMPASS_CLIENT.View {
         private Encoding enc;
 
         /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_mstKey">マスタキー</param>
+        /// <param name="bukenNo">物件番号</param>
+        /// <param name="_mode">画面モード</param>
+        /// <param name="bukenMstFlg">物件マスタ判定フラグ</param>
+        public K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenanceTorravio(int? _mstKey, int? bukenNo, WindowMode _mode, bool bukenMstFlg)
+            : base(_mstKey, _mode, bukenMstFlg) {
+            this.bukenNo = bukenNo;
+            this.mode = bukenMstFlg ? GAMEN_MODE.BUKEN : GAMEN_MODE.SYSTEM;
+            this.referenceColor = new SolidColorBrush((Color)new ColorConverter().ConvertFrom(LOCK_COL_COLOR));
+            savediag.FileName = Resource.MstFiles.FILE_MST_BUKEN_GAIYO_BUNSEKI_TORRAVIO;
+            // The combo columns keep these instances; setHanyoNmList refills them in place.
+            kamokuKbnList = new ObservableCollection<UdtHanyoNameRet>();
+            suryoJidoList = new ObservableCollection<UdtHanyoNameRet>();
+            parameterTankaCalKbnList = new ObservableCollection<UdtHanyoNameRet>();
+            gentaniKeisanshikiList = new ObservableCollection<UdtHanyoNameRet>();
+            parameterTankaKeisanshikiList = new ObservableCollection<UdtHanyoNameRet>();
+            // The base constructor's settingSpreadField call returned at the flag; the columns
+            // are built here, once the mode and lists are set.
+            setSetColumnFlg(true);
+            settingSpreadField();
+        }
+
+        /// <summary>
         /// Bit flags for checkCellValue, combined with |; NOT_NULL | NUMERIC_INT is 0x09.
         /// </summary>
         [Flags]
