@@ -38,64 +38,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 編集したマスタデータを更新する
-        /// </summary>
-        /// <returns></returns>
-        public async override Task<bool> UpdateMasterData()
-        {
-            bool ret = false;
-
-            if (SelectedTreeObj != null)
-            {
-                // When a tree selection change is in progress, the grid still holds the rows of
-                // the previously selected node, so the key comes from the old value and not from
-                // the new selection.
-                VmTree<UdtShumokuKamokuSaimokuTree> vmOld = (VmTree<UdtShumokuKamokuSaimokuTree>)SelectedTreeObj.OldValue;
-                selectedShumokuCd = vmOld.Tree.SHUMOKU_CD;
-                selectedKamokuCd = vmOld.Tree.KAMOKU_CD;
-            }
-            else
-            {
-                selectedShumokuCd = ((VmTree<UdtShumokuKamokuSaimokuTree>)masterTree.SelectedItem).Tree.SHUMOKU_CD;
-                selectedKamokuCd = ((VmTree<UdtShumokuKamokuSaimokuTree>)masterTree.SelectedItem).Tree.KAMOKU_CD;
-            }
-
-            //スプレッドシートに入力された値の整合性をチェック
-            UdtMstKamokuKensaku primaryChk = primaryCheck(mstKamokuKensakuEdit);
-            // The duplicate check runs before the blank-key check, so a list with both problems
-            // shows only the duplicate message.
-            if (primaryChk != null)
-            {
-                //スプレッドシートに入力された値が不正の場合エラー
-                showErrorMessage(
-                    Messages.MsgDuplicateKey
-                     ,  String.Format(Resources.CultureInfo, Messages.APP_NAME, CommonProcess.GetPrgName(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType))
-                     , MessageBoxButton.OK
-                     , new String[] { primaryChk.SHUMOKU_CD + Messages.DL_SHUMOKU_CD + primaryChk.KAMOKU_CD + Messages.DL_KAMOKU_CD + primaryChk.KENSAKU_KAMOKU_NM });
-
-                //ダイアログをフォーカス
-                this.Activate();
-                return ret;
-            }
-
-            if (checkKeyKomoku() > 0)
-            {
-                //スプレッドシートに入力された科目KEYが不正の場合エラー
-                CommonProcess.ShowErrorMessage(
-                    Messages.MsgDuplicateKeyModified
-                     ,  String.Format(Resources.CultureInfo, Messages.APP_NAME, CommonProcess.GetPrgName(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType)), MessageBoxButton.OK);
-
-                //ダイアログをフォーカス
-                this.Activate();
-                return ret;
-            }
-
-            //エラーが見つからなかったらDBに書込み
-            ret = await this.writeMstData(this.makingUpdateData());
-            return ret;
-        }
-
-        /// <summary>
         /// 科目内コードが不正である場合の処理
         /// </summary>
         /// <param name="list"></param>
@@ -130,47 +72,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return null;
-        }
-
-        /// <summary>
-        /// 編集したマスタデータを更新する
-        /// </summary>
-        /// <returns></returns>
-        public async override Task<bool> UpdateMasterDataSaimoku()
-        {
-            bool ret = false;
-
-            //スプレッドシートに入力された値の整合性をチェック
-            UdtMstKamokuKensaku primaryChk = primaryCheckSaimoku(mstKamokuKensakuEdit);
-            if (primaryChk != null)
-            {
-                //スプレッドシートに入力された値が不正の場合エラー
-                showErrorMessage(
-                    Messages.MsgDuplicateKey
-                     , String.Format(Resources.CultureInfo, Messages.APP_NAME, CommonProcess.GetPrgName(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType))
-                     , MessageBoxButton.OK
-                     , new String[] { primaryChk.SHUMOKU_CD + Messages.DL_SHUMOKU_CD + primaryChk.KAMOKU_CD + Messages.DL_KAMOKU_CD + primaryChk.KENSAKU_SAIMOKU_NM });
-
-                //ダイアログをフォーカス
-                this.Activate();
-                return ret;
-            }
-
-            if (checkKeySaimoku() > 0)
-            {
-                //スプレッドシートに入力された科目KEYが不正の場合エラー
-                CommonProcess.ShowErrorMessage(
-                    Messages.MsgDuplicateKeyModified
-                     , String.Format(Resources.CultureInfo, Messages.APP_NAME, CommonProcess.GetPrgName(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType)), MessageBoxButton.OK);
-
-                //ダイアログをフォーカス
-                this.Activate();
-                return ret;
-            }
-
-            //エラーが見つからなかったらDBに書込み
-            ret = await this.writeMstDataSaimoku(this.makingUpdateDataSaimoku());
-            return ret;
         }
 
         /// <summary>
@@ -484,80 +385,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // A redo always leaves the screen marked as modified, whatever state it restores.
                 this.updateMasterFlg = true;
             } 
-        }
-
-        /// <summary>
-        /// Excelデータを取り込む
-        /// </summary>
-        /// <returns></returns>
-        public async override Task<bool> ImportMasterDataMain()
-        {
-            #region Excelからのデータ取得
-            //サーバの設定に従ってExcelファイルを置換する
-            Encoding enc = CommonProcess.GetFileEncode();
-            string path = makingDirectory(Properties.Settings.Default.ENCODE_PATH, MstFiles.FILE_IMPORT_KAMOKU_KENSAKU);
-
-            //Excel取得
-            StreamReader sr = new StreamReader(path, enc);
-
-            // num counts the lines read, and the first line is skipped as a header. For example, a
-            // file of 4 lines yields 3 imported rows.
-            int num = 1;
-
-            int importCount = 0;
-            string[] wrkStrArray;
-            UdtMstKamokuKensaku newUdtMstKamokuKensaku;
-            IEnumerable<UdtMstKamokuKensaku> newImport = new List<UdtMstKamokuKensaku>();
-
-            while (sr.Peek() >= 0)
-            {
-                string input = sr.ReadLine();
-
-                if (num > 1)
-                {
-                    importCount = importCount + 1;
-                    wrkStrArray = Encoding.ASCII.GetString(enc.GetBytes(input)).Split('?');
-
-                    // Fields are read by position: category, item, sub-item, item search name,
-                    // sub-item search name. Each data line must hold at least five fields, or
-                    // indexing throws.
-                    newUdtMstKamokuKensaku = new UdtMstKamokuKensaku
-                    {
-                        UPDATE_CD = "I",
-                        SEDAI_NO = (int)this.sedaiList.SelectedValue,
-                        SHUMOKU_CD = wrkStrArray[0],
-                        KAMOKU_CD = wrkStrArray[1],
-                        SAIMOKU_CD = wrkStrArray[2],
-                        KENSAKU_KAMOKU_NM = wrkStrArray[3],
-                        KENSAKU_SAIMOKU_NM = wrkStrArray[4]
-                    };
-
-                    // Concat builds a deferred chain, one link per line. ToList below materialises
-                    // it.
-                    newImport = newImport.Concat(new[] { newUdtMstKamokuKensaku });
-                }
-
-                num = num + 1;
-            }
-            #endregion
-
-            #region データベース（MST）にデータを取り込む作業
-            WsMstMainteKamokuKensaku updateDataList = new WsMstMainteKamokuKensaku();
-
-            //世代現在
-            updateDataList.SEDAI_NO = newImport.ToList()[0].SEDAI_NO;
-
-            updateDataList.KamokuKensakuPrm = newImport;
-
-            WebRequestMstMainteKamokuKensaku updTblAccessor = new WebRequestMstMainteKamokuKensaku();
-
-            //データアクセスメソッドをコールして、ＤＢを更新
-            bool ret = await updTblAccessor.WriteKamokuKensakuMstDataTbl(updateDataList);
-
-            sr.Close();
-            #endregion
-
-            return false;
         }
 
         /// <summary>

@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return ServiceUtility.GetResponseObject<IEnumerable<UdtMstSaimokuKensaku>>(response);
         }
-        private async Task<bool> GetKamokuSaimokuTreeData()
+        public override async Task<bool> getTreeData()
         {
             //リクエスト用オブジェクト作成
             EsHttpClient client = EsHttpClient.Instance;

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 更新処理
         /// </summary>
         /// <return>bool</return>
-        private async Task<bool> updateProcess()
+        public override async Task<bool> UpdateMasterData()
         {
             //科目
             if (selectedTree.Tree.SHUMOKU_CD != null && (selectedTree.Tree.SHUMOKU_CD != null || selectedTree.Tree.KAMOKU_CD != null))
@@ -144,7 +144,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 読込処理 科目・最科目検索M
         /// </summary>
-        private async Task<bool> importMastar()
+        public override async Task<bool> ImportMasterDataMain()
         {
             importMstKamokuKensakuList.Clear();
             this.makingDirectory(Properties.Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_KAMOKU_KENSAKU);

@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
       /// <summary>
       /// データ更新イベントに対して、マスタデータ取得を行います
       /// </summary>
-      private async void getMstKamokuKensakuMaster(object sender, SpreadRowEditEndedEventArgs e)
+      public override async void GetMasterData()
       {
         // フォーカスをスプレッドから移動し、コンテンツ外を選択した後編集中の値が確定できるよう考慮
         masterSpread.Focus();
@@ -156,13 +156,13 @@ namespace K_ESCOMPASS_CLIENT.View
           this.shiborikomiKamokuList = await this.getKamokuList();
           this.kamokuCombo.ItemsSource = this.shiborikomiKamokuList;
 
-          this.shiborikomiSaimokuList = await this.getSaimokuList();
+          this.shiborikomiSaimokuList = await this.GetMstSaimokuList();
           this.saimokuCombo.ItemsSource = this.shiborikomiSaimokuList;
 
         }
 
         // マスタ情報を取得
-        this.mstKamokuKensakuList = await this.getMstKamokuKensaku();
+        this.mstKamokuKensakuList = await this.GetMstKamokuKensakuList();
 
 
         // マスタメンテナナンスTreeデータ取得

@@ -72,69 +72,6 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion
         }
 
-        /// <summary>
-        /// masterデータを取得
-        /// </summary>
-        public async override void GetMasterData()
-        {
-            // 処理なし
-        }
-
-        /// <summary>
-        /// 細目マスタデータを取得
-        /// </summary>
-        /// <returns>マスタデータ(細目)</returns>
-        private async Task<IEnumerable<UdtMstSaimoku>> getSaimokuList()
-        {
-            return await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0A0_001, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListSaimoku)
-                , new { koumoku_id = KCSTLibGcm.ConstClass.SYMETEC_KOUMOKU_ID_K0A0_SAIMOKU });
-        }
-
-        /// <summary>
-        /// ツリーデータを取得
-        /// </summary>
-        /// <returns></returns>
-        public async override Task<Boolean> getTreeData()
-        {
-            // The empty list guards against a null tree if reading it before the await below
-            // completes. After the await it is replaced by the server result.
-            this.shumokuKamokuTreeData = new List<UdtShumokuKamokuSaimokuTree>();
-
-            this.shumokuKamokuTreeData = await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListShumokuKamokuSaimokuTree)
-                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_SHUMOKU_KAMOKU_SAIMOKU_TREE, });
-
-            // This always returns true. A failed call is not turned into false here.
-            return true;
-        }
-
-        /// <summary>
-        /// 科目検索マスタデータを取得
-        /// </summary>
-        /// <returns>科目検索マスタデータ</returns>
-        private async Task<IEnumerable<UdtMstKamokuKensaku>> getMstKamokuKensaku()
-        {
-            return await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListMstKamokuKensaku)
-                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_KAMOKU_KENSAKU_MST });
-        }
-
-        /// <summary>
-        /// 細目検索マスタデータを取得
-        /// </summary>
-        /// <returns>細目検索マスタデータ</returns>
-        private async Task<IEnumerable<UdtMstSaimokuKensaku>> getMstSaimokuKensaku()
-        {
-            return await new ApiCommonClass().GetCommonListAsync(
-                K_ESCOMPASS_CLIENT.Resource.MstDisplay.WIN_K0E0_002, _K_ESCOMPASS_COMMON_USER
-                , new ApiCommonClass().GetApiAccessInfo(EnumApiControllerCode.Common, EnumApiActionCode.GetListMstSaimokuKensaku)
-                , new { koumoku_id = ConstClassEsc.KOUMOKU_ID_E0A0_SAIMOKU_KENSAKU_MST });
-        }
-
         #region ツリー構築イベント
         /// <summary>
         /// ツリー生成
