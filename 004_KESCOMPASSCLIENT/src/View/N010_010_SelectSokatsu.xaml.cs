@@ -420,7 +420,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 収支画面では最初の項目を表示するため
                 this.viewModel.HasCheckedArari = new bool[1];
-                this.viewModel.TouNoList = new int?[] { 0 };
+                this.viewModel.TouNoList = new List<int?> { 0 };
                 this.viewModel.CurrentTouPosition = 0;
 
                 //「N010_収支入力」画面を起動する。
