@@ -546,7 +546,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -565,7 +565,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -607,7 +607,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -672,7 +672,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -743,7 +743,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                       str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                       str = kisStrEnc.GetBytes(targetStr);
                       //末尾3文字削除 / 先頭3文字削除
-                      str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                      str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                       str = chkBlock((int)bbbbb, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
                     }
@@ -931,7 +931,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                   str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                   str = kisStrEnc.GetBytes(targetStr);
                   //末尾3文字削除 / 先頭3文字削除
-                  str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                  str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                   str = chkBlock((int)bbbbbb, str, 1);
                   tempWriteFile.Write(str, 0, str.Length);
                 }
@@ -1256,7 +1256,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -1275,7 +1275,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -1316,7 +1316,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -1384,7 +1384,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
-                    str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                    str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                     str = chkBlock((int)bbbbb, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
@@ -1457,7 +1457,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                       str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
                       str = kisStrEnc.GetBytes(targetStr);
                       //末尾3文字削除 / 先頭3文字削除
-                      str = str.Reverse().Skip(3).Reverse().Skip(3).ToArray();
+                      str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
                       str = chkBlock((int)bbbbb, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
                     }
