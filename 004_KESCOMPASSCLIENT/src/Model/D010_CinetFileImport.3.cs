@@ -652,7 +652,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (NotImportSubtotalRow)
             {
                 // 小計は小計行OFFならここで切る。
-                cinetWork1 = cinetWork1.Where(x => x.Zokusei_Kbn != (int)ZokuseiKBNType.SubTotal || x.Zokusei_Kbn == null).ToList();
+                cinetWork1 = cinetWork1.Where(x => x.Zokusei_Kbn != CategoryConstant.UCHIWAKE_ZOKUSEI_KBN_3 || x.Zokusei_Kbn == null).ToList();
             }
 
             return D000_FileImportCommon.IMPORT_RESULT.SUCCESS;

@@ -142,8 +142,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                 }
     
-                IEnumerable<long?> oyaUchiwakeNoCollection = (from item in sortedData where (item.Kari_Oya_Uchiwake_No != null) select item.Kari_Oya_Uchiwake_No).ToArray();
-                IEnumerable<long?> meisaiOyaUchiwakeNoCollection = (from item in uchiwakeMeisaiItems where (item.Kari_Uchiwake_No != null) select item.Kari_Uchiwake_No).ToArray();
+                IEnumerable<int?> oyaUchiwakeNoCollection = (from item in sortedData where (item.Kari_Oya_Uchiwake_No != null) select item.Kari_Oya_Uchiwake_No).ToArray();
+                IEnumerable<int?> meisaiOyaUchiwakeNoCollection = (from item in uchiwakeMeisaiItems where (item.Kari_Uchiwake_No != null) select item.Kari_Uchiwake_No).ToArray();
                 // A row keeps Kin_Uchi_Kbn unchanged only if some breakdown row names it as parent
                 // or some detail row carries its number. For example, a row numbered 7 that no row
                 // points to gets 0.
@@ -214,8 +214,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                 }
     
-                IEnumerable<long?> oyaUchiwakeNoCollection = (from item in sortedData where (item.Kari_Oya_Uchiwake_No != null) select item.Kari_Oya_Uchiwake_No).ToArray();
-                IEnumerable<long?> meisaiOyaUchiwakeNoCollection = (from item in kariUchiwakeKaisoItems where (item.Kari_Uchiwake_No != null) select item.Kari_Uchiwake_No).ToArray();
+                IEnumerable<int?> oyaUchiwakeNoCollection = (from item in sortedData where (item.Kari_Oya_Uchiwake_No != null) select item.Kari_Oya_Uchiwake_No).ToArray();
+                IEnumerable<int?> meisaiOyaUchiwakeNoCollection = (from item in kariUchiwakeKaisoItems where (item.Kari_Uchiwake_No != null) select item.Kari_Uchiwake_No).ToArray();
                 IEnumerable<DObjCinetFileWorkV2> kin_UchiKbn = (from item in sortedData where (!oyaUchiwakeNoCollection.Contains(item.Kari_Uchiwake_No) && !meisaiOyaUchiwakeNoCollection.Contains(item.Kari_Uchiwake_No)) select item);
                 foreach (DObjCinetFileWorkV2 item in kin_UchiKbn) {
                     item.Kin_Uchi_Kbn = 0;

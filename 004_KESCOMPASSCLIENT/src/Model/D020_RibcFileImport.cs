@@ -138,6 +138,23 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const string SIGN_MINUS = "-";
         private const int UCHI_MEI_KBN_9 = 9;
         private const int INDEX_NOT_FOUND = -1;
+
+        /// <summary>
+        /// 取込ワークの区分値 (the values the other importers write: D030 sets breakdowns 3 and
+        /// details 0 as kind, 0 a normal and 1 a text-only row as attribute, 3 as amount kind on a
+        /// detail with child details and 0 on a breakdown with neither child breakdowns nor details)
+        /// </summary>
+        private static class Settei
+        {
+            /// <summary>内訳明細区分 (0：内訳、1：明細, 9：判定不可能区分)</summary>
+            public enum uchiwakeMeisai { uchiwake = 0, meisai = 1, errNumber = UCHI_MEI_KBN_9 }
+            /// <summary>属性区分</summary>
+            public enum zokuseiKbn { uchiNormal = 0, uchiComment = 1, meiNormal = 0, meiComment = 1 }
+            /// <summary>種別区分</summary>
+            public enum shubetsuKbn { gyou = 3, meiKou = 0 }
+            /// <summary>金額内訳区分</summary>
+            public enum kinUchiKbn { synoMex_Meisai = 0, uchi_Meisai = 3 }
+        }
         
         private readonly IReadOnlyList<typeRecordItemInfo> _ribcRecordItemInfo;
 
@@ -611,7 +628,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             #region 集計階層1をセットの先頭行から読む
                             //セッティング情報の開始行を設定する
-                            int setRowNumber = i * torikomiShosaiSetei.ALL_NUM.Value;
+                            int setRowNumber = i * (int)torikomiShosaiSetei.ALL_NUM.Value;
                             //シート.1列目."A1"
                             string cellValue = excelCreator.Pos(CELL_B1.X, setRowNumber + CELL_B1.Y).Str;
                             // シート名に対応する文字列があれば、その位置から後ろを切る
@@ -721,7 +738,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                                 outputIndex++;
 
-                                int cnt = torikomiShosaiSetei.DETAIL_ALL_NUM.Value;
+                                int cnt = (int)torikomiShosaiSetei.DETAIL_ALL_NUM.Value;
                                 // danSu is the number of sheet rows per detail item, using integer
                                 // division. For example, 60 / 20 = 3, and 61 / 20 is also 3. A
                                 // value of 3 enables the second and third 規格 and 備考 lines.

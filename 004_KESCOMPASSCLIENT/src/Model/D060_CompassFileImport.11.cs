@@ -45,8 +45,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
 
                 #region 国内
-                // 国内用計算
-                if (uchiwake.Shubetsu_Kbn == (int)DomesticForeignType.Domestic)
+                // 国内用計算 (種別区分 0: a breakdown with a lower level, as setUchiwakeZokuseiShubetsuKbn sets it)
+                if (uchiwake.Shubetsu_Kbn == 0)
                 {
                     // 内訳明細属性が[内訳①]であり、かつ属性区分が[０：通常］
                     // かつかり親内訳番号が内訳行のかり内訳番号と一致する行で、レコード属性「M」「Z」「K」である行を取得
@@ -99,10 +99,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
 
                         // 関係付けのある列の内訳単価と明細合計をチェックし、計算が一致しない場合
-                        if ((uchiwake.KANKEIDUKE_1 == (int)Kankei.ItakuOdataSangachi && meisaiSum1 != uchiwake.TANKA_1.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_2 == (int)Kankei.ItakuOdataSangachi && meisaiSum2 != uchiwake.TANKA_2.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_3 == (int)Kankei.ItakuOdataSangachi && meisaiSum3 != uchiwake.TANKA_3.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_4 == (int)Kankei.ItakuOdataSangachi && meisaiSum4 != uchiwake.TANKA_4.GetValueOrDefault()))
+                        if ((uchiwake.KANKEIDUKE_1 == KANKEIDUKE_KANKEIGIRI && meisaiSum1 != uchiwake.TANKA_1.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_2 == KANKEIDUKE_KANKEIGIRI && meisaiSum2 != uchiwake.TANKA_2.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_3 == KANKEIDUKE_KANKEIGIRI && meisaiSum3 != uchiwake.TANKA_3.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_4 == KANKEIDUKE_KANKEIGIRI && meisaiSum4 != uchiwake.TANKA_4.GetValueOrDefault()))
                             return false;
 
                         // 親明細の内訳チェック
@@ -121,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                                && item.Kari_Uchiwake_No == uchiwake.Kari_Uchiwake_No
                                                && item.Kari_Oya_Meisai_No == null
                                                && !item.Tekiyo_Gyo_Flg
-                                               && item.KANKEIDUKE_1 != (int)Kankei.ItakuOdataSangachi).ToArray();
+                                               && item.KANKEIDUKE_1 != KANKEIDUKE_KANKEIGIRI).ToArray();
 
                     // 対象行が存在する場合
                     if (uchiwakeGaikoku.Any())
@@ -158,10 +158,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
 
                         // 関係付けのある列の内訳単価と明細合計をチェックし、計算が一致しない場合
-                        if ((uchiwake.KANKEIDUKE_1 == (int)Kankei.ItakuOdataSangachi && meisaiSum1 != uchiwake.TANKA_1.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_2 == (int)Kankei.ItakuOdataSangachi && meisaiSum2 != uchiwake.TANKA_2.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_3 == (int)Kankei.ItakuOdataSangachi && meisaiSum3 != uchiwake.TANKA_3.GetValueOrDefault())
-                            || (uchiwake.KANKEIDUKE_4 == (int)Kankei.ItakuOdataSangachi && meisaiSum4 != uchiwake.TANKA_4.GetValueOrDefault()))
+                        if ((uchiwake.KANKEIDUKE_1 == KANKEIDUKE_KANKEIGIRI && meisaiSum1 != uchiwake.TANKA_1.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_2 == KANKEIDUKE_KANKEIGIRI && meisaiSum2 != uchiwake.TANKA_2.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_3 == KANKEIDUKE_KANKEIGIRI && meisaiSum3 != uchiwake.TANKA_3.GetValueOrDefault())
+                            || (uchiwake.KANKEIDUKE_4 == KANKEIDUKE_KANKEIGIRI && meisaiSum4 != uchiwake.TANKA_4.GetValueOrDefault()))
                             return false;
 
                         // 内訳と親明細の金額チェック
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // ・入力属性が編集可のレコード属性 OR [金額内訳]が「3:消費税」
                         // 外国用
                         var oyaMeisai = meisai.Where(item =>
-                            NYURYOKU_ZOKUSEI_OYA_MEISAI.Contains(item.NYURYOKU_ZOKUSEI) || item.Kin_Uchi_Kbn == (int)MeisaiType.Tax).ToArray();
+                            NYURYOKU_ZOKUSEI_OYA_MEISAI.Contains(item.NYURYOKU_ZOKUSEI) || item.Kin_Uchi_Kbn == MEISAI_TYPE_3).ToArray();
 
                         // 明細金額をチェックし、計算が一致しない場合
                         if (!checkKingakuIchiMeisai(oyaMeisai))

@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             CMP_KOUSIN_HIDUKE = items.KOSHIN_HIZUKE,
                             CMP_INJI_PAGE_NO = items.PAGE_BANGO,
                             CMP_INJI_KAISO = items.KAISO,
-                            CMP_GYOSHALINK_UID = items.UID,
+                            CMP_GYOSHALINK_UID = Convert.ToInt32(items.UID),
                             PRT_KINTOWARI_KBN = convertKintowariKbn(items.KINTO_WARITSUKE),
                             UCHIWAKE_COMMENT_COLOR = convertColor(items.FUSEN),
                             SHOHIZEI_FLG = items.Shohizei_Flg
