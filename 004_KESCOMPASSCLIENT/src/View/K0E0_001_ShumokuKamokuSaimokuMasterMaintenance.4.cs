@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 画面ロード時の処理
         /// </summary>
-        private async void K0E0_001_ShumokuKamokuSaimokuMasterMaintenance_Loaded(object sender, RoutedEventArgs e)
+        public override async void GetMasterData()
         {
             // Focus is set before any await, so it happens while the handler is still running
             // synchronously inside the Loaded event.
@@ -112,11 +112,11 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            if (!await getMstTaniAsync())
+            if (!await getMstTaniListAsync())
             {
                 return;
             }
-            if (!await getHanyoNameForComboAsync())
+            if (!await getHanyoNameListAsync())
             {
                 return;
             }

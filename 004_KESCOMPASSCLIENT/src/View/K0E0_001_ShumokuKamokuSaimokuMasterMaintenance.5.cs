@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 単位マスタ取得API処理
         /// </summary>
         /// <returns>戻り値：True：処理成功／False：処理失敗</returns>
-        protected override async Task<bool> getMstTaniListAsync()
+        protected async Task<bool> getMstTaniListAsync()
         {
             var httpClient = EsHttpClient.Instance;
 
@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 汎用名称取得Api処理
         /// </summary>
         /// <returns>戻り値：True：処理成功／False：処理失敗</returns>
-        protected async override Task<bool> getHanyoNameListAsync()
+        protected async Task<bool> getHanyoNameListAsync()
         {
             // パララメータ作成
             var hanyoParameter = new[]
@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 木構造テーブルのデータ取得Api(K0E0_MstShumokuKamokuSaimoku/GetShuKaSaimokuTree)を呼び出し、木構造テーブルのデータを取得する。
         /// </summary>
         /// <returns>戻り値：True：処理成功／False：処理失敗</returns>
-        protected override async Task<bool> getShuKaSaimokuTreeAsync()
+        protected async Task<bool> getShuKaSaimokuTreeAsync()
         {
             // Unboxing SelectedValue throws when no 世代 is selected. The parameter carries a single
             // default-constructed Prm element.
@@ -162,13 +162,22 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 取込処理(取込ファイルの種目・科目・細目シートでマスタを置き換える)
+        /// </summary>
+        /// <returns>処理が成功の場合、True。</returns>
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            return await this.editMstAsync(null, null, null);
+        }
+
+        /// <summary>
         /// MSTファイルの編集を行う。
         /// </summary>
         /// <param name="shumokuList">編集する種目リスト。</param>
         /// <param name="kamokuList">編集する勘定科目リスト。</param>
         /// <param name="saimokuList">編集する細目リスト。</param>
         /// <returns>処理が成功の場合、True。</returns>
-        protected override async Task<bool> editMstAsync(IEnumerable<UdtMstShumoku> shumokuList, IEnumerable<UdtMstKamoku> kamokuList,
+        protected async Task<bool> editMstAsync(IEnumerable<UdtMstShumoku> shumokuList, IEnumerable<UdtMstKamoku> kamokuList,
             IEnumerable<UdtMstSaimoku> saimokuList)
         {
             // 一時フォルダが存在しない場合は作成する

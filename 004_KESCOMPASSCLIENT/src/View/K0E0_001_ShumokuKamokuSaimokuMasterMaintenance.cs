@@ -4,13 +4,17 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Linq;
+    using System.Net.Http;
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Data;
     using GrapeCity.Windows.SpreadGrid;
     using GrapeCity.Windows.SpreadGrid.Editors;
+    using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+    using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+    using K_ESCOMPASS_CLIENT.Common.Utility;
     using K_ESCOMPASS_CLIENT.Resource;
     using BRATEFEN.Utility;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -183,55 +187,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        #region 使用マスター情報取得
-
-        /// <summary>
-        /// 使用マスター情報取得
-        /// </summary>
-        public async override void GetMasterData()
-        {
-            // K_ESCOMPASS共通項目の取得
-            if (!await this.getMstShumokuAsync())
-            {
-                return;
-            }
-
-            // The masters load one after another, and each step stops the whole load on failure.
-            // If the subject load fails, categories are already replaced but subjects, details,
-            // units, names and the tree keep their earlier state.
-            if (!await this.getMstKamokuAsync())
-            {
-                return;
-            }
-
-            if (!await this.getMstSaimokuAsync())
-            {
-                return;
-            }
-
-            if (!await this.getMstTaniAsync())
-            {
-                return;
-            }
-
-            // K_SYMETEC_COMMON共通項目の取得
-            if (!await this.getHanyoNameForComboAsync())
-            {
-                return;
-            }
-
-            // ツリービューintitialize
-            // 一回目は起動する
-            if (!await this.getTreeData())
-            {
-                return;
-            }
-            // The tree is built only when getTreeData found at least one row. With an empty
-            // category master the TreeView is left as it was and this.tree is not assigned here.
-            this.maikingTree();
-        }
-        #endregion
-
         #region 使用マスター情報取得 - 種目情報取得
 
         /// <summary>
@@ -240,28 +195,19 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> getMstShumokuAsync()
         {
-            // WebAPIのURLを取得
-            string apiUrl = EnvDataManager.GetInstance().WebApiPath + K_ESCOMPASS_COMMON_LIB.Resource.Consts.WebApiConsts.USER_DATA_URL;
-
-            // パラメータ生成クラスのインスタンス生成とJSON生成
-            var postMstShumokuJson = CreateWebApiManager.CreateMstShumoku(
-                IpcK_CBIND_COMM_ORC.IPC_K_CBIND_COMM_ORC01, // 呼び出すIPCプロシージャ名
-                DelFlgFilter.filter());                     // 削除フラグの内容
-
-            // ストアド実行のWeb API呼び出し
-            var mstShumokuJsonList = await UserDataManager.GetInstance().BindExecStoreProc(apiUrl, postMstShumokuJson);
-            if (mstShumokuJsonList == null)
+            // 選択中の世代の種目一覧(全件)をサービスから取得
+            var wsKey = new WsMstShumokuKamokuSaimokuKey();
+            wsKey.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+            wsKey.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { new UdtShumokuKamokuSaimokuPrm() };
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", wsKey);
+            string status = ServiceUtility.GetStatus(response);
+            var mstShumokuList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response);
+            if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR
+                || mstShumokuList == null)
             {
                 // (通信エラーのため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            var mstShumokuList =
-                UserDataManager.GetInstance().GetCompassShumokuList(mstShumokuJsonList);
-            if (mstShumokuList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
+                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
                 return false;
             }
 
@@ -294,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The display code is the level number followed by the codes, e.g. level
                         // "1" and category "01" give "101". Its width follows the code lengths: 2
                         // for a category, 4 for a subject, 4 for a detail.
-                        displayCode = shumoku.KAISO_NO1 + shumoku.SHUMOKU_CD;
+                        displayCode = KAISO_NO_SHUMOKU + shumoku.SHUMOKU_CD;
 
                         // Add throws ArgumentException when the same key appears twice. Whether
                         // two rows count as the same key depends on UdtMstShumoku's equality.
@@ -314,28 +260,19 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> getMstKamokuAsync()
         {
-            // WebAPIのURLを取得
-            string apiUrl = EnvDataManager.GetInstance().WebApiPath + K_ESCOMPASS_COMMON_LIB.Resource.Consts.WebApiConsts.USER_DATA_URL;
-
-            // パラメータ生成クラスのインスタンス生成とJSON生成
-            var postMstKamokuJson = CreateWebApiManager.CreateMstKamoku(
-                IpcK_CBIND_COMM_ORC.IPC_K_CBIND_COMM_ORC03, // 呼び出すIPCプロシージャ名
-                DelFlgFilter.filter());                     // 削除フラグの内容
-
-            // ストアド実行のWeb API呼び出し
-            var mstKamokuJsonList = await UserDataManager.GetInstance().BindExecStoreProc(apiUrl, postMstKamokuJson);
-            if (mstKamokuJsonList == null)
+            // 選択中の世代の科目一覧(全件)をサービスから取得
+            var wsKey = new WsMstShumokuKamokuSaimokuKey();
+            wsKey.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+            wsKey.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { new UdtShumokuKamokuSaimokuPrm() };
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstKamokuList", wsKey);
+            string status = ServiceUtility.GetStatus(response);
+            var mstKamokuList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response);
+            if ((ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST.ERROR
+                || mstKamokuList == null)
             {
                 // (通信エラーのため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            var mstKamokuList =
-                UserDataManager.GetInstance().GetCompassKamokuList(mstKamokuJsonList);
-            if (mstKamokuList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
+                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
                 return false;
             }
 
@@ -363,7 +300,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // A subject code is unique only within its category, so the category code
                         // is part of the display code, e.g. "2" + "01" + "0003" gives "2010003".
-                        displayCode = kamoku.KAISO_NO2 + kamoku.SHUMOKU_CD + kamoku.KAMOKU_CD;
+                        displayCode = KAISO_NO_KAMOKU + kamoku.SHUMOKU_CD + kamoku.KAMOKU_CD;
 
                         this.kamokuDic.Add(kamoku, displayCode);
                     }
@@ -381,28 +318,19 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> getMstSaimokuAsync()
         {
-            // WebAPIのURLを取得
-            string apiUrl = EnvDataManager.GetInstance().WebApiPath + K_ESCOMPASS_COMMON_LIB.Resource.Consts.WebApiConsts.USER_DATA_URL;
-
-            // パラメータ生成クラスのインスタンス生成とJSON生成
-            var postMstSaimokuJson = CreateWebApiManager.CreateMstSaimoku(
-                IpcK_CBIND_COMM_ORC.IPC_K_CBIND_COMM_ORC05, // 呼び出すIPCプロシージャ名
-                DelFlgFilter.filter());                     // 削除フラグの内容
-
-            // ストアド実行のWeb API呼び出し
-            var mstSaimokuJsonList = await UserDataManager.GetInstance().BindExecStoreProc(apiUrl, postMstSaimokuJson);
-            if (mstSaimokuJsonList == null)
+            // 選択中の世代の細目一覧(全件)をサービスから取得
+            var wsKey = new WsMstShumokuKamokuSaimokuKey();
+            wsKey.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+            wsKey.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { new UdtShumokuKamokuSaimokuPrm() };
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstSaimokuList", wsKey);
+            string status = ServiceUtility.GetStatus(response);
+            var mstSaimokuList = ServiceUtility.GetResponseObject<IEnumerable<UdtMstSaimoku>>(response);
+            if ((ServiceStatusConstant.K0E0_GET_MST_SAIMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SAIMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SAIMOKU_LIST.ERROR
+                || mstSaimokuList == null)
             {
                 // (通信エラーのため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            var mstSaimokuList =
-                UserDataManager.GetInstance().GetCompassSaimokuList(mstSaimokuJsonList);
-            if (mstSaimokuList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
+                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
                 return false;
             }
 
@@ -430,7 +358,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // A detail key is category plus subject plus detail code, so all three
                         // appear after the level number.
-                        displayCode = saimoku.KAISO_NO3 + saimoku.SHUMOKU_CD
+                        displayCode = KAISO_NO_SAIMOKU + saimoku.SHUMOKU_CD
                             + saimoku.KAMOKU_CD + saimoku.SAIMOKU_CD;
 
                         this.saimokuDic.Add(saimoku, displayCode);
@@ -441,120 +369,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        #region 使用マスター情報取得 - 単位情報取得
-
-        /// <summary>
-        /// 単位情報取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> getMstTaniAsync()
-        {
-            // WebAPIのURLを取得
-            string apiUrl = EnvDataManager.GetInstance().WebApiPath + K_ESCOMPASS_COMMON_LIB.Resource.Consts.WebApiConsts.USER_DATA_URL;
-
-            // パラメータ生成クラスのインスタンス生成とJSON生成
-            var postMstTaniJson = CreateWebApiManager.CreateMstTani(
-                IpcK_CBIND_COMM_ORC.IPC_K_CBIND_COMM_ORC24, // 呼び出すIPCプロシージャ名
-                DelFlgFilter.filter());                     // 削除フラグの内容
-
-            // ストアド実行のWeb API呼び出し
-            var mstTaniJsonList = await UserDataManager.GetInstance().BindExecStoreProc(apiUrl, postMstTaniJson);
-            if (mstTaniJsonList == null)
-            {
-                // (通信エラーのため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            var mstTaniList =
-                UserDataManager.GetInstance().GetCompassTaniList(mstTaniJsonList);
-            if (mstTaniList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
-                return false;
-            }
-
-            // Datasource用
-            this.mstTaniList = mstTaniList;
-
-            // スプレッドのバインド用に非同期の時間がかからないため、タスク処理を行う
-            var bindingTaniList = new List<UdtMstTani>();
-
-            await Task.Factory.StartNew(
-                () =>
-                {
-                    // BindingTaniListを作成
-                    bindingTaniList = createBindingTaniList(mstTaniList);
-                });
-
-            // This is assigned after the await, back on the calling context, so the combo list is
-            // set from the UI thread when the method was started there.
-            this.TaniCodeComboList = bindingTaniList;
-
-            return true;
-        }
-        #endregion
-
-        #region 使用マスター情報取得 - 範囲名取得用情報取得
-
-        /// <summary>
-        /// K_SYMETEC_COMMONからコード和名情報取得(範囲名取得用)
-        /// </summary>
-        /// <returns>true：正常処理　false：エラー発生</returns>
-        private async Task<bool> getHanyoNameForComboAsync()
-        {
-            // WebAPIから返却された値を格納する変数
-            IEnumerable<string>[] hanyoNameRetJsonList;
-
-            // WebAPIのURLを取得
-            string apiUrl =
-                EnvDataManager.GetInstance().WebApiPath
-                + SYMETEC_COMMON_LIB.Resource.Consts.WebApiConsts.HANYO_URL;
-
-            // パラメータ生成クラスのインスタンス生成とJSON生成
-            var postCommonJson = CreateWebApiManager.CreateHanyoNameRet();
-
-            // 共通項目情報取得のWeb API呼び出し
-            hanyoNameRetJsonList = await HanyoUtility.GetInstance().BindExecHanyoName(apiUrl, postCommonJson);
-            if (hanyoNameRetJsonList == null)
-            {
-                // (通信エラーのため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            this.uchiwakeShubetsuList =
-                HanyoUtility.GetInstance().GetHanyoNameRetList(
-                    HanyoNameRetSpecifier.UchiwakeShubetsu, hanyoNameRetJsonList);
-            if (this.uchiwakeShubetsuList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            this.uchiwakeSuUchiwakeKbnList =
-                HanyoUtility.GetInstance().GetHanyoNameRetList(
-                    HanyoNameRetSpecifier.UchiwakeSuUchiwakeKbn, hanyoNameRetJsonList);
-            if (this.uchiwakeSuUchiwakeKbnList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
-                return false;
-            }
-
-            // 取得データからリストを生成(アプリケーションレイヤまで処理を進める)
-            this.kenchikuSetsubiKbnList =
-                HanyoUtility.GetInstance().GetHanyoNameRetList(
-                    HanyoNameRetSpecifier.KenchikuSetsubiKbn, hanyoNameRetJsonList);
-            if (this.kenchikuSetsubiKbnList == null)
-            {
-                // (通信エラーではないが、listがかえってこないため終了)
-                return false;
-            }
-
-            return true;
-        }
-        #endregion
 
 
 
