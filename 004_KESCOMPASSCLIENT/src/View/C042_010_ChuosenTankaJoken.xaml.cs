@@ -354,7 +354,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 UdtShitenCd listTemp = new UdtShitenCd();
 
-                listTemp.SHITEN_CD = temp.Code.Trim();
+                listTemp.SHITEN_CD = ((string)temp.Code).Trim();
                 cdList.Add(listTemp);
             }
 
@@ -484,7 +484,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     var orderedRows = //原価明細の金額を取得する
                         meisaiTankaKingakuListTemp.Where(x => x.MOTOTEI_KBN == 0)
                                                     .ToList();
-                    SepenKatamukiInfo.Add(SeppenKatanukiUtility.getSepenKatamuki(orderedRows, 0));
+                    UdtSepenKatamuki sepenKatamuki = SeppenKatanukiUtility.getSepenKatamuki(orderedRows, 0);
+                    // The rows carry no codes; the lookup below finds the entry by these.
+                    sepenKatamuki.MEISHO_CD = meishoTekiyo.MEISHO_CD;
+                    sepenKatamuki.TEKIYO_CD = meishoTekiyo.TEKIYO_CD;
+                    SepenKatamukiInfo.Add(sepenKatamuki);
                 }
             }
 

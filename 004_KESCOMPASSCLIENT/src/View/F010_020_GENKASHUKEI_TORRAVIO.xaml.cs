@@ -601,7 +601,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // selected instead.
                 if (string.IsNullOrWhiteSpace(this.hasuKbn.SelectedValue as string))
                 {
-                    this.hasuKbn.SelectedValue = this.data.HasuKubnList.FirstOrDefault();
+                    this.hasuKbn.SelectedValue = this.data.HasuKubnList.Cast<object>().FirstOrDefault();
                 }
             }
         }

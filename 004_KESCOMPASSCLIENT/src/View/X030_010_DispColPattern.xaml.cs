@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
@@ -130,10 +131,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.keisanPtn.IsVisible = false;
                     this.tabFlg.IsVisible = false;
                     this.dispName.Width += 270;
-                    this.windowId = Constant.C010_010;
+                    this.windowId = WindowIdConstant.WINDOW_ID_C010_010;
                     break;
                 case DispType.INPUT_PATTERN:
-                    this.windowId = Constant.E010_010;
+                    this.windowId = WindowIdConstant.WINDOW_ID_E010_010;
                     break;
                 case DispType.GAIYO_BUNSEKI_HIKAKU:
                     this.mode.IsEnabled = false;
@@ -144,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.keisanPtn.IsVisible = false;
                     this.tabFlg.IsVisible = false;
                     this.dispName.Width += 270;
-                    this.windowId = Constant.C150_010;
+                    this.windowId = WindowIdConstant.WINDOW_ID_C150_010;
                     break;            
             }
             this.gamenModeKbn = gamenModeKbn;
@@ -313,7 +314,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (this.dType)
                 {
                     case DispType.PROJECT_PATTERN:
-                        wsPrm.GamenId = Constant.C010_010;
+                        wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C010_010;
                         selectedPattern = this.pattern.SelectedItem as UdtIOColumnPattern;
                         if (selectedPattern != null)
                         {
@@ -321,11 +322,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         break;
                     case DispType.INPUT_PATTERN:
-                        wsPrm.GamenId = Constant.E010_010;
+                        wsPrm.GamenId = WindowIdConstant.WINDOW_ID_E010_010;
                         wsPrm.GamenModeKbn = (int?)this.mode.SelectedValue;
                         break;
                     case DispType.GAIYO_BUNSEKI_HIKAKU:
-                        wsPrm.GamenId = Constant.C150_010;
+                        wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C150_010;
                         selectedPattern = this.pattern.SelectedItem as UdtIOColumnPattern;
                         if (selectedPattern != null)
                         {
@@ -367,7 +368,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Loaded rows are marked Update so a later save changes existing rows rather
                     // than inserting them. Each load builds new objects, so the handler is
                     // attached to them anew.
-                    tmp.UPDATE_CD = Constant.UpdateCode.Update;
+                    tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                     tmp.PropertyChanged += propertyChanged;
                 }
                 //特化専用
@@ -406,7 +407,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.selectedColHeader = dispColPatternInf.ColPatternHeaderList;
                 foreach (var tmp in this.selectedColHeader)
                 {
-                    tmp.UPDATE_CD = Constant.UpdateCode.Update;
+                    tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                     tmp.PropertyChanged += propertyChanged;
                 }
                 //特化専用
@@ -487,7 +488,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 tmp.DISP_NO = dispNo;
                 dispNo++;
             }
-            this.selectedColPtn.UPDATE_CD = Constant.UpdateCode.Delete;
+            this.selectedColPtn.UPDATE_CD = SystemConstant.UpdateProcessPattern.DELETE;
             tmpList.Add(this.selectedColPtn);
             wsPrm.ColPatternList = tmpList;
             wsPrm.ColPatternDetailList = new ObservableCollection<UdtIOColumnPatternDetail>();
@@ -594,11 +595,11 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.dType)
             {
                 case DispType.PROJECT_PATTERN:
-                    wsPrm.GamenId = Constant.C010_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C010_010;
                     wsPrm.GamenModeKbn = null;
                     break;
                 case DispType.INPUT_PATTERN:
-                    wsPrm.GamenId = Constant.E010_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_E010_010;
                     // -1 means "take the mode from the combo". Any other value is the
                     // constructor's mode and only applies during the first load. For example,
                     // gamenModeKbn 1 loads the second mode's patterns even before the combo
@@ -613,7 +614,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }                    
                     break;
                 case DispType.GAIYO_BUNSEKI_HIKAKU:
-                    wsPrm.GamenId = Constant.C150_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C150_010;
                     wsPrm.GamenModeKbn = null;
                     break;
             }
@@ -632,7 +633,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             foreach (var tmp in retortList)
             {
-                tmp.UPDATE_CD = Constant.UpdateCode.Update;
+                tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                 tmp.PropertyChanged += propertyChanged;
             }
 
@@ -671,15 +672,15 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.dType)
             {
                 case DispType.PROJECT_PATTERN:
-                    wsPrm.GamenId = Constant.C010_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C010_010;
                     wsPrm.GamenModeKbn = null;
                     break;
                 case DispType.INPUT_PATTERN:
-                    wsPrm.GamenId = Constant.E010_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_E010_010;
                     wsPrm.GamenModeKbn = (int?)this.mode.SelectedValue;
                     break;
                 case DispType.GAIYO_BUNSEKI_HIKAKU:
-                    wsPrm.GamenId = Constant.C150_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_C150_010;
                     wsPrm.GamenModeKbn = null;
                     break;
             }
@@ -688,7 +689,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //新規列パターン作成
             this.selectedColPtn = new UdtIOColumnPattern();
-            this.selectedColPtn.UPDATE_CD = Constant.UpdateCode.Insert;
+            this.selectedColPtn.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
             this.selectedColPtn.LOGIN_ID = ((App)System.Windows.Application.Current).loginInfo.userId;
             this.selectedColPtn.GAMEN_ID = wsPrm.GamenId;
             this.selectedColPtn.GAMEN_MODE_KBN = wsPrm.GamenModeKbn;
@@ -704,7 +705,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.selectedDetail = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(this.selectedDetail);
             foreach (var tmp in this.selectedDetail)
             {
-                tmp.UPDATE_CD = Constant.UpdateCode.Insert;
+                tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
                 tmp.LOGIN_ID = ((App)System.Windows.Application.Current).loginInfo.userId;
                 tmp.GAMEN_ID = wsPrm.GamenId;
                 tmp.GAMEN_MODE_KBN = wsPrm.GamenModeKbn;
@@ -1017,7 +1018,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var deletePtn = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(this.keisanPtnList);
                 foreach (var tmp in deletePtn)
                 {
-                    tmp.UPDATE_CD = Constant.UpdateCode.Delete;
+                    tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.DELETE;
                     keisanPtn.Add(tmp);
                 }
 
@@ -1061,7 +1062,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     WsDispColPatternPrm wsPrm = new WsDispColPatternPrm();
                     wsPrm.LoginId = ((App)System.Windows.Application.Current).loginInfo.userId;
-                    wsPrm.GamenId = Constant.E010_010;
+                    wsPrm.GamenId = WindowIdConstant.WINDOW_ID_E010_010;
                     wsPrm.GamenModeKbn = (int?)this.mode.SelectedValue;
                     var response = await esClient.SendRequestAsync(this, @"X030_DispColPattern.svc/GetColPattern", wsPrm);
 
@@ -1089,7 +1090,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //既存の列パターン番号に置き換えて更新する
                     WsDispColPatternPrm wsPrm = new WsDispColPatternPrm();
                     wsPrm.LoginId = ((App)System.Windows.Application.Current).loginInfo.userId;
-                    wsPrm.GamenId = this.dType == DispType.PROJECT_PATTERN ? Constant.C010_010 : Constant.C150_010;
+                    wsPrm.GamenId = this.dType == DispType.PROJECT_PATTERN ? WindowIdConstant.WINDOW_ID_C010_010 : WindowIdConstant.WINDOW_ID_C150_010;
                     // The project screen takes its mode from the first imported pattern, and the
                     // summary screen uses 0. The imported pattern list must not be empty.
                     wsPrm.GamenModeKbn = this.dType == DispType.PROJECT_PATTERN ? colPattern.First().GAMEN_MODE_KBN : 0;
@@ -1276,7 +1277,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     exportType = EXP_TYPE_UCHI;
                     break;
                 case DispType.INPUT_PATTERN:
-                    exportType = Constant.UpdateCode.Insert;
+                    exportType = SystemConstant.UpdateProcessPattern.INSERT;
                     break;
             }
 
@@ -1287,7 +1288,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var tmp in colHeader)
             {
                 // Row names are always exported with the Update code, whatever the screen.
-                tmp.UPDATE_CD = Constant.UpdateCode.Update;
+                tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.UPDATE;
                 tmp.LOGIN_ID = ((App)System.Windows.Application.Current).loginInfo.userId;
             }
 
@@ -1303,7 +1304,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // All calculation patterns are exported as Insert. On import they follow the
                 // Delete entries built from the current master.
-                tmp.UPDATE_CD = Constant.UpdateCode.Insert;
+                tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
             }
 
 
