@@ -827,7 +827,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
 
                         // 取込対象の行
-                        if (record.KaisoLevel == 0 || ((record.KomokuType != (int)KOMOKU_TYPE.工種)
+                        if (record.KaisoLevel == 0 || ((record.KomokuType != KOMOKU_TYPE_HEADER)
                                                     && (record.KomokuType != KOMOKU_TYPE_COMMENT_AND_BLANK
                                                     || !record.IsBlank(torikomiSetei.COMMENT2_SONOTA1))))
                         {
