@@ -31,47 +31,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタ情報更新
-        /// </summary>
-        public override async Task<bool> UpdateMasterData() {
-            //更新データ抽出
-            var details = mstKeihiEdit.Where(n => !(string.IsNullOrEmpty(n.SHUMOKU_CD)
-                                                        && string.IsNullOrEmpty(n.KAMOKU_CD)
-                                                        && string.IsNullOrEmpty(n.SAIMOKU_CD)
-                                                        && string.IsNullOrEmpty(n.MEISHO_CD)
-                                                        && string.IsNullOrEmpty(n.TEKIYO_CD)
-                                                        && n.IKATSU_SHORI_NO == null
-                                                        && n.MOTO_ISHIKI_KAKE_RT == null
-                                                        && n.TEI_ISHIKI_KAKE_RT == null));
-            //データチェック
-            var dataCheck = primaryCheck(mstKeihiList);
-            // The duplicate check groups the full list, so a duplicate anywhere blocks saving,
-            // except when the duplicated key carries the sentinel codes 99, 999, 9999, 999 and 999
-            // in every part. The Equals calls assume the returned key parts are non-null, which
-            // holds because primaryCheck trims every code before grouping.
-            if (dataCheck != null && !dataCheck.SHUMOKU_CD.Equals("99") && !dataCheck.KAMOKU_CD.Equals("999") && !dataCheck.SAIMOKU_CD.Equals("9999") && !dataCheck.MEISHO_CD.Equals("999") && !dataCheck.TEKIYO_CD.Equals("999")) {
-                showWarningMessage(SpeMessage.INPUT_NOT_EXIST(KeihiMaster.TXT_TITLE));
-                return false;
-            }
-            // Rows that are fully blank pass the earlier filter but still count as incomplete
-            // here, so a blank row left in the grid also stops the save.
-            if (checkKeyKomoku() != 0) {
-                showWarningMessage(SpeMessage.INPUT_NOT_EXIST(KeihiMaster.TXT_TITLE));
-                return false;
-            }
-            //Import後のデータ更新処理を実施
-            if (details.Count() > 0) {
-                // The delete-side filtering runs first and its result feeds the update-side
-                // filtering, so the order of the two calls decides which rows reach the database.
-                IEnumerable<UdtMstKeihi> updateData = makingUpdateData();
-                var updateFlg = await writeMstData(updateData);
-                if (!updateFlg) {
-                    return false;
-                }
-            }
-            return true;
-        }
-        /// <summary>
         /// PrimaryKeyの有効性をチェックする
         /// </summary>
         /// <returns></returns>
@@ -125,31 +84,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private IEnumerable<UdtMstKeihi> makingUpdateData() {
             var updateData = updateMstDataShiborikomi(deleteMstDataShiborikomi());
             return updateData;
-        }
-        /// <summary>
-        /// TRAデータ更新処理
-        /// </summary>
-        /// <param name="updateDataList"></param>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKeihi> updateDataList) {
-            // The fourth argument indexes SPE_List at 1, so that list must hold at least two
-            // entries or this throws.
-            DbWriteResult mstTraResult = await DA.UdaKeihi.UpdateMstDataAsync( updateDataList,  SpeMessage.CAP_CSVIMPORT,  KeihiMaster.TXT_DELETE,  SPE_List[1]);
-
-            // A DESIGN_ERROR and an UNEXPECTED_ERROR both stop the save. Only the unexpected error
-            // is written to the error log together with its detail.
-            if (mstTraResult.StatusCode == DB_STATUS.DESIGN_ERROR) {
-                showDetailMessage(ResultCode.INPUT_DONT_EXIST_EMPLOYEE, SpeMessage.CAP_CSVIMPORT);
-                return false;
-            }
-
-            if (mstTraResult.StatusCode == DB_STATUS.UNEXPECTED_ERROR) {
-                showDetailMessage(ResultCode.DB_UPDATE_ERROR, SpeMessage.CAP_MASTERIMPORT, mstTraResult.ErrorInfo.ToJoinedString());
-                writeErrLog("K0E0_010_KeihiMasterMaintenance", SpeMessage.CAP_CSVIMPORT, mstTraResult.ErrorInfo.ToJoinedString());
-                return false;
-            }
-
-            // Any status other than these two error codes is treated as success.
-            return true;
         }
 
         //==========================================
@@ -324,13 +258,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // the saved one.
                 updateMasterFlg = true;
             }
-        }
-
-        /// <summary>
-        /// 表記マスタのCSV取込み
-        /// </summary>
-        public override async Task<bool> ImportMasterDataMain() {
-            return true;
         }
 
         public override bool ExportMasterDataMain() {

@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタデータ表示
         /// </summary>
-        private async void displayMstData()
+        public override async void GetMasterData()
         {
             masterSpread.Focus();
             // The import list is cleared before any await so that data from an earlier display

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// ファイルインポート
         /// </summary>
         /// <returns></returns>
-        private async Task<bool> importFile()
+        public override async Task<bool> ImportMasterDataMain()
         {
             // The list is cleared on entry and on every rejection, so a failed import never leaves
             // a partial set of rows behind.
