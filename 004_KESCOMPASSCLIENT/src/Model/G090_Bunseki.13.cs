@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="data">反映先のパラメータ情報</param>
         /// <param name="updateData">反映元のパラメータ情報</param>
         /// <returns>処理結果</returns>
-        private static async Task<bool> UpdateBunsekiParamData(IEnumerable<UdtBunsekiParam> data, IEnumerable<UdtBunsekiParam> updateData)
+        public static async Task<bool> margeParam(IEnumerable<UdtBunsekiParam> data, IEnumerable<UdtBunsekiParam> updateData)
         {
             // Every public instance property of UdtBunsekiParam is copied, so a property added to
             // the type is copied too without any change here.
@@ -66,10 +66,11 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// スプレッドの値をパラメータに格納し、パラメータ情報を保存します。
         /// </summary>
+        /// <param name="title">画面タイトル</param>
         /// <param name="spread">KSpreadGrid</param>
         /// <param name="bunsekiParam">パラメータ情報</param>
         /// <param name="insertedRowCounts">挿入行数</param>
-        private static async void InsertBikoRecords(GC_CLIENT_CUSTOM.KSpreadGrid spread, IEnumerable<UdtBunsekiParam> bunsekiParam, int insertedRowCounts)
+        public static async void writeToDb(string title, GC_CLIENT_CUSTOM.KSpreadGrid spread, IEnumerable<UdtBunsekiParam> bunsekiParam, int insertedRowCounts)
         {
             // When no rows were inserted, neither the grid values are stored nor the parameters
             // written.
