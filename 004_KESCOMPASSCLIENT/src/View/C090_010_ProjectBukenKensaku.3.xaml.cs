@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
-using Utils = BRATEFEN.Function.Utils;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -313,73 +312,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void C090_010_Loaded(object sender, RoutedEventArgs e)
+        private void C090_010_Loaded(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                Log.Info("C090_010_Loaded 開始 ");
-                // The same server-name test appears again after the lists are loaded. If the two
-                // places disagree, the date conditions are split here and then reset there.
-                if (_polkDatabaseConnector.GetServerName() == Const.SERVER_NAME_FLEX) { 
-                    this.brinetroMode();
-                }
-                Log.Debug(string.Format("TEST1"));
-                //パスワード以外の情報取得
-                //社員情報取得
-                string[] userInfo = _polkDatabaseConnector.GetProjectMasterData(Utils.GetSQLString(_polkDatabaseConnector.GetUserInfo().USER_CODE));
-
-                // The branch mode applies only when the condition's branch code is the special
-                // branch and the user's division, looked up from element 13 of the employee master
-                // row, is the matching division. userInfo must therefore have at least 14
-                // elements.
-                if (SearchBukenInfo.SHITEN_CD == Const.SHITEN_KBN_ADD.SHITEN_SYLERO_CD && _polkDatabaseConnector.GetJigyobuCode(SearchBukenInfo.SHITEN_CD, userInfo[13]) == Const.JIGYOBU_KBN_CODE.JIGYOBU)
-                    this.Syleromode();
-
-                Console.WriteLine(string.Format("TEST2"));
-                //全コンポーネント属性更新
-                if (!await this.setComboAsync())
-                {
-                    return;
-                }
-
-                Console.WriteLine(string.Format("TEST3"));
-                if (_polkDatabaseConnector.GetServerName() == Const.SERVER_NAME_FLEX)
-                {
-                    Console.WriteLine(string.Format("TEST4-1"));
-                }
-                else
-                {
-                    // On every other server, all four date ranges and their display types are
-                    // reset. This means the dialog does not start from the dates that were passed
-                    // in.
-                    Console.WriteLine(string.Format("TEST4-2"));
-                    //検索条件情報初期化
-                    SearchBukenInfo.NENGAPI_1_FROM = null;
-                    SearchBukenInfo.NENGAPI_1_TO = null;
-                    SearchBukenInfo.NENGAPI_2_FROM = null;
-                    SearchBukenInfo.NENGAPI_2_TO = null;
-                    SearchBukenInfo.NENGAPI_3_FROM = null;
-                    SearchBukenInfo.NENGAPI_3_TO = null;
-                    SearchBukenInfo.NENGAPI_4_FROM = null;
-                    SearchBukenInfo.NENGAPI_4_TO = null;
-
-                    SearchBukenInfo.HYOGEN_KBN1_FROM = null;
-                    SearchBukenInfo.HYOGEN_KBN1_TO = null;
-                    SearchBukenInfo.HYOGEN_KBN2_FROM = null;
-                    SearchBukenInfo.HYOGEN_KBN2_TO = null;
-                    SearchBukenInfo.HYOGEN_KBN3_FROM = null;
-                    SearchBukenInfo.HYOGEN_KBN3_TO = null;
-                    SearchBukenInfo.HYOGEN_KBN4_FROM = null;
-                    SearchBukenInfo.HYOGEN_KBN4_TO = null;
-                }
-
-                Log.Info("C090_010_Loaded 終了 ");
-
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex.ToString(), ex);
-            }
+            // The load is form_Load's; the version of this handler that read the employee master
+            // through a direct database connection belongs to another build of the program.
+            this.form_Load();
         }
 
         /// <summary>

@@ -341,49 +341,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 区分名の指定リストを取得
-        /// </summary>
-        /// <param name="kbnMeiList">區分名リスト</param>
-        /// <returns>名称マスタリスト</returns>
-        private async System.Threading.Tasks.Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
-        {
-            // The task is disposed after awaiting. ConfigureAwait(false) means code after the
-            // await may run off the UI thread, so callers must not touch controls from that
-            // continuation.
-            using (System.Threading.Tasks.Task<HashSet<UdtHanyoNameRet>> task = BukkenProxySender.GetHanyoNameListAsync(kbnMeiList))
-            {
-                HashSet<UdtHanyoNameRet> result = await task.ConfigureAwait(false);
-                return result;
-            }
-        }
-
-        /// <summary>
-        /// 担当支店リストを取得
-        /// </summary>
-        /// <returns>担当支店リストリスト</returns>
-        private async System.Threading.Tasks.Task<IEnumerable<UdtReadShitenListRet>> getShitenListAsync()
-        {
-            using (System.Threading.Tasks.Task<HashSet<UdtReadShitenListRet>> task = MasterProxySender.ReadShitenListAsync())
-            {
-                HashSet<UdtReadShitenListRet> result = await task.ConfigureAwait(false);
-                return result;
-            }
-        }
-
-        /// <summary>
-        /// 世代管理リストを取得
-        /// </summary>
-        /// <returns>世代管理リスト</returns>
-        private async System.Threading.Tasks.Task<IEnumerable<UdtMstSedaiKanri>> getSedaiKanriListAsync()
-        {
-            using (System.Threading.Tasks.Task<HashSet<UdtMstSedaiKanri>> task = MasterProxySender.GetMstSedaiKanriListAsync())
-            {
-                HashSet<UdtMstSedaiKanri> result = await task.ConfigureAwait(false);
-                return result;
-            }
-        }        
-
-        /// <summary>
         /// 検索データを取得する
         /// </summary>
         /// <param name="shitenCode">表示店コード</param>
@@ -458,19 +415,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ioSedaiKanriNo.ItemsSource = comboData;
             this.ioSedaiKanriNo.SelectedItem = selectedItem;
 
-        }
-
-        /// <summary>
-        /// 支店コードをキーとしたユーザーリストを取得
-        /// </summary>
-        /// <returns>ユーザーリストリスト</returns>
-        private async System.Threading.Tasks.Task<IEnumerable<UdtReadUserListRet>> getUserListAsync()
-        {
-            using (System.Threading.Tasks.Task<HashSet<UdtReadUserListRet>> task = MasterProxySender.ReadUserListAsync("ShitenCode"))
-            {
-                HashSet<UdtReadUserListRet> result = await task.ConfigureAwait(false);
-                return result;
-            }
         }
 
         #region ビジネスロジック

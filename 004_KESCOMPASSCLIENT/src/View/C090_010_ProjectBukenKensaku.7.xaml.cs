@@ -78,58 +78,58 @@ namespace K_ESCOMPASS_CLIENT.View
             //引数
             var parameter = new List<UdtHanyoNamePrm>();
             //見積区分
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.MITSUMORI_KBN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.MITSUMORIKI_KBN));
             //著工表現(FROM,TO共通情報)
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.CHAKOU_HYOGEN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.CHAKO_NENGAPI_HYOGEN_KBN));
             //完成表現(FROM,TO共通情報)
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KANSEI_HYOGEN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KANSEI_NENGAPI_HYOGEN_KBN));
             //建築主
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KENCHIKUNUSHI_NW));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KENCHIKUNUSHI_KBN));
 
             //設計事務所
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.SEKEI_JIMUSHO_NW));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.SEKEI_JIMUSHO_KBN));
             //建築地
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KENCHIKUCHI));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KENCHIKUCHI_KBN));
             //工事種別
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KOJI_SHUBETSU));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KOJI_SHUBETSU_KBN));
             //施工区分
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.SEKEI_KBN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.SEKEI_KBN_NM));
             //作業条件
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.SAGYOJOUMEISHI));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.SAGYOJOKYO_KBN));
             //杭種別
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KUIKO_SYUBETSU));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KUIKO_SHUBETSU_KBN));
             //外部グレード
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.GAIBU_GRADE));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.GAIBU_GRADE_KBN));
             //内部グレード
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.NAIBU_GRADE));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.NAIBU_GRADE_KBN));
             //性外産
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.SEIGAISAN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.SEIGAISAN_KBN));
             //入札方式
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.NYUSATSU_HOSIKI));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.NYUSATSU_HOSHIKI_KBN));
             //入札形式
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.NYUSATSU_KEISHIKI));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.NYUSATSU_KEISHIKI_KBN));
             //監民民
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KANMINKUBUN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KANMIN_KBN));
             //設備工事
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.SETSUBI_KOUJI));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.SETSUBI_KOJI_KBN));
             //JV区分
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.JV_KUBUN));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.JV_KBN));
             //建物要途
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.TATEMONO_YOUTO));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.TATEMONO_YOTO_KBN));
             //機能用途
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KINOU));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KINO_KBN));
             //構造
-            parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KOUZOU1));
+            parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KOZO_KBN));
 
             //オプション指定時のみ構種
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PRITETO)
             {
                 //構種
-                parameter.Add(new UdtHanyoNamePrm(HanyoMeisho.KOUSHU));
+                parameter.Add(new UdtHanyoNamePrm(CategoryConstant.KOSHU_KBN));
             }
 
             //処理実行
-            var retData = await this.getHanyoNameListAsync(parameter);
+            var retData = await this.GetHanyoNameList(parameter);
 
             //戻り値がnullの場合は、処理メッセージを返す
             if (retData == null) return false;
@@ -138,40 +138,40 @@ namespace K_ESCOMPASS_CLIENT.View
             //見積区分
             var zipList = new List<KeyValuePair<int, ItemsControl>>
                 {
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.MITSUMORI_KBN,this.ioMitsumoriKbn),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.CHAKOU_HYOGEN,this.ioChakouHyogenFrom),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.CHAKOU_HYOGEN,this.ioChakouHyogenTo),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KANSEI_HYOGEN,this.ioKanseiHyogenFrom),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KANSEI_HYOGEN,this.ioKanseiHyogenTo),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KENCHIKUNUSHI_NW,this.ioKenchikunushiNw),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.SEKEI_JIMUSHO_NW,this.ioSekeiJimushoNm),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KENCHIKUCHI,this.ioKenchikuchi),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KOJI_SHUBETSU,this.ioKojiShubetsu),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.SEKEI_KBN,this.ioSekeiKbn),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.SAGYOJOUMEISHI,this.ioSagyojoho),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KUIKO_SYUBETSU,this.ioKuikoSyubetsu),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.GAIBU_GRADE,this.ioGaibuGrade),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.NAIBU_GRADE,this.ioNaibuGrade),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.SEIGAISAN,this.ioSeigaisan),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.NYUSATSU_HOSIKI,this.ioNyusatsuHoshiki),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.NYUSATSU_KEISHIKI,this.ioNyusatsuKeishiki),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KANMINKUBUN,this.ioKanminKbn),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.SETSUBI_KOUJI,this.ioSetsubiKoji),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.JV_KUBUN,this.ioJVKbn),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.TATEMONO_YOUTO,this.ioTatemonoYoto),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KINOU,this.ioKinou),
-                    new KeyValuePair<int, ItemsControl>(HanyoMeisho.KOUZOU1,this.ioKozo1)
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.MITSUMORIKI_KBN,this.ioMitsumoriKbn),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.CHAKO_NENGAPI_HYOGEN_KBN,this.ioChakouHyogenFrom),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.CHAKO_NENGAPI_HYOGEN_KBN,this.ioChakouHyogenTo),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KANSEI_NENGAPI_HYOGEN_KBN,this.ioKanseiHyogenFrom),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KANSEI_NENGAPI_HYOGEN_KBN,this.ioKanseiHyogenTo),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KENCHIKUNUSHI_KBN,this.ioKenchikunushiNw),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.SEKEI_JIMUSHO_KBN,this.ioSekeiJimushoNm),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KENCHIKUCHI_KBN,this.ioKenchikuchi),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KOJI_SHUBETSU_KBN,this.ioKojiShubetsu),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.SEKEI_KBN_NM,this.ioSekeiKbn),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.SAGYOJOKYO_KBN,this.ioSagyojoho),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KUIKO_SHUBETSU_KBN,this.ioKuikoSyubetsu),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.GAIBU_GRADE_KBN,this.ioGaibuGrade),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.NAIBU_GRADE_KBN,this.ioNaibuGrade),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.SEIGAISAN_KBN,this.ioSeigaisan),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.NYUSATSU_HOSHIKI_KBN,this.ioNyusatsuHoshiki),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.NYUSATSU_KEISHIKI_KBN,this.ioNyusatsuKeishiki),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KANMIN_KBN,this.ioKanminKbn),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.SETSUBI_KOJI_KBN,this.ioSetsubiKoji),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.JV_KBN,this.ioJVKbn),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.TATEMONO_YOTO_KBN,this.ioTatemonoYoto),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KINO_KBN,this.ioKinou),
+                    new KeyValuePair<int, ItemsControl>(CategoryConstant.KOZO_KBN,this.ioKozo1)
                 };
 
             //オプション指定時のみ構種
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PRITETO)
             {
                 //構種
-                zipList.Add(new KeyValuePair<int, ItemsControl>(HanyoMeisho.KOUSHU, this.ioKoshu));
+                zipList.Add(new KeyValuePair<int, ItemsControl>(CategoryConstant.KOSHU_KBN, this.ioKoshu));
             }
             // Each pair maps a name category to one combo box. The start-wording and
             // finish-wording categories appear twice because the From and To boxes share one list.
-            // For example, CHAKOU_HYOGEN fills both ioChakouHyogenFrom and ioChakouHyogenTo from a
+            // For example, CHAKO_NENGAPI_HYOGEN_KBN fills both ioChakouHyogenFrom and ioChakouHyogenTo from a
             // single result.
             foreach (var item in zipList)
             {
@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region 支店一覧取得
 
             //支店一覧取得
-            var retShitenData = await this.getShitenListAsync();
+            var retShitenData = await this.GetShitenList();
 
             //戻り値がnullの場合は、処理メッセージを返す
             if (retShitenData == null) return false;
@@ -227,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region 世代管理データの取得
 
             //世代管理データの取得
-            var retSedaiData = await this.getSedaiKanriListAsync();
+            var retSedaiData = await this.GetMstSedaiKanriList();
 
             //戻り値がnullの場合は、処理メッセージを返す
             if (retSedaiData == null) return false;
@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
 
             //データ取得
-            var retUserData = await this.getUserListAsync();
+            var retUserData = await this.GetUserMstList();
 
             //戻り値がnullの場合は、処理メッセージを返す
             if (retUserData == null) return false;
