@@ -16,6 +16,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 
 using K_ESCOMPASS_CLIENT.Resource;
+using static K_ESCOMPASS_CLIENT.Model.H000_FileExportCommon;
 
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 

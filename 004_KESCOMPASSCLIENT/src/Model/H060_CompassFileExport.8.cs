@@ -486,7 +486,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
                         }
                         //弐時明細がある場合、一階層分多いのでそれを登録する
-                        else if (object.ReferenceEquals(str, strs.Reverse().Skip(1).Reverse().Last()) && flgNijiMeisai)
+                        else if (object.ReferenceEquals(str, strs.AsEnumerable().Reverse().Skip(1).Reverse().Last()) && flgNijiMeisai)
                         {
                             this.kanriKaisoNo[setIndex++] = ichijiMeisaiKaisoNoDictionary[meisaiDispNo];
                         }
