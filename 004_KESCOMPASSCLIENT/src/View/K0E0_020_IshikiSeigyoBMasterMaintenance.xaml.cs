@@ -172,48 +172,5 @@ namespace K_ESCOMPASS_CLIENT.View
             this.CommitMstData();
         }
 
-        /// <summary>
-        /// 【共通】単年詳細管理情報リストを取得
-        /// </summary>
-        private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getMstSedaiKanriDetailList()
-        {
-            // 送信データ作成
-            var param = new WcfParam
-            {
-                Task = Task.Run(() => this.api.GetUserMst<IEnumerable<UdtMstSedaiKanriDetail>>
-                (
-                    UserApiMethodPath.SedaiMasterMaintenance, UserApiActionPath.GetMst
-                ))
-            };
-
-            // 個別のAPI実行
-            HttpResult result = await base.GetHttpResult(param);
-
-            // On failure the error text is the standard select-error message plus the server
-            // message on a new line.
-            if (result.HasError)
-            {
-                // エラーダイアログ表示
-                var vm = new VmDialogWindow
-                {
-                    Title = MessageUtility.GetMessage(MessageType.DBError_Select).Title,
-                    Message = MessageUtility.GetMessage(MessageType.DBError_Select).Text
-                             + (Environment.NewLine)
-                             + result.Message
-                };
-
-                // The dialog is modal, so the method returns only after the user closes it.
-                var logic = new DialogWindowLogic<DialogErrorWindow>(vm);
-
-                logic.ShowDialog();
-
-                // Callers get null rather than an empty list on error and must check for it.
-                return null;
-            }
-
-            // The data is turned into a typed list only when the call succeeded.
-            return ResultUtility.GetDataList<UdtMstSedaiKanriDetail>(result.Data, false);
-        }
-
     }
 }

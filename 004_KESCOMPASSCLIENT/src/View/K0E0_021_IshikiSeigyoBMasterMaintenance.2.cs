@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 外部ファイルを取り込み、マスタデータを書き込みます。
         /// </summary>
         /// <returns>書込みに成功した場合は true</returns>
-        private async Task<bool> savemanager()
+        public override async Task<bool> ImportMasterDataMain()
         {
             // Start from an empty import list so rows from an earlier import are never saved
             // again.
@@ -254,7 +254,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary> 物件NOの値を使用して、APサーバーから世代管理詳細を取得する。</summary>
-        private async Task<IEnumerable<UserDataType.UdtMstSedaiKanriDetail>> LogRewriteProcessing()
+        private async Task<IEnumerable<UserDataType.UdtMstSedaiKanriDetail>> getMstSedaiKanriDetailList()
         {
             // サービスクライアントの取得
             var esHttpClient = EsHttpClient.Instance;

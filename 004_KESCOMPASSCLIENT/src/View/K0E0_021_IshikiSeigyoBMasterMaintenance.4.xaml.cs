@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// シートデータ取得
         /// </summary>
-        private async void getMasterData()
+        public override async void GetMasterData()
         {
             // This is async void, so anything rethrown from here cannot be awaited by the caller
             // and goes to the dispatcher's unhandled-exception path instead.
@@ -66,17 +66,17 @@ namespace K_ESCOMPASS_CLIENT.View
                     var highGenerationNo = sedaiKanriList.Where(x => x.HAIFU_BU_FLAG == ItemConstant.MINUS_ONE).FirstOrDefault().SEDAI_NO;
 
                     //種目データ取得
-                    this.shumokuCombo.ItemsSource = await this.getShumokuList(highGenerationNo);
+                    this.shumokuCombo.ItemsSource = await this.GetMstShumokuList(highGenerationNo);
 
                     // 科目データを取得する
-                    this.shiborikomiKamokuList = await this.getKamokuList(highGenerationNo);
+                    this.shiborikomiKamokuList = await this.GetMstKamokuList(highGenerationNo);
 
                     // 科目データを取得する
                     // 絞り込み用のデータを作成する為のため、科目データを再取得する
                     this.kamokuCombo.ItemsSource = this.shiborikomiKamokuList;
 
                     //細目データ取得
-                    this.shiborikomiSaimokuList = await this.getSaimokuList(highGenerationNo);
+                    this.shiborikomiSaimokuList = await this.GetMstSaimokuList(highGenerationNo);
 
                     // 細目データを取得する
                     // 絞り込み用のデータを作成する為のため、細目データを再取得する
@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // マスタ取得
-                mstIshikiSeigyoBList = await this.getMstIshikiSeigyoB();
+                mstIshikiSeigyoBList = await this.GetMstIshikiSeigyoBListWsCall();
 
                 // データ変更ありの場合のみ、更新ツリー状態を取得する。
                 if (dataChangeFlag)

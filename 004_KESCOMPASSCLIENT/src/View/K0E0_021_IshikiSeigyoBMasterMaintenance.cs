@@ -1,6 +1,9 @@
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -45,67 +48,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region -- UpdateData --
-        /// <summary>
-        /// UpdateData
-        /// </summary>
-        public async override Task<bool> UpdateMasterData()
-        {
-            bool returnValue = false;
-
-            // The duplicate-key check runs first, so duplicates block saving outright. Incomplete
-            // rows only prompt for confirmation afterward.
-            UdtMstIshikiSeigyoB primaryDuplication = this.primaryCheck(this.mstIshikiSeigyoBEdit);
-            if (primaryDuplication != null)
-            {
-                // The detail argument joins the key fields with "、" in the same order as the
-                // grouping key, for example "1、A、B、C、D、E、F".
-                KmMessageBox.Show( K_ESCOMPASS_CLIENT.Resource.MessageInfo.MSG_E_PRIMARY_VALUE_DUPLICATION
-                             , K_ESCOMPASS_CLIENT.Resource.MessageInfo.MSG_E_TITLE_ERROR
-                             , null
-                             , string.Join("、", primaryDuplication.HASEI_SEIGYO_KBN
-                             , primaryDuplication.MEISHO_CD.Trim()
-                             , primaryDuplication.TEKIYO_CD.Trim()
-                             , primaryDuplication.SHUMOKU_CD.Trim()
-                             , primaryDuplication.KAMOKU_CD.Trim()
-                             , primaryDuplication.SAIMOKU_CD.Trim()
-                             , primaryDuplication.KINGAKU_TAISHOGAI_CD.Trim()));
-
-                return returnValue;
-            }
-
-            //重複チェック
-            if (this.checkKeyKomoku() > 1)
-            {
-                // If the user chooses Cancel, the pending-update flag is cleared and the grid is
-                // re-searched. Edits are then replaced with the last search result rather than
-                // kept.
-                if (KmMessageBox.Show(string.Join("\n", K_ESCOMPASS_CLIENT.Resource.MessageInfo.MSG_I_ISHIKI_GENKAI_OVER
-                                                   , "", K_ESCOMPASS_CLIENT.Resource.MessageInfo.MSG_CONFIRM)
-                                    , K_ESCOMPASS_CLIENT.Resource.MessageInfo.MSG_CONFIRM
-                                    , MessageBoxButton.OKCancel
-                                    , System.Windows.MessageBoxImage.Question) == MessageBoxResult.Cancel)
-                {
-                    base.updateMasterFlg = false;
-
-                    //前回使用時の検索結果表示
-                    this.SearchMasterData();
-
-                    return returnValue;
-                }
-            }
-
-            //追加エラー項目を取り除く
-            var updateDataList = this.makingUpdateData();
-
-            // A false result from writeMstData leaves the edit list and updateMasterFlg untouched,
-            // so the user can retry.
-            if (await this.writeMstData(updateDataList))
-            {
-                returnValue = true;
-            }
-
-            return returnValue;
-        }
 
         /// <summary>
         /// リスト内のプライマリーキー値が重複しているか調べる
@@ -202,16 +144,10 @@ namespace K_ESCOMPASS_CLIENT.View
             bool returnValue = false;
 
             // 更新
-            var param = new List<object>();
-            // 編集リスト、フォーム名
-            param.Add(updateDataList.ToArray());
-            param.Add("K0E0_021_IshikiSeigyoBMasterMaintenance");
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstIshikiSeigyoB.svc/WriteMstIshikiSeigyoB", updateDataList);
+            var status = ServiceUtility.GetStatus(response);
 
-            // The server receives the filtered update array and this form's name as positional
-            // parameters. The parameter order must match what the service expects.
-            var response = await KDataOperator.ClientCommon.WriteData("K_ESCOMPASS_SERVER_CORE.KE.CommonService.CommonCtlService.WriteMstIshikiSeigyoB", param);
-
-            if (KT.readResponseResultInfo(response))
+            if ((ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B), status) != ServiceStatusConstant.K0E0_MST_ISHIKI_SEIGYO_B.E9999)
             {
                 // The edit list is rebuilt from mstIshikiSeigyoBList before the re-search.
                 // SearchMasterData then refreshes the grid from the server.
@@ -421,7 +357,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The current state is recorded on the undo stack before the redo snapshot
                 // replaces it. This keeps undo and redo symmetric.
-                base.MakingUndoList();
+                this.MakingUndoList();
 
                 this.mstIshikiSeigyoBEdit = (ObservableCollection<UdtMstIshikiSeigyoB>)base.MyRedoPop();
 
@@ -455,51 +391,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        #endregion
-
-        #region ImportMasterDataMain()
-        /// <summary>
-        /// マスタインポート
-        /// </summary>
-        public async override Task<bool> ImportMasterDataMain()
-        {
-            // The import goes to the server only when the local file check passes. The check
-            // result is returned whether or not the server call succeeds.
-            bool result = this.ImportMasterCheck(new FileInfo(excelForImport.FullName));
-            if (result)
-            {
-                var param = new List<object>();
-                
-                param.Add(excelForImport.FullName);
-                param.Add(excelForExport.FullName);
-                param.Add(excelForImport.Name);
-
-                // １ページ目の最終行を取得
-                excelCreator.CreateBook(excelForImport.FullName, 1, xlsxVersion.ver2007);
-                excelCreator.SheetName = MstFiles.SHEET_MST_ISHIKI_SEIGYO;
-                // The last used row of the first sheet is sent so the server knows how many rows
-                // to read. The sheet name must match MstFiles.SHEET_MST_ISHIKI_SEIGYO.
-                param.Add(excelCreator.Pos(0, 0).EndRow);
-                // This positional parameter and the paths before it must stay in the order the
-                // server import service reads them.
-                param.Add(1);
-
-                // 編集テンポラリテーブルに取込し、エラーがなくマージが完了したらマージ結果が返ってくる
-                var response = await KDataOperator.ClientCommon.WriteData("K_ESCOMPASS_SERVER_CORE.KE.CommonService.CommonCtlService.ImportMasterIshikiSeigyoB", param);
-
-                // On success, the tree filter runs before the search, so the grid reloads against
-                // the refreshed tree.
-                if (KT.readResponseResultInfo(response))
-                {
-                    // ツリー絞込処理呼び出し
-                    this.filterTree();
-                    // マスタ検索処理呼び出し
-                    this.SearchMasterData();
-                }
-            }
-
-            return result;
-        }
         #endregion
 
         #region ExportMasterDataMain()
@@ -583,7 +474,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // A snapshot is taken before the new item is initialized, so undo returns to the list
             // as it was without this row.
-            base.MakingUndoList();
+            this.MakingUndoList();
 
             // データ項目を初期化
             var addItem = (UdtMstIshikiSeigyoB)e.NewItem;
