@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                         // A record whose id is not numeric is dropped without an
                                         // error, but the buffers are still reset so the next
                                         // record starts clean.
-                                        if (VBStrings.IsNumeric(typeStr))
+                                        if (Microsoft.VisualBasic.Information.IsNumeric(typeStr))
                                         {
                                             int id = int.Parse(typeStr);
 
@@ -515,70 +515,70 @@ namespace K_ESCOMPASS_CLIENT.Model
                         case IfcType.IfcDiscreteAccessory:
                             IfcDiscreteAccessory entityIfcDiscreteAccessory = (IfcDiscreteAccessory)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcDiscreteAccessory.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcDiscreteAccessory.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcDiscreteAccessory.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcDiscreteAccessory.Name;
                             break;
 
                         case IfcType.IfcDistributionElement:
                             IfcDistributionElement entityIfcDistributionElement = (IfcDistributionElement)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcDistributionElement.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcDistributionElement.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcDistributionElement.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcDistributionElement.Name;
                             break;
 
                         case IfcType.IfcElectricDistributionPoint:
                             IfcElectricDistributionPoint entityIfcElectricDistributionPoint = (IfcElectricDistributionPoint)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcElectricDistributionPoint.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcElectricDistributionPoint.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcElectricDistributionPoint.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcElectricDistributionPoint.Name;
                             break;
 
                         case IfcType.IfcEnergyConversionDevice:
                             IfcEnergyConversionDevice entityIfcEnergyConversionDevice = (IfcEnergyConversionDevice)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcEnergyConversionDevice.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcEnergyConversionDevice.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcEnergyConversionDevice.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcEnergyConversionDevice.Name;
                             break;
 
                         case IfcType.IfcFlowController:
                             IfcFlowController entityIfcFlowController = (IfcFlowController)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowController.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowController.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowController.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowController.Name;
                             break;
 
                         case IfcType.IfcFlowFitting:
                             IfcFlowFitting entityIfcFlowFitting = (IfcFlowFitting)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowFitting.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowFitting.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowFitting.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowFitting.Name;
                             break;
 
                         case IfcType.IfcFlowMovingDevice:
                             IfcFlowMovingDevice entityIfcFlowMovingDevice = (IfcFlowMovingDevice)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowMovingDevice.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowMovingDevice.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowMovingDevice.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowMovingDevice.Name;
                             break;
 
                         case IfcType.IfcFlowSegment:
                             IfcFlowSegment entityIfcFlowSegment = (IfcFlowSegment)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowSegment.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowSegment.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowSegment.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowSegment.Name;
                             break;
 
                         case IfcType.IfcFlowTerminal:
                             IfcFlowTerminal entityIfcFlowTerminal = (IfcFlowTerminal)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowTerminal.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowTerminal.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowTerminal.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowTerminal.Name;
                             break;
 
                         case IfcType.IfcFlowTreatmentDevice:
                             IfcFlowTreatmentDevice entityIfcFlowTreatmentDevice = (IfcFlowTreatmentDevice)ifcData;
                             setsubiIfcTorikomi.IfcGrobalId = entityIfcFlowTreatmentDevice.GlobalId;
-                            setsubiIfcTorikomi.IfcType = entityIfcFlowTreatmentDevice.Type;
+                            setsubiIfcTorikomi.IfcType = entityIfcFlowTreatmentDevice.Type.ToString();
                             setsubiIfcTorikomi.Meisho = entityIfcFlowTreatmentDevice.Name;
                             break;
                         default:
