@@ -127,6 +127,17 @@ namespace K_ESCOMPASS_CLIENT.View
         /// A breakdown line starts with a count of one.
         /// </summary>
         private const int UCHIWAKE_SU_DEFAULT_1 = 1;
+        /// <summary>
+        /// クリップボード操作区分: the copy kind given to the cut/copy and paste commands, the
+        /// number taihiCopyBuffer takes (0 copy, 1 cut, as the ribbon buttons call it); the paste
+        /// command pastes with 0 only.
+        /// </summary>
+        private static class CLIPDATA_OPERATE_TYPE
+        {
+            public const int Copy = 0;
+            public const int Cut = 1;
+            public const int Paste = 0;
+        }
         #endregion constant
     }
 }

@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The screen is rebuilt from the server so the grids show the expanded lines
                     // before any totals are recalculated.
-                    var initUCResult = await this.initUserControl();
+                    var initUCResult = await this.loadHyoshiData();
 
                     if (!initUCResult)
                     {

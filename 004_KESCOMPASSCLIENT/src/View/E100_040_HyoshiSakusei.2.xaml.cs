@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             int length = 0;
             if(!string.IsNullOrWhiteSpace(tekiyoString))
-                length = GetLenB(tekiyoString);
+                length = SYMETEC_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(tekiyoString, int.MaxValue);
             // The confirmed breakdown number is used when it is present, and the provisional one
             // otherwise. If both are null, Value throws.
             long UCHIWAKE_NO = detail.UCHIWAKE_NO.HasValue ? detail.UCHIWAKE_NO.Value : detail.KARI_UCHIWAKE_NO.Value;
@@ -146,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // yielded.
                 tekiyo.TEKIYO_NO = (j + 1);
                 // Characters are kept only while the byte count of the line stays within 80 bytes.
-                tekiyo.TEKIYO_NM = tekiyoString != null ? string.Concat(tekiyoString.Where((c, i) => (tekiyo.TEKIYO_NM != null ? StringRegionInfo.Instance.GetByteCount(tekiyo.TEKIYO_NM) : 0) + StringRegionInfo.Instance.GetCharacters(c) <= 80)) : null;
+                tekiyo.TEKIYO_NM = tekiyoString != null ? string.Concat(tekiyoString.Where((c, i) => (tekiyo.TEKIYO_NM != null ? SYMETEC_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(tekiyo.TEKIYO_NM, int.MaxValue) : 0) + SYMETEC_COMMON_LIB.Utility.CommonUtility.CheckStrLenB(c.ToString(), int.MaxValue) <= 80)) : null;
                 tekiyo.KANRI_ROW_TYPE = "M";
                 yield return tekiyo;
             }

@@ -441,7 +441,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // For example, 2.5 × 1200 = 3000, which is then adjusted with the property's
                     // default amount rounding code.
-                    var itemKing = this.hasuKeisan.AdjustNumeric(surim * tankm, ioBukenSetei.DEFAULT_KIN_HASU_CHOSEI_CD);
+                    var itemKing = this.hasuKeisan.AdjustNumeric((decimal?)(surim * tankm), ioBukenSetei.DEFAULT_KIN_HASU_CHOSEI_CD);
 
                     hyoshiView.HyoshiDetail.UCHIWAKE_KG = itemKing;
                 }

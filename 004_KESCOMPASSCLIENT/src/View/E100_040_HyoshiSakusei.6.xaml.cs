@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 一覧画面から出力する項目。
             dtValPropName = CommonUtility.GetPropertyName(() => udtTani.TANI_CD);
 
-            var requestWindow = new E010_020_SelectHanyo(this.taniList, dspPropName, dtValPropName, null, null);
+            var requestWindow = new E010_020_SelectHanyo(this.taniList, dspPropName, dtValPropName);
             requestWindow.Owner = this;
             // The picker opens at the cell's top-left screen position and takes the unit column's
             // width.

@@ -79,8 +79,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             //--------------------------------------
             this.propReadOnlyFlg = false;
             // This must run after the properties above are set, because formulas read them. If
-            // initUserControl ran first, the formulas could pick up values that are changed later.
-            var result = await this.initUserControl();
+            // loadHyoshiData ran first, the formulas could pick up values that are changed later.
+            var result = await this.loadHyoshiData();
 
             if (!result)
             {
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             //--------------------------------------
             // HasuKeisan初期化
             //--------------------------------------
-            var hasuKbnDetail = await this.getHasuKbnDetail();
+            var hasuKbnDetail = await this.GetHasuKbnDetailList();
             if (hasuKbnDetail == null)
             {
                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 return;
             }
             // The rounding helper is built only after the user control has loaded. Anything in
-            // initUserControl that rounds values cannot depend on it during the first load.
+            // loadHyoshiData that rounds values cannot depend on it during the first load.
             this.hasuKeisan = new HasuKeisan();
             this.hasuKeisan.Initialize(hasuKbnDetail);
 
@@ -129,11 +129,11 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         private async void saveHyoshi() {
 
-            var res = await this.saveHyoshiData();
+            var res = await this.updateHyoshiData();
             if (res) {
                 // The screen is reloaded only when the save reports success. Otherwise the edited
                 // values stay on screen.
-                await this.initUserControl();
+                await this.loadHyoshiData();
             }
         }
 
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             if (result == MessageBoxResult.Yes) {
 
                 // 保存
-                var saveFlg = await this.saveHyoshiData();
+                var saveFlg = await this.updateHyoshiData();
 
                 if (!saveFlg) {
                     // The close is cancelled when the save fails, so unsaved edits are not lost.

@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		private async Task<bool> loadHyoshiData() {
 
 			// 内訳情報取得
-			var hyoshiData = await this.getUchiwakeInf(this.projectBuken.BUKEN_NO, this.hyoshiNo);
+			var hyoshiData = await this.getHyoshiData(this.projectBuken.BUKEN_NO, this.hyoshiNo);
 			// A null result means the fetch failed, so loading stops before any list or grid is
 			// touched.
 			if (hyoshiData == null) return false;
@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 			} else {
 				// 積残を選択していない場合、積残を内訳の状態にする
 				// Web API呼び出し結果の内訳情報取得
-				var resultData = await this.getUchiwakeInf(this.projectBuken.BUKEN_NO, this.hyoshiNo);
+				var resultData = await this.getHyoshiData(this.projectBuken.BUKEN_NO, this.hyoshiNo);
 				if (resultData == null) {
 					// Web API呼び出し結果が失敗ならエラー表示
 					_ = System.Windows.MessageBox.Show(Message.EE100_001, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

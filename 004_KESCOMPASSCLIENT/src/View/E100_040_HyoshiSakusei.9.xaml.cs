@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The server is called only when there is at least one item to write.
                 if(wsInputDataPram.HyoshiInf.Any() || wsInputDataPram.HyoshiDetailList.Any() || wsInputDataPram.HyoshiTekiyoList.Any())
                 {
-                    if(!await this.updateHyoshiDataExe(wsInputDataPram))
+                    if(!await this.Write_HyoshiData(wsInputDataPram))
                     {
                         MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EZ999_006, K_ESCOMPASS_CLIENT.Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Stop);
                         // On a failed save the dialog is closed with a false result.

@@ -142,64 +142,10 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         /// <param name="sender">object</param>
         /// <param name="e">イベント</param>
-        private async void E100_040_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-
-            //表紙内訳・摘要情報の取得
-            if (projectBuken.BUKEN_NO == null) {
-                // A new property has no number yet, so the number reserved in the shared
-                // dictionary is used, with branch number 0.
-                projectBuken.BUKEN_NO = System.Convert.ToInt32(propDictionary[CommonConst.DICTIONARY_KEY_NEW_BUKEN_NUM]);
-                projectBuken.BUKEN_EDA_NO = 0;
-            }
-            var hyoshiData = await this.getUchiwakeInf(projectBuken.BUKEN_NO, this.hyoshiNo);
-            this.propDispUchiwakeList = hyoshiData.UchiwakeList;
-            // The window is bound to the loaded header information and lists, taking the place of
-            // the view model set in the constructor.
-            this.DataContext = new {
-                HyoshiInf = hyoshiData.Inf,
-                propDispUchiwakeList
-            };
-
-            //摘要選択リスト取得
-            this.propHyoshiTekiyoList = hyoshiData.TekiyoList;
-            ((ComboBox)kihontekiyo).ItemsSource = this.propHyoshiTekiyoList;
-
-            //表紙グリッドへのデータ設定
-            ((GC_CLIENT_CUSTOM.KSpreadGrid)spread).ItemsSource = propDispUchiwakeList[0];
-
-            //具体項目列を含む、一括見積で取得した『A:本体項目』について開始
-            if (propDictionary.TryGetValue(CommonConst.DICTIONARY_KEY_BLOCKSI_DATA, out dynamic tmpSelect) && tmpSelect != null) {
-                //本体データを取得
-                propHontaiSelect = (WsHyoshiSelect)tmpSelect;
-
-            }
-
-            //表紙・内訳情報の取得
-            hyoshiSelect.BUKEN_NO = projectBuken.BUKEN_NO;
-            hyoshiSelect.BUKEN_EDA_NO = projectBuken.BUKEN_EDA_NO;
-            hyoshiSelect.HYOSHI_NO = this.hyoshiNo;
-            IEnumerable<UdtHanyoNameRet> propHyoshiKbnList = await this.getHanyoMeishoList();
-
-            //表紙用の物件設定情報を取得
-            ioBukenSetei.BUKEN_NO = projectBuken.BUKEN_NO;
-            ioBukenSetei.BUKEN_EDA_NO = projectBuken.BUKEN_EDA_NO;
-
-            // The three entries have HANYO_MEISHO_KBN 0, 1 and 2, which are used as indexes into
-            // propDispUchiwakeList, so the lists must follow the same order.
-            this.motoTeiKbnList = new List<UdtHanyoNameRet>();
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 0, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "0")});
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 1, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "1") });
-            this.motoTeiKbnList.Add(new UdtHanyoNameRet() { HANYO_MEISHO_KBN = 2, HANYO_NM = KESCODE.getName(typeof(E_MEISHO_KBN), "2") });
-
-            // グリッドに名称設定
-            this.motoTei.ItemsSource = this.motoTeiKbnList;
-
-            setRibbonControlsEnabled();
-            // Cells are locked only after the grid has its data, because locking uses the grid row
-            // indexes.
-            setCellLock();
-            // loadFlg is set last, so only a window that has finished loading counts as loaded.
-            loadFlg = true;
+        private void E100_040_Loaded(object sender, System.Windows.RoutedEventArgs e) {
+            // The load is SetUcData's; the version of this handler that read a shared dictionary
+            // and fixed name lists belongs to another build of the program.
+            this.SetUcData();
         }
 
         /// <summary>
@@ -225,27 +171,10 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         /// <param name="sender">object</param>
         /// <param name="e">イベント</param>
-        private async void E100_040_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-
-            // 保存していない情報がないか確認
-            if (!checkUpdateDataForUchiwakeList()) {
-                MessageBoxResult messageBoxResult = MessageBox.Show(
-                    Message.getMsg(this.winId, MessageType.QUESTION, MessageNo.QUESTION_MSG_ME_0019),
-                    Message.getMsg(this.winId, MessageType.QUESTION),
-                    MessageBoxButton.YesNoCancel,
-                    MessageBoxImage.Question,
-                    MessageBoxResult.Yes
-                );
-                if (messageBoxResult == MessageBoxResult.Yes) {
-                    //保存処理
-                    if (!await this.updateHyoshiBukenData()) {
-                        e.Cancel = true;
-                        return;
-                    }
-                } else if(messageBoxResult == MessageBoxResult.Cancel){
-                    e.Cancel = true;
-                }
-            }
+        private void E100_040_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
+            // The close check is Window_Closing's; the version that asked through another
+            // framework's message table belongs to another build of the program.
+            this.Window_Closing(sender, e);
         }
 
 
@@ -283,10 +212,10 @@ namespace K_ESCOMPASS_CLIENT.View {
                     ctrlKey = false;
                 }
             } else if (e.Key == System.Windows.Input.Key.T && ctrlKey && (bool)tenkai.IsEnabled && isValidEditBtn(tenkai, e)) {
-                dispTenkaiDialog();
+                tenkaibtn_Click(sender, e);
             } else if ((e.Key == System.Windows.Input.Key.F10 && isValidEditBtn(quickSave, e))) {
                 // F10 saves without closing the window, unlike the menu save.
-                await this.updateHyoshiBukenData();
+                await this.updateHyoshiData();
             }
         }
 
@@ -480,7 +409,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <param name="e"></param>
         private async void app_save_Click(object sender, RoutedEventArgs e) {
             //クイックアクセスツールバー・OverWrite＞メニューボタン・OverWriteボタン
-            if (await this.updateHyoshiBukenData()) {
+            if (await this.updateHyoshiData()) {
                 //保存後は画面クローズする
                 this.Close();
             }
@@ -618,7 +547,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void ribbon_tenkai_Click(object sender, RoutedEventArgs e) {
-            dispTenkaiDialog();
+            tenkaibtn_Click(sender, e);
         }
 
         /// <summary>
@@ -681,52 +610,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void cMenuTenkai_Click(object sender, RoutedEventArgs e) {
-            dispTenkaiDialog();
-        }
-
-        /// <summary>
-        /// 【表紙編集】内訳・摘要情報の取得を行う
-        /// </summary>
-        /// <param name="bukenNo">物件番号</param>
-        /// <param name="hyoshiNo">表紙番号</param>
-        /// <returns>表紙・内訳情報</returns>
-        private async Task<WsHyoshiData> getUchiwakeInf(int? bukenNo, int hyoshiNo) {
-            UpdateProgress(0, 8, CommonConst.BAR_MESSAGE_KEY_INIT);
-            var hyoshiData = await Task.Run(() => base.GetWebService<WsHyoshiData>(QUERY_SERVICE, Service.E100_040_HYOSHI_SAKUSEI,
-                new WsReadHyoshiPrm {
-                    BUKEN_NO = bukenNo,
-                    HYOSHI_NO = hyoshiNo
-                }));
-
-            //未保存データが存在しなくなったので、更新情報を初期化する。
-            hyoshiUpdCd.HEAD = "";
-            hyoshiUpdCd.TRAIL = "";
-            hyoshiUpdCd.UPDATE_DATE = projectBuken.UPDATE_DATE;
-            hyoshiUpdCd.LAST_UPDATE_DATE = projectBuken.LAST_UPDATE_DATE;
-
-            return hyoshiData;
-        }
-
-        /// <summary>
-        /// 【表紙編集】表紙編集情報を更新する
-        /// </summary>
-        /// <param name="hyoshiPrm">表紙編集情報</param>
-        /// <returns>実行結果</returns>
-        private async Task<bool> updateHyoshiDataExe(WsWriteHyoshiPrm hyoshiPrm) {
-
-            bool result = false;
-
-            var hyoshiData = await Task.Run(() => base.GetWebService<WsResult>(UPDATE_SERVICE, Service.E100_040_HYOSHI_SAKUSEI, hyoshiPrm));
-
-            //更新時のエラーチェック
-            if (!base.CheckResult(hyoshiData, this.winId)) {
-                return result;
-            }
-
-            // After a successful update the window is closed from here.
-            this.Close();
-
-            return result;
+            tenkaibtn_Click(sender, e);
         }
     }
 }
