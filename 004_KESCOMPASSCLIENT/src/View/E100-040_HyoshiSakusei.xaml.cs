@@ -43,6 +43,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private bool varMoveFlg { get; set; }
 
+        /// <summary>
+        /// Ctrlキー押下中フラグ (set by the window's KeyDown on Ctrl, cleared after an undo or redo)
+        /// </summary>
+        private bool ctrlKey { get; set; }
+
         private IEnumerable<UdtMstTani> taniList { get; set; }
 
         /// <summary>
