@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// BESHIBUNBO
         /// </summary>
-        public int? BESHI_BUNBO { get; set; }
+        public decimal? BESHI_BUNBO { get; set; }
 
         /// <summary>
         /// BESHIBUNBOSHOSU
@@ -493,22 +493,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KariMeisaiNo
         /// </summary>
-        public int Kari_Meisai_No { get; set; }
+        public long? Kari_Meisai_No { get; set; }
 
         /// <summary>
         /// KariOyaMeisaiNo
         /// </summary>
-        public int? Kari_Oya_Meisai_No { get; set; }
+        public long? Kari_Oya_Meisai_No { get; set; }
 
         /// <summary>
         /// KariOyaUchiwakeNo
         /// </summary>
-        public int? Kari_Oya_Uchiwake_No { get; set; }
+        public long? Kari_Oya_Uchiwake_No { get; set; }
 
         /// <summary>
         /// KariUchiwakeNo
         /// </summary>
-        public int? Kari_Uchiwake_No { get; set; }
+        public long? Kari_Uchiwake_No { get; set; }
 
         /// <summary>
         /// KeiKbn

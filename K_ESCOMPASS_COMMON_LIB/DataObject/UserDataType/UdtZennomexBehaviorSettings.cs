@@ -93,6 +93,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 単価SAIYOCOMMENTSETTEIValue
         /// </summary>
         [DataMember]
-        public decimal? TANKA_SAIYO_COMMENT_SETTEI_Value { get; set; }
+        public TANKA_SAIYO_COMMENT_SETTEI TANKA_SAIYO_COMMENT_SETTEI_Value { get; set; }
     }
 }

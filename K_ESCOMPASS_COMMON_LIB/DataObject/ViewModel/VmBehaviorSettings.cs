@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _shitamitsumori_default_sagyo;
         private bool _show_message_tani_biko_rendo;
         private bool _sum_all_range;
-        private decimal? _tANKA_SAIYO_COMMENT_SETTEI_Value;
+        private TANKA_SAIYO_COMMENT_SETTEI _tANKA_SAIYO_COMMENT_SETTEI_Value;
         private bool _target_lower_level;
         private bool _tei_kakeritsu_uwagaki_flg;
         private bool _uchiwake_tree_beshi_oya;
@@ -414,7 +414,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 単価SAIYOCOMMENTSETTEIValue
         /// </summary>
         [DataMember]
-        public decimal? TANKA_SAIYO_COMMENT_SETTEI_Value
+        public TANKA_SAIYO_COMMENT_SETTEI TANKA_SAIYO_COMMENT_SETTEI_Value
         {
             get { return this._tANKA_SAIYO_COMMENT_SETTEI_Value; }
             set { this._tANKA_SAIYO_COMMENT_SETTEI_Value = value; this.OnPropertyChanged(nameof(TANKA_SAIYO_COMMENT_SETTEI_Value)); }

@@ -33,6 +33,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 
         /// <summary>
         /// 保存後に更新区分を消します。削除 ("D") の行は保存済みなので一覧から外します。
+        /// 集計階層の行の区分 (UPDATE_CD_SHUKEI_KAISO) は行の種類なので残します。
         /// </summary>
         public void ClearUpdateCode()
         {
@@ -41,7 +42,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
                 return;
             }
             this.AllMeisaiData.RemoveAll(row => row.UPDATE_CD == "D");
-            foreach (VmOneClickLCADisp row in this.AllMeisaiData.Where(row => !string.IsNullOrEmpty(row.UPDATE_CD)))
+            foreach (VmOneClickLCADisp row in this.AllMeisaiData.Where(row => !string.IsNullOrEmpty(row.UPDATE_CD) && row.UPDATE_CD != UPDATE_CD_SHUKEI_KAISO))
             {
                 row.UPDATE_CD = null;
             }

@@ -54,10 +54,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
         private string _spreadCopiedItems;
         private string _spreadItems;
-        private string _update_cd_lca_manually;
-        private string _update_cd_no;
-        private string _update_cd_shukei_kaiso;
-        private string _update_cd_yes;
         private string _udtKamokubetsuMeisai;
         private string _dealCheck;
 
@@ -462,44 +458,27 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// UPDATEコードLCAMANUALLY
+        /// LCA 更新コード: 手動リンク (保存時、更新する行の UPDATE_CD_LCA に入れる。1 = 移動リンク(空白) -> 2 = 手動リンク)
         /// </summary>
-        [DataMember]
-        public string UPDATE_CD_LCA_MANUALLY
-        {
-            get { return this._update_cd_lca_manually; }
-            set { this._update_cd_lca_manually = value; this.OnPropertyChanged(nameof(UPDATE_CD_LCA_MANUALLY)); }
-        }
+        public const string UPDATE_CD_LCA_MANUALLY = "2";
 
         /// <summary>
-        /// UPDATEコードNo
+        /// 更新コード: 更新しない行
         /// </summary>
-        [DataMember]
-        public string UPDATE_CD_NO
-        {
-            get { return this._update_cd_no; }
-            set { this._update_cd_no = value; this.OnPropertyChanged(nameof(UPDATE_CD_NO)); }
-        }
+        // No caller shows the value (the rows' codes elsewhere are "U"/"I"/"D"): the next free number.
+        public const string UPDATE_CD_NO = "0";
 
         /// <summary>
-        /// UPDATEコード集計KAISO
+        /// 更新コード: 集計階層の行 (黄緑で表示、部位は出力しない)
         /// </summary>
-        [DataMember]
-        public string UPDATE_CD_SHUKEI_KAISO
-        {
-            get { return this._update_cd_shukei_kaiso; }
-            set { this._update_cd_shukei_kaiso = value; this.OnPropertyChanged(nameof(UPDATE_CD_SHUKEI_KAISO)); }
-        }
+        // No caller shows the value (it comes with the server's aggregate rows): the next free number.
+        public const string UPDATE_CD_SHUKEI_KAISO = "2";
 
         /// <summary>
-        /// UPDATEコードYES
+        /// 更新コード: 更新する行
         /// </summary>
-        [DataMember]
-        public string UPDATE_CD_YES
-        {
-            get { return this._update_cd_yes; }
-            set { this._update_cd_yes = value; this.OnPropertyChanged(nameof(UPDATE_CD_YES)); }
-        }
+        // No caller shows the value: the next free number.
+        public const string UPDATE_CD_YES = "1";
 
         /// <summary>
         /// UdtKamokubetsu明細

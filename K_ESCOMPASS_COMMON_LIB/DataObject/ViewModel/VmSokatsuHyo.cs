@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private object _sokatsuTouKg;
         private ObservableCollection<UdtSokatsuTou> _sokatsuTouList;
         private ObservableCollection<UdtSokatsuTouUchiKg> _sokatsuTouUchiKgList;
-        private IEnumerable<VmSokatsuTouUchiwake> _sokatsuTouUchiwakeList;
+        private ObservableCollection<VmSokatsuTouUchiwake> _sokatsuTouUchiwakeList;
         private string _to_nm;
         private IEnumerable<string> _templateFileList;
         private bool _tobetsuSumColKeisanShikiFlg;
@@ -245,7 +245,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SokatsuTou内訳一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<VmSokatsuTouUchiwake> SokatsuTouUchiwakeList
+        public ObservableCollection<VmSokatsuTouUchiwake> SokatsuTouUchiwakeList
         {
             get { return this._sokatsuTouUchiwakeList; }
             set { this._sokatsuTouUchiwakeList = value; this.OnPropertyChanged(nameof(SokatsuTouUchiwakeList)); }

@@ -1,19 +1,16 @@
-using SYMETEC_COMMON_LIB.DataObject.Base;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 {
     /// <summary>
-    /// SokatsuTou内訳 (ビューモデル)
+    /// SokatsuTou内訳 (ビューモデル)。出力一覧の行で、棟内訳の項目に画面用の項目を足したもの。
     /// </summary>
     [DataContract]
-    public partial class VmSokatsuTouUchiwake : KViewModelBase
+    public partial class VmSokatsuTouUchiwake : UdtSokatsuTouUchiwake
     {
         private int? _selected_tou_no;
         private decimal? _sokatsu_tou_hyoji_kaiso_kbn_disp;
-        private int? _sokatsu_tou_no;
-        private string _sokatsu_tou_uchiwake_nm;
-        private long? _sokatsu_tou_uchiwake_no;
         private string _uchiwake_path_nm;
 
         /// <summary>
@@ -34,36 +31,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._sokatsu_tou_hyoji_kaiso_kbn_disp; }
             set { this._sokatsu_tou_hyoji_kaiso_kbn_disp = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_HYOJI_KAISO_KBN_DISP)); }
-        }
-
-        /// <summary>
-        /// SOKATSUTOUNo
-        /// </summary>
-        [DataMember]
-        public int? SOKATSU_TOU_NO
-        {
-            get { return this._sokatsu_tou_no; }
-            set { this._sokatsu_tou_no = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_NO)); }
-        }
-
-        /// <summary>
-        /// SOKATSUTOU内訳名称
-        /// </summary>
-        [DataMember]
-        public string SOKATSU_TOU_UCHIWAKE_NM
-        {
-            get { return this._sokatsu_tou_uchiwake_nm; }
-            set { this._sokatsu_tou_uchiwake_nm = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NM)); }
-        }
-
-        /// <summary>
-        /// SOKATSUTOU内訳No
-        /// </summary>
-        [DataMember]
-        public long? SOKATSU_TOU_UCHIWAKE_NO
-        {
-            get { return this._sokatsu_tou_uchiwake_no; }
-            set { this._sokatsu_tou_uchiwake_no = value; this.OnPropertyChanged(nameof(SOKATSU_TOU_UCHIWAKE_NO)); }
         }
 
         /// <summary>
