@@ -620,6 +620,8 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             NG,
             /// <summary>システム異常</summary>
             SYSTEM_ERROR,
+            /// <summary>該当なし (一覧が空)</summary>
+            LIST_NONE,
         }
 
         /// <summary>
@@ -758,6 +760,8 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             SEARCH_FAILURE,
             /// <summary>システム異常</summary>
             SYSTEM_ERROR,
+            /// <summary>該当なし (一覧が空)</summary>
+            LIST_NONE,
         }
 
         /// <summary>
@@ -1102,6 +1106,8 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>正常</summary>
             SUCCESS,
             異常終了,
+            /// <summary>該当なし (一覧が空)</summary>
+            LIST_NONE,
         }
 
         /// <summary>

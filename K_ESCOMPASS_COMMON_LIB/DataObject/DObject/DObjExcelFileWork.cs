@@ -36,14 +36,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         public int? DispNo { get; set; }
 
         /// <summary>
-        /// FILESTATES
+        /// 読み込んだファイルの状態 (取込前の確認に使う)
         /// </summary>
-        public string FILE_STATES { get; set; }
+        // No caller shows the numbers: numbered from 1, so a row whose state nobody set (0) matches neither.
+        public enum FILE_STATES
+        {
+            /// <summary>同じシート番号に名称が記載されている</summary>
+            EXCEL_MEISHO_SAMESHEETNO = 1,
+
+            /// <summary>参照名称が表の外にある</summary>
+            EXCEL_REFMEISHO_OVERTABLE = 2,
+        }
 
         /// <summary>
         /// FileState
         /// </summary>
-        public string FileState { get; set; }
+        public FILE_STATES FileState { get; set; }
 
         /// <summary>
         /// GyoNo
