@@ -76,5 +76,61 @@ namespace Tests.ClientJobs
             Assert.Equal(3, errors.Single().RowNumber);
             Assert.Equal(1, rows[2].Error_Su);
         }
+
+        // A line that fails a check whose message names a number (field count, kind code length,
+        // over-long level number) stops the import with the line listed and the number in the text.
+        [Theory]
+        [InlineData(18, 9, "D", "19")]
+        [InlineData(19, 9, "DD", "1")]
+        [InlineData(19, 0, "12345", "4")]
+        public void ALineFailingACheckWithANumberIsListedWithIt(int count, int field, string value, string number)
+        {
+            var fields = File1[2].Split(',');
+            fields[field] = value;
+            var lines = (string[])File1.Clone();
+            lines[2] = string.Join(",", fields.Take(count));
+
+            Assert.Equal("ERR_DATA_FORMAT", Read(lines, out var rows, out var errors));
+
+            var error = errors.Single();
+            Assert.Equal(3, error.RowNumber);
+            Assert.Contains(number, error.ErrorMessage);
+            Assert.DoesNotContain("{0}", error.ErrorMessage);
+        }
+
+        // A version 1 file that passes ImportFile's checks after the read.
+        private static readonly string[] File2 =
+        {
+            "1,,,,,,,,,P,電気設備工事,,,式,,,,,",
+            "1,1,,,,,,1,1,Q,幹線別紙,,,式,,,,,",
+            "1,1,,,,,,2,1,D,配管,20A,10,m,1500,,,,",
+            "1,1,,,,,,3,1,N,計,,,,,,,,",
+            "1,,,,,,,,,T,合計,,,,,,,,",
+        };
+
+        // ImportFile's checks after the read: header and footer levels that differ are reported on
+        // both lines, and a detail line without its level number (SO_NO) on that line.
+        [Theory]
+        [InlineData(4, 0, "2", new[] { 1, 5 })]
+        [InlineData(1, 7, "", new[] { 2 })]
+        public void TheLineChecksReportTheLinesThatFail(int line, int field, string value, int[] errorRows)
+        {
+            var lines = (string[])File2.Clone();
+            var fields = lines[line].Split(',');
+            fields[field] = value;
+            lines[line] = string.Join(",", fields);
+            var csv = Path.Combine(ClientJob.TempDir().FullName, "bcs.csv");
+            File.WriteAllLines(csv, lines, Encoding.GetEncoding("Shift_JIS"));
+            var import = Activator.CreateInstance(ClientJob.Model("D030_BcsFileImport"));
+            ClientJob.Set(import, "torikomiSetei", new UdtDataTorikomiSeteiPrm { DIRECTORY_PATH = csv, VERSION = 1 });
+            ClientJob.Set(import, "hasuKeisan", new K_ESCOMPASS_CLIENT_LIB.Utility.HasuKeisan());
+            Assert.Equal("SUCCESS", ClientJob.Call(import, "readBcsFile").ToString());
+
+            ClientJob.Call(import, "checkAndEditData");
+
+            var errors = (IList<VmImportErrorList>)ClientJob.Get(import, "importErrorList");
+            Assert.Equal(errorRows, errors.Select(e => e.RowNumber.Value));
+            Assert.All(errors, e => Assert.False(string.IsNullOrEmpty(e.ErrorMessage)));
+        }
     }
 }

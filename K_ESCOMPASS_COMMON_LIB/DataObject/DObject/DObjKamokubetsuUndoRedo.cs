@@ -1,7 +1,9 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+using SYMETEC_COMMON_LIB.Utility;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
 {
@@ -39,5 +41,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// TreeData
         /// </summary>
         public ObservableCollection<VmTree<UdtKamokubetsuMeisaiTreeRet>> TreeData { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public DObjKamokubetsuUndoRedo()
+        {
+        }
+
+        /// <summary>
+        /// コピー元の各項目を写すコンストラクタ（ツリーは複製し、一覧は新しい一覧に各要素の写しを入れます）
+        /// </summary>
+        /// <param name="source">コピー元</param>
+        public DObjKamokubetsuUndoRedo(DObjKamokubetsuUndoRedo source)
+        {
+            this.TreeData = CommonUtility.DeepCopy(source.TreeData);
+            this.CurrentNode = CommonUtility.DeepCopy(source.CurrentNode);
+            this.IsUpdate = source.IsUpdate;
+            this.MeisaiData = source.MeisaiData?.Select(s => DataObjectProperty.CopyProperties(s, new UdtKamokubetsuMeisaiListRet())).ToList();
+            this.ShukeiData = source.ShukeiData?.Select(s => DataObjectProperty.CopyProperties(s, new UdtKamokubetsuShukeiListRet())).ToList();
+            this.Sogokei = source.Sogokei == null ? null : new Dictionary<int?, decimal?>(source.Sogokei);
+        }
     }
 }

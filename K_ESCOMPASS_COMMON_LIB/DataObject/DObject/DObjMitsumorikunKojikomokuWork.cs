@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// レベル
         /// </summary>
-        public string Level { get; set; }
+        public int? Level { get; set; }
 
         /// <summary>
         /// 名称
@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// OrderNo
         /// </summary>
-        public int OrderNo { get; set; }
+        public int? OrderNo { get; set; }
 
         /// <summary>
         /// ParentID

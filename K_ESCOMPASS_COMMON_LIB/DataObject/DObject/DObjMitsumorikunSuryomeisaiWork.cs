@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// MitsumorikunSuryomeisaiWork
     /// </summary>
+    [System.Serializable]
     public partial class DObjMitsumorikunSuryomeisaiWork
     {
         /// <summary>
@@ -48,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// CostPrice
         /// </summary>
-        public int? CostPrice { get; set; }
+        public decimal? CostPrice { get; set; }
 
         /// <summary>
         /// CostRate
@@ -113,7 +114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ID
         /// </summary>
-        public string ID { get; set; }
+        public long? ID { get; set; }
 
         /// <summary>
         /// InputSize1
@@ -173,7 +174,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// OrderNo
         /// </summary>
-        public int OrderNo { get; set; }
+        public int? OrderNo { get; set; }
 
         /// <summary>
         /// ParentUncNum
@@ -203,7 +204,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Quantity
         /// </summary>
-        public int? Quantity { get; set; }
+        public decimal? Quantity { get; set; }
 
         /// <summary>
         /// QuantityRate
