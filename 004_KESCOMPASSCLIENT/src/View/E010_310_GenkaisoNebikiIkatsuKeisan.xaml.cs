@@ -27,6 +27,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>拝み情報</summary>
         private IEnumerable<UdtUchiwakeHaitaRet> _haitaList;
+        // the view model the XAML names as a resource (x:Name on a resource gets no generated field)
+        internal VmGenkaisoNebikiIkatsuKeisan vmGenkaisoNebikiIkatsuKeisan;
 
         #endregion
 
