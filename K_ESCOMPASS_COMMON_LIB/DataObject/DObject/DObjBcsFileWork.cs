@@ -3,12 +3,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// BcsFileWork
     /// </summary>
+    [System.Serializable]
     public partial class DObjBcsFileWork
     {
         /// <summary>
         /// BESHIBUNBO
         /// </summary>
-        public object BESHI_BUNBO { get; set; }
+        public decimal? BESHI_BUNBO { get; set; }
 
         /// <summary>
         /// 備考下名称
@@ -133,7 +134,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 工種科目コード
         /// </summary>
-        public object KOSHU_KAMOKU_CD { get; set; }
+        public string KOSHU_KAMOKU_CD { get; set; }
 
         /// <summary>
         /// KariMeisaiNo
@@ -228,7 +229,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SHIWAKE区分
         /// </summary>
-        public object SHIWAKE_KBN { get; set; }
+        public string SHIWAKE_KBN { get; set; }
 
         /// <summary>
         /// SHIYO下名称
@@ -253,7 +254,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SUBSETVERSION
         /// </summary>
-        public object[] SUBSET_VERSION { get; set; }
+        public string SUBSET_VERSION { get; set; }
 
         /// <summary>
         /// 数量SU

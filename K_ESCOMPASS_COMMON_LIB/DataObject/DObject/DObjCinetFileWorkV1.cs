@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CinetFileWorkV1
     /// </summary>
+    [System.Serializable]
     public partial class DObjCinetFileWorkV1
     {
         /// <summary>

@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CinetFileWorkV2
     /// </summary>
+    [System.Serializable]
     public partial class DObjCinetFileWorkV2
     {
         /// <summary>

@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// CompassFileWorkDT
     /// </summary>
+    [System.Serializable]
     public partial class DObjCompassFileWorkDT
     {
         /// <summary>

@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// RibcFileWork
     /// </summary>
+    [System.Serializable]
     public partial class DObjRibcFileWork
     {
         /// <summary>

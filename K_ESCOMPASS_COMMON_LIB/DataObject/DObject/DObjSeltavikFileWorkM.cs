@@ -3,6 +3,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SeltavikFileWorkM
     /// </summary>
+    [System.Serializable]
     public partial class DObjSeltavikFileWorkM
     {
         /// <summary>

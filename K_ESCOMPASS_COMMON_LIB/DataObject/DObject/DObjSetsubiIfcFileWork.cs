@@ -6,6 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
     /// <summary>
     /// SetsubiIfcFileWork
     /// </summary>
+    [System.Serializable]
     public partial class DObjSetsubiIfcFileWork
     {
         /// <summary>
