@@ -1,5 +1,6 @@
 // Keys that the D, G, H and K screens read and that no first-commit designer piece of Message holds.
-// Message.resx has no text for them (the first commit names none), so each reads null until one is added.
+// Message.resx has no text for most of them (the first commit names none), so each reads null until one is added;
+// the ED000_/ED030_/QD000_008 messages of the file imports have their text there.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Message {
         

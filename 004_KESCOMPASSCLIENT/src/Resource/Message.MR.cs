@@ -1,6 +1,7 @@
 // Keys that the A, J, M, N, O, X, Z screens and the estimate models and commands (MR slice) read and that no
 // first-commit designer piece of Message holds.
-// Message.resx has no text for them (the first commit names none), so each reads null until one is added.
+// Message.resx has no text for most of them (the first commit names none), so each reads null until one is added;
+// the ED000_/ED030_/QD000_008 messages of the file imports have their text there.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Message {
         
