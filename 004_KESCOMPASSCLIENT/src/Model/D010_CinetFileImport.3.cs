@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // Full-width to half-width conversion of the name, specification and remark applies
             // only to this system type combined with this option.
-            if ((((App)Application.Current).SystemType == SystemType.IndividualProductionPerMesh)
+            if ((((App)Application.Current).SystemType == ClientConstant.SystemType.IndividualProductionPerMesh)
                     && (((App)Application.Current).OptionCode == (ClientConstant.OPT_CODE)ClientConstant.GARDEZA_SYSTEM_OPTION))
             {
                 isGardezaModeFlg = true;

@@ -5,6 +5,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -446,13 +447,13 @@ namespace K_ESCOMPASS_CLIENT.Model
                             && cinetWorkV1.CIN_1213_HINMEI_NM.Contains(K_ESCOMPASS_CLIENT.Resource.Display.TXT_KEI))
                         {
                             cinetWorkV1.Zokusei_Kbn = 3;
-                            cinetWorkV1.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                            cinetWorkV1.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                             cinetWorkV1.Kei_Kbn = 1;
                         }
                         else
                         {
                             cinetWorkV1.Zokusei_Kbn = 1;
-                            cinetWorkV1.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                            cinetWorkV1.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                         }
                     }
                     else
@@ -464,21 +465,21 @@ namespace K_ESCOMPASS_CLIENT.Model
                             if (cinetWorkV1.CIN_1279_KENSETSU_SHIKIZAI_CD.Substring(0, 3) == KENSETSU_SHIKIZAI_CD_981.ToString())
                             {
                                 cinetWorkV1.Zokusei_Kbn = 1;
-                                cinetWorkV1.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                                cinetWorkV1.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                                 return;
                             }
                         }
                         // Rows with an amount or quantity get attribute 0 unless the code prefix
                         // has matched above.
                         cinetWorkV1.Zokusei_Kbn = 0;
-                        cinetWorkV1.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                        cinetWorkV1.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                     }
 
                     break;
                 case "1":
                 case "2":
                     cinetWorkV1.Zokusei_Kbn = 1;
-                    cinetWorkV1.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                    cinetWorkV1.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                     break;
             }
         }
@@ -593,12 +594,12 @@ namespace K_ESCOMPASS_CLIENT.Model
                     {
                         case HOJOMEISAI_CD_80:
                             cinetWorkV2.Zokusei_Kbn = 1;
-                            cinetWorkV2.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                            cinetWorkV2.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                             break;
                         case 0:
                         case HOJOMEISAI_CD_90:
                             cinetWorkV2.Zokusei_Kbn = 0;
-                            cinetWorkV2.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                            cinetWorkV2.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                             break;
                         default:
                             // Codes 80, 0 and 90 are handled before this branch. So this marks a
@@ -608,7 +609,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 int.Parse(cinetWorkV2.CIN_1289_HOJO_MEISAI_CD) <= HOJOMEISAI_CD_49)
                             {
                                 cinetWorkV2.Zokusei_Kbn = 0;
-                                cinetWorkV2.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                                cinetWorkV2.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                                 cinetWorkV2.Tekiyo_Gyo_Flg = true;
                             }
 
@@ -622,7 +623,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     if (cinetWorkV2.CIN_1289_HOJO_MEISAI_CD == HOJOMEISAI_CD_80.ToString())
                     {
                         cinetWorkV2.Zokusei_Kbn = 1;
-                        cinetWorkV2.Shubetsu_Kbn = (int)E020_UchiwakeMeisaiShubetsu.EITYOU;
+                        cinetWorkV2.Shubetsu_Kbn = CategoryConstant.UCHIWAKE_SHUBETSU_KBN_3;
                     }
                     break;
             }

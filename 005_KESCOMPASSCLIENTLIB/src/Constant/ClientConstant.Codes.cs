@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         }
 
         /// <summary>システム種別（App.SystemType と比べる値）</summary>
-        public static class SystemType
+        public static partial class SystemType
         {
             // No file shows these values: numbered in order after the system types SYSTEM_LIB gives
             // (0 COMPASS, 1 ESCORT), so none of them is taken for a running system.
