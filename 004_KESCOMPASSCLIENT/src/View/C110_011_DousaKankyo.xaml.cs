@@ -141,11 +141,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 // A new view model is created on each load, so values edited in an earlier showing
                 // are never carried over. The result comes only from the stored settings.
                 this.vmBS = new VmBehaviorSettings();
-                // An empty stored value means no choice has been saved yet, so GYOSHA_KEIHI is
+                // An empty stored value means no choice has been saved yet, so COMPANY_NAME_BUAIRITU_KEIHIRITSU is
                 // used as the default. Any other value is XML-deserialized into the enum.
                 if (Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI == "")
                 {
-                    this.vmBS.TANKA_SAIYO_COMMENT_SETTEI_Value = TANKA_SAIYO_COMMENT_SETTEI.GYOSHA_KEIHI;
+                    this.vmBS.TANKA_SAIYO_COMMENT_SETTEI_Value = TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU_KEIHIRITSU;
                 }
                 else
                 {

@@ -245,23 +245,23 @@ namespace K_ESCOMPASS_CLIENT.View
                                     vmView.HikakuMotoInf.HASU_CHOSEI_NM = hasuChoseiNm;
 
                                     // 採用業者コメント
-                                    var tankaSaiyoSetteiEnum = Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI == "" ? TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率と採用率 : XmlSerializerUtility
+                                    var tankaSaiyoSetteiEnum = Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI == "" ? TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU_KEIHIRITSU : XmlSerializerUtility
                                         .StringToInstance<TANKA_SAIYO_COMMENT_SETTEI>(K_ESCOMPASS_CLIENT.Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI);
 
                                     string tankaSaiyoMessage = "";
                                     switch (tankaSaiyoSetteiEnum)
                                     {
-                                        case TANKA_SAIYO_COMMENT_SETTEI.設定無し:
+                                        case TANKA_SAIYO_COMMENT_SETTEI.NO_COMMENT:
                                             break;
-                                        case TANKA_SAIYO_COMMENT_SETTEI.業者名のみ:
+                                        case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME:
                                             tankaSaiyoMessage = vmView.SaiyoGyoshaName;
                                             break;
-                                        case TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率:
+                                        case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU:
                                             // Each percentage is converted with StrConv Narrow, so
                                             // the comment holds half-width characters.
                                             tankaSaiyoMessage = string.Format(Display.TXT_SAIYO_COMMENT_FORMAT_SATEI, vmView.SaiyoGyoshaName, Strings.StrConv(kakeRt.ToString(Display.TXT_SAIYO_COMMENT_FORMAT_PERCENT), VbStrConv.Narrow));
                                             break;
-                                        case TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率と採用率:
+                                        case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU_KEIHIRITSU:
                                             // The adoption rate printed here is kakeRt × keihi,
                                             // the same product used for the multiplier above, but
                                             // without the 4-digit rounding.
@@ -490,21 +490,21 @@ namespace K_ESCOMPASS_CLIENT.View
                                 if (hasuData.Any()) { hasuChoseiNm = hasuData.First().HASU_CHOSEI_NM; }
 
                                 // 採用業者コメント
-                                var tankaSaiyoSetteiEnum = Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI == "" ? TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率と採用率 : XmlSerializerUtility
+                                var tankaSaiyoSetteiEnum = Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI == "" ? TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU_KEIHIRITSU : XmlSerializerUtility
                                     .StringToInstance<TANKA_SAIYO_COMMENT_SETTEI>(K_ESCOMPASS_CLIENT.Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI);
 
                                 string tankaSaiyoMessage = "";
                                 switch (tankaSaiyoSetteiEnum)
                                 {
-                                    case TANKA_SAIYO_COMMENT_SETTEI.設定無し:
+                                    case TANKA_SAIYO_COMMENT_SETTEI.NO_COMMENT:
                                         break;
-                                    case TANKA_SAIYO_COMMENT_SETTEI.業者名のみ:
+                                    case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME:
                                         tankaSaiyoMessage = vmView.SaiyoGyoshaName;
                                         break;
-                                    case TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率:
+                                    case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU:
                                         tankaSaiyoMessage = string.Format(Display.TXT_SAIYO_COMMENT_FORMAT_SATEI, vmView.SaiyoGyoshaName, Strings.StrConv(kakeRt.ToString(Display.TXT_SAIYO_COMMENT_FORMAT_PERCENT), VbStrConv.Narrow));
                                         break;
-                                    case TANKA_SAIYO_COMMENT_SETTEI.業者名と見積単価率と採用率:
+                                    case TANKA_SAIYO_COMMENT_SETTEI.COMPANY_NAME_BUAIRITU_KEIHIRITSU:
                                         tankaSaiyoMessage = string.Format(Display.TXT_SAIYO_COMMENT_FORMAT_KEIHI, vmView.SaiyoGyoshaName, Strings.StrConv(kakeRt.ToString(Display.TXT_SAIYO_COMMENT_FORMAT_PERCENT), VbStrConv.Narrow), Strings.StrConv((kakeRt * keihi).ToString(Display.TXT_SAIYO_COMMENT_FORMAT_PERCENT), VbStrConv.Narrow));
                                         break;
                                     default:
