@@ -7,6 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// XyzZahyo
     /// </summary>
     [DataContract]
+    [System.Serializable]
     public partial class UdtXyzZahyo : KUserDataTypeBase
     {
         /// <summary>

@@ -6,6 +6,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.Base
     /// サーバとやり取りするデータ型（UserDataType）の基底クラス
     /// </summary>
     [DataContract]
+    [System.Serializable]
     public class KUserDataTypeBase : KViewModelBase
     {
     }

@@ -7,11 +7,13 @@ namespace SYMETEC_COMMON_LIB.DataObject.Base
     /// ViewModelの基底クラス（プロパティ変更通知）
     /// </summary>
     [DataContract]
+    [System.Serializable]
     public class KViewModelBase : INotifyPropertyChanged
     {
         /// <summary>
         /// プロパティ変更通知
         /// </summary>
+        [field: System.NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
