@@ -101,29 +101,6 @@ namespace K_ESCOMPASS_CLIENT.Command
         #endregion
     }
     /// <summary>
-    /// This command does nothing and is always enabled, so a key bound to it is swallowed without
-    /// any effect.
-    /// </summary>
-    public class Z000_None : ICommand
-    {
-        public event EventHandler CanExecuteChanged
-        {
-            add { CommandManager.RequerySuggested += value; }
-            remove { CommandManager.RequerySuggested -= value; }
-        }
-
-
-        public bool CanExecute(object parameter)
-        {
-            return true;
-        }
-
-        public void Execute(object parameter)
-        {
-
-        }
-    }
-    /// <summary>
     /// Input rules for each cover sheet column, keyed by the column item name that komokuNM also
     /// holds, so a lookup by name gets that column's settings.
     /// </summary>
