@@ -3,7 +3,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 namespace K_ESCOMPASS_CLIENT.Model
 {
     /// <summary>
-    /// COMPASS見積用ファイルクラス（関係づけ）
+    /// COMPASS見積用ファイルクラス（関係づけ・入力属性）
     /// </summary>
     public partial class H060_CompassFileExport
     {
@@ -39,6 +39,82 @@ namespace K_ESCOMPASS_CLIENT.Model
         private int setMeisaiKankeigiri(UdtDatateikyoMeisaiDetailRet meisaiDetail)
         {
             return meisaiDetail.KANKEIGIRI_FLG == true ? KANKEIDUKE_KANKEIGIRI : KANKEIDUKE_KANKEI_ARI;
+        }
+
+        /// <summary>入力属性：コメントP（属性区分 2）</summary>
+        private const string NYURYOKU_ZOKUSEI_COMMENT_P = "P";
+        /// <summary>入力属性：合成内訳（金額内訳区分 10）</summary>
+        private const string NYURYOKU_ZOKUSEI_GOSEI_UCHIWAKE = "*";
+        /// <summary>入力属性：付属内訳（金額内訳区分 11）</summary>
+        private const string NYURYOKU_ZOKUSEI_FUZOKU_UCHIWAKE = "+";
+        /// <summary>入力属性：付属合成（金額内訳区分 12）</summary>
+        private const string NYURYOKU_ZOKUSEI_FUZOKU_GOSEI = "-";
+        /// <summary>入力属性：大科付属内訳（金額内訳区分 13）</summary>
+        private const string NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_UCHIWAKE = "D";
+        /// <summary>入力属性：大科付属合成（金額内訳区分 14）</summary>
+        private const string NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_GOSEI = "E";
+        /// <summary>入力属性：なし</summary>
+        private const string NYURYOKU_ZOKUSEI_NASHI = " ";
+
+        /// <summary>
+        /// [見積明細内訳] 内訳の入力属性を取得
+        /// The inverse of the COMPASS import: a comment-P breakdown (attribute 2) is "P", which the
+        /// import reads back under record attribute "C" as attribute 2; amount breakdown kinds 10 to
+        /// 14 are "*", "+", "-", "D", "E", which the import reads back as UCHIWAKE_KIN_UCHI_KBN 10
+        /// to 14; any other row has no input attribute.
+        /// </summary>
+        /// <param name="uchiwakeInf">内訳情報</param>
+        /// <param name="uchiwakeDetail">内訳明細情報</param>
+        /// <returns>入力属性</returns>
+        private string setUchiwakeNyuryokuZokusei(UdtDatateikyoUchiwakeInfRet uchiwakeInf, UdtDatateikyoUchiwakeDetailRet uchiwakeDetail)
+        {
+            if (uchiwakeInf.UCHIWAKE_ZOKUSEI_KBN == 2)
+            {
+                return NYURYOKU_ZOKUSEI_COMMENT_P;
+            }
+            return getNyuryokuZokusei(uchiwakeDetail.UCHIWAKE_KIN_UCHI_KBN);
+        }
+
+        /// <summary>
+        /// [見積明細内訳] 明細の入力属性を取得
+        /// As for a breakdown: a comment-P detail (attribute 2) is "P", amount breakdown kinds 10 to
+        /// 14 are "*", "+", "-", "D", "E" (the import checks a "-" or "E" row against its amount and
+        /// the others against their unit price, as the estimate prices kinds 12 and 14 by amount).
+        /// </summary>
+        /// <param name="meisaiInf">明細情報</param>
+        /// <param name="meisaiDetail">明細情報細</param>
+        /// <returns>入力属性</returns>
+        private string setMeisaiNyuryokuZokusei(UdtDatateikyoMeisaiInfRet meisaiInf, UdtDatateikyoMeisaiDetailRet meisaiDetail)
+        {
+            if (meisaiInf.MEISAI_ZOKUSEI_KBN == 2)
+            {
+                return NYURYOKU_ZOKUSEI_COMMENT_P;
+            }
+            return getNyuryokuZokusei(meisaiDetail.MEISAI_KIN_UCHI_KBN);
+        }
+
+        /// <summary>
+        /// 金額内訳区分から入力属性を取得
+        /// </summary>
+        /// <param name="kinUchiKbn">金額内訳区分</param>
+        /// <returns>入力属性</returns>
+        private static string getNyuryokuZokusei(int? kinUchiKbn)
+        {
+            switch (kinUchiKbn)
+            {
+                case 10:
+                    return NYURYOKU_ZOKUSEI_GOSEI_UCHIWAKE;
+                case 11:
+                    return NYURYOKU_ZOKUSEI_FUZOKU_UCHIWAKE;
+                case 12:
+                    return NYURYOKU_ZOKUSEI_FUZOKU_GOSEI;
+                case 13:
+                    return NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_UCHIWAKE;
+                case 14:
+                    return NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_GOSEI;
+                default:
+                    return NYURYOKU_ZOKUSEI_NASHI;
+            }
         }
     }
 }
