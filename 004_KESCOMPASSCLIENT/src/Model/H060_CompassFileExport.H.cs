@@ -41,21 +41,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             return meisaiDetail.KANKEIGIRI_FLG == true ? KANKEIDUKE_KANKEIGIRI : KANKEIDUKE_KANKEI_ARI;
         }
 
-        /// <summary>入力属性：コメントP（属性区分 2）</summary>
-        private const string NYURYOKU_ZOKUSEI_COMMENT_P = "P";
-        /// <summary>入力属性：合成内訳（金額内訳区分 10）</summary>
-        private const string NYURYOKU_ZOKUSEI_GOSEI_UCHIWAKE = "*";
-        /// <summary>入力属性：付属内訳（金額内訳区分 11）</summary>
-        private const string NYURYOKU_ZOKUSEI_FUZOKU_UCHIWAKE = "+";
-        /// <summary>入力属性：付属合成（金額内訳区分 12）</summary>
-        private const string NYURYOKU_ZOKUSEI_FUZOKU_GOSEI = "-";
-        /// <summary>入力属性：大科付属内訳（金額内訳区分 13）</summary>
-        private const string NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_UCHIWAKE = "D";
-        /// <summary>入力属性：大科付属合成（金額内訳区分 14）</summary>
-        private const string NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_GOSEI = "E";
-        /// <summary>入力属性：なし</summary>
-        private const string NYURYOKU_ZOKUSEI_NASHI = " ";
-
         /// <summary>
         /// [見積明細内訳] 内訳の入力属性を取得
         /// The inverse of the COMPASS import: a comment-P breakdown (attribute 2) is "P", which the
@@ -70,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             if (uchiwakeInf.UCHIWAKE_ZOKUSEI_KBN == 2)
             {
-                return NYURYOKU_ZOKUSEI_COMMENT_P;
+                return "P"; // コメントP
             }
             return getNyuryokuZokusei(uchiwakeDetail.UCHIWAKE_KIN_UCHI_KBN);
         }
@@ -88,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             if (meisaiInf.MEISAI_ZOKUSEI_KBN == 2)
             {
-                return NYURYOKU_ZOKUSEI_COMMENT_P;
+                return "P"; // コメントP
             }
             return getNyuryokuZokusei(meisaiDetail.MEISAI_KIN_UCHI_KBN);
         }
@@ -103,17 +88,17 @@ namespace K_ESCOMPASS_CLIENT.Model
             switch (kinUchiKbn)
             {
                 case 10:
-                    return NYURYOKU_ZOKUSEI_GOSEI_UCHIWAKE;
+                    return "*"; // 合成内訳
                 case 11:
-                    return NYURYOKU_ZOKUSEI_FUZOKU_UCHIWAKE;
+                    return "+"; // 付属内訳
                 case 12:
-                    return NYURYOKU_ZOKUSEI_FUZOKU_GOSEI;
+                    return "-"; // 付属合成
                 case 13:
-                    return NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_UCHIWAKE;
+                    return "D"; // 大科付属内訳
                 case 14:
-                    return NYURYOKU_ZOKUSEI_DAIKA_FUZOKU_GOSEI;
+                    return "E"; // 大科付属合成
                 default:
-                    return NYURYOKU_ZOKUSEI_NASHI;
+                    return " ";
             }
         }
     }
