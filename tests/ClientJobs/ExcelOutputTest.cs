@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using ClosedXML.Excel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
+using Xunit;
+
+namespace Tests.ClientJobs
+{
+    public class ExcelOutputTest
+    {
+        // The project/buken Excel output (C080.outputExcel after its save dialog): a header row of
+        // the column captions, then each project followed by its buken, numbered in output order;
+        // a project row carries the P mark and the project columns only, a buken row its own
+        // columns, amounts as numbers in "#,##0".
+        [Fact]
+        public void ProjectAndItsBukenAreWrittenUnderTheCaptions()
+        {
+            var project = new UdtIOProjectBukenInf { PROJECT_NO = 1, PROJECT_NM = "本社ビル新築", PROJECTCODE_TXT = "P-001", SHITEN_NM = "東京支店" };
+            var buken = new UdtIOProjectBukenInf
+            {
+                PROJECT_NO = 1, BUKEN_NO = 10, PROJECT_NM = "本社ビル新築", BUKEN_NM_1 = "本館", SHITEN_NM = "東京支店",
+                CHAKO_NEN = "2024", CHAKO_TSUKI = "4", FUKUGO_FLG = true, MOTO_KG = 1234567m, COMMENT_BIKO = "一行目\r\n二行目",
+                KINO_SU_1 = "1", KINO_SU_2 = "", KINO_SU_3 = "", TATO_FLG = "0", TO_SU = "1", JUKO_SU = "0", CHIKA_KAI_SU = 1, CHIJO_KAI_SU = 5,
+                TOYA_KAI_SU = "1", KAIDAKA = "3.5", NOKIDAKA = "20", NENGAPI_1 = "",
+            };
+            var job = Activator.CreateInstance(ClientJob.Model("C080_ExcelOutput"), new[] { project, buken }, (int?)null);
+            var workDir = FileUtility.CreateTempDirectory();
+            var output = Path.Combine(workDir.FullName, "出力.xlsx");
+            var middleFile = (string)ClientJob.Call(job, "createExcelMiddleFile", workDir, true);
+            try
+            {
+                Assert.NotNull(middleFile);
+                File.Copy(middleFile, output, true);
+
+                using (var book = new XLWorkbook(output))
+                {
+                    var sheet = book.Worksheet(1);
+                    var header = sheet.Row(1).CellsUsed().Select(c => c.GetString()).ToList();
+                    Assert.Equal(82, header.Distinct().Count());
+                    Assert.Equal(new[] { "番号", "P", "親プロジェクト名称", "プロジェクト名称", "プロジェクトコード", "本支店" }, header.Take(6));
+                    Func<int, string, IXLCell> cell = (row, caption) => sheet.Cell(row, header.IndexOf(caption) + 1);
+
+                    Assert.Equal(new[] { "1", "P", "本社ビル新築", "P-001" }, new[] { "番号", "P", "プロジェクト名称", "プロジェクトコード" }.Select(c => cell(2, c).GetString()));
+                    Assert.Equal("", cell(2, "工事名称1").GetString());
+                    Assert.Equal(new[] { "2", "", "本社ビル新築", "東京支店", "本館" }, new[] { "番号", "P", "プロジェクト名称", "本支店", "工事名称1" }.Select(c => cell(3, c).GetString()));
+                    Assert.Equal("2024年4月", cell(3, "着工年月日").GetString());
+                    Assert.Equal("複合", cell(3, "複合単価").GetString());
+                    Assert.Equal("一行目\n二行目", cell(3, "備考").GetString());
+                    Assert.Equal(1234567, cell(3, "元見積金額").GetDouble());
+                    Assert.Equal("#,##0", cell(3, "元見積金額").Style.NumberFormat.Format);
+                    Assert.True(sheet.Row(4).IsEmpty());
+                }
+            }
+            finally
+            {
+                // The middle file's name starts with a backslash, so outside Windows it lies beside
+                // the work folder rather than in it.
+                if (middleFile != null)
+                {
+                    File.Delete(middleFile);
+                }
+                workDir.Delete(true);
+            }
+        }
+    }
+}
