@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// BESHIBUNBOSHOSU
         /// </summary>
-        public int BESHI_BUNBO_SHOSU { get; set; }
+        public int? BESHI_BUNBO_SHOSU { get; set; }
 
         /// <summary>
         /// BESSHITAITOL
@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// BESSHITAITOL種別
         /// </summary>
-        public int BESSHI_TAITOL_SHUBETSU { get; set; }
+        public int? BESSHI_TAITOL_SHUBETSU { get; set; }
 
         /// <summary>
         /// 備考下1
@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAISO
         /// </summary>
-        public int KAISO { get; set; }
+        public int? KAISO { get; set; }
 
         /// <summary>
         /// KAISONO1
@@ -249,37 +249,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAISONO10
         /// </summary>
-        public int KAISO_NO10 { get; set; }
+        public int? KAISO_NO10 { get; set; }
 
         /// <summary>
         /// KAISONO11
         /// </summary>
-        public int KAISO_NO11 { get; set; }
+        public int? KAISO_NO11 { get; set; }
 
         /// <summary>
         /// KAISONO12
         /// </summary>
-        public int KAISO_NO12 { get; set; }
+        public int? KAISO_NO12 { get; set; }
 
         /// <summary>
         /// KAISONO13
         /// </summary>
-        public int KAISO_NO13 { get; set; }
+        public int? KAISO_NO13 { get; set; }
 
         /// <summary>
         /// KAISONO14
         /// </summary>
-        public int KAISO_NO14 { get; set; }
+        public int? KAISO_NO14 { get; set; }
 
         /// <summary>
         /// KAISONO15
         /// </summary>
-        public int KAISO_NO15 { get; set; }
+        public int? KAISO_NO15 { get; set; }
 
         /// <summary>
         /// KAISONO16
         /// </summary>
-        public int KAISO_NO16 { get; set; }
+        public int? KAISO_NO16 { get; set; }
 
         /// <summary>
         /// KAISONO2
@@ -299,27 +299,27 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KAISONO5
         /// </summary>
-        public int KAISO_NO5 { get; set; }
+        public int? KAISO_NO5 { get; set; }
 
         /// <summary>
         /// KAISONO6
         /// </summary>
-        public int KAISO_NO6 { get; set; }
+        public int? KAISO_NO6 { get; set; }
 
         /// <summary>
         /// KAISONO7
         /// </summary>
-        public int KAISO_NO7 { get; set; }
+        public int? KAISO_NO7 { get; set; }
 
         /// <summary>
         /// KAISONO8
         /// </summary>
-        public int KAISO_NO8 { get; set; }
+        public int? KAISO_NO8 { get; set; }
 
         /// <summary>
         /// KAISONO9
         /// </summary>
-        public int KAISO_NO9 { get; set; }
+        public int? KAISO_NO9 { get; set; }
 
         /// <summary>
         /// KAKERT1
@@ -354,17 +354,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// KANKEIDUKE2
         /// </summary>
-        public int KANKEIDUKE_2 { get; set; }
+        public int? KANKEIDUKE_2 { get; set; }
 
         /// <summary>
         /// KANKEIDUKE3
         /// </summary>
-        public int KANKEIDUKE_3 { get; set; }
+        public int? KANKEIDUKE_3 { get; set; }
 
         /// <summary>
         /// KANKEIDUKE4
         /// </summary>
-        public int KANKEIDUKE_4 { get; set; }
+        public int? KANKEIDUKE_4 { get; set; }
 
         /// <summary>
         /// 仮業者コード
@@ -574,7 +574,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 明細タイプ
         /// </summary>
-        public int MEISAI_TYPE { get; set; }
+        public int? MEISAI_TYPE { get; set; }
 
         /// <summary>
         /// 名称下
@@ -624,17 +624,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 見積単価2
         /// </summary>
-        public int MITSUMORI_TANKA_2 { get; set; }
+        public int? MITSUMORI_TANKA_2 { get; set; }
 
         /// <summary>
         /// 見積単価3
         /// </summary>
-        public int MITSUMORI_TANKA_3 { get; set; }
+        public int? MITSUMORI_TANKA_3 { get; set; }
 
         /// <summary>
         /// 見積単価4
         /// </summary>
-        public int MITSUMORI_TANKA_4 { get; set; }
+        public int? MITSUMORI_TANKA_4 { get; set; }
 
         /// <summary>
         /// MOKUHYOKG1
@@ -689,17 +689,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SAIYOTANKUBUN2
         /// </summary>
-        public int SAIYOTANKUBUN_2 { get; set; }
+        public int? SAIYOTANKUBUN_2 { get; set; }
 
         /// <summary>
         /// SAIYOTANKUBUN3
         /// </summary>
-        public int SAIYOTANKUBUN_3 { get; set; }
+        public int? SAIYOTANKUBUN_3 { get; set; }
 
         /// <summary>
         /// SAIYOTANKUBUN4
         /// </summary>
-        public int SAIYOTANKUBUN_4 { get; set; }
+        public int? SAIYOTANKUBUN_4 { get; set; }
 
         /// <summary>
         /// SAIYO業者BANGO
@@ -1094,7 +1094,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// UID
         /// </summary>
-        public object UID { get; set; }
+        public int? UID { get; set; }
 
         /// <summary>
         /// ユーザーコード1
@@ -1129,7 +1129,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// YOSOコード
         /// </summary>
-        public object YOSO_CD { get; set; }
+        public int? YOSO_CD { get; set; }
 
         /// <summary>
         /// YosanCd
@@ -1149,7 +1149,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ZEROINJI
         /// </summary>
-        public int ZERO_INJI { get; set; }
+        public int? ZERO_INJI { get; set; }
 
         /// <summary>
         /// ZOKUSEIコード

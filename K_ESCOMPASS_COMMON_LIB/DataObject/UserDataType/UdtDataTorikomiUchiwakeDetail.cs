@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CMPINJIKAISO
         /// </summary>
         [DataMember]
-        public int CMP_INJI_KAISO { get; set; }
+        public int? CMP_INJI_KAISO { get; set; }
 
         /// <summary>
         /// CMPINJIPAGENo
