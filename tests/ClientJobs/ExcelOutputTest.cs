@@ -22,8 +22,8 @@ namespace Tests.ClientJobs
             {
                 PROJECT_NO = 1, BUKEN_NO = 10, PROJECT_NM = "本社ビル新築", BUKEN_NM_1 = "本館", SHITEN_NM = "東京支店",
                 CHAKO_NEN = "2024", CHAKO_TSUKI = "4", FUKUGO_FLG = true, MOTO_KG = 1234567m, COMMENT_BIKO = "一行目\r\n二行目",
-                KINO_SU_1 = "1", KINO_SU_2 = "", KINO_SU_3 = "", TATO_FLG = "0", TO_SU = "1", JUKO_SU = "0", CHIKA_KAI_SU = 1, CHIJO_KAI_SU = 5,
-                TOYA_KAI_SU = "1", KAIDAKA = "3.5", NOKIDAKA = "20", NENGAPI_1 = "",
+                KINO_SU_1 = 1m, TATO_FLG = 0, TO_SU = 1m, JUKO_SU = 0m, CHIKA_KAI_SU = 1m, CHIJO_KAI_SU = 5m,
+                TOYA_KAI_SU = 1m, KAIDAKA = 3.5m, NOKIDAKA = 20m,
             };
             var job = Activator.CreateInstance(ClientJob.Model("C080_ExcelOutput"), new[] { project, buken }, (int?)null);
             var workDir = FileUtility.CreateTempDirectory();
@@ -57,6 +57,42 @@ namespace Tests.ClientJobs
             {
                 // The middle file's name starts with a backslash, so outside Windows it lies beside
                 // the work folder rather than in it.
+                if (middleFile != null)
+                {
+                    File.Delete(middleFile);
+                }
+                workDir.Delete(true);
+            }
+        }
+
+        // A buken whose counts, heights, flag, date and period are empty (null from the server) is
+        // still exported, with those cells blank; the period is written as years and months.
+        [Fact]
+        public void BukenWithEmptyNumbersAndDatesIsExported()
+        {
+            var project = new UdtIOProjectBukenInf { PROJECT_NO = 1, PROJECT_NM = "本社ビル新築" };
+            var empty = new UdtIOProjectBukenInf { PROJECT_NO = 1, BUKEN_NO = 10, BUKEN_NM_1 = "別館" };
+            var period = new UdtIOProjectBukenInf { PROJECT_NO = 1, BUKEN_NO = 11, KOKI_KIKAN_NEN = 2, KOKI_KIKAN_TSUKI = 6 };
+            var job = Activator.CreateInstance(ClientJob.Model("C080_ExcelOutput"), new[] { project, empty, period }, (int?)null);
+            var workDir = FileUtility.CreateTempDirectory();
+            var output = Path.Combine(workDir.FullName, "出力.xlsx");
+            var middleFile = (string)ClientJob.Call(job, "createExcelMiddleFile", workDir, true);
+            try
+            {
+                Assert.NotNull(middleFile);
+                File.Copy(middleFile, output, true);
+                using (var book = new XLWorkbook(output))
+                {
+                    var sheet = book.Worksheet(1);
+                    var header = sheet.Row(1).CellsUsed().Select(c => c.GetString()).ToList();
+                    Func<int, string, string> cell = (row, caption) => sheet.Cell(row, header.IndexOf(caption) + 1).GetString();
+                    Assert.Equal("別館", cell(3, "工事名称1"));
+                    Assert.All(new[] { "機能番号（主）", "多棟フラグ", "棟数", "平均階高", "軒高", "年月日1", "工事期間" }, c => Assert.Equal("", cell(3, c)));
+                    Assert.Equal("2年6ヶ月", cell(4, "工事期間"));
+                }
+            }
+            finally
+            {
                 if (middleFile != null)
                 {
                     File.Delete(middleFile);

@@ -523,7 +523,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// JUKOSU
         /// </summary>
         [DataMember]
-        public object JUKO_SU { get; set; }
+        public decimal? JUKO_SU { get; set; }
 
         /// <summary>
         /// JUTAKUNYUJOタイプ区分
@@ -541,7 +541,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAIDAKA
         /// </summary>
         [DataMember]
-        public object KAIDAKA { get; set; }
+        public decimal? KAIDAKA { get; set; }
 
         /// <summary>
         /// KAIKEIENDYM
@@ -775,19 +775,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KINOSU1
         /// </summary>
         [DataMember]
-        public object KINO_SU_1 { get; set; }
+        public decimal? KINO_SU_1 { get; set; }
 
         /// <summary>
         /// KINOSU2
         /// </summary>
         [DataMember]
-        public object KINO_SU_2 { get; set; }
+        public decimal? KINO_SU_2 { get; set; }
 
         /// <summary>
         /// KINOSU3
         /// </summary>
         [DataMember]
-        public object KINO_SU_3 { get; set; }
+        public decimal? KINO_SU_3 { get; set; }
 
         /// <summary>
         /// KOAJYUSHO1
@@ -829,7 +829,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANNEN
         /// </summary>
         [DataMember]
-        public object KOKI_KIKAN_NEN { get; set; }
+        public int? KOKI_KIKAN_NEN { get; set; }
 
         /// <summary>
         /// KOKIKIKANNENGAPI備考
@@ -847,7 +847,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANTSUKI
         /// </summary>
         [DataMember]
-        public object KOKI_KIKAN_TSUKI { get; set; }
+        public int? KOKI_KIKAN_TSUKI { get; set; }
 
         /// <summary>
         /// KOKYAKUNo
@@ -1021,7 +1021,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOKIDAKA
         /// </summary>
         [DataMember]
-        public object NOKIDAKA { get; set; }
+        public decimal? NOKIDAKA { get; set; }
 
         /// <summary>
         /// NOTENo
@@ -3709,7 +3709,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TATOフラグ
         /// </summary>
         [DataMember]
-        public object TATO_FLG { get; set; }
+        public int? TATO_FLG { get; set; }
 
         /// <summary>
         /// TDFKID
@@ -3751,7 +3751,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOSU
         /// </summary>
         [DataMember]
-        public object TO_SU { get; set; }
+        public decimal? TO_SU { get; set; }
 
         /// <summary>
         /// UPDATEBUKKENNo

@@ -116,13 +116,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CHIJOKAISU
         /// </summary>
         [DataMember]
-        public object CHIJO_KAI_SU { get; set; }
+        public decimal? CHIJO_KAI_SU { get; set; }
 
         /// <summary>
         /// CHIKAKAISU
         /// </summary>
         [DataMember]
-        public object CHIKA_KAI_SU { get; set; }
+        public decimal? CHIKA_KAI_SU { get; set; }
 
         /// <summary>
         /// CHOHYOPRINTフラグ
@@ -332,7 +332,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// JUKOSU
         /// </summary>
         [DataMember]
-        public string JUKO_SU { get; set; }
+        public decimal? JUKO_SU { get; set; }
 
         /// <summary>
         /// JV名称
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAIDAKA
         /// </summary>
         [DataMember]
-        public string KAIDAKA { get; set; }
+        public decimal? KAIDAKA { get; set; }
 
         /// <summary>
         /// KANMIN名称
@@ -446,19 +446,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KINOSU1
         /// </summary>
         [DataMember]
-        public string KINO_SU_1 { get; set; }
+        public decimal? KINO_SU_1 { get; set; }
 
         /// <summary>
         /// KINOSU2
         /// </summary>
         [DataMember]
-        public string KINO_SU_2 { get; set; }
+        public decimal? KINO_SU_2 { get; set; }
 
         /// <summary>
         /// KINOSU3
         /// </summary>
         [DataMember]
-        public string KINO_SU_3 { get; set; }
+        public decimal? KINO_SU_3 { get; set; }
 
         /// <summary>
         /// KJSBUKENKENSAKUキー1
@@ -494,13 +494,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANNEN
         /// </summary>
         [DataMember]
-        public string KOKI_KIKAN_NEN { get; set; }
+        public int? KOKI_KIKAN_NEN { get; set; }
 
         /// <summary>
         /// KOKIKIKANTSUKI
         /// </summary>
         [DataMember]
-        public string KOKI_KIKAN_TSUKI { get; set; }
+        public int? KOKI_KIKAN_TSUKI { get; set; }
 
         /// <summary>
         /// KOZO名称1
@@ -632,7 +632,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NENGAPI1
         /// </summary>
         [DataMember]
-        public object NENGAPI_1 { get; set; }
+        public DateTime? NENGAPI_1 { get; set; }
 
         /// <summary>
         /// NENGAPI2
@@ -668,7 +668,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOKIDAKA
         /// </summary>
         [DataMember]
-        public string NOKIDAKA { get; set; }
+        public decimal? NOKIDAKA { get; set; }
 
         /// <summary>
         /// NYUSATSUHOUHOU名称
@@ -1916,7 +1916,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TATOフラグ
         /// </summary>
         [DataMember]
-        public string TATO_FLG { get; set; }
+        public int? TATO_FLG { get; set; }
 
         /// <summary>
         /// TEI掛率世代名称
@@ -1958,13 +1958,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOYAKAISU
         /// </summary>
         [DataMember]
-        public string TOYA_KAI_SU { get; set; }
+        public decimal? TOYA_KAI_SU { get; set; }
 
         /// <summary>
         /// TOSU
         /// </summary>
         [DataMember]
-        public string TO_SU { get; set; }
+        public decimal? TO_SU { get; set; }
 
         /// <summary>
         /// UPDATE日付

@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// JUKOSU
         /// </summary>
         [DataMember]
-        public object JUKO_SU { get; set; }
+        public decimal? JUKO_SU { get; set; }
 
         /// <summary>
         /// JV区分名称
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAIDAKA
         /// </summary>
         [DataMember]
-        public object KAIDAKA { get; set; }
+        public decimal? KAIDAKA { get; set; }
 
         /// <summary>
         /// KANMIN区分
@@ -301,19 +301,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KINOSU1
         /// </summary>
         [DataMember]
-        public object KINO_SU_1 { get; set; }
+        public decimal? KINO_SU_1 { get; set; }
 
         /// <summary>
         /// KINOSU2
         /// </summary>
         [DataMember]
-        public object KINO_SU_2 { get; set; }
+        public decimal? KINO_SU_2 { get; set; }
 
         /// <summary>
         /// KINOSU3
         /// </summary>
         [DataMember]
-        public object KINO_SU_3 { get; set; }
+        public decimal? KINO_SU_3 { get; set; }
 
         /// <summary>
         /// KOJIBASHO
@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANNEN
         /// </summary>
         [DataMember]
-        public object KOKI_KIKAN_NEN { get; set; }
+        public int? KOKI_KIKAN_NEN { get; set; }
 
         /// <summary>
         /// KOKIKIKANNENGAPI備考
@@ -355,7 +355,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KOKIKIKANTSUKI
         /// </summary>
         [DataMember]
-        public object KOKI_KIKAN_TSUKI { get; set; }
+        public int? KOKI_KIKAN_TSUKI { get; set; }
 
         /// <summary>
         /// KOZO区分名称1
@@ -457,7 +457,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOKIDAKA
         /// </summary>
         [DataMember]
-        public object NOKIDAKA { get; set; }
+        public decimal? NOKIDAKA { get; set; }
 
         /// <summary>
         /// NYUSATSUHOSHIKI名称
@@ -2953,7 +2953,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TATOフラグ
         /// </summary>
         [DataMember]
-        public object TATO_FLG { get; set; }
+        public int? TATO_FLG { get; set; }
 
         /// <summary>
         /// TOYAKAISU
@@ -2965,7 +2965,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TOSU
         /// </summary>
         [DataMember]
-        public object TO_SU { get; set; }
+        public decimal? TO_SU { get; set; }
 
         /// <summary>
         /// 正式PATHTXT
