@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -207,6 +208,94 @@ namespace K_ESCOMPASS_CLIENT.Model
         ///     R-KICSV:明細摘要行から拡張項目対照表を参照するデータ（欄X）取得用
         /// </summary>
         private readonly string[] _exCollec;
+
+        #endregion
+
+        #region コンストラクタ
+
+        /// <summary>
+        ///     コンストラクタ
+        /// </summary>
+        public D010_CinetFileImport()
+        {
+            // 該当プロパティ名のリスト
+            var kagamiDummy = new DObjCinetFileKagamiV1();
+            var v1Dummy = new DObjCinetFileWorkV1();
+            var v2Dummy = new DObjCinetFileWorkV2();
+
+            // The 3 bytes (ESC $ B) that the export cuts from the front of each iso-2022-jp item.
+            this.SHIFT_IN_CD = new byte[] { 0x1B, 0x24, 0x42 };
+
+            // V1: the tag is the item number the export writes in front of the item (0x04B0 = 1200),
+            // the length the width it writes or its character limit for the item (120/120/60).
+            this._cinetV1ItemInfoCollectionKagami = new[]
+            {
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_2_JOHO_KBN_CD, PropertyName = CommonUtility.GetPropertyName(() => kagamiDummy.CIN_2_JOHOKBN_CD), Tag = 2, MaxLength = 4 },
+            };
+            this._cinetV1ItemInfoCollectionMeisai = new[]
+            {
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1288_MEISAI_ZOKUSEI_CD, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1288_MEISAI_ZOKUSEI_CD), Tag = 1288, MaxLength = 1 },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1200_MEISAI_CD, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1200_MEISAI_CD), Tag = 1200, MaxLength = MEISAI_CD_MAX_LENGTH },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1289_HOJO_MEISAI_CD, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1289_HOJO_MEISAI_CD), Tag = 1289, MaxLength = 2 },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1279_KENSETSU_SHIKIZAI_CD, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1279_KENSETSU_SHIKIZAI_CD), Tag = 1279, MaxLength = 40 },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1213_HINMEI_NM, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1213_HINMEI_NM), Tag = 1213, MaxLength = 120, IsMultiByte = true },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM), Tag = 1214, MaxLength = 120, IsMultiByte = true },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1218_MEISAI_SU, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1218_MEISAI_SU), Tag = 1218, MaxLength = 9 },
+                // No writer limits the unit: it takes the readers' 1024-byte limit for text items.
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1219_MEISAI_SU_TANI, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1219_MEISAI_SU_TANI), Tag = 1219, MaxLength = 1024, IsMultiByte = true },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1222_TANKA, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1222_TANKA), Tag = 1222, MaxLength = 12 },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1223_MEISAI_KG, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1223_MEISAI_KG), Tag = 1223, MaxLength = 14 },
+                new typeCinetV1ItemInfo { LogicalName = Resource.Display.CIN_1251_MEISAIBETSU_BIKO, PropertyName = CommonUtility.GetPropertyName(() => v1Dummy.CIN_1251_MEISAIBETSU_BIKO), Tag = 1251, MaxLength = 60, IsMultiByte = true },
+            };
+
+            // V2: the 20 tab-separated fields in the order the export writes them; a field it always
+            // leaves empty has no property and no length. Name, specification and remark take its V2
+            // character limits (54/66/16), the numbers the widths of the same items in V1.
+            this._cinetV2RecordItemInfo = new[]
+            {
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1200_MEISAI_CD, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1200_MEISAI_CD), Index = 0, Length = MEISAI_CD_MAX_LENGTH },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1288_MEISAI_ZOKUSEI_CD, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1288_MEISAI_ZOKUSEI_CD), Index = 1, Length = 1 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1289_HOJO_MEISAI_CD, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1289_HOJO_MEISAI_CD), Index = 2, Length = 2 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "摘要補足コード", Index = 3 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "海外積算コード", Index = 4 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "管理区分", Index = 5 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "バーコード", Index = 6 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "公団コード", Index = 7 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1213_HINMEI_NM_1, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1213_HINMEI_NM_1), Index = 8, Length = 54 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_1, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_1), Index = 9, Length = 66 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1213_HINMEI_NM_2, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1213_HINMEI_NM_2), Index = 10, Length = 54 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_2, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_2), Index = 11, Length = 66 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "図番", Index = 12 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1218_MEISAI_SU, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1218_MEISAI_SU), Index = 13, Length = 9 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1219_MEISAI_SU_TANI, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1219_MEISAI_SU_TANI), Index = 14, Length = 1024 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1222_TANKA, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1222_TANKA), Index = 15, Length = 12 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1223_MEISAI_KG, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1223_MEISAI_KG), Index = 16, Length = 14 },
+                new D000_FileImportCommon.typeRecordItemInfo { Name = "金額(外貨)コード", Index = 17 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1251_MEISAIBETSU_BIKO_1, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1251_MEISAIBETSU_BIKO_1), Index = 18, Length = 16 },
+                new D000_FileImportCommon.typeRecordItemInfo { LogicalName = Resource.Display.CIN_1251_MEISAIBETSU_BIKO_2, Name = CommonUtility.GetPropertyName(() => v2Dummy.CIN_1251_MEISAIBETSU_BIKO_2), Index = 19, Length = 16 },
+            };
+
+            // Text items count characters; the codes the reader parses as integers and the numbers count bytes.
+            this._cinetV2StringLengthCollection = new[]
+            {
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1200_MEISAI_CD),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1213_HINMEI_NM_1),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1213_HINMEI_NM_2),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_1),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_2),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1219_MEISAI_SU_TANI),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1251_MEISAIBETSU_BIKO_1),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1251_MEISAIBETSU_BIKO_2),
+            };
+
+            // The three codes V1 requires of every record.
+            this._cinetV2NotEmptyCollection = new[]
+            {
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1288_MEISAI_ZOKUSEI_CD),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1200_MEISAI_CD),
+                CommonUtility.GetPropertyName(() => v2Dummy.CIN_1289_HOJO_MEISAI_CD),
+            };
+        }
 
         #endregion
 
