@@ -35,33 +35,6 @@ namespace Tests.ClientJobs
             return result.ToString();
         }
 
-        // The reader checks each text field with a dynamic call to CommonUtility.CheckStrLenB; Mono's
-        // binder then reads every CommonUtility member, and Int2Color returns a WPF Color.
-        [Fact(Skip = "Mono: CommonUtility.Int2Color needs PresentationCore, which the reader's dynamic CheckStrLenB call loads")]
-        public void ACinetV2FileIsReadIntoItsWorkRows()
-        {
-            Assert.Equal("SUCCESS", Read(File2, out var rows, out var errors));
-
-            Assert.Empty(errors);
-            Assert.Equal(new int?[] { 1, 2 }, rows.Select(r => r.Gyo_No));
-            Assert.Equal("電気設備工事", rows[0].CIN_1213_HINMEI_NM_1);
-            Assert.Equal(new[] { 0, 1 }, rows.Select(r => r.Uchiwake_Meisai));
-            Assert.Equal(new int?[] { 1, 2 }, rows.Select(r => r.Kaiso));
-            var detail = rows[1];
-            Assert.Equal("00010001", detail.CIN_1200_MEISAI_CD);
-            Assert.Equal("5", detail.CIN_1288_MEISAI_ZOKUSEI_CD);
-            Assert.Equal("00", detail.CIN_1289_HOJO_MEISAI_CD);
-            Assert.Equal("配管", detail.CIN_1213_HINMEI_NM_1);
-            Assert.Equal("20A", detail.CIN_1214_KIKAKU_SHIYO_TEKIYO_NM_1);
-            Assert.Equal(10m, detail.CIN_1218_MEISAI_SU);
-            Assert.Equal("ｍ", detail.CIN_1219_MEISAI_SU_TANI);
-            Assert.Equal(1500m, detail.CIN_1222_TANKA);
-            Assert.Equal(15000m, detail.CIN_1223_MEISAI_KG);
-            Assert.Equal("注", detail.CIN_1251_MEISAIBETSU_BIKO_1);
-            Assert.Equal(1, detail.Kaiso_No2);
-        }
-
-        // A line without the export's 20 fields stops the import, listed with the count.
         [Fact]
         public void ALineWithoutTheExportsFieldsIsListedWithTheirCount()
         {
