@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's commands (GrapeCity.WPF.SpreadGrid): routed commands the grid's
-// key and menu handling would run; the plain stand-in only carries them.
+// key and menu handling would run; the plain stand-in only carries them, but for the edit commands.
+using System;
 using System.Windows.Input;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -14,17 +15,49 @@ namespace GrapeCity.Windows.SpreadGrid
         public static readonly RoutedCommand RemoveFilter = new RoutedCommand("RemoveFilter", typeof(SpreadGridCommands));
     }
 
+    /// <summary>The grid's edit commands: beginning, committing and cancelling run the grid's edit steps.</summary>
     public class EditCommands
     {
-        public ICommand BeginEdit { get; } = new RoutedCommand();
+        internal EditCommands(GcSpreadGrid grid)
+        {
+            BeginEdit = new EditCommand(() => grid.BeginEdit());
+            CommitCellEdit = new EditCommand(() => grid.CommitCellEdit());
+            CommitRowEdit = new EditCommand(() => grid.CommitRowEdit());
+            CancelCellEdit = new EditCommand(grid.CancelEdit);
+            CancelRowEdit = new EditCommand(grid.CancelEdit);
+        }
+
+        public ICommand BeginEdit { get; }
         public ICommand Clear { get; } = new RoutedCommand();
         public ICommand Cut { get; } = new RoutedCommand();
         public ICommand Copy { get; } = new RoutedCommand();
         public ICommand Paste { get; } = new RoutedCommand();
-        public ICommand CommitCellEdit { get; } = new RoutedCommand();
-        public ICommand CommitRowEdit { get; } = new RoutedCommand();
-        public ICommand CancelCellEdit { get; } = new RoutedCommand();
-        public ICommand CancelRowEdit { get; } = new RoutedCommand();
+        public ICommand CommitCellEdit { get; }
+        public ICommand CommitRowEdit { get; }
+        public ICommand CancelCellEdit { get; }
+        public ICommand CancelRowEdit { get; }
+
+        private class EditCommand : ICommand
+        {
+            private readonly Action _execute;
+
+            internal EditCommand(Action execute)
+            {
+                _execute = execute;
+            }
+
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+
+            public bool CanExecute(object parameter)
+            {
+                return true;
+            }
+
+            public void Execute(object parameter)
+            {
+                _execute();
+            }
+        }
     }
 
     public class NavigationCommands

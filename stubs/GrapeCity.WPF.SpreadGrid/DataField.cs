@@ -54,6 +54,12 @@ namespace GrapeCity.Windows.SpreadGrid
             object owner = Resolve(item, out property);
             if (property != null && property.CanWrite)
             {
+                // As a binding does, a value of another type (an edited text or number) is converted to the property's.
+                Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                if (value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type))
+                {
+                    value = value as string == string.Empty ? null : Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+                }
                 property.SetValue(owner, value, null);
             }
         }

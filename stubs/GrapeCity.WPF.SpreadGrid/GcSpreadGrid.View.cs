@@ -1,10 +1,12 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): its view, editing and
 // file calls. The stand-in draws nothing and has no viewport: showing and scrolling change nothing,
-// every cell counts as in view, and a hit test finds no cell.
+// every cell counts as in view, and a hit test finds no cell. Editing opens an edit element of the
+// cell's kind, as the grid does, without showing it.
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using GrapeCity.Windows.SpreadGrid.Editors;
 
 namespace GrapeCity.Windows.SpreadGrid
 {
@@ -43,6 +45,10 @@ namespace GrapeCity.Windows.SpreadGrid
         public event EventHandler<SelectionChangingEventArgs> SelectionChanging;
 
         public event EventHandler<ResizeEventArgs> ResizeEnded;
+
+        private object _editStartValue;
+
+        private bool _endingEdit;
 
         protected virtual void OnEditElementShowing(EditElementShowingEventArgs e)
         {
@@ -129,36 +135,111 @@ namespace GrapeCity.Windows.SpreadGrid
         {
         }
 
+        /// <summary>Starts editing the active cell: an edit element of the cell's kind (a check box,
+        /// a combo box, a number or a text box) shows the cell's value and is the EditElement until
+        /// the edit ends.</summary>
         public void BeginEdit()
         {
+            Cell cell = ActiveCell;
+            if (cell == null || EditElement != null) { return; }
+            var beginning = new SpreadCellBeginEditEventArgs { CellPosition = cell.Position };
+            CellBeginEdit?.Invoke(this, beginning);
+            if (beginning.Cancel) { return; }
+            cell.IsEditing = true;
+            FrameworkElement element = CreateEditElement(cell);
+            _editStartValue = EditValue(element);
+            OnEditElementShowing(new EditElementShowingEventArgs { EditElement = element, CellPosition = cell.Position });
         }
 
         public void BeginEdit(CellPosition position)
         {
             ActiveCellPosition = position;
+            BeginEdit();
         }
 
         public void CancelEdit()
         {
+            EndEdit(SpreadEditAction.Cancel);
         }
 
         public bool CommitEdit()
         {
-            return true;
+            return EndEdit(SpreadEditAction.Commit);
         }
 
         public bool CommitCellEdit(bool commitImmediate = false)
         {
-            return true;
+            return EndEdit(SpreadEditAction.Commit);
         }
 
         public bool CommitRowEdit(bool commitImmediate = false)
         {
-            return true;
+            return EndEdit(SpreadEditAction.Commit);
         }
 
         public void FinishEditing()
         {
+            EndEdit(SpreadEditAction.Commit);
+        }
+
+        // Ends the active cell's edit: CellEditEnding may keep it open; a commit writes the edit
+        // element's value to the cell when it changed; then EditElement is cleared and CellEditEnded follows.
+        private bool EndEdit(SpreadEditAction action)
+        {
+            Cell cell = ActiveCell;
+            if (EditElement == null) { return true; }
+            // The rows went while the cell was edited: its edit element goes with them.
+            if (cell == null) { EditElement = null; return true; }
+            var ending = new SpreadCellEditEndingEventArgs { CellPosition = cell.Position, EditAction = action };
+            _endingEdit = true;
+            try { OnCellEditEnding(ending); }
+            finally { _endingEdit = false; }
+            if (ending.Cancel) { return false; }
+            object value = EditValue(EditElement);
+            if (action == SpreadEditAction.Commit && !Equals(value, _editStartValue))
+            {
+                cell.Value = value;
+            }
+            EditElement = null;
+            cell.IsEditing = false;
+            CellEditEnded?.Invoke(this, new SpreadCellEditEndedEventArgs { CellPosition = cell.Position, EditAction = action });
+            return true;
+        }
+
+        private static FrameworkElement CreateEditElement(Cell cell)
+        {
+            CellTypeBase cellType = cell.InheritedCellType;
+            object value = cell.Value is DBNull ? null : cell.Value;
+            if (cellType is CheckBoxCellType)
+            {
+                var checkBox = (CheckBoxCellType)cellType;
+                return new CheckBoxEditElement { IsThreeState = checkBox.IsThreeState, IsChecked = value as bool? ?? (checkBox.IsThreeState ? (bool?)null : false) };
+            }
+            if (cellType is ComboBoxCellType)
+            {
+                var combo = (ComboBoxCellType)cellType;
+                return new ComboBoxEditElement
+                {
+                    ItemsSource = combo.ItemsSource ?? combo.Items,
+                    DisplayMemberPath = combo.DisplayMember ?? combo.DisplayMemberPath,
+                    SelectedValuePath = combo.ValueMember ?? combo.SelectedValuePath,
+                    SelectedValue = value,
+                };
+            }
+            if (cellType is NumberCellType)
+            {
+                decimal number;
+                return new NumberEditElement { Text = cell.Text, Value = value != null && decimal.TryParse(Convert.ToString(value), out number) ? number : (decimal?)null };
+            }
+            return new TextEditElement { Text = cell.Text };
+        }
+
+        private static object EditValue(FrameworkElement element)
+        {
+            if (element is CheckBox) { return ((CheckBox)element).IsChecked; }
+            if (element is ComboBox) { return ((ComboBox)element).SelectedValue; }
+            if (element is NumberEditElement) { return ((NumberEditElement)element).Value; }
+            return ((TextBox)element).Text;
         }
 
         public bool CommandToCell(CellPosition position, RoutedCommand command)

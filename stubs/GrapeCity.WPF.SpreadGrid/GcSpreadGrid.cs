@@ -1,6 +1,7 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item. It draws
-// nothing, and scrolling, editing and clipboard calls only keep their state.
+// nothing, and scrolling and clipboard calls only keep their state. Its one visual child is the
+// ManipulationContainer whose layout transform Ctrl+wheel zooms.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,8 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using GrapeCity.Windows.SpreadGrid.Presenters;
 
 namespace GrapeCity.Windows.SpreadGrid
 {
@@ -22,6 +25,13 @@ namespace GrapeCity.Windows.SpreadGrid
             "IsCurrent", typeof(bool), typeof(GcSpreadGrid), new PropertyMetadata(false));
 
         private readonly List<CellRange> _selectedRanges = new List<CellRange>();
+
+        private readonly ManipulationContainer _manipulationContainer = new ManipulationContainer
+        {
+            LayoutTransform = new MatrixTransform(Matrix.Identity),
+        };
+
+        private CellPosition _activeCellPosition;
 
         public GcSpreadGrid()
         {
@@ -38,10 +48,22 @@ namespace GrapeCity.Windows.SpreadGrid
             SortDescriptions = new SpreadSortDescriptionCollection();
             FilterDescriptions = new ObservableCollection<SpreadFilterDescription>();
             GroupDescriptions = new ObservableCollection<SpreadGroupDescription>();
-            EditCommands = new EditCommands();
+            EditCommands = new EditCommands(this);
             NavigationCommands = new NavigationCommands();
             StickyTable = new StickyTable();
             NewRowIndex = -1;
+            AddVisualChild(_manipulationContainer);
+        }
+
+        protected override int VisualChildrenCount
+        {
+            get { return 1; }
+        }
+
+        protected override Visual GetVisualChild(int index)
+        {
+            if (index != 0) { throw new ArgumentOutOfRangeException("index"); }
+            return _manipulationContainer;
         }
 
         public ColumnCollection Columns { get; }
@@ -94,7 +116,17 @@ namespace GrapeCity.Windows.SpreadGrid
             set { Columns.SetCount(value); }
         }
 
-        public CellPosition ActiveCellPosition { get; set; }
+        /// <summary>Moving the active cell to another cell first ends the edit of the cell being
+        /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.</summary>
+        public CellPosition ActiveCellPosition
+        {
+            get { return _activeCellPosition; }
+            set
+            {
+                if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
+                _activeCellPosition = value;
+            }
+        }
 
         public Cell ActiveCell
         {
