@@ -75,5 +75,19 @@ namespace IG_CLIENT_CUSTOM
         {
             this.setWindowText();
         }
+
+        /// <summary>
+        /// 更新フラグ (true: 未保存の編集あり)
+        /// </summary>
+        protected bool updateFlg { get; set; }
+
+        /// <summary>
+        /// 更新フラグを設定する
+        /// </summary>
+        /// <param name="flg">true: 編集あり、false: 保存済み (編集なし)</param>
+        public void SetUpdateFlg(bool flg)
+        {
+            this.updateFlg = flg;
+        }
     }
 }

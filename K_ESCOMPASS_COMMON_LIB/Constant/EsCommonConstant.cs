@@ -136,5 +136,22 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>ESCORT</summary>
             ESCORT = ApplicationConstant.SYSTEM_TYPE.ES,
         }
+
+        /// <summary>
+        /// 見積データ入力
+        /// </summary>
+        public static class EsgaDataInput
+        {
+            /// <summary>
+            /// 表示形式 (見積画面の ViewType。内訳表示は E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE と同じ値)
+            /// </summary>
+            public enum ViewType
+            {
+                /// <summary>内訳表示</summary>
+                ViewUchiwake = 19,
+                /// <summary>内訳表示（クリックで開いたもの）</summary>
+                ViewUchiwakeClick = 35,
+            }
+        }
     }
 }

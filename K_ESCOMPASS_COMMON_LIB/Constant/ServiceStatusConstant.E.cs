@@ -1272,6 +1272,21 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             NG,
         }
 
+        /// <summary>E044_WRITE_MST_BUI の処理結果</summary>
+        public enum E044_WRITE_MST_BUI { SUCCESS, NG, }
+
+        /// <summary>E044_WRITE_MST_USER_CD の処理結果</summary>
+        public enum E044_WRITE_MST_USER_CD { SUCCESS, NG, }
+
+        /// <summary>E047_WRITE_MST_BUBUN の処理結果</summary>
+        public enum E047_WRITE_MST_BUBUN { SUCCESS, NG, }
+
+        /// <summary>E048_WRITE_MST_TYPE の処理結果</summary>
+        public enum E048_WRITE_MST_TYPE { SUCCESS, NG, }
+
+        /// <summary>E049_WRITE_MST_HEYA の処理結果</summary>
+        public enum E049_WRITE_MST_HEYA { SUCCESS, NG, }
+
         /// <summary>
         /// E050_GET_MST_KEN_TANKA_LIST の処理結果
         /// </summary>

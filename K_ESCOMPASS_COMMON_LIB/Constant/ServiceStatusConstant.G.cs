@@ -104,6 +104,17 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
+        /// G030_SHUKEI_LIST_GET_SHUKEI_LIST の処理結果
+        /// </summary>
+        public enum G030_GET_SHUKEI_LIST
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
         /// G040_GET_MUNEBETSU_SHUKEI の処理結果
         /// </summary>
         public enum G040_GET_MUNEBETSU_SHUKEI

@@ -238,6 +238,39 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
+        /// K0A0_MST_MAKER の処理結果（no file shows its members: named as K0A0_MST_MEISHO_BUNRUI's）
+        /// </summary>
+        public enum K0A0_MST_MAKER
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0A0_MST_SEDAI の処理結果（no file shows its members: named as K0A0_MST_MEISHO_BUNRUI's）
+        /// </summary>
+        public enum K0A0_MST_SEDAI
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0A0_MST_UKEOISHA の処理結果（no file shows its members: named as K0A0_MST_MEISHO_BUNRUI's）
+        /// </summary>
+        public enum K0A0_MST_UKEOISHA
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
         /// K0A0_MST_TANI の処理結果
         /// </summary>
         public enum K0A0_MST_TANI
@@ -1056,6 +1089,61 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         /// K0E0_MST_ROMU_TANKA の処理結果
         /// </summary>
         public enum K0E0_MST_ROMU_TANKA
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0E0_MST_YOTOSEKO_BUGAKARI の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
+        /// </summary>
+        public enum K0E0_MST_YOTOSEKO_BUGAKARI
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0E0_MST_YOTOSEKO_BUGAKARI_B の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
+        /// </summary>
+        public enum K0E0_MST_YOTOSEKO_BUGAKARI_B
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0E0_MST_MAKER_KAKE_RT の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
+        /// </summary>
+        public enum K0E0_MST_MAKER_KAKE_RT
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0E0_MST_MAKER_KAKE_RT_B の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
+        /// </summary>
+        public enum K0E0_MST_MAKER_KAKE_RT_B
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
+        /// K0E0_MST_KUMIAWASE_BUZAI の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
+        /// </summary>
+        public enum K0E0_MST_KUMIAWASE_BUZAI
         {
             /// <summary>正常</summary>
             SUCCESS,

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace SYMETEC_COMMON_LIB.Utility
 {
@@ -82,6 +84,103 @@ namespace SYMETEC_COMMON_LIB.Utility
                 return false;
             }
             catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// ファイル暗号化の鍵の元になる文字列 (鍵はこの文字列の SHA-256)
+        /// </summary>
+        private const string ENCODE_KEY_SOURCE = "SYMETEC_COMMON_LIB.FileUtility.ENCODE";
+
+        /// <summary>
+        /// ファイル暗号化の鍵
+        /// </summary>
+        private static byte[] GetEncodeKey()
+        {
+            using (var sha = SHA256.Create())
+            {
+                return sha.ComputeHash(Encoding.UTF8.GetBytes(ENCODE_KEY_SOURCE));
+            }
+        }
+
+        /// <summary>
+        /// ファイルを AES (CBC, PKCS7) で暗号化します。先頭に IV (16 バイト) を置き、
+        /// ファイルは blockSize バイトずつ読んで暗号化します。
+        /// </summary>
+        /// <param name="file">暗号化するファイル</param>
+        /// <param name="blockSize">一度に読むバイト数</param>
+        /// <returns>暗号化したデータ</returns>
+        public static byte[] EncryptFile(FileInfo file, int blockSize)
+        {
+            using (var aes = Aes.Create())
+            using (var output = new MemoryStream())
+            {
+                aes.Key = GetEncodeKey();
+                aes.GenerateIV();
+                output.Write(aes.IV, 0, aes.IV.Length);
+                using (var input = file.OpenRead())
+                using (var crypto = new CryptoStream(output, aes.CreateEncryptor(), CryptoStreamMode.Write))
+                {
+                    var buffer = new byte[blockSize];
+                    int read;
+                    while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        crypto.Write(buffer, 0, read);
+                    }
+                    crypto.FlushFinalBlock();
+                    return output.ToArray();
+                }
+            }
+        }
+
+        /// <summary>
+        /// EncryptFile で暗号化したファイルを復号して出力先に書きます。
+        /// </summary>
+        /// <param name="file">暗号化されたファイル</param>
+        /// <param name="outputFile">復号したデータの出力先</param>
+        /// <param name="blockSize">一度に読むバイト数</param>
+        /// <returns>復号できた時 true (壊れたファイルは false)</returns>
+        public static bool DecryptFile(FileInfo file, FileInfo outputFile, int blockSize)
+        {
+            try
+            {
+                using (var aes = Aes.Create())
+                using (var input = file.OpenRead())
+                {
+                    var iv = new byte[aes.BlockSize / 8];
+                    // The IV, then whole cipher blocks: any other length is a damaged file.
+                    if (input.Length <= iv.Length || (input.Length - iv.Length) % iv.Length != 0
+                        || input.Read(iv, 0, iv.Length) != iv.Length)
+                    {
+                        return false;
+                    }
+                    aes.Key = GetEncodeKey();
+                    aes.IV = iv;
+                    using (var crypto = new CryptoStream(input, aes.CreateDecryptor(), CryptoStreamMode.Read))
+                    using (var output = outputFile.Create())
+                    {
+                        var buffer = new byte[blockSize];
+                        int read;
+                        while ((read = crypto.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            output.Write(buffer, 0, read);
+                        }
+                    }
+                }
+                return true;
+            }
+            catch (CryptographicException)
+            {
+                return false;
+            }
+            catch (ArgumentException)
+            {
+                // Mono's CryptoStream reports bad padding this way when it is closed.
+                return false;
+            }
+            catch (IOException)
             {
                 return false;
             }

@@ -20,6 +20,15 @@ namespace K_ESCOMPASS_CLIENT.Model
         protected E010_MitsumoriPanel MitPanel { get; set; }
 
         /// <summary>
+        /// 見積ウィンドウ (MitPanel と同じもの)
+        /// </summary>
+        protected E010_MitsumoriPanel mPanel
+        {
+            get { return this.MitPanel; }
+            set { this.MitPanel = value; }
+        }
+
+        /// <summary>
         /// 初回起動の判定フラグ
         /// </summary>
         protected bool MitWinFirstFlg { get; set; }

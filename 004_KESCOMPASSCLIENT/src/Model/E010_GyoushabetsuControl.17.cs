@@ -245,7 +245,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     bool is_NG_zeigaku = false;
                     UdtYakanKbnB selYakanRecord = selectHanyo.SelectedValue as UdtYakanKbnB;
                     {
-                        vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, isMain: true);
+                        vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, withNewRow: true);
                         // A different surcharge rate than the row's current one marks the change
                         // as needing an undo step even when the displayed code string is
                         // unchanged.
@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case "UCHIWAKE_KIN_UCHI_KBN":
                     if (this.isUpdateKinKbn)
                     {
-                        vmUchiwake = Panel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, isMain: true);
+                        vmUchiwake = Panel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, withNewRow: true);
                         Panel.DataControl.UpdateDirectUchiwake(vmUchiwake);
                     }
                     break;
@@ -274,14 +274,14 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case "MEISAI_KIN_UCHI_KBN_NM":
                     if (this.isUpdateKinKbn)
                     {
-                        vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, isMain: true);
+                        vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, withNewRow: true);
                         Panel.DataControl.UpdateDirectMeisai(vmMeisai);
                     }
                     break;
                 //?Ή??Z??????X?V??UCHIWAKE_ZOKUSEI_KBN
                 case "UCHIWAKE_ZOKUSEI_KBN":
                 case "UCHIWAKE_ZOKUSEI_KBN_NM":
-                    vmUchiwake = Panel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, isMain: true);
+                    vmUchiwake = Panel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, withNewRow: true);
                     int? zokueiKeiKbn_Before = vmUchiwake.UchiwakeZokuseiKeiKbn;
                     switch (selHanyoName.CATEGORY_NO)
                     {
@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 //?Ή??Z??????X?V??MEISAI_ZOKUSEI_KBN
                 case "MEISAI_ZOKUSEI_KBN":
                 case "MEISAI_ZOKUSEI_KBN_NM":
-                    vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, isMain: true);
+                    vmMeisai = Panel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, withNewRow: true);
                     int? zokueiKeiKbn_BeforeMei = vmMeisai.MeisaiZokuseiKeiKbn;                    
 
                     // Detail rows have no cost calculation code branch; the group always comes

@@ -10,6 +10,7 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Properties = K_ESCOMPASS_CLIENT.Properties;
+using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {

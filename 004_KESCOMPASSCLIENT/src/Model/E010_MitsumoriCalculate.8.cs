@@ -421,7 +421,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 新規内訳データを内訳計算に追加
         /// </summary>
         /// <param name="rec"></param>
-        public void AddNewUchiwakeData(DObjUchiwakeRec rec,bool isTateKeisan, bool AddKaragyoAsKaragyoFlgON)
+        public void AddNewUchiwakeData(DObjUchiwakeRec rec,bool isTateKeisan, bool AddKaragyoAsKaragyoFlgON = false)
         {
 
             //内訳更新区分：DB_INSERT

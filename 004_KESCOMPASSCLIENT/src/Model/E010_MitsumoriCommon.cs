@@ -4776,6 +4776,10 @@ namespace K_ESCOMPASS_CLIENT.Model
             SHINKI_DOSA = 30,
             /// <summary>修正</summary>
             SHUSEI = 31,
+            /// <summary>伝票管理</summary>
+            DENPYOU_KANRI = 32,
+            /// <summary>見積管理</summary>
+            MITSUMORI_KANRI = 33,
         }
 
         /// <summary>
@@ -5349,6 +5353,218 @@ namespace K_ESCOMPASS_CLIENT.Model
             public decimal Kingaku;
         }
 
+
+        #endregion
+
+        #region 列名・参照テーブル名・行状態
+
+        /// <summary>
+        /// 列名 (DObjMitsumoriColumnInf.ColumnName の値。ITEM_ 定数と同じく項目名そのもの)
+        /// </summary>
+        public static class ColumnName
+        {
+            public const string KEI_KBN = "KEI_KBN";
+            public const string KEI_KBN_NM = "KEI_KBN_NM";
+            public const string KIN_HASU_CHOSEI_CD = "KIN_HASU_CHOSEI_CD";
+            public const string MAKER_CD = "MAKER_CD";
+            public const string MAKER_MOTO_TEIKA_RT = "MAKER_MOTO_TEIKA_RT";
+            public const string MAKER_NM = "MAKER_NM";
+            public const string MAKER_TEI_TEIKA_RT = "MAKER_TEI_TEIKA_RT";
+            public const string MEISAI_KIN_UCHI_KBN = "MEISAI_KIN_UCHI_KBN";
+            public const string MEISAI_KIN_UCHI_KBN_NM = "MEISAI_KIN_UCHI_KBN_NM";
+            public const string MEISAI_SHUBETSU_KBN = "MEISAI_SHUBETSU_KBN";
+            public const string MEISAI_SHUBETSU_KBN_NM = "MEISAI_SHUBETSU_KBN_NM";
+            public const string MEISAI_TEKI_RENDO_MOTO_TEI_KBN = "MEISAI_TEKI_RENDO_MOTO_TEI_KBN";
+            public const string MEISAI_ZOKUSEI_KBN = "MEISAI_ZOKUSEI_KBN";
+            public const string MEISAI_ZOKUSEI_KBN_NM = "MEISAI_ZOKUSEI_KBN_NM";
+            public const string TEKIYO_KAISHI_KBN = "TEKIYO_KAISHI_KBN";
+            public const string UCHIWAKE_KIN_HASU_CHOSEI_CD = "UCHIWAKE_KIN_HASU_CHOSEI_CD";
+            public const string UCHIWAKE_KIN_UCHI_KBN = "UCHIWAKE_KIN_UCHI_KBN";
+            public const string UCHIWAKE_KIN_UCHI_KBN_NM = "UCHIWAKE_KIN_UCHI_KBN_NM";
+            public const string UCHIWAKE_SHUBETSU_KBN = "UCHIWAKE_SHUBETSU_KBN";
+            public const string UCHIWAKE_SHUBETSU_KBN_NM = "UCHIWAKE_SHUBETSU_KBN_NM";
+            public const string UCHIWAKE_ZOKUSEI_KBN = "UCHIWAKE_ZOKUSEI_KBN";
+            public const string UCHIWAKE_ZOKUSEI_KBN_NM = "UCHIWAKE_ZOKUSEI_KBN_NM";
+        }
+
+        /// <summary>
+        /// 参照テーブル名 (DObjMitsumoriColumnInf.RifferTable の値)
+        /// </summary>
+        public static class table_name
+        {
+            public const string COLOR_DIALOG = "COLOR_DIALOG";
+            public const string MST_BUI = "MST_BUI";
+            public const string MST_CHOTATSU_BUNRUI = "MST_CHOTATSU_BUNRUI";
+            public const string MST_HANYO_MEISHO = "MST_HANYO_MEISHO";
+            public const string MST_HANYO_SUCHI = "MST_HANYO_SUCHI";
+            public const string MST_HASU_KBN = "MST_HASU_KBN";
+            public const string MST_KAMOKU = "MST_KAMOKU";
+            public const string MST_KINGAKU_TAISHOGAI = "MST_KINGAKU_TAISHOGAI";
+            public const string MST_KYOURYOKU_GYOUSHA = "MST_KYOURYOKU_GYOUSHA";
+            public const string MST_MAKER = "MST_MAKER";
+            public const string MST_MEISHO_BUNRUI = "MST_MEISHO_BUNRUI";
+            public const string MST_SAIMOKU = "MST_SAIMOKU";
+            public const string MST_SEKO = "MST_SEKO";
+            public const string MST_SHUMOKU = "MST_SHUMOKU";
+            public const string MST_TANI = "MST_TANI";
+            public const string MST_TEI_KAKERITSU = "MST_TEI_KAKERITSU";
+            public const string MST_YAKAN_KBN = "MST_YAKAN_KBN";
+            public const string MST_YOTO = "MST_YOTO";
+        }
+
+        /// <summary>
+        /// 管理行の状態 (VmSpreadViewBase.KanriRowState の値。N:新規 D:既存)
+        /// </summary>
+        public static class KANRI_ROW_STATE
+        {
+            /// <summary>新規登録</summary>
+            public const string 新規登録 = "N";
+            /// <summary>登録済み</summary>
+            public const string 登録済み = "D";
+        }
+
+        /// <summary>
+        /// 内訳属性区分 (UCHIWAKE_ZOKUSEI_KBN、汎用名称の HANYO_MEISHO_KBN)
+        /// </summary>
+        public enum UCHIWAKE_ZOKUSEI : int
+        {
+            指定無し = 0,
+            標準属性 = 1,
+            契約属性 = 2,
+            人件費 = 3,
+            作業料 = 4,
+            立替料 = 5,
+            材料費 = 6,
+            オフサイト時間外料金 = 7,
+            魚函配送 = 8,
+            単価未計算 = 9,
+            消費税込み = 10,
+            値引き = 11,
+            非課税 = 12,
+            課税対象外 = 13,
+            車上渡し = 14,
+        }
+
+        /// <summary>
+        /// 明細属性区分 (MEISAI_ZOKUSEI_KBN、汎用名称の HANYO_MEISHO_KBN)
+        /// </summary>
+        public enum MEISAI_ZOKUSEI : int
+        {
+            指定無し = 0,
+            標準属性 = 1,
+            契約属性 = 2,
+            人件費 = 3,
+            作業料 = 4,
+            立替料 = 5,
+            材料費 = 6,
+            単価未計算 = 9,
+            消費税込み = 10,
+            値引き = 11,
+            非課税 = 12,
+            課税対象外 = 13,
+            車上渡し = 14,
+            消費税額 = 15,
+        }
+
+        /// <summary>
+        /// 内訳種別区分 (UCHIWAKE_SHUBETSU_KBN)
+        /// </summary>
+        public enum UCHIWAKE_SHUBETSU : int
+        {
+            指定なし = 0,
+            人件費 = 1,
+            作業料 = 2,
+            立替料 = 3,
+            材料費 = 4,
+            車上渡し = 5,
+            その他 = 6,
+        }
+
+
+        /// <summary>列名（DObjMitsumoriColumnInf.ColumnName、項目名そのもの）</summary>
+        public const string COL_NAME_UCHIWAKE_ZOKUSEI_KBN = ITEM_UCHIWAKE_ZOKUSEI_KBN;
+        public const string COL_NAME_UCHIWAKE_ZOKUSEI_KBN_NM = ITEM_UCHIWAKE_ZOKUSEI_KBN_NM;
+        public const string COL_NAME_UCHIWAKE_SHUBETSU_KBN = ITEM_UCHIWAKE_SHUBETSU_KBN;
+        public const string COL_NAME_UCHIWAKE_SHUBETSU_KBN_NM = ITEM_UCHIWAKE_SHUBETSU_KBN_NM;
+        public const string COL_NAME_UCHIWAKE_KIN_UCHI_KBN = ITEM_UCHIWAKE_KIN_UCHI_KBN;
+        public const string COL_NAME_UCHIWAKE_KIN_UCHI_KBN_NM = ITEM_UCHIWAKE_KIN_UCHI_KBN_NM;
+        public const string COL_NAME_MEISAI_ZOKUSEI_KBN = ITEM_MEISAI_ZOKUSEI_KBN;
+        public const string COL_NAME_MEISAI_ZOKUSEI_KBN_NM = ITEM_MEISAI_ZOKUSEI_KBN_NM;
+        public const string COL_NAME_MEISAI_KIN_UCHI_KBN = ITEM_MEISAI_KIN_UCHI_KBN;
+        public const string COL_NAME_MEISAI_KIN_UCHI_KBN_NM = ITEM_MEISAI_KIN_UCHI_KBN_NM;
+
+        /// <summary>
+        /// 入力形式（ViewModel.ViewType の値。VIEW_TYPE と同じ番号）
+        /// </summary>
+        public static class INPUT_STYLE
+        {
+            /// <summary>通常（単独表欄付）</summary>
+            public const int NORMAL = (int)VIEW_TYPE.SINGLE;
+            /// <summary>内訳摘要（従来）</summary>
+            public const int UDT_1 = (int)VIEW_TYPE.MULTI;
+            /// <summary>内訳2行</summary>
+            public const int UDT_2 = (int)VIEW_TYPE.TWO_RECORD;
+        }
+
+        /// <summary>
+        /// 画面の種類（ViewModel.ViewType の値）
+        /// </summary>
+        public static class ViewType
+        {
+            /// <summary>見積</summary>
+            public const int MITSUMORI = (int)VIEW_TYPE.SINGLE;
+        }
+
+        /// <summary>
+        /// 金額内訳区分
+        /// </summary>
+        public enum KIN_UCHI_KBN : int
+        {
+            /// <summary>金額対象外</summary>
+            NONE = 9,
+            /// <summary>時間</summary>
+            JIKAN = 28,
+        }
+
+        /// <summary>
+        /// 行の状態（KanriRowState）
+        /// </summary>
+        public static class SHEET_ROW_STATE
+        {
+            /// <summary>データ無し（新規行）</summary>
+            public const string NONE = "N";
+        }
+
+        /// <summary>
+        /// 行の種類（KanriRowType）
+        /// </summary>
+        public static class SHEET_ROW_TYPE
+        {
+            /// <summary>見出し行</summary>
+            public const string TITLE = "T";
+            /// <summary>明細（メイン）行</summary>
+            public const string MEISAI = "M";
+        }
+
+        /// <summary>
+        /// 内訳種別区分（UCHIWAKE_SHUBETSU_KBN）
+        /// </summary>
+        public static class UCHIWAKE_KBN
+        {
+            /// <summary>摘要（明細）</summary>
+            public const int TEKIYO = 1;
+            /// <summary>掛（内訳）</summary>
+            public const int KAKE = 2;
+        }
+
+        /// <summary>
+        /// 処理モード
+        /// </summary>
+        public static class SHORI
+        {
+            /// <summary>処理なし（通常）</summary>
+            public const SHORI_MODE NONE = SHORI_MODE.NORMAL;
+        }
 
         #endregion
         #endregion

@@ -260,28 +260,28 @@ namespace K_ESCOMPASS_CLIENT.Model
 					foreach(var dispNo in dispNoList)
 					{
                         //DoWorkにてTACT化
-                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitBySingle(dispNo[0], dispNo[1], oyaMeisai)));                        
+                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitBySingle(oyaMeisai, dispNo[0], dispNo[1])));                        
                     }
 					break;
 				case (int)E010_MitsumoriVM.VIEW_TYPE.TEKIYO:
 					foreach (var dispNo in dispNoList)
 					{
                         //DoWorkにてTACT化
-                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByTekiyo(dispNo[0], dispNo[1], oyaMeisai)));
+                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByTekiyo(oyaMeisai, dispNo[0], dispNo[1])));
                     }
 					break;
 				case (int)E010_MitsumoriVM.VIEW_TYPE.MULTI:
 					foreach (var dispNo in dispNoList)
 					{
                         //DoWorkにてTACT化
-                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByMulti(dispNo[0], dispNo[1], oyaMeisai)));
+                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByMulti(oyaMeisai, dispNo[0], dispNo[1])));
                     }
 					break;
 				case (int)E010_MitsumoriVM.VIEW_TYPE.FURIWAKE:
 					foreach (var dispNo in dispNoList)
 					{
                         //DoWorkにてTACT化
-                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByTwoRec(dispNo[0], dispNo[1], oyaMeisai)));
+                        task.Add(new Task<IEnumerable<VmMeisaiView>>(() => createMeisaiViewSplitByTwoRec(oyaMeisai, dispNo[0], dispNo[1])));
                     }
 					break;
 			}

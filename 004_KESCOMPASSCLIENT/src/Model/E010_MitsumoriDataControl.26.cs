@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="kariNo">カリ明細番号</param>
         /// <returns>明細画面行情報</returns>
-        public IEnumerable<VmMeisaiView> CreateMeisaiInputRowDouble(long? kariNo)
+        public IEnumerable<VmMeisaiView> CreateMeisaiInputRowDouble(long? kariNo = null)
         {
             // Returns exactly two rows, upper first, both carrying the same provisional number so
             // they act as one entry.

@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // row, then recalculated once for all rows.
             Panel.MitsumoriCalc.TateKeisanFlg = false;
 
-            RenewMeisaiNo(index: 1);
+            RenewMeisaiNo(edaban: 1);
 
             Panel.MitsumoriCalc.TateKeisanFlg = true;
             MitsumoriCalc.TateKeisanAllMeisai();

@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // 「金額内訳区分」が時間以外の場合　OR　Nullの場合
             if (!isPasteOrClear)
             {
-                if (udtDetail.UCHIWAKE_KIN_UCHI_KBN != (int)E010_MitsumoriCommon.Enum.KIN_UCHI_KBN.JIKAN || udtDetail.UCHIWAKE_KIN_UCHI_KBN == null)
+                if (udtDetail.UCHIWAKE_KIN_UCHI_KBN != (int)E010_MitsumoriCommon.KIN_UCHI_KBN.JIKAN || udtDetail.UCHIWAKE_KIN_UCHI_KBN == null)
                 {
                     this.MitsumoriCalc.ChangeKinKbnDirect(udtDetail);
                 }
@@ -147,7 +147,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             else if (e.PropertyName == CommonUtility.GetPropertyName(() => vmInput.Tanka))
             {
                 // 見積行．金額内訳区分 = 9(金額対象外) の場合
-                if (vmInput.MeisaiDetail.MEISAI_KIN_UCHI_KBN == (int)E010_MitsumoriCommon.Enum.KIN_UCHI_KBN.NONE)
+                if (vmInput.MeisaiDetail.MEISAI_KIN_UCHI_KBN == (int)E010_MitsumoriCommon.KIN_UCHI_KBN.NONE)
                 {
                     // A programmatic set raises this flag. It is consumed here so that only that
                     // single notification is skipped.

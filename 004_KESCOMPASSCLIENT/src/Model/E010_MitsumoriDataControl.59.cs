@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
         /// <param name="dataKbn">明細or内訳</param>
         /// <param name="zokuseiKbn">明細区分:明細の属性</param>
         /// <param name="keiKbn">諸経費区分:明細の属性</param>
-        public Int32? ZokuseiToZokuseiKei(E010_MitsumoriCommon.DATA_KBN dataKbn, Int32? zokuseiKbn, Int32? keiKbn, Boolean? shohizeiFlg) {
+        public Int32? ZokuseiToZokuseiKei(E010_MitsumoriCommon.DATA_KBN dataKbn, Int32? zokuseiKbn, Int32? keiKbn, Boolean? shohizeiFlg = null) {
             // The mapping differs by row kind. For the same category and cost code, breakdown rows
             // and detail rows can map to different results, so the two branches must be kept in
             // step by hand.

@@ -366,10 +366,10 @@ namespace K_ESCOMPASS_CLIENT.Model
         public bool ShouldUseIndex(WsMeisaiData ws)
         {
             // 箱数が大項目ごとの箱数より大きいか？
-            int wsMeisaiBoxCount = this.GetCountFast(ws.MeisaiDetailList);
+            int wsMeisaiBoxCount = GetCountFast(ws.MeisaiDetailList);
             // Either list reaching 1000 entries is enough to select the big-data path. For
             // example, 999 detail rows and 1000 tekiyo rows return true.
-            int wsMeisaiTekiyoBoxCount = this.GetCountFast(ws.MeisaiTekiyoList);
+            int wsMeisaiTekiyoBoxCount = GetCountFast(ws.MeisaiTekiyoList);
             return wsMeisaiBoxCount >= 1000 || (wsMeisaiTekiyoBoxCount >= 1000);
         }
 

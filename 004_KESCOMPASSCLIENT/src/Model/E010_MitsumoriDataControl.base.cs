@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //Addしていきuntilを満たすまでループ
             do
             {
-                VmUchiwakeView v = new VmUchiwakeView(ViewModel.MototeiList, Constant.FLG_N);
+                VmUchiwakeView v = new VmUchiwakeView(ViewModel.MototeiList, ClientConstant.ROW_STATE_N);
                 v.KanriRowState = ClientConstant.ROW_STATE_D; // 内訳行DB追加状態
                 v.KanriRowType = ClientConstant.ROW_TYPE_TOTAL; // 全体行
                 // Alternates 0 and 1, so even indexes are upper rows and odd indexes are lower
@@ -300,7 +300,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //Addしていきuntilを満たすまでループ
             do
             {
-                VmUchiwakeView v = new VmUchiwakeView(ViewModel.MototeiList, Constant.FLG_N);
+                VmUchiwakeView v = new VmUchiwakeView(ViewModel.MototeiList, ClientConstant.ROW_STATE_N);
                 v.KanriRowState = ClientConstant.ROW_STATE_D; // 内訳行DB追加状態
                 v.KanriRowType = ClientConstant.ROW_TYPE_TOTAL; // 全体行
                 v.KanriRowEdaban = outList.Count % 2; // 枝番（0:上 1:下）

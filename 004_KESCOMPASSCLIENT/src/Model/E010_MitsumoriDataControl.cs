@@ -58,6 +58,11 @@ namespace K_ESCOMPASS_CLIENT.Model
         public ObservableCollection<VmTree<UdtReadBeshiOyaTreeRet>> BeshiOyaTreeData { get; set; }
 
         /// <summary>
+        /// 内訳ツリーデータ
+        /// </summary>
+        public ObservableCollection<VmTree<UdtReadUchiwakeTreeRet>> TreeData { get; set; }
+
+        /// <summary>
         /// 別紙親ツリーの全ノードのデータ (パネルがツリー取得時に設定する)
         /// </summary>
         public List<UdtReadBeshiOyaTreeRet> TreeList { get; set; }

@@ -28,6 +28,10 @@ namespace K_ESCOMPASS_CLIENT.Model
         public IEnumerable<UDT::UdtHanyoNameRet> ShitaMitsumoriKbn { get; set; }
         public Nullable<int> HikakuMototeiKbn { get; set; }
         /// <summary>
+        /// 下見積の対象物件（採用・解除の確認と変更登録に使う）
+        /// </summary>
+        public UdtBukenInf UdtBukenInf { get; set; }
+        /// <summary>
         /// Unlike the settable lists below, the breakdown and line-item lists are read live from
         /// Panel.DataControl on every access. They therefore need Panel to be set, and they always
         /// reflect the panel's current data rather than a copy held here.

@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
 
                         // 設備工事の場合
-                        if (this.sokatsuHyo.SetsubikojiFlgSonec)
+                        if (this.sokatsuHyo.SetsubikojiFlgWelsavik)
                         {
                             // 工事価格
                             if (sokatsuHeiUchiKg.UCHIWAKE_KIN_UCHI_KBN == 3 && !hanyoNmSet.Contains(sokatsuHeiUchiKg.SOKATSU_UCHIWAKE_NM))

@@ -12,5 +12,34 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// ESCORT アップデーターの保管先フォルダ (プログラムのフォルダの Updater)
         /// </summary>
         public static readonly string LANRANOR_ESCORT_UPDATER_PLACE = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Updater");
+
+        /// <summary>貼り付けで値を反映できなかった行があるか（貼り付け後に元に戻す）</summary>
+        public static bool PASTE_FAIL_FLG_OPCD6;
+
+        /// <summary>数量・単価・金額・単位のエラーメッセージを出すか（見積パネルが立てる）</summary>
+        public static bool SURYO_MESSAGE_FLG;
+        public static bool TANKA_MESSAGE_FLG;
+        public static bool KG_MESSAGE_FLG;
+        public static bool TANI_MESSAGE_FLG;
+
+        /// <summary>一回の貼り付けでメッセージを一度だけ出すためのフラグ（貼り付け前に立てる）</summary>
+        public static bool SURYO_ONECE_FLG;
+        public static bool TANKA_ONECE_FLG;
+        public static bool KG_ONECE_FLG;
+        public static bool TANI_ONECE_FLG;
+
+        /// <summary>種目が設定されていない行の貼り付けか</summary>
+        public static bool SHUMOKU_NOTSET_FLG;
+
+        /// <summary>科目細目ウィンドウで更新したか（見積入力の再読込に使う）</summary>
+        public static bool UPDATE_KAMOKUSAIMOKU_WIN_FLG;
+
+        /// <summary>
+        /// 単位コードの省略値 (書式を兼ねる)
+        /// The COMPASS import formats a numeric unit name with it (D060 GetTaniByName) to match
+        /// TANI_CD, and unit codes are two digits padded with zeros (E010_MitsumoriCalculate pads
+        /// "5" to "05"), so it is the two-digit zero code.
+        /// </summary>
+        public const string LANRANOR_SHORYAKUCHI_TANI_CD_OPCD6 = "00";
     }
 }

@@ -1,5 +1,12 @@
-// Settings of the estimate screens (E010); the first commit names no value for them, so each starts
-// empty (False, 0, an empty string or no list), but the unit/remark link notice, which shows until the user turns it off.
+// Settings of the estimate screens (E010): the panel, its breakdown and per-contractor controls and its commands.
+// The first commit names no value for most of them, so those start empty (False, 0, an empty string or no list);
+// the unit/remark link notice shows until the user turns it off. Values the files show or a sibling gives: breakdown
+// and detail levels go 16 deep, as the C-NET and COMPASS files' 16 level fields; up to 5 buildings open at once (the
+// example beside the check); the panel asks for up to 35000 lines, the most an estimate holds (MEISAI_MAX_COUNT);
+// DAIDAIKEI_5/6 as DAIDAIKEI_0-4/7-9, the sub-estimate's overhead and statutory-welfare rows as KEIHI_COLOR, the NSM and
+// mode-5 total rows as the SELVEDEX/DAIDAIKEI colours that fill the same places of the colour screen (Z050_010); the
+// comment columns' default width as DEF_SPREAD_WIDTH's COMMENT; the area rate 3.3058 (m2 a tsubo, the tsubo price's
+// example); the sub-estimate grid's default widths an empty list.
 namespace K_ESCOMPASS_CLIENT.Properties {
     internal sealed partial class Settings {
 
@@ -12,6 +19,42 @@ namespace K_ESCOMPASS_CLIENT.Properties {
             }
             set {
                 this["ALIGN_KINGAKU"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ALIGN_TANKA {
+            get {
+                return ((bool)(this["ALIGN_TANKA"]));
+            }
+            set {
+                this["ALIGN_TANKA"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BANGONASHI_COLOR {
+            get {
+                return ((int)(this["BANGONASHI_COLOR"]));
+            }
+            set {
+                this["BANGONASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int BESHIMEISAI_COLOR {
+            get {
+                return ((int)(this["BESHIMEISAI_COLOR"]));
+            }
+            set {
+                this["BESHIMEISAI_COLOR"] = value;
             }
         }
 
@@ -113,6 +156,89 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("3.3058")]
+        public decimal CHANGE_AREA_RATE {
+            get {
+                return ((decimal)(this["CHANGE_AREA_RATE"]));
+            }
+            set {
+                this["CHANGE_AREA_RATE"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList COMPASS_SPREAD_COLUMN {
+            get {
+                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_COLUMN"]));
+            }
+            set {
+                this["COMPASS_SPREAD_COLUMN"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList COMPASS_SPREAD_WIDTH {
+            get {
+                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_WIDTH"]));
+            }
+            set {
+                this["COMPASS_SPREAD_WIDTH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
+        public int DAIDAIKEI_5_COLOR {
+            get {
+                return ((int)(this["DAIDAIKEI_5_COLOR"]));
+            }
+            set {
+                this["DAIDAIKEI_5_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
+        public int DAIDAIKEI_6_COLOR {
+            get {
+                return ((int)(this["DAIDAIKEI_6_COLOR"]));
+            }
+            set {
+                this["DAIDAIKEI_6_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIKAGOUSEI_COLOR {
+            get {
+                return ((int)(this["DAIKAGOUSEI_COLOR"]));
+            }
+            set {
+                this["DAIKAGOUSEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DAIKAUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["DAIKAUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["DAIKAUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfAnyType xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public global::System.Collections.ArrayList DEF_SHITA_SPREAD_COLUMN {
             get {
                 return ((global::System.Collections.ArrayList)(this["DEF_SHITA_SPREAD_COLUMN"]));
@@ -124,6 +250,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfAnyType xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
         public global::System.Collections.ArrayList DEF_SHITA_SPREAD_WIDTH {
             get {
                 return ((global::System.Collections.ArrayList)(this["DEF_SHITA_SPREAD_WIDTH"]));
@@ -136,24 +263,216 @@ namespace K_ESCOMPASS_CLIENT.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool HASU_CHOSEI_DISPLAY {
+        public bool ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO {
             get {
-                return ((bool)(this["HASU_CHOSEI_DISPLAY"]));
+                return ((bool)(this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"]));
             }
             set {
-                this["HASU_CHOSEI_DISPLAY"] = value;
+                this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"] = value;
             }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ICHIRAN_MEISAI_NARABEKAE_ON {
+        public bool ENV_CLEAR_TANKA_COMMENT_TO_MEISAI {
             get {
-                return ((bool)(this["ICHIRAN_MEISAI_NARABEKAE_ON"]));
+                return ((bool)(this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"]));
             }
             set {
-                this["ICHIRAN_MEISAI_NARABEKAE_ON"] = value;
+                this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO {
+            get {
+                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"]));
+            }
+            set {
+                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_MOVE_TRUSH_BUKEN_DATA {
+            get {
+                return ((bool)(this["ENV_MOVE_TRUSH_BUKEN_DATA"]));
+            }
+            set {
+                this["ENV_MOVE_TRUSH_BUKEN_DATA"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_NOT_EDIT_TWO_REC {
+            get {
+                return ((bool)(this["ENV_NOT_EDIT_TWO_REC"]));
+            }
+            set {
+                this["ENV_NOT_EDIT_TWO_REC"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_OUTPUT_WARNING_MEISAI_TO_KEI {
+            get {
+                return ((bool)(this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"]));
+            }
+            set {
+                this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_RESET_HASU_CHOSEI {
+            get {
+                return ((bool)(this["ENV_RESET_HASU_CHOSEI"]));
+            }
+            set {
+                this["ENV_RESET_HASU_CHOSEI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_SHITAMITSUMORI_DEFAULT_SAGYO {
+            get {
+                return ((bool)(this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"]));
+            }
+            set {
+                this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ENV_UCHIWAKE_TREE_BESHI_OYA {
+            get {
+                return ((bool)(this["ENV_UCHIWAKE_TREE_BESHI_OYA"]));
+            }
+            set {
+                this["ENV_UCHIWAKE_TREE_BESHI_OYA"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUYOKOMOKU_ARI_COLOR {
+            get {
+                return ((int)(this["FUYOKOMOKU_ARI_COLOR"]));
+            }
+            set {
+                this["FUYOKOMOKU_ARI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUYOKOMOKU_NASHI_COLOR {
+            get {
+                return ((int)(this["FUYOKOMOKU_NASHI_COLOR"]));
+            }
+            set {
+                this["FUYOKOMOKU_NASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUZOKUGOUSEI_COLOR {
+            get {
+                return ((int)(this["FUZOKUGOUSEI_COLOR"]));
+            }
+            set {
+                this["FUZOKUGOUSEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int FUZOKUUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["FUZOKUUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["FUZOKUUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int GAIBUHENKO_COLOR {
+            get {
+                return ((int)(this["GAIBUHENKO_COLOR"]));
+            }
+            set {
+                this["GAIBUHENKO_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int GOUSEIUCHIWAKE_COLOR {
+            get {
+                return ((int)(this["GOUSEIUCHIWAKE_COLOR"]));
+            }
+            set {
+                this["GOUSEIUCHIWAKE_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool HASU_CHOSEI_DISPLAY {
+            get {
+                return ((bool)(this["HASU_CHOSEI_DISPLAY"]));
+            }
+            set {
+                this["HASU_CHOSEI_DISPLAY"] = value;
             }
         }
 
@@ -214,6 +533,18 @@ namespace K_ESCOMPASS_CLIENT.Properties {
             }
             set {
                 this["ICHIRAN_MEISAI_KOMOKU_5"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool ICHIRAN_MEISAI_NARABEKAE_ON {
+            get {
+                return ((bool)(this["ICHIRAN_MEISAI_NARABEKAE_ON"]));
+            }
+            set {
+                this["ICHIRAN_MEISAI_NARABEKAE_ON"] = value;
             }
         }
 
@@ -292,6 +623,30 @@ namespace K_ESCOMPASS_CLIENT.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int KOMOKU_ARI_COLOR {
+            get {
+                return ((int)(this["KOMOKU_ARI_COLOR"]));
+            }
+            set {
+                this["KOMOKU_ARI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int KOMOKU_NASHI_COLOR {
+            get {
+                return ((int)(this["KOMOKU_NASHI_COLOR"]));
+            }
+            set {
+                this["KOMOKU_NASHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
         public int LAST_HEADER_KBN_1 {
             get {
                 return ((int)(this["LAST_HEADER_KBN_1"]));
@@ -351,6 +706,42 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int MAX_BUKEN_OPEN_COUNT {
+            get {
+                return ((int)(this["MAX_BUKEN_OPEN_COUNT"]));
+            }
+            set {
+                this["MAX_BUKEN_OPEN_COUNT"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("16")]
+        public int MAX_KAISO_MEISAI {
+            get {
+                return ((int)(this["MAX_KAISO_MEISAI"]));
+            }
+            set {
+                this["MAX_KAISO_MEISAI"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("16")]
+        public int MAX_KAISO_UCHIWAKE {
+            get {
+                return ((int)(this["MAX_KAISO_UCHIWAKE"]));
+            }
+            set {
+                this["MAX_KAISO_UCHIWAKE"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool MITSUMORI_HEADER_EXPAND {
             get {
@@ -375,7 +766,19 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("35000")]
+        public int MITSUMORI_SPREAD_COUNT {
+            get {
+                return ((int)(this["MITSUMORI_SPREAD_COUNT"]));
+            }
+            set {
+                this["MITSUMORI_SPREAD_COUNT"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("35")]
         public double MODE1_DEF_SIZE_COMMENT {
             get {
                 return ((double)(this["MODE1_DEF_SIZE_COMMENT"]));
@@ -387,7 +790,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("35")]
         public double MODE2_DEF_SIZE_COMMENT {
             get {
                 return ((double)(this["MODE2_DEF_SIZE_COMMENT"]));
@@ -399,392 +802,13 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("35")]
         public double MODE2_DEF_SIZE_COMMENT_2 {
             get {
                 return ((double)(this["MODE2_DEF_SIZE_COMMENT_2"]));
             }
             set {
                 this["MODE2_DEF_SIZE_COMMENT_2"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string MyThumbnail {
-            get {
-                return ((string)(this["MyThumbnail"]));
-            }
-            set {
-                this["MyThumbnail"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::System.Collections.ArrayList SHITA_SPREAD_COLUMN {
-            get {
-                return ((global::System.Collections.ArrayList)(this["SHITA_SPREAD_COLUMN"]));
-            }
-            set {
-                this["SHITA_SPREAD_COLUMN"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::System.Collections.ArrayList SHITA_SPREAD_WIDTH {
-            get {
-                return ((global::System.Collections.ArrayList)(this["SHITA_SPREAD_WIDTH"]));
-            }
-            set {
-                this["SHITA_SPREAD_WIDTH"] = value;
-            }
-        }
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_UCHIWAKE_TREE_BESHI_OYA {
-            get {
-                return ((bool)(this["ENV_UCHIWAKE_TREE_BESHI_OYA"]));
-            }
-            set {
-                this["ENV_UCHIWAKE_TREE_BESHI_OYA"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI {
-            get {
-                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"]));
-            }
-            set {
-                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO {
-            get {
-                return ((bool)(this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"]));
-            }
-            set {
-                this["ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
-        public bool SHOW_MESSAGE_TANI_BIKO_RENDO {
-            get {
-                return ((bool)(this["SHOW_MESSAGE_TANI_BIKO_RENDO"]));
-            }
-            set {
-                this["SHOW_MESSAGE_TANI_BIKO_RENDO"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_MOVE_TRUSH_BUKEN_DATA {
-            get {
-                return ((bool)(this["ENV_MOVE_TRUSH_BUKEN_DATA"]));
-            }
-            set {
-                this["ENV_MOVE_TRUSH_BUKEN_DATA"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int BANGONASHI_COLOR {
-            get {
-                return ((int)(this["BANGONASHI_COLOR"]));
-            }
-            set {
-                this["BANGONASHI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int BESHIMEISAI_COLOR {
-            get {
-                return ((int)(this["BESHIMEISAI_COLOR"]));
-            }
-            set {
-                this["BESHIMEISAI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public decimal CHANGE_AREA_RATE {
-            get {
-                return ((decimal)(this["CHANGE_AREA_RATE"]));
-            }
-            set {
-                this["CHANGE_AREA_RATE"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::System.Collections.ArrayList COMPASS_SPREAD_COLUMN {
-            get {
-                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_COLUMN"]));
-            }
-            set {
-                this["COMPASS_SPREAD_COLUMN"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::System.Collections.ArrayList COMPASS_SPREAD_WIDTH {
-            get {
-                return ((global::System.Collections.ArrayList)(this["COMPASS_SPREAD_WIDTH"]));
-            }
-            set {
-                this["COMPASS_SPREAD_WIDTH"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int DAIDAIKEI_5_COLOR {
-            get {
-                return ((int)(this["DAIDAIKEI_5_COLOR"]));
-            }
-            set {
-                this["DAIDAIKEI_5_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int DAIDAIKEI_6_COLOR {
-            get {
-                return ((int)(this["DAIDAIKEI_6_COLOR"]));
-            }
-            set {
-                this["DAIDAIKEI_6_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int DAIKAGOUSEI_COLOR {
-            get {
-                return ((int)(this["DAIKAGOUSEI_COLOR"]));
-            }
-            set {
-                this["DAIKAGOUSEI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int DAIKAUCHIWAKE_COLOR {
-            get {
-                return ((int)(this["DAIKAUCHIWAKE_COLOR"]));
-            }
-            set {
-                this["DAIKAUCHIWAKE_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO {
-            get {
-                return ((bool)(this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"]));
-            }
-            set {
-                this["ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_CLEAR_TANKA_COMMENT_TO_MEISAI {
-            get {
-                return ((bool)(this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"]));
-            }
-            set {
-                this["ENV_CLEAR_TANKA_COMMENT_TO_MEISAI"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH {
-            get {
-                return ((bool)(this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"]));
-            }
-            set {
-                this["ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_NOT_EDIT_TWO_REC {
-            get {
-                return ((bool)(this["ENV_NOT_EDIT_TWO_REC"]));
-            }
-            set {
-                this["ENV_NOT_EDIT_TWO_REC"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_OUTPUT_WARNING_MEISAI_TO_KEI {
-            get {
-                return ((bool)(this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"]));
-            }
-            set {
-                this["ENV_OUTPUT_WARNING_MEISAI_TO_KEI"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_RESET_HASU_CHOSEI {
-            get {
-                return ((bool)(this["ENV_RESET_HASU_CHOSEI"]));
-            }
-            set {
-                this["ENV_RESET_HASU_CHOSEI"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool ENV_SHITAMITSUMORI_DEFAULT_SAGYO {
-            get {
-                return ((bool)(this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"]));
-            }
-            set {
-                this["ENV_SHITAMITSUMORI_DEFAULT_SAGYO"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int FUYOKOMOKU_ARI_COLOR {
-            get {
-                return ((int)(this["FUYOKOMOKU_ARI_COLOR"]));
-            }
-            set {
-                this["FUYOKOMOKU_ARI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int FUYOKOMOKU_NASHI_COLOR {
-            get {
-                return ((int)(this["FUYOKOMOKU_NASHI_COLOR"]));
-            }
-            set {
-                this["FUYOKOMOKU_NASHI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int FUZOKUGOUSEI_COLOR {
-            get {
-                return ((int)(this["FUZOKUGOUSEI_COLOR"]));
-            }
-            set {
-                this["FUZOKUGOUSEI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int FUZOKUUCHIWAKE_COLOR {
-            get {
-                return ((int)(this["FUZOKUUCHIWAKE_COLOR"]));
-            }
-            set {
-                this["FUZOKUUCHIWAKE_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int GAIBUHENKO_COLOR {
-            get {
-                return ((int)(this["GAIBUHENKO_COLOR"]));
-            }
-            set {
-                this["GAIBUHENKO_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int GOUSEIUCHIWAKE_COLOR {
-            get {
-                return ((int)(this["GOUSEIUCHIWAKE_COLOR"]));
-            }
-            set {
-                this["GOUSEIUCHIWAKE_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int KOMOKU_ARI_COLOR {
-            get {
-                return ((int)(this["KOMOKU_ARI_COLOR"]));
-            }
-            set {
-                this["KOMOKU_ARI_COLOR"] = value;
-            }
-        }
-
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int KOMOKU_NASHI_COLOR {
-            get {
-                return ((int)(this["KOMOKU_NASHI_COLOR"]));
-            }
-            set {
-                this["KOMOKU_NASHI_COLOR"] = value;
             }
         }
 
@@ -814,7 +838,31 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int MODE2_HOTEI_COLOR {
+            get {
+                return ((int)(this["MODE2_HOTEI_COLOR"]));
+            }
+            set {
+                this["MODE2_HOTEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-9840385")]
+        public int MODE2_KEIHI_COLOR {
+            get {
+                return ((int)(this["MODE2_KEIHI_COLOR"]));
+            }
+            set {
+                this["MODE2_KEIHI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
         public int MODE5_GOKEI_COLOR {
             get {
                 return ((int)(this["MODE5_GOKEI_COLOR"]));
@@ -826,7 +874,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
         public int MODE5_KAIKEI_COLOR {
             get {
                 return ((int)(this["MODE5_KAIKEI_COLOR"]));
@@ -850,7 +898,19 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MyThumbnail {
+            get {
+                return ((string)(this["MyThumbnail"]));
+            }
+            set {
+                this["MyThumbnail"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
         public int NSM_GOKEI_COLOR {
             get {
                 return ((int)(this["NSM_GOKEI_COLOR"]));
@@ -862,7 +922,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
         public int NSM_KAIKEI_COLOR {
             get {
                 return ((int)(this["NSM_KAIKEI_COLOR"]));
@@ -874,7 +934,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-8257")]
         public int NSM_KEI_COLOR {
             get {
                 return ((int)(this["NSM_KEI_COLOR"]));
@@ -886,7 +946,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-4194369")]
         public int NSM_SHOSHOKEI_COLOR {
             get {
                 return ((int)(this["NSM_SHOSHOKEI_COLOR"]));
@@ -898,13 +958,47 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("-12550016")]
         public int NSM_SOKEI_COLOR {
             get {
                 return ((int)(this["NSM_SOKEI_COLOR"]));
             }
             set {
                 this["NSM_SOKEI_COLOR"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList SHITA_SPREAD_COLUMN {
+            get {
+                return ((global::System.Collections.ArrayList)(this["SHITA_SPREAD_COLUMN"]));
+            }
+            set {
+                this["SHITA_SPREAD_COLUMN"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public global::System.Collections.ArrayList SHITA_SPREAD_WIDTH {
+            get {
+                return ((global::System.Collections.ArrayList)(this["SHITA_SPREAD_WIDTH"]));
+            }
+            set {
+                this["SHITA_SPREAD_WIDTH"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool SHOW_MESSAGE_TANI_BIKO_RENDO {
+            get {
+                return ((bool)(this["SHOW_MESSAGE_TANI_BIKO_RENDO"]));
+            }
+            set {
+                this["SHOW_MESSAGE_TANI_BIKO_RENDO"] = value;
             }
         }
 

@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtProjectInf prjInf = new UdtProjectInf(((UdtIOProjectBukenInf)this.SelectedPjList).GetCopy());
 
             // 物件更新画面起動動作
-            C030_010_BukenUpdate formBu = await C030_010_BukenUpdate.GetInstance(
+            C030_010_BukenUpdate formBu = await C030_010_BukenUpdate.setViewAsync(
                 C030_010_BukenUpdate.NEW_FLG.INSERT,
                 prjInf.PROJECT_NO,
                 null,

@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
                 default:
                     // 物件更新
-                    var f = await C030_010_BukenUpdate.GetInstance(C030_010_BukenUpdate.NEW_FLG.INSERT, ptInfoData.PROJECT_NO, null, C030_010_BukenUpdate.PJ_BK_KBN.PROJECT);
+                    var f = await C030_010_BukenUpdate.setViewAsync(C030_010_BukenUpdate.NEW_FLG.INSERT, ptInfoData.PROJECT_NO, null, C030_010_BukenUpdate.PJ_BK_KBN.PROJECT);
 
                     f.Owner = this;
                     bool? result = f.ShowDialog();
@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 WsSearchProjectBuken wsSearch = null;
 
                 // 物件登録(明細)
-                var win = await C030_010_BukenUpdate.GetInstance(C030_010_BukenUpdate.NEW_FLG.INSERT, pjInfo.PROJECT_NO, null, C030_010_BukenUpdate.PJ_BK_KBN.BUKEN);
+                var win = await C030_010_BukenUpdate.setViewAsync(C030_010_BukenUpdate.NEW_FLG.INSERT, pjInfo.PROJECT_NO, null, C030_010_BukenUpdate.PJ_BK_KBN.BUKEN);
                 // If the registration window did not finish loading, the handler returns before
                 // the dialog is shown and before focus is reset.
                 if (!win.loadFlg)

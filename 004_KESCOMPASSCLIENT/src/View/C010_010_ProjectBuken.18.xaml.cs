@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            C030_010_BukenUpdate projectWindow = await C030_010_BukenUpdate.GetInstance(
+                            C030_010_BukenUpdate projectWindow = await C030_010_BukenUpdate.setViewAsync(
                                 K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdate.NEW_FLG.UPDATE
                                 , selectedItem.OYA_PROJECT_NO
                                 , selectedItem.PROJECT_NO
@@ -237,14 +237,14 @@ namespace K_ESCOMPASS_CLIENT.View
                             if ((K_ESCOMPASS_CLIENT.Utility.KengenUtility.GetOptionCode() == (int)ClientConstant.OPT_CODE.SEKKEI_SEKISAN)
                                 && this.SelectedBkList != null)
                             {
-                                bukenWindow = await C030_010_BukenUpdate.GetInstance(
+                                bukenWindow = await C030_010_BukenUpdate.setViewAsync(
                                     K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdate.NEW_FLG.UPDATE
                                 , this.SelectedBkList
                                 , K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdate.PJ_BK_KBN.BUKEN);
                             }
                             else
                             {
-                                bukenWindow = await C030_010_BukenUpdate.GetInstance(
+                                bukenWindow = await C030_010_BukenUpdate.setViewAsync(
                                     K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdate.NEW_FLG.UPDATE
                                     , selectedItem.PROJECT_NO
                                     , selectedItem.BUKEN_NO

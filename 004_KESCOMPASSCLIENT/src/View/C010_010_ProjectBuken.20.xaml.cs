@@ -204,7 +204,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The "as" cast assumes GetInstance returns a C030_010_BukenUpdate; if it does
                     // not, the next line throws.
-                    var result3 = await C030_010_BukenUpdate.GetInstance(C030_010_BukenUpdate.NEW_FLG.UPDATE, updateBukenInfo.OYA_PROJECT_NO, updateBukenInfo.PROJECT_NO, C030_010_BukenUpdate.PJ_BK_KBN.PROJECT);
+                    var result3 = await C030_010_BukenUpdate.setViewAsync(C030_010_BukenUpdate.NEW_FLG.UPDATE, updateBukenInfo.OYA_PROJECT_NO, updateBukenInfo.PROJECT_NO, C030_010_BukenUpdate.PJ_BK_KBN.PROJECT);
                     C030_010_BukenUpdate w = result3 as C030_010_BukenUpdate;
                     w.Owner = this;
                     w.kgDisp = updateBukenInfo.MOTO_KG;

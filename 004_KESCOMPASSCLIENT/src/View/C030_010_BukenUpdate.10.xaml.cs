@@ -648,7 +648,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public void InitializeComponent()
         {
-            this.Loaded += C030_010_Loaded;
+            this.Loaded += KRibbonWindow_Loaded;
             this.Closing += C030_010_Closing;
             this.SizeChanged += C030_010_BukenUpdate_SizeChanged;
 
@@ -665,9 +665,9 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenUpdate.Children.Add(taBukenSearch);
             taBukenSearch.Click += taBukenSearch_Click;
             bukenUpdate.Children.Add(btnSokatsuhyoEdit);
-            btnSokatsuhyoEdit.Click += btnSokatsuhyoEdit_Click;
+            btnSokatsuhyoEdit.Click += EditComment_Click;
             bukenUpdate.Children.Add(ok);
-            ok.Click += ok_Click;
+            ok.Click += Toroku_Click;
             bukenUpdate.Children.Add(cancel);
             cancel.Click += cancel_Click;
         }

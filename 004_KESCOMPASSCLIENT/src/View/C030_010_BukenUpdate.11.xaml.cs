@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
             //コンボボックスを設定する
-            if (!await setComboAsync())
+            if (!await init())
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A false result only blocks new records; on update the screen carries on with
                 // whatever the heading combo holds.
-                if (!await setMasterComboAsync())       // 見出しマスター
+                if (!await setSedaiKanriComboAsync())       // 見出しマスター
                 {
                     //新規登録時は、見出し表示桁数をチェックし、2桁の場合はエラーとする
                     if (newFlg == NEW_FLG.INSERT)
@@ -180,7 +180,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // When the permitted-user lookup fails the dialog is closed with DialogResult false,
             // unlike the earlier checks, which only return false.
-            if (await isVisible())
+            if (await editableTashiten())
             {
                 // ログインユーザーが支店展開社員である場合
                 if (await getPermitedTashitenUser())
@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     selectKeteiKubun.SelectedIndex = 0;
                 }
 
-                if (await IsTashitenOrNoKengen())
+                if (await PermitedUSers_Binding())
                 {
                     // 他支店ユーザーまたは権限なしの場合、コンボボックスを非活性にする
                     selectKeteiKubun.IsEnabled = false;
@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (pjBkKbn == PJ_BK_KBN.BUKEN)
                 {
                     //排他テーブル参照処理
-                    if (!await SetHaitaAsync(childNo))
+                    if (await GetHaitaInf(childNo))
                     {
                         bukenInf1.IsEnabled = false;
                         bukenInf2.IsEnabled = false;

@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void EditComment_Click(object sender, RoutedEventArgs e)
         {
-            if (!await TorokuAsync(sender, e))
+            if (!await SaveBukenAction(sender))
             {
                 return;
             }
@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async void Toroku_Click(object sender, RoutedEventArgs e)
         {
-            await TorokuAsync(sender, e);
+            await SaveBukenAction(sender);
         }
         #endregion
     }

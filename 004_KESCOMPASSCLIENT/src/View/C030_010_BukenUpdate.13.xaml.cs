@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 this.IsEnabled = false;
 
                 // 更新
-                if (await updateProjectBukenAsync()== false) {
+                if (await WriteBukenProjectInf()== false) {
                     // 更新失敗
                     System.Windows.MessageBox.Show(Message.EZ999_006, Display.DLG_SAVE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
 

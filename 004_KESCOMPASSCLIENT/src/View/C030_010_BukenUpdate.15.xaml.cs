@@ -101,7 +101,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 8650 is requested for every edition because its first name entry is read after
             // binding to build the master button caption.
             hanyoNamePrms.Add(new UdtHanyoNamePrm(8650));
-            this.retHanyoNameList = await this.getHanyoNameListAsync(hanyoNamePrms);
+            this.retHanyoNameList = await this.GetBkTsSiyoNameList(hanyoNamePrms);
             // A null result means the fetch itself failed. An empty category is caught later, per
             // control, in the binding loop.
             if (this.retHanyoNameList == null)
@@ -283,7 +283,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.selectJvKubun.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(selectJvKubun_SelectionChanged);
 
             //支店
-            IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtReadShitenListRet> retShitenList = await this.getShitenListAsync();
+            IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtReadShitenListRet> retShitenList = await this.GetShitenList();
             // A null branch list fails the load after the lookup controls are already populated.
             // There is no rollback of those bindings.
             if (retShitenList == null)
@@ -302,7 +302,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //ユーザーマスタ
-            IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtReadUserListRet> retUserList = await this.getUserListAsync();
+            IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtReadUserListRet> retUserList = await this.GetUserMstList();
             if (retUserList == null)
             {
                 return false;

@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool result = false;
 
             // 新規の場合は表示モードにしない
-            if (this.newFlg == PG_FLAG.NEW)
+            if (this.newFlg == NEW_FLG.INSERT)
             {
                 return false;
             }
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void editablePermition()
         {
             //編集を許可しないユーザー
-            if (await this.isEditable() == false)
+            if (await this.isPermitionEditable() == false)
             {
                 // Stops before the dialog opens, so the permitted lists and table bindings stay
                 // unchanged.
@@ -127,13 +127,13 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> isPermitionEditable()
         {
             //表示されていない場合は編集不可
-            if (await this.isVisible() == false)
+            if (await this.editableTashiten() == false)
             {
                 return false;
             }
 
             //他支店ユーザーまたは権限なしの場合は編集不可
-            if (await this.IsTashitenOrNoKengen())
+            if (await this.PermitedUSers_Binding())
             {
                 return false;
             }

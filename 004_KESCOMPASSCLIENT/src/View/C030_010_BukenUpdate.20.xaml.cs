@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // A null result is treated the same as an empty list, so the method returns true (no
             // unit price items).
-            IEnumerable<UdtHanyoNameRet> ret = await getHanyoNameListAsync(param);
+            IEnumerable<UdtHanyoNameRet> ret = await GetBkTsSiyoNameList(param);
             if (ret != null)
                 if (ret.Where(x => x.HEADER_FLG == false).Any()) return false;
             return true;

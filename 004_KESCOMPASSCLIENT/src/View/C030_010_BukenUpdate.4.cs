@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The full project list is fetched on every call, even when the branch code turns out
             // to be empty and the input is returned unchanged.
-            var allBukenList = await getProjectBukenList();
+            var allBukenList = await GetProjectBukenList();
             string shitenCode = ((App)Application.Current).loginInfo.shitenCode;
             //ここに追加したやつは、すでに追加されているツリーを再構成して、Getしない.
             if (string.IsNullOrEmpty(shitenCode))

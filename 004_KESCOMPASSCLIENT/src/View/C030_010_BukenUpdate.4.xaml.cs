@@ -257,61 +257,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.writeKyodoKigyo.IsEnabled = true;
         }
 
-        /// <summary>
-        /// 排他制御処理
-        /// </summary>
-        /// <param name="bukenNo">物件No</param>
-        private async Task<bool> SetHaitaAsync(int? bukenNo)
-        {
-            // 排他情報をセットする（物件情報）
-            Task<UdtBuHaitaInf> tbukenHaita = Task<UdtBuHaitaInf>.Factory.StartNew(() =>
-            {
-                var setHaitaCondition = new
-                {
-                    HAITA_START_DATETIME = bukenInf.SYS_UPDATE_DATETIME,
-                    USER_ID = ((App)Application.Current).LoginInfo.UserId,
-                    PJT_NO = bukenInf.PJT_NO,
-                    BUKEN_NO = bukenInf.BUKEN_NO
-                };
-
-                // The lock is taken using the record's last update time. No returned row means the
-                // lock was not set, and the method reports false.
-                return SqlAccess.GetDataTable<UdtBuHaitaInf>(SqlCommon.SQL_SET_BUKEN_HAITA_INF_UPD, setHaitaCondition, SetHaitaConnection).FirstOrDefault();
-            });
-
-            // Task完了待ち
-            await Task.WhenAll(tbukenHaita);
-
-            // 物件情報がなかった場合
-            if (tbukenHaita.Result == null)
-            {
-                return false;
-            }
-
-            return true;
-
-        }
-
-        /// <summary>
-        /// 終了処理
-        /// </summary>
-        /// <param name="bukenNo">物件No</param>
-        public async Task<bool> DelBukenHaitaAsync(int? bukenNo)
-        {
-            // 排他情報を削除する
-            Task<int?> delHaitaInf = Task<int?>.Factory.StartNew(() =>
-            {
-                // Only the lock row for this record and the current user is deleted.
-                return SqlAccess.ExecuteSql(SqlCommon.SQL_DEL_BUKEN_HAITA_INF, new UdtBuHaitaInf() { BUKEN_NO = bukenNo, USER_ID = ((App)Application.Current).LoginInfo.UserId }, DelBukenHaitaConnection);
-            });
-
-            // Task完了待ち
-            await Task.WhenAll(delHaitaInf);
-
-            // Returns true whatever row count the delete reports.
-            return true;
-
-        }
         private void koki_Click(object sender, RoutedEventArgs e)
         {
             #region 兄弟分室リニューアル対応 ステップ2

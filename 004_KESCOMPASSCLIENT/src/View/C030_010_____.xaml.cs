@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A false result means the generation list could not be obtained; the user is
                 // warned but the screen stays open.
-                if (!await this.setMasterComboAsync())
+                if (!await this.setSedaiKanriComboAsync())
                 {
                     MessageBox.Show(Resource.Message.EC030_004, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 }
@@ -189,7 +189,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async System.Threading.Tasks.Task<bool> setSedaiKanriComboAsync()
         {
-            IEnumerable<UdtSedaiKanriRet> rslt = await this.getSedaiKanriListAsync(this.bukenInf);
+            IEnumerable<UdtSedaiKanriRet> rslt = await this.GetBkSedaiKanriMstData(this.bukenInf);
 
             // The stored generation is read before the lists are rebound, since the selection is
             // restored from this value.

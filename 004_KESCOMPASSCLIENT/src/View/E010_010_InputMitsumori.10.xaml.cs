@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // longer raises events into this window and is not kept alive by these delegates.
             panel.PropertyChanged -= E010_MitsumoriPanel_PropertyChanged;
             panel.Tree.SelectedItemChanged -= Tree_SelectedItemChanged;
-            panel.Spread.PreviewMouseDoubleClick -= Spread_PreviewMouseDoubleClick;
+            panel.Spread.PreviewMouseDoubleClick -= Spread_MouseDown;
             panel.Spread.SelectionChanged -= Spread_SelectionChanged;
             panel.ShitaSpread.SelectionChanged -= ShitaSpread_SelectionChanged;
             panel.MitsumoriCalc.ChangeValue -= MitsumoriCalc_ChangeValue;

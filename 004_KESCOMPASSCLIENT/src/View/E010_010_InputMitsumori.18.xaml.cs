@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Controls;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -23,6 +24,39 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         #region Bukken compare
+        /// <summary>
+        /// 「物件比較」リボンボタンのクリックイベント
+        /// </summary>
+        private void CallBukenHikakuDataBtnClick(object sender, RoutedEventArgs e)
+        {
+            bukenSet_openClick();
+        }
+
+        /// <summary>
+        /// 「乖離強調表示」リボンボタンのクリックイベント
+        /// </summary>
+        private void escKyochoEdit_Click(object sender, RoutedEventArgs e)
+        {
+            this.MitViewModel.IsKyochoEdit = !this.MitViewModel.IsKyochoEdit;
+            this.MitViewModel.BtnKyocho = this.MitViewModel.IsKyochoEdit ? "乖離強調表示OFF" : "乖離強調表示ON";
+            if (this.ActivePanel != null)
+            {
+                this.ActivePanel.setKyochostyle();
+            }
+        }
+
+        /// <summary>
+        /// パネルのタブ切り替え時、選択したタブのパネルをアクティブにする
+        /// </summary>
+        private void tabPane_selectchange(object sender, SelectionChangedEventArgs e)
+        {
+            var pane = this.tabPane.SelectedItem as Infragistics.Windows.DockManager.ContentPane;
+            if (pane != null)
+            {
+                pane.Activate();
+            }
+        }
+
         /// <summary>
         /// 見積物件比較画面を表示
         /// </summary>

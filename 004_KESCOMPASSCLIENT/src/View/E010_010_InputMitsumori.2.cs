@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // A null window means no dialog applies to this cell, which counts as a rejected edit.
-            E010_020_SelectHanyo winSeleHanyo = await createSelectHanyoWinAsync(cell, colInf);
+            E010_020_SelectHanyo winSeleHanyo = await ShowHanyoWindow(cell, colInf);
 
             if (null == winSeleHanyo)
             {
@@ -850,5 +850,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return true;
         }
+    
+
     }
 }

@@ -159,6 +159,21 @@ namespace K_ESCOMPASS_CLIENT.View {
         public IList<DObjMitsumoriPanel> PanelList { set; get; }
 
         /// <summary>
+        /// 子画面の対象パネル（表示中パネル）
+        /// </summary>
+        private E010_MitsumoriPanel panelControl { get { return this.ActivePanel; } }
+
+        /// <summary>
+        /// アップロードファイル子画面
+        /// </summary>
+        private SE080_Upload_Contlol uploadControl { set; get; }
+
+        /// <summary>
+        /// ファイル一覧子画面
+        /// </summary>
+        private SE080_FileList_Control fileListControl { set; get; }
+
+        /// <summary>
         /// 配色ダイアログ
         /// </summary>
         public KColorDialog colorDialog { get; set; }

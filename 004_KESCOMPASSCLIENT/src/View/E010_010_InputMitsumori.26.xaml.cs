@@ -544,11 +544,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 // state.
                 if (isFileExist.Item1 && isFileExist.Item2 == 0)
                 {
-                    this.BtnFileList.IsEnabled = false;
+                    this.escFileTable.IsEnabled = this.comFileTable.IsEnabled = false;
                 }
                 else if (isFileExist.Item1)
                 {
-                    this.BtnFileList.IsEnabled = true;
+                    this.escFileTable.IsEnabled = this.comFileTable.IsEnabled = true;
                 }
                 
             }

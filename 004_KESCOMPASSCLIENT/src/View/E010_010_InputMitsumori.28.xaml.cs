@@ -431,6 +431,17 @@ namespace K_ESCOMPASS_CLIENT.View
                 statusProgress.Visibility = Visibility.Visible;
             }
         }
+
+        /// <summary>
+        /// 自動計算中は続行中の表示を隠す
+        /// </summary>
+        public void PauseBusyStateViewIfAudoCalc()
+        {
+            if (this.MitViewModel.IsAutoCalc)
+            {
+                PauseBusyStateView(true);
+            }
+        }
         #endregion
 
         #region リボンメニュー制御

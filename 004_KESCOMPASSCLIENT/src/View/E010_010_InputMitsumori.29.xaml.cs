@@ -24,8 +24,6 @@ using Newtonsoft.Json;
 
 
 
-using static K_ESCOMPASS_CLIENT.Common.C13ShitamitsumoriCommon;
-using static K_ESCOMPASS_CLIENT.Resource.K_ESCOMPASS_CLIENT;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -451,25 +449,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> DelBukenHaitaAsync(int? BUKKENNO)
         {
-            var funcmodel = new FunctionModel();
+            // 配他テーブルから引数の物件番号のデータを削除
+            var httpResponse = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKeyBukenUchiwakePrm>(
+                this, "E010_Mitsumori.svc/DelHaitaInfo", new K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKeyBukenUchiwakePrm { BUKEN_NO = BUKKENNO, UCHIWAKE_NO = null });
 
-            var sretm = (SLR_RET)
-                funcmodel.prmSet(SekouDB.CONNECT.KEKKA, ExProcMode.PRMSET_KEKKA, "bukenno", this.InputDataAllDefine.BUKKENNO).
-                prmSet(SekouDB.CONNECT.MTS, ExProcMode.PRMSET_MTS, "mitNo", BUKKENNO).
-                prmSet(SekouDB.CONNECT.MTS, ExProcMode.PRMSET_MTS, "trkNo", 0).
-                changeAlternativeName("積上部件削除白杭", "select sekou.积上部件削除白杭([kekka].,[mts].,[mts].)").
-                doProc(EXEC_TYPE.EXEC);
-
-            // A null or empty result set counts as failure; the message popup carries the server
-            // message, and false is returned without throwing.
-            if (sretm.EditDataSet is null
-             || sretm.EditDataSet.Tables.Count == 0)
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(httpResponse);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_DEL_HAITA_INFO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_DEL_HAITA_INFO), status)
+                == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_DEL_HAITA_INFO.Get_HAITA_INFO_NG)
             {
-                MessagePopup mp = new MessagePopup("積上部件削除白杭呼出失敗" + sretm.Message);
-                mp.Show();
                 return false;
             }
-
             return true;
         }
 

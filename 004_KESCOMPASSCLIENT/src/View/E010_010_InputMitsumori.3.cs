@@ -1,6 +1,7 @@
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -230,6 +231,75 @@ namespace K_ESCOMPASS_CLIENT.View
                 // item.
                 await commonMenu.menuClickEvent(E010_TreeWindowContextMenu.Bunrui);
             }
+        }
+    
+
+        private void renewRibbonRow()
+        {
+            // With no active cell every row-dependent ribbon button is turned off, including the
+            // option-specific ones chosen below.
+            if (this.ActivePanel.Spread.ActiveCell == null)
+            {
+                // リボンボタン制御
+                this.MitViewModel.IsRowMeisai = false;
+                this.MitViewModel.IsRowCommentC = false;
+                this.MitViewModel.IsRowCommentP = false;
+                this.MitViewModel.IsRowShoKei = false;
+                this.MitViewModel.IsRowChuKei = false;
+                this.MitViewModel.IsRowDaiKei = false;
+                this.MitViewModel.IsRowSankoKei = false;
+                this.MitViewModel.IsRowShohizei = false;
+                this.MitViewModel.IsRowRelationOff = false;
+                this.MitViewModel.IsRowKaiPage = false;
+                this.MitViewModel.IsRowNoNumber = false;
+
+                // 行委託表示制御
+                switch (((App)System.Windows.Application.Current).OptionCode)
+                {
+                    case ClientConstant.OPT_CODE.S:
+                        this.MitViewModel.IsRowShoshoKei = false;
+                        this.MitViewModel.IsRowKei = false;
+                        this.MitViewModel.IsRowGoKei = false;
+                        this.MitViewModel.IsRowKaiKei = false;
+                        this.MitViewModel.IsRowSoKei = false;
+                        break;
+                    // Option B clears only GoKei and KaiKei; the other option-specific flags are
+                    // left as they were.
+                    case ClientConstant.OPT_CODE.B:
+                        this.MitViewModel.IsRowGoKei = false;
+                        this.MitViewModel.IsRowKaiKei = false;
+                        break;
+                    default:
+                        this.MitViewModel.IsRowShoshoKei = false;
+                        this.MitViewModel.IsRowKei = false;
+                        this.MitViewModel.IsRowGoKei = false;
+                        this.MitViewModel.IsRowKaiKei = false;
+                        this.MitViewModel.IsRowSoKei = false;
+                        break;
+                }
+            }
+            else
+            {
+                // With an active cell only four ribbon flags are recomputed; the others keep their
+                // last values.
+                var rowIdx = this.ActivePanel.Spread.ActiveCell.Position.Row;
+                //セルの背景色
+                this.RenewRowZokusei(rowIdx);
+                // リボンボタン制御
+                this.MitViewModel.IsRowShohizei = this.ActivePanel.DataControl.IsRowState(rowIdx, E010_MitsumoriCommon.ROW_ZOKUSEI_KBN.SHOHIZEI);
+                this.MitViewModel.IsRowRelationOff = this.ActivePanel.DataControl.IsRowRelationOff(rowIdx);
+                this.MitViewModel.IsRowKaiPage = this.ActivePanel.DataControl.IsRowState(rowIdx, E010_MitsumoriCommon.ROW_ZOKUSEI_KBN.KAI_PAGE);
+                this.MitViewModel.IsRowNoNumber = this.ActivePanel.DataControl.IsRowState(rowIdx, E010_MitsumoriCommon.ROW_ZOKUSEI_KBN.NO_NUMBER);
+            }
+        }
+
+        /// <summary>
+        /// 行の属性に応じてセルの背景色を更新する
+        /// </summary>
+        /// <param name="rowIdx">行</param>
+        public void RenewRowZokusei(int rowIdx)
+        {
+            this.ActivePanel.SetRowColor(rowIdx);
         }
     }
 }

@@ -55,6 +55,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 明細スプレッドのキーアップイベント
+        /// </summary>
+        private async void spreadMeisho_PreviewKeyUp(object sender, KeyEventArgs e)
+        {
+            await KeyboardEventShori((GC_CLIENT_CUSTOM.KSpreadGrid)sender);
+        }
+
+        /// <summary>
         /// キーボードのイベント
         /// </summary>
         /// <param name="kSpread"></param>

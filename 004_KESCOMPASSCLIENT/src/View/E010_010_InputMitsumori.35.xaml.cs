@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="column">編集終了した列</param>
         /// <param name="name">編集終了した列の列名</param>
         /// <param name="pastedValue">設定する値</param>
-        public bool meisaiSuCalc(Boolean isLoading, SpreadCellEditEndingEventArgs e, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI cause, int row, int column, string name, string pastedValue, string previousValue)
+        public bool meisaiSuCalc(Boolean isLoading, SpreadCellEditEndingEventArgs e, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI cause, int row, int column, string name, string pastedValue = null, string previousValue = null)
         {
 
             decimal? outVal = null;
@@ -480,6 +480,176 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             //数量は入力そのまま
             meisaiSuCell.Value = outVal;
+
+            ActivePanel.SetCellSpreadMeisho(name, row);
+
+            return true;
+        }
+
+        /// <summary>
+        /// 乗算（どちらかがnullならnull、小数第4位まで）
+        /// </summary>
+        private decimal? decMultiplication(decimal? val1, decimal? val2)
+        {
+            if (val1 == null || val2 == null)
+            {
+                return null;
+            }
+            decimal val3 = (decimal)val1 * (decimal)val2;
+            return CommonUtility.EffectiveDigit(val3, 4, CommonUtility.EFFECTIVE_TYPE.Roundoff).Value;
+        }
+
+        /// <summary>
+        /// 端数調整コードで丸めた乗算（どちらかがnullならnull、小数第4位まで）
+        /// </summary>
+        private decimal? decMultiplication(decimal? val1, decimal? val2, string hasuCode)
+        {
+            if (val1 == null || val2 == null)
+            {
+                return null;
+            }
+            decimal val3 = (decimal)val1 * (decimal)val2;
+            val3 = (decimal)HasuKeisan.AdjustNumeric(val3, hasuCode);
+            return CommonUtility.EffectiveDigit(val3, 4, CommonUtility.EFFECTIVE_TYPE.Roundoff).Value;
+        }
+
+        /// <summary>
+        /// 単価欄（基準単価・定価(kg)・歩掛・明細単価）が変更された際に呼ばれ、入力値・計算式から単価と単価表記の更新を行う
+        /// </summary>
+        /// <param name="e">E010_010_InputMitsumori_EndEditイベント引数</param>
+        /// <param name="cause">編集終了時の種別（直接セルを編集した場合に指定する）</param>
+        /// <param name="row">編集終了した行</param>
+        /// <param name="column">編集終了した列</param>
+        /// <param name="name">編集終了した列の列名</param>
+        /// <param name="pastedValue">設定する値</param>
+        public bool tankaCalc(Boolean isLoading, SpreadCellEditEndingEventArgs e, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI cause, int row, int column, string name, string pastedValue = null, string previousValue = null)
+        {
+            decimal? outVal = null;
+            string strAct = null;
+            string valueName = null;
+
+            //単価表記の列に対応する単価の列
+            if (name == ActivePanel.retsuKijunTNDisp.Name)
+            {
+                valueName = ActivePanel.retsuKijunTN.Name;
+            }
+            else if (name == ActivePanel.retsuTeikaKgDisp.Name)
+            {
+                valueName = ActivePanel.retsuTeikaKg.Name;
+            }
+            else if (name == ActivePanel.retsuBugakari0Disp.Name)
+            {
+                valueName = ActivePanel.retsuBugakari0.Name;
+            }
+            else if (name == ActivePanel.retsuMeisaiTN0.Name)
+            {
+                valueName = ActivePanel.retsuMeisaiTN0Su.Name;
+            }
+            else if (name == ActivePanel.retsuMeisaiTN1.Name)
+            {
+                valueName = ActivePanel.retsuMeisaiTN1Su.Name;
+            }
+            else
+            {
+                return false;
+            }
+
+            Cell tankaDispCell = ActivePanel.spreadMeisho.Cells[row, name];
+            Cell tankaCell = ActivePanel.spreadMeisho.Cells[row, valueName];
+            var element = ((GcSpreadGrid)ActivePanel.spreadMeisho).EditElement as GrapeCity.Windows.SpreadGrid.Editors.TextEditElement;
+
+            //入力不可の場合は元の表記に戻す
+            Action failAct = () =>
+            {
+                if (element != null)
+                {
+                    element.Text = tankaDispCell.Value as string;
+                }
+                else
+                {
+                    tankaDispCell.Value = previousValue;
+                }
+                ActivePanel.SetCellSpreadMeisho(name, row);
+            };
+
+            if (element != null)
+            {
+                strAct = element.Text == null ? null : (element.Text).Trim();
+            }
+            else
+            {
+                strAct = (pastedValue ?? String.Empty).Trim();
+            }
+            //単価セルのテキストが空なら単価と単価表記をNULLにする
+            if (string.IsNullOrEmpty(strAct))
+            {
+                tankaCell.Value = null;
+                tankaDispCell.Value = null;
+                if (element != null)
+                {
+                    element.Text = null;
+                }
+                return true;
+            }
+
+            if (!E010_MitsumoriCommon.CheckCalcString(strAct))
+            {
+                failAct();
+                if (e != null) { e.Cancel = true; }
+                return false;
+            }
+
+            string firstChar = strAct[0].ToString();
+            //頭の＝は除去し、＋＊／は表記中の単価に続けて計算する
+            if (firstChar == "=")
+            {
+                strAct = strAct.Substring(1, strAct.Length - 1);
+            }
+            else if (firstChar == "+" || firstChar == "*" || firstChar == "/")
+            {
+                strAct = string.Format("{0} {1}", tankaDispCell.Value as string, strAct);
+            }
+
+            decimal num = 0;
+            if (decimal.TryParse(strAct, out num))
+            {
+                outVal = num;
+            }
+            else
+            {
+                CalculationValue calcVal = calculateString(strAct);
+                if (calcVal == null)
+                {
+                    failAct();
+                    if (e != null) { e.Cancel = true; }
+                    return false;
+                }
+                outVal = calcVal.ToDecimal();
+            }
+            if (E010_MitsumoriCommon.IsDigitOver(outVal))
+            {
+                outVal = CommonUtility.EffectiveDigit(outVal, 4);
+            }
+            if (outVal > 999999999999.9999m || outVal < -999999999999.9999m || outVal == null)
+            {
+                failAct();
+                if (e != null) { e.Cancel = true; }
+                return false;
+            }
+
+            int? currentPoint = ActivePanel.DataControl.GetShosuKeta(outVal.ToString());
+            //単価表記
+            tankaDispCell.Value = ActivePanel.ToStringByDigit(outVal, currentPoint);
+            if (element != null)
+            {
+                element.Text = tankaDispCell.Value as string;
+            }
+            if (cause == SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI.PASTE)
+            {
+                //単価に貼り付けられた場合は単価表記を単価にセットする
+                tankaCell.Text = tankaDispCell.Value as string;
+            }
+            tankaCell.Value = outVal;
 
             ActivePanel.SetCellSpreadMeisho(name, row);
 

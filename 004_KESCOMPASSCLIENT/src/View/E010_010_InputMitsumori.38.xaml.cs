@@ -443,7 +443,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // リボン・ペインの初期化及び初期データのロード
-            bool ableLoad = await getInitializeDataAsync();
+            bool ableLoad = await loadMitsumoriInit();
 
             // If the initial load fails, the window closes before any panel is built, so nothing
             // below runs on partial data.

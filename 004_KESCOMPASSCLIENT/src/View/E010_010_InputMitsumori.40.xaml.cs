@@ -27,6 +27,21 @@ namespace K_ESCOMPASS_CLIENT.View
         #region イベント
 
         /// <summary>
+        /// Spreadのマウスクリックアップイベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Spread_PreviewMouseUp(object sender, MouseButtonEventArgs e)
+        {
+            //ActivePanelがNullの場合、処理終了
+            if (this.ActivePanel == null)
+            {
+                e.Handled = true;
+                return;
+            }
+        }
+
+        /// <summary>
         /// Spreadのマウスクリックダウンイベント
         /// </summary>
         /// <param name="sender"></param>
@@ -231,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             default:
                                                 // A false result means no value was taken, so the
                                                 // after-processing is skipped.
-                                                if (!await this.inputSelectCell(cell, inf))
+                                                if (!await this.chgCellDataACUchiwake(cell, E010_MitsumoriCommon.GetColumnHeaderInfo(cell.Position.ColumnName)))
                                                     break;
                                                 await this.inputSelectCellAfterAsync(cell, inf);
                                                 break;
@@ -239,7 +254,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     }
                                     else
                                     {
-                                        if (!await this.inputSelectCell(cell, inf))
+                                        if (!await this.chgCellDataACUchiwake(cell, E010_MitsumoriCommon.GetColumnHeaderInfo(cell.Position.ColumnName)))
                                             break;
                                         await this.inputSelectCellAfterAsync(cell, inf);
                                     }
@@ -516,7 +531,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case 3:
                     // Only InputType 2 and 3 run the lookup here. Other types leave the cell as
                     // typed.
-                    if (!await this.inputSelectCell(cel, inf))
+                    if (!await this.chgCellDataACUchiwake(cel, E010_MitsumoriCommon.GetColumnHeaderInfo(cel.Position.ColumnName)))
                         break;
                     await this.inputSelectCellAfterAsync(cel, inf);
                     break;

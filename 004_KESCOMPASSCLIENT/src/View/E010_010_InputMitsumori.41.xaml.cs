@@ -59,13 +59,13 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 case 0:
                     initTask = new Task<bool>[] {
-                                        this.initMitsumoriPanelAsync(panel)
+                                        this.initPanebAsync(panel)
                                     };
                     break;
 
                 case 1:
                     initTask = new Task<bool>[] {
-                                        this.initMitsumoriPanelAsync(panel)
+                                        this.initPanebAsync(panel)
                                     };
                     break;
             }

@@ -162,20 +162,20 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 case CHILD_KBN.OUTPUT_EXCEL_REUPTAKE:
                     // 再取り込み用Excel出力
-                    await outPutExcelReuptake();
+                    await OnExcelReuptakeOutPut();
                     break;
 
                 case CHILD_KBN.INPUT_EXCEL_REUPTAKE:
                     // 再取り込み用Excel取込
-                    await inputExcelReuptake();
+                    await OnExcelReuptakeInput();
                     break;
                 case CHILD_KBN.MITSUMORI_HIDE_SETING:
                     //見積非表示設定
-                    await mitsumoriHideSeteiWindowAsync();
+                    await MitsumoriHiddenSettingCall();
                     break;
                 case CHILD_KBN.CHARACTER_RECOGNITION_REAPPLICATION:
                     // 文字認識再適用
-                    await showCharReapplicate();
+                    await CharRecogReapplicationCall();
                     // Returns instead of breaking; nothing follows the switch at present, so this
                     // is equivalent, but any code later added after the switch would be skipped
                     // for this command.
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     showHanyoKensaku();
                     break;
                 case CHILD_KBN.SL_MITSUMORI_WARIMODOSHI:
-                    await escSLMitsumoriWarihuri_Click();
+                    await checkShoshikiNo();
                     break;
                  case CHILD_KBN.CODE_SHUKEI_BUKEN_SAKUSEI:
                     // コード集計表作成

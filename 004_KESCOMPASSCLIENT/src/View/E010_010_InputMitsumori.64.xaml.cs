@@ -117,7 +117,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // no window could be made, and the click ends with nothing changed.
                         var rifferItem = this.ColumnInf["TEI_KAKERITSU_NM"];
 
-                        var win = await createSelectHanyoWinAsync(cell, rifferItem);
+                        var win = await ShowHanyoWindow(cell, rifferItem);
 
                         if (win == null)
                         {

@@ -160,6 +160,29 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 汎用検索画面呼出し
+        /// </summary>
+        private void showHanyoKensaku()
+        {
+            E030_016_HanyoKensaku hanyoKensaku = new E030_016_HanyoKensaku(this.ActivePanel);
+            hanyoKensaku.Owner = this;
+            hanyoKensaku.ShowDialog();
+        }
+
+        /// <summary>
+        /// 退避した選択範囲をスプレッドに戻す
+        /// </summary>
+        /// <param name="spread">スプレッド</param>
+        /// <param name="cellRanges">選択範囲</param>
+        private void recoverSelectedCells(KSpreadGrid spread, List<CellRange> cellRanges)
+        {
+            for (int i = 0; i < cellRanges.Count; i++)
+            {
+                spread.Select(cellRanges[i], i == 0 ? SelectionType.New : SelectionType.Add);
+            }
+        }
+
+        /// <summary>
         /// 見積非表示設定呼出し
         /// </summary>
         private async Task<bool> MitsumoriHiddenSettingCall()

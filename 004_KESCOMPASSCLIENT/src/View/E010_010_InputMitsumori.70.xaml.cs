@@ -31,6 +31,31 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         #region [Enum]
         /// <summary>
+        /// 検索区分（検索コマンドの引数。置換だけは編集権限が要る）
+        /// </summary>
+        public enum KENSAKU
+        {
+            /// <summary>検索</summary>
+            SEARCH = 0,
+            /// <summary>置換</summary>
+            REPLACE = 1,
+            /// <summary>フィルタ付き検索</summary>
+            SEARCH_DISP = 2,
+        }
+
+        /// <summary>
+        /// 表示形態の変更コマンドの引数（int で渡す: 単数・摘要・複数・2段・2段補足）
+        /// </summary>
+        public static class ViewType
+        {
+            public const int SINGLE = 0;
+            public const int TEKIYO = 1;
+            public const int MULTI = 2;
+            public const int TWO_RECORD = 3;
+            public const int TWO_RECORD_WORK = 4;
+        }
+
+        /// <summary>
         /// 表示モード
         /// </summary>
         public enum DISPMODE

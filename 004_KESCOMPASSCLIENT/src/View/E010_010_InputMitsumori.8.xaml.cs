@@ -16,6 +16,7 @@ using System.Net.Http.Headers;
 using System.Windows;
 using System.Windows.Controls;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
+using static K_ESCOMPASS_CLIENT.Model.E080_UpdateTankaJido;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             setBuzaiPanel(panel);
 
-            success = await this.initMitsumoriPanelAsync(panel);
+            success = await this.initPanebAsync(panel);
             if (!success)
             {
                 return false;
@@ -57,55 +57,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //部材選択モーダルにUserControlをセットする。
             panel.WinBuzaiSelect.SetMitsumoriPanel(panel);
-        }
-
-        private async Task<Boolean> initMitsumoriPanelAsync(E010_MitsumoriPanel panel)
-        {
-            this.numEditElem = new NumberEditElement();
-            var c = MainWindow.Client;
-            Boolean success = true;
-
-            Boolean apiResult;
-            // The panel is initialised with the estimate ID found at its own PanelIndex in
-            // MitsumoriList.
-            panel.init(panel.MitsumoriList[panel.PanelIndex].ESTIMA_ID);
-
-            // The grid is bound to the undo/redo collection. Row moves and renumbering below act
-            // on this same collection.
-            panel.spreadMeisho.ItemsSource = panel.meisaiUndoRedo.spreadMeisaiDb;
-
-            //ズームコントローラ作成
-            panel.ZoomController.spreadNmSibori.ItemsSource = panel.zoomController.nmKubunList1;
-            panel.ZoomController.ucInputZoomNM02.DisplayMemberPath = "UCHIWAKE_NM";
-            panel.ZoomController.ucInputZoomBiko.DisplayMemberPath = "UCHIWAKE_NM";
-
-            //見積取得１
-            success = await panel.getMitsumoriMeisaiPanelAsync();
-            if (!success)
-            {
-                ModernDialog.ShowMessage(Message.ErrorMessages[Message.ERROR.E070], Display.ERRORED, this);
-                return false;
-            }
-
-            //検索Webに参照すべきコードがあるとき、0件取得でなければ項目をロックする。　MeisaiCode
-            apiResult = await this.setEditLock(panel);
-            // A failed edit lock aborts loading without showing a message here.
-            if (apiResult == false)
-            {
-                return false;
-            }
-
-            //API.M100_拾い集計条件_単語取得
-            success = await panel.GetM100TargetDb(c);
-            if (!success)
-            {
-                ModernDialog.ShowMessage(Message.ErrorMessages[Message.ERROR.E040], Display.ERRORED, this);
-                return false;
-            }
-
-            panel.isQuotation = await panel.GetQuotation();
-
-            return true;
         }
 
 

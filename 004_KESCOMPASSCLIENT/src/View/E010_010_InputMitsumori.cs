@@ -114,17 +114,17 @@ namespace K_ESCOMPASS_CLIENT.View {
             tree.SelectedItemChanged += this.Tree_SelectedItemChanged;
 
             // スプレッド関連イベントやプロパティの設定
-            mitsumoriPanel.Spread.PreviewMouseDoubleClick += this.Spread_PreviewMouseDoubleClick;
+            mitsumoriPanel.Spread.PreviewMouseDoubleClick += this.Spread_MouseDown;
             mitsumoriPanel.Spread.SelectionChanged += this.Spread_SelectionChanged;
             mitsumoriPanel.Spread.PreviewMouseUp += this.Spread_PreviewMouseUp;
 
             mitsumoriPanel.ShitaSpread.SelectionChanged += this.ShitaSpread_SelectionChanged;
-            mitsumoriPanel.ShitaSpread.PreviewMouseDoubleClick += this.Spread_PreviewMouseDoubleClick;
+            mitsumoriPanel.ShitaSpread.PreviewMouseDoubleClick += this.Spread_MouseDown;
 
             // 内訳パターン番号
             mitsumoriPanel.UchiwakePatternNo = this.MitsumoriInitData.ColumnPattern
                     .Where(A => A.COLUMN_PATTERN_NO == mitsumoriPanel.UchiwakePatternNo)
-                    .Select(A => A.COLUMN_PATTERN_NO)
+                    .Select(A => (long?)A.COLUMN_PATTERN_NO)
                     .DefaultIfEmpty(null)
                     .First();
 
@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 mitsumoriPanel.UchiwakePatternNo = mitsumoriPanel.MitsumoriInitData.ColumnPattern
                     .Where(A => A.GAMEN_MODE_KBN == 0)
                     .OrderBy(A => A.DISP_NO)
-                    .Select(A => A.COLUMN_PATTERN_NO)
+                    .Select(A => (long?)A.COLUMN_PATTERN_NO)
                     .DefaultIfEmpty(null)
                     .First();
             }
@@ -143,7 +143,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             //明細パターン番号
             mitsumoriPanel.MeisaiPatternNo = this.MitsumoriInitData.ColumnPattern
                     .Where(A => A.COLUMN_PATTERN_NO == mitsumoriPanel.MeisaiPatternNo)
-                    .Select(A => A.COLUMN_PATTERN_NO)
+                    .Select(A => (long?)A.COLUMN_PATTERN_NO)
                     .DefaultIfEmpty(null)
                     .First();
 
@@ -152,7 +152,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 mitsumoriPanel.MeisaiPatternNo = mitsumoriPanel.MitsumoriInitData.ColumnPattern
                     .Where(A => A.GAMEN_MODE_KBN == 1)
                     .OrderBy(A => A.DISP_NO)
-                    .Select(A => A.COLUMN_PATTERN_NO)
+                    .Select(A => (long?)A.COLUMN_PATTERN_NO)
                     .DefaultIfEmpty(null)
                     .First();
             }

@@ -18,6 +18,31 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_270_RetuenKakeritsu : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
+        /// <summary>
+        /// 掛率戻しで送る区分
+        /// </summary>
+        private static class CommonEnum
+        {
+            /// <summary>割掛処理区分（画面の処理内容 0-2 の次）</summary>
+            public enum WarikakeShoriKbn
+            {
+                Kakeritsu = 3,
+            }
+
+            /// <summary>モード区分（値はどのファイルにもない：順に番号付け）</summary>
+            public enum ModeKbn
+            {
+                Common = 0,
+                Trn_AfterEntry = 1,
+            }
+
+            /// <summary>出力元提区分（元積 0・提出 1 の次）</summary>
+            public enum MotoTeiKbn
+            {
+                Kari = 2,
+            }
+        }
+
         #region プロパティ
 
         /// <summary>

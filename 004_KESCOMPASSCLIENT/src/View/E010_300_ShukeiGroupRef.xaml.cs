@@ -263,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			if(e.PropertyName == SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(()=>mitPanel.MitsumoriCalc.MeisaiCalc))
 			{
 				// 参照モードならこの画面を閉じる
-				if(((E010_MitsumoriCalculate)sender).Panel.DataKbn == Enums.DataKbn.Read)
+				if(((E010_MitsumoriCalculate)sender).Panel.IsReadOnly)
 				{
 					// In read mode this lookup is not offered, so the window closes when the
 					// estimate switches to it.

@@ -14,6 +14,9 @@ using System.Windows.Media;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Data;
 using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Utility;
+using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -468,16 +471,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             await spreadMeisho.Dispatcher.InvokeAsync(async () =>
             {
-                //中洗掛け率取得
-                await DbUtil2.SelectMapAsync(
-                                      "MitsumoriInput/chuosenkakeritsuread",
-                                      null,
-                                      (SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoSuchiRet Data) =>
-                                      {
-                                          chuosenKakeritsuSet = Data;
-                                      },
-                                      true
-                                      );
+                //中洗掛け率取得（汎用数値 200）
+                var suchiRetList = await HanyoSuchiUtility.GetHanyoSuchiListAsync(Window.GetWindow(this), new List<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoSuchiPrm> { new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoSuchiPrm(200) });
+                chuosenKakeritsuSet = HanyoSuchiUtility.GetHanyoSuchi(suchiRetList, 200, 1);
             }).Task;
         }
         /// <summary>
@@ -521,7 +517,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var rows = ViewList.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(A => A.Value.KanriNo == kanriNo).OrderBy(A => A.Key).Select(A => A.Key).ToList();
             foreach (var rowIdx in rows)
             {
-                this.setColorSylero(rowIdx);
+                this.setColorSunlife(rowIdx);
             }
         }
 
@@ -531,18 +527,10 @@ namespace K_ESCOMPASS_CLIENT.View
             var tenkaKg = (IEnumerable<UdtMeisaiTankaKingaku>)null;
 
             //明細連携項目取得
-            await ClientDataUtility.SelectMapAsync(
-               "BuzaiLink/meisaitankakingakukekka",
-              () => new WsReadMeisaiTankaKingakuPrm()
-              {
-                  MEISHO_CD = meishoTekiyo.MEISHO_CD,
-                  TEKIYO_CD = meishoTekiyo.TEKIYO_CD,
-              },
-              res =>
-              {
-                  tenkaKg = res.MeisaiTankaKg;
-              }
-              );
+            var response = await EsHttpClient.Instance.SendRequestAsync(null,
+                "E015_UchiwakeMeisaiKensakuChikan.svc/GetMeisaiTankaKingaku",
+                meishoTekiyo);
+            tenkaKg = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiTankaKingaku>>(response);
 
             return tenkaKg;
         }

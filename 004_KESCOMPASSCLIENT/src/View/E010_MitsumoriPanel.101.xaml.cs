@@ -162,7 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // ShowDialog returns a nullable bool, so only an explicit false cancels here. A
                 // null result falls through and applies ReturnValue.
-                if (f.ShowDialog(shitaSpread.Columns[shitaSpread.ActiveCell.Position.ColumnName].Header, rateBefore) == false)
+                if (f.ShowDialog(shitaSpread.Columns[shitaSpread.ActiveCell.Position.ColumnName].Header.ToString(), rateBefore) == false)
                 {
                     return false;
                 }
@@ -326,7 +326,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 f.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
                 // Only an explicit false from the dialog cancels, the same as in TOTAL mode.
-                if (f.ShowDialog(shitaSpread.Columns[shitaSpread.ActiveCell.Position.ColumnName].Header, rateBefore) == false)
+                if (f.ShowDialog(shitaSpread.Columns[shitaSpread.ActiveCell.Position.ColumnName].Header.ToString(), rateBefore) == false)
                 {
                     return false;
                 }

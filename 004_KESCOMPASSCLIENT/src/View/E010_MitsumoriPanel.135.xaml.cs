@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using System.Net.Http;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using System.Collections.Generic;
-using Utility = BRATEFEN.Utility;
+using BRATEFEN.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -31,13 +31,13 @@ namespace K_ESCOMPASS_CLIENT.View
             httpClient = EsHttpClient.Instance;
 
             responseGetMeisaiDALRIVOBiko = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDALRIVOBiko", info);
-            string messageID = Utility.ServiceUtility.GetStatus(responseGetMeisaiDALRIVOBiko);
+            string messageID = ServiceUtility.GetStatus(responseGetMeisaiDALRIVOBiko);
             // 失敗の時
             if ((ServiceStatusConstant.E010_GET_MEISAI_DALRIVO_BIKO)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DALRIVO_BIKO), messageID) != ServiceStatusConstant.E010_GET_MEISAI_DALRIVO_BIKO.SUCCESS)
                 return null;
 
             //レスポンスから、登録した情報を取得
-            WsMeisaiData getMeisaiDALRIVOBiko = Utility.ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDALRIVOBiko);
+            WsMeisaiData getMeisaiDALRIVOBiko = ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDALRIVOBiko);
             return getMeisaiDALRIVOBiko;
         }
 
@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 responseGetMeisai = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataInf", info);
             }
-            string messageID = Utility.ServiceUtility.GetStatus(responseGetMeisai);
+            string messageID = ServiceUtility.GetStatus(responseGetMeisai);
 
             // 失敗の時
             if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_INF)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_INF), messageID) != ServiceStatusConstant.E010_GET_MEISAI_DATA_INF.SUCCESS)
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 数字入力によるショートカット機能に備え、取得した明細番号を退避する
             //レスポンスから、登録した情報を取得
-            WsMeisaiData getMeisai = Utility.ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisai);
+            WsMeisaiData getMeisai = ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisai);
             // The kept list is rebuilt only in GYOUSHABETSU mode and only when MeisaiList is
             // present. In any other case the list from an earlier load stays as it was.
             if (this.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU && getMeisai != null && getMeisai.MeisaiList != null)
@@ -108,14 +108,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     responseGetMeisaiDataDetail = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataDetail", info);
                 }
-                string messageID = Utility.ServiceUtility.GetStatus(responseGetMeisaiDataDetail);
+                string messageID = ServiceUtility.GetStatus(responseGetMeisaiDataDetail);
 
                 // 失敗の時
                 if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL), messageID) != ServiceStatusConstant.E010_GET_MEISAI_DATA_DETAIL.SUCCESS)
                     return null;
 
                 //レスポンスから、登録した情報を取得
-                WsMeisaiData getMeisaiDataDetail = Utility.ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDataDetail);
+                WsMeisaiData getMeisaiDataDetail = ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDataDetail);
                 // 最大件数以上を参照するため、取得したリストを合体させてレスポンスする
                 if (info.MeisaiShoriKbn == (int)E010_MitsumoriCommon.MEISAI_SHORI_KBN.GET_ALL_DATA)
                 {
@@ -154,14 +154,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 responseGetMeisai = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataTekiyo", info);
             }
-            string messageID = Utility.ServiceUtility.GetStatus(responseGetMeisai);
+            string messageID = ServiceUtility.GetStatus(responseGetMeisai);
 
             // 失敗の時
             if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO), messageID) != ServiceStatusConstant.E010_GET_MEISAI_DATA_TEKIYO.SUCCESS)
                 return null;
 
             //レスポンスから、登録した情報を取得
-            WsMeisaiData getMeisaiTekiyo = Utility.ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisai);
+            WsMeisaiData getMeisaiTekiyo = ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisai);
             return getMeisaiTekiyo;
         }
 
@@ -180,14 +180,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 responseGetMeisaiDataOther = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetMeisaiDataOther", info);
             }
-            string messageID = Utility.ServiceUtility.GetStatus(responseGetMeisaiDataOther);
+            string messageID = ServiceUtility.GetStatus(responseGetMeisaiDataOther);
 
             // 失敗の時
             if ((ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER), messageID) != ServiceStatusConstant.E010_GET_MEISAI_DATA_OTHER.SUCCESS)
                 return null;
 
             //レスポンスから、登録した情報を取得
-            WsMeisaiData getMeisaiOther = Utility.ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDataOther);
+            WsMeisaiData getMeisaiOther = ServiceUtility.GetResponseObject<WsMeisaiData>(responseGetMeisaiDataOther);
             return getMeisaiOther;
         }
     }

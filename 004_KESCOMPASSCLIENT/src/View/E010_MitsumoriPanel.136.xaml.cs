@@ -23,6 +23,7 @@ using System.Net.Http;
 using Microsoft.Win32;
 using System.Web;
 using BRATEFEN.Common;
+using BRATEFEN.Utility;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MitsumoriTreeControl;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 

@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The copy is applied to the local data first, so createWriteData below
                     // already contains the copied rows.
-                    this.DataControl.CopyUchiwakeRec( baseDispNo, records );
+                    this.DataControl.CopyUchiwakeRec( baseDispNo, records, false );
 
                     // 新規内訳の行区分を再度設定する
                     MitsumoriCalc.RenewOyaKinKbn(null, null);
@@ -189,11 +189,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Both branches currently make the same call.
                         if ( ( ( App )Application.Current ).OptionCode == ClientConstant.OPT_CODE.garretia )
                         {
-                            await this.RefreshMitsumoriBySeparate( false );
+                            await this.refreshMitsumoriTreeAsyncWithTree( false );
                         }
                         else
                         {
-                            await this.RefreshMitsumoriBySeparate( false );
+                            await this.refreshMitsumoriTreeAsyncWithTree( false );
                         }
                         this.selectRowRange();
 

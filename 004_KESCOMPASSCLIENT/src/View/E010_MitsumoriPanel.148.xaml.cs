@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // nullだった場合はひとつ目を選択
                 if (this.CurrentNode == null) {
                     // If this call also returns null, the next line throws.
-                    this.CurrentNode = this.DataControl.GetBeshiOyaTreeNode();
+                    this.CurrentNode = this.DataControl.GetBeshiOyaTreeNode(null);
                 }
 
                 this.CurrentNode.IsSelected = true;

@@ -23,7 +23,6 @@ using BRATEFEN;
 using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.Constant;
 using GrapeCity.Windows.SpreadGrid;
-using static K_ESCOMPASS_CLIENT_LIB.Utility.Util;
 using static SYMETEC_COMMON_LIB.Constant.CommonConstant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Color = System.Windows.Media.Color;

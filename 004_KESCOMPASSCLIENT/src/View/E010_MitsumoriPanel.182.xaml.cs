@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 this.ViewModel.BukenSetei = this.BukenSetei;
-                return await this.RefreshMitsumoriWithColumn();
+                return await this.RefreshMitsumoriRemakeColumn();
             }
             finally
             {

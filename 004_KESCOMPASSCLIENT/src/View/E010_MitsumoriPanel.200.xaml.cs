@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         public async Task<bool> CheckCanSaveDetailDrammingAsync(long? oldUchwakeNo) {
 
             var panels = Win.PanelList.Where(A => A.IsValidView)
-                .Select(X => X.MitsumoriPanel).ToArray();
+                .Select(X => X.Panel).ToArray();
 
             // With only one valid panel there is nothing to conflict with.
             if (panels.Count() > 1) {

@@ -210,7 +210,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.Win.MitViewModel.IsGaibuEdit == true)
             {
                 //Lockをかけ直し
-                this.spreadMeisaiGaibuEditLock(false);
+                this.spreadGaibuEditLock(false);
             }
 
             // Unless the panel is in edit mode, not read-only and the IsHaitaOn flag is set, every

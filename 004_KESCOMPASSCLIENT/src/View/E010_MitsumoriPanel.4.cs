@@ -297,7 +297,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="zokusei">内訳属性</param>
         /// <param name="shubetsu">内訳種別</param>
         /// <param name="keiKbn">計上区分</param>
-        public void AddUchiwakeNewRow(int rowIdx, int cnt, int? zokusei, int? shubetsu, int? keiKbn, bool notRequestRowInView)
+        public void AddUchiwakeNewRow(int rowIdx, int cnt, int? zokusei, int? shubetsu, int? keiKbn = null, bool notRequestRowInView = false)
         {
             // The panel and the tree stay disabled while rows are added, so no input reaches them
             // while the data changes.

@@ -229,8 +229,8 @@ namespace K_ESCOMPASS_CLIENT.View
             var numCell = new NumberCellType();
             // MaxValue, MinValue and Nullable are cast directly. The column settings must supply
             // all three, or the cast throws.
-            numCell.MaxValue = (double)colInf.MaxValue;
-            numCell.MinValue = (double)colInf.MinValue;
+            numCell.MaxValue = (decimal)colInf.MaxValue;
+            numCell.MinValue = (decimal)colInf.MinValue;
             numCell.SpinButtonVisibility = CellButtonVisibility.Always;
             numCell.AllowDeleteToNull = (bool)colInf.Nullable;
             // When no format is given, spin stays allowed and the grid's default number formats

@@ -133,13 +133,13 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 switch (this.ViewModel.ViewType)
                 {
-                    case (int)VIEW_TYPE.SINGLE:
-                    case (int)VIEW_TYPE.TEKIYOU:
+                    case (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
+                    case (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
                         this.spread.ShowRow(this.spread.ActiveRowIndex, VerticalPosition.Top);
                         break;
 
-                    case (int)VIEW_TYPE.MULTI:
-                    case (int)VIEW_TYPE.CHECKER:
+                    case (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI:
+                    case (int)E010_MitsumoriCommon.VIEW_TYPE.CHECKER:
                         // In MULTI and CHECKER modes the row above the active one is scrolled to
                         // the top, so the row before the selected parent stays visible. When the
                         // active row is row 0, nothing is scrolled.
@@ -248,8 +248,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             switch (this.ViewModel.ViewType)
             {
-                case (int)VIEW_TYPE.SINGLE:
-                case (int)VIEW_TYPE.TEKIYOU:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
                     // Users can resize rows only in SINGLE and TEKIYOU modes with auto adjust off;
                     // every other mode is locked.
                     if (this.ViewModel.AutoAdjust == true)
@@ -262,8 +262,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     break;
 
-                case (int)VIEW_TYPE.MULTI:
-                case (int)VIEW_TYPE.CHECKER:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.CHECKER:
                 default:
                     kSpread.CanUserResizeRows = false;
                     break;
@@ -308,20 +308,20 @@ namespace K_ESCOMPASS_CLIENT.View
             this.resetSpreadBorder();
             switch (this.ViewModel.ViewType)
             {
-                case (int)VIEW_TYPE.SINGLE:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
                     // In SINGLE mode each item spans two rows, so automatic numbering is blanked
                     // and the headers are set row by row.
                     this.spread.RowHeader.AutoText = HeaderAutoText.Blank;
                     // 1:1行目と2行目の切替
                     this.setRowHeaderBySingle();
                     break;
-                case (int)VIEW_TYPE.TEKIYOU:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
                     this.spread.RowHeader.AutoText = HeaderAutoText.Numbers;
                     // 適用・条項表示の場合
                     this.setRowHeaderByTekiyo();
                     break;
-                case (int)VIEW_TYPE.MULTI:
-                case (int)VIEW_TYPE.CHECKER:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI:
+                case (int)E010_MitsumoriCommon.VIEW_TYPE.CHECKER:
                     this.spread.RowHeader.AutoText = HeaderAutoText.Numbers;
                     this.setRowHeaderByMulti();
                     break;

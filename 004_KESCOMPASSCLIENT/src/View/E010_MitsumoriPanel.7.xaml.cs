@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 wsData.KohiDetailList = (from A in wsData.KohiDetailList
                                          from B in this.ViewModel.MototeiList.Where(C => A.MOTO_TEI_KBN == C.HANYO_MEISHO_KBN).DefaultIfEmpty()
                                          where B != null
-                                         select A).ToArray();
+                                         select A).ToList();
             }
             else
             {
@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 wsData.IshikiDetailList = (from A in wsData.IshikiDetailList
                                            from B in this.ViewModel.MototeiList.Where(C => A.MOTO_TEI_KBN == C.HANYO_MEISHO_KBN).DefaultIfEmpty()
                                            where B != null
-                                           select A).ToArray();
+                                           select A).ToList();
             }
             else
             {

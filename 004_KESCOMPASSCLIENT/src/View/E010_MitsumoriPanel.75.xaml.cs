@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="keiKbn">追加データの経区分</param>
         /// <param name="notRequestRefreshBorder"></param>
         /// <param name="notRequestRowInView"></param>
-        public void AddMeisaiNewRow(int rowIdx, int cnt, int? zokusei, int? shubetsu, int? keiKbn, bool notRequestRefreshBorder, bool notRequestRowInView, bool karaGyouFlg)
+        public void AddMeisaiNewRow(int rowIdx, int cnt, int? zokusei, int? shubetsu, int? keiKbn = null, bool notRequestRefreshBorder = false, bool notRequestRowInView = false, bool karaGyouFlg = false)
         {
             // The panel and the tree stay disabled while rows are added. The finally block turns
             // them back on only when notUsing is false, and it runs even on the early returns

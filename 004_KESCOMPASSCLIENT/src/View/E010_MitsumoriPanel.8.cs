@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ProjectBukenInf = this.CreateProjectBukenInf();
 
             // 物件初期データ取得DB → WEBサービス
-            this.BukenInitData = await this.getBukenInitDataAsync();
+            this.BukenInitData = await this.getBukenInitializeData();
             // Everything after this point reads BukenInitData, including BukenInf.First(), which
             // would throw on an empty list. So the data must pass this check before any of it is
             // used.

@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 if (Win.MitViewModel.IsGaibuEdit == true)
                 {
-                    spreadMeisaiGaibuEditLock(false);
+                    spreadGaibuEditLock(false);
                 }
             }
             else

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
     {
       get
       {
-        return this.spdMitsumori;
+        return this.spread;
       }
     }
 

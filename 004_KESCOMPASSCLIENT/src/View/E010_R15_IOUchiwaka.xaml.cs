@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.spread.ColumnDragMode = DragMode.Enabled;
 
             this.ViewModel.AtTwoRecEnabled = false;
-            Win.ChangeMoveaCoursor( this.ViewModel.CursorMoveKbn );
+            Win.ChangeMoveaCoursor( (E010_MitsumoriCommon.MOVE_CURSOR_KBN)this.ViewModel.CursorMoveKbn );
 
             // KeisanColList is rebuilt from the columns below. Clearing it first avoids a
             // duplicate-key failure in Add when this layout is applied again.

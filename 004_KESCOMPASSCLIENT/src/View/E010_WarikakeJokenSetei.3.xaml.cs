@@ -131,43 +131,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        /// <summary>
-        /// Runs all four lookups before checking any of them, so every call is made even when the
-        /// first result turns out to be missing. Returns false with four nulls on any failure, so
-        /// callers must test Item1 before reading the other items.
-        /// </summary>
-        private async Task<Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>> getInitWsData()
-        {
-            WsBukenSeteiData wsBukenSeteiData = E010ViewLogic.GetInitWarikake();
-            IEnumerable<UdtMstHasuKbn> hasuKbnlist = E010ViewLogic.GetHasuChoseiKbn();
-            IEnumerable<UdtMstHasuKbnDetail> hasuKbnDetaillist = E010ViewLogic.GetHasuChoseiDetailKbn();
-            IEnumerable<UdtHanyoNameRet> hanyoNameList = E010ViewLogic.GetHanyoName();
-
-            //物件設定取得処理（WebService問い合わせ）
-            if (!checkGetBukenSeteiData(wsBukenSeteiData))
-            {
-               return Tuple.Create(false, (UdtIOBukenSetei)null, (IEnumerable<UdtMstHasuKbn>)null, (IEnumerable<UdtMstHasuKbnDetail>)null, (IEnumerable<UdtHanyoNameRet>)null);
-            }
-            //端数区分リスト取得処理（WebService問い合わせ）
-            if (!checkHasuChoseiKbnList(hasuKbnlist))
-            {
-                return Tuple.Create(false, (UdtIOBukenSetei)null, (IEnumerable<UdtMstHasuKbn>)null, (IEnumerable<UdtMstHasuKbnDetail>)null, (IEnumerable<UdtHanyoNameRet>)null);
-            }
-            //端数区分範囲リスト取得処理（WebService問い合わせ）
-            if (!checkHasuChoseiKbnDetailList(hasuKbnDetaillist))
-            {
-                return Tuple.Create(false, (UdtIOBukenSetei)null, (IEnumerable<UdtMstHasuKbn>)null, (IEnumerable<UdtMstHasuKbnDetail>)null, (IEnumerable<UdtHanyoNameRet>)null);
-            }
-            if (!checkHanyoNameRetList(hanyoNameList))
-            {
-                return Tuple.Create(false, (UdtIOBukenSetei)null, (IEnumerable<UdtMstHasuKbn>)null, (IEnumerable<UdtMstHasuKbnDetail>)null, (IEnumerable<UdtHanyoNameRet>)null);
-            }
-            // Success requires all four checks to pass; only then is the first property setting
-            // taken, and FirstOrDefault never yields null here because checkGetBukenSeteiData has
-            // already rejected an empty BukenSetei.
-            return Tuple.Create(true, wsBukenSeteiData.BukenSetei.FirstOrDefault(), hasuKbnlist, hasuKbnDetaillist, hanyoNameList);
-        }
-
         private bool checkGetBukenSeteiData(WsBukenSeteiData ws)
         {
             // The property data counts as loaded only when both the header list and the detail

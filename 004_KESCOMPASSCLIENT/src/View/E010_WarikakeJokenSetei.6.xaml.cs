@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The edit lock must be held before the settings are saved and before the bulk
                 // update runs.
-                if (await this.setHaitaAsync() == false)
+                if (await this.GetHaitaInfo() == false)
                 {
                     // 排他設定に失敗した場合は排他情報を表示
                     Z010_010_HaitaInfo haitaInfo = new Z010_010_HaitaInfo(_haitaList);
@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Settings are saved before the bulk update, which depends on the new conditions
                 // being stored.
-                saveResult = await this.upsertBukenSeteiAsync(updBukenSetei);
+                saveResult = await this.UpsertBukenSeteiData(updBukenSetei);
                 if (!saveResult)
                 {
                     MessageBox.Show(this, Resource.Message.EZ999_006, Display.DLG_SAVE_RESULT, MessageBoxButton.OK, MessageBoxImage.Error);

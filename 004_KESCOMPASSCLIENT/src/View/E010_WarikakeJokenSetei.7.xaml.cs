@@ -84,50 +84,5 @@ namespace K_ESCOMPASS_CLIENT.View {
             return true;
         }
 
-        private async Task<Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>> GetBukenSeteiData() {
-            // The two entries share one group number; the second adds the IN_FORMAT_1 filter, so
-            // the service is asked for the group both with and without that filter in a single
-            // call.
-            List<UdtHanyoNamePrm> hanyoPrm = new List<UdtHanyoNamePrm>(){
-                new UdtHanyoNamePrm{ CATEGORY_NO = HASU_KBN_CONSTANTS.GRP_NO },
-                new UdtHanyoNamePrm{ CATEGORY_NO = HASU_KBN_CONSTANTS.GRP_NO, IN_FORMAT_1 = "00000" }
-            };
-
-            WsBukenSeteiPrm prm = new WsBukenSeteiPrm();
-            prm.GetHasuKbn = true;
-            prm.GetHasuKbnDetail = true;
-            prm.GetHanyo = true;
-            prm.ChinrekiHyoujiKbn1 = true;
-            prm.ChinrekiHyoujiKbn2 = true;
-            prm.HasuKbn = new UdtHasuKbn();
-            prm.HasuKbn.BUKEN_NO = this.BukenInfo.BUKEN_NO;
-            prm.HasuKbn.UCHIWAKE_NO = this.CurrentUchiwakeNo;
-            prm.HasuKbnDetail = new UdtHasuKbnDetail();
-            prm.HasuKbnDetail.BUKEN_NO = this.BukenInfo.BUKEN_NO;
-            prm.HasuKbnDetail.UCHIWAKE_NO = this.CurrentUchiwakeNo;
-            prm.HasuKbnDetail.DETAIL_NO = this.CurrentDetailNo;
-            prm.HanyoPrm = hanyoPrm;
-
-            var client = EsHttpClient.Instance;
-            // Unlike the other calls here, this one goes through the response cache with a sliding
-            // expiry, so a repeat load for the same parameters within that window may not reach
-            // the service and can return settings saved earlier.
-            var response = await client.SendRequestWithCacheAsync<WsBukenSeteiData>(this, @"E010_Mitsumori.svc/GetBukenSeteiData", prm,CacheConstantDefine.CacheSlidingSec);
-
-            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
-
-
-            if ((ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA), status) == ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA.NG) {
-                // On NG every payload slot is null; callers must check Item1 before touching Item2
-                // to Item5.
-                return new Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>(false, null, null, null, null);
-            }
-
-            WsBukenSeteiData setRet = BRATEFEN.Utility.ServiceUtility.GetResponseObject<WsBukenSeteiData>(response);
-
-            // The tuple order is success flag, property settings, rounding types, rounding type
-            // details, then lookup names.
-            return new Tuple<bool, UdtIOBukenSetei, IEnumerable<UdtMstHasuKbn>, IEnumerable<UdtMstHasuKbnDetail>, IEnumerable<UdtHanyoNameRet>>(true, setRet.BukenSeteiInfo, setRet.HasuKbn, setRet.HasuKbnDetail, setRet.Hanyo);
-        }
     }
 }

@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
                      this._simulationFunc == SIMILATION_FUNC.KAMOKU_SOUGAKU)))
             {
                 // 端数調整区分の取得
-                hasuChoseiKbnList = await getHasuChoseiKbnListAsync();
+                hasuChoseiKbnList = await getHasuKbnListAsync();
                 if (!checkHasuChoseiKbnList(hasuChoseiKbnList))
                 {
                     MessageBox.Show(this,
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // 端数調整区分明細の取得
-                hasuChoseiKbnDetailList = await getHasuKbnChoseiDetailListAsync();
+                hasuChoseiKbnDetailList = await getHasuKbnDetailListAsync();
                 // Details are fetched only after the header list has passed its check, so a header
                 // failure returns without making the second call.
                 if (!checkHasuChoseiKbnDetailList(hasuChoseiKbnDetailList))
@@ -186,32 +186,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #region パネル構築
 
-        /// <summary>
-        /// 単価と数量を一括変更する
-        /// </summary>
-        /// <param name="changeTankaIkatsuPrm"></param>
-        /// <param name="changeSuryoIkatsuPrm"></param>
-        /// <returns></returns>
-        private async Task<bool> changeTankaIkatsuAndSuryoIkatsuAsync(WsChangeTankaIkatsuPrm changeTankaIkatsuPrm, WsChangeSuryoIkatsuPrm changeSuryoIkatsuPrm)
-        {
-            // A service that is skipped because its parameter is null leaves its result false, so
-            // it does not count as a success.
-            bool changeTankaRes = false;
-            bool changeSuryoRes = false;
-
-            // The unit-price change always runs before the quantity change when both parameters
-            // are given, and the second call is awaited only after the first completes.
-            if (changeTankaIkatsuPrm != null)
-                changeTankaRes = await this.CallWebServiceAsync<bool>("ChangeTankaIkatsu", eShowWaitForm.Visible, eProcessingStatus.Stop, changeTankaIkatsuPrm);
-
-            if (changeSuryoIkatsuPrm != null)
-                changeSuryoRes = await this.CallWebServiceAsync<bool>("ChangeSuryoIkatsu", eShowWaitForm.Visible, eProcessingStatus.Stop, changeSuryoIkatsuPrm);
-
-            // True when either update reports success, so a caller cannot tell from this value
-            // whether both updates succeeded; when both parameters are null no service is called
-            // and the result is false.
-            return changeTankaRes || changeSuryoRes;
-        }
         #endregion
     }
 }

@@ -38,6 +38,38 @@ namespace K_ESCOMPASS_CLIENT.View
             SURYO,
         }
 
+        // No file shows the values of the three kinds below: numbered in order.
+        /// <summary>
+        /// 単価呼出モード区分
+        /// </summary>
+        private enum MODEKBN
+        {
+            /// <summary>建築</summary>
+            KENCHIKU = 0,
+            /// <summary>住宅</summary>
+            JUTAKU = 1,
+            /// <summary>DALRIVO改修</summary>
+            DALRIVO_ALTERATION = 2,
+        }
+
+        /// <summary>
+        /// 区分値（偽/真）
+        /// </summary>
+        private enum KBN
+        {
+            FALSE = 0,
+            TRUE = 1,
+        }
+
+        /// <summary>
+        /// 対象条件
+        /// </summary>
+        private enum TAISHO_JOUKEN
+        {
+            /// <summary>明細全体</summary>
+            ENTIRE_MEISAI = 0,
+        }
+
         /// <summary>
         /// 各機能で行う一括単価呼出し/数量呼出し処理を分けるような処理
         /// </summary>
@@ -152,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // The service result is returned unchanged.
-                bool result = await changeTankaIkatsu(changeTankaIkatsuPrm);
+                bool result = await ChangeTankaIkatsu(changeTankaIkatsuPrm);
                 return result;
             }
 
@@ -178,7 +210,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     default:
                         return true;
                 }
-                bool result = await changeSuryoIkatsu(changeSuryoIkatsuPrm);
+                bool result = await ChangeSuryoIkatsu(changeSuryoIkatsuPrm);
                 return result;
             }
 

@@ -20,7 +20,6 @@ using BRATEFEN.Common;
 using K_ESCOMPASS_CLIENT.Common;
 using IG_CLIENT_CUSTOM;
 using static SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm;
-using static SYMETEC_COMMON_LIB.Common.GetHanyoData;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -290,23 +289,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void OnOKButtonClick(object sender, RoutedEventArgs e)
         {
-            var customButtonList1 = new List<CustomButtonInfo>() {
-                new CustomButtonInfo((int)MessageButton.YES, Resource.Display.BTN_YES)
-                , new CustomButtonInfo((int)MessageButton.NO, Resource.Display.BTN_NO)
-                , new CustomButtonInfo((int)MessageButton.CANCEL, Resource.Display.BTN_CANCEL)
-            };
-            var customButtonList2 = new List<CustomButtonInfo>() {
-                new CustomButtonInfo((int)MessageButton.YES, Resource.Display.BTN_YES)
-                , new CustomButtonInfo((int)MessageButton.NO, Resource.Display.BTN_NO)
-            };
-            var customButtonList = new List<CustomButtonInfo>() {
-                new CustomButtonInfo((int)MessageButton.YES, Resource.Display.BTN_YES)
-                , new CustomButtonInfo((int)MessageButton.NO, Resource.Display.BTN_NO)
-            };
-            var customButtonList3 = new List<CustomButtonInfo>() {
-                new CustomButtonInfo((int)MessageButton.YES, Resource.Display.BTN_YES)
-            };
-
             // Unit-price rounding units are cleared on every OK, so no earlier value is carried
             // into the update list.
             this.vmWarikakeJokenSetei.BukenSetei.TANKA_MARUME_TANI = null;
@@ -314,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // A chosen decimal-place setting takes precedence. If none is chosen and digit tidying
             // is checked, -1 is stored instead. If neither applies, the existing MARUME_SHOSU_KETA
             // is left unchanged.
-            if (StringUtil.IsNotEmpty(this.selectMarumeShosuKeta.SelectedValue))
+            if (this.selectMarumeShosuKeta.SelectedValue != null)
             {
                 this.vmWarikakeJokenSetei.BukenSetei.MARUME_SHOSU_KETA = (int)this.selectMarumeShosuKeta.SelectedValue;
             }
@@ -324,7 +306,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 提出結果リスト
-            var resultList = await this.getUpdateBukenSeteiListAsync();
+            this.btnOk_ClickAsync();
         }
 
         /// <summary>
@@ -500,39 +482,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region "select"
 
-        /// <summary>
-        /// 端数区分情報を取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtMstHasuKbn>> getHasuChoseiKbnListAsync()
-        {
-            var UdtMstKamokuList = default(IEnumerable<UdtMstHasuKbn>);
-            // APIパラメータ設定
-            var prm = new UdtMstHasuKbnPrm();
-            // 通信
-            UdtMstKamokuList = await WsMstHasuKbnAccess.GetMstHasuKbnListAsync(prm, this, FunctionBar, ViewModel);
-            // 端数区分情報を取得
-            return UdtMstKamokuList;
-        }
-
-        /// <summary>
-        /// 端数調整コード指定時、マスタ一覧情報を取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtMstHasuKbnDetail>> getHasuKbnChoseiDetailListAsync()
-        {
-            var mstHasuKbnChoseiDetailList = default(IEnumerable<UdtMstHasuKbnDetail>);
-            var prm = new UdtMstHasuKbnDetailPrm();
-
-            // With no fraction-adjustment selection, no request is sent and null is returned
-            // rather than an empty list, so callers must handle null.
-            if (this.selectHasuChosei.SelectedValue != null)
-            {
-                prm.HASU_KBN = (int)this.selectHasuChosei.SelectedValue;
-            mstHasuKbnChoseiDetailList = await WsMstHasuKbnDetailAccess.GetMstHasuKbnDetailListAsync(prm, this, FunctionBar, this.ViewModel);
-            }
-            return mstHasuKbnChoseiDetailList;
-        }
         #endregion
     }
 }

@@ -1,5 +1,14 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -23,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// コンストラクタ
         /// </summary>
         /// <param name="_mode"></param>
-        public KC20_010_TypeMasterMaintenance(WindowMode _mode) : base(3, _mode)
+        public KC20_010_TypeMasterMaintenance(WindowMode _mode) : base(3, _mode, false)
         {
         }
 
@@ -49,6 +58,138 @@ namespace K_ESCOMPASS_CLIENT.View
             // Each call discards the previous list, so loading twice never keeps earlier rows.
             mst = new List<UdtMstType>();
 
+        }
+
+        # endregion
+        # region 基底クラスのメンバー（マスターのデータ mst を編集する）
+
+        /// <summary>
+        /// マスターのデータをスプレッドに表示する
+        /// </summary>
+        private void setMst(IEnumerable<UdtMstType> list)
+        {
+            mst = list.ToList();
+            this.masterSpread.ItemsSource = mst;
+        }
+
+        /// <summary>
+        /// 新規行追加時のイベント
+        /// </summary>
+        public override void masterSpread_InitializingNewItem(object sender, GrapeCity.Windows.SpreadGrid.InitializingNewItemEventArgs e)
+        {
+            this.MakingUndoList();
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 画面検索処理
+        /// </summary>
+        public override void SearchMasterData()
+        {
+            searchSpread(masterSpread);
+        }
+
+        /// <summary>
+        /// マスタデータの更新処理（マスターのデータを書き込む）
+        /// </summary>
+        public override async Task<bool> UpdateMasterData()
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.E048_MST_TYPE_WRITE_TYPE_LIST, mst);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            return !string.IsNullOrEmpty(status) && (E048_WRITE_MST_TYPE)Enum.Parse(typeof(E048_WRITE_MST_TYPE), status) == E048_WRITE_MST_TYPE.SUCCESS;
+        }
+
+        /// <summary>
+        /// 貼り付け（挿入）時処理：コピー行数分の空行を末尾に追加する
+        /// </summary>
+        public override void PasteInsertMasterData()
+        {
+            if (range != null)
+            {
+                this.setMst(mst.Concat(Enumerable.Range(0, range.Sum(r => r.RowCount)).Select(i => new UdtMstType())));
+                this.updateMasterFlg = true;
+            }
+        }
+
+        /// <summary>
+        /// 行追加時の処理：選択行数分の空行を末尾に追加する
+        /// </summary>
+        public override void AddRowMasterSpread()
+        {
+            this.MakingUndoList();
+            this.setMst(mst.Concat(Enumerable.Range(0, this.masterSpread.SelectedRanges.Sum(r => r.RowCount)).Select(i => new UdtMstType())));
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 元に戻すリストにデータを格納する
+        /// </summary>
+        protected override void MakingUndoList()
+        {
+            this.MyUndoPush(mst.ToList());
+        }
+
+        /// <summary>
+        /// 元に戻す
+        /// </summary>
+        public override void UndoMasterData()
+        {
+            if (this.UndoList.Count > 0)
+            {
+                this.MyRedoPush(mst.ToList());
+                this.setMst((IEnumerable<UdtMstType>)this.MyUndoPop());
+            }
+        }
+
+        /// <summary>
+        /// やり直し
+        /// </summary>
+        public override void RedoMasterData()
+        {
+            if (this.RedoList.Count > 0)
+            {
+                this.MakingUndoList();
+                this.setMst((IEnumerable<UdtMstType>)this.MyRedoPop());
+                this.updateMasterFlg = true;
+            }
+        }
+
+        /// <summary>
+        /// マスタデータインポート処理：Excel の2行目以降（1列目は行番号）をマスターのデータにして書き込む
+        /// </summary>
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            File.Copy(opendiag.FileName, excelForPrint.FullName);
+            excelCreator.OpenBook(excelForPrint.FullName, string.Empty);
+            excelCreator.SheetNo = 0;
+            List<UdtMstType> list = new List<UdtMstType>();
+            for (int i = 1; i <= excelCreator.GetMaxArea().Y; i++)
+            {
+                UdtMstType row = new UdtMstType();
+                row.TYPE_NM = excelCreator.Pos(1, i).Str;
+                list.Add(row);
+            }
+            this.setMst(list);
+            return await this.UpdateMasterData();
+        }
+
+        /// <summary>
+        /// マスタデータエクスポート処理
+        /// </summary>
+        public override bool ExportMasterDataMain()
+        {
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_TYPE);
+            excelCreator.CreateBook(this.excelForPrint.FullName, 1, JalvoRia.ExcelCreator.xlsxVersion.ver2007);
+            excelCreator.Pos(0, 0).Str = Resource.MstDisplay.TXT_NO;
+            excelCreator.Pos(1, 0).Str = Resource.MstDisplay.TXT_TYPE_NM;
+            int r = 1;
+            foreach (UdtMstType row in mst)
+            {
+                excelCreator.Pos(0, r).Str = r.ToString();
+                excelCreator.Pos(1, r).Str = row.TYPE_NM;
+                r++;
+            }
+            return true;
         }
 
         # endregion

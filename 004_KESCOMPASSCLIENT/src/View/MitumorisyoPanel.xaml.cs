@@ -6,6 +6,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using Microsoft.Win32;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using BRATEFEN.Utility;
 using System.Linq;
 using System.Net.Http;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -27,15 +30,13 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<WsMeisaiData> getMeisaiDataFromWebAsync(WsMeisaiSelect wsSel)
         {
             //.NET4.5のAsync Await
-            var client = ClientCommon.GetWebApiClient();
-            // Five-minute timeout, because this single request fetches every item record at once.
-            client.Timeout = new TimeSpan(0, 0, 0, 300);
+            var client = EsHttpClient.Instance;
 
             // The response status is not checked before reading the body, so an error reply
-            // reaches ReadAsAsync as it is.
-            var res = await client.PostAsJsonAsync("api/MitsumoriList/SendWsMeisaiSelect", wsSel);
+            // reaches GetResponseObject as it is.
+            var res = await client.SendRequestAsync(null, ServiceConstant.E010_MITSUMORI_GET_MEISAI_DATA_INF, wsSel);
 
-            var obj = await res.Content.ReadAsAsync<WsMeisaiData>();
+            var obj = ServiceUtility.GetResponseObject<WsMeisaiData>(res);
 
             return obj;
         }

@@ -11,6 +11,8 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         // the other codes and names here: they are numbered in order or named after the constant.
         /// <summary>内訳行 DB 追加状態 (KanriRowState)</summary>
         public const string ROW_STATE_D = "D";
+        /// <summary>新規行の状態 (KanriRowState)</summary>
+        public const string ROW_STATE_N = "N";
         /// <summary>全体行 (KanriRowType)</summary>
         public const string ROW_TYPE_TOTAL = "T";
         /// <summary>明細の多層行 (KanriRowType: the rows the other piece marks "M")</summary>

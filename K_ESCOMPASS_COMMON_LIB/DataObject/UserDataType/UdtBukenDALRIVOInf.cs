@@ -242,7 +242,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOBEYUKATSUBO
         /// </summary>
         [DataMember]
-        public string NOBEYUKA_TSUBO { get; set; }
+        public decimal? NOBEYUKA_TSUBO { get; set; }
 
         /// <summary>
         /// SAKAUCHI
@@ -266,7 +266,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SEKOYUKATSUBO
         /// </summary>
         [DataMember]
-        public string SEKOYUKA_TSUBO { get; set; }
+        public decimal? SEKOYUKA_TSUBO { get; set; }
 
         /// <summary>
         /// SEKOKETAI

@@ -2041,7 +2041,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKOKIKIKANTSUKIDEC
         /// </summary>
         [DataMember]
-        public string SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
+        public decimal? SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
 
         /// <summary>
         /// SOKATSUKOZOHOSHIKI名称
@@ -2221,19 +2221,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUNINKUHAKEN
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_HAKEN { get; set; }
+        public decimal? SOKATSU_NINKU_HAKEN { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUSETSUBI
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_SETSUBI { get; set; }
+        public decimal? SOKATSU_NINKU_SETSUBI { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUTATEMONO
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_TATEMONO { get; set; }
+        public decimal? SOKATSU_NINKU_TATEMONO { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUYOBIMIDASHI
@@ -2251,7 +2251,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUNINKUYOBIVALUE
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_YOBI_VALUE { get; set; }
+        public decimal? SOKATSU_NINKU_YOBI_VALUE { get; set; }
 
         /// <summary>
         /// SOKATSUNOBEYUKASOKOMENSEKI
@@ -2317,7 +2317,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSURAKUSATSUKG
         /// </summary>
         [DataMember]
-        public string SOKATSU_RAKUSATSU_KG { get; set; }
+        public decimal? SOKATSU_RAKUSATSU_KG { get; set; }
 
         /// <summary>
         /// SOKATSURAMPDAISU
@@ -2359,7 +2359,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSU作成DT
         /// </summary>
         [DataMember]
-        public string SOKATSU_SAKUSEI_DT { get; set; }
+        public DateTime? SOKATSU_SAKUSEI_DT { get; set; }
 
         /// <summary>
         /// SOKATSUSATETANTO名称
@@ -2635,7 +2635,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTEISHUTSUTM
         /// </summary>
         [DataMember]
-        public string SOKATSU_TEISHUTSU_TM { get; set; }
+        public DateTime? SOKATSU_TEISHUTSU_TM { get; set; }
 
         /// <summary>
         /// SOKATSUTEKINKOMOKU1

@@ -166,10 +166,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public decimal? MEISAI_SU { get; set; }
 
         /// <summary>
-        /// 明細ZOKUSEI区分ENUM
+        /// 明細属性区分 (MEISAI_ZOKUSEI_KBN の値)
         /// </summary>
-        [DataMember]
-        public int? MEISAI_ZOKUSEI_KBN_ENUM { get; set; }
+        public enum MEISAI_ZOKUSEI_KBN_ENUM
+        {
+            /// <summary>指定無し</summary>
+            NONE = 0,
+            /// <summary>計算（計の行）</summary>
+            KEISAN = 3,
+        }
 
         /// <summary>
         /// 見積金額
@@ -256,10 +261,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int SHITAMI_MEISAI_KBN { get; set; }
 
         /// <summary>
-        /// SHITAMI明細区分ENUM
+        /// 下見積明細区分 (SHITAMI_MEISAI_KBN の値)
         /// </summary>
-        [DataMember]
-        public int? SHITAMI_MEISAI_KBN_ENUM { get; set; }
+        public enum SHITAMI_MEISAI_KBN_ENUM
+        {
+            /// <summary>通常</summary>
+            NORMAL = 0,
+            /// <summary>法定</summary>
+            HOTEI = 1,
+            /// <summary>経費</summary>
+            KEIHI = 2,
+            /// <summary>取込外</summary>
+            TORIKOMIGAI = 3,
+        }
 
         /// <summary>
         /// SHIYOUNIT

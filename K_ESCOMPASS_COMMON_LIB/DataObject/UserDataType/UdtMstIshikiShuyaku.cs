@@ -32,5 +32,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public object TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// 世代No
+        /// </summary>
+        [DataMember]
+        public int? SEDAI_NO { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
     }
 }

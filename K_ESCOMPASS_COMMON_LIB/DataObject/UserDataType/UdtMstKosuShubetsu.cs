@@ -26,5 +26,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string KOSU_SHUBETSU_NM { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
     }
 }

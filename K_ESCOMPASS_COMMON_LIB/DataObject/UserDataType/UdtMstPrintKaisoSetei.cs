@@ -68,5 +68,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UPDATE_CD { get; set; }
+
+        /// <summary>
+        /// KAISHIICHI
+        /// </summary>
+        [DataMember]
+        public int? KAISHI_ICHI { get; set; }
+
+        /// <summary>
+        /// 内訳KIGONo
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_KIGO_NO { get; set; }
     }
 }

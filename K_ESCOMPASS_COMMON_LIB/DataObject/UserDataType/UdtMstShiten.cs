@@ -20,5 +20,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SHITEN_NM { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
     }
 }

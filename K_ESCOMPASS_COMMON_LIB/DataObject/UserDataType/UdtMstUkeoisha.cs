@@ -50,5 +50,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string UKEOISHA_NM { get; set; }
+
+        /// <summary>
+        /// UKEOISHA番号
+        /// </summary>
+        [DataMember]
+        public int? UKEOISHA_NO { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
     }
 }

@@ -16,6 +16,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public bool ALLOW_USER { get; set; }
 
         /// <summary>
+        /// プロジェクトNo (許可を登録する案件)
+        /// </summary>
+        [DataMember]
+        public int? PROJECT_NO { get; set; }
+
+        /// <summary>
         /// LOGINID
         /// </summary>
         [DataMember]

@@ -11,6 +11,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtProjectDALRIVOInf : KUserDataTypeBase
     {
         /// <summary>
+        /// プロジェクトNo
+        /// </summary>
+        [DataMember]
+        public int? PROJECT_NO { get; set; }
+
+        /// <summary>
         /// CHIJOSKOMENSEKI
         /// </summary>
         [DataMember]
@@ -236,7 +242,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOBEYUKATSUBO
         /// </summary>
         [DataMember]
-        public string NOBEYUKA_TSUBO { get; set; }
+        public decimal? NOBEYUKA_TSUBO { get; set; }
 
         /// <summary>
         /// SAKAUCHI
@@ -260,7 +266,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SEKOYUKATSUBO
         /// </summary>
         [DataMember]
-        public string SEKOYUKA_TSUBO { get; set; }
+        public decimal? SEKOYUKA_TSUBO { get; set; }
 
         /// <summary>
         /// SEKOKETAI

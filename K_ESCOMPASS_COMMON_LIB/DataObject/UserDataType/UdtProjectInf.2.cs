@@ -280,6 +280,54 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public DateTime? KIKAN_SHURYO_DT { get; set; }
 
         /// <summary>
+        /// KIKANKAISHIDT (工期開始日)
+        /// </summary>
+        [DataMember]
+        public DateTime? KIKAN_KAISHI_DT { get; set; }
+
+        /// <summary>
+        /// URIAGEDT (売上日)
+        /// </summary>
+        [DataMember]
+        public DateTime? URIAGE_DT { get; set; }
+
+        /// <summary>
+        /// 注文者得意先コード
+        /// </summary>
+        [DataMember]
+        public string CHUMONSHA_TOKUISAKI_CD { get; set; }
+
+        /// <summary>
+        /// 注文者名
+        /// </summary>
+        [DataMember]
+        public string CHUMONSHA_NM { get; set; }
+
+        /// <summary>
+        /// 取次得意先コード
+        /// </summary>
+        [DataMember]
+        public string TORITSUGI_TOKUISAKI_CD { get; set; }
+
+        /// <summary>
+        /// 注文取次名
+        /// </summary>
+        [DataMember]
+        public string CHUMONTORITSUGI_NM { get; set; }
+
+        /// <summary>
+        /// 建物コード
+        /// </summary>
+        [DataMember]
+        public string TATEMONO_CD { get; set; }
+
+        /// <summary>
+        /// 建物名
+        /// </summary>
+        [DataMember]
+        public string TATEMONO_NM { get; set; }
+
+        /// <summary>
         /// KINO区分名称1
         /// </summary>
         [DataMember]
@@ -1369,7 +1417,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUKOKIKIKANTSUKIDEC
         /// </summary>
         [DataMember]
-        public string SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
+        public decimal? SOKATSU_KOKI_KIKAN_TSUKI_DEC { get; set; }
 
         /// <summary>
         /// SOKATSUKOZOHOSHIKI名称
@@ -1543,19 +1591,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUNINKUHAKEN
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_HAKEN { get; set; }
+        public decimal? SOKATSU_NINKU_HAKEN { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUSETSUBI
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_SETSUBI { get; set; }
+        public decimal? SOKATSU_NINKU_SETSUBI { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUTATEMONO
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_TATEMONO { get; set; }
+        public decimal? SOKATSU_NINKU_TATEMONO { get; set; }
 
         /// <summary>
         /// SOKATSUNINKUYOBIMIDASHI
@@ -1573,7 +1621,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUNINKUYOBIVALUE
         /// </summary>
         [DataMember]
-        public string SOKATSU_NINKU_YOBI_VALUE { get; set; }
+        public decimal? SOKATSU_NINKU_YOBI_VALUE { get; set; }
 
         /// <summary>
         /// SOKATSUNOBEYUKASOKOMENSEKI
@@ -1639,7 +1687,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSURAKUSATSUKG
         /// </summary>
         [DataMember]
-        public string SOKATSU_RAKUSATSU_KG { get; set; }
+        public decimal? SOKATSU_RAKUSATSU_KG { get; set; }
 
         /// <summary>
         /// SOKATSURAMPDAISU
@@ -1675,7 +1723,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSU作成DT
         /// </summary>
         [DataMember]
-        public string SOKATSU_SAKUSEI_DT { get; set; }
+        public DateTime? SOKATSU_SAKUSEI_DT { get; set; }
 
         /// <summary>
         /// SOKATSUSATETANTO名称
@@ -1951,7 +1999,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SOKATSUTEISHUTSUTM
         /// </summary>
         [DataMember]
-        public string SOKATSU_TEISHUTSU_TM { get; set; }
+        public DateTime? SOKATSU_TEISHUTSU_TM { get; set; }
 
         /// <summary>
         /// SOKATSUTEKINKOMOKU1

@@ -26,5 +26,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string SHUMOKU_CD { get; set; }
+
+        /// <summary>
+        /// 表示順
+        /// </summary>
+        [DataMember]
+        public int? DISP_NO { get; set; }
+
+        /// <summary>
+        /// 細目コード
+        /// </summary>
+        [DataMember]
+        public string SAIMOKU_CD { get; set; }
     }
 }

@@ -566,5 +566,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string YOTO_NM { get; set; }
+
+        /// <summary>
+        /// 子SU
+        /// </summary>
+        [DataMember]
+        public decimal? KO_SU { get; set; }
+
+        /// <summary>
+        /// 明細SU90
+        /// </summary>
+        [DataMember]
+        public decimal? MEISAI_SU_90 { get; set; }
+
+        /// <summary>
+        /// TORIKOMIJITEIKA
+        /// </summary>
+        [DataMember]
+        public decimal? TORIKOMIJI_TEIKA { get; set; }
     }
 }

@@ -14,8 +14,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private object _besshiNm;
         private string _config;
-        private IEnumerable<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
-        private IEnumerable<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
+        private ObservableCollection<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
+        private ObservableCollection<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
         private IEnumerable<UdtGroupSimulation> _groupSimulationList;
         private string _gyoushaNg;
         private char _hokatsu;
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Gaibu明細Detail一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOMeisaiDetail> GaibuMeisaiDetailList
+        public ObservableCollection<UdtIOMeisaiDetail> GaibuMeisaiDetailList
         {
             get { return this._gaibuMeisaiDetailList; }
             set { this._gaibuMeisaiDetailList = value; this.OnPropertyChanged(nameof(GaibuMeisaiDetailList)); }
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Gaibu明細摘要一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOMeisaiTekiyo> GaibuMeisaiTekiyoList
+        public ObservableCollection<UdtIOMeisaiTekiyo> GaibuMeisaiTekiyoList
         {
             get { return this._gaibuMeisaiTekiyoList; }
             set { this._gaibuMeisaiTekiyoList = value; this.OnPropertyChanged(nameof(GaibuMeisaiTekiyoList)); }

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
         private UdtIOUchiwakeDetail[] _topUchiwakeDetailList;
         private UdtIOUchiwakeInf[] _topUchiwakeList;
-        private IEnumerable<UdtIOUchiwakeDALRIVOBiko> _uchiwakeDALRIVOBiko;
+        private ObservableCollection<UdtIOUchiwakeDALRIVOBiko> _uchiwakeDALRIVOBiko;
         private ObservableCollection<UdtIOUchiwakeDetail> _uchiwakeDetailList;
         private ObservableCollection<UdtIOUchiwakeKeihiInf> _uchiwakeKeihiList;
         private ObservableCollection<UdtIOUchiwakeInf> _uchiwakeList;
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳DALRIVO備考
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOUchiwakeDALRIVOBiko> UchiwakeDALRIVOBiko
+        public ObservableCollection<UdtIOUchiwakeDALRIVOBiko> UchiwakeDALRIVOBiko
         {
             get { return this._uchiwakeDALRIVOBiko; }
             set { this._uchiwakeDALRIVOBiko = value; this.OnPropertyChanged(nameof(UchiwakeDALRIVOBiko)); }

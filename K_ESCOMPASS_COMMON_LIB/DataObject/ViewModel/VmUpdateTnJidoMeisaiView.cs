@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private UdtIOMeisaiDetail _detail;
         private UdtIOMeisaiInf _inf;
-        private bool _isSelect;
+        private bool? _isSelect;
         private decimal? _koseihi;
         private VmSplitValue _tekiyo;
 
@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// IsSelect
         /// </summary>
         [DataMember]
-        public bool IsSelect
+        public bool? IsSelect
         {
             get { return this._isSelect; }
             set { this._isSelect = value; this.OnPropertyChanged(nameof(IsSelect)); }

@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Kaiso端数一覧
         /// </summary>
         [DataMember]
-        public string KaisoHasuList { get; set; }
+        public IEnumerable<UdtMstKaisoHasu> KaisoHasuList { get; set; }
 
         /// <summary>
         /// Kenchiku世代
@@ -141,7 +141,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Seko一覧
         /// </summary>
         [DataMember]
-        public string SekoList { get; set; }
+        public IEnumerable<UdtReadSekoListRet> SekoList { get; set; }
 
         /// <summary>
         /// ShizaimoteCloseタイプ
@@ -195,6 +195,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Yoto一覧
         /// </summary>
         [DataMember]
-        public string YotoList { get; set; }
+        public IEnumerable<UdtReadYotoListRet> YotoList { get; set; }
+
+        /// <summary>
+        /// 科目一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtReadKamokuListRet> KamokuList { get; set; }
+
+        /// <summary>
+        /// 細目一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtReadSaimokuListRet> SaimokuList { get; set; }
     }
 }

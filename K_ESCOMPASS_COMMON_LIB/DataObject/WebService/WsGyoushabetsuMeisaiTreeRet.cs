@@ -26,6 +26,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Sogokei
         /// </summary>
         [DataMember]
-        public string Sogokei { get; set; }
+        public Dictionary<int?, decimal?> Sogokei { get; set; }
     }
 }

@@ -63,13 +63,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// KeisanPattern一覧
         /// </summary>
         [DataMember]
-        public string KeisanPatternList { get; set; }
+        public IEnumerable<UdtMstKeisanPattern> KeisanPatternList { get; set; }
 
         /// <summary>
         /// Kosu種別一覧
         /// </summary>
         [DataMember]
-        public string KosuShubetsuList { get; set; }
+        public IEnumerable<UdtMstKosuShubetsu> KosuShubetsuList { get; set; }
 
         /// <summary>
         /// 名称分類一覧

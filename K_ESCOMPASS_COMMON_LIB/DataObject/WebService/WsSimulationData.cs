@@ -57,5 +57,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// </summary>
         [DataMember]
         public IEnumerable<UdtUchiwakeKeihiInf> uchiwakeKeihiList { get; set; }
+
+        /// <summary>
+        /// 内訳Inf一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeInf> UchiwakeInfList { get; set; }
     }
 }

@@ -7,7 +7,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.ViewModel
     /// ツリー表示用ViewModel
     /// </summary>
     /// <typeparam name="T">ノードが保持するデータの型</typeparam>
-    public partial class VmTree<T> : INotifyPropertyChanged where T : new()
+    public partial class VmTree<T> : INotifyPropertyChanged, ITreeNode where T : new()
     {
         private T tree;
         private ObservableCollection<VmTree<T>> children;

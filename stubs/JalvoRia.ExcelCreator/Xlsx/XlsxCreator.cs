@@ -96,6 +96,12 @@ namespace JalvoRia.ExcelCreator.Xlsx
             return ErrorNo;
         }
 
+        /// <summary>Makes a new book of <paramref name="sheetCount"/> sheets in the default (2007) format.</summary>
+        public ErrorNo CreateBook(string fileName, int sheetCount)
+        {
+            return CreateBook(fileName, sheetCount, xlsxVersion.ver2007);
+        }
+
         /// <summary>Opens <paramref name="fileName"/> to edit it; with an overlay, the overlay book is opened and written to <paramref name="fileName"/>. Returns the result (as ErrorNo).</summary>
         public ErrorNo OpenBook(string fileName, string overlay = "")
         {

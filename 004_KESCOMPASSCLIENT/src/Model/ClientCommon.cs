@@ -1,0 +1,32 @@
+using K_ESCOMPASS_COMMON_LIB.Constant;
+
+namespace K_ESCOMPASS_CLIENT.Model
+{
+    /// <summary>
+    /// 見積の画面と計算で共通に使う定数と判定
+    /// </summary>
+    public static class ClientCommon
+    {
+        /// <summary>削除済みの行の更新コード（UPDATE_CD）</summary>
+        public const string DB_SAKUJO_CODE = "D";
+
+        /// <summary>
+        /// システム区分（App.SystemType と比べる値）
+        /// </summary>
+        public static class SystemType
+        {
+            /// <summary>COMPASS</summary>
+            public const int ComPassSystem = (int)ApplicationConstant.SYSTEM_TYPE.CP;
+        }
+
+        /// <summary>
+        /// 施工オプションコードが指定したブロックのコードで始まるか
+        /// </summary>
+        /// <param name="code">施工オプションコード</param>
+        /// <param name="blockCode">ブロックのコード</param>
+        public static bool CheckBlockHCCode(string code, string blockCode)
+        {
+            return !string.IsNullOrEmpty(code) && code.StartsWith(blockCode);
+        }
+    }
+}

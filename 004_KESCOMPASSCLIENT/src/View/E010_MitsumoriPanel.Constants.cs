@@ -1,0 +1,198 @@
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 見積パネル: 各部が使う区分値・項目名
+    /// </summary>
+    public partial class E010_MitsumoriPanel
+    {
+        /// <summary>明細の判況区分（並べ替え・表示の対象項目）</summary>
+        public enum LibMeisaiHankyoKbn
+        {
+            KEIYAKU_UCHIWAKE_MEI = 0,
+            YAKAN = 1,
+            KINGAKU_TAISHOGAI_0 = 2,
+            COMMENT = 3,
+            TEIKAKAKERITSU = 4,
+            KOSUSHUBETSU_0 = 5,
+            BUGAKARI_0 = 6,
+            MEISAI_0 = 7,
+            TEKIYOU_0 = 8,
+            MEISAI_SU_0 = 9,
+            TANI_0 = 10,
+            KIJUN_TANKA = 11,
+            KIJUN_TEIKARITSU = 12,
+            TEIKA_TANKA = 13,
+            SEKOU = 14,
+            YOTO = 15,
+            KIJUN_KINGAKU = 16,
+            TEIKA_KINGAKU = 17,
+            COMMENT_COLOR = 18,
+            TEIKARITSU_0 = 19,
+            TANKA_0 = 20,
+            KINGAKU_0 = 21,
+            BIKO_0 = 22,
+            TORIKOMIJI_TEIKAKAKERITSU = 23,
+            TORIKOMIJI_KOSUSHUBETSU = 24,
+            TORIKOMIJI_BUGAKARI = 25,
+            MEISAI_90 = 26,
+            TEKIYOU_90 = 27,
+            MEISAI_SU_90 = 28,
+            TANI_90 = 29,
+            TANKA_90 = 30,
+            KINGAKU_90 = 31,
+            TORIKOMIJI_TEIKA = 32,
+            KOSU = 33,
+            TORIKOMIJI_BIKO_1 = 34,
+            TORIKOMIJI_BIKO_2 = 35,
+            TORIKOMIJI_BIKO_3 = 36,
+            BUZAI = 37,
+            KIKAKU = 38,
+            KINGAKU_TAISHOGAI_1 = 39,
+            MEISAI_1 = 40,
+            TEKIYOU_1 = 41,
+            MEISAI_SU_1 = 42,
+            TANI_1 = 43,
+            TANKA_1 = 44,
+            KINGAKU_1 = 45,
+            BIKO_1 = 46,
+        }
+
+        /// <summary>明細の表定義</summary>
+        public static class Def
+        {
+            /// <summary>明細表の列名</summary>
+            public static class J_Meisai
+            {
+                public const string HAND_KBN = "HAND_KBN";
+                public const string MEISAI_NO = "MEISAI_NO";
+                public const string KARI_MEISAI_NO = "KARI_MEISAI_NO";
+                public const string EIGYOU_KOUSU = "EIGYOU_KOUSU";
+                public const string MEMO_EIGYOU_KOUSU_KBN = "MEMO_EIGYOU_KOUSU_KBN";
+                public const string COPY_KOUSU = "COPY_KOUSU";
+                public const string MEMO_COPY_KOUSU_KBN = "MEMO_COPY_KOUSU_KBN";
+                public const string SOUTEI_KOUSU = "SOUTEI_KOUSU";
+                public const string MEMO_SOUTEI_KOUSU_KBN = "MEMO_SOUTEI_KOUSU_KBN";
+                public const string SEISAKU_KOUSU = "SEISAKU_KOUSU";
+                public const string MEMO_SEISAKU_KOUSU_KBN = "MEMO_SEISAKU_KOUSU_KBN";
+                public const string KENSA_KOUSU = "KENSA_KOUSU";
+                public const string MEMO_KENSA_KOUSU_KBN = "MEMO_KENSA_KOUSU_KBN";
+                public const string OTHER_KOUSU = "OTHER_KOUSU";
+                public const string MEMO_OTHER_KOUSU_KBN = "MEMO_OTHER_KOUSU_KBN";
+                public const string BZ_KOUSU_1 = "BZ_KOUSU_1";
+                public const string MEMO_BZ_KOUSU_1_KBN = "MEMO_BZ_KOUSU_1_KBN";
+                public const string BZ_KOUSU_2 = "BZ_KOUSU_2";
+                public const string MEMO_BZ_KOUSU_2_KBN = "MEMO_BZ_KOUSU_2_KBN";
+                public const string SUURYOU = "SUURYOU";
+                public const string SOZAI_WARIMASI_KEISUU = "SOZAI_WARIMASI_KEISUU";
+                public const string KUMIAWASE_SURYOU = "KUMIAWASE_SURYOU";
+                public const string NEBIKI_KBN_1 = "NEBIKI_KBN_1";
+                public const string NEBIKI_RITSU_1 = "NEBIKI_RITSU_1";
+                public const string NEBIKI_KIN_1 = "NEBIKI_KIN_1";
+                public const string NEBIKI_KBN_2 = "NEBIKI_KBN_2";
+                public const string NEBIKI_RITSU_2 = "NEBIKI_RITSU_2";
+                public const string NEBIKI_KIN_2 = "NEBIKI_KIN_2";
+                public const string NEBIKI_KBN_3 = "NEBIKI_KBN_3";
+                public const string NEBIKI_RITSU_3 = "NEBIKI_RITSU_3";
+                public const string NEBIKI_KIN_3 = "NEBIKI_KIN_3";
+                public const string LOGIN_BUSYO_CD = "LOGIN_BUSYO_CD";
+                public const string GENRYOU_1 = "GENRYOU_1";
+                public const string MEMO_GENRYOU_1_KBN = "MEMO_GENRYOU_1_KBN";
+                public const string GENRYOU_2 = "GENRYOU_2";
+                public const string MEMO_GENRYOU_2_KBN = "MEMO_GENRYOU_2_KBN";
+                public const string GENRYOU_3 = "GENRYOU_3";
+                public const string MEMO_GENRYOU_3_KBN = "MEMO_GENRYOU_3_KBN";
+                public const string GENRYOU_4 = "GENRYOU_4";
+                public const string MEMO_GENRYOU_4_KBN = "MEMO_GENRYOU_4_KBN";
+                public const string SERIES_HYOUJI = "SERIES_HYOUJI";
+                public const string OYABUKEN_GROUP = "OYABUKEN_GROUP";
+                public const string ATARAI_ERR = "ATARAI_ERR";
+                public const string SAME_KBN = "SAME_KBN";
+            }
+        }
+
+        /// <summary>更新区分（UPDATE_CD）の値</summary>
+        public static class CommonConstClient
+        {
+            public const string FLG_UPDATECD_U = "U";
+            public const string FLG_UPDATECD_D = "D";
+            public const string FLG_UPDATECD_GD = "GD";
+            public const string FLG_UPDATECD_I = "I";
+        }
+
+        /// <summary>見積の列の項目名</summary>
+        public static class MitsumoriConst
+        {
+            public const string ITEM_NAME_MEISAI_TN = "MEISAI_TN";
+            public const string ITEM_NAME_MEISAI_TN_KEISANSHIKI = "MEISAI_TN_KEISANSHIKI";
+            public const string ITEM_NAME_UCHIWAKE_TN = "UCHIWAKE_TN";
+            public const string ITEM_NAME_UCHIWAKE_TN_KEISANSHIKI = "UCHIWAKE_TN_KEISANSHIKI";
+            public const string ITEM_NAME_TEI_KAKERITSU_CD = "TEI_KAKERITSU_CD";
+            public const string ITEM_NAME_UCHIWAKE_BIKO = "UCHIWAKE_BIKO";
+            public const string ITEM_NAME_MEISAI_BIKO = "MEISAI_BIKO";
+            public const string ITEM_NAME_MEISAI_NM = "MEISAI_NM";
+            public const string ITEM_NAME_MEISAI_SU = "MEISAI_SU";
+            public const string ITEM_NAME_MEISAI_SU_KEISANSHIKI = "MEISAI_SU_KEISANSHIKI";
+            public const string ITEM_NAME_SEKEI_SU = "SEKEI_SU";
+            public const string ITEM_NAME_SEKEI_SU_KEISANSHIKI = "SEKEI_SU_KEISANSHIKI";
+        }
+
+        /// <summary>管理明細の列の項目名</summary>
+        public static class KanriMeisaiItem
+        {
+            public const string MEISAI_NM = "MEISAI_NM";
+            public const string MEISAI_BIKO = "MEISAI_BIKO";
+            public const string TEKIYO_NM = "TEKIYO_NM";
+            public const string SEKISAN_BIKO = "SEKISAN_BIKO";
+            public const string MEISAI_SU = "MEISAI_SU";
+            public const string TANI_NM = "TANI_NM";
+            public const string UCHIWAKE_BIKO = "UCHIWAKE_BIKO";
+            public const string UCHIWAKE_COMMENT = "UCHIWAKE_COMMENT";
+            public const string UCHIWAKE_COMMENT_2 = "UCHIWAKE_COMMENT_2";
+        }
+
+        /// <summary>コードマスタの区分値</summary>
+        public static class Mk
+        {
+            public static class CodeMasters
+            {
+                public static class Sekou
+                {
+                    public static class Mks
+                    {
+                        /// <summary>見積者の工費パネル区分</summary>
+                        public enum MITSUMORISHA_KOHI_PANEL_KB_VALUE
+                        {
+                            K1 = 0,
+                            K2 = 1,
+                            K3 = 2,
+                            K4 = 3,
+                        }
+                    }
+                }
+
+                public static class Mk03
+                {
+                    public static class Mks
+                    {
+                        /// <summary>計区分</summary>
+                        public enum KEI_KB_VALUE
+                        {
+                            SHOKEI = 0,
+                            CHUKEI = 1,
+                            DAIKEI = 2,
+                        }
+                        /// <summary>階層明細区分</summary>
+                        public enum NLAYER_MEISAI_KB_VALUE
+                        {
+                            COMMENT1 = 0,
+                            COMMENT2 = 1,
+                            KEI = 2,
+                            SANKOU = 3,
+                            DEF = 4,
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

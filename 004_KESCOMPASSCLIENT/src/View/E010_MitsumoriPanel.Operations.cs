@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Controls;
+using System.Windows.Input;
+using GrapeCity.Windows.SpreadGrid;
+using GC_CLIENT_CUSTOM;
+using Infragistics.Windows.DockManager;
+using K_ESCOMPASS_CLIENT_LIB.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 見積パネル: 見積入力画面・モデル・コマンドから呼ばれる操作
+    /// </summary>
+    public partial class E010_MitsumoriPanel
+    {
+        /// <summary>ツリー切替前に記憶した選択範囲</summary>
+        private List<CellRange> savedSelectRanges;
+
+        #region スプレッド
+        /// <summary>
+        /// 明細の表示行（開始行から行数分）にスタイルを設定する
+        /// </summary>
+        /// <param name="rowIndex">開始行</param>
+        /// <param name="rowCount">行数</param>
+        public void SetSpreadStyleMeisai(int? rowIndex, int rowCount)
+        {
+            if (rowIndex == null)
+            {
+                return;
+            }
+            this.setSpreadStyleMeisai(this.spread.Rows.Skip(rowIndex.Value).Take(rowCount).ToList(), null);
+        }
+
+        /// <summary>
+        /// 現在の選択範囲を記憶する
+        /// </summary>
+        private void saveSelectRange()
+        {
+            this.savedSelectRanges = this.spread.SelectedRanges.ToList();
+        }
+
+        /// <summary>
+        /// 記憶した選択範囲を戻す
+        /// </summary>
+        /// <returns>戻した時 true</returns>
+        private bool setSelectRange()
+        {
+            var ranges = this.savedSelectRanges;
+            this.savedSelectRanges = null;
+            if (ranges == null || ranges.Count == 0)
+            {
+                return false;
+            }
+            for (int i = 0; i < ranges.Count; i++)
+            {
+                this.spread.Select(ranges[i], i == 0 ? SelectionType.New : SelectionType.Add);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// スプレッドの先頭セルを選択する
+        /// </summary>
+        private void spreadSelectRange(KSpreadGrid sp)
+        {
+            if (sp.Rows.Count == 0 || sp.Columns.Count == 0)
+            {
+                return;
+            }
+            sp.SetActiveCell(0, 0, true);
+        }
+
+        /// <summary>
+        /// 内訳No・明細Noの行を選択する
+        /// </summary>
+        /// <param name="no">内訳No・明細No（仮No）</param>
+        /// <returns>行があった時 true</returns>
+        private bool selectRow(long? no)
+        {
+            int? rowIdx = this.DataControl.GetRowIdx(no);
+            if (rowIdx == null)
+            {
+                return false;
+            }
+            this.spread.SetActiveCell(rowIdx.Value, Math.Max(this.spread.ActiveColumnIndex, 0), true);
+            return true;
+        }
+
+        /// <summary>
+        /// スプレッドの列のフィルタリスト生成が完了時の処理（null の項目を「空白」にして数値順に並べる）
+        /// </summary>
+        private async void ItemsPresenter_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            var panel = sender as GrapeCity.Windows.SpreadGrid.Presenters.AutoFilterPanel;
+            if (panel == null)
+            {
+                return;
+            }
+            panel.Items = await this.retFilterList(panel.Items);
+        }
+
+        /// <summary>
+        /// フィルター中の列の見出しにフィルターの印を付け直す
+        /// </summary>
+        private void setFilterImage()
+        {
+            this.removeAllFilterImage();
+            foreach (var colname in this.filterColumns)
+            {
+                this.setColFilterImage(colname);
+            }
+        }
+
+        /// <summary>
+        /// 選択範囲の行の内訳ビュー
+        /// </summary>
+        private IEnumerable<VmUchiwakeView> GetUchiwakeViewsOfRange(CellRange range)
+        {
+            return this.DataControl.GetUchiwakeViewList(range.Row, range.RowCount, false);
+        }
+
+        /// <summary>
+        /// 選択範囲の行の明細ビュー
+        /// </summary>
+        private IEnumerable<VmMeisaiView> GetMeisaiViewsOfRange(CellRange range)
+        {
+            return this.DataControl.GetMeisaiViewList(range.Row, range.RowCount, false);
+        }
+        #endregion
+
+        #region パネル一覧
+        /// <summary>
+        /// 見積入力画面で表示しているパネルか
+        /// </summary>
+        private bool IsDisplayPanel(DObjMitsumoriPanel panel)
+        {
+            return panel.IsValidView && !panel.IsClosed;
+        }
+
+        /// <summary>
+        /// 排他の対象になるパネル（表示中で参照用でないもの）か
+        /// </summary>
+        private bool IsHaitaTargetPanel(DObjMitsumoriPanel panel)
+        {
+            return this.IsDisplayPanel(panel) && panel.IsReadOnly != true;
+        }
+        #endregion
+
+        #region ヘッダー
+        /// <summary>
+        /// パネルを載せているタブの見出しを物件名にする（参照パネルは「参照」を付ける）
+        /// </summary>
+        public void SetContentPaneHeader()
+        {
+            var pane = this.Parent as ContentPane;
+            if (pane == null || this.BukenInfo == null)
+            {
+                return;
+            }
+            pane.Header = EsClientUtility.EscapeAccessKey((this.IsReadOnly ? Display.TXT_SANSHO : string.Empty) + this.BukenInfo.BUKEN_NM_1 + this.BukenInfo.BUKEN_NM_2);
+        }
+
+        /// <summary>
+        /// ヘッダーで入力中のコントロールを記憶し、フォーカスを外して入力を確定する
+        /// </summary>
+        public void FixHeaderControl()
+        {
+            var focused = Keyboard.FocusedElement as Control;
+            if (focused == null || !this.normalHeader.IsAncestorOf(focused))
+            {
+                return;
+            }
+            this.headerControl = focused;
+            this.txtDummy.Focus();
+        }
+
+        /// <summary>
+        /// 記憶したヘッダーのコントロールにフォーカスを戻す
+        /// </summary>
+        private void SetHeaderControlFocusIn()
+        {
+            this.headerControl.Focus();
+            this.headerControl = null;
+        }
+        #endregion
+
+        #region 明細の階層・ツリー
+        /// <summary>
+        /// 親明細の下位明細を表示する
+        /// </summary>
+        /// <param name="oyaMeisai">親明細</param>
+        /// <returns>true:表示できた</returns>
+        public async Task<bool> ShowMeisaiChildAsync(UdtIOMeisaiInf oyaMeisai)
+        {
+            this.OyaMeisaiNo = oyaMeisai.MEISAI_NO;
+            this.OyaKariMeisaiNo = oyaMeisai.MEISAI_NO == null ? oyaMeisai.KARI_MEISAI_NO : null;
+            return await this.RenewCurrentNodeAsync();
+        }
+
+        /// <summary>
+        /// ツリーのみ再取得する
+        /// </summary>
+        /// <returns>true:成功</returns>
+        private async Task<bool> refreshTreeForSeparate()
+        {
+            return await this.getMitsumoriTree();
+        }
+        #endregion
+
+        #region サーバー
+        /// <summary>
+        /// 内訳データを取得する
+        /// </summary>
+        /// <param name="selUchiwake">内訳の取得条件</param>
+        /// <returns>内訳データ（失敗時 null）</returns>
+        private async Task<WsUchiwakeData> getUchiwakeDataAsync(WsUchiwakeSelect selUchiwake)
+        {
+            var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConstant.E010_MITSUMORI_GET_UCHIWAKE_DATA, selUchiwake);
+            var status = ServiceUtility.GetStatus(response);
+            if ((ServiceStatusConstant.E010_GET_UCHIWAKE_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_UCHIWAKE_DATA), status) != ServiceStatusConstant.E010_GET_UCHIWAKE_DATA.SUCCESS)
+            {
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<WsUchiwakeData>(response);
+        }
+
+        /// <summary>
+        /// 階層明細のデータを一括で取得する
+        /// </summary>
+        /// <param name="info">明細の取得条件</param>
+        /// <returns>明細データ（失敗時 null）</returns>
+        private async Task<WsMeisaiData> getMeisaiKaiDataAsync(WsMeisaiSelect info)
+        {
+            var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConstant.E010_MITSUMORI_GET_MEISAI_KAI_DATA, info);
+            var status = ServiceUtility.GetStatus(response);
+            if ((ServiceStatusConstant.E010_GET_MEISAI_KAI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MEISAI_KAI_DATA), status) != ServiceStatusConstant.E010_GET_MEISAI_KAI_DATA.SUCCESS)
+            {
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<WsMeisaiData>(response);
+        }
+        #endregion
+
+        #region 計算・保存
+        /// <summary>
+        /// 見積全体を再計算する（消費税・現場管理費・諸経費・縦計）
+        /// </summary>
+        /// <returns>true:成功</returns>
+        public Task<bool> ReCalcMitsumori()
+        {
+            this.MitsumoriCalc.ShohizeiKeisanAll();
+            this.MitsumoriCalc.GenbaKanriKeisanAll();
+            this.MitsumoriCalc.ShokeihiKeisanAll();
+            this.MitsumoriCalc.TateKeisanAllUchiwake();
+            this.MitsumoriCalc.TateKeisanAllMeisai();
+            this.MitsumoriCalc.UpdateFlg = true;
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// 変更保存ボタンと同じ保存を行う
+        /// </summary>
+        /// <returns>true:保存成功</returns>
+        public async Task<bool> BLEstimateSaveClick()
+        {
+            return await this.UpdateMitsumoriAsync(false);
+        }
+
+        /// <summary>
+        /// 背景で行っている表示処理（再表示）を取り消す
+        /// </summary>
+        public void bgSettingViewCancel()
+        {
+            if (this.bgSettingViewCTS != null)
+            {
+                this.bgSettingViewCTS.Cancel();
+                this.bgSettingViewCTS = null;
+            }
+        }
+
+        /// <summary>
+        /// 処理を背景で実行する
+        /// </summary>
+        public async Task executeTask(Action action)
+        {
+            await Task.Run(action);
+        }
+
+        /// <summary>
+        /// 処理を順に背景で実行する
+        /// </summary>
+        public async Task executeTask(IEnumerable<Action> actions)
+        {
+            foreach (var action in actions)
+            {
+                await Task.Run(action);
+            }
+        }
+        #endregion
+    }
+}

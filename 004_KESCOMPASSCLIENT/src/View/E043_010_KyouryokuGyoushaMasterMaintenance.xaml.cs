@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 【E043_010】協力業者マスタメンテナンス画面(見積作成から、物件の協力業者)
+    /// </summary>
+    public class E043_010_KyouryokuGyoushaMasterMaintenance : E0C0_010_ListMasterMaintenance<UdtMstKyouryokuGyousha>
+    {
+        protected override string[,] columns => new string[,] { { "KYOURYOKU_GYOUSHA_NO", MstDisplay.TXT_KYOURYOKU_GYOUSHA_NO }, { "KYOURYOKU_GYOUSHA_NM", MstDisplay.TXT_KYOURYOKU_GYOUSHA_NM } };
+
+        public E043_010_KyouryokuGyoushaMasterMaintenance(WindowMode _mode, E010_MitsumoriPanel _mPanel, E010_010_InputMitsumori _win)
+            : base(_mode, _mPanel.BukenInfo.BUKEN_NO, MstDisplay.WIN_K0A0_018_BUKEN, MstFiles.FILE_MST_KYOURYOKU_GYOUSHA)
+        {
+            this.mitPanel = _mPanel;
+        }
+
+        /// <param name="_childKbn">開いた区分(材料・摘要)</param>
+        public E043_010_KyouryokuGyoushaMasterMaintenance(WindowMode _mode, E010_MitsumoriCommon.CHILD_KBN _childKbn, E010_MitsumoriPanel _mPanel, E010_010_InputMitsumori _win)
+            : this(_mode, _mPanel, _win)
+        {
+        }
+
+        protected override Task<IEnumerable<UdtMstKyouryokuGyousha>> getMstList()
+        {
+            return requestList("K0A0_MstTani.svc/GetBukenKyouryokuGyoushaList", mitPanel.BukenInfo.BUKEN_NO);
+        }
+
+        protected override Task<bool> writeMstList(IEnumerable<UdtMstKyouryokuGyousha> updateDataList)
+        {
+            WsKyouryokuGyousha bukenWS = new WsKyouryokuGyousha() { BUKEN_NO = mitPanel.BukenInfo.BUKEN_NO, MST_DATA_LIST = updateDataList };
+            return requestWrite("K0A0_MstTani.svc/WriteBukenKyouryokuGyousha", bukenWS, ServiceStatusConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA.MstStatusSuccess);
+        }
+
+        protected override void setSelectInfo(List<UdtMstKyouryokuGyousha> selectList)
+        {
+            mitPanel.SetValueKyouryokuGyousha(selectList);
+        }
+    }
+}

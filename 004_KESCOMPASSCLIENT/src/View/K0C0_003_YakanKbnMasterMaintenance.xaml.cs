@@ -1,0 +1,378 @@
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Data;
+using GrapeCity.Windows.SpreadGrid;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 夜間区分マスタメンテナンス画面
+    /// </summary>
+    public partial class K0C0_003_YakanKbnMasterMaintenance : K0C0_000_BaseC_MasterMaintenance
+    {
+        /// <summary>
+        /// 夜間区分マスタリスト（取得時の値）
+        /// </summary>
+        private List<UdtMstYakanKbn> mstYakanKbnList = new List<UdtMstYakanKbn>();
+
+        /// <summary>
+        /// 画面表示用夜間区分マスタリスト
+        /// </summary>
+        private ObservableCollection<UdtMstYakanKbn> mstYakanKbnListEdit = new ObservableCollection<UdtMstYakanKbn>();
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_mode">ウィンドウモード</param>
+        public K0C0_003_YakanKbnMasterMaintenance(WindowMode _mode) : base(16, _mode, false)
+        {
+            this.Title = Resource.MstDisplay.WIN_K0C0_003;
+            savediag.FileName = Resource.MstFiles.FILE_MST_YAKAN_KBN;
+        }
+
+        /// <summary>
+        /// 夜間区分マスタ取得
+        /// </summary>
+        public override async void GetMasterData()
+        {
+            masterSpread.Focus();
+            this.UndoList.Clear();
+            this.RedoList.Clear();
+            //-- 世代一覧を先に設定する（取得は選択中の世代で行う）
+            if (this.sedaiList.ItemsSource == null)
+            {
+                await this.settingSedaiCombo();
+            }
+            IEnumerable<UdtMstYakanKbn> list = await this.getYakanKbnMaster();
+            if (list == null)
+            {
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
+                return;
+            }
+            this.mstYakanKbnList = list.ToList();
+            this.setEditList(CommonUtility.DeepCopy<ObservableCollection<UdtMstYakanKbn>>(new ObservableCollection<UdtMstYakanKbn>(this.mstYakanKbnList)));
+        }
+
+        /// <summary>
+        /// 夜間区分マスタ取得サービスの呼び出し（異常時は null）
+        /// </summary>
+        private async Task<IEnumerable<UdtMstYakanKbn>> getYakanKbnMaster()
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_YAKANKBN_GET_MST_YAKANKBN_LIST, (int?)(int)this.sedaiList.SelectedValue);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            if (string.IsNullOrEmpty(status) || (K0C0_MST_YAKAN_KBN)Enum.Parse(typeof(K0C0_MST_YAKAN_KBN), status) != K0C0_MST_YAKAN_KBN.SUCCESS)
+            {
+                return null;
+            }
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtMstYakanKbn>>(response);
+        }
+
+        /// <summary>
+        /// 画面表示用リストをスプレッドに格納する
+        /// </summary>
+        private void setEditList(ObservableCollection<UdtMstYakanKbn> list)
+        {
+            this.mstYakanKbnListEdit = list;
+            CellPosition position = masterSpread.ActiveCellPosition;
+            this.masterSpread.ItemsSource = this.mstYakanKbnListEdit;
+            this.masterSpread.ActiveCellPosition = this.masterSpread.RowCount > position.Row ? position : new CellPosition(0, 0);
+        }
+
+        /// <summary>
+        /// マスター用スプレッド設定（各列と非表示のデータ変更フラグ）
+        /// </summary>
+        public override void settingSpreadField()
+        {
+            UdtMstYakanKbn udt = new UdtMstYakanKbn();
+            masterSpread.ColumnCount = 4;
+            masterSpread.Columns[0].Header = Resource.MstDisplay.TXT_YAKAN_CD + Resource.MstDisplay.TXT_REQUIRED_ITEM;
+            masterSpread.Columns[0].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.YAKAN_CD)) } };
+            masterSpread.Columns[0].CellType = new TextCellType() { Format = "9Aa", ImeState = System.Windows.Input.InputMethodState.Off };
+            masterSpread.Columns[0].Width = 120;
+
+            masterSpread.Columns[1].Header = Resource.MstDisplay.TXT_YAKAN_NM + Resource.MstDisplay.TXT_REQUIRED_ITEM;
+            masterSpread.Columns[1].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.YAKAN_NM)) } };
+            masterSpread.Columns[1].CellType = new TextCellType() { MaxLength = 1024, MaxLengthUnit = GrapeCity.Windows.SpreadGrid.Editors.LengthUnit.Byte };
+            masterSpread.Columns[1].Width = 200;
+
+            masterSpread.Columns[2].Header = Resource.MstDisplay.TXT_YAKAN_WARIMASHI_RT;
+            masterSpread.Columns[2].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.YAKAN_WARIMASHI_RT)) } };
+            masterSpread.Columns[2].CellType = new TextCellType();
+            masterSpread.Columns[2].Width = 120;
+
+            masterSpread.Columns[3].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.UPDATE_CD)) } };
+            masterSpread.Columns[3].IsVisible = false;
+        }
+
+        /// <summary>
+        /// 画面検索処理
+        /// </summary>
+        public override void SearchMasterData()
+        {
+            searchSpread(masterSpread);
+        }
+
+        /// <summary>
+        /// マスタデータの更新処理
+        /// </summary>
+        public override async Task<bool> UpdateMasterData()
+        {
+            //-- 入力チェック
+            if (this.mstYakanKbnListEdit.Any(mstData => string.IsNullOrEmpty(Convert.ToString(mstData.YAKAN_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.YAKAN_NM))))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_001, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            //-- Primary重複チェック
+            string key = primaryCheck(this.mstYakanKbnListEdit);
+            if (!string.IsNullOrEmpty(key))
+            {
+                MessageBox.Show(string.Format(Resource.MstMessage.EK000_008, Resource.MstDisplay.TXT_YAKAN_CD), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                this.masterSpread.SelectedItem = this.mstYakanKbnListEdit.FirstOrDefault(ii => keyOf(ii) == key);
+                return false;
+            }
+
+            if (!await this.writeMstData(this.updateMstDataShiborikomi()))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Primaryキーの重複チェック
+        /// </summary>
+        /// <returns>重複したキー値（なければ空文字）</returns>
+        private static string primaryCheck(IEnumerable<UdtMstYakanKbn> checkDataList)
+        {
+            return checkDataList.GroupBy(p => keyOf(p)).Where(g => g.Count() > 1).Select(g => g.Key).FirstOrDefault() ?? string.Empty;
+        }
+
+        /// <summary>
+        /// 行のキー値
+        /// </summary>
+        private static string keyOf(UdtMstYakanKbn mstData)
+        {
+            return Convert.ToString(mstData.YAKAN_CD).Trim();
+        }
+
+        /// <summary>
+        /// 取得時の値と比べて、登録（I）・更新（U）・削除（D）の対象を選り込む
+        /// </summary>
+        private IEnumerable<UdtMstYakanKbn> updateMstDataShiborikomi()
+        {
+            List<UdtMstYakanKbn> updateList = new List<UdtMstYakanKbn>();
+            foreach (UdtMstYakanKbn edit in this.mstYakanKbnListEdit)
+            {
+                UdtMstYakanKbn org = this.mstYakanKbnList.FirstOrDefault(m => keyOf(m) == keyOf(edit));
+                if (org == null)
+                {
+                    edit.UPDATE_CD = "I";
+                    updateList.Add(edit);
+                }
+                else if (Convert.ToString(org.YAKAN_NM) != Convert.ToString(edit.YAKAN_NM) || Convert.ToString(org.YAKAN_WARIMASHI_RT) != Convert.ToString(edit.YAKAN_WARIMASHI_RT))
+                {
+                    edit.UPDATE_CD = "U";
+                    updateList.Add(edit);
+                }
+            }
+            foreach (UdtMstYakanKbn org in this.mstYakanKbnList.Where(m => !this.mstYakanKbnListEdit.Any(e => keyOf(e) == keyOf(m))))
+            {
+                org.UPDATE_CD = "D";
+                updateList.Add(org);
+            }
+            return updateList;
+        }
+
+        /// <summary>
+        /// マスタデータ変更サービスの呼出し
+        /// </summary>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstYakanKbn> updateMstDataList)
+        {
+            foreach (UdtMstYakanKbn mstData in updateMstDataList)
+            {
+                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+            }
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_YAKANKBN_WRITE_MST_YAKANKBN, updateMstDataList);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            return !string.IsNullOrEmpty(status) && (K0C0_MST_YAKAN_KBN)Enum.Parse(typeof(K0C0_MST_YAKAN_KBN), status) == K0C0_MST_YAKAN_KBN.SUCCESS;
+        }
+
+        /// <summary>
+        /// 新規行追加時のイベント
+        /// </summary>
+        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        {
+            this.MakingUndoList();
+            ((UdtMstYakanKbn)e.NewItem).UPDATE_CD = "I";
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 行追加時の処理（選択行の位置、新規入力行なら末尾に選択行数分追加）
+        /// </summary>
+        public override void AddRowMasterSpread()
+        {
+            this.MakingUndoList();
+            this.insertNewRows(this.masterSpread.SelectedRanges.Sum(r => r.RowCount));
+        }
+
+        /// <summary>
+        /// 貼り付け（挿入）時処理：コピー行数分の空行を挿入する
+        /// </summary>
+        public override void PasteInsertMasterData()
+        {
+            if (range != null)
+            {
+                this.insertNewRows(range.Sum(r => r.RowCount));
+            }
+        }
+
+        /// <summary>
+        /// 空行を選択行の位置（新規入力行なら末尾）に挿入する
+        /// </summary>
+        private void insertNewRows(int count)
+        {
+            int index = this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex ? -1 : this.mstYakanKbnListEdit.IndexOf(this.masterSpread.SelectedItem as UdtMstYakanKbn);
+            for (int i = 0; i < count; i++)
+            {
+                UdtMstYakanKbn newYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I" };
+                if (index < 0)
+                {
+                    this.mstYakanKbnListEdit.Add(newYakanKbn);
+                }
+                else
+                {
+                    this.mstYakanKbnListEdit.Insert(index, newYakanKbn);
+                }
+            }
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 元に戻すリストにデータを格納する
+        /// </summary>
+        protected override void MakingUndoList()
+        {
+            this.MyUndoPush(this.mstYakanKbnListEdit);
+        }
+
+        /// <summary>
+        /// 元に戻す
+        /// </summary>
+        public override void UndoMasterData()
+        {
+            if (this.UndoList.Count > 0)
+            {
+                this.MyRedoPush(this.mstYakanKbnListEdit);
+                this.setEditList(this.MyUndoPop() as ObservableCollection<UdtMstYakanKbn>);
+                if (this.UndoList.Count == 0)
+                {
+                    this.quickUndo.IsEnabled = false;
+                    this.undo.IsEnabled = false;
+                    if (!undoFlg)
+                    {
+                        this.updateMasterFlg = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// やり直し
+        /// </summary>
+        public override void RedoMasterData()
+        {
+            if (this.RedoList.Count > 0)
+            {
+                this.MakingUndoList();
+                this.setEditList(this.MyRedoPop() as ObservableCollection<UdtMstYakanKbn>);
+                if (this.RedoList.Count == 0)
+                {
+                    this.quickRedo.IsEnabled = false;
+                    this.redo.IsEnabled = false;
+                }
+                this.updateMasterFlg = true;
+            }
+        }
+
+        /// <summary>
+        /// マスタデータインポート処理：Excel の2行目以降（1列目は行番号）を読み、既存データを置き換える
+        /// </summary>
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_YAKAN_KBN);
+            List<UdtMstYakanKbn> importList = new List<UdtMstYakanKbn>();
+            File.Copy(opendiag.FileName, excelForPrint.FullName);
+            excelCreator.OpenBook(excelForPrint.FullName, string.Empty);
+            excelCreator.SheetNo = 0;
+            System.Drawing.Point maxArea = excelCreator.GetMaxArea();
+            for (int i = 1; i <= maxArea.Y; i++)
+            {
+                UdtMstYakanKbn mstYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I" };
+                mstYakanKbn.YAKAN_CD = excelCreator.Pos(1, i).Str;
+                mstYakanKbn.YAKAN_NM = excelCreator.Pos(2, i).Str;
+                mstYakanKbn.YAKAN_WARIMASHI_RT = decimal.TryParse(excelCreator.Pos(3, i).Str, out decimal yakan_warimashi_rt) ? yakan_warimashi_rt : (decimal?)null;
+                if (string.IsNullOrEmpty(Convert.ToString(mstYakanKbn.YAKAN_CD)) || string.IsNullOrEmpty(Convert.ToString(mstYakanKbn.YAKAN_NM)))
+                {
+                    MessageBox.Show(string.Format(Resource.MstMessage.EK000_003, i, Resource.MstDisplay.TXT_YAKAN_CD), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+                importList.Add(mstYakanKbn);
+            }
+
+            string key = primaryCheck(importList);
+            if (!string.IsNullOrEmpty(key))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_006 + Resource.MstDisplay.TXT_YAKAN_CD + Resource.Display.TXT_SPACE + key, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+
+            //-- 既存マスタに削除フラグを立てて差し込む
+            foreach (UdtMstYakanKbn mstData in this.mstYakanKbnList)
+            {
+                mstData.UPDATE_CD = "D";
+            }
+            return await this.writeMstData(this.mstYakanKbnList.Union(importList).ToList());
+        }
+
+        /// <summary>
+        /// マスタデータエクスポート処理（取得時の値を出力）
+        /// </summary>
+        public override bool ExportMasterDataMain()
+        {
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_YAKAN_KBN);
+            excelCreator.CreateBook(this.excelForPrint.FullName, 1, JalvoRia.ExcelCreator.xlsxVersion.ver2007);
+            excelCreator.SheetName = Resource.MstFiles.SHEET_MST_YAKAN_KBN;
+            excelCreator.Pos(0, 0).Str = Resource.MstDisplay.TXT_NO;
+            excelCreator.Pos(1, 0).Str = Resource.MstDisplay.TXT_YAKAN_CD;
+            excelCreator.Pos(2, 0).Str = Resource.MstDisplay.TXT_YAKAN_NM;
+            excelCreator.Pos(3, 0).Str = Resource.MstDisplay.TXT_YAKAN_WARIMASHI_RT;
+            int row = 1;
+            foreach (UdtMstYakanKbn mstYakanKbn in this.mstYakanKbnList)
+            {
+                excelCreator.Pos(0, row).Str = row.ToString();
+                excelCreator.Pos(1, row).Str = Convert.ToString(mstYakanKbn.YAKAN_CD);
+                excelCreator.Pos(2, row).Str = Convert.ToString(mstYakanKbn.YAKAN_NM);
+                excelCreator.Pos(3, row).Str = Convert.ToString(mstYakanKbn.YAKAN_WARIMASHI_RT);
+                row++;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,386 @@
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.Utility;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Data;
+using GrapeCity.Windows.SpreadGrid;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 階層端数マスタメンテナンス画面
+    /// </summary>
+    public partial class K0C0_010_KaisoHasuMasterMaintenance : K0C0_000_BaseC_MasterMaintenance
+    {
+        /// <summary>
+        /// 階層端数マスタリスト（取得時の値）
+        /// </summary>
+        private List<UdtMstKaisoHasu> mstKaisoHasuList = new List<UdtMstKaisoHasu>();
+
+        /// <summary>
+        /// 画面表示用階層端数マスタリスト
+        /// </summary>
+        private ObservableCollection<UdtMstKaisoHasu> mstKaisoHasuListEdit = new ObservableCollection<UdtMstKaisoHasu>();
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="_mode">ウィンドウモード</param>
+        public K0C0_010_KaisoHasuMasterMaintenance(WindowMode _mode) : base(1, _mode, false)
+        {
+            this.Title = Resource.MstDisplay.WIN_K0C0_010;
+            savediag.FileName = Resource.MstFiles.FILE_MST_KAISO_HASU;
+        }
+
+        /// <summary>
+        /// 階層端数マスタ取得
+        /// </summary>
+        public override async void GetMasterData()
+        {
+            masterSpread.Focus();
+            this.UndoList.Clear();
+            this.RedoList.Clear();
+            //-- 世代一覧を先に設定する（取得は選択中の世代で行う）
+            if (this.sedaiList.ItemsSource == null)
+            {
+                await this.settingSedaiCombo();
+            }
+            IEnumerable<UdtMstKaisoHasu> list = await this.getKaisoHasuMaster();
+            if (list == null)
+            {
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
+                return;
+            }
+            this.mstKaisoHasuList = list.ToList();
+            this.setEditList(CommonUtility.DeepCopy<ObservableCollection<UdtMstKaisoHasu>>(new ObservableCollection<UdtMstKaisoHasu>(this.mstKaisoHasuList)));
+        }
+
+        /// <summary>
+        /// 階層端数マスタ取得サービスの呼び出し（異常時は null）
+        /// </summary>
+        private async Task<IEnumerable<UdtMstKaisoHasu>> getKaisoHasuMaster()
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_KAISO_HASU_GET_MST_KAISO_HASU_LIST, (int?)(int)this.sedaiList.SelectedValue);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            if (string.IsNullOrEmpty(status) || (K0C0_MST_KAISO_HASU)Enum.Parse(typeof(K0C0_MST_KAISO_HASU), status) != K0C0_MST_KAISO_HASU.SUCCESS)
+            {
+                return null;
+            }
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtMstKaisoHasu>>(response);
+        }
+
+        /// <summary>
+        /// 画面表示用リストをスプレッドに格納する
+        /// </summary>
+        private void setEditList(ObservableCollection<UdtMstKaisoHasu> list)
+        {
+            this.mstKaisoHasuListEdit = list;
+            CellPosition position = masterSpread.ActiveCellPosition;
+            this.masterSpread.ItemsSource = this.mstKaisoHasuListEdit;
+            this.masterSpread.ActiveCellPosition = this.masterSpread.RowCount > position.Row ? position : new CellPosition(0, 0);
+        }
+
+        /// <summary>
+        /// マスター用スプレッド設定（各列と非表示のデータ変更フラグ）
+        /// </summary>
+        public override void settingSpreadField()
+        {
+            UdtMstKaisoHasu udt = new UdtMstKaisoHasu();
+            masterSpread.ColumnCount = 5;
+            masterSpread.Columns[0].Header = Resource.MstDisplay.TXT_MEISHO_CD + Resource.MstDisplay.TXT_REQUIRED_ITEM;
+            masterSpread.Columns[0].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.MEISHO_CD)) } };
+            masterSpread.Columns[0].CellType = new TextCellType() { Format = "9Aa", ImeState = System.Windows.Input.InputMethodState.Off };
+            masterSpread.Columns[0].Width = 120;
+
+            masterSpread.Columns[1].Header = Resource.MstDisplay.TXT_TEKIYO_CD + Resource.MstDisplay.TXT_REQUIRED_ITEM;
+            masterSpread.Columns[1].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.TEKIYO_CD)) } };
+            masterSpread.Columns[1].CellType = new TextCellType() { Format = "9Aa", ImeState = System.Windows.Input.InputMethodState.Off };
+            masterSpread.Columns[1].Width = 120;
+
+            masterSpread.Columns[2].Header = Resource.MstDisplay.TXT_HASU_CHOSEI_CD + Resource.MstDisplay.TXT_REQUIRED_ITEM;
+            masterSpread.Columns[2].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.HASU_CHOSEI_CD)) } };
+            masterSpread.Columns[2].CellType = new TextCellType() { Format = "9Aa", ImeState = System.Windows.Input.InputMethodState.Off };
+            masterSpread.Columns[2].Width = 120;
+
+            masterSpread.Columns[3].Header = Resource.MstDisplay.TXT_YUSENJUN_NO;
+            masterSpread.Columns[3].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.YUSENJUN_NO)) } };
+            masterSpread.Columns[3].CellType = new TextCellType() { Format = "9" };
+            masterSpread.Columns[3].Width = 100;
+
+            masterSpread.Columns[4].DataField = new BindingDataField() { Binding = new Binding() { Path = new PropertyPath(CommonUtility.GetPropertyName(() => udt.UPDATE_CD)) } };
+            masterSpread.Columns[4].IsVisible = false;
+        }
+
+        /// <summary>
+        /// 画面検索処理
+        /// </summary>
+        public override void SearchMasterData()
+        {
+            searchSpread(masterSpread);
+        }
+
+        /// <summary>
+        /// マスタデータの更新処理
+        /// </summary>
+        public override async Task<bool> UpdateMasterData()
+        {
+            //-- 入力チェック
+            if (this.mstKaisoHasuListEdit.Any(mstData => string.IsNullOrEmpty(Convert.ToString(mstData.MEISHO_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.TEKIYO_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.HASU_CHOSEI_CD))))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_001, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
+
+            //-- Primary重複チェック
+            string key = primaryCheck(this.mstKaisoHasuListEdit);
+            if (!string.IsNullOrEmpty(key))
+            {
+                MessageBox.Show(string.Format(Resource.MstMessage.EK000_008, Resource.MstDisplay.TXT_MEISHO_CD), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                this.masterSpread.SelectedItem = this.mstKaisoHasuListEdit.FirstOrDefault(ii => keyOf(ii) == key);
+                return false;
+            }
+
+            if (!await this.writeMstData(this.updateMstDataShiborikomi()))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Primaryキーの重複チェック
+        /// </summary>
+        /// <returns>重複したキー値（なければ空文字）</returns>
+        private static string primaryCheck(IEnumerable<UdtMstKaisoHasu> checkDataList)
+        {
+            return checkDataList.GroupBy(p => keyOf(p)).Where(g => g.Count() > 1).Select(g => g.Key).FirstOrDefault() ?? string.Empty;
+        }
+
+        /// <summary>
+        /// 行のキー値
+        /// </summary>
+        private static string keyOf(UdtMstKaisoHasu mstData)
+        {
+            return string.Join(",", Convert.ToString(mstData.MEISHO_CD).Trim(), Convert.ToString(mstData.TEKIYO_CD).Trim());
+        }
+
+        /// <summary>
+        /// 取得時の値と比べて、登録（I）・更新（U）・削除（D）の対象を選り込む
+        /// </summary>
+        private IEnumerable<UdtMstKaisoHasu> updateMstDataShiborikomi()
+        {
+            List<UdtMstKaisoHasu> updateList = new List<UdtMstKaisoHasu>();
+            foreach (UdtMstKaisoHasu edit in this.mstKaisoHasuListEdit)
+            {
+                UdtMstKaisoHasu org = this.mstKaisoHasuList.FirstOrDefault(m => keyOf(m) == keyOf(edit));
+                if (org == null)
+                {
+                    edit.UPDATE_CD = "I";
+                    updateList.Add(edit);
+                }
+                else if (Convert.ToString(org.HASU_CHOSEI_CD) != Convert.ToString(edit.HASU_CHOSEI_CD) || Convert.ToString(org.YUSENJUN_NO) != Convert.ToString(edit.YUSENJUN_NO))
+                {
+                    edit.UPDATE_CD = "U";
+                    updateList.Add(edit);
+                }
+            }
+            foreach (UdtMstKaisoHasu org in this.mstKaisoHasuList.Where(m => !this.mstKaisoHasuListEdit.Any(e => keyOf(e) == keyOf(m))))
+            {
+                org.UPDATE_CD = "D";
+                updateList.Add(org);
+            }
+            return updateList;
+        }
+
+        /// <summary>
+        /// マスタデータ変更サービスの呼出し
+        /// </summary>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstKaisoHasu> updateMstDataList)
+        {
+            foreach (UdtMstKaisoHasu mstData in updateMstDataList)
+            {
+                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
+            }
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_KAISO_HASU_WRITE_MST_KAISO_HASU, updateMstDataList);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            return !string.IsNullOrEmpty(status) && (K0C0_MST_KAISO_HASU)Enum.Parse(typeof(K0C0_MST_KAISO_HASU), status) == K0C0_MST_KAISO_HASU.SUCCESS;
+        }
+
+        /// <summary>
+        /// 新規行追加時のイベント
+        /// </summary>
+        public override void masterSpread_InitializingNewItem(object sender, InitializingNewItemEventArgs e)
+        {
+            this.MakingUndoList();
+            ((UdtMstKaisoHasu)e.NewItem).UPDATE_CD = "I";
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 行追加時の処理（選択行の位置、新規入力行なら末尾に選択行数分追加）
+        /// </summary>
+        public override void AddRowMasterSpread()
+        {
+            this.MakingUndoList();
+            this.insertNewRows(this.masterSpread.SelectedRanges.Sum(r => r.RowCount));
+        }
+
+        /// <summary>
+        /// 貼り付け（挿入）時処理：コピー行数分の空行を挿入する
+        /// </summary>
+        public override void PasteInsertMasterData()
+        {
+            if (range != null)
+            {
+                this.insertNewRows(range.Sum(r => r.RowCount));
+            }
+        }
+
+        /// <summary>
+        /// 空行を選択行の位置（新規入力行なら末尾）に挿入する
+        /// </summary>
+        private void insertNewRows(int count)
+        {
+            int index = this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex ? -1 : this.mstKaisoHasuListEdit.IndexOf(this.masterSpread.SelectedItem as UdtMstKaisoHasu);
+            for (int i = 0; i < count; i++)
+            {
+                UdtMstKaisoHasu newKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I" };
+                if (index < 0)
+                {
+                    this.mstKaisoHasuListEdit.Add(newKaisoHasu);
+                }
+                else
+                {
+                    this.mstKaisoHasuListEdit.Insert(index, newKaisoHasu);
+                }
+            }
+            this.updateMasterFlg = true;
+        }
+
+        /// <summary>
+        /// 元に戻すリストにデータを格納する
+        /// </summary>
+        protected override void MakingUndoList()
+        {
+            this.MyUndoPush(this.mstKaisoHasuListEdit);
+        }
+
+        /// <summary>
+        /// 元に戻す
+        /// </summary>
+        public override void UndoMasterData()
+        {
+            if (this.UndoList.Count > 0)
+            {
+                this.MyRedoPush(this.mstKaisoHasuListEdit);
+                this.setEditList(this.MyUndoPop() as ObservableCollection<UdtMstKaisoHasu>);
+                if (this.UndoList.Count == 0)
+                {
+                    this.quickUndo.IsEnabled = false;
+                    this.undo.IsEnabled = false;
+                    if (!undoFlg)
+                    {
+                        this.updateMasterFlg = false;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// やり直し
+        /// </summary>
+        public override void RedoMasterData()
+        {
+            if (this.RedoList.Count > 0)
+            {
+                this.MakingUndoList();
+                this.setEditList(this.MyRedoPop() as ObservableCollection<UdtMstKaisoHasu>);
+                if (this.RedoList.Count == 0)
+                {
+                    this.quickRedo.IsEnabled = false;
+                    this.redo.IsEnabled = false;
+                }
+                this.updateMasterFlg = true;
+            }
+        }
+
+        /// <summary>
+        /// マスタデータインポート処理：Excel の2行目以降（1列目は行番号）を読み、既存データを置き換える
+        /// </summary>
+        public override async Task<bool> ImportMasterDataMain()
+        {
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_KAISO_HASU);
+            List<UdtMstKaisoHasu> importList = new List<UdtMstKaisoHasu>();
+            File.Copy(opendiag.FileName, excelForPrint.FullName);
+            excelCreator.OpenBook(excelForPrint.FullName, string.Empty);
+            excelCreator.SheetNo = 0;
+            System.Drawing.Point maxArea = excelCreator.GetMaxArea();
+            for (int i = 1; i <= maxArea.Y; i++)
+            {
+                UdtMstKaisoHasu mstKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I" };
+                mstKaisoHasu.MEISHO_CD = excelCreator.Pos(1, i).Str;
+                mstKaisoHasu.TEKIYO_CD = excelCreator.Pos(2, i).Str;
+                mstKaisoHasu.HASU_CHOSEI_CD = excelCreator.Pos(3, i).Str;
+                mstKaisoHasu.YUSENJUN_NO = int.TryParse(excelCreator.Pos(4, i).Str, out int yusenjun_no) ? yusenjun_no : (int?)null;
+                if (string.IsNullOrEmpty(Convert.ToString(mstKaisoHasu.MEISHO_CD)) || string.IsNullOrEmpty(Convert.ToString(mstKaisoHasu.TEKIYO_CD)) || string.IsNullOrEmpty(Convert.ToString(mstKaisoHasu.HASU_CHOSEI_CD)))
+                {
+                    MessageBox.Show(string.Format(Resource.MstMessage.EK000_003, i, Resource.MstDisplay.TXT_MEISHO_CD), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
+                }
+                importList.Add(mstKaisoHasu);
+            }
+
+            string key = primaryCheck(importList);
+            if (!string.IsNullOrEmpty(key))
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_006 + Resource.MstDisplay.TXT_MEISHO_CD + Resource.Display.TXT_SPACE + key, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+
+            //-- 既存マスタに削除フラグを立てて差し込む
+            foreach (UdtMstKaisoHasu mstData in this.mstKaisoHasuList)
+            {
+                mstData.UPDATE_CD = "D";
+            }
+            return await this.writeMstData(this.mstKaisoHasuList.Union(importList).ToList());
+        }
+
+        /// <summary>
+        /// マスタデータエクスポート処理（取得時の値を出力）
+        /// </summary>
+        public override bool ExportMasterDataMain()
+        {
+            makingDirectory(Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_KAISO_HASU);
+            excelCreator.CreateBook(this.excelForPrint.FullName, 1, JalvoRia.ExcelCreator.xlsxVersion.ver2007);
+            excelCreator.SheetName = Resource.MstFiles.SHEET_MST_KAISO_HASU;
+            excelCreator.Pos(0, 0).Str = Resource.MstDisplay.TXT_NO;
+            excelCreator.Pos(1, 0).Str = Resource.MstDisplay.TXT_MEISHO_CD;
+            excelCreator.Pos(2, 0).Str = Resource.MstDisplay.TXT_TEKIYO_CD;
+            excelCreator.Pos(3, 0).Str = Resource.MstDisplay.TXT_HASU_CHOSEI_CD;
+            excelCreator.Pos(4, 0).Str = Resource.MstDisplay.TXT_YUSENJUN_NO;
+            int row = 1;
+            foreach (UdtMstKaisoHasu mstKaisoHasu in this.mstKaisoHasuList)
+            {
+                excelCreator.Pos(0, row).Str = row.ToString();
+                excelCreator.Pos(1, row).Str = Convert.ToString(mstKaisoHasu.MEISHO_CD);
+                excelCreator.Pos(2, row).Str = Convert.ToString(mstKaisoHasu.TEKIYO_CD);
+                excelCreator.Pos(3, row).Str = Convert.ToString(mstKaisoHasu.HASU_CHOSEI_CD);
+                excelCreator.Pos(4, row).Str = Convert.ToString(mstKaisoHasu.YUSENJUN_NO);
+                row++;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstMakerKakeRt（メーカー掛率マスタメンテナンスの行）
+    /// </summary>
+    [DataContract]
+    public partial class UdtMstMakerKakeRt : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// MAKER_CD
+        /// </summary>
+        [DataMember]
+        public string MAKER_CD { get; set; }
+
+        /// <summary>
+        /// MOTO_TNKA_KAKE_RT
+        /// </summary>
+        [DataMember]
+        public decimal? MOTO_TNKA_KAKE_RT { get; set; }
+
+        /// <summary>
+        /// 世代No
+        /// </summary>
+        [DataMember]
+        public int? SEDAI_NO { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+    }
+}

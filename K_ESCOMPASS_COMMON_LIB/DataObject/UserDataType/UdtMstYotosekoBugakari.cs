@@ -1,0 +1,54 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// MstYotosekoBugakari（用途施工別歩掛マスタメンテナンスの行）
+    /// </summary>
+    [DataContract]
+    public partial class UdtMstYotosekoBugakari : KUserDataTypeBase
+    {
+        /// <summary>
+        /// 名称コード
+        /// </summary>
+        [DataMember]
+        public string MEISHO_CD { get; set; }
+
+        /// <summary>
+        /// 摘要コード
+        /// </summary>
+        [DataMember]
+        public string TEKIYO_CD { get; set; }
+
+        /// <summary>
+        /// YOTO_CD
+        /// </summary>
+        [DataMember]
+        public string YOTO_CD { get; set; }
+
+        /// <summary>
+        /// SEKO_CD
+        /// </summary>
+        [DataMember]
+        public string SEKO_CD { get; set; }
+
+        /// <summary>
+        /// MOTO_BUGAKARI
+        /// </summary>
+        [DataMember]
+        public decimal? MOTO_BUGAKARI { get; set; }
+
+        /// <summary>
+        /// 世代No
+        /// </summary>
+        [DataMember]
+        public int? SEDAI_NO { get; set; }
+
+        /// <summary>
+        /// データ変更フラグ（I:登録 U:更新 D:削除）
+        /// </summary>
+        [DataMember]
+        public string UPDATE_CD { get; set; }
+    }
+}
