@@ -190,7 +190,7 @@ namespace SYMETEC_COMMON_LIB.Utility
         /// <summary>
         /// ARGB を詰めた整数を色に変換します。
         /// </summary>
-        public static Color Int2Color(int argb)
+        public static Color Int2Color(this int argb)
         {
             return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
         }
@@ -236,6 +236,31 @@ namespace SYMETEC_COMMON_LIB.Utility
         {
             int len = value == null ? 0 : sjis.GetByteCount(value);
             return len > maxByte ? CHECK_STR_LEN_NG : len;
+        }
+
+        /// <summary>
+        /// null なら false を返します。
+        /// </summary>
+        public static bool BoolOrDefault(this bool? value)
+        {
+            return value ?? false;
+        }
+
+        /// <summary>
+        /// 整数 (long) に変換します。変換できない時は 0。
+        /// </summary>
+        public static long BigIntOrDefault(this string value)
+        {
+            long result;
+            return long.TryParse(value, out result) ? result : 0;
+        }
+
+        /// <summary>
+        /// 改行 (CRLF / LF) で分割します。null・空文字は null 一つの配列。
+        /// </summary>
+        public static string[] SplitByCrlf(this string value)
+        {
+            return string.IsNullOrEmpty(value) ? new string[1] : value.Replace("\r\n", "\n").Split(new[] { "\n" }, StringSplitOptions.None);
         }
 
         /// <summary>

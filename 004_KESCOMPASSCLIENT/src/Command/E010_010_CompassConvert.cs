@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.Command
         {
             // The parameter is cast to COMPASS_CONVERT; a null or mismatched type throws before
             // the conversion runs.
-            bool ret = await Win.CompassConvert((K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.COMPASS_CONVERT)parameter);
+            bool ret = await Win.CompassConvertAsync((K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.COMPASS_CONVERT)parameter);
 
             // Focus returns to the window only after a successful conversion; on false, focus
             // stays where it is.

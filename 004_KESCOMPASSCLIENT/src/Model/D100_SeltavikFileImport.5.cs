@@ -15,6 +15,14 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class D100_SeltavikFileImport : ID000_FileImporter
     {
-
+        /// <summary>
+        /// 丸め区分（Seltavikファイルの丸め区分の文字 0/1/2 の順）
+        /// </summary>
+        private enum MARUME_KBN
+        {
+            端数のみ切捨てる = 0,
+            まるめる = 1,
+            まるめない = 2,
+        }
     }
 }

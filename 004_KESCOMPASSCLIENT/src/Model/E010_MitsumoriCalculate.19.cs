@@ -325,7 +325,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             // ťÂÉ˙éŻÄÉéé▒éžöÁ¤ÁÉ┴üŘÉçaišę╗Ö││Ť╚¤Ř╦│╚Ű░hęë▀╚║řBüŘ│ţ▀
                             if ((udtDetail.MOTO_TEI_KBN ?? -1) == CodeConst.MOTO_TEI_KBN_GENBA
-                                && udtInf.SEKO_OP_CD == Z006_LanranorCustomCommon.LANRANOR_GENBA_RT_OPCD_6)
+                                && udtInf.SEKO_OP_CD == Z006_LanranorCustomCommon.LANRANOR_GENBA_OPCD_6)
                             {
                                 // Under these options, site lines for this operation code get an
                                 // extra 5%, likewise applied before the line's own rate. For

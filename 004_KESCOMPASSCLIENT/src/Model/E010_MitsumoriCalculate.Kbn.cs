@@ -48,6 +48,15 @@ namespace K_ESCOMPASS_CLIENT.Model
             SAGYO = 72,
         }
 
+        /// <summary>
+        /// 内訳属性区分
+        /// </summary>
+        public enum UCHIWAKE_ZOKUSEI_KBN : int
+        {
+            /// <summary>参照（参照身内訳）</summary>
+            SANSHOU = 83,
+        }
+
         #endregion
 
         #region 状態
@@ -94,6 +103,24 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
                 udtDetail.UCHIWAKE_TN = null;
                 udtDetail.UCHIWAKE_KG = null;
+            }
+        }
+
+        /// <summary>
+        /// 明細の金額（単価・金額）をクリアします。
+        /// isIgnore が true の時は、クリアによる値変更で連動計算をしません。
+        /// </summary>
+        private void clearKingaku(UdtIOMeisaiInf udtInf, bool isIgnore)
+        {
+            foreach (UdtIOMeisaiDetail udtDetail in getMeisaiDetailList(udtInf.MEISAI_NO, udtInf.KARI_MEISAI_NO))
+            {
+                if (isIgnore)
+                {
+                    AddIgnoreList(nameof(udtDetail.MEISAI_TN), udtDetail);
+                    AddIgnoreList(nameof(udtDetail.MEISAI_KG), udtDetail);
+                }
+                udtDetail.MEISAI_TN = null;
+                udtDetail.MEISAI_KG = null;
             }
         }
 

@@ -4780,6 +4780,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             DENPYOU_KANRI = 32,
             /// <summary>見積管理</summary>
             MITSUMORI_KANRI = 33,
+            /// <summary>チェッカー</summary>
+            CHECKER = 36,
         }
 
         /// <summary>
@@ -5564,6 +5566,22 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             /// <summary>処理なし（通常）</summary>
             public const SHORI_MODE NONE = SHORI_MODE.NORMAL;
+        }
+
+        /// <summary>
+        /// 列名を作成します（3つ目の部分なし）。
+        /// </summary>
+        public static string MakeColumnName(string id_1, string id_2)
+        {
+            return MakeColumnName(id_1, id_2, null);
+        }
+
+        /// <summary>
+        /// 数量の計算式から数内訳区分を返します（計算式なし：0、計算式あり：1）。
+        /// </summary>
+        public static int? GetUchiKbn(string formula)
+        {
+            return string.IsNullOrEmpty(formula) ? CategoryConstant.UCHIWAKE_SU_UCHI_KBN_0 : CategoryConstant.UCHIWAKE_SU_UCHI_KBN_1;
         }
 
         #endregion

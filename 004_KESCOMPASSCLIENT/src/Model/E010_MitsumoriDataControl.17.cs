@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             get
             {
-                return ViewModel.MototeiList.PatternNo;
+                return Panel.PatternNo;
             }
         }
         /// <summary>

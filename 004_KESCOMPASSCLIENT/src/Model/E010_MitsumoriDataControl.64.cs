@@ -324,37 +324,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
         }
         #endregion
-        #region 見積外部(客扱い明細、適用明細)取得
-        /// <summary>
-        /// 客扱い明細を取得する
-        /// </summary>
-        /// <param name="info">見積から分かる情報明細情報</param>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getGaibuMeisaiDataDetailAsync(WsMeisaiSelect info)
-        {
-            // The connection info is read on the calling thread before Task.Run, and only the
-            // blocking DoRequest moves to the pool thread.
-            GetGaibuMeisaiDataDetailCommunication getGaibuMeisaiDataDetailCommunication = new GetGaibuMeisaiDataDetailCommunication(ClientUtil.GetConnectingInformation());
-            return await Task.Run(() =>
-                {
-                    
-                   return  getGaibuMeisaiDataDetailCommunication.DoRequest(info);
-                });
-        }
-        /// <summary>
-        /// 適用明細を取得する
-        /// </summary>
-        /// <param name="info">見積から分かる情報明細情報</param>
-        /// <returns></returns>
-        private async Task<WsMeisaiData> getGaibuMeisaiDataTekiyoAsync(WsMeisaiSelect info)
-        {
-            GetGaibuMeisaiDataTekiyoCommunication getGaibuMeisaiDataTekiyoCommunication = new GetGaibuMeisaiDataTekiyoCommunication(ClientUtil.GetConnectingInformation());
-            return await Task.Run(() =>
-                {
-                    return  getGaibuMeisaiDataTekiyoCommunication.DoRequest(info);
-                });
-        }
-        #endregion
 
         #region 客扱い明細割掛け算と見積分割及同期
 

@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 	public partial class E010_MitsumoriDataControl
 	{
 		private async Task<bool> ReflectOperationInfo(bool mojiNinshiki, IEnumerable<DObjMeisaiRec> recList, int rowIdx,
-			IEnumerable<UdtReadBuzaiListRet> selectBuzaiInf, bool isFromBuzaiScreen, M0100_BuzaiWindow buzaiWin, bool fromHideDoubleClick = false)
+			IEnumerable<UdtReadBuzaiListRet> selectBuzaiInf, bool isFromBuzaiScreen, View.E012_010_BuzaiSelect buzaiWin, bool fromHideDoubleClick = false)
 		{
 			if (!mojiNinshiki && ViewModel.IsHaijo && !ViewModel.IsBuzaiUpdate1 && !ViewModel.IsBuzaiUpdate2 &&
 				!ViewModel.IsBuzaiUpdate3 && !ViewModel.IsBuzaiUpdate4 && !ViewModel.IsBuzaiUpdate5 && fromHideDoubleClick == true)

@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
             // 「会社CD、見積番号、明細番号」のリスト＋ビューの「管理NO」で、最大値を返す
             // 画面
-            var noList = this.Panel.meisaiUndoRedo.spreadMeisaiDb.Select(A => A.MEISAI_NO).ToList();
+            var noList = this.Panel.meisaiUndoRedo.spreadMeisaiDb.Select(A => (long?)A.MEISAI_NO).ToList();
 
             if (this.MeisaiView != null)
             {

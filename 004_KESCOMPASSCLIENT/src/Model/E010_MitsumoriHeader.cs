@@ -27,6 +27,23 @@ namespace K_ESCOMPASS_CLIENT.Model
         E010_MitsumoriPanel panel { get; set; }
 
         /// <summary>
+        /// 粗利率（表示用の文字列、基準が 0 の時は null）
+        /// </summary>
+        string _arariRitsu;
+        public string ARARI_RITSU
+        {
+            get { return this._arariRitsu; }
+            set
+            {
+                if (value != _arariRitsu)
+                {
+                    _arariRitsu = value;
+                    OnPropertyChanged("ARARI_RITSU");
+                }
+            }
+        }
+
+        /// <summary>
         /// 端数調整方法
         /// </summary>
         string _hasuChoseiCd;

@@ -118,65 +118,8 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <returns>ノードを移動したかどうか</returns>
         private async Task<bool> moveUnderNode()
         {
-            var retNodeMove = false;
-
-            // 現在選択されているツリーが内訳か明細かを判定する必要が有る為選択ノードを取得する
-            VmTree<UdtReadBeshiOyaTreeRet> selectTreeNode;
-            // This is assumed non-null, because IsMeisai is read without a check.
-            selectTreeNode = GetSelectedTreeNode();
-
-            // falseの場合は見積なので変更を走らせない
-            if (selectTreeNode.IsMeisai == false)
-            {
-                return retNodeMove;
-            }
-
-            if (selectTreeNode.HasCildren == true)
-            {
-                // Only the first child by DISP_NO matters. The loop just detects that one exists
-                // and selects nothing.
-                foreach (VmTree<UdtReadBeshiOyaTreeRet> selectTreeMeisaiNode in selectTreeNode.Children.OrderBy(A => A.Tree.DISP_NO))
-                {
-                    retNodeMove = true;
-                    // 結果の第一項目を対象とする
-                    break;
-                }
-            }
-            else
-            {
-                // A leaf detail offers to open the estimate file. The default button is Cancel.
-                var resMessage = MessageBox.Show(Message.IE010_020,
-                          Display.DLG_INFORMATION,
-                          MessageBoxButton.OKCancel,
-                          MessageBoxImage.Question,
-                          MessageBoxResult.Cancel);
-                if (resMessage == MessageBoxResult.OK)
-                {
-                    // 明細ビューを使い見積のファイルを開くを実行する
-                    UdtMeisaiFileUpdateCheck udtMeisaiFileUpdateCheck;
-                    udtMeisaiFileUpdateCheck = await Panel.VmGoJyoView.ExucMeisaiFileOpen(AppUtility.GetLoginKggSosikiList(),((App)Application.Current).LoginToukatsu,((App)Application.Current).LoginSosiki);
-                    // The tree is refreshed so the newly inserted data appears before the node is
-                    // looked up and selected.
-                    if (udtMeisaiFileUpdateCheck.Execute == true)
-                    {
-                        // INSERTされたデータの取得
-                        ((App)Application.Current).Window.RefreshTree();
-                        VmTree<UdtReadBeshiOyaTreeRet> refreshWinMeisaiNode;
-                        refreshWinMeisaiNode = ((App)Application.Current).Window.GetTreeNodeAll(Panel.MeisaiMitsumoriNo);
-                        VmTree<UdtReadBeshiOyaTreeRet> refreshPanelMeisaiNode;
-                        // This lookup on the panel's tree is not used afterwards. Only the
-                        // window-level node is selected.
-                        refreshPanelMeisaiNode = ((App)Application.Current).Window.Panel.GetTreeNode(Panel.MeisaiMitsumoriNo);
-                        if (refreshWinMeisaiNode != null)
-                        {
-                            refreshWinMeisaiNode.IsSelected = true;
-                            retNodeMove = true;
-                        }
-                    }
-                }
-            }
-
-            return retNodeMove;
+            // 下位階層の表示は子階層表示（ShowUnderNodeAsync）で行う
+            return await ShowUnderNodeAsync(null);
         }
 
         /// <summary>

@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			if (sortColumnName != null)
 			{
-				string targetHeader = spread.Columns[sortColumnName].Header;
+				string targetHeader = spread.Columns[sortColumnName].Header?.ToString();
 				if (sortColumnName == name)
 				{
 					// Clicking the same column again flips the order: it sorts ascending only if

@@ -234,7 +234,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
 
                 // Only the detail case reaches this point, so tmpMeisaiView is not null here.
-                return await this.ShowMeisaiChildAsync(tmpMeisaiView.Inf);
+                return await this.showMeisaiTableAsync(tmpMeisaiView.Inf);
             }
             finally
             {

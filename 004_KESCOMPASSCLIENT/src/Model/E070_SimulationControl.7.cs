@@ -289,10 +289,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         Name = COLUMN_NM_HENKO_RT,
                         //表示タイプ
                         CellType = CreateNumberCell(
-                            max: 999.99M,
-                            min: -999.99M,
+                            maxValue: 999.99M,
+                            minValue: -999.99M,
                             format: PERCENT_FORMAT,
-                            isEnabled: true),
+                            allowDeleteToNull: true),
                         //ヘッダー名
                         Header = Display.TXT_RATE_WITH_PER,
                         //列幅
@@ -354,10 +354,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                   Locked = true,
                   // 表示タイプ
                   CellType = CreateNumberCell(
-                    max: 999999999999.9999M,                       // 最大値
-                    min: -999999999999.9999M,                      // 最小値
+                    maxValue: 999999999999.9999M,                       // 最大値
+                    minValue: -999999999999.9999M,                      // 最小値
                     format: SHOSU_KETA_INPUT_FORMAT,    // 書式
-                    isEnabled: true),
+                    allowDeleteToNull: true),
                   // 右寄せ
                   HorizontalAlignment = CellHorizontalAlignment.Right
               };
@@ -467,10 +467,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                     Locked = true,
                     // 表示タイプ
                     CellType = CreateNumberCell(
-                      max: 999999999999.9999M,                       // 最大値
-                      min: -999999999999.9999M,                      // 最小値
+                      maxValue: 999999999999.9999M,                       // 最大値
+                      minValue: -999999999999.9999M,                      // 最小値
                       format: SHOSU_KETA_INPUT_FORMAT,    // 書式
-                      isEnabled: true),
+                      allowDeleteToNull: true),
                     // 右寄せ
                     HorizontalAlignment = CellHorizontalAlignment.Right
                 };
@@ -496,10 +496,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                     Locked = true,
                     // 表示タイプ
                     CellType = CreateNumberCell(
-                      max: 999999999999.9999M,                       // 最大値
-                      min: -999999999999.9999M,                      // 最小値
+                      maxValue: 999999999999.9999M,                       // 最大値
+                      minValue: -999999999999.9999M,                      // 最小値
                       format: SHOSU_KETA_INPUT_FORMAT,    // 書式
-                      isEnabled: true),
+                      allowDeleteToNull: true),
                     // 右寄せ
                     HorizontalAlignment = CellHorizontalAlignment.Right
                 };
@@ -525,10 +525,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                       Locked = true,
                       // 表示タイプ
                       CellType = CreateNumberCell(
-                        max: 999999999999.9999M,                       // 最大値
-                        min: -999999999999.9999M,                      // 最小値
+                        maxValue: 999999999999.9999M,                       // 最大値
+                        minValue: -999999999999.9999M,                      // 最小値
                         format: PERCENT_FORMAT,    // 書式
-                        isEnabled: true),
+                        allowDeleteToNull: true),
                       // 右寄せ
                       HorizontalAlignment = CellHorizontalAlignment.Right
                   };
@@ -577,10 +577,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                               Locked = false,
                               // 表示タイプ
                               CellType = CreateNumberCell(
-                                max: 999999999999.9999M,                       // 最大値
-                                min: -999999999999.9999M,                      // 最小値
+                                maxValue: 999999999999.9999M,                       // 最大値
+                                minValue: -999999999999.9999M,                      // 最小値
                                 format: KINGAKU_INPUT_FORMAT,    // 書式
-                                isEnabled: false),
+                                allowDeleteToNull: false),
                               // 右寄せ
                               HorizontalAlignment = CellHorizontalAlignment.Right
                           });
@@ -637,10 +637,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                             Locked = true,
                             // 表示タイプ
                             CellType = CreateNumberCell(
-                              max: 999999999999.9999M,                       // 最大値
-                              min: -999999999999.9999M,                      // 最小値
+                              maxValue: 999999999999.9999M,                       // 最大値
+                              minValue: -999999999999.9999M,                      // 最小値
                               format: SHOSU_KETA_INPUT_FORMAT,    // 書式
-                              isEnabled: true),
+                              allowDeleteToNull: true),
                             // 右寄せ
                             HorizontalAlignment = CellHorizontalAlignment.Right
                         };
@@ -667,10 +667,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                             Locked = true,
                             // 表示タイプ
                             CellType = CreateNumberCell(
-                              max: 999999999999.9999M,                       // 最大値
-                              min: -999999999999.9999M,                      // 最小値
+                              maxValue: 999999999999.9999M,                       // 最大値
+                              minValue: -999999999999.9999M,                      // 最小値
                               format: SHOSU_KETA_INPUT_FORMAT,    // 書式
-                              isEnabled: true),
+                              allowDeleteToNull: true),
                             // 右寄せ
                             HorizontalAlignment = CellHorizontalAlignment.Right
                         };
@@ -697,10 +697,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                             Locked = true,
                             // 表示タイプ
                             CellType = CreateNumberCell(
-                              max: 999999999999.9999M,                       // 最大値
-                              min: -999999999999.9999M,                      // 最小値
+                              maxValue: 999999999999.9999M,                       // 最大値
+                              minValue: -999999999999.9999M,                      // 最小値
                               format: PERCENT_FORMAT,    // 書式
-                              isEnabled: true),
+                              allowDeleteToNull: true),
                             // 右寄せ
                             HorizontalAlignment = CellHorizontalAlignment.Right
                         };

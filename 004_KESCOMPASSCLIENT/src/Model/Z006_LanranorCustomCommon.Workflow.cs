@@ -67,6 +67,38 @@ namespace K_ESCOMPASS_CLIENT.Model
         public static string AFS_SAKUSEISHA_KAKUNIN_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(AFS_SAKUSEISHA_KAKUNIN_MSG_OPCD6));
 
         /// <summary>
+        /// 決裁できるワークフローステータスでない時のメッセージ ({0}: 必要なステータス)
+        /// </summary>
+        public static string WF_STATUS_CHECK_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(WF_STATUS_CHECK_MSG_OPCD6));
+
+        /// <summary>決裁の確認</summary>
+        public static string KESSAI_KAKUNIN_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(KESSAI_KAKUNIN_MSG_OPCD6));
+
+        /// <summary>決裁の完了</summary>
+        public static string KESSAI_SUCCESS_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(KESSAI_SUCCESS_MSG_OPCD6));
+
+        /// <summary>申請中の案件・物件は削除できない</summary>
+        public static string WF_NOTDEL_MSG_PJBK_OPCD6 => Message.ResourceManager.GetString(nameof(WF_NOTDEL_MSG_PJBK_OPCD6));
+
+        /// <summary>承認状況を取得する申請中の物件がない</summary>
+        public static string WF_GETST_NNTOKW_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(WF_GETST_NNTOKW_MSG_OPCD6));
+
+        /// <summary>承認状況の取得の確認</summary>
+        public static string WF_GETST_KAKUNIN_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(WF_GETST_KAKUNIN_MSG_OPCD6));
+
+        /// <summary>承認状況の取得の完了</summary>
+        public static string WF_GETST_SUCCESS_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(WF_GETST_SUCCESS_MSG_OPCD6));
+
+        /// <summary>取り込む鏡に見積書Noがない</summary>
+        public static string LANRANOR_MITNO_NOTHING_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(LANRANOR_MITNO_NOTHING_MSG_OPCD6));
+
+        /// <summary>取り込むファイルが L ドライブにない</summary>
+        public static string DRIVE_L_NOTHING_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(DRIVE_L_NOTHING_MSG_OPCD6));
+
+        /// <summary>取り込むファイルが M ドライブにない</summary>
+        public static string DRIVE_M_NOTHING_MSG_OPCD6 => Message.ResourceManager.GetString(nameof(DRIVE_M_NOTHING_MSG_OPCD6));
+
+        /// <summary>
         /// 作成者検索画面の文言
         /// </summary>
         public static string C031_030_KENSAKUMOJIRETSU_OPCD6 => Display.ResourceManager.GetString(nameof(C031_030_KENSAKUMOJIRETSU_OPCD6));

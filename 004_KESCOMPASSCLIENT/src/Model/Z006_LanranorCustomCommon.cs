@@ -34,6 +34,21 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>科目細目ウィンドウで更新したか（見積入力の再読込に使う）</summary>
         public static bool UPDATE_KAMOKUSAIMOKU_WIN_FLG;
 
+        /// <summary>現場経費率（見積書の段で基準額に掛ける率。0.1 なら 1.1 倍）</summary>
+        public const decimal LANRANOR_GENBA_RT_OPCD_6 = 0.1m;
+
+        /// <summary>現場経費率を足す施工オプションコード</summary>
+        public const string LANRANOR_GENBA_OPCD_6 = "480";
+
+        /// <summary>諸経費の細目コード</summary>
+        public const string LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6 = "99";
+
+        /// <summary>見積入力で最初に使う内訳の列表示パターン番号（どのファイルにも値がない）</summary>
+        public const int LANRANOR_UCHIWAKE_COL_PATTERN_NO_OPCD6 = 1;
+
+        /// <summary>見積入力で最初に使う内訳の列表示パターン名（どのファイルにも値がない）</summary>
+        public const string LANRANOR_UCHIWAKE_COL_PATTERN_NM_OPCD6 = "内訳";
+
         /// <summary>
         /// 単位コードの省略値 (書式を兼ねる)
         /// The COMPASS import formats a numeric unit name with it (D060 GetTaniByName) to match

@@ -163,7 +163,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Same rule as the heading master: only a new record is refused, and the
                     // message is prefixed with teiKakeYoso.
-                    if (!await setTeikakeMasterComboAsync())   // 提携先マスター
+                    if (!await getSedaiListAsync())   // 提携先マスター
                     {
                         //新規登録時は、提携先表示桁数をチェックし、2桁の場合はエラーとする
                         if (newFlg == NEW_FLG.INSERT)
@@ -344,9 +344,9 @@ namespace K_ESCOMPASS_CLIENT.View
             else
             {
                 // スプレッド「概要分析情報」の表示センテンス
-                setSpreadTab();
+                getGaiyoBunsekiInf();
                 // スプレッド「原単位情報」の表示センテンス
-                setGenSpreadTab();
+                getGentaniInf();
             }
 
             // オプション向け　物件コピーの場合、親案件情報を引き継ぐ

@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_CLIENT.View
             SetColumn(spread);
             SetColumn(spread2);
 
-            ObservableCollection<UdtGaiyoBunsekiJoho> bunsekijohomaster = await getGaiyoBunsekiInf(bukenInf.BUKEN_NO, 0);
+            ObservableCollection<UdtGaiyoBunsekiJoho> bunsekijohomaster = await getGaiyoBunsekiProc(bukenInf.BUKEN_NO, 0);
 
             //snプロパティで取得している 設計部門から取得した値を利用して入力する。
             if (kgDisp != null)
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
             genSetColumn(genspread);
             genSetColumn(genspread2);
 
-            ObservableCollection<UdtGentaniJoho> bunsekijohomaster = await getGentaniInf(bukenInf.BUKEN_NO, 0);
+            ObservableCollection<UdtGentaniJoho> bunsekijohomaster = await getGentaniBunsekiProc(bukenInf.BUKEN_NO, 0);
 
             //snプロパティで取得している 設計部門から取得した値を利用して入力する。
             if (kgDisp != null)

@@ -58,12 +58,12 @@ namespace K_ESCOMPASS_CLIENT.View {
                             newFlg = NEW_FLG.INSERT;                //コピーの場合はインサート状態にして、プロジェクト番号を削除
                             this.projectInf.PROJECT_NO = null;          //プロジェクト番号を削除(別Renban(Index値)の割当するため)
                         }
-                        if (!DALRIVO_common.checkPjBuken((int)PJ_BK_KBN.PROJECT, this.projectInf.PROJECTCODE_TXT, this.projectInf.PROJECT_NM, out this.errorCd)) {
+                        if (!DALRIVO_common.checkPjBuken((int)PJ_BK_KBN.PROJECT, this.projectInf.PROJECTCODE_TXT, this.projectInf.PROJECT_NM, ref this.errorCd)) {
                             MessageBox.Show(errorCd, Display.DLG_SAVE_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return false;
                         }
 
-                        var checkProject = await IsChkProjectCodeAsync_Brinetro(this.projectInf);
+                        var checkProject = await checkHavingProjectInf(this.projectInf);
                         if (checkProject == false) {
                             return false;
                         }
@@ -86,12 +86,12 @@ namespace K_ESCOMPASS_CLIENT.View {
                         // The stored estimate code is the property number followed by its branch
                         // number, e.g. "1234" + "01" gives "123401", set before it is validated.
                         bukenInf.MITSUMORICODE_TXT =((TextBox)this.BukenNumber).Text+ ((TextBox)this.BukenEdaNumber).Text;
-                        if (!DALRIVO_common.checkPjBuken((int)PJ_BK_KBN.BUKEN, this.bukenInf.MITSUMORICODE_TXT, this.bukenInf.BUKEN_NM_1, out this.errorCd)) {
+                        if (!DALRIVO_common.checkPjBuken((int)PJ_BK_KBN.BUKEN, this.bukenInf.MITSUMORICODE_TXT, this.bukenInf.BUKEN_NM_1, ref this.errorCd)) {
                             MessageBox.Show(errorCd, Display.DLG_SAVE_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return false;
                         }
 
-                        var checkBuken = await IsChkBukenCodeAsync_Brinetro(this.bukenInf);
+                        var checkBuken = await checkHavingBukenInf_Brinetro(this.bukenInf);
                         if(checkBuken == false) {
                             return false;
                         }
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         // When the code already exists a warning is shown, but true is returned
                         // without saving. A caller that reads true as success will treat this as
                         // saved.
-                        var checkExit = await IsChkBukenCodeAsync(this.bukenInf);
+                        var checkExit = await checkHavingBukenInf(this.bukenInf);
                         if (checkExit == false) {
                             MessageBox.Show(string.Format(Message.WC030_002, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_SAVE_DUPLICATE_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return true;
@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             // 物件重複チェック
             if(((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.SCAN && pjBkKbn == PJ_BK_KBN.BUKEN && systemType == 1) {
-                var duplicateBukenNmList = await checkDuplicateBukenNm();
+                var duplicateBukenNmList = await CheckDuplicateBukenNmAsync();
                 if(duplicateBukenNmList is object && duplicateBukenNmList.Any()) {
                     bool existsBuken = false;
                     // Starts with two line breaks so the list sits below the message text.
@@ -166,7 +166,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 UdtHachusaki hachusakiInf = new UdtHachusaki();
 
                 if (((TextBox)HachusakiCD).Text != "") {
-                    UdtHachusaki tempHachusakiInf = await getHachusakiInfAsync(((TextBox)HachusakiCD).Text);
+                    UdtHachusaki tempHachusakiInf = await ReadMstHachusaki(((TextBox)HachusakiCD).Text);
                     if (tempHachusakiInf == null) {
                         return false;
                     }

@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtHachusaki hachusakiInf = new UdtHachusaki();
             // If the lookup returns null, the name box stays empty, because it was cleared just
             // above.
-            hachusakiInf = await getHachusakiInfAsync(HachusakiCD.Text);
+            hachusakiInf = await ReadMstHachusaki(HachusakiCD.Text);
             if (hachusakiInf != null)
             {
                 //発注先名を発注先コードに紐づいた発注先名にセット
@@ -333,7 +333,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // INSTANCE化したクライアントにパラメータをセットし、リクエストを送る
             HttpResponseMessage response = await client.SendRequestAsync(this,
-                                                                         WebServiceUrl.C030_GET_GENTANI_METHOD,
+                                                                         K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.C030_BUKENUPDATE_GET_GENTANI,
                                                                          sendJoho);
 
             //レスポンスからステータス情報を取得

@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 0 rows go to denSpreadList and all other values go to kiSpreadList, matched by
                 // KOMOKU_NO. An item number missing from the target list makes FirstOrDefault
                 // return null and throws.
-                var gaiyoList = await getGaiyoBunsekiInf(bukenInf.BUKEN_NO.Value, 1);
+                var gaiyoList = await getGaiyoBunsekiProc(bukenInf.BUKEN_NO.Value, 1);
                 gaiyoList.ToList().ForEach(data =>
                 {
                     if (data.KAMOKU_KBN == 0)
@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Same routing as the overview refresh, applied to genDenSpreadList and
                 // genKiSpreadList. Because this method is async void, an exception here cannot be
                 // caught by the caller.
-                var gentaniList = await getGentaniInf(bukenInf.BUKEN_NO.Value, 1);
+                var gentaniList = await getGentaniBunsekiProc(bukenInf.BUKEN_NO.Value, 1);
                 gentaniList.ToList().ForEach(data =>
                 {
                     if (data.KAMOKU_KBN == 0)
@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<IEnumerable<UdtIOProjectBukenInf>> GetPJ_NOList()
         {
-            var client = new EsHttpClient();
+            var client = EsHttpClient.Instance;
             HttpResponseMessage response = await client.SendGetAsyncWithStringContent("GetPJ_NOList", new KeyValuePair<string, HttpContent>("param", new StringContent(string.Empty)));
             var lstString = await response.Content.ReadAsStringAsync();
             // The body is deserialized without checking the status code. A null JSON body yields

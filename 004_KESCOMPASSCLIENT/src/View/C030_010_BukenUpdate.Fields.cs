@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private UdtProjectInf projectInf;
 
         /// <summary>編集する物件情報</summary>
-        private UdtBukenInf bukenInf;
+        internal UdtBukenInf bukenInf;
 
         /// <summary>親案件情報 (DALRIVO)</summary>
         private UdtProjectDALRIVOInf oyaProjectDALRIVOInf;
@@ -120,6 +120,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>物件コード (6桁の本番と2桁の枝番)</summary>
         private string bukenCd6;
         private string bukenCd2;
+
+        /// <summary>入力チェックのエラー文</summary>
+        private string errorCd;
+
+        /// <summary>コピーした案件に引き継ぐ支店コード (案件物件一覧が渡す)</summary>
+        public string shitencode;
+
+        /// <summary>修正前の作業状況区分 (親案件 / 物件)</summary>
+        private (int? oyaBukenKbn, int? oldBukenKbn) _oldSagyoJokyoKbn;
 
         /// <summary>設備原価 (案件物件一覧の元KG)</summary>
         public decimal? kgDisp;

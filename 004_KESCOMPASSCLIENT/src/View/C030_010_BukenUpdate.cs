@@ -25,9 +25,9 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         private static int? getDispNo(UdtHanyoNameRet s) => s.DISP_NO;
 
-        private static bgq<string> getBukenName(UdtIOProjectBukenInf x)
+        private static string getBukenName(UdtIOProjectBukenInf x)
         {
-            return new bgq<string>(x.BUKEN_NM_1 + x.BUKEN_NM_2);
+            return x.BUKEN_NM_1 + x.BUKEN_NM_2;
         }
 
         /// <summary>

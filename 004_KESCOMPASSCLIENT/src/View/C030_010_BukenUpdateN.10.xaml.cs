@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The parent is loaded before any child object is built, because both INSERT
                 // branches read oyaProjectInf. Moving this load after the switch would make the
                 // copies read the previous value of the field, or null.
-                var oyaProjectInf = await this.getProjectInfAsync(this.parentNo);
+                var oyaProjectInf = await this.GetProjectInfAsync(this.parentNo);
 
                 if (oyaProjectInf == null)
                 {
@@ -659,7 +659,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // On update, a sub-project is read with the same getProjectInfAsync
                             // call used for the parent. Only the number passed in differs.
-                            var projectInf = await this.getProjectInfAsync(this.childNo);
+                            var projectInf = await this.GetProjectInfAsync(this.childNo);
 
                             // A missing record stops initialization, and neither projectInf nor
                             // its snapshot is touched.
@@ -683,7 +683,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case PJ_BK_KBN.BUKEN:
                         {
                             //物件番号から物件情報データクラスを取得する
-                            var bukenInf = await this.getBukenInfAsync(this.childNo);
+                            var bukenInf = await this.GetBukenInfAsync(this.childNo);
                             // As with projects, a null buken leaves bukenInf and bukenInfDeepCopy
                             // unchanged and returns false.
                             if (bukenInf == null)

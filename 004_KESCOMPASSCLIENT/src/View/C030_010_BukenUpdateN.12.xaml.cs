@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		private async Task<bool> saveProc()
 		{
                 //全ての工事情報を取得
-                var projectInf = await getProjectInfAsync(parentNo);
+                var projectInf = await GetProjectInfAsync(parentNo);
 
                 // A parent record that is missing (null) does not stop the save; only one flagged
                 // as deleted does.

@@ -32,29 +32,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void KXamRibbonWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // Event handlers are wired before the awaits so they exist while data loads; dispFlg
-            // stays false until loading finishes, so setFocus and save_Click do nothing in the
-            // meantime.
-            setEvent();
-
-            ja = new System.Globalization.CultureInfo("ja-JP");
-
-            // DBから前提条件値を取得
-            dbPrecon = await GetPreConditionAsync();
-
-            var dbProjectOutput = await GetDBProjectOutputAsync();
-            // FirstOrDefault leaves this field null when the query returns no rows, so initDisp
-            // has to cope with a missing project, property or reference record.
-            dbProjectOutputSingle = dbProjectOutput.FirstOrDefault();
-
-            var dbBukenOutput = await GetDBBukenOutputAsync();
-            dbBukenOutputSingle = dbBukenOutput.FirstOrDefault();
-
-            var dbReferenceOutput = await GetDBReferenceOutputAsync();
-            dbReferenceOutputSingle = dbReferenceOutput.FirstOrDefault();
-
-            // dispFlg is set only after all three loads complete; setFocus and save_Click return
-            // early while it is false.
+            // The data was read by initialize before the window opened; setFocus and save_Click
+            // do nothing until dispFlg is set.
             dispFlg = true;
             initDisp();
             // The tab is not changed here, so SelectionChanged does not fire; focus for the first
@@ -68,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> SetHaitaAsync(Nullable<int> bukenNo)
         {
             // 排他解除通信処理
-            bool PostData = await DelbukenhaitaPostAsync(bukenNo);
+            bool PostData = await DelBukenHaitaAsync(bukenNo);
             // Always true: the result of the lock release call is ignored, so callers cannot tell
             // whether the lock was actually released.
             return true;
@@ -808,8 +787,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // The flag is reset before the save; the shown code never sets it to true, so the
             // dialog below appears only if saveProc's callees set it.
             isLoginUserFlg = false;
-            setDispMessage(KRMessage.MessageArea.Body, Message.Clear);
-            setDisplayStatus(DisplayStatus.Processing);
             // The UI thread is blocked for 10 ms; this does not let a render pass run before the
             // save starts.
             Thread.Sleep(10);
@@ -817,23 +794,20 @@ namespace K_ESCOMPASS_CLIENT.View
             // 概要登録ボタン押下時の処理
             if (!await saveProc())
             {
-                setDisplayStatus(DisplayStatus.Stop);
                 return;
             }
-
-            setDisplayStatus(DisplayStatus.Stop);
 
             //Messageboxを呼び出す。テキストボックスにには変更する、または変化のあるメッセージの番号が格納されている変数を渡す、YESはhasenYes();を呼び出してメッセージを変更する、NOはアプリ終了
             if (isLoginUserFlg)
             {
-                var messageResult = KRMessageBox.Show("ログインユーザと物件担当者が異なります" + System.Environment.NewLine + "更新しますか？", Resource.Display.DLG_UPDATE_000, MessageBoxButton.YesNo, MessageBoxImage.Question);
+                var messageResult = MessageBox.Show("ログインユーザと物件担当者が異なります" + System.Environment.NewLine + "更新しますか？", Resource.Display.DLG_UPDATE_000, MessageBoxButton.YesNo, MessageBoxImage.Question);
 
                 //yesだったらメッセージを更新し、noだったら閉じる
                 if (messageResult == MessageBoxResult.Yes)
                 {
                     // The user confirmed despite the person in charge mismatch, so the record is
                     // saved again and the result is ignored.
-                    bool result = await updateProductOutputAsync();
+                    bool result = await saveProc();
                 }
                 else
                 {
@@ -852,46 +826,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         public bool closeFlg { get; set; }
-
-        private async void KXamRibbonWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // With closeFlg set, the window closes without checking for unsaved changes.
-            if (closeFlg == true) return;
-            //コードは未保存チェック
-
-            //変更されているかどうか
-            bool isDataModify = false;
-            isDataModify = testModify();
-            if (isDataModify == true)//変更されている場合
-            {
-                // Yes sets closeFlg but cancels this close, so the window stays open until closed
-                // again; No closes the window and discards the changes; Cancel keeps the window
-                // open.
-                var messageResult = KRMessageBox.Show(Message.WC001d001, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Information);
-
-                switch (messageResult)
-                {
-                    case MessageBoxResult.Yes:
-
-                        closeFlg = true;
-
-                        e.Cancel = true;
-
-                        break;
-
-                    case MessageBoxResult.No:
-
-                        break;
-
-                    case MessageBoxResult.Cancel:
-
-                        e.Cancel = true;
-
-                        break;
-
-                }
-            }
-        }
 
         /// <summary>
         /// 数値だけ入力を許可

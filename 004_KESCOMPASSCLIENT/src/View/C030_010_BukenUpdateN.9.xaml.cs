@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The result is kept on the instance so that later code can read the same fetched
             // tables without calling the server again.
-            this.retHanyoNameList = await getHanyoNameListAsync(prmHanyo12);
+            this.retHanyoNameList = await GetHanyoNameList(prmHanyo12);
 
             // Null here means the fetch itself failed, so nothing on the screen has been bound
             // yet.
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // The branch list is requested only after every code table has bound successfully.
-            var shitenList = await getShitenListAsync();
+            var shitenList = await GetShitenList();
 
             if (shitenList == null) return false;
 
@@ -209,7 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.selectShishaName.ItemsSource = shitenInfo;
             this.selectShishaNameTab2.ItemsSource = shitenInfo;
 
-            var userList = await getUserListAsync();
+            var userList = await GetUserList();
 
             if (userList == null) return false;
 

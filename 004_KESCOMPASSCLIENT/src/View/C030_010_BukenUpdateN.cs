@@ -132,25 +132,5 @@ namespace K_ESCOMPASS_CLIENT.View
 			return control;
 		}
 
-		/// <summary>
-		/// Loads the window's data off the UI thread, then enables input. Returns false, and leaves
-		/// the grid as it was, when GetData reports failure.
-		/// </summary>
-		private async Task<bool> setData()
-		{
-			// GetData runs on a thread-pool thread, so it must not touch WPF controls; the await
-			// resumes on the UI thread before the grid is changed.
-			if (await Task.Run(() => !GetData())) return false;
-
-			// Input is switched on only after a successful load, so the user cannot edit before
-			// the data is in place.
-			this.grid.IsEnabled = true;
-			// Brings the window to the front once loading has finished, since the user may have
-			// switched away during the background load.
-			this.Activate();
-
-
-			return true;
-		}
     }
 }

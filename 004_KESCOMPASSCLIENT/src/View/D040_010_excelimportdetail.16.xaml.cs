@@ -415,8 +415,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     importErrorList.Add(
                         new VmImportErrorList()
                         {
-                            RowNumber = Resource.Display.TXT_GYO_ID_NO + "(" + Convert.ToString(x.GYO_ID_NO.Value, 16).ToUpper() + ")",
-                            ItemName = x.NM_PATH,
+                            // RowNumber holds a number: the row ID text leads the item name
+                            ItemName = Resource.Display.TXT_GYO_ID_NO + "(" + Convert.ToString(x.GYO_ID_NO.Value, 16).ToUpper() + ") " + x.NM_PATH,
                             ErrorMessage = Resource.Message.ED040_014,
                             TeiKakeritsuCd = x.TEI_KAKERITSU_CD,
                             KikakuNm = x.KIKAKU_NM,

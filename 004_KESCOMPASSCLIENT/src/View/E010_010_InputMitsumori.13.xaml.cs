@@ -262,7 +262,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case E010_MitsumoriCommon.COL_NAME_UCHIWAKE_ZOKUSEI_KBN:
                         // The code column arrives as an int and the name column as a string, so
                         // the same lookup is done by code or by display name.
-                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, CmnHanyo.CATEGORY_NO_8350_UCHIWAKE_ZOKUSEI_KBN, (int?)setCellVal);
+                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant.UCHIWAKE_ZOKUSEI_KEI_KBN, (int?)setCellVal);
                         // The breakdown attribute can come from category 8350 or category 8700,
                         // and 8350 is tried first. The detail columns below have no such fallback.
                         if (udtHanyoNameRet == null)
@@ -279,7 +279,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
 
                     case E010_MitsumoriCommon.COL_NAME_UCHIWAKE_ZOKUSEI_KBN_NM:
-                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, CmnHanyo.CATEGORY_NO_8350_UCHIWAKE_ZOKUSEI_KBN, (string)setCellVal);
+                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant.UCHIWAKE_ZOKUSEI_KEI_KBN, (string)setCellVal);
                         if (udtHanyoNameRet == null)
                         {
                             //花火対応 #27205
@@ -308,13 +308,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (colInf.ColumnName)
                 {
                     case E010_MitsumoriCommon.COL_NAME_MEISAI_ZOKUSEI_KBN:
-                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, CmnHanyo.CATEGORY_NO_8360_MEISAI_ZOKUSEI_KBN, (int?)setCellVal);
+                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant.MEISAI_ZOKUSEI_KEI_KBN, (int?)setCellVal);
                         udtZokusei = E010_MitsumoriCommon.CnvZokueiFromZokuseiKei(MitsumoriInitData.HanyoNameList, udtHanyoNameRet);
                         newZokuseiKbn = udtZokusei.HANYO_MEISHO_KBN;
                         break;
 
                     case E010_MitsumoriCommon.COL_NAME_MEISAI_ZOKUSEI_KBN_NM:
-                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, CmnHanyo.CATEGORY_NO_8360_MEISAI_ZOKUSEI_KBN, (string)setCellVal);
+                        udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant.MEISAI_ZOKUSEI_KEI_KBN, (string)setCellVal);
                         udtZokusei = E010_MitsumoriCommon.CnvZokueiFromZokuseiKei(MitsumoriInitData.HanyoNameList, udtHanyoNameRet);
                         newZokuseiKbn = udtZokusei.HANYO_MEISHO_KBN;
 
@@ -538,7 +538,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 新規行の場合は差額行属性変更不可
             if (vmView.KanriRowState == "N" ||
-                udtInf.KARAGYO_FLG ?? false)
+                (udtInf.KARAGYO_FLG ?? false))
             {
                 return false;
             }

@@ -24,12 +24,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Interop;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using static K_ESCOMPASS_CLIENT.Util.K_ESCOMPASS_UTIL;
-using static BRATEFEN.SymetecClientCommonMethod;
-using static SYMETEC_COMMON_LIB.Util.ConvertToType;
-using static SYMETEC_COMMON_LIB.Util.ServiceAccessCategory;
-using static SYMETEC_COMMON_LIB.Util.SubFunction;
-using static SYMETEC_COMMON_LIB.Util.ValueValidate;
 
 namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
@@ -272,32 +266,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         /// <returns>正常処理終了：true　正常処理失敗時：false</returns>
         public async Task<bool> RenewDispColPatternAsync() {
-            // The active panel is captured before the first await, so a tab switch during the
-            // fetch still updates the panel that started the refresh.
-            var mitsumoriPanel = ActivePanel;
-
-            // 見積データ取得
-            var _mitsumoriData = await mitsumoriPanel.GetMitsumoriData(null, false);
-
-            // Each step stops at the first failure; later steps rely on MeisaiData and the rebuilt
-            // view from the steps before them.
-            if (_mitsumoriData == null) {
-                return false;
-            }
-
-            mitsumoriPanel.MeisaiData = _mitsumoriData;
-
-            // 表示部へ登録
-            if (!mitsumoriPanel.RenewView()) {
-                return false;
-            }
-
-            // データ表示
-            if (!mitsumoriPanel.PreapareResultDisp()) {
-                return false;
-            }
-
-            return true;
+            return await this.setColumnPatternAllAsync();
         }
         #endregion
 
@@ -305,110 +274,15 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <summary>
         /// 開くボタン押下時の処理
         /// </summary>
-        private async void panelOpen_Click(object sender, RoutedEventArgs e) {
-            Close_Popup.IsOpen = false;
-            this.Cursor = System.Windows.Input.Cursors.Wait;
-
-            // 物件を開く
-            var tmpId = $"{ActivePanel.BukenInitData.TankaData.BukkenId.Value}_{DateTime.Now}";
-
-            var openRet = await ((App)Application.Current).OpenPanel(tmpId);
-
-            // 物件を開けていないときは処理を抜ける
-            if (!openRet) {
-                this.Cursor = null;
-                return;
-            }
-
-            // Bold comment styling is turned off before reloading and turned back on only after a
-            // full successful reload; an early return leaves it off.
-            this.mrrCommentBold(false);
-
-            // 初期化データを再取得する
-            this.isReDrawing = true;
-            var Ret = await ActivePanel.GetData();
-            this.isReDrawing = false;
-
-            if (!Ret) {
-                this.Cursor = null;
-                return;
-            }
-
-            // ファイルダウンロード
-            if (this.SystemType == (int)K_ESCOMPASS_COMMON_LIB.Util.LocalDef.SystemType.ESTIMATE) {
-                Ret = ActivePanel.DataControl.GetLinkFileListByBukenNo(this.ActivePanel.Spread);
-
-                if (!Ret) {
-                    this.Cursor = null;
-                    return;
-                }
-            }
-
-            // 見積内容を再取得する
-            Ret = await RenewDispColPatternAsync();
-
-            if (!Ret) {
-                this.Cursor = null;
-                return;
-            }
-
-            this.mrrCommentBold(true);
-            this.Cursor = null;
+        private void panelOpen_Click(object sender, RoutedEventArgs e) {
+            this.AddSelectedBukenPanel();
         }
 
         /// <summary>
         /// 同物件内参照押下時の処理
         /// </summary>
-        private async void samePanelOpen_Click(object sender, RoutedEventArgs e) {
-            Close_Popup.IsOpen = false;
-
-            // 起動パラメタ
-            param param = new param();
-            param.unlq = BukenInitData.TankaData.KANRI_KS_USER_ID;
-            param.unlp = BukenInitData.TankaData.KANRI_SS_USER_ID;
-
-            // 起動引数
-            E010_080_SetumeiHifuItfRet itfRet = new E010_080_SetumeiHifuItfRet();
-            itfRet.param = param;
-
-            // The running popup is shown and a 100 ms delay yields to the dispatcher so the popup
-            // can render before the slower window construction below.
-            Run_Popup.IsOpen = true;
-            await Task.Delay(100);
-
-            // 画面表示
-            E010_080_SetumeiHifu wn = new E010_080_SetumeiHifu(SystemType, ActivePanel, itfRet);
-
-            // A null project number or read-only flag from the window means nothing was chosen,
-            // and the window is never shown.
-            if (wn.BukenNo == null || wn.IsReadOnly == null) {
-                Run_Popup.IsOpen = false;
-                await Task.Delay(100);
-                return;
-            }
-
-            // If no open panel matches the chosen project and mode, the window is dropped without
-            // being shown.
-            E010_MitsumoriPanel panel = getMitsumoriPanel(wn.BukenNo, wn.IsReadOnly.Value);
-            if (panel == null) {
-                Run_Popup.IsOpen = false;
-                await Task.Delay(100);
-                return;
-            }
-
-            wn.SetLabelData(panel.BukenInitData.BUKEN_NO_DISP, panel.BukenInitData.BUKEN_NM);
-            this.Cursor = System.Windows.Input.Cursors.Wait;
-
-            wn.Owner = this;
-            wn.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            // The running popup is closed and given time to disappear before ShowDialog blocks
-            // this window.
-            Run_Popup.IsOpen = false;
-            await Task.Delay(100);
-
-            bool? result = wn.ShowDialog();
-
-            this.Cursor = null;
+        private void samePanelOpen_Click(object sender, RoutedEventArgs e) {
+            this.AddActiveBukenPanel();
         }
 
         /// <summary>
@@ -492,70 +366,15 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <summary>
         /// 同物件参照押下時の処理
         /// </summary>
-        private async void sameBukenReference_Click(object sender, RoutedEventArgs e) {
-            Close_Popup.IsOpen = false;
-
-            // 起動引数
-            var samePanel = SystemType == (int)K_ESCOMPASS_COMMON_LIB.Util.LocalDef.SystemType.ESCORT ? PanelList.Where((W) => W.BukenNo == ActivePanel.BukenInitData.TankaData.BukkenId.Value).Select((W) => W.Panel).First() : null;
-
-            E010_060_DouBukkenSanshou windowBukkenSanshou = new E010_060_DouBukkenSanshou(SystemType, samePanel);
-
-            Run_Popup.IsOpen = true;
-            await Task.Delay(100);
-
-            windowBukkenSanshou.Owner = this;
-            windowBukkenSanshou.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            Run_Popup.IsOpen = false;
-            await Task.Delay(100);
-
-            windowBukkenSanshou.ShowDialog();
+        private void sameBukenReference_Click(object sender, RoutedEventArgs e) {
+            this.OpenSanshoPanelAsync();
         }
 
         /// <summary>
         /// 他物件参照押下時の処理
         /// </summary>
-        private async void otherBukenReference_Click(object sender, RoutedEventArgs e) {
-            Close_Popup.IsOpen = false;
-
-            // 起動パラメタ
-            param param = new param();
-            param.unlq = BukenInitData.TankaData.KANRI_KS_USER_ID;
-            param.unlp = BukenInitData.TankaData.KANRI_SS_USER_ID;
-
-            // 起動引数
-            E010_080_SetumeiHifuItfRet itfRet = new E010_080_SetumeiHifuItfRet();
-            itfRet.param = param;
-
-            Run_Popup.IsOpen = true;
-            await Task.Delay(100);
-
-            // 画面表示
-            E010_080_SetumeiHifu wn = new E010_080_SetumeiHifu(SystemType, ActivePanel, itfRet);
-
-            if (wn.BukenNo == null || wn.IsReadOnly == null) {
-                Run_Popup.IsOpen = false;
-                await Task.Delay(100);
-                return;
-            }
-
-            E010_MitsumoriPanel panel = getMitsumoriPanel(wn.BukenNo, wn.IsReadOnly.Value);
-            if (panel == null) {
-                Run_Popup.IsOpen = false;
-                await Task.Delay(100);
-                return;
-            }
-
-            wn.SetLabelData(panel.BukenInitData.BUKEN_NO_DISP, panel.BukenInitData.BUKEN_NM);
-            this.Cursor = System.Windows.Input.Cursors.Wait;
-
-            wn.Owner = this;
-            wn.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-            Run_Popup.IsOpen = false;
-            await Task.Delay(100);
-
-            bool? result = wn.ShowDialog();
-
-            this.Cursor = null;
+        private void otherBukenReference_Click(object sender, RoutedEventArgs e) {
+            this.OpenBukenPanelAsync();
         }
 
         /// <summary>

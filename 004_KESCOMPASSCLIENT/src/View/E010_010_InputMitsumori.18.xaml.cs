@@ -129,38 +129,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 表示列情報取得
 
-        /// <summary>
-        /// 表示列情報取得
-        /// </summary>
-        /// <returns>表示列情報</returns>
-        private async Task<WsDispColPatternInf> getDispColPattern()
-        {
-            // 表示列情報取得
-            return await Task<WsDispColPatternInf>.Run(() =>
-            {
-                WsDispColPatternInf wsPat = null;
-                // This runs on a worker thread. A failed result throws MitsumoriException, and
-                // awaiting this task passes that exception on to the caller.
-                using (ScopedDataOperation obj = new ScopedDataOperation(CommonConstants.OPERATION_COMS, CommonConstants.OBJECT_COMBASE_SKM))
-                {
-                    ResultInf result = new ResultInf();
-                    // 引数セット
-                    List<object> args = new List<object>();
-                    args.Add(Bm.KEY_MITSUMORI_DISP_COLUMN_PATTERN_GET);
-                    args.Add(this.UserInfo);
-                    args.Add(this.MitViewModel.mitsuCommand.ShisyaCD);
-                    args.Add(this.MitViewModel.mitsuCommand.EigyoCD);
-                    // 見積条件設定画面の検索処理
-                    wsPat = KCK_Process.getDispColPattern(GlobalMethod.ChgObjToString(args));
-                    result = RetUtility.ParserReturn(obj.Result);
-                    if (result.Result == CommonConstants.RESULT_NG)
-                    {
-                        throw new MitsumoriException(result.ErrMessage);
-                    }
-                }
-                return wsPat;
-            });
-        }
         #endregion
 
         #region アクティブパネル切り替え
@@ -710,7 +678,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
 
-        #endregion
 
         #region サブルーチン
 
@@ -750,6 +717,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
         }
+        #endregion
         #endregion
     }
 }

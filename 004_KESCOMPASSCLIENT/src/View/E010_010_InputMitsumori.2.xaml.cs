@@ -159,19 +159,27 @@ namespace K_ESCOMPASS_CLIENT.View {
         public IList<DObjMitsumoriPanel> PanelList { set; get; }
 
         /// <summary>
-        /// 子画面の対象パネル（表示中パネル）
+        /// 表示中パネルのデータ区分
         /// </summary>
-        private E010_MitsumoriPanel panelControl { get { return this.ActivePanel; } }
+        public E010_MitsumoriCommon.DATA_KBN DataKbn { get { return this.ActivePanel.DataKbn; } }
 
         /// <summary>
-        /// アップロードファイル子画面
+        /// シミュレーション実行件数ラベル
         /// </summary>
-        private SE080_Upload_Contlol uploadControl { set; get; }
+        internal SYMETEC_CLIENT_CUSTOM.KLabel LabSimExecuteNum = new SYMETEC_CLIENT_CUSTOM.KLabel();
 
         /// <summary>
-        /// ファイル一覧子画面
+        /// シミュレーション全件数ラベル
         /// </summary>
-        private SE080_FileList_Control fileListControl { set; get; }
+        internal SYMETEC_CLIENT_CUSTOM.KLabel LabSimAllNum = new SYMETEC_CLIENT_CUSTOM.KLabel();
+
+        /// <summary>
+        /// 表示中パネルの状態をアンドゥ履歴に積む
+        /// </summary>
+        public void PushUndo(bool redoClear = true)
+        {
+            this.ActivePanel.PushUndo(redoClear);
+        }
 
         /// <summary>
         /// 配色ダイアログ

@@ -270,34 +270,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="kbn"></param>
         public async Task<bool> ShowKensakuWindowAsync(E010_MitsumoriPanel panel, int kbn)
         {
-            // kbn is passed straight to the search dialog.
-            SFC030_010_Kensaku sfc030_010_Kensaku = new SFC030_010_Kensaku(kbn);
-
-              sfc030_010_Kensaku.Owner = this;
-            bool? result = sfc030_010_Kensaku.ShowDialog();
-
-            // A closed or cancelled dialog returns false and creates nothing.
-            if (result != null && result == true)
-            {
-                K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOSyoKensakuJoken syoKensakuJoken = sfc030_010_Kensaku.SyoKensakuJoken;
-
-                // FaxMailKbn 2 builds the estimate without the search condition and returns false.
-                // Every other value passes the condition and returns true.
-                if (sfc030_010_Kensaku.FaxMailKbn == 2)
-                {
-                    await this.panelControl.CreateMitsumoriFromDataAsync(panel.DataControl.Kaigyoari);
-                    return false;
-                }
-                else
-                {
-                    await this.panelControl.CreateMitsumoriFromDataAsync(panel.DataControl.Kaigyoari,syoKensakuJoken);
-                    return true;
-                }
-            }
-            else
-            {
-                return false;
-            }
+            return await this.showUchiwakeMeisaiKensaku(panel, kbn);
         }
 
         #region　「数量・単価クリア」リボンボタンのクリックイベント
@@ -411,12 +384,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 「セキュリティ設定」リボンボタンのクリックイベント
         /// </summary>
-        public async void ShowZokusei()
+        public void ShowZokusei()
         {
-            SFC080_ZokuseiShiji sFC080_ZokuseiShiji = new SFC080_ZokuseiShiji();
-            SFC080_ZokuseiShijiControl.SetPriSecShitei += new Action<int>(this.panelControl.SelUpdateSecurityLev);
-            sFC080_ZokuseiShiji.Owner = (Window)this;
-            await sFC080_ZokuseiShiji.Show(1);
+            this.rowAttributeInfoExecute();
         }
 
         /// <summary>
@@ -426,32 +396,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="shcutKeyFlg"></param>
         async public Task ShowChild(E010_MitsumoriCommon.CHILD_KBN child_Kbn, bool shcutKeyFlg)
         {
-            switch (child_Kbn)
-            {
-                case E010_MitsumoriCommon.CHILD_KBN.ONECLICK_LCA:
-                    this.showOneClickLCA();
-                    break;
-                case E010_MitsumoriCommon.CHILD_KBN.UCHIWAKE:
-                    this.showUchiwakeDetail();
-                    break;
-                case E010_MitsumoriCommon.CHILD_KBN.MEISAI:
-                    this.showMeisaiDetail();
-                    break;
-                case E010_MitsumoriCommon.CHILD_KBN.UPLOAD:
-                    // Dispatcher.Invoke returns once the async delegate reaches its first await,
-                    // so ShowChild does not wait for the dialog to close.
-                    App.Current.Dispatcher.Invoke((Action)async delegate
-                    {
-                        this.showUploadAsync();
-                    });
-                    break;
-                case E010_MitsumoriCommon.CHILD_KBN.FILELIST:
-                    App.Current.Dispatcher.Invoke((Action)async delegate
-                    {
-                        this.showFileListAsync();
-                    });
-                    break;
-            }
+            await this.callChildWindow(child_Kbn, shcutKeyFlg);
         }
 
         /// <summary>
@@ -519,65 +464,17 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 「アップロードファイル」子画面表示非同期メソッド
         /// </summary>
-        async private void showUploadAsync()
+        private void showUploadAsync()
         {
-
-            // The whole upload dialog runs under the shared async lock. The grid is refreshed only
-            // after the lock is released.
-            using (K_ESCOMPASS_CLIENT.Common.AsyncLock.Lock(false))
-            {
-                this.uploadControl = new SE080_Upload_Contlol();
-                this.uploadControl.SharedData = this.panelControl.DataPanel.SharedData;
-                this.uploadControl.DataPanel = this.panelControl.DataPanel;
-                this.uploadControl.winUpload = this;
-                DataMergeInfo dataMitUploadInfo = new DataMitUploadInfo();
-                // The upload is keyed to the first delivery row's KANRI_NO, so HaisoData must hold
-                // at least one row.
-                dataMitUploadInfo.SetMasterData(this.ActivePanel.ExecType, "", this.ActivePanel.HaisoData[0].KANRI_NO, this.ActivePanel.SaiNo, this.ActivePanel.MitNousyaCode);
-                this.uploadControl.dataUploadInfo = dataMitUploadInfo;
-
-                var isFileExist = await this.uploadControl.GetFileListFromSmb(this.ActivePanel.DataPanel.SharedData.Common.UDataPath.P_FileListPath, true);
-                await this.uploadControl.showControlAsync();
-
-                // Item1 true with Item2 zero disables the file-list button, and Item1 true with
-                // any other count enables it. When Item1 is false the button keeps its current
-                // state.
-                if (isFileExist.Item1 && isFileExist.Item2 == 0)
-                {
-                    this.escFileTable.IsEnabled = this.comFileTable.IsEnabled = false;
-                }
-                else if (isFileExist.Item1)
-                {
-                    this.escFileTable.IsEnabled = this.comFileTable.IsEnabled = true;
-                }
-                
-            }
-            // RowCount is set to zero first so the grid drops every row and rebuilds from the
-            // current data count, even when the count has not changed.
-            this.panelControl.Spread.RowCount = 0;
-            this.panelControl.Spread.RowCount = this.ActivePanel.DataControl.DispViewMainCount;
-            this.ActivePanel.SetSpreadDesign();
+            this.btnUpload_Click(null, null);
         }
 
         /// <summary>
         /// 「ファイル一覧」子画面表示非同期メソッド
         /// </summary>
-        async private void showFileListAsync()
+        private void showFileListAsync()
         {
-            // The panel's KyoukuSentei is copied into the subtotal data before the file list reads
-            // it.
-            this.panelControl.DataControl.SyokeiData.KyoukuSentei = (int)this.ActivePanel.KyoukuSentei;
-
-            this.fileListControl = new SE080_FileList_Control(this.panelControl.DataPanel.SharedData, this.panelControl.DataControl, this.panelControl.Spread, this.panelControl.DataPanel.ColumnMaster);
-            // The key comes from uploadControl, so the upload dialog must have run at least once
-            // before the file list opens.
-            await this.fileListControl.showWindowFileListAsync(this.panelControl.DataControl.SyokeiData, this.uploadControl.StrCheck.Key);
-
-            // The grid is rebuilt the same way as after an upload, because the file list may have
-            // changed the data.
-            this.panelControl.Spread.RowCount = 0;
-            this.panelControl.Spread.RowCount = this.ActivePanel.DataControl.DispViewMainCount;
-            this.ActivePanel.SetSpreadDesign();
+            this.btnFileBrowse_Click(null, null);
         }
         #endregion
     }

@@ -191,22 +191,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 印刷画面表示
         /// </summary>
-        private async void showPrintAsync() {
-            // Printing is refused while the active detail column has unsaved changes. A negative
-            // MeisaiIndex is treated as unsaved, and the check on it also keeps the Columns lookup
-            // from getting a negative index.
-            CommonUtil.WaitFormOpen();
-            // 印刷設定時に未保存の場合はアラートを表示し、なにもせず処理を返す
-            if (ActivePanel.MeisaiIndex < 0 ||
-                ActivePanel.CheckChangeColumn(ActivePanel.spread.Columns[ActivePanel.MeisaiIndex], false, false)) {
-
-                await CommonUtil.MsgBoxAsync("保存前の行があります");
-                // The wait form must be closed on every return path, or it stays open.
-                CommonUtil.WaitFormClose();
-                return;
-            }
-            printExcel();
-            CommonUtil.WaitFormClose();
+        private void showPrintAsync() {
+            this.btnMitumoriPrint_Click(null, null);
         }
 
         /// <summary>
@@ -233,7 +219,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Editing is ended before the RecalcFlg check so that a pending edit is counted.
             // Pending recalculations are saved first, and the simulation is not opened if the save
             // fails.
-            CommonUtil.WaitFormOpen();
+            ChangeScreenStateOnHighLoadProc(false);
             ActivePanel.IsEditing = false;
 
             //計算金額、単価、数量などの変更があったら
@@ -241,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //変更保存ボタン押下と同じ時の処理
                 if (await ActivePanel.BLEstimateSaveClick() == false) {
                     //見積りの保存が失敗したら何もせずに処理終了
-                    CommonUtil.WaitFormClose();
+                    ChangeScreenStateOnHighLoadProc(true);
                     return;
                 }
             }
@@ -251,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // If the type-code lookup fails, the method stops without a message.
             if (dispshubetsu.Result == false) {
-                CommonUtil.WaitFormClose();
+                ChangeScreenStateOnHighLoadProc(true);
                 return;
             }
 
@@ -271,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             win.Owner = this;
             win.Show();
-            CommonUtil.WaitFormClose();
+            ChangeScreenStateOnHighLoadProc(true);
         }
 
         /// <summary>
@@ -279,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="child_Kbn"></param>
         private async void showKyoryokugaishaHikakuScreen(E010_MitsumoriCommon.CHILD_KBN child_Kbn) {
-            CommonUtil.WaitFormOpen();
+            ChangeScreenStateOnHighLoadProc(false);
 
             //見積情報画面を開いていなかったら、必要になる物件情報とかをセットする
             ActivePanel.IsEditing = false;
@@ -288,20 +274,20 @@ namespace K_ESCOMPASS_CLIENT.View
             if (MitViewModel.RecalcFlg) {
                 // 見積を保存
                 if (await ActivePanel.BLEstimateSaveClick() == false) {
-                    CommonUtil.WaitFormClose();
+                    ChangeScreenStateOnHighLoadProc(true);
                     return;
                 };
             }
 
             // 協力会社選択画面を作成
-            ActivePanel.WinKyoryokugaishaSelect = new E031_010_KyoryokugaishaSelect(this, MitViewModel.BukkenInfo, child_Kbn);
+            ActivePanel.WinKyoryokugaishaSelect = new E031_010_KyoryokugaishaSelect(this, this.bukenInfo, child_Kbn);
             ActivePanel.WinKyoryokugaishaSelect.Owner = this;
 
             // 協力会社見積情報を表示
             if (ActivePanel.WinKyoryokugaishaSelect.ShowKyoryokugaishaSelect()) {
                 ActivePanel.WinKyoryokugaishaSelect.Show();
             }
-            CommonUtil.WaitFormClose();
+            ChangeScreenStateOnHighLoadProc(true);
         }
 
         /// <summary>
@@ -321,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 業者別Excel出力画面を作成
-            ActivePanel.WinOutputGyoushabetsuExcel = new E032_010_OutputGyoushabetsuExcel(this, MitViewModel.BukkenInfo, child_Kbn, true);
+            ActivePanel.WinOutputGyoushabetsuExcel = new E032_010_OutputGyoushabetsuExcel(this, this.bukenInfo, child_Kbn, true);
             ActivePanel.WinOutputGyoushabetsuExcel.Owner = this;
 
             if (ActivePanel.WinOutputGyoushabetsuExcel.ShowOutputGyoushabetsuExcel()) {
@@ -346,16 +332,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            CommonUtil.WaitFormOpen();
+            ChangeScreenStateOnHighLoadProc(false);
 
-            ActivePanel.WinBuzaiSelect = new E037_010_BuzaiSelect(this, MitViewModel);
+            ActivePanel.WinBuzaiSelect = new E012_010_BuzaiSelect();
             ActivePanel.WinBuzaiSelect.Owner = this;
             // Show does not block, so the check below runs right after the window opens, using
             // whatever value the static KiKanKetuten has at that moment, not the result of this
             // selection.
             ActivePanel.WinBuzaiSelect.Show();
 
-            CommonUtil.WaitFormClose();
+            ChangeScreenStateOnHighLoadProc(true);
 
             // The null test is redundant after the false test only if KiKanKetuten is a nullable
             // bool. Recalculation runs unless the flag is true.
@@ -429,7 +415,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Same maintenance window as the contractor master, opened with the material kind. The
             // tekiyo version below differs only in the kind.
-            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.ZAIRYO, ActivePanel, this);
+            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.MST_ZAIRYO, ActivePanel, this);
             InputBinding enterKeyBinding = new InputBinding(new Z000_None(),
                                                             new KeyGesture(Key.Enter));
             win.masterSpread.InputBindings.Add(enterKeyBinding);
@@ -447,7 +433,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
             }
 
-            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.TEKIYO, ActivePanel, this);
+            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.MST_TEKIYO, ActivePanel, this);
             InputBinding enterKeyBinding = new InputBinding(new Z000_None(),
                                                             new KeyGesture(Key.Enter));
             win.masterSpread.InputBindings.Add(enterKeyBinding);
@@ -511,7 +497,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // This window is recreated on each click instead of being reused, and it is opened
             // only after a successful save.
-            ActivePanel.WinMstTanka = new E035_010_Tanka(ActivePanel, this);
+            ActivePanel.WinMstTanka = new E050_010_TankaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, null, ActivePanel);
             ActivePanel.WinMstTanka.Owner = this;
 
             ActivePanel.WinMstTanka.Show();
@@ -531,8 +517,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 物件情報ボタン押下
         /// </summary>
-        private async void showBukenSetei() {
-            await ActivePanel.showBukenSetei(false);
+        private void showBukenSetei() {
+            this.BukenJohoButtonClick(null, null);
         }
 
         /// <summary>
@@ -551,21 +537,21 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 番号マスタボタン押下
         /// </summary>
         private async Task showBangoMaster() {
-            await ActivePanel.showBangoMaster();
+            await this.rbChangeHatComList_Click(null, null);
         }
 
         /// <summary>
         /// 単位マスタボタン押下
         /// </summary>
         private async Task showTaniMaster() {
-            await ActivePanel.showTaniMaster();
+            await this.rbChangeUnitList_Click(null, null);
         }
 
         /// <summary>
         /// 端数マスタボタン押下
         /// </summary>
         private async Task showHasuMaster() {
-            await ActivePanel.showHasuMaster();
+            await this.rbChangeHasuChoseiKbnList_Click(null, null);
         }
 
         /// <summary>

@@ -116,31 +116,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region コンテキストメニュー工事コードサブマスタ処理
-        /// <summary>
-        /// 工事コード集計画面表示
-        /// </summary>
-        private async Task showCodeShukei()
-        {
-            //【対応バージョン】 Ver.1.1
-            //【対応項目】1-1.工事コード集計対応
-            var cancel = await MsgBox.GetCancel(Message.W_KJI027);
-            // Stops before the work-code lamp is turned on, so a cancel leaves the lamp as it was.
-            if (cancel == true) { return; }
-            ActivePanel.CodeControlFunc.LampOn();
-            // The "1" argument is passed to ChangeEbomBuzaiCode unchanged.
-            var (success,msg) = await ActivePanel.ChangeEbomBuzaiCode("1");
-            if (!success) 
-            {
-                // An empty message means the failure was already handled, so no error box is
-                // shown. The lamp is still turned off in that case.
-                if (msg != "") { MsgBox.Err(msg); }
-                ActivePanel.CodeControlFunc.LampOff();
-                return;
-            }
-            // Only reached on success. The lamp stays on here and is not turned off by this
-            // method.
-            ActivePanel.EntBzCdRegist();
-        }
         #endregion
 
         #region コンテキストメニューユーザーコードマスタメンテ処理
@@ -288,48 +263,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        /// <summary>
-        /// compass変換処理
-        /// </summary>
-        /// <returns></returns>
-		public async Task<bool> CompassConvert(COMPASS_CONVERT kbn)
-        {
-            switch (kbn)
-            {
-                // Only MITSU_SURYO is checked. Every other kind returns true and the conversion
-                // goes ahead.
-                case COMPASS_CONVERT.MITSU_SURYO:
-
-                    //見積数１より大きい数であり、出荷対象が１つ以上あるの判定を行う
-                    if (IsMitsumoriSuryou())
-                    {
-                        // When shipment validation fails, CheckOk runs and the result is false, so
-                        // the caller does not convert.
-                        bool ret = await ActivePanel.ValidateSyukkaTaisyou();
-                        //戻り値trueなら続行する
-                        if (!ret)
-                        {
-                            //OKにチェックを入れる
-                            await ActivePanel.CheckOk();
-                            return false;
-                        }
-                    }
-                    else
-                    {
-                        // The estimate quantity or shipment precondition is not met, so the
-                        // conversion stops with an error.
-                        MsgBox.Err(Message.E_KJI009);
-                        return false;
-                    }
-                    break;
-
-                default:
-                    break;
-              
-            }
-
-            return true;
-        }
         #endregion
 
         #region 高負荷IO対応

@@ -426,6 +426,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 貼り付け／行挿入貼り付けボタンの表記を現在の状態で更新する
+        /// </summary>
+        public void RefreshPasteOrIsnRowCommand()
+        {
+            RibbonPasteSplit_Opening(null, null);
+        }
+
+        /// <summary>
         /// Runs each time the paste split button opens, so the label and tooltip reflect whether a
         /// row can be pasted at that moment.
         /// </summary>
@@ -594,43 +602,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>データチェック完了ならば、true</returns>
         private async Task<bool> escDataCheck_Click()
         {
-            //見積書ファイル作成しようとしたら、保存確認する
-            if (MitViewModel.IsMoziretsu)
-            {
-                //見積書ファイル作成しようとしたら、ウィンドウ操作無効
-                this.IsEnabled = false;
-                bool? ret = await AppCommon.QuestionCommonSaveAsync(this);
-                //「はい」が選択されているかを判定
-                if (ret == true)
-                {
-                    //保存
-                    if (!this.saveMitsumori())
-                    {
-                        this.IsEnabled = true;
-                        return false;
-                    }
-                }
-                else
-                {
-                    this.IsEnabled = true;
-                    return false;
-                }
-            }
-            this.IsEnabled = true;
-
-            //データチェック
-            if (!await this.execDataCheck())
-            {
-                this.setModeMitsumori();
-                return false;
-            }
-            // The modeless-view parameter is optional; when present, it re-enables the owning
-            // windows along with this one.
-            if (this.BaseModalessViewParam is not null)
-            {
-                this.BaseModalessViewParam.EnableWindowAndThis();
-            }
-            return true;
+            return await this.ShowCheckCode();
         }
 
         #endregion

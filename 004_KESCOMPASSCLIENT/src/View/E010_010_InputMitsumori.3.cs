@@ -178,60 +178,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        /// <summary>
-        /// 分類行属性情報表示
-        /// </summary>
-        /// <param name="child_Kbn"></param>
-        /// <param name="shcutKeyFlg">ショートカットキー使用の場合 true: そうでない場合 false</param>
-        /// <param name="clickHeader">右クリックした先のスプレッドヘッダ</param>
-        private async Task BunruiRowAtributeInfoExecute(
-                    E010_MitsumoriCommon.CHILD_KBN child_Kbn,
-                    bool shcutKeyFlg,
-                    DObjMitsumoriColumnHeader clickHeader = null)
-        {
-            var info = detail.SelectedPanel.GetBunruiHeaderBaseRow();
-            if (!shcutKeyFlg)
-            {
-                // ショートカットキー以外の場合
-
-                // dView.RightClickContextMenuIndexは行分類ヘッダの番号。
-                var bunrui = detail.SelectedPanel.MitsumoriBunruiInfo.Rows
-                    .Where(n => n.RowIndex == clickHeader.RowIndex)
-                    .Select((m, n) => new
-                    {
-                        Bunrui = m,
-                        MeisaiBaseRow = (MitsumoriCommon.GRID_ROW_KBN_MEISAI == m.GRID_ROW_KBN)
-                            ? detail.SelectedPanel.Spread.ActiveRowIndex //リボンと右クリック両対応の為
-                            : (MitsumoriCommon.GRID_ROW_KBN_BUNRUI_HEADER == m.GRID_ROW_KBN)
-                            ? m.RowIndex
-                            : (MitsumoriCommon.GRID_ROW_KBN_BUNRUI_FOOTER == m.GRID_ROW_KBN)
-                            ? m.SumMeisaiRowIndexTo
-                            : detail.SelectedPanel.Spread.ActiveRowIndex
-                    }).FirstOrDefault();
-
-                // bunrui is taken with FirstOrDefault, so it is null when no classification row
-                // matches the clicked header's RowIndex; clickHeader must also be non-null on this
-                // path, since it defaults to null.
-                bool flg = detail.SelectedPanel.AddMitsumoriMeisaiRow(child_Kbn, bunrui.MeisaiBaseRow,
-                    bunrui.MeisaiBaseRow + 1, false);
-                if (!flg) { return; }
-
-                // The ribbon has to be refreshed before the attribute dialog runs, because it
-                // reads the newly added row.
-                renewRibbonRow(); //再描画しないと、リボンの「行情報を表示」でエラーとなる。
-
-                // Not awaited; this method can complete while the attribute dialog is still open.
-                rowAttributeInfoExecute();
-
-            } else
-            {
-                //　右クリックメニューの処理を共通化しています。
-                var commonMenu = new WindowCommonMenu(detail);
-                // The shortcut-key path uses the same handler as the context menu's classification
-                // item.
-                await commonMenu.menuClickEvent(E010_TreeWindowContextMenu.Bunrui);
-            }
-        }
     
 
         private void renewRibbonRow()

@@ -514,16 +514,16 @@ namespace K_ESCOMPASS_CLIENT.View
         {   // for 予定施工部分区分
             // A blank entry is placed at index 0, ahead of the server list, so that a list built
             // from it can offer an empty choice first.
-            List<UdtMstMeishoBunrui> wk = new List<UdtMstMeishoBunrui>();
-            wk.Add(new UdtMstMeishoBunrui());
+            List<CMN.UdtMstMeishoBunrui> wk = new List<CMN.UdtMstMeishoBunrui>();
+            wk.Add(new CMN.UdtMstMeishoBunrui());
             wk.AddRange(wsInf.MeishoBunruiList);
             wsInf.MeishoBunruiList = wk;
 
             // for 調達部分区分
-            List<UdtMstChotatsuBunrui> wk2 = new List<UdtMstChotatsuBunrui>();
+            List<CMN.UdtMstChotatsuBunrui> wk2 = new List<CMN.UdtMstChotatsuBunrui>();
             // Same as above: the empty procurement entry goes first and the server order is kept
             // after it.
-            wk2.Add(new UdtMstChotatsuBunrui());
+            wk2.Add(new CMN.UdtMstChotatsuBunrui());
             wk2.AddRange(wsInf.ChotatsuBunruiList);
             wsInf.ChotatsuBunruiList = wk2;
 

@@ -509,7 +509,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return null;
             }
             decimal val3 = (decimal)val1 * (decimal)val2;
-            val3 = (decimal)HasuKeisan.AdjustNumeric(val3, hasuCode);
+            val3 = (decimal)this.ActivePanel.MitsumoriCalc.HasuKeisan.AdjustNumeric(val3, hasuCode);
             return CommonUtility.EffectiveDigit(val3, 4, CommonUtility.EFFECTIVE_TYPE.Roundoff).Value;
         }
 

@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             break;
 
                         Cell cell = spread.Rows[hitInfo.RowIndex].Cells[hitInfo.ColumnIndex];
-                        bool? locked = cell.Locked;
+                        bool locked = cell.Locked;
                         // The cell is locked for the whole click handling so the grid's own click
                         // processing cannot start an edit while lookups or awaits run; the
                         // original value is saved just above and restored in the finally.

@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>結果</returns>
         private async System.Threading.Tasks.Task<bool> setColumnPatternAllAsync()
         {
-            var ret_dispColPattern = await getDispColPattern();
+            var ret_dispColPattern = await GetDispColPatternInfAsync();
             // A null result means the patterns could not be loaded; the error is shown here and
             // the stored pattern data is left untouched.
             if (ret_dispColPattern == null)

@@ -34,6 +34,14 @@ namespace K_ESCOMPASS_CLIENT.View
         E010_MitsumoriPanel.DispColPatternSetting dispColSetting;
 
         /// <summary>
+        /// 参照パネル（読取専用で開いたパネル）かどうか
+        /// </summary>
+        private bool IsSanshoTargetPanel(DObjMitsumoriPanel dobjPanel)
+        {
+            return dobjPanel.IsReadOnly == true;
+        }
+
+        /// <summary>
         /// 参照パネル表示
         /// </summary>
         private async void OpenSanshoPanelAsync()

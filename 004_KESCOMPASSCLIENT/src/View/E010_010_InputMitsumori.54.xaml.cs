@@ -19,13 +19,10 @@ using System.Drawing.Printing;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.Constant;
-using static K_ESCOMPASS_CLIENT.Const.ClientConst;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using System.Windows.Automation.Peers;
 using K_ESCOMPASS_CLIENT.View;
-using static K_ESCOMPASS_CLIENT_LIB.Const.ClientLibConst;
 using static K_ESCOMPASS_COMMON_LIB.Constant.EsCommonConstant;
-using static SYMETEC_COMMON_LIB.Const.DbMaxLengthConst;
 using System.Security.Cryptography;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -197,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
                  case CHILD_KBN.CODE_SHUKEI_BUKEN_SAKUSEI:
                     // コード集計表作成
-                    await showCodeShukei();
+                    await RibbonCodeShukeiClick();
                     break;
                 case CHILD_KBN.MST_USER_CD_1:
                 case CHILD_KBN.MST_USER_CD_2:

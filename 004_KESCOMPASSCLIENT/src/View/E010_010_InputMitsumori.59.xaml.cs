@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="kbn">変換区分</param>
         /// <returns>変換が終わった場合 true</returns>
-        private async Task<bool> CompassConvertAsync(COMPASS_CONVERT kbn)
+        public async Task<bool> CompassConvertAsync(COMPASS_CONVERT kbn)
         {
             // 件名番号(変換処理に渡すキー)
             int bkno = (int)this.ActivePanel.BukenInfo.BUKEN_NO;

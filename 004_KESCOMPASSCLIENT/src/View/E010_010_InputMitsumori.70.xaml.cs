@@ -29,6 +29,27 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
+        /// <summary>
+        /// 単価セル（文字入力時）の最大桁数：単価の表示書式 "-###,###,###,##0.####" の幅
+        /// （どのファイルにも値がない）
+        /// </summary>
+        private const int DISP_WIDTH = 21;
+
+        /// <summary>
+        /// 端数調整コード：切り捨て
+        /// </summary>
+        private const string HASU_CHOSEI_CD_SESU_KIRISUTE = "000";
+
+        /// <summary>
+        /// 端数調整コード：切り上げ
+        /// </summary>
+        private const string HASU_CHOSEI_CD_SESU_KIRIAGE = "001";
+
+        /// <summary>
+        /// 端数調整コード：四捨五入
+        /// </summary>
+        private const string HASU_CHOSEI_CD_SESU_SHISHAGONYU = "999";
+
         #region [Enum]
         /// <summary>
         /// 検索区分（検索コマンドの引数。置換だけは編集権限が要る）
@@ -53,6 +74,26 @@ namespace K_ESCOMPASS_CLIENT.View
             public const int MULTI = 2;
             public const int TWO_RECORD = 3;
             public const int TWO_RECORD_WORK = 4;
+        }
+
+        /// <summary>
+        /// ショートカットキーの検索・置換の引数（検索コマンドは int で受ける）
+        /// </summary>
+        public static class KENSAKU_KBN
+        {
+            public const int KENSAKU = (int)E010_010_InputMitsumori.KENSAKU.SEARCH;
+            public const int OKIKAE = (int)E010_010_InputMitsumori.KENSAKU.REPLACE;
+        }
+
+        /// <summary>
+        /// システム区分（SystemType の値: 0 施設、1 重店）
+        /// </summary>
+        public enum SYSTEM_KBN
+        {
+            /// <summary>施設</summary>
+            SHISETSU = 0,
+            /// <summary>重店（どのファイルにも値がない：機能の多い区分 1 とした）</summary>
+            JYUTEN = 1,
         }
 
         /// <summary>

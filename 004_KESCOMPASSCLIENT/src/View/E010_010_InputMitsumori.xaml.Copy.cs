@@ -293,7 +293,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Only the first selected range is used; any further ranges are ignored.
             CellRange activeSelectedRange = activeSpread.SelectedRanges[0];
-            E010_MitsumoriPanel.SpreadIndex spreadInfo = activePanel.GetSpreadIndex(activeSpread,
+            E010_MitsumoriDataControl.SpreadIndex spreadInfo = activePanel.GetSpreadIndex(activeSpread,
                                                                                     activeSelectedRange);
 
             int activeRowIdx = spreadInfo.RowIndex;
@@ -484,7 +484,7 @@ namespace K_ESCOMPASS_CLIENT.View
             KSpreadGrid activeSpread = activePanel.Spread;
 
             CellRange activeSelectedRange = activeSpread.SelectedRanges[0];
-            E010_MitsumoriPanel.SpreadIndex spreadInfo = activePanel.GetSpreadIndex(activeSpread,
+            E010_MitsumoriDataControl.SpreadIndex spreadInfo = activePanel.GetSpreadIndex(activeSpread,
                                                                                     activeSelectedRange);
 
             int activeRowIdx = spreadInfo.RowIndex;

@@ -76,7 +76,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .Where(a =>
                                 a.A.Index >= colIdx &&
                                 a.A.Index < (colIdx + colCnt) &&
-                                a.B.Value.CellType == (int)SpreadColumnBase.CellType.ORDINARY)
+                                a.B.Value.CellType == 2)
                             .Select(a => a.A.Index)
                             .ToArray();
                     
@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .Where(a =>
                                 a.A.Index >= colIdx &&
                                 a.A.Index < (colIdx + colCnt) &&
-                                a.B.Value.CellType == (int)SpreadColumnBase.CellType.ORDINARY)
+                                a.B.Value.CellType == 2)
                             .Select(a => a.A.Index)
                             .ToArray();
 
@@ -290,6 +290,14 @@ namespace K_ESCOMPASS_CLIENT.View
             ShitaSpreadSelectionChangedAction(ActivePanel);
         }
         #endregion
+
+        /// <summary>
+        /// 下見積スプレッドの選択範囲の合計
+        /// </summary>
+        private decimal? shitaSumRangeValue(E010_MitsumoriPanel panel)
+        {
+            return sumRangeValue(panel.ShitaSpread);
+        }
 
         public void ShitaSpreadSelectionChangedAction(E010_MitsumoriPanel panel)
         {

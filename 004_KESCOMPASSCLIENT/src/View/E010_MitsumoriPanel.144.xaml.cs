@@ -172,7 +172,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 連続データを表示する為に縦列ヘッダを取得
         /// </summary>
-        private async Task<IEnumerable<UdtIOColumnPatternHeader>> GetDispColHeader()
+        public async Task<IEnumerable<UdtIOColumnPatternHeader>> GetDispColHeaderAsync()
         {
             //画面IDを含めた情報
             WsDispColPatternPrm prm = new WsDispColPatternPrm();

@@ -230,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
             KSpreadGrid spread = this.spread;
 
             // 共通情報【操作対象スプレッドインデックス】取得
-            SpreadIndex operateIndex = this.DataControl.GetSpreadIndex(spread, spread.SelectedRanges[0]);
+            K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl.SpreadIndex operateIndex = this.DataControl.GetSpreadIndex(spread, spread.SelectedRanges[0]);
 
             // 最新参照単価取込リスト
             var updateList = new List<UdtKeyBukenUchiwakeMeisaiPrm>();

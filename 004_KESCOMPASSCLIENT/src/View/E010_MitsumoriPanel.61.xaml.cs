@@ -421,7 +421,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				return retFlg;
 			}
 
-			SpreadIndex spreadIndex = GetSpreadIndex(this.spread, this.spread.SelectedRanges[0]);
+			E010_MitsumoriDataControl.SpreadIndex spreadIndex = GetSpreadIndex(this.spread, this.spread.SelectedRanges[0]);
 			int rowIdx = spreadIndex.RowIndex;
 			int rowCnt = spreadIndex.RowCount;
 			int colIdx = spreadIndex.ColumnIndex;

@@ -272,9 +272,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="kSpread"></param>
         /// <param name="range"></param>
         /// <returns></returns>
-        public SpreadIndex GetSpreadIndex(KSpreadGrid kSpread, CellRange range)
+        public E010_MitsumoriDataControl.SpreadIndex GetSpreadIndex(KSpreadGrid kSpread, CellRange range)
         {
-            SpreadIndex result = new SpreadIndex();
+            E010_MitsumoriDataControl.SpreadIndex result = new E010_MitsumoriDataControl.SpreadIndex();
             result.RowIndex = range.Row;
             result.RowCount = range.RowCount;
             result.ColumnIndex = range.Column;
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (CellRange item in kSpread.SelectedRanges)
             {
                 // 選択範囲の行列のインデックスを特定
-                SpreadIndex spreadIndex = GetSpreadIndex(kSpread, item);
+                E010_MitsumoriDataControl.SpreadIndex spreadIndex = GetSpreadIndex(kSpread, item);
 
                 // サービスで内訳のリストを商品表示順でとってくる
                 IEnumerable<VmUchiwakeView> kenmeiList = DataControl.GetUchiwakeViewByRange(spreadIndex.RowIndex, spreadIndex.RowCount, withNewRow);
@@ -356,7 +356,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (CellRange item in kSpread.SelectedRanges)
             {
                 // 選択範囲の行列のインデックスを特定
-                SpreadIndex spreadIndex = GetSpreadIndex(kSpread, item);
+                E010_MitsumoriDataControl.SpreadIndex spreadIndex = GetSpreadIndex(kSpread, item);
 
                 // サービスで明細のリストを商品表示順でとってくる
                 IEnumerable<VmMeisaiView> meisaiList = DataControl.GetMeisaiViewByRange(spreadIndex.RowIndex, spreadIndex.RowCount, withNewRow);

@@ -162,10 +162,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         /// <summary>見積者の工費パネル区分</summary>
                         public enum MITSUMORISHA_KOHI_PANEL_KB_VALUE
                         {
-                            K1 = 0,
-                            K2 = 1,
-                            K3 = 2,
-                            K4 = 3,
+                            K1 = 1,
+                            K2 = 2,
+                            K3 = 3,
+                            K4 = 4,
                         }
                     }
                 }
@@ -177,21 +177,137 @@ namespace K_ESCOMPASS_CLIENT.View
                         /// <summary>計区分</summary>
                         public enum KEI_KB_VALUE
                         {
-                            SHOKEI = 0,
-                            CHUKEI = 1,
-                            DAIKEI = 2,
+                            SHOKEI = 1,
+                            CHUKEI = 2,
+                            DAIKEI = 3,
                         }
                         /// <summary>階層明細区分</summary>
                         public enum NLAYER_MEISAI_KB_VALUE
                         {
-                            COMMENT1 = 0,
-                            COMMENT2 = 1,
-                            KEI = 2,
-                            SANKOU = 3,
-                            DEF = 4,
+                            COMMENT1 = 4,
+                            COMMENT2 = 5,
+                            KEI = 6,
+                            SANKOU = 7,
+                            DEF = 8,
                         }
                     }
                 }
+            }
+        }
+
+        /// <summary>コード値</summary>
+        public static class ConstantsCode
+        {
+            /// <summary>更新区分: 削除</summary>
+            public const string STR_UPD_CD_DEL = "D";
+        }
+
+        /// <summary>更新区分（UPDATE_CD）</summary>
+        public static class UPDATE_CD
+        {
+            public const string INSERT = "I";
+            public const string DELETE = "D";
+            public const string MEISAI_GYOU_DELETE = "GD";
+        }
+
+        /// <summary>明細の表示形式（ViewModel.ViewType の値）</summary>
+        public enum MitsumoriViewType
+        {
+            DetailView = 0,
+            AtTwoRecView = 3,
+            WappuMode = 5,
+            SplitMode = 4,
+        }
+
+        /// <summary>コピーバッファのデータ区分</summary>
+        public enum enmBufDataKbn
+        {
+            UNDEFINEDNUMBER = 0,
+            BuffDataOfUchiwake = 1,
+            BufKbnOfUchiwake = 2,
+            BuffDataOfMeisai = 3,
+            BufKbnOfMeisai = 4,
+            BuffDataOfUchiwakeBiko = 5,
+            BufKbnOfUchiwakeBiko = 6,
+            BuffDataOfMeisaiBiko = 7,
+            BufKbnOfMeisaiBiko = 8,
+        }
+
+        /// <summary>見積の区分値</summary>
+        public static class MitsumoriConstant
+        {
+            /// <summary>計算書の属性区分</summary>
+            public enum KEISANSHO_ZOKUSEI_KBN
+            {
+                FUTUU = 0,
+            }
+            /// <summary>番号金額の内訳区分</summary>
+            public enum BAN_KIN_UCHI_KBN
+            {
+                HANSOFURE = 1,
+                SYOKAIHI = 2,
+                KANSHAHI = 3,
+                TEKIYOFURE1 = 4,
+                TEKIYOFURE2 = 5,
+                TEKIYOFURE3 = 6,
+            }
+        }
+
+        /// <summary>ヘッダーの元・提の位置</summary>
+        public enum HEADER_INDEX
+        {
+            KoIdx = 0,
+            ShosaiIdx = 1,
+            BetuHyo1 = 2,
+        }
+
+        /// <summary>利用者の区分値</summary>
+        public static class UserConstants
+        {
+            /// <summary>HanyoSuchiCategory</summary>
+            public enum HanyoSuchiCategory
+            {
+                ROSAI_HOKEN_RATE_CAL = 1,
+            }
+            /// <summary>HanyoSuchiKbnCal</summary>
+            public enum HanyoSuchiKbnCal
+            {
+                ROSAI_HOKEN_RATE = 1,
+            }
+            /// <summary>MeisaiZokuseiKbn</summary>
+            public enum MeisaiZokuseiKbn
+            {
+                TOUZAN = 1,
+            }
+            /// <summary>MitsumoriDetailViewType</summary>
+            public enum MitsumoriDetailViewType
+            {
+                SINGLE_INPUT = 1,
+                SINGLE_READ_ONLY = 2,
+                MULTI_INPUT = 3,
+                MULTI_READ_ONLY = 4,
+            }
+            /// <summary>MeisaiSyokaiKbn</summary>
+            public enum MeisaiSyokaiKbn
+            {
+                ERROR = 1,
+            }
+            /// <summary>MitsumoriGyouTeikeiKbn</summary>
+            public enum MitsumoriGyouTeikeiKbn
+            {
+                MAX = 1,
+                NORMAL = 2,
+                ZEI = 3,
+            }
+            /// <summary>MeisaiKingakuUchiKbn</summary>
+            public enum MeisaiKingakuUchiKbn
+            {
+                A = 1,
+            }
+            /// <summary>MeisaiZeiKbn</summary>
+            public enum MeisaiZeiKbn
+            {
+                NyugiHaigoOfMenzei = 1,
             }
         }
     }

@@ -12,6 +12,9 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_MitsumoriPanel
     {
+        /// <summary>パネルのエラーを知らせるイベントの処理</summary>
+        public delegate void PanelErrorHandler(object sender, E010_PanelErrorEventArgs e);
+
         /// <summary>明細の表示形式（ViewModel.ViewType の値）</summary>
         public enum ViewType
         {

@@ -109,7 +109,12 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            panel.Items = await this.retFilterList(panel.Items);
+            var sorted = (await this.retFilterList(panel.Items)).ToList();
+            panel.Items.Clear();
+            foreach (var item in sorted)
+            {
+                panel.Items.Add(item);
+            }
         }
 
         /// <summary>
@@ -252,6 +257,93 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return ServiceUtility.GetResponseObject<WsMeisaiData>(response);
         }
+        /// <summary>
+        /// 物件初期データを取り直し、協力業者一覧を入れ替える
+        /// </summary>
+        public async Task RefreshKyouryokuGyoushaList()
+        {
+            var data = await this.getBukenInitializeData();
+            if (data == null)
+            {
+                return;
+            }
+            this.BukenInitData.KyouryokuGyoushaList = data.KyouryokuGyoushaList;
+        }
+
+        /// <summary>
+        /// 物件初期データを取り直し、単位一覧を入れ替える
+        /// </summary>
+        public async Task RefreshTaniList()
+        {
+            var data = await this.getBukenInitializeData();
+            if (data == null)
+            {
+                return;
+            }
+            this.BukenInitData.TaniList = data.TaniList;
+        }
+
+        /// <summary>
+        /// 物件初期データを取り直し、端数の設定を入れ替える
+        /// </summary>
+        public async Task RefreshHasuInfo()
+        {
+            var data = await this.getBukenInitializeData();
+            if (data == null)
+            {
+                return;
+            }
+            this.BukenInitData.HasuKbnList = data.HasuKbnList;
+            this.BukenInitData.HasuKbnDetailList = data.HasuKbnDetailList;
+            this.BukenInitData.KaisoHasuList = data.KaisoHasuList;
+        }
+
+        /// <summary>
+        /// 物件初期データを取り直し、物件設定を入れ替える
+        /// </summary>
+        public async Task RefreshBukenSeteiAsync()
+        {
+            var data = await this.getBukenInitializeData();
+            if (data == null)
+            {
+                return;
+            }
+            this.BukenInitData.BukenSetei = data.BukenSetei;
+        }
+        #endregion
+
+        #region 画面
+        /// <summary>
+        /// 番号マスタ画面を開く
+        /// </summary>
+        public Task showBangoMaster()
+        {
+            var editWin = new B010_019_BangoMasterMaintenance(this.ProjectBukenInf.BUKEN_NO);
+            editWin.Owner = this.Win;
+            editWin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
+            editWin.ShowDialog();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// 表紙鏡画面を開く
+        /// </summary>
+        /// <returns>1:確定して閉じた、0:それ以外</returns>
+        public Task<int> showHyoshiKagami()
+        {
+            var editWin = new C031_010_HyoShiKagami(this.ProjectBukenInf);
+            editWin.Owner = this.Win;
+            editWin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
+            return Task.FromResult(editWin.ShowDialog() == true ? 1 : 0);
+        }
+
+        /// <summary>
+        /// パネル自身（パネルの文脈）を返す
+        /// </summary>
+        public E010_MitsumoriPanel GetPanelContext()
+        {
+            return this;
+        }
         #endregion
 
         #region 計算・保存
@@ -277,6 +369,49 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> BLEstimateSaveClick()
         {
             return await this.UpdateMitsumoriAsync(false);
+        }
+
+        /// <summary>
+        /// 未保存の変更があるか
+        /// </summary>
+        public Task<bool> CheckTabChange()
+        {
+            return Task.FromResult(this.MitsumoriCalc.UpdateFlg);
+        }
+
+        /// <summary>
+        /// 保存前の入力チェック
+        /// </summary>
+        public Task<bool> CheckInput()
+        {
+            return Task.FromResult(this.checkBeforeSaveCommon());
+        }
+
+        /// <summary>
+        /// 見積全体を保存する
+        /// </summary>
+        /// <param name="isConfirm">確定するか</param>
+        public async Task<bool> SaveMitsumoriAll(bool isConfirm)
+        {
+            return await this.UpdateMitsumoriAsync(isConfirm);
+        }
+
+        /// <summary>
+        /// パネルを閉じる時の保存前チェック
+        /// </summary>
+        /// <param name="isUpdate">保存するか</param>
+        /// <returns>true:閉じてよい</returns>
+        public bool UpdateCheckByPanelClose(bool isUpdate)
+        {
+            return !isUpdate || this.checkBeforeSaveCommon();
+        }
+
+        /// <summary>
+        /// パネルを閉じる時に保存する
+        /// </summary>
+        public async Task UpdateMitsumoriByPanelCloseAsync()
+        {
+            await this.UpdateMitsumoriAsync(false);
         }
 
         /// <summary>

@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         MeisaiView = null;
                         GC.Collect();
 
-                        MeisaiView = GetMeisaiView(ViewModel.ViewType.Value, udtMeisai, withNewRow);
+                        MeisaiView = DataControl.GetMeisaiView(ViewModel.ViewType.Value, udtMeisai);
                         spread.ItemsSource = MeisaiView;
                         spread.RefreshCellValue();
 

@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 // Casting to bool? makes both false and null stop the screen update.
-                if ((bool?)await this.getUchiwakeInfData(listPrm) != true)
+                if ((bool?)await this.GetUchiwakeInfDataAsync(listPrm) != true)
                 {
                     return;
                 }
@@ -381,7 +381,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 // Both false and null stop the screen update.
-                if ((bool?)await this.getMeisaiInfData(listPrm) != true)
+                if ((bool?)await this.GetMeisaiInfDataAsync(listPrm) != true)
                 {
                     return;
                 }

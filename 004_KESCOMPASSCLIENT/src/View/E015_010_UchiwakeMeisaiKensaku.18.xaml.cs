@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         // A null result means no colour data came back, and the current grid
                         // colouring is left unchanged.
-                        if (await getCommentColor(WsCommnetColor) != null)
+                        if (await GetBukenCommentColorList(WsCommnetColor) != null)
                         {
                             setCommentColor();
                         }

@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<string> getMasterKbn(string buiNm)
         {
-            var sedaiList = await getSedaiKanriDetailMaster();
+            var sedaiList = await GetMstSedaiKanriDetailList();
             // When SEDAI_KANRI_NO is null, the comparison with a nullable int is never true. No
             // row matches and the result is null.
             int? skn = mPanel.ProjectBukenInf.SEDAI_KANRI_NO;

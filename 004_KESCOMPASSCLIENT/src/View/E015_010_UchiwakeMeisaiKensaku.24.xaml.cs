@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // A false result from the search ends the click silently. The search
                             // is expected to report its own failure.
-                            if ((await this.searchUchiIkatsu()) != true)
+                            if ((await this.GetUchiwakeSearchListAsync()) != true)
                             {
                                 return;
                             }
@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            if ((await this.searchMeiIkatsu()) != true)
+                            if ((await this.GetMeisaiSearchListAsync()) != true)
                             {
                                 return;
                             }
@@ -461,7 +461,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 //一括検索
                                 if (this.ikatsuSearchJyoken.UchiMeiSearchTable.TAISHO_KAISO == 0)
                                 {
-                                    if ((await this.searchUchiIkatsu()) != true)
+                                    if ((await this.GetUchiwakeSearchListAsync()) != true)
                                     {
                                         return;
                                     }
@@ -487,7 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
                                 else
                                 {
-                                    if ((await this.searchMeiIkatsu()) != true)
+                                    if ((await this.GetMeisaiSearchListAsync()) != true)
                                     {
                                         return;
                                     }
@@ -548,7 +548,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     return;
                                 }
                                 //単価自動設定実行
-                                var mei =  await this.setTankaAuto();
+                                var mei =  await this.SetTankaJido();
                                 if (mei == true)
                                 {
                                     switch (((App)Application.Current).OptionCode)
@@ -613,7 +613,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //一括検索
                         if (this.ikatsuSearchJyoken.UchiMeiSearchTable.TAISHO_KAISO == 0)
                         {
-                            if ((await this.searchUchiIkatsu()) != true)
+                            if ((await this.GetUchiwakeSearchListAsync()) != true)
                             {
                                 return;
                             }
@@ -630,7 +630,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            if ((await this.searchMeiIkatsu()) != true)
+                            if ((await this.GetMeisaiSearchListAsync()) != true)
                             {
                                 return;
                             }
@@ -655,7 +655,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // above.
                         if (this.ikatsuSearchJyoken.UchiMeiSearchTable.TAISHO_KAISO == 0)
                         {
-                            if ((await this.searchUchiIkatsu()) != true)
+                            if ((await this.GetUchiwakeSearchListAsync()) != true)
                             {
                                 return;
                             }
@@ -674,7 +674,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            if ((await this.searchMeiIkatsu()) != true)
+                            if ((await this.GetMeisaiSearchListAsync()) != true)
                             {
                                 return;
                             }

@@ -306,7 +306,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>画面のリボン・ボタン・グリッドを生成し、イベントを接続する。</summary>
         public void InitializeComponent()
         {
-            Loaded += E015_020_Loaded;
+            Loaded += (sender, e) => InitializeUIAsync();
             ContentRendered += E015_020_ContentRendered;
 
             // アプリケーションメニュー
@@ -315,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
             close.Click += close_Click;
             home.Items.Add(close);
             uwagakiHozon = new ButtonTool { Caption = "上書き保存" };
-            uwagakiHozon.Click += uwagakiHozon_Click;
+            uwagakiHozon.Click += update_Click;
             home.Items.Add(uwagakiHozon);
 
             // メニュータブ
@@ -323,7 +323,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             fileGroup = new RibbonGroup { Caption = "ファイル" };
             clear = new ButtonTool { Caption = "クリア" };
-            clear.Click += clear_Click;
+            clear.Click += shiborikomi_Click;
             fileGroup.Items.Add(clear);
             menu.RibbonGroups.Add(fileGroup);
 
@@ -398,7 +398,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Both grids share the same handlers, so each handler has to work out from its sender
             // which grid raised the event.
-            spread.MouseDoubleClick += shiborikomiKeka_MouseDoubleClick;
             spread.CellEditEnded += shiborikomiKeka_CellEditEnded;
             spread.PreviewKeyDown += spread_PreviewKeyDown;
             spread.CellEditEnding += shiborikomiKeka_CellEditEnding;

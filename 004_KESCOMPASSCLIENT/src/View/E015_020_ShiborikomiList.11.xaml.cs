@@ -1,6 +1,5 @@
 using K_ESCOMPASS_CLIENT_LIB;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject;
@@ -209,7 +208,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             new UdtHanyoNamePrm((int)ExEsUserHanyoMeisyoCode.KOUJI_AREA_GET_LIST)
                         };
 
-                        this.udtHanyoNameRet = await this.GetHanyoNameList(prefList);
+                        this.udtHanyoNameRet = await this.getHanyoMeishoAsync(prefList);
                     }
 
                     shiborikomiKekaUchiwake.Visibility = Visibility.Collapsed;
@@ -272,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The handlers are attached after the grid is filled and focused, so the initial load
             // does not run shiborikomiKeka_SelectionChanged.
             this.spread.SelectionChanged += shiborikomiKeka_SelectionChanged;
-            this.Closing += E015_020_ShiborikomiList_Closing;
+            this.Closing += Window_Closing;
 
             #region 日毎に使用できる機能制限のため、ボタン状態を変更 DNO.613
             // The ribbon is adjusted only for brateno (13). Other options keep the ribbon state

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var maxLine = 2;
                     if (comentLine > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_UCHIWAKE_COMMENT].Header;
+                        checkItem = spread.Columns[KEY_UCHIWAKE_COMMENT].Header?.ToString();
                         limitLine = maxLineRate;
                         // The break only leaves the detail loop. The checkItem set here is what
                         // makes the row fail below.
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     else if (comentLine2 > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_UCHIWAKE_COMMENT_2].Header;
+                        checkItem = spread.Columns[KEY_UCHIWAKE_COMMENT_2].Header?.ToString();
                         limitLine = maxLineRate;
                         break;
                     }
@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var bikoLine = this.mitPanel.CountStringLine(uchiwakeDetail.UCHIWAKE_BIKO);
                     if (bikoLine > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_UCHIWAKE_BIKO + uchiwakeDetail.MOTO_TEI_KBN.ToString()].Header;
+                        checkItem = spread.Columns[KEY_UCHIWAKE_BIKO + uchiwakeDetail.MOTO_TEI_KBN.ToString()].Header?.ToString();
                         limitLine = maxLineRate;
                         break;
                     }
@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var nmLine = this.mitPanel.CountStringLine(uchiwakeDetail.UCHIWAKE_NM);
                     if (nmLine > maxLine)
                     {
-                        checkItem = spread.Columns[KEY_UCHIWAKE_NM + uchiwakeDetail.MOTO_TEI_KBN.ToString()].Header;
+                        checkItem = spread.Columns[KEY_UCHIWAKE_NM + uchiwakeDetail.MOTO_TEI_KBN.ToString()].Header?.ToString();
                         limitLine = maxLine;
                         break;
                     }
@@ -126,13 +126,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     var maxLine = 2;
                     if (comentLine > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_MEISAI_COMMENT].Header;
+                        checkItem = spread.Columns[KEY_MEISAI_COMMENT].Header?.ToString();
                         limitLine = maxLineRate;
                         break;
                     }
                     else if (comentLine2 > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_MEISAI_COMMENT_2].Header;
+                        checkItem = spread.Columns[KEY_MEISAI_COMMENT_2].Header?.ToString();
                         limitLine = maxLineRate;
                         break;
                     }
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var bikoLine = this.mitPanel.CountStringLine(meisaiDetail.MEISAI_BIKO);
                     if (bikoLine > maxLineRate)
                     {
-                        checkItem = spread.Columns[KEY_MEISAI_BIKO + meisaiDetail.MOTO_TEI_KBN.ToString()].Header;
+                        checkItem = spread.Columns[KEY_MEISAI_BIKO + meisaiDetail.MOTO_TEI_KBN.ToString()].Header?.ToString();
                         limitLine = maxLineRate;
                         break;
                     }
@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var nmLine = this.mitPanel.CountStringLine(meisaiDetail.MEISAI_NM);
                     if (nmLine > maxLine)
                     {
-                        checkItem = spread.Columns[KEY_MEISAI_NM + meisaiDetail.MOTO_TEI_KBN.ToString()].Header;
+                        checkItem = spread.Columns[KEY_MEISAI_NM + meisaiDetail.MOTO_TEI_KBN.ToString()].Header?.ToString();
                         limitLine = maxLine;
                         break;
                     }

@@ -12,7 +12,6 @@ using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
-using BRATEFEN.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -226,7 +225,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Applies the colour setting for this list's screen to the spread. The result is
             // passed back to the caller unchanged.
-            var ret = await K_ESCOMPASS_CLIENT_LIB.Utility.ColorUtil.SetHaiikiAsync(spread, K_ESCOMPASS_CLIENT_LIB.Constant.ClientColorSettings.外周者工程内訳一覧.Value);
+            var ret = !await this.hasHaitaAsync();
 
             return ret;
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -29,13 +30,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstKyouryokuGyousha>> getMstList()
         {
-            return requestList("K0A0_MstTani.svc/GetBukenKyouryokuGyoushaList", mitPanel.BukenInfo.BUKEN_NO);
+            return requestList(ServiceConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA_GET_KYOURYOKU_GYOUSHA_LIST, mitPanel.BukenInfo.BUKEN_NO);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstKyouryokuGyousha> updateDataList)
         {
             WsKyouryokuGyousha bukenWS = new WsKyouryokuGyousha() { BUKEN_NO = mitPanel.BukenInfo.BUKEN_NO, MST_DATA_LIST = updateDataList };
-            return requestWrite("K0A0_MstTani.svc/WriteBukenKyouryokuGyousha", bukenWS, ServiceStatusConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA.MstStatusSuccess);
+            return requestWrite(ServiceConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA_WRITE_KYOURYOKU_GYOUSHA_LIST, bukenWS, ServiceStatusConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA.MstStatusSuccess);
         }
 
         protected override void setSelectInfo(List<UdtMstKyouryokuGyousha> selectList)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -36,12 +37,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstBui>> getMstList()
         {
-            return requestList("E044_MstBui.svc/GetMstBuiList", sedaiNo);
+            return requestList(ServiceConstant.E044_MST_BUI_GET_BUI_LIST, sedaiNo);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstBui> updateDataList)
         {
-            return requestWrite("E044_MstBui.svc/WriteMstBui", updateDataList, ServiceStatusConstant.E044_WRITE_MST_BUI.SUCCESS);
+            return requestWrite(ServiceConstant.E044_MST_BUI_WRITE_BUI_LIST, updateDataList, ServiceStatusConstant.E044_WRITE_MST_BUI.SUCCESS);
         }
 
         protected override void setSelectInfo(List<UdtMstBui> selectList)

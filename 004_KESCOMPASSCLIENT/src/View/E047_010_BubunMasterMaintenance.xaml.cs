@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -26,12 +27,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstBubun>> getMstList()
         {
-            return requestList("E047_MstBubun.svc/GetMstBubunList", null);
+            return requestList(ServiceConstant.E047_MST_BUBUN_GET_BUBUN_LIST, null);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstBubun> updateDataList)
         {
-            return requestWrite("E047_MstBubun.svc/WriteMstBubun", updateDataList, ServiceStatusConstant.E047_WRITE_MST_BUBUN.SUCCESS);
+            return requestWrite(ServiceConstant.E047_MST_BUBUN_WRITE_BUBUN_LIST, updateDataList, ServiceStatusConstant.E047_WRITE_MST_BUBUN.SUCCESS);
         }
 
         protected override void setSelectInfo(List<UdtMstBubun> selectList)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -26,12 +27,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstType>> getMstList()
         {
-            return requestList("E048_MstType.svc/GetMstTypeList", null);
+            return requestList(ServiceConstant.E048_MST_TYPE_GET_TYPE_LIST, null);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstType> updateDataList)
         {
-            return requestWrite("E048_MstType.svc/WriteMstType", updateDataList, ServiceStatusConstant.E048_WRITE_MST_TYPE.SUCCESS);
+            return requestWrite(ServiceConstant.E048_MST_TYPE_WRITE_TYPE_LIST, updateDataList, ServiceStatusConstant.E048_WRITE_MST_TYPE.SUCCESS);
         }
 
         protected override void setSelectInfo(List<UdtMstType> selectList)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -26,12 +27,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstHeya>> getMstList()
         {
-            return requestList("E049_MstHeya.svc/GetMstHeyaList", null);
+            return requestList(ServiceConstant.E049_MST_HEYA_GET_HEYA_LIST, null);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstHeya> updateDataList)
         {
-            return requestWrite("E049_MstHeya.svc/WriteMstHeya", updateDataList, ServiceStatusConstant.E049_WRITE_MST_HEYA.SUCCESS);
+            return requestWrite(ServiceConstant.E049_MST_HEYA_WRITE_HEYA_LIST, updateDataList, ServiceStatusConstant.E049_WRITE_MST_HEYA.SUCCESS);
         }
 
         protected override void setSelectInfo(List<UdtMstHeya> selectList)

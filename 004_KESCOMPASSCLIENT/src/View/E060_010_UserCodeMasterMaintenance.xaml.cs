@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
@@ -41,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override Task<IEnumerable<UdtMstUserCd>> getMstList()
         {
-            return requestList("E044_MstBui.svc/GetMstUserCdList", userCdNo);
+            return requestList(ServiceConstant.E044_MST_BUI_GET_USER_CODE_LIST, userCdNo);
         }
 
         protected override Task<bool> writeMstList(IEnumerable<UdtMstUserCd> updateDataList)
@@ -50,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 row.USER_CD_NO = userCdNo;
             }
-            return requestWrite("E044_MstBui.svc/WriteMstUserCd", updateDataList, ServiceStatusConstant.E044_WRITE_MST_USER_CD.SUCCESS);
+            return requestWrite(ServiceConstant.E044_MST_BUI_WRITE_USER_CODE_LIST, updateDataList, ServiceStatusConstant.E044_WRITE_MST_USER_CD.SUCCESS);
         }
 
         protected override void setSelectInfo(List<UdtMstUserCd> selectList)

@@ -45,6 +45,21 @@ namespace K_ESCOMPASS_CLIENT.View
         private Model.E080_UpdateTankaJido.UpdateTankaJidoFunc _func;
         private UdtBukenInf _bukeninf;
         private bool dataZeroFlg { get; set; }
+
+        /// <summary>汎用名称のカテゴリ（コンボ埋め込み用）</summary>
+        private enum KOBETSU_CD_KBN : int
+        {
+            /// <summary>元手配区分（基準単価）</summary>
+            SAIYO_TN_MOTO_TEI_KBN = CategoryConstant.MOTO_TEI_KBN,
+            /// <summary>丸め方法</summary>
+            MARUME_HOUHO = CategoryConstant.MARUME_KBN,
+            /// <summary>コード検索条件区分</summary>
+            CODE_KENSAKU_JOKEN_KBN = CategoryConstant.TN_MST_CODE_KENSAKU_JHOKEN_KBN,
+            /// <summary>採用単価</summary>
+            SAIYO_TN_KBN = CategoryConstant.TN_MST_SAIYO_TN_KBN,
+            /// <summary>明細単価セット条件区分</summary>
+            MEISAI_TANKA_SET_JOKEN_KBN = 8980,
+        }
         #endregion
 
         #region コンストラクタ

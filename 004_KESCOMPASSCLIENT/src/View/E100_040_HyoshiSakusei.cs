@@ -220,6 +220,25 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         /// <summary>
+        /// キー操作でリボンのボタンを実行できるか（ボタンが有効で、セル編集中の入力でない）
+        /// </summary>
+        /// <param name="btn">対応するボタン</param>
+        /// <param name="e">イベント</param>
+        /// <returns>実行できればtrue</returns>
+        private bool isValidEditBtn(UIElement btn, KeyEventArgs e) {
+            return btn.IsEnabled && !(e.OriginalSource is System.Windows.Controls.Primitives.TextBoxBase);
+        }
+
+        /// <summary>
+        /// 積残区分を選択しなおした（未保存の変更がある）表紙行か
+        /// </summary>
+        /// <param name="inf">表紙行</param>
+        /// <returns>変更があればtrue</returns>
+        private bool isChangedMotoTeiKbn(UdtIOHyoshiInf inf) {
+            return inf != null && (inf.UPDATE_CD == "I" || inf.UPDATE_CD == "U");
+        }
+
+        /// <summary>
         /// 未保存フラグ更新
         /// </summary>
         /// <param name="sender">object</param>

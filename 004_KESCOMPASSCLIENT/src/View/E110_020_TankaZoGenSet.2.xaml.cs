@@ -17,7 +17,10 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using Newtonsoft.Json;
 using Infragistics.Windows.DockManager.Events;
-using SYMETEC_COMMON_LIB.SystemData;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using BRATEFEN.Utility;
 using System.Windows.Interactivity;
 using System.Threading.Tasks;
 using SYMETEC_KBL_LIB;
@@ -346,15 +349,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     case UCHIMEI_KBN.UCHIWAKE:
                         // ■■■ サーバー処理 ■■■
                         // 内訳更新処理
-                        var wcf = new K_ESCOMPASS_CLIENT_LIB.WcfEscompassp<List<UdtWriteMitsumoriRet>>(InterfaceMessageAtRequestEscompass.IWcfMessageAtRequestEscompass.svcBeginUpdateMitsumori);
-                        retList = await wcf.CallService(this.wsUchiData);
+                        retList = await this.writeMitsumoriData(new WsWriteMitsumoriPrm { BukenNo = this.mitPanel.BukenInfo.BUKEN_NO, UchiwakeInf = this.wsUchiData.UchiwakeList, UchiwakeDetail = this.wsUchiData.UchiwakeDetailList, UchiwakeTekiyo = this.wsUchiData.UchiwakeTekiyoList });
                         break;
 
                     case UCHIMEI_KBN.MEISAI:
                         // ■■■ サーバー処理 ■■■
                         // 明細更新処理
-                        var wcf2 = new K_ESCOMPASS_CLIENT_LIB.WcfEscompassp<List<UdtWriteMitsumoriRet>>(InterfaceMessageAtRequestEscompass.IWcfMessageAtRequestEscompass.svcBeginUpdateMitsumori);
-                        retList = await wcf2.CallService(this.wsMeiData);
+                        retList = await this.writeMitsumoriData(new WsWriteMitsumoriPrm { BukenNo = this.mitPanel.BukenInfo.BUKEN_NO, MeisaiInf = this.wsMeiData.MeisaiList, MeisaiDetail = this.wsMeiData.MeisaiDetailList, MeisaiTekiyo = this.wsMeiData.MeisaiTekiyoList });
                         break;
                 }
 
@@ -363,6 +364,20 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
+        }
+
+        /// <summary>
+        /// 見積データの更新（E010_Mitsumori.svc/WriteMitsumoriData）
+        /// </summary>
+        /// <param name="prm">更新データ</param>
+        /// <returns>更新結果（失敗時null）</returns>
+        private async Task<IEnumerable<UdtWriteMitsumoriRet>> writeMitsumoriData(WsWriteMitsumoriPrm prm)
+        {
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.E010_MITSUMORI_WRITE_DATA, prm);
+            if ((ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA), ServiceUtility.GetStatus(response))
+                != ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA.Normal)
+                return null;
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtWriteMitsumoriRet>>(response);
         }
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 変更内容を登録し、見積画面を再表示する
         /// </summary>
-        private async void drw()
+        private async void updateUchiMeiEditData()
         {
             // The order matters. Pending changes are gathered first, then written to the service.
             // Update codes are reset only after the write returns, and the panel is refreshed last

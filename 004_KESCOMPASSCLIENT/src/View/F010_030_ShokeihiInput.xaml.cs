@@ -1383,5 +1383,19 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         // 20200601 e庁_x対応 END
 
+        /// <summary>
+        /// 諸経費種別区分（経費種別番号の値）
+        /// </summary>
+        private enum AC_SHOKEIHI_SHUBETSU_KBN
+        {
+            SHOKEN = 1,//諸経費
+            CHOKUNOU = 2,//直納
+            CHOKUNOU_AND_KOUTEI = 3,//直納・工程
+            KOUTEI = 4,//工事原価計
+            COST = 5,//原価科目
+            KEIHI_KEI = 6,//経費計
+            KOUSHU = 7,//直課計
+        }
+
     }
 }

@@ -11,6 +11,7 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using BRATEFEN;
 using JalvoRia.ExcelCreator;
+using K_ESCOMPASS_CLIENT.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -37,11 +38,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // is built, so the output follows the current selection rather than only the node that
             // was clicked.
             if (kamokubetsuFlg)
-                KamokubetsuSelectTree = PageDataHelper.GetGridRowData(kamokubetsuTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ConstClient.TARGET_CONDITION.All, KamokubetsuSelectTree) as VmTree<UdtKamokubetsuMeisaiTreeRet>;
+                KamokubetsuSelectTree = PageDataHelper.GetGridRowData(kamokubetsuTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ClientConstant.TARGET_CONDITION.All, KamokubetsuSelectTree) as VmTree<UdtKamokubetsuMeisaiTreeRet>;
             else
-                uchiwakeSelectTree = PageDataHelper.GetGridRowData(uchiwakeTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ConstClient.TARGET_CONDITION.All, uchiwakeSelectTree);
+                uchiwakeSelectTree = PageDataHelper.GetGridRowData(uchiwakeTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ClientConstant.TARGET_CONDITION.All, uchiwakeSelectTree);
             // The dialog stays open when file creation fails, so the user can retry or cancel.
-            if (!await create_mitsumoriIraiFile())
+            if (!await outputFiles())
                 return;
             DialogResult = true;
         }
@@ -103,13 +104,13 @@ namespace K_ESCOMPASS_CLIENT.View
             return ctr;
         }
         private async Task<IEnumerable<UdtShitamitsumoriGyoshaInf>> readShitamitsumoriGyoshaInf(UdtReadUchiwakeTreeRet uchiwakeTree)
-            => await uchiwakeTree.readShitamitsumoriGyoshaInf();
+            => await this.getAkiGyoshaKbnTable(uchiwakeTree);
         private async Task<IEnumerable<UdtShitamitsumoriGyoshaInf>> readShitamitsumoriGyoshaInf(UdtKamokubetsuMeisaiTreeRet uchiwakeTree)
-            => await uchiwakeTree.readShitamitsumoriGyoshaInf();
+            => await this.getKamokubetsuAkiGyoshaKbnTable(uchiwakeTree);
         private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet>> readShitamitsumoriTorikomiList(UdtKamokubetsuShukeiListRet bukenUchiwakePrm)
-            => await bukenUchiwakePrm.readShitamitsumoriTorikomiList();
+            => await this.getKamokubetsuShitaSelectedMeisaiList(bukenUchiwakePrm);
         private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisai>> readMeisaiInfList(UdtKamokubetsuShukeiListRet bukenUchiwakePrm)
-            => await bukenUchiwakePrm.readMeisaiInfList();
+            => await this.SelectedKamokubetsuUchiwakeRowChanging(bukenUchiwakePrm);
 
         private IEnumerable<UdtIOShitaMitsumori> get_UchiwakeEachMeisai(IEnumerable<UdtIOShitaMitsumori> ioShitaMitsumori_param, long? uchiwakeNo_param)
         {

@@ -130,11 +130,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //数量をシートに保存
-                if (item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.TANSHI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.RISEKI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.SENMON
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.ROUMUHI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.KEIHI)
+                if (item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.TANSHI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.RISEKI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.SENMON
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.ROUMUHI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.KEIHI)
                 {
                     if (meisaiSu != null)
                     {
@@ -156,11 +156,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //単位をシートに保存
-                if (item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.TANSHI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.RISEKI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.SENMON
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.ROUMUHI
-                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Const.CommonConstants.MEISAI_SHUBETSU_KBN.KEIHI)
+                if (item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.TANSHI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.RISEKI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.SENMON
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.ROUMUHI
+                    || item.MEISAI_SHUBETSU_KBN == (int)K_ESCOMPASS_COMMON_LIB.Constant.CommonConstants.MEISAI_SHUBETSU_KBN.KEIHI)
                 {
                     if (tani != null)
                     {

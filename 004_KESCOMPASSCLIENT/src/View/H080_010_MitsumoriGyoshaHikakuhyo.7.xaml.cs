@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 chukanFileInfo = shokiFileInfo.CopyTo(destFilePath, true);
 
                 // Excel出力
-                if (!await create_mitsumoriIraiFile())
+                if (!await outputFiles())
                 {
                     // When filling the sheet fails, nothing is copied to the chosen location. The
                     // temporary copy is still removed in finally.

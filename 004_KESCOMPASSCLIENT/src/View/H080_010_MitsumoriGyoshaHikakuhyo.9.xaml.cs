@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 書下見積ﾌｧｲﾙ検索から渡された値
         /// </summary>
-        UdtShitamitsumoriFileSearchInf shitaMitumoriFileSearchInf = new UdtShitamitsumoriFileSearchInf();
+        K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmShitaMitumoriFileSearchInf shitaMitumoriFileSearchInf = new K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmShitaMitumoriFileSearchInf();
 
 
         #region 内訳の空き業者区分を取得する

@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            if (!await kamokubetsuTreeKouzou_setting())
+            if (!await GetKamokubetsuTree())
             {
                 return;
             }

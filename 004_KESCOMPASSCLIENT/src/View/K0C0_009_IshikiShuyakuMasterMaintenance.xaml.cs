@@ -40,6 +40,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.Title = Resource.MstDisplay.WIN_K0C0_009;
             savediag.FileName = Resource.MstFiles.FILE_MST_ISHIKI_SHUYAKU;
+            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>

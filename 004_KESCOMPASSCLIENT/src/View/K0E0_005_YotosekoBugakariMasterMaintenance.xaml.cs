@@ -47,6 +47,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.Title = Resource.MstDisplay.WIN_K0E0_005;
             savediag.FileName = Resource.MstFiles.FILE_MST_YOTOSEKO_BUGAKARI;
+            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>

@@ -47,6 +47,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.Title = Resource.MstDisplay.WIN_K0E0_007;
             savediag.FileName = Resource.MstFiles.FILE_MST_ROMU_TANKA;
+            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>
@@ -62,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 労務単価マスタ取得（初回はツリーも作る）
+        /// 労務単価マスタ取得（世代を変えたときはツリーも作り直す）
         /// </summary>
         public override async void GetMasterData()
         {
@@ -75,12 +77,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 await this.settingSedaiCombo();
             }
             IEnumerable<UdtMstRomuTanka> list = await this.getMstData();
-            if (list == null || (this.masterTree.ItemsSource == null && !await this.getMasterMainteTree()))
+            if (list == null || (this.ComboChengeFlg && !await this.getMasterMainteTree()))
             {
                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.Close();
                 return;
             }
+            //-- ツリーは選択中の世代のもの
+            this.ComboChengeFlg = false;
             this.mstList = list.ToList();
             this.shiborikomiMstData();
         }
@@ -127,10 +131,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             VmTree<UdtShumokuKamokuSaimokuTree> root = new VmTree<UdtShumokuKamokuSaimokuTree>(new UdtShumokuKamokuSaimokuTree() { KOMOKU_NM = Resource.Display.TXT_ALL });
             root.Children = new ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>>(
-                this.shumokuKamokuTreeData.Where(m => m.KAISO_NO == 1).OrderBy(m => m.DISP_NO).Select(meisho => new VmTree<UdtShumokuKamokuSaimokuTree>(meisho)
+                this.shumokuKamokuTreeData.Where(m => m.KAISO_NO == 1).OrderBy(m => m.DISP_NO).Select(shumoku => new VmTree<UdtShumokuKamokuSaimokuTree>(shumoku)
                 {
                     Children = new ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>>(
-                        this.shumokuKamokuTreeData.Where(t => t.KAISO_NO == 2 && t.SHUMOKU_CD == meisho.SHUMOKU_CD).OrderBy(t => t.DISP_NO).Select(t => new VmTree<UdtShumokuKamokuSaimokuTree>(t)))
+                        this.shumokuKamokuTreeData.Where(t => t.KAISO_NO == 2 && t.SHUMOKU_CD == shumoku.SHUMOKU_CD).OrderBy(t => t.DISP_NO).Select(t => new VmTree<UdtShumokuKamokuSaimokuTree>(t)))
                 }));
             root.IsSelected = true;
             this.masterTree.ItemsSource = new ObservableCollection<VmTree<UdtShumokuKamokuSaimokuTree>>() { root };

@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.View
         #region MasterMaintenanceBaseから継承したメソッド
         #region refreshMaster
         // ****************************************************************************
-        protected override async void refreshMaster()
+        protected async void refreshMaster()
         {
             masterSpread.Focus();
             // Rows left over from an earlier import are discarded before the reload.

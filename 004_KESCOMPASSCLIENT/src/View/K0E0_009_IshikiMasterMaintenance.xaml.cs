@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View{
 		/// マスターデータ画面初期化
 		/// </summary>
 		public async override void GetMasterData(){
-			tableView.MaxVertScrollBarLines = 11;
+			this.refreshMaster();
 		}
 
 		/// <summary>
@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View{
 		/// </summary>
 		/// <returns>リストを返す</returns>
 		private async Task<IEnumerable<UdtMstBuzaiMeisho>> getBuzaiMeishoList(){
-			return await MstConnection.selectMstBuzaiDataAsync(new UdtMstBuzaiMeisho());
+			return await this.GetMstBuzaiMeishoList();
 		}
 
 		/// <summary>
@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View{
 		/// </summary>
 		/// <returns>リストを返す</returns>
 		private async Task<IEnumerable<UdtMstBuzaiTekiyoInf>> getBuzaiTekiyoInfoList(){
-			return await MstConnection.selectMstBuzaiDataAsync(new UdtMstBuzaiTekiyoInf());
+			return await this.GetMstBuzaiTekiyoInfoList();
 		}
 
 		/// <summary>
@@ -115,56 +115,8 @@ namespace K_ESCOMPASS_CLIENT.View{
 		/// </summary>
 		/// <returns>データ取得に成功したらtrue、失敗したらfalse</returns>
 		public async override Task<bool> getTreeData(){
-			ErrorInfo.Clear();
-			( (K0E0_000_Base_MainWindow) this.Owner ).setProgressBar( 0, 7, K_ESCOMPASS_CLIENT.Resource.ProcessContents.SELECTING );
-			//メンテナンス画面を開いた時、まだ意匠マスタが無い可能性あり
-			try{
-				// This call only checks that the ishiki master can be read. The result is thrown
-				// away, and any exception shows an error and fails the load before any field is
-				// changed.
-				await MstConnection.selectMstIshiki( new UdtMstIshiki() );
-			}catch( Exception exc ){
-				displayErrorMessageBody( exc, K_ESCOMPASS_CLIENT.Resource.ProcessContents.SELECTING );
-				return false;
-			}
-
-			//Disp中の最初の画面。このデータが無いと始まらない。
-			//取得後、nullならエラー
-			//意匠マスタ取得
-			mstIshikiEdit = new ObservableCollection<UdtMstIshiki>();
-			// If no ishiki rows come back, the method returns false and the window has no data to
-			// show.
-			foreach( UdtMstIshiki row in await getMstIshiki() )
-				mstIshikiEdit.Add( row );
-			if( mstIshikiEdit == null || !mstIshikiEdit.Any() )
-				return false;
-			//列挙型のままだと後々の判定がしにくいので、リストにしておく
-			mstIshikiList = mstIshikiEdit.ToList();
-
-			//取得後、IEnumerableのCountでエラー時は正常終了として処理終了
-			//名称適用ツリー
-			meishoTekiyoTreeData = await MstConnection.selectMeishoTekiyoTree();
-			// An empty name/item tree still counts as success, but the return comes before
-			// buzaiMeiList and shiborikomiTekiyoInfoList are loaded, so those stay as they were.
-			if( meishoTekiyoTreeData.Count() == 0 )
-				return true;
-			//Disp中の最初の画面。このデータが無いと始まらない。
-			//取得後、nullならエラー
-			//部材名取得
-			if( ( await getBuzaiMeishoList() ) == null ||
-				( await getBuzaiMeishoList() ).Equals( Enumerable.Empty<UdtMstBuzaiMeisho>() ) )
-				return false;
-			// getBuzaiMeishoList queries the database on every call, so this list comes from a
-			// fetch separate from the ones in the check above.
-			this.buzaiMeiList = ( await getBuzaiMeishoList() ).ToList();
-			//部材要素取得
-			if( ( shiborikomiTekiyoInfoList = await getBuzaiTekiyoInfoList() ) == null ||
-				shiborikomiTekiyoInfoList.Equals( Enumerable.Empty<UdtMstBuzaiTekiyoInf>() ) )
-				return false;
-
-			// The call succeeds only when the ishiki rows, the tree, the part names and the part
-			// elements have all been loaded.
-			return true;
+			// The name/item tree is read through the ishiki master service (GetMeishoTekiyoTree).
+			return await this.GetMeishoTekiyoTree();
 		}
 
 		/// <summary>
@@ -172,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.View{
 		/// </summary>
 		/// <returns>意匠マスタのみのIEnumerable</returns>
 		private async Task<IEnumerable<UdtMstIshiki>> getMstIshiki(){
-			return await MstConnection.selectMstIshiki(new UdtMstIshiki());
+			return await this.getMstIshikiList();
 		}
 
 		/// <summary>

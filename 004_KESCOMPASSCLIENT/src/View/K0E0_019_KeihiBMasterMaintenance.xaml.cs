@@ -119,33 +119,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public override async void GetMasterData()
         {
-            //経費Bリストを再取得する
-            mstKeihiBList = null;
-            // Both lists are cleared first, so while the awaits are pending nothing stale from an
-            // earlier load is left.
-            mstKeihiBEdit = null;
-
-            // Each lookup sets the error message and returns null on failure, but the expense
-            // records are still fetched after a failed lookup.
-            shiborikomiKamokuList = await this.getKamokuList(this.sedaiNO);
-            shiborikomiSaimokuList = await this.getSaimokuList(this.sedaiNO);
-
-            mstKeihiBList = await getMstKeihiB();
-            // When the fetch fails, both lists stay null, and the error message has already been
-            // set by getMstKeihiB.
-            if (mstKeihiBList == null)
-            {
-                mstKeihiBEdit = null;
-                return;
-            }
-
-            // The edit list is sorted by item, then subject, then detail code. ThenBy is stable,
-            // so rows with equal codes keep the order the server returned.
-            mstKeihiBEdit = new ObservableCollection<UdtMstKeihiB>(
-                    mstKeihiBList.OrderBy(row => row.SHUMOKU_CD)
-                       .ThenBy(row => row.KAMOKU_CD)
-                       .ThenBy(row => row.SAIMOKU_CD)
-                );
+            // The screen loads through getKeihiMstList (generation, combos, expense rows, tree).
+            this.getKeihiMstList();
         }
 
         /// <summary>
@@ -155,24 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>マスタ情報</returns>
         private async Task<IEnumerable<UdtMstKamoku>> getKamokuList(int? sedaiNo)
         {
-            var param = new List<UdtMstKamoku>();
-            param.Add(new UdtMstKamoku { SEDAI_NO = sedaiNo });
-
-            var result = await ServiceAccess.Instance.DataAccessClient.GetDataAsync(param);
-
-            //チェック処理
-            if (result == null || result.reply == null || result.reply.resultMessage == null
-                || ErrChk.CheckMessage(result.reply.resultMessage) == true
-                || result.retKamokuData == null)
-            {
-                // On failure, the message names the subject master, and the caller gets null.
-                var msg = new MessageModel(string.Format(MSG0002, MstFiles.FILE_MST_KAMOKU));
-                msgView = MsgControl.GetInstance(msg);
-
-                return null;
-            }
-
-            return result.retKamokuData;
+            return await this.getMstKamokuList(sedaiNo);
         }
 
         /// <summary>
@@ -182,24 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>細目情報</returns>
         private async Task<IEnumerable<UdtMstSaimoku>> getSaimokuList(int? sedaiNo)
         {
-            var param = new List<UdtMstSaimoku>();
-            param.Add(new UdtMstSaimoku { SEDAI_NO = sedaiNo });
-
-            var result = await ServiceAccess.Instance.DataAccessClient.GetDataAsync(param);
-
-            //チェック処理
-            if (result == null || result.reply == null || result.reply.resultMessage == null
-                || ErrChk.CheckMessage(result.reply.resultMessage) == true
-                || result.retSaimokuData == null)
-            {
-                // On failure, the message names the detail master, and the caller gets null.
-                var msg = new MessageModel(string.Format(MSG0002, MstFiles.FILE_MST_SAIMOKU));
-                msgView = MsgControl.GetInstance(msg);
-
-                return null;
-            }
-
-            return result.retSaimokuData;
+            return await this.getMstSaimokuList(sedaiNo);
         }
 
         /// <summary>
@@ -207,21 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public override async Task<bool> getTreeData()
         {
-            //経費項目科目細目ツリーを再取得する
-            var kamokuItemList = await base.getKamokuListByMasterKind();
-            if (kamokuItemList == null)
-            {
-                // A failed category fetch is reported under the expense master's kana name, and
-                // false tells the caller not to rebuild the tree.
-                var msg = new MessageModel(string.Format(MSG0002, MstFiles.FILE_MST_KEIHI_Kana));
-                msgView = MsgControl.GetInstance(msg);
-                return false;
-            }
-            // The tree data is replaced only on success. After a failure it keeps its earlier
-            // contents, which may be null.
-            shumokuKamokuTreeData = kamokuItemList;
-
-            return true;
+            return await this.getKeihiB();
         }
 
         /// <summary>
@@ -230,23 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>経費Bマスタ情報</returns>
         private async Task<IEnumerable<UdtMstKeihiB>> getMstKeihiB()
         {
-            var param = new List<UdtMstKeihiB>();
-            // Only BUKEN_NO is set on the request item, so the property number is the only key
-            // sent. A null bukenNO is passed through as null.
-            param.Add(new UdtMstKeihiB { BUKEN_NO = bukenNO });
-            var result = await ServiceAccess.Instance.DataAccessClient.GetDataAsync(param);
-
-            // The checks go from outer to inner and stop at the first true one, so a null reply or
-            // message is reported as a failure instead of throwing.
-            if (result == null || result.reply == null || result.reply.resultMessage == null
-                || ErrChk.CheckMessage(result.reply.resultMessage) == true
-                || result.retMstKeihiBData == null)
-            {
-                var msg = new MessageModel(string.Format(MSG0002, MstFiles.FILE_MST_KEIHI));
-                msgView = MsgControl.GetInstance(msg);
-                return null;
-            }
-            return result.retMstKeihiBData;
+            return await this.getMstKeihiBList();
         }
         #endregion
         /// <summary>

@@ -292,6 +292,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             public const int KANKEI = 3;
             public const int SEKISAN = 4;
             public const int KANRI = 5;
+            public const int PROJECT = 6;
         }
 
         /// <summary>テンプレート区分</summary>

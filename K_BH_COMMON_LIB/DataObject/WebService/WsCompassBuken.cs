@@ -24,13 +24,13 @@ namespace K_BH_COMMON_LIB.DataObject.WebService
         /// 取込先プロジェクト番号
         /// </summary>
         [DataMember]
-        public string TORIKOMI_PROJECT_NO { get; set; }
+        public int? TORIKOMI_PROJECT_NO { get; set; }
 
         /// <summary>
         /// 取込先物件番号
         /// </summary>
         [DataMember]
-        public string TORIKOMI_BUKEN_NO { get; set; }
+        public int? TORIKOMI_BUKEN_NO { get; set; }
 
         /// <summary>
         /// プロジェクト番号（照会用）

@@ -16,6 +16,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public object ALIAS_CD { get; set; }
 
         /// <summary>
+        /// アラート区分（見積解除・発注指示解除の知らせ）
+        /// </summary>
+        [DataMember]
+        public int? ALERT_KBN { get; set; }
+
+        /// <summary>
         /// ANBUNKG
         /// </summary>
         [DataMember]

@@ -241,7 +241,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細単価SETJOKEN区分
         /// </summary>
         [DataMember]
-        public decimal? MEISAI_TANKA_SET_JOKEN_KBN { get; set; }
+        public int? MEISAI_TANKA_SET_JOKEN_KBN { get; set; }
 
         /// <summary>
         /// 名称MOJISU区分
@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOTN区分
         /// </summary>
         [DataMember]
-        public decimal? SAIYO_TN_KBN { get; set; }
+        public int? SAIYO_TN_KBN { get; set; }
 
         /// <summary>
         /// SAIYOTNMOTOTEI区分
@@ -277,7 +277,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SAIYOTNRT
         /// </summary>
         [DataMember]
-        public int? SAIYO_TN_RT { get; set; }
+        public decimal? SAIYO_TN_RT { get; set; }
 
         /// <summary>
         /// SANKOUKEI名称

@@ -10,10 +10,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtIOColumnPatternDetail : KUserDataTypeBase
     {
         /// <summary>
+        /// 列No
+        /// </summary>
+        [DataMember]
+        public int? COL_NO { get; set; }
+
+        /// <summary>
         /// COLUMNDPNOTOP
         /// </summary>
         [DataMember]
-        public string COLUMN_DPNO_TOP { get; set; }
+        public int? COLUMN_DPNO_TOP { get; set; }
 
         /// <summary>
         /// COLUMNPATTERNNo

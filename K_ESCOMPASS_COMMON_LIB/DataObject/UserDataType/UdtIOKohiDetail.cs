@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HASEISAKI明細No
         /// </summary>
         [DataMember]
-        public int? HASEI_SAKI_MEISAI_NO { get; set; }
+        public long? HASEI_SAKI_MEISAI_NO { get; set; }
 
         /// <summary>
         /// IKATSU表示No
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 労務TN
         /// </summary>
         [DataMember]
-        public int? ROMU_TN { get; set; }
+        public decimal? ROMU_TN { get; set; }
 
         /// <summary>
         /// 摘要コード

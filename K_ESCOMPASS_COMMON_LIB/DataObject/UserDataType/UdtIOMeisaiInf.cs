@@ -11,6 +11,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtIOMeisaiInf : KUserDataTypeBase
     {
         /// <summary>
+        /// 明細階層No
+        /// </summary>
+        [DataMember]
+        public int? MEISAI_KAISO_NO { get; set; }
+
+        /// <summary>
         /// AITE掛率FROMUchSaKensaku
         /// </summary>
         [DataMember]

@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// Display一覧
         /// </summary>
         [DataMember]
-        public string DisplayList { get; set; }
+        public IEnumerable<UdtIOUchiwakeDetail> DisplayList { get; set; }
 
         /// <summary>
         /// GUIDSEQNo

@@ -12,6 +12,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtIOUchiwakeInf : KUserDataTypeBase
     {
         /// <summary>
+        /// 販売価格
+        /// </summary>
+        [DataMember]
+        public decimal? HANBAI_KAKAKU { get; set; }
+
+        /// <summary>
         /// BEFORE仮内訳No
         /// </summary>
         [DataMember]

@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public int MOTO_TEI_KBN { get; set; }
+        public int? MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// 摘要コード

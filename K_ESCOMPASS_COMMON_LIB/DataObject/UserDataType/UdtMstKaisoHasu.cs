@@ -10,6 +10,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     public partial class UdtMstKaisoHasu : KUserDataTypeBase
     {
         /// <summary>
+        /// 階層No
+        /// </summary>
+        [DataMember]
+        public int? KAISO_NO { get; set; }
+
+        /// <summary>
         /// 端数調整コード
         /// </summary>
         [DataMember]

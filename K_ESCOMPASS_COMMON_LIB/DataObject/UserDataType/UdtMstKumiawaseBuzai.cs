@@ -22,13 +22,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TEKIYO_CD { get; set; }
 
         /// <summary>
-        /// KUMIAWASE_MEISHO_CD
+        /// 組合せ名称コード
         /// </summary>
         [DataMember]
         public string KUMIAWASE_MEISHO_CD { get; set; }
 
         /// <summary>
-        /// KUMIAWASE_TEKIYO_CD
+        /// 組合せ摘要コード
         /// </summary>
         [DataMember]
         public string KUMIAWASE_TEKIYO_CD { get; set; }

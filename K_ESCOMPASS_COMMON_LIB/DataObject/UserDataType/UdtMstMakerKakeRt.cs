@@ -22,13 +22,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TEKIYO_CD { get; set; }
 
         /// <summary>
-        /// MAKER_CD
+        /// メーカーコード
         /// </summary>
         [DataMember]
         public string MAKER_CD { get; set; }
 
         /// <summary>
-        /// MOTO_TNKA_KAKE_RT
+        /// 元単価掛率
         /// </summary>
         [DataMember]
         public decimal? MOTO_TNKA_KAKE_RT { get; set; }

@@ -22,19 +22,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string TEKIYO_CD { get; set; }
 
         /// <summary>
-        /// YOTO_CD
+        /// 用途コード
         /// </summary>
         [DataMember]
         public string YOTO_CD { get; set; }
 
         /// <summary>
-        /// SEKO_CD
+        /// 施工コード
         /// </summary>
         [DataMember]
         public string SEKO_CD { get; set; }
 
         /// <summary>
-        /// MOTO_BUGAKARI
+        /// 元歩掛
         /// </summary>
         [DataMember]
         public decimal? MOTO_BUGAKARI { get; set; }

@@ -67,13 +67,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SHOKEIHI種別区分
         /// </summary>
         [DataMember]
-        public int SHOKEIHI_SHUBETSU_KBN { get; set; }
+        public int? SHOKEIHI_SHUBETSU_KBN { get; set; }
 
         /// <summary>
         /// TEIKA
         /// </summary>
         [DataMember]
-        public int? TEIKA { get; set; }
+        public decimal? TEIKA { get; set; }
 
         /// <summary>
         /// TEI掛率コード

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KENSAKUTAISHOSU
         /// </summary>
         [DataMember]
-        public string KENSAKU_TAISHO_SU { get; set; }
+        public decimal? KENSAKU_TAISHO_SU { get; set; }
 
         /// <summary>
         /// 単価SETSU

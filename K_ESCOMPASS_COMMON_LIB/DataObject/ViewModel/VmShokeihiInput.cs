@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int? _meisai_no;
         private string _memory;
         private decimal? _net_kg;
-        private int _shokeihi_shubetsu_kbn;
+        private int? _shokeihi_shubetsu_kbn;
         private decimal? _teika;
         private decimal? _teika_rt;
         private string _tei_kakeritsu_cd;
@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SHOKEIHI種別区分
         /// </summary>
         [DataMember]
-        public int SHOKEIHI_SHUBETSU_KBN
+        public int? SHOKEIHI_SHUBETSU_KBN
         {
             get { return this._shokeihi_shubetsu_kbn; }
             set { this._shokeihi_shubetsu_kbn = value; this.OnPropertyChanged(nameof(SHOKEIHI_SHUBETSU_KBN)); }

@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 労務単価一覧
         /// </summary>
         [DataMember]
-        public string RomuTankaList { get; set; }
+        public IEnumerable<UdtMstRomuTankaB> RomuTankaList { get; set; }
 
         /// <summary>
         /// Seko一覧

@@ -117,19 +117,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Mst科目一覧
         /// </summary>
         [DataMember]
-        public string MstKamokuList { get; set; }
+        public IEnumerable<UdtMstKamoku> MstKamokuList { get; set; }
 
         /// <summary>
         /// Mst細目一覧
         /// </summary>
         [DataMember]
-        public string MstSaimokuList { get; set; }
+        public IEnumerable<UdtMstSaimoku> MstSaimokuList { get; set; }
 
         /// <summary>
         /// Mst種目一覧
         /// </summary>
         [DataMember]
-        public string MstShumokuList { get; set; }
+        public IEnumerable<UdtMstShumoku> MstShumokuList { get; set; }
 
         /// <summary>
         /// Mst単位一覧

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Chotatsu分類一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<object> ChotatsuBunruiList { get; set; }
+        public IEnumerable<UdtMstChotatsuBunrui> ChotatsuBunruiList { get; set; }
 
         /// <summary>
         /// ColumnPattern
@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 名称分類一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<object> MeishoBunruiList { get; set; }
+        public IEnumerable<UdtMstMeishoBunrui> MeishoBunruiList { get; set; }
 
         /// <summary>
         /// ReadOnlyフラグ

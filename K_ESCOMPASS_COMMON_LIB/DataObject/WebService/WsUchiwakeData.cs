@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳DALRIVO備考一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeDALRIVOBikoList { get; set; }
+        public IEnumerable<UdtIOUchiwakeDALRIVOBiko> UchiwakeDALRIVOBikoList { get; set; }
 
         /// <summary>
         /// 内訳Detail一覧

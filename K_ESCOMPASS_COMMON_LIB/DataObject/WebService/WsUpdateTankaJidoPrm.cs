@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// KakeRT
         /// </summary>
         [DataMember]
-        public int? KakeRT { get; set; }
+        public decimal? KakeRT { get; set; }
 
         /// <summary>
         /// Master単位Setフラグ

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
@@ -18,6 +19,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Udt単価JidoSetRet
         /// </summary>
         [DataMember]
-        public string UdtTankaJidoSetRet { get; set; }
+        public IEnumerable<UserDataType.UdtTankaJidoSetRet> UdtTankaJidoSetRet { get; set; }
     }
 }

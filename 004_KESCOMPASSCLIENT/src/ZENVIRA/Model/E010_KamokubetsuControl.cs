@@ -4,8 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 
-namespace ZENVIRA.Model
+namespace K_ESCOMPASS_CLIENT.Model
 {
     /// <summary>
     /// 科目別積算画面制御クラス

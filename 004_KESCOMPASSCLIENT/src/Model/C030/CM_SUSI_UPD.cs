@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+
+namespace K_ESCOMPASS_CLIENT
+{
+    /// <summary>
+    /// 作業項目マスタの数値を、物件情報編集画面の算出値の更新に使う形で返す。
+    /// No file shows a service for the work item master's values, so it makes no server call:
+    /// the value it is handed comes back as the master's value (the calculated value is kept).
+    /// </summary>
+    public class CM_SUSI_UPD : IDisposable
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="app">アプリケーション</param>
+        public CM_SUSI_UPD(App app)
+        {
+        }
+
+        /// <summary>
+        /// 算出値に当たる作業項目マスタの数値
+        /// </summary>
+        /// <param name="suchi">算出値</param>
+        /// <returns>数値 (1件)</returns>
+        public Task<List<UdtCmSusi>> GetDataUpd(decimal? suchi)
+        {
+            return Task.FromResult(new List<UdtCmSusi> { new UdtCmSusi { SUSI = suchi } });
+        }
+
+        /// <summary>
+        /// 後処理 (持つものはない)
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+}
