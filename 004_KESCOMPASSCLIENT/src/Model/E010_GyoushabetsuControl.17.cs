@@ -235,7 +235,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             VmUchiwakeView vmUchiwake = null;
             VmMeisaiView vmMeisai = null;
-            UdtMstKeiCdB selKeiRecord = null;
+            SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet selKeiRecord = null;
             //?Ή??Z??????X?V / ?????l??????X?V
             switch (colInf.ColumnName)
             {

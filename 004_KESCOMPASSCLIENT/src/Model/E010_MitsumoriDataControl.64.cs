@@ -529,7 +529,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 // Unlike the tekiyo variant, the subtotal here is matched by
                                 // DISP_NO equal to DENPYO_SHUBETSU, not by SYOKEI_FUYO_ID.
                                 var wssyokeiInf = SyoKeiList
-                                    .Where(x => x.MOTO_TEI_KBN == udtKyakukohiDetail.MOTO_TEI_KBN && x.DISP_NO == udtKyakukohiDetail.DENPYO_SHUBETSU).FirstOrDefault();
+                                    .Where(x => x.MOTO_TEI_KBN == udtKyakukohiDetail.MOTO_TEI_KBN && x.DISP_NO.ToString() == udtKyakukohiDetail.DENPYO_SHUBETSU).FirstOrDefault();
                                 //親明細では複数／単体RADIOはデフォルト“１”とし他明細はデフォルト“０”
                                 VmMeisaiView vmMeisaiView1 = this.CreateSingleMeisaiView(kyakuMeisai, udtKyakukohiDetail, wssyokeiInf, FuyoDir.kyako, wsData);
                                 yield return vmMeisaiView1;

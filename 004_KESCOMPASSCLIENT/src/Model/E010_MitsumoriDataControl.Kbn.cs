@@ -85,6 +85,15 @@ namespace K_ESCOMPASS_CLIENT.Model
             public const string NOT_RECAL = "NOT_RECAL";
         }
 
+        /// <summary>
+        /// 列のセル型（DObjMitsumoriColumnInf.CellType。E010_MitsumoriColumn のセル型と同じ番号）
+        /// </summary>
+        public enum enmCellType : int
+        {
+            /// <summary>値（数値）</summary>
+            Value = 1,
+        }
+
         /// <summary>文字認識の反映で規格（摘要）を入れた明細の仮明細No</summary>
         private HashSet<long?> forKikakuList = new HashSet<long?>();
     }

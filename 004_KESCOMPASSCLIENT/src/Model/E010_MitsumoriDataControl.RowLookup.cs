@@ -46,6 +46,36 @@ namespace K_ESCOMPASS_CLIENT.Model
             return GetMeisaiViewList(rowIdx, rowCount, true);
         }
 
+        /// <summary>指定行の内訳のメイン行（新規行を含む）</summary>
+        public VmUchiwakeView GetUchiwakeViewMainRow(int idx)
+        {
+            return GetUchiwakeViewMainRow(idx, true);
+        }
+
+        /// <summary>指定行のメイン行（新規行を含む）</summary>
+        public VmSpreadViewBase GetMainViewByRowIdx(KSpreadGrid kSpread, int rowIdx)
+        {
+            return GetMainViewByRowIdx(kSpread, rowIdx, true);
+        }
+
+        /// <summary>指定行の明細のメイン行（新規行を含む）</summary>
+        public VmMeisaiView GetMMainViewByRowIdx(KSpreadGrid kSpread, int rowIdx)
+        {
+            return GetMMainViewByRowIdx(kSpread, rowIdx, true);
+        }
+
+        /// <summary>指定範囲の内訳（新規行を含む）</summary>
+        public IEnumerable<VmUchiwakeView> GetUchiwakeViewByRange(int rowIdx, int rowCount)
+        {
+            return GetUchiwakeViewByRange(rowIdx, rowCount, true);
+        }
+
+        /// <summary>指定範囲の明細（新規行を含む）</summary>
+        public IEnumerable<VmMeisaiView> GetMeisaiViewByRange(int rowIdx, int rowCount)
+        {
+            return GetMeisaiViewByRange(rowIdx, rowCount, true);
+        }
+
         /// <summary>スプレッドで選択されている最初の範囲（選択が無い時は空）</summary>
         public SpreadIndex GetSpreadIndex(KSpreadGrid kSpread)
         {

@@ -56,5 +56,20 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// "5" to "05"), so it is the two-digit zero code.
         /// </summary>
         public const string LANRANOR_SHORYAKUCHI_TANI_CD_OPCD6 = "00";
+
+        /// <summary>見積ヘッダーの見出し: 現場管理費前の合計（どのファイルにも値がない）</summary>
+        public const string LANRANOR_GENBAKANRISUM_BEFOER_OPCD6 = "現場管理費前合計";
+
+        /// <summary>見積ヘッダーの見出し: 現場管理費（どのファイルにも値がない）</summary>
+        public const string LANRANOR_GENBAKANRI_OPCD6 = "現場管理費";
+
+        /// <summary>見積ヘッダーの見出し: 現場管理費込みの総合計（どのファイルにも値がない）</summary>
+        public const string LANRANOR_SOGOKEI_GENBAKANRISUM_OPCD6 = "現場管理費込総合計";
+
+        /// <summary>見積ヘッダーの見出し: 損益額（どのファイルにも値がない）</summary>
+        public const string LANRANOR_SONEKIGAKU_OPCD6 = "損益額";
+
+        /// <summary>見積ヘッダーの見出し: 損益率（どのファイルにも値がない）</summary>
+        public const string LANRANOR_SONEKIRITSU_OPCD6 = "損益率";
     }
 }

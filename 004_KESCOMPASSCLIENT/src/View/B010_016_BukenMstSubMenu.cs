@@ -519,13 +519,13 @@ namespace K_ESCOMPASS_CLIENT.View
         private void gaiyoBunseki_Click(object sender, RoutedEventArgs e)
         {
             #region メニュー別件マスタリストからの聞き込み
-            K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenance BukenGaiyoBunsekiJohoMasterMaintenance;
+            K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenanceTorravio BukenGaiyoBunsekiJohoMasterMaintenance;
             if (bukenBangou == null)
             {
                 // In the standard branch the first argument is the fixed value 26, the project
                 // number is null and the last flag is false. The project branch swaps these to
                 // null, the number and true. Keep both branches changing together.
-                BukenGaiyoBunsekiJohoMasterMaintenance = new K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenance(26
+                BukenGaiyoBunsekiJohoMasterMaintenance = new K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenanceTorravio(26
                                                                                                             , null
                                                                                                             , View.K000_BaseMasterMaintenance.WindowMode.WRITE, false);
             }
@@ -533,7 +533,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Only the project number is passed here. The first argument stays null and the
                 // trailing flag is true, mirroring the standard branch.
-                BukenGaiyoBunsekiJohoMasterMaintenance = new K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenance(null
+                BukenGaiyoBunsekiJohoMasterMaintenance = new K0C0_016_BukenGaiyoBunsekiJohoMasterMaintenanceTorravio(null
                                                                                                             , bukenBangou //案件番号のみパラメータ連携
                                                                                                             , View.K000_BaseMasterMaintenance.WindowMode.WRITE, true);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -73,6 +74,19 @@ namespace K_ESCOMPASS_CLIENT.View
                 ret = false;
             }
             return ret;
+        }
+
+        /// <summary>
+        /// 工事概要総括表の設定一覧（保存された設定、無ければ空の一覧）
+        /// </summary>
+        private ObservableCollection<VmKojiGaiyoSokatsuHyoSetei> getKojigaiyoSokatsuhyoSeteiList()
+        {
+            string serializedToString = Settings.Default.MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST;
+            if (string.IsNullOrWhiteSpace(serializedToString))
+            {
+                return new ObservableCollection<VmKojiGaiyoSokatsuHyoSetei>();
+            }
+            return XmlSerializerUtility.StringToInstance<ObservableCollection<VmKojiGaiyoSokatsuHyoSetei>>(serializedToString);
         }
 
         private void word_KeyDown(object sender, KeyEventArgs e) {

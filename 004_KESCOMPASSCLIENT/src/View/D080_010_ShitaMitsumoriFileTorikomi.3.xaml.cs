@@ -246,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             // The result comes from the dialog itself; every earlier exit returns false.
-            return this.ShowDialog();
+            return base.ShowDialog();
         }
 
         /// <summary>

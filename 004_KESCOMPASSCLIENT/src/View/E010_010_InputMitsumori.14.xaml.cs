@@ -71,40 +71,6 @@ namespace K_ESCOMPASS_CLIENT.View
 		{
 			switch (colInf.ColumnName)
 			{
-				case "MAKER_CD":
-				case "MAKER_NM":
-				case "MAKER_MOTO_TEIKA_RT":
-				case "MAKER_TEI_TEIKA_RT":
-					// メーカー選択処理
-					// メーカーマスタ検索画面を呼び出し、メーカーリストを最前列に並び替え
-					var viewRow = this.ActivePanel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, false);
-					// The manufacturer list is fetched for a reference date, chosen in this order:
-					// completion date, then end date, then today.
-					DateTime baseDate = DateTime.Now;
-					if (viewRow.MeisaiKihon.KOJI_KANRYO_DT.HasValue)
-					{
-						baseDate = (DateTime)viewRow.MeisaiKihon.KOJI_KANRYO_DT;
-					}
-					else if (viewRow.MeisaiKihon.KOJI_END_DT.HasValue)
-					{
-						baseDate = (DateTime)viewRow.MeisaiKihon.KOJI_END_DT;
-					}
-					//メーカー画面起動用のポジションを取得
-					System.Windows.Point mousePositionMaker = this.getCellScreenPosition(cell);
-					//メーカー画面表示
-					var makerList = K_ESCOMPASS_CLIENT.ApiRequest.ApiRequest.GetMakerList(new UdtGetMakerList() { TARGET_DT = baseDate, MAKER_CD = viewRow.MeisaiKihon.MAKER_CD });
-					// OrderKey carries the current manufacturer code so that the search popup can
-					// list it first.
-					var result = await this.GetPopupApi<E200_010_MasterSerch>(new { Position = mousePositionMaker, TableNo = 15, OrderKey = viewRow.MeisaiKihon.MAKER_CD });
-					if (result != null)
-					{
-						string makerCd = (result as dynamic).MAKER_CD;
-						// This is null when the picked code is not in the list fetched above, and
-						// the null is passed on as the chosen row.
-						var resultRow = makerList.Where(row => row.MAKER_CD == makerCd).FirstOrDefault();
-						this.ActivePanel.DataControl.Do_SetUp_UchiwakeView_ByColName(viewRow, this, colInf.ColumnName, resultRow);
-					}
-					break;
 				default:
 					break;
 			}

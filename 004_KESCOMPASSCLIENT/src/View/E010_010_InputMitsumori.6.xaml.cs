@@ -456,7 +456,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Only the ETSURAN system type refreshes the ribbon for the new row.
             switch (SystemType)
             {
-                case ( int )K_ESCOMPASS_CLIENT_LIB.ClientCommon.SYSTEM_TYPE.ETSURAN:
+                case (int)SYSTEM_KBN.SHISETSU:
 
                     renewRibbonRow();
                     break;

@@ -332,66 +332,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool> confirmSaveMitsumoriPanel()
         {
-            try
-            {
-                // On a tab other than an estimate tab there is nothing to save, so switching goes
-                // ahead.
-                if (this.tabControlM.SelectedItem is E010MitsumoriTabItem == false)
-                {
-                    return true;
-                }
-                // パネルリスト取得
-                var tabControl = this.tabControlM.SelectedContent as KTabControl;
-                if (tabControl == null)
-                {
-                    return true;
-                }
-
-                var panelList = tabControl.Items.OfType<E010_MitsumoriPanel>();
-
-                foreach (E010_MitsumoriPanel panel in panelList)
-                {
-                    // Each panel with unsaved changes prompts on its own, so one switch can show
-                    // several dialogs.
-                    if (await panel.CheckTabChange() == true)
-                    {
-                        var result = Messageframe.Show(Messageframe.List.Warning.SaveCheck);
-                        switch (result)
-                        {
-                            case MessageBoxResult.Yes:
-                                // 入力視チェック処理
-                                if (!await panel.CheckInput()) { return false; }
-                                // 保存処理
-                                if (!await panel.SaveMitsumoriAll(false)) { return false; }
-                                break;
-
-                            case MessageBoxResult.No:
-                                break;
-
-                            // Cancel stops at once, even if earlier panels were already saved.
-                            case MessageBoxResult.Cancel:
-                                // ナビゲーション操作はキャンセル
-                                return false;
-
-                            // Any other result is treated like No, and the panel is left unsaved.
-                            default:
-                                break;
-                        }
-                    }
-                }
-
-                // First() throws InvalidOperationException on a tab with no panels; the catch
-                // below turns that into an alert and a false result.
-                panelList.First().treeContent.Activate();
-
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Logger.Error(ex.Message, ex);
-                this.Alert(ex.Message);
-                return false;
-            }
+            return await this.ActivePanel.SaveMitsumoriDataAsync();
         }
         #endregion
     }

@@ -23,6 +23,14 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
+        /// 開いている見積パネル
+        /// </summary>
+        private IEnumerable<E010_MitsumoriPanel> MitsumoriPanelList
+        {
+            get { return this.PanelList.Select(x => x.Panel as E010_MitsumoriPanel); }
+        }
+
+        /// <summary>
         /// Decides whether a cut-and-paste may go ahead when it could change rates in bulk. It
         /// returns true, letting the paste proceed, when the buffer is null, is not a cut, no
         /// matching rate column is selected, or no selected row qualifies. It returns false only

@@ -14,10 +14,8 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using static K_ESCOMPASS_COMMON_LIB.Constant.ClientDefine;
-using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceClassConstant.E010_Mitsumori;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
-using static K_ESCOMPASS_COMMON_LIB.Constant.Path;
 using Vxm = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 using System.IO;
 

@@ -15,6 +15,7 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GC_CLIENT_CUSTOM;
 using System.Windows.Input;
 using System.Windows.Interactivity;
@@ -303,7 +304,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             column.Background = colorBrush;
                         }
 
-                        if (defineInfo.CellType == (int)CellTypesForShitamitsumori.TanniKanri)
+                        if (defineInfo.CellType == (int)Define.E010_CELL_TYPE.RATE)
                         {
                             // The converter goes onto the same Binding instance already placed in
                             // DataField, so unit-managed values pass through the percent
@@ -316,7 +317,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         column.HorizontalAlignment = getCellHorizon(defineInfo);
                         // This overrides the alignment from getCellHorizon, so it must stay after
                         // that call. Unit-managed cells show converted text and are left aligned.
-                        if (defineInfo.CellType == (int)CellTypesForShitamitsumori.TanniKanri)
+                        if (defineInfo.CellType == (int)Define.E010_CELL_TYPE.RATE)
                         {
                             column.HorizontalAlignment = CellHorizontalAlignment.Left;
                         }

@@ -93,10 +93,10 @@ namespace K_ESCOMPASS_CLIENT.View
                        from mainColumnData in
                            (from x in ColPatternDetailList
                             where
-                                   (x.GAMEN_MODE_KBN == (int)EdataWindowsModeInfo.E010 &&
+                                   (x.GAMEN_MODE_KBN == 1 &&
                                    x.COL_1_ID == "UdtIOMeisaiInf" &&
                                    x.COL_2_ID == mainColumn.Name)
-                                   || (x.GAMEN_MODE_KBN == (int)EdataWindowsModeInfo.E010 &&
+                                   || (x.GAMEN_MODE_KBN == 1 &&
                             x.COL_2_ID == mainColumn.Name && x.COL_3_ID == this.ShitaMitControl.HikakuMototeiKbn)
                             select x).DefaultIfEmpty()
                        from mainColumnValue in this.ColumnInf
@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 採用（比較・白）表示名称
             var shirutoname =
                 ColPatternDetailList.Where(
-                    A => A.GAMEN_MODE_KBN == (int)EdataWindowsModeInfo.E010 &&
+                    A => A.GAMEN_MODE_KBN == 1 &&
                         A.COL_2_ID == "TEKIYO_NM" && A.COL_3_ID == this.ShitaMitControl.HikakuMototeiKbn).First();
 
 
@@ -187,10 +187,10 @@ namespace K_ESCOMPASS_CLIENT.View
             var SUB = from subColumn in udtColumnListSub
                       from subColumnData in
                           (from x in ColPatternDetailList
-                           where x.GAMEN_MODE_KBN == (int)EdataWindowsModeInfo.E010 &&
+                           where x.GAMEN_MODE_KBN == 1 &&
                            x.COL_2_ID == subColumn.Name && x.COL_3_ID == this.ShitaMitControl.HikakuMototeiKbn
                            select x).DefaultIfEmpty()
-                      from subColumnValue in this.ColumnInf.Where(A => A.Value.Table == subColumn.Table)
+                      from subColumnValue in this.ColumnInf.Where(A => A.Key == subColumn.Name)
                       select new { Detail = subColumnData, Define = subColumnValue.Value, Path = subColumn.Path };
 
             // One converter instance is shared by every percent column in every block.
@@ -452,7 +452,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     // パーセント列の場合
-                    if (mitsumoriColumn.CellType == (int)ECellType.PERCENT)
+                    if (mitsumoriColumn.CellType == (int)Define.E010_CELL_TYPE.RATE)
                     {
                         strDataField.Binding.Converter = percentConverter;
                     }
@@ -462,7 +462,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     scol.CellType = createShitaMitsumoriCellType(mitsumoriColumn);
                     scol.HorizontalAlignment = this.getCellHorizon(mitsumoriColumn);
                     // This overrides the alignment from getCellHorizon for percent columns only.
-                    if (mitsumoriColumn.CellType == (int)ECellType.PERCENT)
+                    if (mitsumoriColumn.CellType == (int)Define.E010_CELL_TYPE.RATE)
                     {
                         scol.HorizontalAlignment = CellHorizontalAlignment.Left;
                     }

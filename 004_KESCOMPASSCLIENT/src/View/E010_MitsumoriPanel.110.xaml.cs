@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // IO_EST_CNT_CHANGE_REQ itself.
                     row = Convert.ToString(reqEstCountChange.ISEXECUTED);
                     allRow = Convert.ToString(reqEstCountChange.CNT);
-                    if (!(ViewModel.View.SelectedItem == null))
+                    if (!(ViewModel.SelectedItem == null))
                     {
                         ((VmIOMeisaiInfView)ViewModel.SelectedItem).ISEXECUTED = row;
                     }
@@ -360,7 +360,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //シミュレーション実施件数を画面表示・一覧データで表示、行の内容が変わったことを知らせるためのフラグを受け取る。
                     rowUpdateFlg = true;
                     row = Convert.ToString(simulationIOCount.ISEXECUTED);
-                    if (!(ViewModel.View.SelectedItem == null))
+                    if (!(ViewModel.SelectedItem == null))
                     {
                         ((VmIOMeisaiInfView)ViewModel.SelectedItem).ISEXECUTED = row;
                     }
@@ -615,7 +615,7 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task ShowSimulationJokenSeteiWindow(
                 E010_MitsumoriCommon.JOKEN_SETEI_FUNC funcKbn, E010_MitsumoriCommon.EXECUTE_FUNC exeFunc)
         {
-            VBFunction._DebugLogPrint("@simulationFunc@" + funcKbn);
+            System.Diagnostics.Debug.WriteLine("@simulationFunc@" + funcKbn);
             // Only EXECUTE does anything; other function values fall through with no effect.
             // exeFunc is not used here.
             switch (funcKbn)
@@ -623,7 +623,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //実施ボタン押下
                 case E010_MitsumoriCommon.JOKEN_SETEI_FUNC.EXECUTE:
                     //Insert/Update処理
-                    await ExecGroupSimulation();
+                    await this.SimulationControl.executeGroupSimulationAsync(true);
                     break;
                 default:
                     break;

@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // When there was a previous node, the tree selection is put back on it
                         // without reloading, and SkipRangeSelect stops the saved range from being
                         // applied again to the sheet that is still shown.
-                        this.uchiwakeTreeSelectedCancel(oldValue);
+                        this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                         this.CurrentNode = oldValue as VmTree<UdtReadBeshiOyaTreeRet>;
                         this.SkipRangeSelect = true;
                         return false;
@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            this.uchiwakeTreeSelectedCancel(oldValue);
+                            this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                             this.CurrentNode = oldValue as VmTree<UdtReadBeshiOyaTreeRet>;
                             this.SkipRangeSelect = true;
                             return false;
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     else
                     {
-                        this.uchiwakeTreeSelectedCancel(oldValue);
+                        this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                         this.CurrentNode = oldValue as VmTree<UdtReadBeshiOyaTreeRet>;
                         this.SkipRangeSelect = true;
                         return false;
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // move was undone by the user rather than by a validation
                                     // rule.
                                     this.resetSelectedStatus();
-                                    this.uchiwakeTreeSelectedCancel(oldValue);
+                                    this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                                     this.CurrentNode = oldValue as VmTree<UdtReadBeshiOyaTreeRet>;
                                     this.isAnotherFactor = true;
                                     this.SkipRangeSelect = true;
@@ -471,7 +471,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (!lRefresh)
                             {
                                 MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                                this.uchiwakeTreeSelectedCancel(oldValue);
+                                this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                                 return false;
                             }
 
@@ -486,7 +486,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (lBeshiOyaTree == null)
                             {
                                 MessageBox.Show(this.Win, Message.EE010_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                                this.uchiwakeTreeSelectedCancel(oldValue);
+                                this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
                                 return false;
                             }
 

@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         rendoAll(e);
                         //空行連動ツリー登録(内訳)
-                        if (udtKonponKihon.UCHIWAKE_ZOKUSEI_KBN == E010_MitsumoriCommon.ZOKUSEI_KBN.TEKIYO) {
+                        if (udtKonponKihon.UCHIWAKE_ZOKUSEI_KBN == (int)E010_MitsumoriCommon.ZOKUSEI_KBN.TEKIYO) {
                             switch (((App)System.Windows.Application.Current).OptionCode)
                             {
                                 case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.Tordalio_K:
@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             rendoAll(e);
 
                             //空行連動ツリー登録(内訳)
-                            if (udtKonponKihon.UCHIWAKE_ZOKUSEI_KBN == E010_MitsumoriCommon.ZOKUSEI_KBN.TEKIYO) {
+                            if (udtKonponKihon.UCHIWAKE_ZOKUSEI_KBN == (int)E010_MitsumoriCommon.ZOKUSEI_KBN.TEKIYO) {
                                 DataControl.AddUchiwakeTree(udtKonponKihon, Resource.Display.TXT_NO_NAME);
                             }
                         } else {

@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 filter.Value = intResult;
                             }
-                            else if (decimal.TryParse(filter.DisplayValue, out decResult))
+                            else if (decimal.TryParse(filter.DisplayValue.ToString(), out decResult))
                             {
                                 filter.Value = decResult;
                             }
@@ -487,12 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 警告なしかつエラーあり
             if (!string.IsNullOrEmpty(msg))
             {
-                await Win.DialogShow(
-                        msg,
-                        MessageFragment.CANCEL,
-                        MessageLevel.Error,
-                        MessageDialogStyle.Affirmative,
-                        MessagePosition.Point);
+                MessageBox.Show(this.Win, msg, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             // The dialog is awaited first, so the caller only continues printing after the user
@@ -531,12 +526,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 警告なしかつエラーあり
             if (!string.IsNullOrEmpty(msg))
             {
-                await Win.DialogShow(
-                        msg,
-                        MessageFragment.CANCEL,
-                        MessageLevel.Error,
-                        MessageDialogStyle.Affirmative,
-                        MessagePosition.Point);
+                MessageBox.Show(this.Win, msg, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             return await Task.Run(() => isOK);
@@ -702,7 +692,7 @@ namespace K_ESCOMPASS_CLIENT.View
             datati.OnPropertyChanged("IsEdited");
             // Assigning the node again as the selection makes the tree reload that node's detail
             // from the new Tag.
-            treew.SelectedItem = watazataSelectTree;
+            watazataSelectTree.IsSelected = true;
         }
 
         /// <summary>

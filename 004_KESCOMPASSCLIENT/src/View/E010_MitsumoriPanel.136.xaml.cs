@@ -24,7 +24,6 @@ using Microsoft.Win32;
 using System.Web;
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MitsumoriTreeControl;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -70,8 +69,8 @@ namespace K_ESCOMPASS_CLIENT.View
             param.BukenNo = this.BukenInfo.BUKEN_NO;
             // The master kind asks for display names; the building master kind is set to none so
             // that master is not requested.
-            param.MasterKbn = (int)K_ESCOMPASS_COMMON_LIB.Constant.MasterCommonConstant.EsMasterKbnConstant.表示名称;
-            param.KenchikuMasterKbn = (int)MasterCommonConstant.EsMasterKbnConstant.なし;
+            param.MasterKbn = 18;
+            param.KenchikuMasterKbn = 0;
             param.OptionCd = (int)KengenUtility.GetOptionCode();
             var response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetBukenInitializeData", param);
 
@@ -113,7 +112,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The uchiwake tree is fetched only after the estimate tree succeeded; if it fails the
             // whole load returns false even though treeInfo was already read.
-            IEnumerable<UdtReadBeshiOyaTreeRet> list = await getUchiwakeBeshiOyaTree();
+            IEnumerable<UdtReadBeshiOyaTreeRet> list = await UpdateMitsumoriTreeItemList();
 
             if (list == null)
             {

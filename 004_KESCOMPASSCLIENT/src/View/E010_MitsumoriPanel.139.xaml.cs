@@ -41,9 +41,9 @@ namespace K_ESCOMPASS_CLIENT.View
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
                 info.Option_Cd = KengenUtility.GetOptionCode();
             else if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
-                info.Option_Cd = (int)(K_ESCOMPASS_COMMON_LIB.Constant.OptionCD.Code.TALBERA);
+                info.Option_Cd = (int)ClientConstant.OPT_CODE.Talbera;
             else
-                info.Option_Cd = (int)(K_ESCOMPASS_COMMON_LIB.Constant.OptionCD.Code.NORMAL);
+                info.Option_Cd = (int)ClientConstant.OPT_CODE.標準;
 
             // myコラボの場合、協力業者金額算出
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {

@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // ExcelデータインポートImporterを生成
             ID000_FileImporter importer = null;
-            var mode = D040_010_ExcelImportDetail.MODE.EXCEL;
+            var mode = D040_010_ExcelImportDetail.MODE.NORMAL;
 
             var baseMeisaiBukiNo = (int?)this.CurrentNode.Tree.UCHIWAKE_NO;       // 取込先の内訳番号
             importer = new D040_010_ExcelImportDetail(mode, baseMeisaiBukiNo, kno);

@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     keys.Add( key );
                 }
 
-                int? maxKaisoMeisai = await ReadMaxMeisaiKaisoAsync( keys );
+                int? maxKaisoMeisai = await ReadMaxMeisaiKaiso( keys );
 
                 if ( maxKaisoMeisai != null )
                 {

@@ -199,7 +199,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The dialog opens only in the quotation system, only with edit rights, and
                     // only when the active cell is not locked, whether directly or through
                     // inheritance.
-                    if (((App)System.Windows.Application.Current).SystemType == ProcCommon.SystemType.Mitsumori)
+                    if (((App)System.Windows.Application.Current).SystemType == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.SystemType.MITSUMORI)
                     {//見積
                         if (CanEdit)
                         {//編集権がある時

@@ -25,7 +25,6 @@ using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using System.Windows.Interactivity;
 using Microsoft.Win32;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.ConstantValue.Mitsumori;
 using CPROP = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using System.Runtime.CompilerServices;
@@ -209,7 +208,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     }
                     var newPos = this.spread.ActiveCell.Position;
                     var selectedRow = newPos.Row;
-                    VmUchiwakeView ok03MainRowView = this.DataControl.GetUchiwakeViewMainRow(selectedRow);
+                    VmUchiwakeView ok03MainRowView = this.DataControl.GetUchiwakeViewMainRow(selectedRow, false);
                     // A main row sends its basic data to the window, which stays open.
                     if (ok03MainRowView != null) {
                         await this.WinUchiwake.ChangeDetailData(
@@ -303,7 +302,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             WsMeisaiInitPrm prm = this.createWsMeisaiInitPrm(selectBuzai, selectRowCnt);
 
-            WsMeisaiInitRet meisaiRet = await this.getMeisaiInitDataAsync(prm);
+            WsMeisaiInitRet meisaiRet = await GetMeisaiInitData(prm);
 
             // A null reply is taken as a failed fetch; the error is shown here, so callers receive
             // null and must not show it again.

@@ -19,6 +19,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+using K_ESCOMPASS_CLIENT.Model;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -98,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Option5 clients reload through their own refresh variant; every other option
                     // code uses the common refresh.
-                    if (!await this.RefreshMitsumori_OP5())
+                    if (!await this.RefreshMitsumori_OP5(false))
                     {
                         return false;
                     }
@@ -414,7 +415,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Option5 clients reload through their own refresh variant; every other option
                     // code uses the common refresh.
-                    if (!await this.RefreshMitsumori_OP5())
+                    if (!await this.RefreshMitsumori_OP5(false))
                     {
                         return false;
                     }

@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 SetStatusKaiPage(spread);
                                 setBorderKaiPage();
 
-                                setSpreadStyleMeisai(sg.Rows.AsEnumerable());
+                                setSpreadStyleMeisai(sg.Rows.AsEnumerable(), null);
 
                                 rowDragModoOn();
 

@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						// In the breakdown view every cleared entry uses the current node's
 						// UCHIWAKE_NO and BUKEN_NO.
 						detailInf.UCHIWAKE_NO = CurrentNode.Tree.UCHIWAKE_NO;
-						detailInf.BUKEN_NO = CurrentNode.Tree.BUKEN_NO;
+						detailInf.BUKEN_NO = (int?)CurrentNode.Tree.BUKEN_NO;
 						detailInfList.Add(detailInf);
 						// Rows are only marked "D" here; ClearAllGyosha runs after all checked
 						// rows are marked.
@@ -141,7 +141,7 @@ namespace K_ESCOMPASS_CLIENT.View
 							var detailInf = new UdtIOMeisaiInf();
 							detailInf.SAIYOGYOSHA_KBN = c.GyoshaInf.MOTO_TEI_KBN;
 							detailInf.UCHIWAKE_NO = x.UCHIWAKE_NO;
-							detailInf.BUKEN_NO = x.BUKEN_NO;
+							detailInf.BUKEN_NO = (int?)x.BUKEN_NO;
 							detailInfList.Add(detailInf);
 							x.UPDATE_CD = "D";
 						}

@@ -309,7 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// Sends the range change only when both the company-selection window and its
         /// learning-master window are open. It always returns true.
         /// </summary>
-        private async Task<bool> NotifyGakushuMasterRangeChangedAsync()
+        public async Task<bool> InformWinRegistMeisaiGakushu()
         {
             if (WinSelectTrokukaisha != null && WinSelectTrokukaisha.WinRegistGakushuMaster != null)
             {

@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     }
 
                     if (isFlg) {
-                        await this.ActivePanel.SetBuzaiOverWrite(selectBuzaiData);
+                        await this.ActivePanel.SetBuzaiOverWrite(selectBuzaiData, false, false, false, null);
                     }
 
                     spread.Select(cr, SelectionType.New);
@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             var kariMeisaiNo = saveData.BUKEN_NO;
             var meisaiNo = saveData.UCHIWAKE_NO;
 
-            var treeKariOyaMeisaiNoDst = this.ActivePanel.CurrentNode.Tree.BUKEN_NO;
+            var treeKariOyaMeisaiNoDst = (int?)this.ActivePanel.CurrentNode.Tree.BUKEN_NO;
             var treeOyaMeisaiNoDst = this.ActivePanel.CurrentNode.Tree.UCHIWAKE_NO;
 
             switch (copyKbn) {

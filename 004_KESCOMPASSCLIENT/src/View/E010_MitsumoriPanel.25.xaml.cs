@@ -137,10 +137,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // the mutation to run now rather than on a later enumeration.
                     if (orijinalHasu != null && orijinalHasu.Any())
                     {
-                        var kaiAriHasuCollection = orijinalHasu.Where(x => kaiAriUchiwake.Any(y => y.UCHIWAKE_NO == x.uchi_kagp_no)).Select(z =>
+                        var kaiAriHasuCollection = orijinalHasu.Where(x => kaiAriUchiwake.Any(y => y.UCHIWAKE_NO == x.UchiwakeNo)).Select(z =>
                                     { z.kaiAriFlg = true; return z; });
 
-                        var kaijoHasuCollection = orijinalHasu.Where(x => !kaiAriUchiwake.Any(y => y.UCHIWAKE_NO == x.uchi_kagp_no));
+                        var kaijoHasuCollection = orijinalHasu.Where(x => !kaiAriUchiwake.Any(y => y.UCHIWAKE_NO == x.UchiwakeNo));
                         orijinalHasu = kaiAriHasuCollection.Concat(kaijoHasuCollection).ToArray();
                     }
 
@@ -240,10 +240,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // entries come first, and kaiAriFlg is set as a side effect when ToArray runs.
                     if (orijinalHasu != null && orijinalHasu.Any())
                     {
-                        var kaiAriHasuCollection = orijinalHasu.Where(x => kaiAriMeisai.Any(y => y.MEISAI_NO == x.meisai_kgp_no)).Select(z =>
+                        var kaiAriHasuCollection = orijinalHasu.Where(x => kaiAriMeisai.Any(y => y.MEISAI_NO == x.MeisaiNo)).Select(z =>
                         { z.kaiAriFlg = true; return z; });
 
-                        var kaijoHasuCollection = orijinalHasu.Where(x => !kaiAriMeisai.Any(y => y.MEISAI_NO == x.meisai_kgp_no));
+                        var kaijoHasuCollection = orijinalHasu.Where(x => !kaiAriMeisai.Any(y => y.MEISAI_NO == x.MeisaiNo));
                         orijinalHasu = kaiAriHasuCollection.Concat(kaijoHasuCollection).ToArray();
                     }
 

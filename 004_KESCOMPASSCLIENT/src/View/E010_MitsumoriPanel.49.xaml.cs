@@ -28,7 +28,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using Binding = System.Windows.Data.Binding;
-using DataObject = K_ESCOMPASS_COMMON_LIB.DataObject.DataObject;
 using TextBox = System.Windows.Controls.TextBox;
 using UserControl = System.Windows.Controls.UserControl;
 

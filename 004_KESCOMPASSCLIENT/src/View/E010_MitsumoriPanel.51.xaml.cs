@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spread.Columns.Clear();
             spread.ColumnDragMode = DragMode.Disabled;
             ViewModel.AtTwoRecEnabled = false;
-            Win.ChangeMoveaCoursor(ViewModel.CursorMoveKbn);
+            Win.ChangeMoveaCoursor((E010_MitsumoriCommon.MOVE_CURSOR_KBN)ViewModel.CursorMoveKbn);
             DataControl.KeisanColList.Clear();
             MitsumoriCalc.KeisanTarget.Clear();
 

@@ -56,19 +56,19 @@ namespace K_ESCOMPASS_CLIENT.View
                 sp.EditCommands.CommitCellEdit.Execute(null);
             }
 
-            var baseRows = DataControl.GetBaseMainViewAll(sp, isKanriRow: true, isCurrentRowOnly: true);
+            var baseRows = DataControl.GetBaseMainViewAll(sp, true, true);
             // This is only a starting value, and every branch below replaces it. First() throws if
             // the list is empty, so the list is expected to always hold at least one entry.
             KeyValuePair<int, VmSpreadViewBase> prevBaseRow = baseRows.First();
 
-            DObjMitsumoriColumnHeader colInfo = Model.E010_MitsumoriCommon.GetColumnHeaderInfo(sp.ActiveCell.Position.ColumnName);
+            K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumoriColumnHeader colInfo = Model.E010_MitsumoriCommon.GetColumnHeaderInfo(sp.ActiveCell.Position.ColumnName);
             switch (ViewModel.ViewType)
             {
-                case E010_MITSUMORI_VIEW_TYPE.UCHIWAKE:
-                case E010_MITSUMORI_VIEW_TYPE.MEISAI:
+                case (int)Model.E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE:
+                case (int)Model.E010_MitsumoriCommon.VIEW_TYPE.MEISAI:
                     if (((App)(Application.Current)).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ESCOMPASS)
                     {
-                        if (ViewModel.ViewType == E010_MITSUMORI_VIEW_TYPE.MEISAI)
+                        if (ViewModel.ViewType == (int)Model.E010_MitsumoriCommon.VIEW_TYPE.MEISAI)
                         {
                             switch (colInfo.ItemName)
                             {
@@ -131,7 +131,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             prevBaseRow = new KeyValuePair<int, VmSpreadViewBase>(sp.ActiveRowIndex, sp.Rows[sp.ActiveRowIndex].Tag as VmSpreadViewBase);
                             break;
                         default:
-                            if (ViewModel.ViewType == E010_MITSUMORI_VIEW_TYPE.MEISAI)
+                            if (ViewModel.ViewType == (int)Model.E010_MitsumoriCommon.VIEW_TYPE.MEISAI)
                             {
                                 //親データがあれば鍵になれる列の場合は基底行の上まで
                                 //親データがない場合はマジックナンバー２に該当しない行（親データ相当）の上まで

@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The subject list is adjusted only for the ESTIMATE system type when HAITA_MODE_KBN
             // is 1. If that adjustment fails, initialisation stops here without its own message
             // box and without building the trees.
-            if (this.SystemType == E010_SYSTEM_TYPE.ESTIMATE
+            if (this.SystemType == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.SystemType.ESTIMATE
                 && this.BukenInfo.HAITA_MODE_KBN == 1)
             {
                 // 科目別見積の科目一覧調整

@@ -242,7 +242,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case E010_MitsumoriCommon.SHORI_MODE.NORMAL:
                         if (firstCellPosition != null)
                         {
-                            setCellRangePosition(spread, firstCellPosition);
+                            setCellRangePosition(spread, new[] { firstCellPosition });
                         }
                         break;
                     case E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI:

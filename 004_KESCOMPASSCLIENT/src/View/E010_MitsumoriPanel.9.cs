@@ -17,7 +17,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using static K_ESCOMPASS_CLIENT.ViewModel.VmDetailViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -105,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // If ViewType matches none of these cases, no task is added and an empty list is
                 // returned.
-                case CO_MEISAI_VIEW_TYPE.SINGLE:
+                case (int)K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.VIEW_TYPE.SINGLE:
                     foreach (int disp in dispNoArrayList)
                     {
                         viewTasks.Add(
@@ -122,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         ));
                     }
                     break;
-                case CO_MEISAI_VIEW_TYPE.TEKIYO:
+                case (int)K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.VIEW_TYPE.TEKIYO:
                     foreach (int disp in dispNoArrayList)
                     {
                         viewTasks.Add(
@@ -136,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         ));
                     }
                     break;
-                case CO_MEISAI_VIEW_TYPE.MULTI:
+                case (int)K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.VIEW_TYPE.MULTI:
                     foreach (int disp in dispNoArrayList)
                     {
                         viewTasks.Add(
@@ -150,7 +149,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         ));
                     }
                     break;
-                case CO_MEISAI_VIEW_TYPE.TWO_REC:
+                case (int)K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.VIEW_TYPE.TWO_RECORD:
                     foreach (int disp in dispNoArrayList)
                     {
                         viewTasks.Add(

@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 A.Name.Contains(E010_MitsumoriCommon.KEY_TEKIYO_NAME) ||
                 A.Name.Contains(E010_MitsumoriCommon.KEY_TANI_CODE) || A.Name.Contains(E010_MitsumoriCommon.KEY_TANI_NAME)).ToList();
 
-            var vmView = DataControl.GetMainViewByRowIdx(grid, rowIndex) as VmMeisaiView;
+            var vmView = DataControl.GetMainViewByRowIdx(grid, rowIndex, false) as VmMeisaiView;
             if (vmView == null)
                 return false;
 
@@ -329,7 +329,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // rowIdx+1.
                     if (vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU != null && vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU > 1)
                     {
-                        DataControl.DeleteMeiTekiyoByTekiyo(rowIdx + 1, vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU.Value - 1, motoTeiKbn);
+                        DataControl.DeleteMeiTekiyoByTekiyo(rowIdx + 1, vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU - 1, motoTeiKbn);
                     }
                     var remVmMeisaiView = from x in MeisaiView
                                           where x.MeisaiKihon.DISP_NO > vmView.MeisaiKihon.DISP_NO
@@ -356,7 +356,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         //旧摘要がある場合 　旧摘要行数の次の偶数行目までが削除対象
                         var j = (vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU % 2 != 0) ? vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU + 1 : vmView.MeisaiDetail[motoTeiKbn].JUZOKU_GYOSU;
-                        DataControl.DeleteMeiTekiyoByMulti(rowIdx - 1, j.Value, motoTeiKbn);
+                        DataControl.DeleteMeiTekiyoByMulti(rowIdx - 1, j, motoTeiKbn);
                     }
                     //見積りのビューを取得して現在の見積り行数を算出
                     // multis : 見積り明細

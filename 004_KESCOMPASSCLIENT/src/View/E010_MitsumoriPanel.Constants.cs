@@ -195,6 +195,49 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
+        /// <summary>下段の行の種類（KanriRowType の値）</summary>
+        public static class UnderRowKbn
+        {
+            /// <summary>明細行</summary>
+            public const string Mei = "M";
+            /// <summary>摘要行</summary>
+            public const string Txt = "T";
+        }
+
+        /// <summary>テキスト入力の内側の要素（フォーカス移動の元）の型名</summary>
+        private const string CLASS_PURE_TEXT_INPUT_CONTAINER = "System.Windows.Controls.TextBoxView";
+
+        /// <summary>列のセル型（DObjMitsumoriColumnInf.CellType、E010_MitsumoriColumn と同じ値）</summary>
+        private enum MitsumoriCellType : int
+        {
+            /// <summary>パーセント</summary>
+            PercentCell = 3,
+            /// <summary>画像</summary>
+            ImageCell = 7,
+        }
+
+        /// <summary>階層の出力区分（IsKaiPutOut の値）</summary>
+        public static class KAI_KBN
+        {
+            /// <summary>階層を出力している</summary>
+            public const bool KAI_PUT_OUT = true;
+        }
+
+        /// <summary>計算の前に記憶するセルの位置（再表示の後に戻す）</summary>
+        private static class IndexInfo
+        {
+            /// <summary>アクティブ行</summary>
+            public static int? Calc_ActiveRowIndex { get; set; }
+            /// <summary>アクティブ列</summary>
+            public static int? Calc_ActiveColIndex { get; set; }
+            /// <summary>アクティブセルの列識別（ColIdName の中の文字）</summary>
+            public static char? Calc_ActiveCellIndex { get; set; }
+            /// <summary>左上の行</summary>
+            public static int? Calc_LeftTopRowIndex { get; set; }
+            /// <summary>左上の列</summary>
+            public static int? Calc_LeftTopColIndex { get; set; }
+        }
+
         /// <summary>コード値</summary>
         public static class ConstantsCode
         {

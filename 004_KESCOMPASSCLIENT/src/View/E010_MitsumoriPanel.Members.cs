@@ -49,6 +49,22 @@ namespace K_ESCOMPASS_CLIENT.View
             UchiNetRendo = 1,
         }
 
+        /// <summary>列パターンの行とその列定義の組</summary>
+        private class cps<TDetail, TDefine>
+        {
+            public cps(TDetail detail, TDefine define)
+            {
+                this.Detail = detail;
+                this.Define = define;
+            }
+
+            /// <summary>列パターンの行</summary>
+            public TDetail Detail { get; }
+
+            /// <summary>列定義</summary>
+            public TDefine Define { get; }
+        }
+
         #region ウィンドウ
         /// <summary>パネルを持つ見積入力画面</summary>
         public E010_010_InputMitsumori parentWindow
@@ -126,6 +142,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>貼付した明細行の数</summary>
         public int pasteMeisaiIdxCnt { get; set; }
 
+        /// <summary>スプレッドの現在の行</summary>
+        public int CurrentRowIndex
+        {
+            get { return this.spread.ActiveRowIndex; }
+        }
+
+        /// <summary>名称検索のページ番号</summary>
+        public int indexPageMeisho { get; set; }
+
         /// <summary>明細列の位置（ない時は -1）</summary>
         public int MeisaiIndex { get; set; } = -1;
 
@@ -137,6 +162,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>作業設定の対象にする内訳詳細（元・提）の区分</summary>
         private int sagyoSetIndex;
+
+        /// <summary>一度に取得する明細の最大件数（データコントロールと同じ）</summary>
+        private const int MEISAI_MAX_COUNT = 35000;
+
+        /// <summary>切り取り貼り付け（移動）か</summary>
+        private bool isCutAndPaste;
+
+        /// <summary>全列フィルターが ON か</summary>
+        private bool zenretsuOn;
 
         /// <summary>ツリー表示前の初期の並べ替え状態</summary>
         private bool initialSortStat;

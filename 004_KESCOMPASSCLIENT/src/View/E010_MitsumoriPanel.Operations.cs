@@ -144,6 +144,84 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             return this.DataControl.GetMeisaiViewList(range.Row, range.RowCount, false);
         }
+
+        /// <summary>
+        /// スプレッドの行範囲の内訳ビュー
+        /// </summary>
+        private IEnumerable<VmUchiwakeView> GetUchiwakeViewModelInRange(KSpreadGrid kSpread, int rowIdx, int rowCount, bool withNewRow)
+        {
+            return this.DataControl.GetUchiwakeViewList(rowIdx, rowCount, withNewRow);
+        }
+
+        /// <summary>
+        /// スプレッドの行範囲の明細ビュー
+        /// </summary>
+        private IEnumerable<VmMeisaiView> GetMeisaiViewModelInRange(KSpreadGrid kSpread, int rowIdx, int rowCount, bool withNewRow)
+        {
+            return this.DataControl.GetMeisaiViewList(rowIdx, rowCount, withNewRow);
+        }
+
+        /// <summary>
+        /// 選択範囲のセル（ロックされていないもの）の値を消す
+        /// </summary>
+        /// <param name="isHistory">元に戻す履歴に積むか</param>
+        /// <param name="isReselect">消した後に選択し直すか（選択はそのまま残る）</param>
+        /// <param name="isCut">切り取りの後始末か</param>
+        public Task ClearCell(bool isHistory, bool isReselect, bool isCut = false)
+        {
+            GC_CLIENT_CUSTOM.KSpreadGrid kSpread = this.Spread;
+            if (isHistory)
+            {
+                this.PushUndo();
+            }
+            foreach (var range in kSpread.SelectedRanges.ToList())
+            {
+                int firstRow = Math.Max(range.Row, 0);
+                int lastRow = range.RowCount < 0 ? kSpread.Rows.Count - 1 : range.Row + range.RowCount - 1;
+                int firstCol = Math.Max(range.Column, 0);
+                int lastCol = range.ColumnCount < 0 ? kSpread.Columns.Count - 1 : range.Column + range.ColumnCount - 1;
+                for (int row = firstRow; row <= lastRow; row++)
+                {
+                    for (int col = firstCol; col <= lastCol; col++)
+                    {
+                        var cell = kSpread.Cells[row, col];
+                        if (!cell.Locked)
+                        {
+                            cell.Value = null;
+                        }
+                    }
+                }
+            }
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// 記憶したアクティブセルの位置を戻す（getActiveCellPosition の対）
+        /// </summary>
+        private void setActiveCellPosition(KSpreadGrid kSpread, DObjPosition position)
+        {
+            int rowIdx = Math.Min(position.RowNo.Value, kSpread.Rows.Count - 1);
+            int columnIdx = Math.Min(position.ColumnNo.Value, kSpread.Columns.Count - 1);
+            if (rowIdx < 0 || columnIdx < 0)
+            {
+                return;
+            }
+            kSpread.SetActiveCell(rowIdx, columnIdx, true);
+        }
+
+        /// <summary>列を名前で比べる（選択列の和集合用）</summary>
+        private class SpreadColumnComparer : IEqualityComparer<Column>
+        {
+            public bool Equals(Column x, Column y)
+            {
+                return x.Name == y.Name;
+            }
+
+            public int GetHashCode(Column obj)
+            {
+                return obj.Name == null ? 0 : obj.Name.GetHashCode();
+            }
+        }
         #endregion
 
         #region パネル一覧
@@ -213,6 +291,49 @@ namespace K_ESCOMPASS_CLIENT.View
             this.OyaMeisaiNo = oyaMeisai.MEISAI_NO;
             this.OyaKariMeisaiNo = oyaMeisai.MEISAI_NO == null ? oyaMeisai.KARI_MEISAI_NO : null;
             return await this.RenewCurrentNodeAsync();
+        }
+
+        /// <summary>
+        /// 親明細（OyaMeisaiNo）の下に子明細を1行追加する
+        /// </summary>
+        /// <returns>true:追加できた</returns>
+        public async Task<bool> AddMeisaiChildAsync()
+        {
+            if (!await this.RenewCurrentNodeAsync())
+            {
+                return false;
+            }
+            this.AddMeisaiNewRow(0, 1, 0, 0);
+            return true;
+        }
+
+        /// <summary>
+        /// ツリー切替前に、変更があれば保存するか聞いて保存する
+        /// </summary>
+        /// <param name="oldValue">切替前のノード</param>
+        /// <returns>true:続けてよい（変更なし・保存済み）、false:保存しない・保存失敗</returns>
+        private async Task<bool> SaveForRenewAsync(object oldValue)
+        {
+            if (!this.MitsumoriCalc.UpdateFlg)
+            {
+                return true;
+            }
+            var result = System.Windows.MessageBox.Show(this.Win, Message.QE010_002, Display.DLG_SAVE_CHECK, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question, System.Windows.MessageBoxResult.Yes);
+            if (result != System.Windows.MessageBoxResult.Yes)
+            {
+                return false;
+            }
+            return await this.UpdateMitsumoriAsync(false);
+        }
+
+        /// <summary>
+        /// 切替前の内訳に戻して見積を再表示する
+        /// </summary>
+        /// <param name="uchiwakeNo">戻す内訳No（null は見積全体）</param>
+        private async Task<bool> RefreshMitsumoriForRecover(long? uchiwakeNo)
+        {
+            this.CurrentNode = this.DataControl.GetBeshiOyaTreeNode(uchiwakeNo);
+            return await this.RefreshMitsumori();
         }
 
         /// <summary>
@@ -309,6 +430,25 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             this.BukenInitData.BukenSetei = data.BukenSetei;
+        }
+        /// <summary>
+        /// 内訳の最大階層数を取得する。WebServiceのReadMaxUchiwakeKaisoをコールします。
+        /// </summary>
+        /// <returns>階層数（キーがない時 0、失敗時 null）</returns>
+        private async Task<int?> ReadMaxUchiwakeKaisoAsync(IEnumerable<UdtKeyBukenUchiwakePrm> prmList)
+        {
+            if (prmList.Count() == 0)
+            {
+                return 0;
+            }
+            var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConstant.E010_READ_MAX_UCHIWAKE_KAISO, prmList);
+            var status = ServiceUtility.GetStatus(response);
+            if ((ServiceStatusConstant.E010_READ_MAX_UCHIWAKE_KAISO)Enum.Parse(typeof(ServiceStatusConstant.E010_READ_MAX_UCHIWAKE_KAISO), status) != default(ServiceStatusConstant.E010_READ_MAX_UCHIWAKE_KAISO))
+            {
+                System.Windows.MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<UdtKaisoSuRet>(response).KAISO_SU;
         }
         #endregion
 

@@ -135,9 +135,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void searchCountBuzai(IList<UdtReadBuzaiListRet> lit)
         {
-            IEnumerable<IGrouping<long?, UdtReadBuzaiListRet>> result = null;
+            IEnumerable<IGrouping<int?, UdtReadBuzaiListRet>> result = null;
             result = searchKeka.GroupBy(keka => keka.LINE_NO).Where(kCount => kCount.Count() > 2).ToList();
-            foreach (IGrouping<long?, UdtReadBuzaiListRet> groupSet in result)
+            foreach (IGrouping<int?, UdtReadBuzaiListRet> groupSet in result)
             {
                 foreach (UdtReadBuzaiListRet item in groupSet)
                 {

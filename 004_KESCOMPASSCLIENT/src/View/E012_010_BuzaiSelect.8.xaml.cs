@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // A failed tree load leaves the pane hidden and skips all settings restoration; the
             // caller gets false.
-            switch (await this.getBuzaiTreeAsync())
+            switch (await this.SetBuzaiTreeList())
             {
                 case false:
                     return false;
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.InitStatus = INIT_STATE.BUZAI_LIST_GETTING;
 
             //部材一覧をセットします
-            await getBuzaiListAsync(MitPanel.BukenInfo);
+            await SetBuzaiList(MitPanel.BukenInfo);
 
             //パネル設定
             panelSetting();

@@ -680,63 +680,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region アジャ用
-        /// <summary>
-        /// 内訳経費情報を取得する
-        /// </summary>
-        /// <returns></returns>
-        private async System.Threading.Tasks.Task<ObservableCollection<UdtIOUchiwakeKeihiInf>> getUchiwakeKeihiList()
-        {
-            // The handle from keibiForeaction is released by keibiCleanup on both the error path
-            // and the success path.
-            IntPtr wnd = keibiForeaction();
-
-            var prm = new UdtIOUchiwakeKeihiPrm
-            {
-                UCHIWAKE_NO = Convert.ToInt32(uchiwakeNoTxt.Text),
-                ENTRY_KBN = DefEntryKbn.ENTRY_KBN_NEW,
-                ISHIKIMONO_KBN = ishikimono.IsChecked == true ? DefIshikimonoKbn.Ishikimono : DefIshikimonoKbn.Normal,
-                TANTO_KBN = nitteiCbx.SelectedIndex == 0 ? 1 : 0,
-                TANTO_SIZE = shokuninSizeControl.Text,
-                TANTO_SEX = shokuninSexControl.Text,
-                TANTO_AGE = shokuninAgeControl.Text
-            };
-            //経費項目
-            using (var client = new HttpClient())
-            {
-                var content = new StringContent(JsonConvert.SerializeObject(prm), Encoding.Unicode, "application/json");
-                HttpResponseMessage response;
-                if (econtract.DevelopFlg == true)
-                {
-                    //Azure
-                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR_azure"] + "api/E017_010Api/getUchiwakeKeihiList");
-                    request.Content = content;
-                    response = await client.SendAsync(request).ConfigureAwait(false);
-                }
-                else
-                {
-                    //オンプレ
-                    response = await client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR"] + "api/E017_010Api/getUchiwakeKeihiList", content).ConfigureAwait(false);
-                }
-                // On an HTTP error the handle is released before null is returned.
-                if (!response.IsSuccessStatusCode)
-                {
-                    //HTTPエラー時
-                    Common.apiErrerDispose(response.StatusCode);
-                    keibiCleanup(wnd);
-                    return null;
-                }
-                else
-                {
-                    var result = await response.Content.ReadAsStringAsync();
-
-                    // The handle is released before the body is deserialized, so a JSON error does
-                    // not skip the cleanup.
-                    keibiCleanup(wnd);
-
-                    return JsonConvert.DeserializeObject<ObservableCollection<UdtIOUchiwakeKeihiInf>>(result);
-                }
-            }
-        }
         #endregion
 
         #endregion

@@ -20,22 +20,6 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// </summary>
 	public partial class E013_010_UchiwakeShousai : E000_MitWindow {
 		
-		/// <summary>
-        /// 内訳明細を作成する
-        /// </summary>
-        /// <returns>内訳明細情報</returns>
-		private async Task<ObservableCollection<UdtIOUchiwakeRomuInf>> getUchiwakeRomuList() {
-			DObjRomuUchiwakeSearchCondInfo domain = new DObjRomuUchiwakeSearchCondInfo();
-			domain.conditionUchiwakeNo = uchiwakeListEdit.UCHIWAKE_NO;
-			Task<UchiwakeBothRomuInfDac> method = kCommon.getUchiwakeListData(domain);
-			UchiwakeBothRomuInfDac resultFlg = await method;
-			if(resultFlg.resultFlg) {
-				return resultFlg.resultData.uchiwakeRomuInfList;
-			} else {
-				kMessageBoxWrapper.Show(CommonMessageResource.createErrorMessage(CommonMessageResource.ERROR_LOADING, domain));
-				return new ObservableCollection<UdtIOUchiwakeRomuInf>();
-			}
-		}
 
 		/// <summary>
         /// 内訳書一覧画面の更新ボタン押下時

@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_CLIENT.View
             else
             {
                 // DBから経費部分を取得する
-                ObservableCollection<UdtIOUchiwakeKeihiInf> uchiwakeKeihiData = await getUchiwakeKeihiList();
+                ObservableCollection<UdtIOUchiwakeKeihiInf> uchiwakeKeihiData = await GetUchiwakeKeihiListAsync();
 
                 if (uchiwakeKeihiData != null)
                 {

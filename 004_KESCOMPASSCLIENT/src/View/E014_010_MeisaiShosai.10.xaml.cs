@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_CLIENT.View
             prmKohiInitialLists.Add(prmKohiInitialList);
 
             //自動掛け
-            IEnumerable<UdtIOKohiDetail> kohiDetailEntitiyList = await this.getKohiInitialList(prmKohiInitialLists);
+            IEnumerable<UdtIOKohiDetail> kohiDetailEntitiyList = await this.GetKohiDetailInitialAsync(prmKohiInitialLists);
             if (kohiDetailEntitiyList == null)
             {
                 // A null result means the default entries could not be fetched; the existing list

@@ -413,18 +413,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region コンボボックス作成処理(汎用名称マスタ取得)
-        /// <summary>
-        /// 汎用名称マスタ取得
-        /// </summary>
-        /// <param name="kbnMeiList">区分名称一覧</param>
-        /// <returns></returns>        
-        async private Task<IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm> kbnMeiList)
-        {
-            // Runs the service call on a pool thread so the window stays responsive. kbnMeiList is
-            // enumerated on that thread.
-            return await Task.Run(() =>
-                ServiceManager.MibevioCommonPortClient().GetHanyoName(kbnMeiList.ToArray()));
-        }
         #endregion
 
         /// <summary>
@@ -495,42 +483,8 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region 費目情報データ取得処理(複合単位)
-        /// <summary>
-        /// 費目情報データ取得処理
-        /// </summary>
-        /// <returns></returns>
-        async private Task<ObservableCollection<UdtIOKohiDetail>> getKohiList()
-        {
-            //費目情報スプレッドデータ取得
-            this.kohiSpread.CommitCellEdit();
-
-            ObservableCollection<UdtIOKohiDetail> kohiList = null;
-
-            // Called after the pending cell edit is committed, so an edit still open in the spread
-            // is ended before the list is sent.
-            kohiList = await ServiceManager.MibevioServiceClient().getKohiDetail(this.meisaiCalcData.KohiList);
-
-            return kohiList;
-        }
         #endregion
         #region 意匠情報データ取得処理(複合単位)
-        /// <summary>
-        /// 意匠情報データ取得処理
-        /// </summary>
-        /// <returns></returns>
-        async private Task<ObservableCollection<UdtIOIshikiDetail>> getIshikiList()
-        {
-            //費目情報スプレッドデータ取得
-            this.kohiSpread.CommitCellEdit();
-
-            ObservableCollection<UdtIOIshikiDetail> ishikiList = null;
-
-            // Same order as the cost item fetch: the spread edit is committed first, then the list
-            // is sent.
-            ishikiList = await ServiceManager.MibevioServiceClient().getIshikiDetail(this.meisaiCalcData.IshikiList);
-
-            return ishikiList;
-        }
         #endregion
 
         #region 費目情報データ取得処理

@@ -40,23 +40,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// MM鋼板工事の工事項目取得
-        /// Edit 2018.08.09
-        /// </summary>
-        /// <param name="prmList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtIOKohiDetail>> getKohiInitialList(IEnumerable<UdtKohiDetailInitialPrm> prmList)
-        {
-            IEnumerable<UdtIOKohiDetail> ret = null;
-
-            PrmSelKohiDetailInitial prm = makingKohiDetailPrm(prmList);
-
-            // The selected value of cmbMeisaiGroup3 is passed as text along with the parameters.
-            ret = await TmkSaveldr.dclEnv.SelKohiDetailInitialAsync(prm, cmbMeisaiGroup3.SelectedValue.ToString());
-
-            return ret;
-        }
 
         private async Task<Boolean> refreshShosaiDisp()
         {
@@ -72,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
             updateDetail();
 
             //工事項目をデータベースから取得
-            var ret = await getKohiInitialList(apdtkohiZairyoUpdList);
+            var ret = await GetKohiDetailInitialAsync(apdtkohiZairyoUpdList);
 
             List<VmKohiDetail> sourceKohiList = ret.Select(i => new VmKohiDetail(i, null, null, null, 0, 0, 0, 0)).ToList();
 
@@ -96,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //工事項目をデータベースから取得
-            ret = await getKohiInitialList(apdtkohiZairyoUpdList2);
+            ret = await GetKohiDetailInitialAsync(apdtkohiZairyoUpdList2);
 
             //台数再計算
             sourceKohiList = ret.Select(i => new VmKohiDetail(i, null, null, null, 0, 0, 0, 0)).ToList();
@@ -353,7 +336,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 性能UP2次 start MM鋼板対応者のみのSelectを実行しない
                 if (kohiInitialPrM.Count != 0)
                 {
-                    var result = await getKohiInitialList(kohiInitialPrM);
+                    var result = await GetKohiDetailInitialAsync(kohiInitialPrM);
 
                     kohiDetailList = new ObservableCollection<UdtIOKohiDetail>(result);
 

@@ -242,7 +242,7 @@ namespace K_ESCOMPASS_CLIENT.View
             hanyoNamePrmList.Add(new UdtHanyoNamePrm(500));
             hanyoNamePrmList.Add(new UdtHanyoNamePrm(65));
 
-            IEnumerable<UdtHanyoNameRet> hanyoNameRetList = await this.getHanyoNameListAsync(hanyoNamePrmList);
+            IEnumerable<UdtHanyoNameRet> hanyoNameRetList = await this.GetHanyoNameListAsync(hanyoNamePrmList);
             if (hanyoNameRetList == null)
             {
                 return false;

@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // getKohiList instead.
                 if ((q.Count() == 0))
                 {
-                    this.kohiDetailCopyMoto = await getKohiList();
+                    this.kohiDetailCopyMoto = await GetMeisaiRevisionDataAsync();
                     return (this.kohiDetailCopyMoto != null);
                 }
                 this.kohiDetailCopyMoto = CommonUtility.DeepCopy(new ObservableCollection<UdtIOKohiDetail>(q));
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Items without KARI_MEISAI_NO always start from getIshikiList, even when
                 // meisaiCalcData already holds rows for them.
-                this.ishikiDetailCopyMoto = await getIshikiList();
+                this.ishikiDetailCopyMoto = await GetMeisaiRevisionIshikiDataAsync();
                 if ((this.ishikiDetailCopyMoto == null))
                 {
                     return false;

@@ -1,4 +1,3 @@
-extern alias EBKC;
 using System;
 using System.Collections.Generic;
 using System.Linq;

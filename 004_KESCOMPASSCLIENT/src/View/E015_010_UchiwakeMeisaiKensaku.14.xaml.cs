@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Being async void, a caller cannot await this method, and an exception thrown by
             // execShow is not returned to the caller.
-            await execShow(TabKbn);
+            await firstShow(TabKbn);
             sortON_Flg = false;
         }
     }

@@ -264,7 +264,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Any other TabKbn returns true without showing or searching.
             if (TabKbn == (int)OPEN_TYPE.SHIBORIKOMI_TANKA)
             {
-                await execShow(TabKbn);
+                await firstShow(TabKbn);
 
                 // Clearing both search strings and checking every field makes the narrowing search
                 // cover all items. The sort flag is set before the click handler runs so that it
@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.meishoCodeS.IsChecked = true;
                 this.tekiyoCodeS.IsChecked = true;
                 this.sortON_Flg = true; // ソート操作許容フラグON
-                this.shiborikomiS_Click(null, null);
+                this.kensakuExecute();
 
                 // The window stays hidden because only the result display on the main panel is
                 // wanted.

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
             // The lock must be taken before anything is changed. On failure the holders in
             // UsingList are shown instead.
-            if (!await SetHaitaAsync(true)) {
+            if (!await GetshiteiKaisoBukenHaitaInfoAsync(true)) {
                 Z010_010_HaitaInfo haitaInfo = new Z010_010_HaitaInfo(UsingList);
                 haitaInfo.ShowDialog();
                 return;
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 MessageBox.Show(Resource.Message.EE015_007, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-            if (!await SetHaitaAsync(true)) {
+            if (!await GetshiteiKaisoBukenHaitaInfoAsync(true)) {
                 Z010_010_HaitaInfo haitaInfo = new Z010_010_HaitaInfo(UsingList);
                 haitaInfo.ShowDialog();
                 return;

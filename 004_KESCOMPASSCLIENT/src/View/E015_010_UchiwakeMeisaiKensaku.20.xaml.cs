@@ -221,30 +221,18 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
         {
-            using (var client = new K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient())
+            var syoriKekka = new WsHanyoMeisho();
+            syoriKekka.HanyoMeishoList = kbnMeiList;
+            syoriKekka.OptionCd = KengenUtility.GetOptionCode();
+            // 通信
+            HttpResponseMessage response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, "Z010_HanyoName.svc/GetHanyoNameList", syoriKekka);
+            string status = ServiceUtility.GetStatus(response);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), status) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST.NG_ERR)
             {
-                // A using block disposes the client after the response body has been read.
-                var uri = ClientUtility.CreateUri(ClientParameterUtility.GetServiceUrl(WebServiceName.WSHANYOMEISHO, MethodName.GETHANYONAMELIST));
-
-                string sendData = CommonUtility.SerializeJson(new WsHanyoMeisho(kbnMeiList));
-
-                // 通信
-                HttpResponseMessage response = await client.PostXmlAsync(uri, sendData);
-
-                // nullチェック
-                if (response.Content == null
-                    || response.Content.ToString() == string.Empty)
-                {
-                    // Returns null rather than an empty array, so callers must check for null.
-                    return null;
-                }
-
-                // Stringに
-                string jsonObj = await response.Content.ReadAsStringAsync();
-
-                // XML形式のReturnObjectが送られてくるはずなのでDeserialize
-                return CommonUtility.DeserializeXmlNotNull<UdtHanyoNameRet[]>(jsonObj);
+                // Returns null rather than an empty array, so callers must check for null.
+                return null;
             }
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(response);
         }
     }
 

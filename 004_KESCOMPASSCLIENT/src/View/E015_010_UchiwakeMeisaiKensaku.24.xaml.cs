@@ -366,7 +366,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             // The third argument is null because the main-menu mode has no single
                             // source type.
-                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, vmUchiSearchRet, null, this.mitsumoriCalc, kbn: false, sortFlg: this.sortON_Flg);
+                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, vmUchiSearchRet, null, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
                         }
                         else
                         {
@@ -380,7 +380,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                                 return;
                             }
-                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, vmMeiSearchRet, null, this.mitsumoriCalc, kbn: false, sortFlg: this.sortON_Flg);
+                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, vmMeiSearchRet, null, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
                         }
                         // The dialog hides while the result list is open. ShowDialog blocks until
                         // the list closes, and then the dialog is shown again.
@@ -478,11 +478,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                     {
                                         // The cast to int? expects SelectedValue to be an int or
                                         // null.
-                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, kbn: false, optFlg:true, sortFlg: this.sortON_Flg);
+                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: true, sortON_Flg: this.sortON_Flg);
                                     }
                                     else
                                     {
-                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, kbn: false, sortFlg: this.sortON_Flg);
+                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
                                     }
                                 }
                                 else
@@ -499,11 +499,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                     }
                                     if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                                     {
-                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, kbn: false, optFlg: true,sortFlg:this.sortON_Flg);
+                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: true, sortON_Flg: this.sortON_Flg);
                                     }
                                     else
                                     {
-                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, kbn: false, sortFlg: this.sortON_Flg);
+                                        childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, (int?)this.motoTei.SelectedValue, this.mitsumoriCalc, fusenClearFlg: false, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
                                     }
                                 }
                                 this.Hide();
@@ -525,7 +525,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
 
                                 //見積排他
-                                var haita = await this.SetHaitaAsync();
+                                var haita = await this.GetshiteiKaisoBukenHaitaInfoAsync();
                                 if (haita == false)
                                 {
                                     var haitaInfo = new Z010_010_HaitaInfo(this.UsingList);
@@ -625,7 +625,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             // The positional true here is the kbn argument. The other modes pass
                             // false.
-                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, null, this.mitsumoriCalc, true, sortFlg: this.sortON_Flg);
+                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmUchiSearchRet, null, this.mitsumoriCalc, true, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
 
                         }
                         else
@@ -640,7 +640,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                                 return;
                             }
-                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, null, this.mitsumoriCalc, true, sortFlg: this.sortON_Flg);
+                            childWindow = new E015_020_ShiborikomiList(this.MitPanel, this.vmMeiSearchRet, null, this.mitsumoriCalc, true, tankaToitsuFlg: false, sortON_Flg: this.sortON_Flg);
                         }
                         this.Hide();
                         childWindow.ShowDialog();

@@ -24,7 +24,6 @@ using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Net.Http;
 using System.Collections;
-using BRATEFEN.Model;
 using System.Data;
 using Infragistics.Windows.DockManager.Events;
 using Infragistics.Windows.Controls.Events;
@@ -194,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                this.vmUchiSearchRet = new List<VmUchiwakeSearchRet>();
+                this.vmMeiSearchRet = new List<VmMeisaiSearchRet>();
                 foreach (VmMeisaiSearchRet vmUchi in retMeisaiData)
                 {
                     string tekiyoNm = vmUchi.UchiwakeNmPath;
@@ -264,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         vmUchi.UchiwakeTekiyo = uchiwakeTekiyo;
                     }
 
-                    this.vmUchiSearchRet.Add(vmUchi);
+                    this.vmMeiSearchRet.Add(vmUchi);
                 }
 
                 this.setKesanClass();
@@ -302,16 +301,15 @@ namespace K_ESCOMPASS_CLIENT.View
             var client = EsHttpClient.Instance;
             var res = await client.SendRequestAsync(
                 this,
-                WebHttpServiceName.E015_CHIKAN_SVC,
-                ServiceNameConstant.E015_CHIKAN_SVC.GetHaitaInfo,
+                K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.E015_KENSAKU_CHIKAN_GET_HAITA_INFO,
                 reqParam);
 
             var status = ServiceUtility.GetStatus(res);
 
             // Enum.Parse throws when the status text is not a member of the enum, so an unknown
             // status raises an exception instead of returning false.
-            if ((WsEscompassServiceStatusConstant.E010_GET_HAITA_INFO)Enum.Parse(typeof(WsEscompassServiceStatusConstant.E010_GET_HAITA_INFO), status) ==
-                WsEscompassServiceStatusConstant.E010_GET_HAITA_INFO.OK)
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_GET_HAITA_INFO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_GET_HAITA_INFO), status) ==
+                K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_GET_HAITA_INFO.OK)
             {
                 this.UsingList = ServiceUtility.GetResponseObject<IEnumerable<UdtUchiwakeHaitaRet>>(res);
                 return true;

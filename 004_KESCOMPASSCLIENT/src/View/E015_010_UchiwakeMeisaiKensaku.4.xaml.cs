@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
-using BRATEFEN.Control;
 using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Model;
@@ -688,7 +687,7 @@ namespace K_ESCOMPASS_CLIENT.View
       if (true == await searchCheck(true))
       {
         //検索 
-        return await Search();
+        return await Search(replaceData);
       }
       else
       {

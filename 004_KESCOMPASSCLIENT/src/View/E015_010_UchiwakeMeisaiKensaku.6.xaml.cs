@@ -8,11 +8,9 @@ using BRATEFEN.Common;
 using Infragistics.Controls.Charts;
 using GrapeCity.Windows.SpreadGrid;
 using KCheckBox = SYMETEC_CLIENT_CUSTOM.KCheckBox;
-using K_ESCOMPASS_CLIENT_LIB.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.DataObject;
 using BRATEFEN_DataObject = BRATEFEN.DataObject;
 
 using System.ComponentModel;

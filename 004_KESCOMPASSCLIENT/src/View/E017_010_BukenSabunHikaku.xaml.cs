@@ -1809,7 +1809,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 dsrcUdt.HIKAKUMOTO_BUKEN_NO = this.mitPanel.BukenInfo.BUKEN_NO;
                 dsrcUdt.SELECTED_UCHIWAKE_OYA_NO = selectVmBukenHikaku.hikakuBukenList.OYA_UCHIWAKE_NO;
                 dsrcUdt.SELECTED_UCHIWAKE_NO = selectVmBukenHikaku.hikakuBukenList.UCHIWAKE_NO;
-                await this.mitPanel.ShowSabunHikakuResult(dsrcUdt, E010_MitsumoriPanel.DATA_KBN.UCHIWAKE, false);
+                await this.mitPanel.ShowSabunHikakuResult(dsrcUdt, DataModel.E010_MitsumoriCommon.DATA_KBN.UCHIWAKE, false);
             }
             else
             {
@@ -1817,7 +1817,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 dsrcUdt.HIKAKUMOTO_BUKEN_NO = this.mitPanel.BukenInfo.BUKEN_NO;
                 dsrcUdt.SELECTED_UCHIWAKE_NO = selectVmBukenHikaku.hikakuBukenList.UCHIWAKE_NO;
                 dsrcUdt.SELECTED_MEISAI_NO = selectVmBukenHikaku.hikakuBukenList.MEISAI_NO;
-                await this.mitPanel.ShowSabunHikakuResult(dsrcUdt, E010_MitsumoriPanel.DATA_KBN.MEISAI, false);
+                await this.mitPanel.ShowSabunHikakuResult(dsrcUdt, DataModel.E010_MitsumoriCommon.DATA_KBN.MEISAI, false);
             }
             return;
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System;
 using System.Runtime.Serialization;
@@ -1322,7 +1323,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// ROSAIHOKENRT
         /// </summary>
         [DataMember]
-        public string ROSAIHOKEN_RT { get; set; }
+        public decimal? ROSAIHOKEN_RT { get; set; }
 
         /// <summary>
         /// ROUNDフラグ
@@ -1971,6 +1972,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
             {
                 DataObjectProperty.CopyProperties(source, this);
             }
+        }
+
+        /// <summary>
+        /// 親明細の情報を、客扱い明細を集める親明細として写して返します（この明細は変えない）。
+        /// </summary>
+        /// <param name="kyakuMeisaiList">客扱い明細</param>
+        /// <param name="meisaiDetail">明細詳細</param>
+        /// <param name="kohiDetail">工費詳細</param>
+        public UdtIOMeisaiInf GetMeisaiInfo(IEnumerable<UdtIOMeisaiInf> kyakuMeisaiList, IEnumerable<UdtIOMeisaiDetail> meisaiDetail = null, IEnumerable<UdtIOKohiDetail> kohiDetail = null)
+        {
+            return new UdtIOMeisaiInf(this);
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KIBOTN
         /// </summary>
         [DataMember]
-        public string KIBO_TN { get; set; }
+        public decimal? KIBO_TN { get; set; }
 
         /// <summary>
         /// KIN端数調整コード
@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SATEITN
         /// </summary>
         [DataMember]
-        public string SATEI_TN { get; set; }
+        public decimal? SATEI_TN { get; set; }
 
         /// <summary>
         /// 単位名称

@@ -373,7 +373,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SEQNo
         /// </summary>
         [DataMember]
-        public int? SEQ_NO { get; set; }
+        public long? SEQ_NO { get; set; }
 
         /// <summary>
         /// SHIYOUNIT

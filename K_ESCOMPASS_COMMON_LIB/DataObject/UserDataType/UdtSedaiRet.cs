@@ -52,6 +52,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? SEDAI_NO { get; set; }
 
         /// <summary>
+        /// 支店コード（新規世代の支店）
+        /// </summary>
+        [DataMember]
+        public string SHITEN_CD { get; set; }
+
+        /// <summary>
         /// 世代管理名称
         /// </summary>
         [DataMember]

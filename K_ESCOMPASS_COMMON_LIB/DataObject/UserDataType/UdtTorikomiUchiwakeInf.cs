@@ -19,7 +19,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TORIMOTO内訳No
         /// </summary>
         [DataMember]
-        public int? TORI_MOTO_UCHIWAKE_NO { get; set; }
+        public long? TORI_MOTO_UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// TORISAKI内訳No
+        /// </summary>
+        [DataMember]
+        public long? TORI_SAKI_UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// 内訳名称

@@ -19,6 +19,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// INPUT日付
         /// </summary>
         [DataMember]
-        public string INPUT_DATE { get; set; }
+        public System.DateTime? INPUT_DATE { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using SYMETEC_COMMON_LIB.DataObject.Base;
+using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -26,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _input_suryo_tani_kei_gyo;
         private bool _load_set_select_no;
         private bool _mitsummori_column_color_header_match;
-        private string _mode2_kojigaiyo_sokatsuhyo_setei_list;
+        private ObservableCollection<VmKojiGaiyoSokatsuHyoSetei> _mode2_kojigaiyo_sokatsuhyo_setei_list;
         private string _mode2_yobi_midashi_1;
         private string _mode2_yobi_midashi_2;
         private string _mode2_yobi_midashi_3;
@@ -224,7 +225,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MODE2KOJIGAIYOSOKATSUHYO設定一覧
         /// </summary>
         [DataMember]
-        public string MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST
+        public ObservableCollection<VmKojiGaiyoSokatsuHyoSetei> MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST
         {
             get { return this._mode2_kojigaiyo_sokatsuhyo_setei_list; }
             set { this._mode2_kojigaiyo_sokatsuhyo_setei_list = value; this.OnPropertyChanged(nameof(MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST)); }

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmHasuChosei : KViewModelBase
     {
         private int _gyoshaMotoTeiKbn;
-        private IEnumerable<long?> _meisaiNoList;
+        private List<long?> _meisaiNoList;
         private MODE _Mode;
         private decimal? _sU_KakeRt;
         private decimal? _sU_KakeRt_moto;
@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int? _tN_marumeKbn;
         private int? _tN_marumeKbn_moto;
         private long? _uchiwakeNo;
-        private IEnumerable<long?> _uchiwakeNoList;
+        private List<long?> _uchiwakeNoList;
 
         /// <summary>
         /// 業者MotoTei区分
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細No一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<long?> MeisaiNoList
+        public List<long?> MeisaiNoList
         {
             get { return this._meisaiNoList; }
             set { this._meisaiNoList = value; this.OnPropertyChanged(nameof(MeisaiNoList)); }
@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳No一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<long?> UchiwakeNoList
+        public List<long?> UchiwakeNoList
         {
             get { return this._uchiwakeNoList; }
             set { this._uchiwakeNoList = value; this.OnPropertyChanged(nameof(UchiwakeNoList)); }

@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _isSelectedKosuShubetsuMasterSheet;
         private bool _isSelectedNewSedai;
         private bool? _isSelectedRomuTanka;
-        private decimal? _isSelectedRomuTankaMasterSheet;
+        private bool _isSelectedRomuTankaMasterSheet;
         private bool? _isSelectedSeko;
         private bool _isSelectedSekoMasterSheet;
         private bool? _isSelectedShumokuKamokuSaimoku;
@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool? _isSelectedYoto;
         private bool _isSelectedYotoMasterSheet;
         private bool? _isSelectedYotoSekoBetsuBugakari;
-        private decimal? _isSelectedYotoSekoBetsuKakeritsuMasterSheet;
+        private bool _isSelectedYotoSekoBetsuKakeritsuMasterSheet;
         private bool? _isSelectedYotoSekoIshiki;
         private ObservableCollection<UdtSedaiRet> _ishikiList;
         private IEnumerable<UdtSedaiRet> _ishikiListNew;
@@ -138,7 +138,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtSedaiRet> _kingaiList;
         private IEnumerable<UdtSedaiRet> _kingaiListNew;
         private int? _kingakuTaishoGaiSelectedValue;
-        private string _master_kbn;
         private string _masterBulkSelection;
         private string _masterDiscreteSelection;
         private IEnumerable<int> _masterKbnList;
@@ -1120,7 +1119,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// IsSelected労務単価MasterSheet
         /// </summary>
         [DataMember]
-        public decimal? IsSelectedRomuTankaMasterSheet
+        public bool IsSelectedRomuTankaMasterSheet
         {
             get { return this._isSelectedRomuTankaMasterSheet; }
             set { this._isSelectedRomuTankaMasterSheet = value; this.OnPropertyChanged(nameof(IsSelectedRomuTankaMasterSheet)); }
@@ -1290,7 +1289,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// IsSelectedYotoSekoBetsu掛率MasterSheet
         /// </summary>
         [DataMember]
-        public decimal? IsSelectedYotoSekoBetsuKakeritsuMasterSheet
+        public bool IsSelectedYotoSekoBetsuKakeritsuMasterSheet
         {
             get { return this._isSelectedYotoSekoBetsuKakeritsuMasterSheet; }
             set { this._isSelectedYotoSekoBetsuKakeritsuMasterSheet = value; this.OnPropertyChanged(nameof(IsSelectedYotoSekoBetsuKakeritsuMasterSheet)); }
@@ -1424,16 +1423,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._kingakuTaishoGaiSelectedValue; }
             set { this._kingakuTaishoGaiSelectedValue = value; this.OnPropertyChanged(nameof(KingakuTaishoGaiSelectedValue)); }
-        }
-
-        /// <summary>
-        /// MASTER区分
-        /// </summary>
-        [DataMember]
-        public string MASTER_KBN
-        {
-            get { return this._master_kbn; }
-            set { this._master_kbn = value; this.OnPropertyChanged(nameof(MASTER_KBN)); }
         }
 
         /// <summary>

@@ -16,6 +16,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmMitsumoriInput : KViewModelBase
     {
+        /// <summary>
+        /// 名称スプレッドの明細行（読込形式）を明細の更新形式に写す（同じ名前の項目を写す）
+        /// </summary>
+        /// <param name="row">名称スプレッドの明細行</param>
+        /// <returns>明細（更新形式）</returns>
+        public UdtIOMeisaiInf TransformMeisaiRow2(UdtReadMeisaiAll row)
+        {
+            var meisai = new UdtIOMeisaiInf();
+            SYMETEC_COMMON_LIB.Utility.DataObjectUtility.CopyDataObject(row, meisai);
+            return meisai;
+        }
+
         private bool _activePanelCanEdit;
         private IEnumerable<UdtIOUchiwakeInf> _allUchiwakeList;
         private string _alreadyNode;
@@ -603,7 +615,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _max_retsu_cnt;
         private ObservableCollection<UdtReadMeisaiAll> _meisaiDataGrid;
         private string _meisaiEtcInput;
-        private string _meisaiGridView;
+        private VmMeisaiGridView _meisaiGridView;
         private string _meisaiViewDetailOnly;
         private string _meisaiViewList;
         private IList<VmCheckObject> _mitsumoriHideSettings;
@@ -6874,7 +6886,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細GridView
         /// </summary>
         [DataMember]
-        public string MeisaiGridView
+        public VmMeisaiGridView MeisaiGridView
         {
             get { return this._meisaiGridView; }
             set { this._meisaiGridView = value; this.OnPropertyChanged(nameof(MeisaiGridView)); }

@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Kenchiku世代
         /// </summary>
         [DataMember]
-        public string KenchikuSedai { get; set; }
+        public UdtMstSedai KenchikuSedai { get; set; }
 
         /// <summary>
         /// Kikizairo一覧

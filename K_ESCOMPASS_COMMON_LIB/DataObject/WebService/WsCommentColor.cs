@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 物件No
         /// </summary>
         [DataMember]
-        public int? BukenNo { get; set; }
+        public long? BukenNo { get; set; }
 
         /// <summary>
         /// Comment1フラグ

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 工費Syoukei一覧
         /// </summary>
         [DataMember]
-        public string KohiSyoukeiList { get; set; }
+        public IEnumerable<UdtKohiSyoukei> KohiSyoukeiList { get; set; }
 
         /// <summary>
         /// 明細DALRIVO備考一覧

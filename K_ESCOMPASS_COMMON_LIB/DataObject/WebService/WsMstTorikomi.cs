@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 労務単価Master
         /// </summary>
         [DataMember]
-        public decimal? RomuTankaMaster { get; set; }
+        public string RomuTankaMaster { get; set; }
 
         /// <summary>
         /// 細目Master

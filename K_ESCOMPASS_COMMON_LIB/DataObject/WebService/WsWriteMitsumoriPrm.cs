@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// キー物件内訳Prm
         /// </summary>
         [DataMember]
-        public string KeyBukenUchiwakePrm { get; set; }
+        public List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKeyBukenUchiwakePrm> KeyBukenUchiwakePrm { get; set; }
 
         /// <summary>
         /// 工費Detail

@@ -118,6 +118,13 @@ namespace Infragistics.Windows.DockManager
         public bool AllowMinimize { get; set; }
         public bool UseOSNonClientArea { get; set; }
         public SplitPane Pane { get; set; }
+
+        /// <summary>Shows the tool window above the element that owns it.</summary>
+        public void Show(FrameworkElement owner)
+        {
+            this.Owner = owner == null ? null : Window.GetWindow(owner);
+            base.Show();
+        }
     }
 
     public enum PaneCloseAction
