@@ -74,6 +74,14 @@ namespace IG_CLIENT_CUSTOM
         private void KXamRibbonWindow_Loaded(object sender, RoutedEventArgs e)
         {
             this.setWindowText();
+            this.OnWindowLoaded();
+        }
+
+        /// <summary>
+        /// ロード時の画面ごとの初期処理．setWindowText の後に呼ばれる．基底の画面には処理がない．
+        /// </summary>
+        protected virtual void OnWindowLoaded()
+        {
         }
 
         /// <summary>

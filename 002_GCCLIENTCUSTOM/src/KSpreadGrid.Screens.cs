@@ -11,12 +11,38 @@ namespace GC_CLIENT_CUSTOM
     /// </summary>
     public delegate bool Paste_DisipatchOperation(KSpreadGrid targetSpread, CellRange targetRange, string targetColHeadRetNm, bool isOtherWorksheetPasting);
 
+    /// <summary>
+    /// 見出しを持つ行の範囲(ブロック)．
+    /// </summary>
+    public class BRange
+    {
+        /// <summary>
+        /// 見出しを表示するか．
+        /// </summary>
+        public bool IsHeaderVisible { get; set; }
+    }
+
     public partial class KSpreadGrid
     {
+        /// <summary>
+        /// 見出しを持つ行の範囲．
+        /// </summary>
+        public System.Collections.Generic.List<BRange> BRange { get; } = new System.Collections.Generic.List<BRange>();
+
+        /// <summary>
+        /// 見出しを持つ行の範囲の数．
+        /// </summary>
+        public int BRangeCount { get { return BRange.Count; } }
+
         /// <summary>
         /// 貼付け可否判定．Pasteが貼付け先の列ごとに呼ぶ．
         /// </summary>
         public Paste_DisipatchOperation PasteDispatcher { get; set; }
+
+        /// <summary>
+        /// 行ごとの編集要素のスタイル(行のデータ → Style)．画面が行の型に合わせた辞書を設定する．
+        /// </summary>
+        public IDictionary EditingElementStyleDic { get; set; }
 
         /// <summary>
         /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．

@@ -238,6 +238,15 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
+        /// E010_DELETE_SAIYO_GYOSHA_TANKA の処理結果
+        /// </summary>
+        public enum E010_DELETE_SAIYO_GYOSHA_TANKA
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+        }
+
+        /// <summary>
         /// E010_GET_BESHI_OYA_TREE の処理結果
         /// </summary>
         public enum E010_GET_BESHI_OYA_TREE

@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             // parameter entirely and never reaches the simple-simulation switch.
             if (_win.ActivePanel.SimulationFunc == SIMILATION_FUNC.GROUP)
             {
-                await _win.ActivePanel.ExecGroupSimulation();
+                await _win.ActivePanel.SimulationControl.executeGroupSimulationAsync(true);
                 return;
             }
             #endregion グループシミュレーション実行

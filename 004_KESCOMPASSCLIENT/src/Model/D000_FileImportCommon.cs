@@ -43,7 +43,8 @@ namespace K_ESCOMPASS_CLIENT.Model {
             ERR_FILE_OPEN,
             ERR_FILE_READ,
             ERR_DATA_FORMAT,
-            WARNING_DATA_FORMAT
+            WARNING_DATA_FORMAT,
+            ERR_EXCEPTION
         }
 
         public enum SURYO_EFFECTIVE_TYPE {

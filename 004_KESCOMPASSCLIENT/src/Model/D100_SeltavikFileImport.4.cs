@@ -420,7 +420,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         nesMeisaiDummy.MarumeKetaKbnU = 0;
                         nesMeisaiDummy.MarumeKetaKbnD = 0;
 
-                        var message = ViewModelUtility.GetMessageTextById("AppConfigM_8");
+                        var message = Resource.Message.QD100_001;
                         var hontaiKojiNm = ViewModelUtility.GetAppConfig("HONTAI_KOJI_NM");
                         if (hontaiKojiNm != null)
                         {
@@ -432,19 +432,19 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         else
                         {
-                            var hontaiKojiNmMessage = ClientCommonUtility.GetMessageById("K-ESAP-CM014");
+                            var hontaiKojiNmMessage = Resource.Display.TXT_HONTAI_KOJI;
                             message = message.Replace("%^%^本体工事%^%^", "%^%^" + hontaiKojiNmMessage + "%^%^");
                         }
                         FREE_LENGTH[RESOURCES.TANI_CD.ToString()] = 15; //下で使用しているのでここで設定
 
-                        MessageBoxResult messageBoxResult = CommonUtility.DispMessage("FAPPCONFIG_M_8");
+                        MessageBoxResult messageBoxResult = MessageBox.Show(message, Resource.Display.DLG_CONFIRM, MessageBoxButton.YesNo, MessageBoxImage.Question);
                         if (messageBoxResult == MessageBoxResult.Yes)
                         {
                             showMsg = false;
 
                             // Import type 2 uses ShubetsuKbn 5. Otherwise the default kind from a
                             // new pattern record is used.
-                            var selectedTori = K_ESCOMPASS_CLIENT_LIB.ViewModel.VmCompassTorikomisakiList.SelectedItem as VmCompassTorikomisaki;
+                            var selectedTori = this.torikomisaki;
                             if (selectedTori.TORIKOMI_SHUBETSU == 2)
                             {
                                 nesMeisaiDummy.ShubetsuKbn = 5;
@@ -460,7 +460,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             nesMeisaiDummy.KinUchiKbn = 0;
                             // The added row is a copy, so the dummy keeps its shared settings and
                             // UchiwakeMeisai and DispNo are set only on the copy.
-                            DObjSeltavikFileWorkM headMeisai = nesMeisaiDummy.CloneUdt();
+                            DObjSeltavikFileWorkM headMeisai = nesMeisaiDummy.DeepCopy();
                             headMeisai.UchiwakeMeisai = 0;
                             headMeisai.DispNo = 1;
                             seltavikFileWorkM.Add(headMeisai);
@@ -497,7 +497,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
                             else
                             {
-                                CommonUtility.DispMessage("A1_162");
+                                MessageBox.Show(Resource.Message.WD100_006, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 this.defaultKinHasuChoseiCd = ViewModelUtility.GetKojiNashReiKinHasuChoseiCd();
                                 hasuRoundingR = new HasuRoundingRRecord();
                                 hasuRoundingR.UNIT_KBN = "3";
@@ -506,7 +506,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         else
                         {
-                            CommonUtility.DispMessage("A1_049", PageMoveManager.UbisukaVer, PageMoveManager.DataSyncVer);
+                            MessageBox.Show(Resource.Message.ID100_001, Resource.Display.DLG_CONFIRM, MessageBoxButton.OK, MessageBoxImage.Information);
                         }
                     });
 

@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             sendObject.BukenNo = this.Panel.BukenInfo.BUKEN_NO;
             sendObject.KyouryokuGyoushaNo = kyouryokuGyoushaNo;
 
-            var serchResult = await getGyoushabetsuMeisaiListAsync(sendObject);
+            var serchResult = await RequestGyoushabetsuMeisaiAsync(sendObject);
 
             this.MitsumoriCalc.MeisaiCalc = new VmMeisaiCalc(serchResult);
 

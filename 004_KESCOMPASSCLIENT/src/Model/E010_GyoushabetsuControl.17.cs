@@ -637,7 +637,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         if (is_Ark)
                         {
                             //??ޗ????????????i?}SHOW##???A?ǉ?)
-                            await Panel.SetBuzaiOverWrite(winBuzai, false, false, false);
+                            await Panel.SetBuzaiOverWrite(winBuzai, false, false, false, null);
                         }
                     }
                     break;

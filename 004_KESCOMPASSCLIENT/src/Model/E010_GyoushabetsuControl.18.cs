@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="cell">対象となるセル</param>
         /// <param name="colInf">対象となる列の情報</param>
         /// <returns>選択リストの子画面ウィンドウ</returns>
-        public async Task<E010_020_SelectHanyo> showGyoushaList(Cell cell, K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumoriColumnInf colInf)
+        private async Task<E010_020_SelectHanyo> createSelectHanyoWinAsync(Cell cell, K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumoriColumnInf colInf)
         {
             // 選択リストの値を格納するリスト
             IEnumerable<object> rec = null;
@@ -378,7 +378,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // The request uses the project number and the main row's MEISHO_CD and
                         // TEKIYO_CD; a failed request returns null instead of opening an empty
                         // popup.
-                        var ret = await this.Panel.GetMakerListAsync(bukenNo, meishoCd, tekiyoCd);
+                        var ret = await this.Panel.GetGroupListAsync(bukenNo, meishoCd, tekiyoCd);
                         if (!ret)
                         {
                             return null;

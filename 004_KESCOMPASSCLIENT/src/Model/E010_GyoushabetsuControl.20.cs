@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 行者別表示に遷移する処理
         /// </summary>
         /// <returns></returns>
-        public async System.Threading.Tasks.Task<bool> TransitionGyoushabetsu()
+        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAsync()
         {
             // 行者別移行の前処理
             if (await ChangeToGyoushabetsuBeforeAsync())
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// 保存確認ダイアログ(ダイアログ表示あり)
         /// </summary>
-        private async System.Threading.Tasks.Task<bool> SaveConfirmationAsync()
+        public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuBeforeAsync()
         {
             // 明細編集状態の場合、確認ダイアログを表示して、明細の変更内容を登録する
             if (this.Panel.IsHaitaOn)
@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
         /// <summary>科目別表示に遷移する処理</summary>
         /// <param name="requestAutoKaragyo">空行作成を要求するかどうか</param>
-        public async System.Threading.Tasks.Task<bool> ChangeToKamokubetsu(bool requestAutoKaragyo)
+        public async System.Threading.Tasks.Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
         {
             var spread = this.Spread;
             if (spread.ActiveCell != null && spread.ActiveCell.IsEditing)

@@ -723,6 +723,38 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             return true;
         }
+
+        /// <summary>
+        /// スプレッドのダブルクリック時の処理（行見出しは集計行の科目へ、セルは選択入力）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void Spread_PreviewMouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            KSpreadGrid kSpread = this.Spread;
+            CellHitTestInfo cellInf = kSpread.HitTest(e.GetPosition(kSpread));
+            if (cellInf == null || cellInf.RowIndex < 0)
+                return;
+
+            bool isChanged;
+            if (cellInf.Area == SpreadArea.RowHeader)
+            {
+                isChanged = rowHeaderDoubleClickAction(kSpread.Cells[cellInf.RowIndex, 0]);
+            }
+            else
+            {
+                if (cellInf.ColumnIndex < 0)
+                    return;
+                Cell cell = kSpread.Cells[cellInf.RowIndex, cellInf.ColumnIndex];
+                isChanged = await isDoubleClickValueAsync(cell, E010_MitsumoriCommon.GetColumnHeaderInfo(cell.Position.ColumnName));
+            }
+
+            // セルに変更があったら UNDO
+            if (isChanged)
+            {
+                PushUndo(true);
+            }
+        }
         #endregion
     }
 }

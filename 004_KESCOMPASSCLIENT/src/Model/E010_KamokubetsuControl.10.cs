@@ -14,7 +14,6 @@ using System.Windows.Controls;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
 using SymetecCommonUtil = BRATEFEN.Common;
-using SymetecDialog = BRATEFEN.Dialog;
 using SpreadIndex = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriDataControl.SpreadIndex;
 
 namespace K_ESCOMPASS_CLIENT.Model
@@ -81,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var undoData = createUndoRedoData();
             // isRedoClear is passed straight to the undo store. ChangeToKamokubetsuAfterAsync
             // passes true, so entering per-item mode starts a fresh redo history.
-            kamokuUndoRedo.UndoPush(undoData, isRedoClear);
+            kamokuUndoRedo.UndoPush<DObjKamokubetsuUndoRedo>(undoData, isRedoClear);
         }
 
         /// <summary>
@@ -240,224 +239,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         #region メイン
 
         /// <summary>
-        /// 科目輻輳
-        /// </summary>
-        public async Task<bool> kamokuWarikakeFunc()
-        {
-            try
-            {
-                // Only one total row may be the target. With more than one a warning is shown and
-                // nothing changes. With none, First() throws and the catch reports it and returns
-                // false.
-                var pList = getMeisaiRowPositionList();
-                //合計行複数NG
-                if (pList.Count > 1)
-                {
-                    new SymetecDialog.Warning(C_MSGBOX_MSG.MSG033E_MULTIPLE_DATA_CANNOT_ENTERED).ShowDialog();
-                    return false;
-                }
-                //合計行
-                var row = pList.First();
-                //数量・単価を合計行に輻輳入力する
-                var sum = SumWarikakeKingaku(this.Spread, row);
-                // The summed amount is stored for the row at once. Later, each non-null column
-                // value written below overwrites it, so the last non-null column of the six wins.
-                sogokei[row] = sum;
-                //SpreadIndex
-                var sIndex = this.Panel.DataControl.GetSpreadIndex(this.Spread);
-                //輻輳元が科目別明細を帳票単位とする行の場合、金額 ※科目別明細を帳票単位としない場合、数量・単価の値は、科目確認明細に反映されない
-                List<Action> warikakeProc = new List<Action>();
-
-                warikakeProc.Add(() =>
-                {
-                    // The frame number comes from the active cell, not from row. Together with the
-                    // prefix it forms a column stem such as "..._MEISAI_KG03__" for frame 3.
-                    var frameNo = Panel.FindFrameNoOnCell(Spread.ActiveCell.Row, Spread.ActiveCell.Column);
-                    var SOGOKEI_CELL_COL_KINGAKU = ShohinDetailUtil.COL_KAMOKUBETSU__MEISAI_KG + frameNo.ToString().PadLeft(2, '0') + "__";
-
-                    //集計
-                    var reader = new DataReader<IEnumerable<UdtKamokubetsuMeisaiListRet>>(MeisaiData);
-                    var read = reader.ReadToEnd();
-                    // calc is indexed 0 to 5 below and is expected to hold six frame-column
-                    // values. Each one maps to column suffix "01" to "06".
-                    var calc = TreeFunk.saitekika(TreeFunk.One, read, SOGOKEI_CELL_COL_KINGAKU);
-
-                    GC_CLIENT_CUSTOM.KSpreadGrid ActiveSpread = Panel.SpdResult;
-                    if (ActiveSpread != null)
-                    {
-                        for (int i = 0; i < 6; i++)
-                        {
-                            var cellValue = calc[i];
-                            var columnName = SOGOKEI_CELL_COL_KINGAKU + (i + 1).ToString().PadLeft(2, '0');
-                            var decCellValue = ConvertUtil.ToDecimalOrNull(cellValue);
-                            // Values that are not numeric are skipped, so their cells keep their
-                            // old contents.
-                            if (decCellValue == null)
-                            {
-                                continue;
-                            } else
-                            {
-                                Panel.DataControl.SetSpreadCellValue(ActiveSpread, row, columnName, decCellValue);
-                                sogokei[row] = decCellValue;
-                            }
-                        }
-                    }
-
-                    string koushiName = ShohinDetailUtil.COL_KAMOKUBETSU;
-                    for (var i = 1; i <= 6; i++)
-                    {
-                        // Builds the remarks column name for sub-column i of this frame, e.g.
-                        // frame 3 and i 2 gives prefix+"03__02_"+remarks suffix.
-                        var columnName = koushiName + frameNo.ToString().PadLeft(2, '0') + "__" + i.ToString().PadLeft(2, '0') + "_" + ShohinDetailUtil.COL_KAMOKUBETSU_REMARKS;
-                        // This overload of SetSpreadCellValue is used here for its return value.
-                        // That value is read as the remarks category that selects the grouping
-                        // rule.
-                        var kbnN = ConvertUtil.ToInt(Panel.DataControl.SetSpreadCellValue(ActiveSpread, row, columnName));
-
-                        if (kbnN == C_KAMOKUBETSU_REMARKS_KBN.SAIHINTASHA)
-                        {
-                            Dictionary<int, decimal?> tkLst = new Dictionary<int, decimal?>();
-                            tkLst.Clear();
-                            var MaterialRowPositionList = getMaterialRowPositionList(frameNo).Select(n => n.RowNo).ToList();
-
-                            string KOUSHI_2 = ShohinDetailUtil.COL_KAMOKUBETSU + frameNo.ToString().PadLeft(2, '0');
-                            var MEISAI_KINGAKU_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_MEISAI_KINGAKU);
-                            var REMARK_KBN_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_REMARKS);
-                            var KAMOKU_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_CODE);
-                            var MITSUMORISHO_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_REMARKS2);
-
-                            // Rows with an amount that CheckDec rejects (-1) take no part in
-                            // grouping. Two rows share a group when they have the same code but
-                            // different quote numbers.
-                            for (var j = 0; j < MEISAI_KINGAKU_NN.Count(); j++)
-                            {
-                                if (new Calc().CheckDec(MEISAI_KINGAKU_NN[j]) == -1)
-                                {
-                                    continue;
-                                }
-                                var tkGrpNo = 0;
-                                for (var h = 0; h < MEISAI_KINGAKU_NN.Count(); h++)
-                                {
-                                    if (j != h)
-                                    {
-                                        if ((KAMOKU_NN[j] == KAMOKU_NN[h]) &&
-                                            (REMARK_KBN_NN[j] == C_KAMOKUBETSU_REMARKS_KBN.SAIHINTASHA.ToString()))
-                                        {
-                                            if ((MITSUMORISHO_NN[j] != MITSUMORISHO_NN[h]))
-                                            {
-                                                // ElementAt(h) uses insertion order in the
-                                                // dictionary, not the key h. The condition therefore
-                                                // depends on how many entries were added and in what
-                                                // order.
-                                                if ((tkLst.Count == 0) || (tkLst.ElementAt(h).Value == 0))
-                                                {
-                                                    tkGrpNo += 1;
-                                                }
-                                                tkLst[h] = tkGrpNo;
-                                            }
-                                        }
-                                    }
-                                }
-                                if (0 < tkGrpNo)
-                                {
-                                    tkLst[j] = tkGrpNo;
-                                }
-
-                            }
-                            // The group-number cell on the total row is cleared first. Then each
-                            // material row that was grouped gets its number, indexed through
-                            // MaterialRowPositionList.
-                            Panel.DataControl.SetSpreadCellValue(ActiveSpread, row,
-                                KOUSHI_2 + "__" + C_KAMOKUBETSU_MEISAI2.SAIHINTASHA_GROUP_NO,
-                                "");
-                            foreach (var item in tkLst)
-                            {
-                                Panel.DataControl.SetSpreadCellValue(ActiveSpread, MaterialRowPositionList[item.Key],
-                                    KOUSHI_2 + "__" + C_KAMOKUBETSU_MEISAI2.SAIHINTASHA_GROUP_NO,
-                                    item.Value);
-                            }
-                        }
-                        else if (kbnN == C_KAMOKUBETSU_REMARKS_KBN.MAKER)
-                        {
-                            Dictionary<int, decimal?> tkLst2 = new Dictionary<int, decimal?>();
-                            tkLst2.Clear();
-                            var MaterialRowPositionList = getMaterialRowPositionList(frameNo).Select(n => n.RowNo).ToList();
-                            string KOUSHI_2 = ShohinDetailUtil.COL_KAMOKUBETSU + frameNo.ToString().PadLeft(2, '0');
-
-                            var MEISAI_KINGAKU_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_MEISAI_KINGAKU);
-                            var REMARK_KBN_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_REMARKS);
-                            var KAMOKU_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_CODE);
-                            var MAKER_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_NAME);
-                            var MITSUMORISHO_NN = Panel.DataControl.GetFrameCellValueList(ActiveSpread, MaterialRowPositionList, KOUSHI_2 + "__" + ShohinDetailUtil.COL_KAMOKUBETSU_REMARKS2);
-
-                            for (var j = 0; j < MEISAI_KINGAKU_NN.Count(); j++)
-                            {
-                                if (new Calc().CheckDec(MEISAI_KINGAKU_NN[j]) == -1)
-                                {
-                                    continue;
-                                }
-                                var tkGrpNo = 0;
-                                for (var h = 0; h < MEISAI_KINGAKU_NN.Count(); h++)
-                                {
-                                    if (j != h)
-                                    {
-                                        // Maker grouping adds the requirement that the maker names
-                                        // match, on top of the code and different-quote tests.
-                                        if ((KAMOKU_NN[j] == KAMOKU_NN[h]) &&
-                                            (MAKER_NN[j] == MAKER_NN[h]) &&
-                                            (REMARK_KBN_NN[j] == C_KAMOKUBETSU_REMARKS_KBN.MAKER.ToString()) &&
-                                            (MITSUMORISHO_NN[j] != MITSUMORISHO_NN[h]))
-                                        {
-                                            if ((tkLst2.Count == 0) || (tkLst2.ElementAt(h).Value == 0))
-                                            {
-                                                tkGrpNo += 1;
-                                            }
-                                            tkLst2[h] = tkGrpNo;
-                                        }
-                                    }
-                                }
-                                if (0 < tkGrpNo)
-                                {
-                                    tkLst2[j] = tkGrpNo;
-                                }
-
-                            }
-                            Panel.DataControl.SetSpreadCellValue(ActiveSpread, row,
-                                KOUSHI_2 + "__" + C_KAMOKUBETSU_MEISAI2.SYOHIN_GROUP_NO,
-                                "");
-                            foreach (var item in tkLst2)
-                            {
-                                Panel.DataControl.SetSpreadCellValue(ActiveSpread, MaterialRowPositionList[item.Key],
-                                    KOUSHI_2 + "__" + C_KAMOKUBETSU_MEISAI2.SYOHIN_GROUP_NO,
-                                    item.Value);
-                            }
-                        }
-                    }
-                    // The grid is refreshed and then written back to the data source, so
-                    // MeisaiData reflects the values set above before the task ends.
-                    Panel.DataControl.SpreadRefresh(Spread);
-
-                    updateSpreadToDataSource();
-
-                });
-                await Panel.executeTask(warikakeProc);
-
-                //科目別画面での更新を行った判定
-                changeUpdateFlg(true);
-
-                // The selection taken before the work started is restored, so the user stays on
-                // the same cells.
-                SetSpreadIndex(Spread, new List<SpreadIndex>() { sIndex });
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// 科目下の明細明細を開く
         /// </summary>
         /// <returns></returns>
@@ -469,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 //合計行複数NG
                 if (pList.Count() > 1)
                 {
-                    new SymetecDialog.Warning(C_MSGBOX_MSG.MSG033E_MULTIPLE_DATA_CANNOT_ENTERED).ShowDialog();
+                    MessageBox.Show(Win, Resource.Message.EW010_024, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
                     return false;
                 }
 
@@ -479,7 +260,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // child is opened, and this throws if that frame has no children.
                 var childrenData = this.CurrentNode.Children[(int)(frameNo - 1)];
 
-                await changeTree(this.Tree, childrenData.Children[0].Tree, true, false);
+                childrenData.Children[0].IsSelected = true;
             }
             catch (Exception ex)
             {
@@ -551,100 +332,8 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public async Task<bool> ChangeToKamokubetsuAsync()
         {
-            try
-            {
-                //ヘッダー切り替え
-                changeHeader(E010_MitsumoriCommon.SHORI_MODE.KAMOKUBETSU);
-                //科目別ツリーの構成
-                bool catchRet = false;
-                // The tree is rebuilt on the UI thread. Because the delegate is async void,
-                // BeginInvoke can complete before the inner awaits finish.
-                await this.Win.Dispatcher.BeginInvoke(
-                    new Action(async () =>
-                    {
-                        var requestAutoKaragyo = true;
-                        //科目別ツリーの明細下段を構築
-                        await resetKamokubetsuTree(MeisaiData, requestAutoKaragyo);
-
-                        //科目別ツリーの選択が可能か
-                        if (!KamokubetsuUtil.CheckCanSelectKamokubetsuTree(
-                            TreeData,
-                            CurrentNode.Tree.KAMOKU_CD,
-                            CurrentNode.Tree.KAMOKUBETSU_SYUKEI_KUBUN,
-                            CurrentNode.Tree.KAMOKU_NM
-                            ))
-                        {
-                            // 先頭に戻
-                            this.CurrentNode = TreeData.First();
-                        }
-
-                        await changeTree(this.Tree, CurrentNode.Tree, true);
-                        catchRet = true;
-                    })
-                );
-                // catchRet is set only after changeTree succeeds. If the delegate has not reached
-                // that point, the method reports a failure.
-                if (!catchRet)
-                {
-                    throw new Exception();
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// 通常モードに切り替え
-        /// </summary>
-        public async Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
-        {
-            try
-            {
-                //フレーム固定の解除
-                freeFixedBorder();
-                //ヘッダー切り替え
-                changeHeader(E010_MitsumoriCommon.SHORI_MODE.NORMAL);
-                //明細下段ツリーを通常に再構築
-                await resetMeisaiTree(MeisaiData, requestAutoKaragyo);
-
-                //通常モードまたは下鍛冶モードにおいてツリーの要素
-                var CurrentNodeChildrenTree = new List<VmTree<UdtShohinDetailMeisaiTreeRet>>();
-
-
-                // Finds the detail-tree node under CurrentNode and reselects it. If none is found,
-                // the tree selection is left as it is.
-                async Task ResetMeisiTreeForGamen(int requestParentNo = 0)
-                {
-                    await Panel.executeTask(() =>
-                    {
-                        if (CurrentNode != null)
-                        {
-                            var list = new List<VmTree<UdtShohinDetailMeisaiTreeRet>>();
-                            FindTreeNode(CurrentNode, requestParentNo, list);
-                            CurrentNodeChildrenTree = list;
-                        }
-                    });
-                    //選択中のものが明細下段であれば、ツリーに一致したものが表示されるように修正
-                    if (CurrentNodeChildrenTree.Any())
-                    {
-                        var selChild = CurrentNodeChildrenTree[0];
-                        await changeTree(Tree, selChild.Tree);
-                    }
-                }
-
-                //通常モードでは現在選択されているツリーを再読み込みする
-                await ResetMeisiTreeForGamen();
-            }
-            catch (Exception ex)
-            {
-                CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
-                return false;
-            }
-            return true;
+            // 科目別表示にする（前処理、ヘッダー切り替え、科目別ツリーの構成）
+            return await this.ChangeKamokubetsuAsync();
         }
 
         /// <summary>

@@ -70,28 +70,17 @@ namespace K_ESCOMPASS_CLIENT.Model
         public async Task<bool> SaveKamokubetsuData()
         {
             //科目別明細書の保存
-            var task = Task.Run(() =>
+            // A null parameter means nothing to write, and the method then returns false
+            // without calling the service.
+            WsWriteKamokubetsuMeisaiPrm wsPrm = this.createWritePrm(); //書き込み用WSのプロパティクラス作成
+            var ret = false;
+            if (wsPrm != null)
             {
-                // A null parameter means nothing to write, and the method then returns false
-                // without calling the service.
-                WsWriteKamokubetsuMitsumoriPrm wsPrm = Panel.MitCell.MitsumoriControl.CreateKamokuMitsumoriWritePrm(); //書き込み用WSのプロパティクラス作成
-                var ret = false;
-                if (wsPrm != null)
-                {
-                    WsAccessor wsAccessor = new WsAccessor();
-                    var ws = new WS_IKamokubetsuMitsumori();
-                    // A failed connection also returns false, so callers cannot tell "no data"
-                    // from "not saved".
-                    if (wsAccessor.WsConnection(ws, AppConfig.GetWSUrl(AppConfig.SERVICE_DATABASE), ConstClass.SERVICE_TIMEOUT))
-                    {
-                        var wsRet = ws.WriteKamokubetsuMitsumori(wsPrm);
-                        ret = wsRet.ErrorFlg == 0;
-                    }
-                }
-                return ret;
-            });
-
-            return await task;
+                // A failed write also returns false, so callers cannot tell "no data"
+                // from "not saved".
+                ret = await this.writeKamokubetsuMeisaiAsync(wsPrm);
+            }
+            return ret;
         }
 
         /// <summary>
@@ -101,26 +90,15 @@ namespace K_ESCOMPASS_CLIENT.Model
         public async Task<bool> SaveKamokubetsuShitamiData()
         {
             // 科目別明細書の保存
-            var task = Task.Run(() =>
+            // Unlike WriteShitaMitsumoriAsync, a null parameter here (no vendors, no node, or
+            // no changes) yields false rather than success.
+            WsWriteKamokubetsuShitaMitsumoriPrm wsPrm = this.createKamokuShitaMitsumoriWritePrm(); // 書き込み用WSのプロパティクラス作成
+            var ret = false;
+            if (wsPrm != null)
             {
-                // Unlike WriteShitaMitsumoriAsync, a null parameter here (no vendors, no node, or
-                // no changes) yields false rather than success.
-                WsWriteKamokubetsuShitaMitsumoriPrm wsPrm = this.createKamokuShitaMitsumoriWritePrm(); // 書き込み用WSのプロパティクラス作成
-                var ret = false;
-                if (wsPrm != null)
-                {
-                    WsAccessor wsAccessor = new WsAccessor();
-                    var ws = new WS_IKamokubetsuMitsumori();
-                    if (wsAccessor.WsConnection(ws, AppConfig.GetWSUrl(AppConfig.SERVICE_DATABASE), ConstClass.SERVICE_TIMEOUT))
-                    {
-                        var wsRet = ws.WriteKamokubetsuShitaMitsumori(wsPrm);
-                        ret = wsRet.ErrorFlg == 0;
-                    }
-                }
-                return ret;
-            });
-
-            return await task;
+                ret = await this.writeShitaMitsumoriAsync(wsPrm);
+            }
+            return ret;
         }
 
         /// <summary>
@@ -209,32 +187,5 @@ namespace K_ESCOMPASS_CLIENT.Model
             return await this.writeShitaMitsumoriAsync(wsPrm);
         }
 
-        /// <summary>
-        /// 科目別明細データ下見書き込み
-        /// </summary>
-        /// <param name="prm">科目別明細書書込み用StoredProceduerの引数データクラス</param>
-        /// <returns>処理結果</returns>
-        private async Task<bool> writeShitaMitsumoriData(WsWriteKamokubetsuShitaMitsumoriPrm prm)
-        {
-            var task = Task.Run(() =>
-            {
-                WsAccessor wsAccessor = new WsAccessor();
-                var ws = new WS_IKamokubetsuMitsumori();
-                // This path takes the URL from AppOptions.ServiceDataBase, whereas the other save
-                // methods use AppConfig.GetWSUrl.
-                if (wsAccessor.WsConnection(ws, AppConfig.AppOptions.ServiceDataBase, ConstClass.SERVICE_TIMEOUT))
-                {
-                    var writeRet = ws.WriteKamokubetsuShitaMitsumori(prm);
-
-                    int retCode = writeRet.ErrorFlg;
-
-                    // Only an ErrorFlg of 0 counts as success, and any other value returns false.
-                    return retCode == 0 ? true : false;
-                }
-                return false;
-            });
-
-            return await task;
-        }
     }
 }

@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="prm">科目別明細RET</param>
         /// <param name="isMsg">メッセージ表示のフラグ</param>
         /// <returns>ロックを取得できた場合true</returns>
-        public async Task<bool> SetKamokuLock(UdtKamokubetsuMeisaiListRet prm, bool isMsg)
+        public async Task<bool> KamokuHaitaLockAsync(UdtKamokubetsuMeisaiListRet prm, bool isMsg)
         {
             //編集可能かどうか
             if (this.Panel.IsReadOnly)
@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="prm">科目別集計リストRet</param>
         /// <param name="isMsg">メッセージ表示のフラグ</param>
         /// <returns>ロックを取得できた場合true</returns>
-        public async Task<bool> SetKomokuLock(IList<UdtKamokubetsuShukeiListRet> prm, bool isMsg)
+        public async Task<bool> kamokuHaitaMultiLockAsync(IList<UdtKamokubetsuShukeiListRet> prm, bool isMsg)
         {
             //編集可能かどうか
             if (this.Panel.IsReadOnly)

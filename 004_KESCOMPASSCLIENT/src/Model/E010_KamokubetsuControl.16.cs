@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目別のTree構造を取得する
         /// </summary>
         /// <returns>awailter/await</returns>
-        private async Task<IEnumerable<UdtKamokubetsuMeisaiTreeRet>> GetMeisaiTree()
+        private async Task<IEnumerable<UdtKamokubetsuMeisaiTreeRet>> getKamokubetsuMeisaiTreeAsync()
         {
             int? bukenNo = this.Panel.BukenInfo.BUKEN_NO;
             EsHttpClient httpClient = EsHttpClient.Instance;
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目別集計の取得
         /// </summary>
         /// <returns>true:取得成功/false:取得失敗</returns>
-        private async Task<bool> GetKamokuShukeiList()
+        private async Task<bool> getShukeiDataAsync()
         {
             int? bukenNo = this.Panel.BukenInfo.BUKEN_NO;
             EsHttpClient httpClient = EsHttpClient.Instance;
@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="prm">送信パラメータ</param>
         /// <returns>awailter/await</returns>
-        private async Task<IEnumerable<UdtKamokubetsuMeisaiListRet>> GetKokubetsuMeisaiList(WsKamokubetsuMeisaiListPrm prm)
+        private async Task<IEnumerable<UdtKamokubetsuMeisaiListRet>> getKamokubetsuMeisaiListAsync(WsKamokubetsuMeisaiListPrm prm)
         {
             EsHttpClient httpClient = EsHttpClient.Instance;
             HttpResponseMessage response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetKamokubetsuMeisaiList", prm);
@@ -111,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目別シミュレーション集計情報を取得する
         /// </summary>
         /// <returns>true:取得成功/false:取得失敗</returns>
-        private async Task<bool> GetKamokuSimulationShukeiList()
+        public async Task<bool> getShukeiSimDataAsync()
         {
             int? bukenNo = this.Panel.BukenInfo.BUKEN_NO;
             EsHttpClient httpClient = EsHttpClient.Instance;
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="prm">科目別モード変更情報</param>
         /// <returns>awailter/await</returns>
-        private async Task<bool> SetKamokuModeChange(WsChangeKamokubetsuModePrm prm)
+        public async Task<bool> ChangeKamokubetsuModeAsync(WsChangeKamokubetsuModePrm prm)
         {
             // 読み取り専用の場合
             if (this.Panel.IsReadOnly)
@@ -188,7 +188,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目別の解除処理
         /// </summary>
         /// <returns>true:正常終了/false:ロック解除エラー</returns>
-        private async Task<bool> SetKamokuHaitaUnLock()
+        public async Task<bool> KamokuHaitaUnLockAsync()
         {
             // 読み取り専用の場合
             if (this.Panel.IsReadOnly)

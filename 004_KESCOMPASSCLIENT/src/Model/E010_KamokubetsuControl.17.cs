@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目集計明細データを取得
         /// </summary>
         /// <returns></returns>
-        public async Task<bool> getKamokbetsuMeisaiAsync(string shumoku, string kamoku)
+        private async Task<bool> getKamokubetsuDataAsync(string shumoku, string kamoku)
         {
             K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm prm = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm();
             // The property number always comes from the panel's current property, so the same
@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="kamokuCd">科目コード</param>
         /// <returns>科目別明細摘要データ</returns>
-        private async Task<IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiTekiyo>> getKamokbetsumeisaiTekiyoSubAsync(string kamokuCd)
+        public async Task<IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiTekiyo>> getKamokubetsuMeisaiTekiyoList(string kamokuCd)
         {
             K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm param = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm();
             // ShumokuCode is left unset here; the notes are requested by property number and
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目集計明細を書込む
         /// </summary>
         /// <returns>処理結果（true：成功、false：失敗）</returns>
-        public async Task<bool> writeKamokbetsuMeisai()
+        public async Task<bool> WriteKamokubetsuDataAsync()
         {
             // 現在入力中のセルを確定します。
             GcSpreadGrid Spread = this.Spread;
@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 集計表示ボタンからの科目別シミュレーション明細リスト初期化
         /// </summary>
         /// <returns>処理結果</returns>
-        public async Task<bool> getShuKeikamokuSimulateData(string shumoku, string kamoku)
+        public async Task<bool> getKamokubetsuSimulationDataAsync(string kamoku, string shumoku)
         {
             K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm prm = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm();
             prm.BukenNo = Panel.BukenInfo.BUKEN_NO;
@@ -147,7 +147,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="shumoku">種目コード</param>
         /// <param name="kamoku">科目コード</param>
         /// <returns>処理結果</returns>
-        public async Task<bool> getKamokubetsuShitaListData(string shumoku, string kamoku)
+        public async Task<bool> getKamokubetsuShitaDataAsync(string kamoku, string shumoku)
         {
             K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm prm = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKamokubetsuMeisaiListPrm();
             prm.BukenNo = Panel.BukenInfo.BUKEN_NO;

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// 科目別集計リストの表示
         /// </summary>
-        private async Task<bool> readKamokubetsuShukeiList()
+        public async Task<bool> getShukeiShitaDataAsync()
         {
             // 現場番号取得
             int? bukenNo = this.Panel.BukenInfo.BUKEN_NO;
@@ -110,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="selectShukeiIndexs">選択クラス科目別</param>
         /// <param name="selectMeisaiIndexs">選択クラス科目別</param>
-        private async Task<IEnumerable<UdtReadKamokubetsuMeisaiDetailListRet>> getKamokubetsuDetailListAsync(IList<UdtKamokubetsuShukeiListRet> selectShukeiIndexs, IList<UdtKamokubetsuMeisaiListRet> selectMeisaiIndexs)
+        private async Task<IEnumerable<UdtReadKamokubetsuMeisaiDetailListRet>> getKamokubetsuSelectedMeisaiListAsync(IList<UdtKamokubetsuShukeiListRet> selectShukeiIndexs, IList<UdtKamokubetsuMeisaiListRet> selectMeisaiIndexs)
         {
             // 判定取得サービス呼出
             var prm = new WsKamokubetsuSelectedMeisaiListPrm();
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="selectShukeiIndexs">選択クラス科目別</param>
         /// <param name="selectMeisaiIndexs">選択クラス科目別</param>
-        private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet>> getKamokuShitaMitsumoriMeisaiAsync(IList<UdtKamokubetsuShukeiListRet> selectShukeiIndexs, IList<UdtKamokubetsuMeisaiListRet> selectMeisaiIndexs)
+        private async Task<IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet>> getShitaKamokubetsuSelectedMeisaiListAsync(IList<UdtKamokubetsuShukeiListRet> selectShukeiIndexs, IList<UdtKamokubetsuMeisaiListRet> selectMeisaiIndexs)
         {
             // 判定取得サービス呼出
             var prm = new WsKamokubetsuShitaSelectedMeisaiList();
@@ -163,7 +163,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 下見積GYOSHAを作成する
         /// </summary>
         /// <param name="KamokuMeisaiDetail">下見積科目別明細詳細</param>
-        private async Task<IEnumerable<UdtShitamitsumoriGyoshaInf>> getKamokuShitaMitsumoriGyosha(IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> KamokuMeisaiDetail)
+        public async Task<IEnumerable<UdtShitamitsumoriGyoshaInf>> GetShitaKamokuGyoshaDetail(IEnumerable<UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> KamokuMeisaiDetail)
         {
             // 判定取得サービス呼出
             var prm = new WsKamokubetsuShitaSelectedGyoshaList();

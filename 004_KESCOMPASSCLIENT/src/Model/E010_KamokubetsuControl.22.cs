@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目割掛ボタン押下時処理
         /// </summary>
         /// <returns></returns>
-        private async Task<bool> ChangeWarikakeAsync()
+        public async Task<bool> kamokuWarikakeFunc()
         {
             // Saves pending edits, locks the selected rows, runs the allocation dialog, then saves
             // and reloads. It returns false on any failure or cancel; an empty selection or no

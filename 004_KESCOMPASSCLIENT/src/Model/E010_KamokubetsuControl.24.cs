@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 科目別見積モードに遷移する
         /// </remarks>
         /// <returns>処理結果</returns>
-        public async Task<bool> RefreshGridAsync(bool requestAutoKaragyo)
+        public async Task<bool> ChangeToNormalAsync(bool requestAutoKaragyo)
         {
             //対象のスプレッド
             var selectSpread = this.Spread;

@@ -114,7 +114,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 return false;
             }
-            var r = await writeShitaMitsumoriData(wsPrm);
+            var r = await writeShitaMitsumoriAsync(wsPrm);
             // On a failed write the lock is not released here and IsKamokuHaitaOn stays true.
             if (!r)
             {

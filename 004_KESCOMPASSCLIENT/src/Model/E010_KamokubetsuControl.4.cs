@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return;
 
             var kSpread = (GC_CLIENT_CUSTOM.KSpreadGrid)sender;
-            var cellInf = kSpread.HitTest(Mouse.GetPosition(kSpread), CellHitTestOptions.Cell);
+            var cellInf = kSpread.HitTest(Mouse.GetPosition(kSpread));
             if (cellInf == null)
                 return;
 

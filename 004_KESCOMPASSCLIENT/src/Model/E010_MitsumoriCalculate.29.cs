@@ -79,6 +79,26 @@ namespace K_ESCOMPASS_CLIENT.Model
             return CommonUtility.EffectiveDigit(suryo, iEffDigit, (CommonUtility.EFFECTIVE_TYPE)effType);
         }
 
+        /// <summary>
+        /// 画面の行の数量を、その行の明細の丸め設定と単位セルの単位で丸める
+        /// </summary>
+        /// <param name="row">行番号</param>
+        /// <param name="suryo">数量</param>
+        /// <param name="taniCell">単位のセル</param>
+        /// <returns>丸めた数量（行の明細が無い時はそのまま）</returns>
+        public decimal? marumeSuryo(int row, decimal? suryo, GrapeCity.Windows.SpreadGrid.Cell taniCell)
+        {
+            VmMeisaiView vmView = this.Panel.DataControl.GetMeisaiViewMainRow(row);
+            if (vmView == null || vmView.MeisaiKihon == null)
+            {
+                return suryo;
+            }
+
+            // 丸めは単位名で単位マスタを引くので、単位セルの単位名を持つ明細詳細で丸める
+            var udtDetail = new UdtIOMeisaiDetail() { TANI_NM = taniCell?.Value?.ToString() };
+            return this.marumeSuryo(vmView.MeisaiKihon, udtDetail, suryo);
+        }
+
         private void rendoUchiwakeValFrom(UdtIOUchiwakeInf udtInf, UdtIOUchiwakeDetail udtDetail, string kbnName)
         {
             // kbnName must be the name of an int? property on the detail. A null link setting

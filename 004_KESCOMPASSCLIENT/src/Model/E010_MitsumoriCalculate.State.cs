@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         private bool kensakuGamenFlg;
 
         /// <summary>確認ダイアログで実行が選ばれたか</summary>
-        private bool isExecConfirm;
+        internal bool isExecConfirm;
 
         /// <summary>値変更イベントを発生させないか</summary>
         private bool isNotChangeValueEventFlg;

@@ -5315,27 +5315,27 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// 部材行 選択
         /// </summary>
-        public enum BUZAIGYO_SELECT : int
+        public static class BUZAIGYO_SELECT
         {
             /// <summary>自動</summary>
-            AUTO = (int)BUZAI_UWAGAKI_KBN.AUTO,
+            public const int AUTO = (int)BUZAI_UWAGAKI_KBN.AUTO;
             /// <summary>手動</summary>
-            MANUAL = (int)BUZAI_UWAGAKI_KBN.MANUAL,
+            public const int MANUAL = (int)BUZAI_UWAGAKI_KBN.MANUAL;
             /// <summary>非表示</summary>
-            HIDE = (int)BUZAI_UWAGAKI_KBN.HIDE,
+            public const int HIDE = (int)BUZAI_UWAGAKI_KBN.HIDE;
             /// <summary>挿入</summary>
-            INSERT = 4,
+            public const int INSERT = 4;
         }
 
         /// <summary>
         /// 部材行 挿入可否
         /// </summary>
-        public enum BUZAIGYO_INSERT : int
+        public static class BUZAIGYO_INSERT
         {
             /// <summary>挿入可</summary>
-            CAN_INSERT = 0,
+            public const int CAN_INSERT = 0;
             /// <summary>挿入不可</summary>
-            CANNOT_INSERT = 1,
+            public const int CANNOT_INSERT = 1;
         }
 
         #region 2025年度FJT改修

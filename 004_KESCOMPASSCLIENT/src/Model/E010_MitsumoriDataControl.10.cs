@@ -236,6 +236,18 @@ namespace K_ESCOMPASS_CLIENT.Model
             }).ToArray();
             return mainViewList;
         }
+
+        /// <summary>
+        /// 最新のメインビューを取得（新規行を含み、行番号の順に並べる）
+        /// </summary>
+        /// <param name="kSpread"></param>
+        /// <param name="withOrderSort">行番号の順に並べるか</param>
+        /// <returns></returns>
+        public IEnumerable<KeyValuePair<int, VmSpreadViewBase>> GetBaseMainViewAll(KSpreadGrid kSpread, bool withOrderSort)
+        {
+            var mainViewList = GetBaseMainViewAll(kSpread, true, false);
+            return withOrderSort ? mainViewList.OrderBy(A => A.Key).ToArray() : mainViewList;
+        }
         #endregion
         #region GetUMainView 最新内訳ビュー
         /// <summary>

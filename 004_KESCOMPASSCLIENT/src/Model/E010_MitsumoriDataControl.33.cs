@@ -23,19 +23,19 @@ namespace K_ESCOMPASS_CLIENT.Model
             int mototeiKbn = udtTekiyo.MOTO_TEI_KBN.Value;//元丁区分
             // Both the detail row and its note row must already be in the view, because First
             // throws when nothing matches.
-            int edaban = this.GetMainRowEdaban();//明細行枝番
+            int? edaban = this.GetMainRowEdaban();//明細行枝番
 
             // 更新元明細行
             var rowMain = UchiwakeView
                 .Select((row, index) => new { row, index })
-                .Where(x => (x.row.Idx == mototeiKbn) && (((x.row.Detail != null) && (x.row.Detail.EDA_BAN == edaban))))
-                .Select(x => new { Idx = x.index, Detail = x.row.Detail })
+                .Where(x => (x.row.KanriRowType == "M") && (((x.row.UchiwakeDetail.ContainsKey(mototeiKbn)) && (x.row.KanriRowEdaban == edaban))))
+                .Select(x => new { Idx = x.index, Detail = x.row.UchiwakeDetail[mototeiKbn] })
                 .First();
 
             // 更新元工程摘要行
             int idxTek = UchiwakeView
                 .Select((row, index) => new { row, index })
-                .Where(x => (x.row.Idx == 0) && ((x.row.Tekiyo != null) && ((x.row.Tekiyo.MOTO_TEI_KBN == mototeiKbn) && (x.row.Tekiyo.OYA_MOTO_TEI_KBN == x.row.Tekiyo.MOTO_TEI_KBN))))//K3.4.1対応
+                .Where(x => (x.row.KanriRowType == "T") && ((x.row.UchiwakeTekiyo.ContainsKey(mototeiKbn)) && ((x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN == mototeiKbn) && (x.row.UchiwakeTekiyo[mototeiKbn].OYA_MOTO_TEI_KBN == x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN))))//K3.4.1対応
                 .Select(x => x.index)
                 .First();//有る
 
@@ -43,9 +43,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             var tekiyoList =
                 UchiwakeView
                 .Select((row, index) => new { row, index })
-                .Where(x => (x.row.Idx == 0) && ((x.row.Tekiyo != null) && ((x.row.Tekiyo.MOTO_TEI_KBN == mototeiKbn) && (x.row.Tekiyo.OYA_MOTO_TEI_KBN > x.row.Tekiyo.MOTO_TEI_KBN))))//K3.4.1対応
+                .Where(x => (x.row.KanriRowType == "T") && ((x.row.UchiwakeTekiyo.ContainsKey(mototeiKbn)) && ((x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN == mototeiKbn) && (x.row.UchiwakeTekiyo[mototeiKbn].OYA_MOTO_TEI_KBN > x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN))))//K3.4.1対応
                 .OrderBy(x => x.index)
-                .Select(x => x.row.Tekiyo)
+                .Select(x => x.row.UchiwakeTekiyo[mototeiKbn])
                 .ToList();
 
             // 工程摘要のソート
@@ -83,19 +83,19 @@ namespace K_ESCOMPASS_CLIENT.Model
             // パラメータ設定
             int mototeiKbn = udtTekiyo.MOTO_TEI_KBN.Value;//元丁区分
             // The detail row and its own note row must exist in the view; First throws otherwise.
-            int edaban = this.GetMainRowEdaban();//枝番
+            int? edaban = this.GetMainRowEdaban();//枝番
 
             // 更新元明細行
             var rowMain = UchiwakeView
                 .Select((row, index) => new { row, index })
-                .Where(x => (x.row.Idx == mototeiKbn) && (((x.row.Detail != null) && (x.row.Detail.EDA_BAN == edaban))))
-                .Select(x => new { Idx = x.index, Detail = x.row.Detail })
+                .Where(x => (x.row.KanriRowType == "M") && (((x.row.UchiwakeDetail.ContainsKey(mototeiKbn)) && (x.row.KanriRowEdaban == edaban))))
+                .Select(x => new { Idx = x.index, Detail = x.row.UchiwakeDetail[mototeiKbn] })
                 .First();
 
             // 更新先工程摘要行
             int idxTek = UchiwakeView
                 .Select((row, index) => new { row, index })
-                .Where(x => ((x.row.Idx == 0) && ((x.row.Tekiyo != null) && ((x.row.Tekiyo.MOTO_TEI_KBN == mototeiKbn) && (x.row.Tekiyo.OYA_MOTO_TEI_KBN == x.row.Tekiyo.MOTO_TEI_KBN)))))//K3.4.1対応
+                .Where(x => ((x.row.KanriRowType == "T") && ((x.row.UchiwakeTekiyo.ContainsKey(mototeiKbn)) && ((x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN == mototeiKbn) && (x.row.UchiwakeTekiyo[mototeiKbn].OYA_MOTO_TEI_KBN == x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN)))))//K3.4.1対応
                 .Select(x => x.index)
                 .First();
             // 更新先工程摘要行の調整行
@@ -112,9 +112,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                 tekiyoList =
                     UchiwakeView
                     .Select((row, index) => new { row, index })
-                    .Where(x => ((x.row.Idx == 0) && ((x.row.Tekiyo != null) && ((x.row.Tekiyo.MOTO_TEI_KBN == mototeiKbn) && (x.row.Tekiyo.OYA_MOTO_TEI_KBN > x.row.Tekiyo.MOTO_TEI_KBN)))))//K3.4.1対応
+                    .Where(x => ((x.row.KanriRowType == "T") && ((x.row.UchiwakeTekiyo.ContainsKey(mototeiKbn)) && ((x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN == mototeiKbn) && (x.row.UchiwakeTekiyo[mototeiKbn].OYA_MOTO_TEI_KBN > x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN)))))//K3.4.1対応
                     .OrderBy(x => x.index)
-                    .Select(x => x.row.Tekiyo)
+                    .Select(x => x.row.UchiwakeTekiyo[mototeiKbn])
                     .ToList();
                 // 明細行の下にある場合
                 if (idxTek < rowMain.Idx)
@@ -146,9 +146,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                 tekiyoList =
                     UchiwakeView
                     .Select((row, index) => new { row, index })
-                    .Where(x => ((x.row.Idx == 0) && ((x.row.Tekiyo != null) && ((x.row.Tekiyo.MOTO_TEI_KBN == mototeiKbn) && (x.row.Tekiyo.OYA_MOTO_TEI_KBN > x.row.Tekiyo.MOTO_TEI_KBN)))))//K3.4.1対応
+                    .Where(x => ((x.row.KanriRowType == "T") && ((x.row.UchiwakeTekiyo.ContainsKey(mototeiKbn)) && ((x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN == mototeiKbn) && (x.row.UchiwakeTekiyo[mototeiKbn].OYA_MOTO_TEI_KBN > x.row.UchiwakeTekiyo[mototeiKbn].MOTO_TEI_KBN)))))//K3.4.1対応
                     .OrderBy(x => x.index)
-                    .Select(x => x.row.Tekiyo)
+                    .Select(x => x.row.UchiwakeTekiyo[mototeiKbn])
                     .ToList();
             }
 

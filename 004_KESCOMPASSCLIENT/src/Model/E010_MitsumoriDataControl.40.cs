@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var edaban = GetMainRowEdaban();
             // First throws if no view row carries the main line's branch number, so the main line
             // must already be in MeisaiView.
-            var rowMain = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail.EDA_BAN == edaban).Select(n => new { Idx = n.Key, Detail = (UdtIOMeisaiDetail)n.Value.Detail }).First();
+            var rowMain = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail.EDA_BAN == edaban).Select(n => new { Idx = n.Key, Detail = n.Value.MeisaiDetail[mototeiKbn] }).First();
             int idxTek = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail == udtTekiyo).Select(n => n.Key).First();
             // Every row except those with MOTO_TEI_KBN -1 is taken here, in view order, so the
             // numbering below follows the on-screen order.
@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             int mototeiKbn = udtTekiyo.MOTO_TEI_KBN.Value;
             var edaban = GetMainRowEdaban();
-            var rowMain = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail.EDA_BAN == edaban).Select(n => new { Idx = n.Key, Detail = (UdtIOMeisaiDetail)n.Value.Detail }).First();
+            var rowMain = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail.EDA_BAN == edaban).Select(n => new { Idx = n.Key, Detail = n.Value.MeisaiDetail[mototeiKbn] }).First();
             int idxTek = MeisaiView.Select((n, index) => new { index, n }).ToDictionary(n => n.index, n => n.n).Where(n => n.Value.Detail == udtTekiyo).Select(n => n.Key).First();
             // This row index splits the view: rows up to and including it form the upper block,
             // and rows after it form the lower block.

@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
 
-        public VmUchiwakeView GetUchiwakeViewMainRow(int idx, bool withNewRow)
+        public VmUchiwakeView GetUchiwakeViewMainRow(int idx, bool withNewRow = true)
         {
             if(UchiwakeView == null)
             {
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
 
-        public VmMeisaiView GetMeisaiViewMainRow(int idx, bool withNewRow)
+        public VmMeisaiView GetMeisaiViewMainRow(int idx, bool withNewRow = true)
         {
             var view = GetViewRowMeisai(idx);
             if (view == null)

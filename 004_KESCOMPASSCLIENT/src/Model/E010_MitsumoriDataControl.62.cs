@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 if (BukenInitData.ID_BUKEN_TANKA == null || BukenInitData.ID_BUKEN_TANKA == 0)
                 {
                     // IDを保持していない場合は最新のIDから取得
-                    LnqBukenSetei = this.Panel.BukenTankaControl.BukenSetei;
+                    LnqBukenSetei = new List<UdtIOBukenSetei> { this.Panel.BukenSetei };
                 }
                 // First() throws if the panel's settings list is empty, so the panel must have
                 // loaded them before any label lookup.

@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// ツリー移動ボタン押下
         /// </summary>
         /// <param name="kbn">移動方向</param>
-        public async Task<bool> onTreeDropMoveAsync(E010_MitsumoriCommon.MOVE_TREE kbn)
+        public async Task<bool> MoveTreeAsync(E010_MitsumoriCommon.MOVE_TREE kbn)
         {
             // Only OPEN and KAMOKUBETSU react. Any other mode does nothing and returns true.
             switch (this.Panel.SHORI_CODE)

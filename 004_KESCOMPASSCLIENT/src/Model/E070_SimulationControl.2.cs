@@ -317,6 +317,17 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
         }
 
+        /// <summary>
+        /// シミュレーションが内訳（集計）の一覧を表示しているか
+        /// </summary>
+        public bool IsUchiwakeSimulation
+        {
+            get
+            {
+                return this.ViewList is IEnumerable<VmSimulationUchiwakeView> || this.ViewList is IEnumerable<VmSimulationKamokuShukeiView>;
+            }
+        }
+
         #region 積算
 
         /// <summary>

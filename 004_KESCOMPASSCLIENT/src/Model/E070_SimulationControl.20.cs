@@ -134,49 +134,5 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
         }
 
-        private IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> Search(IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> src, Func<rtBase, bool> match)
-        {
-
-            foreach (VmTree<UdtReadBeshiOyaTreeRet> item in src)
-            {
-                // Depth-first pre-order walk over the whole tree. Unlike the generic overload, it
-                // does not stop at the first match.
-                if (match(item.Tree)) yield return item;
-
-                foreach (var res in Search(item.Children, match))
-                    yield return res;
-            }
-        }
-
-        private IEnumerable<VmTree<T>> Search<T>(IEnumerable<VmTree<T>> src, Func<rtBase, bool> match) where T : rtBase
-        {
-
-            // The reflection reads the first declared property of the first node's ShuruiMotoNo
-            // and uses it as the value every later node must match. First() throws on an empty
-            // src, and the casts to int? fail if that property is not an int or int?.
-            string propertyName = src.First().ShuruiMotoNo.GetType().GetProperties()[0].Name;
-            int? motoTei = (int?)src.First().ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(src.First().ShuruiMotoNo, null);
-
-            foreach (var r in src)
-            {
-                int? sakiTei = (int?)r.Tree.GetType().GetProperty(propertyName).GetValue(r.Tree, null);
-                // Enumeration stops at the first node that matches or whose value differs from the
-                // first node's. Later siblings are never visited, even if they would qualify.
-                if (match(r.Tree) || motoTei != sakiTei)
-                {
-                    yield break;
-                }
-                else
-                {
-                    yield return r;
-
-                    // Descendants only pass if their value equals the first node's value. The
-                    // recursive call runs First() on r.Children, so a node with no children throws
-                    // here.
-                    foreach (var res in Search(r.Children, match).Cast<VmTree<T>>().Where(c => motoTei == (int?)c.ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(c.ShuruiMotoNo, null)))
-                        yield return res;
-                }
-            }
-        }
     }
 }

@@ -12,6 +12,18 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string MIT_INPUT_SETTINGS_JSON {
+            get {
+                return ((string)(this["MIT_INPUT_SETTINGS_JSON"]));
+            }
+            set {
+                this["MIT_INPUT_SETTINGS_JSON"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool ALIGN_KINGAKU {
             get {

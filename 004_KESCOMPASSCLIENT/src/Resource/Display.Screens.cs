@@ -103,6 +103,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
 
+        internal static string TXT_HONTAI_KOJI {
+            get {
+                return ResourceManager.GetString("TXT_HONTAI_KOJI", resourceCulture);
+            }
+        }
+
         internal static string DLG_CONFIRM {
             get {
                 return ResourceManager.GetString("DLG_CONFIRM", resourceCulture);

@@ -105,6 +105,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
         
+        internal static string EW010_024 {
+            get {
+                return ResourceManager.GetString("EW010_024", resourceCulture);
+            }
+        }
+        
         internal static string ErrorMessages {
             get {
                 return ResourceManager.GetString("ErrorMessages", resourceCulture);
@@ -504,6 +510,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
         internal static string IE010_076 {
             get {
                 return ResourceManager.GetString("IE010_076", resourceCulture);
+            }
+        }
+        
+        internal static string IE010_079 {
+            get {
+                return ResourceManager.GetString("IE010_079", resourceCulture);
             }
         }
         

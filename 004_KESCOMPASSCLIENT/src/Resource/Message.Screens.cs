@@ -2743,6 +2743,24 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
 
+        internal static string QD100_001 {
+            get {
+                return ResourceManager.GetString("QD100_001", resourceCulture);
+            }
+        }
+
+        internal static string WD100_006 {
+            get {
+                return ResourceManager.GetString("WD100_006", resourceCulture);
+            }
+        }
+
+        internal static string ID100_001 {
+            get {
+                return ResourceManager.GetString("ID100_001", resourceCulture);
+            }
+        }
+
         internal static string WD100_002 {
             get {
                 return ResourceManager.GetString("WD100_002", resourceCulture);

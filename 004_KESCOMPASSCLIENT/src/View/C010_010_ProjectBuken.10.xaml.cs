@@ -47,17 +47,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         }
         /// <summary>
-        /// 建物の登戸チェック状態を更新する
-        /// </summary>
-        /// <param name="bukeninf"></param>
-        /// <returns></returns>
-        private async Task<bool> updateTogoCheckAsync(UdtBukenInf bukeninf)
-        {
-            return await K_ESCOMPASS_CLIENT.Properties.Settings.Default.BaseEndPointUrl
-                .CallUrl<bool>(CommonConst.SERVICE_NAME, CommonConst.METHOD_UPDATE_TOGOCHECK,
-                bukeninf);
-        }
-        /// <summary>
         /// 外部システムからのデータ取込処理
         /// </summary>
         private async void callDataImport(int gaibuSystemKbn)
@@ -203,15 +192,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        /// <summary>
-        /// 部分開示履歴登録
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> setBukenRireki(int? bukenNo)
-        {
-            return await K_ESCOMPASS_CLIENT.Properties.Settings.Default.BaseEndPointUrl
-                .CallUrl<bool>(CommonConst.SERVICE_NAME, CommonConst.SERVICE_BCS_03, bukenNo);
-        }
         //**********************************************
         /// <summary>
         /// 開いている総括表用帳票のウィンドウを探す

@@ -58,33 +58,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         }
 
-        private async Task<bool> getBukenRireki()
-        {
-            ///// 2014/10/29 プログレス対応 プログレス表示
-            K_ESCOMPASS_CLIENT.Utility.ProgressUtility.ExecWaitDialog();
-            App app = (App)Application.Current;
-            // The wait dialog is closed in finally, so it is also closed when the call fails or
-            // throws.
-            try
-            {
-                if (
-                    !await app.searchApi.EsCompassTree_CmnGetBukenRireki()
-                )
-                {
-                    // On failure the API's own message is shown and false is returned so the
-                    // caller can stop.
-                    app.searchApi.MessageBoxShow();
-                    return false;
-                }
-                return true;
-            }
-            finally
-            {
-                ///// 2014/10/29 プログレス対応 プログレス非表示
-                K_ESCOMPASS_CLIENT.Utility.ProgressUtility.CloseWaitDialog();
-            }
-        }
-
         /// <summary>
         /// 物件は支店物件か
         /// </summary>

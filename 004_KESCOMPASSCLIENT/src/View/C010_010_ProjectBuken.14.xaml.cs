@@ -10,6 +10,9 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using K_ESCOMPASS_CLIENT.Properties;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -188,15 +191,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async System.Threading.Tasks.Task<IEnumerable<UdtReadUserListRet>> getUserListAsync()
         {
-            UdtReadUserList p = new UdtReadUserList
+            EsHttpClient client = EsHttpClient.Instance;
+            var response = await client.SendRequestAsync(this, "C000_Common.svc/GetUserMstList");
+            string status = ServiceUtility.GetStatus(response);
+            if ((ServiceStatusConstant.C000_GET_USERMST_LIST)Enum.Parse(typeof(ServiceStatusConstant.C000_GET_USERMST_LIST), status)
+                          == ServiceStatusConstant.C000_GET_USERMST_LIST.異常)
             {
-                SHIYOUSHA_UID = GetLoginUser.Get_Uid()
-            };
-
-            // 一般ユーザーの場合は自分のみ、応援入力者の場合は応援可能ユーザー
-            var ret = await ReadUserList.callAsync(p);
-
-            return ret.Ujm;
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtReadUserListRet>>(response);
         }
 
         #endregion

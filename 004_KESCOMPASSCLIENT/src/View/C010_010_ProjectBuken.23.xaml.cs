@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
       {
         pk = selectedInfo.BUKEN_NO;
       }
-      await processUpLoadAsync(isProject, pk);
+      await uploadFilesAsync(isProject, pk);
     }
 
     private async void showFileList()

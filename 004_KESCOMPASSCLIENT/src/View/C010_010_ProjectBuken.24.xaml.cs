@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class C010_010_ProjectBuken : KXamRibbonWindow
     {
-        public async System.Threading.Tasks.Task<bool> restartProgram()
+        public async System.Threading.Tasks.Task<bool> selectTopRow()
         {
             // With no search results nothing is reloaded and the method still returns true.
             if (searchRetList.Count() > 0)

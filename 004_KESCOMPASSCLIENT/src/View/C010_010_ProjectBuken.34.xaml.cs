@@ -52,10 +52,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     await execDelete();
                     break;
                 case EXEC_TYPE.TYPE_UPLOAD:
-                    await execUpLoad();
+                    await uploadAsync();
                     break;
                 case EXEC_TYPE.TYPE_FILELIST:
-                    execFileTable();
+                    showFileList();
                     break;
                 case EXEC_TYPE.TYPE_SEARCH:
                     await execSearch();
@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     await CheckDataSize();
                     break;
                 case EXEC_TYPE.TYPE_SEARCH_TEMP_FILE:
-                    await showSearchTempFile();
+                    await showFileSearch();
                     break;
                 case EXEC_TYPE.TYPE_FOLDERSAVE:
                     await InsertFolder();

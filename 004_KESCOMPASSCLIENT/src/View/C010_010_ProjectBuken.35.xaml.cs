@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 支店物件表示モード切り替えボタン押下時
         /// </summary>
-        private async void btnChangeShitenkanBukenHyojiMode_select()
+        private async void shitenkanBukenHyojiMode_Click(object sender, RoutedEventArgs e)
         {
             // 現在の支店物件表示モードのフラグを取得する
             bool shitenkanHyojiMode = await this.getShitenkanBukenHyojiMode();

@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class C010_010_ProjectBuken
     {
-        private async Task<string> GetBuildVersionAsync()
+        private async Task<string> getServerVersion()
         {
             var client = EsHttpClient.Instance;
             var response = await client.SendRequestAsync<string>(this, "C010_ProjectBuken.svc/GetServerVersion", null);

@@ -219,7 +219,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="bukenNo">物件No</param>
         /// <returns>true:エラーなし、false:処理失敗</returns>
-        private async Task<bool> SetBukenRirekiAsync(int? bukenNo)
+        private async Task<bool> setBukenRireki(int? bukenNo)
         {
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(
                 this, "C010_ProjectBuken.svc/SetBukenRireki", bukenNo);
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The history record is written before the overview data is read and the file is
             // produced, so a later failure still leaves the history entry in place.
-            if (await this.SetBukenRirekiAsync(selectBukenRow.BUKEN_NO) == false)
+            if (await this.setBukenRireki(selectBukenRow.BUKEN_NO) == false)
             {
                 MessageBox.Show(
                     string.Format(Message.EC010_004,

@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 物件履歴画面のリストを更新します。
         /// </summary>
-        public async Task<bool> refreshRecentBuken()
+        public async Task<bool> getBukenRireki()
         {
             EsHttpClient client = EsHttpClient.Instance;
             // The value 9 is sent to the history service as is.

@@ -525,56 +525,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #endregion
 
-        /// <summary>
-        /// アップロード実行
-        /// </summary>
-        /// <param name="isProject"></param>
-        /// <param name="no"></param>
-        private async Task processUpLoadAsync(bool isProject, int? no)
-        {
-            // The JSP name is replaced by the value CreateSetjspWithSavematter returns.
-            string jspName = "C010_011_ProjectBukenFileUpload.jsp";
-            UdtSetJsp setjsp = new UdtSetJsp();
-            //プロジェクト、もしくは工事番号がNULLなら関係無
-            if (isProject || no == null)
-            {
-                // Project uploads and uploads without a building number go to the project file
-                // section, and the file code depends on isProject.
-                setjsp.file_section_cd = UserUtility.ToJspStr(FileSectionConstant.CD_PROJECT);
-                setjsp.file_cd = (isProject ? UserUtility.ToJspStr(KAKO_PRJ_FILE_CD) : UserUtility.ToJspStr(KAKO_BUKEN_FILE_CD));
-            }
-            else
-            {
-                // Managers upload into the all-building section, others into their own building
-                // section.
-                setjsp.file_section_cd = KengenUtility.HasBukenManage() ?
-                    UserUtility.ToJspStr(FileSectionConstant.CD_ALL_BUKEN_FILE) : UserUtility.ToJspStr(FileSectionConstant.CD_BUKEN);
-                //ベースのツリーから（支店で絞り込みがかかっている）
-                if (activeMode == PJ_BK_MODE.TREE)
-                {
-                    setjsp.file_cd = UserUtility.ToJspStr(BukenFileConstant.CD_BUKEN_BASE);
-                }
-                else
-                {
-                    var uploadType = BukenUploadCtrl.UploadType.BUKEN;
-                    setjsp.file_cd = new BukenUploadCtrl().getFileCd(uploadType);
-                }
-            }
-            // A null building number is sent as 0.
-            setjsp.bukenNo = UserUtility.ToJspStr(no ?? 0);
-            setjsp.parts_section_cd = UserUtility.ToJspStr(PartsSectionConstant.CD_PROJECT);
-            var jspLoginUser = UserUtility.GetLoginUserInfo();
-
-            if (jspLoginUser != null)
-            {
-                // The login info carries the current master database name and is sent
-                // Base64-encoded JSON.
-                jspLoginUser.masterDb = Enum.GetName(typeof(DB_SEKKEISAKI), ClientConstant.SEKKEISAKI.CurrentDb);
-                setjsp.logininfo = UserUtility.CreateBase64FromString(JsonConvert.SerializeObject(jspLoginUser));
-            }
-            jspName = await UserUtility.CreateSetjspWithSavematter(setjsp, jspName).ConfigureAwait(true);
-            setjsp.KanriSha = KengenUtility.HasBukenManage() ? "TRUE" : "FALSE";
-        }
 
         /// <summary>
         /// PJ、BK情報のTreeの選択状態が変わった時
@@ -745,18 +695,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             return RESULT.FAILURE;
-        }
-
-        /// <summary>
-        /// プロジェクト情報・建物情報検索
-        /// </summary>
-        /// <returns></returns>
-        private async Task<WsIOProjectBuken> searchProjectBukenAsync(
-            WsSearchProjectBuken searchJoken,
-            [CallerMemberName] string name = null)
-        {
-            KESContext kesContext = new KESContext();
-            return await kesContext.WsSearchProjectBukenAsync(searchJoken, new udtEscmpSession().setBukenNo(bukenNo: searchJoken.ProjectNo.ToString())).ConfigureAwait(true);
         }
 
         /// <summary>

@@ -322,52 +322,6 @@ namespace K_ESCOMPASS_CLIENT.View
             callDataExport(205);
         }
 
-        /// <summary>
-        /// 支店管物件表示モードの切り替え
-        /// </summary>
-        /// <param name="sender">呼び出し元</param>
-        /// <param name="e">イベント</param>
-        private async void shitenkanBukenHyojiMode_Click(object sender, RoutedEventArgs e)
-        {
-            #region マスタメンテナンス起動状態許可確認
-            // If master maintenance does not permit this switch right now, explain why and stop
-            // without taking the lock.
-            if (!((App)Application.Current).MasterLockObject.GetLockState())
-            {
-                ((App)Application.Current).MasterLockObject.ExitsDialog(this, "支店管物件表示モード切り替え");
-                return;
-            }
-            #endregion マスタメンテナンス起動状態許可確認
-
-            // ロック取得
-            bool ret = await ((App)Application.Current).MasterLockObject.Lock();
-            // ロック成功
-            if (ret) {
-                // The lock was acquired above; the finally block releases it whether the server
-                // call succeeds or throws.
-                try
-                {
-                    // サーバー処理
-                    bool shitenkanBukenHyojiMode = await this.getShitenkanBukenHyojiMode();
-                    // 取得したモードを設定
-                    ((App)Application.Current).ShitenkanBukenHyojiMode = shitenkanBukenHyojiMode;
-
-                    ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                }
-                catch (Exception copyExceptionObject)
-                {
-                    // On failure the loading overlay is not hidden here; the only cleanup
-                    // guaranteed is the unlock.
-                    object[] options = {Properties.Resources.CopyReference, Properties.Resources.ConfirmationContent, Properties.Resources.YesContent, Properties.Resources.NoContent};
-                    this.C08_003_editCancelDlgShow(ClientConstant.ExceptionString, ClientConstant.ExceptionIcon, ClientConstant.ExceptionStyleString, options);
-                }
-                finally
-                {
-                    // ロック解放
-                    ((App)Application.Current).MasterLockObject.Unlock();
-                }
-            }
-        }
 
         #region CallBukenHikaku
         /// <summary>
@@ -919,39 +873,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region サーバーから現在のサーババージョン情報を取得する
-        /// <summary>
-        /// サーバーから現在のサーババージョン情報を取得する
-        /// </summary>
-        private async Task<string> getServerVersion()
-        {
-            // サーバーバージョン確認処理のURI
-            string remoteUri = Settings.Default.UriBase + Resources.ServerVersionConfirmationUri;
-
-            // リクエストボディ情報設定
-            Dictionary<string, string> requestBodyDic = new Dictionary<string, string>();
-            // サーバーから要求する処理ID
-            requestBodyDic.Add(Resources.REQUEST_ITEM_CLIENT_VISION_BUSCD, Resources.SERVER_VISION_10);
-
-            // サーバーにバージョン情報を取得する処理を要求し、取得する
-            K_BH_COMMON_LIB.DataObject.WebService.WsBaseResponse getServerVersionRes = await this.getResponseFromServer(remoteUri, requestBodyDic);
-
-            // バージョン情報取得結果
-            switch (getServerVersionRes.ResultsCode)
-            {
-                // Returns the server version string on success and null on any other result.
-                case K_BH_COMMON_LIB.DataObject.WebService.WsConst.RESULTS_OK:
-                    // サーバから返ってきたサーバー情報取得 
-                    WsServerVersion sVersion = (WsServerVersion)getServerVersionRes.ReturnValues[0];
-                    return sVersion.VERSION;
-                case K_BH_COMMON_LIB.DataObject.WebService.WsConst.RESULTS_OK_1:
-                    ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                    break;
-                default:
-                    ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                    break;
-            }
-            return null;
-        }
         #endregion
 
         #region Excelファイル出力

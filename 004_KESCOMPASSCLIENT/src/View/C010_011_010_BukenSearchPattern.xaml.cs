@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="searchJoken">検索条件</param>
         /// <returns>案件情報</returns>
-        private async Task<WsIOProjectBuken> GetBukenSearch(WsSearchProjectBuken searchJoken)
+        private async Task<WsIOProjectBuken> searchProjectBukenAsync(WsSearchProjectBuken searchJoken, string name = null)
         {
             // Requests go through the one shared client instance. This window is passed as the
             // sender.

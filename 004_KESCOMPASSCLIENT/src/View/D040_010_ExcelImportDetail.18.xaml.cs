@@ -41,23 +41,23 @@ namespace K_ESCOMPASS_CLIENT.View {
             // column maps to only one field.
             IList<typeColumnName> returnList = new List<typeColumnName>();
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<string>(() => dp.dummy.GyoIdNo), LogicalName = Display.TXT_GYO_ID_NO, ColumnName = "B" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.Kaiso1.GetFigicalName(), LogicalName = Display.TXT_KAISO + "CD", ColumnName = "C" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Kaiso1), LogicalName = Display.TXT_KAISO + "CD", ColumnName = "C" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<string>(() => dp.dummy.ZokuseiStr), LogicalName = Display.TXT_ZOKUSEI, ColumnName = "D" });
             // The caption for this column goes through CaptionChangeUtility, so the header shown
             // can differ from Display.TXT_SUBMIT_RATIO.
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.TeiKakeritsuCd.GetFigicalName(), LogicalName = CaptionChangeUtility.CaptionChange(8650, 0, Display.TXT_SUBMIT_RATIO), ColumnName = "E" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.KohiShubetsu), LogicalName = Display.TXT_KOHI_SHUBETSU, ColumnName = "F" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Bugakari), LogicalName = Display.TXT_BUGAKARI, ColumnName = "G" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.MeishoShita.GetFigicalName(), LogicalName = Display.TXT_NAME_SHITA, ColumnName = "H" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.KikakuShita.GetFigicalName(), LogicalName = Display.TXT_KIKAKU_SHITA, ColumnName = "I" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.TeiKakeritsuCd), LogicalName = CaptionChangeUtility.CaptionChange(8650, 0, Display.TXT_SUBMIT_RATIO), ColumnName = "E" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.KohiShubetsu), LogicalName = Display.TXT_KOHI_SHUBETSU, ColumnName = "F" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Bugakari), LogicalName = Display.TXT_BUGAKARI, ColumnName = "G" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.MeishoShita), LogicalName = Display.TXT_NAME_SHITA, ColumnName = "H" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.KikakuShita), LogicalName = Display.TXT_KIKAKU_SHITA, ColumnName = "I" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Suryo), LogicalName = Display.TXT_SURYO, ColumnName = "J" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.Tani.GetFigicalName(), LogicalName = Display.TXT_TANI, ColumnName = "K" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Tani), LogicalName = Display.TXT_TANI, ColumnName = "K" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Tanka), LogicalName = Display.TXT_TANKA, ColumnName = "L" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Kingaku), ColumnName = selectedExcelTorikomiSetei.RETSU_GAKU, LogicalName = "M" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.Teika.GetFigicalName(), LogicalName = Display.TXT_PRICE, ColumnName = "N" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.BikoShita.GetFigicalName(), LogicalName = Display.TXT_BIKO_SHITA, ColumnName = "O" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.Biko2.GetFigicalName(), LogicalName = Display.RIBC_BIKO_NM_2, ColumnName = "P" });
-            returnList.Add(new typeColumnName() { FigicalName = dp.dummy.Biko3.GetFigicalName(), LogicalName = Display.RIBC_BIKO_NM_3, ColumnName = "Q" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Teika), LogicalName = Display.TXT_PRICE, ColumnName = "N" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.BikoShita), LogicalName = Display.TXT_BIKO_SHITA, ColumnName = "O" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko2), LogicalName = Display.RIBC_BIKO_NM_2, ColumnName = "P" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko3), LogicalName = Display.RIBC_BIKO_NM_3, ColumnName = "Q" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<string>(() => dp.dummy.GaibuBuzaiCd), LogicalName = Display.TXT_GAIBU_CD, ColumnName = "R" });
             // Columns S to AB hold the first breakdown: name, spec, quantity, unit, base price,
             // list amount, base amount, price, amount and note. Several captions repeat ones used
@@ -109,6 +109,14 @@ namespace K_ESCOMPASS_CLIENT.View {
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// 列名取得用の取込ワーク入れ物
+        /// </summary>
+        private class fsx
+        {
+            public DObjReuptakeExcelFileWork dummy;
         }
     }
 }

@@ -1,4 +1,5 @@
 using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT.Common.Constant;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -287,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async Task<bool> getBukenSeteiAsync()
         {
-            return (await this.getBukenSetsubiTorikomiSeteiAsync());
+            return (await this.callC120_GetBukenSetei());
         }
     }
 }

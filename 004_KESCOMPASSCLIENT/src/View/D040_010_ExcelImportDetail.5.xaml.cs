@@ -11,7 +11,6 @@ using JalvoRia.ExcelCreator.Xlsx;
 using K_ESCOMPASS_CLIENT.Common.Converter;
 using K_ESCOMPASS_CLIENT.Model;
 using static K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon;
-using K_ESCOMPASS_CLIENT.Model.D000_FileImportCommon.Util;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -172,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                 //排他事前チェック
-                if (!CheckHaita(true))
+                if (!await CheckHaita(true))
                 {
                     return IMPORT_RESULT.CANCEL;
                 }
@@ -248,7 +247,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 VmExceldata.DaiIchiKaisoNm = btnDaiIchiKaisoNm.Text;
                                 VmExceldata.DaiNiKaisoNm = btnDaiNiKaisoNm.Text;
                                 VmExceldata.DaiSanKaisoNm = btnDaiSanKaisoNm.Text;
-                                VmExceldata.MeisaiKaishiGyo = detailStartRow.Text.BigIntOrDefault();
+                                VmExceldata.MeisaiKaishiGyo = (int)detailStartRow.Text.BigIntOrDefault();
                                 VmExceldata.SheetNm = takeInFileSheetList.Text;
                                 VmExceldata.TORIKOMI_KOSHIN_KBN = ((bool)btnMousiawaseFile.IsChecked ? "1" : "2").BigIntOrDefault();
                                 VmExceldata.ExcelKishuPatternUmu = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -291,7 +290,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             VmExceldata.DaiIchiKaisoNm = btnDaiIchiKaisoNm.Text;
                             VmExceldata.DaiNiKaisoNm = btnDaiNiKaisoNm.Text;
                             VmExceldata.DaiSanKaisoNm = btnDaiSanKaisoNm.Text;
-                            VmExceldata.MeisaiKaishiGyo = detailStartRow.Text.BigIntOrDefault();
+                            VmExceldata.MeisaiKaishiGyo = (int)detailStartRow.Text.BigIntOrDefault();
                             VmExceldata.SheetNm = takeInFileSheetList.Text;
                             VmExceldata.TORIKOMI_KOSHIN_KBN = ((bool)btnMousiawaseFile.IsChecked ? "1" : "2").BigIntOrDefault();
                             VmExceldata.ExcelKishuPatternUmu = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -316,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         VmExceldata.DaiIchiKaisoNm = btnDaiIchiKaisoNm.Text;
                         VmExceldata.DaiNiKaisoNm = btnDaiNiKaisoNm.Text;
                         VmExceldata.DaiSanKaisoNm = btnDaiSanKaisoNm.Text;
-                        VmExceldata.MeisaiKaishiGyo = detailStartRow.Text.BigIntOrDefault();
+                        VmExceldata.MeisaiKaishiGyo = (int)detailStartRow.Text.BigIntOrDefault();
                         VmExceldata.SheetNm = takeInFileSheetList.Text;
                         VmExceldata.TORIKOMI_KOSHIN_KBN = ((bool)btnMousiawaseFile.IsChecked ? "1" : "2").BigIntOrDefault();
                         VmExceldata.ExcelKishuPatternUmu = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -776,7 +775,7 @@ namespace K_ESCOMPASS_CLIENT.View
             cbIsIgnoreLastUpdateBeforeFile.IsChecked = Properties.Settings.Default.IsIgnoreLastUpdateBeforeFile;
 
             //初期テキスト：ファイル更新日時がこの日以前のデータを無視する
-            textBoxFileLastAccessBefore.TextValue = Properties.Settings.Default.FileLastAccessBefore;
+            textBoxFileLastAccessBefore.Text = Properties.Settings.Default.FileLastAccessBefore;
             //初期値：カレンダー選択時の日付
             calendarIgnoreLastAccessFile.SelectedDate = DateTime.Parse(Properties.Settings.Default.FileLastAccessBefore);
             #endregion
@@ -813,7 +812,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             try
             {
-                bool temp = await clientSideModules.ExcelRWHelper.ReadExcelTorikomiAsync();
+                bool temp = await this.getExcelTorikomiList();
 
                 //Excelプリセット
                 if (temp)
@@ -821,8 +820,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     preset.DataContext = excelTorikomiSeteiList;
 
                     //明細ビューワのコンボボックスの表示状態に関わらずコントロールリストに加え、未選択状態で選択時の処理をプリセットで行う
-                    clientSideModules.CommonLogic.AddComboBoxIndexChangedEvent(ref searchControlList, (ComboBox)preset);
-                    clientSideModules.CommonLogic.AddComboBoxIndexChangedEvent(ref searchControlList, (ComboBox)KIME_HAJIME);
+                    this.AddComboBoxIndexChangedEvent(ref searchControlList, (ComboBox)preset);
+                    this.AddComboBoxIndexChangedEvent(ref searchControlList, (ComboBox)KIME_HAJIME);
 
                     //Excelプリセットの取り込みに成功した場合の処理
                     return true;

@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // コーナー.
                     case GrapeCity.Windows.SpreadGrid.SpreadArea.ColumnRowIntersection:
                         // ドラッグデータ
-                        string dragData = this.inputExcel.ActiveColumn.Header;
+                        string dragData = System.Convert.ToString(this.inputExcel.ActiveColumn.Header);
                         // ドラッグ開始
                         DragDrop.DoDragDrop(this.inputExcel, dragData, DragDropEffects.Copy);
                         // The header text of the active column is the drag payload, offered as a
@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // At least one sheet must remain. After removal the first entry of the list is
             // selected, so deleting the last sheet would leave nothing to select.
-            if (this.excelMeisaiTorikomiSheetList.Count <= 1)
+            if (this.excelTorikomiSeteiList.Count <= 1)
             {
                 MessageBox.Show(Resource.Message.WD040_003, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
@@ -351,11 +351,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The server delete runs first. The local list is changed only after it succeeds, so a
             // failed request does not drop the sheet on screen.
-            await this.clientRequestProxy.StartRequestAsync(Constant.ClientConstant.COM_ID.K40_POA_EXCEL_TORIKOMI_DELETE, true,
-                this.excelMeisaiTorikomiSetei);
+            var response = await Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.D040_EXCEL_TORIKOMI_DELETE_EXCEL_TORIKOMI_SETEI,
+                new K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtKeyNoPrm { SERCHKEY_NO = this.selectedExcelTorikomiSetei.EXCEL_TORIKOMI_NO });
             // On error the local state stays as it was, so the screen still matches the stored
             // settings.
-            if (this.clientRequestProxy.IsError())
+            if (BRATEFEN.Utility.ServiceUtility.GetStatus(response) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.D040_EXCEL_TORIKOMI_DELETE_EXCEL_TORIKOMI_SETEI.DELETE_EXCEL_TORIKOMI_SETEI_ERROR.ToString())
             {
                 return;
             }

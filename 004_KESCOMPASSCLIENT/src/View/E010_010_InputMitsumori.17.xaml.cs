@@ -644,7 +644,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The status display is refreshed only after both copies are set, so it reads the new
             // mode.
             SetStatusUwagaki();
-            this.showBuzaiSelect(false);
+            this.No2_Click(false);
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ActivePanel.IsBuzaiUpdate5 = false;
 
             SetStatusUwagaki();
-            this.showBuzaiSelect(false);
+            this.No2_Click(false);
         }
 
         /// <summary>
@@ -698,7 +698,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ActivePanel.IsBuzaiUpdate5 = false;
 
             SetStatusUwagaki();
-            this.showBuzaiSelect(false);
+            this.No2_Click(false);
         }
 
         /// <summary>
@@ -725,7 +725,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ActivePanel.IsBuzaiUpdate5 = false;
 
             SetStatusUwagaki();
-            this.showBuzaiSelect(false);
+            this.No2_Click(false);
         }
 
         /// <summary>
@@ -752,7 +752,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ActivePanel.IsBuzaiUpdate5 = true;
 
             SetStatusUwagaki();
-            this.showBuzaiSelect(false);
+            this.No2_Click(false);
         }
 
         /// <summary>

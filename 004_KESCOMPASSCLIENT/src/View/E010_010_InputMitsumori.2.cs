@@ -238,7 +238,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The result has three states: false cancels; null means no bulk decision, so
                     // SuryoTanKaKbn is left unchanged; true continues to the quantity or
                     // unit-price handling below.
-                    bool? selectResult = ActivePanel.JudgeTnRtHasuChoseiIkatsuChangeFlg(cell.Position);
+                    bool? selectResult = ActivePanel.JudgeTnRtHasuChoseiIkatsuChangeFlg(cell.Position, false, null);
 
                     if (selectResult == false)
                     {
@@ -832,7 +832,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // A false result only skips the rest of this case. The edit itself has already
                     // succeeded and still returns true.
-                    if (await ActivePanel.SetBuzaiOverWrite(buzaiSelect, false, false, false) == false) break;      // 上書き確認からの資材選択を行う
+                    if (await ActivePanel.SetBuzaiOverWrite(buzaiSelect, false, false, false, null) == false) break;      // 上書き確認からの資材選択を行う
                     break;
                 default: break;
             }

@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async void Haijo(bool pushUndoFlg)
         {
-            E010_MitsumotiAction.GridEventAction.Ed3_Haijo_Click(pushUndoFlg, null, ActivePanel);
+            this.UchiwakeAllHaijoAsync(pushUndoFlg);
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
-                this.setStatusBarText(Message.BackgroundProccessing, false);
+                this.SetStatusPath(Message.BackgroundProccessing);
                 progressBar.Show();
                 // Progress is shown in pages of 50 rows, rounded up. For example, 120 rows gives
                 // ceil(2.4) = 3, so the first text is "3/3".

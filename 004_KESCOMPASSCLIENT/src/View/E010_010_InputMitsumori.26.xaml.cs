@@ -453,7 +453,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (vmMeisaiView.KanriRowState)
             {
                 case "N":
-                    this.ActivePanel.DataControl.MeisaiKaraToMainWithTekiyo(vmMeisaiView.MeisaiKihon);
+                    this.ActivePanel.DataControl.MeisaiKaraToMainWithTekiyo(vmMeisaiView.MeisaiKihon, null, null);
                     this.ActivePanel.SetSpreadDesign();
                     break;
             }

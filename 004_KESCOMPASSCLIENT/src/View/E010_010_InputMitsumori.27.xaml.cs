@@ -232,31 +232,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            E030Service e030Service = new E030Service();
-            ExecuteAsyncResults dispshubetsu = await e030Service.E030GetShubetsuCD(ActivePanel.BukenInfo);
-
-            // If the type-code lookup fails, the method stops without a message.
-            if (dispshubetsu.Result == false) {
-                ChangeScreenStateOnHighLoadProc(true);
-                return;
-            }
-
-            //画面を開く前に値を保持する。
-            ActivePanel.KHyojiRt1 = Convert.ToDecimal(((DataRowView)ActivePanel.dsSpread.Rows[2])["MEISAI_KG"]);
-            ActivePanel.KHyojiRt2 = Convert.ToDecimal(((DataRowView)ActivePanel.dsSpread.Rows[3])["MEISAI_KG"]);
-            ActivePanel.KHyojiRt3 = Convert.ToDecimal(((DataRowView)ActivePanel.dsSpread.Rows[4])["MEISAI_KG"]);
-            ActivePanel.KHyojiRt4 = Convert.ToDecimal(((DataRowView)ActivePanel.dsSpread.Rows[5])["MEISAI_KG"]);
-
-            // T_KYOEIのクエリとロード完了待ちの同期をとる
-            await K_ESCOMPASS_CLIENT.UserControls.E030_MitsumoriSimulationUc.LoadYoshikiCommon();
-
-            var win = new E030_010_MitsumoriSimulation(ActivePanel, this, dispshubetsu.Retobj);
-
-            // 会社名リストはコードのリストを作っておく
-            K_ESCOMPASS_CLIENT.UserControls.E030_MitsumoriSimulationUc.CompanyNameList = K_ESCOMPASS_COMMON_LIB.DataAccess.MstKyoryokuGaisha.GetKyoryokuGaishaList();
-
-            win.Owner = this;
-            win.Show();
+            // シミュレーション条件設定画面を開く
+            await ActivePanel.ShowSimulationJokenSeteiWindow(Model.E010_MitsumoriCommon.JOKEN_SETEI_FUNC.SIMULATION, Model.E010_MitsumoriCommon.EXECUTE_FUNC.DISPLAY);
             ChangeScreenStateOnHighLoadProc(true);
         }
 
@@ -312,52 +289,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (ActivePanel.WinOutputGyoushabetsuExcel.ShowOutputGyoushabetsuExcel()) {
                 ActivePanel.WinOutputGyoushabetsuExcel.Show();
-            }
-        }
-
-        /// <summary>
-        /// 部材選択
-        /// </summary>
-        private async void showBuzaiSelect(Boolean shcutKeyFlg) {
-            // For a shortcut key on the name grid, hidden flags are reapplied and the search is
-            // rerun first, except on page 5. Page 5 and the standard unit-price book cannot both
-            // change pages at the same time.
-            if (shcutKeyFlg == true) {
-                if (ActivePanel.spreadMeisho.IsVisible) {
-                    // 単価標準書と部課資材間では同時にページ遷移不可能
-                    if (ActivePanel.indexPageMeisho != 5) {
-                        ActivePanel.setHideFlag();
-                        await ActivePanel.serchMeisho();
-                    }
-                }
-            }
-
-            ChangeScreenStateOnHighLoadProc(false);
-
-            ActivePanel.WinBuzaiSelect = new E012_010_BuzaiSelect();
-            ActivePanel.WinBuzaiSelect.Owner = this;
-            // Show does not block, so the check below runs right after the window opens, using
-            // whatever value the static KiKanKetuten has at that moment, not the result of this
-            // selection.
-            ActivePanel.WinBuzaiSelect.Show();
-
-            ChangeScreenStateOnHighLoadProc(true);
-
-            // The null test is redundant after the false test only if KiKanKetuten is a nullable
-            // bool. Recalculation runs unless the flag is true.
-            if (E037_BuzaiSelect.KiKanKetuten == false || E037_BuzaiSelect.KiKanKetuten == null) {
-                //試算書再計算履歴ファイル出力
-                await ActivePanel.LogOutCsv(TmpSisanCsv.SISAN_EVENT_CD.ST연산결과출력, TmpSisanCsvSub.SISAN_FN_CD.部材費_工事費);
-                //部材費,工事費試算処理
-                if (await ActivePanel.BLBuzaiKoujiSisan()) {
-                    //見積再描画
-                    ActivePanel.MitsumoriReLoad();
-                    //個別原価合計算出
-                    ActivePanel.CalcKoukaTotal();
-                } else {
-                    //試算書再計算履歴ファイル出力
-                    await ActivePanel.LogOutCsv(TmpSisanCsv.SISAN_EVENT_CD.ST연산결과첫출력);
-                }
             }
         }
 

@@ -330,7 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // there. Any other mode turns them back on, so leaving the mode restores them.
             if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_COOP_ZENNOMEX)
             {
-                if (this.SystemType == (int)GyousyaCommon.SYSTEM.SEKO)
+                if (this.SystemType == (int)SYSTEM_KBN.SEKO)
                 {
                     if (tmpShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
                     {
@@ -505,25 +505,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> ShowKomokuSeteiWindowAsync(E010_MitsumoriPanel panel, int kbn)
         {
-            K_ESCOMPASS_CLIENT_CUSTOM.View.N010_KomokuSetei win = new K_ESCOMPASS_CLIENT_CUSTOM.View.N010_KomokuSetei();
-            var n010_KomokuSetei = new K_ESCOMPASS_CLIENT_CUSTOM.ViewModel.N010_KomokuSeteiViewModel(panel);
-            n010_KomokuSetei.Window = (System.Windows.Window)win;
-            n010_KomokuSetei.Title = win.Title;
-
-            // 指定したビューモデルのデータコンテキストに設定
-            win.DataContext = n010_KomokuSetei;
-            // ビューモデルのHtmlPath、BasePageをセットする
-            n010_KomokuSetei.HtmlPath = ClientConstant.HTML_PATH_KOMOKU_ESCOMPASS;
-            n010_KomokuSetei.BasePage = ClientConstant.PAGE_KOMOKU_ESCOMPASS_1;
-
-            //パネルがあるなし以下の処理は通らない
-            if (!(panel is null) && (panel.UkewatashiP05InitPanel != null))
-            {
-                n010_KomokuSetei.UkewatashiP05InitPanel = panel.UkewatashiP05InitPanel;
-            }
-
-            n010_KomokuSetei.callShow(this, 4, kbn);
-            return true;
+            // 項目設定画面（E012_020_KomokuSetei）を開く
+            return await this.pop_MitsumoriKomokuEditAsync(panel, kbn);
         }
         #endregion
 
@@ -588,7 +571,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Turning undo/redo off shows a notice first, then disables it on the active panel.
             if (MitViewModel.IsMeisaiUndoRedoEnable is not true)
             {
-                await MyWindow.ShowMessageCommonAsync(this, Message.IconType.INFO, Message.E010.MSG_E010_MeisaiUndoRedoOffError);
+                System.Windows.MessageBox.Show(this, Resource.Message.IE010_079, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
                 this.ActivePanel.isMeisaiUndoRedoEnable = false;
             }
             else

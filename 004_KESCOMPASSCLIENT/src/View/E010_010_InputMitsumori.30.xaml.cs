@@ -65,57 +65,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<IEnumerable<UdtIshikiDuplicateRow>> checkCode(WsCheckCodePrm prm)
         {
-            // データテーブル名
-            DataTable tModel = ComFunc.getTopSheetRootTable(this.ActivePanel.SelDenRow, prm, Ccm_OrderFileNames.M004CodeFileName, 0);
-            // 式@(品漢)不一致明細データ出力
-            List<UdtIshikiDuplicateRow> lstIshikiRows = this.ActivePanel.OutputDiscordMeisaigaiData(prm.Ccm_DataParams[Ccm_OrderFileNames.DataSet].Ds, tModel);
-
-            // 不一致データを表示
-            //全画面探索して重複行なら分ける
-            List<WsCodeSearchParam> lstCodeSearchParam = (prm.Ccm_DataParams[Ccm_OrderFileNames.CodeDiscord].Tbl as List<DataRow>).Select(row => new WsCodeSearchParam()
+            // 式@(品漢)の不一致明細をサーバーで調べる
+            HttpResponseMessage response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.E020_ISHIKIMONO_CHECK_CODE, prm);
+            string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E020_CHECK_CODE)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E020_CHECK_CODE), status)
+                != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E020_CHECK_CODE.OK)
             {
-                TenpoCode = row.Field<int>("店舗コード"),
-                HinmeiCode = row.Field<int>("商品コード"),
-                OrderNo = row.Field<int>("オーダー番号"),
-            }).ToList();
-            // Stays null unless KaiUtiwakeKbn is 0; a null list and an empty list are both passed
-            // on to HenkouBunkatsuNaiJyouge, which may treat them differently.
-            List<DataRow> lstOtherRow = null;
-            if (this.MitViewModel.KaiUtiwakeKbn == 0)
-            {
-                // A non-zero Kai limits the search to the current round, so an empty list is
-                // passed instead of querying the other rows.
-                if (this.ActivePanel.Kai != 0)  //回が変わっていたら全回探索しない
-                {
-                    lstOtherRow = new List<DataRow>();
-                }
-                else
-                {
-                    // Mode 3 builds a search request from the mismatched codes and the current
-                    // detail sheet; the result is cast, so getTopSheetRootTable must return a
-                    // WsSearchDenpyoPrm in this mode.
-                    WsSearchDenpyoPrm tModeloth = (WsSearchDenpyoPrm)ComFunc.getTopSheetRootTable(this.ActivePanel.SelDenRow, prm, Ccm_OrderFileNames.M004CodeFileName, 3, lstCodeSearchParam, this.ActivePanel.CurrentWindow.SpreadMeisaiSheet.DataSource as DataTable);
-                    // Fetches the detail rows of the other rounds from the service so duplicates
-                    // across the whole screen can be found.
-                    DataTable dtDennpyou = await ComFunc.GetDetailSheetDataTable(tModeloth, prm.Ccm_Context);
-
-                    lstOtherRow = dtDennpyou.AsEnumerable().ToList();
-                }
+                return null;
             }
-
-            // Splits mismatched rows into duplicate groups using rows from this screen and, when
-            // loaded, rows from other rounds.
-            var resultBunkatsuNaiJyouge = this.ActivePanel.HenkouBunkatsuNaiJyouge(lstIshikiRows, Ccm_OrderFileNames.CodeDiscord, null, lstOtherRow);
-            if (resultBunkatsuNaiJyouge != null)
-            {
-                // Materialised with ToList so the returned sequence is not re-evaluated by the
-                // caller.
-                IEnumerable<UdtIshikiDuplicateRow> lstIshikiRow = resultBunkatsuNaiJyouge.ToList();
-                return lstIshikiRow;
-            }
-            return null;
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<List<UdtIshikiDuplicateRow>>(response);
         }
-
         #endregion
 
         #region 並べ替えボタンリセット処理
@@ -346,12 +305,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Quantity and price columns are evaluated as expressions instead of
                     // length-checked; tankaCalc gets false where meisaiSuCalc gets true.
-                    this.meisaiSuCalc(true, e, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI.EDIT, e.CellPosition.Row, e.CellPosition.Column, e.CellPosition.ColumnName);
+                    this.meisaiSuCalc(true, null, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI.EDIT, e.CellPosition.Row, e.CellPosition.Column, e.CellPosition.ColumnName);
                 }
                 else if (e.CellPosition.ColumnName == this.ActivePanel.retsuBugakari0Disp.Name || e.CellPosition.ColumnName == this.ActivePanel.retsuTeikaKgDisp.Name || e.CellPosition.ColumnName == this.ActivePanel.retsuKijunTNDisp.Name
                     || e.CellPosition.ColumnName == this.ActivePanel.retsuMeisaiTN0.Name || e.CellPosition.ColumnName == this.ActivePanel.retsuMeisaiTN1.Name)
                 {
-                    this.tankaCalc(false, e, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI.EDIT, e.CellPosition.Row, e.CellPosition.Column, e.CellPosition.ColumnName);
+                    this.tankaCalc(false, null, SPREAD_MEISHO_CAUSE_EDIT_KEISANSHIKI.EDIT, e.CellPosition.Row, e.CellPosition.Column, e.CellPosition.ColumnName);
                 }
 
                 // Keeps the trimmed rate code after editing, with null stored as an empty string,
@@ -531,7 +490,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
-        #endregion
 
         #region 式@チェック処理
         /// <summary>
@@ -559,6 +517,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // from the setting-disabled case above.
             return lstIshikiRows;
         }
+        #endregion
 
     }
 }

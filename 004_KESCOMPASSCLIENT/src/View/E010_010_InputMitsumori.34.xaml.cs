@@ -309,13 +309,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.MitViewModel.IsGaibuEdit == true)
                 {
                     // ロック解除    
-                    this.ActivePanel.spreadMeisaiGaibuEditLock(false);
+                    this.ActivePanel.spreadGaibuEditLock(false);
                      
                 }
                 else
                 {
                     //ロック状態
-                    this.ActivePanel.spreadMeisaiGaibuEditLock(true);
+                    this.ActivePanel.spreadGaibuEditLock(true);
                 }
 
                this.ActivePanel.spreadMeisho.Focus();   //アクティブセルを移動 

@@ -489,7 +489,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 乗算（どちらかがnullならnull、小数第4位まで）
         /// </summary>
-        private decimal? decMultiplication(decimal? val1, decimal? val2)
+        internal decimal? decMultiplication(decimal? val1, decimal? val2)
         {
             if (val1 == null || val2 == null)
             {
@@ -502,7 +502,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 端数調整コードで丸めた乗算（どちらかがnullならnull、小数第4位まで）
         /// </summary>
-        private decimal? decMultiplication(decimal? val1, decimal? val2, string hasuCode)
+        internal decimal? decMultiplication(decimal? val1, decimal? val2, string hasuCode)
         {
             if (val1 == null || val2 == null)
             {

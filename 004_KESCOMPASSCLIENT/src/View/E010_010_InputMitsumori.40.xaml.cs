@@ -371,7 +371,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // GYOUSHABETSU mode looks the node up in its own tree.
                                     if (ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
                                     {
-                                        funcTreenode = ActivePanel.DataControl.GetGyoushabetsuBeshiOyaTreeNode(funcViewKihon.UCHIWAKE_NO, funcViewKihon.KARI_UCHIWAKE_NO);
+                                        funcTreenode = ActivePanel.DataControl.GetGyoushabetsuBeshiOyaTreeNode(funcViewKihon.UCHIWAKE_NO, funcViewKihon.KARI_UCHIWAKE_NO, null, null);
                                     }
                                     else
                                     {

@@ -333,7 +333,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The vendor-grouping and scroll-keep buttons exist only for the PLATINUM option in
             // the estimate system, so they are updated only then.
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PLATINUM 
-                && ((App)Application.Current).SystemType == GyousyaBunnruiUpper.MITSUMORI_SYSTEM)
+                && ((App)Application.Current).SystemType == (int)SYSTEM_KBN.MITSUMORI)
             {
                 if (this.ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
                 {

@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     switch (ActivePanel.DataKbn)
                     {
                         case DATA_KBN.MEISAI:
-                            showBuzaiSelect(shcutKeyFlg);
+                            No2_Click(shcutKeyFlg);
                             break;
                         case DATA_KBN.UCHIWAKE:
                             // At the breakdown level material selection opens only while the name
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // without being shown.
                             if (ActivePanel.spreadMeisho.IsVisible)
                             {
-                                showBuzaiSelect(shcutKeyFlg);
+                                No2_Click(shcutKeyFlg);
                                 break;
                             }
                             break;

@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
 									IsEnabled = true;
 									return;
 								}
-								if (panel.ShitaMitControl.IsUpdateFlg && !(await panel.WriteShitaMitsumoriAsync()))
+								if (panel.ShitaMitControl.IsUpdateFlg && !(await panel.writeShitaMitsumori()))
 								{
 									f();
 									IsEnabled = true;

@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Only this option code combined with this system type exports the project. Every
             // other combination opens the overwrite-save dialog.
-            if (((App)Application.Current).OptionCode == OPT_CODE.SYMETEC && this.SystemType == (int)CommonConstant.SYSTEM_CODE.KUDO)
+            if (((App)Application.Current).OptionCode == OPT_CODE.SYMETEC && this.SystemType == (int)SYSTEM_KBN.KUDO)
             // オプションコードとシステム種別の条件を満たしている場合
             {
                 // 物件情報

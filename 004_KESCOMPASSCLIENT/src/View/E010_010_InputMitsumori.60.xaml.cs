@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // The order of these steps matters. The current node is reloaded first, then
                     // the tree, then the grid, and only after that every panel's deferred view.
                     await ActivePanel.RenewCurrentNodeAsync(ActivePanel.CurrentNode);
-                    await ActivePanel.RefreshMitsumoriTree();
+                    await ActivePanel.RefreshTree();
                     ActivePanel.RefreshSpread();
                     await ResetAllPanelAsyncViewAfterAsync();
 

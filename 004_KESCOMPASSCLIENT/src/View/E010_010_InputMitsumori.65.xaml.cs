@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 CellRange selRange = new CellRange(orgRowIdx, 1, selCount, 1);
                                 CellRange[] cellArray = { selRange };
                                 ReadOnlyCollection<CellRange> selectCells = new ReadOnlyCollection<CellRange>(cellArray);
-                                await ActivePanel.SetBuzaiOverWriteSpreadMeisai(SelctData, false, selectCells, true);
+                                await ActivePanel.SetBuzaiOverWriteSpreadMeisai(SelctData, false, selectCells, true, false, false, null);
                             }
                         }
                         // Cell colors are reset for each pasted row after the materials are

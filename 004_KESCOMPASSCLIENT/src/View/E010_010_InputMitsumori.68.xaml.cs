@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (panel.ShitaMitControl.IsUpdateFlg)
                 {
-                    if (!await panel.WriteShitaMitsumoriAsync())
+                    if (!await panel.writeShitaMitsumori())
                     {
                         onSaveFailed();
                         this.IsEnabled = true;
@@ -164,9 +164,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void showHanyoKensaku()
         {
-            E030_016_HanyoKensaku hanyoKensaku = new E030_016_HanyoKensaku(this.ActivePanel);
-            hanyoKensaku.Owner = this;
-            hanyoKensaku.ShowDialog();
+            _ = this.ShowChild(Model.E010_MitsumoriCommon.CHILD_KBN.HANYO_KENSAKU, true);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;
@@ -94,6 +94,12 @@ namespace K_ESCOMPASS_CLIENT.View
             SHISETSU = 0,
             /// <summary>重店（どのファイルにも値がない：機能の多い区分 1 とした）</summary>
             JYUTEN = 1,
+            /// <summary>工藤（どのファイルにも値がない：既知の区分の次とした）</summary>
+            KUDO = 2,
+            /// <summary>施工（どのファイルにも値がない：既知の区分の次とした）</summary>
+            SEKO = 3,
+            /// <summary>見積（どのファイルにも値がない：既知の区分の次とした）</summary>
+            MITSUMORI = 4,
         }
 
         /// <summary>
@@ -139,7 +145,12 @@ namespace K_ESCOMPASS_CLIENT.View
             /// <summary>
             ///  編集
             /// </summary>
-            EDIT
+            EDIT,
+
+            /// <summary>
+            ///  計算式
+            /// </summary>
+            KEISANSHIKI
         }
 
         #endregion

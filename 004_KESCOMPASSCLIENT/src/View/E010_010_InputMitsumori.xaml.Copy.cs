@@ -375,7 +375,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 activePanel.MakeTankaInfoList(activeSpread, inTargetRange);
 
                 List<CellRange> inTargetRanges = new List<CellRange> { inTargetRange };
-                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges);
+                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges, false);
 
                 // For outside pastes the naigai cells are also locked, because those values arrive
                 // with the clipboard text.
@@ -424,7 +424,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 List<CellRange> inTargetRanges = new List<CellRange> { inTargetRange };
 
-                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges);
+                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges, false);
 
                 if (!isSelfCopy)
                 {
@@ -543,7 +543,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 activePanel.MakeTankaInfoList(activeSpread, inTargetRange);
 
                 List<CellRange> inTargetRanges = new List<CellRange> { inTargetRange };
-                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges);
+                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges, false);
 
                 if (!isSelfCopy)
                 {
@@ -573,7 +573,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 List<CellRange> inTargetRanges = new List<CellRange> { inTargetRange };
 
-                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges);
+                lockResult = activePanel.LockCellForTankaByRange(activeSpread, inTargetRanges, false);
 
                 if (!isSelfCopy)
                 {

@@ -65,6 +65,25 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// コンストラクタ（現在値を選択した状態で開く）
+        /// </summary>
+        /// <param name="itemsSource">選択肢</param>
+        /// <param name="displayMemberPath">表示するプロパティ名</param>
+        /// <param name="selectedValuePath">値のプロパティ名</param>
+        /// <param name="referItem">現在値と比べるプロパティ名（空なら表示するプロパティ）</param>
+        /// <param name="value">現在値（null なら選択しない）</param>
+        public E010_020_SelectHanyo(IEnumerable itemsSource, string displayMemberPath, string selectedValuePath, string referItem, object value)
+            : this(itemsSource, displayMemberPath, selectedValuePath)
+        {
+            string name = string.IsNullOrEmpty(referItem) ? displayMemberPath : referItem;
+            if (!string.IsNullOrEmpty(name) && value != null && itemsSource != null)
+            {
+                list.SelectedItem = itemsSource.Cast<object>().FirstOrDefault(item =>
+                    item?.GetType().GetProperty(name)?.GetValue(item)?.ToString() == value.ToString());
+            }
+        }
+
+        /// <summary>
         /// 現在値を選択した状態で表示する
         /// </summary>
         /// <param name="referItem">現在値と比べるプロパティ名（空なら表示するプロパティ）</param>

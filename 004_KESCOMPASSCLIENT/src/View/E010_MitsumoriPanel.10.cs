@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 		/// <summary>メーカーリストを取得する。</summary>
 		/// <param name="prm">WEBサービス 入力データ</param>
-		private async Task<IEnumerable<UdtReadMakerListRet>> GetMakerListAsync(IEnumerable<UdtKeyMakerKakeRtPrm> prm)
+		internal async Task<IEnumerable<UdtReadMakerListRet>> GetMakerListAsync(IEnumerable<UdtKeyMakerKakeRtPrm> prm)
 		{
 			EsHttpClient webClient = EsHttpClient.Instance;
 			var response = await webClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetMakerList", prm);

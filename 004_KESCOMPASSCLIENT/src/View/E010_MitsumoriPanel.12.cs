@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // lOldInf stays null on the first selection, which CanMoveUchiwakeTree receives as
                 // "no previous section" and the lock step below uses to skip releasing an old
                 // lock.
-                UdtIOUchiwakeInf lOldInf = null;
+                UdtReadBeshiOyaTreeRet lOldInf = null;
                 if (oldValue != null)
                 {
                     lOldInf = ((VmTree<UdtReadBeshiOyaTreeRet>)oldValue).Tree;

@@ -561,7 +561,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     foreach (var clsView in viewLsit) {
                         // The loop does not stop at the first true, because every row must be
                         // recalculated.
-                        if (this.MitsumoriCalc.RendoAll(clsView.UchiwakeDetail[mototeiKbn], UdtIOUchiwakeDetail.Name.TEKIYO_NM)) {
+                        if (this.MitsumoriCalc.RendoAll(clsView.UchiwakeDetail[mototeiKbn], "TEKIYO_NM")) {
                             needRefresh = true;
                         }
                     }
@@ -569,7 +569,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
                     var clsViewList = DataControl.GetMeisaiViewByRange(rowIdx, rowCnt);
                     foreach (var clsView in clsViewList) {
-                        if (this.MitsumoriCalc.RendoAll(clsView.MeisaiDetail[mototeiKbn], UdtIOMeisaiDetail.Name.TEKIYO_NM)) {
+                        if (this.MitsumoriCalc.RendoAll(clsView.MeisaiDetail[mototeiKbn], "TEKIYO_NM")) {
                             needRefresh = true;
                         }
                     }
@@ -589,7 +589,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var needRefresh = false;
 
             foreach (var clsView in vmViewList) {
-                if (this.MitsumoriCalc.RendoAll(clsView.UchiwakeDetail[mototeiKbn], UdtIOUchiwakeDetail.Name.TEKIYO_NM)) {
+                if (this.MitsumoriCalc.RendoAll(clsView.UchiwakeDetail[mototeiKbn], "TEKIYO_NM")) {
                     needRefresh = true;
                 }
             }

@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 WsUchiwakeInitPrm initPrm = new WsUchiwakeInitPrm();
                 initPrm.UchiwakeInfInitList = obj_Req;
-                WsUchiwakeInitRet initRet = await getUchiwakeInitDataAsync(initPrm);
+                WsUchiwakeInitRet initRet = await GetUchiwakeInitData(initPrm);
                 if (initRet == null)
                 {
                     MessageBox.Show(Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);

@@ -167,14 +167,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
         /// <summary>
-        /// 選択数量一括変更
-        /// </summary>
-        /// <returns></returns>
-        private async System.Threading.Tasks.Task<bool> changeSuryoIkatsu(WsChangeSuryoIkatsuPrm prm)
-        {
-            return await this.ViewModel.ChangeSuryoIkatsu(prm);
-        }
-        /// <summary>
         /// HasuChoseiWindows開ける機能
         /// </summary>
         /// <param name="kSpread"></param>
@@ -241,7 +233,8 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <returns></returns>
     private async System.Threading.Tasks.Task<bool> setUnderLevelTankaRtHasuChoseiAsync(WsUpdateTankaRtHasuChosei parameter)
         {
-            return await this.ViewModel.setUnderLevelTankaRtHasuChoseiAsync(parameter);
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this.Win, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.E010_UPDATE_TANKA_RT_HASU_CHOSEI, parameter);
+            return BRATEFEN.Utility.ServiceUtility.GetResponseObject<bool>(response);
         }
 
     }

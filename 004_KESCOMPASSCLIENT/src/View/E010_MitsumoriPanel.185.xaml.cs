@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // If taking the edit lock fails, a second lock call on the current breakdown
                 // number is made and its result ignored; the method then returns false and the
                 // finally block re-enables the screen.
-                if (!await this.SetHaitaAsync())
+                if (!await this.SetHaitaAsync(null, null))
                 {
                     if (!await this.SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO)) { }
                     return false;

@@ -19,7 +19,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using Newtonsoft.Json;
-using static SYMETEC_COMMON_LIB.EXTERNAL.Constants.CommonConstant;
+using SYMETEC_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using GC_CLIENT_CUSTOM;
 using Microsoft.VisualBasic;
@@ -431,7 +431,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     MitsumoriCalc.ShokeihiKeisanAll();
                     rebuildSpreadData();
                     DataControl.ReNumberBeshiOyaTree(CurrentNode);
-                    PushUndo(reNumber: true);
+                    PushUndo(true);
                     break;
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
                     renewMeisaiDispNoByDrag();
@@ -445,7 +445,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             DataControl.ReNumberBeshiOyaTreeM(CurrentNode);
                         }
                     }
-                    PushUndo(reNumber: true);
+                    PushUndo(true);
                     break;
             }
             return true;

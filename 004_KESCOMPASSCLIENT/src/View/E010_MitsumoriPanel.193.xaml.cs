@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var optCode = ((App)Application.Current).OptionCode;
                         if (optCode == ClientConstant.OPT_CODE.ESCOMPASS_WITH_SYMETEC)
                         {
-                            this.ShitaMitControl.torikomiSaisyukei(win.mitsumoriKaitoBuken.gyoshaSelect);
+                            this.ShitaMitControl.torikomiSaisyukei((int)win.mitsumoriKaitoBuken.gyoshaSelect);
                         }
                     }
                     finally

@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						UdtKeyBukenUchiwakePrm prm = new UdtKeyBukenUchiwakePrm();
 						prm.BUKEN_NO = this.BukenInfo.BUKEN_NO;
 						prm.UCHIWAKE_NO = this.CurrentNode.Tree.UCHIWAKE_NO;
-						if (!await this.setGroupSimulationDataAsync(prm))
+						if (!await this.getGroupSimulationDataAsync(prm))
 						{
 							return false;
 						}
@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					}
 					// In the GC market, the selectors are limited to name entries whose KEY_NO is
 					// 2.
-					if (ApplicationMarketType.GC == ((App)Application.Current).OptionCode)
+					if (ClientConstant.OPT_CODE.GC == ((App)Application.Current).OptionCode)
 					{
 						UdtHanyoNameRet[] source = Enumerable.ToArray<UdtHanyoNameRet>(Enumerable.Where<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList, (UdtHanyoNameRet x) => x.KEY_NO == 2));
 						int? kbn1SelectedValue = this.selectKbn_1.SelectedValue as int?;
@@ -420,7 +420,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					{
 						// Queued at Loaded priority so the active row is scrolled into view after
 						// the grid has laid out its rows.
-						this.simulationSpread.Dispatcher.Invoke(new Action(() => SpreadCommonImp.SetActiveViewPoint(this.simulationSpread)), DispatcherPriority.Loaded);
+						this.simulationSpread.Dispatcher.Invoke(new Action(() => this.simulationSpread.ShowCell(this.simulationSpread.ActiveRowIndex, this.simulationSpread.ActiveColumnIndex, VerticalPosition.Nearest, HorizontalPosition.Nearest)), DispatcherPriority.Loaded);
 					}
 					// Execute is enabled only after the grid has been filled.
 					this.Win.ComSimExecuste.IsEnabled = this.isComSimExecuteEnabled();
@@ -567,7 +567,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						}
 						break;
 					}
-					if (ApplicationMarketType.GC == ((App)Application.Current).OptionCode)
+					if (ClientConstant.OPT_CODE.GC == ((App)Application.Current).OptionCode)
 					{
 						UdtHanyoNameRet[] source2 = Enumerable.ToArray<UdtHanyoNameRet>(Enumerable.Where<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList, (UdtHanyoNameRet x) => x.KEY_NO == 2));
 						int? kbn1SelectedValue2 = this.selectKbn_1.SelectedValue as int?;
@@ -656,7 +656,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					this.setSimulationSpread();
 					if (this.simulationSpread.ActiveRowIndex > -1)
 					{
-						this.simulationSpread.Dispatcher.Invoke(new Action(() => SpreadCommonImp.SetActiveViewPoint(this.simulationSpread)), DispatcherPriority.Loaded);
+						this.simulationSpread.Dispatcher.Invoke(new Action(() => this.simulationSpread.ShowCell(this.simulationSpread.ActiveRowIndex, this.simulationSpread.ActiveColumnIndex, VerticalPosition.Nearest, HorizontalPosition.Nearest)), DispatcherPriority.Loaded);
 					}
 					this.Win.ComSimExecuste.IsEnabled = this.isComSimExecuteEnabled();
 					return true;
@@ -706,7 +706,7 @@ namespace K_ESCOMPASS_CLIENT.View
 							this.selectKbn_2.IsEnabled = true;
 							// In GC mode the selectors may still be limited to KEY_NO 2 entries. A
 							// mismatch in count is the signal to restore the full list.
-							if (ApplicationMarketType.GC == ((App)Application.Current).OptionCode)
+							if (ClientConstant.OPT_CODE.GC == ((App)Application.Current).OptionCode)
 							{
 								if (Enumerable.Count<object>(this.selectKbn_1.ItemsSource.Cast<object>()) != Enumerable.Count<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList))
 								{
@@ -820,7 +820,7 @@ namespace K_ESCOMPASS_CLIENT.View
 							this.headerControlVisibility(Visibility.Visible);
 							this.selectKbn_1.IsEnabled = true;
 							this.selectKbn_2.IsEnabled = true;
-							if (ApplicationMarketType.GC == ((App)Application.Current).OptionCode)
+							if (ClientConstant.OPT_CODE.GC == ((App)Application.Current).OptionCode)
 							{
 								if (Enumerable.Count<object>(this.selectKbn_1.ItemsSource.Cast<object>()) != Enumerable.Count<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList))
 								{

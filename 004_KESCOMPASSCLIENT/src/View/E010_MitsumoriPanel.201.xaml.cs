@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The loaded table is shared with the undo/redo holder, so the grid, the formatting
             // loop and the undo history all work on the same row list.
-            var table = await this.getMeisaiDataInfAllAsync(wsMeisaiSelect);
+            var table = await this.readMeisaiAll(wsMeisaiSelect);
             dmr.spreadMeisaiDb = table;
 
             this.meisaiUndoRedo.IsOperatedOverMaxBuffer = false;

@@ -436,7 +436,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     var sameGroup = groupMainRows.Where(A => A.Value.KanriNo == mainRow.Value.KanriNo).OrderBy(A => A.Key).ToList();
 
-                    setSpreadStyleByRowList(sameGroup, backBrush, dicMototeiBrush);
+                    setSpreadStyleByRowList(sameGroup, (SolidColorBrush)backBrush, dicMototeiBrush);
 
                 }
 

@@ -13,6 +13,7 @@ using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT.Resource;
@@ -96,24 +97,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 //なんらかのエラーで終了 
 
-                string[] messageParams = StringUtil.ConvertMessageParams(uchiwakeGetWSRet.Message);
-                KMessageBoxWindow win = new KMessageBoxWindow(Message.EW010_023, Display.DLG_TITLE_ERROR,
-                new ResultMessage() { Conv = messageParams[0], Result = messageParams[1] }, Microsoft.Win32.TaskDialogStandardIcon.Error);
-
-                win.Owner = Win;
-                win.ShowDialog();
+                MessageBox.Show(Win, Message.EW010_023 + Environment.NewLine + uchiwakeGetWSRet.Message, Display.DLG_TITLE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             else if (uchiwakeGetWSRet.Status == WsUchiwakeRet.E_STATUS.WARNING)
             {
                 //なんらかの警告で終了 
 
-                string[] messageParams = StringUtil.ConvertMessageParams(uchiwakeGetWSRet.Message);
-                KMessageBoxWindow win = new KMessageBoxWindow(Message.IW010_022, Display.DLG_TITLE_INFORMATION,
-                new ResultMessage() { Conv = messageParams[0], Result = messageParams[1] }, Microsoft.Win32.TaskDialogStandardIcon.Information);
-
-                win.Owner = Win;
-                win.ShowDialog();
+                MessageBox.Show(Win, Message.IW010_022 + Environment.NewLine + uchiwakeGetWSRet.Message, Display.DLG_TITLE_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 
@@ -179,24 +170,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 //なんらかのエラーで終了 
 
-                string[] messageParams = StringUtil.ConvertMessageParams(meisaiWSRet.Message);
-                KMessageBoxWindow win = new KMessageBoxWindow(Message.EW010_023, Display.DLG_TITLE_ERROR,
-                new ResultMessage() { Conv = messageParams[0], Result = messageParams[1] }, Microsoft.Win32.TaskDialogStandardIcon.Error);
-
-                win.Owner = Win;
-                win.ShowDialog();
+                MessageBox.Show(Win, Message.EW010_023 + Environment.NewLine + meisaiWSRet.Message, Display.DLG_TITLE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             else if (meisaiWSRet.Status == WsUchiwakeRet.E_STATUS.WARNING)
             {
                 //なんらかの警告で終了 
 
-                string[] messageParams = StringUtil.ConvertMessageParams(meisaiWSRet.Message);
-                KMessageBoxWindow win = new KMessageBoxWindow(Message.IW010_022, Display.DLG_TITLE_INFORMATION,
-                new ResultMessage() { Conv = messageParams[0], Result = messageParams[1] }, Microsoft.Win32.TaskDialogStandardIcon.Information);
-
-                win.Owner = Win;
-                win.ShowDialog();
+                MessageBox.Show(Win, Message.IW010_022 + Environment.NewLine + meisaiWSRet.Message, Display.DLG_TITLE_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
             }
 

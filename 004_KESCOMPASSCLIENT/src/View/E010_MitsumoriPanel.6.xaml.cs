@@ -84,52 +84,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 見積内訳明細再取得
-        /// </summary>
-        /// <param name="uchiwakeNo">内訳番号</param>
-        /// <returns></returns>
-        async Task regetMeisaiData(long? uchiwakeNo)
-        {
-            //WebCommClientリクエストを生成
-            WebCommRequestData requestData = new WebCommRequestData();
-
-            // The request carries a single parent breakdown holding only the breakdown number;
-            // replaceMeisaiData later reads that first entry back.
-            WsMeisaiData wsData = new WsMeisaiData();
-            wsData.OyaUchiwakeList = new List<UdtIOUchiwakeInf>();
-            wsData.OyaUchiwakeList.Add(new UdtIOUchiwakeInf());
-            wsData.OyaUchiwakeList.First().UCHIWAKE_NO = uchiwakeNo;
-
-            requestData.SendData = wsData;
-            // The last update ID is sent as the ID that must be read.
-            requestData.must_read_psid = StaticCommonMethod.getLastUpdPsid();
-            requestData.ExecCmd = ClientConstData.RefWsCmdPictExe(clsWSIDEnum.clsWSIDEnum_03);
-
-            K_ESCOMPASS_CLIENT_LIB.WebCommClient Client = K_ESCOMPASS_CLIENT_LIB.WebCommClient.getInstance(ClientCommData.GetMyWebServiceUrl());
-
-            // WebServerからデータRead
-            Tuple<WebCommResultData, object> resultData = await Task.Factory.StartNew(() => Client.Execute(requestData, null, null));
-
-            // A communication error or an empty body ends the refetch silently, leaving the
-            // current caches untouched.
-            if (resultData.Item1.hasError || resultData.Item2 == null)
-            {
-                return;
-            }
-
-            var resBody = (WsMeisaiData)resultData.Item2;
-
-            // Only a result equal to WS_RESULT_OK replaces cached data; any other code leaves the
-            // caches as they were.
-            if (resBody.result != CommConst.WS_RESULT_OK)
-            {
-                return;
-            }
-
-            replaceMeisaiData(resBody);
-        }
-
-        /// <summary>
         /// 見積明細情報入替え
         /// </summary>
         /// <param name="wsData">Webサービスからの取得データ</param>

@@ -4,6 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Controls;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using VM = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using UDT = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using KMCCL = K_ESCOMPASS_CLIENT_LIB;
@@ -17,15 +20,8 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         private async Task<WS.WsMeisaiInitRet> getMeisaiInitDataReplaceAsync(WS.WsMeisaiInitReplacePrm wsPrm)
         {
-            WS.WsMeisaiInitRet ret = new WS.WsMeisaiInitRet();
-            // The locker shows the progress message while the call runs and removes it on dispose,
-            // even when the call throws.
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("明細情報を取得しています...");
-                ret = await this.ViewModel.MeisaiInitDbReplace(wsPrm);
-            }
-            return ret;
+            // 明細情報を取得しています...
+            return await this.GetMeisaiInitDataReplace(wsPrm);
         }
 
         public async Task<IEnumerable<UDT.UdtWriteMitsumoriRet>> WriteMitsumoriDataAsync(WS.WsWriteMitsumoriPrm info)
@@ -151,13 +147,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async Task<bool> copyMitsumoriDataAsync(WS.WsCopyUchiwakeMeisai info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                WS.WsWriteMitsumoriPrm WsWriteMitsumoriPrm = await this.UpdateMeisaiInfoKyouryokuGyousha(info);
-                info.MeisaiDetailList = WsWriteMitsumoriPrm.MeisaiDetailList;
-                messageLocker.Add("見積情報を複写しています...");
-                WS.WsCopyMitsumoriRet setRet = await this.ViewModel.CopyMeisaiData(info);
-            }
+            // 見積情報を複写しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_COPY_UCHIWAKE_MEISAI_DATA, info);
+            WS.WsCopyMitsumoriRet setRet = ServiceUtility.GetResponseObject<WS.WsCopyMitsumoriRet>(response);
             return true;
         }
 
@@ -382,150 +374,62 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<bool> SetHaitaAsync(long? uchiwakeNo, long? olduchiwakeNo, bool treeMove = false)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("ツリー配置を更新しています...");
-                WS.WsSetHaitaDataPrm wsPrm = new WS.WsSetHaitaDataPrm();
-                wsPrm.UchiwakeNoOld = olduchiwakeNo;
-                wsPrm.UchiwakeNo = uchiwakeNo;
-                // On a tree move, no MEISAI_NO is sent, so only the breakdown numbers are locked.
-                if (!treeMove)
-                {
-                    wsPrm.MeisaiNo = this.ViewModel.WsMeisaiInfoDetail.MeisaiNo;
-                }
-                await this.ViewModel.SetHaitaData(wsPrm);
-            }
-            return true;
+            // ツリー配置を更新しています...
+            // On a tree move, no MEISAI_NO is sent, so only the breakdown numbers are locked.
+            return await this.CheckHaitaInfoAsync(uchiwakeNo, olduchiwakeNo, treeMove);
         }
         public async Task<bool> DelBukenHaitaAsync()
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("物件情報を削除しています...");
-                WS.WsDelBukenHaitaPrm wsPrm = new WS.WsDelBukenHaitaPrm();
-                wsPrm.BukkenNo = this.ViewModel.WsMeisaiInfoDetail.BukkenNoOut;
-                wsPrm.Kaisou = this.ViewModel.WsMeisaiInfoDetail.Kaisou;
-                wsPrm.MeisaiNo = this.ViewModel.WsMeisaiInfoDetail.MeisaiNo;
-                await this.ViewModel.DelBukenHaitaData(wsPrm);
-            }
-            return true;
+            // 物件情報を削除しています...
+            return await this.DelHaitaInfoAsync();
         }
         public async Task<bool> AddUchiwakeHaitaAsync(IEnumerable<UDT.UdtKeyBukenUchiwakePrm> info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("内訳情報を追加しています...");
-                WS.WsAddUchiwakeHaitaPrm wsPrm = new WS.WsAddUchiwakeHaitaPrm();
-                wsPrm.MeisaiNo = this.ViewModel.WsMeisaiInfoDetail.MeisaiNo;
-                wsPrm.newUchiwakeData = info;
-                await this.ViewModel.AddUchiwakeHaitaData(wsPrm);
-            }
-            return true;
+            // 内訳情報を追加しています...
+            return await this.AddHaitaAsync(info);
         }
 
         public async Task<bool> DelUchiwakeHaitaAsync(IEnumerable<UDT.UdtKeyBukenUchiwakePrm> info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("内訳情報を削除しています...");
-                WS.WsDelUchiwakeHaitaRet wsWriteRet = await this.ViewModel.DelUchiwakeHaitaData(info);
-            }
-            return true;
+            // 内訳情報を削除しています...
+            return await this.DelHaitaAsync(info);
         }
         private async Task<IEnumerable<UDT.UdtUchiwakemeisaiKaiJugde>> checkMitsumoriKai(IEnumerable<UDT.UdtUchiwakemeisaiKaiJugde> info)
         {
-            IEnumerable<UDT.UdtUchiwakemeisaiKaiJugde> checkKaiRet = await this.ViewModel.CheckMitsumoriMeisaiChange(info);
+            IEnumerable<UDT.UdtUchiwakemeisaiKaiJugde> checkKaiRet = await this.CheckUchiwakeMeisaiKaiAsync(info);
             return checkKaiRet;
         }
 
         private async Task<bool> suryoMinus(WS.WsSuryoMinusPrm info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("数量を増減しています...");
-                bool suuryominus = await this.ViewModel.SuryoMinus(info);
-            }
-            return true;
+            // 数量を増減しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_SURYO_MINUS, info);
+            return ServiceUtility.GetResponseObject<bool>(response);
         }
 
         private async Task<bool> covertDataTo20(VM.VmConvertTo20Inf info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("数量を増減しています...");
-                bool conv20Ret = await this.ViewModel.ConvertTo20(info);
-            }
-            return true;
+            // 数量を増減しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_CONVERT_DATA_TO_20, info);
+            return ServiceUtility.GetResponseObject<bool>(response);
         }
 
         private async Task<bool> covertDataTo32(VM.VmConvertTo32Inf info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("数量を増減しています...");
-                bool conv32Ret = await this.ViewModel.ConvertTo32(info);
-            }
-            return true;
+            // 数量を増減しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_CONVERT_DATA_TO_32, info);
+            return ServiceUtility.GetResponseObject<bool>(response);
         }
         private async Task<bool> cutSpace(VM.VmCutSpaceInf info)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("数量を増減しています...");
-                bool cutRet = await this.ViewModel.CutSpace(info);
-            }
-            return true;
+            // 数量を増減しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_CUT_SPACE, info);
+            return ServiceUtility.GetResponseObject<bool>(response);
         }
         private async Task<WS.WsBukenSeteiData> getBukenSeteiDataAsync()
         {
-            WS.WsBukenSeteiData ret = new WS.WsBukenSeteiData();
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("物件初期設定情報を取得しています...");
-                ret = await this.ViewModel.GetBukenSeteiData(this.ViewModel.WsMeisaiInfoDetail.BukkenNoOut, this.ViewModel.WsMeisaiInfoDetail.BukkenKaisou);
-            }
-            return ret;
-        }
-        public async Task<bool> UpdateBukenSeteiAsync(UDT.UdtIOBukenSetei bknSetei)
-        {
-            BKBC080_BukkenSeteiWindow.readData = await this.getBukenSeteiDataAsync();
-            var tempBknSetei = BKBC080_BukkenSeteiWindow.readData.BukkenSetei;
-            // Both sides are serialized to XML and compared with DeepEquals, so a save happens
-            // only when a serialized value differs. Returns false when nothing changed.
-            var tempHaitaBknSetei = System.Xml.Linq.XDocument.Parse(System.Xml.Linq.XDocument.Parse(KMCCL::Library.Common.SerializeToString(tempBknSetei)).ToString());
-            var newHaitaBknSetei = System.Xml.Linq.XDocument.Parse(System.Xml.Linq.XDocument.Parse(KMCCL::Library.Common.SerializeToString(bknSetei)).ToString());
-            bool diffHaita = !System.Xml.Linq.XDocument.DeepEquals(tempHaitaBknSetei, newHaitaBknSetei);
-
-            var tempBknDetailList = BKBC080_BukkenSeteiWindow.readData.BukkenSeteiDetailList;
-            // The detail list is built from the view model's settings, not from bknSetei, and
-            // compared against the stored details.
-            IEnumerable<UDT.UdtIOBukenSeteiDetail> bknDetailList =
-                    await BKBC080_BukkenSeteiWindow.makeBukenSeteiTempDetailList(this.ViewModel.WsMeisaiInfoDetail.BkBukenSetei);
-            var tempHaitaBknDetailList = System.Xml.Linq.XDocument.Parse(System.Xml.Linq.XDocument.Parse(KMCCL::Library.Common.SerializeToString(tempBknDetailList)).ToString());
-            var newHaitaBknDetailList = System.Xml.Linq.XDocument.Parse(System.Xml.Linq.XDocument.Parse(KMCCL::Library.Common.SerializeToString(bknDetailList)).ToString());
-            diffHaita = diffHaita || !System.Xml.Linq.XDocument.DeepEquals(tempHaitaBknDetailList, newHaitaBknDetailList);
-            if (!diffHaita)
-            {
-                return false;
-            }
-
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("物件情報を保存しています...");
-                WS.WsWriteBukenSeteiPrm prm = new WS.WsWriteBukenSeteiPrm();
-                // UPDATE_CD is cleared on the outgoing objects only after the comparison, so the
-                // cleared codes play no part in deciding whether to save.
-                this.clearBukenUpdateCd(bknSetei, bknDetailList);
-                prm.BukkenSetei = bknSetei;
-                prm.BukenSeteiDetailList = bknDetailList.ToArray();
-                WS.WsWriteBukenSeteiRet saveBukenSeteiRet = await this.ViewModel.WriteBukenSeteiData(prm);
-
-                // The stored settings are read again after the write, so the next comparison runs
-                // against what was saved.
-                BKBC080_BukkenSeteiWindow.readData = await this.getBukenSeteiDataAsync();
-            }
-
-            return true;
+            // 物件初期設定情報を取得しています...
+            return await this.GetBukenSeteiData();
         }
         private void clearBukenUpdateCd(UDT.UdtIOBukenSetei bknSetei, IEnumerable<UDT.UdtIOBukenSeteiDetail> bknDetailList)
         {
@@ -543,18 +447,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         private async Task<bool> meisaiAddUp(WS.WsMeisaiAddUp prm)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("明細情報を加減しています...");
-                await this.ViewModel.MeisaiAddUp(prm);
-            }
-            return true;
+            // 明細情報を加減しています...
+            return await this.MeisaiAddUp(prm);
         }
 
         private async Task<bool?> changeKaisoKbnAsync(long? uchiwakeNo, int? kaisoKbn)
         {
-            await this.ViewModel.ChangeKaisoKbn(uchiwakeNo, kaisoKbn);
-            return true;
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_CHANGE_KAISO_KBN, new WS.WsChangeKaisoKbnPrm { UchiwakeNo = uchiwakeNo, KaisoKbn = kaisoKbn });
+            return ServiceUtility.GetStatus(response) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_CHANGE_KAISO_KBN.SUCCESS.ToString();
         }
 
     }

@@ -139,13 +139,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Parameter building happens before the await, so the grid's active row and visibility
             // are read at call time, not after the server responds.
-            WsMeisaiInitPrm prm = this.createWsMeisaiInitPrm(selectBuzai, selectRowCnt);
             // 明細生成呼び出し
-            WsConnectionResult wcr = await WebSerivceMethod.GetInstance.UpdateData
-                (URL.Get + "/api/entry/meisai/multi/create", prm, "MeisaiUpdateNoticeDialog");
             // The isInsert argument plays no part here; the result is whatever detail records the
             // server returned for the created lines.
-            return wcr.MeisaiData.UpdMeisaiData;
+            return await this.getMeisaiInitDataAsync(selectBuzai, selectRowCnt, isInsert);
         }
         #endregion
         #endregion

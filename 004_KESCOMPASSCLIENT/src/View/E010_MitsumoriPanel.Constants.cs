@@ -353,5 +353,38 @@ namespace K_ESCOMPASS_CLIENT.View
                 NyugiHaigoOfMenzei = 1,
             }
         }
+
+        /// <summary>汎用名称の管理コード（KANRI_CD の値）</summary>
+        public static class HANYO_KANRI_CD
+        {
+            /// <summary>ランラノール経費率</summary>
+            public const string KBN_LANRANORKEIHIRATE = "LANRANOR_KEIHI_RATE";
+        }
+
+        /// <summary>単価の金額内訳区分（UCHIWAKE_KIN_UCHI_KBN・MEISAI_KIN_UCHI_KBN の値）</summary>
+        private enum CELL_NORMAL_TANKA_KBN : int
+        {
+            /// <summary>重量単価</summary>
+            WEIGHT = 32,
+        }
+
+        /// <summary>明細金額内訳区分（MEISAI_KIN_UCHI_KBN の値）</summary>
+        private static class Constants2
+        {
+            /// <summary>金額内訳区分</summary>
+            public enum KIN_UCHI_KBN : int
+            {
+                /// <summary>納品明細</summary>
+                HMEISAI = 29,
+            }
+            /// <summary>割掛処理区分</summary>
+            public enum WARIKAKE_SHORI_KBN : int
+            {
+                /// <summary>卸</summary>
+                KEIRIN_OROSHI = 30,
+                /// <summary>届け先</summary>
+                TODOKE_SAKI = 31,
+            }
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="tableName">テーブル名</param>
         /// <param name="itemName">項目名</param>
         /// <returns>true:外部編集の対象</returns>
-        private bool gaibuCheckMotoTeiKbn(int? mototeiKbn, string tableName, string itemName)
+        internal bool gaibuCheckMotoTeiKbn(int? mototeiKbn, string tableName, string itemName)
         {
             return mototeiKbn == GAIBU_MOTO_TEI_KBN && !string.IsNullOrEmpty(tableName) && !string.IsNullOrEmpty(itemName);
         }

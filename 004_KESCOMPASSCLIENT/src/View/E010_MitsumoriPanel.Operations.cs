@@ -567,6 +567,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 処理をパネルの画面スレッドで実行し、その結果を返す
+        /// </summary>
+        private async Task<T> InvokeAsync<T>(Func<Task<T>> func)
+        {
+            return await await this.Dispatcher.InvokeAsync(func);
+        }
+
+        /// <summary>
         /// 処理を背景で実行する
         /// </summary>
         public async Task executeTask(Action action)
@@ -583,6 +591,105 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 await Task.Run(action);
             }
+        }
+        #endregion
+
+        #region 保存・再表示
+        /// <summary>
+        /// 下見積の変更を保存する
+        /// </summary>
+        /// <returns>保存結果</returns>
+        public async Task<bool> WriteShitaMitsumoriAsync()
+        {
+            return await this.writeShitaMitsumoriAsync(this.createShitaMitsumoriWritePrm());
+        }
+
+        /// <summary>
+        /// 見積の内訳ツリーを読み直す
+        /// </summary>
+        /// <returns>処理結果</returns>
+        public async Task<bool> RefreshMitsumoriTree()
+        {
+            return await this.RefreshTree();
+        }
+        #endregion
+
+        #region 行ドラッグ
+        /// <summary>
+        /// 読込みが終わった後で行ドラッグを使えるようにする（使えない状態のときは使えないまま）
+        /// </summary>
+        private void rowDragModoOn()
+        {
+            this.resetRowDrag();
+        }
+        #endregion
+
+        #region 端数調整
+        /// <summary>
+        /// 端数調整ウィンドウで選んだ数量の丸めと単価の端数コードを、選択中の内訳・明細に設定する（通常モード）
+        /// </summary>
+        /// <param name="targetData">端数調整ウィンドウのViewModel</param>
+        private void CloseHasuChosei(VmHasuChosei targetData)
+        {
+            if (targetData == null) return;
+            string hasuCode = null;
+            // hasuCode stays null when either choice is empty, and then the code is left as it is.
+            TransKbnToHasuCode(targetData.TN_marumeKbn, targetData.TN_digit, ref hasuCode);
+            bool isSuChange = targetData.SU_marumeKbn != null && targetData.SU_digit != null;
+            switch (DataKbn)
+            {
+                case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
+                    if (targetData.UchiwakeNoList == null) return;
+                    foreach (var inf in this.UchiwakeData.UchiwakeList.Where(x => targetData.UchiwakeNoList.Contains(x.UCHIWAKE_NO)))
+                    {
+                        if (isSuChange)
+                        {
+                            inf.UCHIWAKE_SU_MARUME_KBN = targetData.SU_marumeKbn;
+                            inf.UCHIWAKE_SU_MARUME_SHOSU_KETA_KBN = targetData.SU_digit;
+                        }
+                        if (hasuCode != null) inf.UCHIWAKE_TN_HASU_CHOSEI_CD = hasuCode;
+                        if ((isSuChange || hasuCode != null) && inf.UPDATE_CD != "I") inf.UPDATE_CD = "U";
+                    }
+                    break;
+                case E010_MitsumoriCommon.DATA_KBN.MEISAI:
+                    if (targetData.MeisaiNoList == null) return;
+                    foreach (var inf in this.MeisaiData.MeisaiList.Where(x => targetData.MeisaiNoList.Contains(x.MEISAI_NO)))
+                    {
+                        if (isSuChange)
+                        {
+                            inf.MEISAI_SU_MARUME_KBN = targetData.SU_marumeKbn;
+                            inf.MEISAI_SU_MARUME_SHOSU_KETA_KBN = targetData.SU_digit;
+                        }
+                        if (hasuCode != null) inf.HASU_CHOSEI_CD = hasuCode;
+                        if ((isSuChange || hasuCode != null) && inf.UPDATE_CD != "I") inf.UPDATE_CD = "U";
+                    }
+                    break;
+            }
+        }
+        #endregion
+
+        #region マイナス変換
+        /// <summary>
+        /// 内訳のマイナス変換を行う（選択範囲の内訳数量）
+        /// </summary>
+        /// <returns>処理成否</returns>
+        private async Task<bool> minusConvUchiwake()
+        {
+            return await this.minusUchiwakeSu();
+        }
+        #endregion
+
+        #region 改頁
+        /// <summary>
+        /// 見積書のExcelから改頁位置を取得し、改頁の点線を引き直す
+        /// </summary>
+        private async Task<bool> getDashedKaiPage()
+        {
+            if (!await initializeKaiPagePrint())
+            {
+                return false;
+            }
+            return await setKaiPageFromExcel();
         }
         #endregion
     }

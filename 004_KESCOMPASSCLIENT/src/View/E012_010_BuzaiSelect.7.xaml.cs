@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
+using DObject = K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.Resource;
 using SYMETEC_COMMON_LIB.DataObject.Base;

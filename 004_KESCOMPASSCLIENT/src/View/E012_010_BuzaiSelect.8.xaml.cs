@@ -112,7 +112,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="budInfo">物件情報</param>
         /// <returns>処理結果</returns>
-        public async Task<bool> OpenPaneAsync(BukkenInfo budInfo, E010_MitsumoriPanel panel)
+        public async Task<bool> OpenPaneAsync(UdtBukenInf budInfo, E010_MitsumoriPanel panel)
         {
             this.MitPanel = panel;
 

@@ -119,5 +119,25 @@ namespace K_ESCOMPASS_CLIENT.View
             this.buzaiList.ShowRow(this.buzaiList.ActiveCellPosition.Row, VerticalPosition.Topmost);
             return true;
         }
+
+        /// <summary>
+        /// 部材一覧で選択している部材を見積明細に挿入します（上書きの場合は選択行を上書きします）。
+        /// 見積画面のクリック・コマンドから呼ばれます。
+        /// </summary>
+        /// <param name="isUwagaki">true:選択行を上書き / false:行を挿入</param>
+        public async void InsertDetailData(bool isUwagaki = false)
+        {
+            if (this.buzaiList.SelectedItem == null)
+            {
+                return;
+            }
+            if (isUwagaki)
+            {
+                this.spreadBuzaiList_MouseDoubleClick();
+                return;
+            }
+            this.selectBuzai = this.setSelectBuzaiList();
+            await this.MitPanel.SetBuzaiInsert(this.selectBuzai);
+        }
     }
 }

@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // name never triggers it, and BUI_CD is then left as it was.
                                     // The await runs inside the loop, so later conditions are
                                     // searched only after the lookup finishes.
-                                    meiData.MeisaiInf.BUI_CD = await GetBuiCd(meiData.MeisaiInf.BUI_NM);
+                                    meiData.MeisaiInf.BUI_CD = await getMasterKbn(meiData.MeisaiInf.BUI_NM);
                                 }
                             }
 

@@ -184,20 +184,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return filterCount;
         }
         /// <summary>
-        /// 部位コードの汎用コード化を取得する
-        /// </summary>
-        public async Task<string> GetBuiCd(string buiNm)
-        {
-            // The table is read again on every call. A caller that loops over many rows pays for
-            // one read per row.
-            var list = await geneDA.DataReadAsync(CMTR01Definition.TYPE_CODE.BUI);
-            var item = list.Find(c => c.ItemField.FLD_ITEM_TXT == buiNm);
-            if (item != null)
-                return item.HeaderField.FLD_CODE;
-
-            return "";
-        }
-        /// <summary>
         /// Matches and replaces in MEISAI_NM of every detail line. The total counts hits over all
         /// lines, so 2 lines with 3 and 1 hits return 4. An empty sequence returns 0.
         /// </summary>

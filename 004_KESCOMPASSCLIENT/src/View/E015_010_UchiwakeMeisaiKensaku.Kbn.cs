@@ -11,6 +11,18 @@ namespace K_ESCOMPASS_CLIENT.View
         private const int ASTERISKS = -1;
 
         /// <summary>
+        /// 見積画面（E010_MitsumoriPanel.SystemType）のシステム種別のうち、この画面が表示を切り替えるもの。
+        /// COMPASS(0)/ESCORT(1) のときはすべての項目とタブを表示する。
+        /// </summary>
+        private static class SystemType
+        {
+            /// <summary>実行予算</summary>
+            public const int EXEC = 2;
+            /// <summary>見積</summary>
+            public const int ESTIMATE = 3;
+        }
+
+        /// <summary>
         /// タブの番号（tab.SelectedIndex）
         /// </summary>
         private enum tabIndex : int

@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void CreateUploadPdf()
         {
-            create_upload_PDF(tempDirectory, chukanFileInfo, null);
+            uploadPdfFile(tempDirectory, chukanFileInfo, null);
         }
 
         /// <summary>

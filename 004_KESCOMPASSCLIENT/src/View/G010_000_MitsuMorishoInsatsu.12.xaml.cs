@@ -69,9 +69,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The result of this call is not checked, unlike the other loads, so a failure here
             // does not stop initialization.
-            await getUchiwakeShiteiData(buken_inf);
+            await UpdateSyousaiUchiwakeTree(buken_inf);
 
-            fRtn = await GetUchiwakeTree();
+            fRtn = await UchiwakeTreeEximp_Scroll();
             if (!fRtn)
             {
                 // 取得失敗なら戻る

@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return;
                     }
                     Model.G000_InsatsuKyotsu.PRINT_RESULT ret1 = Model.G000_InsatsuKyotsu.PrintPdf(pdfFileInfo);
-                    if (ret1 != Model.G000_InsatsuKyotsu.PRINT_RESULT.RET_OK)
+                    if (ret1 != Model.G000_InsatsuKyotsu.PRINT_RESULT.RET_NORMAL)
                     {
                         if (ret1 == Model.G000_InsatsuKyotsu.PRINT_RESULT.RET_PRINT_ERROR)
                         {

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // is deferred, so it is re-evaluated at each Count, FirstOrDefault and foreach below.
             var printsetei = this.mitsumoriPrintSeteiData.printsetei
                 .Where(x => x.MITSUMORI_NO.Equals(0)); ;
-            printsetei = printsetei.Where(x => x.PERSONAL_ID.Equals(App.Current.LoginInfo.UserID));
+            printsetei = printsetei.Where(x => x.PERSONAL_ID.Equals(App.Current.loginInfo.userId));
 
             mitsumoriPrintSeteiData_prn.printsetei = printsetei;
             // The breakdown tree is written before the settings. If the tree write fails, the

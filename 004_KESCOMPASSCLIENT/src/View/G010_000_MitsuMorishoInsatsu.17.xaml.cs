@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// プレビュー処理
         /// </summary>
         /// <returns></returns>
-        private async Task<bool> preview(bool pdfFlg)
+        public async Task<bool> CreateExcelFile(bool pdfFlg)
         {
             //見積書作成情報が存在しない場合は処理しない
             if (this.kaiPageRowGetFlg == true && this.mitsumoriPrintSeteiData == null || this.mitsumoriPrintSeteiData.printsetei == null)
@@ -101,7 +101,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // are.
                         if (this.mstKagami.KG_TENYURYOKU_FLG == false)
                         {
-                            var kagamiKingaku = await this.getKojiKakakuAsync();
+                            var kagamiKingaku = await this.UpdateKingakuAsync();
                             if (kagamiKingaku == null) kagamiKingaku = new UdtKagamiKingakuRet[0];
                             var kagami = kagamiKingaku.Where(r => r.RECODE_KBN == 0 && r.KINGAKU_SHUBETSU == 0);
                             // Amounts are copied only when exactly one total row exists
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     default:
                         if (this.mstKagami.KG_TENYURYOKU_FLG == false)
                         {
-                            var kagamiKingaku2 = await this.getKojiKakakuAsync();
+                            var kagamiKingaku2 = await this.UpdateKingakuAsync();
                             if (kagamiKingaku2 == null) kagamiKingaku2 = new UdtKagamiKingakuRet[0];
                             var kagami2 = kagamiKingaku2.Where(r => r.RECODE_KBN == 0 && r.KINGAKU_SHUBETSU == 0);
                             if (kagami2.Count() == 1)
@@ -207,7 +207,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Option 2 refreshes the amounts even when they were entered by hand. It has
                     // no KG_TENYURYOKU_FLG check.
                     case ClientConstant.OPT_CODE.tellador:
-                        var kagamiKingaku3 = await this.getKojiKakakuAsync();
+                        var kagamiKingaku3 = await this.UpdateKingakuAsync();
                         if (kagamiKingaku3 == null) kagamiKingaku3 = new UdtKagamiKingakuRet[0];
                         var kagami3 = kagamiKingaku3.Where(r => r.RECODE_KBN == 0 && r.KINGAKU_SHUBETSU == 0);
                         if (kagami3.Count() == 1)
@@ -551,7 +551,7 @@ namespace K_ESCOMPASS_CLIENT.View
             excelcreateSetValue.SHANAI_KANRI_TATE_CHOHYO_GYO = 0;
 
             //列の位置をアルファベットから数値に変更する
-            UdtExcelPoint retsuPoint = ExcelUtility.Alphabet2Point(mitperExceTeikyo.RETSU_KIGO + "1");
+            var retsuPoint = ExcelUtility.Alphabet2Point(mitperExceTeikyo.RETSU_KIGO + "1");
             excelcreateSetValue.RETSU_KIGO = retsuPoint.X.ToString();
             retsuPoint = ExcelUtility.Alphabet2Point(mitperExceTeikyo.RETSU_NM + "1");
             excelcreateSetValue.RETSU_NM = retsuPoint.X.ToString();
@@ -807,7 +807,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The window's DPI scale is passed on so the Excel generation can allow for display
             // scaling.
-            UdtPoint dpi = ControlsUtility.GetDpiScaleFactor(this);
+            var dpi = ControlsUtility.GetDpiScaleFactor(this);
             excelcreateSetValue.customDpi = dpi.X;
 
             //提供単価(金額表示機能の処理が入っていない場合はfalse)
@@ -926,25 +926,25 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
 
-                UdtExcelPoint wkHahyoUchiwakeTitleRetsu = ExcelUtility.Alphabet2Point(UCHIWAKE_TITLE_RETSU[templateKbn.Value] + "1");
+                var wkHahyoUchiwakeTitleRetsu = ExcelUtility.Alphabet2Point(UCHIWAKE_TITLE_RETSU[templateKbn.Value] + "1");
                 // A negative column from the letter conversion is stored as null, meaning the item
                 // has no fixed column.
                 excelcreateSetValue.UCHIWAKE_TITLE_RETSU = wkHahyoUchiwakeTitleRetsu.X >= 0 ? wkHahyoUchiwakeTitleRetsu.X : (int?)null;
                 excelcreateSetValue.UCHIWAKE_TITLE_GYO = UCHIWAKE_TITLE_GYO[templateKbn.Value];
 
-                UdtExcelPoint wkHeaderLRetsu = ExcelUtility.Alphabet2Point(HEADER_L_RETSU[templateKbn.Value] + "1");
+                var wkHeaderLRetsu = ExcelUtility.Alphabet2Point(HEADER_L_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.HEADER_L_RETSU = wkHeaderLRetsu.X >= 0 ? wkHeaderLRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_L_GYO = HEADER_L__GYO[templateKbn.Value];
 
-                UdtExcelPoint wkHeaderMRetsu = ExcelUtility.Alphabet2Point(HEADER_M_RETSU[templateKbn.Value] + "1");
+                var wkHeaderMRetsu = ExcelUtility.Alphabet2Point(HEADER_M_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.HEADER_M_RETSU = wkHeaderMRetsu.X >= 0 ? wkHeaderMRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_M_GYO = HEADER_M_GYO[templateKbn.Value];
 
-                UdtExcelPoint wkHeaderRRetsu = ExcelUtility.Alphabet2Point(HEADER_R_RETSU[templateKbn.Value] + "1");
+                var wkHeaderRRetsu = ExcelUtility.Alphabet2Point(HEADER_R_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.HEADER_R_RETSU = wkHeaderRRetsu.X >= 0 ? wkHeaderRRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_R_GYO = HEADER_R_GYO[templateKbn.Value];
 
-                UdtExcelPoint wkFooterLRetsu = ExcelUtility.Alphabet2Point(FOOTER_L_RETSU[templateKbn.Value] + "1");
+                var wkFooterLRetsu = ExcelUtility.Alphabet2Point(FOOTER_L_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.FOOTER_L_RETSU = wkFooterLRetsu.X >= 0 ? wkFooterLRetsu.X : (int?)null;
                 excelcreateSetValue.FOOTER_L_GYO = FOOTER_L__GYO[templateKbn.Value];
 
@@ -956,47 +956,47 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 excelcreateSetValue.PAGE_RANGAI_KEI_GYO = PAGE_RANGAI_KEI_GYO[templateKbn.Value];
 
-                UdtExcelPoint wkFooterMRetsu = ExcelUtility.Alphabet2Point(FOOTER_M_RETSU[templateKbn.Value] + "1");
+                var wkFooterMRetsu = ExcelUtility.Alphabet2Point(FOOTER_M_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.FOOTER_M_RETSU = wkFooterMRetsu.X >= 0 ? wkFooterMRetsu.X : (int?)null;
 
-                UdtExcelPoint wkFooterRRetsu = ExcelUtility.Alphabet2Point(this.FOOTER_R_RETSU[templateKbn.Value] + "1");
+                var wkFooterRRetsu = ExcelUtility.Alphabet2Point(this.FOOTER_R_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.FOOTER_R_RETSU = wkFooterRRetsu.X >= 0 ? wkFooterRRetsu.X : (int?)null;
 
-                UdtExcelPoint wkUchiwakeCommentRetsu = ExcelUtility.Alphabet2Point(this.UCHIWAKE_COMMENT_RETSU[templateKbn.Value] + "1");
+                var wkUchiwakeCommentRetsu = ExcelUtility.Alphabet2Point(this.UCHIWAKE_COMMENT_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.UCHIWAKE_COMMENT_RETSU = wkUchiwakeCommentRetsu.X >= 0 ? wkUchiwakeCommentRetsu.X : (int?)null;
 
-                UdtExcelPoint wkPageRangaiCeiRetsu = ExcelUtility.Alphabet2Point(PAGE_RANGAI_KEI_RETSU[templateKbn.Value] + "1");
+                var wkPageRangaiCeiRetsu = ExcelUtility.Alphabet2Point(PAGE_RANGAI_KEI_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.PAGE_RANGAI_KEI_RETSU = wkPageRangaiCeiRetsu.X >= 0 ? wkPageRangaiCeiRetsu.X : (int?)null;
 
-                UdtExcelPoint wkShanaiKanriYokoChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_YOKO_CHOHYO_RETSU[templateKbn.Value] + "1");
+                var wkShanaiKanriYokoChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_YOKO_CHOHYO_RETSU[templateKbn.Value] + "1");
                 // Option 3 always puts the horizontal in-house report at column 3. The converted
                 // value above is not used.
                 excelcreateSetValue.SHANAI_KANRI_YOKO_CHOHYO_RETSU = 3;
                 excelcreateSetValue.SHANAI_KANRI_YOKO_CHOHYO_GYO = SHANAI_KANRI_YOKO_CHOHYO_GYO[templateKbn.Value];
 
-                UdtExcelPoint wkShanaiKanriCyuChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_TATE_CHOHYO_RETSU[templateKbn.Value] + "1");
+                var wkShanaiKanriCyuChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_TATE_CHOHYO_RETSU[templateKbn.Value] + "1");
                 excelcreateSetValue.SHANAI_KANRI_TATE_CHOHYO_RETSU = wkShanaiKanriCyuChohyoRetsu.X >= 0 ? wkShanaiKanriCyuChohyoRetsu.X : (int?)null;
                 excelcreateSetValue.SHANAI_KANRI_TATE_CHOHYO_GYO = SHANAI_KANRI_TATE_CHOHYO_GYO[templateKbn.Value];
             }
             else
             {
-                UdtExcelPoint wkHahyoUchiwakeTitleRetsu = ExcelUtility.Alphabet2Point(UCHIWAKE_TITLE_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkHahyoUchiwakeTitleRetsu = ExcelUtility.Alphabet2Point(UCHIWAKE_TITLE_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.UCHIWAKE_TITLE_RETSU = wkHahyoUchiwakeTitleRetsu.X >= 0 ? wkHahyoUchiwakeTitleRetsu.X : (int?)null;
                 excelcreateSetValue.UCHIWAKE_TITLE_GYO = UCHIWAKE_TITLE_GYO[mitperSei.TEMPLATE_KBN.Value];
 
-                UdtExcelPoint wkHeaderLRetsu = ExcelUtility.Alphabet2Point(HEADER_L_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkHeaderLRetsu = ExcelUtility.Alphabet2Point(HEADER_L_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.HEADER_L_RETSU = wkHeaderLRetsu.X >= 0 ? wkHeaderLRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_L_GYO = HEADER_L__GYO[mitperSei.TEMPLATE_KBN.Value];
 
-                UdtExcelPoint wkHeaderMRetsu = ExcelUtility.Alphabet2Point(HEADER_M_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkHeaderMRetsu = ExcelUtility.Alphabet2Point(HEADER_M_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.HEADER_M_RETSU = wkHeaderMRetsu.X >= 0 ? wkHeaderMRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_M_GYO = HEADER_M_GYO[mitperSei.TEMPLATE_KBN.Value];
 
-                UdtExcelPoint wkHeaderRRetsu = ExcelUtility.Alphabet2Point(HEADER_R_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkHeaderRRetsu = ExcelUtility.Alphabet2Point(HEADER_R_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.HEADER_R_RETSU = wkHeaderRRetsu.X >= 0 ? wkHeaderRRetsu.X : (int?)null;
                 excelcreateSetValue.HEADER_R_GYO = HEADER_R_GYO[mitperSei.TEMPLATE_KBN.Value];
 
-                UdtExcelPoint wkFooterLRetsu = ExcelUtility.Alphabet2Point(FOOTER_L_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkFooterLRetsu = ExcelUtility.Alphabet2Point(FOOTER_L_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.FOOTER_L_RETSU = wkFooterLRetsu.X >= 0 ? wkFooterLRetsu.X : (int?)null;
 
                 switch (((App)(Application.Current)).OptionCode)
@@ -1039,23 +1039,23 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 /*縦ｺｰﾄﾞの位置をアルファベットから数値に変更する*/
-                UdtExcelPoint wkFooterMRetsu = ExcelUtility.Alphabet2Point(FOOTER_M_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkFooterMRetsu = ExcelUtility.Alphabet2Point(FOOTER_M_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.FOOTER_M_RETSU = wkFooterMRetsu.X >= 0 ? wkFooterMRetsu.X : (int?)null;
 
-                UdtExcelPoint wkFooterRRetsu = ExcelUtility.Alphabet2Point(this.FOOTER_R_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkFooterRRetsu = ExcelUtility.Alphabet2Point(this.FOOTER_R_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.FOOTER_R_RETSU = wkFooterRRetsu.X >= 0 ? wkFooterRRetsu.X : (int?)null;
 
-                UdtExcelPoint wkUchiwakeCommentRetsu = ExcelUtility.Alphabet2Point(this.UCHIWAKE_COMMENT_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkUchiwakeCommentRetsu = ExcelUtility.Alphabet2Point(this.UCHIWAKE_COMMENT_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.UCHIWAKE_COMMENT_RETSU = wkUchiwakeCommentRetsu.X >= 0 ? wkUchiwakeCommentRetsu.X : (int?)null;
 
-                UdtExcelPoint wkPageRangaiCeiRetsu = ExcelUtility.Alphabet2Point(PAGE_RANGAI_KEI_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkPageRangaiCeiRetsu = ExcelUtility.Alphabet2Point(PAGE_RANGAI_KEI_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.PAGE_RANGAI_KEI_RETSU = wkPageRangaiCeiRetsu.X >= 0 ? wkPageRangaiCeiRetsu.X : (int?)null;
 
-                UdtExcelPoint wkShanaiKanriYokoChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_YOKO_CHOHYO_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkShanaiKanriYokoChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_YOKO_CHOHYO_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.SHANAI_KANRI_YOKO_CHOHYO_RETSU = wkShanaiKanriYokoChohyoRetsu.X >= 0 ? wkShanaiKanriYokoChohyoRetsu.X : (int?)null;
                 excelcreateSetValue.SHANAI_KANRI_YOKO_CHOHYO_GYO = SHANAI_KANRI_YOKO_CHOHYO_GYO[mitperSei.TEMPLATE_KBN.Value];
 
-                UdtExcelPoint wkShanaiKanriCyuChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_TATE_CHOHYO_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
+                var wkShanaiKanriCyuChohyoRetsu = ExcelUtility.Alphabet2Point(SHANAI_KANRI_TATE_CHOHYO_RETSU[mitperSei.TEMPLATE_KBN.Value] + "1");
                 excelcreateSetValue.SHANAI_KANRI_TATE_CHOHYO_RETSU = wkShanaiKanriCyuChohyoRetsu.X >= 0 ? wkShanaiKanriCyuChohyoRetsu.X : (int?)null;
                 excelcreateSetValue.SHANAI_KANRI_TATE_CHOHYO_GYO = SHANAI_KANRI_TATE_CHOHYO_GYO[mitperSei.TEMPLATE_KBN.Value];
             }
@@ -1167,27 +1167,27 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Option 6 checks the data against the accounting-export rules. Any error opens
                 // the error window and stops the preview.
-                var wsKagamiYokosho = await this.getMstDataAsync(prmExpitex.ProjectBukenInf);
+                var wsKagamiYokosho = await this.GetKagamiYokoshoAsync(prmExpitex.ProjectBukenInf);
 
                 // When generation data exists, the item, category and sub-item masters are
                 // reloaded for the first generation listed. Otherwise they keep what the export
                 // data returned.
-                var sedai = await this.getSedaiList(18);
+                var sedai = await this.GetSedaiAsync(18);
                 if (sedai != null)
                 {
 
                     //世代に合わせてマスタを取得しなおす
-                    var udtMstShumokuList = await this.getMstShumokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                    var udtMstShumokuList = await this.GetMstShumokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
                     prmExpitex.DatateikyoRet.MstShumokuList = udtMstShumokuList;
 
-                    var udtMstKamokuList = await this.getMstKamokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                    var udtMstKamokuList = await this.GetMstKamokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
                     prmExpitex.DatateikyoRet.MstKamokuList = udtMstKamokuList;
 
-                    var udtMstSaimokuList = await this.getMstSaimokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                    var udtMstSaimokuList = await this.GetMstSaimokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
                     prmExpitex.DatateikyoRet.MstSaimokuList = udtMstSaimokuList;
                 }
 
-                var udtTaniMasterList = await this.getTaniMaster(prmExpitex.BukenSetei.BUKEN_NO);
+                var udtTaniMasterList = await this.GetTaniAsync(prmExpitex.BukenSetei.BUKEN_NO);
                 prmExpitex.DatateikyoRet.MstTaniList = udtTaniMasterList;
 
                 Z020_010_ExportItemTree exportItemTree = new Z020_010_ExportItemTree(prmExpitex.ProjectBukenInf);
@@ -1668,7 +1668,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Option 10 fetches the construction prices again just before building, so the
                 // workbook uses current totals.
-                prmExpitex.DatateikyoRet.KagamiKgList = await this.getKojiKakakuAsync();
+                prmExpitex.DatateikyoRet.KagamiKgList = await this.UpdateKingakuAsync();
             }
             H040_ExcelFileExport mitsuExcelFileExport = new H040_ExcelFileExport(prmExpitex); //見積書Excelデータ作成クラスのインスタンスを生成
             mitsuExcelFileExport.uchiwakeflg = this.uchiwakeflg;

@@ -172,7 +172,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The property number may be null and is sent as the request body unchanged.
             HttpResponseMessage response = await client.SendRequestAsync(
                 this,
-                SvcUrlConstant.K0A0_GET_MST_TANI,
+                K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.K0A0_BUKEN_TANI_GET_TANI_LIST,
                 bukenNo );
 
             string result = ServiceUtility.GetStatus( response );

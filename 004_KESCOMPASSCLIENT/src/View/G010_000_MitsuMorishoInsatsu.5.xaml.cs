@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // when the selected format has no saved print detail for that MOTO_TEI_KBN, in
                 // which case printSeteiDetail is null and defaults are used for heiki, title and
                 // DispNo.
-                this.mitsumoriShanaiInf = new ObservableCollection<VmMitsumoriShanaiInf>(
+                this.mitsumoriShanaiInf = new ObservableCollection<VmMitsumoriShanaiInf>((
                      from bukenSeteiDetail in this.ioBukenSeteiDetail
                      join printSeteiDetail in this.mitsumoriPrintSeteiData.printSeteiDatail on
                    new { f1 = bukenSeteiDetail.MOTO_TEI_KBN, f2 = this.choiceShoshikiNo } equals
@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
                          //見積書式番号
                          mitsumorishoshikiNo = this.choiceShoshikiNo,
                          DispNo = printSeteiDetail != null ? printSeteiDetail.DISP_NO : bukenSeteiDetail.MOTO_TEI_KBN.Value,
-                     }).OrderBy(x => x.DispNo).ToArray();
+                     }).OrderBy(x => x.DispNo).ToArray());
             }
             else
             {

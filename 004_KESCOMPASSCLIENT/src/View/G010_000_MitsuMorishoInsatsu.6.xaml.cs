@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // insert code.
                 if (this.mstPrintSetei.UPDATE_CD == null)
                 {
-                    this.mstPrintSetei.UPDATE_CD = this.DATA_INS;
+                    this.mstPrintSetei.UPDATE_CD = G010_010_MitsumoriShoshiki.DATA_INS;
                 }
             }
 

@@ -403,7 +403,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (mstSeteiFlg == false)
             {
                 //一覧取得
-                IEnumerable<UdtIOHyoshiList> rethyoshi = await getHyoshiList(bukenNo.Value);
+                IEnumerable<UdtIOHyoshiList> rethyoshi = await GetHyoshiList(bukenNo.Value);
 
                 ioHyoshiList = rethyoshi;
 

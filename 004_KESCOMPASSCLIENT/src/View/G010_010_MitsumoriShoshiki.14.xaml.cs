@@ -112,7 +112,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			if (canClosing)
 			{
 				// 帳票設定画面表示
-				var result = await get_syoshikiSeteiJyoho(true);
+				var result = await getPrintSeteiData(true);
 				if (result)
 				{
 					// 印刷設定の書式をリセット

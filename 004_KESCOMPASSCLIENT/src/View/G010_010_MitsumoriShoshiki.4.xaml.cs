@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<Boolean> InitializeSettings()
         {
             //画面に表示するデータを取得
-            if (!(await get_syoshikiSeteiJyoho(false)))
+            if (!(await getPrintSeteiData(false)))
             {
                 // Stops before sorting or touching the controls, so the screen is left in its XAML
                 // defaults.
@@ -49,44 +49,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
 
-            return true;
-        }
-
-        /// <summary>
-        /// 見積書式設定情報取得
-        /// </summary>
-        /// <param name="saiYomikomiFlg"></param>
-        /// <returns>処理結果(true:正常終了</returns>
-        private async Task<Boolean> get_syoshikiSeteiJyoho(Boolean saiYomikomiFlg)
-        {
-            ////ローカルから見積印刷設定情報を取得
-            misumoriPrintSeteiData = await GetMstPrintSeteiCtrl.GetPrintSeteiFromLocal();
-
-            ////ローカルに値が無い場合
-            if (misumoriPrintSeteiData.printsetei == null || (misumoriPrintSeteiData.printsetei.Count() == 0 && misumoriPrintSeteiData.eigyo == null)
-                || JsonUtil.ConvertToJson(misumoriPrintSeteiData.printsetei).Length < ClientConstant.MIN_SIZE_JYOHO)
-            {
-                //ローカルに見積印刷設定情報が無いなら、DBから見積印刷設定情報を取得
-                misumoriPrintSeteiData = await GetMstPrintSeteiCtrl.GetPrintSeteiFromDB(SessionDto.ShainNo);
-                // The server result is rejected when null or empty, so a true return always leaves
-                // printsetei non-null. Later steps rely on this: sortPrintSetei and the LINQ
-                // queries would throw on a null array.
-                if (misumoriPrintSeteiData == null || misumoriPrintSeteiData.printsetei == null || misumoriPrintSeteiData.printsetei.Count() == 0)
-                {
-                    return false;
-                }
-
-                //DBから取得した初見積印刷設定情報をローカルに更新
-                if (await GetMstPrintSeteiCtrl.InsLocalMstPrintSetei(misumoriPrintSeteiData) == false)
-                {
-                    return false;
-                }
-
-                return true;
-            }
-
-
-            //ローカルにあるならローカルからの見積印刷設定情報を返す
             return true;
         }
 
@@ -325,12 +287,8 @@ namespace K_ESCOMPASS_CLIENT.View
             //帳票名印刷を取得
             udtHanyoNameRetList = await this.GetHanyoNameList(hanyoNamePrmList);
             //帳票名印刷をconbobox内に格納
-            KComboBox_Set_Hanyo.SetItemsSource(
-                    this.oUchiwakePoint,
-                    udtHanyoNameRetList);
-            KComboBox_Set_Hanyo.SetItemsSource(
-                   this.uchiwakePoint,
-                   udtHanyoNameRetList);
+            this.oUchiwakePoint.ItemsSource = udtHanyoNameRetList;
+            this.uchiwakePoint.ItemsSource = udtHanyoNameRetList;
             // Both combo boxes get the same list and the same preselected item, identified by ID
             // 23 and code 3.
             this.oUchiwakePoint.Select_Item(23, 3);

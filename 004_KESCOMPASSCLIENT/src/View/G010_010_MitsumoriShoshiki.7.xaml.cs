@@ -66,21 +66,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     return false;
                 }
 				//見積印刷マスタ情報登録処理
-				var catchErr = await WebServiceDataMake.WsMitsumoriPrintSetei(this.misumoriPrintSeteiData, false);
-				// A non-null result from the service means the save failed; it is passed to the
-				// common error handler and false is returned so callers do not go on as if saved.
-				if (catchErr != null)
-				{
-					//見積印刷マスタ情報登録
-					CommonProcess.catchErr(catchErr);
-					return false;
-				}
-
-				return true;
+				this.ikatsu = ikatsu;
+				this.selectionChanged = selectionChanged;
+				return await this.UpdateMitsumoriPrintSeteiData();
             }
             catch (Exception ex)
             {
-                CommonProcess.catchErr(ex);
+                System.Windows.MessageBox.Show(Message.EZ999_006, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
         }

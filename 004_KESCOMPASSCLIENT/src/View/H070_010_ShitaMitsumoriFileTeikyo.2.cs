@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.kamokubetsuTree.Visibility = Visibility.Collapsed;
                 this.outputView.Visibility = Visibility.Visible;
                 this.kamokubetsuOutputView.Visibility = Visibility.Collapsed;
-                if (false == await this.uchiwakeTreeKouzou_setting())
+                if (false == await this.ServiceRequest_Uchiwaketreeget())
                 {
                     MessageBox.Show(Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.DialogResult = false;
@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.outputView.Visibility = Visibility.Collapsed;
                 this.kamokubetsuOutputView.Visibility = Visibility.Visible;
                 this.hanrei.Visibility = Visibility.Collapsed;
-                if (false == await this.kamokubetsuTreeKouzou_setting())
+                if (false == await this.getKamokubetsuTree())
                 {
                     MessageBox.Show(Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.DialogResult = false;
@@ -192,7 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 this.kamokubetsuOutputView.ItemsSource = this.shitaMitumoriFileSearchInf.KamokubetsuTree;
             }
-            if (false == await this.commentHanyo())
+            if (false == await this.get_commentHyogenKbn())
             {
                 MessageBox.Show(Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.DialogResult = false;

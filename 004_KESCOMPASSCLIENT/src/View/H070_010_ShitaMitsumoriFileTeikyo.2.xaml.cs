@@ -172,9 +172,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 			//----------見積依頼シートにデータ出力----------
 
 			//見積依頼ファイル作成
-			if (! await this.create_mitsumoriIraiFile()) {
-				return;
-			}
+			this.outputShitaMitsumoriFile();
 
         }
 
@@ -225,123 +223,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 
 		#region ユーザー設定 KeyAndValue
 
-
-		private async Task<bool> create_mitsumoriIraiFile() {
-
-
-
-			//----------テンプレートファイルコピー----------
-
-			//見積依頼テンプレートファイルコピー
-			string templateFileName_mitsumori = string.Empty;	//見積依頼ファイル名
-			string create_mitsumoriIraiFileName = string.Empty; //見積依頼発行ファイル名
-
-
-			// The breakdown-by-subject mode always uses its own template, whatever the building or
-			// structure type; the division only changes the file-name suffix.
-			if (shitaMitumoriFileSearchInf.mototeiKbn == KbnConstants.SHITA_MOTO_TEI_KBN_SHITAGE_KENTIKU) {
-
-				templateFileName_mitsumori = ( kamokubetsuFlg==true ? TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KAMOKUBETSU : TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KENTIKU) ;
-				create_mitsumoriIraiFileName = FileName.FILE_NAME_MIRSUMORI_IRAI_XLSX + "_下請建築";
-
-			} else if (shitaMitumoriFileSearchInf.mototeiKbn == KbnConstants.SHITA_MOTO_TEI_KBN_SHITAGE_KOZO) {
-
-				templateFileName_mitsumori = (kamokubetsuFlg==true ? TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KAMOKUBETSU : TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KOZO) ;
-				create_mitsumoriIraiFileName = FileName.FILE_NAME_MIRSUMORI_IRAI_XLSX + "_下請構造";
-
-			} else if (shitaMitumoriFileSearchInf.mototeiKbn == KbnConstants.SHITA_MOTO_TEI_KBN_JUCHU_KENTIKU) {
-
-				templateFileName_mitsumori = (kamokubetsuFlg==true ? TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KAMOKUBETSU : TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KENTIKU) ;
-				create_mitsumoriIraiFileName = FileName.FILE_NAME_MIRSUMORI_IRAI_XLSX + "_受注建築";
-
-			} else if (shitaMitumoriFileSearchInf.mototeiKbn == KbnConstants.SHITA_MOTO_TEI_KBN_JUCHU_KOZO) {
-
-				templateFileName_mitsumori = (kamokubetsuFlg==true ? TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KAMOKUBETSU : TemplateFileName.TEMPLATE_FILE_FORMAT_XLSX_KOZO) ;
-				create_mitsumoriIraiFileName = FileName.FILE_NAME_MIRSUMORI_IRAI_XLSX + "_受注構造";
-
-			} else {
-				// An unknown division returns false without a message, so the dialog stays open
-				// with no feedback.
-				return false;
-			}
-
-			// The detail sheet is filled before saving; a failure here leaves no file behind
-			// because nothing has been saved yet.
-			string templateFilePath_mitsumori = SystemBaseInf.TemplateFolder+ @"\" + templateFileName_mitsumori;
-
-
-			//見積依頼発行用のファイルパス
-			objExcelOutput = new XlsxCreator(null);
-			objExcelOutput.Open(templateFilePath_mitsumori);
-			if (objExcelOutput.ErrorNo != ErrorNo.NoError) {
-				return false;
-			}
-
-
-			//----------見積依頼発行シート作成----------
-
-			//見積依頼シートにデータ出力
-			if(this.write_MitsumoriIraiSheet() == false) {
-				MessageBox.Show(Message.EZ070_020, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
-				return false;
-			}
-
-
-
-			//----------明細情報データ出力ディレクトリパス作成----------
-
-			//明細情報の出力先ディレクトリパス
-			//	「科目別内訳書ファイル出力先ディレクトリ」＋「当社案件コード（当社案件NO）」＋「案件名」＋「見積依頼ファイル名」＋「発行日」
-			string uchiwakeExcelFilePath = SystemBaseInf.PrintOutFolder + @"\"
-									+ shitaMitumoriFileSearchInf.yosanKmNm + @"\"
-									+ ioProjectBukenInf.PROJECTCODE_TXT + "_"
-									+ ioProjectBukenInf.PROJECT_NM + "_"
-									+ create_mitsumoriIraiFileName + "_"
-									+ DateTime.Today.ToString(Display.FMT_DATETIME) + ".xlsx";
-
-
-			//----------明細情報データ出力----------
-
-			//見積依頼ファイルの出力
-			await Task.Run(() => objExcelOutput.Save(uchiwakeExcelFilePath));
-
-			//見積依頼ファイル
-			FileInfo mitsumoriFileInfo = new FileInfo(uchiwakeExcelFilePath);
-
-			//見積依頼ファイルの出力
-			if (mitsumoriFileInfo.Exists == true) {
-
-				MessageBox.Show(Message.ZZZ_INF_800(string.IsNullOrEmpty(uchiwakeExcelFilePath) ? string.Empty : Path.GetFileName(uchiwakeExcelFilePath)), string.Empty, MessageBoxButton.OK, MessageBoxImage.Information);
-
-				var result =MessageBox.Show(Message.ZZZ_QUE_001, string.Empty, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
-
-				// Yes opens the file and closes the dialog, No only closes it, and Cancel leaves
-				// the dialog open, yet all three report success.
-				if (result == MessageBoxResult.Yes ) {
-					Process.Start(uchiwakeExcelFilePath);
-					DialogResult = true;
-					return true ;
-				}else if(result == MessageBoxResult.No) {
-					DialogResult =true;
-					return true;
-				}else {
-					return true;
-				}
-
-
-
-			} else {
-				// A missing file after saving is reported as information, and the dialog stays
-				// open.
-				MessageBox.Show(Message.ZZZ_WRN_801, string.Empty, MessageBoxButton.OK, MessageBoxImage.Information);
-				return false;
-			}
-
-
-			
-
-
-		}
 
 		/// <summary>
 		/// 別紙明細シート出力

@@ -557,11 +557,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Round-up and round-down use the shared format constants. Each must keep the
                     // {0} row placeholder that the callers fill in.
-                    case (int)KbmMstHasuKbn.Marume_Kbn_Kuriage:
+                    case (int)K_ESCOMPASS_COMMON_LIB.Definition.CommonDefinitions.HasuChoseiMarumeKbn.CLASS_AGE:
                         return DEF_FORMULA_FORMAT_0;
-                    case (int)KbmMstHasuKbn.Marume_Kbn_Kurisage:
+                    case (int)K_ESCOMPASS_COMMON_LIB.Definition.CommonDefinitions.HasuChoseiMarumeKbn.CLASS_CUT:
                         return DEF_FORMULA_FORMAT_1;
-                    case (int)KbmMstHasuKbn.Marume_Kbn_Sisyagonyu:
+                    case (int)K_ESCOMPASS_COMMON_LIB.Definition.CommonDefinitions.HasuChoseiMarumeKbn.CLASS_ROUND:
                         return "=ROUND(E{0}*G{0},0)";
                 }
             }

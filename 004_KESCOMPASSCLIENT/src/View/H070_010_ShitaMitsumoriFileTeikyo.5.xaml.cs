@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             // A failed build stops output at once, and no success message is
                             // shown.
-                            if (!await this.create_mitsumoriIraiFile())
+                            if (!await this.OutPutAsync())
                             {
                                 return;
                             }
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         string chukanFilePath = Path.Combine(this.tempDirectory.FullName, templateFile.Name);
                         this.chukanFileInfo = templateFile.CopyTo(chukanFilePath, true);
 
-                        if (!await this.create_mitsumoriIraiFile())
+                        if (!await this.OutPutAsync())
                         {
                             return;
                         }

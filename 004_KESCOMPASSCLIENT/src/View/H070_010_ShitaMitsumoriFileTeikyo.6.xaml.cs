@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (!kamokubetsuFlg)
                 {
                     // 選択された明細種別に応じた処理
-                    KHttpResponseMessage resShitaMitsumori = await EsHttpClient.Instance.SendRequestAsync(this, "H070_ShitaMitsumoriFileTeikyo.svc/ReadShitaMitsumori", shitaMitumoriFileSearchInf);
+                    System.Net.Http.HttpResponseMessage resShitaMitsumori = await EsHttpClient.Instance.SendRequestAsync(this, "H070_ShitaMitsumoriFileTeikyo.svc/ReadShitaMitsumori", shitaMitumoriFileSearchInf);
                     //ステータス
                     if ((ServiceStatusConstant.H070_SHITAMITSUMORI_FILE_TEIKYO)Enum.Parse(typeof(ServiceStatusConstant.H070_SHITAMITSUMORI_FILE_TEIKYO),
                         ServiceUtility.GetStatus(resShitaMitsumori))
@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 else
                 {
                     // 選択された明細種別に応じた処理
-                    KHttpResponseMessage resKamokubetsuShitaMitsumori = await EsHttpClient.Instance.SendRequestAsync(this, "H070_ShitaMitsumoriFileTeikyo.svc/ReadKamokubetsuShitaMitsumori", shitaMitumoriFileSearchInf);
+                    System.Net.Http.HttpResponseMessage resKamokubetsuShitaMitsumori = await EsHttpClient.Instance.SendRequestAsync(this, "H070_ShitaMitsumoriFileTeikyo.svc/ReadKamokubetsuShitaMitsumori", shitaMitumoriFileSearchInf);
                     // ステータス
                     if ((ServiceStatusConstant.H070_KAMOKUBETSU_SHITAMITSUMORI_FILE_TEIKYO)Enum.Parse(typeof(ServiceStatusConstant.H070_KAMOKUBETSU_SHITAMITSUMORI_FILE_TEIKYO),
                         ServiceUtility.GetStatus(resKamokubetsuShitaMitsumori))
@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // ioMeisaiInf is replaced for every section and is read only by the
                         // attribute lookup in the loop below.
-                        this.ioMeisaiInf = await readMeisaiInfList(initialParm);
+                        this.ioMeisaiInf = await getMeisaiInfList(initialParm);
                         //明細(申請書　出力利用)取得
                         uchiwakeShitaMitsumoriList = get_UchiwakeEachMeisai(resShitaMitsumoriInf, item.UCHIWAKE_NO).ToList();
                         // ToList never gives null, so this check cannot be true after a successful

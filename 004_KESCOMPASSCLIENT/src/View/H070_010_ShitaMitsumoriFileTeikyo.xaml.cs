@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 付録用　表現区分検証結果
         /// </summary>
-        public IEnumerable<UdtHanyoNameRet> commentHyogenKbn { get; set; }
+        public IEnumerable<UdtHanyoNameRet> commentHyogenKbn;
 
         /// <summary>
         /// 集計表チボタンの選択値
@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             // 内訳ツリー構成
-            if (await this.uchiwakeTreeKouzou_setting() == false)
+            if (await this.ServiceRequest_Uchiwaketreeget() == false)
             {
                 // Closing is allowed again before Close is called, so the window can shut down
                 // when a load step has failed. The same applies at each early exit below.
@@ -324,7 +324,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.getUchiwakeTreeTree();
 
             //表現区分・構築区分検証結果
-            if (await this.commentHanyo() == false)
+            if (await this.get_commentHyogenKbn() == false)
             {
                 this.canClosing = true;
                 this.Close();
@@ -332,7 +332,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 科目別明細ツリー構成
-            if (await this.kamokubetsuTreeKouzou_setting() == false)
+            if (await this.getKamokubetsuTree() == false)
             {
                 this.canClosing = true;
                 this.Close();
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The detail-per-account tree is shown first only when three conditions all hold: the
             // project flag is 1, the project setting asks for the detailed form, and the caller
             // asked for it. In every other case the cost breakdown tree is shown.
-            if (Convert.ToInt32(bukenInf.KAMOKU_MEISAI_FLG) == 1 && BukenSetei.KAMOKU_MEISAI_UMU == (uint)UdtBukenInf.KAMOKU_MEISAI_FLG.SYOSAI && kamokubetsuFlg == true)
+            if (Convert.ToInt32(bukenInf.KAMOKU_MEISAI_FLG) == 1 && BukenSetei.KAMOKU_MEISAI_UMU == KAMOKU_MEISAI_UMU_SYOSAI && kamokubetsuFlg == true)
             {
                 // 科目別明細のツリー
                 this.getKamokubetsuMeisaiTreeTree();
@@ -431,25 +431,23 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> combobox_listbox_setting()
         {
             //用語・注書き設定対応のために物件設定から値を持ってくる
-            this.BukenSetei = await new ProjectService().Get_by_BUKEN_SETEI(ioProjectBukenInf.KEIJO_GRP_ID, ioProjectBukenInf.BUKEN_NO);
-            // NO_MSG shows the message and closes the window. Any other error kind goes to the
-            // directory exception handler. Both paths return false.
-            if (BukenSetei.ExceptionKindEnum != UdtBukenSetei.ExceptionKind.NONE)
+            if (!await this.serviceRequest_HanyoName())
             {
-                if (BukenSetei.ExceptionKindEnum == UdtBukenSetei.ExceptionKind.NO_MSG)
-                {
-                    MessageUtility.showError(BukenSetei.EXCEPTION_MSG);
-                    this.Close();
-                }
-                else
-                {
-                    MessageUtility.processDirectoryException(BukenSetei.EXCEPTION_MSG, this);
-                }
-
                 return false;
             }
+            HttpResponseMessage response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.C031_KAGAMI_YOKOSHO_GET_BUKEN_SETEI, ioProjectBukenInf);
+            if ((ServiceStatusConstant.C031_GET_BUKEN_SETEI)Enum.Parse(typeof(ServiceStatusConstant.C031_GET_BUKEN_SETEI), ServiceUtility.GetStatus(response)) != ServiceStatusConstant.C031_GET_BUKEN_SETEI.SUCCESS)
+            {
+                MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            this.BukenSetei = ServiceUtility.GetResponseObject<UdtIOBukenSetei>(response);
             // Rounding-rule details are loaded once here and kept for later output.
-            this.HasuKbnData = new QueryService().Check_by_HASU_KBN_DETAIL();
+            response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0B0_BUKEN_HASU_CHOSEIKBN_MST_MAINTE_GET_HASU_CHOSEIKBN_DETAIL, ioProjectBukenInf.BUKEN_NO);
+            if ((ServiceStatusConstant.K0B0_GET_HASUKBN_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0B0_GET_HASUKBN_LIST), ServiceUtility.GetStatus(response)) != ServiceStatusConstant.K0B0_GET_HASUKBN_LIST.NG)
+            {
+                this.HasuKbnData = ServiceUtility.GetResponseObject<IEnumerable<UdtMstHasuKbnDetail>>(response);
+            }
 
             //工事発注者の表記
             this.shitaMitumoriFileSearchInf.chuban = this.SetNameTextKoshuKoi(ioProjectBukenInf.HATTYU_KOSYUKOI_KBN, ioProjectBukenInf.HATTYUSYA_NM);
@@ -473,80 +471,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        /// <summary>
-        /// 内訳明細の階層ツリー構成を作成します
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> uchiwakeTreeKouzou_setting()
-        {
-            var getReadUchiwakeTreeRet = await new ProjectService().Get_by_UCHIWAKE_TREE(ioProjectBukenInf.KEIJO_GRP_ID, ioProjectBukenInf.BUKEN_NO);
-            if (getReadUchiwakeTreeRet.ExceptionKindEnum != UdtReadUchiwakeTreeRet.ExceptionKind.NONE)
-            {
-                if (getReadUchiwakeTreeRet.ExceptionKindEnum == UdtReadUchiwakeTreeRet.ExceptionKind.NO_MSG)
-                {
-                    MessageUtility.showError(getReadUchiwakeTreeRet.EXCEPTION_MSG);
-                    this.Close();
-                }
-                else
-                {
-                    MessageUtility.processDirectoryException(getReadUchiwakeTreeRet.EXCEPTION_MSG, this);
-                }
-                return false;
-            }
-
-            // 内訳ツリー構成情報（フラットな情報）
-            this.uchiwakeTreeRet = getReadUchiwakeTreeRet.readUchiwakeTreet;
-            // 内訳ツリー構成情報
-            this.kyotsuTreeKouzou = new ObservableCollection<VmTree<UdtReadUchiwakeTreeRet>>(uchiwakeTreeRet.Where(A => A.ISNOT_ON_TREE == 0).OrderBy(A => A.UCHIWAKE_NO).Select(A => new VmTree<UdtReadUchiwakeTreeRet>(A)));
-            //初期選択値で選択を実施する
-            selectTreeNode(this.kyotsuTreeKouzou);
-
-            // The Tag tells shared handlers, such as the double-click handler attached to both
-            // trees, which kind of tree raised the event.
-            this.uchiwakeTree.Tag = (int)CLIENT_UTIL_TREE.TAG_TYPE.UCHIWAKE_TREE; // ツリーの種別情報
-            this.uchiwakeTree.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(kyotsuTree_SelectedItemChanged); // ツリーの選択イベント登録
-            this.uchiwakeTree.ItemsSource = this.kyotsuTreeKouzou; // ツリーへデータを設定
-            this.uchiwakeTree.PreviewMouseDoubleClick += new MouseButtonEventHandler(tree_PreviewMouseDoubleClick);
-            return true;
-        }
-
         #region　科目別明細ツリー関係
-        /// <summary>
-        /// 科目別明細の階層ツリー構成を作成します
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> kamokubetsuTreeKouzou_setting()
-        {
-            var getReadKamokubetsuMeisaiTreeRet = await new ProjectService().Get_by_KAMOKUBETSU_MEISAI_TREE(ioProjectBukenInf.KEIJO_GRP_ID, ioProjectBukenInf.BUKEN_NO);
-            if (getReadKamokubetsuMeisaiTreeRet.ExceptionKindEnum != UdtReadKamokubetsuMeisaiTreeDetailListRet.ExceptionKind.NONE)
-            {
-                if (getReadKamokubetsuMeisaiTreeRet.ExceptionKindEnum == UdtReadKamokubetsuMeisaiTreeDetailListRet.ExceptionKind.NO_MSG)
-                {
-                    MessageUtility.showError(getReadKamokubetsuMeisaiTreeRet.EXCEPTION_MSG);
-                    this.Close();
-                }
-                else
-                {
-                    MessageUtility.processDirectoryException(getReadKamokubetsuMeisaiTreeRet.EXCEPTION_MSG, this);
-                }
-                return false;
-            }
-
-            //【先に右リストを読み込んでから】科目別明細構成情報（フラットな情報）
-            this.KamokubetsuTreeRet = getReadKamokubetsuMeisaiTreeRet.readKamokubetsuMeisaiTreet;
-            //科目がNULLのものをNOカテゴリにまとめる
-            this.resetKamokubetsuTree(this.KamokubetsuTreeRet);
-
-            // This uses a different tag value from the cost breakdown tree, so the same
-            // double-click handler can tell the two trees apart.
-            this.kamokubetsuTree.Tag = (int)CLIENT_UTIL_TREE.TAG_TYPE.KAMOKUBETSU_MEISAI_TREE; // ツリーの種別情報
-            this.kamokubetsuTree.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(kamokubetsuTree_SelectedItemChanged); // ツリーの選択イベント登録
-            // ItemsSource was already set inside resetKamokubetsuTree. Setting it again here
-            // points at the same collection.
-            this.kamokubetsuTree.ItemsSource = this.kamokubetsuTreeKouzou; // ツリーへデータを設定
-            this.kamokubetsuTree.PreviewMouseDoubleClick += new MouseButtonEventHandler(tree_PreviewMouseDoubleClick);
-            return true;
-        }
 
         /// <summary>
         /// 内訳ツリーのツリーアイテムを一つ選択
@@ -613,22 +538,5 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
         #endregion
-        /// <summary>
-        /// 汎用区分の表現区分取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> commentHanyo()
-        {
-            this.commentHyogenKbn = await new ProjectService().Get_by_HANYO_KBN_BY_KBN_WTH_EXT(ShitaMitsumoriFileConst.HYOGEN_KBN);
-            // A null or empty label list is treated as a system error, because output depends on
-            // these display labels.
-            if (commentHyogenKbn == null || commentHyogenKbn.Count() == 0)
-            {
-                MessageUtility.showSystemError(ShitaMitsumoriFileConst.HYOGEN_KBN + K_ESCOMPASS_CLIENT.Resource.Message.ERR_MSG_028);
-                this.Close();
-                return false;
-            }
-            return true;
-        }
     }
 }

@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            await init();
+            await initDisplay();
         }
 
         /// <summary>

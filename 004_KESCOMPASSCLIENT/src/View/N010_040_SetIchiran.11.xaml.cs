@@ -315,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // mode hides them instead.
                     this.sagakuGrid.Visibility = Visibility.Visible;
                     this.inputArari.Visibility = Visibility.Collapsed;
-                    await this.getHeiretsuKg(this.viewModel.BukenInf);
+                    await this.fncReadSokatsuHeiKg(this.viewModel.BukenInf);
                     this.setSpread();
                     this.calckei();
                     this.checkDifferenceUchiKg();
@@ -332,7 +332,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.inputArari.Visibility = Visibility.Hidden;
                     }
                     this.sagakuGrid.Visibility = Visibility.Hidden;
-                    await this.getTouKg(this.viewModel.BukenInf);
+                    await this.fncReadSokatsuTouKg(this.viewModel.BukenInf);
                     this.setSpread();
                     this.calckei();
                     this.displayMessageDoNotFitTotal();

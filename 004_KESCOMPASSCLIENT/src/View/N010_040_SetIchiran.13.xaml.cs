@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // called.
                         switch (this.viewModel.BukenInf.SOKATSU_MODE_KBN)
                         {
-                            case (int)K_ESCOMPASS_COMMON_LIB.Const.Sokatsu.SokatsuModeKbn.Heiretsu:
+                            case SOKATSU_MODE_KBN_KYUKETSU:
                                 {
                                     // Both grids are read into lists before anything is written,
                                     // so the view model and the write receive the same snapshot.
@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                     break;
                                 }
-                            case (int)K_ESCOMPASS_COMMON_LIB.Const.Sokatsu.SokatsuModeKbn.Tou:
+                            case SOKATSU_MODE_KBN_TOBETSU:
                                 {
                                     var ShFormulas = saveTouHeader();
                                     var ShValues = saveTouMainSpread();

@@ -63,24 +63,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// The order matters. The difference amount is recalculated into BukenInf first so the
-        /// saved basic data includes it. Then the project summary is shown and the site labour
-        /// figures are fetched again.
-        /// </summary>
-        private async void kojiGaiyo_Click(object sender, RoutedEventArgs e)
-        {
-            if (this.shouldDispSagaku)
-            {
-                setMainSagaku(this.mototeiList);
-            }
-            await writeBukenInf();
-
-            this.setKojiGaiyo();
-
-            await this.getTikaRousai();
-        }
-
-        /// <summary>
         /// Rebuilds the area-selection choices and pushes each row-2 value back into its cell so
         /// the combo cells resolve it against the new list.
         /// </summary>

@@ -73,53 +73,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #region メソッド
 
         /// <summary>
-        /// 初期化
-        /// </summary>
-        private async Task<bool> init()
-        {
-            try
-            {
-                // The difference column is shown only when the accessed menu's BukkenLodBC is
-                // BC_KEY_111; setSpread reads this flag, so it must be set before setSpread runs.
-                shouldDispSagaku = ((MenuAccessParam)MainWindow.DataOfWindow.ViewModel.MenuParamForAccessed).BukkenLodBC == BC_Key.BC_KEY_111;
-
-                // The trailing -1 is passed as the last key argument. A null result means there is
-                // no summary data, and the screen reports that and stops initializing.
-                var viewModelOfInit = await emDao.SelectOneAsync<VmSokatsuHyo>(headTenpoCd, headCYear, headCKaisha, headNendo, headKokyakuNo, headBukkenNo, -1);
-
-                if (viewModelOfInit == null)
-                {
-                    MessageBox.Show(this, K_ESCOMPASS_CLIENT.Resource.Message.IN010_001, K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAKUNIN, MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                    return false;
-                }
-
-                viewModel = viewModelOfInit;
-
-                // Building names are substituted into the area type names here, once, right after
-                // the summary data is loaded. getReplaceToNm reads viewModel.BukenInf, so
-                // viewModel must already be assigned.
-                mensekiKbnList = getKojiGaiyoTouNm(await getKbnList());
-
-                mototeiList = new int?[] { 1, 2, 3, 4, 9, 10 };
-
-                setSpread();
-                setEventHandler();
-
-                // isLoaded is set only after the grids and handlers are built. This keeps
-                // mainSpread_RowCollectionChanged from marking the screen dirty while it is being
-                // constructed.
-                isLoaded = true;
-                return true;
-            }
-            catch (Exception ex)
-            {
-                sysLogger.TraceErr(ex);
-                MessageBox.Show(this, K_ESCOMPASS_CLIENT.Resource.Message.IE000_014, K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAKUNIN, MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
-        }
-
-        /// <summary>
         /// 面積を取得する
         /// </summary>
         /// <param name="selectedType"></param>
@@ -444,7 +397,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<UdtHanyoNameRet>> getKbnList()
         {
             // The area type names are the general name list for the M2_TANI category.
-            return await emDao.SelectAsync<UdtHanyoNameRet>(new object[] { (int)ConKbn.KBN_HANYO.M2_TANI });
+            return await fncGetHanyoNameListAsync();
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (viewModel.BukenInf.SOKATSU_MODE_KBN)
             {
                 // 出力形式：PDFの場合
-                case (int)MlCommonConstants.SOKATSU_MODE_KBN.PDF:
+                case SOKATSU_MODE_KBN_KYUKETSU:
                     for (int i = 0; i < headerSpread.Columns.Count; i++)
                     {
                         // Header row 5 holds the construction price, row 7 the gross profit, and
@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.headerSpread[6, i].Value = calcGrossProfitRate(constructionPrice,grossProfit);
                     }
                     break;
-                case (int)MlCommonConstants.SOKATSU_MODE_KBN.EXCEL:
+                case SOKATSU_MODE_KBN_TOBETSU:
                     // 粗利率マスタの存在
                     var isExistsArariRitsuType = this.viewModel.BukenInf.SOKATSU_TOBETSU_ARARI_FLG ?? false;
                     // (課税区分に関わらず)粗利額が入力済か
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 入力区分1.工事価格から算出
                     var kojiKakakuNyuryokuKbn = this.viewModel.BukenInf.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN ?? 0;
                     // 棟全体で、マスタあり 且つ 入力区分1.工事価格から算出
-                    if (isExistsArariRitsuType && kojiKakakuNyuryokuKbn == (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.MASTA)
+                    if (isExistsArariRitsuType && kojiKakakuNyuryokuKbn == SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_TOBETSU)
                     {
                         for (int i = 0; i < headerSpread.ColumnCount; i++)
                         {
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                     // 棟全体で、マスタなし 且つ 入力区分1.工事価格から算出
-                    if (!isExistsArariRitsuType && kojiKakakuNyuryokuKbn == (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.MASTA)
+                    if (!isExistsArariRitsuType && kojiKakakuNyuryokuKbn == SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_TOBETSU)
                     {
                         for (int i = 0; i < headerSpread.ColumnCount; i++)
                         {
@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                     // 棟全体で、マスタあり 且つ 入力区分0.粗利額から算出
-                    if (isExistsArariRitsuType && kojiKakakuNyuryokuKbn == (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.ARARIJUCHU)
+                    if (isExistsArariRitsuType && kojiKakakuNyuryokuKbn == SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_KORYO)
                     {
                         for (int i = 0; i < headerSpread.ColumnCount; i++)
                         {
@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                     // 棟全体で、マスタなし 且つ 入力区分0.粗利額から算出
-                    if (!isExistsArariRitsuType && kojiKakakuNyuryokuKbn == (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.ARARIJUCHU)
+                    if (!isExistsArariRitsuType && kojiKakakuNyuryokuKbn == SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_KORYO)
                     {
                         for (int i = 0; i < headerSpread.ColumnCount; i++)
                         {
@@ -144,11 +144,9 @@ namespace K_ESCOMPASS_CLIENT.View
             var table = heirestsu;
             // Null records are dropped before the update, and the breakdown list is built before
             // it is passed on.
-            await SokatsuHeiretsuService.UpdateSokatsuHeireutsuOutputKbnKg(
+            return await ChangeHeiKg(
                 table.Where(d => d != null), uchiKg.ToList()
             );
-            // Always true; a failure in the service surfaces as an exception.
-            return true;
         }
 
         /// <summary>
@@ -160,10 +158,9 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtSokatsuTouUchiKg> touUchiKg
         )
         {
-            await SokatsuTouService.UpdateSokatsuTou(
+            return await ChangeTou(
                 touHeader, touUchiKg
             );
-            return true;
         }
 
         /// <summary>
@@ -233,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (viewSokatsuHeiKgs[mainSpreadRowIndex].HeiUchiKg != null)
                 {
                     // 「例外チェック」:単位区分が不明(1)
-                    if (viewSokatsuHeiKgs[mainSpreadRowIndex].HeiUchiKg.UCHIWAKE_ZOKUSEI_KBN == (int)MlCommonConstants.UCHIWAKE_ZOKUSEI_KBN.FUMEI)
+                    if (viewSokatsuHeiKgs[mainSpreadRowIndex].HeiUchiKg.UCHIWAKE_ZOKUSEI_KBN == UCHIWAKE_ZOKUSEI_KBN_FUMEI)
                     {
                         // 補足の行ダメ
                         mainSpread.Cells[mainSpreadRowIndex, 2].Locked = true;
@@ -242,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (viewSokatsuHeiKgs[mainSpreadRowIndex].TouUchiKg != null)
                 {
                     // 「例外チェック」:単位区分が不明(1)
-                    if (viewSokatsuHeiKgs[mainSpreadRowIndex].TouUchiKg.UCHIWAKE_ZOKUSEI_KBN == (int)MlCommonConstants.UCHIWAKE_ZOKUSEI_KBN.FUMEI)
+                    if (viewSokatsuHeiKgs[mainSpreadRowIndex].TouUchiKg.UCHIWAKE_ZOKUSEI_KBN == UCHIWAKE_ZOKUSEI_KBN_FUMEI)
                     {
                         // 補足の行ダメ
                         mainSpread.Cells[mainSpreadRowIndex, 2].Locked = true;
@@ -302,13 +299,13 @@ namespace K_ESCOMPASS_CLIENT.View
             var nyuryyokuKbn = this.viewModel.BukenInf.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN ?? 0;
             switch (nyuryyokuKbn)
             {
-                case (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.MASTA:
+                case SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_TOBETSU:
                     if (type != KOJI_ARARI_TYPE.ARARI)
                     {
                         return true;
                     }
                     return false;
-                case (int)MlCommonConstants.SOKATSU_KOJIKAKAKU_NYURYOKU_KBN.ARARIJUCHU:
+                case SOKATSU_KOJIKAKAKU_NYURYOKU_KBN_KORYO:
                     // Here the type is compared with the enum value 0.
                     if (type != 0)
                     {
@@ -333,7 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (sagakuSettings)
             {
                 // 合計
-                case (int)MlCommonConstants.SOKATSU_SAGAKU_INJI_KBN.GOKEI:
+                case SOKATSU_SAGAKU_INJI_KBN_GOKEI:
                     foreach (var one in mainSpreadView)
                     {
                         // For the total setting the difference column is always 0.
@@ -341,7 +338,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     break;
                 // 工事価格
-                case (int)MlCommonConstants.SOKATSU_SAGAKU_INJI_KBN.KOJIKAKAKU:
+                case SOKATSU_SAGAKU_INJI_KBN_KOJIKAKAKU:
                     foreach (var one in mainSpreadView)
                     {
                         // Price setting is column 1 minus column 0, e.g. 1,200 and 1,000 give 200.
@@ -349,7 +346,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     break;
                 // 粗利額
-                case (int)MlCommonConstants.SOKATSU_SAGAKU_INJI_KBN.ARARIGAKU:
+                case SOKATSU_SAGAKU_INJI_KBN_ARARIGAKU:
                     foreach (var one in mainSpreadView)
                     {
                         // Gross-profit setting reverses the order, e.g. 1,000 and 1,200 give -200;
@@ -388,62 +385,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 経費行の金額を計算
             this.calckei();
-        }
-
-        /// <summary>
-        /// 総括兵リストを取得する.
-        /// </summary>
-        /// <returns>正常処理の実行可否</returns>
-        private async Task<bool> getHeiretsuKg(UdtBukenInf buken)
-        {
-            // 兵出力区分持ち棟リスト
-            IEnumerable<UdtSokatsuHeiUchiKg> sokatsuHeiUchiKg = null;
-            {
-                sokatsuHeiUchiKg = await SokatsuHeiretsuService.SelectAllSokatsuHeiUchiKg(buken);
-                if (sokatsuHeiUchiKg == null)
-                {
-                    // A null result throws, but an empty list goes on to the write.
-                    throw new Exception(MlCommonConstants.MESSAGE_ARGUMENT_NULL);
-                }
-            }
-            // The header records carry only the key columns copied from each breakdown row.
-            var listHeiretsu = sokatsuHeiUchiKg.Select(s =>
-                new UdtSokatsuHeiretsu
-                {
-                    KENSETSU_GYOHO_CD = s.KENSETSU_GYOHO_CD
-                ,
-                    BUKKEN_NO = s.BUKKEN_NO
-                ,
-                    BUKKEN_SEQ = s.BUKKEN_SEQ
-                ,
-                    SOKATSU_NO = s.SOKATSU_NO
-                }
-            );
-            // 総括兵出力区分のデータを書き込む(兵)
-            await this.writeHeiKg(listHeiretsu, sokatsuHeiUchiKg);
-            return true;
-        }
-
-        /// <summary>
-        /// 総括棟リストを取得する.
-        /// </summary>
-        /// <returns>正常処理の実行可否</returns>
-        private async Task<bool> getTouKg(
-            UdtBukenInf udtBukenInf
-        )
-        {
-            // 棟出力区分持ち棟リスト
-            var udtTouKg = await SokatsuTouService.SelectAllSokatsuTou(
-                udtBukenInf.UPDATE_KENSETSU_GYOHO_CD
-                , udtBukenInf.UPDATE_BUKKEN_NO
-                , udtBukenInf.UPDATE_BUKKEN_SEQ);
-            if (udtTouKg == null)
-            {
-                throw new Exception(MlCommonConstants.MESSAGE_ARGUMENT_NULL);
-            }
-            // 総括棟出力区分のデータを書き込む
-            await this.writeTouKg(null, udtTouKg);
-            return true;
         }
 
         /// <summary>

@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void headerSpread_ScrollChanged(object sender, SpreadScrollChangedEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.Horizontal)
+            if (e.ScrollOrientation == System.Windows.Controls.Orientation.Horizontal)
             {
                 // Header column N lines up with main grid column N + 3. Scrolling the header to 2
                 // shows column 5 of the main grid.
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void mainSpread_ScrollChanged(object sender, SpreadScrollChangedEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.Horizontal)
+            if (e.ScrollOrientation == System.Windows.Controls.Orientation.Horizontal)
             {
                 // This is the inverse offset of headerSpread_ScrollChanged. Main column 5 shows
                 // header column 2. The two grids must keep the same offset of 3.
@@ -311,100 +311,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// 画面を閉じる時
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void KXamRibbonWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // 保存ボタン押下されていない場合、チェック対象から外れる
-            var buttonTwo = "OK";
-            if (isLoaded && updateFlg)
-            {
-                // 表示中の総括表
-                object dispViewData;
-                // 保存されている総括表
-                object orgData;
-
-                // MIRISYO2対応（総括表の区分によって表示するデータを切り替える）
-                if ((viewConsts.SOKATSU_KBN_MAIN == viewConsts.SOKATSU_KBN_TANDOKU) || (viewConsts.SOKATSU_KBN_MAIN == viewConsts.SOKATSU_KBN_SHOKI))
-                {
-                    dispViewData = viewModel.SokatsuHeiKg;
-                    orgData = orgSokatsuHeikgs;
-                }
-                else
-                {
-                    dispViewData = viewModel.SokatsuTouKg;
-                    orgData = orgSokatsuTouKgs;
-                }
-
-                // 表示データと保存されているデータが異なる場合、行レベル排他が発生してしまうため
-                // それを黙らせる。
-                if (viewModel.BukenInf.SOKATSU_MODE_KBN == 0)
-                {
-                    string dispViewDataJson = dispViewData.PopupViewDateForJson();
-                    string orgDataJson = orgData.PopupViewDateForJson();
-                    if (!dispViewDataJson.Equals(orgDataJson))
-                    {
-                        updateFlg = false;
-                    }
-                }
-                else if (viewModel.BukenInf.SOKATSU_MODE_KBN == 1)
-                {
-                    string dispViewDataJson = dispViewData.PopupViewTouDateForJson();
-                    string orgDataJson = orgData.PopupViewTouDateForJson();
-                    if (!dispViewDataJson.Equals(orgDataJson))
-                    {
-                        updateFlg = false;
-                    }
-                }
-            }
-            // The close is cancelled before any await. The handler returns to WPF at the first
-            // await, and by then a cancel could no longer take effect.
-            if (isLoaded && updateFlg)
-            {
-                e.Cancel = true;
-
-                if (viewModel.BukenInf.SOKATSU_MODE_KBN == 0)
-                {
-                    // Only mode 0 replaces the second button label. Other modes keep "OK".
-                    buttonTwo = buttonExit.ToString();
-                }
-                // 保存するメッセージ
-                var result = MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.IN000_016
-                                                           , false
-                                                           , true
-                                                           , K_ESCOMPASS_CLIENT.Resource.Message.IN000_016_ONE
-                                                           , buttonTwo
-                                                           , NetComConsts.CONFIG_FILE_PATH.WARNING_ICON);
-                // はいボタン
-                if ((string)result == K_ESCOMPASS_CLIENT.Resource.Message.IN000_016_ONE)
-                {
-                    // 表示物件のセル位置を更新
-                    updateWinStatus();
-                    // 保存
-                    await Task.Factory.StartNew(() => save_Click(this, null));
-                }
-                // 終了ボタン
-                else if ((string)result == buttonTwo)
-                {
-                    // Once this handler is detached, the next close request on this window goes
-                    // through without a prompt. This close is still cancelled.
-                    updateFlg = false;
-                    // ｘボタンそのまま
-                    this.Closing -= KXamRibbonWindow_Closing;
-                }
-                // キャンセルボタン
-                else
-                {
-                    // Cancel leaves the window open with updateFlg still set, so the prompt
-                    // appears again on the next close.
-                    return;
-                }
-            }
         }
 
         /// <summary>

@@ -54,6 +54,20 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
         }
 
         /// <summary>
+        /// 端数調整コードを金額の端数計算に使うコードとして返します。マスタにないコードは null。
+        /// </summary>
+        /// <param name="code">端数調整コード</param>
+        /// <returns>金額の端数調整コード</returns>
+        public string GetDefaultKingakuHasuKeisanCode(string code)
+        {
+            if (hasuKbnData == null || this.hasuKbnData.Any(A => A.HASU_CHOSEI_CD == code))
+            {
+                return code;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// 端数調整を行います。
         /// </summary>
         /// <param name="decVal">処理対象数値</param>

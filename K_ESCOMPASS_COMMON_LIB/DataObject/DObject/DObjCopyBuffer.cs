@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// BufferData
         /// </summary>
-        public IEnumerable<KeyValuePair<int, VmMeisaiView>> BufferData { get; set; }
+        public object BufferData { get; set; }
 
         /// <summary>
         /// 物件No
@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ClipboardData
         /// </summary>
-        public string ClipboardData { get; set; }
+        public object ClipboardData { get; set; }
 
         /// <summary>
         /// 列Count
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 列名称一覧
         /// </summary>
-        public string ColNameList { get; set; }
+        public List<string> ColNameList { get; set; }
 
         /// <summary>
         /// Control区分
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// SaveData
         /// </summary>
-        public IEnumerable<DObjMeisaiRec> SaveData { get; set; }
+        public object SaveData { get; set; }
 
         /// <summary>
         /// SelectRanges

@@ -91,6 +91,36 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         public decimal? Tanka1Kg { get; set; }
 
         /// <summary>
+        /// 単価1備考
+        /// </summary>
+        public string Tanka1Biko { get; set; }
+
+        /// <summary>
+        /// 単価2備考
+        /// </summary>
+        public string Tanka2Biko { get; set; }
+
+        /// <summary>
+        /// 外部部材コード
+        /// </summary>
+        public string GaibuBuzaiCd { get; set; }
+
+        /// <summary>
+        /// 基準単価
+        /// </summary>
+        public decimal? KijunTanka { get; set; }
+
+        /// <summary>
+        /// 単価定価
+        /// </summary>
+        public decimal? TankaTeika { get; set; }
+
+        /// <summary>
+        /// 基準金額
+        /// </summary>
+        public decimal? KijunKg { get; set; }
+
+        /// <summary>
         /// 単価1規格名称下
         /// </summary>
         public string Tanka1KikakuNmShita { get; set; }

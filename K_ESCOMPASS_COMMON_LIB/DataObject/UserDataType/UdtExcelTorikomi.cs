@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 計レベル区分1
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_1 { get; set; }
+        public int? KEI_LEVEL_KBN_1 { get; set; }
 
         /// <summary>
         /// 計レベル区分10
@@ -302,7 +302,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 計レベル区分2
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_2 { get; set; }
+        public int? KEI_LEVEL_KBN_2 { get; set; }
 
         /// <summary>
         /// 計レベル区分20
@@ -314,31 +314,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 計レベル区分3
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_3 { get; set; }
+        public int? KEI_LEVEL_KBN_3 { get; set; }
 
         /// <summary>
         /// 計レベル区分4
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_4 { get; set; }
+        public int? KEI_LEVEL_KBN_4 { get; set; }
 
         /// <summary>
         /// 計レベル区分5
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_5 { get; set; }
+        public int? KEI_LEVEL_KBN_5 { get; set; }
 
         /// <summary>
         /// 計レベル区分6
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_6 { get; set; }
+        public int? KEI_LEVEL_KBN_6 { get; set; }
 
         /// <summary>
         /// 計レベル区分7
         /// </summary>
         [DataMember]
-        public int KEI_LEVEL_KBN_7 { get; set; }
+        public int? KEI_LEVEL_KBN_7 { get; set; }
 
         /// <summary>
         /// 計レベル区分8

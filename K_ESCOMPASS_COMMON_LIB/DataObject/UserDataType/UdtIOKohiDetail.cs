@@ -22,6 +22,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public long? BUKEN_NO { get; set; }
 
         /// <summary>
+        /// SERIALNo（明細詳細の SERIAL_NO）
+        /// </summary>
+        [DataMember]
+        public int? SERIAL_NO { get; set; }
+
+        /// <summary>
         /// CREATEDT
         /// </summary>
         [DataMember]

@@ -848,8 +848,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// <summary>
         /// 仮明細Util
         /// </summary>
-        [DataMember]
-        public string KariMeisaiUtil { get; set; }
+        [IgnoreDataMember]
+        public KariMeisaiNoUtil KariMeisaiUtil { get { return new KariMeisaiNoUtil(this); } }
+
+        /// <summary>
+        /// 仮明細番号の読み分け
+        /// </summary>
+        public class KariMeisaiNoUtil
+        {
+            private readonly UdtIOMeisaiInf inf;
+
+            /// <summary>明細を受け取る</summary>
+            public KariMeisaiNoUtil(UdtIOMeisaiInf inf) { this.inf = inf; }
+
+            /// <summary>追加行（UPDATE_CD "I"）は仮明細番号、それ以外は明細番号</summary>
+            public long? MeisaiNoWhenINSERT { get { return inf.UPDATE_CD == "I" ? inf.KARI_MEISAI_NO : inf.MEISAI_NO; } }
+        }
 
         /// <summary>
         /// レベルNo

@@ -38,5 +38,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public decimal? ZEIGAKU_KG { get; set; }
+
+        /// <summary>
+        /// レコード区分 (0: 合計行)
+        /// </summary>
+        [DataMember]
+        public int? RECODE_KBN { get; set; }
+
+        /// <summary>
+        /// 金額種別 (0: 見積金額)
+        /// </summary>
+        [DataMember]
+        public int? KINGAKU_SHUBETSU { get; set; }
     }
 }

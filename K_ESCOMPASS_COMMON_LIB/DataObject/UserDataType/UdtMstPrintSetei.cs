@@ -812,7 +812,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UCHIFOOTERGAZOICHI
         /// </summary>
         [DataMember]
-        public int? UCHI_FOOTER_GAZO_ICHI { get; set; }
+        public decimal? UCHI_FOOTER_GAZO_ICHI { get; set; }
 
         /// <summary>
         /// UCHIFOOTERLEFTDETAIL区分

@@ -12,11 +12,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _daiIchiKaisoNm;
         private string _daiNiKaisoNm;
         private string _daiSanKaisoNm;
-        private string _excelKishuPatternUmu;
+        private bool? _excelKishuPatternUmu;
         private int? _meisaiKaishiGyo;
         private string _sheetNm;
-        private string _sheetNo;
-        private string _torikomi_koshin_kbn;
+        private long? _sheetNo;
+        private long? _torikomi_koshin_kbn;
 
         /// <summary>
         /// DaiIchiKaiso名称
@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ExcelKishuPatternUmu
         /// </summary>
         [DataMember]
-        public string ExcelKishuPatternUmu
+        public bool? ExcelKishuPatternUmu
         {
             get { return this._excelKishuPatternUmu; }
             set { this._excelKishuPatternUmu = value; this.OnPropertyChanged(nameof(ExcelKishuPatternUmu)); }
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SheetNo
         /// </summary>
         [DataMember]
-        public string SheetNo
+        public long? SheetNo
         {
             get { return this._sheetNo; }
             set { this._sheetNo = value; this.OnPropertyChanged(nameof(SheetNo)); }
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TORIKOMI更新区分
         /// </summary>
         [DataMember]
-        public string TORIKOMI_KOSHIN_KBN
+        public long? TORIKOMI_KOSHIN_KBN
         {
             get { return this._torikomi_koshin_kbn; }
             set { this._torikomi_koshin_kbn = value; this.OnPropertyChanged(nameof(TORIKOMI_KOSHIN_KBN)); }

@@ -982,8 +982,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _txtViewType;
         private string _txtWindow;
         private string _user;
-        private string _viewtype;
-        private string _view_type;
         private string _view;
         private string _viewModelMessageProcesser;
         private string _viewModelValidator;
@@ -10553,23 +10551,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// VIEWTYPE
+        /// VIEWTYPE（ViewType の値：縦型は1件2行の表示）
         /// </summary>
-        [DataMember]
-        public string VIEWTYPE
+        public enum VIEWTYPE : int
         {
-            get { return this._viewtype; }
-            set { this._viewtype = value; this.OnPropertyChanged(nameof(VIEWTYPE)); }
+            VIRTICAL = 3,
         }
 
         /// <summary>
-        /// VIEWタイプ
+        /// VIEWタイプ（ViewType の値：相対比・積算の一所/複数見積）
         /// </summary>
-        [DataMember]
-        public string VIEW_TYPE
+        public static class VIEW_TYPE
         {
-            get { return this._view_type; }
-            set { this._view_type = value; this.OnPropertyChanged(nameof(VIEW_TYPE)); }
+            public const int SOUTAIHI_SINGLE = 4;
+            public const int SEKISAN_SINGLE = 5;
+            public const int SOUTAIHI_MULTI = 6;
+            public const int SEKISAN_MULTI = 7;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmMitsumoriShanaiInf : KViewModelBase
     {
-        private int _dispNo;
+        private int? _dispNo;
         private int _hyoji_kbn;
         private int? _shanaikanri_tate_chohyo_lcode;
         private bool _heiki;
@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 表示No
         /// </summary>
         [DataMember]
-        public int DispNo
+        public int? DispNo
         {
             get { return this._dispNo; }
             set { this._dispNo = value; this.OnPropertyChanged(nameof(DispNo)); }

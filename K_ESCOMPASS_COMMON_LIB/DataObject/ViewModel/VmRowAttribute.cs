@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _haijoData;
         private bool? _hasKaiData;
         private bool? _kaiPageFlg;
-        private string _kankeigiriList;
+        private List<VmCheckList> _kankeigiriList;
         private int? _keiKbn;
         private IEnumerable<UdtIOMeisaiDetail> _meisaiDetail;
         private UdtIOMeisaiInf _meisaiInf;
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Kankeigiri一覧
         /// </summary>
         [DataMember]
-        public string KankeigiriList
+        public List<VmCheckList> KankeigiriList
         {
             get { return this._kankeigiriList; }
             set { this._kankeigiriList = value; this.OnPropertyChanged(nameof(KankeigiriList)); }

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmSokatsuHeiKg : KViewModelBase
     {
-        private int _capacity;
+        private static int _capacity;
         private UdtSokatsuHeiUchiKg _heiUchiKg;
         private bool _isBelongGokeiTou;
         private string _keiLevelString;
@@ -20,13 +20,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private UdtSokatsuTouUchiKg _touUchiKg;
 
         /// <summary>
-        /// Capacity
+        /// Capacity (the number of amount columns every row holds; set once by the summary screen)
         /// </summary>
-        [DataMember]
-        public int Capacity
+        public static int Capacity
         {
-            get { return this._capacity; }
-            set { this._capacity = value; this.OnPropertyChanged(nameof(Capacity)); }
+            get { return _capacity; }
+            set { _capacity = value; }
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtIOUchiwakeTekiyo> _uchiwakeTekiyoList;
         private string _viewModel;
         private string _vmRomuInf;
-        private IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> _vmUchiwakeViewAll;
+        private IEnumerable<VmUchiwakeView> _vmUchiwakeViewAll;
 
         /// <summary>
         /// グループSimulation一覧
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Vm内訳ViewAll
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtKeyBukenUchiwakeMeisaiPrm> VmUchiwakeViewAll
+        public IEnumerable<VmUchiwakeView> VmUchiwakeViewAll
         {
             get { return this._vmUchiwakeViewAll; }
             set { this._vmUchiwakeViewAll = value; this.OnPropertyChanged(nameof(VmUchiwakeViewAll)); }

@@ -26,13 +26,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 一式Detail一覧
         /// </summary>
         [DataMember]
-        public string IshikiDetailList { get; set; }
+        public List<UdtIOIshikiDetail> IshikiDetailList { get; set; }
 
         /// <summary>
         /// 工費Detail一覧
         /// </summary>
         [DataMember]
-        public string KohiDetailList { get; set; }
+        public List<UdtIOKohiDetail> KohiDetailList { get; set; }
 
         /// <summary>
         /// 明細Detail一覧

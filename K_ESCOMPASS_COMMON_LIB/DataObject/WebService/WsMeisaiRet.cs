@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Detail
         /// </summary>
         [DataMember]
-        public string MeisaiDetail { get; set; }
+        public IEnumerable<UdtIOMeisaiDetail> MeisaiDetail { get; set; }
 
         /// <summary>
         /// 明細Info

@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 鑑Inf
         /// </summary>
         [DataMember]
-        public string kagamiInf { get; set; }
+        public IEnumerable<UdtMstKagami> kagamiInf { get; set; }
 
         /// <summary>
         /// kigoInfo
@@ -117,6 +117,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// yokoshoInf
         /// </summary>
         [DataMember]
-        public string yokoshoInf { get; set; }
+        public IEnumerable<UdtMstYoko> yokoshoInf { get; set; }
     }
 }

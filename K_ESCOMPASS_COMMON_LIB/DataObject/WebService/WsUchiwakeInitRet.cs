@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Detail一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeDetailList { get; set; }
+        public IEnumerable<UdtIOUchiwakeDetail> UchiwakeDetailList { get; set; }
 
         /// <summary>
         /// 内訳Inf一覧

@@ -9,10 +9,15 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     public partial class WsUchiwakeRet
     {
         /// <summary>
-        /// Eステータス
+        /// Eステータス（Status の値）
         /// </summary>
-        [DataMember]
-        public string E_STATUS { get; set; }
+        public static class E_STATUS
+        {
+            /// <summary>異常</summary>
+            public const string ERROR = "ERROR";
+            /// <summary>警告</summary>
+            public const string WARNING = "WARNING";
+        }
 
         /// <summary>
         /// Message
@@ -30,6 +35,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Detail一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeDetailList { get; set; }
+        public System.Collections.Generic.IEnumerable<UserDataType.UdtIOUchiwakeDetail> UchiwakeDetailList { get; set; }
     }
 }
