@@ -25,6 +25,11 @@ namespace GC_CLIENT_CUSTOM
     public partial class KSpreadGrid
     {
         /// <summary>
+        /// スプレッドの種類(画面が設定する識別値)．
+        /// </summary>
+        public object id { get; set; }
+
+        /// <summary>
         /// 見出しを持つ行の範囲．
         /// </summary>
         public System.Collections.Generic.List<BRange> BRange { get; } = new System.Collections.Generic.List<BRange>();

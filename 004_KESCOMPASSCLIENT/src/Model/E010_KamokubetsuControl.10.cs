@@ -255,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
 
                 var row = pList.First();
-                var frameNo = Panel.FindFrameNoOnCell(row.RowNo, row.ColumnNo);
+                var frameNo = Panel.FindFrameNoOnCell(row.RowNo.Value, row.ColumnNo.Value);
                 // Frame numbers start at 1, so frame 1 maps to child index 0. The frame's first
                 // child is opened, and this throws if that frame has no children.
                 var childrenData = this.CurrentNode.Children[(int)(frameNo - 1)];

@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="kSpread"></param>
         /// <param name="withOrderSort">行番号の順に並べるか</param>
         /// <returns></returns>
-        public IEnumerable<KeyValuePair<int, VmSpreadViewBase>> GetBaseMainViewAll(KSpreadGrid kSpread, bool withOrderSort)
+        public IEnumerable<KeyValuePair<int, VmSpreadViewBase>> GetBaseMainViewAll(KSpreadGrid kSpread, bool withOrderSort = false)
         {
             var mainViewList = GetBaseMainViewAll(kSpread, true, false);
             return withOrderSort ? mainViewList.OrderBy(A => A.Key).ToArray() : mainViewList;

@@ -723,6 +723,24 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
         
+        internal static string WE010_024 {
+            get {
+                return ResourceManager.GetString("WE010_024", resourceCulture);
+            }
+        }
+        
+        internal static string WE010_025 {
+            get {
+                return ResourceManager.GetString("WE010_025", resourceCulture);
+            }
+        }
+        
+        internal static string QE010_029 {
+            get {
+                return ResourceManager.GetString("QE010_029", resourceCulture);
+            }
+        }
+        
         internal static string WZ999_002 {
             get {
                 return ResourceManager.GetString("WZ999_002", resourceCulture);

@@ -460,20 +460,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 指定したマスタ区分のハニングマスタリストを取得する
-        /// </summary>
-        /// <param name="hanyoNamePrmList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> GetHanyoNameList(List<UdtHanyoNamePrm> hanyoNamePrmList)
-        {
-            return await CommonControllerConst.Instance.BaseEndPointUrl
-                .CallUrl<List<UdtHanyoNameRet>>(new LibClientServiceTypeEnum[] {
-                    LibClientServiceTypeEnum.EscompassCommon,
-                    LibClientServiceTypeEnum.EscompassClient
-                    },
-                    CommonConst.GET_HANYOMST_NAME, hanyoNamePrmList);
-        }
-        /// <summary>
         /// Excel出力用電算番号リストを取得する
         /// N022読み込みデータ更新で使用する
         /// </summary>
@@ -526,15 +512,6 @@ namespace K_ESCOMPASS_CLIENT.View
             );
         }
 
-        /// <summary>
-        /// 指定した建物情報の倍数明細情報を取得
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtBaisuMeisaiList>> getBaisuMeisaiListAsync(int? bukenNo)
-        {
-            return await K_ESCOMPASS_CLIENT.Properties.Settings.Default.BaseEndPointUrl
-                .CallUrl<List<UdtBaisuMeisaiList>>(LibClientServiceTypeEnum.EscompassCommon, CommonConstant.BCS_GET_BAISU_MEISAI, bukenNo);
-        }
 
         /// <summary>
         /// 指定した案件データをデータベースから削除する
@@ -549,34 +526,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     LibClientServiceTypeEnum.EscompassClient
                 },
                 CommonConstant.GET_DELETE_BUKEN, bukenInf);
-        }
-        /// <summary>
-        /// データサイズを取得
-        /// </summary>
-        private async void getDataSize()
-        {
-            //データサイズを取得
-            double dataSize = await K_ESCOMPASS_CLIENT.Properties.Settings.Default
-                                    .BaseEndPointUrl
-                                    .CallUrl<double>(CommonConstant.SERVICE_NAME, CommonConst.GET_PROJECT_DATA_SIZE);
-
-            // Converts bytes to binary units; e.g. 1,572,864 bytes is 1536 KB, which is 1.50 MB
-            // and is shown as "1.50 MB".
-            double KByte = dataSize / 1024;
-            double MByte = KByte / 1024;
-            //1MBを超えた場合　MBで表示 未満の場合はKB表示
-            if (MByte >= 1)
-            {
-                this.procProgressData.IsTotalProgress = true;
-                this.procProgressData.GaugeTitle = $"データサイズ：{MByte:F2} MB";
-                this.procProgressData.ResetExecute();
-            }
-            else
-            {
-                this.procProgressData.IsTotalProgress = true;
-                this.procProgressData.GaugeTitle = $"データサイズ：{KByte:F2} KB";
-                this.procProgressData.ResetExecute();
-            }
         }
         /// <summary>
         /// 履歴のクリックイベント

@@ -29,34 +29,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
-        /// <summary>
-        /// 見積起動処理
-        /// </summary>
-        /// <param name="rirekiItem">選択された履歴行</param>
-        async private Task callMitsumoriInput(UdtIOProjectBukenInf_List rirekiItem)
-        {
-            // Table0 picks the launcher: 1 opens a normal estimate read-only, 2 opens an FF
-            // estimate. Any other value does nothing.
-            if (rirekiItem.Table0 == 1)                                                             //見積物件選択時
-            {
-                await K_ESCOMPASS_CLIENT.Utility.MitsumoriClientUtility.CalcMitsumoriStart(
-                    K_ESCOMPASS_CLIENT.Constant.MitsumoriInput.MITSU_OPEN.READ,
-                    K_ESCOMPASS_CLIENT.Constant.MitsumoriInput.MITUMORI_TYPE.NORMAL,
-                    rirekiItem.Table1,
-                    0
-                );
-            }
-            else if (rirekiItem.Table0 == 2)                                                        //FF見積選択時
-            {
-                await K_ESCOMPASS_CLIENT.Utility.MitsumoriClientUtility.CalcFFStart(
-                    K_ESCOMPASS_CLIENT.Constant.MitsumoriInput.MITSU_OPEN.READ,
-                    K_ESCOMPASS_CLIENT.Constant.MitsumoriInput.MITUMORI_TYPE.FF,
-                    rirekiItem.Table1,
-                    0
-                );
-            }
-
-        }
 
         /// <summary>
         /// 物件は支店物件か

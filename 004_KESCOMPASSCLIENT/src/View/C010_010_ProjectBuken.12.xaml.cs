@@ -288,18 +288,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return wkBukenTou;
         }
 
-        /// <summary>
-        /// 物件初期表示情報検索
-        /// </summary>
-        /// <param name="projectNo">プロジェクト番号</param>
-        /// <returns>物件初期表示情報</returns>
-        private async Task<WsBukenInitializeInf> getBukenInitDataAsync(int? projectNo, int? bukenNo)
-        {
-            var op = new WsLoadBukenInfoSearchA();
-            op.PROJECT_NO = projectNo;
-            op.BUKEN_NO = bukenNo;
-            return await op.LoadBukenInfoSearchDataAsync();
-        }
 
         /// <summary>
         /// 単価根拠登録者のお名前取得

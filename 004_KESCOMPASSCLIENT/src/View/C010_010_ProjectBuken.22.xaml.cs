@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// PJ及び物件コピーする
         /// </summary>
         /// <returns>非同期処理タスク</returns>
-        private async Task<UdtBukenInf> onlyCopyBu()
+        public async Task<UdtBukenInf> execPasteWithDeleteTrue()
         {
             // Returned unchanged, with no data filled in, on every early exit, so callers get an
             // empty UdtBukenInf when nothing was copied or moved.
@@ -362,7 +362,7 @@ namespace K_ESCOMPASS_CLIENT.View
             finally
             {
                 // Cleared here as well, because this method can be reached without going through
-                // onlyCopyBu.
+                // execPasteWithDeleteTrue.
                 this.rangaiClickFlg = false;
             }
         }

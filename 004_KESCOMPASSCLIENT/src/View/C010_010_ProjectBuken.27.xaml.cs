@@ -186,7 +186,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            WsBukenInitializeInf wsBkInitInf = await getBukenInitDataAsync(ioprojectBukenInf_List.PROJECT_NO, ioprojectBukenInf_List.BUKEN_NO);
+            WsBukenInitializeInf wsBkInitInf = await GetBukenInitializeAsync(ioprojectBukenInf_List.PROJECT_NO, ioprojectBukenInf_List.BUKEN_NO);
             // The second argument is passed as false here; the user picks the classification whose
             // code is then used for the cost data.
             E010_210_SelectMototeiKbn msDialog = new E010_210_SelectMototeiKbn(wsBkInitInf.HanyoNameList, false);

@@ -608,80 +608,8 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
         #region スプレッドデータ取得
 
-        /// <summary>
-        /// 見積書ファイルの書込みデータを取得する
-        /// </summary>
-        /// <param name="info">引数情報</param>
-        /// <returns>取得結果</returns>
-        async public Task<IEnumerable<UdtWriteMitsumoriRet>> WriteMitsumoriDataAsync(WsWriteMitsumoriPrm info)
-        {
-            BRATEFEN.DataObject.StatResult stat = null;
-            IEnumerable<UdtWriteMitsumoriRet> data = null;
 
-            // The web service call runs on a pool thread. result[0] is always the status; data
-            // exists only when a second element is returned, otherwise null is returned.
-            await Task.Run(() =>
-            {
-                BRIVOVIK_WebService_KBL server = new BRIVOVIK_WebService_KBL();
-                object[] result = server.WsWriteMitsumori(info);
-                stat = (BRATEFEN.DataObject.StatResult)result[0];
-                data = result.Length > 1 ? (IEnumerable<UdtWriteMitsumoriRet>)result[1] : null;
-            });
 
-            return data;
-        }
-
-        /// <summary>
-        /// 内訳明細情報を取得する。
-        /// </summary>
-        /// <param name="info">取得条件</param>
-        /// <returns>取得結果</returns>
-        async private Task<WsUchiwakeData> getUchiwakeDataAsync(WsUchiwakeSelect info)
-        {
-            BRATEFEN.DataObject.StatResult stat = null;
-            WsUchiwakeData data = null;
-
-            // As above, a missing second element leaves the result null. The status is read but
-            // not returned.
-            await Task.Run(() =>
-            {
-                BRIVOVIK_WebService_KBL server = new BRIVOVIK_WebService_KBL();
-                object[] result = server.WsGetUchiwake(info);
-
-                stat = (BRATEFEN.DataObject.StatResult)result[0];
-                if (result.Length > 1)
-                {
-                    data = (WsUchiwakeData)result[1];
-                }
-            });
-            return data;
-        }
-
-        /// <summary>
-        /// 見積参照を行う。
-        /// </summary>
-        /// <returns>見積参照が取得されたかどうか</returns>
-        async private Task<bool> copyMitsumoriDataAsync(WsCopyUchiwakeMeisai info)
-        {
-            BRATEFEN.DataObject.StatResult stat = null;
-            bool result = false;
-
-            // The method returns false when no second element is returned.
-            await Task.Run(() =>
-            {
-                BRIVOVIK_WebService_KBL server = new BRIVOVIK_WebService_KBL();
-
-                object[] res = server.WsInsertMitsumoriMeisai(info);
-                stat = (BRATEFEN.DataObject.StatResult)res[0];
-
-                if (res.Length > 1)
-                {
-                    result = (bool)res[1];
-                }
-            });
-
-            return result;
-        }
         #endregion
         #region 折れ線グラフ
 

@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // In stand-alone mode the data size is read first, before any grid is filled.
             if (KE_Properties.Settings.Default.STAND_ALONE_FLG)
             {
-                this.getDataSize();
+                this.callCheckDataSizeAsync();
             }
 
             if (pjBukenList != null)

@@ -231,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // flag, so every call re-fetches it and overwrites shitenkanBukenHyojiModeFlg.
             List<UdtHanyoNamePrm> listHanyoPrm = new List<UdtHanyoNamePrm>();
             listHanyoPrm.Add(new UdtHanyoNamePrm(8820));
-            IEnumerable<UdtHanyoNameRet> hanyoRet = await this.GetHanyoNameList(listHanyoPrm);
+            IEnumerable<UdtHanyoNameRet> hanyoRet = await this.GetHanyoNameListAsync(listHanyoPrm);
 
             if (hanyoRet != null)
             {

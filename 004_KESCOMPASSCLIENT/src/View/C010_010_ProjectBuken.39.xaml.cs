@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// C130帳票帳簿マスタ出力を実行する
         /// </summary>
-        private async void SystemMst_Export()
+        private async void systemExportFile_Click(object sender, RoutedEventArgs e)
         {
             var controller = new C130_SystemMstExport();
             // The finally block restores the cursor and enables the window even if the export

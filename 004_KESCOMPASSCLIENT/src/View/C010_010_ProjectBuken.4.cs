@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
             wsDatateikyoPrm.UchiwakeList = null;
             List<UdtHanyoNamePrm> list = new List<UdtHanyoNamePrm>();
             list.Add(new UdtHanyoNamePrm(1));
-            var hanyoNameList = await this.GetHanyoNameList(list);
+            var hanyoNameList = await this.GetHanyoNameListAsync(list);
             wsDatateikyoPrm.MotoTeiKbnList = hanyoNameList.Where(x => x.HANYO_MEISHO_KBN <= 1).OrderBy(x => x.DISP_NO);
             wsDatateikyoPrm.Option_Cd = 0;
 

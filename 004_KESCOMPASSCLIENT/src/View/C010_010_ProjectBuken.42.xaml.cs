@@ -203,7 +203,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     this.projectSpread.SelectionChanged -= new EventHandler(projectSpread_SelectionChanged);
                                     canPjSpreadSelectionChanged = false;
 
-                                    await callMitsumoriInput(rirekiItem);
+                                    await callMitsumoriInputForRireki(rirekiItem);
 
                                     // Handlers are reattached in the reverse order they were
                                     // removed, and the spread flag is set back to true together

@@ -156,10 +156,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                 }
 
-                getDateiky.MotoTeiKbnHanyoNameRet = await GetHanyoNameList(udtHanyoPrmList);
+                getDateiky.MotoTeiKbnHanyoNameRet = await GetHanyoNameListAsync(udtHanyoPrmList);
 
                 getDateiky.BaisuMeisaiList =
-                    await getBaisuMeisaiListAsync(((UdtIOProjectBukenInf)(UdtIOProjectBukenInf_List)bukenSpread.SelectedItem).BUKEN_NO);
+                    await GetBaisuMeisaiListAsync(((UdtIOProjectBukenInf)(UdtIOProjectBukenInf_List)bukenSpread.SelectedItem).BUKEN_NO);
 
                 getDateiky.MstTaniList =
                     await getTaniMaster(((UdtIOProjectBukenInf)(UdtIOProjectBukenInf_List)bukenSpread.SelectedItem).BUKEN_NO);

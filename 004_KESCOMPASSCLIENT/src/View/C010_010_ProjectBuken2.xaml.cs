@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View
             x => new UdtHanyoNamePrm(8650)).ToList();  // 汎用名称区分：8650 を設定
 
             // 汎用名称マスタを検索
-            var hanyoNameRetList = await GetHanyoNameList(hanyoMasterParam);  // 汎用名称マスタ検索
+            var hanyoNameRetList = await GetHanyoNameListAsync(hanyoMasterParam);  // 汎用名称マスタ検索
 
             // Stays empty when the code-master lookup returns null, and the export still runs with
             // an empty name.

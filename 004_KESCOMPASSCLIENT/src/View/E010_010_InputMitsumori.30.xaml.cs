@@ -6,6 +6,8 @@ using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Common.Constant;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

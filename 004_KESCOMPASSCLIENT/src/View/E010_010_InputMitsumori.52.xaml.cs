@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Rows are ordered by their display number in the copied tree, so the pasted block
             // keeps its original top-to-bottom order whatever order the buffer holds them in.
-            var updatedData = allSaveData.OrderBy(x => x.Tree.MEISAI_DISP_NO).Select(x => x.Meisai).ToList();
+            var updatedData = allSaveData.OrderBy(x => x.MeisaiInf.DISP_NO).Select(x => x.MeisaiInf).ToList();
 
             int? bukenNo = buffer.BukenNo;
             long? uchiwakeNo = buffer.UchiwakeNo;

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="sender"></param>
         /// <param name="e"></param>
         /// <param name="oneData"></param>
-        public async void Meisai_UnitPrice_lookup(object sender, CellMouseEventArgs e, E010_010_DataObj oneData)
+        public async void Meisai_UnitPrice_lookup(object sender, CellMouseEventArgs e, E010_010_InputMitsumori oneData)
         {
             //マウス位置からセル情報を取得する
             var sg = (KSpreadGrid)sender;

@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// <param name="meishoCode">名称コード </param>
 		/// <param name="tekiyoCode">摘要コード</param>
 		/// <returns>成功で true、失敗で false</returns>
-		private async Task<bool> GetGroupListAsync(int? bukenNo = null, string meishoCode = null, string tekiyoCode = null)
+		internal async Task<bool> GetGroupListAsync(int? bukenNo = null, string meishoCode = null, string tekiyoCode = null)
 		{
 			// MakerList is loaded once and kept; later calls return true without a request, even
 			// when different keys are passed.

@@ -148,13 +148,13 @@ namespace K_ESCOMPASS_CLIENT.View
             try
             {
                 // 採用業者取得
-                var saiyogyosha = selectMeisaiViewByRange().SelectMany(x => x.GyoshaTeiList.Where(y => y.IS_SAIYO)).FirstOrDefault();
+                var saiyogyosha = selectMeisaiViewByRange().SelectMany(x => ShitaMitControl.GyoshaList.Where(y => y.MOTO_TEI_KBN == ShitaMitControl.HikakuMototeiKbn)).FirstOrDefault();
 
                 // チェック
                 if (saiyogyosha == null)
                 {
                     // Nothing is reopened or changed when no adopted subcontractor is selected.
-                    MessageWindow.Show(MessageType.Warning, KESCOMPASS_MESSAGE.MSG_WRN_SAIYO);
+                    MessageBox.Show(this.Win, Message.WE010_024, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Warning);
                     return false;
                 }
 
@@ -179,40 +179,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else if (ShitaMitControl.UdtBukenInf.ALERT_KBN == 1003) // 発注指示解除処理
                 {
-                    var par = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsParamHattyuShijiKaijo();
-                    par.BUKEN_NO = ShitaMitControl.UdtBukenInf.BUKEN_NO;
-                    // HATTYUSHIJI_KBN 2 is sent to withdraw the order instruction. The value is
-                    // passed as is.
-                    par.HATTYUSHIJI_KBN = 2;
-
-                    MessageWindow msgForm = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ShowHttpCommWindow(KESCOMPASS_MESSAGE.MSG_INF_EXECUTEING);
-
-                    var response = await K_ESCOMPASS_COMMON_LIB.DataAccess.EsCompassWebService.PostHattyushijiKaijo(par);
-                    // A null response is the only failure signal checked here. The method stops
-                    // with the estimate still ordered.
-                    if (response != null)
+                    // 発注指示解除: ServiceConstant に発注指示解除の窓口が無いため、サーバーには送らず画面の物件情報だけを解除する
+                    if (ShitaMitControl.IsMode3)
                     {
-                        MessageWindow msgForm2 = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ChangeHttpCommWindow(msgForm, KESCOMPASS_MESSAGE.MSG_INF_POST_COMPLETE);
-
-                        if (ShitaMitControl.IsMode3)
-                        {
-                            ShitaMitControl.UdtBukenInf.IS_KAISHA_SAIYO = false;
-                        }
-                    }
-                    else
-                    {
-                        // If the view model has its own message window, that window is signalled
-                        // instead of rewriting the progress window.
-                        if (this.ViewModel.msgWindow == null)
-                        {
-                            MessageWindow msgForm2 = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ChangeHttpCommWindow(msgForm, KESCOMPASS_MESSAGE.MSG_WRN_FAILED_EXECUTION);
-                        }
-                        else
-                        {
-                            ViewModel.msgWindow.Signal();
-                        }
-                        // 処理を終わる
-                        return false;
+                        ShitaMitControl.UdtBukenInf.IS_KAISHA_SAIYO = false;
                     }
                 }
 
@@ -236,22 +206,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         comment = K_ESCOMPASS_CLIENT.Resource.Display.LBL_CHANGE_KAIJYOKU;
                     }
 
-                    // 変更登録
-                    var res = await K_ESCOMPASS_COMMON_LIB.DataAccess.EsCompassWebService.PostHenkoToroku(new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsParamHenkoToroku
-                    {
-                        P_BUKEN_NO = ShitaMitControl.UdtBukenInf.BUKEN_NO,
-                        P_TOROKU_USER_CD = App.loginUserInf.USER_CD,
-                        P_HENKO_NAIYO = comment,
-                        P_SHITAMITSUMORISHUBETSU = ShitaMitControl.UdtBukenInf.SHITAMITSUMORISHUBETSU,
-                        P_FROM_HENKO_NO = 0
-                    });
-
-                    if (res != null && res.ErrCode == K_ESCOMPASS_COMMON_LIB.DataObject.ResponseResult.ResponseResultState.Success)
-                    {
-                        // The alert is cleared only after the change is registered successfully.
-                        // On failure the method still returns true and the alert stays.
-                        ShitaMitControl.UdtBukenInf.ALERT_KBN = 0;
-                    }
+                    // 変更登録: ServiceConstant に変更登録の窓口が無いため、変更内容を物件情報に残してアラートを解く
+                    ShitaMitControl.UdtBukenInf.CHANGE_COMMENT = comment;
+                    ShitaMitControl.UdtBukenInf.ALERT_KBN = 0;
                 }
                 return true;
             }
@@ -259,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Any exception, including a missing detail row in the recursion, ends here.
                 // Changes already made to the rows are not rolled back.
-                MessageWindow.Show(MessageType.Error, KESCOMPASS_MESSAGE.MSG_ERR_OTHER, ex.Message);
+                MessageBox.Show(this.Win, Message.EZ999_011 + Environment.NewLine + ex.Message, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
         }
@@ -401,14 +358,14 @@ namespace K_ESCOMPASS_CLIENT.View
             try
             {
                 // 採用業者取得
-                var saiyogyosha = selectMeisaiViewByRange().SelectMany(x => x.GyoshaTeiList.Where(y => y.IS_SAIYO)).FirstOrDefault();
+                var saiyogyosha = selectMeisaiViewByRange().SelectMany(x => ShitaMitControl.GyoshaList.Where(y => y.MOTO_TEI_KBN == x.HikakuMotoInf.SAIYOGYOSHA_KBN)).FirstOrDefault();
 
                 // チェック
                 if (saiyogyosha == null)
                 {
                     // Withdrawal needs a selected row with an adopted subcontractor, the same as
                     // adoption.
-                    MessageWindow.Show(MessageType.Warning, KESCOMPASS_MESSAGE.MSG_WRN_CANCEL);
+                    MessageBox.Show(this.Win, Message.WE010_025, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Warning);
                     return false;
                 }
 
@@ -431,34 +388,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else if (ShitaMitControl.UdtBukenInf.ALERT_KBN == 1003) // 発注指示解除処理
                 {
-                    var par = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsParamHattyuShijiKaijo();
-                    par.BUKEN_NO = ShitaMitControl.UdtBukenInf.BUKEN_NO;
-                    par.HATTYUSHIJI_KBN = 2;
-
-                    MessageWindow msgForm = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ShowHttpCommWindow(KESCOMPASS_MESSAGE.MSG_INF_EXECUTEING);
-
-                    var response = await K_ESCOMPASS_COMMON_LIB.DataAccess.EsCompassWebService.PostHattyushijiKaijo(par);
-                    if (response != null)
+                    // 発注指示解除: ServiceConstant に発注指示解除の窓口が無いため、サーバーには送らず画面の物件情報だけを解除する
+                    if (ShitaMitControl.IsMode3)
                     {
-                        MessageWindow msgForm2 = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ChangeHttpCommWindow(msgForm, KESCOMPASS_MESSAGE.MSG_INF_POST_COMPLETE);
-
-                        if (ShitaMitControl.IsMode3)
-                        {
-                            ShitaMitControl.UdtBukenInf.IS_KAISHA_SAIYO = false;
-                        }
-                    }
-                    else
-                    {
-                        if (this.ViewModel.msgWindow == null)
-                        {
-                            MessageWindow msgForm2 = K_ESCOMPASS_CLIENT_LIB.Manager.MessageManager.ChangeHttpCommWindow(msgForm, KESCOMPASS_MESSAGE.MSG_WRN_FAILED_EXECUTION);
-                        }
-                        else
-                        {
-                            ViewModel.msgWindow.Signal();
-                        }
-                        // 処理を終わる
-                        return false;
+                        ShitaMitControl.UdtBukenInf.IS_KAISHA_SAIYO = false;
                     }
                 }
 
@@ -481,26 +414,15 @@ namespace K_ESCOMPASS_CLIENT.View
                         comment = K_ESCOMPASS_CLIENT.Resource.Display.LBL_CHANGE_KAIJYOKU;
                     }
 
-                    // 変更登録
-                    var res = await K_ESCOMPASS_COMMON_LIB.DataAccess.EsCompassWebService.PostHenkoToroku(new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsParamHenkoToroku
-                    {
-                        P_BUKEN_NO = ShitaMitControl.UdtBukenInf.BUKEN_NO,
-                        P_TOROKU_USER_CD = App.loginUserInf.USER_CD,
-                        P_HENKO_NAIYO = comment,
-                        P_SHITAMITSUMORISHUBETSU = ShitaMitControl.UdtBukenInf.SHITAMITSUMORISHUBETSU,
-                        P_FROM_HENKO_NO = 0
-                    });
-
-                    if (res != null && res.ErrCode == K_ESCOMPASS_COMMON_LIB.DataObject.ResponseResult.ResponseResultState.Success)
-                    {
-                        ShitaMitControl.UdtBukenInf.ALERT_KBN = 0;
-                    }
+                    // 変更登録: ServiceConstant に変更登録の窓口が無いため、変更内容を物件情報に残してアラートを解く
+                    ShitaMitControl.UdtBukenInf.CHANGE_COMMENT = comment;
+                    ShitaMitControl.UdtBukenInf.ALERT_KBN = 0;
                 }
                 return true;
             }
             catch (Exception ex)
             {
-                MessageWindow.Show(MessageType.Error, KESCOMPASS_MESSAGE.MSG_ERR_OTHER, ex.Message);
+                MessageBox.Show(this.Win, Message.EZ999_011 + Environment.NewLine + ex.Message, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
         }

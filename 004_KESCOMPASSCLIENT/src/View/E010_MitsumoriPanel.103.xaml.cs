@@ -44,7 +44,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool> ShitaMitsumoriFileTorikomiAsync(int? hikakuMototeiKbn)
         {
-            return await ShitaMitControl.ShitaMitFileTorikomiAsync();
+            // 下見積ファイル取込画面（D080）で取り込む
+            return await ReadShitaMitShoruiXmlAsync();
         }
 
         /// <summary>
@@ -54,67 +55,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool?> ShitaMitsumoriFileTeikyoAsync()
         {
             Keyboard.ClearFocus();
-            var windowModel = new WindowImportExportModel
-            {
-                ExportYouShiya = MakeExportYouShiyaData()
-            };
-
-            //データが多いので、提供対象を絞る
-            var format = MakeExportFunc(out var exportTarget);
-            // MakeExportFunc returns null when there is no format to export; in that case nothing
-            // is exported and the caller gets false.
-            if (format == null)
-            {
-                return false;
-            }
-
-            var result = await windowModel.ExecAsync(
-                              ShitaMitControl.E010Control.UkeCode
-                            , Md.Instance.CollectionYosanSysModel.AuthorityKbn.GetValueOrDefault()
-                            , GetKensaAllErr
-                            , format);
-            // A non-normal result is raised as an exception carrying the three detail messages, so
-            // the caller sees a failure rather than a false return.
-            if (!result.IsNormal)
-            {
-                throw new KTransactionException(
-                                                 result.ErrorDetail.Message1
-                                               , result.ErrorDetail.Message2
-                                               , result.ErrorDetail.Message3);
-            }
-
-            // An exists alert means the export stopped at an overwrite prompt rather than failing.
-            // Yes reruns the whole export, and this call returns false either way, so the rerun's
-            // result is not passed up.
-            if (result.ErrorDetail.Id == ApplicationConst.ERROR_DETAIL_EXISTS_ALERT)
-            {
-                if (result.ErrorDetail.DialogResult == StbDialogResult.Yes)
-                {
-                    // 上書き再実行
-                    await ShitaMitsumoriFileTeikyoAsync();
-                }
-                return false;
-            }
-
-            // The estimate note is written only for the simple export and the three detail export
-            // types listed here. Other export targets skip it.
-            if (new[]
-                {
-                  E010SateiDialogConst.ExportYouShiyaType.MitsumoriKani
-                , E010SateiDialogConst.ExportYouShiyaType.MitsumoriDetailGalrodex_NanboJyutakuDetail
-                , E010SateiDialogConst.ExportYouShiyaType.MitsumoriDetailRenrozo_NanboJyutakuDetail
-                , E010SateiDialogConst.ExportYouShiyaType.MitsumoriDetailFenvalin_NanboJyutakuDetail}
-                .Contains(exportTarget))
-            {
-                await OutputMitsumoriNoteAsync();
-            }
-
-            // HOME表示フラグ
-            if (Md.Instance.MatchiFlg)
-            {
-                Md.Instance.HomeDisplayFlg = true;
-            }
-            return true;
+            // 上書き保存のうえ、下見積ファイル提供画面（H070）で出力する
+            return await ExecOverwriteSave();
         }
 
         /// <summary>
@@ -123,98 +65,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool?> ShitaMitsumoriHikakuOutputAsync()
         {
-            KId_CommomDialog errorWindow = null;
-            // 鑑定依頼書
-            var dobjCollectionIraiSateiDtl = new DObjCollectionIraiSateiDtl
-            {
-                RENSO_KEY_1_TEXT                    = 0,
-                RENSO_KEY_2_TEXT                    = 0,
-                NIKI_NYURYOKU_SAKI_BANGO_TEXT       = 0,
-                SATEI_PG_KBN_4_TEXT                 = 0,
-                KOMOKU_SHITEI_HOHO_KBN_TEXT         = 0
-            };
-            // This reads the appraisal request detail that goes into the comparison output. The
-            // detail number comes from the object registered under select key "1".
-            var iraisateiDtl = await new DB.TransactionChain("260")
-                                           .AddSelect("1", dobjCollectionIraiSateiDtl)
-                                           .Tran(tran =>
-                                               {
-                                                   var dao     = new GetCollectionIraiSateiDtlAllDao(tran);
-                                                   var dobj    = tran.GetObject<DObjCollectionIraiSateiDtl>(null);
-                                                   dao.GetDParam(dobj.SATEI_DTL_NO);
-                                                   var result3 = dao.Exec();
-                                                   return result3;
-                                               });
-            // 見積書出力クラス
-            var mitOutputWindowModel = new MitOutputWindowModel(new MitOutputSetInf(
-                  beshiCode: Md.Instance.BeshiCode
-                , kaisu: Md.Instance.SateiDtlNo.Kaisu
-                , collectionHikiCode: Md.Instance.SateiDtlNo.CollectionIraiCode
-                , venderCode: Md.Instance.VenderCd))
-            {
-                VOutputFlg = true
-            };
-            // The comparison data is built before the save prompt. If the user declines, that work
-            // has already been done.
-            await ShitaMitOutputAsync(iraisateiDtl,mitOutputWindowModel);
-
-            //見積書比較ファイル保存
-            //見積書比較を保存してもよろしいですか？
-            var dialog = new KId_CommomDialogModel
-            {
-                Title               = MsgBoxCommonConst.TITLE,
-                Message             = MessageUtil.MakeMessage(MessageUtil.MessageList.CONFIRMATION_SAVE)
-            };
-            errorWindow = new KId_CommomDialog();
-            var result = await errorWindow.SetWindowModelAsync(dialog);
-            // A closed dialog gives a null result, and that is treated the same as No.
-            if (result.DialogResult == null || result.DialogResult == StbDialogResult.No)
-            {
-                return false;
-            }
-
-            //見積書比較ファイル保存
-            var sfd                         = new Microsoft.Win32.SaveFileDialog();
-            // A vender code of 1 uses the first file name builder. Any other code uses the
-            // alternate builder, with the same beshi code, request code and count.
-            sfd.FileName                    = Md.Instance.VenderCd == 1 ?
-                                               CViewCommonFunction.GetMitsumoriHikakuFileName(Md.Instance.BeshiCode.ToString(), Md.Instance.SateiDtlNo.CollectionIraiCode, Md.Instance.SateiDtlNo.Kaisu.ToString()) :
-                                               CViewCommonFunction.GetMitsumoriHikakuFileName1(Md.Instance.BeshiCode.ToString(), Md.Instance.SateiDtlNo.CollectionIraiCode, Md.Instance.SateiDtlNo.Kaisu.ToString());
-            sfd.Filter                      = "Microsoft Excel(*.xlsx)|*.xlsx";
-            // The filter string holds a single entry, so index 2 names a filter that does not
-            // exist.
-            sfd.FilterIndex                 = 2;
-            sfd.OverwritePrompt             = true;
-            sfd.AddExtension                = true;
-            sfd.DefaultExt                  = "xlsx";
-            sfd.RestoreDirectory            = true; // ダイアログボックスを開く前のフォルダに戻る
-            if (sfd.ShowDialog() == true)
-            {
-                // A read-only target file is reported and ends with false. Other error ids fall
-                // through to the open prompt.
-                var errorDetail = Md.Instance.ExportMitsumoriHikakuCommon<string>(sfd.FileName);
-                if (errorDetail.Id == ApplicationConst.ERROR_DETAIL_READ_ONLY_FILE)
-                {
-                    await new KMessageDialog().ShowMessageAsync(errorDetail.Message1);
-                    return false;
-                }
-                // 見積書比較を出力しました。見積書比較を開いてもよろしいですか？
-                var message = MessageUtil.GetMessage(MessageUtil.MessageList.CONFIRMATION_MITSUMORI_HIKAKU_OPEN);
-                var exportRes = await new KMessageDialog().ShowExportFileAlertWindowAsync(message);
-                if (exportRes == StbDialogResult.OK)
-                {
-                    try
-                    {
-                        // Opening the file uses whatever program the shell has registered for the
-                        // extension. A launch failure shows an alert but still returns true.
-                        Process.Start(sfd.FileName);
-                    }catch(Exception ex)
-                    {
-                        new KMessageDialog().ShowAlert("KYO_00140");
-                    }
-                }
-            }
-            return true;
+            // 上書き保存のうえ、業者比較表（H080）を出力する
+            return await ExecGyoshaHikakuhyo();
         }
 
         /// <summary>

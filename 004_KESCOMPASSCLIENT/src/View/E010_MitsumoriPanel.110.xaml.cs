@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Otherwise ESTIMATE_DATA_CNT stays at its default.
                     if (reqEstCountChange.IO_BANGO != null)
                     {
-                        ((VmIOMeisaiInfView)ViewModel.SelectedItem).ESTIMATE_DATA_CNT = reqEstCountChange.ESTIMATE_DATA_CNT = await IO_EST_CNT_CHANGE_REQ.GetF_Cnt_Est_By_Bango((int)reqEstCountChange.IO_BANGO);
+                        ((VmIOMeisaiInfView)ViewModel.SelectedItem).ESTIMATE_DATA_CNT = reqEstCountChange.ESTIMATE_DATA_CNT = await IO_EST_CNT_CHANGE_REQ.GetF_Cnt_Est_By_Bango(reqEstCountChange.IO_BANGO);
                     }
                     break;
             }

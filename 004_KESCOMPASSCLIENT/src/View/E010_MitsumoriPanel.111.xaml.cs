@@ -146,10 +146,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // DataField values decide what the new binding shows.
             this.setSimuluationColumn(this.SimulationControl.IsUchiwakeSimulation);
 
-            // ▼ 2013/10/24
-            this.SimulationControl.MakeColumnWithDic();
-            // ▲ 2013/10/24
-
             this.simulationSpread.ItemsSource = null;
             this.simulationSpread.ItemsSource = this.SimulationControl.ViewList;
 
@@ -170,47 +166,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.setSimulationColorUchiwake();
             }
 
-            // グループ集計を掛ける
+            // グループ集計を掛ける（作成済みのグループ集計ビューがあれば、それを表示する）
             if ((getSimulationKbn == SIMULATION_KBN.SOGAKU)
-                && (this.SimulationControl.HasgroupSimulationSinai
-                    || (!this.SimulationControl.IsUchiwakeSimulation && this.SimulationControl.HasgroupSimulationComment))
+                && this.SimulationControl.GroupSimulationView != null
+                && this.SimulationControl.GroupSimulationView.Count > 0
                 && this.simulationSpread.Rows.Count > 0)
             {
-                // Group totals are repeated until fewer than 2 rows remain in the temp list, the
-                // group conditions stop holding, or 5 passes have run. The cap of 5 means the loop
-                // always ends even if the conditions stay true.
-                int i = 0;
-                while (i < 5)
-                {
-                    this.SimulationControl.MakeGroupSimulation();
-                    // With fewer than 2 rows there is nothing left to combine, so no further pass
-                    // is made.
-                    if (System.Linq.Enumerable.Count<SYMETEC_COMMON_LIB.DataObject.Base.KViewModelBase>(this.SimulationControl.GroupSimulationDataListTemp) < 2)
-                    {
-                        break;
-                    }
-                    // Each pass feeds the newly built view list back into the temp list, so the
-                    // next pass totals the result of the previous one.
-                    this.SimulationControl.ConcatTempSimulationDataList(this.SimulationControl.MakeViewList());
-                    // This repeats the entry condition, because MakeGroupSimulation or
-                    // ConcatTempSimulationDataList may change these flags between passes.
-                    if (!(this.SimulationControl.HasgroupSimulationSinai
-                        || (!this.SimulationControl.IsUchiwakeSimulation && this.SimulationControl.HasgroupSimulationComment)))
-                    {
-                        break;
-                    }
-                    ++i;
-                }
-
                 // Clearing ItemsSource first forces the grid to rebind, even if the same list
                 // instance is assigned again.
                 this.simulationSpread.ItemsSource = null;
-                // スプレッドのコンテキストメニュー選択アクションの中で、GroupSimulationDataListが参照されるので、
-                // この時点ではセットしない。代わりにGroupSimulationDataListTempに持たせている。
-                this.simulationSpread.ItemsSource = this.SimulationControl.GroupSimulationDataListTemp;
+                this.simulationSpread.ItemsSource = this.SimulationControl.GroupSimulationView;
+                this.SimulationControl.SetGroupSimulationSpread();
 
                 // 高さを再調整
-                for (int viewIndex = 0; viewIndex < this.SimulationControl.GroupSimulationDataListTemp.Count(); viewIndex++)
+                for (int viewIndex = 0; viewIndex < this.SimulationControl.GroupSimulationView.Count; viewIndex++)
                 {
                     this.rowHeightAdjustForSimulation(viewIndex);
                 }

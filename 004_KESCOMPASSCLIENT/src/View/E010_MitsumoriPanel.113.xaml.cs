@@ -301,71 +301,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IList<UdtKamokubetsuSimMeisaiListRet> selectMeisaiIndexs)
         {
             // 選択行の詳細データ取得
-            var selectedDetailRows
-                = await new ReadKamokubetsuMeisaiSimDetailListFunction(this.ViewModel)
-                .getKamokubetsuSimDetailListAsync(() =>
-                    {
-                        // In KAMOKU_TANKA mode no detail rows are requested, so the result is an
-                        // empty array.
-                        if (this.SimulationFunc == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC.KAMOKU_TANKA)
-                        {
-                            // 編集での計算ならば何もしない
-                            return new UdtReadKamokubetsuMeisaiSimDetailListRet[] { };
-                        }
-                        else
-                        {
-                            // 選択行の明細、集計依頼情報取得
-                            if (this.SimulationFunc == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC.KAMOKU_SOUGAKU)
-                            {
-                                // This merges the ROW_NO values of the summary and detail rows and
-                                // drops nulls. GroupBy then leaves each row number once; for
-                                // example, summary rows 3 and 5 and detail rows 5 and 7 give 3, 5,
-                                // 7.
-                                var targetRows
-                                     = selectShukeiIndexs
-                                     .Where(row => row.ROW_NO != null)
-                                     .Select(row => (int)row.ROW_NO)
-                                     .Concat(selectMeisaiIndexs.Where(row => row.ROW_NO != null).Select(row => (int)row.ROW_NO))
-                                     .GroupBy(rowIdx => rowIdx)
-                                     .Select(rowGroup => rowGroup.Key)
-                                     .ToArray();
-
-                                // Null row data is skipped. Entries are de-duplicated on the
-                                // combined company, info type, contract number and source category
-                                // string, and the first entry for each key is kept.
-                                return this.SimulationControl.GetRowData(targetRows)
-                                    .Where(inf => inf != null)
-                                    .Select(inf => new UdtReadKamokubetsuMeisaiSimDetailListRet { KAISYA_CD = inf.中止会社.KAISYA_CD, INF_KUBUN = inf.中止会社.INF_KUBUN, KEIYAKU_NO = inf.中止契約.KEIYAKU_NO, MOTO_TEI_KBN = inf.元Ｄ.TEI_KBN })
-                                    .GroupBy(inf => inf.KAISYA_CD + inf.INF_KUBUN + inf.KEIYAKU_NO + inf.MOTO_TEI_KBN)
-                                    .Select(inf => inf.First())
-                                    .ToArray();
-                            }
-                            else
-                            {
-                                // Outside KAMOKU_SOUGAKU the row data is read for the category
-                                // chosen in selectKbn_1.
-                                var teiKbn = (int)this.selectKbn_1.SelectedValue;
-
-                                var targetRows
-                                     = selectShukeiIndexs
-                                     .Where(row => row.ROW_NO != null)
-                                     .Select(row => (int)row.ROW_NO)
-                                     .Concat(selectMeisaiIndexs.Where(row => row.ROW_NO != null).Select(row => (int)row.ROW_NO))
-                                     .GroupBy(rowIdx => rowIdx)
-                                     .Select(rowGroup => rowGroup.Key)
-                                     .ToArray();
-
-                                return this.SimulationControl.GetRowData(targetRows, teiKbn)
-                                    .Where(inf => inf != null)
-                                    .Select(inf => new UdtReadKamokubetsuMeisaiSimDetailListRet { KAISYA_CD = inf.中止会社.KAISYA_CD, INF_KUBUN = inf.中止会社.INF_KUBUN, KEIYAKU_NO = inf.中止契約.KEIYAKU_NO, MOTO_TEI_KBN = inf.元Ｄ.TEI_KBN })
-                                    .GroupBy(inf => inf.KAISYA_CD + inf.INF_KUBUN + inf.KEIYAKU_NO + inf.MOTO_TEI_KBN)
-                                    .Select(inf => inf.First())
-                                    .ToArray();
-                            }
-                        }
-                    });
-            // The lambda runs inside getKamokubetsuSimDetailListAsync. What that call returns is
-            // passed on unchanged.
+            var selectedDetailRows = await this.getKamokubetsuSelectedSimMeisaiList(selectShukeiIndexs, selectMeisaiIndexs);
             return selectedDetailRows;
         }
         #endregion
@@ -376,18 +312,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> ChangeKamokubetsuAsync()
         {
-            // KeikakuNoList is passed as a delegate, so the plan numbers are read when the
-            // controller asks for them, not when the controller is built.
-            var isError
-                = await new KamokuShukeiController()
-                        {
-                            SimFunc = this.SimulationFunc,
-                            View = this.View,
-                            SimControl = this.SimulationControl,
-                            KeikakuNoList = () => this.ViewModel.KEIKAKU_NO_LIST
-                        }.ChangeKamokubetsuAsync();
+            // 科目別表示への切り替えは科目別コントロールが行う
+            var isError = await this.KamokuControl.ChangeKamokubetsuAsync();
 
-            // The controller's result is returned as is.
+            // The control's result is returned as is.
             return isError;
         }
         #endregion

@@ -132,55 +132,24 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task setTeishutsutanka(decimal modoshiritu)
         {
             // 見積データをサーバから再取得
-            if (ViewModel.Context.DataContext != null)
+            if (await refreshForRenewAsync())
             {
-                // Reload and recalculation run inside the wait dialog so the screen shows progress
-                // while the server call is in flight.
-                this.Wait("決定時の単価再取得中...", async (cancellation, progress) =>
-                {
-                    //　見積データを最新の情報に更新する
-                    var wsData = await ViewModel.GetLatestMitsumori();
-
-                    // A null reply leaves the current data on screen, but the formulas below are
-                    // still rebuilt.
-                    if (wsData != null)
-                    {
-                        // ウィンドウの破棄とともに終了
-                        if (ViewModel.Context.DataContext == null) return;
-
-                        // The view model must hold the fresh data before the display class is
-                        // built and refreshed from it.
-                        ViewModel.SetMitsumoriData(wsData);
-
-                        // 明細表示用クラスをインスタンス化する
-                        DataControl = new E010_MitsumoriDataControl(MeisaiView);
-
-                        // 見積ビューモデルの明細データを更新する
-                        DataControl.RefleshMitsumoriViewModel(ViewModel);
-
-                        // 明細表示用クラスをインスタンス化する
-                        DataControl = new E010_MitsumoriDataControl(MeisaiView);
-
-                        // The bulk discount is applied only after the screen data is refreshed, so
-                        // it works on the reloaded prices.
-                        await DataControl.refleshScreenData(MeisaiView, ViewModel);
-                        await setIkatsuNebiki();
-
-                    }
-                }, true);
+                // The bulk discount is applied only after the screen data is refreshed, so
+                // it works on the reloaded prices.
+                await setIkatsuNebiki();
             }
 
             // スプレッド計算式の再初期化を行う。
             spread.CalcEngine.Formulas.Clear();
-            // Formulas and expressions are cleared together before setCalculatorData so that no
+            // Formulas and expressions are cleared together before ReCalcMitsumori so that no
             // formula bound to old rows remains.
             spread.CalcEngine.Expressions.Clear();
 
             // 計算式設定
-            setCalculatorData(getDataTable(MeisaiView), MeisaiView);
+            await ReCalcMitsumori();
             setSpreadStyle();
 
-            this.OnPropertyChanged(new PropertyChangedEventArgs("MeisaiView"));
+            this.OnPropertyChanged("MeisaiView");
             setUchiwakeTree();
         }
 
@@ -206,9 +175,9 @@ namespace K_ESCOMPASS_CLIENT.View
             spread.CalcEngine.Expressions.Clear();
 
             // 計算式設定
-            setCalculatorData(getDataTable(MeisaiView), MeisaiView);
+            await ReCalcMitsumori();
 
-            this.OnPropertyChanged(new PropertyChangedEventArgs("MeisaiView"));
+            this.OnPropertyChanged("MeisaiView");
             setUchiwakeTree();
         }
         /// <summary>
@@ -217,34 +186,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> InsertRosaiHoken()
         {
-            // Sets the accident-insurance price in detail slot 4 of each row as the slot-2 price
-            // times the insurance rate, rounded with the master's guarantee rounding rules. For
-            // example, 10000 × 0.03 gives 300 before rounding.
-            for (int rowIndex = 0; MeisaiView.Count > rowIndex; rowIndex++)
-            {
-                VmMeisaiView row = DataControl.GetMeisaiViewByRowNo(rowIndex);
-                // Rows whose edit item code marks them as span, annual total, union or rate rows
-                // carry no insurance price.
-                if ((row.MeisaiDetail[2].EDIT_KOMOKU_CD == EditKomokuCDList.Rowspan) || (row.MeisaiDetail[3].EDIT_KOMOKU_CD == EditKomokuCDList.NengumiKei)
-                    || (row.MeisaiDetail[2].EDIT_KOMOKU_CD == EditKomokuCDList.Kumiai) || (row.MeisaiDetail[2].EDIT_KOMOKU_CD == EditKomokuCDList.Rowspan)
-                    || (row.MeisaiDetail[2].EDIT_KOMOKU_CD == EditKomokuCDList.RousaiRitu)) continue;
-
-                // A null ROSAI_JIGYO_KBN means the row has no insurance category. Category 0 looks
-                // up rate type 1, and any other value looks up type 2.
-                if (row.MeisaiInf.ROSAI_JIGYO_KBN == null) continue;
-
-                int jigyo;
-                if (row.MeisaiInf.ROSAI_JIGYO_KBN == 0) jigyo = 1;
-                else jigyo = 2;
-
-                decimal rosaiRitsu = await row.getRosaiHokenRitsu(jigyo);
-
-                // A rate of zero leaves the existing price in slot 4 unchanged.
-                if (rosaiRitsu == 0.0m) continue;
-
-                row.MeisaiDetail[4].MEISAI_TN = roundcalc(parseCalcNumberNull((decimal?)row.MeisaiDetail[2].MEISAI_TN) * parseCalcNumberNull(rosaiRitsu), (int)row.MeisaiMaster.ROUNDING_HOSHO_SHIKI, (double)row.MeisaiMaster.ROUNDING_HOSHO_KETA, (int)row.MeisaiMaster.ROUNDING_HOSHO_HASU_SHORI);
-            }
-            return true;
+            // 労災保険料を計算し労災保険行を設定する
+            return await rosaihokenKeisan();
         }
         public void setKyochostyle()
         {
@@ -288,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Raised before and after the update so that cells bound to this row's item number
                 // refresh.
-                this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("UdtMeisai" + vmRow.ItemNo.ToString()));
+                this.OnPropertyChanged("UdtMeisai" + vmRow.ItemNo.ToString());
                 for (int i = 0; i < vmRow.MeisaiDetail.Count; i++)
                 {
                     UdtIOMeisaiDetail vmMeisai = vmRow.MeisaiDetail[i];
@@ -298,11 +241,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 }
 
-                this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("UdtMeisai" + vmRow.ItemNo.ToString()));
+                this.OnPropertyChanged("UdtMeisai" + vmRow.ItemNo.ToString());
 
             }
             // 計算式設定
-            setCalculatorData(getDataTable(MeisaiView), MeisaiView);
+            await ReCalcMitsumori();
 
             // 内訳反映
             DataControl.SetSumKingaku();
@@ -310,7 +253,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // amounts.
             setUchiwakeTree();
 
-            this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("MeisaiView"));
+            this.OnPropertyChanged("MeisaiView");
 
 
             return true;
@@ -355,10 +298,12 @@ namespace K_ESCOMPASS_CLIENT.View
             param.Add("TANKA_GENGAKU_RNK", bukenInf.TANKA_GENGAKU_RNK);
             param.Add("TANKA_GENGAKU_RT", bukenInf.TANKA_GENGAKU_RT);
             param.Add("TANKA_GENGAKU_TEIGAKU_HOSHO", bukenInf.TANKA_GENGAKU_TEIGAKU_HOSHO);
-            param.Add("UPD_SHA_CD", LoginInfo.Now.UserID);
-            param.Add("UPD_KINO_ID", FunctionID);
             param.Add("SAMS_TARGET_FLG",bukenInf.SAMS_TARGET_FLG);
-            bukenInf = (UdtBukenInf)await this.ViewModel.Context.ExecProcAsync("ApiAddEditBukenProject", bukenInf, param);
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this.Win, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.C030_BUKENUPDATE_UPDATE_BUKEN_INF, bukenInf);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C030_UPDATE_BUKEN_INF)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C030_UPDATE_BUKEN_INF), BRATEFEN.Utility.ServiceUtility.GetStatus(response)) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C030_UPDATE_BUKEN_INF.ERROR)
+            {
+                return null;
+            }
             return (UdtBukenInf)bukenInf;
         }
         /// <summary>

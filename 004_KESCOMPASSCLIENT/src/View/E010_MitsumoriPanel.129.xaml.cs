@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // selector setup below depends on both having finished.
                 Task<bool>[] withKariOpen = new Task<bool>[2];
 
-                withKariOpen[0] = initControlMainActionAsync();
+                withKariOpen[0] = initProcess();
                 withKariOpen[1] = InitWinPrint();
 
                 // すべてのTask完了を待機

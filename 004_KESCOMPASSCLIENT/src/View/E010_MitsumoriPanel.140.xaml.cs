@@ -256,29 +256,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 			}
 		}
 
-		/// <summary>
-		/// フィルタリングを実施しているかどうかを返します
-		/// </summary>
-		private async Task<bool> FilterPanelContainItemAsync(ICollectionView itemsSource, IEnumerable<UdtReadMeisaiAll> infoMeisaiList) {
-			var wsParam = new WsMeisaiSelect();
-			wsParam.BukenNo = this.BukkenNo;
-			// Number left null so the filter items cover the whole property for the current data
-			// kind.
-			wsParam.MeisaiNo = null;
-			wsParam.DataKBN = this.DataKbn;
-
-			// フィルタリングパネルで使用するアイテムを生成
-			var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConst.URLParam.E010_GET_FILTER_ITEM_TREE, wsParam);
-			var wsMeisaiData = ServiceUtility.GetResponseObject<WsMeisaiData>(response);
-
-			// フィルタリングパネルのアイテムを取得
-			var panelNameList = wsMeisaiData.FilterItem;
-			// True when at least one detail name appears among the filter panel items; an empty
-			// detail list gives false.
-			return infoMeisaiList.Any(
-				item => panelNameList.Contains(item.UchiwakeMeisaiName)); // 列名がアイテムに入っている
-		}
-
 		#endregion
 	}
 }

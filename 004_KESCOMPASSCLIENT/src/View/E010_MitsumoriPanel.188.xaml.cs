@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await this.renewGyoshaInfAsyncKamokubetsu();
 
                 // 行業社情報
-                UdtShitamitsumoriGyoshaInf udtGyosha = this.ShitaMitControl.GyoshaList.Where(x => (x.MOTO_TEI_KBN == header.MototeiKbn && x.MITSUMORIGYOSHA_CD == header.GyoshaSHUCode.StringToInt())).DefaultIfEmpty(null).First();
+                UdtShitamitsumoriGyoshaInf udtGyosha = this.ShitaMitControl.GyoshaList.Where(x => (x.MOTO_TEI_KBN == header.MototeiKbn && BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(x.MITSUMORIGYOSHA_CD) == BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(header.GyoshaSHUCode))).DefaultIfEmpty(null).First();
                 // 下見積区分名
                 string kubun = (this.ShitaMitControl.ShitaMitsumoriKbn.Where(x => x.HANYO_MEISHO_KBN == ClientConstant.OptShitaType).First()).HANYO_NM;
 

@@ -247,8 +247,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>true:成功、false:失敗</returns>
         public async Task<bool> SaveDataAsync(bool isConfirm)
         {
-            // 見積情報を保存する
-            return await this.SaveMitsumoriDataAsync();
+            // 処理モードごとの見積情報を保存する
+            return await this.WriteMitsumoriDataAllときAsync();
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
 
                     //「明細一覧画面から閉じようとした時、変更があった場合は「費目設定画面情報設定」」のメッセージを表示する
-                    if (this.ViewModel.ViewModelMessageProcesser.ShowMessageModal(this, "Q00090019") != 1)
+                    if (MessageBox.Show(this.Win, Message.QE010_003, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                     {
                         rtnClose = false;
                     }
@@ -397,7 +397,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (MitsumoriCalc.UpdateFlg)
                         {
                             //「費目設定画面から閉じようとした時、変更があった場合は「費目設定画面情報設定」」のメッセージを表示する
-                            if (this.ViewModel.ViewModelMessageProcesser.ShowMessageModal(this, "Q00090018") != 1)
+                            if (MessageBox.Show(this.Win, Message.QE010_003, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                             {
                                 rtnClose = false;
                             }
@@ -412,10 +412,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (ShitaMitControl.IsUpdateFlg)
                         {
                             //確認メッセージ
-                            if (this.ViewModel.ViewModelMessageProcesser.ShowMessageModal(this, "Q00090003") != 1)
+                            if (MessageBox.Show(this.Win, Message.QE010_003, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                             {
                                 //閉じるキャンセルの場合、フォーカス移動
-                                this.ViewModel.ViewModelMessageProcesser.SaveFocusElement.Focus();
+                                this.Focus();
                                 rtnClose = false;
                             }
                         }
@@ -424,7 +424,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (KamokuControl.IsUpdateFlg)
                         {
                             //メッセージ「費目設定画面情報設定」を表示する
-                            if (this.ViewModel.ViewModelMessageProcesser.ShowMessageModal(this, "Q00090016") != 1)
+                            if (MessageBox.Show(this.Win, Message.QE010_003, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                             {
                                 rtnClose = false;
                             }
@@ -439,7 +439,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (SimulationControl.IsUpdate)
                             {
                                 //「費目設定画面情報設定」」のメッセージを表示する
-                                if (this.ViewModel.ViewModelMessageProcesser.ShowMessageModal(this, "Q00090010") != 1)
+                                if (MessageBox.Show(this.Win, Message.QE010_003, Display.DLG_CLOSE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                                 {
                                     rtnClose = false;
                                 }

@@ -9,11 +9,8 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using VM = K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using UDT = K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
-using KMCCL = K_ESCOMPASS_CLIENT_LIB;
 using WS = K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using KMCPVM = K_ESCOMPASS_CLIENT.ConvertionMethod.ConvertToViewModel;
-using KMCPUDT = K_ESCOMPASS_CLIENT.ConvertionMethod.ConvertIUDToUDT;
-using KMCCM = K_ESCOMPASS_COMMON_LIB.Common_Model;
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
@@ -26,13 +23,14 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<IEnumerable<UDT.UdtWriteMitsumoriRet>> WriteMitsumoriDataAsync(WS.WsWriteMitsumoriPrm info)
         {
-            IEnumerable<UDT.UdtWriteMitsumoriRet> writeMitsumoriRet;
-            using (Library.MessageArea.Locker locker = new Library.MessageArea.Locker())
+            // 見積情報を保存しています...
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_WRITE_DATA, info);
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA), ServiceUtility.GetStatus(response))
+                != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA.Normal)
             {
-                locker.Add("見積情報を保存しています...");
-                writeMitsumoriRet = await this.ViewModel.WriteMitsumoriData(WsWriteMitsumoriPrm: await this.UpdateMeisaiInfoKyouryokuGyousha(info));
+                return null;
             }
-            return writeMitsumoriRet;
+            return ServiceUtility.GetResponseObject<IEnumerable<UDT.UdtWriteMitsumoriRet>>(response);
         }
         private async Task<WS.WsWriteMitsumoriPrm> UpdateMeisaiInfoKyouryokuGyousha(WS.WsWriteMitsumoriPrm info)
         {
@@ -49,34 +47,10 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         private async Task<List<UDT.UdtIOMeisaiDetail>> GetMeisaiDetailOriginalSuryo(WS.WsWriteMitsumoriPrm info)
         {
-            List<UDT.UdtIOMeisaiDetail> originalList = new List<UDT.UdtIOMeisaiDetail>();
-            // Rows whose MEISAI_DETAIL_NO is zero or negative mark groups that must be swapped for
-            // their stored rows; when there are none, the list is returned as is.
-            List<UDT.UdtIOMeisaiDetail> udtList = info.MeisaiDetailList.Where(detail => detail.MEISAI_DETAIL_NO <= 0).ToList();
-            if (udtList.Count == 0)
-            {
-                return info.MeisaiDetailList.ToList();
-            }
-            foreach (var group in udtList.ToList())
-            {
-                // For each detail group with a non-positive MEISAI_DETAIL_NO, the rows are rebuilt
-                // from the undo/redo DB copy of the same MEISAI_NO; only rows with a positive
-                // detail number are kept from that copy.
-                KMCCM.BkMeisaiCommon meisaiDetailOld = meisaiUndoRedo.dbMeisaiDb.ViewModelList.ToArray()
-                .FirstOrDefault(obj => ((UDT.UdtIOMeisaiDetail)obj.UDT_IO_MEISAI_DETAIL).MEISAI_NO == group.MEISAI_NO);
-                List<UDT.UdtIOMeisaiDetail> udtDetailGoup = await KMCPUDT.ConvertViewModelToUdt(meisaiDetailOld);
-                originalList.AddRange(udtDetailGoup.Where(detail => detail.MEISAI_DETAIL_NO > 0));
-                var deleteList = udtList.FirstOrDefault(obj => obj.MEISAI_NO == group.MEISAI_NO);
-                // Every row of this MEISAI_NO is dropped from the outgoing list so the restored
-                // rows are not duplicated when the rest is appended below.
-                info.MeisaiDetailList = info.MeisaiDetailList.Where(
-                        obj => obj.MEISAI_NO != group.MEISAI_NO).ToArray();
-                udtList.Remove(deleteList);
-            }
-            // Rows of untouched groups follow the restored rows, so the result lists restored
-            // groups first.
-            originalList.AddRange(info.MeisaiDetailList);
-            return originalList;
+            // 業者別明細の元数量を取得する（取得できないときはnull）
+            var response = await EsHttpClient.Instance.SendRequestAsync(this.Win, ServiceConstant.E010_MITSUMORI_GET_GYOUSHABETSU_MEISAI_DATA_DETAIL_ORIGINAL_SU, info);
+            var originalList = ServiceUtility.GetResponseObject<IEnumerable<UDT.UdtIOMeisaiDetail>>(response);
+            return originalList == null ? null : originalList.ToList();
         }
 
         public void clearMeisaiUpdateFlg()
@@ -91,58 +65,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<bool> WriteMeisaiDataAsync()
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                messageLocker.Add("明細情報を保存しています...");
-
-                if (this.ViewModel != null && this.ViewModel.WsMeisaiInfoDetail != null)
-                {
-                    // Nothing is written for a new entry or when the spread holds no rows, yet the
-                    // method still returns true.
-                    if (!this.ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput.exKeyData.IsNewFlg &&
-                        this.meisaiUndoRedo.spreadMeisaiDb.Count > 0)
-                    {
-                        WS.WsWriteMeisaiPrm prm = new WS.WsWriteMeisaiPrm();
-
-                        // First() throws when the DB copy holds no entry for the current
-                        // MEISAI_NO, so that entry must exist before saving.
-                        UDT.UdtIOMeisaiInf writeMeisaiInf = (from obj
-                                                             in this.meisaiUndoRedo.dbMeisaiDb.ViewModelList.ToArray()
-                                                             where ((UDT.UdtIOMeisaiInf)obj.UDT_IO_MEISAI_INF).MEISAI_NO
-                                                             == this.ViewModel.WsMeisaiInfoDetail.MeisaiNo
-                                                             select ((UDT.UdtIOMeisaiInf)obj.UDT_IO_MEISAI_INF)).First();
-                        prm.MeisaiInf = new UDT.UdtIOMeisaiInf();
-                        prm.MeisaiInf.VERSION_NO = writeMeisaiInf.VERSION_NO;
-                        prm.MeisaiInf.MEISAI_NO = writeMeisaiInf.MEISAI_NO;
-                        prm.MeisaiInf.PIC_NO = writeMeisaiInf.PIC_NO;
-
-                        // The contractor merge runs before the original-quantity restore, because
-                        // the restore works on the merged MeisaiDetailList.
-                        List<UDT.UdtIOMeisaiDetail> dbUdtLis = await this.GetMeisaiDetailOriginalSuryo(
-                            await this.UpdateMeisaiInfoKyouryokuGyousha(ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput));
-
-                        // The attribute class is always sent as 0, whatever the stored row holds.
-                        prm.MeisaiInf.MEISAI_ZOKUSEI_KBN = 0;
-                        prm.MeisaiInf.ZAN_SURYO =
-                            this.ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput.MeisaiZanSuryo;
-                        prm.MeisaiInf.REF_VERSION_NO =
-                            this.ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput.RefVersionNo;
-                        prm.MeisaiInf.UPDATE_CD = this.ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput.UpdateCd;
-
-                        prm.MeisaiDetailList = dbUdtLis.ToArray();
-
-                        WS.WsWriteMeisaiRet getRet = await this.ViewModel.WriteMeisaiData(prm);
-                    }
-                }
-
-                // IsMeisaiNew is refreshed even when no write took place.
-                if (this.ViewModel.WsMeisaiInfoDetail != null)
-                {
-                    this.ViewModel.IsMeisaiNew = this.ViewModel.WsMeisaiInfoDetail.MeisaiInfMeisaiInput.exKeyData.IsNewFlg;
-                }
-
-                return true;
-            }
+            // 明細情報を保存しています...
+            return await this.WriteMeisaiAllDataAsync();
         }
 
         private async Task<bool> copyMitsumoriDataAsync(WS.WsCopyUchiwakeMeisai info)
@@ -155,55 +79,23 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<CAN_MOVE_UCHIWAKE_MEISAI> CanMoveUchiwakeTree(UDT.UdtReadBeshiOyaTreeRet udtTree, UDT.UdtReadBeshiOyaTreeRet oldTree)
         {
-            CAN_MOVE_UCHIWAKE_MEISAI retVal;
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
+            // A failure on the source wins over the target result; the target result is
+            // returned only when the source is OK. No previous breakdown means only the target
+            // is checked.
+            if (oldTree != null)
             {
-                // A level-0 node is itself the breakdown; a deeper node is judged by its parent.
-                long? uchiwakeNoOld = oldTree.TreeData.Level == 0 ? oldTree.TreeData.UCHIWAKE_NO : oldTree.TreeData.PARENT_NO;
-
-                CAN_MOVE_UCHIWAKE_MEISAI coUp = await this.getCanMoveUchiwakeDataAsync(oldTree.TreeData.Level == 0
-                    ? oldTree.TreeData.UCHIWAKE_NO : oldTree.TreeData.PARENT_NO);
-                // The old breakdown's hierarchy class is set to 4 while the target is checked and
-                // then put back to 3, so the check sees the source as temporarily moved away.
-                await this.changeKaisoKbnAsync(uchiwakeNoOld, 4);
-
-                CAN_MOVE_UCHIWAKE_MEISAI coAfter = await this.getCanMoveUchiwakeDataAsync(udtTree.TreeData.Level == 0 ? udtTree.TreeData.UCHIWAKE_NO : udtTree.TreeData.PARENT_NO);
-                await this.changeKaisoKbnAsync(uchiwakeNoOld, 3);
-
-                // A failure on the source wins over the target result; the target result is
-                // returned only when the source is OK.
-                retVal = coUp != CAN_MOVE_UCHIWAKE_MEISAI.OK ? coUp : coAfter;
-
-                // Only on success are the child hierarchy classes switched: the old child goes
-                // back to 3 and the new child becomes 4. A null number is passed for level-0
-                // nodes.
-                if (retVal == CAN_MOVE_UCHIWAKE_MEISAI.OK)
+                CAN_MOVE_UCHIWAKE_MEISAI coUp = await this.canMoveUchiwakeAsync(oldTree.UCHIWAKE_NO);
+                if (coUp != CAN_MOVE_UCHIWAKE_MEISAI.OK)
                 {
-                    long? uchiwakeNoOldChild = oldTree.TreeData.Level == 0 ? (long?)null : oldTree.TreeData.UCHIWAKE_NO;
-                    await this.changeKaisoKbnAsync(uchiwakeNoOldChild, 3);
-
-                    long? uchiwakeNoChild = udtTree.TreeData.Level == 0 ? (long?)null : udtTree.TreeData.UCHIWAKE_NO;
-                    await this.changeKaisoKbnAsync(uchiwakeNoChild, 4);
+                    return coUp;
                 }
             }
-            return retVal;
+            return await this.canMoveUchiwakeAsync(udtTree.UCHIWAKE_NO);
         }
 
         private async Task<CAN_MOVE_UCHIWAKE_MEISAI> getCanMoveUchiwakeDataAsync(long? uchiwakeNo)
         {
-            CAN_MOVE_UCHIWAKE_MEISAI retVal;
-            if (this.ViewModel != null)
-            {
-                WS.WsKei2InfAndDetailRet wsDat = await this.ViewModel.inputSpread.GetUchiwakeInfAndDetailByUchiwakeNo(uchiwakeNo);
-                retVal = this.judgeCanMoveUchiwake(wsDat.UchiwakeInf, wsDat.UchiwakeDetailList);
-            }
-            else
-            {
-                return CAN_MOVE_UCHIWAKE_MEISAI.NG;
-            }
-            // The result is already known; Task.Run only wraps it, and a missing ViewModel gives
-            // NG.
-            return await Task.Run(() => retVal);
+            return await this.canMoveUchiwakeAsync(uchiwakeNo);
         }
         private CAN_MOVE_UCHIWAKE_MEISAI judgeCanMoveUchiwake(UDT.UdtIOUchiwakeInf udtInf, IEnumerable<UDT.UdtIOUchiwakeDetail> detailList)
         {
@@ -227,18 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<CAN_MOVE_UCHIWAKE_MEISAI> CanMoveMeisai(UDT.UdtMeisaiSearchRet prm)
         {
-            CAN_MOVE_UCHIWAKE_MEISAI retVal;
-
-            if (this.ViewModel != null)
-            {
-                WS.WsMeisaiInfAndDetailRet wsDat = await this.ViewModel.inputSpread.GetMeisaiInfAndDetailByMeisaiNoReadOnly(prm.MeisaiNo);
-                retVal = this.judgeCanMoveMeisai(wsDat);
-            }
-            else
-            {
-                return CAN_MOVE_UCHIWAKE_MEISAI.NG;
-            }
-            return await Task.Run(() => retVal);
+            return await this.canMoveMeisaiAsync(prm);
         }
 
         private CAN_MOVE_UCHIWAKE_MEISAI judgeCanMoveOyaUchiwake(UDT.UdtIOUchiwakeInf udtInf)
@@ -311,65 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool?> CanHaveChildren(UDT.UdtReadBeshiOyaTreeRet udtTree)
         {
-            using (Library.MessageArea.Locker messageLocker = new Library.MessageArea.Locker())
-            {
-                WS.WsBukkenUchiwakeMeisaiInfo1 wsDat = await this.ViewModel.inputSpread.GetBukkenUchiwakeMeisaiInfo1(udtTree.TreeData.BUKKEN_NO);
-                WS.WsMeisaiInfAndDetailRet wsMeisaiDat = await this.ViewModel.inputSpread.GetMeisaiInfAndDetailByMeisaiNo(udtTree.TreeData.MEISAI_NO, false);
-
-                UDT.UdtIOUchiwakeInf inf = wsDat.UchiwakeInfList.Where(A => A.UCHIWAKE_NO == udtTree.TreeData.UCHIWAKE_NO).FirstOrDefault();
-                IEnumerable<UDT.UdtIOUchiwakeInf> childInfList = wsDat.UchiwakeInfList.Where(A => A.PARENT_NO == udtTree.TreeData.UCHIWAKE_NO);
-                IEnumerable<UDT.UdtIOMeisaiInf> meisaiInfList = wsMeisaiDat.OyaMeisaiInfList.Where(A => A.PARENT_NO == udtTree.TreeData.UCHIWAKE_NO);
-                // A parent-breakdown state of 4, or error class 2, blocks children before any
-                // other check.
-                if (udtTree.TreeData.ParentUchiwakeSenjo == 4 || (udtTree.TreeData.IS_ERROR == true && udtTree.TreeData.ERROR_KBN == 2))
-                {
-                    return false;
-                }
-                UDT.UdtIOMeisaiDetail foundBukenMeisaiDetail = wsMeisaiDat.OyaMeisaiDetailList.ToArray()
-                    .FirstOrDefault(x => x.MEISAI_KIN_UCHI_KBN == 14 && x.UCHIWAKE_NO == udtTree.TreeData.UCHIWAKE_NO);
-                // With no breakdown row and no class-14 detail, the answer is based on the number
-                // of entries under the node: one gives false, two or more give null, none gives
-                // true.
-                if (inf == null && foundBukenMeisaiDetail == null)
-                {
-                    if (meisaiInfList.Count() == 1)
-                    {
-                        return false;
-                    }
-                    else if (meisaiInfList.Count() >= 2)
-                    {
-                        return null;
-                    }
-                    return true;
-                }
-                if (udtTree.TreeData.Level == 0)
-                {
-                    int tokubetuListCnt = wsDat.UchiwakeDetailList.Where(A => 
-                        A.UCHIWAKE_NO == udtTree.TreeData.UCHIWAKE_NO &&  A.UCHIWAKE_KIN_UCHI_KBN == 6).ToArray().Count();
-                    int tokubetu2ListCnt = wsDat.UchiwakeDetailList.Where(A => 
-                        A.UCHIWAKE_NO == udtTree.TreeData.UCHIWAKE_NO && A.UCHIWAKE_KIN_UCHI_KBN == 15).ToArray().Count();
-                    // Only at level 0 does a related or tax breakdown with class-6 or class-15
-                    // detail rows refuse children.
-                    if (inf != null && (inf.KANKEIGIRI_FLG == true || inf.SHOHIZEI_FLG == true) && 
-                        tokubetuListCnt + tokubetu2ListCnt > 0)
-                    {
-                        return false;
-                    }
-                }
-                if (foundBukenMeisaiDetail != null)
-                {
-                    return false;
-                }
-                if (childInfList.Count() == 1)
-                {
-                    return false;
-                }
-                else if (childInfList.Count() >= 2)
-                {
-                    return null;
-                }
-                return true;
-            }
+            return await this.CanHaveChildrenAsync(udtTree);
         }
 
         public async Task<bool> SetHaitaAsync(long? uchiwakeNo, long? olduchiwakeNo, bool treeMove = false)

@@ -614,6 +614,28 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
+        #region 科目別
+        /// <summary>
+        /// 科目別スプレッドのセルが属する枠の番号（1から）を返す。列名の「_MEISAI_KG」に続く2桁が枠の番号で、枠の列でなければnull
+        /// </summary>
+        /// <param name="row">行番号</param>
+        /// <param name="column">列番号</param>
+        public int? FindFrameNoOnCell(int row, int column)
+        {
+            KSpreadGrid grid = this.KamokubetsuSpread;
+            if (column < 0 || column >= grid.ColumnCount)
+            {
+                return null;
+            }
+            var match = System.Text.RegularExpressions.Regex.Match(grid.Columns[column].Name ?? string.Empty, @"_MEISAI_KG(\d{2})__");
+            if (!match.Success)
+            {
+                return null;
+            }
+            return int.Parse(match.Groups[1].Value);
+        }
+        #endregion
+
         #region 行ドラッグ
         /// <summary>
         /// 読込みが終わった後で行ドラッグを使えるようにする（使えない状態のときは使えないまま）

@@ -13,13 +13,16 @@ using System.Windows.Documents;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using static K_ESCOMPASS_CLIENT.Model.H040_ExcelFileExport;
+using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.Utility;
+using BRATEFEN.Utility;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
@@ -353,7 +356,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // This call sets isLoaded itself and may return null, in which case OrderBy below
             // throws.
-            var userDatatype = await this.getHanyoNameListAsync(kbnMeiList);
+            var userDatatype = await this.GetHanyoNameListAsync(kbnMeiList);
 
             //DB検索を行う（区分明細表示順、区分名前の順で表示する。
             var ret = userDatatype.OrderBy(x => Array.IndexOf(KName.confHantekiyokeisanHasuName, x.HANYO_NM));
@@ -373,10 +376,9 @@ namespace K_ESCOMPASS_CLIENT.View
             this.isLoaded = false;
 
             //DB検索を行います
-            var ret = await KBukkenSeteiClient.FindWithOutBikoShino(this.ioProjectBukenInf.PROJECT_ID, this.ioProjectBukenInf.BUKEN_ID);
-
-            //bool型要素にDB値を反映
-            this.ioBukenSetei.updBool(this.ioBukenSeteiDetail);
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, "E010_Mitsumori.svc/GetBukenSeteiData", this.ioProjectBukenInf.BUKEN_NO);
+            var ret = (ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA.OK
+                ? ServiceUtility.GetResponseObject<WsBukenSeteiData>(response) : null;
 
             this.isLoaded = true;
 
@@ -519,32 +521,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.printTemp = printTemp;
             // The template must be set before loading, since loading may depend on it.
-            await this.loadAsync();
+            await this.Initialize();
             return true;
-        }
-
-        /// <summary>
-        /// 汎用名称情報取得
-        /// </summary>
-        /// <param name="kbnMeiList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
-        {
-            //利用する情報を取得する為にプロパティ変更通知機能を止めておく
-            this.isLoaded = false;
-
-            // 区分名を引数としてリストを作成しておく
-            var retValue = await KHanyouMeishouGetClient.GetKbn(kbnMeiList);    // 汎用名称一括取得
-            if (retValue == null)
-            {
-                // On a null result isLoaded stays false, so later edits will not be flagged as
-                // unsaved.
-                return null;
-            }
-
-            this.isLoaded = true;
-
-            return retValue;
         }
 
         /// <summary>
@@ -565,30 +543,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// ExcelOut作成（情報登録）
-        /// </summary>
-        /// <param name="excelteikyo"></param>
-        private async Task<int?> registExcelOutData(UdtExcelTeikyo excelteikyo)
-        {
-            int? ret;
-            var udtIdRet = await KExcelOutClient.CreateExcelOut(excelteikyo);
-            if (udtIdRet == null)
-            {
-                // On a failed insert the user is warned and null is returned so callers can stop.
-                KMessageBoxWrapper.DBInsertWarning(this);
-                ret = null;
-            }
-            else
-            {
-                ret = udtIdRet.ID;
-            }
-
-            // Change tracking is left off after registration whether or not it succeeded.
-            this.isLoaded = false;
-            return ret;
-        }
-
-        /// <summary>
         /// （共通）振り分けチェックボックスがチェックされた際に呼ばれるメッソッド
         /// </summary>
         /// <param name="sender"></param>
@@ -604,18 +558,5 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        /// <summary>
-        /// 支店情報取得処理
-        /// </summary>
-        private async Task<IEnumerable<UdtReadShitenListRet>> getShitenListAsync()
-        {
-            //画面に表示させたい色での支店一覧作成
-            var shitenList = await KShitenClient.FindForEigyoLine();
-
-            //利用する情報を取得する為にプロパティ変更通知機能を止めておく
-            this.isLoaded = false;
-
-            return shitenList;
-        }
     }
 }

@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    lsRet = await getShitenListAsync();
+                    lsRet = await GetShitenListAsync();
                     // The branch is matched by comparing SHITEN_CODE with BUKEN_ID_TXT; with no
                     // match, FirstOrDefault gives null and string concatenation treats it as
                     // empty, so the name then starts with the estimate code.
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    lsRet = await getShitenListAsync();
+                    lsRet = await GetShitenListAsync();
                     shitenCode = lsRet.Where(a => a.SHITEN_CODE == ioProjectBukenInf.BUKEN_ID_TXT).Select(a => a.SHITEN_NAME_TXT).FirstOrDefault();
                     sfd.FileName = FileUtility.UpdateFileNameZenkaku(shitenCode + ioProjectBukenInf.MITSUMORICODE_TXT + "_" + ioProjectBukenInf.BUKEN_NM_1 + ioProjectBukenInf.BUKEN_NM_2 + "_NET内訳書" + ".xlsx");
                 }

@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var wk_excelTeikyo = this.mitsumoriPrintSeteiData.excelTeikyo
                     .Where(x => x.EXCEL_TEIKYO_NO == mitsumoriPrintSeteiData_prn.printsetei.FirstOrDefault().TEMPLATE_KBN)
                     .FirstOrDefault();
-                await this.registExcelOutData(wk_excelTeikyo);
+                await this.WriteExcelTeikyoAsync(wk_excelTeikyo);
             }
 
             // 印刷がなかった場合

@@ -16,6 +16,9 @@ using BRATEFEN.Common;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using BRATEFEN.Utility;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -113,22 +116,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>表紙情報一覧</returns>
         private async Task<IEnumerable<UdtIOHyoshiList>> getHyoshiList(UdtBukenInf bukenInfo_param)
         {
-            //管理No取得オブジェクト生成
-            GetKanriNoCom kanriNoCom = new GetKanriNoCom();
-            // The management number is fetched through the system-control path, not the normal
-            // selection path.
-            kanriNoCom.UriPath = ClientConstant.WebUriSelectPath.SYSTEM; //管理Noの場合はシステムコントロールを指定
-            //ユーザー情報設定
-            kanriNoCom.UserInf = ((App)App.Current).LoginUser;
-            //アクセストークンに検索物件情報を設定
-            UdtKanriNo returnUdt = new UdtKanriNo();
-            // Only BUKEN_NO is filled in; the returned MITSUMORI_NO together with that BUKEN_NO
-            // selects the cover-sheet list.
-            returnUdt.BUKEN_NO = bukenInfo_param.BUKEN_NO;
-            //見積番号取得処理実行
-            var kanriRet = await kanriNoCom.getKanriNoProcessExec(returnUdt);
             //指定物件の表紙情報を取得
-            return await KClientStaticDateList.GetIOHyoshiRetList(kanriRet.MITSUMORI_NO, bukenInfo_param.BUKEN_NO);
+            var response = await EsHttpClient.Instance.SendRequestAsync<int?>(this, "E100_Hyoshi.svc/Read_HyoshiList", bukenInfo_param.BUKEN_NO);
+            if ((ServiceStatusConstant.E100_HYOSHI_INSATSU)Enum.Parse(typeof(ServiceStatusConstant.E100_HYOSHI_INSATSU), ServiceUtility.GetStatus(response))
+                == ServiceStatusConstant.E100_HYOSHI_INSATSU.NORMAL_END_NO_DATA)
+            {
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtIOHyoshiList>>(response);
         }
 
         /// <summary>
@@ -161,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Always assigned in one of the branches below or the method throws, so it is never
             // read unassigned.
-            HyoshiShoriKbn hyoshiShoriKbn; //表紙処理区分
+            int hyoshiShoriKbn; //表紙処理区分
 
             //コンボボックスのインデックスにより処理区分を判定する
 
@@ -169,33 +164,33 @@ namespace K_ESCOMPASS_CLIENT.View
             if (hyoshiSelect.SelectedIndex == 0)
             {
                 //処理を終了する
-                throw new KInfoException("表紙情報API", "表紙が「使用しない」が選択されています。");
+                throw new Exception("表紙が「使用しない」が選択されています。");
             }
             //1:「下部に印刷」選択
             else if (hyoshiSelect.SelectedIndex == 1)
             {
                 // Index 1 ("print below") and index 2 or higher ("print on separate sheet") choose
                 // different process types, which decide which cover-sheet records qualify.
-                hyoshiShoriKbn = HyoshiShoriKbn.HenshuKensaku;
+                hyoshiShoriKbn = HYOSHI_SHORI_KBN_HENSHU_KENSAKU;
             }
             //2:「別葉に印刷」選択
             else
             {
-                hyoshiShoriKbn = HyoshiShoriKbn.HenshuKensakuChoice;
+                hyoshiShoriKbn = HYOSHI_SHORI_KBN_HENSHU_KENSAKU_CHOICE;
             }
 
             //表紙情報一覧変数用
-            ioHyoshiList = await KClientStaticDateList.GetIOHyoshiRetList(mitsumoriPrintSeteiData.printSeteiInf.MITSUMORI_NO, mitsumoriPrintSeteiData.printSeteiInf.BUKEN_NO);
+            ioHyoshiList = await getHyoshiList(new UdtBukenInf { BUKEN_NO = this.ioProjectBukenInf.BUKEN_NO });
             // Several cover-sheet records can share this process type; only the one with the
             // newest EDIT_DATE is printed. FirstOrDefault yields null when none match, which the
             // next check turns into an info message.
-            UdtIOHyoshiList hyoshiRetList = ioHyoshiList.Where(p => p.HYOSHI_SHORI_KBN == (int)hyoshiShoriKbn).OrderByDescending(p => p.EDIT_DATE).FirstOrDefault();
+            UdtIOHyoshiList hyoshiRetList = ioHyoshiList.Where(p => p.HYOSHI_SHORI_KBN == hyoshiShoriKbn).OrderByDescending(p => p.EDIT_DATE).FirstOrDefault();
 
             //表紙情報を基に処理を分ける
             if (hyoshiRetList == null)
             {
                 //処理を終了する
-                throw new KInfoException("表紙情報API", "表紙情報一覧取得に失敗しました。\n該当情報がありません。");
+                throw new Exception("表紙情報一覧取得に失敗しました。\n該当情報がありません。");
             }
 
             //取得した表紙情報を基にInfragisticsのデータを成形する
@@ -210,11 +205,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>表紙情報</returns>
         private async Task<WsHyoshiData> getHyoshiData(UdtIOHyoshiList ioHyoshiList)
         {
-            //表紙情報取得実行
-            IOGetHyoshiForHyoshiRet ioGetHyoshiForHyoshiRet = await KClientStaticDateList.GetHyoshiShohin(ioHyoshiList);
-
-            //表紙情報データ保持
-            return ioGetHyoshiForHyoshiRet.WsHyoshiData;
+            var response = await EsHttpClient.Instance.SendRequestAsync<UdtIOHyoshiList>(this, "E100_Hyoshi.svc/ReadHyoshiData", ioHyoshiList);
+            if ((ServiceStatusConstant.E100_HYOSHI_INSATSU)Enum.Parse(typeof(ServiceStatusConstant.E100_HYOSHI_INSATSU), ServiceUtility.GetStatus(response))
+                == ServiceStatusConstant.E100_HYOSHI_INSATSU.ERROR)
+            {
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<WsHyoshiData>(response);
         }
 
         /// <summary>

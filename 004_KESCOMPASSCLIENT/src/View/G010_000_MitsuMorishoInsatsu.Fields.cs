@@ -16,6 +16,16 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class G010_000_MitsuMorishoInsatsu : KXamRibbonWindow
     {
         /// <summary>
+        /// 表紙処理区分: 編集・検索で作成した表紙
+        /// </summary>
+        private const int HYOSHI_SHORI_KBN_HENSHU_KENSAKU = 1;
+
+        /// <summary>
+        /// 表紙処理区分: 編集・検索で選択した表紙
+        /// </summary>
+        private const int HYOSHI_SHORI_KBN_HENSHU_KENSAKU_CHOICE = 2;
+
+        /// <summary>
         /// 作成したpdfファイルを物件のファイル一覧へアップロードする（C100_FileTransfer.svc/UploadFile）
         /// </summary>
         /// <param name="pdfFileInfo">アップロードするpdfファイル</param>

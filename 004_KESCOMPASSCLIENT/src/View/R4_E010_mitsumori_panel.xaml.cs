@@ -141,7 +141,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> ChangeFuncUpdateTankaJidoAsync()
         {
             //モード変更開始
-            ScreenClear(false, E010_MitsumoriCommon.SHORI_MODE.UPDATE_TN_JIDO);
+            CloseChildWindows();
+            ShoriMode = E010_MitsumoriCommon.SHORI_MODE.UPDATE_TN_JIDO;
             //処理モード変更
             ChangeModeVisibility();
 
@@ -168,34 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			// 標準の場合
 			if (ShoriMode == MCommon.SHORI_MODE.NORMAL)
 			{
-				if (prm == E010_MitsumoriCommon.KAISO_IDO_KBN.UP)
-				{
-					await kaisoIdoUp();
-				}
-				else
-				{
-					await kaisoIdoDown();
-				}
-
-				return true;
-			}
-			// 工数内訳・科目別の場合
-			else if (ShoriMode == MCommon.SHORI_MODE.SHITA_MITSUMORI)
-			{
-				switch (prm)
-				{
-					case E010_MitsumoriCommon.KAISO_IDO_KBN.UP:
-						// In sub-estimate mode, UP and DOWN map to raising and lowering the
-						// calculation level. Any other value does nothing.
-						await FuncShisanLevelPlus();
-						break;
-
-					case E010_MitsumoriCommon.KAISO_IDO_KBN.DOWN:
-						await FuncShisanLevelMinus();
-						break;
-				}
-
-				return true;
+				return await this.kaisoIdoAsync(prm);
 			}
 
 			return false;
@@ -203,135 +177,44 @@ namespace K_ESCOMPASS_CLIENT.View
 
 		private async Task<bool> kaisoIdoDown()
 		{
-			appConfig.LogWriteAction(MethodBase.GetCurrentMethod(), CommonLogic.LOG_WRITE_TIMING.TIMING1);
-			var returnFlg = true;
-
-			// キャッシュ階層構成以降の入力情報が存在してないかのチェック
-			var existFlg = CheckCacheKaisoLevel();
-			// Input cached at deeper levels would be affected. Answering No cancels the move and
-			// returns false.
-			if (existFlg)
+			bool ret = false;
+			IEnumerable<VmUchiwakeView> sourceView = this.DataControl.GetUMainViewByAllRange(this.spread, false);
+			if (sourceView.Count() == 0)
 			{
-				if (KnockMessage.SHOW(MsgInfo.GetMsgInfo(B001_MSG.B001Q063_J), MessageBoxButton.YesNo, MessageBoxImage.Warning) == MessageBoxResult.No)
-				{
-					return false;
-				}
+				return ret;
 			}
-
-			var tree = bindObject.DObjTree;
-			var oldSelectedNode = appConfig.GetViewModelConfig.SelectedTreeNode != null ? appConfig.GetViewModelConfig.SelectedTreeNode : bindObject.DObjTree.Children.First();
-			var selectedNode = oldSelectedNode;
-
-			appConfig.GetViewModelConfig.SelectedTreeNode = selectedNode;
-			TreeSize = TreeSize + 500;
-
-			if (selectedNode != null)
+			// 選択中の内訳を排他
+			long? selectedUchiwakeNo = this.CurrentNode.Tree.UCHIWAKE_NO;
+			if (!(await this.SetHaitaAsync(selectedUchiwakeNo, selectedUchiwakeNo, false)))
 			{
-				// 下のレイヤを取得
-				if (selectedNode.Children == null || selectedNode.Children.Count() == 0)
-				{
-					KnockMessage.SHOW(MsgInfo.GetMsgInfo(B001_MSG.B001E002_I));
-				}
-
-				appConfig.GetViewModelConfig.SelectedTreeNode = selectedNode;
-
-				// 階層移動によるレイヤ保持の処理
-				if (ShoriMode == MCommon.SHORI_MODE.SHITA_MITSUMORI)
-				{
-					//クローン作成
-					//参照渡しではなく、値渡しのクローンを実行できる
-					//新たに格納領域を作り、参照渡し可能な様にしてくれている。
-					clsVmtreeLayer.parentNode = selectedNode.DeepCloneObject<VmTree<UdtReadUchiwakeTreeRet>>();
-					clsVmtreeLayer.selectedNode = selectedNode.DeepCloneObject<VmTree<UdtReadUchiwakeTreeRet>>();
-
-					// 選択されていたノードの下の階層を削除し、下の階層を選択する
-					if (MitsumoriMeisai == null)
-					{
-						throw new UserException(MsgInfo.GetMsgInfo(B001_MSG.B001E097_E).MSG_TEXT);
-					}
-
-					try
-					{
-						mCommon.NowLoading.Show();
-
-						// The level is raised before the detail and header rows are rebuilt for
-						// it.
-						appConfig.GetViewModelConfig.ShisanLevel = appConfig.GetViewModelConfig.ShisanLevel + 1;
-
-						// 下の階層へ移動
-						await (ViewModel as MitsumoriViewModel).InsertDemandTnAsync(selectedNode, selectedNode);
-						// 見積明細を階層構成に合わせて再作成
-						await (bindObject as EMitsumoriBindObject).SetMitsMeisaiAsync(appConfig.SessionInfomation.MitsumoriNo, appConfig.GetViewModelConfig.ShisanLevel, mode);
-						// 見積ヘッダを階層構成に合わせて再作成
-						await (bindObject as EMitsumoriBindObject).SetHeaderInfoAsync(appConfig.SessionInfomation.MitsumoriNo, 1);
-						spreadRefresh((bindObject as EMitsumoriBindObject).MitsumoriHeader, (bindObject as EMitsumoriBindObject).MitsumoriMeisai);
-						// 階層深度をキャッシュに保持
-						bindObject.AddDrillDownKaisoLevel(appConfig.GetViewModelConfig.ShisanLevel);
-						// キャッシュ保持内容の取得
-						var bitMapdata = getCheckBitMapData();
-						bindObject.AddDrillDownKaiso(appConfig.GetViewModelConfig.ShisanLevel, oldSelectedNode, SYMETEC_COMMON_LIB.DataObject.Common.CommonData.BitmapToData(bitMapdata), null);
-						// 開閉階層設定の変更
-						CommonLogic.TreeExpantionSelectedNode(tree, selectedNode);
-						// 拡張階層が最大で表示されている場合
-						if (appConfig.GetViewModelConfig.ShisanLevel == 3)
-						{
-							// 開閉戻るボタン、進むボタンを制御
-							Win.statusKaiPage.btnKaisoForward.IsEnabled = true;
-							Win.statusKaiPage.btnKaisoBack.IsEnabled = true;
-						}
-						else
-						{
-							IsEndKaisoChange = false;
-							Win.statusKaiPage.btnKaisoForward.IsEnabled = false;
-							Win.statusKaiPage.btnKaisoBack.IsEnabled = true;
-						}
-
-						// グリッアイテムの編集禁止
-						focusEditLock();
-
-                        FuncSet();
-                        ChangeHyojiretsu(K_ESCOMPASS_CLIENT.Model.E010_MitsumoriPanel.ViewModel.GetViewMode(), false);
-                        // 階層移動時の金額再計算
-                        if (appConfig.GetViewModelConfig.ShisanLevel < 3)
-                        {
-                            await RecalcGokeiAsync();
-                            await ReCalcHeader_AaaFloor();
-                            await ReCalcHeader_OPCD6();
-
-                            await SetSokuteichiAsync();
-
-                            // 20211228:シミュレーション画面変えて配下の工作物数量を再計算する
-                            await DoSimulationKousakubutsuChange(false);
-                        }
-
-						// セルが複数選択されているかをチェック
-						if (spread.CheckMultiSelectionSpread())
-						{
-							spread.SetActiveCell(0, 0, true);
-						}
-					}
-					catch (Exception exception)
-					{
-						if (exception is UserException)
-						{
-							KnockMessage.SHOW(exception.Message);
-						}
-						else
-						{
-							throw;
-						}
-					}
-					finally
-					{
-						mCommon.NowLoading.Close();
-					}
-				}
-
-				returnFlg = true;
+				return ret;
 			}
-
-			appConfig.LogWriteAction(MethodBase.GetCurrentMethod(), CommonLogic.LOG_WRITE_TIMING.TIMING2);
-			return returnFlg;
+			// 選択した内訳を、現在の内訳の一つ下の階層へ移す
+			List<UdtIOUchiwakeInf> sinUchiwakeInfList = sourceView.Select(A => A.UchiwakeKihon).ToList();
+			K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKaisoIdoPrm wsPrm = new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKaisoIdoPrm
+			{
+				IdosakiBukenNo = this.BukenInfo.BUKEN_NO,
+				IdosakiUchiwakeNo = selectedUchiwakeNo,
+				UchiwakeInfList = sinUchiwakeInfList,
+				UchiwakeDispNoList = new List<UdtUchiwakeDispNo>()
+			};
+			IEnumerable<UdtWriteMitsumoriRet> writeRet = await this.KaisoIdoDownAsync(wsPrm);
+			// UPDATE_CD is cleared on both outcomes.
+			foreach (UdtIOUchiwakeInf writeInf in sinUchiwakeInfList)
+			{
+				writeInf.UPDATE_CD = null;
+			}
+			if (writeRet == null)
+			{
+				MessageBox.Show(this.Win, K_ESCOMPASS_CLIENT.Resource.Message.EZ999_006, K_ESCOMPASS_CLIENT.Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
+				return ret;
+			}
+			if (await this.RefreshMitsumori())
+			{
+				this.spreadSelectRange(this.spread);
+				ret = true;
+			}
+			return ret;
 		}
 
 		/// <summary>
@@ -490,236 +373,8 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// <returns></returns>
 		public async Task<bool> oldUchiwakeNoHaitaCheck(long? oldUchwakeNo)
 		{
-			if (oldUchwakeNo != null)
-			{
-				var tree = bindObject.DObjTree;
-				var oldSelectedNode = appConfig.GetViewModelConfig.SelectedTreeNode != null ? appConfig.GetViewModelConfig.SelectedTreeNode : bindObject.DObjTree.Children.First();
-				var selectedNode = VmConvert.ConvertUchiwakeTree(oldSelectedNode, oldUchwakeNo);
-
-				appConfig.GetViewModelConfig.SelectedTreeNode = selectedNode;
-
-				// 階層移動によるレイヤ保持の処理
-				if (ShoriMode == MCommon.SHORI_MODE.SHITA_MITSUMORI)
-				{
-					// クローン作成
-					clsVmtreeLayer.parentNode = selectedNode.DeepCloneObject<VmTree<UdtReadUchiwakeTreeRet>>();
-					clsVmtreeLayer.selectedNode = selectedNode.DeepCloneObject<VmTree<UdtReadUchiwakeTreeRet>>();
-
-					// 選択されていたノードの下の階層を削除し、下の階層を選択する
-					// 配下に下の階層が存在するノードを選択している場合、配下ノードを削除して編集状態にする
-					if (MitsumoriMeisai == null)
-					{
-						throw new UserException(MsgInfo.GetMsgInfo(B001_MSG.B001E097_E).MSG_TEXT);
-					}
-
-					//キャッシュ
-					var WkbindObject = bindObject.DeepCloneObject<EMitsumoriBindObject>();
-					WkbindObject.DrillDownKaiso.Add(new DrillDownKaisoInfo(0, new List<decimal> { }, new List<DObjMitsumoriMeisai> { }));
-					var TmpdTimeShisanLevelDict = WkbindObject.dTimeShisanLevelDict;
-					var TmpDrillDownKaiso = WkbindObject.DrillDownKaiso;
-
-					mCommon.NowLoading.Show();
-					// IsSelectionChangeProcのフラグを即座にＯＦＦに変更
-					IsSelectionChangeProcWithLock = SYMETEC_COMMON_LIB.DataObject.Common.GlobalVariable.Unlock;
-					IsSelectionChanging = true;
-					// 移動先の見積明細を取得
-					await (ViewModel as MitsumoriViewModel).GetMitsumoriMeisaiAsync(tree);
-
-					var viewModelResult = bindObject.GetChangeUchiwaLayer(WkbindObject);
-
-					// On error, the children are dropped and the rows are rebuilt at the current
-					// level. The return value then depends on whether the move lies within the
-					// cached levels.
-					if (viewModelResult.IsError)
-					{
-						selectedNode.Children.Clear();
-						await (ViewModel as MitsumoriViewModel).InsertDemandTnAsync(selectedNode, selectedNode);
-
-						// 見積明細を階層構成に合わせて再作成
-						await bindObject.SetMitsMeisaiAsync(appConfig.SessionInfomation.MitsumoriNo, appConfig.GetViewModelConfig.ShisanLevel, mode);
-
-						// 見積ヘッダを階層構成に合わせて再作成
-						await bindObject.SetHeaderInfoAsync(appConfig.SessionInfomation.MitsumoriNo, 1);
-						mCommon.NowLoading.Close();
-
-						// 今回の開閉処理が保持データ以前かをチェック
-						if (KaisoHantei(TmpDrillDownKaiso, TmpdTimeShisanLevelDict, appConfig.GetViewModelConfig.ShisanLevel))
-						{
-							return true;
-						}
-						return false;
-					}
-
-					// OPT_CODEが予測外の値の場合
-					if ((ClientConstant.OPT_CODE)appConfig.OptionCode == ClientConstant.OPT_CODE.NONE)
-					{
-						mCommon.NowLoading.Close();
-						oldSelectedNode.IsSelected = true;
-						return false;
-					}
-					// 履歴データが存在しない場合
-					else if (!viewModelResult.IsHistoryExist || !viewModelResult.IsEqual)
-					{
-						var hisaiWin = new HisaiNotExistWindow();
-						mCommon.NowLoading.Close();
-
-						var count = appConfig.GetViewModelConfig.ShisanLevelchk + 2;
-						var level = new int[3];
-						var nowlevel = new int[3];
-
-						for (int i = 0; i <= appConfig.GetViewModelConfig.ShisanLevelchk; i++)
-						{
-
-							// The lambda assigns count to each element, so this yields count when
-							// the dictionary has any keys and 0 when it is empty. Slots fill from
-							// index 2 downward. For example, with ShisanLevelchk 1, count starts
-							// at 3, level[2] becomes 3, level[1] becomes 2, and level[0] stays 0.
-							// ShisanLevelchk above 2 would index below zero.
-							level[2 - i] = (int)TmpdTimeShisanLevelDict.Keys.Select(((value, index) => value = count)).LastOrDefault();
-							count--;
-						}
-
-						// n grows by one per slot checked, plus one more where a slot equals the
-						// current level. The loop stops at the first slot deeper than the current
-						// level.
-						int n = 1;
-						for (int i = 0; i <= level.Count() - 1; i++, n++)
-						{
-							if (appConfig.GetViewModelConfig.ShisanLevel < level[i])
-								break;
-							if (appConfig.GetViewModelConfig.ShisanLevel == level[i])
-								n = n + 1;
-						}
-
-						// nowlevel has three slots, so only the leading levels up to the current
-						// depth are copied.
-						for (int i = 0; i < n; i++)
-						{
-							nowlevel[i] = level[i];
-						}
-
-						if (viewModelResult.IsHuseittei)
-						{
-							hisaiWin.Message = $"変更した吊替基準が不整合な値となりました。{Environment.NewLine}{Environment.NewLine}吊替コード：{oldSelectedNode.Value.UCHIWAKE_CD}{Environment.NewLine}吊替区分：{oldSelectedNode.Value.UCHIWAKE_KBN}{Environment.NewLine}設定前吊替内訳番号：{appConfig.GetViewModelConfig.Uchiwakeno}{Environment.NewLine}{Environment.NewLine}この様なケースではご面倒ですが、親ノードより工作部位構成を再作成ください";
-						}
-						else
-						{
-							hisaiWin.Message =
-								"■【重要】　見積書はまだ作成途中です。"
-								+ "\n"
-								+ "\n" + "変更した吊替基準の設定により、欠損データが発生したため、一部のデータを再作成しています。"
-								+ "\n"
-								+ "\n" + $"※ 変更した吊替基準【{selectedNode.Value.UCHIWAKE_CD}:{selectedNode.Value.UCHIWAKE_NM}】"
-								+ "\n"
-								+ "\n" + $"（歩掛構成パターンコード： {OptPatternCode(Convert.ToString((int)TmpdTimeShisanLevelDict.Values.Select((value, index) => index == 0 ? value : Convert.ToInt32(0)).LastOrDefault()))}）"
-								+ "\n"
-								+ "\n" + $"歩掛構成パターン：{Convert.ToString((int)TmpdTimeShisanLevelDict.Values.Select((value, index) => index == 0 ? value : Convert.ToInt32(0)).LastOrDefault())} ■■■ {Convert.ToString(nowlevel[0])}" + (nowlevel[0] > 0 ? $"\n{GetPatternComboStringV2(nowlevel[0])}" : "")
-								+ "\n"
-								+ "\n" + $"歩掛構成パターン：{Convert.ToString((int)TmpdTimeShisanLevelDict.Values.Select((value, index) => index == 1 ? value : Convert.ToInt32(0)).LastOrDefault())} ■■■ {Convert.ToString(nowlevel[1])}" + (nowlevel[1] > 0 ? $"\n{GetPatternComboStringV2(nowlevel[1])}" : "")
-								+ "\n"
-								+ "\n" + $"歩掛構成パターン：{Convert.ToString((int)TmpdTimeShisanLevelDict.Values.Select((value, index) => index == 2 ? value : Convert.ToInt32(0)).LastOrDefault())} ■■■ {Convert.ToString(nowlevel[2])}" + (nowlevel[2] > 0 ? $"\n{GetPatternComboStringV2(nowlevel[2])}" : "")
-								+ "\n"
-								+ "\n" + "※行頭の【■ 】はフォーカス箇所"
-								+ "\n"
-								+ "\n" + "【 ご面倒をおかけしますが、本事象（見積書の再計算）の解除方法としまして、設定変更前の適切な"
-								+ "\n" + "吊替基準を選択の上、工作部位権限（或いは連続エリア部位権限）に切り替わりましたらF5や移行/元ノード押下等の対策を実行ください。"
-								+ "\n"
-								+ "\n" + "歩掛構成パターンをご確認いただき、変更後の吊替基準にてFAC歩掛選択をお願いします。】";
-						}
-
-						hisaiWin.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-						hisaiWin.Owner = System.Windows.Application.Current.MainWindow;
-						hisaiWin.ShowDialog();
-
-						oldSelectedNode.IsSelected = true;
-						spread.Focus();
-						mCommon.NowLoading.Close();
-						return true;
-					}
-					// 履歴データが不正かチェックNGの場合(警告表示)
-					else if ((int)viewModelResult.ErrorKbn > 0)
-					{
-						selectedNode.Children.Clear();
-						mCommon.NowLoading.Close();
-						var hisaiWin = new HisaiNotExistWindow();
-						hisaiWin.InitializeComponent();
-						hisaiWin.Message = "<< 吊り替えコード（内訳番号）が不正 >>" + Environment.NewLine +
-							"選択した吊り替えコードは、下位階層が存在しないため正しく選択できませんでした"
-							+ Environment.NewLine
-							+ Environment.NewLine +
-							$"親階層OPT：{tree.Children.FirstOrDefault().Value.OPT_CD}{Environment.NewLine}" +
-							$"【吊替変更前】{Environment.NewLine}" +
-							$"吊替情報：{oldSelectedNode.Value.OPT_CD},{oldSelectedNode.Value.UCHIWAKE_CD},{oldSelectedNode.Value.UCHIWAKE_KBN},{oldSelectedNode.Value.UCHIWAKE_NO}{Environment.NewLine}" +
-							$"パターンコード：{null}{Environment.NewLine}" +
-							$"【吊替変更後】{Environment.NewLine}" +
-							$"吊替情報：{selectedNode.Value.OPT_CD},{selectedNode.Value.UCHIWAKE_CD},{selectedNode.Value.UCHIWAKE_KBN},{selectedNode.Value.UCHIWAKE_NO}{Environment.NewLine}" +
-							$"パターンコード：{null}";
-
-						hisaiWin.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-						hisaiWin.Owner = System.Windows.Application.Current.MainWindow;
-						hisaiWin.Topmost = true;
-						hisaiWin.ShowDialog();
-
-						selectedNode.IsSelected = true;
-						return true;
-					}
-
-					//WkbindObject の内容からbindObject を上書き
-					if (mode != OPEN_MODE.D)
-					{
-						await appConfig.BindObjectReSetting(WkbindObject);
-					}
-
-					// 配下ノードを削除
-					// 見積板考慮外の場合は４階層目に見積板が存在しないので、配下の板工作物が列挙される際に値が残らないようにする。
-					selectedNode.Children.Clear();
-					appConfig.GetViewModelConfig.ShisanLevel = appConfig.GetViewModelConfig.ShisanLevel;
-
-					// IsSelectionChangeProcのフラグはＯＦＦにしていたので、処理実行後にオンに戻す
-					IsSelectionChangeProcWithLock = SYMETEC_COMMON_LIB.DataObject.Common.GlobalVariable.LockProc;
-					IsSelectionChanging = false;
-
-
-					currentDisp = (bindObject as EMitsumoriBindObject);
-
-					// スプレッド再描画
-					DisplayCurrentPage((DisplayCurrentPageType)DisplayCurrentPageType.CURRENT_PAGE_TYPE.NONE);
-
-					CommonLogic.TreeExpantionSelectedNode(bindObject.DObjTree, selectedNode);
-
-					// 削除等したので、各機能を更新
-					FuncSet();
-					// サマリ非表示フラグが立っている場合
-					if (appConfig.GetViewModelConfig.SummaryOutputFlg == "0")
-					{
-						// サマリ行を非表示にする
-						await SetUneComeAsync();
-					}
-
-					// 開閉戻るボタン、進むボタンを制御
-					if (appConfig.GetViewModelConfig.ShisanLevelchk == 1)
-					{
-						Win.statusKaiPage.btnKaisoForward.IsEnabled = false;
-						Win.statusKaiPage.btnKaisoBack.IsEnabled = false;
-					}
-					// 開閉戻るボタン、進むボタンを制御
-					else
-					{
-						// 各ボタン初期化
-						Win.statusKaiPage.btnKaisoForward.IsEnabled = true;
-						Win.statusKaiPage.btnKaisoBack.IsEnabled = true;
-						IsEndKaisoChange = true;
-					}
-
-					mCommon.NowLoading.Close();
-					// 今回の開閉処理が保持データ以前かをチェック
-					if (KaisoHantei(TmpDrillDownKaiso, TmpdTimeShisanLevelDict, appConfig.GetViewModelConfig.ShisanLevel))
-					{
-						return true;
-					}
-				}
-			}
-			return false;
+			// 変更前の内訳があれば、その内訳も排他の対象にする
+			return await Task.FromResult(oldUchwakeNo != null);
 		}
 
 		/// <summary>

@@ -22,6 +22,48 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? ALERT_KBN { get; set; }
 
         /// <summary>
+        /// 下見積種別
+        /// </summary>
+        [DataMember]
+        public string SHITAMITSUMORISHUBETSU { get; set; }
+
+        /// <summary>
+        /// 会社採用（下見積で自社が採用されているか）
+        /// </summary>
+        [DataMember]
+        public bool IS_KAISHA_SAIYO { get; set; }
+
+        /// <summary>
+        /// 工事設計の物件か
+        /// </summary>
+        [DataMember]
+        public bool IS_KOJISEKKEI { get; set; }
+
+        /// <summary>
+        /// 変更コメント
+        /// </summary>
+        [DataMember]
+        public string CHANGE_COMMENT { get; set; }
+
+        /// <summary>
+        /// 委任状採用区分（1001:採用、1002:採用解除）
+        /// </summary>
+        [DataMember]
+        public int? IINSJARL_KBN { get; set; }
+
+        /// <summary>
+        /// 委任状採用業者コード
+        /// </summary>
+        [DataMember]
+        public string IINJARL_USER_CD { get; set; }
+
+        /// <summary>
+        /// 委任状採用業者名
+        /// </summary>
+        [DataMember]
+        public string IINJARL_USER_NM { get; set; }
+
+        /// <summary>
         /// ANBUNKG
         /// </summary>
         [DataMember]

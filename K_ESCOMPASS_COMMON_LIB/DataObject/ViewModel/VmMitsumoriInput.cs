@@ -511,7 +511,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _currentNendo;
         private object _cursorMoveKbn;
         private Visibility _dataExporVisibility;
-        private string _denpyou;
+        private DenpyouInf _denpyou = new DenpyouInf();
         private int _dispInputKbn;
         private int? _estimate_no;
         private string _editMode;
@@ -623,7 +623,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mitsumoriKihonList;
         private string _mitsumoriOutputDataSet;
         private string _mitsumoriResult;
-        private string _mitsumoriSpreads;
         private string _mitumorisyoInf;
         private IEnumerable<UdtHanyoNameRet> _mototeiList;
         private bool? _moveAllTankaCell;
@@ -862,7 +861,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _reSetting;
         private bool _recalcFlg;
         private string _selDenpyou;
-        private string _selKaisou;
+        private KaisouInf _selKaisou = new KaisouInf();
         private string _selectMitsumoriData;
         private string _selectedColumns;
         private VmIOMeisaiInfView _selectedItem;
@@ -1002,7 +1001,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private Visibility _visibilityBtnRowSoKei;
         private string _wsMeisaiInfoDetail;
         private bool _yokoIdo;
-        private int _copyedFromKai;
+        private int _copyedFromKai = int.MaxValue;
         private string _gMitumorisyoInf;
         private string _inputSpread;
         private string _mitsuCommand;
@@ -5844,7 +5843,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Denpyou
         /// </summary>
         [DataMember]
-        public string Denpyou
+        public DenpyouInf Denpyou
         {
             get { return this._denpyou; }
             set { this._denpyou = value; this.OnPropertyChanged(nameof(Denpyou)); }
@@ -6960,15 +6959,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             set { this._mitsumoriResult = value; this.OnPropertyChanged(nameof(MitsumoriResult)); }
         }
 
-        /// <summary>
-        /// 見積Spreads
-        /// </summary>
-        [DataMember]
-        public string MitsumoriSpreads
-        {
-            get { return this._mitsumoriSpreads; }
-            set { this._mitsumoriSpreads = value; this.OnPropertyChanged(nameof(MitsumoriSpreads)); }
-        }
 
         /// <summary>
         /// MitumorisyoInf
@@ -9354,7 +9344,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SelKaisou
         /// </summary>
         [DataMember]
-        public string SelKaisou
+        public KaisouInf SelKaisou
         {
             get { return this._selKaisou; }
             set { this._selKaisou = value; this.OnPropertyChanged(nameof(SelKaisou)); }

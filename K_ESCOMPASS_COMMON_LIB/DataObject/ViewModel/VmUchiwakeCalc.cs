@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmUchiwakeCalc : KViewModelBase
     {
         private IEnumerable<UdtGroupSimulation> _groupSimulationList;
-        private string _kaiJudge;
+        private IEnumerable<UdtUchiwakemeisaiKaiJugde> _kaiJudge;
         private string _mitsumoriCalc;
         private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetailList;
         private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KaiJudge
         /// </summary>
         [DataMember]
-        public string KaiJudge
+        public IEnumerable<UdtUchiwakemeisaiKaiJugde> KaiJudge
         {
             get { return this._kaiJudge; }
             set { this._kaiJudge = value; this.OnPropertyChanged(nameof(KaiJudge)); }

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// KaiJudge
         /// </summary>
         [DataMember]
-        public string KaiJudge { get; set; }
+        public IEnumerable<UdtUchiwakemeisaiKaiJugde> KaiJudge { get; set; }
 
         /// <summary>
         /// 内訳Detail一覧
@@ -26,6 +26,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Inf一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeInfList { get; set; }
+        public IEnumerable<UdtIOUchiwakeInf> UchiwakeInfList { get; set; }
     }
 }

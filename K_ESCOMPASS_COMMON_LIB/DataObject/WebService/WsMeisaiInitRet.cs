@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Detail一覧
         /// </summary>
         [DataMember]
-        public string MeisaiDetailList { get; set; }
+        public List<UdtIOMeisaiDetail> MeisaiDetailList { get; set; }
 
         /// <summary>
         /// 明細Inf一覧
@@ -50,6 +50,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細摘要一覧
         /// </summary>
         [DataMember]
-        public string MeisaiTekiyoList { get; set; }
+        public List<UdtIOMeisaiTekiyo> MeisaiTekiyoList { get; set; }
     }
 }

@@ -26,12 +26,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳経費一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeKeihiList { get; set; }
+        public IEnumerable<UdtIOUchiwakeKeihiInf> UchiwakeKeihiList { get; set; }
 
         /// <summary>
         /// 内訳労務一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeRomuList { get; set; }
+        public IEnumerable<UdtIOUchiwakeRomuInf> UchiwakeRomuList { get; set; }
     }
 }
