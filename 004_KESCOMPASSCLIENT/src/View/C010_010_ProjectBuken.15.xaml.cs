@@ -288,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.home.MouseDown += new MouseButtonEventHandler(this.home_MouseDown);
                     // 最近表示物件設定
                     this.RecentBukenList.DataContext = this.bukenRireki;
-                    this.RecentBukenList.SelectionChanged += new SelectionChangedEventHandler(this.RecentBukenItem_Click);
+                    this.RecentBukenList.SelectionChanged += new SelectionChangedEventHandler(this.ListBox_DataItemChanged);
                     this.RecentBukenList.MouseEnter += new MouseEventHandler(this.RecentBukenList_MouseEnter);
                     this.RecentBukenHeader.Content = this.RecentBukenHeaderContent;
                 }

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task ImportLanranorDataClick()
         {
-            WsKagamiYokosho mstData = await this.getMstDataAsync(null);
+            WsKagamiYokosho mstData = await this.GetKagamiYokoshoAsync(null);
 
             D110_LanranorFileImport lanranorFileImportModel = new D110_LanranorFileImport(mstData.mstKagami.UKEOISHA_4);
 
@@ -163,10 +163,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     BUKEN_TANTO_LOGIN_ID = projectInf.BUKEN_TANTO_LOGIN_ID,                    // 担当者IDはプロジェクトのやつを使用する。
                 };
 
-                var uctRetSedaiKanri = await this.getSedaiKanriListAsync(addNewBuken);
+                var uctRetSedaiKanri = await this.GetShitenMitsumoriSedaiListAsync(addNewBuken);
 
                 // コンボボックスの内容を詰替える
-                var sedaiData = await this.setTeikakeMasterComboAsync();
+                var sedaiData = await this.GetSedaiListAsync();
 
                 addNewBuken.FUKUGO_FLG = false;                                                 // 複合フラグ
                 // The highest SEDAI_NO in the combo data is used, so the new record starts on the
@@ -176,7 +176,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 addNewBuken.KANMIN_KBN = 9;                                                     // 完務区分 1:完了 0:未了 9:その他
                 addNewBuken.SEDAI_KANRI_NO = uctRetSedaiKanri.FirstOrDefault().SEDAI_KANRI_NO;
 
-                var newBuken = await this.updateProjectBukenAsync(addNewBuken);
+                var newBuken = await this.UpdateBukenno(addNewBuken);
 
                 // A null result means the record was not created, so the method stops before any
                 // estimate data is loaded.
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await this.refreshBukenSpread((this.bukenSpread.SelectedItem as UdtIOProjectBukenInf_List));
 
                 // The new BUKEN_NO is copied into the header and into every row of mstYoko and
-                // mstYokoDetail before updateKagamiData runs, so the saved estimate rows point at
+                // mstYokoDetail before SetKagamiYokoshoAsync runs, so the saved estimate rows point at
                 // the record just created and not at the number the imported data carried.
                 importParam.MstKagamiYokoData.mstKagami.BUKEN_NO = newBuken.BUKEN_NO;
 
@@ -229,7 +229,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 uctProjectBukenData.TEI_KAKERITSU_SEDAI_NO = newBuken.TEI_KAKERITSU_SEDAI_NO;
                 importParam.MstKagamiYokoData.ioProjectBukenInf = uctProjectBukenData;
 
-                var mstKagamiResult2 = await this.updateKagamiData(importParam.MstKagamiYokoData);
+                var mstKagamiResult2 = await this.SetKagamiYokoshoAsync(importParam.MstKagamiYokoData);
 
                 if (mstKagamiResult2 == CommonConstant.RESULT.RESULT_FAILURE)
                 {
@@ -269,9 +269,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     #region MITSUM-223
                     // 鏡から取り込んだ消費税率を工事設定テーブルに更新する
-                    var bukenSetei = await this.getBukenSeteiAsync();
+                    var bukenSetei = await this.GetBukenSetei();
                     bukenSetei.SHOHIZEI_RT = importParam.BukenSetei.SHOHIZEI_RT;
-                    var flag = await this.updateBukenSeteiListAsync(bukenSetei);
+                    var flag = await this.WriteBukenSetei(bukenSetei);
                     if (flag == false)
                     {
                         return;

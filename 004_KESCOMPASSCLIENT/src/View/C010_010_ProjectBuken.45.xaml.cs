@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // This master data is fetched before the null-selection check, so it runs with a
                 // null item when nothing is selected.
-                WsKagamiYokosho getData = await getMstDataAsync((UdtIOProjectBukenInf_List)bukenSpread.SelectedItem);
+                WsKagamiYokosho getData = await GetKagamiYokoshoAsync((UdtIOProjectBukenInf_List)bukenSpread.SelectedItem);
 
                 // 物件が選択されているか？
                 if ((UdtIOProjectBukenInf_List)bukenSpread.SelectedItem == null)
@@ -125,7 +125,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 bizAccess.DataExportInf = new VmExportInfo();
                 // getData is replaced here by a fetch with a null argument, so the branch name
                 // used for the save file comes from this second result.
-                WsKagamiYokosho aftData = await getMstDataAsync(null);
+                WsKagamiYokosho aftData = await GetKagamiYokoshoAsync(null);
                 getData = aftData;
                 bizAccess.DataExportInf.SaveFileShitenNm = getData.mstKagami.UKEOISHA_4;
                 // 0 is passed as the save-file mode.
@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 出力データ取得
                 WsDatateikyoRet getDateiky = new WsDatateikyoRet();
-                getDateiky = await getExportData();
+                getDateiky = await GetImportDataAsync();
 
                 List<UdtHanyoNamePrm> udtHanyoPrmList = new List<UdtHanyoNamePrm>();
                 udtHanyoPrmList.Add(
@@ -168,18 +168,18 @@ namespace K_ESCOMPASS_CLIENT.View
                 // returned. An empty non-null list makes FirstOrDefault return null and the
                 // SEDAI_NO access throw. A null result leaves these four lists unset on the export
                 // data.
-                var sedai = await getSedaiList((int)EnumCommon.SegyoKaikiNoCommon.OPCD6_C08_0180);
+                var sedai = await GetSedaiListAsync((int)EnumCommon.SegyoKaikiNoCommon.OPCD6_C08_0180);
 
                 if (sedai != null)
                 {
                     getDateiky.MstShumokuList =
-                        await getMstShumokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                        await GetMstShumokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
 
                     getDateiky.MstKamokuList =
-                        await getMstKamokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                        await GetMstKamokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
 
                     getDateiky.MstSaimokuList =
-                        await getMstSaimokuAsync(sedai.FirstOrDefault().SEDAI_NO);
+                        await GetMstSaimokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
 
                     getDateiky.MstHanyoNameMstList =
                         await getHanyoNameListAsync(udtHanyoPrmList);
@@ -214,7 +214,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 updateData.SOKATSU_TEISHUTSU_DT = DateTime.Now;
 
                 updateData =
-                                (await updateProjectBukenAsync(updateData));
+                                (await UpdateBukenno(updateData));
 
                 // The list is reloaded so the new submission date shows, keeping the current row
                 // selected.

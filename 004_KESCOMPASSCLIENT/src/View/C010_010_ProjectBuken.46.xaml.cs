@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (result == MessageBoxResult.OK)
                 {
                     // ステータスマスタ取得
-                    WsKagamiYokosho wWsKagamiYokosho = await this.getMstDataAsync(null);
+                    WsKagamiYokosho wWsKagamiYokosho = await this.GetKagamiYokoshoAsync(null);
                     K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsKagamiYokosho prm = wWsKagamiYokosho;
                     var wClass = new Z006_LanranorCustomCommon();
                     //当社決裁済ステータスを取得
@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 wUpdUdtBukenInf.SOKATSU_SONOTA_YOBI_MIDASHI_2 = wDocCls1.value_Text;
                                 // Each matching entry is updated one at a time, in list order; a
                                 // record whose update fails is not retried.
-                                var wrktUpdUdtBukenInf = await updateProjectBukenAsync(wUpdUdtBukenInf);
+                                var wrktUpdUdtBukenInf = await UpdateBukenno(wUpdUdtBukenInf);
                                 wUpdUdtBukenInf = wrktUpdUdtBukenInf;
                                 continue;
                             }
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // document's value_Text as the document id.
                                 wUpdUdtBukenInf.SOKATSU_SONOTA_YOBI_MIDASHI_1 = Model.Z006_LanranorCustomCommon.WF_STATUS_DIC_OPCD_6.Where(x => x.Key == Z006_LanranorCustomCommon.WF_STATUS_ENUM_OPCD_6.C020.ToString()).FirstOrDefault().Value.ToString();
                                 wUpdUdtBukenInf.SOKATSU_SONOTA_YOBI_MIDASHI_2 = wDocCls2.value_Text;
-                                var wrktUpdUdtBukenInf = await updateProjectBukenAsync(wUpdUdtBukenInf);
+                                var wrktUpdUdtBukenInf = await UpdateBukenno(wUpdUdtBukenInf);
                                 wUpdUdtBukenInf = wrktUpdUdtBukenInf;
                                 continue;
                             }

@@ -692,7 +692,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void importFile_Click(object sender, RoutedEventArgs e)
         {
             // 外部データ取込
-            callDataImport(ImportForm.ImportDecision.ExternalData);
+            ImportKojoInf((int)Model.IMPORT_DATA_KEISHIKI.COMPASSV2);
         }
 
         /// <summary>
@@ -703,7 +703,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void bcsIn_Click(object sender, RoutedEventArgs e)
         {
             // BestCS見積取込
-            callDataImport(ImportForm.ImportDecision.BestCSintegration);
+            ImportKojoInf((int)Model.IMPORT_DATA_KEISHIKI.BCS);
         }
 
         /// <summary>
@@ -714,7 +714,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void excelIn_Click(object sender, RoutedEventArgs e)
         {
             // Excel見積取込
-            callDataImport(ImportForm.ImportDecision.Excel);
+            ImportKojoInf((int)Model.IMPORT_DATA_KEISHIKI.EXCEL);
         }
 
         /// <summary>
@@ -725,7 +725,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void ribcIn_Click(object sender, RoutedEventArgs e)
         {
             // リブコン見積CI-CORE取込
-            callDataImport(ImportForm.ImportDecision.RcCiCore);
+            ImportKojoInf((int)Model.IMPORT_DATA_KEISHIKI.RIBC);
         }
 
         /// <summary>
@@ -736,7 +736,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void bkMenuCiNetIn_Click(object sender, RoutedEventArgs e)
         {
             // CI-NeT見積取込
-            callDataImport(ImportForm.ImportDecision.CiNet);
+            ImportKojoInf((int)Model.IMPORT_DATA_KEISHIKI.CINET_V1);
         }
 
         #endregion

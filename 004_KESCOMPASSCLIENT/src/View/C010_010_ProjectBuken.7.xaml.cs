@@ -182,14 +182,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             // 呼び出し
-            callDataImport(201);
+            ImportKojoInf(201);
         }
 
         private void exportFile_Click(object sender, RoutedEventArgs e)
         {
-            // The integer picks the export format inside callDataExport. Code 205 is used by both
+            // The integer picks the export format inside ExportKojoInf. Code 205 is used by both
             // import and export for the same format.
-            callDataExport(4);
+            ExportKojoInf(4);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void bcsOut_Click(object sender, RoutedEventArgs e)
         {
-            callDataExport(1);
+            ExportKojoInf(1);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void excelOut_Click(object sender, RoutedEventArgs e)
         {
             // 呼び出し
-            callDataExport(3);
+            ExportKojoInf(3);
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void ribcOut_Click(object sender, RoutedEventArgs e)
         {
             // 呼び出し
-            callDataExport(2);
+            ExportKojoInf(2);
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void rncpOut_Click(object sender, RoutedEventArgs e)
         {
             // 呼び出し
-            callDataExport(202);
+            ExportKojoInf(202);
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void bkMenuGACCIIn_Click(object sender, RoutedEventArgs e)
         {
-            callDataImport(205);
+            ImportKojoInf(205);
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void bkMenuGACCIOut_Click(object sender, RoutedEventArgs e)
         {
-            callDataExport(205);
+            ExportKojoInf(205);
         }
 
 

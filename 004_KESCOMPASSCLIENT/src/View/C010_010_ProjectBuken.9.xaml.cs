@@ -211,15 +211,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>物件情報</returns>
         private async Task<UdtProjectInf> getProjectInfAsync(int? projectNo)
         {
-            // A project number that fails CheckInt, such as null, returns null without calling the
-            // service.
-            if (!ClientCommonUtility.CheckInt(projectNo))
+            // A null project number returns null without calling the service.
+            if (!projectNo.HasValue)
             {
                 return null;
             }
 
-            return await ClientCommonUtility.GetComDataService()
-                .GetProjectInfAsync(Account.Instance.AccountCode, projectNo);
+            return await ReadProjectVersionAsync(projectNo);
         }
 
         /// <summary>

@@ -160,16 +160,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task setIkatsuNebiki()
         {
 
-            for (int rowIndex = 0; MeisaiView.Count > rowIndex; rowIndex++)
-            {
-                VmMeisaiView vmView = DataControl.GetMeisaiViewByRowNo(rowIndex);
-
-                // Subtotal rows (SHOKEI_KBN 1) and rows whose MEISHO_CD matches the MyThumbnail
-                // setting are not discounted.
-                if (vmView.MeisaiInf.SHOKEI_KBN == 1) continue;
-                if (vmView.MeisaiInf.MEISHO_CD == Properties.Settings.Default.MyThumbnail) continue;
-                await DataControl.SetMeisaiIkatsuNebiki(rowIndex);
-            }
+            // 一括値引割振（一括値引割振ボタンと同じ処理。小計行・労災保険行・値引対象外の行は割り振らない）
+            this.btn_IkkatsuNebiki2_Click(this, null);
             // スプレッド計算式の再初期化を行う。
             spread.CalcEngine.Formulas.Clear();
             spread.CalcEngine.Expressions.Clear();
@@ -237,7 +229,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     UdtIOMeisaiDetail vmMeisai = vmRow.MeisaiDetail[i];
                     // Slots without a price are skipped.
                     if (vmMeisai.MEISAI_TN == null) continue;
-                    await DataControl.SetGenkaisoDaisu(vmMeisai, meisaius[i], vmRow);
+                    // 値引後の単価を計算する
+                    this.MitsumoriCalc.CalcTankaByNebiki(vmMeisai);
 
                 }
 
@@ -248,7 +241,7 @@ namespace K_ESCOMPASS_CLIENT.View
             await ReCalcMitsumori();
 
             // 内訳反映
-            DataControl.SetSumKingaku();
+            this.MitsumoriCalc.TateKeisanAllUchiwake();
             // Totals are recomputed before the tree is redrawn so that the tree shows the new
             // amounts.
             setUchiwakeTree();
