@@ -568,7 +568,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         // For MototeiKbn 90 to 93, the external lock is checked first. When it is
                         // active, IME is turned off and the ordinary per-column rules are skipped.
                         if (header.MototeiKbn == 90 || header.MototeiKbn == 91 || header.MototeiKbn == 92 || header.MototeiKbn == 93) {
-                            if (IsColumnLock_GAIBU(progressLockIgnoreMode: false)) {
+                            if (IsColumnLock_GAIBU(false)) {
                                 textCellType.ImeState = InputMethodState.Off;
                                 continue;
                             }

@@ -487,7 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         // In the detail list, the lines are counted from the TEKIYO_NM text of the
                         // active row instead of from the stored description list.
                         int activeRow = this.spreadMeisho.ActiveRowIndex;
-                        var strText = this.spreadMeisho.Rows[activeRow].Cells[(int)E010_010_InputMitsumoriMeisho.IndexColumn.TEKIYO_NM].Value;
+                        var strText = this.spreadMeisho.Rows[activeRow].Cells[this.spreadMeisho.Columns.First(A => A.Name == "TEKIYO_NM_0").Index].Value;
                         if (strText != null)
                         {
                             var str = strText.ToString();

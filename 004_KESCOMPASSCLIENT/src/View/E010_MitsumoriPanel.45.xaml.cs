@@ -332,20 +332,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>移動可否</returns>
         private async Task<bool> moveMeisaiKaiso(bool direction)
         {
-            // Saves the scroll position before the level change and restores it on the caller
-            // window's dispatcher once the returned task finishes.
-            var tag = vmUtility.CreScrollBar(Tree.Items, 1) as List<TreeViewItem>;
-            // Passes 1 to move up a level and 2 to move down.
-            Tuple<List<KBLExec.ProgramHub.SMethodParameters> ,Task> dummyParameters = await Win.setMeisaiKaiso(direction == true ? 1 : 2);
-            ProgramHub hub = new ProgramHub();
-            hub.ExecFunctions(dummyParameters.Item1);
-            return await Task.Run(async () =>
-            {
-                await dummyParameters.Item2;
-                Action action = () => vmUtility.BackScrollBar(Tree.Items, 1, tag);
-                await ((MainWindow)Win.callerWindow).Dispatcher.BeginInvoke(action);
-                return true;
-            });
+            // The tree's UP case passes false and its DOWN case true; the level move itself is
+            // the panel's kaisoIdoAsync.
+            return await this.kaisoIdoAsync(direction == true ? K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.KAISO_IDO_KBN.DOWN : K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.KAISO_IDO_KBN.UP);
         }
 
         /// <summary>

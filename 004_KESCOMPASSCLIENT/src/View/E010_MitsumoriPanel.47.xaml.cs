@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spread.Columns.Clear();
             spread.ColumnDragMode = GrapeCity.Windows.SpreadGrid.DragMode.None;
             this.ViewModel.AtTwoRecEnabled = false;
-            Win.ChangeMoveaCoursor(this.ViewModel.CursorMoveKbn);
+            Win.ChangeMoveaCoursor((K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MOVE_CURSOR_KBN)this.ViewModel.CursorMoveKbn);
 
             // The formula column list is rebuilt from scratch below. Entries from the previous
             // pattern must not survive, because Add further down would throw on a repeated key.
@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     .Where(a =>
                         (a.Define.GAMEN_MODE_KBN == 0 || a.Define.GAMEN_MODE_KBN == null) ? a.Define.COL_HIDDEN_FLG == false : false)
                     .OrderBy(a => a.Define.DISP_NO)
-                    .Select(a => new { Define = a.Define, Detail = a.Value.Value })
+                    .Select(a => new { Define = a.Value.Value, Detail = a.Define })
                     .ToList();
 
             // When no column qualifies, the grid is left with no columns and no rows. In that case

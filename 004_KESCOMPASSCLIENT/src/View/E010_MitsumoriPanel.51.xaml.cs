@@ -480,7 +480,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // 採用単価、歩掛、工種区分、定価率は備考１を参照しない
                     }
                     else if ((data.Detail.COL_2_ID == "BUGAKARI" || data.Detail.COL_2_ID == "KOSU_SHUBETSU_CD") &&
-                             isCyveDorToYobi(data.Detail.COL_3_ID))
+                             isMotoNetToYobi(data.Detail.COL_3_ID))
                     {
                         // 予備項A、予備項Bは備考1を参照しない
                     }

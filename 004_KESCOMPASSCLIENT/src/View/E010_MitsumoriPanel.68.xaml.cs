@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                addRowByMoveCell();
+                addRowByMoveCell(false, false, 1);
             }
         }
 
@@ -173,7 +173,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 最終行でかつ、編集可の場合は、行を追加する
             if (this.CanEdit && rowIdx == gdSp.Rows.Count - 1)
             {
-                addRowByMoveCell();
+                addRowByMoveCell(false, false, 1);
             }
             else
             {

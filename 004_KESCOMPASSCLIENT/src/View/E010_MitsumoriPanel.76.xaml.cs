@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.DataKbn)
             {
                 case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
-                    VmUchiwakeView uMainView = DataControl.GetUMainViewByRowIdx(sprd, rowIdx, Edit: isEdit);
+                    VmUchiwakeView uMainView = DataControl.GetUMainViewByRowIdx(sprd, rowIdx, withNewRow: isEdit);
                     if (uMainView == null) { return; }
                     wkCmt = uMainView.UchiwakeKihon.UCHIWAKE_COMMENT;
                     uMainView.UchiwakeKihon.UCHIWAKE_COMMENT = insertCrlfString(wkCmt, insIdx, cnt, maxLine);
@@ -71,7 +71,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     });
                     break;
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
-                    VmMeisaiView mMainView = DataControl.GetMMainViewByRowIdx(sprd, rowIdx, Edit: isEdit);
+                    VmMeisaiView mMainView = DataControl.GetMMainViewByRowIdx(sprd, rowIdx, withNewRow: isEdit);
                     if (mMainView == null) { return; }
                     wkCmt = mMainView.MeisaiKihon.MEISAI_COMMENT;
                     mMainView.MeisaiKihon.MEISAI_COMMENT = insertCrlfString(wkCmt, insIdx, cnt, maxLine);
@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
             switch (this.DataKbn)
             {
                 case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
-                    VmUchiwakeView uMainView = DataControl.GetUMainViewByRowIdx(sprd, rowIdx, Edit: isEdit);
+                    VmUchiwakeView uMainView = DataControl.GetUMainViewByRowIdx(sprd, rowIdx, withNewRow: isEdit);
                     if (uMainView == null) { return; }
                     // The limit of 2 set above applies only if DataKbn matches neither case. In
                     // both cases it is replaced by the value for kind 0.
@@ -206,7 +206,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     });
                     break;
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
-                    VmMeisaiView mMainView = DataControl.GetMMainViewByRowIdx(sprd, rowIdx, Edit: isEdit);
+                    VmMeisaiView mMainView = DataControl.GetMMainViewByRowIdx(sprd, rowIdx, withNewRow: isEdit);
                     if (mMainView == null) { return; }
                     maxLine = getMaxLineInString(rowIdx, 0);
                     wkCmt = mMainView.MeisaiKihon.MEISAI_COMMENT;
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.DataControl.SetModifyFlg();
             await DataControl.DeleteRowAsync(spread, mode);
             this.spread.UpdateLayout();
-            this.reDispMitsumori();
+            this.RefreshSpread();
             this.DataControl.ClearModifyFlg();
         }
 
@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.DataControl.SetModifyFlg();
             await this.DataControl.DeleteRowMeisaiAll(spread);
             this.spread.UpdateLayout();
-            this.reDispMitsumori();
+            this.RefreshSpread();
             this.DataControl.ClearModifyFlg();
         }
 
@@ -356,7 +356,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var sprd = this.spread;
             // 選択範囲のセル位置を取得
-            var mainViewDic = DataControl.GetMainViewByRanges(sprd, sprd.SelectedRanges, Edit: false);
+            var mainViewDic = DataControl.GetMainViewByRanges(sprd, sprd.SelectedRanges, withNewRow: false);
             // 取得した内訳データを文転換
             var uMainViewList = mainViewDic.Select(A => A.Value as VmUchiwakeView).ToArray();
             var sttKbnVal =

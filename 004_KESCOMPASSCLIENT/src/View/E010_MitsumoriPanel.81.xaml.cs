@@ -414,10 +414,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			if (chackList != null && chackList.Any())
 			{
-				return await OrderServiceControl.Common.KaishimeChkAsync(chackList, this);
+				return chackList.Any(A => A.KAIHANTEI_FLG == true);
 			}
 
-			// An empty or null list never reaches the server check and counts as not closed.
+			// An empty or null list never reaches the check and counts as not closed.
 			return false;
 		}
 
@@ -451,7 +451,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				// number is used when the confirmed one is null.
 				info._UchiwakeKaiKbn = 2;
 				info._KoujiKaiKbn = meisai.MEISAI_KOJI_KAI_KBN;
-				info._KoujiNo = meisai.MEISAI_KOJI_NO != null ? meisai.MEISAI_KOJI_NO : meisai.KARI_MEISAI_KOJI_NO;
+				info._KoujiNo = E010_MitsumoriCommon.ObjectToInt(meisai.MEISAI_KOJI_NO != null ? meisai.MEISAI_KOJI_NO : meisai.KARI_MEISAI_KOJI_NO);
 				info._NyuryokuDate = meisai.NYURYOKU_DATE;
 
 				kaishimeList.Add(info);

@@ -97,15 +97,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Clamped so the index handed to PushUndo is never negative. The same idx is
                     // also used below, so the clamp affects the recolouring as well.
                     if (idx < 0) idx = 0;
-                    var acd = Win.E010AddContentsDeclorations;
-                    // Awaited before any cell changes, so the undo snapshot holds the values from
+                    // Taken before any cell changes, so the undo snapshot holds the values from
                     // before the exclusion.
-                    await acd.PushUndo(ExecMode.Update, E010AddContentsDeclorations.Scenes.明細選択行削除,
-                                      E010AddContentsDeclorations.主キー見積,
-                                      E010AddContentsDeclorations.主キー見積表示順,
-                                      E010AddContentsDeclorations.主キー見積内訳,
-                                      retuList, retuMetaList, idx,
-                                      new List<int> { ViewModel.IChiranNum },Properties.Resources.IDS_PushUndo_Haijo);
+                    this.PushUndo(true);
                 }
                 //表示非表示列輝度変更。trueで見積削除に輝度を変更
                 mitsumoriKakusuMeisaiColor(true, idx, 1, spreadMeisho);

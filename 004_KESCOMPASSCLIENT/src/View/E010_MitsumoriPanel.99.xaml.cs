@@ -113,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (spView != null) { spView.KSaveScrollPos(); }
 
             //再表示ボタン実行
-            bool redisplayResult = await redisplayAsync();
+            bool redisplayResult = await refreshForRenewAsync();
 
             return redisplayResult;
         }
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool result = false;
 
             //再表示ボタンによる表示処理
-            if (!await this.redisplayAsync()) { return false; }
+            if (!await this.refreshForRenewAsync()) { return false; }
 
             //-------------------------------------------------------------
             // rev0.64 UC056対応
@@ -154,15 +154,15 @@ namespace K_ESCOMPASS_CLIENT.View
             // none of them applied, which is distinct from a redisplay failure (false).
             if (this.PmMitCtrl.AssemblyTankaRegist(DataKbn, ViewModel))
             {
-                return await this.redisplayAsync();
+                return await this.refreshForRenewAsync();
             }
             if (this.PmMitCtrl.PartsTankaRegist(DataKbn, ViewModel))
             {
-                return await this.redisplayAsync();
+                return await this.refreshForRenewAsync();
             }
             if (this.PmMitCtrl.CommonTankaRegist(DataKbn, ViewModel))
             {
-                return await this.redisplayAsync();
+                return await this.refreshForRenewAsync();
             }
             return null;
         }
