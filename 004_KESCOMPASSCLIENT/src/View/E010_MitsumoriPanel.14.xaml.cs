@@ -427,7 +427,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //表示の更新
                 Action up = () =>
                 {
-                    MakeTreeView();
+                    SetUchiwakeTree();
                     if (IsMeisaiIchiran == false)
                     {
                         createColumnPatternDetailDic();
@@ -502,7 +502,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //表示の更新
                 Action up = () =>
                 {
-                    MakeTreeView();
+                    SetUchiwakeTree();
                     if (IsMeisaiIchiran == false)
                     {
                         createColumnPatternDetailDic();
@@ -586,7 +586,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //表示の更新
 
-                MakeTreeView();
+                SetUchiwakeTree();
 
                 Action up = () =>
                 {
@@ -650,7 +650,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> RenewCurrentNodeAsync(ITreeNode oldValue)
         {
-            return await Task.Run<bool>(() => cellSelect());
+            return await uchiwakeTreeSelectedChanged(this.CurrentNode, oldValue, true, false, false);
         }
         
         /// <summary>
@@ -658,7 +658,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> RenewCurrentNodeAsync_OP5(ITreeNode oldValue)
         {
-            return await Task.Run<bool>(() => cellSelect_OP1());
+            return await uchiwakeTreeSelectedChanged(this.CurrentNode, oldValue, true, false, false);
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool> RenewCurrentNodeAsync(ITreeNode oldValue, bool isAsyncView, VmTree<UdtReadBeshiOyaTreeRet> newNode, bool treeMove, bool requestAutoKaragyo)
         {
-            return await Task.Run<bool>(() => cellSelect_OP1(oldValue, isAsyncView, newNode, treeMove, requestAutoKaragyo));
+            return await uchiwakeTreeSelectedChanged(newNode, oldValue, isAsyncView, requestAutoKaragyo, treeMove);
         }
 
         /// <summary>
@@ -771,7 +771,7 @@ namespace K_ESCOMPASS_CLIENT.View
             uchiwakeTree.GlyphMode = E010_MitsumoriCommon.TREE_GLYPH_COLLAPSED;//6.18.0_22041
             // The new node, or null, is sent to the main window before anything else, so the
             // window stays in step even when the move is cancelled below.
-            this.informWinUchiwake(e.NewValue as VmTree<UdtReadBeshiOyaTreeRet>);
+            this.informWinUchiwake();
 
             // Anything that is not a tree node, null included, ends here without a refresh.
             if (!(e.NewValue is VmTree<UdtReadBeshiOyaTreeRet> newVal)) {

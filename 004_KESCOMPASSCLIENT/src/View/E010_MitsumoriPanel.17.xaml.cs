@@ -477,7 +477,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The binding is rebuilt before the view status update, so the update works with the
             // new columns.
             if (isRemakeColumn) {
-                this.settingSpreadBinding();
+                this.createColumnPatternDetailDic();
             }
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia) {
                 Win.KyouryokuGyoushaOnOff();
@@ -487,7 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 return false;
             }
 
-            updateLabelStatus();
+            SetStatusKaiPage(this.spread);
 
             // The result is false on every path after the isAsyncView branch.
             return false;

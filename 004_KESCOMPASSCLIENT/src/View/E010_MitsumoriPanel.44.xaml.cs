@@ -622,10 +622,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (a.GOKEI == 0)
                 {
                     var uchiwake = (E010_MitsumoriCommon.DATA_KBN)Util.ToInt(OyaMeisaiNo) == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE;
-                    changeEditor(hasu, CnvDec(MitsumoriCalc.OyaUchiwakeDetail.ElementAt(a.MOTOTEIKBN).UCHIWAKE_TN), uchiwake, true);
+                    changeEditor(hasu, MitsumoriCalc.CnvDec(MitsumoriCalc.OyaUchiwakeDetail.ElementAt(a.MOTOTEIKBN).UCHIWAKE_TN), uchiwake, true);
                     continue;
                 }
-                changeEditor(hasu, CnvDec(a.GOKEI), false, false);
+                changeEditor(hasu, MitsumoriCalc.CnvDec(a.GOKEI), false, false);
                 hasu++;
             }
             return true;

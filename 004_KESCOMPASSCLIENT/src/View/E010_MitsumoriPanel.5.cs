@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .RemoveAll(t => t.UCHIWAKE_NO == rec.UCHIWAKE_NO && t.KARI_UCHIWAKE_NO == rec.KARI_UCHIWAKE_NO);
                     }
                     var rowAft = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
-                    bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(records.ToList<dynamic>()), rowAft, rowBef);
+                    bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(new ObservableCollection<dynamic>(records)), rowAft, rowBef);
                 }
                 else if (insIdx > max)
                 {
@@ -226,7 +226,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .RemoveAll(t => t.UCHIWAKE_NO == rec.UCHIWAKE_NO && t.KARI_UCHIWAKE_NO == rec.KARI_UCHIWAKE_NO);
                     }
                     var rowAft = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
-                    bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(records.ToList<dynamic>()), rowAft, rowBef);
+                    bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(new ObservableCollection<dynamic>(records)), rowAft, rowBef);
                 }
             },ctoken);
             MoveOtherBukenUchiwakeRowab.Start();
@@ -247,7 +247,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var ctoken = CopySpreadMeisaiabCTS.Token;
             CopySpreadMeisaiab = new Task(() => {
                 var listOfSrc = DataControl.GetMeisaiKihonByViewIndex(insIdx);
-                bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(records.ToList<dynamic>()), new ObservableCollection<VmMeisaiView>(listOfSrc), this.MeisaiView);
+                bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(new ObservableCollection<dynamic>(records)), new ObservableCollection<VmMeisaiView>(listOfSrc), this.MeisaiView);
             }, ctoken);
             CopySpreadMeisaiab.Start();
 

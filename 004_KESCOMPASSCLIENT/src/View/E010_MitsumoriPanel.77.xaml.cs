@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
             catch (Exception ex)
             {
                 //想定外例外
-                ApplicationLog.OutputErrorLogExp(ex);
+                System.Diagnostics.Trace.WriteLine(ex);
                 return false;
             }
             return ret;
@@ -420,29 +420,19 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 try
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.LOCK_ACT);
-                    E010Task.Message = R_COMMON.MessageConstant.WRN_ADD_HAITA;
-                    E010Task.SetDisplayMessageEvent(this, new System.Windows.RoutedEventArgs());
-                    // The message is shown before the call, then raised again after it; the
-                    // finally block clears it whether or not the call succeeded.
-                    await e010Interface.AddHaitaAsync(uchiwakeNo);
-                    E010Task.SetDisplayMessageEvent(this, new System.Windows.RoutedEventArgs());
+                    this.IsEnabled = false;
+                    await AddHaitaAsync(new[] { new UdtKeyBukenUchiwakePrm { BUKEN_NO = BukenInfo.BUKEN_NO, UCHIWAKE_NO = uchiwakeNo } });
                 }
                 catch (Exception ex)
                 {
                     //想定外例外
-                    ApplicationLog.OutputErrorLogExp(ex);
-
                     //見積情報取得に失敗しました。
-                    MessageBoxUtil.MessageShow(1,
-                        R_COMMON.MessageConstant.E_GET_INF_FAILURE);
+                    System.Windows.MessageBox.Show(this.Win, Resource.Message.EZ999_011 + Environment.NewLine + ex.Message, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
                 finally
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.UNLOCK_ACT);
-                    E010Task.Message = "";
-                    E010Task.SetDisplayMessageEvent(this, new System.Windows.RoutedEventArgs());
+                    this.IsEnabled = true;
                 }
 
                 return true;
@@ -459,22 +449,19 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 try
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.LOCK_ACT);
-                    await e010Interface.DelHaitaAsync(uchiwakeNo);
+                    this.IsEnabled = false;
+                    await DelHaitaAsync(new[] { new UdtKeyBukenUchiwakePrm { BUKEN_NO = BukenInfo.BUKEN_NO, UCHIWAKE_NO = uchiwakeNo } });
                 }
                 catch (Exception ex)
                 {
                     //想定外例外
-                    ApplicationLog.OutputErrorLogExp(ex);
-
                     //見積情報取得に失敗しました。
-                    MessageBoxUtil.MessageShow(1,
-                        R_COMMON.MessageConstant.E_GET_INF_FAILURE);
+                    System.Windows.MessageBox.Show(this.Win, Resource.Message.EZ999_011 + Environment.NewLine + ex.Message, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
                 finally
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.UNLOCK_ACT);
+                    this.IsEnabled = true;
                 }
 
                 return true;
@@ -498,18 +485,18 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 try
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.LOCK_ACT);
+                    this.IsEnabled = false;
                     await e010Interface.CopyTreeNodeAsync(srcBukenNo, srcUchiwakeNo, dstBukenNo, dstUchiwakeNo);
                 }
                 catch (Exception ex)
                 {
                     //想定外例外
-                    ApplicationLog.OutputErrorLogExp(ex);
+                    System.Diagnostics.Trace.WriteLine(ex);
                     return false;
                 }
                 finally
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.UNLOCK_ACT);
+                    this.IsEnabled = true;
                 }
 
                 return true;
@@ -531,23 +518,20 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 try
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.LOCK_ACT);
+                    this.IsEnabled = false;
                     // dispNo is handed on as given for the node's order under its new parent.
                     await e010Interface.ChangeTreeOyaNodeAsync(udtKihon, oyaUchiwakeNo, dispNo);
                 }
                 catch (Exception ex)
                 {
                     //想定外例外
-                    ApplicationLog.OutputErrorLogExp(ex);
-
                     //見積情報取得に失敗しました。
-                    MessageBoxUtil.MessageShow(1,
-                        R_COMMON.MessageConstant.E_GET_INF_FAILURE);
+                    System.Windows.MessageBox.Show(this.Win, Resource.Message.EZ999_011 + Environment.NewLine + ex.Message, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
                 finally
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.UNLOCK_ACT);
+                    this.IsEnabled = true;
                 }
 
                 return true;
@@ -567,7 +551,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 try
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.LOCK_ACT);
+                    this.IsEnabled = false;
                     // Removes the node through the interface while the panel stays locked; any
                     // exception shows the same error message as loading and returns false.
                     await e010Interface.DeleteTreeNodeAsync(udtKihon);
@@ -575,16 +559,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 catch (Exception ex)
                  {
                     //想定外例外
-                    ApplicationLog.OutputErrorLogExp(ex);
-
                     //見積情報取得に失敗しました。
-                    MessageBoxUtil.MessageShow(1,
-                        R_COMMON.MessageConstant.E_GET_INF_FAILURE);
+                    System.Windows.MessageBox.Show(this.Win, Resource.Message.EZ999_011 + Environment.NewLine + ex.Message, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
                 finally
                 {
-                    await parentPanelAction(Model.E010_MitsumoriCommon.UNLOCK_ACT);
+                    this.IsEnabled = true;
                 }
 
                 return true;

@@ -165,8 +165,8 @@ namespace K_ESCOMPASS_CLIENT.View {
       } catch (Exception ex) {
         // The message and stack trace are logged, then the original exception is rethrown, so the
         // caller still sees the failure and the rebuild is skipped.
-        InfoLogger.Instance.WriteError(ex.Message);
-        InfoLogger.Instance.WriteError(ex.StackTrace);
+        System.Diagnostics.Trace.WriteLine(ex.Message);
+        System.Diagnostics.Trace.WriteLine(ex.StackTrace);
         throw;
       }
       // 明細画面表示データを作成する
@@ -190,10 +190,10 @@ namespace K_ESCOMPASS_CLIENT.View {
         // Only parent-copied rows (HAND_KBN "2") that are not already marked SAME_KBN "2" are
         // checked against the group at the destination.
         if (records.First().HAND_KBN == "2" && records.First().SAME_KBN != "2") {
-          var waHinmei = Util.ConvertToString(records.First().HINMEI);
-          var mk = Util.ConvertToString(records.First().MAKER_NAME);
-          var hb = Util.ConvertToString(records.First().HINBAN);
-          var gk = Util.ConvertToString(records.First().GOUKI);
+          var waHinmei = Convert.ToString(records.First().HINMEI);
+          var mk = Convert.ToString(records.First().MAKER_NAME);
+          var hb = Convert.ToString(records.First().HINBAN);
+          var gk = Convert.ToString(records.First().GOUKI);
 
           //コピー対象行(=移動対象行)が前に出力した親品名と同じ場合に親部件の考慮
           DObjMeisaiRec tmpMeisai = new DObjMeisaiRec(new Dictionary<string, object> {
@@ -270,8 +270,8 @@ namespace K_ESCOMPASS_CLIENT.View {
         // 明細行の移動
         await DataControl.MoveMeisaiRow(insIdx, records);
       } catch (Exception ex) {
-        InfoLogger.Instance.WriteError(ex.Message);
-        InfoLogger.Instance.WriteError(ex.StackTrace);
+        System.Diagnostics.Trace.WriteLine(ex.Message);
+        System.Diagnostics.Trace.WriteLine(ex.StackTrace);
         throw;
       }
       // 明細画面表示データを作成する
@@ -286,8 +286,8 @@ namespace K_ESCOMPASS_CLIENT.View {
         // successfully.
         await DataControl.PasteRepeatMeisaiRow(buffer, MeisaiView, count);
       } catch (Exception ex) {
-        InfoLogger.Instance.WriteError(ex.Message);
-        InfoLogger.Instance.WriteError(ex.StackTrace);
+        System.Diagnostics.Trace.WriteLine(ex.Message);
+        System.Diagnostics.Trace.WriteLine(ex.StackTrace);
         throw;
       }
       // 明細画面表示データを作成する

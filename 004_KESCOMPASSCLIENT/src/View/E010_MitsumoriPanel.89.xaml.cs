@@ -149,6 +149,8 @@ namespace K_ESCOMPASS_CLIENT.View
             using (new LoadingCursor())
             {
 
+                // UNDO用の値は常に一次保存領域に保存する（貼り付け時を除く）
+                bool pushUndoFlg = true;
                 this.FocusControl(changedupdateKbn);
                 // The previous data-control state and the name-spread selection are cleared before
                 // the new selection is read.

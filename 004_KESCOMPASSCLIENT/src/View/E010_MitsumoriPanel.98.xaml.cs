@@ -786,9 +786,9 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return true;
             }
-            WsDeleteSuryoZeroIkatsu delSuryoZeroInfo = (new E085_010_DeleteSuryoZero(Win)).setWsDataForSingleRow();
+            WsDeleteSuryoZeroIkatsu delSuryoZeroInfo = (new E085_010_DeleteSuryoZero(Win.MitViewModel.MototeiList, this)).setWsDataForSingleRow();
 
-            var setWin = new E085_010_DeleteSuryoZero(Win);
+            var setWin = new E085_010_DeleteSuryoZero(Win.MitViewModel.MototeiList, this);
 
             return true;
         }

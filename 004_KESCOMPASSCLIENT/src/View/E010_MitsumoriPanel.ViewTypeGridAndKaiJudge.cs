@@ -108,5 +108,28 @@ namespace K_ESCOMPASS_CLIENT.View
                 .ToList();
             return await this.checkMitsumoriKai(records);
         }
+
+        /// <summary>
+        /// 明細画面に選択行を伝達: 明細画面が開いていて、明細画面からの反映中でなければ、
+        /// 明細表示中の選択行を明細画面に表示し直す
+        /// </summary>
+        /// <param name="transmitRec">伝達するレコード</param>
+        private async void informWinMeisaiSub(DObjWinToWin<DObjMeisaiRec> transmitRec)
+        {
+            if (this.WinMeisai == null || !this.WinMeisai.IsVisible || !this.isTransmitWinMeisai)
+            {
+                return;
+            }
+            if (this.DataKbn != E010_MitsumoriCommon.DATA_KBN.MEISAI || this.spread.ActiveCell == null)
+            {
+                return;
+            }
+            K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmMeisaiView vm = DataControl.GetMeisaiViewMainRow(this.spread.ActiveCell.Row.Index);
+            if (vm == null)
+            {
+                return;
+            }
+            await this.WinMeisai.ChangeDetailData(this.MeisaiData, vm.MeisaiKihon);
+        }
     }
 }
