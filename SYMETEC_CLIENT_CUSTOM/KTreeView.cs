@@ -107,6 +107,11 @@ namespace SYMETEC_CLIENT_CUSTOM
         public bool IsExpandSelectChange { get; set; }
 
         /// <summary>
+        /// ノードの開閉記号の表示モード(呼び出し側の定数で指定)
+        /// </summary>
+        public int GlyphMode { get; set; }
+
+        /// <summary>
         /// ノードを表示領域へスクロールする
         /// </summary>
         /// <param name="node">表示するノード</param>

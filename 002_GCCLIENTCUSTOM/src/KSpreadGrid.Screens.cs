@@ -40,6 +40,11 @@ namespace GC_CLIENT_CUSTOM
         public int BRangeCount { get { return BRange.Count; } }
 
         /// <summary>
+        /// アクティブな表の番号（このグリッドは表を一つだけ持つので 0）
+        /// </summary>
+        public int ActiveReportId { get { return 0; } }
+
+        /// <summary>
         /// 貼付け可否判定．Pasteが貼付け先の列ごとに呼ぶ．
         /// </summary>
         public Paste_DisipatchOperation PasteDispatcher { get; set; }

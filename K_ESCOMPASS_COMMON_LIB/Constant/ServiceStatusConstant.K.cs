@@ -1130,6 +1130,17 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
+        /// K0E0_MST_ISHIKI_B の処理結果（no file shows its members: named as K0E0_MST_MAKER_KAKE_RT_B's）
+        /// </summary>
+        public enum K0E0_MST_ISHIKI_B
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
         /// K0E0_MST_MAKER_KAKE_RT_B の処理結果（no file shows its members: named as K0E0_MST_ROMU_TANKA's）
         /// </summary>
         public enum K0E0_MST_MAKER_KAKE_RT_B

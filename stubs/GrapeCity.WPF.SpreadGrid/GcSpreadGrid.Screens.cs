@@ -57,6 +57,12 @@ namespace GrapeCity.Windows.SpreadGrid
             _selectedRanges.Clear();
         }
 
+        /// <summary>Resumes the grid's layout: the stand-in lays the grid out again.</summary>
+        public void ResumeLayout()
+        {
+            UpdateLayout();
+        }
+
         public Rect GetCellDisplayBounds(int row, int column)
         {
             return GetCellDisplayBounds(row, column, SpreadArea.Cells);

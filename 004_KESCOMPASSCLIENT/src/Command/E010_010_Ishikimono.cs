@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                     {
                         // After a change, a visible name-only spread is reloaded on its own;
                         // otherwise the whole estimate is refreshed and the node renewed.
-                        await this.Win.ActivePanel.SetMeishoOnlySpread();
+                        await this.Win.ActivePanel.ReloadSpreadMeisaiAsync();
                     }
                     else
                     {

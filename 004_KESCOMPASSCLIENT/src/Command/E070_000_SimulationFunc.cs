@@ -126,11 +126,11 @@ namespace K_ESCOMPASS_CLIENT.Command
                     // constructor sets.
                     case E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_TANKA:
                         //絞り込み(別ウィンドウで)
-                        await this._shiborikomiWin.ChangeSimulationAsyncLoad(simFunc);
+                        await this._shiborikomiWin.updateListAndSim(simFunc);
                         break;
                     case E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_SURYO:
                         //絞り込み(別ウィンドウで)
-                        await this._shiborikomiWin.ChangeSimulationAsyncLoad(simFunc);
+                        await this._shiborikomiWin.updateListAndSim(simFunc);
                         break;
                     case E010_MitsumoriCommon.SIMILATION_FUNC.KAMOKU_TANKA:
                         //科目別

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// instance state. Several helpers read the application-wide option code, so the same input can
     /// give different results for different option codes.
     /// </summary>
-    public class E010_MitsumoriCommon
+    public partial class E010_MitsumoriCommon
     {
         #region Constant
 

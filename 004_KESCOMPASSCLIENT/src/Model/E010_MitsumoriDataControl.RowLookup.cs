@@ -29,9 +29,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>明細のメイン行と行番号（新規行を含む）</summary>
-        public IEnumerable<KeyValuePair<int, VmMeisaiView>> GetMeisaiMainRowWithNo()
+        public Dictionary<int, VmMeisaiView> GetMeisaiMainRowWithNo()
         {
-            return GetMeisaiMainRowWithNo(true);
+            return GetMeisaiMainRowWithNo(true).ToDictionary(A => A.Key, A => A.Value);
         }
 
         /// <summary>指定範囲の内訳（新規行を含む）</summary>

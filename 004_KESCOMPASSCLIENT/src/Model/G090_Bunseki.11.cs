@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //セル編集パック
             var pack = new WsIOCellEditPack();
             pack.BookPath = excel.FileName;
-            pack.Property = cellAttr;
+            pack.Property = Newtonsoft.Json.JsonConvert.SerializeObject(cellAttr);
             pack.SheetName = excel.ActiveWorksheetName;
             // The values are captured here, so every SetValue above must run before this line or
             // it will be missing from the pack.

@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="cellAttr">エクセルカラムプロパティ指定用辞書</param>
         /// <param name="totalShokeihiAndRT"></param>
         /// <returns></returns>
-        public static async Task<int> EditExcelFile(XlsxCreator excel, AcsT_BukkenInfo bukenInfo, int? mototei, string fileFullName, 
+        public static async Task<int> EditExcelFile(XlsxCreator excel, UdtBukenInf bukenInfo, int? mototei, string fileFullName, 
             IReadOnlyList<UdtBunsekiParam> data, T_SyosaiBunNmDict syosaiBunNmDict, string sedaiKanriNM, 
             Dictionary<G090_CellExtensions.Pair, G090_CellExtensions.Attr> cellAttr,UdtParam totalShokeihiAndRT)
         {

@@ -362,8 +362,8 @@ namespace K_ESCOMPASS_CLIENT.Model {
 			
 			// The work is handed on unchanged, and its running number is passed back to the
 			// caller.
-			return await G090_LOAD_DATA_TO_EXCEL.loadDataToExcel(excel, fileFullName, data, bukenInfo, totalShokeihiAndRT, sedaiKanriNM,
-			bunsekiParamMst, cellAttr, syosaiBunNmDict, mototei);
+			return await new G090_Bunseki().writeExcelCommonMode(excel, fileFullName, data, bukenInfo, totalShokeihiAndRT, sedaiKanriNM,
+			cellAttr, syosaiBunNmDict, mototei);
 		}
 
 	}

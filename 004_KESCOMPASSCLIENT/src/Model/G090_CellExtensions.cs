@@ -2,7 +2,7 @@ using System;
 using GrapeCity.Windows.SpreadGrid;
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    public static class G090_CellExtensions
+    public static partial class G090_CellExtensions
     {
         /// <summary>
         /// セル情報を取り出す拡張メソッド
@@ -57,6 +57,11 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// 行情報
             /// </summary>
             public int Row { get; private set; }
+
+            /// <summary>
+            /// パラメータID(値を置く名前)
+            /// </summary>
+            public string ParameterID { get; set; }
 
             /// <summary>
             /// 引数の情報を繋いだオブジェクトに変換して返します。
@@ -138,6 +143,21 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// 列幅サイズ
             /// </summary>
             public double? Width { get; set; }
+
+            /// <summary>
+            /// 対象キー(物件情報の項目名)
+            /// </summary>
+            public string TargetKey { get; set; }
+
+            /// <summary>
+            /// 書込む値
+            /// </summary>
+            public object Value { get; set; }
+
+            /// <summary>
+            /// 値を書込む行(0:未設定)
+            /// </summary>
+            public int ValueRow { get; set; }
         }
 
         /// <summary>

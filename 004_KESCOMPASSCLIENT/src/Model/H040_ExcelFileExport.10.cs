@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (hasuRevId)
             {
                 wk = setExcelWkRetsu(wk, 0, wk.nmD.Count(), (int)ExcelFormClass.STS_GYO.HASU,
-                     isTeikiSuryoStr: false, isTeikiRyoStr: true, isTekiyoStr: false, prtKingakuTekiyoKbn: meisaiInf.PRT_KINTOWARI_KBN);
+                     kaiPageFlg: false, kaiSeetFlg: true, pageClearFlg: false, prtKintouwariKbn: meisaiInf.PRT_KINTOWARI_KBN);
                 exportFile(wk, 2, 0);
             }
         }

@@ -43,6 +43,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>諸経費の細目コード</summary>
         public const string LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6 = "99";
 
+        /// <summary>見積書の右フッター（Excel のページ番号コード。{0} にページのずれ "+2"・"-1" が入る）</summary>
+        public const string LANRANOR_PAGEFOOTER_STR = "&P{0}";
+
         /// <summary>見積入力で最初に使う内訳の列表示パターン番号（どのファイルにも値がない）</summary>
         public const int LANRANOR_UCHIWAKE_COL_PATTERN_NO_OPCD6 = 1;
 

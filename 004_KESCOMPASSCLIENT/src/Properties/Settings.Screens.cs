@@ -3219,10 +3219,10 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string MODE2_PRINT_FLG_COMMENT1 {
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool MODE2_PRINT_FLG_COMMENT1 {
             get {
-                return ((string)(this["MODE2_PRINT_FLG_COMMENT1"]));
+                return ((bool)(this["MODE2_PRINT_FLG_COMMENT1"]));
             }
             set {
                 this["MODE2_PRINT_FLG_COMMENT1"] = value;
@@ -3231,10 +3231,10 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string MODE2_PRINT_FLG_COMMENT2 {
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool MODE2_PRINT_FLG_COMMENT2 {
             get {
-                return ((string)(this["MODE2_PRINT_FLG_COMMENT2"]));
+                return ((bool)(this["MODE2_PRINT_FLG_COMMENT2"]));
             }
             set {
                 this["MODE2_PRINT_FLG_COMMENT2"] = value;
@@ -3255,10 +3255,10 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public bool? MODE2_PRINT_FLG_TSUBO_TANKA {
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool MODE2_PRINT_FLG_TSUBO_TANKA {
             get {
-                return ((bool?)(this["MODE2_PRINT_FLG_TSUBO_TANKA"]));
+                return ((bool)(this["MODE2_PRINT_FLG_TSUBO_TANKA"]));
             }
             set {
                 this["MODE2_PRINT_FLG_TSUBO_TANKA"] = value;
@@ -3267,10 +3267,10 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public decimal? MODE2_PRINT_SAGAKU_GENZAN_ASC {
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool MODE2_PRINT_SAGAKU_GENZAN_ASC {
             get {
-                return ((decimal?)(this["MODE2_PRINT_SAGAKU_GENZAN_ASC"]));
+                return ((bool)(this["MODE2_PRINT_SAGAKU_GENZAN_ASC"]));
             }
             set {
                 this["MODE2_PRINT_SAGAKU_GENZAN_ASC"] = value;

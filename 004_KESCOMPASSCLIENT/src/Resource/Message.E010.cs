@@ -9,6 +9,24 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
         
+        internal static string IDS_ItsumoekiAllHide {
+            get {
+                return ResourceManager.GetString("IDS_ItsumoekiAllHide", resourceCulture);
+            }
+        }
+        
+        internal static string E010_INFO_COPYERR {
+            get {
+                return ResourceManager.GetString("E010_INFO_COPYERR", resourceCulture);
+            }
+        }
+        
+        internal static string MessageResult_SYORI_SEIKO {
+            get {
+                return ResourceManager.GetString("MessageResult_SYORI_SEIKO", resourceCulture);
+            }
+        }
+        
         internal static string EE010_001 {
             get {
                 return ResourceManager.GetString("EE010_001", resourceCulture);
@@ -516,6 +534,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
         internal static string IE010_079 {
             get {
                 return ResourceManager.GetString("IE010_079", resourceCulture);
+            }
+        }
+        
+        internal static string MEISAI_READ_FIN {
+            get {
+                return ResourceManager.GetString("MEISAI_READ_FIN", resourceCulture);
             }
         }
         

@@ -45,6 +45,14 @@ namespace K_ESCOMPASS_CLIENT.Utility
         }
 
         /// <summary>
+        /// 案件の履歴の見出し (「案件」の呼び名のあとに「履歴」)
+        /// </summary>
+        public static string D100_txt_ProjectHistory
+        {
+            get { return string.Format(Resource.Display.ResourceManager.GetString("TXT_PROJECT_HISTORY"), PJ_BUKEN_txt_Project); }
+        }
+
+        /// <summary>
         /// PJ_物件テキストを初期化する。
         /// </summary>
         /// <param name="captionChangeList">canpa_hanyo_name一覧取得APIの戻り値</param>

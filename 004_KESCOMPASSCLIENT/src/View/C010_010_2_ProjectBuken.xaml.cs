@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         };
                         wsIOProjectBuken.OptionCode = 0;
-                        await this.deleteBukenInf(wsIOProjectBuken);
+                        await this.deleteProjectBukenTreeAsync(wsIOProjectBuken);
                         return null;
                     }
                     else

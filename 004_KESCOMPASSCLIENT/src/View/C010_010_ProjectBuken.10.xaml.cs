@@ -105,7 +105,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // The filter list is replaced by a copy sorted by value for numeric text;
             // retFilterList repeats the null-to-empty step itself, so it does not rely on the loop
             // above.
-            panel.Items = await retFilterList(panel.Items);
+            var sorted = (await retFilterList(panel.Items)).ToList();
+            panel.Items.Clear();
+            foreach (var sortedItem in sorted) panel.Items.Add(sortedItem);
         }
         /// <summary>
         /// フィルター行の数値考慮のため（ソート処理時に文字列で比較してるため右寄せ!!!）

@@ -284,7 +284,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<UdtMstTou>> getSentakuTouInf(int? bukenNo)
         {
             //工種取得(建物明細KBN「2」のもの)
-            var wkBukenTou = await mitsumoriB.LoadTouData(BukenShousaiCategory.Tou, WindowType.REFERENCE, "2", bukenNo);
+            var wkBukenTou = await getMstTouAsync(bukenNo);
             return wkBukenTou;
         }
 

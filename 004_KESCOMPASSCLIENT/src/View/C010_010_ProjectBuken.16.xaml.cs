@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             var targetData = new UdtIOProjectBukenInf_List();
                             // A single case is cut and pasted into the project, with an empty list
                             // row as the paste target.
-                            await cutAndPaste(cutDatas, ptInfoData, targetData);
+                            await splitDisplay(cutDatas, ptInfoData, targetData);
                         }
                         // プロジェクトの情報を表示しなおします。
                         await refreshTree(ptInfoData);

@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 bukenInfo.Add(pjBukenInf);
                 // The spread is refreshed only after cutAndPaste has finished, so it shows the new
                 // order. The moved row is passed to refreshBukenSpread.
-                await cutAndPaste(bukenInfo, pjInfo, lastBukenInf);
+                await splitDisplay(bukenInfo, pjInfo, lastBukenInf);
                 await refreshBukenSpread(pjBukenInf);
             }
         }

@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 List<UdtIOProjectBukenInf_List> list = new List<UdtIOProjectBukenInf_List>();
                 list.Add(pjBukenInf);
 
-                await this.cutAndPaste(list, actingProject, majorKey);
+                await this.splitDisplay(list, actingProject, majorKey);
                 // The refresh comes after cutAndPaste and is given the moved entry, so the spread
                 // is rebuilt from the new order.
                 await this.refreshBukenSpread(pjBukenInf);

@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     execCopy();
                     break;
                 case EXEC_TYPE.TYPE_PASTE:
-                    await execPaste();
+                    await execPasteWithDeleteTrue();
                     break;
                 case EXEC_TYPE.TYPE_DELETE:
                     await execDelete();
@@ -67,21 +67,21 @@ namespace K_ESCOMPASS_CLIENT.View
                     await carBtn_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_IMPORT:
-                    await import_Click();
+                    await ProjectBukenCodeImport();
                     break;
                 // The export handler takes the EXEC_TYPE so that one method serves both plain
                 // export and data reduction; the value passed decides which one runs.
                 case EXEC_TYPE.TYPE_EXPORT:
-                    await export_Click(EXEC_TYPE.TYPE_EXPORT);
+                    await ProjectBukenImport(EXEC_TYPE.TYPE_EXPORT);
                     break;
                 case EXEC_TYPE.TYPE_SOLVIRIXCSV:
                     await SolvirixCsvOutNew();
                     break;
                 case EXEC_TYPE.TYPE_FOLDER_MOVE_DOWN:
-                    await treeMenuMoveDown_Click();
+                    await moveFolderPosition();
                     break;
                 case EXEC_TYPE.TYPE_FOLDER_MOVE_UP:
-                    await treeMenuMoveUp_Click();
+                    await ProjectDeleteHyouji();
                     break;
                 case EXEC_TYPE.TYPE_COLOR:
                     await setColor();
@@ -121,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Data reduction reuses the export handler with TYPE_REDUCE_DATA rather than
                 // calling a handler of its own.
                 case EXEC_TYPE.TYPE_REDUCE_DATA:
-                    await export_Click(EXEC_TYPE.TYPE_REDUCE_DATA);
+                    await ProjectBukenImport(EXEC_TYPE.TYPE_REDUCE_DATA);
                     break;
                 // Teishutsu paste has its own handler, apart from TYPE_PASTE.
                 case EXEC_TYPE.TYPE_TEISHUTSU_PASTE:

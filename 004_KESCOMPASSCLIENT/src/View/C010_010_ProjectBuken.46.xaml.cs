@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // Match by document id: an entry whose ENDPOINT_ID is among the
                             // internally approved documents gets status C030 and skips the second
                             // list because of the continue below.
-                            wDocCls1 = hcwShonizumiDocCls.Where(t => t.document_id == item.ENDPOINT_ID).FirstOrDefault();
+                            wDocCls1 = hcwShonizumiDocCls.Where(t => t.document_Id == item.ENDPOINT_ID).FirstOrDefault();
 
                             if (wDocCls1 != null)
                             {
@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // Reached only when the entry was not found in the first list, so an
                             // entry present in both lists is always marked C030, never C020.
-                            wDocCls2 = hcwShonizumiDocCls2.Where(t => t.document_id == item.ENDPOINT_ID).FirstOrDefault();
+                            wDocCls2 = hcwShonizumiDocCls2.Where(t => t.document_Id == item.ENDPOINT_ID).FirstOrDefault();
                             if (wDocCls2 != null)
                             {
                                 var wUdtBukenInf = await getBukenInfAsync(item.BUKEN_NO);

@@ -607,9 +607,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }).ConfigureAwait(true);
 
             // 建物情報をクリア
-            while (projectBukenSpread.Items.Count > 0)
+            while (bukenSpread.Items.Count > 0)
             {
-                projectBukenSpread.DeleteRows(0, projectBukenSpread.Items.Count);
+                bukenSpread.DeleteRows(0, bukenSpread.Items.Count);
             }
 
             // 建物情報取得結果がnullなら終了
@@ -646,7 +646,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // C010_010_ProjectBukenの下にあるProjectBukenSpreadに建物情報を表示する。
-            projectBukenSpread.ItemsSource = ioBukenInfo;
+            bukenSpread.ItemsSource = ioBukenInfo;
 
             // Unit prices are computed after binding, so the grid shows first.
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE)

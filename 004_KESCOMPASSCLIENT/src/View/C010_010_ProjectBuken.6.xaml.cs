@@ -50,13 +50,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // "D020" and the C920Check switch select which display column pattern set the service
             // returns. The POSI_SET arguments choose the field attribute and yosun position sets
             // attached to each column. The request is sent with POST.
-            var result = await WsSpreadDispColPattern.getSpreadInfoList("D020",
-                                                                        false,
-                                                                        (switchChk, _) => switchChk.C920Check,
-                                                                        prm,
-                                                                        N0810_MsFieldAttr.POSI_SET,
-                                                                        N0830_MsYosun.POSI_SET,
-                                                                        method: "POST");
+            var result = await getColPtn(prm);
 
             // The service result is returned as is; filtering and mapping to grid settings happen
             // in createSpreadInfoList.

@@ -413,10 +413,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Every abort path hides the overlay, shows the dialog, calls WarningReturn
                     // and returns null; callers must handle a null result.
-                    object[] options = { Resources.MitsumoriHikakuKaisi, Resources.WARRING_KOUSHIN, Resources.RETRY, Resources.CANCEL};
+                    object[] options = { Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.WARRING_KOUSHIN, Properties.Resources.RETRY, Properties.Resources.CANCEL};
                     ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
 
-                    this.C08_003_editCancelDlgShow(Resources.MitsumoriHikakuKaisi, Resources.WARRING_KOUSHIN, Resources.StyleError, options);
+                    this.C08_003_editCancelDlgShow(Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.WARRING_KOUSHIN, Properties.Resources.StyleError, options);
                     WarningReturn("Y010_015_RecordIsNotEditable");
                     return null;
                 }
@@ -428,10 +428,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // The fetch-failure dialog offers retry only, without cancel, unlike the other
                     // two abort paths.
-                    string[] options = { Resources.MitsumoriHikakuKaisi, Properties.Resources.GetError, Resources.RETRY};
+                    string[] options = { Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.GetError, Properties.Resources.RETRY};
                     ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
 
-                    this.C08_003_editCancelDlgShow(Resources.MitsumoriHikakuKaisi, Properties.Resources.GetError, Resources.StyleError, options);
+                    this.C08_003_editCancelDlgShow(Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.GetError, Properties.Resources.StyleError, options);
                     WarningReturn("Y010_015_RecordIsNotEditable");
                     return null;
                 }
@@ -454,10 +454,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 異なっていれば、データが更新されているので警告する
                     if (cpData.WsCpData[0].SAISHU_UPDATE_DATE != tmpCpCollectionData.WsCpData[0].SAISHU_UPDATE_DATE)
                     {
-                        object[] options = { Resources.MitsumoriHikakuKaisi, Resources.WarningKentikuDataKoushin, Resources.RETRY, Resources.CANCEL};
+                        object[] options = { Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.WarningKentikuDataKoushin, Properties.Resources.RETRY, Properties.Resources.CANCEL};
                         ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
 
-                        this.C08_003_editCancelDlgShow(Resources.MitsumoriHikakuKaisi, Resources.WarningKentikuDataKoushin, Resources.StyleWarning, options);
+                        this.C08_003_editCancelDlgShow(Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.WarningKentikuDataKoushin, Properties.Resources.StyleWarning, options);
                         WarningReturn("Y010_015_RecordIsNotEditable");
                         return null;
                     }
@@ -490,8 +490,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // _FixBuildName.
             projectNoAndBukenNo = await getCompassProjectBuken(new WsCompassBuken
             {
-                projectNo = projectInfo.PROJECT_NO,
-                bukenNo = bukenInfo.BUKEN_NO,
+                projectNo = projectInfo.PROJECT_NO?.ToString(),
+                bukenNo = bukenInfo.BUKEN_NO?.ToString(),
                 pjEditionNo = bukenInfo.PROJECT_BUKEN_EDITION_NO,
                 costBuhinCode = bukenInfo.COST_BUHIN_CODE,
                 tmp_building_name = _FixBuildName(bukenInfo)
@@ -520,8 +520,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // edition and with no building name.
             newKcpProBuken = await getCompassProjectBuken(new WsCompassBuken
             {
-                projectNo = projectInfo.PROJECT_NO,
-                bukenNo = bukenInfo.BUKEN_NO,
+                projectNo = projectInfo.PROJECT_NO?.ToString(),
+                bukenNo = bukenInfo.BUKEN_NO?.ToString(),
                 pjEditionNo = "-1",
                 costBuhinCode = bukenInfo.COST_BUHIN_CODE,
             });
@@ -629,7 +629,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             #region 重複確認時
             // These options are used only in the RESULTS_OK_1 branch.
-            string[] options = { Resources.CpTxtTorikomiSentakuGyo, Properties.Resources.MSG_COPY_NO_DUP, Resources.OK };
+            string[] options = { Properties.Resources.CpTxtTorikomiSentakuGyo, Properties.Resources.MSG_COPY_NO_DUP, Properties.Resources.OK };
             switch (checkedProjectBukenResponse.ResultsCode)
             {
                 // 処理失敗時
@@ -641,7 +641,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case K_BH_COMMON_LIB.DataObject.WebService.WsConst.RESULTS_OK_1:
                     // 重複が存在したときの処理
                     ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                    this.C08_003_editCancelDlgShow(Resources.ConfirmationTitle, Resources.MSG_COPY_NO_DUP, Resources.StyleError, options);
+                    this.C08_003_editCancelDlgShow(Properties.Resources.ConfirmationTitle, Properties.Resources.MSG_COPY_NO_DUP, Properties.Resources.StyleError, options);
                     WarningReturn("Y010_086_ProjectNoBukenNoDup");
                     return projectBukenItem;
                 // Any other code, including RESULTS_OK, proceeds to the copy.
@@ -654,8 +654,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // コピー作成No重複確認
             projectBukenItem = await this.getCopyCompassProjectBuken(new WsCompassBuken
             {
-                projectNo = projectInfo.PROJECT_NO,
-                bukenNo = bukenInfo.BUKEN_NO,
+                projectNo = projectInfo.PROJECT_NO?.ToString(),
+                bukenNo = bukenInfo.BUKEN_NO?.ToString(),
                 pjEditionNo = bukenInfo.PROJECT_BUKEN_EDITION_NO,
                 costBuhinCode = bukenInfo.COST_BUHIN_CODE,
                 tmp_building_name = _FixBuildName(bukenInfo)
@@ -671,9 +671,9 @@ namespace K_ESCOMPASS_CLIENT.View
             else if (project.NOT_FOUND.Equals(projectBukenItem.PROJECT_NO))
             {
                 // データが取れなかった場合はエラー
-                string[] options1 = { Resources.CpTxtTorikomiSentakuGyo, Properties.Resources.GetError, Resources.OK };
+                string[] options1 = { Properties.Resources.CpTxtTorikomiSentakuGyo, Properties.Resources.GetError, Properties.Resources.OK };
                 ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
-                this.C08_003_editCancelDlgShow(Resources.ConfirmationTitle, Properties.Resources.GetError, Resources.StyleError, options1);
+                this.C08_003_editCancelDlgShow(Properties.Resources.ConfirmationTitle, Properties.Resources.GetError, Properties.Resources.StyleError, options1);
                 projectBukenItem.retVal = false;
                 return projectBukenItem;
             }
@@ -707,10 +707,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The message is formatted with buscd; the same text is built twice, once for the
                 // option list and once for the dialog body.
-                string[] options = { Resources.CpTxtTorikomiSentakuGyo, string.Format(Properties.Resources.MSG_49, this.buscd), Resources.OK};
+                string[] options = { Properties.Resources.CpTxtTorikomiSentakuGyo, string.Format(Properties.Resources.MSG_49, this.buscd), Properties.Resources.OK};
                 ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
 
-                this.C08_003_editCancelDlgShow(Resources.CpTxtTorikomiSentakuGyo, string.Format(Resources.MSG_49, this.buscd), Resources.StyleInformation, options);
+                this.C08_003_editCancelDlgShow(Properties.Resources.CpTxtTorikomiSentakuGyo, string.Format(Properties.Resources.MSG_49, this.buscd), Properties.Resources.StyleInformation, options);
             }
             // 作成した物件情報でデータ更新を行う
             projectBukenItem.retVal = true;
@@ -894,8 +894,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Values are read from the selection before the await, so a selection change
                 // during the request does not affect them.
                 string sBuhinCode = bukenInfo.COST_BUHIN_CODE;
-                string sProjectNo = projectInfo.PROJECT_NO;
-                string sBukenNo = bukenInfo.BUKEN_NO;
+                string sProjectNo = projectInfo.PROJECT_NO?.ToString();
+                string sBukenNo = bukenInfo.BUKEN_NO?.ToString();
 
                 var dic = new WsCompassBuken
                 {

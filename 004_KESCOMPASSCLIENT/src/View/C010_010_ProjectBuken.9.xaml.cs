@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // 状況が変わっていた場合、最新の情報を設定しなおしあげる
                     if (oldSelectInfo != null &&
-                        SelectedPjList.MOD_NO != (oldSelectInfo.GetCopy() as UdtIOProjectBukenInf)?.MOD_NO)
+                        SelectedPjList.MOD_NO != new UdtIOProjectBukenInf_List(oldSelectInfo.GetCopy()).MOD_NO)
                     {
                         bool isContinue;
                         if (refreshFlg)
@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             // ダイアログを表示する必要がない場合でも表示更新を行う必要がある
                             settingSpreadBackground(projectSpread);
-                            SelectedPjList = (oldSelectInfo.GetCopy() as UdtIOProjectBukenInf_List);
+                            SelectedPjList = new UdtIOProjectBukenInf_List(oldSelectInfo.GetCopy());
                         }
                         else
                         {
@@ -185,13 +185,13 @@ namespace K_ESCOMPASS_CLIENT.View
             if (copyInfo != null && UdtIOProjectBukenInf_List.IsClosed(copyInfo))
             {
                 // 入力モードから閲覧モードに戻す
-                bukenSpread.GotFocus -= bukenSpread_GotFocus;
-                bukenSpread.DataContext = new UdtIOProjectBukenInf_List(copyInfo.GetCopy(), UI_MODE.SHOW_INPUT);
+                bukenSpread.GotFocus -= bukenSpread_FocusContainer_GotLogicalFocus;
+                bukenSpread.DataContext = new UdtIOProjectBukenInf_List(copyInfo.GetCopy());
 
                 GC_CLIENT_CUSTOM.Common.CommonUtility.RightButtonContextUnvisible(bukenSpread,
                     GC_CLIENT_CUSTOM.Common.CommonUtility.MENU_TAG.WRITE);
 
-                bukenSpread.GotFocus += bukenSpread_GotFocus;
+                bukenSpread.GotFocus += bukenSpread_FocusContainer_GotLogicalFocus;
 
                 if (dispMsgFlg)
                     // 他の方が物件情報を編集中もしくは削除したため、処理を行うことができません。

@@ -108,9 +108,9 @@ namespace K_ESCOMPASS_CLIENT.View
             var path = System.IO.Path.Combine(KCommonData.GetSystemConfig().GetLocalDataDir(), @"common");
 
             //localapp配下のコンポネントファイル存在チェック
-            var localPathUrl = System.IO.Path.Combine(localPath, KKYOEI_Const.DB_CLIENT_COMMON010_MDB);
+            var localPathUrl = System.IO.Path.Combine(localPath, KSYMETEC_Const.DB_CLIENT_COMMON010_MDB);
             //localdata配下のコンポネントファイル存在チェック
-            var pathUrl = System.IO.Path.Combine(path, KKYOEI_Const.DB_CLIENT_COMMON010_MDB);
+            var pathUrl = System.IO.Path.Combine(path, KSYMETEC_Const.DB_CLIENT_COMMON010_MDB);
 
             //両方存在しない場合処理終了
             if (!System.IO.File.Exists(localPathUrl) && !System.IO.File.Exists(pathUrl))
@@ -231,9 +231,9 @@ namespace K_ESCOMPASS_CLIENT.View
             var path = System.IO.Path.Combine(KCommonData.GetSystemConfig().GetLocalDataDir(), @"common");
 
             //localapp配下のコンポネントファイル存在チェック
-            var localPathUrl = System.IO.Path.Combine(localPath, KKYOEI_Const.DB_CLIENT_COMMON010_MDB);
+            var localPathUrl = System.IO.Path.Combine(localPath, KSYMETEC_Const.DB_CLIENT_COMMON010_MDB);
             //localdata配下のコンポネントファイル存在チェック
-            var pathUrl = System.IO.Path.Combine(path, KKYOEI_Const.DB_CLIENT_COMMON010_MDB);
+            var pathUrl = System.IO.Path.Combine(path, KSYMETEC_Const.DB_CLIENT_COMMON010_MDB);
 
             //両方存在しない場合処理終了
             if (!System.IO.File.Exists(localPathUrl) && !System.IO.File.Exists(pathUrl))

@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C030_010_BukenUpdate.xaml の相互作用ロジック
     /// </summary>
-    public partial class C030_010_BukenUpdate : KXamRibbonWindow, System.Windows.Markup.IComponentConnector
+    public partial class C030_010_BukenUpdate : KXamRibbonWindow
     {
         private const ClientConstant.OPT_CODE OptionCode12 = (ClientConstant.OPT_CODE)12;
         private const ClientConstant.OPT_CODE OptionCodeBrinetro = (ClientConstant.OPT_CODE)26;
@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // all four fetched TANKA_CHECK stamps are DateTime.MinValue, when any cached stamp
                 // that is not null equals its freshly fetched stamp, or when the user answers
                 // anything but Yes. Each !(a != b) test is a plain equality test.
-                if (!SingletonBpac.getInstance().IsTankaCheckTarget() || (projectInfData.TANKA_CHECK == DateTime.MinValue && dalrivoProjectInfData.TANKA_CHECK == DateTime.MinValue && bukenInf.TANKA_CHECK == DateTime.MinValue && bukenDALRIVOInf.TANKA_CHECK == DateTime.MinValue) || ((ProjectPjInfo != null && !(ProjectPjInfo.TANKA_CHECK != projectInfData.TANKA_CHECK)) || (ProjectDalrivoInfo != null && !(ProjectDalrivoInfo.TANKA_CHECK != dalrivoProjectInfData.TANKA_CHECK)) || (BukenInf != null && !(BukenInf.TANKA_CHECK != bukenInf.TANKA_CHECK)) || (BukenDALRIVOInf != null && !(BukenDALRIVOInf.TANKA_CHECK != bukenDALRIVOInf.TANKA_CHECK)) || MessageBoxWrapper.Show("他のユーザーによって、単価情報が変更になっています。最新の情報を表示しますか？", "K-ESCOMPASS_メッセージ", MessageBoxButton.YesNo, MessageBoxImage.Question) != System.Windows.MessageBoxResult.Yes))
+                if (!SingletonBpac.getInstance().IsTankaCheckTarget() || (projectInfData.TANKA_CHECK == DateTime.MinValue && dalrivoProjectInfData.TANKA_CHECK == DateTime.MinValue && bukenInf.TANKA_CHECK == DateTime.MinValue && bukenDALRIVOInf.TANKA_CHECK == DateTime.MinValue) || ((ProjectPjInfo != null && !(ProjectPjInfo.TANKA_CHECK != projectInfData.TANKA_CHECK)) || (ProjectDalrivoInfo != null && !(ProjectDalrivoInfo.TANKA_CHECK != dalrivoProjectInfData.TANKA_CHECK)) || (BukenInf != null && !(BukenInf.TANKA_CHECK != bukenInf.TANKA_CHECK)) || (BukenDALRIVOInf != null && !(BukenDALRIVOInf.TANKA_CHECK != bukenDALRIVOInf.TANKA_CHECK)) || System.Windows.MessageBox.Show("他のユーザーによって、単価情報が変更になっています。最新の情報を表示しますか？", "K-ESCOMPASS_メッセージ", MessageBoxButton.YesNo, MessageBoxImage.Question) != System.Windows.MessageBoxResult.Yes))
                 {
                     result = true;
                     return result;

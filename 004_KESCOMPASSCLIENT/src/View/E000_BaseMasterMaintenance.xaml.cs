@@ -1023,7 +1023,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="prm"></param>
         /// <returns></returns>
-        private async Task<UdtMstSedai> GetSedaiNoAsync(WsReadSedaiNoPrm prm)
+        protected async Task<UdtMstSedai> GetSedaiNoAsync(WsReadSedaiNoPrm prm)
         {
             //施主情報取得
             var client = EsHttpClient.Instance;

@@ -298,7 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					string cD = searchResult[0].CD;
 					string text = searchResult[0].ZEI_CD;
 					string nM = searchResult[0].NM;
-					int num2 = E010_MitsumoriCommon.ItemNameToColumnIndex("ZEI_NM");
+					int num2 = c2.Position.Column;
 					string[,] array =
 					{
 						{

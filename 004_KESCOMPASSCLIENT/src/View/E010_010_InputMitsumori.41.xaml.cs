@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // window, so the window is rebuilt every time the panel is initialized.
             panel.WinBuzaiSelect = new E012_010_BuzaiSelect();
             panel.WinBuzaiSelect.OwnerWin = this;
-            bool bRet = await panel.WinBuzaiSelect.InitBuzaiSelect();
+            bool bRet = await panel.WinBuzaiSelect.Initialize();
 
             // Returns true whatever InitBuzaiSelect reports, so its result never stops the panel
             // from initializing.

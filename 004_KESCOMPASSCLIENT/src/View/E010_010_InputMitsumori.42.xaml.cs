@@ -281,7 +281,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // When the fetch fails, the user sees an error dialog and no popup opens;
                         // MakerList stays null, so the next edit tries again.
-                        if (!await this.ActivePanel.GetMakerListAsync(bukenNo, ksId, ksHinmei))
+                        if (!await this.ActivePanel.GetGroupListAsync(bukenNo, ksId, ksHinmei))
                         {
                             MessageBox.Show(this, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                             return null;

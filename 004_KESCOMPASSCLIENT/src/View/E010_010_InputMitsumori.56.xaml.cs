@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						{
 							if (updPanel.IsMeisaiIchiran)
 							{
-								await updPanel.SetMeishoOnlySpread();
+								await updPanel.ReloadSpreadMeisaiAsync();
 							}
 							else
 							{
@@ -207,7 +207,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						bool? isMeisaiIchiran = this.MitViewModel.IsMeisaiIchiran;
 						if (isMeisaiIchiran == true && isMeisaiIchiran != null)
 						{
-							await this.ActivePanel.SetMeishoOnlySpread();
+							await this.ActivePanel.ReloadSpreadMeisaiAsync();
 							this.ActivePanel.setColumnMeishoSpread();
 							this.MitViewModel.BtnFixWindowFrmOnOff = Display.BTN_FIX_WINDOW_FRM_OFF;
 							this.ActivePanel.IsFixedBorder = false;
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			if (!this.ActivePanel.ShowBuzaiSelectFlg)
 			{
 				Mouse.OverrideCursor = Cursors.Wait;
-				await this.ActivePanel.WinBuzaiSelect.SetMitsumoriPanel(this.ActivePanel);
+				await this.ActivePanel.WinBuzaiSelect.OpenPaneAsync(this.ActivePanel.BukenInfo, this.ActivePanel);
 				this.ActivePanel.ShowBuzaiSelectFlg = true;
 				Mouse.OverrideCursor = null;
 			}

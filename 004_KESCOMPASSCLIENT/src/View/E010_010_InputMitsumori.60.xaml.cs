@@ -85,7 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                     // The list grid is filled and its columns set before it is made visible. This
                     // keeps it from appearing in an empty or half-built state.
-                    await ActivePanel.SetMeishoOnlySpread();
+                    await ActivePanel.ReloadSpreadMeisaiAsync();
                     ActivePanel.setColumnMeishoSpread();
                     ActivePanel.spread.Visibility = Visibility.Collapsed;
                     ActivePanel.spreadMeisho.Visibility = Visibility.Visible;

@@ -282,7 +282,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // rebuilt from the new tree; otherwise only the estimate is reloaded.
                     await ActivePanel.RefreshTree();
                     // 見積再表示とスプレッドシートの状態更新
-                    await ActivePanel.SetMeishoOnlySpread();
+                    await ActivePanel.ReloadSpreadMeisaiAsync();
                 }
                 else
                 {

@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 IEnumerable<UdtIOMeisaiInf> splitList = DataControl.ConvMeisaiData(wsData.IoMeisaiData, oyaMeisai).Where(item => item.DISP_NO >= disp - splitCnt && item.DISP_NO < disp);
                                 // 列パターン適用のディクショナリ
-                                Dictionary<int?, UdtIOColumnPatternDetail> dicColTekiyo = DataControl.CodeList.ColumnPatternDetailList.ToDictionary(x => x.KEY_NO);
+                                Dictionary<int?, UdtIOColumnPatternDetail> dicColTekiyo = DataControl.CodeList.ColumnPatternDetailList.ToDictionary(x => x.COL_3_ID);
                                 return splitList.SelectMany(kihon => createMeisaiViewByTekiyo(kihon, dicColTekiyo).Result).ToList();
                             }
                         ));
@@ -143,7 +143,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 IEnumerable<UdtIOMeisaiInf> splitList = DataControl.ConvMeisaiData(wsData.IoMeisaiData, oyaMeisai).Where(item => item.DISP_NO >= disp - splitCnt && item.DISP_NO < disp);
                                 // 列パターン適用のディクショナリ
-                                Dictionary<int?, UdtIOColumnPatternDetail> dicColTekiyo = DataControl.CodeList.ColumnPatternDetailList.ToDictionary(x => x.KEY_NO);
+                                Dictionary<int?, UdtIOColumnPatternDetail> dicColTekiyo = DataControl.CodeList.ColumnPatternDetailList.ToDictionary(x => x.COL_3_ID);
                                 return splitList.SelectMany(kihon => createMeisaiViewByMulti(kihon, dicColTekiyo).Result).ToList();
                             }
                         ));

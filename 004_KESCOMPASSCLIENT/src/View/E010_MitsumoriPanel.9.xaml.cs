@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The detail list is rebuilt from the input lists only when the contractor control has
             // no ItemsSource; otherwise info is returned unchanged.
-            if (this.skKyouryokuGyousha.ItemsSource == null)
+            if (this.gyoushabetsuSpread.ItemsSource == null)
             {
                 IEnumerable<UDT.UdtIOMeisaiDetail> udtIOMeisaiDetails = this.ViewModel.WsMeisaiInfoDetail.MeisaiDetailListInput.ToArray();
                 IEnumerable<UDT.UdtIOMeisaiDetailKyouryoku> udtKy = this.ViewModel.WsMeisaiInfoDetail.MeisaiDetailKyouryokuListInput.ToArray();

@@ -153,8 +153,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     // grid has finished updating.
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        Win.ViewModel.Message = Properties.Resources.IDS_ItsumoekiAllHide;
-                        Win.ViewModel.ResultMessage = MessageResultShow((int)MessageResult.SYORI_SEIKO).Message;
+                        Win.MitViewModel.Message = Resource.Message.IDS_ItsumoekiAllHide;
+                        Win.MitViewModel.ResultMessage = MessageResultShow((int)MessageResult.SYORI_SEIKO).Message;
                     }),System.Windows.Threading.DispatcherPriority.ContextIdle);
                 }
                 // Renumbers the display order after rows were hidden. It must run last, after

@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // If no breakdown window exists, a new one is opened undocked. If one exists, a
             // serialized window is restored, and a floating one gets the record directly.
-            if (Model.ConstructionUchiwakeListView == null)
+            if (ConstructionUchiwakeListView == null)
             {
                 UchiwakeView ucView = new UchiwakeView(ViewModel, transmitRec);
                 //クリックした行番号を記憶
@@ -222,19 +222,19 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                if (Model.ConstructionUchiwakeListView.IsSerializedData)
+                if (ConstructionUchiwakeListView.IsSerializedData)
                 {
                     //クリックした行番号を記憶
-                    UchiwakeView ucView = Model.ConstructionUchiwakeListView.Content as UchiwakeView;
+                    UchiwakeView ucView = ConstructionUchiwakeListView.Content as UchiwakeView;
                     if (ucView != null)
                     {
                         ucView.RowidxFromMain = (int)rowIdx;
                         await DockUtility.UndockSerializeAsync(ucView);
                     }
                 }
-                if (Model.ConstructionUchiwakeListView.IsFloatingSerialized || Model.ConstructionUchiwakeListView.IsFloating)
+                if (ConstructionUchiwakeListView.IsFloatingSerialized || ConstructionUchiwakeListView.IsFloating)
                 {
-                    UchiwakeView ucView = Model.ConstructionUchiwakeListView.Content as UchiwakeView;
+                    UchiwakeView ucView = ConstructionUchiwakeListView.Content as UchiwakeView;
                     if (ucView != null)
                     {
                         //クリックした行番号を記憶

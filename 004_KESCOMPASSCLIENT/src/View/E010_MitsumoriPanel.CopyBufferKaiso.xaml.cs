@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's copy buffer (K_ESCOMPASS_CLIENT.Factory, ExistArrayRecords); the program fills its copy buffer with setCopyBuffer.
 // Moved here from piece .173.
 using System;
 using System.Linq;

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's copy/paste of rows (DObj buffer, ViewTypeID, UpdateMeisaiRec); the program copies rows with CopySpreadMeisaiAsync and SetBuzaiOverWriteSpreadMeisai.
 // Moved here from piece .180.
 using System;
 using System.Collections.Generic;
@@ -21,7 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// meisaiKey, as one block when the selection is a single row, or once per selected range.
         /// Returns false when validation fails or no detail records could be built.
         /// </summary>
-        public async Task<bool> CopyPasteRowAsync(UdtSelectBuzai selectBuzai, Dictionary<int, VmSpreadViewBase> meisaiKey, bool fromHideDoubleClick, bool isFromBuzaiScreen, bool pushUndoFlg)
+        public async Task<bool> CopyPasteRowAsync(DObjSelectBuzaiData selectBuzai, Dictionary<int, VmSpreadViewBase> meisaiKey, bool fromHideDoubleClick, bool isFromBuzaiScreen, bool pushUndoFlg)
         {
             bool result = false;
 
@@ -93,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // pasted row stays in the same position.
                         var ioOdr = this._MitsumoriCalc.MeisaiCalc.MeisaiList.First((UdtIOMeisaiInf A) => A.ROW_NO == vm.MeisaiDObj.MeisaiInf.ROW_NO);
 
-                        int randam = ioOdr.DISP_NO;
+                        int? randam = ioOdr.DISP_NO;
                         if (ViewModel.ViewType == ViewTypeID.VIEW_C)
                             odr.MeisaiInf.DISP_NO = randam;
                         else

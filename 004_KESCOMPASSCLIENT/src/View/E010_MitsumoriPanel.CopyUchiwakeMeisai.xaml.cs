@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's breakdown copy (WhereNoOutput, CLIB system type) and tree-move check; the program has copyMitsumoriDataAsync and CanMoveUchiwakeTree (piece .9).
 // Moved here from piece .141.
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
@@ -23,6 +21,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using CLIB = K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
+using SHORI_MODE = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SHORI_MODE;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					{
 						// OK_SELECT is returned only in the estimate view with the level menu
 						// shown, when the item has no level breakdown and its type code is 3.
-						if (ShoriMode != SHORI_MODE.SHOW_MITSUMORI || !ShowKaisoMenuFlg)
+						if (ShoriMode != SHORI_MODE.NORMAL || !ShowKaisoMenuFlg)
 						{
 							return CAN_MOVE_UCHIWAKE_MEISAI.OK;
 						}

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's F10 detail read (InConstant, finMessageTask); the program reads details with getMeisaiDataAsync.
 // Moved here from piece .160.
 using System;
 using System.Collections.Generic;

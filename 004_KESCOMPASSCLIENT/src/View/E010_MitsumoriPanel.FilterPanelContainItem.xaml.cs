@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// a filter-panel check through another product's ServiceConst; the program filters with getNotCheckList/getNotCheckListClr.
 // Moved here from piece .140.
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.Controls;
@@ -24,11 +22,12 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT_LIB;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using System.Security.Principal;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
+	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
 		/// <summary>
 		/// フィルタリングを実施しているかどうかを返します
@@ -39,10 +38,10 @@ namespace K_ESCOMPASS_CLIENT.View
 			// Number left null so the filter items cover the whole property for the current data
 			// kind.
 			wsParam.MeisaiNo = null;
-			wsParam.DataKBN = this.DataKbn;
+			wsParam.DataKBN = ((int)this.DataKbn).ToString();
 
 			// フィルタリングパネルで使用するアイテムを生成
-			var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConst.URLParam.E010_GET_FILTER_ITEM_TREE, wsParam);
+			var response = await EsHttpClient.Instance.SendRequestAsync(null, ServiceConstant.E010_MITSUMORI_GET_FILTER_ITEM_TREE, wsParam);
 			var wsMeisaiData = ServiceUtility.GetResponseObject<WsMeisaiData>(response);
 
 			// フィルタリングパネルのアイテムを取得

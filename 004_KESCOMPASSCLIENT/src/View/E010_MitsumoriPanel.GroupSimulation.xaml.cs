@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's group simulation run; the program runs it with executeGroupSimulationAsync, MakeGroupSimulationView and SetGroupSimulationSpread.
 // Moved here from piece .197.
 using System;
 using System.ComponentModel;
@@ -20,15 +18,8 @@ using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json.Serialization;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DataControl.KamokuControl;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DataControl.MitsumoriStartFacade;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DataControl.SimulationControl;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SpreadControl.MeisaiSpreadCell;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SpreadControl.MitsumoriKamokuColumn;
-using static K_ESCOMPASS_COMMON_LIB.Constant.ColorConst;
+using static K_ESCOMPASS_CLIENT.Model.E070_SimulationControl;
 using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
-using static SYMETEC_COMMON_LIB.Constant.ComConst;
-using static SYMETEC_COMMON_LIB.Extention.DataUtility;
 using Canvas = System.Windows.Controls.Canvas;
 using Color = System.Windows.Media.Color;
 using Control = System.Windows.Controls.Control;
@@ -36,7 +27,6 @@ using MessageBox = System.Windows.MessageBox;
 using Size = System.Windows.Size;
 using FontFamily = System.Windows.Media.FontFamily;
 using System.Reflection.Emit;
-using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.MitsumoriSubInfoModel;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
 
 namespace K_ESCOMPASS_CLIENT.View

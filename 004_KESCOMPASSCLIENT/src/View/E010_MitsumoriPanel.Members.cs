@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -24,6 +28,8 @@ namespace K_ESCOMPASS_CLIENT.View
             TekiyoColumn3Row = 1,
             /// <summary>複数見積明細</summary>
             MultiMitsumori = 2,
+            /// <summary>請求書</summary>
+            SeikyushoView = 3, // no file shows its value: numbered after the others
         }
 
         /// <summary>数量・金額の計算区分（元・提の列）</summary>
@@ -234,6 +240,156 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>分析パラメータ画面</summary>
         public G090_050_BunsekiParameter WinG090_050_BunsekiParameter { get; set; }
+        #endregion
+
+        #region 回締め
+        /// <summary>行貼付でクリアする対象の回締め判定情報</summary>
+        public List<UdtUchiwakemeisaiKaiJugde> ValidClearList { get; set; } = new List<UdtUchiwakemeisaiKaiJugde>();
+
+        /// <summary>
+        /// 回締め判定情報の一覧をそのまま判定に使う一覧にする
+        /// </summary>
+        private Task<IEnumerable<UdtUchiwakemeisaiKaiJugde>> CreateInfList(IEnumerable<UdtUchiwakemeisaiKaiJugde> records)
+        {
+            IEnumerable<UdtUchiwakemeisaiKaiJugde> result = records == null ? new List<UdtUchiwakemeisaiKaiJugde>() : records.ToList();
+            return Task.FromResult(result);
+        }
+        #endregion
+
+        #region 処理結果のメッセージ
+        /// <summary>処理結果の区分</summary>
+        public enum MessageResult
+        {
+            /// <summary>処理成功</summary>
+            SYORI_SEIKO = 0,
+        }
+
+        /// <summary>処理結果の表示内容</summary>
+        public class MessageResultInfo
+        {
+            public MessageResultInfo(int code, string message)
+            {
+                this.Code = code;
+                this.Message = message;
+            }
+
+            /// <summary>処理結果の区分</summary>
+            public int Code { get; }
+
+            /// <summary>表示するメッセージ</summary>
+            public string Message { get; }
+        }
+
+        /// <summary>
+        /// 処理結果の区分に対する表示内容を返す
+        /// </summary>
+        public MessageResultInfo MessageResultShow(int code)
+        {
+            string message = null;
+            switch ((MessageResult)code)
+            {
+                case MessageResult.SYORI_SEIKO:
+                    message = Resource.Message.MessageResult_SYORI_SEIKO;
+                    break;
+            }
+            return new MessageResultInfo(code, message);
+        }
+        #endregion
+
+        #region スプレッドの再描画
+        /// <summary>スプレッドに出している行</summary>
+        private System.Collections.IEnumerable spreadViewModel
+        {
+            get { return this.spread.ItemsSource; }
+        }
+
+        /// <summary>
+        /// 予備行の数: 表示できる行数に満たない分（満ちている時はnull）
+        /// </summary>
+        /// <param name="cntView">新規入力行の数</param>
+        private int? getYobiRow(int cntView)
+        {
+            if (this.spread.RowHeight <= 0 || double.IsNaN(this.spread.ActualHeight))
+            {
+                return null;
+            }
+            int visibleRows = (int)(this.spread.ActualHeight / this.spread.RowHeight);
+            int yobi = visibleRows - (this.spread.Rows.Count + cntView);
+            return yobi > 0 ? (int?)yobi : null;
+        }
+
+        /// <summary>
+        /// 子画面用情報格納: 開いている明細画面に選択行を伝える
+        /// </summary>
+        private void AddChildInfo()
+        {
+            if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI)
+            {
+                this.informWinMeisai();
+            }
+        }
+
+        /// <summary>
+        /// 描き直したデータに合わせてスプレッドの見た目（行見出し・罫線）を整える
+        /// </summary>
+        private void rebuildDataAndResetSpread()
+        {
+            this.SetSpreadDesign();
+        }
+        #endregion
+
+        #region 行コピー・ツリー編集
+        /// <summary>行コピーできる行の種類（載っていない種類はコピーしない）</summary>
+        private readonly Dictionary<E010_MitsumoriCommon.COPY_RANGE, CopyRangeRowType> rowTypeRangeTable = new Dictionary<E010_MitsumoriCommon.COPY_RANGE, CopyRangeRowType>
+        {
+            { E010_MitsumoriCommon.COPY_RANGE.UCHIWAKE_DEFAULT, new CopyRangeRowType(E010_MitsumoriCommon.COPY_RANGE.UCHIWAKE_DEFAULT) },
+            { E010_MitsumoriCommon.COPY_RANGE.MEISAI_KEISANSHIKI, new CopyRangeRowType(E010_MitsumoriCommon.COPY_RANGE.MEISAI_KEISANSHIKI) },
+        };
+
+        /// <summary>見積ツリーのノードの編集</summary>
+        private E010_MitsumoriTreeNodeEdit e010Interface
+        {
+            get { return new E010_MitsumoriTreeNodeEdit(this.DataControl); }
+        }
+        #endregion
+
+        #region 値の変換・お知らせ
+        /// <summary>値の変換とお知らせの表示</summary>
+        private static class Util
+        {
+            /// <summary>整数にする（変換できない時は 0）</summary>
+            public static int ToInt(object value)
+            {
+                return E010_MitsumoriCommon.ObjectToInt(value) ?? 0;
+            }
+
+            /// <summary>お知らせの表示</summary>
+            public static class MessageBoxUtil
+            {
+                /// <summary>お知らせを表示する</summary>
+                public static void MessageShow(string message)
+                {
+                    MessageBox.Show(message, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
+                }
+            }
+        }
+        #endregion
+
+        #region 切り離した画面
+        /// <summary>切り離して表示した内訳画面の枠（開いていない時はnull）</summary>
+        private UchiwakeListPane ConstructionUchiwakeListView
+        {
+            get { return UchiwakeListPane.Current; }
+        }
+        #endregion
+
+        #region 定数
+        /// <summary>明細行の出力に使う値</summary>
+        private static class Constants
+        {
+            /// <summary>メーカー・品番・号機の「指定なし」(N.C.)</summary>
+            public const string NOT_CONTROL = "N.C.";
+        }
         #endregion
     }
 }

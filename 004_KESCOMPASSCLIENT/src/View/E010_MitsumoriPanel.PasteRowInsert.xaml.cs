@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's row paste (KCellBuffer); the program pastes rows with PasteRepeatMeisaiRowAsync.
 // Moved here from piece .168.
 using System;
 using System.Collections.Generic;
@@ -30,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="buffer">カスタムセルバッファ</param>
         /// <param name="count">挿入する行数</param>
-        private async Task<bool> pasteRowInsert(KCellBuffer buffer, int count)
+        private async Task<bool> pasteRowInsert(DObjCopyBuffer buffer, int count)
         {
             bool result = true;
 

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's detail display (K_ESCOMPASS_CLIENT_LIB.Inner, TaskCellColorOption*); the program shows details with setMeisaiDataAsync.
 // Moved here from piece .152.
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Constant;
@@ -30,8 +28,6 @@ using System.Net.Http;
 using System.Dynamic;
 using Infragistics.Controls.Charts;
 using static K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon;
-using static K_ESCOMPASS_CLIENT_LIB.Inner.SettingCommon;
-using static K_ESCOMPASS_COMMON_LIB.Inner.RestApiCommon;
 using K_BH_COMMON_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -259,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     rebuildSpreadData(!isAsyncView, requestAutoKaragyo);
                     break;
                 default:
-                    rebuildSpreadData(!isAsyncView);
+                    rebuildSpreadData(!isAsyncView, false);
                     break;
             }
 

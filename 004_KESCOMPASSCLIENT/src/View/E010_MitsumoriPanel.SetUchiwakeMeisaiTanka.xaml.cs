@@ -1,6 +1,4 @@
-﻿// Out of the build: E010_MitsumoriPanel members written for another framework (CalcLib, Enums, ViewModelAkInf/ViewModelUcInf);
-// only the out-of-build files E010_MitsumoriPanel.SetMeisaiData/LoadMeisaiDataBg/WsMeisaiDataSet call them; the program
-// calculates unit prices through E010_MitsumoriCalculate. Moved here from piece .53.
+// Moved here from piece .53.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's grid edit-ended handler; the program handles it in spread_CellEditEnded.
 // Moved here from piece .156.
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
@@ -186,9 +184,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The rate and its material entry are matched by the numeric form of the code
                     // typed in the cell; when both are found, the material's rate name replaces
                     // the name in the rate list.
-                    var kakeritsu = BukenInitData.TeiKakeritsuList.FirstOrDefault(i => BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(MeiView.MeisaiKihon.TEI_KAKERITSU_CD) == i.TEI_KAKERITSU_CD);
+                    var kakeritsu = BukenInitData.TeiKakeritsuList.FirstOrDefault(i => BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(MeiView.MeisaiKihon.TEI_KAKERITSU_CD) == BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(i.TEI_KAKERITSU_CD));
                     //補材情報
-                    UdtReadBuzaiListRet teikaKakeBuzai = WinBuzaiSelect.buzaiIchiranInf.FirstOrDefault(i => BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(MeiView.MeisaiKihon.TEI_KAKERITSU_CD) == i.TEI_KAKERITSU_CD);
+                    UdtReadBuzaiListRet teikaKakeBuzai = WinBuzaiSelect.buzaiIchiranInf.FirstOrDefault(i => BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(MeiView.MeisaiKihon.TEI_KAKERITSU_CD) == BRATEFEN.Client_Lib.Util.DataConvert.StringToInt(i.TEI_KAKERITSU_CD));
 
                     if (kakeritsu != null && teikaKakeBuzai != null)
                     {
@@ -232,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 if (overwrite)
                                 {
                                     // 書き込み
-                                    var ret = await SetBuzaiOverWrite(setteri);
+                                    var ret = await SetBuzaiOverWrite(setteri, false, false, false, null);
                                 }
                             }
                         }

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's unit-price adoption (ConvertUpdShitaMitDetailView, GetAllBesshi); the program adopts a contractor's prices with GyoshaSaiyo (piece .102).
 // Moved here from piece .192.
 using System;
 using System.Collections.Generic;

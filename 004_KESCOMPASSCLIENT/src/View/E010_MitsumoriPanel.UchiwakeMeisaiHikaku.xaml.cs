@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's comparison jump and row add (E001_MainMenuPanel, UdtComboBoxItem); the program adds rows with MeisaiAddUp/AddMeisaiInputRow.
 // Moved here from piece .183.
 using System;
 using System.Windows;
@@ -27,7 +25,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Interop;
 using static K_ESCOMPASS_CLIENT.View.E001_MainMenuPanel;
-using static K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtComboBoxItem;
 using System.Net.Http;
 
 namespace K_ESCOMPASS_CLIENT.View

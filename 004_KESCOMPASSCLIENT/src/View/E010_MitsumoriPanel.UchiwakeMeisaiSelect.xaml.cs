@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's breakdown/detail reads; the program reads them with getMeisaiDataAsync/readMeisaiAll.
 // Moved here from piece .159.
 using System;
 using System.Collections.Generic;
@@ -325,7 +323,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.TyousahyouMode)
             {
                 // 選択状態変更ラベル値設定
-                this.lblSelectStatus.Text = Display.UDO_LABEL_CHOICEN_N.GetAttributeValue<DisplayAttribute, string>(x => x.GetName());
+                this.lblSelectStatus.Text = Display.UDO_LABEL_CHOICEN_N;
                 // 選択機能ボタン変更値設定
                 this.btn004.Text = Display.LBL_SELECT_CANCEL;
                 this.btn004.Visibility = Visibility.Visible;

@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>明細の区分値</summary>
-        private static class Constant
+        private static partial class Constant
         {
             /// <summary>明細パターン区分（UdtIOMeisaiInf.MEISAI_PATTERN_KBN）</summary>
             public static class MeisaiPatternKbn

@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's detail read (MitsumoriLib, dispSaveEstNo); the program reads details with getMeisaiDataAsync/setMeisaiDataTopXAsync.
 // Moved here from piece .161.
 using System;
 using System.Collections.Generic;
@@ -38,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // A null result means the fetch failed, not that it was empty. It is reported as an
             // error.
-            WsMeisaiData wsData = await getMeisaiDataTopXAsync(info);
+            WsMeisaiData wsData = await getMeisaiDataAsync(info);
             if (wsData == null)
             {
                 MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

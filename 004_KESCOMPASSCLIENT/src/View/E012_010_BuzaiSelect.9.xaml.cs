@@ -193,11 +193,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     // there is no re-overwrite. UWAGAKI_KBN 2 against mode 0 sets isReOverWrite.
                     // Only the first selected material is checked.
                     var isReOverWrite = this.selectBuzai.SelectBuzaiInf.First().UWAGAKI_KBN - 1 != this.MitPanel.ViewModel.IsBuzaiUpdateMode;
-                    await this.MitPanel.SetBuzaiOverWriteSpreadMeisai(this.selectBuzai, true, null, fromHideDoubleClick: fromHideDoubleClick, isReOverWrite: isReOverWrite);
+                    await this.MitPanel.SetBuzaiOverWriteSpreadMeisai(this.selectBuzai, true, null, false, fromHideDoubleClick, isReOverWrite, null);
                 }
                 else
                 {
-                    await this.MitPanel.SetBuzaiOverWrite(this.selectBuzai, true, fromHideDoubleClick: fromHideDoubleClick);
+                    await this.MitPanel.SetBuzaiOverWrite(this.selectBuzai, true, fromHideDoubleClick, true, null);
 
                 }
             }

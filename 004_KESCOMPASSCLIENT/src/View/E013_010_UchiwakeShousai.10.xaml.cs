@@ -37,12 +37,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.targetUchiwakeListData = uchiwakeInfo;
 
             // 画面更新
-            await refreshShosaiDisp();
+            if (await this.getUchiwakeDataFromList()) await this.ResetScreen();
 
             settingPropertyChange(true);
 
             // Reattached only after the refresh and settingPropertyChange, so the handler sees
-            // edits made from here on. The result of refreshShosaiDisp is ignored, so a failed
+            // edits made from here on. The result of the refresh is ignored, so a failed
             // load still reattaches and returns true.
             this.writeUchiwakeTekiyo1.TextChanged += new System.Windows.Controls.TextChangedEventHandler(this.writeUchiwakeTekiyo1_TextChanged);
             this.writeUchiwakeTekiyo2.TextChanged += new System.Windows.Controls.TextChangedEventHandler(this.writeUchiwakeTekiyo1_TextChanged);

@@ -630,55 +630,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 非同期
 
-        /// <summary>
-        /// 汎用名称データ取得
-        /// </summary>
-        /// <param name="kbnMeiList"></param>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
-        {
-            using (var client = new HttpClient())
-            {
-
-                // The body is serialized as UTF-16, since Encoding.Unicode sets both the bytes and
-                // the charset sent.
-                var content = new StringContent(JsonConvert.SerializeObject(kbnMeiList), Encoding.Unicode, "application/json");
-                HttpResponseMessage response;
-                // DevelopFlg selects which host setting is used. The API path is the same on both
-                // routes.
-                if (econtract.DevelopFlg == true)
-                {
-                    //Azure
-                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR_azure"] + "api/A010_010Api/getHanyoName");
-                    request.Content = content;
-                    response = await client.SendAsync(request).ConfigureAwait(false);
-                }
-                else
-                {
-                    //オンプレ
-                    response = await client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR"] + "api/A010_010Api/getHanyoName", content).ConfigureAwait(false);
-                }
-
-                // On an HTTP error the shared error handler runs and null is returned, so callers
-                // must check for null.
-                if (!response.IsSuccessStatusCode)
-                {
-                    //HTTPエラー時
-                    Common.apiErrerDispose(response.StatusCode);
-                    return null;
-                }
-
-                else
-                {
-                    // A successful response is read as text and deserialized as a list of name
-                    // records.
-                    var result = await response.Content.ReadAsStringAsync();
-
-                    return JsonConvert.DeserializeObject<IEnumerable<UdtHanyoNameRet>>(result);
-                }
-            }
-        }
-
         #region アジャ用
         #endregion
 

@@ -22,93 +22,19 @@ namespace K_ESCOMPASS_CLIENT.View {
 		
 
 		/// <summary>
-        /// 内訳書一覧画面の更新ボタン押下時
-        /// </summary>
-		/// <returns>更新の対象であればtrue、そうでなければfalse</returns>
-        private async Task<bool> refreshShosaiDisp() {
-			Dictionary<long, bool> updateCheck = new Dictionary<long, bool>();
-
-			if(uchiwakeListEdit != null) {
-				//内訳情報が更新対象かチェック
-				if(!string.IsNullOrEmpty(uchiwakeListEdit.UPDATE_CD)) {
-					// The UPDATE_CD before the refresh is recorded per UCHIWAKE_NO. Later, only
-					// estimates the recalculation touched that were not already marked as edited
-					// force the sequence-number update.
-					updateCheck.Add((long)uchiwakeListEdit.UCHIWAKE_NO, true);
-				} else {
-					updateCheck.Add((long)uchiwakeListEdit.UCHIWAKE_NO, false);
-				}
-
-				//内訳明細情報織り込み
-				this.narrowUchiwakeDetail();
-
-				//見積書計算用情報のセット
-				this.setKesanClass();
-
-				DObjBase domain = new DObjBase();
-				VmUchiwakeCalc preKesanClass = null;
-				Task<Disposition> preTask = kBusiness.makingKesanClass(kesanClass, editUchiwakeCalc);
-				Disposition preItem = await preTask;
-				if(this.writeLogKesanOnOffCheck == true) {
-					WriteLogKesan write = new WriteLogKesan();
-					// preKesanClass is null when passed in. When logging is off it stays null into
-					// setKesanLog.
-					preKesanClass = await write.writeKesanLog(preKesanClass, kesanClass, domain, kMessageBoxWrapper);
-				}
-				EKesanLogResultDac preTask2 = kBusiness.setKesanLog(kesanClass, preKesanClass);
-				EKesanLogResultDac preItem2 = preTask2;
-
-				List<int> updateUchiwakeNoList = preItem.updateUchiwakeNoList;
-
-				//内訳書の内訳情報が更新対象かチェックして連番管理テーブルに値をセットする
-				foreach(long flgcheck in updateUchiwakeNoList) {
-					if(updateCheck.Keys.Contains(flgcheck)) {
-						if(updateCheck[flgcheck] == false) {
-							preItem.updateChk = true;
-							break;
-						}
-					}
-				}
-				if(preItem.updateChk) {
-					ConsecutiveManagementAccess consecManage = new ConsecutiveManagementAccess();
-					// A failed sequence-number update returns false before any other window is
-					// flagged for refresh.
-					if(consecManage.updateConsecutiveForRefresh(this.consecControlList) == false) {
-						return false;
-					}
-				}
-
-				// Every open narrowing list is told to reload. The estimate detail window is told
-				// only when the recalculation produced updates.
-				foreach(Window window in ((App)App.Current).WindowList) {
-					if(window is E013_006_UchiwakeShiborikomi) {
-						((E013_006_UchiwakeShiborikomi)window).updateFlg = true;
-					}
-					if(preItem.updateChk == true) {
-						if(window is E010_001_MitsumoriShousai) {
-							((E010_001_MitsumoriShousai)window).updateFlgFromUc = true;
-						}
-					}
-				}
-			}
-
-			//内訳情報のみ返却する暫定対応
-			return true;
-		}
-		
-		/// <summary>
         /// 内訳明細を読み込む
         /// </summary>
         /// <returns>内訳、工種の各情報取得結果</returns>
 		private async Task<bool> narrowUchiwakeDetail() {
-			DObjRomuUchiwakeSearchCondInfo romudomain = new DObjRomuUchiwakeSearchCondInfo();
-			romudomain.conditionUchiwakeNo = uchiwakeListEdit.UCHIWAKE_NO;
-			METHOD_RESULT resultRomuFlg = await kCommon.callUchiwakeRomuQuery(new DataAccessInf(this.getConnection<UchiwakeRomuDac>()), typeof(UchiwakeRomuDac).GetMethod("addSelectUchiwakeRomu", new Type[] { typeof(DObjRomuUchiwakeSearchCondInfo), typeof(DataRow) }), romudomain);
+			ObservableCollection<UdtIOUchiwakeRomuInf> romuList = await GetUchiwakeRomuListAsync();
 			//見積情報の値が取得できたか
-			if(resultRomuFlg == METHOD_RESULT.NORMAL) {
+			if(romuList != null && romuList.Count > 0) {
 				// A null result from the merge is treated as an empty list, so later Where/Count
 				// calls never see null.
-				List<UdtIOUchiwakeRomuInf> romuListAll = uchiwakeRomu.addScrollUchiwakeCalc(uchiwakeRomuListEdit, uchiwakeListEdit);
+				// Loaded rows that the edit list does not hold yet are added after it.
+				List<UdtIOUchiwakeRomuInf> romuListAll = (uchiwakeRomuListEdit ?? new ObservableCollection<UdtIOUchiwakeRomuInf>()).ToList();
+				romuListAll.AddRange(romuList.Where(r => !romuListAll.Any(x => x.UCHIWAKE_NO == r.UCHIWAKE_NO && x.KARI_UCHIWAKE_NO == r.KARI_UCHIWAKE_NO && x.MOTO_TEI_KBN == r.MOTO_TEI_KBN
+									   && x.SHUMOKU_CD == r.SHUMOKU_CD && x.KAMOKU_CD == r.KAMOKU_CD && x.KOSU_SHUBETSU_CD == r.KOSU_SHUBETSU_CD && x.IKATSU_SHORI_NO == r.IKATSU_SHORI_NO && x.BUKEN_NO == r.BUKEN_NO)).ToList());
 				if(romuListAll != null) {
 					uchiwakeRomuListEdit = new ObservableCollection<UdtIOUchiwakeRomuInf>(romuListAll);
 				} else {
@@ -123,12 +49,12 @@ namespace K_ESCOMPASS_CLIENT.View {
 				uchiwakeRomuListEdit = new ObservableCollection<UdtIOUchiwakeRomuInf>(uchiwakeRomuListEdit.Where(romu => (romu.UPDATE_CD != "D" || romu.IKATSU_SHORI_NO != null))
 									   .Where(romu => !uchiwakeRomuListEdit.Any(x => (x.UPDATE_CD != "D" || x.IKATSU_SHORI_NO != null) && x.UCHIWAKE_NO == romu.UCHIWAKE_NO && x.KARI_UCHIWAKE_NO == romu.KARI_UCHIWAKE_NO && x.MOTO_TEI_KBN == romu.MOTO_TEI_KBN && x.IKATSU_SHORI_NO == romu.IKATSU_SHORI_NO&& x.BUKEN_NO==null && romu.BUKEN_NO!=null)));
 
-			} else if(resultRomuFlg == METHOD_RESULT.NO_DATA) {
+			} else if(romuList != null) {
 				// NO_DATA is not an error: the list is emptied and the method still reports
 				// success.
 				uchiwakeRomuListEdit = new ObservableCollection<UdtIOUchiwakeRomuInf>();
 			} else {
-				kMessageBoxWrapper.Show(CommonMessageResource.createErrorMessage(CommonMessageResource.ERROR_LOADING, romudomain));
+				MessageBox.Show(string.Format(Message.EE013_001, Display.TXT_ROMUTANKA_1), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
 				return false;
 			}
 			return true;
@@ -156,61 +82,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 			mitsumoriCalc.UchiwakeCalc = kesanClass;
 		}
 
-		/// <summary>
-		/// 経費追加があるかチェック
-		/// </summary>
-		private async Task<bool> judgeUchiwakeKeihi() {
-			DObjUchiwakeSearchCondInfo searchDomain = new DObjUchiwakeSearchCondInfo();
-			searchDomain.conditionMitsumoriNo = uchiwakeListEdit.MITSUMORI_NO;
-			searchDomain.conditionMitsumoriSyubetu = uchiwakeListEdit.MITSUMORI_SHUBETSU;
-			searchDomain.conditionImports = true;
-
-			Task<UchiwakeKeihiDac> kameiItemListDataMethod = kCommon.getKameiItemListData(searchDomain);
-			UchiwakeKeihiDac resultData = await kameiItemListDataMethod;
-			// Any edit mark on a loaded expense row counts as an addition without comparing
-			// contents. Note that the check is against "", so a null UPDATE_CD also counts.
-			if(uchiwakeKeihiListEdit.Where(x => x.UPDATE_CD != "").Count() != 0) {
-				return true;
-			}
-			// A count mismatch with the stored rows means rows were added or removed. Otherwise
-			// each stored row must match on estimate, item and item branch number.
-			if(uchiwakeKeihiListEdit.Count() != resultData.conditonUchiwakeList.Count()) {
-				return true;
-			}
-			foreach(UdtIOUchiwakeKeihiInf keihi in resultData.conditonUchiwakeList) {
-				if(!uchiwakeKeihiListEdit.Any(edit => edit.UCHIWAKE_NO == keihi.UCHIWAKE_NO && edit.KAMOKU_CD == keihi.KAMOKU_CD && edit.KAMOKU_EDA_NO == keihi.KAMOKU_EDA_NO)) {
-					return true;
-				}
-			}
-			return false;
-		}
-
-		/// <summary>
-		/// 歩掛追加があるかチェック
-		/// </summary>
-		private async Task<bool> judgeUchiwakeRomu() {
-			DObjUchiwakeSearchCondInfo searchDomain = new DObjUchiwakeSearchCondInfo();
-			searchDomain.conditionMitsumoriNo = uchiwakeListEdit.MITSUMORI_NO;
-
-			Task<UchiwakeRomuDac> kameiItemListDataMethod = kCommon.getUchiwakeRomuListData(searchDomain);
-			UchiwakeRomuDac resultData = await kameiItemListDataMethod;
-			if(uchiwakeRomuListEdit.Where(x => x.UPDATE_CD != "").Count() != 0) {
-				return true;
-			}
-			// Same rule as for expenses, but rows match on estimate, original/revised kind,
-			// category, item, BUKEN_NO and labour type.
-			if(uchiwakeRomuListEdit.Count() != resultData.conditonUchiwakeList.Count()) {
-				return true;
-			}
-			foreach(UdtIOUchiwakeRomuInf romu in resultData.conditonUchiwakeList) {
-				if(!uchiwakeRomuListEdit.Any(edit => edit.UCHIWAKE_NO == romu.UCHIWAKE_NO && edit.MOTO_TEI_KBN == romu.MOTO_TEI_KBN && edit.SHUMOKU_CD == romu.SHUMOKU_CD 
-					&& edit.KAMOKU_CD == romu.KAMOKU_CD && edit.BUKEN_NO == romu.BUKEN_NO && edit.KOSU_SHUBETSU_CD == romu.KOSU_SHUBETSU_CD)) {
-					return true;
-				}
-			}
-			return false;
-		}
-		
 		/// <summary>
         /// 内訳情報を各テキストボックスに表示する
         /// </summary>

@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ishikimonoSpreadKbn.SelectionChanged += this.ishikimonoSpreadKbn_SelectionChanged;
 
             // 詳細表示の更新
-            await this.refreshShosaiDisp();
+            if (await this.getUchiwakeDataFromList()) await this.ResetScreen();
 
             this.shiborikomiKamokuSaimoku();
 
@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var item in this.uchiwakeShosai)
             {
                 // Every detail row shares the same list instance, including the blank entry. This
-                // must run after refreshShosaiDisp, because uchiwakeShosai is empty until then.
+                // must run after the refresh, because uchiwakeShosai is empty until then.
                 item.SetsubiIkatsuList = this.setsubiIkatsuList;
             }
 
@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
             kbnMeiList.Add(new UdtHanyoNamePrm(2640));
             kbnMeiList.Add(new UdtHanyoNamePrm(55));
 
-            var hanyoNameListResult = await this.getHanyoNameListAsync(kbnMeiList);
+            var hanyoNameListResult = await this.GetHanyoNameListAsync(kbnMeiList);
             if (hanyoNameListResult == null)
             {
                 return false;

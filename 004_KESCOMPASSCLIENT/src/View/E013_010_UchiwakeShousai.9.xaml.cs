@@ -48,13 +48,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The expense check runs before the labour check. On either failure the
                 // marked-items group is disabled and no edit copies are assigned, so the previous
                 // edit state stays in place.
-                if (!await judgeUchiwakeKeihi())
+                if (!await getUchiwakeKeihiListCopyMoto())
                 {
                     MessageBox.Show(string.Format(Message.EE013_001, Display.TXT_KEHI_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     ishikimonoGroup.IsEnabled = false;
                     return false;
                 }
-                if (!await judgeUchiwakeRomu())
+                if (!await getUchiwakeRomuListCopyMoto())
                 {
                     MessageBox.Show(string.Format(Message.EE013_001, Display.TXT_ROMUTANKA_1), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     ishikimonoGroup.IsEnabled = false;
@@ -88,13 +88,13 @@ namespace K_ESCOMPASS_CLIENT.View
                        x.KARI_UCHIWAKE_NO == 0).
                     OrderBy(x => x.LINE_NO);
 
-                if (!await judgeUchiwakeKeihi())
+                if (!await getUchiwakeKeihiListCopyMoto())
                 {
                     MessageBox.Show(string.Format(Message.EE013_001, Display.TXT_KEHI_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     ishikimonoGroup.IsEnabled = false;
                     return false;
                 }
-                if (!await judgeUchiwakeRomu())
+                if (!await getUchiwakeRomuListCopyMoto())
                 {
                     MessageBox.Show(string.Format(Message.EE013_001, Display.TXT_ROMUTANKA_1), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     ishikimonoGroup.IsEnabled = false;

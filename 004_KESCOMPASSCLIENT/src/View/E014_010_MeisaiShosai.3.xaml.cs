@@ -503,26 +503,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        #region 外部情報選択明細データ取得処理
-        /// <summary>
-        /// 外部情報選択明細データ取得処理
-        /// </summary>
-        /// <returns></returns>
-        async private Task<IEnumerable<UdtReadGaibuMeisaiDetailListRet>> getGaibuMeisaiDetail()
-        {
-            // Only SHOCHI_TYOKUSETSU_KBN 0 and 1 are kept. A null value on any row throws.
-            var selectMeisaiInfo = meisaiCalcDataSentaku.MeisaiList.Where(meisai => meisai.SHOCHI_TYOKUSETSU_KBN.Value == 0 || meisai.SHOCHI_TYOKUSETSU_KBN.Value == 1).ToList();
-
-            // Select is lazy, so the projection runs when the caller enumerates the result, not
-            // inside the pool task.
-            return await Task.Run(() => selectMeisaiInfo.Select(meisai =>
-                new UdtReadGaibuMeisaiDetailListRet
-                {
-                    SHOCHI_TYOKUSETSU_KBN = (short?)meisai.SHOCHI_TYOKUSETSU_KBN,
-                    MEISAI_NM = meisai.MEISAI_NM
-                }));
-        }
-        #endregion
         #endregion
     }
 }

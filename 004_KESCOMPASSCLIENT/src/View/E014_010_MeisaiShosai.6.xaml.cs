@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var item in kohiDetail)
             {
                 kohi = new VmKohiDetail();
-                kohi.BUKEN_NO = item.BUKEN_NO;
+                kohi.BUKEN_NO = (int?)item.BUKEN_NO;
                 kohi.MEISAI_NO = item.MEISAI_NO;
                 kohi.KARI_MEISAI_NO = item.KARI_MEISAI_NO;
                 // Rows are matched on BUKEN_NO, MEISAI_NO, KARI_MEISAI_NO and MOTO_TEI_KBN, so the
@@ -151,7 +151,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // With no matching line item the row's own BUGAKARI is used.
                     kohi.BUGAKARI = item.BUGAKARI;
                 }
-                kohi.HASEI_SAKI_MEISAI_NO = item.HASEI_SAKI_MEISAI_NO;
+                kohi.HASEI_SAKI_MEISAI_NO = (int?)item.HASEI_SAKI_MEISAI_NO;
                 kohi.IKATSU_DISP_NO = item.IKATSU_DISP_NO;
 
                 kohi.KOHI_KG = item.KOHI_KG;
@@ -219,129 +219,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        /// <summary>
-        /// 工費明細選択画面の工費情報の再積算のデータ作成
-        /// </summary>
-        /// <param name="meisaiInf"></param>
-        /// <returns></returns>
-        private async Task<bool> resetKohiShosai(UdtIOMeisaiInf meisaiInf)
-        {
-            var result = false;
-
-            //Bug_No.613 2015/01/13
-            KMCalc calc = new KMCalc(MitPanel.MeisaiShosai, true, this);
-            // The unit-price callback must be set before KesanAll3 runs.
-            calc.SetCallbackTanka(E100_MitsumoriPanel.CalcTanka);
-            //Bug_No.586 2015/01/13
-            using (new KCursor())
-            {
-                ////明細
-                meisaiCalcData = new VmMeisaiCalc();
-                var meisaiList = new UdtIOMeisaiInf();
-                // The line item is copied, so the calculation does not change meisaiInf itself.
-                CommonUtil.ClassCopyProperties(meisaiInf, meisaiList);
-                //Bug_No.:585 2014/01/13 End
-                meisaiCalcData.MeisaiList.Add(meisaiList);
-
-                //明細積細
-                meisaiCalcData.MeisaiTekiyoList.AddRange(
-                 MitPanel.MeisaiShosai.Where(x => x.BUKEN_NO == meisaiInf.BUKEN_NO &&
-                                                 x.MEISAI_NO == meisaiInf.MEISAI_NO &&
-                                                 x.KARI_MEISAI_NO == meisaiInf.KARI_MEISAI_NO &&
-                                                 x.MOTO_TEI_KBN == meisaiInf.MOTO_TEI_KBN &&
-                                                 x.TEKIYO_BAITAI != CommonConst.TEKIYO_BAITAI_OYA_MEISAI)
-                .Select(x => x.CkmModel.CloneModel())
-                .ToList());
-
-                //仕訳
-                meisaiCalcData.OyaUchiwakeKamokuKagaiList.AddRange(
-                    MitPanel.MeisaiShosai.Where(x => x.BUKEN_NO == meisaiInf.BUKEN_NO &&
-                                                    x.MEISAI_NO == meisaiInf.MEISAI_NO &&
-                                                    x.KARI_MEISAI_NO == meisaiInf.KARI_MEISAI_NO &&
-                                                    x.MOTO_TEI_KBN == meisaiInf.MOTO_TEI_KBN &&
-                                                    x.TEKIYO_BAITAI == CommonConst.TEKIYO_BAITAI_OYA_MEISAI)
-                    .Select(x => x.CkmOyaUchiwakeKamokuKagai.CloneModel())
-                    .ToList());
-
-                //一時保存工費明細のBug対応
-                //雛形で読込時に無い工費明細を削除する、
-                meisaiCalcData.KohiDetailList.AddRange(
-                        kohiDetailListEdit
-                        .Where(detail => detail.BUKEN_NO == meisaiInf.BUKEN_NO &&
-                                        detail.MEISAI_NO == meisaiInf.MEISAI_NO &&
-                                        detail.KARI_MEISAI_NO == meisaiInf.KARI_MEISAI_NO &&
-                                        detail.MOTO_TEI_KBN == meisaiInf.MOTO_TEI_KBN &&
-                                        detail.IKATSU_DISP_NO != -1 &&
-                                        detail.IKATSU_DISP_NO != null
-                                        ));
-
-                //Bug_No.632 Start
-                //Round私活分処理
-                NumberUtility.RoundShiAnbun(meisaiInf.HINMEI_NO, meisaiInf.HINMEI_KOSU_KG, meisaiCalcData, MitPanel.BukenInitData);
-                //Bug_No.632 End
-            }
-
-            await calc.KesanAll3("メッセージ", "再積算中･･･", BukenConst.SAISHUZAN_GROUP_ALL, true, meisaiInf.BUKEN_NO, meisaiInf.MEISAI_NO, meisaiInf.KARI_MEISAI_NO);
-
-            //単価戻し処理(適正価格書管理で使用している場合は、処理しない。　正味･諸経費・歩掛データは、変更されないはず）
-            if (!Utility.FormLoader.GetWindow(FormConst.FORM_APP_REC014_040_TEKISEIKAKAKUSHO_KANRI))
-            {
-                //Bug_No.585 2015/01/13 Start
-                calc.TankaModoshiAll(meisaiCalcData.MeisaiTekiyoList);
-                //Bug_No.585 2015/01/13 End
-            }
-
-            //==== 格差・補正の再積算 ====
-            E120_DisplayReset dispReset = new E120_DisplayReset(MitPanel);
-            UdtIOMeisaiInf kesanInf = meisaiCalcData.MeisaiList.First();
-
-            //工費明細情報を更新するために、格差対象のみ取得する
-            var kagaiMeisai = MitPanel.MeisaiShosai.Where(X => X.BUKEN_NO == kesanInf.BUKEN_NO &&
-                                                              X.MEISAI_NO == kesanInf.MEISAI_NO &&
-                                                              X.KARI_MEISAI_NO == kesanInf.KARI_MEISAI_NO &&
-                                                              X.MOTO_TEI_KBN == kesanInf.MOTO_TEI_KBN &&
-                                                              (X.TEKIYO_BAITAI == CommonConst.TEKIYO_BAITAI_KAGAI ||
-                                                              X.TEKIYO_BAITAI == CommonConst.TEKIYO_BAITAI_HOSEI_KIHON ||
-                                                              X.TEKIYO_BAITAI == CommonConst.TEKIYO_BAITAI_HOSEI_TOKUSHU ||
-                                                              X.TEKIYO_BAITAI == CommonConst.TEKIYO_BAITAI_FUKUGO_TAISHOGAI)).ToList();
-
-            var kohiTekiyoKbn = kesanInf.KOHI_TEKIYO_KBN;
-            int? c, d = 0;
-            // Rows with UPDATE_CD_DEL are skipped.
-            foreach (var kagaiMeisaiTeiBun in kagaiMeisai.Where(D => D.UPDATE_CD != CommonConst.UPDATE_CD_DEL))
-            {
-                //工費明細情報を更新する。
-                //Bug_No.585 Start
-                dispReset.UpdateKohiDetail(meisaiCalcData.MeisaiTekiyoList, meisaiCalcData.KohiDetailList, kagaiMeisaiTeiBun, Convert.ToInt32(kohiTekiyoKbn), out c);
-                if (c == 1)
-                {
-                    d = 1;
-                }
-                //Bug_No.585 End
-            }
-
-            //Bug_No.585 Start
-            if (!meisaiInf.CONTAINS_GENNYO_TANKA_FLG)
-            {
-                mitsumoriCalc.KagaiKanji(meisaiCalcData.MeisaiTekiyoList,
-                                          meisaiCalcData.MeisaiList.First(),
-                                          meisaiCalcData.KohiDetailList.Where(D => d == 1 ? d == 1 : D.IKATSU_DISP_NO != CommonConst.DELETE_IKATSU_DISP_NO).ToList(),
-                                          MitPanel.GetBukenUtiwakeList(),
-                                          MitPanel.GetBukenKamoku(),
-                                          MitPanel.StTanka);
-            }
-            else
-            {
-                mitsumoriCalc.KagaiKanjiKihon(meisaiCalcData.MeisaiTekiyoList,
-                          meisaiCalcData.MeisaiList.First(),
-                          meisaiCalcData.KohiDetailList.Where(D => d == 1 ? d == 1 : D.IKATSU_DISP_NO != CommonConst.DELETE_IKATSU_DISP_NO).ToList(),
-                          MitPanel.GetBukenUtiwakeList(),
-                          MitPanel.GetBukenKamoku());
-            }
-            //Bug_No.585 End
-
-            return result;
-        }
         #endregion
 
         #region "抽込み対象行追加用メソッド"
@@ -351,64 +228,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> ChangeDetailData(VmMeisaiCalc meisai, UdtIOMeisaiInf meisaiInfo)
         {
-            // The outer lambda is async, so StartNew yields a Task<Task<bool>>; .Result waits only
-            // for the inner task to be handed back, and the await then waits for that inner task
-            // to finish.
-            return await Task.Factory.StartNew(async () =>
-            {
-
-                using (new KCursor())
-                {
-
-                    if (meisai == null)
-                    {
-                        meisai = new VmMeisaiCalc();
-
-                        // A new calc object starts with targetMeisaiListData first, so m1 becomes
-                        // the second entry and FirstOrDefault below still returns
-                        // targetMeisaiListData.
-                        meisai.MeisaiList.Add(targetMeisaiListData);
-                    }
-
-                    UdtIOMeisaiInf m1 = new UdtIOMeisaiInf();
-                    CommonUtil.ClassCopyProperties(meisaiInfo, m1);
-                    meisai.MeisaiList.Add(m1);
-                    //Bug_No.1300 Start
-                    meisai.MeisaiList.FirstOrDefault().MOTO_TEI_KBN = KCommon.INT_OFF;
-                    //Bug_No.1300 End
-                    //Bug_No.608 Start
-                    //Bug_No.610 2015/01/13
-                    KMCalc calc = new KMCalc(MitPanel.MeisaiShosai, true, this);
-                    calc.SetCallbackTanka(E100_MitsumoriPanel.CalcTanka);
-
-                    await calc.KesanAll3("メッセージ", "再積算中･･･", BukenConst.SAISHUZAN_GROUP_ALL);
-                    //Bug_No.608 End
-                    //単価戻し処理
-                    if (!Utility.FormLoader.GetWindow(FormConst.FORM_APP_REC014_040_TEKISEIKAKAKUSHO_KANRI))
-                    {
-                        // Bug_No.585 Start
-                        calc.TankaModoshiAll(meisai.MeisaiTekiyoList);
-                        // Bug_No.585 End
-                    }
-
-                    // DataContext is replaced before the combo lists are refilled and Calc(true)
-                    // runs, so both work on the new object.
-                    this.DataContext = meisai;
-
-                    //Bug_No.585 Start
-                    setYotoSekoKbnCombo();
-                    ((VmMeisaiCalc)this.DataContext).Calc(true);
-                    //Bug_No.585 End
-                    this.targetMeisaiListData = meisai.MeisaiList.FirstOrDefault();
-
-
-
-                }
-
-                return true;
-
-            }).Result;
-
+            // The screen shows the line and redraws itself (refreshScreen, piece .9).
+            return await this.refreshScreen(meisai, meisaiInfo);
         }
 
 
@@ -442,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 var result = new UdtReadGaibuMeisaiDetailListRet();
 
-                result.MEISAI_NO = detail.MEISAI_NO;
+                result.MEISAI_NO = (int?)detail.MEISAI_NO;
                 result.MOTO_TEI_KBN = detail.MOTO_TEI_KBN;
                 result.BUKEN_NO = detail.BUKEN_NO;
 

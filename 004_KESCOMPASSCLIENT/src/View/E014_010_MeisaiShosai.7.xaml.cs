@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // This runs after setComboAsync has succeeded, so the maker list is loaded only
                 // once the master lists are available.
-                await this.setMakerListComboAsync();
+                await this.inputDatasourceInitializeAsync();
 
                 // kosuShubetsuList is filled by setComboAsync, so this binding depends on the call
                 // above having returned true.
@@ -162,7 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The display is refreshed before the narrowing and default selections below, so those
             // act on the newly loaded line.
-            await this.refreshShosaiDisp();
+            if (await this.initData()) await this.inputMeisaiDatasourceKohi();
 
             this.shiborikomiKamokuSaimoku();
 

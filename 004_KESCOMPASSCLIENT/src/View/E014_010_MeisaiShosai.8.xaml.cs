@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 var tmpMeisaiDetail = from item in meisaiCalcData.MeisaiDetailList where item.MEISAI_ID == targetMeisaiListData.MEISAI_ID orderby item.SEQ select item;
                 var tmpMeisaiTekiyo = from item in meisaiCalcData.MeisaiTekiyoList where item.MEISAI_ID == targetMeisaiListData.MEISAI_ID orderby item.SEQ select item;
 
-                if (!(await judgeKohiDetail())) {
+                if (!(await checkExistKohi())) {
                     MessageBox.Show(String.Format(Message.EE014_001, Display.TXT_KOHI_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.kosuGroup.IsEnabled = false;
                     // Set to empty so the DeepCopy into kohiDetailListEdit below still has a
@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     kohiDetailCopyMoto = new ObservableCollection<UdtIOKohiDetail>();
                 }
 
-                if (!(await judgeIshikiDetail())) {
+                if (!(await checkExistIshiki())) {
                     MessageBox.Show(String.Format(Message.EE014_001, Display.TXT_ISHIKI_DETAIL_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.ishikiGroup.IsEnabled = false;
                     ishikiDetailCopyMoto = new ObservableCollection<UdtIOIshikiDetail>();
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 }
 
                 // 外部取り込み明細情報取得処理
-                gaibuMeisaiDetailList = await getGaibuMeisaiDetail();
+                gaibuMeisaiDetailList = await getGaibuMeisaiDataAsync();
                 // A null result means the fetch failed. The tab is disabled, and an empty list
                 // keeps the Count check below from throwing.
                 if (gaibuMeisaiDetailList == null) {
@@ -95,13 +95,13 @@ namespace K_ESCOMPASS_CLIENT.View {
                 var tmpMeisaiTekiyo = from item in meisaiCalcData.MeisaiTekiyoList where item.MEISAI_ID == targetMeisaiListData.MEISAI_ID orderby item.SEQ select item;
 
             // Same failure handling as in the MEISAI_NO branch above.
-            if (!(await judgeKohiDetail())) {
+            if (!(await checkExistKohi())) {
                     MessageBox.Show(String.Format(Message.EE014_001, Display.TXT_KOHI_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     this.kosuGroup.IsEnabled = false;
                     kohiDetailCopyMoto = new ObservableCollection<UdtIOKohiDetail>();
                 }
 
-            if (!(await judgeIshikiDetail())) {
+            if (!(await checkExistIshiki())) {
                 MessageBox.Show(String.Format(Message.EE014_001, Display.TXT_ISHIKI_DETAIL_INF), Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.ishikiGroup.IsEnabled = false;
                 ishikiDetailCopyMoto = new ObservableCollection<UdtIOIshikiDetail>();

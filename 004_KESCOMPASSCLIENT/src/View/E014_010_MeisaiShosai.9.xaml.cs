@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     || (e.PropertyName == CommonUtility.GetPropertyName(() => meisaiList.SEKO_CD))))
                         {
                             //施工費用区分が変わったら、費用詳細画面を更新
-                            await this.resetKohiShosai(meisaiList);
+                            await this.SetJigyoKohi(meisaiList);
                         }
                     }
                     if ((e.PropertyName == CommonUtility.GetPropertyName(() => meisaiList.YAKAN_NM)))
@@ -204,9 +204,9 @@ namespace K_ESCOMPASS_CLIENT.View
             this.meisaiCalcData = meisai;
             this.targetMeisaiListData = meisaiInfo;
             // メーカー規格
-            await this.setMakerListComboAsync();
+            await this.inputDatasourceInitializeAsync();
             this.setYotoSekoKbnCombo();
-            await this.refreshShosaiDisp();
+            if (await this.initData()) await this.inputMeisaiDatasourceKohi();
             this.settingPropertyChange(true);
             this.writeTekiyo1.TextChanged += writeTekiyo1_TextChanged;
             this.writeTekiyo2.TextChanged += writeTekiyo1_TextChanged;

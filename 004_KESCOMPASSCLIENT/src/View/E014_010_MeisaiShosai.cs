@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The maker list is fetched once and kept on the panel; later openings reuse it as
                 // long as it stays non-null.
-                var result = await this.MitPanel.GetMakerListAsync(this.targetMeisaiListData.BUKEN_NO, this.targetMeisaiListData.MEISHO_CD, this.targetMeisaiListData.TEKIYO_CD);
+                var result = await this.MitPanel.GetGroupListAsync(this.targetMeisaiListData.BUKEN_NO, this.targetMeisaiListData.MEISHO_CD, this.targetMeisaiListData.TEKIYO_CD);
                 if (!result)
                 {
                     // On failure the list on the panel is left untouched and the combo box keeps

@@ -1,6 +1,4 @@
 using K_ESCOMPASS_CLIENT.Model;
-using K_ESCOMPASS_CLIENT_LIB.Control;
-using K_ESCOMPASS_CLIENT_LIB.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -45,54 +43,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// ウィンドウを表示する(非同期に表示)
         /// </summary>
         /// <param name="meisaiCalc"></param>
-        public new async void Show(VmMeisaiCalc meisaiCalc, UdtIOMeisaiInf meisaiInfo)
+        public void Show(VmMeisaiCalc meisaiCalc, UdtIOMeisaiInf meisaiInfo)
         {
-            ///見積画面パーツデータ取得
-            var MitPanel = this.Tag as E010_MitsumoriDataControl;
-            ///子ウィンドウ内変更フラグ
-            bool child_flg = false;
-            // The parent's child-changed flag is captured before initialisation and written back
-            // afterwards, so loading a line into this window does not itself mark the parent as
-            // changed.
-            if (MitPanel != null && MitPanel.ParentWin != null)
-            {
-                child_flg = MitPanel.ParentWin.ChildChangedFlg;
-            }
-            ///非同期で見積入力を交換します
-            await System.Threading.Tasks.Task.Delay(1);
-            var HoyuMstList = K_ESCOMPASS_CLIENT_LIB.Control.DataControl.GetEscHoyuMst();
-            var vmDataControl = vmMeisaiDetail.Instance;
-            // Set to true while the detail is initialised, then replaced below by the grid's own
-            // edited state once loading is done.
-            updateChkFlg = true;
-            if (vmDataControl.InitVmMeisaiDetail(HoyuMstList == null ? string.Empty : HoyuMstList.ZKN_COMMENT, meisaiCalc, meisaiInfo, MitPanel.ET_KBN == 2 ? false : true, E012_ExcelService.AlartMessage()?.Result))
-            {
-                ///見積詳細変更 初期処理
-                detailControlInit(meisaiInfo);
-
-                ///変更フラグの設定
-                updateChkFlg = MitPanel.DataControl.GetSpreadEdited();
-                if (MitPanel != null && MitPanel.ParentWin != null)
-                {
-                    //子ウィンドウ編集フラグ更新
-                    MitPanel.ParentWin.ChildChangedFlg = child_flg;
-                }
-                ///画面を表示
-                System.Windows.Window win = this;
-                ///見積画面パーツデータ設定
-                win.Tag = MitPanel;
-                ///親ウィンドウから明細変更を呼び出した場合 親ウィンドウを設定する。
-                /// ※excelExportから明細変更が呼び出された場合、MitPanel.ParentWinがnullになるために
-                if (MitPanel.ParentWin == null)
-                    MitPanel.ParentWin = Application.Current.MainWindow as E000_MitWindow;
-
-                // The height is set on every show, so a size the user chose while the window was
-                // open does not carry over to the next line.
-                win.Height = 650;
-                win.Show();
-
-            }
-            return;
+            // The screen loads the line and shows itself (ShowMeisaiShosai, piece .7).
+            this.ShowMeisaiShosai(meisaiCalc, meisaiInfo);
         }
 
         #endregion

@@ -428,79 +428,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// 若番指定場合の処理
-        /// 下書見積書画面を再表示する
+        /// 抽出した内訳・明細の開判定情報を取得する（getKaiInfo）
         /// </summary>
         /// <returns></returns>
         public async Task<bool> setUchiwakemeisaiKaiJugde()
         {
-            // A revision number of 1 or less needs no check, so the method reports success without
-            // checking input or sending anything to the server.
-            if (this.mitsumoriCalc.KaiNum <= 1)
-                return true;
-
-            // The checks run in order and stop at the first failure, so later checks, including
-            // the async ones, never run after an earlier one fails.
-            if (!MitPanel.JugdeInputData()) return false;
-            if (!await MitPanel.JugdeCopy()) return false;
-            if (!await MitPanel.JugdeEqual()) return false;
-            // This check continues only when HasErrorAll is true, which is the reverse of the
-            // other checks.
-            if (!MitPanel.HasErrorAll) return false;
-            var hasCheck = MitPanel.ItemCheck();
-
-            // 入力チェックエラー
-            if (!hasCheck.HasValue || !hasCheck.Value)
-            {
-                // After an error, focus goes back to the grid for the current view so the user can
-                // correct the input.
-                if (MitPanel.NowDispKbn == ent.GamenHyoujiKbn.TANKA_TOITSU)
-                {
-                    this.tankaToitsuMeisai.Focus();
-                }
-                else
-                {
-                    this.MITSUMORI_ShousaiSpreadGrid.Focus();
-                }
-                return false;
-            }
-
-            // 入力チェックエラー
-            if (!await MitPanel.AddVk())
-            {
-                // If AddVk fails, focus returns the same way as for the input check error.
-                if (MitPanel.NowDispKbn == ent.GamenHyoujiKbn.TANKA_TOITSU)
-                {
-                    this.tankaToitsuMeisai.Focus();
-                }
-                else
-                {
-                    this.MITSUMORI_ShousaiSpreadGrid.Focus();
-                }
-                return false;
-            }
-            //一度成形をクリア
-            mitsumoriCalc.Seikei.XmlMitBukData.IUchiwakemeisaiKaiJugde.HasSeikei = false;
-            // Both HasSeikei flags are cleared so the next MitsumoriSeikei call formats everything
-            // again rather than reusing earlier results.
-            mitsumoriCalc.Seikei.XmlMitBukData.IMitCommon.HasSeikei = false;
-
-            // 画面上の物件全体の成形も含めすべて成形処理を行う。
-            await mitsumoriCalc.MitsumoriSeikei(false);
-            // This is set after formatting finishes so later code treats the first formatting pass
-            // as done.
-            this.mPanel.firstMitSeikei = true;
-            //再描画
-            if (!MitPanel.setDateVm()) return false;
-
-            if (MitPanel.NowDispKbn == ent.GamenHyoujiKbn.TANKA_TOITSU)
-            {
-                this.tankaToitsuMeisai.Focus();
-            }
-            else
-            {
-                this.MITSUMORI_ShousaiSpreadGrid.Focus();
-            }
-            return true;
+            return await this.getKaiInfo();
         }
 
         #endregion

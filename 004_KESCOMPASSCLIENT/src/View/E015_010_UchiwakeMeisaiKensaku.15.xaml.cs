@@ -35,10 +35,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // 見積情報の初期化処理
             if (!MitWinFirstFlg)
             {
-                // The combo data depends on the property number. If loading fails the user is told
+                // The combo data comes from the shared code tables. If loading fails the user is told
                 // and the screen is not initialised. MitWinFirstFlg stays false, so the next call
                 // retries the whole setup.
-                bool retField = await setComboAsync(MitPanel.BukenInfo.BUKEN_NO);
+                bool retField = await getHanyoNameListAsync();
                 if (retField == false)
                 {
                     MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

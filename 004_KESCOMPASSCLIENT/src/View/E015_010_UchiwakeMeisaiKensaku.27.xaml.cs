@@ -79,8 +79,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             foreach (VmMeisaiSearchRet data in responseData)
             {
-                // Details have no kei or tax flag, so -1 is passed for both.
-                data.MeisaiZokuseiKeiKbn = this.MitPanel.DataControl.ZokuseiToZokuseiKei(E010_MitsumoriCommon.DATA_KBN.MEISAI, data.MeisaiInf.MEISAI_ZOKUSEI_KBN, -1, -1);
+                // Details have no kei or tax flag, so -1 and no tax flag are passed.
+                data.MeisaiZokuseiKeiKbn = this.MitPanel.DataControl.ZokuseiToZokuseiKei(E010_MitsumoriCommon.DATA_KBN.MEISAI, data.MeisaiInf.MEISAI_ZOKUSEI_KBN, -1, null);
             }
 
             return responseData;

@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The check button switches the bulk condition to TANKA_SELECT and rebuilds it.
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.TANKA_SELECT;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
         }
         #endregion
 
@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //検索条件部品に画面．現在の物件Noを設定する。
             ikatsuSearchJyoken.UchiMeiTankaJoken.BUKEN_NO = MitPanel.BukenInfo.BUKEN_NO;
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.TANKA_TOITSU;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
 
         }
         #endregion
@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.TANKA_JIDO_SET;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
 
         }
         #endregion
@@ -158,7 +158,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.FUSEN_ALL_SEARCH;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
         }
         #endregion
 
@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.FUSEN_SEARCH;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
         }
 
         #endregion
@@ -196,7 +196,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void hikakuCheck(object sender, RoutedEventArgs e)
         {
             meisaiIkatsuKbn = WsMeisaiIkatsuSearchKey.SEARCHKBN.DATA_SABUN_CHECK;
-            setMeisaiIkatsuJoken();
+            SearchButton_Click(sender, e);
         }
         #endregion
 

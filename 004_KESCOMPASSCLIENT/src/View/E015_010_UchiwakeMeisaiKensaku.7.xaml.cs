@@ -405,48 +405,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
         /// <summary>
-        /// 現在のコンボボックスに部分コード搭載するメソッド
-        /// </summary>
-        async Task<bool> setComboAsync(int? bukenNo)
-        {
-            // Nothing is awaited in this method, so it runs synchronously on the caller's thread.
-            var result = new BRATEFEN.Utility.DataAccessUtility().GetKyotsuuBukenData(bukenNo);
-            if (result == null || result.Value.IsNullOrEmpty())
-            {
-                // Returns before filling either combo box, so both keep their earlier item
-                // sources.
-                return false;
-            }
-
-            // 非全角等の設定
-            List<HANYO_KBN> hKbnItems = new List<HANYO_KBN>
-            {
-                new HANYO_KBN(){ Display = "カタカナ", Value = (int)ChikanHoho.Zenkaku_Katakana},
-                new HANYO_KBN(){ Display = "ひらがな", Value = (int)ChikanHoho.Zenkaku},
-                new HANYO_KBN(){ Display = "カナ（半角）", Value = (int)ChikanHoho.Hankaku_Katakana},
-                new HANYO_KBN(){ Display = "英数字（半角）", Value = (int)ChikanHoho.Hankaku}
-            };
-
-            // Each entry is shown as its value, a colon and its key, and the value is also used as
-            // the selected value.
-            this.bukenNoC.ItemsSource = result.Value
-                .Select(x => new HANYO_KBN { Display = x.Value.ToString() + ":" + x.Key, Value = x.Value }).ToList();
-            this.chikanHohoList.ItemsSource = hKbnItems;
-
-            // コード検索のための初期設定
-            base.SearchVm.YmdkbnInit();
-            base.SearchVm.MeisaiInf.KY_TNK_YMD_KBN = (int)YmdKbn.MitsumoriUkewatashiD;
-
-            // 科目ユーザーコードを非表示
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.KBS_KAIZEN)
-            {
-                this.userCodeGrid2.Visibility = Visibility.Collapsed;
-            }
-
-            return true;
-        }
-
-        /// <summary>
         /// チェックボックスのコンボ生成
         /// </summary>
         private void createCheckList(IEnumerable<UdtHanyoNameRet> mototeiList)

@@ -3,6 +3,8 @@
 // CommonElementsBiz). They repeat the program's own members: execShow -> firstShow (piece .15), the search/replace
 // buttons -> kensakuExecute/chikanExecute/allChikanExecute (piece .17) and SearchButton_Click (piece .24).
 // Moved here from pieces .3 (execShow and the button handlers) and .10 (setMeisaiIkatsuJoken).
+// setMeisaiIkatsuJoken (screenScrapBiz, CommonElementsBiz) repeats SearchButton_Click (piece .24), which the bulk-search
+// buttons of piece .3 (checkButton_Click, btnTankaToitsu_Click, ...) now call after setting meisaiIkatsuKbn.
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
 using BRATEFEN;

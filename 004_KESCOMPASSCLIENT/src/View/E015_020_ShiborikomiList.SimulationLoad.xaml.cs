@@ -1,5 +1,6 @@
 // Out of the build: members of E015_020_ShiborikomiList written for another product (ApiAccess, KEY_MITSUMORI, SYMETEC_NO, sim1..sim4);
-// nothing calls ChangeSimulationAsyncLoad, and GetHanyoNameList repeats getHanyoMeishoAsync (piece .13). Moved here from piece .9.
+// ChangeSimulationAsyncLoad repeats updateListAndSim (piece .13), which E070_000_SimulationFunc's narrowing cases call,
+// and GetHanyoNameList repeats getHanyoMeishoAsync (piece .13). Moved here from piece .9.
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Controls;
 using IG_CLIENT_CUSTOM;

@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// マスタメンテ表示処理
         /// </summary>
         /// <param name="Options"></param>
-        protected override async void DisplayMasterMainte(bool Options)
+        protected async void DisplayMasterMainte(bool Options)
         {
             ///取込情報を元に表示数料データ抽出
 
@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 建築工程初期化
         /// </summary>
-        protected override async System.Threading.Tasks.Task<bool> initKenchikuKoutei()
+        protected async System.Threading.Tasks.Task<bool> initKenchikuKoutei()
         {
             // The grid is emptied before the reload so that rows from the previous property are
             // not shown while the fetches run.

@@ -188,20 +188,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             try
             {
-                List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho> importList = new List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho>();
-                // If no CSV file is chosen, the import stops here and returns false.
-                if (!GotoReference("csv", Config.Settings.Default.ImportFilePath, ""))
-                {
-                    return false;
-                }
-                else
-                {
-                    importList = await GetMstKenMeishoStr(FilePath);
-                }
-                
-                // Rows read from the CSV go through ImportMstKenMeishoStr; the result of that step
-                // decides the return value.
-                var regi = await ImportMstKenMeishoStr(importList);
+                // The file chosen in the import dialog is read by importClickAsync; the result of
+                // that step decides the return value.
+                var regi = await importClickAsync();
 
                 if (regi == true)
                     return true;
@@ -212,8 +201,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Any exception during reading or import is logged, the user sees the generic
                 // error message, and the import reports failure.
-                kiroku.WriteError("K_ESCOMPASS_CLIENT.View.E045_010_ZairyoMasterMaintenance.Regist", e);
-                MessageBox.Show(Msg.MSG063E, Config.Settings.Default.SystemName, MessageBoxButton.OK, MessageBoxImage.Error);
+                System.Diagnostics.Trace.TraceError(e.Message);
+                MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
         }

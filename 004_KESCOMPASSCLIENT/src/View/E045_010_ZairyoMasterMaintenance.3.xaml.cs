@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 登録・更新処理を行います。
         /// </summary>
         /// <returns> true:成功、false:失敗 </returns>
-        async protected override System.Threading.Tasks.Task<bool> updateClickAsync()
+        async protected System.Threading.Tasks.Task<bool> updateClickAsync()
         {
             //画面上のデータを取り込む設定を行います。
             this.setDispNo(this.mstKenMeishoEdit);
@@ -122,7 +122,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// Excelインポートボタン押下時の処理を行います。
         /// </summary>
         /// <returns> true:成功、false:失敗 </returns>
-        async protected override System.Threading.Tasks.Task<bool> importClickAsync()
+        async protected System.Threading.Tasks.Task<bool> importClickAsync()
         {
             //マスタ格納リストのクリア
             this.importMstKenMeishoList.Clear();

@@ -364,8 +364,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            // 読み込むデータを選択する為ビジー表示を手動で制御する
-            this.busyInstance.ForceHidden = true;
 
             // 抽出 単価マスタ取得
             if (!await this.getMstZairyo())
@@ -373,12 +371,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            if (this.dispKbn == DISP_KBN.MST_TANKA && this.myMode == WindowMode.Edit)
+            if (this.dispKbn == DISP_KBN.MST_TANKA && this.myMode == WindowMode.WRITE)
             {
                 // 検索ボタン活性化
-                this.searchButton.IsEnabled = true;
+                this.search.IsEnabled = true;
                 // 前方一致検索ボタン活性化
-                this.forwardMatchSearchButton.IsEnabled = true;
+                this.searchInput.IsEnabled = true;
             }
 
             // 見積作成からの表示の場合、該当のツリー選択要求を掛ける
@@ -453,41 +451,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> getKamokuList()
         {
-            ModelBehaviorHelper mBh = new ModelBehaviorHelper();
-            masterSpread.BeginBusy(mBh.MsgReturn(this, MethodBase.GetCurrentMethod().Name, SYSMessage.MSG_COMPILE_GET_KAMOKU));
-            try
+            // 科目一覧を取得
+            if (!await this.GetMasterKamokuList())
             {
-                // 科目一覧を取得
-                var _s_Mst_Kamoku = new UdtMstKamoku(this);
-                string _shumokuCd = this.shumokuCode.Text;
-
-                // Choosing "all" clears the category combo, because there is no single parent code
-                // to narrow the categories by.
-                if (_shumokuCd == K_ESCOMPASS_CLIENT.Resource.Display.TXT_ALL)
-                {
-                    this.kamokuCombo = null;
-                }
-                else
-                {
-                    this.shiborikomiKamokuList = await _s_Mst_Kamoku.SetShumoku(_shumokuCd);
-                    // Ordering by code and then name gives a stable order even when codes repeat.
-                    var kamokulist = this.shiborikomiKamokuList.OrderBy(p => p.KAMOKU_CD).ThenBy(p => p.KAMOKU_NM).ToArray();
-                    this.kamokuCombo = CellTypeCreator.CreateEditable<ComboBoxCellType>(kamokulist, CommonUtility.GetPropertyName<UdtMstKamoku>(p => p.KAMOKU_CD), CommonUtility.GetPropertyName<UdtMstKamoku>(p => p.KAMOKU_NM));
-                    this.kamokuCombo.MatchingColumnIndex = 1;
-                }
-
-            }
-
-            catch (Exception ex)
-            {
-                this.ShowMessageBoxError(SYSMessageUtil.MSG_E01, new SystemException("科目一覧取得失敗"));
-
                 return false;
             }
-            finally
-            {
-                masterSpread.EndBusy();
-            }
+
+            // Ordering by code and then name gives a stable order even when codes repeat.
+            this.kamokuCombo.ItemsSource = this.shiborikomiKamokuList.OrderBy(p => p.KAMOKU_CD).ThenBy(p => p.KAMOKU_NM).ToArray();
+            this.kamokuCombo.MatchingColumnIndex = 1;
 
             return true;
         }
@@ -499,62 +471,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async override Task<bool> getTreeData()
         {
             // 科目一覧取得
-            // 科目工種コードは見積から呼出さない場合は旧工種コードから取得する
-            if (this.dispKbn == DISP_KBN.MST_TANKA || myMode == WindowMode.Sansyo)
-            {
-                // 取得した科目一覧を物件情報に設定
-                this.shumokuKamokuSedaiNo = this.concreteMaster.getShumokuKamokuSedai();
-            }
-
-            // 各世代マスタ詳細リストの取得
-            var sedaiKanriDetailList = await this.getSedaiKanriDetailMaster();
-            if (sedaiKanriDetailList == null)
-            {
-                return false;
-            }
-
-            // 科科目工種世代マスタ詳細を対象のみ抽出
-            var sedaiData = sedaiKanriDetailList.Where(item => item.SEDAI_SHURUI_CD == this.CD_SHURUI_CODE_SHU)
-                                        .Where(item => item.SHIYO_KBN == UdtMstSedaiKanriDetail.SHIYO_KBN_MUKO)
-                                        .Where(item => item.SEDAI_NO == this.shumokuKamokuSedaiNo);
-
-            // 科目コードからツリー情報を所得する
-            this.shumokuKamokuTreeData = null;
-            // The tree data is reset to null before the loop, so when no generation row matches it
-            // stays null while the method still returns true.
-            try
-            {
-                foreach (var item in sedaiData)
-                {
-                    IEnumerable<UdtShumokuKamokuSaimokuTree> shumokuKamokuTreeData = await UdtShumokuKamokuSaimokuTree.SelectByCodeSedai(
-                                this,
-                                item.CD_ZOKUSEI1
-                            );
-
-                    // 科目コードツリー情報を取得
-                    if (shumokuKamokuTreeData == null)
-                    {
-                        // A null result for any one generation aborts the whole load with false,
-                        // leaving the tree data holding only the rows gathered before it.
-                        return false;
-                    }
-
-                    if (this.shumokuKamokuTreeData == null)
-                    {
-                        this.shumokuKamokuTreeData = shumokuKamokuTreeData;
-                    }
-                    else
-                    {
-                        this.shumokuKamokuTreeData = this.shumokuKamokuTreeData.Concat(shumokuKamokuTreeData);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-
-            return true;
+            // 科目工種ツリーは選択中の世代に対応する種目科目世代から取得する
+            return await this.GetMasterShumokuKamokuSaimokuTreeData();
         }
 
         /// <summary>
@@ -564,83 +482,30 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> getMstZairyo()
         {
             // データ取得メソッド
-            UdtMstKenMeisho find = new UdtMstKenMeisho(this);
-
-            try
+            // 選択中の世代の名称一覧を取得する
+            if (!await this.GetMstKenMeisho())
             {
-                IEnumerable<UdtMstKenMeisho> data;
-                if (this.dispKbn == DISP_KBN.MEIN_MENU)
-                {
-                    // 画面初期表示は見積情報から工事名を取得する
-                    VmMitsumoriData mitsumoriData = await VmMitsumoriData.Find2(this, this.tgtBukenNo);
-                    // Find2 is assumed to return data with a property record; a null result would
-                    // throw here and reach the catch below.
-                    UdtBukkenInf bukken = mitsumoriData.BukenInf;
-                    // 地区取得
-                    var chiku = await UdtMstChiku.Find(bukken.ESTIMATION_CHIKU_CD, bukken.ESTIMATION_DATA_VERSION, this);
-
-                    if (chiku != null && !string.IsNullOrEmpty(bukken.KENMEI))
-                    {
-                        // 地区と工事名で建値マスタを取得する
-                        data = await UdtMstKenMeisho.FindKensaku(chiku.CHIKU_ZOKUSEI1, chiku.CHIKU_ZOKUSEI2, bukken.KENMEI);
-                    }
-                    else
-                    {
-                        /// ①世代番号(建値)最新版で全抽出
-                        /// ②抽出された508件の①にて世代番号管理マスタ、地区マスタから世代番号と地区名を取得して工事名に地区名を追加
-                        /// ③②にて追加した情報を元に取引先、地区で 取引先（例:ハウス、ハウスB、ハウスF）と地区名（例:関東、関東2、関東3）を決定する。
-                        /// 初回起動時だけ世代番号（建値）を最新で情報取得
-                        if (kenchikuSedaiNo == null)
-                        {
-                            UdtMstSedai mstSedai = await UdtMstSedai.FindNewSedaiNo(this, SYSConst.CD_SHURUI_CODE_KENCHIKU);
-                            if (mstSedai == null)
-                            {
-                                this.ShowMessageBoxWarning(SYSMessageUtil.MSG_W09);
-                                return false;
-                            }
-
-                            kenchikuSedaiNo = mstSedai.SEDAI_NO;
-                        }
-
-                        // A cast of the nullable is safe here because the branch above either
-                        // assigns it or returns.
-                        data = await KentikuMasterAssist.SearchByKentikuMeishou((int)kenchikuSedaiNo, this, 1);
-                    }
-                }
-                else
-                {
-                    data = await find.FindShumoku(this.shumokuKamokuSedaiNo, this.shumokuCd, this.kamokuCd, this.saimokuCd);
-                }
-
-                // With no rows the grid is cleared and the method still reports success, while the
-                // edit list and filter combo keep their earlier contents.
-                if (data.Count() == 0)
-                {
-                    masterSpread.ItemsSource = null;
-                    return true;
-                }
-
-                // The selection is reset to empty whenever new data arrives, so rows chosen before
-                // cannot refer to rows that are no longer listed.
-                this.selectList = new UdtMstKenMeisho[0];
-
-                // Rows are ordered by category code before they are bound, so rows of the same
-                // category sit together in the grid.
-                this.mstKenMeishoEdit = new System.Collections.ObjectModel.ObservableCollection<UdtMstKenMeisho>(
-                                                 data.OrderBy(item => item.KAMOKU_CD)
-                                                 );
-
-                // The filter combo is built from the company values of the list just loaded, so
-                // its choices always match the current rows.
-                this.CreateFileterCombo(this.mstKenMeishoEdit, item => item.KENCHIKU_KAISHA);
-
-            }
-            catch (Exception ex)
-            {
-                this.ShowMessageBoxError(SYSMessageUtil.MSG_E01, ex);
-                this.CommandLog("単価マスタ取得処理", LogUtility.DebugLogKbn.MESSAGE);
                 return false;
             }
+            IEnumerable<UdtMstKenMeisho> data = this.mstKenMeishoList;
+
+            // With no rows the grid is cleared and the method still reports success, while the
+            // edit list keeps its earlier contents.
+            if (data.Count() == 0)
+            {
+                masterSpread.ItemsSource = null;
+                return true;
+            }
+
+            // The selection is reset to empty whenever new data arrives, so rows chosen before
+            // cannot refer to rows that are no longer listed.
+            this.selectList = new UdtMstKenMeisho[0];
+
+            // Rows are ordered by category code before they are bound, so rows of the same
+            // category sit together in the grid.
+            this.mstKenMeishoEdit = new System.Collections.ObjectModel.ObservableCollection<UdtMstKenMeisho>(
+                                             data.OrderBy(item => item.KAMOKU_CD)
+                                             );
 
             return true;
         }

@@ -15,7 +15,6 @@ using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using BRATEFEN.Utility;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using System.Threading.Tasks;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
@@ -33,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 画面表示時イベント
 		/// </summary>
 		/// <remarks>画面を開いた際の処理を記述</remarks>
-		protected override async void OnMasterMainteOpened() {
+		protected async void OnMasterMainteOpened() {
 			// The master list is shown only when initialisation reports success.
 			if (await InitMstTekiyo()) {
 				// 初期表示に要素マスタ一覧表示
@@ -138,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		private async Task<bool> setShumokuSedaiNoAsync() {
 			var wsSedaiNo = new WsReadSedaiNoPrm();
 			wsSedaiNo.BukenNo = this.bukenNo;
-			wsSedaiNo.MasterKbn = (int)SedaiPrm.Shumoku;
+			wsSedaiNo.MasterKbn = (int)MasterKbnConstan.SHUMOKU;
 			var udSedai = await GetSedaiNoAsync(wsSedaiNo);
 			// A null result shows the error dialog and leaves the stored generation number
 			// unchanged.
@@ -158,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		private async Task<bool> setKenchikuSedaiNoAsync() {
 			var wsSedaiNo = new WsReadSedaiNoPrm();
 			wsSedaiNo.BukenNo = this.bukenNo;
-			wsSedaiNo.MasterKbn = (int)SedaiPrm.KenchikuKamoku;
+			wsSedaiNo.MasterKbn = (int)MasterKbnConstan.KENCHIKU_1;
 			var udSedai = await GetSedaiNoAsync(wsSedaiNo);
 			if (udSedai == null) {
 				MessageBox.Show(Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			// The generation-management number of the subject-adoption-generation row links to the
 			// MASTER_KBN 18 row; if either row is missing, neoSedaiNo stays null and the tree
 			// request is sent with no generation.
-			var sedaiKanriNoList = sedaiKanriDetailList.Where(s => s.MASTER_KBN == (int)DataObject.UserDataType.UdtMstSedaiKanriDetail.masterKbn.科目採用世代No).FirstOrDefault();
+			var sedaiKanriNoList = sedaiKanriDetailList.Where(s => s.MASTER_KBN == (int)K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstSedaiKanriDetail.masterKbn.科目採用世代No).FirstOrDefault();
 			int? neoSedaiNo = null;
 			if (sedaiKanriNoList != null)
 			{

@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// マスタ摘要データ更新
         /// </summary>
         /// <returns>処理成功：true、処理失敗：false</returns>
-        protected override async Task<bool> updateMstData()
+        public override async Task<bool> UpdateMasterData()
         {
             // 表示順を設定
             this.setDispNo(this.mstKenTekiyoEdit);
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// マスタ摘要マスタデータを書込む
         /// </summary>
         /// <param name="updateDataList">更新対象データリスト</param>
-        protected override async Task<bool> writeMstData(IEnumerable<UdtMstKenTekiyo> updateDataList)
+        protected async Task<bool> writeMstData(IEnumerable<UdtMstKenTekiyo> updateDataList)
         {
             // インスタンスを生成
             EsHttpClient client = EsHttpClient.Instance;
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// マスタ摘要データ取込
         /// </summary>
         /// <returns>処理成功：true、処理失敗：false</returns>
-        protected override async Task<bool> importMstData()
+        protected async Task<bool> importMstData()
         {
             // 対象エクセルシート上データを格納リストをクリア
             this.importMstKenTekiyoList.Clear();
@@ -199,7 +199,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     udtData.TEKIYO_NM = Convert.ToString(excelCreator.Pos(4, i).Value);
 
                     // 名称が入力されていない場合
-                    if (udtData.TEKIYO_NM.Length > E0E0_000_BaseE.EDIT_WIDTH || string.IsNullOrEmpty(udtData.TEKIYO_NM))
+                    if (udtData.TEKIYO_NM.Length > E0E0_000_BaseE_MasterMaintenance.EDIT_WIDTH || string.IsNullOrEmpty(udtData.TEKIYO_NM))
                     {
                         errMsg = string.Format(MstMessage.EK000_003, i, MstDisplay.TXT_TEKIYO_NM);
                         MessageBox.Show(errMsg);

@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
-using static SYMETEC_COMMON_LIB.Const.CommConstant;
-using static SYMETEC_COMMON_LIB.Const.CommConstant.DbConstant.TableName;
 using GrapeCity.Windows.SpreadGrid;
 using System.Linq.Expressions;
 using System;
@@ -180,76 +178,6 @@ namespace K_ESCOMPASS_CLIENT.View
             searchSpread(masterSpread);
         }
 
-
-        /// <summary>更新処理。</summary>
-        /// <returns>true:更新成功,false:更新失敗</returns>
-        public async override Task<bool> UpdateMasterData()
-        {
-            //選択一覧データ取得
-            this.selectList = SerializeUtil.DeepClone(getSpreadCurrentItemsSource<UdtMstKenTekiyo>(masterSpread));
-
-            //表示データ取得
-            this.mstKenTekiyoEdit = (ObservableCollection<UdtMstKenTekiyo>)getSpreadCurrentItemsSource<UdtMstKenTekiyo>(masterSpread);
-
-            //絞込入力の入力チェック
-            if (checkKeyKomoku() > 0)
-            {
-                showMessage(SYMETEC_CLIENT_CUSTOM.KeyConst.MessageId.W0105);
-                return false;
-            }
-
-            // The duplicate check runs on the snapshot, before DISP_NO is renumbered and before
-            // rows are flagged for deletion.
-            UdtMstKenTekiyo primaryKeyWarn = primaryCheck(this.selectList);
-            if (primaryKeyWarn != null)
-            {
-                // Null key parts are shown as "--" so the message always gets four arguments.
-                showMessage(SYMETEC_CLIENT_CUSTOM.KeyConst.MessageId.W0243, primaryKeyWarn.SEDAI_NO == null ? "--" : primaryKeyWarn.SEDAI_NO.ToString(),
-                                                                          primaryKeyWarn.SHUMOKU_CD == null ? "--" : primaryKeyWarn.SHUMOKU_CD,
-                                                                          primaryKeyWarn.KAMOKU_CD == null ? "--" : primaryKeyWarn.KAMOKU_CD,
-                                                                          primaryKeyWarn.TEKIYO_CD == null ? "--" : primaryKeyWarn.TEKIYO_CD);
-                return false;
-            }
-
-            // 表示順設定
-            this.setDispNo(this.selectList);
-
-            //削除行と同じコードが更新対象に存在しないかチェック
-            mstKenTekiyoEdit = new ObservableCollection<UdtMstKenTekiyo>(this.deleteMstDataShiborikomi());
-
-            //削除更新行 and 更新行
-            mstKenTekiyoEdit = new ObservableCollection<UdtMstKenTekiyo>(this.updateMstDataShiborikomi(mstKenTekiyoEdit));
-
-            try
-            {
-                // With nothing added, changed or deleted, the method returns false without
-                // touching the database or calling updateDefault.
-                if (mstKenTekiyoEdit.Count > 0)
-                {
-                    //マスタ更新::摘要マスタ
-                    // DBアクセス
-                    this.dataAccess.UpdateE046(mstKenTekiyoEdit);
-
-                    // disp_no再計算
-                    this.updateDispNoProc();
-                }
-                else
-                {
-                    return false;
-                }
-
-                //マスタ更新処理
-                await this.updateDefault();
-                return true;
-            }
-            catch (Exception e)
-            {
-                // The error message is shown first, and then the exception is passed on to the
-                // caller.
-                showMessage(SYMETEC_CLIENT_CUSTOM.KeyConst.MessageId.E9001);
-                throw e;
-            }
-        }
 
         private UdtMstKenTekiyo primaryCheck(IEnumerable<UdtMstKenTekiyo> list)
         {

@@ -303,113 +303,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<Boolean> settingSedaiComboAsync()
         {
-            this.sedaiMaster = await C046_010_Tekiyo.GetSedaiKanriMaster(
-                        this.GetUCtl<UCtlMenu>("menubar").nowUser,
-                        this.GetUCtl<UCtlMenu>("menubar").nowMenu,
-                        this.myMode
-                        );
-
-            // When no generation data is returned, the combo is left as it is, but DataContext is
-            // still set below.
-            if (this.sedaiMaster != null)
-            {
-                // コンボボックス初期化
-                this.sedaiList.Items.Clear();
-
-                // 世代NOが指定されている場合
-                if (this.shumokuKamokuSedaiNo.HasValue)
-                {
-                    // 該当工事区分のインデックスを検索
-                    var index = this.sedaiMaster.First(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == this.shumokuKamokuSedaiNo).SORT_ID - this.sedaiMaster.First(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == this.shumokuKamokuSedaiNo).SEDAI_NO + 1;
-                    this.sedaiList.SelectedIndex = index;
-                }
-
-                // 工事区分作成
-                if (myMode == WindowMode.KAKUNIN || myMode == WindowMode.INPUT)
-                {
-                    // シーケンスIDの降順に表示
-                    //  【表示例】№1:第三世代、№2:第二世代、№3:第一世代
-                    this.sedaiList.ItemsSource = this.sedaiMaster.Select(_ => string.Format("№{0}：{1}", _.SEDAI_NO.ToString("D1"), _.SEDAI_NM)).Reverse();
-                    // 最終世代コンボボックス一番下を表示 + ツリーメニューの設定     (「受徴管理コントロール」マスタより、最終シーケンスNo)
-                    if (this.sedaiList.HasItems && !this.shumokuKamokuSedaiNo.HasValue)
-                    {
-                        Decimal? newlastSheqNo =
-                            this.sedaiMasterMax
-                            .First(_ => _.KEY_ID == (Decimal)DefaultSetting.SEDAI_KANRI_MST_LAST_SEQ_NO.KEY_ID)
-                            .NUMBER_KEY;
-
-
-                        if (newlastSheqNo != null)
-                        {
-                            // The items are listed in reverse, so the last sequence number counts
-                            // back from the end. For example, with 3 generations and a last
-                            // sequence number of 1, index 2 (the bottom item) is selected.
-                            this.sedaiList.SelectedIndex = (this.sedaiMaster.Count() - (int)newlastSheqNo);
-                        }
-
-                    }
-                    // 注番付き見積書作成
-                    else if (this.myMode == WindowMode.ORDERMIT)
-                    {
-                        // 世代NOは最後
-                        // シーケンスIDの降順に表示
-                        //  【表示例】№1:第三世代、№2:第二世代、№3:第一世代
-                        this.sedaiList.ItemsSource = this.sedaiMaster.Select(_ => string.Format("№{0}：{1}", _.SEDAI_NO.ToString("D1"), _.SEDAI_NM)).Reverse();
-                        // 最終世代コンボボックス一番下を表示 + ツリーメニューの設定
-                        if (shumokuKamokuSedaiNo == null && this.sedaiList.HasItems)
-                            this.sedaiList.SelectedIndex = 0;
-                    }
-
-                    // 作成中VMにセット
-                    var worksedai = this.sedaiMaster.Find(p => p.SEDAI_NO == (ulong)this.sedaiList.SelectedIndex + 1);
-                    if (worksedai != null)
-                    {
-                        if (this.myMode == WindowMode.INPUT)
-                        {
-                            // ユーザ入力の世代を保管
-                            this.workSedigamenViewModel.UserSedai = (int)worksedai.SEDAI_NO;
-                        }
-
-                        // 		見積積算内訳工種科目摘要マスタ
-                        this.workSedigamenViewModel.MstKenTekiyoData = new List<UdtMstKenTekiyo>(
-                            this.mstKenTekiyoList
-                            .Where(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == worksedai.SHUMOKU_KAMOKU_SEDAI_NO)
-                            .Select(_ => new UdtMstKenTekiyo(_))
-                            .OrderBy(p => p.HYOJI_JUN)
-                            .ToList());
-                    }
-                }
-                // 工事区分差替え　選択された工事区分のコンボを選択
-                if (myMode == WindowMode.UPDATE)
-                {
-                    this.sedaiList.ItemsSource = this.sedaiMaster.Select(_ => string.Format("№{0}：{1}", _.SEDAI_NO.ToString("D1"), _.SEDAI_NM));
-
-                    // 世代NOが指定されている場合
-                    if (this.shumokuKamokuSedaiNo.HasValue)
-                    {
-                        // 該当工事区分のインデックスを検索
-                        var index = this.sedaiMaster
-                            .First(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == this.shumokuKamokuSedaiNo).SORT_ID
-                            - this.sedaiMaster
-                            .First(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == this.shumokuKamokuSedaiNo).SEDAI_NO + 1;
-                        this.sedaiList.SelectedIndex = index;
-                    }
-                    // 現マスタの世代を作成中VMにセット
-                    var workSedai_ = this.sedaiMaster.Find(p => p.SEDAI_NO == (ulong)this.sedaiList.SelectedIndex + 1);
-                    if (workSedai_ != null)
-                    {
-                        // 見積積算内訳工種科目摘要マスタ
-                        this.workSedigamenViewModel.MstKenTekiyoData = new List<UdtMstKenTekiyo>(
-                            this.mstKenTekiyoList
-                                .Where(_ => _.SHUMOKU_KAMOKU_SEDAI_NO == workSedai_.SHUMOKU_KAMOKU_SEDAI_NO)
-                                .OrderBy(p => p.HYOJI_JUN)
-                                .ToList());
-                    }
-                }
-            }
-            // DataContext is assigned even when sedaiMaster is null.
-            this.DataContext = this.workSedigamenViewModel;
-            return true;
+            // 世代コンボを(未設定なら)設定する
+            return await this.initSedaiCombo();
         }
 
         /// <summary>
@@ -582,40 +477,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
         {
-            // 可能であれば検索条件（ＳＱＬ）で絞り込み * 世代NOが指定されていない場合の最新世代
-            var condition = new List<SqlWhereModel>();
-            condition.Add(new SqlWhereModel() { WhereValue1 = this.shumokuCd, WhereClause = SqlCluaseWhere.Equal, FieldName = "SHUMOKU_CD", ExpType = SqlExpType.String });
-            condition.Add(new SqlWhereModel() { WhereValue1 = this.kamokuCd, WhereClause = SqlCluaseWhere.Equal, FieldName = "KAMOKU_CD", ExpType = SqlExpType.String });
-            condition.Add(new SqlWhereModel() { WhereValue1 = this.shumokuKamokuSedaiNo, WhereClause = SqlCluaseWhere.Equal, FieldName = "SHUMOKU_KAMOKU_SEDAI_NO", ExpType = SqlExpType.Num });
+            // 世代管理詳細を取得する
+            var response = await Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, "K0B0_MstSedaiKanri.svc/GetMstSedaiKanriDetailList");
 
-            IEnumerable<UdtMstSedaiKanriDetail> storedDetail = null;
-
-            // 検索条件を全て含めた検索を実施する。
-            storedDetail = await this.workSedigamenViewModel.GetInitDataDetail(condition);
-
-            // 検索結果に見つからなかった科目を除いて再検索
-            if (storedDetail == null || storedDetail.Count() == 0)
+            // 取得できなかった場合
+            IEnumerable<UdtMstSedaiKanriDetail> storedDetail = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response);
+            if (storedDetail == null)
             {
-                // With the three conditions built above, this loop runs only for i = 1. Take(1)
-                // plus Skip(2) searches by work type and generation, leaving out the account code.
-                for (int i = 1; i < (condition.Count - 1); i++)
-                {
-                    // 科目
-                    storedDetail = await this.workSedigamenViewModel.GetInitDataDetail(condition.Take(i).Concat(condition.Skip(2)));
-
-                    // 見つかれば抜ける
-                    if (storedDetail != null && storedDetail.Count() > 0)
-                    {
-                        break;
-                    }
-                }
-            }
-
-            // 検索結果に見つからなかった世代で再検索
-            if (storedDetail == null || storedDetail.Count() == 0)
-            {
-                // 世代で再検索
-                storedDetail = await this.workSedigamenViewModel.GetInitDataDetail(condition.Take(2));
+                System.Windows.MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
+                this.Close();
+                return null;
             }
 
             return storedDetail;
@@ -627,207 +498,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         async Task<Boolean> getMstTekiyo()
         {
-            List<SqlWhereModel> whereClauseList = new List<SqlWhereModel>();
-
-            Boolean isMitUchiwakeSelected = true;
+            // 選択中の世代の摘要一覧を取得する
+            if (!await this.getMstKenTekiyoList())
             {
-                // この下の１ブロックは選抜くんの処理。
-                var shumokuCd = this.shumokuCd;
-                var kamokuCd = this.kamokuCd;
-
-                //【科目】の選択コードが、選抜くんのEnumerableに存在するかチェック
-                var shiborikomiKamokuList = this.shiborikomiKamokuList;
-                if (shiborikomiKamokuList != null)
-                {
-                    //【工事・科目の空コードOK】
-                    var isExistShiborikomiKamoku = shiborikomiKamokuList.Any(p=>
-                       (p.KOMK_CD == shumokuCd || (string.IsNullOrEmpty(p.KOMK_CD) && string.IsNullOrEmpty(shumokuCd)))
-                       &&
-                       (p.KAMK_CD == kamokuCd || (string.IsNullOrEmpty(p.KAMK_CD) && string.IsNullOrEmpty(kamokuCd))));
-
-                    if (isExistShiborikomiKamoku == false)
-                    {
-                        //【非選択状態にする】
-                        kamokuCd = null;
-
-                        // If the current line's codes are not in the narrowing list, the tree is
-                        // reset to "All" only and nothing is searched. selectedTree is then
-                        // cleared so the conditions below fall back to unspecified codes.
-                        this.maikingTree();
-                        isMitUchiwakeSelected = false;
-
-                        this.selectedTree = null;
-                    }
-                    else
-                    {           //【選択状態を保存しておく】
-                        UdtShumokuKamokuSaimokuTree result =
-                            shiborikomiKamokuList.FirstOrDefault(p =>
-                               (p.KOMK_CD == shumokuCd || (string.IsNullOrEmpty(p.KOMK_CD) && string.IsNullOrEmpty(shumokuCd)))
-                               &&
-                               (p.KAMK_CD == kamokuCd || (string.IsNullOrEmpty(p.KAMK_CD) && string.IsNullOrEmpty(kamokuCd))));
-
-                        if (result != null)
-                        {
-                            this.selectedTree = new VmTree<UdtShumokuKamokuSaimokuTree>(result);   //【S3/工事区分ツリー】から抽出
-                        }
-                    }
-                }
-
-                // Both a tree selection and a work type code are required. Otherwise work type and
-                // account code are searched as null.
-                if (this.selectedTree != null   // ツリー初期選択があり、かつ
-                    && shumokuCd != null)       // 内訳№指定があったか
-                {
-                    UdtShumokuKamokuSaimokuTree selectedTreeItem = this.selectedTree.Tree;
-
-                    //【検索条件】工事 入力/検索用の「０」？「００」？選抜くん・・・、
-                    if (selectedTreeItem.SHUMOKU_CD != null)
-                    {
-                        whereClauseList.Add(
-                        new SqlWhereModel()
-                        {
-                            WhereValue1 = shumokuCd
-                            , FieldName = "SHUMOKU_CD"
-                            , WhereClause = SqlCluaseWhere.Equal
-                            , ExpType = SqlExpType.String
-                        });
-                    }
-                    else
-                    {
-                        whereClauseList.Add(
-                        new SqlWhereModel()
-                        {
-                            WhereValue1 = null
-                            , FieldName = "SHUMOKU_CD"
-                            , WhereClause = SqlCluaseWhere.Equal
-                            , ExpType = SqlExpType.String
-                        });
-                    }
-
-
-                    if (selectedTreeItem.KAMOKU_CD != null)
-                    {
-                        //【検索条件】科目 入力/検索用の「０」？「００」？タイトル上記同様
-                        whereClauseList.Add(
-                        new SqlWhereModel()
-                        {
-                            WhereValue1 = kamokuCd
-                            , FieldName = "KAMOKU_CD"
-                            , WhereClause = SqlCluaseWhere.Equal
-                            , ExpType = SqlExpType.String
-                        });
-                    }
-                    else
-                    {
-                        whereClauseList.Add(
-                            new SqlWhereModel()
-                            {
-                                WhereValue1 = null
-                                , FieldName = "KAMOKU_CD"
-                                , WhereClause = SqlCluaseWhere.Equal
-                                , ExpType = SqlExpType.String
-                            });
-                    }
-                }
-                else
-                {
-                    //【ツリー初期表示選択がない】工事／科目は指定なしとする
-                    whereClauseList.Add(
-                    new SqlWhereModel()//【検索条件】工事 入力/検索用の「０」？「００」？選抜くん・・・、
-                    {
-                        WhereValue1 = null
-                        , FieldName = "SHUMOKU_CD"
-                        , WhereClause = SqlCluaseWhere.Equal
-                        , ExpType = SqlExpType.String
-                    });
-
-                    whereClauseList.Add(
-                    new SqlWhereModel()//【検索条件】科目 入力/検索用の「０」？「００」？タイトル上記同様
-                    {
-                        WhereValue1 = null
-                        , FieldName = "KAMOKU_CD"
-                        , WhereClause = SqlCluaseWhere.Equal
-                        , ExpType = SqlExpType.String
-                    });
-                }
+                return false;
             }
 
-            //【検索条件】細目 指定なし
-            whereClauseList.Add(
-            new SqlWhereModel()
-            {
-                WhereValue1 = null
-                , FieldName = "SAIMOK_CD"
-                , WhereClause = SqlCluaseWhere.Equal
-                , ExpType = SqlExpType.String
-            });
-
-            if (this.myMode == WindowMode.INPUT)
-            {
-                this.whereClauseList = new List<SqlWhereHistModel>
-                {
-                   new SqlWhereHistModel
-                   {
-                        WhereClauseList       = whereClauseList.ToArray()
-                      , SheetPos              = this.masterSpread.ActiveSheet
-                      , KSMsiyChk             = (uint)(1 <<((this.sedaiList.SelectedIndex)))
-                   }
-                 };
-            }
-            else if (this.myMode == WindowMode.ORDERMIT)
-            {
-                this.whereClauseList = new List<SqlWhereHistModel>
-                {
-                   new SqlWhereHistModel
-                   {
-                        WhereClauseList       = whereClauseList.ToArray()
-                      , SheetPos              = this.masterSpread.ActiveSheet
-                      , KSMsiyChk             = 1
-                   }
-                 };
-            }
-            else
-            {
-                //【含めて抽出する世代】True
-                var kenchikuSedaiNoTrue = 1 << ((this.sedaiList.SelectedIndex));
-                if (kenchikuSedaiNoTrue == 0)
-                {
-                    kenchikuSedaiNoTrue = 1;
-                }
-
-                this.whereClauseList = new List<SqlWhereHistModel>
-                {
-                   new SqlWhereHistModel
-                   {
-                        WhereClauseList       = whereClauseList.ToArray()
-                      , SheetPos              = this.masterSpread.ActiveSheet
-                      , KSMsiyChk             = (UInt32)kenchikuSedaiNoTrue
-                   }
-                 };
-            }
-
-            if (isMitUchiwakeSelected)
-            {
-                // 検索結果を取得
-                var resultTask4 = await this.workSedigamenViewModel.GetInitData("S", whereClauseList.ToArray());
-
-                var dt1 = K_ESCOMPASS_COMMON_LIB.Extension.UserDataTypeExtension.ToDataTable(this.mstKenTekiyoList);
-
-                // コード変換
-                foreach (DataRow row in dt1.Rows)
-                {
-                    row["SHUMOKU_CD"] = shumokuCombo.GetText(row["SHUMOKU_CD"]);
-                    row["KAMOKU_CD"] = kamokuCombo.GetText(row["KAMOKU_CD"]);
-                    row["SAIMOKU_CD"] = row["SAIMOKU_CD"];
-                }
-                this.masterSpread.DataSource = dt1;
-            }
-            else
-            {
-                // When the line is not in the narrowing list, the grid is emptied instead of
-                // showing stale rows.
-                this.masterSpread.Sheets.Clear();
-            }
+            // 摘要一覧を編集用リストにする
+            this.mstKenTekiyoEdit = new ObservableCollection<UdtMstKenTekiyo>(this.mstKenTekiyoList);
 
             return true;
         }

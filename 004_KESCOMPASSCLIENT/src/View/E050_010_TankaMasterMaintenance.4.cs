@@ -153,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // This takes the first record whose company code and management type match mstSedai
             // and whose MASTER_KBN is 18. Equals is called on mstSedai's values, so mstSedai and
             // those fields must not be null.
-            var sedaiKanriNoList = sedaiKanriDetailList.Where(list => mstSedai.COMPANY_CD.Equals(list.COMPANY_CD) && mstSedai.KANRI_SHUBETSU.Equals(list.KANRI_SHUBETSU) && list.MASTER_KBN == 18).FirstOrDefault();
+            var sedaiKanriNoList = sedaiKanriDetailList.Where(list => MstSedai.COMPANY_CD.Equals(list.COMPANY_CD) && MstSedai.KANRI_SHUBETSU.Equals(list.KANRI_SHUBETSU) && list.MASTER_KBN == 18).FirstOrDefault();
             int? sedaiNo = null;
             if (sedaiKanriNoList != null)
             {

@@ -566,7 +566,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         // 明細名称及び摘要の文字数に応じて行の高さを調節
         // 1.行単位
-        public override void RowHeightAdjust()
+        public void RowHeightAdjust()
         {
             int[] colIdx = masterSpread.Columns.Where(x => (
                                                     x.Header == MstDisplay.TXT_MEISAI_NM

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタ更新
         /// </summary>
-        protected async override Task<bool> updataMaster()
+        public async override Task<bool> UpdateMasterData()
         {
             // Display numbers are assigned before the checks, so the edit list is renumbered even
             // when the save is then refused.
@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタ取込（エクセル）
         /// </summary>
-        protected async override Task<bool> importMasterXls()
+        public async override Task<bool> ImportMasterDataMain()
         {
             // Rows left over from an earlier import are cleared so they are not written again.
             importMstKenTankaList.Clear();

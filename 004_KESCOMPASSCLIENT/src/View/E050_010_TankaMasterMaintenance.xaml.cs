@@ -285,7 +285,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case ClientConstant.OPT_CODE.鳶:
                     // In READ mode under the 鳶 option, shiborikomiList must not be null, because
                     // its load flag is read.
-                    if (windowMode == WindowMode.READ)
+                    if (myMode == WindowMode.READ)
                     {
                         // When the import list has not yet loaded unit prices, they are fetched
                         // from the server. Otherwise the list already held by the import list is
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             //取り込み一覧の単価マスタの取り込みボタンが押されてから単価マスタ作成画面を開いた場合はマスタからのデータ取得処理をスキップする
                             if (!await InitMstTanka())
                             {
-                                BRATEFEN.Logic.MessageOutput.MessageShow(0, this, MSG_W001);
+                                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                                 this.Close();
                                 return;
                             }
@@ -342,7 +342,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>工種　種目　科目　細目　ツリーデータ</returns>
         private async Task<IEnumerable<UdtMstKamoku>> getKamokuList()
         {
-            IEnumerable<UdtMstKamoku> result = await LogicMst.getMstKamokuAsync(this, null, shumokuKamokuSedaiNo);
+            IEnumerable<UdtMstKamoku> result = await getkamokuMaster();
 
             return result;
         }
@@ -359,7 +359,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // tree and selection are kept.
             if (shumokuKamokuTreeData == null)
             {
-                MessageOutput.MessageShow(150, this);
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
             else
@@ -383,7 +383,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<IEnumerable<UdtMstKenTankaMeisaiInf>> getMstTanka()
         {
-            var result = await LogicMst.getMstKenTankaMeisai(this);
+            var result = await GetData();
             return result;
         }
         #endregion

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,6 +13,11 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public abstract class E0E0_000_BaseE_MasterMaintenance : E0C0_000_BaseC_MasterMaintenance
     {
+        /// <summary>
+        /// 名称の最大長(取込時のチェック)
+        /// </summary>
+        public const int EDIT_WIDTH = 1024;
+
         #region プロパティ
         /// <summary>
         /// マスタメンテツリー
@@ -82,6 +88,42 @@ namespace K_ESCOMPASS_CLIENT.View
             Grid.SetColumn(treeArea, 0);
             kg.Children.Add(treeArea);
             Grid.SetColumn(this.masterSpread, 1);
+        }
+
+        /// <summary>
+        /// コンストラクター(物件マスタでない場合)
+        /// </summary>
+        /// <param name="_mstKey">マスタキー</param>
+        /// <param name="_mode">画面モード</param>
+        protected E0E0_000_BaseE_MasterMaintenance(int? _mstKey, WindowMode _mode)
+            : this(_mstKey, _mode, null)
+        {
+        }
+
+        /// <summary>
+        /// 世代リスト設定(1件目を選択)
+        /// </summary>
+        protected Task<bool> settingSedaiComboAsync()
+        {
+            return settingSedaiCombo();
+        }
+
+        /// <summary>
+        /// 世代リスト設定(指定の世代があればそれを選択)
+        /// </summary>
+        /// <param name="sedaiNo">選択する世代番号</param>
+        protected async Task<bool> settingSedaiCombo(int? sedaiNo)
+        {
+            if (!await settingSedaiCombo())
+            {
+                return false;
+            }
+            if (sedaiNo != null)
+            {
+                this.sedaiList.SelectedItem = ((System.Collections.Generic.IEnumerable<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtSedaiRet>)this.sedaiList.ItemsSource)
+                    .FirstOrDefault(s => s.SEDAI_NO == sedaiNo) ?? this.sedaiList.SelectedItem;
+            }
+            return true;
         }
 
         #region マスタ固有

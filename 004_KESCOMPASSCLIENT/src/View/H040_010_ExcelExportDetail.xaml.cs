@@ -327,7 +327,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             UdtHanyoNameRet dataAdd = new UdtHanyoNameRet();
                             // An "all" entry is appended last, after the service names, so the
                             // levels returned by the service keep their positions.
-                            dataAdd.hanyoMeisyo = BRATEFEN.Constants.CommonConst.BusyoAllDelfaultMeisyo;
+                            dataAdd.HANYO_NM = BRATEFEN.Constants.CommonConst.BusyoAllDelfaultMeisyo;
                             hanyoNameRet.Add(dataAdd);
                             Utility.Initialize_Combobox(selectDetailsLevel, hanyoNameRet, HanyoMeisyoCdNm.HanyoMeisyo, HanyoMeisyoCdNm.HanyoMeisyo);
                             Utility.Selected_Combobox(rootGyoFmtNameSettingLevel, selectDetailsLevel);

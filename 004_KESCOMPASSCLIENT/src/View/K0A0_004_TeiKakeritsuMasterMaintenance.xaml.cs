@@ -152,12 +152,16 @@ namespace K_ESCOMPASS_CLIENT.View {
             var rtnMstTeiKakeritsu = new List<CommonMstTeiKakeritsu>();
             // receiveMtd replaces rtnMstTeiKakeritsu with a fresh list built by ToList, so the
             // variable seen after the wait is that new list and not the one created above.
-            taskList.Add(clientBase.callServiceAsync<WSA0200_TeiKakeritsuMasterMaintenance.WSA0200_TeiKakeritsuMasterMaintenanceClient, IEnumerable<CommonMstTeiKakeritsu>>(
-                new clientBase.SeviceCall<WSA0200_TeiKakeritsuMasterMaintenance.WSA0200_TeiKakeritsuMasterMaintenanceClient, IEnumerable<CommonMstTeiKakeritsu>>() {
-                    clientMtd = c => c.GetMstTeiKakeritsu(clientBase.userInfoUC),
-                    receiveMtd = (ret, e) => rtnMstTeiKakeritsu = ret.ToList()
-                })
-            );
+            // The list is read from the tei-kakeritsu service (GetTeiKakeritsuList), after the
+            // generation combo and the name lists the row names are looked up in.
+            if (this.sedaiList.ItemsSource == null) { await getSedaiCombo(); }
+            mstHanyoMeishoList = await getMstHanyoMeishoList();
+            mstHanyoMeishoDetailList = await getMstHanyoMeishoDetailList() ?? new List<UdtMstHanyoMeisho>();
+            mstGroupNMList = await readGroupNmList() ?? new List<UdtHanyoNameRet>();
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.K0A0_MST_TEI_KAKERITSU_GET_TEI_KAKERITSU);
+            var received = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<CommonMstTeiKakeritsu>>(response);
+            if (received != null) { rtnMstTeiKakeritsu = received.ToList(); }
+            setEditList(new ObservableCollection<CommonMstTeiKakeritsu>(CommonUtility.DeepCopy(rtnMstTeiKakeritsu)));
             // The service result reaches the caller only through receiveMtd assigning
             // rtnMstTeiKakeritsu, so this wait must finish before the list is returned; returning
             // earlier would hand back the empty list created above.

@@ -196,33 +196,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return updateDataList;
         }
 
-        /// <summary>
-        /// マスタ書き込み処理(更新と削除)
-        /// </summary>
-        /// <param name="updateDataList">更新リスト</param>
-        /// <returns>true:追加・更新・削除失敗なし,false:追加・更新・削除失敗あり</returns>
-        private async Task<Boolean> writeMstData(WsMstMainteSedaiKanri updateDataList)
-        {
-            UdtWebServiceResult updRslt;
-            //---データベースの世代管理マスタの更新、結果を受け取る---
-            if (form.IsWindow)
-            {
-                // In window mode the update goes through the process communication helper and is
-                // awaited; otherwise the plain logic class is called directly.
-                updRslt = await new WsMstMainteSedaiKanriLogic(this.form).Update(updateDataList, KESCOMPASS_CLIENT_LIB.BaseClass.ProcessCommLib.ProcessCommLib.GetInstance(), this.ToString());
-            }
-            else
-            {
-                updRslt = new WsMstMainteSedaiKanriLogic().Update(updateDataList);
-            }
-            //---処理エラーの場合---
-            if (!updRslt.code.Equals(UdtWebServiceResult.CodeType.Success))
-            {
-                return false;
-            }
-
-            return true;
-        }
 
         //---「新行挿入」ボタンクリック時イベント---
         public override void AddRowMasterSpread()

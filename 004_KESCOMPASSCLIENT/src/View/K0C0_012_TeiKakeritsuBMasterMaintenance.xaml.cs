@@ -361,16 +361,16 @@ namespace K_ESCOMPASS_CLIENT.View
             RedoList.Clear();
 
             // 定率設定マスタリスト取得
-            this.mstTeiKakeritsuList = await this.getTeiKakeritsuMaster();
+            this.mstTeiKakeritsuList = await this.GetMstData();
 
             // マスタ文字列取得
-            this.mstHanyoMeishoList = await this.getHanyoMeishoMaster();
+            this.mstHanyoMeishoList = await this.GetMstHanyoMeishoList();
 
             // マスタ文字列明細取得
-            this.mstHanyoMeishoDetailList = await this.getHanyoMeishoDetailMaster();
+            this.mstHanyoMeishoDetailList = await this.GetMstHanyoMeishoDetailList();
 
             // グループ名称取得
-            this.mstGroupNMList = await this.getGroupNameMst();
+            this.mstGroupNMList = await this.GetGroupNameAsync();
 
             // グリッド表示変更用にコピー作成
             this.mstTeiKakeritsuListEdit = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(new ObservableCollection<UdtMstTeiKakeritsuB>(this.mstTeiKakeritsuList));

@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 定期割賦Bデータを取得します。
         /// </summary>
         /// <returns></returns>
-        protected override async Task<IEnumerable<UdtMstTeiKakeritsuB>> GetMstData()
+        protected async Task<IEnumerable<UdtMstTeiKakeritsuB>> GetMstData()
         {
             // bukenNo is sent as a nullable int, so the service receives the value even when it is
             // null.
@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 汎用名称Mデータ(複数件)を取得します。
         /// </summary>
         /// <returns></returns>
-        protected override async Task<IEnumerable<UdtMstHanyoMeisho>> GetMstHanyoMeishoList()
+        protected async Task<IEnumerable<UdtMstHanyoMeisho>> GetMstHanyoMeishoList()
         {
             var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0B0_MstHanyoMeisho.svc/GetMstHanyoMeishoList");
 
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 汎用名称Mデータ(明細のみ)を取得します。
         /// </summary>
         /// <returns></returns>
-        protected override async Task<IEnumerable<UdtMstHanyoMeisho>> GetMstHanyoMeishoDetailList()
+        protected async Task<IEnumerable<UdtMstHanyoMeisho>> GetMstHanyoMeishoDetailList()
         {
             var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0B0_MstHanyoMeisho.svc/GetMstHanyoMeishoDetailList");
 
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 登録時チェック処理
         /// </summary>
         /// <returns></returns>
-        protected override async Task<bool> updateCheck()
+        protected async Task<bool> updateCheck()
         {
             string cnt;
 

@@ -169,65 +169,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region マスタデータを取得
-        /// <summary>
-        /// マスタデータを取得
-        /// </summary>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// </remarks>
-        async public override void GetMasterData()
-        {
-            try
-            {
-                LogUtil.InfoStart();
-                // ConfigureAwait(true) resumes on the captured context, so the code after the
-                // await runs on the UI thread. Because this method is async void, an exception
-                // escaping here would not reach the caller, so it is logged and shown in this
-                // method instead.
-                await GetMaster().ConfigureAwait(true);
-            }
-            catch (Exception e)
-            {
-                LogUtil.Fatal(e);
-                ShowExceptionMessage(e);
-            }
-            finally
-            {
-                // Runs on both success and failure, so every start log line gets a matching end
-                // line.
-                LogUtil.InfoEnd();
-            }
-
-        }
-        /// <summary>
-        /// 定掛率マスタ情報取得
-        /// </summary>
-        async Task<IEnumerable<UdtMstTeiKakeritsuB>> getTeiKakeritsuMaster()
-        {
-            // Search is called synchronously, and the field is read only after it returns.
-            Search(Common.CommonEnumClass.MASTER_KBN.MST_KIHONKYOTUU_TEIKAKERITSU_B);
-            // Task.FromResult is already completed, so the await returns at once with whatever the
-            // field holds, which may be null if Search did not set it.
-            return await Task.FromResult<IEnumerable<UdtMstTeiKakeritsuB>>(mstTeiKakeritsuList);
-        }
-        /// <summary>
-        /// 汎用表示名称マスタ情報取得
-        /// </summary>
-        async Task<IEnumerable<UdtMstHanyoMeisho>> getHanyoMeishoMaster()
-        {
-            // Loads the general-name master through the same synchronous search-then-read pattern.
-            Search(Common.CommonEnumClass.MASTER_KBN.MST_KIHONKYOTUU_HANYO_MEISHO);
-            return await Task.FromResult<IEnumerable<UdtMstHanyoMeisho>>(mstHanyoMeishoList);
-        }
-        /// <summary>
-        /// 分析表名称マスタ詳細情報取得
-        /// </summary>
-        async Task<IEnumerable<UdtMstHanyoMeisho>> getHanyoMeishoDetailMaster()
-        {
-            // Loads the detail list that the analysis-sheet name lookup depends on.
-            Search(Common.CommonEnumClass.MASTER_KBN.MST_KIHONKYOTUU_HANYO_MEISHO_DETAIL);
-            return await Task.FromResult<IEnumerable<UdtMstHanyoMeisho>>(mstHanyoMeishoDetailList);
-        }
         #endregion
 
         #region 共通処理

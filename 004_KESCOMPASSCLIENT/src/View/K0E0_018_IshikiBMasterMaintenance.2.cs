@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View
             try
             {
                 // 選択状態を解除
-                masterSpread.SelectedRanges.Clear();
+                masterSpread.UnselectAll();
                 masterSpread.CancelEdit();
 
                 //排他制御

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT.Utility;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
@@ -353,7 +354,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<UdtMstIshikiB>> getMstIshikiB()
         {
             K0E0_018_Dac dataAccess = new K0E0_018_Dac();
-            return await dataAccess.getMstIshikiB();
+            return await dataAccess.getMstIshikiB(this.bukenNO);
         }
     }
 }

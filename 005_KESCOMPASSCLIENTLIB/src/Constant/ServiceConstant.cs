@@ -1057,6 +1057,12 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             E010_MITSUMORI + "GetMeisaiData";
 
         /// <summary>
+        /// E010_Mitsumoriのメソッド「GetFilterItemTree」(フィルタリングパネルのアイテム)
+        /// </summary>
+        public const string E010_MITSUMORI_GET_FILTER_ITEM_TREE =
+            E010_MITSUMORI + "GetFilterItemTree";
+
+        /// <summary>
         /// E010_Mitsumoriのメソッド「GetMeisaiKaiData」
         /// </summary>
         public const string E010_MITSUMORI_GET_MEISAI_KAI_DATA =

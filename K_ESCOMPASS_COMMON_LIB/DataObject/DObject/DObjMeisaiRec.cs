@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ArrayDObj明細Rec
         /// </summary>
-        public string ArrayDObjMeisaiRec { get; set; }
+        public DObjMeisaiRec[] ArrayDObjMeisaiRec { get; set; }
 
         /// <summary>
         /// BZKOUSU1
@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 明細MinInf
         /// </summary>
-        public string MeisaiMinInf { get; set; }
+        public UdtIOMeisaiInf MeisaiMinInf { get; set; }
 
         /// <summary>
         /// 明細摘要
@@ -315,6 +315,27 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// </summary>
         public DObjMeisaiRec()
         {
+        }
+
+        /// <summary>
+        /// 項目名で値を読み書きします（項目名が無い時は読むとnull、書いても何もしない）。
+        /// </summary>
+        /// <param name="name">項目名</param>
+        public object this[string name]
+        {
+            get
+            {
+                var prop = this.GetType().GetProperty(name);
+                return prop == null ? null : prop.GetValue(this);
+            }
+            set
+            {
+                var prop = this.GetType().GetProperty(name);
+                if (prop != null && prop.CanWrite)
+                {
+                    prop.SetValue(this, value);
+                }
+            }
         }
 
         /// <summary>

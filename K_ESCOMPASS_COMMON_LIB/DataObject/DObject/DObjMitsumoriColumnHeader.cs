@@ -11,6 +11,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         public string GyoshaSHUCode { get; set; }
 
         /// <summary>
+        /// 間接納品の列か
+        /// </summary>
+        public bool IsIndirectNohin { get; set; }
+
+        /// <summary>
+        /// 期間の列か
+        /// </summary>
+        public bool IsKikan { get; set; }
+
+        /// <summary>
         /// InputStyle
         /// </summary>
         public string InputStyle { get; set; }

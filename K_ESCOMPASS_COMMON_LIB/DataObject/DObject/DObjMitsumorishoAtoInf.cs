@@ -43,6 +43,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// 内訳No
         /// </summary>
-        public int? uchiwakeNo { get; set; }
+        public long? uchiwakeNo { get; set; }
     }
 }

@@ -13,6 +13,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Rec
         /// </summary>
-        public DObjMeisaiRec Rec { get; set; }
+        public T Rec { get; set; }
     }
 }

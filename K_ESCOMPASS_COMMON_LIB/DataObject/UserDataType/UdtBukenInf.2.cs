@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// BKKNSRCHコード
         /// </summary>
         [DataMember]
-        public char BKKN_SRCH_CD { get; set; }
+        public string BKKN_SRCH_CD { get; set; }
 
         /// <summary>
         /// BKKYODOID
@@ -1141,7 +1141,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// RYUIKIコード
         /// </summary>
         [DataMember]
-        public char RYUIKI_CD { get; set; }
+        public string RYUIKI_CD { get; set; }
 
         /// <summary>
         /// SAGYOJOKYO区分
@@ -3859,13 +3859,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// USE
         /// </summary>
         [DataMember]
-        public char USE { get; set; }
+        public string USE { get; set; }
 
         /// <summary>
         /// USE区分
         /// </summary>
         [DataMember]
-        public char USE_KBN { get; set; }
+        public string USE_KBN { get; set; }
 
         /// <summary>
         /// VERSIONNo

@@ -7,7 +7,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// ExcelTeikyo
     /// </summary>
     [DataContract]
-    public partial class UdtExcelTeikyo : KUserDataTypeBase
+    public partial class UdtExcelTeikyo : UdtRegistExcelTeikyo
     {
         /// <summary>
         /// 備考INSATSUフラグ
@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 備考
         /// </summary>
         [DataMember]
-        public int? biko { get; set; }
+        public string biko { get; set; }
 
         /// <summary>
         /// cmpt名称
@@ -331,19 +331,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// cmptRech
         /// </summary>
         [DataMember]
-        public int? cmptRech { get; set; }
+        public string cmptRech { get; set; }
 
         /// <summary>
         /// cmptRef
         /// </summary>
         [DataMember]
-        public int? cmptRef { get; set; }
+        public string cmptRef { get; set; }
 
         /// <summary>
         /// detailGyoNum
         /// </summary>
         [DataMember]
-        public string detailGyoNum { get; set; }
+        public int? detailGyoNum { get; set; }
 
         /// <summary>
         /// detailレベル
@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// grpコードOnOff
         /// </summary>
         [DataMember]
-        public int? grpCodeOnOff { get; set; }
+        public string grpCodeOnOff { get; set; }
 
         /// <summary>
         /// grpInfoOnOff
@@ -373,43 +373,43 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// itemColumn
         /// </summary>
         [DataMember]
-        public int? itemColumn { get; set; }
+        public string itemColumn { get; set; }
 
         /// <summary>
         /// item行
         /// </summary>
         [DataMember]
-        public int? itemRow { get; set; }
+        public string itemRow { get; set; }
 
         /// <summary>
         /// kaishouColumn
         /// </summary>
         [DataMember]
-        public int? kaishouColumn { get; set; }
+        public string kaishouColumn { get; set; }
 
         /// <summary>
         /// kazu
         /// </summary>
         [DataMember]
-        public int? kazu { get; set; }
+        public string kazu { get; set; }
 
         /// <summary>
         /// kigoColumn
         /// </summary>
         [DataMember]
-        public int? kigoColumn { get; set; }
+        public string kigoColumn { get; set; }
 
         /// <summary>
         /// 金額
         /// </summary>
         [DataMember]
-        public int? kingaku { get; set; }
+        public decimal? kingaku { get; set; }
 
         /// <summary>
         /// namecolumn
         /// </summary>
         [DataMember]
-        public int? namecolumn { get; set; }
+        public string namecolumn { get; set; }
 
         /// <summary>
         /// outputCmnt設定
@@ -463,13 +463,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// pageRech
         /// </summary>
         [DataMember]
-        public int? pageRech { get; set; }
+        public string pageRech { get; set; }
 
         /// <summary>
         /// pageRef
         /// </summary>
         [DataMember]
-        public int? pageRef { get; set; }
+        public string pageRef { get; set; }
 
         /// <summary>
         /// pagesNumEnd行
@@ -511,19 +511,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 数量Kakeru
         /// </summary>
         [DataMember]
-        public string suryoKakeru { get; set; }
+        public decimal? suryoKakeru { get; set; }
 
         /// <summary>
         /// 単位
         /// </summary>
         [DataMember]
-        public int? tani { get; set; }
+        public string tani { get; set; }
 
         /// <summary>
         /// 単価
         /// </summary>
         [DataMember]
-        public int? tanka { get; set; }
+        public decimal? tanka { get; set; }
 
         /// <summary>
         /// 単価Setモード

@@ -43,6 +43,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// pUriageNo
         /// </summary>
         [DataMember]
-        public int? pUriageNo { get; set; }
+        public string pUriageNo { get; set; }
     }
 }

@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAIHENKB
         /// </summary>
         [DataMember]
-        public string KAIHEN_KB { get; set; }
+        public decimal? KAIHEN_KB { get; set; }
 
         /// <summary>
         /// KANKEIGIRIフラグ

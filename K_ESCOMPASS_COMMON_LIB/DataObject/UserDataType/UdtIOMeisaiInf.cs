@@ -959,7 +959,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細一覧
         /// </summary>
         [DataMember]
-        public string MEISAI_LIST { get; set; }
+        public IEnumerable<UdtIOMeisaiInf> MEISAI_LIST { get; set; }
+
+        /// <summary>
+        /// 空行表示順
+        /// </summary>
+        [DataMember]
+        public int? KARAGYO_DISP_NO { get; set; }
+
+        /// <summary>
+        /// 小計数量
+        /// </summary>
+        [DataMember]
+        public decimal? SUB_TOTAL_QUA { get; set; }
+
+        /// <summary>
+        /// 内訳一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeInf> UCHIWAKE_LIST { get; set; }
 
         /// <summary>
         /// 明細名称
@@ -1164,6 +1182,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool MST_KUMIAWASE_BUZAI_FLG { get; set; }
+
+        /// <summary>
+        /// MST定掛率コード（マスタの定掛率コード）
+        /// </summary>
+        [DataMember]
+        public string MST_TEI_KAKERITSU_CD { get; set; }
 
         /// <summary>
         /// NAIGAI区分

@@ -426,6 +426,30 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string UPDATE_CD { get; set; }
 
         /// <summary>
+        /// 内訳摘要一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeTekiyo> TEKIYO_LIST { get; set; }
+
+        /// <summary>
+        /// 経歴区分
+        /// </summary>
+        [DataMember]
+        public int? KEIREN_KBN { get; set; }
+
+        /// <summary>
+        /// 履歴No
+        /// </summary>
+        [DataMember]
+        public int? RIREKI_NO { get; set; }
+
+        /// <summary>
+        /// 支給高
+        /// </summary>
+        [DataMember]
+        public decimal? SIKYU_DT { get; set; }
+
+        /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]

@@ -18,6 +18,60 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public decimal? HANBAI_KAKAKU { get; set; }
 
         /// <summary>
+        /// 仕入先発注No
+        /// </summary>
+        [DataMember]
+        public string SIIRESAKI_ORDER_NO { get; set; }
+
+        /// <summary>
+        /// 様式区分
+        /// </summary>
+        [DataMember]
+        public int? YOUSHIKI_KBN { get; set; }
+
+        /// <summary>
+        /// 明細フラグ (明細タイプの内訳)
+        /// </summary>
+        [DataMember]
+        public bool MEISAI_FLG { get; set; }
+
+        /// <summary>
+        /// 内訳摘要一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeTekiyo> TEKIYO_LIST { get; set; }
+
+        /// <summary>
+        /// 内訳Detail一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtIOUchiwakeDetail> DETAIL_LIST { get; set; }
+
+        /// <summary>
+        /// 地区コード
+        /// </summary>
+        [DataMember]
+        public string AREA_CD { get; set; }
+
+        /// <summary>
+        /// 内訳ヘッドコード
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_HEAD_CD { get; set; }
+
+        /// <summary>
+        /// 内訳ボディコード
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_BODY_CD { get; set; }
+
+        /// <summary>
+        /// 内訳ボディ枝番コード
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_BODY_EDA_CD { get; set; }
+
+        /// <summary>
         /// BEFORE仮内訳No
         /// </summary>
         [DataMember]

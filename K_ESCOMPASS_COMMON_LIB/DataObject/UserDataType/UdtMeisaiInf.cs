@@ -58,9 +58,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? USER_DISP_NO { get; set; }
 
         /// <summary>
-        /// HASINSERTRANGE
+        /// HASINSERTRANGE: 個別の範囲に部材を挿入した明細に付ける値
+        /// </summary>
+        public const string _HAS_INSERT_RANGE = "1";
+
+        /// <summary>
+        /// 個別の範囲に部材を挿入したか（挿入した時 _HAS_INSERT_RANGE）
         /// </summary>
         [DataMember]
-        public string _HAS_INSERT_RANGE { get; set; }
+        public string InsertFlg_STR { get; set; }
     }
 }

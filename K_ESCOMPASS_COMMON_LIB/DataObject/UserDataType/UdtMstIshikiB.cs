@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTO一式KAKERT
         /// </summary>
         [DataMember]
-        public string MOTO_ISHIKI_KAKE_RT { get; set; }
+        public decimal? MOTO_ISHIKI_KAKE_RT { get; set; }
 
         /// <summary>
         /// MOTO名称コード
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI一式KAKERT
         /// </summary>
         [DataMember]
-        public string TEI_ISHIKI_KAKE_RT { get; set; }
+        public decimal? TEI_ISHIKI_KAKE_RT { get; set; }
 
         /// <summary>
         /// 摘要コード

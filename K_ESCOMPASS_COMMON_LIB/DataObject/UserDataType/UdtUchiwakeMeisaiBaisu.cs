@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTOTEI区分
         /// </summary>
         [DataMember]
-        public string MOTOTEI_KBN { get; set; }
+        public int? MOTOTEI_KBN { get; set; }
 
         /// <summary>
         /// MOTOTEI区分

@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
         private IEnumerable<UdtGroupSimulation> _groupSimulationList;
         private string _gyoushaNg;
-        private char _hokatsu;
+        private object _hokatsu;
         private string _ioBango;
         private ObservableCollection<UdtIOIshikiDetail> _ishikiDetailList;
         private string _ishikiList;
@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtIOMeisaiDALRIVOBiko> _meisaiDALRIVOBiko;
         private ObservableCollection<UdtIOMeisaiDetail> _meisaiDetailList;
         private string _meisaiGrpList;
-        private char _meisaiKazei;
+        private object _meisaiKazei;
         private ObservableCollection<UdtIOMeisaiInf> _meisaiList;
         private object _meisaiNm;
         private ObservableCollection<UdtIOMeisaiTekiyo> _meisaiTekiyoList;
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private IEnumerable<UdtIOUchiwakeInf> _oyaUchiwakeList;
         private UdtIOUchiwakeDetail[] _topUchiwakeDetailList;
         private UdtIOUchiwakeInf[] _topUchiwakeList;
-        private string _uchiwakeInf;
+        private UdtIOUchiwakeInf _uchiwakeInf;
         private IEnumerable<VmMeisaiView> _vmMeisaiViewAll;
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Hokatsu
         /// </summary>
         [DataMember]
-        public char Hokatsu
+        public object Hokatsu
         {
             get { return this._hokatsu; }
             set { this._hokatsu = value; this.OnPropertyChanged(nameof(Hokatsu)); }
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細Kazei
         /// </summary>
         [DataMember]
-        public char MeisaiKazei
+        public object MeisaiKazei
         {
             get { return this._meisaiKazei; }
             set { this._meisaiKazei = value; this.OnPropertyChanged(nameof(MeisaiKazei)); }
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳Inf
         /// </summary>
         [DataMember]
-        public string UchiwakeInf
+        public UdtIOUchiwakeInf UchiwakeInf
         {
             get { return this._uchiwakeInf; }
             set { this._uchiwakeInf = value; this.OnPropertyChanged(nameof(UchiwakeInf)); }

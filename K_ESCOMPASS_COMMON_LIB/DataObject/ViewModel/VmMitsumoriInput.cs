@@ -614,7 +614,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _lastViewType;
         private int _max_retsu_cnt;
         private ObservableCollection<UdtReadMeisaiAll> _meisaiDataGrid;
-        private string _meisaiEtcInput;
+        private VmMeisaiEtcInput _meisaiEtcInput = new VmMeisaiEtcInput();
         private VmMeisaiGridView _meisaiGridView;
         private string _meisaiViewDetailOnly;
         private string _meisaiViewList;
@@ -629,7 +629,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int? _oldViewType;
         private string _oyaUchiwakeInf;
         private GrapeCity.Windows.SpreadGrid.Cell _previousCell;
-        private string _primeViewModel;
+        private Dictionary<int, VmSpreadViewBase> _primeViewModel = new Dictionary<int, VmSpreadViewBase>();
         private object _prmAddRowComment;
         private object _prmAddRowKei;
         private object _prmAddRowMeisai;
@@ -862,7 +862,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _recalcFlg;
         private string _selDenpyou;
         private KaisouInf _selKaisou = new KaisouInf();
-        private string _selectMitsumoriData;
+        private ObservableCollection<VmSpreadViewBase> _selectMitsumoriData = new ObservableCollection<VmSpreadViewBase>();
         private string _selectedColumns;
         private VmIOMeisaiInfView _selectedItem;
         private string _selectedMitsumoriKihon;
@@ -999,7 +999,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private Visibility _visibilityBtnRowKei;
         private Visibility _visibilityBtnRowShoshoKei;
         private Visibility _visibilityBtnRowSoKei;
-        private string _wsMeisaiInfoDetail;
+        private K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMeisaiInfoDetail _wsMeisaiInfoDetail;
         private bool _yokoIdo;
         private int _copyedFromKai = int.MaxValue;
         private string _gMitumorisyoInf;
@@ -1007,7 +1007,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _mitsuCommand;
         private string _mitsumoriHeadInfo;
         private string _msgWindow;
-        private string _virtual_a23;
+        private Dictionary<int, UdtMeisaiInf> _virtual_a23 = new Dictionary<int, UdtMeisaiInf>();
 
         /// <summary>
         /// ActivePanelCanEdit
@@ -6873,7 +6873,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細EtcInput
         /// </summary>
         [DataMember]
-        public string MeisaiEtcInput
+        public VmMeisaiEtcInput MeisaiEtcInput
         {
             get { return this._meisaiEtcInput; }
             set { this._meisaiEtcInput = value; this.OnPropertyChanged(nameof(MeisaiEtcInput)); }
@@ -7024,7 +7024,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// PrimeViewModel
         /// </summary>
         [DataMember]
-        public string PrimeViewModel
+        public Dictionary<int, VmSpreadViewBase> PrimeViewModel
         {
             get { return this._primeViewModel; }
             set { this._primeViewModel = value; this.OnPropertyChanged(nameof(PrimeViewModel)); }
@@ -9354,7 +9354,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Select見積Data
         /// </summary>
         [DataMember]
-        public string SelectMitsumoriData
+        public ObservableCollection<VmSpreadViewBase> SelectMitsumoriData
         {
             get { return this._selectMitsumoriData; }
             set { this._selectMitsumoriData = value; this.OnPropertyChanged(nameof(SelectMitsumoriData)); }
@@ -10743,7 +10743,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Ws明細InfoDetail
         /// </summary>
         [DataMember]
-        public string WsMeisaiInfoDetail
+        public K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMeisaiInfoDetail WsMeisaiInfoDetail
         {
             get { return this._wsMeisaiInfoDetail; }
             set { this._wsMeisaiInfoDetail = value; this.OnPropertyChanged(nameof(WsMeisaiInfoDetail)); }
@@ -10823,7 +10823,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// virtuala23
         /// </summary>
         [DataMember]
-        public string virtual_a23
+        public Dictionary<int, UdtMeisaiInf> virtual_a23
         {
             get { return this._virtual_a23; }
             set { this._virtual_a23 = value; this.OnPropertyChanged(nameof(virtual_a23)); }

@@ -1,6 +1,7 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -12,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmMstSedaiKanri : KViewModelBase
     {
         private IEnumerable<UdtMstSedaiKanriDetail> _mstSedaiKanriDetailList;
-        private IEnumerable<UdtMstSedaiKanri> _mstSedaiKanriList;
+        private ObservableCollection<UdtMstSedaiKanri> _mstSedaiKanriList;
 
         /// <summary>
         /// Mst世代管理Detail一覧
@@ -28,7 +29,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Mst世代管理一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtMstSedaiKanri> MstSedaiKanriList
+        public ObservableCollection<UdtMstSedaiKanri> MstSedaiKanriList
         {
             get { return this._mstSedaiKanriList; }
             set { this._mstSedaiKanriList = value; this.OnPropertyChanged(nameof(MstSedaiKanriList)); }

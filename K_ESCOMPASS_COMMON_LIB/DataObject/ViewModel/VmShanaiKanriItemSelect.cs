@@ -9,18 +9,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmShanaiKanriItemSelect : KViewModelBase
     {
-        private string _comment1;
-        private string _comment2;
+        private bool _comment1;
+        private bool _comment2;
         private bool _sagaku;
         private bool _sagakuEnabled;
-        private decimal? _sagakuGenzanAsc;
-        private bool? _tsuboTanka;
+        private bool _sagakuGenzanAsc;
+        private bool _tsuboTanka;
 
         /// <summary>
         /// Comment1
         /// </summary>
         [DataMember]
-        public string Comment1
+        public bool Comment1
         {
             get { return this._comment1; }
             set { this._comment1 = value; this.OnPropertyChanged(nameof(Comment1)); }
@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Comment2
         /// </summary>
         [DataMember]
-        public string Comment2
+        public bool Comment2
         {
             get { return this._comment2; }
             set { this._comment2 = value; this.OnPropertyChanged(nameof(Comment2)); }
@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SagakuGenzanAsc
         /// </summary>
         [DataMember]
-        public decimal? SagakuGenzanAsc
+        public bool SagakuGenzanAsc
         {
             get { return this._sagakuGenzanAsc; }
             set { this._sagakuGenzanAsc = value; this.OnPropertyChanged(nameof(SagakuGenzanAsc)); }
@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Tsubo単価
         /// </summary>
         [DataMember]
-        public bool? TsuboTanka
+        public bool TsuboTanka
         {
             get { return this._tsuboTanka; }
             set { this._tsuboTanka = value; this.OnPropertyChanged(nameof(TsuboTanka)); }

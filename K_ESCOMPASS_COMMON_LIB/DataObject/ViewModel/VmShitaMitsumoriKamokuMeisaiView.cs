@@ -11,7 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmShitaMitsumoriKamokuMeisaiView : KViewModelBase
     {
-        private string _col_id;
         private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet> _gyoshaDetail;
         private Dictionary<int, VmSplitValue> _gyoshaKg;
         private string _gyoshaKgTotal;
@@ -36,13 +35,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private Dictionary<int, UdtKamokubetsuShitaMitsumoriMeisai> _udtIOMeisaiInf;
 
         /// <summary>
-        /// 列ID
+        /// 列ID (列パターンの COL_ID と比べる値)
         /// </summary>
-        [DataMember]
-        public string COL_ID
+        public enum COL_ID
         {
-            get { return this._col_id; }
-            set { this._col_id = value; this.OnPropertyChanged(nameof(COL_ID)); }
+            // No file shows its value: numbered in order.
+            PAT_HIKI_TN_KEI = 0,
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmShitaMitsumoriMeisaiView : KViewModelBase
     {
-        private string _col_id;
         private Dictionary<int, UdtIOMeisaiDetail> _gyoshaDetail;
         private Dictionary<int, VmSplitValue> _gyoshaKg;
         private string _gyoshaKgTotal;
@@ -38,13 +37,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private decimal? _sateiKingakuTotal;
 
         /// <summary>
-        /// 列ID
+        /// 列ID (列パターンの COL_ID と比べる値)
         /// </summary>
-        [DataMember]
-        public string COL_ID
+        public enum COL_ID
         {
-            get { return this._col_id; }
-            set { this._col_id = value; this.OnPropertyChanged(nameof(COL_ID)); }
+            // No file shows its value: numbered in order.
+            PAT_HIKI_TN_KEI = 0,
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private ObservableCollection<UdtIOUchiwakeKeihiInf> _uchiwakeKeihiList;
         private ObservableCollection<UdtIOUchiwakeInf> _uchiwakeList;
         private ObservableCollection<UdtIOUchiwakeRomuInf> _uchiwakeRomuList;
-        private string _uchiwakeSetteiList;
+        private ObservableCollection<UdtIOUchiwakeSettei> _uchiwakeSetteiList = new ObservableCollection<UdtIOUchiwakeSettei>();
         private ObservableCollection<UdtIOUchiwakeTekiyo> _uchiwakeTekiyoList;
         private string _viewModel;
         private string _vmRomuInf;
@@ -154,7 +154,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 内訳Settei一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeSetteiList
+        public ObservableCollection<UdtIOUchiwakeSettei> UchiwakeSetteiList
         {
             get { return this._uchiwakeSetteiList; }
             set { this._uchiwakeSetteiList = value; this.OnPropertyChanged(nameof(UchiwakeSetteiList)); }

@@ -117,7 +117,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Inf
         /// </summary>
         [DataMember]
-        public string MeisaiInf { get; set; }
+        public List<UdtIOMeisaiInf> MeisaiInf { get; set; }
 
         /// <summary>
         /// Mst世代
@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳Inf
         /// </summary>
         [DataMember]
-        public string UchiwakeInf { get; set; }
+        public List<UdtIOUchiwakeInf> UchiwakeInf { get; set; }
 
         /// <summary>
         /// Yakan区分一覧

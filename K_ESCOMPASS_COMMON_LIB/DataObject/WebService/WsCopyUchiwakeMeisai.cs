@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// SRCCOPY仮明細No
         /// </summary>
         [DataMember]
-        public int? SRC_COPY_KARI_MEISAI_NO { get; set; }
+        public long? SRC_COPY_KARI_MEISAI_NO { get; set; }
 
         /// <summary>
         /// 内訳表示No
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// WsWrite見積Ret
         /// </summary>
         [DataMember]
-        public string WsWriteMitsumoriRet { get; set; }
+        public IEnumerable<UdtWriteMitsumoriRet> WsWriteMitsumoriRet { get; set; }
 
         /// <summary>
         /// panelCount

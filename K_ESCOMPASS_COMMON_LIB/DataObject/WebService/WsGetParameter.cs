@@ -9,10 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     public partial class WsGetParameter
     {
         /// <summary>
-        /// Syori区分
+        /// 処理区分 (pSyoriKbn に入れる値)
         /// </summary>
-        [DataMember]
-        public string SyoriKbn { get; set; }
+        public enum SyoriKbn
+        {
+            /// <summary>物件</summary>
+            buken,
+        }
 
         /// <summary>
         /// p物件No

@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Hokatu一覧
         /// </summary>
         [DataMember]
-        public string HokatuList { get; set; }
+        public IEnumerable<object> HokatuList { get; set; }
 
         /// <summary>
         /// Io明細Data
@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Fukakin一覧
         /// </summary>
         [DataMember]
-        public string MeisaiFukakinList { get; set; }
+        public IEnumerable<UdtIOMeisaiDetail> MeisaiFukakinList { get; set; }
 
         /// <summary>
         /// 明細Kai一覧
@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 明細Kazei一覧
         /// </summary>
         [DataMember]
-        public string MeisaiKazeiList { get; set; }
+        public IEnumerable<object> MeisaiKazeiList { get; set; }
 
         /// <summary>
         /// 明細一覧
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Meisaikin一覧
         /// </summary>
         [DataMember]
-        public string MeisaikinList { get; set; }
+        public IEnumerable<UdtIOMeisaiDetail> MeisaikinList { get; set; }
 
         /// <summary>
         /// 親Baisu一覧
@@ -152,7 +152,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳一覧
         /// </summary>
         [DataMember]
-        public string UchiwakeList { get; set; }
+        public IEnumerable<UdtIOUchiwakeInf> UchiwakeList { get; set; }
 
         /// <summary>
         /// gyoushabetsu明細一覧

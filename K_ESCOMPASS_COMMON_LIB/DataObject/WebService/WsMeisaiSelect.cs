@@ -120,6 +120,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// ViewModel
         /// </summary>
         [DataMember]
-        public string ViewModel { get; set; }
+        public K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmTankaCalcInput ViewModel { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// Db
         /// </summary>
         [DataMember]
-        public string Db { get; set; }
+        public int Db { get; set; }
 
         /// <summary>
         /// Optionコード

@@ -23,6 +23,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public IEnumerable<UdtIOUchiwakeInf> OyaUchiwakeList { get; set; }
 
         /// <summary>
+        /// 親内訳倍数一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtUchiwakeMeisaiBaisu> OyaBaisuList { get; set; }
+
+        /// <summary>
+        /// 内訳下位判定一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtUchiwakemeisaiKaiJugde> UchiwakeKaiList { get; set; }
+
+        /// <summary>
+        /// 内訳労務フラグ一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<UdtUchiwakemeisaiKaiJugde> UchiwakeRomuFlgList { get; set; }
+
+        /// <summary>
         /// 内訳DALRIVO備考一覧
         /// </summary>
         [DataMember]

@@ -1,0 +1,34 @@
+using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 概要分析比較: 案件物件一覧から開くときの引数
+    /// </summary>
+    public partial class C150_010_GaiyoBunsekiHikaku : KXamRibbonWindow
+    {
+        /// <summary>案件物件ツリーの最上位</summary>
+        private VmTree<UdtProjectInf> topNode;
+
+        /// <summary>true のとき粗利グラフを出力する (false は概要分析比較)</summary>
+        private bool printGraphFlg;
+
+        /// <summary>粗利グラフを出す物件 (概要分析比較では null)</summary>
+        private UdtIOProjectBukenInf_List selectData;
+
+        /// <summary>
+        /// 案件物件一覧から開く
+        /// </summary>
+        /// <param name="topNode">案件物件ツリーの最上位</param>
+        /// <param name="printGraphFlg">true のとき粗利グラフを出力する</param>
+        /// <param name="selectData">粗利グラフを出す物件</param>
+        public C150_010_GaiyoBunsekiHikaku(VmTree<UdtProjectInf> topNode, bool printGraphFlg, UdtIOProjectBukenInf_List selectData)
+        {
+            this.topNode = topNode;
+            this.printGraphFlg = printGraphFlg;
+            this.selectData = selectData;
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// 見積パネル: 選択した部材の挿入・上書き
+    /// </summary>
+    public partial class E010_MitsumoriPanel
+    {
+        /// <summary>
+        /// 部材中明細キーの明細の下に部材を挿入する（キーの明細が無い時は最後に挿入する）
+        /// </summary>
+        /// <param name="selectBuzai">選択した部材</param>
+        /// <param name="key">部材中明細キー</param>
+        public async Task<bool> SetBuzaiInsert(DObjSelectBuzaiData selectBuzai, DObjBuzaiMeisaiKey key)
+        {
+            int rowIdx = this.spread.Rows.Count - 1;
+            if (key != null && this.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI)
+            {
+                var found = this.DataControl.GetMeisaiMainRowWithNo()
+                    .Where(A => A.Value != null && A.Value.MeisaiKihon != null
+                        && A.Value.MeisaiKihon.MEISHO_CD == key.MeishoCode
+                        && A.Value.MeisaiKihon.TEKIYO_CD == key.TekiyoCode
+                        && A.Value.MeisaiKihon.KAMOKU_CD == key.KamokuCode)
+                    .Select(A => (int?)A.Key)
+                    .LastOrDefault();
+                if (found != null)
+                {
+                    rowIdx = found.Value;
+                }
+            }
+            return await this.SetBuzaiInsert(selectBuzai, key, rowIdx);
+        }
+
+        /// <summary>
+        /// 指定した行の下に行を足し、その行に部材を登録する
+        /// </summary>
+        /// <param name="selectBuzai">選択した部材</param>
+        /// <param name="key">部材中明細キー</param>
+        /// <param name="rowIdx">挿入する位置の上の行</param>
+        public async Task<bool> SetBuzaiInsert(DObjSelectBuzaiData selectBuzai, DObjBuzaiMeisaiKey key, int rowIdx)
+        {
+            int insIdx = rowIdx + 1;
+            if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
+            {
+                this.DataControl.AddUchiwakeNewRowBySingle(insIdx, 1, null, null, null, false);
+            }
+            else
+            {
+                this.DataControl.AddMeisaiNewRowBySingle(insIdx, 1, null, null, null, false);
+            }
+            var range = new CellRange(insIdx, -1);
+            range.SelectedUnit = SelectionUnit.Row;
+            return await this.SetBuzaiOverWrite(selectBuzai, range, true, false, false, null);
+        }
+
+        /// <summary>
+        /// 指定の範囲を選んで、選択した部材をその行に登録する
+        /// </summary>
+        /// <param name="selectBuzai">選択した部材</param>
+        /// <param name="range">登録する範囲</param>
+        /// <param name="pushUndoFlg">UNDO用の値を一次保存領域に保存するか</param>
+        /// <param name="fromHideDoubleClick">非表示の部材画面のダブルクリックからか</param>
+        /// <param name="isFromBuzaiScreen">部材画面からか</param>
+        /// <param name="meisaiKey">登録する行ビューモデル（行番号と行ビューモデル、無い時はnull）</param>
+        public async Task<bool> SetBuzaiOverWrite(DObjSelectBuzaiData selectBuzai, CellRange range, bool pushUndoFlg, bool fromHideDoubleClick,
+            bool isFromBuzaiScreen, Dictionary<int, VmSpreadViewBase> meisaiKey)
+        {
+            if (range != null && range.Row >= 0)
+            {
+                this.spread.Select(range);
+            }
+            return await this.CopyPasteRowAsync(selectBuzai, meisaiKey, fromHideDoubleClick, isFromBuzaiScreen, pushUndoFlg);
+        }
+
+        /// <summary>
+        /// 部材の登録の前にスプレッドにフォーカスを移す
+        /// </summary>
+        /// <param name="changedupdateKbn">更新区分を変えた後か（変えた後は編集中のセルを確定する）</param>
+        private void FocusControl(bool changedupdateKbn)
+        {
+            if (changedupdateKbn)
+            {
+                this.spread.CommitCellEdit(true);
+            }
+            if (!this.spread.IsKeyboardFocusWithin)
+            {
+                this.spread.Focus();
+            }
+        }
+
+        /// <summary>
+        /// 選択範囲の行の行ビューモデルを、行番号と組にして返す
+        /// </summary>
+        /// <param name="beginRowIndex">選択開始行</param>
+        /// <param name="selectedRanges">選択範囲</param>
+        /// <param name="isPasted">貼付か（貼付は新規行を含める）</param>
+        private Dictionary<int, VmSpreadViewBase> SelectBuzaiKey(int beginRowIndex, ReadOnlyCollection<CellRange> selectedRanges, bool isPasted)
+        {
+            IEnumerable<KeyValuePair<int, VmSpreadViewBase>> rows;
+            if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
+            {
+                rows = this.DataControl.GetUMainViewAll(this.spread, isPasted, false).Select(A => new KeyValuePair<int, VmSpreadViewBase>(A.Key, A.Value));
+            }
+            else
+            {
+                rows = this.DataControl.GetMMainViewAll(this.spread, isPasted, false).Select(A => new KeyValuePair<int, VmSpreadViewBase>(A.Key, A.Value));
+            }
+            var ret = new Dictionary<int, VmSpreadViewBase>();
+            foreach (var row in rows.Where(A => A.Key >= beginRowIndex && A.Value != null
+                && selectedRanges.Any(R => R.Row < 0 || (A.Key >= R.Row && A.Key < R.Row + R.RowCount))))
+            {
+                ret[row.Key] = row.Value;
+            }
+            return ret;
+        }
+    }
+}
