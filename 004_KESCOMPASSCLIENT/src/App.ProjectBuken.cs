@@ -117,6 +117,27 @@ namespace K_ESCOMPASS_CLIENT
             get { return loadingdlg ?? (loadingdlg = new Border { Visibility = Visibility.Hidden }); }
         }
 
+        /// <summary>
+        /// 画面をまたぐ状態
+        /// </summary>
+        public class MainVM
+        {
+            /// <summary>編集状況で作成・更新を行った回数</summary>
+            public int ExecAkaCodeCount { get; private set; }
+
+            /// <summary>
+            /// 編集状況で作成・更新を行ったことを記録する
+            /// </summary>
+            public Task AddExecAkaCode()
+            {
+                this.ExecAkaCodeCount++;
+                return Task.CompletedTask;
+            }
+        }
+
+        /// <summary>画面をまたぐ状態</summary>
+        public MainVM _mainVM { get; } = new MainVM();
+
         /// <summary>一覧画面が使う名称の読込み</summary>
         public WsAccess wsAccess { get; } = new WsAccess();
 

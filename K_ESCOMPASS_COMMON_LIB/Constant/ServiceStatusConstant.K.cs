@@ -1175,6 +1175,17 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         }
 
         /// <summary>
+        /// K0E0_MST_SIZE_ISHIKI_KAKE_RT_B の処理結果（no file shows its members: named as K0E0_MST_SIZE_ISHIKI_KAKE_RT's）
+        /// </summary>
+        public enum K0E0_MST_SIZE_ISHIKI_KAKE_RT_B
+        {
+            /// <summary>正常</summary>
+            SUCCESS,
+            /// <summary>異常</summary>
+            ERROR,
+        }
+
+        /// <summary>
         /// K0E0_MST_SIZE_ISHIKI_KAKE_RT の処理結果
         /// </summary>
         public enum K0E0_MST_SIZE_ISHIKI_KAKE_RT

@@ -53,11 +53,9 @@ namespace JalvoRia.ExcelCreator
         Medium = 2,
         Dashed = 3,
         Dotted = 4,
-        Dot = Dotted,
         Thick = 5,
         ContinuousThick = Thick,
         Double = 6,
-        DoubleThick = Double,
         Hair = 7,
         Line_Hair = Hair,
         DashedFine = Hair,
@@ -72,6 +70,8 @@ namespace JalvoRia.ExcelCreator
         MediumDashDotDot = 12,
         DashDotDotThick = MediumDashDotDot,
         SlantDashDot = 13,
+        Dot = 14,
+        DoubleThick = 15,
     }
 
     /// <summary>Which sides of a range <see cref="Xlsx.CellAttr.Box"/> draws.</summary>

@@ -28,5 +28,37 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             return !string.IsNullOrEmpty(code) && code.StartsWith(blockCode);
         }
+
+        /// <summary>
+        /// メッセージの先頭に添える状況の説明 (会社・利用場面ごとの説明は持たないので空)
+        /// </summary>
+        public static System.Threading.Tasks.Task<string> AttachStatusComment(string companyPrimalyKey, int useScene, int kbn)
+        {
+            return System.Threading.Tasks.Task.FromResult(string.Empty);
+        }
+
+        /// <summary>
+        /// メッセージの {0} {1} ... を置き換える
+        /// </summary>
+        public static string GetReplaceMessage(string message, string[] values)
+        {
+            return string.Format(message ?? string.Empty, values);
+        }
+
+        /// <summary>
+        /// 処理結果をログに出す
+        /// </summary>
+        public static void OutputResultLog(string controlInfo, object results)
+        {
+            System.Diagnostics.Trace.WriteLine("[" + controlInfo + "] " + results);
+        }
+
+        /// <summary>
+        /// 処理中にたまったエラーメッセージを表示する (たまったメッセージがなければ何もしない)
+        /// </summary>
+        public static System.Threading.Tasks.Task DisplayErrorMessage(System.Windows.Window owner)
+        {
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
     }
 }

@@ -243,10 +243,10 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="kSpread"></param>
         /// <param name="withOrderSort">行番号の順に並べるか</param>
         /// <returns></returns>
-        public IEnumerable<KeyValuePair<int, VmSpreadViewBase>> GetBaseMainViewAll(KSpreadGrid kSpread, bool withOrderSort = false)
+        public IList<KeyValuePair<int, VmSpreadViewBase>> GetBaseMainViewAll(KSpreadGrid kSpread, bool withOrderSort = false)
         {
             var mainViewList = GetBaseMainViewAll(kSpread, true, false);
-            return withOrderSort ? mainViewList.OrderBy(A => A.Key).ToArray() : mainViewList;
+            return withOrderSort ? mainViewList.OrderBy(A => A.Key).ToList() : mainViewList.ToList();
         }
         #endregion
         #region GetUMainView 最新内訳ビュー

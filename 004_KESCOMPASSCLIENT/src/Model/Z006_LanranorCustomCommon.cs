@@ -40,6 +40,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>現場経費率を足す施工オプションコード</summary>
         public const string LANRANOR_GENBA_OPCD_6 = "480";
 
+        /// <summary>単位チェックに渡す汎用名称の分類番号（元訂区分の名称: 分類 3）</summary>
+        public const int LANRANOR_TANI_MASTER_SYUBETSU_CD = 3;
+
         /// <summary>諸経費の細目コード</summary>
         public const string LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6 = "99";
 

@@ -9,6 +9,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
         
+        internal static string WIN_E011_010_WARIKAKE {
+            get {
+                return ResourceManager.GetString("WIN_E011_010_WARIKAKE", resourceCulture);
+            }
+        }
+        
         internal static string DLG_TITLE_ERROR {
             get {
                 return ResourceManager.GetString("DLG_TITLE_ERROR", resourceCulture);

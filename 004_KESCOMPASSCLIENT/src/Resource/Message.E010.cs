@@ -15,6 +15,18 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
         
+        internal static string SystemMessage_CHECK_ERROR {
+            get {
+                return ResourceManager.GetString("SystemMessage_CHECK_ERROR", resourceCulture);
+            }
+        }
+        
+        internal static string SystemMessage_ERROR {
+            get {
+                return ResourceManager.GetString("SystemMessage_ERROR", resourceCulture);
+            }
+        }
+        
         internal static string E010_INFO_COPYERR {
             get {
                 return ResourceManager.GetString("E010_INFO_COPYERR", resourceCulture);

@@ -45,6 +45,14 @@ namespace K_ESCOMPASS_CLIENT.Utility
         }
 
         /// <summary>
+        /// 「フォルダ」の呼び名
+        /// </summary>
+        public static string PJ_BUKEN_txt_Folder
+        {
+            get { return Resource.Display.TXT_FOLDER; }
+        }
+
+        /// <summary>
         /// 案件の履歴の見出し (「案件」の呼び名のあとに「履歴」)
         /// </summary>
         public static string D100_txt_ProjectHistory

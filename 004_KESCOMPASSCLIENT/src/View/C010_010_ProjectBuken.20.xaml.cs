@@ -190,7 +190,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     // 切り貼り処理を呼び出す
-                    result = await cutAndPaste(copyBukenList, tree, selectInf);
+                    result = await splitDisplay(copyBukenList, tree, selectInf);
                 }
                 // ストロング対応
                 else if (((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.Strong && oyaBukenFlg == true)

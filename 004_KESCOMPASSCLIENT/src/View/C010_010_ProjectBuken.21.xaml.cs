@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         // プロジェクト切り貼りを開始
-                        existenceParentBuken = await this.cutAndPaste(this.copyBukenList, selectProjectInfo, selectInf);
+                        existenceParentBuken = await this.splitDisplay(this.copyBukenList, selectProjectInfo, selectInf);
                     }
                     else
                     {

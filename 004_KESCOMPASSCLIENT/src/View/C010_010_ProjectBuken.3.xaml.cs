@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using PARTS_COMMON = K_ESCOMPASS_CLIENT_LIB.Constant.PARTS_COMMON;
+using MainWindow = K_ESCOMPASS_CLIENT.View.B010_010_MainMenu;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -250,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     int rowIndex;
                     VmTree<UdtProjectInf> p;
-                    if (tab_folder.IsSelected)
+                    if (activeMode == PJ_BK_MODE.FOLDER)
                     {
                         p = projectTree.DataContext as VmTree<UdtProjectInf>;
                     }
@@ -392,7 +393,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             var comb_tblNm = new ComboBoxUtil(null).GetComboText(tblNmCombo);
             //左ツリーが部単位以外かどうか
-            bool different = ClientConstant.PROJECT_LEV_BUKEN != currentTree.Tree.EDA_NO;
+            bool different = ClientConstant.EDA_NO_BUKEN != currentTree.Tree.EDA_NO;
 
             // The current search conditions are recorded into the five load-key locks before
             // inserting.
@@ -498,13 +499,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // The config can arrive as a single Config or as a list. Both are normalized into
                 // the same list form.
-                if (vm.WsSearchConfigStat.Config is List<Config>)
+                if (vm.WsSearchConfigStat.Config is List<AppConfig>)
                 {
                     vm.ConfigInfs = GetConfigInfList(vm.WsSearchConfigStat.Config);
                 }
-                else if (vm.WsSearchConfigStat.Config is Config)
+                else if (vm.WsSearchConfigStat.Config is AppConfig)
                 {
-                    vm.ConfigInfs = GetConfigInfList(new[] { (Config)vm.WsSearchConfigStat.Config });
+                    vm.ConfigInfs = GetConfigInfList(new[] { (AppConfig)vm.WsSearchConfigStat.Config });
                 }
                 
                 var insertData = await vm.InsertBukenFromPjAsync(classInf, folderNo, different, checkBoxHonban.IsChecked);
@@ -526,7 +527,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     msg.Info(Message.IC010_003);
                     await ((App)App.Current).fileUtilCls1.copyDataBukenCopyAsync();//登録した見積もファイルの鍵コピー
                                                                                    //フォーカスを設定
-                    KScreenUtil.Focus(tab_bukenList);
+                    KScreenUtil.Focus(bukenSpread);
                     // 選択No保持してスプレッドリフレッシュ対象の行の場所を解決
                     UdtIOProjectBukenInf_List addRow = new UdtIOProjectBukenInf_List().GetUpCast(addInf);
                     // The history project number is copied onto the row after the up-cast.
@@ -538,7 +539,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 案件情報/部単位情報(部単位スプレッド)の選択状態をクリアする
                     SelectedBkList = null;
                     // 建物情報タブを開く。
-                    KScreenUtil.Focus(tab_bukenTotal);
+                    KScreenUtil.Focus(bukenSpread);
                     vm.SelectedBukenItem = addInf;
                     vm.SelectedBukenItem.KIHON_SELECT_FLG = true;
                     //オプション連携でのバージョンアップを階層内の対象外フォルダに波及させないため排他の入替は行わない
@@ -584,7 +585,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            var insertData = await vm.InsertTogoMitsumoriAsync(tblNmCombo.Value.ToString(), vm.PjInf, vm.BaseInfo, vm.PjInf.BUKEN_EIGYOSHO_LAYOUT_NO.Value);
+            var insertData = await vm.InsertTogoMitsumoriAsync(tblNmCombo.SelectedValue.ToString(), vm.PjInf, vm.BaseInfo, vm.PjInf.BUKEN_EIGYOSHO_LAYOUT_NO.Value);
 
             if (insertData.StatMsgBox(this))
             {
@@ -633,7 +634,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool OriginalFlg = Original.IsChecked == true;
 
             UdtKengenInf kengenInf = createKengenInfo();
-            RibbonGroup ribbonGroup = (RibbonGroup)((KRibbonGroup)folderRibbonTab.ribbonGroup[0]).KRibbonGroup;
+            RibbonGroup ribbonGroup = fileEdit;
             KMitsumeriHikakuArg mitsumoriArgClass = new KMitsumeriHikakuArg(vm.PJNO, vm.BKBNO, vm.KOJINO, OldGenkaSetsuji.IsChecked == true, folderType, OriginalFlg, kengenInf, vm.OYA_ALL_FLG, false, vm.SelectedPjItem, vm.SelectedBkItem, vm.LayoutVersion.Value, execMitsumoriHikakuWindow, vm.Kg_textbox_kikan.From, vm.Kg_textbox_kikan.To, kBukkenSearchTerm1.Kg_combobox_koumoku.Value, kBukkenSearchTerm1.Kg_textbox_keyword1.Value, kBukkenSearchTerm1.Kg_textbox_keyword2.Value, kBukkenSearchTerm1.Kg_combobox_andor.Value, SET_ZAIRYO.IsChecked == true, MitsumoriHikakuBukkenList.IsChecked == true, ribbonGroup);
             // @see L単価等リンクチェック
             await vm.KsLUtil.ChkLTankaLink(mitsumoriArgClass.isInMitsumoriHikakuBukkenList, new Func<int?>(() => { return mitsumoriArgClass.pjt_no; }), new Func<int?>(() => { return mitsumoriArgClass.edano; }), new Func<bool>(() => { return false; }), new Func<bool>(() => { return false; }));
@@ -803,7 +804,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (vm.Com_BUKEN_KEN_MODE == KOujConstant.BUKEN_KEN_MODE_YETA_CHANGE_GOTO_BUKEN)
                 {
                     //建物情報・代理店情報はここでは取得しない
-                    bkInf = new WsClassInf_NT { BukkenSelectInf = { PROJECT_NO = item.PROJECT_NO, KAITEI_NO = item.BUKEN_KAITEI_NO, NAIYO_UPDATE_YMDHMS = item.BUKEN_UPDATE_YMDHMS, CLIENT_CASH = item.BUKEN_KAITEI_NO == item.LAST_BUKEN_KAITEI_NO } };
+                    bkInf = new WsClassInf_NT { BukkenSelectInf = { PROJECT_NO = item.PROJECT_NO, KAITEI_NO = string.IsNullOrEmpty(item.BUKEN_KAITEI_NO) ? (int?)null : int.Parse(item.BUKEN_KAITEI_NO), NAIYO_UPDATE_YMDHMS = item.BUKEN_UPDATE_YMDHMS, CLIENT_CASH = item.BUKEN_KAITEI_NO == item.LAST_BUKEN_KAITEI_NO } };
                 }
                 else
                 {

@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     await ProjectDeleteHyouji();
                     break;
                 case EXEC_TYPE.TYPE_COLOR:
-                    await setColor();
+                    await btnProjectColor_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_EDITOR:
                     await ShowEditor();

@@ -473,41 +473,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// Opens the colour dialog for whichever pane was clicked last, as recorded in activeMode.
-        /// In FOLDER mode the tree must have a selection, and in PROJECT or BUKEN mode
-        /// SelectedPjList must be set. Otherwise the PROJECT_NO or BUKEN_NO access throws.
-        /// </summary>
-        private async Task setColor()
-        {
-            UdtProjectInf oyaBukenInf = (projectTree.SelectedItem as VmTree<UdtProjectInf>)?.Tree;
-
-            UdtIOProjectBukenInf_List bukenInf = bukenSpread.SelectedItem as UdtIOProjectBukenInf_List;
-
-            if (activeMode == PJ_BK_MODE.FOLDER)
-            {
-                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.FOLDER, oyaBukenInf.PROJECT_NO);
-                KColorDialog colorDialog = new KColorDialog(this, dbResul);
-                await setOyaBukenColorAsync(oyaBukenInf, colorDialog);
-            }
-            else if (activeMode == PJ_BK_MODE.PROJECT)
-            {
-                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.PROJECT, SelectedPjList.PROJECT_NO);
-                KColorDialog colorDialog = new KColorDialog(this, dbResul);
-                await setOyaBukenColorAsync(getProjectInfFromIOProjectBukenInf(SelectedPjList), colorDialog);
-            }
-            else if (activeMode == PJ_BK_MODE.BUKEN)
-            {
-                // The permission query uses SelectedPjList.BUKEN_NO, while the colour is applied
-                // to the row selected in the component grid.
-                DbResult dbResul = KengenUtility.GetDbQuery(EditItem.BUKEN, SelectedPjList.BUKEN_NO);
-                KColorDialog colorDialog = new KColorDialog(this, dbResul);
-                // setBukenColorAsync is async void, so it is not awaited. setColor returns before
-                // the component colour update finishes, and exceptions from it are not seen here.
-                setBukenColorAsync(bukenInf, colorDialog);
-            }
-        }
-        
-        /// <summary>
         /// Opens the mode editor in READ mode for the active pane. It returns early when another
         /// dialog takes focus, when the permission check fails, or when no component row is
         /// selected.
@@ -537,7 +502,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // external-reference check runs at project level rather than for one component.
             projectInf.PROJECT_NO = InputChecker.ParseInt(selectedIOProject.PROJECT_NO.ToString());
             projectInf.BUKEN_NO = null;
-            DbResult dbParam = KengenUtility.GetDbQuery(EditItem.ALL, 0);
+            DbResult dbParam = getDbQuery(EditItem.ALL, 0);
             DataTable dt = await QueryUtilClient.TableWriteQueryAsync(
                 new Parameter()
                 {

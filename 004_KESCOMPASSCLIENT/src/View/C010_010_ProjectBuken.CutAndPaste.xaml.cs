@@ -1,5 +1,5 @@
 // Out of the build: a C010_010_ProjectBuken member written for another framework (another product's lock records and
-// data move); nothing calls it. The program moves projects and buildings with splitDisplay (J030_PjBkCopy MoveBuken/MoveProject).
+// data move), the same job and form as splitDisplay, to which its callers point. The program moves projects and buildings with splitDisplay (J030_PjBkCopy MoveBuken/MoveProject).
 // Moved here from piece .4.
 using System.Collections.Generic;
 using System.Text;

@@ -302,74 +302,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> SetHaitaAsync(int? bukenNo)
         {
-            //物件による部件
-            VmBukenSetei vmBukenInfo = await getBukenSeteiAsync(bukenNo);
-            if (vmBukenInfo == null)
-            {
-                return false;
-            }
-
-            // 部件がない場合は項番を空欄で、それ以外は判定を参照する
-            string haita1HanteiKomoku = string.Empty;
-            string haita2HanteiKomoku = string.Empty;
-            string haita3HanteiKomoku = string.Empty;
-            string haita4HanteiKomoku = string.Empty;
-            // An item number with no row shows an empty box. If several rows share a number, the
-            // first one wins.
-            if (vmBukenInfo.VmBukenHaitaList != null && vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 1).Count() > 0)
-            {
-                haita1HanteiKomoku = vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 1).FirstOrDefault().HANTEI_KOMOKU1;
-            }
-            if (vmBukenInfo.VmBukenHaitaList != null && vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 2).Count() > 0)
-            {
-                haita2HanteiKomoku = vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 2).FirstOrDefault().HANTEI_KOMOKU1;
-            }
-            if (vmBukenInfo.VmBukenHaitaList != null && vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 3).Count() > 0)
-            {
-                haita3HanteiKomoku = vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 3).FirstOrDefault().HANTEI_KOMOKU1;
-            }
-            if (vmBukenInfo.VmBukenHaitaList != null && vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 4).Count() > 0)
-            {
-                haita4HanteiKomoku = vmBukenInfo.VmBukenHaitaList.Where(y => y.HAITA_NO == 4).FirstOrDefault().HANTEI_KOMOKU1;
-            }
-            writeHaita1.Text = haita1HanteiKomoku;
-            writeHaita2.Text = haita2HanteiKomoku;
-            writeHaita3.Text = haita3HanteiKomoku;
-            writeHaita4.Text = haita4HanteiKomoku;
-            return true;
+            // 物件排他チェック
+            return await this.Haita_count(bukenNo);
         }
 
 
         // 部件結合指定値 を削除する
         public async Task<bool> DelBukenHaitaAsync(int? bukenNo)
         {
-            // All key fields are fixed except BUKEN_NO, so this targets the estimate image rows of
-            // the item part with image number 0.
-            bool refRet = false;
-            UdtIOBukenHaita data = new UdtIOBukenHaita();
-
-            // 機能個別サーバ呼出し用データクラス作成
-            data.BUKEN_NO = bukenNo; /// 物件(部件)番号
-            data.IMAGE_KBN = (int)IOBukenHaitaConstants.IMAGE_KBN.MITSUMORI;   /// 画像区分
-            data.FUZOKUBU_KBN = (int)IOBukenHaitaConstants.FUZOKUBU_KBN.HAITA; /// 附属部区分
-            data.IMAGE_NO = (int)IOBukenHaitaConstants.IMAGE_NO._0;            /// 画像番号
-
-            // 登録
-            refRet = await ((App)Application.Current).AppWcfIo.ExecRegistInDatabaseAsync(data, "UdtIOBukenHaita", UdtConstructorMode.Etc);
-            // On failure the server's message is shown and false is returned. Nothing is rolled
-            // back here.
-            if (refRet == false)
-            {
-                // エラー
-
-                (bool ret, string msg) = ((App)Application.Current).AppWcfFasade.ToGetMsgFromApiExecRes();
-                Util.PopUp(msg, MessageBoxImage.Error);
-                return false;
-
-            }
-
-            return true;
-
+            // 物件排他解除
+            return await this.Haita_Del(bukenNo);
         }
 
         /// <summary>
@@ -380,86 +322,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (bukenNo == null) { return null; }
 
-            VmBukenSetei refBukenSetei = new VmBukenSetei();
-
-            // 物件個別サーバ呼出し用データクラス作成
-            UdtIOBukenSetei targetData = new UdtIOBukenSetei();
-            targetData.BUKEN_NO = bukenNo; /// 物件(部件)番号
-
-            // 検索
-            bool refRet = await ((App)Application.Current).AppWcfIo.ExecInquiryAsync(targetData, "UdtIOBukenSetei", UdtConstructorMode.Etc);
-            if (refRet == false)
-            {
-                // エラー
-
-                (bool ret, string msg) = ((App)Application.Current).AppWcfFasade.ToGetMsgFromApiExecRes();
-                Util.PopUp(msg, MessageBoxImage.Error);
-                return null;
-
-            }
-            List<UdtIOBukenSetei> dataList = ((App)Application.Current).AppWcfIo.LocalDatabase.GetPopProperty<List<UdtIOBukenSetei>>(KCom.PROP_LOCAL_RETREIVED_ETC);
-            // No settings row returns null, just as an error does, so a caller cannot tell the two
-            // apart.
-            if (dataList == null || dataList.Count == 0 || dataList[0] == null) { return null; }
-
-            UdtIOBukenSetei data = dataList[0];
-           
-            refBukenSetei.BUKEN_SETEI = data;
-
-            // 物件個別サーバ呼出し用データクラス作成
-            UdtIOBukenHaita targetUdtIOBukenHaita = new UdtIOBukenHaita();
-            targetUdtIOBukenHaita.BUKEN_NO = bukenNo; /// 物件(部件)番号
-
-            // 検索
-            refRet = await ((App)Application.Current).AppWcfIo.ExecInquiryAsync(targetUdtIOBukenHaita, "UdtIOBukenHaita", UdtConstructorMode.Etc);
-            if (refRet == false)
-            {
-                // エラー
-
-                (bool ret, string msg) = ((App)Application.Current).AppWcfFasade.ToGetMsgFromApiExecRes();
-                Util.PopUp(msg, MessageBoxImage.Error);
-                return null;
-
-            }
-
-            refBukenSetei.VmBukenHaitaList = new List<VmBukenHaita>();
-            List<UdtIOBukenHaita> dataList2 = ((App)Application.Current).AppWcfIo.LocalDatabase.GetPopProperty<List<UdtIOBukenHaita>>(KCom.PROP_LOCAL_RETREIVED_ETC);
-            
-            // Makes one extra query per item row to turn HANTEI_ID into its name, so the cost
-            // grows with the number of rows.
-            foreach (var data2 in dataList2)
-            {
-                // 物件個別サーバ呼出し用データクラス作成
-                UdtMstHantei targetUdtMstHantei = new UdtMstHantei();
-                // With no current project the year is sent as null.
-                targetUdtMstHantei.NENDO = ((App)Application.Current).MstProject == null ? null : ((App)Application.Current).MstProject.NENDO;  /// 年度
-                targetUdtMstHantei.HANTEI_ID = data2.HANTEI_ID; /// 判定ID
-
-                // 検索
-                refRet = await ((App)Application.Current).AppWcfIo.ExecInquiryAsync(targetUdtMstHantei, "UdtMstHantei", UdtConstructorMode.Etc);
-                if (refRet == false)
-                {
-                    // エラー
-
-                    (bool ret, string msg) = ((App)Application.Current).AppWcfFasade.ToGetMsgFromApiExecRes();
-                    Util.PopUp(msg, MessageBoxImage.Error);
-                    return null;
-
-                }
-                List<UdtMstHantei> dataList3 = ((App)Application.Current).AppWcfIo.LocalDatabase.GetPopProperty<List<UdtMstHantei>>(KCom.PROP_LOCAL_RETREIVED_ETC);
-                
-                // Takes the first match only. This assumes the lookup returned at least one row.
-                UdtMstHantei udtMstHantei = dataList3[0];
-                
-                VmBukenHaita vmBukenHaita = new VmBukenHaita();
-                vmBukenHaita.HAITA_NO = data2.HAITA_NO;
-                vmBukenHaita.HANTEI_KOMOKU1 = udtMstHantei.HANTEI_MEI;
-
-                refBukenSetei.VmBukenHaitaList.Add(vmBukenHaita);
-
-            }
-
-            return refBukenSetei;
+            // 物件設定を取得する
+            return await this.GetBukenSetei(bukenNo);
         }
 
         #region イベント
@@ -591,7 +455,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Fills the template with the construction amount text, built from two
                 // generic-name entries. Each category must exist in hanyoNameMstList.
-                this.biko_jigyo.Text = string.Format(Z006_LanranorCustomCommon.LANRANOR_BIKOADDTXT_OPCD6, bizCommom.BizCalcBikoKG(mstKagami.KOJI_KG, hanyoNameMstList.Where(x => x.CATEGORY_NO == (int)KTaihiHakkoRirekiIdn.CATEGORY_NO.DOKOJANARA_HAIRIYOAFS).FirstOrDefault().HANYO_NM, hanyoNameMstList.Where(x => x.CATEGORY_NO == (int)KTaihiHakkoRirekiIdn.CATEGORY_NO.DOKOJANAKEREBA_HAIRIYOAFS).FirstOrDefault().HANYO_NM));
+                this.biko_jigyo.Text = string.Format(Z006_LanranorCustomCommon.LANRANOR_BIKOADDTXT_OPCD6, bizCommom.BizCalcBikoKG(mstKagami.KOJI_KG, hanyoNameMstList.Where(x => x.CATEGORY_NO == 8740).FirstOrDefault().HANYO_NM, hanyoNameMstList.Where(x => x.CATEGORY_NO == 8750).FirstOrDefault().HANYO_NM));
                 return;
             }
             //物件がない時

@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// <summary>
     /// 表紙鏡
     /// </summary>
-    public partial class C031_010_HyoShiKagami : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector {
+    public partial class C031_010_HyoShiKagami : IG_CLIENT_CUSTOM.KXamRibbonWindow {
         /// <summary>
         /// モード別 非活性
         /// </summary>

@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				// For option code 3, this display setup runs before any data is loaded. The
 				// tax-entry radio buttons set later for the same code depend on the cover data
 				// loaded in between.
-				this.setDispState_ASG();
+				this.setDispState_JALVOTRO();
 			}
 
 			//起動時点で物件番号を取得しているかのチェック

@@ -175,7 +175,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 this.selectMotoTeiKbn.ItemsSource = list;
-                this.selectMotoTeiKbn_honma.ItemsSource = list;
+                this.selectMotoTeiKbn_priroza.ItemsSource = list;
                 // FirstOrDefault returns null when no print setting has SENTAKU_FLG set, and the
                 // MOTO_TEI_KBN reads below would then throw.
                 var misumori = this.misumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).FirstOrDefault();
@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // position, not looked up as a code.
                 this.selectMotoTeiKbn.SelectedIndex = misumori.MOTO_TEI_KBN ?? 0;
 
-                this.selectMotoTeiKbn_honma.SelectedIndex = misumori.MOTO_TEI_KBN ?? 0;
+                this.selectMotoTeiKbn_priroza.SelectedIndex = misumori.MOTO_TEI_KBN ?? 0;
                 return true;
             }
             else

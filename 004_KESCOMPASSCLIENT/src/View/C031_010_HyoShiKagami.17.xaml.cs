@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The combo having no selection is taken to mean print settings, name lists and
                 // amounts have not been loaded yet. They are fetched here, and a null amount
                 // result becomes an empty array.
-                if (this.selectMotoTeiKbn_honma.SelectedValue == null)
+                if (this.selectMotoTeiKbn_priroza.SelectedValue == null)
                 {
                     await this.getMitsumoriPrintSeteiData();
                     await this.setHanyoNameComboAsync();

@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
       // prefix.
       WFWorkDirectory.DataExportInf.To_WF_SaveFileName_Gen_OPCD6 = "見積原価書_" + WFWorkDirectory.DataExportInf.SaveFileName;
       WFWorkDirectory.DataExportInf.To_WF_SaveFileName_Mit_OPCD6 = "見積書_" + WFWorkDirectory.DataExportInf.SaveFileName;
-      Z020_010_ExportItemTree itemTreeDataControl = new Z020_010_ExportItemTree(ioProjectBukenInf);
+      Z020_010_ExportItemTree itemTreeDataControl = new Z020_010_ExportItemTree(ioProjectBukenInf, null);
 
       WFWorkDirectory.DataExportInf.UchiwakeNoList = await itemTreeDataControl.setUchiwakeTreeRetAll();
 

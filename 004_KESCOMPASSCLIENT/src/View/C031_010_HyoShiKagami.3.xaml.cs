@@ -38,11 +38,11 @@ namespace K_ESCOMPASS_CLIENT.View
             if (((App)Application.Current).OptionCode == OPT_CODE.cylerex)
             {
                 this.kagamiTab.Visibility = Visibility.Collapsed;
-                this.kagamiTab_honma.Visibility = Visibility.Visible;
+                this.kagamiTab_priroza.Visibility = Visibility.Visible;
                 // The hidden tab may still be the selected one. A collapsed tab that stays
                 // selected keeps its page on screen, so the alternative tab is selected
                 // explicitly.
-                this.kagamiTab_honma.IsSelected = true;
+                this.kagamiTab_priroza.IsSelected = true;
             }
         }
 
@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.kagamiTab.Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAGAMI;
             this.shohiZeiRitsu.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CONSUMPTION_TAX;
             // This is set for every option, including when the alternative tab stays hidden.
-            this.shohiZeiRitsu_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CONSUMPTION_TAX;
+            this.shohiZeiRitsu_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CONSUMPTION_TAX;
             this.zeiKeisan.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CALC_TAX;
             this.zeiClear.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CLEAR_TAX;
             this.zeiKigo.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_PERCENT;
@@ -114,21 +114,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // タブ
-            this.kagamiTab_honma.Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAGAMI;
-            this.shohiZeiRitsu_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CONSUMPTION_TAX;
-            this.zeiKeisan_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CALC_TAX;
-            this.zeiClear_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CLEAR_TAX;
-            this.zeiKigo_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_PERCENT;
-            this.motoTeiKbn_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_COSTESTIMATE_SUBMIT_KUBUN;
-            this.hanei_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_HANEI;
-            this.writeKingaku_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_TENYURYOKU;
-            this.mitsumoriNo_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_MITSUMORI_NO;
-            this.mitsumoriNo_OPCD6_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_MITSUMORI + K_ESCOMPASS_CLIENT.Resource.Display.TXT_NO + " ※";
-            this.mitsumoriKigo_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
-            this.kojiKigo_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
-            this.shohizeiKigo_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
+            this.kagamiTab_priroza.Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAGAMI;
+            this.shohiZeiRitsu_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CONSUMPTION_TAX;
+            this.zeiKeisan_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CALC_TAX;
+            this.zeiClear_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_CLEAR_TAX;
+            this.zeiKigo_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_PERCENT;
+            this.motoTeiKbn_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_COSTESTIMATE_SUBMIT_KUBUN;
+            this.hanei_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.BTN_HANEI;
+            this.writeKingaku_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_TENYURYOKU;
+            this.mitsumoriNo_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_MITSUMORI_NO;
+            this.mitsumoriNo_OPCD6_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_MITSUMORI + K_ESCOMPASS_CLIENT.Resource.Display.TXT_NO + " ※";
+            this.mitsumoriKigo_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
+            this.kojiKigo_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
+            this.shohizeiKigo_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KINGAKU_MATSUBI_KIGO;
             // This keeps the same " ※" suffix as the standard submission date label above.
-            this.teishutsuDate_OPCD6_honma.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_TEISHUTSU_DAYS + " ※";
+            this.teishutsuDate_OPCD6_priroza.Content = K_ESCOMPASS_CLIENT.Resource.Display.TXT_TEISHUTSU_DAYS + " ※";
         }
     }
 }

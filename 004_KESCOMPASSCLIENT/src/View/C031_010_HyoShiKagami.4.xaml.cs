@@ -19,6 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
     using System.Windows.Controls;
     using SYMETEC_COMMON_LIB.Constant;
     using K_ESCOMPASS_COMMON_LIB;
+    using SYMETEC_COMMON_LIB.Utility;
 
     using SYMETEC_COMMON_LIB;
     using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -32,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 表示鏡・横書調整画面
     /// </summary>
-    public partial class C031_010_HyoShiKagami : IG_CLIENT_CUSTOM.KXamRibbonWindow, IComponentConnector
+    public partial class C031_010_HyoShiKagami : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
 
         #region 内部関数(非同期)
@@ -46,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The synchronous lookup runs on a worker thread, so the UI stays responsive while it
             // waits.
-            await Task.Run(() => hanyoNameRetList = getHanyoNameRetList(hanyoNameList));
+            hanyoNameRetList = await getHanyoNameMstDataAsync(hanyoNameList);
             return hanyoNameRetList;
         }
 
@@ -62,42 +63,16 @@ namespace K_ESCOMPASS_CLIENT.View
 
             #region 鏡横データ取得
 
-            // 取得するテーブルのリスト
-            var tblLst = new List<String[]>() { 
-				new String[] {// 鏡
-					WebServiceConstant.PARAM_KEY_KAGAMI, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_KAGAMI},
-				new String[] {// 横書
-					WebServiceConstant.PARAM_KEY_YOKO, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_YOKO}
-			};
-
-            // 送信パラメーターの作成
-            var prmData = new BaseInfo()
-            {
-                BukenNo = userControlData.BukenBaseInfo.BukenNo,
-                Siyo_Date = userControlData.BukenBaseInfo.OpCd == ClientConstant.OPT_CODE.JALVOTRO ? (DateTime?)userControlData.ProjectBaseInfo.SekkeiDate : null
-            };
-
             // サービスを呼び出す
-            var result = await callWsAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS, "getMstDataKagamiYokosyoComboListAsync",
-                tblLst, prmData);
+            var result = await getMstDataAsync();
 
             // Counts of the returned data are appended to the diagnostic message. When the call
             // succeeds, the text stays in kagamiErrorMessage.
             kagamiErrorMessage += "wsResult　｜　正常？ = " + (result == null ? "false" : "true") + "\r\n";
             if (result != null)
             {
-                foreach (var DataInfo in result.WsResult)
-                {
-                    kagamiErrorMessage += DataInfo.Key + "　｜　DataCount = " + (DataInfo.Value == null ? "null" : DataInfo.Value.Length.ToString()) + "\r\n";
-                }
-
-                kagamiErrorMessage += "kagamiLst　｜　DataCount = " + (result.KagamiLst == null ? "null" : result.KagamiLst.Length.ToString()) + "\r\n";
-                kagamiErrorMessage += "yokoshoLst　｜　DataCount = " + (result.YokoshoLst == null ? "null" : result.YokoshoLst.Length.ToString()) + "\r\n";
+                kagamiErrorMessage += "kagamiLst　｜　DataCount = " + (result.mstKagami == null ? "0" : "1") + "\r\n";
+                kagamiErrorMessage += "yokoshoLst　｜　DataCount = " + (result.mstYoko == null ? "null" : result.mstYoko.Count.ToString()) + "\r\n";
             }
 
             // On failure the diagnostic text gathered so far is discarded, and only the failure
@@ -114,41 +89,16 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // データ存在チェック
             // ※【鏡・横書調整】
-            mstKagami = CollectionUtil.firstOrDefault(result.KagamiLst);
-            // The first kagami row is deep-copied, so edits on this screen do not touch the object
-            // inside the service result. When KagamiLst is empty, a null value is passed to
-            // DeepCopy.
-            mstKagami = (UdtMstKagami)DataFormatUtil.DeepCopy(mstKagami);
-            mstYokoList = result.YokoshoLst;
+            mstKagami = CommonUtility.DeepCopy(result.mstKagami);
+            mstYoko = new ObservableCollection<UdtMstYoko>(result.mstYoko);
             #endregion
 
             #endregion
 
             #region 予め登録されている空データ取得
 
-            // 取得するテーブルのリスト
-            var tblLstEmp = new List<String[]>() { 
-                new String[] {
-					WebServiceConstant.PARAM_KEY_YOKO_DETAIL, // 送信キー
-					ClientConstant.PARAM_SID_GET_CREATEMODE_YOKOODT_EMPTYYEARLY, // サービスID
-					WebServiceConstant.PARAM_KEY_YOKO_DETAIL}
-			};
-
-            // サービスを呼び出す
-            var resultEmp = await callWsAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS, "getMstDataYokoJikoOdt",
-                tblLstEmp, new UdtMstYoko { PAGE_NO = 0 });//ページ番号も実はいらない。
-
-            // Failing to load the empty detail template shows W00004 and stops loading, even
-            // though the kagami data was already read.
-            if (resultEmp == null)
-            {
-                App.MsgBox.Show("W00004", ScreenlName);
-                return false;
-            }
-
-            // 取得して鏡横書情報のMST事故条欄を上書きする
-            mstYokoDetailList = (UdtMstYokoDetail[])resultEmp.WsResult[StringUtil.UpperFirst(WebServiceConstant.PARAM_KEY_YOKO_DETAIL)];
+            // 取得して鏡横書情報の明細を設定する
+            mstYokoDetail = new List<UdtMstYokoDetail>(result.mstYokoDetail);
 
             #endregion
 
@@ -160,43 +110,10 @@ namespace K_ESCOMPASS_CLIENT.View
         //送信
         private async Task<bool> getMitsumoriPrintSeteiData()
         {
-            // 取得するテーブルのリスト
-            var tblLstEmp = new List<String[]>() { 
-				new String[] {
-					ClientConstant.PARAM_SID_GET_CREATEMODE_YOKOODT_EMPTYYEARLY,//、事故条
-					ClientConstant.PARAM_SID_GET_MIITSUMORI_DATA//見積もりデータ
-				}
-			};
-
-            IList<string[]> refWebServiceInfos = tblLstEmp;
-
-            // 送信パラメーターの作成
-            var initialData = getInitialData();
-
-            // サービスを呼び出す          
-            var result = await callWsAndDisplayWaitAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS,
-                "subMstDataAsync", refWebServiceInfos, initialData);//、事故条、見積もり
-
-            if (result == null)
+            // 見積書印刷設定を取得する
+            if (!await setMitsumoriPrintSeteiAsync())
             {
-                App.MsgBox.Show("W00004", ScreenlName);
                 return false;
-            }
-
-            // 取得して鏡横書情報のMST事故条欄を上書きする
-            mstYokoDetailList = (UdtMstYokoDetail[])result.WsResult[ClientConstant.PARAM_SID_GET_CREATEMODE_YOKOODT_EMPTYYEARLY];
-
-
-            //見積もり印刷用
-
-            if (App.LoginInfo.Password != Properties.Settings.Default.PASSWORD_JALVOTRO)
-            {
-                //見積もり
-                udtMitsumoriSekaiKoKoku = ((UdtMitsumoriSekaiKoKoku[])result.WsResult[ClientConstant.PARAM_SID_GET_MIITSUMORI_DATA]).FirstOrDefault();
-                // Both fields are cast from the same result entry. Only one cast can match the
-                // stored array type, so the other throws InvalidCastException.
-                udtMitsumoriShutsubutuIto = ((UdtMitsumoriShutsubutuIto[])result.WsResult[ClientConstant.PARAM_SID_GET_MIITSUMORI_DATA]).FirstOrDefault();
             }
 
             return true;
@@ -252,59 +169,20 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>鏡テンプレを取得するコマンド</returns>
         private async Task<WsKagamiYokosho> getMstDataHinagataAsync()
         {
-            // 取得するテーブルのリスト
-            var tblLst = new List<String[]>() { 
-				new String[] {// 鏡
-					WebServiceConstant.PARAM_KEY_K_MST_HINAGATA, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_K_MST_HINAGATA},
-				new String[] {// 横書
-					WebServiceConstant.PARAM_KEY_Y_MST_HINAGATA, // 送信キー
-					ClientConstant.PARAM_SID_GET_KAGAMIYOKO, // サービスID
-					WebServiceConstant.PARAM_KEY_Y_MST_HINAGATA}
-			};
-
-            // 送信パラメーターの作成
-            var prmData = new BaseInfo() { BukenNo = mstKagami.BUKEN_NO };
-
-            // サービスを呼び出す
-            var result = await callWsAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS, "getMstDataKagamiYokosyoComboListAsync",
-                tblLst, prmData);
+            // サービスを呼び出す（物件を指定しない鏡横書）
+            var result = await getDefaultMstDataAsync();
 
             if (result == null)
             {
-                App.MsgBox.Show("W00004", ScreenlName);
                 return null;
             }
-
-            // データ存在チェック
-            // ※【鏡・横書調整】のアクティブなテンプレ
-            ioKagamiYokoshoInitialInfo.KagamiMst = CollectionUtil.firstOrDefault(result.KagamiLst);
-            ioKagamiYokoshoInitialInfo.YokoshoMstList = result.YokoshoLst;
 
             return result;
         }
 
         private async Task<IEnumerable<UdtIOBukenSeteiDetail>> GetBukenSeteiDetail()
         {
-            // 送信キー
-            var prms = new List<string[]>{
-                new string[]{WebServiceConstant.PARAM_KEY_IO_PJ_BK_INF}
-            };
-
-            // プロジェクト物件情報
-            var prmData = userControlData.BukenBaseInfo;
-
-            // サービスを呼び出す
-            var wsResult = await callWsAsync(
-                ClientConstant.WEB_SERVICE_K_ESCOMPASS,
-                ClientConstant.PARAM_SID_GET_BUKEN_SETEI_DETAIL,
-                prms, prmData);
-
-            // The call result is used without a null check, and the key read back differs from the
-            // key that was sent.
-            return (IEnumerable<UdtIOBukenSeteiDetail>)wsResult.WsResult[WebServiceConstant.PARAM_KEY_BUKEN_SETEI_DETAIL];
+            return await getBukenSeteiDetailAsync();
         }
 
         #region Set
@@ -476,7 +354,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<UdtIOBukenSetei> getBukenSeteiAsync()
         {
-            return await Task.Run(() => getBukenSetei());
+            return await getBukenSettei();
         }
 
 
@@ -486,7 +364,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<UdtKagamiKingakuRet>> getKojiKakakuAsync()
         {
             IEnumerable<UdtKagamiKingakuRet> ret = null;
-            await Task.Run(() => { ret = getKojiKakakuRetList(); });
+            ret = await getKingakuData();
 
             return ret;
         }

@@ -525,166 +525,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void ok_Click(object sender, RoutedEventArgs e)
+        private void ok_Click(object sender, RoutedEventArgs e)
         {
-            try
-            {
-                if (!BRATEFEN.Control.Function.ControlFunction.CheckDataGrid(this.grd_BukenList))
-                {
-                    return;
-                }
-
-                // With rows selected and the user confirming, every other row is disabled so only
-                // the selected rows stay active. Saying No cancels printing.
-                if (this.grd_BukenList.SelectedItems != null && this.grd_BukenList.SelectedItems.Count > 0)
-                {
-                    var message = Message.CI018_107;
-                    var dlgResult = MessageBox.Show(message, Display.DLG_CONFIRM, MessageBoxButton.YesNo, MessageBoxImage.Question);
-                    if (dlgResult == MessageBoxResult.Yes)
-                    {
-                        for (var i = 0; i < this.grd_BukenList.Rows.Count; i++)
-                        {
-                            this.grd_BukenList.Rows[i].IsDisabled = true;
-
-                            if (this.grd_BukenList.SelectedItems.Contains(this.grd_BukenList.Rows[i].Data) == true)
-                            {
-                                this.grd_BukenList.Rows[i].IsDisabled = false;
-                            }
-                        }
-                    }
-                    else
-                    {
-                        return;
-                    }
-                }
-
-                // An input or row check failure stops the process only in EDIT mode. In NEW mode
-                // processing goes on to the update.
-                if (this.checkInputData() == false)
-                {
-                    if (this.mode == InputMode.EDIT)
-                    {
-                        return;
-                    }
-                }
-
-                this.Cursor = Cursors.Wait;
-                this.settingGridFirstRowtoFixed();
-                //行単位入力チェックを行う
-                if (!verifyAllRow())
-                {
-                    //必須列が入力OKのためもあるので
-                    if (this.mode == InputMode.EDIT)
-                    {
-                        return;
-                    }
-                }
-
-                //行単位入力チェックを行う
-                if (!verifyAllRow())
-                {
-                    //必須列が入力OKのためもあるので
-                    if (this.mode == InputMode.EDIT)
-                    {
-                        return;
-                    }
-                }
-
-
-                // updateData shows its own message. A second message follows here on success, and
-                // the saved state is copied before the Excel output.
-                var ret = await this.updateData();
-                if (ret == CommonConstant.RESULT.FAILED)
-                {
-                    return;
-                }
-                var message1 = string.Empty;
-                if (this.mode == InputMode.EDIT)
-                {
-                    message1 = Message.CI018_127;
-                }
-                else if (this.mode == InputMode.NEW)
-                {
-                    message1 = Message.CI018_128;
-                }
-                message1 += Message.CI018_108;
-                MessageBox.Show(message1, Display.DLG_INFORM, MessageBoxButton.OK, MessageBoxImage.Information);
-                // beforeData is set to a deep copy so later edits to mstKagami are not seen as
-                // already saved.
-                this.beforeData = Serializer.DeepCopyObject(this.mstKagami);
-
-                this.ExcelDisplay(ret);
-
-            }
-            finally
-            {
-                this.Cursor = null;
-            }
+            // 鏡横書を更新する
+            this.btnUpdate_Click(sender, e);
         }
 
         protected override async Task<CommonConstant.RESULT> updateData()
         {
-            //行単位入力チェックを行う
-            if (!this.verifyAllRow())
-            {
-                return CommonConstant.RESULT.FAILED;
-            }
-
-            //権限データセット
-
-            var containPriceFlag = await ControlFunction.CheckUserAuthorityContainPriceAsync(
-                this.txt_ChojoKagaku.Inner as TextBox,
-                this.txt_KanrihiRate.Inner as TextBox,
-                this.txt_TeishutsuShokeihiRate.Inner as TextBox,
-                this.txt_ShachukanriShokeihiRate.Inner as TextBox,
-                this.txt_SonotaHiyouRate.Inner as TextBox,
-                this.txt_ToukiHiRate.Inner as TextBox,
-                this.txt_TeishutsuShokeihiValue1.Inner as TextBox,
-                this.txt_TeishutsuShokeihiValue2.Inner as TextBox,
-                this.txt_ShachukanriShokeihiValue1.Inner as TextBox,
-                this.txt_ShachukanriShokeihiValue2.Inner as TextBox,
-                this.txt_SonotaHiyouValue.Inner as TextBox,
-                this.txt_ToukiHiValue.Inner as TextBox,
-                this.txt_KanrihiMinimumValue.Inner as TextBox,
-                this.txt_KanrihiMaximumValue.Inner as TextBox,
-                this.txt_ChojoKagakuMinimumValue.Inner as TextBox);
-
-            try
-            {
-                this.Cursor = Cursors.Wait;
-                // Project settings and print settings are saved first. The combined cover and
-                // side-note service call is only made when those succeed.
-                var result = await this.updateAllTogetherKagamiYokoshoAsync(this.kagamiYokosho);
-
-                if (!result)
-                {
-                    return CommonConstant.RESULT.FAILED;
-                }
-
-                if (this.mode == InputMode.NEW)
-                {
-                    this.mode = InputMode.EDIT;
-                }
-                this.beforeData = Serializer.DeepCopyObject(this.mstKagami);
-                var mes = "";
-                // The long-term output flag is used once. It is cleared after its message is
-                // shown, so the next save shows the normal message.
-                if (this.isCanLongTermOutput)
-                {
-                    mes = Message.CI018_107;
-                    this.isCanLongTermOutput = false;
-                }
-                else
-                {
-                    mes = Message.CI018_108;
-                }
-                MessageBox.Show(mes, Display.DLG_INFORM, MessageBoxButton.OK, MessageBoxImage.Information);
-                return CommonConstant.RESULT.SUCCEED;
-            }
-            finally
-            {
-                this.Cursor = null;
-            }
+            // 鏡・横書・物件設定を更新する
+            return await this.updateKagamiYokoshoAsync();
         }
 
 
@@ -694,100 +544,26 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async Task<bool> updateAllTogetherKagamiYokoshoAsync(WsKagamiYokosho kagamiYokosho)
         {
-            if (!await this.updateBukenSeteiListAsync())
-            {
-                return false;
-            }
-            return await this.getResultFromServiceAsync(
-                KESCOMPASS_SERVICE.K_ESCOMPASS_SERVICE_MF.EsKagamiYokoshoSyoriService,
-                "updateAllTogetherKagamiHyoshiRunAsync",
-                ESServiceClient.Mode.KAGAMI_YOKOSHO_NO_UPDATE,
-                kagamiYokosho,
-                this.mstKagami.SHIKOU_CD,
-                this.mstKagami.SHIKOU_CD,
-                this.mstKagami.ESTIMATE_NO,
-                this.mstKagami.ESTIMATE_NO,
-                this.mstKagami.MITSUMORI_SHUTSURYOKU,
-                this.mstKagami.MITSUMORI_SHUTSURYOKU,
-                this.mstKagami.TEKIYOURITSU,
-                this.mstKagami.TEKIYOURITSU,
-                this.mstKagami.TEISHUTSU_SHOKEIHI,
-                this.mstKagami.TEISHUTSU_SHOKEIHI,
-                this.mstKagami.SHANAI_KANRIHI,
-                this.mstKagami.SHANAI_KANRIHI,
-                this.mstKagami.SONOTA_HIYO,
-                this.mstKagami.SONOTA_HIYO,
-                this.mstKagami.TOKI_HI,
-                this.mstKagami.TOKI_HI,
-                this.mstKagami.GENKA_KANRIHI,
-                this.mstKagami.GENKA_KANRIHI,
-                this.mstKagami.CHOJO_KINGAKU,
-                this.mstKagami.CHOJO_KINGAKU,
-                this.mstKagami.YOSAN_CLOSE_YMD,
-                this.mstKagami.YOSAN_CLOSE_YMD,
-                this.mstKagami.MITSUMORI_KIGAKU_DT,
-                this.mstKagami.MITSUMORI_KIGAKU_DT,
-                this.mstKagami.MITSUMORI_KIGAKU_DT_FORMAT,
-                this.mstKagami.MITSUMORI_KIGAKU_DT_FORMAT,
-                this.mstKagami.MITSUMORI_KIGAKU_DT_FORMAT_YMD_Y4_SLASH,
-                this.mstKagami.MITSUMORI_KIGAKU_DT_FORMAT_YMD_Y4_SLASH,
-                this.mstKagami.UCHIWAKE_KIGAKU_DT,
-                this.mstKagami.UCHIWAKE_KIGAKU_DT,
-                this.mstKagami.UCHIWAKE_KIGAKU_DT_FORMAT,
-                this.mstKagami.UCHIWAKE_KIGAKU_DT_FORMAT,
-                this.mstKagami.UCHIWAKE_RIYU,
-                this.mstKagami.UCHIWAKE_RIYU,
-                this.mstKagami.CHOUSEIRITSU_ALL,
-                this.mstKagami.CHOUSEIRITSU_ALL);
-
+            // 鏡・横書・横書明細・物件情報を一括で更新する
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync(this,
+                ServiceConstant.C031_KAGAMI_YOKOSHO_WRITE_KAGAMI_YOKOSHO, kagamiYokosho);
+            var status = ServiceUtility.GetStatus(response);
+            return (K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO), status)
+                != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO.C031_WRITE_KAGAMI_YOKOSHO_1;
         }
         /// <summary>
         /// 物件の設定内容を更新する
         /// </summary>
         private async Task<bool> updateBukenSeteiListAsync()
         {
-            // In the estimate-output version, users without full project update rights skip the
-            // project and print-settings update and report success.
-            if (((App)App.Current).IsMitsumoriShishutsuVersion)
-            {
-                // 見積取出バージョンの場合は、権限による制御を行う
-                if (this.mstUser.BUKEN_UPDATE_SIZE != UserDataConstant.BUKEN_SIZE_ALL)
-                {
-                    return true;
-                }
-            }
-            var buken = new UdtBukenInf()
-            {
-                BUKEN_NO = this.mstKagami.BUKEN_NO,
-                TEKIYOURITSU = this.mstKagami.TEKIYOURITSU,
-                CHOUSEIRITSU_ALL = this.mstKagami.CHOUSEIRITSU_ALL,
-                GENKA_KANRIHI = this.mstKagami.GENKA_KANRIHI,
-                TEISHUTSU_SHOKEIHI = this.mstKagami.TEISHUTSU_SHOKEIHI,
-                SHANAI_KANRIHI = this.mstKagami.SHANAI_KANRIHI,
-                SONOTA_HIYO = this.mstKagami.SONOTA_HIYO,
-                TOKI_HI = this.mstKagami.TOKI_HI,
-                CHOJO_KINGAKU = this.mstKagami.CHOJO_KINGAKU,
-                YOSAN_CLOSE_YMD = this.mstKagami.YOSAN_CLOSE_YMD
-            };
-
-            var ret = await this.getResultFromServiceAsync(
-                KESCOMPASS_SERVICE.K_ESCOMPASS_SERVICE_MF.EsBukenService, "updateProjectBukenAsync",
-                ESServiceClient.Mode.BUKEN_NO_UPDATE,
-                buken);
-
-            // Print settings are only updated after the project update succeeds. A failure stops
-            // the chain.
-            if (!ret) { return ret; }
-            return await this.updateMitsumoriPrintSeteiDataAsync();
+            // 物件設定を更新する
+            return await this.updateBukenSeteiAsync();
         }
 
         private async Task<bool> updateProjectBukenAsync(UdtBukenInf bukenInf)
         {
-            return await this.getResultFromServiceAsync(
-                KESCOMPASS_SERVICE.K_ESCOMPASS_SERVICE_MF.EsBukenService,
-                "updateProjectBukenAsync",
-                ESServiceClient.Mode.BUKEN_UPDATE,
-                ImmutableObject.CreateImmutableObject<UdtBukenInf>(bukenInf));
+            // 物件情報を更新する
+            return await this.WriteBukenInf(bukenInf);
         }
 
 

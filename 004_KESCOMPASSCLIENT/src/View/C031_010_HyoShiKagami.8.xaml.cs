@@ -96,8 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             // Stop if the insert check fails. The grid is left unchanged.
-            if (!await new K_ESCOMPASS_CLIENT_LIB.Query.YokoshoInsert(this.yokoshoHonbun, this.mstKagami, this.mstYokoPageCount, 
-                (List<UdtMstYokoDetail>)this.yokoshoHonbun.ItemsSource, (List<UdtMstYokoDetail>)this.mstYokoDetailSelect).YokoshoInsertCheck(lastDataCount))
+            if (!await this.yokoshoInsertCheck(lastDataCount))
             {
                 return false;
             }
@@ -111,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //行総数の取得(新規追加行ﾊﾝﾄﾞﾙできてなかったので、特定の行数ﾁｪｯｸから、＋1から30に変更)
             if (this.yokoshoHonbun.RowCount > 30)
             {
-                MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Warning.MSG_WARN_020, K_ESCOMPASS_CLIENT.Resource.Errors.MSG_ERROR_ERROR_TITLE, MessageBoxButton.OK, MessageBoxImage.Information);
+                MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.WC031_000, K_ESCOMPASS_CLIENT.Resource.Display.DLG_KAGAMI_YOKOSHO_ERROR, MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
@@ -231,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.yokoshoTitle.SelectedItem != null)
             {
                 var title = this.yokoshoTitle.SelectedItem as UdtMstYoko;
-                Function.ItemSources(this.yokoshoHonbun, this.mstYokoDetailSelect.Where(x => x.PAGE_NO == title.PAGE_NO));
+                this.yokoshoHonbun.ItemsSource = this.mstYokoDetailSelect.Where(x => x.PAGE_NO == title.PAGE_NO).ToList();
             }
         }
 
@@ -341,112 +340,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>ﾌﾟﾚﾋﾞｭｰ用情報</returns>
         public async Task<FileInfo> outputPrintSettingExcelAsync(UdtMstPrintSetei mitsumorishoPrintSetei, UdtMstKagami mstKagami, IEnumerable<UdtMstYoko> mstYoko, bool flagFormat)
         {
-            ExcelWorkbook workbook = new ExcelWorkbook();
-            #region 以下紐づく見積書のみ表示
-            //  物件と案件との結びつきのあるﾃﾞｰﾀのみ
-
-            //(QAP33_予算印表示及び印刷物関連対応)
-            var strErrorCode = "";
-            // flagFormat decides which template folder the preview reads: KAGAMI_FONT_DIRECTORY
-            // when true, KAGAMI_FONT_RYOGAE_DIRECTORY when false.
-            if (flagFormat)
-            {
-                strErrorCode = await new KagamiUpdate(mstKagami.BUKEN_NO, mstKagami.EDA_NO, null, mstYoko.ToList(), null, w_cUserId).KagamiPreview(workbook, mitsumorishoPrintSetei.KAGAMI_FONT_DIRECTORY);
-            } else {
-                strErrorCode = await new KagamiUpdate(mstKagami.BUKEN_NO, mstKagami.EDA_NO, null, mstYoko.ToList(), null, w_cUserId).KagamiPreview(workbook, mitsumorishoPrintSetei.KAGAMI_FONT_RYOGAE_DIRECTORY);
-            }
-            // Either error code means no preview can be built, and the caller receives null.
-            switch (strErrorCode)
-            {
-                case "BAD_REQUEST":
-                case "ERROR":
-                    return null;
-            }
-            string outputPath = string.Empty;
-            // These two option codes use a fixed output name. All other codes get a unique name
-            // from a new temp file name.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PUBLIC_SHIKAKE
-                || ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PUBLIC_SHIKAKE_KOUJI)
-            {
-                outputPath = Files.PURIVYU_FILENAME + (Files.EXPORT_BUKEN ?? Files.OUT_EXCEL_KENSAKI);
-            } else {
-                outputPath = Files.PURIVYU_FILENAME + Path.GetFileNameWithoutExtension(Path.GetTempFileName());
-            }
-
-            String PrintTEMP = System.Environment.GetEnvironmentVariable("TEMP");
-            String PrintSysTemp = PrintTEMP + Files.BACKUP_KAGAMI_YOKO_FILENAME;
-
-            // 物件単位業務指示書から出力する時は用紙ｻｲｽﾞ、向き、ﾌｫﾝﾄ種類を変えない為、以下の処理は行わない
-            if (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.PUBLIC_SHIKAKE)
-            {
-
-                //ValidateError処理修正対応
-                if (mitsumorishoPrintSetei != null && mitsumorishoPrintSetei.KAGAMI_FONT_IDO == mstPrintSetei.KAGAMI_FONT_IDO)
-                {
-                    workbook.Open(mitsumorishoPrintSetei.KAGAMI_FONT_IDO);
-                } else {
-                    if (fontType == fontTypeMoto)
-                    {
-                        workbook.Open(mstPrintSetei.KAGAMI_FONT_IDO);
-                    } else {
-                        workbook.Open(mstPrintSetei_Moto.KAGAMI_FONT_IDO);
-                    }
-                }
-            }
-            #endregion
-
-            #region ﾌﾟﾚﾋﾞｭｰ用一時ﾌｧｲﾙの削除・保存先設定
-            #region 削除
-            // Old preview and backup files are deleted before saving so that no stale output is
-            // left, and the output folder is created if it is missing.
-            if (File.Exists(@outputPath)) { File.Delete(@outputPath); }
-            if (File.Exists(@PrintSysTemp)) { File.Delete(@PrintSysTemp); }
-            #endregion
-            DirectoryInfo outputFolder = new DirectoryInfo(Path.GetDirectoryName(@outputPath));
-            if (!outputFolder.Exists) { outputFolder.Create(); }
-            #endregion
-
-            //(QAP33_予算印表示及び印刷物関連対応)
-            if ((K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE)((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.EVENT_MITSUMORI)
-            {
-                // Only this option code saves a backup copy into the TEMP folder.
-                workbook.Workbook.Save(PrintSysTemp, PrintTEMP);
-            }
-
-            // Only the person in charge of the quotation writes the event log and saves the
-            // temporary file status.
-            if (w_cUserId == mstKagami.TANTOSHA_CD)
-            {
-                //once status save when creator user is current user.
-                //save log
-                InsertEventHist EventLog = new InsertEventHist() 
-                { 
-                    BUKEN_NO = mstKagami.BUKEN_NO, 
-                    EDA_NO = mstKagami.EDA_NO, 
-                    事象ID = (int)K_ESCOMPASS_COMMON_LIB.Enum.CoreEnum.Event.プレビュー印刷, 
-                    JOB_ID = App.GetJobId(), 
-                    機能ID = (int)CoreEnum.KinoList.見積書チェックシート__見積書, 
-                    重要度 = (int)CoreEnum.Level.操作, 
-                    備考1 = "見積書、鏡、表題行、明細行、見積備考、見積明細備考 ﾌﾟﾚﾋﾞｭｰ版", 
-                    端末ID = w_cPcId,
-                    ﾏｼﾝID = w_cMachineId,
-                    グループID = w_cGroupId,
-                    処理種別 = CoreEnum.EventLogType.作業.ToString()
-                };
-                EventLog.SavelogAndTagNo();
-
-                string mitumorishoId = Convert.ToString(Files.MitsumorishoId); // 目次一時ﾌｧｲﾙID
-                string kagamiId = Convert.ToString(Files.KagamiId); // 鏡一時ﾌｧｲﾙID
-                string yokoshoId = Convert.ToString(Files.YokoshoId); // 表題行一時ﾌｧｲﾙID
-                await new YokoshoUpdater(mstKagami.BUKEN_NO, mstKagami.EDA_NO, w_cUserId).KagamiStatusSave(mitumorishoId, kagamiId, yokoshoId);
-            }
-
-            // A user who is neither the person in charge nor in the target group gets a read-only
-            // preview.
-            if (w_cUserId != mstKagami.TANTOSHA_CD
-                && w_cGroupId != mstKagami.KENSHU_GROUP_CD)
-            { Files.VIEW_MODE = "ReadOnly"; }//担当者でもなく、表示対象者様でもなければ、閲覧専用でのﾌﾟﾚﾋﾞｭｰへ
-            return new FileInfo(@outputPath);
+            // 見積書印刷設定・鏡・横書から印刷用Excelを作成する
+            return await this.createPrintExcelAsync(mitsumorishoPrintSetei, mstKagami, mstYoko, flagFormat);
         }
 
         /// <summary>

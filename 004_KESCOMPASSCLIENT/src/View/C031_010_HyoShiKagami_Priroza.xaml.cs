@@ -330,7 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void C031_010_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // All closing logic, including any cancel through e, is left to the base KClosing.
-            base.KClosing(sender, e);
+            this.Window_Closing(sender, e);
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                ControlsUtility.ShowMessageError("MW012", ex.Message);
+                K_ESCOMPASS_CLIENT.Utility.MessageUtility.ShowMessageError("MW012", ex.Message);
                 return false;
             }
             finally
@@ -400,7 +400,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                ControlsUtility.ShowMessageError("MW012", ex.Message);
+                K_ESCOMPASS_CLIENT.Utility.MessageUtility.ShowMessageError("MW012", ex.Message);
                 return false;
             }
             finally
@@ -419,19 +419,20 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             try
             {
-                var result = await Task.Run(() => _proc.GetHanyoMaster(GlobalDefine.getInstance().Login));
+                var result = await this.getHanyoMeishoMasterAsync();
                 // A null master adds no entries but still returns true.
                 if (result != null)
                 {
 
                     // Only general codes starting with "88" belong in this list. Every other code
                     // in the master is skipped.
-                    var items = result.HanyoCd.Where(item => item.StartsWith("88"));
-                    foreach (string hanyoCd in items)
+                    var items = result.Where(item => item.HEADER_FLG && item.CATEGORY_NO.ToString().StartsWith("88"));
+                    foreach (var hanyo in items)
                     {
                         // The code comes from the master's own key list, so the indexer lookup is
                         // expected to find an entry for it.
-                        string hanyoName = result[hanyoCd].HanyoMei;
+                        string hanyoCd = hanyo.CATEGORY_NO.ToString();
+                        string hanyoName = hanyo.HANYO_NM;
                         // Each entry is shown as the code, a full-width colon, then the name. For
                         // example, code 88001 with name X displays as "88001：X". Text that parses
                         // the selection must split on that colon.
@@ -445,7 +446,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception ex)
             {
-                ControlsUtility.ShowMessageError("MW012", ex.Message);
+                K_ESCOMPASS_CLIENT.Utility.MessageUtility.ShowMessageError("MW012", ex.Message);
                 return false;
             }
         }

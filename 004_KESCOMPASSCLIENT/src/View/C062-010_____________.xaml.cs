@@ -50,14 +50,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            if (await this.IsChkBukenCodeAsync_Brinetro(bukenItem) == false)
+            if (await this.UpdateRowIfNecRow(bukenItem) == false)
             {
                 //NG
                 return false;
             }
 
             //IO
-            switch (this.checkResult.DATACHECK_KBN)
+            switch ((K_ESCOMPASS_COMMON_LIB.DataObject.BaseType.UserBase.ChkRecorded?)this.checkResult.DATACHECK_KBN)
             {
                 // Reads checkResult, which is an instance field, not a value returned by the
                 // awaited call. Its DATACHECK_KBN decides whether the property code may be saved.
@@ -96,14 +96,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            if (await this.IsChkProjectCodeAsync_Brinetro(projectItem) == false)
+            if (await this.UpdateRowIfPJCode(projectItem) == false)
             {
                 //NG
                 return false;
             }
 
             //IO
-            switch (this.checkResult.DATACHECK_KBN)
+            switch ((K_ESCOMPASS_COMMON_LIB.DataObject.BaseType.UserBase.ChkRecorded?)this.checkResult.DATACHECK_KBN)
             {
                 case K_ESCOMPASS_COMMON_LIB.DataObject.BaseType.UserBase.ChkRecorded.Error:
                     MessageBox.Show("物件コードは、数字または英字を入力してください。", Display.DLG_SAVE_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);

@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 工事物件を取り込む
         /// </summary>
         /// <param name="targetToImport">取込対象</param>
-        private async void importProjectBukenList(IEnumerable<UdtIOProjectBukenInf> targetToImport)
+        private async void execImportProjectBukenList(IEnumerable<UdtIOProjectBukenInf> targetToImport)
         {
             clearErrorLineColor();
 

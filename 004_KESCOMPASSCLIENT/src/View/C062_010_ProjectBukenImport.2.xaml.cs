@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -488,7 +489,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // the loop, and rows already imported stay saved.
                     foreach (VmProjectBukenSpread item in boundProjectBukenInf)
                     {
-                        returnTran = DataOperationProjectBukenInf.Instance.ImportProjectBukenTran(UdtProjectBukenInf, (COLUMN_KBN)item.ProjectBuken.EDIT_KBN ,item.ProjectBuken.PROJECT_NO, item.ProjectBuken.BUKEN_NO);
+                        returnTran = DataOperationProjectBukenInf.Instance.ImportProjectBukenTran(UdtProjectBukenInf, item.ProjectBuken.EDIT_KBN ,item.ProjectBuken.PROJECT_NO, item.ProjectBuken.BUKEN_NO);
                         if (returnTran == -1)
                         {
                             return null;
@@ -496,7 +497,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     // The folder project is imported last, after its rows. Its count is the result
                     // that marks the whole import as done.
-                    int? cntTran = DataOperationProjectBukenInf.Instance.ImportProjectBukenTran(UdtProjectBukenInf, (COLUMN_KBN)targetFolderProject.EDIT_KBN, targetFolderProject.PROJECT_NO);
+                    int? cntTran = DataOperationProjectBukenInf.Instance.ImportProjectBukenTran(UdtProjectBukenInf, targetFolderProject.EDIT_KBN, targetFolderProject.PROJECT_NO);
                     if(cntTran == -1)
                     {
                         return null;

@@ -7,6 +7,8 @@ using System.Threading.Tasks;
 
 using GrapeCity.Windows.SpreadGrid;
 using Newtonsoft.Json;
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

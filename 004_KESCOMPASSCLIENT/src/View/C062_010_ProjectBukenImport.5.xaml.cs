@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             #region エクスポートファイルのコンボボックス設定のため、マスタ検索
 
-            if (!await getComboBoxItemsAsync())
+            if (!await InitCombobox())
             {
                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR
                                         , System.Windows.MessageBoxButton.OK
@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         foreach (var item in items)
                         {
-                            await this.setMasterSedaiComboAsync(item.x.ProjectBuken, item.index);
+                            await this.UpdateRowSedaiAsync(item.x.ProjectBuken, item.index);
                         }
                     }
                     finally
@@ -287,13 +287,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         foreach (var item in items)
                         {
-                            await this.setMasterSedaiComboAsync(item.x.ProjectBuken, item.index);
+                            await this.UpdateRowSedaiAsync(item.x.ProjectBuken, item.index);
 
                             // The extra list is only loaded when SystemType is 1, the same
                             // condition that shows that column above.
                             if (((App)Application.Current).SystemType == 1)
                             {
-                                await this.setTeikakeMasterComboAsync(item.x.ProjectBuken, item.index);
+                                await this.UpdateRowTeiKakeAsync(item.x.ProjectBuken, item.index);
                             }
                         }
                     }

@@ -79,14 +79,14 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 世代管理マスタComboBox作成
-            await setMasterSedaiComboAsync(targetProjectBuken, targetIndex);
+            await UpdateRowSedaiAsync(targetProjectBuken, targetIndex);
 
 
             // システム区分によって
             if (((App)Application.Current).SystemType == 1)
             {
                 // 積仮数プルダウン取得
-                await setTeikakeMasterComboAsync(targetProjectBuken, targetIndex);
+                await UpdateRowTeiKakeAsync(targetProjectBuken, targetIndex);
             }
         }
         #endregion
@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 targetProjectBuken.SEDAI_KANRI_NO = null;
 
                 // 世代管理マスタComboBox作成
-                await setMasterSedaiComboAsync(targetProjectBuken, targetIndex);
+                await UpdateRowSedaiAsync(targetProjectBuken, targetIndex);
             }
         }
         #endregion

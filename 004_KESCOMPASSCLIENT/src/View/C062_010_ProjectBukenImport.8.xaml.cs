@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             }
                             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik) {
                                 // 取込先プロジェクトフォルダに取込対象物件記号が存在しない場合エラー
-                                var chkResult = await this.checkBukenCode(importItem);
+                                var chkResult = await this.IsChkBukenCodeAsync_Brinetro(importItem);
                                 // 物件記号重複チェック エラーがあった場合、OKボタン押下可
                                 if (!chkResult) {
                                     return false;
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             // ファイルから取込んだ部件記号 ＝ 見積記号
                             importItem.PROJECTCODE_TXT = importItem.MITSUMORICODE_TXT;
                             // 取込先プロジェクトフォルダにプロジェクト記号が存在してしまう場合としない場合エラー
-                            if (!(await this.checkProjectCode(importItem))) {
+                            if (!(await this.IsChkProjectCodeAsync_Brinetro(importItem))) {
                                 return false;
                             }
 
@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                                    item.FOLDERPATH_TXT, item.OYA_BUKEN_FLG, importItem.PROJECTCODE_TXT, item.PROJECTCODE_TXT)).ToArray();
 
                             foreach (var importItem_betweenProject in importProjectBukenList) {
-                                var chkResult = await this.checkBukenCode(importItem_betweenProject);
+                                var chkResult = await this.IsChkBukenCodeAsync_Brinetro(importItem_betweenProject);
                                 if (!chkResult) {
                                     return false;
                                 }
@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                         if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik) {
                             // 取込先プロジェクトフォルダに取込対象物件記号が存在しない場合エラー
-                            var chkResult = await this.checkBukenCode(importItem);
+                            var chkResult = await this.IsChkBukenCodeAsync_Brinetro(importItem);
                             // 物件記号重複チェック エラーがあった場合、OKボタン押下可
                             if (!chkResult) {
                                 return false;

@@ -193,9 +193,9 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             var response = await httpClient.SendRequestAsync<UdtIOProjectBukenInf>
             (
-                tgtWindow: null,
-                url: "C031_KagamiYokosho.svc/GetKingakuKeisan",
-                content: pjBuken
+                win: null,
+                requestUri: "C031_KagamiYokosho.svc/GetKingakuKeisan",
+                obj: pjBuken
             );
 
             var status = ServiceUtility.GetStatus(response);

@@ -36,47 +36,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private WsGaiyoBunsekiHikaku retData { get; set; }
 
         /// <summary>
-        /// Returns false after showing an error dialog, and true once retData holds the server
-        /// result. createCombData depends on retData being set here, so it should run only after
-        /// this returns true.
-        /// </summary>
-        private async Task<bool> getDispData()
-        {
-            // The update-info list is built by calling KoujiNum.GetData for indexes 0, 1 and 2 on
-            // both project numbers, in that order: project 1 first, then project 2. This gives six
-            // calls in all, and their results are joined into one list.
-            var postData = new WsGaiyoBunsekiHikakuSendPostData()
-            {
-                SearchConditions = viewModel.SearchConditions,
-                KenchikuGaiyohyoShiyoToUpdInfo = KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO1, 0)
-                                                            .Concat(KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO1, 1))
-                                                            .Concat(KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO1, 2))
-                                                            .Concat(KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO2, 0))
-                                                            .Concat(KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO2, 1))
-                                                            .Concat(KoujiNum.GetData(viewModel.SearchConditions.KOUJI_NO2, 2))
-                                                            .ToList()
-            };
-
-            //参照ボタンを押下
-            var response = await ServiceProxy.GetAsync<WsGaiyoBunsekiHikaku, WsGaiyoBunsekiHikakuSendPostData>(EndpointConfig.GaiyoBunsekiHikaku, postData);
-
-            // エラーチェック
-            if (response.Result == null || response.Result.Count > 0)
-            {
-                //エラー処理
-                viewModel.OnMessageDialogOpen("Ms.Com_20111", response.Message, Common.GetMethodName(MethodBase.GetCurrentMethod()), MessageBoxButton.OK, MessageBoxImage.Error);
-                // The failure path returns before retData is assigned, so any previous result
-                // stays in place.
-                return false;
-            }
-            // A Result that is not null but has a Count of 0 is treated as success. Any Count
-            // above 0 takes the error path above.
-            retData = response.Result;
-            return true;
-
-        }
-
-        /// <summary>
         /// 画面に表示するコンボボックの初期データを作成します
         /// </summary>
         private void createCombData()

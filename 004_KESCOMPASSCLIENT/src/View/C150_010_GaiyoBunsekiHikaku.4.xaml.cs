@@ -16,7 +16,7 @@ namespace K_ESCOMPASS_CLIENT.View
 	/// <summary>
 	/// C150_010_GaiyoBunsekiHikaku.xaml の相互作用ロジック
 	/// </summary>
-	public partial class C150_010_GaiyoBunsekiHikaku : KXamRibbonWindow, IComponentConnector
+	public partial class C150_010_GaiyoBunsekiHikaku : KXamRibbonWindow
 	{
 		/// <summary>
 		/// Rebuilds every column of the result grid from the saved column pattern in prm. When

@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void window_Loaded(object sender, RoutedEventArgs e)
         {
             // データ取得
-            if (!await getDispData())
+            if (!await getInitData())
             {
                 // If loading fails, an error is shown and the window closes, so it never stays
                 // open without its data.
@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void xrbSearch_Click(object sender, RoutedEventArgs e)
         {
             //検索判定
-            await getSearchResult();
+            await GetBukenByProjectNo();
         }
         #endregion
 

@@ -113,10 +113,10 @@ namespace K_ESCOMPASS_CLIENT.View
         case ClientConstant.GRAPH_PATTERN.外内比較:
 
           // 表示用パラメータ取得
-          var totalData = await getParameterHeader(null,
+          var totalData = await GetMstKakeGaiyoBunsekiList(null,
             this.viewModel.SearchConditions.TEI_SEDAI_NO == null ? ((UdtIOProjectBukenInf)this.selectBukenInf).TEI_KAKERITSU_SEDAI_NO : this.viewModel.SearchConditions.TEI_SEDAI_NO);
           total = totalData.ToList();
-          var outputData = await this.getParameterAll();
+          var outputData = await this.GetParameterJohoAll();
           output = outputData.ToList();
 
           //------------
@@ -425,10 +425,10 @@ namespace K_ESCOMPASS_CLIENT.View
           // 電気比較
           //------------
 
-          var reSaimokuCount = await this.getChukomokuHeader();
+          var reSaimokuCount = await this.GetChukomokuHeader();
           listSaimoku = reSaimokuCount.ToList();
 
-          var reUchiwakeCount = await this.getChukomokuAll();
+          var reUchiwakeCount = await this.GetChukomokuDetailAll();
           listUchiwake = reUchiwakeCount.ToList();
 
 
@@ -798,11 +798,11 @@ namespace K_ESCOMPASS_CLIENT.View
         case ClientConstant.GRAPH_PATTERN.減価積上棒:
           // The unit-cost layout uses the same generation fallback and the same KAMOKU_KBN split
           // as the parameter layout, with its own master list and data list.
-          var gentaniKomokuCount = await this.getGentaniHeader(null,
+          var gentaniKomokuCount = await this.GetMstGentaniList(null,
           this.viewModel.SearchConditions.TEI_SEDAI_NO == null ? ((UdtIOProjectBukenInf)this.selectBukenInf).TEI_KAKERITSU_SEDAI_NO : this.viewModel.SearchConditions.TEI_SEDAI_NO);
           listGentaniKomoku = gentaniKomokuCount.ToList();
 
-          var gentaniKomokuJoho = await this.getGentaniAll();
+          var gentaniKomokuJoho = await this.getGentaniJohoAll();
           listGentaniJoho = gentaniKomokuJoho.ToList();
 
           //------------

@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
 
             // API通信
-            this.retData = await this.getInitData(_req);
+            this.retData = await this.GetSearchConditions(_req);
             // A null result stops before the combo and master lists are built, so those keep
             // whatever they held before.
             if (this.retData == null) return false;
@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // リクエストパラメータセット
             WsSearchProjectBuken _param = 
-                this.setSearchJoken(EsCommonConstant.YOKYU_KBN.INIT);
+                this.setSearchJoken(EsCommonConstant.YOKYU_KBN.INIT, this.viewModel.ProjectNo, false);
 
             // サービス呼び出し
             HttpResponseMessage message =
@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (printGraphFlg && bukenList != null)
                     {
                         preview.IsEnabled = true;
-                        output.IsEnabled = true;
+                        xrbOutputSelect.IsEnabled = true;
                     }
                     if (bukenList == null)
                     {
@@ -248,7 +248,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
 
             // API通信
-            WsGaiyoBunsekiHikaku _res = await this.getInitData(_req);
+            WsGaiyoBunsekiHikaku _res = await this.GetSearchConditions(_req);
             // If the request fails the saved widths and master lists stay as they were.
             if (_res == null) return false;
             // Excel出力用に、列幅情報を保持

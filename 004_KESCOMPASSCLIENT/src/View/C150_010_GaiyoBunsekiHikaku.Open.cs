@@ -1,4 +1,6 @@
+using System.Windows;
 using IG_CLIENT_CUSTOM;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
@@ -29,6 +31,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.topNode = topNode;
             this.printGraphFlg = printGraphFlg;
             this.selectData = selectData;
+            this.viewModel = new VmGaiyoBunsekiHikaku();
+            this.loadScreenState();
+            InitializeComponent();
+            this.bindSelectedBukenCommands();
+            this.graphSearchResult.Visibility = printGraphFlg ? Visibility.Visible : Visibility.Collapsed;
+            this.searchResult.Visibility = printGraphFlg ? Visibility.Collapsed : Visibility.Visible;
         }
     }
 }

@@ -406,9 +406,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 #region 完工期別明細取得
                 // The three periods are awaited one after another, so the requests do not overlap.
                 // All three lists must be loaded before spreadSet runs.
-                this.geppoDatList_1 = await this.readGeppoDitailList(GEPPO_KANKOKI_KBN.第一完工期);
-                this.geppoDatList_2 = await this.readGeppoDitailList(GEPPO_KANKOKI_KBN.第二完工期);
-                this.geppoDatList_3 = await this.readGeppoDitailList(GEPPO_KANKOKI_KBN.第三完工期);
+                this.geppoDatList_1 = await this.readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第一完工期);
+                this.geppoDatList_2 = await this.readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第二完工期);
+                this.geppoDatList_3 = await this.readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第三完工期);
                 #endregion
 
                 // 見出しI/Fをスプレッドにセット

@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (e.Key == Key.Delete)
             {
                 //編集しているセルがロックされていなかったら削除する
-                if (!G_spread_3.Columns.Where(x => x.Name == G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked ?? true)
+                if (!G_spread_3.Columns.Where(x => x.Name == G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault()?.Locked ?? true)
                 {
                     G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                     G3Spread_EditFlg = true;
@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // CtrlX処理(切取り)
                 else if (e.Key == Key.X)
                 {
-                    if (!G_spread_3.Columns.Where(x => x.Name == G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked ?? true)
+                    if (!G_spread_3.Columns.Where(x => x.Name == G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault()?.Locked ?? true)
                     {
                         G_spread_3.Rows[((GcSpreadGrid)sender).ActiveRowIndex].Cells[((GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                         G3Spread_EditFlg = true;

@@ -99,11 +99,11 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void C160_020_Loaded(object sender, RoutedEventArgs e)
         {
             //月報データ詳細の配列を取得
-            this.geppoDatList_1 = await readGeppoDitailList(GEPPO_KANKOKI_KBN.第一完工期);
+            this.geppoDatList_1 = await readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第一完工期);
             // The three periods are loaded one after another. Each call filters by the same
             // branch, year and month plus its own period number.
-            this.geppoDatList_2 = await readGeppoDitailList(GEPPO_KANKOKI_KBN.第二完工期);
-            this.geppoDatList_3 = await readGeppoDitailList(GEPPO_KANKOKI_KBN.第三完工期);
+            this.geppoDatList_2 = await readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第二完工期);
+            this.geppoDatList_3 = await readGeppoDetailListAsync(GEPPO_KANKOKI_KBN.第三完工期);
 
             // Rates and progress amounts are computed before ItemsSource is assigned, so the grids
             // show derived values from the first paint.
@@ -130,21 +130,6 @@ namespace K_ESCOMPASS_CLIENT.View
             G_spread_1_title.Text = this.geppoDatList_1.Where(x => x.ZOKUSEI == 2.ToString()).FirstOrDefault().KOJI_NM.Trim().Replace(DAIKEI_KOJI_NM_GOKEI, "");
             G_spread_2_title.Text = this.geppoDatList_2.Where(x => x.ZOKUSEI == 2.ToString()).FirstOrDefault().KOJI_NM.Trim().Replace(DAIKEI_KOJI_NM_GOKEI, "");
             G_spread_3_title.Text = this.geppoDatList_3.Where(x => x.ZOKUSEI == 2.ToString()).FirstOrDefault().KOJI_NM.Trim().Replace(DAIKEI_KOJI_NM_GOKEI, "");
-        }
-
-        private async Task<ObservableCollection<UdtIOGeppoDetail>> readGeppoDitailList(GEPPO_KANKOKI_KBN kankokiKbn)
-        {
-            var argGeppoDetail = new UdtIOGeppoDetail()
-            {
-                YEAR = udtIOGeppoDetail.YEAR,
-                MONTH = udtIOGeppoDetail.MONTH,
-                SHITEN_CD = udtIOGeppoDetail.SHITEN_CD,
-                KANKOKI_KBN = (int)kankokiKbn
-            };
-
-            // Each period gets its own ObservableCollection, which the grid binds to and which the
-            // edit handlers cast back from ItemsSource.
-            return (await IOGEPPO_DETAILDao.GetGeppo_DetailList(argGeppoDetail)).ToObservableCollection();
         }
 
         /// <summary>

@@ -498,9 +498,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     case ClientConstant.OPT_CODE.cinet:
                                         {
-                                            importDataParam.KamokuHenkanList = compassAddingImportSetting.MstYosan.KamokuHenkanList;
-                                            importDataParam.KoteiKaisoList = compassAddingImportSetting.MstYosan.KoteiKaisoList;
-                                            importDataParam.YosanKomokuList = compassAddingImportSetting.MstYosan.YosanKomokuList;
+                                            importDataParam.KamokuHenkanList = compassAddingImportSetting.MstYosan.KamokuHenkanList.ToArray();
+                                            importDataParam.KoteiKaisoList = compassAddingImportSetting.MstYosan.KoteiKaisoList.ToArray();
+                                            importDataParam.YosanKomokuList = compassAddingImportSetting.MstYosan.YosanKomokuList.ToList();
                                             if (this.tanka2.IsChecked == true)
                                             {
                                                 importDataParam.TargetTanka = 2;

@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //サーバアクセス
             var httpClient = EsHttpClient.Instance;
-            HttpResponseMessage response = await httpClient.SendRequestAsync(this, Constant.EsServiceContractConstant.D000_DATA_IMPORT_SVC + Constant.EsActionNameConstant.D000_DATA_IMPORT_GET_MST_HASU_KBN_DETAIL, obj);
+            HttpResponseMessage response = await httpClient.SendRequestAsync(this, ServiceConstant.D000_DATA_IMPORT_GET_MST_HASU_KBN_DETAIL, obj);
             var status = ServiceUtility.GetStatus(response);
             // This call accepts only SUCCESS, unlike the others here that reject only ERROR. On
             // failure it returns null rather than false, so callers must check for null.

@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.gaibuBuzaiCdMstExist = true;
                 // The && binds tighter than ||, so as written the type value 5 selects the second
                 // version even when the system is not Symetec.
-                if ((((App)Application.Current).SystemType == SystemType.Symetec)
+                if ((((App)Application.Current).SystemType == ClientConstant.SystemType.Symetec)
                     && (0 == ((UdtHanyoNameRet)dataType.SelectedItem).HANYO_MEISHO_KBN
                     || 5 == ((UdtHanyoNameRet)dataType.SelectedItem).HANYO_MEISHO_KBN))
                 {
@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.notAction2.IsEnabled = true;
                 // プロジェクト集計明細(UT-0007)、発注書明細(UT-0008)、機器表(UT-0006)の場合、
                 // 明細学習使用区分に「無」を初期表示
-                if (((App)Application.Current).SystemType == SystemType.Symetec)
+                if (((App)Application.Current).SystemType == ClientConstant.SystemType.Symetec)
                 {
                     if (0 == ((UdtHanyoNameRet)dataType.SelectedItem).HANYO_MEISHO_KBN
                         || 3 == ((UdtHanyoNameRet)dataType.SelectedItem).HANYO_MEISHO_KBN

@@ -261,7 +261,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // shifts where the import reads cells.
             this.torikomiShosaiSetei = new UdtDataTorikomiShosaiSeteiInf()
             {
-                SHOSU_SHORI_KBN = (int)CODE_KBN_8.CUT,
+                SHOSU_SHORI_KBN = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.CUT,
 
                 REMARKS_CM_COMMENT_FLG = true,
                 NUM_UNIT_COMMENT_FLG = true,

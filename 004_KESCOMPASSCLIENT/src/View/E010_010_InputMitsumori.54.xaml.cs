@@ -302,7 +302,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The wait cursor covers the awaited binding; if it throws, the cursor
                         // stays overridden and the flag stays false, so the next call retries.
                         Mouse.OverrideCursor = Cursors.Wait;
-                        await ActivePanel.WinBuzaiSelect.SetMitsumoriPanel(ActivePanel);
+                        await ActivePanel.WinBuzaiSelect.OpenPaneAsync(ActivePanel.BukenInfo, ActivePanel);
                         // The flag is set only after binding finishes, so a failed binding is not
                         // recorded as done.
                         ActivePanel.ShowBuzaiSelectFlg = true;

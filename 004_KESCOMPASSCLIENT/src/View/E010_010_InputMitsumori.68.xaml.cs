@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.ActivePanel.WinBuzaiSelect != null && this.ActivePanel.WinBuzaiSelect.buzaiIchiranInf == null)
             {
                 Mouse.OverrideCursor = Cursors.Wait;
-                await this.ActivePanel.WinBuzaiSelect.SetMitsumoriPanel(this.ActivePanel);
+                await this.ActivePanel.WinBuzaiSelect.OpenPaneAsync(this.ActivePanel.BukenInfo, this.ActivePanel);
                 Mouse.OverrideCursor = null;
             }
 

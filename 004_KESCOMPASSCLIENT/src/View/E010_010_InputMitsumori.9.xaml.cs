@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void setBuzaiPanel(E010_MitsumoriPanel panel)
         {
             //部材選択モーダルにUserControlをセットする。
-            panel.WinBuzaiSelect.SetMitsumoriPanel(panel);
+            panel.WinBuzaiSelect.OpenPaneAsync(panel.BukenInfo, panel);
         }
 
 

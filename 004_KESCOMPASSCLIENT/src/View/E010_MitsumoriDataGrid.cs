@@ -146,9 +146,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 内訳行をスプレッドの指定位置に割り当てます
         /// </summary>
-        public static void AsignRow(UdtIOUchiwakeInf inf, E010_MitsumoriDataGrid grid, int index)
+        public static void AsignRow(UdtIOUchiwakeInf inf, E010_MitsumoriDataGrid grid, int? index)
         {
-            int pos = index < 0 ? 0 : index > grid.listUdtSaveMeisai.Count ? grid.listUdtSaveMeisai.Count : index;
+            int pos = index == null || index > grid.listUdtSaveMeisai.Count ? grid.listUdtSaveMeisai.Count : index < 0 ? 0 : index.Value;
             grid.listUdtSaveMeisai.Insert(pos, inf);
             grid.listUchiwakeDetail.Insert(pos < grid.listUchiwakeDetail.Count ? pos : grid.listUchiwakeDetail.Count, new UdtIOUchiwakeDetail());
         }

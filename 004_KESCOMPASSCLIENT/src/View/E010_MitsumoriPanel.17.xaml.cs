@@ -22,6 +22,7 @@ using GrapeCity.Windows.SpreadGrid.Data.Foundation;
 
 
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_CLIENT.Common;
 
 using K_ESCOMPASS_COMMON_LIB;
 

@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     // The "before" view is captured from the first range, and the second range
                     // becomes the "after" view that EditSpreadRow compares against it.
-                    var rowBef = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
+                    var rowBef = new ObservableCollection<VmUchiwakeView>(DataControl.GetUchiwakeViewByKihon(updateUchiwakeList));
                     updateUchiwakeList = new List<UdtIOUchiwakeInf>( DataControl.GetUchiwakeKihonByViewRange(min, insIdx-1, false));
                     foreach (var rec in updateUchiwakeList)
                     {
@@ -192,7 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.ViewModel.OyaUchiwakeInf
                             .RemoveAll(t => t.UCHIWAKE_NO == rec.UCHIWAKE_NO && t.KARI_UCHIWAKE_NO == rec.KARI_UCHIWAKE_NO);
                     }
-                    var rowAft = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
+                    var rowAft = new ObservableCollection<VmUchiwakeView>(DataControl.GetUchiwakeViewByKihon(updateUchiwakeList));
                     bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(new ObservableCollection<dynamic>(records)), rowAft, rowBef);
                 }
                 else if (insIdx > max)
@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.ViewModel.OyaUchiwakeInf
                             .RemoveAll(t => t.UCHIWAKE_NO == rec.UCHIWAKE_NO && t.KARI_UCHIWAKE_NO == rec.KARI_UCHIWAKE_NO);
                     }
-                    var rowBef = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
+                    var rowBef = new ObservableCollection<VmUchiwakeView>(DataControl.GetUchiwakeViewByKihon(updateUchiwakeList));
                     updateUchiwakeList = new List<UdtIOUchiwakeInf>(DataControl.GetUchiwakeKihonByViewRange(min, insIdx, false));
                     foreach (var rec in updateUchiwakeList)
                     {
@@ -225,7 +225,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.ViewModel.OyaUchiwakeInf
                             .RemoveAll(t => t.UCHIWAKE_NO == rec.UCHIWAKE_NO && t.KARI_UCHIWAKE_NO == rec.KARI_UCHIWAKE_NO);
                     }
-                    var rowAft = new ObservableCollection<VmUchiwakeView>(updateUchiwakeList);
+                    var rowAft = new ObservableCollection<VmUchiwakeView>(DataControl.GetUchiwakeViewByKihon(updateUchiwakeList));
                     bool rowRemove = EditSpreadRow(new ReadOnlyObservableCollection<dynamic>(new ObservableCollection<dynamic>(records)), rowAft, rowBef);
                 }
             },ctoken);

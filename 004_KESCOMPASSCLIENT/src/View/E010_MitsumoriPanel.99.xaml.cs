@@ -192,7 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The selection index i is also used as an index into GyoshaList. Each
                     // selection therefore maps to the contractor at the same position, and there
                     // must be at least as many contractors as selections or this throws.
-                    var mit = ShitaMitControl.GyoshaMeisaiDetailList.Where(record => record.MOTO_TEI_KBN == ShitaMitControl.GyoshaList[i].MOTO_TEI_KBN);
+                    var mit = ShitaMitControl.GyoshaMeisaiDetailList.Where(record => record.MOTO_TEI_KBN == ShitaMitControl.GyoshaList.ElementAt(i).MOTO_TEI_KBN);
                     // The key passed to GetSuryo is built as "B" + selection index + "Q" +
                     // MEISAI_NO, for example "B1Q305".
                     var str = "B" + i;
@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 { item.NEXT_KOUTEI_TEXT = "L"; }//DBの登録が字列なので、ここで入れる
                                 if (item.NEXT_KOUTEI_TEXT != "L")
                                 { continue; }
-                                        sgi.Environment.HIKAKU_MOTOTEI_KBN = this.ShitaMitControl.GyoshaList[i].MOTO_TEI_KBN.ToString();
+                                        sgi.Environment.HIKAKU_MOTOTEI_KBN = this.ShitaMitControl.GyoshaList.ElementAt(i).MOTO_TEI_KBN.ToString();
                                 item.SOZAI_SURYO_KISAN = sgi.GetSuryo(str + "Q" + item.MEISAI_NO, spread);
                             }
                             break;
@@ -247,8 +247,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     // contractor's end row, so the span is the difference: with ends 20 and 35,
                     // the second pass refreshes 15 rows. max is reset to this contractor's end row
                     // after queuing the refresh.
-                    if (str == "B0") { max = ShitaMitControl.GyoshaList[i].DISP_END_ROW.Value; }
-                    else { max = ShitaMitControl.GyoshaList[i].DISP_END_ROW.Value - max; }
+                    if (str == "B0") { max = ShitaMitControl.GyoshaList.ElementAt(i).DISP_END_ROW.Value; }
+                    else { max = ShitaMitControl.GyoshaList.ElementAt(i).DISP_END_ROW.Value - max; }
                     // The body runs inside Task.Run, so the grid refresh is marshalled back
                     // through BeginInvoke. The lambda captures max, so the queued work reads
                     // whatever value max holds when it actually runs, not the value at the moment
@@ -262,7 +262,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                         }
                     }));
-                    max = ShitaMitControl.GyoshaList[i].DISP_END_ROW.Value;
+                    max = ShitaMitControl.GyoshaList.ElementAt(i).DISP_END_ROW.Value;
                 }
                 return true;
             });

@@ -110,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.IsOpendOneClickLCA = false;
             };
             this.IsOpendOneClickLCA = true;
-            this.lcaWin.Show();
+            _ = this.lcaWin.ShowWindowAsync();
         }
 
         /// <summary>

@@ -1,11 +1,7 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's cut-and-paste of rows; the program moves rows with MoveRowSpreadMeisai and CopySpreadMeisaiAsync.
-// Moved here from piece .169.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using static K_ESCOMPASS_CLIENT.FileOutPut;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -19,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //The number of lines to be deleted or copied
 
-            var uchiwakeJoin = kSpread.SelectedCells.GetPondParam(x => DataControl.GetUMainViewByRange(kSpread, x, masterParam.IsIkkatsu))
+            var uchiwakeJoin = spread.SelectedRanges.SelectMany(x => DataControl.GetUMainViewByRange(spread, x, false))
                 .Where(x => x.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_SU_RT != null
                     || x.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_TN_RT != null
                     && (x.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_KIN_UCHI_KBN == null
@@ -34,15 +30,15 @@ namespace K_ESCOMPASS_CLIENT.View
             // In both filters && binds tighter than ||, so a row is taken if its quantity rate is
             // set, or if its price rate is set together with the kind test, or if it has a kai
             // breakdown.
-            var meisaiJoin = kSpread.SelectedCells.GetPondParam(x => DataControl.GetMMainViewByRange(kSpread, x, masterParam.IsIkkatsu))
+            var meisaiJoin = spread.SelectedRanges.SelectMany(x => DataControl.GetMMainViewByRange(spread, x, false))
                 .Where(x => x.MeisaiDetail[sagyoSetIndex].MEISAI_SU_RT != null
                     || x.MeisaiDetail[sagyoSetIndex].TNKA_KAKE_RT != null
                     && meisaiKinUchiKbnWithUnderLevel.Contains(x.MeisaiDetail[sagyoSetIndex].MEISAI_KIN_UCHI_KBN)
                             || MitsumoriCalc.HasKaiMeisai(x.MeisaiKihon)).ToList();
 
             //The value to be copied
-            var joinUchiwake = DataControl.GetUMainViewByRange(kSpread, kSpread.CurrentCell.CellRange).ToList();
-            var joinMeisai = DataControl.GetMMainViewByRange(kSpread, kSpread.CurrentCell.CellRange).ToList();
+            var joinUchiwake = DataControl.GetUMainViewByActiveCellRange(spread, false).ToList();
+            var joinMeisai = DataControl.GetMMainViewByActiveCellRange(spread, false).ToList();
 
             int t = 0;
 
@@ -84,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
             await Copy(joinUchiwake.Select(x => x.UchiwakeKihon.DENPYO_ID).Distinct().Count(),
                 joinMeisai.Select(x => x.MeisaiKihon.DENPYO_ID).Distinct().Count());
 
-            var sagyoSet = SetComboBoxDataSource.SagyoSetName[sagyoSetIndex];
+            var sagyoSet = ViewModel.MototeiList.FirstOrDefault(x => x.HANYO_MEISHO_KBN == sagyoSetIndex)?.HANYO_NM;
             try
             {
                 // The inner join drops breakdown rows that have no flag row with the same four
@@ -92,15 +88,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 var joinUks = joinUchiwake.Join
                 (
                     UchiwakeFlgViewModel.SelectChangeKaiTgtUchiKizaiFlg().AsEnumerable(),
-                    v1 => new { v1.UchiwakeKihon.UCHIWAKE_ID, v1.UchiwakeKihon.UCHIWAKE_BANGO, v1.UchiwakeKihon.UCHIWAKE_SEQ, v1.UchiwakeKizai.UCHIWAKE_KIZAI_ID },
+                    v1 => new { v1.UchiwakeKihon.UCHIWAKE_ID, v1.UchiwakeKihon.UCHIWAKE_BANGO, v1.UchiwakeKihon.UCHIWAKE_SEQ, UCHIWAKE_KIZAI_ID = v1.UchiwakeKizai },
                     v2 => new { v2.UCHIWAKE_ID, v2.UCHIWAKE_BANGO, v2.UCHIWAKE_SEQ, v2.UCHIWAKE_KIZAI_ID },
                     (v1, v2) => new { v1, v2 = v2?.CHANGEKAIIUCHITGT_KIZAI_FLG ?? (int)CHANGEKAIIUCHITGT_FLG.KaiNoChangedKaiUchi }
                 )
                 .Select(x => new SetterAndControllerGrid.UpdateVueState()
                 {
                     Rank = x.v1.UchiwakeDetail[sagyoSetIndex].RANK_NM,
-                    Title = x.v1.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_TITLE_NM,
-                    Price = x.v1.UchiwakeDetail[sagyoSetIndex].TNKA_KAKE_RT,
+                    Title = x.v1.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_NM,
+                    Price = x.v1.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_TN_RT,
                     Quantity = x.v1.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_SU_RT,
                     KihonState = x.v1.UchiwakeKihon.UCHIWAKE_KIHON_STATE_NM,
                     PriceState = x.v1.UchiwakeDetail[sagyoSetIndex].UCHIWAKE_TN_STATE_NM,
@@ -118,14 +114,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 var joinMs = joinMeisai.Join
                 ( 
                     MeisaiFlgViewModel.SelectChangeKaiTgtUchiShizaiFlg(joinMeisai.Select(y => y.MeisaiKihon.DENPYO_ID).Distinct().ToList()).AsEnumerable(),
-                    v1 => new { v1.MeisaiKihon.MEISAI_ID, v1.MeisaiKihon.MEISAI_BANGO, v1.MeisaiKihon.MEISAI_SEQ, v1.MeisaiShizai.MEISAI_SHIZAI_ID },
+                    v1 => new { v1.MeisaiKihon.MEISAI_ID, v1.MeisaiKihon.MEISAI_BANGO, v1.MeisaiKihon.MEISAI_SEQ, MEISAI_SHIZAI_ID = v1.MeisaiShizai },
                     v2 => new { v2.MEISAI_ID, v2.MEISAI_BANGO, v2.MEISAI_SEQ, v2.MEISAI_SHIZAI_ID },
                     (v1, v2) => new { v1, v2 = v2?.CHANGEKAIIUCHITGT_SHIZAI_FLG ?? (int)CHANGEKAIIUCHITGT_FLG.KaiNoChangedKaiUchi }
                 )
                 .Select(x => new SetterAndControllerGrid.UpdateMsState()
                 {
                     Rank = x.v1.MeisaiDetail[sagyoSetIndex].RANK_NM,
-                    Title = x.v1.MeisaiDetail[sagyoSetIndex].BUKKEN_NM,
+                    Title = x.v1.MeisaiDetail[sagyoSetIndex].MEISAI_NM,
                     Price = x.v1.MeisaiDetail[sagyoSetIndex].TNKA_KAKE_RT,
                     Quantity = x.v1.MeisaiDetail[sagyoSetIndex].MEISAI_SU_RT,
                     KihonState = x.v1.MeisaiKihon.MEISAI_KIHON_STATE_NM,
@@ -154,8 +150,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Every failure inside the try goes to both the message line and a warning dialog
                 // showing the same text.
-                MessageOutPut(exc.Message.ToString()).Color(AlertBrushes.Error);
-                await IGDialog.ShowMessageAsync(this.groupTitle, exc.Message.ToString(), MessageBoxButton.OK, Infragistics.Windows.Controls.MessageBoxIcon.Warning);
+                RefreshStatusMessage(new[] { exc.Message.ToString() });
+                MessageBox.Show(Win, exc.Message.ToString(), Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
 
@@ -168,9 +164,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // no data. Any other count does nothing.
             if (count == 0)
             {
-                new E010_DeleteCommand().Visible(false);
-                MessageOutPut("A002", "コピー").Color(AlertBrushes.Error);
-                await IGDialog.ShowMessageAsync(this.groupTitle, "データがないため、Ctrl + V に失敗しました。", MessageBoxButton.OK, Infragistics.Windows.Controls.MessageBoxIcon.Warning);
+                ViewModel.ContextMenuRowDelAbility = false;
+                RefreshStatusMessage(new[] { "A002", "コピー" });
+                MessageBox.Show(Win, "データがないため、Ctrl + V に失敗しました。", Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
     }

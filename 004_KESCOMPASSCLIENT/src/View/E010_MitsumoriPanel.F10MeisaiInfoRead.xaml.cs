@@ -210,7 +210,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 内訳研修費取得
                 detUchiwakeGaku = wsData.OyaUchiwakeDetailList
                     .Where(xf => xf.COST_KBN == InConstant.COST_KBN.KENSHU)
-                    .Select(xf => xf.UCHIWAKE_GAKU).DefaultIfEmpty().First();
+                    .Select(xf => xf.UCHIWAKE_KG).DefaultIfEmpty().First();
 
                 // 研修費は必ずかかることから歩掛が0とは考えられず、
                 // また、歩掛を掛けた結果も0になることが考えづらい。

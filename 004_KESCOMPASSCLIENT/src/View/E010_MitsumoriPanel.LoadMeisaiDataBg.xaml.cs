@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// the background detail load of another product (M_CONFIG, MeisaiRevisionCalc/KoteiCalc, browsing mode); the program loads details with getMeisaiDataAsync/setMeisaiDataAsync/regetMeisaiDataAsync.
 // Moved here from piece .134.
 using System;
 using System.Collections.Generic;
@@ -44,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
             DispatcherOperation dispTask = null;
             try
             {
-                var wsData = await this.getMeisaiDataOffsetXAsync(wsSel);
+                var wsData = await this.getMeisaiDataAsync(wsSel);
                 if (wsData == null)
                 {
                     MessageBox.Show(this.Win, R.Message.EZ999_011, R.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);

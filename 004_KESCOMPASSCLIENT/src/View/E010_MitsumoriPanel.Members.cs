@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -380,6 +381,300 @@ namespace K_ESCOMPASS_CLIENT.View
         private UchiwakeListPane ConstructionUchiwakeListView
         {
             get { return UchiwakeListPane.Current; }
+        }
+        #endregion
+
+        #region 行の移動
+        /// <summary>
+        /// 内訳の行を、挿入位置の行の内訳の下へ移す（親の内訳を付け替えて描き直す）
+        /// </summary>
+        /// <param name="insIdx">挿入位置の行</param>
+        /// <param name="records">移す内訳</param>
+        private Task DeleteOyaSelecteDOabAsync(int insIdx, IEnumerable<DObjUchiwakeRec> records)
+        {
+            var oya = this.DataControl.GetUchiwakeViewMainRow(insIdx);
+            long? oyaUchiwakeNo = oya == null || oya.UchiwakeKihon == null ? this.OyaUchiwakeNo : oya.UchiwakeKihon.UCHIWAKE_NO;
+            foreach (var inf in records.Select(A => A.UchiwakeInf).Where(A => A != null))
+            {
+                inf.OYA_UCHIWAKE_NO = oyaUchiwakeNo;
+                if (inf.UPDATE_CD != "I")
+                {
+                    inf.UPDATE_CD = "U";
+                }
+            }
+            this.rebuildSpreadData();
+            return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// 行の編集の前後を比べ、前にあって後に無い行（外された行）があるかを返す
+        /// </summary>
+        /// <param name="records">編集したレコード</param>
+        /// <param name="rowAft">編集後の行</param>
+        /// <param name="rowBef">編集前の行</param>
+        private bool EditSpreadRow<T>(System.Collections.ObjectModel.ReadOnlyObservableCollection<dynamic> records,
+            System.Collections.ObjectModel.ObservableCollection<T> rowAft, System.Collections.ObjectModel.ObservableCollection<T> rowBef)
+        {
+            if (rowBef == null)
+            {
+                return false;
+            }
+            var aft = new HashSet<T>(rowAft ?? new System.Collections.ObjectModel.ObservableCollection<T>());
+            return rowBef.Any(A => !aft.Contains(A));
+        }
+        #endregion
+
+        #region 科目・細目の変更
+        /// <summary>行のデータが使われている区分に、指定の区分があるか</summary>
+        private bool ExistsInDataKbns(List<int> dataKbns, E010_MitsumoriCommon.DATA_KBN dataKbn)
+        {
+            return dataKbns != null && dataKbns.Contains((int)dataKbn);
+        }
+
+        /// <summary>見積の保存を識別する値</summary>
+        private readonly MitsumoriSaveSession kcon = new MitsumoriSaveSession();
+
+        /// <summary>見積の保存を識別する値</summary>
+        private class MitsumoriSaveSession
+        {
+            /// <summary>保存の識別子</summary>
+            public string UID { get; } = Guid.NewGuid().ToString("N");
+        }
+
+        /// <summary>文字列の扱い</summary>
+        private static class StringUtil
+        {
+            /// <summary>null の時は代わりの値</summary>
+            public static string Nz(string value, string valueIfNull)
+            {
+                return value ?? valueIfNull;
+            }
+
+            /// <summary>先頭から指定の文字数まで（null はそのまま）</summary>
+            public static string Cut(string value, int length)
+            {
+                return value == null || value.Length <= length ? value : value.Substring(0, length);
+            }
+        }
+        #endregion
+
+        #region 値引きの概算・粗利率
+        /// <summary>値引き後の概算（元・提ごとの合計）</summary>
+        private E010_NebikiDataSet neebikiendata;
+
+        /// <summary>親の内訳の元・提ごとの合計（親の内訳詳細の並び順）</summary>
+        private E010_NebikiDataSet dataSets
+        {
+            get
+            {
+                var ret = new E010_NebikiDataSet();
+                var details = this.MitsumoriCalc == null || this.MitsumoriCalc.OyaUchiwakeDetail == null
+                    ? new List<UdtIOUchiwakeDetail>() : this.MitsumoriCalc.OyaUchiwakeDetail.ToList();
+                for (int i = 0; i < details.Count; i++)
+                {
+                    ret.BukenTmpDatas.Add(new E010_NebikiBukenTmpData { MOTOTEIKBN = i, GOKEI = details[i].UCHIWAKE_KG });
+                }
+                return ret;
+            }
+        }
+
+        /// <summary>運用の値引金額（1段目のヘッダー）</summary>
+        private decimal? NebikiKgUnyou
+        {
+            get { return this.headerBindObject1 == null ? null : this.headerBindObject1.NEBIKI_KG; }
+        }
+
+        /// <summary>値引きの端数の単位（無い時は割り振ったまま）</summary>
+        private decimal? NebikiBiGentan { get; set; }
+
+        /// <summary>既定の台帳</summary>
+        private object defaultLedger;
+
+        /// <summary>
+        /// 値引き後の概算を、パターンの値引き欄（1段目・2段目）に出す
+        /// </summary>
+        /// <param name="idx">欄（0:1段目、1:2段目）</param>
+        /// <param name="value">出す値</param>
+        /// <param name="uchiwake">内訳の値か</param>
+        /// <param name="isOya">親の内訳の単価か</param>
+        private void changeEditor(int idx, decimal value, bool uchiwake, bool isOya)
+        {
+            var editor = idx == 0 ? this.valNebiki_1 : idx == 1 ? this.valNebiki_2 : null;
+            if (editor != null)
+            {
+                editor.Text = value.ToString(KINGAKU_KEISAN_FORMAT);
+            }
+        }
+
+        /// <summary>
+        /// 台帳から作ったヘッダーに、運用の目標（2段目のヘッダーの値引・目標金額）を写す
+        /// </summary>
+        private E010_MitsumoriHeader convertUnyouMato(E010_MitsumoriHeader header)
+        {
+            if (this.headerBindObject2 != null)
+            {
+                header.NEBIKI_KG = this.headerBindObject2.NEBIKI_KG;
+                header.MOKUHYO_KG = this.headerBindObject2.MOKUHYO_KG;
+            }
+            return header;
+        }
+
+        /// <summary>台帳からのヘッダーの作成</summary>
+        private static class BaseLogic
+        {
+            /// <summary>台帳からヘッダーを作る</summary>
+            public static E010_MitsumoriHeader CreateUdtIOUchiwakeHeader(object ledger)
+            {
+                return new E010_MitsumoriHeader();
+            }
+        }
+
+        /// <summary>見積パネルの出来事</summary>
+        private enum MITSUMORI_EVENT
+        {
+            /// <summary>ツリーへのドロップの後</summary>
+            TREE_AFTER_DROP = 0,
+        }
+
+        /// <summary>
+        /// 見積パネルの出来事の処理: ツリーへのドロップの後は、親の内訳詳細を次の描き直しで読み直させる
+        /// </summary>
+        private bool Main(string key, MITSUMORI_EVENT mitsumoriEvent, VmTree<UdtReadBeshiOyaTreeRet> srcNode, VmTree<UdtReadBeshiOyaTreeRet> dstNode)
+        {
+            if (mitsumoriEvent == MITSUMORI_EVENT.TREE_AFTER_DROP && this.MitsumoriCalc != null)
+            {
+                this.MitsumoriCalc.OyaUchiwakeDetail = null;
+            }
+            return true;
+        }
+        #endregion
+
+        #region 見出しの移動・タグ・Excel取込
+        /// <summary>見積の操作の依頼を識別する値（見積を開いている間）</summary>
+        public string MitsumoriSessionGuid { get; set; }
+
+        /// <summary>見積書のバックステージ</summary>
+        private readonly UcMitsumorisho uc_Mitsumorisho = new UcMitsumorisho();
+
+        /// <summary>賃貸書のバックステージ</summary>
+        private readonly UcChintaisho uc_Chintaisho = new UcChintaisho();
+
+        /// <summary>受け取ったタグの結果を渡す</summary>
+        public event Action<UdtTagResult> SetTagResultEvent;
+
+        /// <summary>
+        /// 見積ツリーを読み直す（成功した時 true）
+        /// </summary>
+        private Task<bool> reLoadTree(string bunruiId, string bunruiIdSaisho)
+        {
+            return this.RefreshTree();
+        }
+
+        /// <summary>
+        /// パネルの子画面を表示中の行に合わせて読み直す
+        /// </summary>
+        private Task reloadPanelWinAsync()
+        {
+            this.AddChildInfo();
+            return Task.FromResult(true);
+        }
+
+        /// <summary>明細のExcel取込</summary>
+        private ExcelMeisaiImporter ExcelImportMeisaiData
+        {
+            get { return new ExcelMeisaiImporter(this); }
+        }
+
+        /// <summary>
+        /// 明細のExcel取込: パネルのExcel取込を選択ノードへ行う
+        /// </summary>
+        private class ExcelMeisaiImporter
+        {
+            private readonly E010_MitsumoriPanel panel;
+
+            public ExcelMeisaiImporter(E010_MitsumoriPanel panel)
+            {
+                this.panel = panel;
+            }
+
+            /// <summary>選択ノードへ明細を取り込む</summary>
+            public Task ImportUchiwabeVelvivex(VmTree<UdtReadBeshiOyaTreeRet> node)
+            {
+                this.panel.mi_Excel_Import_Click(this.panel, new RoutedEventArgs());
+                return Task.FromResult(true);
+            }
+        }
+        #endregion
+
+        #region コメント・一行の変更・割掛
+        /// <summary>見積スプレッドの列の種類（コメントの範囲の列）</summary>
+        private enum MitsumoriSpreadViewType
+        {
+            /// <summary>内訳の積算と同じ値の列</summary>
+            UTIWAKE_SEKISANEQUAL = 1,
+            /// <summary>内訳の数量と同じ値の列</summary>
+            UTIWAKE_SUYOEQUAL = 2,
+        }
+
+        /// <summary>
+        /// 下見積の端数調整画面の元値の設定（選んだ列の種類は見積と同じに判定する）
+        /// </summary>
+        private void initializeVmHasuChoseiShitamitsumori(K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmHasuChosei targetData)
+        {
+            this.InitializeVmHasuChosei(targetData);
+        }
+
+        /// <summary>
+        /// 二つの明細の行が、コメントの上で別の明細の行か（どちらかが無い時も別とする）
+        /// </summary>
+        private bool viewComBodyNoMatch(K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmMeisaiView before, K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmMeisaiView current)
+        {
+            return before == null || current == null || before.KanriNo != current.KanriNo;
+        }
+
+        /// <summary>
+        /// コメントの範囲の一覧から、指定の文のコメントを除く
+        /// </summary>
+        private void DeleteComentRangeList(K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmSpreadViewBase view, string commentText)
+        {
+            if (this.ViewModel.CommentRangeList != null)
+            {
+                this.ViewModel.CommentRangeList.RemoveAll(A => A.CommentText == commentText);
+            }
+        }
+
+        /// <summary>
+        /// 値を変えた後、スプレッドの行の高さと表示を測り直す
+        /// </summary>
+        public void CalcTickness()
+        {
+            this.spread.InvalidateMeasure();
+            this.spread.UpdateLayout();
+        }
+
+        /// <summary>
+        /// 数量ゼロ削除の結果の描き直しのデータを作る
+        /// </summary>
+        private K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMitsumoriUpdateView setDataToRedraw(K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsDeleteSuryoZeroIkatsu delSuryoZeroInfo, E085_010_DeleteSuryoZero winDeleteSuryoZero)
+        {
+            return new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMitsumoriUpdateView();
+        }
+
+        /// <summary>
+        /// アクティブなセルの端数調整を設定する（単価率・数量の列なら端数調整画面を開く）
+        /// </summary>
+        private bool SetHasuchoseiCD()
+        {
+            this.CheckToShowHasuChoseiWindow(this.spread);
+            return true;
+        }
+
+        /// <summary>
+        /// スプレッドの全行を描き直す
+        /// </summary>
+        private void RefreshViewDataAll()
+        {
+            this.RefreshSpread();
         }
         #endregion
 

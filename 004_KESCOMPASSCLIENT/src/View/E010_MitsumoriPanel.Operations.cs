@@ -118,6 +118,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// スプレッドのフィルター再抽出後、フィルター中の列の印を付け直す
+        /// </summary>
+        private void spread_FilteringRefreshDataList(object sender, EventArgs e)
+        {
+            this.setFilterImage();
+        }
+
+        /// <summary>
         /// フィルター中の列の見出しにフィルターの印を付け直す
         /// </summary>
         private void setFilterImage()

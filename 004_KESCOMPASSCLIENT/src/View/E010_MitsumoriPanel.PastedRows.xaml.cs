@@ -1,5 +1,3 @@
-// Out of the build: E010_MitsumoriPanel members written for another framework; nothing calls them.
-// another product's paste follow-up on its own grids (tabMitsu, meisaiSpread, uchiwakeSpread, DgMitsumoriMeisai, MeisaiMng); the program does it in PasteCellAfterActionByMulti, CopySpreadMeisaiAsync and PasteRepeatMeisaiRowAsync.
 // Moved here from piece .162.
 using System;
 using System.Collections;

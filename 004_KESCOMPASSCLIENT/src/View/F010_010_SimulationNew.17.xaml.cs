@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Linq;
-using BRATEFEN.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -308,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // ロック判定を無視する場合、またはセルがロックされていない場合（セル未設定時は行のロックに従う）
             if (ignoreLock 
                 || !(cell.Locked == true
-                || (!cell.Locked.HasValue && ((SpreadBand)this.simulationSpread.Rows[rowIdx]).Locked == true)))
+                || (cell.Locked == null && ((SpreadBand)this.simulationSpread.Rows[rowIdx]).Locked == true)))
             {
                 ///// Undo用 ↓↓↓↓
                 var position = cell.Position;
@@ -396,10 +395,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="cell">セルオブジェクト</param>
         /// <param name="color">色</param>
         /// <param name="ignoreLock">セルのロック判定を無視するか</param>
-        private void setCellColor(Cell cell, int? color, bool ignoreLock)
+        private void setCellColor(Cell cell, int? color, bool ignoreLock = false)
         {
             /// ロックされたセルは処理しない
-            if (!(cell.Locked == true || (!cell.Locked.HasValue && this.simulationSpread.Rows[cell.Position.Row].Locked == true)) || ignoreLock)
+            if (!(cell.Locked == true || (cell.Locked == null && this.simulationSpread.Rows[cell.Position.Row].Locked == true)) || ignoreLock)
             {
                 // A null colour means white, which is how clearing shows on screen.
                 var cellColor = color.HasValue ? intToBrush(color.Value) : new SolidColorBrush(Colors.White);

@@ -10,14 +10,12 @@ using JalvoRia.ExcelCreator.Xlsx;
 using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
-using K_ESCOMPASS_CLIENT_LIB.Util;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using Newtonsoft.Json;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Data.SqlClient;
 using System.Windows.Threading;
-using BRATEFEN.Constant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -564,7 +562,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception e)
             {
-                e.ShowMessageBox(this);
+                MessageBox.Show(this, e.Message);
                 ShowWebServiceErrorMessage(e, "updateShokeihiData()", this.Name);
             }
             finally

@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
       // If the combo lists fail to load, an error is shown, the window closes and false is
       // returned, so nothing below runs.
-      if (!await setComboAsync())
+      if (!await initListAsync())
       {
         MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
         Close();
@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.View
       HasuKeisan = new HasuKeisan();
       // Rounding rules must be loaded before display_do, which shows and calculates amounts; if
       // loading reports an error, the window closes.
-      HasuKeisan.Initialize(await getHasuKbnDetail());
+      HasuKeisan.Initialize(await getHasuKbnInfAsync(bukenInfo.BUKEN_NO));
       if (HasuKeisan.HasError)
       {
         MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -208,7 +208,7 @@ namespace K_ESCOMPASS_CLIENT.View
       getSimulationDataBg.DoWork += new DoWorkEventHandler(getSimulationDataBg_DoWork);
       getSimulationDataBg.ProgressChanged += new ProgressChangedEventHandler(getSimulationDataBg_ProgressChanged);
 
-      await display_do();
+      await InitData();
 
       // Overheads are recalculated only when the loaded data contains subtotal rows and the
       // background fetch is not running; otherwise the grid keeps what display_do showed.
@@ -232,7 +232,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     private async void startGetSimulationLite()
     {
-      await getSimulationLiteAsync();
+      await GetSimulationData();
     }
   }
 }

@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 try
                                 {
                                     // 初回処理費の算出
-                                    simulationData = await getSimulationDataAsyncBg();
+                                    simulationData = await GetMiseteiSimulationData();
                                     if (simulationData != null)
                                     {
                                         createcalcDataBg();                 // 算出データの作成
@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     outMotoKbn = int.Parse(dest.SelectedValue.ToString());
 
                     // 更新後にも同じ表示を出すので、表示処理を呼ぶ
-                    await display_do();
+                    await InitData();
                 }
             }
             finally { this.display.IsEnabled = true; }
@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool haitaFlg = IsHaitaOn;
             if (IsHaitaOn == false)
             {
-                haitaFlg = await SetHaitaAsync(bukenInfo.BUKEN_NO);
+                haitaFlg = await GetHaitaInfo(bukenInfo.BUKEN_NO);
                 if (haitaFlg)
                 {
                     IsHaitaOn = true;
@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 現在のシミュレーションでの配賦数を取得・
-            simulationData = await getSimulationDataAsync();
+            simulationData = await GetSimulationData();
             // With no simulation data, the method returns before the grid is locked or the lock
             // holders are shown.
             if (simulationData == null)

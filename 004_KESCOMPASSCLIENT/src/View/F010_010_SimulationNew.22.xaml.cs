@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool isHaita = IsHaitaOn;
             if (!IsHaitaOn)
             {
-                isHaita = await SetHaitaAsync(this.bukenInfo.BUKEN_NO);
+                isHaita = await GetHaitaInfo(this.bukenInfo.BUKEN_NO);
                 if (isHaita)
                 {
                     this.IsHaitaOn = true;
@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (IsDispOnly)
             {
-                this.meisaiDetailDispOnly = await this.getSimulationDispOnlyAsync();
+                this.meisaiDetailDispOnly = await this.getSimulationDispOnly();
 
                 if (this.meisaiDetailDispOnly == null)
                 {
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                this.simulationData = await this.getSimulationDataAsync();
+                this.simulationData = await this.GetSimulationData();
 
                 if (this.simulationData == null)
                 {
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            if (!await getSimulationTreeAsync())
+            if (!await GetSimulationTree())
             {
                 MessageBox.Show(Message.EZ999_011, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -101,7 +101,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // estimate.
             if (this.bukenNoFromMitsumori != null)
             {
-                await setTabuken();
+                await getTabukenRtApiAsync();
             }
 
             // While a tree change is building the sheet itself (IsTreeHyoji), the sheet is not
@@ -242,7 +242,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // the before/after check is current.
                                 this.IsEnabled = false;
                                 //--更新前と更新後のデータチェックを行うために--前提依存関係----↓
-                                this.simulationData = await this.getSimulationDataAsyncBg();
+                                this.simulationData = await this.GetMiseteiSimulationData();
 
                                 if (this.simulationData != null)
                                 {
@@ -290,7 +290,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.IsTreeHyoji = true;
                 this.IsDispOnly = true;
 
-                this.meisaiDetailDispOnly = await this.getSimulationDispOnlyAsync();
+                this.meisaiDetailDispOnly = await this.getSimulationDispOnly();
                 // A null result is reported, but the display is still built afterwards.
                 if (this.meisaiDetailDispOnly == null) MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
 
@@ -309,7 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (IsDispOnly)
             {
                 this.IsDispOnly = false;
-                await this.getData_do();
+                await this.InitData();
             }
 
             this.setOutKakeRt(0, this.retRtList);
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (IsDispOnly)
             {
                 this.IsDispOnly = false;
-                await this.getData_do();
+                await this.InitData();
             }
 
             this.setOutKakeRt(1, this.retRtList);
@@ -331,7 +331,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (IsDispOnly)
             {
                 this.IsDispOnly = false;
-                await this.getData_do();
+                await this.InitData();
             }
 
             this.setOutKakeRt(2, this.retRtList);

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (IsDispOnly)
             {
                 IsDispOnly = false;
-                await getData_do();
+                await InitData();
             }
 
             // This runs on every call, after any load, so it uses the current retRtList.
@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // The rates are fetched using torikomiParameter, so every field above must be set
                 // before this call.
-                retRtListBukken = await getTabukenRtAsync();
+                retRtListBukken = await GetTabukenRtInfData();
 
                 bukenNoFromMitsumori = ((UdtIOProjectBukenInf)(projectBuken.BukenInf)).BUKEN_NO;
 
@@ -117,7 +117,7 @@ namespace K_ESCOMPASS_CLIENT.View
             torikomiParameter = new UdtDataTorikomiSeteiPrm();
             torikomiParameter.BUKEN_NO = bukenNoFromMitsumori;
 
-            retRtListBukken = await getTabukenRtAsync();
+            retRtListBukken = await GetTabukenRtInfData();
         }
 
 
@@ -199,7 +199,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (IsHaitaOn && !e.Cancel)
             {
                 //物件の排他解除
-                await DelBukenHaitaAsync(bukenInfo.BUKEN_NO);
+                await DelHaitaInfo(bukenInfo.BUKEN_NO);
             }
 
             // The release step may be skipped, so this gives the method an await on every path.

@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         base.IsEnabled = false;
                         try
                         {
-                            this.simulationData = await this.getSimulationDataAsyncBg();
+                            this.simulationData = await this.GetMiseteiSimulationData();
                             // When the reload returns null, the calc data and subtotal data are
                             // not rebuilt.
                             if (this.simulationData != null)
@@ -126,7 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The redraw is skipped when the window is closing.
                     if (!closeflg)
                     {
-                        await this.display_do();
+                        await this.InitData();
                     }
                     flag = true;
                 }

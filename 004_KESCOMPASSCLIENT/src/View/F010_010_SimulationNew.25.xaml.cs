@@ -40,10 +40,10 @@ namespace K_ESCOMPASS_CLIENT.View
             prm.Add(new UdtHanyoNamePrm(2)); //カテゴリNO = 2
             prm.Add(new UdtHanyoNamePrm(1100));//カテゴリNO = 1100
 
-            var retHanyoList = await getHanyoNameListAsync(prm);
+            var retHanyoList = await GetHanyoNameList(prm);
             // The detail rows are loaded before the name list is checked, because the source list
             // is built from both.
-            this.retBukenSeteiList = await this.getbukenseteiAsync();
+            this.retBukenSeteiList = await this.GetBukenSeteiData();
 
             if (retHanyoList != null)
             {

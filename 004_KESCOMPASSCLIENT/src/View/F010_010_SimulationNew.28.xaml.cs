@@ -37,8 +37,8 @@ namespace K_ESCOMPASS_CLIENT.View
             updSimulationData.meisaiInfYukoList = new List<UdtIOMeisaiInfYuko>();
 
             //部材一覧取得
-            await getBuzaiListAsync();
-            await getKamokuDataAsync();
+            await getIsshikiUwagakiList();
+            await getKamokuList();
 
             // Only items with changeFlag set contribute; when none are set, a request with empty
             // lists is still sent.

@@ -260,11 +260,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                    join k_tei in kdTeiList.Where(xx => xx.HASEI_SAKI_MEISAI_NO == meisaiNo)
                                        on mi.MEISAI_NO equals k_tei.HASEI_SAKI_MEISAI_NO into groupKohiDetail
                                    join ku_moto in ukMotoList.Where(xx => xx.UCHIWAKE_NO == uchiwakeNo)
-                                       on new { mi.UCHIWAKE_NO, mi.MEISHO_CD, mi.TEKIYO_CD }
-                                       equals new { ku_moto.UCHIWAKE_NO, ku_moto.MEISHO_CD, ku_moto.TEKIYO_CD } into groupUchiwakeKeihiMoto
+                                       on new { UCHIWAKE_NO = (long?)mi.UCHIWAKE_NO, mi.MEISHO_CD, mi.TEKIYO_CD }
+                                       equals new { UCHIWAKE_NO = (long?)ku_moto.UCHIWAKE_NO, ku_moto.MEISHO_CD, ku_moto.TEKIYO_CD } into groupUchiwakeKeihiMoto
                                    join ku_tei in ukTeiList.Where(xx => xx.UCHIWAKE_NO == uchiwakeNo)
-                                       on new { mi.UCHIWAKE_NO, mi.MEISHO_CD, mi.TEKIYO_CD }
-                                       equals new { ku_tei.UCHIWAKE_NO, ku_tei.MEISHO_CD, ku_tei.TEKIYO_CD } into groupUchiwakeKeihiTei
+                                       on new { UCHIWAKE_NO = (long?)mi.UCHIWAKE_NO, mi.MEISHO_CD, mi.TEKIYO_CD }
+                                       equals new { UCHIWAKE_NO = (long?)ku_tei.UCHIWAKE_NO, ku_tei.MEISHO_CD, ku_tei.TEKIYO_CD } into groupUchiwakeKeihiTei
                                    where mi.MEISAI_NO == meisaiNo
                                    orderby groupIshikiDetailMoto.AsEnumerable().OrderBy(im => im.ISHIKI_KAKE_RT),
                                            groupIshikiDetailTei.AsEnumerable().OrderBy(it => it.ISHIKI_KAKE_RT),

@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // cancel.
             if (dialog.ShowDialog() == true)
             {
-                await makeExcel(dialog.FileName);
+                await outputExcel(dialog.FileName);
             }
         }
     }

@@ -54,8 +54,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 await genkashukei.GetDispData();
                 
                 GcSpreadGrid dispSpread = genkashukei.DispSpread;
-                KIHON_DANKA_TERM genkaAratameKei = genkashukei.GenkaAratameKei;
-                decimal? totalShikyu = genkashukei.TsuboTanka;
+                string genkaAratameKei = genkashukei.GenkaAratameKei;
+                string totalShikyu = genkashukei.TsuboTanka;
 
                 #region テンプレートを開く
                 // In this mode the detail rows start lower, at Pos row 19 instead of 3, below the
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // throwing.
                                     if ((simulationSpread.Cells[rowIndex, 7].Value as decimal?) != 0)
                                     {
-                                        xlsx.Pos(4, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 5].Value as decimal?) / (simulationSpread.Cells[rowIndex, 7].Value as decimal?), 3, EFFECTIVE_TYPE.CUT);
+                                        xlsx.Pos(4, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 5].Value as decimal?) / (simulationSpread.Cells[rowIndex, 7].Value as decimal?), 3, CommonUtility.EFFECTIVE_TYPE.CUT);
                                     }
                                     else
                                     {
@@ -251,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if ((simulationSpread.Cells[rowIndex, 8].Value as decimal?) != 0)
                                     {
-                                        xlsx.Pos(4, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 5].Value as decimal?) / (simulationSpread.Cells[rowIndex, 8].Value as decimal?), 3, EFFECTIVE_TYPE.CUT);
+                                        xlsx.Pos(4, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 5].Value as decimal?) / (simulationSpread.Cells[rowIndex, 8].Value as decimal?), 3, CommonUtility.EFFECTIVE_TYPE.CUT);
                                     }
                                     else
                                     {
@@ -369,7 +369,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if ((simulationSpread.Cells[rowIndex, 7].Value as decimal?) != 0)
                                     {
-                                        xlsx.Pos(9, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 13].Value as decimal?) / (simulationSpread.Cells[rowIndex, 7].Value as decimal?), 3, EFFECTIVE_TYPE.CUT);
+                                        xlsx.Pos(9, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 13].Value as decimal?) / (simulationSpread.Cells[rowIndex, 7].Value as decimal?), 3, CommonUtility.EFFECTIVE_TYPE.CUT);
                                     }
                                     else
                                     {
@@ -380,7 +380,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if ((simulationSpread.Cells[rowIndex, 8].Value as decimal?) != 0)
                                     {
-                                        xlsx.Pos(9, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 13].Value as decimal?) / (simulationSpread.Cells[rowIndex, 8].Value as decimal?), 3, EFFECTIVE_TYPE.CUT);
+                                        xlsx.Pos(9, prefix_row).Value = CommonUtility.EffectiveDigit((simulationSpread.Cells[rowIndex, 13].Value as decimal?) / (simulationSpread.Cells[rowIndex, 8].Value as decimal?), 3, CommonUtility.EFFECTIVE_TYPE.CUT);
                                     }
                                     else
                                     {

@@ -110,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // wGroupNo is a deferred query over the loaded details, so each loop below runs
                 // the filter again.
-                if (wGroupNo.Count<UserControls.UdtShokeihiShosai>() >= 1)
+                if (wGroupNo.Count<UdtShokeihiShosai>() >= 1)
                 {
                     foreach (var shosai in wGroupNo)
                     {

@@ -202,7 +202,16 @@ namespace K_ESCOMPASS_CLIENT.View
             /// <summary>
             /// 一式編集区分
             /// </summary>
-            COL_ISHIKI_EDIT_KBN = 37
+            COL_ISHIKI_EDIT_KBN = 37,
+
+            /// <summary>提出掛率コード（掛率の比較元）</summary>
+            COL_TEKI_UGAI = COL_MOTO_RT,
+
+            /// <summary>外部NET掛率（DT_OUT_TANKA_KAKE_RT の列）</summary>
+            COL_GAIBU_NETTEIKA_RT = COL_SAKI_KG_RT,
+
+            /// <summary>NET定価率（DT_OUT_TEIKA_RT の列）</summary>
+            COL_NETTEIKA_RT = COL_SAKI_ISSHIKIKONKYO
 
         }
         #endregion

@@ -22,7 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
     using K_ESCOMPASS_CLIENT_CUSTOM;
     using K_ESCOMPASS_CLIENT_USER;
     using BRATEFEN;
-    using K_ESCOMPASS_CLIENT_LIB.Common;
 
     public partial class F010_010_SimulationNew : KXamRibbonWindow
     {

@@ -20,7 +20,6 @@ using Infragistics.Windows.Controls;
 
 using BRATEFEN;
 using SYMETEC_CLIENT_CUSTOM;
-using K_ESCOMPASS_CLIENT_LIB.ViewModel;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT.Common;
@@ -708,8 +707,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 simSumData = new VmSimulationData();
             }
             // Null values are skipped by Sum, so an empty table gives 0 for both property totals.
-            simSumData.BukenMoto = spreadTable.AsEnumerable().Select(x => x[DT_KEISUANJIGENKA].GetNullable<Decimal>()).Sum();
-            simSumData.BukenSaki = spreadTable.AsEnumerable().Select(x => x[DT_SIMULATIONTEIKA].GetNullable<Decimal>()).Sum();
+            simSumData.BukenMoto = spreadTable.AsEnumerable().Select(x => x[DT_IN_KG] as decimal?).Sum();
+            simSumData.BukenSaki = spreadTable.AsEnumerable().Select(x => x[DT_OUT_KG] as decimal?).Sum();
             simSumDataList = new List<VmSimulationData> { simSumData };
 
             bukenSpread.ItemsSource = simSumDataList;

@@ -367,7 +367,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
-                    status = await makeExcel(savePath.FileName);
+                    status = await outputExcel(savePath.FileName);
                     // The file is opened with its associated program only when the export reported
                     // success.
                     if (status)
@@ -381,91 +381,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 //活性に戻す
                 this.print.IsEnabled = true;
                 Mouse.OverrideCursor = null;
-            }
-        }
-        /// <summary>
-        /// シミュレーションExcel出力
-        /// </summary>
-        /// <param name="filename"></param>
-        /// <returns></returns>
-        private async Task<bool> makeExcel(string filename)
-        {
-            try
-            {
-                // The count update runs before the records are built, so the records carry the
-                // updated values.
-                this.updateHonsu(1);
-                CRecord record = new CRecord();
-                // ヘッダレコード作成
-                record.CreateHeaderRecord(bukenInfo);
-                // シミュレーションヘッダーレコード作成
-                record.CreateSimulationHeaderRecord(
-                    bukenInfo.JUCHU_NO,
-                    bukenInfo.BUKKEN_NO
-                    );
-                // 名称一覧レコード作成
-                record.CreateSimulationMeishoIchiranRecord(bukenInfo.JUCHU_NO, bukenInfo.BUKKEN_NO);
-                // 明細・設備シミュレーションレコード作成
-                record.CreateSimSetsubiReco(bukenInfo.JUCHU_NO, bukenInfo.BUKKEN_NO);
-
-                // The server address is built from the ESCOM_WEB and ESCOM_RESTAPI app settings,
-                // and the master option posts to a different endpoint.
-                string host = System.Configuration.ConfigurationManager.AppSettings["ESCOM_WEB"];
-                string port = System.Configuration.ConfigurationManager.AppSettings["ESCOM_RESTAPI"];
-                string requestUri = "http://" + host + ":" + port + "/K_ESCOMPASS_SERVER/api/CreateExcel/";
-                if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.MASTER)
-                {
-                    requestUri += "masterSimulation/";
-                }
-                else
-                {
-                    requestUri += "simulation/";
-                }
-                // These flag values are sent to the server unchanged on every export.
-                int recordFlg = 1;
-                int counter = 1;
-                int dataFlg = 99;
-                int socketFlg = 0;
-                int vboutFlg = 1;
-                // レコードサイズ
-                int size = record.RecordSize();
-                ReqDataEntity data = new ReqDataEntity
-                {
-                    Record = record.ToString(),
-                    RecordSize = size,
-                    RecordFlg = recordFlg,
-                    Counter = counter,
-                    DataFlg = dataFlg,
-                    SocketFlg = socketFlg,
-                    VboutFlg = vboutFlg
-                };
-
-                HttpContent httpContent = new ObjectContent(typeof(ReqDataEntity), data, new JsonMediaTypeFormatter());
-
-                // ルートを準備する ※Web側の連結部分★
-                var finishComtent = await new TransactionBase().ReceiveData(requestUri, new ResDataEntity(), httpContent);
-
-                ResDataEntity resultFinish = (ResDataEntity)finishComtent.content;
-                // A non-OK status, an empty body or a Result other than "0" all show the same
-                // warning and write no file.
-                if (finishComtent.StatusCode != HttpStatusCode.OK || resultFinish == null || resultFinish.Result != "0")
-                {
-                    DispWarningMessage("明細９・１０行目の契約金額、割賦単価が変更された可能性があります。015暫定契約で確認してください。");
-                    return false;
-                }
-
-                byte[] exceldata = resultFinish.ExcelData;
-
-                //excelファイル出力 
-                System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Create);
-                fs.Write(exceldata, 0, exceldata.Length);
-                fs.Close();
-                return true;
-            }
-            catch (Exception)
-            {
-                DispWarningMessage("Excel出力に失敗しました");
-                return false;
             }
         }
         /// <summary>

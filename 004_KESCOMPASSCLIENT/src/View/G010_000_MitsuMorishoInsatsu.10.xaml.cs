@@ -364,7 +364,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Tracking resumes only after the lookups have been applied.
             this.isLoaded = true;
 
-            return ret;
+            return ret.Select(x => new UdtMstHasuKbnDetail { MARUME_KBN = x.HANYO_MEISHO_KBN, DISP_NO = x.DISP_NO }).ToList();
         }
 
         /// <summary>

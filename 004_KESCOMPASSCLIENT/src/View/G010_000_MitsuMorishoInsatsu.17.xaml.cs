@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // must exist in printSeteiData.
                 mitsumoriYokoData_prn = mitsumoriYokoInf
                                         .Where((mem) => { return mem.selectflg == true; })
-                                        .Select((mem) => { return mitsumoriYokoData.printSeteiData.First( (mem2) => { return mem2.teiShayukaiiraiseiKbn == mem.teiShayukaiiraiseiKbn && mem2.yoshikiType == mem.yoshikiType && mem2.yoshikiType == mem.yoshikiType && mem2.gyoNo == mem.gyoNo;}); })
+                                        .Select((mem) => { return mitsumoriPrintSeteiData.yokoshoInf.First( (mem2) => { return mem2.teiShayukaiiraiseiKbn == mem.teiShayukaiiraiseiKbn && mem2.yoshikiType == mem.yoshikiType && mem2.yoshikiType == mem.yoshikiType && mem2.gyoNo == mem.gyoNo;}); })
                                         .ToArray();
             }
 
@@ -421,7 +421,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                       SHURUI_KBN = (int)m1.HANYO_MEISHO_KBN,
                                       MEISYO_HYOJI_ICHI_KBN = 1,
                                       KIKAKU_HYOJI_ICHI_KBN = 1,
-                                      ISHIKI_KONKYO_INJI_KBN = m1.HANYO_KBN1
+                                      ISHIKI_KONKYO_INJI_KBN = Convert.ToInt32(m1.HANYO_KBN1)
                                   }).ToArray();
                 mitperIshiki = hanyoNameList;
             }
@@ -460,7 +460,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //データ提供処理時
             var startTime = System.DateTime.Now;
-            var data = await this.getExportData();
+            var data = await this.GetDateteikyoInf();
             var endTime = System.DateTime.Now;
             this.LapTimes = this.LapTimes + "２７．エクスポートデータ取得処理" + startTime.ToString() + "～" + endTime.ToString() + "\r\n";
 
@@ -618,7 +618,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //備考列名を汎用名称から取得する
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex && mstPrintSetei.TEMPLATE_KBN != 10 && mstPrintSetei.TEMPLATE_KBN != 9)
             {
-                var hanyoNameList = HanyoNameUtility.GetHanyoNameList(await getHanyoNameListAsync(new List<UdtHanyoNamePrm>() { new UdtHanyoNamePrm(8785) }), 8785, false);
+                var hanyoNameList = HanyoNameUtility.GetHanyoNameList(await GetHanyoNameListAsync(new List<UdtHanyoNamePrm>() { new UdtHanyoNamePrm(8785) }), 8785, false);
                 excelcreateSetValue.BIKO_RETSU_NM = hanyoNameList.FirstOrDefault().HANYO_NM;
             }
 
@@ -1188,9 +1188,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 var udtTaniMasterList = await this.GetTaniAsync(prmExpitex.BukenSetei.BUKEN_NO);
-                prmExpitex.DatateikyoRet.MstTaniList = udtTaniMasterList;
+                prmExpitex.DatateikyoRet.MstTaniList = udtTaniMasterList?.ToList();
 
-                Z020_010_ExportItemTree exportItemTree = new Z020_010_ExportItemTree(prmExpitex.ProjectBukenInf);
+                Z020_010_ExportItemTree exportItemTree = new Z020_010_ExportItemTree(prmExpitex.ProjectBukenInf, null);
                 var uchiwakeTreeRetAllList = await exportItemTree.setUchiwakeTreeRetAll();
                 Z006_LanranorCustomCommon lanranorCustomCommon = new Z006_LanranorCustomCommon();
                 List<VmImportErrorList> importErrorList = new List<VmImportErrorList>();

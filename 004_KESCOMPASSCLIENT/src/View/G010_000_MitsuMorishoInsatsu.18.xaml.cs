@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // request completes without throwing. Failures surface only as exceptions.
                 HttpResponseMessage response = await client.SendRequestAsync(
                     this,
-                    SvcUrlConstant.B050_INSERT_DTL,
+                    K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.B050_INSERT_DTL,
                     Dtl );
 
                 return true;
@@ -223,7 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // side.
                 HttpResponseMessage response = await client.SendRequestAsync(
                     this,
-                    SvcUrlConstant.B050_GET_KAGAMI_KINGAKU );
+                    K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.B050_GET_KAGAMI_KINGAKU );
 
                 string result = ServiceUtility.GetStatus( response );
 

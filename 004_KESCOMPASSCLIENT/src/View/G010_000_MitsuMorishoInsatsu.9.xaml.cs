@@ -330,7 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //内訳名称
                         dataTeikyoUchiwakeDetailRet.UCHIWAKE_NM = item.UCHIWAKE_NM;
                         //内訳数量
-                        dataTeikyoUchiwakeDetailRet.UCHIWAKE_SU = item.UCHIWAKE_SU;
+                        dataTeikyoUchiwakeDetailRet.UCHIWAKE_SU = (decimal?)item.UCHIWAKE_SU;
                         //数量/内外区分(0;外 1;内)
                         dataTeikyoUchiwakeDetailRet.UCHIWAKE_SU_UCHI_KBN = item.UCHIWAKE_SU_UCHI_KBN;
                         //数量/歩掛
@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //単位名称
                         dataTeikyoUchiwakeDetailRet.TANI_NM = item.TANI_NM;
                         //単価
-                        dataTeikyoUchiwakeDetailRet.UCHIWAKE_TN = item.UCHIWAKE_TN;
+                        dataTeikyoUchiwakeDetailRet.UCHIWAKE_TN = (decimal?)item.UCHIWAKE_TN;
                         //単価/歩掛
                         dataTeikyoUchiwakeDetailRet.UCHIWAKE_TN_RT = item.UCHIWAKE_TN_RT;
                         //単価/計算式

@@ -415,7 +415,7 @@ namespace K_ESCOMPASS_CLIENT.View
             SetSuuryouKbnItem();
 
             //出力元データバージョン設定
-            SelectDataFormat_SelectionChanged(null, null);
+            selectDataFormat_SelectionChanged(null, null);
 
             //見積依頼先区分を設定
             SelectMitsumoriIraisakiKbn();
@@ -431,7 +431,7 @@ namespace K_ESCOMPASS_CLIENT.View
             hanteisuTempaiMasterVerenabledControlProccess(DataExportInf.SelectMasterVer);
 
             //内訳書出力情報 活性化
-            SelectDataFormat_SelectionChanged(null, null);
+            selectDataFormat_SelectionChanged(null, null);
 
 
             //※1161対応：2016/08/22

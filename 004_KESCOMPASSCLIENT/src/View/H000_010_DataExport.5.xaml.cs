@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.CreateFile = new H030_BcsFileExport(
                         DataExportInf.ProjectBukenInf,
                         (DataExportInf.SelectDataFormat == (int)PJ.DataFormat_Kind.BCS_SEISAN ?
-                            H030_BcsFileExport.RNCP_BCS_SEL_MODE.BCS_SEISAN :
+                            H030_BcsFileExport.RNCP_BCS_SEL_MODE.BCS :
                             H030_BcsFileExport.RNCP_BCS_SEL_MODE.RNCP), vmBukenSetei, printSetei);
                     // The BCS, RNCP and Compass formats always export at detail level 2, whatever
                     // was picked on screen; Excel sets its own level later.
@@ -196,7 +196,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.provAgencyList.SelectedIndex = (int)this.CreateFile.ExcelExportInfo.viewUdtExcelTeikyo.SUTANKAGAKU_KBN;
 
                     //単価金額
-                    DataExportInf.OfferUnitPrice = this.CreateFile.ExcelExportInfo.viewUdtExcelTeikyo.TANKAGAKU_FLG;
+                    DataExportInf.OfferUnitPrice = this.CreateFile.ExcelExportInfo.viewUdtExcelTeikyo.TANKAGAKU_FLG ?? false;
                 }
                 else
                 {

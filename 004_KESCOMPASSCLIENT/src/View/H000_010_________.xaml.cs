@@ -38,14 +38,14 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.DataExportInf.ProjectBukenInf.BUKEN_NO != null) prm.DataTeikyoInfo.BUKEN_NO = this.DataExportInf.ProjectBukenInf.BUKEN_NO.Value;
             if (this.DataExportInf.SelectDataFormat != null) prm.DataTeikyoInfo.DATA_KEISHIKI = this.DataExportInf.SelectDataFormat.Value;
             if (this.DataExportInf.SelectDetailsLevel != null) prm.DataTeikyoInfo.MEISAI_LEVEL = this.DataExportInf.SelectDetailsLevel.Value;
-            if (this.DataExportInf.SelectMasterVer != null) prm.DataTeikyoInfo.HENKAN_MST_VERSION = this.DataExportInf.SelectMasterVer.Value;
+            if (this.DataExportInf.SelectMasterVer != null) prm.DataTeikyoInfo.HENKAN_MST_VERSION = this.DataExportInf.SelectMasterVer;
             if (this.DataExportInf.Thermal != null) prm.DataTeikyoInfo.DANNETSU_SENTAKU = this.DataExportInf.Thermal.Value;
             if (this.DataExportInf.Paint != null) prm.DataTeikyoInfo.TOSOZAI_SENTAKU = this.DataExportInf.Paint.Value;
             if (this.DataExportInf.FountWork != null) prm.DataTeikyoInfo.KISOKOJI_SENTAKU = this.DataExportInf.FountWork.Value;
             if (this.DataExportInf.GroundWork != null) prm.DataTeikyoInfo.DOKOJI_SENTAKU = this.DataExportInf.GroundWork.Value;
-            if (this.DataExportInf.TotalComment != null) prm.DataTeikyoInfo.UCHIWAKE_COMMENT_GYO_FLG = this.DataExportInf.TotalComment.Value;
-            if (this.DataExportInf.DetailRow2 != null) prm.DataTeikyoInfo.MEISAI_SHOKEI_GYO_FLG = this.DataExportInf.DetailRow2.Value;
-            if (this.DataExportInf.DetailComment != null) prm.DataTeikyoInfo.MEISAI_COMMENT_GYO_FLG = this.DataExportInf.DetailComment.Value;
+            if (this.DataExportInf.TotalComment != null) prm.DataTeikyoInfo.UCHIWAKE_COMMENT_GYO_FLG = this.DataExportInf.TotalComment;
+            if (this.DataExportInf.DetailRow2 != null) prm.DataTeikyoInfo.MEISAI_SHOKEI_GYO_FLG = this.DataExportInf.DetailRow2;
+            if (this.DataExportInf.DetailComment != null) prm.DataTeikyoInfo.MEISAI_COMMENT_GYO_FLG = this.DataExportInf.DetailComment;
             prm.UchiwakeList = this.DataExportInf.UchiwakeNoList;
 
             // 元低コードリスト作成

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタの初期化
         /// </summary>
-        protected override async void initMaster()
+        protected async void initMaster()
         {
 
             // スプレッドロック解除
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 部材
-            this.mstMojiBuzaiList = await this.getBuzai();
+            this.mstMojiBuzaiList = await this.GetMasterAsync();
 
             // These handlers are added on every call, so a repeated initialisation adds them
             // again.

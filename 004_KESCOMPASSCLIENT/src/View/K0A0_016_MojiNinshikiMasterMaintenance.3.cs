@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					if (!string.IsNullOrEmpty(REF_UdtMstMojiNinshiki.MEISHO_CD) && !string.IsNullOrEmpty(REF_UdtMstMojiNinshiki.TEKIYO_CD))
 					{
 						List<UdtMstMojiNinshiki> item = new List<UdtMstMojiNinshiki>() { REF_UdtMstMojiNinshiki };
-						IEnumerable<UdtMstMojiNinshiki> ninshikiRef = await getNinshikiRef(item);
+						IEnumerable<UdtMstMojiNinshiki> ninshikiRef = await GetMasterComboAsync(item);
 						// Takes the first returned row, so the lookup must return at least one
 						// element for the single input row.
 						REF_UdtMstMojiNinshiki.TEI_NM = ninshikiRef.ElementAt(0).TEI_NM;

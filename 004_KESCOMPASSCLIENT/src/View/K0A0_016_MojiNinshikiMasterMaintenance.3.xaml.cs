@@ -41,7 +41,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// マスタ取得
         /// 認識記号マスタ情報リストを取得し返却
         /// </summary>
-        protected async override Task<IEnumerable<UdtMstMojiNinshiki>> GetMasterAsync() {
+        protected async Task<IEnumerable<UdtMstMojiNinshiki>> GetMasterAsync() {
             EsHttpClient client = EsHttpClient.Instance;
             HttpResponseMessage response = await client.SendRequestAsync(this, "K0A0_MstMojiNinshiki.svc/GetMstMainteMojiBuzaiList");
             string Status = ServiceUtility.GetStatus(response);
@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <summary>
         /// マスタ更新
         /// </summary>
-        protected async override Task<bool> UpdateMasterAsync() {
+        protected async Task<bool> UpdateMasterAsync() {
             // Every priority number must parse as an int before the duplicate check runs; a single
             // failure stops the save.
             if (this.mstMojiNinshikiListEdit.Where(n => !int.TryParse(n.YUSEN_NO.ToString(), out int i)).Count() > 0) {
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 MessageBox.Show(MstMessage.EK000_001, Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return false;
             }
-            if (!await this.writeMstData(list)) {
+            if (!await this.setMakerMaster(list)) {
                 MessageBox.Show(MstMessage.EK000_002, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             } else {

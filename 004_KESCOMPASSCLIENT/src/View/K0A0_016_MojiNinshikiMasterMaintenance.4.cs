@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// エクセルのデータを取得し文字認識マスタ一時テーブルに書き込む
         /// </summary>
         /// <returns>取得成功：true 取得失敗：false</returns>
-        protected override async Task<bool> ImportExcel()
+        protected async Task<bool> ImportExcel()
         {
             // Cleared first so that rows from an earlier import that stopped partway are not saved
             // with this one.
@@ -515,7 +515,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var uniteWriteMst = mstMojiNinshikiList.Union(importMstMojiNinshikiList);
             // A failed save is passed up as false. By then the existing records in
             // mstMojiNinshikiList are still marked "D" in memory.
-            if (!await writeMstData(uniteWriteMst))
+            if (!await setMakerMaster(uniteWriteMst))
             {
                 return false;
             }

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 画面ロード処理
         /// </summary>
-        protected override async void appMain_Loaded(object sender, RoutedEventArgs e)
+        protected async void appMain_Loaded(object sender, RoutedEventArgs e)
         {
             //汎用プルダウン取得
             if (!await getHanyoName())
@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //世代管理マスター取得
-            mstSedaiKanriList = await getSedaiKanriMaster();
+            mstSedaiKanriList = await getMstSedaiKanri();
             // With no records the provisional number starts at 1. Otherwise it is the highest
             // existing SEDAI_KANRI_NO, e.g. 1, 4, 2 gives 4.
             if (mstSedaiKanriList.Count() == 0)
@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //世代管理明細マスター取得
-            mstSedaiKanriDetailList = await getSedaiKanriDetailMaster();
+            mstSedaiKanriDetailList = await getMstSedaiKanriDetail();
             // The detail records are also deep-copied, and the handlers go only on the copy,
             // leaving mstSedaiKanriDetailList as loaded.
             mstSedaiKanriDetailListCopy = CommonUtility.DeepCopy(mstSedaiKanriDetailList).ToList();

@@ -17,6 +17,7 @@ using K_ESCOMPASS_COMMON_LIB;
 using K_ESCOMPASS_COMMON_LIB.DataObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using static K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {

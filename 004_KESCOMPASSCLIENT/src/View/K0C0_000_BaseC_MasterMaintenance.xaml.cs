@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void masterSpread_PreviewKeyDown(object sender, KeyEventArgs e)
+        protected void masterSpread_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             //ctrlキーが押された時
             if ((Keyboard.Modifiers & ModifierKeys.Control) > 0)

@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 名称適用マスタデータ取得
         /// </summary>
-        protected override async Task<bool> GetMeishoTekiyoTreeData()
+        protected async Task<bool> GetMeishoTekiyoTreeData()
         {
 
             EsHttpClient client = EsHttpClient.Instance;
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// データ登録処理
         /// </summary>
-        protected override async Task<bool> execUpdate()
+        protected async Task<bool> execUpdate()
         {
             UdtMstSizeIshikiKakeRt cnt = null;
 

@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="_mode">画面モード</param>
         public K0E0_014_SizeIshikiKakeRtMasterMaintenance(WindowMode _mode)
-            : base(systemId: 15, mode: _mode)
+            : base(15, _mode, false)
         {
             InitializeComponent();
 
@@ -107,154 +107,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.masterSpread.ContextMenu = dcms;
         }
 
-        /// <summary>
-        /// マスタデータ取得
-        /// </summary>
-        public async override void GetMasterData()
-        {
-            // This method is async void, so the caller cannot await it or observe exceptions;
-            // everything thrown here must be caught in this block.
-            try
-            {
-                //選択件数の取得
-                this.selectedCnt = masterSpread.SelectedCells.Count();
 
-                //初期表示の再呼び出し
-                await getSystemVar();
 
-                // The three loads run in order and short-circuit: a failed tree load skips both
-                // later requests, and a null description list skips the master request. Any
-                // failure closes the screen before the tree is built.
-                if (
-                    //ツリー構造データの取得
-                    !await getTreeData() ||
-                    //資材摘要情報取得
-                    (shiborikomiTekiyoInfoList = await getBuzaiTekiyoInfoList()) == null ||
-                    //マスタデータの取得
-                    (mstSizeIshikiKakeRtList = await getMstSizeIshikiKakeRt()) == null
-                   )
-                {
-                    // Closing here leaves mstSizeIshikiKakeRtList and shiborikomiTekiyoInfoList as
-                    // whatever was assigned before the failing step.
-                    Close();
-                    return;
-                }
-
-                //表示用ツリー構造作成
-                maikingTree();
-            }
-            catch (Exception ex)
-            {
-                //エラーログ出力
-                LogUtil.Error(ex);
-                //エラーメッセージ表示
-                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
-            }
-
-        }
-
-        /// <summary>
-        /// 検索条件によって部材名称・情報ツリーデータを取得する
-        /// </summary>
-        /// <returns>true or false</returns>
-        public async override Task<bool> getTreeData()
-        {
-            HttpResult result;
-            PostDataParam<GetMeishoTekiyoTreeParam> param;
-            HttpCommunication comm;
-            GetMeishoTekiyoTreeResult data;
-
-            result = null;
-            param = null;
-            comm = null;
-
-            String requestUri = @"api/query";
-            try
-            {
-                //データ取得
-                data = new GetMeishoTekiyoTreeResult();
-
-                var getParam = new GetMeishoTekiyoTreeParam(pSekkeiHinbanCdFrom: null,
-                                                            pSekkeiHinbanCdTo: null,
-                                                            pSymetecKanaMeisho: false);
-
-                param = new PostDataParam<GetMeishoTekiyoTreeParam>(getParam, SampleCd.SYSTEM_ID,DataKbn.GET_MEISHO_TEKIYO_TREE,
-                                                       proId, mode);
-
-                comm = new HttpCommunication();
-
-                result = comm.Post(requestUri, param);
-
-                if (!result.IsSuccess)
-                {
-                    return false;
-                }
-
-                data = JsonUtil.DeserializeFromJson<GetMeishoTekiyoTreeResult>(result.Content);
-
-                // meishoTekiyoTreeData must be set before maikingTree runs, because
-                // setTreeViewItem filters it without a null check.
-                meishoTekiyoTreeData = data.MasterData;
-                
-            }
-            catch (Exception e)
-            {
-                LogUtil.Error(e);
-                //エラー内容をメッセージ表示
-                MessageUtil.MessageShow(MessageUtil.MessageKind.ERROR, MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
-                // Unlike the other loaders, this one reports failure through its return value, so
-                // a caught exception still lets GetMasterData close the screen.
-                return false;
-            }
-
-            return true;
-        }
-
-        /// <summary>
-        /// マスタデータを取得する(サイズ式けRT読込)
-        /// </summary>
-        /// <returns></returns>
-        private async Task<IEnumerable<UdtMstSizeIshikiKakeRt>> getMstSizeIshikiKakeRt()
-        {
-            HttpResult result = null;
-            PostDataParam<GetMstSizeIshikiKakeRtParam> param = null;
-            HttpCommunication comm = null;
-            GetMstSizeIshikiKakeRtResult data = null;
-
-            String requestUri = @"api/master";
-
-            try
-            {
-                var getParam = new GetMstSizeIshikiKakeRtParam();
-
-                param = new PostDataParam<GetMstSizeIshikiKakeRtParam>(getParam, SampleCd.SYSTEM_ID, DataKbn.GET_MST_SIZE_ISHIKI_KAKE_RT,
-                                                                       proId, mode);
-
-                comm = new HttpCommunication();
-
-                result = comm.Post(requestUri, param);
-
-                if (!result.IsSuccess)
-                {
-                    return null;
-                }
-
-                data = JsonUtil.DeserializeFromJson<GetMstSizeIshikiKakeRtResult>(result.Content);
-
-            }
-            catch (Exception e)
-            {
-                //エラーログ出力
-                LogUtil.Error(e);
-                //エラー内容をメッセージ表示
-                MessageUtil.ShowError(MessageUtil.MSG_SYSTEM_ERROR, LogUtil.GetMethodName());
-            }
-
-            // data starts as null, so after a caught exception this dereference throws;
-            // GetMasterData then reaches its own catch, which logs and shows the error but does
-            // not close the window.
-            return data.MasterData;
-        }
 
         /// <summary>
         /// ツリー構築

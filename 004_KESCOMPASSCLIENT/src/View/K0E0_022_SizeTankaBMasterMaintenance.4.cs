@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタデータを取込
         /// </summary>
-        protected async override void masterDataImport()
+        protected async void masterDataImport()
         {
             //フォーカスを持たせて行を確定
             ((UIElement)(masterSpread)).Focus();

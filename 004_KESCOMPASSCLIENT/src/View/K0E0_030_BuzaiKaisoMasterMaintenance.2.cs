@@ -101,27 +101,7 @@ namespace K_ESCOMPASS_CLIENT.View
             maikingTree();
             shiborikomiMstData();
         }
-        /// <summary>
-        /// 摘要情報を取得する
-        /// コンボボックス用にキャストしておく
-        /// </summary>
-        /// <returns></returns>
-        private async Task<bool> getMstBuzaiTekiyo()
-        {
-            cmnDM.stbTekiyoInfList = (IList<CmnDataManager.TekiyoInfo>)await K_ESCOMPASS_CLIENT.Lib.Utility.ViewUtility.GetMstBuzaiTekiyoInfList();
-            return true;
-        }
 
-        /// <summary>
-        /// 部材階層マスタを取得する
-        /// </summary> 
-        public override async Task<bool> getTreeData()
-        {
-            // 部材階層マスタ情報取得
-            treeData = await K_ESCOMPASS_CLIENT.Lib.Utility.ViewUtility.GetMstBuzaiKaisoList();
-
-            return true;
-        }
 
         /// <summary>
         ///  ツリー生成

@@ -196,7 +196,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         ///  部材階層マスタをDB更新
         /// </summary>
-        protected async override void updateMstBuzaiKaiso(CancelEventArgs e)
+        protected async void updateMstBuzaiKaiso(CancelEventArgs e)
         {
             // Nothing is asked when the flag for master updates is set or the tree has no pending
             // edits. In those cases closing goes ahead without a prompt.
@@ -250,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ファイル取込処理の実行後の処理
         /// </summary>
-        protected async override void afterImportFile()
+        protected async void afterImportFile()
         {
             // The four fetches run at the same time. A fetch that fails shows its own error and
             // closes the window itself, so this method only has to stop.
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 new List<Task<bool>>()
                 {
                     getMstBuzaiKaisoDetail(),
-                    getMstBuzaiTekiyo(),
+                    SearchBaseDataAsync(),
                     getMstBuzaiMeisho(),
                     getTreeData()
                 });

@@ -115,12 +115,12 @@ namespace K_ESCOMPASS_CLIENT.View
           var vDat = EsHttpClient.Instance;
 
           //Serviceメソッドを呼出(データ取得開始)
-          var response = await vDat.SendRequestAsync(null, K0E0_031_ServiceConstant.K0E0_SERVICE_MST_CHOTATSU_BUNRUI);
+          var response = await vDat.SendRequestAsync((System.Windows.Window)null, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.K0A0_MST_CHOTATSU_BUNRUI_GET_CHOTATSU_BUNRUI);
 
           //レスポンスから、Status（Xmlタグの名前から処理を判断するもの）を取得
           var status = ServiceUtility.GetStatus(response);
           //エラーであれば、エラーメッセージを表示
-          if ((K0E0_031_ServiceStatusConstant.K0E0_MST_CHOTATSU_BUNRUI)Enum.Parse(typeof(K0E0_031_ServiceStatusConstant.K0E0_MST_CHOTATSU_BUNRUI), status) == K0E0_031_ServiceStatusConstant.K0E0_MST_CHOTATSU_BUNRUI.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstChotatsuBunrui>>(response) == null)
+          if ((ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI), status) == ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstChotatsuBunrui>>(response) == null)
           {
             // Return false without changing the cell type, so the caller can abort loading.
             MessageBox.Show(MstMessage.EK0E0_010, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);

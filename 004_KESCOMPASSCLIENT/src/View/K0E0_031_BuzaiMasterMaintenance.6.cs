@@ -75,14 +75,14 @@ namespace K_ESCOMPASS_CLIENT.View
             // The grid is always reset to the member-name tab and its first cell, whatever tab was
             // open before.
             panel.buzaiTab.SelectedItem = panel.buzaiMeisho;
-            setBuzaiMeishoSpread();
+            refreshSelectInfo();
             activeSpread.Select(new CellRange(0, 0, 1, 1));
         }
 
         /// <summary>
         /// ツリー部材情報取得
         /// </summary>
-        protected async override void refreshSelectInfo()
+        protected async void refreshSelectInfo()
         {
             IEnumerable<UdtMstBuzaiMeisho> buzaiMeishoList = new List<UdtMstBuzaiMeisho>();
 
@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (j.BUZAI_KAISO_NO != null)
                         bzlst.Add(j.BUZAI_KAISO_NO.Value);
                 }
-                await this.getBuzaiListAsync(parentMeisai);
+                await this.setBuzaiIchiranInfo(parentMeisai);
                 // Every entry must carry a BUZAI_KAISO_NO here, because .Value throws on a null
                 // one; the query is lazy, so it is only evaluated when line 115 enumerates it.
                 meisho_cd = this.buzaiIchiranInf.Where(i => bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (j.BUZAI_KAISO_NO != null)
                             bzlst.Add(j.BUZAI_KAISO_NO.Value);
                     }
-                    await this.getBuzaiListAsync(parentMeisai);
+                    await this.setBuzaiIchiranInfo(parentMeisai);
                     // Names are gathered for every descendant group, so a parent node lists the
                     // names used anywhere beneath it.
                     meisho_cd = this.buzaiIchiranInf.Where(i => bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     //子ノードがない 明細　場合
                     parentMeisai.Add(this.selectedNode.Tree);
-                    await this.getBuzaiListAsync(parentMeisai);
+                    await this.setBuzaiIchiranInfo(parentMeisai);
                     // A leaf node matches only its own BUZAI_KAISO_NO.
                     meisho_cd = this.buzaiIchiranInf.Where(i => i.BUZAI_KAISO_NO == this.selectedNode.Tree.BUZAI_KAISO_NO).Select(i => i.MEISHO_CD);
                 }
@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// タブ変更時
         /// </summary>
-        protected async override void panel_ItemChange(object sender, MouseButtonEventArgs e)
+        protected async void panel_ItemChange(object sender, MouseButtonEventArgs e)
         {
             var tabItem = sender as TabItem;
             if (this.updateMasterFlg)
@@ -224,7 +224,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Past the prompt, the grid is rebuilt for the newly chosen tab and its first cell is
             // selected.
-            this.setBuzaiMeishoSpread();
+            this.refreshSelectInfo();
             this.activeSpread.Select(new CellRange(0, 0, 1, 1));
         }
     }

@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// true：処理完了
         /// false：処理失敗
         /// </returns>
-        protected override async Task<bool> saveDataList()
+        protected async Task<bool> saveDataList()
         {
             // Display numbers are assigned before the checks so that the DISP_NO collection built
             // below reads the current values.
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// true：処理完了
         /// false：処理失敗
         /// </returns>
-        protected override async Task<bool> saveTankaList()
+        protected async Task<bool> saveTankaList()
         {
             // 入力チェック
             if (checkBuzaiTankaNotNull() > 0)

@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Pending grid edits are committed first so that updateMasterFlg reflects them before
             // it is checked.
-            base.CommitMstData();
+            this.CommitMstData();
 
             //データが変更されている場合
             if (this.updateMasterFlg == true)
@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // On No, the current tab's grid is rebound to its bound list. The
                             // lists are not refetched here, so "discarding" edits relies on that
                             // rebinding.
-                            this.setBuzaiMeishoSpread();
+                            this.refreshSelectInfo();
                         }
                         else if (panel.buzaiTab.SelectedItem == panel.buzaiDetail)
                         {
@@ -105,21 +105,21 @@ namespace K_ESCOMPASS_CLIENT.View
                             );
 
                             //資材名称一覧を取得
-                            await this.getBuzaiMeishoListAsync(true);
+                            await this.GetMstBuzaiMeisho(true);
 
                             //資材明細一覧を取得
-                            await this.getBuzaiDetailListAsync(true);
+                            await this.getMstBuzaiDetail(true);
 
                             //資材適用一覧を取得
-                            await this.getBuzaiTekiyoListAsync(true);
+                            await this.GetMstBuzaiTekiyo(true);
 
                             //資材単価一覧を取得
-                            await this.getBuzaiTankaListAsync(true);
+                            await this.getMstBuzaiTanka(true);
 
                             //明細データの表示を初期状態に戻します。
                             if (panel.buzaiTab.SelectedItem == panel.buzaiMeisho)
                             {
-                                this.setBuzaiMeishoSpread();
+                                this.refreshSelectInfo();
                             }
                             else if (panel.buzaiTab.SelectedItem == panel.buzaiDetail)
                             {
@@ -301,7 +301,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// タブの選択が変わると呼び出されます
         /// </summary>
         /// <param name="e"></param>
-        protected override async void OnSelectionChanged(SelectionChangedEventArgs e)
+        protected async void OnSelectionChanged(SelectionChangedEventArgs e)
         {
             //データが変更されている場合
             if (this.updateMasterFlg == true)
@@ -368,7 +368,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //処理を継続
-            bool getFlg = await this.getBuzaiTankaListAsync(true);
+            bool getFlg = await this.getMstBuzaiTanka(true);
             // Only the price list is refetched on a selection change. The dirty flag is cleared
             // only when that fetch succeeds.
             if (getFlg == true)

@@ -53,14 +53,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 			panel.allClose.Click += new RoutedEventHandler(this.allClose_Click);
 
 			// ツリー_選択変更イベント
-			panel.bunyaTree.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(bunyaTree_SelectedItemChanged);
+			panel.bunyaTree.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(SelectedDataIdChanged);
 			#endregion
 
 			#region タブイベント設定
-			panel.buzaiMeisho.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(buzaiTabItem_PreviewMouseLeftButtonDown);
-			panel.buzaiDetail.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(buzaiTabItem_PreviewMouseLeftButtonDown);
-			panel.buzaiTekiyo.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(buzaiTabItem_PreviewMouseLeftButtonDown);
-			panel.buzaiTanka.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(buzaiTabItem_PreviewMouseLeftButtonDown);
+			panel.buzaiMeisho.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(panel_ItemChange);
+			panel.buzaiDetail.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(panel_ItemChange);
+			panel.buzaiTekiyo.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(panel_ItemChange);
+			panel.buzaiTanka.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(panel_ItemChange);
 			panel.buzaiTab.SelectionChanged += new SelectionChangedEventHandler(buzaiTab_SelectionChanged);
 
 			#endregion
@@ -284,59 +284,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 			// ツリーの作成
 			this.makeTree();
 			this.makeTree2();
-		}
-		private async Task<bool> getAllHanyoNameListAsync() {
-			// Each loader shows an error dialog on failure but still returns true, so
-			// GetMasterData carries on with the remaining lists and builds the tree even after a
-			// failed fetch.
-			if (!await panel.GetAllHanyoNameListAsync(EarthConst.SOUKO_CD)) await CatchCore.ShowDbGetErrDialog("汎用名称");
-			return true;
-		}
-		private async Task<bool> getMstSedaiListAsync() {
-			if (!await panel.GetMstSedaiListAsync(EarthConst.SOUKO_CD)) await CatchCore.ShowDbGetErrDialog("世代");
-			return true;
-		}
-		private async Task<bool> getTreeDataAsync() {
-			// 「分野/大分類/中分類/部材名」ツリーの取得
-			if (!await panel.GetBunyaDaiChuShoBunruiListAsync()) await CatchCore.ShowDbGetErrDialog(K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_K0E0001);
-
-			// エスコンパス全部材をツリービュー表示
-			allBuzaiTree = new VmTree<UdtReadBuzaiTreeRet>(new UdtReadBuzaiTreeRet());
-
-			// The all-materials load covers codes 101 to 2000, wider than either tab range, so the
-			// full tree is built from a larger set than a single tab shows.
-			if (!await panel.GetAllBuzaiMeishoListAsync("101", "2000")) await CatchCore.ShowDbGetErrDialog(K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_K0E0001);
-			return true;
-		}
-		private async Task<bool> getMstTaniListAsync() {
-			if (await panel.GetMstTaniListAsync() == false) await CatchCore.ShowDbGetErrDialog("単位");
-
-			return true;
-		}
-		private async Task<bool> getMstMeishoBunruiListAsync() {
-			if (!await panel.GetMstMeishoBunruiListAsync()) await CatchCore.ShowDbGetErrDialog("名称分類");
-
-			return true;
-		}
-		private async Task<bool> getMstChotatsuBunruiListAsync() {
-			if (!await panel.GetMstChotatsuBunruiListAsync()) await CatchCore.ShowDbGetErrDialog("調達分類");
-
-			return true;
-		}
-		private async Task<bool> getMstTeiKakeRtListAsync() {
-			if (!await panel.GetMstTeiKakeRtListAsync()) await CatchCore.ShowDbGetErrDialog("丁掛率");
-
-			return true;
-		}
-		private async Task<bool> getMstHasuChoseiListAsync() {
-			if (!await panel.GetMstHasuChoseiListAsync()) await CatchCore.ShowDbGetErrDialog("端数調整");
-
-			return true;
-		}
-		private async Task<bool> getMstKosuShubetsuListAsync() {
-			if (!await panel.GetMstKosuShubetsuListAsync()) await CatchCore.ShowDbGetErrDialog("個数種別");
-
-			return true;
 		}
 
 		/// <summary>

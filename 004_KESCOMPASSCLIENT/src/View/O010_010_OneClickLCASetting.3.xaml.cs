@@ -41,12 +41,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async void btnLearningMaster_Click(object sender, RoutedEventArgs e)
         {
-            await getMatchedLcaDataByLearningMaster();
+            await SearchLCAData();
         }
 
         private async void btnDetail_Click(object sender, RoutedEventArgs e)
         {
-            await cellDoubleClickActionAsync(null);
+            await FormFunctionFncKihon();
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 cellFormatSetting();
 
                 // 科目別明細ツリー取得
-                var treeData = await getKamokubetsuMeisaiTreeAsync();
+                var treeData = await GetLcaKamokubetsuMeisaiTreeAsync();
                 if (treeData == null)
                 {
                     System.Windows.MessageBox.Show(this, K_ESCOMPASS_CLIENT.Resource.Message.EZ999_011, K_ESCOMPASS_CLIENT.Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -76,7 +76,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     return false;
                 }
 
-                await resetKamokubetsuTree(treeData);
+                await ShowKamokubetsuTreeSheetAsync(treeData);
             }
             finally
             {
@@ -112,18 +112,18 @@ namespace K_ESCOMPASS_CLIENT.View
                 //科目別or集計かで出力するデータを変える
                 if (CurrentNode.Children != null)
                 {
-                    await showShukeiDataAsync();
+                    await createTree();
                 }
                 else
                 {
-                    await showKamokubetsuData(CurrentNode.Tree);
+                    await reloadKamokubetsuDataAsync(CurrentNode.Tree);
                 }
 
                 // && binds tighter than ||. This keeps rows that are neither LCA targets nor dummy
                 // rows, plus every aggregate-level row whatever its other flags.
                 var outOneClickLca = this.vmLCA.AllMeisaiData.Where(x => x.LCA_TAISHO == false && x.IS_DUMMY_ROW == false || x.UPDATE_CD == VmOneClickLCASetting.UPDATE_CD_SHUKEI_KAISO).ToArray();
 
-                O010_LcaExcelOutput lcaExcelOutput = new O010_LcaExcelOutput(outOneClickLca);
+                O010_LcaExcelOutput lcaExcelOutput = new O010_LcaExcelOutput(outOneClickLca.Select(x => new UdtOneClickLCASetting(x)));
 
                 if (string.IsNullOrEmpty(Properties.Settings.Default.LCA_TEMPLATE_PATH))
                 {

@@ -79,13 +79,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     //選択されたのが科目の場合
                     lockPrm = new UdtKeyLcaHaitaPrm { BUKEN_NO = this._panel.BukenInfo.BUKEN_NO, SHUMOKU_CD = this.CurrentNode.Tree.SHUMOKU_CD, KAMOKU_CD = this.CurrentNode.Tree.KAMOKU_CD, };
                     //該当科目が排他の場合
-                    if (!await this.KamokuHaitaLockAsync(lockPrm, true))
+                    if (!await this.LcaHaitaLockAsync(lockPrm, true))
                     {
                         // If the cost account itself cannot be locked, TOP_NODE_STRING is tried as
                         // the account code on the same work type. Editing is enabled only when
                         // that lock succeeds.
                         lockPrm.KAMOKU_CD = TOP_NODE_STRING;
-                        if (await this.KamokuHaitaLockAsync(lockPrm, false))
+                        if (await this.LcaHaitaLockAsync(lockPrm, false))
                         {
                             //終了中科目部分をリードオンリー解除(内訳書は読み込まない)
                             this.switchEnabled(true);
@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //選択されたのが工種の場合
                     lockPrm = new UdtKeyLcaHaitaPrm { BUKEN_NO = this._panel.BukenInfo.BUKEN_NO, SHUMOKU_CD = this.CurrentNode.Tree.SHUMOKU_CD, KAMOKU_CD = TOP_NODE_STRING };
                     //該当科目が排他の場合
-                    if (await this.KamokuHaitaLockAsync(lockPrm, true))
+                    if (await this.LcaHaitaLockAsync(lockPrm, true))
                     {
                         this.switchEnabled(true);
                     }
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             return result;
                         }
                     }
-                    if (!await this.showShukeiDataAsync())
+                    if (!await this.createTree())
                     {
                         //集計内訳取得失敗
                         this.Tree.SelectedCancel(oldNode);
@@ -160,7 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             return result;
                         }
                     }
-                    if (!await this.showKamokubetsuData(this.CurrentNode.Tree))
+                    if (!await this.reloadKamokubetsuDataAsync(this.CurrentNode.Tree))
                     {
                         //科目別明細取得失敗
                         this.Tree.SelectedCancel(oldNode);

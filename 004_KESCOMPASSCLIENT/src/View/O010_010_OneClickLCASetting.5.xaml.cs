@@ -17,7 +17,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>O010_010_OneClickLCASetting.xaml の相互作用ロジック</summary>
-    public partial class O010_010_OneClickLCASetting : KXamRibbonWindow, IComponentConnector
+    public partial class O010_010_OneClickLCASetting : KXamRibbonWindow
     {
         /// <summary>LCA表ツリーの表示処理(Async)</summary>
         /// <param name="treeList">LCA科目別明細ツリー情報</param>

@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// スプレッドの行ヘッダをダブルクリック時のアクション
         /// </summary>
-        protected override async void RowHeaderDoubleClickAction(object sender, MouseButtonEventArgs e)
+        protected async void RowHeaderDoubleClickAction(object sender, MouseButtonEventArgs e)
         {
             // Re-entry guard: a second double-click that arrives while an awaited action is still
             // running is ignored; the flag is cleared only in the finally block, so an exception
@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             break;
                         //行ヘッダ
                         case GrapeCity.Windows.SpreadGrid.SpreadArea.RowHeaders:
-                            if (!await cellDoubleClickActionAsync(info))
+                            if (!await FormFunctionFncKihon())
                             {
                                 // Returning here still runs the finally block, so the re-entry
                                 // flag is reset on this path too.
@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ファンクションボタン　基本設計を開く
         /// </summary>
-        protected override async Task<bool> FormFunctionFncKihon()
+        protected async Task<bool> FormFunctionFncKihon()
         {
             // A read-only panel never opens the detail design window, and the tree is not disabled
             // in that case.
@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ファンクションボタン　On/Offモードで基本設計を開く
         /// </summary>
-        protected override async Task<bool> FormFunctionFncKihon2()
+        protected async Task<bool> FormFunctionFncKihon2()
         {
             try
             {
@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var shumokuCd = udtTree.SHUMOKU_CD;
             var kamokuCd = udtTree.KAMOKU_CD;
-            var iResult = await getKamokubetsuDataAsync(shumokuCd, kamokuCd);
+            var iResult = await getKamokubetsuMeisaiListAsync(shumokuCd, kamokuCd);
 
             if (!iResult)
             {
@@ -245,7 +245,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 spread.EditCommands.CommitRowEdit.Execute(null);
             }
 
-            var iResult = await getKamokubetsuDataAsync(null, null);
+            var iResult = await getKamokubetsuMeisaiListAsync(null, null);
 
             if (!iResult)
             {
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 見積一括取込み
         /// </summary>
-        protected override async Task<bool> FormFunctionFncMitsumori()
+        protected async Task<bool> FormFunctionFncMitsumori()
         {
             int? BUKEN_NO = this._panel.BukenInfo.BUKEN_NO;
 

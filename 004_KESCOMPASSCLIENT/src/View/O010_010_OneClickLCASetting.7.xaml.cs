@@ -122,25 +122,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
         /// <summary>
-        /// イベント：設定ボタンクリック
-        /// 詳細画面を表示する
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void ButtonMenuItem_Click(object sender, RoutedEventArgs e)
-        {
-            // When the detail window is not yet open, the settings panel is closed; when it is
-            // already open, it is only restored from a minimized state.
-            if (!CheckOpenWindow<O010_010_OneClickLCADetail>())
-            {
-                this.ClosePanel(O010_010PointConst.FUNCTION_NAME_OCLCAAITEMSETTINGBASEDLEARNING);
-            }
-            else
-            {
-                this.detailWin.WindowState = WindowState.Normal;
-            }
-        }
-        /// <summary>
         /// イベント：親画面より、閉じるイベントを検知
         /// </summary>
         /// <param name="sender"></param>
@@ -150,17 +131,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // 未保存の一鍵入力学習マスタが存在するかチェックし、保存聞き合わせのダイアログを表示
             await this.preClosing(sender, e);
 
-        }
-        /// <summary>
-        /// イベント：タブロスト時
-        /// OKボタンにフォーカスを当てる
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void spread_LostFocus(object sender, EventArgs e)
-        {
-            // Focus leaves the grid for the OK button on every grid focus loss.
-            btn_OK.Focus();
         }
         #endregion イベント
         /// <summary>
@@ -342,114 +312,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 Mouse.OverrideCursor = null;
             }
-        }
-        /// <summary>
-        /// データ保存実行
-        /// </summary>
-        /// <param name="buttons">MessageBoxButton</param>
-        /// <param name="onlyClosing"></param>
-        /// <param name="hasdealReset"></param>
-        /// <returns>処理結果</returns>
-        public async Task<bool?> saveData(MessageBoxButton buttons, bool onlyClosing, bool hasdealReset = false)
-        {
-            // 追加・更新対象のデータかを取得
-            var hasEditData = vmLCA.AllMeisaiData.Where(x => (x.DispKamokuCD != null && x.DispKamokuCD != "")
-                                                        && (x.DataState == DataState.ADD || x.DataState == DataState.MODIFY)).ToList();
-
-            // 保存対象データが存在しない
-            if (hasEditData.Count <= 0)
-            {
-                // Only rows with a non-empty DispKamokuCD that were added or modified count; when
-                // there are none, the method returns true without showing a dialog.
-                return true;
-            }
-
-            // 未保存の最終確認のメッセージを表示する
-            MessageBoxResult? result = lcaAuthorizationCheck(buttons);
-
-
-            // Yes and OK do the same work: save, reset, optionally close, clear dealCheck, and set
-            // isSave. No resets, rolls back the view-model changes, and optionally closes. Cancel
-            // and any other result change nothing.
-            switch (result)
-            {
-                //保存後閉じる場合
-                case MessageBoxResult.Yes:
-                    // 一鍵入力学習マスタ登録・更新処理
-                    var resultDataDispose = await lcaAttachmentsWindowDataDispose();
-                    if (!resultDataDispose)
-                    {
-                        // null signals that the save failed; doClosing uses it to cancel the
-                        // close.
-                        return null;
-                    }
-
-                    // 一鍵入力ダイアログデータ初期化
-                    lcaAuthorizationCheckReset();
-
-                    if (onlyClosing)
-                    {
-                        // Closing here raises the close events again, which call saveData a second
-                        // time; by then the edited rows are expected to have been saved or rolled
-                        // back.
-                        this.Close();
-                    }
-
-                    if (hasdealReset)
-                    {
-                        vmLCA.dealCheck = "";
-                    }
-                    isSave = true;
-                    break;
-
-                // 保存しない
-                case MessageBoxResult.No:
-                    // 一鍵入力ダイアログデータ初期化
-                    lcaAuthorizationCheckReset();
-
-                    // 使用中の見積明細データの値修正
-                    this.vmLCA.MeisaiLCACollection.ViewModelRollbackChanges<VmOneClickLCADisp>();
-
-                    if (onlyClosing)
-                    {
-                        this.Close();
-                    }
-                    break;
-
-                // 保存しないが、元画面にフォーカスを戻さない
-                case MessageBoxResult.Cancel:
-                    break;
-
-                // 保存するが、元画面にフォーカスを戻さない
-                case MessageBoxResult.OK:
-                    // 一鍵入力学習マスタ登録・更新処理
-                    var resultDataDispose2 = await lcaAttachmentsWindowDataDispose();
-                    if (!resultDataDispose2)
-                    {
-                        return null;
-                    }
-                    // 一鍵入力ダイアログデータ初期化
-                    lcaAuthorizationCheckReset();
-
-                    if (onlyClosing)
-                    {
-                        this.Close();
-                    }
-
-                    if (hasdealReset)
-                    {
-                        vmLCA.dealCheck = "";
-                    }
-                    isSave = true;
-                    break;
-
-                default:
-                    break;
-            }
-
-            // false is returned after any dialog choice, both after a save and after a discard;
-            // true only means there was nothing to save.
-            return false;
         }
         #endregion メソッド
         /// <summary>

@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void echoLcaGakushuMstData_Click(object sender, RoutedEventArgs e)
         {
-            await outputLcaGakushuDataToExcel();
+            await rbtn_LearningExcel_ClickAsync(sender, e);
         }
         private async void importLcaGakushuMstData_Click(object sender, RoutedEventArgs e)
         {

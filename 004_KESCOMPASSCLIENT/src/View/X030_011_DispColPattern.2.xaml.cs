@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Short delays before and after the load give the indicator time to render
                         // before the UI thread is busy.
                         await Task.Delay(100);
-                        LoadResultLogic.LoadIOColPattern(_Ptn);
+                        await getColPattern();
                         //　アクティブ位置をリセットする
                         ResetActiveColumn();
                         //　表示項目編集用設定列にキーワード検索のテキストが設定されている場合、画面仕様通りに背景色と選択状態を設定
@@ -144,7 +144,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         await Task.Delay(100);
                         // The registered pattern is reloaded from selectedColPtn, which the dialog
                         // is expected to have set before returning true.
-                        LoadResultLogic.LoadIOColPattern(selectedColPtn);
+                        await getColPattern();
                         // パターン名称を設定
                         if (UchiMeiKbn == UCHI_MEI_KBN.UCHIWAKE)
                         {
@@ -197,7 +197,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void delete_Click(object sender, RoutedEventArgs e)
         {
             //　選択パターンを削除＆一件目のパターンを選択状態にする
-            await deleteSelectedColPattern();
+            DelProc();
         }
         #endregion
         #region 改変
@@ -244,7 +244,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IndicatorLock(true);
             await Task.Delay(100);
             //　選択されたアイテムのパターンを内訳、明細に設定する
-            PatternResetLogic();
+            await DispMasterReset();
             //　アクティブ位置をリセットする
             ResetActiveColumn();
             // 更新フラグをOFFにする
@@ -351,7 +351,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //　項目パターン情報の更新
             updateKyuusaiPattern();
             //　メイン画面の更新登録ロジックを起動
-            await Task.Run(() => Save());
+            await DispMasterSave();
             //　更新フラグをOFFにする
             SetUpdateFlg(false);
             // After saving, the list that is not being edited is put back on its first entry
@@ -391,7 +391,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (checkUpdate())
             {
                 //　メイン画面の更新登録ロジックを起動
-                await Task.Run(() => _Result = Save());
+                _Result = await DispMasterSave() == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.OK;
             }
             // The message is shown only when Save returned true; a false result still closes the
             // window silently.
@@ -468,195 +468,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
         #region import
 
-        /// <summary>
-        /// 「import」ボタンイベント
-        /// </summary>
-        private async void import_Click(object sender, RoutedEventArgs e)
-        {
-            // The import folder must exist before the file dialog opens, because it is used as the
-            // dialog's initial directory.
-            if (!Directory.Exists(IMPORT_COLUMN_PATTERN_DIR))
-            {
-                MessageBox.Show(Message.EC062_001, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                return;
-            }
-
-            //　ファイル選択画面を開く
-            var _OpenDialog = new Microsoft.Win32.OpenFileDialog()
-            {
-                Filter = FILTER_STRING,
-                FilterIndex = 0,
-                InitialDirectory = IMPORT_COLUMN_PATTERN_DIR,
-                Title = Display.DLG_OPEN_IMPORT_FILE,
-            };
-
-            //　キャンセル選択時はImport処理を行わない
-            var _Result = _OpenDialog.ShowDialog();
-            // ShowDialog returns null or false when the dialog is closed without a file; both mean
-            // no import.
-            if (_Result == null || _Result == false) return;
-
-
-            //　ユーザ自作ディレクトリの作成は別ディレクトリ化(FilePackUtilityからコピーしてくる)
-            DirectoryInfo _ImportDirecory = null;
-            DirectoryInfo _TempDirectory = null;
-            try
-            {
-                //　クライアント配下にFilePackUtility、MachineNameのディレクトリを作成する
-                _TempDirectory = FileUtility.CreateTempDirectory();
-                if (_TempDirectory == null)
-                {
-                    MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC062_001, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                    return;
-                }
-                //** Start ファイル名重複防止対応(ファイル名が同一で違う列パターンをインポートした場合) **
-                var _FilePackName = String.Concat(Path.GetFileNameWithoutExtension(_OpenDialog.FileName), Constants.DATE_FORMAT_DATETIME.DeleTimeFunc());
-                var _ImportDirectoryPath = System.IO.Path.Combine(_TempDirectory.FullName, _FilePackName);
-                //** End ファイル名重複防止対応(ファイル名が同一で違う列パターンをインポートした場合) **
-                _ImportDirecory = new DirectoryInfo(_ImportDirectoryPath);
-
-                try
-                {
-                    _ImportDirecory.Create();
-                }
-                catch
-                {
-                    MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC062_001, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                    return;
-                }
-                //　ファイルの移動
-                FilePackUtility _FilePack = new FilePackUtility();
-                FilePackUtility.PackageLoadResult _LoadResult = FilePackUtility.PackageLoadResult.Loaded;
-                // Unpacking runs off the UI thread; the initial value Loaded is overwritten by the
-                // result of UnPackFile.
-                await Task.Run(() => _LoadResult = _FilePack.UnPackFile(_OpenDialog.FileName, _ImportDirectoryPath));
-                if (_LoadResult != FilePackUtility.PackageLoadResult.Loaded)
-                {
-                    // The default branch sits first, but C# still matches the named cases before
-                    // falling back to it.
-                    switch (_LoadResult)
-                    {
-                        default:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC062_001, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.Empty:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC062_003, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.ErrorPackage:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC062_002, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                    }
-                    return;
-                }
-                //　ロード処理
-                await Task.Run(() => _LoadResult = LoadColumnPattern(_ImportDirecory, _OpenDialog.SafeFileName)); // インポート処理
-                if (_LoadResult != FilePackUtility.PackageLoadResult.Loaded)
-                {
-                    switch (_LoadResult)
-                    {
-                        default:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_002, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.Empty:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_006, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.ErrorPackage:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_003, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.ErrorCompany:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_004, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                        case FilePackUtility.PackageLoadResult.ErrorVersion:
-                            MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_005, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            break;
-                    }
-                    return;
-                }
-            }
-            finally
-            {
-                // The unpacked folder is removed on every path out of the try, including early
-                // returns; failures to delete are ignored so they cannot hide the import result.
-                if (_ImportDirecory != null)
-                {
-                    try
-                    {
-                        //　ユーザ自作ファイルの削除
-                        _ImportDirecory.Delete(true);
-                    }
-                    catch { }
-                }
-            }
-
-            try
-            {
-                // This runs only after a successful load, as every failure above returns before
-                // reaching it.
-                LoadUdtData();
-                LoadResultLogic.LoadIOColPattern(selectedColPtn);
-                //　選択された列パターン設定画面に登録
-                if (UchiMeiKbn == UCHI_MEI_KBN.UCHIWAKE)
-                {
-                    // パターン名称を設定
-                    uchiwakePatternName.Text = selectedColPtn.COLUMN_PATTERN_NM;
-                    // プルダウン設定
-                    uchiwakePattern.SelectionChanged -= pattern_SelectionChanged;
-                    meisaiPattern.SelectionChanged -= pattern_SelectionChanged;
-                    uchiwakePattern.SelectedItem = uchiwakeColPtnLst.Where(item =>
-                         item.COLUMN_PATTERN_NO == selectedColPtn.COLUMN_PATTERN_NO).FirstOrDefault();
-                    // Handlers on both pattern lists are detached until they are re-attached
-                    // below, so setting SelectedItem and SelectedIndex here fires no reload and
-                    // does not clear the update flag.
-                    if (uchiwakePattern.SelectedIndex != 0)
-                    {
-                        meisaiPattern.SelectedIndex = 0;
-                    }
-                    else
-                    {
-                        await Task.Run(() => LoadResultLogic.LoadIOColPattern(selectedColPtn));
-                    }
-                    uchiwakePattern.SelectionChanged += pattern_SelectionChanged;
-                    meisaiPattern.SelectionChanged += pattern_SelectionChanged;
-                }
-                else
-                {
-                    meisaiPatternName.Text = selectedColPtn.COLUMN_PATTERN_NM;
-                    // プルダウン設定
-                    uchiwakePattern.SelectionChanged -= pattern_SelectionChanged;
-                    meisaiPattern.SelectionChanged -= pattern_SelectionChanged;
-                    meisaiPattern.SelectedItem = meisaiColPtnLst.Where(item =>
-                        item.COLUMN_PATTERN_NO == selectedColPtn.COLUMN_PATTERN_NO).FirstOrDefault();
-                    // Same rule as the summary branch: a match at index 0 causes no selection
-                    // change, so the load is repeated below; otherwise the summary list goes back
-                    // to its first entry.
-                    if (meisaiPattern.SelectedIndex != 0)
-                    {
-                        uchiwakePattern.SelectedIndex = 0;
-                    }
-                    else
-                    {
-                        await Task.Run(() => LoadResultLogic.LoadIOColPattern(selectedColPtn));
-                    }
-                    uchiwakePattern.SelectionChanged += pattern_SelectionChanged;
-                    meisaiPattern.SelectionChanged += pattern_SelectionChanged;
-                }
-                //　アクティブ位置をリセットする
-                ResetActiveColumn();
-                //　表示項目編集用設定列にキーワード検索のテキストが設定されている場合、画面仕様通りに背景色と選択状態を設定
-                Word_GotFocus(uchiwakeDispSetting, null);
-                Word_GotFocus(meisaiDispSetting, null);
-                //　編集されたとして扱う
-                SetUpdateFlg(true);
-                //　計算パターンの件数分、ループして更新する
-                Save();
-                await Task.Run(() => LoadResultLogic.SaveCalcPatternUpdateTable(selectedColPtn.COLUMN_PATTERN_NO, calcPtnList));
-                MessageBox.Show(Message.IC062_001, Display.DLG_IMPORT, MessageBoxButton.OK, MessageBoxImage.Asterisk);
-            }
-            catch
-            {
-                MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EC048_002, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-            }
-        }
         #endregion
         #region export
 

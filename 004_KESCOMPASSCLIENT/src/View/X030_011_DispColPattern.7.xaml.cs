@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // continues.
                 if (this.updateFlg)
                 {
-                    if (await updateData() != CommonConstant.RESULT.OK)
+                    if (await DispMasterSave() != CommonConstant.RESULT.OK)
                     {
                         MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     }
@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Runs only when the registration dialog returned true. Cancel or close leaves the
                 // list unchanged.
-                await getNewColPattern(X030_020_RegistColPattern.PtrName);
+                await insertColPatternAsync(X030_020_RegistColPattern.PtrName);
             }
         }
 
@@ -280,7 +280,7 @@ namespace K_ESCOMPASS_CLIENT.View
             WsSetInf.ColPatternHeaderList = new List<UdtIOColumnPatternHeader>();
 
             // データを更新
-            if (await this.updateData() != CommonConstant.RESULT.OK)
+            if (await this.DispMasterSave() != CommonConstant.RESULT.OK)
             {
                 MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }

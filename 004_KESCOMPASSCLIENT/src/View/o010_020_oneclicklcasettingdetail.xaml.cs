@@ -763,13 +763,13 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Selected rows are deleted when present; otherwise the first selected range is used
             // and rows are taken by index from a snapshot, so earlier deletions do not shift the
             // indices.
-            var selectedItems = lcaSpread.SelectedItems.Cast<UdtOneClickLCASetting>();
+            var selectedItems = lcaSpread.SelectedItems.Cast<VmOneClickLCADisp>().ToList();
             if(selectedItems != null && selectedItems.Any()) {
                 foreach (var item in selectedItems) {
                     vmLCA.DeleteLcaDetail(item, false);
                 }
             } else if(lcaSpread.SelectedRanges != null && lcaSpread.SelectedRanges.Any()) {
-                var temp = vmLCA.LcaDetailCollection.OfType<UdtOneClickLCASetting>().ToArray();
+                var temp = vmLCA.LcaDetailCollection.OfType<VmOneClickLCADisp>().ToArray();
                 int index = lcaSpread.SelectedRanges.First().Row;
                 for(int i = index; i < index + lcaSpread.SelectedRanges.First().RowCount ; i++) {
                     vmLCA.DeleteLcaDetail(temp[i], false);

@@ -16,6 +16,10 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             // generation master import (K0B0_002) reads the estimate kind only for them.
             public const int BHK = 13;
             public const int ESCALATION = 14;
+
+            // No file shows its value: numbered after ESCALATION (14). The data import (D000_010)
+            // preselects detail learning for three import formats only for it.
+            public const int Symetec = 15;
         }
 
         /// <summary>オプションのシステム種別（App.SystemType と比べる値）</summary>

@@ -822,6 +822,11 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             D000_DATA_IMPORT + "GetUchiwakeMeisaiGyoIdNo";
 
         /// <summary>
+        /// D000_DataImportのメソッド「GetMstHasuKbnDetail」(no file shows the name: named after its status enum)
+        /// </summary>
+        public const string D000_DATA_IMPORT_GET_MST_HASU_KBN_DETAIL = D000_DATA_IMPORT + "GetMstHasuKbnDetail";
+
+        /// <summary>
         /// D000_DataImportのメソッド「GetSedaiList」
         /// </summary>
         public const string D000_DATA_IMPORT_GET_SEDAI_LIST = D000_DATA_IMPORT + "GetSedaiList";
@@ -2306,6 +2311,21 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// F010_Simulationのメソッド 「WriteGenkashukeiT」
         /// </summary>
         public const string F010_SIMULATION_WRITE_GENKASHUKEI_T = F010_SIMULATION + "WriteGenkashukeiT";
+
+        /// <summary>
+        /// B050_WrkDot(見積書印刷の作業表)
+        /// </summary>
+        private const string B050_WRK_DOT = "B050_WrkDot.svc/";
+
+        /// <summary>
+        /// B050_WrkDotのメソッド「InsertDtl」
+        /// </summary>
+        public const string B050_INSERT_DTL = B050_WRK_DOT + "InsertDtl";
+
+        /// <summary>
+        /// B050_WrkDotのメソッド「GetWrkDotKagamiKingaku」
+        /// </summary>
+        public const string B050_GET_KAGAMI_KINGAKU = B050_WRK_DOT + "GetWrkDotKagamiKingaku";
 
         /// <summary>
         /// G010_MitsumoriShoshikiのImportEPC

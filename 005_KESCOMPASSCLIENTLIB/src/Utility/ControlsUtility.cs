@@ -65,5 +65,23 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
                 return new Point(1.0, 1.0);
             }
         }
+
+        /// <summary>
+        /// コントロールの一括更新を開始する (EndUpdate まで初期化中として扱う)
+        /// </summary>
+        /// <param name="control">更新するコントロール</param>
+        public static void BeginUpdate(FrameworkElement control)
+        {
+            control.BeginInit();
+        }
+
+        /// <summary>
+        /// コントロールの一括更新を終了する
+        /// </summary>
+        /// <param name="control">更新したコントロール</param>
+        public static void EndUpdate(FrameworkElement control)
+        {
+            control.EndInit();
+        }
     }
 }

@@ -35,6 +35,16 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
                 return true;
             }
         }
+        /// <summary>
+        /// 工事を分けない（工事番号の無い）共通の見積か
+        /// </summary>
+        /// <param name="node">選択ノード</param>
+        /// <param name="koujiNo">工事番号</param>
+        /// <returns>工事番号が無い時はTrue</returns>
+        public bool IsCommon_DALRIVO(object node, int? koujiNo)
+        {
+            return koujiNo == null;
+        }
         #endregion
 
         #region 物件コード分割(画面処理部から分割)

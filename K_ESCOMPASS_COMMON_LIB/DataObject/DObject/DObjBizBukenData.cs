@@ -28,6 +28,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// BBUMON2名称
         /// </summary>
-        public object B_BUMON2_NM { get; set; }
+        public string B_BUMON2_NM { get; set; }
     }
 }

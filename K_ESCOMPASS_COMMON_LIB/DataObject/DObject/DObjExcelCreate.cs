@@ -502,7 +502,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// MOTOTEI区分
         /// </summary>
-        public int MOTO_TEI_KBN { get; set; }
+        public int? MOTO_TEI_KBN { get; set; }
 
         /// <summary>
         /// 値引KOMOKU名称
@@ -1062,7 +1062,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// customDpi
         /// </summary>
-        public string customDpi { get; set; }
+        public double customDpi { get; set; }
 
         /// <summary>
         /// dataOffer

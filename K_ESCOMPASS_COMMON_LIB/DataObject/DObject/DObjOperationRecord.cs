@@ -10,37 +10,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// afterData
         /// </summary>
-        public IEnumerable<decimal?> afterData { get; set; }
+        public List<decimal?> afterData { get; set; }
 
         /// <summary>
         /// afterDataColor
         /// </summary>
-        public IEnumerable<int?> afterDataColor { get; set; }
+        public List<int?> afterDataColor { get; set; }
 
         /// <summary>
         /// afterDatastr
         /// </summary>
-        public IEnumerable<string> afterDatastr { get; set; }
+        public List<string> afterDatastr { get; set; }
 
         /// <summary>
         /// beforeData
         /// </summary>
-        public IEnumerable<decimal?> beforeData { get; set; }
+        public List<decimal?> beforeData { get; set; }
 
         /// <summary>
         /// beforeDataColor
         /// </summary>
-        public IEnumerable<int?> beforeDataColor { get; set; }
+        public List<int?> beforeDataColor { get; set; }
 
         /// <summary>
         /// beforeDatastr
         /// </summary>
-        public IEnumerable<string> beforeDatastr { get; set; }
+        public List<string> beforeDatastr { get; set; }
 
         /// <summary>
         /// cellPosition
         /// </summary>
-        public IEnumerable<object> cellPosition { get; set; }
+        public List<object> cellPosition { get; set; }
 
         /// <summary>
         /// isBackGround

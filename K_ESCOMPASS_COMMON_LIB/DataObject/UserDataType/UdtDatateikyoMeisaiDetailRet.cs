@@ -194,5 +194,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public UdtDatateikyoMeisaiDetailRet()
+        {
+        }
+
+        /// <summary>
+        /// 元訂区分ごとの明細詳細から同名の項目を写すコンストラクタ
+        /// </summary>
+        /// <param name="source">元訂区分と明細詳細の組</param>
+        public UdtDatateikyoMeisaiDetailRet(System.Collections.Generic.KeyValuePair<int, UdtIOMeisaiDetail> source)
+        {
+            if (source.Value != null)
+            {
+                DataObjectProperty.CopyProperties(source.Value, this);
+            }
+            this.MOTO_TEI_KBN = source.Key;
+        }
     }
 }

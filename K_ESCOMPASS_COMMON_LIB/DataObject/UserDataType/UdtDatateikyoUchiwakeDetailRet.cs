@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳SU
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_SU { get; set; }
+        public decimal? UCHIWAKE_SU { get; set; }
 
         /// <summary>
         /// 内訳SUKEISANSHIKI
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳SUUCHI区分
         /// </summary>
         [DataMember]
-        public string UCHIWAKE_SU_UCHI_KBN { get; set; }
+        public int? UCHIWAKE_SU_UCHI_KBN { get; set; }
 
         /// <summary>
         /// 内訳TN

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 表示No
         /// </summary>
         [DataMember]
-        public int DISP_NO { get; set; }
+        public int? DISP_NO { get; set; }
 
         /// <summary>
         /// KAIPAGEフラグ
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 計区分
         /// </summary>
         [DataMember]
-        public int KEI_KBN { get; set; }
+        public int? KEI_KBN { get; set; }
 
         /// <summary>
         /// 計MAE名称
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 親内訳No
         /// </summary>
         [DataMember]
-        public int? OYA_UCHIWAKE_NO { get; set; }
+        public long? OYA_UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// PRINTAUTOKIGOSKIPフラグ
@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳ZOKUSEI区分
         /// </summary>
         [DataMember]
-        public int UCHIWAKE_ZOKUSEI_KBN { get; set; }
+        public int? UCHIWAKE_ZOKUSEI_KBN { get; set; }
 
         /// <summary>
         /// ユーザーCODE1TXT

@@ -14,6 +14,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// ERRMSG
         /// </summary>
         [DataMember]
-        public Window ERR_MSG { get; set; }
+        public string ERR_MSG { get; set; }
     }
 }

@@ -968,6 +968,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? KARAGYO_DISP_NO { get; set; }
 
         /// <summary>
+        /// 枝番区分
+        /// </summary>
+        [DataMember]
+        public string KBN { get; set; }
+
+        /// <summary>
         /// 小計数量
         /// </summary>
         [DataMember]

@@ -133,7 +133,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public long UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// YAKANコード

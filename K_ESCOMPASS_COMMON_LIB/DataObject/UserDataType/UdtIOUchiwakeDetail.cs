@@ -450,6 +450,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public decimal? SIKYU_DT { get; set; }
 
         /// <summary>
+        /// 金額
+        /// </summary>
+        [DataMember]
+        public decimal? KINGAKU { get; set; }
+
+        /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]

@@ -70,6 +70,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string SHANAIKANRI_CHOHYO_TITLE { get; set; }
 
         /// <summary>
+        /// 社内管理帳票の並び順
+        /// </summary>
+        [DataMember]
+        public int? SHANAIKANRI_CHOHYO_SORT { get; set; }
+
+        /// <summary>
         /// SHOSHIKINo
         /// </summary>
         [DataMember]

@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 単価INJIフラグ
         /// </summary>
         [DataMember]
-        public object TANKA_INJI_FLG { get; set; }
+        public bool? TANKA_INJI_FLG { get; set; }
 
         /// <summary>
         /// UPDATEコード

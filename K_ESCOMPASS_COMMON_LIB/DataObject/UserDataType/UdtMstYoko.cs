@@ -32,5 +32,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public bool YOKOSHO_TITLE_PRT_FLG { get; set; }
+
+        /// <summary>
+        /// 提出先区分
+        /// </summary>
+        [DataMember]
+        public string teiShayukaiiraiseiKbn { get; set; }
+
+        /// <summary>
+        /// 様式種類
+        /// </summary>
+        [DataMember]
+        public string yoshikiType { get; set; }
+
+        /// <summary>
+        /// 行No
+        /// </summary>
+        [DataMember]
+        public string gyoNo { get; set; }
     }
 }

@@ -79,13 +79,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// LCAATSU変更
         /// </summary>
         [DataMember]
-        public object LCA_ATSU_HENKO { get; set; }
+        public string LCA_ATSU_HENKO { get; set; }
 
         /// <summary>
         /// LCA部位
         /// </summary>
         [DataMember]
-        public object LCA_BUI { get; set; }
+        public string LCA_BUI { get; set; }
 
         /// <summary>
         /// LCA部材コード

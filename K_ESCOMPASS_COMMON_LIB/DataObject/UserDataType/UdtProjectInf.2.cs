@@ -550,6 +550,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string PROJECT_LEV { get; set; }
 
         /// <summary>
+        /// プロジェクト集約No (案件が属するフォルダの案件No)
+        /// </summary>
+        [DataMember]
+        public int? PROJECT_SHUUYAKU_NO { get; set; }
+
+        /// <summary>
+        /// 部単位の営業所レイアウトNo
+        /// </summary>
+        [DataMember]
+        public int? BUKEN_EIGYOSHO_LAYOUT_NO { get; set; }
+
+        /// <summary>
         /// プロジェクト名称
         /// </summary>
         [DataMember]

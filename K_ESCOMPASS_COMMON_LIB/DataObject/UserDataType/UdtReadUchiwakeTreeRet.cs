@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 内訳ツリー取得レスポンス
     /// </summary>
     [DataContract]
-    public partial class UdtReadUchiwakeTreeRet
+    public partial class UdtReadUchiwakeTreeRet : K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmKoujitaikeiNoInfoTree
     {
         /// <summary>
         /// 内訳No
@@ -38,11 +38,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         [DataMember]
         public string UCHIWAKE_NM_PATH { get; set; }
 
-        /// <summary>
-        /// 表示順
-        /// </summary>
-        [DataMember]
-        public int? DISP_NO { get; set; }
 
         /// <summary>
         /// 物件No

@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAISOKEY1コード
         /// </summary>
         [DataMember]
-        public object[] KAISO_KEY1_CD { get; set; }
+        public string KAISO_KEY1_CD { get; set; }
 
         /// <summary>
         /// KAISOKEY1表示No
@@ -31,7 +31,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KAISOKEY2コード
         /// </summary>
         [DataMember]
-        public object[] KAISO_KEY2_CD { get; set; }
+        public string KAISO_KEY2_CD { get; set; }
+
+        /// <summary>
+        /// KAISOKEY2表示No
+        /// </summary>
+        [DataMember]
+        public int? KAISO_KEY2_DISP_NO { get; set; }
 
         /// <summary>
         /// KAISOKEY2名称

@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _selectVersion;
         private WsShitamitsumoriData _shitamitsumoriData;
         private bool? _shitamitsumoriOutputFlg;
-        private string _simpleMitsumoriClmn;
+        private VmSimpleMitsumoriClmn _simpleMitsumoriClmn = new VmSimpleMitsumoriClmn();
         private string _simpleMitsumoriTotalKamokuMeisai;
         private string _simpleMitsumoriTotalKamokuSogoukei;
         private string _simpleMitsumoriTotalSaimokuMeisai;
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool? _summaryMax;
         private bool? _summaryNew;
         private bool? _summarySpace;
-        private string _taketaLinkInf;
+        private VmTaketaLinkInf _taketaLinkInf = new VmTaketaLinkInf();
         private int _taniKbn;
         private decimal? _tankaChoseiShineLostList;
         private bool? _thermal;
@@ -783,7 +783,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Simple見積Clmn
         /// </summary>
         [DataMember]
-        public string SimpleMitsumoriClmn
+        public VmSimpleMitsumoriClmn SimpleMitsumoriClmn
         {
             get { return this._simpleMitsumoriClmn; }
             set { this._simpleMitsumoriClmn = value; this.OnPropertyChanged(nameof(SimpleMitsumoriClmn)); }
@@ -883,7 +883,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// TaketaLinkInf
         /// </summary>
         [DataMember]
-        public string TaketaLinkInf
+        public VmTaketaLinkInf TaketaLinkInf
         {
             get { return this._taketaLinkInf; }
             set { this._taketaLinkInf = value; this.OnPropertyChanged(nameof(TaketaLinkInf)); }

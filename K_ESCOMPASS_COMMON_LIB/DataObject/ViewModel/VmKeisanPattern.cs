@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -10,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmKeisanPattern : KViewModelBase
     {
         private bool _colHiddenFlg;
-        private string _keisanPatternDetail;
+        private UdtMstKeisanPattern _keisanPatternDetail;
 
         /// <summary>
         /// 列Hiddenフラグ
@@ -26,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// KeisanPatternDetail
         /// </summary>
         [DataMember]
-        public string KeisanPatternDetail
+        public UdtMstKeisanPattern KeisanPatternDetail
         {
             get { return this._keisanPatternDetail; }
             set { this._keisanPatternDetail = value; this.OnPropertyChanged(nameof(KeisanPatternDetail)); }

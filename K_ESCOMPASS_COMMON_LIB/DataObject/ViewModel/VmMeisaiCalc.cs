@@ -13,7 +13,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmMeisaiCalc : KViewModelBase
     {
         private object _besshiNm;
-        private string _config;
+        private object _config;
         private ObservableCollection<UdtIOMeisaiDetail> _gaibuMeisaiDetailList;
         private ObservableCollection<UdtIOMeisaiTekiyo> _gaibuMeisaiTekiyoList;
         private IEnumerable<UdtGroupSimulation> _groupSimulationList;
@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Config
         /// </summary>
         [DataMember]
-        public string Config
+        public object Config
         {
             get { return this._config; }
             set { this._config = value; this.OnPropertyChanged(nameof(Config)); }

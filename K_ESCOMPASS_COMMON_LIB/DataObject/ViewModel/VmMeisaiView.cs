@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmMeisaiView : VmSpreadViewBase
     {
-        private string _currentRow;
+        private VmSpreadCurrentRow _currentRow = new VmSpreadCurrentRow();
         private Dictionary<int, VmCustomInputMeisai> _customInput;
         private VmCustomInputMeisai _customInputInf;
         private UdtIOMeisaiTekiyo _detail;
@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _oyaMeisaiNo;
         private long? _oyaUchiwakeNo;
         private string _oyabukenName;
-        private string _row_index_all;
+        private int _row_index_all;
         private int? _row_no;
         private decimal? _sagaku;
         private string _table_tag;
@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Current行
         /// </summary>
         [DataMember]
-        public string CurrentRow
+        public VmSpreadCurrentRow CurrentRow
         {
             get { return this._currentRow; }
             set { this._currentRow = value; this.OnPropertyChanged(nameof(CurrentRow)); }
@@ -377,11 +377,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 行INDEXALL
         /// </summary>
         [DataMember]
-        public string ROW_INDEX_ALL
+        public int ROW_INDEX_ALL
         {
             get { return this._row_index_all; }
             set { this._row_index_all = value; this.OnPropertyChanged(nameof(ROW_INDEX_ALL)); }
         }
+
+        /// <summary>
+        /// 区切り行か
+        /// </summary>
+        [DataMember]
+        public bool ISDIV { get; set; }
+
+        /// <summary>
+        /// 行区分
+        /// </summary>
+        [DataMember]
+        public int? GYO_KBN { get; set; }
 
         /// <summary>
         /// 行No

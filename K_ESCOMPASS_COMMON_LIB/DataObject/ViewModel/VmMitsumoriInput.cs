@@ -29,8 +29,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         private bool _activePanelCanEdit;
-        private IEnumerable<UdtIOUchiwakeInf> _allUchiwakeList;
-        private string _alreadyNode;
+        private List<UdtIOUchiwakeInf> _allUchiwakeList = new List<UdtIOUchiwakeInf>();
+        private UdtReadBeshiOyaTreeRet _alreadyNode;
         private bool _atTwoRecEnabled;
         private bool _autoAdjust;
         private string _bookCompareSrc;
@@ -497,7 +497,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _color2;
         private int _color3;
         private string _columnPattern;
-        private string _commentRangeList;
+        private List<CommentRangeView> _commentRangeList = new List<CommentRangeView>();
         private string _context;
         private bool _contextMenuButtonAbility;
         private bool _contextMenuEliminateAbility;
@@ -514,7 +514,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private DenpyouInf _denpyou = new DenpyouInf();
         private int _dispInputKbn;
         private int? _estimate_no;
-        private string _editMode;
+        private int _editMode;
         private bool _editing;
         private IEnumerable<VmCheckObject> _eliminateList;
         private bool _errorDispFlg;
@@ -605,7 +605,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _isTaihiScroll;
         private bool _isTaniRendo;
         private bool _isUndoRedoEnabled;
-        private string _itemTemplate;
+        private Dictionary<int, VmMitsumoriTemplateInput.ITEM_TEMPLATE> _itemTemplate = new Dictionary<int, VmMitsumoriTemplateInput.ITEM_TEMPLATE> { { 0, new VmMitsumoriTemplateInput.ITEM_TEMPLATE() } };
         private string _juchuKbn1;
         private string _keikaku_no_list;
         private string _kijun_bi;
@@ -617,17 +617,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private VmMeisaiEtcInput _meisaiEtcInput = new VmMeisaiEtcInput();
         private VmMeisaiGridView _meisaiGridView;
         private string _meisaiViewDetailOnly;
-        private string _meisaiViewList;
+        private List<VmMeisaiView> _meisaiViewList = new List<VmMeisaiView>();
         private IList<VmCheckObject> _mitsumoriHideSettings;
-        private string _mitsumoriInit;
+        private VmMitsumoriInit _mitsumoriInit = new VmMitsumoriInit();
         private string _mitsumoriKihonList;
         private string _mitsumoriOutputDataSet;
-        private string _mitsumoriResult;
+        private VmMitsumoriResult _mitsumoriResult = new VmMitsumoriResult();
         private string _mitumorisyoInf;
         private IEnumerable<UdtHanyoNameRet> _mototeiList;
         private bool? _moveAllTankaCell;
         private int? _oldViewType;
-        private string _oyaUchiwakeInf;
+        private List<UdtIOUchiwakeInf> _oyaUchiwakeInf = new List<UdtIOUchiwakeInf>();
         private GrapeCity.Windows.SpreadGrid.Cell _previousCell;
         private Dictionary<int, VmSpreadViewBase> _primeViewModel = new Dictionary<int, VmSpreadViewBase>();
         private object _prmAddRowComment;
@@ -980,7 +980,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _txtUpdate;
         private string _txtViewType;
         private string _txtWindow;
-        private string _user;
+        private VmMitsumoriUser _user = new VmMitsumoriUser();
         private string _view;
         private string _viewModelMessageProcesser;
         private string _viewModelValidator;
@@ -1023,7 +1023,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// All内訳一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtIOUchiwakeInf> AllUchiwakeList
+        public List<UdtIOUchiwakeInf> AllUchiwakeList
         {
             get { return this._allUchiwakeList; }
             set { this._allUchiwakeList = value; this.OnPropertyChanged(nameof(AllUchiwakeList)); }
@@ -1033,7 +1033,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// AlreadyNode
         /// </summary>
         [DataMember]
-        public string AlreadyNode
+        public UdtReadBeshiOyaTreeRet AlreadyNode
         {
             get { return this._alreadyNode; }
             set { this._alreadyNode = value; this.OnPropertyChanged(nameof(AlreadyNode)); }
@@ -5703,7 +5703,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// CommentRange一覧
         /// </summary>
         [DataMember]
-        public string CommentRangeList
+        public List<CommentRangeView> CommentRangeList
         {
             get { return this._commentRangeList; }
             set { this._commentRangeList = value; this.OnPropertyChanged(nameof(CommentRangeList)); }
@@ -5873,7 +5873,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Editモード
         /// </summary>
         [DataMember]
-        public string EditMode
+        public int EditMode
         {
             get { return this._editMode; }
             set { this._editMode = value; this.OnPropertyChanged(nameof(EditMode)); }
@@ -6783,7 +6783,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ItemTemplate
         /// </summary>
         [DataMember]
-        public string ItemTemplate
+        public Dictionary<int, VmMitsumoriTemplateInput.ITEM_TEMPLATE> ItemTemplate
         {
             get { return this._itemTemplate; }
             set { this._itemTemplate = value; this.OnPropertyChanged(nameof(ItemTemplate)); }
@@ -6903,7 +6903,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細View一覧
         /// </summary>
         [DataMember]
-        public string MeisaiViewList
+        public List<VmMeisaiView> MeisaiViewList
         {
             get { return this._meisaiViewList; }
             set { this._meisaiViewList = value; this.OnPropertyChanged(nameof(MeisaiViewList)); }
@@ -6923,7 +6923,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 見積Init
         /// </summary>
         [DataMember]
-        public string MitsumoriInit
+        public VmMitsumoriInit MitsumoriInit
         {
             get { return this._mitsumoriInit; }
             set { this._mitsumoriInit = value; this.OnPropertyChanged(nameof(MitsumoriInit)); }
@@ -6953,7 +6953,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 見積Result
         /// </summary>
         [DataMember]
-        public string MitsumoriResult
+        public VmMitsumoriResult MitsumoriResult
         {
             get { return this._mitsumoriResult; }
             set { this._mitsumoriResult = value; this.OnPropertyChanged(nameof(MitsumoriResult)); }
@@ -7004,7 +7004,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 親内訳Inf
         /// </summary>
         [DataMember]
-        public string OyaUchiwakeInf
+        public List<UdtIOUchiwakeInf> OyaUchiwakeInf
         {
             get { return this._oyaUchiwakeInf; }
             set { this._oyaUchiwakeInf = value; this.OnPropertyChanged(nameof(OyaUchiwakeInf)); }
@@ -10534,7 +10534,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// ユーザー
         /// </summary>
         [DataMember]
-        public string User
+        public VmMitsumoriUser User
         {
             get { return this._user; }
             set { this._user = value; this.OnPropertyChanged(nameof(User)); }

@@ -11,7 +11,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     {
         private int? _dispNo;
         private int _hyoji_kbn;
-        private int? _shanaikanri_tate_chohyo_lcode;
+        private string _shanaikanri_tate_chohyo_lcode;
+        private string _shanaikanri_tate_chohyo_nm;
         private bool _heiki;
         private int? _mitsumorishoshikiNo;
         private int? _mototeiKbn;
@@ -43,10 +44,20 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SHANAIKANRITATECHOHYOLCODE
         /// </summary>
         [DataMember]
-        public int? SHANAIKANRI_TATE_CHOHYO_LCODE
+        public string SHANAIKANRI_TATE_CHOHYO_LCODE
         {
             get { return this._shanaikanri_tate_chohyo_lcode; }
             set { this._shanaikanri_tate_chohyo_lcode = value; this.OnPropertyChanged(nameof(SHANAIKANRI_TATE_CHOHYO_LCODE)); }
+        }
+
+        /// <summary>
+        /// SHANAIKANRITATECHOHYONM
+        /// </summary>
+        [DataMember]
+        public string SHANAIKANRI_TATE_CHOHYO_NM
+        {
+            get { return this._shanaikanri_tate_chohyo_nm; }
+            set { this._shanaikanri_tate_chohyo_nm = value; this.OnPropertyChanged(nameof(SHANAIKANRI_TATE_CHOHYO_NM)); }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -268,6 +269,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             if (source != null)
             {
                 DataObjectProperty.CopyProperties(source, this);
+                // 明細の項目を表示名の項目へ (UdtOneClickLCASetting(VmOneClickLCADisp) が戻す)
+                if (source is UdtOneClickLCASetting udt)
+                {
+                    this.Meisho = udt.MEISAI_NM;
+                    this.Kikaku = udt.TEKIYO_NM;
+                    this.Tani = udt.TANI_NM;
+                    this.Bui = udt.BUI_NM;
+                    this.Suryo = udt.MEISAI_SU?.ToString();
+                    this.LCA_DISP_NO = udt.LCA_DISP_NO;
+                }
             }
         }
     }

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmOneClickLCASetting : KViewModelBase
     {
-        private List<VmOneClickLCADisp> _allMeisaiData;
+        private List<VmOneClickLCADisp> _allMeisaiData = new List<VmOneClickLCADisp>();
         private string _allSpreadItems;
         private string _btnClearLca;
         private string _btnCopyLca;
@@ -36,23 +36,22 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _curShumokuMode;
         private bool _isDataLoaded;
         private string _lCAItemFilter;
-        private string _layoutCalcService;
         private ListCollectionView _lcaDetailCollection;
-        private ObservableCollection<UdtOneClickLCASetting> _meisaiLCACollection;
+        private System.ComponentModel.ICollectionView _meisaiLCACollection;
         private string _meisaiLCAView;
         private List<UdtMstLcaBuzai> _mstBuzaiList;
         private string _mstLcaBuiList;
         private string _mstLcaBunruiList;
-        private string _mstLcaBuzaiCategoryList;
-        private string _mstLcaBuzaiTani;
+        private IEnumerable<UdtMstLcaBuzaiCategory> _mstLcaBuzaiCategoryList;
+        private IEnumerable<UdtMstLcaBuzaiTani> _mstLcaBuzaiTani;
         private List<UdtMstLcaCategory> _mstLcaCategoryList;
         private string _mstLcaHiju;
         private string _prevShumokuMode;
         private int _selectedRowCounts;
         private int _selectedRowIndex;
         private IEnumerable<UdtKamokubetsuMeisaiListRet> _selectedRows;
-        private IEnumerable<UdtMstLcaBuzai> _shiborikomiBuzaiList;
-        private string _spreadCopiedItems;
+        private List<UdtMstLcaBuzai> _shiborikomiBuzaiList;
+        private List<VmOneClickLCADisp> _spreadCopiedItems;
         private string _spreadItems;
         private string _udtKamokubetsuMeisai;
         private string _dealCheck;
@@ -278,13 +277,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// LayoutCalcService
+        /// スプレッドの計算を止めるか (行の入れ替え中は止める)
         /// </summary>
-        [DataMember]
-        public string LayoutCalcService
+        public enum LayoutCalcService
         {
-            get { return this._layoutCalcService; }
-            set { this._layoutCalcService = value; this.OnPropertyChanged(nameof(LayoutCalcService)); }
+            /// <summary>通常 (計算する)</summary>
+            MODE_NORMAL = 0,
+            /// <summary>早送り (計算を止める)</summary>
+            MODE_FAST_FORWARD = 1,
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// 明細LCACollection
         /// </summary>
         [DataMember]
-        public ObservableCollection<UdtOneClickLCASetting> MeisaiLCACollection
+        public System.ComponentModel.ICollectionView MeisaiLCACollection
         {
             get { return this._meisaiLCACollection; }
             set { this._meisaiLCACollection = value; this.OnPropertyChanged(nameof(MeisaiLCACollection)); }
@@ -351,7 +351,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MstLca部材Category一覧
         /// </summary>
         [DataMember]
-        public string MstLcaBuzaiCategoryList
+        public IEnumerable<UdtMstLcaBuzaiCategory> MstLcaBuzaiCategoryList
         {
             get { return this._mstLcaBuzaiCategoryList; }
             set { this._mstLcaBuzaiCategoryList = value; this.OnPropertyChanged(nameof(MstLcaBuzaiCategoryList)); }
@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// MstLca部材単位
         /// </summary>
         [DataMember]
-        public string MstLcaBuzaiTani
+        public IEnumerable<UdtMstLcaBuzaiTani> MstLcaBuzaiTani
         {
             get { return this._mstLcaBuzaiTani; }
             set { this._mstLcaBuzaiTani = value; this.OnPropertyChanged(nameof(MstLcaBuzaiTani)); }
@@ -431,7 +431,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Shiborikomi部材一覧
         /// </summary>
         [DataMember]
-        public IEnumerable<UdtMstLcaBuzai> ShiborikomiBuzaiList
+        public List<UdtMstLcaBuzai> ShiborikomiBuzaiList
         {
             get { return this._shiborikomiBuzaiList; }
             set { this._shiborikomiBuzaiList = value; this.OnPropertyChanged(nameof(ShiborikomiBuzaiList)); }
@@ -441,7 +441,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// SpreadCopiedItems
         /// </summary>
         [DataMember]
-        public string SpreadCopiedItems
+        public List<VmOneClickLCADisp> SpreadCopiedItems
         {
             get { return this._spreadCopiedItems; }
             set { this._spreadCopiedItems = value; this.OnPropertyChanged(nameof(SpreadCopiedItems)); }

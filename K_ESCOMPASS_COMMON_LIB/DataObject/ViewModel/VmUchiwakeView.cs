@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     [DataContract]
     public partial class VmUchiwakeView : VmSpreadViewBase
     {
-        private string _currentRow;
+        private VmSpreadCurrentRow _currentRow = new VmSpreadCurrentRow();
         private Dictionary<int, VmCustomInputUchiwake> _customInput;
         private VmCustomInputUchiwake _customInputInf;
         private string _detail;
@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// Current行
         /// </summary>
         [DataMember]
-        public string CurrentRow
+        public VmSpreadCurrentRow CurrentRow
         {
             get { return this._currentRow; }
             set { this._currentRow = value; this.OnPropertyChanged(nameof(CurrentRow)); }

@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 親ALLフラグ
         /// </summary>
         [DataMember]
-        public string OYA_ALL_FLG { get; set; }
+        public bool OYA_ALL_FLG { get; set; }
 
         /// <summary>
         /// プロジェクトLEV
@@ -96,6 +96,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// WsKanryoInf
         /// </summary>
         [DataMember]
-        public string WsKanryoInf { get; set; }
+        public WsKanryoInf WsKanryoInf { get; set; } = new WsKanryoInf();
     }
 }

@@ -12,7 +12,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// BukkenInf
         /// </summary>
         [DataMember]
-        public string BukkenInf { get; set; }
+        public K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtBukenInf BukkenInf { get; set; }
 
         /// <summary>
         /// Inputユーザー

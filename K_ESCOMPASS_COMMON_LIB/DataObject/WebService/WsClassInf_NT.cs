@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
 {
@@ -12,6 +13,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// BukkenSelectInf
         /// </summary>
         [DataMember]
-        public string BukkenSelectInf { get; set; }
+        public UdtBukkenSelectInf BukkenSelectInf { get; set; } = new UdtBukkenSelectInf();
     }
 }

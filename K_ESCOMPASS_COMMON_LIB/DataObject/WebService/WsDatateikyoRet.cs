@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 鑑Kg一覧
         /// </summary>
         [DataMember]
-        public string KagamiKgList { get; set; }
+        public IEnumerable<UdtKagamiKingakuRet> KagamiKgList { get; set; }
 
         /// <summary>
         /// 鑑Ret一覧
@@ -99,7 +99,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MotoKyotsuData
         /// </summary>
         [DataMember]
-        public string MotoKyotsuData { get; set; }
+        public WsMotoKyotsuData MotoKyotsuData { get; set; }
 
         /// <summary>
         /// MotoTei区分汎用名称Ret
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 内訳労務InfRet一覧
         /// </summary>
         [DataMember]
-        public UdtDatateikyoUchiwakeRomuInfRet[] UchiwakeRomuInfRetList { get; set; }
+        public IEnumerable<UdtDatateikyoUchiwakeRomuInfRet> UchiwakeRomuInfRetList { get; set; }
 
         /// <summary>
         /// 内訳摘要Ret一覧

@@ -63,25 +63,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MstLca部材
         /// </summary>
         [DataMember]
-        public string MstLcaBuzai { get; set; }
+        public IEnumerable<UdtMstLcaBuzai> MstLcaBuzai { get; set; }
 
         /// <summary>
         /// MstLca部材Category
         /// </summary>
         [DataMember]
-        public string MstLcaBuzaiCategory { get; set; }
+        public IEnumerable<UdtMstLcaBuzaiCategory> MstLcaBuzaiCategory { get; set; }
 
         /// <summary>
         /// MstLca部材単位
         /// </summary>
         [DataMember]
-        public string MstLcaBuzaiTani { get; set; }
+        public IEnumerable<UdtMstLcaBuzaiTani> MstLcaBuzaiTani { get; set; }
 
         /// <summary>
         /// MstLcaCategory
         /// </summary>
         [DataMember]
-        public string MstLcaCategory { get; set; }
+        public IEnumerable<UdtMstLcaCategory> MstLcaCategory { get; set; }
 
         /// <summary>
         /// MstLcaGakushu

@@ -107,6 +107,24 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         public IEnumerable<UdtIOMeisaiDetail> MeisaikinList { get; set; }
 
         /// <summary>
+        /// 明細工程一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<object> MeisaiKotei { get; set; }
+
+        /// <summary>
+        /// 明細改訂一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<object> MeisaiRevision { get; set; }
+
+        /// <summary>
+        /// 明細換算工程一覧
+        /// </summary>
+        [DataMember]
+        public IEnumerable<object> MeisaiCnvKotei { get; set; }
+
+        /// <summary>
         /// 親Baisu一覧
         /// </summary>
         [DataMember]

@@ -42,12 +42,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// No
         /// </summary>
         [DataMember]
-        public string NO { get; set; }
+        public int? NO { get; set; }
 
         /// <summary>
         /// 親ALLフラグ
         /// </summary>
         [DataMember]
-        public string OYA_ALL_FLG { get; set; }
+        public bool OYA_ALL_FLG { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// IB30JIOUBPRI
         /// </summary>
         [DataMember]
-        public string I_B30JIOUB_PRI { get; set; }
+        public WsLazyValue<WsB30JIOUBPri> I_B30JIOUB_PRI { get; set; } = new WsLazyValue<WsB30JIOUBPri>();
 
         /// <summary>
         /// コンストラクタ

@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.Common.Utility
     /// <summary>
     /// Eスコンパス用HTTPクライアントUtility
     /// </summary>
-    class EsHttpClient : KHttpClient
+    partial class EsHttpClient : KHttpClient
     {
         //Eスコンパスのプログラムにて使用する公開鍵
         public const string clientToServerPublicKey = @"<RSAKeyValue><Modulus>3o4+aFYih2UtzS5xD6ZBy/Lxl+nOVkvDY/PnehnAAZV3RB0H43Cgdp5gXJPmFtXONyEr6wo4XwwXke+Yogci89hhfF3QT+IJRoWRNaTUhyLclS2LnE8knfFSoRGsSgmVgziwOFzVjU6IMmLzxDmhagg1SQzSQFJkn5hPgJX8Qmk=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";

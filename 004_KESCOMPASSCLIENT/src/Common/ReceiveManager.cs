@@ -1,0 +1,48 @@
+using System.Threading.Tasks;
+using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+
+namespace K_ESCOMPASS_CLIENT
+{
+    /// <summary>
+    /// 見積の操作の依頼の種類
+    /// </summary>
+    public enum CommunicationKind
+    {
+        /// <summary>見出し（ツリーの項目）の移動</summary>
+        MtHeaderOperate = 0,
+    }
+
+    /// <summary>
+    /// 見積の操作の依頼の結果
+    /// </summary>
+    public class CommunicationResponse
+    {
+        /// <summary>結果</summary>
+        public ResultStatus Result { get; set; }
+
+        /// <summary>結果の値</summary>
+        public object OutputValues { get; set; }
+    }
+
+    /// <summary>
+    /// 見積の操作の依頼を受け付ける。見出しの移動の窓口はサーバーに無く、移動はツリーの再表示と保存で反映されるので、
+    /// 依頼はそのまま正常に終わる。
+    /// </summary>
+    public static class ReceiveManager
+    {
+        /// <summary>
+        /// 操作を依頼して結果を受け取る
+        /// </summary>
+        /// <param name="kind">依頼の種類</param>
+        /// <param name="data">依頼の内容</param>
+        public static Task<CommunicationResponse> RequestResponseAsync(CommunicationKind kind, object data)
+        {
+            return Task.FromResult(new CommunicationResponse
+            {
+                Result = ResultStatus.Normal,
+                OutputValues = kind == CommunicationKind.MtHeaderOperate ? new UdtHeaderMoveRet() : null,
+            });
+        }
+    }
+}

@@ -1,0 +1,176 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT.Properties;
+using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_COMMON_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+
+namespace K_ESCOMPASS_CLIENT.View
+{
+    /// <summary>
+    /// F010_010_SimulationNew: loading, saving and closing steps its pieces call
+    /// </summary>
+    public partial class F010_010_SimulationNew
+    {
+        /// <summary>
+        /// ステータスバーに出す処理中・完了の文言
+        /// </summary>
+        private static class Constants
+        {
+            /// <summary>データ読込中</summary>
+            public static string ST_MSG_DATA_LOADING { get { return Display.ST_MSG_DATA_LOADING; } }
+            /// <summary>保存</summary>
+            public static string ST_MSG_SAVE { get { return Display.ST_MSG_SAVE; } }
+        }
+
+        /// <summary>
+        /// 画面ロード：画面を初期化してデータを表示する
+        /// </summary>
+        private async Task execLoaded()
+        {
+            if (!await reloadSimulationAsync())
+            {
+                return;
+            }
+            setVisibility(Visibility.Visible);
+        }
+
+        /// <summary>
+        /// 編集データをバックグラウンドで読み込み、算出データを作る
+        /// </summary>
+        private async Task getData_do_Bg()
+        {
+            simulationData = await GetMiseteiSimulationData();
+            if (simulationData != null)
+            {
+                createcalcDataBg();
+            }
+        }
+
+        /// <summary>
+        /// 保存処理（保存ボタン・Ctrl+S・閉じる前の確認から）
+        /// </summary>
+        /// <param name="isClosing">true=画面を閉じる前の保存</param>
+        private async Task doSave(bool isClosing = false)
+        {
+            if (isSimulationDataBgWork)
+            {
+                MessageBox.Show(Message.WF010_001, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
+            }
+
+            if (!await updateSimulationDataAsync())
+            {
+                MessageBox.Show(Message.EZ999_006, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
+            foreach (var data in calcData)
+            {
+                data.changeFlag = false;
+            }
+            undoList.Clear();
+            redoList.Clear();
+            canUndo = false;
+            canRedo = false;
+            updateChkFlg = false;
+        }
+
+        /// <summary>
+        /// 選んだ付箋色を次回の初期値として保存する
+        /// </summary>
+        private void saveSetCellColor()
+        {
+            Settings.Default.LAST_SIM_TEISHUTU_NM_COLOR = meishoColor;
+            Settings.Default.LAST_SIM_KAKE_RT_COLOR = kakeritsuColor;
+            Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// 閉じる前に物件情報を読み直し、アプリの物件情報に反映する
+        /// </summary>
+        private async Task getShekonBukenInfAsync()
+        {
+            EsHttpClient http = EsHttpClient.Instance;
+            HttpResponseMessage response = await http.SendRequestAsync(this, "C030_BukenUpdate.svc/GetBukenInf", bukenInfo.BUKEN_NO);
+            var result = ServiceUtility.GetStatus(response);
+            if ((ServiceStatusConstant.C030_GET_BUKEN_INF)Enum.Parse(typeof(ServiceStatusConstant.C030_GET_BUKEN_INF), result) == ServiceStatusConstant.C030_GET_BUKEN_INF.ERROR)
+            {
+                return;
+            }
+            ((App)Application.Current).bukenInfo = ServiceUtility.GetResponseObject<UdtBukenInf>(response);
+        }
+
+        /// <summary>
+        /// 諸経費率の更新：呼び出し元が渡した率をそのまま返す（率を返すサービスはない）
+        /// </summary>
+        private Task<WsSimulationCalcData> updateShokeihiRate(string shokeihiKbn, int mode, WsSimulationCalcData data)
+        {
+            return Task.FromResult(data);
+        }
+
+        /// <summary>
+        /// ステータスバーに処理開始の文言を出す
+        /// </summary>
+        private void StatusMessageStart(string message)
+        {
+            statusPath.Content = message;
+        }
+
+        /// <summary>
+        /// ステータスバーに処理終了の文言を出す
+        /// </summary>
+        private void StatusMessageFinished(string message)
+        {
+            statusPath.Content = message;
+        }
+
+        /// <summary>
+        /// サービスエラーを表示する
+        /// </summary>
+        private void ShowWebServiceErrorMessage(Exception e, string method, string screen)
+        {
+            MessageBox.Show(string.Format("{0} {1}: {2}", screen, method, e.Message), Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+        }
+
+        /// <summary>
+        /// 明細行保存処理（編集データ）：データテーブルに明細行を保存する
+        /// </summary>
+        /// <param name="row">データテーブルの行</param>
+        /// <param name="data">算出データ</param>
+        /// <param name="isDispFirst">true=画面初期表示・検索時、false=入力編集時</param>
+        private void setDataRow(DataRow row, WsSimulationCalcData data, bool isDispFirst)
+        {
+            decimal? motoKg = data.meisaiDetailYukoListMoto == null ? 0 : data.meisaiDetailYukoListMoto.Where(x => x != null).Sum(x => nullToZero(x.MEISAI_KG));
+            decimal? sakiKg = data.meisaiDetailYukoListSaki == null ? 0 : data.meisaiDetailYukoListSaki.Where(x => x != null).Sum(x => nullToZero(x.MEISAI_KG));
+
+            row[DT_TEI_KAKERITSU_CD] = (object)data.teiKakeritsuCd ?? DBNull.Value;
+            row[DT_IN_KG] = motoKg;
+            row[DT_OUT_KG] = sakiKg;
+            row[DT_OUT_GROUP_KG] = sakiKg;
+            row[DT_ZOUGEN] = sakiKg - motoKg;
+            row[DT_MEISAI_LINE_CNT] = data.MEISAI_LINE_CNT;
+            row[DT_ROW_NO] = data.ROW_NO;
+            if (motoKg == 0)
+            {
+                row[DT_WARIKAKE] = DBNull.Value;
+            }
+            else
+            {
+                row[DT_WARIKAKE] = SYMETEC_COMMON_LIB.Utility.CommonUtility.EffectiveDigit(sakiKg / motoKg, 10);
+            }
+            UdtSetsubiSimulationInf setsubi = data.setsubiSimulationList == null ? null : data.setsubiSimulationList.FirstOrDefault();
+            if (setsubi != null)
+            {
+                row[DT_COMMENT] = (object)setsubi.SIM_COMMENT ?? DBNull.Value;
+            }
+        }
+    }
+}

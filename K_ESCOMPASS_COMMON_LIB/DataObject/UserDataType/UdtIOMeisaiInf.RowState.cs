@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    public partial class UdtIOMeisaiInf
+    {
+        /// <summary>
+        /// 明細基本の状態名称
+        /// </summary>
+        [DataMember]
+        public string MEISAI_KIHON_STATE_NM { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
+{
+    public partial class UdtIOUchiwakeDetail
+    {
+        /// <summary>
+        /// 内訳属性区分（材料・労務など）
+        /// </summary>
+        [DataMember]
+        public int? UCHIWAKE_ZOKUSEI_KBN { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// 見積出力データ：元共通データ
+    /// </summary>
+    [DataContract]
+    public class WsMotoKyotsuData
+    {
+        /// <summary>文字明細データ１</summary>
+        [DataMember]
+        public List<string> MoziDetailData1List { get; set; } = new List<string>();
+    }
+}
