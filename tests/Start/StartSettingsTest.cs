@@ -56,6 +56,9 @@ namespace Tests.Start
             {
                 Assert.Contains("img/splashscreen.png", resources.Cast<DictionaryEntry>().Select(entry => (string)entry.Key));
             }
+            // the menu the login opens (B010_010_EscortMenu) and the windows it opens read their logo and icon by name
+            Assert.NotNull(systemLib.GetManifestResourceStream("SYSTEM_LIB.img.system_01.png"));
+            Assert.NotNull(systemLib.GetManifestResourceStream("SYSTEM_LIB.img.system.ico"));
             object system = systemLib.CreateInstance("SYSTEM_LIB.SystemConstant");
             Assert.Equal((int)ApplicationConstant.SYSTEM_TYPE.ES, (int)system.GetType().InvokeMember("SYSTEM_TYPE", BindingFlags.GetProperty, null, system, null));
 

@@ -15,11 +15,6 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class A001_010_Login : Window
     {
         /// <summary>
-        /// メインメニュー (App の StartupUri と同じく XAML から開く)
-        /// </summary>
-        private static readonly Uri MAIN_MENU_URI = new Uri("/K_ESCOMPASS_CLIENT;component/View/B010_010_MainMenu.xaml", UriKind.Relative);
-
-        /// <summary>
         /// コンストラクタ
         /// </summary>
         public A001_010_Login()
@@ -75,9 +70,8 @@ namespace K_ESCOMPASS_CLIENT.View
             Properties.Settings.Default.LOGIN_USER_ID = this.userId.Text;
             Properties.Settings.Default.Save();
 
-            // メインメニューを開く (ログイン画面は開いたまま残り、プロジェクト物件画面が閉じる)
-            var mainMenu = (Window)Application.LoadComponent(MAIN_MENU_URI);
-            mainMenu.Show();
+            // メインメニュー (B010_010_EscortMenu: 各サブメニューを開く) を開く
+            new B010_010_EscortMenu().Show();
         }
 
         /// <summary>
