@@ -257,6 +257,12 @@ namespace K_ESCOMPASS_CLIENT.View
             conMenuPaste.Command = new F010_010_New_Paste(this);
             undo.Command = new F010_010_Undo(this);
             redo.Command = new F010_010_Redo(this);
+            // 掛率再適用：標準(HJ)・L・M・S の掛率、他物件参照
+            standard.Click += (s, e) => refreshOutKakeRt1();
+            lbuken.Click += (s, e) => refreshOutKakeRt2();
+            mbuken.Click += (s, e) => refreshOutKakeRt3();
+            sbuken.Click += (s, e) => refreshOutKakeRt();
+            tabuken_sansyo.Click += (s, e) => readMits();
 
             IsHaitaOn = false;
             IsDispOnly = true;

@@ -109,11 +109,68 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 諸経費率の更新：呼び出し元が渡した率をそのまま返す（率を返すサービスはない）
+        /// 諸経費率の更新：定掛率表（F010_Simulation.svc/GetRtInfData、retRtList）から諸経費区分の率を読み、
+        /// その区分の欄に入れる。A1/A3/A4 は固定率、E・I・P・S の 1-3 は医療費1-3・売掛率の GC/SG/SH 欄
         /// </summary>
-        private Task<WsSimulationCalcData> updateShokeihiRate(string shokeihiKbn, int mode, WsSimulationCalcData data)
+        /// <param name="shokeihiKbn">諸経費区分（定掛率コード）</param>
+        /// <param name="mode">率の種類（setOutKakeRt と同じ：0・4 標準、1 L、2 M、3 S）</param>
+        /// <param name="data">率を入れる算出データ</param>
+        private async Task<WsSimulationCalcData> updateShokeihiRate(string shokeihiKbn, int mode, WsSimulationCalcData data)
         {
-            return Task.FromResult(data);
+            if (retRtList == null)
+            {
+                retRtList = await getRtInfAsync();
+                if (retRtList == null)
+                {
+                    throw new InvalidOperationException(Message.EZ999_003);
+                }
+            }
+
+            UdtIOTeikakeritsuRtInf rt = retRtList.FirstOrDefault(r => r.TEI_KAKERITSU_CD != null && r.TEI_KAKERITSU_CD.Trim() == shokeihiKbn);
+            if (rt == null)
+            {
+                return data;
+            }
+
+            int rate;
+            switch (mode)
+            {
+                case 0:
+                case 4:
+                    rate = rt.HJ_RT ?? 0;
+                    break;
+                case 1:
+                    rate = rt.L_RT;
+                    break;
+                case 2:
+                    rate = rt.M_RT;
+                    break;
+                case 3:
+                    rate = rt.S_RT;
+                    break;
+                default:
+                    return data;
+            }
+
+            switch (shokeihiKbn)
+            {
+                case "A1": data.GC_KOTE_RATE = rate; break;
+                case "A3": data.SG_KOTE_RATE = rate; break;
+                case "A4": data.SH_KOTE_RATE = rate; break;
+                case "E1": data.GC_IRYOHI_1 = rate; break;
+                case "E2": data.SG_IRYOHI_1 = rate; break;
+                case "E3": data.SH_IRYOHI_1 = rate; break;
+                case "I1": data.GC_IRYOHI_2 = rate; break;
+                case "I2": data.SG_IRYOHI_2 = rate; break;
+                case "I3": data.SH_IRYOHI_2 = rate; break;
+                case "P1": data.GC_IRYOHI_3 = rate; break;
+                case "P2": data.SG_IRYOHI_3 = rate; break;
+                case "P3": data.SH_IRYOHI_3 = rate; break;
+                case "S1": data.GC_URIKAKE_RATE = rate; break;
+                case "S2": data.SG_URIKAKE_RATE = rate; break;
+                case "S3": data.SH_URIKAKE_RATE = rate; break;
+            }
+            return data;
         }
 
         /// <summary>
