@@ -85,14 +85,15 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 見積入力の変更をサーバーへ知らせる。この変更の窓口はサーバーに無く、変更は保存時に送られるので、何も送らずに成功を返す。
+        /// 見積入力の変更をサーバーへ送る。科目・細目の変更だけを受ける窓口はサーバーに無いので、変えた内訳・明細をパネルの保存
+        /// （SaveDataAsync → WriteMitsumoriDataAllときAsync → E010_Mitsumori.svc/WriteMitsumoriData）で書き、その結果を返す。
         /// </summary>
         /// <param name="ifKbn">変更の区分</param>
         /// <param name="param">変更の内容</param>
         /// <param name="waitWindow">待ち表示</param>
         public Task<bool> SetInputMitsumoriWs(int ifKbn, WsChangeKamokuInf param, object waitWindow)
         {
-            return Task.FromResult(true);
+            return this.Panel.SaveDataAsync(false);
         }
     }
 }

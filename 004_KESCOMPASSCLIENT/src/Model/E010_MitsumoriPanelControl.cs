@@ -26,27 +26,40 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 組立の単価を単価マスタへ登録する。見積入力からの単価の登録は単価マスタ（E050）の画面で行うので、ここでは登録しない。
+        /// 組立（内訳）の単価を登録する。単価登録ダイアログ（E010_220、E010_Mitsumori.svc/RegistTanka）をパネルの ImpSaishinTankaButtonClick で開く
         /// </summary>
         public bool AssemblyTankaRegist(E010_MitsumoriCommon.DATA_KBN dataKbn, VmMitsumoriInput viewModel)
         {
-            return false;
+            return dataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE && this.registTanka();
         }
 
         /// <summary>
-        /// 部品の単価を単価マスタへ登録する。見積入力からの単価の登録は単価マスタ（E050）の画面で行うので、ここでは登録しない。
+        /// 部品（明細）の単価を登録する。単価登録ダイアログをパネルの ImpSaishinTankaButtonClick で開く
         /// </summary>
         public bool PartsTankaRegist(E010_MitsumoriCommon.DATA_KBN dataKbn, VmMitsumoriInput viewModel)
         {
-            return false;
+            return dataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI && this.registTanka();
         }
 
         /// <summary>
-        /// 共通の単価を単価マスタへ登録する。見積入力からの単価の登録は単価マスタ（E050）の画面で行うので、ここでは登録しない。
+        /// 内訳・明細以外の単価を登録する。ImpSaishinTankaButtonClick は対象が無い旨（EE010_005）を示して登録しない
         /// </summary>
         public bool CommonTankaRegist(E010_MitsumoriCommon.DATA_KBN dataKbn, VmMitsumoriInput viewModel)
         {
-            return false;
+            return dataKbn != E010_MitsumoriCommon.DATA_KBN.UCHIWAKE && dataKbn != E010_MitsumoriCommon.DATA_KBN.MEISAI && this.registTanka();
+        }
+
+        /// <summary>
+        /// パネルの単価登録（保存、対象の行の抽出、E010_220 ダイアログ）を終わるまで待ち、登録されたか（ダイアログの結果が true か）を返す。
+        /// ダイアログと同じく、終わるまでディスパッチャのメッセージを回す
+        /// </summary>
+        private bool registTanka()
+        {
+            Task<bool?> task = this.panel.ImpSaishinTankaButtonClick();
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            task.ContinueWith(A => frame.Continue = false);
+            if (!task.IsCompleted) System.Windows.Threading.Dispatcher.PushFrame(frame);
+            return task.GetAwaiter().GetResult() == true;
         }
 
         /// <summary>

@@ -713,13 +713,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> SaveByOverWrite()
         {
-            return await Task.Run<bool>(() =>
+            bool reflected = await Task.Run<bool>(() =>
             {
                 //明細情報行取得
                 if (DataControl.UpdateMeisaiItemData() == false) return false;
 
                 return true;
             });
+            // 反映した見積を保存先へ書く（SaveDataAsync → E010_Mitsumori.svc/WriteMitsumoriData）
+            return reflected && await this.SaveDataAsync(false);
         }
 
         /// <summary>

@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <remarks>
         /// FUN_600
         /// </remarks>
-        private async Task<bool?> ImpSaishinTankaButtonClick()
+        internal async Task<bool?> ImpSaishinTankaButtonClick()
         {
             // 見積書情報保存処理
             if (!await this.SaveMitsumoriDataAsync())

@@ -790,14 +790,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var setWin = new E085_010_DeleteSuryoZero(Win.MitViewModel.MototeiList, this);
 
-            return true;
+            return await this.DelSuryoZeroAsync();
         }
         /// <summary>
-        /// Applies the result of zero-quantity removal for one row. When there is no column path or
-        /// no redraw data, it returns true without changing anything.
+        /// Deletes the zero-quantity lines of the chosen kinds on the server (DelSuryoZeroIkatsuAsync);
+        /// the dialog's caller DelSuryoZeroAsync reloads the estimate afterwards.
         /// </summary>
         public async Task<bool> DeleteSuryoZeroAsync(K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsDeleteSuryoZeroIkatsu delSuryoZeroInfo, E085_010_DeleteSuryoZero winDeleteSuryoZero)
         {
+            if (!await this.DelSuryoZeroIkatsuAsync(winDeleteSuryoZero, delSuryoZeroInfo)) return false;
             string changePath = delSuryoZeroInfo.VmColumnPath;
             if (string.IsNullOrEmpty(changePath))
             {

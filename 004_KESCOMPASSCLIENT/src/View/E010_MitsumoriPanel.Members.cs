@@ -653,11 +653,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 数量ゼロ削除の結果の描き直しのデータを作る
+        /// 数量ゼロ削除の結果の描き直しのデータを作る。サーバーの答え（UdtDeleteCountRet）は削除件数だけなので描き直しのデータは無く、
+        /// 見積は DelSuryoZeroAsync が読み直す（RefreshMitsumori）
         /// </summary>
         private K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMitsumoriUpdateView setDataToRedraw(K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsDeleteSuryoZeroIkatsu delSuryoZeroInfo, E085_010_DeleteSuryoZero winDeleteSuryoZero)
         {
-            return new K_ESCOMPASS_COMMON_LIB.DataObject.WebService.WsMitsumoriUpdateView();
+            return null;
         }
 
         /// <summary>
