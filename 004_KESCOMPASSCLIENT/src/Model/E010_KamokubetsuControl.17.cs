@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 != ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST.NORMAL)
             {
                 // The caller calls ToList() on this result directly, so a non-NORMAL status here
-                // ends in an ArgumentNullException in getShuKeikamokuSimulateData rather than in
+                // ends in an ArgumentNullException in getKamokubetsuSimulationDataAsync rather than in
                 // an error message.
                 return null;
             }
@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 // As with the simulation list, the caller calls ToList() on this result without a
                 // null check, so a failed status ends in an ArgumentNullException in
-                // getKamokubetsuShitaListData.
+                // getKamokubetsuShitaDataAsync(kamoku, shumoku).
                 return null;
             }
             // 取得成功の場合印刷処理情報作成フラグをオフにする
