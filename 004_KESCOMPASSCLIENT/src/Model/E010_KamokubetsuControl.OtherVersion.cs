@@ -11,6 +11,8 @@
 //     ChangeToNormalAsync with its local ResetMeisiTreeForGamen -> ChangeToNormalAsync (.24, first-commit RefreshGridAsync)
 //     resetKamokubetsuTree                    -> resetKamokubetsuTree (.24)
 //   from E010_KamokubetsuControl.13.cs:
+//     SaveKamokubetsuData, SaveKamokubetsuShitamiData (their first-commit bodies) -> the same members in .13, which now write
+//                                                through writeKamokubetsuMeisaiAsync (.17) and writeShitaMitsumoriAsync (.25)
 //     writeShitaMitsumoriAsync(prm), writeShitaMitsumoriData -> writeShitaMitsumoriAsync (.25,
 //                                                E010_Mitsumori.svc/WriteKamokubetsuShitaMitsumoriData)
 //   from E010_KamokubetsuControl.2.cs:
@@ -31,6 +33,9 @@
 //     GetShitaKamokuGyoshaDetail              -> the members of the same names in .18 (first-commit getKamokubetsuDetailListAsync,
 //                                                readKamokubetsuShukeiList, getKamokuShitaMitsumoriMeisaiAsync,
 //                                                getKamokuShitaMitsumoriGyosha)
+//   from E010_KamokubetsuControl.4.cs (a repeat, in the program's own terms, of a member another piece declares with the
+//   same signature, so that both cannot be built):
+//     cellDoubleClickActionAsync              -> cellDoubleClickActionAsync (.21), which Spread_PreviewMouseDoubleClick (.4) calls
 using System;
 using System.Linq;
 using K_ESCOMPASS_CLIENT.View;
@@ -108,6 +113,12 @@ using System.Xml.Schema;
 using Infragistics.Windows.Controls;
 using K_ESCOMPASS_CLIENT.ModelSearchHist;
 using mitsumori = SYMETEC_CLIENT_CUSTOM.GlobalMethods.mitsumori;
+using System.Text;
+using System.Windows.Input;
+using Microsoft.VisualBasic;
+using K_ESCOMPASS_CLIENT.Properties;
+using GrapeCity.Windows.SpreadGrid.Editors;
+using SYMETEC_COMMON_LIB.Exceptions;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -559,6 +570,67 @@ namespace K_ESCOMPASS_CLIENT.Model
                 CommonproUtil.UnHandledException(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod(), ex);
                 return false;
             }
+        }
+
+        // ---- E010_KamokubetsuControl.13.cs, first-commit lines 69-127 ----
+        /// <summary>
+        /// 科目別明細データの保存
+        /// </summary>
+        /// <returns></returns>
+        public async Task<bool> SaveKamokubetsuData()
+        {
+            //科目別明細書の保存
+            var task = Task.Run(() =>
+            {
+                // A null parameter means nothing to write, and the method then returns false
+                // without calling the service.
+                WsWriteKamokubetsuMitsumoriPrm wsPrm = Panel.MitCell.MitsumoriControl.CreateKamokuMitsumoriWritePrm(); //書き込み用WSのプロパティクラス作成
+                var ret = false;
+                if (wsPrm != null)
+                {
+                    WsAccessor wsAccessor = new WsAccessor();
+                    var ws = new WS_IKamokubetsuMitsumori();
+                    // A failed connection also returns false, so callers cannot tell "no data"
+                    // from "not saved".
+                    if (wsAccessor.WsConnection(ws, AppConfig.GetWSUrl(AppConfig.SERVICE_DATABASE), ConstClass.SERVICE_TIMEOUT))
+                    {
+                        var wsRet = ws.WriteKamokubetsuMitsumori(wsPrm);
+                        ret = wsRet.ErrorFlg == 0;
+                    }
+                }
+                return ret;
+            });
+
+            return await task;
+        }
+
+        /// <summary>
+        /// 科目別明細データの保存
+        /// </summary>
+        /// <returns></returns>
+        public async Task<bool> SaveKamokubetsuShitamiData()
+        {
+            // 科目別明細書の保存
+            var task = Task.Run(() =>
+            {
+                // Unlike WriteShitaMitsumoriAsync, a null parameter here (no vendors, no node, or
+                // no changes) yields false rather than success.
+                WsWriteKamokubetsuShitaMitsumoriPrm wsPrm = this.createKamokuShitaMitsumoriWritePrm(); // 書き込み用WSのプロパティクラス作成
+                var ret = false;
+                if (wsPrm != null)
+                {
+                    WsAccessor wsAccessor = new WsAccessor();
+                    var ws = new WS_IKamokubetsuMitsumori();
+                    if (wsAccessor.WsConnection(ws, AppConfig.GetWSUrl(AppConfig.SERVICE_DATABASE), ConstClass.SERVICE_TIMEOUT))
+                    {
+                        var wsRet = ws.WriteKamokubetsuShitaMitsumori(wsPrm);
+                        ret = wsRet.ErrorFlg == 0;
+                    }
+                }
+                return ret;
+            });
+
+            return await task;
         }
 
         // ---- E010_KamokubetsuControl.13.cs, first-commit lines 215-256 ----
@@ -1756,6 +1828,29 @@ namespace K_ESCOMPASS_CLIENT.Model
                 await Panel.WsAccessMitsumori.GetShitaKamokuGyoshaDetail(KamokuMeisaiDetail, 1);
 
             return ret;
+        }
+
+        // ---- E010_KamokubetsuControl.4.cs, first-commit lines 201-222 ----
+        /// <summary>
+        /// ダブルクリック後の処理
+        /// </summary>
+        /// <param name="cellInf"></param>
+        /// <returns></returns>
+        private async Task<bool> cellDoubleClickActionAsync(CellHitTestInfo cellInf)
+        {
+            // The row header column jumps to the tree. Other columns open the input picker only
+            // when their header info names a reference item.
+            if (cellInf.ColumnIndex == (int)SYS_KAMOKU_COL.ROW_HEADER_COLUMN)
+            {
+                return rowHeaderDoubleClickAction(Spread.Rows[cellInf.RowIndex].Cells[cellInf.ColumnIndex]);
+            }
+
+            var colInf = E010_MitsumoriCommon.GetColumnHeaderInfo(cellInf.ColumnName);
+            if (string.IsNullOrEmpty(colInf.RifferItem))
+                return false;
+
+            //　入力支援の起動
+            return inputSelectCell(cellInf, colInf);
         }
     }
 }

@@ -12,6 +12,9 @@
 //     moveUnderNode (its first-commit body)   -> ShowUnderNodeAsync (.19), which moveUnderNode (.12) now calls
 //   from E070_SimulationControl.20.cs:
 //     Search (both forms)                     -> none: nothing called them (they walk another product's tree by rtBase/ShuruiMotoNo)
+//   from E070_SimulationControl.13.cs (a repeat, in the program's own terms, of a member another piece declares with the
+//   same signature, so that both cannot be built):
+//     enumerateTree                           -> enumerateTree (.19), which .13 calls
 using ESCOMPASS_CLIENT.Common;
 using GetCommonCmb;
 using BRATEFEN.ClientModel.Interface;
@@ -58,6 +61,14 @@ using BRATEFEN.Component;
 using System.Net.Http;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_COMMON_LIB.Constant;
+using System.Windows.Data;
+using System.Windows.Input;
+using K_ESCOMPASS_CLIENT.Common.Converter;
+using SYMETEC_COMMON_LIB;
+using SYMETEC_COMMON_LIB.DataObject;
+using System.Windows.Media;
+using K_ESCOMPASS_COMMON_LIB.DataObject;
+using GC_CLIENT_CUSTOM;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -570,6 +581,29 @@ namespace K_ESCOMPASS_CLIENT.Model
                     foreach (var res in Search(r.Children, match).Cast<VmTree<T>>().Where(c => motoTei == (int?)c.ShuruiMotoNo.GetType().GetProperty(propertyName).GetValue(c.ShuruiMotoNo, null)))
                         yield return res;
                 }
+            }
+        }
+
+        // ---- E070_SimulationControl.13.cs, first-commit lines 245-265 ----
+        /// <summary>
+        /// 子見積を順にたどる
+        /// </summary>
+        /// <param name="tree"></param>
+        /// <returns></returns>
+        private IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> enumerateTree(IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> tree)
+        {
+            foreach (var st in tree)
+            {
+                yield return st;
+
+                var childTree = st.Children;
+                // Leaf nodes may have a null Children collection; skipping here keeps the
+                // recursion from enumerating null.
+                if (childTree == null)
+                    continue;
+
+                foreach (var childSt in enumerateTree(childTree))
+                    yield return childSt;
             }
         }
     }
