@@ -245,6 +245,53 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             await procGetMasterData();
         }
+        //保存ボタンが押下された場合
+        /// <summary>
+        /// データ登録処理
+        /// </summary>
+        /// <param name="list">取込時のエラーメッセージ一覧</param>
+        public async Task<bool> UpdateMasterData(List<string> list = null)
+        {
+            // A null list means there are no import errors, so a plain save goes straight to the
+            // server.
+            List<string> unmatchMessages = list ?? new List<string>();
+
+            // Any collected import error blocks the save; the messages are shown and false is
+            // returned with nothing sent.
+            if (unmatchMessages.Any())
+            {
+                showMessage(unmatchMessages);
+                return false;
+            }
+
+            return await updateMstData();
+        }
+
+        private async Task<bool> updateMstData()
+        {
+            // A deep copy is sent so later edits on the screen cannot change the request payload.
+            var cln = new ObservableCollection<UdtBunsekiMst>(CommonUtility.DeepCopy(mstBunsekiEdit));
+
+            var cli = EsHttpClient.Instance;
+
+            // リクエスト
+            HttpResponseMessage res = await cli.SendRequestAsync(
+            this, "G090_BunsekiBukenHikakuhyoOut.svc/WriteMstBunsekiParam", cln, "updateMstData");
+
+            // Enum.Parse throws when the server returns a status name this enum does not define.
+            var status = Enum.Parse(typeof(ServiceStatusConstant.K0C0_WRITE_GAIYO_BUNSEKI), ServiceUtility.GetStatus(res));
+
+            // Only NG_2 counts as failure here; any other parsed status is treated as success.
+            if ((ServiceStatusConstant.K0C0_WRITE_GAIYO_BUNSEKI)status == ServiceStatusConstant.K0C0_WRITE_GAIYO_BUNSEKI.NG_2)
+            {
+                MessageBox.Show(Resource.MstMessage.EK000_002,
+                                Resource.Display.DLG_UPDATE_ERROR,
+                                MessageBoxButton.OK,
+                                MessageBoxImage.Error);
+                return false;
+            }
+            return true;
+        }
 
         /// <summary>
         /// ファイル保存
