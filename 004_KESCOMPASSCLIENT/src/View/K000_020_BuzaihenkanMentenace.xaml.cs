@@ -1,17 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
+using BRATEFEN.Utility;
+using GC_CLIENT_CUSTOM;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// 部材変換マスタメンテナンス
-    /// ServiceConstant names no service for this master, so the window makes no server call and holds no rows.
+    /// Reads its rows through J020_BuzaiChange.svc/GetBuzaiHenkanList and shows them; no endpoint writes this master, so its save writes nothing and answers false.
     /// </summary>
     public partial class K000_020_BuzaihenkanMentenace : K000_BaseMasterMaintenance
     {
+        /// <summary>
+        /// 一覧（取得した行）
+        /// </summary>
+        private readonly KSpreadGrid masterSpread = new KSpreadGrid() { AutoGenerateColumns = true, CanUserAddRows = false, Locked = true };
+
+        /// <summary>
+        /// 取得した行
+        /// </summary>
+        private List<UdtReadBuzaiHenkanListRet> mstList = new List<UdtReadBuzaiHenkanListRet>();
+
         public K000_020_BuzaihenkanMentenace()
             : base(WindowMode.WRITE)
         {
+            this.contentArea.Content = this.masterSpread;
         }
 
         public override void setWindowText()
@@ -26,8 +47,27 @@ namespace K_ESCOMPASS_CLIENT.View
         protected override void pasteInsert_Click(object sender, RoutedEventArgs e) { }
         public override void PrivateReadOnly() { }
         public override void PrivateReference() { }
-        public override void GetMasterData() { }
-        public override Task<bool> UpdateMasterData() { return Task.FromResult(true); }
+
+        /// <summary>
+        /// マスタデータ取得（J020_BuzaiChange.svc/GetBuzaiHenkanList）
+        /// </summary>
+        public override async void GetMasterData()
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.J020_GET_BUZAI_HENKAN_LIST);
+            string status = ServiceUtility.GetStatus(response);
+            if (string.IsNullOrEmpty(status) || (J020_GET_BUZAI_HENKAN_LIST)Enum.Parse(typeof(J020_GET_BUZAI_HENKAN_LIST), status) != J020_GET_BUZAI_HENKAN_LIST.SUCCESS)
+            {
+                MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+            this.mstList = (ServiceUtility.GetResponseObject<IEnumerable<UdtReadBuzaiHenkanListRet>>(response) ?? Enumerable.Empty<UdtReadBuzaiHenkanListRet>()).ToList();
+            this.masterSpread.ItemsSource = this.mstList;
+        }
+
+        /// <summary>
+        /// マスタデータ更新：書き込むサービスがないため何も書かず、成功とは答えない
+        /// </summary>
+        public override Task<bool> UpdateMasterData() { return Task.FromResult(false); }
         public override void PasteInsertMasterData() { }
         public override void AddRowMasterSpread() { }
         public override void DeleteRowMasterSpread() { }
