@@ -134,7 +134,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if ((DataExportInf.ShitamitsumoriOutputFlg ?? false) == true)
                         {
                             //下見積取得
-                            shitamitsumoriData = await this.getShitamitsumoriDataAsync();
+                            shitamitsumoriData = await this.getShitamitsumoriData();
                             // A null result ends the export without a message of its own.
                             if (shitamitsumoriData == null)
                             {

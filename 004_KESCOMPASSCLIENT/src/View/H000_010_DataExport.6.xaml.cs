@@ -191,6 +191,39 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return wsShitamitsumoriData;
         }
+
+        /// <summary>
+        /// MotoTei1CP、MotoTei2CPの選択値を反映して鏡のデータを取得
+        /// 現状はMotoTei1CP、MotoTei2CPに直接指定している締め金額項目（10:登録金額、20:契約金額）をList化して取得するメソッド
+        /// </summary>
+        /// <returns></returns>
+        public async Task<List<decimal?>> getSogokei(VmExportInfo exportInfo)
+        {
+            var httpClient = EsHttpClient.Instance;
+            // A null owner is passed, unlike getShitamitsumoriData, which passes this form.
+            var response = await httpClient.SendRequestAsync(null, "E010_Mitsumori.svc/GetMitsumoriTree", exportInfo.ProjectBukenInf.BUKEN_NO);
+
+            var status = ServiceUtility.GetStatus(response);
+            // Any status other than normal end gives null; timeout and maintenance are not checked
+            // here.
+            if ((ServiceStatusConstant.E010_GET_MITSUMORI_TREE)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_MITSUMORI_TREE), status) !=
+                ServiceStatusConstant.E010_GET_MITSUMORI_TREE.正常終了)
+            {
+                return null;
+            }
+            var mistumoriTree = ServiceUtility.GetResponseObject<WsMitsumoriTree>(response);
+            var sogokeis = new List<decimal?>();
+
+            foreach (var mototei in CreateFile.motoTeiKbnList)
+            {
+                // One total is added per entry in motoTeiKbnList, in list order, so index 0
+                // follows motoTei1CP and index 1 follows motoTei2CP. A kind with no matching row
+                // adds null, and only the first matching row counts.
+                sogokeis.Add(mistumoriTree.BukenKingaku.Where(x => x.MOTO_TEI_KBN == mototei).Select(x => x.SOGOKEI_KG).FirstOrDefault());
+            }
+
+            return sogokeis;
+        }
         #endregion 非同期処理
     }
 }

@@ -39,8 +39,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>単価調整で失われる額</summary>
         private decimal? TankaChoseiShineLostList { get; set; }
 
-        /// <summary>汎用名称（合計行の名称）</summary>
-        private List<HanyoMeishou> hanyoMeishouList1 { get; set; } = new List<HanyoMeishou>();
 
         #endregion
 
@@ -220,12 +218,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return Task.FromResult(new LockResult());
         }
 
-        /// <summary>簡易見積の総合計の文字列</summary>
-        private string simpleMitsumoriSogokei(System.Data.DataRow kagamiKingaku, bool output, params object[] names)
-        {
-            return output ? Convert.ToString(kagamiKingaku.ItemArray.LastOrDefault()) : string.Empty;
-        }
-
         #endregion
 
         #region 入れ子の型
@@ -309,14 +301,8 @@ namespace K_ESCOMPASS_CLIENT.View
             public DbValue<int> ExistKbn { get; set; }
         }
 
-        /// <summary>鑑金額の結果</summary>
-        private class KagamiKingakuResult : DbResult
-        {
-            public System.Data.DataRow KagamiKingaku { get; set; }
-        }
-
         /// <summary>
-        /// 取込連携・委託・鑑金額のデータベース呼び出し。このクライアントに対応するエンドポイントがないものは
+        /// 取込連携・委託のデータベース呼び出し。このクライアントに対応するエンドポイントがないものは
         /// サーバーを呼ばず、連携なし・データなしの結果を返す。
         /// </summary>
         private static class DataBaseUtility
@@ -337,11 +323,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             public static Task<ExistKbnResult> GetIOB14ENTRUSTExistKbnAsync(string pjCd)
                 => Task.FromResult(new ExistKbnResult { ExistKbn = new DbValue<int>(1) });
-
-            public static Task<KagamiKingakuResult> GetKagamiKingakuAsync(UdtGetKagamiKingakuQuery query)
-                => Task.FromResult(new KagamiKingakuResult());
-
-            public static Task<int> GetR_IOB30JIOUBR000U004ShitamitsumoriCountAsync(string pjCd) => Task.FromResult(0);
 
             /// <summary>端数区分の詳細（端数調整区分マスタ）</summary>
             public static async Task<IEnumerable<UdtMstHasuKbnDetail>> GetMstHasuKbnDetail()
@@ -593,14 +574,6 @@ namespace K_ESCOMPASS_CLIENT.View
             public int? BI_UTNK_BCD { get; set; }
 
             public int? BI_UTNK_HSU { get; set; }
-        }
-
-        /// <summary>汎用名称</summary>
-        private class HanyoMeishou
-        {
-            public int H_KCODE { get; set; }
-
-            public string H_NM { get; set; }
         }
 
         /// <summary>ロックの結果</summary>
