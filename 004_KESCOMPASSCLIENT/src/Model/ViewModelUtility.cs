@@ -1,3 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Windows;
+using BRATEFEN.Utility;
+using K_ESCOMPASS_CLIENT.Common.Utility;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using static K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant;
+
 namespace K_ESCOMPASS_CLIENT.Model
 {
     /// <summary>
@@ -27,11 +39,39 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 名称ごとの端数処理を取得します。名称別の端数処理マスタはこのプログラムにないため、常に null（既定の端数処理を使う）。
+        /// 名称ごとの端数処理を取得します。端数調整区分マスタの詳細（K0B0_MstHasuChoseiKbn.svc/GetMstMainteHasuKbnDetailList）を
+        /// 読み、端数名称が名称と同じ行を返します（ない場合・読めない場合は null：既定の端数処理を使う）。
+        /// サブシステム・処理区分・種別・サブコードは、このマスタに対応する列がないため使いません。
         /// </summary>
         public static HasuRoundingRRecord GetHasuRoundingR(int subSystem, int processingClassification, int type, string name, int subCode)
         {
-            return null;
+            // The caller waits on the UI thread, so the read runs on the thread pool (no wait on the UI context).
+            return FindHasuRoundingR(Task.Run(() => readHasuKbnDetailList()).GetAwaiter().GetResult(), name);
+        }
+
+        /// <summary>
+        /// 端数調整区分マスタの詳細を読み込みます（異常時は null）。
+        /// </summary>
+        private static async Task<IEnumerable<UdtMstHasuKbnDetail>> readHasuKbnDetailList()
+        {
+            HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync((Window)null, ServiceConstant.K0B0_MST_HASU_CHOSEIKBN_MST_MAINTE_GET_HASU_CHOSEIKBN_DETAIL);
+            string status = ServiceUtility.GetStatus(response);
+            if (string.IsNullOrEmpty(status) || (K0B0_GET_HASUKBN_LIST)Enum.Parse(typeof(K0B0_GET_HASUKBN_LIST), status) != K0B0_GET_HASUKBN_LIST.SUCCESS)
+            {
+                return null;
+            }
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstHasuKbnDetail>>(response);
+        }
+
+        /// <summary>
+        /// 端数調整区分マスタの詳細から、端数名称が名称と同じ行（表示順の最初）の端数処理を返します。ない場合は null。
+        /// </summary>
+        internal static HasuRoundingRRecord FindHasuRoundingR(IEnumerable<UdtMstHasuKbnDetail> details, string name)
+        {
+            UdtMstHasuKbnDetail detail = (details ?? Enumerable.Empty<UdtMstHasuKbnDetail>())
+                .Where(d => !string.IsNullOrEmpty(name) && (d.HASU_NAME ?? string.Empty).Trim() == name.Trim())
+                .OrderBy(d => d.DISP_NO).FirstOrDefault();
+            return detail == null ? null : new HasuRoundingRRecord { UNIT_KBN = detail.HASU_KBN, HASU_CHOSEI_CD = detail.HASU_CHOSEI_CD };
         }
 
         /// <summary>
