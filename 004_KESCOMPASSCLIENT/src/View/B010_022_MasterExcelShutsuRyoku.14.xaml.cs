@@ -56,6 +56,24 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 世代選択コンボ
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Cmb_masterSedaiSentaku_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // 1回目：初期化中
+            // 2回目：画面の情報を登録処理　開始
+            // 3回目：画面の情報を登録処理　終了
+            // 4回目：画面の情報を新規取得　開始
+            // 5回目：画面の情報を新規取得　終了
+            // 設定時、以降も複数回呼出される可能性がある
+
+            // The other version's reload (.2: Dao.GetbzMst, setComboBoxValue) is the program's refreshComboBox.
+            this.refreshComboBox();
+        }
+
+        /// <summary>
         /// コンボボックスのデータを取得する。<br />
         /// 機能概要 : コンボボックスのデータを取得する<br />
         /// 作成日   : 2020/09/29
