@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 概要情報を再取得し、画面内データを更新する
         /// </summary>
-        private async void RefreshGaiyoInf()
+        private async Task RefreshGaiyoInf()
         {
             // 概要情報リフレッシュ
             if (bukenInf?.BUKEN_NO != null)
@@ -49,14 +49,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 部材情報を再取得し、画面内データを更新する
         /// </summary>
-        private async void RefreshGentaniInf()
+        private async Task RefreshGentaniInf()
         {
             // 部材情報リフレッシュ
             if (bukenInf?.BUKEN_NO != null)
             {
                 // Same routing as the overview refresh, applied to genDenSpreadList and
-                // genKiSpreadList. Because this method is async void, an exception here cannot be
-                // caught by the caller.
+                // genKiSpreadList.
                 var gentaniList = await getGentaniBunsekiProc(bukenInf.BUKEN_NO.Value, 1);
                 gentaniList.ToList().ForEach(data =>
                 {

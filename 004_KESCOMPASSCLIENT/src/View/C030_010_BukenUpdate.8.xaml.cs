@@ -577,13 +577,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// Only KG_KBN 0 rows that have a calculated value are refreshed from the work item master;
-        /// if the lookup returns no rows, the value is kept.
+        /// The server calculates the values again (RefreshGaiyoInf); then only KG_KBN 0 rows that
+        /// have a calculated value are refreshed from the work item master; if the lookup returns
+        /// no rows, the value is kept.
         /// </summary>
         private async void bSuchiSan_Click(object sender, RoutedEventArgs e)
         {
             await this.UsingWaitCursorAsync(async () =>
             {
+                await RefreshGaiyoInf();
                 List<UdtCmSusi> cmSusiList = new List<UdtCmSusi>();
                 CM_SUSI_UPD cmd = null;
 
@@ -630,6 +632,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             await this.UsingWaitCursorAsync(async () =>
             {
+                await RefreshGentaniInf();
                 List<UdtCmSusi> cmSusiList = new List<UdtCmSusi>();
                 CM_SUSI_UPD cmd = null;
 

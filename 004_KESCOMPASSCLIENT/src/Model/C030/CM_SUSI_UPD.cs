@@ -7,8 +7,10 @@ namespace K_ESCOMPASS_CLIENT
 {
     /// <summary>
     /// 作業項目マスタの数値を、物件情報編集画面の算出値の更新に使う形で返す。
-    /// No file shows a service for the work item master's values, so it makes no server call:
-    /// the value it is handed comes back as the master's value (the calculated value is kept).
+    /// No endpoint reads the work item master by a value, so it makes no server call: the value it
+    /// is handed comes back unchanged. The value-calculation buttons of C030_010_BukenUpdate read
+    /// the calculated values from the server first (RefreshGaiyoInf/RefreshGentaniInf,
+    /// C030_BukenUpdate.svc/GetGaiyoBunsekiInf and GetGentaniInf with calculation kind 1).
     /// </summary>
     public class CM_SUSI_UPD : IDisposable
     {
