@@ -7,8 +7,8 @@ namespace K_ESCOMPASS_CLIENT
 {
     /// <summary>
     /// 作業項目マスタの数値を、物件情報編集画面の算出値の更新に使う形で返す。
-    /// No endpoint reads the work item master by a value, so it makes no server call: the value it
-    /// is handed comes back unchanged. The value-calculation buttons of C030_010_BukenUpdate read
+    /// No endpoint reads the work item master by a value, so it makes no server call and finds no
+    /// row: its callers keep the value. The value-calculation buttons of C030_010_BukenUpdate read
     /// the calculated values from the server first (RefreshGaiyoInf/RefreshGentaniInf,
     /// C030_BukenUpdate.svc/GetGaiyoBunsekiInf and GetGentaniInf with calculation kind 1).
     /// </summary>
@@ -26,10 +26,10 @@ namespace K_ESCOMPASS_CLIENT
         /// 算出値に当たる作業項目マスタの数値
         /// </summary>
         /// <param name="suchi">算出値</param>
-        /// <returns>数値 (1件)</returns>
+        /// <returns>数値 (マスタの窓口が無いので0件)</returns>
         public Task<List<UdtCmSusi>> GetDataUpd(decimal? suchi)
         {
-            return Task.FromResult(new List<UdtCmSusi> { new UdtCmSusi { SUSI = suchi } });
+            return Task.FromResult(new List<UdtCmSusi>());
         }
 
         /// <summary>
