@@ -442,6 +442,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Bindings resolve against MitViewModel from this point on. Replacing MitViewModel
             // later does not update DataContext by itself.
             DataContext = MitViewModel;
+            // The ribbon's tools take their commands from MitViewModel (setRibbonCommand fills them).
+            AttachToolCommands();
             ColumnInf = (new E010_MitsumoriColumn()).Column;
 
             PanelList = new List<DObjMitsumoriPanel>();

@@ -3,6 +3,8 @@ using System.IO.Compression;
 using Infragistics.Windows.Ribbon;
 using Infragistics.Windows.DockManager;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using K_ESCOMPASS_COMMON_LIB;                               //@@＠.Net4.0対応
 using K_ESCOMPASS_CLIENT_LIB;                               //@@＠.Net4.0対応
 using IG_CLIENT_CUSTOM;                                     //@@＠.Net4.0対応   //@@＠.Net4.0対応（INFRAGISTICS_WPF4.0_SP1_ORG利用のため）
@@ -1181,6 +1183,177 @@ namespace K_ESCOMPASS_CLIENT.View
             comKamokuWindowNewOpen.Click += windowNewOpen_Click;
             comKeySosa.Click += keySosa_Click;
             faq.Click += faq_Click;
+        }
+
+        /// <summary>
+        /// リボンのコマンド設定: each tool gets the command and parameter of MitViewModel that
+        /// setRibbonCommand creates for it (a property it leaves null leaves the tool without one).
+        /// </summary>
+        private void AttachToolCommands()
+        {
+            var show = "CmdShowChild";
+            foreach (var (tool, cmd, prm) in new (ButtonBase, string, string)[] {
+                (appSave, "CmdSave", null), (appNameSave, show, "PrmNameSava"), (appHyoshiKagami, show, "PrmHyoshiKagami"),
+                (appPrintMitsumori, show, "PrmPrint"), (appPrintExcel, show, "PrmPrintExcel"), (appSokatsuHyo, show, "PrmSoukatsuHyo"),
+                (appCodeShukeiBukenSakusei, show, "PrmCodeShukeiBukenSakusei"), (appOutputCompass, "CmdDataExport", "PrmDataExportCompass"),
+                (appOutputBcs, "CmdDataExport", "PrmDataExportBcs"), (appOutputRncp, "CmdDataExport", "PrmDataExportRncp"),
+                (appOutputExcel, "CmdDataExport", "PrmDataExportExcel"), (appOutputCompassCsv, "CmdDataExport", "PrmDataExportCompassCsv"),
+                (appOutputGACCI, "CmdDataExport", "PrmDataExportGACCI"), (appExcelOutputTeisyutsu, show, "PrmDataExportGyoushabetsuTeishutsu"),
+                (appExcelOutputShanai, show, "PrmDataExportGyoushabetsuShanai"), (appReuptakeExcelOutput, show, "PrmReuptakeExcelOutput"),
+                (appReuptakeExcelInput, show, "PrmReuptakeExcelInput"), (veanken, "CmdVESearch", null),
+                // 共通
+                (commonUndo, "CmdUndo", null), (commonRedo, "CmdRedo", null), (commonKamokuSentaku, show, "PrmKamokuSaimoku"),
+                (commonBuzaiSentaku, show, "PrmBuzaiSelect"), (commonUpperNode, "CmdMoveTree", "PrmMoveTreeUpper"),
+                (commonLowerNode, "CmdMoveTree", "PrmMoveTreeUnder"), (commonPrevNode, "CmdMoveTree", "PrmMoveTreePrev"),
+                (commonNextNode, "CmdMoveTree", "PrmMoveTreeNext"),
+                // esc / com: the same jobs on both tab sets
+                (escUpload, show, "PrmUpload"), (comUpload, show, "PrmUpload"), (escFileTable, show, "PrmFileList"), (comFileTable, show, "PrmFileList"),
+                (comSokatsuHyo, show, "PrmSoukatsuHyo"), (escUndo, "CmdUndo", null), (comUndo, "CmdUndo", null), (escRedo, "CmdRedo", null),
+                (comRedo, "CmdRedo", null), (escCut, "CmdCutAndCopy", "PrmCut"), (comCut, "CmdCutAndCopy", "PrmCut"),
+                (escCopy, "CmdCutAndCopy", "PrmCopy"), (comCopy, "CmdCutAndCopy", "PrmCopy"), (escPaste, "CmdPaste", "PrmPasteNormal"),
+                (comPaste, "CmdPaste", "PrmPasteNormal"), (escPasteKaisu, "CmdPaste", "PrmPasteRowRepeat"), (comPasteKaisu, "CmdPaste", "PrmPasteRowRepeat"),
+                (escPasteMinus, "CmdPaste", "PrmPasteRowMinus"), (comPasteMinus, "CmdPaste", "PrmPasteRowMinus"),
+                (escPastePrv, "CmdPaste", "PrmPasteRowPreviousIns"), (comPastePrv, "CmdPaste", "PrmPasteRowPreviousIns"), (comClear, "CmdClear", null),
+                (escAddRow, "CmdAddRow", "PrmAddRowMeisai"), (comAddRow, "CmdAddRow", "PrmAddRowMeisai"), (escAddRowKei, "CmdAddRow", "PrmAddRowKei"),
+                (comAddRowKei, "CmdAddRow", "PrmAddRowKei"), (escAddRowComment, "CmdAddRow", "PrmAddRowComment"), (comAddRowComment, "CmdAddRow", "PrmAddRowComment"),
+                (escDelRowChild, "CmdDelRow", "PrmDelRowChild"), (comDelRowChild, "CmdDelRow", "PrmDelRowChild"),
+                (escDelRowCurrent, "CmdDelRow", "PrmDelRowCurrent"), (comDelRowCurrent, "CmdDelRow", "PrmDelRowCurrent"),
+                (escDelRow, "CmdDelRow", "PrmDelRowFlag"), (comDelRow, "CmdDelRow", "PrmDelRowFlag"), (escAddTekiyo, "CmdTekiyo", "PrmInsert"),
+                (comAddTekiyo, "CmdTekiyo", "PrmInsert"), (escDelTekiyo, "CmdTekiyo", "PrmDelete"), (comDelTekiyo, "CmdTekiyo", "PrmDelete"),
+                (escSearchReplace, "CmdKensaku", "PrmKensakuSearch"), (comSearchReplace, "CmdKensaku", "PrmKensakuSearch"),
+                (escDetailSetting, show, "PrmDetail"), (escHanyoKensaku, "CmdHanyoKensaku", "PrmHanyoKensaku"),
+                (comCreateHyoshi, "CmdComFunc", "PrmHyoshi"), (comBukenCompare, "CmdComFunc", "PrmBukenCompare"),
+                (comUchiwakeKigo, "CmdComFunc", "PrmUchiwakeKigo"), (escFilterOnOff, "CmdFilterSort", "PrmFilter"), (comFilterOnOff, "CmdFilterSort", "PrmFilter"),
+                (escSortOnOff, "CmdFilterSort", "PrmSort"), (comSortOnOff, "CmdFilterSort", "PrmSort"), (escSpreadDefaultWidth, "CmdSpreadDefaultWidth", null),
+                (comSpreadDefaultWidth, "CmdSpreadDefaultWidth", null), (escTreeTomei, "CmdTomeido", null), (comTreeTomei, "CmdTomeido", null),
+                (escViewBySingle, "CmdChangeViewType", "PrmChgViewSingle"), (comViewBySingle, "CmdChangeViewType", "PrmChgViewSingle"),
+                (escViewByTekiyo, "CmdChangeViewType", "PrmChgViewTekiyo"), (comViewByTekiyo, "CmdChangeViewType", "PrmChgViewTekiyo"),
+                (escViewByMulti, "CmdChangeViewType", "PrmChgViewMulti"), (comViewByMulti, "CmdChangeViewType", "PrmChgViewMulti"),
+                (comViewByTwoRecord, "CmdChangeViewType", "PrmChgViewTwoRec"), (comViewByTwoRecordWork, "CmdChangeViewType", "PrmChgViewTwoRecWork"),
+                (comGyoushabetsu, "CmdGyoushabetsuFunc", "PrmGyoushabetsuTransition"), (comGyoushabetsuReturn, "CmdGyoushabetsuFunc", "PrmGyoushabetsuTransition"),
+                (escSayuAlignment, "CmdSayuJoge", "PrmSayu"), (comSayuAlignment, "CmdSayuJoge", "PrmSayu"), (comKamokuSayuAlignment, "CmdSayuJoge", "PrmSayu"),
+                (escJogeAlignment, "CmdSayuJoge", "PrmJoge"), (comJogeAlignment, "CmdSayuJoge", "PrmJoge"), (comKamokuJogeAlignment, "CmdSayuJoge", "PrmJoge"),
+                (henshumode, "CmdComFunc", "PrmHenshumodeChange"),
+                // 一括・明細
+                (escIkatsuClear, "CmdIkatsu", "PrmIkatsuClear"), (comClearMototei, "CmdIkatsu", "PrmIkatsuClear"), (escIkatsuSort, "CmdIkatsu", "PrmIkatsuSort"),
+                (escDelSuryoZero, "CmdComFunc", "PrmDeleteSuryoZero"), (comDelSuryoZero, "CmdComFunc", "PrmDeleteSuryoZero"),
+                (escKigoUpper, "CmdKigo", "PrmKigoAlphaDai"), (escKigoLower, "CmdKigo", "PrmKigoAlphaSho"), (escKigoRomeNum, "CmdKigo", "PrmKigoNumRoman"),
+                (escKigoFullNum, "CmdKigo", "PrmKigoNumZen"), (escKigoHalfNum, "CmdKigo", "PrmKigoNumHan"), (escKigoAiu, "CmdKigo", "PrmKigoKanaMoji"),
+                (escKigoIroha, "CmdKigo", "PrmKigoIrohaMoji"), (escSaiShukei, "CmdReCalc", null), (comSaiShukei, "CmdReCalc", null),
+                (escChangeShosuIkatsu, "CmdComFunc", "PrmChangeShosuIkatsu"), (comChangeShosuIkatsu, "CmdComFunc", "PrmChangeShosuIkatsu"),
+                (escReturnKakeritsu, "CmdIkatsu", "PrmReturnKakeritsu"), (comReturnKakeritsu, "CmdIkatsu", "PrmReturnKakeritsu"),
+                (escSLMitsumoriWarihuri, show, "PrmSLMitsumoriWarimodoshi"), (escIkatsuNebiki, "CmdIkatsunebiki", "PrmIkatsunebiki"),
+                (escArariShisan, "CmdArariShisan", null), (escCreateIshikimonoexe, "CmdexeIshikimono", null), (escCreateIshikimono, "CmdIshikimono", null),
+                (escAutoCalcOnOff, "CmdAutoCalc", null), (comClearFormula, "CmdFormula", "PrmFormulaClear"), (comWarikake, "CmdComFunc", "PrmWarikake"),
+                (comSimulationTanka, "CmdSimulationFunc", "PrmSimulationTanka"), (comSimulationSuryo, "CmdSimulationFunc", "PrmSimulationSuryo"),
+                (comSimulationSogaku, "CmdSimulationFunc", "PrmSimulationSogaku"), (comSimulationGroup, "CmdSimulationFunc", "PrmSimulationGroup"),
+                (comCopyMototei, "CmdIkatsu", "PrmCopyMototei"), (comCopyMototei_FromKakutei, "CmdIkatsu", "PrmCopyMototei_FromKakutei"),
+                (comCopyMototei_FromSagyo1, "CmdIkatsu", "PrmCopyMototei_FromSagyo1"), (comCopyMototei_ToSagyo2, "CmdIkatsu", "PrmCopyMototei_ToSagyo2"),
+                (comCopyMototei_SpcToSpc, "CmdIkatsu", "PrmCopyMototei_SpcToSpc"), (comCopyTaniBikou, "CmdIkatsu", "PrmCopyTaniBikou"),
+                (comAutoSetTankaMaster, "CmdComFunc", "PrmUpdateTankaJido"), (comConvMinus, "CmdMinusCnv", null), (comRemoveComma, "CmdComFunc", "PrmDeleteComma"),
+                (comMeisaiTotal, "CmdComFunc", "PrmMeisaiAddUp"), (comDelCommentPAll, "CmdComFunc", "PrmDeleteCommentP"),
+                (comDelShosuZero, "CmdComFunc", "PrmDeleteShosuZero"), (comConvStringTo32, "CmdComConv", "PrmComConv32"),
+                (comConvStringTo20, "CmdComConv", "PrmComConv20"), (comCutSpace, "CmdComConv", "PrmComConvSpace"),
+                (comGenkaisoCal, "CmdComFunc", "PrmGenkaisoNebikiIkatsuKeisan"), (comzeroCheck, "CmdComFunc", "PrmZeroCheck"),
+                // 属性
+                (comAttribute, "CmdZokusei", "PrmZokuseiDisp"), (comRowMeisai, "CmdZokusei", "PrmZokuseiMeisai"), (comRowCommentC, "CmdZokusei", "PrmZokuseiCommentC"),
+                (comRowCommentP, "CmdZokusei", "PrmZokuseiCommentP"), (comRowShoshoKei, "CmdZokusei", "PrmZokuseiShoshoKei"),
+                (comRowShoKei, "CmdZokusei", "PrmZokuseiShoKei"), (comRowKei, "CmdZokusei", "PrmZokuseiKei"), (comRowChuKei, "CmdZokusei", "PrmZokuseiChuKei"),
+                (comRowDaiKei, "CmdZokusei", "PrmZokuseiDaiKei"), (comRowGoKei, "CmdZokusei", "PrmZokuseiGoKei"), (comRowKaiKei, "CmdZokusei", "PrmZokuseiKaiKei"),
+                (comRowSoKei, "CmdZokusei", "PrmZokuseiSoKei"), (comRowDaiDaiKei5, "CmdZokusei", "PrmZokuseiDaiDaiKei5"),
+                (comRowDaiDaiKei6, "CmdZokusei", "PrmZokuseiDaiDaiKei6"), (comRowDaiDaiKei7, "CmdZokusei", "PrmZokuseiDaiDaiKei7"),
+                (comRowDaiDaiKei8, "CmdZokusei", "PrmZokuseiDaiDaiKei8"), (comRowDaiDaiKei9, "CmdZokusei", "PrmZokuseiDaiDaiKei9"),
+                (comRowSankoKei, "CmdZokusei", "PrmZokuseiSankoKei"), (comConsumptionTax, "CmdZokusei", "PrmZokuseiShohizei"),
+                (comRowRelationOff, "CmdZokusei", "PrmZokuseiRelationOff"), (comRowKaiPage, "CmdZokusei", "PrmZokuseiKaiPage"),
+                (comNoNumber, "CmdZokusei", "PrmZokuseiNoNumber"),
+                // オプション・参照
+                (escBukenSetei, show, "PrmBukenSetei"), (comBukenSetei, show, "PrmBukenSetei"), (escHyoshiKagami, show, "PrmHyoshiKagami"),
+                (comHyoshiKagami, show, "PrmHyoshiKagami"), (escMstBango, show, "PrmMstBango"), (comMstBango, show, "PrmMstBango"),
+                (escMstTani, show, "PrmMstTani"), (comMstTani, show, "PrmMstTani"), (escMstHasu, show, "PrmMstHasu"), (comMstHasu, show, "PrmMstHasu"),
+                (escEntryGakushuMaster, show, "PrmGakushuMaster"), (comEntryGakushuMaster, show, "PrmGakushuMaster"),
+                (escCharacterRecognitionReapplication, show, "PrmCharacterRecognitionReapplication"),
+                (comMstKyouryokuGyousha, show, "PrmMstKyouryokuGyousha"), (loginInf, show, "PrmLoginInf"),
+                (escMeisho20, "CmdChangeMeishoLength", "PrmMeishoLength20"), (comMeisho20, "CmdChangeMeishoLength", "PrmMeishoLength20"),
+                (escMeisho32, "CmdChangeMeishoLength", "PrmMeishoLength32"), (comMeisho32, "CmdChangeMeishoLength", "PrmMeishoLength32"),
+                (escMeisho64, "CmdChangeMeishoLength", "PrmMeishoLength64"), (comMeisho64, "CmdChangeMeishoLength", "PrmMeishoLength64"),
+                (escTekiyo20, "CmdChangeTekiyoLength", "PrmTekiyoLength20"), (comTekiyo20, "CmdChangeTekiyoLength", "PrmTekiyoLength20"),
+                (comTekiyo28, "CmdChangeTekiyoLength", "PrmTekiyoLength28"), (escTekiyo32, "CmdChangeTekiyoLength", "PrmTekiyoLength32"),
+                (comTekiyo32, "CmdChangeTekiyoLength", "PrmTekiyoLength32"), (escTekiyo64, "CmdChangeTekiyoLength", "PrmTekiyoLength64"),
+                (comTekiyo64, "CmdChangeTekiyoLength", "PrmTekiyoLength64"), (escKaiPageLine, "CmdCheckKaiPageLine", null),
+                (comKaiPageLine, "CmdCheckKaiPageLine", null), (comHasuChoseiDisplay, "CmdCheckHasuChoseiDisplay", null),
+                (comShitamitusmoriHasuChoseiDisplay, "CmdCheckHasuChoseiDisplay", null), (comTaniRendo, "CmdRendo", "PrmTaniRendo"),
+                (comBikoRendo, "CmdRendo", "PrmBikoRendo"), (comHoteifukuri, "CmdHoteiFukuri", null),
+                (escKamokuSentaku, show, "PrmKamokuSaimoku"), (comKamokuSentaku, show, "PrmKamokuSaimoku"), (escBuzaiSentaku, show, "PrmBuzaiSelect"),
+                (comBuiMaster, show, "PrmMstBui"), (escZairyoMaster, show, "PrmMstZairyo"), (comZairyoMaster, show, "PrmMstZairyo"),
+                (escKikakuMaster, show, "PrmMstTekiyo"), (comKikakuMaster, show, "PrmMstTekiyo"), (comBubunMaster, show, "PrmMstBubun"),
+                (comTypeMaster, show, "PrmMstType"), (comHeyaMaster, show, "PrmMstHeya"), (comTankaMaster, show, "PrmMstTanka"),
+                (comGaibuTankaMaster, show, "PrmMstGaibuTanka"), (comRegistTankaMaster, "CmdComFunc", "PrmRegistTanka"),
+                (escSimulationScreen, show, "PrmSimulationScreen"), (escKyoryokugaishaHikakuScreen_denki, show, "PrmKyoryokugaishaHikakuScreen_denki"),
+                (escKyoryokugaishaHikakuScreen_eisei, show, "PrmKyoryokugaishaHikakuScreen_eisei"),
+                (escKyoryokugaishaHikakuScreen_kucho, show, "PrmKyoryokugaishaHikakuScreen_kucho"), (comOneClickLCA, show, "PrmOneClickLCA"),
+                // 部材更新
+                (escUwagakiModeManual, "CmdBuzaiUpdateButtons", "PrmBuzaiButtons2"), (escUwagakiModeOff, "CmdBuzaiUpdateButtons", "PrmBuzaiButtons4"),
+                (escKoumokuSetei1, "CmdKoumokuSetei", "PrmKoumokuSetei1"), (escKoumokuSetei2, "CmdKoumokuSetei", "PrmKoumokuSetei2"),
+                (escKoumokuSetei3, "CmdKoumokuSetei", "PrmKoumokuSetei3"), (escKoumokuSetei4, "CmdKoumokuSetei", "PrmKoumokuSetei4"),
+                (escKoumokuSetei5, "CmdKoumokuSetei", "PrmKoumokuSetei5"), (escDataMitsumoriHide, show, "PrmMitsumoriHide"),
+                (escDataCheck, show, "PrmDataCheck"),
+                // 下見積
+                (comGyoshaMitsuHikaku, "CmdShitaMitFunc", "PrmGyoshaHikaku"), (comMitsumoriReturn, "CmdShitaMitFunc", "PrmGyoshaHikaku"),
+                (comKamokubetsuGyoshaMitsuHikaku, "CmdShitaMitFunc", "PrmGyoshaHikaku"), (comMitsuIraiOutput, "CmdShitaMitFunc", "PrmIraiOutput"),
+                (comKamokubetsuMitsuIraiOutput, "CmdShitaMitFunc", "PrmIraiOutput"), (comKakeritsuHenshu, "CmdShitaMitFunc", "PrmKakeritsuHenshu"),
+                (comTakeInMitsuFile, "CmdShitaMitFunc", "PrmFileInput"), (comGyoshaSave, "CmdShitaMitFunc", "PrmGyoshaRegist"),
+                (comRateChange, "CmdShitaMitFunc", "PrmRateChange"), (comTankaSaiyo, "CmdShitaMitFunc", "PrmGyoshaSaiyo"),
+                (comSaiyoDel, "CmdShitaMitFunc", "PrmGyoshaSaiyoCancel"), (comGyoshaClear, "CmdShitaMitFunc", "PrmGyoshaClear"),
+                (comMitsuHikakuExcel, "CmdShitaMitFunc", "PrmHikakuOutput"), (comGyoshaTaisho, "CmdShitaMitFunc", "PrmGyoshaTaisho"),
+                (comGyoshaSearch, "CmdShitaMitFunc", "PrmGyoshaSearch"), (comSateiHikaku, "CmdShitaMitFunc", "PrmSateiHikaku"),
+                (comSpreadDefaultWidthShitamitsumori, "CmdShitaMitFunc", "PrmSpreadDefaultWidthShitamitsumori"),
+                // 科目別
+                (comKamokubetsu, "CmdKamokubetsuFunc", "PrmKamokuTransition"), (comKamokubetsuReturn, "CmdKamokubetsuFunc", "PrmKamokuTransition"),
+                (comKamokuUndo, "CmdUndo", null), (comKamokuRedo, "CmdRedo", null), (comKamokuCut, "CmdKamokuEdit", "PrmKamokuCut"),
+                (comKamokuCopy, "CmdKamokuEdit", "PrmKamokuCopy"), (comKamokuPaste, "CmdKamokuEdit", "PrmKamokuPaste"),
+                (comKamokuCheckTanka, "CmdKamokubetsuFunc", "PrmKamokuCheckTanka"), (comKamokuCheckSuryo, "CmdKamokubetsuFunc", "PrmKamokuCheckSuryo"),
+                (comKamokuWarikake, "CmdKamokuUpdate", "PrmKamokuWarikake"), (comKamokuSimulationTanka, "CmdSimulationFunc", "PrmSimulationKamokuTanka"),
+                (comKamokuSimulationSogaku, "CmdSimulationFunc", "PrmSimulationKamokuSougaku"),
+                // シミュレーション
+                (comSimMitsumoriReturn, "CmdSimulationFunc", "PrmSimulationReturn"), (comSimCut, "CmdSimulationSpreadEdit", "PrmSimulationSpreadCut"),
+                (comSimCopy, "CmdSimulationSpreadEdit", "PrmSimulationSpreadCopy"), (comSimPasteSplit, "CmdSimulationSpreadEdit", "PrmSimulationSpreadPaste"),
+                (comSimClear, "CmdSimulationSpreadEdit", "PrmSimulationSpreadClear"), (comSimDelete, "CmdSimulationSpreadEdit", "PrmSimulationSpreadDelete"),
+                (comSimCheck, "CmdSimulationRowFunc", "PrmSimulationRowCheck"), (comSimUnCheck, "CmdSimulationRowFunc", "PrmSimulationRowUnCheck"),
+                (comSimSelectAll, "CmdSimulationRowFunc", "PrmSimulationRowAllSelect"), (comSimClearAll, "CmdSimulationRowFunc", "PrmSimulationRowAllClear"),
+                (comSimCheckTnKoteiIpan, "CmdSimulationRowFunc", "PrmSimulationRowCheckTnKotei"), (comSimCheckTnKotei, "CmdSimulationRowFunc", "PrmSimulationRowCheckTnKotei"),
+                (comSimUnCheckTnKoteiIpan, "CmdSimulationRowFunc", "PrmSimulationRowUnCheckTnKotei"), (comSimUnCheckTnKotei, "CmdSimulationRowFunc", "PrmSimulationRowUnCheckTnKotei"),
+                (comSimSelectAllTnKoteiIpan, "CmdSimulationRowFunc", "PrmSimulationRowAllSelectTnKotei"), (comSimSelectAllTnKotei, "CmdSimulationRowFunc", "PrmSimulationRowAllSelectTnKotei"),
+                (comSimClearAllTnKoteiIpan, "CmdSimulationRowFunc", "PrmSimulationRowAllClearTnKotei"), (comSimClearAllTnKotei, "CmdSimulationRowFunc", "PrmSimulationRowAllClearTnKotei"),
+                (comSimJoken, "CmdSimulationExeFunc", "PrmSimulationExeFuncDisplayMode"), (comSimExecuste, "CmdSimulationExeFunc", "PrmSimulationExeFuncExecuteMode"),
+                // 単価自動更新
+                (comUpdTnJidoReturn, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncReturn"), (comUpdTnJidoCut, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncCut"),
+                (comUpdTnJidoCopy, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncCopy"), (comUpdTnJidoPasteSplit, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncPaste"),
+                (comUpdTnJidoClear, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncClear"), (comUpdTnJidoCheck, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncCheck"),
+                (comUpdTnJidoUnCheck, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncUnCheck"), (comUpdTnJidoAllCheck, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncAllCheck"),
+                (comUpdTnJidoAllUnCheck, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncAllUnCheck"),
+                (comUpdTnJidoJoken, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncShowDigDisplay"),
+                (comUpdTnJidoExecute, "CmdUpdateTankaJidoFunc", "PrmUpdateTankaJidoFuncShowDigExec") })
+            {
+                // The parameter is bound first, so the command's first CanExecute sees it.
+                if (prm != null) tool.SetBinding(ButtonBase.CommandParameterProperty, new Binding(prm) { Source = MitViewModel });
+                tool.SetBinding(ButtonBase.CommandProperty, new Binding(cmd) { Source = MitViewModel });
+            }
+
+            // Toggles whose command reads the state that the toggle shows.
+            foreach (var (tool, state) in new (ToggleButton, string)[] {
+                (escKaiPageLine, "IsCheckKaiPageLine"), (comKaiPageLine, "IsCheckKaiPageLine"), (comTaniRendo, "IsTaniRendo"),
+                (comBikoRendo, "IsBikoRendo"), (comHasuChoseiDisplay, "IsCheckHasuChoseiDisplay"),
+                (comShitamitusmoriHasuChoseiDisplay, "IsCheckHasuChoseiDisplay"), (escAutoCalcOnOff, "IsAutoCalc"),
+                (comViewByTwoRecord, "IsCheckTwoRecord"), (comViewByTwoRecordWork, "IsCheckTwoRecordWork"), (comRowMeisai, "IsRowMeisai"),
+                (comRowCommentC, "IsRowCommentC"), (comRowCommentP, "IsRowCommentP"), (comRowShoshoKei, "IsRowShoshoKei"),
+                (comRowShoKei, "IsRowShoKei"), (comRowKei, "IsRowKei"), (comRowChuKei, "IsRowChuKei"), (comRowDaiKei, "IsRowDaiKei"),
+                (comRowGoKei, "IsRowGoKei"), (comRowKaiKei, "IsRowKaiKei"), (comRowSoKei, "IsRowSoKei"), (comRowDaiDaiKei5, "IsRowDaiDaiKei5"),
+                (comRowDaiDaiKei6, "IsRowDaiDaiKei6"), (comRowDaiDaiKei7, "IsRowDaiDaiKei7"), (comRowDaiDaiKei8, "IsRowDaiDaiKei8"),
+                (comRowDaiDaiKei9, "IsRowDaiDaiKei9"), (comRowSankoKei, "IsRowSankoKei"), (comConsumptionTax, "IsRowShohizei"),
+                (comRowRelationOff, "IsRowRelationOff"), (comRowKaiPage, "IsRowKaiPage"), (comNoNumber, "IsRowNoNumber") })
+            {
+                tool.SetBinding(ToggleButton.IsCheckedProperty, new Binding(state) { Source = MitViewModel, Mode = BindingMode.TwoWay });
+            }
         }
 
         /// <summary>
