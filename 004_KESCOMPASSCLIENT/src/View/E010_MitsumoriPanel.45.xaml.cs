@@ -295,8 +295,40 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>移動可否</returns>
         async private Task<bool> moveUpperNode(UdtReadBeshiOyaTreeRet udtTree)
         {
-            // 選択した内訳を一つ上の階層へ移す（E010_Mitsumori.svc/KaisoIdoUp）
-            return await this.kaisoIdoAsync(E010_MitsumoriCommon.KAISO_IDO_KBN.UP);
+            // The level move itself is E010_010_KaisoIdo's (KaisoIdo); this goes to the node above
+            // and shows its details.
+            try
+            {
+                // 親情報を設定
+                VmTree<UdtReadBeshiOyaTreeRet> currentParent = DataControl.GetBeshiOyaTreeNode(udtTree.OYA_UCHIWAKE_NO, udtTree.KARI_UCHIWAKE_NO);
+
+                VmTree<UdtReadBeshiOyaTreeRet> srchNode;
+                // A breakdown node goes to its parent breakdown; a detail node goes to its parent
+                // detail, or to the breakdown when it has none.
+                if (udtTree.MEISAI_NO == null)
+                {
+                    srchNode = currentParent;
+                }
+                else
+                {
+                    srchNode = DataControl.GetBeshiOyaTreeNode(udtTree.OYA_UCHIWAKE_NO, udtTree.KARI_UCHIWAKE_NO, udtTree.OYA_MEISAI_NO, udtTree.KARI_MEISAI_NO) ?? currentParent;
+                }
+                if (srchNode == null)
+                {
+                    return false;
+                }
+
+                // 明細再表示: selecting the node makes the tree load its details
+                // (uchiwakeTree_SelectedItemChanged -> RenewCurrentNodeAsync).
+                srchNode.IsSelected = true;
+                return true;
+            }
+            catch (Exception)
+            {
+                // 異常事態
+                MessageBox.Show(Message.mwE010_013, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
+                return false;
+            }
         }
 
         /// <summary>
@@ -306,8 +338,44 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>移動可否</returns>
         async private Task<bool> moveUnderNode()
         {
-            // 選択した内訳を一つ下の階層へ移す（E010_Mitsumori.svc/KaisoIdoDown）
-            return await this.kaisoIdoAsync(E010_MitsumoriCommon.KAISO_IDO_KBN.DOWN);
+            // 選択中のノード
+            UdtReadBeshiOyaTreeRet udtTree = (Tree.SelectedItem as VmTree<UdtReadBeshiOyaTreeRet>)?.Tree;
+
+            if (udtTree == null)
+            {
+                // 選択ノードが無い場合
+                return false;
+            }
+
+            try
+            {
+                // The node below is the active row's: a breakdown row's node is selected (the tree
+                // then loads its details), a detail row's lower details are loaded and shown.
+                if (DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
+                {
+                    UdtIOUchiwakeInf uchiwake = DataControl.GetUMainKihon(spread, spread.ActiveRowIndex, false);
+                    VmTree<UdtReadBeshiOyaTreeRet> otherNode = uchiwake == null ? null : DataControl.GetBeshiOyaTreeNode(uchiwake.UCHIWAKE_NO);
+                    if (otherNode == null)
+                    {
+                        return false;
+                    }
+                    otherNode.IsSelected = true;
+                    return true;
+                }
+
+                UdtIOMeisaiInf meisai = DataControl.GetMMainKihon(spread, spread.ActiveRowIndex, false);
+                if (meisai == null || !DataControl.CanHaveMeisaiChild(meisai))
+                {
+                    return false;
+                }
+                return await this.ShowMeisaiChildAsync(meisai);
+            }
+            catch (Exception)
+            {
+                // 異常事態
+                MessageBox.Show(Message.mwE010_014, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
+                return false;
+            }
         }
 
         /// <summary>
