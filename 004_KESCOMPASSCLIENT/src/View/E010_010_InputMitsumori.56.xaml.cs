@@ -244,7 +244,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		/// Opens the subcontractor comparison sheet only after the active panel's data is saved. A
 		/// failed save opens nothing.
 		/// </summary>
-		private async void raTakiMitsumori_Click(E010_MitsumoriCommon.CHILD_KBN child_Kbn)
+		internal async void raTakiMitsumori_Click(E010_MitsumoriCommon.CHILD_KBN child_Kbn)
 		{
 			if (!((App)Application.Current).bukenInfo.BUKEN_NO.HasValue)
 			{

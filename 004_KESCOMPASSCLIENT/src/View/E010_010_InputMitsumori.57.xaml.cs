@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// Saves the active panel's estimate, then exports contractor data for the given child
         /// category.
         /// </summary>
-        private async void GyoushabetsuClick(E010_MitsumoriCommon.CHILD_KBN child_Kbn)
+        internal async void GyoushabetsuClick(E010_MitsumoriCommon.CHILD_KBN child_Kbn)
         {
             //見積データ保存処理
             E010_MitsumoriPanel panel = this.ActivePanel;

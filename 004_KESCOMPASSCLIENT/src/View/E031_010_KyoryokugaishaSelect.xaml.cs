@@ -19,11 +19,16 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>物件情報</summary>
         private UdtBukenInf bukkenInfo;
 
+        /// <summary>見積入力画面と比較する協力会社の区分(電気・衛生・空調)</summary>
+        private E010_010_InputMitsumori win;
+        private E010_MitsumoriCommon.CHILD_KBN childKbn;
 
         public E031_010_KyoryokugaishaSelect(E010_010_InputMitsumori _win, UdtBukenInf _bukkenInfo, E010_MitsumoriCommon.CHILD_KBN _childKbn)
         {
             InitializeComponent();
             this.bukkenInfo = _bukkenInfo;
+            this.win = _win;
+            this.childKbn = _childKbn;
         }
 
         public override void setWindowText()
@@ -53,6 +58,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             SelectedList = gyoushaList.SelectedItems.OfType<UdtMstKyouryokuGyousha>().ToList();
             Close();
+            // 協力会社比較表(G080_010)を開く
+            win.raTakiMitsumori_Click(childKbn);
         }
 
         private void cancel_Click(object sender, RoutedEventArgs e)

@@ -19,11 +19,18 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>物件情報</summary>
         private UdtBukenInf bukkenInfo;
 
+        /// <summary>見積入力画面と出力の区分(提出用・社内用)</summary>
+        private E010_010_InputMitsumori win;
+        private E010_MitsumoriCommon.CHILD_KBN childKbn;
+        private bool isOutput;
         /// <param name="_isOutput">出力するか</param>
         public E032_010_OutputGyoushabetsuExcel(E010_010_InputMitsumori _win, UdtBukenInf _bukkenInfo, E010_MitsumoriCommon.CHILD_KBN _childKbn, bool _isOutput)
         {
             InitializeComponent();
             this.bukkenInfo = _bukkenInfo;
+            this.win = _win;
+            this.childKbn = _childKbn;
+            this.isOutput = _isOutput;
         }
 
         public override void setWindowText()
@@ -53,6 +60,11 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             SelectedList = gyoushaList.SelectedItems.OfType<UdtMstKyouryokuGyousha>().ToList();
             Close();
+            // 業者別集計表を出力する(E010_010_DataExportGyoushabetsu)
+            if (isOutput)
+            {
+                win.GyoushabetsuClick(childKbn);
+            }
         }
 
         private void cancel_Click(object sender, RoutedEventArgs e)
