@@ -1339,8 +1339,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 tool.SetBinding(ButtonBase.CommandProperty, new Binding(cmd) { Source = MitViewModel });
             }
 
-            // Toggles whose command reads the state that the toggle shows.
+            // Toggles whose job runs through the state they show: their command reads it, or the
+            // panel acts on its change (filter, sort, row-height adjust: E010_MitsumoriPanel.10).
             foreach (var (tool, state) in new (ToggleButton, string)[] {
+                (escFilterOnOff, "IsFilter"), (comFilterOnOff, "IsFilter"), (escSortOnOff, "IsSort"), (comSortOnOff, "IsSort"),
+                (escAutoAdjust, "AutoAdjust"), (comAutoAdjust, "AutoAdjust"),
                 (escKaiPageLine, "IsCheckKaiPageLine"), (comKaiPageLine, "IsCheckKaiPageLine"), (comTaniRendo, "IsTaniRendo"),
                 (comBikoRendo, "IsBikoRendo"), (comHasuChoseiDisplay, "IsCheckHasuChoseiDisplay"),
                 (comShitamitusmoriHasuChoseiDisplay, "IsCheckHasuChoseiDisplay"), (escAutoCalcOnOff, "IsAutoCalc"),
