@@ -5,7 +5,13 @@
 // redraws it with ResetScreen (piece .8). getHanyoNameListAsync (moved from piece .2: direct HttpClient to an Azure API)
 // repeats GetHanyoNameListAsync (piece .8). showWithKosuData is the body of Show(uchiwakeCalc, uchiwakeInfo) from the
 // main piece (KosuDataCommon, G110_MstKosuShubetsuManager, ConstructionDetailManager); Show now runs the program's
-// UchiwakeShousai_Loaded (piece .7).
+// UchiwakeShousai_Loaded (piece .7). refreshShosaiDisp of piece .10 (the copy-source labour rows by KARI_UCHIWAKE_NO)
+// repeats getUchiwakeRomuListCopyMoto (E013_010_UchiwakeShousai.RomuCopyMoto.cs), which getUchiwakeDataFromList calls.
+// setComboAsync of piece .2 (ServiceManager) repeats setComboAsync (piece .7); getUchiwakeKeihiList (piece .2, direct
+// HttpClient to an Azure API) and getUchiwakeRomuList (piece .3, kCommon.getUchiwakeListData) repeat
+// getUchiwakeKeihiListCopyMoto (piece .9) and getUchiwakeRomuListCopyMoto; getHanyoNameListAsync of piece .7
+// (WebServiceConstants.PRM_GET_VMHANYONAME, a constant no file holds) repeats GetHanyoNameListAsync (piece .8), which
+// setComboAsync (piece .7) calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -393,6 +399,174 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //※このShawDialogは、起動元の親ウィンドウを、自身に変更するので。
             base.Show(mPanel, RESIZE_MODE.NO_RESIZE);
+        }
+
+        /// <summary>
+        /// 画面表示を更新します。
+        /// </summary>
+        public async Task<bool> refreshShosaiDisp()
+        {
+            // 元データとして画面で触るデータを取得する(作っておく)
+            if (this.targetUchiwakeListData.KARI_UCHIWAKE_NO.HasValue)
+            {
+                // 仮内訳NOにより、労務費Listに該当分に絞る
+                var filteredRomuList = this.uchiwakeCalcMotoData.UchiwakeRomuList.Where(item => item.KARI_UCHIWAKE_NO == this.targetUchiwakeListData.KARI_UCHIWAKE_NO);
+                // Deep copy, so edits on this screen leave the rows in uchiwakeCalcMotoData
+                // untouched until they are written back.
+                this.uchiwakeRomuCopyMoto = CommonUtility.DeepCopy(new ObservableCollection<UdtIOUchiwakeRomuInf>(filteredRomuList));
+            }
+            else
+            {
+                // With no KARI_UCHIWAKE_NO, rows stored with KARI_UCHIWAKE_NO 0 stand for this
+                // line.
+                var filteredRomuList = this.uchiwakeCalcMotoData.UchiwakeRomuList.Where(item => item.KARI_UCHIWAKE_NO == 0);
+                // Only when no such rows exist locally are they fetched from the server. The
+                // fetched list is used as returned, without a deep copy.
+                if (filteredRomuList.Count() == 0)
+                {
+                    // 仮内訳NO無しに該当する労務費データは0件
+                    this.uchiwakeRomuCopyMoto = await this.getUchiwakeRomuList();
+                    // A null result means the fetch failed; false is returned and
+                    // uchiwakeRomuCopyMoto is left null.
+                    if (this.uchiwakeRomuCopyMoto == null)
+                    {
+                        return false;
+                    }
+                }
+                else
+                {
+                    this.uchiwakeRomuCopyMoto = CommonUtility.DeepCopy(new ObservableCollection<UdtIOUchiwakeRomuInf>(filteredRomuList));
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// コンボ設定
+        /// </summary>
+        /// <returns></returns>
+        private async Task<bool> setComboAsync(int? bukenNo)
+        {
+            //汎用名称マスタ参照
+            var kbnMeiList = new List<UdtHanyoNamePrm>()
+            {
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.HanyoKbnKbn),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.TandokuBundanKbn),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.MensekiTani),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.ShuUchiwakeZokuseiKbn),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.KijunSuryoSanshutuKbn),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.ShuShukeiKoumoku),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.NitteiKubun),
+                new UdtHanyoNamePrm(DefKeyHanyoKbn.UchiwakeKingakuKbn)
+            };
+
+            // One request fetches all eight name categories, and the result is filtered locally
+            // for each list.
+            var hanyoNameList = await getHanyoNameListAsync(kbnMeiList);
+
+            //作業区分リスト
+            sagyoKbnList.ItemsSource = hanyoNameList.Where(k => k.KEY_HANYO_KBN == DefKeyHanyoKbn.HanyoKbnKbn).ToList();
+
+            // The return value is always true when the method completes.
+            return true;
+        }
+
+        /// <summary>
+        /// 内訳経費情報を取得する
+        /// </summary>
+        /// <returns></returns>
+        private async System.Threading.Tasks.Task<ObservableCollection<UdtIOUchiwakeKeihiInf>> getUchiwakeKeihiList()
+        {
+            // The handle from keibiForeaction is released by keibiCleanup on both the error path
+            // and the success path.
+            IntPtr wnd = keibiForeaction();
+
+            var prm = new UdtIOUchiwakeKeihiPrm
+            {
+                UCHIWAKE_NO = Convert.ToInt32(uchiwakeNoTxt.Text),
+                ENTRY_KBN = DefEntryKbn.ENTRY_KBN_NEW,
+                ISHIKIMONO_KBN = ishikimono.IsChecked == true ? DefIshikimonoKbn.Ishikimono : DefIshikimonoKbn.Normal,
+                TANTO_KBN = nitteiCbx.SelectedIndex == 0 ? 1 : 0,
+                TANTO_SIZE = shokuninSizeControl.Text,
+                TANTO_SEX = shokuninSexControl.Text,
+                TANTO_AGE = shokuninAgeControl.Text
+            };
+            //経費項目
+            using (var client = new HttpClient())
+            {
+                var content = new StringContent(JsonConvert.SerializeObject(prm), Encoding.Unicode, "application/json");
+                HttpResponseMessage response;
+                if (econtract.DevelopFlg == true)
+                {
+                    //Azure
+                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR_azure"] + "api/E017_010Api/getUchiwakeKeihiList");
+                    request.Content = content;
+                    response = await client.SendAsync(request).ConfigureAwait(false);
+                }
+                else
+                {
+                    //オンプレ
+                    response = await client.PostAsync(System.Configuration.ConfigurationManager.AppSettings["API_HOST_ADDR"] + "api/E017_010Api/getUchiwakeKeihiList", content).ConfigureAwait(false);
+                }
+                // On an HTTP error the handle is released before null is returned.
+                if (!response.IsSuccessStatusCode)
+                {
+                    //HTTPエラー時
+                    Common.apiErrerDispose(response.StatusCode);
+                    keibiCleanup(wnd);
+                    return null;
+                }
+                else
+                {
+                    var result = await response.Content.ReadAsStringAsync();
+
+                    // The handle is released before the body is deserialized, so a JSON error does
+                    // not skip the cleanup.
+                    keibiCleanup(wnd);
+
+                    return JsonConvert.DeserializeObject<ObservableCollection<UdtIOUchiwakeKeihiInf>>(result);
+                }
+            }
+        }
+
+		/// <summary>
+        /// 内訳明細を作成する
+        /// </summary>
+        /// <returns>内訳明細情報</returns>
+		private async Task<ObservableCollection<UdtIOUchiwakeRomuInf>> getUchiwakeRomuList() {
+			DObjRomuUchiwakeSearchCondInfo domain = new DObjRomuUchiwakeSearchCondInfo();
+			domain.conditionUchiwakeNo = uchiwakeListEdit.UCHIWAKE_NO;
+			Task<UchiwakeBothRomuInfDac> method = kCommon.getUchiwakeListData(domain);
+			UchiwakeBothRomuInfDac resultFlg = await method;
+			if(resultFlg.resultFlg) {
+				return resultFlg.resultData.uchiwakeRomuInfList;
+			} else {
+				kMessageBoxWrapper.Show(CommonMessageResource.createErrorMessage(CommonMessageResource.ERROR_LOADING, domain));
+				return new ObservableCollection<UdtIOUchiwakeRomuInf>();
+			}
+		}
+
+        /// <summary>
+        /// 汎用区分Bデータを探してコンポ項目群を生成する
+        /// </summary>
+        /// <param name="kbnMeiList">汎用名称条件リスト</param>
+        /// <returns>汎用名称情報リスト</returns>
+        public async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
+        {
+            var webevent = EsHttpClient.Instance;
+            // 汎用区分Bデータを探してコンポ項目群を生成する
+            HttpResponseMessage result = await webevent.SendRequestAsync(this, WebServiceConstants.PRM_GET_VMHANYONAME, new WsHanyoMeisho(kbnMeiList));
+            string hanteiKekka = ServiceUtility.GetStatus(result);
+
+            // 汎用区分明称取得
+            if ((ServiceStatusConstant.PRM_GET_VMHANYONAME)Enum.Parse(typeof(ServiceStatusConstant.PRM_GET_VMHANYONAME), hanteiKekka) == ServiceStatusConstant.PRM_GET_VMHANYONAME.NULL
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(result) == null)
+            {
+                return null;
+            }
+
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(result);
         }
     }
 }

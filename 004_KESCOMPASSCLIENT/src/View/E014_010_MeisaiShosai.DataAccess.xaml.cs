@@ -8,7 +8,10 @@
 // which now runs refreshScreen (piece .9). showWithMeisaiDetail is the body of Show(meisaiCalc, meisaiInfo) from
 // E014_010_MeisaiShousai.xaml.cs (vmMeisaiDetail, E012_ExcelService, ParentWin); Show now runs ShowMeisaiShosai (piece .7).
 // From piece .3: getGaibuMeisaiDetail (meisaiCalcDataSentaku) repeats getGaibuMeisaiDataAsync (main piece), which
-// initData (piece .8) now calls.
+// initData (piece .8) now calls. From pieces .3/.4 (ServiceManager.MibevioServiceClient/MibevioCommonPortClient,
+// TmkSaveldr.dclEnv): setComboAsync and getHanyoNameListAsync repeat setComboAsync (piece .7) and GetHanyoNameListAsync
+// (main piece); getKohiList, getIshikiList and getKohiInitialList repeat the checks checkExistKohi/checkExistIshiki
+// (piece .9) and SetJigyoKohi (piece .10), which read the cost and design rows through the program's calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -664,5 +667,97 @@ namespace K_ESCOMPASS_CLIENT.View
                 }));
         }
         #endregion
+
+        /// <summary>
+        /// 内訳明細コンボ作成処理
+        /// </summary>
+        /// <param name="bukenNo">物件番号</param>
+        private async Task<bool> setComboAsync(int? bukenNo)
+        {
+            // 空白行を追加するように変更
+            List<UdtChouteibiComboBox> chouteibiKomokuList = await Task.Run(() =>
+                    ServiceManager.MibevioCommonPortClient().GetChotebiKomokuSousa(
+                        ShisakuCommon.ShisakuGlobal.EventShisakuNo,
+                        bukenNo));
+
+            // 空白行を追加
+            chouteibiKomokuList.Add(new UdtChouteibiComboBox { KOMOKU_NM = "", CHOUTEIBI_KOMOKU_CD = "" });
+
+            // リスト順番変更
+            chouteibiKomokuList = chouteibiKomokuList.OrderBy(n => n.CHOUTEIBI_KOMOKU_CD).ToList();
+
+            // The blank entry sorts first because an empty code orders before any non-empty code.
+            hukugotanitsuTaniCode.ItemsSource = chouteibiKomokuList;
+
+            // Always true; the result only lets callers await completion.
+            return true;
+        }
+
+        /// <summary>
+        /// 汎用名称マスタ取得
+        /// </summary>
+        /// <param name="kbnMeiList">区分名称一覧</param>
+        /// <returns></returns>        
+        async private Task<IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm> kbnMeiList)
+        {
+            // Runs the service call on a pool thread so the window stays responsive. kbnMeiList is
+            // enumerated on that thread.
+            return await Task.Run(() =>
+                ServiceManager.MibevioCommonPortClient().GetHanyoName(kbnMeiList.ToArray()));
+        }
+
+        /// <summary>
+        /// 費目情報データ取得処理
+        /// </summary>
+        /// <returns></returns>
+        async private Task<ObservableCollection<UdtIOKohiDetail>> getKohiList()
+        {
+            //費目情報スプレッドデータ取得
+            this.kohiSpread.CommitCellEdit();
+
+            ObservableCollection<UdtIOKohiDetail> kohiList = null;
+
+            // Called after the pending cell edit is committed, so an edit still open in the spread
+            // is ended before the list is sent.
+            kohiList = await ServiceManager.MibevioServiceClient().getKohiDetail(this.meisaiCalcData.KohiList);
+
+            return kohiList;
+        }
+
+        /// <summary>
+        /// 意匠情報データ取得処理
+        /// </summary>
+        /// <returns></returns>
+        async private Task<ObservableCollection<UdtIOIshikiDetail>> getIshikiList()
+        {
+            //費目情報スプレッドデータ取得
+            this.kohiSpread.CommitCellEdit();
+
+            ObservableCollection<UdtIOIshikiDetail> ishikiList = null;
+
+            // Same order as the cost item fetch: the spread edit is committed first, then the list
+            // is sent.
+            ishikiList = await ServiceManager.MibevioServiceClient().getIshikiDetail(this.meisaiCalcData.IshikiList);
+
+            return ishikiList;
+        }
+
+        /// <summary>
+        /// MM鋼板工事の工事項目取得
+        /// Edit 2018.08.09
+        /// </summary>
+        /// <param name="prmList"></param>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtIOKohiDetail>> getKohiInitialList(IEnumerable<UdtKohiDetailInitialPrm> prmList)
+        {
+            IEnumerable<UdtIOKohiDetail> ret = null;
+
+            PrmSelKohiDetailInitial prm = makingKohiDetailPrm(prmList);
+
+            // The selected value of cmbMeisaiGroup3 is passed as text along with the parameters.
+            ret = await TmkSaveldr.dclEnv.SelKohiDetailInitialAsync(prm, cmbMeisaiGroup3.SelectedValue.ToString());
+
+            return ret;
+        }
     }
 }

@@ -5,6 +5,10 @@
 // Moved here from pieces .3 (execShow and the button handlers) and .10 (setMeisaiIkatsuJoken).
 // setMeisaiIkatsuJoken (screenScrapBiz, CommonElementsBiz) repeats SearchButton_Click (piece .24), which the bulk-search
 // buttons of piece .3 (checkButton_Click, btnTankaToitsu_Click, ...) now call after setting meisaiIkatsuKbn.
+// searchUchiIkatsu/searchMeiIkatsu (piece .7: DataAccessUtility.GetAllKyotsuuBukenAlldataPKey) repeat
+// GetUchiwakeSearchListAsync/GetMeisaiSearchListAsync (piece .22), which SearchButton_Click (piece .24) calls in their
+// place; setTankaAuto (piece .8, uscLineColorData) repeats SetTankaJido (piece .23), which SearchButton_Click calls;
+// getCommentColor (piece .8, an answer of null) repeats GetBukenCommentColorList (piece .23), which SetCommnet (piece .18) calls.
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
 using BRATEFEN;
@@ -504,5 +508,196 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
+
+        /// <summary>
+        /// 該当案件一括の検索
+        /// </summary>
+        private async Task<bool?> searchUchiIkatsu()
+        {
+            // The first lookup is narrowed to the current JIGYOUBU_CD. The second lookup, with
+            // null, runs only when the first finds nothing.
+            var wData = new DataAccessUtility().
+                            GetAllKyotsuuBukenAlldataPKey(7, base.mPanel.BukenInfo.BUKEN_NO, base.mPanel.BukenInfo.JIGYOUBU_CD);
+            if (wData == null || wData.Value.IsNullOrEmpty())
+            {
+                wData = new DataAccessUtility().
+                            GetAllKyotsuuBukenAlldataPKey(7, base.mPanel.BukenInfo.BUKEN_NO, null);
+                if (wData == null || wData.Value.IsNullOrEmpty())
+                {
+                    // false means no project data was found at all. It is distinct from the null
+                    // that searchUchiMei uses.
+                    return false;
+                }
+                else
+                {
+                    // The fallback data is used only if some row's URIAGE_NENDO_CD equals
+                    // LAST_URIAGE_FISCAL_YEAR. Otherwise the method returns false.
+                    var worklist = wData.Value.ToList(new EtyKyotsuuBukenMapper());
+                    foreach (var item in worklist)
+                    {
+                        if (item.URIAGE_NENDO_CD == base.mPanel.BukenInfo.LAST_URIAGE_FISCAL_YEAR)
+                        {
+                            // Once one row matches, parameters are built from all rows, not just
+                            // the matching ones, and every parameter takes the JIGYOUBU_CD of the
+                            // first row.
+                            var table = wData.Value.GroupBy(p => p["BUKEN_NO"])
+                                                .Select(g => new UdtKeyBukenUchiwakePrm { BuknNo = (string)g.Key, JyigyouBu = worklist.First().JIGYOUBU_CD }).ToList();
+                            return await this.getUchiwakeInfData(table);
+                        }
+                    }
+                    return false;
+                }
+            }
+            else
+            {
+                // GroupBy gives one parameter per distinct BUKEN_NO, so five rows over two project
+                // numbers yield two parameters. The cast to string throws if a BUKEN_NO value is
+                // of any other type.
+                var table = wData.Value.GroupBy(p => p["BUKEN_NO"])
+                                    .Select(g => new UdtKeyBukenUchiwakePrm { BuknNo = (string)g.Key, JyigyouBu = base.mPanel.BukenInfo.JIGYOUBU_CD }).ToList();
+                return await this.getUchiwakeInfData(table);
+            }
+        }
+
+        /// <summary>
+        /// 該当明細一括の検索
+        /// </summary>
+        private async Task<bool?> searchMeiIkatsu()
+        {
+            // Same lookup and fallback as searchUchiIkatsu, building detail keys instead of
+            // breakdown keys.
+            var wData = new DataAccessUtility().
+                            GetAllKyotsuuBukenAlldataPKey(7, base.mPanel.BukenInfo.BUKEN_NO, base.mPanel.BukenInfo.JIGYOUBU_CD);
+            if (wData == null || wData.Value.IsNullOrEmpty())
+            {
+                wData = new DataAccessUtility().
+                            GetAllKyotsuuBukenAlldataPKey(7, base.mPanel.BukenInfo.BUKEN_NO, null);
+                if (wData == null || wData.Value.IsNullOrEmpty())
+                {
+                    return false;
+                }
+                else
+                {
+                    var worklist = wData.Value.ToList(new EtyKyotsuuBukenMapper());
+                    foreach (var item in worklist)
+                    {
+                        if (item.URIAGE_NENDO_CD == base.mPanel.BukenInfo.LAST_URIAGE_FISCAL_YEAR)
+                        {
+                            // As in searchUchiIkatsu, one matching fiscal year admits all rows,
+                            // and every key takes the first row's JIGYOUBU_CD.
+                            var table = wData.Value.GroupBy(p => p["BUKEN_NO"])
+                                                .Select(g => new UdtKeyMeisaiInfPrm { BuknNo = (string)g.Key, JyigyouBu = worklist.First().JIGYOUBU_CD }).ToList();
+                            return await this.getMeisaiInfData(table);
+                        }
+                    }
+                    return false;
+                }
+            }
+            else
+            {
+                var table = wData.Value.GroupBy(p => p["BUKEN_NO"])
+                                    .Select(g => new UdtKeyMeisaiInfPrm { BuknNo = (string)g.Key, JyigyouBu = base.mPanel.BukenInfo.JIGYOUBU_CD }).ToList();
+                return await this.getMeisaiInfData(table);
+            }
+        }
+
+        /// <summary>
+        /// Recalculates unit prices on the detail rows that match the condition colours, then
+        /// restores the selection and clears the condition-changed flag.
+        /// </summary>
+        private async Task<bool> setTankaAuto()
+        {
+            return await Task.Run(() =>
+            {
+                // All grid reads and writes run through Dispatcher.Invoke because the WPF controls
+                // belong to the UI thread; the Task.Run wrapper only keeps the caller awaiting,
+                // and the work itself blocks that background thread until the UI thread finishes.
+                this.Dispatcher.Invoke((Action)(() =>
+                {
+                    //最小未満/超え色比較用
+                    UdtLineColor[] lineColorData = new UdtLineColor[this.uscLineColorData.grdData.Items.Count];
+                    // Copy each condition row into a new UdtLineColor so tankaAutoUpdate receives
+                    // its own array of objects rather than the items bound to the grid.
+                    for (int i = 0; i < this.uscLineColorData.grdData.Items.Count; i++)
+                    {
+                        UdtLineColor udtLineColor = new UdtLineColor()
+                        {
+                            // 計上日
+                            LINE_COLOR_KEIJO_DATE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_KEIJO_DATE,
+                            // 校正通信欄
+                            LINE_COLOR_KOUSEI_NOTE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_KOUSEI_NOTE,
+                            // 端数処理
+                            LINE_COLOR_HASU_FLG = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_HASU_FLG,
+                            // 約定No
+                            LINE_COLOR_YAKUJYO_NO = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_YAKUJYO_NO,
+                            // 消費税
+                            LINE_COLOR_SHOUHIZEI_RATE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SHOUHIZEI_RATE,
+                            // 発注者コード
+                            LINE_COLOR_HACCHUSHA_CODE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_HACCHUSHA_CODE,
+                            // 受注者コード
+                            LINE_COLOR_JUCHUSHA_CODE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_JUCHUSHA_CODE,
+                            // 工事場所
+                            LINE_COLOR_KOUJI_PLACE_CODE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_KOUJI_PLACE_CODE,
+                            // 仕入先
+                            LINE_COLOR_SHIIRESAKI_CODE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SHIIRESAKI_CODE,
+                            // 仕入単価
+                            LINE_COLOR_SHIIRE_TANKA = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SHIIRE_TANKA,
+                            // 仕入金額
+                            LINE_COLOR_SHIIRE_KINGAKU = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SHIIRE_KINGAKU,
+                            // 売上単価
+                            LINE_COLOR_URIAGE_TANKA = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_URIAGE_TANKA,
+                            // 売上金額
+                            LINE_COLOR_URIAGE_KINGAKU = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_URIAGE_KINGAKU,
+                            // 請求単価
+                            LINE_COLOR_SEIKYU_TANKA = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SEIKYU_TANKA,
+                            // 請求金額
+                            LINE_COLOR_SEIKYU_KINGAKU = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SEIKYU_KINGAKU,
+                            // 明細校正通信欄
+                            LINE_COLOR_MEISAI_KOUSEI_NOTE = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_MEISAI_KOUSEI_NOTE,
+                            // 備考
+                            LINE_COLOR_KISYATEXT = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_KISYATEXT,
+                            // 改行
+                            LINE_COLOR_KAIGYO_FLG = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_KAIGYO_FLG,
+                            // 消費税課税區分
+                            LINE_COLOR_SHOKEI_KAZEI_KB = ((UdtLineColor)this.uscLineColorData.grdData.Items[i]).LINE_COLOR_SHOKEI_KAZEI_KB
+                        };
+                        lineColorData[i] = udtLineColor;
+                    }
+                    // Clamp the saved row to the last row, so a selection past the end still maps
+                    // to a valid row once the prices are rewritten; with 5 rows and SelectedIndex
+                    // 7, y becomes 4. With no rows y becomes -1.
+                    int y = this.uscTankaPatternMeisai.dgfData.SelectedIndex < this.uscTankaPatternMeisai.dgfData.Items.Count ? this.uscTankaPatternMeisai.dgfData.SelectedIndex : this.uscTankaPatternMeisai.dgfData.Items.Count - 1;
+                    // Capture the active column before the update so focus can return to the same
+                    // cell afterwards; CurrentColumn is read here without a null check.
+                    int active_x = this.uscTankaPatternMeisai.dgfData.CurrentColumn.DisplayIndex;
+                    this.tankaAutoUpdate(lineColorData);//コメント行以外を単価自動更新条件色で単価自動更新
+                    // Clear the current cell before restoring the row selection, so the grid moves
+                    // to the saved row rather than keeping the cell that was active during the
+                    // update.
+                    this.uscTankaPatternMeisai.dgfData.CurrentCell = null;
+                    this.uscTankaPatternMeisai.dgfData.SelectedIndex = y;
+                    // Only restore the cell when a current column still exists after the update;
+                    // GetCell with a missing column would have nothing to focus.
+                    if (!this.uscTankaPatternMeisai.dgfData.CurrentColumn.IsNull())
+                    {
+                        this.uscTankaPatternMeisai.dgfData.CurrentCell = this.uscTankaPatternMeisai.dgfData.GetCell(y, active_x);
+                    }
+                    // 条件変更フラグを初期化
+                    JokenChangeFlg = false;
+                }));
+                // Always returns true once the dispatched work completes; an exception inside the
+                // Invoke surfaces through the awaited task instead.
+                return true;
+            }).ConfigureAwait(true);
+        }
+
+        private async Task<bool?> getCommentColor(WsCommentColor commentInfo)
+        {
+            // Always yields null; the comment colour info is not used.
+            return await Task.Run<bool?>(() =>
+            {
+                return (bool?)null;
+            }).ConfigureAwait(true);
+        }
     }
 }

@@ -4,6 +4,13 @@
 // GetMeisaiSearchListAsync (piece .22). Moved here from pieces .7 (searchUchiMei) and .18 (searchMeisai).
 // setComboAsync (moved from piece .7: DataAccessUtility.GetKyotsuuBukenData, SearchVm) repeats getHanyoNameListAsync
 // (piece .20), which fills the same combos (chikanHohoList ...) from the server; firstShow (piece .15) calls that one.
+// getUchiwakeInfData/getMeisaiInfData (piece .7, SearchVm.SelectWhere*) repeat GetUchiwakeSearchListAsync/
+// GetMeisaiSearchListAsync (piece .22), which Search (piece .16) and SearchButton_Click (piece .24) call in their place.
+// getHanyoNameListAsync of piece .7 (SearchVm.GetHanyoNameAsync) and the first commit's getHanyoNameListAsync(kbnMeiList)
+// of piece .20 (ClientUtility.CreateUri, WSHANYOMEISHO) repeat getHanyoNameListAsync(kbnMeiList) of piece .20, which
+// now asks Z010_HanyoName.svc/GetHanyoNameList. GetBuiCd (piece .6, geneDA) repeats getMasterKbn (piece .20), which the
+// detail search (piece .19) calls; getSedaiKanriDetailMaster (piece .8, DBCommonFunction) repeats
+// GetMstSedaiKanriDetailList (piece .23); getMeisaiKaiInfo/checkMitsumoriKai of piece .12 repeat those of piece .27.
 using BRATEFEN.Utility;
 using BRATEFEN;
 using GC_CLIENT_CUSTOM;
@@ -1092,6 +1099,179 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// 内訳情報データー処理のメソッド
+        /// </summary>
+        async Task<bool?> getUchiwakeInfData(IEnumerable<UdtKeyBukenUchiwakePrm> uPrm)
+        {
+            // ResultList is read only after the view model call completes, and the method always
+            // returns true.
+            await base.SearchVm.SelectWhereUchiwakeListAsync(uPrm, base.mPanel.BukenInfo.JIGYOUBU_CD);
+
+            base.ResultList = base.SearchVm.ConditionInf.ResultList;
+
+            // 明細の場合は画面Synch
+            base.isScrSynch.IsChecked = true;
+
+            return true;
+        }
+
+        /// <summary>
+        /// 明細情報データー処理のメソッド
+        /// </summary>
+        async Task<bool?> getMeisaiInfData(IEnumerable<UdtKeyMeisaiInfPrm> mPrm)
+        {
+            // Same sequence as getUchiwakeInfData, using detail keys.
+            await base.SearchVm.SelectWhereMeisaiInfListAsync(mPrm, base.mPanel.BukenInfo.JIGYOUBU_CD);
+
+            base.ResultList = base.SearchVm.ConditionInf.ResultList;
+
+            // 明細の場合は画面Synch
+            base.isScrSynch.IsChecked = true;
+
+            return true;
+        }
+
+        /// <summary>
+        /// 汎用名称リストを取得
+        /// </summary>
+        async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
+        {
+            // The title is set after this await, so it shows BUKEN_NO as it stands once the names
+            // have loaded.
+            await base.SearchVm.GetHanyoNameAsync(kbnMeiList);
+
+            // ウィンドウタイトルの部分コードを設定する
+            this.Title = "コード検索 - " + base.SearchVm.MeisaiInf.BUKEN_NO;
+
+            return base.SearchVm.HanyoNameList;
+        }
+
+        /// <summary>
+        /// Posts the requested code numbers to the shared-name service. Returns null when the
+        /// response has no usable content, which the caller treats as failure.
+        /// </summary>
+        private async Task<IEnumerable<UdtHanyoNameRet>> getHanyoNameListAsync(IEnumerable<UdtHanyoNamePrm> kbnMeiList)
+        {
+            using (var client = new K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient())
+            {
+                // A using block disposes the client after the response body has been read.
+                var uri = ClientUtility.CreateUri(ClientParameterUtility.GetServiceUrl(WebServiceName.WSHANYOMEISHO, MethodName.GETHANYONAMELIST));
+
+                string sendData = CommonUtility.SerializeJson(new WsHanyoMeisho(kbnMeiList));
+
+                // 通信
+                HttpResponseMessage response = await client.PostXmlAsync(uri, sendData);
+
+                // nullチェック
+                if (response.Content == null
+                    || response.Content.ToString() == string.Empty)
+                {
+                    // Returns null rather than an empty array, so callers must check for null.
+                    return null;
+                }
+
+                // Stringに
+                string jsonObj = await response.Content.ReadAsStringAsync();
+
+                // XML形式のReturnObjectが送られてくるはずなのでDeserialize
+                return CommonUtility.DeserializeXmlNotNull<UdtHanyoNameRet[]>(jsonObj);
+            }
+        }
+
+        /// <summary>
+        /// 部位コードの汎用コード化を取得する
+        /// </summary>
+        public async Task<string> GetBuiCd(string buiNm)
+        {
+            // The table is read again on every call. A caller that loops over many rows pays for
+            // one read per row.
+            var list = await geneDA.DataReadAsync(CMTR01Definition.TYPE_CODE.BUI);
+            var item = list.Find(c => c.ItemField.FLD_ITEM_TXT == buiNm);
+            if (item != null)
+                return item.HeaderField.FLD_CODE;
+
+            return "";
+        }
+
+        /// <summary>
+        /// 世代管理明細マスターデータを取得する
+        /// </summary>
+        /// <returns>世代管理明細マスターデータ</returns>
+        private async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
+        {
+            // Runs the master data fetch off the UI thread; ConfigureAwait(true) resumes on the UI
+            // context so callers can touch controls with the result.
+            return await Task.Run(() =>
+            {
+                return DBCommonFunction.GetMtSedaiKanriDetailData();
+            }).ConfigureAwait(true);
+        }
+
+        /// <summary>
+        /// Xmlから若番判定情報を取得
+        /// </summary>
+        /// <param name="infList"></param>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtUchiwakemeisaiKaiJugde>> getMeisaiKaiInfo(IEnumerable<UdtIOMeisaiInf> infList)
+        {
+            #region 入力項目リスト作成
+
+            // 若番判定に必要な項目のリスト作成
+            var selectProNameList = new List<string>
+            {
+                "#MITSUMORI_SNO",
+                "#KAI_NO",
+                "#UCHIWAKEMEISAI_KBN",
+                "#KAI_KBN",
+                "#UCHIWAKEMEISAI_ID"
+            };
+
+            // #から始まるのを除去
+            selectProNameList =
+                selectProNameList.Select(s => s.Replace("#", "")).ToList();
+
+            // entity生成時に設定される内訳明細KBNを除去（引数で渡した場合、この値を使うため）
+            var fInfList = new List<UdtIOMeisaiInf>();
+            foreach (var inf in infList)
+            {
+                // This changes the caller's objects as well as the list sent to the server, so the
+                // items in infList leave with UCHIWAKEMEISAI_KBN set to null.
+                inf.UCHIWAKEMEISAI_KBN = null;
+                fInfList.Add(inf);
+            }
+
+            #endregion
+
+            // クライアント⇒サーバー　若番判定
+            var response = await ClientUtility.PostAsyncToObj<IEnumerable<UdtUchiwakemeisaiKaiJugde>>(KarnUrl.CheckMeisaiKai, fInfList, selectProNameList);
+            // A missing response, a server error or a missing result all give null, so callers
+            // must check for null rather than for an empty list.
+            if (response == null || response.HasError == true || response.RetValue == null)
+                return null;
+
+            // サーバー判定結果を返す
+            return response.RetValue;
+        }
+
+        /// <summary>
+        /// 若番判定チェック項目
+        /// </summary>
+        /// <param name="info"></param>
+        /// <returns></returns>
+        private async Task<IEnumerable<UdtUchiwakemeisaiKaiJugde>> checkMitsumoriKai(IEnumerable<UdtUchiwakemeisaiKaiJugde> info)
+        {
+            // 最大若番を求める
+            decimal maxValue = 1;
+            // When the list is empty the maximum stays at 1. In every case the input list is
+            // returned unchanged.
+            if (info.Count() > 0)
+                maxValue = info.Max(a => a.KAI_NO);
+
+            // リターンを返す
+            return info;
         }
     }
 }

@@ -145,22 +145,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタデータをデータベースへ書き込み
-        /// </summary>
-        /// <param name="updateDataList">単価マスタ配列</param>
-        /// <returns>true or false</returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKenTankaMeisaiInf> updateDataList)
-        {
-            // The whole list goes in one request, so the server receives inserts, updates and
-            // deletes together.
-            var response = await Common.Utility.EsHttpClient.Instance.SendRequestAsync(this, K_ESCOMPASS_CLIENT_LIB.Constant.ServiceConstant.E050_MST_TANKA_WRITE_MST_TANKA, updateDataList);
-
-            //リターンコードを取得
-            var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
-            return status != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E045_WRITE_MST_KEN_MEISHO.NG.ToString();
-        }
-
-        /// <summary>
         /// スプレッドへ行追加
         /// </summary>
         public override void AddRowMasterSpread()

@@ -85,6 +85,31 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// マスタ反映
+        /// </summary>
+        /// <param name="updateDataList">更新データリスト</param>
+        /// <returns>bool</returns>
+        protected async Task<bool> writeMstData(IEnumerable<UdtMstKenTankaMeisaiInf> updateDataList)
+        {
+            // 編集データをDBに反映
+            var client = EsHttpClient.Instance;
+
+            // The whole update list is sent in one request. Each row's UPDATE_CD tells the service
+            // what to do with it.
+            var ret = await client.SendRequestAsync(this, "E050_MstKenTankaMeisaiInf.svc/WriteMstMainteKenTanka", updateDataList);
+            string status = ServiceUtility.GetStatus(ret);
+
+            // Enum.Parse throws if the status text is not a member name of the enum, so an
+            // unexpected reply raises an exception instead of returning false.
+            if ((ServiceStatusConstant.K0E0_WRITE_MST_KAMOKU_KENSAKU)Enum.Parse(typeof(ServiceStatusConstant.K0E0_WRITE_MST_KAMOKU_KENSAKU), status) ==
+                ServiceStatusConstant.K0E0_WRITE_MST_KAMOKU_KENSAKU.ERROR)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// マスタ取込（エクセル）
         /// </summary>
         public async override Task<bool> ImportMasterDataMain()

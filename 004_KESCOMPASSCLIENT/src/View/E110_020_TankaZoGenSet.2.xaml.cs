@@ -326,61 +326,6 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 見積・外部見積書データの更新
-        /// </summary>
-        private async Task<IEnumerable<UdtWriteMitsumoriRet>> updateHikakuData()
-        {
-            // 更新用データが無い場合
-            if (this.wsUchiData.UchiwakeList.Count() == 0 && this.wsMeiData.MeisaiList.Count() == 0 &&
-                this.wsUchiData.UchiwakeDetailList.Count() == 0 && this.wsMeiData.MeisaiDetailList.Count() == 0 &&
-                this.wsUchiData.UchiwakeTekiyoList.Count() == 0 && this.wsMeiData.MeisaiTekiyoList.Count() == 0)
-                    
-
-            {
-                // Null, not an empty list, means nothing was sent, so callers must check for null.
-                return null;
-            }
-
-            IEnumerable<UdtWriteMitsumoriRet> retList = null;
-
-                // Both modes call the same service operation; only the payload type differs.
-                switch (uchiMeiKbn)
-                {
-                    case UCHIMEI_KBN.UCHIWAKE:
-                        // ■■■ サーバー処理 ■■■
-                        // 内訳更新処理
-                        retList = await this.writeMitsumoriData(new WsWriteMitsumoriPrm { BukenNo = this.mitPanel.BukenInfo.BUKEN_NO, UchiwakeInf = this.wsUchiData.UchiwakeList, UchiwakeDetail = this.wsUchiData.UchiwakeDetailList, UchiwakeTekiyo = this.wsUchiData.UchiwakeTekiyoList });
-                        break;
-
-                    case UCHIMEI_KBN.MEISAI:
-                        // ■■■ サーバー処理 ■■■
-                        // 明細更新処理
-                        retList = await this.writeMitsumoriData(new WsWriteMitsumoriPrm { BukenNo = this.mitPanel.BukenInfo.BUKEN_NO, MeisaiInf = this.wsMeiData.MeisaiList, MeisaiDetail = this.wsMeiData.MeisaiDetailList, MeisaiTekiyo = this.wsMeiData.MeisaiTekiyoList });
-                        break;
-                }
-
-            // Stays null when uchiMeiKbn is neither mode.
-            return retList;
-
-
-
-        }
-
-        /// <summary>
-        /// 見積データの更新（E010_Mitsumori.svc/WriteMitsumoriData）
-        /// </summary>
-        /// <param name="prm">更新データ</param>
-        /// <returns>更新結果（失敗時null）</returns>
-        private async Task<IEnumerable<UdtWriteMitsumoriRet>> writeMitsumoriData(WsWriteMitsumoriPrm prm)
-        {
-            var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.E010_MITSUMORI_WRITE_DATA, prm);
-            if ((ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA), ServiceUtility.GetStatus(response))
-                != ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA.Normal)
-                return null;
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtWriteMitsumoriRet>>(response);
-        }
-
-        /// <summary>
         /// 更新区分を初期化
         /// </summary>
         private void resetUpdateCd()

@@ -212,5 +212,41 @@ namespace K_ESCOMPASS_CLIENT.View
             return;
         }
 
+        private async Task<IEnumerable<UdtWriteMitsumoriRet>> updateHikakuData()
+        {
+            var servicePath = "E010_Mitsumori.svc/WriteMitsumoriData";
+            var httpClient = EsHttpClient.Instance;
+            var writeMitsumoriPrm = new WsWriteMitsumoriPrm();
+            // Only the lists for the current mode are sent. The lists for the other mode are left
+            // unset on the request.
+            switch (this.uchiMeiKbn)
+            {
+                case UCHIMEI_KBN.UCHIWAKE:
+                    writeMitsumoriPrm.UchiwakeInf = this.wsUchiData.UchiwakeList;
+                    writeMitsumoriPrm.UchiwakeDetail = this.wsUchiData.UchiwakeDetailList;
+                    writeMitsumoriPrm.UchiwakeTekiyo = this.wsUchiData.UchiwakeTekiyoList;
+                    break;
+                case UCHIMEI_KBN.MEISAI:
+                    writeMitsumoriPrm.MeisaiInf = this.wsMeiData.MeisaiList;
+                    writeMitsumoriPrm.MeisaiDetail = this.wsMeiData.MeisaiDetailList;
+                    writeMitsumoriPrm.MeisaiTekiyo = this.wsMeiData.MeisaiTekiyoList;
+                    break;
+            }
+            writeMitsumoriPrm.Option_Cd = 0;
+            var result = await httpClient.SendRequestAsync(this, servicePath, writeMitsumoriPrm);
+            var status = ServiceUtility.GetStatus(result);
+
+            // The status string must name a member of E010_WRITE_MITSUMORI_DATA, or Enum.Parse
+            // throws. An ERROR status and a missing response body both give null to the caller.
+            if ((ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA), status) == ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA.ERROR
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtWriteMitsumoriRet>>(result) == null)
+            {
+                return null;
+            }
+            // The response body is parsed a second time here. The result of the null check above
+            // is not reused.
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtWriteMitsumoriRet>>(result);
+        }
+
     }
 }

@@ -164,5 +164,68 @@ namespace K_ESCOMPASS_CLIENT.View
         
         #endregion
 
+
+        /// <summary>
+        /// 最新世代取得
+        /// </summary>
+        /// <returns>最新世代番号（取得できない場合は0）</returns>
+        private async Task<int> getSedaiSaishin()
+        {
+            var client = EsHttpClient.Instance;
+            HttpResponseMessage response = await client.SendRequestAsync<int?>(this, "K0E0_SedaiSaishin.svc/GetSedaiListSaishin", 18);
+            string status = ServiceUtility.GetStatus(response);
+
+            // A status of ERROR or a missing body both yield 0; callers then request masters for
+            // generation 0.
+            if ((ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN), status) == ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN.ERROR
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response) == null)
+            {
+                return 0;
+            }
+
+            IEnumerable<UdtSedaiRet> sedaiRetList = ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response);
+            // Only the first returned row is used, so the service is relied on to put the latest
+            // generation first; an empty list would make First throw.
+            return sedaiRetList.First().SEDAI_NO.Value;
+        }
+
+        /// <summary>
+        /// 種目リスト取得
+        /// </summary>
+        /// <param name="sedai">世代番号</param>
+        /// <returns>種目リスト</returns>
+        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList(int sedai)
+        {
+            var client = EsHttpClient.Instance;
+            var key = new WsMstShumokuKamokuSaimokuKey
+            {
+                SEDAI_NO = sedai,
+                ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>
+                {
+                    new UdtShumokuKamokuSaimokuPrm
+                    {
+                        SHUMOKU_CD = null,
+                        KAMOKU_CD = null,
+                        SAIMOKU_CD = null
+                    }
+                }
+            };
+
+            HttpResponseMessage response = await client.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", key);
+            string status = ServiceUtility.GetStatus(response);
+
+            if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR
+                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response) == null)
+            {
+                // マスタ取得エラー
+                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                // The window is closed and null is returned, so callers assign null as an items
+                // source.
+                this.Close();
+                return null;
+            }
+
+            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response);
+        }
     }
 }

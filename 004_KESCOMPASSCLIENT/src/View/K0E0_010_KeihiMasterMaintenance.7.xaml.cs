@@ -34,95 +34,30 @@ namespace K_ESCOMPASS_CLIENT.View
         #region サービスリクエスト
 
         /// <summary>
-        /// 種目・科目・細目マスタの最新世代を取得
+        /// 経費データ取得
         /// </summary>
-        /// <returns>最新世代(取得できない場合は0)</returns>
-        private async Task<int> getSedaiSaishin()
-        {
-            var client = EsHttpClient.Instance;
-
-            // 種目・科目・細目マスタ(マスタ区分18)の最新世代を問い合わせる
-            int? sedai = 18;
-            var response = await client.SendRequestAsync(this, "K0E0_SedaiSaishin.svc/GetSedaiListSaishin", sedai);
-
-            var statusCode = ServiceUtility.GetStatus(response);
-
-            if ((ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN), statusCode) == ServiceStatusConstant.K0E0_GET_SEDAI_LIST_SAISHIN.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response) == null)
-            {
-                return 0;
-            }
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response).First().SEDAI_NO.Value;
-        }
-
-        /// <summary>
-        /// 種目マスタを取得
-        /// </summary>
-        /// <param name="sedai">世代</param>
-        /// <returns>種目マスタ</returns>
-        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList(int sedai)
-        {
-            var client = EsHttpClient.Instance;
-
-            WsMstShumokuKamokuSaimokuKey key = new WsMstShumokuKamokuSaimokuKey();
-            key.SEDAI_NO = sedai;
-            key.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm> { new UdtShumokuKamokuSaimokuPrm() };
-
-            var response = await client.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", key);
-
-            var statusCode = ServiceUtility.GetStatus(response);
-
-            if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), statusCode) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response) == null)
-            {
-                MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-
-                this.Close();
-                return null;
-            }
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response);
-        }
-
-        /// <summary>
-        /// 経費マスタを取得(選択中の世代)
-        /// </summary>
-        /// <returns>経費マスタ(グループ、表示順)</returns>
         private async Task<IEnumerable<UdtMstKeihi>> getMstKeihi()
         {
             var client = EsHttpClient.Instance;
 
+            // The generation goes out as a nullable int to match the service parameter; the
+            // unboxing cast still requires a selected value.
             var response = await client.SendRequestAsync(this, "K0E0_MstKeihi.svc/GetMstKeihiList", (int?)(int)this.sedaiList.SelectedValue);
-
+            
             var statusCode = ServiceUtility.GetStatus(response);
 
+            // An empty but non-null list counts as success, so a generation with no expense rows
+            // loads an empty grid.
             if ((ServiceStatusConstant.K0E0_MST_KEIHI)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_KEIHI), statusCode) == ServiceStatusConstant.K0E0_MST_KEIHI.SERVICE_ERROR || ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeihi>>(response) == null)
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-
                 this.Close();
                 return null;
             }
-
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeihi>>(response)
-                                 .OrderBy(row => row.GRP)
-                                 .ThenBy(row => row.DISP_NO)
-                                 .ToList();
-        }
-
-        /// <summary>
-        /// 経費マスタを更新
-        /// </summary>
-        /// <param name="updateDataList">更新データ</param>
-        /// <returns>true：成功/false：失敗</returns>
-        private async Task<bool> writeMstData(IEnumerable<UdtMstKeihi> updateDataList)
-        {
-            var client = EsHttpClient.Instance;
-
-            var response = await client.SendRequestAsync(this, "K0E0_MstKeihi.svc/WriteMstKeihi", updateDataList);
-
-            var statusCode = ServiceUtility.GetStatus(response);
-
-            return (ServiceStatusConstant.K0E0_MST_KEIHI_WRITE)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_KEIHI_WRITE), statusCode) != ServiceStatusConstant.K0E0_MST_KEIHI_WRITE.SERVICE_ERROR;
+            else
+            {
+                return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKeihi>>(response);
+            }
         }
 
         /// <summary>

@@ -258,5 +258,32 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return true;
         }
+
+        /// <summary>
+        /// データベース更新処理
+        /// </summary>
+        /// <param name="updateDataList"></param>
+        /// <returns></returns>
+        private async Task<bool> writeMstData(IEnumerable<UdtMstKeihi> updateDataList)
+        {
+            // 保存処理
+            var httpClient = EsHttpClient.Instance;
+            // One request carries both the deletions and the inserts, so the server receives the
+            // whole replacement set at once.
+            var writeResult = await httpClient.SendRequestAsync<IEnumerable<UdtMstKeihi>>(this
+                                                                                         , "K0E0_MstKeihi.svc/WriteMstKeihi"
+                                                                                         , updateDataList);
+
+            // 処理結果取得
+            var strStatus = C1.GetStatus(writeResult);
+            // Enum.Parse throws if the status string is not a member of the enum. Only NG counts
+            // as failure, and any other member is treated as success.
+            if ((ServiceStatusConstant.K0E0_MST_KEIHI)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_KEIHI), strStatus)
+                == ServiceStatusConstant.K0E0_MST_KEIHI.NG)
+            {
+                return false;
+            }
+            return true;
+        }
     }
 }

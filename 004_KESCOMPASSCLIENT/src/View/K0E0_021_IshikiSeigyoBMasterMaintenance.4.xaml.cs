@@ -66,10 +66,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     var highGenerationNo = sedaiKanriList.Where(x => x.HAIFU_BU_FLAG == ItemConstant.MINUS_ONE).FirstOrDefault().SEDAI_NO;
 
                     //種目データ取得
-                    this.shumokuCombo.ItemsSource = await this.GetMstShumokuList(highGenerationNo);
+                    this.shumokuCombo.ItemsSource = await this.getShumokuList(highGenerationNo);
 
                     // 科目データを取得する
-                    this.shiborikomiKamokuList = await this.GetMstKamokuList(highGenerationNo);
+                    this.shiborikomiKamokuList = await this.getKamokuList(highGenerationNo);
 
                     // 科目データを取得する
                     // 絞り込み用のデータを作成する為のため、科目データを再取得する
@@ -111,6 +111,99 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Rethrown unchanged; the catch adds no handling of its own.
                 throw;
+            }
+        }
+
+        /// <summary>
+        /// 種目リストの取得
+        /// </summary>
+        /// <returns>種目リスト</returns>
+        private async Task<IEnumerable<UdtMstShumoku>> getShumokuList(int? sedaiNo)
+        {
+            //通信クラスのインスタンス化
+            EsHttpClient http = EsHttpClient.Instance;
+
+            //検索条件取得
+            WsMstShumokuKamokuSaimokuKey key = new WsMstShumokuKamokuSaimokuKey();
+            // .Value throws InvalidOperationException when no generation number was found, so a
+            // null SEDAI_NO fails here before any request is sent.
+            key.SEDAI_NO = sedaiNo.Value;
+            UdtShumokuKamokuSaimokuPrm prm = new UdtShumokuKamokuSaimokuPrm()
+            {
+                SHUMOKU_CD = null,
+                KAMOKU_CD = null,
+                SAIMOKU_CD = null
+            };
+            // A single parameter with every code null is sent, which requests the list unfiltered
+            // for the given generation.
+            key.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { prm };
+
+            //取得処理
+            HttpResponseMessage response = await http.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", key);
+
+            // The status string is parsed into the service's own status enum on the next line.
+            string status = ServiceUtility.GetStatus(response);
+
+            // Enum.Parse throws when the status string names no member of this enum, and that
+            // exception reaches the caller instead of the error dialog below.
+            if (((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) != ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR) && (ServiceUtility.GetResponseObject <IEnumerable<UdtMstShumoku >>(response) != null))
+            {
+                // The body is deserialized a second time here, once for the null check above and
+                // once for the value returned.
+                return ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response);
+            }
+            else
+            {
+                System.Windows.MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
+                // The window is closed but null still goes back to the caller, so getMasterData
+                // keeps running after Close and assigns null as the combo ItemsSource.
+                return null;
+            }
+            
+        }
+
+        /// <summary>
+        /// 科目リストの取得
+        /// </summary>
+        /// <param name="sedaiNo"></param>
+        /// <returns>科目リスト</returns>
+        private async Task<IEnumerable<UdtMstKamoku>> getKamokuList(int? sedaiNo)
+        {
+            //通信クラスのインスタンス化
+            EsHttpClient http = EsHttpClient.Instance;
+
+            //検索条件取得
+            WsMstShumokuKamokuSaimokuKey key = new WsMstShumokuKamokuSaimokuKey();
+            // Same rule as the 種目 lookup: a null generation number throws here rather than being
+            // sent to the service.
+            key.SEDAI_NO = sedaiNo.Value;
+            UdtShumokuKamokuSaimokuPrm prm = new UdtShumokuKamokuSaimokuPrm()
+            {
+                SHUMOKU_CD = null,
+                KAMOKU_CD = null,
+                SAIMOKU_CD = null
+            };
+            // Same unfiltered single-parameter key as the 種目 request.
+            key.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { prm };
+
+            //取得処理
+            HttpResponseMessage response = await http.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstKamokuList", key);
+
+            // The status string is parsed into the 科目 service's status enum on the next line.
+            string status = ServiceUtility.GetStatus(response);
+
+            if (((ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST), status) != ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST.ERROR) && (ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response) != null))
+            {
+                return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response);
+            }
+            else
+            {
+                // The dialog and Close happen here, so the caller gets null and has to keep going
+                // without a 科目 list.
+                System.Windows.MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                this.Close();
+                return null;
             }
         }
     }

@@ -24,50 +24,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sedaiNo"></param>
         /// <returns></returns>
-        private async Task<IEnumerable<UdtMstShumoku>> GetMstShumokuList(int? sedaiNo)
-        {
-            var httpClient = EsHttpClient.Instance;
-            var param = new WsMstShumokuKamokuSaimokuKey()
-            {
-                SEDAI_NO = sedaiNo.Value,
-            };
-            param.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { new UdtShumokuKamokuSaimokuPrm() };
-
-            HttpResponseMessage response = await httpClient.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstShumokuList", param);
-            var status = ServiceUtility.GetStatus(response);
-            if ((ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_SHUMOKU_LIST.ERROR
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response) == null)
-            {
-                System.Windows.MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR,
-                    MessageBoxButton.OK, MessageBoxImage.Hand);
-                this.Close();
-                return null;
-            }
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstShumoku>>(response);
-        }
-
-        private async Task<IEnumerable<UdtMstKamoku>> GetMstKamokuList(int? sedaiNo)
-        {
-            var httpClient = EsHttpClient.Instance;
-            var param = new WsMstShumokuKamokuSaimokuKey()
-            {
-                SEDAI_NO = sedaiNo.Value,
-            };
-            param.ShumokuKamokuSaimokuPrm = new List<UdtShumokuKamokuSaimokuPrm>() { new UdtShumokuKamokuSaimokuPrm() };
-
-            HttpResponseMessage response = await httpClient.SendRequestAsync(this, "K0E0_MstShumokuKamokuSaimoku.svc/GetMstKamokuList", param);
-            var status = ServiceUtility.GetStatus(response);
-            if ((ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST), status) == ServiceStatusConstant.K0E0_GET_MST_KAMOKU_LIST.ERROR
-                || ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response) == null)
-            {
-                System.Windows.MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR,
-                    MessageBoxButton.OK, MessageBoxImage.Hand);
-                this.Close();
-                return null;
-            }
-            return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response);
-        }
-
         private async Task<IEnumerable<UdtMstSaimoku>> GetMstSaimokuList(int? sedaiNo)
         {
             //通信クラス
