@@ -1,6 +1,8 @@
 // Out of the build: members of E015_020_ShiborikomiList written for another product (ApiAccess, KEY_MITSUMORI, SYMETEC_NO, sim1..sim4);
 // ChangeSimulationAsyncLoad repeats updateListAndSim (piece .13), which E070_000_SimulationFunc's narrowing cases call,
 // and GetHanyoNameList repeats getHanyoMeishoAsync (piece .13). Moved here from piece .9.
+// updateShiborikomiData of piece .5 (WsWriteMitsumori.WriteMitsumoriAsync) repeats updateShiborikomiData (piece .12,
+// E010_Mitsumori.svc/WriteMitsumoriData), which the save of piece .12 calls.
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Controls;
 using IG_CLIENT_CUSTOM;
@@ -130,6 +132,25 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet>> GetHanyoNameList(List<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm> hanyoNamePrmList)
         {
             return await ApiAccess.Post<IEnumerable<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet>>(K_ESCOMPASS_COMMON_LIB.ApiInterface.Constants.API.HANYONAME_GET_ARRAY, hanyoNamePrmList);
+        }
+
+        /// <summary>
+        /// 更新処理
+        /// </summary>
+        private async Task<IEnumerable<UdtWriteMitsumoriRet>> updateShiborikomiData()
+        {
+            SOUDAN_HEADER chk_header = new SOUDAN_HEADER();
+            chk_header.SOUDAN_KBN = (uchiMeiKbn == UCHIMEI_KBN.UCHIWAKE) ? SOUDAN_KBN.UCHIWAKE_INPUT : SOUDAN_KBN.MEISAI_INPUT;
+            chk_header.BUKEN_NO = mitPanel.BukenInfo.BUKEN_NO;
+
+            //データ更新処理
+            WsWriteMitsumori service = new WsWriteMitsumori();
+            // This sends the updateList built by setUpdateData or setClearData. One of them must
+            // run first, or updateList is null or out of date. chk_header is built but not passed
+            // to the service.
+            var result = await service.WriteMitsumoriAsync(updateList, WsConst.API_TIMEOUT);
+
+            return result;
         }
     }
 }
