@@ -364,8 +364,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="execType">処理区分</param>
         public async System.Threading.Tasks.Task Execute(EXEC_TYPE execType)
         {
-            // The method name is read for logging; the body does no work for any execType.
             string straMethodName = MethodBase.GetCurrentMethod().Name;
+            await menu_Click(execType);
         }
 
         #region << メソッド >>

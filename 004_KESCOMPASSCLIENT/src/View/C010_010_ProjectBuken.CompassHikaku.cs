@@ -207,27 +207,48 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// CP 収集データを読む。読み先のサービスがないため、読めなかった (NG) を返す。
+        /// 選んでいる物件の CP 収集データを読む (C000_ReadBukenDataRecord と同じサービス、読めないときは NG)
         /// </summary>
-        private Task<WsBaseResponse> getCpCollectionFromServer()
+        private async Task<WsBaseResponse> getCpCollectionFromServer()
         {
-            return Task.FromResult(toResponse(null));
+            int? bukenNo = (this.bukenSpread.SelectedItem as UdtIOProjectBukenInf_List)?.BUKEN_NO;
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.C000_COMMON_GET_BUKEN_FOR_COLLECT, bukenNo);
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.BRINETRO_BUKEN_RECORD)
+            {
+                response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.C000_COMMON_GET_BUKEN_FOR_COLLECT_Brinetro, bukenNo);
+            }
+            if ((ServiceStatusConstant.C130_SYSTEM_MST_EXPORT)Enum.Parse(typeof(ServiceStatusConstant.C130_SYSTEM_MST_EXPORT), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.C130_SYSTEM_MST_EXPORT.FAIL)
+            {
+                return toResponse(null);
+            }
+            return toResponse(ServiceUtility.GetResponseObject<WsCPCollection>(response));
         }
 
         /// <summary>
-        /// 建物情報リストを読む。読み先のサービスがないため、読めなかった (NG) を返す。
+        /// 建物情報リスト (利用者リスト) を読む。setUserInfList が読めなかったときは NG。
         /// </summary>
-        private Task<WsBaseResponse> getKentikuData()
+        private async Task<WsBaseResponse> getKentikuData()
         {
-            return Task.FromResult(toResponse(null));
+            WsUserInfList userInfList = await this.setUserInfList();
+            return toResponse(userInfList.MstUserInf == null ? null : userInfList);
         }
 
         /// <summary>
-        /// PJ 番号・建物番号・建物名・部品コードの重複を確かめる。確かめるサービスがないため、重複なし (OK) を返す。
+        /// PJ 番号・建物番号・建物名・部品コードの重複をサーバーで確かめる (C030_BukenUpdate.svc/CheckDuplicateBukenNm)。
+        /// 重複があるとき RESULTS_OK_1、ないとき RESULTS_OK、サーバーが NG のとき RESULTS_NG。
         /// </summary>
-        private Task<WsBaseResponse> getCheckedProjectBukenNoWithServer(int? projectNo, int? bukenNo, string buildName, string costBuhinCode)
+        private async Task<WsBaseResponse> getCheckedProjectBukenNoWithServer(int? projectNo, int? bukenNo, string buildName, string costBuhinCode)
         {
-            return Task.FromResult(new WsBaseResponse { ResultsCode = WsConst.RESULTS_OK });
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.C030_BUKENUPDATE_CHECK_DUPLICATE_BUKEN_NM, new UdtBukenInf[]
+            {
+                new UdtBukenInf { PROJECT_NO = projectNo, BUKEN_NO = bukenNo, BUKEN_NM_1 = buildName, COST_BUHIN_CODE = costBuhinCode }
+            });
+            if ((ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM)Enum.Parse(typeof(ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.C030_CHECK_DUPLICATE_BUKEN_NM.NG)
+            {
+                return new WsBaseResponse { ResultsCode = WsConst.RESULTS_NG };
+            }
+            var duplicates = ServiceUtility.GetResponseObject<IEnumerable<UdtIOProjectBukenInf>>(response);
+            return new WsBaseResponse { ResultsCode = duplicates != null && duplicates.Any() ? WsConst.RESULTS_OK_1 : WsConst.RESULTS_OK };
         }
 
         /// <summary>

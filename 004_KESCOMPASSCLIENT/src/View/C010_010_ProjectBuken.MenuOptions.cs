@@ -305,11 +305,20 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 見積比較画面を表示した後の処理
+        /// 選んでいる物件の見積比較画面 (比較表 G050_010) を表示する
         /// </summary>
         private void execMitsumoriHikakuWindow()
         {
             activeMode = PJ_BK_MODE.BUKEN;
+            UdtIOProjectBukenInf_List bukenInf = this.bukenSpread.SelectedItem as UdtIOProjectBukenInf_List;
+            if (bukenInf == null)
+            {
+                return;
+            }
+            var hikakuHyo = new G050_010_HikakuHyo(bukenInf);
+            hikakuHyo.Owner = this;
+            hikakuHyo.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            hikakuHyo.ShowDialog();
         }
     }
 }

@@ -72,11 +72,15 @@ namespace K_ESCOMPASS_CLIENT.View
         private static class QueryUtilClient
         {
             /// <summary>
-            /// 問合せを実行する。このプログラムには問合せを受けるサービスがないため、結果なし (null) を返す。
+            /// 外部参照権限を問い合わせる。この問合せ (ストアドプロシージャ) を受けるサービスはないため、
+            /// ログインユーザーの物件管理権限 (KengenUtility.HasBukenManage) で答える: 権限がないとき KENGEN_FLG は true。
             /// </summary>
             public static Task<DataTable> TableWriteQueryAsync(Parameter parameter)
             {
-                return Task.FromResult<DataTable>(null);
+                DataTable table = new DataTable();
+                table.Columns.Add("KENGEN_FLG", typeof(bool));
+                table.Rows.Add(!KengenUtility.HasBukenManage());
+                return Task.FromResult(table);
             }
         }
 

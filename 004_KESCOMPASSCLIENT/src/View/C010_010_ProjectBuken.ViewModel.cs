@@ -334,26 +334,38 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// フォルダを登録して一覧を再表示する
+            /// フォルダを登録して (C020_ProjectUpdate.svc/WriteProjectInf) 一覧を再表示する
             /// </summary>
             public async Task<ProjectBukenResult<ProjectBukenMessageList>> InsertFolderAsync(VmTree<UdtProjectInf> folderInf)
             {
-                var res = new ProjectBukenResult<ProjectBukenMessageList> { Success = folderInf != null, Result = new ProjectBukenMessageList() };
-                if (folderInf != null)
+                UdtProjectInf written = folderInf == null ? null : await owner.updateProjectInfAsync(folderInf.Tree);
+                var res = new ProjectBukenResult<ProjectBukenMessageList> { Success = written != null, Result = new ProjectBukenMessageList() };
+                if (written != null)
                 {
-                    await owner.refreshTree(folderInf.Tree);
+                    await owner.refreshTree(written);
                     res.Result.Add(Message.IC010_003);
+                }
+                else
+                {
+                    res.ResultList.Add(Message.EZ999_006);
                 }
                 return res;
             }
 
             /// <summary>
-            /// 親部単位を登録する
+            /// 親部単位をフォルダの下に登録し (C020_ProjectUpdate.svc/WriteProjectInf)、親部単位一覧を再表示する
             /// </summary>
             public async Task<ProjectBukenResult<OyaBukenInsertResult>> InsertProjectBukenAsync(int oyaProjectNo, WsBukkenSelectInf_NT info)
             {
+                UdtProjectInf written = await owner.updateProjectInfAsync(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO, PROJECT_LEV = info.PROJECT_LEV });
+                if (written == null)
+                {
+                    var failed = new ProjectBukenResult<OyaBukenInsertResult> { Success = false };
+                    failed.ResultList.Add(Message.EZ999_006);
+                    return failed;
+                }
                 await owner.refreshOyaBukenSpread(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO }, false);
-                var row = owner.SelectedPjList;
+                var row = (owner.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.PROJECT_NO == written.PROJECT_NO) ?? owner.SelectedPjList;
                 var res = new ProjectBukenResult<OyaBukenInsertResult> { Success = row != null, Result = new OyaBukenInsertResult() };
                 if (row != null)
                 {
@@ -396,21 +408,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 案件から部単位を登録し、登録した行を返す
+            /// 案件の下に部単位を登録し (C030_BukenUpdate.svc/WriteBukenInf)、登録した行を返す
             /// </summary>
             public async Task<ProjectBukenResult<UdtBukenInf_DispBukenTab>> InsertBukenFromPjAsync(WsClassInf_NT classInf, int? folderNo, bool different, bool? honban)
             {
-                await owner.refreshBukenSpread(owner.SelectedPjList);
-                var row = owner.SelectedBkList;
-                var res = new ProjectBukenResult<UdtBukenInf_DispBukenTab> { Success = row != null };
-                if (row != null)
+                UdtBukenInf written = await owner.updateProjectBukenAsync(new UdtBukenInf { PROJECT_NO = folderNo ?? classInf.BukkenSelectInf.PROJECT_NO });
+                var res = new ProjectBukenResult<UdtBukenInf_DispBukenTab> { Success = written != null };
+                if (written != null)
                 {
-                    var inf = new UdtBukenInf_DispBukenTab { PROJECT_NO = row.PROJECT_NO, EDA_NO = row.EDA_NO, PROJECT_LEV = row.PROJECT_LEV, BUKEN_NO = row.BUKEN_NO, RIREKI_PROJECT_NO = row.RIREKI_PROJECT_NO };
-                    res.Result = inf;
+                    await owner.refreshBukenSpread(owner.SelectedPjList);
+                    var row = (owner.bukenSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.BUKEN_NO == written.BUKEN_NO);
+                    res.Result = new UdtBukenInf_DispBukenTab { PROJECT_NO = written.PROJECT_NO, EDA_NO = row?.EDA_NO, PROJECT_LEV = row?.PROJECT_LEV, BUKEN_NO = written.BUKEN_NO, RIREKI_PROJECT_NO = row?.RIREKI_PROJECT_NO };
                 }
                 else
                 {
-                    res.ResultList.Add(Message.IC010_003);
+                    res.ResultList.Add(Message.EZ999_006);
                 }
                 return res;
             }
@@ -441,27 +453,35 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 提出見積に登録する (結果はグループ番号)
+            /// 基の部単位を提出 (トーゴー) 見積に登録する (C030_BukenUpdate.svc/UpdateTogoCheck、結果はグループ番号)
             /// </summary>
-            public Task<ProjectBukenResult<int?>> InsertTogoMitsumoriAsync(string tblNm, UdtProjectInf pjInf, UdtIOProjectBukenInf_List baseInfo, int layoutNo)
+            public async Task<ProjectBukenResult<int?>> InsertTogoMitsumoriAsync(string tblNm, UdtProjectInf pjInf, UdtIOProjectBukenInf_List baseInfo, int layoutNo)
             {
-                return Task.FromResult(new ProjectBukenResult<int?> { Success = pjInf?.PROJECT_NO != null, Result = pjInf?.PROJECT_NO });
+                bool written = pjInf?.PROJECT_NO != null && baseInfo != null && await owner.UpdateTogoCheckAsync(new UdtBukenInf(baseInfo));
+                var res = new ProjectBukenResult<int?> { Success = written, Result = written ? pjInf.PROJECT_NO : null };
+                if (!written)
+                {
+                    res.ResultList.Add(Message.EZ999_006);
+                }
+                return res;
             }
 
             /// <summary>
-            /// 評価登録を表示する
+            /// 評価登録 (発注先評価更新画面 C043_010) を表示する
             /// </summary>
-            public Task<object> HyokaTorokuAsync(ViewModelHelper helper, Action kyodoKigyotai, Action gotoBukkenTab, UdtKengenInf kengenInf, int layoutVersion, int layerLevel, bool isExclude, int? iokandaKbn)
+            public async Task<object> HyokaTorokuAsync(ViewModelHelper helper, Action kyodoKigyotai, Action gotoBukkenTab, UdtKengenInf kengenInf, int layoutVersion, int layerLevel, bool isExclude, int? iokandaKbn)
             {
-                return Task.FromResult<object>(kengenInf);
+                await owner.showopenGaisaizaiKenkaUpdateDialog();
+                return kengenInf;
             }
 
             /// <summary>
-            /// 評価検索を表示する
+            /// 評価検索 (発注先評価検索画面 C044_010) を表示する
             /// </summary>
-            public Task<object> HyokaKensakuAsync(ViewModelHelper helper, Action kyodoKigyotai, Action gotoBukkenTab, UdtKengenInf kengenInf, int layoutVersion, int layerLevel, bool isExclude, int? iokandaKbn)
+            public async Task<object> HyokaKensakuAsync(ViewModelHelper helper, Action kyodoKigyotai, Action gotoBukkenTab, UdtKengenInf kengenInf, int layoutVersion, int layerLevel, bool isExclude, int? iokandaKbn)
             {
-                return Task.FromResult<object>(kengenInf);
+                await owner.showopenGaisaizaiKenkaKensakuDialog();
+                return kengenInf;
             }
 
             /// <summary>
