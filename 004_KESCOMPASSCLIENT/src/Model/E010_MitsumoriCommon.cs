@@ -3568,8 +3568,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>工事</summary>
             KOJI = 3,
 
-            /// <summary>解説</summary>
-            KAISETSU = 4,
+            /// <summary>階層を移動できる内訳（E010_010_KaisoIdo: MAX_KAISO_UCHIWAKE まで、内訳のメニュー conMenuCompassU から）</summary>
+            KAISETSU = UCHIWAKE,
 
             /// <summary>表紙摘要</summary>
             HYOSHI_TEKIYOU = 5,

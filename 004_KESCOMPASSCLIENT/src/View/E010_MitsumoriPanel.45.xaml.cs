@@ -47,6 +47,19 @@ namespace K_ESCOMPASS_CLIENT.View
         private const string CONTEXT_COMPASS_MEISAI = "conMenuCompassM";
         #endregion
 
+        /// <summary>
+        /// 内訳メニューの階層移動（上へ・下へ）: 見積入力画面の階層移動コマンド（E010_010_KaisoIdo）を実行する
+        /// </summary>
+        private void cMenuComUKaisoIdo_Click(object sender, RoutedEventArgs e)
+        {
+            var vm = this.Win.MitViewModel;
+            object prm = ((FrameworkElement)sender).Name == "cMenuComUKaisoIdoUp" ? vm.PrmKaisoIdoUp : vm.PrmKaisoIdoDown;
+            if (vm.CmdCmdKaisoIdo != null && vm.CmdCmdKaisoIdo.CanExecute(prm))
+            {
+                vm.CmdCmdKaisoIdo.Execute(prm);
+            }
+        }
+
         #region ツリー関連処理
         #region 内訳ツリードロップ処理
         /// <summary>
