@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Net.Http;
+using System.Text;
+using BRATEFEN.Utility;
 using System.Runtime.Serialization.Json;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -27,6 +30,22 @@ namespace Tests.CommonLibData
             Assert.Equal(2, meisai.KEI_KBN);
             Assert.Equal("01", meisai.HASU_CHOSEI_CD);
             Assert.True(meisai.KARAGYO_FLG);
+        }
+
+        [Fact]
+        public void EstimateTreeAnswerIsReadWithEachNode()
+        {
+            // the answer of E010_Mitsumori.svc/GetMitsumoriTree, read as the estimate panel reads it
+            var response = new HttpResponseMessage
+            {
+                Content = new StringContent("{\"UchiwakeTreeList\":[{\"UCHIWAKE_NO\":1,\"UCHIWAKE_NM\":\"建築\"},{\"UCHIWAKE_NO\":2,\"OYA_UCHIWAKE_NO\":1,\"UCHIWAKE_NM\":\"躯体\",\"BI_KIN\":1200.5}]}", Encoding.UTF8)
+            };
+
+            var tree = ServiceUtility.GetResponseObject<WsMitsumoriTree>(response).UchiwakeTreeList.ToList();
+
+            Assert.Equal(new[] { "建築", "躯体" }, tree.Select(n => n.UCHIWAKE_NM));
+            Assert.Equal(1, tree[1].OYA_UCHIWAKE_NO);
+            Assert.Equal(1200.5m, tree[1].BI_KIN);
         }
 
         [Fact]

@@ -54,7 +54,10 @@ namespace Tests.Start
             var systemLib = Assembly.Load("SYSTEM_LIB");
             using (var resources = new ResourceReader(systemLib.GetManifestResourceStream("SYSTEM_LIB.g.resources")))
             {
-                Assert.Contains("img/splashscreen.png", resources.Cast<DictionaryEntry>().Select(entry => (string)entry.Key));
+                var keys = resources.Cast<DictionaryEntry>().Select(entry => (string)entry.Key).ToList();
+                Assert.Contains("img/splashscreen.png", keys);
+                // the version window Z060_010 shows /SYSTEM_LIB;component/img/system_01.png
+                Assert.Contains("img/system_01.png", keys);
             }
             // the menu the login opens (B010_010_EscortMenu) and the windows it opens read their logo and icon by name
             Assert.NotNull(systemLib.GetManifestResourceStream("SYSTEM_LIB.img.system_01.png"));
