@@ -99,9 +99,9 @@ namespace K_ESCOMPASS_CLIENT.Command
                     this.Win.ActivePanel.meisaiUndoRedo.UpdateFlg = 0;
 
                 }
-                else
+                else if (!await this.Win.ActivePanel.SaveByOverWrite())
                 {
-                    await this.Win.ActivePanel.SaveByOverWrite();
+                    MessageBox.Show(this.Win, Resource.Message.EZ999_006, Resource.Display.DLG_SAVE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 }
 
             }

@@ -720,8 +720,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 return true;
             });
-            // 反映した見積を保存先へ書く（SaveDataAsync → E010_Mitsumori.svc/WriteMitsumoriData）
-            return reflected && await this.SaveDataAsync(false);
+            // 反映した見積を保存先へ書く: 通常モードは見積更新（UpdateMitsumori: 書いた結果の番号を反映して読み直す）、ほかのモードは SaveDataAsync
+            if (!reflected) return false;
+            return ShoriMode == E010_MitsumoriCommon.SHORI_MODE.NORMAL ? await this.UpdateMitsumoriAsync(false) : await this.SaveDataAsync(false);
         }
 
         /// <summary>
