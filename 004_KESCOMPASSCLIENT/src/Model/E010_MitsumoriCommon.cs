@@ -3565,8 +3565,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>集計書</summary>
             SHUKEI = 2,
 
-            /// <summary>工事</summary>
-            KOJI = 3,
+            /// <summary>工事の範囲を選んで数量0の行を消す内訳（E010_010_CompassFunction の DELETE_SURYO_ZERO: 選んだ内訳の番号で E085_010 が消す）</summary>
+            KOJI = UCHIWAKE,
 
             /// <summary>階層を移動できる内訳（E010_010_KaisoIdo: MAX_KAISO_UCHIWAKE まで、内訳のメニュー conMenuCompassU から）</summary>
             KAISETSU = UCHIWAKE,
