@@ -522,10 +522,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>台帳からのヘッダーの作成</summary>
         private static class BaseLogic
         {
-            /// <summary>台帳からヘッダーを作る</summary>
+            /// <summary>台帳からヘッダーを作る（台帳の同じ名前・型の値をヘッダーに写す）</summary>
             public static E010_MitsumoriHeader CreateUdtIOUchiwakeHeader(object ledger)
             {
-                return new E010_MitsumoriHeader();
+                var header = new E010_MitsumoriHeader();
+                SYMETEC_COMMON_LIB.Utility.DataObjectUtility.CopyDataObject(ledger, header);
+                return header;
             }
         }
 
