@@ -82,5 +82,23 @@ namespace Tests.Start
                 .Select(item => (string)item.GetType().GetProperty("ThemeID").GetValue(item));
             Assert.Contains((string)Setting("THEME_ID"), ids);
         }
+
+        private static string Text(string resourceClass, string key)
+        {
+            return (string)Client.GetType("K_ESCOMPASS_CLIENT.Resource." + resourceClass)
+                .GetProperty(key, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        [Fact]
+        public void MainMenuAndMasterScreensReadTheirTexts()
+        {
+            // B010_010_EscortMenu.setWindowText: string.Format(Display.BTN_PROJECT, project, building)
+            Assert.Equal("プロジェクト・物件", string.Format(Text("Display", "BTN_PROJECT"), "プロジェクト", "物件"));
+            // the menus' warning when no building is selected: string.Format(Message.WB010_001, building)
+            Assert.Equal("物件を選択してください。", string.Format(Text("Message", "WB010_001"), "物件"));
+            // a master screen's title and its export file (E043_010 through its base)
+            Assert.NotEmpty(Text("MstDisplay", "WIN_K0A0_018_BUKEN"));
+            Assert.EndsWith(".xlsx", Text("MstFiles", "FILE_MST_KYOURYOKU_GYOUSHA"));
+        }
     }
 }

@@ -513,8 +513,12 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (this.headerBindObject2 != null)
             {
-                header.NEBIKI_KG = this.headerBindObject2.NEBIKI_KG;
-                header.MOKUHYO_KG = this.headerBindObject2.MOKUHYO_KG;
+                // 値引・目標金額はパネルの端数処理で丸めるので、パネルを持つヘッダーに写す
+                var unyou = new E010_MitsumoriHeader(this);
+                SYMETEC_COMMON_LIB.Utility.DataObjectUtility.CopyDataObject(header, unyou);
+                unyou.NEBIKI_KG = this.headerBindObject2.NEBIKI_KG;
+                unyou.MOKUHYO_KG = this.headerBindObject2.MOKUHYO_KG;
+                return unyou;
             }
             return header;
         }
