@@ -63,6 +63,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ExcelExportInfo = new VmExcelExportInfo();
             // Starts as an empty list so later filters and serialisation never see null.
             this.excelTeikyo = new List<UdtExcelTeikyo>();
+            this.mCommonInstance.Deal.Screen = this;
             InitializeComponent();
         }
 
@@ -251,6 +252,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 m5RaBtnGrpInfoOff.Visibility = Visibility.Visible;
                 m5RaBtnGrpInfoOn.Visibility = Visibility.Hidden;
             }
+
+            // 画面初期表示（コンボボックス、印刷設定、内訳指定、物件設定）
+            this.initializeDisplay();
         }
 
         /// <summary>

@@ -39,14 +39,19 @@ namespace K_ESCOMPASS_CLIENT.View
             public DealInfo Deal { get; } = new DealInfo();
         }
 
-        /// <summary>出力履歴・印刷設定・内訳指定の確認（履歴は持たないため、いずれも成功を返す）</summary>
+        /// <summary>出力履歴・印刷設定・内訳指定の確認（画面のサーバー呼び出しを画面のスレッドで実行し、その成否を返す）</summary>
         private class DealInfo
         {
-            public CL.DataAccess.Result<bool> deleteExcelOutputRireki(string connectInfo, string selectId) => new CL.DataAccess.Result<bool>(true);
+            /// <summary>呼び出す画面</summary>
+            public H040_010_ExcelExportDetail Screen { get; set; }
 
-            public CL.DataAccess.Result<bool> getPrintSeteiInf(string connectInfo) => new CL.DataAccess.Result<bool>(true);
+            public CL.DataAccess.Result<bool> deleteExcelOutputRireki(string connectInfo, string selectId) => this.Run(this.Screen.DeleteExistDataFromHistory);
 
-            public CL.DataAccess.Result<bool> getUchiwakeShiteiInf(string connectInfo) => new CL.DataAccess.Result<bool>(true);
+            public CL.DataAccess.Result<bool> getPrintSeteiInf(string connectInfo) => this.Run(this.Screen.GetPrintSeteiData);
+
+            public CL.DataAccess.Result<bool> getUchiwakeShiteiInf(string connectInfo) => this.Run(this.Screen.GetShiteiUchiwakeTree);
+
+            private CL.DataAccess.Result<bool> Run(Func<Task<bool>> call) => new CL.DataAccess.Result<bool>(this.Screen.Dispatcher.Invoke(call).Result);
         }
 
         /// <summary>出力情報</summary>
