@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private List<UdtBunyaDaiChuShoBunruiTree> mstList = new List<UdtBunyaDaiChuShoBunruiTree>();
 
         public K0D0_001_BunyaMasterMaintenance(WindowMode mode)
-            : base(mode)
+            : base(WindowMode.REFERENCE)
         {
             this.contentArea.Content = this.masterSpread;
         }
@@ -46,7 +46,15 @@ namespace K_ESCOMPASS_CLIENT.View
         protected override void pasteUpdate_Click(object sender, RoutedEventArgs e) { }
         protected override void pasteInsert_Click(object sender, RoutedEventArgs e) { }
         public override void PrivateReadOnly() { }
-        public override void PrivateReference() { }
+
+        /// <summary>
+        /// 参照専用（基底が編集・取込・出力を止める）：並べ替え・絞り込み・検索もこの一覧にはないため止める
+        /// </summary>
+        public override void PrivateReference()
+        {
+            this.sortAndFilter.IsEnabled = false;
+            this.searchArea.IsEnabled = false;
+        }
 
         /// <summary>
         /// マスタデータ取得（K0E0_MstBuzai.svc/GetBunyaDaiChuShoSaiBunruiTree）
