@@ -99,9 +99,10 @@ namespace K_ESCOMPASS_CLIENT.View
             this.bukenSeteiInf = bukenSetei;
         }
 
-        /// <summary>見積意識一覧を読み込む</summary>
-        private void ReadInInitData(object data)
+        /// <summary>見積一式の印字情報の一覧を読み込む（印字一式のリストと出力情報が読む）</summary>
+        private void ReadInInitData(List<VmMitsumoriIshikiUchiInjiInf> data)
         {
+            this.mitsumoriIshikiUchiInjiInf = data;
         }
 
         /// <summary>見積履歴のコンボボックスを作り直す</summary>
@@ -129,9 +130,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
         }
 
-        /// <summary>印刷設定を反映する</summary>
-        private void resetPrintSetei(object printSetei)
+        /// <summary>印刷一式設定を反映する（出力情報と出力先が読む）</summary>
+        private void resetPrintSetei(List<UdtMstPrintIshikiSetei> printSetei)
         {
+            this.mstPrintIshikiSetei = printSetei;
         }
 
         /// <summary>変換マスタバージョンの入力可否</summary>

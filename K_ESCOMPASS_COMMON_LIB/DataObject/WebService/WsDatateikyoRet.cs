@@ -1,4 +1,5 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
@@ -93,7 +94,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// 見積一式IchiranData
         /// </summary>
         [DataMember]
-        public string MitsumoriIshikiIchiranData { get; set; }
+        public List<VmMitsumoriIshikiUchiInjiInf> MitsumoriIshikiIchiranData { get; set; }
 
         /// <summary>
         /// MotoKyotsuData

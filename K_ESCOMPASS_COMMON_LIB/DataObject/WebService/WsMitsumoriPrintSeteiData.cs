@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
         /// MsPm見積Print設定Data
         /// </summary>
         [DataMember]
-        public string MsPmMitsumoriPrintSeteiData { get; set; }
+        public List<UdtMstPrintIshikiSetei> MsPmMitsumoriPrintSeteiData { get; set; }
 
         /// <summary>
         /// bangoタイプMst
