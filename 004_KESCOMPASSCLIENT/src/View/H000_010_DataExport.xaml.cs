@@ -291,6 +291,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // 提供先一覧データ作成
             this.provAgencyList.DataContext = this.createProvAgencyDataSource();
 
+            // 一式印字設定（出力時の印字形式の元）
+            this.getBindingComboBoxAsync();
+
             // 表データ出力先データ作成
             this.writeOfferPlace.DataContext = this.createOfferPlaceDataSource();
 
@@ -1051,9 +1054,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
-            // Setting DialogResult closes the dialog with true only after all checks have passed.
-            this.DialogResult = true;
-            return;
+            // チェックを通ったら出力を開始する（出力できたら画面を閉じる）
+            ExportStart_Click(sender, e);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Json;
@@ -166,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             List<UdtHanyoNameRet> crankCommentList = null;
 
-            crankCommentList = (List<UdtHanyoNameRet>)await this.getHanyoNameAsync(prm);
+            crankCommentList = (await this.getHanyoNameAsync(prm))?.ToList();
             this.mstPrintIshikiSetei = new List<UdtMstPrintIshikiSetei>();
             for (int i = 0; i < crankCommentList.Count; i++)
             {
