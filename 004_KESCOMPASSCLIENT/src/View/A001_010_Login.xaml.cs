@@ -70,8 +70,9 @@ namespace K_ESCOMPASS_CLIENT.View
             Properties.Settings.Default.LOGIN_USER_ID = this.userId.Text;
             Properties.Settings.Default.Save();
 
-            // メインメニュー (B010_010_EscortMenu: 各サブメニューを開く) を開く
-            new B010_010_EscortMenu().Show();
+            // メインメニュー (B010_010_EscortMenu: 各サブメニューを開く) を主画面として開く
+            app.MainWindow = new B010_010_EscortMenu();
+            app.MainWindow.Show();
         }
 
         /// <summary>

@@ -781,6 +781,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// メインメニューが持つ案件・物件情報 (分析表等と同じくアプリケーションの選択中の案件・物件)
+        /// </summary>
+        public Tuple<UdtProjectInf, UdtBukenInf> GetData()
+        {
+            return Tuple.Create(((App)Application.Current).projectInfo, ((App)Application.Current).bukenInfo);
+        }
+
+        /// <summary>
         /// 物件情報取得
         /// </summary>
         /// <param name="bukenNo">物件番号</param>

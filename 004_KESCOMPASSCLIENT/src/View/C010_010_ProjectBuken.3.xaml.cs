@@ -18,7 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using PARTS_COMMON = K_ESCOMPASS_CLIENT_LIB.Constant.PARTS_COMMON;
-using MainWindow = K_ESCOMPASS_CLIENT.View.B010_010_MainMenu;
+using MainWindow = K_ESCOMPASS_CLIENT.View.B010_010_EscortMenu;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
