@@ -436,11 +436,16 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 更新した部単位を一覧に反映する
+            /// 更新した部単位 (書き込みの応答) の名称を一覧の行に反映する
             /// </summary>
             public void UpdateBuken(UdtBukenInf buken)
             {
                 BKBNO = buken?.BUKEN_NO;
+                var row = PgetDetailBukenFromEditWindows<UdtIOProjectBukenInf_List>(buken);
+                if (row != null)
+                {
+                    row.BUKEN_NM_1 = buken.BUKEN_NM_1;
+                }
             }
 
             /// <summary>
@@ -485,7 +490,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// フォルダの編集画面を表示する
+            /// フォルダの編集画面 (C020_010_ProjectUpdate: C000_Common.svc/GetProjectInf で読み、C020_ProjectUpdate.svc/WriteProjectInf で書く) を表示し、書いた場合はツリーを再表示する
             /// </summary>
             public async Task ProjectBukenEditShow(string partNo, Action missMatch, Action<UdtProjectInf> dispPjInfo, Action<UdtProjectInf> editProjectInfo, Func<IList<int?>> getIds, VmTree<UdtProjectInf> node)
             {
@@ -496,11 +501,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 dispPjInfo(node.Tree);
                 editProjectInfo(node.Tree);
-                await owner.refreshTree(node.Tree);
+                var window = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.UPDATE, node.Tree.OYA_PROJECT_NO, node.Tree.PROJECT_NO) { Owner = owner };
+                if (window.ShowDialog() == true)
+                {
+                    await owner.refreshTree(node.Tree);
+                }
             }
 
             /// <summary>
-            /// 部単位の編集前に部単位情報を取得する (取得できない場合は null)
+            /// 部単位の編集前に部単位の番号を取得する (編集画面 C020_010_BukkenEdit がこの番号で部単位を読む、取得できない場合は null)
             /// </summary>
             public Task<WsClassInf_NT> ProjectBukenEditShow(string partNo, Action missMatch, Action<UdtProjectInf> dispPjInfo, Action<UdtProjectInf> editProjectInfo, Func<IList<int?>> getIds, WsBukkenSelectInf_NT info, GC_CLIENT_CUSTOM.KSpreadGrid sp)
             {
@@ -512,6 +521,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 var inf = new WsClassInf_NT();
                 inf.BukkenSelectInf.PROJECT_NO = row.PROJECT_NO;
+                inf.BukkenSelectInf.NAIYO_PROJECT_NO = row.PROJECT_NO;
+                inf.BukkenSelectInf.NAIYO_BUKEN_NO = row.BUKEN_NO;
                 inf.BukkenSelectInf.NAIYO_UPDATE_YMDHMS = row.BUKEN_UPDATE_YMDHMS;
                 inf.BukkenSelectInf.CLIENT_CASH = row.BUKEN_KAITEI_NO == row.LAST_BUKEN_KAITEI_NO;
                 return Task.FromResult(inf);
