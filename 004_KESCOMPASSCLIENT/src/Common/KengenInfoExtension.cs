@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.Common
         /// </summary>
         public static UdtKengenInf CreateKengenInfo205(this UdtIOProjectBukenInf buken)
         {
-            return new UdtKengenInf { EDA_NO = buken.EDA_NO };
+            return new UdtKengenInf { EDA_NO = buken.EDA_NO, BUKEN_NO = buken.BUKEN_NO };
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.Common
         /// </summary>
         public static UdtKengenInf CreateKengenInfo305(this UdtIOProjectBukenInf buken, long role, bool readOnly, bool isBuken, object kyodoKigyotaiNo = null)
         {
-            return new UdtKengenInf { EDA_NO = buken.EDA_NO };
+            return new UdtKengenInf { EDA_NO = buken.EDA_NO, BUKEN_NO = buken.BUKEN_NO };
         }
 
         /// <summary>

@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
@@ -303,7 +305,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 排他グループを入れ替える (取得できない権限情報の場合は false)
+            /// 排他グループを入れ替える: 取得している排他を解除し、部単位の権限情報ならその部単位の排他を取る
+            /// (E010_Mitsumori.svc/AddHaita。権限情報がない場合・他のユーザーが排他を取っている場合は false)。
+            /// 案件・フォルダの排他を取るエンドポイントはないため、部単位Noのない権限情報はグループとして持つだけ
             /// </summary>
             public bool SwapHaitaGroup(object kengenInf)
             {
@@ -311,17 +315,43 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     return false;
                 }
-                haitaGroups.Clear();
+                UnLocks();
+                int? bukenNo = (kengenInf as UdtKengenInf)?.BUKEN_NO;
+                if (bukenNo != null && !Task.Run(() => SendHaitaAsync(ServiceConstant.E010_MITSUMORI_ADD_HAITA, new WsKeyBukenUchiwakePrm { Info = HaitaKey(bukenNo), panelCount = 1 })).GetAwaiter().GetResult())
+                {
+                    return false;
+                }
                 haitaGroups.Add(kengenInf);
                 return true;
             }
 
             /// <summary>
-            /// 取得している排他を解除する
+            /// 取得している部単位の排他を解除する (E010_Mitsumori.svc/DelHaita)
             /// </summary>
             public void UnLocks()
             {
+                foreach (int? bukenNo in haitaGroups.OfType<UdtKengenInf>().Select(k => k.BUKEN_NO).Where(no => no != null))
+                {
+                    Task.Run(() => SendHaitaAsync(ServiceConstant.E010_MITSUMORI_DEL_HAITA, HaitaKey(bukenNo))).GetAwaiter().GetResult();
+                }
                 haitaGroups.Clear();
+            }
+
+            /// <summary>
+            /// 部単位全体 (内訳Noなし) の排他キー
+            /// </summary>
+            private static UdtKeyBukenUchiwakePrm[] HaitaKey(int? bukenNo)
+            {
+                return new[] { new UdtKeyBukenUchiwakePrm { BUKEN_NO = bukenNo } };
+            }
+
+            /// <summary>
+            /// 排他の取得・解除を送り、成功したかを返す (呼び出し元は待つため、UI スレッドでなく Task.Run から画面なしで送る)
+            /// </summary>
+            private static async Task<bool> SendHaitaAsync<T>(string requestUri, T prm)
+            {
+                var response = await EsHttpClient.Instance.SendRequestAsync((Window)null, requestUri, prm);
+                return ServiceUtility.GetStatus(response) == ServiceStatusConstant.E010_ADD_HAITA.成功.ToString();
             }
 
             /// <summary>
