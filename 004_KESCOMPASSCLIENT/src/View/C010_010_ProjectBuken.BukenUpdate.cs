@@ -14,16 +14,16 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class C010_010_ProjectBuken : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
-        /// 物件情報を書き込み、書き込んだ物件情報を返す (失敗時は null)
+        /// 物件情報を書き込み、書き込んだ物件情報 (応答) を返す (成功以外・応答がない場合は null)
         /// </summary>
         private async Task<UdtBukenInf> updateProjectBukenAsync(UdtBukenInf bukenInf)
         {
             var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.C030_BUKENUPDATE_UPDATE_BUKEN_INF, bukenInf);
-            if ((ServiceStatusConstant.C030_UPDATE_BUKEN_INF)Enum.Parse(typeof(ServiceStatusConstant.C030_UPDATE_BUKEN_INF), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.C030_UPDATE_BUKEN_INF.ERROR)
+            if ((ServiceStatusConstant.C030_UPDATE_BUKEN_INF)Enum.Parse(typeof(ServiceStatusConstant.C030_UPDATE_BUKEN_INF), ServiceUtility.GetStatus(response)) != ServiceStatusConstant.C030_UPDATE_BUKEN_INF.SUCCESS)
             {
                 return null;
             }
-            return ServiceUtility.GetResponseObject<UdtBukenInf>(response) ?? bukenInf;
+            return ServiceUtility.GetResponseObject<UdtBukenInf>(response);
         }
     }
 }

@@ -383,19 +383,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 親部単位をフォルダの下に登録し (C020_ProjectUpdate.svc/WriteProjectInf)、親部単位一覧を再表示する
+            /// 親部単位 (物件階層) を親の下に登録し (C020_ProjectUpdate.svc/WriteProjectInf)、親部単位一覧を再表示する
+            /// (親は info のフォルダ、フォルダがない場合は oyaProjectNo)
             /// </summary>
             public async Task<ProjectBukenResult<OyaBukenInsertResult>> InsertProjectBukenAsync(int oyaProjectNo, WsBukkenSelectInf_NT info)
             {
-                UdtProjectInf written = await owner.updateProjectInfAsync(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO, PROJECT_LEV = info.PROJECT_LEV });
-                if (written == null)
+                int? oya = info.PROJECT_NO ?? oyaProjectNo;
+                UdtProjectInf written = await owner.updateProjectInfAsync(new UdtProjectInf { OYA_PROJECT_NO = oya, PROJECT_LEV = ClientConstant.PROJECT_LEV_BUKEN });
+                if (written?.PROJECT_NO == null)
                 {
                     var failed = new ProjectBukenResult<OyaBukenInsertResult> { Success = false };
                     failed.ResultList.Add(Message.EZ999_006);
                     return failed;
                 }
-                await owner.refreshOyaBukenSpread(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO }, false);
-                var row = (owner.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.PROJECT_NO == written.PROJECT_NO) ?? owner.SelectedPjList;
+                await owner.refreshOyaBukenSpread(new UdtProjectInf { OYA_PROJECT_NO = oya }, false);
+                var row = (owner.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.PROJECT_NO == written.PROJECT_NO);
                 var res = new ProjectBukenResult<OyaBukenInsertResult> { Success = row != null, Result = new OyaBukenInsertResult() };
                 if (row != null)
                 {
