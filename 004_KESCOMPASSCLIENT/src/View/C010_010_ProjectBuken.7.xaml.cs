@@ -397,9 +397,8 @@ namespace K_ESCOMPASS_CLIENT.View
             WsCPCollection cpData = new WsCPCollection();
 
             // Data is fetched at least twice. The first non-empty fetch is stored, and the next
-            // one is compared on SAISHU_UPDATE_DATE of the first row. The loop ends only after
-            // that second fetch matches. An empty first fetch leaves Count at 0, so the next pass
-            // is treated as a first fetch again.
+            // one is compared on SAISHU_UPDATE_DATE of the first row. The loop ends after that
+            // second fetch matches, or at once when the first fetch is empty (nothing to compare).
             bool loop = true;
             while (loop)
             {
@@ -447,12 +446,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // データを取得
                     cpData = tmpCpCollectionData;
+                    loop = cpData.WsCpData.Count != 0;
                 }
                 else
                 {
                     // 既に取得している場合は最終更新日を比較
                     // 異なっていれば、データが更新されているので警告する
-                    if (cpData.WsCpData[0].SAISHU_UPDATE_DATE != tmpCpCollectionData.WsCpData[0].SAISHU_UPDATE_DATE)
+                    if (cpData.WsCpData[0].SAISHU_UPDATE_DATE != tmpCpCollectionData.WsCpData.FirstOrDefault()?.SAISHU_UPDATE_DATE)
                     {
                         object[] options = { Properties.Resources.MitsumoriHikakuKaisi, Properties.Resources.WarningKentikuDataKoushin, Properties.Resources.RETRY, Properties.Resources.CANCEL};
                         ((App)Application.Current).Loadingdlg.Visibility = Visibility.Hidden;
