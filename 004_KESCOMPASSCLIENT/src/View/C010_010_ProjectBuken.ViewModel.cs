@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common;
+using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.Constant;
@@ -303,7 +305,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 排他グループを入れ替える (取得できない権限情報の場合は false)
+            /// 排他グループを入れ替える: 取得している排他を解除し、部単位の権限情報ならその部単位の排他を取る
+            /// (E010_Mitsumori.svc/AddHaita。権限情報がない場合・他のユーザーが排他を取っている場合は false)。
+            /// 案件・フォルダの排他を取るエンドポイントはないため、部単位Noのない権限情報はグループとして持つだけ
             /// </summary>
             public bool SwapHaitaGroup(object kengenInf)
             {
@@ -311,17 +315,43 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     return false;
                 }
-                haitaGroups.Clear();
+                UnLocks();
+                int? bukenNo = (kengenInf as UdtKengenInf)?.BUKEN_NO;
+                if (bukenNo != null && !Task.Run(() => SendHaitaAsync(ServiceConstant.E010_MITSUMORI_ADD_HAITA, new WsKeyBukenUchiwakePrm { Info = HaitaKey(bukenNo), panelCount = 1 })).GetAwaiter().GetResult())
+                {
+                    return false;
+                }
                 haitaGroups.Add(kengenInf);
                 return true;
             }
 
             /// <summary>
-            /// 取得している排他を解除する
+            /// 取得している部単位の排他を解除する (E010_Mitsumori.svc/DelHaita)
             /// </summary>
             public void UnLocks()
             {
+                foreach (int? bukenNo in haitaGroups.OfType<UdtKengenInf>().Select(k => k.BUKEN_NO).Where(no => no != null))
+                {
+                    Task.Run(() => SendHaitaAsync(ServiceConstant.E010_MITSUMORI_DEL_HAITA, HaitaKey(bukenNo))).GetAwaiter().GetResult();
+                }
                 haitaGroups.Clear();
+            }
+
+            /// <summary>
+            /// 部単位全体 (内訳Noなし) の排他キー
+            /// </summary>
+            private static UdtKeyBukenUchiwakePrm[] HaitaKey(int? bukenNo)
+            {
+                return new[] { new UdtKeyBukenUchiwakePrm { BUKEN_NO = bukenNo } };
+            }
+
+            /// <summary>
+            /// 排他の取得・解除を送り、成功したかを返す (呼び出し元は待つため、UI スレッドでなく Task.Run から画面なしで送る)
+            /// </summary>
+            private static async Task<bool> SendHaitaAsync<T>(string requestUri, T prm)
+            {
+                var response = await EsHttpClient.Instance.SendRequestAsync((Window)null, requestUri, prm);
+                return ServiceUtility.GetStatus(response) == ServiceStatusConstant.E010_ADD_HAITA.成功.ToString();
             }
 
             /// <summary>
@@ -353,19 +383,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 親部単位をフォルダの下に登録し (C020_ProjectUpdate.svc/WriteProjectInf)、親部単位一覧を再表示する
+            /// 親部単位 (物件階層) を親の下に登録し (C020_ProjectUpdate.svc/WriteProjectInf)、親部単位一覧を再表示する
+            /// (親は info のフォルダ、フォルダがない場合は oyaProjectNo)
             /// </summary>
             public async Task<ProjectBukenResult<OyaBukenInsertResult>> InsertProjectBukenAsync(int oyaProjectNo, WsBukkenSelectInf_NT info)
             {
-                UdtProjectInf written = await owner.updateProjectInfAsync(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO, PROJECT_LEV = info.PROJECT_LEV });
-                if (written == null)
+                int? oya = info.PROJECT_NO ?? oyaProjectNo;
+                UdtProjectInf written = await owner.updateProjectInfAsync(new UdtProjectInf { OYA_PROJECT_NO = oya, PROJECT_LEV = ClientConstant.PROJECT_LEV_BUKEN });
+                if (written?.PROJECT_NO == null)
                 {
                     var failed = new ProjectBukenResult<OyaBukenInsertResult> { Success = false };
                     failed.ResultList.Add(Message.EZ999_006);
                     return failed;
                 }
-                await owner.refreshOyaBukenSpread(new UdtProjectInf { OYA_PROJECT_NO = info.PROJECT_NO }, false);
-                var row = (owner.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.PROJECT_NO == written.PROJECT_NO) ?? owner.SelectedPjList;
+                await owner.refreshOyaBukenSpread(new UdtProjectInf { OYA_PROJECT_NO = oya }, false);
+                var row = (owner.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>)?.FirstOrDefault(r => r.PROJECT_NO == written.PROJECT_NO);
                 var res = new ProjectBukenResult<OyaBukenInsertResult> { Success = row != null, Result = new OyaBukenInsertResult() };
                 if (row != null)
                 {
@@ -436,11 +468,16 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// 更新した部単位を一覧に反映する
+            /// 更新した部単位 (書き込みの応答) の名称を一覧の行に反映する
             /// </summary>
             public void UpdateBuken(UdtBukenInf buken)
             {
                 BKBNO = buken?.BUKEN_NO;
+                var row = PgetDetailBukenFromEditWindows<UdtIOProjectBukenInf_List>(buken);
+                if (row != null)
+                {
+                    row.BUKEN_NM_1 = buken.BUKEN_NM_1;
+                }
             }
 
             /// <summary>
@@ -485,7 +522,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             /// <summary>
-            /// フォルダの編集画面を表示する
+            /// フォルダの編集画面 (C020_010_ProjectUpdate: C000_Common.svc/GetProjectInf で読み、C020_ProjectUpdate.svc/WriteProjectInf で書く) を表示し、書いた場合はツリーを再表示する
             /// </summary>
             public async Task ProjectBukenEditShow(string partNo, Action missMatch, Action<UdtProjectInf> dispPjInfo, Action<UdtProjectInf> editProjectInfo, Func<IList<int?>> getIds, VmTree<UdtProjectInf> node)
             {
@@ -496,11 +533,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 dispPjInfo(node.Tree);
                 editProjectInfo(node.Tree);
-                await owner.refreshTree(node.Tree);
+                var window = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.UPDATE, node.Tree.OYA_PROJECT_NO, node.Tree.PROJECT_NO) { Owner = owner };
+                if (window.ShowDialog() == true)
+                {
+                    await owner.refreshTree(node.Tree);
+                }
             }
 
             /// <summary>
-            /// 部単位の編集前に部単位情報を取得する (取得できない場合は null)
+            /// 部単位の編集前に部単位の番号を取得する (編集画面 C020_010_BukkenEdit がこの番号で部単位を読む、取得できない場合は null)
             /// </summary>
             public Task<WsClassInf_NT> ProjectBukenEditShow(string partNo, Action missMatch, Action<UdtProjectInf> dispPjInfo, Action<UdtProjectInf> editProjectInfo, Func<IList<int?>> getIds, WsBukkenSelectInf_NT info, GC_CLIENT_CUSTOM.KSpreadGrid sp)
             {
@@ -512,6 +553,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 var inf = new WsClassInf_NT();
                 inf.BukkenSelectInf.PROJECT_NO = row.PROJECT_NO;
+                inf.BukkenSelectInf.NAIYO_PROJECT_NO = row.PROJECT_NO;
+                inf.BukkenSelectInf.NAIYO_BUKEN_NO = row.BUKEN_NO;
                 inf.BukkenSelectInf.NAIYO_UPDATE_YMDHMS = row.BUKEN_UPDATE_YMDHMS;
                 inf.BukkenSelectInf.CLIENT_CASH = row.BUKEN_KAITEI_NO == row.LAST_BUKEN_KAITEI_NO;
                 return Task.FromResult(inf);
