@@ -482,9 +482,9 @@ namespace K_ESCOMPASS_CLIENT.View
             WsCompassBuken projectNoAndBukenNo = new WsCompassBuken();
 
             // 選択されているプロジェクトを取得
-            UdtProjectInf projectInfo = (UdtProjectInf)this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext;
+            UdtProjectInf projectInfo = new UdtProjectInf(this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext);
             // 選択されている物件を取得
-            UdtBukenInf bukenInfo = (UdtBukenInf)this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext;
+            UdtBukenInf bukenInfo = new UdtBukenInf(this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext);
 
             // Asks for the selected edition of the building, with the display name normalized by
             // _FixBuildName.
@@ -512,9 +512,9 @@ namespace K_ESCOMPASS_CLIENT.View
             WsCompassBuken newKcpProBuken = new WsCompassBuken();
 
             // 選択されているプロジェクトを取得
-            UdtProjectInf projectInfo = (UdtProjectInf)this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext;
+            UdtProjectInf projectInfo = new UdtProjectInf(this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext);
             // 選択されている物件を取得
-            UdtBukenInf bukenInfo = (UdtBukenInf)this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext;
+            UdtBukenInf bukenInfo = new UdtBukenInf(this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext);
 
             // Same keys as getSelectedProjectBukenNo, but with edition "-1" instead of the row's
             // edition and with no building name.
@@ -611,9 +611,9 @@ namespace K_ESCOMPASS_CLIENT.View
             };
 
             // 選択されているプロジェクトを取得
-            UdtProjectInf projectInfo = (UdtProjectInf)this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext;
+            UdtProjectInf projectInfo = new UdtProjectInf(this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext);
             // 選択されている物件を取得
-            UdtBukenInf bukenInfo = (UdtBukenInf)this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext;
+            UdtBukenInf bukenInfo = new UdtBukenInf(this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext);
 
             #region サーバーにPJ番号・建物番号・建物名・部品Codeの重複確認を行う
             // The server checks for a duplicate of project number, building number, normalized
@@ -737,9 +737,9 @@ namespace K_ESCOMPASS_CLIENT.View
             wsLockUKI.setting[0].setSQLString(this.DBServiceName);
 
             // ローカルから行DataContextでデータを取得
-            UdtProjectInf projectInfo = (UdtProjectInf)this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext;
+            UdtProjectInf projectInfo = new UdtProjectInf(this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext);
             // ローカルから行DataContextでデータを取得
-            UdtBukenInf bukenInfo = (UdtBukenInf)this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext;
+            UdtBukenInf bukenInfo = new UdtBukenInf(this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext);
 
             // クエリに設定する値を、セット
             wsLockUKI.setting[0].QueryParameter.Add("PROJECT_NO", projectInfo.PROJECT_NO);
@@ -888,9 +888,9 @@ namespace K_ESCOMPASS_CLIENT.View
             try
             {
                 // ローカルから行DataContextでデータを取得
-                UdtProjectInf projectInfo = (UdtProjectInf)this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext;
+                UdtProjectInf projectInfo = new UdtProjectInf(this.projectSpread.Rows[this.projectSpread.CurrentRow.Index].DataContext);
                 // ローカルから行DataContextでデータを取得
-                UdtBukenInf bukenInfo = (UdtBukenInf)this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext;
+                UdtBukenInf bukenInfo = new UdtBukenInf(this.bukenSpread.Rows[this.bukenSpread.CurrentRow.Index].DataContext);
                 // Values are read from the selection before the await, so a selection change
                 // during the request does not affect them.
                 string sBuhinCode = bukenInfo.COST_BUHIN_CODE;
