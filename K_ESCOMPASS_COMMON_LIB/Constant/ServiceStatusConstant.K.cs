@@ -470,6 +470,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>該当データなし</summary>
             NODATA,
             OCCURRED_EXCEPTION,
+            SUCCESS = K0B0_MST_SEDAI_KANRI_OK,
         }
 
         /// <summary>

@@ -43,7 +43,6 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             NO_DATA,
             OTHER_ERR,
             RECORD_COUNT_0,
-            S001,
             SERVER_VALIDATE_ERROR,
             /// <summary>サービス異常</summary>
             SERVICE_ERR,
@@ -61,6 +60,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             参照不可,
             対象データなし,
             異常,
+            S001 = SUCCESS,
         }
 
         /// <summary>
@@ -81,6 +81,8 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             NG_EXCEPTION,
             /// <summary>該当データなし</summary>
             NODATA,
+            K0B0_MST_SEDAI_KANRI_OK = SUCCESS,
+            Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK = SUCCESS,
         }
 
         /// <summary>
@@ -97,10 +99,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             FOR_IS_DELETED,
             /// <summary>該当データなし</summary>
             NO_DATA,
-            S001,
             /// <summary>サービス異常</summary>
             SERVICE_ERR,
             異常,
+            S001 = SUCCESS,
         }
 
         /// <summary>
@@ -112,6 +114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK,
             /// <summary>異常</summary>
             ERROR,
+            SUCCESS = Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK,
         }
 
         /// <summary>
