@@ -171,6 +171,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public override void settingSpreadField()
         {
+            //-- ツリーの表示（各ノードの Tree.KOMOKU_NM と子ノード Children、K0E0_016 と同じ）
+            FrameworkElementFactory nodeText = new FrameworkElementFactory(typeof(System.Windows.Controls.TextBlock));
+            nodeText.SetBinding(System.Windows.Controls.TextBlock.TextProperty, new Binding("Tree.KOMOKU_NM"));
+            this.masterTree.ItemTemplate = new HierarchicalDataTemplate() { ItemsSource = new Binding("Children"), VisualTree = nodeText };
             UdtMstYotosekoBugakariB udt = new UdtMstYotosekoBugakariB();
             masterSpread.ColumnCount = 5;
             masterSpread.Columns[0].Header = Resource.MstDisplay.TXT_YOTO_CD + Resource.MstDisplay.TXT_REQUIRED_ITEM;

@@ -136,8 +136,9 @@ namespace K_ESCOMPASS_CLIENT.View
         public override async void GetMasterData()
         {
             // If getTreeData fails it returns false and leaves meishoTekiyoTreeData as it was,
-            // possibly null, and the code below then reads it anyway.
-            await getTreeData();
+            // possibly null, and the code below then reads it anyway. getMasterMainteTree reads it
+            // through getTreeData and builds the tree with maikingTree, its root selected.
+            await getMasterMainteTree();
             // The tree list is held before the master rows are loaded and put back after them, so
             // the later steps always use the list that getTreeData returned here.
             IEnumerable<UdtMeishoTekiyoTree> copyTree;
@@ -148,6 +149,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (mstIshikiBList.Count() == 0)
             {
                 this.mstIshikiBEdit = new ObservableCollection<UdtMstIshikiB>();
+                shiborikomiMstData();
                 return;
             }
             meishoTekiyoTreeData = copyTree;
@@ -237,6 +239,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
+
+            // Rows edited from here on are marked for the save (the names above are display only),
+            // and the grid shows the rows of the selected node.
+            foreach (UdtMstIshikiB row in this.mstIshikiBEdit)
+            {
+                row.PropertyChanged += mstIshikiB_PropertyChanged;
+            }
+            shiborikomiMstData();
         }
 
         /// <summary>

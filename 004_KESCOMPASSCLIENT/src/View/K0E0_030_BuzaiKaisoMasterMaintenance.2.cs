@@ -96,10 +96,21 @@ namespace K_ESCOMPASS_CLIENT.View
         public override async void GetMasterData()
         {
             // The tree must be loaded and built before filtering, because shiborikomiMstData reads
-            // the selected node that the tree sets up.
-            await getTreeData();
-            maikingTree();
+            // the selected node that the tree sets up. The detail rows it filters, the applications
+            // and the names the grid shows are read first, as afterImportFile reads them.
+            if (!await getMstBuzaiKaisoDetail() || !await SearchBaseDataAsync() || !await getMstBuzaiMeisho())
+            {
+                return;
+            }
+            // getMasterMainteTree reads and builds the tree and lays it out, so the root node
+            // maikingTree selects is the tree's SelectedItem (selectedNode) before the filter.
+            if (!await getMasterMainteTree())
+            {
+                return;
+            }
             shiborikomiMstData();
+            // The constructor leaves the window disabled until its masters are read.
+            this.IsEnabled = true;
         }
 
 
