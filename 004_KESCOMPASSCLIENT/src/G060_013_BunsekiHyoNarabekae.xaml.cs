@@ -81,6 +81,7 @@ namespace K_ESCOMPASS_CLIENT
             this.Title = Resource.Display.WIN_G060_012;
             this.appMenu.Caption = Resource.Display.MENU_HOME;
             this.appClose.Caption = Resource.Display.BTN_CLOSE;
+            this.escClose.Caption = Resource.Display.BTN_CLOSE;
         }
 
         #region ボタン　クリック

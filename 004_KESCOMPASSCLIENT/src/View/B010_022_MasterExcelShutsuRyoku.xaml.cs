@@ -432,6 +432,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.Title = Resource.Display.WIN_B010_024;
             this.Lbl_masterSedaiSentaku.Content = Resource.Display.TXT_MST_SEDAI_SENTAKU;
             this.Btn_kobetsuSentaku.Content = Resource.Display.BTN_KOBETSU_SENTAKU;
+            this.btn_EXCEL.Content = Resource.Display.BTN_EXCEL_OUTPUT;
+            this.cancel.Content = Resource.Display.BTN_CANCEL;
             this.Lbl_selectAll.Content = Resource.Display.TXT_ZEN_SHEET_OUT;
             this.Lbl_BzMst.Content = Resource.Display.TXT_BUZAI_MST;
             this.Lbl_TeiKakeMst.Content = Resource.Display.TXT_TEI_KAKERITSU_MEISHO;
