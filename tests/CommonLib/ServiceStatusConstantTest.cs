@@ -19,5 +19,20 @@ namespace Tests.CommonLib
             Assert.NotEqual(ServiceStatusConstant.E010_GET_HAITA_INFO.SUCCESS, haita);
             Assert.Throws<ArgumentException>(() => Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), "UNKNOWN_STATUS"));
         }
+
+        // One endpoint read through two enums (Z010_Sedai.svc/GetSedaiList: J010, B010_022/023 through
+        // K0B0_MST_SEDAI_KANRI, the generation masters through Z010_GET_MASTER_SEDAI_LIST; the branch-generation
+        // list; K0A0_012's S001): the success name one reader knows parses to the success member the other compares with.
+        [Theory]
+        [InlineData(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), "SUCCESS", "K0B0_MST_SEDAI_KANRI_OK")]
+        [InlineData(typeof(ServiceStatusConstant.Z010_GET_MASTER_SEDAI_LIST), "K0B0_MST_SEDAI_KANRI_OK", "SUCCESS")]
+        [InlineData(typeof(ServiceStatusConstant.Z010_GET_MASTER_SEDAI_LIST), "Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK", "SUCCESS")]
+        [InlineData(typeof(ServiceStatusConstant.Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI), "SUCCESS", "Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK")]
+        [InlineData(typeof(ServiceStatusConstant.Z010_GET_SHITEN_LIST), "SUCCESS", "S001")]
+        [InlineData(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), "SUCCESS", "S001")]
+        public void AnotherReadersSuccessNameIsThisReadersSuccess(Type reader, string answer, string compared)
+        {
+            Assert.Equal(Enum.Parse(reader, compared), Enum.Parse(reader, answer));
+        }
     }
 }
