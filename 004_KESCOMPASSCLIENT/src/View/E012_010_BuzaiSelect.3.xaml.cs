@@ -200,11 +200,13 @@ namespace K_ESCOMPASS_CLIENT.View
             if (singleClickOnOff.IsChecked == true)
             {
                 singleClick.IsVisible = true;
+                buzaiList.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(buzaiList_SingleClick), true);
                 singleClickOnOff.Header = Display.BTN_SINGLE_CLICK_ON;
             }
             else
             {
                 singleClick.IsVisible = false;
+                buzaiList.RemoveHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(buzaiList_SingleClick));
                 singleClickOnOff.Header = Display.BTN_SINGLE_CLICK_OFF;
             }
         }

@@ -442,6 +442,15 @@ namespace K_ESCOMPASS_CLIENT.View
             this.insert.Content = Resource.Display.BTN_INS;
             this.update.Content = Resource.Display.BTN_UWAGAKI;
             this.close1.Content = Resource.Display.BTN_CLOSE;
+
+            // 部材一覧の列見出し
+            this.motoNmColumn.Header = Resource.Display.TXT_NAME;
+            this.motoTekiyoNmColumn.Header = Resource.Display.TXT_SHIYO_TEKIYO;
+            this.taniNmColumn.Header = Resource.Display.TXT_TANI;
+            this.tankaColumn.Header = Resource.Display.TXT_TANKA;
+            this.teiKakeritsuCdColumn.Header = Resource.Display.TXT_CODE;
+            this.TEI_KAKERITSU_NM.Header = Util.CaptionChangeUtility.CaptionChange(8650, 0, Resource.Display.TXT_SUBMIT_RATIO);
+            this.meisaiCommentColumn.Header = Resource.Display.TXT_DETAIL_COMMENT;
         }
         #endregion
 

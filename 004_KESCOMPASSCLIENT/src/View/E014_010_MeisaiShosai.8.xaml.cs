@@ -138,6 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             //この明細にかかってる単価を格納
             System.Collections.Generic.IEnumerable<UdtIOUchiwakeInf> eMUchiwakeListQuery = from item in meisaiCalcData.OyaUchiwakeList where item.MEISAI_ID == targetMeisaiListData.MEISAI_ID orderby item.TANKA_SEQ select item;
 
+            this.resetKeisanClass();
             // kesanClass gets its own deep copy, so cost calculation cannot change
             // meisaiCalcData.OyaUchiwakeList.
             kesanClass.OyaUchiwakeList = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy<ObservableCollection<UdtIOUchiwakeInf>>(new ObservableCollection<UdtIOUchiwakeInf>(eMUchiwakeListQuery));

@@ -44,7 +44,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Order matters: calculation state is cleared before narrowing, and set up again only
             // after the detail is redisplayed, so the recalculation works on the narrowed rows.
+            // The parent breakdowns initData gave the calculation are kept across the reset.
+            var oyaUchiwakeList = this.kesanClass.OyaUchiwakeList;
             this.resetKeisanClass();
+            this.kesanClass.OyaUchiwakeList = oyaUchiwakeList;
             var ret = await this.narrowMeisaiDetail();
             this.dispMeisaiDetail();
             this.setKesanClass();

@@ -8,6 +8,15 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow {
 
+        // The search and replace buttons (their first-commit handlers, written for another framework, stand out of
+        // the build in E015_010_UchiwakeMeisaiKensaku.IkatsuSearch.xaml.cs) run the program's members below:
+        // search-all and narrow list the matches, next shows the next match (reLoad), replace and replace-all.
+        private void allSearchS_Click(object sender, RoutedEventArgs e) => this.kensakuExecute();
+        private void shiborikomiS_Click(object sender, RoutedEventArgs e) => this.kensakuExecute();
+        private void nextSearchS_Click(object sender, RoutedEventArgs e) => this.reLoad();
+        private void chikanC_Click(object sender, RoutedEventArgs e) => this.chikanExecute();
+        private void allChikanC_Click(object sender, RoutedEventArgs e) => this.allChikanExecute();
+
         /// <summary>
         /// Replaces the next match only. Order: edit check, lock, empty-input check, build the
         /// condition, check the active record, then search and show the next hit.

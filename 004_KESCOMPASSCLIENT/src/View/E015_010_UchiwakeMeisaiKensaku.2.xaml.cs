@@ -315,6 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Both check buttons share BTN_CHECK, one for the data checks and one for the
             // difference checks.
             checkButton.Content = Resource.Display.BTN_CHECK;
+            hikakuCheckButton.Content = Resource.Display.BTN_CHECK;
             sabunCheckGroup.Header = Resource.Display.TXT_SABUN_CHECK;
             hikauTaisho_1.Content = Resource.Display.TXT_HIKAKUTAIHSHO_1;
             hikauTaisho_2.Content = Resource.Display.TXT_HIKAKUTAIHSHO_2;

@@ -269,6 +269,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //世代指定時は世代番号を更新できないようにしておく
             sedaiList.IsEnabled = false;
+
+            // The read that isGetMstDataSkip keeps out of Loaded starts here, as the panel's master
+            // load: the estimate's unit-price button and registration wait for this task.
+            mitPanel.InitMstTanka = this.InitMstTanka();
         }
 
         #endregion
