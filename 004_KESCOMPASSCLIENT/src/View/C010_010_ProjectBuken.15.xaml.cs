@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
             getProjectBukenResult = wsIOProjectBukenSearchResult;
 
             //物件一覧にデータセット
-            this.setProjectBukenListAsync(getProjectBukenResult.ProjectBukenInfo_List, this.projectSpread, "C010_010_Loaded");
+            await this.setProjectBukenListAsync(getProjectBukenResult.ProjectBukenInfo_List, this.projectSpread, "C010_010_Loaded");
 
             //物件一覧条件に最前回表示位置がない場合
             if (this.lastProjectNo == null)
@@ -193,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     allProjectList = null;
                 }
-                this.setProjectBukenListAsync(allProjectList, this.bukenSpread, "C010_010_Loaded");
+                await this.setProjectBukenListAsync(allProjectList, this.bukenSpread, "C010_010_Loaded");
             }
             else
             {
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //工事・物件一覧情報再取得
                 wsIOProjectBukenSearchResult = await this.searchProjectBukenAsync(searchJoken, "C010_010_Loaded");
                 getProjectBukenResult = wsIOProjectBukenSearchResult;
-                this.setProjectBukenListAsync(getProjectBukenResult.ProjectBukenInfo_List, this.bukenSpread, "C010_010_Loaded");
+                await this.setProjectBukenListAsync(getProjectBukenResult.ProjectBukenInfo_List, this.bukenSpread, "C010_010_Loaded");
             }
 
             //表示データがあればそちらへフォーカス移動

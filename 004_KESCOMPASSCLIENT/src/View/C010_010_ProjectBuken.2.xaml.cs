@@ -247,6 +247,9 @@ namespace K_ESCOMPASS_CLIENT.View
             this.bkMenuSolvirixCsvOut.Header = Resource.Display.BTN_SOLVIRIX_CSV_OUT;
             //内野CSV
             this.bkMenuSynomexOut.Header = Resource.Display.BTN_SynomexExcel_Out;
+            //Excel出力 (ucLayoutReport_Click)・概要分析出力 (buttonOutput_Click)
+            this.bkMenuLayoutReport.Header = Resource.Display.BTN_EXCEL_OUTPUT;
+            this.bkMenuGaiyoOutput.Header = Resource.Display.BTN_OUTPUT;
             //▼CompassIn&Out
             this.bkMenuCompassInOut.Header = Resource.Display.BTN_COMPASS_IN_OUT;
             //▼Compass-取込

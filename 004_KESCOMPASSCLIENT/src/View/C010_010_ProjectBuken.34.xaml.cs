@@ -46,7 +46,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     execCopy();
                     break;
                 case EXEC_TYPE.TYPE_PASTE:
-                    await execPasteWithDeleteTrue();
+                    // The full paste: a cut moves through splitDisplay, a copy opens J030_010_PjBkCopy,
+                    // then the lists are refreshed.
+                    await arrangeClick();
                     break;
                 case EXEC_TYPE.TYPE_DELETE:
                     await execDelete();

@@ -50,7 +50,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="pjBukenList"></param>
         /// <param name="spread"></param>
-        private async void setProjectBukenListAsync(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList, KSpreadGrid spread, [CallerMemberName] string name = "")
+        private async Task setProjectBukenListAsync(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList, KSpreadGrid spread, [CallerMemberName] string name = "")
         {            
             // A null or empty list leaves the grid and its current ItemsSource unchanged.
             if (pjBukenList == null) { return; }

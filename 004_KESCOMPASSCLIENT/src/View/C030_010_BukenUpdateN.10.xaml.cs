@@ -704,6 +704,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // true means the required objects were prepared for the current mode. Every failed
             // lookup returns false earlier, before this line.
+            this.loadFlg = true;
             return true;
         }    
     }    

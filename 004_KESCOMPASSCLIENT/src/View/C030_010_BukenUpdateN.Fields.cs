@@ -73,6 +73,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             this.bukenUpdate.DataContext = pjBkKbn == PJ_BK_KBN.PROJECT ? (object)projectInf : bukenInf;
+            // A building lists the master generations of its branch and estimate standard (selectMasterSedai).
+            if (pjBkKbn == PJ_BK_KBN.BUKEN) await setSedaiKanriListAsync();
+            // Edits mark the record changed and fill the values that follow them.
+            if (pjBkKbn == PJ_BK_KBN.PROJECT) projectInf.PropertyChanged += projectInf_PropertyChanged; else bukenInf.PropertyChanged += bukenInf_PropertyChanged;
             setHaitaState();
         }
     }

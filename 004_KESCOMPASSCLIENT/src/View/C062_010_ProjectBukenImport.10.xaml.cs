@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // this stream.
                 using (var stream = new FileStream(expFilePath, FileMode.Open))
                 {
-                    if (await importProjectBukenAsync(stream))
+                    if (await sendImportProjectBukenAsync(stream))
                     {
                         if (progressWin_Inport != null)
                         {
@@ -190,6 +190,39 @@ namespace K_ESCOMPASS_CLIENT.View
                 //重複なし
                 return null;
             }
+        }
+
+        /// <summary>
+        /// 建物取り込みを呼び出し、成否を返す (the first commit's importProjectBukenAsync of this
+        /// piece, renamed: piece .3 holds another importProjectBukenAsync(Stream))
+        /// </summary>
+        /// <param name="stream"></param>
+        /// <returns>成否</returns>
+        private async Task<bool> sendImportProjectBukenAsync(Stream stream)
+        {
+            HttpResponseMessage result = null;
+            // The installed option code selects the import endpoint. Codes 6, 7 and 8 each have
+            // their own variant, and every other value uses the plain ImportProjectBuken service.
+            switch (((App)Application.Current).OptionCode)
+            {
+                case ClientConstant.OPT_CODE.teldalix:
+                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBuken_OPCD6", stream);
+                    break;
+                case ClientConstant.OPT_CODE.brivario:
+                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBukenTnKoteiKeep", stream);
+                    break;
+                case ClientConstant.OPT_CODE.fenlevia:
+                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBukenKeisanKeihiKeep", stream);
+                    break;
+                default:
+                    result = await EsHttpClient.Instance.SendRequestAsStreamAsync(this, "C062_ProjectBukenImport.svc/ImportProjectBuken", stream);
+                    break;
+            }
+            var status = result.GetStatus();
+
+            // Only ERROR counts as failure, so every other status is reported as success. An
+            // unknown status name makes Enum.Parse throw.
+            return (ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN)Enum.Parse(typeof(ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN), status) != ServiceStatusConstant.C062_IMPORT_PROJECT_BUKEN.ERROR;
         }
 
         /// <summary>

@@ -470,7 +470,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void ok_Click(object sender, RoutedEventArgs e)
         {
-            execOkClick();
+            // The import of the selected rows: checks, confirmation, then the .exp file packed and
+            // sent by execImportProjectBukenList (execOkClick stays, called by nothing).
+            executeImportAsync();
         }
         /// <summary>
         /// 「OK」ボタン押下処理 

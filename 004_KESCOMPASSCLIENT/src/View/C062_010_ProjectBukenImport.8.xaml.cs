@@ -208,7 +208,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     //取込中ダイアログ
                     OpenInportProgressWindow();
                     //実行。ダイアログはこのスコープでOpenしてはいけない（同スレッドで実行されてしまう）ので、OpenDialogのスコープ
-                    importAsync(importProjectBuken);
+                    execImportProjectBukenList(importProjectBuken);
                     break;
                 default:
                     break;

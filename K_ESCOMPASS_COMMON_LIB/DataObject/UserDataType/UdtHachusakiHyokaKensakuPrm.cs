@@ -76,6 +76,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public int? KAKAKU_HYOKA_KBN_TO { get; set; }
 
         /// <summary>
+        /// HYOKACOMMENT
+        /// </summary>
+        [DataMember]
+        public string HYOKA_COMMENT { get; set; }
+
+        /// <summary>
         /// SEKOJISEKI物件
         /// </summary>
         [DataMember]

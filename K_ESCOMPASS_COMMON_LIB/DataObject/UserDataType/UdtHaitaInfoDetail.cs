@@ -26,5 +26,23 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string KAISO_NM { get; set; }
+
+        /// <summary>
+        /// USER名称
+        /// </summary>
+        [DataMember]
+        public string USER_NM { get; set; }
+
+        /// <summary>
+        /// PROJECT名称
+        /// </summary>
+        [DataMember]
+        public string PROJECT_NM { get; set; }
+
+        /// <summary>
+        /// BUKEN名称
+        /// </summary>
+        [DataMember]
+        public string BUKEN_NM { get; set; }
     }
 }
