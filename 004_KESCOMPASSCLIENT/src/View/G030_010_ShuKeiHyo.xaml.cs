@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void G030_010_Loaded(object sender, RoutedEventArgs e)
         {
-            this.bukenMei.Content = this.projectBukenInf.BUKEN_NM;
+            this.bukenMei.Content = this.projectBukenInf.BUKEN_NM_1 + this.projectBukenInf.BUKEN_NM_2;
             var response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.G030_SHUKEI_LIST_GET_SHUKEI_LIST, this.projectBukenInf);
             var status = ServiceUtility.GetStatus(response);
             if ((ServiceStatusConstant.G030_GET_SHUKEI_LIST)Enum.Parse(typeof(ServiceStatusConstant.G030_GET_SHUKEI_LIST), status) != ServiceStatusConstant.G030_GET_SHUKEI_LIST.SUCCESS)

@@ -23,6 +23,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void selectDataFormat_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            this.DataExportInf.SelectDataFormat = (int?)this.selectDataFormat.SelectedValue;
             // The GUI and the version list are rebuilt before the per-format values are set below,
             // so those values are not reset by the refresh.
             setGuiFromComboSelect();

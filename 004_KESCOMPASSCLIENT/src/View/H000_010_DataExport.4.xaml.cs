@@ -244,9 +244,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void createMitsumoriInjiIshikiUchiwakeData()
         {
-            mstPrintIshikiSetei.Clear();
-
             if (mitsumoriIshikiUchiInjiInf == null) return;
+
+            mstPrintIshikiSetei.Clear();
 
             foreach (VmMitsumoriIshikiUchiInjiInf inf in mitsumoriIshikiUchiInjiInf)
             {

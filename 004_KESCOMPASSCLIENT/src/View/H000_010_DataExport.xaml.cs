@@ -287,6 +287,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // 物件情報を設定
             setBukenNm();
+            createBindingData();
+            DataExportInf.BuiMeishogedanOutputFlg = Properties.Settings.Default.BUI_MEISHO_GEDAN;
+            DataExportInf.BcsShumokuKamokuSaimokuBuiCdOutPutFlg = Properties.Settings.Default.BCS_CD_OUTPUT;
 
             // 提供先一覧データ作成
             this.provAgencyList.DataContext = this.createProvAgencyDataSource();
@@ -330,6 +333,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 ClientConstant.MEISAI_MEISHO_KCODE_DATA_FORMAT,
                 ClientConstant.Y_KBN_DATA_FORMAT, false, true);
             }
+
+            // データ形式・明細レベル・印字形式・提供元の一覧（汎用名称）、既定のデータ形式を選ぶ
+            await this.GetHanyoNameListAsync();
+            this.selectDataFormat.SelectedValue = this.DataExportInf.SelectDataFormat;
 
             // バージョンコンボボックス
             this.selectVersion.DataContext = createComboDataSource(ClientConstant.HANYO_MEISHO_KCODE_VER, ClientConstant.MEISAI_MEISHO_KCODE_VER);

@@ -484,11 +484,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
         /// <summary>
-        /// This always completes with true and does no work.
+        /// プリセット登録（EXCEL_OUT_TEIKYOデータ登録の結果）
         /// </summary>
         private async Task<bool> registPresetData()
         {
-            return true;
+            return (await this.registExcelOutData()).HasValue;
         }
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> deletePresetData()
         {
-            return true;
+            return await this.DeleteExistDataFromHistory();
         }
 
 

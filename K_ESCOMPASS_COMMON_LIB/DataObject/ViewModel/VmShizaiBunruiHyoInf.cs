@@ -15,6 +15,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _bukenNo;
         private int _motoTeiKbn;
         private IEnumerable<UdtReadUchiwakeTreeRet> _readUchiwakeTreeRet;
+        private int? _shukeiKey;
         private bool _uchiwakeFlag;
 
         /// <summary>
@@ -55,6 +56,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._readUchiwakeTreeRet; }
             set { this._readUchiwakeTreeRet = value; this.OnPropertyChanged(nameof(ReadUchiwakeTreeRet)); }
+        }
+
+        /// <summary>
+        /// 集計キー
+        /// </summary>
+        [DataMember]
+        public int? ShukeiKey
+        {
+            get { return this._shukeiKey; }
+            set { this._shukeiKey = value; this.OnPropertyChanged(nameof(ShukeiKey)); }
         }
 
         /// <summary>
