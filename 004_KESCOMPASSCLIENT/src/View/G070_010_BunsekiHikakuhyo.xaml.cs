@@ -513,59 +513,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //集計区分が変わったら、前の集計行と明細行を追加する
                 if (wk != null && wk != bh.BUNSEKI_SHUKEI_CD)
                 {
-                    if (dr_syumei[DT_TEIKA_KG] == DBNull.Value || dr_syumei[DT_GENKA_KG] == DBNull.Value)
-                    {
-                        dr_syumei[DT_GENKA_RT] = DBNull.Value;
-                    }
-                    else if (dr_syumei[DT_TEIKA_KG] != null)
-                    {
-                        if ((decimal)dr_syumei[DT_TEIKA_KG] == 0 && dr_syumei[DT_TEIKA_KG] != null)
-                        {
-                            dr_syumei[DT_GENKA_RT] = DBNull.Value;
-                        }
-                        else
-                        {
-                            // Subtotal cost ratio is cost over list price. For example, list 1,000
-                            // and cost 800 give 0.8. It is left empty when either sum is missing
-                            // or the list sum is 0, so there is no division by zero.
-                            dr_syumei[DT_GENKA_RT] = (decimal?)dr_syumei[DT_GENKA_KG] / (decimal?)dr_syumei[DT_TEIKA_KG];
-                        }
-                    }
-                    else
-                    {
-                        dr_syumei[DT_GENKA_RT] = DBNull.Value;
-                    }
-
-                    //会社ごとの回答掛率
-                    i = 1;
-                    foreach(UdtBunsekihyoKaishaInf kaisa in bunsekihyoKaishaInf)
-                    {
-                        if (dr_syumei["K_TEIKA_KG_" + i.ToString()] == DBNull.Value || dr_syumei["K_KAITO_KG_" + i.ToString()] == DBNull.Value)
-                        {
-                            dr_syumei["K_KAITO_RT_" + i.ToString()] = DBNull.Value;
-                        }
-                        else if ((decimal)dr_syumei["K_TEIKA_KG_" + i.ToString()] == 0 && dr_syumei["K_TEIKA_KG_" + i.ToString()] != null)
-                        {
-                            dr_syumei["K_KAITO_RT_" + i.ToString()] = DBNull.Value;
-                        }
-                        else
-                        {
-                            // Each company's answered ratio follows the same rule, using that
-                            // company's sums. For example, list 2,000 and answer 1,500 give 0.75.
-                            dr_syumei["K_KAITO_RT_" + i.ToString()] = (decimal?)dr_syumei["K_KAITO_KG_" + i.ToString()] / (decimal?)dr_syumei["K_TEIKA_KG_" + i.ToString()];
-                        }
-                        i++;
-                    }
-                    // A subtotal row is added to the table before the detail rows it sums. The
-                    // buffered details then follow it, so each group shows as a subtotal followed
-                    // by its items.
-                    dt.Rows.Add(dr_syumei);
-                    foreach(DataRow wk_dr in insatsuYouDr)
-                    {
-                        dt.Rows.Add(wk_dr);
-                    }
-                    insatsuYouDr = new List<DataRow>();
-                    dr_syumei = dt.NewRow();
+                    addShukeiRow();
                 }
                 //集計区分が変わったら、集計行を作る
                 if (wk == null || wk != bh.BUNSEKI_SHUKEI_CD)
@@ -741,6 +689,69 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Detail rows are held back until their subtotal row has been added, so that the
                 // subtotal appears above them.
                 insatsuYouDr.Add(dr);
+            }
+            // 最後の集計区分の集計行と明細行を追加する
+            if (wk != null)
+            {
+                addShukeiRow();
+            }
+
+            // 前の集計区分の集計行と明細行を追加する
+            void addShukeiRow()
+            {
+                if (dr_syumei[DT_TEIKA_KG] == DBNull.Value || dr_syumei[DT_GENKA_KG] == DBNull.Value)
+                {
+                    dr_syumei[DT_GENKA_RT] = DBNull.Value;
+                }
+                else if (dr_syumei[DT_TEIKA_KG] != null)
+                {
+                    if ((decimal)dr_syumei[DT_TEIKA_KG] == 0 && dr_syumei[DT_TEIKA_KG] != null)
+                    {
+                        dr_syumei[DT_GENKA_RT] = DBNull.Value;
+                    }
+                    else
+                    {
+                        // Subtotal cost ratio is cost over list price. For example, list 1,000
+                        // and cost 800 give 0.8. It is left empty when either sum is missing
+                        // or the list sum is 0, so there is no division by zero.
+                        dr_syumei[DT_GENKA_RT] = (decimal?)dr_syumei[DT_GENKA_KG] / (decimal?)dr_syumei[DT_TEIKA_KG];
+                    }
+                }
+                else
+                {
+                    dr_syumei[DT_GENKA_RT] = DBNull.Value;
+                }
+
+                //会社ごとの回答掛率
+                int i = 1;
+                foreach(UdtBunsekihyoKaishaInf kaisa in bunsekihyoKaishaInf)
+                {
+                    if (dr_syumei["K_TEIKA_KG_" + i.ToString()] == DBNull.Value || dr_syumei["K_KAITO_KG_" + i.ToString()] == DBNull.Value)
+                    {
+                        dr_syumei["K_KAITO_RT_" + i.ToString()] = DBNull.Value;
+                    }
+                    else if ((decimal)dr_syumei["K_TEIKA_KG_" + i.ToString()] == 0 && dr_syumei["K_TEIKA_KG_" + i.ToString()] != null)
+                    {
+                        dr_syumei["K_KAITO_RT_" + i.ToString()] = DBNull.Value;
+                    }
+                    else
+                    {
+                        // Each company's answered ratio follows the same rule, using that
+                        // company's sums. For example, list 2,000 and answer 1,500 give 0.75.
+                        dr_syumei["K_KAITO_RT_" + i.ToString()] = (decimal?)dr_syumei["K_KAITO_KG_" + i.ToString()] / (decimal?)dr_syumei["K_TEIKA_KG_" + i.ToString()];
+                    }
+                    i++;
+                }
+                // A subtotal row is added to the table before the detail rows it sums. The
+                // buffered details then follow it, so each group shows as a subtotal followed
+                // by its items.
+                dt.Rows.Add(dr_syumei);
+                foreach(DataRow wk_dr in insatsuYouDr)
+                {
+                    dt.Rows.Add(wk_dr);
+                }
+                insatsuYouDr = new List<DataRow>();
+                dr_syumei = dt.NewRow();
             }
         }
 
@@ -1226,8 +1237,8 @@ namespace K_ESCOMPASS_CLIENT.View
             List<UdtBunsekiHikakuhyo> hikakuhyoWk = new List<UdtBunsekiHikakuhyo>();
             bunsekihyoWk = bunsekiData.ToList();
 
-            // Only the tab that is visible is exported.
-            if (denki.IsVisible)
+            // Only the selected tab is exported.
+            if (denki.IsSelected)
             {
                 var wkC = (DataView)spd_denki.ItemsSource;
                 foreach (DataRow dr in wkC.Table.Rows)
