@@ -484,11 +484,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
         /// <summary>
-        /// プリセット登録（EXCEL_OUT_TEIKYOデータ登録の結果）
+        /// This always completes with true and does no work.
         /// </summary>
         private async Task<bool> registPresetData()
         {
-            return (await this.registExcelOutData()).HasValue;
+            return true;
         }
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> deletePresetData()
         {
-            return await this.DeleteExistDataFromHistory();
+            return true;
         }
 
 
