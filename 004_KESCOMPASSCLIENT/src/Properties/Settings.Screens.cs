@@ -3279,7 +3279,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Excel")]
         public string MODE2_TEMPLATE_EXCEL {
             get {
                 return ((string)(this["MODE2_TEMPLATE_EXCEL"]));
@@ -3291,7 +3291,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("総括表")]
         public string MODE2_TEMPLATE_SOKATSU_HYO {
             get {
                 return ((string)(this["MODE2_TEMPLATE_SOKATSU_HYO"]));
@@ -4088,7 +4088,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1")]
         public string SMN_KAISO_KEY_1 {
             get {
                 return ((string)(this["SMN_KAISO_KEY_1"]));
@@ -4171,7 +4171,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("材料比較表.xlsx")]
         public string TEMPLATE_ZAIRYO_HIKAKUHYO {
             get {
                 return ((string)(this["TEMPLATE_ZAIRYO_HIKAKUHYO"]));

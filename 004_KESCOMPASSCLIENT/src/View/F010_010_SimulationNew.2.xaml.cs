@@ -351,6 +351,9 @@ namespace K_ESCOMPASS_CLIENT.View
             rtcalc_onoff.Caption = Resource.Display.TXT_RTCALCOFF;
             rtcalc.Caption = Resource.Display.BTN_RECALC;
             cellColor.Caption = Resource.Display.TXT_CELL_COLOR;
+            meishoColorSelect.Caption = kakeritsuColorSelect.Caption = Resource.Display.BTN_SELECT_COLOR;
+            meishoColorSet.Caption = kakeritsuColorSet.Caption = Resource.Display.BTN_SETTING_COLOR;
+            meishoColorClear.Caption = kakeritsuColorClear.Caption = Resource.Display.BTN_COMMENT_COLOR_CLEAR;
 
             // セル色の凡例
             string meishoText = string.Empty;

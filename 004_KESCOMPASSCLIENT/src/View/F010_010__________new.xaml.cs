@@ -64,8 +64,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             });
 
-            // Callers always get true, so they cannot tell the branches apart from the result.
-            return true;
+            // The branches above are empty: the detail data is written by saveTableSimulationDataAsync
+            // (F010_Simulation.svc/UpdateSimulationNew), whose answer is handed on.
+            return await saveTableSimulationDataAsync();
         }
 
 
