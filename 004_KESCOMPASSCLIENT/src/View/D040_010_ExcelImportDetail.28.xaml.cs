@@ -487,7 +487,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // while the owner reacts. A non-X060_011 owner in this mode would throw on the
                 // cast.
                 this.Hide();
-                ((X060_011_ExcelKakoShori)this.Owner).ParamDelivary(null, Form.DialogResult.Cancel);
+                ((dynamic)this.Owner).ParamDelivary(null, Form.DialogResult.Cancel); // X060_011_ExcelKakoShori or its New
                 this.Close();
                 return;
             }

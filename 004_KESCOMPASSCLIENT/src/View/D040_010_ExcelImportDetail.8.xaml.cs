@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Hidden first so the owner can take the parameters while this dialog is no longer
                 // shown, then closed once it has them.
                 this.Hide();
-                (this.Owner as X060_011_ExcelKakoShori).ParamDelivary(info, System.Windows.Forms.DialogResult.OK);
+                ((dynamic)this.Owner).ParamDelivary(info, System.Windows.Forms.DialogResult.OK); // X060_011_ExcelKakoShori or its New
                 this.Close();
             }
             else

@@ -1941,10 +1941,10 @@ namespace K_ESCOMPASS_CLIENT.View
             this.openWindowExcelImportDetail(this.sentakuInfo.DOWNLOAD_FILE_PATH);
 
             //結果がOKだったら加工編集画面表示
+            // formResult is set by ParamDelivary, which the import detail (D040, EXCEL_KAKO mode)
+            // calls on its OK (with the selected sheets, columns and start row) and its cancel.
             if (this.formResult == System.Windows.Forms.DialogResult.OK)
             {
-                // formResult is never set in this class, so this branch runs only if it is set
-                // elsewhere.
                 this.kakoInfo.ShoriType += 1;
 
                 // Excelの操作を行うModelをプロパティに設定
@@ -1955,6 +1955,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 Mouse.OverrideCursor = Cursors.Wait;
                 this.kakoShori.EditSpreadView(this.excelCreator, this.excelkakou, this.kaisoShitei);
                 Mouse.OverrideCursor = null;
+            }
+        }
+
+        /// <summary>
+        /// 処理終了通知（取込詳細画面から）: X060_011_ExcelKakoShori.ParamDelivary と同じ
+        /// </summary>
+        /// <param name="loadData">選択情報</param>
+        /// <param name="ret">結果</param>
+        public void ParamDelivary(UdtExcelKakoInfo loadData, System.Windows.Forms.DialogResult ret)
+        {
+            this.formResult = ret;
+            if (this.formResult == System.Windows.Forms.DialogResult.OK)
+            {
+                this.sentakuInfo = loadData;
             }
         }
 

@@ -21,10 +21,11 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>数値文字 1 (保証明細名称区分に足す番号)</summary>
         public const int STRING_1 = 1;
 
-        /// <summary>保証明細一覧の汎用名称区分</summary>
+        /// <summary>保証明細一覧の汎用名称区分: the C-NET data kind D000 offers (IMPORT_DATA_KEISHIKI.CINET_V1 0)</summary>
         public const int FUNAIN_HOSHO_MEISAI_LIST_INDEX = 0;
-        /// <summary>保証明細名称の汎用名称区分 (明細番号を足して使う)</summary>
-        public const int FUNAIN_HOSHO_MEISAI_MEISHO = 10;
+        /// <summary>保証明細名称の汎用名称区分 (明細番号を足して使う): + STRING_1 is the NES format D000 offers
+        /// (IMPORT_DATA_KEISHIKI.SELTAVIK 201, which its import checks against the NES building name)</summary>
+        public const int FUNAIN_HOSHO_MEISAI_MEISHO = 200;
         /// <summary>売掛なしの汎用名称区分</summary>
         public const int CMB_URIKAKE_NASI = 0;
 
@@ -181,18 +182,20 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>取込データ種別（汎用名称区分 HANYO_MEISHO_KBN と比べる値）</summary>
         public static class DataImportHanyobanKbnCompass
         {
-            // No file shows these values: numbered in order.
+            // The data kinds of D000's dataType, the same numbers its import reads (the client's
+            // IMPORT_DATA_KEISHIKI: CINET_V1, MITSUMORIKUN, EXCEL, COMPASSV3, COMPASSV2, BCS, BCS_KOJI, RIBC,
+            // SETSUBIEXCEL, EXCELTORIKOMI_KAISO_PRO, SETSUBI_IFC).
             public const int CINET_DATA = 0;
-            public const int MITSUMORIKUNPRO_DATA = 1;
-            public const int EXCEL_DATA = 2;
-            public const int CV3_DATA = 3;
+            public const int MITSUMORIKUNPRO_DATA = 7;
+            public const int EXCEL_DATA = 3;
+            public const int CV3_DATA = 8;
             public const int COMPASS_HYOJUN_EXCEL = 4;
-            public const int BCS_DATA = 5;
-            public const int BCS_KEISHIKI_OUT_OLD_DATA = 6;
-            public const int RIBC_DATA = 7;
-            public const int EXCEL_SETSUBI_PRO_DATA = 8;
-            public const int RENGO_KAISO_EXCEL_DATA = 9;
-            public const int SETSUBI_IFC_DATA = 10;
+            public const int BCS_DATA = 1;
+            public const int BCS_KEISHIKI_OUT_OLD_DATA = 205;
+            public const int RIBC_DATA = 2;
+            public const int EXCEL_SETSUBI_PRO_DATA = 9;
+            public const int RENGO_KAISO_EXCEL_DATA = 202;
+            public const int SETSUBI_IFC_DATA = 203;
         }
 
         /// <summary>システム種別（App.SystemType と比べる値）</summary>
