@@ -367,6 +367,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // Template.FindName only finds parts after the template has been applied. If it has
             // not been applied yet, or the part name differs, the cast yields null and setting
             // Text throws.
+            // A tool the ribbon has not shown yet (another tab, a minimised ribbon) has no template
+            // applied; it is applied here so its parts are found now and by the later lookups.
+            comFusenColor1.ApplyTemplate();
+            comFusenColor2.ApplyTemplate();
             Infragistics.Windows.Ribbon.LargeToolCaptionPresenter meishoPresenter =
                 comFusenColor1.Template.FindName("meishoColor", comFusenColor1) as Infragistics.Windows.Ribbon.LargeToolCaptionPresenter;
             meishoPresenter.Text = meishoText;
