@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         public bool DataUpdateFlg { get; set; }
 
         /// <summary>データ更新フラグ</summary>
-        public bool UpdateFlg { get; set; }
+        public bool UpdateFlg { get { return DataUpdateFlg; } set { DataUpdateFlg = value; } }
 
         /// <summary>摘要・備考変更フラグ</summary>
         public bool TekiyoUpdateFlg { get; set; }

@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
         #region プロパティ
-        public SYMETEC_CLIENT_CUSTOM.KTreeView Tree { get; }
+        public SYMETEC_CLIENT_CUSTOM.KTreeView Tree { get { return uchiwakeTree; } }
         #endregion
 
         #region メイン画面表示UIイベント

@@ -484,6 +484,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void spread_CellEditEnded(object sender, SpreadCellEditEndedEventArgs e)
         {
                     var gc_spread = (GC_CLIENT_CUSTOM.KSpreadGrid)sender;
+                    Spread_EditEnded(gc_spread, e == null ? null : new SpreadEditActionEventArgs { CellPosition = e.CellPosition, EditAction = e.EditAction });
         }
 
         /// <summary>

@@ -62,6 +62,11 @@ namespace K_ESCOMPASS_CLIENT.View
             this.titleGyoushaSogokei_2.Content = Display.TXT_TOTAL;
             this.titleGyoushaKaisoKei_2.Content = Display.TXT_GEN_KAISO_KEI;
 
+            //コンパス内訳メニュー: 階層移動
+            var kaisoIdoMenu = (ContextMenu)this.Resources[CONTEXT_COMPASS_UCHIWAKE];
+            ((MenuItem)kaisoIdoMenu.Items[1]).Header = Display.BTN_KAISO_IDO_UP;
+            ((MenuItem)kaisoIdoMenu.Items[2]).Header = Display.BTN_KAISO_IDO_DOWN;
+
 
             this.normalHeader.Visibility = Visibility.Visible;
         }
@@ -100,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion マウスカーソルを砂時計にし、初期化中は入力禁止にする
 
             // The cursor and parent state are restored after this whatever its result.
-            bool blResult = await this.initProcess();
+            bool blResult = await this.controlInitAsync();
 
             #region マウスカーソルを元に戻し、入力可能にする
 

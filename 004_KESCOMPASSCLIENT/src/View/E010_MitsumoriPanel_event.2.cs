@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
     {
       get
       {
-        return ViewModel.BukenSetei;
+        return BukenInitData.BukenSetei.First();
       }
     }
 
