@@ -62,11 +62,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.titleGyoushaSogokei_2.Content = Display.TXT_TOTAL;
             this.titleGyoushaKaisoKei_2.Content = Display.TXT_GEN_KAISO_KEI;
 
-            //コンパス内訳メニュー: 階層移動
-            var kaisoIdoMenu = (ContextMenu)this.Resources[CONTEXT_COMPASS_UCHIWAKE];
-            ((MenuItem)kaisoIdoMenu.Items[1]).Header = Display.BTN_KAISO_IDO_UP;
-            ((MenuItem)kaisoIdoMenu.Items[2]).Header = Display.BTN_KAISO_IDO_DOWN;
-
 
             this.normalHeader.Visibility = Visibility.Visible;
         }
