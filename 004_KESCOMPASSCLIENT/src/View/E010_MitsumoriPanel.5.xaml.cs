@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion マウスカーソルを砂時計にし、初期化中は入力禁止にする
 
             // The cursor and parent state are restored after this whatever its result.
-            bool blResult = await this.initProcess();
+            bool blResult = await this.controlInitAsync();
 
             #region マウスカーソルを元に戻し、入力可能にする
 
