@@ -9,7 +9,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
 
-        public VmMeisaiCalc MeisaiCalc { get { return this._meisaiCalc; } set { this._meisaiCalc = value; this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MeisaiCalc))); } } private VmMeisaiCalc _meisaiCalc;
+        public VmMeisaiCalc MeisaiCalc { get { return this._meisaiCalc; } set { if (value != this._meisaiCalc) { this._meisaiCalc = value; this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MeisaiCalc))); } } } private VmMeisaiCalc _meisaiCalc;
       
         /// <summary>
         /// Pulls the description lines of the row this detail is linked to and replaces this

@@ -13,48 +13,48 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HACHUSAKIコード
         /// </summary>
         [DataMember]
-        public string HACHUSAKI_CD { get { return this._hachusaki_cd; } set { this._hachusaki_cd = value; this.OnPropertyChanged(nameof(HACHUSAKI_CD)); } } private string _hachusaki_cd;
+        public string HACHUSAKI_CD { get { return this._hachusaki_cd; } set { if (value != this._hachusaki_cd) { this._hachusaki_cd = value; this.OnPropertyChanged(nameof(HACHUSAKI_CD)); } } } private string _hachusaki_cd;
 
         /// <summary>
         /// HACHUSAKIHYOKANo
         /// </summary>
         [DataMember]
-        public long? HACHUSAKI_HYOKA_NO { get { return this._hachusaki_hyoka_no; } set { this._hachusaki_hyoka_no = value; this.OnPropertyChanged(nameof(HACHUSAKI_HYOKA_NO)); } } private long? _hachusaki_hyoka_no;
+        public long? HACHUSAKI_HYOKA_NO { get { return this._hachusaki_hyoka_no; } set { if (value != this._hachusaki_hyoka_no) { this._hachusaki_hyoka_no = value; this.OnPropertyChanged(nameof(HACHUSAKI_HYOKA_NO)); } } } private long? _hachusaki_hyoka_no;
 
         /// <summary>
         /// HINSHITSUHYOKA区分
         /// </summary>
         [DataMember]
-        public string HINSHITSU_HYOKA_KBN { get { return this._hinshitsu_hyoka_kbn; } set { this._hinshitsu_hyoka_kbn = value; this.OnPropertyChanged(nameof(HINSHITSU_HYOKA_KBN)); } } private string _hinshitsu_hyoka_kbn;
+        public string HINSHITSU_HYOKA_KBN { get { return this._hinshitsu_hyoka_kbn; } set { if (value != this._hinshitsu_hyoka_kbn) { this._hinshitsu_hyoka_kbn = value; this.OnPropertyChanged(nameof(HINSHITSU_HYOKA_KBN)); } } } private string _hinshitsu_hyoka_kbn;
 
         /// <summary>
         /// KAKAKUHYOKA区分
         /// </summary>
         [DataMember]
-        public decimal? KAKAKU_HYOKA_KBN { get { return this._kakaku_hyoka_kbn; } set { this._kakaku_hyoka_kbn = value; this.OnPropertyChanged(nameof(KAKAKU_HYOKA_KBN)); } } private decimal? _kakaku_hyoka_kbn;
+        public decimal? KAKAKU_HYOKA_KBN { get { return this._kakaku_hyoka_kbn; } set { if (value != this._kakaku_hyoka_kbn) { this._kakaku_hyoka_kbn = value; this.OnPropertyChanged(nameof(KAKAKU_HYOKA_KBN)); } } } private decimal? _kakaku_hyoka_kbn;
 
         /// <summary>
         /// SENMONSEIHYOKA区分
         /// </summary>
         [DataMember]
-        public string SENMONSEI_HYOKA_KBN { get { return this._senmonsei_hyoka_kbn; } set { this._senmonsei_hyoka_kbn = value; this.OnPropertyChanged(nameof(SENMONSEI_HYOKA_KBN)); } } private string _senmonsei_hyoka_kbn;
+        public string SENMONSEI_HYOKA_KBN { get { return this._senmonsei_hyoka_kbn; } set { if (value != this._senmonsei_hyoka_kbn) { this._senmonsei_hyoka_kbn = value; this.OnPropertyChanged(nameof(SENMONSEI_HYOKA_KBN)); } } } private string _senmonsei_hyoka_kbn;
 
         /// <summary>
         /// SOGOHYOKA区分
         /// </summary>
         [DataMember]
-        public string SOGO_HYOKA_KBN { get { return this._sogo_hyoka_kbn; } set { this._sogo_hyoka_kbn = value; this.OnPropertyChanged(nameof(SOGO_HYOKA_KBN)); } } private string _sogo_hyoka_kbn;
+        public string SOGO_HYOKA_KBN { get { return this._sogo_hyoka_kbn; } set { if (value != this._sogo_hyoka_kbn) { this._sogo_hyoka_kbn = value; this.OnPropertyChanged(nameof(SOGO_HYOKA_KBN)); } } } private string _sogo_hyoka_kbn;
 
         /// <summary>
         /// TOKUMEIフラグ
         /// </summary>
         [DataMember]
-        public bool TOKUMEI_FLG { get { return this._tokumei_flg; } set { this._tokumei_flg = value; this.OnPropertyChanged(nameof(TOKUMEI_FLG)); } } private bool _tokumei_flg;
+        public bool TOKUMEI_FLG { get { return this._tokumei_flg; } set { if (value != this._tokumei_flg) { this._tokumei_flg = value; this.OnPropertyChanged(nameof(TOKUMEI_FLG)); } } } private bool _tokumei_flg;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
     }
 }

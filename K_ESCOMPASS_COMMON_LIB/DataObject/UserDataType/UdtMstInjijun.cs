@@ -13,78 +13,78 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get { return this._create_dt; } set { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } private string _create_dt;
+        public string CREATE_DT { get { return this._create_dt; } set { if (value != this._create_dt) { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } } private string _create_dt;
 
         /// <summary>
         /// CREATELOGINID
         /// </summary>
         [DataMember]
-        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } private string _create_login_id;
+        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { if (value != this._create_login_id) { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } } private string _create_login_id;
 
         /// <summary>
         /// CREATEPG
         /// </summary>
         [DataMember]
-        public string CREATE_PG { get { return this._create_pg; } set { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } private string _create_pg;
+        public string CREATE_PG { get { return this._create_pg; } set { if (value != this._create_pg) { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } } private string _create_pg;
 
         /// <summary>
         /// INJIJUNNo
         /// </summary>
         [DataMember]
-        public int? INJIJUN_NO { get { return this._injijun_no; } set { this._injijun_no = value; this.OnPropertyChanged(nameof(INJIJUN_NO)); } } private int? _injijun_no;
+        public int? INJIJUN_NO { get { return this._injijun_no; } set { if (value != this._injijun_no) { this._injijun_no = value; this.OnPropertyChanged(nameof(INJIJUN_NO)); } } } private int? _injijun_no;
 
         /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]
-        public string MEISHO_CD { get { return this._meisho_cd; } set { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); } } private string _meisho_cd;
+        public string MEISHO_CD { get { return this._meisho_cd; } set { if (value != this._meisho_cd) { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); } } } private string _meisho_cd;
 
         /// <summary>
         /// MOTOINJIKEISHIKI区分
         /// </summary>
         [DataMember]
-        public int? MOTO_INJI_KEISHIKI_KBN { get { return this._moto_inji_keishiki_kbn; } set { this._moto_inji_keishiki_kbn = value; this.OnPropertyChanged(nameof(MOTO_INJI_KEISHIKI_KBN)); } } private int? _moto_inji_keishiki_kbn;
+        public int? MOTO_INJI_KEISHIKI_KBN { get { return this._moto_inji_keishiki_kbn; } set { if (value != this._moto_inji_keishiki_kbn) { this._moto_inji_keishiki_kbn = value; this.OnPropertyChanged(nameof(MOTO_INJI_KEISHIKI_KBN)); } } } private int? _moto_inji_keishiki_kbn;
 
         /// <summary>
         /// 世代No
         /// </summary>
         [DataMember]
-        public int SEDAI_NO { get { return this._sedai_no; } set { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } private int _sedai_no;
+        public int SEDAI_NO { get { return this._sedai_no; } set { if (value != this._sedai_no) { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } } private int _sedai_no;
 
         /// <summary>
         /// TEIINJIKEISHIKI区分
         /// </summary>
         [DataMember]
-        public int? TEI_INJI_KEISHIKI_KBN { get { return this._tei_inji_keishiki_kbn; } set { this._tei_inji_keishiki_kbn = value; this.OnPropertyChanged(nameof(TEI_INJI_KEISHIKI_KBN)); } } private int? _tei_inji_keishiki_kbn;
+        public int? TEI_INJI_KEISHIKI_KBN { get { return this._tei_inji_keishiki_kbn; } set { if (value != this._tei_inji_keishiki_kbn) { this._tei_inji_keishiki_kbn = value; this.OnPropertyChanged(nameof(TEI_INJI_KEISHIKI_KBN)); } } } private int? _tei_inji_keishiki_kbn;
 
         /// <summary>
         /// 摘要コード
         /// </summary>
         [DataMember]
-        public string TEKIYO_CD { get { return this._tekiyo_cd; } set { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); } } private string _tekiyo_cd;
+        public string TEKIYO_CD { get { return this._tekiyo_cd; } set { if (value != this._tekiyo_cd) { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); } } } private string _tekiyo_cd;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get { return this._update_dt; } set { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } private string _update_dt;
+        public string UPDATE_DT { get { return this._update_dt; } set { if (value != this._update_dt) { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } } private string _update_dt;
 
         /// <summary>
         /// UPDATELOGINID
         /// </summary>
         [DataMember]
-        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } private string _update_login_id;
+        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { if (value != this._update_login_id) { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } } private string _update_login_id;
 
         /// <summary>
         /// UPDATEPG
         /// </summary>
         [DataMember]
-        public string UPDATE_PG { get { return this._update_pg; } set { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } private string _update_pg;
+        public string UPDATE_PG { get { return this._update_pg; } set { if (value != this._update_pg) { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } } private string _update_pg;
     }
 }

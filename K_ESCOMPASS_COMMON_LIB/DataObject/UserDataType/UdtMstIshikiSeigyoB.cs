@@ -13,126 +13,126 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 物件No
         /// </summary>
         [DataMember]
-        public int BUKEN_NO { get { return this._buken_no; } set { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); } } private int _buken_no;
+        public int BUKEN_NO { get { return this._buken_no; } set { if (value != this._buken_no) { this._buken_no = value; this.OnPropertyChanged(nameof(BUKEN_NO)); } } } private int _buken_no;
 
         /// <summary>
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get { return this._create_dt; } set { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } private string _create_dt;
+        public string CREATE_DT { get { return this._create_dt; } set { if (value != this._create_dt) { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } } private string _create_dt;
 
         /// <summary>
         /// CREATELOGINID
         /// </summary>
         [DataMember]
-        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } private string _create_login_id;
+        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { if (value != this._create_login_id) { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } } private string _create_login_id;
 
         /// <summary>
         /// CREATEPG
         /// </summary>
         [DataMember]
-        public string CREATE_PG { get { return this._create_pg; } set { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } private string _create_pg;
+        public string CREATE_PG { get { return this._create_pg; } set { if (value != this._create_pg) { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } } private string _create_pg;
 
         /// <summary>
         /// HASEISEIGYO区分
         /// </summary>
         [DataMember]
-        public int? HASEI_SEIGYO_KBN { get { return this._hasei_seigyo_kbn; } set { this._hasei_seigyo_kbn = value; this.OnPropertyChanged(nameof(HASEI_SEIGYO_KBN)); } } private int? _hasei_seigyo_kbn;
+        public int? HASEI_SEIGYO_KBN { get { return this._hasei_seigyo_kbn; } set { if (value != this._hasei_seigyo_kbn) { this._hasei_seigyo_kbn = value; this.OnPropertyChanged(nameof(HASEI_SEIGYO_KBN)); } } } private int? _hasei_seigyo_kbn;
 
         /// <summary>
         /// 一式SEIGYOID
         /// </summary>
         [DataMember]
-        public string ISHIKI_SEIGYO_ID { get { return this._ishiki_seigyo_id; } set { this._ishiki_seigyo_id = value; this.OnPropertyChanged(nameof(ISHIKI_SEIGYO_ID)); } } private string _ishiki_seigyo_id;
+        public string ISHIKI_SEIGYO_ID { get { return this._ishiki_seigyo_id; } set { if (value != this._ishiki_seigyo_id) { this._ishiki_seigyo_id = value; this.OnPropertyChanged(nameof(ISHIKI_SEIGYO_ID)); } } } private string _ishiki_seigyo_id;
 
         /// <summary>
         /// KAISONo
         /// </summary>
         [DataMember]
-        public int KAISO_NO { get { return this._kaiso_no; } set { this._kaiso_no = value; this.OnPropertyChanged(nameof(KAISO_NO)); } } private int _kaiso_no;
+        public int KAISO_NO { get { return this._kaiso_no; } set { if (value != this._kaiso_no) { this._kaiso_no = value; this.OnPropertyChanged(nameof(KAISO_NO)); } } } private int _kaiso_no;
 
         /// <summary>
         /// 科目コード
         /// </summary>
         [DataMember]
-        public string KAMOKU_CD { get { return this._kamoku_cd; } set { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); } } private string _kamoku_cd;
+        public string KAMOKU_CD { get { return this._kamoku_cd; } set { if (value != this._kamoku_cd) { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); } } } private string _kamoku_cd;
 
         /// <summary>
         /// 金額TAISHOGAIコード
         /// </summary>
         [DataMember]
-        public string KINGAKU_TAISHOGAI_CD { get { return this._kingaku_taishogai_cd; } set { this._kingaku_taishogai_cd = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_CD)); } } private string _kingaku_taishogai_cd;
+        public string KINGAKU_TAISHOGAI_CD { get { return this._kingaku_taishogai_cd; } set { if (value != this._kingaku_taishogai_cd) { this._kingaku_taishogai_cd = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_CD)); } } } private string _kingaku_taishogai_cd;
 
         /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]
-        public string MEISHO_CD { get { return this._meisho_cd; } set { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); } } private string _meisho_cd;
+        public string MEISHO_CD { get { return this._meisho_cd; } set { if (value != this._meisho_cd) { this._meisho_cd = value; this.OnPropertyChanged(nameof(MEISHO_CD)); } } } private string _meisho_cd;
 
         /// <summary>
         /// MOTO一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public decimal? MOTO_ISHIKI_KAKE_RT_KEISU { get { return this._moto_ishiki_kake_rt_keisu; } set { this._moto_ishiki_kake_rt_keisu = value; this.OnPropertyChanged(nameof(MOTO_ISHIKI_KAKE_RT_KEISU)); } } private decimal? _moto_ishiki_kake_rt_keisu;
+        public decimal? MOTO_ISHIKI_KAKE_RT_KEISU { get { return this._moto_ishiki_kake_rt_keisu; } set { if (value != this._moto_ishiki_kake_rt_keisu) { this._moto_ishiki_kake_rt_keisu = value; this.OnPropertyChanged(nameof(MOTO_ISHIKI_KAKE_RT_KEISU)); } } } private decimal? _moto_ishiki_kake_rt_keisu;
 
         /// <summary>
         /// 細目コード
         /// </summary>
         [DataMember]
-        public string SAIMOKU_CD { get { return this._saimoku_cd; } set { this._saimoku_cd = value; this.OnPropertyChanged(nameof(SAIMOKU_CD)); } } private string _saimoku_cd;
+        public string SAIMOKU_CD { get { return this._saimoku_cd; } set { if (value != this._saimoku_cd) { this._saimoku_cd = value; this.OnPropertyChanged(nameof(SAIMOKU_CD)); } } } private string _saimoku_cd;
 
         /// <summary>
         /// 世代No
         /// </summary>
         [DataMember]
-        public int? SEDAI_NO { get { return this._sedai_no; } set { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } private int? _sedai_no;
+        public int? SEDAI_NO { get { return this._sedai_no; } set { if (value != this._sedai_no) { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } } private int? _sedai_no;
 
         /// <summary>
         /// 種目コード
         /// </summary>
         [DataMember]
-        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } private string _shumoku_cd;
+        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { if (value != this._shumoku_cd) { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } } private string _shumoku_cd;
 
         /// <summary>
         /// TEI一式KAKERTKEISU
         /// </summary>
         [DataMember]
-        public decimal? TEI_ISHIKI_KAKE_RT_KEISU { get { return this._tei_ishiki_kake_rt_keisu; } set { this._tei_ishiki_kake_rt_keisu = value; this.OnPropertyChanged(nameof(TEI_ISHIKI_KAKE_RT_KEISU)); } } private decimal? _tei_ishiki_kake_rt_keisu;
+        public decimal? TEI_ISHIKI_KAKE_RT_KEISU { get { return this._tei_ishiki_kake_rt_keisu; } set { if (value != this._tei_ishiki_kake_rt_keisu) { this._tei_ishiki_kake_rt_keisu = value; this.OnPropertyChanged(nameof(TEI_ISHIKI_KAKE_RT_KEISU)); } } } private decimal? _tei_ishiki_kake_rt_keisu;
 
         /// <summary>
         /// 摘要コード
         /// </summary>
         [DataMember]
-        public string TEKIYO_CD { get { return this._tekiyo_cd; } set { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); } } private string _tekiyo_cd;
+        public string TEKIYO_CD { get { return this._tekiyo_cd; } set { if (value != this._tekiyo_cd) { this._tekiyo_cd = value; this.OnPropertyChanged(nameof(TEKIYO_CD)); } } } private string _tekiyo_cd;
 
         /// <summary>
         /// TableDefineInfo
         /// </summary>
         [DataMember]
-        public string TableDefineInfo { get { return this._tableDefineInfo; } set { this._tableDefineInfo = value; this.OnPropertyChanged(nameof(TableDefineInfo)); } } private string _tableDefineInfo;
+        public string TableDefineInfo { get { return this._tableDefineInfo; } set { if (value != this._tableDefineInfo) { this._tableDefineInfo = value; this.OnPropertyChanged(nameof(TableDefineInfo)); } } } private string _tableDefineInfo;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get { return this._update_dt; } set { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } private string _update_dt;
+        public string UPDATE_DT { get { return this._update_dt; } set { if (value != this._update_dt) { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } } private string _update_dt;
 
         /// <summary>
         /// UPDATELOGINID
         /// </summary>
         [DataMember]
-        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } private string _update_login_id;
+        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { if (value != this._update_login_id) { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } } private string _update_login_id;
 
         /// <summary>
         /// UPDATEPG
         /// </summary>
         [DataMember]
-        public string UPDATE_PG { get { return this._update_pg; } set { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } private string _update_pg;
+        public string UPDATE_PG { get { return this._update_pg; } set { if (value != this._update_pg) { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } } private string _update_pg;
     }
 }

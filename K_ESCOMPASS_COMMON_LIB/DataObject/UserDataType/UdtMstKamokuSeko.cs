@@ -13,66 +13,66 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get { return this._create_dt; } set { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } private string _create_dt;
+        public string CREATE_DT { get { return this._create_dt; } set { if (value != this._create_dt) { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } } private string _create_dt;
 
         /// <summary>
         /// CREATELOGINID
         /// </summary>
         [DataMember]
-        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } private string _create_login_id;
+        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { if (value != this._create_login_id) { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } } private string _create_login_id;
 
         /// <summary>
         /// CREATEPG
         /// </summary>
         [DataMember]
-        public string CREATE_PG { get { return this._create_pg; } set { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } private string _create_pg;
+        public string CREATE_PG { get { return this._create_pg; } set { if (value != this._create_pg) { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } } private string _create_pg;
 
         /// <summary>
         /// 科目コード
         /// </summary>
         [DataMember]
-        public string KAMOKU_CD { get { return this._kamoku_cd; } set { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); } } private string _kamoku_cd;
+        public string KAMOKU_CD { get { return this._kamoku_cd; } set { if (value != this._kamoku_cd) { this._kamoku_cd = value; this.OnPropertyChanged(nameof(KAMOKU_CD)); } } } private string _kamoku_cd;
 
         /// <summary>
         /// 世代No
         /// </summary>
         [DataMember]
-        public int SEDAI_NO { get { return this._sedai_no; } set { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } private int _sedai_no;
+        public int SEDAI_NO { get { return this._sedai_no; } set { if (value != this._sedai_no) { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } } private int _sedai_no;
 
         /// <summary>
         /// SEKOコード
         /// </summary>
         [DataMember]
-        public string SEKO_CD { get { return this._seko_cd; } set { this._seko_cd = value; this.OnPropertyChanged(nameof(SEKO_CD)); } } private string _seko_cd;
+        public string SEKO_CD { get { return this._seko_cd; } set { if (value != this._seko_cd) { this._seko_cd = value; this.OnPropertyChanged(nameof(SEKO_CD)); } } } private string _seko_cd;
 
         /// <summary>
         /// 種目コード
         /// </summary>
         [DataMember]
-        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } private string _shumoku_cd;
+        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { if (value != this._shumoku_cd) { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } } private string _shumoku_cd;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get { return this._update_dt; } set { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } private string _update_dt;
+        public string UPDATE_DT { get { return this._update_dt; } set { if (value != this._update_dt) { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } } private string _update_dt;
 
         /// <summary>
         /// UPDATELOGINID
         /// </summary>
         [DataMember]
-        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } private string _update_login_id;
+        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { if (value != this._update_login_id) { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } } private string _update_login_id;
 
         /// <summary>
         /// UPDATEPG
         /// </summary>
         [DataMember]
-        public string UPDATE_PG { get { return this._update_pg; } set { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } private string _update_pg;
+        public string UPDATE_PG { get { return this._update_pg; } set { if (value != this._update_pg) { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } } private string _update_pg;
     }
 }

@@ -13,78 +13,78 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get { return this._create_dt; } set { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } private string _create_dt;
+        public string CREATE_DT { get { return this._create_dt; } set { if (value != this._create_dt) { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } } private string _create_dt;
 
         /// <summary>
         /// CREATELOGINID
         /// </summary>
         [DataMember]
-        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } private string _create_login_id;
+        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { if (value != this._create_login_id) { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } } private string _create_login_id;
 
         /// <summary>
         /// CREATEPG
         /// </summary>
         [DataMember]
-        public string CREATE_PG { get { return this._create_pg; } set { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } private string _create_pg;
+        public string CREATE_PG { get { return this._create_pg; } set { if (value != this._create_pg) { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } } private string _create_pg;
 
         /// <summary>
         /// 表示No
         /// </summary>
         [DataMember]
-        public int? DISP_NO { get { return this._disp_no; } set { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); } } private int? _disp_no;
+        public int? DISP_NO { get { return this._disp_no; } set { if (value != this._disp_no) { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); } } } private int? _disp_no;
 
         /// <summary>
         /// 金額TAISHOGAIコード
         /// </summary>
         [DataMember]
-        public string KINGAKU_TAISHOGAI_CD { get { return this._kingaku_taishogai_cd; } set { this._kingaku_taishogai_cd = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_CD)); } } private string _kingaku_taishogai_cd;
+        public string KINGAKU_TAISHOGAI_CD { get { return this._kingaku_taishogai_cd; } set { if (value != this._kingaku_taishogai_cd) { this._kingaku_taishogai_cd = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_CD)); } } } private string _kingaku_taishogai_cd;
 
         /// <summary>
         /// 金額TAISHOGAI名称
         /// </summary>
         [DataMember]
-        public string KINGAKU_TAISHOGAI_NM { get { return this._kingaku_taishogai_nm; } set { this._kingaku_taishogai_nm = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_NM)); } } private string _kingaku_taishogai_nm;
+        public string KINGAKU_TAISHOGAI_NM { get { return this._kingaku_taishogai_nm; } set { if (value != this._kingaku_taishogai_nm) { this._kingaku_taishogai_nm = value; this.OnPropertyChanged(nameof(KINGAKU_TAISHOGAI_NM)); } } } private string _kingaku_taishogai_nm;
 
         /// <summary>
         /// MOTO金額TAISHOGAIBUGAKARIKEISU
         /// </summary>
         [DataMember]
-        public object MOTO_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get { return this._moto_kingaku_taishogai_bugakari_keisu; } set { this._moto_kingaku_taishogai_bugakari_keisu = value; this.OnPropertyChanged(nameof(MOTO_KINGAKU_TAISHOGAI_BUGAKARI_KEISU)); } } private object _moto_kingaku_taishogai_bugakari_keisu;
+        public object MOTO_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get { return this._moto_kingaku_taishogai_bugakari_keisu; } set { if (value != this._moto_kingaku_taishogai_bugakari_keisu) { this._moto_kingaku_taishogai_bugakari_keisu = value; this.OnPropertyChanged(nameof(MOTO_KINGAKU_TAISHOGAI_BUGAKARI_KEISU)); } } } private object _moto_kingaku_taishogai_bugakari_keisu;
 
         /// <summary>
         /// 世代No
         /// </summary>
         [DataMember]
-        public int SEDAI_NO { get { return this._sedai_no; } set { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } private int _sedai_no;
+        public int SEDAI_NO { get { return this._sedai_no; } set { if (value != this._sedai_no) { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } } private int _sedai_no;
 
         /// <summary>
         /// TEI金額TAISHOGAIBUGAKARIKEISU
         /// </summary>
         [DataMember]
-        public decimal? TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get { return this._tei_kingaku_taishogai_bugakari_keisu; } set { this._tei_kingaku_taishogai_bugakari_keisu = value; this.OnPropertyChanged(nameof(TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU)); } } private decimal? _tei_kingaku_taishogai_bugakari_keisu;
+        public decimal? TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU { get { return this._tei_kingaku_taishogai_bugakari_keisu; } set { if (value != this._tei_kingaku_taishogai_bugakari_keisu) { this._tei_kingaku_taishogai_bugakari_keisu = value; this.OnPropertyChanged(nameof(TEI_KINGAKU_TAISHOGAI_BUGAKARI_KEISU)); } } } private decimal? _tei_kingaku_taishogai_bugakari_keisu;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get { return this._update_dt; } set { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } private string _update_dt;
+        public string UPDATE_DT { get { return this._update_dt; } set { if (value != this._update_dt) { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } } private string _update_dt;
 
         /// <summary>
         /// UPDATELOGINID
         /// </summary>
         [DataMember]
-        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } private string _update_login_id;
+        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { if (value != this._update_login_id) { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } } private string _update_login_id;
 
         /// <summary>
         /// UPDATEPG
         /// </summary>
         [DataMember]
-        public string UPDATE_PG { get { return this._update_pg; } set { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } private string _update_pg;
+        public string UPDATE_PG { get { return this._update_pg; } set { if (value != this._update_pg) { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } } private string _update_pg;
     }
 }

@@ -13,126 +13,126 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// CREATEDT
         /// </summary>
         [DataMember]
-        public string CREATE_DT { get { return this._create_dt; } set { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } private string _create_dt;
+        public string CREATE_DT { get { return this._create_dt; } set { if (value != this._create_dt) { this._create_dt = value; this.OnPropertyChanged(nameof(CREATE_DT)); } } } private string _create_dt;
 
         /// <summary>
         /// CREATELOGINID
         /// </summary>
         [DataMember]
-        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } private string _create_login_id;
+        public string CREATE_LOGIN_ID { get { return this._create_login_id; } set { if (value != this._create_login_id) { this._create_login_id = value; this.OnPropertyChanged(nameof(CREATE_LOGIN_ID)); } } } private string _create_login_id;
 
         /// <summary>
         /// CREATEPG
         /// </summary>
         [DataMember]
-        public string CREATE_PG { get { return this._create_pg; } set { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } private string _create_pg;
+        public string CREATE_PG { get { return this._create_pg; } set { if (value != this._create_pg) { this._create_pg = value; this.OnPropertyChanged(nameof(CREATE_PG)); } } } private string _create_pg;
 
         /// <summary>
         /// 表示No
         /// </summary>
         [DataMember]
-        public int? DISP_NO { get { return this._disp_no; } set { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); } } private int? _disp_no;
+        public int? DISP_NO { get { return this._disp_no; } set { if (value != this._disp_no) { this._disp_no = value; this.OnPropertyChanged(nameof(DISP_NO)); } } } private int? _disp_no;
 
         /// <summary>
         /// IWMST科目
         /// </summary>
         [DataMember]
-        public string IW_MST_KAMOKU { get { return this._iw_mst_kamoku; } set { this._iw_mst_kamoku = value; this.OnPropertyChanged(nameof(IW_MST_KAMOKU)); } } private string _iw_mst_kamoku;
+        public string IW_MST_KAMOKU { get { return this._iw_mst_kamoku; } set { if (value != this._iw_mst_kamoku) { this._iw_mst_kamoku = value; this.OnPropertyChanged(nameof(IW_MST_KAMOKU)); } } } private string _iw_mst_kamoku;
 
         /// <summary>
         /// KENCHIKUSETSUBI区分
         /// </summary>
         [DataMember]
-        public int? KENCHIKU_SETSUBI_KBN { get { return this._kenchiku_setsubi_kbn; } set { this._kenchiku_setsubi_kbn = value; this.OnPropertyChanged(nameof(KENCHIKU_SETSUBI_KBN)); } } private int? _kenchiku_setsubi_kbn;
+        public int? KENCHIKU_SETSUBI_KBN { get { return this._kenchiku_setsubi_kbn; } set { if (value != this._kenchiku_setsubi_kbn) { this._kenchiku_setsubi_kbn = value; this.OnPropertyChanged(nameof(KENCHIKU_SETSUBI_KBN)); } } } private int? _kenchiku_setsubi_kbn;
 
         /// <summary>
         /// KUBUNフラグ
         /// </summary>
         [DataMember]
-        public bool? KUBUN_FLG { get { return this._kubun_flg; } set { this._kubun_flg = value; this.OnPropertyChanged(nameof(KUBUN_FLG)); } } private bool? _kubun_flg;
+        public bool? KUBUN_FLG { get { return this._kubun_flg; } set { if (value != this._kubun_flg) { this._kubun_flg = value; this.OnPropertyChanged(nameof(KUBUN_FLG)); } } } private bool? _kubun_flg;
 
         /// <summary>
         /// PRTPAGEKIGO
         /// </summary>
         [DataMember]
-        public string PRT_PAGE_KIGO { get { return this._prt_page_kigo; } set { this._prt_page_kigo = value; this.OnPropertyChanged(nameof(PRT_PAGE_KIGO)); } } private string _prt_page_kigo;
+        public string PRT_PAGE_KIGO { get { return this._prt_page_kigo; } set { if (value != this._prt_page_kigo) { this._prt_page_kigo = value; this.OnPropertyChanged(nameof(PRT_PAGE_KIGO)); } } } private string _prt_page_kigo;
 
         /// <summary>
         /// PRTPAGEKIGO2
         /// </summary>
         [DataMember]
-        public string PRT_PAGE_KIGO_2 { get { return this._prt_page_kigo_2; } set { this._prt_page_kigo_2 = value; this.OnPropertyChanged(nameof(PRT_PAGE_KIGO_2)); } } private string _prt_page_kigo_2;
+        public string PRT_PAGE_KIGO_2 { get { return this._prt_page_kigo_2; } set { if (value != this._prt_page_kigo_2) { this._prt_page_kigo_2 = value; this.OnPropertyChanged(nameof(PRT_PAGE_KIGO_2)); } } } private string _prt_page_kigo_2;
 
         /// <summary>
         /// 世代
         /// </summary>
         [DataMember]
-        public int SEDAI { get { return this._sedai; } set { this._sedai = value; this.OnPropertyChanged(nameof(SEDAI)); } } private int _sedai;
+        public int SEDAI { get { return this._sedai; } set { if (value != this._sedai) { this._sedai = value; this.OnPropertyChanged(nameof(SEDAI)); } } } private int _sedai;
 
         /// <summary>
         /// 世代No
         /// </summary>
         [DataMember]
-        public int? SEDAI_NO { get { return this._sedai_no; } set { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } private int? _sedai_no;
+        public int? SEDAI_NO { get { return this._sedai_no; } set { if (value != this._sedai_no) { this._sedai_no = value; this.OnPropertyChanged(nameof(SEDAI_NO)); } } } private int? _sedai_no;
 
         /// <summary>
         /// 種目コード
         /// </summary>
         [DataMember]
-        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } private string _shumoku_cd;
+        public string SHUMOKU_CD { get { return this._shumoku_cd; } set { if (value != this._shumoku_cd) { this._shumoku_cd = value; this.OnPropertyChanged(nameof(SHUMOKU_CD)); } } } private string _shumoku_cd;
 
         /// <summary>
         /// 種目名称
         /// </summary>
         [DataMember]
-        public string SHUMOKU_NM { get { return this._shumoku_nm; } set { this._shumoku_nm = value; this.OnPropertyChanged(nameof(SHUMOKU_NM)); } } private string _shumoku_nm;
+        public string SHUMOKU_NM { get { return this._shumoku_nm; } set { if (value != this._shumoku_nm) { this._shumoku_nm = value; this.OnPropertyChanged(nameof(SHUMOKU_NM)); } } } private string _shumoku_nm;
 
         /// <summary>
         /// 単位コード
         /// </summary>
         [DataMember]
-        public string TANI_CD { get { return this._tani_cd; } set { this._tani_cd = value; this.OnPropertyChanged(nameof(TANI_CD)); } } private string _tani_cd;
+        public string TANI_CD { get { return this._tani_cd; } set { if (value != this._tani_cd) { this._tani_cd = value; this.OnPropertyChanged(nameof(TANI_CD)); } } } private string _tani_cd;
 
         /// <summary>
         /// TableDefineInfo
         /// </summary>
         [DataMember]
-        public string TableDefineInfo { get { return this._tableDefineInfo; } set { this._tableDefineInfo = value; this.OnPropertyChanged(nameof(TableDefineInfo)); } } private string _tableDefineInfo;
+        public string TableDefineInfo { get { return this._tableDefineInfo; } set { if (value != this._tableDefineInfo) { this._tableDefineInfo = value; this.OnPropertyChanged(nameof(TableDefineInfo)); } } } private string _tableDefineInfo;
 
         /// <summary>
         /// 内訳種別区分
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_SHUBETSU_KBN { get { return this._uchiwake_shubetsu_kbn; } set { this._uchiwake_shubetsu_kbn = value; this.OnPropertyChanged(nameof(UCHIWAKE_SHUBETSU_KBN)); } } private int? _uchiwake_shubetsu_kbn;
+        public int? UCHIWAKE_SHUBETSU_KBN { get { return this._uchiwake_shubetsu_kbn; } set { if (value != this._uchiwake_shubetsu_kbn) { this._uchiwake_shubetsu_kbn = value; this.OnPropertyChanged(nameof(UCHIWAKE_SHUBETSU_KBN)); } } } private int? _uchiwake_shubetsu_kbn;
 
         /// <summary>
         /// 内訳SUUCHI区分
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_SU_UCHI_KBN { get { return this._uchiwake_su_uchi_kbn; } set { this._uchiwake_su_uchi_kbn = value; this.OnPropertyChanged(nameof(UCHIWAKE_SU_UCHI_KBN)); } } private int? _uchiwake_su_uchi_kbn;
+        public int? UCHIWAKE_SU_UCHI_KBN { get { return this._uchiwake_su_uchi_kbn; } set { if (value != this._uchiwake_su_uchi_kbn) { this._uchiwake_su_uchi_kbn = value; this.OnPropertyChanged(nameof(UCHIWAKE_SU_UCHI_KBN)); } } } private int? _uchiwake_su_uchi_kbn;
 
         /// <summary>
         /// UPDATEコード
         /// </summary>
         [DataMember]
-        public string UPDATE_CD { get { return this._update_cd; } set { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } private string _update_cd;
+        public string UPDATE_CD { get { return this._update_cd; } set { if (value != this._update_cd) { this._update_cd = value; this.OnPropertyChanged(nameof(UPDATE_CD)); } } } private string _update_cd;
 
         /// <summary>
         /// UPDATEDT
         /// </summary>
         [DataMember]
-        public string UPDATE_DT { get { return this._update_dt; } set { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } private string _update_dt;
+        public string UPDATE_DT { get { return this._update_dt; } set { if (value != this._update_dt) { this._update_dt = value; this.OnPropertyChanged(nameof(UPDATE_DT)); } } } private string _update_dt;
 
         /// <summary>
         /// UPDATELOGINID
         /// </summary>
         [DataMember]
-        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } private string _update_login_id;
+        public string UPDATE_LOGIN_ID { get { return this._update_login_id; } set { if (value != this._update_login_id) { this._update_login_id = value; this.OnPropertyChanged(nameof(UPDATE_LOGIN_ID)); } } } private string _update_login_id;
 
         /// <summary>
         /// UPDATEPG
         /// </summary>
         [DataMember]
-        public string UPDATE_PG { get { return this._update_pg; } set { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } private string _update_pg;
+        public string UPDATE_PG { get { return this._update_pg; } set { if (value != this._update_pg) { this._update_pg = value; this.OnPropertyChanged(nameof(UPDATE_PG)); } } } private string _update_pg;
     }
 }
