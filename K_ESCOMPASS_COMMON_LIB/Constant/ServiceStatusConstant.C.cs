@@ -321,6 +321,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             NORMAL,
+            C030_OK = NORMAL,
         }
 
         /// <summary>
@@ -330,6 +331,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             C030_OK,
+            NORMAL = C030_OK,
         }
 
         /// <summary>

@@ -235,6 +235,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             SUCCESS,
+            OK = SUCCESS,
         }
 
         /// <summary>
@@ -244,6 +245,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             SUCCESS,
+            OK = SUCCESS,
         }
 
         /// <summary>
@@ -931,6 +933,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             ERROR,
             SP_SIGN_OUT,
             戻り値0,
+            SUCCESS = Success,
         }
 
         /// <summary>

@@ -471,6 +471,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             NODATA,
             OCCURRED_EXCEPTION,
             SUCCESS = K0B0_MST_SEDAI_KANRI_OK,
+            S001 = K0B0_MST_SEDAI_KANRI_OK,
         }
 
         /// <summary>

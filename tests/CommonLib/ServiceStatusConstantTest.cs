@@ -22,7 +22,8 @@ namespace Tests.CommonLib
 
         // One endpoint read through two enums (Z010_Sedai.svc/GetSedaiList: J010, B010_022/023 through
         // K0B0_MST_SEDAI_KANRI, the generation masters through Z010_GET_MASTER_SEDAI_LIST; the branch-generation
-        // list; K0A0_012's S001): the success name one reader knows parses to the success member the other compares with.
+        // list; K0A0_012's S001 of the branch list, which B010_023/024 read as K0B0_MST_SEDAI_KANRI; C030's unit-price
+        // read; E010's clearing of the adopted companies): the success name one reader knows parses to the success member the other compares with.
         [Theory]
         [InlineData(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), "SUCCESS", "K0B0_MST_SEDAI_KANRI_OK")]
         [InlineData(typeof(ServiceStatusConstant.Z010_GET_MASTER_SEDAI_LIST), "K0B0_MST_SEDAI_KANRI_OK", "SUCCESS")]
@@ -30,6 +31,12 @@ namespace Tests.CommonLib
         [InlineData(typeof(ServiceStatusConstant.Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI), "SUCCESS", "Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI_OK")]
         [InlineData(typeof(ServiceStatusConstant.Z010_GET_SHITEN_LIST), "SUCCESS", "S001")]
         [InlineData(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), "SUCCESS", "S001")]
+        [InlineData(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), "S001", "K0B0_MST_SEDAI_KANRI_OK")]
+        [InlineData(typeof(ServiceStatusConstant.C030_GET_GENTANI), "C030_OK", "NORMAL")]
+        [InlineData(typeof(ServiceStatusConstant.C030_GET_GENTANI_METHOD), "NORMAL", "C030_OK")]
+        [InlineData(typeof(ServiceStatusConstant.E010_WRITE_MITSUMORI_DATA), "SUCCESS", "OK")]
+        [InlineData(typeof(ServiceStatusConstant.E010_DELETE_SAIYO_GYOSHA), "OK", "SUCCESS")]
+        [InlineData(typeof(ServiceStatusConstant.E010_DELETE_SAIYO_GYOSHA_TANKA), "OK", "SUCCESS")]
         public void AnotherReadersSuccessNameIsThisReadersSuccess(Type reader, string answer, string compared)
         {
             Assert.Equal(Enum.Parse(reader, compared), Enum.Parse(reader, answer));
