@@ -213,10 +213,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             成功 = SUCCESS,
             /// <summary>正常 (SUCCESS と同じ)</summary>
             E010_DEL_HAITA_INFO_SUCCESS = SUCCESS,
-            DEL_HAITA_SUCCESS,
-            E010_DEL_HAITA_INFO_0,
+            DEL_HAITA_SUCCESS = SUCCESS,
+            E010_DEL_HAITA_INFO_0 = SUCCESS,
             Get_HAITA_INFO_NG,
-            NO_ERROR,
+            NO_ERROR = SUCCESS,
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             SUCCESS,
-            SUCCESS_0,
+            SUCCESS_0 = SUCCESS,
         }
 
         /// <summary>

@@ -408,7 +408,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>異常</summary>
             FAILURE,
             K0B0_GET_HASUKBN_NONE_ERROR,
-            K0B0_GET_HASUKBN_SUCCESS,
+            K0B0_GET_HASUKBN_SUCCESS = SUCCESS,
         }
 
         /// <summary>
