@@ -36,6 +36,9 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public event EventHandler<SpreadCollectionChangedEventArgs> RowCollectionChanged;
 
+        // A column moved by the user; the stand-in moves no columns, so it never raises it.
+        public event EventHandler<SpreadCollectionChangedEventArgs> ColumnCollectionChanged { add { } remove { } }
+
         public event EventHandler<SpreadRowEditEndedEventArgs> RowEditEnded;
 
         public event EventHandler<SpreadScrollChangedEventArgs> ScrollChanged;

@@ -3039,10 +3039,10 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
-        public int LAST_TOROKUSURU_GAKUSHU_MOTOTEI_KBN {
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public int? LAST_TOROKUSURU_GAKUSHU_MOTOTEI_KBN {
             get {
-                return ((int)(this["LAST_TOROKUSURU_GAKUSHU_MOTOTEI_KBN"]));
+                return ((int?)(this["LAST_TOROKUSURU_GAKUSHU_MOTOTEI_KBN"]));
             }
             set {
                 this["LAST_TOROKUSURU_GAKUSHU_MOTOTEI_KBN"] = value;

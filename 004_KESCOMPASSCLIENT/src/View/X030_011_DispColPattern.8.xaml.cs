@@ -288,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //更新ボタン押下時の処理と同じ
-            if (await this.updateData() != CommonConstant.RESULT.OK)
+            if (await this.DispMasterSave() != CommonConstant.RESULT.OK)
             {
                 //更新が失敗しました。
                 MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //更新ボタン押下処理と同じ
-            if (await this.updateData() == CommonConstant.RESULT.OK)
+            if (await this.DispMasterSave() == CommonConstant.RESULT.OK)
             {
                 this.Close();
             }

@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.meisaiSelectedColHeader = new List<UdtIOColumnPatternHeader>();
 
             /// 登録処理実行
-            CommonConstant.RESULT result = await this.updateData();
+            CommonConstant.RESULT result = await this.DispMasterSave();
 
             // エラー時はメッセージ出力し処理中断
             if (result != CommonConstant.RESULT.OK)

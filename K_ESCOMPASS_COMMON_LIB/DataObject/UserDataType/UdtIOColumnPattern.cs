@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// COLUMNPATTERNNo
         /// </summary>
         [DataMember]
-        public int COLUMN_PATTERN_NO { get; set; }
+        public long COLUMN_PATTERN_NO { get; set; }
 
         /// <summary>
         /// 表示No

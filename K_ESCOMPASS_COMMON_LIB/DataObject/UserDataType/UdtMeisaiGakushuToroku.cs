@@ -74,5 +74,29 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public long? UCHIWAKE_NO { get; set; }
+
+        /// <summary>
+        /// 定掛率コード (E120_010's yosoCd column)
+        /// </summary>
+        [DataMember]
+        public string TEI_KAKERITSU_CD { get; set; }
+
+        /// <summary>
+        /// 定掛率名称 (E120_010's yosoNm column)
+        /// </summary>
+        [DataMember]
+        public string TEI_KAKERITSU_NM { get; set; }
+
+        /// <summary>
+        /// 単位 (部材マスタ) (E120_010's motoTaniNm column)
+        /// </summary>
+        [DataMember]
+        public string MOTO_TANI_NM { get; set; }
+
+        /// <summary>
+        /// 上書区分 (部材マスタ) (E120_010's uwagakiKbn column)
+        /// </summary>
+        [DataMember]
+        public int? UWAGAKI_KBN { get; set; }
     }
 }
