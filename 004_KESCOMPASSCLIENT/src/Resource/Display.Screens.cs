@@ -2970,5 +2970,47 @@ namespace K_ESCOMPASS_CLIENT.Resource {
                 return ResourceManager.GetString("WIN_Z070_010", resourceCulture);
             }
         }
+
+        internal static string TXT_LCA_ATSU_HENKO {
+            get {
+                return ResourceManager.GetString("TXT_LCA_ATSU_HENKO", resourceCulture);
+            }
+        }
+
+        internal static string TXT_LCA_BUI {
+            get {
+                return ResourceManager.GetString("TXT_LCA_BUI", resourceCulture);
+            }
+        }
+
+        internal static string TXT_LCA_BUZAI {
+            get {
+                return ResourceManager.GetString("TXT_LCA_BUZAI", resourceCulture);
+            }
+        }
+
+        internal static string TXT_LCA_TAISHO {
+            get {
+                return ResourceManager.GetString("TXT_LCA_TAISHO", resourceCulture);
+            }
+        }
+
+        internal static string TXT_LCA_TANI {
+            get {
+                return ResourceManager.GetString("TXT_LCA_TANI", resourceCulture);
+            }
+        }
+
+        internal static string TXT_LCA_TANI_KANSAN_KEISU {
+            get {
+                return ResourceManager.GetString("TXT_LCA_TANI_KANSAN_KEISU", resourceCulture);
+            }
+        }
+
+        internal static string WIN_O010_010 {
+            get {
+                return ResourceManager.GetString("WIN_O010_010", resourceCulture);
+            }
+        }
     }
 }

@@ -263,12 +263,17 @@ namespace K_ESCOMPASS_CLIENT.View
                 // ビューモデルにデータをセットする
                 vmLCA.AddKamokuKaisoRow(children);
 
+                // ダミーデータを追加する　
+                vmLCA.AddDummyDataToAllMeisai();
+
+                // Both views were built over the plain list before these rows were added, so they
+                // show them only once refreshed.
+                vmLCA.MeisaiLCACollection.Refresh();
+                vmLCA.LcaDetailCollection.Refresh();
+
                 // Total-row colouring is applied after the subject hierarchy rows are added,
                 // because it needs those rows to be present.
                 SetShukeiRowColor();
-
-                // ダミーデータを追加する　
-                vmLCA.AddDummyDataToAllMeisai();
 
                 Spread.Locked = true;
 

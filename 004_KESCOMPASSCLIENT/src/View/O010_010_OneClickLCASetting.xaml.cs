@@ -202,7 +202,33 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ウィンドウのタイトル編集
         /// </summary>
-        public override void setWindowText() { }
+        public override void setWindowText()
+        {
+            this.Title = Display.WIN_O010_010;
+            this.editTab.Header = Display.TXT_EDIT;
+            // ボタン: 閉じる・保存は共通の文言、その他は setText がビューモデルに置いた文言
+            this.close.Caption = Display.BTN_CLOSE;
+            this.save.Caption = Display.BTN_SAVE;
+            this.outputExcel.Caption = this.vmLCA.BtnOutPutExcel;
+            this.setTemplateExcel.Caption = this.vmLCA.BtnSetTemplate;
+            this.copy.Caption = this.vmLCA.BtnCopyLca;
+            this.paste.Caption = this.vmLCA.BtnPasteLca;
+            this.buzaiClear.Caption = this.vmLCA.BtnClearLca;
+            this.matchGakushuMaster.Caption = this.vmLCA.BtnMstGakushu;
+            this.buzaiDetail.Caption = this.vmLCA.BtnShowDetail;
+            // 列見出し
+            this.lcaCheck.Header = Display.TXT_LCA_TAISHO;
+            this.lcaBui.Header = Display.TXT_LCA_BUI;
+            this.lcaBuzai.Header = Display.TXT_LCA_BUZAI;
+            this.lca単位.Header = Display.TXT_LCA_TANI;
+            this.lcaAtsuChange.Header = Display.TXT_LCA_ATSU_HENKO;
+            this.lcaTaniKansanKeisu.Header = Display.TXT_LCA_TANI_KANSAN_KEISU;
+            this.bui.Header = Display.TXT_BUI;
+            this.meisho.Header = Display.TXT_MEISHO;
+            this.kikaku.Header = Display.TXT_KIKAKU;
+            this.suryo.Header = Display.TXT_SURYO;
+            this.tani.Header = Display.TXT_TANI;
+        }
 
         /// <summary>
         /// ダイアログ表示

@@ -333,6 +333,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
             uchiwakeLabel = new KLabel();
             kamokubetsuTree = new KTreeView();
+            // 科目ノード: 子は Children、名称は科目名。選択・展開は VmTree に結ぶ (コードが IsSelected/IsExpanded を設定する)
+            var treeTemplate = new HierarchicalDataTemplate { ItemsSource = new Binding("Children") };
+            treeTemplate.VisualTree = new FrameworkElementFactory(typeof(TextBlock));
+            treeTemplate.VisualTree.SetBinding(TextBlock.TextProperty, new Binding("Tree.KAMOKU_NM"));
+            kamokubetsuTree.ItemTemplate = treeTemplate;
+            var nodeStyle = new Style(typeof(TreeViewItem));
+            nodeStyle.Setters.Add(new Setter(TreeViewItem.IsSelectedProperty, new Binding("IsSelected") { Mode = BindingMode.TwoWay }));
+            nodeStyle.Setters.Add(new Setter(TreeViewItem.IsExpandedProperty, new Binding("IsExpanded") { Mode = BindingMode.TwoWay }));
+            kamokubetsuTree.ItemContainerStyle = nodeStyle;
             DockPanel treePanel = new DockPanel();
             DockPanel.SetDock(uchiwakeLabel, Dock.Top);
             treePanel.Children.Add(uchiwakeLabel);
