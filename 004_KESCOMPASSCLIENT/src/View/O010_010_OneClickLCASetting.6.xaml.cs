@@ -202,6 +202,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // ダミーデータを追加する
                 vmLCA.AddDummyDataToAllMeisai();
+                vmLCA.MeisaiLCACollection.Refresh();
+                vmLCA.LcaDetailCollection.Refresh();
 
                 // After a reload for a single subject the grid is unlocked; createTree locks it
                 // instead for the full tree view.

@@ -122,6 +122,9 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// バインドされているビューに対して、資材名などのタイトルテキストを設定する
         /// </summary>
         public override void setWindowText() {
+            this.buzaiClear.Content = vmLCA.BtnClearLca;
+            this.buzaiSearchButton.Content = Display.BTN_SEARCH;
+            this.hijuSearchButton.Content = Display.BTN_SEARCH;
         }
 
         /// <summary>
