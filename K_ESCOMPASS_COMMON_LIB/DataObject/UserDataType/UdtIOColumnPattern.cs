@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// COLUMNPATTERNNo
         /// </summary>
         [DataMember]
-        public int COLUMN_PATTERN_NO { get { return this._column_pattern_no; } set { if (value != this._column_pattern_no) { this._column_pattern_no = value; this.OnPropertyChanged(nameof(COLUMN_PATTERN_NO)); } } } private int _column_pattern_no;
+        public long COLUMN_PATTERN_NO { get { return this._column_pattern_no; } set { if (value != this._column_pattern_no) { this._column_pattern_no = value; this.OnPropertyChanged(nameof(COLUMN_PATTERN_NO)); } } } private long _column_pattern_no;
 
         /// <summary>
         /// 表示No
