@@ -553,6 +553,18 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
 
+        internal static string TXT_KEISHO_ONCHU {
+            get {
+                return ResourceManager.GetString("TXT_KEISHO_ONCHU", resourceCulture);
+            }
+        }
+
+        internal static string TXT_KEISHO_SAMA {
+            get {
+                return ResourceManager.GetString("TXT_KEISHO_SAMA", resourceCulture);
+            }
+        }
+
         internal static string TXT_KIGAKU_MST {
             get {
                 return ResourceManager.GetString("TXT_KIGAKU_MST", resourceCulture);

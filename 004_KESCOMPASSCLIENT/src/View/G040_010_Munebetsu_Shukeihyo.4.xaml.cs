@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -292,6 +292,9 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The work-item list is refreshed before the summary by category.
             updateKojiKomokuInfAtMotoTeiKbnChange();
             updateKbnbetsuAtMotoTeiKbnChange();
+            // the grids show the lists of the category now chosen
+            shukeiList.ItemsSource = munebetsuShukeihyoBindData.KojiKomokuInf;
+            munebetsuTotal.ItemsSource = munebetsuShukeihyoBindData.KbnbetsuTotal;
         }
 
         /// <summary>

@@ -434,11 +434,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void itemSelect_Click(object sender, RoutedEventArgs e)
         {
-            // The selection dialog's result is not used here. Any choice it makes has to be kept
-            // by that dialog.
+            // On OK the breakdowns to print are chosen in the tree and their print flags saved.
             var win = new H060_030_UchiwakePrintSelect();
             if ((bool)win.ShowDialog())
             {
+                uchiwakeButton_Click(sender, e);
             }
         }
 

@@ -14,7 +14,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public override void setWindowText()
         {
-            this.Title = Resource.Display.BTN_OK;
+            this.Title = Resource.Display.BTN_ITEM_SELECT;
             this.ok.Content = Resource.Display.BTN_OK;
             this.cancel.Content = Resource.Display.BTN_CANCEL;
         }

@@ -54,11 +54,20 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 工事発注者の表記：発注者名（敬称区分は名称に含まれる表記をそのまま使う）
+        /// 工事発注者の表記：発注者名に敬称区分の敬称（1:様、2:御中）を付ける。その他の区分は名称のみ
         /// </summary>
         private string SetNameTextKoshuKoi(string koshuKoiKbn, string hattyusyaNm)
         {
-            return hattyusyaNm ?? string.Empty;
+            string name = hattyusyaNm ?? string.Empty;
+            switch (koshuKoiKbn)
+            {
+                case "1":
+                    return name + K_ESCOMPASS_CLIENT.Resource.Display.TXT_KEISHO_SAMA;
+                case "2":
+                    return name + K_ESCOMPASS_CLIENT.Resource.Display.TXT_KEISHO_ONCHU;
+                default:
+                    return name;
+            }
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -30,7 +30,7 @@ namespace K_ESCOMPASS_CLIENT.View
             DialogResult = false;
         }
 
-        private async void ok_Click(object sender, RoutedEventArgs e)
+        private void ok_Click(object sender, RoutedEventArgs e)
         {
             if (!InputCheck())
                 return;
@@ -41,10 +41,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 KamokubetsuSelectTree = PageDataHelper.GetGridRowData(kamokubetsuTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ClientConstant.TARGET_CONDITION.All, KamokubetsuSelectTree) as VmTree<UdtKamokubetsuMeisaiTreeRet>;
             else
                 uchiwakeSelectTree = PageDataHelper.GetGridRowData(uchiwakeTree.Items.SourceCollection as IEnumerable<object>, motoTeiKbn.SelectedValue, ClientConstant.TARGET_CONDITION.All, uchiwakeSelectTree);
-            // The dialog stays open when file creation fails, so the user can retry or cancel.
-            if (!await outputFiles())
-                return;
-            DialogResult = true;
+            // save dialog, template copy, write and copy out; it closes the dialog once the file is saved
+            OutputGyoshaHikakuEvent();
         }
 
         private bool InputCheck()

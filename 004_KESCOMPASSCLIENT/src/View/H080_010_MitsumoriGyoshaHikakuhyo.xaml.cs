@@ -1,4 +1,4 @@
-using GrapeCity.Windows.SpreadGrid;
+﻿using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB;
@@ -126,6 +126,8 @@ namespace K_ESCOMPASS_CLIENT.View
             shitaMitumoriFileSearchInf.bukenNo = IoProjectBukenInf_param.BUKEN_NO;
             shitaMitumoriFileSearchInf.uchiwakeTree = new ObservableCollection<UdtReadUchiwakeTreeRet>();
             shitaMitumoriFileSearchInf.KamokubetsuTree = new ObservableCollection<UdtKamokubetsuMeisaiTreeRet>();
+            outputView.ItemsSource = shitaMitumoriFileSearchInf.uchiwakeTree;
+            kamokubetsuOutputView.ItemsSource = shitaMitumoriFileSearchInf.KamokubetsuTree;
             startingMotoTeiKbn = motoTeiKbn;
             selectedKamokuCD = kamokuCd;
             this.kamokubetsuFlg = kamokubetsuFlg;

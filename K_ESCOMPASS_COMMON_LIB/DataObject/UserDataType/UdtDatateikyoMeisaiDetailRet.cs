@@ -1,3 +1,4 @@
+using System;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Runtime.Serialization;
 
@@ -7,6 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Datateikyo明細DetailRet
     /// </summary>
     [DataContract]
+    [Serializable]
     public partial class UdtDatateikyoMeisaiDetailRet : KUserDataTypeBase
     {
         /// <summary>

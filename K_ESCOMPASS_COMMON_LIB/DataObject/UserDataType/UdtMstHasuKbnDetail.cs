@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 
@@ -7,6 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// 端数調整区分明細マスタ
     /// </summary>
     [DataContract]
+    [Serializable]
     public partial class UdtMstHasuKbnDetail : KUserDataTypeBase
     {
         private string hasuChoseiCd;

@@ -44,5 +44,35 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public string DISP_NO_PATH { get; set; }
+
+        /// <summary>
+        /// 内訳名（工事項目）
+        /// </summary>
+        [DataMember]
+        public string UCHIWAKE_NM { get; set; }
+
+        /// <summary>
+        /// 内訳数量
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_SU { get; set; }
+
+        /// <summary>
+        /// 単位名
+        /// </summary>
+        [DataMember]
+        public string TANI_NM { get; set; }
+
+        /// <summary>
+        /// 内訳単価
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_TN { get; set; }
+
+        /// <summary>
+        /// 内訳金額
+        /// </summary>
+        [DataMember]
+        public decimal? UCHIWAKE_KG { get; set; }
     }
 }

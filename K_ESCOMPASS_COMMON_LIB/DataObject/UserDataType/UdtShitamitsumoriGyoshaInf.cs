@@ -8,6 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
     /// Shitamitsumori業者Inf
     /// </summary>
     [DataContract]
+    [Serializable]
     public partial class UdtShitamitsumoriGyoshaInf : KUserDataTypeBase
     {
         /// <summary>

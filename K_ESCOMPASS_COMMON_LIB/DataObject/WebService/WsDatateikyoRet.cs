@@ -1,3 +1,4 @@
+using System;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -10,6 +11,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// DatateikyoRet (サービスのパラメータ)
     /// </summary>
     [DataContract]
+    [Serializable]
     public partial class WsDatateikyoRet
     {
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -7,6 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
     /// 見積出力データ：元共通データ
     /// </summary>
     [DataContract]
+    [Serializable]
     public class WsMotoKyotsuData
     {
         /// <summary>文字明細データ１</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
@@ -6,6 +7,7 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
     /// 汎用名称レスポンス
     /// </summary>
     [DataContract]
+    [Serializable]
     public partial class UdtHanyoNameRet
     {
         /// <summary>
