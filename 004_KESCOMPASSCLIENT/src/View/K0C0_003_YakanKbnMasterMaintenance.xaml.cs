@@ -206,10 +206,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> writeMstData(IEnumerable<UdtMstYakanKbn> updateMstDataList)
         {
-            foreach (UdtMstYakanKbn mstData in updateMstDataList)
-            {
-                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            }
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_YAKANKBN_WRITE_MST_YAKANKBN, updateMstDataList);
             string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             return !string.IsNullOrEmpty(status) && (K0C0_MST_YAKAN_KBN)Enum.Parse(typeof(K0C0_MST_YAKAN_KBN), status) == K0C0_MST_YAKAN_KBN.SUCCESS;
@@ -222,6 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.MakingUndoList();
             ((UdtMstYakanKbn)e.NewItem).UPDATE_CD = "I";
+            ((UdtMstYakanKbn)e.NewItem).SEDAI_NO = (int)this.sedaiList.SelectedValue;
             this.updateMasterFlg = true;
         }
 
@@ -253,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int index = this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex ? -1 : this.mstYakanKbnListEdit.IndexOf(this.masterSpread.SelectedItem as UdtMstYakanKbn);
             for (int i = 0; i < count; i++)
             {
-                UdtMstYakanKbn newYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I" };
+                UdtMstYakanKbn newYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 if (index < 0)
                 {
                     this.mstYakanKbnListEdit.Add(newYakanKbn);
@@ -326,7 +323,7 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Drawing.Point maxArea = excelCreator.GetMaxArea();
             for (int i = 1; i <= maxArea.Y; i++)
             {
-                UdtMstYakanKbn mstYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I" };
+                UdtMstYakanKbn mstYakanKbn = new UdtMstYakanKbn() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 mstYakanKbn.YAKAN_CD = excelCreator.Pos(1, i).Str;
                 mstYakanKbn.YAKAN_NM = excelCreator.Pos(2, i).Str;
                 mstYakanKbn.YAKAN_WARIMASHI_RT = decimal.TryParse(excelCreator.Pos(3, i).Str, out decimal yakan_warimashi_rt) ? yakan_warimashi_rt : (decimal?)null;

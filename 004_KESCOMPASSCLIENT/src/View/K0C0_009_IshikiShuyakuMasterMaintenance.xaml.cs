@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// コンストラクタ
         /// </summary>
         /// <param name="_mode">ウィンドウモード</param>
-        public K0C0_009_IshikiShuyakuMasterMaintenance(WindowMode _mode) : base(16, _mode, false)
+        public K0C0_009_IshikiShuyakuMasterMaintenance(WindowMode _mode) : base(11, _mode, false)
         {
             this.Title = Resource.MstDisplay.WIN_K0C0_009;
             savediag.FileName = Resource.MstFiles.FILE_MST_ISHIKI_SHUYAKU;
@@ -211,10 +211,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> writeMstData(IEnumerable<UdtMstIshikiShuyaku> updateMstDataList)
         {
-            foreach (UdtMstIshikiShuyaku mstData in updateMstDataList)
-            {
-                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            }
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_ISHIKI_SHUYAKU_WRITE_MST_ISHIKI_SHUYAKU, updateMstDataList);
             string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             return !string.IsNullOrEmpty(status) && (K0C0_MST_ISHIKI_SHUYAKU)Enum.Parse(typeof(K0C0_MST_ISHIKI_SHUYAKU), status) == K0C0_MST_ISHIKI_SHUYAKU.SUCCESS;
@@ -227,6 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.MakingUndoList();
             ((UdtMstIshikiShuyaku)e.NewItem).UPDATE_CD = "I";
+            ((UdtMstIshikiShuyaku)e.NewItem).SEDAI_NO = (int)this.sedaiList.SelectedValue;
             this.updateMasterFlg = true;
         }
 
@@ -258,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int index = this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex ? -1 : this.mstIshikiShuyakuListEdit.IndexOf(this.masterSpread.SelectedItem as UdtMstIshikiShuyaku);
             for (int i = 0; i < count; i++)
             {
-                UdtMstIshikiShuyaku newIshikiShuyaku = new UdtMstIshikiShuyaku() { UPDATE_CD = "I" };
+                UdtMstIshikiShuyaku newIshikiShuyaku = new UdtMstIshikiShuyaku() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 if (index < 0)
                 {
                     this.mstIshikiShuyakuListEdit.Add(newIshikiShuyaku);
@@ -331,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Drawing.Point maxArea = excelCreator.GetMaxArea();
             for (int i = 1; i <= maxArea.Y; i++)
             {
-                UdtMstIshikiShuyaku mstIshikiShuyaku = new UdtMstIshikiShuyaku() { UPDATE_CD = "I" };
+                UdtMstIshikiShuyaku mstIshikiShuyaku = new UdtMstIshikiShuyaku() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 mstIshikiShuyaku.MEISHO_CD = excelCreator.Pos(1, i).Str;
                 mstIshikiShuyaku.TEKIYO_CD = excelCreator.Pos(2, i).Str;
                 mstIshikiShuyaku.SHUYAKU_MEISHO_CD = excelCreator.Pos(3, i).Str;

@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// コンストラクタ
         /// </summary>
         /// <param name="_mode">ウィンドウモード</param>
-        public K0C0_010_KaisoHasuMasterMaintenance(WindowMode _mode) : base(1, _mode, false)
+        public K0C0_010_KaisoHasuMasterMaintenance(WindowMode _mode) : base(12, _mode, false)
         {
             this.Title = Resource.MstDisplay.WIN_K0C0_010;
             savediag.FileName = Resource.MstFiles.FILE_MST_KAISO_HASU;
@@ -211,10 +211,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> writeMstData(IEnumerable<UdtMstKaisoHasu> updateMstDataList)
         {
-            foreach (UdtMstKaisoHasu mstData in updateMstDataList)
-            {
-                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            }
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0C0_MST_KAISO_HASU_WRITE_MST_KAISO_HASU, updateMstDataList);
             string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             return !string.IsNullOrEmpty(status) && (K0C0_MST_KAISO_HASU)Enum.Parse(typeof(K0C0_MST_KAISO_HASU), status) == K0C0_MST_KAISO_HASU.SUCCESS;
@@ -227,6 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.MakingUndoList();
             ((UdtMstKaisoHasu)e.NewItem).UPDATE_CD = "I";
+            ((UdtMstKaisoHasu)e.NewItem).SEDAI_NO = (int)this.sedaiList.SelectedValue;
             this.updateMasterFlg = true;
         }
 
@@ -258,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int index = this.masterSpread.ActiveRowIndex == this.masterSpread.NewRowIndex ? -1 : this.mstKaisoHasuListEdit.IndexOf(this.masterSpread.SelectedItem as UdtMstKaisoHasu);
             for (int i = 0; i < count; i++)
             {
-                UdtMstKaisoHasu newKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I" };
+                UdtMstKaisoHasu newKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 if (index < 0)
                 {
                     this.mstKaisoHasuListEdit.Add(newKaisoHasu);
@@ -331,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Drawing.Point maxArea = excelCreator.GetMaxArea();
             for (int i = 1; i <= maxArea.Y; i++)
             {
-                UdtMstKaisoHasu mstKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I" };
+                UdtMstKaisoHasu mstKaisoHasu = new UdtMstKaisoHasu() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 mstKaisoHasu.MEISHO_CD = excelCreator.Pos(1, i).Str;
                 mstKaisoHasu.TEKIYO_CD = excelCreator.Pos(2, i).Str;
                 mstKaisoHasu.HASU_CHOSEI_CD = excelCreator.Pos(3, i).Str;

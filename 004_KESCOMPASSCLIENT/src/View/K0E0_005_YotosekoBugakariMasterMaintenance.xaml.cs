@@ -52,13 +52,13 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// ツリーで選択中の摘要（摘要以外を選択中は null）
+        /// ツリーで選択中の摘要（ノード変更時の保存では変更前のノード、摘要以外は null）
         /// </summary>
         private UdtMeishoTekiyoTree selectedTekiyo
         {
             get
             {
-                UdtMeishoTekiyoTree tree = (this.masterTree.SelectedItem as VmTree<UdtMeishoTekiyoTree>)?.Tree;
+                UdtMeishoTekiyoTree tree = ((this.SelectedTreeObj?.OldValue ?? this.masterTree.SelectedItem) as VmTree<UdtMeishoTekiyoTree>)?.Tree;
                 return tree?.TEKIYO_CD == null ? null : tree;
             }
         }
@@ -288,10 +288,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> writeMstData(IEnumerable<UdtMstYotosekoBugakari> updateMstDataList)
         {
-            foreach (UdtMstYotosekoBugakari mstData in updateMstDataList)
-            {
-                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            }
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0E0_MST_YOTOSEKO_BUGAKARI_WRITE_MST_YOTOSEKO_BUGAKARI, updateMstDataList);
             string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             return !string.IsNullOrEmpty(status) && (K0E0_MST_YOTOSEKO_BUGAKARI)Enum.Parse(typeof(K0E0_MST_YOTOSEKO_BUGAKARI), status) == K0E0_MST_YOTOSEKO_BUGAKARI.SUCCESS;
@@ -313,6 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private UdtMstYotosekoBugakari initNewRow(UdtMstYotosekoBugakari newRow)
         {
             newRow.UPDATE_CD = "I";
+            newRow.SEDAI_NO = (int)this.sedaiList.SelectedValue;
             newRow.MEISHO_CD = this.selectedTekiyo?.MEISHO_CD;
             newRow.TEKIYO_CD = this.selectedTekiyo?.TEKIYO_CD;
             return newRow;
@@ -423,7 +420,7 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Drawing.Point maxArea = excelCreator.GetMaxArea();
             for (int i = 1; i <= maxArea.Y; i++)
             {
-                UdtMstYotosekoBugakari mstData = new UdtMstYotosekoBugakari() { UPDATE_CD = "I" };
+                UdtMstYotosekoBugakari mstData = new UdtMstYotosekoBugakari() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 mstData.MEISHO_CD = excelCreator.Pos(1, i).Str;
                 mstData.TEKIYO_CD = excelCreator.Pos(2, i).Str;
                 mstData.YOTO_CD = excelCreator.Pos(3, i).Str;

@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// コンストラクタ
         /// </summary>
         /// <param name="_mode">ウィンドウモード</param>
-        public K0E0_007_RomuTankaMasterMaintenance(WindowMode _mode) : base(2, _mode, false)
+        public K0E0_007_RomuTankaMasterMaintenance(WindowMode _mode) : base(5, _mode, false)
         {
             this.Title = Resource.MstDisplay.WIN_K0E0_007;
             savediag.FileName = Resource.MstFiles.FILE_MST_ROMU_TANKA;
@@ -52,13 +52,13 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// ツリーで選択中の科目（科目以外を選択中は null）
+        /// ツリーで選択中の科目（ノード変更時の保存では変更前のノード、科目以外は null）
         /// </summary>
         private UdtShumokuKamokuSaimokuTree selectedKamoku
         {
             get
             {
-                UdtShumokuKamokuSaimokuTree tree = (this.masterTree.SelectedItem as VmTree<UdtShumokuKamokuSaimokuTree>)?.Tree;
+                UdtShumokuKamokuSaimokuTree tree = ((this.SelectedTreeObj?.OldValue ?? this.masterTree.SelectedItem) as VmTree<UdtShumokuKamokuSaimokuTree>)?.Tree;
                 return tree?.KAMOKU_CD == null ? null : tree;
             }
         }
@@ -299,10 +299,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<bool> writeMstData(IEnumerable<UdtMstRomuTanka> updateMstDataList)
         {
-            foreach (UdtMstRomuTanka mstData in updateMstDataList)
-            {
-                mstData.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            }
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(this, ServiceConstant.K0E0_MST_ROMU_TANKA_WRITE_MST_ROMU_TANKA, updateMstDataList);
             string status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             return !string.IsNullOrEmpty(status) && (K0E0_MST_ROMU_TANKA)Enum.Parse(typeof(K0E0_MST_ROMU_TANKA), status) == K0E0_MST_ROMU_TANKA.SUCCESS;
@@ -324,6 +320,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private UdtMstRomuTanka initNewRow(UdtMstRomuTanka newRow)
         {
             newRow.UPDATE_CD = "I";
+            newRow.SEDAI_NO = (int)this.sedaiList.SelectedValue;
             newRow.SHUMOKU_CD = this.selectedKamoku?.SHUMOKU_CD;
             newRow.KAMOKU_CD = this.selectedKamoku?.KAMOKU_CD;
             return newRow;
@@ -434,13 +431,13 @@ namespace K_ESCOMPASS_CLIENT.View
             System.Drawing.Point maxArea = excelCreator.GetMaxArea();
             for (int i = 1; i <= maxArea.Y; i++)
             {
-                UdtMstRomuTanka mstData = new UdtMstRomuTanka() { UPDATE_CD = "I" };
+                UdtMstRomuTanka mstData = new UdtMstRomuTanka() { UPDATE_CD = "I", SEDAI_NO = (int)this.sedaiList.SelectedValue };
                 mstData.SHUMOKU_CD = excelCreator.Pos(1, i).Str;
                 mstData.KAMOKU_CD = excelCreator.Pos(2, i).Str;
                 mstData.KOSU_SHUBETSU_CD = excelCreator.Pos(3, i).Str;
                 mstData.HASEISAKI_MEISHO_CD = excelCreator.Pos(4, i).Str;
                 mstData.HASEISAKI_TEKIYO_CD = excelCreator.Pos(5, i).Str;
-                mstData.MOTO_ROMU_TN = excelCreator.Pos(6, i).Str;
+                mstData.MOTO_ROMU_TN = decimal.TryParse(excelCreator.Pos(6, i).Str, out decimal moto_romu_tn) ? moto_romu_tn : (decimal?)null;
                 if (string.IsNullOrEmpty(Convert.ToString(mstData.SHUMOKU_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.KAMOKU_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.KOSU_SHUBETSU_CD)) || string.IsNullOrEmpty(Convert.ToString(mstData.MOTO_ROMU_TN)))
                 {
                     MessageBox.Show(string.Format(Resource.MstMessage.EK000_003, i, Resource.MstDisplay.TXT_KOSU_SHUBETSU_CD), Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);

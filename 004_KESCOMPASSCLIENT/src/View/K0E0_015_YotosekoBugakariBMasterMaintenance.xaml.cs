@@ -59,13 +59,13 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// ツリーで選択中の摘要（摘要以外を選択中は null）
+        /// ツリーで選択中の摘要（ノード変更時の保存では変更前のノード、摘要以外は null）
         /// </summary>
         private UdtMeishoTekiyoTree selectedTekiyo
         {
             get
             {
-                UdtMeishoTekiyoTree tree = (this.masterTree.SelectedItem as VmTree<UdtMeishoTekiyoTree>)?.Tree;
+                UdtMeishoTekiyoTree tree = ((this.SelectedTreeObj?.OldValue ?? this.masterTree.SelectedItem) as VmTree<UdtMeishoTekiyoTree>)?.Tree;
                 return tree?.TEKIYO_CD == null ? null : tree;
             }
         }

@@ -13,25 +13,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 名称コード
         /// </summary>
         [DataMember]
-        public object MEISHO_CD { get; set; }
+        public string MEISHO_CD { get; set; }
 
         /// <summary>
         /// SHUYAKU名称コード
         /// </summary>
         [DataMember]
-        public object SHUYAKU_MEISHO_CD { get; set; }
+        public string SHUYAKU_MEISHO_CD { get; set; }
 
         /// <summary>
         /// SHUYAKU摘要コード
         /// </summary>
         [DataMember]
-        public object SHUYAKU_TEKIYO_CD { get; set; }
+        public string SHUYAKU_TEKIYO_CD { get; set; }
 
         /// <summary>
         /// 摘要コード
         /// </summary>
         [DataMember]
-        public object TEKIYO_CD { get; set; }
+        public string TEKIYO_CD { get; set; }
 
         /// <summary>
         /// 世代No

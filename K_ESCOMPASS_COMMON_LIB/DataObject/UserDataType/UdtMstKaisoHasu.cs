@@ -19,25 +19,25 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 端数調整コード
         /// </summary>
         [DataMember]
-        public object HASU_CHOSEI_CD { get; set; }
+        public string HASU_CHOSEI_CD { get; set; }
 
         /// <summary>
         /// 名称コード
         /// </summary>
         [DataMember]
-        public object MEISHO_CD { get; set; }
+        public string MEISHO_CD { get; set; }
 
         /// <summary>
         /// 摘要コード
         /// </summary>
         [DataMember]
-        public object TEKIYO_CD { get; set; }
+        public string TEKIYO_CD { get; set; }
 
         /// <summary>
         /// YUSENJUNNo
         /// </summary>
         [DataMember]
-        public object YUSENJUN_NO { get; set; }
+        public int? YUSENJUN_NO { get; set; }
 
         /// <summary>
         /// 世代No

@@ -13,37 +13,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// HASEISAKI名称コード
         /// </summary>
         [DataMember]
-        public object HASEISAKI_MEISHO_CD { get; set; }
+        public string HASEISAKI_MEISHO_CD { get; set; }
 
         /// <summary>
         /// HASEISAKI摘要コード
         /// </summary>
         [DataMember]
-        public object HASEISAKI_TEKIYO_CD { get; set; }
+        public string HASEISAKI_TEKIYO_CD { get; set; }
 
         /// <summary>
         /// 科目コード
         /// </summary>
         [DataMember]
-        public object KAMOKU_CD { get; set; }
+        public string KAMOKU_CD { get; set; }
 
         /// <summary>
         /// KOSU種別コード
         /// </summary>
         [DataMember]
-        public object KOSU_SHUBETSU_CD { get; set; }
+        public string KOSU_SHUBETSU_CD { get; set; }
 
         /// <summary>
         /// MOTO労務TN
         /// </summary>
         [DataMember]
-        public object MOTO_ROMU_TN { get; set; }
+        public decimal? MOTO_ROMU_TN { get; set; }
 
         /// <summary>
         /// 種目コード
         /// </summary>
         [DataMember]
-        public object SHUMOKU_CD { get; set; }
+        public string SHUMOKU_CD { get; set; }
 
         /// <summary>
         /// 世代No

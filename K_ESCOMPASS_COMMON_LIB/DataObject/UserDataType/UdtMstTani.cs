@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KEN表示No
         /// </summary>
         [DataMember]
-        public object KEN_DISP_NO { get { return this._ken_disp_no; } set { if (value != this._ken_disp_no) { this._ken_disp_no = value; this.OnPropertyChanged(nameof(KEN_DISP_NO)); } } } private object _ken_disp_no;
+        public int? KEN_DISP_NO { get { return this._ken_disp_no; } set { if (value != this._ken_disp_no) { this._ken_disp_no = value; this.OnPropertyChanged(nameof(KEN_DISP_NO)); } } } private int? _ken_disp_no;
 
         /// <summary>
         /// KENSHOSUUMUフラグ
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SIMSURTUMUフラグ
         /// </summary>
         [DataMember]
-        public object SIM_SU_RT_UMU_FLG { get { return this._sim_su_rt_umu_flg; } set { if (value != this._sim_su_rt_umu_flg) { this._sim_su_rt_umu_flg = value; this.OnPropertyChanged(nameof(SIM_SU_RT_UMU_FLG)); } } } private object _sim_su_rt_umu_flg;
+        public bool? SIM_SU_RT_UMU_FLG { get { return this._sim_su_rt_umu_flg; } set { if (value != this._sim_su_rt_umu_flg) { this._sim_su_rt_umu_flg = value; this.OnPropertyChanged(nameof(SIM_SU_RT_UMU_FLG)); } } } private bool? _sim_su_rt_umu_flg;
 
         /// <summary>
         /// 単位コード

@@ -13,19 +13,19 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// YAKANコード
         /// </summary>
         [DataMember]
-        public object YAKAN_CD { get; set; }
+        public string YAKAN_CD { get; set; }
 
         /// <summary>
         /// YAKAN名称
         /// </summary>
         [DataMember]
-        public object YAKAN_NM { get; set; }
+        public string YAKAN_NM { get; set; }
 
         /// <summary>
         /// YAKANWARIMASHIRT
         /// </summary>
         [DataMember]
-        public object YAKAN_WARIMASHI_RT { get; set; }
+        public decimal? YAKAN_WARIMASHI_RT { get; set; }
 
         /// <summary>
         /// 世代No
