@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// マスタメンテ表示処理
         /// </summary>
         /// <param name="Options"></param>
-        protected async void DisplayMasterMainte(bool Options)
+        protected override async void DisplayMasterMainte(bool Options)
         {
             ///取込情報を元に表示数料データ抽出
 

@@ -329,7 +329,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async override void GetMasterData()
         {
-           await this.InitMstZairyo();
+           // 読み込んだ一覧を選択中のノードで絞り込んでspreadに表示する
+           if (await this.InitMstZairyo())
+           {
+               this.shiborikomiMstData();
+           }
 
             if (this.dispKbn == DISP_KBN.MEIN_MENU)
             {

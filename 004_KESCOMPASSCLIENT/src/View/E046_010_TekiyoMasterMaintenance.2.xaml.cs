@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 画面表示時イベント
 		/// </summary>
 		/// <remarks>画面を開いた際の処理を記述</remarks>
-		protected async void OnMasterMainteOpened() {
+		protected override async void OnMasterMainteOpened() {
 			// The master list is shown only when initialisation reports success.
 			if (await InitMstTekiyo()) {
 				// 初期表示に要素マスタ一覧表示

@@ -277,8 +277,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async override void GetMasterData()
         {
-            // 工事区分マスター 取得開始
-            await this.InitMstTekiyo();
+            // 工事区分マスター 取得開始（読込後に選択中のノードで絞り込む）
+            this.OnMasterMainteOpened();
         }
 
         /// <summary>
@@ -288,6 +288,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // メインツリーの世代コンボボックス設定
             if (await this.settingSedaiComboAsync() == false) return false;
+
+            // 選択中の世代の摘要一覧を取得
+            if (await this.getMstTekiyo() == false) return false;
 
             // TreeViewを作成
             if (await this.getMasterMainteTree() == false) return false;

@@ -45,6 +45,11 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool comboLoaded;
 
         /// <summary>
+        /// ツリー構築中か
+        /// </summary>
+        private bool treeBuilding;
+
+        /// <summary>
         /// コンボとツリーを取得した世代
         /// </summary>
         private object loadedSedai;
@@ -65,6 +70,15 @@ namespace K_ESCOMPASS_CLIENT.View
             treeItemStyle.Setters.Add(new Setter(TreeViewItem.IsExpandedProperty, new Binding("IsExpanded") { Mode = BindingMode.TwoWay }));
             this.masterTree.ItemContainerStyle = treeItemStyle;
             this.masterTree.SelectedItemChanged += masterTree_SelectedItemChanged;
+            // 基底の読込(GetMasterData)を省く画面は、開いたときに画面の表示処理で読み込んで絞り込む
+            this.Loaded += (sender, e) =>
+            {
+                if (this.isGetMstDataSkip)
+                {
+                    DisplayMasterMainte(true);
+                    OnMasterMainteOpened();
+                }
+            };
 
             #region ツリー領域(すべて表示・すべて非表示ボタン＋ツリー)
             KStackPanel buttons = new KStackPanel() { Orientation = Orientation.Horizontal };
@@ -101,11 +115,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 世代リスト設定(1件目を選択)
+        /// 世代リスト設定(未設定のときだけ取得して1件目を選択。取り直すと世代選択の処理が読込を繰り返すため)
         /// </summary>
         protected Task<bool> settingSedaiComboAsync()
         {
-            return settingSedaiCombo();
+            return this.sedaiList.ItemsSource == null ? settingSedaiCombo() : Task.FromResult(true);
         }
 
         /// <summary>
@@ -127,6 +141,20 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #region マスタ固有
+        /// <summary>
+        /// マスタメンテ表示処理(基底の読込を省く画面を開いたとき)
+        /// </summary>
+        protected virtual void DisplayMasterMainte(bool Options)
+        {
+        }
+
+        /// <summary>
+        /// 画面表示時処理(基底の読込を省く画面を開いたとき)
+        /// </summary>
+        protected virtual void OnMasterMainteOpened()
+        {
+        }
+
         /// <summary>
         /// マスタメンテツリーのデータを取得
         /// </summary>
@@ -170,9 +198,18 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            maikingTree();
-            // 選択ノード(IsSelected)をSelectedItemへ反映させてから絞込みに進む
-            this.masterTree.UpdateLayout();
+            // 構築中の選択変更では絞り込まない(絞込みは呼出し元がデータを揃えてから行う)
+            this.treeBuilding = true;
+            try
+            {
+                maikingTree();
+                // 選択ノード(IsSelected)をSelectedItemへ反映させてから絞込みに進む
+                this.masterTree.UpdateLayout();
+            }
+            finally
+            {
+                this.treeBuilding = false;
+            }
             return true;
         }
 
@@ -181,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void masterTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            if (e.NewValue == null)
+            if (e.NewValue == null || this.treeBuilding)
             {
                 return;
             }

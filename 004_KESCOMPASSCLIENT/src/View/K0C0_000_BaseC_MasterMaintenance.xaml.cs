@@ -283,7 +283,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e">選択時のイベント</param>
-        private async void sedaiList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        protected virtual async void sedaiList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
 
             //スプレッドがいじられた場合は

@@ -878,7 +878,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             return true;
         }
 
-        private async void sedaiList_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+        protected override async void sedaiList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) {
             // With unsaved edits, Yes saves first and on failure puts the combo back on the
             // previous entry; Cancel puts it back without saving; No drops the edits. Only then
             // does the grid reload for the new entry.

@@ -130,6 +130,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
+            // 選択中のノードでspreadを絞り込む
+            shiborikomiMstData();
+
             //共通エラー行が表示されるのを防止するために、refreshMasterFlg()を最後に呼ぶ。
             refreshMasterFlg();
         }
