@@ -133,6 +133,8 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// マスターデータをマスターリストに設定
         /// </summary>
         public override async void GetMasterData() {
+            // 世代一覧が未設定なら画面ロード時の初期化で取得する(1件目の選択で世代選択時の処理がこの読込を呼ぶ)
+            if (this.sedaiList.ItemsSource == null) { await this.WindowLoadInit(); return; }
             //定掛率マスタ
             mstTeiKakeritsuList = await getTeiKakeritsuMaster();
         }
@@ -154,7 +156,6 @@ namespace K_ESCOMPASS_CLIENT.View {
             // variable seen after the wait is that new list and not the one created above.
             // The list is read from the tei-kakeritsu service (GetTeiKakeritsuList), after the
             // generation combo and the name lists the row names are looked up in.
-            if (this.sedaiList.ItemsSource == null) { await getSedaiCombo(); }
             mstHanyoMeishoList = await getMstHanyoMeishoList();
             mstHanyoMeishoDetailList = await getMstHanyoMeishoDetailList() ?? new List<UdtMstHanyoMeisho>();
             mstGroupNMList = await readGroupNmList() ?? new List<UdtHanyoNameRet>();
