@@ -14,5 +14,17 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// </summary>
         [DataMember]
         public int? BUKEN_NO { get; set; }
+
+        /// <summary>
+        /// 物件名称1
+        /// </summary>
+        [DataMember]
+        public string BUKEN_NM_1 { get; set; }
+
+        /// <summary>
+        /// 物件名称2
+        /// </summary>
+        [DataMember]
+        public string BUKEN_NM_2 { get; set; }
     }
 }

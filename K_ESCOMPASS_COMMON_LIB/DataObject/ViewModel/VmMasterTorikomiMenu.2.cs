@@ -114,7 +114,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             }
         }
 
-        private void SetNewSedaiList(MASTER_KBN kbn, IEnumerable<UdtSedaiRet> list)
+        public void SetNewSedaiList(MASTER_KBN kbn, IEnumerable<UdtSedaiRet> list)
         {
             switch (kbn)
             {

@@ -90,7 +90,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool? _isSelectedBuzaiMeisho;
         private bool? _isSelectedBuzaiTanka;
         private bool? _isSelectedBuzaiTekiyo;
-        private bool _isSelectedExcelFile;
         private bool? _isSelectedGaibuBuzaiHenkan;
         private bool? _isSelectedGentani;
         private bool _isSelectedGentaniMasterSheet;
@@ -722,7 +721,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public string ExcelFileName
         {
             get { return this._excelFileName; }
-            set { this._excelFileName = value; this.OnPropertyChanged(nameof(ExcelFileName)); }
+            set { this._excelFileName = value; this.OnPropertyChanged(nameof(ExcelFileName)); this.OnPropertyChanged(nameof(IsSelectedExcelFile)); }
         }
 
         /// <summary>
@@ -946,13 +945,11 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// IsSelectedExcelFile
+        /// IsSelectedExcelFile（取込むExcelファイルを選んだか）
         /// </summary>
-        [DataMember]
         public bool IsSelectedExcelFile
         {
-            get { return this._isSelectedExcelFile; }
-            set { this._isSelectedExcelFile = value; this.OnPropertyChanged(nameof(IsSelectedExcelFile)); }
+            get { return !string.IsNullOrEmpty(this.ExcelFileName); }
         }
 
         /// <summary>
