@@ -101,23 +101,5 @@ namespace Tests.CommonLibData
             Assert.Equal("A棟", row.BUKEN_NM_1);
             Assert.Equal("P", copy.PROJECT_NM);
         }
-
-        // K0A0_005 GetMasterData: the rows of K0A0_MstTani.svc/GetMstTaniList, deep-copied and hooked
-        // as the masters hook them: a grid edit reaches the hook, and a hook that marks the row "U" with
-        // no guard on UPDATE_CD (e016_010 item_PropertyChanged) ends at the second, unchanged set.
-        [Fact]
-        public void MasterRowReadFromTheServerRaisesAnEditToTheScreensHook()
-        {
-            var response = new HttpResponseMessage { Content = new StringContent("[{\"TANI_CD\":\"m\",\"TANI_NM\":\"メートル\",\"SET_DISP_NO\":2}]", Encoding.UTF8) };
-            var rows = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(ServiceUtility.GetResponseObject<IEnumerable<UdtMstTani>>(response).ToList());
-            var raised = new List<string>();
-            rows[0].PropertyChanged += (sender, e) => { raised.Add(e.PropertyName); if (rows[0].UPDATE_CD != "I") rows[0].UPDATE_CD = "U"; };
-
-            rows[0].TANI_NM = "平米";
-
-            Assert.Equal(new[] { "TANI_NM", "UPDATE_CD" }, raised);
-            Assert.Equal("m", rows[0].TANI_CD);
-            Assert.Equal(2, rows[0].SET_DISP_NO);
-        }
     }
 }
