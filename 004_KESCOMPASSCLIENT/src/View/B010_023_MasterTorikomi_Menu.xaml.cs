@@ -592,12 +592,6 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // Example: "Master2024.xlsx" gives "Master2024" plus a space and the Teikake name.
                 vm.NewYosoName = trimExcelExtension(masterInp.currentExcelFile) + " " + vm.teikakeConst.HANYO_NM;
                 vm.ExcelFileName = masterInp.currentExcelFile;
-                // 新規作成では、各マスタにファイル名の新規世代を加えて選ぶ（予掛は予掛の名称）
-                if (vm.HasCreateNewly) {
-                    foreach (VmMasterTorikomiMenu.MASTER_KBN kbn in Enum.GetValues(typeof(VmMasterTorikomiMenu.MASTER_KBN))) {
-                        _ = vm.AddNewItemIfNeeded(kbn == VmMasterTorikomiMenu.MASTER_KBN.YOSO_TEIKAKE ? vm.NewYosoName : vm.SedaiNameNew, true, kbn);
-                    }
-                }
                 this.ExcelUDTData = masterInp.ExcelUDT;
                 // FullCheck runs before the sheet flags are set, so the flags below override what
                 // it chose for each sheet.

@@ -474,6 +474,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>処理結果（True：正常／False：異常）</returns>
         public async override Task<bool> getTreeData()
         {
+            // 種目・科目一覧（絞り込みと列の選択肢）を取得する（E046 の getTreeData と同じ）
+            await this.getShumokuList();
+            await this.getKamokuList();
             // 科目一覧取得
             // 科目工種ツリーは選択中の世代に対応する種目科目世代から取得する
             return await this.GetMasterShumokuKamokuSaimokuTreeData();
