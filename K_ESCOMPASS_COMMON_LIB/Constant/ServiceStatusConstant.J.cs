@@ -49,10 +49,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         /// </summary>
         public enum J030_PJBK_COPY
         {
-            /// <summary>正常</summary>
+            /// <summary>Move refused: the answer lists the lock holders (splitDisplay reads it so)</summary>
             NORMAL,
-            /// <summary>正常 (NORMAL と同じ)</summary>
-            J030_PJBK_COPY_OK = NORMAL,
+            /// <summary>正常</summary>
+            J030_PJBK_COPY_OK,
             DUPLICATE_UCHIWAKE,
             J030_PJBK_COPY_REPLCATE,
             UPDATE_WITH_WORKSHEET,

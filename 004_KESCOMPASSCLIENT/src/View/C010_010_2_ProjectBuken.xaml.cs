@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //物件情報一覧セット
                 WsSearchProjectBuken searchJoken = this.setSearchJoken(EsCommonConstant.YOKYU_KBN.BUKEN_LOAD, prjInf.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.JUCHU);
                 WsIOProjectBuken resultInfo = await this.searchProjectBukenAsync(searchJoken, "getCpTxtTorikomiKyotsu");
-                this.setProjectBukenListAsync(resultInfo.ProjectBukenInfo_List, this.bukenSpread, "getCpTxtTorikomiKyotsu");
+                await this.setProjectBukenListAsync(resultInfo.ProjectBukenInfo_List, this.bukenSpread, "getCpTxtTorikomiKyotsu");
                 try
                 {
                     // SelectedItemの設定
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The list is searched again after the import, so the grid shows the
                         // imported state rather than the list loaded before the import.
                         resultInfo = await this.searchProjectBukenAsync(searchJoken, "getCpTxtTorikomiKyotsu");
-                        this.setProjectBukenListAsync(resultInfo.ProjectBukenInfo_List, this.bukenSpread, "getCpTxtTorikomiKyotsu");
+                        await this.setProjectBukenListAsync(resultInfo.ProjectBukenInfo_List, this.bukenSpread, "getCpTxtTorikomiKyotsu");
                         return ret;
                     }
                 }

@@ -33,6 +33,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// ツリー編集ボタンクリック（プロジェクト編集）
         /// </summary>
+        /// <remarks>C020 opens in its new mode: the selected node is the parent and there is no
+        /// project number yet (C020 refuses an update without one).</remarks>
         async Task treeEditBtn_Click(object sender, RoutedEventArgs e)
         {
 
@@ -49,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             UdtProjectInf ptInfoData = ptInfo.Tree;
 
-            var f = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.UPDATE, ptInfoData.PROJECT_NO, null);
+            var f = new C020_010_ProjectUpdate(C020_010_ProjectUpdate.CREATE_FLG.INSERT, ptInfoData.PROJECT_NO, null);
 
             f.Owner = this;
             f.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -74,9 +76,9 @@ namespace K_ESCOMPASS_CLIENT.View
         async Task treeEditBtn2_Click(object sender, RoutedEventArgs e)
         {
             var ptInfo = this.projectTree.SelectedItem as VmTree<UdtProjectInf>;
-            // Properties can only be added under a node with OYA_BUKEN_FLG set; any other node
-            // gets the same error as when nothing is selected.
-            if (ptInfo == null || ptInfo.Tree.OYA_BUKEN_FLG != true)
+            // A project is added under a folder: the tree holds only nodes whose OYA_BUKEN_FLG is
+            // not true (setProjectTreeAsync), and a project node gets the same error as no selection.
+            if (ptInfo == null || ptInfo.Tree.OYA_BUKEN_FLG == true)
             {
                 MessageBox.Show(Message.EC010_016, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 // フォーカスの設定
@@ -200,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 0, so the newly registered row is in the spread before it is selected.
                     wsSearch = this.setSearchJoken(0, pjInfo.PROJECT_NO, false);
                     var wsIOProjectBuken = await searchProjectBukenAsync(wsSearch, "cpDataTenkai_Click");
-                    setProjectBukenListAsync(wsIOProjectBuken.ProjectBukenInfo_List, this.bukenSpread, "cpDataTenkai_Click");
+                    await setProjectBukenListAsync(wsIOProjectBuken.ProjectBukenInfo_List, this.bukenSpread, "cpDataTenkai_Click");
 
                     // The selection is checked again after the list reload, because the reload can
                     // change which project and property rows are selected.

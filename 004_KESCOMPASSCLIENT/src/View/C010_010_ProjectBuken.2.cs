@@ -96,7 +96,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		public enum PJ_BK_MODE {
 			TREE,
-			FOLDER,
+			// The folder tree: its focus sets FOLDER, the command checks read TREE.
+			FOLDER = TREE,
 			PROJECT,
 			BUKEN
 		}

@@ -20,19 +20,22 @@ namespace K_ESCOMPASS_CLIENT.View
             // this method returns; an EXEC_TYPE with no case falls through and does nothing.
             switch (execType)
             {
+                // New project and new building go through the program's own editors
+                // (C030_010_BukenUpdate(N) in insert mode), as the ribbon's cpDataTenkai does.
                 case EXEC_TYPE.TYPE_OYABUKENSAVE:
-                    await InsertOyaBuken();
+                    await treeEditBtn2_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_BUKENSAVE:
-                    await InsertBuken();
+                    cpDataTenkai_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_OPEN:
                     // Passes the current insertRirekiFlg field value at the time of the click, so
                     // whatever set that field beforehand decides how the open is recorded.
                     await registProjectBukenInfo(insertRirekiFlg);
                     break;
+                // C020 for a folder, C030_010_BukenUpdate(N) for a project or a building.
                 case EXEC_TYPE.TYPE_EDIT:
-                    await EditProjectBuken();
+                    await KoumokuModificationClickAsync();
                     break;
                 case EXEC_TYPE.TYPE_SOKATSUKG:
                     await execSokatsuSelect();
@@ -97,8 +100,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 case EXEC_TYPE.TYPE_SEARCH_TEMP_FILE:
                     await showFileSearch();
                     break;
+                // A new folder under the selected node, entered in C020.
                 case EXEC_TYPE.TYPE_FOLDERSAVE:
-                    await InsertFolder();
+                    await treeEditBtn_Click(null, null);
                     break;
                 case EXEC_TYPE.TYPE_TOGO_MITSUMORISAVE:
                     await InsertTogoMitsumori();

@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // reselecting rows does not fire projectSpread_SelectionChanged; it is reattached
             // below only when the search button was not clicked.
             this.projectSpread.SelectionChanged -= new EventHandler(this.projectSpread_SelectionChanged);
-            setProjectBukenListAsync(items, this.projectSpread, "refreshOyaBukenSpread");
+            await setProjectBukenListAsync(items, this.projectSpread, "refreshOyaBukenSpread");
 
             // 選択対象のプロジェクトが指定されていない場合
             if (oyaBukenInf.PROJECT_NO == null)
@@ -122,7 +122,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // エラーの場合、ここまで
             if (projectBuken != null)
             {
-                setProjectBukenListAsync(projectBuken.ProjectBukenInfo_List, this.bukenSpread, "refreshBukenSpread");
+                await setProjectBukenListAsync(projectBuken.ProjectBukenInfo_List, this.bukenSpread, "refreshBukenSpread");
                 // The selection is restored by matching BUKEN_NO, since the reloaded rows are
                 // different objects from selectInfo.
                 if (selectInfo.BUKEN_NO != null)

@@ -52,9 +52,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="spread"></param>
         private async Task setProjectBukenListAsync(IEnumerable<UdtIOProjectBukenInf_List> pjBukenList, KSpreadGrid spread, [CallerMemberName] string name = "")
         {            
-            // A null or empty list leaves the grid and its current ItemsSource unchanged.
+            // A null list leaves the grid unchanged; an empty list empties it, so a project with
+            // no buildings shows none.
             if (pjBukenList == null) { return; }
-            if (pjBukenList.Count() <= 0) { return; }
+            if (pjBukenList.Count() <= 0) { spread.ItemsSource = pjBukenList; return; }
 
             // ConfigureAwait(true) keeps the code after this await on the UI thread, because it
             // writes row properties and spread.ItemsSource.

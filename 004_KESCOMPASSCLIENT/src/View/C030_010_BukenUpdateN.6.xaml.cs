@@ -791,8 +791,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // save starts.
             Thread.Sleep(10);
 
-            // 概要登録ボタン押下時の処理
-            if (!await saveProc())
+            // 概要登録ボタン押下時の処理; saveFlg keeps the result, which Closing hands back as
+            // DialogResult, as saveIfUpdated does.
+            if (!(this.saveFlg = await saveProc()))
             {
                 return;
             }

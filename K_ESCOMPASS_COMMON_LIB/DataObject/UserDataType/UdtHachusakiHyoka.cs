@@ -16,6 +16,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         public string HACHUSAKI_CD { get { return this._hachusaki_cd; } set { if (value != this._hachusaki_cd) { this._hachusaki_cd = value; this.OnPropertyChanged(nameof(HACHUSAKI_CD)); } } } private string _hachusaki_cd;
 
         /// <summary>
+        /// コメント (C043 binds it)
+        /// </summary>
+        [DataMember]
+        public string COMMENT { get { return this._comment; } set { if (value != this._comment) { this._comment = value; this.OnPropertyChanged(nameof(COMMENT)); } } } private string _comment;
+
+        /// <summary>
         /// HACHUSAKIHYOKANo
         /// </summary>
         [DataMember]
