@@ -86,9 +86,13 @@ namespace K_ESCOMPASS_CLIENT
             /// </summary>
             /// <param name="logParam">ログの内容</param>
             /// <param name="session">対象の物件</param>
-            /// <returns>書けたとき true</returns>
+            /// <returns>書けたとき true (no endpoint takes the log: it goes to the trace; nothing to write is false)</returns>
             public Task<bool> WsLogWrite(object logParam, udtEscmpSession session)
             {
+                if (logParam == null)
+                {
+                    return Task.FromResult(false);
+                }
                 Trace.WriteLine(string.Join("\t", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logParam, session?.BukenNo));
                 return Task.FromResult(true);
             }

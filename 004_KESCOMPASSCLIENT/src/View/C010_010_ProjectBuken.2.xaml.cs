@@ -362,6 +362,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 bukenSave.Caption = "見積登録";
                 //統合見積登録
                 this.togoMitsumoriSave.Visibility = Visibility.Visible;
+                // The table the submitted estimate is registered under: the tables of im_extend.xml.
+                this.tblNmCombo.ItemsSource = new K_ESCOMPASS_CLIENT.Common.KTblNmMstLogic().GetTblNmMstData();
+                this.tblNmCombo.SelectedIndex = 0;
+                this.tblNmCombo.Visibility = Visibility.Visible;
                 // Each of these ribbon buttons gets its own command instance. The EXEC_TYPE
                 // parameter is what tells the shared command class which action to run.
                 this.togoMitsumoriSave.Caption = "統合見積登録";

@@ -110,8 +110,8 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task refreshBukenSpread(UdtIOProjectBukenInf_List selectInfo = null)
         {
             // With nothing to reselect and an empty project list there is no project to search
-            // bukens for.
-            if ((selectInfo == null) && (this.projectSpread.RowCount < 1)) return;
+            // bukens for, and the building grid shows none.
+            if ((selectInfo == null) && (this.projectSpread.RowCount < 1)) { this.bukenSpread.ItemsSource = null; return; }
             if ((selectInfo == null) && (this.projectSpread.RowCount > 0))
                 selectInfo = this.SelectedPjList;
 

@@ -33,9 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>メッセージパネル</summary>
         private readonly Border vs_msg = new Border();
 
-        /// <summary>テーブル名</summary>
-        private readonly ComboBox tblNmCombo = new ComboBox();
-
         /// <summary>案件・部単位をツリーに追加しない</summary>
         private readonly CheckBox kCheckBoxNoAddPJ_BKTree = new CheckBox();
 
