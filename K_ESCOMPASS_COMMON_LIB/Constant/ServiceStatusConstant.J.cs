@@ -49,10 +49,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         /// </summary>
         public enum J030_PJBK_COPY
         {
-            /// <summary>Move refused: the answer lists the lock holders (splitDisplay reads it so)</summary>
-            NORMAL,
             /// <summary>正常</summary>
             J030_PJBK_COPY_OK,
+            /// <summary>Move refused: the answer lists the lock holders (splitDisplay reads it so)</summary>
+            NORMAL,
             DUPLICATE_UCHIWAKE,
             J030_PJBK_COPY_REPLCATE,
             UPDATE_WITH_WORKSHEET,
