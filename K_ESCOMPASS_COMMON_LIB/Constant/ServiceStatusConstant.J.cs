@@ -50,9 +50,9 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         public enum J030_PJBK_COPY
         {
             /// <summary>正常</summary>
+            J030_PJBK_COPY_OK,
+            /// <summary>Move refused: the answer lists the lock holders (splitDisplay reads it so)</summary>
             NORMAL,
-            /// <summary>正常 (NORMAL と同じ)</summary>
-            J030_PJBK_COPY_OK = NORMAL,
             DUPLICATE_UCHIWAKE,
             J030_PJBK_COPY_REPLCATE,
             UPDATE_WITH_WORKSHEET,
