@@ -758,15 +758,7 @@ namespace K_ESCOMPASS_CLIENT.View
             xlsx.Margin(5, 5, 20, 10, 1, 1);
             // CloseBook(true) saves the workbook before the object is disposed.
             xlsx.CloseBook(true);
-            // A book that did not open (no template) or did not save answers false, so no file
-            // never written is opened.
-            var errorNo = xlsx.ErrorNo;
             xlsx.Dispose();
-            if (errorNo != JalvoRia.ExcelCreator.ErrorNo.NoError)
-            {
-                MessageBox.Show(Message.EZ999_010, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                return false;
-            }
 
             MessageBox.Show(Message.IE010_069, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
             return true;

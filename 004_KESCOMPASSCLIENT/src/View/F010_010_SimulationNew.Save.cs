@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Input;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Properties;
@@ -64,6 +65,22 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(Message.WF010_001, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return;
+            }
+
+            // リアルタイム計算OFFの場合は保存前に全行へ反映する（保存ボタンと同じ）
+            if (realtimeCalcFlg == false)
+            {
+                Mouse.OverrideCursor = Cursors.Wait;
+                try
+                {
+                    realtimeCalcFlg = true;
+                    refAllValue();
+                    realtimeCalcFlg = false;
+                }
+                finally
+                {
+                    Mouse.OverrideCursor = null;
+                }
             }
 
             if (!await updateSimulationDataAsync())
@@ -208,7 +225,26 @@ namespace K_ESCOMPASS_CLIENT.View
             decimal? motoKg = data.meisaiDetailYukoListMoto == null ? 0 : data.meisaiDetailYukoListMoto.Where(x => x != null).Sum(x => nullToZero(x.MEISAI_KG));
             decimal? sakiKg = data.meisaiDetailYukoListSaki == null ? 0 : data.meisaiDetailYukoListSaki.Where(x => x != null).Sum(x => nullToZero(x.MEISAI_KG));
 
-            row[DT_TEI_KAKERITSU_CD] = (object)data.teiKakeritsuCd ?? DBNull.Value;
+            if (isDispFirst && data.meisaiDispOnlyList != null && data.meisaiDispOnlyList.Any())
+            {
+                // 初期表示：表示専用行と同じ項目（コード・名称・メーカー・掛率・グループ等）を設定する
+                setDataRowDispOnly(row, data, isDispFirst);
+            }
+            else if (isDispFirst && data.meisaiInfYukoList != null && data.meisaiInfYukoList.Any())
+            {
+                UdtIOMeisaiInfYuko inf = data.meisaiInfYukoList.First();
+                row[DT_TEI_KAKERITSU_CD] = (object)inf.TEI_KAKERITSU_CD ?? DBNull.Value;
+                row[DT_TEI_KAKERITSU_NM] = (object)inf.TEI_KAKERITSU_NM ?? DBNull.Value;
+                row[DT_MAKER_NM] = (object)inf.MAKER_NM ?? DBNull.Value;
+                row[DT_GROUP_NO] = (object)inf.GROUP_NO ?? 1;
+                row[DT_HJ_RT] = (object)(inf.HJ_RT / get100IfDecimalElse1()) ?? DBNull.Value;
+                row[DT_L_RT] = (object)(inf.L_RT / get100IfDecimalElse1()) ?? DBNull.Value;
+                row[DT_M_RT] = (object)(inf.M_RT / get100IfDecimalElse1()) ?? DBNull.Value;
+                row[DT_S_RT] = (object)(inf.S_RT / get100IfDecimalElse1()) ?? DBNull.Value;
+            }
+            // 入力編集時は編集されたセルの値を残し、金額だけを明細から再計算する
+            // 掛率コード：計算データの検索キー（.32）
+            data.teiKakeritsuCd = row[DT_TEI_KAKERITSU_CD] as string;
             row[DT_IN_KG] = motoKg;
             row[DT_OUT_KG] = sakiKg;
             row[DT_OUT_GROUP_KG] = sakiKg;

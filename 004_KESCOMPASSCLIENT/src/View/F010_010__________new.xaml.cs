@@ -547,13 +547,14 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //ロード処理だけだと一拍動作が重く固まったように見えるの対処
             this.Cursor = Cursors.Wait;
-            // The update task starts before the progress bar is shown and keeps running while
-            // rtcalc_exe shows its modal prompt on the UI thread.
-            var simulationAsync = updateSimulationDataAsync();
             this.statusProgress.Visibility = Visibility.Visible;
 
-            rtcalc_exe();
-            await simulationAsync; //--- 明細データ更新完了を待つ
+            // The detail data is written (updateSimulationDataAsync saves) only after the user
+            // has answered the prompt and the rows are recalculated; No writes nothing.
+            if (rtcalc_exe() == 1)
+            {
+                await updateSimulationDataAsync(); //--- 明細データ更新完了を待つ
+            }
 
             // The cursor and progress bar are restored only after both the prompt and the update
             // have finished.
