@@ -1008,14 +1008,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         #endregion
 
-        #region 実装なし（見た目それらしくするために）
+        #region Closingイベント
         /// <summary>
-        /// dummy
+        /// Closingイベント（XAML）：排他解除は F010_010_Closing が行う
         /// </summary>
         /// <param name="sender">オブジェクト</param>
         /// <param name="e">イベント</param>
         private void F010_020_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            F010_010_Closing(sender, e);
         }
         #endregion
     }
