@@ -114,8 +114,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>コンパス側 単価抽出先ビューモデル</summary>
         private VmCompassTorikomisaki compassTorikomisaki { get; set; }
 
-        /// <summary>コンパス側 単価抽出先ビューモデル</summary>
-        private VmCompassTorikomisaki seltavikTorikomisaki { get; set; }
+        /// <summary>NES（セルタビック）側 単価抽出先ビューモデル（上段・下段は画面で選ぶ。見積書作成は既定値あり）</summary>
+        private VmCompassTorikomisaki seltavikTorikomisaki { get; set; } = new VmCompassTorikomisaki();
 
         /// <summary>内外区分一覧</summary>
         private IEnumerable<UdtNaigaiKbn> compassNaigaiKbnList { get; set; }

@@ -60,6 +60,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             {
                 DataObjectProperty.CopyProperties(source, this);
             }
+            // 汎用名称（取込先の一覧）から作る場合：区分と名称は別名の項目から写す
+            var hanyo = source as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
+            if (hanyo != null)
+            {
+                this.HanyoMeishoKbn = hanyo.HANYO_MEISHO_KBN;
+                this.HanyoName = hanyo.HANYO_NM;
+            }
         }
     }
 }

@@ -14,6 +14,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private int _torikomiJoken;
         private bool _torikomiJokenRadioVisible;
         private string _torikomiJokenText;
+        private string _hanyoName;
 
         /// <summary>
         /// 汎用名称区分
@@ -66,6 +67,16 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
+        /// HanyoName（取込先の名称）
+        /// </summary>
+        [DataMember]
+        public string HanyoName
+        {
+            get { return this._hanyoName; }
+            set { this._hanyoName = value; this.OnPropertyChanged(nameof(HanyoName)); }
+        }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         public VmCheckListImportCINET()
@@ -81,6 +92,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             if (source != null)
             {
                 DataObjectProperty.CopyProperties(source, this);
+            }
+            // 汎用名称（取込先の一覧）から作る場合：区分と名称は別名の項目から写す
+            var hanyo = source as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet;
+            if (hanyo != null)
+            {
+                this.HanyoMeishoKbn = hanyo.HANYO_MEISHO_KBN ?? 0;
+                this.HanyoName = hanyo.HANYO_NM;
             }
         }
     }
