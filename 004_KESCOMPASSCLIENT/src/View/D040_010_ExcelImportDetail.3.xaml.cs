@@ -23,6 +23,9 @@ namespace K_ESCOMPASS_CLIENT.View
         public D040_010_ExcelImportDetail(D040_010_ExcelImportDetail.MODE mode)
         {
             InitializeComponent();
+            // 画面のコントロールと Loaded/Closing は InitializeLayout が作り、placeLayout が配置する
+            InitializeLayout();
+            placeLayout();
             // The default for every mode. EXCEL_KAKO is the only mode that changes it.
             noCheckCloseFlg = false;
             this.MinHeight = 740;

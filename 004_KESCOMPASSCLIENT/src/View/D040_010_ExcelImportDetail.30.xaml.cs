@@ -656,5 +656,130 @@ namespace K_ESCOMPASS_CLIENT.View
             cancel = new KButton();
             cancel.Click += cancel_Click;
         }
+
+        /// <summary>
+        /// InitializeLayout が生成したコントロールを画面に配置する。行は rowdef* の順、
+        /// 行列設定の枠（標準・設備・KS・階層）は同じ行に重ね、モードに応じた表示切替で1つだけ見せる
+        /// </summary>
+        private void placeLayout()
+        {
+            UIElement xamlContent = (UIElement)this.Content;
+            this.Content = null;
+
+            System.Windows.Controls.Panel fill(System.Windows.Controls.Panel panel, UIElement[] children)
+            {
+                foreach (UIElement child in children)
+                {
+                    panel.Children.Add(child);
+                }
+                return panel;
+            }
+            StackPanel hStack(params UIElement[] children) => (StackPanel)fill(new StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal }, children);
+            StackPanel vStack(params UIElement[] children) => (StackPanel)fill(new StackPanel(), children);
+            // 項目（見出し）を上の行、列（入力）を下の行に、組ごとに同じ列へ置く
+            Grid pairTable(Grid table, UIElement[] labels, UIElement[] inputs)
+            {
+                table.RowDefinitions.Add(new System.Windows.Controls.RowDefinition { Height = GridLength.Auto });
+                table.RowDefinitions.Add(new System.Windows.Controls.RowDefinition { Height = GridLength.Auto });
+                bool addColumns = table.ColumnDefinitions.Count == 0;
+                for (int i = 0; i < labels.Length; i++)
+                {
+                    if (addColumns)
+                    {
+                        table.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = GridLength.Auto });
+                    }
+                    Grid.SetColumn(labels[i], i);
+                    table.Children.Add(labels[i]);
+                    Grid.SetColumn(inputs[i], i);
+                    Grid.SetRow(inputs[i], 1);
+                    table.Children.Add(inputs[i]);
+                }
+                return table;
+            }
+            void place(Grid grid, UIElement child, int gridRow, int rowSpan = 1)
+            {
+                Grid.SetRow(child, gridRow);
+                Grid.SetRowSpan(child, rowSpan);
+                grid.Children.Add(child);
+            }
+
+            unitPriceDec.Content = hStack(roundDownMark, roundOffMark, roundUpMark);
+            detailRowsNum.Content = hStack(oneMark, twoMark);
+            detailFormat.Content = hStack(repeatDetail, repeatPage);
+            suryo_zero.Content = hStack(repeattorikomi, repeatsukip);
+            formatGrid.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = GridLength.Auto });
+            formatGrid.ColumnDefinitions.Add(suryo_Dalrivo);
+            formatGrid.Children.Add(hStack(detailRowsNumForm, subTotalLevel, detailRowsNum, detailFormat));
+            Grid.SetColumn(suryo_zero, 1);
+            formatGrid.Children.Add(suryo_zero);
+            meisaiKaishiGyoV3.Child = hStack(subTotalLevelCp3, excelLineSettingV3, meisaiStartLineV3, detailStartRowNumV3);
+            daiIchiKaisoGrid.Children.Add(hStack(daiIchiKaisoLabel, inputDaiIchiKaiso));
+
+            gyoRetsuSetei.Children.Add(vStack(
+                hStack(excelRowPreset, pageStartRowLabel, pageStartRow, pageMaxRowNumLabel, pageMaxRowNum,
+                    detailStartRowNumLabel, detailStartRowNum, detailAllRowNumLabel, detailAllRowNum, detailPageRowNumLabel, detailPageRowNum),
+                excelColPresetLabel, detailItemInfoLabel,
+                pairTable(new Grid(),
+                    new UIElement[] { item, sign, name, summary1, summary2, summary3, num, unit, unitPrice, money, remarks, maker, price, gyoZokusei },
+                    new UIElement[] { column, inputSign, inputName, inputSummary1, inputSummary2, inputSummary3, inputNum, inputUnit, inputUnitPrice, inputMoney, inputRemarks, inputMaker, inputPrice, inputGyoZokusei })));
+            gyoRetsuSeteiSetsubi.Children.Add(vStack(
+                hStack(excelRowPresetSetsubi, detailStartRowNumLabelSetsubi, detailStartRowNumSetsubi),
+                excelColPresetLabelSetsubi, detailItemInfoLabelSetsubi,
+                pairTable(setsubiExcelColumnGrid,
+                    new UIElement[] { itemSetsubi, signSetsubi, kamokuSetsubi, nameSetsubi, kikakuSetsubi, numSetsubi, unitSetsubi, unitPriceSetsubi, moneySetsubi, remarksSetsubi },
+                    new UIElement[] { columnSetsubi, inputSignSetsubi, inputKamokuSetsubi, inputMeishoSetsubi, inputKikakuSetsubi, inputNumSetsubi, inputUnitSetsubi, inputUnitPriceSetsubi, inputMoneySetsubi, inputRemarksSetsubi })));
+            gyoRetsuSeteiKS.Children.Add(vStack(
+                hStack(excelRowPresetKS, pageStartRowLabelKS, pageStartRowKS, pageMaxRowNumLabelKS, pageMaxRowNumKS,
+                    detailStartRowNumLabelKS, detailStartRowNumKS, detailAllRowNumLabelKS, detailAllRowNumKS, detailPageRowNumLabelKS, detailPageRowNumKS),
+                excelColPresetLabelKS, detailItemInfoLabelKS,
+                pairTable(new Grid(),
+                    new UIElement[] { itemKS, signKS, buiKS, nameKS, summary1KS, summary2KS, summary3KS, numKS, unitKS, unitPriceKS, moneyKS, remarksKS, makerKS, priceKS, gyoZokuseiKS, sekisanRemarksKS },
+                    new UIElement[] { columnKS, inputSignKS, inputBuiKS, inputNameKS, inputSummary1KS, inputSummary2KS, inputSummary3KS, inputNumKS, inputUnitKS, inputUnitPriceKS, inputMoneyKS, inputRemarksKS, inputMakerKS, inputPriceKS, inputGyoZokuseiKS, inputSekisanRemarksKS })));
+
+            // 階層（V3）：Excel列の18組は excelCol1～18 に置く（V3 で外す excelCol14～18 は歩掛～工費種別）
+            foreach (var excelCol in new[] { excelCol1, excelCol2, excelCol3, excelCol4, excelCol5, excelCol6, excelCol7, excelCol8, excelCol9,
+                excelCol10, excelCol11, excelCol12, excelCol13, excelCol14, excelCol15, excelCol16, excelCol17, excelCol18 })
+            {
+                ExcelRetsuInput.ColumnDefinitions.Add(excelCol);
+            }
+            pairTable(ExcelRetsuInput,
+                new UIElement[] { kigoV3, buiV3, meishoUeV3, meishoShitaV3, kikakuUeV3, kikakuShitaV3, suryoV3, taniV3, tankaV3, kingakuV3, bikoUeV3, bikoShitaV3, priceV3, bugakariV3, teiKakeritsuV3, biko2V3, biko3V3, kohiShubetsuV3 },
+                new UIElement[] { inputKigoV3, inputBuiV3, inputMeishoUeV3, inputMeishoShitaV3, inputKikakuUeV3, inputKikakuShitaV3, inputSuryoV3, inputTaniV3, inputTankaV3, inputKingakuV3, inputBikoUeV3, inputBikoShitaV3, inputPriceV3, inputBugakariV3, inputTeiKakeritsuV3, inputBiko2V3, inputBiko3V3, inputKohiShubetsuV3 });
+            kaisoSeteiGrid.Child = vStack(
+                excelColPresetLabelV3, kaisoInf, commentGyouSettei,
+                pairTable(new Grid(),
+                    new UIElement[] { itemV3, kaiso1, kaiso2, kaiso3, kaiso4, kaiso5, kaiso6, kaiso7, kaiso8, kaiso9, kaiso10, kaiso11, kaiso12, kaiso13, kaiso14, kaiso15 },
+                    new UIElement[] { columnV3, inputKaiso1, inputKaiso2, inputKaiso3, inputKaiso4, inputKaiso5, inputKaiso6, inputKaiso7, inputKaiso8, inputKaiso9, inputKaiso10, inputKaiso11, inputKaiso12, inputKaiso13, inputKaiso14, inputKaiso15 }),
+                detailItemInfoLabelV3,
+                hStack(vStack(item2V3, column2V3), ExcelRetsuInput));
+
+            foreach (var rowdef in new[] { rowdefTankaInFileName, rowdefTankaFileSheet, rowdefTankaName, rowdefShosu, rowdefExcelRowPresetSetsubi,
+                rowdefRowStart, rowdefColPresetLabel, rowdefdetailItemInfo, rowdefColInput, rowdefExp5, rowdefUpSign, rowdefExcelDispButton,
+                rowdefExcelPreview, rowdefOKCancelButton })
+            {
+                childGrid.RowDefinitions.Add(rowdef);
+            }
+            place(childGrid, hStack(takeInFileNameLabel, takeInFileName), 0);
+            place(childGrid, hStack(takeInFileSheet, takeInFileSheetList, vStack(explanation1, explanation2, explanation3, explanation4)), 1);
+            place(childGrid, hStack(takeInNameLabel, takeInName), 2);
+            place(childGrid, hStack(shosu, unitPriceDec, formatGrid, meisaiKaishiGyoV3, daiIchiKaisoGrid), 3);
+            place(childGrid, gyoRetsuSetei, 4, 5);
+            place(childGrid, gyoRetsuSeteiSetsubi, 4, 5);
+            place(childGrid, gyoRetsuSeteiKS, 4, 5);
+            place(childGrid, kaisoSeteiGrid, 4, 5);
+            place(childGrid, explanation5, 9);
+            place(childGrid, upSign, 10);
+            place(childGrid, hStack(excelData, excelDisplay, allRowDisp), 11);
+            place(childGrid, inputExcel, 12);
+            place(childGrid, hStack(torikomiDataKakou, ok, cancel), 13);
+
+            // 上段：プリセット（と XAML の設定欄）、下段：取込設定とプレビュー
+            Grid root = new Grid();
+            root.RowDefinitions.Add(rowdefSeteichi);
+            root.RowDefinitions.Add(rowdefExcelDisplay);
+            place(root, vStack(hStack(presetLabel, preset, save, delete), xamlContent), 0);
+            place(root, childGrid, 1);
+            this.Content = root;
+        }
     }
 }

@@ -32,6 +32,9 @@ namespace K_ESCOMPASS_CLIENT.View
         public D040_010_ExcelImportDetail(MODE mode, int? treeSelectUchiwakeNo, int topNodeMaxDispNo)
         {
             InitializeComponent();
+            // 画面のコントロールと Loaded/Closing は InitializeLayout が作り、placeLayout が配置する
+            InitializeLayout();
+            placeLayout();
 
             // falseの時だけワーニング
             this.noCheckCloseFlg = false;
