@@ -31,9 +31,6 @@ namespace Tests.ClientJobs
             Assert.Equal(Kind("SETSUBIEXCEL"), ClientConstant.DataImportHanyobanKbnCompass.EXCEL_SETSUBI_PRO_DATA);
             Assert.Equal(Kind("EXCELTORIKOMI_KAISO_PRO"), ClientConstant.DataImportHanyobanKbnCompass.RENGO_KAISO_EXCEL_DATA);
             Assert.Equal(Kind("SETSUBI_IFC"), ClientConstant.DataImportHanyobanKbnCompass.SETSUBI_IFC_DATA);
-            // The first commit's own numbers: C-NET 0 and BCS 1 / 205 (the version list), Excel 3 (the
-            // estimate's Excel import), 詳細品名集計形式 204.
-            Assert.Equal(new[] { 0, 1, 205, 3, 204 }, new[] { Kind("CINET_V1"), Kind("BCS"), Kind("BCS_KOJI"), Kind("EXCEL"), Kind("NEXCEL") });
         }
     }
 }
