@@ -173,6 +173,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
 
                 WsSimulationCalcData before = tmpData.ElementAt(cnt2);
+                // 掛率コード（setDataRow が設定した検索キー）を引き継ぐ
+                calcItem.teiKakeritsuCd = before.teiKakeritsuCd;
                 // An entry flagged as a summary row, or one with no detail lines, is passed
                 // through as a display-only row and is always rebuilt with the flag set to true.
                 if (before.genkashukeigyoFlag || before.MEISAI_LINE_CNT == 0)
