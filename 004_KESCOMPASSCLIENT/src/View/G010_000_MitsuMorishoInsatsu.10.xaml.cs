@@ -376,7 +376,9 @@ namespace K_ESCOMPASS_CLIENT.View
             this.isLoaded = false;
 
             //DB検索を行います
-            var response = await EsHttpClient.Instance.SendRequestAsync(this, "E010_Mitsumori.svc/GetBukenSeteiData", this.ioProjectBukenInf.BUKEN_NO);
+            // The constructor runs this on a pool thread, where the window's IsActive cannot be
+            // read, so no window is handed to the request.
+            var response = await EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, "E010_Mitsumori.svc/GetBukenSeteiData", this.ioProjectBukenInf.BUKEN_NO);
             var ret = (ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA.OK
                 ? ServiceUtility.GetResponseObject<WsBukenSeteiData>(response) : null;
 
