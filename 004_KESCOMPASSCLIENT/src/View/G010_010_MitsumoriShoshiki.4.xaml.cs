@@ -254,7 +254,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.mIssikiUchiwakePrtG.Visibility = Visibility.Hidden;
 
                     //備考勧奨は新たにその場所に使用する（表示位置を変更し、備考蹉跌を削除。勧奨を追加）
-                    ((Panel)this.bikoKentikuG.Parent)?.Children.Remove(this.bikoKentikuG);
+                    this.bikoSetsubiGrid.Children.Remove(this.bikoKentikuG);
                     this.shitaGrid.Children.Add(this.bikoKentikuG);
                     Grid.SetRow(this.bikoKentikuG, 0);
 
@@ -472,7 +472,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.mIssikiUchiwakePrtG.Visibility = Visibility.Hidden;
 
                     //備考勧奨の表示位置を変更
-                    ((Panel)this.bikoKentikuG.Parent)?.Children.Remove(this.bikoKentikuG);
+                    this.bikoSetsubiGrid.Children.Remove(this.bikoKentikuG);
                     this.shitaGrid.Children.Add(this.bikoKentikuG);
                     Grid.SetRow(this.bikoKentikuG, 0);
 
