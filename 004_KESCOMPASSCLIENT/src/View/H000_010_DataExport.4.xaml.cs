@@ -128,10 +128,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<WsDatateikyoRet> getExportData()
         {
-            // 出力データ取得（データベースから見積情報データ検索：wcf通信：データ取得）
-            return await WebServiceManager<ExportDataServiceClient>.CallWsAsync<WsDatateikyoRet>
-                       (() => new ExportDataServiceClient(ConstantUtility.SETEI_STATE_IDIRECT),
-                           service => service.GetMitsumoriData(DataExportInf));
+            // 出力データ取得（データベースから見積情報データ検索：http通信：データ取得）
+            return await this.getExportDataAsync();
         }
 
         /// <summary>

@@ -640,20 +640,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 => Task.Run(() => call(create()));
         }
 
-        /// <summary>見積出力データのサーバー呼び出し</summary>
-        private class ExportDataServiceClient
-        {
-            public ExportDataServiceClient(object state)
-            {
-            }
-
-            public WsDatateikyoRet GetMitsumoriData(VmExportInfo exportInfo)
-            {
-                HttpResponseMessage response = EsHttpClient.Instance.SendRequestAsync(null, "H000_DataExport.svc/GetExportData", exportInfo).Result;
-                return ServiceUtility.GetResponseObject<WsDatateikyoRet>(response);
-            }
-        }
-
         /// <summary>見積（印刷設定）のサーバー呼び出し</summary>
         private class MitsumoriWcfServiceClient
         {

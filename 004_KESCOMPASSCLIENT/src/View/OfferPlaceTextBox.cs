@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using System.Windows.Data;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -9,7 +10,10 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         public OfferPlaceTextBox()
         {
-            this.InputTextBox = new TextBox();
+            // The box takes the screen's data context (VmExportInfo) and writes the place into
+            // WriteOfferPlace; ok_Click names an invalid box by its Tag.
+            this.InputTextBox = new TextBox { Tag = "writeOfferPlace" };
+            this.InputTextBox.SetBinding(TextBox.TextProperty, new Binding("WriteOfferPlace") { UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             this.Content = this.InputTextBox;
         }
 

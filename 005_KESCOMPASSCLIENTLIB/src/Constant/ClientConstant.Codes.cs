@@ -615,19 +615,20 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>ファイルデータ形式</summary>
         public enum FILE_DATA_FORMAT
         {
-            // No file shows these values: numbered in order.
+            // The first four are the SelectDataFormat numbers H000 compares with (0, 1, 2, 3);
+            // no file shows the demo formats: numbered after the highest one H000 uses (205).
             CINET = 0,
             BCA = 1,
             RIBC = 2,
             EXCEL = 3,
-            CINET_DEMO = 4,
-            BCA_DEMO = 5,
-            Code_Master_DEMO = 6,
-            Structure_DEMO = 7,
-            I_noHon_DEMO = 8,
-            Taikei_DEMO = 9,
-            Excel_DEMO = 10,
-            BIMSeed_DEMO = 11,
+            CINET_DEMO = 206,
+            BCA_DEMO = 207,
+            Code_Master_DEMO = 208,
+            Structure_DEMO = 209,
+            I_noHon_DEMO = 210,
+            Taikei_DEMO = 211,
+            Excel_DEMO = 212,
+            BIMSeed_DEMO = 213,
         }
 
         /// <summary>適用業務区分</summary>
