@@ -401,6 +401,10 @@ namespace K_ESCOMPASS_CLIENT.View
             //wcfへの通信完了するのを待ってから通知
             this.setBukenSetei(bukenSetei);
 
+            // The export data is read on this window's thread (getExportDataAsync hands the window
+            // to the request), so it is awaited before .Result below reads it.
+            await resultData;
+
 
             //初期表示設定
             ReadInInitData(resultData.Result.MitsumoriIshikiIchiranData);
