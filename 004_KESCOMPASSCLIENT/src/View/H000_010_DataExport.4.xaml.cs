@@ -128,10 +128,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<WsDatateikyoRet> getExportData()
         {
-            // 出力データ取得（データベースから見積情報データ検索：wcf通信：データ取得）
-            return await WebServiceManager<ExportDataServiceClient>.CallWsAsync<WsDatateikyoRet>
-                       (() => new ExportDataServiceClient(ConstantUtility.SETEI_STATE_IDIRECT),
-                           service => service.GetMitsumoriData(DataExportInf));
+            // 出力データ取得（データベースから見積情報データ検索：http通信：データ取得）
+            return await this.getExportDataAsync();
         }
 
         /// <summary>
@@ -402,6 +400,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //wcfへの通信完了するのを待ってから通知
             this.setBukenSetei(bukenSetei);
+
+            // The export data is read on this window's thread (getExportDataAsync hands the window
+            // to the request), so it is awaited before .Result below reads it.
+            await resultData;
 
 
             //初期表示設定
