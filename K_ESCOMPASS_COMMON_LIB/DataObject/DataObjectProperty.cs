@@ -141,6 +141,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject
         }
 
         /// <summary>
+        /// コピー先の一覧（ObservableCollection）に、同名または名前に List を足したコピー元の一覧の要素を写します
+        /// （サーバーの応答の IEnumerable/List は型が違うので CopyProperties では写りません）。コピー元の一覧が null の時は空の一覧です。
+        /// </summary>
+        public static T CopyListProperties<T>(object source, T target)
+        {
+            foreach (PropertyInfo to in target.GetType().GetProperties())
+            {
+                Type type = to.PropertyType;
+                if (!to.CanWrite || !type.IsGenericType || type.GetGenericTypeDefinition() != typeof(System.Collections.ObjectModel.ObservableCollection<>))
+                {
+                    continue;
+                }
+                PropertyInfo from = source.GetType().GetProperty(to.Name) ?? source.GetType().GetProperty(to.Name + "List");
+                Type items = typeof(System.Collections.Generic.IEnumerable<>).MakeGenericType(type.GetGenericArguments());
+                if (from == null || !from.CanRead || type.IsAssignableFrom(from.PropertyType) || !items.IsAssignableFrom(from.PropertyType))
+                {
+                    continue;
+                }
+                object value = from.GetValue(source, null);
+                to.SetValue(target, value == null ? Activator.CreateInstance(type) : Activator.CreateInstance(type, value), null);
+            }
+            return target;
+        }
+
+        /// <summary>
         /// 読み取れるどのプロパティにも値が無い（null か空文字）かを返します。
         /// </summary>
         public static bool IsBlank(object target)

@@ -21,6 +21,42 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
         /// <summary>
+        /// 内訳編集用イベント追加 (deleteUchiwakePropertyChanged の対)
+        /// </summary>
+        private void addUchiwakePropertyChanged()
+        {
+            foreach(var udtIOUchiwakeInf in UchiwakeCalc.UchiwakeList)
+            {
+                udtIOUchiwakeInf.PropertyChanged += uchiwakeInf_PropertyChanged;
+            }
+
+            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO)
+            {
+                foreach(var udtIOUchiwakeDALRIVOBiko in UchiwakeCalc.UchiwakeDALRIVOBiko)
+                {
+                    udtIOUchiwakeDALRIVOBiko.PropertyChanged += new PropertyChangedEventHandler(uchiwakeDALRIVOBiko_PropertyChanged);
+                }
+            }
+
+            foreach (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOUchiwakeDetail udtUchiwakedetail in UchiwakeCalc.UchiwakeDetailList)
+            {
+                udtUchiwakedetail.PropertyChanged += uchiwakeDetail_PropertyChanged;
+            }
+            foreach (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOUchiwakeTekiyo udtUchiwakeTekiyo in UchiwakeCalc.UchiwakeTekiyoList)
+            {
+                udtUchiwakeTekiyo.PropertyChanged += uchiwakeTekiyo_PropertyChanged;
+            }
+            foreach (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOUchiwakeKeihiInf udtUchiwakeKeihi in UchiwakeCalc.UchiwakeKeihiList)
+            {
+                udtUchiwakeKeihi.PropertyChanged += uchiwakeKeihi_PropertyChanged;
+            }
+            foreach (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOUchiwakeRomuInf udtUchiwakeRomu in UchiwakeCalc.UchiwakeRomuList)
+            {
+                udtUchiwakeRomu.PropertyChanged += uchiwakeRomu_PropertyChanged;
+            }
+        }
+
+        /// <summary>
         /// 内訳編集用イベント削除
         /// </summary>
         private void deleteUchiwakePropertyChanged()

@@ -7,7 +7,21 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_MitsumoriCalculate : System.ComponentModel.INotifyPropertyChanged
     {  
-        public VmUchiwakeCalc UchiwakeCalc { get; set; }
+        /// <summary>
+        /// 読み込んだ内訳: 見積パネルの計算では、置き換える時、編集を計算する行・一覧のイベントを前の内訳から外し、新しい内訳に付ける
+        /// </summary>
+        public VmUchiwakeCalc UchiwakeCalc
+        {
+            get { return this._uchiwakeCalc; }
+            set
+            {
+                if (value == this._uchiwakeCalc) { return; }
+                if (this.Panel != null && this._uchiwakeCalc != null) { this.deleteUchiwakePropertyChanged(); this.deleteUchiwakeCollectionChanged(); }
+                this._uchiwakeCalc = value;
+                if (this.Panel != null && value != null) { this.addUchiwakePropertyChanged(); this.addUchiwakeCollectionChanged(); }
+            }
+        }
+        private VmUchiwakeCalc _uchiwakeCalc;
         public bool AutoCalc { get; set; }
         public bool TateKeisanFlg { get; set; }
         

@@ -9,7 +9,22 @@ namespace K_ESCOMPASS_CLIENT.Model {
     public partial class E010_MitsumoriCalculate : INotifyPropertyChanged
     {
 
-        public VmMeisaiCalc MeisaiCalc { get { return this._meisaiCalc; } set { if (value != this._meisaiCalc) { this._meisaiCalc = value; this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MeisaiCalc))); } } } private VmMeisaiCalc _meisaiCalc;
+        /// <summary>
+        /// 読み込んだ明細: 見積パネルの計算では、置き換える時、編集を計算する行・一覧のイベントを前の明細から外し、新しい明細に付ける
+        /// </summary>
+        public VmMeisaiCalc MeisaiCalc
+        {
+            get { return this._meisaiCalc; }
+            set
+            {
+                if (value == this._meisaiCalc) { return; }
+                if (this.Panel != null && this._meisaiCalc != null) { this.deleteMeisaiPropertyChanged(); this.deleteMeisaiCollectionChanged(); }
+                this._meisaiCalc = value;
+                if (this.Panel != null && value != null) { this.addMeisaiPropertyChanged(); this.addMeisaiCollectionChanged(); }
+                this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MeisaiCalc)));
+            }
+        }
+        private VmMeisaiCalc _meisaiCalc;
       
         /// <summary>
         /// Pulls the description lines of the row this detail is linked to and replaces this

@@ -96,13 +96,17 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             foreach (UdtIOUchiwakeDetail udtDetail in getUchiwakeDetailList(udtInf.UCHIWAKE_NO, udtInf.KARI_UCHIWAKE_NO))
             {
-                if (isIgnore)
+                // 無視の登録は値が変わる（変更が通知される）時だけ: 既に null なら登録が残り、次の入力が無視される
+                if (udtDetail.UCHIWAKE_TN != null)
                 {
-                    AddIgnoreList(nameof(udtDetail.UCHIWAKE_TN), udtDetail);
-                    AddIgnoreList(nameof(udtDetail.UCHIWAKE_KG), udtDetail);
+                    if (isIgnore) { AddIgnoreList(nameof(udtDetail.UCHIWAKE_TN), udtDetail); }
+                    udtDetail.UCHIWAKE_TN = null;
                 }
-                udtDetail.UCHIWAKE_TN = null;
-                udtDetail.UCHIWAKE_KG = null;
+                if (udtDetail.UCHIWAKE_KG != null)
+                {
+                    if (isIgnore) { AddIgnoreList(nameof(udtDetail.UCHIWAKE_KG), udtDetail); }
+                    udtDetail.UCHIWAKE_KG = null;
+                }
             }
         }
 
@@ -114,13 +118,17 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             foreach (UdtIOMeisaiDetail udtDetail in getMeisaiDetailList(udtInf.MEISAI_NO, udtInf.KARI_MEISAI_NO))
             {
-                if (isIgnore)
+                // 無視の登録は値が変わる（変更が通知される）時だけ: 既に null なら登録が残り、次の入力が無視される
+                if (udtDetail.MEISAI_TN != null)
                 {
-                    AddIgnoreList(nameof(udtDetail.MEISAI_TN), udtDetail);
-                    AddIgnoreList(nameof(udtDetail.MEISAI_KG), udtDetail);
+                    if (isIgnore) { AddIgnoreList(nameof(udtDetail.MEISAI_TN), udtDetail); }
+                    udtDetail.MEISAI_TN = null;
                 }
-                udtDetail.MEISAI_TN = null;
-                udtDetail.MEISAI_KG = null;
+                if (udtDetail.MEISAI_KG != null)
+                {
+                    if (isIgnore) { AddIgnoreList(nameof(udtDetail.MEISAI_KG), udtDetail); }
+                    udtDetail.MEISAI_KG = null;
+                }
             }
         }
 

@@ -11,20 +11,23 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriCalculate
     {
         /// <summary>
-        /// ツリーの選択ノードの内訳詳細（元・提の順）を取得する（ノードが無い時は空）
+        /// ツリーの選択ノードの内訳詳細（元・提の順）を、読み込んだ見積から取得する: 内訳ノードは UchiwakeCalc、
+        /// 明細ノードは MeisaiCalc の親内訳詳細（OyaUchiwakeDetailList）のうちノードの内訳の行（ノードが無い時は空）
         /// </summary>
         /// <param name="node">選択ノード</param>
         /// <param name="dataControl">見積データ</param>
         /// <param name="kbn">見積区分</param>
         public IEnumerable<UdtIOUchiwakeDetail> GetOyaUchiwakeDetail(VmTree<UdtReadBeshiOyaTreeRet> node, E010_MitsumoriDataControl dataControl, string kbn)
         {
-            if (node == null || node.Tree == null || dataControl == null || dataControl.UchiwakeData == null || dataControl.UchiwakeData.UchiwakeDetailList == null)
+            IEnumerable<UdtIOUchiwakeDetail> oyaDetail = this.MeisaiCalc != null ? this.MeisaiCalc.OyaUchiwakeDetailList
+                : this.UchiwakeCalc != null ? this.UchiwakeCalc.OyaUchiwakeDetailList : null;
+            if (node == null || node.Tree == null || oyaDetail == null)
             {
                 return new List<UdtIOUchiwakeDetail>();
             }
             long? uchiwakeNo = node.Tree.UCHIWAKE_NO;
             long? kariUchiwakeNo = node.Tree.KARI_UCHIWAKE_NO;
-            return dataControl.UchiwakeData.UchiwakeDetailList
+            return oyaDetail
                 .Where(A => (uchiwakeNo != null && A.UCHIWAKE_NO == uchiwakeNo) || (uchiwakeNo == null && A.KARI_UCHIWAKE_NO == kariUchiwakeNo))
                 .OrderBy(A => A.MOTO_TEI_KBN)
                 .ToList();

@@ -25,8 +25,12 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             get
             {
-                // Created lazily on first access, so callers never receive null. The instance then
-                // lives for the lifetime of this object, and there is no setter to replace it.
+                // 読み込んだ内訳（uchiwakeSelect が見積計算の UchiwakeCalc に置く）があればそれを返す
+                if (MitsumoriCalc != null && MitsumoriCalc.UchiwakeCalc != null)
+                {
+                    return MitsumoriCalc.UchiwakeCalc;
+                }
+                // Otherwise created lazily on first access, so callers never receive null.
                 if (m_udtUchiwakeData == null)
                 {
                     m_udtUchiwakeData = new VmUchiwakeCalc();
@@ -43,7 +47,12 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             get
             {
-                // Lazy creation, as with UchiwakeData. The property never returns null.
+                // 読み込んだ明細（getWsMeisaiDataAndSetAsync が見積計算の MeisaiCalc に置く）があればそれを返す
+                if (MitsumoriCalc != null && MitsumoriCalc.MeisaiCalc != null)
+                {
+                    return MitsumoriCalc.MeisaiCalc;
+                }
+                // Otherwise lazy creation, as with UchiwakeData. The property never returns null.
                 if (m_udtMeisaiData == null)
                 {
                     m_udtMeisaiData = new VmMeisaiCalc();

@@ -450,12 +450,10 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// <returns></returns>
         /// <remarks></remarks>
         private async Task<bool> refreshForRenewMainAsync(bool isRemakeColumn, bool isAsyncView, bool requestAutoKaragyo) {
-            // The isAsyncView path is only followed when the tree's view type differs from the
-            // node's. Every caller shown here passes false.
+            // A tree move (isAsyncView) reads the new node in GetViewUpdateStatus below; it moves to
+            // another view only when a node of that view is set (AlreadyNode).
             if (isAsyncView) {
-                Debug.Assert(false, "isAsyncView周りのロジックはリファクタリングしてください");
-
-                if (ViewModel.ViewType != CurrentNode.Tree.UCHIWAKE_SHUBETSU_KBN) {
+                if (ViewModel.AlreadyNode != null && ViewModel.ViewType != CurrentNode.Tree.UCHIWAKE_SHUBETSU_KBN) {
                     //他ビューへの移行
                     bool isError = await reLoadTree(ViewModel.AlreadyNode.BUNRUI_ID, ViewModel.AlreadyNode.BUNRUI_ID_SAISHO);
 
@@ -490,8 +488,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             SetStatusKaiPage(this.spread);
 
-            // The result is false on every path after the isAsyncView branch.
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -1,6 +1,10 @@
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Controls;
+using K_ESCOMPASS_CLIENT.Model;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
+using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -79,14 +83,64 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool ProtectUi { get; set; }
 
         /// <summary>
-        /// 表示の更新: rebuilds the spread rows from the data control on the UI thread.
+        /// 内訳・明細を読み込んだツリーのノード
+        /// </summary>
+        private VmTree<UdtReadBeshiOyaTreeRet> loadedNode;
+
+        /// <summary>
+        /// 表示の更新: 選択ノードの内訳（種別 3）・明細（種別 0、または種別が無く明細Noのあるノード）を読んでいなければ
+        /// サーバーから読み（uchiwakeSelect / getWsMeisaiDataAndSetAsync）、その種別の列にして、
+        /// 読んだ行をスプレッドに出す（setMeisaiAndUchiwakeDataAsync）
         /// </summary>
         /// <param name="isRemakeColumn">true: the column layout was rebuilt before</param>
         /// <param name="requestAutoKaragyo">true: empty rows are added automatically</param>
-        /// <returns>true when the rows were rebuilt</returns>
+        /// <returns>false when the read failed (its message is shown)</returns>
         private async Task<bool> GetViewUpdateStatus(bool isRemakeColumn, bool requestAutoKaragyo)
         {
-            await this.spread.Dispatcher.InvokeAsync(() => this.rebuildSpreadData(false, requestAutoKaragyo));
+            var tree = this.CurrentNode.Tree;
+            bool isUchiwake = tree.UCHIWAKE_SHUBETSU_KBN == 3;
+            if (!isUchiwake && tree.UCHIWAKE_SHUBETSU_KBN != 0 && (tree.UCHIWAKE_SHUBETSU_KBN != null || tree.MEISAI_NO == null))
+            {
+                return true;
+            }
+            if (!ReferenceEquals(this.loadedNode, this.CurrentNode) || (this.MitsumoriCalc.UchiwakeCalc == null && this.MitsumoriCalc.MeisaiCalc == null))
+            {
+                bool read = isUchiwake
+                    ? await this.uchiwakeSelect(new WsUchiwakeSelect
+                    {
+                        BukenNo = this.BukenInfo.BUKEN_NO,
+                        UchiwakeNo = tree.UCHIWAKE_NO,
+                        IsGetUchiwakeKeihi = this.MitsumoriCalc.AutoCalc,
+                        IsGetUchiwakeRomu = this.MitsumoriCalc.AutoCalc,
+                        IsGetGroupSimulation = this.SimulationFunc == E010_MitsumoriCommon.SIMILATION_FUNC.GROUP,
+                    })
+                    : await this.getWsMeisaiDataAndSetAsync(new WsMeisaiSelect
+                    {
+                        BukenNo = this.BukenInfo.BUKEN_NO,
+                        UchiwakeNo = tree.UCHIWAKE_NO,
+                        TaishoMotoTeiKbn = 0,
+                        IsGetMeisaiKohi = true,
+                        IsGetMeisaiIshikimono = true,
+                        IsGetGroupSimulation = this.SimulationFunc == E010_MitsumoriCommon.SIMILATION_FUNC.GROUP,
+                    });
+                if (!read)
+                {
+                    return false;
+                }
+                this.loadedNode = this.CurrentNode;
+                this.MitsumoriCalc.OyaUchiwakeDetail = this.MitsumoriCalc.GetOyaUchiwakeDetail(this.CurrentNode, this.DataControl, this.ViewModel.Kbn);
+            }
+
+            // 種別が変わった時（または列が無い時）はその種別の列にする
+            var dataKbn = isUchiwake ? E010_MitsumoriCommon.DATA_KBN.UCHIWAKE : E010_MitsumoriCommon.DATA_KBN.MEISAI;
+            if (this.DataKbn != dataKbn || this.spread.Columns.Count == 0)
+            {
+                this.DataKbn = dataKbn;
+                this.closeChildWin(dataKbn);
+                this.resetSpreadColum();
+            }
+            this.colLockRefresh();
+            this.setMeisaiAndUchiwakeDataAsync(null, true, requestAutoKaragyo);
             return true;
         }
     }

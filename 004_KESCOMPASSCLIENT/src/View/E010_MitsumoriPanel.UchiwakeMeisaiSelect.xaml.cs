@@ -41,6 +41,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
+            // 読んだ内訳の元データ（階層金額の計算前の値、meisaiSelect の明細の元データと同じく）
+            this.originalUchiwakeKihon = CommonUtility.DeepCopy(wsData.UchiwakeList);
+            this.originalUchiwakeDetail = CommonUtility.DeepCopy(wsData.UchiwakeDetailList);
+
             // 「見積内訳訂正保留備考」データを「内訳情報」に格納する
             this.setUchiwakeDALRIVOBiko(wsData);
 

@@ -326,6 +326,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             if (source != null)
             {
                 DataObjectProperty.CopyProperties(source, this);
+                DataObjectProperty.CopyListProperties(source, this);
             }
         }
     }
