@@ -26,8 +26,14 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static VmMeisaiView AddData(this ObservableCollection<VmMeisaiView> views, UdtIOMeisaiInf meisai, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo, long? oyaMeisaiNo)
         {
+            // 行の管理項目は見積データ制御の明細ビューの作成（CreateMeisaiViewBySingle）と同じ: 管理No は明細No（無い時は仮No）
             var view = new VmMeisaiView
             {
+                KanriRowState = "D",
+                KanriNo = meisai.MEISAI_NO ?? meisai.KARI_MEISAI_NO,
+                KanriRowEdaban = 0,
+                KanriRowType = meisai.KARAGYO_FLG != true ? "M" : null,
+                RowHeightCount = new System.Collections.Generic.Dictionary<int?, int>(),
                 MeisaiKihon = meisai,
                 MeisaiInf = meisai,
                 OyaUchiwakeNo = oyaUchiwakeNo ?? oyaKariUchiwakeNo,
@@ -42,8 +48,14 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static VmUchiwakeView AddData(this ObservableCollection<VmUchiwakeView> views, UdtIOUchiwakeInf uchiwake, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo)
         {
+            // 行の管理項目は内訳ビューの作成（createUchiwakeViewBySingle）と同じ: 管理No は内訳No（無い時は仮No）
             var view = new VmUchiwakeView
             {
+                KanriRowState = "D",
+                KanriNo = uchiwake.UCHIWAKE_NO ?? uchiwake.KARI_UCHIWAKE_NO,
+                KanriRowEdaban = 0,
+                KanriRowType = uchiwake.KARAGYO_FLG != true ? "M" : null,
+                RowHeightCount = new System.Collections.Generic.Dictionary<int?, int>(),
                 UchiwakeKihon = uchiwake,
             };
             views.Add(view);

@@ -88,6 +88,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // instances then no longer call into this panel.
             delEventVmCalc(this.MitsumoriCalc.UchiwakeCalc);
             this.MitsumoriCalc.MeisaiCalc = new VmMeisaiCalc(wsData);
+            // 明細の内訳情報は、上で PropertyChanged を付けた親内訳（発注Noの表示が読む）
+            this.MitsumoriCalc.MeisaiCalc.UchiwakeInf = udtOyaUchiwake;
             // KaiList is never left null. A missing list becomes an empty one.
             if (wsData.MeisaiKaiList != null)
             {
