@@ -16,6 +16,18 @@ namespace Tests.CommonLibData
     public class DataObjectTest
     {
         [Fact]
+        public void InputSettingsTickedAfterLoadIsMarkedForSaving()
+        {
+            // E030_010's load: the settings read into the view model, then ChangeFlag cleared; its OK saves only when ChangeFlag
+            var vm = new VmInputSettings { LOCK_BUI = true, LOCK_TANKA = false };
+            vm.ChangeFlag = false;
+
+            vm.LOCK_TANKA = true;
+
+            Assert.True(vm.ChangeFlag);
+        }
+
+        [Fact]
         public void MeisaiDataSentToTheServiceArrivesWhole()
         {
             var ws = new WsMeisaiData { MeisaiList = new[] { new UdtIOMeisaiInf { KEI_KBN = 2, HASU_CHOSEI_CD = "01", KARAGYO_FLG = true } } };

@@ -93,7 +93,19 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="waitWindow">待ち表示</param>
         public Task<bool> SetInputMitsumoriWs(int ifKbn, WsChangeKamokuInf param, object waitWindow)
         {
-            return this.Panel.SaveDataAsync(false);
+            switch (ifKbn)
+            {
+                case FixedCdData.CdIfKbn.CHANGE_KAMOKU_CD:
+                    // 変えた科目・細目コードが無ければ書くものは無い
+                    if (param == null || param.KamokuSaimokuCdList == null || param.KamokuSaimokuCdList.Length == 0)
+                    {
+                        return Task.FromResult(true);
+                    }
+                    return this.Panel.SaveDataAsync(false);
+                default:
+                    // 知らない区分の変更は送れない
+                    return Task.FromResult(false);
+            }
         }
     }
 }

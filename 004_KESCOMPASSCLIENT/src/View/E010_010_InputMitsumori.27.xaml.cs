@@ -344,15 +344,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
             }
 
-            // Same maintenance window as the contractor master, opened with the material kind. The
-            // tekiyo version below differs only in the kind.
-            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.MST_ZAIRYO, ActivePanel, this);
-            InputBinding enterKeyBinding = new InputBinding(new Z000_None(),
-                                                            new KeyGesture(Key.Enter));
-            win.masterSpread.InputBindings.Add(enterKeyBinding);
-            win.masterSpread.PreviewKeyDown += win.masterSpread_PreviewKeyDown_Enter;
-            win.Owner = this;
-            win.Show();
+            // The panel's master window is made and its list read once, then shown by the button routine.
+            if (ActivePanel.InitMstZairyo == null) {
+                ActivePanel.WinMstZairyo = new E045_010_ZairyoMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, ActivePanel);
+                ActivePanel.WinMstZairyo.Owner = this;
+                ActivePanel.InitMstZairyo = ActivePanel.WinMstZairyo.InitMstZairyo();
+            }
+            ZairyoButtonClick(null, null);
         }
         private async void showMstTekiyo() {
 
@@ -364,13 +362,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
             }
 
-            var win = new E043_010_KyouryokuGyoushaMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, E010_MitsumoriCommon.CHILD_KBN.MST_TEKIYO, ActivePanel, this);
-            InputBinding enterKeyBinding = new InputBinding(new Z000_None(),
-                                                            new KeyGesture(Key.Enter));
-            win.masterSpread.InputBindings.Add(enterKeyBinding);
-            win.masterSpread.PreviewKeyDown += win.masterSpread_PreviewKeyDown_Enter;
-            win.Owner = this;
-            win.Show();
+            // The panel's master window is made and its list read once, then shown by the button routine.
+            if (ActivePanel.InitMstTekiyo == null) {
+                ActivePanel.WinMstTekiyo = new E046_010_TekiyoMasterMaintenance(E000_BaseMasterMaintenance.WindowMode.REFERENCE, ActivePanel);
+                ActivePanel.WinMstTekiyo.Owner = this;
+                ActivePanel.InitMstTekiyo = ActivePanel.WinMstTekiyo.InitMstTekiyo();
+            }
+            TekiyoButtonClick(null, null);
         }
         private void showMstBubun() {
             if (ActivePanel.WinMstBubun != null && ActivePanel.WinMstBubun.IsLoaded) {

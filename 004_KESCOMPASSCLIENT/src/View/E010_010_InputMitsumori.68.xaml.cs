@@ -164,7 +164,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void showHanyoKensaku()
         {
-            _ = this.ShowChild(Model.E010_MitsumoriCommon.CHILD_KBN.HANYO_KENSAKU, true);
+            // The window is created once per panel and shown again with the active row's detail.
+            if (ActivePanel.WinHanyoKensaku == null || !ActivePanel.WinHanyoKensaku.IsLoaded)
+            {
+                ActivePanel.WinHanyoKensaku = new E030_016_HanyoKensaku(ActivePanel);
+                ActivePanel.WinHanyoKensaku.Owner = this;
+            }
+            var vm = ActivePanel.DataControl.GetMeisaiViewByRowNo(ActivePanel.Spread.ActiveRowIndex);
+            // On a row with no detail (the breakdown level) the search starts without codes.
+            ActivePanel.WinHanyoKensaku.Show(vm?.MeisaiKihon ?? new UdtIOMeisaiInf());
         }
 
         /// <summary>

@@ -22,12 +22,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.mitPanel = _mPanel;
         }
 
-        /// <param name="_childKbn">開いた区分(材料・摘要)</param>
-        public E043_010_KyouryokuGyoushaMasterMaintenance(WindowMode _mode, E010_MitsumoriCommon.CHILD_KBN _childKbn, E010_MitsumoriPanel _mPanel, E010_010_InputMitsumori _win)
-            : this(_mode, _mPanel, _win)
-        {
-        }
-
         protected override Task<IEnumerable<UdtMstKyouryokuGyousha>> getMstList()
         {
             return requestList(ServiceConstant.K0A0_BUKEN_KYOURYOKU_GYOUSHA_GET_KYOURYOKU_GYOUSHA_LIST, mitPanel.BukenInfo.BUKEN_NO);

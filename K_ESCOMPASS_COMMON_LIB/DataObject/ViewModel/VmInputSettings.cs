@@ -20,6 +20,18 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private bool _lock_tekiyo;
 
         /// <summary>
+        /// 変更通知 (ChangeFlag 以外の変更で ChangeFlag を立てます)
+        /// </summary>
+        public override void OnPropertyChanged(string propertyName)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName != nameof(ChangeFlag))
+            {
+                this.ChangeFlag = true;
+            }
+        }
+
+        /// <summary>
         /// ChangeFlag
         /// </summary>
         [DataMember]
