@@ -213,6 +213,11 @@ namespace K_ESCOMPASS_CLIENT.View
             this.mototeikingaku1.ItemsSource = this.uchiwakeGroup1.ItemsSource;
             this.mototei2.ItemsSource = this.uchiwakeGroup1.ItemsSource;
             this.mototeikingaku2.ItemsSource = this.uchiwakeGroup1.ItemsSource;
+            // The groups and the expense kind start on the kinds dispUchiwakeDetail shows (0, 1, 0), which the
+            // kind handlers and setRomuSpread read.
+            this.uchiwakeGroup1.SelectedValue = 0;
+            this.uchiwakeGroup2.SelectedValue = 1;
+            this.ishikimonoSpreadKbn.SelectedValue = 0;
 
             // Labour-count types are fetched last, so a failure here happens after all combos are
             // already bound.
