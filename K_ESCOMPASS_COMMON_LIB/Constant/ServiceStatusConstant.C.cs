@@ -583,8 +583,8 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             /// <summary>正常</summary>
             SUCCESS,
             C031_WRITE_KAGAMI_YOKOSHO_1,
-            /// <summary>異常</summary>
-            ERROR,
+            /// <summary>異常 (C031_WRITE_KAGAMI_YOKOSHO_1 と同じ)</summary>
+            ERROR = C031_WRITE_KAGAMI_YOKOSHO_1,
             _1,
         }
 

@@ -43,6 +43,7 @@ namespace Tests.CommonLib
         [InlineData(typeof(ServiceStatusConstant.E010_DEL_HAITA_INFO), "OK", "E010_DEL_HAITA_INFO_0")]
         [InlineData(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_TREE), "SUCCESS", "SUCCESS_0")]
         [InlineData(typeof(ServiceStatusConstant.K0B0_GET_HASUKBN_LIST), "SUCCESS", "K0B0_GET_HASUKBN_SUCCESS")]
+        [InlineData(typeof(ServiceStatusConstant.C031_WRITE_KAGAMI_YOKOSHO), "ERROR", "C031_WRITE_KAGAMI_YOKOSHO_1")]
         public void AnotherReadersSuccessNameIsThisReadersSuccess(Type reader, string answer, string compared)
         {
             Assert.Equal(Enum.Parse(reader, compared), Enum.Parse(reader, answer));

@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<UdtBukenInf> getBukenInfAsync(UdtIOProjectBukenInf ioPjBkInf)
         {
-            return await Task.Run(() => getBukenInf(ioPjBkInf));
+            return await getBukenInf(ioPjBkInf);
         }
 
         #endregion

@@ -21,6 +21,11 @@ namespace SYMETEC_COMMON_LIB.DataObject.UserDataType
         public int? HANYO_MEISHO_KBN { get; set; }
 
         /// <summary>
+        /// 汎用コード（画面の SelectedValuePath が読む区分の値）
+        /// </summary>
+        public int? HANYO_CD { get { return HANYO_MEISHO_KBN; } }
+
+        /// <summary>
         /// 汎用名称
         /// </summary>
         [DataMember]
