@@ -325,6 +325,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				GeneralCellType generalCellType = new GeneralCellType();
 				generalCellType.IsReadOnly = true;
 				column.CellType = generalCellType;
+				column.Name = propertyPath;
 				string columnName = column.Name;
 				// A width the user saved under this column's name takes priority over the default
 				// width from the spread info.

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -34,9 +35,43 @@ namespace K_ESCOMPASS_CLIENT.View
             this.viewModel = new VmGaiyoBunsekiHikaku();
             this.loadScreenState();
             InitializeComponent();
+            this.DataContext = this.viewModel;
             this.bindSelectedBukenCommands();
             this.graphSearchResult.Visibility = printGraphFlg ? Visibility.Visible : Visibility.Collapsed;
             this.searchResult.Visibility = printGraphFlg ? Visibility.Collapsed : Visibility.Visible;
+        }
+
+        /// <summary>
+        /// プレビュー: チェックした物件のグラフを、出力する項目を選んでから Excel で表示します
+        /// </summary>
+        private async void preview_Click(object sender, RoutedEventArgs e)
+        {
+            if (!this.viewModel.OutputGraphData.Any(x => x.BUKEN_CHACK))
+            {
+                return;
+            }
+            C170_010_SelectGraphKomoku dlg = new C170_010_SelectGraphKomoku();
+            dlg.Owner = this;
+            if (dlg.ShowDialog() == true)
+            {
+                await this.output(dlg.outputPattern, true, dlg.shumokuDenki, dlg.shumokuKikai, dlg.shumokuEisei, dlg.shumokuKucho);
+            }
+        }
+
+        /// <summary>
+        /// クリア: 検索条件を空にします
+        /// </summary>
+        private void clear_Click(object sender, RoutedEventArgs e)
+        {
+            this.viewModel.SearchConditions = new UdtSearchBukenPrm();
+        }
+
+        /// <summary>
+        /// 閉じる: 詳細の検索条件を閉じます
+        /// </summary>
+        private void cancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.detail.IsExpanded = false;
         }
     }
 }

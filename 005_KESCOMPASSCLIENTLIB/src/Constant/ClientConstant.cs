@@ -108,19 +108,19 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             /// 限界値
             /// </summary>
             GENTANI,
-            // The graph kinds below: no file shows their values; numbered after the first three.
+            // The names the graph writer (C150_010) switches on for the three kinds C170_010 sets.
             /// <summary>
             /// 外内比較
             /// </summary>
-            外内比較,
+            外内比較 = PARAMETER,
             /// <summary>
             /// 室内外
             /// </summary>
-            室内外,
+            室内外 = CHUKOMOKU,
             /// <summary>
             /// 減価積上棒
             /// </summary>
-            減価積上棒
+            減価積上棒 = GENTANI
         };
 
         /// <summary>

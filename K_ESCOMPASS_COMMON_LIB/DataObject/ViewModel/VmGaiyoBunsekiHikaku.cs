@@ -14,36 +14,36 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
     public partial class VmGaiyoBunsekiHikaku : KViewModelBase
     {
         private IEnumerable<UdtIOProjectBukenInf> _bukenSearcResult;
-        private ICollection<UdtHanyoNameRet> _chakoNengapiHyogenKbnList;
-        private ICollection<UdtHanyoNameRet> _gaibuGradeKbnList;
-        private ICollection<UdtHanyoNameRet> _kanminKbnList;
-        private ICollection<UdtHanyoNameRet> _kanseiNengapiHyogenKbnList;
-        private ICollection<UdtHanyoNameRet> _kenchikuchiKbnList;
-        private ICollection<UdtHanyoNameRet> _kenchikunushiKbnList;
-        private ICollection<UdtHanyoNameRet> _kinoKbnList;
-        private ICollection<UdtHanyoNameRet> _kojiShubetsuKbnList;
-        private ICollection<UdtHanyoNameRet> _kozoKbnList;
-        private ICollection<UdtHanyoNameRet> _kuikoShubetsuKbnList;
-        private List<UdtMstSedaiKanri> _masterGenerationComboData;
-        private ICollection<UdtHanyoNameRet> _mitsumorikiKbnList;
-        private ICollection<UdtHanyoNameRet> _naibuGradeKbnList;
-        private ICollection<UdtHanyoNameRet> _nyusatsuHoshikiKbnList;
-        private ICollection<UdtHanyoNameRet> _nyusatsuKeishikiKbnList;
-        private ObservableCollection<VmOutputGraph> _outputGraphData;
+        private ICollection<UdtHanyoNameRet> _chakoNengapiHyogenKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _gaibuGradeKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kanminKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kanseiNengapiHyogenKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kenchikuchiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kenchikunushiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kinoKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kojiShubetsuKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kozoKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _kuikoShubetsuKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private List<UdtMstSedaiKanri> _masterGenerationComboData = new List<UdtMstSedaiKanri>();
+        private ICollection<UdtHanyoNameRet> _mitsumorikiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _naibuGradeKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _nyusatsuHoshikiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _nyusatsuKeishikiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ObservableCollection<VmOutputGraph> _outputGraphData = new ObservableCollection<VmOutputGraph>();
         private int? _projectNo;
-        private ICollection<UdtHanyoNameRet> _sagyojokyoKbnList;
-        private UdtSearchBukenPrm _searchConditions;
-        private ICollection<UdtMstSedaiKanri> _sedaiKanriList;
-        private ICollection<UdtHanyoNameRet> _seigaisanKbnList;
-        private ICollection<UdtHanyoNameRet> _sekeiKbnListNm;
-        private ICollection<UdtHanyoNameRet> _sekei_jimushoKbnList;
-        private List<UdtIOProjectBukenInf> _selectedBukenList;
-        private ICollection<UdtHanyoNameRet> _setsubiKojiKbnList;
-        private ICollection<UdtReadShitenListRet> _shitenList;
-        private ICollection<UdtHanyoNameRet> _tatemonoYotoKbnList;
-        private ICollection<UdtSedaiRet> _teiKakeritsuSedaiList;
-        private ICollection<UdtReadUserListRet> _userList;
-        private ICollection<UdtHanyoNameRet> _jvKbnList;
+        private ICollection<UdtHanyoNameRet> _sagyojokyoKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private UdtSearchBukenPrm _searchConditions = new UdtSearchBukenPrm();
+        private ICollection<UdtMstSedaiKanri> _sedaiKanriList = new ObservableCollection<UdtMstSedaiKanri>();
+        private ICollection<UdtHanyoNameRet> _seigaisanKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _sekeiKbnListNm = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtHanyoNameRet> _sekei_jimushoKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private List<UdtIOProjectBukenInf> _selectedBukenList = new List<UdtIOProjectBukenInf>();
+        private ICollection<UdtHanyoNameRet> _setsubiKojiKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtReadShitenListRet> _shitenList = new ObservableCollection<UdtReadShitenListRet>();
+        private ICollection<UdtHanyoNameRet> _tatemonoYotoKbnList = new ObservableCollection<UdtHanyoNameRet>();
+        private ICollection<UdtSedaiRet> _teiKakeritsuSedaiList = new ObservableCollection<UdtSedaiRet>();
+        private ICollection<UdtReadUserListRet> _userList = new ObservableCollection<UdtReadUserListRet>();
+        private ICollection<UdtHanyoNameRet> _jvKbnList = new ObservableCollection<UdtHanyoNameRet>();
 
         /// <summary>
         /// 物件SearcResult
