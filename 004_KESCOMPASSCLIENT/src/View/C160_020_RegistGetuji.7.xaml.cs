@@ -258,11 +258,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="ioGeppo">データ原価利益入力・原価差益決算管理取得結果(月報取得用)</param>
         private async Task<bool> updateKanriSpreadAsync(UdtIOGeppo ioGeppo)
         {
-            //非同期で更新処理を行う
-            return await Task<bool>.Run(() =>
-            {
-                return true;
-            });
+            // 管理値を更新する (GeppoKanriSpreadUpdateRequest は成功のとき false を返す)
+            return await this.GeppoKanriSpreadUpdateRequest(ioGeppo);
         }
 
         /// <summary>
@@ -271,11 +268,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="ioGeppoDetailList">月報明細一覧</param>
         private async Task<bool> updateShukeiSpreadAsync(IEnumerable<UdtIOGeppoDetail> ioGeppoDetailList)
         {
-            //非同期で更新処理を行う
-            return await Task<bool>.Run(() =>
-            {
-                return true;
-            });
+            // 集計値を更新する (GeppoShukeiSpreadUpdateRequest は成功のとき false を返す)
+            return await this.GeppoShukeiSpreadUpdateRequest(ioGeppoDetailList);
         }
         #endregion
 

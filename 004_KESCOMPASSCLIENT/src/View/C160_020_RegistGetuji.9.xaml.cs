@@ -93,6 +93,8 @@ namespace K_ESCOMPASS_CLIENT.View {
         internal Column G3_51, G3_52, G3_53, G3_54, G3_55, G3_56, G3_57;
 
         //ボタン
+        internal KButton updateBtn;
+        internal KButton printBtn;
         internal KButton excelOutputBtn;
         internal KButton closeBtn;
 
@@ -109,6 +111,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             //起動時処理
             this.Loaded += C160_020_Loaded;
+            this.ContentRendered += C160_020_RegistGetuji_ContentRendered;
 
             //ヘッダー
             geppoKanriLbl = AddTo(root, new KLabel());
@@ -404,6 +407,10 @@ namespace K_ESCOMPASS_CLIENT.View {
             G3_57 = AddColumn(G_spread_3);
 
             //ボタン
+            updateBtn = AddTo(root, new KButton { Content = Resource.Display.BTN_UPDATE });
+            updateBtn.Click += update_btn_Click;
+            printBtn = AddTo(root, new KButton { Content = Resource.Display.BTN_PRINT });
+            printBtn.Click += print_btn_Click;
             excelOutputBtn = AddTo(root, new KButton());
             excelOutputBtn.Click += excelOutput_Click;
             closeBtn = AddTo(root, new KButton());

@@ -3,26 +3,27 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class C160_020_RegistGetuji
     {
         /// <summary>
-        /// 明細スプレッドの計算に使う列番号(COL_GEPDAT の列の後に続く番号)
+        /// 明細スプレッドの計算に使う列番号 (COL_GEPDAT の列: 積算原価の4科目と合計、科目金額の4科目と合計、
+        /// 進行基準の進捗率と金額と設備工事高、施工時VE金額。geppoDetailCalc は calcDetailRow と同じ式で読む)
         /// </summary>
         private enum COL_INDEX
         {
-            INURI_TTL = 52,
-            GAICHU_NYUKA_TTL,
-            GENKASHO,
-            SONOHOKA_RIEKI,
-            GROSS,
-            C_OPEN,
-            H_OPEN,
-            H_ENSOU,
-            DOUMEISHA,
-            VE,
-            C_REPAIR,
-            TEIKI_SYUZEN_HIYO,
-            HOUEN_REPAIR,
-            TEIKI_SYUZEN_HIYO_SAN,
-            HOUEN_Z_HIYO,
-            TOTAL_ATO_KAMOKU,
+            INURI_TTL = COL_GEPDAT.積算原価_衛生,
+            GAICHU_NYUKA_TTL = COL_GEPDAT.積算原価_空調,
+            GENKASHO = COL_GEPDAT.積算原価_電気,
+            SONOHOKA_RIEKI = COL_GEPDAT.積算原価_昇降機,
+            GROSS = COL_GEPDAT.積算原価_合計,
+            C_OPEN = COL_GEPDAT.科目金額_衛生,
+            H_OPEN = COL_GEPDAT.科目金額_空調,
+            H_ENSOU = COL_GEPDAT.科目金額_電気,
+            DOUMEISHA = COL_GEPDAT.科目金額_昇降機,
+            VE = COL_GEPDAT.科目金額_合計,
+            C_REPAIR = COL_GEPDAT.進行基準_先月_進捗率,
+            TEIKI_SYUZEN_HIYO = COL_GEPDAT.進行基準_先月_金額,
+            HOUEN_REPAIR = COL_GEPDAT.進行基準_当月_進捗率,
+            TEIKI_SYUZEN_HIYO_SAN = COL_GEPDAT.進行基準_当月_金額,
+            HOUEN_Z_HIYO = COL_GEPDAT.進行基準_設備工事高,
+            TOTAL_ATO_KAMOKU = COL_GEPDAT.施工時VE金額,
         }
 
         /// <summary>
