@@ -119,5 +119,38 @@ namespace Tests.CommonLibData
             Assert.Equal("m", rows[0].TANI_CD);
             Assert.Equal(2, rows[0].SET_DISP_NO);
         }
-    }
+
+        [Fact]
+        public void OutlineComparisonFillsItsCombosAndNarrowsTheGenerationsToTheSearch()
+        {
+            // C150_010 createCombData: the general names of the estimate kinds, then the generation list
+            // narrowed to the branch and estimate kind of the search conditions
+            var vm = new VmGaiyoBunsekiHikaku();
+            var hanyo = new[] { new UdtHanyoNameRet { CATEGORY_NO = 4140, HANYO_MEISHO_KBN = 1, HANYO_NM = "本見積" }, new UdtHanyoNameRet { CATEGORY_NO = 330, HANYO_NM = "着工" } };
+            vm.AddRange(vm.MitsumorikiKbnList, BRATEFEN.Utility.HanyoNameUtility.GetHanyoNameList(hanyo, 4140, false));
+            vm.MasterGenerationComboData = new List<UdtMstSedaiKanri> { new UdtMstSedaiKanri { SHITEN_CD = "01", MITSUMORIKI_KBN = 1 }, new UdtMstSedaiKanri { SHITEN_CD = "02", MITSUMORIKI_KBN = 1 } };
+            vm.SearchConditions.SHITEN_CD = "02";
+
+            vm.SedaiKanriList.Clear();
+            vm.AddRange(vm.SedaiKanriList, vm.QueryComboData(vm.SearchConditions.SHITEN_CD, vm.SearchConditions.MITSUMORIKI_KBN));
+
+            Assert.Equal(new[] { "本見積" }, vm.MitsumorikiKbnList.Select(x => x.HANYO_NM));
+            Assert.Equal(new[] { "02" }, vm.SedaiKanriList.Select(x => x.SHITEN_CD));
+        }
+
+        [Fact]
+        public void FileSearchAnswerCarriesTheProjectAndBuildingNames()
+        {
+            // the answer of C100_FileTransfer.svc/GetAllFileList, whose rows the search mode shows by pjName / bukkenName
+            var response = new HttpResponseMessage
+            {
+                Content = new StringContent("[{\"fileName\":\"a.xlsx\",\"pjName\":\"本社ビル\",\"bukkenName\":\"A棟\"}]", Encoding.UTF8)
+            };
+
+            VmUploadFile file = ServiceUtility.GetResponseObject<IEnumerable<VmUploadFile>>(response).Single();
+
+            Assert.Equal("本社ビル", file.pjName);
+            Assert.Equal("A棟", file.bukkenName);
+        }
+}
 }

@@ -528,7 +528,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
 
             //作成したコードを使用してモード変更
-            await PjBkListDb.SetSelectedCode((UdtProjectInf)viewModel, selectedIOProject);
+            await PjBkListDb.SetSelectedCode(viewModel as UdtProjectInf ?? projectInf, selectedIOProject);
 
             // The "as" cast gives null unless the folder tree node was chosen, so outside FOLDER
             // mode the view model's selection is cleared.

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GC_CLIENT_CUSTOM;
 using IG_CLIENT_CUSTOM;
+using SYMETEC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Properties;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB;
@@ -26,12 +27,26 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Returns false instead of throwing when binding the view model fails.
                 this.DataContext = this.vmBS;
+                // The four radios stand for the comment settings 1-4 in their order.
+                KRadioButton[] radios = this.tankaSaiyoCommentRadios;
+                for (int i = 0; i < radios.Length; i++)
+                {
+                    radios[i].IsChecked = (int)this.vmBS.TANKA_SAIYO_COMMENT_SETTEI_Value == i + 1;
+                }
             }
             catch
             {
                 ret = false;
             }
             return ret;
+        }
+
+        /// <summary>
+        /// 単価採用コメントの設定のラジオ (コメント無し、業者名、業者名と掛率、業者名と掛率と経費率)
+        /// </summary>
+        private KRadioButton[] tankaSaiyoCommentRadios
+        {
+            get { return new[] { TANKA_SAIYO_COMMENT_NONE, TANKA_SAIYO_COMMENT_GYOSHA_NAME, TANKA_SAIYO_COMMENT_GYOSHA_KAKERITSU, TANKA_SAIYO_COMMENT_GYOSHA_KEIHIKAKERITSU }; }
         }
 
         /// <summary>
@@ -43,6 +58,11 @@ namespace K_ESCOMPASS_CLIENT.View
             bool ret = true;
             try
             {
+                int checkedIndex = Array.FindIndex(this.tankaSaiyoCommentRadios, r => r.IsChecked == true);
+                if (checkedIndex >= 0)
+                {
+                    this.vmBS.TANKA_SAIYO_COMMENT_SETTEI_Value = (TANKA_SAIYO_COMMENT_SETTEI)(checkedIndex + 1);
+                }
                 Settings.Default.ENV_TANKA_SAIYO_SETTEI = XmlSerializerUtility.InstanceToString(this.vmBS.TANKA_SAIYO_COMMENT_SETTEI_Value);
                 Settings.Default.ENV_RESET_HASU_CHOSEI = this.vmBS.RESET_DEFAULT_HASU_CHOSEI;
                 Settings.Default.ENV_NOT_EDIT_TWO_REC = this.vmBS.NOT_EDIT_TWO_REC;

@@ -19,6 +19,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private string _linkFilePath;
         private bool _linkFlg;
         private int? _pjNo;
+        private string _pjName;
+        private string _bukkenName;
 
         /// <summary>
         /// Optionコード
@@ -118,6 +120,26 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         {
             get { return this._pjNo; }
             set { this._pjNo = value; this.OnPropertyChanged(nameof(pjNo)); }
+        }
+
+        /// <summary>
+        /// pj名称 (検索モードの一覧に出す)
+        /// </summary>
+        [DataMember]
+        public string pjName
+        {
+            get { return this._pjName; }
+            set { this._pjName = value; this.OnPropertyChanged(nameof(pjName)); }
+        }
+
+        /// <summary>
+        /// bukken名称 (検索モードの一覧に出す)
+        /// </summary>
+        [DataMember]
+        public string bukkenName
+        {
+            get { return this._bukkenName; }
+            set { this._bukkenName = value; this.OnPropertyChanged(nameof(bukkenName)); }
         }
     }
 }
