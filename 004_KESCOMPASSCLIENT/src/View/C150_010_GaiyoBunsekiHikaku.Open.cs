@@ -59,6 +59,20 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 検索結果の物件をダブルクリックで選択物件に加え、建物ヘッダに列を足します
+        /// </summary>
+        private void searchResult_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            UdtIOProjectBukenInf buken = this.searchResult.SelectedItem as UdtIOProjectBukenInf;
+            if (buken == null || this.viewModel.SelectedBukenList.Contains(buken))
+            {
+                return;
+            }
+            this.viewModel.SelectedBukenList.Add(buken);
+            this.addOutPutBuken();
+        }
+
+        /// <summary>
         /// クリア: 検索条件を空にします
         /// </summary>
         private void clear_Click(object sender, RoutedEventArgs e)
