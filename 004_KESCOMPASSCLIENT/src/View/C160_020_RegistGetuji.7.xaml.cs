@@ -81,6 +81,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
+            // 明細の列を COL_GEPDAT の順に行の項目へつなぐ (テンプレートの DataColumnName は列名で引く)
+            for (int i = 0; i < GEPDAT_FIELD.Length && i < spread.Columns.Count; i++)
+            {
+                if (GEPDAT_FIELD[i] == null) continue;
+                spread.Columns[i].Name = GEPDAT_FIELD[i];
+                spread.Columns[i].DataField = new BindingDataField { Binding = new System.Windows.Data.Binding(GEPDAT_FIELD[i]) };
+            }
+
             //工事名のセルを複数行表示可能にする
             var workNameTextCellType = new TextCellType();
             // Return and multiline are both enabled so a work name can hold line breaks, and

@@ -27,6 +27,22 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 明細スプレッドの列 (COL_GEPDAT の順) の名前: 行 (UdtIOGeppoDetail) の項目名で、レイアウトテンプレートの
+        /// DataColumnName が引く。null の列は名前を持たない
+        /// </summary>
+        private static readonly string[] GEPDAT_FIELD =
+        {
+            "ZOKUSEI", null, "SHITEN_CD", "YEAR", "MONTH", "DISP_NO", "KANKOKI_KBN", "JOTYU_FLG",
+            "JYUTYUKI", "KANKOKI", "JYUTYU_KBN", "KOJI_NM", "TYAKO_ARARI_RT", "SOKOJI_MONEY",
+            "SEKISAN_EISEI", "SEKISAN_KUTYO", "SEKISAN_DENKI", "SEKISAN_SYOKOUKI", "SEKISAN_GOKEI",
+            "KAMOKU_EISEI", "KAMOKU_KUTYO", "KAMOKU_DENKI", "KAMOKU_SYOKOKI", "KAMOKU_GOKEI",
+            "PROGRESS_LAST_MONTH_RT", "PROGRESS_THIS_MONTH_RT", "PROGRESS_KOJIDAKA", "VE_MONEY", "VE_RT", "TUIKA_KOJI_MONEY", "BIKOU",
+            null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+            "KAMOKU_EISEI_RT", "KAMOKU_KUTYO_RT", "KAMOKU_DENKI_RT", "KAMOKU_SYOKOKI_RT", "KAMOKU_GOKEI_RT",
+            "PROGRESS_LAST_MONTH_KG", "PROGRESS_THIS_MONTH_KG",
+        };
+
+        /// <summary>
         /// 月報詳細スプレッドの列番号
         /// </summary>
         private enum IOGeppoDetailClmInx
