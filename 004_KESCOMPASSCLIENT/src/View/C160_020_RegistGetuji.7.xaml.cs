@@ -81,6 +81,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
+            // 明細の列を COL_GEPDAT の順に行の項目へつなぐ (テンプレートの DataColumnName は列名で引く)
+            for (int i = 0; i < GEPDAT_FIELD.Length && i < spread.Columns.Count; i++)
+            {
+                if (GEPDAT_FIELD[i] == null) continue;
+                spread.Columns[i].Name = GEPDAT_FIELD[i];
+                spread.Columns[i].DataField = new BindingDataField { Binding = new System.Windows.Data.Binding(GEPDAT_FIELD[i]) };
+            }
+
             //工事名のセルを複数行表示可能にする
             var workNameTextCellType = new TextCellType();
             // Return and multiline are both enabled so a work name can hold line breaks, and
@@ -258,11 +266,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="ioGeppo">データ原価利益入力・原価差益決算管理取得結果(月報取得用)</param>
         private async Task<bool> updateKanriSpreadAsync(UdtIOGeppo ioGeppo)
         {
-            //非同期で更新処理を行う
-            return await Task<bool>.Run(() =>
-            {
-                return true;
-            });
+            // 管理値を更新する (GeppoKanriSpreadUpdateRequest は成功のとき false を返す)
+            return await this.GeppoKanriSpreadUpdateRequest(ioGeppo);
         }
 
         /// <summary>
@@ -271,11 +276,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="ioGeppoDetailList">月報明細一覧</param>
         private async Task<bool> updateShukeiSpreadAsync(IEnumerable<UdtIOGeppoDetail> ioGeppoDetailList)
         {
-            //非同期で更新処理を行う
-            return await Task<bool>.Run(() =>
-            {
-                return true;
-            });
+            // 集計値を更新する (GeppoShukeiSpreadUpdateRequest は成功のとき false を返す)
+            return await this.GeppoShukeiSpreadUpdateRequest(ioGeppoDetailList);
         }
         #endregion
 
