@@ -140,13 +140,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> ChangeFuncUpdateTankaJidoAsync()
         {
-            //モード変更開始
-            CloseChildWindows();
-            ShoriMode = E010_MitsumoriCommon.SHORI_MODE.UPDATE_TN_JIDO;
-            //処理モード変更
-            ChangeModeVisibility();
-
-            return true;
+            //モード変更開始（通常モードでは保存して入り、単価自動更新モードでは戻る）
+            return await SwitchUpdateTankaJidoModeAsync();
         }
         /// <summary>
         /// 単価自動更新スプレッドにフォーカスを当てる処理
