@@ -56,7 +56,8 @@ namespace K_ESCOMPASS_CLIENT.Command
         /// このコマンドによって処理が不要な場合は null を設定することができます。</param>
         public async void Execute(object parameter)
         {
-
+            // 表示列パターン一覧表示（登録処理はスレッドプールから呼ぶので画面のスレッドで開く）
+            await Win.Dispatcher.InvokeAsync(() => Win.buttonColumnPattern_changeAsync(Win, null));
         }
     }
 }

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using K_ESCOMPASS_CLIENT.Properties;
+using Newtonsoft.Json;
 
 namespace K_ESCOMPASS_CLIENT
 {
@@ -12,7 +15,9 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static string GetMitInputSettingsJson()
         {
-            return Settings.Default.MIT_INPUT_SETTINGS_JSON;
+            // 読む側は KeyValuePair（Key: 列表示パターン、Value: 選択列）で読む。未保存は空の組
+            string json = Settings.Default.MIT_INPUT_SETTINGS_JSON;
+            return string.IsNullOrEmpty(json) ? JsonConvert.SerializeObject(new KeyValuePair<string, string>(null, null)) : json;
         }
 
         /// <summary>
@@ -20,7 +25,11 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static void SetMitInputSettingsJson(string json)
         {
-            Settings.Default.MIT_INPUT_SETTINGS_JSON = json;
+            // 登録処理が渡す {列表示パターン:"選択列"} は、読む側の KeyValuePair の形で保存する
+            Match pair = Regex.Match(json ?? string.Empty, "^\\{(.*?):\"(.*)\"\\}$", RegexOptions.Singleline);
+            Settings.Default.MIT_INPUT_SETTINGS_JSON = pair.Success
+                ? JsonConvert.SerializeObject(new KeyValuePair<string, string>(pair.Groups[1].Value, pair.Groups[2].Value))
+                : json;
             Settings.Default.Save();
         }
     }

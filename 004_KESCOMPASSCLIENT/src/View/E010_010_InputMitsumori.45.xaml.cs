@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 表示列パターン一覧表示
         /// </summary>
-        private async void buttonColumnPattern_changeAsync(object sender, RoutedEventArgs e)
+        internal async void buttonColumnPattern_changeAsync(object sender, RoutedEventArgs e)
         {
             // Assumes the active panel exists and its combo has a selection; a null SelectedItem
             // or a null GAMEN_MODE_KBN throws here.

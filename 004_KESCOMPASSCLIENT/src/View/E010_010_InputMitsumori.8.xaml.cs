@@ -99,6 +99,7 @@ namespace K_ESCOMPASS_CLIENT.View
             MitViewModel.PrmNext = MOVE_KBN.NEXT;                           // 次ﾊﾟｽﾋﾟｰ
 
             MitViewModel.CmdClear = new E010_010_ClearCell(this);           // 単品クリア
+            MitViewModel.CmdChangeColFromList = new E010_010_ColPattern(this);  // 表示列パターン一覧から列変更
 
             MitViewModel.CmdKensaku = new E010_010_Kensaku(this);           // 検索(ﾎﾞﾀﾝ押下時分岐)
             // The search parameters are cast to int, so the search command receives a plain number
