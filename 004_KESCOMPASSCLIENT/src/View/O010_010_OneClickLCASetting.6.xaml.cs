@@ -202,6 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // ダミーデータを追加する
                 vmLCA.AddDummyDataToAllMeisai();
+                hookLcaRows();
                 vmLCA.MeisaiLCACollection.Refresh();
                 vmLCA.LcaDetailCollection.Refresh();
 
@@ -267,6 +268,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // ダミーデータを追加する　
                 vmLCA.AddDummyDataToAllMeisai();
+                hookLcaRows();
 
                 // Both views were built over the plain list before these rows were added, so they
                 // show them only once refreshed.

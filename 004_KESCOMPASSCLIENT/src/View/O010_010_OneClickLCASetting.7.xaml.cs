@@ -222,7 +222,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // the same code, the first one wins, and rows with no match keep their current
                     // values.
                     var matchLca = lcaSetting.FirstOrDefault(x => x.KAMOKU_CD == item.KAMOKU_CD);
-                    if (matchLca != null && item.UPDATE_CD != VmOneClickLCASetting.UPDATE_CD_SHUKEI_KAISO)
+                    if (matchLca != null)
                     {
                         item.LCA_BUI = matchLca.LCA_BUI;
                         item.LCA_BUZAI_NM = matchLca.LCA_BUZAI_NM;
@@ -233,8 +233,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         item.LCA_ATSU_HENKO = matchLca.LCA_ATSU_HENKO;
                         item.LCA_TANI_KANSAN_KEISU = matchLca.LCA_TANI_KANSAN_KEISU;
                         item.LCA_TAISHO = matchLca.LCA_TAISHO;
-                        // Marked as PasteItems marks a pasted row, so saveData sends it.
-                        item.UPDATE_CD = item.IS_DUMMY_ROW || item.UPDATE_CD == "I" ? "I" : "U";
+                        // Marked as PasteItems marks a pasted row, so saveData sends it; a hierarchy row keeps its code.
+                        if (item.UPDATE_CD != VmOneClickLCASetting.UPDATE_CD_SHUKEI_KAISO)
+                        {
+                            item.UPDATE_CD = item.IS_DUMMY_ROW || item.UPDATE_CD == "I" ? "I" : "U";
+                        }
                     }
                 }
 
