@@ -64,7 +64,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 学習マスタ登録ボタンクリック時に発生するイベント処理
         /// </summary>
         /// <returns></returns>
-        private async Task GakushuMasterTorokuBtnClickAsync()
+        internal async Task GakushuMasterTorokuBtnClickAsync()
         {
             E010_MitsumoriPanel mitsumoriPanel = this.ActivePanel;
             var uchiwakeNo = mitsumoriPanel.CurrentNode.Tree.UCHIWAKE_NO;

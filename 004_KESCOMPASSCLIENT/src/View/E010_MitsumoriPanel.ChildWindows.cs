@@ -30,27 +30,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 学習マスタ登録（登録会社選択）画面を開く。開いている場合は前面に出す
+        /// 学習マスタ登録（登録会社選択）画面を開く（画面の GakushuMasterTorokuBtnClickAsync：未登録の明細の変更を登録してから開き、
+        /// 開いている場合は前面に出す）
         /// </summary>
         public Task showGakushuMaster()
         {
-            if (this.WinSelectTrokukaisha == null)
-            {
-                var winSel = new E120_010_GakushuMasterTorokuSelectKaisha(this, E120_010_GakushuMasterTorokuSelectKaisha.DISPLAY_MODE.MITSUMORI_PANEL);
-                this.WinSelectTrokukaisha = winSel;
-                winSel.Owner = this.Win;
-                winSel.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                winSel.Show();
-            }
-            else if (this.WinSelectTrokukaisha.WinRegistGakushuMaster != null)
-            {
-                this.WinSelectTrokukaisha.WinRegistGakushuMaster.Activate();
-            }
-            else
-            {
-                this.WinSelectTrokukaisha.Activate();
-            }
-            return Task.CompletedTask;
+            return this.Win.GakushuMasterTorokuBtnClickAsync();
         }
 
         /// <summary>
