@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			var meisaiDic = GetMeisaiMainRowWithNo(false);
 			int insRowIdx = GetMeisaiMainRowNo(rowIdx);
 
-			var currMeisaiView = meisaiDic.Where(n => n.Key < insRowIdx).OrderBy(n => n.Key).Select(n => n.Value).ToList();
+			var currMeisaiView = meisaiDic.Where(n => n.Key >= insRowIdx).OrderBy(n => n.Key).Select(n => n.Value).ToList();
 			int maxCount = recList.Count();
 			if (currMeisaiView.Count() >= maxCount)
 			{
@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 				if (mojiNinshiki || ViewModel.SelectedUwagakiMode == 0 ||
 					ViewModel.SelectedUwagakiMode == 2)
 				{
-					var uwagakiKbn = selectBuzaiInf.LastOrDefault(prm => prm.UWAGAKI_KBN >= 1 && prm.UWAGAKI_KBN <= 5).UWAGAKI_KBN;
+					var uwagakiKbn = selectBuzaiInf.LastOrDefault(prm => prm.UWAGAKI_KBN >= 1 && prm.UWAGAKI_KBN <= 5)?.UWAGAKI_KBN;
 					_IsBuzaiUpdateMode = (uwagakiKbn >= 1 && uwagakiKbn <= 5) ? uwagakiKbn.Value - 1 : 0;
 					if (isFromBuzaiScreen)
 					{

@@ -251,6 +251,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     dic.Add(i, vmView);
                 }
             }
+            this.setInsRowIdx(dic);
             return dic.AsEnumerable().ToList();
         }
         #endregion

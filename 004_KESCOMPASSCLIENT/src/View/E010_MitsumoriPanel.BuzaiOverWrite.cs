@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                this.DataControl.AddMeisaiNewRowBySingle(insIdx, 1, null, null, null, false);
+                this.DataControl.AddMeisaiNewRowBySingle(insIdx, selectBuzai.SelectBuzaiInf.Count(), null, null, null, false);
             }
             var range = new CellRange(insIdx, -1);
             range.SelectedUnit = SelectionUnit.Row;
@@ -75,6 +75,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (range != null && range.Row >= 0)
             {
+                // CopyPasteRowAsync takes the row to write from the active cell, the range from the selection
+                this.spread.ActiveCellPosition = new CellPosition(range.Row, System.Math.Max(range.Column, 0));
                 this.spread.Select(range);
             }
             return await this.CopyPasteRowAsync(selectBuzai, meisaiKey, fromHideDoubleClick, isFromBuzaiScreen, pushUndoFlg);
