@@ -287,10 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // shows in every combo bound to it.
             this.meisaiGroup2.ItemsSource = this.meisaiGroup1.ItemsSource;
             this.meisaiGroup3.ItemsSource = this.meisaiGroup1.ItemsSource;
-            // The first selection, as dispMeisaiDetail sets it, so the kind handlers and
-            // dispMeisaiDetail read a selected value on the first show.
-            this.meisaiGroup1.SelectedIndex = 0;
-            this.meisaiGroup2.SelectedIndex = 1;
+            // dispMeisaiDetail selects groups 1 and 2 itself and reads group 3's value first.
             this.meisaiGroup3.SelectedIndex = 0;
             this.meisaiTankaKbnList2.ItemsSource = this.meisaiTankaKbnList1.ItemsSource;
             this.selectMeisaiSuryoKbn2.ItemsSource = this.selectMeisaiSuryoKbn1.ItemsSource;
