@@ -19,7 +19,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if (node == null) return;
 
             this.currentTree = node;
-            await this.refreshOyaBukenSpread();
+            await this.refreshOyaBukenSpread(null, false);
+            await this.refreshBukenSpread(null);
         }
 
         /// <summary>
