@@ -673,6 +673,17 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// Binds a combo's selected value to a field of the record in DataContext (projectInf or
+        /// bukenInf), with the value and display members of the items its ItemsSource gets.
+        /// </summary>
+        private static void bindCombo(KComboBox combo, string valuePath, string displayPath, string field)
+        {
+            combo.SelectedValuePath = valuePath;
+            combo.DisplayMemberPath = displayPath;
+            combo.SetBinding(KComboBox.SelectedValueProperty, field);
+        }
+
+        /// <summary>
         /// Fills the first tab. Adding the TabItem to buken before filling it is harmless, because
         /// WPF lays out the tab only when it is shown.
         /// </summary>
@@ -693,11 +704,14 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(iGyosyuKbn);
             bukenInf1.Children.Add(kojiName1);
             bukenInf1.Children.Add(writekojiName1);
+            writekojiName1.SetBinding(KTextBox.TextProperty, "BUKEN_NM_1");
             bukenInf1.Children.Add(writePjName1);
+            writePjName1.SetBinding(KTextBox.TextProperty, "PROJECT_NM");
             bukenInf1.Children.Add(iBuken);
             bukenInf1.Children.Add(iBukenCD);
             bukenInf1.Children.Add(kojiName2);
             bukenInf1.Children.Add(writekojiName2);
+            writekojiName2.SetBinding(KTextBox.TextProperty, "BUKEN_NM_2");
             bukenInf1.Children.Add(shiten);
             bukenInf1.Children.Add(selectShiten);
             // The same handler is attached to both the branch and the period combos. A change to
@@ -706,6 +720,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(ShitenCd);
             bukenInf1.Children.Add(mitsumoriki);
             bukenInf1.Children.Add(selectMitsumoriki);
+            bindCombo(selectMitsumoriki, "HANYO_MEISHO_KBN", "HANYO_NM", "MITSUMORIKI_KBN");
             selectMitsumoriki.SelectionChanged += shitenMitsumoriki_SelectionChanged;
             bukenInf1.Children.Add(dChumonsha);
             bukenInf1.Children.Add(Chumonsha);
@@ -824,12 +839,15 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(writeKenchiku);
             bukenInf1.Children.Add(mitsumoriDenki);
             bukenInf1.Children.Add(selectDenki);
+            bindCombo(selectDenki, "LOGIN_ID", "USER_NM", "DENKI_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeDenki);
             bukenInf1.Children.Add(mitsumoriEisei);
             bukenInf1.Children.Add(selectEisei);
+            bindCombo(selectEisei, "LOGIN_ID", "USER_NM", "EISEI_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeEisei);
             bukenInf1.Children.Add(mitsumoriKucho);
             bukenInf1.Children.Add(selectKucho);
+            bindCombo(selectKucho, "LOGIN_ID", "USER_NM", "KUCHO_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeKucho);
             bukenInf1.Children.Add(mitsumoriOther);
             bukenInf1.Children.Add(selectOther);
@@ -838,10 +856,13 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(selectKuiSyubetsu);
             bukenInf1.Children.Add(gaibuGrade);
             bukenInf1.Children.Add(selectGaibuGrade);
+            bindCombo(selectGaibuGrade, "HANYO_NM", "HANYO_NM", "GAIBU_GRADE_NM");
             bukenInf1.Children.Add(naibuGrade);
             bukenInf1.Children.Add(selectNaibuGrade);
+            bindCombo(selectNaibuGrade, "HANYO_NM", "HANYO_NM", "NAIBU_GRADE_NM");
             bukenInf1.Children.Add(masterSedai);
             bukenInf1.Children.Add(selectMasterSedai);
+            bindCombo(selectMasterSedai, "SEDAI_KANRI_NO", "SEDAI_KANRI_NM", "SEDAI_KANRI_NO");
             bukenInf1.Children.Add(masterTeiKake);
             bukenInf1.Children.Add(selectTeiKakeMaster);
         }
@@ -866,8 +887,10 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf2.Children.Add(selectFukugoTanka2);
             bukenInf2.Children.Add(kanminKubun);
             bukenInf2.Children.Add(selectKanminKubun);
+            bindCombo(selectKanminKubun, "HANYO_NM", "HANYO_NM", "SOKATSU_KANMIN_NM");
             bukenInf2.Children.Add(setsubiKoji);
             bukenInf2.Children.Add(selectSetsubiKoji);
+            bindCombo(selectSetsubiKoji, "HANYO_NM", "HANYO_NM", "SETSUBI_KOJI_KBN_NM");
             bukenInf2.Children.Add(jvKubun);
             bukenInf2.Children.Add(selectJvKubun);
             bukenInf2.Children.Add(kyodoKigyo);
@@ -972,16 +995,21 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf3.Children.Add(comment);
             bukenInf3.Children.Add(comment1);
             bukenInf3.Children.Add(writeComment1);
+            writeComment1.SetBinding(KTextBox.TextProperty, "COMMENT_1");
             bukenInf3.Children.Add(comment2);
             bukenInf3.Children.Add(writeComment2);
+            writeComment2.SetBinding(KTextBox.TextProperty, "COMMENT_2");
             bukenInf3.Children.Add(comment3);
             bukenInf3.Children.Add(writeComment3);
+            writeComment3.SetBinding(KTextBox.TextProperty, "COMMENT_3");
             bukenInf3.Children.Add(comment4);
             bukenInf3.Children.Add(writeComment4);
+            writeComment4.SetBinding(KTextBox.TextProperty, "COMMENT_4");
             bukenInf3.Children.Add(beko);
             bukenInf3.Children.Add(writeBeko);
             bukenInf3.Children.Add(updateDT);
             bukenInf3.Children.Add(writeUpdateDT);
+            writeUpdateDT.SetBinding(KTextBox.TextProperty, "UPDATE_DT");
         }
 
         /// <summary>
@@ -1097,6 +1125,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf_Brinetro.Children.Add(writePjName2_Brinetro);
             bukenInf_Brinetro.Children.Add(shitenNM);
             bukenInf_Brinetro.Children.Add(selectShishaName);
+            bindCombo(selectShishaName, "SHITEN_NM", "SHITEN_NM", "SOKATSU_SHISHA_NM");
             // These two combos share the branch and period handler with selectShiten and
             // selectMitsumoriki on the first tab.
             selectShishaName.SelectionChanged += shitenMitsumoriki_SelectionChanged;
