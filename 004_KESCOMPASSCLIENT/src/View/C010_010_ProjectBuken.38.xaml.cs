@@ -145,11 +145,14 @@ namespace K_ESCOMPASS_CLIENT.View
             WsIOProjectBuken wsIO = await searchProjectBukenAsync(wsSrh, "refreshTree");
             
             this.projectTree.DataContext = this.setProjectTreeAsync(wsSrh, wsIO);
-            VmTree<UdtProjectInf> tree = (VmTree<UdtProjectInf>)projectTree.SelectedItem;
+            // The new items lose the tree's selection until their containers are made, so the
+            // top node (under which every folder hangs) stands in for the selected node then.
+            VmTree<UdtProjectInf> tree = (VmTree<UdtProjectInf>)projectTree.SelectedItem
+                ?? ((System.Collections.Generic.IList<VmTree<UdtProjectInf>>)projectTree.DataContext)[0].Children[0];
 
             // Looks for the saved project under the selected node; when it is not found the
-            // selected node itself is reselected, so the node must exist or this throws.
-            VmTree<UdtProjectInf> searchedTree = getTreeChildrenInfo(tree, selectInfo.PROJECT_NO);
+            // selected node itself is reselected.
+            VmTree<UdtProjectInf> searchedTree = getTreeChildrenInfo(tree, selectInfo?.PROJECT_NO);
             if (searchedTree == null)
             {
                 tree.IsSelected = false;
