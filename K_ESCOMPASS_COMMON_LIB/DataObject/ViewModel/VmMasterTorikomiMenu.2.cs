@@ -64,7 +64,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         /// </summary>
         public UdtSedaiRet GetSelectedNewSedaiName(MASTER_KBN kbn)
         {
-            return GetNewSedaiList(kbn)?.FirstOrDefault(x => x.SEDAI_NO == GetSelectedSedaiNo(kbn));
+            // 選んだ新規世代、未選択なら新規世代名称（予掛は予掛の名称）
+            return GetNewSedaiList(kbn)?.FirstOrDefault(x => x.SEDAI_NO == GetSelectedSedaiNo(kbn))
+                ?? new UdtSedaiRet { MASTER_KBN = (int)kbn, SEDAI_NM = kbn == MASTER_KBN.YOSO_TEIKAKE ? NewYosoName : SedaiNameNew };
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using SYMETEC_COMMON_LIB.DataObject.Base;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Input;
 
@@ -740,7 +741,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool ExistsSedaiList
         {
-            get { return this._existsSedaiList; }
+            get { return this.SedaiList?.Any() == true; }
             set { this._existsSedaiList = value; this.OnPropertyChanged(nameof(ExistsSedaiList)); }
         }
 
@@ -850,7 +851,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool IsInputNewSedaiName
         {
-            get { return this._isInputNewSedaiName; }
+            get { return !string.IsNullOrWhiteSpace(this.SedaiNameNew); }
             set { this._isInputNewSedaiName = value; this.OnPropertyChanged(nameof(IsInputNewSedaiName)); }
         }
 
@@ -860,7 +861,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool IsSelectedBaseSedai
         {
-            get { return this._isSelectedBaseSedai; }
+            get { return this.SelectedBaseSedaiKanriNo != null; }
             set { this._isSelectedBaseSedai = value; this.OnPropertyChanged(nameof(IsSelectedBaseSedai)); }
         }
 
@@ -1599,7 +1600,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public ObservableCollection<UdtSedaiRet> SedaiList
         {
             get { return this._sedaiList; }
-            set { this._sedaiList = value; this.OnPropertyChanged(nameof(SedaiList)); }
+            set { this._sedaiList = value; this.OnPropertyChanged(nameof(SedaiList)); this.OnPropertyChanged(nameof(ExistsSedaiList)); }
         }
 
         /// <summary>
@@ -1609,7 +1610,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public string SedaiNameNew
         {
             get { return this._sedaiNameNew; }
-            set { this._sedaiNameNew = value; this.OnPropertyChanged(nameof(SedaiNameNew)); }
+            set { this._sedaiNameNew = value; this.OnPropertyChanged(nameof(SedaiNameNew)); this.OnPropertyChanged(nameof(IsInputNewSedaiName)); }
         }
 
         /// <summary>
@@ -1639,7 +1640,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public int? SelectedBaseSedaiKanriNo
         {
             get { return this._selectedBaseSedaiKanriNo; }
-            set { this._selectedBaseSedaiKanriNo = value; this.OnPropertyChanged(nameof(SelectedBaseSedaiKanriNo)); }
+            set { this._selectedBaseSedaiKanriNo = value; this.OnPropertyChanged(nameof(SelectedBaseSedaiKanriNo)); this.OnPropertyChanged(nameof(IsSelectedBaseSedai)); }
         }
 
         /// <summary>
