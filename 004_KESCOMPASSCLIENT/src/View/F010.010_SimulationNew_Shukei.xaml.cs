@@ -201,6 +201,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 } else {
                     // Group rows are used in the same sequence as the non-display-only entries of
                     // the previous calcData.
+                    // 表示専用行は createcalcDataBg と同じく、集計費種別が 0 以外のとき引き継ぐ
+                    if (wm.meisaiDispOnlyList != null && wm.meisaiDispOnlyList.Any() && wm.meisaiDispOnlyList.First().SHOKEIHI_SHUBETSU_KBN != 0) {
+                        m.meisaiDispOnlyList = wm.meisaiDispOnlyList;
+                    }
                     DataRow r = groupTable.Rows[groupRowNo];
                     foreach (DataRow row in r.GetChildRows(RELATION)) {
                         #region 各配列取得

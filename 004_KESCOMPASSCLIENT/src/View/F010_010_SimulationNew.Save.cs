@@ -241,6 +241,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 row[DT_L_RT] = (object)(inf.L_RT / get100IfDecimalElse1()) ?? DBNull.Value;
                 row[DT_M_RT] = (object)(inf.M_RT / get100IfDecimalElse1()) ?? DBNull.Value;
                 row[DT_S_RT] = (object)(inf.S_RT / get100IfDecimalElse1()) ?? DBNull.Value;
+                // 集計・単価計算（.13, .16）が読む項目：明細の自動作成・種別・定価、原価集計グループ外は 0
+                row[DT_JIDO_SAKUSEI_FLG] = inf.JIDO_SAKUSEI_FLG;
+                row[DT_MEISAI_SHUBETSU_KBN] = inf.MEISAI_SHUBETSU_KBN;
+                row[DT_TEIKA_KG] = data.meisaiInfYukoList.Sum(x => nullToZero(x.TEIKA_KG));
+                row[DT_GENKASHUKEI_NO] = 0;
             }
             // 入力編集時は編集されたセルの値を残し、金額だけを明細から再計算する
             // 掛率コード：計算データの検索キー（.32）
