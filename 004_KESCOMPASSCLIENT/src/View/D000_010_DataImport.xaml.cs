@@ -114,8 +114,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>コンパス側 単価抽出先ビューモデル</summary>
         private VmCompassTorikomisaki compassTorikomisaki { get; set; }
 
-        /// <summary>NES（セルタビック）側 単価抽出先ビューモデル（上段・下段は画面で選ぶ。見積書作成は既定値あり）</summary>
-        private VmCompassTorikomisaki seltavikTorikomisaki { get; set; } = new VmCompassTorikomisaki();
+        /// <summary>NES（セルタビック）側 単価抽出先ビューモデル（既定値は見積書作成と同じ 最終・発注。NES の取込先欄はコンパス時のみ表示）</summary>
+        private VmCompassTorikomisaki seltavikTorikomisaki { get; set; } = new VmCompassTorikomisaki() { Tanka1 = (int)CODE_KBN_18.FINAL, Tanka2 = (int)CODE_KBN_18.ORDER };
 
         /// <summary>内外区分一覧</summary>
         private IEnumerable<UdtNaigaiKbn> compassNaigaiKbnList { get; set; }
@@ -294,8 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
             // 見積書作成
 			if(((App)Application.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ESTIMATE_REPORT){ 
-                // Only set for ESTIMATE_REPORT; for other options seltavikTorikomisaki remains
-                // null. Only two sources are given, final before order.
+                // ESTIMATE_REPORT sets the same two sources as the field's start, final before order.
                 this.seltavikTorikomisaki = new VmCompassTorikomisaki()
                 {
                     Tanka1 = (int)CODE_KBN_18.FINAL,
