@@ -2271,7 +2271,7 @@ namespace K_ESCOMPASS_CLIENT.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2000/01/01")]
         public string FileLastAccessBefore {
             get {
                 return ((string)(this["FileLastAccessBefore"]));

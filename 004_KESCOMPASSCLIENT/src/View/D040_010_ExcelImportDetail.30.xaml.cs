@@ -773,6 +773,34 @@ namespace K_ESCOMPASS_CLIENT.View
             place(childGrid, inputExcel, 12);
             place(childGrid, hStack(torikomiDataKakou, ok, cancel), 13);
 
+            // 行・列の入力欄は childGrid の DataContext（選択中の取込設定、設備は設備取込設定）の項目に結ぶ。
+            // 取込（ok_Click 以降）は入力欄でなくその項目を読む
+            var fields = new System.Collections.Generic.Dictionary<System.Windows.Controls.TextBox, string>
+            {
+                { pageStartRow, "PAGE_KAISHI_GYO" }, { pageMaxRowNum, "PAGE_SOGYO_SU" }, { detailStartRowNum, "MEISAI_KAISHI_GYO" }, { detailAllRowNum, "MEISAI_SOGYO_SU" }, { detailPageRowNum, "UCHIWAKEMEISAI_GYOSU" },
+                { inputSign, "RETSU_KIGO" }, { inputName, "RETSU_NM" }, { inputSummary1, "RETSU_TEKIYO_1" }, { inputSummary2, "RETSU_TEKIYO_2" }, { inputSummary3, "RETSU_TEKIYO_3" }, { inputNum, "RETSU_SU" }, { inputUnit, "RETSU_TANI" },
+                { inputUnitPrice, "RETSU_TANKA" }, { inputMoney, "RETSU_GAKU" }, { inputRemarks, "RETSU_BIKO" }, { inputMaker, "RETSU_MAKER" }, { inputPrice, "RETSU_TEIKA" }, { inputGyoZokusei, "RETSU_GYO_ZOKUSEI" },
+                { pageStartRowKS, "PAGE_KAISHI_GYO" }, { pageMaxRowNumKS, "PAGE_SOGYO_SU" }, { detailStartRowNumKS, "MEISAI_KAISHI_GYO" }, { detailAllRowNumKS, "MEISAI_SOGYO_SU" }, { detailPageRowNumKS, "UCHIWAKEMEISAI_GYOSU" },
+                { inputSignKS, "RETSU_KIGO" }, { inputBuiKS, "RETSU_BUI" }, { inputNameKS, "RETSU_NM" }, { inputSummary1KS, "RETSU_TEKIYO_1" }, { inputSummary2KS, "RETSU_TEKIYO_2" }, { inputSummary3KS, "RETSU_TEKIYO_3" }, { inputNumKS, "RETSU_SU" },
+                { inputUnitKS, "RETSU_TANI" }, { inputUnitPriceKS, "RETSU_TANKA" }, { inputMoneyKS, "RETSU_GAKU" }, { inputRemarksKS, "RETSU_BIKO" }, { inputMakerKS, "RETSU_MAKER" }, { inputPriceKS, "RETSU_TEIKA" }, { inputGyoZokuseiKS, "RETSU_GYO_ZOKUSEI" }, { inputSekisanRemarksKS, "RETSU_SEKISAN_BIKO" },
+                { detailStartRowNumV3, "MEISAI_KAISHI_GYO" }, { inputKigoV3, "RETSU_KIGO" }, { inputBuiV3, "RETSU_BUI" }, { inputMeishoUeV3, "RETSU_NM_UE" }, { inputMeishoShitaV3, "RETSU_NM" }, { inputKikakuUeV3, "RETSU_TEKIYO_UE" }, { inputKikakuShitaV3, "RETSU_TEKIYO_SHITA" },
+                { inputSuryoV3, "RETSU_SU" }, { inputTaniV3, "RETSU_TANI" }, { inputTankaV3, "RETSU_TANKA" }, { inputKingakuV3, "RETSU_GAKU" }, { inputBikoUeV3, "RETSU_BIKO_UE" }, { inputBikoShitaV3, "RETSU_BIKO" }, { inputPriceV3, "RETSU_TEIKA" },
+                { inputBugakariV3, "RETSU_BUGAKARI" }, { inputTeiKakeritsuV3, "RETSU_TEI_KAKERITSU_CD" }, { inputBiko2V3, "RETSU_BIKO_2" }, { inputBiko3V3, "RETSU_BIKO_3" }, { inputKohiShubetsuV3, "RETSU_KOHI_SHUBETSU" },
+                { detailStartRowNumSetsubi, "MeisaiKaishiGyo" }, { inputDaiIchiKaiso, "DaiIchiKaisoNm" }, { inputKamokuSetsubi, "Kamoku" }, { inputMeishoSetsubi, "Meisho" }, { inputKikakuSetsubi, "Kikaku" }, { inputNumSetsubi, "Suryo" },
+                { inputUnitSetsubi, "Tani" }, { inputUnitPriceSetsubi, "Tanka" }, { inputMoneySetsubi, "Kingaku" }, { inputRemarksSetsubi, "Biko" },
+            };
+            var kaisoInputs = new[] { inputKaiso1, inputKaiso2, inputKaiso3, inputKaiso4, inputKaiso5, inputKaiso6, inputKaiso7, inputKaiso8, inputKaiso9, inputKaiso10, inputKaiso11, inputKaiso12, inputKaiso13, inputKaiso14, inputKaiso15 };
+            for (int k = 0; k < kaisoInputs.Length; k++)
+            {
+                fields.Add(kaisoInputs[k], "KAISO_" + (k + 1));
+            }
+            foreach (var field in fields)
+            {
+                field.Key.SetBinding(System.Windows.Controls.TextBox.TextProperty, new System.Windows.Data.Binding(field.Value) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
+            }
+            // プリセットは名称を表示し、選択値は preset_SelectionChanged が (int?) で読む取込番号
+            preset.DisplayMemberPath = "EXCEL_TORIKOMI_NM";
+            preset.SelectedValuePath = "EXCEL_TORIKOMI_NO";
             // 上段：プリセット（と XAML の設定欄）、下段：取込設定とプレビュー
             Grid root = new Grid();
             root.RowDefinitions.Add(rowdefSeteichi);

@@ -796,7 +796,18 @@ namespace K_ESCOMPASS_CLIENT.View
 
             allSheetNames = new List<string>();
 
-            getExcelSheetData();
+            // 初回のプログラムの画面初期設定処理（CSV はシートを読まない、表示項目・プレビュー・物件設定）
+            if (this.isFileCSV)
+            {
+                this.CSVHyojiSettei();
+            }
+            else if (!this.getExcelSheetData())
+            {
+                return false;
+            }
+            this.initializeDisplayItems();
+            this.initializeExcelDataToDisplay();
+            await getBukenSeteiAsync();
 
             #endregion
             #endregion
