@@ -482,6 +482,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The layout is selected while the handler is still detached, so this initial choice
             // does not run the change logic.
             this.choiceShosikiSettei(mstPrintSeteiTag.SHOSHIKI_NO);
+            this.showPtrSetteiChanged(mstPrintSeteiTag);
 
             //スプレットシートの選択状態が変わったら
             this.syosikiSettei.SelectionChanged += this.syosikiSettei_SelectionChanged;

@@ -32,7 +32,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void initializeDisplay()
         {
-            if (!await this.setComboAsync())
+            // The two selectors take the name lists of their fields' kinds (1: MOTO_TEI_KBN that
+            // SUTANKAGAKU_KBN feeds, 2350: MEISAI_LEVEL_KBN) with the paths the XAML binds.
+            if (!await this.InitialDisplay())
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.DialogResult = false;
