@@ -9,13 +9,13 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         {
             /// <summary>正常</summary>
             SUCCESS,
-            /// <summary>異常</summary>
+            /// <summary>異常（各画面が別の名前で読む失敗は同じ値）</summary>
             ERROR,
-            ERR_EXCEPTION,
+            ERR_EXCEPTION = ERROR,
             /// <summary>例外発生</summary>
-            EXCEPTION,
+            EXCEPTION = ERROR,
             /// <summary>異常</summary>
-            NG,
+            NG = ERROR,
         }
 
         /// <summary>

@@ -166,16 +166,23 @@ namespace K_ESCOMPASS_CLIENT.View
             return Task.FromResult(string.IsNullOrEmpty(place) || Directory.Exists(Path.GetDirectoryName(place) ?? place));
         }
 
-        /// <summary>金額＝数量×単価にならない明細があるか（単価提供区分ごと）</summary>
+        /// <summary>選択した内訳の明細行（数量・単価・金額のある葉）ごとの 金額 − 数量×単価</summary>
+        private IEnumerable<decimal> moneyLessQuantityTimesUnitPrice()
+            => (this.DataExportInf.UchiwakeNoList ?? Enumerable.Empty<UdtReadUchiwakeTreeRet>())
+                .Where(x => x.IS_SELECT == true && x.KMK_IDN_SEQ != null && x.IS_UCHIWAKE == true && x.CHILD_ITEM_COUNT == 0
+                    && x.UCHIWK_SUURYO != null && x.UCHIWK_TANKA != null && x.UCHIWK_KINGAK != null)
+                .Select(x => x.UCHIWK_KINGAK.Value - (x.UCHIWK_SUURYO.Value * x.UCHIWK_TANKA.Value));
+
+        /// <summary>金額＝数量×単価にならない明細があるか（lessThan: 金額が数量×単価を超える明細があるか）</summary>
         private bool isChkIfMoneyMultiplyUnitPrice_Common(int tankaTeikyoKbn, bool lessThan = false)
         {
-            return false;
+            return this.moneyLessQuantityTimesUnitPrice().Any(d => lessThan ? d > 0 : d != 0);
         }
 
         /// <summary>金額＝数量×単価になっているか</summary>
         private bool isChkIfMoneyMultiplyUnitPrice(int tankaTeikyoKbn)
         {
-            return true;
+            return this.moneyLessQuantityTimesUnitPrice().All(d => d == 0);
         }
 
         /// <summary>入力チェック（誤りのある入力欄をルールごとに返す、誤りがなければ null）</summary>
@@ -326,12 +333,9 @@ namespace K_ESCOMPASS_CLIENT.View
             public static Task<ExistKbnResult> GetIOB14ENTRUSTExistKbnAsync(string pjCd)
                 => Task.FromResult(new ExistKbnResult { ExistKbn = new DbValue<int>(1) });
 
-            /// <summary>端数区分の詳細（端数調整区分マスタ）</summary>
-            public static async Task<IEnumerable<UdtMstHasuKbnDetail>> GetMstHasuKbnDetail()
-            {
-                HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync((Window)null, "K0B0_MstHasuChoseiKbn.svc/GetMstMainteHasuKbnDetailList");
-                return ServiceUtility.GetResponseObject<IEnumerable<UdtMstHasuKbnDetail>>(response);
-            }
+            /// <summary>端数区分の詳細：開いている出力画面の GetMstMainteHasuKbnDetailAsync（物件の一覧、なければマスタ）</summary>
+            public static Task<IEnumerable<UdtMstHasuKbnDetail>> GetMstHasuKbnDetail()
+                => Application.Current.Windows.OfType<H000_010_DataExport>().First().GetMstMainteHasuKbnDetailAsync();
         }
 
         /// <summary>取込連携の結果の表示内容</summary>
