@@ -108,11 +108,33 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>回線判定リスト</summary>
         public List<UdtUchiwakemeisaiKaiJugde> KaiList { get; set; }
 
-        /// <summary>親内訳基本</summary>
-        public UdtIOUchiwakeInf OyaUchiwakeKihon { get; set; }
+        /// <summary>親内訳基本: 見積パネルの計算では、置き換える時、編集時イベント（oyaKihon_PropertyChanged）を前の行から外し、新しい行に付ける</summary>
+        public UdtIOUchiwakeInf OyaUchiwakeKihon
+        {
+            get { return this._oyaUchiwakeKihon; }
+            set
+            {
+                if (value == this._oyaUchiwakeKihon) { return; }
+                if (this.Panel != null && this._oyaUchiwakeKihon != null) { this._oyaUchiwakeKihon.PropertyChanged -= this.oyaKihon_PropertyChanged; }
+                this._oyaUchiwakeKihon = value;
+                if (this.Panel != null && value != null) { value.PropertyChanged += this.oyaKihon_PropertyChanged; }
+            }
+        }
+        private UdtIOUchiwakeInf _oyaUchiwakeKihon;
 
-        /// <summary>親内訳詳細</summary>
-        public IEnumerable<UdtIOUchiwakeDetail> OyaUchiwakeDetail { get; set; }
+        /// <summary>親内訳詳細: 見積パネルの計算では、置き換える時、編集時イベント（oyaDetail_PropertyChanged）を前の行から外し、新しい行に付ける</summary>
+        public IEnumerable<UdtIOUchiwakeDetail> OyaUchiwakeDetail
+        {
+            get { return this._oyaUchiwakeDetail; }
+            set
+            {
+                if (value == this._oyaUchiwakeDetail) { return; }
+                if (this.Panel != null && this._oyaUchiwakeDetail != null) { foreach (var detail in this._oyaUchiwakeDetail) { detail.PropertyChanged -= this.oyaDetail_PropertyChanged; } }
+                this._oyaUchiwakeDetail = value;
+                if (this.Panel != null && value != null) { foreach (var detail in value) { detail.PropertyChanged += this.oyaDetail_PropertyChanged; } }
+            }
+        }
+        private IEnumerable<UdtIOUchiwakeDetail> _oyaUchiwakeDetail;
 
         /// <summary>入力エラーの項目</summary>
         public List<DObjInvalidProperty> InvalidProperties { get; set; } = new List<DObjInvalidProperty>();

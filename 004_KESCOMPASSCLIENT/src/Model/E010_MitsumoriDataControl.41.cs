@@ -30,10 +30,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     return MitsumoriCalc.UchiwakeCalc;
                 }
-                // Otherwise created lazily on first access, so callers never receive null.
+                // Otherwise created lazily on first access (with an empty row list), so callers never receive null.
                 if (m_udtUchiwakeData == null)
                 {
-                    m_udtUchiwakeData = new VmUchiwakeCalc();
+                    m_udtUchiwakeData = new VmUchiwakeCalc() { UchiwakeList = new ObservableCollection<UdtIOUchiwakeInf>() };
                 }
                 return m_udtUchiwakeData;
             }
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // Otherwise lazy creation, as with UchiwakeData. The property never returns null.
                 if (m_udtMeisaiData == null)
                 {
-                    m_udtMeisaiData = new VmMeisaiCalc();
+                    m_udtMeisaiData = new VmMeisaiCalc() { MeisaiList = new ObservableCollection<UdtIOMeisaiInf>() };
                 }
                 return m_udtMeisaiData;
             }

@@ -47,7 +47,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    return MitsumoriCalc.UchiwakeCalc;
+                    // 見積データ制御のUchiwakeData（読み込んだ UchiwakeCalc、無い時は空のデータ。null にならない）
+                    return DataControl.UchiwakeData;
                 }
             }
         }
@@ -65,7 +66,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    return MitsumoriCalc.MeisaiCalc;
+                    // 見積データ制御のMeisaiData（読み込んだ MeisaiCalc、無い時は空のデータ。null にならない）
+                    return DataControl.MeisaiData;
                 }
             }
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Controls;
@@ -88,6 +89,11 @@ namespace K_ESCOMPASS_CLIENT.View
         private VmTree<UdtReadBeshiOyaTreeRet> loadedNode;
 
         /// <summary>
+        /// 内訳・明細を読み込んだ時の親明細No
+        /// </summary>
+        private long? loadedOyaMeisaiNo;
+
+        /// <summary>
         /// 表示の更新: 選択ノードの内訳（種別 3）・明細（種別 0、または種別が無く明細Noのあるノード）を読んでいなければ
         /// サーバーから読み（uchiwakeSelect / getWsMeisaiDataAndSetAsync）、その種別の列にして、
         /// 読んだ行をスプレッドに出す（setMeisaiAndUchiwakeDataAsync）
@@ -103,8 +109,30 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return true;
             }
-            if (!ReferenceEquals(this.loadedNode, this.CurrentNode) || (this.MitsumoriCalc.UchiwakeCalc == null && this.MitsumoriCalc.MeisaiCalc == null))
+            if (!ReferenceEquals(this.loadedNode, this.CurrentNode) || this.loadedOyaMeisaiNo != this.OyaMeisaiNo || (this.MitsumoriCalc.UchiwakeCalc == null && this.MitsumoriCalc.MeisaiCalc == null))
             {
+                var wsMeisaiSelect = new WsMeisaiSelect
+                {
+                    BukenNo = this.BukenInfo.BUKEN_NO,
+                    UchiwakeNo = tree.UCHIWAKE_NO,
+                    TaishoMotoTeiKbn = 0,
+                    IsGetMeisaiKohi = true,
+                    IsGetMeisaiIshikimono = true,
+                    IsGetGroupSimulation = this.SimulationFunc == E010_MitsumoriCommon.SIMILATION_FUNC.GROUP,
+                };
+                // 親明細を開いた時はその明細グループを読む（setMeisaiData と同じ）
+                if (this.OyaMeisaiNo != null)
+                {
+                    wsMeisaiSelect.IsKaiMeisai = true;
+                    wsMeisaiSelect.MeisaiNo = this.OyaMeisaiNo;
+                    wsMeisaiSelect.IsOyaMeisaiRemove = false;
+                    this.lockOyaMeisaiNo = false;
+                }
+                if (this.topMeisaiNo != null)
+                {
+                    wsMeisaiSelect.IsKaiMeisai = true;
+                    wsMeisaiSelect.MeisaiNo = this.topMeisaiNo;
+                }
                 bool read = isUchiwake
                     ? await this.uchiwakeSelect(new WsUchiwakeSelect
                     {
@@ -114,20 +142,15 @@ namespace K_ESCOMPASS_CLIENT.View
                         IsGetUchiwakeRomu = this.MitsumoriCalc.AutoCalc,
                         IsGetGroupSimulation = this.SimulationFunc == E010_MitsumoriCommon.SIMILATION_FUNC.GROUP,
                     })
-                    : await this.getWsMeisaiDataAndSetAsync(new WsMeisaiSelect
-                    {
-                        BukenNo = this.BukenInfo.BUKEN_NO,
-                        UchiwakeNo = tree.UCHIWAKE_NO,
-                        TaishoMotoTeiKbn = 0,
-                        IsGetMeisaiKohi = true,
-                        IsGetMeisaiIshikimono = true,
-                        IsGetGroupSimulation = this.SimulationFunc == E010_MitsumoriCommon.SIMILATION_FUNC.GROUP,
-                    });
+                    : await this.getWsMeisaiDataAndSetAsync(wsMeisaiSelect);
                 if (!read)
                 {
                     return false;
                 }
                 this.loadedNode = this.CurrentNode;
+                this.loadedOyaMeisaiNo = this.OyaMeisaiNo;
+                // 親内訳（読込みが編集時イベントを付けた OyaUchiwakeList の先頭行）と親内訳詳細を見積計算に渡す
+                this.MitsumoriCalc.OyaUchiwakeKihon = (isUchiwake ? this.MitsumoriCalc.UchiwakeCalc.OyaUchiwakeList : this.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList)?.FirstOrDefault();
                 this.MitsumoriCalc.OyaUchiwakeDetail = this.MitsumoriCalc.GetOyaUchiwakeDetail(this.CurrentNode, this.DataControl, this.ViewModel.Kbn);
             }
 
@@ -140,7 +163,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.resetSpreadColum();
             }
             this.colLockRefresh();
-            this.setMeisaiAndUchiwakeDataAsync(null, true, requestAutoKaragyo);
+            // 親明細を開いている時はその子の行だけを出す（rebuildSpreadData と同じく親明細を探す）
+            var oyaMeisai = isUchiwake ? null : this.MeisaiData.MeisaiList.Where(A => A.MEISAI_NO == this.OyaMeisaiNo && A.KARI_MEISAI_NO == this.OyaKariMeisaiNo).DefaultIfEmpty(null).First();
+            this.setMeisaiAndUchiwakeDataAsync(oyaMeisai, true, requestAutoKaragyo);
             return true;
         }
     }

@@ -81,6 +81,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.delEventVmCalc(this.MitsumoriCalc.UchiwakeCalc);
             this.delEventVmCalc(this.MitsumoriCalc.MeisaiCalc);
 
+            // DISP_NO is numbered from 1 in list order (before the calculator's edit handlers are attached, so loading marks no row), matching the position shown to the user.
+            for (int i = 0; i < wsData.UchiwakeList.Count(); i++)
+            {
+                wsData.UchiwakeList.ElementAt(i).DISP_NO = i + 1;
+            }
+
             // 詳細ペインで表示している全科目分の値を「見積試算クラス」に設定する
             this.MitsumoriCalc.UchiwakeCalc = new VmUchiwakeCalc(wsData);
 
@@ -101,12 +107,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.MitsumoriCalc.TekiyoUpdateFlg = false;
 
             this.MitsumoriCalc.KaiDeleteFlg = false;
-
-            // DISP_NO is numbered from 1 in list order, matching the position shown to the user.
-            for (int i = 0; i < wsData.UchiwakeList.Count(); i++)
-            {
-                wsData.UchiwakeList.ElementAt(i).DISP_NO = i + 1;
-            }
 
             // 試算ペインに情報を設定する。
             Parallel.Invoke(

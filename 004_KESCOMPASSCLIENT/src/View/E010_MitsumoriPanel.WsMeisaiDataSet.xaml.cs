@@ -100,12 +100,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.MitsumoriCalc.KaiList = new List<UdtUchiwakemeisaiKaiJugde>();
             }
 
-            // The breakdown calculator is cleared and the update flags are reset. The freshly
-            // loaded data therefore starts unmodified.
+            // The breakdown calculator is cleared.
             this.MitsumoriCalc.UchiwakeCalc = null;
-            this.MitsumoriCalc.DataUpdateFlg = false;
-            this.MitsumoriCalc.TekiyoUpdateFlg = false;
-            this.MitsumoriCalc.KaiDeleteFlg = false;
 
             //---------------------------
             // 並列に行いたい処理
@@ -147,6 +143,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Totals are recalculated last, once the multipliers are in place.
             this.MitsumoriCalc.TateKeisanAllMeisai();
+
+            // The totals above may raise the update flags, so they are reset last (as uchiwakeSelect
+            // does): the freshly loaded data starts unmodified.
+            this.MitsumoriCalc.DataUpdateFlg = false;
+            this.MitsumoriCalc.TekiyoUpdateFlg = false;
+            this.MitsumoriCalc.KaiDeleteFlg = false;
 
             return true;
         }
