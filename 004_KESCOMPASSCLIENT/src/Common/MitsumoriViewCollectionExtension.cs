@@ -26,6 +26,9 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static VmMeisaiView AddData(this ObservableCollection<VmMeisaiView> views, UdtIOMeisaiInf meisai, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo, long? oyaMeisaiNo)
         {
+            // 既に出ている明細の行は足さない（描き直しが同じ行を二度出さない）
+            var shown = System.Linq.Enumerable.FirstOrDefault(views, A => A.MeisaiKihon == meisai);
+            if (shown != null) { return shown; }
             // 行の管理項目は見積データ制御の明細ビューの作成（CreateMeisaiViewBySingle）と同じ: 管理No は明細No（無い時は仮No）
             var view = new VmMeisaiView
             {
@@ -48,6 +51,9 @@ namespace K_ESCOMPASS_CLIENT
         /// </summary>
         public static VmUchiwakeView AddData(this ObservableCollection<VmUchiwakeView> views, UdtIOUchiwakeInf uchiwake, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo)
         {
+            // 既に出ている内訳の行は足さない（描き直しが同じ行を二度出さない）
+            var shown = System.Linq.Enumerable.FirstOrDefault(views, A => A.UchiwakeKihon == uchiwake);
+            if (shown != null) { return shown; }
             // 行の管理項目は内訳ビューの作成（createUchiwakeViewBySingle）と同じ: 管理No は内訳No（無い時は仮No）
             var view = new VmUchiwakeView
             {
