@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -54,6 +55,7 @@ namespace BRATEFEN.Utility
 
         /// <summary>
         /// レスポンスの JSON をオブジェクトにします。本文が無い時は既定値です。
+        /// IEnumerable/ICollection/IList&lt;T&gt; は List&lt;T&gt; で読みます (呼出し側が IList にして Insert します)。
         /// </summary>
         public static Type GetResponseObject<Type>(HttpResponseMessage response)
         {
@@ -64,7 +66,12 @@ namespace BRATEFEN.Utility
             }
             using (var ms = new MemoryStream(body))
             {
-                return (Type)new DataContractJsonSerializer(typeof(Type)).ReadObject(ms);
+                var type = typeof(Type);
+                if (type.IsInterface && type.IsGenericType && new[] { typeof(IEnumerable<>), typeof(ICollection<>), typeof(IList<>) }.Contains(type.GetGenericTypeDefinition()))
+                {
+                    type = typeof(List<>).MakeGenericType(type.GetGenericArguments());
+                }
+                return (Type)new DataContractJsonSerializer(type).ReadObject(ms);
             }
         }
     }

@@ -61,6 +61,18 @@ namespace Tests.CommonLibData
         }
 
         [Fact]
+        public void ListAnswerTakesTheBlankRowTheBreakdownDetailInserts()
+        {
+            // E013's setComboAsync reads E013_UchiwakeShousai.svc/GetMstSetsubiIkatsuBList as IEnumerable, casts it to IList and inserts a blank first row
+            var response = new HttpResponseMessage { Content = new StringContent("[{\"BUKEN_NO\":7,\"IKATSU_SHORI_NM\":\"空調\",\"IKATSU_SHORI_NO\":1}]", Encoding.UTF8) };
+
+            var list = (IList<UdtSetsubiIkatsuB>)ServiceUtility.GetResponseObject<IEnumerable<UdtSetsubiIkatsuB>>(response);
+            list.Insert(0, new UdtSetsubiIkatsuB());
+
+            Assert.Equal(new[] { null, "空調" }, list.Select(x => x.IKATSU_SHORI_NM));
+        }
+
+        [Fact]
         public void EnteredCellTextIsStoredAsTheColumnTypeAndTheOldValueReturned()
         {
             var meisai = new UdtIOMeisaiInf { KEI_KBN = 1 };
