@@ -164,6 +164,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void showHanyoKensaku()
         {
+            // With no active panel (the command's first branch) the search opens on its own, without codes.
+            if (ActivePanel == null)
+            {
+                new E030_016_HanyoKensaku { Owner = this }.Show(new UdtIOMeisaiInf());
+                return;
+            }
             // The window is created once per panel and shown again with the active row's detail.
             if (ActivePanel.WinHanyoKensaku == null || !ActivePanel.WinHanyoKensaku.IsLoaded)
             {
