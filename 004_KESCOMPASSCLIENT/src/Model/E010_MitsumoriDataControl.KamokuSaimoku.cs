@@ -47,24 +47,28 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 内訳の摘要を、科目・細目の名称から作る（名称が無い時はnull）
+        /// 内訳の摘要を、科目・細目の名称と、detail の内訳の詳細NO以降 counter 行の名称から作る（名称が無い時はnull）
         /// </summary>
         public string GenerateCheckString(UdtIOUchiwakeInf kihon, UdtIOUchiwakeDetail detail, int counter, IEnumerable<UdtIOUchiwakeDetail> details)
         {
-            return joinTekiyo(kihon.KAMOKU_NM, kihon.SAIMOKU_NM);
+            return joinTekiyo(new[] { kihon.KAMOKU_NM, kihon.SAIMOKU_NM }.Concat((details ?? Enumerable.Empty<UdtIOUchiwakeDetail>())
+                .Where(A => A.UCHIWAKE_NO == detail.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == detail.KARI_UCHIWAKE_NO && A.UCHIWAKE_DETAIL_NO >= detail.UCHIWAKE_DETAIL_NO)
+                .OrderBy(A => A.UCHIWAKE_DETAIL_NO).Take(counter).Select(A => A.UCHIWAKE_NM)));
         }
 
         /// <summary>
-        /// 明細の摘要を、科目・細目の名称から作る（名称が無い時はnull）
+        /// 明細の摘要を、科目・細目の名称と、detail の明細の詳細NO以降 counter 行の名称から作る（名称が無い時はnull）
         /// </summary>
         public string GenerateCheckString(UdtIOMeisaiInf kihon, UdtIOMeisaiDetail detail, int counter, IEnumerable<UdtIOMeisaiDetail> details)
         {
-            return joinTekiyo(kihon.KAMOKU_NM, kihon.SAIMOKU_NM);
+            return joinTekiyo(new[] { kihon.KAMOKU_NM, kihon.SAIMOKU_NM }.Concat((details ?? Enumerable.Empty<UdtIOMeisaiDetail>())
+                .Where(A => A.MEISAI_NO == detail.MEISAI_NO && A.KARI_MEISAI_NO == detail.KARI_MEISAI_NO && A.MEISAI_DETAIL_NO >= detail.MEISAI_DETAIL_NO)
+                .OrderBy(A => A.MEISAI_DETAIL_NO).Take(counter).Select(A => A.MEISAI_NM)));
         }
 
-        private static string joinTekiyo(string kamokuNm, string saimokuNm)
+        private static string joinTekiyo(IEnumerable<string> names)
         {
-            var parts = new[] { kamokuNm, saimokuNm }.Where(A => !string.IsNullOrEmpty(A)).ToArray();
+            var parts = names.Where(A => !string.IsNullOrEmpty(A)).ToArray();
             return parts.Length == 0 ? null : string.Join(" ", parts);
         }
 
