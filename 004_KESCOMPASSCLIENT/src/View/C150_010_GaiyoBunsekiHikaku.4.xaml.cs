@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				Binding binding = new Binding();
 				// Each column binds to its property path on the row objects, so the path must name
 				// a property of those objects.
-				binding.Path = new PropertyPath(propertyPath, new object[0]);
+				binding.Path = new PropertyPath(printGraphFlg && typeof(K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmOutputGraph).GetProperty(propertyPath) == null ? "BUKEN_INF." + propertyPath : propertyPath, new object[0]);
 				Column column = grid.Columns[k];
 				BindingDataField dataField = new BindingDataField();
 				dataField.Binding = binding;

@@ -35,6 +35,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.viewModel = new VmGaiyoBunsekiHikaku();
             this.loadScreenState();
             InitializeComponent();
+            this.selectedBuken.RowCount = 11;
+            this.selectedBuken.ColumnHeader.RowCount = 3;
             this.DataContext = this.viewModel;
             this.bindSelectedBukenCommands();
             this.graphSearchResult.Visibility = printGraphFlg ? Visibility.Visible : Visibility.Collapsed;

@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 概要分析比較を出力します (選択出力は選択物件、全出力は検索結果の全物件を、検索結果の列ごとに1行ずつ)
+        /// 概要分析比較を出力します (選択出力は選択物件、全出力は検索結果の全物件を、検索結果の列ごとに1行ずつ、続けて選択物件の概要分析の項目ごとに採用数値を)
         /// </summary>
         private async Task<bool> outPutBunsekiHikaku(bool selectOnly)
         {
@@ -88,6 +88,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
+            IEnumerable<UdtGaiyoBunsekiJoho> bunseki = await this.GetGaiyoBunsekiJoho();
+            if (bunseki == null)
+            {
+                MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
             var sfd = new SaveFileDialog();
             sfd.Filter = "EXCELファイル (*.xlsx)|*.xlsx";
             sfd.FileName = Files.FILE_GAIYO_BUNSEKI_HIKAKU;
@@ -109,6 +115,17 @@ namespace K_ESCOMPASS_CLIENT.View
                 for (int i = 0; i < list.Count; i++)
                 {
                     _xls.Pos(col, i + 1).Value = property?.GetValue(list[i]);
+                }
+            }
+            List<int?> komoku = bunseki.Select(x => x.KOMOKU_NO).Distinct().ToList();
+            foreach (UdtGaiyoBunsekiJoho joho in bunseki)
+            {
+                int col = this.searchResult.Columns.Count + komoku.IndexOf(joho.KOMOKU_NO);
+                int row = list.FindIndex(x => x.BUKEN_NO == joho.BUKEN_NO);
+                _xls.Pos(col, 0).Value = joho.KOMOKU_NM;
+                if (row >= 0)
+                {
+                    _xls.Pos(col, row + 1).Value = joho.SAIYO_SUTI;
                 }
             }
             _xls.CloseBook(true);

@@ -120,6 +120,9 @@ namespace K_ESCOMPASS_CLIENT.View {
             K_spread_1 = AddTo(root, new KSpreadGrid());
             pic_spread = AddTo(root, new KSpreadGrid());
             K_spread_2 = AddTo(root, new KSpreadGrid());
+            K_spread_1.RowCount = 5; K_spread_1.ColumnCount = 18;
+            pic_spread.RowCount = 6; pic_spread.ColumnCount = 4;
+            K_spread_2.RowCount = 6; K_spread_2.ColumnCount = 5;
             K_spread_2.CellEditEnded += K_spread_2_CellEditEnded;
 
             //注意書き
