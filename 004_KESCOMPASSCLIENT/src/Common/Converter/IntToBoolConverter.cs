@@ -76,12 +76,13 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
             {
                 if (parameter == null)
                 {
+                    // Unchecking never writes a number back; both this path and false return null,
+                    // clearing the source.
                     return null;
                 }
                 return int.Parse(parameter.ToString());
             }
-            // A radio unchecked by its group leaves the value its checked sibling wrote.
-            return Binding.DoNothing;
+            return null;
         }
     }
 }
