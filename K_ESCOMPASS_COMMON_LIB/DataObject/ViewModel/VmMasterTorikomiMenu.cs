@@ -1099,7 +1099,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         [DataMember]
         public bool IsSelectedNewSedai
         {
-            get { return this._isSelectedNewSedai; }
+            get { return this.SelectedNewSedaiKanriNo != null; }
             set { this._isSelectedNewSedai = value; this.OnPropertyChanged(nameof(IsSelectedNewSedai)); }
         }
 
@@ -1660,7 +1660,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public int? SelectedNewSedaiKanriNo
         {
             get { return this._selectedNewSedaiKanriNo; }
-            set { this._selectedNewSedaiKanriNo = value; this.OnPropertyChanged(nameof(SelectedNewSedaiKanriNo)); }
+            set { this._selectedNewSedaiKanriNo = value; this.OnPropertyChanged(nameof(SelectedNewSedaiKanriNo)); this.OnPropertyChanged(nameof(IsSelectedNewSedai)); }
         }
 
         /// <summary>
