@@ -323,7 +323,7 @@ namespace K_ESCOMPASS_CLIENT.View
             setSearchMojiRetsu();
             setSearchReplace();
 
-            if (await searchCheck(true))
+            if (await searchCheck(true) && await InitData() == true)
             {
                 //見積内訳明細検索から検索の場合
                 if (this.searchJyoken.UchiMeiSearchTable.TAISHO_KAISO == 0)

@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 MessageBox.Show(Resource.Message.EE015_001, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-            if (!await searchCheck(false)) {
+            if (!await searchCheck(false) || await InitData() != true) {
                 return;
             }
             // A level of 0 means breakdown rows; any other value, null included, goes to detail
@@ -116,19 +116,19 @@ namespace K_ESCOMPASS_CLIENT.View {
             myMode = MODE.SEARCH;
             setSearchMojiRetsu();
             setSearchReplace();
-            if (!await searchCheck(true)) {
+            if (!await searchCheck(true) || await InitData() != true) {
                 return;
             }
             E015_020_ShiborikomiList shiborikomiList;
             int? taishoKaiso = searchJyoken.UchiMeiSearchTable.TAISHO_KAISO;
             if (taishoKaiso == 0) {
-                if (!await setVmUchiwakeData()) {
+                if (!await searchDataAsync() || !await setVmUchiwakeData()) {
                     MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
                 shiborikomiList = new E015_020_ShiborikomiList(MitPanel, vmUchiSearchRet, (int?)null, mitsumoriCalc, false, false, sortON_Flg);
             } else {
-                if (!await setVmMeisaiData()) {
+                if (!await GetMeisaiAsync() || !await setVmMeisaiData()) {
                     MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }

@@ -147,7 +147,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.vmUchiSearchRet.Add(vmUchi);
                 }
 
-                if (this.ikatsuSearchJyoken.SearchKbn == 0)
+                if (this.ikatsuSearchJyoken?.SearchKbn == 0)
                 {
                     // Only for SearchKbn 0 with DATACHECK_KBN 5: rows without BUKEN_NO are dropped
                     // and the rest are ordered by BUKEN_NO, then UCHIWAKE_NO.

@@ -125,7 +125,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // For the report-guide search with DATACHECK_KBN 5, rows without KIJUN_REC_NO are
             // dropped and the rest ordered by KIJUN_REC_NO, then REP_REC_NO.
-            if (this.ikatsuSearchJyoken.SearchKbn == WsMeisaiIkatsuSearchKey.SEARCHKBN.GUIDE_MEISAI)
+            if (this.ikatsuSearchJyoken?.SearchKbn == WsMeisaiIkatsuSearchKey.SEARCHKBN.GUIDE_MEISAI)
             {
                 //規定集の場合の内訳明細検索
                 // リストデータの生成
