@@ -143,14 +143,14 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         public static class EsgaDataInput
         {
             /// <summary>
-            /// 表示形式 (見積画面の ViewType。内訳表示は E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE と同じ値)
+            /// 表示形式 (見積画面の ViewType のうち、明細の主行が枝番 0 の 0 と 1)
             /// </summary>
             public enum ViewType
             {
                 /// <summary>内訳表示</summary>
-                ViewUchiwake = 19,
+                ViewUchiwake = 0,
                 /// <summary>内訳表示（クリックで開いたもの）</summary>
-                ViewUchiwakeClick = 35,
+                ViewUchiwakeClick = 1,
             }
         }
     }

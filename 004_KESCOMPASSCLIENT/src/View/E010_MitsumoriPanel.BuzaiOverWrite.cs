@@ -54,7 +54,8 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                this.DataControl.AddMeisaiNewRowBySingle(insIdx, selectBuzai.SelectBuzaiInf.Count(), null, null, null, false);
+                insIdx = this.DataControl.GetMeisaiNextRowNo(rowIdx);
+                this.AddMeisaiNewRow(insIdx, selectBuzai.SelectBuzaiInf.Count(), null, null, null);
             }
             var range = new CellRange(insIdx, -1);
             range.SelectedUnit = SelectionUnit.Row;

@@ -10549,14 +10549,14 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         }
 
         /// <summary>
-        /// VIEWタイプ（ViewType の値：相対比・積算の一所/複数見積）
+        /// VIEWタイプ（ViewType の値：1 件 1 行の 0・1 と、1 件複数行の 2・3）
         /// </summary>
         public static class VIEW_TYPE
         {
-            public const int SOUTAIHI_SINGLE = 4;
-            public const int SEKISAN_SINGLE = 5;
-            public const int SOUTAIHI_MULTI = 6;
-            public const int SEKISAN_MULTI = 7;
+            public const int SOUTAIHI_SINGLE = 0;
+            public const int SEKISAN_SINGLE = 1;
+            public const int SOUTAIHI_MULTI = 2;
+            public const int SEKISAN_MULTI = 3;
         }
 
         /// <summary>
