@@ -323,7 +323,8 @@ namespace K_ESCOMPASS_CLIENT.View
             setSearchMojiRetsu();
             setSearchReplace();
 
-            if (await searchCheck(true) && await InitData() == true)
+            // The matches are fetched again only after a condition changed (JokenChangeFlg); nextSearchUchiMei steps through them.
+            if (await searchCheck(true) && (!JokenChangeFlg || await InitData() == true))
             {
                 //見積内訳明細検索から検索の場合
                 if (this.searchJyoken.UchiMeiSearchTable.TAISHO_KAISO == 0)

@@ -55,7 +55,8 @@ namespace K_ESCOMPASS_CLIENT.View {
                 MessageBox.Show(Resource.Message.EE015_001, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-            if (!await searchCheck(false) || await InitData() != true) {
+            // The matches are fetched again only after a condition changed (JokenChangeFlg); nextSearchUchiMei steps through them.
+            if (!await searchCheck(false) || (JokenChangeFlg && await InitData() != true)) {
                 return;
             }
             // A level of 0 means breakdown rows; any other value, null included, goes to detail

@@ -129,6 +129,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.meiSearchRet = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiSearchRet>>(response);
                 }
             }
+            // A new list starts a new run of next: no match is current and the conditions are those searched.
+            this.searchRetUchiwakeData = null;
+            this.searchRetMeisaiData = null;
+            this.JokenChangeFlg = false;
             return true;
         }
 
