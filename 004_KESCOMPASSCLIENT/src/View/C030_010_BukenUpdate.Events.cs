@@ -47,23 +47,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 親案件が決めている支店・見積期は変えられなくし、参照のみで開いた時は入力をすべて止める
+        /// 事業進捗毎の表示更新制御: 初期状態の設定 (SetInitialControlStateAsync) に任せる
         /// </summary>
         private Task setDispState()
         {
-            if (oyaProjectInf.SHITEN_CD != null)
-            {
-                selectShiten.IsEnabled = false;
-            }
-            if (oyaProjectInf.MITSUMORIKI_KBN != null)
-            {
-                selectMitsumoriki.IsEnabled = false;
-            }
-            if (readOnlyFlg)
-            {
-                SetEnabled(false);
-            }
-            return Task.CompletedTask;
+            return SetInitialControlStateAsync();
         }
 
         /// <summary>
