@@ -697,7 +697,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // input.
             bukenInf1.Children.Add(bukenNumber);
             bukenInf1.Children.Add(writeBukenNumber);
+            writeBukenNumber.SetBinding(KTextBox.TextProperty, "MITSUMORICODE_TXT");
             bukenInf1.Children.Add(writeProjectNumber);
+            writeProjectNumber.SetBinding(KTextBox.TextProperty, "PROJECTCODE_TXT");
             bukenInf1.Children.Add(writeAnkenJuchuBango);
             bukenInf1.Children.Add(writeMitsumoriJuchuBango);
             bukenInf1.Children.Add(dGyoshuKbn);
@@ -714,6 +716,7 @@ namespace K_ESCOMPASS_CLIENT.View
             writekojiName2.SetBinding(KTextBox.TextProperty, "BUKEN_NM_2");
             bukenInf1.Children.Add(shiten);
             bukenInf1.Children.Add(selectShiten);
+            bindCombo(selectShiten, "SHITEN_CD", "SHITEN_NM", "SHITEN_CD");
             // The same handler is attached to both the branch and the period combos. A change to
             // either one runs identical logic.
             selectShiten.SelectionChanged += shitenMitsumoriki_SelectionChanged;
