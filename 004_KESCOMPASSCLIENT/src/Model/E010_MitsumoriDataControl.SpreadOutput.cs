@@ -43,41 +43,26 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 return;
             }
-            AddMeisaiNewRowBySingle(0, 1, null, null, null, false);
+            Output(Panel.spread.ItemsSource, 1, null);
         }
 
         /// <summary>
-        /// 表示中の区分の行に、新規入力行と予備行を足してスプレッドに出す
+        /// 表示中の区分の行をスプレッドに出し、新規入力行を画面だけの行として足す（resetNewRow: "N"の行が無い時だけ）
         /// </summary>
         /// <param name="spreadViewModel">スプレッドに出している行</param>
-        /// <param name="cntView">新規入力行の数</param>
-        /// <param name="yobiRow">予備行の数（無い時はnull）</param>
+        /// <param name="cntView">新規入力行の数（0の時は足さない）</param>
+        /// <param name="yobiRow">予備行の数: 計算機に実の行を作るため足さない（空き行はresetNewRowのオプションが足す）</param>
         public void Output(IEnumerable spreadViewModel, int cntView, int? yobiRow)
         {
-            int count = cntView + (yobiRow ?? 0);
-            if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
+            IEnumerable view = Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE ? (IEnumerable)UchiwakeView : MeisaiView;
+            if (view == null) { return; }
+            if (!ReferenceEquals(spreadViewModel, view))
             {
-                if (UchiwakeView == null) { return; }
-                if (count > 0)
-                {
-                    AddUchiwakeNewRowBySingle(UchiwakeView.Count, count, null, null, null, false);
-                }
-                if (!ReferenceEquals(spreadViewModel, UchiwakeView))
-                {
-                    Panel.spread.ItemsSource = UchiwakeView;
-                }
+                Panel.spread.ItemsSource = view;
             }
-            else
+            if (cntView > 0)
             {
-                if (MeisaiView == null) { return; }
-                if (count > 0)
-                {
-                    AddMeisaiNewRowBySingle(MeisaiView.Count, count, null, null, null, false);
-                }
-                if (!ReferenceEquals(spreadViewModel, MeisaiView))
-                {
-                    Panel.spread.ItemsSource = MeisaiView;
-                }
+                Panel.resetNewRow();
             }
         }
 

@@ -252,7 +252,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 空行の再作成（EXCEL時やAVKは少し時間がかかる為、最後に空行を追加するようにする為に変更）
         /// </summary>
         /// <param name="forceAddAutoKaragyo"></param>
-        private void resetNewRow(bool forceAddAutoKaragyo = false)
+        internal void resetNewRow(bool forceAddAutoKaragyo = false)
         {
             // Blank input rows exist only under the same conditions that allow row drag; otherwise
             // they are removed in the else branch.
