@@ -4761,13 +4761,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>内訳 下段</summary>
             UCHIWAKE_UNDER = 23,
             /// <summary>参照</summary>
-            EVMEDOR_KEIRIN_REF = 24,
+            EVMEDOR_KEIRIN_REF = SINGLE,
             /// <summary>複数参照</summary>
-            EVMEDOR_MULTI_REF = 25,
+            EVMEDOR_MULTI_REF = MULTI,
             /// <summary>特殊 複数項参照</summary>
-            TOKUSHU_MULTI_KOU_REF = 26,
+            TOKUSHU_MULTI_KOU_REF = TWO_RECORD,
             /// <summary>特殊 用項参照</summary>
-            TOKUSHU_YOU_KOU_REF = 27,
+            TOKUSHU_YOU_KOU_REF = TEKIYO,
             /// <summary>2行 KD3</summary>
             KD3 = 28,
             /// <summary>2行 KD4</summary>
