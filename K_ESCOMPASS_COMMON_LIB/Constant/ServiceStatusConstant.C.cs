@@ -221,10 +221,10 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             SUCCESS,
             /// <summary>異常</summary>
             ERROR,
-            /// <summary>サービス異常</summary>
-            SERVICE_ERR,
-            UpdateProjectInf_Error,
-            VALIDATE_ERROR,
+            /// <summary>サービス異常（C020 が読む異常の名。異常はどの読み手でも同じ値）</summary>
+            SERVICE_ERR = ERROR,
+            UpdateProjectInf_Error = ERROR,
+            VALIDATE_ERROR = ERROR,
         }
 
         /// <summary>
@@ -456,11 +456,11 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
             SUCCESS,
             /// <summary>異常</summary>
             ERROR,
-            /// <summary>異常</summary>
-            FAILURE,
+            /// <summary>異常（異常はどの読み手でも同じ値）</summary>
+            FAILURE = ERROR,
             NO_UPDATE,
-            UPDATE_ERR,
-            エラー,
+            UPDATE_ERR = ERROR,
+            エラー = ERROR,
         }
 
         /// <summary>

@@ -717,6 +717,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // TAISHO_KAISO keeps the default of a new UdtUchiwakeMeisaiSearchTable only if none of
             // the tab branches ran, and one of them always runs.
             this.searchJyoken.UchiMeiSearchTable = uchiMeiSearchTable;
+            // each condition carries the level it searches (0: breakdown, 1: detail), which Search filters on
+            foreach (UdtUchiwakeMeisaiSearchJoken joken in searchList)
+            {
+                joken.TAISHO_KAISO = uchiMeiSearchTable.TAISHO_KAISO == 0 ? 0 : 1;
+            }
             this.searchJyoken.UchiMeiSearchDateList = dateSctList;
 
             // The account code list is only assigned when this box is checked. When it is
