@@ -43,8 +43,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 string status = ServiceUtility.GetStatus(response);
 
-                // Enum.Parse throws when the status text is no member of this enum; only a
-                // validation error gives null, every other status reads the response body.
+                // Enum.Parse throws when the status text is no member of this enum; any
+                // failure name (ERROR and the names sharing its value) gives null, every other status reads the response body.
                 if ((ServiceStatusConstant.C020_UPDATE_PROJECT_INF)Enum.Parse(typeof(ServiceStatusConstant.C020_UPDATE_PROJECT_INF), status) == ServiceStatusConstant.C020_UPDATE_PROJECT_INF.VALIDATE_ERROR)
                     return null;
 

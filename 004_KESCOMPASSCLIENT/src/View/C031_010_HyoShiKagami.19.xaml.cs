@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // object is not replaced.
             bukenInf = ServiceUtility.GetResponseObject<UdtBukenInf>(response);
 
-            // Any status other than ERROR counts as success. Enum.Parse throws if the status
+            // Any status other than a failure name (those sharing ERROR's value) counts as success. Enum.Parse throws if the status
             // string matches no member of C030_UPDATE_BUKEN_INF.
             if ((ServiceStatusConstant.C030_UPDATE_BUKEN_INF)Enum.Parse(typeof(ServiceStatusConstant.C030_UPDATE_BUKEN_INF), status) == ServiceStatusConstant.C030_UPDATE_BUKEN_INF.ERROR)
             {

@@ -273,8 +273,8 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage httpResponseMessage = await client.SendRequestAsync<WsIOProjectBuken>(this, "C020_ProjectUpdate.svc/WriteProjectInf", wsIOProjectBuken);
 
             String buff = BRATEFEN.Utility.ServiceUtility.GetStatus(httpResponseMessage);
-            // Only UpdateProjectInf_Error counts as failure; any other status is taken as a
-            // completed registration.
+            // Any failure name (UpdateProjectInf_Error shares ERROR's value) counts as failure; any other
+            // status is taken as a completed registration.
             if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C020_UPDATE_PROJECT_INF)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C020_UPDATE_PROJECT_INF), buff) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.C020_UPDATE_PROJECT_INF.UpdateProjectInf_Error)
             {
                 return false;

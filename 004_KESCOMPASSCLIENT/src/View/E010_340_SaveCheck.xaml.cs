@@ -271,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpResponse = await httpClient.SendRequestAsync(this, "C030_BukenUpdate.svc/WriteBukenInf", bkInf);
             var status = ServiceUtility.GetStatus(httpResponse);
 
-            // Only エラー returns false, and every other parsed status counts as success.
+            // Any failure name (エラー shares ERROR's value) returns false; every other parsed status counts as success.
             if (((ServiceStatusConstant.C030_UPDATE_BUKEN_INF)Enum.Parse(typeof(ServiceStatusConstant.C030_UPDATE_BUKEN_INF), status)
                   == ServiceStatusConstant.C030_UPDATE_BUKEN_INF.エラー))
             {
