@@ -175,6 +175,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// VERSION
         /// </summary>
         [DataMember]
-        public int? VERSION { get { return this._version; } set { if (value != this._version) { this._version = value; this.OnPropertyChanged(nameof(VERSION)); } } } private int? _version;
+        public decimal? VERSION { get { return this._version; } set { if (value != this._version) { this._version = value; this.OnPropertyChanged(nameof(VERSION)); } } } private decimal? _version;
     }
 }
