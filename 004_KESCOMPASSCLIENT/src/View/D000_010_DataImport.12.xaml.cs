@@ -64,13 +64,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.KANRI)
                 {
                     // The filter runs before any binding, so every list bound below also lacks the
-                    // "no master ledger" entry when started from common settings.
+                    // "no master ledger" entry when started from common settings. The NES combos
+                    // are filled only in this case.
                     hanyoNameMotoList = hanyoNameMotoList.Where(x => x.HANYO_MEISHO_KBN != ClientConstant.CMB_URIKAKE_NASI).ToArray();
+                    this.motoTei1Nes.ItemsSource = hanyoNameMotoList;
+                    this.motoTei2Nes.ItemsSource = hanyoNameMotoList;
                 }
-                // The NES (201) upper/lower combos offer the same targets for every option that
-                // offers the NES format.
-                this.motoTei1Nes.ItemsSource = hanyoNameMotoList;
-                this.motoTei2Nes.ItemsSource = hanyoNameMotoList;
                 // The checklists skip the first entry, but the motoTei combos get the full list.
                 // So SelectedIndex 0 in those combos is that first entry, and checklist positions
                 // are one lower than combo indexes.
