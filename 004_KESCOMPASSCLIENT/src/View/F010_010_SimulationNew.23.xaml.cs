@@ -193,10 +193,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             }
 
-            // The Closing handler has already set e.Cancel to true before calling this method, so
-            // the release step only runs when this is entered with a CancelEventArgs that was not
-            // cancelled.
-            if (IsHaitaOn && !e.Cancel)
+            // The Closing handler cancels the first close only to wait for this method, and a
+            // Cancel in the save prompt has returned above, so the lock is released here.
+            if (IsHaitaOn)
             {
                 //物件の排他解除
                 await DelHaitaInfo(bukenInfo.BUKEN_NO);
