@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Input;
 using BRATEFEN.Utility;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Properties;
@@ -61,43 +60,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="isClosing">true=画面を閉じる前の保存</param>
         private async Task doSave(bool isClosing = false)
         {
-            if (isSimulationDataBgWork)
-            {
-                MessageBox.Show(Message.WF010_001, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
-                return;
-            }
-
-            // リアルタイム計算OFFの場合は保存前に全行へ反映する（保存ボタンと同じ）
-            if (realtimeCalcFlg == false)
-            {
-                Mouse.OverrideCursor = Cursors.Wait;
-                try
-                {
-                    realtimeCalcFlg = true;
-                    refAllValue();
-                    realtimeCalcFlg = false;
-                }
-                finally
-                {
-                    Mouse.OverrideCursor = null;
-                }
-            }
-
-            if (!await updateSimulationDataAsync())
-            {
-                MessageBox.Show(Message.EZ999_006, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
-                return;
-            }
-
-            foreach (var data in calcData)
-            {
-                data.changeFlag = false;
-            }
-            undoList.Clear();
-            redoList.Clear();
-            canUndo = false;
-            canRedo = false;
-            updateChkFlg = false;
+            // 再計算・保存・変更フラグのクリアは更新確認（checkForUpdate）が行う。閉じる前は再表示しない
+            await checkForUpdate(isClosing);
         }
 
         /// <summary>
@@ -230,22 +194,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 初期表示：表示専用行と同じ項目（コード・名称・メーカー・掛率・グループ等）を設定する
                 setDataRowDispOnly(row, data, isDispFirst);
             }
-            else if (isDispFirst && data.meisaiInfYukoList != null && data.meisaiInfYukoList.Any())
+            else if (isDispFirst)
             {
-                UdtIOMeisaiInfYuko inf = data.meisaiInfYukoList.First();
-                row[DT_TEI_KAKERITSU_CD] = (object)inf.TEI_KAKERITSU_CD ?? DBNull.Value;
-                row[DT_TEI_KAKERITSU_NM] = (object)inf.TEI_KAKERITSU_NM ?? DBNull.Value;
-                row[DT_MAKER_NM] = (object)inf.MAKER_NM ?? DBNull.Value;
-                row[DT_GROUP_NO] = (object)inf.GROUP_NO ?? 1;
-                row[DT_HJ_RT] = (object)(inf.HJ_RT / get100IfDecimalElse1()) ?? DBNull.Value;
-                row[DT_L_RT] = (object)(inf.L_RT / get100IfDecimalElse1()) ?? DBNull.Value;
-                row[DT_M_RT] = (object)(inf.M_RT / get100IfDecimalElse1()) ?? DBNull.Value;
-                row[DT_S_RT] = (object)(inf.S_RT / get100IfDecimalElse1()) ?? DBNull.Value;
-                // 集計・単価計算（.13, .16）が読む項目：明細の自動作成・種別・定価、原価集計グループ外は 0
-                row[DT_JIDO_SAKUSEI_FLG] = inf.JIDO_SAKUSEI_FLG;
-                row[DT_MEISAI_SHUBETSU_KBN] = inf.MEISAI_SHUBETSU_KBN;
-                row[DT_TEIKA_KG] = data.meisaiInfYukoList.Sum(x => nullToZero(x.TEIKA_KG));
-                row[DT_GENKASHUKEI_NO] = 0;
+                // 諸経費種別 0 の行は表示専用データを持たないので、表示データの同じ行（ROW_NO）で同じ項目を設定する
+                setDataRowDispOnly(row, new WsSimulationCalcData { meisaiDispOnlyList = new[] { meisaiDetailDispOnly.ElementAt(data.ROW_NO) }, ROW_NO = data.ROW_NO, MEISAI_LINE_CNT = data.MEISAI_LINE_CNT }, isDispFirst);
             }
             // 入力編集時は編集されたセルの値を残し、金額だけを明細から再計算する
             // 掛率コード：計算データの検索キー（.32）
