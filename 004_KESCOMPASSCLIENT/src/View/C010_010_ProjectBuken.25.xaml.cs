@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The flag is set only around the list rebuild so that code reading it can
                     // tell a re-search reload from a user selection.
                     this.isRetrySearchButtonClicked = true;
-                    this.setProjectBukenListAsync(projectList, this.projectSpread, "retrySearch_Click");
+                    await this.setProjectBukenListAsync(projectList, this.projectSpread, "retrySearch_Click");
                     this.isRetrySearchButtonClicked = false;
 
                     this.SelectedPjList = (this.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>).Where(x => this.isNextOyaBukenTarget(x, nextOyaBukenList)).FirstOrDefault();
@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // the rebuild.
                 var searchResult2 = await this.searchProjectBukenAsync(newSearch, "shiborikomi_Click");
 
-                this.setProjectBukenListAsync(searchResult2.ProjectBukenInfo_List, this.projectSpread, "shiborikomi_Click");
+                await this.setProjectBukenListAsync(searchResult2.ProjectBukenInfo_List, this.projectSpread, "shiborikomi_Click");
 
                 if (this.projectTree.SelectedItem != null)
                 {

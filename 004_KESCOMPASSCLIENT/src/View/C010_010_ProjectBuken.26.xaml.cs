@@ -95,7 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
             expandUpperFolder(false);
 
             // 案件リスト情報を一覧表示にセットします
-            setProjectBukenListAsync(((WsIOProjectBuken)refreshData).ProjectBukenInfo_List, projectSpread, "shiborikomiClear_Click");
+            await setProjectBukenListAsync(((WsIOProjectBuken)refreshData).ProjectBukenInfo_List, projectSpread, "shiborikomiClear_Click");
 
             // 案件ツリーのイベントを付ける
             projectTree.SelectedItemChanged += projectTree_SelectedItemChanged;
@@ -162,7 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
             expandUpperFolder(false);
 
             // 案件リスト情報を一覧表示にセットします
-            setProjectBukenListAsync(wsResult.ProjectBukenInfo_List, projectSpread, "bukenViewKojinAll_Click");
+            await setProjectBukenListAsync(wsResult.ProjectBukenInfo_List, projectSpread, "bukenViewKojinAll_Click");
 
             // 案件ツリーのイベントを付ける
             projectTree.SelectedItemChanged += projectTree_SelectedItemChanged;

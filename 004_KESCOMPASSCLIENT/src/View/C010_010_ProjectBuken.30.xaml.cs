@@ -328,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     var yokyuResult = await this.searchProjectBukenAsync(yokyuJokenList, "registProjectBukenInfo");
 
-                    this.setProjectBukenListAsync(yokyuResult.ProjectBukenInfo_List, projectSpread, "registProjectBukenInfo");
+                    await this.setProjectBukenListAsync(yokyuResult.ProjectBukenInfo_List, projectSpread, "registProjectBukenInfo");
                     // FirstOrDefault leaves SelectedPjList null if the project has disappeared
                     // from the reloaded list.
                     this.SelectedPjList = yokyuResult.ProjectBukenInfo_List.Where(drBuken => drBuken.PROJECT_NO == projectInfo.PROJECT_NO).FirstOrDefault();

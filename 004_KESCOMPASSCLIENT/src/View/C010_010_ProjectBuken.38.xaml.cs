@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     WsSearchProjectBuken wsSrh = setSearchJoken(EsCommonConstant.YOKYU_KBN.BUKEN_OLY, pjBukenInf.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.ALLLOAD);
                     WsIOProjectBuken wsIO = await searchProjectBukenAsync(wsSrh, "setBukenColorAsync");
 
-                    setProjectBukenListAsync(wsIO.ProjectBukenInfo_List, this.bukenSpread, "setBukenColorAsync");
+                    await setProjectBukenListAsync(wsIO.ProjectBukenInfo_List, this.bukenSpread, "setBukenColorAsync");
                 }
                 else
                 {

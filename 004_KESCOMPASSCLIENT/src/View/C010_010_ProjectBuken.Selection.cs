@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void onSelectedTreeItem(RoutedPropertyChangedEventArgs<object> e)
         {
-            VmTree<UdtProjectInf> node = e.NewValue as VmTree<UdtProjectInf>;
+            VmTree<UdtProjectInf> node = (e != null ? e.NewValue : this.projectTree.SelectedItem ?? this.currentTree) as VmTree<UdtProjectInf>;
             if (node == null) return;
 
             this.currentTree = node;

@@ -260,7 +260,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 var joken = owner.setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, info.NO, true);
                 var ret = await owner.searchProjectBukenAsync(joken, "home_MouseDown");
                 var result = (ret?.ProjectBukenInfo_List ?? Enumerable.Empty<UdtIOProjectBukenInf_List>()).ToList();
-                owner.setProjectBukenListAsync(result, owner.bukenSpread, "home_MouseDown");
+                await owner.setProjectBukenListAsync(result, owner.bukenSpread, "home_MouseDown");
                 return result;
             }
 
