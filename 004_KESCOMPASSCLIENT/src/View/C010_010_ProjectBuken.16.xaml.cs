@@ -173,9 +173,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            var pjInfo = new UdtProjectInf(this.SelectedPjList.GetCopy());
-            // pjInfo is always a newly created object, so only the OYA_BUKEN_FLG check can reject
-            // it here.
+            // With no project row selected (an empty folder), pjInfo is null and the message below
+            // is shown.
+            var pjInfo = this.SelectedPjList == null ? null : new UdtProjectInf(this.SelectedPjList.GetCopy());
             if (pjInfo == null || pjInfo.OYA_BUKEN_FLG != true)
             {
                 // '{0}フォルダが選択されていません。'

@@ -100,8 +100,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> chkMovePjBkInf(bool dispMsgFlg, bool refreshFlg)
         {
 
-            // 選択されていない場合そもそもチェックが入る前にreturnしている
-            if (projectSpread.SelectedItem == null)
+            // With no project row selected, only the folder tree's tools go on: they act on the
+            // current folder, and an empty folder has no rows.
+            if (projectSpread.SelectedItem == null && activeMode != PJ_BK_MODE.FOLDER)
                 return false;
 
             // In change-edit mode this method always returns false, so moving to another project
