@@ -235,6 +235,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             MessageBox.Show(string.Format(Message.IC010_002, CaptionChangeUtility.PJ_BUKEN_txt_Project, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
+                        // The lists are read again, as after the trash window (shimekomi_Click).
+                        await refreshOyaBukenSpread(getSelectOyaBukenInfo(), true, -1);
                     }
                 }
             }

@@ -607,12 +607,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 OptionCode = (int)((App)Application.Current).OptionCode
             }).ConfigureAwait(true);
 
-            // 建物情報をクリア
-            while (bukenSpread.Items.Count > 0)
-            {
-                bukenSpread.DeleteRows(0, bukenSpread.Items.Count);
-            }
-
+            // The trash list is only read here (C050 shows it): the building grid keeps its rows, and
+            // no unit prices are computed for it.
             // 建物情報取得結果がnullなら終了
             if (res?.OutBukenDelDat == null)
             {
@@ -646,15 +642,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            // C010_010_ProjectBukenの下にあるProjectBukenSpreadに建物情報を表示する。
-            bukenSpread.ItemsSource = ioBukenInfo;
-
-            // Unit prices are computed after binding, so the grid shows first.
-            if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_ESCOMPASS_VE)
-            {
-                setTsuboTanka(ioBukenInfo);
-            }
-
             return ioBukenInfo;
         }
 
@@ -663,39 +650,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task<RESULT> clearTrashBoxAsync()
         {
-            // Nothing is searched or deleted unless the user answers Yes.
-            MessageBoxResult mesBoxRes = KDialog.KDialogWindow.Show(MESSAGEID.IBK006_00001);
-            if (mesBoxRes != MessageBoxResult.Yes)
-            {
-                return RESULT.FAILURE;
-            }
-
-            // The bin is emptied through the project search service with the DELETE_TRASH request
-            // type.
-            var res = await searchProjectBukenAsync(setSearchJoken(YOKYU_KBN.DELETE_TRASH, null, false)).ConfigureAwait(true);
-
-            // An empty message id or IBK006_00001 from the server counts as processed.
-            if (res != null && (string.IsNullOrEmpty(res.MASSAGE_ID) || res.MASSAGE_ID == MESSAGEID.IBK006_00001))
-            {
-                var jikkouService = UserUtility.generateJikkouLogParentParam(res.LogInf);
-                bool logInerstflg = await ((App)Application.Current).wsAccessEscmpLog.WsLogWrite(jikkouService, new udtEscmpSession().setBukenNo("")).ConfigureAwait(true);
-
-                // With no log info, the result is accepted without a successful log write.
-                if (logInerstflg || res.LogInf == null)
-                {
-                    if (res != null && string.IsNullOrEmpty(res.MASSAGE_ID))
-                    {
-                        string messageId = res.MASSAGE_ID;
-                        KDialog.KDialogWindow.Show(messageId);
-                        return RESULT.SUCCESS;
-                    }
-                    else if (res != null && string.IsNullOrEmpty(res.MASSAGE_ID) && res.MASSAGE_ID == MESSAGEID.IBK006_00001)
-                    {
-                        return RESULT.SUCCESS;
-                    }
-                }
-            }
-            return RESULT.FAILURE;
+            // The trash is emptied by C050's own clear, sent as C050_010_Trash sends it; the caller
+            // has asked the user and shows the result.
+            var response = await K_ESCOMPASS_CLIENT.Common.Utility.EsHttpClient.Instance.SendRequestAsync<int>(this, ServiceConstant.C050_TRASH_DELETE_PROJECT_BUKEN_TRASH_CLEAR, KengenUtility.GetOptionCode()).ConfigureAwait(true);
+            string status = ServiceUtility.GetStatus(response);
+            return (ServiceStatusConstant.C050_DELETE_PROJECT_BUKEN_TRASH_CLEAR)Enum.Parse(typeof(ServiceStatusConstant.C050_DELETE_PROJECT_BUKEN_TRASH_CLEAR), status)
+                == ServiceStatusConstant.C050_DELETE_PROJECT_BUKEN_TRASH_CLEAR.STATUS_ERROR ? RESULT.FAILURE : RESULT.SUCCESS;
         }
 
         /// <summary>

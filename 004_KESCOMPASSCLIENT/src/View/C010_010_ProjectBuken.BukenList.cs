@@ -6,7 +6,6 @@ using System.Windows;
 using BRATEFEN.Utility;
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
-using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
@@ -79,14 +78,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 VmLogin login = ((App)Application.Current).loginInfo;
                 return new LoginUserInfo { tantoshaCode = login?.userId };
-            }
-
-            /// <summary>
-            /// 実行ログの内容 (サービスが返したログ情報をそのまま使う)
-            /// </summary>
-            public static object generateJikkouLogParentParam(string logInf)
-            {
-                return logInf;
             }
         }
 
@@ -166,33 +157,6 @@ namespace K_ESCOMPASS_CLIENT.View
             public int Compare(string x, string y)
             {
                 return StringComparer.CurrentCulture.Compare(x, y);
-            }
-        }
-
-        /// <summary>
-        /// メッセージ ID
-        /// </summary>
-        private static class MESSAGEID
-        {
-            /// <summary>ごみ箱を空にする確認</summary>
-            public const string IBK006_00001 = "IBK006_00001";
-        }
-
-        /// <summary>
-        /// メッセージ ID で Message.resx の文を問い合わせる
-        /// </summary>
-        private static class KDialog
-        {
-            public static class KDialogWindow
-            {
-                /// <summary>
-                /// はい・いいえで問い合わせる (ID に文がないときは ID をそのまま出す)
-                /// </summary>
-                public static MessageBoxResult Show(string messageId)
-                {
-                    string text = string.IsNullOrEmpty(messageId) ? string.Empty : (Message.ResourceManager.GetString(messageId) ?? messageId);
-                    return MessageBox.Show(text, Display.DLG_QUESTION, MessageBoxButton.YesNo, MessageBoxImage.Question);
-                }
             }
         }
     }
