@@ -150,7 +150,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // the project number comes from the new selection.
                 this.projectTree.DataContext = this.setProjectTreeAsync(search, searchResult);
 
-                WsSearchProjectBuken newSearch = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)this.projectTree.SelectedItem).Tree.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.NORMAL);
+                // Until the rebuilt tree's nodes are made it has no selected item; the node it marks
+                // selected is the searched folder (setTreeView).
+                WsSearchProjectBuken newSearch = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)this.projectTree.SelectedItem)?.Tree.PROJECT_NO ?? search.ProjectNo, false, EsCommonConstant.BUKENLOAD_MODE.NORMAL);
 
                 // A second NORMAL-mode search fills the project list for the node selected after
                 // the rebuild.

@@ -73,10 +73,9 @@ namespace K_ESCOMPASS_CLIENT.View
             projectTree.DataContext = setProjectTreeAsync(searchPrm, ptreeData);
 
             // 常に案件全件再取得
-            WsSearchProjectBuken refreshPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem).Tree.PROJECT_NO, false, BUKENLOAD_MODE.DEFAULT);
-            // Reads SelectedItem again after the tree's DataContext was replaced; if nothing is
-            // selected at this point, the cast and the Tree access throw before the list is
-            // refreshed.
+            // The rebuilt tree has no selected item until its nodes are made; the node it marks
+            // selected is the searched folder (setTreeView), so the searched number stands in.
+            WsSearchProjectBuken refreshPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem)?.Tree.PROJECT_NO ?? searchPrm.ProjectNo, false, BUKENLOAD_MODE.DEFAULT);
             WsIOProjectBuken wsResult2 = await searchProjectBukenAsync(refreshPrm, "shiborikomiClear_Click");
 
             // 案件リストを再取得したデータ内容で更新する
