@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The flag is set only around the list rebuild so that code reading it can
                     // tell a re-search reload from a user selection.
                     this.isRetrySearchButtonClicked = true;
-                    this.setProjectBukenListAsync(projectList, this.projectSpread, "retrySearch_Click");
+                    await this.setProjectBukenListAsync(projectList, this.projectSpread, "retrySearch_Click");
                     this.isRetrySearchButtonClicked = false;
 
                     this.SelectedPjList = (this.projectSpread.ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>).Where(x => this.isNextOyaBukenTarget(x, nextOyaBukenList)).FirstOrDefault();
@@ -150,13 +150,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 // the project number comes from the new selection.
                 this.projectTree.DataContext = this.setProjectTreeAsync(search, searchResult);
 
-                WsSearchProjectBuken newSearch = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)this.projectTree.SelectedItem).Tree.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.NORMAL);
+                // Until the rebuilt tree's nodes are made it has no selected item; the node it marks
+                // selected is the searched folder (setTreeView).
+                WsSearchProjectBuken newSearch = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)this.projectTree.SelectedItem)?.Tree.PROJECT_NO ?? search.ProjectNo, false, EsCommonConstant.BUKENLOAD_MODE.NORMAL);
 
                 // A second NORMAL-mode search fills the project list for the node selected after
                 // the rebuild.
                 var searchResult2 = await this.searchProjectBukenAsync(newSearch, "shiborikomi_Click");
 
-                this.setProjectBukenListAsync(searchResult2.ProjectBukenInfo_List, this.projectSpread, "shiborikomi_Click");
+                await this.setProjectBukenListAsync(searchResult2.ProjectBukenInfo_List, this.projectSpread, "shiborikomi_Click");
 
                 if (this.projectTree.SelectedItem != null)
                 {

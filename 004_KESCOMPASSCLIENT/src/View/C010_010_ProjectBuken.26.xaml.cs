@@ -73,10 +73,9 @@ namespace K_ESCOMPASS_CLIENT.View
             projectTree.DataContext = setProjectTreeAsync(searchPrm, ptreeData);
 
             // 常に案件全件再取得
-            WsSearchProjectBuken refreshPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem).Tree.PROJECT_NO, false, BUKENLOAD_MODE.DEFAULT);
-            // Reads SelectedItem again after the tree's DataContext was replaced; if nothing is
-            // selected at this point, the cast and the Tree access throw before the list is
-            // refreshed.
+            // The rebuilt tree has no selected item until its nodes are made; the node it marks
+            // selected is the searched folder (setTreeView), so the searched number stands in.
+            WsSearchProjectBuken refreshPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem)?.Tree.PROJECT_NO ?? searchPrm.ProjectNo, false, BUKENLOAD_MODE.DEFAULT);
             WsIOProjectBuken wsResult2 = await searchProjectBukenAsync(refreshPrm, "shiborikomiClear_Click");
 
             // 案件リストを再取得したデータ内容で更新する
@@ -95,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
             expandUpperFolder(false);
 
             // 案件リスト情報を一覧表示にセットします
-            setProjectBukenListAsync(((WsIOProjectBuken)refreshData).ProjectBukenInfo_List, projectSpread, "shiborikomiClear_Click");
+            await setProjectBukenListAsync(((WsIOProjectBuken)refreshData).ProjectBukenInfo_List, projectSpread, "shiborikomiClear_Click");
 
             // 案件ツリーのイベントを付ける
             projectTree.SelectedItemChanged += projectTree_SelectedItemChanged;
@@ -162,7 +161,7 @@ namespace K_ESCOMPASS_CLIENT.View
             expandUpperFolder(false);
 
             // 案件リスト情報を一覧表示にセットします
-            setProjectBukenListAsync(wsResult.ProjectBukenInfo_List, projectSpread, "bukenViewKojinAll_Click");
+            await setProjectBukenListAsync(wsResult.ProjectBukenInfo_List, projectSpread, "bukenViewKojinAll_Click");
 
             // 案件ツリーのイベントを付ける
             projectTree.SelectedItemChanged += projectTree_SelectedItemChanged;
@@ -235,6 +234,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             MessageBox.Show(string.Format(Message.IC010_002, CaptionChangeUtility.PJ_BUKEN_txt_Project, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
+                        // The lists are read again, as after the trash window (shimekomi_Click).
+                        await refreshOyaBukenSpread(getSelectOyaBukenInfo(), true, -1);
                     }
                 }
             }
