@@ -19,6 +19,12 @@ namespace K_ESCOMPASS_CLIENT.Resource {
             }
         }
 
+        internal static string BTN_OUTPUT_ALL {
+            get {
+                return ResourceManager.GetString("BTN_OUTPUT_ALL", resourceCulture);
+            }
+        }
+
         internal static string BTN_REDUCE {
             get {
                 return ResourceManager.GetString("BTN_REDUCE", resourceCulture);

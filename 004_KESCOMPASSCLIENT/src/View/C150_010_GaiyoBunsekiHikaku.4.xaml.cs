@@ -72,11 +72,11 @@ namespace K_ESCOMPASS_CLIENT.View
 					// remaining columns out of order.
 					if (dic.ContainsKey(item.COL_2_ID))
 					{
-						// The entry is the object stored in spreadInfoDicB, not a copy, so setting
-						// HeaderName changes the dictionary entry itself. Later calls start from
-						// the header of the most recently applied pattern.
+						// The entry is a struct copy, so the header is written back into spreadInfoDicB;
+						// later calls start from the header of the most recently applied pattern.
 						info = dic[item.COL_2_ID];
 						info.HeaderName = item.COL_HEADER_NM;
+						dic[item.COL_2_ID] = info;
 						list.Add(info);
 					}
 				}

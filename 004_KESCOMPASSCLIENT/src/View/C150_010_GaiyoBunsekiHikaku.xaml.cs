@@ -40,6 +40,11 @@ namespace K_ESCOMPASS_CLIENT.View
             clear.Content = Display.BTN_CLEAR;
             ok.Content = Display.BTN_SEARCH;
             cancel.Content = Display.BTN_CLOSE;
+            xrbSearch.Content = Display.BTN_SEARCH;
+            xrbOutputSelect.Content = Display.BTN_OUTPUT;
+            xrbOutputAll.Content = Display.BTN_OUTPUT_ALL;
+            preview.Content = Display.BTN_PREVIEW;
+            dispColPattern.Content = Display.TXT_HYOJI_RETSU_PATTERN;
             
             //{0}検索条件
             inputItems1.Header = Display.TXT_INPUT_ITEM1;  

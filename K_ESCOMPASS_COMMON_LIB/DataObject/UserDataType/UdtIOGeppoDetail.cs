@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 科目DENKI
         /// </summary>
         [DataMember]
-        public int? KAMOKU_DENKI { get; set; }
+        public decimal? KAMOKU_DENKI { get; set; }
 
         /// <summary>
         /// 科目DENKIRT
@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 科目EISEI
         /// </summary>
         [DataMember]
-        public int? KAMOKU_EISEI { get; set; }
+        public decimal? KAMOKU_EISEI { get; set; }
 
         /// <summary>
         /// 科目EISEIRT
@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 科目合計
         /// </summary>
         [DataMember]
-        public int? KAMOKU_GOKEI { get; set; }
+        public decimal? KAMOKU_GOKEI { get; set; }
 
         /// <summary>
         /// 科目合計RT
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 科目KUTYO
         /// </summary>
         [DataMember]
-        public int? KAMOKU_KUTYO { get; set; }
+        public decimal? KAMOKU_KUTYO { get; set; }
 
         /// <summary>
         /// 科目KUTYORT
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 科目SYOKOKI
         /// </summary>
         [DataMember]
-        public int? KAMOKU_SYOKOKI { get; set; }
+        public decimal? KAMOKU_SYOKOKI { get; set; }
 
         /// <summary>
         /// 科目SYOKOKIRT
@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// PROGRESSLASTMONTHRT
         /// </summary>
         [DataMember]
-        public int? PROGRESS_LAST_MONTH_RT { get; set; }
+        public decimal? PROGRESS_LAST_MONTH_RT { get; set; }
 
         /// <summary>
         /// PROGRESSTHISMONTHKG
@@ -127,37 +127,37 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// PROGRESSTHISMONTHRT
         /// </summary>
         [DataMember]
-        public int? PROGRESS_THIS_MONTH_RT { get; set; }
+        public decimal? PROGRESS_THIS_MONTH_RT { get; set; }
 
         /// <summary>
         /// SEKISANDENKI
         /// </summary>
         [DataMember]
-        public int? SEKISAN_DENKI { get; set; }
+        public decimal? SEKISAN_DENKI { get; set; }
 
         /// <summary>
         /// SEKISANEISEI
         /// </summary>
         [DataMember]
-        public int? SEKISAN_EISEI { get; set; }
+        public decimal? SEKISAN_EISEI { get; set; }
 
         /// <summary>
         /// SEKISAN合計
         /// </summary>
         [DataMember]
-        public int? SEKISAN_GOKEI { get; set; }
+        public decimal? SEKISAN_GOKEI { get; set; }
 
         /// <summary>
         /// SEKISANKUTYO
         /// </summary>
         [DataMember]
-        public int? SEKISAN_KUTYO { get; set; }
+        public decimal? SEKISAN_KUTYO { get; set; }
 
         /// <summary>
         /// SEKISANSYOKOUKI
         /// </summary>
         [DataMember]
-        public int? SEKISAN_SYOKOUKI { get; set; }
+        public decimal? SEKISAN_SYOKOUKI { get; set; }
 
         /// <summary>
         /// 支店コード
@@ -175,7 +175,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// VEMONEY
         /// </summary>
         [DataMember]
-        public int? VE_MONEY { get; set; }
+        public decimal? VE_MONEY { get; set; }
 
         /// <summary>
         /// VERT

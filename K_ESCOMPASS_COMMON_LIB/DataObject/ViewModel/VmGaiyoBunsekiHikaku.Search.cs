@@ -29,6 +29,12 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
                 BUKEN_NM_1 = x.BUKEN_NM_1,
                 NOBEYUKA_MENSEKI = x.NOBEYUKA_MENSEKI,
                 OYA_BUKEN_FLG = x.OYA_BUKEN_FLG,
+                MOTO_KG = x.MOTO_KG,
+                TEI_KG = x.TEI_KG,
+                MOTO_KG_ZEI_KOMI = x.MOTO_KG_ZEI_KOMI,
+                TEI_KG_ZEI_KOMI = x.TEI_KG_ZEI_KOMI,
+                MOTO_TSUBO_TANKA = x.MOTO_TSUBO_TANKA,
+                TEI_TSUBO_TANKA = x.TEI_TSUBO_TANKA,
                 BUKEN_INF = x,
             }));
         }
