@@ -473,6 +473,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //備考勧奨の表示位置を変更
                     this.bikoSetsubiGrid.Children.Remove(this.bikoKentikuG);
+                    if (!this.shitaGrid.Children.Contains(this.bikoKentikuG))
                     this.shitaGrid.Children.Add(this.bikoKentikuG);
                     Grid.SetRow(this.bikoKentikuG, 0);
 

@@ -842,7 +842,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// UCHIFOOTERRIGHTDETAIL区分
         /// </summary>
         [DataMember]
-        public int UCHI_FOOTER_RIGHT_DETAIL_KBN { get { return this._uchi_footer_right_detail_kbn; } set { if (value != this._uchi_footer_right_detail_kbn) { this._uchi_footer_right_detail_kbn = value; this.OnPropertyChanged(nameof(UCHI_FOOTER_RIGHT_DETAIL_KBN)); } } } private int _uchi_footer_right_detail_kbn;
+        public int? UCHI_FOOTER_RIGHT_DETAIL_KBN { get { return this._uchi_footer_right_detail_kbn; } set { if (value != this._uchi_footer_right_detail_kbn) { this._uchi_footer_right_detail_kbn = value; this.OnPropertyChanged(nameof(UCHI_FOOTER_RIGHT_DETAIL_KBN)); } } } private int? _uchi_footer_right_detail_kbn;
 
         /// <summary>
         /// UCHIFOOTERRIGHTINJI区分
