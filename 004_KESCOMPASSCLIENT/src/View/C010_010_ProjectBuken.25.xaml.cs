@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 this.bukenNarrow = PBForm8.SearchBukenInfo;
 
-                WsSearchProjectBuken search = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)this.projectTree.SelectedItem).Tree.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.ADDITIONAL);
+                WsSearchProjectBuken search = setSearchJoken(EsCommonConstant.YOKYU_KBN.PROJECT, ((VmTree<UdtProjectInf>)(this.projectTree.SelectedItem ?? this.currentTree)).Tree.PROJECT_NO, false, EsCommonConstant.BUKENLOAD_MODE.ADDITIONAL);
 
                 var searchResult = await this.searchProjectBukenAsync(search, "shiborikomi_Click");
 

@@ -59,10 +59,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 絞り込み条件をクリア
             bukenNarrow = new UdtSearchBukenPrm();
 
-            // Assumes a tree node is selected; with no selection the cast yields null and .Tree
-            // throws, leaving the SelectedItemChanged handler detached for the rest of the
-            // session.
-            WsSearchProjectBuken searchPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem).Tree.PROJECT_NO, false, BUKENLOAD_MODE.NORMAL);
+            WsSearchProjectBuken searchPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)(projectTree.SelectedItem ?? currentTree)).Tree.PROJECT_NO, false, BUKENLOAD_MODE.NORMAL);
             WsIOProjectBuken wsResult = await searchProjectBukenAsync(searchPrm, "shiborikomiClear_Click");
 
             // 結果をツリーに反映
@@ -143,9 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 案件ツリーのイベントを外す
             projectTree.SelectedItemChanged -= projectTree_SelectedItemChanged;
 
-            // Same precondition as the clear handler: a selected tree node is required, or the
-            // handler stays detached after the exception.
-            WsSearchProjectBuken searchPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)projectTree.SelectedItem).Tree.PROJECT_NO, false, BUKENLOAD_MODE.NORMAL);
+            WsSearchProjectBuken searchPrm = setSearchJoken(EsCommonConstant.YOKYU_KBN.SEARCH, ((VmTree<UdtProjectInf>)(projectTree.SelectedItem ?? currentTree)).Tree.PROJECT_NO, false, BUKENLOAD_MODE.NORMAL);
             WsIOProjectBuken wsResult = await searchProjectBukenAsync(searchPrm, "bukenViewKojinAll_Click");
 
             // 結果をツリーに反映
