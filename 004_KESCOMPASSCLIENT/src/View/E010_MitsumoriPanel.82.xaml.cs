@@ -47,8 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    // 見積データ制御のUchiwakeData（読み込んだ UchiwakeCalc、無い時は空のデータ。null にならない）
-                    return DataControl.UchiwakeData;
+                    return MitsumoriCalc.UchiwakeCalc;
                 }
             }
         }
@@ -66,8 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    // 見積データ制御のMeisaiData（読み込んだ MeisaiCalc、無い時は空のデータ。null にならない）
-                    return DataControl.MeisaiData;
+                    return MitsumoriCalc.MeisaiCalc;
                 }
             }
         }

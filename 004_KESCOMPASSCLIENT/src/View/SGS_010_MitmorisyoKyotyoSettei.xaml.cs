@@ -89,6 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 jyoken2,
                 jyoken2C
             };
+            searchJyoken.UchiMeiSearchMojiList = searchMojiInputList;
 
             // Each text control gets its own criterion object. jyoken1 backs the first search
             // string, jyoken2 the second string, and jyoken2C the replace string.

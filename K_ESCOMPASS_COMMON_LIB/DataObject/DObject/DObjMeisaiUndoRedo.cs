@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// delete明細All一覧
         /// </summary>
-        public List<UdtReadMeisaiAll> deleteMeisaiAllList { get; set; }
+        public List<UdtReadMeisaiAll> deleteMeisaiAllList { get; set; } = new List<UdtReadMeisaiAll>();
 
         /// <summary>
         /// filterColumns
