@@ -313,10 +313,10 @@ namespace K_ESCOMPASS_CLIENT.Command
                 // simulation grids use their own paste and skip this.
                 Win.ActivePanel.InitUndo();
                 // This is reset before every paste. An undo entry is pushed only if the flag is on
-                // again after the await, either set during PasteAsync or by the option below.
+                // again after the await, either set during the paste or by the option below.
                 Win.ActivePanel.MitsumoriCalc.IsUpdateByOneOperation = false; //一発アップデートオフ
 
-                await Win.PasteAsync((E010_MitsumoriCommon.PASTE_KBN)parameter);
+                await Win.pasteSpreadTreeKyokuHan((E010_MitsumoriCommon.PASTE_KBN)parameter);
 
                 //Lanranorカスタマイズ
                 if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.LANRANOR && Z006_LanranorCustomCommon.PASTE_FAIL_FLG_OPCD6)

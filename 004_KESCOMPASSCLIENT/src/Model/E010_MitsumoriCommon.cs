@@ -4769,9 +4769,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>特殊 用項参照</summary>
             TOKUSHU_YOU_KOU_REF = TEKIYO,
             /// <summary>2行 KD3</summary>
-            KD3 = 28,
+            KD3 = MULTI,
             /// <summary>2行 KD4</summary>
-            KD4 = 29,
+            KD4 = TWO_RECORD,
             /// <summary>新規</summary>
             SHINKI_DOSA = 30,
             /// <summary>修正</summary>

@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// CustomReserve リスト
         /// </summary>
-        public List<CustomReserve> CustomReserveList { get; set; }
+        public List<CustomReserve> CustomReserveList { get; set; } = new List<CustomReserve>();
         /// <summary>
         /// エスコンパス：計算エンジンCalculationValueデータ取得
         /// </summary>

@@ -10,9 +10,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>大行（デフォルト）：1明細1行</summary>
             M1 = (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE,
             /// <summary>大行（ワイド）：1明細1行</summary>
-            M2 = (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI,
+            M2 = (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO,
             /// <summary>小計階層1：1明細2行</summary>
-            S1 = (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO,
+            S1 = (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI,
             /// <summary>小計階層2：1明細2行</summary>
             S2 = (int)E010_MitsumoriCommon.VIEW_TYPE.TWO_RECORD,
         }

@@ -272,7 +272,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
-                this.SetStatusPath(Message.BackgroundProccessing);
+                this.Dispatcher.Invoke(() => this.SetStatusPath(Message.BackgroundProccessing));
                 progressBar.Show();
                 // Progress is shown in pages of 50 rows, rounded up. For example, 120 rows gives
                 // ceil(2.4) = 3, so the first text is "3/3".
@@ -649,7 +649,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task<bool> pasteSpreadNormal()
         {
-            return true;
+            return await this.PasteAsync();
         }
     }
 }

@@ -25,14 +25,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public enum E010_VIEW_TYPE : int
         {
-            /// <summary>内訳</summary>
-            UCHI = (int)E010_MitsumoriCommon.VIEW_TYPE.UCHIWAKE,
-            /// <summary>明細</summary>
-            MEISAI = (int)E010_MitsumoriCommon.VIEW_TYPE.MEISAI,
-            /// <summary>内訳 複数行摘要</summary>
-            UCHI_OPT = (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI_UTIWAKE_TEKIYO,
-            /// <summary>明細 複数行摘要</summary>
-            MEISAI_OPT = (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI_MEISAI_TEKIYO,
+            /// <summary>単独表欄付（1明細1行）</summary>
+            UCHI = (int)E010_MitsumoriCommon.VIEW_TYPE.SINGLE,
+            /// <summary>摘要行付（1明細1行）</summary>
+            MEISAI = (int)E010_MitsumoriCommon.VIEW_TYPE.TEKIYO,
+            /// <summary>従来（1明細2行）</summary>
+            UCHI_OPT = (int)E010_MitsumoriCommon.VIEW_TYPE.MULTI,
+            /// <summary>2行（1明細2行）</summary>
+            MEISAI_OPT = (int)E010_MitsumoriCommon.VIEW_TYPE.TWO_RECORD,
         }
     }
 }
