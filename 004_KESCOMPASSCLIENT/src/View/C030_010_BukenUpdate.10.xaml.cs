@@ -24,9 +24,8 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         /// <summary>
         /// Root of the whole window. InitializeComponent assigns it as the window content and adds
-        /// the tab control first and the four bottom buttons after it. In a Grid, later children
-        /// draw above earlier ones when their ZIndex is equal, so the buttons stay on top of the
-        /// tabs.
+        /// the tab control first and the four bottom buttons after it; layOut puts the tab control
+        /// in a row of its own and the buttons side by side in the row below.
         /// </summary>
         internal KGrid bukenUpdate = new KGrid { Name = "bukenUpdate" };
         /// <summary>
@@ -670,6 +669,49 @@ namespace K_ESCOMPASS_CLIENT.View
             ok.Click += Toroku_Click;
             bukenUpdate.Children.Add(cancel);
             cancel.Click += cancel_Click;
+
+            layOut(bukenUpdate, 4, null);
+            layOut(bukenInf1, 8, bukenTab1);
+            layOut(gridTokushuyoin, 5, null);
+            layOut(bukenInf2, 8, bukenTab2);
+            layOut(bukenInf3, 2, commentTab);
+            layOut(bunsekiJohoTabGrid, 5, null);
+            layOut(gentaniTabGrid, 5, null);
+            layOut(bukenInf_Brinetro, 8, bukenTab_Brinetro);
+            layOut(tashitenGrid_Brinetro, 1, null);
+        }
+
+        /// <summary>
+        /// Gives a grid that the Build* methods fill without rows or columns its rows and columns:
+        /// the children, in the order they were added, fill rows of equal cells; a child that is no
+        /// caption, box, combo, date or button (the tab control, a sheet, a dock manager, a scroll
+        /// box, a group, an inner grid) takes a row of its own across the grid, with the height
+        /// left over. A tab's grid is put in a scroll box, so that each of its rows can be reached.
+        /// </summary>
+        private static void layOut(Grid grid, int columns, TabItem tab)
+        {
+            for (int c = 0; c < columns; c++) grid.ColumnDefinitions.Add(new ColumnDefinition());
+            int row = -1, col = columns;
+            foreach (UIElement child in grid.Children)
+            {
+                bool wide = !(child is System.Windows.Controls.Label || child is System.Windows.Controls.TextBox || child is System.Windows.Controls.ComboBox
+                    || child is System.Windows.Controls.Primitives.ButtonBase || child is DatePicker);
+                if (wide || col == columns)
+                {
+                    grid.RowDefinitions.Add(new RowDefinition { Height = wide ? new GridLength(1, GridUnitType.Star) : GridLength.Auto });
+                    row++;
+                    col = 0;
+                }
+                Grid.SetRow(child, row);
+                Grid.SetColumn(child, col);
+                Grid.SetColumnSpan(child, wide ? columns : 1);
+                col = wide ? columns : col + 1;
+            }
+            if (tab != null)
+            {
+                tab.Content = null;
+                tab.Content = new System.Windows.Controls.ScrollViewer { Content = grid, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
+            }
         }
 
         /// <summary>

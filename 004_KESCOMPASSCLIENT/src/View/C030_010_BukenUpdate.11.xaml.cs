@@ -125,11 +125,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         //見積りキーがない場合は、デフォルトで本年度をセットする
                         DateTime date = System.DateTime.Now;
                         var nowYear = date.Year;
-                        // Assumes every HANYO_NM is at least four characters and starts with a
-                        // year; a shorter name makes Substring throw. The match is on DISP_NO,
-                        // which is used directly as the combo index, so DISP_NO must equal the
-                        // item's position in the list.
-                        var data = from s in mitsumorikiList where s.HANYO_NM.Substring(0, 4).ToString() == nowYear.ToString() select s.DISP_NO;
+                        // The list's first row is the blank entry (no HANYO_NM), which is skipped;
+                        // the other names start with a year. The match is on DISP_NO, which is
+                        // used directly as the combo index, so DISP_NO must equal the item's
+                        // position in the list.
+                        var data = from s in mitsumorikiList where s.HANYO_NM != null && s.HANYO_NM.Substring(0, 4).ToString() == nowYear.ToString() select s.DISP_NO;
                         // FirstOrDefault on an int sequence returns 0 when nothing matches, never
                         // null, so with no entry for this year the else branch is never reached
                         // and index 0 is chosen either way.
