@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -519,6 +520,78 @@ namespace K_ESCOMPASS_CLIENT.View
             clear.Click += clear_Click;
             ok.Click += ok_Click;
             cancel.Click += cancel_Click;
+
+            bindConditions();
+        }
+
+        /// <summary>
+        /// Binds each box and combo whose condition UdtSearchBukenPrm holds to that member of the
+        /// conditions that form_Load and clear_Click set as DataContext, so that OK hands back what
+        /// was entered; each combo gets the value and display members of the list setComboAsync
+        /// fills it with. Text goes to the conditions as it is typed, so the day boxes that the
+        /// expression handlers clear and the parts the date check fills in reach them as well.
+        /// </summary>
+        private void bindConditions()
+        {
+            foreach (var combo in new[] { ioKoshu, ioMitsumoriKbn, ioChakouHyogenFrom, ioChakouHyogenTo, ioKanseiHyogenFrom, ioKanseiHyogenTo,
+                ioKenchikunushiNw, ioSekeiJimushoNm, ioKenchikuchi, ioKojiShubetsu, ioSekeiKbn, ioSagyojoho, ioKuikoSyubetsu, ioGaibuGrade,
+                ioNaibuGrade, ioSeigaisan, ioNyusatsuHoshiki, ioNyusatsuKeishiki, ioKanminKbn, ioSetsubiKoji, ioJVKbn, ioTatemonoYoto,
+                ioKinou, ioKozo1, ioKozo2, ioKozo3 })
+            {
+                combo.SelectedValuePath = "HANYO_MEISHO_KBN";
+                combo.DisplayMemberPath = "HANYO_NM";
+            }
+            foreach (var combo in new[] { ioShitenCd, ioBumon })
+            {
+                combo.SelectedValuePath = "SHITEN_CD";
+                combo.DisplayMemberPath = "SHITEN_NM";
+                combo.SetBinding(KComboBox.SelectedValueProperty, "SHITEN_CD");
+            }
+            foreach (var combo in new[] { ioProjectTanto1, ioProjectTanto2, ioProjectTanto3, ioKenchikuTanto, ioDenkiTanto, ioKuchouTanto, ioEiseiTanto, ioSonotaTanto })
+            {
+                combo.SelectedValuePath = "LOGIN_ID";
+                combo.DisplayMemberPath = "USER_NM";
+            }
+            ioSedaiKanriNo.SelectedValuePath = "SEDAI_KANRI_NO";
+            ioSedaiKanriNo.DisplayMemberPath = "SEDAI_KANRI_NM";
+
+            ioMitsumoriKbn.SetBinding(KComboBox.SelectedValueProperty, "MITSUMORIKI_KBN");
+            ioChakouHyogenFrom.SetBinding(KComboBox.SelectedValueProperty, "CHAKO_HYOGEN_KBN_FROM");
+            ioChakouHyogenTo.SetBinding(KComboBox.SelectedValueProperty, "CHAKO_HYOGEN_KBN_TO");
+            ioKanseiHyogenFrom.SetBinding(KComboBox.SelectedValueProperty, "KANSEI_HYOGEN_KBN_FROM");
+            ioKanseiHyogenTo.SetBinding(KComboBox.SelectedValueProperty, "KANSEI_HYOGEN_KBN_TO");
+            ioProjectTanto1.SetBinding(KComboBox.SelectedValueProperty, "PROJECT_TANTO_LOGIN_ID_1");
+            ioKenchikuTanto.SetBinding(KComboBox.SelectedValueProperty, "KENCHIKU_TANTO_LOGIN_ID");
+            ioDenkiTanto.SetBinding(KComboBox.SelectedValueProperty, "DENKI_TANTO_LOGIN_ID");
+            ioKuchouTanto.SetBinding(KComboBox.SelectedValueProperty, "KUCHO_TANTO_LOGIN_ID");
+            ioEiseiTanto.SetBinding(KComboBox.SelectedValueProperty, "EISEI_TANTO_LOGIN_ID");
+            ioSonotaTanto.SetBinding(KComboBox.SelectedValueProperty, "SONOTA_TANTO_LOGIN_ID");
+
+            var texts = new Dictionary<KTextBox, string>
+            {
+                { iChakouNenFrom, "CHAKO_NEN_FROM" }, { iChakouTukiFrom, "CHAKO_TSUKI_FROM" }, { iChakouNichiFrom, "CHAKO_NICHI_FROM" },
+                { iChakouNenTo, "CHAKO_NEN_TO" }, { iChakouTukiTo, "CHAKO_TSUKI_TO" }, { iChakouNichiTo, "CHAKO_NICHI_TO" },
+                { iKanseiNenFrom, "KANSEI_NEN_FROM" }, { iKanseiTukiFrom, "KANSEI_TSUKI_FROM" }, { iKanseiNichiFrom, "KANSEI_NICHI_FROM" },
+                { iKanseiNenTo, "KANSEI_NEN_TO" }, { iKanseiTukiTo, "KANSEI_TSUKI_TO" }, { iKanseiNichiTo, "KANSEI_NICHI_TO" },
+            };
+            foreach (var text in texts)
+            {
+                text.Key.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding(text.Value) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
+            }
+
+            ioNengappi1From.SetBinding(DatePicker.SelectedDateProperty, "NENGAPI_1_FROM");
+            ioNengappi1To.SetBinding(DatePicker.SelectedDateProperty, "NENGAPI_1_TO");
+            ioNengappi2From.SetBinding(DatePicker.SelectedDateProperty, "NENGAPI_2_FROM");
+            ioNengappi2To.SetBinding(DatePicker.SelectedDateProperty, "NENGAPI_2_TO");
+            // Dates 3 and 4 are held as text: the date as the picker shows it.
+            var dateTexts = new Dictionary<KDatePicker, string>
+            {
+                { ioNengappi3From, "NENGAPI_3_FROM" }, { ioNengappi3To, "NENGAPI_3_TO" }, { ioNengappi4From, "NENGAPI_4_FROM" }, { ioNengappi4To, "NENGAPI_4_TO" },
+            };
+            foreach (var dateText in dateTexts)
+            {
+                dateText.Key.SetBinding(DatePicker.TextProperty, new System.Windows.Data.Binding(dateText.Value) { Mode = System.Windows.Data.BindingMode.TwoWay });
+            }
         }
 
         /// <summary>
