@@ -529,7 +529,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// conditions that form_Load and clear_Click set as DataContext, so that OK hands back what
         /// was entered; each combo gets the value and display members of the list setComboAsync
         /// fills it with. Text goes to the conditions as it is typed, so the day boxes that the
-        /// expression handlers clear and the parts the date check fills in reach them as well.
+        /// expression handlers clear and the parts the date check fills in reach them as well; an
+        /// emptied box leaves its condition null, as a new set of conditions has it.
         /// </summary>
         private void bindConditions()
         {
@@ -576,7 +577,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
             foreach (var text in texts)
             {
-                text.Key.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding(text.Value) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
+                text.Key.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding(text.Value) { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged, TargetNullValue = string.Empty });
             }
 
             ioNengappi1From.SetBinding(DatePicker.SelectedDateProperty, "NENGAPI_1_FROM");
@@ -590,7 +591,7 @@ namespace K_ESCOMPASS_CLIENT.View
             };
             foreach (var dateText in dateTexts)
             {
-                dateText.Key.SetBinding(DatePicker.TextProperty, new System.Windows.Data.Binding(dateText.Value) { Mode = System.Windows.Data.BindingMode.TwoWay });
+                dateText.Key.SetBinding(DatePicker.TextProperty, new System.Windows.Data.Binding(dateText.Value) { Mode = System.Windows.Data.BindingMode.TwoWay, TargetNullValue = string.Empty });
             }
         }
 
