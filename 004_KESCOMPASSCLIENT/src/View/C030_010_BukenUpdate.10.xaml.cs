@@ -683,7 +683,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// Gives a grid that the Build* methods fill without rows or columns its rows and columns:
-        /// the children, in the order they were added, fill rows of equal cells; a child that is no
+        /// the children, in the order they were added, fill rows of equal cells (a caption does not
+        /// take a row's last cell, so that the box after it stands beside it); a child that is no
         /// caption, box, combo, date or button (the tab control, a sheet, a dock manager, a scroll
         /// box, a group, an inner grid) takes a row of its own across the grid, with the height
         /// left over. A tab's grid is put in a scroll box, so that each of its rows can be reached.
@@ -696,7 +697,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 bool wide = !(child is System.Windows.Controls.Label || child is System.Windows.Controls.TextBox || child is System.Windows.Controls.ComboBox
                     || child is System.Windows.Controls.Primitives.ButtonBase || child is DatePicker);
-                if (wide || col == columns)
+                if (wide || col == columns || (child is System.Windows.Controls.Label && col == columns - 1 && columns > 1))
                 {
                     grid.RowDefinitions.Add(new RowDefinition { Height = wide ? new GridLength(1, GridUnitType.Star) : GridLength.Auto });
                     row++;
