@@ -79,6 +79,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
 
         /// <summary>
         /// 新規世代名称が区分の新規世代リストに無ければ追加し、select が true ならそれを選択する
+        /// (新規世代は番号を持たず(null)、名称で送られる。番号はすべてのマスタで一つの連番のため、サーバーが付ける)
         /// </summary>
         public Task AddNewItemIfNeeded(string sedaiNm, bool select, MASTER_KBN kbn)
         {
@@ -86,7 +87,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             var item = list.FirstOrDefault(x => x.SEDAI_NM == sedaiNm);
             if (item == null)
             {
-                item = new UdtSedaiRet { MASTER_KBN = (int)kbn, SEDAI_NM = sedaiNm, SEDAI_NO = (list.Max(x => x.SEDAI_NO) ?? 0) + 1, SHITEN_CD = SelectedNewShitenCd };
+                // 番号の無い新規世代は一つだけ(前に付けた新規名称は置き換える)
+                list.RemoveAll(x => x.SEDAI_NO == null);
+                item = new UdtSedaiRet { MASTER_KBN = (int)kbn, SEDAI_NM = sedaiNm, SEDAI_NO = null, SHITEN_CD = SelectedNewShitenCd };
                 list.Add(item);
                 SetNewSedaiList(kbn, new ObservableCollection<UdtSedaiRet>(list));
             }
