@@ -357,6 +357,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
+            // 見積作成からの表示の場合、最初に物件の世代で建築工程を初期化する(初期化済みになりツリーを選択できる)
+            if (this.dispKbn == DISP_KBN.INPUT_MITSUMORI && !this.IsInitedFlg && !await this.initKenchikuKoutei())
+            {
+                return false;
+            }
+
             if (!await this.settingSedaiComboAsync())
             {
                 return false;

@@ -286,6 +286,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<Boolean> InitMstTekiyo()
         {
+            // 見積作成からの表示の場合、最初に物件の世代で検索条件を設定する(初期化済みになりツリーを選択できる)
+            if (this.dispKbn == DISP_KBN.INPUT_MITSUMORI && !this.IsInitedFlg && await this.GetShentakuCombo() == false) return false;
+
             // メインツリーの世代コンボボックス設定
             if (await this.settingSedaiComboAsync() == false) return false;
 
@@ -297,6 +300,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 「脱・ACCESS」ファイルのインポート先が「摘要マスタ」にしか見えなかったので 進捗画面を回避する
             this.getTreeData();
+
+            // 見積作成からの表示の場合、見積の科目のツリー要素を選択する
+            if (this.dispKbn == DISP_KBN.INPUT_MITSUMORI) this.selectTreeNode();
 
             return true;
         }
