@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         //登録ボタンを押下されたときの追記・修正処理を実行する共通メソッド
-        private async Task<bool> writeMstData(IEnumerable<UdtMstRomuTankaB> updateDataList)
+        private async Task<bool> updateMstData(IEnumerable<UdtMstRomuTankaB> updateDataList)
         {
             //データ送信処理
             var httpClient = EsHttpClient.Instance;

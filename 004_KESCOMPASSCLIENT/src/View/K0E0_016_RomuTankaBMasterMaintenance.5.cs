@@ -41,6 +41,23 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
+        private async Task<bool> writeMstData(IEnumerable<UdtMstRomuTankaB> updateDataList)
+        {
+            // Sends the whole list in a single request. Only an ERROR status is treated as
+            // failure, and any other status counts as success.
+            var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstRomuTankaB.svc/WriteMstRomuTankaB", updateDataList);
+
+            // 取得したSTATUSから
+            var _serviceResult = ServiceUtility.GetStatus(response);
+
+            // 異常の場合は処理終了
+            if ((ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B), _serviceResult) == ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B.ERROR)
+            {
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>
         /// エクセルデータ取込み処理
         /// </summary>

@@ -3,8 +3,8 @@
 // (piece .2.xaml.cs, the first commit's ExecuteLoadedProcess); getShumokuList/getKamokuList repeat getMstShumoku/getMstKamoku
 // (piece .4) and getMstRomuTankaB repeats getMstData (piece .4, K0E0_MstRomuTankaB.svc/GetMstRomuTankaBList), which
 // GetMasterData calls. From piece .2.cs (KESCOMPASSMstMtService): UpdateMasterData and writeMstData repeat UpdateMasterData
-// and writeMstData (piece .4). From piece .2.xaml.cs: getMstSedaiKanriDetailList (EsHttpClient.Communicate) repeats the one
-// GetMasterData calls. From piece .5: writeMstData (K0E0_MstRomuTankaB.svc/WriteMstRomuTankaB) repeats writeMstData (piece .4).
+// (piece .4) and writeMstData (piece .5). From piece .2.xaml.cs: getMstSedaiKanriDetailList (EsHttpClient.Communicate) repeats the one
+// GetMasterData calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -270,22 +270,5 @@ namespace K_ESCOMPASS_CLIENT.View
 			/* 世代管理マスタ Select情報作成 End */
 			return selectedMstSedaiKanriDetailList;
 		}
-
-        private async Task<bool> writeMstData(IEnumerable<UdtMstRomuTankaB> updateDataList)
-        {
-            // Sends the whole list in a single request. Only an ERROR status is treated as
-            // failure, and any other status counts as success.
-            var response = await EsHttpClient.Instance.SendRequestAsync(this, "K0E0_MstRomuTankaB.svc/WriteMstRomuTankaB", updateDataList);
-
-            // 取得したSTATUSから
-            var _serviceResult = ServiceUtility.GetStatus(response);
-
-            // 異常の場合は処理終了
-            if ((ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B)Enum.Parse(typeof(ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B), _serviceResult) == ServiceStatusConstant.K0E0_MST_ROMU_TANKA_B.ERROR)
-            {
-                return false;
-            }
-            return true;
-        }
     }
 }
