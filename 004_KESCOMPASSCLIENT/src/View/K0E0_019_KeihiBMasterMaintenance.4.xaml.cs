@@ -209,7 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //1.世代始動日の取得
             IEnumerable<UdtMstSedaiKanriDetail> udtMstSedaiKanriDetail
-                = await getMstSedaiKanriDetailList();
+                = await GetMstSedaiKanriDetailList();
 
             //世代管理詳細が取得できなかった場合
             if (0 >= udtMstSedaiKanriDetail.Count())
