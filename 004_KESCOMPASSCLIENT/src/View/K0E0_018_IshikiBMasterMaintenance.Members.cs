@@ -42,9 +42,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             UdtMeishoTekiyoTree node = selectedTree?.Tree;
-            IEnumerable<UdtMstIshikiB> rows = mstIshikiBEdit.Where(m => node == null || node.MEISHO_CD == null
-                || (m.MEISHO_CD == node.MEISHO_CD && (node.TEKIYO_CD == null || m.TEKIYO_CD == node.TEKIYO_CD)));
-            this.masterSpread.ItemsSource = node == null || node.MEISHO_CD == null ? mstIshikiBEdit : new ObservableCollection<UdtMstIshikiB>(rows);
+            // ノードの下では編集用一覧そのものを絞り込んだビューを見せる(追加・削除した行は編集用一覧に入り、保存で送られる)
+            this.masterSpread.ItemsSource = node == null || node.MEISHO_CD == null ? (System.Collections.IEnumerable)mstIshikiBEdit
+                : new System.Windows.Data.ListCollectionView(mstIshikiBEdit) { Filter = o => ((UdtMstIshikiB)o).MEISHO_CD == node.MEISHO_CD && (node.TEKIYO_CD == null || ((UdtMstIshikiB)o).TEKIYO_CD == node.TEKIYO_CD) };
             this.masterSpread.Locked = node == null || node.TEKIYO_CD == null || this.myMode != WindowMode.WRITE;
         }
 
