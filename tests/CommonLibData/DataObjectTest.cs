@@ -16,6 +16,18 @@ namespace Tests.CommonLibData
     public class DataObjectTest
     {
         [Fact]
+        public void MasterImportNewGenerationIsSentByNameWithNoNumber()
+        {
+            // B010_023's 新規: the new generation goes to the server with no number (romuTankaSedai null) and its name
+            var vm = new VmMasterTorikomiMenu { RomuTankaListNew = new List<UdtSedaiRet> { new UdtSedaiRet { MASTER_KBN = 5, SEDAI_NO = 12, SEDAI_NM = "R12" } } };
+
+            vm.AddNewItemIfNeeded("NEW", true, VmMasterTorikomiMenu.MASTER_KBN.ROMU_TANKA).Wait();
+
+            Assert.Null(vm.RomuTankaSelectedValue);
+            Assert.Equal("NEW", vm.RomuTankaListNew.Single(x => x.SEDAI_NO == vm.RomuTankaSelectedValue).SEDAI_NM);
+        }
+
+        [Fact]
         public void InputSettingsTickedAfterLoadIsMarkedForSaving()
         {
             // E030_010's load: the settings read into the view model, then ChangeFlag cleared; its OK saves only when ChangeFlag
