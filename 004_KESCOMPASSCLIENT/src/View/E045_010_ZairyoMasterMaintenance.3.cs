@@ -40,8 +40,9 @@ namespace K_ESCOMPASS_CLIENT.View
         async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
         {
             // Every fetch here follows the same pattern: a non-AT_999 status with a non-null body
-            // succeeds; otherwise a master-fetch error is shown and the window closes.
-            using (EsHttpClient _httpClient = EsHttpClient.Instance)
+            // succeeds; otherwise a master-fetch error is shown and the window closes. The shared
+            // client is not disposed, as every other caller of EsHttpClient.Instance uses it.
+            EsHttpClient _httpClient = EsHttpClient.Instance;
             {
                 using (var response = await _httpClient.SendRequestAsync(this, "K0B0_MstSedaiKanri.svc/GetMstSedaiKanriDetailList"))
                 {
@@ -72,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         async Task<bool> GetMstKenMeisho()
         {
-            using (EsHttpClient _httpClient = EsHttpClient.Instance)
+            EsHttpClient _httpClient = EsHttpClient.Instance;
             {
                 // The selected generation is cast straight to int; a null SelectedValue throws
                 // NullReferenceException here, before any request is sent.
@@ -109,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         async Task<bool> GetMasterKamokuList()
         {
-            using (EsHttpClient _httpClient = EsHttpClient.Instance)
+            EsHttpClient _httpClient = EsHttpClient.Instance;
             {
                 #region パラメータ設定
                 WsMstShumokuKamokuSaimokuKey _wsParam = new WsMstShumokuKamokuSaimokuKey();
@@ -155,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         async Task<bool> GetMasterShumokuKamokuSaimokuTreeData()
         {
-            using (EsHttpClient _httpClient = EsHttpClient.Instance)
+            EsHttpClient _httpClient = EsHttpClient.Instance;
             {
                 #region パラメータ設定
                 WsMstShumokuKamokuSaimokuKey _wsParam = new WsMstShumokuKamokuSaimokuKey();
