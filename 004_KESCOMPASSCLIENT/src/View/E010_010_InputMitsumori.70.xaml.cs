@@ -1,4 +1,4 @@
-﻿using System;
+using System;
 using System.Windows;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using GrapeCity.Windows.SpreadGrid;

@@ -1,4 +1,4 @@
-﻿using GrapeCity.Windows.SpreadGrid;
+using GrapeCity.Windows.SpreadGrid;
 using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common;
 using K_ESCOMPASS_CLIENT_LIB;
