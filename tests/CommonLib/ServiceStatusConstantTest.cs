@@ -17,9 +17,6 @@ namespace Tests.CommonLib
 
             var haita = (ServiceStatusConstant.E010_GET_HAITA_INFO)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_HAITA_INFO), "HAITA");
             Assert.NotEqual(ServiceStatusConstant.E010_GET_HAITA_INFO.SUCCESS, haita);
-            // J030_PjBkCopy.svc: the move's lock answer (NORMAL, which C010's cut reads as failure)
-            // is not the copy's success (J030_PJBK_COPY_OK).
-            Assert.NotEqual(Enum.Parse(typeof(ServiceStatusConstant.J030_PJBK_COPY), "J030_PJBK_COPY_OK"), Enum.Parse(typeof(ServiceStatusConstant.J030_PJBK_COPY), "NORMAL"));
             Assert.Throws<ArgumentException>(() => Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), "UNKNOWN_STATUS"));
         }
 

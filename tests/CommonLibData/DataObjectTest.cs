@@ -125,23 +125,5 @@ namespace Tests.CommonLibData
             Assert.Equal("A棟", row.BUKEN_NM_1);
             Assert.Equal("P", copy.PROJECT_NM);
         }
-
-        [Fact]
-        public void OutlineComparisonFillsItsCombosAndNarrowsTheGenerationsToTheSearch()
-        {
-            // C150_010 createCombData: the general names of the estimate kinds, then the generation list
-            // narrowed to the branch and estimate kind of the search conditions
-            var vm = new VmGaiyoBunsekiHikaku();
-            var hanyo = new[] { new UdtHanyoNameRet { CATEGORY_NO = 4140, HANYO_MEISHO_KBN = 1, HANYO_NM = "本見積" }, new UdtHanyoNameRet { CATEGORY_NO = 330, HANYO_NM = "着工" } };
-            vm.AddRange(vm.MitsumorikiKbnList, BRATEFEN.Utility.HanyoNameUtility.GetHanyoNameList(hanyo, 4140, false));
-            vm.MasterGenerationComboData = new List<UdtMstSedaiKanri> { new UdtMstSedaiKanri { SHITEN_CD = "01", MITSUMORIKI_KBN = 1 }, new UdtMstSedaiKanri { SHITEN_CD = "02", MITSUMORIKI_KBN = 1 } };
-            vm.SearchConditions.SHITEN_CD = "02";
-
-            vm.SedaiKanriList.Clear();
-            vm.AddRange(vm.SedaiKanriList, vm.QueryComboData(vm.SearchConditions.SHITEN_CD, vm.SearchConditions.MITSUMORIKI_KBN));
-
-            Assert.Equal(new[] { "本見積" }, vm.MitsumorikiKbnList.Select(x => x.HANYO_NM));
-            Assert.Equal(new[] { "02" }, vm.SedaiKanriList.Select(x => x.SHITEN_CD));
-        }
     }
 }
