@@ -3674,10 +3674,10 @@ namespace K_ESCOMPASS_CLIENT.Model
             UP_CELL_COPY = 3,
 
             /// <summary>内訳メインコピー</summary>
-            COPY_UMAIN = 4,
+            COPY_UMAIN = COPY,
 
             /// <summary>内訳メイン切取り</summary>
-            CUT_UMAIN = 5,
+            CUT_UMAIN = CUT,
 
             /// <summary>備考コピー</summary>
             COPY_BIKO = 6,
