@@ -22,50 +22,19 @@ namespace K_ESCOMPASS_CLIENT
         }
 
         /// <summary>
-        /// 明細情報から明細ビューを作って一覧に加えます。
+        /// 明細情報の行を描き直しに加えます: 行は見積データ制御の産出（Output）が計算機の明細から今の表示形式で作り直すので、一覧には足さず、今その明細を出している行を返します（無い時はnull）。
         /// </summary>
         public static VmMeisaiView AddData(this ObservableCollection<VmMeisaiView> views, UdtIOMeisaiInf meisai, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo, long? oyaMeisaiNo)
         {
-            // 既に出ている明細の行は足さない（描き直しが同じ行を二度出さない）
-            var shown = System.Linq.Enumerable.FirstOrDefault(views, A => A.MeisaiKihon == meisai);
-            if (shown != null) { return shown; }
-            // 行の管理項目は見積データ制御の明細ビューの作成（CreateMeisaiViewBySingle）と同じ: 管理No は明細No（無い時は仮No）
-            var view = new VmMeisaiView
-            {
-                KanriRowState = "D",
-                KanriNo = meisai.MEISAI_NO ?? meisai.KARI_MEISAI_NO,
-                KanriRowEdaban = 0,
-                KanriRowType = meisai.KARAGYO_FLG != true ? "M" : null,
-                RowHeightCount = new System.Collections.Generic.Dictionary<int?, int>(),
-                MeisaiKihon = meisai,
-                MeisaiInf = meisai,
-                OyaUchiwakeNo = oyaUchiwakeNo ?? oyaKariUchiwakeNo,
-                OyaMeisaiNo = oyaMeisaiNo?.ToString(),
-            };
-            views.Add(view);
-            return view;
+            return views == null ? null : System.Linq.Enumerable.FirstOrDefault(views, A => A.MeisaiKihon == meisai);
         }
 
         /// <summary>
-        /// 内訳情報から内訳ビューを作って一覧に加えます。
+        /// 内訳情報の行を描き直しに加えます: 行は見積データ制御の産出（Output）が計算機の内訳から今の表示形式で作り直すので、一覧には足さず、今その内訳を出している行を返します（無い時はnull）。
         /// </summary>
         public static VmUchiwakeView AddData(this ObservableCollection<VmUchiwakeView> views, UdtIOUchiwakeInf uchiwake, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo)
         {
-            // 既に出ている内訳の行は足さない（描き直しが同じ行を二度出さない）
-            var shown = System.Linq.Enumerable.FirstOrDefault(views, A => A.UchiwakeKihon == uchiwake);
-            if (shown != null) { return shown; }
-            // 行の管理項目は内訳ビューの作成（createUchiwakeViewBySingle）と同じ: 管理No は内訳No（無い時は仮No）
-            var view = new VmUchiwakeView
-            {
-                KanriRowState = "D",
-                KanriNo = uchiwake.UCHIWAKE_NO ?? uchiwake.KARI_UCHIWAKE_NO,
-                KanriRowEdaban = 0,
-                KanriRowType = uchiwake.KARAGYO_FLG != true ? "M" : null,
-                RowHeightCount = new System.Collections.Generic.Dictionary<int?, int>(),
-                UchiwakeKihon = uchiwake,
-            };
-            views.Add(view);
-            return view;
+            return views == null ? null : System.Linq.Enumerable.FirstOrDefault(views, A => A.UchiwakeKihon == uchiwake);
         }
     }
 }

@@ -47,18 +47,26 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 表示中の区分の行をスプレッドに出し、新規入力行を画面だけの行として足す（resetNewRow: "N"の行が無い時だけ）
+        /// 表示中の区分の行を読込み（setMeisaiAndUchiwakeDataAsync）と同じに計算機のデータ（"D"の行を除く）から今の表示形式で作り直してスプレッドに出し、
+        /// 新規入力行を画面だけの行として足す（resetNewRow: "N"の行が無い時だけ）
         /// </summary>
         /// <param name="spreadViewModel">スプレッドに出している行</param>
         /// <param name="cntView">新規入力行の数（0の時は足さない）</param>
         /// <param name="yobiRow">予備行の数: 計算機に実の行を作るため足さない（空き行はresetNewRowのオプションが足す）</param>
         public void Output(IEnumerable spreadViewModel, int cntView, int? yobiRow)
         {
-            IEnumerable view = Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE ? (IEnumerable)UchiwakeView : MeisaiView;
-            if (view == null) { return; }
-            if (!ReferenceEquals(spreadViewModel, view))
+            Panel.spread.ItemsSource = null;
+            if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
             {
-                Panel.spread.ItemsSource = view;
+                Panel.UchiwakeView = GetUchiwakeView(ViewModel.ViewType.Value);
+                Panel.spread.ItemsSource = Panel.UchiwakeView;
+            }
+            else
+            {
+                // 親明細はパネルの親明細No（rebuildSpreadDataと同じ）
+                var oyaMeisai = MeisaiData.MeisaiList.FirstOrDefault(A => A.UPDATE_CD != "D" && A.MEISAI_NO == OyaMeisaiNo && A.KARI_MEISAI_NO == OyaKariMeisaiNo);
+                Panel.MeisaiView = GetMeisaiView(ViewModel.ViewType.Value, oyaMeisai);
+                Panel.spread.ItemsSource = Panel.MeisaiView;
             }
             if (cntView > 0)
             {

@@ -688,9 +688,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool> ResetAllPanelAsyncViewAfterAsync()
         {
-            return await Task<bool>.Run(() =>
+            return await this.Dispatcher.InvokeAsync(() =>
             {
-                // The check runs on a worker thread and reads panel state from there.
+                // The check reads the panels (IsEnabled), so it runs on the window's thread.
                 bool allView = ResetAllPanelAsyncViewAfter();
                 return allView;
             });

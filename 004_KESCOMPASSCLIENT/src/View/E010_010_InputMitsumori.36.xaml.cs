@@ -1353,7 +1353,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 (comRowGoKei, "IsRowGoKei"), (comRowKaiKei, "IsRowKaiKei"), (comRowSoKei, "IsRowSoKei"), (comRowDaiDaiKei5, "IsRowDaiDaiKei5"),
                 (comRowDaiDaiKei6, "IsRowDaiDaiKei6"), (comRowDaiDaiKei7, "IsRowDaiDaiKei7"), (comRowDaiDaiKei8, "IsRowDaiDaiKei8"),
                 (comRowDaiDaiKei9, "IsRowDaiDaiKei9"), (comRowSankoKei, "IsRowSankoKei"), (comConsumptionTax, "IsRowShohizei"),
-                (comRowRelationOff, "IsRowRelationOff"), (comRowKaiPage, "IsRowKaiPage"), (comNoNumber, "IsRowNoNumber") })
+                (comRowRelationOff, "IsRowRelationOff"), (comRowKaiPage, "IsRowKaiPage"), (comNoNumber, "IsRowNoNumber"),
+                (escMeisaiIchiranHyoji, "IsHyojiMeisaiIchiran"), (escNarabeKae, "IsNarabeKae") })
             {
                 tool.SetBinding(ToggleButton.IsCheckedProperty, new Binding(state) { Source = MitViewModel, Mode = BindingMode.TwoWay });
             }

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 明細一覧表示の切替に合わせてスプレッドの配置を作り直す
+        /// 明細一覧表示の切替: 求めるモードを IsMeisaiIchiran に入れ、明細一覧モードの出入り（ChangeMeisaiIchiranMode）をする
         /// </summary>
         /// <param name="panel">対象パネル</param>
         /// <param name="isHyojiMeisaiIchiran">明細一覧を表示するか</param>
@@ -30,7 +30,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             panel.ViewModel.IsHyojiMeisaiIchiran = isHyojiMeisaiIchiran;
-            panel.SetSpreadDesign();
+            if (this.MitViewModel.IsMeisaiIchiran != isHyojiMeisaiIchiran)
+            {
+                this.MitViewModel.IsMeisaiIchiran = isHyojiMeisaiIchiran;
+                this.ChangeMeisaiIchiranMode();
+            }
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     colCnt = spreadIndex.ColumnCount;
 
                     // Only grid columns whose header item name has an entry in ColumnInf and whose
-                    // cell type is ORDINARY take part; columns with no match drop out of the join
+                    // cell type is a number (enmCellType.Value) take part; columns with no match drop out of the join
                     // and are never summed.
                     var col = spread.Columns
                             .Join(
@@ -76,7 +76,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .Where(a =>
                                 a.A.Index >= colIdx &&
                                 a.A.Index < (colIdx + colCnt) &&
-                                a.B.Value.CellType == 2)
+                                a.B.Value.CellType == (int)E010_MitsumoriDataControl.enmCellType.Value)
                             .Select(a => a.A.Index)
                             .ToArray();
                     
@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .Where(a =>
                                 a.A.Index >= colIdx &&
                                 a.A.Index < (colIdx + colCnt) &&
-                                a.B.Value.CellType == 2)
+                                a.B.Value.CellType == (int)E010_MitsumoriDataControl.enmCellType.Value)
                             .Select(a => a.A.Index)
                             .ToArray();
 
@@ -144,10 +144,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         var uchiRow = spread.Rows[i].Tag as VmUchiwakeView;
                         if (uchiRow != null)
                         {
-                            // In view type 3, an "M" row with branch number 0 is checked against
+                            // In view types 2 and 3, an "M" row with branch number 0 is checked against
                             // the row below it, and that next row's attribute decides whether the
                             // row is counted; a next row that is not an item row skips this one.
-                            if (MitViewModel.ViewType == 3 && uchiRow.KanriRowType == "M" && uchiRow.KanriRowEdaban == 0)
+                            if (MitViewModel.ViewType >= 2 && uchiRow.KanriRowType == "M" && uchiRow.KanriRowEdaban == 0)
                             {
                                 var uchiItemRow = spread.Rows[i + 1].Tag as VmUchiwakeView;
                                 if (uchiItemRow == null)
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var meiRow = spread.Rows[i].Tag as VmMeisaiView;
                         if (meiRow != null)
                         {
-                            if (MitViewModel.ViewType == 3 && meiRow.KanriRowType == "M" && meiRow.KanriRowEdaban == 0)
+                            if (MitViewModel.ViewType >= 2 && meiRow.KanriRowType == "M" && meiRow.KanriRowEdaban == 0)
                             {
                                 // The bounds check keeps the lookahead to the next row from
                                 // running past the last row when the merged row is at the bottom

@@ -413,9 +413,18 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>移動可否</returns>
         private async Task<bool> moveMeisaiKaiso(bool direction)
         {
-            // The tree's UP case passes false and its DOWN case true; the level move itself is
-            // the panel's kaisoIdoAsync.
-            return await this.kaisoIdoAsync(direction == true ? K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.KAISO_IDO_KBN.DOWN : K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.KAISO_IDO_KBN.UP);
+            // The tree's UP case passes false and its DOWN case true. In a child detail level the
+            // previous or next detail of that level that has details under it is opened
+            // (SetMeisaiByOyaWsMeisaiNoAsync); with none, false lets the tree select its
+            // neighbouring node. The level move is the KaisoIdo command's own.
+            var oya = this.DataKbn != E010_MitsumoriCommon.DATA_KBN.MEISAI || (this.OyaMeisaiNo == null && this.OyaKariMeisaiNo == null) ? null
+                : this.MeisaiData.MeisaiList.FirstOrDefault(A => A.MEISAI_NO == this.OyaMeisaiNo && A.KARI_MEISAI_NO == this.OyaKariMeisaiNo);
+            if (oya == null) { return false; }
+            var siblings = this.MeisaiData.MeisaiList.Where(A => A.UPDATE_CD != "D" && A.OYA_MEISAI_NO == oya.OYA_MEISAI_NO && A.OYA_KARI_MEISAI_NO == oya.OYA_KARI_MEISAI_NO
+                && this.MeisaiData.MeisaiList.Any(C => C.UPDATE_CD != "D" && ((A.MEISAI_NO != null && C.OYA_MEISAI_NO == A.MEISAI_NO) || (A.KARI_MEISAI_NO != null && C.OYA_KARI_MEISAI_NO == A.KARI_MEISAI_NO))));
+            var next = direction ? siblings.Where(A => A.DISP_NO > oya.DISP_NO).OrderBy(A => A.DISP_NO).FirstOrDefault()
+                : siblings.Where(A => A.DISP_NO < oya.DISP_NO).OrderByDescending(A => A.DISP_NO).FirstOrDefault();
+            return next != null && await this.SetMeisaiByOyaWsMeisaiNoAsync(next);
         }
 
         /// <summary>

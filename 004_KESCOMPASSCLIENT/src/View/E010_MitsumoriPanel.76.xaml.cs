@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.DataControl.SetModifyFlg();
             await DataControl.DeleteRowAsync(spread, mode);
             this.spread.UpdateLayout();
-            this.RefreshSpread();
+            this.reDispMitsumori();
             this.DataControl.ClearModifyFlg();
         }
 
@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.DataControl.SetModifyFlg();
             await this.DataControl.DeleteRowMeisaiAll(spread);
             this.spread.UpdateLayout();
-            this.RefreshSpread();
+            this.reDispMitsumori();
             this.DataControl.ClearModifyFlg();
         }
 

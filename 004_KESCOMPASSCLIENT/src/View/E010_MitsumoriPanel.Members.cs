@@ -320,6 +320,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 見積を再表示する: 計算機の行でスプレッドを描き直し、パネルの見出しの値を出し直す
+        /// </summary>
+        private void reDispMitsumori()
+        {
+            this.rebuildSpreadData();
+            this.setPanelHeaderValue();
+        }
+
+        /// <summary>
         /// 子画面用情報格納: 開いている明細画面に選択行を伝える
         /// </summary>
         private void AddChildInfo()
