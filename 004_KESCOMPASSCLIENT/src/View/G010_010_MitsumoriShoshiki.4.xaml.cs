@@ -37,6 +37,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // from printsetei, so the grid order comes from DISP_NO only through this step.
             sortPrintSetei(misumoriPrintSeteiData);
 
+            // The option lists, the footer lists among them, and the general names the format
+            // lists are built from are read before the format is shown.
+            if (!(await SetItemValue()))
+            {
+                return false;
+            }
+
             //見積印刷設定
             //初期設定
             if (!(await CtrlSettings()))

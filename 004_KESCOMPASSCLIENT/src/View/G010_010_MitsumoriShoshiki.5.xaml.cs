@@ -31,6 +31,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void keep_SentakuMitsumoriNo()
         {
+            this.keepFooterShosai();
             //選択書式番号がなければ終了
             if (this.choiceShoshikiNo == null)
             {

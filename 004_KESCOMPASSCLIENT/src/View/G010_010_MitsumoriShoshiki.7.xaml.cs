@@ -60,6 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             try
             {
+                this.keepFooterShosai();
                 //チェック処理
                 if (this.inputCheck() == false)
                 {

@@ -126,8 +126,35 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="mstPrintSeteiTag">表示する書式の印刷設定</param>
         private void showPtrSetteiChanged(UdtMstPrintSetei mstPrintSeteiTag)
         {
+            this.keepFooterShosai();
             this.DataContext = mstPrintSeteiTag;
+            // The footer mode combos have now refilled the detail lists; the detail kind, or the
+            // text when there is none, is shown from the format.
+            this.leftShosaiFooter.SelectedValue = mstPrintSeteiTag.UCHI_FOOTER_LEFT_DETAIL_KBN;
+            this.midShosaiFooter.SelectedValue = mstPrintSeteiTag.UCHI_FOOTER_CENTER_DETAIL_KBN;
+            this.rightShosaiFooter.SelectedValue = mstPrintSeteiTag.UCHI_FOOTER_RIGHT_DETAIL_KBN;
+            if (mstPrintSeteiTag.UCHI_FOOTER_LEFT_DETAIL_KBN == null) this.leftShosaiFooter.Text = mstPrintSeteiTag.UCHI_FOOTER_LEFT_MONGON;
+            if (mstPrintSeteiTag.UCHI_FOOTER_CENTER_DETAIL_KBN == null) this.midShosaiFooter.Text = mstPrintSeteiTag.UCHI_FOOTER_CENTER_MONGON;
+            if (mstPrintSeteiTag.UCHI_FOOTER_RIGHT_DETAIL_KBN == null) this.rightShosaiFooter.Text = mstPrintSeteiTag.UCHI_FOOTER_RIGHT_MONGON;
             this.setGroupPrintControl();
+        }
+
+        /// <summary>
+        /// 表示中の書式へフッタ詳細の区分を書き戻し、区分がなければ入力された文言を書き戻す
+        /// </summary>
+        private void keepFooterShosai()
+        {
+            UdtMstPrintSetei shown = this.DataContext as UdtMstPrintSetei;
+            if (shown == null)
+            {
+                return;
+            }
+            shown.UCHI_FOOTER_LEFT_DETAIL_KBN = (int?)this.leftShosaiFooter.SelectedValue;
+            shown.UCHI_FOOTER_CENTER_DETAIL_KBN = (int?)this.midShosaiFooter.SelectedValue;
+            shown.UCHI_FOOTER_RIGHT_DETAIL_KBN = (int?)this.rightShosaiFooter.SelectedValue;
+            if (shown.UCHI_FOOTER_LEFT_DETAIL_KBN == null && this.leftShosaiFooter.Text != (shown.UCHI_FOOTER_LEFT_MONGON ?? string.Empty)) shown.UCHI_FOOTER_LEFT_MONGON = this.leftShosaiFooter.Text;
+            if (shown.UCHI_FOOTER_CENTER_DETAIL_KBN == null && this.midShosaiFooter.Text != (shown.UCHI_FOOTER_CENTER_MONGON ?? string.Empty)) shown.UCHI_FOOTER_CENTER_MONGON = this.midShosaiFooter.Text;
+            if (shown.UCHI_FOOTER_RIGHT_DETAIL_KBN == null && this.rightShosaiFooter.Text != (shown.UCHI_FOOTER_RIGHT_MONGON ?? string.Empty)) shown.UCHI_FOOTER_RIGHT_MONGON = this.rightShosaiFooter.Text;
         }
 
         /// <summary>
