@@ -58,7 +58,7 @@ namespace GC_CLIENT_CUSTOM
         /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．
         /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列は元のままにする．
         /// </summary>
-        public void Paste()
+        public override void Paste()
         {
             string text = Clipboard.ContainsText() ? Clipboard.GetText() : null;
             if (string.IsNullOrEmpty(text)) { return; }

@@ -15,7 +15,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public static readonly RoutedCommand RemoveFilter = new RoutedCommand("RemoveFilter", typeof(SpreadGridCommands));
     }
 
-    /// <summary>The grid's edit commands: beginning, committing and cancelling run the grid's edit steps.</summary>
+    /// <summary>The grid's edit commands: beginning, committing, cancelling and pasting run the grid's edit steps.</summary>
     public class EditCommands
     {
         internal EditCommands(GcSpreadGrid grid)
@@ -25,13 +25,14 @@ namespace GrapeCity.Windows.SpreadGrid
             CommitRowEdit = new EditCommand(() => grid.CommitRowEdit());
             CancelCellEdit = new EditCommand(grid.CancelEdit);
             CancelRowEdit = new EditCommand(grid.CancelEdit);
+            Paste = new EditCommand(grid.Paste);
         }
 
         public ICommand BeginEdit { get; }
         public ICommand Clear { get; } = new RoutedCommand();
         public ICommand Cut { get; } = new RoutedCommand();
         public ICommand Copy { get; } = new RoutedCommand();
-        public ICommand Paste { get; } = new RoutedCommand();
+        public ICommand Paste { get; }
         public ICommand CommitCellEdit { get; }
         public ICommand CommitRowEdit { get; }
         public ICommand CancelCellEdit { get; }

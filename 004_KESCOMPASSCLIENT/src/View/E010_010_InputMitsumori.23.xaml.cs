@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					// canPasteCellUpper indexes Rows[rowIdx - 1], so passing RowIndex + 1 tests
 					// this cell as the target of a paste from the row it sits on; the source row
 					// is the one checked for validity.
-					if (!canPasteCellUpper(c.Position.RowIndex + 1, System.Convert.ToInt32(c.Position.ColumnName)))
+					if (!canPasteCellUpper(c.Position.RowIndex + 1, c.Position.Column))
 					{
 						continue;
 					}
@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					{
 						shousaiDetail = await ClientService.GetInstance().NewMitsumoriRecordShousai(copyObj);
 					}
-					int value = System.Convert.ToInt32(c.Position.ColumnName);
+					int value = c.Position.Column;
 					DObjMitsumoriColumnHeader info = E010_MitsumoriCommon.GetColumnHeaderInfo(c.Position.ColumnName);
 					// A column with neither a spot value nor a unit-price value configured takes
 					// no paste; the style chosen below depends on which of the two is non-zero.
@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				}
 				foreach (Cell c in r.Cells)
 				{
-					if (!canPasteCellUpper(c.Position.RowIndex + addendum, System.Convert.ToInt32(c.Position.ColumnName)))
+					if (!canPasteCellUpper(c.Position.RowIndex + addendum, c.Position.Column))
 					{
 						continue;
 					}
@@ -230,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						{
 							shousaiDetail = await ClientService.GetInstance().NewMitsumoriRecordShousai(copyObj);
 						}
-						int value = System.Convert.ToInt32(c.Position.ColumnName);
+						int value = c.Position.Column;
 						DObjMitsumoriColumnHeader info = E010_MitsumoriCommon.GetColumnHeaderInfo(c.Position.ColumnName);
 						if (FunctionCommon.IsEmpty(ActivePanel.ColumnInf[info.ItemName].InputSpot) && FunctionCommon.IsEmpty(ActivePanel.ColumnInf[info.ItemName].InputTanka))
 						{
@@ -260,7 +260,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					else
 					{
 						// Breakdown-level rows paste both styles 1 and 2 into every allowed cell.
-						int value2 = System.Convert.ToInt32(c.Position.ColumnName);
+						int value2 = c.Position.Column;
 						ePanel.Spread.InsertCell(1, value2, c.Position.RowIndex, false, false);
 						ePanel.Spread.InsertCell(2, value2, c.Position.RowIndex, false, false);
 					}
