@@ -121,10 +121,9 @@ namespace SYMETEC_CLIENT_CUSTOM
             {
                 return;
             }
-            // Callers set IsSelected (and so expand the path) just before; the layout pass makes
-            // the containers of newly expanded levels exist.
+            // 閉じた階層のノードはTreeViewItemが未生成のため、ノードまでの階層を開いて生成する
             this.UpdateLayout();
-            TreeViewItem item = this.FindContainer(this, node);
+            TreeViewItem item = this.FindContainer(this, node) ?? this.ExpandToContainer(this, node);
             if (item != null)
             {
                 item.BringIntoView();
@@ -141,6 +140,29 @@ namespace SYMETEC_CLIENT_CUSTOM
             // not run again for the revert.
             if (this.isSelectedCanceling) { e.Handled = true; }
             base.OnSelectedItemChanged(e);
+        }
+
+        /// <summary>
+        /// ノードのTreeViewItemを、子を持つノードを開きながら探す(ノードを含まない階層は元の開閉に戻す)
+        /// </summary>
+        private TreeViewItem ExpandToContainer(ItemsControl parent, object node)
+        {
+            foreach (object child in parent.Items)
+            {
+                if (parent.ItemContainerGenerator.ContainerFromItem(child) is TreeViewItem childItem && childItem.Items.Count > 0)
+                {
+                    bool expanded = childItem.IsExpanded;
+                    childItem.IsExpanded = true;
+                    this.UpdateLayout();
+                    TreeViewItem result = this.FindContainer(childItem, node) ?? this.ExpandToContainer(childItem, node);
+                    if (result != null)
+                    {
+                        return result;
+                    }
+                    childItem.IsExpanded = expanded;
+                }
+            }
+            return null;
         }
 
         /// <summary>

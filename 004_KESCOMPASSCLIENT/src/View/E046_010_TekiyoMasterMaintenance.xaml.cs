@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (await this.getMasterMainteTree() == false) return false;
 
             // 「脱・ACCESS」ファイルのインポート先が「摘要マスタ」にしか見えなかったので 進捗画面を回避する
-            this.getTreeData();
+            await this.getTreeData();
 
             // 見積作成からの表示の場合、見積の科目のツリー要素を選択する
             if (this.dispKbn == DISP_KBN.INPUT_MITSUMORI) this.selectTreeNode();
