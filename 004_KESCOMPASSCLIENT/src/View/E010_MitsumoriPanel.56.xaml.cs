@@ -476,7 +476,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 //明細不足列追加
                 this.DataControl.InsertMissingRow(udtMeisai);
             }
-            else
+            // A detail node's top level has no parent detail and no breakdown calculator: its rows come from Output alone.
+            else if (this.UchiwakeData != null)
             {
                 //ビューデータの内訳
                 foreach (var uchiwake in this.UchiwakeData.UchiwakeList)
