@@ -16,11 +16,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The list of user-colored cell positions starts empty each time the panel loads.
             userColorChangedPos = new List<Tuple<int, int>>();
-            // The column-pattern combo in the header is found once the panel is laid out.
-            if (hyojiRetsu == null && ColumnPattern != null)
-            {
-                SetPatternComboBox();
-            }
         }
 
         private void control_IsKeyboardFocusWithinChanged(object sender, DependencyPropertyChangedEventArgs e)

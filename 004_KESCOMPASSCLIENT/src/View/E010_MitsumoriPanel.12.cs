@@ -688,6 +688,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.uchiwakeTree.IsEnabled = true;
                     this.IsTreeChanging = false;
                     this.Win.ResetAllPanelAsyncViewAfter();
+
+                    if (hyojiRetsuPanel == null)
+                    {
+                        this.SetPatternComboBox();
+                    }
                     switch (this.DataKbn)
                     {
                         // 内訳データの場合

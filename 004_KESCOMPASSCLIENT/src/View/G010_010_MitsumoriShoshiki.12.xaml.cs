@@ -405,7 +405,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //一覧取得
                 IEnumerable<UdtIOHyoshiList> rethyoshi = await GetHyoshiList(bukenNo.Value);
 
-                ioHyoshiList = rethyoshi;
+                ioHyoshiList = rethyoshi ?? Enumerable.Empty<UdtIOHyoshiList>();
 
                 //一覧画面表示
                 hyoshiList.Add(new UdtHanyoNameRet());
