@@ -88,6 +88,7 @@ namespace GC_CLIENT_CUSTOM
                 }
                 for (int r = 0; r < values.Length && row + r < RowCount; r++)
                 {
+                    if (Cells[row + r, col].InheritedLocked) { continue; }
                     Cells[row + r, col].Value = c < values[r].Length ? values[r][c] : null;
                 }
             }

@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's data fields (GrapeCity.WPF.SpreadGrid): where a column takes its
 // cell values from the row's data item.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Globalization;
@@ -64,7 +65,8 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
-        // Walks the binding's dotted path down from the item to the last property.
+        // Walks the binding's dotted path down from the item to the last property; a step `Name[n]` takes
+        // the entry n of the list or the int-keyed dictionary.
         private object Resolve(object item, out PropertyInfo property)
         {
             property = null;
@@ -76,13 +78,19 @@ namespace GrapeCity.Windows.SpreadGrid
             object owner = item;
             for (int i = 0; i < names.Length; i++)
             {
-                property = owner.GetType().GetProperty(names[i]);
-                if (property == null || i == names.Length - 1)
+                int bracket = names[i].IndexOf('[');
+                property = owner.GetType().GetProperty(bracket < 0 ? names[i] : names[i].Substring(0, bracket));
+                if (property == null || (i == names.Length - 1 && bracket < 0))
                 {
                     break;
                 }
                 owner = property.GetValue(owner, null);
-                if (owner == null)
+                if (bracket >= 0 && owner != null)
+                {
+                    int index = int.Parse(names[i].Substring(bracket + 1, names[i].Length - bracket - 2), CultureInfo.InvariantCulture);
+                    owner = owner is IDictionary ? ((IDictionary)owner)[index] : ((IList)owner)[index];
+                }
+                if (owner == null || i == names.Length - 1)
                 {
                     property = null;
                     break;

@@ -382,11 +382,11 @@ namespace GrapeCity.Windows.SpreadGrid
             SetActiveCell(position.Row, position.Column, select);
         }
 
-        /// <summary>New replaces the selection; the other types add the range to it.</summary>
+        /// <summary>Add, Append, AddRange and AddToSelection add the range to the selection; the other types replace it.</summary>
         public void Select(CellRange range, SelectionType type = SelectionType.New)
         {
-            if (type == SelectionType.New || type == SelectionType.Replace || type == SelectionType.Single
-                || type == SelectionType.ReplaceSelection)
+            if (type != SelectionType.Add && type != SelectionType.Append && type != SelectionType.AddRange
+                && type != SelectionType.AddToSelection)
             {
                 _selectedRanges.Clear();
             }

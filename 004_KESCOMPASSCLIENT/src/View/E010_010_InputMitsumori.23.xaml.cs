@@ -470,7 +470,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 			int value = System.Convert.ToInt32(inf.InputStyle);
 			// The value is written into the row above rowIdx, and focus then moves to that cell.
-			ActivePanel.Spread.InsertCell(value, System.Convert.ToInt32(pasteCell.Position.ColumnName), rowIdx - 1, false, false);
+			ActivePanel.Spread.InsertCell(value, pasteCell.Position.Column, rowIdx - 1, false, false);
 			await ActivePanel.CellsAdjust(new CellPosition(rowIdx - 1, pasteCell.Position.ColumnName), true, false, -1);
 			ActivePanel.ActiveCell.SetFocus();
 			ActivePanel.Spread.SetActiveCell(rowIdx - 1, pasteCell.Position.ColumnName, false);

@@ -158,16 +158,13 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 単価ロック解除前の貼付：貼付範囲の単価情報を控える（貼付後の PastedTankaAction が使う）
+        /// 単価ロック解除前の貼付後処理：貼付前に MakeTankaInfoList で控えた単価情報で、単位の消えた単価を戻す
         /// </summary>
         /// <param name="isSelfCopy">自パネルからのコピーか</param>
         /// <param name="totalColChanged">合計列が変わったか</param>
         public void WhileExecLockTanka(bool isSelfCopy, bool totalColChanged)
         {
-            if (this.spread.SelectedRanges.Count > 0)
-            {
-                this.MakeTankaInfoList(this.spread, this.spread.SelectedRanges[0]);
-            }
+            this.PastedTankaAction();
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// ShousaiDetail
         /// </summary>
-        public List<DObjMitsumoriShousaiDetail> ShousaiDetail { get; set; }
+        public List<DObjMitsumoriShousaiDetail> ShousaiDetail { get; set; } = new List<DObjMitsumoriShousaiDetail>();
 
         /// <summary>
         /// 内訳No
