@@ -36,15 +36,19 @@ namespace GrapeCity.Windows.SpreadGrid
             var row = item as DataRowView;
             if (row != null && Binding != null && Binding.Path != null && row.Row.Table.Columns.Contains(Binding.Path.Path))
             {
-                return row[Binding.Path.Path];
+                return Converted(row[Binding.Path.Path]);
             }
             PropertyInfo property;
             object owner = Resolve(item, out property);
-            return property == null ? null : property.GetValue(owner, null);
+            return Converted(property == null ? null : property.GetValue(owner, null));
         }
+
+        // As a binding does, a value read passes through the binding's converter, and a value written goes back through it.
+        private object Converted(object value) => Binding?.Converter == null ? value : Binding.Converter.Convert(value, typeof(object), Binding.ConverterParameter, CultureInfo.CurrentCulture);
 
         public override void SetValue(object item, object value)
         {
+            if (Binding?.Converter != null) { value = Binding.Converter.ConvertBack(value, typeof(object), Binding.ConverterParameter, CultureInfo.CurrentCulture); }
             var row = item as DataRowView;
             if (row != null && Binding != null && Binding.Path != null && row.Row.Table.Columns.Contains(Binding.Path.Path))
             {
