@@ -33,24 +33,24 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 列のセル型 (DObjMitsumoriColumnInf.CellType)
+        /// 列のセル型 (DObjMitsumoriColumnInf.CellType)。番号は createCellType と列のバインド（4 は PercentConverter）が読む番号
         /// </summary>
         private enum CellType : int
         {
             /// <summary>文字</summary>
-            Normal = 0,
+            Normal = 1,
             /// <summary>数値</summary>
-            Number = 1,
+            Number = 2,
             /// <summary>整数</summary>
-            Integer = 2,
+            Integer = 3,
             /// <summary>パーセント</summary>
-            Percent = 3,
+            Percent = 4,
             /// <summary>チェックボックス</summary>
-            CheckBox = 4,
+            CheckBox = 5,
             /// <summary>コンボボックス</summary>
-            ComboBox = 5,
+            ComboBox = 8,
             /// <summary>編集可能コンボボックス</summary>
-            ComboBoxEditable = 6,
+            ComboBoxEditable = 9,
         }
 
         /// <summary>

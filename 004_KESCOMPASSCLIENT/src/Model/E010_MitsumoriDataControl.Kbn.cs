@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         public enum enmCellType : int
         {
             /// <summary>値（数値）</summary>
-            Value = 1,
+            Value = 2,
         }
 
         /// <summary>文字認識の反映で規格（摘要）を入れた明細の仮明細No</summary>

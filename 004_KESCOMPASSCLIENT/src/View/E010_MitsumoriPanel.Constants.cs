@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private enum MitsumoriCellType : int
         {
             /// <summary>パーセント</summary>
-            PercentCell = 3,
+            PercentCell = 4,
             /// <summary>画像</summary>
             ImageCell = 7,
         }
