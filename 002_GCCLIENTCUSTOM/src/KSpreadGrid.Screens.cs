@@ -95,21 +95,14 @@ namespace GC_CLIENT_CUSTOM
         }
 
         /// <summary>
-        /// 指定セルに空セルを挿入する．列の指定行以降の値を1行下へずらし(最終行の値は消える)，上書き時は指定セルを空にするだけ．
-        /// 入力スタイル(1:単価，2:スポット)はセルのTagに保持し，moveToCellがtrueならそのセルをアクティブにする．
+        /// 指定セルに入力スタイル(1:単価，2:スポット)を設定する(セルのTagに保持)．moveToCellがtrueならそのセルをアクティブにする．
+        /// 呼び出し元は行を自分で追加し，先頭行からの各行・同じセルへスタイル1と2を続けて呼ぶので，列はずらさない．
+        /// 書き込む値はどのファイルも示さないので，セルの値は変えない．
         /// </summary>
         public void InsertCell(int style, int column, int row, bool isOverWrite, bool moveToCell)
         {
             if (row < 0 || row >= RowCount || column < 0 || column >= ColumnCount) { return; }
-            if (!isOverWrite)
-            {
-                for (int r = RowCount - 1; r > row; r--)
-                {
-                    Cells[r, column].Value = Cells[r - 1, column].Value;
-                }
-            }
             Cell cell = Cells[row, column];
-            cell.Value = null;
             cell.Tag = style;
             if (moveToCell) { SetActiveCell(row, column, true); }
         }
