@@ -234,7 +234,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // the cell that was active when the command started.
                         int row = panel.Spread.ActiveCell.Position.Row;
                         int column = panel.Spread.ActiveCell.Position.Column;
-                        await this.pasteCellUpperAsync(row, column);
+                        await this.pasteCellUpperAction(row, column);
                         break;
 
                     default:
