@@ -382,11 +382,11 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         /// <summary>セル種別</summary>
         public static class CELLTYPE
         {
-            // No file shows these values: numbered in order.
-            public const int PARSENT = 0;
-            public const int INTEGER = 1;
-            public const int THREE_STATUS = 2;
-            public const int IMAGE = 3;
+            // The estimate's column kinds (E010_MitsumoriColumn.CellType, MitsumoriCellType.ImageCell).
+            public const int PARSENT = 4;
+            public const int INTEGER = 3;
+            public const int THREE_STATUS = 5;
+            public const int IMAGE = 7;
         }
 
         /// <summary>外部システム区分</summary>
