@@ -21,11 +21,10 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             var mainIdx = GetMainRowEdaban();
             var currRow = GetViewRowUchiwake(idx);
-            // Max() throws InvalidOperationException when no row at or above idx matches;
-            // GetViewRowUpperIdxMeisai returns 0 in that case instead.
+            // With no row at or above idx matching, 0 is answered, as GetViewRowUpperIdxMeisai does.
             return UchiwakeView.Select((n, index) => new { index, n }).Where(r => r.index <= idx && r.n.KanriNo != currRow.KanriNo
                                                                                && r.n.KanriRowType != "T" && r.n.KanriRowEdaban == mainIdx)
-                                                       .Select(A => A.index).Max();
+                                                       .Select(A => A.index).DefaultIfEmpty(0).Max();
 
         }
         #endregion

@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// IsInputMethodEnabled
         /// </summary>
-        public bool? IsInputMethodEnabled { get; set; }
+        public bool? IsInputMethodEnabled { get; set; } = true;
 
         /// <summary>
         /// IsRequired
@@ -115,7 +115,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// Nullable
         /// </summary>
-        public bool? Nullable { get; set; }
+        public bool? Nullable { get; set; } = false;
 
         /// <summary>
         /// Path
