@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         /// <summary>
         /// IsInputMethodEnabled
         /// </summary>
-        public bool? IsInputMethodEnabled { get; set; } = true;
+        public bool? IsInputMethodEnabled { get; set; }
 
         /// <summary>
         /// IsRequired
