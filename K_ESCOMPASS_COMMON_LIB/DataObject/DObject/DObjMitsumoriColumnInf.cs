@@ -118,9 +118,10 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         public bool? Nullable { get; set; } = false;
 
         /// <summary>
-        /// Path
+        /// Path (the column table sets none: the column's name, the item name that column patterns hold)
         /// </summary>
-        public string Path { get; set; }
+        public string Path { get { return path ?? ColumnName; } set { path = value; } }
+        private string path;
 
         /// <summary>
         /// RendoColumn
