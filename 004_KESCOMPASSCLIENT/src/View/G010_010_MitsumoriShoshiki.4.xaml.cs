@@ -228,8 +228,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (OptionCode == ClientConstant.OPT_CODE.KADEN)
                     {
                         //ヘッダー使用するコンボボックス項目変更
-                        await Task.Run(() =>
-                        hedderComboSet());
+                        await hedderComboSet();
                     }
 
                     break;
@@ -481,7 +480,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     //備考勧奨の表示位置を変更
                     this.bikoSetsubiGrid.Children.Remove(this.bikoKentikuG);
                     if (!this.shitaGrid.Children.Contains(this.bikoKentikuG))
-                    this.shitaGrid.Children.Add(this.bikoKentikuG);
+                    {
+                        this.shitaGrid.Children.Add(this.bikoKentikuG);
+                    }
                     Grid.SetRow(this.bikoKentikuG, 0);
 
                     break;
