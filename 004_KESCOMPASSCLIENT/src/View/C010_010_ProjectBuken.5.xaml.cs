@@ -607,8 +607,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 OptionCode = (int)((App)Application.Current).OptionCode
             }).ConfigureAwait(true);
 
-            // The trash list is only read here (C050 shows it): the building grid keeps its rows, and
-            // no unit prices are computed for it.
             // 建物情報取得結果がnullなら終了
             if (res?.OutBukenDelDat == null)
             {
@@ -646,7 +644,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 削除予定建物フォルダに入っている建物情報をすべて削除し、建物情報レイアウトに変更する。
+        /// 削除予定建物フォルダに入っている建物情報を、C050 のごみ箱クリアですべて削除し、その結果を返す。
         /// </summary>
         private async Task<RESULT> clearTrashBoxAsync()
         {

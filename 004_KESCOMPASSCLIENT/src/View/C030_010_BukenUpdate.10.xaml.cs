@@ -770,17 +770,28 @@ namespace K_ESCOMPASS_CLIENT.View
             selectMitsumoriki.SelectionChanged += shitenMitsumoriki_SelectionChanged;
             bukenInf1.Children.Add(dChumonsha);
             bukenInf1.Children.Add(Chumonsha);
+            Chumonsha.SetBinding(KTextBox.TextProperty, "CHUMONSHA_NM");
             bukenInf1.Children.Add(ChumonshaCd);
+            ChumonshaCd.SetBinding(KTextBox.TextProperty, "CHUMONSHA_TOKUISAKI_CD");
             bukenInf1.Children.Add(hatyuNushi);
             bukenInf1.Children.Add(selectHatyuNushi);
+            bindCombo(selectHatyuNushi, "HANYO_NM", "HANYO_NM", "KENCHIKUNUSHI_NM");
             bukenInf1.Children.Add(ChumonToritsugi);
+            ChumonToritsugi.SetBinding(KTextBox.TextProperty, "CHUMONTORITSUGI_NM");
             bukenInf1.Children.Add(ChumonToritsugiCd);
+            ChumonToritsugiCd.SetBinding(KTextBox.TextProperty, "TORITSUGI_TOKUISAKI_CD");
             bukenInf1.Children.Add(kensetsuchi);
             bukenInf1.Children.Add(selectKensetsuchi);
+            bindCombo(selectKensetsuchi, "HANYO_NM", "HANYO_NM", "KENCHIKUCHI_NM");
             bukenInf1.Children.Add(dJuchuYoteiKingaku);
             bukenInf1.Children.Add(iJuchuYoteiKingaku);
             bukenInf1.Children.Add(dHachusaki);
             bukenInf1.Children.Add(Hachusaki);
+            // This box and the start and completion date boxes below pass each change on at once:
+            // the supplier lookups (HachusakiCD_LostFocus, the search), the day combos' handlers and
+            // koki_Click set their text in code, which a binding that waits for the box to lose
+            // focus would not pass on.
+            Hachusaki.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("HACHUSAKI_NM") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             bukenInf1.Children.Add(HachusakiCD);
             // LostFocus fires for any focus change, including a click on HachusakiKensaku just
             // below. A search click can therefore run both handlers, with the LostFocus handler
@@ -792,50 +803,67 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(iHachusakiBango);
             bukenInf1.Children.Add(kojiBasyo);
             bukenInf1.Children.Add(writeKojiBasyo);
+            writeKojiBasyo.SetBinding(KTextBox.TextProperty, "KOJIBASHO");
             bukenInf1.Children.Add(dKoshu);
             bukenInf1.Children.Add(ioKoshu);
             bukenInf1.Children.Add(kojiKubun);
             bukenInf1.Children.Add(selectKojiKubun);
+            bindCombo(selectKojiKubun, "HANYO_NM", "HANYO_NM", "KOJI_SHUBETSU_NM");
             bukenInf1.Children.Add(bukenTanto);
             bukenInf1.Children.Add(selectBukenTanto);
+            bindCombo(selectBukenTanto, "LOGIN_ID", "USER_NM", "BUKEN_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeBukenTanto);
             bukenInf1.Children.Add(sekeikubun);
             bukenInf1.Children.Add(selectSekeikubun);
+            bindCombo(selectSekeikubun, "HANYO_NM", "HANYO_NM", "SEKEI_KBN_NM");
             bukenInf1.Children.Add(sekeiJimusyo);
             bukenInf1.Children.Add(selectSekeiJimusyo);
+            bindCombo(selectSekeiJimusyo, "HANYO_NM", "HANYO_NM", "SEKEI_JIMUSHO_NM");
             bukenInf1.Children.Add(chakoNengapi);
             bukenInf1.Children.Add(writeChakoNen);
+            writeChakoNen.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("CHAKO_NEN") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             // intTextBox_KeyDown is shared by every integer-only box in the window. A change to it
             // affects all the year, month, day, count and ID inputs at once.
             writeChakoNen.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(chakoNen);
             bukenInf1.Children.Add(writeChakoTsuki);
+            writeChakoTsuki.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("CHAKO_TSUKI") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             writeChakoTsuki.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(chakoTsuki);
             bukenInf1.Children.Add(writeChakoHi);
+            writeChakoHi.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("CHAKO_NICHI") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             writeChakoHi.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(selectChakoHi);
+            bindCombo(selectChakoHi, "HANYO_MEISHO_KBN", "HANYO_NM", "CHAKO_NENGAPI_HYOGEN_KBN");
             // Only the day combos get a selection handler. The year and month boxes rely on the
             // key handler alone.
             selectChakoHi.SelectionChanged += selectChakoHi_SelectionChanged;
             bukenInf1.Children.Add(KokiKaishi);
+            KokiKaishi.SetBinding(KDatePicker.SelectedDateProperty, "KIKAN_KAISHI_DT");
             bukenInf1.Children.Add(syunkoNengapi);
             bukenInf1.Children.Add(writeSyunkoNen);
+            writeSyunkoNen.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("KANSEI_NEN") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             writeSyunkoNen.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(syunkoNen);
             bukenInf1.Children.Add(writeSyunkoTsuki);
+            writeSyunkoTsuki.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("KANSEI_TSUKI") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             writeSyunkoTsuki.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(syunkoTsuki);
             bukenInf1.Children.Add(writeSyunkoHi);
+            writeSyunkoHi.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("KANSEI_NICHI") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             writeSyunkoHi.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(selectSyunkoHi);
+            bindCombo(selectSyunkoHi, "HANYO_MEISHO_KBN", "HANYO_NM", "KANSEI_NENGAPI_HYOGEN_KBN");
             selectSyunkoHi.SelectionChanged += selectSyunkoHi_SelectionChanged;
             bukenInf1.Children.Add(KokiShuryo);
+            KokiShuryo.SetBinding(KDatePicker.SelectedDateProperty, "KIKAN_SHURYO_DT");
             bukenInf1.Children.Add(kojiKikan);
             bukenInf1.Children.Add(writeKojiKikanNen);
+            writeKojiKikanNen.SetBinding(KTextBox.TextProperty, "KOKI_KIKAN_NEN");
             writeKojiKikanNen.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(kojiKikanNen);
             bukenInf1.Children.Add(writeKojiKikanTsuki);
+            writeKojiKikanTsuki.SetBinding(KTextBox.TextProperty, "KOKI_KIKAN_TSUKI");
             writeKojiKikanTsuki.KeyDown += intTextBox_KeyDown;
             bukenInf1.Children.Add(kojiKikanTsuki);
             bukenInf1.Children.Add(koki);
@@ -869,19 +897,26 @@ namespace K_ESCOMPASS_CLIENT.View
             gridTokushuyoin.Children.Add(Tokoshuyoin15);
             bukenInf1.Children.Add(keteiKubun);
             bukenInf1.Children.Add(selectKeteiKubun);
+            bindCombo(selectKeteiKubun, "HANYO_MEISHO_KBN", "HANYO_NM", "SAGYOJOKYO_KBN");
             bukenInf1.Children.Add(nengapi);
             bukenInf1.Children.Add(nengapi1);
             bukenInf1.Children.Add(writeNengapi1);
+            writeNengapi1.SetBinding(KDatePicker.SelectedDateProperty, "NENGAPI_1");
             bukenInf1.Children.Add(Uriagebi);
+            Uriagebi.SetBinding(KDatePicker.SelectedDateProperty, "URIAGE_DT");
             bukenInf1.Children.Add(nengapi2);
             bukenInf1.Children.Add(writeNengapi2);
+            writeNengapi2.SetBinding(KDatePicker.SelectedDateProperty, "NENGAPI_2");
             bukenInf1.Children.Add(nengapi3);
             bukenInf1.Children.Add(writeNengapi3);
+            writeNengapi3.SetBinding(KDatePicker.SelectedDateProperty, "NENGAPI_3");
             bukenInf1.Children.Add(nengapi4);
             bukenInf1.Children.Add(writeNengapi4);
+            writeNengapi4.SetBinding(KDatePicker.SelectedDateProperty, "NENGAPI_4");
             bukenInf1.Children.Add(mitsumoriTanto);
             bukenInf1.Children.Add(mitsumoriKenchiku);
             bukenInf1.Children.Add(selectKenchiku);
+            bindCombo(selectKenchiku, "LOGIN_ID", "USER_NM", "KENCHIKU_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeKenchiku);
             bukenInf1.Children.Add(mitsumoriDenki);
             bukenInf1.Children.Add(selectDenki);
@@ -897,9 +932,11 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenInf1.Children.Add(writeKucho);
             bukenInf1.Children.Add(mitsumoriOther);
             bukenInf1.Children.Add(selectOther);
+            bindCombo(selectOther, "LOGIN_ID", "USER_NM", "SONOTA_TANTO_LOGIN_ID");
             bukenInf1.Children.Add(writeOther);
             bukenInf1.Children.Add(kuiSyubetsu);
             bukenInf1.Children.Add(selectKuiSyubetsu);
+            bindCombo(selectKuiSyubetsu, "HANYO_NM", "HANYO_NM", "KUIKO_SHUBETSU_NM");
             bukenInf1.Children.Add(gaibuGrade);
             bukenInf1.Children.Add(selectGaibuGrade);
             bindCombo(selectGaibuGrade, "HANYO_NM", "HANYO_NM", "GAIBU_GRADE_NM");
@@ -911,6 +948,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bindCombo(selectMasterSedai, "SEDAI_KANRI_NO", "SEDAI_KANRI_NM", "SEDAI_KANRI_NO");
             bukenInf1.Children.Add(masterTeiKake);
             bukenInf1.Children.Add(selectTeiKakeMaster);
+            bindCombo(selectTeiKakeMaster, "SEDAI_NO", "SEDAI_NM", "TEI_KAKERITSU_SEDAI_NO");
         }
 
         /// <summary>
@@ -923,14 +961,18 @@ namespace K_ESCOMPASS_CLIENT.View
 
             bukenInf2.Children.Add(seigaisanKbn);
             bukenInf2.Children.Add(selectkojiSyubetsu);
+            bindCombo(selectkojiSyubetsu, "HANYO_NM", "HANYO_NM", "SEIGAISAN_NM");
             bukenInf2.Children.Add(isBunsekiHikaku);
             bukenInf2.Children.Add(jutyuHoshiki);
             bukenInf2.Children.Add(selectJutyuHoshiki);
+            bindCombo(selectJutyuHoshiki, "HANYO_NM", "HANYO_NM", "NYUSATSU_HOSHIKI_NM");
             bukenInf2.Children.Add(jutyuKeishiki);
             bukenInf2.Children.Add(selectJutyuKeishiki);
+            bindCombo(selectJutyuKeishiki, "HANYO_NM", "HANYO_NM", "NYUSATSU_KEISHIKI_NM");
             bukenInf2.Children.Add(fukugoTanka);
             bukenInf2.Children.Add(selectFukugoTanka1);
             bukenInf2.Children.Add(selectFukugoTanka2);
+            selectFukugoTanka2.SetBinding(KRadioButton.IsCheckedProperty, "FUKUGO_FLG");
             bukenInf2.Children.Add(kanminKubun);
             bukenInf2.Children.Add(selectKanminKubun);
             bindCombo(selectKanminKubun, "HANYO_NM", "HANYO_NM", "SOKATSU_KANMIN_NM");
@@ -939,91 +981,121 @@ namespace K_ESCOMPASS_CLIENT.View
             bindCombo(selectSetsubiKoji, "HANYO_NM", "HANYO_NM", "SETSUBI_KOJI_KBN_NM");
             bukenInf2.Children.Add(jvKubun);
             bukenInf2.Children.Add(selectJvKubun);
+            bindCombo(selectJvKubun, "HANYO_NM", "HANYO_NM", "JV_KBN_NM");
             bukenInf2.Children.Add(kyodoKigyo);
             bukenInf2.Children.Add(writeKyodoKigyo);
+            writeKyodoKigyo.SetBinding(KTextBox.TextProperty, "KYODO_KIGYOTAI_NM");
             bukenInf2.Children.Add(tatemonoYoto);
             bukenInf2.Children.Add(selectTatemonoYotoSyu);
+            bindCombo(selectTatemonoYotoSyu, "HANYO_NM", "HANYO_NM", "TATEMONO_YOTO_NM_1");
             bukenInf2.Children.Add(writeTatemonoYotoSyu);
+            writeTatemonoYotoSyu.SetBinding(KTextBox.TextProperty, "TATEMONO_YOTO_KBN_1");
             // Every numeric box followed by intTextBox_KeyDown is meant for integers. The boxes
             // for height, area and volume (writeKaiko, writeNokidaka, the Menseki boxes,
             // writeNobeyoseki) are left without it.
             writeTatemonoYotoSyu.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(tokuteiTatemono);
             bukenInf2.Children.Add(selectTokuteiSyu);
+            bindCombo(selectTokuteiSyu, "HANYO_NM", "HANYO_NM", "KINO_KBN_NM_1");
             bukenInf2.Children.Add(writeTokuteiSyuShisu);
+            writeTokuteiSyuShisu.SetBinding(KTextBox.TextProperty, "KINO_SU_1");
             writeTokuteiSyuShisu.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(tatemonoYotoFuku1);
             bukenInf2.Children.Add(selectTatemonoYotoFuku1);
+            bindCombo(selectTatemonoYotoFuku1, "HANYO_NM", "HANYO_NM", "TATEMONO_YOTO_NM_2");
             bukenInf2.Children.Add(writeTatemonoYotoFuku1);
+            writeTatemonoYotoFuku1.SetBinding(KTextBox.TextProperty, "TATEMONO_YOTO_KBN_2");
             writeTatemonoYotoFuku1.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(tokuteiTatemonoFuku1);
             bukenInf2.Children.Add(selectTokuteiFuku1);
+            bindCombo(selectTokuteiFuku1, "HANYO_NM", "HANYO_NM", "KINO_KBN_NM_2");
             bukenInf2.Children.Add(writeTokuteiFuku1Shisu);
+            writeTokuteiFuku1Shisu.SetBinding(KTextBox.TextProperty, "KINO_SU_2");
             writeTokuteiFuku1Shisu.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(tatemonoYotoFuku2);
             bukenInf2.Children.Add(selectTatemonoYotoFuku2);
+            bindCombo(selectTatemonoYotoFuku2, "HANYO_NM", "HANYO_NM", "TATEMONO_YOTO_NM_3");
             bukenInf2.Children.Add(writeTatemonoYotoFuku2);
+            writeTatemonoYotoFuku2.SetBinding(KTextBox.TextProperty, "TATEMONO_YOTO_KBN_3");
             writeTatemonoYotoFuku2.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(tokuteiTatemonoFuku2);
             bukenInf2.Children.Add(selectTokuteiFuku2);
+            bindCombo(selectTokuteiFuku2, "HANYO_NM", "HANYO_NM", "KINO_KBN_NM_3");
             bukenInf2.Children.Add(writeTokuteiShisuFuku2);
+            writeTokuteiShisuFuku2.SetBinding(KTextBox.TextProperty, "KINO_SU_3");
             writeTokuteiShisuFuku2.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(kouzo);
             bukenInf2.Children.Add(selectKozu1);
+            bindCombo(selectKozu1, "HANYO_NM", "HANYO_NM", "KOZO_KBN_NM_1");
             bukenInf2.Children.Add(and1);
             bukenInf2.Children.Add(selectKozu2);
+            bindCombo(selectKozu2, "HANYO_NM", "HANYO_NM", "KOZO_KBN_NM_2");
             bukenInf2.Children.Add(and2);
             bukenInf2.Children.Add(selectKozu3);
+            bindCombo(selectKozu3, "HANYO_NM", "HANYO_NM", "KOZO_KBN_NM_3");
             bukenInf2.Children.Add(kaisu);
             bukenInf2.Children.Add(chika);
             bukenInf2.Children.Add(writeChika);
+            writeChika.SetBinding(KTextBox.TextProperty, "CHIKA_KAI_SU");
             writeChika.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(chikaKai);
             bukenInf2.Children.Add(chijo);
             bukenInf2.Children.Add(writeChijo);
+            writeChijo.SetBinding(KTextBox.TextProperty, "CHIJO_KAI_SU");
             writeChijo.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(chijoKai);
             bukenInf2.Children.Add(ph);
             bukenInf2.Children.Add(writePh);
+            writePh.SetBinding(KTextBox.TextProperty, "TOYA_KAI_SU");
             writePh.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(phKai);
             // The checkbox sits between the floor counts and the building count. Its position in
             // the add order affects only the drawing and tab order.
             bukenInf2.Children.Add(checkTatoFlag);
+            checkTatoFlag.SetBinding(KCheckBox.IsCheckedProperty, "TATO_FLG");
             bukenInf2.Children.Add(mune);
             bukenInf2.Children.Add(writeMune);
+            writeMune.SetBinding(KTextBox.TextProperty, "TO_SU");
             writeMune.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(juko);
             bukenInf2.Children.Add(writeJuko);
+            writeJuko.SetBinding(KTextBox.TextProperty, "JUKO_SU");
             writeJuko.KeyDown += intTextBox_KeyDown;
             bukenInf2.Children.Add(kaiko);
             bukenInf2.Children.Add(writeKaiko);
+            writeKaiko.SetBinding(KTextBox.TextProperty, "KAIDAKA");
             bukenInf2.Children.Add(kaikoMeter);
             bukenInf2.Children.Add(nokidaka);
             bukenInf2.Children.Add(writeNokidaka);
+            writeNokidaka.SetBinding(KTextBox.TextProperty, "NOKIDAKA");
             bukenInf2.Children.Add(nokidakaMeter);
             bukenInf2.Children.Add(shikichiMenseki);
             bukenInf2.Children.Add(writeShikichiMenseki);
+            writeShikichiMenseki.SetBinding(KTextBox.TextProperty, "SHIKICHI_MENSEKI");
             bukenInf2.Children.Add(shikichiMensekiMeter);
             bukenInf2.Children.Add(writeShikichiMensekiTubo);
             bukenInf2.Children.Add(shikichiMensekiTubo);
             bukenInf2.Children.Add(kenchikuMenseki);
             bukenInf2.Children.Add(writeKenchikuMenseki);
+            writeKenchikuMenseki.SetBinding(KTextBox.TextProperty, "KENCHIKU_MENSEKI");
             bukenInf2.Children.Add(kenchikuMensekiMeter);
             bukenInf2.Children.Add(writeKenchikuMensekiTubo);
             bukenInf2.Children.Add(kenchikuMensekiTubo);
             bukenInf2.Children.Add(hoNobeyukaMenseki);
             bukenInf2.Children.Add(writeHoNobeyukaMenseki);
+            writeHoNobeyukaMenseki.SetBinding(KTextBox.TextProperty, "NOBEYUKA_MENSEKI");
             bukenInf2.Children.Add(hoNobeyukaMensekiMeter);
             bukenInf2.Children.Add(writeHoNobeyukaMensekiTubo);
             bukenInf2.Children.Add(hoNobeyukaMensekiTubo);
             bukenInf2.Children.Add(seNobeyukaMenseki);
             bukenInf2.Children.Add(writeSeNobeyukaMenseki);
+            writeSeNobeyukaMenseki.SetBinding(KTextBox.TextProperty, "SEKO_MENSEKI");
             bukenInf2.Children.Add(seNobeyukaMensekiMeter);
             bukenInf2.Children.Add(writeSeNobeyukaMensekiTubo);
             bukenInf2.Children.Add(seNobeyukaMensekiTubo);
             bukenInf2.Children.Add(nobeyoseki);
             bukenInf2.Children.Add(writeNobeyoseki);
+            writeNobeyoseki.SetBinding(KTextBox.TextProperty, "NOBEYOSEKI");
             bukenInf2.Children.Add(nobeyosekiMeter);
         }
 
@@ -1053,6 +1125,7 @@ namespace K_ESCOMPASS_CLIENT.View
             writeComment4.SetBinding(KTextBox.TextProperty, "COMMENT_4");
             bukenInf3.Children.Add(beko);
             bukenInf3.Children.Add(writeBeko);
+            writeBeko.SetBinding(KTextBox.TextProperty, "COMMENT_BIKO");
             bukenInf3.Children.Add(updateDT);
             bukenInf3.Children.Add(writeUpdateDT);
             writeUpdateDT.SetBinding(KTextBox.TextProperty, "UPDATE_DT");

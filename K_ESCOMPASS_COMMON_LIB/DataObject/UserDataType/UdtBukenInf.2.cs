@@ -1057,7 +1057,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOBEYOSEKI
         /// </summary>
         [DataMember]
-        public object NOBEYOSEKI { get { return this._nobeyoseki; } set { if (value != this._nobeyoseki) { this._nobeyoseki = value; this.OnPropertyChanged(nameof(NOBEYOSEKI)); } } } private object _nobeyoseki;
+        public decimal? NOBEYOSEKI { get { return this._nobeyoseki; } set { if (value != this._nobeyoseki) { this._nobeyoseki = value; this.OnPropertyChanged(nameof(NOBEYOSEKI)); } } } private decimal? _nobeyoseki;
 
         /// <summary>
         /// NOBEYUKAMENSEKI

@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KENCHIKUMENSEKI
         /// </summary>
         [DataMember]
-        public int? KENCHIKU_MENSEKI { get { return this._kenchiku_menseki; } set { if (value != this._kenchiku_menseki) { this._kenchiku_menseki = value; this.OnPropertyChanged(nameof(KENCHIKU_MENSEKI)); } } } private int? _kenchiku_menseki;
+        public decimal? KENCHIKU_MENSEKI { get { return this._kenchiku_menseki; } set { if (value != this._kenchiku_menseki) { this._kenchiku_menseki = value; this.OnPropertyChanged(nameof(KENCHIKU_MENSEKI)); } } } private decimal? _kenchiku_menseki;
 
         /// <summary>
         /// KENCHIKUTANTOLOGINID
@@ -493,13 +493,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// NOBEYOSEKI
         /// </summary>
         [DataMember]
-        public object NOBEYOSEKI { get { return this._nobeyoseki; } set { if (value != this._nobeyoseki) { this._nobeyoseki = value; this.OnPropertyChanged(nameof(NOBEYOSEKI)); } } } private object _nobeyoseki;
+        public decimal? NOBEYOSEKI { get { return this._nobeyoseki; } set { if (value != this._nobeyoseki) { this._nobeyoseki = value; this.OnPropertyChanged(nameof(NOBEYOSEKI)); } } } private decimal? _nobeyoseki;
 
         /// <summary>
         /// NOBEYUKAMENSEKI
         /// </summary>
         [DataMember]
-        public int? NOBEYUKA_MENSEKI { get { return this._nobeyuka_menseki; } set { if (value != this._nobeyuka_menseki) { this._nobeyuka_menseki = value; this.OnPropertyChanged(nameof(NOBEYUKA_MENSEKI)); } } } private int? _nobeyuka_menseki;
+        public decimal? NOBEYUKA_MENSEKI { get { return this._nobeyuka_menseki; } set { if (value != this._nobeyuka_menseki) { this._nobeyuka_menseki = value; this.OnPropertyChanged(nameof(NOBEYUKA_MENSEKI)); } } } private decimal? _nobeyuka_menseki;
 
         /// <summary>
         /// NOKIDAKA
