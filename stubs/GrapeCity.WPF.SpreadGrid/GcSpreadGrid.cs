@@ -124,7 +124,8 @@ namespace GrapeCity.Windows.SpreadGrid
             set
             {
                 if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
-                _activeCellPosition = value;
+                // A position made from a column index takes that column's name, as a cell's position does.
+                _activeCellPosition = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
             }
         }
 

@@ -1,11 +1,8 @@
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
-using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
-using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
@@ -15,7 +12,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         /// <summary>
-        /// 選択範囲の行（内訳は内訳ビュー、明細は明細ビュー）をコピーバッファに入れる
+        /// 選択範囲の行をパネルの行タイプのバッファ（CreateRowTypeBuffer）に入れ、範囲の文字列をクリップボードとバッファに置く
         /// </summary>
         /// <param name="sprd">スプレッド</param>
         /// <param name="reportId">スプレッドのアクティブな表</param>
@@ -23,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="bufDataName">バッファのデータ名</param>
         /// <param name="cut">切り取りか</param>
         /// <param name="bufDataKbn">バッファのデータ区分</param>
-        /// <param name="isColOnly">列だけの選択か</param>
+        /// <param name="isColOnly">列だけの選択か（バッファはその範囲の種類になる）</param>
         /// <returns>格納したか</returns>
         public Task<bool> ExecBufferCopyAsync(KSpreadGrid sprd, int reportId, ReadOnlyCollection<CellRange> ranges, string bufDataName, bool cut,
             View.E010_MitsumoriPanel.enmBufDataKbn bufDataKbn, bool isColOnly)
@@ -33,29 +30,16 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return Task.FromResult(false);
             }
             var first = ranges.First();
-            var buffer = new DObjCopyBuffer
+            var buffer = Panel.CreateRowTypeBuffer(first.Row, first.RowCount, cut ? E010_MitsumoriCommon.COPY_KBN.CUT : E010_MitsumoriCommon.COPY_KBN.COPY);
+            if (isColOnly)
             {
-                CopyKbn = cut ? E010_MitsumoriCommon.COPY_KBN.CUT : E010_MitsumoriCommon.COPY_KBN.COPY,
-                UserControl = Panel,
-                BukenNo = Panel.BukenInfo == null ? null : Panel.BukenInfo.BUKEN_NO,
-                ControlKbn = 1,
-                DataKbn = bufDataKbn,
-                SelectRanges = first,
-                RangeType = isColOnly ? CellRangeType.Columns : CellRangeType.Rows,
-                RowIndex = first.Row,
-                RowCount = first.RowCount,
-                ColIndex = first.Column,
-                ColCount = first.ColumnCount,
-                ClipboardData = bufDataName,
-            };
-            if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
-            {
-                buffer.SaveData = ranges.SelectMany(A => GetUMainViewByRange(sprd, A, false)).Where(A => A != null).ToList();
+                buffer.RangeType = first.RangeType;
             }
-            else
-            {
-                buffer.SaveData = ranges.SelectMany(A => GetMMainViewByRange(sprd, A, false)).Where(A => A != null).ToList();
-            }
+            buffer.SelectRanges = first;
+            buffer.ViewType = Panel.ViewModel.ViewType;
+            // 貼り付けはクリップボードの文字列がこの文字列と同じ時にバッファを読む
+            buffer.ClipboardData = Panel.rangeToString(first);
+            System.Windows.Clipboard.SetText((string)buffer.ClipboardData);
             Panel.ViewModel.CopyBuffer = buffer;
             return Task.FromResult(true);
         }

@@ -638,12 +638,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>実行結果</returns>
         private async Task<bool> uchiwakeRowCopyAndPasteAsync(int insIdx, DObjCopyBuffer buffer)
         {
-            // ********************************************************************
-            // ********************************************************************
-            // ************             未対応処理             ********************
-            // ********************************************************************
-
-            return false;
+            // 切り取りは内訳の移動、コピーは内訳の複写
+            return (E010_MitsumoriCommon.COPY_KBN)buffer.CopyKbn == E010_MitsumoriCommon.COPY_KBN.CUT
+                ? await this.pasteMoveUchiwakeAsync(insIdx, buffer) : await this.pasteCopyUchiwakeAsync(insIdx, buffer);
         }
         #endregion
 
@@ -658,12 +655,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>実行結果</returns>
         private async Task<bool> meisaiRowCopyAndPasteAsync(int insIdx, DObjCopyBuffer buffer)
         {
-
-            // ********************************************************************
-            // ********************************************************************
-            // ************             未対応処理             ********************
-            // ********************************************************************
-            return false;
+            // 切り取りは明細の移動、コピーは明細の複写
+            return (E010_MitsumoriCommon.COPY_KBN)buffer.CopyKbn == E010_MitsumoriCommon.COPY_KBN.CUT
+                ? await this.InsertMeisaiRowAsync(insIdx, buffer) : await this.pasteCopyMeisaiAsync(insIdx, buffer);
         }
         #endregion
     }

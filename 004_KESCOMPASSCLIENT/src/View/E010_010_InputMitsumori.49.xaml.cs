@@ -128,7 +128,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         return false;
                     }
 
-                    if (! await this.ActivePanel.CheckKaisoSuForRowPaste())
+                    // 回締めの対象がある時は貼り付けない
+                    if (await this.ActivePanel.CheckKaisoSuForRowPaste())
                     {
                         return false;
                     }

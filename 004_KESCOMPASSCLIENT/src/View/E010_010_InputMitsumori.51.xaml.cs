@@ -137,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            return await ActivePanel.CopySpreadMeisaiAsync(insIdx, meisaiRecs, kai.Value);
+            return await ActivePanel.CopyRecord(insIdx, meisaiRecs, kai.Value);
         }
     }
 }

@@ -55,7 +55,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         rowCnt = ((GcSpreadGrid)grid).Rows.Count;
                         break;
                     case CellRangeType.Row:
-                    case CellRangeType.RowRange:
                         rowIdx = range.Row;
                         rowCnt = range.RowCount;
                         break;
@@ -108,7 +107,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         rowCnt = ((GcSpreadGrid)grid).Rows.Count;
                         break;
                     case CellRangeType.Row:
-                    case CellRangeType.RowRange:
                         rowIdx = range.Row;
                         rowCnt = range.RowCount;
                         break;

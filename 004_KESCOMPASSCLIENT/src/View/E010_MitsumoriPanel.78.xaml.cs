@@ -85,11 +85,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         public async Task<bool> CopySpreadUchiwakeAsync(int insIdx, IEnumerable<DObjUchiwakeRec> records, bool hasKaiData)
         {
-            // スプレッドの再表示
-            await Task.Delay(10);
-
-
-            return true;
+            return await this.copyMitsumoriData(records, insIdx, hasKaiData);
         }
     }
 }
