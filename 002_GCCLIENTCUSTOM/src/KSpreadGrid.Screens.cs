@@ -97,7 +97,7 @@ namespace GC_CLIENT_CUSTOM
         /// <summary>
         /// 指定セルに入力スタイル(1:単価，2:スポット)を設定する(セルのTagに保持)．moveToCellがtrueならそのセルをアクティブにする．
         /// 呼び出し元は行を自分で追加し，先頭行からの各行・同じセルへスタイル1と2を続けて呼ぶので，列はずらさない．
-        /// 書き込む値はどのファイルも示さないので，セルの値は変えない．
+        /// セルの値は変えない(isOverWriteは読まない)．セルが範囲外なら何もしない．
         /// </summary>
         public void InsertCell(int style, int column, int row, bool isOverWrite, bool moveToCell)
         {

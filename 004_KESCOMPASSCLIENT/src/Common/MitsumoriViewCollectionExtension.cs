@@ -22,19 +22,17 @@ namespace K_ESCOMPASS_CLIENT
         }
 
         /// <summary>
-        /// 明細情報の行を描き直しに加えます: 行は見積データ制御の産出（Output）が計算機の明細から今の表示形式で作り直すので、一覧には足さず、今その明細を出している行を返します（無い時はnull）。
+        /// 描き直しの明細ビューの追加: 一覧には足しません。行は、描き直しがこの後に呼ぶ見積データ制御の産出（Output）が計算機の明細（MeisaiData.MeisaiList）から今の表示形式で作り直した一覧に入ります。
         /// </summary>
-        public static VmMeisaiView AddData(this ObservableCollection<VmMeisaiView> views, UdtIOMeisaiInf meisai, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo, long? oyaMeisaiNo)
+        public static void AddData(this ObservableCollection<VmMeisaiView> views, UdtIOMeisaiInf meisai, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo, long? oyaMeisaiNo)
         {
-            return views == null ? null : System.Linq.Enumerable.FirstOrDefault(views, A => A.MeisaiKihon == meisai);
         }
 
         /// <summary>
-        /// 内訳情報の行を描き直しに加えます: 行は見積データ制御の産出（Output）が計算機の内訳から今の表示形式で作り直すので、一覧には足さず、今その内訳を出している行を返します（無い時はnull）。
+        /// 描き直しの内訳ビューの追加: 一覧には足しません。行は、描き直しがこの後に呼ぶ見積データ制御の産出（Output）が計算機の内訳（UchiwakeData.UchiwakeList）から今の表示形式で作り直した一覧に入ります。
         /// </summary>
-        public static VmUchiwakeView AddData(this ObservableCollection<VmUchiwakeView> views, UdtIOUchiwakeInf uchiwake, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo)
+        public static void AddData(this ObservableCollection<VmUchiwakeView> views, UdtIOUchiwakeInf uchiwake, long? oyaUchiwakeNo, long? oyaKariUchiwakeNo)
         {
-            return views == null ? null : System.Linq.Enumerable.FirstOrDefault(views, A => A.UchiwakeKihon == uchiwake);
         }
     }
 }

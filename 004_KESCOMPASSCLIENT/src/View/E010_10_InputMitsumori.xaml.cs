@@ -237,8 +237,9 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             else if (columnHeader.TableName == "UdtIOMeisaiDetail" && meiRow != null)
                             {
-
-                                var detail = meiRow.MeisaiDetail[columnHeader.MototeiKbn.Value];
+                                // A row with no detail entries (view 2's upper row, a remark row) is read
+                                // through a new default detail, as a breakdown row is.
+                                var detail = meiRow.MeisaiDetail.Count() > 0 ? meiRow.MeisaiDetail[columnHeader.MototeiKbn.Value] : new UdtIOMeisaiDetail();
 
                                 if (detail.HAIJO_FLG ?? false == true)
                                 {

@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // range is stored on the panel before the delete runs.
                     this.mitPanel.NewRowRange = this.mitPanel.Spread.SelectedRanges[0];
                     // 更新対象の情報を取得する
-                    uchiwakeSelectList = this.mitPanel.GetSelectedUchiwakeView();
+                    uchiwakeSelectList = this.mitPanel.DataControl.GetUMainViewByAllRange(this.mitPanel.Spread, false);
 
                     foreach (var item in uchiwakeSelectList)
                     {
@@ -152,7 +152,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case E010_MitsumoriCommon.DATA_KBN.MEISAI:
                     this.mitPanel.NewRowRange = this.mitPanel.Spread.SelectedRanges[0];
                     // 更新対象の情報を取得する
-                    meisaiSelectList = this.mitPanel.GetSelectedMeisaiView();
+                    meisaiSelectList = this.mitPanel.DataControl.GetMMainViewByAllRange(this.mitPanel.Spread, false);
 
                     foreach (var item in meisaiSelectList)
                     {

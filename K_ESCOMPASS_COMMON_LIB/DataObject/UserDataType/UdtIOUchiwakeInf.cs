@@ -447,31 +447,31 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SUCHI1
         /// </summary>
         [DataMember]
-        public string SUCHI_1 { get { return this._suchi_1; } set { if (value != this._suchi_1) { this._suchi_1 = value; this.OnPropertyChanged(nameof(SUCHI_1)); } } } private string _suchi_1;
+        public decimal? SUCHI_1 { get { return this._suchi_1; } set { if (value != this._suchi_1) { this._suchi_1 = value; this.OnPropertyChanged(nameof(SUCHI_1)); } } } private decimal? _suchi_1;
 
         /// <summary>
         /// SUCHI2
         /// </summary>
         [DataMember]
-        public string SUCHI_2 { get { return this._suchi_2; } set { if (value != this._suchi_2) { this._suchi_2 = value; this.OnPropertyChanged(nameof(SUCHI_2)); } } } private string _suchi_2;
+        public decimal? SUCHI_2 { get { return this._suchi_2; } set { if (value != this._suchi_2) { this._suchi_2 = value; this.OnPropertyChanged(nameof(SUCHI_2)); } } } private decimal? _suchi_2;
 
         /// <summary>
         /// SUCHI3
         /// </summary>
         [DataMember]
-        public string SUCHI_3 { get { return this._suchi_3; } set { if (value != this._suchi_3) { this._suchi_3 = value; this.OnPropertyChanged(nameof(SUCHI_3)); } } } private string _suchi_3;
+        public decimal? SUCHI_3 { get { return this._suchi_3; } set { if (value != this._suchi_3) { this._suchi_3 = value; this.OnPropertyChanged(nameof(SUCHI_3)); } } } private decimal? _suchi_3;
 
         /// <summary>
         /// SUCHI4
         /// </summary>
         [DataMember]
-        public string SUCHI_4 { get { return this._suchi_4; } set { if (value != this._suchi_4) { this._suchi_4 = value; this.OnPropertyChanged(nameof(SUCHI_4)); } } } private string _suchi_4;
+        public decimal? SUCHI_4 { get { return this._suchi_4; } set { if (value != this._suchi_4) { this._suchi_4 = value; this.OnPropertyChanged(nameof(SUCHI_4)); } } } private decimal? _suchi_4;
 
         /// <summary>
         /// SUCHI5
         /// </summary>
         [DataMember]
-        public string SUCHI_5 { get { return this._suchi_5; } set { if (value != this._suchi_5) { this._suchi_5 = value; this.OnPropertyChanged(nameof(SUCHI_5)); } } } private string _suchi_5;
+        public decimal? SUCHI_5 { get { return this._suchi_5; } set { if (value != this._suchi_5) { this._suchi_5 = value; this.OnPropertyChanged(nameof(SUCHI_5)); } } } private decimal? _suchi_5;
 
         /// <summary>
         /// 数量KETA区分
