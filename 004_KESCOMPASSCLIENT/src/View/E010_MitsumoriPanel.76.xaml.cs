@@ -469,9 +469,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         break;
                     }
-                // A whole-sheet selection is never treated as column-only. Range types not listed
-                // here fall through and count as column-only.
+                // A whole-sheet or whole-row selection is never treated as column-only. Range types
+                // not listed here fall through and count as column-only.
                 case CellRangeType.All:
+                case CellRangeType.Row:
                     return false;
             }
             return true;

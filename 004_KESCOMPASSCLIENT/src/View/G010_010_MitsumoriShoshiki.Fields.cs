@@ -127,7 +127,10 @@ namespace K_ESCOMPASS_CLIENT.View
         private void showPtrSetteiChanged(UdtMstPrintSetei mstPrintSeteiTag)
         {
             this.keepFooterShosai();
+            // The date style combo follows the format shown; only a style the user picks converts its header date.
+            this.dateSet.SelectionChanged -= this.dateSet_SelectionChanged;
             this.DataContext = mstPrintSeteiTag;
+            this.dateSet.SelectionChanged += this.dateSet_SelectionChanged;
             // The footer mode combos have now refilled the detail lists; the detail kind, or the
             // text when there is none, is shown from the format.
             this.leftShosaiFooter.SelectedValue = mstPrintSeteiTag.UCHI_FOOTER_LEFT_DETAIL_KBN;
