@@ -15,7 +15,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public static readonly RoutedCommand RemoveFilter = new RoutedCommand("RemoveFilter", typeof(SpreadGridCommands));
     }
 
-    /// <summary>The grid's edit commands: beginning, committing, cancelling and pasting run the grid's edit steps.</summary>
+    /// <summary>The grid's edit commands: beginning, committing, cancelling, copying, cutting and pasting run the grid's edit steps.</summary>
     public class EditCommands
     {
         internal EditCommands(GcSpreadGrid grid)
@@ -25,13 +25,15 @@ namespace GrapeCity.Windows.SpreadGrid
             CommitRowEdit = new EditCommand(() => grid.CommitRowEdit());
             CancelCellEdit = new EditCommand(grid.CancelEdit);
             CancelRowEdit = new EditCommand(grid.CancelEdit);
+            Copy = new EditCommand(grid.Copy);
+            Cut = new EditCommand(grid.Cut);
             Paste = new EditCommand(grid.Paste);
         }
 
         public ICommand BeginEdit { get; }
         public ICommand Clear { get; } = new RoutedCommand();
-        public ICommand Cut { get; } = new RoutedCommand();
-        public ICommand Copy { get; } = new RoutedCommand();
+        public ICommand Cut { get; }
+        public ICommand Copy { get; }
         public ICommand Paste { get; }
         public ICommand CommitCellEdit { get; }
         public ICommand CommitRowEdit { get; }

@@ -1,6 +1,6 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item. It draws
-// nothing, and scrolling and clipboard calls only keep their state. Its one visual child is the
+// nothing, and scrolling only keeps its state. Its one visual child is the
 // ManipulationContainer whose layout transform Ctrl+wheel zooms.
 using System;
 using System.Collections;
@@ -36,7 +36,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public GcSpreadGrid()
         {
             Columns = new ColumnCollection();
-            Rows = new RowCollection(Columns);
+            Rows = new RowCollection(Columns) { Grid = this };
             Columns.Rows = Rows;
             Rows.Changed += (sender, e) => OnRowCollectionChanged(e);
             Cells = new CellCollection(Rows, Columns);
@@ -339,9 +339,10 @@ namespace GrapeCity.Windows.SpreadGrid
             grid.LoadItems();
         }
 
+        // A change the rows made themselves (adding or removing a row's item) leaves the other rows as they are.
         private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            LoadItems();
+            if (!Rows.ChangingData) { LoadItems(); }
         }
 
         private void LoadItems()
@@ -399,6 +400,19 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 cell.Value = null;
             }
+        }
+
+        /// <summary>Puts the selected cells' texts on the clipboard, range after range, as GetClip gives them.</summary>
+        internal void Copy()
+        {
+            Clipboard.SetText(string.Concat(SelectedRanges.Select(r => GetClip(r.Row, r.Column, r.RowCount, r.ColumnCount))));
+        }
+
+        /// <summary>Copies the selected cells, then clears them.</summary>
+        internal void Cut()
+        {
+            Copy();
+            foreach (CellRange r in SelectedRanges) { ClearRange(r.Row, r.Column, r.RowCount, r.ColumnCount, ClipboardCopyOptions.All); }
         }
 
         /// <summary>The cells' texts, tab-separated, one line per row.</summary>

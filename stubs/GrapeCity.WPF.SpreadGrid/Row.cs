@@ -1,7 +1,11 @@
 // Stand-in for the spread grid's rows (GrapeCity.WPF.SpreadGrid): each row keeps its cells, one
-// per column, and the data item it shows.
+// per column, and the data item it shows. On a bound grid, adding a new row and removing rows add
+// and remove the data items through the bound data's view, as the grid does.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows.Data;
 using System.Windows.Media;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -68,8 +72,10 @@ namespace GrapeCity.Windows.SpreadGrid
             Columns = columns;
         }
 
+        /// <summary>Ends the adding of the new row; on a bound grid its data item is committed to the data.</summary>
         public void CommitNew()
         {
+            ChangeData(view => view.CommitNew());
             foreach (Row row in this) { row.IsNewRow = false; }
         }
 
@@ -96,9 +102,17 @@ namespace GrapeCity.Windows.SpreadGrid
 
         internal event System.EventHandler<SpreadCollectionChangedEventArgs> Changed;
 
+        /// <summary>The grid whose bound data the rows show; header rows have none.</summary>
+        internal GcSpreadGrid Grid { get; set; }
+
+        /// <summary>Set while the rows change the bound data themselves: the grid then keeps its rows.</summary>
+        internal bool ChangingData { get; private set; }
+
+        /// <summary>Adds a row at the end; on a bound grid it shows a new data item that the bound data's view adds.</summary>
         public Row AddNew()
         {
             var row = new Row();
+            ChangeData(view => row.DataContext = view.AddNew());
             Add(row);
             return row;
         }
@@ -111,12 +125,25 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
+        /// <summary>Removes the rows; on a bound grid each row's data item is removed from the data first.</summary>
         public void Remove(int index, int count)
         {
             for (int i = 0; i < count; i++)
             {
+                object item = this[index].DataContext;
+                if (item != null) { ChangeData(view => view.Remove(item)); }
                 RemoveAt(index);
             }
+        }
+
+        // Changes the bound data through its editable view (a view given as ItemsSource, else the list's
+        // default view); where the data cannot take the change the view throws. Unbound, nothing changes.
+        private void ChangeData(Action<IEditableCollectionView> change)
+        {
+            if (Grid == null || Grid.ItemsSource == null) { return; }
+            ChangingData = true;
+            try { change(Grid.ItemsSource as IEditableCollectionView ?? (IEditableCollectionView)CollectionViewSource.GetDefaultView(Grid.ItemsSource)); }
+            finally { ChangingData = false; }
         }
 
         internal void SetCount(int count)
