@@ -670,6 +670,17 @@ namespace K_ESCOMPASS_CLIENT.View
             bukenUpdate.Children.Add(cancel);
             cancel.Click += cancel_Click;
 
+            // Controls that only a mode shows start collapsed: Syleromode's project, building and
+            // common fields, the rate master that initDispAsync shows for a building under system
+            // type 1, and the tab that brinetroMode shows.
+            foreach (UIElement modeOnly in new UIElement[] { writeAnkenJuchuBango, dJuchuYoteiKingaku, iJuchuYoteiKingaku,
+                writeMitsumoriJuchuBango, dHachusaki, Hachusaki, HachusakiCD, HachusakiKensaku, dHachuBango, iHachusakiBango, dKoshu, ioKoshu,
+                dGyoshuKbn, iGyosyuKbn, iBuken, iBukenCD, ShitenCd, dChumonsha, Chumonsha, ChumonshaCd, ChumonToritsugi, ChumonToritsugiCd,
+                KokiKaishi, KokiShuryo, Uriagebi, dTokushuyoin, Tokushuyoin, masterTeiKake, selectTeiKakeMaster, bukenTab_Brinetro })
+            {
+                modeOnly.Visibility = Visibility.Collapsed;
+            }
+
             layOut(bukenUpdate, 4, null);
             layOut(bukenInf1, 8, bukenTab1);
             layOut(gridTokushuyoin, 5, null);
