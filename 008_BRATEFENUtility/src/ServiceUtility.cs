@@ -1,8 +1,12 @@
+using System.CodeDom;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Text;
 
@@ -55,7 +59,7 @@ namespace BRATEFEN.Utility
 
         /// <summary>
         /// レスポンスの JSON をオブジェクトにします。本文が無い時は既定値です。
-        /// IEnumerable/ICollection/IList&lt;T&gt; は List&lt;T&gt; で読みます (呼出し側が IList にして Insert します)。
+        /// IEnumerable/ICollection/IList&lt;T&gt; は答え自体もその中のメンバーも List&lt;T&gt; で読みます (呼出し側が IList にして Insert/Remove します)。
         /// </summary>
         public static Type GetResponseObject<Type>(HttpResponseMessage response)
         {
@@ -66,13 +70,24 @@ namespace BRATEFEN.Utility
             }
             using (var ms = new MemoryStream(body))
             {
-                var type = typeof(Type);
-                if (type.IsInterface && type.IsGenericType && new[] { typeof(IEnumerable<>), typeof(ICollection<>), typeof(IList<>) }.Contains(type.GetGenericTypeDefinition()))
-                {
-                    type = typeof(List<>).MakeGenericType(type.GetGenericArguments());
-                }
-                return (Type)new DataContractJsonSerializer(type).ReadObject(ms);
+                return (Type)new DataContractJsonSerializer(typeof(Type), new DataContractJsonSerializerSettings { DataContractSurrogate = new ListSurrogate() }).ReadObject(ms);
             }
+        }
+
+        /// <summary>
+        /// 読み込みで IEnumerable/ICollection/IList&lt;T&gt; を List&lt;T&gt; に置き換えます (既定では T[] になります)。
+        /// 書き出しとスキーマの出入りには何も加えません。
+        /// </summary>
+        private class ListSurrogate : IDataContractSurrogate
+        {
+            public System.Type GetDataContractType(System.Type type) => type.IsInterface && type.IsGenericType && new[] { typeof(IEnumerable<>), typeof(ICollection<>), typeof(IList<>) }.Contains(type.GetGenericTypeDefinition()) ? typeof(List<>).MakeGenericType(type.GetGenericArguments()) : type;
+            public object GetDeserializedObject(object obj, System.Type targetType) => obj;
+            public object GetObjectToSerialize(object obj, System.Type targetType) => obj;
+            public object GetCustomDataToExport(MemberInfo memberInfo, System.Type dataContractType) => null;
+            public object GetCustomDataToExport(System.Type clrType, System.Type dataContractType) => null;
+            public void GetKnownCustomDataTypes(Collection<System.Type> customDataTypes) { }
+            public System.Type GetReferencedTypeOnImport(string typeName, string typeNamespace, object customData) => null;
+            public CodeTypeDeclaration ProcessImportedType(CodeTypeDeclaration typeDeclaration, CodeCompileUnit compileUnit) => typeDeclaration;
         }
     }
 }

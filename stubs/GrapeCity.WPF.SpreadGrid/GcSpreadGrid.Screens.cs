@@ -54,7 +54,9 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public void UnselectAll()
         {
+            string old = SelectionText();
             _selectedRanges.Clear();
+            if (SelectionText() != old) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
         }
 
         /// <summary>Resumes the grid's layout: the stand-in lays the grid out again.</summary>

@@ -117,15 +117,18 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         /// <summary>Moving the active cell to another cell first ends the edit of the cell being
-        /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.</summary>
+        /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.
+        /// A move to another cell raises SelectionChanged.</summary>
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
             set
             {
                 if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
+                CellPosition old = _activeCellPosition;
                 // A position made from a column index takes that column's name, as a cell's position does.
                 _activeCellPosition = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
+                if (_activeCellPosition != old) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
             }
         }
 
@@ -384,15 +387,24 @@ namespace GrapeCity.Windows.SpreadGrid
             SetActiveCell(position.Row, position.Column, select);
         }
 
-        /// <summary>Add, Append, AddRange and AddToSelection add the range to the selection; the other types replace it.</summary>
+        /// <summary>Add, Append, AddRange and AddToSelection add the range to the selection; the other types replace it.
+        /// A selection that comes out other than it was raises SelectionChanged.</summary>
         public void Select(CellRange range, SelectionType type = SelectionType.New)
         {
+            string old = SelectionText();
             if (type != SelectionType.Add && type != SelectionType.Append && type != SelectionType.AddRange
                 && type != SelectionType.AddToSelection)
             {
                 _selectedRanges.Clear();
             }
             _selectedRanges.Add(range);
+            if (SelectionText() != old) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        // The selected ranges as text, to tell whether a selection changed.
+        private string SelectionText()
+        {
+            return string.Join(";", _selectedRanges.Select(r => r.Row + "," + r.Column + "," + r.RowCount + "," + r.ColumnCount));
         }
 
         public void ClearRange(int row, int column, int rowCount, int columnCount, ClipboardCopyOptions options)

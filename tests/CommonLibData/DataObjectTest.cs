@@ -85,6 +85,19 @@ namespace Tests.CommonLibData
         }
 
         [Fact]
+        public void KagamiAnswerDetailListTakesTheGridsDeleteAndInsert()
+        {
+            // C031_020 binds the mstJokenDetail of C031_KagamiYokosho.svc/GetKagamiYokosho's answer to its grid, whose row delete and insert edit that list
+            var response = new HttpResponseMessage { Content = new StringContent("{\"mstJokenDetail\":[{\"KOMOKU_NM\":\"見積範囲\"},{\"KOMOKU_NM\":\"支払条件\"}]}", Encoding.UTF8) };
+
+            var details = (IList<UdtDatJokenDetail>)ServiceUtility.GetResponseObject<WsKagamiYokosho>(response).mstJokenDetail;
+            details.RemoveAt(0);
+            details.Add(new UdtDatJokenDetail { KOMOKU_NM = "別途工事" });
+
+            Assert.Equal(new[] { "支払条件", "別途工事" }, details.Select(x => x.KOMOKU_NM));
+        }
+
+        [Fact]
         public void EnteredCellTextIsStoredAsTheColumnTypeAndTheOldValueReturned()
         {
             var meisai = new UdtIOMeisaiInf { KEI_KBN = 1 };

@@ -533,6 +533,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         protected override async Task<CommonConstant.RESULT> updateData()
         {
+            // 表示中の横書明細を保存する明細へ書き戻す
+            await this.Form_Load();
             // 鏡・横書・物件設定を更新する
             return await this.updateKagamiYokoshoAsync();
         }

@@ -226,11 +226,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void yokoshoTitle_SelectionChanged(object sender, EventArgs e)
         {
-            // Show only the detail rows that belong to the selected title's page.
+            // The body shows mstYokoDetailSelect itself, the one page of details that is edited and
+            // written back, so rows deleted or added in the grid reach that list.
             if (this.yokoshoTitle.SelectedItem != null)
             {
                 var title = this.yokoshoTitle.SelectedItem as UdtMstYoko;
-                this.yokoshoHonbun.ItemsSource = this.mstYokoDetailSelect.Where(x => x.PAGE_NO == title.PAGE_NO).ToList();
+                this.yokoshoHonbun.ItemsSource = this.mstYokoDetailSelect;
             }
         }
 
