@@ -118,7 +118,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>Moving the active cell to another cell first ends the edit of the cell being
         /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.
-        /// A move to another cell raises SelectionChanged.</summary>
+        /// A move to another cell of the grid raises SelectionChanged.</summary>
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
@@ -128,7 +128,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 CellPosition old = _activeCellPosition;
                 // A position made from a column index takes that column's name, as a cell's position does.
                 _activeCellPosition = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
-                if (_activeCellPosition != old) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+                if (_activeCellPosition != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
             }
         }
 
