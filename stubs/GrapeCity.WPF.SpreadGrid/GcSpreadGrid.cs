@@ -43,7 +43,6 @@ namespace GrapeCity.Windows.SpreadGrid
             ColumnHeader = new ColumnHeader(Columns);
             RowHeader = new RowHeader(Rows);
             CornerHeader = new CornerHeader();
-            SelectedRanges = new ReadOnlyCollection<CellRange>(_selectedRanges);
             AlternatingRows = new AlternatingRowCollection();
             SortDescriptions = new SpreadSortDescriptionCollection();
             FilterDescriptions = new ObservableCollection<SpreadFilterDescription>();
@@ -80,7 +79,11 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public AlternatingRowCollection AlternatingRows { get; }
 
-        public ReadOnlyCollection<CellRange> SelectedRanges { get; }
+        /// <summary>The selected ranges as they stand when read, so a loop over them may change the selection.</summary>
+        public ReadOnlyCollection<CellRange> SelectedRanges
+        {
+            get { return new ReadOnlyCollection<CellRange>(_selectedRanges.ToList()); }
+        }
 
         public SpreadSortDescriptionCollection SortDescriptions { get; }
 

@@ -226,12 +226,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void yokoshoTitle_SelectionChanged(object sender, EventArgs e)
         {
-            // The body shows mstYokoDetailSelect itself, the one page of details that is edited and
-            // written back, so rows deleted or added in the grid reach that list.
+            // Yoko_Combo_SelectionChanged builds the selected title's page of details
+            // (mstYokoDetailSelect, the list that is edited and written back) and shows it in the body.
             if (this.yokoshoTitle.SelectedItem != null)
             {
                 var title = this.yokoshoTitle.SelectedItem as UdtMstYoko;
-                this.yokoshoHonbun.ItemsSource = this.mstYokoDetailSelect;
+                this.Yoko_Combo_SelectionChanged(sender, null);
             }
         }
 

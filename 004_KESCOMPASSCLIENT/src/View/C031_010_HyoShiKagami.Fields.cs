@@ -71,11 +71,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 横書明細に行を挿入できるか (入力済みの行が明細行の数に満たないとき)
+        /// 横書明細に行を挿入できるか (横書本文に挿入位置の選択範囲があり、入力済みの行が明細行の数に満たないとき)
         /// </summary>
         /// <param name="lastDataCount">挿入前の入力済みの行数</param>
         private Task<bool> yokoshoInsertCheck(int lastDataCount)
         {
+            if (this.yokoshoHonbun.SelectedRanges.Count == 0)
+            {
+                return Task.FromResult(false);
+            }
             if (lastDataCount >= DETAIL_LINE_COUNT)
             {
                 MessageBox.Show(Message.WC031_000, Display.DLG_KAGAMI_YOKOSHO_ERROR, MessageBoxButton.OK, MessageBoxImage.Warning);
