@@ -395,24 +395,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
         #region 行の移動
         /// <summary>
-        /// 内訳の行を、挿入位置の行の内訳の下へ移す（親の内訳を付け替えて描き直す）
+        /// 内訳の行を、表示中の内訳の挿入位置の行へ移す（内訳移動 copyMitsumoriData: 書き込んで見積を再取得する）
         /// </summary>
         /// <param name="insIdx">挿入位置の行</param>
         /// <param name="records">移す内訳</param>
         private Task DeleteOyaSelecteDOabAsync(int insIdx, IEnumerable<DObjUchiwakeRec> records)
         {
-            var oya = this.DataControl.GetUchiwakeViewMainRow(insIdx);
-            long? oyaUchiwakeNo = oya == null || oya.UchiwakeKihon == null ? this.OyaUchiwakeNo : oya.UchiwakeKihon.UCHIWAKE_NO;
-            foreach (var inf in records.Select(A => A.UchiwakeInf).Where(A => A != null))
-            {
-                inf.OYA_UCHIWAKE_NO = oyaUchiwakeNo;
-                if (inf.UPDATE_CD != "I")
-                {
-                    inf.UPDATE_CD = "U";
-                }
-            }
-            this.rebuildSpreadData();
-            return Task.FromResult(true);
+            return this.copyMitsumoriData(records, insIdx);
         }
 
         /// <summary>
