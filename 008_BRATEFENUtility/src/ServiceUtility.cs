@@ -24,10 +24,11 @@ namespace BRATEFEN.Utility
 
         /// <summary>
         /// パラメータオブジェクトを JSON の HttpContent にします。
+        /// A parameter handed over as object is written as its own type.
         /// </summary>
         public static HttpContent GetHttpContent<Type>(Type obj)
         {
-            var serializer = new DataContractJsonSerializer(typeof(Type));
+            var serializer = new DataContractJsonSerializer(typeof(Type) == typeof(object) && obj != null ? obj.GetType() : typeof(Type));
             using (var ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, obj);

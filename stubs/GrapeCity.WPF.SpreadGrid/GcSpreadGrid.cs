@@ -360,6 +360,7 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 Rows.Add(new Row { DataContext = item });
             }
+            FitSelectionToRows();
         }
 
         public object GetCellValue(int row, int column)
@@ -402,6 +403,24 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             _selectedRanges.Add(range);
             if (SelectionText() != old) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        /// <summary>After rows are removed: an active cell below the last row moves to the last row (none when no
+        /// rows remain) and the selected ranges are cut to the remaining rows, those wholly past the end dropped; a
+        /// selection left empty takes the active cell. A change raises SelectionChanged while an active cell remains.</summary>
+        internal void FitSelectionToRows()
+        {
+            string old = SelectionText() + ";" + ActiveRowIndex;
+            bool selected = _selectedRanges.Count > 0;
+            _selectedRanges.RemoveAll(r => r.Row >= Rows.Count);
+            for (int i = 0; i < _selectedRanges.Count; i++)
+            {
+                CellRange r = _selectedRanges[i];
+                if (r.Row >= 0 && r.Row + r.RowCount > Rows.Count) { _selectedRanges[i] = new CellRange(r.Row, r.Column, Rows.Count - r.Row, r.ColumnCount); }
+            }
+            if (ActiveRowIndex >= Rows.Count) { _activeCellPosition = Rows.Count == 0 ? CellPosition.Empty : new CellPosition(Rows.Count - 1, ActiveColumnIndex) { ColumnName = _activeCellPosition.ColumnName }; }
+            if (selected && _selectedRanges.Count == 0 && ActiveCell != null) { _selectedRanges.Add(new CellRange(ActiveCellPosition)); }
+            if (SelectionText() + ";" + ActiveRowIndex != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
         }
 
         // The selected ranges as text, to tell whether a selection changed.

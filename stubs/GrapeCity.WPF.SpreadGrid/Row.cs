@@ -125,7 +125,8 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
-        /// <summary>Removes the rows; on a bound grid each row's data item is removed from the data first.</summary>
+        /// <summary>Removes the rows; on a bound grid each row's data item is removed from the data first. The
+        /// grid's active cell and selection are then fitted to the remaining rows.</summary>
         public void Remove(int index, int count)
         {
             for (int i = 0; i < count; i++)
@@ -134,6 +135,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 if (item != null) { ChangeData(view => view.Remove(item)); }
                 RemoveAt(index);
             }
+            Grid?.FitSelectionToRows();
         }
 
         // Changes the bound data through its editable view (a view given as ItemsSource, else the list's
@@ -148,8 +150,10 @@ namespace GrapeCity.Windows.SpreadGrid
 
         internal void SetCount(int count)
         {
+            bool removing = Count > count;
             while (Count > count) { RemoveAt(Count - 1); }
             while (Count < count) { Add(new Row()); }
+            if (removing) { Grid?.FitSelectionToRows(); }
         }
 
         protected override void InsertItem(int index, Row item)
