@@ -804,7 +804,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // focus would not pass on.
             Hachusaki.SetBinding(KTextBox.TextProperty, new System.Windows.Data.Binding("HACHUSAKI_NM") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             bukenInf1.Children.Add(HachusakiCD);
-            HachusakiCD.SetBinding(KTextBox.TextProperty, "KYODO_KIGYOTAI_NM");
             // LostFocus fires for any focus change, including a click on HachusakiKensaku just
             // below. A search click can therefore run both handlers, with the LostFocus handler
             // first.
