@@ -13,19 +13,13 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         /// <summary>
-        /// 明細行を指定位置へ移動する（元の位置から外して挿入し直す）
+        /// 明細行を指定位置へ移動する（見積コピー移動 MitsumoriCopyMove: 移動を書き込み、現在ノードを再取得する）
         /// </summary>
         /// <param name="insIdx">移動先の行</param>
         /// <param name="records">移動する明細</param>
         public Task MoveMeisaiRow(int insIdx, IEnumerable<DObjMeisaiRec> records)
         {
-            var recList = records.ToList();
-            foreach (var rec in recList)
-            {
-                this.MitsumoriCalc.DelMeisaiData(rec);
-            }
-            InsertMeisaiRec(insIdx, recList);
-            return Task.FromResult(true);
+            return Panel.MitsumoriCopyMove(records, insIdx);
         }
 
         /// <summary>

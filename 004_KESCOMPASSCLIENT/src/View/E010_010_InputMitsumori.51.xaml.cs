@@ -110,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    result = await targetPanel.MoveOtherBukenUchiwakeRowAsync(insIdx, uchiwakeRecs);
+                    result = await targetPanel.copyMitsumoriData(uchiwakeRecs, insIdx);
                     // The lock is always released after a move to another project, even when the
                     // move returns false.
                     await sourcePanel.DelUchiwakeHaitaAsync(haitaKeys);
