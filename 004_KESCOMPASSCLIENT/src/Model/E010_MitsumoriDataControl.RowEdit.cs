@@ -91,14 +91,19 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 明細に行を挿入する
+        /// 切り取った明細を表示中の明細の挿入位置へ移す（見積コピー移動 MitsumoriCopyMove: 書き込んで現在ノードを更新する）
         /// </summary>
         /// <param name="rowIdx">挿入位置</param>
-        /// <param name="recList">挿入するレコード</param>
+        /// <param name="recList">切り取った明細（選択行と配下の明細）</param>
         public Task InsertMeisaiRow(int rowIdx, IEnumerable<DObjMeisaiRec> recList)
         {
-            InsertMeisaiRec(rowIdx, recList);
-            return Task.FromResult(true);
+            // 各明細に切り取った明細の中の親明細を持たせる（中に無い時はnull）。MitsumoriCopyMove は null を持つ明細（選択行）を移動明細として送る
+            foreach (var rec in recList)
+            {
+                rec.CopyMoveSrcRecords = recList.Where(A => A.MeisaiInf.MEISAI_NO == rec.MeisaiInf.OYA_MEISAI_NO
+                    && A.MeisaiInf.KARI_MEISAI_NO == rec.MeisaiInf.OYA_KARI_MEISAI_NO).DefaultIfEmpty(null).ToArray();
+            }
+            return Panel.MitsumoriCopyMove(recList, rowIdx);
         }
 
         #endregion

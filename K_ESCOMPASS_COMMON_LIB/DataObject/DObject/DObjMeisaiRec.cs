@@ -36,9 +36,9 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.DObject
         public string COPY_KOUSU { get; set; }
 
         /// <summary>
-        /// CopyMoveSrcRecords
+        /// コピー移動元の明細（移す明細の中の親明細、無い時はnull）
         /// </summary>
-        public string CopyMoveSrcRecords { get; set; }
+        public IEnumerable<DObjMeisaiRec> CopyMoveSrcRecords { get; set; }
 
         /// <summary>
         /// EIGYOUKOUSU
