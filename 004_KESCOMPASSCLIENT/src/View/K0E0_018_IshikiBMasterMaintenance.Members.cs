@@ -42,10 +42,33 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             UdtMeishoTekiyoTree node = selectedTree?.Tree;
-            // ノードの下では編集用一覧そのものを絞り込んだビューを見せる(追加・削除した行は編集用一覧に入り、保存で送られる)
-            this.masterSpread.ItemsSource = node == null || node.MEISHO_CD == null ? (System.Collections.IEnumerable)mstIshikiBEdit
-                : new System.Windows.Data.ListCollectionView(mstIshikiBEdit) { Filter = o => ((UdtMstIshikiB)o).MEISHO_CD == node.MEISHO_CD && (node.TEKIYO_CD == null || ((UdtMstIshikiB)o).TEKIYO_CD == node.TEKIYO_CD) };
+            // 編集用一覧は読込時のマスタからノードの行を写して作り、そのまま表に見せる(追加・削除した行は編集用一覧に入り、保存で送られる)
+            mstIshikiBEdit = CommonUtility.DeepCopy(new ObservableCollection<UdtMstIshikiB>(beforeMstData.Where(inSelectedNode)));
+            deleteMstIshikiB.Clear();
+            foreach (UdtMstIshikiB row in mstIshikiBEdit)
+            {
+                row.PropertyChanged += mstIshikiB_PropertyChanged;
+            }
+            this.masterSpread.ItemsSource = mstIshikiBEdit;
             this.masterSpread.Locked = node == null || node.TEKIYO_CD == null || this.myMode != WindowMode.WRITE;
+        }
+
+        /// <summary>
+        /// 選択中のノード(すべて、名称、名称と摘要)の行か
+        /// </summary>
+        private bool inSelectedNode(UdtMstIshikiB row)
+        {
+            UdtMeishoTekiyoTree node = selectedTree?.Tree;
+            return node == null || node.MEISHO_CD == null || (row.MEISHO_CD == node.MEISHO_CD && (node.TEKIYO_CD == null || row.TEKIYO_CD == node.TEKIYO_CD));
+        }
+
+        /// <summary>
+        /// 6つのキーが同じ行か
+        /// </summary>
+        private static bool sameKey(UdtMstIshikiB a, UdtMstIshikiB b)
+        {
+            return a.MEISHO_CD == b.MEISHO_CD && a.TEKIYO_CD == b.TEKIYO_CD && a.YOTO_CD == b.YOTO_CD && a.SEKO_CD == b.SEKO_CD
+                && a.ISHIKI_MEISHO_CD == b.ISHIKI_MEISHO_CD && a.ISHIKI_TEKIYO_CD == b.ISHIKI_TEKIYO_CD;
         }
 
         /// <summary>
@@ -127,14 +150,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 削除用のマスタデータを抽出する（読込時の行で編集後に無いもの、取込で置き換えられたもの）
+        /// 削除用のマスタデータを抽出する（選択中のノードの読込時の行で編集後に無いもの、取込で置き換えられたもので同じキーの無いもの）
         /// </summary>
         private IEnumerable<UdtMstIshikiB> deleteMstDataShiborikomi()
         {
-            List<UdtMstIshikiB> deleteData = beforeMstData.Where(b => !mstIshikiBEdit.Any(m => m.UPDATE_CD != "I"
-                    && m.MEISHO_CD == b.MEISHO_CD && m.TEKIYO_CD == b.TEKIYO_CD && m.YOTO_CD == b.YOTO_CD && m.SEKO_CD == b.SEKO_CD
-                    && m.ISHIKI_MEISHO_CD == b.ISHIKI_MEISHO_CD && m.ISHIKI_TEKIYO_CD == b.ISHIKI_TEKIYO_CD))
-                .Union(deleteMstIshikiB).ToList();
+            List<UdtMstIshikiB> deleteData = beforeMstData.Where(inSelectedNode).Where(b => !mstIshikiBEdit.Any(m => m.UPDATE_CD != "I" && sameKey(m, b))).ToList();
+            deleteData.AddRange(deleteMstIshikiB.Where(d => !deleteData.Any(b => sameKey(b, d))).ToList());
             foreach (UdtMstIshikiB delData in deleteData)
             {
                 delData.UPDATE_CD = "D";

@@ -176,7 +176,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // When several tree rows match, the last match wins. If there is no match,
                     // TXT_KOMOKU_NM keeps its loaded value, and that value also becomes part of
                     // the grouping key below.
-                    if (treeRow.MEISHO_CD.Equals(row.MEISHO_CD) && treeRow.TEKIYO_CD.Equals(row.TEKIYO_CD))
+                    if (treeRow.MEISHO_CD.Equals(row.MEISHO_CD) && Equals(treeRow.TEKIYO_CD, row.TEKIYO_CD))
                     {
                         row.TXT_KOMOKU_NM = treeRow.KOMOKU_NM;
                     }
@@ -240,12 +240,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            // Rows edited from here on are marked for the save (the names above are display only),
-            // and the grid shows the rows of the selected node.
-            foreach (UdtMstIshikiB row in this.mstIshikiBEdit)
-            {
-                row.PropertyChanged += mstIshikiB_PropertyChanged;
-            }
+            // The grid shows the selected node's rows, copied from the loaded list; no column shows the
+            // merged rows and names built above.
             shiborikomiMstData();
         }
 
