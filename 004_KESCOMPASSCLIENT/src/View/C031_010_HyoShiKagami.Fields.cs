@@ -71,12 +71,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 横書明細に行を挿入できるか (横書本文に挿入位置の選択範囲があり、入力済みの行が明細行の数に満たないとき)
+        /// 横書明細に行を挿入するか (挿入待ち (DATA_INS) の行があり、横書本文に挿入位置の選択範囲があり、その行数が明細行の数に満たないとき)
         /// </summary>
-        /// <param name="lastDataCount">挿入前の入力済みの行数</param>
+        /// <param name="lastDataCount">挿入前の挿入待ち (DATA_INS) の行数</param>
         private Task<bool> yokoshoInsertCheck(int lastDataCount)
         {
-            if (this.yokoshoHonbun.SelectedRanges.Count == 0)
+            if (lastDataCount == 0 || this.yokoshoHonbun.SelectedRanges.Count == 0)
             {
                 return Task.FromResult(false);
             }
