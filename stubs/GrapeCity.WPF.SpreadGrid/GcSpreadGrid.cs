@@ -121,7 +121,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>Moving the active cell to another cell first ends the edit of the cell being
         /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.
-        /// A move to another cell of the grid raises SelectionChanged.</summary>
+        /// A move to another cell of the grid raises SelectionChanging first (with the new cell as the active selection),
+        /// whose Cancel keeps the active cell where it is, then SelectionChanged.</summary>
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
@@ -130,18 +131,21 @@ namespace GrapeCity.Windows.SpreadGrid
                 if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
                 CellPosition old = _activeCellPosition;
                 // A position made from a column index takes that column's name, as a cell's position does.
-                _activeCellPosition = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
+                CellPosition next = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
+                if (next != old && IsCell(next) && SelectionChanging != null)
+                {
+                    var changing = new SelectionChangingEventArgs(new[] { new CellRange(next) }, SelectedRanges);
+                    SelectionChanging(this, changing);
+                    if (changing.Cancel) { return; }
+                }
+                _activeCellPosition = next;
                 if (_activeCellPosition != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
             }
         }
 
         public Cell ActiveCell
         {
-            get
-            {
-                CellPosition p = ActiveCellPosition;
-                return p.Row >= 0 && p.Row < Rows.Count && p.Column >= 0 && p.Column < Columns.Count ? Cells[p] : null;
-            }
+            get { return IsCell(ActiveCellPosition) ? Cells[ActiveCellPosition] : null; }
             set { ActiveCellPosition = value == null ? CellPosition.Empty : value.Position; }
         }
 
@@ -421,6 +425,12 @@ namespace GrapeCity.Windows.SpreadGrid
             if (ActiveRowIndex >= Rows.Count) { _activeCellPosition = Rows.Count == 0 ? CellPosition.Empty : new CellPosition(Rows.Count - 1, ActiveColumnIndex) { ColumnName = _activeCellPosition.ColumnName }; }
             if (selected && _selectedRanges.Count == 0 && ActiveCell != null) { _selectedRanges.Add(new CellRange(ActiveCellPosition)); }
             if (SelectionText() + ";" + ActiveRowIndex != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        // Whether the position is one of the grid's cells.
+        private bool IsCell(CellPosition p)
+        {
+            return p.Row >= 0 && p.Row < Rows.Count && p.Column >= 0 && p.Column < Columns.Count;
         }
 
         // The selected ranges as text, to tell whether a selection changed.
