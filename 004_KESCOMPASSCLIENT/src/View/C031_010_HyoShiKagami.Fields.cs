@@ -71,21 +71,22 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 横書明細に行を挿入するか (挿入待ち (DATA_INS) の行があり、横書本文に挿入位置の選択範囲があり、その行数が明細行の数に満たないとき)
+        /// 表示中のページを横書明細に登録し (Form_Load)、行を挿入するかを返す (挿入待ち (DATA_INS) の行があり、横書本文に挿入位置の選択範囲があり、その行数が明細行の数に満たないとき)
         /// </summary>
         /// <param name="lastDataCount">挿入前の挿入待ち (DATA_INS) の行数</param>
-        private Task<bool> yokoshoInsertCheck(int lastDataCount)
+        private async Task<bool> yokoshoInsertCheck(int lastDataCount)
         {
+            await this.Form_Load();
             if (lastDataCount == 0 || this.yokoshoHonbun.SelectedRanges.Count == 0)
             {
-                return Task.FromResult(false);
+                return false;
             }
             if (lastDataCount >= DETAIL_LINE_COUNT)
             {
                 MessageBox.Show(Message.WC031_000, Display.DLG_KAGAMI_YOKOSHO_ERROR, MessageBoxButton.OK, MessageBoxImage.Warning);
-                return Task.FromResult(false);
+                return false;
             }
-            return Task.FromResult(true);
+            return true;
         }
 
         /// <summary>
