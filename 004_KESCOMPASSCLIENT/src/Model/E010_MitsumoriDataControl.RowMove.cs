@@ -13,13 +13,13 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         /// <summary>
-        /// 明細行を指定位置へ移動する（見積コピー移動 MitsumoriCopyMove: 移動を書き込み、現在ノードを再取得する）
+        /// 明細行を指定位置へ移動する（切り取った明細の移動 InsertMeisaiRow と同じく、移動を書き込み、現在ノードを更新する）
         /// </summary>
         /// <param name="insIdx">移動先の行</param>
         /// <param name="records">移動する明細</param>
         public Task MoveMeisaiRow(int insIdx, IEnumerable<DObjMeisaiRec> records)
         {
-            return Panel.MitsumoriCopyMove(records, insIdx);
+            return InsertMeisaiRow(insIdx, records);
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else
                         {
-                            var panels = PanelList.Where(p => p.BukenInfo.BUKEN_NO == bukenNo).Select(p => (object)p).ToArray();
+                            var panels = PanelList.Where(p => p.BukenInfo.BUKEN_NO == bukenNo).Select(p => (object)p.Panel).ToArray();
                             E010_MitsumoriPanel mPanel = new E010_MitsumoriPanel();
                             foreach (object obj in panels)
                             {

@@ -55,6 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             var DobjMitsumoriPanel = new K_ESCOMPASS_COMMON_LIB.DataObject.DObject.DObjMitsumoriPanel();
             DobjMitsumoriPanel.BukenNo = mitsumoriPanel.BukenInfo.BUKEN_NO;
+            DobjMitsumoriPanel.BukenInfo = mitsumoriPanel.BukenInfo;
             DobjMitsumoriPanel.IsReadOnly = mitsumoriPanel.IsReadOnly;
             DobjMitsumoriPanel.IsClosed = false;
             DobjMitsumoriPanel.IsUpdateByClose = false;

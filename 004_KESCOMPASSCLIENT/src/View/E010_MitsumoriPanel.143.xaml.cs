@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/AddHaita", wsKeyBukenUchiwakePrm);
             string status = ServiceUtility.GetStatus(response);
-            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA), status) == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA.成功)
+            if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA), status) != K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.E010_ADD_HAITA.成功)
             {
                 result = false;
             }
