@@ -214,7 +214,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //回路数のチェック
-            if (!(await ActivePanel.CheckKaisoSuForRowPaste()))
+            if (await ActivePanel.CheckKaisoSuForRowPaste())
             {
                 return false;
             }

@@ -11,11 +11,11 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E010_010_InputMitsumori : IG_CLIENT_CUSTOM.KXamRibbonWindow
     {
         /// <summary>
-        /// 行数繰り返し貼付け（選択行数分、クリップボードの行を繰り返して貼付ける）
+        /// 回数貼付け（行貼付のチェック後、指定回数分コピーした明細行を貼付ける CanPasteRowAsync）
         /// </summary>
         private async Task<bool> pasteSpreadRepeat()
         {
-            return await this.pasteSpreadCell();
+            return await this.CanPasteRowAsync();
         }
 
         /// <summary>
