@@ -121,6 +121,8 @@ namespace Tests.CommonLibData
             row.SetValueFromProperty("MeisaiName[2].SplitValue", "壁");
             row.SetValueFromProperty("MeisaiKihon.KEI_KBN", "4");
             Assert.Equal("壁", row.MeisaiName[2].SplitValue);
+            row.SetValueFromProperty("MeisaiDetail[2].MEISAI_NM", "床");
+            Assert.Equal("床", row.MeisaiDetail[2].MEISAI_NM);
             Assert.Equal(4, row.MeisaiKihon.KEI_KBN);
         }
 

@@ -497,6 +497,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
                 }
                 int key = mototei.HANYO_MEISHO_KBN.Value;
                 this.CustomInput.Add(key, new VmCustomInputMeisai());
+                this.MeisaiDetail.Add(key, new UdtIOMeisaiDetail { MOTO_TEI_KBN = key });
+                this.MeisaiTekiyo.Add(key, new UdtIOMeisaiTekiyo { MOTO_TEI_KBN = key, UPDATE_CD = "N" });
                 this.MeisaiName.Add(key, new VmSplitValue(key, null));
                 this.MeisaiBiko.Add(key, new VmSplitValue(key, null));
                 this.Tekiyo.Add(key, new VmSplitValue(key, null));

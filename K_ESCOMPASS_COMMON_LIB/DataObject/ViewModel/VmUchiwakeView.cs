@@ -322,6 +322,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             this.UchiwakeBiko = new Dictionary<int, VmSplitValue>();
             this.Tekiyo = new Dictionary<int, VmSplitValue>();
             this.RowHeightCount = new Dictionary<int?, int>();
+            this.HOTEI_TSUBO_TN = new Dictionary<int, decimal?>();
+            this.SEKO_TSUBO_TN = new Dictionary<int, decimal?>();
         }
 
         /// <summary>
@@ -341,6 +343,8 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
                 }
                 int key = mototei.HANYO_MEISHO_KBN.Value;
                 this.CustomInput.Add(key, new VmCustomInputUchiwake());
+                this.UchiwakeDetail.Add(key, new UdtIOUchiwakeDetail { MOTO_TEI_KBN = key });
+                this.UchiwakeTekiyo.Add(key, new UdtIOUchiwakeTekiyo { MOTO_TEI_KBN = key, UPDATE_CD = "N" });
                 this.UchiwakeName.Add(key, new VmSplitValue(key, null));
                 this.UchiwakeBiko.Add(key, new VmSplitValue(key, null));
                 this.Tekiyo.Add(key, new VmSplitValue(key, null));
