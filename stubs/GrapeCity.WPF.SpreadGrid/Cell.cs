@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's cell (GrapeCity.WPF.SpreadGrid): keeps what the code sets; a cell
-// of a data-bound row reads and writes its column's field of the row's item.
+// of a data-bound row reads and writes its column's field of the row's item; a value typed into the
+// new-entry row gives that row its item first.
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -57,6 +58,9 @@ namespace GrapeCity.Windows.SpreadGrid
             set
             {
                 _text = null;
+                // An empty value leaves the new-entry row as it is; another adds the row's data item first.
+                if (Row.IsNewRow && (value == null || value as string == string.Empty)) { return; }
+                if (Row.IsNewRow) { Row.Owner.AddNewItem(Row); }
                 Row.IsModified = true;
                 DataField dataField = Column.EffectiveDataField;
                 if (Row.DataContext != null && dataField != null)

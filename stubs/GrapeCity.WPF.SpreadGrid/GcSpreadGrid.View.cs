@@ -64,6 +64,11 @@ namespace GrapeCity.Windows.SpreadGrid
             CellEditEnding?.Invoke(this, e);
         }
 
+        internal void OnInitializingNewItem(object item)
+        {
+            InitializingNewItem?.Invoke(this, new InitializingNewItemEventArgs(item));
+        }
+
         protected virtual void OnRowCollectionChanged(SpreadCollectionChangedEventArgs e)
         {
             RowCollectionChanged?.Invoke(this, e);

@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows;
@@ -33,6 +34,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private CellPosition _activeCellPosition;
 
+        private bool _canUserAddRows;
+
         public GcSpreadGrid()
         {
             Columns = new ColumnCollection();
@@ -50,7 +53,6 @@ namespace GrapeCity.Windows.SpreadGrid
             EditCommands = new EditCommands(this);
             NavigationCommands = new NavigationCommands();
             StickyTable = new StickyTable();
-            NewRowIndex = -1;
             AddVisualChild(_manipulationContainer);
         }
 
@@ -211,7 +213,12 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public bool IsReadOnly { get; set; }
 
-        public bool CanUserAddRows { get; set; }
+        /// <summary>On a bound grid whose data's view can add an item, a trailing new-entry row shows while this is true.</summary>
+        public bool CanUserAddRows
+        {
+            get { return _canUserAddRows; }
+            set { _canUserAddRows = value; FitNewRow(); }
+        }
 
         public bool CanUserCutCopyPaste { get; set; }
 
@@ -241,7 +248,11 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public BorderLine FrozenLine { get; set; }
 
-        public int NewRowIndex { get; set; }
+        /// <summary>The index of the trailing new-entry row, which shows no data item until a value is typed into it; -1 when none shows.</summary>
+        public int NewRowIndex
+        {
+            get { return Rows.NewRowIndex; }
+        }
 
         public LayoutMode LayoutMode { get; set; }
 
@@ -364,7 +375,17 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 Rows.Add(new Row { DataContext = item });
             }
+            FitNewRow();
             FitSelectionToRows();
+        }
+
+        // A bound grid whose CanUserAddRows is true and whose data's view can add an item ends with one new-entry row.
+        internal void FitNewRow()
+        {
+            IEditableCollectionView view = ItemsSource == null ? null : Rows.View;
+            bool show = CanUserAddRows && view != null && view.CanAddNew;
+            if (show && NewRowIndex < 0) { Rows.Add(new Row { IsNewRow = true }); }
+            else if (!show && NewRowIndex >= 0) { Rows.RemoveAt(NewRowIndex); FitSelectionToRows(); }
         }
 
         public object GetCellValue(int row, int column)

@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's rows (GrapeCity.WPF.SpreadGrid): each row keeps its cells, one
 // per column, and the data item it shows. On a bound grid, adding a new row and removing rows add
-// and remove the data items through the bound data's view, as the grid does.
+// and remove the data items through the bound data's view, as the grid does; a value typed into the
+// trailing new-entry row adds its item the same way.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -76,7 +77,29 @@ namespace GrapeCity.Windows.SpreadGrid
         public void CommitNew()
         {
             ChangeData(view => view.CommitNew());
-            foreach (Row row in this) { row.IsNewRow = false; }
+        }
+
+        /// <summary>A value typed into the new-entry row: the bound data's view adds its data item, which
+        /// InitializingNewItem hands to the screen, commits it, and a fresh new-entry row follows.</summary>
+        internal void AddNewItem(Row row)
+        {
+            ChangeData(view => row.DataContext = view.AddNew());
+            row.IsNewRow = false;
+            Grid.OnInitializingNewItem(row.DataContext);
+            CommitNew();
+            Grid.FitNewRow();
+        }
+
+        /// <summary>The index of the trailing new-entry row; -1 when none shows.</summary>
+        internal int NewRowIndex
+        {
+            get { return Count > 0 && this[Count - 1].IsNewRow ? Count - 1 : -1; }
+        }
+
+        // The bound data's editable view: a view given as ItemsSource, else the list's default view; null where the data has none.
+        internal IEditableCollectionView View
+        {
+            get { return Grid.ItemsSource as IEditableCollectionView ?? CollectionViewSource.GetDefaultView(Grid.ItemsSource) as IEditableCollectionView; }
         }
 
         public void InsertUnboundRow(int index, int count)
@@ -108,12 +131,12 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>Set while the rows change the bound data themselves: the grid then keeps its rows.</summary>
         internal bool ChangingData { get; private set; }
 
-        /// <summary>Adds a row at the end; on a bound grid it shows a new data item that the bound data's view adds.</summary>
+        /// <summary>Adds a row at the end, before the new-entry row; on a bound grid it shows a new data item that the bound data's view adds.</summary>
         public Row AddNew()
         {
             var row = new Row();
             ChangeData(view => row.DataContext = view.AddNew());
-            Add(row);
+            Insert(NewRowIndex < 0 ? Count : NewRowIndex, row);
             return row;
         }
 
@@ -125,11 +148,11 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
-        /// <summary>Removes the rows; on a bound grid each row's data item is removed from the data first. The
-        /// grid's active cell and selection are then fitted to the remaining rows.</summary>
+        /// <summary>Removes the rows, but the new-entry row; on a bound grid each row's data item is removed from the
+        /// data first. The grid's active cell and selection are then fitted to the remaining rows.</summary>
         public void Remove(int index, int count)
         {
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < count && !this[index].IsNewRow; i++)
             {
                 object item = this[index].DataContext;
                 if (item != null) { ChangeData(view => view.Remove(item)); }
@@ -144,7 +167,7 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             if (Grid == null || Grid.ItemsSource == null) { return; }
             ChangingData = true;
-            try { change(Grid.ItemsSource as IEditableCollectionView ?? (IEditableCollectionView)CollectionViewSource.GetDefaultView(Grid.ItemsSource)); }
+            try { change(View ?? (IEditableCollectionView)CollectionViewSource.GetDefaultView(Grid.ItemsSource)); }
             finally { ChangingData = false; }
         }
 

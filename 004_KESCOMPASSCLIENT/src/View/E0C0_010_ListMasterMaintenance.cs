@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_CLIENT.View
             masterSpread.ItemsSource = null;
             mstList = await getMstList() ?? new List<T>();
             setEditList(new ObservableCollection<T>(mstList).DeepCopy());
-            refOk.IsEnabled = masterSpread.RowCount > 0;
+            refOk.IsEnabled = mstListEdit.Count > 0;
         }
 
         public override void settingSpreadField()
