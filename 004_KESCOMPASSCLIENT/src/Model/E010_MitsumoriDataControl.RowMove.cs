@@ -28,20 +28,19 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="buffer">コピーバッファ</param>
         /// <param name="meisaiView">明細画面の行</param>
         /// <param name="count">貼付回数</param>
-        public Task PasteRepeatMeisaiRow(DObjCopyBuffer buffer, ObservableCollection<VmMeisaiView> meisaiView, int count)
+        public async Task PasteRepeatMeisaiRow(DObjCopyBuffer buffer, ObservableCollection<VmMeisaiView> meisaiView, int count)
         {
             var recList = buffer == null ? null : buffer.SaveData as IEnumerable<DObjMeisaiRec>;
             if (recList == null || !recList.Any())
             {
-                return Task.FromResult(false);
+                return;
             }
             int rowIdx = Panel.spread.ActiveCell == null ? meisaiView.Count : Panel.spread.ActiveCell.Position.Row;
             for (int i = 0; i < count; i++)
             {
-                // Each paste gets its own copies, so the pasted rows do not share records.
-                InsertMeisaiRec(rowIdx, recList.Select(A => new DObjMeisaiRec(A)).ToList());
+                // 行コピー (CopyRecord) が毎回新しい明細番号の複製を作って挿入する
+                await Panel.CopyRecord(rowIdx, recList, false);
             }
-            return Task.FromResult(true);
         }
 
         /// <summary>
