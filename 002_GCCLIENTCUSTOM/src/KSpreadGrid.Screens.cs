@@ -143,6 +143,21 @@ namespace GC_CLIENT_CUSTOM
         }
 
         /// <summary>
+        /// 行選択を解除する．選択はアクティブセルだけになる(アクティブセルが無いときは選択なし)．
+        /// </summary>
+        public void ClearSelectedRows()
+        {
+            if (this.ActiveCell != null)
+            {
+                this.Select(new CellRange(this.ActiveCellPosition));
+            }
+            else
+            {
+                this.UnselectAll();
+            }
+        }
+
+        /// <summary>
         /// 全セルの入力エラー表示をクリアする．
         /// </summary>
         public void RemoveCustomCellStyle()

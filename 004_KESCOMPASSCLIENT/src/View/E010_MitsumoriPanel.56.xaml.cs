@@ -525,9 +525,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 通常産出行の場合、行選択解除
             if (!this.MitsumoriCalc.AutoKaragyoFlg)
             {
-                // The selection is reduced to the active cell, or emptied when the grid has none.
-                if (this.spread.ActiveCell != null) { this.spread.Select(new CellRange(this.spread.ActiveCellPosition)); }
-                else { this.spread.UnselectAll(); }
+                this.spread.ClearSelectedRows();
             }
 
             // Gives the grid a short pause after Output and NewRowAutoHyperStart before the
