@@ -486,7 +486,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> RenewCurrentNodeAsync()
         {
-            return await Task.Run<bool>(() =>
+            return await Task.Run<bool>(async () =>
             {
                 //--------------------
                 //以前の表示
@@ -499,10 +499,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 IndexInfo.Calc_ActiveColIndex = (IndexInfo.Calc_ActiveCellIndex != null) ?
                     ViewModel.ColIdName.IndexOf(IndexInfo.Calc_ActiveCellIndex.Value) : (int?)null;
 
+                //ツリーと現在ノードの行をサーバーから読み直す
+                Func<Task<bool>> reload = RefreshMitsumori;
+                if (!(((GcSpreadGrid)spread).CheckAccess() ? await reload() : await ((GcSpreadGrid)spread).Dispatcher.Invoke(reload)))
+                {
+                    return false;
+                }
+
                 //表示の更新
                 Action up = () =>
                 {
-                    SetUchiwakeTree();
                     if (IsMeisaiIchiran == false)
                     {
                         createColumnPatternDetailDic();
