@@ -60,12 +60,12 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 明細の行を無条件にすべて削除する
+        /// 明細一覧（見積書）の選択行を確認なしに削除する: パネルの deleteTibanRow が削除行を "D" にして削除リストに入れる
         /// </summary>
-        /// <param name="kSpread">スプレッド</param>
+        /// <param name="kSpread">スプレッド（明細一覧表示中は使わない）</param>
         public Task DeleteRowMeisaiAll(KSpreadGrid kSpread)
         {
-            DelRowOnSpread(GetMMainViewByAllRange(kSpread, false).ToList());
+            Panel.deleteTibanRow();
             return Task.FromResult(true);
         }
 
