@@ -420,8 +420,8 @@ namespace K_ESCOMPASS_CLIENT.Command
                 return;
             }
 
-            // On the attached-detail grid every detail row is deleted and the mode is ignored;
-            // this path records no undo entry.
+            // On the name grid its selected rows are deleted (deleteTibanRow, with the name grid's
+            // own undo entry) and the mode is ignored.
             if (Win.ActivePanel.spreadMeisho.IsVisible)
             {
                 Win.ActivePanel.DeleteRowMeisaiAll();
