@@ -1,4 +1,5 @@
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
@@ -16,7 +17,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         public bool suspendVmViewPropertyChangedFlg { get; set; }
 
         /// <summary>
-        /// 内訳行の一覧が変わった時、外れた行のイベントを外します。
+        /// 内訳行の一覧が変わった時、加わった入力行に空行のイベントを付け、外れた行のイベントを外します。
         /// </summary>
         private void UchiwakeView_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -27,6 +28,64 @@ namespace K_ESCOMPASS_CLIENT.Model
                     delEventFromUchiwakeView(vmView);
                 }
             }
+            if (e.NewItems != null)
+            {
+                foreach (VmUchiwakeView vmView in e.NewItems.OfType<VmUchiwakeView>())
+                {
+                    addNewRowUchiwakeEvent(vmView);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 新規入力行（"N"）の空行の内訳で基本情報を持つ行に、入力されたら空行フラグを下ろすイベントを付けます。
+        /// </summary>
+        private void addNewRowUchiwakeEvent(VmUchiwakeView vmView)
+        {
+            if (vmView.KanriRowState != "N" || vmView.KanriRowEdaban != GetMainRowEdaban()
+                || vmView.UchiwakeKihon == null || vmView.UchiwakeKihon.KARAGYO_FLG != true)
+            {
+                return;
+            }
+            vmView.UchiwakeKihon.PropertyChanged -= NewRowUchiwake_PropertyChanged;
+            vmView.UchiwakeKihon.PropertyChanged += NewRowUchiwake_PropertyChanged;
+            foreach (UdtIOUchiwakeDetail udtDetail in vmView.UchiwakeDetail.Values.Where(A => A != null))
+            {
+                udtDetail.PropertyChanged -= NewRowUchiwake_PropertyChanged;
+                udtDetail.PropertyChanged += NewRowUchiwake_PropertyChanged;
+            }
+            if (vmView.UchiwakeDALRIVOBiko != null)
+            {
+                vmView.UchiwakeDALRIVOBiko.PropertyChanged -= NewRowUchiwake_PropertyChanged;
+                vmView.UchiwakeDALRIVOBiko.PropertyChanged += NewRowUchiwake_PropertyChanged;
+            }
+        }
+
+        /// <summary>
+        /// 空行の内訳の基本・明細・備考が無視しない項目で変わった時、空行フラグを下ろして空行の変更を知らせます
+        /// （パネルが入力行を内訳データに登録します）。
+        /// </summary>
+        private void NewRowUchiwake_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (MitsumoriCalc.IsIgnoreProperty(e.PropertyName))
+            {
+                return;
+            }
+            UdtIOUchiwakeDetail udtDetail = sender as UdtIOUchiwakeDetail;
+            UdtIOUchiwakeDALRIVOBiko udtBiko = sender as UdtIOUchiwakeDALRIVOBiko;
+            UdtIOUchiwakeInf udtKihon = (udtDetail != null) ? GetUchiwakeKihonFrmView(udtDetail.UCHIWAKE_NO, udtDetail.KARI_UCHIWAKE_NO)
+                                      : (udtBiko != null) ? GetUchiwakeKihonFrmView(udtBiko.UCHIWAKE_NO, udtBiko.KARI_UCHIWAKE_NO)
+                                      : sender as UdtIOUchiwakeInf;
+            if (udtKihon == null || udtKihon.KARAGYO_FLG != true)
+            {
+                return;
+            }
+            udtKihon.KARAGYO_FLG = false;
+            OnChangeKaragyo(new E010_ChangeKaragyoEventArgs(Panel.IsUchiwakeAutoKaragyoAdding)
+            {
+                UdtKihon = udtKihon, No = udtKihon.UCHIWAKE_NO, KARI_NO = udtKihon.KARI_UCHIWAKE_NO,
+                SourceObject = sender, PropertyName = e.PropertyName
+            });
         }
 
         /// <summary>
@@ -96,16 +155,25 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// 内訳のメイン行の詳細に付けたイベントを外します。
+        /// 内訳のメイン行の詳細に付けたイベントと、空行の内訳のイベントを外します。
         /// </summary>
         private void delNewRowUchiwakeEvent(VmUchiwakeView vmView)
         {
+            if (vmView.UchiwakeKihon != null)
+            {
+                vmView.UchiwakeKihon.PropertyChanged -= NewRowUchiwake_PropertyChanged;
+            }
             if (vmView.UchiwakeDetail != null)
             {
                 foreach (UdtIOUchiwakeDetail udtDetail in vmView.UchiwakeDetail.Values.Where(A => A != null))
                 {
                     udtDetail.PropertyChanged -= MainRowUchiwakeDetail_PropertyChanged;
+                    udtDetail.PropertyChanged -= NewRowUchiwake_PropertyChanged;
                 }
+            }
+            if (vmView.UchiwakeDALRIVOBiko != null)
+            {
+                vmView.UchiwakeDALRIVOBiko.PropertyChanged -= NewRowUchiwake_PropertyChanged;
             }
         }
     }

@@ -59,6 +59,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
             {
                 Panel.UchiwakeView = GetUchiwakeView(ViewModel.ViewType.Value);
+                // 入力行に空行のイベントを付ける（後から足される入力行には一覧の変更で付ける）
+                Panel.UchiwakeView.CollectionChanged += UchiwakeView_CollectionChanged;
+                foreach (var vmView in Panel.UchiwakeView) { addNewRowUchiwakeEvent(vmView); }
                 Panel.spread.ItemsSource = Panel.UchiwakeView;
             }
             else
@@ -66,6 +69,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // 親明細はパネルの親明細No（rebuildSpreadDataと同じ）
                 var oyaMeisai = MeisaiData.MeisaiList.FirstOrDefault(A => A.UPDATE_CD != "D" && A.MEISAI_NO == OyaMeisaiNo && A.KARI_MEISAI_NO == OyaKariMeisaiNo);
                 Panel.MeisaiView = GetMeisaiView(ViewModel.ViewType.Value, oyaMeisai);
+                AddEventToMeisaiViewList(Panel.MeisaiView);
                 Panel.spread.ItemsSource = Panel.MeisaiView;
             }
             if (cntView > 0)
