@@ -197,10 +197,11 @@ namespace GrapeCity.Windows.SpreadGrid
 
         // Ends the active cell's edit: CellEditEnding may keep it open; a commit writes the edit
         // element's value to the cell when it changed; then EditElement is cleared and CellEditEnded follows.
+        // An end asked for while CellEditEnding runs or the value is written ends nothing more.
         private bool EndEdit(SpreadEditAction action)
         {
             Cell cell = ActiveCell;
-            if (EditElement == null) { return true; }
+            if (EditElement == null || _endingEdit) { return true; }
             // The rows went while the cell was edited: its edit element goes with them.
             if (cell == null) { EditElement = null; return true; }
             var ending = new SpreadCellEditEndingEventArgs { CellPosition = cell.Position, EditAction = action };
@@ -211,7 +212,9 @@ namespace GrapeCity.Windows.SpreadGrid
             object value = EditValue(EditElement);
             if (action == SpreadEditAction.Commit && !Equals(value, _editStartValue))
             {
-                cell.Value = value;
+                _endingEdit = true;
+                try { cell.Value = value; }
+                finally { _endingEdit = false; }
             }
             EditElement = null;
             cell.IsEditing = false;
