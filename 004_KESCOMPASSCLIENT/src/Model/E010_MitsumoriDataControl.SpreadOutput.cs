@@ -59,9 +59,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (Panel.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
             {
                 Panel.UchiwakeView = GetUchiwakeView(ViewModel.ViewType.Value);
-                // 入力行に空行のイベントを付ける（後から足される入力行には一覧の変更で付ける）
-                Panel.UchiwakeView.CollectionChanged += UchiwakeView_CollectionChanged;
-                foreach (var vmView in Panel.UchiwakeView) { addNewRowUchiwakeEvent(vmView); }
                 Panel.spread.ItemsSource = Panel.UchiwakeView;
             }
             else
