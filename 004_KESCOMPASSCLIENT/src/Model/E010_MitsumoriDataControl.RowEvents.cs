@@ -39,10 +39,12 @@ namespace K_ESCOMPASS_CLIENT.Model
 
         /// <summary>
         /// 新規入力行（"N"）の空行の内訳で基本情報を持つ行に、入力されたら空行フラグを下ろすイベントを付けます。
+        /// 新規行を置けない時（resetNewRow と同じく、新規行不可・業者別）は付けません。
         /// </summary>
         private void addNewRowUchiwakeEvent(VmUchiwakeView vmView)
         {
-            if (vmView.KanriRowState != "N" || vmView.KanriRowEdaban != GetMainRowEdaban()
+            if (Panel.CanNotNewRow || Panel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU
+                || vmView.KanriRowState != "N" || vmView.KanriRowEdaban != GetMainRowEdaban()
                 || vmView.UchiwakeKihon == null || vmView.UchiwakeKihon.KARAGYO_FLG != true)
             {
                 return;
