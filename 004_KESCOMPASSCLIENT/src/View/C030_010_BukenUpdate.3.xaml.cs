@@ -130,6 +130,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The supplier code stays editable here; with the KPS option it is locked by
                 // either of the last two checks.
                 this.HachusakiCD.Visibility = Visibility.Visible;
+                // The box shows the code that its lookups keep in KYODO_KIGYOTAI_NM (whose own box
+                // this mode hides), so passing through it looks the saved supplier up again; an
+                // emptied box empties that field.
+                this.HachusakiCD.SetBinding(TextBox.TextProperty, "KYODO_KIGYOTAI_NM");
                 //発注番号
                 this.iHachusakiBango.Visibility = Visibility.Visible;
                 // The order number is shown for reference only.
