@@ -22,7 +22,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void bukenSpread_SelectionChanged(object sender, EventArgs e)
         {
+            // Detached while the background is redrawn, so that its select-all and its reselect of
+            // row 0 do not run this handler again.
+            bukenSpread.SelectionChanged -= bukenSpread_SelectionChanged;
             settingSpreadBackground(bukenSpread);
+            bukenSpread.SelectionChanged += bukenSpread_SelectionChanged;
         }
     }
 }

@@ -39,6 +39,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         async Task<IEnumerable<UdtMstSedaiKanriDetail>> getSedaiKanriDetailMaster()
         {
+            // Every fetch here follows the same pattern: a non-AT_999 status with a non-null body
+            // succeeds; otherwise a master-fetch error is shown and the window closes.
             EsHttpClient _httpClient = EsHttpClient.Instance;
             using (var response = await _httpClient.SendRequestAsync(this, "K0B0_MstSedaiKanri.svc/GetMstSedaiKanriDetailList"))
             {
