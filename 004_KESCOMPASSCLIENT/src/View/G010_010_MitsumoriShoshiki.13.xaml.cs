@@ -178,6 +178,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     var result = 0;
                     if (int.TryParse(selectedValue, out result))
                     {
+                        // The format shown keeps its grid rows before its lists are built again.
+                        this.keep_SentakuMitsumoriNo();
                         //イベントを一時的に解除
                         this.kobetsuHaniAll.Checked -= this.kobetsuHaniSitei_CheckChanged;
                         this.kobetsuHaniAll.Unchecked -= this.kobetsuHaniSitei_CheckChanged;

@@ -126,7 +126,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="mstPrintSeteiTag">表示する書式の印刷設定</param>
         private void showPtrSetteiChanged(UdtMstPrintSetei mstPrintSeteiTag)
         {
-            this.keepFooterShosai();
             // The date style combo follows the format shown; only a style the user picks converts its header date.
             this.dateSet.SelectionChanged -= this.dateSet_SelectionChanged;
             this.DataContext = mstPrintSeteiTag;
