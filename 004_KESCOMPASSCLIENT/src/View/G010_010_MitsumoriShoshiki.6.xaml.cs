@@ -190,7 +190,10 @@ namespace K_ESCOMPASS_CLIENT.View
             var printSeteiList = misumoriPrintSeteiData.printsetei.Where(x => x.UPDATE_CD != DATA_DEL);
             this.mstPrintSeteiList= printSeteiList;
 
+            // The deleted format keeps no rows: the list is set while the change handler is detached.
+            this.syosikiSettei.SelectionChanged -= this.syosikiSettei_SelectionChanged;
             this.syosikiSettei.ItemsSource = mstPrintSeteiList;
+            this.syosikiSettei.SelectionChanged += this.syosikiSettei_SelectionChanged;
             
             // The selection is cleared before the first remaining format is chosen.
             this.choiceShoshikiNo = null;
