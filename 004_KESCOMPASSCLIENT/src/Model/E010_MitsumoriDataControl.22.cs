@@ -28,20 +28,29 @@ namespace K_ESCOMPASS_CLIENT.Model
 
         public UdtBukenInf BukenInfo { get; set; }
         public E010_MitsumoriCalculate MitsumoriCalc { get; set; }
+        private ObservableCollection<VmUchiwakeView> uchiwakeView;
         public ObservableCollection<VmUchiwakeView> UchiwakeView
         {
-            get { return uchiwakeView; }
+            get
+            {
+                return uchiwakeView;
+            }
             set
             {
                 uchiwakeView = value;
-                if (value == null) { return; }
+                if (value == null)
+                {
+                    return;
+                }
                 // 入力行に空行のイベントを付ける（後から足される入力行には一覧の変更で付ける）
                 value.CollectionChanged -= UchiwakeView_CollectionChanged;
                 value.CollectionChanged += UchiwakeView_CollectionChanged;
-                foreach (var vmView in value) { addNewRowUchiwakeEvent(vmView); }
+                foreach (var vmView in value)
+                {
+                    addNewRowUchiwakeEvent(vmView);
+                }
             }
         }
-        private ObservableCollection<VmUchiwakeView> uchiwakeView;
 
         //入力方式により上段・下段の見本票表示を直接参照先に指定した場合の、
         //画面上段・下段に配置する元定区分

@@ -75,9 +75,19 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
             UdtIOUchiwakeDetail udtDetail = sender as UdtIOUchiwakeDetail;
             UdtIOUchiwakeDALRIVOBiko udtBiko = sender as UdtIOUchiwakeDALRIVOBiko;
-            UdtIOUchiwakeInf udtKihon = (udtDetail != null) ? GetUchiwakeKihonFrmView(udtDetail.UCHIWAKE_NO, udtDetail.KARI_UCHIWAKE_NO)
-                                      : (udtBiko != null) ? GetUchiwakeKihonFrmView(udtBiko.UCHIWAKE_NO, udtBiko.KARI_UCHIWAKE_NO)
-                                      : sender as UdtIOUchiwakeInf;
+            UdtIOUchiwakeInf udtKihon;
+            if (udtDetail != null)
+            {
+                udtKihon = GetUchiwakeKihonFrmView(udtDetail.UCHIWAKE_NO, udtDetail.KARI_UCHIWAKE_NO);
+            }
+            else if (udtBiko != null)
+            {
+                udtKihon = GetUchiwakeKihonFrmView(udtBiko.UCHIWAKE_NO, udtBiko.KARI_UCHIWAKE_NO);
+            }
+            else
+            {
+                udtKihon = sender as UdtIOUchiwakeInf;
+            }
             if (udtKihon == null || udtKihon.KARAGYO_FLG != true)
             {
                 return;
@@ -85,8 +95,11 @@ namespace K_ESCOMPASS_CLIENT.Model
             udtKihon.KARAGYO_FLG = false;
             OnChangeKaragyo(new E010_ChangeKaragyoEventArgs(Panel.IsUchiwakeAutoKaragyoAdding)
             {
-                UdtKihon = udtKihon, No = udtKihon.UCHIWAKE_NO, KARI_NO = udtKihon.KARI_UCHIWAKE_NO,
-                SourceObject = sender, PropertyName = e.PropertyName
+                UdtKihon = udtKihon,
+                No = udtKihon.UCHIWAKE_NO,
+                KARI_NO = udtKihon.KARI_UCHIWAKE_NO,
+                SourceObject = sender,
+                PropertyName = e.PropertyName
             });
         }
 
@@ -104,11 +117,20 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
             if (e.NewItems != null)
             {
-                foreach (VmMeisaiView vmView in e.NewItems.OfType<VmMeisaiView>())
+                foreach (VmMeisaiView vmView in e.NewItems.OfType<VmMeisaiView>().Where(canAddEventToMeisaiView))
                 {
                     AddEventToMeisaiView(vmView);
                 }
             }
+        }
+
+        /// <summary>
+        /// AddEventToMeisaiView に渡せる明細行か。主行の枝番で基本情報を持たない行（摘要の2行目から）は空行フラグを読めないので渡しません
+        /// （内訳の addNewRowUchiwakeEvent と同じ。その行の摘要には行を作る時にイベントが付いています）。
+        /// </summary>
+        private bool canAddEventToMeisaiView(VmMeisaiView vmView)
+        {
+            return vmView.KanriRowEdaban != GetMainRowEdaban() || vmView.MeisaiKihon != null;
         }
 
         /// <summary>

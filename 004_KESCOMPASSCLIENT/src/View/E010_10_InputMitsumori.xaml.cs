@@ -210,12 +210,12 @@ namespace K_ESCOMPASS_CLIENT.View
                             // excluded or its amount was entered manually.
                             if (columnHeader.TableName == "UdtIOUchiwakeDetail" && uchiRow != null)
                             {
-                                // A row with no detail entries falls back to a new default detail,
-                                // so its cells are still summed unless the default's flags say
-                                // otherwise.
+                                // A row with no detail of the column's kind (kind 90 is added to item
+                                // rows only) falls back to a new default detail, so its cells are
+                                // still summed unless the default's flags say otherwise.
                                 var detail = new UdtIOUchiwakeDetail();
 
-                                if (uchiRow.UchiwakeDetail.Count() > 0)
+                                if (uchiRow.UchiwakeDetail.ContainsKey(columnHeader.MototeiKbn.Value))
                                 {
                                     detail = uchiRow.UchiwakeDetail[columnHeader.MototeiKbn.Value];
                                 }
@@ -237,9 +237,9 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             else if (columnHeader.TableName == "UdtIOMeisaiDetail" && meiRow != null)
                             {
-                                // A row with no detail entries (view 2's upper row, a remark row) is read
-                                // through a new default detail, as a breakdown row is.
-                                var detail = meiRow.MeisaiDetail.Count() > 0 ? meiRow.MeisaiDetail[columnHeader.MototeiKbn.Value] : new UdtIOMeisaiDetail();
+                                // A row with no detail of the column's kind (kind 90 on view 2's upper row
+                                // or a remark row) is read through a new default detail, as a breakdown row is.
+                                var detail = meiRow.MeisaiDetail.ContainsKey(columnHeader.MototeiKbn.Value) ? meiRow.MeisaiDetail[columnHeader.MototeiKbn.Value] : new UdtIOMeisaiDetail();
 
                                 if (detail.HAIJO_FLG ?? false == true)
                                 {

@@ -501,7 +501,16 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //ツリーと現在ノードの行をサーバーから読み直す
                 Func<Task<bool>> reload = RefreshMitsumori;
-                if (!(((GcSpreadGrid)spread).CheckAccess() ? await reload() : await ((GcSpreadGrid)spread).Dispatcher.Invoke(reload)))
+                bool reloaded;
+                if (!((GcSpreadGrid)spread).CheckAccess())
+                {
+                    reloaded = await ((GcSpreadGrid)spread).Dispatcher.Invoke(reload);
+                }
+                else
+                {
+                    reloaded = await reload();
+                }
+                if (!reloaded)
                 {
                     return false;
                 }

@@ -191,8 +191,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         return;
                     }
 
-                    // Only records with KAIPAGE_FLG set get a page-break line.
-                    var chkList = UchiwakeView.Where((k => k.UchiwakeKihon.KAIPAGE_FLG == true)).ToArray();
+                    // Only records with KAIPAGE_FLG set get a page-break line; a row without a
+                    // record (an upper or description row) has none.
+                    var chkList = UchiwakeView.Where((k => k.UchiwakeKihon?.KAIPAGE_FLG == true)).ToArray();
                     if (chkList.Count() > 0)
                     {
                         foreach (VmUchiwakeView uvm in chkList)
@@ -225,7 +226,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     for (int i = 0; i < meisaiCount; i++)
                     {
                         vm = MeisaiView[i];
-                        if (vm.MeisaiKihon.KAIPAGE_FLG == true)
+                        if (vm.MeisaiKihon?.KAIPAGE_FLG == true)
                         {
                             meisaiviews.Add(vm);
                         }
