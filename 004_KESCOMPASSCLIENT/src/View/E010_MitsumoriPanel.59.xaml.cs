@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // A row's SUCHI_1 cell turns yellow when RomuList has an entry
                                 // with the same BUKEN_NO and UCHIWAKE_NO. Otherwise the background
                                 // is cleared, so the colouring is redone in full on each call.
-                                if (this.MitsumoriCalc.RomuList.Where(x => x.BUKEN_NO == uchi.UchiwakeKihon.BUKEN_NO && x.UCHIWAKE_NO == uchi.UchiwakeKihon.UCHIWAKE_NO).Any())
+                                if (this.MitsumoriCalc.RomuList.Where(x => x.BUKEN_NO == uchi.UchiwakeKihon?.BUKEN_NO && x.UCHIWAKE_NO == uchi.UchiwakeKihon?.UCHIWAKE_NO).Any())
                                 {
                                     this.spread.Rows[i].Cells[col.Index].Background = brush;
                                 }
@@ -280,7 +280,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         foreach (Column col in columns)
                         {
-                            if (this.MitsumoriCalc.RomuList.Where(x => x.BUKEN_NO == uchi.UchiwakeKihon.BUKEN_NO && x.UCHIWAKE_NO == uchi.UchiwakeKihon.UCHIWAKE_NO).Any())
+                            if (this.MitsumoriCalc.RomuList.Where(x => x.BUKEN_NO == uchi.UchiwakeKihon?.BUKEN_NO && x.UCHIWAKE_NO == uchi.UchiwakeKihon?.UCHIWAKE_NO).Any())
                             {
                                 this.spread.Rows[i].Cells[col.Index].Background = brush;
                             }

@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if(DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
                     {
                         VmUchiwakeView curUchiwakeVm = g.Rows[i].Tag as VmUchiwakeView;
-                        if(curUchiwakeVm.UchiwakeKihon.PRINT_AUTOKIGO_SKIP_FLG == true)
+                        if(curUchiwakeVm.UchiwakeKihon?.PRINT_AUTOKIGO_SKIP_FLG == true)
                         {
                             // Records flagged to skip automatic numbering in print keep their
                             // number on screen but show it in a distinct colour.
@@ -84,8 +84,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                 if (pred == null)
                                 {
                                     pred = (x =>
-                                     x.BUKEN_NO == uchi.UchiwakeKihon.BUKEN_NO
-                                     && x.UCHIWAKE_NO == uchi.UchiwakeKihon.UCHIWAKE_NO
+                                     x.BUKEN_NO == uchi.UchiwakeKihon?.BUKEN_NO
+                                     && x.UCHIWAKE_NO == uchi.UchiwakeKihon?.UCHIWAKE_NO
                                      );
                                 }
                                 // A record appears in the labour list when both its BUKEN_NO and
