@@ -615,7 +615,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // The format shown keeps its grid rows and print range before another is chosen, as
             // the copy and the save keep it first.
             this.keep_SentakuMitsumoriNo();
-            this.saveGroupPrintControl();
             // The layout choice is applied before the print settings are shown, so the settings
             // display follows the newly chosen layout.
             this.choiceShosikiSettei(mstPrintSeteiTag.SHOSHIKI_NO);

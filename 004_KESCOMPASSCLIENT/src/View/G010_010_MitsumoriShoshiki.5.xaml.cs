@@ -32,6 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void keep_SentakuMitsumoriNo()
         {
             this.keepFooterShosai();
+            this.saveGroupPrintControl();
             //選択書式番号がなければ終了
             if (this.choiceShoshikiNo == null)
             {
@@ -335,11 +336,12 @@ namespace K_ESCOMPASS_CLIENT.View
             // 設備品備考データの格納
             foreach (VmMitsumoriSetsubiBikoInf items in this.mitsumoriSetsubiBikoInf)
             {
-                // The screen row's format number is not set here, so it stays null. The same row
-                // then takes this insert path on every call, and the duplicate check above keeps
-                // it from being added twice.
                 if (items.mitsumorishoshikiNo == null)
                 {
+                    // The row is tagged with the current format number, so on a later call it
+                    // takes the update path and its print position and order are kept.
+                    items.mitsumorishoshikiNo = this.choiceShoshikiNo;
+
                     UdtMstPrintBikoSetei printBikoSetei = new UdtMstPrintBikoSetei();
                     printBikoSetei.INJI_ICHI_KBN = items.injiichiKbn;
                     printBikoSetei.BIKORAN_INJI_NAIYO_KBN = items.injinaiyoKbn;
@@ -403,10 +405,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     printIshikiSetei.SHOSHIKI_NO = this.choiceShoshikiNo;
                     printIshikiSetei.BUKEN_NO = this.bukenNo;
 
+                    // The row is tagged with the current format number, so on a later call it
+                    // takes the update path instead of adding another row.
+                    items.mitsumorishoshikiNo = this.choiceShoshikiNo;
+
                     var data = this.misumoriPrintSeteiData.printIshikiSetei.ToList();
-                    // Unlike the remark rows, this has no duplicate check, and mitsumorishoshikiNo
-                    // is not set on the screen row. Every call therefore appends another row for
-                    // each unsaved entry.
                     data.Add(printIshikiSetei);
                     this.misumoriPrintSeteiData.printIshikiSetei = data;
                 }

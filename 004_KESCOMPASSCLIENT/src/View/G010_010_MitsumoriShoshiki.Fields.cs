@@ -118,6 +118,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.shanaiKanriChohyoS.ItemsSource = this.mitsumoriShanaiInf;
             this.uchiwakeKigoSp.ItemsSource = this.mitsumoriKaisoInf;
             this.bikoSetsubi.ItemsSource = this.mitsumoriSetsubiBikoInf;
+            // The chosen format's boxes, footers and range choice are shown with its lists.
+            this.showPtrSetteiChanged(this.mstPrintSetei);
         }
 
         /// <summary>
