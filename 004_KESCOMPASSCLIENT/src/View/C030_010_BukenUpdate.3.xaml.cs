@@ -131,9 +131,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // either of the last two checks.
                 this.HachusakiCD.Visibility = Visibility.Visible;
                 // The box shows the code that its lookups keep in KYODO_KIGYOTAI_NM (whose own box
-                // this mode hides), so passing through it looks the saved supplier up again; an
-                // emptied box empties that field.
-                this.HachusakiCD.SetBinding(TextBox.TextProperty, "KYODO_KIGYOTAI_NM");
+                // this mode hides), so passing through it looks the saved supplier up again; only
+                // the lookups write that field.
+                this.HachusakiCD.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("KYODO_KIGYOTAI_NM") { UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.Explicit });
                 //発注番号
                 this.iHachusakiBango.Visibility = Visibility.Visible;
                 // The order number is shown for reference only.
