@@ -65,7 +65,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         continue;
                     }
                     DObjMitsumoriColumnHeader header = E010_MitsumoriCommon.GetColumnHeaderInfo(col.Name);
-                    if (header.MototeiKbn == null)
+                    // An item-record column (kind -1) has no detail to link.
+                    if (header.MototeiKbn == null || header.MototeiKbn == -1)
                     {
                         continue;
                     }

@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                 // 見積明細のコメント色を取得する
-                commentColor = getCommentBrush(rowView.MeisaiKihon.MEI_TEIKA_COLOR, mainBrush);
+                commentColor = getCommentBrush(rowView.MeisaiKihon?.MEI_TEIKA_COLOR, mainBrush);
 
                 // Only detail keys 0 and 1 are kept, matching the two lines of a two-record row;
                 // ToDictionary would throw on duplicate keys.

@@ -67,9 +67,9 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
 
         /// <summary>見積表示種別 (ViewType)</summary>
         public const int META_VIEW_ALL = 0;
-        public const int META_VIEW_MEISHOU = 1;
+        public const int META_VIEW_SEKEI = 1;
         public const int META_VIEW_MULTI = 2;
-        public const int META_VIEW_SEKEI = 3;
+        public const int META_VIEW_MEISHOU = 3;
 
         /// <summary>固定区分: 工事</summary>
         public const int KOTEI_KBN_KOUJI = 1;

@@ -477,7 +477,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             this.MeisaiName = new Dictionary<int, VmSplitValue>();
             this.MeisaiBiko = new Dictionary<int, VmSplitValue>();
             this.Tekiyo = new Dictionary<int, VmSplitValue>();
-            this.RowHeightCount = new Dictionary<int?, int>();
         }
 
         /// <summary>

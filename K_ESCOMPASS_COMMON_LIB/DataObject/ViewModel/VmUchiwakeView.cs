@@ -321,7 +321,6 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
             this.UchiwakeName = new Dictionary<int, VmSplitValue>();
             this.UchiwakeBiko = new Dictionary<int, VmSplitValue>();
             this.Tekiyo = new Dictionary<int, VmSplitValue>();
-            this.RowHeightCount = new Dictionary<int?, int>();
             this.HOTEI_TSUBO_TN = new Dictionary<int, decimal?>();
             this.SEKO_TSUBO_TN = new Dictionary<int, decimal?>();
         }
