@@ -63,11 +63,11 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A real parent number takes priority; the provisional (KARI) number is only used
                 // when no real one is set.
-                selView = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon.UCHIWAKE_NO == this.uchiwakeSelRowInfo.OYA_UCHIWAKE_NO).FirstOrDefault();
+                selView = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon?.UCHIWAKE_NO == this.uchiwakeSelRowInfo.OYA_UCHIWAKE_NO).FirstOrDefault();
             }
             else if (this.uchiwakeSelRowInfo.OYA_KARI_UCHIWAKE_NO.HasValue)
             {
-                selView = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon.KARI_UCHIWAKE_NO == this.uchiwakeSelRowInfo.OYA_KARI_UCHIWAKE_NO).FirstOrDefault();
+                selView = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon?.KARI_UCHIWAKE_NO == this.uchiwakeSelRowInfo.OYA_KARI_UCHIWAKE_NO).FirstOrDefault();
             }
 
             if (selView != null)
@@ -102,7 +102,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (!this.meisaiSelRowInfo.OYA_MEISAI_NO.HasValue && !this.meisaiSelRowInfo.OYA_KARI_MEISAI_NO.HasValue)
             {
                 //親内訳のビューデータ取得
-                VmUchiwakeView selUchiwake = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon.UCHIWAKE_NO == this.meisaiSelRowInfo.UCHIWAKE_NO).FirstOrDefault();
+                VmUchiwakeView selUchiwake = this.UchiwakeView.Where(viewData => viewData.UchiwakeKihon?.UCHIWAKE_NO == this.meisaiSelRowInfo.UCHIWAKE_NO).FirstOrDefault();
                 if (selUchiwake != null)
                 {
                     this.spread.SelectedItem = selUchiwake;
@@ -114,11 +114,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 VmMeisaiView selMeisai = null;
                 if (this.meisaiSelRowInfo.OYA_MEISAI_NO.HasValue)
                 {
-                    selMeisai = this.MeisaiView.Where(viewData => viewData.MeisaiKihon.MEISAI_NO == this.meisaiSelRowInfo.OYA_MEISAI_NO).FirstOrDefault();
+                    selMeisai = this.MeisaiView.Where(viewData => viewData.MeisaiKihon?.MEISAI_NO == this.meisaiSelRowInfo.OYA_MEISAI_NO).FirstOrDefault();
                 }
                 else if (this.meisaiSelRowInfo.OYA_KARI_MEISAI_NO.HasValue)
                 {
-                    selMeisai = this.MeisaiView.Where(viewData => viewData.MeisaiKihon.KARI_MEISAI_NO == this.meisaiSelRowInfo.OYA_KARI_MEISAI_NO).FirstOrDefault();
+                    selMeisai = this.MeisaiView.Where(viewData => viewData.MeisaiKihon?.KARI_MEISAI_NO == this.meisaiSelRowInfo.OYA_KARI_MEISAI_NO).FirstOrDefault();
                 }
 
                 if (selMeisai != null)

@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
 								// The dashed line is drawn only when a matching entry has
 								// KAIPAGE_FLG false. The break row is still recorded for the page
 								// count.
-								var kaipageFlg = UchiwakeView.Where(u => u.KanriNo == pageInf.uchiwakeNo && u.UchiwakeKihon.KAIPAGE_FLG == false).Any();
+								var kaipageFlg = UchiwakeView.Where(u => u.KanriNo == pageInf.uchiwakeNo && u.UchiwakeKihon?.KAIPAGE_FLG == false).Any();
 
 								var uchiwakeView = DataControl.GetUMainViewListByKanriNo(this.spread, pageInf.uchiwakeNo, true, true);
 
@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
 									excelSoGyosu = pageInf.gyoSu;
 								}
 
-								var kaipageFlg = MeisaiView.Where(m => m.KanriNo == pageInf.meisaiNo && m.MeisaiKihon.KAIPAGE_FLG == false).Any();
+								var kaipageFlg = MeisaiView.Where(m => m.KanriNo == pageInf.meisaiNo && m.MeisaiKihon?.KAIPAGE_FLG == false).Any();
 
 								var meisaiView = DataControl.GetMMainViewListByKanriNo(this.spread, pageInf.meisaiNo, true, true);
 								int? tekiyoFlg = null;
