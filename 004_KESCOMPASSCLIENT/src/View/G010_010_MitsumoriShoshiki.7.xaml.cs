@@ -60,7 +60,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             try
             {
-                this.keepFooterShosai();
+                // The shown format keeps its edits before the check may show another.
+                this.keep_SentakuMitsumoriNo();
                 //チェック処理
                 if (this.inputCheck() == false)
                 {
@@ -69,7 +70,10 @@ namespace K_ESCOMPASS_CLIENT.View
 				//見積印刷マスタ情報登録処理
 				this.ikatsu = ikatsu;
 				this.selectionChanged = selectionChanged;
-				return await this.UpdateMitsumoriPrintSeteiData();
+				bool result = await this.UpdateMitsumoriPrintSeteiData();
+				// A saved copy keeps the number the save gave it.
+				this.choiceShoshikiNo = this.mstPrintSetei.SHOSHIKI_NO;
+				return result;
             }
             catch (Exception ex)
             {
