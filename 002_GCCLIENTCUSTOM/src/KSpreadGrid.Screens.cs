@@ -56,7 +56,7 @@ namespace GC_CLIENT_CUSTOM
 
         /// <summary>
         /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．
-        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列は元のままにする．
+        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列は元のままにする．貼り付けた範囲を選択したままにする．
         /// </summary>
         public override void Paste()
         {
@@ -92,6 +92,8 @@ namespace GC_CLIENT_CUSTOM
                     Cells[row + r, col].Value = c < values[r].Length ? values[r][c] : null;
                 }
             }
+            // The pasted block is left selected, as the screens' after-paste steps read it.
+            Select(new CellRange(row, column, Math.Min(values.Length, RowCount - row), Math.Min(columnCount, ColumnCount - column)));
         }
 
         /// <summary>
