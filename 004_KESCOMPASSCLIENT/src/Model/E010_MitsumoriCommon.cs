@@ -4745,11 +4745,11 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>明細 複数行摘要</summary>
             MULTI_MEISAI_TEKIYO = 15,
             /// <summary>単価</summary>
-            TANKA = 16,
+            TANKA = SINGLE,
             /// <summary>摘要名称</summary>
-            TEKIYO_NM = 17,
+            TEKIYO_NM = TEKIYO,
             /// <summary>内訳説明</summary>
-            UCHIWAKE_SETUMEI = 18,
+            UCHIWAKE_SETUMEI = TWO_RECORD,
             /// <summary>内訳</summary>
             UCHIWAKE = 19,
             /// <summary>明細</summary>

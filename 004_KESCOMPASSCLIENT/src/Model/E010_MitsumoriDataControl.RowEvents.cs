@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
@@ -121,6 +122,19 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     AddEventToMeisaiView(vmView);
                 }
+            }
+        }
+
+        /// <summary>
+        /// 明細行と後から加わる行にイベントを付けます（AddEventToMeisaiViewList と同じく。渡せない摘要の行は除く）。
+        /// </summary>
+        public void AddEventToMeisaiViewRows(ObservableCollection<VmMeisaiView> vmViewList)
+        {
+            vmViewList.CollectionChanged -= MeisaiView_CollectionChanged;
+            vmViewList.CollectionChanged += MeisaiView_CollectionChanged;
+            foreach (VmMeisaiView vmView in vmViewList.Where(canAddEventToMeisaiView))
+            {
+                AddEventToMeisaiView(vmView);
             }
         }
 

@@ -66,13 +66,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // 親明細はパネルの親明細No（rebuildSpreadDataと同じ）
                 var oyaMeisai = MeisaiData.MeisaiList.FirstOrDefault(A => A.UPDATE_CD != "D" && A.MEISAI_NO == OyaMeisaiNo && A.KARI_MEISAI_NO == OyaKariMeisaiNo);
                 Panel.MeisaiView = GetMeisaiView(ViewModel.ViewType.Value, oyaMeisai);
-                // 行と後から加わる行にイベントを付ける（AddEventToMeisaiViewList と同じく。渡せない摘要の行は除く）
-                Panel.MeisaiView.CollectionChanged -= MeisaiView_CollectionChanged;
-                Panel.MeisaiView.CollectionChanged += MeisaiView_CollectionChanged;
-                foreach (var vmView in Panel.MeisaiView.Where(canAddEventToMeisaiView))
-                {
-                    AddEventToMeisaiView(vmView);
-                }
+                AddEventToMeisaiViewRows(Panel.MeisaiView);
                 Panel.spread.ItemsSource = Panel.MeisaiView;
             }
             if (cntView > 0)

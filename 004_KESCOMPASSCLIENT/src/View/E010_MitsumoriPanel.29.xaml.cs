@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var colUserCode2Txt = grid.Columns.Where(A => A.Name == Model.E010_MitsumoriCommon.KEY_UCHI_USER_CODE2_TXT).FirstOrDefault();
 
                     // GC_USER_CODE2_TXT列と　GC_YOBI_2=1の場合
-                    if (colUserCode2Txt != null && !string.IsNullOrEmpty(uchiwake.UchiwakeKihon.YOBI_2) && uchiwake.UchiwakeKihon.YOBI_2 == "1")
+                    if (colUserCode2Txt != null && !string.IsNullOrEmpty(uchiwake.UchiwakeKihon?.YOBI_2) && uchiwake.UchiwakeKihon.YOBI_2 == "1")
                     {
                         // GC_USER_CODE2_TXTをグレーにする
                         row.Cells[colUserCode2Txt.Index].Background = unenableColor;
@@ -403,7 +403,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var colUserCode2Txt = grid.Columns.Where(A => A.Name == Model.E010_MitsumoriCommon.KEY_UCHI_USER_CODE2_TXT).FirstOrDefault();
 
                     // GC_USER_CODE2_TXT列と　GC_YOBI_2=1の場合
-                    if (colUserCode2Txt != null && !string.IsNullOrEmpty(uchiwake.UchiwakeKihon.YOBI_2) && uchiwake.UchiwakeKihon.YOBI_2 == "1")
+                    if (colUserCode2Txt != null && !string.IsNullOrEmpty(uchiwake.UchiwakeKihon?.YOBI_2) && uchiwake.UchiwakeKihon.YOBI_2 == "1")
                     {
                         // GC_USER_CODE2_TXTをグレーにする
                         row.Cells[colUserCode2Txt.Index].Background = unenableColor;

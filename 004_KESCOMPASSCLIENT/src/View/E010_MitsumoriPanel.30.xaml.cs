@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // YOBI_2 equal to "1" marks a checked memo. The IsNullOrEmpty test is
                     // redundant with the equality but harmless.
                     if (memoCol != null
-                     && !string.IsNullOrEmpty(targetUchiwake.UchiwakeKihon.YOBI_2)
+                     && !string.IsNullOrEmpty(targetUchiwake.UchiwakeKihon?.YOBI_2)
                      && targetUchiwake.UchiwakeKihon.YOBI_2 == "1")
                     {
                         targetRow.Cells[memoCol.Index].Background = unEnableColor;
@@ -395,7 +395,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     Column memoCol = this.spread.Columns.Where(A => A.Name == Model.E010_MitsumoriCommon.KEY_UCHI_USER_CODE2_TXT).FirstOrDefault();
                     if (memoCol != null
-                     && !string.IsNullOrEmpty(targetUchiwake.UchiwakeKihon.YOBI_2)
+                     && !string.IsNullOrEmpty(targetUchiwake.UchiwakeKihon?.YOBI_2)
                      && targetUchiwake.UchiwakeKihon.YOBI_2 == "1")
                     {
                         targetRow.Cells[memoCol.Index].Background = unEnableColor;

@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
 									// entry is skipped.
 									if (uchiwakeView.First().Key > 0)
 									{
-										var detail = uchiwakeView.Where(item => (item.Value.UchiwakeKihon.UCHIWAKE_NO != null || item.Value.UchiwakeKihon.KARI_UCHIWAKE_NO != null)).Select(item => item.Value.UchiwakeDetail).First();
+										var detail = uchiwakeView.Where(item => (item.Value.UchiwakeKihon?.UCHIWAKE_NO != null || item.Value.UchiwakeKihon?.KARI_UCHIWAKE_NO != null)).Select(item => item.Value.UchiwakeDetail).First();
 
 										// tankaD must hold at least one entry, because First()
 										// throws on an empty one. When no detail matches,
@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
 								{
 									if (meisaiView.First().Key > 0)
 									{
-										var detail = meisaiView.Where(item => (item.Value.MeisaiKihon.MEISAI_NO != null || item.Value.MeisaiKihon.KARI_MEISAI_NO != null)).Select(item => item.Value.MeisaiDetail).First();
+										var detail = meisaiView.Where(item => (item.Value.MeisaiKihon?.MEISAI_NO != null || item.Value.MeisaiKihon?.KARI_MEISAI_NO != null)).Select(item => item.Value.MeisaiDetail).First();
 
 										tekiyoFlg = detail.Where(item => item.Value.MOTO_TEI_KBN == pageInf.tankaD.First().Key).Select(item => item.Value.TEKIYO_KAISHI_KBN).FirstOrDefault();
 

@@ -1,9 +1,11 @@
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
@@ -92,6 +94,34 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 内訳・明細を読み込んだ時の親明細No
         /// </summary>
         private long? loadedOyaMeisaiNo;
+
+        /// <summary>
+        /// 明細の表示行を作り、行と後から加わる行にイベントを付ける。withNewRow の時は新規入力行を足す
+        /// （resetNewRow と同じ条件と行: 摘要書・摘要欄3段は1行、他は上下の2行）
+        /// </summary>
+        private ObservableCollection<VmMeisaiView> GetMeisaiView(int viewType, UdtIOMeisaiInf udtMeisai, bool withNewRow)
+        {
+            ObservableCollection<VmMeisaiView> meisaiView = DataControl.GetMeisaiView(viewType, udtMeisai);
+            DataControl.AddEventToMeisaiViewRows(meisaiView);
+            if (withNewRow && CanEdit && !CanNotNewRow && !spread.CanUserFilterColumns && !spread.CanUserSortColumns
+                && ShoriMode != E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
+            {
+                switch (viewType)
+                {
+                    case (int)ViewType.TekiyoSho:
+                    case (int)ViewType.TekiyoColumn3Row:
+                        meisaiView.Add(DataControl.CreateMeisaiInputRowSingle());
+                        break;
+                    default:
+                        foreach (VmMeisaiView row in DataControl.CreateMeisaiInputRowDouble())
+                        {
+                            meisaiView.Add(row);
+                        }
+                        break;
+                }
+            }
+            return meisaiView;
+        }
 
         /// <summary>
         /// 表示の更新: 選択ノードの内訳（種別 3）・明細（種別 0、または種別が無く明細Noのあるノード）を読んでいなければ

@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         MeisaiView = null;
                         GC.Collect();
 
-                        MeisaiView = DataControl.GetMeisaiView(ViewModel.ViewType.Value, udtMeisai);
+                        MeisaiView = GetMeisaiView(ViewModel.ViewType.Value, udtMeisai, withNewRow);
                         spread.ItemsSource = MeisaiView;
                         spread.RefreshCellValue();
 
