@@ -70,15 +70,17 @@ namespace K_ESCOMPASS_CLIENT.View
 				//見積印刷マスタ情報登録処理
 				this.ikatsu = ikatsu;
 				this.selectionChanged = selectionChanged;
-				bool result = await this.UpdateMitsumoriPrintSeteiData();
-				// A saved copy keeps the number the save gave it.
-				this.choiceShoshikiNo = this.mstPrintSetei.SHOSHIKI_NO;
-				return result;
+				return await this.UpdateMitsumoriPrintSeteiData();
             }
             catch (Exception ex)
             {
                 System.Windows.MessageBox.Show(Message.EZ999_006, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
+            }
+            finally
+            {
+                // A copy keeps the number the save gave it, also when the send failed.
+                this.choiceShoshikiNo = this.mstPrintSetei.SHOSHIKI_NO;
             }
         }
         /// <summary>
