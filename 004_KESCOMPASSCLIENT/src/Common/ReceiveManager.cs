@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using K_ESCOMPASS_CLIENT.Common;
-using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT
 {
@@ -26,8 +25,8 @@ namespace K_ESCOMPASS_CLIENT
     }
 
     /// <summary>
-    /// 見積の操作の依頼を受け付ける。見出しの移動の窓口はサーバーに無く、移動はツリーの再表示と保存で反映されるので、
-    /// 依頼はそのまま正常に終わる。
+    /// 見積の操作の依頼の窓口。依頼を受ける見積のセッションを開くファイルも、見出しを移動するサーバーの操作もこの版には無いので、
+    /// 何も送らず、何も移動しない。結果はエラーで、結果の値は無い(呼出し元はツリーを再表示しない)。
     /// </summary>
     public static class ReceiveManager
     {
@@ -38,11 +37,7 @@ namespace K_ESCOMPASS_CLIENT
         /// <param name="data">依頼の内容</param>
         public static Task<CommunicationResponse> RequestResponseAsync(CommunicationKind kind, object data)
         {
-            return Task.FromResult(new CommunicationResponse
-            {
-                Result = ResultStatus.Normal,
-                OutputValues = kind == CommunicationKind.MtHeaderOperate ? new UdtHeaderMoveRet() : null,
-            });
+            return Task.FromResult(new CommunicationResponse { Result = ResultStatus.Error });
         }
     }
 }
