@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's cell (GrapeCity.WPF.SpreadGrid): keeps what the code sets; a cell
 // of a data-bound row reads and writes its column's field of the row's item; a value typed into the
-// new-entry row gives that row its item first.
+// new-entry row gives that row its item first. A value set that changes the cell's value (an edit, a
+// paste or code) raises the grid's CellValueChanged.
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -60,16 +61,21 @@ namespace GrapeCity.Windows.SpreadGrid
                 _text = null;
                 // An empty value leaves the new-entry row as it is; another adds the row's data item first.
                 if (Row.IsNewRow && (value == null || value as string == string.Empty)) { return; }
+                object old = Value;
                 if (Row.IsNewRow) { Row.Owner.AddNewItem(Row); }
                 Row.IsModified = true;
                 DataField dataField = Column.EffectiveDataField;
                 if (Row.DataContext != null && dataField != null)
                 {
                     dataField.SetValue(Row.DataContext, value);
-                    return;
                 }
-                _value = value;
-                _valueSet = true;
+                else
+                {
+                    _value = value;
+                    _valueSet = true;
+                }
+                // A value set again unchanged raises nothing, so a handler that sets a cell ends.
+                if (!Equals(Value, old)) { Row.Owner?.Grid?.OnCellValueChanged(this); }
             }
         }
 

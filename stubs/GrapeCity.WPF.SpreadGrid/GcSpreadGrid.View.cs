@@ -1,7 +1,8 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): its view, editing and
 // file calls. The stand-in draws nothing and has no viewport: showing and scrolling change nothing,
 // every cell counts as in view, and a hit test finds no cell. Editing opens an edit element of the
-// cell's kind, as the grid does, without showing it.
+// cell's kind, as the grid does, without showing it. A cell edit begun in a row starts that row's edit,
+// which ends, raising RowEditEnded, when the active cell leaves the row or CommitRowEdit is called.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -53,6 +54,9 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private bool _endingEdit;
 
+        // The row whose edit began with a cell edit in it and has not ended yet; null when none.
+        private Row _editRow;
+
         protected virtual void OnEditElementShowing(EditElementShowingEventArgs e)
         {
             EditElement = e.EditElement;
@@ -62,6 +66,11 @@ namespace GrapeCity.Windows.SpreadGrid
         protected virtual void OnCellEditEnding(SpreadCellEditEndingEventArgs e)
         {
             CellEditEnding?.Invoke(this, e);
+        }
+
+        internal void OnCellValueChanged(Cell cell)
+        {
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs { Row = cell.RowIndex, Column = cell.ColumnIndex });
         }
 
         internal void OnInitializingNewItem(object item)
@@ -154,6 +163,7 @@ namespace GrapeCity.Windows.SpreadGrid
             CellBeginEdit?.Invoke(this, beginning);
             if (beginning.Cancel) { return; }
             cell.IsEditing = true;
+            _editRow = cell.Row;
             FrameworkElement element = CreateEditElement(cell);
             _editStartValue = EditValue(element);
             OnEditElementShowing(new EditElementShowingEventArgs { EditElement = element, CellPosition = cell.Position });
@@ -185,9 +195,20 @@ namespace GrapeCity.Windows.SpreadGrid
             return EndEdit(SpreadEditAction.Commit);
         }
 
+        /// <summary>Commits the cell edit, then ends the row edit, if one is pending, raising RowEditEnded.</summary>
         public bool CommitRowEdit(bool commitImmediate = false)
         {
-            return EndEdit(SpreadEditAction.Commit);
+            if (!EndEdit(SpreadEditAction.Commit)) { return false; }
+            EndRowEdit();
+            return true;
+        }
+
+        // Ends the pending row edit: RowEditEnded tells the row's index; a row that went meanwhile raises nothing.
+        private void EndRowEdit()
+        {
+            Row row = _editRow;
+            _editRow = null;
+            if (row != null && row.Index >= 0) { RowEditEnded?.Invoke(this, new SpreadRowEditEndedEventArgs { RowIndex = row.Index, EditAction = SpreadEditAction.Commit }); }
         }
 
         public void FinishEditing()

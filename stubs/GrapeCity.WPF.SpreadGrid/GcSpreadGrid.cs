@@ -124,7 +124,9 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>Moving the active cell to another cell first ends the edit of the cell being
         /// edited (but from a CellEditEnding handler); when the commit is cancelled, the active cell stays.
         /// A move to another cell of the grid raises SelectionChanging first (with the new cell as the active selection),
-        /// whose Cancel keeps the active cell where it is, then SelectionChanged.</summary>
+        /// whose Cancel keeps the active cell where it is. Then a move raises CellLeave for the cell left (with the
+        /// new position), RowEditEnded when it leaves the row being edited, CellEnter for the cell entered (the
+        /// active cell already there), then SelectionChanged.</summary>
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
@@ -140,7 +142,10 @@ namespace GrapeCity.Windows.SpreadGrid
                     SelectionChanging(this, changing);
                     if (changing.Cancel) { return; }
                 }
+                if (next != old && IsCell(old)) { CellLeave?.Invoke(this, new SpreadCellLeaveEventArgs { Row = old.Row, Column = old.Column, NewRow = next.Row, NewColumn = next.Column }); }
+                if (next.Row != old.Row) { EndRowEdit(); }
                 _activeCellPosition = next;
+                if (next != old && IsCell(next)) { CellEnter?.Invoke(this, new SpreadCellEnterEventArgs { CellPosition = next }); }
                 if (_activeCellPosition != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
             }
         }
