@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// KEIHIKOMI
         /// </summary>
         [DataMember]
-        public int KEIHIKOMI { get; set; }
+        public decimal KEIHIKOMI { get; set; }
 
         /// <summary>
         /// 明細No
@@ -73,13 +73,13 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// SATEI
         /// </summary>
         [DataMember]
-        public int? SATEI { get; set; }
+        public decimal? SATEI { get; set; }
 
         /// <summary>
         /// SATEIKG
         /// </summary>
         [DataMember]
-        public int? SATEI_KG { get; set; }
+        public decimal? SATEI_KG { get; set; }
 
         /// <summary>
         /// TOU区分
