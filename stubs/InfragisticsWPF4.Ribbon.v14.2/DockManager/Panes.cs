@@ -1,6 +1,9 @@
 // Stand-in for the Infragistics dock manager panes: the content pane, the tab group, the split pane,
 // the document host and the floating tool window, as plain WPF controls whose Parent links give the
-// nesting the client walks.
+// nesting the client walks. Activating a content pane selects it (and each pane that holds it) in its
+// tab group and makes it the active pane of the dock manager that holds it, which then raises
+// ActivePaneChanged; its Close command raises Closing and, unless cancelled, takes it out of its tab
+// group or split pane.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -46,11 +49,23 @@ namespace Infragistics.Windows.DockManager
                     Collect(child, found);
         }
 
-        /// <summary>Makes this pane the active one of its host and gives it the keyboard focus.</summary>
+        /// <summary>
+        /// Makes this pane the active one of the dock manager that holds it: brings it into view (selects it, and each
+        /// pane that holds it, in its tab group), gives it the keyboard focus and, when another pane (or none) was the
+        /// active one, raises the dock manager's ActivePaneChanged with that pane and this one.
+        /// </summary>
         public bool Activate()
         {
             LastActivation = ++activations;
+            XamDockManager manager = XamDockManager.Holding(this);
+            // Made active before it is brought into view, so that the activation a tab choice calls finds it active.
+            ContentPane old = manager?.SetActivePane(this);
+            for (DependencyObject node = this; node != null; node = LogicalTreeHelper.GetParent(node))
+                if (node is ContentPane pane && LogicalTreeHelper.GetParent(pane) is TabGroupPane group)
+                    group.SelectedItem = pane;
             Focus();
+            if (manager != null && old != this)
+                manager.RaiseActivePaneChanged(old, this);
             return true;
         }
 
@@ -58,9 +73,23 @@ namespace Infragistics.Windows.DockManager
         public event EventHandler<PaneOptionsMenuOpeningEventArgs> OptionsMenuOpening;
         public event EventHandler<ExecutedCommandEventArgs> ExecutedCommand;
 
-        /// <summary>Runs one of the pane's commands and tells the handlers of ExecutedCommand.</summary>
+        /// <summary>
+        /// Runs one of the pane's commands and tells the handlers of ExecutedCommand. Close raises Closing and, unless a
+        /// handler cancels it, takes the pane out of the tab group or split pane that holds it (if a handler has not).
+        /// </summary>
         public bool ExecuteCommand(RoutedCommand command)
         {
+            if (command == ContentPaneCommands.Close)
+            {
+                var closing = new PaneClosingEventArgs();
+                Closing?.Invoke(this, closing);
+                if (closing.Cancel)
+                    return false;
+                if (Parent is TabGroupPane group)
+                    group.Items.Remove(this);
+                else if (Parent is SplitPane split)
+                    split.Panes.Remove(this);
+            }
             if (command == ContentPaneCommands.ToggleDockedState)
                 PaneLocation = PaneLocation == PaneLocation.Floating ? PaneLocation.DockedLeft : PaneLocation.Floating;
             ExecutedCommand?.Invoke(this, new ExecutedCommandEventArgs(command));
@@ -143,6 +172,7 @@ namespace Infragistics.Windows.DockManager
     public static class ContentPaneCommands
     {
         public static readonly RoutedCommand ToggleDockedState = new RoutedCommand("ToggleDockedState", typeof(ContentPaneCommands));
+        public static readonly RoutedCommand Close = new RoutedCommand("Close", typeof(ContentPaneCommands));
     }
 
     public static class DockManagerBrushKeys

@@ -1,5 +1,7 @@
 // Stand-in for the Infragistics dock manager: a content control whose panes the client walks,
-// with the initial-location and floating-size settings it attaches to split panes.
+// with the initial-location and floating-size settings it attaches to split panes. It keeps the pane
+// that ContentPane.Activate made active and raises ActivePaneChanged (a bubbling routed event, the
+// dock manager its source) with the old and new pane when that pane changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +22,14 @@ namespace Infragistics.Windows.DockManager
             DependencyProperty.RegisterAttached("FloatingSize", typeof(Size), typeof(XamDockManager),
                 new FrameworkPropertyMetadata(Size.Empty));
 
+        /// <summary>Raised when ContentPane.Activate changes the active pane; it bubbles, so a dock manager nested in
+        /// a pane reaches the handlers of the dock managers around it.</summary>
+        public static readonly RoutedEvent ActivePaneChangedEvent =
+            EventManager.RegisterRoutedEvent("ActivePaneChanged", RoutingStrategy.Bubble,
+                typeof(RoutedPropertyChangedEventHandler<ContentPane>), typeof(XamDockManager));
+
         private readonly LogicalChildren<SplitPane> panes;
+        private ContentPane activePane;
 
         public XamDockManager()
         {
@@ -29,7 +38,11 @@ namespace Infragistics.Windows.DockManager
 
         public ObservableCollection<SplitPane> Panes => panes.Collection;
 
-        public event RoutedPropertyChangedEventHandler<ContentPane> ActivePaneChanged;
+        public event RoutedPropertyChangedEventHandler<ContentPane> ActivePaneChanged
+        {
+            add { AddHandler(ActivePaneChangedEvent, value); }
+            remove { RemoveHandler(ActivePaneChangedEvent, value); }
+        }
         public event EventHandler<PaneToolWindowEventArgs> ToolWindowLoaded;
         public event EventHandler<PaneDragOverEventArgs> PaneDragOver;
         public event EventHandler<PaneDragEndedEventArgs> PaneDragEnded;
@@ -41,8 +54,29 @@ namespace Infragistics.Windows.DockManager
         public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order) =>
             ContentPane.Below(this).OrderByDescending(p => p.LastActivation);
 
-        /// <summary>The pane below this dock manager that was activated last.</summary>
-        public ContentPane ActivePane => ContentPane.LastActivatedBelow(this);
+        /// <summary>The pane that was activated last of the panes this dock manager holds (not those of a dock manager
+        /// nested in one of them); it stays so when that pane is closed, until another pane is activated.</summary>
+        public ContentPane ActivePane => activePane;
+
+        /// <summary>The dock manager that holds the node: the nearest one above it in the logical tree.</summary>
+        internal static XamDockManager Holding(DependencyObject node)
+        {
+            for (DependencyObject d = LogicalTreeHelper.GetParent(node); d != null; d = LogicalTreeHelper.GetParent(d))
+                if (d is XamDockManager manager) return manager;
+            return null;
+        }
+
+        /// <summary>Makes the pane the active one; the caller raises the change once the pane is in view.</summary>
+        internal ContentPane SetActivePane(ContentPane pane)
+        {
+            ContentPane old = activePane;
+            activePane = pane;
+            return old;
+        }
+
+        /// <summary>Tells the handlers of ActivePaneChanged that the active pane went from old to pane.</summary>
+        internal void RaiseActivePaneChanged(ContentPane old, ContentPane pane) =>
+            RaiseEvent(new RoutedPropertyChangedEventArgs<ContentPane>(old, pane, ActivePaneChangedEvent));
 
         protected override IEnumerator LogicalChildren
         {
