@@ -700,23 +700,6 @@ namespace K_ESCOMPASS_CLIENT.View
         #endregion
 
         #region ペインウィンドウ閉じた時
-
-        /// <summary>
-        /// コンテンツペインが閉じるときの処理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void ContentPane_Closing(object sender, PaneClosingEventArgs e)
-        {
-            // クローズ状態チェック
-            var panel = ((E010_MitsumoriPanel)((Infragistics.Windows.DockManager.ContentPane)sender).Content);
-            // While a panel is already closing, another close request for its pane is refused.
-            if (panel.IsClosing == true)
-            {
-                e.Cancel = true;
-                return;
-            }
-        }
         #endregion
         #endregion
     }

@@ -21,6 +21,213 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class E010_010_InputMitsumori : KXamRibbonWindow
     {
+        /// <summary>
+        /// Handles the closing of one estimate panel. A panel docked in the main window is asked to
+        /// save, then removed from PanelList and the tab pane; a panel in a floating tool window is
+        /// only marked closed and its ContentPane is kept.
+        /// </summary>
+        private async void ContentPane_Closing(object sender, PaneClosingEventArgs e)
+        {
+            // While disColsingWindow is set, no panel may be closed, so the close is cancelled
+            // before any state changes.
+            if (this.disColsingWindow)
+            {
+                e.Cancel = true;
+                return;
+            }
+            var contentPane = (ContentPane)sender;
+            var panel = (E010_MitsumoriPanel)contentPane.Content;
+            var splitPane = contentPane.Parent as SplitPane;
+            var tabGroup = contentPane.Parent as TabGroupPane;
+
+            try
+            {
+                // The pane is disabled during the awaits below so it takes no input while the save
+                // dialog or save runs; the finally block always re-enables it.
+                contentPane.IsEnabled = false;
+                DObjMitsumoriPanel target;
+                // First() throws if the panel is not registered in PanelList, so every pane shown
+                // here must have a matching entry.
+                target = this.PanelList.Where(p => p.Panel == panel).First();
+                bool isClosePanel = true;
+                PaneToolWindow potwin = null;
+                // A pane inside a tab group sits one level deeper, so the SplitPane is taken from
+                // the TabGroupPane's parent before looking for a floating tool window.
+                if (tabGroup != null)
+                {
+                    splitPane = tabGroup.Parent as SplitPane;
+                }
+                if (splitPane != null)
+                {
+                    potwin = splitPane.Parent as PaneToolWindow;
+                }
+                // A pane counts as a main-window pane when it has no tool window, or its tool
+                // window is registered in pToolWinList with false. A tool window missing from
+                // pToolWinList falls through to the floating branch.
+                if (potwin == null || (this.pToolWinList.ContainsKey(potwin) && this.pToolWinList[potwin] == false))
+                {
+                    //サブウィンドウでない場合の処理
+                    //E010-3:パネルクローズチェック 条件：保存処理
+                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEISAN_KEIKAKU_SAKUSEI && !panel.IsReadOnly
+                        && target.IsClosed == false)
+                    {
+                        // For this option code the dedicated save dialog decides. Returning false
+                        // cancels the close. IsClosed is set afterwards so that a second Closing
+                        // event for the same panel skips the dialog.
+                        E010_340_SaveCheck f2 = new E010_340_SaveCheck(this, panel);
+                        f2.Owner = this;
+                        f2.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                        if (f2.ShowDialog() == false)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+                        target.IsClosed = true;
+                    }
+                    else if ((!panel.IsReadOnly))
+                    {
+                        // When spreadMeisho is visible, only that grid holds pending edits.
+                        // Committing before IsUpdateData makes the check see the cell being
+                        // edited.
+                        if (panel.spreadMeisho.IsVisible)
+                        {
+                            ((GcSpreadGrid)panel.spreadMeisho).CommitCellEdit(true);
+                            ((GcSpreadGrid)panel.spreadMeisho).CommitRowEdit(true);
+                            //E010-3:パネルクローズチェック
+                            if (panel.IsUpdateData())
+                            {
+                                // Yes saves, No discards, and Cancel keeps the panel open.
+                                MessageBoxResult miResult = MessageBox.Show(this, Message.QE010_002, Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.OK);
+                                if (miResult == MessageBoxResult.Cancel)
+                                {
+                                    e.Cancel = true;
+                                    return;
+                                }
+
+                                if (miResult == MessageBoxResult.Yes)
+                                {
+                                    // This saves through ActivePanel, not through the panel being
+                                    // closed, so it writes the intended data only when the closing
+                                    // panel is the active one.
+                                    await ActivePanel.WriteMeisaiDataAsync();
+                                }
+                            }
+                            // The update flag is reset even after No, so the discarded edits are
+                            // not reported again.
+                            panel.meisaiUndoRedo.UpdateFlg = 0;
+                        }
+                        else
+                        {
+                            //見積汎用：OnPanelClosingと同じエラー処理
+                            ((GcSpreadGrid)panel.Spread).CommitCellEdit(true);
+                            ((GcSpreadGrid)panel.Spread).CommitRowEdit(true);
+
+                            // The header control is fixed after the main grid commits and before
+                            // the other two grids, so IsUpdateData sees every pending change.
+                            panel.FixHeaderControl();
+
+                            ((GcSpreadGrid)panel.ShitaSpread).CommitCellEdit(true);
+                            ((GcSpreadGrid)panel.ShitaSpread).CommitRowEdit(true);
+
+                            ((GcSpreadGrid)panel.KamokubetsuSpread).CommitCellEdit(true);
+                            ((GcSpreadGrid)panel.KamokubetsuSpread).CommitRowEdit(true);
+
+                            if (panel.IsUpdateData())
+                            {
+                                MessageBoxResult miResult = MessageBox.Show(this, Message.QE010_002
+                                , Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question
+                                , MessageBoxResult.OK);
+                                if (miResult == MessageBoxResult.Cancel)
+                                {
+                                    e.Cancel = true;
+                                    return;
+                                }
+                                if (miResult == MessageBoxResult.Yes)
+                                {
+                                    // When the pre-save check fails, the close is cancelled so no
+                                    // unsaved data is lost.
+                                    if (!panel.UpdateCheckByPanelClose(true))
+                                    {
+                                        e.Cancel = true;
+                                        return;
+                                    }
+                                    await panel.UpdateMitsumoriByPanelCloseAsync();
+                                }
+                            }
+                        }
+
+                        target.IsClosed = true;
+                    }
+                }
+                else
+                {
+                    //E010-3:パネルクローズチェック 条件：保存処理
+                    target.IsClosed = true;
+                    // In a floating tool window there is no prompt. Saving depends only on
+                    // IsUpdateByClose, which is set elsewhere.
+                    if (target.IsUpdateByClose == true)
+                    {
+                        await panel.UpdateMitsumoriByPanelCloseAsync();
+                    }
+                    // A floating panel keeps its ContentPane and list entry. Only the content is
+                    // detached below.
+                    isClosePanel = false;
+                }
+
+                // A floating tree pane is docked back into the panel's own dock manager before the
+                // panel goes away, so it does not stay as an orphan window.
+                foreach (var pane in panel.pnlDockManager.GetPanes(PaneNavigationOrder.ActivationOrder))
+                {
+                    if (pane == panel.treeContent)
+                    {
+                        var cPane = pane;
+                        if (cPane.PaneLocation == PaneLocation.Floating)
+                        {
+                            cPane.ExecuteCommand(ContentPaneCommands.ToggleDockedState);
+                        }
+                    }
+                }
+                // CloseActionAsync is not awaited, so the steps below run without waiting for it
+                // to finish.
+                panel.CloseActionAsync();
+                this.removePanelEvent(panel);
+                contentPane.OptionsMenuOpening -= this.pane_OptionsMenuOpening;
+                // Closing is removed twice. The second removal does nothing once the first has
+                // run.
+                contentPane.Closing -= this.ContentPane_Closing;
+                contentPane.ExecutedCommand -= this.pane_ExecutedCommand;
+                contentPane.Closing -= this.ContentPane_Closing;
+
+                // 明細ペインを削除する
+                contentPane.Content = null;
+                // PanelList.Count is checked after the removal, so saveCurrentTimeInf runs only
+                // when the last panel closes.
+                if (isClosePanel)
+                {
+                    target.Panel = null;
+                    this.PanelList.Remove(target);
+                    this.tabPane.Items.Remove(contentPane);
+                    GC.Collect();
+                    if (this.PanelList.Count == 0)
+                    {
+                        this.saveCurrentTimeInf(panel);
+                    }
+                    this.nextActivePanelSetting();
+                }
+                // If the closing pane is the base property pane, its references are cleared so it
+                // is not used after closing.
+                if (this.baseBukenPane != null && contentPane.Equals(this.baseBukenPane))
+                {
+                    this.baseBukenPane.Content = null;
+                    this.baseBukenPane = null;
+                    this.baseBuken = null;
+                }
+            }
+            finally
+            {
+                contentPane.IsEnabled = true;
+            }
+        }
 
 
         #region イベント関連

@@ -10,6 +10,9 @@
 //   showBuzaiSelect (.27)              -> No2_Click (.56), called by ShowChild(BUZAI_SELECT) (.54) and buzaiUpdate1-5_Click (.17)
 //   showCodeShukei (.28)               -> RibbonCodeShukeiClick (.59), called by ShowChild(CODE_SHUKEI_BUKEN_SAKUSEI) (.54)
 //   CompassConvert (.28)               -> CompassConvertAsync (.59), called by Command/E010_010_CompassConvert
+// Beside them, a shorter copy of a member the program holds in full:
+//   ContentPane_Closing (.18)          -> ContentPane_Closing (.47): this copy only refuses a close while the panel closes;
+//                                         .47 asks to save, removes the panel from PanelList and the tabs, activates the next
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_010_InputMitsumori
@@ -270,6 +273,24 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             return true;
+        }
+
+        // from E010_010_InputMitsumori.18.xaml.cs (first commit)
+        /// <summary>
+        /// コンテンツペインが閉じるときの処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void ContentPane_Closing(object sender, PaneClosingEventArgs e)
+        {
+            // クローズ状態チェック
+            var panel = ((E010_MitsumoriPanel)((Infragistics.Windows.DockManager.ContentPane)sender).Content);
+            // While a panel is already closing, another close request for its pane is refused.
+            if (panel.IsClosing == true)
+            {
+                e.Cancel = true;
+                return;
+            }
         }
     }
 }

@@ -726,6 +726,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             A110800066 = 593, // no file shows its value
             NP = 595, // no file shows its value (594 is OPT_CODE_MITR)
             RALVEREL = 596, // no file shows its value
+            SEISAN_KEIKAKU_SAKUSEI = 597, // no file shows its value
            };
 
         /// <summary>
