@@ -3,10 +3,10 @@ namespace GrapeCity.Windows.SpreadGrid
 {
     public enum SelectionType { CellRange, Single, Row, Add, New, Replace, Block, Move, MultiRange, SelectionAdd, ReplaceSelection, ForceSelect, AddRange, AddToSelection, Addition, All, Append, Cell, Cells, ColumnRange, Focus, IgnoreMoveCell, MixedMode, MoveActive, MoveTo, MoveToArea, MultiAppend, Normal, OnlySelectedCell, Range, RightClick, RowExtended, Rows, SelectCells, SingleCell, ToggleSelection, UserDefined }
 
-    // Cell and CellRange; Row, RowRange, EntireRow and Full; Column, Col and EntireColumn; AllRange, EntireSheet, Sheet,
-    // ViewportRange and WholeSheetRange name the kinds Cells, Rows, Columns and All that a range reports.
+    // Cell and CellRange; Row, RowRange, EntireRow, Full and Whole; Column, Col, EntireColumn and ColumnRange; AllRange,
+    // EntireSheet, Sheet, ViewportRange and WholeSheetRange name the kinds Cells, Rows, Columns and All that a range reports.
     // Declared in value order, so ToString's binary search over the 28 names lands on Cells, Rows, Columns and All.
-    public enum CellRangeType { Cell, CellRange = Cell, Cells = Cell, Row, RowRange = Row, EntireRow = Row, Rows = Row, Full = Row, Column, Columns = Column, Col = Column, EntireColumn = Column, ColumnRange, All, AllRange = All, EntireSheet = All, Sheet = All, ViewportRange = All, WholeSheetRange = All, Block, ColumnHeader, FullColumn, FullRow, Range, RowHeader, SelectRowRange, Undefined, Whole }
+    public enum CellRangeType { Cell, CellRange = Cell, Cells = Cell, Row, RowRange = Row, EntireRow = Row, Rows = Row, Full = Row, Whole = Row, Column, Col = Column, EntireColumn = Column, ColumnRange = Column, Columns = Column, AllRange, EntireSheet = AllRange, All = AllRange, Sheet = AllRange, ViewportRange = AllRange, WholeSheetRange = AllRange, Block, ColumnHeader, FullColumn, FullRow, Range, RowHeader, SelectRowRange, Undefined }
 
     public enum CellButtonVisibility { None, Visible, Hidden, NotShown, Never, ShowAlways, Hide, Show, ReadOnly, Invisible, Always, Auto, Collapsed, Focused, FocusedOrEditing, OnEditing, OnMouseOver, ShowForCurrentCell, ShowOnFocus, VisibleOnFocus, VisibleOnMouseOver, WhenActive }
 

@@ -49,7 +49,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (range.RangeType)
                 {
                     case CellRangeType.Column:
-                    case CellRangeType.ColumnRange:
                         // A column selection covers every grid row.
                         rowIdx = 0;
                         rowCnt = ((GcSpreadGrid)grid).Rows.Count;
@@ -102,7 +101,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (range.RangeType)
                 {
                     case CellRangeType.Column:
-                    case CellRangeType.ColumnRange:
                         rowIdx = 0;
                         rowCnt = ((GcSpreadGrid)grid).Rows.Count;
                         break;

@@ -1336,7 +1336,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // recalculated after a paste.
             foreach (var r in spd_shokeihi.SelectedRanges)
             {
-                if (r.RangeType == CellRangeType.Range)
+                if (r.RangeType == CellRangeType.Cells)
                 {
                     for (var i = r.Row; i < r.Row + r.RowCount; i++)
                     {

@@ -559,9 +559,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 int rows;
                 switch (r.RangeType)
                 {
-                    // A row or column selection is widened to every row from 0 to RowCount - 1, so
+                    // A whole-sheet or column selection is widened to every row from 0 to RowCount - 1, so
                     // selecting a single column header deletes every row in the sheet.
-                    case CellRangeType.Row: // セル範囲の種類：行
+                    case CellRangeType.All: // セル範囲の種類：全体
                     case CellRangeType.Column: // セル範囲の種類：列
                         beginIndex = 0;
                         rows = this.activeSpread.RowCount;
