@@ -56,44 +56,20 @@ namespace GC_CLIENT_CUSTOM
 
         /// <summary>
         /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．
-        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列は元のままにする．貼り付けた範囲を選択したままにする．
+        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列とロックされたセルは元のままにする．貼り付けた範囲を選択したままにする．
+        /// グリッドの貼付け(EditCommands.Paste)と違い，ClipboardPasting/ClipboardPastedは発生させない．
         /// </summary>
-        public override void Paste()
+        public void Paste()
         {
-            string text = Clipboard.ContainsText() ? Clipboard.GetText() : null;
-            if (string.IsNullOrEmpty(text)) { return; }
+            string[][] values = ClipboardValues();
+            CellRange range = PasteRange(values);
+            if (range == null) { return; }
 
-            int row = ActiveRowIndex;
-            int column = ActiveColumnIndex;
-            if (SelectedRanges.Count > 0)
-            {
-                row = Math.Max(0, SelectedRanges[0].Row);
-                column = Math.Max(0, SelectedRanges[0].Column);
-            }
-            if (row < 0 || column < 0) { return; }
-
-            string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
-            string[][] values = Array.ConvertAll(lines, line => line.Split('\t'));
-            int columnCount = 0;
-            foreach (string[] line in values) { columnCount = Math.Max(columnCount, line.Length); }
-
-            for (int c = 0; c < columnCount && column + c < ColumnCount; c++)
-            {
-                int col = column + c;
-                // The paste source is not told apart: every paste counts as one from this sheet.
-                if (PasteDispatcher != null
-                    && !PasteDispatcher(this, new CellRange(row, col, values.Length, 1), Columns[col].Name, false))
-                {
-                    continue;
-                }
-                for (int r = 0; r < values.Length && row + r < RowCount; r++)
-                {
-                    if (Cells[row + r, col].InheritedLocked) { continue; }
-                    Cells[row + r, col].Value = c < values[r].Length ? values[r][c] : null;
-                }
-            }
+            // The paste source is not told apart: every paste counts as one from this sheet.
+            WritePaste(range, values, col => PasteDispatcher == null
+                || PasteDispatcher(this, new CellRange(range.Row, col, range.RowCount, 1), Columns[col].Name, false));
             // The pasted block is left selected, as the screens' after-paste steps read it.
-            Select(new CellRange(row, column, Math.Min(values.Length, RowCount - row), Math.Min(columnCount, ColumnCount - column)));
+            Select(range);
         }
 
         /// <summary>

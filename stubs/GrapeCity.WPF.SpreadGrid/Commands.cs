@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's commands (GrapeCity.WPF.SpreadGrid): routed commands the grid's
-// key and menu handling would run; the plain stand-in only carries them, but for the edit commands.
+// key and menu handling would run; the plain stand-in only carries them, but for the edit commands,
+// which run the grid's edit and clipboard steps.
 using System;
 using System.Windows.Input;
 
@@ -15,7 +16,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public static readonly RoutedCommand RemoveFilter = new RoutedCommand("RemoveFilter", typeof(SpreadGridCommands));
     }
 
-    /// <summary>The grid's edit commands: beginning, committing, cancelling, copying, cutting and pasting run the grid's edit steps.</summary>
+    /// <summary>The grid's edit commands: beginning, committing, cancelling, copying, cutting, pasting and clearing run the grid's edit steps.</summary>
     public class EditCommands
     {
         internal EditCommands(GcSpreadGrid grid)
@@ -27,11 +28,12 @@ namespace GrapeCity.Windows.SpreadGrid
             CancelRowEdit = new EditCommand(grid.CancelEdit);
             Copy = new EditCommand(grid.Copy);
             Cut = new EditCommand(grid.Cut);
-            Paste = new EditCommand(grid.Paste);
+            Paste = new EditCommand(grid.PasteClipboard);
+            Clear = new EditCommand(grid.Clear);
         }
 
         public ICommand BeginEdit { get; }
-        public ICommand Clear { get; } = new RoutedCommand();
+        public ICommand Clear { get; }
         public ICommand Cut { get; }
         public ICommand Copy { get; }
         public ICommand Paste { get; }

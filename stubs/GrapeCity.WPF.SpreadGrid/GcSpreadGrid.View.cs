@@ -165,11 +165,6 @@ namespace GrapeCity.Windows.SpreadGrid
             BeginEdit();
         }
 
-        /// <summary>Pastes the clipboard into the cells; the stand-in leaves the cell writing to a derived grid.</summary>
-        public virtual void Paste()
-        {
-        }
-
         public void CancelEdit()
         {
             EndEdit(SpreadEditAction.Cancel);

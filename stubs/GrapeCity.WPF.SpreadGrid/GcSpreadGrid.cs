@@ -220,7 +220,8 @@ namespace GrapeCity.Windows.SpreadGrid
             set { _canUserAddRows = value; FitNewRow(); }
         }
 
-        public bool CanUserCutCopyPaste { get; set; }
+        /// <summary>Whether Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste; the edit commands work either way.</summary>
+        public bool CanUserCutCopyPaste { get; set; } = true;
 
         public bool CanUserFilterColumns { get; set; }
 
@@ -468,26 +469,15 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
-        /// <summary>Puts the selected cells' texts on the clipboard, range after range, as GetClip gives them.</summary>
-        internal void Copy()
-        {
-            Clipboard.SetText(string.Concat(SelectedRanges.Select(r => GetClip(r.Row, r.Column, r.RowCount, r.ColumnCount))));
-        }
-
-        /// <summary>Copies the selected cells, then clears them.</summary>
-        internal void Cut()
-        {
-            Copy();
-            foreach (CellRange r in SelectedRanges) { ClearRange(r.Row, r.Column, r.RowCount, r.ColumnCount, ClipboardCopyOptions.All); }
-        }
-
-        /// <summary>The cells' texts, tab-separated, one line per row.</summary>
+        /// <summary>The texts of the range's visible cells, tab-separated, one line per visible row: hidden rows and
+        /// columns are left out, as a copy leaves them out.</summary>
         public string GetClip(int row, int column, int rowCount, int columnCount)
         {
             var text = new StringBuilder();
-            foreach (IList<Cell> line in RangeRows(row, column, rowCount, columnCount))
+            List<int> columns = VisibleColumns(column, columnCount);
+            foreach (int r in VisibleRows(row, rowCount))
             {
-                text.Append(string.Join("\t", line.Select(c => c.Text))).Append("\r\n");
+                text.Append(string.Join("\t", columns.Select(c => Cells[r, c].Text))).Append("\r\n");
             }
             return text.ToString();
         }

@@ -1,0 +1,176 @@
+// Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): its clipboard and clearing steps
+// and the keys that run them. Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste (while
+// CanUserCutCopyPaste), Delete clears the selected cells that are not locked; a screen's own
+// input binding of one of these keys on the grid takes the key first. A paste raises
+// ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
+// selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; copying,
+// pasting and clearing pass over hidden rows and columns.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public partial class GcSpreadGrid
+    {
+        /// <summary>Ctrl+C, Ctrl+X and Ctrl+V run the Copy, Cut and Paste edit commands while CanUserCutCopyPaste
+        /// is true, and Delete runs Clear. Input bindings are matched before this runs, so a key that one of the
+        /// grid's input bindings takes never comes here.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled) { return; }
+            ICommand command = null;
+            ModifierKeys modifiers = e.KeyboardDevice.Modifiers;
+            if (modifiers == ModifierKeys.None && e.Key == Key.Delete) { command = EditCommands.Clear; }
+            else if (modifiers == ModifierKeys.Control && CanUserCutCopyPaste)
+            {
+                switch (e.Key)
+                {
+                    case Key.C: command = EditCommands.Copy; break;
+                    case Key.X: command = EditCommands.Cut; break;
+                    case Key.V: command = EditCommands.Paste; break;
+                }
+            }
+            if (command == null) { return; }
+            command.Execute(null);
+            e.Handled = true;
+        }
+
+        /// <summary>Puts the texts of the one selected range (the active cell when none is selected) on the
+        /// clipboard, as GetClip gives them; with several ranges selected it copies nothing.</summary>
+        internal void Copy()
+        {
+            IList<CellRange> ranges = EditRanges();
+            if (ranges.Count != 1) { return; }
+            CellRange r = ranges[0];
+            Clipboard.SetText(GetClip(r.Row, r.Column, r.RowCount, r.ColumnCount));
+        }
+
+        /// <summary>Copies the one selected range, then clears its visible cells that are not locked; with several
+        /// ranges selected it does nothing.</summary>
+        internal void Cut()
+        {
+            IList<CellRange> ranges = EditRanges();
+            if (ranges.Count != 1) { return; }
+            Copy();
+            ClearCells(ranges);
+        }
+
+        /// <summary>Clears the visible cells of the selected ranges (the active cell when none is selected) that are not locked.</summary>
+        internal void Clear()
+        {
+            ClearCells(EditRanges());
+        }
+
+        /// <summary>Pastes the clipboard's text as the Paste edit command does: ClipboardPasting comes first with the
+        /// target block (PasteRange); unless a handler sets Handled, the block's visible cells that are not locked take
+        /// the values, the block is selected and ClipboardPasted follows. A paste that a handler runs through the edit
+        /// command raises both events again.</summary>
+        internal void PasteClipboard()
+        {
+            string[][] values = ClipboardValues();
+            CellRange range = PasteRange(values);
+            if (range == null) { return; }
+            var pasting = new ClipboardPastingEventArgs { CellRange = range };
+            ClipboardPasting?.Invoke(this, pasting);
+            if (pasting.Handled) { return; }
+            WritePaste(range, values, null);
+            Select(range);
+            ClipboardPasted?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>The clipboard's text as lines of tab-separated values; null when it holds no text.</summary>
+        protected static string[][] ClipboardValues()
+        {
+            string text = Clipboard.ContainsText() ? Clipboard.GetText() : null;
+            if (string.IsNullOrEmpty(text)) { return null; }
+            string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            return Array.ConvertAll(lines, line => line.Split('\t'));
+        }
+
+        /// <summary>The block the values take: as many visible rows and columns as they have, from the top-left cell of
+        /// the first selected range (the active cell when none is selected), cut at the grid's edges; hidden rows and
+        /// columns between them fall inside the block. Null when there are no values or no such cell.</summary>
+        protected CellRange PasteRange(string[][] values)
+        {
+            if (values == null) { return null; }
+            int row = ActiveRowIndex;
+            int column = ActiveColumnIndex;
+            if (_selectedRanges.Count > 0)
+            {
+                row = Math.Max(0, _selectedRanges[0].Row);
+                column = Math.Max(0, _selectedRanges[0].Column);
+            }
+            if (row < 0 || column < 0) { return null; }
+            List<int> rows = VisibleRows(row, -1).Take(values.Length).ToList();
+            List<int> columns = VisibleColumns(column, -1).Take(values.Max(line => line.Length)).ToList();
+            if (rows.Count == 0 || columns.Count == 0) { return null; }
+            return new CellRange(rows[0], columns[0], rows[rows.Count - 1] - rows[0] + 1, columns[columns.Count - 1] - columns[0] + 1);
+        }
+
+        /// <summary>Writes the values, line after line, into the block's visible cells that are not locked, in the
+        /// columns that <paramref name="pasteColumn"/> (asked once per column) lets through; a line shorter than the
+        /// block leaves its last cells empty.</summary>
+        protected void WritePaste(CellRange range, string[][] values, Func<int, bool> pasteColumn)
+        {
+            List<int> rows = VisibleRows(range.Row, range.RowCount);
+            List<int> columns = VisibleColumns(range.Column, range.ColumnCount);
+            for (int c = 0; c < columns.Count; c++)
+            {
+                if (pasteColumn != null && !pasteColumn(columns[c])) { continue; }
+                for (int r = 0; r < rows.Count && r < values.Length; r++)
+                {
+                    Cell cell = Cells[rows[r], columns[c]];
+                    if (!IsLocked(cell)) { cell.Value = c < values[r].Length ? values[r][c] : null; }
+                }
+            }
+        }
+
+        // The visible rows a range covers: from its row (the first when negative), as many as its count (to the end when negative).
+        private List<int> VisibleRows(int row, int rowCount)
+        {
+            return BandIndexes(row, rowCount, Rows.Count).Where(i => Rows[i].IsVisible).ToList();
+        }
+
+        // The visible columns a range covers, as VisibleRows counts rows.
+        private List<int> VisibleColumns(int column, int columnCount)
+        {
+            return BandIndexes(column, columnCount, Columns.Count).Where(i => Columns[i].IsVisible).ToList();
+        }
+
+        private static IEnumerable<int> BandIndexes(int first, int count, int total)
+        {
+            int from = Math.Max(0, first);
+            int to = first < 0 || count < 0 ? total : Math.Min(total, first + count);
+            return Enumerable.Range(from, Math.Max(0, to - from));
+        }
+
+        // The selected ranges, or the active cell's when none is selected.
+        private IList<CellRange> EditRanges()
+        {
+            if (_selectedRanges.Count > 0 || ActiveCell == null) { return SelectedRanges; }
+            return new[] { new CellRange(ActiveCellPosition) };
+        }
+
+        // Empties the ranges' visible cells that are not locked.
+        private void ClearCells(IList<CellRange> ranges)
+        {
+            var cells = new List<Cell>();
+            foreach (CellRange r in ranges)
+            {
+                List<int> columns = VisibleColumns(r.Column, r.ColumnCount);
+                cells.AddRange(VisibleRows(r.Row, r.RowCount).SelectMany(row => columns.Select(c => Cells[row, c])));
+            }
+            foreach (Cell cell in cells.Distinct().Where(c => !IsLocked(c))) { cell.Value = null; }
+        }
+
+        // A cell is locked by its own setting, else its row's, else its column's, else the grid's.
+        private bool IsLocked(Cell cell)
+        {
+            return cell.LockedValue ?? cell.Row.LockedValue ?? cell.Column.LockedValue ?? Locked;
+        }
+    }
+}
