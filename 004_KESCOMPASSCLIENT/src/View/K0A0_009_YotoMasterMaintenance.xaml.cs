@@ -40,8 +40,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.Title = Resource.MstDisplay.WIN_K0A0_009;
             savediag.FileName = Resource.MstFiles.FILE_MST_YOTO;
-            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
-            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
+            //-- セルの値が変わったら（編集・貼付け・切取り・削除）マスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellValueChanged += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>

@@ -47,8 +47,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.bukenNO = bukenNo;
             this.Title = string.Format(Resource.MstDisplay.WIN_K0C0_012, K_ESCOMPASS_CLIENT.Utility.CaptionChangeUtility.PJ_BUKEN_txt_Buken);
             savediag.FileName = Resource.MstFiles.FILE_MST_ISHIKI_SHUYAKU;
-            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
-            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
+            //-- セルの値が変わったら（編集・貼付け・切取り・削除）マスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellValueChanged += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>

@@ -50,8 +50,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.bukenNO = bukenNo;
             this.Title = Resource.Display.TXT_GENTANI_MST;
             savediag.FileName = Resource.MstFiles.FILE_MST_GENTANI;
-            //-- セルを編集したらマスタ更新フラグを立てる（保存の対象にする）
-            this.masterSpread.CellEditEnding += (sender, e) => this.updateMasterFlg = true;
+            //-- セルの値が変わったら（編集・貼付け・切取り・削除）マスタ更新フラグを立てる（保存の対象にする）
+            this.masterSpread.CellValueChanged += (sender, e) => this.updateMasterFlg = true;
         }
 
         /// <summary>
