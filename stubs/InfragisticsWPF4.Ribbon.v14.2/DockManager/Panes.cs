@@ -2,8 +2,8 @@
 // the document host and the floating tool window, as plain WPF controls whose Parent links give the
 // nesting the client walks. Activating a content pane selects it (and each pane that holds it) in its
 // tab group and makes it the active pane of the dock manager that holds it, which then raises
-// ActivePaneChanged; its Close command raises Closing and, unless cancelled, takes it out of its tab
-// group or split pane.
+// ActivePaneChanged once that dock manager has loaded; its Close command raises Closing and, unless
+// cancelled, takes it out of its tab group or split pane.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -52,7 +52,9 @@ namespace Infragistics.Windows.DockManager
         /// <summary>
         /// Makes this pane the active one of the dock manager that holds it: brings it into view (selects it, and each
         /// pane that holds it, in its tab group), gives it the keyboard focus and, when another pane (or none) was the
-        /// active one, raises the dock manager's ActivePaneChanged with that pane and this one.
+        /// active one, raises the dock manager's ActivePaneChanged with that pane and this one. Before that dock manager
+        /// has loaded (or after it has unloaded) nothing in it holds the keyboard focus: the pane only becomes the
+        /// active one, and no ActivePaneChanged is raised.
         /// </summary>
         public bool Activate()
         {
@@ -64,7 +66,7 @@ namespace Infragistics.Windows.DockManager
                 if (node is ContentPane pane && LogicalTreeHelper.GetParent(pane) is TabGroupPane group)
                     group.SelectedItem = pane;
             Focus();
-            if (manager != null && old != this)
+            if (manager != null && manager.IsLoaded && old != this)
                 manager.RaiseActivePaneChanged(old, this);
             return true;
         }

@@ -1,7 +1,7 @@
 // Stand-in for the Infragistics dock manager: a content control whose panes the client walks,
 // with the initial-location and floating-size settings it attaches to split panes. It keeps the pane
 // that ContentPane.Activate made active and raises ActivePaneChanged (a bubbling routed event, the
-// dock manager its source) with the old and new pane when that pane changes.
+// dock manager its source) with the old and new pane when that pane changes while it is loaded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,8 +22,8 @@ namespace Infragistics.Windows.DockManager
             DependencyProperty.RegisterAttached("FloatingSize", typeof(Size), typeof(XamDockManager),
                 new FrameworkPropertyMetadata(Size.Empty));
 
-        /// <summary>Raised when ContentPane.Activate changes the active pane; it bubbles, so a dock manager nested in
-        /// a pane reaches the handlers of the dock managers around it.</summary>
+        /// <summary>Raised when ContentPane.Activate changes the active pane while this dock manager is loaded; it
+        /// bubbles, so a dock manager nested in a pane reaches the handlers of the dock managers around it.</summary>
         public static readonly RoutedEvent ActivePaneChangedEvent =
             EventManager.RegisterRoutedEvent("ActivePaneChanged", RoutingStrategy.Bubble,
                 typeof(RoutedPropertyChangedEventHandler<ContentPane>), typeof(XamDockManager));
