@@ -1,7 +1,8 @@
 // Stand-in for the spread grid's cell (GrapeCity.WPF.SpreadGrid): keeps what the code sets; a cell
 // of a data-bound row reads and writes its column's field of the row's item; a value typed into the
 // new-entry row gives that row its item first. A value set that changes the cell's value (an edit, a
-// paste or code) raises the grid's CellValueChanged.
+// paste or code) raises the grid's CellValueChanged. A text set on a cell of the grid's cell area is
+// set as its value; a header cell keeps the text it is given.
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -87,7 +88,12 @@ namespace GrapeCity.Windows.SpreadGrid
                 object value = Value;
                 return value == null ? string.Empty : value.ToString();
             }
-            set { _text = value; }
+            set
+            {
+                GcSpreadGrid grid = Row.Owner?.Grid;
+                if (grid != null && Column.Owner == grid.Columns) { Value = value; }
+                else { _text = value; }
+            }
         }
 
         public CellTypeBase InheritedCellType

@@ -3,11 +3,14 @@
 // CanUserCutCopyPaste), Delete clears the selected cells that are not locked; a screen's own
 // input binding of one of these keys on the grid takes the key first. A paste raises
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
-// selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; copying,
-// pasting and clearing pass over hidden rows and columns.
+// selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
+// cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
+// holding line breaks, tabs or quotes (a doubled quote inside stands for one). Copying, pasting and
+// clearing pass over hidden rows and columns.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Windows;
 using System.Windows.Input;
 
@@ -82,13 +85,10 @@ namespace GrapeCity.Windows.SpreadGrid
             ClipboardPasted?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>The clipboard's text as lines of tab-separated values; null when it holds no text.</summary>
+        /// <summary>The clipboard's text as lines of tab-separated values (ClipboardText.Split); null when it holds no text.</summary>
         protected static string[][] ClipboardValues()
         {
-            string text = Clipboard.ContainsText() ? Clipboard.GetText() : null;
-            if (string.IsNullOrEmpty(text)) { return null; }
-            string[] lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
-            return Array.ConvertAll(lines, line => line.Split('\t'));
+            return ClipboardText.Split(Clipboard.ContainsText() ? Clipboard.GetText() : null);
         }
 
         /// <summary>The block the values take: as many visible rows and columns as they have, from the top-left cell of
@@ -171,6 +171,71 @@ namespace GrapeCity.Windows.SpreadGrid
         private bool IsLocked(Cell cell)
         {
             return cell.LockedValue ?? cell.Row.LockedValue ?? cell.Column.LockedValue ?? Locked;
+        }
+    }
+
+    /// <summary>Reads pasted text into cells as a spreadsheet writes it: tabs part the cells, a line break (CR LF or
+    /// LF) ends the line, and a cell that starts with a double quote closed before a tab, a line break or the end runs
+    /// to that quote, keeping the tabs and line breaks inside and taking a doubled quote for one.</summary>
+    internal static class ClipboardText
+    {
+        /// <summary>The lines of cell values; null for no text. The line break that ends the text starts no line.</summary>
+        internal static string[][] Split(string text)
+        {
+            if (string.IsNullOrEmpty(text)) { return null; }
+            var lines = new List<string[]>();
+            var line = new List<string>();
+            var cell = new StringBuilder();
+            bool cellStart = true;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                int close = cellStart && c == '"' ? QuoteEnd(text, i) : -1;
+                cellStart = false;
+                if (close > 0)
+                {
+                    cell.Append(text.Substring(i + 1, close - i - 1).Replace("\"\"", "\""));
+                    i = close;
+                }
+                else if (c == '\t')
+                {
+                    line.Add(cell.ToString());
+                    cell.Clear();
+                    cellStart = true;
+                }
+                else if (c == '\n' || (c == '\r' && i + 1 < text.Length && text[i + 1] == '\n'))
+                {
+                    if (c == '\r') { i++; }
+                    line.Add(cell.ToString());
+                    lines.Add(line.ToArray());
+                    line.Clear();
+                    cell.Clear();
+                    cellStart = true;
+                }
+                else
+                {
+                    cell.Append(c);
+                }
+            }
+            if (!cellStart || line.Count > 0)
+            {
+                line.Add(cell.ToString());
+                lines.Add(line.ToArray());
+            }
+            return lines.ToArray();
+        }
+
+        // The quote that closes the cell opened by the quote at start: the first lone quote (a doubled one stands for
+        // a quote) followed by a tab, a line break or the end; -1 when there is none, and the cell is read as it stands.
+        private static int QuoteEnd(string text, int start)
+        {
+            for (int i = start + 1; i < text.Length; i++)
+            {
+                if (text[i] != '"') { continue; }
+                if (i + 1 < text.Length && text[i + 1] == '"') { i++; continue; }
+                return i + 1 == text.Length || text[i + 1] == '\t' || text[i + 1] == '\r' || text[i + 1] == '\n' ? i : -1;
+            }
+            return -1;
         }
     }
 }
