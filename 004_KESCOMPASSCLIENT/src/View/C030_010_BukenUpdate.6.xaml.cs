@@ -376,6 +376,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 // and on error alike.
                 startWait();
 
+                // 変更した概要分析の行を書き込む (概要分析は建物の編集時だけ読み込まれる)
+                if (denSpreadList != null && !await UpdateGaiyoBunsekiInfAsync())
+                {
+                    return false;
+                }
 
                 return true;
             }
@@ -402,6 +407,11 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 startWait();
 
+                // 変更した原単位の行を書き込む (原単位は建物の編集時だけ読み込まれる)
+                if (genDenSpreadList != null && !await UpdateGenkaKanriInfAsync())
+                {
+                    return false;
+                }
 
                 return true;
             }

@@ -123,8 +123,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     setKomokuGrpNo.Add(spreadList.ElementAt(i + rowIndex).KOMOKU_GROUP_NO);
                 }
 
-                // Each group is recalculated once however many of its rows were pasted; a null
-                // group number in the set makes .Value throw here.
+                // Each group is recalculated once however many of its rows were pasted; a row
+                // with no group number has no group to recalculate.
+                setKomokuGrpNo.Remove(null);
                 foreach (int? KomokuGrpNo in setKomokuGrpNo)
                 {
                     kgSuCalc(spreadList, KomokuGrpNo.Value);
@@ -212,7 +213,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     setKomokuGrpNo.Add(spreadList.ElementAt(i + rowIndex).KOMOKU_GROUP_NO);
                 }
                 
-                // A null KOMOKU_GROUP_NO collected above makes .Value throw inside this loop.
+                // Rows with no KOMOKU_GROUP_NO have no group to recalculate.
+                setKomokuGrpNo.Remove(null);
                 foreach (int? KomokuGrpNo in setKomokuGrpNo)
                 {
                     genKgSuCalc(spreadList, KomokuGrpNo.Value);
@@ -407,6 +409,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         setKomokuGrpNo.Add(spreadList.ElementAt(i + rowIndex).KOMOKU_GROUP_NO);
                     }
 
+                    setKomokuGrpNo.Remove(null);
                     foreach (int? KomokuGrpNo in setKomokuGrpNo)
                     {
                         kgSuCalc(spreadList, KomokuGrpNo.Value);
@@ -490,6 +493,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         setKomokuGrpNo.Add(spreadList.ElementAt(i + rowIndex).KOMOKU_GROUP_NO);
                     }
 
+                    setKomokuGrpNo.Remove(null);
                     foreach (int? KomokuGrpNo in setKomokuGrpNo)
                     {
                         genKgSuCalc(spreadList, KomokuGrpNo.Value);

@@ -23,19 +23,20 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool hasEdited;
 
         /// <summary>
-        /// 概要分析スプレッドの項目コード列 (SpreadGridCol の10列の後)
+        /// 概要分析スプレッドで、貼り付け・削除がこの列に及んだ時に項目グループの採用寸法を再計算する列:
+        /// グループの合計 (kgSuCalc) に入る採用数値の列 (このスプレッドに項目コードの列は無い)
         /// </summary>
         private enum Col
         {
-            KOMOKU_CD = 10,
+            KOMOKU_CD = (int)SpreadGridCol.SAIYO_SUTI,
         }
 
         /// <summary>
-        /// 原単位スプレッドの項目コード列 (SpreadGridCol の10列の後)
+        /// 原単位スプレッドの同じ列 (genSetColumn も SetColumn と同じ列順: 列3が採用数値)
         /// </summary>
         private enum GenCol
         {
-            KOMOKU_CD = 10,
+            KOMOKU_CD = (int)SpreadGridCol.SAIYO_SUTI,
         }
 
         /// <summary>
