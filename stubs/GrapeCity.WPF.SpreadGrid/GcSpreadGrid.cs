@@ -1,6 +1,7 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
-// rows, columns and cells keep what the code sets; ItemsSource gives one row per item. It draws
-// nothing, and scrolling only keeps its state. Its one visual child is the
+// rows, columns and cells keep what the code sets; ItemsSource gives one row per item, items added
+// to or removed from the bound list add or remove their rows, and the active cell stays on its row.
+// It draws nothing, and scrolling only keeps its state. Its one visual child is the
 // ManipulationContainer whose layout transform Ctrl+wheel zooms.
 using System;
 using System.Collections;
@@ -367,10 +368,31 @@ namespace GrapeCity.Windows.SpreadGrid
             grid.LoadItems();
         }
 
-        // A change the rows made themselves (adding or removing a row's item) leaves the other rows as they are.
+        // A change the rows made themselves (adding or removing a row's item) leaves the other rows as they are. Items
+        // added to or removed from the bound list add or remove their own rows, so the other rows keep their cells'
+        // settings; any other change reloads the rows. The active cell stays on its row (after a reload, the row of the
+        // same data item or the new-entry row), wherever rows added or removed before it move it; a move raises SelectionChanged.
         private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (!Rows.ChangingData) { LoadItems(); }
+            if (Rows.ChangingData) { return; }
+            Row active = ActiveRow;
+            int items = GetDataItemCount();
+            if (e.Action == NotifyCollectionChangedAction.Add && e.NewStartingIndex >= 0 && e.NewStartingIndex <= items)
+            {
+                for (int i = 0; i < e.NewItems.Count; i++) { Rows.Insert(e.NewStartingIndex + i, new Row { DataContext = e.NewItems[i] }); }
+            }
+            else if (e.Action == NotifyCollectionChangedAction.Remove && e.OldStartingIndex >= 0 && e.OldStartingIndex + e.OldItems.Count <= items)
+            {
+                for (int i = 0; i < e.OldItems.Count; i++) { Rows.RemoveAt(e.OldStartingIndex); }
+                FitSelectionToRows();
+            }
+            else { LoadItems(); }
+            if (active == null) { return; }
+            int index = active.Index >= 0 ? active.Index : active.IsNewRow ? NewRowIndex
+                : Rows.FirstOrDefault(r => r.DataContext != null && r.DataContext.Equals(active.DataContext))?.Index ?? -1;
+            if (index < 0 || index == ActiveRowIndex) { return; }
+            _activeCellPosition = new CellPosition(index, ActiveColumnIndex) { ColumnName = _activeCellPosition.ColumnName };
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void LoadItems()

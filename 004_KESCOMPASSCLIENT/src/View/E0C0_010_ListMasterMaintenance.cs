@@ -136,7 +136,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (range != null)
             {
+                CellPosition position = masterSpread.ActiveCellPosition;
                 insertRows(range.Sum(r => r.RowCount));
+                masterSpread.ActiveCellPosition = position;
             }
         }
 

@@ -114,6 +114,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 // Entire-row cuts are not cleared here. A one-shot KeyUp handler
                                 // is attached, and it deletes the selected rows after the key is
                                 // released and then detaches itself.
+                                masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                 masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                             }
                             else if (cellRange.RangeType == CellRangeType.CellRange) {
@@ -124,6 +125,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     else {
                         foreach (CellRange cellRange in range) {
                             if (cellRange.RangeType == CellRangeType.EntireRow) {
+                                masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                 masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                             }
                         }

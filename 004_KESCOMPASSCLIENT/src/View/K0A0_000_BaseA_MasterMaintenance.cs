@@ -182,9 +182,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (item.RangeType == CellRangeType.RowRange)
                             {
                                 // Rows are deleted on KeyUp, after the grid has finished its own
-                                // cut. The handler unsubscribes itself after running once. If the
-                                // selection holds several row ranges, it is subscribed several
-                                // times, and each subscription deletes once.
+                                // cut. Removing the handler before adding it keeps one subscription
+                                // however many row ranges are selected, and the handler
+                                // unsubscribes itself after running once.
+                                this.masterSpread.KeyUp -= this.masterSpread_KeyUp;
                                 this.masterSpread.KeyUp += this.masterSpread_KeyUp;
                             }
                             else if (item.RangeType == CellRangeType.CellRange)
@@ -199,6 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             if (item.RangeType == CellRangeType.RowRange)
                             {
+                                this.masterSpread.KeyUp -= this.masterSpread_KeyUp;
                                 this.masterSpread.KeyUp += this.masterSpread_KeyUp;
                             }
                         }

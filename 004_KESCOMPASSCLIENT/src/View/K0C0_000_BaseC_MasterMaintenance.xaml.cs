@@ -227,6 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // Row deletion is put off until the key is released, so the grid
                                 // can finish its own cut and fill the clipboard before the rows
                                 // disappear. The KeyUp handler detaches itself after one run.
+                                masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                 masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                             }
                             //セルが選択された場合
@@ -248,6 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (r.RangeType == CellRangeType.Row)
                             {
                                 //キーを離した時に行削除
+                                masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                 masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                             }
                         }

@@ -258,13 +258,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 貼り付け（挿入）時処理：コピー行数分の空行を挿入する
+        /// 貼り付け（挿入）時処理：コピー行数分の空行を挿入し、アクティブセルを挿入前の位置（挿入した空行の先頭）に戻す
         /// </summary>
         public override void PasteInsertMasterData()
         {
             if (range != null)
             {
+                CellPosition position = this.masterSpread.ActiveCellPosition;
                 this.insertNewRows(range.Sum(r => r.RowCount));
+                this.masterSpread.ActiveCellPosition = position;
             }
         }
 

@@ -203,9 +203,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             //RangeTypeがwholeの場合は、KeyUpイベントでスプレットのClearCellを実施する
                             if (r.RangeType == CellRangeType.Whole)
                             {
-                                // Whole-sheet ranges are cleared by deleting rows on KeyUp, after
+                                // Whole-row ranges are cleared by deleting rows on KeyUp, after
                                 // the grid's own cut has run; spread_KeyUp detaches itself so the
                                 // deletion runs only once.
+                                this.activeSpread.KeyUp -= spread_KeyUp;
                                 this.activeSpread.KeyUp += spread_KeyUp;
                             }
                             else if (r.RangeType == CellRangeType.Cell)
@@ -222,6 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (r.RangeType == CellRangeType.Whole)
                             {
                                 //RangeTypeがwholeの場合は、KeyUpイベントでスプレットのClearCellを実施する
+                                this.activeSpread.KeyUp -= spread_KeyUp;
                                 this.activeSpread.KeyUp += spread_KeyUp;
                             }
                         }
@@ -253,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
         /// <summary>
-        /// This handler is attached only by a Ctrl+X whole-sheet cut and removes itself after one
+        /// This handler is attached only by a Ctrl+X whole-row cut and removes itself after one
         /// call.
         /// </summary>
         private void spread_KeyUp(object sender, KeyEventArgs e)
@@ -263,8 +265,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 //６．カットダウンアップしたら両スプレットから行削除を行う
                 DeleteRowMasterSpread();
 
-                // The handler is detached here; if several Whole ranges attached it more than
-                // once, each call removes only one subscription.
+                // The handler is detached here; Ctrl+X attaches it at most once, however many
+                // Whole ranges are selected.
                 this.activeSpread.KeyUp -= spread_KeyUp;
             }
         }
