@@ -268,10 +268,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                         { break; }
                                         // Rows are removed on KeyUp rather than here, which lets
                                         // the grid finish its own Ctrl+X handling first. The
-                                        // handler unsubscribes itself after it runs once. A
-                                        // selection with several row ranges adds the handler
-                                        // several times, and then DeleteRowMasterSpread runs once
-                                        // per added handler.
+                                        // handler unsubscribes itself after it runs once, and is
+                                        // added once however many row ranges are selected.
+                                        masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                         masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                                     }
                                     else if (r.RangeType == CellRangeType.Cell)
@@ -310,6 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             e.Handled = true;
                                             break;
                                         }
+                                        masterSpread.KeyUp -= new KeyEventHandler(masterSpread_KeyUp);
                                         masterSpread.KeyUp += new KeyEventHandler(masterSpread_KeyUp);
                                     }
                                 }
@@ -326,6 +326,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if (r.RangeType == CellRangeType.Row)
                                     {
+                                        masterSpreadDetail.KeyUp -= new KeyEventHandler(masterSpreadDetail_KeyUp);
                                         masterSpreadDetail.KeyUp += new KeyEventHandler(masterSpreadDetail_KeyUp);
                                     }
                                     else if (r.RangeType == CellRangeType.Cell)
@@ -340,6 +341,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if (r.RangeType == CellRangeType.Row)
                                     {
+                                        masterSpreadDetail.KeyUp -= new KeyEventHandler(masterSpreadDetail_KeyUp);
                                         masterSpreadDetail.KeyUp += new KeyEventHandler(masterSpreadDetail_KeyUp);
                                     }
                                 }
