@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's data fields (GrapeCity.WPF.SpreadGrid): where a column takes its
-// cell values from the row's data item.
+// cell values from the row's data item. As a binding does, a value the item's property cannot take
+// (a text that is no number) leaves the property as it is.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -59,11 +60,13 @@ namespace GrapeCity.Windows.SpreadGrid
             object owner = Resolve(item, out property);
             if (property != null && property.CanWrite)
             {
-                // As a binding does, a value of another type (an edited text or number) is converted to the property's.
+                // As a binding does, a value of another type (an edited text or number) is converted to the property's;
+                // a value that does not convert (a text that is no number, a number out of range) leaves the property as it is.
                 Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                 if (value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type))
                 {
-                    value = value as string == string.Empty ? null : Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
+                    try { value = value as string == string.Empty ? null : Convert.ChangeType(value, type, CultureInfo.CurrentCulture); }
+                    catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) { return; }
                 }
                 property.SetValue(owner, value, null);
             }
