@@ -145,7 +145,9 @@ namespace SYMETEC_COMMON_LIB.Utility
                 return default(T);
             }
 
-            var serializer = new DataContractSerializer(source.GetType());
+            // クエリ（Where・Select の結果）は型そのものを直列化できないので、呼び出し元の宣言したコレクション型で複製する
+            Type type = source is System.Collections.IEnumerable && !source.GetType().IsVisible ? typeof(T) : source.GetType();
+            var serializer = new DataContractSerializer(type);
             using (var ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, source);

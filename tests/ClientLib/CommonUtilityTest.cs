@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using Xunit;
@@ -46,6 +47,27 @@ namespace Tests.ClientLib
             copy.UPDATE_CD = null;
             Assert.False(CommonUtility.CompareDataObject(row, copy));
             Assert.True(CommonUtility.CompareDataObject(row, copy, new List<string> { CommonUtility.GetPropertyName(() => row.UPDATE_CD) }));
+        }
+
+        /// <summary>
+        /// The general-expense sheet's save (F010_030 doSave) copies the rows it picked with a query before it changes
+        /// their kind for the request, so the sheet's own rows keep theirs.
+        /// </summary>
+        [Fact]
+        public void AQueryOfRowsIsCopiedRowByRow()
+        {
+            var rows = new List<UdtMstHasuKbnDetail>
+            {
+                new UdtMstHasuKbnDetail { HASU_CHOSEI_CD = "K1", UPDATE_CD = "U" },
+                new UdtMstHasuKbnDetail { HASU_CHOSEI_CD = "K2" },
+            };
+            IEnumerable<UdtMstHasuKbnDetail> picked = rows.Where(r => r.UPDATE_CD == "U");
+
+            List<UdtMstHasuKbnDetail> copy = picked.DeepCopy().ToList();
+            copy[0].HASU_CHOSEI_CD = "K9";
+
+            Assert.Single(copy);
+            Assert.Equal("K1", rows[0].HASU_CHOSEI_CD);
         }
 
         [Fact]
