@@ -6,7 +6,8 @@
 // selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
 // cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
 // holding line breaks, tabs or quotes (a doubled quote inside stands for one). Copying, pasting and
-// clearing pass over hidden rows and columns.
+// clearing pass over hidden rows and columns. The keys that move the active cell are taken here too
+// (see GcSpreadGrid.Navigation.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +20,7 @@ namespace GrapeCity.Windows.SpreadGrid
     public partial class GcSpreadGrid
     {
         /// <summary>Ctrl+C, Ctrl+X and Ctrl+V run the Copy, Cut and Paste edit commands while CanUserCutCopyPaste
-        /// is true, and Delete runs Clear. Input bindings are matched before this runs, so a key that one of the
+        /// is true, Delete runs Clear, and the navigation keys run their navigation commands. Input bindings are matched before this runs, so a key that one of the
         /// grid's input bindings takes never comes here.</summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -37,6 +38,7 @@ namespace GrapeCity.Windows.SpreadGrid
                     case Key.V: command = EditCommands.Paste; break;
                 }
             }
+            command = command ?? NavigationKeyCommand(e.Key, modifiers);
             if (command == null) { return; }
             command.Execute(null);
             e.Handled = true;

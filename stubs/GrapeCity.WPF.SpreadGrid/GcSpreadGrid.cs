@@ -1,7 +1,7 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item. It draws
 // nothing, and scrolling only keeps its state. Its one visual child is the
-// ManipulationContainer whose layout transform Ctrl+wheel zooms.
+// ManipulationContainer (it takes no focus) whose layout transform Ctrl+wheel zooms.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +30,7 @@ namespace GrapeCity.Windows.SpreadGrid
         private readonly ManipulationContainer _manipulationContainer = new ManipulationContainer
         {
             LayoutTransform = new MatrixTransform(Matrix.Identity),
+            Focusable = false,
         };
 
         private CellPosition _activeCellPosition;
@@ -51,7 +52,7 @@ namespace GrapeCity.Windows.SpreadGrid
             FilterDescriptions = new ObservableCollection<SpreadFilterDescription>();
             GroupDescriptions = new ObservableCollection<SpreadGroupDescription>();
             EditCommands = new EditCommands(this);
-            NavigationCommands = new NavigationCommands();
+            NavigationCommands = new NavigationCommands(this);
             StickyTable = new StickyTable();
             AddVisualChild(_manipulationContainer);
         }
