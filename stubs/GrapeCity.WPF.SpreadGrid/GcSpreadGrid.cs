@@ -2,7 +2,7 @@
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item, items added
 // to or removed from the bound list add or remove their rows, and the active cell stays on its row.
 // It draws nothing, and scrolling only keeps its state. Its one visual child is the
-// ManipulationContainer whose layout transform Ctrl+wheel zooms.
+// ManipulationContainer (it takes no focus) whose layout transform Ctrl+wheel zooms.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,6 +31,7 @@ namespace GrapeCity.Windows.SpreadGrid
         private readonly ManipulationContainer _manipulationContainer = new ManipulationContainer
         {
             LayoutTransform = new MatrixTransform(Matrix.Identity),
+            Focusable = false,
         };
 
         private CellPosition _activeCellPosition;
@@ -52,7 +53,7 @@ namespace GrapeCity.Windows.SpreadGrid
             FilterDescriptions = new ObservableCollection<SpreadFilterDescription>();
             GroupDescriptions = new ObservableCollection<SpreadGroupDescription>();
             EditCommands = new EditCommands(this);
-            NavigationCommands = new NavigationCommands();
+            NavigationCommands = new NavigationCommands(this);
             StickyTable = new StickyTable();
             AddVisualChild(_manipulationContainer);
         }
