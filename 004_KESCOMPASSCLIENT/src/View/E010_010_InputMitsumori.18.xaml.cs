@@ -46,10 +46,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// パネルのタブ切り替え時、選択したタブのパネルをアクティブにする
+        /// パネルのタブ切り替え時、選択したタブのパネルをアクティブにする(パネル内のコンボ等から上がってきた選択変更は除く)
         /// </summary>
         private void tabPane_selectchange(object sender, SelectionChangedEventArgs e)
         {
+            if (e.OriginalSource != this.tabPane) { return; }
             var pane = this.tabPane.SelectedItem as Infragistics.Windows.DockManager.ContentPane;
             if (pane != null)
             {
