@@ -1,13 +1,13 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): its clipboard and clearing steps
 // and the keys that run them. Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste (while
-// CanUserCutCopyPaste), Delete clears the selected cells that are not locked; a screen's own
-// input binding of one of these keys on the grid takes the key first. A paste raises
+// CanUserCutCopyPaste), Delete clears the selected cells that are not locked (while no cell is
+// edited); a screen's own input binding of one of these keys on the grid takes the key first. A paste raises
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
 // selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
 // cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
 // holding line breaks, tabs or quotes (a doubled quote inside stands for one). Copying, pasting and
-// clearing pass over hidden rows and columns. The keys that move the active cell are taken here too
-// (see GcSpreadGrid.Navigation.cs).
+// clearing pass over hidden rows and columns. The keys that move the active cell, edit a cell or widen
+// the selection are taken here too (see GcSpreadGrid.Navigation.cs and GcSpreadGrid.Typing.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +20,8 @@ namespace GrapeCity.Windows.SpreadGrid
     public partial class GcSpreadGrid
     {
         /// <summary>Ctrl+C, Ctrl+X and Ctrl+V run the Copy, Cut and Paste edit commands while CanUserCutCopyPaste
-        /// is true, Delete runs Clear, and the navigation keys run their navigation commands. Input bindings are matched before this runs, so a key that one of the
+        /// is true, Delete runs Clear while no cell is edited, the navigation keys run their navigation commands, and the edit and selection keys
+        /// their steps (see GcSpreadGrid.Typing.cs). Input bindings are matched before this runs, so a key that one of the
         /// grid's input bindings takes never comes here.</summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -28,7 +29,7 @@ namespace GrapeCity.Windows.SpreadGrid
             if (e.Handled) { return; }
             ICommand command = null;
             ModifierKeys modifiers = e.KeyboardDevice.Modifiers;
-            if (modifiers == ModifierKeys.None && e.Key == Key.Delete) { command = EditCommands.Clear; }
+            if (modifiers == ModifierKeys.None && e.Key == Key.Delete && EditElement == null) { command = EditCommands.Clear; }
             else if (modifiers == ModifierKeys.Control && CanUserCutCopyPaste)
             {
                 switch (e.Key)
@@ -38,7 +39,7 @@ namespace GrapeCity.Windows.SpreadGrid
                     case Key.V: command = EditCommands.Paste; break;
                 }
             }
-            command = command ?? NavigationKeyCommand(e.Key, modifiers);
+            command = command ?? NavigationKeyCommand(e.Key, modifiers) ?? TypingKeyCommand(e.Key, modifiers);
             if (command == null) { return; }
             command.Execute(null);
             e.Handled = true;

@@ -5,7 +5,8 @@
 // PageDown by PageRowCount rows (the stand-in has no viewport, so a page is a fixed number of rows).
 // A screen's own input binding of one of these keys on the grid takes the key first. Moves pass over
 // hidden rows and columns and stay inside the grid; with no active cell they go to the first visible
-// cell. Each runs through ActiveCellPosition (its events follow) and selects the cell entered.
+// cell. Each runs through ActiveCellPosition (its events follow, an open cell edit is committed first)
+// and selects the cell entered; a move that would leave the grid commits the open edit where it is.
 using System;
 using System.Linq;
 using System.Windows.Input;
@@ -46,7 +47,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>Moves the active cell to the visible cell that <paramref name="target"/> gives from the active
         /// cell's place among the visible rows and columns (row, column, row count, column count). A target outside
-        /// the grid leaves the active cell where it is and, given <paramref name="otherwise"/>, moves the keyboard
+        /// the grid commits an open cell edit, leaves the active cell where it is and, given <paramref name="otherwise"/>, moves the keyboard
         /// focus on to the control in that direction. With no active cell the first visible cell becomes active.</summary>
         internal void MoveActiveCell(Func<int, int, int, int, (int, int)> target, FocusNavigationDirection? otherwise)
         {
@@ -56,6 +57,7 @@ namespace GrapeCity.Windows.SpreadGrid
             (int r, int c) = IsCell(ActiveCellPosition) ? target(Place(rows, ActiveRowIndex), Place(columns, ActiveColumnIndex), rows.Length, columns.Length) : (0, 0);
             if (r < 0 || r >= rows.Length || c < 0 || c >= columns.Length)
             {
+                CommitCellEdit();
                 if (otherwise != null) { MoveFocus(new TraversalRequest(otherwise.Value)); }
                 return;
             }

@@ -1,7 +1,8 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): its view, editing and
 // file calls. The stand-in draws nothing and has no viewport: showing and scrolling change nothing,
 // every cell counts as in view, and a hit test finds no cell. Editing opens an edit element of the
-// cell's kind, as the grid does, without showing it. A cell edit begun in a row starts that row's edit,
+// cell's kind, as the grid does, without showing it (keyboard focus stays on the grid, which takes the typed
+// text, see GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
 // which ends, raising RowEditEnded, when the active cell leaves the row or CommitRowEdit is called.
 using System;
 using System.Windows;
@@ -157,6 +158,13 @@ namespace GrapeCity.Windows.SpreadGrid
         /// the edit ends.</summary>
         public void BeginEdit()
         {
+            StartEdit(null);
+        }
+
+        // Starts the active cell's edit as BeginEdit does; a text typed on the grid, when given, replaces a text or
+        // number edit element's text before EditElementShowing, so its handlers see the typed text.
+        private void StartEdit(string typed)
+        {
             Cell cell = ActiveCell;
             if (cell == null || EditElement != null) { return; }
             var beginning = new SpreadCellBeginEditEventArgs { CellPosition = cell.Position };
@@ -166,6 +174,7 @@ namespace GrapeCity.Windows.SpreadGrid
             _editRow = cell.Row;
             FrameworkElement element = CreateEditElement(cell);
             _editStartValue = EditValue(element);
+            if (typed != null && element is TextBox) { ((TextBox)element).Text = typed; }
             OnEditElementShowing(new EditElementShowingEventArgs { EditElement = element, CellPosition = cell.Position });
         }
 

@@ -1,4 +1,6 @@
-// Stand-in for the spread grid's edit elements and field sets (GrapeCity.WPF.SpreadGrid).
+// Stand-in for the spread grid's edit elements and field sets (GrapeCity.WPF.SpreadGrid); a number
+// edit element's value follows its text.
+using System.Globalization;
 using System.Windows.Controls;
 
 namespace GrapeCity.Windows.SpreadGrid.Editors
@@ -13,7 +15,15 @@ namespace GrapeCity.Windows.SpreadGrid.Editors
 
     public class NumberEditElement : TextBox
     {
+        /// <summary>The number the edit commits; it follows the text, null while the text reads as no number.</summary>
         public decimal? Value { get; set; }
+
+        protected override void OnTextChanged(TextChangedEventArgs e)
+        {
+            base.OnTextChanged(e);
+            decimal number;
+            Value = decimal.TryParse(Text, NumberStyles.Any, CultureInfo.CurrentCulture, out number) ? number : (decimal?)null;
+        }
     }
 
     public class CheckBoxEditElement : CheckBox
