@@ -49,7 +49,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
     public enum SelectionUnit { Cell, Row, Column }
 
-    public enum SpreadEditAction { None, Commit, Cancel, CancelEdit, EnterKey }
+    // CancelEdit names the kind Cancel that an Escape or CancelEdit reports.
+    public enum SpreadEditAction { None, Commit, Cancel, CancelEdit = Cancel, EnterKey }
 
     public enum SpreadGridCommandResult { Complete, Failed }
 

@@ -1,8 +1,8 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): the keys that edit its cells and
 // widen its selection. Text typed on the grid while no cell is edited starts an edit of the active cell
 // (not of a locked cell, nor on a read-only grid, nor of a check box or combo box cell) whose text the
-// typed text replaces; while a text or number edit is open, typed text goes on its end and Backspace
-// takes off its last character. F2 starts an edit that keeps the cell's text, Escape cancels the open
+// typed text replaces; while a text or number edit is open, typed text replaces its selected text at its
+// caret and Backspace takes off the selection or the character before the caret. F2 starts an edit that keeps the cell's text, Escape cancels the open
 // edit, and Space on a check box cell toggles it and commits. Edits start through BeginEdit's steps, so
 // CellBeginEdit and EditElementShowing come first; moving off the cell (Enter, Tab, an arrow key)
 // commits the edit. Shift with an arrow key, Home or End widens the selection from the active cell,
@@ -22,8 +22,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private CellPosition _selectionEnd;
 
-        /// <summary>Typed text starts an edit of the active cell with that text, or goes on the end of the open
-        /// text or number edit. Text of control characters (Backspace, Escape) is left to the keys.</summary>
+        /// <summary>Typed text starts an edit of the active cell with that text, or replaces the selected text at the
+        /// caret of the open text or number edit. Text of control characters (Backspace, Escape) is left to the keys.</summary>
         protected override void OnTextInput(TextCompositionEventArgs e)
         {
             base.OnTextInput(e);
@@ -38,7 +38,9 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             var box = EditElement as TextBox;
             if (box == null) { return; }
-            box.Text += e.Text;
+            int start = box.SelectionStart;
+            box.Text = box.Text.Remove(start, box.SelectionLength).Insert(start, e.Text);
+            box.Select(start + e.Text.Length, 0);
             e.Handled = true;
         }
 
@@ -51,7 +53,7 @@ namespace GrapeCity.Windows.SpreadGrid
             Action step = null;
             if (key == Key.F2 && EditElement == null && CanStartEdit()) { step = BeginEdit; }
             else if (key == Key.Escape && EditElement != null) { step = CancelEdit; }
-            else if (key == Key.Back && EditElement is TextBox) { step = RemoveLastCharacter; }
+            else if (key == Key.Back && EditElement is TextBox) { step = RemoveCharacterBeforeCaret; }
             else if (key == Key.Space && EditElement == null && CanStartEdit() && ActiveCell.InheritedCellType is CheckBoxCellType) { step = ToggleCheckBox; }
             return step == null ? null : new EditCommands.EditCommand(step);
         }
@@ -62,10 +64,13 @@ namespace GrapeCity.Windows.SpreadGrid
             return ActiveCell != null && !IsLocked(ActiveCell) && !IsReadOnly && OperationMode != OperationMode.ReadOnly;
         }
 
-        private void RemoveLastCharacter()
+        // Takes off the open edit's selected text, or the character before its caret.
+        private void RemoveCharacterBeforeCaret()
         {
             var box = (TextBox)EditElement;
-            if (box.Text.Length > 0) { box.Text = box.Text.Substring(0, box.Text.Length - 1); }
+            int start = box.SelectionStart, length = box.SelectionLength;
+            if (length == 0 && start > 0) { start--; length = 1; }
+            if (length > 0) { box.Text = box.Text.Remove(start, length); box.Select(start, 0); }
         }
 
         // Begins the check box cell's edit, turns its check over and commits it.

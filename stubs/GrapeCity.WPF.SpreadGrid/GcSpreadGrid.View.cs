@@ -162,7 +162,8 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         // Starts the active cell's edit as BeginEdit does; a text typed on the grid, when given, replaces a text or
-        // number edit element's text before EditElementShowing, so its handlers see the typed text.
+        // number edit element's text before EditElementShowing, so its handlers see the typed text; the caret starts at
+        // the end of the text.
         private void StartEdit(string typed)
         {
             Cell cell = ActiveCell;
@@ -174,7 +175,12 @@ namespace GrapeCity.Windows.SpreadGrid
             _editRow = cell.Row;
             FrameworkElement element = CreateEditElement(cell);
             _editStartValue = EditValue(element);
-            if (typed != null && element is TextBox) { ((TextBox)element).Text = typed; }
+            var box = element as TextBox;
+            if (box != null)
+            {
+                if (typed != null) { box.Text = typed; }
+                box.CaretIndex = box.Text.Length;
+            }
             OnEditElementShowing(new EditElementShowingEventArgs { EditElement = element, CellPosition = cell.Position });
         }
 
