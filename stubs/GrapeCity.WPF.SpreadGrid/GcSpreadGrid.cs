@@ -446,13 +446,13 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         /// <summary>Add, Append, AddRange and AddToSelection add the range to the selection; the other types replace it.
-        /// A Row or Cell selection whose range leaves out the active cell first moves the active cell to the range's first
-        /// cell (in the active column for whole rows), so SelectedItem is that row's item and a cursor move lands there; a
-        /// refused move leaves the selection.
+        /// A Row selection, or a Cell selection of cells, whose range leaves out the active cell first moves the active cell
+        /// to the range's first cell (in the active column for whole rows), so SelectedItem is that row's item and a cursor
+        /// move lands there; a refused move leaves the selection.
         /// A selection that comes out other than it was raises SelectionChanged.</summary>
         public void Select(CellRange range, SelectionType type = SelectionType.New)
         {
-            if ((type == SelectionType.Row || type == SelectionType.Cell) && range.Row >= 0 && range.Row < Rows.Count && !range.Contains(ActiveRowIndex, ActiveColumnIndex))
+            if ((type == SelectionType.Row || (type == SelectionType.Cell && range.Column >= 0)) && range.Row >= 0 && range.Row < Rows.Count && !range.Contains(ActiveRowIndex, ActiveColumnIndex))
             {
                 ActiveCellPosition = new CellPosition(range.Row, range.Column >= 0 ? range.Column : Math.Max(0, ActiveColumnIndex));
                 if (ActiveRowIndex != range.Row) { return; }
