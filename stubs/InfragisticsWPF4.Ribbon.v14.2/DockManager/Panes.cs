@@ -1,18 +1,25 @@
 // Stand-in for the Infragistics dock manager panes: the content pane, the tab group, the split pane,
 // the document host and the floating tool window, as plain WPF controls whose Parent links give the
-// nesting the client walks. Activating a content pane selects it (and each pane that holds it) in its
+// nesting the client walks. Each shows what it holds: a content pane its header (when it is not a tab of a
+// tab group) above its content; a tab group a tab strip with each pane's header and a close button, above the
+// selected pane; a split pane its panes in equal parts, side by side (SplitterOrientation Vertical) or stacked
+// (Horizontal), with no splitter to drag; the document host its split panes side by side. Activating a content pane selects it (and each pane that holds it) in its
 // tab group and makes it the active pane of the dock manager that holds it, which then raises
 // ActivePaneChanged once that dock manager has loaded; its Close command raises Closing and, unless
-// cancelled, takes it out of its tab group or split pane.
+// cancelled, takes it out of its tab group or split pane; a tab's close button runs that command.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
+using System.Windows.Media;
 using Infragistics.Windows.Controls.Events;
 using Infragistics.Windows.DockManager.Events;
 
@@ -20,6 +27,54 @@ namespace Infragistics.Windows.DockManager
 {
     public class ContentPane : HeaderedContentControl
     {
+        private static readonly ControlTemplate PaneTemplate = CreateTemplate();
+
+        static ContentPane()
+        {
+            CommandManager.RegisterClassCommandBinding(typeof(ContentPane), new CommandBinding(ContentPaneCommands.Close,
+                (s, e) => ((ContentPane)s).ExecuteCommand(ContentPaneCommands.Close)));
+        }
+
+        public ContentPane()
+        {
+            Template = PaneTemplate;
+        }
+
+        /// <summary>The header on top (hidden while the pane is a tab of a tab group, whose tab shows it) and the content.</summary>
+        private static ControlTemplate CreateTemplate()
+        {
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            var header = new FrameworkElementFactory(typeof(ContentPresenter), "PART_Header");
+            header.SetValue(ContentPresenter.ContentSourceProperty, "Header");
+            header.SetValue(DockPanel.DockProperty, Dock.Top);
+            header.SetValue(MarginProperty, new Thickness(2));
+            root.AppendChild(header);
+            var content = new FrameworkElementFactory(typeof(ContentPresenter));
+            content.SetValue(ContentPresenter.ContentSourceProperty, "Content");
+            root.AppendChild(content);
+            var template = new ControlTemplate(typeof(ContentPane)) { VisualTree = root };
+            template.Seal();
+            return template;
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            ShowHeader();
+        }
+
+        protected override void OnVisualParentChanged(DependencyObject oldParent)
+        {
+            base.OnVisualParentChanged(oldParent);
+            ShowHeader();
+        }
+
+        private void ShowHeader()
+        {
+            if (GetTemplateChild("PART_Header") is UIElement header)
+                header.Visibility = Parent is TabGroupPane ? Visibility.Collapsed : Visibility.Visible;
+        }
+
         public PaneCloseAction CloseAction { get; set; }
         public PaneLocation PaneLocation { get; internal set; } = PaneLocation.Document;
         /// <summary>Whether the pane stays docked (true) or is unpinned to slide out from the edge.</summary>
@@ -51,7 +106,7 @@ namespace Infragistics.Windows.DockManager
 
         /// <summary>
         /// Makes this pane the active one of the dock manager that holds it: brings it into view (selects it, and each
-        /// pane that holds it, in its tab group), gives it the keyboard focus and, when another pane (or none) was the
+        /// pane that holds it, in its tab group), gives it the keyboard focus (unless the focus is already inside it) and, when another pane (or none) was the
         /// active one, raises the dock manager's ActivePaneChanged with that pane and this one. Before that dock manager
         /// has loaded (or after it has unloaded) nothing in it holds the keyboard focus: the pane only becomes the
         /// active one, and no ActivePaneChanged is raised.
@@ -65,7 +120,8 @@ namespace Infragistics.Windows.DockManager
             for (DependencyObject node = this; node != null; node = LogicalTreeHelper.GetParent(node))
                 if (node is ContentPane pane && LogicalTreeHelper.GetParent(pane) is TabGroupPane group)
                     group.SelectedItem = pane;
-            Focus();
+            if (!IsKeyboardFocusWithin)
+                Focus();
             if (manager != null && manager.IsLoaded && old != this)
                 manager.RaiseActivePaneChanged(old, this);
             return true;
@@ -99,34 +155,161 @@ namespace Infragistics.Windows.DockManager
         }
     }
 
+    /// <summary>
+    /// A tab strip with a tab for each content pane (its header and a close button that runs the pane's Close
+    /// command) above the selected pane. Only the selected pane is in the visual tree.
+    /// </summary>
     public class TabGroupPane : TabControl
     {
+        private static readonly ControlTemplate GroupTemplate = CreateTemplate();
+        private static readonly DataTemplate TabHeader = CreateTabHeader();
+        private readonly PaneDock selected = new PaneDock();
+
+        public TabGroupPane()
+        {
+            Template = GroupTemplate;
+        }
+
+        private static ControlTemplate CreateTemplate()
+        {
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            var tabs = new FrameworkElementFactory(typeof(TabPanel));
+            tabs.SetValue(Panel.IsItemsHostProperty, true);
+            tabs.SetValue(DockPanel.DockProperty, Dock.Top);
+            root.AppendChild(tabs);
+            var content = new FrameworkElementFactory(typeof(Border), "PART_Content");
+            content.SetValue(Border.BorderBrushProperty, SystemColors.ActiveBorderBrush);
+            content.SetValue(Border.BorderThicknessProperty, new Thickness(1));
+            root.AppendChild(content);
+            var template = new ControlTemplate(typeof(TabGroupPane)) { VisualTree = root };
+            template.Seal();
+            return template;
+        }
+
+        private static DataTemplate CreateTabHeader()
+        {
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            var close = new FrameworkElementFactory(typeof(Button));
+            close.SetValue(DockPanel.DockProperty, Dock.Right);
+            close.SetValue(ContentControl.ContentProperty, "×");
+            close.SetValue(FocusableProperty, false);
+            close.SetValue(MarginProperty, new Thickness(6, 0, 0, 0));
+            close.SetValue(Control.PaddingProperty, new Thickness(3, 0, 3, 0));
+            close.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(CloseClicked));
+            root.AppendChild(close);
+            var text = new FrameworkElementFactory(typeof(ContentPresenter));
+            text.SetBinding(ContentPresenter.ContentProperty, new Binding());
+            text.SetValue(ContentPresenter.RecognizesAccessKeyProperty, true);
+            text.SetValue(VerticalAlignmentProperty, VerticalAlignment.Center);
+            root.AppendChild(text);
+            var template = new DataTemplate { VisualTree = root };
+            template.Seal();
+            return template;
+        }
+
+        /// <summary>The close button of a tab runs the Close command of the tab's pane.</summary>
+        private static void CloseClicked(object sender, RoutedEventArgs e)
+        {
+            for (DependencyObject d = sender as DependencyObject; d != null; d = VisualTreeHelper.GetParent(d))
+            {
+                if (d is TabItem tab)
+                {
+                    if (tab.Content is ContentPane pane)
+                        ContentPaneCommands.Close.Execute(null, pane);
+                    break;
+                }
+            }
+            e.Handled = true;
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("PART_Content") is Border content && content.Child != selected)
+            {
+                if (LogicalTreeHelper.GetParent(selected) is Border old) old.Child = null;
+                content.Child = selected;
+            }
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            if (element is TabItem tab && item is ContentPane pane)
+            {
+                tab.SetBinding(HeaderedContentControl.HeaderProperty, new Binding("Header") { Source = pane });
+                tab.HeaderTemplate = TabHeader;
+            }
+        }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            // The pane is in view before the handlers of SelectionChanged run.
+            ShowSelected();
+            base.OnSelectionChanged(e);
+        }
+
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            ShowSelected();
+        }
+
+        private void ShowSelected() =>
+            PaneLayout.Show(selected, SelectedItem != null && Items.Contains(SelectedItem) ? new[] { SelectedItem } : new object[0]);
     }
 
+    /// <summary>Shows its panes in equal parts: side by side when SplitterOrientation is Vertical, else stacked.</summary>
     [ContentProperty("Panes")]
     public class SplitPane : FrameworkElement
     {
+        public static readonly DependencyProperty SplitterOrientationProperty =
+            DependencyProperty.Register("SplitterOrientation", typeof(Orientation), typeof(SplitPane),
+                new FrameworkPropertyMetadata(Orientation.Horizontal, (d, e) => ((SplitPane)d).Orient()));
+
         private readonly LogicalChildren<FrameworkElement> panes;
+        private readonly PaneGrid view = new PaneGrid();
 
         public SplitPane()
         {
             panes = new LogicalChildren<FrameworkElement>(AddLogicalChild, RemoveLogicalChild);
+            panes.Collection.CollectionChanged += (s, e) => PaneLayout.Show(view, Panes);
+            AddVisualChild(view);
+            Orient();
         }
 
         public ObservableCollection<FrameworkElement> Panes => panes.Collection;
-        public Orientation SplitterOrientation { get; set; }
+        public Orientation SplitterOrientation
+        {
+            get => (Orientation)GetValue(SplitterOrientationProperty);
+            set => SetValue(SplitterOrientationProperty, value);
+        }
+
+        private void Orient()
+        {
+            view.Rows = SplitterOrientation == Orientation.Vertical ? 1 : 0;
+            view.Columns = SplitterOrientation == Orientation.Vertical ? 0 : 1;
+        }
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
+        protected override int VisualChildrenCount => 1;
+        protected override Visual GetVisualChild(int index) => view;
+        protected override Size MeasureOverride(Size availableSize) { view.Measure(availableSize); return view.DesiredSize; }
+        protected override Size ArrangeOverride(Size finalSize) { view.Arrange(new Rect(finalSize)); return finalSize; }
     }
 
+    /// <summary>Shows its split panes side by side in equal parts.</summary>
     [ContentProperty("Panes")]
     public class DocumentContentHost : Control
     {
         private readonly LogicalChildren<SplitPane> panes;
+        private readonly PaneGrid view = new PaneGrid { Rows = 1 };
 
         public DocumentContentHost()
         {
             panes = new LogicalChildren<SplitPane>(AddLogicalChild, RemoveLogicalChild);
+            panes.Collection.CollectionChanged += (s, e) => PaneLayout.Show(view, Panes);
+            AddVisualChild(view);
         }
 
         public ObservableCollection<SplitPane> Panes => panes.Collection;
@@ -135,6 +318,10 @@ namespace Infragistics.Windows.DockManager
         public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this);
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
+        protected override int VisualChildrenCount => 1;
+        protected override Visual GetVisualChild(int index) => view;
+        protected override Size MeasureOverride(Size availableSize) { view.Measure(availableSize); return view.DesiredSize; }
+        protected override Size ArrangeOverride(Size finalSize) { view.Arrange(new Rect(finalSize)); return finalSize; }
     }
 
     public class ContentPanePlaceholder : FrameworkElement

@@ -1,5 +1,7 @@
 // Stand-in for the Infragistics dock manager: a content control whose panes the client walks,
-// with the initial-location and floating-size settings it attaches to split panes. It keeps the pane
+// with the initial-location and floating-size settings it attaches to split panes. It shows its split
+// panes docked at its left edge (a pane set to float is docked there too: no floating window is made) and
+// its content in the rest. It keeps the pane
 // that ContentPane.Activate made active and raises ActivePaneChanged (a bubbling routed event, the
 // dock manager its source) with the old and new pane when that pane changes while it is loaded.
 using System;
@@ -9,6 +11,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using Infragistics.Windows.DockManager.Events;
 
 namespace Infragistics.Windows.DockManager
@@ -29,12 +32,36 @@ namespace Infragistics.Windows.DockManager
                 typeof(RoutedPropertyChangedEventHandler<ContentPane>), typeof(XamDockManager));
 
         private readonly LogicalChildren<SplitPane> panes;
+        private readonly PaneDock view = new PaneDock();
+        private readonly ContentPresenter content = new ContentPresenter();
         private ContentPane activePane;
+
+        static XamDockManager()
+        {
+            // No theme template: the dock manager lays out its panes and content itself.
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(XamDockManager), new FrameworkPropertyMetadata(typeof(XamDockManager)));
+        }
 
         public XamDockManager()
         {
             panes = new LogicalChildren<SplitPane>(AddLogicalChild, RemoveLogicalChild);
+            panes.Collection.CollectionChanged += (s, e) => Layout();
+            AddVisualChild(view);
+            Layout();
         }
+
+        private void Layout() => PaneLayout.Show(view, Panes.Cast<object>().Concat(new[] { content }), Dock.Left);
+
+        protected override void OnContentChanged(object oldContent, object newContent)
+        {
+            base.OnContentChanged(oldContent, newContent);
+            content.Content = newContent;
+        }
+
+        protected override int VisualChildrenCount => 1;
+        protected override Visual GetVisualChild(int index) => view;
+        protected override Size MeasureOverride(Size constraint) { view.Measure(constraint); return view.DesiredSize; }
+        protected override Size ArrangeOverride(Size arrangeBounds) { view.Arrange(new Rect(arrangeBounds)); return arrangeBounds; }
 
         public ObservableCollection<SplitPane> Panes => panes.Collection;
 

@@ -1,8 +1,12 @@
 // Stand-in for the Infragistics ribbon tools: plain WPF buttons, toggle buttons, radio buttons,
-// labels and separators with the caption and id the client sets.
+// labels and separators with the caption and id the client sets. A button or toggle button tool shows its
+// caption (unless the program gives it other content) and takes no keyboard focus; a quick access placeholder is a button showing the
+// caption of the ribbon's tool with its TargetId and clicks that tool.
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Media;
 
 namespace Infragistics.Windows.Ribbon
@@ -14,9 +18,19 @@ namespace Infragistics.Windows.Ribbon
         public static readonly DependencyProperty IdProperty =
             DependencyProperty.Register("Id", typeof(string), typeof(ButtonTool));
 
+        public ButtonTool()
+        {
+            SetBinding(ContentProperty, new Binding("Caption") { RelativeSource = RelativeSource.Self });
+            // A click on a tool leaves the keyboard focus where it is (in the grid being worked on).
+            Focusable = false;
+        }
+
         public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
         public string Id { get => (string)GetValue(IdProperty); set => SetValue(IdProperty, value); }
         public string KeyTip { get; set; }
+
+        /// <summary>Clicks the tool as the mouse does: Click, then its command.</summary>
+        internal void PerformClick() => OnClick();
         public ImageSource LargeImage { get; set; }
         public ImageSource SmallImage { get; set; }
     }
@@ -28,8 +42,18 @@ namespace Infragistics.Windows.Ribbon
         public static readonly DependencyProperty IdProperty =
             DependencyProperty.Register("Id", typeof(string), typeof(ToggleButtonTool));
 
+        public ToggleButtonTool()
+        {
+            SetBinding(ContentProperty, new Binding("Caption") { RelativeSource = RelativeSource.Self });
+            // A click on a tool leaves the keyboard focus where it is (in the grid being worked on).
+            Focusable = false;
+        }
+
         public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
         public string Id { get => (string)GetValue(IdProperty); set => SetValue(IdProperty, value); }
+
+        /// <summary>Clicks the tool as the mouse does: toggles it, then Click and its command.</summary>
+        internal void PerformClick() => OnClick();
     }
 
     public class RadioButtonTool : RadioButton
@@ -44,9 +68,44 @@ namespace Infragistics.Windows.Ribbon
     {
     }
 
-    public class QatPlaceholderTool : FrameworkElement
+    public class QatPlaceholderTool : Button
     {
+        public QatPlaceholderTool()
+        {
+            Focusable = false;
+            Loaded += (s, e) =>
+            {
+                if (Content == null)
+                    Content = (Target() as ButtonTool)?.Caption ?? (Target() as ToggleButtonTool)?.Caption;
+            };
+        }
+
         public string TargetId { get; set; }
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            if (Target() is ButtonTool button) button.PerformClick();
+            else if (Target() is ToggleButtonTool toggle) toggle.PerformClick();
+        }
+
+        /// <summary>The tool of the ribbon holding this placeholder whose Id is TargetId.</summary>
+        private FrameworkElement Target()
+        {
+            DependencyObject ribbon = this;
+            while (ribbon != null && !(ribbon is XamRibbon)) ribbon = LogicalTreeHelper.GetParent(ribbon);
+            if (ribbon == null || string.IsNullOrEmpty(TargetId)) return null;
+            var pending = new Stack<object>(new object[] { ribbon });
+            while (pending.Count > 0)
+            {
+                object node = pending.Pop();
+                if ((node as ButtonTool)?.Id == TargetId || (node as ToggleButtonTool)?.Id == TargetId)
+                    return (FrameworkElement)node;
+                if (node is DependencyObject d)
+                    foreach (object child in LogicalTreeHelper.GetChildren(d)) pending.Push(child);
+            }
+            return null;
+        }
     }
 
     public class LargeToolCaptionPresenter : FrameworkElement
