@@ -1,5 +1,6 @@
-// Stand-in for the Infragistics dock manager: keeps the panes of a collection as logical children of
-// their owner, so that a pane's Parent is the split pane, tab group or host that holds it.
+// Stand-in for the Infragistics dock manager and ribbon: keeps the elements of a collection as logical
+// children of their owner, so that a pane's Parent is the split pane or host that holds it (and a ribbon
+// tab's or group's Parent the ribbon or tab); the owner shows them through a visual-only panel (PaneLayout).
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
