@@ -2,7 +2,8 @@
 // of a data-bound row reads and writes its column's field of the row's item; a value typed into the
 // new-entry row gives that row its item first. A value set that changes the cell's value (an edit, a
 // paste or code) raises the grid's CellValueChanged. A text set on a cell of the grid's cell area is
-// set as its value; a header cell keeps the text it is given.
+// set as its value; a header cell keeps the text it is given. A cell of the cell area with a formula
+// (its own or its column's) answers the formula's result as its Value and Text (GcSpreadGrid.Formulas.cs).
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -50,6 +51,9 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             get
             {
+                GcSpreadGrid grid = Row.Owner?.Grid;
+                string formula = grid?.FormulaOf(this);
+                if (formula != null) { return grid.FormulaResult(this, formula); }
                 DataField dataField = Column.EffectiveDataField;
                 if (!_valueSet && Row.DataContext != null && dataField != null)
                 {
@@ -110,6 +114,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public int RowSpan { get; set; }
 
+        /// <summary>The cell's own formula (A1 references to the grid's cells); while set, Value is its result.</summary>
         public string Formula { get; set; }
 
         public bool ShowCellTip { get; set; }

@@ -58,6 +58,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public int TabIndex { get; set; }
 
+        /// <summary>The formula of each cell of the column that has none of its own; it may name the rows' fields
+        /// (see GcSpreadGrid.Formulas.cs).</summary>
         public string Formula { get; set; }
 
         public bool ShowSortIndicator { get; set; }
