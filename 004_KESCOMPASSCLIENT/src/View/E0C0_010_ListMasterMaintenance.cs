@@ -52,6 +52,8 @@ namespace K_ESCOMPASS_CLIENT.View
             sedaiArea.Visibility = Visibility.Collapsed;
             userCdArea.Visibility = Visibility.Collapsed;
             switchFooter.Visibility = Visibility.Hidden;
+            //-- セルの値が変わったら（編集・貼付け・切取り・削除）マスタ更新フラグを立てる（保存の対象にする）
+            masterSpread.CellValueChanged += (sender, e) => this.updateMasterFlg = true;
             masterSpread.MouseDoubleClick += (sender, e) =>
             {
                 if (myMode == WindowMode.REFERENCE && SpreadUtility.checkSpreadArea(this.masterSpread, e))
