@@ -18,7 +18,9 @@ namespace GrapeCity.Windows.SpreadGrid
 
     public enum VerticalPosition { Top, Center, Bottom, Nearest, Middle, Near, Topmost }
 
-    public enum SpreadArea { Root, Cells, ColumnHeader, RowHeader, ColumnFooter, CornerHeader, None, All, Body, BodyCell, Cell, CellArea, CellSpace, CellViewportArea, Cellspace, ColumnRowIntersection, RowHeaders, TableView }
+    // Cell, BodyCell, CellSpace and Cellspace name the cell area Cells that a hit test reports, RowHeaders the row header,
+    // ColumnRowIntersection the corner; declared in value order.
+    public enum SpreadArea { Root, Cells, Cell = Cells, BodyCell = Cells, CellSpace = Cells, Cellspace = Cells, ColumnHeader, RowHeader, RowHeaders = RowHeader, ColumnFooter, CornerHeader, ColumnRowIntersection = CornerHeader, None, All, Body, CellArea, CellViewportArea, TableView }
 
     public enum LayoutMode { Cell, Template, DataBound, Default, FittingColumn, FixedRows, MappedMultiRow, Normal, NormalMode, SmartMode, Standard }
 
@@ -30,7 +32,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
     public enum ComboBoxValueType { Text, Value, Index, BindingValue, Code, Integer, Member, NoConversion, Property, SelectedValue, SelectedValuePath, String, StringDisplayMember, TextAndSelect, ValueOnly }
 
-    public enum ResizeDirection { Horizontal, Vertical, Column, Columns }
+    // A column's resize, which ResizeEnded reports, answers to Horizontal, Column and Columns.
+    public enum ResizeDirection { Horizontal, Column = Horizontal, Columns = Horizontal, Vertical }
 
     public enum OperationMode { Normal, ReadOnly, RowMode, SingleSelect, MultiSelect, ExtendedSelect, None, Reading, RowSelect }
 

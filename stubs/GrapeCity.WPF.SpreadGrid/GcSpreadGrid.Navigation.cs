@@ -2,7 +2,8 @@
 // its navigation commands and keys run. The arrow keys move one cell, Tab / Shift+Tab to the next /
 // previous cell (on to the next / previous row at a row's end), Enter / Shift+Enter down / up, Home /
 // End to the row's first / last cell, Ctrl+Home / Ctrl+End to the grid's first / last cell, PageUp /
-// PageDown by PageRowCount rows (the stand-in has no viewport, so a page is a fixed number of rows).
+// PageDown by the rows the view wholly shows (PageRowCount before the grid is laid out), the view going by
+// as many; the cell moved to is brought into view.
 // A screen's own input binding of one of these keys on the grid takes the key first. Moves pass over
 // hidden rows and columns and stay inside the grid; with no active cell they go to the first visible
 // cell. Each runs through ActiveCellPosition (its events follow, an open cell edit is committed first)
@@ -15,7 +16,7 @@ namespace GrapeCity.Windows.SpreadGrid
 {
     public partial class GcSpreadGrid
     {
-        /// <summary>The rows a page move goes by.</summary>
+        /// <summary>The rows the navigation commands' page moves go by; the PageUp and PageDown keys go by the view.</summary>
         internal const int PageRowCount = 10;
 
         /// <summary>The navigation command that a plain navigation key runs, or null.</summary>
@@ -39,8 +40,8 @@ namespace GrapeCity.Windows.SpreadGrid
                 case Key.Tab: return NavigationCommands.MoveNext;
                 case Key.Home: return NavigationCommands.MoveToFirstInCurrentRow;
                 case Key.End: return NavigationCommands.MoveToLastInCurrentRow;
-                case Key.PageUp: return NavigationCommands.MoveUpByPage;
-                case Key.PageDown: return NavigationCommands.MoveDownByPage;
+                case Key.PageUp: return new EditCommands.EditCommand(() => MovePage(-1));
+                case Key.PageDown: return new EditCommands.EditCommand(() => MovePage(1));
                 default: return null;
             }
         }
@@ -63,6 +64,14 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             ActiveCellPosition = new CellPosition(rows[r], columns[c]);
             if (ActiveRowIndex == rows[r] && ActiveColumnIndex == columns[c]) { Select(new CellRange(rows[r], columns[c], 1, 1)); }
+        }
+
+        /// <summary>Scrolls the view a page up (-1) or down (1) and moves the active cell as many visible rows.</summary>
+        private void MovePage(int direction)
+        {
+            int page = ViewPageRows();
+            ScrollBy(true, direction * page);
+            MoveActiveCell((r, c, rows, columns) => (Math.Max(0, Math.Min(rows - 1, r + direction * page)), c), null);
         }
 
         /// <summary>The place among the visible indexes of the index itself, or of the next visible one after a hidden one (the last when none follows).</summary>

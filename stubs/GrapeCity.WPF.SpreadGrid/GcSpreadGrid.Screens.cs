@@ -1,6 +1,6 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): the rest of what the screens call
-// on the grid. Row lookups and selection work on the rows and ranges the grid keeps; the busy state,
-// drag mode, header heights and calculation engine only keep what the code sets.
+// on the grid. Row lookups and selection work on the rows and ranges the grid keeps; the header heights
+// size the drawn column header; the busy state, drag mode and calculation engine only keep what the code sets.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,10 +1,12 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): its view, editing and
-// file calls. The stand-in draws nothing and has no viewport: showing and scrolling change nothing,
-// every cell counts as in view, and a hit test finds no cell. Editing opens an edit element of the
-// cell's kind, as the grid does, without showing it (keyboard focus stays on the grid, which takes the typed
-// text, see GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
+// file calls. Showing a cell, row or column moves the grid's view (see GcSpreadGrid.Viewport.cs); a hit
+// test and a cell's display bounds are worked out from the header sizes, column widths, row heights and
+// the view, in the grid's own units. Editing opens an edit element of the cell's kind, as the grid does,
+// and shows it over the cell; the keyboard focus stays on the grid, which takes the typed text (see
+// GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
 // which ends, raising RowEditEnded, when the active cell leaves the row or CommitRowEdit is called.
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -61,6 +63,7 @@ namespace GrapeCity.Windows.SpreadGrid
         protected virtual void OnEditElementShowing(EditElementShowingEventArgs e)
         {
             EditElement = e.EditElement;
+            _cellsPanel.ShowEditElement(EditElement);
             EditElementShowing?.Invoke(this, e);
         }
 
@@ -84,45 +87,79 @@ namespace GrapeCity.Windows.SpreadGrid
             RowCollectionChanged?.Invoke(this, e);
         }
 
+        /// <summary>Moves the view so the cell shows where the positions say (Nearest: only when it is not wholly shown).</summary>
         public void ShowCell(int row, int column, VerticalPosition verticalPosition = VerticalPosition.Nearest,
             HorizontalPosition horizontalPosition = HorizontalPosition.Nearest)
         {
+            ShowRow(row, verticalPosition);
+            ShowColumn(column, horizontalPosition);
         }
 
         public void ShowRow(int row, VerticalPosition position)
         {
+            Show(true, row, Where(position));
         }
 
         public void ShowColumn(int column, HorizontalPosition position)
         {
+            Show(false, column, Where(position));
         }
 
         public void ScrollIntoView(int row, int column)
         {
+            ShowCell(row, column);
         }
 
         public void ScrollIntoViewWithSelect(int row, int column)
         {
             SetActiveCell(row, column, true);
+            ShowCell(row, column);
         }
 
         public void ScrollRowIntoView(int row)
         {
+            ShowRow(row, VerticalPosition.Nearest);
         }
 
+        /// <summary>Whether the cell shows wholly in the grid's view.</summary>
         public bool IsCellInView(int row, int column)
         {
-            return true;
+            Size view = ViewSize;
+            return ViewRows(view).Any(b => b.Index == row && b.Start + b.Size <= view.Height)
+                && ViewColumns(view).Any(b => b.Index == column && b.Start + b.Size <= view.Width);
         }
 
+        /// <summary>What shows at the point, given in the grid's units: a cell (Cells), a column header cell
+        /// (ColumnHeader; a ResizeEdgeHitTestInfo on the grip at a resizable column's right edge), a row header cell
+        /// (RowHeader, whose column is the header's column), the corner (CornerHeader), or None, row and column -1.</summary>
         public CellHitTestInfo HitTest(Point point)
         {
-            return new CellHitTestInfo { Area = SpreadArea.None, RowIndex = -1, ColumnIndex = -1, Point = point };
+            Point p = _cellsPanel.IsDescendantOf(this) ? TranslatePoint(point, _cellsPanel) : point;
+            Size view = ViewSize;
+            if (p.X < 0 || p.Y < 0 || p.X >= view.Width || p.Y >= view.Height) { return new CellHitTestInfo { Area = SpreadArea.None, RowIndex = -1, ColumnIndex = -1, Point = point }; }
+            bool headerRow = p.Y < HeaderHeight, headerColumn = p.X < HeaderWidth;
+            var row = (headerRow ? HeaderRows() : ViewRows(view)).FirstOrDefault(b => p.Y >= b.Start && p.Y < b.Start + b.Size);
+            var column = (headerColumn ? HeaderColumns() : ViewColumns(view)).FirstOrDefault(b => p.X >= b.Start && p.X < b.Start + b.Size);
+            if (row.Size <= 0 || column.Size <= 0) { return new CellHitTestInfo { Area = SpreadArea.None, RowIndex = -1, ColumnIndex = -1, Point = point }; }
+            SpreadArea area = headerRow ? (headerColumn ? SpreadArea.CornerHeader : SpreadArea.ColumnHeader) : headerColumn ? SpreadArea.RowHeader : SpreadArea.Cells;
+            CellHitTestInfo hit = area == SpreadArea.ColumnHeader && column.Start + column.Size - p.X <= ResizeGrip && Columns[column.Index].CanUserResize
+                ? new ResizeEdgeHitTestInfo() : new CellHitTestInfo();
+            hit.Area = area;
+            hit.RowIndex = row.Index;
+            hit.ColumnIndex = column.Index;
+            hit.ColumnName = headerColumn ? null : Columns[column.Index].Name;
+            hit.Point = point;
+            hit.CellPoint = hit.Position;
+            hit.CellRange = new CellRange(row.Index, column.Index, 1, 1);
+            return hit;
         }
 
+        /// <summary>Where the cell shows in the grid's units, the view taken into account (a cell scrolled out lies
+        /// outside the grid); for the ColumnHeader or RowHeader area the header's cell. Empty for no such cell.</summary>
         public Rect GetCellDisplayBounds(int row, int column, SpreadArea area)
         {
-            return Rect.Empty;
+            Rect rect = CellRect(row, column, area);
+            return rect.IsEmpty || !_cellsPanel.IsDescendantOf(this) ? rect : _cellsPanel.TransformToAncestor(this).TransformBounds(rect);
         }
 
         public void AutoFitColumns(params int[] columns)
@@ -234,7 +271,7 @@ namespace GrapeCity.Windows.SpreadGrid
             Cell cell = ActiveCell;
             if (EditElement == null || _endingEdit) { return true; }
             // The rows went while the cell was edited: its edit element goes with them.
-            if (cell == null) { EditElement = null; return true; }
+            if (cell == null) { EditElement = null; _cellsPanel.ShowEditElement(null); return true; }
             var ending = new SpreadCellEditEndingEventArgs { CellPosition = cell.Position, EditAction = action };
             _endingEdit = true;
             try { OnCellEditEnding(ending); }
@@ -248,6 +285,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 finally { _endingEdit = false; }
             }
             EditElement = null;
+            _cellsPanel.ShowEditElement(null);
             cell.IsEditing = false;
             CellEditEnded?.Invoke(this, new SpreadCellEditEndedEventArgs { CellPosition = cell.Position, EditAction = action });
             return true;

@@ -1,8 +1,9 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item, items added
 // to or removed from the bound list add or remove their rows, and the active cell stays on its row.
-// It draws nothing, and scrolling only keeps its state. Its one visual child is the
-// ManipulationContainer (it takes no focus) whose layout transform Ctrl+wheel zooms.
+// Its one visual child is the ManipulationContainer (it takes no focus) whose layout transform Ctrl+wheel
+// zooms; the container's content is the panel that draws the headers and cells in view and holds an open
+// edit element (see GcSpreadGrid.Render.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,6 +57,7 @@ namespace GrapeCity.Windows.SpreadGrid
             NavigationCommands = new NavigationCommands(this);
             StickyTable = new StickyTable();
             AddVisualChild(_manipulationContainer);
+            _cellsPanel = InitView();
         }
 
         protected override int VisualChildrenCount

@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's hit testing (GrapeCity.WPF.SpreadGrid): which area, row and column
-// a point falls on.
+// a point falls on (GcSpreadGrid.HitTest works them out); a point on the grip at a column header's right
+// edge gives a ResizeEdgeHitTestInfo, which is also the column header's cell hit.
 namespace GrapeCity.Windows.SpreadGrid
 {
     public class HitTestInfo
@@ -35,7 +36,7 @@ namespace GrapeCity.Windows.SpreadGrid
         }
     }
 
-    public class ResizeEdgeHitTestInfo : HitTestInfo
+    public class ResizeEdgeHitTestInfo : CellHitTestInfo
     {
     }
 }

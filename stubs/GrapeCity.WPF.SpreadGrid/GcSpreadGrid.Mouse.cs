@@ -1,0 +1,136 @@
+// Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): the mouse. A left click on a cell takes
+// the keyboard focus, makes the cell active and selects it, through ActiveCellPosition and Select as a key
+// move does (so its events follow); Shift widens the selection from the active cell to the cell clicked,
+// Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over.
+// A click on a row header selects the row, on a column header the column, on the corner every cell. The
+// screens' mouse handlers see the event after this (it is not marked handled). A double-click raises
+// MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins the edit of the editable
+// cell clicked. Dragging the right edge of a column header (a 4-pixel grip) resizes the column and raises
+// ResizeEnded with it. The wheel scrolls three rows a notch (with Shift, three columns); with Ctrl it is
+// left to the zoom.
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public partial class GcSpreadGrid
+    {
+        private const double ResizeGrip = 4;
+
+        // Set while a click moves the active cell: the view stays where the user clicked.
+        private bool _clicking;
+
+        // The column whose width a drag of its header's edge changes, -1 when none; where the drag began and the width then.
+        private int _resizeColumn = -1;
+        private double _resizeFrom, _resizeWidth;
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            if (e.Handled) { return; }
+            Focus();
+            CellHitTestInfo hit = HitTest(e.GetPosition(this));
+            if (hit is ResizeEdgeHitTestInfo)
+            {
+                _resizeColumn = hit.ColumnIndex;
+                _resizeFrom = e.GetPosition(_cellsPanel).X;
+                _resizeWidth = ColumnSize(_resizeColumn);
+                CaptureMouse();
+                return;
+            }
+            _clicking = true;
+            try { Click(hit, Keyboard.Modifiers); }
+            finally { _clicking = false; }
+        }
+
+        private void Click(CellHitTestInfo hit, ModifierKeys modifiers)
+        {
+            switch (hit.Area)
+            {
+                case SpreadArea.Cells:
+                    var cell = new CellPosition(hit.RowIndex, hit.ColumnIndex);
+                    if (modifiers == ModifierKeys.Shift && ActiveCell != null)
+                    {
+                        CellPosition a = ActiveCellPosition;
+                        Select(new CellRange(Math.Min(a.Row, cell.Row), Math.Min(a.Column, cell.Column), Math.Abs(a.Row - cell.Row) + 1, Math.Abs(a.Column - cell.Column) + 1));
+                        return;
+                    }
+                    ActiveCellPosition = cell;
+                    if (ActiveRowIndex != cell.Row || ActiveColumnIndex != cell.Column) { return; }
+                    Select(new CellRange(cell.Row, cell.Column, 1, 1), modifiers == ModifierKeys.Control ? SelectionType.Add : SelectionType.New);
+                    if (EditElement == null && CanStartEdit() && ActiveCell.InheritedCellType is CheckBoxCellType) { ToggleCheckBox(); }
+                    break;
+                case SpreadArea.RowHeader:
+                    Select(new CellRange(hit.RowIndex), SelectionType.Row);
+                    break;
+                case SpreadArea.ColumnHeader:
+                    int row = ActiveRowIndex >= 0 ? ActiveRowIndex : Rows.Where(r => r.IsVisible).Select(r => r.Index).DefaultIfEmpty(-1).First();
+                    if (row < 0) { return; }
+                    ActiveCellPosition = new CellPosition(row, hit.ColumnIndex);
+                    if (ActiveColumnIndex == hit.ColumnIndex) { Select(new CellRange(-1, hit.ColumnIndex, -1, 1)); }
+                    break;
+                case SpreadArea.CornerHeader:
+                    Select(new CellRange(-1, -1, -1, -1));
+                    break;
+            }
+        }
+
+        /// <summary>Raises MouseDoubleClick; a left double-click on the active cell that no handler marked handled begins its edit.</summary>
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            if (e.Handled || e.ChangedButton != MouseButton.Left || EditElement != null || !CanStartEdit()) { return; }
+            CellHitTestInfo hit = HitTest(e.GetPosition(this));
+            if (hit.Area == SpreadArea.Cells && hit.RowIndex == ActiveRowIndex && hit.ColumnIndex == ActiveColumnIndex
+                && !(ActiveCell.InheritedCellType is CheckBoxCellType)) { BeginEdit(); }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (_resizeColumn < 0 || !IsMouseCaptured) { return; }
+            Columns[_resizeColumn].Width = Math.Max(ResizeGrip, _resizeWidth + e.GetPosition(_cellsPanel).X - _resizeFrom);
+            InvalidateView();
+        }
+
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            int column = _resizeColumn;
+            if (column < 0) { return; }
+            ReleaseMouseCapture();
+            _resizeColumn = -1;
+            ResizeEnded?.Invoke(this, new ResizeEventArgs { ResizeDirection = ResizeDirection.Column, ResizeItem = column, Items = new[] { column } });
+            InvalidateView();
+        }
+
+        protected override void OnLostMouseCapture(MouseEventArgs e)
+        {
+            base.OnLostMouseCapture(e);
+            _resizeColumn = -1;
+        }
+
+        protected override void OnQueryCursor(QueryCursorEventArgs e)
+        {
+            base.OnQueryCursor(e);
+            if (_resizeColumn >= 0 || HitTest(e.GetPosition(this)) is ResizeEdgeHitTestInfo)
+            {
+                e.Cursor = Cursors.SizeWE;
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>The wheel scrolls three rows a notch, with Shift three columns; Ctrl+wheel is left to the zoom.</summary>
+        protected override void OnMouseWheel(MouseWheelEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (e.Handled || (Keyboard.Modifiers & ModifierKeys.Control) != 0 || e.Delta == 0) { return; }
+            bool vertical = (Keyboard.Modifiers & ModifierKeys.Shift) == 0;
+            int old = vertical ? TopRow : LeftColumn;
+            ScrollBy(vertical, -Math.Sign(e.Delta) * Math.Max(1, (int)Math.Round(Math.Abs(e.Delta) / 40.0)));
+            e.Handled = old != (vertical ? TopRow : LeftColumn);
+        }
+    }
+}

@@ -1,0 +1,263 @@
+// Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): what it draws. The cells panel, the
+// content of the ManipulationContainer (so Ctrl+wheel zoom scales it), draws the column and row headers
+// (a header cell's text, else the column's Header and the row's number) and the cells in view: each
+// cell's background (its own, its row's, its column's or the alternating rows'), its text (a combo box
+// cell's item text, a number cell's value in its format, a check box cell as a box), grid lines, the
+// selected cells shaded and the active cell framed. An open edit element is its child, laid over the
+// edited cell. It redraws when values, rows, the selection, the view or the column widths change, and
+// when a shown row's data item raises PropertyChanged.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+
+namespace GrapeCity.Windows.SpreadGrid
+{
+    public partial class GcSpreadGrid
+    {
+        private static readonly Brush HeaderBrush = Freeze(new SolidColorBrush(Color.FromRgb(0xF0, 0xF0, 0xF0)));
+        private static readonly Brush SelectionBrush = Freeze(new SolidColorBrush(Color.FromArgb(0x40, 0x33, 0x99, 0xFF)));
+        private static readonly Pen GridPen = Freeze(new Pen(new SolidColorBrush(Color.FromRgb(0xD0, 0xD7, 0xE5)), 1));
+        private static readonly Pen HeaderPen = Freeze(new Pen(Brushes.DarkGray, 1));
+        private static readonly Pen ActivePen = Freeze(new Pen(Brushes.Black, 2));
+
+        private readonly CellsPanel _cellsPanel;
+
+        // The data items of the rows last drawn, whose PropertyChanged redraws the grid; and the layout last drawn.
+        private readonly List<INotifyPropertyChanged> _drawnItems = new List<INotifyPropertyChanged>();
+        private string _drawnLayout;
+
+        private static T Freeze<T>(T freezable) where T : Freezable
+        {
+            freezable.Freeze();
+            return freezable;
+        }
+
+        // Called from the constructor: the cells panel becomes the ManipulationContainer's content, and the grid's
+        // changes redraw it; a move of the active cell (not by the mouse) brings the cell into view.
+        private CellsPanel InitView()
+        {
+            var panel = new CellsPanel(this);
+            _manipulationContainer.Content = panel;
+            CellValueChanged += (sender, e) => InvalidateView();
+            SelectionChanged += (sender, e) => InvalidateView();
+            RowCollectionChanged += (sender, e) => InvalidateView();
+            CellEditEnded += (sender, e) => InvalidateView();
+            CellEnter += (sender, e) => { if (!_clicking) { ShowCell(e.CellPosition.Row, e.CellPosition.Column); } InvalidateView(); };
+            LayoutUpdated += (sender, e) =>
+            {
+                string now = LayoutText();
+                if (_drawnLayout != null && _drawnLayout != now) { _drawnLayout = now; InvalidateView(); }
+            };
+            return panel;
+        }
+
+        /// <summary>Lays out and draws the cells panel again.</summary>
+        internal void InvalidateView()
+        {
+            _cellsPanel?.InvalidateMeasure();
+            _cellsPanel?.InvalidateVisual();
+        }
+
+        // The sizes the drawing rests on, to tell a change of widths, heights or hidden rows and columns made by code.
+        private string LayoutText()
+        {
+            return string.Join(",", Enumerable.Range(0, Columns.Count).Select(ColumnSize)) + ";" + Enumerable.Range(0, Rows.Count).Sum(RowSize)
+                + ";" + HeaderHeight + ";" + HeaderWidth + ";" + FrozenRows + ";" + FrozenColumns;
+        }
+
+        /// <summary>A background over the whole grid, so the mouse finds the grid everywhere on it.</summary>
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            drawingContext.DrawRectangle(Background ?? Brushes.Transparent, null, new Rect(RenderSize));
+        }
+
+        private void Draw(DrawingContext dc, Size size)
+        {
+            _drawnLayout = LayoutText();
+            dc.DrawRectangle(Brushes.White, null, new Rect(size));
+            var rows = ViewRows(size);
+            var columns = ViewColumns(size);
+            double dip = VisualTreeHelper.GetDpi(_cellsPanel).PixelsPerDip;
+            foreach (INotifyPropertyChanged item in _drawnItems) { item.PropertyChanged -= OnDrawnItemChanged; }
+            _drawnItems.Clear();
+            foreach (var row in rows)
+            {
+                var item = Rows[row.Index].DataContext as INotifyPropertyChanged;
+                if (item != null) { item.PropertyChanged += OnDrawnItemChanged; _drawnItems.Add(item); }
+                foreach (var column in columns)
+                {
+                    Cell cell = Cells[row.Index, column.Index];
+                    var rect = new Rect(column.Start, row.Start, column.Size, row.Size);
+                    Brush back = cell.Background ?? cell.Row.Background ?? cell.Column.Background
+                        ?? (AlternatingRows.Count > 0 ? AlternatingRows[row.Index % AlternatingRows.Count].Background : null);
+                    if (back != null) { dc.DrawRectangle(back, null, rect); }
+                    if (_selectedRanges.Any(r => r.Contains(row.Index, column.Index))) { dc.DrawRectangle(SelectionBrush, null, rect); }
+                    DrawCell(dc, cell, rect, dip);
+                    dc.DrawLine(GridPen, rect.TopRight, rect.BottomRight);
+                    dc.DrawLine(GridPen, rect.BottomLeft, rect.BottomRight);
+                }
+            }
+            var headerRows = HeaderRows();
+            var headerColumns = HeaderColumns();
+            foreach (var h in headerRows)
+            {
+                foreach (var column in columns)
+                {
+                    string text = ColumnHeader[h.Index, column.Index].Text;
+                    if (text.Length == 0 && h.Index == 0) { text = Convert.ToString(Columns[column.Index].Header) ?? string.Empty; }
+                    DrawHeader(dc, text, new Rect(column.Start, h.Start, column.Size, h.Size), dip);
+                }
+                foreach (var c in headerColumns) { DrawHeader(dc, CornerHeader[0, 0].Text, new Rect(c.Start, h.Start, c.Size, h.Size), dip); }
+            }
+            foreach (var row in rows)
+            {
+                foreach (var c in headerColumns)
+                {
+                    string text = RowHeader[row.Index, c.Index].Text;
+                    if (text.Length == 0 && RowHeader.AutoText == HeaderAutoText.Numbers) { text = (row.Index + 1).ToString(CultureInfo.CurrentCulture); }
+                    DrawHeader(dc, text, new Rect(c.Start, row.Start, c.Size, row.Size), dip);
+                }
+            }
+            if (FrozenRows > 0 && rows.Count > 0) { double y = HeaderHeight + Enumerable.Range(0, FrozenRows).Sum(RowSize); dc.DrawLine(HeaderPen, new Point(0, y), new Point(size.Width, y)); }
+            if (FrozenColumns > 0 && columns.Count > 0) { double x = HeaderWidth + Enumerable.Range(0, FrozenColumns).Sum(ColumnSize); dc.DrawLine(HeaderPen, new Point(x, 0), new Point(x, size.Height)); }
+            if (ActiveCell != null && rows.Any(r => r.Index == ActiveRowIndex) && columns.Any(c => c.Index == ActiveColumnIndex))
+            {
+                Rect active = CellRect(ActiveRowIndex, ActiveColumnIndex, SpreadArea.Cells);
+                active.Inflate(-1, -1);
+                if (active.Width > 0 && active.Height > 0) { dc.DrawRectangle(null, ActivePen, active); }
+            }
+        }
+
+        private void OnDrawnItemChanged(object sender, PropertyChangedEventArgs e)
+        {
+            Dispatcher.BeginInvoke(new Action(_cellsPanel.InvalidateVisual));
+        }
+
+        private void DrawHeader(DrawingContext dc, string text, Rect rect, double dip)
+        {
+            dc.DrawRectangle(HeaderBrush, null, rect);
+            dc.DrawLine(HeaderPen, rect.TopRight, rect.BottomRight);
+            dc.DrawLine(HeaderPen, rect.BottomLeft, rect.BottomRight);
+            DrawText(dc, text, rect, Foreground ?? Brushes.Black, FontWeight, FontSize, CellHorizontalAlignment.Center, CellVerticalAlignment.Center, dip);
+        }
+
+        // A cell's content: a check box cell as a box, checked when its value is true; other cells as their text.
+        private void DrawCell(DrawingContext dc, Cell cell, Rect rect, double dip)
+        {
+            CellTypeBase type = cell.InheritedCellType;
+            object value = cell.Value is DBNull ? null : cell.Value;
+            if (type is CheckBoxCellType)
+            {
+                var box = new Rect(rect.Left + (rect.Width - 12) / 2, rect.Top + (rect.Height - 12) / 2, 12, 12);
+                dc.DrawRectangle(Brushes.White, HeaderPen, box);
+                if (true.Equals(value))
+                {
+                    dc.DrawLine(ActivePen, new Point(box.Left + 2, box.Top + 6), new Point(box.Left + 5, box.Bottom - 2));
+                    dc.DrawLine(ActivePen, new Point(box.Left + 5, box.Bottom - 2), new Point(box.Right - 2, box.Top + 2));
+                }
+                return;
+            }
+            string text = cell.Text;
+            var combo = type as ComboBoxCellType;
+            var number = type as NumberCellType;
+            var button = type as ButtonCellType;
+            if (combo != null) { text = Convert.ToString(combo.GetText(value)); }
+            else if (button != null) { text = Convert.ToString(button.Content); }
+            else if (number != null && value is IFormattable)
+            {
+                string format = number.DisplayFieldSet?.FormatString ?? number.Format;
+                try { if (format != null) { text = ((IFormattable)value).ToString(format, CultureInfo.CurrentCulture); } }
+                catch (FormatException) { }
+            }
+            bool numeric = value is decimal || value is double || value is int || value is long || value is float || value is short;
+            DrawText(dc, text, rect, cell.Foreground ?? cell.Row.Foreground ?? cell.Column.Foreground ?? Foreground ?? Brushes.Black,
+                cell.FontWeight != default(FontWeight) ? cell.FontWeight : FontWeight, cell.FontSize > 0 ? cell.FontSize : FontSize,
+                cell.HorizontalAlignment ?? cell.Row.HorizontalAlignment ?? cell.Column.HorizontalAlignment ?? (numeric ? CellHorizontalAlignment.Right : CellHorizontalAlignment.Left),
+                cell.VerticalAlignment ?? cell.Row.VerticalAlignment ?? cell.Column.VerticalAlignment ?? CellVerticalAlignment.Center, dip);
+        }
+
+        private void DrawText(DrawingContext dc, string text, Rect rect, Brush brush, FontWeight weight, double size, CellHorizontalAlignment horizontal, CellVerticalAlignment vertical, double dip)
+        {
+            if (string.IsNullOrEmpty(text) || rect.Width <= 4 || rect.Height <= 0) { return; }
+            var formatted = new FormattedText(text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
+                new Typeface(FontFamily, FontStyle, weight, FontStretch), size > 0 ? size : 12, brush, dip)
+            { MaxTextWidth = rect.Width - 4, MaxTextHeight = Math.Max(1, rect.Height), Trimming = TextTrimming.CharacterEllipsis };
+            formatted.TextAlignment = horizontal == CellHorizontalAlignment.Right ? TextAlignment.Right : horizontal == CellHorizontalAlignment.Center ? TextAlignment.Center : TextAlignment.Left;
+            double y = vertical == CellVerticalAlignment.Top ? rect.Top : vertical == CellVerticalAlignment.Bottom ? rect.Bottom - formatted.Height : rect.Top + (rect.Height - formatted.Height) / 2;
+            dc.PushClip(new RectangleGeometry(rect));
+            dc.DrawText(formatted, new Point(rect.Left + 2, Math.Max(rect.Top, y)));
+            dc.Pop();
+        }
+
+        /// <summary>The panel that draws the grid's headers and cells in view and holds the open edit element over its cell.</summary>
+        private sealed class CellsPanel : FrameworkElement
+        {
+            private readonly GcSpreadGrid _grid;
+            private FrameworkElement _editElement;
+
+            internal CellsPanel(GcSpreadGrid grid)
+            {
+                _grid = grid;
+                ClipToBounds = true;
+            }
+
+            /// <summary>Shows the edit element over the active cell, or none; an element that had the keyboard focus hands it back to the grid.</summary>
+            internal void ShowEditElement(FrameworkElement element)
+            {
+                if (_editElement == element) { return; }
+                if (_editElement != null)
+                {
+                    bool focused = _editElement.IsKeyboardFocusWithin;
+                    RemoveVisualChild(_editElement);
+                    if (focused) { _grid.Focus(); }
+                }
+                _editElement = element;
+                if (element != null && VisualTreeHelper.GetParent(element) == null) { AddVisualChild(element); }
+                _grid.InvalidateView();
+            }
+
+            protected override int VisualChildrenCount
+            {
+                get { return _editElement == null ? 0 : 1; }
+            }
+
+            protected override Visual GetVisualChild(int index)
+            {
+                if (index != 0 || _editElement == null) { throw new ArgumentOutOfRangeException("index"); }
+                return _editElement;
+            }
+
+            // The size of all the grid's headers and cells, but no more than given (nor than the work area where the room is unbounded).
+            protected override Size MeasureOverride(Size availableSize)
+            {
+                Rect cell = EditRect();
+                _editElement?.Measure(cell.IsEmpty ? new Size() : cell.Size);
+                double width = _grid.HeaderWidth + Enumerable.Range(0, _grid.Columns.Count).Sum(_grid.ColumnSize);
+                double height = _grid.HeaderHeight + Enumerable.Range(0, _grid.Rows.Count).Sum(_grid.RowSize);
+                return new Size(Math.Min(width, Math.Min(availableSize.Width, SystemParameters.WorkArea.Width)),
+                    Math.Min(height, Math.Min(availableSize.Height, SystemParameters.WorkArea.Height)));
+            }
+
+            protected override Size ArrangeOverride(Size finalSize)
+            {
+                Rect cell = EditRect();
+                _editElement?.Arrange(cell.IsEmpty ? new Rect() : cell);
+                return finalSize;
+            }
+
+            private Rect EditRect()
+            {
+                return _editElement == null ? Rect.Empty : _grid.CellRect(_grid.ActiveRowIndex, _grid.ActiveColumnIndex, SpreadArea.Cells);
+            }
+
+            protected override void OnRender(DrawingContext drawingContext)
+            {
+                _grid.Draw(drawingContext, RenderSize);
+            }
+        }
+    }
+}
