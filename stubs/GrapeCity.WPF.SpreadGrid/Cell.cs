@@ -3,7 +3,8 @@
 // new-entry row gives that row its item first. A value set that changes the cell's value (an edit, a
 // paste or code) raises the grid's CellValueChanged. A text set on a cell of the grid's cell area is
 // set as its value; a header cell keeps the text it is given. A cell of the cell area with a formula
-// (its own or its column's) answers the formula's result as its Value and Text (GcSpreadGrid.Formulas.cs).
+// (its own or its column's) answers the formula's result as its Value and Text, or the value it holds
+// when the formula gives none (GcSpreadGrid.Formulas.cs).
 using GrapeCity.Windows.SpreadGrid.Data;
 
 namespace GrapeCity.Windows.SpreadGrid
@@ -53,7 +54,8 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 GcSpreadGrid grid = Row.Owner?.Grid;
                 string formula = grid?.FormulaOf(this);
-                if (formula != null) { return grid.FormulaResult(this, formula); }
+                object result = formula == null ? null : grid.FormulaResult(this, formula);
+                if (result != null) { return result; }
                 DataField dataField = Column.EffectiveDataField;
                 if (!_valueSet && Row.DataContext != null && dataField != null)
                 {
@@ -114,7 +116,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public int RowSpan { get; set; }
 
-        /// <summary>The cell's own formula (A1 references to the grid's cells); while set, Value is its result.</summary>
+        /// <summary>The cell's own formula (A1 references to the grid's cells); while set, Value is its result when it gives one.</summary>
         public string Formula { get; set; }
 
         public bool ShowCellTip { get; set; }

@@ -5,8 +5,10 @@
 // the rows' fields: a name that a column of the grid is bound to (or is called) reads that column's cell
 // in the same row, another name of a property of the row's item reads that property. The result is worked
 // out at each read from the values the formula reads now (a formula cell it reads gives its own result),
-// so it follows every change of those cells. A cell met again while its own result is worked out (a cycle)
-// counts as empty; a formula ClosedXML cannot read gives no value; an error result is its text (#DIV/0!).
+// so it follows every change of those cells. A formula that gives no result here (a cell met again while
+// its own result is worked out, a formula ClosedXML cannot read, or a #REF! or #NAME? error: another
+// sheet or a name the grid's one sheet lacks) leaves the cell answering the value it holds, as the code
+// or an opened file set it; another error result is its text (#DIV/0!).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,7 +51,8 @@ namespace GrapeCity.Windows.SpreadGrid
             return string.IsNullOrEmpty(cell.Column.Formula) || cell.Row.IsNewRow ? null : cell.Column.Formula;
         }
 
-        /// <summary>The result of the cell's formula, worked out from the current values of the cells it reads.</summary>
+        /// <summary>The result of the cell's formula, worked out from the current values of the cells it reads; null when
+        /// it gives none here.</summary>
         internal object FormulaResult(Cell cell, string formula)
         {
             if (!_formulaCells.Add(cell)) { return null; }
@@ -62,7 +65,9 @@ namespace GrapeCity.Windows.SpreadGrid
                     if (!match.Value.StartsWith("\"")) { WriteReferenced(_formulaSheet.Range(match.Value).RangeAddress); }
                 }
                 XLCellValue result = _formulaSheet.Evaluate(formula, Address(cell.RowIndex, cell.ColumnIndex));
-                return result.Type == XLDataType.Error ? result.ToString() : ToObject(result);
+                if (result.Type != XLDataType.Error) { return ToObject(result); }
+                XLError error = result.GetError();
+                return error == XLError.CellReference || error == XLError.NameNotRecognized ? null : result.ToString();
             }
             catch (Exception)
             {
