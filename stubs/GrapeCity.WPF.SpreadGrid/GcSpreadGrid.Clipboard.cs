@@ -1,36 +1,40 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): its clipboard and clearing steps
 // and the keys that run them. Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste (while
 // CanUserCutCopyPaste), Delete clears the selected cells that are not locked (while no cell is
-// edited); a screen's own input binding of one of these keys on the grid takes the key first. A paste raises
+// edited); while a text or number edit (or an editable combo's text) is open, these four keys act on the
+// edit's text at its caret and selection instead, as an edit box does. A screen's own input binding of one of these keys on the grid takes the key first. A paste raises
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
 // selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
 // cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
 // holding line breaks, tabs or quotes (a doubled quote inside stands for one). Copying, pasting and
 // clearing pass over hidden rows and columns. The keys that move the active cell, edit a cell or widen
-// the selection are taken here too (see GcSpreadGrid.Navigation.cs and GcSpreadGrid.Typing.cs).
+// the selection are taken here too (see GcSpreadGrid.Navigation.cs and GcSpreadGrid.Typing.cs); a combo
+// cell's keys come before the navigation keys.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 
 namespace GrapeCity.Windows.SpreadGrid
 {
     public partial class GcSpreadGrid
     {
-        /// <summary>Ctrl+C, Ctrl+X and Ctrl+V run the Copy, Cut and Paste edit commands while CanUserCutCopyPaste
-        /// is true, Delete runs Clear while no cell is edited, the navigation keys run their navigation commands, and the edit and selection keys
-        /// their steps (see GcSpreadGrid.Typing.cs). Input bindings are matched before this runs, so a key that one of the
-        /// grid's input bindings takes never comes here.</summary>
+        /// <summary>A combo box cell's keys run their steps first (see GcSpreadGrid.Typing.cs); while an edit with a text is
+        /// open, Ctrl+C, Ctrl+X, Ctrl+V and Delete act on that text; else Ctrl+C, Ctrl+X and Ctrl+V run the Copy, Cut and
+        /// Paste edit commands while CanUserCutCopyPaste is true, Delete runs Clear while no cell is edited, the navigation
+        /// keys run their navigation commands, and the edit and selection keys their steps (see GcSpreadGrid.Typing.cs).
+        /// Input bindings are matched before this runs, so a key that one of the grid's input bindings takes never comes here.</summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
             if (e.Handled) { return; }
-            ICommand command = null;
             ModifierKeys modifiers = e.KeyboardDevice.Modifiers;
-            if (modifiers == ModifierKeys.None && e.Key == Key.Delete && EditElement == null) { command = EditCommands.Clear; }
-            else if (modifiers == ModifierKeys.Control && CanUserCutCopyPaste)
+            ICommand command = ComboKeyCommand(e.Key == Key.System ? e.SystemKey : e.Key, modifiers) ?? EditTextKeyCommand(e.Key, modifiers);
+            if (command == null && modifiers == ModifierKeys.None && e.Key == Key.Delete && EditElement == null) { command = EditCommands.Clear; }
+            else if (command == null && modifiers == ModifierKeys.Control && CanUserCutCopyPaste)
             {
                 switch (e.Key)
                 {
@@ -43,6 +47,23 @@ namespace GrapeCity.Windows.SpreadGrid
             if (command == null) { return; }
             command.Execute(null);
             e.Handled = true;
+        }
+
+        /// <summary>While an edit with a text is open: Ctrl+V pastes the clipboard's text at its caret in place of its
+        /// selection, Ctrl+C copies its selection, Ctrl+X cuts it, and Delete takes off the selection or the character
+        /// after the caret (an editable combo not shown yet copies and cuts its whole text). Null otherwise.</summary>
+        private ICommand EditTextKeyCommand(Key key, ModifierKeys modifiers)
+        {
+            if (!HasEditText()) { return null; }
+            TextBox box = EditTextBox();
+            var comboBox = EditElement as ComboBox;
+            Action step = null;
+            if (modifiers == ModifierKeys.None && key == Key.Delete) { step = () => ChangeEditText(string.Empty, 0, 1); }
+            else if (modifiers != ModifierKeys.Control) { return null; }
+            else if (key == Key.V) { step = box != null ? (Action)box.Paste : () => ChangeEditText(Clipboard.ContainsText() ? Clipboard.GetText() : string.Empty, 0, 0); }
+            else if (key == Key.C) { step = box != null ? (Action)box.Copy : () => { if (!string.IsNullOrEmpty(comboBox.Text)) { Clipboard.SetText(comboBox.Text); } }; }
+            else if (key == Key.X) { step = box != null ? (Action)box.Cut : () => { if (!string.IsNullOrEmpty(comboBox.Text)) { Clipboard.SetText(comboBox.Text); comboBox.Text = string.Empty; } }; }
+            return step == null ? null : new EditCommands.EditCommand(step);
         }
 
         /// <summary>Puts the texts of the one selected range (the active cell when none is selected) on the

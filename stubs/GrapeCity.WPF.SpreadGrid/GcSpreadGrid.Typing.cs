@@ -1,14 +1,20 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): the keys that edit its cells and
 // widen its selection. Text typed on the grid while no cell is edited starts an edit of the active cell
-// (not of a locked cell, nor on a read-only grid, nor of a check box or combo box cell) whose text the
-// typed text replaces; while a text or number edit is open, typed text replaces its selected text at its
-// caret and Backspace takes off the selection or the character before the caret. F2 starts an edit that keeps the cell's text, Escape cancels the open
+// (not of a locked cell, nor on a read-only grid, nor of a check box cell) whose text the typed text
+// replaces; while a text or number edit (or an editable combo's text) is open, typed text replaces its
+// selected text at its caret and Backspace takes off the selection or the character before the caret.
+// On a combo box cell, F4 or Alt+Down begins its edit and opens (or closes) its list, Up and Down choose
+// the previous or next item while its edit is open, and typed text chooses the first item whose shown
+// text starts with the text typed into that edit (an editable combo's text takes it instead); each
+// change of choice comes after EditElementShowing and raises the element's SelectionChanged once.
+// F2 starts an edit that keeps the cell's text, Escape cancels the open
 // edit, and Space on a check box cell toggles it and commits. Edits start through BeginEdit's steps, so
 // CellBeginEdit and EditElementShowing come first; moving off the cell (Enter, Tab, an arrow key)
 // commits the edit. Shift with an arrow key, Home or End widens the selection from the active cell,
 // which stays where it is, to the cell moved to. A screen's own input binding of a key on the grid, and
 // a PreviewKeyDown or PreviewTextInput handler that sets Handled, takes the key first.
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -22,26 +28,131 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private CellPosition _selectionEnd;
 
+        // The text typed so far into the combo edit that it picks an item of.
+        private string _comboTyped;
+
+        private ComboBox _comboTypedInto;
+
         /// <summary>Typed text starts an edit of the active cell with that text, or replaces the selected text at the
-        /// caret of the open text or number edit. Text of control characters (Backspace, Escape) is left to the keys.</summary>
+        /// caret of the open text or number edit (or editable combo); in a combo edit that is not editable it chooses
+        /// an item. Text of control characters (Backspace, Escape) is left to the keys.</summary>
         protected override void OnTextInput(TextCompositionEventArgs e)
         {
             base.OnTextInput(e);
             if (e.Handled || string.IsNullOrEmpty(e.Text) || e.Text.Any(char.IsControl)) { return; }
-            if (EditElement == null)
+            bool starting = EditElement == null;
+            if (starting)
             {
                 CellTypeBase cellType = ActiveCell?.InheritedCellType;
-                if (!CanStartEdit() || cellType is CheckBoxCellType || cellType is ComboBoxCellType) { return; }
-                StartEdit(e.Text);
-                e.Handled = EditElement != null;
-                return;
+                if (!CanStartEdit() || cellType is CheckBoxCellType) { return; }
+                bool combo = cellType is ComboBoxCellType;
+                StartEdit(combo ? null : e.Text);
+                if (!combo || !(EditElement is ComboBox)) { e.Handled = EditElement != null; return; }
             }
-            var box = EditElement as TextBox;
-            if (box == null) { return; }
-            int start = box.SelectionStart;
-            box.Text = box.Text.Remove(start, box.SelectionLength).Insert(start, e.Text);
-            box.Select(start + e.Text.Length, 0);
-            e.Handled = true;
+            var comboBox = EditElement as ComboBox;
+            if (comboBox != null && !comboBox.IsEditable) { PickComboItem(comboBox, e.Text); e.Handled = true; return; }
+            e.Handled = ChangeEditText(e.Text, 0, 0, starting);
+        }
+
+        /// <summary>The combo box step a key runs before the navigation keys: F4 or Alt+Down on a combo box cell begins
+        /// its edit (when none is open) and opens or closes its list; while a combo edit is open, Up and Down choose the
+        /// previous or next item. Null for any other key.</summary>
+        private ICommand ComboKeyCommand(Key key, ModifierKeys modifiers)
+        {
+            Action step = null;
+            bool comboCell = ActiveCell?.InheritedCellType is ComboBoxCellType;
+            if (((key == Key.F4 && modifiers == ModifierKeys.None) || (key == Key.Down && modifiers == ModifierKeys.Alt))
+                && comboCell && (EditElement is ComboBox || (EditElement == null && CanStartEdit())))
+            {
+                step = ToggleComboList;
+            }
+            else if ((key == Key.Up || key == Key.Down) && modifiers == ModifierKeys.None && EditElement is ComboBox)
+            {
+                int by = key == Key.Up ? -1 : 1;
+                step = () => ChooseComboItem((ComboBox)EditElement, by);
+            }
+            return step == null ? null : new EditCommands.EditCommand(step);
+        }
+
+        // Begins the combo cell's edit when none is open, then opens its list, or closes it when open.
+        private void ToggleComboList()
+        {
+            BeginEdit();
+            var comboBox = EditElement as ComboBox;
+            if (comboBox != null) { comboBox.IsDropDownOpen = !comboBox.IsDropDownOpen; }
+        }
+
+        // Chooses the item that many places after (before, when negative) the chosen one, kept inside the list.
+        private static void ChooseComboItem(ComboBox comboBox, int by)
+        {
+            int index = Math.Max(0, Math.Min(comboBox.Items.Count - 1, comboBox.SelectedIndex + by));
+            if (index != comboBox.SelectedIndex) { comboBox.SelectedIndex = index; }
+        }
+
+        // Chooses the first item whose shown text starts with the text typed into this combo edit so far and the new
+        // text, or else with the new text alone (typing starts again); no item starting so leaves the choice.
+        private void PickComboItem(ComboBox comboBox, string typed)
+        {
+            if (_comboTypedInto != comboBox) { _comboTypedInto = comboBox; _comboTyped = string.Empty; }
+            int index = MatchingItem(comboBox, _comboTyped + typed);
+            if (index < 0) { _comboTyped = string.Empty; index = MatchingItem(comboBox, typed); }
+            if (index < 0) { return; }
+            _comboTyped += typed;
+            if (index != comboBox.SelectedIndex) { comboBox.SelectedIndex = index; }
+        }
+
+        // The index of the first item whose shown text (its DisplayMemberPath member) starts with the text; -1 when none.
+        private static int MatchingItem(ComboBox comboBox, string text)
+        {
+            for (int i = 0; i < comboBox.Items.Count; i++)
+            {
+                object item = comboBox.Items[i];
+                PropertyDescriptor member = item == null || string.IsNullOrEmpty(comboBox.DisplayMemberPath) ? null : TypeDescriptor.GetProperties(item)[comboBox.DisplayMemberPath];
+                string shown = Convert.ToString(member == null ? item : member.GetValue(item));
+                if (shown.StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) { return i; }
+            }
+            return -1;
+        }
+
+        /// <summary>The text box of the open edit: a text or number edit element, or the text box of an editable combo's
+        /// template; null for another edit, and for an editable combo that has no template yet (it is not shown).</summary>
+        private TextBox EditTextBox()
+        {
+            var comboBox = EditElement as ComboBox;
+            if (comboBox == null || !comboBox.IsEditable) { return EditElement as TextBox; }
+            comboBox.ApplyTemplate();
+            return comboBox.Template?.FindName("PART_EditableTextBox", comboBox) as TextBox;
+        }
+
+        // Whether the open edit has a text: a text or number edit, or an editable combo.
+        private bool HasEditText()
+        {
+            return EditElement is TextBox || (EditElement as ComboBox)?.IsEditable == true;
+        }
+
+        /// <summary>Puts <paramref name="insert"/> in place of the open edit's selected text (all of it when
+        /// <paramref name="whole"/>; else, with nothing selected, in place of <paramref name="before"/> characters before
+        /// the caret and <paramref name="after"/> after it) and the caret after it. An editable combo with no text box
+        /// yet has its caret at the end of its text. False when no edit text is open.</summary>
+        private bool ChangeEditText(string insert, int before, int after, bool whole = false)
+        {
+            TextBox box = EditTextBox();
+            var comboBox = EditElement as ComboBox;
+            if (box == null && (comboBox == null || !comboBox.IsEditable)) { return false; }
+            string text = (box != null ? box.Text : comboBox.Text) ?? string.Empty;
+            int start = box != null ? box.SelectionStart : text.Length, length = box != null ? box.SelectionLength : 0;
+            if (whole) { start = 0; length = text.Length; }
+            else if (length == 0)
+            {
+                int from = Math.Max(0, start - before);
+                length = Math.Min(text.Length, start + after) - from;
+                start = from;
+            }
+            text = text.Remove(start, length).Insert(start, insert);
+            if (box == null) { comboBox.Text = text; return true; }
+            box.Text = text;
+            box.Select(start + insert.Length, 0);
+            return true;
         }
 
         /// <summary>The edit or selection step that F2, Escape, Backspace, Space or Shift with a move key runs, or null
@@ -53,7 +164,7 @@ namespace GrapeCity.Windows.SpreadGrid
             Action step = null;
             if (key == Key.F2 && EditElement == null && CanStartEdit()) { step = BeginEdit; }
             else if (key == Key.Escape && EditElement != null) { step = CancelEdit; }
-            else if (key == Key.Back && EditElement is TextBox) { step = RemoveCharacterBeforeCaret; }
+            else if (key == Key.Back && HasEditText()) { step = () => ChangeEditText(string.Empty, 1, 0); }
             else if (key == Key.Space && EditElement == null && CanStartEdit() && ActiveCell.InheritedCellType is CheckBoxCellType) { step = ToggleCheckBox; }
             return step == null ? null : new EditCommands.EditCommand(step);
         }
@@ -62,15 +173,6 @@ namespace GrapeCity.Windows.SpreadGrid
         private bool CanStartEdit()
         {
             return ActiveCell != null && !IsLocked(ActiveCell) && !IsReadOnly && OperationMode != OperationMode.ReadOnly;
-        }
-
-        // Takes off the open edit's selected text, or the character before its caret.
-        private void RemoveCharacterBeforeCaret()
-        {
-            var box = (TextBox)EditElement;
-            int start = box.SelectionStart, length = box.SelectionLength;
-            if (length == 0 && start > 0) { start--; length = 1; }
-            if (length > 0) { box.Text = box.Text.Remove(start, length); box.Select(start, 0); }
         }
 
         // Begins the check box cell's edit, turns its check over and commits it.

@@ -264,14 +264,19 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             if (cellType is ComboBoxCellType)
             {
+                // The shown text is the cell type's display member or content path; an editable combo shows a value no item has as its text.
                 var combo = (ComboBoxCellType)cellType;
-                return new ComboBoxEditElement
+                var element = new ComboBoxEditElement
                 {
                     ItemsSource = combo.ItemsSource ?? combo.Items,
-                    DisplayMemberPath = combo.DisplayMember ?? combo.DisplayMemberPath,
+                    DisplayMemberPath = combo.DisplayMember ?? combo.DisplayMemberPath ?? combo.ContentPath,
+                    ContentPath = combo.ContentPath,
                     SelectedValuePath = combo.ValueMember ?? combo.SelectedValuePath,
+                    IsEditable = combo.IsEditable || combo.Editable,
                     SelectedValue = value,
                 };
+                if (element.IsEditable && element.SelectedIndex < 0) { element.Text = Convert.ToString(value); }
+                return element;
             }
             if (cellType is NumberCellType)
             {
@@ -284,7 +289,9 @@ namespace GrapeCity.Windows.SpreadGrid
         private static object EditValue(FrameworkElement element)
         {
             if (element is CheckBox) { return ((CheckBox)element).IsChecked; }
-            if (element is ComboBox) { return ((ComboBox)element).SelectedValue; }
+            var comboBox = element as ComboBox;
+            // An editable combo's text that no item shows is its value.
+            if (comboBox != null) { return comboBox.IsEditable && comboBox.SelectedIndex < 0 ? comboBox.Text : comboBox.SelectedValue; }
             if (element is NumberEditElement) { return ((NumberEditElement)element).Value; }
             return ((TextBox)element).Text;
         }

@@ -128,7 +128,8 @@ namespace GrapeCity.Windows.SpreadGrid
         /// A move to another cell of the grid raises SelectionChanging first (with the new cell as the active selection),
         /// whose Cancel keeps the active cell where it is. Then a move raises CellLeave for the cell left (with the
         /// new position), RowEditEnded when it leaves the row being edited, CellEnter for the cell entered (the
-        /// active cell already there), then SelectionChanged.</summary>
+        /// active cell already there), then SelectionChanged. While nothing else is selected the selection is the active
+        /// cell: a selection that is empty or only the cell left becomes the cell set, as the active cell moves.</summary>
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
@@ -147,6 +148,11 @@ namespace GrapeCity.Windows.SpreadGrid
                 if (next != old && IsCell(old)) { CellLeave?.Invoke(this, new SpreadCellLeaveEventArgs { Row = old.Row, Column = old.Column, NewRow = next.Row, NewColumn = next.Column }); }
                 if (next.Row != old.Row) { EndRowEdit(); }
                 _activeCellPosition = next;
+                if (IsCell(next) && (_selectedRanges.Count == 0 || (_selectedRanges.Count == 1 && IsOneCell(_selectedRanges[0], old) && !IsOneCell(_selectedRanges[0], next))))
+                {
+                    _selectedRanges.Clear();
+                    _selectedRanges.Add(new CellRange(next));
+                }
                 if (next != old && IsCell(next)) { CellEnter?.Invoke(this, new SpreadCellEnterEventArgs { CellPosition = next }); }
                 if (_activeCellPosition != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
             }
@@ -406,6 +412,8 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             FitNewRow();
             FitSelectionToRows();
+            // At open the active cell (the first cell unless one was set) is the selection while nothing else is selected.
+            if (_selectedRanges.Count == 0 && ActiveCell != null) { _selectedRanges.Add(new CellRange(ActiveCellPosition)); }
         }
 
         // A bound grid whose CanUserAddRows is true and whose data's view can add an item ends with one new-entry row.
@@ -483,6 +491,12 @@ namespace GrapeCity.Windows.SpreadGrid
             if (ActiveRowIndex >= Rows.Count) { _activeCellPosition = Rows.Count == 0 ? CellPosition.Empty : new CellPosition(Rows.Count - 1, ActiveColumnIndex) { ColumnName = _activeCellPosition.ColumnName }; }
             if (selected && _selectedRanges.Count == 0 && ActiveCell != null) { _selectedRanges.Add(new CellRange(ActiveCellPosition)); }
             if (SelectionText() + ";" + ActiveRowIndex != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        // Whether the range is the one cell at the position.
+        private static bool IsOneCell(CellRange range, CellPosition p)
+        {
+            return range.Row == p.Row && range.Column == p.Column && range.RowCount == 1 && range.ColumnCount == 1;
         }
 
         // Whether the position is one of the grid's cells.

@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's edit elements and field sets (GrapeCity.WPF.SpreadGrid); a number
-// edit element's value follows its text.
+// edit element's value follows its text; a combo edit element taken off the grid closes its list.
 using System.Globalization;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace GrapeCity.Windows.SpreadGrid.Editors
@@ -39,6 +40,13 @@ namespace GrapeCity.Windows.SpreadGrid.Editors
     public class ComboBoxEditElement : GcComboBox
     {
         public string ContentPath { get; set; }
+
+        /// <summary>Taken off the grid (its edit ended), the element closes its list.</summary>
+        protected override void OnVisualParentChanged(DependencyObject oldParent)
+        {
+            base.OnVisualParentChanged(oldParent);
+            if (VisualParent == null) { IsDropDownOpen = false; }
+        }
     }
 
     public class RadioGroupEditElement : ListBox
