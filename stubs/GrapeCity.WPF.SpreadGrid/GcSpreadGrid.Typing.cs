@@ -86,7 +86,7 @@ namespace GrapeCity.Windows.SpreadGrid
         private static void ChooseComboItem(ComboBox comboBox, int by)
         {
             int index = Math.Max(0, Math.Min(comboBox.Items.Count - 1, comboBox.SelectedIndex + by));
-            if (index != comboBox.SelectedIndex) { comboBox.SelectedIndex = index; }
+            if (comboBox.Items.Count > 0 && index != comboBox.SelectedIndex) { comboBox.SelectedIndex = index; }
         }
 
         // Chooses the first item whose shown text starts with the text typed into this combo edit so far and the new
@@ -115,11 +115,12 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         /// <summary>The text box of the open edit: a text or number edit element, or the text box of an editable combo's
-        /// template; null for another edit, and for an editable combo that has no template yet (it is not shown).</summary>
+        /// template; null for another edit, and for an editable combo that is not shown (it has no template).</summary>
         private TextBox EditTextBox()
         {
             var comboBox = EditElement as ComboBox;
             if (comboBox == null || !comboBox.IsEditable) { return EditElement as TextBox; }
+            if (System.Windows.Media.VisualTreeHelper.GetParent(comboBox) == null) { return null; }
             comboBox.ApplyTemplate();
             return comboBox.Template?.FindName("PART_EditableTextBox", comboBox) as TextBox;
         }
