@@ -101,17 +101,21 @@ namespace GrapeCity.Windows.SpreadGrid
             if (index != comboBox.SelectedIndex) { comboBox.SelectedIndex = index; }
         }
 
-        // The index of the first item whose shown text (its DisplayMemberPath member) starts with the text; -1 when none.
+        // The index of the first item whose shown text starts with the text; -1 when none.
         private static int MatchingItem(ComboBox comboBox, string text)
         {
             for (int i = 0; i < comboBox.Items.Count; i++)
             {
-                object item = comboBox.Items[i];
-                PropertyDescriptor member = item == null || string.IsNullOrEmpty(comboBox.DisplayMemberPath) ? null : TypeDescriptor.GetProperties(item)[comboBox.DisplayMemberPath];
-                string shown = Convert.ToString(member == null ? item : member.GetValue(item));
-                if (shown.StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) { return i; }
+                if (ItemText(comboBox, comboBox.Items[i]).StartsWith(text, StringComparison.CurrentCultureIgnoreCase)) { return i; }
             }
             return -1;
+        }
+
+        /// <summary>The text a combo shows for an item: its DisplayMemberPath member, else the item itself.</summary>
+        internal static string ItemText(ComboBox comboBox, object item)
+        {
+            PropertyDescriptor member = item == null || string.IsNullOrEmpty(comboBox.DisplayMemberPath) ? null : TypeDescriptor.GetProperties(item)[comboBox.DisplayMemberPath];
+            return Convert.ToString(member == null ? item : member.GetValue(item));
         }
 
         /// <summary>The text box of the open edit: a text or number edit element, or the text box of an editable combo's

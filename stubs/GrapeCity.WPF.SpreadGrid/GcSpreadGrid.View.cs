@@ -290,8 +290,8 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             if (element is CheckBox) { return ((CheckBox)element).IsChecked; }
             var comboBox = element as ComboBox;
-            // An editable combo's text that no item shows is its value.
-            if (comboBox != null) { return comboBox.IsEditable && comboBox.SelectedIndex < 0 ? comboBox.Text : comboBox.SelectedValue; }
+            // An editable combo's text that its chosen item does not show is its value.
+            if (comboBox != null) { return comboBox.IsEditable && ItemText(comboBox, comboBox.SelectedItem) != (comboBox.Text ?? string.Empty) ? comboBox.Text : comboBox.SelectedValue; }
             if (element is NumberEditElement) { return ((NumberEditElement)element).Value; }
             return ((TextBox)element).Text;
         }
