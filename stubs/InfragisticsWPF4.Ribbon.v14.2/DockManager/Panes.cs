@@ -5,7 +5,8 @@
 // selected pane; a split pane its panes in equal parts, side by side (SplitterOrientation Vertical) or stacked
 // (Horizontal), with no splitter to drag; the document host its split panes side by side. Activating a content pane selects it (and each pane that holds it) in its
 // tab group and makes it the active pane of the dock manager that holds it, which then raises
-// ActivePaneChanged once that dock manager has loaded; its Close command raises Closing and, unless
+// ActivePaneChanged (before that dock manager has loaded it only selects it); the selected pane of a tab group is activated when the
+// keyboard focus goes into its tab or its content. A content pane's Close command raises Closing and, unless
 // cancelled, takes it out of its tab group or split pane; a tab's close button runs that command.
 using System;
 using System.Collections;
@@ -108,15 +109,16 @@ namespace Infragistics.Windows.DockManager
         /// Makes this pane the active one of the dock manager that holds it: brings it into view (selects it, and each
         /// pane that holds it, in its tab group), gives it the keyboard focus (unless the focus is already inside it) and, when another pane (or none) was the
         /// active one, raises the dock manager's ActivePaneChanged with that pane and this one. Before that dock manager
-        /// has loaded (or after it has unloaded) nothing in it holds the keyboard focus: the pane only becomes the
-        /// active one, and no ActivePaneChanged is raised.
+        /// has loaded (or after it has unloaded) nothing in it holds the keyboard focus: the pane is only brought into
+        /// view, and becomes the active one (with ActivePaneChanged) when it is activated again, e.g. as the keyboard
+        /// focus goes into it.
         /// </summary>
         public bool Activate()
         {
             LastActivation = ++activations;
             XamDockManager manager = XamDockManager.Holding(this);
             // Made active before it is brought into view, so that the activation a tab choice calls finds it active.
-            ContentPane old = manager?.SetActivePane(this);
+            ContentPane old = manager != null && manager.IsLoaded ? manager.SetActivePane(this) : manager?.ActivePane;
             for (DependencyObject node = this; node != null; node = LogicalTreeHelper.GetParent(node))
                 if (node is ContentPane pane && LogicalTreeHelper.GetParent(pane) is TabGroupPane group)
                     group.SelectedItem = pane;
@@ -168,6 +170,12 @@ namespace Infragistics.Windows.DockManager
         public TabGroupPane()
         {
             Template = GroupTemplate;
+            // The pane the user goes to (the keyboard focus goes into its tab or its content) becomes the active one.
+            AddHandler(Keyboard.GotKeyboardFocusEvent, new KeyboardFocusChangedEventHandler((s, e) =>
+            {
+                if (SelectedItem is ContentPane pane && Items.Contains(pane) && XamDockManager.Holding(pane)?.ActivePane != pane)
+                    pane.Activate();
+            }), true);
         }
 
         private static ControlTemplate CreateTemplate()

@@ -81,8 +81,8 @@ namespace Infragistics.Windows.DockManager
         public IEnumerable<ContentPane> GetPanes(PaneNavigationOrder order) =>
             ContentPane.Below(this).OrderByDescending(p => p.LastActivation);
 
-        /// <summary>The pane that was activated last of the panes this dock manager holds (not those of a dock manager
-        /// nested in one of them); it stays so when that pane is closed, until another pane is activated.</summary>
+        /// <summary>The pane that was activated last, while this dock manager was loaded, of the panes it holds (not
+        /// those of a dock manager nested in one of them); it stays so when that pane is closed, until another pane is activated.</summary>
         public ContentPane ActivePane => activePane;
 
         /// <summary>The dock manager that holds the node: the nearest one above it in the logical tree.</summary>

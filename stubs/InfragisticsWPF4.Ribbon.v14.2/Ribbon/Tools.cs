@@ -1,7 +1,7 @@
 // Stand-in for the Infragistics ribbon tools: plain WPF buttons, toggle buttons, radio buttons,
-// labels and separators with the caption and id the client sets. A button or toggle button tool shows its
+// labels, separators and caption presenters (a text block) with the caption and id the client sets. A button or toggle button tool shows its
 // caption (unless the program gives it other content) and takes no keyboard focus; a quick access placeholder is a button showing the
-// caption of the ribbon's tool with its TargetId and clicks that tool.
+// caption of the ribbon's tool with its TargetId (its Id, or its name when it has no Id) and clicks that tool.
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -89,7 +89,7 @@ namespace Infragistics.Windows.Ribbon
             else if (Target() is ToggleButtonTool toggle) toggle.PerformClick();
         }
 
-        /// <summary>The tool of the ribbon holding this placeholder whose Id is TargetId.</summary>
+        /// <summary>The tool of the ribbon holding this placeholder whose Id (or, without one, name) is TargetId.</summary>
         private FrameworkElement Target()
         {
             DependencyObject ribbon = this;
@@ -99,7 +99,8 @@ namespace Infragistics.Windows.Ribbon
             while (pending.Count > 0)
             {
                 object node = pending.Pop();
-                if ((node as ButtonTool)?.Id == TargetId || (node as ToggleButtonTool)?.Id == TargetId)
+                if ((node is ButtonTool || node is ToggleButtonTool) && ((node as ButtonTool)?.Id ?? (node as ToggleButtonTool)?.Id
+                    ?? ((FrameworkElement)node).Name) == TargetId)
                     return (FrameworkElement)node;
                 if (node is DependencyObject d)
                     foreach (object child in LogicalTreeHelper.GetChildren(d)) pending.Push(child);
@@ -108,8 +109,8 @@ namespace Infragistics.Windows.Ribbon
         }
     }
 
-    public class LargeToolCaptionPresenter : FrameworkElement
+    /// <summary>Shows its Text.</summary>
+    public class LargeToolCaptionPresenter : TextBlock
     {
-        public string Text { get; set; }
     }
 }

@@ -23,6 +23,7 @@ namespace Infragistics.Windows.Ribbon
         private readonly ContentPresenter menuSlot = new ContentPresenter();
         private readonly ContentPresenter qatSlot = new ContentPresenter();
         private readonly ContentPresenter areaSlot = new ContentPresenter();
+        private readonly TabControl tabStrip;
         private ApplicationMenu applicationMenu;
         private QuickAccessToolbar quickAccessToolbar;
         private TabItemAreaToolbar tabItemAreaToolbar;
@@ -38,7 +39,8 @@ namespace Infragistics.Windows.Ribbon
             DockPanel.SetDock(qatSlot, Dock.Left);
             top.Children.Add(qatSlot);
             top.Children.Add(new Border());
-            PaneLayout.Show(view, new object[] { top, new TabControl { ItemsSource = Tabs, Focusable = false } }, Dock.Top);
+            tabStrip = new TabControl { ItemsSource = Tabs, Focusable = false };
+            PaneLayout.Show(view, new object[] { top, tabStrip }, Dock.Top);
             AddVisualChild(view);
             QuickAccessToolbar = new QuickAccessToolbar();
             TabItemAreaToolbar = new TabItemAreaToolbar();
@@ -50,13 +52,14 @@ namespace Infragistics.Windows.Ribbon
         public TabItemAreaToolbar TabItemAreaToolbar { get => tabItemAreaToolbar; set => Hold(ref tabItemAreaToolbar, value, areaSlot); }
         public bool IsMinimized { get; set; }
 
-        /// <summary>The selected tab of Tabs; setting it selects that tab and clears the others.</summary>
+        /// <summary>The selected tab of Tabs; setting it selects that tab (also before the ribbon is shown) and clears the others.</summary>
         public RibbonTabItem SelectedTab
         {
             get => Tabs.FirstOrDefault(t => t.IsSelected);
             set
             {
                 foreach (RibbonTabItem tab in Tabs) tab.IsSelected = tab == value;
+                tabStrip.SelectedItem = value;
             }
         }
 
