@@ -744,6 +744,15 @@ namespace K_ESCOMPASS_CLIENT.View
             // and can have only this one parent.
             AddItems(ribbon.QuickAccessToolbar, quickSave, quickUndo, quickRedo, quickUpperNode, quickLowerNode,
                 quickPrevNode, quickNextNode, quickKamokuSaimoku, quickBuzaiSentaku);
+            // Each placeholder shows and clicks the tool of the same job, which it names by the tool's Id.
+            foreach (var (quick, tool, id) in new (IgRibbon.QatPlaceholderTool, IgRibbon.ButtonTool, string)[] {
+                (quickSave, appSave, "save"), (quickUndo, commonUndo, "undo"), (quickRedo, commonRedo, "redo"),
+                (quickUpperNode, commonUpperNode, "upperNode"), (quickLowerNode, commonLowerNode, "lowerNode"),
+                (quickPrevNode, commonPrevNode, "prevNode"), (quickNextNode, commonNextNode, "nextNode"),
+                (quickKamokuSaimoku, commonKamokuSentaku, "kamokuSaimoku"), (quickBuzaiSentaku, commonBuzaiSentaku, "buzaiSentaku") })
+            {
+                tool.Id = quick.TargetId = id;
+            }
 
             // veSeparator sits before veanken, so the menu shows a divider ahead of the last group
             // of entries.
