@@ -3,11 +3,12 @@
 // move does (so its events follow); Shift widens the selection from the active cell to the cell clicked,
 // Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over.
 // A click on a row header selects the row, on a column header the column, on the corner every cell. The
-// screens' mouse handlers see the event after this (it is not marked handled). A double-click raises
-// MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins the edit of the editable
-// cell clicked. Dragging the right edge of a column header (a 4-pixel grip) resizes the column and raises
-// ResizeEnded with it. The wheel scrolls three rows a notch (with Shift, three columns); with Ctrl it is
-// left to the zoom.
+// screens' mouse handlers see the event after this (it is not marked handled); while the left button is
+// down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
+// is. A double-click raises MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins
+// the edit of the editable cell clicked. Dragging the right edge of a column header (a 4-pixel grip)
+// resizes the column and raises ResizeEnded with it. The wheel scrolls three rows a notch (with Shift,
+// three columns); with Ctrl it is left to the zoom.
 using System;
 using System.Linq;
 using System.Windows;
@@ -19,8 +20,12 @@ namespace GrapeCity.Windows.SpreadGrid
     {
         private const double ResizeGrip = 4;
 
-        // Set while a click moves the active cell: the view stays where the user clicked.
-        private bool _clicking;
+        // Whether the left button is down on the grid: while its click and the screens' handlers of the press run, a
+        // move of the active cell leaves the view where the user clicked, so the press keeps hitting what it hit.
+        private bool Pressing
+        {
+            get { return IsMouseOver && Mouse.LeftButton == MouseButtonState.Pressed; }
+        }
 
         // The column whose width a drag of its header's edge changes, -1 when none; where the drag began and the width then.
         private int _resizeColumn = -1;
@@ -40,9 +45,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 CaptureMouse();
                 return;
             }
-            _clicking = true;
-            try { Click(hit, Keyboard.Modifiers); }
-            finally { _clicking = false; }
+            Click(hit, Keyboard.Modifiers);
         }
 
         private void Click(CellHitTestInfo hit, ModifierKeys modifiers)

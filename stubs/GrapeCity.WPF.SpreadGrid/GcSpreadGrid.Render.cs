@@ -37,16 +37,17 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         // Called from the constructor: the cells panel becomes the ManipulationContainer's content, and the grid's
-        // changes redraw it; a move of the active cell (not by the mouse) brings the cell into view.
+        // changes redraw it; a move of the active cell (but while the left button is down on the grid) brings the
+        // cell into view; rows all gone take the view back to the first row.
         private CellsPanel InitView()
         {
             var panel = new CellsPanel(this);
             _manipulationContainer.Content = panel;
             CellValueChanged += (sender, e) => InvalidateView();
             SelectionChanged += (sender, e) => InvalidateView();
-            RowCollectionChanged += (sender, e) => InvalidateView();
+            RowCollectionChanged += (sender, e) => { if (Rows.Count == 0) { _topRow = 0; } InvalidateView(); };
             CellEditEnded += (sender, e) => InvalidateView();
-            CellEnter += (sender, e) => { if (!_clicking) { ShowCell(e.CellPosition.Row, e.CellPosition.Column); } InvalidateView(); };
+            CellEnter += (sender, e) => { if (!Pressing) { ShowCell(e.CellPosition.Row, e.CellPosition.Column); } InvalidateView(); };
             LayoutUpdated += (sender, e) =>
             {
                 string now = LayoutText();
