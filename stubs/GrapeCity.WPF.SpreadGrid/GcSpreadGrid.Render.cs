@@ -1,6 +1,7 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): what it draws. The cells panel, the
 // content of the ManipulationContainer (so Ctrl+wheel zoom scales it), draws the column and row headers
-// (a header cell's text, else the column's Header and the row's number) and the cells in view: each
+// (a header cell's text, else the column's Header and the row's number; a column header cell over the rows
+// and columns it spans, the spans of other cells are not drawn) and the cells in view: each
 // cell's background (its own, its row's, its column's or the alternating rows'), its text (a combo box
 // cell's item text, a number cell's value in its format, a check box cell as a box), grid lines, the
 // selected cells shaded and the active cell framed. An open edit element is its child, laid over the
@@ -104,13 +105,20 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             var headerRows = HeaderRows();
             var headerColumns = HeaderColumns();
+            // A column header cell that spans rows or columns is drawn over the ones shown of them, which are not drawn apart.
+            var covered = new HashSet<(int, int)>();
             foreach (var h in headerRows)
             {
                 foreach (var column in columns)
                 {
-                    string text = ColumnHeader[h.Index, column.Index].Text;
+                    if (covered.Contains((h.Index, column.Index))) { continue; }
+                    Cell header = ColumnHeader[h.Index, column.Index];
+                    var spanRows = headerRows.Where(r => r.Index >= h.Index && r.Index < h.Index + Math.Max(1, header.RowSpan)).ToList();
+                    var spanColumns = columns.Where(c => c.Index >= column.Index && c.Index < column.Index + Math.Max(1, header.ColumnSpan)).ToList();
+                    foreach (var r in spanRows) { foreach (var c in spanColumns) { covered.Add((r.Index, c.Index)); } }
+                    string text = header.Text;
                     if (text.Length == 0 && h.Index == 0) { text = Convert.ToString(Columns[column.Index].Header) ?? string.Empty; }
-                    DrawHeader(dc, text, new Rect(column.Start, h.Start, column.Size, h.Size), dip);
+                    DrawHeader(dc, text, new Rect(column.Start, h.Start, spanColumns.Sum(c => c.Size), spanRows.Sum(r => r.Size)), dip);
                 }
                 foreach (var c in headerColumns) { DrawHeader(dc, CornerHeader[0, 0].Text, new Rect(c.Start, h.Start, c.Size, h.Size), dip); }
             }
