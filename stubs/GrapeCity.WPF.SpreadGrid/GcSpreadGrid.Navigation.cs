@@ -62,8 +62,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 if (otherwise != null) { MoveFocus(new TraversalRequest(otherwise.Value)); }
                 return;
             }
-            ActiveCellPosition = new CellPosition(rows[r], columns[c]);
-            if (ActiveRowIndex == rows[r] && ActiveColumnIndex == columns[c]) { Select(new CellRange(rows[r], columns[c], 1, 1)); }
+            MoveActive(new CellPosition(rows[r], columns[c]), SelectionType.New);
         }
 
         /// <summary>Scrolls the view a page up (-1) or down (1) and moves the active cell as many visible rows.</summary>

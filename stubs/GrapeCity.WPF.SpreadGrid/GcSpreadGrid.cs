@@ -135,29 +135,34 @@ namespace GrapeCity.Windows.SpreadGrid
         public CellPosition ActiveCellPosition
         {
             get { return _activeCellPosition; }
-            set
+            set { MoveActive(value, null); }
+        }
+
+        /// <summary>Moves the active cell as the ActiveCellPosition setter does; given <paramref name="select"/> (New or Add),
+        /// a key or click move then selects the cell set instead of (or besides) the selection, before the one SelectionChanged.</summary>
+        internal void MoveActive(CellPosition value, SelectionType? select)
+        {
+            if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
+            CellPosition old = _activeCellPosition;
+            // A position made from a column index takes that column's name, as a cell's position does.
+            CellPosition next = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
+            if (next != old && IsCell(next) && SelectionChanging != null)
             {
-                if (EditElement != null && !_endingEdit && value != _activeCellPosition && !CommitCellEdit()) { return; }
-                CellPosition old = _activeCellPosition;
-                // A position made from a column index takes that column's name, as a cell's position does.
-                CellPosition next = value.ColumnName == null && value.Column >= 0 && value.Column < Columns.Count ? new CellPosition(value.Row, value.Column) { ColumnName = Columns[value.Column].Name } : value;
-                if (next != old && IsCell(next) && SelectionChanging != null)
-                {
-                    var changing = new SelectionChangingEventArgs(new[] { new CellRange(next) }, SelectedRanges);
-                    SelectionChanging(this, changing);
-                    if (changing.Cancel) { return; }
-                }
-                if (next != old && IsCell(old)) { CellLeave?.Invoke(this, new SpreadCellLeaveEventArgs { Row = old.Row, Column = old.Column, NewRow = next.Row, NewColumn = next.Column }); }
-                if (next.Row != old.Row) { EndRowEdit(); }
-                _activeCellPosition = next;
-                if (IsCell(next) && (_selectedRanges.Count == 0 || (_selectedRanges.Count == 1 && IsOneCell(_selectedRanges[0], old) && !IsOneCell(_selectedRanges[0], next))))
-                {
-                    _selectedRanges.Clear();
-                    _selectedRanges.Add(new CellRange(next));
-                }
-                if (next != old && IsCell(next)) { CellEnter?.Invoke(this, new SpreadCellEnterEventArgs { CellPosition = next }); }
-                if (_activeCellPosition != old && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
+                var changing = new SelectionChangingEventArgs(new[] { new CellRange(next) }, SelectedRanges);
+                SelectionChanging(this, changing);
+                if (changing.Cancel) { return; }
             }
+            if (next != old && IsCell(old)) { CellLeave?.Invoke(this, new SpreadCellLeaveEventArgs { Row = old.Row, Column = old.Column, NewRow = next.Row, NewColumn = next.Column }); }
+            if (next.Row != old.Row) { EndRowEdit(); }
+            _activeCellPosition = next;
+            string selection = SelectionText();
+            if (IsCell(next) && (select != null || _selectedRanges.Count == 0 || (_selectedRanges.Count == 1 && IsOneCell(_selectedRanges[0], old) && !IsOneCell(_selectedRanges[0], next))))
+            {
+                if (select != SelectionType.Add) { _selectedRanges.Clear(); }
+                _selectedRanges.Add(new CellRange(next));
+            }
+            if (next != old && IsCell(next)) { CellEnter?.Invoke(this, new SpreadCellEnterEventArgs { CellPosition = next }); }
+            if ((_activeCellPosition != old || (select != null && SelectionText() != selection)) && ActiveCell != null) { SelectionChanged?.Invoke(this, EventArgs.Empty); }
         }
 
         public Cell ActiveCell
@@ -380,7 +385,8 @@ namespace GrapeCity.Windows.SpreadGrid
         // A change the rows made themselves (adding or removing a row's item) leaves the other rows as they are. Items
         // added to or removed from the bound list add or remove their own rows, so the other rows keep their cells'
         // settings; any other change reloads the rows. The active cell stays on its row (after a reload, the row of the
-        // same data item or the new-entry row), wherever rows added or removed before it move it; a move raises SelectionChanged.
+        // same data item or the new-entry row), wherever rows added or removed before it move it, and a selection that was
+        // only the active cell moves with it; a move raises SelectionChanged.
         private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             if (Rows.ChangingData) { return; }
@@ -400,6 +406,7 @@ namespace GrapeCity.Windows.SpreadGrid
             int index = active.Index >= 0 ? active.Index : active.IsNewRow ? NewRowIndex
                 : Rows.FirstOrDefault(r => r.DataContext != null && r.DataContext.Equals(active.DataContext))?.Index ?? -1;
             if (index < 0 || index == ActiveRowIndex) { return; }
+            if (_selectedRanges.Count == 1 && IsOneCell(_selectedRanges[0], _activeCellPosition)) { _selectedRanges[0] = new CellRange(index, ActiveColumnIndex, 1, 1); }
             _activeCellPosition = new CellPosition(index, ActiveColumnIndex) { ColumnName = _activeCellPosition.ColumnName };
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -439,8 +446,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public void SetActiveCell(int row, int column, bool select = false)
         {
-            ActiveCellPosition = new CellPosition(row, column);
-            if (select) { Select(new CellRange(row, column, 1, 1), SelectionType.New); }
+            MoveActive(new CellPosition(row, column), select ? SelectionType.New : (SelectionType?)null);
         }
 
         /// <summary>Makes the cell of row <paramref name="row"/> in the column named <paramref name="columnName"/> active.</summary>
