@@ -1,13 +1,14 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): the mouse. A left click on a cell takes
 // the keyboard focus, makes the cell active and selects it, through ActiveCellPosition and Select as a key
 // move does (so its events follow); Shift widens the selection from the active cell to the cell clicked,
-// Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over.
+// Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over, and a
+// click on the active editable combo box cell opens its list.
 // A click on a row header selects the row, on a column header the column, on the corner every cell. The
 // screens' mouse handlers see the event after this (it is not marked handled); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
 // is. A double-click raises MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins
 // the edit of the editable cell clicked. Dragging the right edge of a column header (a 4-pixel grip)
-// resizes the column and raises ResizeEnded with it. The wheel scrolls three rows a notch (with Shift,
+// resizes the column and raises ResizeEnded with it; the button's release that ends the drag is marked handled. The wheel scrolls three rows a notch (with Shift,
 // three columns); with Ctrl it is left to the zoom.
 using System;
 using System.Linq;
@@ -60,10 +61,12 @@ namespace GrapeCity.Windows.SpreadGrid
                         Select(new CellRange(Math.Min(a.Row, cell.Row), Math.Min(a.Column, cell.Column), Math.Abs(a.Row - cell.Row) + 1, Math.Abs(a.Column - cell.Column) + 1));
                         return;
                     }
-                    ActiveCellPosition = cell;
+                    bool wasActive = ActiveRowIndex == cell.Row && ActiveColumnIndex == cell.Column;
+                    MoveActive(cell, modifiers == ModifierKeys.Control ? SelectionType.Add : SelectionType.New);
                     if (ActiveRowIndex != cell.Row || ActiveColumnIndex != cell.Column) { return; }
-                    Select(new CellRange(cell.Row, cell.Column, 1, 1), modifiers == ModifierKeys.Control ? SelectionType.Add : SelectionType.New);
-                    if (EditElement == null && CanStartEdit() && ActiveCell.InheritedCellType is CheckBoxCellType) { ToggleCheckBox(); }
+                    if (EditElement != null || !CanStartEdit()) { break; }
+                    if (ActiveCell.InheritedCellType is CheckBoxCellType) { ToggleCheckBox(); }
+                    else if (wasActive && ActiveCell.InheritedCellType is ComboBoxCellType) { ToggleComboList(); }
                     break;
                 case SpreadArea.RowHeader:
                     Select(new CellRange(hit.RowIndex), SelectionType.Row);
@@ -107,6 +110,7 @@ namespace GrapeCity.Windows.SpreadGrid
             _resizeColumn = -1;
             ResizeEnded?.Invoke(this, new ResizeEventArgs { ResizeDirection = ResizeDirection.Column, ResizeItem = column, Items = new[] { column } });
             InvalidateView();
+            e.Handled = true;
         }
 
         protected override void OnLostMouseCapture(MouseEventArgs e)

@@ -3,8 +3,9 @@
 // (not of a locked cell, nor on a read-only grid, nor of a check box cell) whose text the typed text
 // replaces; while a text or number edit (or an editable combo's text) is open, typed text replaces its
 // selected text at its caret and Backspace takes off the selection or the character before the caret.
-// On a combo box cell, F4 or Alt+Down begins its edit and opens (or closes) its list, Up and Down choose
-// the previous or next item while its edit is open, and typed text chooses the first item whose shown
+// On a combo box cell, F4 or Alt+Down begins its edit and opens (or closes) its list, which takes the keyboard
+// focus (Up/Down move through it, Enter chooses, Escape closes it, as a combo box does); with the list closed, Up
+// and Down choose the previous or next item while its edit is open, and typed text chooses the first item whose shown
 // text starts with the text typed into that edit (an editable combo's text takes it instead); each
 // change of choice comes after EditElementShowing and raises the element's SelectionChanged once.
 // F2 starts an edit that keeps the cell's text, Escape cancels the open
@@ -74,12 +75,15 @@ namespace GrapeCity.Windows.SpreadGrid
             return step == null ? null : new EditCommands.EditCommand(step);
         }
 
-        // Begins the combo cell's edit when none is open, then opens its list, or closes it when open.
+        // Begins the combo cell's edit when none is open, then opens its list, or closes it when open. An opened list
+        // takes the keyboard focus, so Up/Down move through it, Enter chooses and Escape closes it, as a combo box does.
         private void ToggleComboList()
         {
             BeginEdit();
             var comboBox = EditElement as ComboBox;
-            if (comboBox != null) { comboBox.IsDropDownOpen = !comboBox.IsDropDownOpen; }
+            if (comboBox == null) { return; }
+            if (!comboBox.IsDropDownOpen) { comboBox.Focus(); }
+            comboBox.IsDropDownOpen = !comboBox.IsDropDownOpen;
         }
 
         // Chooses the item that many places after (before, when negative) the chosen one, kept inside the list.
