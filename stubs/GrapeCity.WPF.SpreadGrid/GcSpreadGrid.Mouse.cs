@@ -2,7 +2,8 @@
 // the keyboard focus, makes the cell active and selects it, through ActiveCellPosition and Select as a key
 // move does (so its events follow); Shift widens the selection from the active cell to the cell clicked,
 // Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over, and a
-// click on the active editable combo box cell opens its list.
+// click on the active editable combo box cell opens its list; a click on a button cell runs its command with the
+// cell and its CustomCommandParameter.
 // A click on a row header selects the row, on a column header the column, on the corner every cell. The
 // screens' mouse handlers see the event after this (it is not marked handled); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
@@ -64,6 +65,9 @@ namespace GrapeCity.Windows.SpreadGrid
                     bool wasActive = ActiveRowIndex == cell.Row && ActiveColumnIndex == cell.Column;
                     MoveActive(cell, modifiers == ModifierKeys.Control ? SelectionType.Add : SelectionType.New);
                     if (ActiveRowIndex != cell.Row || ActiveColumnIndex != cell.Column) { return; }
+                    var button = ActiveCell.InheritedCellType as ButtonCellType;
+                    var parameter = new CellCommandParameter { Area = SpreadArea.Cells, CellPosition = ActiveCellPosition, CustomCommandParameter = button?.CustomCommandParameter };
+                    if (button?.Command != null && button.Command.CanExecute(parameter)) { button.Command.Execute(parameter); }
                     if (EditElement != null || !CanStartEdit()) { break; }
                     if (ActiveCell.InheritedCellType is CheckBoxCellType) { ToggleCheckBox(); }
                     else if (wasActive && ActiveCell.InheritedCellType is ComboBoxCellType) { ToggleComboList(); }
