@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's data fields (GrapeCity.WPF.SpreadGrid): where a column takes its
 // cell values from the row's data item. A value written is converted to the item's property type, as
-// a binding converts it; one that does not convert leaves the item as it is.
+// a binding converts it; one that does not convert leaves the item as it is. A value read that the binding's
+// converter throws on gives no value (null), as a binding falls back, so drawing the cell does not throw.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -44,8 +45,14 @@ namespace GrapeCity.Windows.SpreadGrid
             return Converted(property == null ? null : property.GetValue(owner, null));
         }
 
-        // As a binding does, a value read passes through the binding's converter, and a value written goes back through it.
-        private object Converted(object value) => Binding?.Converter == null ? value : Binding.Converter.Convert(value, typeof(object), Binding.ConverterParameter, CultureInfo.CurrentCulture);
+        // As a binding does, a value read passes through the binding's converter, and a value written goes back through it;
+        // a value the converter fails on (a cast of another type, DBNull) gives no value, as a binding falls back, and does not throw.
+        private object Converted(object value)
+        {
+            if (Binding?.Converter == null) { return value; }
+            try { return Binding.Converter.Convert(value, typeof(object), Binding.ConverterParameter, CultureInfo.CurrentCulture); }
+            catch (Exception e) when (!(e is OutOfMemoryException)) { return null; }
+        }
 
         public override void SetValue(object item, object value)
         {

@@ -3,9 +3,9 @@
 // move does (so its events follow); Shift widens the selection from the active cell to the cell clicked,
 // Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over, and a
 // click on the active editable combo box cell opens its list; a click on a button cell runs its command with the
-// cell and its CustomCommandParameter.
+// cell and its CustomCommandParameter, and the press is marked handled, as a button takes it.
 // A click on a row header selects the row, on a column header the column, on the corner every cell. The
-// screens' mouse handlers see the event after this (it is not marked handled); while the left button is
+// screens' mouse handlers see the event after this (it is not marked handled but on a button cell); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
 // is. A double-click raises MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins
 // the edit of the editable cell clicked. Dragging the right edge of a column header (a 4-pixel grip)
@@ -47,7 +47,11 @@ namespace GrapeCity.Windows.SpreadGrid
                 CaptureMouse();
                 return;
             }
+            // A press on a button cell with a command is the button's, as a button takes it: the screens' handlers of the
+            // press do not see it (the building list's up and down buttons move the selection without opening the building).
+            bool button = hit.Area == SpreadArea.Cells && (Cells[hit.RowIndex, hit.ColumnIndex].InheritedCellType as ButtonCellType)?.Command != null;
             Click(hit, Keyboard.Modifiers);
+            e.Handled = button;
         }
 
         private void Click(CellHitTestInfo hit, ModifierKeys modifiers)
