@@ -744,14 +744,17 @@ namespace K_ESCOMPASS_CLIENT.View
             // and can have only this one parent.
             AddItems(ribbon.QuickAccessToolbar, quickSave, quickUndo, quickRedo, quickUpperNode, quickLowerNode,
                 quickPrevNode, quickNextNode, quickKamokuSaimoku, quickBuzaiSentaku);
-            // Each placeholder shows and clicks the tool of the same job, which it names by the tool's Id.
-            foreach (var (quick, tool, id) in new (IgRibbon.QatPlaceholderTool, IgRibbon.ButtonTool, string)[] {
-                (quickSave, appSave, "save"), (quickUndo, commonUndo, "undo"), (quickRedo, commonRedo, "redo"),
-                (quickUpperNode, commonUpperNode, "upperNode"), (quickLowerNode, commonLowerNode, "lowerNode"),
-                (quickPrevNode, commonPrevNode, "prevNode"), (quickNextNode, commonNextNode, "nextNode"),
-                (quickKamokuSaimoku, commonKamokuSentaku, "kamokuSaimoku"), (quickBuzaiSentaku, commonBuzaiSentaku, "buzaiSentaku") })
+            // Each placeholder shows and clicks the tool of the same job, which it names by the tool's Id; the tool's
+            // caption is the text setWindowText puts in MitViewModel (the window's DataContext) for that job.
+            foreach (var (quick, tool, id, caption) in new (IgRibbon.QatPlaceholderTool, IgRibbon.ButtonTool, string, string)[] {
+                (quickSave, appSave, "save", "BtnSave"), (quickUndo, commonUndo, "undo", "BtnUndo"), (quickRedo, commonRedo, "redo", "BtnRedo"),
+                (quickUpperNode, commonUpperNode, "upperNode", "BtnJoiKaiso"), (quickLowerNode, commonLowerNode, "lowerNode", "BtnKaiKaiso"),
+                (quickPrevNode, commonPrevNode, "prevNode", "BtnPrevKaiso"), (quickNextNode, commonNextNode, "nextNode", "BtnNextKaiso"),
+                (quickKamokuSaimoku, commonKamokuSentaku, "kamokuSaimoku", "BtnKamokuSentaku"),
+                (quickBuzaiSentaku, commonBuzaiSentaku, "buzaiSentaku", "BtnBuzaiSentaku") })
             {
                 tool.Id = quick.TargetId = id;
+                tool.SetBinding(IgRibbon.ButtonTool.CaptionProperty, new Binding(caption));
             }
 
             // veSeparator sits before veanken, so the menu shows a divider ahead of the last group

@@ -322,8 +322,8 @@ namespace Infragistics.Windows.DockManager
 
         public ObservableCollection<SplitPane> Panes => panes.Collection;
 
-        /// <summary>The document pane in this host that was activated last.</summary>
-        public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this);
+        /// <summary>The document pane in this host that was activated last; while none has been, the one on screen.</summary>
+        public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this) ?? ContentPane.Below(this).FirstOrDefault(p => p.IsVisible);
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
         protected override int VisualChildrenCount => 1;

@@ -1,7 +1,7 @@
 // Stand-in for the Infragistics ribbon tools: plain WPF buttons, toggle buttons, radio buttons,
 // labels, separators and caption presenters (a text block) with the caption and id the client sets. A button or toggle button tool shows its
 // caption (unless the program gives it other content) and takes no keyboard focus; a quick access placeholder is a button showing the
-// caption of the ribbon's tool with its TargetId (its Id, or its name when it has no Id) and clicks that tool.
+// caption of the ribbon's tool with its TargetId (its Id, or its name when it has no Id), also when it changes, and clicks that tool.
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -73,10 +73,11 @@ namespace Infragistics.Windows.Ribbon
         public QatPlaceholderTool()
         {
             Focusable = false;
+            // Shows the tool's caption as it is now and after (a window sets its captions as it loads).
             Loaded += (s, e) =>
             {
-                if (Content == null)
-                    Content = (Target() as ButtonTool)?.Caption ?? (Target() as ToggleButtonTool)?.Caption;
+                if (Content == null && Target() is FrameworkElement tool)
+                    SetBinding(ContentProperty, new Binding("Caption") { Source = tool });
             };
         }
 
