@@ -2,8 +2,8 @@
 // file calls. Showing a cell, row or column moves the grid's view (see GcSpreadGrid.Viewport.cs); a hit
 // test and a cell's display bounds are worked out from the header sizes, column widths, row heights and
 // the view, in the grid's own units. Editing opens an edit element of the cell's kind, as the grid does,
-// and shows it over the cell; the keyboard focus stays on the grid, which takes the typed text (see
-// GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
+// and shows it over the cell; the keyboard focus stays on the grid, which takes the typed text (an opened
+// combo list takes the focus instead, see GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
 // which ends, raising RowEditEnded, when the active cell leaves the row or CommitRowEdit is called.
 using System;
 using System.Linq;

@@ -133,8 +133,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     SHUCHO = excelCreator.Pos(8, i).Str,
                     ISHIKI_MEISHO_CD = excelCreator.Pos(9, i).Str,
                     ISHIKI_TEKIYO_CD = excelCreator.Pos(10, i).Str,
-                    MOTO_ISHIKI_KAKE_RT = excelCreator.Pos(11, i).Str,
-                    TEI_ISHIKI_KAKE_RT = excelCreator.Pos(12, i).Str,
+                    MOTO_ISHIKI_KAKE_RT = decimal.TryParse(excelCreator.Pos(11, i).Str, out decimal moto) ? moto : (decimal?)null,
+                    TEI_ISHIKI_KAKE_RT = decimal.TryParse(excelCreator.Pos(12, i).Str, out decimal tei) ? tei : (decimal?)null,
                 };
                 if (string.IsNullOrEmpty(mstData.MEISHO_CD) || string.IsNullOrEmpty(mstData.TEKIYO_CD) || string.IsNullOrEmpty(mstData.ISHIKI_MEISHO_CD) || string.IsNullOrEmpty(mstData.ISHIKI_TEKIYO_CD))
                 {

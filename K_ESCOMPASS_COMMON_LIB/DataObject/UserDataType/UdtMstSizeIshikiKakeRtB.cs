@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// MOTO一式KAKERT
         /// </summary>
         [DataMember]
-        public string MOTO_ISHIKI_KAKE_RT { get { return this._moto_ishiki_kake_rt; } set { if (value != this._moto_ishiki_kake_rt) { this._moto_ishiki_kake_rt = value; this.OnPropertyChanged(nameof(MOTO_ISHIKI_KAKE_RT)); } } } private string _moto_ishiki_kake_rt;
+        public decimal? MOTO_ISHIKI_KAKE_RT { get { return this._moto_ishiki_kake_rt; } set { if (value != this._moto_ishiki_kake_rt) { this._moto_ishiki_kake_rt = value; this.OnPropertyChanged(nameof(MOTO_ISHIKI_KAKE_RT)); } } } private decimal? _moto_ishiki_kake_rt;
 
         /// <summary>
         /// SHUCHO
@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEI一式KAKERT
         /// </summary>
         [DataMember]
-        public string TEI_ISHIKI_KAKE_RT { get { return this._tei_ishiki_kake_rt; } set { if (value != this._tei_ishiki_kake_rt) { this._tei_ishiki_kake_rt = value; this.OnPropertyChanged(nameof(TEI_ISHIKI_KAKE_RT)); } } } private string _tei_ishiki_kake_rt;
+        public decimal? TEI_ISHIKI_KAKE_RT { get { return this._tei_ishiki_kake_rt; } set { if (value != this._tei_ishiki_kake_rt) { this._tei_ishiki_kake_rt = value; this.OnPropertyChanged(nameof(TEI_ISHIKI_KAKE_RT)); } } } private decimal? _tei_ishiki_kake_rt;
 
         /// <summary>
         /// 摘要コード
