@@ -664,6 +664,7 @@ namespace K_ESCOMPASS_CLIENT.View
             Content = ribbonHost;
 
             AttachToolEvents();
+            AttachToolCaptions();
         }
 
         /// <summary>
@@ -1112,6 +1113,179 @@ namespace K_ESCOMPASS_CLIENT.View
             // Only the base pane's Closing is hooked here. Panes created later need their own
             // subscription.
             baseBukenPane.Closing += ContentPane_Closing;
+        }
+
+        /// <summary>
+        /// リボンの表示文字: each tool's and group's caption is the MitViewModel text that setWindowText (and the
+        /// code switching a toggle's text) fills for it, read through the window's DataContext as the nine tools
+        /// of the quick access toolbar do (InitializeRibbon). The tabs get their headers from setWindowText itself.
+        /// </summary>
+        private void AttachToolCaptions()
+        {
+            foreach (var (element, caption) in new (FrameworkElement, string)[] {
+                // アプリケーションメニュー
+                (appNameSave, "BtnNameSave"), (panelOpen, "BtnPanelOpen"), (samePanelOpen, "BtnSamePanelOpen"),
+                (appHyoshiKagami, "BtnHyoshiKagami"), (appPrintMitsumori, "BtnPrintMitsumori"), (appPrintExcel, "BtnPrintExcel"),
+                (appSokatsuHyo, "BtnSokatsuKgUchiwake"), (appCodeShukeiBukenSakusei, "BtnCodeShukeiBukenSakusei"),
+                (appOutputCompass, "BtnDataExportCompass"), (appOutputBcs, "BtnDataExportBcs"), (appOutputRncp, "BtnDataExportRncp"),
+                (appOutputExcel, "BtnDataExportExcel"), (appOutputCompassCsv, "BtnDataExportCompassCsv"),
+                (appExcelOutputTeisyutsu, "BtnOutputGyoushabetsuExcelTeishutsu"), (appExcelOutputShanai, "BtnOutputGyoushabetsuExcelShanai"),
+                (appReuptakeExcelOutput, "BtnExcelReuptakeOutPut"), (appReuptakeExcelInput, "BtnExcelReuptakeInPut"),
+                (veanken, "BtnVESearch"), (appOutputGACCI, "BtnDataExportGACCI"), (appClose, "BtnClose"),
+                // お気に入り・ファイル
+                (escOkiniiriGroup, "TxtOkiniiriSetting"), (comOkiniiriGroup, "TxtOkiniiriSetting"), (escOkiniiriSetting, "BtnOkiniiriSetting"),
+                (comOkiniiriSetting, "BtnOkiniiriSetting"), (escAttachFileGroup, "TxtAttachFile"), (comAttachFileGroup, "TxtAttachFile"),
+                (escUpload, "BtnUpload"), (comUpload, "BtnUpload"), (escFileTable, "BtnFileTable"), (comFileTable, "BtnFileTable"),
+                (comSokatsuGroup, "TxtSokatsuHyo"), (comSokatsuHyo, "BtnSokatsuKgUchiwake"),
+                // 編集
+                (escEditGroup, "TxtEdit"), (comEditGroup, "TxtEdit"), (escUndo, "BtnUndo"), (comUndo, "BtnUndo"), (escRedo, "BtnRedo"),
+                (comRedo, "BtnRedo"), (escCut, "BtnCut"), (comCut, "BtnCut"), (escCopy, "BtnCopy"), (comCopy, "BtnCopy"),
+                (escPasteSplit, "BtnPasteOrInsRow"), (comPasteSplit, "BtnPasteOrInsRow"), (escPaste, "BtnPaste"), (comPaste, "BtnPaste"),
+                (escPasteKaisu, "BtnPasteKaisu"), (comPasteKaisu, "BtnPasteKaisu"), (escPasteMinus, "BtnPasteMinus"), (comPasteMinus, "BtnPasteMinus"),
+                (escPastePrv, "BtnPastePrv"), (comPastePrv, "BtnPastePrv"), (comClear, "BtnClear"), (escRowGroup, "TxtRow"), (comRowGroup, "TxtRow"),
+                (escAddRowMenu, "BtnAddRow"), (comAddRowMenu, "BtnAddRow"), (escAddRow, "BtnAddRow"), (comAddRow, "BtnAddRow"),
+                (escAddRowKei, "BtnAddRowKei"), (comAddRowKei, "BtnAddRowKei"), (escAddRowComment, "BtnAddRowComment"),
+                (comAddRowComment, "BtnAddRowComment"), (escDelRowMenu, "BtnDelRow"), (comDelRowMenu, "BtnDelRow"),
+                (escDelRowChild, "BtnDelRowChild"), (comDelRowChild, "BtnDelRowChild"), (escDelRowCurrent, "BtnDelRowCurrent"),
+                (comDelRowCurrent, "BtnDelRowCurrent"), (escDelRow, "BtnDelRow"), (comDelRow, "BtnDelRow"), (escTekiyoGroup, "TxtTekiyo"),
+                (comTekiyoGroup, "TxtTekiyo"), (escAddTekiyo, "BtnAddTekiyo"), (comAddTekiyo, "BtnAddTekiyo"), (escDelTekiyo, "BtnDelTekiyo"),
+                (comDelTekiyo, "BtnDelTekiyo"), (escSearchReplaceGroup, "TxtSearchReplace"), (comSearchReplaceGroup, "TxtSearchReplace"),
+                (escSearchReplace, "BtnSearchReplace"), (comSearchReplace, "BtnSearchReplace"), (escSettingGroup, "TxtSetting"),
+                (escDetailSetting, "BtnDetailSetting"), (escKakoHachuKyochoGroup, "TxtKakoHachuKyocho"), (escHanyoKensaku, "Btnhanyokensaku"),
+                (escKyocho, "BtnKyocho"), (comHyoshiGroup, "TxtHyoshi"), (comCreateHyoshi, "BtnCreateHyoshi"), (comBukenCompareGroup, "TxtHikaku"),
+                (comBukenCompare, "BtnBukenCompare"), (comUchiwakeKigoGroup, "TxtUchiKigo"), (comUchiwakeKigo, "BtnUchiwakeKigo"),
+                // 表示
+                (escSortFilterGroup, "TxtSortFilter"), (comSortFilterGroup, "TxtSortFilter"), (escFilterOnOff, "BtnFilterOnOff"),
+                (comFilterOnOff, "BtnFilterOnOff"), (escSortOnOff, "BtnSortOnOff"), (comSortOnOff, "BtnSortOnOff"),
+                (escColumnInfoGroup, "TxtColumnInfo"), (comColumnInfoGroup, "TxtColumnInfo"), (escRegistViewColumnPattern, "BtnRegistViewColumnPattern"),
+                (comRegistViewColumnPattern, "BtnRegistViewColumnPattern"), (escSpreadDefaultWidth, "BtnSpreadDefaultWidth"),
+                (comSpreadDefaultWidth, "BtnSpreadDefaultWidth"), (escTreeGroup, "TxtTree"), (comTreeGroup, "TxtTree"), (escTreeFloat, "BtnTreeFloat"),
+                (comTreeFloat, "BtnTreeFloat"), (escTreeTomei, "BtnTreeTomei"), (comTreeTomei, "BtnTreeTomei"), (escViewTypeGroup, "TxtViewType"),
+                (comViewTypeGroup, "TxtViewType"), (escViewTypeMenu, "BtnViewType"), (comViewTypeMenu, "BtnViewType"),
+                (comViewByTwoRecord, "BtnViewByTwoRecord"), (comViewByTwoRecordWork, "BtnViewByTwoRecordWork"), (comGyoushabetsu, "BtnGyoushabetsu"),
+                (comNotInputSetting, "BtnNotInputSetting"), (escAutoAdjust, "BtnAutoAdjust"), (comAutoAdjust, "BtnAutoAdjust"),
+                (escGaibuTorikomiEditGroup, "TxtGaibuLock"), (escGaibuTorikomiEdit, "BtnGaibuLock"), (comCursorGroup, "TxtCursor"),
+                (comMoveCursor, "BtnMoveCursor"), (comMoveHorizontal, "BtnMoveHorizontal"), (comMoveVertical, "BtnMoveVertical"),
+                (comMoveSuryoTanka, "BtnMoveSuryoTanka"), (comMoveTanka, "BtnMoveTanka"), (comMoveUninputtedTanka, "BtnMoveUninputtedTanka"),
+                (comMoveUpperSuryoTanka, "BtnMoveUpperSuryoTanka"), (comMoveUnderSuryoTanka, "BtnMoveUnderSuryoTanka"),
+                (comMoveUpperAll, "BtnMoveUpperAll"), (escViewWindowGroup, "TxtWindow"), (comViewWindowGroup, "TxtWindow"),
+                (escMoveVerticalOnOff, "BtnMoveVerticalOnOff"), (escFixWindowFrmOnOff, "BtnFixWindowFrmOnOff"),
+                (comFixWindowFrmOnOff, "BtnFixWindowFrmOnOff"), (escWindowNewOpen, "BtnWindowNewOpen"), (comWindowNewOpen, "BtnWindowNewOpen"),
+                (escSayuAlignment, "BtnSayuAlignment"), (comSayuAlignment, "BtnSayuAlignment"), (escJogeAlignment, "BtnJogeAlignment"),
+                (comJogeAlignment, "BtnJogeAlignment"), (comTaihiScrollOnOff, "BtnTaihiScrollOnOff"), (henshumode_group, "TxtHenshuOnOff"),
+                (henshumode, "BtnHenshuOnOff"), (comKyouryokuGyoushaOnOff, "BtnKyouryokuGyoushaOnOff"), (mCallBukenHikakuDataGroup, "TxtBh"),
+                (mCallBukenHikakuData, "BtnShowBh"),
+                // 一括・一式物
+                (escIkatsuGroup, "TxtIkatsu"), (escIkatsuClear, "BtnIkatsuClear"), (escDelSuryoZero, "BtnDelSuryoZero"),
+                (escIkatsuSort, "BtnIkatsuSort"), (escUchiwakeKigoMenu, "BtnUchiwakeKigoMenu"), (escKigoUpper, "BtnKigoUpper"),
+                (escKigoLower, "BtnKigoLower"), (escKigoRomeNum, "BtnKigoRomeNum"), (escKigoFullNum, "BtnKigoFullNum"),
+                (escKigoHalfNum, "BtnKigoHalfNum"), (escKigoAiu, "BtnKigoAiu"), (escKigoIroha, "BtnKigoIroha"), (escSaiShukei, "BtnSaiShukei"),
+                (escChangeShosuIkatsu, "BtnChangeShosuIkatsu"), (escReturnKakeritsu, "BtnReturnKakeritsu"),
+                (escSLMitsumoriWarihuri, "BtnSLMitsumoriWarimodoshi"), (escIkatsuNebiki, "BtnIkatsuNebiki"), (escArariShisan, "BtnArariShisan"),
+                (escTakeDataGroup, "TxtTakeData"), (escTakeDataChange, "BtnTakeDataChange"), (escDelTakeComment, "BtnDelTakeComment"),
+                (escClearTakeNormal, "BtnClearTakeNormal"), (escClearTakeErr, "BtnClearTakeErr"), (escIshikimonoGroup, "TxtIshikimono"),
+                (escCreateIshikimonoexe, "BtnCreateIshikimonoexe"), (escCreateIshikimono, "BtnCreateIshikimono"), (escAutoCalcGroup, "TxtAutoCalc"),
+                (escAutoCalcOnOff, "BtnAutoCalcOnOff"),
+                // 属性
+                (comAttributeGroup, "TxtAttribute"), (comAttribute, "BtnAttribute"), (comRowAttributeGroup, "TxtRowAttribute"),
+                (comRowMeisai, "BtnRowMeisai"), (comRowCommentC, "BtnRowCommentC"), (comRowCommentP, "BtnRowCommentP"),
+                (comRowShoshoKei, "BtnRowShoshoKei"), (comRowShoKei, "BtnRowShoKei"), (comRowKei, "BtnRowKei"), (comRowChuKei, "BtnRowChuKei"),
+                (comRowDaiKei, "BtnRowDaiKei"), (comRowGoKei, "BtnRowGoKei"), (comRowKaiKei, "BtnRowKaiKei"), (comRowSoKei, "BtnRowSoKei"),
+                (comRowDaiDaiKei5, "BtnRowDaiDaiKei5"), (comRowDaiDaiKei6, "BtnRowDaiDaiKei6"), (comRowDaiDaiKei7, "BtnRowDaiDaiKei7"),
+                (comRowDaiDaiKei8, "BtnRowDaiDaiKei8"), (comRowDaiDaiKei9, "BtnRowDaiDaiKei9"), (comRowSankoKei, "BtnRowSankoKei"),
+                (comRowStateGroup, "TxtState"), (comConsumptionTax, "BtnConsumptionTax"), (comRowRelationOff, "BtnRowRelationOff"),
+                (comRowKaiPage, "BtnRowKaiPage"), (comNoNumber, "BtnNoNumber"),
+                // 明細
+                (comFormulaGroup, "TxtFormula"), (comClearFormula, "BtnClearFormula"), (comCheckGroup, "TxtCheck"), (comCheckTanka, "BtnCheckTanka"),
+                (comCheckSuryo, "BtnCheckSuryo"), (comUpdateGroup, "TxtUpdate"), (comWarikake, "BtnWarikake"), (comSimulationMenu, "BtnSimulation"),
+                (comSimulationTanka, "BtnSimulationTanka"), (comSimulationSuryo, "BtnSimulationSuryo"), (comSimulationSogaku, "BtnSimulationSogaku"),
+                (comSimulationGroup, "BtnSimulationGroup"), (comShukeiGroupRef, "BtnShukeiGroupRef"), (comSaiShukei, "BtnSaiShukei"),
+                (comCopyMototei, "BtnCopyMototei"), (comCopyMototei_Zennomex_CS, "BtnCopyMototei_Zennomex_CS"),
+                (comCopyMototei_FromKakutei, "BtnCopyMototei_FromKakutei"), (comCopyMototei_FromSagyo1, "BtnCopyMototei_FromSagyo1"),
+                (comCopyMototei_ToSagyo2, "BtnCopyMototei_ToSagyo2"), (comCopyMototei_SpcToSpc, "BtnCopyMototei_SpcToSpc"),
+                (comCopyTaniBikou, "BtnCopyTaniBikou"), (comReturnKakeritsu, "BtnReturnKakeritsu"), (comClearMototei, "BtnClearMototei"),
+                (comAutoSetTankaMaster, "BtnAutoSetTankaMaster"), (comConvMinus, "BtnConvMinus"), (comRemoveComma, "BtnRemoveComma"),
+                (comMeisaiTotal, "BtnMeisaiTotal"), (comChangeShosuIkatsu, "BtnChangeShosuIkatsu"), (comDeleteGroup, "TxtDelete"),
+                (comDelSuryoZero, "BtnDelSuryoZero"), (comDelCommentPAll, "BtnDelCommentPAll"), (comDelShosuZero, "BtnDelShosuZero"),
+                (comConvertGroup, "TxtConvert"), (comConvMeishoKikaku, "BtnConvMeishoKikaku"), (comConvStringTo32, "BtnConvStringTo32"),
+                (comConvStringTo20, "BtnConvStringTo20"), (comCutSpace, "BtnCutSpace"), (comGenkaisoCal, "BtnGenkaisoNebikiIkatsuKeisan"),
+                (comTankaSetDispGroup, "TxtTankaSetDisp"), (comTankaSetDisp, "BtnTankaSetDisp"), (comzeroCheck, "BtnZeroCheck"),
+                // オプション
+                (escMasterEntryGroup, "TxtMasterEntry"), (comMasterEntryGroup, "TxtMasterEntry"), (escEntryTaniHenkanMaster, "BtnEntryTaniHenkanMaster"),
+                (comEntryTaniHenkanMaster, "BtnEntryTaniHenkanMaster"), (escBukenSetei, "BtnBukenSetei"), (comBukenSetei, "BtnBukenSetei"),
+                (escHyoshiKagami, "BtnHyoshiKagami"), (comHyoshiKagami, "BtnHyoshiKagami"), (escMstBango, "BtnMstBango"), (comMstBango, "BtnMstBango"),
+                (escMstTani, "BtnMstTani"), (comMstTani, "BtnMstTani"), (escMstHasu, "BtnMstHasu"), (comMstHasu, "BtnMstHasu"),
+                (escEntryGakushuMaster, "BtnEntryGakushuMaster"), (comEntryGakushuMaster, "BtnEntryGakushuMaster"),
+                (escCharacterRecognitionReapplication, "BtnCharacterRecognitionReapplication"), (comMstKyouryokuGyousha, "BtnMstKyouryokuGyousha"),
+                (escLengthSettingGroup, "TxtLengthSetting"), (comLengthSettingGroup, "TxtLengthSetting"), (escMeihoLength, "BtnMeishoLength"),
+                (comMeihoLength, "BtnMeishoLength"), (escTekiyoLength, "BtnTekiyoLength"), (comTekiyoLength, "BtnTekiyoLength"),
+                (escDispOnOffGroup, "TxtSeteiOnOff"), (comDispOnOffGroup, "TxtSeteiOnOff"), (escKaiPageLine, "BtnKaiPageLine"),
+                (comKaiPageLine, "BtnKaiPageLine"), (comHasuChoseiDisplay, "BtnHasuChoseiDisplay"), (comTaniRendo, "BtnTaniRendo"),
+                (comBikoRendo, "BtnBikoRendo"), (grpHoteifukuri, "TxtHoteiFukuri"), (comHoteifukuri, "BtnHoteiFukuri"), (kakuninGroup, "TxtKakunin"),
+                (loginInf, "BtnLoginInf"),
+                // 参照
+                (escSentakuGroup, "TxtSentaku"), (comSentakuGroup, "TxtSentaku"), (escKamokuSentaku, "BtnKamokuSentaku"),
+                (comKamokuSentaku, "BtnKamokuSentaku"), (escMasterReference, "BtnMasterReference"), (comMasterReference, "BtnMasterReference"),
+                (escZairyoMaster, "BtnMasterZairyo"), (comZairyoMaster, "BtnMasterZairyo"), (escKikakuMaster, "BtnMasterKikaku"),
+                (comKikakuMaster, "BtnMasterKikaku"), (comBuiMaster, "BtnMasterBui"), (comBubunMaster, "BtnMasterBubun"), (comTypeMaster, "BtnMasterType"),
+                (comHeyaMaster, "BtnMasterHeya"), (comTankaMaster, "BtnMasterTanka"), (comGaibuTankaMaster, "BtnMasterGaibuTanka"),
+                (comRegistTankaMaster, "BtnRegistTankaMaster"), (escBuzaiSentaku, "BtnBuzaiSentaku"), (escSimulationGroup, "TxtSimulation"),
+                (escSimulationScreen, "BtnSimulationScreen"), (escKyoryokugaishaHikakuGroup, "TxtKyoryokugaishaHikaku"),
+                (escKyoryokugaishaHikakuScreen, "BtnKyoryokugaishaHikakuScreen"),
+                (escKyoryokugaishaHikakuScreen_denki, "BtnKyoryokugaishaHikakuScreen_denki"),
+                (escKyoryokugaishaHikakuScreen_eisei, "BtnKyoryokugaishaHikakuScreen_eisei"),
+                (escKyoryokugaishaHikakuScreen_kucho, "BtnKyoryokugaishaHikakuScreen_kucho"), (escBukenReferenceGroup, "TxtBuken"),
+                (escSameBukenReference, "BtnSameBukenReference"), (escOtherBukenReference, "BtnOtherBukenReference"),
+                // 部材更新・ヘルプ
+                (escBuzaiUpdateGroup, "TxtBuzaiUpdate"), (escBuzaiInsertOnOff, "BtnBuzaiInsertOnOff"), (escBuzaiUpdate1, "BtnBuzaiUpdate1"),
+                (escBuzaiUpdate2, "BtnBuzaiUpdate2"), (escBuzaiUpdate3, "BtnBuzaiUpdate3"), (escBuzaiUpdate4, "BtnBuzaiUpdate4"),
+                (escBuzaiUpdate5, "BtnBuzaiUpdate5"), (escHaijo, "BtnHaijo"), (escKoumokuSeteiGroup, "TxtKoumokuSetei"),
+                (escKoumokuSeteiMenu, "BtnKoumokuSeteiMenu"), (escDataMitsumoriHide, "BtnMitsumoriHide"), (escMeisaiIchiranGroup, "TxtMeisaiIchiranHyoji"),
+                (escMeisaiIchiranHyoji, "BtnMeisaiIchiranHyoji"), (escNarabeKae, "BtnNarabeKae"), (escNarabeKaeSettei, "BtnNarabeKaeSettei"),
+                (escMeisaiUndoRedoGroup, "TxtMeisaiOptionGroup"), (escMeisaiUndoRedoEnable, "BtnMeisaiUndoRedoEnable"),
+                (escDataCheckGroup, "TxtDataCheck"), (escDataCheck, "BtnDataCheck"), (escHelpGroup, "TxtHelp"), (comHelpGroup, "TxtHelp"),
+                (escKeySosa, "BtnKeySosa"), (comKeySosa, "BtnKeySosa"), (faq, "BtnFaq"),
+                // 下見積
+                (comShitamitusmoriGroup, "TxtShitamitusmori"), (comGyoshaMitsuHikaku, "BtnGyoshaMitsuHikaku"), (comMitsumoriReturn, "BtnMitsumoriReturn"),
+                (comMitsuIraiOutput, "BtnMitsuIraiOutput"), (comKakeritsuHenshu, "BtnKakeritsuHenshu"), (comGyoshaGroup, "TxtGyosha"),
+                (comTakeInMitsuFile, "BtnTakeInMitsuFile"), (comGyoshaSave, "BtnGyoshaSave"), (comRateChange, "BtnRateChange"),
+                (comTankaSaiyo, "BtnTankaSaiyo"), (comSaiyoDel, "BtnSaiyoDel"), (comGyoshaClear, "BtnGyoshaClear"),
+                (comMitsuHikakuExcel, "BtnMitsuHikakuExcel"), (comGyoshaTaisho, "BtnGyoshaTaisho"), (comGyoshaSearch, "BtnGyoshaSearch"),
+                (comSateiHikaku, "BtnSateiHikaku"), (comShitamitusmoriDispGroup, "TxtShitamitusmoriDisp"),
+                (comSpreadDefaultWidthShitamitsumori, "BtnSpreadDefaultWidthShitamitsumori"), (comShitamitusmoriHasuChoseiDisplay, "BtnHasuChoseiDisplay"),
+                // 科目別: the same jobs as on the other tabs
+                (comKamokuChangeGroup, "TxtKamokubetsu"), (comKamokubetsu, "BtnKamokubetsu"), (comKamokuEditGroup, "TxtEdit"),
+                (comKamokuUndo, "BtnUndo"), (comKamokuRedo, "BtnRedo"), (comKamokuCut, "BtnCut"), (comKamokuCopy, "BtnCopy"),
+                (comKamokuPaste, "BtnPaste"), (comKamokuCheckTanka, "BtnCheckTanka"), (comKamokuCheckSuryo, "BtnCheckSuryo"),
+                (comKamokuCursorGroup, "TxtCursor"), (comKamokuMoveCursor, "BtnMoveCursor"), (comKamokuMoveHorizontal, "BtnMoveHorizontal"),
+                (comKamokuMoveVertical, "BtnMoveVertical"), (comKamokuMoveSuryoTanka, "BtnMoveSuryoTanka"), (comKamokuMoveTanka, "BtnMoveTanka"),
+                (comKamokuMoveUninputtedTanka, "BtnMoveUninputtedTanka"), (comKamokuViewGroup, "TxtWindow"),
+                (comKamokuFixWindowFrmOnOff, "BtnFixWindowFrmOnOff"), (comKamokuWindowNewOpen, "BtnWindowNewOpen"),
+                (comKamokuSayuAlignment, "BtnSayuAlignment"), (comKamokuJogeAlignment, "BtnJogeAlignment"), (comKamokuUpdateGroup, "TxtUpdate"),
+                (comKamokuWarikake, "BtnWarikake"), (comKamokuFusenGroup, "TxtFusenColor"), (comKamokuSimuGroup, "TxtSimulation"),
+                (comKamokuSimulationMenu, "BtnSimulation"), (comKamokuSimulationTanka, "BtnSimulationTanka"),
+                (comKamokuSimulationSogaku, "BtnSimulationSogaku"), (comKamokubetsuShitamitsumoriGroup, "TxtShitamitusmori"),
+                (comKamokubetsuGyoshaMitsuHikaku, "BtnGyoshaMitsuHikaku"), (comKamokubetsuMitsuIraiOutput, "BtnMitsuIraiOutput"),
+                // シミュレーション・単価自動更新
+                (comSimMitsumoriReturn, "BtnMitsumoriReturn"), (comSimEditGroup, "TxtEdit"), (comSimCut, "BtnCut"), (comSimCopy, "BtnCopy"),
+                (comSimPasteSplit, "BtnPaste"), (comSimClear, "BtnClear"), (comSimDelete, "BtnDelete"), (comSimRowGroup, "TxtRow"),
+                (comSimCheck, "BtnCheck"), (comSimUnCheck, "BtnUnCheck"), (comSimSelectAll, "BtnSelectAll"), (comSimClearAll, "BtnClearAll"),
+                (comSimTnKoteiGroupIpan, "TxtTankaKotei"), (comSimCheckTnKoteiIpan, "BtnCheck"), (comSimUnCheckTnKoteiIpan, "BtnUnCheck"),
+                (comSimSelectAllTnKoteiIpan, "BtnSelectAll"), (comSimClearAllTnKoteiIpan, "BtnClearAll"), (comSimExeGroup, "TxtExecute"),
+                (comSimJoken, "BtnJoken"), (comSimExecuste, "BtnExecute"), (comSimTnKoteiGroup_Hide, "TxtTankaKotei"),
+                (comSimTnKoteiGroup, "TxtTankaKotei"), (comSimCheckTnKotei, "BtnCheck"), (comSimUnCheckTnKotei, "BtnUnCheck"),
+                (comSimSelectAllTnKotei, "BtnSelectAll"), (comSimClearAllTnKotei, "BtnClearAll"), (comUpdTnJidoEditGroup, "TxtEdit"),
+                (comUpdTnJidoCut, "BtnCut"), (comUpdTnJidoCopy, "BtnCopy"), (comUpdTnJidoPasteSplit, "BtnPaste"), (comUpdTnJidoClear, "BtnClear"),
+                (comUpdTnJidoRowGroup, "TxtRow"), (comUpdTnJidoCheck, "BtnCheck"), (comUpdTnJidoUnCheck, "BtnUnCheck"),
+                (comUpdTnJidoAllCheck, "BtnSelectAll"), (comUpdTnJidoAllUnCheck, "BtnClearAll"), (comUpdTnJidoExeGroup, "TxtExecute"),
+                (comUpdTnJidoJoken, "BtnJoken"), (comUpdTnJidoExecute, "BtnExecute"), (comOneClickLCAGroup, "TxtOneClickLCA"),
+                (comOneClickLCA, "BtnOneClickLCA") })
+            {
+                element.SetBinding(element is IgRibbon.ButtonTool ? IgRibbon.ButtonTool.CaptionProperty
+                    : element is IgRibbon.ToggleButtonTool ? IgRibbon.ToggleButtonTool.CaptionProperty
+                    : element is IgRibbon.MenuToolBase ? IgRibbon.MenuToolBase.CaptionProperty : IgRibbon.RibbonGroup.CaptionProperty,
+                    new Binding(caption));
+            }
         }
 
         /// <summary>
