@@ -1279,11 +1279,23 @@ namespace K_ESCOMPASS_CLIENT.View
                 (comUpdTnJidoRowGroup, "TxtRow"), (comUpdTnJidoCheck, "BtnCheck"), (comUpdTnJidoUnCheck, "BtnUnCheck"),
                 (comUpdTnJidoAllCheck, "BtnSelectAll"), (comUpdTnJidoAllUnCheck, "BtnClearAll"), (comUpdTnJidoExeGroup, "TxtExecute"),
                 (comUpdTnJidoJoken, "BtnJoken"), (comUpdTnJidoExecute, "BtnExecute"), (comOneClickLCAGroup, "TxtOneClickLCA"),
-                (comOneClickLCA, "BtnOneClickLCA") })
+                (comOneClickLCA, "BtnOneClickLCA"),
+                // 表示形式・桁数・上書きモード・付箋色
+                (escViewBySingle, "BtnViewBySingle"), (escViewByTekiyo, "BtnViewByTekiyo"), (escViewByMulti, "BtnViewByMulti"),
+                (comViewBySingle, "BtnViewBySingle"), (comViewByTekiyo, "BtnViewByTekiyo"), (comViewByMulti, "BtnViewByMulti"),
+                (escMeisho20, "TxtLength20"), (escMeisho32, "TxtLength32"), (escMeisho64, "TxtLength64"), (escTekiyo20, "TxtLength20"),
+                (escTekiyo32, "TxtLength32"), (escTekiyo64, "TxtLength64"), (comMeisho20, "TxtLength20"), (comMeisho32, "TxtLength32"),
+                (comMeisho64, "TxtLength64"), (comTekiyo20, "TxtLength20"), (comTekiyo28, "TxtLength28"), (comTekiyo32, "TxtLength32"),
+                (comTekiyo64, "TxtLength64"), (escUwagakiModeAuto, "BtnUpdateAuto"), (escUwagakiModeManual, "BtnUpdateManual"),
+                (escUwagakiModeHide, "BtnUpdateHide"), (escUwagakiModeOff, "BtnUpdateOff"), (escFusenColor1, "BtnFusen1"),
+                (escFusenColor2, "BtnFusen2"), (escFusenColor3, "BtnFusenMeisho"), (comFusenColor1, "BtnFusen1"), (comFusenColor2, "BtnFusen2"),
+                (comKamokuFusenColor1, "BtnFusen1"), (comKamokuFusenColor2, "BtnFusen2") })
             {
                 element.SetBinding(element is IgRibbon.ButtonTool ? IgRibbon.ButtonTool.CaptionProperty
                     : element is IgRibbon.ToggleButtonTool ? IgRibbon.ToggleButtonTool.CaptionProperty
-                    : element is IgRibbon.MenuToolBase ? IgRibbon.MenuToolBase.CaptionProperty : IgRibbon.RibbonGroup.CaptionProperty,
+                    : element is IgRibbon.MenuToolBase ? IgRibbon.MenuToolBase.CaptionProperty
+                    : element is IgRibbon.RadioButtonTool ? IgRibbon.RadioButtonTool.CaptionProperty
+                    : element is IgRibbon.LabelTool ? IgRibbon.LabelTool.CaptionProperty : IgRibbon.RibbonGroup.CaptionProperty,
                     new Binding(caption));
             }
         }

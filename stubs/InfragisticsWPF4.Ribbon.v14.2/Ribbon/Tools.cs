@@ -56,12 +56,32 @@ namespace Infragistics.Windows.Ribbon
         internal void PerformClick() => OnClick();
     }
 
+    /// <summary>Shows its Caption.</summary>
     public class RadioButtonTool : RadioButton
     {
+        public static readonly DependencyProperty CaptionProperty =
+            DependencyProperty.Register("Caption", typeof(string), typeof(RadioButtonTool));
+
+        public RadioButtonTool()
+        {
+            SetBinding(ContentProperty, new Binding("Caption") { RelativeSource = RelativeSource.Self });
+        }
+
+        public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
     }
 
+    /// <summary>Shows its Caption.</summary>
     public class LabelTool : Label
     {
+        public static readonly DependencyProperty CaptionProperty =
+            DependencyProperty.Register("Caption", typeof(string), typeof(LabelTool));
+
+        public LabelTool()
+        {
+            SetBinding(ContentProperty, new Binding("Caption") { RelativeSource = RelativeSource.Self });
+        }
+
+        public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
     }
 
     public class SeparatorTool : Separator
