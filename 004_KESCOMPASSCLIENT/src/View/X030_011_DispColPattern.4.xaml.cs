@@ -171,29 +171,31 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The active cell is moved as well as scrolled into view, so the user lands on the
                 // cell that failed the check.
                 kSpread.ActiveSheet.SetActiveCell(kSpread.ActiveSheet.ActiveCell.RowIndex, Convert.ToInt32(columnNo) - 1);
-                // On this path nothing is saved and the data source is left as it was.
+                // On this path nothing is saved and the grid is left as it was.
                 return false;
             }
 
             //　引渡し情報確保
             kSpread.SaveObjData();
             //　フォーカス移動
-            kSpread.ActiveSheet.ActiveCell = kSpread.ActiveSheet.Cells[0, 2];
+            // (a grid not yet built, or of fewer than three columns, has no cell [0, 2] to move to)
+            if (kSpread.ColumnCount > 2) { kSpread.ActiveSheet.ActiveCell = kSpread.ActiveSheet.Cells[0, 2]; }
             // The grid is identified by its Name, so any grid other than the breakdown grid,
             // including one with an empty or duplicate name, is rebuilt from the line-item list.
             if (kSpread.Name == uchiwakeSettingSpread.Name)
             {
                 this.setUchiwakeSelectedDetail();
-                // The data source is replaced only after SaveObjData, so grid edits are written
-                // back to the rows before the list is rebuilt from selectedDetail.
-                kSpread.DataSource = uchiwakeSelectedDetail;
+                // The grid is rebuilt only after SaveObjData, so grid edits are committed before
+                // the list is rebuilt from selectedDetail: one column per detail, its one row the
+                // check boxes (a bound list would make a row per detail instead).
+                await this.SetOperatingSpread(kSpread, uchiwakeSelectedDetail);
             }
             else
             {
                 this.setMeisaiSelectedDetail();
                 // The line-item list is rebuilt from the same shared selectedDetail as the
                 // breakdown list.
-                kSpread.DataSource = meisaiSelectedDetail;
+                await this.SetOperatingSpread(kSpread, meisaiSelectedDetail);
             }
             // True means the grid passed the check and now shows the rebuilt list.
             return true;
