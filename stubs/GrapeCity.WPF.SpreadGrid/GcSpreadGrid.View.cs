@@ -298,7 +298,7 @@ namespace GrapeCity.Windows.SpreadGrid
             if (cellType is CheckBoxCellType)
             {
                 var checkBox = (CheckBoxCellType)cellType;
-                return new CheckBoxEditElement { IsThreeState = checkBox.IsThreeState, IsChecked = value as bool? ?? (checkBox.IsThreeState ? (bool?)null : false) };
+                return new CheckBoxEditElement { Owner = new Presenters.CellPresenter { Cell = cell }, IsThreeState = checkBox.IsThreeState, IsChecked = value as bool? ?? (checkBox.IsThreeState ? (bool?)null : false) };
             }
             if (cellType is ComboBoxCellType)
             {

@@ -25,6 +25,13 @@ namespace GrapeCity.Windows.SpreadGrid
             _row = row;
         }
 
+        // The cells of one row in the given columns (a row header's columns).
+        internal CellCollection(Row row, ColumnCollection columns)
+        {
+            _row = row;
+            _columns = columns;
+        }
+
         private IEnumerable<Row> AreaRows
         {
             get { return _row != null ? new[] { _row } : (IEnumerable<Row>)_rows; }
@@ -32,7 +39,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private ColumnCollection AreaColumns
         {
-            get { return _row != null ? _row.Columns : _columns; }
+            get { return _columns ?? _row.Columns; }
         }
 
         public Cell this[int column]
@@ -205,6 +212,31 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>What the row header shows in rows whose header cell has no text of its own.</summary>
         public HeaderAutoText AutoText { get; set; }
+
+        /// <summary>The row header's rows, one per grid row: a row's Cells are its header cells, not the grid's.</summary>
+        public new IList<HeaderRow> Rows
+        {
+            get { return base.Rows.Select(row => new HeaderRow(row, Columns)).ToList(); }
+        }
+    }
+
+    /// <summary>A grid row as the row header shows it.</summary>
+    public class HeaderRow
+    {
+        private readonly Row _row;
+
+        internal HeaderRow(Row row, ColumnCollection columns)
+        {
+            _row = row;
+            Cells = new CellCollection(row, columns);
+        }
+
+        public int Index
+        {
+            get { return _row.Index; }
+        }
+
+        public CellCollection Cells { get; private set; }
     }
 }
 
