@@ -322,8 +322,25 @@ namespace Infragistics.Windows.DockManager
 
         public ObservableCollection<SplitPane> Panes => panes.Collection;
 
-        /// <summary>The document pane in this host that was activated last; while none has been, the one on screen.</summary>
-        public ContentPane ActiveDocument => ContentPane.LastActivatedBelow(this) ?? ContentPane.Below(this).FirstOrDefault(p => p.IsVisible);
+        /// <summary>The document pane of this host that was activated last; while none has been, the one on screen. A pane
+        /// inside a document's content (e.g. of a dock manager in it) is not one of this host's documents.</summary>
+        public ContentPane ActiveDocument
+        {
+            get
+            {
+                List<ContentPane> documents = ContentPane.Below(this).Where(p => Holder(p) == this).ToList();
+                return documents.Where(p => p.LastActivation > 0).OrderByDescending(p => p.LastActivation).FirstOrDefault()
+                    ?? documents.FirstOrDefault(p => p.IsVisible);
+            }
+        }
+
+        /// <summary>The nearest content pane or document host above the pane in the logical tree.</summary>
+        private static DependencyObject Holder(ContentPane pane)
+        {
+            DependencyObject d = LogicalTreeHelper.GetParent(pane);
+            while (d != null && !(d is ContentPane) && !(d is DocumentContentHost)) d = LogicalTreeHelper.GetParent(d);
+            return d;
+        }
 
         protected override IEnumerator LogicalChildren => panes.GetEnumerator();
         protected override int VisualChildrenCount => 1;
