@@ -1,9 +1,10 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): what it draws. The cells panel, the
 // content of the ManipulationContainer (so Ctrl+wheel zoom scales it), draws the column and row headers
-// (a header cell's text, else the column's Header and the row's number; a column header cell over the rows
-// and columns it spans, the spans of other cells are not drawn) and the cells in view: each
+// (a header cell's text, else the column's Header and the row's number, in the header cell's colours if set) and the cells in view, a cell or header
+// cell that spans rows or columns drawn over those of them shown: each
 // cell's background (its own, its row's, its column's or the alternating rows'), its text (a combo box
-// cell's item text, a number cell's value in its format, a check box cell as a box), grid lines, the
+// cell's item text, a number cell's value in its format, a display field set's with its sign's prefix and
+// suffix, a check box cell as a box), grid lines, the
 // selected cells shaded and the active cell framed. An open edit element is its child, laid over the
 // edited cell. It redraws when values, rows, the selection, the view or the column widths change, and
 // when a shown row's data item raises PropertyChanged.
@@ -86,14 +87,17 @@ namespace GrapeCity.Windows.SpreadGrid
             double dip = VisualTreeHelper.GetDpi(_cellsPanel).PixelsPerDip;
             foreach (INotifyPropertyChanged item in _drawnItems) { item.PropertyChanged -= OnDrawnItemChanged; }
             _drawnItems.Clear();
+            // A cell that spans rows or columns is drawn over the ones shown of them, which are not drawn apart.
+            var spanned = new HashSet<(int, int)>();
             foreach (var row in rows)
             {
                 var item = Rows[row.Index].DataContext as INotifyPropertyChanged;
                 if (item != null) { item.PropertyChanged += OnDrawnItemChanged; _drawnItems.Add(item); }
                 foreach (var column in columns)
                 {
+                    if (spanned.Contains((row.Index, column.Index))) { continue; }
                     Cell cell = Cells[row.Index, column.Index];
-                    var rect = new Rect(column.Start, row.Start, column.Size, row.Size);
+                    var rect = SpanRect(rows, columns, row.Index, column.Index, cell, spanned);
                     Brush back = cell.Background ?? cell.Row.Background ?? cell.Column.Background
                         ?? (AlternatingRows.Count > 0 ? AlternatingRows[row.Index % AlternatingRows.Count].Background : null);
                     if (back != null) { dc.DrawRectangle(back, null, rect); }
@@ -118,17 +122,20 @@ namespace GrapeCity.Windows.SpreadGrid
                     foreach (var r in spanRows) { foreach (var c in spanColumns) { covered.Add((r.Index, c.Index)); } }
                     string text = header.Text;
                     if (text.Length == 0 && h.Index == 0) { text = Convert.ToString(Columns[column.Index].Header) ?? string.Empty; }
-                    DrawHeader(dc, text, new Rect(column.Start, h.Start, spanColumns.Sum(c => c.Size), spanRows.Sum(r => r.Size)), dip);
+                    DrawHeader(dc, text, new Rect(column.Start, h.Start, spanColumns.Sum(c => c.Size), spanRows.Sum(r => r.Size)), dip, header);
                 }
                 foreach (var c in headerColumns) { DrawHeader(dc, CornerHeader[0, 0].Text, new Rect(c.Start, h.Start, c.Size, h.Size), dip); }
             }
+            var spannedHeaders = new HashSet<(int, int)>();
             foreach (var row in rows)
             {
                 foreach (var c in headerColumns)
                 {
-                    string text = RowHeader[row.Index, c.Index].Text;
+                    if (spannedHeaders.Contains((row.Index, c.Index))) { continue; }
+                    Cell header = RowHeader[row.Index, c.Index];
+                    string text = header.Text;
                     if (text.Length == 0 && RowHeader.AutoText == HeaderAutoText.Numbers) { text = (row.Index + 1).ToString(CultureInfo.CurrentCulture); }
-                    DrawHeader(dc, text, new Rect(c.Start, row.Start, c.Size, row.Size), dip);
+                    DrawHeader(dc, text, SpanRect(rows, headerColumns, row.Index, c.Index, header, spannedHeaders), dip, header);
                 }
             }
             if (FrozenRows > 0 && rows.Count > 0) { double y = HeaderHeight + Enumerable.Range(0, FrozenRows).Sum(RowSize); dc.DrawLine(HeaderPen, new Point(0, y), new Point(size.Width, y)); }
@@ -146,12 +153,13 @@ namespace GrapeCity.Windows.SpreadGrid
             Dispatcher.BeginInvoke(new Action(_cellsPanel.InvalidateVisual));
         }
 
-        private void DrawHeader(DrawingContext dc, string text, Rect rect, double dip)
+        // A header cell in its own background and foreground, when it has them.
+        private void DrawHeader(DrawingContext dc, string text, Rect rect, double dip, Cell header = null)
         {
-            dc.DrawRectangle(HeaderBrush, null, rect);
+            dc.DrawRectangle(header?.Background ?? HeaderBrush, null, rect);
             dc.DrawLine(HeaderPen, rect.TopRight, rect.BottomRight);
             dc.DrawLine(HeaderPen, rect.BottomLeft, rect.BottomRight);
-            DrawText(dc, text, rect, Foreground ?? Brushes.Black, FontWeight, FontSize, CellHorizontalAlignment.Center, CellVerticalAlignment.Center, dip);
+            DrawText(dc, text, rect, header?.Foreground ?? Foreground ?? Brushes.Black, FontWeight, FontSize, CellHorizontalAlignment.Center, CellVerticalAlignment.Center, dip);
         }
 
         // A cell's content: a check box cell as a box, checked when its value is true; other cells as their text.
@@ -179,14 +187,36 @@ namespace GrapeCity.Windows.SpreadGrid
             else if (number != null && value is IFormattable)
             {
                 string format = number.DisplayFieldSet?.FormatString ?? number.Format;
-                try { if (format != null) { text = ((IFormattable)value).ToString(format, CultureInfo.CurrentCulture); } }
-                catch (FormatException) { }
+                try { if (format != null) { text = NumberText((IFormattable)value, format, number.DisplayFieldSet?.FormatString != null); } }
+                catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException) { }
             }
             bool numeric = value is decimal || value is double || value is int || value is long || value is float || value is short;
             DrawText(dc, text, rect, cell.Foreground ?? cell.Row.Foreground ?? cell.Column.Foreground ?? Foreground ?? Brushes.Black,
                 cell.FontWeight != default(FontWeight) ? cell.FontWeight : FontWeight, cell.FontSize > 0 ? cell.FontSize : FontSize,
                 cell.HorizontalAlignment ?? cell.Row.HorizontalAlignment ?? cell.Column.HorizontalAlignment ?? (numeric ? CellHorizontalAlignment.Right : CellHorizontalAlignment.Left),
                 cell.VerticalAlignment ?? cell.Row.VerticalAlignment ?? cell.Column.VerticalAlignment ?? CellVerticalAlignment.Center, dip);
+        }
+
+        // The place of the cell at (row, column) over the shown rows and columns it spans, which are marked covered.
+        private static Rect SpanRect(List<(int Index, double Start, double Size)> rows, List<(int Index, double Start, double Size)> columns,
+            int row, int column, Cell cell, HashSet<(int, int)> covered)
+        {
+            var spanRows = rows.Where(r => r.Index >= row && r.Index < row + Math.Max(1, cell.RowSpan)).ToList();
+            var spanColumns = columns.Where(c => c.Index >= column && c.Index < column + Math.Max(1, cell.ColumnSpan)).ToList();
+            foreach (var r in spanRows) { foreach (var c in spanColumns) { covered.Add((r.Index, c.Index)); } }
+            return new Rect(spanColumns[0].Start, spanRows[0].Start, spanColumns.Sum(c => c.Size), spanRows.Sum(r => r.Size));
+        }
+
+        // A number in its format; a display field set's format is the number's pattern and then, comma-parted, the prefix
+        // and suffix of a positive number and those of a negative one ("#,##0.00,,,-," shows -5 as "-5.00").
+        private static string NumberText(IFormattable value, string format, bool fieldSet)
+        {
+            string[] f = format.Split(',');
+            int n = f.Length;
+            if (!fieldSet || n < 5) { return value.ToString(format, CultureInfo.CurrentCulture); }
+            decimal number = Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+            string body = Math.Abs(number).ToString(string.Join(",", f, 0, n - 4), CultureInfo.CurrentCulture);
+            return number < 0 ? f[n - 2] + body + f[n - 1] : f[n - 4] + body + f[n - 3];
         }
 
         private void DrawText(DrawingContext dc, string text, Rect rect, Brush brush, FontWeight weight, double size, CellHorizontalAlignment horizontal, CellVerticalAlignment vertical, double dip)
