@@ -734,6 +734,33 @@ namespace K_ESCOMPASS_CLIENT.View
             Resources.Add("toolToggleFocus4", CreateToggleButtonTool(toggleFocus_Click));
             Resources.Add("toolKeySosa", CreateButtonTool(keySosa_Click));
             Resources.Add("toolFaq", CreateButtonTool(faq_Click));
+
+            // Each tool's caption is the MitViewModel text createDicFunc (.25) pairs with its key for the favourites
+            // tab, else the text the same-named field tool of the same handler shows (AttachToolCaptions). The path
+            // resolves once setOkiniiriRibbon (.26) puts the tool in a group of the ribbon, whose DataContext is
+            // MitViewModel. The toolToggleFocus keys have neither and stay without caption.
+            foreach (var (key, caption) in new (string, string)[] {
+                ("toolPanelOpen", "BtnPanelOpen"), ("toolClose", "BtnClose"), ("toolPasteSplit", "BtnPasteOrInsRow"), ("toolKyocho", "BtnKyocho"),
+                ("toolRegistViewColumnPattern", "BtnRegistViewColumnPattern"), ("toolTreeFloat", "BtnTreeFloat"),
+                ("toolMeisaiIchiranHyoji", "BtnMeisaiIchiranHyoji"), ("toolNarabeKae", "BtnNarabeKae"),
+                ("toolMeisaiUndoRedoEnable", "BtnMeisaiUndoRedoEnable"), ("toolGaibuTorikomiEdit", "BtnGaibuLock"),
+                ("toolNarabeKaeSettei", "BtnNarabeKaeSettei"), ("toolNotInputSetting", "BtnNotInputSetting"),
+                ("toolMoveHorizontal", "BtnMoveHorizontal"), ("toolMoveVertical", "BtnMoveVertical"), ("toolMoveSuryoTanka", "BtnMoveSuryoTanka"),
+                ("toolMoveTanka", "BtnMoveTanka"), ("toolMoveUninputtedTanka", "BtnMoveUninputtedTanka"),
+                ("toolMoveUpperSuryoTanka", "BtnMoveUpperSuryoTanka"), ("toolMoveUnderSuryoTanka", "BtnMoveUnderSuryoTanka"),
+                ("toolMoveUpperAll", "BtnMoveUpperAll"), ("toolMoveVerticalOnOff", "BtnMoveVerticalOnOff"),
+                ("toolFixWindowFrmOnOff", "BtnFixWindowFrmOnOff"), ("toolWindowNewOpen", "BtnWindowNewOpen"),
+                ("toolTaihiScrollOnOff", "BtnTaihiScrollOnOff"), ("toolKyouryokuGyoushaOnOff", "BtnKyouryokuGyoushaOnOff"),
+                ("toolCallBukenHikakuData", "BtnShowBh"), ("toolCheckTanka", "BtnCheckTanka"), ("toolCheckSuryo", "BtnCheckSuryo"),
+                ("toolShukeiGroupRef", "BtnShukeiGroupRef"), ("toolUwagakiModeAuto", "BtnUpdateAuto"), ("toolUwagakiModeHide", "BtnUpdateHide"),
+                ("toolBuzaiUpdate1", "BtnBuzaiUpdate1"), ("toolBuzaiUpdate2", "BtnBuzaiUpdate2"), ("toolBuzaiUpdate3", "BtnBuzaiUpdate3"),
+                ("toolBuzaiUpdate4", "BtnBuzaiUpdate4"), ("toolBuzaiUpdate5", "BtnBuzaiUpdate5"),
+                ("toolSameBukenReference", "BtnSameBukenReference"), ("toolOtherBukenReference", "BtnOtherBukenReference"),
+                ("toolKeySosa", "BtnKeySosa"), ("toolFaq", "BtnFaq") })
+            {
+                var tool = (FrameworkElement)Resources[key];
+                tool.SetBinding(CaptionPropertyOf(tool), new Binding(caption));
+            }
         }
 
         /// <summary>
@@ -1291,13 +1318,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 (escFusenColor2, "BtnFusen2"), (escFusenColor3, "BtnFusenMeisho"), (comFusenColor1, "BtnFusen1"), (comFusenColor2, "BtnFusen2"),
                 (comKamokuFusenColor1, "BtnFusen1"), (comKamokuFusenColor2, "BtnFusen2") })
             {
-                element.SetBinding(element is IgRibbon.ButtonTool ? IgRibbon.ButtonTool.CaptionProperty
-                    : element is IgRibbon.ToggleButtonTool ? IgRibbon.ToggleButtonTool.CaptionProperty
-                    : element is IgRibbon.MenuToolBase ? IgRibbon.MenuToolBase.CaptionProperty
-                    : element is IgRibbon.RadioButtonTool ? IgRibbon.RadioButtonTool.CaptionProperty
-                    : element is IgRibbon.LabelTool ? IgRibbon.LabelTool.CaptionProperty : IgRibbon.RibbonGroup.CaptionProperty,
-                    new Binding(caption));
+                element.SetBinding(CaptionPropertyOf(element), new Binding(caption));
             }
+        }
+
+        /// <summary>
+        /// The Caption property of a ribbon tool, menu or group.
+        /// </summary>
+        private static DependencyProperty CaptionPropertyOf(FrameworkElement element)
+        {
+            return element is IgRibbon.ButtonTool ? IgRibbon.ButtonTool.CaptionProperty
+                : element is IgRibbon.ToggleButtonTool ? IgRibbon.ToggleButtonTool.CaptionProperty
+                : element is IgRibbon.MenuToolBase ? IgRibbon.MenuToolBase.CaptionProperty
+                : element is IgRibbon.RadioButtonTool ? IgRibbon.RadioButtonTool.CaptionProperty
+                : element is IgRibbon.LabelTool ? IgRibbon.LabelTool.CaptionProperty : IgRibbon.RibbonGroup.CaptionProperty;
         }
 
         /// <summary>
