@@ -3,8 +3,9 @@
 // (not of a locked cell, nor on a read-only grid, nor of a check box cell) whose text the typed text
 // replaces; while a text or number edit (or an editable combo's text) is open, typed text replaces its
 // selected text at its caret and Backspace takes off the selection or the character before the caret.
-// On a combo box cell, F4 or Alt+Down begins its edit and opens (or closes) its list, which takes the keyboard
-// focus (Up/Down move through it, Enter chooses, Escape closes it, as a combo box does); with the list closed, Up
+// On a combo box cell, F4 or Alt+Down begins its edit and opens (or closes) its list on the chosen item; the
+// list takes the keyboard focus (Up/Down move through it, Enter chooses, Escape closes it, as a combo box
+// does); with the list closed, Up
 // and Down choose the previous or next item while its edit is open, and typed text chooses the first item whose shown
 // text starts with the text typed into that edit (an editable combo's text takes it instead); each
 // change of choice comes after EditElementShowing and raises the element's SelectionChanged once.
@@ -76,13 +77,14 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         // Begins the combo cell's edit when none is open, then opens its list, or closes it when open. An opened list
-        // takes the keyboard focus, so Up/Down move through it, Enter chooses and Escape closes it, as a combo box does.
+        // takes the keyboard focus, so Up/Down move through it, Enter chooses and Escape closes it, as a combo box does. An
+        // edit just begun is laid out first, so its list opens at once on the chosen item and Down goes on to the next one.
         private void ToggleComboList()
         {
             BeginEdit();
             var comboBox = EditElement as ComboBox;
             if (comboBox == null) { return; }
-            if (!comboBox.IsDropDownOpen) { comboBox.Focus(); }
+            if (!comboBox.IsDropDownOpen) { comboBox.UpdateLayout(); comboBox.Focus(); }
             comboBox.IsDropDownOpen = !comboBox.IsDropDownOpen;
         }
 
