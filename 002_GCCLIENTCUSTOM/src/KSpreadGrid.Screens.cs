@@ -55,7 +55,7 @@ namespace GC_CLIENT_CUSTOM
         public IDictionary EditingElementStyleDic { get; set; }
 
         /// <summary>
-        /// クリップボードのテキスト(タブ区切り，1行1レコード)を，先頭の選択範囲の左上セル(選択がなければアクティブセル)から貼り付ける．
+        /// クリップボードのテキスト(タブ区切り，1行1レコード)を，選択範囲が一つならその左上セル(選択がないか複数ならアクティブセル)から貼り付ける．
         /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列とロックされたセルは元のままにする．貼り付けた範囲を選択したままにする．
         /// グリッドの貼付け(EditCommands.Paste)と違い，ClipboardPasting/ClipboardPastedは発生させない．
         /// </summary>

@@ -116,14 +116,14 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         /// <summary>The block the values take: as many visible rows and columns as they have, from the top-left cell of
-        /// the first selected range (the active cell when none is selected), cut at the grid's edges; hidden rows and
+        /// the one selected range (the active cell when none or several are selected), cut at the grid's edges; hidden rows and
         /// columns between them fall inside the block. Null when there are no values or no such cell.</summary>
         protected CellRange PasteRange(string[][] values)
         {
             if (values == null) { return null; }
             int row = ActiveRowIndex;
             int column = ActiveColumnIndex;
-            if (_selectedRanges.Count > 0)
+            if (_selectedRanges.Count == 1)
             {
                 row = Math.Max(0, _selectedRanges[0].Row);
                 column = Math.Max(0, _selectedRanges[0].Column);
