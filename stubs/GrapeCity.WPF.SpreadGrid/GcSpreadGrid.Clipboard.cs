@@ -6,7 +6,8 @@
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
 // selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
 // cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
-// holding line breaks, tabs or quotes (a doubled quote inside stands for one). Copying, pasting and
+// holding line breaks, tabs or quotes (a doubled quote inside stands for one). A paste into one selected
+// range larger than the copied block fills it, the block repeated. Copying, pasting and
 // clearing pass over hidden rows and columns. The keys that move the active cell, edit a cell or widen
 // the selection are taken here too (see GcSpreadGrid.Navigation.cs and GcSpreadGrid.Typing.cs); a combo
 // cell's keys come before the navigation keys.
@@ -115,40 +116,46 @@ namespace GrapeCity.Windows.SpreadGrid
             return ClipboardText.Split(Clipboard.ContainsText() ? Clipboard.GetText() : null);
         }
 
-        /// <summary>The block the values take: as many visible rows and columns as they have, from the top-left cell of
-        /// the one selected range (the active cell when none or several are selected), cut at the grid's edges; hidden rows and
-        /// columns between them fall inside the block. Null when there are no values or no such cell.</summary>
+        /// <summary>The block the values take: as many visible rows and columns as they have (or as the one selected range
+        /// has, when it is larger), from the top-left cell of the one selected range (the active cell when none or several
+        /// are selected), cut at the grid's edges; hidden rows and columns between them fall inside the block. Null when
+        /// there are no values or no such cell.</summary>
         protected CellRange PasteRange(string[][] values)
         {
             if (values == null) { return null; }
             int row = ActiveRowIndex;
             int column = ActiveColumnIndex;
+            int rowCount = values.Length, columnCount = values.Max(line => line.Length);
             if (_selectedRanges.Count == 1)
             {
                 row = Math.Max(0, _selectedRanges[0].Row);
                 column = Math.Max(0, _selectedRanges[0].Column);
+                rowCount = Math.Max(rowCount, _selectedRanges[0].RowCount);
+                columnCount = Math.Max(columnCount, _selectedRanges[0].ColumnCount);
             }
             if (row < 0 || column < 0) { return null; }
-            List<int> rows = VisibleRows(row, -1).Take(values.Length).ToList();
-            List<int> columns = VisibleColumns(column, -1).Take(values.Max(line => line.Length)).ToList();
+            List<int> rows = VisibleRows(row, -1).Take(rowCount).ToList();
+            List<int> columns = VisibleColumns(column, -1).Take(columnCount).ToList();
             if (rows.Count == 0 || columns.Count == 0) { return null; }
             return new CellRange(rows[0], columns[0], rows[rows.Count - 1] - rows[0] + 1, columns[columns.Count - 1] - columns[0] + 1);
         }
 
         /// <summary>Writes the values, line after line, into the block's visible cells that are not locked, in the
-        /// columns that <paramref name="pasteColumn"/> (asked once per column) lets through; a line shorter than the
-        /// block leaves its last cells empty.</summary>
+        /// columns that <paramref name="pasteColumn"/> (asked once per column) lets through; a block larger than the
+        /// values takes them over again from its start, and a line shorter than the others leaves its last cells empty.</summary>
         protected void WritePaste(CellRange range, string[][] values, Func<int, bool> pasteColumn)
         {
             List<int> rows = VisibleRows(range.Row, range.RowCount);
             List<int> columns = VisibleColumns(range.Column, range.ColumnCount);
+            int width = values.Max(line => line.Length);
             for (int c = 0; c < columns.Count; c++)
             {
                 if (pasteColumn != null && !pasteColumn(columns[c])) { continue; }
-                for (int r = 0; r < rows.Count && r < values.Length; r++)
+                for (int r = 0; r < rows.Count; r++)
                 {
                     Cell cell = Cells[rows[r], columns[c]];
-                    if (!IsLocked(cell)) { cell.Value = c < values[r].Length ? values[r][c] : null; }
+                    string[] line = values[r % values.Length];
+                    if (!IsLocked(cell)) { cell.Value = c % width < line.Length ? line[c % width] : null; }
                 }
             }
         }

@@ -5,7 +5,7 @@
 // cell's background (its own, its row's, its column's or the alternating rows'), its text (a combo box
 // cell's item text, a number cell's value in its format, a display field set's with its sign's prefix and
 // suffix, a check box cell as a box), grid lines, the
-// selected cells shaded and the active cell framed. An open edit element is its child, laid over the
+// selected cells shaded and the active cell framed (a cell spanned over, the whole span). An open edit element is its child, laid over the
 // edited cell. It redraws when values, rows, the selection, the view or the column widths change, and
 // when a shown row's data item raises PropertyChanged.
 using System;
@@ -89,6 +89,7 @@ namespace GrapeCity.Windows.SpreadGrid
             _drawnItems.Clear();
             // A cell that spans rows or columns is drawn over the ones shown of them, which are not drawn apart.
             var spanned = new HashSet<(int, int)>();
+            Rect active = Rect.Empty;
             foreach (var row in rows)
             {
                 var item = Rows[row.Index].DataContext as INotifyPropertyChanged;
@@ -98,6 +99,7 @@ namespace GrapeCity.Windows.SpreadGrid
                     if (spanned.Contains((row.Index, column.Index))) { continue; }
                     Cell cell = Cells[row.Index, column.Index];
                     var rect = SpanRect(rows, columns, row.Index, column.Index, cell, spanned);
+                    if (ActiveCell != null && new CellRange(row.Index, column.Index, Math.Max(1, cell.RowSpan), Math.Max(1, cell.ColumnSpan)).Contains(ActiveRowIndex, ActiveColumnIndex)) { active = rect; }
                     Brush back = cell.Background ?? cell.Row.Background ?? cell.Column.Background
                         ?? (AlternatingRows.Count > 0 ? AlternatingRows[row.Index % AlternatingRows.Count].Background : null);
                     if (back != null) { dc.DrawRectangle(back, null, rect); }
@@ -140,9 +142,8 @@ namespace GrapeCity.Windows.SpreadGrid
             }
             if (FrozenRows > 0 && rows.Count > 0) { double y = HeaderHeight + Enumerable.Range(0, FrozenRows).Sum(RowSize); dc.DrawLine(HeaderPen, new Point(0, y), new Point(size.Width, y)); }
             if (FrozenColumns > 0 && columns.Count > 0) { double x = HeaderWidth + Enumerable.Range(0, FrozenColumns).Sum(ColumnSize); dc.DrawLine(HeaderPen, new Point(x, 0), new Point(x, size.Height)); }
-            if (ActiveCell != null && rows.Any(r => r.Index == ActiveRowIndex) && columns.Any(c => c.Index == ActiveColumnIndex))
+            if (!active.IsEmpty)
             {
-                Rect active = CellRect(ActiveRowIndex, ActiveColumnIndex, SpreadArea.Cells);
                 active.Inflate(-1, -1);
                 if (active.Width > 0 && active.Height > 0) { dc.DrawRectangle(null, ActivePen, active); }
             }
