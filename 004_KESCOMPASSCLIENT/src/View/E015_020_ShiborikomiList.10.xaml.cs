@@ -406,6 +406,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spread.EditElementShowing += shiborikomiKeka_EditElementShowing;
             spread.KeyDown += shiborikomiKeka_KeyDown;
             spread.PreviewMouseDoubleClick += shiborikomiKeka_PreviewMouseDoubleClick;
+            spread.MouseLeftButtonUp += spread_MouseLeftButtonUp;
         }
     }
 }
