@@ -198,9 +198,11 @@ namespace GrapeCity.Windows.SpreadGrid
             foreach (Cell cell in cells.Distinct().Where(c => !IsLocked(c))) { cell.Value = null; }
         }
 
-        // A cell is locked by its own setting, else its row's, else its column's, else the grid's.
+        // Every cell of a read-only grid is locked; else a cell is locked by its own setting, else its row's, else its
+        // column's, else the grid's.
         private bool IsLocked(Cell cell)
         {
+            if (IsReadOnly || OperationMode == OperationMode.ReadOnly) { return true; }
             return cell.LockedValue ?? cell.Row.LockedValue ?? cell.Column.LockedValue ?? Locked;
         }
     }

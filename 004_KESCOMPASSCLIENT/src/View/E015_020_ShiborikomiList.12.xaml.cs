@@ -346,6 +346,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				UdtMeisaiSearchRet prm = new UdtMeisaiSearchRet();
 				prm.BUKEN_NO = this.mitPanel.BukenInfo.BUKEN_NO;
 				prm.UCHIWAKE_NO = meisai.MeisaiInf.UCHIWAKE_NO;
+				prm.OYA_UCHIWAKE_NO = meisai.MeisaiInf.UCHIWAKE_NO.GetValueOrDefault();
 				prm.MEISAI_NO = meisai.MeisaiInf.MEISAI_NO;
 				prm.OYA_MEISAI_NO = meisai.MeisaiInf.OYA_MEISAI_NO;
 				await this.mitPanel.ShowSearchResult(prm);
