@@ -211,7 +211,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // スプレッドの項目幅を取得（スプレッドの表示くずれ防止）
 
-                if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.Kuriage && this.GamenMode == (int)ClientConstant.CLIENT_GAMEN_MODE.MITSUMORI)
+                // The saved widths are read only while the window holds none yet, so a rebuild after
+                // a column is dragged keeps the dragged width.
+                if (((App)(App.Current)).OptionCode == ClientConstant.OPT_CODE.Kuriage && this.GamenMode == (int)ClientConstant.CLIENT_GAMEN_MODE.MITSUMORI && this.spreadWidthInfo.Count == 0)
                 {
                     // Saved user widths are used only when both the column list and the width
                     // setting exist; otherwise the defaults are used.

@@ -204,7 +204,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // 各SPREADコントロールをデフォルト値に
             await initControlsExtend();
 
-            return await setColPatternAsync();
+            // 計算パターン、列パターン、汎用名称を読み込み
+            return await executeOnLoadProc();
         }
 
 

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using GC_CLIENT_CUSTOM;
+using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
@@ -107,13 +109,23 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 読み込み前の画面の状態に戻します (更新なし、アクティブ列は先頭)
+        /// 読み込み前の画面の状態に戻します (更新なし、アクティブ列は先頭)。見積のない起動 (物件一覧から) では、
+        /// 設定スプレッドの列名を物件設定マスタから取得し (SetOperatingSpread の Kuriage と同じ)、列幅は空から始めます
         /// </summary>
-        private Task initControlsExtend()
+        private async Task initControlsExtend()
         {
             this.SetUpdateFlg(false);
             this.ResetActiveColumn();
-            return Task.FromResult(true);
+            if (this.mitPanel.BukenSeteiDetailDic == null)
+            {
+                // 取得できないときは物件設定の名称なしの列名 (項目名のみ)
+                this.mitPanel.BukenSeteiDetailDic = (await this.GetMstBukenSeteiDetail())?.ToDictionary(n => n.MOTO_TEI_KBN, n => n)
+                    ?? new Dictionary<int?, UdtIOBukenSeteiDetail>();
+            }
+            if (this.spreadWidthInfo == null)
+            {
+                this.spreadWidthInfo = new Dictionary<string, double>();
+            }
         }
     }
 }
