@@ -270,6 +270,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void spreadMeisho_CellEditEnded(object sender, SpreadCellEditEndedEventArgs e)
         {
+            // 確定した入力の明細行を計算して更新区分を "U" にし、元に戻す情報に追加する
+            if (e.EditAction == SpreadEditAction.Commit)
+            {
+                await this.spreadMeisaiUpdate(this.ActivePanel.spreadMeisho, e.CellPosition.ColumnName, e.CellPosition.Row);
+                await this.ActivePanel.addUndoRedoMeisaiSpread();
+            }
+
             // Same exclusions as in CellBeginEdit, so the edit-ended checks match the cells that
             // were allowed to begin editing.
             if (Format.CR.Equals(this.ActivePanel.ViewModel.SelKaisou.eigyo_flg) &&

@@ -240,6 +240,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void spreadMeisho_ClipboardPasting(object sender, ClipboardPastingEventArgs e)
         {
+            // 明細スプレッドへの貼付は spreadMeisaiPaste が行う（貼付けた数量・単価の計算、更新区分、元に戻す）
+            e.Handled = true;
+            await this.spreadMeisaiPaste();
             // 変更中の場合
             if (BtnHenkou.IsChecked == true)
             {

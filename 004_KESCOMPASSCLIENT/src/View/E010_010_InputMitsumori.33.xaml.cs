@@ -45,6 +45,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // command below would otherwise fire them again; they are reattached only after
             // spreadMeisho_ClipboardPasted has been called once by hand at the end.
             var thisSpread = this.ActivePanel.spreadMeisho;
+            // 貼付中（pasteMeisai で戻す）: 行の更新は貼付の扱い、元に戻すは貼付後に一度
+            this.ActivePanel.isMeisaiSpreadPaste = true;
             (thisSpread as GrapeCity.Windows.SpreadGrid.GcSpreadGrid).ClipboardPasting -= new EventHandler<GrapeCity.Windows.SpreadGrid.ClipboardPastingEventArgs>(spreadMeisho_ClipboardPasting);
             (thisSpread as GrapeCity.Windows.SpreadGrid.GcSpreadGrid).ClipboardPasted -= new EventHandler(spreadMeisho_ClipboardPasted);
             // The undo record is rebuilt from empty on every call, so it only holds the cells

@@ -39,6 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void spreadMeisho_ClipboardPasted(object sender, EventArgs e)
         {
             await ActivePanel.setPasteMeishoCommon();
+            pasteMeisai();
         }
 
         #endregion
@@ -59,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void spreadMeisho_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-            await KeyboardEventShori((GC_CLIENT_CUSTOM.KSpreadGrid)sender);
+            await ActivePanel.setKeyboardEventShoriCommon((GC_CLIENT_CUSTOM.KSpreadGrid)sender);
         }
 
         /// <summary>
@@ -69,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private async Task KeyboardEventShori(GC_CLIENT_CUSTOM.KSpreadGrid kSpread)
         {
-            await ActivePanel.setKeyboardEventShoriCommon(kSpread);
+            await eventKeyDown(kSpread);
         }
         #endregion //明細スプレッドのShortcutKeyイベント
 

@@ -205,6 +205,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ChangeRibbonVisible(this.ActivePanel);
 
             this.MitViewModel.IsMeisaiIchiran = this.ActivePanel.IsMeisaiIchiran;
+            this.MitViewModel.IsHyojiMeisaiIchiran = this.ActivePanel.IsMeisaiIchiran;
             this.MitViewModel.IsGaibuEdit = this.ActivePanel.IsGaibuEdit;
             if (this.ActivePanel.IsGaibuEdit == true)
             {

@@ -19,7 +19,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// SpreadMeisai 変更完了イベント
         /// </summary>
-        private async void SpreadMeisaiChangeEvent(object kSspread, int rowidx, string columnName)
+        internal async void SpreadMeisaiChangeEvent(object kSspread, int rowidx, string columnName)
         {
             // d is reused for every intermediate result, so each block assigns it before use.
             decimal? d = 0;

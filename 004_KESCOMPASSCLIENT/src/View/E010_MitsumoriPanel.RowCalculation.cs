@@ -36,11 +36,16 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 明細行の計算：見積を再計算する
+        /// 明細行の計算：明細スプレッドの行は変更した列から行を計算し更新区分を "U" にする（SpreadMeisaiChangeEvent）
         /// </summary>
         /// <returns>計算できた場合 true</returns>
         public Task<bool> CalculationForRow(int SelDenRow, VmMitsumoriInput.MitsumoriSpread targetSpread, string columnName, int rowidx, bool detailUpdateFlg)
         {
+            if (targetSpread == VmMitsumoriInput.MitsumoriSpreads.MEISAI)
+            {
+                this.Win.SpreadMeisaiChangeEvent(this.spreadMeisho, rowidx, columnName);
+                return Task.FromResult(true);
+            }
             return this.ReCalcMitsumori();
         }
 
@@ -70,11 +75,14 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 行の色を設定し直す
+        /// 明細スプレッドの行の色を設定し直す（行は明細スプレッドの行）
         /// </summary>
         public void CalculationHyouziiroRow(int rowIdx)
         {
-            this.SetRowColor(rowIdx);
+            if (rowIdx >= 0 && rowIdx < this.spreadMeisho.RowCount)
+            {
+                this.initialMitsumoriKakusuMeisaiColor(rowIdx, 1, this.spreadMeisho);
+            }
         }
 
         /// <summary>
