@@ -1,8 +1,9 @@
 // Stand-in for the Infragistics data chart: a control holding the axes and series the client
 // builds; the series keep the data source, member paths and trend-line choice it sets. It draws
-// itself inside its Padding: the first numeric X and Y axes with their titles and tick labels
+// itself inside its Padding (the X axis's end labels, centred on their ticks, may reach into it but
+// stay inside the control): the first numeric X and Y axes with their titles and tick labels
 // (formatted by the axis Label) over the range of all their series' values, hidden series
-// included; the points of each visible scatter series; and the least-squares line of a series
+// included; the points of each visible scatter series; and the least-squares line of each of those
 // whose TrendLineType is LinearFit.
 using System;
 using System.Collections;
@@ -91,7 +92,10 @@ namespace Infragistics.Controls.Charts
             double plotBottom = areaBottom - (string.IsNullOrEmpty(xAxis.Title) ? 0 : xTitle.Height + Gap) - lineHeight - TickLength;
             double plotRight = areaRight;
             if (xTicks.Count > 0)
+            {
+                plotLeft = Math.Max(plotLeft, xTicks[0].Text.Width / 2);
                 plotRight = Math.Min(areaRight, RenderSize.Width - xTicks[xTicks.Count - 1].Text.Width / 2);
+            }
             if (plotRight - plotLeft < 1 || plotBottom - plotTop < 1)
                 return;
             var plot = new Rect(plotLeft, plotTop, plotRight - plotLeft, plotBottom - plotTop);
