@@ -2,11 +2,15 @@
 // cell values from the row's data item. A value written is converted to the item's property type, as
 // a binding converts it; one that does not convert leaves the item as it is. A value read that the binding's
 // converter throws on gives no value (null), as a binding falls back, so drawing the cell does not throw.
+// A path may step through `Name[n]`, entry n of a list or an int-keyed dictionary; one that ends in such a step
+// reads and writes that entry.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Data;
 
@@ -41,8 +45,10 @@ namespace GrapeCity.Windows.SpreadGrid
                 return Converted(row[Binding.Path.Path]);
             }
             PropertyInfo property;
-            object owner = Resolve(item, out property);
-            return Converted(property == null ? null : property.GetValue(owner, null));
+            int index;
+            object owner = Resolve(item, out property, out index);
+            object value = property == null ? null : property.GetValue(owner, null);
+            return Converted(index < 0 ? value : Entry(value, index));
         }
 
         // As a binding does, a value read passes through the binding's converter, and a value written goes back through it;
@@ -64,26 +70,64 @@ namespace GrapeCity.Windows.SpreadGrid
                 return;
             }
             PropertyInfo property;
-            object owner = Resolve(item, out property);
-            if (property != null && property.CanWrite)
+            int index;
+            object owner = Resolve(item, out property, out index);
+            if (property != null && index >= 0)
             {
-                // As a binding does, a value of another type (an edited text or number) is converted to the property's;
-                // one that does not convert (a text pasted into a number) leaves the property as it is.
-                Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                if (value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type))
+                // A path that ends in `Name[n]` writes entry n: of a dictionary, or of a list that has it.
+                object list = property.GetValue(owner, null);
+                var dictionary = list as IDictionary;
+                var entries = list as IList;
+                if ((dictionary != null || (entries != null && index < entries.Count)) && ToType(ref value, EntryType(list)))
                 {
-                    try { value = value as string == string.Empty ? null : Convert.ChangeType(value, type, CultureInfo.CurrentCulture); }
-                    catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException) { return; }
+                    if (dictionary != null) { dictionary[index] = value; } else { entries[index] = value; }
                 }
+            }
+            else if (property != null && property.CanWrite && ToType(ref value, property.PropertyType))
+            {
                 property.SetValue(owner, value, null);
             }
         }
 
+        // As a binding does, a value of another type (an edited text or number) is converted to the property's (or entry's);
+        // one that does not convert (a text pasted into a number) answers false, and the item is left as it is.
+        private static bool ToType(ref object value, Type target)
+        {
+            Type type = Nullable.GetUnderlyingType(target) ?? target;
+            if (value is IConvertible && !type.IsInstanceOfType(value) && typeof(IConvertible).IsAssignableFrom(type))
+            {
+                try { value = value as string == string.Empty ? null : Convert.ChangeType(value, type, CultureInfo.CurrentCulture); }
+                catch (Exception e) when (e is FormatException || e is OverflowException || e is InvalidCastException) { return false; }
+            }
+            return true;
+        }
+
+        // The type of a list's or dictionary's entries (object when its type does not say).
+        private static Type EntryType(object list)
+        {
+            Type type = list.GetType();
+            if (type.IsArray) { return type.GetElementType(); }
+            Type generic = type.GetInterfaces().FirstOrDefault(t => t.IsGenericType
+                && (t.GetGenericTypeDefinition() == typeof(IList<>) || t.GetGenericTypeDefinition() == typeof(IDictionary<,>)));
+            return generic == null ? typeof(object) : generic.GetGenericArguments().Last();
+        }
+
+        // Entry n of an int-keyed dictionary or of a list (none past its end, as a binding shows nothing there).
+        private static object Entry(object list, int index)
+        {
+            var dictionary = list as IDictionary;
+            if (dictionary != null) { return dictionary[index]; }
+            var entries = list as IList;
+            return entries != null && index < entries.Count ? entries[index] : null;
+        }
+
         // Walks the binding's dotted path down from the item to the last property; a step `Name[n]` takes
-        // the entry n of the list or the int-keyed dictionary.
-        private object Resolve(object item, out PropertyInfo property)
+        // the entry n of the list or the int-keyed dictionary. When the last step is `Name[n]`, the property is
+        // that list's and index is n (else -1).
+        private object Resolve(object item, out PropertyInfo property, out int index)
         {
             property = null;
+            index = -1;
             if (item == null || Binding == null || Binding.Path == null || string.IsNullOrEmpty(Binding.Path.Path))
             {
                 return null;
@@ -94,17 +138,18 @@ namespace GrapeCity.Windows.SpreadGrid
             {
                 int bracket = names[i].IndexOf('[');
                 property = owner.GetType().GetProperty(bracket < 0 ? names[i] : names[i].Substring(0, bracket));
-                if (property == null || (i == names.Length - 1 && bracket < 0))
+                int entry = bracket < 0 ? -1 : int.Parse(names[i].Substring(bracket + 1, names[i].Length - bracket - 2), CultureInfo.InvariantCulture);
+                if (property == null || i == names.Length - 1)
                 {
+                    index = property == null ? -1 : entry;
                     break;
                 }
                 owner = property.GetValue(owner, null);
                 if (bracket >= 0 && owner != null)
                 {
-                    int index = int.Parse(names[i].Substring(bracket + 1, names[i].Length - bracket - 2), CultureInfo.InvariantCulture);
-                    owner = owner is IDictionary ? ((IDictionary)owner)[index] : ((IList)owner)[index];
+                    owner = Entry(owner, entry);
                 }
-                if (owner == null || i == names.Length - 1)
+                if (owner == null)
                 {
                     property = null;
                     break;
