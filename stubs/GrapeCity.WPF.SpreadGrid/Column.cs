@@ -52,7 +52,15 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public BindingBase LocationBinding { get; set; }
 
-        public double Width { get; set; }
+        private double _width;
+
+        /// <summary>The width the column is drawn at: the width set, else, for a column of a grid's cells, the grid's
+        /// default width (a header's own column answers the width set, 0 while unset).</summary>
+        public double Width
+        {
+            get { return _width > 0 || Owner?.Rows?.Grid == null ? _width : GcSpreadGrid.DefaultColumnWidth; }
+            set { _width = value; }
+        }
 
         public object Header { get; set; }
 

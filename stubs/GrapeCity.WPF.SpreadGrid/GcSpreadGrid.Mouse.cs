@@ -8,8 +8,12 @@
 // screens' mouse handlers see the event after this (it is not marked handled but on a button cell); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
 // is. A double-click raises MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins
-// the edit of the editable cell clicked. Dragging the right edge of a column header (a 4-pixel grip)
-// resizes the column and raises ResizeEnded with it; the button's release that ends the drag is marked handled. The wheel scrolls three rows a notch (with Shift,
+// the edit of the editable cell clicked. A double-click whose handlers took the keyboard focus from the grid (a
+// dialog they opened) is spent: the grid neither clicks nor begins an edit where the pointer is once they end. Dragging
+// the right edge of a column header (a 4-pixel grip) resizes the column once the pointer has moved a drag's distance,
+// and a drag that changed the width raises ResizeEnded with it (a click on the edge raises nothing); the button's
+// release that ends the drag is marked handled, after the Preview handlers saw it (one that takes it ends the drag
+// at the next move). The wheel scrolls three rows a notch (with Shift,
 // three columns); with Ctrl it is left to the zoom.
 using System;
 using System.Linq;
@@ -32,10 +36,23 @@ namespace GrapeCity.Windows.SpreadGrid
         // The column whose width a drag of its header's edge changes, -1 when none; where the drag began and the width then.
         private int _resizeColumn = -1;
         private double _resizeFrom, _resizeWidth;
+        private bool _resizeDragged;
+
+        // How often the keyboard focus has left the grid, and how often once the last single press was handled: the presses
+        // that follow it in a double-click are spent when the focus left in between (a dialog the double-click's handlers opened).
+        private int _focusLeft, _pressFocusLeft;
+
+        protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnIsKeyboardFocusWithinChanged(e);
+            if (!(bool)e.NewValue) { _focusLeft++; }
+        }
 
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);
+            if (e.ClickCount < 2) { _pressFocusLeft = _focusLeft; }
+            else if (_focusLeft != _pressFocusLeft) { return; }
             if (e.Handled) { return; }
             Focus();
             CellHitTestInfo hit = HitTest(e.GetPosition(this));
@@ -44,6 +61,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 _resizeColumn = hit.ColumnIndex;
                 _resizeFrom = e.GetPosition(_cellsPanel).X;
                 _resizeWidth = ColumnSize(_resizeColumn);
+                _resizeDragged = false;
                 CaptureMouse();
                 return;
             }
@@ -51,6 +69,8 @@ namespace GrapeCity.Windows.SpreadGrid
             // press do not see it (the building list's up and down buttons move the selection without opening the building).
             bool button = hit.Area == SpreadArea.Cells && (Cells[hit.RowIndex, hit.ColumnIndex].InheritedCellType as ButtonCellType)?.Command != null;
             Click(hit, Keyboard.Modifiers);
+            // The focus the click itself moves (an edit it ends hands the focus back to the grid) does not spend the press.
+            if (e.ClickCount < 2) { _pressFocusLeft = _focusLeft; }
             e.Handled = button;
         }
 
@@ -95,7 +115,7 @@ namespace GrapeCity.Windows.SpreadGrid
         protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
         {
             base.OnMouseDoubleClick(e);
-            if (e.Handled || e.ChangedButton != MouseButton.Left || EditElement != null || !CanStartEdit()) { return; }
+            if (e.Handled || e.ChangedButton != MouseButton.Left || _focusLeft != _pressFocusLeft || EditElement != null || !CanStartEdit()) { return; }
             CellHitTestInfo hit = HitTest(e.GetPosition(this));
             if (hit.Area == SpreadArea.Cells && hit.RowIndex == ActiveRowIndex && hit.ColumnIndex == ActiveColumnIndex
                 && !(ActiveCell.InheritedCellType is CheckBoxCellType)) { BeginEdit(); }
@@ -105,20 +125,31 @@ namespace GrapeCity.Windows.SpreadGrid
         {
             base.OnMouseMove(e);
             if (_resizeColumn < 0 || !IsMouseCaptured) { return; }
-            Columns[_resizeColumn].Width = Math.Max(ResizeGrip, _resizeWidth + e.GetPosition(_cellsPanel).X - _resizeFrom);
+            if (e.LeftButton != MouseButtonState.Pressed) { EndResize(); return; }
+            double moved = e.GetPosition(_cellsPanel).X - _resizeFrom;
+            if (!_resizeDragged && Math.Abs(moved) < SystemParameters.MinimumHorizontalDragDistance) { return; }
+            _resizeDragged = true;
+            Columns[_resizeColumn].Width = Math.Max(ResizeGrip, _resizeWidth + moved);
             InvalidateView();
         }
 
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonUp(e);
+            if (_resizeColumn < 0) { return; }
+            EndResize();
+            e.Handled = true;
+        }
+
+        // Ends the drag of a column's edge; only a drag that changed the column's width raises ResizeEnded.
+        private void EndResize()
+        {
             int column = _resizeColumn;
-            if (column < 0) { return; }
+            bool changed = _resizeDragged && column < Columns.Count && Columns[column].Width != _resizeWidth;
             ReleaseMouseCapture();
             _resizeColumn = -1;
-            ResizeEnded?.Invoke(this, new ResizeEventArgs { ResizeDirection = ResizeDirection.Column, ResizeItem = column, Items = new[] { column } });
+            if (changed) { ResizeEnded?.Invoke(this, new ResizeEventArgs { ResizeDirection = ResizeDirection.Column, ResizeItem = column, Items = new[] { column } }); }
             InvalidateView();
-            e.Handled = true;
         }
 
         protected override void OnLostMouseCapture(MouseEventArgs e)

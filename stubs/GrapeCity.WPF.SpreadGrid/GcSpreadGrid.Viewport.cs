@@ -17,7 +17,7 @@ namespace GrapeCity.Windows.SpreadGrid
 {
     public partial class GcSpreadGrid
     {
-        private const double DefaultColumnWidth = 64, DefaultRowHeight = 20, DefaultRowHeaderWidth = 40;
+        internal const double DefaultColumnWidth = 64, DefaultRowHeight = 20, DefaultRowHeaderWidth = 40;
 
         // The first scrolled row and column asked for; TopRow and LeftColumn fit them to the grid.
         private int _topRow, _leftColumn;
