@@ -2,7 +2,8 @@
 // content of the ManipulationContainer (so Ctrl+wheel zoom scales it), draws the column and row headers
 // (a header cell's text, else the column's Header and the row's number, in the header cell's colours if set) and the cells in view, a cell or header
 // cell that spans rows or columns drawn over those of them shown: each
-// cell's background (its own, its row's, its column's or the alternating rows'), its text (a combo box
+// cell's background (its own, its row's, its column's or the alternating rows'), its text (in its column
+// binding's StringFormat when it has one; a combo box
 // cell's item text, a number cell's value in its format, a display field set's with its sign's prefix and
 // suffix, a check box cell as a box), grid lines, the
 // selected cells shaded and the active cell framed (a cell spanned over, the whole span). An open edit element is its child, laid over the
@@ -179,7 +180,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 }
                 return;
             }
-            string text = cell.Text;
+            string text = BindingText(cell, value) ?? cell.Text;
             var combo = type as ComboBoxCellType;
             var number = type as NumberCellType;
             var button = type as ButtonCellType;
@@ -196,6 +197,16 @@ namespace GrapeCity.Windows.SpreadGrid
                 cell.FontWeight != default(FontWeight) ? cell.FontWeight : FontWeight, cell.FontSize > 0 ? cell.FontSize : FontSize,
                 cell.HorizontalAlignment ?? cell.Row.HorizontalAlignment ?? cell.Column.HorizontalAlignment ?? (numeric ? CellHorizontalAlignment.Right : CellHorizontalAlignment.Left),
                 cell.VerticalAlignment ?? cell.Row.VerticalAlignment ?? cell.Column.VerticalAlignment ?? CellVerticalAlignment.Center, dip);
+        }
+
+        // A value in its column binding's StringFormat ("#,##0.####" or a composite "{0:...}"), as a binding shapes the text it
+        // shows; null when the binding has none or the value does not take it.
+        private static string BindingText(Cell cell, object value)
+        {
+            string format = ((cell.Column.EffectiveDataField as BindingDataField)?.Binding)?.StringFormat;
+            if (value == null || string.IsNullOrEmpty(format)) { return null; }
+            try { return string.Format(CultureInfo.CurrentCulture, format.Contains("{") ? format : "{0:" + format + "}", value); }
+            catch (FormatException) { return null; }
         }
 
         // The place of the cell at (row, column) over the shown rows and columns it spans, which are marked covered.
