@@ -18,6 +18,9 @@ namespace Infragistics.Windows.DockManager.Events
     {
         public PaneToolWindowEventArgs(PaneToolWindow window) { Window = window; }
         public PaneToolWindow Window { get; }
+
+        protected override void InvokeEventHandler(System.Delegate genericHandler, object genericTarget) =>
+            ((System.EventHandler<PaneToolWindowEventArgs>)genericHandler)(genericTarget, this);
     }
 
     public class PaneDragOverEventArgs : RoutedEventArgs

@@ -6,13 +6,18 @@
 // (Horizontal), with no splitter to drag; the document host its split panes side by side. Activating a content pane selects it (and each pane that holds it) in its
 // tab group and makes it the active pane of the dock manager that holds it, which then raises
 // ActivePaneChanged (before that dock manager has loaded it only selects it); the selected pane of a tab group is activated when the
-// keyboard focus goes into its tab or its content. A content pane's Close command raises Closing and, unless
-// cancelled, takes it out of its tab group or split pane; a tab's close button runs that command.
+// keyboard focus goes into its tab or its content; an activated pane gets the keyboard focus back on the element
+// last focused inside it. A content pane's Close command raises Closing and, unless
+// cancelled, takes it out of its tab group or split pane; a tab's close button runs that command. Its
+// ToggleDockedState floats it in a tool window or docks it back (see XamDockManager). A floating tool window is a
+// WPF window holding its split pane, which closes as its last pane leaves it; closing it otherwise raises its Closing
+// (a handler may cancel), runs each of its panes' Close command, then raises Closed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -21,6 +26,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
+using System.Windows.Shell;
 using Infragistics.Windows.Controls.Events;
 using Infragistics.Windows.DockManager.Events;
 
@@ -36,9 +42,16 @@ namespace Infragistics.Windows.DockManager
                 (s, e) => ((ContentPane)s).ExecuteCommand(ContentPaneCommands.Close)));
         }
 
+        /// <summary>The element inside the pane that last had the keyboard focus.</summary>
+        private IInputElement lastFocused;
+
         public ContentPane()
         {
             Template = PaneTemplate;
+            AddHandler(Keyboard.GotKeyboardFocusEvent, new KeyboardFocusChangedEventHandler((s, e) =>
+            {
+                if (e.NewFocus != this) lastFocused = e.NewFocus;
+            }), true);
         }
 
         /// <summary>The header on top (hidden while the pane is a tab of a tab group, whose tab shows it) and the content.</summary>
@@ -77,7 +90,59 @@ namespace Infragistics.Windows.DockManager
         }
 
         public PaneCloseAction CloseAction { get; set; }
-        public PaneLocation PaneLocation { get; internal set; } = PaneLocation.Document;
+        /// <summary>Floating in a tool window, Document in a document host, DockedLeft in a dock manager's docked split
+        /// panes (the nearest of these above it); Document when it is in none.</summary>
+        public PaneLocation PaneLocation
+        {
+            get
+            {
+                for (DependencyObject d = LogicalTreeHelper.GetParent(this); d != null; d = LogicalTreeHelper.GetParent(d))
+                {
+                    if (d is PaneToolWindow) return PaneLocation.Floating;
+                    if (d is DocumentContentHost) return PaneLocation.Document;
+                    if (d is XamDockManager) return PaneLocation.DockedLeft;
+                }
+                return PaneLocation.Document;
+            }
+        }
+
+        /// <summary>The tab group or split pane the pane was taken out of to float, and its place there.</summary>
+        private DependencyObject dockedIn;
+        private int dockedAt;
+
+        /// <summary>Takes the pane out of the tab group or split pane that holds it, remembering where it was when it was docked.</summary>
+        internal bool TakeOut()
+        {
+            DependencyObject holder = LogicalTreeHelper.GetParent(this);
+            int place = holder is TabGroupPane group ? group.Items.IndexOf(this) : holder is SplitPane split ? split.Panes.IndexOf(this) : -1;
+            if (place < 0)
+                return false;
+            if (PaneLocation != PaneLocation.Floating)
+            {
+                dockedIn = holder;
+                dockedAt = place;
+            }
+            if (holder is TabGroupPane tabs)
+                tabs.Items.Remove(this);
+            else
+                ((SplitPane)holder).Panes.Remove(this);
+            return true;
+        }
+
+        /// <summary>Puts the pane back at its place in the holder it was taken out of to float, if that holder is still docked.</summary>
+        internal bool PutBack(Func<DependencyObject, bool> docked)
+        {
+            if (dockedIn == null || !docked(dockedIn))
+                return false;
+            if (dockedIn is TabGroupPane group)
+            {
+                group.Items.Insert(Math.Min(dockedAt, group.Items.Count), this);
+                group.SelectedItem = this;
+            }
+            else
+                ((SplitPane)dockedIn).Panes.Insert(Math.Min(dockedAt, ((SplitPane)dockedIn).Panes.Count), this);
+            return true;
+        }
         /// <summary>Whether the pane stays docked (true) or is unpinned to slide out from the edge.</summary>
         public bool IsPinned { get; set; } = true;
 
@@ -122,7 +187,8 @@ namespace Infragistics.Windows.DockManager
             for (DependencyObject node = this; node != null; node = LogicalTreeHelper.GetParent(node))
                 if (node is ContentPane pane && LogicalTreeHelper.GetParent(pane) is TabGroupPane group)
                     group.SelectedItem = pane;
-            if (!IsKeyboardFocusWithin)
+            // The focus goes back where it was inside the pane (the grid the user or the program last focused).
+            if (!IsKeyboardFocusWithin && !(lastFocused is Visual last && IsAncestorOf(last) && lastFocused.Focus()))
                 Focus();
             if (manager != null && manager.IsLoaded && old != this)
                 manager.RaiseActivePaneChanged(old, this);
@@ -135,7 +201,8 @@ namespace Infragistics.Windows.DockManager
 
         /// <summary>
         /// Runs one of the pane's commands and tells the handlers of ExecutedCommand. Close raises Closing and, unless a
-        /// handler cancels it, takes the pane out of the tab group or split pane that holds it (if a handler has not).
+        /// handler cancels it, takes the pane out of the tab group or split pane that holds it (if a handler has not); a
+        /// tool window it leaves empty closes. ToggleDockedState floats the pane or docks it back.
         /// </summary>
         public bool ExecuteCommand(RoutedCommand command)
         {
@@ -145,13 +212,15 @@ namespace Infragistics.Windows.DockManager
                 Closing?.Invoke(this, closing);
                 if (closing.Cancel)
                     return false;
+                PaneToolWindow window = PaneToolWindow.Holding(this);
                 if (Parent is TabGroupPane group)
                     group.Items.Remove(this);
                 else if (Parent is SplitPane split)
                     split.Panes.Remove(this);
+                window?.CloseEmptied(false);
             }
             if (command == ContentPaneCommands.ToggleDockedState)
-                PaneLocation = PaneLocation == PaneLocation.Floating ? PaneLocation.DockedLeft : PaneLocation.Floating;
+                XamDockManager.Holding(this)?.ToggleDockedState(this);
             ExecutedCommand?.Invoke(this, new ExecutedCommandEventArgs(command));
             return true;
         }
@@ -354,19 +423,175 @@ namespace Infragistics.Windows.DockManager
         public ContentPane Pane { get; set; }
     }
 
+    /// <summary>
+    /// A WPF window. One that a dock manager makes for a floating split pane holds that split pane (its Pane and its
+    /// Content, so the split pane's Parent), is owned by the dock manager's window, takes the split pane's FloatingSize
+    /// and the dock manager's DataContext, and shows the system's frame (a tool window's, or one with minimize and
+    /// maximize buttons when AllowMinimize or AllowMaximize is set) or, when UseOSNonClientArea is false, draws its own:
+    /// a caption bar with its title and a close button, edges that resize it, and a see-through window so that its
+    /// Opacity shows. A close while AllowClose is false is refused.
+    /// </summary>
     public class PaneToolWindow : Window
     {
+        private const double CaptionHeight = 22;
+        private static readonly ControlTemplate FrameTemplate = CreateFrameTemplate();
+        private bool closingPanes;
+        private bool quiet;
+        private bool closed;
+
         public bool AllowClose { get; set; } = true;
         public bool AllowMaximize { get; set; }
         public bool AllowMinimize { get; set; }
-        public bool UseOSNonClientArea { get; set; }
+        public bool UseOSNonClientArea { get; set; } = true;
         public SplitPane Pane { get; set; }
+
+        /// <summary>The dock manager that made the window for its floating split pane.</summary>
+        internal XamDockManager Manager { get; private set; }
 
         /// <summary>Shows the tool window above the element that owns it.</summary>
         public void Show(FrameworkElement owner)
         {
             this.Owner = owner == null ? null : Window.GetWindow(owner);
             base.Show();
+        }
+
+        /// <summary>The tool window the pane floats in (none when it is docked, also in a dock manager inside a tool window).</summary>
+        internal static PaneToolWindow Holding(ContentPane pane)
+        {
+            for (DependencyObject d = LogicalTreeHelper.GetParent(pane); d != null; d = LogicalTreeHelper.GetParent(d))
+            {
+                if (d is PaneToolWindow window) return window;
+                if (d is XamDockManager) return null;
+            }
+            return null;
+        }
+
+        /// <summary>The content panes floating in this window (not those of a dock manager inside one of them).</summary>
+        private List<ContentPane> Panes() =>
+            Pane == null ? new List<ContentPane>() : ContentPane.Below(Pane).Where(p => Holding(p) == this).ToList();
+
+        /// <summary>Holds the dock manager's floating split pane and shows it; ToolWindowLoaded is raised before it shows.</summary>
+        internal void Float(XamDockManager manager, SplitPane split)
+        {
+            Manager = manager;
+            Pane = split;
+            Content = split;
+            Title = Panes().Select(p => p.Header as string).FirstOrDefault(h => h != null) ?? string.Empty;
+            var size = (Size)split.GetValue(XamDockManager.FloatingSizeProperty);
+            if (!size.IsEmpty)
+            {
+                Width = size.Width;
+                Height = size.Height;
+            }
+            Owner = GetWindow(manager);
+            WindowStartupLocation = Owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
+            SetBinding(DataContextProperty, new Binding("DataContext") { Source = manager });
+            manager.RaiseToolWindowLoaded(this);
+            if (UseOSNonClientArea)
+            {
+                WindowStyle = AllowMinimize || AllowMaximize ? WindowStyle.SingleBorderWindow : WindowStyle.ToolWindow;
+                ShowInTaskbar = AllowMinimize;
+            }
+            else
+            {
+                WindowStyle = WindowStyle.None;
+                AllowsTransparency = true;
+                ShowInTaskbar = false;
+                WindowChrome.SetWindowChrome(this, new WindowChrome
+                {
+                    CaptionHeight = CaptionHeight, ResizeBorderThickness = new Thickness(4),
+                    GlassFrameThickness = new Thickness(0), CornerRadius = new CornerRadius(0), UseAeroCaptionButtons = false,
+                });
+                Template = FrameTemplate;
+            }
+            Show();
+        }
+
+        /// <summary>A caption bar (the title, a close button) above the content (under an adorner layer), in a border; the
+        /// window's chrome moves and resizes it.</summary>
+        private static ControlTemplate CreateFrameTemplate()
+        {
+            var border = new FrameworkElementFactory(typeof(Border));
+            border.SetValue(Border.BorderBrushProperty, SystemColors.ActiveBorderBrush);
+            border.SetValue(Border.BorderThicknessProperty, new Thickness(1));
+            border.SetValue(Border.BackgroundProperty, SystemColors.WindowBrush);
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            border.AppendChild(root);
+            var caption = new FrameworkElementFactory(typeof(DockPanel));
+            caption.SetValue(DockPanel.DockProperty, Dock.Top);
+            caption.SetValue(HeightProperty, CaptionHeight);
+            caption.SetValue(Panel.BackgroundProperty, SystemColors.ActiveCaptionBrush);
+            root.AppendChild(caption);
+            var close = new FrameworkElementFactory(typeof(Button));
+            close.SetValue(DockPanel.DockProperty, Dock.Right);
+            close.SetValue(ContentControl.ContentProperty, "×");
+            close.SetValue(FocusableProperty, false);
+            close.SetValue(WindowChrome.IsHitTestVisibleInChromeProperty, true);
+            close.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler((s, e) => GetWindow((DependencyObject)s)?.Close()));
+            caption.AppendChild(close);
+            var title = new FrameworkElementFactory(typeof(TextBlock));
+            title.SetValue(TextBlock.TextProperty, new TemplateBindingExtension(TitleProperty));
+            title.SetValue(TextBlock.ForegroundProperty, SystemColors.ActiveCaptionTextBrush);
+            title.SetValue(VerticalAlignmentProperty, VerticalAlignment.Center);
+            title.SetValue(MarginProperty, new Thickness(4, 0, 4, 0));
+            caption.AppendChild(title);
+            var adorners = new FrameworkElementFactory(typeof(System.Windows.Documents.AdornerDecorator));
+            adorners.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            root.AppendChild(adorners);
+            var template = new ControlTemplate(typeof(PaneToolWindow)) { VisualTree = border };
+            template.Seal();
+            return template;
+        }
+
+        /// <summary>
+        /// A close while AllowClose is false is refused. Otherwise the Closing handlers run (one may cancel) and each pane
+        /// floating in the window runs its Close command; a pane whose close is cancelled keeps the window open. A window
+        /// that closes as its last pane leaves it asks nobody.
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            if (quiet)
+                return;
+            if (!AllowClose)
+            {
+                e.Cancel = true;
+                return;
+            }
+            base.OnClosing(e);
+            if (e.Cancel || Manager == null)
+                return;
+            closingPanes = true;
+            try
+            {
+                foreach (ContentPane pane in Panes())
+                    pane.ExecuteCommand(ContentPaneCommands.Close);
+            }
+            finally
+            {
+                closingPanes = false;
+            }
+            e.Cancel = Panes().Count > 0;
+        }
+
+        /// <summary>The split pane leaves its dock manager's Panes (and the window), then the Closed handlers run.</summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            closed = true;
+            if (Manager != null && Pane != null)
+            {
+                Manager.Panes.Remove(Pane);
+                Content = null;
+            }
+            base.OnClosed(e);
+        }
+
+        /// <summary>Closes the window, asking nobody, when no pane floats in it any more (always, when its split pane has left its dock manager).</summary>
+        internal void CloseEmptied(bool always)
+        {
+            if (closed || closingPanes || Manager == null || (!always && Panes().Count > 0))
+                return;
+            quiet = true;
+            Close();
         }
     }
 
