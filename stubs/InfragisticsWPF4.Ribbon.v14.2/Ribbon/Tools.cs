@@ -1,5 +1,5 @@
 // Stand-in for the Infragistics ribbon tools: plain WPF buttons, toggle buttons, radio buttons,
-// labels, separators and caption presenters (a text block) with the caption and id the client sets. A button or toggle button tool shows its
+// labels, separators and caption presenters (a text block) with the caption and id the client sets. A button, toggle button or radio button tool shows its
 // caption (unless the program gives it other content) and takes no keyboard focus; a quick access placeholder is a button showing the
 // caption of the ribbon's tool with its TargetId (its Id, or its name when it has no Id), also when it changes, and clicks that tool.
 using System.Collections.Generic;
@@ -65,6 +65,8 @@ namespace Infragistics.Windows.Ribbon
         public RadioButtonTool()
         {
             SetBinding(ContentProperty, new Binding("Caption") { RelativeSource = RelativeSource.Self });
+            // A click on a tool leaves the keyboard focus where it is (in the grid being worked on).
+            Focusable = false;
         }
 
         public string Caption { get => (string)GetValue(CaptionProperty); set => SetValue(CaptionProperty, value); }
