@@ -76,7 +76,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public string StyleName { get; set; }
 
-        /// <summary>The data items of the grid's rows in the order shown (the stand-in does not sort).</summary>
+        /// <summary>The data items of the grid's rows in the order shown, sorted as the grid's sort descriptions say;
+        /// an item's place is its row's index.</summary>
         public System.Collections.Generic.IList<object> SortedRows
         {
             get { return Owner == null || Owner.Rows == null ? new System.Collections.Generic.List<object>() : Owner.Rows.Select(r => r.DataContext).ToList(); }
@@ -125,9 +126,12 @@ namespace GrapeCity.Windows.SpreadGrid
             }
         }
 
+        /// <summary>The columns the grid's rows are sorted by, first key first, then the other columns (so the
+        /// first one's SortedRows answers the order shown while nothing is sorted too).</summary>
         public System.Collections.Generic.IEnumerable<Column> GetRuntimeSortedColumns()
         {
-            return this;
+            System.Collections.Generic.List<Column> sorted = Rows?.Grid == null ? new System.Collections.Generic.List<Column>() : Rows.Grid.SortedColumns();
+            return sorted.Concat(this.Where(c => !sorted.Contains(c))).ToList();
         }
 
         internal void SetCount(int count)

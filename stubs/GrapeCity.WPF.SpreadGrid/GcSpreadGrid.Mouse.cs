@@ -4,7 +4,8 @@
 // Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over, and a
 // click on the active editable combo box cell opens its list; a click on a button cell runs its command with the
 // cell and its CustomCommandParameter, and the press is marked handled, as a button takes it.
-// A click on a row header selects the row, on a column header the column, on the corner every cell. The
+// A click on a row header selects the row, on a column header the column (but a click on its filter glyph opens
+// the filter list, and while CanUserSortColumns a click sorts by the column: GcSpreadGrid.SortFilter.cs), on the corner every cell. The
 // screens' mouse handlers see the event after this (it is not marked handled but on a button cell); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
 // is. A double-click raises MouseDoubleClick as WPF does; unless a handler marks it handled, it then begins
@@ -80,6 +81,7 @@ namespace GrapeCity.Windows.SpreadGrid
                     Select(new CellRange(hit.RowIndex), SelectionType.Row);
                     break;
                 case SpreadArea.ColumnHeader:
+                    if (ColumnHeaderPressed(hit)) { break; }
                     int row = ActiveRowIndex >= 0 ? ActiveRowIndex : Rows.Where(r => r.IsVisible).Select(r => r.Index).DefaultIfEmpty(-1).First();
                     if (row < 0) { return; }
                     ActiveCellPosition = new CellPosition(row, hit.ColumnIndex);

@@ -5,7 +5,7 @@
 // PageDown by the rows the view wholly shows (PageRowCount before the grid is laid out), the view going by
 // as many; the cell moved to is brought into view.
 // A screen's own input binding of one of these keys on the grid takes the key first. Moves pass over
-// hidden rows and columns and stay inside the grid; with no active cell they go to the first visible
+// hidden rows (those the filter hides too) and columns and stay inside the grid; with no active cell they go to the first visible
 // cell. Each runs through ActiveCellPosition (its events follow, an open cell edit is committed first)
 // and selects the cell entered; a move that would leave the grid commits the open edit where it is.
 using System;

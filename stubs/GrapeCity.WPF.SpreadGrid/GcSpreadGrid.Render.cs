@@ -7,7 +7,8 @@
 // suffix, a check box cell as a box), grid lines, the
 // selected cells shaded and the active cell framed (a cell spanned over, the whole span). An open edit element is its child, laid over the
 // edited cell. It redraws when values, rows, the selection, the view or the column widths change, and
-// when a shown row's data item raises PropertyChanged.
+// when a shown row's data item raises PropertyChanged. The last column header row shows the filter glyphs and
+// sort arrows (GcSpreadGrid.SortFilter.cs); rows the filter hides are not drawn.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -128,6 +129,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 }
                 foreach (var c in headerColumns) { DrawHeader(dc, CornerHeader[0, 0].Text, new Rect(c.Start, h.Start, c.Size, h.Size), dip); }
             }
+            DrawHeaderMarks(dc, columns);
             var spannedHeaders = new HashSet<(int, int)>();
             foreach (var row in rows)
             {

@@ -1,6 +1,8 @@
 // Stand-in for the GrapeCity spread grid control (GrapeCity.WPF.SpreadGrid): a plain control whose
 // rows, columns and cells keep what the code sets; ItemsSource gives one row per item, items added
 // to or removed from the bound list add or remove their rows, and the active cell stays on its row.
+// The rows stand in the order of the SortDescriptions and the FilterDescriptions hide rows (see
+// GcSpreadGrid.SortFilter.cs).
 // Its one visual child is the ManipulationContainer (it takes no focus) whose layout transform Ctrl+wheel
 // zooms; the container's content is the panel that draws the headers and cells in view and holds an open
 // edit element (see GcSpreadGrid.Render.cs).
@@ -58,6 +60,7 @@ namespace GrapeCity.Windows.SpreadGrid
             StickyTable = new StickyTable();
             AddVisualChild(_manipulationContainer);
             _cellsPanel = InitView();
+            InitSortFilter();
         }
 
         protected override int VisualChildrenCount
@@ -243,11 +246,23 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>Whether Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste; the edit commands work either way.</summary>
         public bool CanUserCutCopyPaste { get; set; } = true;
 
-        public bool CanUserFilterColumns { get; set; }
+        private bool _canUserFilterColumns, _canUserSortColumns;
+
+        /// <summary>Whether the column headers offer the filter drop-down (see GcSpreadGrid.SortFilter.cs).</summary>
+        public bool CanUserFilterColumns
+        {
+            get { return _canUserFilterColumns; }
+            set { _canUserFilterColumns = value; InvalidateView(); }
+        }
 
         public bool CanUserResizeRows { get; set; }
 
-        public bool CanUserSortColumns { get; set; }
+        /// <summary>Whether a click on a column header sorts the rows by the column (see GcSpreadGrid.SortFilter.cs).</summary>
+        public bool CanUserSortColumns
+        {
+            get { return _canUserSortColumns; }
+            set { _canUserSortColumns = value; InvalidateView(); }
+        }
 
         public bool AllowMenuSort { get; set; }
 
@@ -395,10 +410,16 @@ namespace GrapeCity.Windows.SpreadGrid
             if (e.Action == NotifyCollectionChangedAction.Add && e.NewStartingIndex >= 0 && e.NewStartingIndex <= items)
             {
                 for (int i = 0; i < e.NewItems.Count; i++) { Rows.Insert(e.NewStartingIndex + i, new Row { DataContext = e.NewItems[i] }); }
+                ApplySortFilter(false);
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove && e.OldStartingIndex >= 0 && e.OldStartingIndex + e.OldItems.Count <= items)
             {
-                for (int i = 0; i < e.OldItems.Count; i++) { Rows.RemoveAt(e.OldStartingIndex); }
+                // While sorted, an item's row is found by the item.
+                for (int i = 0; i < e.OldItems.Count; i++)
+                {
+                    int at = Sorted ? Rows.FirstOrDefault(r => r.DataContext != null && r.DataContext.Equals(e.OldItems[i]))?.Index ?? -1 : e.OldStartingIndex;
+                    if (at >= 0) { Rows.RemoveAt(at); }
+                }
                 FitSelectionToRows();
             }
             else { LoadItems(); }
@@ -420,6 +441,7 @@ namespace GrapeCity.Windows.SpreadGrid
                 Rows.Add(new Row { DataContext = item });
             }
             FitNewRow();
+            ApplySortFilter(true);
             FitSelectionToRows();
             // At open the active cell (the first cell unless one was set) is the selection while nothing else is selected.
             if (_selectedRanges.Count == 0 && ActiveCell != null) { _selectedRanges.Add(new CellRange(ActiveCellPosition)); }
@@ -568,9 +590,10 @@ namespace GrapeCity.Windows.SpreadGrid
             return ActiveColumn;
         }
 
+        /// <summary>Whether the grid's filter leaves the row out (and hides it).</summary>
         public bool IsRowFiltered(int row)
         {
-            return !Rows[row].IsVisible;
+            return Rows[row].IsFiltered;
         }
 
         public void SetCellType(int row, int column, CellTypeBase cellType)

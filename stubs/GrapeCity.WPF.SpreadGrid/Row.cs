@@ -1,7 +1,8 @@
 // Stand-in for the spread grid's rows (GrapeCity.WPF.SpreadGrid): each row keeps its cells, one
 // per column, and the data item it shows. On a bound grid, adding a new row and removing rows add
 // and remove the data items through the bound data's view, as the grid does; a value typed into the
-// trailing new-entry row adds its item the same way.
+// trailing new-entry row adds its item the same way. The grid's sort puts the rows in another order and
+// its filter hides the rows it leaves out (see GcSpreadGrid.SortFilter.cs).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -43,6 +44,23 @@ namespace GrapeCity.Windows.SpreadGrid
         public double Height { get; set; }
 
         public RowDisplayState State { get; set; }
+
+        /// <summary>Whether the grid's filter leaves the row out; such a row is hidden.</summary>
+        internal bool IsFiltered { get; private set; }
+
+        // Whether the filter hid the row, which then shows again when the filter lets it in.
+        private bool _hiddenByFilter;
+
+        /// <summary>Marks the row left out by the filter (hiding it) or let in (showing it again if the filter
+        /// hid it); true when that changed.</summary>
+        internal bool SetFiltered(bool filtered)
+        {
+            if (filtered == IsFiltered) { return false; }
+            IsFiltered = filtered;
+            if (filtered) { _hiddenByFilter = IsVisible; IsVisible = false; }
+            else { if (_hiddenByFilter) { IsVisible = true; } _hiddenByFilter = false; }
+            return true;
+        }
 
         public CellRange ToCellRange()
         {
@@ -122,6 +140,19 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         internal ColumnCollection Columns { get; private set; }
+
+        /// <summary>Puts the same rows in the order given (the grid's sort), raising nothing.</summary>
+        internal void Reorder(IList<Row> order)
+        {
+            Items.Clear();
+            foreach (Row row in order) { Items.Add(row); }
+        }
+
+        /// <summary>Tells that the rows were put in another order.</summary>
+        internal void RaiseSorted()
+        {
+            Raise(CollectionChangedAction.Sort, -1);
+        }
 
         internal event System.EventHandler<SpreadCollectionChangedEventArgs> Changed;
 

@@ -1,5 +1,7 @@
 // Stand-in for the spread grid's layout templates and descriptions (GrapeCity.WPF.SpreadGrid):
-// plain holders of what the code sets.
+// plain holders of what the code sets. The grid sorts its rows by its sort descriptions and hides the
+// rows its filter descriptions leave out (GcSpreadGrid.SortFilter.cs).
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
@@ -88,6 +90,7 @@ namespace GrapeCity.Windows.SpreadGrid
         public int Column { get; private set; }
     }
 
+    /// <summary>A sort key: the column named ColumnName (its Name), else the column at ColumnIndex.</summary>
     public class SpreadSortDescription
     {
         public string ColumnName { get; set; }
@@ -97,6 +100,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
     public class SpreadSortDescriptionCollection : ObservableCollection<SpreadSortDescription>
     {
+        /// <summary>Drops every sort key: the grid's rows stand in the source order again.</summary>
         public void Reset()
         {
             Clear();
@@ -108,9 +112,15 @@ namespace GrapeCity.Windows.SpreadGrid
         public string ColumnName { get; set; }
     }
 
+    /// <summary>A column's filter: the column named ColumnName (its Name), else the column at ColumnIndex, keeps
+    /// the rows whose cell shows one of the Values (texts); null Values keep every row.</summary>
     public class SpreadFilterDescription
     {
         public string ColumnName { get; set; }
+
+        public int ColumnIndex { get; set; }
+
+        public IList<string> Values { get; set; }
     }
 
     public class CellCommandParameter
