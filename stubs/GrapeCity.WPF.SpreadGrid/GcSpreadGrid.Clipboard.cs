@@ -1,7 +1,8 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): its clipboard and clearing steps
 // and the keys that run them. Ctrl+C, Ctrl+X and Ctrl+V copy, cut and paste (while
 // CanUserCutCopyPaste), Delete clears the selected cells that are not locked (while no cell is
-// edited); while a text or number edit (or an editable combo's text) is open, these four keys act on the
+// edited); every cell of a read-only grid (IsReadOnly, or OperationMode ReadOnly) is locked, and such a grid takes no
+// paste at all (no event, no selection); while a text or number edit (or an editable combo's text) is open, these four keys act on the
 // edit's text at its caret and selection instead, as an edit box does. A screen's own input binding of one of these keys on the grid takes the key first. A paste raises
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
 // selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
@@ -96,12 +97,12 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>Pastes the clipboard's text as the Paste edit command does: ClipboardPasting comes first with the
         /// target block (PasteRange); unless a handler sets Handled, the block's visible cells that are not locked take
         /// the values, the block is selected and ClipboardPasted follows. A paste that a handler runs through the edit
-        /// command raises both events again.</summary>
+        /// command raises both events again. A read-only grid takes no paste.</summary>
         internal void PasteClipboard()
         {
             string[][] values = ClipboardValues();
             CellRange range = PasteRange(values);
-            if (range == null) { return; }
+            if (range == null || IsReadOnly || OperationMode == OperationMode.ReadOnly) { return; }
             var pasting = new ClipboardPastingEventArgs { CellRange = range };
             ClipboardPasting?.Invoke(this, pasting);
             if (pasting.Handled) { return; }
