@@ -56,14 +56,14 @@ namespace GC_CLIENT_CUSTOM
 
         /// <summary>
         /// クリップボードのテキスト(タブ区切り，1行1レコード)を，選択範囲が一つならその左上セル(選択がないか複数ならアクティブセル)から貼り付ける．
-        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列とロックされたセルは元のままにする．貼り付けた範囲を選択したままにする．
+        /// 列ごとにPasteDispatcherへ範囲と列名を渡し，falseの列とロックされたセルは元のままにする．貼り付けた範囲を選択したままにする．読み取り専用のグリッドには何もしない．
         /// グリッドの貼付け(EditCommands.Paste)と違い，ClipboardPasting/ClipboardPastedは発生させない．
         /// </summary>
         public void Paste()
         {
             string[][] values = ClipboardValues();
             CellRange range = PasteRange(values);
-            if (range == null) { return; }
+            if (range == null || IsReadOnly || OperationMode == OperationMode.ReadOnly) { return; }
 
             // The paste source is not told apart: every paste counts as one from this sheet.
             WritePaste(range, values, col => PasteDispatcher == null
