@@ -6286,7 +6286,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public bool IsFilter
         {
             get { return this._isFilter; }
-            set { this._isFilter = value; this.OnPropertyChanged(nameof(IsFilter)); }
+            set { if (this._isFilter == value) return; this._isFilter = value; this.OnPropertyChanged(nameof(IsFilter)); }
         }
 
         /// <summary>
@@ -6746,7 +6746,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         public bool IsSort
         {
             get { return this._isSort; }
-            set { this._isSort = value; this.OnPropertyChanged(nameof(IsSort)); }
+            set { if (this._isSort == value) return; this._isSort = value; this.OnPropertyChanged(nameof(IsSort)); }
         }
 
         /// <summary>
