@@ -142,9 +142,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         //　選択された列パターンを画面の項目に設定
                         IndicatorLock(true);
                         await Task.Delay(100);
-                        // The registered pattern is reloaded from selectedColPtn, which the dialog
-                        // is expected to have set before returning true.
-                        await getColPattern();
+                        // The name the dialog returns is registered as a new pattern (a copy of the
+                        // shown one) and selected, as RegistProc does.
+                        await insertColPatternAsync(dialog.PtrName);
                         // パターン名称を設定
                         if (UchiMeiKbn == UCHI_MEI_KBN.UCHIWAKE)
                         {

@@ -87,6 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// 内訳・明細の表示列と計算列を表示順に並べ直し、列パターン詳細に反映します
+        /// (表示中の計算列は表示列の中にもあるので、一度だけ、設定スプレッドの位置で採番します)
         /// </summary>
         private void updateKyuusaiPattern()
         {
@@ -94,6 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 .Concat(uchiwakeCulcColumnInfList.Where(A => A.COL_HIDDEN_FLG == false).OrderBy(A => A.DISP_NO))
                 .Concat(meisaiSelectedDetail.OrderBy(A => A.DISP_NO))
                 .Concat(meisaiCulcColumnInfList.Where(A => A.COL_HIDDEN_FLG == false).OrderBy(A => A.DISP_NO))
+                .Distinct()
                 .ToList();
 
             int dispNo = 0;
