@@ -260,8 +260,6 @@ namespace K_ESCOMPASS_CLIENT.View
             // widths are copied in this path.
             this.mitPanel = new E010_MitsumoriPanel();
             this.mitPanel.DataKbn = K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.UCHIWAKE;
-            // Its view model takes the width table that a save (DispMasterSave) hands on, as executeOnLoadProc gives one under CTI_PELDEVAN.
-            this.mitPanel.ViewModel = new VmMitsumoriInput();
             // The window starts with no unsaved changes.
             this.SetUpdateFlg(false);
         }
