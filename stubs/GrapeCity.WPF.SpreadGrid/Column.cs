@@ -52,13 +52,13 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public BindingBase LocationBinding { get; set; }
 
-        private double _width;
+        private double? _width;
 
-        /// <summary>The width the column is drawn at: the width set, else, for a column of a grid's cells, the grid's
-        /// default width (a header's own column answers the width set, 0 while unset).</summary>
+        /// <summary>The width the column is drawn at: the width set (0 hides it), else, for a column of a grid's cells or of none
+        /// yet, the grid's default width (a header's own column answers the width set, 0 while unset).</summary>
         public double Width
         {
-            get { return _width > 0 || Owner?.Rows?.Grid == null ? _width : GcSpreadGrid.DefaultColumnWidth; }
+            get { return _width ?? (Owner != null && Owner.Rows?.Grid == null ? 0 : GcSpreadGrid.DefaultColumnWidth); }
             set { _width = value; }
         }
 
