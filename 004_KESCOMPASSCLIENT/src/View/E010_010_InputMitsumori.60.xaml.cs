@@ -47,6 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 // The save failed, so the toggle is reverted and the normal grid
                                 // stays active. The screen is unlocked here before returning.
                                 MitViewModel.IsMeisaiIchiran = false;
+                                MitViewModel.IsHyojiMeisaiIchiran = false;
                                 ChangeScreenStateOnHighLoadProc(true);
                                 CommandManager.InvalidateRequerySuggested();
                                 return;
@@ -58,6 +59,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             // Cancel keeps the normal grid by reverting the toggle. Nothing has
                             // been locked yet, so returning here is enough.
                             MitViewModel.IsMeisaiIchiran = false;
+                            MitViewModel.IsHyojiMeisaiIchiran = false;
                             return;
                         }
                     }
@@ -158,6 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             bool isWritten = await ActivePanel.WriteMeisaiDataAsync();
                             if (!isWritten) {
                                 MitViewModel.IsMeisaiIchiran = true;
+                                MitViewModel.IsHyojiMeisaiIchiran = true;
                                 ChangeScreenStateOnHighLoadProc(true);
                                 CommandManager.InvalidateRequerySuggested();
                                 return;
@@ -166,6 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                             CommandManager.InvalidateRequerySuggested();
                         } else if (result == MessageBoxResult.Cancel) {
                             MitViewModel.IsMeisaiIchiran = true;
+                            MitViewModel.IsHyojiMeisaiIchiran = true;
                             return;
                         }
                     }
