@@ -426,8 +426,9 @@ namespace Infragistics.Windows.DockManager
     /// <summary>
     /// A WPF window. One that a dock manager makes for a floating split pane holds that split pane (its Pane and its
     /// Content, so the split pane's Parent), is owned by the dock manager's window, takes the split pane's FloatingSize
-    /// and the dock manager's DataContext, and shows the system's frame (a tool window's, or one with minimize and
-    /// maximize buttons when AllowMinimize or AllowMaximize is set) or, when UseOSNonClientArea is false, draws its own:
+    /// (the split pane keeps the dock manager's DataContext, whatever the program gives the window) and shows the
+    /// system's frame (a tool window's, or one with minimize and maximize buttons when AllowMinimize or AllowMaximize
+    /// is set) or, when UseOSNonClientArea is false, draws its own:
     /// a caption bar with its title and a close button, edges that resize it, and a see-through window so that its
     /// Opacity shows. A close while AllowClose is false is refused.
     /// </summary>
@@ -485,7 +486,7 @@ namespace Infragistics.Windows.DockManager
             }
             Owner = GetWindow(manager);
             WindowStartupLocation = Owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
-            SetBinding(DataContextProperty, new Binding("DataContext") { Source = manager });
+            split.SetBinding(DataContextProperty, new Binding("DataContext") { Source = manager });
             manager.RaiseToolWindowLoaded(this);
             if (UseOSNonClientArea)
             {
