@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 明細TN90
         /// </summary>
         [DataMember]
-        public int? MEISAI_TN_90 { get; set; }
+        public decimal? MEISAI_TN_90 { get; set; }
 
         /// <summary>
         /// 明細TNSHOSUKETA0
@@ -457,7 +457,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// TEIKART0
         /// </summary>
         [DataMember]
-        public int? TEIKA_RT_0 { get; set; }
+        public decimal? TEIKA_RT_0 { get; set; }
 
         /// <summary>
         /// TEI掛率コード
@@ -535,7 +535,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType
         /// 内訳No
         /// </summary>
         [DataMember]
-        public int? UCHIWAKE_NO { get; set; }
+        public long? UCHIWAKE_NO { get; set; }
 
         /// <summary>
         /// UPDATEコード

@@ -1,6 +1,7 @@
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject.Base;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
@@ -15,7 +16,7 @@ namespace K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel
         private UdtSokatsuHeiUchiKg _heiUchiKg;
         private bool _isBelongGokeiTou;
         private string _keiLevelString;
-        private List<decimal?> _kingakuList;
+        private List<decimal?> _kingakuList = Enumerable.Repeat((decimal?)0, _capacity).ToList();
         private IEnumerable<UdtSokatsuTouUchiKg> _lineDetail;
         private UdtSokatsuTouUchiKg _touUchiKg;
 
