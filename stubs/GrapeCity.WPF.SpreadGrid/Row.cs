@@ -48,17 +48,23 @@ namespace GrapeCity.Windows.SpreadGrid
         /// <summary>Whether the grid's filter leaves the row out; such a row is hidden.</summary>
         internal bool IsFiltered { get; private set; }
 
-        // Whether the filter hid the row, which then shows again when the filter lets it in.
-        private bool _hiddenByFilter;
+        // Whether the program shows the row, apart from the filter.
+        private bool _shown = true;
 
-        /// <summary>Marks the row left out by the filter (hiding it) or let in (showing it again if the filter
-        /// hid it); true when that changed.</summary>
+        /// <summary>Whether the row is shown: the program shows it and the filter does not leave it out. Setting it
+        /// sets the program's own flag, which the filter leaves as it is.</summary>
+        public override bool IsVisible
+        {
+            get { return _shown && !IsFiltered; }
+            set { _shown = value; }
+        }
+
+        /// <summary>Marks the row left out by the filter (hiding it) or let in (shown again if the program shows it);
+        /// true when that changed.</summary>
         internal bool SetFiltered(bool filtered)
         {
             if (filtered == IsFiltered) { return false; }
             IsFiltered = filtered;
-            if (filtered) { _hiddenByFilter = IsVisible; IsVisible = false; }
-            else { if (_hiddenByFilter) { IsVisible = true; } _hiddenByFilter = false; }
             return true;
         }
 

@@ -14,7 +14,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         public abstract int Index { get; }
 
-        public bool IsVisible { get; set; }
+        public virtual bool IsVisible { get; set; }
 
         public bool CanUserResize { get; set; }
 
