@@ -211,8 +211,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // ボタン初期化
             ViewModel.IsFilter = false;
-            // Only the view-model flags are cleared here; the grid filter and sort state are left
-            // unchanged by this method.
+            // The grid's filter and sort follow these flags (ViewModel_PropertyChanged), so clearing a
+            // set flag turns them off.
             ViewModel.IsSort = false;
         }
         #endregion

@@ -438,6 +438,8 @@ namespace Infragistics.Windows.DockManager
         private static readonly ControlTemplate FrameTemplate = CreateFrameTemplate();
         private bool closingPanes;
         private bool quiet;
+        // Set when the owner window's close goes ahead: the owned window then closes with it, closing no pane on its own.
+        private bool ownerClosing;
         private bool closed;
 
         public bool AllowClose { get; set; } = true;
@@ -485,6 +487,7 @@ namespace Infragistics.Windows.DockManager
                 Height = size.Height;
             }
             Owner = GetWindow(manager);
+            if (Owner != null) { Owner.Closing += Owner_Closing; }
             WindowStartupLocation = Owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
             split.SetBinding(DataContextProperty, new Binding("DataContext") { Source = manager });
             manager.RaiseToolWindowLoaded(this);
@@ -559,7 +562,7 @@ namespace Infragistics.Windows.DockManager
                 return;
             }
             base.OnClosing(e);
-            if (e.Cancel || Manager == null)
+            if (e.Cancel || Manager == null || ownerClosing)
                 return;
             closingPanes = true;
             try
@@ -575,9 +578,15 @@ namespace Infragistics.Windows.DockManager
         }
 
         /// <summary>The split pane leaves its dock manager's Panes (and the window), then the Closed handlers run.</summary>
+        private void Owner_Closing(object sender, CancelEventArgs e)
+        {
+            ownerClosing = !e.Cancel;
+        }
+
         protected override void OnClosed(EventArgs e)
         {
             closed = true;
+            if (Owner != null) { Owner.Closing -= Owner_Closing; }
             if (Manager != null && Pane != null)
             {
                 Manager.Panes.Remove(Pane);
