@@ -8,6 +8,17 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class N010_040_SetIchiran : KXamRibbonWindow
     {
         /// <summary>
+        /// The two values no file shows: WHEN_DISP_SAGAKU 2 (the difference is shown beside 明細１ and 明細２, the two
+        /// columns setMainSagaku works it out from) and MOTOTEI_KBN_SAGAKU 10 (the first code past the shown codes, which
+        /// are under 10)
+        /// </summary>
+        static N010_040_SetIchiran()
+        {
+            WHEN_DISP_SAGAKU = 2;
+            MOTOTEI_KBN_SAGAKU = 10;
+        }
+
+        /// <summary>
         /// 総括表モード区分: 並列（兵）で作成（0: the parallel header/main grids are saved）
         /// </summary>
         private const int SOKATSU_MODE_KBN_KYUKETSU = 0;
