@@ -11,7 +11,7 @@
 // cancelled, takes it out of its tab group or split pane; a tab's close button runs that command. Its
 // ToggleDockedState floats it in a tool window or docks it back (see XamDockManager). A floating tool window is a
 // WPF window holding its split pane, which closes as its last pane leaves it; closing it otherwise raises its Closing
-// (a handler may cancel), runs each of its panes' Close command, then raises Closed.
+// (a handler may cancel), runs each of its panes' Close command (none when it closes with its owner window), then raises Closed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -438,8 +438,9 @@ namespace Infragistics.Windows.DockManager
         private static readonly ControlTemplate FrameTemplate = CreateFrameTemplate();
         private bool closingPanes;
         private bool quiet;
-        // Set when the owner window's close goes ahead: the owned window then closes with it, closing no pane on its own.
-        private bool ownerClosing;
+        // The owner window's last Closing arguments: while its close goes ahead (not cancelled, also by a handler or
+        // override after Owner_Closing), the owned window closes with it, closing no pane on its own.
+        private CancelEventArgs ownerClosing;
         private bool closed;
 
         public bool AllowClose { get; set; } = true;
@@ -549,7 +550,7 @@ namespace Infragistics.Windows.DockManager
 
         /// <summary>
         /// A close while AllowClose is false is refused. Otherwise the Closing handlers run (one may cancel) and each pane
-        /// floating in the window runs its Close command; a pane whose close is cancelled keeps the window open. A window
+        /// floating in the window runs its Close command (none when the window closes with its owner); a pane whose close is cancelled keeps the window open. A window
         /// that closes as its last pane leaves it asks nobody.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
@@ -562,7 +563,7 @@ namespace Infragistics.Windows.DockManager
                 return;
             }
             base.OnClosing(e);
-            if (e.Cancel || Manager == null || ownerClosing)
+            if (e.Cancel || Manager == null || ownerClosing?.Cancel == false)
                 return;
             closingPanes = true;
             try
@@ -577,12 +578,12 @@ namespace Infragistics.Windows.DockManager
             e.Cancel = Panes().Count > 0;
         }
 
-        /// <summary>The split pane leaves its dock manager's Panes (and the window), then the Closed handlers run.</summary>
         private void Owner_Closing(object sender, CancelEventArgs e)
         {
-            ownerClosing = !e.Cancel;
+            ownerClosing = e;
         }
 
+        /// <summary>The split pane leaves its dock manager's Panes (and the window), then the Closed handlers run.</summary>
         protected override void OnClosed(EventArgs e)
         {
             closed = true;
