@@ -8,8 +8,8 @@
 // While CanUserSortColumns a click on a column header sorts by that column, ascending, then descending.
 // While CanUserFilterColumns a column whose CanUserFilter holds has a drop-down glyph at the right of its
 // header; a click on it makes the column active, raises FilteringRefreshDataList and opens a popup with an
-// AutoFilterPanel (Items: one AutoFilterItem per text the column's cells show in the rows the other columns'
-// filters leave) and an AutoFilterListBox of check boxes over those items. Checking values keeps only the rows
+// AutoFilterPanel (Items: one AutoFilterItem per text the column's cells show in the rows the program shows
+// and the other columns' filters leave) and an AutoFilterListBox of check boxes over those items. Checking values keeps only the rows
 // whose cell shows one of them, held as a SpreadFilterDescription; with none checked the column filters
 // nothing. A row the filters leave out is hidden (not drawn, passed over by navigation) and IsRowFiltered; an
 // active cell on it moves to the next row shown, and the view to the active cell. Clearing the descriptions
@@ -318,7 +318,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>Opens the column's filter list under its header: the column becomes the active one,
         /// FilteringRefreshDataList is raised, then the list shows the texts of the column's cells in the rows the
-        /// other filters leave, the ones the column's filter keeps checked.</summary>
+        /// program shows and the other filters leave, the ones the column's filter keeps checked.</summary>
         private void OpenFilterList(Column column)
         {
             if (!CommitCellEdit()) { return; }
@@ -332,7 +332,7 @@ namespace GrapeCity.Windows.SpreadGrid
             var texts = new HashSet<string>();
             foreach (Row r in Rows)
             {
-                if (r.IsNewRow || !Passes(r, others)) { continue; }
+                if (r.IsNewRow || !r.IsShownByProgram || !Passes(r, others)) { continue; }
                 Cell cell = r.GetCell(column);
                 string text = FilterText(cell);
                 if (!texts.Add(text)) { continue; }

@@ -2,7 +2,7 @@
 // per column, and the data item it shows. On a bound grid, adding a new row and removing rows add
 // and remove the data items through the bound data's view, as the grid does; a value typed into the
 // trailing new-entry row adds its item the same way. The grid's sort puts the rows in another order and
-// its filter hides the rows it leaves out (see GcSpreadGrid.SortFilter.cs).
+// its filter hides the rows it leaves out (see GcSpreadGrid.SortFilter.cs); a row the program hides stays hidden either way.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -52,11 +52,17 @@ namespace GrapeCity.Windows.SpreadGrid
         private bool _shown = true;
 
         /// <summary>Whether the row is shown: the program shows it and the filter does not leave it out. Setting it
-        /// sets the program's own flag, which the filter leaves as it is.</summary>
+        /// sets the program's own flag, which the filter leaves as it is; a change redraws the grid.</summary>
         public override bool IsVisible
         {
             get { return _shown && !IsFiltered; }
-            set { _shown = value; }
+            set { if (_shown == value) { return; } _shown = value; Owner?.Grid?.InvalidateView(); }
+        }
+
+        /// <summary>Whether the program shows the row, the filter aside.</summary>
+        internal bool IsShownByProgram
+        {
+            get { return _shown; }
         }
 
         /// <summary>Marks the row left out by the filter (hiding it) or let in (shown again if the program shows it);
