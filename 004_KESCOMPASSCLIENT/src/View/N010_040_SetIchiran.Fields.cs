@@ -8,14 +8,14 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class N010_040_SetIchiran : KXamRibbonWindow
     {
         /// <summary>
-        /// The two values no file shows: WHEN_DISP_SAGAKU 2 (the difference is shown beside 明細１ and 明細２, the two
-        /// columns setMainSagaku works it out from) and MOTOTEI_KBN_SAGAKU 10 (the first code past the shown codes, which
-        /// are under 10)
+        /// WHEN_DISP_SAGAKU 2 (no file shows it: the difference is shown beside 明細１ and 明細２, the two columns
+        /// setMainSagaku works it out from, and saveMainSpread saves it at index 2) and MOTOTEI_KBN_SAGAKU 101 (the value
+        /// N010_010_SelectSokatsu gives its MOTOTEI_KBN_SAGAKU; past the shown codes, which are under 10)
         /// </summary>
         static N010_040_SetIchiran()
         {
             WHEN_DISP_SAGAKU = 2;
-            MOTOTEI_KBN_SAGAKU = 10;
+            MOTOTEI_KBN_SAGAKU = 101;
         }
 
         /// <summary>
