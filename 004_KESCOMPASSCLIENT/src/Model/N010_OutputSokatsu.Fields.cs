@@ -72,8 +72,8 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const int SONEC_NM_COL_1 = 7;
         private const int SONEC_NM_COL_2 = 8;
 
-        /// <summary>元訂区分：原単位_差額</summary>
-        private const int MOTO_TEI_KBN_SAGAKU = 3;
+        /// <summary>元訂区分：原単位_差額 (the code N010_010 and N010_040 give the difference column)</summary>
+        private const int MOTO_TEI_KBN_SAGAKU = 101;
 
         /// <summary>【特定オプション専用】工法別の出力セル</summary>
         private const string CONCRETE_NAME = "コンクリート";
