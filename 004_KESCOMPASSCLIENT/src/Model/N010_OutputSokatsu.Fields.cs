@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const int SONEC_NM_COL_1 = 7;
         private const int SONEC_NM_COL_2 = 8;
 
-        /// <summary>元訂区分：原単位_差額 (the code N010_010 and N010_040 give the difference column)</summary>
+        /// <summary>元訂区分：原単位_差額 (the code N010_040 saves its difference column with; N010_010 declares the same 101)</summary>
         private const int MOTO_TEI_KBN_SAGAKU = 101;
 
         /// <summary>【特定オプション専用】工法別の出力セル</summary>
