@@ -54,7 +54,7 @@ namespace GrapeCity.Windows.SpreadGrid
 
         private double? _width;
 
-        /// <summary>The width the column is drawn at: the width set (0 hides it), else, for a column of a grid's cells or of none
+        /// <summary>The width the column is drawn at: the width set (0 hides it; NaN, auto, is drawn as an unset width), else, for a column of a grid's cells or of none
         /// yet, the grid's default width (a header's own column answers the width set, 0 while unset).</summary>
         public double Width
         {

@@ -44,10 +44,11 @@ namespace GrapeCity.Windows.SpreadGrid
             get { return Math.Max(FrozenColumns, Math.Min(_leftColumn, Columns.Count - 1)); }
         }
 
+        // A width of NaN (auto) is drawn as an unset one.
         internal double ColumnSize(int column)
         {
             Column c = Columns[column];
-            return !c.IsVisible ? 0 : Math.Max(0, c.Width);
+            return !c.IsVisible ? 0 : double.IsNaN(c.Width) ? DefaultColumnWidth : Math.Max(0, c.Width);
         }
 
         internal double RowSize(int row)

@@ -227,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             E007_KARI_MITMORI_CREATE = 94, // no file shows its value
             DORNEREN = 95, // no file shows its value
             CTI_PELDEVAN = 96, // no file shows its value
-            COMPASS委託_原価システム出力 = 97, // no file shows its value
+            COMPASS委託_原価システム出力 = CTI_PELDEVAN, // one option: the project screen offers the column-pattern master under this name, which edits the shared default patterns under CTI_PELDEVAN (X030_011)
             CCT_ALRELIN = 98, // no file shows its value
             BH_ESCOMPASS = 99, // no file shows its value
             AnkerAndRebarKokoOWN = 100, // no file shows its value
