@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using GC_CLIENT_CUSTOM;
 using GrapeCity.Windows.SpreadGrid;
+using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
@@ -213,16 +214,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 明細スプレッドの上セル複写：アクティブセルに一つ上のセルの値を写す
+        /// 明細スプレッドの上セル複写：画面の spreadMeisaiCut（上セル複写）が上のセルをコピーし spreadMeisaiPaste で貼付ける（計算、更新区分、元に戻す）
         /// </summary>
         public Task cellUpperPasteMeisaiCom()
         {
-            int row = this.spreadMeisho.ActiveRowIndex;
-            int column = this.spreadMeisho.ActiveColumnIndex;
-            if (row > 0 && column >= 0 && !this.spreadMeisho.Cells[row, column].Locked)
-            {
-                this.spreadMeisho.Cells[row, column].Value = this.spreadMeisho.Cells[row - 1, column].Value;
-            }
+            this.Win.spreadMeisaiCut(E010_MitsumoriCommon.COPY_KBN.UP_CELL_COPY);
             return Task.CompletedTask;
         }
     }
