@@ -5,7 +5,8 @@
 // paste at all (no event, no selection); while a text or number edit (or an editable combo's text) is open, these four keys act on the
 // edit's text at its caret and selection instead, as an edit box does. A screen's own input binding of one of these keys on the grid takes the key first. A paste raises
 // ClipboardPasting before it writes the cells and ClipboardPasted after, with the pasted block
-// selected. The clipboard holds the visible cells' texts, tab-separated, one line per row; a pasted
+// selected. The clipboard holds the visible cells' texts, tab-separated, one line per row (a text holding a line
+// break, a tab or a quote in double quotes); a pasted
 // cell that starts with a double quote runs to its closing quote, as a spreadsheet quotes a cell
 // holding line breaks, tabs or quotes (a doubled quote inside stands for one). A paste into one selected
 // range larger than the copied block fills it, the block repeated. Copying, pasting and

@@ -1,6 +1,6 @@
 // Stand-in for the spread grid control (GrapeCity.WPF.SpreadGrid): its view. The grid shows its frozen
 // rows and columns (FrozenRowCount, FrozenColumnCount) and, after them, the rows from TopRow and the
-// columns from LeftColumn on, as many as its size holds. A column is its Width wide (64 while unset; a width set
+// columns from LeftColumn on, as many as its size holds. A column is its Width wide (64 while unset or NaN, auto; a width set
 // to 0 hides it), a row its Height high (else the grid's RowHeight, else 20); hidden rows and columns take no room.
 // The column header's rows are HeaderRowHeights (else the header row's Height, DefaultHeaderRowHeight,
 // RowHeight or 20) high, the row header's columns their Width (40 while unset) wide; a header that is
