@@ -14,7 +14,10 @@
 // CellBeginEdit and EditElementShowing come first; moving off the cell (Enter, Tab, an arrow key)
 // commits the edit. Shift with an arrow key, Home or End widens the selection from the active cell,
 // which stays where it is, to the cell moved to. A screen's own input binding of a key on the grid, and
-// a PreviewKeyDown or PreviewTextInput handler that sets Handled, takes the key first.
+// a PreviewKeyDown or PreviewTextInput handler that sets Handled, takes the key first; but while the open
+// text edit accepts return (AcceptsReturn), Enter and Shift+Enter put a line break at its caret, as the
+// edit box does while it has the focus, before the grid's input bindings and before a PreviewKeyDown
+// handler attached to the grid itself (a handler on a window or panel around the grid still comes first).
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -54,6 +57,17 @@ namespace GrapeCity.Windows.SpreadGrid
             var comboBox = EditElement as ComboBox;
             if (comboBox != null && !comboBox.IsEditable) { PickComboItem(comboBox, e.Text); e.Handled = true; return; }
             e.Handled = ChangeEditText(e.Text, 0, 0, starting);
+        }
+
+        /// <summary>While a text edit that accepts return is open, Enter and Shift+Enter put a line break at its caret and
+        /// are handled there, as the edit box takes them while it has the focus.</summary>
+        protected override void OnPreviewKeyDown(KeyEventArgs e)
+        {
+            base.OnPreviewKeyDown(e);
+            ModifierKeys modifiers = e.KeyboardDevice.Modifiers;
+            if (e.Handled || e.Key != Key.Enter || (modifiers != ModifierKeys.None && modifiers != ModifierKeys.Shift)) { return; }
+            var box = EditElement as TextBox;
+            if (box != null && box.AcceptsReturn) { e.Handled = ChangeEditText(Environment.NewLine, 0, 0); }
         }
 
         /// <summary>The combo box step a key runs before the navigation keys: F4 or Alt+Down on a combo box cell begins

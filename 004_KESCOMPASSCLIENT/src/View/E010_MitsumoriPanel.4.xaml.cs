@@ -63,6 +63,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void initPanel()
         {
+            // The detail list's columns are looked up by the row field they show (the edit-box switch, the
+            // filter, the colouring), so each bound column is named after its DataField; the x:Name fields
+            // still point at the same columns.
+            foreach (Column column in spreadMeisho.Columns)
+            {
+                var dataField = column.DataField as BindingDataField;
+                if (dataField != null) { column.Name = dataField.Binding.Path.Path; }
+            }
+
             // In the designer no data or helper controllers exist, so only the header is shown and
             // enabled for layout editing, and the rest of the setup is skipped.
             if (DesignerProperties.GetIsInDesignMode(this))
