@@ -11,6 +11,14 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_MitsumoriDataControl
     {
         /// <summary>
+        /// 見積スプレッド（明細一覧表示中は明細一覧）
+        /// </summary>
+        private GcSpreadGrid HBGrid
+        {
+            get { return Panel.spreadMeisho.IsVisible ? Panel.spreadMeisho : Panel.spread; }
+        }
+
+        /// <summary>
         /// 見積スプレッドの行（各行が表示している行ビューモデル付き）
         /// </summary>
         public HBGridView HBView
@@ -18,9 +26,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             get
             {
                 var rows = new List<HBRow>();
-                for (int i = 0; i < Panel.spread.Rows.Count; i++)
+                for (int i = 0; i < HBGrid.Rows.Count; i++)
                 {
-                    var item = Panel.spread.Rows[i].DataItem as VmSpreadViewBase;
+                    var item = HBGrid.Rows[i].DataItem as VmSpreadViewBase;
                     rows.Add(new HBRow(i, item == null ? Enumerable.Empty<VmSpreadViewBase>() : new[] { item }));
                 }
                 return new HBGridView(rows);
@@ -32,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public CellRange GetHBSelectedRange()
         {
-            var ranges = Panel.spread.SelectedRanges;
+            var ranges = HBGrid.SelectedRanges;
             return ranges == null || ranges.Count == 0 ? null : ranges[0];
         }
 
@@ -43,9 +51,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         public SortedDictionary<int, Row> GetHBView(int rowCount)
         {
             var ret = new SortedDictionary<int, Row>();
-            for (int i = 0; i < rowCount && i < Panel.spread.Rows.Count; i++)
+            for (int i = 0; i < rowCount && i < HBGrid.Rows.Count; i++)
             {
-                var row = Panel.spread.Rows[i];
+                var row = HBGrid.Rows[i];
                 if (row.IsVisible)
                 {
                     ret.Add(i, row);
@@ -70,6 +78,12 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="redoClear">やり直しの履歴を消すか</param>
         public void PushOperationReference(E010_MitsumoriCommon.DATA_KBN dataKbn, bool redoClear)
         {
+            // 明細一覧表示中は、入力した時と同じく明細一覧の取り消しの履歴に積む（保存する行があることも記録する）
+            if (Panel.spreadMeisho.IsVisible)
+            {
+                Panel.addUndoRedoMeisaiSpread();
+                return;
+            }
             Panel.PushUndo(redoClear);
         }
     }

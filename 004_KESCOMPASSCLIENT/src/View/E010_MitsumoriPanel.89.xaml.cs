@@ -155,6 +155,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The previous data-control state and the name-spread selection are cleared before
                 // the new selection is read.
                 this.DataControl.Clear();
+                // 範囲を渡されない時（部材画面の更新・ダブルクリック）は、選択を外す前の明細一覧の選択範囲
+                SelectedRanges = SelectedRanges ?? this.spreadMeisho.SelectedRanges;
                 this.spreadMeisho.UnselectAll();
 
                 //選択開始行を取得する

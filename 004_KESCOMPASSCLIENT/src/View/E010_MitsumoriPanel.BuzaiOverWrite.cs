@@ -47,6 +47,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="rowIdx">挿入する位置の上の行</param>
         public async Task<bool> SetBuzaiInsert(DObjSelectBuzaiData selectBuzai, DObjBuzaiMeisaiKey key, int rowIdx)
         {
+            // 明細一覧表示中は挿入しない: 明細一覧の保存は明細番号の無い行を送らない（WriteMeisaiAllDataAsync）ので、
+            // 一覧に足した行は保存されず、隠れた見積スプレッドに足した行は見えない
+            if (this.spreadMeisho.IsVisible)
+            {
+                return false;
+            }
             int insIdx = rowIdx + 1;
             if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
             {
@@ -74,6 +80,10 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> SetBuzaiOverWrite(DObjSelectBuzaiData selectBuzai, CellRange range, bool pushUndoFlg, bool fromHideDoubleClick,
             bool isFromBuzaiScreen, Dictionary<int, VmSpreadViewBase> meisaiKey)
         {
+            if (this.spreadMeisho.IsVisible)
+            {
+                return await this.SetBuzaiOverWriteMeisho(selectBuzai, fromHideDoubleClick, isFromBuzaiScreen, meisaiKey);
+            }
             if (range != null && range.Row >= 0)
             {
                 // CopyPasteRowAsync takes the row to write from the active cell, the range from the selection
@@ -89,14 +99,59 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="changedupdateKbn">更新区分を変えた後か（変えた後は編集中のセルを確定する）</param>
         private void FocusControl(bool changedupdateKbn)
         {
+            var grid = this.spreadMeisho.IsVisible ? this.spreadMeisho : this.spread;
             if (changedupdateKbn)
             {
-                this.spread.CommitCellEdit(true);
+                grid.CommitCellEdit(true);
             }
-            if (!this.spread.IsKeyboardFocusWithin)
+            if (!grid.IsKeyboardFocusWithin)
             {
-                this.spread.Focus();
+                grid.Focus();
             }
+        }
+
+        /// <summary>
+        /// 明細一覧の行（meisaiKey の行番号）に、選択した部材を登録する。
+        /// 部材の明細は明細一覧のアクティブ行を基に作り（createWsMeisaiInitPrm）、行への登録は spreadMeisaiBuzai、
+        /// 行の計算・更新区分 "U"・総額の再計算は入力した時と同じ spreadMeisaiUpdate で行う
+        /// </summary>
+        /// <param name="selectBuzai">選択した部材</param>
+        /// <param name="fromHideDoubleClick">非表示の部材画面のダブルクリックからか</param>
+        /// <param name="isFromBuzaiScreen">部材画面からか</param>
+        /// <param name="meisaiKey">登録する明細一覧の行（行番号。無い時は何もしない）</param>
+        private async Task<bool> SetBuzaiOverWriteMeisho(DObjSelectBuzaiData selectBuzai, bool fromHideDoubleClick,
+            bool isFromBuzaiScreen, Dictionary<int, VmSpreadViewBase> meisaiKey)
+        {
+            if (!this.IsEnabled || !this.CanEdit || meisaiKey == null || !meisaiKey.Any())
+            {
+                return false;
+            }
+            IEnumerable<DObjMeisaiRec> recs = await this.makeMeisaiInitialDataAsync(selectBuzai, 1, false);
+            if (recs == null)
+            {
+                return false;
+            }
+            // 先頭の部材の明細（子明細でないもの）を使う
+            var rec = recs.First(A => !A.MeisaiInf.OYA_MEISAI_NO.HasValue && !A.MeisaiInf.OYA_KARI_MEISAI_NO.HasValue);
+            var buzai = selectBuzai.SelectBuzaiInf.First();
+            foreach (int row in meisaiKey.Keys.OrderBy(A => A))
+            {
+                // ロックされた行は入力した時（SpreadMeisaiChangeEvent）と同じく変えない
+                if (this.spreadMeisho.Rows[row].Locked)
+                {
+                    continue;
+                }
+                // 更新区分を変えたか: 部材画面（更新・ダブルクリック）の呼出し元が渡す「上書き区分 - 1 が画面の更新区分と違うか」は、
+                // spreadMeisaiBuzai では違っても同じでも画面の更新区分で登録するので true と同じ。貼付等の呼出し元は false を渡す
+                this.spreadMeisaiBuzai(row, buzai, rec, fromHideDoubleClick, isFromBuzaiScreen, isFromBuzaiScreen, false);
+                await this.Win.spreadMeisaiUpdate(this.spreadMeisho, this.retsuMeisaiTN0.Name, row);
+            }
+            // 登録の前に選択を外しているので、登録した行を選択し直す（続けて更新できるように）
+            foreach (int row in meisaiKey.Keys.OrderBy(A => A))
+            {
+                this.spreadMeisho.Select(new CellRange(row), SelectionType.Add);
+            }
+            return true;
         }
 
         /// <summary>
@@ -107,6 +162,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="isPasted">貼付か（貼付は新規行を含める）</param>
         private Dictionary<int, VmSpreadViewBase> SelectBuzaiKey(int beginRowIndex, ReadOnlyCollection<CellRange> selectedRanges, bool isPasted)
         {
+            if (this.spreadMeisho.IsVisible)
+            {
+                // 明細一覧の行は行ビューモデルを持たないので、選択範囲の表示されている行の行番号だけを返す
+                return this.spreadMeisho.Rows.Where(A => A.IsVisible && A.Index >= beginRowIndex
+                    && selectedRanges.Any(R => R.Row < 0 || (A.Index >= R.Row && A.Index < R.Row + R.RowCount)))
+                    .ToDictionary(A => A.Index, A => (VmSpreadViewBase)null);
+            }
             IEnumerable<KeyValuePair<int, VmSpreadViewBase>> rows;
             if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
             {
