@@ -79,6 +79,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
         public async Task<bool> SetBuzaiInsert(DObjSelectBuzaiData selectBuzai)
         {
+            // 明細一覧表示中は挿入しない（SetBuzaiInsert(selectBuzai, key, rowIdx) と同じ）: 列・全体を選んだ時の行 -1 では
+            // GetBuzaiMeisaiKey が明細一覧のセルを読めない
+            if (this.spreadMeisho.IsVisible)
+            {
+                return false;
+            }
             var range = this.DataControl.GetHBSelectedRange();
 
             // 未選択の場合は、新規追加

@@ -122,7 +122,16 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> SetBuzaiOverWriteMeisho(DObjSelectBuzaiData selectBuzai, bool fromHideDoubleClick,
             bool isFromBuzaiScreen, Dictionary<int, VmSpreadViewBase> meisaiKey)
         {
-            if (!this.IsEnabled || !this.CanEdit || meisaiKey == null || !meisaiKey.Any())
+            if (meisaiKey == null || !meisaiKey.Any())
+            {
+                return false;
+            }
+            // 登録の前に選択を外しているので、登録する行を選択し直す（登録しない時も、続けて更新できるように）
+            foreach (int row in meisaiKey.Keys.OrderBy(A => A))
+            {
+                this.spreadMeisho.Select(new CellRange(row), SelectionType.Add);
+            }
+            if (!this.IsEnabled || !this.CanEdit)
             {
                 return false;
             }
@@ -146,11 +155,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.spreadMeisaiBuzai(row, buzai, rec, fromHideDoubleClick, isFromBuzaiScreen, isFromBuzaiScreen, false);
                 await this.Win.spreadMeisaiUpdate(this.spreadMeisho, this.retsuMeisaiTN0.Name, row);
             }
-            // 登録の前に選択を外しているので、登録した行を選択し直す（続けて更新できるように）
-            foreach (int row in meisaiKey.Keys.OrderBy(A => A))
-            {
-                this.spreadMeisho.Select(new CellRange(row), SelectionType.Add);
-            }
             return true;
         }
 
@@ -165,7 +169,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.spreadMeisho.IsVisible)
             {
                 // 明細一覧の行は行ビューモデルを持たないので、選択範囲の表示されている行の行番号だけを返す
-                return this.spreadMeisho.Rows.Where(A => A.IsVisible && A.Index >= beginRowIndex
+                // （Ctrl+クリックで下の行から選んだ時も、選択開始行より上の行を含める）
+                return this.spreadMeisho.Rows.Where(A => A.IsVisible
                     && selectedRanges.Any(R => R.Row < 0 || (A.Index >= R.Row && A.Index < R.Row + R.RowCount)))
                     .ToDictionary(A => A.Index, A => (VmSpreadViewBase)null);
             }
