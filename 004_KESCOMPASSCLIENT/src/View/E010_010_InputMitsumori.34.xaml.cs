@@ -207,6 +207,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         // A single cell directly above the first cell of the first selected range;
                         // only that one value is copied.
                         CellRange upperCell = new CellRange(meisho.SelectedRanges[0].Row - 1, meisho.SelectedRanges[0].Column, 1, 1);
+                        // The copied range, as a copy records it, so a paste into the night-work column unlocks its cell.
+                        selectedScope_zenMeisai = upperCell;
                         ActivePanel.spreadMeishoSelRange = null;
 
                         //上のセルをコピーして元の選択範囲に戻す
