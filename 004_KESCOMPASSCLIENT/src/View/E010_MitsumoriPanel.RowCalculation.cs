@@ -218,11 +218,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public Task cellUpperPasteMeisaiCom()
         {
-            // 行・列・全体の選択には上のセルが一つに決まらないので、アクティブセルの上のセルを写す
-            if (this.spreadMeisho.SelectedRanges.Count > 0 && this.spreadMeisho.SelectedRanges[0].RangeType != CellRangeType.Cells)
-            {
-                this.spreadMeisho.Select(new CellRange(this.spreadMeisho.ActiveCellPosition), SelectionType.New);
-            }
             this.Win.spreadMeisaiCut(E010_MitsumoriCommon.COPY_KBN.UP_CELL_COPY);
             return Task.CompletedTask;
         }
