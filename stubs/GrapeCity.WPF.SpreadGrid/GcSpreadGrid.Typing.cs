@@ -19,7 +19,7 @@
 // edit box does while it has the focus, before the grid's input bindings and before a PreviewKeyDown
 // handler attached to the grid itself (a handler on a window or panel around the grid still comes first);
 // a text edit that already holds its MaxLineCount lines (when above 0) takes no more, and Enter goes on as
-// in any other edit.
+// in any other edit (an edit box that has the focus hands it back to the grid first, so it adds no line itself).
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -63,7 +63,8 @@ namespace GrapeCity.Windows.SpreadGrid
 
         /// <summary>While a text edit that accepts return is open, Enter and Shift+Enter put a line break at its caret and
         /// are handled there, as the edit box takes them while it has the focus; not past the edit's MaxLineCount lines
-        /// (when above 0), where the key goes on as in any other edit.</summary>
+        /// (when above 0), where the key goes on as in any other edit: from the grid, as a focused edit box that accepts
+        /// return would add the line itself.</summary>
         protected override void OnPreviewKeyDown(KeyEventArgs e)
         {
             base.OnPreviewKeyDown(e);
@@ -71,7 +72,7 @@ namespace GrapeCity.Windows.SpreadGrid
             if (e.Handled || e.Key != Key.Enter || (modifiers != ModifierKeys.None && modifiers != ModifierKeys.Shift)) { return; }
             var box = EditElement as TextBox;
             var limited = box as Editors.TextEditElement;
-            if (limited != null && limited.MaxLineCount > 0 && box.Text.Remove(box.SelectionStart, box.SelectionLength).Split('\n').Length >= limited.MaxLineCount) { return; }
+            if (limited != null && limited.MaxLineCount > 0 && box.Text.Remove(box.SelectionStart, box.SelectionLength).Split('\n').Length >= limited.MaxLineCount) { if (box.IsKeyboardFocusWithin) { Focus(); } return; }
             if (box != null && box.AcceptsReturn) { e.Handled = ChangeEditText(Environment.NewLine, 0, 0); }
         }
 
