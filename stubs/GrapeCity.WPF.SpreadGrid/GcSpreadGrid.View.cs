@@ -3,7 +3,7 @@
 // test and a cell's display bounds are worked out from the header sizes, column widths, row heights and
 // the view, in the grid's own units. Editing opens an edit element of the cell's kind, as the grid does,
 // and shows it over the cell; the keyboard focus stays on the grid, which takes the typed text (an opened
-// combo list takes the focus instead, see GcSpreadGrid.Typing.cs). A cell edit begun in a row starts that row's edit,
+// combo list takes the focus instead, see GcSpreadGrid.Typing.cs, and so does the edit box when clicked into). A cell edit begun in a row starts that row's edit,
 // which ends, raising RowEditEnded, when the active cell leaves the row or CommitRowEdit is called.
 using System;
 using System.Linq;
