@@ -135,25 +135,38 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            IEnumerable<DObjMeisaiRec> recs = await this.makeMeisaiInitialDataAsync(selectBuzai, 1, false);
-            if (recs == null)
+            // ロックされた行は入力した時（SpreadMeisaiChangeEvent）と同じく変えない。
+            // 定掛率コードの貼付中（isTeiKakePaste）は、行ごとにその行の定掛率コードの部材（コードを入力した時と同じ SetMitsumoriPanel2）を登録し、
+            // 空のコード（貼付は名称・コメントを消す）と部材の無いコードの行は変えない。それ以外は、どの行にも渡された部材を登録する
+            var groups = meisaiKey.Keys.OrderBy(A => A).Where(A => !this.spreadMeisho.Rows[A].Locked)
+                .GroupBy(A => this.isTeiKakePaste ? System.Convert.ToString(this.spreadMeisho.Rows[A].Cells[this.retsuTeiKakeritsuCd.Index].Value).Trim() : null);
+            foreach (var group in groups)
             {
-                return false;
-            }
-            // 先頭の部材の明細（子明細でないもの）を使う
-            var rec = recs.First(A => !A.MeisaiInf.OYA_MEISAI_NO.HasValue && !A.MeisaiInf.OYA_KARI_MEISAI_NO.HasValue);
-            var buzai = selectBuzai.SelectBuzaiInf.First();
-            foreach (int row in meisaiKey.Keys.OrderBy(A => A))
-            {
-                // ロックされた行は入力した時（SpreadMeisaiChangeEvent）と同じく変えない
-                if (this.spreadMeisho.Rows[row].Locked)
+                if (group.Key == string.Empty)
                 {
                     continue;
                 }
-                // 更新区分を変えたか: 部材画面（更新・ダブルクリック）の呼出し元が渡す「上書き区分 - 1 が画面の更新区分と違うか」は、
-                // spreadMeisaiBuzai では違っても同じでも画面の更新区分で登録するので true と同じ。貼付等の呼出し元は false を渡す
-                this.spreadMeisaiBuzai(row, buzai, rec, fromHideDoubleClick, isFromBuzaiScreen, isFromBuzaiScreen, false);
-                await this.Win.spreadMeisaiUpdate(this.spreadMeisho, this.retsuMeisaiTN0.Name, row);
+                DObjSelectBuzaiData buzaiData = group.Key == null ? selectBuzai : this.WinBuzaiSelect.SetMitsumoriPanel2(group.Key);
+                // 部材の無い時は明細を作らない（作る明細が無い）
+                if (buzaiData == null || buzaiData.SelectBuzaiInf == null || !buzaiData.SelectBuzaiInf.Any())
+                {
+                    continue;
+                }
+                IEnumerable<DObjMeisaiRec> recs = await this.makeMeisaiInitialDataAsync(buzaiData, 1, false);
+                if (recs == null)
+                {
+                    return false;
+                }
+                // 先頭の部材の明細（子明細でないもの）を使う
+                var rec = recs.First(A => !A.MeisaiInf.OYA_MEISAI_NO.HasValue && !A.MeisaiInf.OYA_KARI_MEISAI_NO.HasValue);
+                var buzai = buzaiData.SelectBuzaiInf.First();
+                foreach (int row in group)
+                {
+                    // 更新区分を変えたか: 部材画面（更新・ダブルクリック）の呼出し元が渡す「上書き区分 - 1 が画面の更新区分と違うか」は、
+                    // spreadMeisaiBuzai では違っても同じでも画面の更新区分で登録するので true と同じ。貼付等の呼出し元は false を渡す
+                    this.spreadMeisaiBuzai(row, buzai, rec, fromHideDoubleClick, isFromBuzaiScreen, isFromBuzaiScreen, false);
+                    await this.Win.spreadMeisaiUpdate(this.spreadMeisho, this.retsuMeisaiTN0.Name, row);
+                }
             }
             return true;
         }
