@@ -550,14 +550,13 @@ namespace GrapeCity.Windows.SpreadGrid
         }
 
         /// <summary>The texts of the range's visible cells, tab-separated, one line per visible row: hidden rows and
-        /// columns are left out, as a copy leaves them out. A text that a paste could not read back as one cell, one holding a
-        /// line break or a tab or beginning with a double quote, is put in double quotes (one inside doubled); any other
-        /// text, one holding a quote inside included, stands as it is.</summary>
+        /// columns are left out, as a copy leaves them out. A text holding a line break, a tab or a double quote is put in
+        /// double quotes (one inside doubled), as a spreadsheet copies it and a paste reads it.</summary>
         public string GetClip(int row, int column, int rowCount, int columnCount)
         {
             var text = new StringBuilder();
             List<int> columns = VisibleColumns(column, columnCount);
-            Func<string, string> quoted = t => t == null || (t.IndexOfAny(new[] { '\r', '\n', '\t' }) < 0 && !t.StartsWith("\"")) ? t : "\"" + t.Replace("\"", "\"\"") + "\"";
+            Func<string, string> quoted = t => t == null || t.IndexOfAny(new[] { '\r', '\n', '\t', '"' }) < 0 ? t : "\"" + t.Replace("\"", "\"\"") + "\"";
             foreach (int r in VisibleRows(row, rowCount))
             {
                 text.Append(string.Join("\t", columns.Select(c => quoted(Cells[r, c].Text)))).Append("\r\n");

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            string[] lines = Clipboard.GetText().Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            List<string[]> lines = splitClipboardText(Clipboard.GetText());
             int startRow = simulationSpread.ActiveCell.Position.Row;
             int startCol = simulationSpread.ActiveCell.Position.Column;
 
@@ -34,10 +34,10 @@ namespace K_ESCOMPASS_CLIENT.View
             opeRec.afterDatastr = new List<String>();
             opeRec.isString = new List<bool>();
 
-            for (int i = 0; i < lines.Length && startRow + i < simulationSpread.RowCount; i++)
+            for (int i = 0; i < lines.Count && startRow + i < simulationSpread.RowCount; i++)
             {
                 int row = startRow + i;
-                string[] values = lines[i].Split('\t');
+                string[] values = lines[i];
                 for (int j = 0; j < values.Length && startCol + j < simulationSpread.ColumnCount; j++)
                 {
                     int col = startCol + j;
@@ -91,6 +91,57 @@ namespace K_ESCOMPASS_CLIENT.View
                 redoList.Clear();
                 canRedo = false;
             }
+        }
+
+        /// <summary>
+        /// クリップボードのテキストを行・セルに分ける。タブでセル、改行（CRLF・LF）で行を分け、最後の改行は行を作らない。
+        /// ダブルクォートで始まるセルは、タブ・改行・末尾の前で閉じるダブルクォートまでを一つのセルとし（スプレッドの
+        /// コピーは改行・タブ・ダブルクォートを含むテキストをこの形にする）、中の二重のダブルクォートを一つにする
+        /// </summary>
+        private static List<string[]> splitClipboardText(string text)
+        {
+            var lines = new List<string[]>();
+            var cells = new List<string>();
+            var cell = new System.Text.StringBuilder();
+            for (int i = 0; i < text.Length; i++)
+            {
+                int close = -1;
+                if (cell.Length == 0 && text[i] == '"')
+                {
+                    for (int k = i + 1; k < text.Length && close < 0; k++)
+                    {
+                        if (text[k] != '"') continue;
+                        if (k + 1 < text.Length && text[k + 1] == '"') { k++; continue; }
+                        close = k + 1 == text.Length || "\t\r\n".IndexOf(text[k + 1]) >= 0 ? k : text.Length;
+                    }
+                }
+                if (close >= 0 && close < text.Length)
+                {
+                    cell.Append(text.Substring(i + 1, close - i - 1).Replace("\"\"", "\""));
+                    i = close;
+                }
+                else if (text[i] == '\t' || text[i] == '\n' || (text[i] == '\r' && i + 1 < text.Length && text[i + 1] == '\n'))
+                {
+                    cells.Add(cell.ToString());
+                    cell.Clear();
+                    if (text[i] != '\t')
+                    {
+                        i += text[i] == '\r' ? 1 : 0;
+                        lines.Add(cells.ToArray());
+                        cells.Clear();
+                    }
+                }
+                else
+                {
+                    cell.Append(text[i]);
+                }
+            }
+            if (cell.Length > 0 || cells.Count > 0)
+            {
+                cells.Add(cell.ToString());
+                lines.Add(cells.ToArray());
+            }
+            return lines;
         }
     }
 }
