@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -24,6 +25,9 @@ namespace K_ESCOMPASS_CLIENT.View
             List<string[]> lines = splitClipboardText(Clipboard.GetText());
             int startRow = simulationSpread.ActiveCell.Position.Row;
             int startCol = simulationSpread.ActiveCell.Position.Column;
+            // コピーは非表示の行・列を飛ばすので、貼り付けも表示されている行・列に順に書く
+            List<int> pasteRows = Enumerable.Range(startRow, simulationSpread.RowCount - startRow).Where(r => simulationSpread.Rows[r].IsVisible).ToList();
+            List<int> pasteCols = Enumerable.Range(startCol, simulationSpread.ColumnCount - startCol).Where(c => simulationSpread.Columns[c].IsVisible).ToList();
 
             opeRec = new DObjOperationRecord();
             opeRec.cellPosition = new List<object>();
@@ -34,13 +38,13 @@ namespace K_ESCOMPASS_CLIENT.View
             opeRec.afterDatastr = new List<String>();
             opeRec.isString = new List<bool>();
 
-            for (int i = 0; i < lines.Count && startRow + i < simulationSpread.RowCount; i++)
+            for (int i = 0; i < lines.Count && i < pasteRows.Count; i++)
             {
-                int row = startRow + i;
+                int row = pasteRows[i];
                 string[] values = lines[i];
-                for (int j = 0; j < values.Length && startCol + j < simulationSpread.ColumnCount; j++)
+                for (int j = 0; j < values.Length && j < pasteCols.Count; j++)
                 {
-                    int col = startCol + j;
+                    int col = pasteCols[j];
                     if (row == 0 || simulationSpread.Cells[row, col].Locked == true
                         || simulationSpread.Columns[col].Locked == true || simulationSpread.Rows[row].Locked == true)
                     {
