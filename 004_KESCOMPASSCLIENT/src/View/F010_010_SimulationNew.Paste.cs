@@ -37,6 +37,8 @@ namespace K_ESCOMPASS_CLIENT.View
             opeRec.beforeDatastr = new List<String>();
             opeRec.afterDatastr = new List<String>();
             opeRec.isString = new List<bool>();
+            // 手入力の記録（simulationSpread_CellEditEnded）と同じく、元に戻す・やり直しがセルごとの前後の値を読む
+            opeRec.isPasted = true;
 
             for (int i = 0; i < lines.Count && i < pasteRows.Count; i++)
             {
@@ -80,6 +82,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         opeRec.beforeDatastr.Add(null);
                         opeRec.afterDatastr.Add(null);
                         simulationSpread.Cells[row, col].Value = parsed;
+                        if (pos.ColumnName == DT_OUT_TEIKA_RT)
+                        {
+                            // 手入力と同じく、本体画面で定価率を変えた行として保存時の再計算に渡す
+                            hontaiGamenIndex.Add((int)simulationSpread.Cells[row, DT_ROW_NO].Value);
+                            checkIshikiIndexList(hontaiGamenIndex);
+                        }
                         refInputValue(pos, true, readData, (decimal?)parsed, false);
                     }
                     opeRec.cellPosition.Add(pos);
