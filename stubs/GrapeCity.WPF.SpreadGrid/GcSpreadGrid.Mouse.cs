@@ -4,7 +4,7 @@
 // Ctrl adds the cell to the selection; a click on an editable check box cell also turns its check over, and a
 // click on the active editable combo box cell opens its list; a click on a button cell runs its command with the
 // cell and its CustomCommandParameter, and the press is marked handled, as a button takes it.
-// A click on a row header selects the row, on a column header the column (but a click on its filter glyph opens
+// A click on a row header selects the row (Shift: the rows from the active row to it; Ctrl: adds it), on a column header the column (but a click on its filter glyph opens
 // the filter list, and while CanUserSortColumns a click sorts by the column: GcSpreadGrid.SortFilter.cs), on the corner every cell. The
 // screens' mouse handlers see the event after this (it is not marked handled but on a button cell); while the left button is
 // down on the grid, a move of the active cell (the click's or a screen handler's) leaves the view where it
@@ -98,7 +98,13 @@ namespace GrapeCity.Windows.SpreadGrid
                     else if (wasActive && ActiveCell.InheritedCellType is ComboBoxCellType) { ToggleComboList(); }
                     break;
                 case SpreadArea.RowHeader:
-                    Select(new CellRange(hit.RowIndex), SelectionType.Row);
+                    // Shift+click selects the rows from the active row to the clicked one, Ctrl+click adds the row
+                    if (modifiers == ModifierKeys.Shift && ActiveRowIndex >= 0)
+                    {
+                        Select(new CellRange(Math.Min(ActiveRowIndex, hit.RowIndex), -1, Math.Abs(ActiveRowIndex - hit.RowIndex) + 1, -1));
+                        break;
+                    }
+                    Select(new CellRange(hit.RowIndex), modifiers == ModifierKeys.Control ? SelectionType.Add : SelectionType.Row);
                     break;
                 case SpreadArea.ColumnHeader:
                     if (ColumnHeaderPressed(hit)) { break; }
