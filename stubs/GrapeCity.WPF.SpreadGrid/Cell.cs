@@ -1,5 +1,6 @@
 // Stand-in for the spread grid's cell (GrapeCity.WPF.SpreadGrid): keeps what the code sets; a cell
-// of a data-bound row reads and writes its column's field of the row's item; a value typed into the
+// of a data-bound row reads and writes its column's field of the row's item (a DataTable row's empty
+// field reads as null, and null writes DBNull: DataField.cs); a value typed into the
 // new-entry row gives that row its item first. A value set that changes the cell's value (an edit, a
 // paste or code) raises the grid's CellValueChanged. A text set on a cell of the grid's cell area is
 // set as its value; a header cell keeps the text it is given. A cell of the cell area with a formula

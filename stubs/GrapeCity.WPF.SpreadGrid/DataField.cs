@@ -1,6 +1,7 @@
 // Stand-in for the spread grid's data fields (GrapeCity.WPF.SpreadGrid): where a column takes its
 // cell values from the row's data item. A value written is converted to the item's property type, as
-// a binding converts it; one that does not convert leaves the item as it is. A value read that the binding's
+// a binding converts it; one that does not convert leaves the item as it is. A DataRowView's empty field (DBNull)
+// reads as null, before the binding's converter; a null written stores DBNull. A value read that the binding's
 // converter throws on gives no value (null), as a binding falls back, so drawing the cell does not throw.
 // A path may step through `Name[n]`, entry n of a list or an int-keyed dictionary; one that ends in such a step
 // reads and writes that entry.
@@ -42,7 +43,8 @@ namespace GrapeCity.Windows.SpreadGrid
             var row = item as DataRowView;
             if (row != null && Binding != null && Binding.Path != null && row.Row.Table.Columns.Contains(Binding.Path.Path))
             {
-                return Converted(row[Binding.Path.Path]);
+                object field = row[Binding.Path.Path];
+                return Converted(field is DBNull ? null : field);
             }
             PropertyInfo property;
             int index;
