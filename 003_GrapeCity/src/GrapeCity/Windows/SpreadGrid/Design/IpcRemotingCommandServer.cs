@@ -36,6 +36,8 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             public GlobalCommands.GlobalEventHandler pLocallyHandleCommandExecuted;
             public GlobalCommandExecutedEventArgs Args;
             public TaskCompletionSource<Object> CompletionSource;
+            public GlobalCommands.GlobalEventHandler[] Handlers;
+            public int Index;
 
             public void CallGlobalCommandExecuted()
             {
@@ -44,8 +46,9 @@ namespace GrapeCity.Windows.SpreadGrid.Design
 
             public void CallLocallyHandleCommandExecuted(object sender, GlobalCommandExecutedEventArgs e)
             {
-                HandleError(e, pGlobalCommandExecutedAsync);
-                pLocallyHandleCommandExecuted(Parent, Args);
+                HandleError(e, Handlers[Index]);
+                Index++;
+                Handlers[Index](Parent, Args);
             }
 
             public void CompleteTask(object sender, GlobalCommandExecutedEventArgs e)
@@ -95,6 +98,7 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             }
 
             var invocationList = CommandExecuted.GetInvocationList();
+            var handlers = Array.ConvertAll(invocationList, d => (GlobalCommands.GlobalEventHandler)d);
             var completionSource = new TaskCompletionSource<Object>();
 
             var context = new SafeInvokeCommandExecutedClosure
@@ -103,15 +107,19 @@ namespace GrapeCity.Windows.SpreadGrid.Design
                 CompletionSource = completionSource,
                 Exceptions = new List<Exception>(),
 
-                pGlobalCommandExecutedAsync = (GlobalCommands.GlobalEventHandler)invocationList[0],
-                pLocallyHandleCommandExecuted = (GlobalCommands.GlobalEventHandler)invocationList[1],
+                pGlobalCommandExecutedAsync = handlers[0],
+                pLocallyHandleCommandExecuted = handlers[handlers.Length - 1],
+                Handlers = handlers,
 
                 Args = e
             };
 
             Queue<GlobalCommands.GlobalEventHandler> continuations =
                 new Queue<GlobalCommands.GlobalEventHandler>();
-            continuations.Enqueue(context.CallLocallyHandleCommandExecuted);
+            for (int i = 1; i < handlers.Length; i++)
+            {
+                continuations.Enqueue(context.CallLocallyHandleCommandExecuted);
+            }
             continuations.Enqueue(context.CompleteTask);
 
             e.Continuations = continuations;
@@ -170,9 +178,10 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             {
                 return;
             }
+            _serverActive = false;
             try
             {
-                RemotingServices.Unmarshal(_internalRef);
+                RemotingServices.Disconnect(this);
                 ChannelServices.UnregisterChannel(_serverChannel);
             }
             catch (Exception)
