@@ -676,11 +676,8 @@ namespace K_ESCOMPASS_CLIENT
                         if (file_info.ProductName.Contains("SERVER"))
                         {
                             #region インストール中のバージョン情報に該当バージョンが一直していなければ確保して次の処理に移行
-                            if (
-                                (file_info.FileMinorPart >= MinorPartN) &&
-                                (file_info.FilePrivatePart >= PrivatePartN) &&
-                                (file_info.FileBuildPart > BuildPartN)
-                               )
+                            if (compareVersion(file_info.FileMajorPart, file_info.FileMinorPart, file_info.FilePrivatePart, file_info.FileBuildPart,
+                                               MajorPartN, MinorPartN, PrivatePartN, BuildPartN) > 0)
                             {
                                 #region サーバーの場合
                                 if (retServer == null)
@@ -690,10 +687,8 @@ namespace K_ESCOMPASS_CLIENT
                                 else
                                 {
                                     FileVersionInfo file_info2 = FileVersionInfo.GetVersionInfo(retServer);
-                                    if ((file_info.FileMinorPart >= file_info2.FileMinorPart) &&
-                                        (file_info.FilePrivatePart >= file_info2.FilePrivatePart) &&
-                                        (file_info.FileBuildPart > file_info2.FileBuildPart)
-                                       )
+                                    if (compareVersion(file_info.FileMajorPart, file_info.FileMinorPart, file_info.FilePrivatePart, file_info.FileBuildPart,
+                                                       file_info2.FileMajorPart, file_info2.FileMinorPart, file_info2.FilePrivatePart, file_info2.FileBuildPart) > 0)
                                     {
                                         retServer = file.FullName;
                                     }
@@ -707,9 +702,8 @@ namespace K_ESCOMPASS_CLIENT
                         else if (file_info.ProductName.Contains("CLIENT"))
                         {
                             #region インストール中のバージョン情報に該当バージョンが一直していなければ確保して次の処理に移行    
-                            if ((file_info.FileMinorPart >= MinorPartN) &&
-                                (file_info.FilePrivatePart >= PrivatePartN) &&
-                                (file_info.FileBuildPart > BuildPartN))
+                            if (compareVersion(file_info.FileMajorPart, file_info.FileMinorPart, file_info.FilePrivatePart, file_info.FileBuildPart,
+                                               MajorPartN, MinorPartN, PrivatePartN, BuildPartN) > 0)
                             {
                                 #region クライアントの場合
                                 if (retClient == null)
@@ -720,9 +714,8 @@ namespace K_ESCOMPASS_CLIENT
                                 {
                                     FileVersionInfo file_info2 = FileVersionInfo.GetVersionInfo(retClient);
 
-                                    if ((file_info.FileMinorPart >= file_info2.FileMinorPart) &&
-                                       (file_info.FilePrivatePart >= file_info2.FilePrivatePart) &&
-                                       (file_info.FileBuildPart > file_info2.FileBuildPart))
+                                    if (compareVersion(file_info.FileMajorPart, file_info.FileMinorPart, file_info.FilePrivatePart, file_info.FileBuildPart,
+                                                       file_info2.FileMajorPart, file_info2.FileMinorPart, file_info2.FilePrivatePart, file_info2.FileBuildPart) > 0)
                                     {
                                         retClient = file.FullName;
                                     }
@@ -774,6 +767,18 @@ namespace K_ESCOMPASS_CLIENT
 
             return isU;
             #endregion
+        }
+
+        /// <summary>
+        /// バージョン番号を上位から順に比較する
+        /// </summary>
+        /// <returns>正:1側が新しい、0:同じ、負:2側が新しい</returns>
+        private static int compareVersion(int major1, int minor1, int private1, int build1, int major2, int minor2, int private2, int build2)
+        {
+            if (major1 != major2) return major1.CompareTo(major2);
+            if (minor1 != minor2) return minor1.CompareTo(minor2);
+            if (private1 != private2) return private1.CompareTo(private2);
+            return build1.CompareTo(build2);
         }
 
         #endregion
