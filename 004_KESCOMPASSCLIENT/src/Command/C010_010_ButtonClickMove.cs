@@ -44,7 +44,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             // A null parameter disables the command before the cast below.
             if (parameter == null) return false;
             var args = (CellCommandParameter)parameter;
-            return args != null || C010.judgeDispState((View.C010_010_ProjectBuken.EXEC_TYPE)args.CustomCommandParameter);
+            return args != null && C010.judgeDispState((View.C010_010_ProjectBuken.EXEC_TYPE)args.CustomCommandParameter);
         }
 
         //CLSロジック追加
