@@ -27,8 +27,8 @@ namespace K_ESCOMPASS_CLIENT.Command
 
         public bool CanExecute(object parameter)
         {
-            // Disabled when the active cell is locked; a null ActiveCell throws here.
-            if (gcSpreadGrid.ActiveCell.Locked == true)
+            // Disabled when there is no active cell or the active cell is locked.
+            if (gcSpreadGrid.ActiveCell == null || gcSpreadGrid.ActiveCell.Locked == true)
             {
                 return false;
             }
