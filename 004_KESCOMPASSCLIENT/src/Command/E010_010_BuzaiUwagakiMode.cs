@@ -99,9 +99,10 @@ namespace K_ESCOMPASS_CLIENT.Command
                     this.Win.MitViewModel.IsBuzaiUpdateMode = -1;
                     // ラジオボタンクリック処理
                     this.clickUwagakiSetei();
-                    // WinBuzaiSelect is dereferenced without a null check, so HIDE and AUTO assume
-                    // the picker exists.
-                    this.Win.ActivePanel.WinBuzaiSelect.ChangeBuzaiUwagakiKbn();
+                    // WinBuzaiSelect is only notified when the picker has been opened, in both
+                    // HIDE and AUTO.
+                    if (this.Win.ActivePanel.WinBuzaiSelect != null)
+                        this.Win.ActivePanel.WinBuzaiSelect.ChangeBuzaiUwagakiKbn();
                     break;
                 case Model.E010_MitsumoriCommon.BUZAI_UWAGAKI_KBN.OFF:
                     // OFF is the only mode that sets the insert mode to 1, which disables the row
@@ -115,7 +116,8 @@ namespace K_ESCOMPASS_CLIENT.Command
                     // ラジオボタンクリック処理
                     this.clickUwagakiSetei();
                     // 有効/無効状態の切り替え処理
-                    this.Win.ActivePanel.WinBuzaiSelect.ChangeBuzaiUwagakiKbn();
+                    if (this.Win.ActivePanel.WinBuzaiSelect != null)
+                        this.Win.ActivePanel.WinBuzaiSelect.ChangeBuzaiUwagakiKbn();
                     break;
             }
             // Copies the insert mode, not the update mode, into the panel's IsBuzaiUpdateMode, so
