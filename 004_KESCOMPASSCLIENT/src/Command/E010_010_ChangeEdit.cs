@@ -148,6 +148,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                         panelView.IsHaitaOn = true;
 
                         panelView.EditMode = preFlg;
+                        ((GcSpreadGrid)panelView.Spread).Locked = !panelView.CanEdit;
                     }
                 }
                 else
