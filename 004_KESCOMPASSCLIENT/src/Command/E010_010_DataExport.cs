@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             }
 
             // 出力モードを保持
-            int exportMode = (int)parameter;
+            int exportMode = int.Parse(parameter.ToString());
 
             // 編集モードを保持
             int? henshuMode = activePanel.BukenInfo.HAITA_MODE_KBN.Value;
