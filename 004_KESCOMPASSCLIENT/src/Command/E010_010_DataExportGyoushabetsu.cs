@@ -85,10 +85,11 @@ namespace K_ESCOMPASS_CLIENT.Command
                     //サーバから様式印刷設定情報を取得
                     WsMitsumoriPrintSeteiData _WsMitsumoriPrintSeteiData = await this.getMitsumoriPrintSeteiData(bukenNo);
                     WsMitsumoriPrintSeteiData mitsumoriPrintSeteiData = _WsMitsumoriPrintSeteiData;
-            // First() requires at least one print setting with SENTAKU_FLG set to true; otherwise
-            // it throws InvalidOperationException. Because the list is sorted by DISP_NO when
+            // When no print setting has SENTAKU_FLG set to true (or none were fetched), false is
+            // returned. Because the list is sorted by DISP_NO when
             // fetched, the first selected entry in display order is the one used.
-            UdtMstPrintSetei mitmoriPrintSettei = mitsumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).First();
+            UdtMstPrintSetei mitmoriPrintSettei = mitsumoriPrintSeteiData.printsetei?.Where(x => x.SENTAKU_FLG == true).FirstOrDefault();
+            if (mitmoriPrintSettei == null) return false;
 
 
             // The dialog is told apart by its runtime type name, compared with the strings held in
