@@ -51,11 +51,11 @@ namespace K_ESCOMPASS_CLIENT.Command
                 return true;
             }
 
-            // Read-only, disabled or tree-changing panels return true here, so the checks below
+            // Read-only, disabled or tree-changing panels return false here, so the checks below
             // apply only to enabled, editable panels not changing the tree.
             if (Win.ActivePanel.IsReadOnly || !Win.ActivePanel.IsEnabled || Win.ActivePanel.IsTreeChanging)
             {
-                return true;
+                return false;
             }
 
             // An enabled panel that is not editable is rejected.
