@@ -71,9 +71,12 @@ namespace K_ESCOMPASS_CLIENT.Command
             Win.ActivePanel.InitUndo();
 
             //アクティブセル位置確認
-            CellPosition cellposition = Win.ActivePanel.Spread.ActiveCell.Position;
-            string columnName = cellposition.ColumnName;
-            E010_MitsumoriCommon.GetColumnHeaderInfo(columnName);
+            if (Win.ActivePanel.Spread.ActiveCell != null)
+            {
+                CellPosition cellposition = Win.ActivePanel.Spread.ActiveCell.Position;
+                string columnName = cellposition.ColumnName;
+                E010_MitsumoriCommon.GetColumnHeaderInfo(columnName);
+            }
 
             // Both branches open the general search panel, so visibility of spreadMeisho does not
             // change the result here.
@@ -331,9 +334,9 @@ namespace K_ESCOMPASS_CLIENT.Command
                         list.Add(new KeyValuePair<int, int>(startRow, rangeCount));
                         break;
                     // A whole-column selection covers every row from 0. The row count is taken
-                    // from spreadMeisho, not from the grid the selection came from.
+                    // from the grid the selection came from.
                     case CellRangeType.Column:
-                        rangeCount = Win.ActivePanel.spreadMeisho.RowCount;
+                        rangeCount = Win.ActivePanel.KamokubetsuSpread.RowCount;
                         startRow = 0;
                         list.Add(new KeyValuePair<int, int>(startRow, rangeCount));
                         break;
