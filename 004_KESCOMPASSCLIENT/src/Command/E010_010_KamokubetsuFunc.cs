@@ -59,10 +59,10 @@ namespace K_ESCOMPASS_CLIENT.Command
             }
 
             // ReodOnly時は、稼働
-            if (Win.ActivePanel.IsReadOnly || !Win.ActivePanel.IsEnabled || Win.ActivePanel.IsTreeChanging)
+            if (Win.ActivePanel.IsReadOnly && Win.ActivePanel.IsEnabled && !Win.ActivePanel.IsTreeChanging)
             {
-                // A read-only, disabled or tree-changing panel returns true here, so the "default"
-                // block below can only see panels where CanEdit is false.
+                // An enabled, read-only panel whose tree is not changing returns true here; disabled
+                // or tree-changing panels fall through to the "default" block below.
                 return true;
             }
 
