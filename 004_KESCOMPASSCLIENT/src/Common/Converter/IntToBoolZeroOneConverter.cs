@@ -27,9 +27,9 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
             {
                 return false;
             }
-            // Returns true when the value equals the parameter; both must be boxed ints or the
-            // casts throw.
-            return (int)parameter == (int)value;
+            // Returns true when the value equals the parameter; the parameter may be an int or a string.
+            int expected;
+            return int.TryParse(parameter.ToString(), out expected) && expected == number;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -44,8 +44,13 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
             {
                 return null;
             }
-            // true maps to 0 and false to 1, whatever the parameter's value.
-            return isChecked ? 0 : 1;
+            int expected;
+            if (!int.TryParse(parameter.ToString(), out expected))
+            {
+                return isChecked ? 0 : 1;
+            }
+            // true maps to the parameter and false to the other of 0 and 1.
+            return isChecked ? expected : 1 - expected;
         }
     }
 }
