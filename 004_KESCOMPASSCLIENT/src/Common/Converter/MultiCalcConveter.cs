@@ -38,9 +38,9 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
                     previousNum = (decimal?)decimal.Zero;
                     for (int i = 0; i < values.Count(); i++)
                     {
-                        // Each step computes value minus running result, not running minus value:
-                        // for 10 and 3 the result is 3 - (10 - 0) = -7.
-                        previousNum = (decimal?)values[i] - previousNum;
+                        // The first value starts the result and each later value is subtracted from it:
+                        // for 10 and 3 the result is 10 - 3 = 7.
+                        previousNum = i == 0 ? (decimal?)values[i] : previousNum - (decimal?)values[i];
                     }
                     break;
                 case "Product":
@@ -63,9 +63,9 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
                         }
                         else
                         {
-                            // Each step divides the element by the running result: for 2 and 8 the
-                            // result is 8 / (2 / 1) = 4.
-                            previousNum = (decimal?)values[i] / previousNum;
+                            // The first element starts the result and each later element divides it:
+                            // for 2 and 8 the result is 2 / 8 = 0.25.
+                            previousNum = i == 0 ? (decimal?)values[i] : previousNum / (decimal?)values[i];
                         }
                     }
                     break;
