@@ -52,8 +52,7 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
                 }
                 else if (inputVal.HasValue && inputVal.Equals(true))
                 {
-                    // For true the path becomes empty, and a Uri built from empty text is then
-                    // passed to BitmapImage.
+                    // For true the path becomes empty, and no image is shown.
                     uri = "";
                 }
                 else
@@ -77,7 +76,7 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
                 }
             }
 
-            ImageSource imageSrc = new BitmapImage(new Uri(uri, UriKind.RelativeOrAbsolute));
+            ImageSource imageSrc = string.IsNullOrEmpty(uri) ? null : new BitmapImage(new Uri(uri, UriKind.RelativeOrAbsolute));
             
             return imageSrc;
         }
