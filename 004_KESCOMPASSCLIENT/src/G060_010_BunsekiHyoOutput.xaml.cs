@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT
         IEnumerable<UdtBunsekihyo> getBunsekiHyoListData {get;set;}
         /// <summary>
         /// Collections bound to the two grids. SetData replaces them with new instances on every
-        /// load, so callers must not hold on to an older instance.
+        /// load that returns data, so callers must not hold on to an older instance.
         /// </summary>
         ObservableCollection<UdtBunsekihyo> spreadDenki = new ObservableCollection<UdtBunsekihyo>();
         ObservableCollection<UdtBunsekihyo> spreadEisei = new ObservableCollection<UdtBunsekihyo>();
@@ -352,9 +352,14 @@ namespace K_ESCOMPASS_CLIENT
                 // When nothing changed, no request is made, but isEdited is still cleared below.
                 if (tmpdatas.Count() > 0)
                 {
-                    // The result of the write is not checked before reloading. On an error, the
-                    // service helper has already shown a message.
-                    await setBunsekiHyoList(tmpdatas);
+                    // On an error, the service helper has already shown a message, and nothing is
+                    // reloaded or cleared.
+                    if (!await setBunsekiHyoList(tmpdatas))
+                    {
+                        this.IsEnabled = true;
+                        this.Cursor = null;
+                        return;
+                    }
                     if (fcloseflg == false)
                     {
                         // Reloading replaces the grid collections. The delete lists are emptied
@@ -371,6 +376,8 @@ namespace K_ESCOMPASS_CLIENT
             }
             catch(Exception)
             {
+                MessageBox.Show(Resource.MstMessage.EK0A0_005, Resource.Display.DLG_GET_MASTER_ERROR,
+                                   MessageBoxButton.OK, MessageBoxImage.Hand);
 
             }
 
@@ -397,6 +404,10 @@ namespace K_ESCOMPASS_CLIENT
                     // Flag 1 asks the service for the reset data rather than the current data. The
                     // result is passed to SetData directly, so it is not fetched twice.
                     IEnumerable<UdtBunsekihyo> bunseki_list = await this.getBunsekiHyoList(this.Buken_no, 1);
+                    if (bunseki_list == null)
+                    {
+                        return;
+                    }
 
                     // Pending deletions are discarded: the reset replaces every earlier edit.
                     this.spreadDenkiDeleteList = new List<UdtBunsekihyo>();
@@ -505,6 +516,10 @@ namespace K_ESCOMPASS_CLIENT
                 else if (ans == MessageBoxResult.Yes)
                 {
                     await saveShori(false);
+                    if (this.isEdited == true)
+                    {
+                        return;
+                    }
                 }
                 else if (ans == MessageBoxResult.No)
                 {
@@ -555,6 +570,8 @@ namespace K_ESCOMPASS_CLIENT
                 await SetData(0);
                 this.SetSpreadBorder(this.spread);
                 this.SetSpreadBorder(this.spread2);
+                this.spreadDenkiDeleteList = new List<UdtBunsekihyo>();
+                this.spreadEiseiDeleteList = new List<UdtBunsekihyo>();
             }
         }
 
@@ -614,7 +631,7 @@ namespace K_ESCOMPASS_CLIENT
                 {
                     // チケットNo.2949 対応 --STR By 20201111
                     // 編集禁止行以外
-                    if (!(kSpread.Rows[i + tmpSelectRow].Locked == true))
+                    if (i + tmpSelectRow < spdList.Count && !(kSpread.Rows[i + tmpSelectRow].Locked == true))
                     // チケットNo.2949 対応 --END By 20201111
                     {
                         selectRow.Add(i + tmpSelectRow);
@@ -660,6 +677,8 @@ namespace K_ESCOMPASS_CLIENT
                 }
 
                 this.isEdited = true;
+                denkiRowCnt = this.spreadDenki.Count;
+                eiseiRowCnt = this.spreadEisei.Count;
             }
         }
 
@@ -1012,6 +1031,8 @@ namespace K_ESCOMPASS_CLIENT
                             delData += 1;
                         }
                     }
+                    denkiRowCnt = this.spreadDenki.Count;
+                    eiseiRowCnt = this.spreadEisei.Count;
                     break;
                 }
             }
@@ -1223,8 +1244,6 @@ namespace K_ESCOMPASS_CLIENT
         /// <param name="clearlist">leaer_Flg=1の場合、AR消去後の分析表</param>
         private async Task SetData(int clear_Flg, IEnumerable<UdtBunsekihyo> clearlist = null)
         {
-            spreadDenki = new ObservableCollection<UdtBunsekihyo>();
-            spreadEisei = new ObservableCollection<UdtBunsekihyo>();
 
             IEnumerable<UdtBunsekihyo> list = null;
 
@@ -1233,6 +1252,10 @@ namespace K_ESCOMPASS_CLIENT
             {
                 // チケットNo.3487 対応 --STR By 20201111
                 IEnumerable<UdtBunsekihyo> bunsekihyList = await this.getBunsekiHyoList(this.Buken_no, clear_Flg);
+                if (bunsekihyList == null)
+                {
+                    return;
+                }
                 list = bunsekihyList;
                 this.getBunsekiHyoListData = bunsekihyList;
                 // チケットNo.3487 対応 --END By 20201111
@@ -1242,6 +1265,9 @@ namespace K_ESCOMPASS_CLIENT
                 // AR消去後
                 list = clearlist;
             }
+
+            spreadDenki = new ObservableCollection<UdtBunsekihyo>();
+            spreadEisei = new ObservableCollection<UdtBunsekihyo>();
 
             // チケットNo.2848 対応 --STR By 20201111
             // 電気リスト抽出
@@ -1694,12 +1720,15 @@ namespace K_ESCOMPASS_CLIENT
                 }
                 else if (ans == MessageBoxResult.Yes)
                 {
-                    this.isEdited = false;
-                    // DialogResult is set before the save is awaited. The handler is async void,
-                    // so closing goes on without waiting for the request.
-                    this.DialogResult = true;
+                    // Closing is held back while the save runs. The window is closed again only
+                    // when the save has cleared isEdited, after this Closing event has ended.
+                    e.Cancel = true;
 
                     await saveShori(true);
+                    if (this.isEdited == false)
+                    {
+                        this.Dispatcher.BeginInvoke(new Action(this.Close));
+                    }
                 }
                 else if (ans == MessageBoxResult.No)
                 {
