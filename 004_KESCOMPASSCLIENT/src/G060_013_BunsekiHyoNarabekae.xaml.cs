@@ -231,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT
         private async void KWindow_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             // 分析表会社情報を取得する
-            this.kaishaList = await this.getBunsekiHyoKaisyaInfAsync();
+            this.kaishaList = await this.getBunsekiHyoKaisyaInfAsync() ?? new ObservableCollection<UdtBunsekihyoKaishaInf>();
             // 分析表会社情報のウィンドウに表示順で同じ値が存在する時、最初のデータとする
             this.kaishaList = new ObservableCollection<UdtBunsekihyoKaishaInf>(from o in kaishaList
                                                                                 group o by new
