@@ -458,10 +458,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                     else
                     {
-                        if (cinetWorkV1.CIN_1279_KENSETSU_SHIKIZAI_CD != null)
+                        if (cinetWorkV1.CIN_1279_KENSETSU_SHIKIZAI_CD != null && cinetWorkV1.CIN_1279_KENSETSU_SHIKIZAI_CD.Length >= 3)
                         {
-
-                            // Substring(0, 3) throws when the code is shorter than 3 characters.
                             if (cinetWorkV1.CIN_1279_KENSETSU_SHIKIZAI_CD.Substring(0, 3) == KENSETSU_SHIKIZAI_CD_981.ToString())
                             {
                                 cinetWorkV1.Zokusei_Kbn = 1;
