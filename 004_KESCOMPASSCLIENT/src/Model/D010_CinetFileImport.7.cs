@@ -57,10 +57,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                             item.Uchiwake_Meisai = 0;
                         }
                         parent = parent.Concat(additionItems).OrderBy(item => item.Gyo_No);
-                        // sortedData keeps growing as each matching group is appended. The later
-                        // queries on sortedData (mitsumoriJokenOyaItems and the Kin_Uchi_Kbn pass)
-                        // therefore see these rows again next to their original entries.
-                        sortedData = sortedData.Concat(parent);
+                        // sortedData keeps growing as each group's converted rows are appended. The
+                        // later queries on sortedData (mitsumoriJokenOyaItems and the Kin_Uchi_Kbn
+                        // pass) therefore see these rows as well.
+                        sortedData = sortedData.Concat(additionItems);
                     }
     
                     // Disp_No starts again at 1 for each parent's group of children.
