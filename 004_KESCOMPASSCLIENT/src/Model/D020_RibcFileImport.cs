@@ -1068,7 +1068,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     {
                         itemBiko.SHUKEIKAISO_NM_3 = record.SHUKEIKAISO_NM_3;
                     }
-                    if (record.SHUBETSU_NM == Files.SHEET_CHUKAMOKU || record.SHUBETSU_NM == Files.SHEET_UCHIWAKE_MEISAI ||
+                    if (record.SHUBETSU_NM == Files.SHEET_CHUKAMOKU || record.SHUBETSU_NM == Display.TXT_CHUKAMOKU_UCHIWAKESHO ||
+                        record.SHUBETSU_NM == Files.SHEET_UCHIWAKE_MEISAI ||
                         record.SHUBETSU_NM == Display.TXT_UCHIWAKE_MEISAISHO || record.SHUBETSU_NM == Files.SHEET_BESHI_MEISAI ||
                         record.SHUBETSU_NM == Display.TXT_BESHI_MEISAISHO)
                     {
