@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     // Column 3 follows the same fill rule; a unit price that is already present is
                     // never overwritten.
-                    if (itemCompassWork.SURYO_3 == 0)
+                    if (itemCompassWork.SURYO_3 == 0 || itemCompassWork.SURYO_3 == null)
                     {
                         itemCompassWork.SURYO_3 = 1;
                         itemCompassWork.TANKA_3 = itemCompassWork.KINGAKU_3;
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     // Column 4 follows the same fill rule; a zero or null amount leaves the line
                     // unchanged.
-                    if (itemCompassWork.SURYO_4 == 0)
+                    if (itemCompassWork.SURYO_4 == 0 || itemCompassWork.SURYO_4 == null)
                     {
                         itemCompassWork.SURYO_4 = 1;
                         itemCompassWork.TANKA_4 = itemCompassWork.KINGAKU_4;
