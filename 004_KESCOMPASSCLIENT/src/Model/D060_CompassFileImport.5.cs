@@ -359,15 +359,19 @@ namespace K_ESCOMPASS_CLIENT.Model {
                 && x.KAMOKU_CD == item.CP_KAMOKU_CD
                 && x.KAISO_NO1 == item.YOSAN_KAISO_1
                 && (x.KAISO_NO2 == item.YOSAN_KAISO_2 || x.KAISO_NO2 == 0)
-                && (x.KAISO_NO3 == item.YOSAN_KAISO_3 || x.KAISO_NO3 == 0)).First();
+                && (x.KAISO_NO3 == item.YOSAN_KAISO_3 || x.KAISO_NO3 == 0)).FirstOrDefault();
+
+                if (targetOyaKaiso == null) {
+                    continue;
+                }
 
                 //孫要素があるかどうか
                 var targetMagoKaisoList = compassWorkDT.Where(x => x.SHUMOKU_CD == item.CP_SHUMOKU_CD &&
                 x.KAMOKU_CD == item.CP_KAMOKU_CD &&
                 x.KAISO_NO1 == item.YOSAN_KAISO_1 &&
-                (x.KAISO_NO2 == item.YOSAN_KAISO_2) || x.KAISO_NO2 == 0 &&
-                (x.KAISO_NO3 == item.YOSAN_KAISO_3) || x.KAISO_NO3 == 0 &&
-                (x.KAISO_NO4 == item.YOSAN_KAISO_4) || x.KAISO_NO4 == 0).ToList();
+                (x.KAISO_NO2 == item.YOSAN_KAISO_2 || x.KAISO_NO2 == 0) &&
+                (x.KAISO_NO3 == item.YOSAN_KAISO_3 || x.KAISO_NO3 == 0) &&
+                (x.KAISO_NO4 == item.YOSAN_KAISO_4 || x.KAISO_NO4 == 0)).ToList();
 
                 //孫要素が存在する場合
                 if (targetMagoKaisoList.Any()) {
