@@ -1581,12 +1581,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 子工事項目の金額合計を親工事項目ごとに集計する
-            var constructionIdKingaku2 = kojikomokuWork.GroupBy(item => item.ParentID).Select(g => new { pId = g.Key, kg = g.Sum(x => x.Kingaku) }).ToArray();
+            var constructionIdKingaku2 = kojikomokuWork.GroupBy(item => item.ParentID).OrderByDescending(g => g.Max(x => x.Level)).Select(g => new { pId = g.Key, items = g }).ToArray();
 
-            // Groups are handled in first-appearance order. A parent whose own parent appears
-            // earlier in the list has changed after its parent was summed.
+            // Groups are handled from the deepest level upward, and each total is taken when its
+            // group is reached, so a parent sums children whose amounts are already set.
             foreach (var pIdKg in constructionIdKingaku2)
             {
+                decimal? kg = pIdKg.items.Sum(x => x.Kingaku);
 
                 // Matches the parent by ID. The group whose key is null matches only items with a
                 // null ID.
@@ -1595,7 +1596,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 foreach (var row in koukg)
                 {
                     //集計した金額を単価とし、金額を再計算する
-                    row.Tanka = pIdKg.kg;
+                    row.Tanka = kg;
                     // Recomputed with the parent's own quantity, the same as for detail-based
                     // items.
                     row.Kingaku = row.Quantity  * row.Tanka;
