@@ -470,6 +470,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                     case "IFCFLOWSEGMENT":
                         retValue = new IfcFlowSegment(id, dataAry);
                         break;
+                    case "IFCFLOWTERMINAL":
+                        retValue = new IfcFlowTerminal(id, dataAry);
+                        break;
                     case "IFCFLOWTREATMENTDEVICE":
                         retValue = new IfcFlowTreatmentDevice(id, dataAry);
                         break;
