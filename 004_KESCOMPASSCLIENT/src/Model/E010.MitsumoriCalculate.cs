@@ -41,14 +41,14 @@ namespace K_ESCOMPASS_CLIENT.Model
                 if (!string.IsNullOrEmpty(strTekiyo))
                 {
                     // Picks the detail whose MOTO_TEI_KBN equals srcMototei, or null when none
-                    // matches. The query for setDetails below reads srcDetail's fields, so it
-                    // needs a match here.
+                    // matches. When there is no match, the start setting and description records
+                    // below are skipped.
                     UdtIOMeisaiDetail srcDetail = newRec.MeisaiDetail.Where(A => A.MOTO_TEI_KBN == srcMototei).DefaultIfEmpty(null).First();
                     // Sibling details of the same item but with a different MOTO_TEI_KBN take the
                     // source detail's TEKIYO_KAISHI_KBN, so every division shares one start
                     // setting.
                     var setDetails = newRec.MeisaiDetail
-                        .Where(A => A.MEISAI_NO == srcDetail.MEISAI_NO
+                        .Where(A => srcDetail != null && A.MEISAI_NO == srcDetail.MEISAI_NO
                         && A.KARI_MEISAI_NO == srcDetail.KARI_MEISAI_NO
                         && A.MOTO_TEI_KBN != srcDetail.MOTO_TEI_KBN).ToArray();
                     foreach (UdtIOMeisaiDetail setDetail in setDetails)
@@ -56,9 +56,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                         setDetail.TEKIYO_KAISHI_KBN = srcDetail.TEKIYO_KAISHI_KBN;
                     }
 
-                    // Separate description records are written only when ViewType is 0. In other
-                    // view types only the start setting is copied across.
-                    if (ViewModel.ViewType == 0)
+                    // Separate description records are written only when ViewType is 0 and a
+                    // source detail was found. In other view types only the start setting is copied across.
+                    if (ViewModel.ViewType == 0 && srcDetail != null)
                     {
                         // StringSplitOptions.None keeps empty lines, so a blank line still becomes
                         // its own record. "a" + CRLF + CRLF + "b" gives three records with DISP_NO
