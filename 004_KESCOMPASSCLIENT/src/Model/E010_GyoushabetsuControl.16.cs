@@ -409,18 +409,18 @@ namespace K_ESCOMPASS_CLIENT.Model
                 bool isMeisaiBukkenHanyo = false;
 
                 VmUchiwakeView vmUchiwakeCal = null;
-                if (this.UchiwakeView != null)
+                if (this.UchiwakeView != null && vmUchiwake != null)
                 {
                     vmUchiwakeCal = CollUtil.FindFirst<VmUchiwakeView>(this.UchiwakeView,
                     (checkRow) =>
                     {
-                        // This lookup dereferences vmUchiwake, which is null for non-breakdown
-                        // rows. It also indexes UchiwakeView by the detail-view row number.
+                        // This lookup runs only for breakdown rows, matched by the detail-view
+                        // row's ROW_NO.
                         return checkRow.TABLE_TAG == vmUchiwake.TABLE_TAG;
                     },
                     (result) =>
                     {
-                        return result.ROW_NO == this.UchiwakeView[sheetRow].ROW_NO;
+                        return result.ROW_NO == this.MeisaiView[sheetRow].ROW_NO;
                     },
                     null);
                 }
@@ -428,9 +428,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                 VmMeisaiView vmMeisaiCal = CollUtil.FindFirst<VmMeisaiView>(this.MeisaiView,
                 (checkRow) =>
                 {
-                    // This lookup dereferences vmMeisai, which is null for breakdown rows when
-                    // isHanger is false.
-                    return checkRow.TABLE_TAG == vmMeisai.TABLE_TAG;
+                    // vmMeisai is null for breakdown rows when isHanger is false, and then no row
+                    // matches.
+                    return vmMeisai != null && checkRow.TABLE_TAG == vmMeisai.TABLE_TAG;
                 },
                 (result) =>
                 {
