@@ -263,6 +263,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
                 //?Ή??Z??????X?V??UCHIWAKE_KIN_UCHI_KBN
                 case "UCHIWAKE_KIN_UCHI_KBN":
+                case "UCHIWAKE_KIN_UCHI_KBN_NM":
                     if (this.isUpdateKinKbn)
                     {
                         vmUchiwake = Panel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, withNewRow: true);

@@ -382,9 +382,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     meisaiView.MeisaiKihon.YAKAN_WARIMASHI_RT = yakanKbn.YAKAN_WARIMASHI_RT;
                     break;
                 case "UCHIWAKE_KIN_UCHI_KBN":
+                case "UCHIWAKE_KIN_UCHI_KBN_NM":
                     // isUpdateKinKbn is cleared at entry and only set during this call, so the
-                    // direct DB-side update runs only when an earlier step asked for it. Note that
-                    // the breakdown case does not include the _NM column, unlike the detail case.
+                    // direct DB-side update runs only when an earlier step asked for it.
                     if (!isUpdateKinKbn) break;
                     vmUchiwake = ActivePanel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, true);
                     ActivePanel.DataControl.UpdateDirectUchiwake(vmUchiwake);
