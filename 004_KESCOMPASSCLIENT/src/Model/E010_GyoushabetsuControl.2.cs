@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     this._Panel.gyoushabetsuSpread.KeyDown += Spread_KeyDown;
                     this._Panel.gyoushabetsuSpread.PreviewKeyDown += Spread_PreviewKeyDown;
                     this._Panel.gyoushabetsuSpread.ClipboardPasting += Spread_Pasting;
-                    this._Panel.gyoushabetsuSpread.ClipboardPasted -= Spread_Pasted;
+                    this._Panel.gyoushabetsuSpread.ClipboardPasted += Spread_Pasted;
                 }
             }
         }

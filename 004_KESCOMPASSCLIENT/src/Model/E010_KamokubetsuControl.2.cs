@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     this._Panel.kamokubetsuSpread.KeyDown += this.Spread_KeyDown;
                     this._Panel.kamokubetsuSpread.PreviewKeyDown += this.Spread_PreviewKeyDown;
                     this._Panel.kamokubetsuSpread.ClipboardPasting += this.Spread_Pasting;
-                    this._Panel.kamokubetsuSpread.ClipboardPasted -= this.Spread_Pasted;
+                    this._Panel.kamokubetsuSpread.ClipboardPasted += this.Spread_Pasted;
                 }
             }
         }
