@@ -357,7 +357,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             range = new CellRange(idx.RowIndex + j, idx.ColumnIndex + i, 1, 1);
                             // Each cell is selected by itself just before the Paste command runs,
                             // so the command writes to that cell only.
-                            Spread.Select(range, GrapeCity.Windows.SpreadGrid.SelectionType.Add);
+                            Spread.Select(range, GrapeCity.Windows.SpreadGrid.SelectionType.New);
                             // 単価入力可能な場合のみ貼り付ける
                             if (ChkCanInputTanka(Spread.Cells[idx.RowIndex + j, idx.ColumnIndex + i], false) == true)
                             {
