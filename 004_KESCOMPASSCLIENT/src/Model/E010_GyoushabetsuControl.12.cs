@@ -218,9 +218,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                             col.Locked = true;
                             break;
                         case "MEISAI_BIKO":
-                            // The remarks column is unlocked even on a read-only estimate, because
-                            // this assignment overrides the lock set above.
-                            col.Locked = false;
+                            // The remarks column is editable whenever the estimate is editable.
+                            col.Locked = Panel.IsReadOnly || !Panel.IsKamokuHaitaOn;
                             break;
 
                     }

@@ -241,10 +241,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         case "MEISAI_KG":
                             col.Locked = true;
                             break;
-                        // Remarks stay editable here even on a read-only screen, unless the Menu
+                        // Remarks stay editable here whenever the screen is editable, unless the Menu
                         // mode step below locks them again for variant 0.
                         case "MEISAI_BIKO":
-                            col.Locked = false;
+                            col.Locked = Panel.IsReadOnly || !Panel.IsKamokuHaitaOn;
                             break;
 
                     }
