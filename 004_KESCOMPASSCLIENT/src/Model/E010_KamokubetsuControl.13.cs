@@ -131,14 +131,17 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 
             // Details of vendors marked "D" are flagged "D" in place. These objects come from
-            // KamokuMeisaiViewDetailOnly, and they reach the service only if the same instances
-            // are also in detailList.
+            // KamokuMeisaiViewDetailOnly, and they are added to detailList when not already there.
             var detailListDelete = Panel.ShitaMitControl.KamokuMeisaiViewDetailOnly.SelectMany(A => Panel.ShitaMitControl.GyoshaList.Where(B => A.MOTO_TEI_KBN == B.MOTO_TEI_KBN), (A, B) => new { A, B })
                                                                                 .Where(a => a.B.UPDATE_CD == "D")
                                                                                 .Select(a => a.A).Distinct().ToList();
             foreach (UdtKamokubetsuShitaMitsumoriMeisaiDetailListRet udt in detailListDelete)
             {
                 udt.UPDATE_CD = "D";
+                if (!detailList.Contains(udt))
+                {
+                    detailList.Add(udt);
+                }
             }
             wsPrm.MeisaiDetailList = detailList;
 
