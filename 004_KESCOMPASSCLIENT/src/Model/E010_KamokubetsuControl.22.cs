@@ -145,18 +145,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             // 行からビューを取得(同時に変更内訳明細情報も格納)
                             VmKamokubetsuMeisaiView view = this.getViewByRowIdx(row + startRow);
-                            // Each detail row view is read as holding exactly ten entries, all
-                            // added in order. A view with fewer than ten throws here.
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[0]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[1]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[2]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[3]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[4]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[5]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[6]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[7]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[8]);
-                            uchiwakeMeisai.Add(view.KamokubetsuMeisai[9]);
+                            // Every entry held by the detail row view is added in order.
+                            foreach (UdtKamokubetsuMeisaiListRet meisai in view.KamokubetsuMeisai.Values)
+                            {
+                                uchiwakeMeisai.Add(meisai);
+                            }
                         }
                     }
                 }
