@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 値長チェック10桁
-            if (valueCheckNum.ToString().Length > 10)
+            if (decimal.Truncate(valueCheckNum ?? 0).ToString().Length > 10)
             {
                 // ポップアップメッセージ表示（見積）
                 if (Z006_LanranorCustomCommon.KG_MESSAGE_FLG && Z006_LanranorCustomCommon.KG_ONECE_FLG)
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 kingaku = this.HasuKeisan.AdjustNumeric(kingaku, udtInf.UCHIWAKE_KIN_HASU_CHOSEI_CD).Value;
             }
 
-            // Under option code 006 the amount is limited to 10 characters instead of the 12
+            // Under option code 006 the amount is limited to 10 integer digits instead of the 12
             // integer and 4 decimal digit range.
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
