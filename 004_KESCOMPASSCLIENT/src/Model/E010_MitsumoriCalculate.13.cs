@@ -22,8 +22,8 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <returns></returns>
         private decimal GetGyoushabetsuUchiwakeKaisoKingaku(IEnumerable<UdtIOUchiwakeInf> infList,  IEnumerable<UdtIOUchiwakeDetail> detailList, int? mototeiKBn, long? oyaNo)
         {
-            // oyaNo is accepted but never used in the filter, so every live input-type breakdown
-            // line of the contract type is summed. The join keys are the breakdown number plus the
+            // Only live input-type breakdown lines of the contract type belonging to the
+            // subcontractor oyaNo are summed. The join keys are the breakdown number plus the
             // provisional number; a null provisional number matches only another null.
             var kaisoKingaku = (from d in detailList
                                 join i in infList
@@ -32,6 +32,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                         && d.UPDATE_CD != "D"
                                         && d.HAIJO_FLG != true
                                         && i.UCHIWAKE_ZOKUSEI_KBN == (int?)KISOU_ZOKUSEI_KBN.Nyuuryoku
+                                        && i.KYOURYOKU_GYOUSHA_NO == oyaNo
                                         && i.UPDATE_CD != "D"
                                 select new { d, i }).Sum(a => CnvDec(a.d.UCHIWAKE_KG));
             return kaisoKingaku;
