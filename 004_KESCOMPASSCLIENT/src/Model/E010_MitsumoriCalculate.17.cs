@@ -98,7 +98,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     x.KARI_UCHIWAKE_NO == udtKeiInf.KARI_UCHIWAKE_NO &&
                     x.UCHIWAKE_ZOKUSEI_KBN == keiZokusei &&
                     x.KEI_KBN >= udtKeiInf.KEI_KBN &&
-                    x.DISP_NO < udtKeiInf.DISP_NO
+                    x.DISP_NO < udtKeiInf.DISP_NO &&
+                    x.UPDATE_CD != "D"
                    ).OrderByDescending(x => x.DISP_NO).DefaultIfEmpty(null).First();
             if (subKeiInf != null)
             {
@@ -111,6 +112,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         x => x.UCHIWAKE_NO == udtKeiInf.UCHIWAKE_NO &&
                         x.KARI_UCHIWAKE_NO == udtKeiInf.KARI_UCHIWAKE_NO &&
                         x.DISP_NO > minDispNo &&
+                        x.DISP_NO < udtKeiInf.DISP_NO &&
+                        x.UPDATE_CD != "D" &&
                         x.UCHIWAKE_ZOKUSEI_KBN == 0
                         ).ToArray();
             var uchiwakeDetailList = getUchiwakeDetailList(udtKeiInf.UCHIWAKE_NO, udtKeiInf.KARI_UCHIWAKE_NO);
@@ -195,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // Grouping by MOTO_TEI_KBN lets each kind on the total line pick up only matching
             // amounts.
             var infImportantValueDic = MeisaiCalc.MeisaiDetailList
-                .Where(a => !(a.HAIJO_FLG ?? false)) // 除外フラグfalse
+                .Where(a => !(a.HAIJO_FLG ?? false) && a.UPDATE_CD != "D") // 除外フラグfalse
                 .GroupBy(a => a.MOTO_TEI_KBN)
                 .ToDictionary(g => g.Key, g => g.ToArray());
             var motoTeiSet = new HashSet<int?>(meisaiDetailList.Select(d => d.MOTO_TEI_KBN));
