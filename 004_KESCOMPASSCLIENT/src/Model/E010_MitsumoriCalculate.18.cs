@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             UdtIOUchiwakeInf udtShohizei = null;
             var list = from A in UchiwakeCalc.UchiwakeList
-                       where A.UCHIWAKE_ZOKUSEI_KBN == 0 && A.SHOHIZEI_FLG == true
+                       where A.UCHIWAKE_ZOKUSEI_KBN == 0 && A.SHOHIZEI_FLG == true && A.UPDATE_CD != "D"
                        select A;
             // The tax line with the lowest DISP_NO. When the edited row is not a live tax line, it
             // becomes the target here and the target of the chained call at the end.
@@ -42,10 +42,10 @@ namespace K_ESCOMPASS_CLIENT.Model
             int? minDispNo = 0;
             var list2 = from A in UchiwakeCalc.UchiwakeList
                         where A.UCHIWAKE_ZOKUSEI_KBN == 0 && A.SHOHIZEI_FLG == true
+                        where A.DISP_NO < udtShohizei.DISP_NO && A.UPDATE_CD != "D"
                         select A;
-            // Ordered descending with no DISP_NO bound, so this picks the tax line with the
-            // largest DISP_NO, not one below udtShohizei. When that is udtShohizei itself, the
-            // range on the sum is empty.
+            // Ordered descending among live tax lines above udtShohizei, so this picks the
+            // nearest one as the lower bound of the sum.
             var defUdtInf2 = list2.OrderByDescending(A => A.DISP_NO).DefaultIfEmpty(null).First();
             if (defUdtInf2 != null) minDispNo = defUdtInf2.DISP_NO;
 
@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     udtDetail.UCHIWAKE_TN_KEISANSHIKI = null;
                 }
                 //-(2)単価と消費税額
-                reverseTanka(udtInf, udtDetail, kingaku);
+                reverseTanka(udtShohizei, udtDetail, kingaku);
                 //-(3)内訳金額
                 SetDecimalValue(udtDetail, "UCHIWAKE_KG", kingaku);//内訳金額
             }
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                        where A.UCHIWAKE_ZOKUSEI_KBN == 0 && A.SHOHIZEI_FLG == true
                        where A.DISP_NO < shohizeiInf.DISP_NO && A.UPDATE_CD != "D"
                        select A;
-            // Unlike shohizeiKeisan, this uses the nearest live tax line above the target as the
+            // As in shohizeiKeisan, this uses the nearest live tax line above the target as the
             // lower bound. Cost rows between two tax lines are therefore taxed only by the later
             // one.
             var defUdtInf = list.OrderByDescending(A => A.DISP_NO).DefaultIfEmpty(null).First();
