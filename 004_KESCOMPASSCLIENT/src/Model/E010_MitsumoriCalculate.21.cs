@@ -151,6 +151,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         .Where(a =>
                             a.Kohi.HASEI_SAKI_MEISAI_NO == (detail.MEISAI_NO ?? detail.KARI_MEISAI_NO)
                             && a.Kohi.MOTO_TEI_KBN == detail.MOTO_TEI_KBN
+                            && a.Kohi.UPDATE_CD != "D"
                             && a.Meisai.MEISAI_ZOKUSEI_KBN == 0
                             && a.Meisai.UPDATE_CD != "D");
 
