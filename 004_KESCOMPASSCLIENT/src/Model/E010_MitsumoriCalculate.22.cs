@@ -125,9 +125,10 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
                 var groupQuery = MeisaiCalc.IshikiDetailList.Join(MeisaiCalc.MeisaiList, a => new { a.MEISAI_NO, a.KARI_MEISAI_NO }, b => new { b.MEISAI_NO, b.KARI_MEISAI_NO }, (a, b) => new { A = a, B = b })
                                 .Where(a => a.A.HASEI_SAKI_MEISAI_NO == (distinctDetail.MEISAI_NO ?? distinctDetail.KARI_MEISAI_NO) && a.A.MOTO_TEI_KBN == distinctDetail.MOTO_TEI_KBN &&
+                                    a.A.UPDATE_CD != "D" &&
                                     a.B.MEISAI_ZOKUSEI_KBN == 0 && a.B.UPDATE_CD != "D");
-                                    // CnvDec converts ISHIKI_KG for each row before adding. Unlike
-                                    // the first query, this sum does not exclude rows with
+                                    // CnvDec converts ISHIKI_KG for each row before adding. Like
+                                    // the first query, this sum excludes rows with
                                     // UPDATE_CD "D".
                                     foreach (var q in groupQuery.Select(a => CnvDec(a.A.ISHIKI_KG))) {
                                         ishikiSum += q;
