@@ -36,6 +36,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                                          return a.A.A.HASEI_MOTO_MEISAI_NO == (udtInf.MEISAI_NO != null ? udtInf.MEISAI_NO : udtInf.KARI_MEISAI_NO)
                                                              && a.A.A.UPDATE_CD != "D"
                                                              && a.A.A.IKATSU_SHORI_NO == IKATSU_SHORI_NO_1105
+                                                             && udtIshiki.HASEI_SAKI_MEISAI_NO != null
                                                              && a.A.A.MEISAI_NO == udtIshiki.HASEI_SAKI_MEISAI_NO
                                                              && a.A.B.UPDATE_CD != "D"
                                                              && a.A.B.HAIJO_FLG != true
