@@ -113,10 +113,10 @@ namespace K_ESCOMPASS_CLIENT.Model {
                 foreach (var meisaiDetail in meisaiDetails)
                 {
 
-                    // Every matching detail line gets the same full difference. The difference is
-                    // not split between the lines, so with two matching lines the amount is
-                    // applied twice.
+                    // Only the first matching detail line gets the full difference. The difference
+                    // is not split between the lines, and it is applied once.
                     setMeisaiTanka(meisaiDetail, decDiffAreaKg);
+                    break;
                 }
                 // Only the first priority entry that has any matching lines receives the
                 // difference. Later entries are never looked at once one has matched.
