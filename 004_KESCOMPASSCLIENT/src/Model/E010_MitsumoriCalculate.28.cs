@@ -75,6 +75,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
       //連動対象を取得
       var rendoList = this.UchiwakeCalc.UchiwakeDetailList.Where(A => A.UCHIWAKE_NO == udtDetail.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == udtDetail.KARI_UCHIWAKE_NO && (int?)A.GetType().GetProperty(rendoName).GetValue(A) == udtDetail.MOTO_TEI_KBN).ToList();
+      var motoVal = val;
 
       //連動対象が存在する場合は、連動する
       foreach (var rendoItem in rendoList) {
@@ -84,11 +85,10 @@ namespace K_ESCOMPASS_CLIENT.Model {
             if (rendoItem.UCHIWAKE_SU_UCHI_KBN != 1) {
               continue;
             }
-            // Each target's own rate multiplies the value, and the result is written back into
-            // val, so the next target in the loop starts from the previous target's result rather
-            // than from the source value. A target skipped by continue keeps its old value and val
+            // Each target's own rate multiplies the source value, so every target in the loop
+            // starts from the source value. A target skipped by continue keeps its old value and val
             // is left unchanged.
-            val = (object)this.decMultiplication((decimal?)val, rendoItem.UCHIWAKE_SU_RT);
+            val = (object)this.decMultiplication((decimal?)motoVal, rendoItem.UCHIWAKE_SU_RT);
             val = this.marumeSuryo(udtInf, rendoItem, (decimal?)val);//数量丸め
             break;
           case "UCHIWAKE_TN":
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
               continue;
             }
             /*倍率× 金額*/
-            val = (object)this.decMultiplication((decimal?)val, rendoItem.UCHIWAKE_TN_RT, udtInf.UCHIWAKE_TN_HASU_CHOSEI_CD);
+            val = (object)this.decMultiplication((decimal?)motoVal, rendoItem.UCHIWAKE_TN_RT, udtInf.UCHIWAKE_TN_HASU_CHOSEI_CD);
             break;
         }
         // The value is written through reflection, so propName must be a settable property of the
@@ -204,6 +204,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 
       //連動対象を取得
       var rendoList = this.MeisaiCalc.MeisaiDetailList.Where(A => ((A.MEISAI_NO == udtDetail.MEISAI_NO && A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) || (A.MEISAI_NO == null && A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO)) && (int?)A.GetType().GetProperty(rendoName).GetValue(A) == udtDetail.MOTO_TEI_KBN).ToList();
+      var motoVal = val;
 
       //連動対象が存在する場合は、連動する
       foreach (var rendoItem in rendoList) {
@@ -213,10 +214,9 @@ namespace K_ESCOMPASS_CLIENT.Model {
             if (rendoItem.MEISAI_SU_UCHI_KBN != 1) {
               continue;
             }
-            // Each target's rate multiplies the value, and the result is stored back into val, so
-            // the next target starts from the previous target's result rather than the source
-            // value. Targets whose calculation type is not 1 are skipped and do not change val.
-            val = (object)this.decMultiplication((decimal?)val, rendoItem.MEISAI_SU_RT);
+            // Each target's rate multiplies the source value, so every target starts from the
+            // source value. Targets whose calculation type is not 1 are skipped and do not change val.
+            val = (object)this.decMultiplication((decimal?)motoVal, rendoItem.MEISAI_SU_RT);
             val = this.marumeSuryo(udtInf, rendoItem, (decimal?)val);//数量丸め
             break;
           case "MEISAI_TN":
@@ -225,7 +225,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
               continue;
             }
             /*倍率× 金額*/
-            val = (object)this.decMultiplication((decimal?)val, rendoItem.TNKA_KAKE_RT, udtInf.HASU_CHOSEI_CD);
+            val = (object)this.decMultiplication((decimal?)motoVal, rendoItem.TNKA_KAKE_RT, udtInf.HASU_CHOSEI_CD);
             break;
         }
         rendoItem.GetType().GetProperty(propName).SetValue(rendoItem, val);
