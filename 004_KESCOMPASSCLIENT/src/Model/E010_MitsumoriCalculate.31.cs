@@ -286,7 +286,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 udtInfObj = OyaUchiwakeKihon;
             }
             // 費目の状態で処理を変更
-            if (((App)(Application.Current)).OptionCode != ClientConstant.OPT_CODE.KYOEIKIM || udtInfObj != null)
+            if (udtInfObj != null)
             {
                 paramShumoku = udtInfObj.SHUMOKU_CD;
             }
@@ -361,9 +361,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 udtInfObj = OyaUchiwakeKihon;
 
             }
-            // Unlike SetKamokuNameFromCode, there is no null guard here, so an object with no
-            // parent uchiwake info throws.
-            paramShumoku = udtInfObj.SHUMOKU_CD;
+            paramShumoku = udtInfObj?.SHUMOKU_CD;
 
             string keyName = ConvString(objType.GetProperty("KAMOKU_NM").GetValue(udtObj));
             string code = null;
@@ -414,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 kamokuName = kamokuObj.KAMOKU_NM;
 
                 // コードが未入力の場合、色々します
-                if (udtInfObj.SHUMOKU_CD == null)
+                if (udtInfObj != null && udtInfObj.SHUMOKU_CD == null)
                 {
                     udtInfObj.SHUMOKU_CD = kamokuObj.SHUMOKU_CD;
                 }
