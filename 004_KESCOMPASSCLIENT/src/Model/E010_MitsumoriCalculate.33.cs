@@ -139,11 +139,11 @@ namespace K_ESCOMPASS_CLIENT.Model
             // (定価掛率解除対応）
 
             List<UdtIOMeisaiDetail> KumiMeisaiList = (from A in MeisaiCalc.MeisaiDetailList
-                                                      where A.MEISAI_NO == udtKihon.MEISAI_NO
+                                                      where A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO
                                                       select A).ToList();
 
             List<UdtIOMeisaiDetail> OyaMeisaiList = (from A in MeisaiCalc.MeisaiDetailList
-                                                     where A.MEISAI_NO == udtKihon.MEISAI_NO && A.MOTO_TEI_KBN == 0
+                                                     where A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO && A.MOTO_TEI_KBN == 0
                                                      select A).ToList();
 
             // 根明細があれば最後の根明細の査定単価をセット
@@ -170,9 +170,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
             }
 
-            // Unlike the root lists above, this list also matches the provisional number, so rows
-            // of a provisional line item with a different number are re-categorised but not
-            // recalculated.
+            // Like the lists above, this list matches both the line number and the provisional
+            // number, so only rows of this line item are recalculated.
             List<UdtIOMeisaiDetail> CalcMeisaiList = (from A in MeisaiCalc.MeisaiDetailList
                                                       where A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO
                                                         && A.MEISAI_KIN_UCHI_KBN == 1
