@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     this.rendoUchiwakeTaniBikoValTo(udtDetail, name); // 単位_備考移送
                                     this.isExecConfirm = true;
                                 }
-                                else if (linkedUchiwakeList.ElementAt(0).TANI_NM != udtDetail.TANI_NM)
+                                else if (linkedUchiwakeList.Count() > 0 && linkedUchiwakeList.ElementAt(0).TANI_NM != udtDetail.TANI_NM)
                                 {
                                     if (confirmWindow.ShowDialog() == true)
                                     {
@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     this.rendoUchiwakeTaniBikoValTo(udtDetail, name); // 単位_備考移送
                                     this.isExecConfirm = true;
                                 }
-                                else if (linkedUchiwakeList.ElementAt(0).UCHIWAKE_BIKO != udtDetail.UCHIWAKE_BIKO)
+                                else if (linkedUchiwakeList.Count() > 0 && linkedUchiwakeList.ElementAt(0).UCHIWAKE_BIKO != udtDetail.UCHIWAKE_BIKO)
                                 {
                                     if (confirmWindow.ShowDialog() == true)
                                     {
