@@ -232,7 +232,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     rendoTaniBikoValTo(udtDetail, name);
                                     isExecConfirm = true;
                                 }
-                                else if (MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().ElementAt(0).TANI_NM != udtDetail.TANI_NM)
+                                else if (MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().Count > 0 && MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().ElementAt(0).TANI_NM != udtDetail.TANI_NM)
                                 {
                                     if (dlg.ShowDialog() == true)
                                     {
@@ -310,7 +310,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     rendoTaniBikoValTo(udtDetail, name);
                                     isExecConfirm = true;
                                 }
-                                else if (MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().ElementAt(0).MEISAI_BIKO != udtDetail.MEISAI_BIKO)
+                                else if (MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().Count > 0 && MeisaiCalc.MeisaiDetailList.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO) && (A.MOTO_TEI_KBN == 1)).ToList().ElementAt(0).MEISAI_BIKO != udtDetail.MEISAI_BIKO)
                                 {
                                     if (dlg.ShowDialog() == true)
                                     {
