@@ -143,11 +143,11 @@ namespace K_ESCOMPASS_CLIENT.Model {
 			VmTree<UdtReadBeshiOyaTreeRet> tree = null;
 			foreach (var item in nodeList) {
 				if (item.Tree.UCHIWAKE_NO == uchiwakeNo && item.Tree.KARI_UCHIWAKE_NO == kariNo && item.Tree.MEISAI_NO == meisaiNo && item.Tree.KARI_MEISAI_NO == kariMeisaiNo
-					&& item.Children.Count() < 1) {					//子ノードを持たない行を選択
+					&& (item.Children == null || item.Children.Count() < 1)) {					//子ノードを持たない行を選択
 					return item;
 				}
 
-				tree = this.getBeshiOyaTreeNode(item.Children, uchiwakeNo, kariNo, meisaiNo, kariMeisaiNo);
+				tree = this.getGyoushabetsuBeshiOyaTreeNode(item.Children, uchiwakeNo, kariNo, meisaiNo, kariMeisaiNo);
 				if (tree != null) {
 					return tree;
 				}
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 			// A line item with no parent numbers hangs directly under its breakdown node.
 			// Otherwise its parent is the line item node under the same breakdown.
 			if (udtMeisaiKihon.OYA_MEISAI_NO == null && udtMeisaiKihon.OYA_KARI_MEISAI_NO == null) {
-				parentTree = this.GetBeshiOyaTreeNode(udtKihon.UCHIWAKE_NO, udtKihon.OYA_KARI_UCHIWAKE_NO, null, null);
+				parentTree = this.GetBeshiOyaTreeNode(udtKihon.UCHIWAKE_NO, udtKihon.KARI_UCHIWAKE_NO, null, null);
 			} else {
 				parentTree = this.GetBeshiOyaTreeNode(udtKihon.UCHIWAKE_NO, udtKihon.KARI_UCHIWAKE_NO, udtMeisaiKihon.OYA_MEISAI_NO, udtMeisaiKihon.OYA_KARI_MEISAI_NO);
 			}
