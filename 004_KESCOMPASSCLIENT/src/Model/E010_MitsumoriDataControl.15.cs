@@ -326,7 +326,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //明細情報の取得
             IEnumerable<UdtIOMeisaiInf> findMeisaiInfs = MeisaiData.MeisaiList.Where(A => A.OYA_MEISAI_NO == oyaInf.MEISAI_NO
                                                                          && A.OYA_KARI_MEISAI_NO == oyaInf.KARI_MEISAI_NO
-                                                                         && A.UPDATE_CD != "I")
+                                                                         && A.UPDATE_CD != "D")
                                                                          .ToList();
             foreach (var item in findMeisaiInfs)
             {
