@@ -75,11 +75,12 @@ namespace K_ESCOMPASS_CLIENT.Model {
 					.Select((n, index) => new { index, n })
 					.ToDictionary(n => n.index, n => n.n);
 			} else {
-				// Child items keep their source order and are not sorted by DISP_NO, unlike the
-				// top-level branch. The block ranges depend on that order.
+				// Child items are sorted by DISP_NO, like the top-level branch. The block ranges
+				// depend on that order.
 				diputNolist = wsData.MeisaiList
 					.Where(A => A.UPDATE_CD != "D")
 					.Where(A => A.OYA_MEISAI_NO == oyaMeisai.OYA_MEISAI_NO && A.OYA_KARI_MEISAI_NO == null)
+					.OrderBy(A => A.DISP_NO)
 					.Select((n, index) => new { index, n })
 					.ToDictionary(n => n.index, n => n.n);
 			}
