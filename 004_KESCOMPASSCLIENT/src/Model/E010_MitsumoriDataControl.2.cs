@@ -79,9 +79,10 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			//ビュー情報から明細基本情報を取得する
 			UdtIOMeisaiInf udtKihon = GetMeisaiKihonFrmView(udtDALRIVOBiko.MEISAI_NO, udtDALRIVOBiko.KARI_MEISAI_NO);
-			// udtKihon is not null-checked here, unlike in MeisaiDetail_PropertyChanged. A biko
-			// row whose line cannot be found in the view will throw.
+			// udtKihon is null-checked here, as in MeisaiDetail_PropertyChanged. A biko
+			// row whose line cannot be found in the view is skipped.
 			if (MitsumoriCalc.IsIgnoreProperty(e.PropertyName) == false
+				&& udtKihon != null
 				&& (udtKihon.KARAGYO_FLG == true))
 			{
 				//2011/06/17 障害番号93
