@@ -140,13 +140,13 @@ public partial class E010_MitsumoriDataControl
                     // description start setting is copied to the other sections of the same
                     // breakdown.
                     UdtIOUchiwakeDetail srcDetail = drUchiwake.UchiwakeDetail.Where(A => A.MOTO_TEI_KBN == srcMototei).DefaultIfEmpty(null).First();
-                    IEnumerable<UdtIOUchiwakeDetail> its = drUchiwake.UchiwakeDetail.Where(A => A.UCHIWAKE_NO == srcDetail.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == srcDetail.KARI_UCHIWAKE_NO && A.MOTO_TEI_KBN != srcDetail.MOTO_TEI_KBN).ToArray();
+                    IEnumerable<UdtIOUchiwakeDetail> its = drUchiwake.UchiwakeDetail.Where(A => srcDetail != null && A.UCHIWAKE_NO == srcDetail.UCHIWAKE_NO && A.KARI_UCHIWAKE_NO == srcDetail.KARI_UCHIWAKE_NO && A.MOTO_TEI_KBN != srcDetail.MOTO_TEI_KBN).ToArray();
                     //摘要開始区分を設定
                     foreach(UdtIOUchiwakeDetail it in its)
                     {
                         it.TEKIYO_KAISHI_KBN = srcDetail.TEKIYO_KAISHI_KBN;
                     }
-                    if(ViewModel.ViewType == 0)
+                    if(ViewModel.ViewType == 0 && srcDetail != null)
                     {
                         // The split keeps empty entries, so text ending in CRLF yields a trailing
                         // empty line. JUZOKU_GYOSU is always at least 1 for non-empty text.
