@@ -426,6 +426,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 DObjUchiwakeRec wk = null;
                 DObjUchiwakeRec newWk = null;
                 long? newUchiwakeNo = null;
+                int cntCopied = 0;
 
                 for (int i = 0; i < records.Count(); i++)
                 {
@@ -463,8 +464,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     newWk.UchiwakeInf.UCHIWAKE_NO = null;
                     newWk.UchiwakeInf.BUKEN_NO = BukenInfo.BUKEN_NO;
                     newWk.UchiwakeInf.OYA_UCHIWAKE_NO = CurrentNode.Tree.UCHIWAKE_NO;
-                    // Each copy's display position is the insert point plus its index in records.
-                    newWk.UchiwakeInf.DISP_NO = dispNo + i;
+                    // Each copy's display position is the insert point plus the number of copies made before it.
+                    newWk.UchiwakeInf.DISP_NO = dispNo + cntCopied++;
                     // Audit fields are cleared so the copy is treated as a new row when saved.
                     newWk.UchiwakeInf.CREATE_LOGIN_ID = null;
                     newWk.UchiwakeInf.CREATE_DT = null;
