@@ -365,7 +365,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			if (uchiwakeSu.HasValue) shosuKeta = GetShosuKeta(uchiwakeSu.ToString());
 			if (uchiwakeDetail.UCHIWAKE_SU_SHOSU_KETA != shosuKeta)
 			{
-				vmInput.TankaDigitCancelFlg = true;
+				vmInput.SuryoDigitCancelFlg = true;
 				uchiwakeDetail.UCHIWAKE_SU_SHOSU_KETA = shosuKeta;
 			}
 
