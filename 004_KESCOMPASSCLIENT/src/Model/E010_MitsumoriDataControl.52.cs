@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // The cancel flag is consumed once here. When only the event flag is set, the nested
             // notification raised by our own Set call returns at once. If the digit flag is also
-            // set, processing continues so the new number of decimal places is applied.
+            // set, processing continues once so the new number of decimal places is applied.
             if (vmInput.BunboTaniSuEventCancelFlg == true)
             {
                 vmInput.BunboTaniSuEventCancelFlg = false;
@@ -223,6 +223,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     return;
                 }
+                vmInput.BunboTaniSuDigitCancelFlg = false;
             }
 
             // 貼り付け中
@@ -386,6 +387,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     return;
                 }
+                vmInput.SekeiSuryoDigitCancelFlg = false;
             }
 
             // 貼り付け中
@@ -646,6 +648,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 値の編集
+            vmInput.SekeiSuryoEventCancelFlg = true;
+            vmInput.SetSekeiSuryo(calcDecVal, udtInf.SEKEI_SU_SHOSU_KETA);
             udtInf.SEKEI_SU_KEISANSHIKI = orgStr;
             vmInput.SetSekeiSuryoKeisanshiki(orgStr);
 
