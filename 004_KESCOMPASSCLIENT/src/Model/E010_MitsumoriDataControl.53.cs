@@ -638,6 +638,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
 
                 restoreMeisaiTanka(vmInput, key);
+                restore_flg = false;
                 return;
             }
 
