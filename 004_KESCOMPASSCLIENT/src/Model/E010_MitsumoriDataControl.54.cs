@@ -858,9 +858,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                 restoreMeisaiBugakari(vmInput, inputKey);
                 return;
             }
-            // This field rounds through CnvMeisaiTanka using the line's fraction adjustment code,
-            // not through CnvMeisaiBugakari.
-            decVal = CnvMeisaiTanka(value.ToDecimal(), vmInput.MeisaiInf.HASU_CHOSEI_CD);
+            // This field rounds through CnvMeisaiBugakari, the same as the labour rate value field.
+            decVal = CnvMeisaiBugakari(value.ToDecimal(), vmInput.MeisaiInf);
 
             // 上限下限の範囲チェック
             if (decVal > 999999999999.9999m || decVal < -999999999999.9999m)
