@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     //【子画面データ】▼UCHIWAKE_DETAIL（内訳明細）──単価の連動元工程区分と紐づいているものが0である場合
 
                     //UDTIOUchiwakeDetail.UCHIWAKE_KIN_UCHI_KBNに"2（連動対象外）"を設定する。
-                    if (udtDetail.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN != null && (udtDetail.UCHIWAKE_TN == null || udtDetail.UCHIWAKE_TN == 0) || (udtDetail.UCHIWAKE_KIN_UCHI_KBN != null && udtDetail.UCHIWAKE_KIN_UCHI_KBN != 2))
+                    if (udtDetail.UCHIWAKE_TN_RENDO_MOTO_TEI_KBN != null && (udtDetail.UCHIWAKE_TN == null || udtDetail.UCHIWAKE_TN == 0 || udtDetail.UCHIWAKE_KG == null || udtDetail.UCHIWAKE_KG == 0))
                     {
                         udtDetail.UCHIWAKE_KIN_UCHI_KBN = 2;
                         // Once the amount link is set to 2, the kind-based defaults below are
