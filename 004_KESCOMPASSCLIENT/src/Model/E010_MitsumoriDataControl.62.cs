@@ -225,10 +225,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             #region　見積明細編集情報のみ
             if (udtDetail.MEISAI_KIN_UCHI_KBN == null)
             {
-                // With the two inequality tests joined by OR this condition is true for every
-                // value of MEISAI_ZOKUSEI_KBN, so the branch below always runs and the else branch
-                // is never reached.
-                if (udtInf.MEISAI_ZOKUSEI_KBN != 3 || udtInf.MEISAI_ZOKUSEI_KBN != 4)
+                // Total-type lines (MEISAI_ZOKUSEI_KBN 3 or 4) skip the branch below and take the
+                // else branch, so their breakdown kind is 0.
+                if (udtInf.MEISAI_ZOKUSEI_KBN != 3 && udtInf.MEISAI_ZOKUSEI_KBN != 4)
                 {
                     // Value 2 is chosen when a price source is set, so this must run after the
                     // price source default above.
