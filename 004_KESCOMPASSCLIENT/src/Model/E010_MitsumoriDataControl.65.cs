@@ -69,8 +69,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 UdtIOMeisaiDetail detail = detailList[detailIndex];
 
-                // MOTO_TEI_KBN is read with .Value, so a detail without a process code throws
-                // here, unlike the notes builder, which skips such details.
+                // A detail without a process code is skipped, as the notes builder does.
+                if (!detail.MOTO_TEI_KBN.HasValue) continue;
                 int key = detail.MOTO_TEI_KBN.Value;
                 if (key == 90) hasTsuikaGenbaKanzan = true;//追加現場換算有
                 if (key == 0) tsuikaDetail = detail; // 追加データを基本工程とする。
