@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             long kari = kihon.KARI_MEISAI_NO.HasValue ? kihon.KARI_MEISAI_NO.Value : KariNullKey;
 
             Dictionary<long, List<UdtIOMeisaiDetail>> byKari;
-            if (_detailIndexByNo.TryGetValue(no, out byKari))
+            if (_detailIndexByNo != null && _detailIndexByNo.TryGetValue(no, out byKari))
             {
                 List<UdtIOMeisaiDetail> list;
                 if (byKari.TryGetValue(kari, out list))
@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             long kari = kariMeisaiNo.HasValue         ? kariMeisaiNo.Value         : KariNullKey;
 
             Dictionary<long, Dictionary<int, List<UdtIOMeisaiTekiyo>>> byKari;
-            if (_tekiyoIndex3.TryGetValue(no, out byKari))
+            if (_tekiyoIndex3 != null && _tekiyoIndex3.TryGetValue(no, out byKari))
             {
                 Dictionary<int, List<UdtIOMeisaiTekiyo>> byKbn;
                 if (byKari.TryGetValue(kari, out byKbn))
