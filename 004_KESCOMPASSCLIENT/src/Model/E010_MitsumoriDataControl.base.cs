@@ -219,8 +219,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     var custom = outList[row_index].CustomInput[mototeiKbn];
                     initVmCustom(custom, kihon, detail);
                     // ハンドラの削除を入れないと追加されてしまうので削除
-                    custom.PropertyChanged -= this.VmCustomInputMeisai_PropertyChanged;
-                    custom.PropertyChanged += this.VmCustomInputMeisai_PropertyChanged;
+                    custom.PropertyChanged -= this.VmCustomInputUchiwake_PropertyChanged;
+                    custom.PropertyChanged += this.VmCustomInputUchiwake_PropertyChanged;
 
 
                     var udtTekiyoList = getUchiwakeTekiyoList(detail);
