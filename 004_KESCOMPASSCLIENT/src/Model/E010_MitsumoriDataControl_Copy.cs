@@ -96,7 +96,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     && (A.MeisaiInf.KARI_MEISAI_NO == srcRec.MeisaiInf.OYA_KARI_MEISAI_NO)).DefaultIfEmpty(null).First();
 
                     //??R?s?[??elp??????No????
-                    no++;
 
                     //???R?s?[?????V?K?R?s?[?????????????f?[?^?????????s?????????
                     if (isNewOnly)
@@ -112,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         if (destRec != null)
                         {
-                            if(destRec.MeisaiInf.UPDATE_CD != "I")
+                            if(destRec.MeisaiInf.UPDATE_CD != "I" || !recPair.ContainsKey(destRec))
                             {
                                 //???K?v?ȃf?[?^????????????
                                 recPair.Remove(srcRec);
@@ -120,6 +119,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
                         }
                     }
+                    no++;
               
                     //???R?[?h?R?s?[??????
                     FdestRec.MeisaiInf.MEISAI_NO = null;
