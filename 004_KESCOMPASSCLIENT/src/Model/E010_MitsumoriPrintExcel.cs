@@ -570,17 +570,15 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 {
                                     if (this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU].Any())
                                     {
-                                        // The indexer throws KeyNotFoundException when KIKAKU
-                                        // holds other columns but not this one. Any() only guards
-                                        // against the dictionary being empty.
-                                        colorValue = this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU][item.Position.Column];
+                                        // A column that KIKAKU does not hold gets no colour.
+                                        this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU].TryGetValue(item.Position.Column, out colorValue);
                                     }
                                 }
                                 else if (columnHeaderInfo.MototeiKbn == 1)
                                 {
                                     if (this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU].Any())
                                     {
-                                        colorValue = this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU][item.Position.Column];
+                                        this.previouRowsCellColor[PREVIOUS_COLUMN_TYPE.KIKAKU].TryGetValue(item.Position.Column, out colorValue);
                                     }
                                 }
                                 break;
@@ -996,7 +994,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             results.Add(strList);
 
             // ↓エクセル貼り付けで改行毎に行を追加する。（フル明の内訳部分で改行貼り付けが可能になる）
-            Int32 maxEnterCount = keikakuStrList.Max(x => x.Count());
+            Int32 maxEnterCount = keikakuStrList.Any() ? keikakuStrList.Max(x => x.Count()) : 0;
             for (Int32 rowIndex = 0; rowIndex < maxEnterCount; rowIndex++)
             {
                 List<String> addedRowEnterStrList = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(emptyList);
