@@ -123,13 +123,13 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // source lists have no null check and must be non-null.
                 Parallel.Invoke(
                     () => vmUchiCalc.UchiwakeList =
-                            new ObservableCollection<UdtIOUchiwakeInf>((from s in obj.UchiwakeData.UchiwakeList.AsParallel()
+                            new ObservableCollection<UdtIOUchiwakeInf>((from s in obj.UchiwakeData.UchiwakeList.AsParallel().AsOrdered()
                                                                         select new UdtIOUchiwakeInf(s)).ToList()),
                     () => vmUchiCalc.UchiwakeDALRIVOBiko =
                             new ObservableCollection<UdtIOUchiwakeDALRIVOBiko>((from s in obj.UchiwakeData.UchiwakeDALRIVOBiko.AsParallel()
                                                                             select new UdtIOUchiwakeDALRIVOBiko(s)).ToList()),
                     () => vmUchiCalc.UchiwakeDetailList =
-                            new ObservableCollection<UdtIOUchiwakeDetail>((from s in obj.UchiwakeData.UchiwakeDetailList.AsParallel()
+                            new ObservableCollection<UdtIOUchiwakeDetail>((from s in obj.UchiwakeData.UchiwakeDetailList.AsParallel().AsOrdered()
                                                                            select new UdtIOUchiwakeDetail(s)).ToList()),
                     () => vmUchiCalc.UchiwakeTekiyoList =
                             new ObservableCollection<UdtIOUchiwakeTekiyo>((from s in obj.UchiwakeData.UchiwakeTekiyoList.AsParallel()
@@ -183,13 +183,13 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // checked.
                 Parallel.Invoke(
                     () => vmMeiCalc.MeisaiList =
-                            new ObservableCollection<UdtIOMeisaiInf>((from s in obj.MeisaiData.MeisaiList.AsParallel()
+                            new ObservableCollection<UdtIOMeisaiInf>((from s in obj.MeisaiData.MeisaiList.AsParallel().AsOrdered()
                                                                       select new UdtIOMeisaiInf(s)).ToList()),
                     () => vmMeiCalc.MeisaiDALRIVOBiko =
                             new ObservableCollection<UdtIOMeisaiDALRIVOBiko>((from s in obj.MeisaiData.MeisaiDALRIVOBiko.AsParallel()
                                                                           select new UdtIOMeisaiDALRIVOBiko(s)).ToList()),
                     () => vmMeiCalc.MeisaiDetailList =
-                            new ObservableCollection<UdtIOMeisaiDetail>((from s in obj.MeisaiData.MeisaiDetailList.AsParallel()
+                            new ObservableCollection<UdtIOMeisaiDetail>((from s in obj.MeisaiData.MeisaiDetailList.AsParallel().AsOrdered()
                                                                          select new UdtIOMeisaiDetail(s)).ToList()),
                     () => vmMeiCalc.MeisaiTekiyoList =
                             new ObservableCollection<UdtIOMeisaiTekiyo>((from s in obj.MeisaiData.MeisaiTekiyoList.AsParallel()
