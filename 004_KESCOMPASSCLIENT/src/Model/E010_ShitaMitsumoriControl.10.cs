@@ -33,9 +33,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return;
             }
 
-            // A row that already has a code is marked as updated. A row with no code is treated as
-            // new and marked as inserted.
-            if (udtDetail.UPDATE_CD != null)
+            // A row that is not a new row is marked as updated. A new row stays marked as
+            // inserted.
+            if (udtDetail.UPDATE_CD != "I")
             {
                 udtDetail.UPDATE_CD = "U";
             }
