@@ -151,7 +151,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 // A missing quantity falls back to 1 so that the division leaves the price
                 // unchanged.
-                decimal? hikakuchiBunbos = bunbos != null ? bunbos : 1;
+                decimal? hikakuchiBunbos = bunbos != null && bunbos != 0 ? bunbos : 1;
 
                 // Only MEISAI_KIN_UCHI_KBN values 12 and 14 divide by the order quantity; every
                 // other value leaves the averaged prices as they are. Continuing the example, 70
