@@ -423,9 +423,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             decimal sMeisaiMaisuu = CnvDec(reuseView.UdtIOMeisaiInf[(int)HikakuMototeiKbn].MEISAI_SU);
             decimal sateiTn = CnvDec(udtDetail.SATEI_TN);
             VmSplitValue vSplitValue = reuseView.SateiKingaku[(int)udtDetail.MOTO_TEI_KBN];
-            // This amount is rounded with the detail's assessed-price rounding code. The other
-            // category amounts use KIN_HASU_CHOSEI_CD.
-            vSplitValue.DecimalValue = HasuKeisan.AdjustNumeric(sMeisaiMaisuu * sateiTn, udtDetail.SATEI_TN_HASU_CHOSEI_CD);
+            // Like the other category amounts, this amount is rounded with
+            // KIN_HASU_CHOSEI_CD.
+            vSplitValue.DecimalValue = HasuKeisan.AdjustNumeric(sMeisaiMaisuu * sateiTn, udtInf.KIN_HASU_CHOSEI_CD);
         }
 
         /// <summary>

@@ -83,10 +83,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 toriatukaiSatei.MotoTeiKbn = udtGyoshaInf.MOTO_TEI_KBN;
                 toriatukaiSatei.ItemName = "SATEI_KINGAKU";
                 // Assessed amount is the comparison-base line's quantity times this vendor's
-                // assessed unit price. It is then rounded by the code in SATEI_TN_HASU_CHOSEI_CD.
+                // assessed unit price. It is then rounded by the amount code KIN_HASU_CHOSEI_CD.
                 // A vendor with no detail gets a unit price of 0, so its amount comes out as 0.
                 decimal? toriatukaiSateiValue = CnvDec(vmView.UdtIOMeisaiInf[HikakuMototeiKbn.Value].MEISAI_SU) * CnvDec(udtGyoshaInf.SATEI_TN);
-                toriatukaiSateiValue = HasuKeisan.AdjustNumeric(toriatukaiSateiValue, udtGyoshaInf.SATEI_TN_HASU_CHOSEI_CD);
+                toriatukaiSateiValue = HasuKeisan.AdjustNumeric(toriatukaiSateiValue, udtInf.KIN_HASU_CHOSEI_CD);
                 if (toriatukaiSateiValue == 0 && toriatukaiSateiValue != null)
                 {
                     toriatukaiSatei.DecimalValue = 0;
@@ -106,9 +106,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                 gyoshaKg.MotoTeiKbn = udtGyoshaInf.MOTO_TEI_KBN;
                 gyoshaKg.ItemName = "GYOSHA_KG";
                 gyoshaKgValue = CnvDec(vmView.UdtIOMeisaiInf[HikakuMototeiKbn.Value].MEISAI_SU) * CnvDec(udtGyoshaInf.GYOSHA_TN);
-                // All four amounts are rounded with the assessed unit price's rounding code,
-                // SATEI_TN_HASU_CHOSEI_CD, not a code of their own.
-                gyoshaKgValue = HasuKeisan.AdjustNumeric(gyoshaKgValue, udtGyoshaInf.SATEI_TN_HASU_CHOSEI_CD);
+                // All four amounts are rounded with the amount code, KIN_HASU_CHOSEI_CD, as
+                // when they are recalculated after an edit.
+                gyoshaKgValue = HasuKeisan.AdjustNumeric(gyoshaKgValue, udtInf.KIN_HASU_CHOSEI_CD);
                 if (gyoshaKgValue == 0 && gyoshaKgValue != null)
                 {
                     gyoshaKg.DecimalValue = 0;
@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 keihiKgItem.MotoTeiKbn = udtGyoshaInf.MOTO_TEI_KBN;
                 keihiKgItem.ItemName = "KEIHIKOMI_KG";
                 keihiKg = CnvDec(vmView.UdtIOMeisaiInf[HikakuMototeiKbn.Value].MEISAI_SU) * CnvDec(udtGyoshaInf.KEIHIKOMI_TN);
-                keihiKg = HasuKeisan.AdjustNumeric(keihiKg, udtGyoshaInf.SATEI_TN_HASU_CHOSEI_CD);
+                keihiKg = HasuKeisan.AdjustNumeric(keihiKg, udtInf.KIN_HASU_CHOSEI_CD);
                 if (keihiKg == 0 && keihiKg != null)
                 {
                     keihiKgItem.DecimalValue = 0;
@@ -147,7 +147,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 KiboKgItem.MotoTeiKbn = udtGyoshaInf.MOTO_TEI_KBN;
                 KiboKgItem.ItemName = "KIBO_KG";
                 KiboKg = CnvDec(vmView.UdtIOMeisaiInf[HikakuMototeiKbn.Value].MEISAI_SU) * CnvDec(udtGyoshaInf.KIBO_TN);
-                KiboKg = HasuKeisan.AdjustNumeric(KiboKg, udtGyoshaInf.SATEI_TN_HASU_CHOSEI_CD);
+                KiboKg = HasuKeisan.AdjustNumeric(KiboKg, udtInf.KIN_HASU_CHOSEI_CD);
                 if (KiboKg == 0 && KiboKg != null)
                 {
                     KiboKgItem.DecimalValue = 0;
