@@ -212,9 +212,9 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     if (group.Length == 1 || first == null) {
                         return first;
                     } else {
-                        // Equals is called on each later value, so a null in a later row throws
-                        // when the first value is not null.
-                        if (group.Skip(1).All(_ => getGroupMotoTeiData<T>(_, propertyName, motoTei).Equals(first))) {
+                        // Each later value is compared with the first through object.Equals, so a
+                        // null in a later row counts as a different value.
+                        if (group.Skip(1).All(_ => object.Equals(getGroupMotoTeiData<T>(_, propertyName, motoTei), first))) {
                             return first; //全部同じならfirst
                         } else {
                             // Values that differ give default(T), which is null for the string and
