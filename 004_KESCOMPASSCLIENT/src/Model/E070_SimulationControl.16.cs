@@ -118,10 +118,15 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             #region シミュレーションボタン
 
-            // The as-casts yield null for an empty or different selection, and the confirmation
-            // text below would then throw when it reads HANYO_NM.
+            // The as-casts yield null for an empty or different selection; the run needs both
+            // divisions, so it stops here with a message.
             UdtHanyoNameRet SelectKbn_1 = Panel.selectKbn_1.SelectedItem as UdtHanyoNameRet;
             UdtHanyoNameRet SelectKbn_2 = Panel.selectKbn_2.SelectedItem as UdtHanyoNameRet;
+            if (SelectKbn_1 == null || SelectKbn_2 == null)
+            {
+                MessageBox.Show(Win, "シミュレーション区分を選択してください。", K_ESCOMPASS_CLIENT.Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return false;
+            }
             if (isExecute)
             {
 
