@@ -248,7 +248,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // First() throws unless a detail exists for this UCHIWAKE_NO and estimate kind 1.
             var detail1 = uchiwakeTotal.UchiwakeDetail.Where(detail => detail.UCHIWAKE_NO == udtInf.UCHIWAKE_NO && detail.MOTO_TEI_KBN == motoTeiKbn1.HANYO_MEISHO_KBN).First();
             uchiwakeView.Detail1 = detail1;
-            var detail2 = uchiwakeTotal.UchiwakeDetail.Where(detail => detail.UCHIWAKE_NO == udtInf.UCHIWAKE_NO && detail.MOTO_TEI_KBN == motoTeiKbn2.HANYO_MEISHO_KBN).First();
+            var detail2 = motoTeiKbn2 == null ? null : uchiwakeTotal.UchiwakeDetail.Where(detail => detail.UCHIWAKE_NO == udtInf.UCHIWAKE_NO && detail.MOTO_TEI_KBN == motoTeiKbn2.HANYO_MEISHO_KBN).First();
             uchiwakeView.Detail2 = detail2;
 
             if (detail1 != null)
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 画面表示上の処理機能によって、セットする属性値を切り替えます。
-            if (SIMILATION_FUNC.SHIBORIKOMI_TANKA.Equals(simulationFunc))
+            if (detail2 != null && SIMILATION_FUNC.SHIBORIKOMI_TANKA.Equals(simulationFunc))
             {
                 // 単価・掛率シミュレーション画面選択時
                 // [1] ｢単価・掛率の入力区分｣が｢0:見積比較から取込｣ になっているものは、[2] の該当値から取り込む
@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 uchiwakeView.HENKO_RT = detail2.TN_HENKO_RT;
                 uchiwakeView.UCHI_TN_KOTEI_FLG = detail2.UCHI_TN_KOTEI_FLG;
             }
-            else if (SIMILATION_FUNC.SHIBORIKOMI_SURYO.Equals(simulationFunc))
+            else if (detail2 != null && SIMILATION_FUNC.SHIBORIKOMI_SURYO.Equals(simulationFunc))
             {
                 // 数量シミュレーション画面選択時
                 // [1] ｢数量の入力区分｣が｢0:見積比較から取込｣ になっているものは、[2] の該当値から取り込む

@@ -48,7 +48,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             tmpMeisaiView.Detail1 = detail1;
 
             // motoTeiKbn2 must likewise match a detail of the same row, or First() throws.
-            var detail2 = shiborikomiMeisai
+            // Without a second estimate there is no detail2.
+            var detail2 = motoTeiKbn2 == null ? null : shiborikomiMeisai
                 .MeisaiDetail
                 .Where(detail => detail.MEISAI_NO == udtInf.MEISAI_NO && detail.MOTO_TEI_KBN == motoTeiKbn2.HANYO_MEISHO_KBN)
                 .First();
@@ -57,13 +58,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             // The change flag and rate come from detail2, never from detail1. Only the unit-price
             // mode also copies the fixed-price flag, and a mode other than these two leaves all
             // three fields at their defaults.
-            if (E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_TANKA.Equals(simulationFunc))
+            if (detail2 != null && E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_TANKA.Equals(simulationFunc))
             {
                 tmpMeisaiView.HENKO_SENTAKU_FLG = detail2.TN_HENKO_SENTAKU_FLG;
                 tmpMeisaiView.HENKO_RT = detail2.TN_HENKO_RT;
                 tmpMeisaiView.MEI_TN_KOTEI_FLG = detail2.MEI_TN_KOTEI_FLG;
             }
-            else if (E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_SURYO.Equals(simulationFunc))
+            else if (detail2 != null && E010_MitsumoriCommon.SIMILATION_FUNC.SHIBORIKOMI_SURYO.Equals(simulationFunc))
             {
                 tmpMeisaiView.HENKO_SENTAKU_FLG = detail2.SU_HENKO_SENTAKU_FLG;
                 tmpMeisaiView.HENKO_RT = detail2.SU_HENKO_RT;
