@@ -44,8 +44,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // has at most one row per category.
                 simShukei.Inf = tmpShukei.ToDictionary(n => n.MOTO_TEI_KBN.Value, n => n);
 
-                // Throws KeyNotFoundException unless every item has a row under category 0.
-                simShukei.MeisaiName = simShukei.Inf[0].KAMOKU_NM;
+                // Items without a row under category 0 take the name from the fallback below.
+                simShukei.MeisaiName = simShukei.Inf.ContainsKey(0) ? simShukei.Inf[0].KAMOKU_NM : null;
 
                 // 科目名が得られなかったのであれば、工事内容区分の若い方の科目名を採用する（範囲デバッグ正式不具合対応、2014/04/09）
                 if (simShukei.MeisaiName == null)
