@@ -146,6 +146,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             wk.Pos(1, 12).Value = "工期";
             wk.Pos(2, 12).Value = bukenInf.KOKI_KIKAN_TSUKI;
             wk.Pos(1, 13).Value = "設備原価";
+            wk.Pos(2, 13).Value = bukenInf.MOTO_KG;
             wk.Pos(9, 14).Value = teikakeNm;
 
 
