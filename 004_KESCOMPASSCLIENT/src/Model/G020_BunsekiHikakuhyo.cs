@@ -253,6 +253,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 				excel.Pos(12 + ColNoAdd, rowNo - 1).Value = item2.MAKER_NM;
 				excel.Pos(13 + ColNoAdd, rowNo - 1).Value = item2.DAIRITEN_NM;
 				excel.Pos(11 + ColNoAdd, rowNo - 1).Func(string.Format("=IF({1}{0}=0,0,{2}{0}/{1}{0})", rowNo, ExcelUtility.Int2Alphabet(9 + ColNoAdd + 1), ExcelUtility.Int2Alphabet(10 + ColNoAdd + 1)), null);
+				rowNo++;
 				displayFlg = true;
 				// The first item under a header also copies its maker and agent into the header
 				// row and highlights that row.
