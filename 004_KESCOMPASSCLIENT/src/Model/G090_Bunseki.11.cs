@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             ServiceUtility.GetResponseObject<IEnumerable<UdtBunsekiMst>>(response);
 
             //読込み失敗
-            if ((ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT)Enum.Parse(typeof(ServiceStatusConstant.K0C0_GET_GAIYO_BUNSEKI), status) == ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT.ERROR)
+            if ((ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT)Enum.Parse(typeof(ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT), status) == ServiceStatusConstant.G090_WRITE_BUNSEKI_SUBJECT.ERROR)
             {
                 // A null result marks a read failure, so callers must tell it apart from an empty
                 // list.
