@@ -191,7 +191,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     ? string.Empty
                     : syosaiBunNmDict[8890][(int)x.SYOSAI_03_TAI_SYOBUN_KBN];
                 excel.Pos(86, row).Value = x.SYOSAI_03_TAI_KG;
-                excel.Pos(86, row).Func(getFormula(87, row, x.SYOSAI_03_TAI_DAIBUN_KBN, x.SYOSAI_03_TAI_SYOBUN_KBN), null);
+                excel.Pos(86, row).Func(getFormula(86, row, x.SYOSAI_03_TAI_DAIBUN_KBN, x.SYOSAI_03_TAI_SYOBUN_KBN), null);
                 excel.Pos(87, row).Value = x.SYOSAI_03_BIKO;
 
                 excel.Pos(89, row).Value = x.SYOSAI_04_QT_AM;
