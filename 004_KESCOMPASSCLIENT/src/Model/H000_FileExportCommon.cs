@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                          meisaiSu = a.meidetail.MEISAI_SU,
                                          meisaiKg = a.meidetail.MEISAI_KG,
                                          kinUchiKbn = a.meidetail.MEISAI_KIN_UCHI_KBN,
-                                         kosu = kohiDetailRet.Sum(p => p.KOSU)
+                                         kosu = kohiDetailRet.Where(p => p.MEISAI_NO == a.meiinf.MEISAI_NO).Sum(p => p.KOSU)
                                      }).ToArray();
 
             retValue = SyuyakuNormal(meisaiInf, meisaiDetail, meisaikeTekiyo, mitsumorShuyakuInfs);
@@ -251,6 +251,35 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             }
 
+            if (mitsumoriShuyakuList.Count > 0)
+            {
+                IEnumerable<UdtDatateikyoMeisaiInfRet> lastMeisaiInf = from meiinf in meisaiInf
+                                                                       where meiinf.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo
+                                                                       select meiinf;
+                foreach (UdtDatateikyoMeisaiInfRet mitsumoriMeisaiInf in lastMeisaiInf)
+                {
+                    if (changed)
+                    {
+                        mitsumoriMeisaiInf.SEKEI_SU = sekeiSu;
+                    }
+                    resultMeisaiInf.Add(mitsumoriMeisaiInf);
+                }
+
+                IEnumerable<UdtDatateikyoMeisaiDetailRet> lastMeisaiDetail = from meidetail in meisaiDetail
+                                                                             where meidetail.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo && meidetail.MOTO_TEI_KBN == mitsumoriShuyakuList[motoIndex].mototeikbn
+                                                                             select meidetail;
+                foreach (UdtDatateikyoMeisaiDetailRet mitsumoriMeisaiDetail in lastMeisaiDetail)
+                {
+                    if (changed)
+                    {
+                        mitsumoriMeisaiDetail.MEISAI_SU = meisaiSu;
+                        mitsumoriMeisaiDetail.MEISAI_KG = meisaiKg;
+                        mitsumoriMeisaiDetail.KOSU = kosu;
+                    }
+                    resultMeisaiDetail.Add(mitsumoriMeisaiDetail);
+                }
+            }
+
             return new Tuple<IEnumerable<UdtDatateikyoMeisaiInfRet>, IEnumerable<UdtDatateikyoMeisaiDetailRet>>(resultMeisaiInf, resultMeisaiDetail);
         }
 
@@ -370,6 +399,35 @@ namespace K_ESCOMPASS_CLIENT.Model
                 motoIndex = i;
                 meisaiTekiyoNm = meiTn;
 
+            }
+
+            if (mitsumoriShuyakuList.Count > 0)
+            {
+                IEnumerable<UdtDatateikyoMeisaiInfRet> lastMeisaiInf = from meiinf in meisaiInf
+                                                                       where meiinf.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo
+                                                                       select meiinf;
+                foreach (UdtDatateikyoMeisaiInfRet mitsumoriMeisaiInf in lastMeisaiInf)
+                {
+                    if (changed)
+                    {
+                        mitsumoriMeisaiInf.SEKEI_SU = sekeiSu;
+                    }
+                    resultMeisaiInf.Add(mitsumoriMeisaiInf);
+                }
+
+                IEnumerable<UdtDatateikyoMeisaiDetailRet> lastMeisaiDetail = from meidetail in meisaiDetail
+                                                                             where meidetail.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo && meidetail.MOTO_TEI_KBN == mitsumoriShuyakuList[motoIndex].mototeikbn
+                                                                             select meidetail;
+                foreach (UdtDatateikyoMeisaiDetailRet mitsumoriMeisaiDetail in lastMeisaiDetail)
+                {
+                    if (changed)
+                    {
+                        mitsumoriMeisaiDetail.MEISAI_SU = meisaiSu;
+                        mitsumoriMeisaiDetail.MEISAI_KG = meisaiKg;
+                        mitsumoriMeisaiDetail.KOSU = kosu;
+                    }
+                    resultMeisaiDetail.Add(mitsumoriMeisaiDetail);
+                }
             }
 
             return new Tuple<IEnumerable<UdtDatateikyoMeisaiInfRet>, IEnumerable<UdtDatateikyoMeisaiDetailRet>>(resultMeisaiInf, resultMeisaiDetail);
@@ -504,7 +562,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             //最弟末子
             IEnumerable<UdtDatateikyoMeisaiInfRet> laterMeisaiInf = from meiinf in meisaiInf
-                                                                    where meiinf.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo
+                                                                    where mitsumoriShuyakuList.Count > 0 && meiinf.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo
                                                                     select meiinf;
 
             foreach (UdtDatateikyoMeisaiInfRet mitsumoriMeisaiInf in laterMeisaiInf)
@@ -517,7 +575,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             IEnumerable<UdtDatateikyoMeisaiDetailRet> mitsumoriMeisaiDetail2 = from meidetail in meisaiDetail
-                                                                               where meidetail.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo && meidetail.MOTO_TEI_KBN == mitsumoriShuyakuList[motoIndex].mototeikbn
+                                                                               where mitsumoriShuyakuList.Count > 0 && meidetail.MEISAI_NO == mitsumoriShuyakuList[motoIndex].meisaiNo && meidetail.MOTO_TEI_KBN == mitsumoriShuyakuList[motoIndex].mototeikbn
                                                                                select meidetail;
 
             // Unlike the loop flushes, this one writes the totals unconditionally. When nothing
