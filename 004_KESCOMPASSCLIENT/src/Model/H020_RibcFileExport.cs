@@ -1225,12 +1225,15 @@ namespace K_ESCOMPASS_CLIENT.Model
                     //金額
                     work.KINGAKU = meisaiDetail.MEISAI_KG;
 
-                    // A total line is written with just the total label and the amount. It gets no
-                    // detail numbers, so it never matches a key in beshiName.
+                    // A total line is written with just the total label and the amount. It gets only
+                    // its parent detail number, so it never matches a key in beshiName.
                     if (meisaiInfRet.MEISAI_ZOKUSEI_KBN == ZOKUSEI_TOTAL)
                     {
                         //名称
                         work.ZAIRYO_NM = Resource.Display.TXT_KEI;
+
+                        //親明細No
+                        work.Kari_Oya_Meisai_No = meisaiInfRet.OYA_MEISAI_NO;
                     }
                     else
                     {
