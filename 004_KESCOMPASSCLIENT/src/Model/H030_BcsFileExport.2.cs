@@ -428,6 +428,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     // rows and the previous breakdown's remarks.
                                     resultBcsDataFileData.AddRange(currentUA);
 
+                                    resultBCSData = new List<DObjBcsFileWork>();
                                     //区分：移行の出力は内訳工種のみ
                                     if (u.UCHIWAKE_ZOKUSEI_KBN != 1 &&
                                         u.UCHIWAKE_ZOKUSEI_KBN != 2 &&
@@ -447,6 +448,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                             // With no end row, this breakdown and its whole
                                             // subtree are skipped.
                                             pathStringKeep = u.UCHIWAKE_NO_PATH;
+                                            parentBcsData = new List<DObjBcsFileWork>();
                                             continue;
                                         }
                                     }
@@ -643,10 +645,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                                         //工種終わりより後ろの変更前BCS要素を出力する
                                         var total3 = BCSItemsBefore.Count();
                                         // Held rows keyed after this breakdown's end row are
-                                        // flushed now. First() throws if resultBCSData is empty.
+                                        // flushed now. With no end row, the held class end rows
+                                        // of this breakdown are flushed.
                                         for (int m = 0; m < total3; m++)
                                         {
-                                            if (BCSItemsBefore[BCSItemsBefore.Max(b => b.Key)].Item1.SO_NO > resultBCSData.First().SO_NO)
+                                            if (resultBCSData.Count() > 0 ? BCSItemsBefore[BCSItemsBefore.Max(b => b.Key)].Item1.SO_NO > resultBCSData.First().SO_NO : toshiNo.ContainsKey(BCSItemsBefore.Max(b => b.Key)))
                                             {
                                                 var value = BCSItemsBefore[BCSItemsBefore.Max(b => b.Key)].Item1;
                                                 value.TOSHI_NO = toshiNo[BCSItemsBefore.Max(b => b.Key)] + 1;
@@ -731,8 +734,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         BCSItemsBefore.Remove(BCSItemsBefore.Max(b => b.Key));
                     }
-                    // Drops transfer remarks still in the buffer after the last end row. They are
-                    // never written.
+                    // Writes transfer remarks still in the buffer after the last end row.
+                    resultBcsDataFileData.AddRange(BCSItems2);
                     BCSItems2.Clear();
 
                     if (!isOoUchiwake)
