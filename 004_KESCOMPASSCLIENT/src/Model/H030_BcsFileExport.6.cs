@@ -206,9 +206,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 var tekiyoCnt = 1;
 
                 // If any field has more than one line, at least the two halves of the first row
-                // are used. The count also grows to the number of summary entries, but never to
-                // the line count of a multi-line name or remark. Lines of those fields past that
-                // count are dropped.
+                // are used. The count also grows to the largest line count of all fields.
                 if (TorihikiMeisaiList.Count > 1 || TekiyoNmList.Count > 1 || TorihikiBikoList.Count > 1 || TekiyoCommentList.Count > 1 || UchiwakeCommentList.Count > 1 || MeisaiBikoList.Count > 1)
                 {
                     tekiyoCnt = 2;    
@@ -216,6 +214,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     {
                         tekiyoCnt = TekiyoNmList.Count;
                     }
+                    tekiyoCnt = new[] { tekiyoCnt, TorihikiMeisaiList.Count, TorihikiBikoList.Count, TekiyoCommentList.Count, UchiwakeCommentList.Count, MeisaiBikoList.Count }.Max();
                 }
 
 

@@ -400,13 +400,17 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 // maxSetNum is the number of text lines to lay out. It is 1 only when every list
                 // has at most one entry. Otherwise it is at least 2 and grows to the longest of
-                // the spec, summary, remark and comment lists. The name list's own count does not
-                // raise it above 2.
+                // the name, spec, summary, remark and comment lists.
                 int maxSetNum = 1;
                 // ExportInfoの帳票別フラグから２行使用するかを判断し、値を設定
                 if (meiResult.Count > 1 || tekiResult.Count > 1 || shiyoResult.Count > 1 || bikouResult.Count > 1 || comment1Result.Count > 1 || comment2Result.Count > 1)
                 {
                     maxSetNum = 2;
+
+                    if (meiResult.Count > maxSetNum)
+                    {
+                        maxSetNum = meiResult.Count;
+                    }
 
                     if (shiyoResult.Count > maxSetNum)
                     {
