@@ -369,11 +369,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
 
                 // Format version 2 also writes the design symbol and unit-price rate, and clears
-                // the code columns this version leaves blank. SEKEI_KIGO is taken from the first
-                // detail, not from the current item.
+                // the code columns this version leaves blank. SEKEI_KIGO is the current item's.
                 if (version == 2)
                 {
-                    exportDataWork.SEKEI_KIGO = uchiwakeDetailRet.First().KIGO_NM;
+                    exportDataWork.SEKEI_KIGO = item.KIGO_NM;
                     exportDataWork.TANKA_KAKERITSU = item.UCHIWAKE_TN_RT;
                     exportDataWork.KENSETSU_SHIKIZAI_CD = null;
                     exportDataWork.KOSHU_KAMOKU_CD = null;

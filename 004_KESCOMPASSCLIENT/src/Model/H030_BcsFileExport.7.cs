@@ -350,7 +350,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // version 2 fields are written empty.
                     if (version == 2)
                     {
-                        dobjWork.SEKEI_KIGO = uchiwakeDetailRet.First().KIGO_NM;
+                        dobjWork.SEKEI_KIGO = item.KIGO_NM;
                         dobjWork.TANKA_KAKERITSU = item.UCHIWAKE_TN_RT;
 
                         dobjWork.KENSETSU_SHIKIZAI_CD = null;
@@ -363,7 +363,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         dobjWork.SUBSET_VERSION = null;
                     }
                     #endregion
-                    dobjWork2 = dobjWork;
+                    dobjWork2 = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(dobjWork);
 
                     //明称
                     if (meisyoListEdit.Count == 1)
@@ -447,30 +447,30 @@ namespace K_ESCOMPASS_CLIENT.Model
                         dobjWork2.GYOSHU_CD = "A";
                         if (meisyoListEdit.Count() > 2)
                         {
-                            dobjWork.MEISHO_UE_NM = meisyoListEdit[2];
+                            dobjWork2.MEISHO_UE_NM = meisyoListEdit[2];
                         }
 
                         if (tekiyoListEdit.Count() > 2)
                         {
-                            dobjWork.SHIYO_UE_NM = tekiyoListEdit[2];
+                            dobjWork2.SHIYO_UE_NM = tekiyoListEdit[2];
                         }
 
                         if (bikoListEdit.Count() > 2)
                         {
-                            dobjWork.BIKO_UE_NM = bikoListEdit[2];
+                            dobjWork2.BIKO_UE_NM = bikoListEdit[2];
                         }
 
                         if (comment1ListEdit.Count() > 2)
                         {
-                            dobjWork.COMMENT1_UE = comment1ListEdit[2];
+                            dobjWork2.COMMENT1_UE = comment1ListEdit[2];
                         }
                         if (comment2ListEdit.Count() > 2)
                         {
-                            dobjWork.COMMENT2_UE = comment2ListEdit[2];
+                            dobjWork2.COMMENT2_UE = comment2ListEdit[2];
                         }
                         if (bikoListEdit2.Count() > 2)
                         {
-                            dobjWork.BIKO_UE_NM_2 = bikoListEdit2[2];
+                            dobjWork2.BIKO_UE_NM_2 = bikoListEdit2[2];
                         }
 
                         //種目分類

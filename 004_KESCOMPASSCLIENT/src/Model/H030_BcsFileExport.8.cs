@@ -584,7 +584,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // 見積用フォーマット「建設機械用図面記号コード」
                     work.KENSETSU_SHIKIZAI_CD = (meisaiInfRet).TORIKOMI_GAIBU_BUZAI_CD;
                     // 見積用フォーマット「積算記号」
-                    work.SEKEI_KIGO = meisaiDetailRet.First().KIGO_NM;
+                    work.SEKEI_KIGO = item.KIGO_NM;
                     // 見積用フォーマット「定価」
                     work.TEIKA = (meisaiInfRet).TEIKA_KG;
                     work.TANKA_KAKERITSU = item.TNKA_KAKE_RT;
