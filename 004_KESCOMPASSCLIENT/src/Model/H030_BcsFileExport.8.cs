@@ -766,6 +766,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         tuikaWork2.SURYO_SU = null;
                         tuikaWork2.KOSHO_NM = null;
                         tuikaWork2.TANKA_TN = null;
+                        tuikaWork2.SURYO_SU_2 = null;
+                        tuikaWork2.TANKA_TN_2 = null;
                         // Follow-on rows are always coded "A", regardless of the main row's code.
                         tuikaWork2.GYOSHU_CD = "A";
 
