@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // Children are grouped by MOTO_TEI_KBN, so the first entry of motoTeiKbnList picks
             // whose summed amount becomes the unit price of this row.
             var record1 = sagakuMotoListByHasu.Where(x => x.Key == motoTeiKbnList[0]).FirstOrDefault();
-            bcsFileWork.TANKA_TN = record1.Sum;
+            bcsFileWork.TANKA_TN = record1 != null ? record1.Sum : 0;
 
             // 労務単価補助行の場合、当初補助元分の単価がセットされてくるので、ここで補正する。
             if (rncpBcsMode == RNCP_BCS_SEL_MODE.RNCP)
@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 if (motoTeiKbnList[1] != null && !VE_MODE)
                 {
                     var record2 = sagakuMotoListByHasu.Where(x => x.Key == motoTeiKbnList[1]).FirstOrDefault();
-                    bcsFileWork.TANKA_TN_2 = record2.Sum;
+                    bcsFileWork.TANKA_TN_2 = record2 != null ? record2.Sum : 0;
                 }
             }
         }
