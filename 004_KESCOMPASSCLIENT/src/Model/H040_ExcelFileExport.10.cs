@@ -238,9 +238,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
                 else
                 {
-                    // A zero difference skips the rest of the loop body, including cnt++, so the
-                    // next item reuses the same array slot and the remaining columns for this item
-                    // are never added.
+                    // A zero difference leaves this item's remaining columns blank, and cnt is
+                    // still advanced so the last-item test fires for the following items.
+                    tbsDataN[cnt] = tbsDataTanitu[cnt] = tbsDataTanka[cnt] = tbsDataBiko[cnt] = new DObjMitsumorishoTanitsuData();
+                    cnt++;
                     continue;
                 }
                 tbsDataN[cnt] = tanData2;
