@@ -481,11 +481,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     if (Fuzokugousei)
                     {
-                        curRowInput = outRow[1] + 2;
+                        curRowInput = outRow.Last() + 2;
                     }
                     else
                     {
-                        curRowInput = outRow[1];
+                        curRowInput = outRow.Last();
                     }
                     if (dobjExcelCreate.TEMPLATE_KBN == 3 ||
                             dobjExcelCreate.TEMPLATE_KBN == 5)
