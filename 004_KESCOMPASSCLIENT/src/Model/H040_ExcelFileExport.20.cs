@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
             else
             {
-                createdPage = this.mitsumoriPageInf.CreatedPage;
+                createdPage = this.mitsumoriPageInf.CreatedPage + 1;
             }
 
 
