@@ -538,7 +538,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 else
                 {
                     // 通常
-                    keyCellGyoNo = ((mitsumoriPageInf.CreatedPage - 1) * (int)dobjExcelCreate.PAGE_SOGYO_SU) + (int)dobjExcelCreate.PAGE_KAISHI_GYO;
+                    keyCellGyoNo = (mitsumoriPageInf.CreatedPage * (int)dobjExcelCreate.PAGE_SOGYO_SU) + (int)dobjExcelCreate.PAGE_KAISHI_GYO;
                 }
 
                 // 画像はページの頭からのため、明細開始行とページ開始行の差を足してキーセル行位置を指定
