@@ -476,15 +476,24 @@ namespace K_ESCOMPASS_CLIENT.Model
                             tankaY -= (int)dobjExcelCreate.PAGE_SOGYO_SU;
                     }
 
+                    int keiY = tankaSansyo.keiY;
+                    if (tankaSansyo.keiSeetName != kagamiSheetName)
+                    {
+                        if (dobjExcelCreate.DISP_FLG == false)
+                            keiY -= (int)dobjExcelCreate.MEISAI_SOGYO_SU;
+                        else
+                            keiY -= (int)dobjExcelCreate.PAGE_SOGYO_SU;
+                    }
+
                     string sansyoPos1 = default(String);
                     string sansyoPos2 = default(String);
                     if (this.dobjExcelCreate.DISP_FLG == false)
                     {
-                        sansyoPos1 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(tankaSansyo.keiX, tankaSansyo.keiY - (int)this.dobjExcelCreate.MEISAI_SOGYO_SU));
+                        sansyoPos1 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(tankaSansyo.keiX, keiY));
                     }
                     else
                     {
-                        sansyoPos1 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(tankaSansyo.keiX, tankaSansyo.keiY - (int)this.dobjExcelCreate.PAGE_SOGYO_SU));
+                        sansyoPos1 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(tankaSansyo.keiX, keiY));
                     }
                     if (tankaSansyo.tankaSeetName != tankaSansyo.keiSeetName)
                     {
@@ -503,11 +512,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         if (this.dobjExcelCreate.DISP_FLG == false)
                         {
-                            sansyoPos2 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(rtsu, tankaSansyo.tankaY - (int)this.dobjExcelCreate.MEISAI_SOGYO_SU));
+                            sansyoPos2 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(rtsu, tankaY));
                         }
                         else
                         {
-                            sansyoPos2 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(rtsu, tankaSansyo.tankaY - (int)this.dobjExcelCreate.PAGE_SOGYO_SU));
+                            sansyoPos2 = BRATEFEN.Utility.ExcelUtility.Point2Alphabet(new System.Drawing.Point(rtsu, tankaY));
                         }
 
                         // The unit price is the referenced total divided by the quantity,
