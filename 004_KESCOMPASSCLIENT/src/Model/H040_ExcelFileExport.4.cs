@@ -363,9 +363,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             // 最終シートが空の場合は削除する
             if (((App)Application.Current).OptionCode == ccc.OPT_CODE.gardetia)
             {
-                // Under this client option, the sheet at index SheetCount is checked for emptiness
-                // after all sheet edits, and it is deleted when no rows are used.
-                excelCreator.SheetNo = excelCreator.SheetCount;
+                // Under this client option, the last sheet (index SheetCount - 1) is checked for
+                // emptiness after all sheet edits, and it is deleted when no rows are used.
+                excelCreator.SheetNo = excelCreator.SheetCount - 1;
                 end_area = excelCreator.GetMaxArea();
                 if (end_area.Y <= 0)
                 {
