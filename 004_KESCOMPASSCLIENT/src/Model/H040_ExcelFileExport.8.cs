@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             #region 詳細出力 見積式のみの見積積算書で詳細出力の場合
             // Only this mode limits rows to the Mitsumori and Ishiki_Mitsumori print forms. The
             // other modes take every detail-display row.
-            if (querySetei.First().INJI_ISHIKI_SHIKIBETSU_KBN == (int)CommonKesaiKbn.NormalMeisai
+            if (querySetei.Any()
                 && dobjExcelCreate.ISSHIKI_KONKYO_PRT_KBN == (int)Iikae.JouShousai)
             {
                 // The ordering by UCHIWAKE_NO, OYA_MEISAI_NO, MOTO_TEI_KBN and DISP_NO is what
@@ -151,7 +151,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // Grouping relies on the sort order of the query, so only consecutive rows can fall
             // into the same merged line. i is the group's first row and j is the row being
             // compared with it.
-            while (i < shuyakuMeisaiIshiki.Count() - 2 && j < shuyakuMeisaiIshiki.Count())
+            while (i < shuyakuMeisaiIshiki.Count() - 1 && j < shuyakuMeisaiIshiki.Count())
             {
                 //段の最初の行の見積詳細Noを保持する。
                 if (flg == true)
