@@ -66,6 +66,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // unit, quantity, price or amount cells are added.
             var tmparr = new DObjMitsumorishoTanitsuData[meisaiGroupByTeiGroup.Count()];
             var tmparr2 = new DObjMitsumorishoTanitsuData[meisaiGroupByTeiGroup.Count()];
+            var tmparrTani = new DObjMitsumorishoTanitsuData[meisaiGroupByTeiGroup.Count()];
 
             int i = 0;
 
@@ -88,17 +89,17 @@ namespace K_ESCOMPASS_CLIENT.Model
                     suryoData.mojiEdit = "";
                 }
 
-                tmparr[i] = tanniData;
+                tmparrTani[i] = tanniData;
                 // Cells are written only on the last pass, once the array holds every group, and
                 // they are keyed by that last group's category.
                 if (meisaiGroupByTeiGroup.Count() - 1 <= i)
                 {
                     // The offset is the number of name rows beyond the standard detail row count.
-                    DObjMitsumorishoHoseiData d = reviseRow(tmparr, wkRetsu.nmD.Count() - meisaiRowCnt, mitsumoriRegIs055332050);
+                    DObjMitsumorishoHoseiData d = reviseRow(tmparrTani, wkRetsu.nmD.Count() - meisaiRowCnt, mitsumoriRegIs055332050);
                     wkRetsu.taniD.Add(item.motokbn.Value, d.mojiData); //単位
                     wkRetsu.taniE.Add(item.motokbn.Value, d.mojiEdit);
                 }
-                // The same slot is reused for the quantity, so this reviseRow call sees suryoData
+                // Quantities are kept in their own array, so this reviseRow call sees suryoData
                 // where the unit call saw tanniData.
                 tmparr[i] = suryoData;
                 if (meisaiGroupByTeiGroup.Count() - 1 <= i)
@@ -111,9 +112,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // Quantity is always 1 for a lump sum, so unit price and amount both take the
                 // group total. For example, a total of 12000 gives quantity 1, unit price 12000
                 // and amount 12000.
-                tanniData.su = item.gokei;
-                tanniData.mojiEdit = "";
-                tmparr2[i] = tanniData;
+                var tankaData = new DObjMitsumorishoTanitsuData();
+                tankaData.mojiData = tanniData.mojiData;
+                tankaData.su = item.gokei;
+                tankaData.mojiEdit = "";
+                tmparr2[i] = tankaData;
 
                 if (meisaiGroupByTeiGroup.Count() - 1 <= i)
                 {
