@@ -251,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // shrinks the pad target by one. Example: "AB漢" is 3 chars and 4 bytes, so with 32 it
             // pads to 31 chars, which is 32 bytes. Text already longer than the width is returned
             // unchanged, so the field overflows rather than being truncated.
-            return target.PadRight(lengthToPad - (shiftJisEnc.GetByteCount(target) - target.Length));
+            return target.PadRight(Math.Max(0, lengthToPad - (shiftJisEnc.GetByteCount(target) - target.Length)));
         }
     }
 }

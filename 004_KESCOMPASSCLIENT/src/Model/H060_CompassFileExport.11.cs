@@ -86,13 +86,13 @@ namespace K_ESCOMPASS_CLIENT.Model
                 file.Write(" ");
                 if (gaibu_system_kbn == 10) file.Write(",\"");
                 // ファイル名
-                file.Write(compassFileWorkHD.FILE_NM.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.FILE_NM) - compassFileWorkHD.FILE_NM.Length), ' '));
+                file.Write(compassFileWorkHD.FILE_NM.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.FILE_NM) - compassFileWorkHD.FILE_NM.Length)), ' '));
                 // Byte-width padding rule used throughout this method: PadRight(width - (bytes -
                 // chars)). PadRight counts characters, so each double-byte Shift_JIS character
                 // shortens the pad by one. Example: a 2-character name that takes 4 bytes is
                 // padded to 32 - (4 - 2) = 30 characters, which is 2 characters plus 28 spaces, 32
-                // bytes in all. A value longer than the width is never cut. If the computed total
-                // width is negative, PadRight throws.
+                // bytes in all. A value longer than the width is never cut. A negative total width
+                // is taken as 0.
                 if (gaibu_system_kbn == 10) file.Write("\",\"");
                 // 工事名
                 if (gaibu_system_kbn == 10)
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     // The fixed-length layout writes the whole construction name as one field of
                     // BYTE_KOJI_NAME bytes and does not split it.
-                    file.Write(compassFileWorkHD.KOJI_NM.PadRight(BYTE_KOJI_NAME - (buf.GetByteCount(compassFileWorkHD.KOJI_NM) - compassFileWorkHD.KOJI_NM.Length), ' '));
+                    file.Write(compassFileWorkHD.KOJI_NM.PadRight(Math.Max(0, BYTE_KOJI_NAME - (buf.GetByteCount(compassFileWorkHD.KOJI_NM) - compassFileWorkHD.KOJI_NM.Length)), ' '));
                 }
                 // 工種工程、設計書番号、歩掛場所、摘要,指定（未使用）
                 file.Write(" 0000000.000");
@@ -250,12 +250,12 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // This separator opens the quote of the recipient field.
                 if (gaibu_system_kbn == 10) file.Write("\",\"");
                 // 提出先、表現前、表現後
-                file.Write(compassFileWorkHD.TEISHUTSU_SAKI.PadRight(40 - (buf.GetByteCount(compassFileWorkHD.TEISHUTSU_SAKI) - compassFileWorkHD.TEISHUTSU_SAKI.Length), ' '));
+                file.Write(compassFileWorkHD.TEISHUTSU_SAKI.PadRight(Math.Max(0, 40 - (buf.GetByteCount(compassFileWorkHD.TEISHUTSU_SAKI) - compassFileWorkHD.TEISHUTSU_SAKI.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",\"");
                 // The two wording fields are written one after the other with no separator between
                 // them. In the quoted layout they share one 64-byte quoted field.
-                file.Write(compassFileWorkHD.KAISO1_HYOGEN_MAE.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.KAISO1_HYOGEN_MAE) - compassFileWorkHD.KAISO1_HYOGEN_MAE.Length), ' '));
-                file.Write(compassFileWorkHD.KAISO2_HYOGEN_ATO.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.KAISO2_HYOGEN_ATO) - compassFileWorkHD.KAISO2_HYOGEN_ATO.Length), ' '));
+                file.Write(compassFileWorkHD.KAISO1_HYOGEN_MAE.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.KAISO1_HYOGEN_MAE) - compassFileWorkHD.KAISO1_HYOGEN_MAE.Length)), ' '));
+                file.Write(compassFileWorkHD.KAISO2_HYOGEN_ATO.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.KAISO2_HYOGEN_ATO) - compassFileWorkHD.KAISO2_HYOGEN_ATO.Length)), ' '));
 
                 // 得意先、部署
                 if (gaibu_system_kbn == 10) file.Write("\",");
@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 file.Write("0");
                 if (gaibu_system_kbn == 10) file.Write(",\"");
                 // 工事名ここまで
-                file.Write(compassFileWorkHD.BESHI_MEISAI_TITLE.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.BESHI_MEISAI_TITLE) - compassFileWorkHD.BESHI_MEISAI_TITLE.Length), ' '));
+                file.Write(compassFileWorkHD.BESHI_MEISAI_TITLE.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.BESHI_MEISAI_TITLE) - compassFileWorkHD.BESHI_MEISAI_TITLE.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",");
                 // Discount amounts are formatted with FORMAT_KINGAKU and then left-padded to 13
                 // characters. A longer result is not cut.
@@ -465,16 +465,16 @@ namespace K_ESCOMPASS_CLIENT.Model
                 file.Write(" ");
                 if (gaibu_system_kbn == 10) file.Write(",\"");
                 // Colour of the consumption-tax row, padded to 10 bytes.
-                file.Write(compassFileWorkHD.SHOHIZEI_GYO_IRO.PadRight(10 - (buf.GetByteCount(compassFileWorkHD.SHOHIZEI_GYO_IRO) - compassFileWorkHD.SHOHIZEI_GYO_IRO.Length), ' '));
+                file.Write(compassFileWorkHD.SHOHIZEI_GYO_IRO.PadRight(Math.Max(0, 10 - (buf.GetByteCount(compassFileWorkHD.SHOHIZEI_GYO_IRO) - compassFileWorkHD.SHOHIZEI_GYO_IRO.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",\"");
-                file.Write(compassFileWorkHD.SHOHIZEI_GYO_NM.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.SHOHIZEI_GYO_NM) - compassFileWorkHD.SHOHIZEI_GYO_NM.Length), ' '));
+                file.Write(compassFileWorkHD.SHOHIZEI_GYO_NM.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.SHOHIZEI_GYO_NM) - compassFileWorkHD.SHOHIZEI_GYO_NM.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",");
                 // Fourth discount amount, formatted the same way as the first three.
                 file.Write(string.Format(FORMAT_KINGAKU, compassFileWorkHD.NEBIKI_4).PadLeft(13, ' '));
                 if (gaibu_system_kbn == 10) file.Write(",\"");
-                file.Write(compassFileWorkHD.NAIBU_KEIGYO_NM.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.NAIBU_KEIGYO_NM) - compassFileWorkHD.NAIBU_KEIGYO_NM.Length), ' '));
+                file.Write(compassFileWorkHD.NAIBU_KEIGYO_NM.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.NAIBU_KEIGYO_NM) - compassFileWorkHD.NAIBU_KEIGYO_NM.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",\"");
-                file.Write(compassFileWorkHD.GAIBU_KEIGYO_NM.PadRight(32 - (buf.GetByteCount(compassFileWorkHD.GAIBU_KEIGYO_NM) - compassFileWorkHD.GAIBU_KEIGYO_NM.Length), ' '));
+                file.Write(compassFileWorkHD.GAIBU_KEIGYO_NM.PadRight(Math.Max(0, 32 - (buf.GetByteCount(compassFileWorkHD.GAIBU_KEIGYO_NM) - compassFileWorkHD.GAIBU_KEIGYO_NM.Length)), ' '));
                 if (gaibu_system_kbn == 10) file.Write("\",");
                 file.Write(string.Format(FORMAT_KINGAKU, compassFileWorkHD.TOTAL_MOKUHYO_KG_1).PadLeft(13, ' '));
                 if (gaibu_system_kbn == 10) file.Write(",");
@@ -580,7 +580,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // result writes a blank field.
                             result = CommonUtility.SplitString(setStr, 32);
                             setStr = result.Count == 0 ? string.Empty : result[0];
-                            file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                            file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                             if (gaibu_system_kbn == 10) file.Write("\",\"");
                             // These two 32-byte blank fields are written with no separator between
                             // them, so in the quoted layout they form one quoted field. This
@@ -594,18 +594,18 @@ namespace K_ESCOMPASS_CLIENT.Model
                             setStr = (row.SHUKEI_BUI_NM ?? string.Empty).Replace(Environment.NewLine, "");
                             result = CommonUtility.SplitString(setStr, 32);
                             setStr = result.Count == 0 ? string.Empty : result[0];
-                            file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                            file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                             if (gaibu_system_kbn == 10) file.Write("\",\"");
                             setStr = (row.MEISHO_UE ?? string.Empty).Replace(Environment.NewLine, "");
                             result = CommonUtility.SplitString(setStr, 32);
                             setStr = result.Count == 0 ? string.Empty : result[0];
                             // The upper and lower names are written back to back and share one
                             // quoted field in the quoted layout.
-                            file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                            file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                             setStr = (row.MEISHO_SHITA ?? string.Empty).Replace(Environment.NewLine, "");
                             result = CommonUtility.SplitString(setStr, 32);
                             setStr = result.Count == 0 ? string.Empty : result[0];
-                            file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                            file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                             if (gaibu_system_kbn == 10) file.Write("\",\"");
                         }
                         setStr = (row.KIKAKU_UE ?? string.Empty).Replace(Environment.NewLine, "");
@@ -613,11 +613,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                         setStr = result.Count == 0 ? string.Empty : result[0];
                         // The upper and lower specifications are written back to back with no
                         // separator.
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = (row.KIKAKU_SHITA ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 32);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // A null quantity is written as 0.
                         file.Write(string.Format(FORMAT_SURYO, row.SURYO_1 ?? 0).PadLeft(13, ' '));
@@ -626,7 +626,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // The unit is cut with SplitString and then padded to 4 bytes.
                         result = CommonUtility.SplitString(setStr, 4);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(4 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 4 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // When tankaTeikyo is false, the unit price and amount are written as 0 so
                         // that no prices leave in the file. Null counts as true. Format example:
@@ -665,7 +665,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         setStr = (row.TANI_2 ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 4);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(4 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 4 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // The second price set follows the same tankaTeikyo rule.
                         file.Write(string.Format("{0: 000000000000.0;-000000000000.0}", tankaTeikyo ?? true ? row.TANKA_2 ?? 0 : 0).PadLeft(15, ' '));
@@ -697,7 +697,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         setStr = (row.TANI_3 ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 4);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(4 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 4 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // The third price set follows the same tankaTeikyo rule.
                         file.Write(string.Format("{0: 000000000000.0;-000000000000.0}", tankaTeikyo ?? true ? row.TANKA_3 ?? 0 : 0).PadLeft(15, ' '));
@@ -728,20 +728,20 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // They are written back to back, so they share one quoted field in the
                         // quoted layout.
                         setStr = row.BIKO_UE_1 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = row.BIKO_SHITA_1 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // Wording before and after, 32 bytes each, written back to back with no
                         // separator.
                         setStr = (row.KEIHYOGEN_MAE ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 32);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = (row.KEIHYOGEN_ATO ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 32);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D2}", row.JUZOKU_BUNBO).PadLeft(2, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",");
@@ -800,14 +800,14 @@ namespace K_ESCOMPASS_CLIENT.Model
                         file.Write(string.Format(FORMAT_KINGAKU, row.MEBIKI_3 ?? 0).PadLeft(13, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = row.BIKO_UE_2 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = row.BIKO_SHITA_2 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = row.BIKO_UE_3 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = row.BIKO_SHITA_3 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // "{0:0;-0}" rounds to a whole number and keeps the sign. The result is
                         // left-aligned in 10 characters.
@@ -815,7 +815,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // The note for the summary row is padded to BYTE_BIKO bytes.
                         setStr = (row.KEIBIKO ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // Calculation formulas are padded by characters to 100.
                         file.Write((row.SUKEISANSHIKI_1 ?? string.Empty).Replace(Environment.NewLine, "").PadRight(100, ' '));
@@ -833,22 +833,22 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // Upper-level unit price and amount are text values, padded to 13 and 15
                         // bytes.
                         setStr = (row.TANKA_UE_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(13 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 13 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.KG_UE_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(15 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 15 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.TANKA_UE_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(13 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 13 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.KG_UE_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(15 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 15 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.TANKA_UE_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(13 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 13 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.KG_UE_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(15 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 15 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // The update date uses the default ToString of its type and is
                         // right-aligned in BYTE_BIKO characters.
@@ -867,7 +867,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         file.Write(string.Format("{0:D1}", row.SAIYO_GYOSHA_BANGO ?? 0).PadLeft(1, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.SAIYO_GYOSHA_NM ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // A null status is written as 0 and then formatted to 2 digits.
                         file.Write(string.Format("{0:D2}", row.STATUS ?? 0).PadLeft(2, ' '));
@@ -890,7 +890,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         setStr = (row.TANI_4 ?? string.Empty).Replace(Environment.NewLine, "");
                         result = CommonUtility.SplitString(setStr, 4);
                         setStr = result.Count == 0 ? string.Empty : result[0];
-                        file.Write(setStr.PadRight(4 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 4 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // The fourth price set follows the same tankaTeikyo rule.
                         file.Write(string.Format("{0: 000000000000.0;-000000000000.0}", tankaTeikyo ?? true ? row.TANKA_4 ?? 0 : 0).PadLeft(15, ' '));
@@ -914,10 +914,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         file.Write(string.Format("{0:D1}", row.SAIYOTANKUBUN_4).PadLeft(1, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.TANKA_UE_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(13 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 13 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.KG_UE_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(15 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 15 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // The fourth discount; null is written as 0.
                         file.Write(string.Format(FORMAT_KINGAKU, row.MEBIKI_4 ?? 0).PadLeft(13, ' '));
@@ -925,9 +925,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // The fourth set of remarks is padded like the others, upper and lower
                         // back to back.
                         setStr = row.BIKO_UE_4 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         setStr = row.BIKO_SHITA_4 ?? string.Empty;
-                        file.Write(setStr.PadRight(BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, BYTE_BIKO - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         file.Write((row.SUKEISANSHIKI_4 ?? string.Empty).Replace(Environment.NewLine, "").PadRight(100, ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
@@ -954,10 +954,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         file.Write((row.KARI_GYOSHA_NM ?? string.Empty).Replace(Environment.NewLine, "").PadRight(4, ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.BUNRUI_NM_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(10 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 10 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.GYOSHA_NM_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         // The rate is converted to text before formatting, so D5 has no effect.
                         // Only PadLeft sets the width, and a longer value is not cut.
@@ -969,46 +969,46 @@ namespace K_ESCOMPASS_CLIENT.Model
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         // The comment is padded to 40 bytes.
                         setStr = (row.COMMENT_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.BUNRUI_NM_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(10 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 10 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.GYOSHA_NM_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D5}", row.KAKE_RT_2.ToString()).PadLeft(5, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",");
                         file.Write(string.Format("{0:D15}", row.MITSUMORI_TANKA_2.ToString()).PadLeft(15, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.COMMENT_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.BUNRUI_NM_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(10 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 10 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.GYOSHA_NM_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D5}", row.KAKE_RT_3.ToString()).PadLeft(5, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",");
                         file.Write(string.Format("{0:D15}", row.MITSUMORI_TANKA_3.ToString()).PadLeft(15, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.COMMENT_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.BUNRUI_NM_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(10 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 10 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.GYOSHA_NM_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(32 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 32 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D5}", row.KAKE_RT_4.ToString()).PadLeft(5, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",");
                         file.Write(string.Format("{0:D15}", row.MITSUMORI_TANKA_4.ToString()).PadLeft(15, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.COMMENT_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // From here the code fields are padded by characters and not cut.
                         file.Write((row.MEISAI_BANGO ?? string.Empty).Replace(Environment.NewLine, "").PadRight(25, ' '));
@@ -1031,54 +1031,54 @@ namespace K_ESCOMPASS_CLIENT.Model
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         // The unit text is padded to 6 bytes.
                         setStr = (row.SHIYO_KIKAN_TANI_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D11}", row.HOJO_SU_1.ToString()).PadLeft(11, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.HOJO_SU_TANI_1 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D8}", row.SHIYO_KIKAN_2.ToString()).PadLeft(8, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.SHIYO_KIKAN_TANI_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D11}", row.HOJO_SU_2.ToString()).PadLeft(11, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.HOJO_SU_TANI_2 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D8}", row.SHIYO_KIKAN_3.ToString()).PadLeft(8, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.SHIYO_KIKAN_TANI_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D11}", row.HOJO_SU_3.ToString()).PadLeft(11, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.HOJO_SU_TANI_3 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D8}", row.SHIYO_KIKAN_4.ToString()).PadLeft(8, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.SHIYO_KIKAN_TANI_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",");
                         file.Write(string.Format("{0:D11}", row.HOJO_SU_4.ToString()).PadLeft(11, ' '));
                         if (gaibu_system_kbn == 10) file.Write(",\"");
                         setStr = (row.HOJO_SU_TANI_4 ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(6 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 6 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         // Maker and trading-company codes are not stripped again here. CR and LF
                         // were already removed by the pass over all string properties above.
                         file.Write((row.MAKER_CD ?? string.Empty).PadRight(25, ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.MAKER_NM ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         file.Write((row.SHOSHA_CD ?? string.Empty).PadRight(25, ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         setStr = (row.SHOSHA_NM ?? string.Empty).Replace(Environment.NewLine, "");
-                        file.Write(setStr.PadRight(40 - (buf.GetByteCount(setStr) - setStr.Length), ' '));
+                        file.Write(setStr.PadRight(Math.Max(0, 40 - (buf.GetByteCount(setStr) - setStr.Length)), ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
                         file.Write((row.HENKO_CD ?? string.Empty).PadRight(1, ' '));
                         if (gaibu_system_kbn == 10) file.Write("\",\"");
