@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     // 残り取得
-                    if (!setStr.Equals(""))
+                    if (!setStr.Equals("") || result.Count == 0)
                     {
                         result.Add(setStr);
                     }
@@ -457,7 +457,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 file.Write("0");
                 if (gaibu_system_kbn == 10) file.Write(",");
                 file.Write("0");
-                if (gaibu_system_kbn == 10) file.Write("\",");
+                if (gaibu_system_kbn == 10) file.Write(",");
                 file.Write("0");
                 if (gaibu_system_kbn == 10) file.Write(",");
                 file.Write(" ");
