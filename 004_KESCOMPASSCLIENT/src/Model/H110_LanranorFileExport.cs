@@ -277,6 +277,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             //エラー.ロールバック制御変数
             Boolean errFlg = false;
+            makeErrList = new List<VmImportErrorList>();
 
             // Every validation failure is collected in makeErrList while writing continues. The
             // finally block then decides whether to keep the file.
@@ -1076,7 +1077,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
                 else
                 {
-                    String oyaChkKamokuCd = this.exportInfo.UchiwakeNoList.Where(x => x.UCHIWAKE_NO == oyaUchiwakeNo).FirstOrDefault().KAMOKU_CD;
+                    String oyaChkKamokuCd = this.datateikyoRet.UchiwakeInfRetList.Where(x => x.UCHIWAKE_NO == oyaUchiwakeNo).FirstOrDefault()?.SHUMOKU_CD;
                     shumokuCdChk(oyaChkKamokuCd, targetOrg, oyaUchiwakeNo, true);
                 }
             }
