@@ -321,19 +321,18 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 chikanKSCell = false;
             }
-            else if (dataItem.TANI_NM != dataItem.LCA_TANI_HENKO)
+            else if (!string.IsNullOrEmpty(dataItem.LCA_TANI_HENKO) && meisai_tani != henko_tani)
             {
                 chikanKSCell = true;
             }
-            else if (string.IsNullOrEmpty(dataItem.LCA_TANI_HENKO) && dataItem.TANI_NM != dataItem.LCA_TANI)
+            else if (string.IsNullOrEmpty(dataItem.LCA_TANI_HENKO) && meisai_tani != dataItem.LCA_TANI)
             {
                 chikanKSCell = true;
             }
 
             if (chikanKSCell)
             {
-                // An unlisted unit keeps cellNo at the thickness-change column, so the coefficient
-                // formula is written there.
+                // An unlisted unit clears cellNo, so no coefficient formula is written.
                 switch (henko_tani)
                 {
                     case "m":
@@ -351,10 +350,13 @@ namespace K_ESCOMPASS_CLIENT.Model
                     case "unit":
                         cellNo = ExcelUtility.Int2Alphabet(COLUMN_TANI);
                         break;
+                    default:
+                        cellNo = null;
+                        break;
                 }
 
 
-                if (!string.IsNullOrEmpty(dataItem.LCA_TANI_KANSAN_KEISU))
+                if (cellNo != null && !string.IsNullOrEmpty(dataItem.LCA_TANI_KANSAN_KEISU))
                 {
                     // The coefficient text becomes a formula, e.g. "0.5*2" becomes "=0.5*2"; the
                     // template evaluates it when the book is recalculated.
