@@ -363,9 +363,9 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             // 登録処理を実施
-            await registMstMainteLcaGakushuData(mstLcaGakushuList);
+            var registResult = await registMstMainteLcaGakushuData(mstLcaGakushuList);
 
-            return true;
+            return registResult;
         }
 
         /// <summary>
