@@ -1011,11 +1011,16 @@ namespace K_ESCOMPASS_CLIENT.Model
                     if (excelCreator.Pos(point.X, point.Y).Str == "〃" && i >= 1)
                     {
                         sJubun = point.Y;
-                        // If no non-blank cell exists above, this walks past the top of the sheet,
-                        // because nothing limits sJubun.
-                        while (string.IsNullOrWhiteSpace(excelCreator.Pos(point.X, sJubun - 1).Str))
+                        // The walk stops at the top row of the sheet. If no non-blank cell exists
+                        // above, the cell is left as it is.
+                        while (sJubun >= 1 && string.IsNullOrWhiteSpace(excelCreator.Pos(point.X, sJubun - 1).Str))
                         {
                             sJubun--;
+                        }
+
+                        if (sJubun < 1)
+                        {
+                            continue;
                         }
 
                         excelCreator.Pos(point.X, sJubun - 1).Copy();

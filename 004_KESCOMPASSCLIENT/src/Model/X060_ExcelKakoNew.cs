@@ -842,9 +842,14 @@ namespace K_ESCOMPASS_CLIENT.Model
                         i = setPos.Y;
 
                         //空白じゃないセルを探して位置を記憶する
-                        while (string.IsNullOrWhiteSpace(excelCreator.Pos(setPos.X, i - 1).Str))
+                        while (i >= 1 && string.IsNullOrWhiteSpace(excelCreator.Pos(setPos.X, i - 1).Str))
                         {
                             i--;
+                        }
+
+                        if (i < 1)
+                        {
+                            continue;
                         }
 
                         //セルをコピー
