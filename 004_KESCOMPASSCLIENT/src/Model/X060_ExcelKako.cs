@@ -2369,7 +2369,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
 
                             //文字列制限(文字数制限対象の文字数を超えていた場合はメッセージを出す)
-                            if (funcStr.Length > sentakuInfo.MEISHO_MOJISU_KBN)
+                            var mojisuLimit = column.LOGICAL_NAME == Resource.Display.TXT_KIKAKU ? sentakuInfo.TEKIYO_MOJISU_KBN : sentakuInfo.MEISHO_MOJISU_KBN;
+                            if (mojisuLimit != 0 && funcStr.Length > mojisuLimit)
                             {
                                 messageString.Add(Resource.Message.WX060_005);
                                 break;

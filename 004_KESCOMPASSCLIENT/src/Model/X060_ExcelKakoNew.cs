@@ -486,6 +486,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         spread.Cells[j, i].ShowCellTip = false;
                         spread.Cells[j, i].CellTipContent = null;
                     }
+
+                    spread.Cells[j, i].Value = excelCreator.Pos(setPos.X, setPos.Y).FormattedString;
                 }
 
                 i++;
@@ -1282,10 +1284,9 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                     if (item.LOGICAL_NAME == Resource.Display.TXT_NAME)
                     {
-                        // The KIKAKU branch below tests MEISHO_MOJISU_KBN, not TEKIYO_MOJISU_KBN,
-                        // before comparing against TEKIYO_MOJISU_KBN; a limit of 0 turns the check
-                        // off, and a null limit passes this test but makes the length comparison
-                        // false.
+                        // The KIKAKU branch below tests TEKIYO_MOJISU_KBN before comparing against
+                        // it; a limit of 0 turns the check off, and a null limit passes this test
+                        // but makes the length comparison false.
                         if (sentakuInfo.MEISHO_MOJISU_KBN != 0 || sentakuInfo.MEISHO_MOJISU_KBN is null)
                         {
                             if (sourceValue.Length > sentakuInfo.MEISHO_MOJISU_KBN)
@@ -1296,7 +1297,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                     else if (item.LOGICAL_NAME == Resource.Display.TXT_KIKAKU)
                     {
-                        if (sentakuInfo.MEISHO_MOJISU_KBN != 0 || sentakuInfo.MEISHO_MOJISU_KBN is null)
+                        if (sentakuInfo.TEKIYO_MOJISU_KBN != 0 || sentakuInfo.TEKIYO_MOJISU_KBN is null)
                         {
                             if (sourceValue.Length > sentakuInfo.TEKIYO_MOJISU_KBN)
                             {
@@ -2162,9 +2163,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                         string col = excelCreator.Cell(rangeval).Str;
                         if (!string.IsNullOrEmpty(col))
                         {
-                            // SYSTEM_STRING_MAX is a hard cap; the second test also uses the name
-                            // limit for the spec, unit and note columns, and a null
-                            // MEISHO_MOJISU_KBN makes that comparison false.
+                            // SYSTEM_STRING_MAX is a hard cap; the second test uses the spec limit
+                            // for the spec column and the name limit for the unit and note columns,
+                            // a limit of 0 skips it, and a null limit makes that comparison false.
                             if (col.Length > SYSTEM_STRING_MAX)
                             {
                                 messageString.Add(Resource.Message.WX060_005);
@@ -2174,7 +2175,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 break;
                             }
 
-                            if (col.Length > sentakuInfo.MEISHO_MOJISU_KBN)
+                            var mojisuLimit = item.LOGICAL_NAME == Resource.Display.TXT_KIKAKU ? sentakuInfo.TEKIYO_MOJISU_KBN : sentakuInfo.MEISHO_MOJISU_KBN;
+                            if (mojisuLimit != 0 && col.Length > mojisuLimit)
                             {
                                 messageString.Add(Resource.Message.WX060_005);
                                 break;
