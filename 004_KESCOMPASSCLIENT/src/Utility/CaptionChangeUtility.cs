@@ -67,11 +67,11 @@ namespace K_ESCOMPASS_CLIENT.Utility
         public static void initPjBukenTxt(IEnumerable<UdtHanyoNameRet> captionChangeList)
         {
             // category_no == 5, 汎用名称区分 == 0のデータを抽出
-            _PJ_BUKEN_txt_Project = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 0).FirstOrDefault().HANYO_NM;
+            _PJ_BUKEN_txt_Project = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 0).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Project).First();
             // category_no == 5, 汎用名称区分 == 1のデータを抽出
-            _PJ_BUKEN_txt_PJ = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 1).FirstOrDefault().HANYO_NM;
+            _PJ_BUKEN_txt_PJ = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 1).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_PJ).First();
             // category_no == 5, 汎用名称区分 == 10のデータを抽出
-            _PJ_BUKEN_txt_Buken = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 10).FirstOrDefault().HANYO_NM;
+            _PJ_BUKEN_txt_Buken = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 10).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Buken).First();
         }
         
         /// <summary>
