@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.Utility
                 // この 932 という数値は、cp932 のコードページ番号と同じ
                 // 詳細:http://www.microsoft.com/downloads/ja/details.aspx?FamilyID=c5236e76-47b6-4d44-bd70-386ce3b67e06&displaylang=ja
 
-                string path = key.GetValue("SystemDefaultEUDCFont") as string;
+                string path = key?.GetValue("SystemDefaultEUDCFont") as string;
                 // 読み込んだパス自体が無かったら TTE を返して終わりです。
                 if (path == null || string.Compare(path, "EUDC.TTE", ignoreCase: true) == 0)
                 {
