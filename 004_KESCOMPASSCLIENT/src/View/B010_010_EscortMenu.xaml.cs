@@ -89,10 +89,13 @@ namespace K_ESCOMPASS_CLIENT.View
             kbnMeiList.Add(new UdtHanyoNamePrm(8650)); // Buken項目名
             kbnMeiList.Add(new UdtHanyoNamePrm(5));    // 物件
             var hanyoNameList = await getHanyoNameListAsync(kbnMeiList);
-            // If getHanyoNameListAsync returns null on a FAILURE status, Where throws here and the
-            // rest of Loaded does not run.
-            CaptionChangeUtility.captionChangeList = hanyoNameList.Where(x => x.CATEGORY_NO == 2 || x.CATEGORY_NO == 8650).ToList();
-            CaptionChangeUtility.initPjBukenTxt(hanyoNameList.Where(x => x.CATEGORY_NO == 5).ToList());
+            // If getHanyoNameListAsync returns null on a FAILURE status, the captions keep their
+            // current values.
+            if (hanyoNameList != null)
+            {
+                CaptionChangeUtility.captionChangeList = hanyoNameList.Where(x => x.CATEGORY_NO == 2 || x.CATEGORY_NO == 8650).ToList();
+                CaptionChangeUtility.initPjBukenTxt(hanyoNameList.Where(x => x.CATEGORY_NO == 5).ToList());
+            }
 
             // Runs last in Loaded and again after the project list, input and master screens
             // close, so the footer reflects changes made there.
@@ -113,9 +116,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // Category 8660 is asked for alone; only its first row is shown as the system name.
             var mitsumoriJohoHenkoKbn = await getHanyoNameListAsync(kbnMeiListMitsumoriJohoHenkoKbn);
 
-            // A null result (FAILURE status) throws on Any; an empty result leaves sysName
+            // A null result (FAILURE status) or an empty result leaves sysName
             // unchanged.
-            if (mitsumoriJohoHenkoKbn.Any())
+            if (mitsumoriJohoHenkoKbn != null && mitsumoriJohoHenkoKbn.Any())
                 // システム情報表示(システム情報名)
                 sysName.Content = mitsumoriJohoHenkoKbn.First().HANYO_NM;
             // システム情報表示(システム更新日付)
@@ -321,11 +324,12 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.isMitsumorishoDoing) return;
 
             this.isMitsumorishoDoing = true;
-            // On a null result the method returns without clearing isMitsumorishoDoing, so later
-            // clicks return at the guard above until the Closed handler resets it.
+            // On a null result the method clears isMitsumorishoDoing and returns, so later
+            // clicks can try again.
             var form = await E010_MitsumoriCommon.CreateInputMitsumoriAsync(this, 0);
             if (form == null)
             {
+                this.isMitsumorishoDoing = false;
                 MessageBox.Show(this,Resource.Message.EZ999_003,Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
@@ -348,11 +352,15 @@ namespace K_ESCOMPASS_CLIENT.View
             {
 
                 // Only reloads when a property is selected; getBukenInfAsync may return null,
-                // which the name line below would dereference.
+                // in which case the current property info is kept.
                 if (((App)(Application.Current)).bukenInfo.BUKEN_NO != null)
                 {
-                    ((App)Application.Current).bukenInfo = await getBukenInfAsync(((App)Application.Current).bukenInfo.BUKEN_NO);
-                    currentBuken.Text = ((App)Application.Current).bukenInfo.BUKEN_NM_1 + ((App)Application.Current).bukenInfo.BUKEN_NM_2;
+                    var reloadedBukenInf = await getBukenInfAsync(((App)Application.Current).bukenInfo.BUKEN_NO);
+                    if (reloadedBukenInf != null)
+                    {
+                        ((App)Application.Current).bukenInfo = reloadedBukenInf;
+                        currentBuken.Text = ((App)Application.Current).bukenInfo.BUKEN_NM_1 + ((App)Application.Current).bukenInfo.BUKEN_NM_2;
+                    }
 
                 }
 
@@ -773,7 +781,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var httpClient = EsHttpClient.Instance;
             HttpResponseMessage response = await httpClient.SendRequestAsync(this, "Z010_HanyoName.svc/GetHanyoNameList", dto);
             var status = ServiceUtility.GetStatus(response);
-            // Returns null on FAILURE; callers in this file use the result without a null check.
+            // Returns null on FAILURE.
             if ((ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST)Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), status) == ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST.FAILURE)
                 return null;
             else
