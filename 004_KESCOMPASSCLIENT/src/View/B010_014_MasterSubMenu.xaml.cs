@@ -115,6 +115,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 //部硬情報取得
                 //【サービス】C030_BukenUpdate.svc GetBukenInf
                 UdtBukenInf bukenInf = await getBukenInfAsync(bukenBangou);
+                if (bukenInf == null)
+                {
+                    return;
+                }
 
                 //ワークフローステータスがC030またはC010の場合はマスタメンテへ遷移不可
                 if (
@@ -124,8 +128,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // In workflow state C030 or C010 the project master menu is blocked. Each
                     // state's comparison value comes from the status dictionary by the enum name.
-                    // If getBukenInfAsync returned null on a service error, the bukenInf access
-                    // above throws.
+                    // If getBukenInfAsync returned null on a service error, the handler has
+                    // already returned before this check.
                     MessageBox.Show(Model.Z006_LanranorCustomCommon.WF_READONLY_MSG_MENU_OPCD6, Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     return;
                 }
