@@ -318,9 +318,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // gridにデータ設定
             this.spdBango.ItemsSource = this.mstUchiwakeKigoDisp;
 
-            // Only rows in the list at this point get the change handler, so blank rows added
-            // later through the context menu do not set the update flag until a row that was
-            // already here is edited.
+            // Rows in the list at this point get the change handler here; blank rows added
+            // later through the context menu get it when they are added.
             foreach (UdtMstUchiwakeKigo data in this.mstUchiwakeKigoDisp)
             {
                 // プロパティーチェンジイベント
@@ -517,7 +516,12 @@ namespace K_ESCOMPASS_CLIENT.View
         private void CellAddExecute(object sender, ExecutedRoutedEventArgs e)
         {
             // Appends another 50 blank rows to the grid currently shown.
+            int startIndex = this.mstUchiwakeKigoDisp.Count;
             this.addBlank();
+            for (int i = startIndex; i < this.mstUchiwakeKigoDisp.Count; i++)
+            {
+                this.mstUchiwakeKigoDisp[i].PropertyChanged += new PropertyChangedEventHandler(this.B010_019_UchiwakekigoTemp_PropertyChanged);
+            }
         }
 
         /// <summary>
