@@ -82,9 +82,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // 表示するデータを世代管理リストに代入
             this.Cmb_masterSedaiSentaku.ItemsSource = mstSedaiKanriList;
-            // SelectedValue is read right after ItemsSource is assigned, so this throws if no
+            // SelectedValue is read right after ItemsSource is assigned and may be null if no
             // value is selected yet; the string result is discarded.
-            this.Cmb_masterSedaiSentaku.SelectedValue.ToString();
+            this.Cmb_masterSedaiSentaku.SelectedValue?.ToString();
 
             // 取得処理を呼ぶ
             bool isValid = await createSedaiRetList();
