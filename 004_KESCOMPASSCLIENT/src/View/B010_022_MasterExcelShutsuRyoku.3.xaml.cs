@@ -73,6 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 && ChkBox_TeiKakeMst.IsChecked == true
                 && ChkBox_GrpMeiTa.IsChecked == true
                 && ChkBox_BukenGaiMst.IsChecked == true
+                && ChkBox_GentaniMst.IsChecked == true
                 && ChkBox_YotoMst.IsChecked == true
                 && ChkBox_SekoMst.IsChecked == true
                 && ChkBox_YoSeKakeMst.IsChecked == true
