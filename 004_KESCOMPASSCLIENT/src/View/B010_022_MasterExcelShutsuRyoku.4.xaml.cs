@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //データセット
             row = 1;
-            foreach (var item in buzai_Mst)
+            foreach (var item in temp_buzai_Mst)
             {
                 col = 0;
                 //コード
