@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // when the method then returns null; the Loaded handler assigns it again on success.
             allSedaiList = ServiceUtility.GetResponseObject<IEnumerable<UdtSedaiRet>>(response);
             //定掛率の世代リストを取得
-            this.allTeiKakeritsuSedaiList = allSedaiList.Where(x => x.MASTER_KBN == 26);
+            this.allTeiKakeritsuSedaiList = (allSedaiList ?? Enumerable.Empty<UdtSedaiRet>()).Where(x => x.MASTER_KBN == 26);
             //データが存在しなかったら
             if ((ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI), status) ==
                 ServiceStatusConstant.K0B0_MST_SEDAI_KANRI.K0B0_MST_SEDAI_KANRI_LIST_NODATA)
