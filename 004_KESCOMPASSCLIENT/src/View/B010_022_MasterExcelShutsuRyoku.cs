@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // generation number (SEDAI_NO).
             var sedaiDetailItemList = await GetDetailList();
 
-            var firstSedaiItem = allSedaiList.First();
+            var firstSedaiItem = allSedaiList?.FirstOrDefault();
 
             if (sedaiDetailItemList != null && allSedaiList != null)
             {
@@ -85,8 +85,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (sedaiDetailItem.MASTER_KBN == 2 &&
                            sedaiDetailItem.MASTER_KBN != null)
                         {
-                            // Unlike the business masters, this branch has no else. When
-                            // generations exist, the value path keeps whatever an earlier run set.
+                            // As with the business masters, the value path is set back to the
+                            // default when generations exist.
                             yoSeKakeMst1SedaiList = allSedaiList.Cast<UdtSedaiRet>().Where(allSedaiItem => sedaiDetailItem.SEDAI_NO == allSedaiItem.SEDAI_NO).ToList();
 
                             //新規作成をドロップダウンリストに追加
@@ -95,6 +95,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 yoSeKakeMst1SedaiList.Add(new UdtSedaiRet());
                                 yoSeKakeMst1SedaiList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_YoSeKakeMst1.SelectedValuePath = NEW_SELECTED_VALUE;
+                            }
+                            else
+                            {
+                                Cmb_YoSeKakeMst1.SelectedValuePath = DEFAULT_SELECTED_VALUE;
                             }
                         }
                         //B050_016
@@ -111,6 +115,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 romuTnList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_RomuTnMst.SelectedValuePath = NEW_SELECTED_VALUE;
                             }
+                            else
+                            {
+                                Cmb_RomuTnMst.SelectedValuePath = DEFAULT_SELECTED_VALUE;
+                            }
                         }
                         //21_有価証券種別_科目細分類_科目コードMST
                         if (sedaiDetailItem.MASTER_KBN == SHEET_INDEX_ROMU_TN_MST &&
@@ -125,6 +133,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 shuKaSaiMokuMstSedaiList.Add(new UdtSedaiRet());
                                 shuKaSaiMokuMstSedaiList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValuePath = NEW_SELECTED_VALUE;
+                            }
+                            else
+                            {
+                                Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValuePath = DEFAULT_SELECTED_VALUE;
                             }
                         }
                         //B050_052
@@ -178,6 +190,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 ishikiShuyakuList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_IshikiShuyaku.SelectedValuePath = NEW_SELECTED_VALUE;
                             }
+                            else
+                            {
+                                Cmb_IshikiShuyaku.SelectedValuePath = DEFAULT_SELECTED_VALUE;
+                            }
                         }
                         if (sedaiDetailItem.MASTER_KBN == SHEET_INDEX_KOSU_SHUBETSU_MST &&
                             sedaiDetailItem.MASTER_KBN != null)
@@ -191,6 +207,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 kaisoHasuList.Add(new UdtSedaiRet());
                                 kaisoHasuList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_KaisoHasu.SelectedValuePath = NEW_SELECTED_VALUE;
+                            }
+                            else
+                            {
+                                Cmb_KaisoHasu.SelectedValuePath = DEFAULT_SELECTED_VALUE;
                             }
                         }
                         if (sedaiDetailItem.MASTER_KBN == SHEET_INDEX_KAMOKU_MST &&
@@ -206,6 +226,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 kingakuTaishogaiList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_KingakuTaishogai.SelectedValuePath = NEW_SELECTED_VALUE;
                             }
+                            else
+                            {
+                                Cmb_KingakuTaishogai.SelectedValuePath = DEFAULT_SELECTED_VALUE;
+                            }
                         }
                         if (sedaiDetailItem.MASTER_KBN == SHEET_INDEX_TANI_MST &&
                             sedaiDetailItem.MASTER_KBN != null)
@@ -219,6 +243,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 yakanKbnList.Add(new UdtSedaiRet());
                                 yakanKbnList.First().SEDAI_NM = newSedaiNm;
                                 Cmb_YakanKbn.SelectedValuePath = NEW_SELECTED_VALUE;
+                            }
+                            else
+                            {
+                                Cmb_YakanKbn.SelectedValuePath = DEFAULT_SELECTED_VALUE;
                             }
                         }
                         if (sedaiDetailItem.MASTER_KBN == SHEET_INDEX_TANI_HENKAN_MST &&
