@@ -429,25 +429,23 @@ namespace K_ESCOMPASS_CLIENT.View {
             List<UdtHanyoNamePrm> kbnMeiList = new List<UdtHanyoNamePrm>();
             kbnMeiList.Add(new UdtHanyoNamePrm(8660));
             var sysCommonNameList = await getHanyoNameListAsync(kbnMeiList);
-            // If the name lookup fails it returns null and Any() throws; an empty result leaves
-            // the system common names unset.
-            if (sysCommonNameList.Any()) {
+            // A failed lookup (null) or an empty result leaves the system common names unset.
+            if (sysCommonNameList != null && sysCommonNameList.Any()) {
                 this.vm.SysCommonBaseName = sysCommonNameList.First().HANYO_NM;
                 this.vm.NewSystemName = sysCommonNameList.First().HANYO_NM;
             }
 
-            // getTeiKakeSedaiName can return null, and the next two lines dereference it, so a
-            // failed lookup stops initialisation here.
+            // getTeiKakeSedaiName can return null; the labels then show no Teikake name.
             this.vm.teikakeConst = await getTeiKakeSedaiName();
-            this.vm.ChkYoso = this.vm.teikakeConst.HANYO_NM + Display.TXT_SEDAI_ARI;
-            this.vm.TeikakeColon = this.vm.teikakeConst.HANYO_NM + Display.TXT_MST_COLON;
+            this.vm.ChkYoso = this.vm.teikakeConst?.HANYO_NM + Display.TXT_SEDAI_ARI;
+            this.vm.TeikakeColon = this.vm.teikakeConst?.HANYO_NM + Display.TXT_MST_COLON;
 
             //世代区分リスト：SEDAI_MASTE_KBN
             vm.MasterKbnList = Enum.GetValues(typeof(SEDAI_MASTE_KBN)).Cast<int>();
 
-            this.vm.SedaiKanriDetailList = new System.Collections.ObjectModel.ObservableCollection<UdtMstSedaiKanriDetail>(await getSedaiKanriDetailList());
-            this.vm.SedaiList = new System.Collections.ObjectModel.ObservableCollection<UdtSedaiRet>(await getSedaiList());
-            this.vm.SedaiKanriList = new System.Collections.ObjectModel.ObservableCollection<UdtMstSedaiKanri>(await getSedaiKanriMaster());
+            this.vm.SedaiKanriDetailList = new System.Collections.ObjectModel.ObservableCollection<UdtMstSedaiKanriDetail>((await getSedaiKanriDetailList()) ?? Enumerable.Empty<UdtMstSedaiKanriDetail>());
+            this.vm.SedaiList = new System.Collections.ObjectModel.ObservableCollection<UdtSedaiRet>((await getSedaiList()) ?? Enumerable.Empty<UdtSedaiRet>());
+            this.vm.SedaiKanriList = new System.Collections.ObjectModel.ObservableCollection<UdtMstSedaiKanri>((await getSedaiKanriMaster()) ?? Enumerable.Empty<UdtMstSedaiKanri>());
 
             //予掛の世代のみを抽出する
             this.vm.YosoList = new System.Collections.ObjectModel.ObservableCollection<UdtSedaiRet>(CommonUtility.DeepCopy(this.vm.SedaiList).Where(x => x.MASTER_KBN == 26).OrderBy(x => x.SEDAI_NO.HasValue).ThenByDescending(x => x.SEDAI_NO));
@@ -590,7 +588,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 vm.NewSystemName = trimExcelExtension(masterInp.currentExcelFile);
                 vm.SedaiNameNew = trimExcelExtension(masterInp.currentExcelFile);
                 // Example: "Master2024.xlsx" gives "Master2024" plus a space and the Teikake name.
-                vm.NewYosoName = trimExcelExtension(masterInp.currentExcelFile) + " " + vm.teikakeConst.HANYO_NM;
+                vm.NewYosoName = trimExcelExtension(masterInp.currentExcelFile) + " " + vm.teikakeConst?.HANYO_NM;
                 vm.ExcelFileName = masterInp.currentExcelFile;
                 this.ExcelUDTData = masterInp.ExcelUDT;
                 // FullCheck runs before the sheet flags are set, so the flags below override what
@@ -844,8 +842,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             var httpResponse = await EsHttpClient.Instance.SendRequestAsync(this, "K0B0_MstSedaiKanri.svc/GetMstSedaiKanriDetailList");
             var fetchResult = ServiceUtility.GetStatus(httpResponse);
 
-            // A DB error and a null body are both treated as failures and return null, which the
-            // ObservableCollection constructor in initialize does not accept.
+            // A DB error and a null body are both treated as failures and return null, which
+            // initialize replaces with an empty list.
             if (
                     (ServiceStatusConstant.K0B0_MST_SEDAI_KANRI)Enum.Parse(
                     typeof(ServiceStatusConstant.K0B0_MST_SEDAI_KANRI),
@@ -1137,10 +1135,9 @@ namespace K_ESCOMPASS_CLIENT.View {
                 return null;
             }
 
-            // If the status is not a DB error but the body is null, the Where call below throws.
             var result = ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(httpResponse);
 
-            if (result.Where(x => x.HANYO_MEISHO_KBN == 26).Any()) {
+            if (result != null && result.Where(x => x.HANYO_MEISHO_KBN == 26).Any()) {
                 UdtHanyoNameRet one = result.Where(x => x.HANYO_MEISHO_KBN == 26).FirstOrDefault();
                 return one;
             }
