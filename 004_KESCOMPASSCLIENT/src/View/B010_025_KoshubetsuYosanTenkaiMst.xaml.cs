@@ -658,6 +658,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     orderby x.SHUMOKU_CD
                     select x
                    ).Distinct();
+                CPShumoku.ItemsSource = this.shumokuMaster;
             }
 
             if (kamokuMaster != null)
@@ -983,7 +984,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 foreach (var item in yosanKamokuHenkan)
                 {
-                    var cnt = yosanKoteiKaiso.Where(x => x.YOSAN_KAISO_1 == item.YOSAN_KAISO_1 && x.YOSAN_KAISO_2 == item.YOSAN_KAISO_2 && x.YOSAN_KAISO_3 == item.YOSAN_KAISO_3).Count();
+                    var cnt = yosanKoteiKaiso.Where(x => x.YOSAN_KAISO_1 == item.YOSAN_KAISO_1 && x.YOSAN_KAISO_2 == item.YOSAN_KAISO_2 && (item.YOSAN_KAISO_3 == 0 || x.YOSAN_KAISO_3 == item.YOSAN_KAISO_3)).Count();
                     if (cnt <4)
                     {
                         cnt = 4;
@@ -1193,6 +1194,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 else
                 {
                     henshuKoteiKaisoList = null;
+                    yosanKomokuList.DataContext = null;
+                    yosanKomokuList.ItemsSource = null;
+                    backUp = null;
+                    setWindowControl();
+                    oldSelectKamoku = CPKamoku.SelectedItem;
+                    return;
                 }
 
                 //SPREADに追加
@@ -1208,8 +1215,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 colCnt = henshuKoteiKaisoList.Count();
                 int? kaiso3 = null;
                 int? kaiso4 = null;
-                // henshuKoteiKaisoList is null when no matching item exists, so this loop and the
-                // Count call above would run against null in that case.
+                // henshuKoteiKaisoList is never null here, because the case with no matching item
+                // returns earlier.
                 for (int i = colCnt + 1; i <= 20; i++)
                 {
                     // When the third level is 0, blank rows vary the third level and keep the
