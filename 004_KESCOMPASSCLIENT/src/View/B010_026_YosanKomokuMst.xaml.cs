@@ -291,7 +291,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (result)
             {
                 // リスト内でコードの重複があった場合
-                var errorKomoku = BindData.Select((x, index) => new { data = x, idx = index }).GroupBy(x => new { x.data.YOSAN_CD }).Where(x => x.Count() > 1).SelectMany(x => x).ToArray();
+                var errorKomoku = BindData.Select((x, index) => new { data = x, idx = index }).Where(x => !string.IsNullOrWhiteSpace(x.data.YOSAN_CD)).GroupBy(x => new { x.data.YOSAN_CD }).Where(x => x.Count() > 1).SelectMany(x => x).ToArray();
                 if (errorKomoku.Any())
                 {
                     yosanKomokuList.Select(new CellRange(errorKomoku.Last().idx, -1, 1, 1), SelectionType.Row);
@@ -636,9 +636,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 貼り付けする行が最終行に達していたら行を追加
                 if (lastRow <= row + i + 1)
                 {
-                    // The blank row goes in at the start row, not the end, so it only raises the
-                    // count below the paste point.
-                    BindData.Insert(row, new UdtMstYosanKomoku());
+                    // The blank row goes in at the end of the list, so the rows from the paste
+                    // point keep their places and are overwritten.
+                    BindData.Add(new UdtMstYosanKomoku());
                 }
             }
 
