@@ -672,8 +672,8 @@ namespace K_ESCOMPASS_CLIENT
         private async Task<IEnumerable<GrapeCity.Windows.SpreadGrid.Presenters.AutoFilterItem>> retFilterList(IEnumerable<GrapeCity.Windows.SpreadGrid.Presenters.AutoFilterItem> list)
         {
             // Left-padding to the longest text sorts numbers by length first. With a length of 2,
-            // "9" becomes "09" and sorts before "10". Max throws on an empty list.
-            var maxlen = list.Max(x => x.DisplayText.Length);
+            // "9" becomes "09" and sorts before "10". An empty list gives a length of 0.
+            var maxlen = list.Select(x => x.DisplayText.Length).DefaultIfEmpty(0).Max();
 
             //　数値の文字列ソート
             //原本がソートされない問題があるので別インスタンスにコピー

@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     item.DisplayText = "";
             }
             // 文字長で最長の長さを取得
-            int maxlen = panel.Items.Max(x => x.DisplayText.Length);
+            int maxlen = panel.Items.Select(x => x.DisplayText.Length).DefaultIfEmpty(0).Max();
 
             // The filter list is replaced by a copy sorted by value for numeric text;
             // retFilterList repeats the null-to-empty step itself, so it does not rely on the loop
@@ -122,7 +122,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 item.DisplayText = "";
             }
             // 文字長で最長の長さを取得
-            int maxlen = list.Max(x => x.DisplayText.Length);
+            int maxlen = list.Select(x => x.DisplayText.Length).DefaultIfEmpty(0).Max();
             return
                 list.OrderBy(x => x.DisplayText.PadLeft(maxlen, '0')); // 左方向を'0'パディング。ソートはマイナスは無視する。PadLeft(右寄せ)
         }
