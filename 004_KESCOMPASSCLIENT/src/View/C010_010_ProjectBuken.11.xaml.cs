@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await this.callEcm14CmnGetShitenList(itemShitenCd, false) && app.gCmnData.CmnShitenResultData.Count > 0;
 
             bool tempFlg = // 事業所マスタの店じゃなき場合は支店物件じゃない
-                existsMasterShitenCd
+                !existsMasterShitenCd
                 || itemShitenCd.Equals(localShitenCd) //物件の店番号が自店と同じ
                 || string.IsNullOrEmpty(itemShitenCd) //物件の店番号がからである
                 || string.IsNullOrEmpty(localShitenCd); //自店がくうである
@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                // Reached only for a foreign code that is not in the master. Each of the three
+                // Reached only for a foreign code that is in the master. Each of the three
                 // cases needs the matching folder tab to be selected. In project mode it is
                 // foreign when the selected and branch projects are the same and the user lacks
                 // the individual edit right, or they differ and the user lacks the individual view
@@ -101,11 +101,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private bool isTashitenDoki(string itemShitenCd)
         {
-            // The compare runs only in demo mode or with the inter-branch display flag set. In any
-            // other state this method always returns false, which is the opposite gating from
-            // isTashiten.
-            if (KengenUtility.GetOptionCode() != 1
-                && !shitenkanBukenHyojiModeFlg) { return false; }
+            // Returns false straight away in demo mode or when the inter-branch display flag is
+            // set, the same gating as isTashiten. In any other state the compare runs.
+            if (KengenUtility.GetOptionCode() == 1
+                || shitenkanBukenHyojiModeFlg) { return false; }
 
             App app = (App)Application.Current;
 
