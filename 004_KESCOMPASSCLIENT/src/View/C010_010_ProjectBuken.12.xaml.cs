@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The new number is the last EDABAN plus one, padded to four digits, so "7" becomes
             // "0008"; an empty EDABAN or "-9999" counts as no earlier number and gives "0001".
-            mitNo += (int.Parse(lastNo4.Length > 3 ? lastNo4.Substring(0, 3) : lastNo4) + 1).ToString("0000");
+            mitNo += (int.Parse(lastNo4) + 1).ToString("0000");
             
             return mitNo;
         }
