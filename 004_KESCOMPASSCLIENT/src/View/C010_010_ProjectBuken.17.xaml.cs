@@ -231,7 +231,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // Paste only when the selected row is not the first movable row and the
             // narrowing-clear button is disabled, so the list is not filtered by a narrowing
             // condition.
-            if (pjBukenInf.BUKEN_NO != firstList.BUKEN_NO && !shiborikomiClear.IsEnabled)
+            if (pjBukenInf != null && firstList != null
+                && pjBukenInf.BUKEN_NO != firstList.BUKEN_NO && !shiborikomiClear.IsEnabled)
             {
                 // プロジェクト情報を設定
                 var pjInfo = new UdtProjectInf(SelectedPjList.GetCopy());
