@@ -55,7 +55,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // The entry moves only when it is not already the last entry by DISP_NO among those
             // whose SOKATSU_ARARI_NYURYOKUZUMI_FLG is false or null. It also moves only while
             // shiborikomiClear is disabled.
-            if (pjBukenInf.BUKEN_NO != lastPjBuken.BUKEN_NO && !this.shiborikomiClear.IsEnabled)
+            if (pjBukenInf != null && lastPjBuken != null
+                && pjBukenInf.BUKEN_NO != lastPjBuken.BUKEN_NO && !this.shiborikomiClear.IsEnabled)
             {
                 // The project is wrapped from a copy of SelectedPjList, so cutAndPaste works on
                 // its own copy rather than the selected instance.
