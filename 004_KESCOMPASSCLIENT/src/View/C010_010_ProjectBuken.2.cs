@@ -654,8 +654,9 @@ namespace K_ESCOMPASS_CLIENT.View {
 			this.faq.SmallImage = icon;
 			//最終選択プロジェクトの設定
 			this.getLastNo();
-			// appWriteFlg is not assigned in this overload, so it keeps its default of false.
+			// appWriteFlg is taken from the caller's writeFlg in this overload.
 			this.editMode = mode;
+			this.appWriteFlg = writeFlg;
 			//物件検索用
 			this.bukenSearch = new UdtSearchBukenPrm();
 			//絞込み用
