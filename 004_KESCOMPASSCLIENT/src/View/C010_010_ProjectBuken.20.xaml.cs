@@ -161,9 +161,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                     }
                                 }
 
-                                // This warns when any cut row shares the target's parent project
-                                // number, which also covers moves within the same parent project.
-                                if (copyBukenList.Where(x => x.OYA_PROJECT_NO == selectInf.OYA_PROJECT_NO).Count() > 0)
+                                // This warns when the target project is one of the cut rows.
+                                if (copyBukenList.Where(x => x.PROJECT_NO == selectInf.PROJECT_NO).Count() > 0)
                                 {
                                     System.Windows.MessageBox.Show(Resource.Message.WC010_002, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
