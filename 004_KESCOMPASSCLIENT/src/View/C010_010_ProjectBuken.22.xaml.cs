@@ -124,10 +124,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                             }
                                         }
 
-                                        // A cut that contains child property rows is refused at
+                                        // Cutting onto one of the rows being moved is refused at
                                         // this point, after the index is adjusted, and nothing is
                                         // copied.
-                                        if (copyBukenList.Where(x => x.OYA_BUKEN_FLG != true).Count() > 0)
+                                        if (copyBukenList.Where(x => x.BUKEN_NO == selectInf.BUKEN_NO).Count() > 0)
                                         {
                                             MessageBox.Show(Resource.Message.WC010_002, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                                             return retInfo;
@@ -197,9 +197,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                                 }
                                             }
 
-                                            // A cut that contains parent rows is refused at this
-                                            // point.
-                                            if (copyBukenList.Where(x => x.OYA_BUKEN_FLG == true).Count() > 0)
+                                            // Cutting onto one of the projects being moved is
+                                            // refused at this point.
+                                            if (copyBukenList.Where(x => x.PROJECT_NO == selectInf.PROJECT_NO).Count() > 0)
                                             {
                                                 MessageBox.Show(Resource.Message.WC010_002, Resource.Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                                                 return retInfo;
