@@ -225,23 +225,28 @@ namespace K_ESCOMPASS_CLIENT.View
                         Mouse.OverrideCursor = Cursors.Wait;
                         IsEnabled = false;
                         string pathFileName = dlg.FileName;
-
-                        //原価システム用帳票出力データを生成してReadMeisaiBrinetroListにセット
-                        IEnumerable<UdtReadMeisaiBrinetro> ReadMeisaiBrinetroList = await createGenkaOutData(ioprojectBukenInf_List.BUKEN_NO, mototeiKbn);
                         bool blnResult = false;
-                        // A null result from createGenkaOutData leaves blnResult false, so no file
-                        // is written and no message is shown.
-                        if (ReadMeisaiBrinetroList != null)
+                        try
                         {
-                            H040_ExcelFileExport excelExport = new H040_ExcelFileExport();
-                            blnResult = excelExport.genkaExcel_out(
-                                ReadMeisaiBrinetroList,
-                                pathFileName);
+                            //原価システム用帳票出力データを生成してReadMeisaiBrinetroListにセット
+                            IEnumerable<UdtReadMeisaiBrinetro> ReadMeisaiBrinetroList = await createGenkaOutData(ioprojectBukenInf_List.BUKEN_NO, mototeiKbn);
+                            // A null result from createGenkaOutData leaves blnResult false, so no file
+                            // is written and no message is shown.
+                            if (ReadMeisaiBrinetroList != null)
+                            {
+                                H040_ExcelFileExport excelExport = new H040_ExcelFileExport();
+                                blnResult = excelExport.genkaExcel_out(
+                                    ReadMeisaiBrinetroList,
+                                    pathFileName);
+                            }
                         }
-                        // The cursor and enabled state are restored before any message. This is
-                        // skipped if an exception escapes the steps above.
-                        Mouse.OverrideCursor = null;
-                        IsEnabled = true;
+                        finally
+                        {
+                            // The cursor and enabled state are restored before any message, also
+                            // when an exception escapes the steps above.
+                            Mouse.OverrideCursor = null;
+                            IsEnabled = true;
+                        }
 
                         // Only on success is the folder holding the chosen file opened in
                         // Explorer; a failed write gives no feedback here.
