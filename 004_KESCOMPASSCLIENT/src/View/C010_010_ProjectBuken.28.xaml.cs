@@ -222,14 +222,19 @@ namespace K_ESCOMPASS_CLIENT.View
                         //実行マーク代入
                         Mouse.OverrideCursor = Cursors.Wait;
                         this.IsEnabled = false;
+                        try
+                        {
                         Model.H130_SolvirixCsvOut ain = new Model.H130_SolvirixCsvOut();
-						// The cursor and window are reset only on normal completion; there is no
-						// finally block here.
+						// The cursor and window are reset in the finally block, even when the
+						// export throws.
 						await ain.SolvirixCsvCreate( bpSfd.FileName, retList.BUKEN_NO, this);
-
+                        }
+                        finally
+                        {
 						//実行マーク削除
 						Mouse.OverrideCursor = null;
                         this.IsEnabled = true;
+                        }
                     }
                 }
             }
