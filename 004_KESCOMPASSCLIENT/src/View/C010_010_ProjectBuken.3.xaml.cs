@@ -272,13 +272,15 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // The row index is taken from the first runtime-sorted column's sorted
                         // rows, so it follows the current sort order, not the source order.
-                        rowIndex = projectSpread.Columns.GetRuntimeSortedColumns().First().SortedRows.IndexOf(item);
+                        var sortedColumn = projectSpread.Columns.GetRuntimeSortedColumns().FirstOrDefault();
+                        rowIndex = sortedColumn != null ? sortedColumn.SortedRows.IndexOf(item) : projectSpread.ItemsSource.Cast<UdtIOProjectBukenInf_List>().ToList().IndexOf(item);
                         //案件情報タブ表示時の選択行をスクロールで表示する
                         KScreenUtil.SetVisibleRow(projectSpread, rowIndex);
                     }
                     else
                     {
-                        rowIndex = bukenSpread.Columns.GetRuntimeSortedColumns().First().SortedRows.IndexOf(item);
+                        var sortedColumn = bukenSpread.Columns.GetRuntimeSortedColumns().FirstOrDefault();
+                        rowIndex = sortedColumn != null ? sortedColumn.SortedRows.IndexOf(item) : bukenSpread.ItemsSource.Cast<UdtIOProjectBukenInf_List>().ToList().IndexOf(item);
                         //部単位情報タブ表示時の選択行をスクロールで表示する
                         KScreenUtil.SetVisibleRow(bukenSpread, rowIndex);
                     }
