@@ -139,8 +139,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         foreach (var item in pjBk)
                         {
-                            string hacchusakiNm = (((GcSpreadGrid)this.projectSpread).ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>).Where(a => item.TATEMONO_NM == a.TATEMONO_NM).Select(a => a.TATEMONO_NM).FirstOrDefault();
-                            item.TATEMONO_NM = hacchusakiNm;
+                            string hacchusakiNm = (((GcSpreadGrid)this.projectSpread).ItemsSource as IEnumerable<UdtIOProjectBukenInf_List>).Where(a => item.PROJECT_NO == a.PROJECT_NO).Select(a => a.TATEMONO_NM).FirstOrDefault();
+                            item.TATEMONO_NM = hacchusakiNm ?? item.TATEMONO_NM;
                         }
 
                         // 総括粗利入力済みの場合は発注先名に「発注先統合」を設定する
