@@ -128,19 +128,21 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 未入力データがあったら、画面を閉じる
                 if (!refleshKenRet)
                 {
-                    // Close does not stop this method; the project list is still followed by the
-                    // property list and parent property redraws on the closed window.
+                    // Close does not stop this method, so it returns here to skip the property
+                    // list and parent property redraws on the closed window.
                     DialogResult = false;
                     this.Close();
+                    return;
                 }
                 // 物件一覧再描画
                 bool refleshRet = await this.refleshDispColPtn(this.bukenSpread);
                 // 未入力データがあったら、画面を閉じる
                 if (!refleshRet)
                 {
-                    // As above, closing here still lets the parent property redraw below run.
+                    // As above, it returns here so the parent property redraw below is skipped.
                     DialogResult = false;
                     this.Close();
+                    return;
                 }
                 // 親物件一覧再描画
                 await this.refreshOyaBukenSpread(oyaBukenInf, false, -1);
