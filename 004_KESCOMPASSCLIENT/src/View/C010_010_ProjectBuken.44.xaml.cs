@@ -74,6 +74,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // キャンセル時の処理
                 case Model.D000_FileImportCommon.IMPORT_RESULT.CANCEL:
+                    this.bizImpExpFlg = false;
                     return;
                 // OpenTextFileExcelの処理
                 case Model.D000_FileImportCommon.IMPORT_RESULT.ERR_FILE_OPEN:
@@ -93,6 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 選択したファイルなし
                     MessageBox.Show(noFileMessage, Display.DLG_WARNING, MessageBoxButton.OK, MessageBoxImage.Warning);
 
+                    this.bizImpExpFlg = false;
                     return;
 
                 default:
@@ -113,10 +115,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     switch (importResult)
                     {
                         case Model.D000_FileImportCommon.IMPORT_RESULT.CANCEL:
+                            this.bizImpExpFlg = false;
                             return;
 
                         case Model.D000_FileImportCommon.IMPORT_RESULT.ERR_FILE_FORMAT:
                             // 対象じゃないファイルフォーマット
+                            this.bizImpExpFlg = false;
                             return;
                     }
                     break;
