@@ -93,9 +93,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (hanyoNameRetList != null)
             {
-                // FirstOrDefault returns null when no entry has HANYO_MEISHO_KBN 1, and reading
-                // HANYO_NM then throws; a non-null list alone does not guarantee the name.
-                datsumouName = hanyoNameRetList.FirstOrDefault(x => x.HANYO_MEISHO_KBN == 1).HANYO_NM; // 値取得
+                // FirstOrDefault returns null when no entry has HANYO_MEISHO_KBN 1, and the name
+                // then stays empty; a non-null list alone does not guarantee the name.
+                var hanyoName = hanyoNameRetList.FirstOrDefault(x => x.HANYO_MEISHO_KBN == 1);
+                if (hanyoName != null)
+                {
+                    datsumouName = hanyoName.HANYO_NM; // 値取得
+                }
             }
 
             // The save dialog opens only after both service calls finish, so cancelling it still
