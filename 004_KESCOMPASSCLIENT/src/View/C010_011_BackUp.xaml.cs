@@ -137,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //=========================================================
                         // 拠点コードから拠点名を探す。
                         //=========================================================
-                        if (!string.IsNullOrEmpty(list.SHITEN_CD))
+                        if (!string.IsNullOrEmpty(list.SHITEN_CD) && this.retShitenList != null)
                         {
                             // Codes are compared after trimming both sides, so padded codes from
                             // either source still match; the first match wins and no match leaves
@@ -151,7 +151,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //=========================================================
 
                         backUpFullFileName = Path.Combine(this.backupFolderPath, string.Format(backupFileName, timestamp,
-                                shitenNm, list.MITSUMORICODE_TXT, list.BUKEN_NM_1));
+                                toFileNamePart(shitenNm), toFileNamePart(list.MITSUMORICODE_TXT), toFileNamePart(list.BUKEN_NM_1)));
 
                         //// ファイルを書き出す ////
                         ClientUtility.WriteAllBytes(new FileInfo(backUpFullFileName), ms.ToArray());
@@ -179,6 +179,19 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Only asks the loop to stop; exports already written stay in the folder.
             tokenSource.Cancel();
+        }
+
+        /// <summary>
+        /// ファイル名に使えない文字を置き換える
+        /// </summary>
+        private static string toFileNamePart(object value)
+        {
+            string text = Convert.ToString(value);
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                text = text.Replace(c, '_');
+            }
+            return text;
         }
 
 
