@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Replaces the bound items with the current items minus the first one, so after
                 // this call index 0 means the second original entry. Running this twice would drop
                 // another entry.
-                selectKeteiKubun.ItemsSource = selectKeteiKubun.Items.Cast<UdtHanyoNameRet>().Skip(1);
+                selectKeteiKubun.ItemsSource = selectKeteiKubun.Items.Cast<UdtHanyoNameRet>().Skip(1).ToList();
 
                 // 新規作成なら 未決定をデフォルトに
                 if (newFlg == NEW_FLG.INSERT)
@@ -286,11 +286,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
         private async void KRibbonWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // Sets DialogResult false but does not return, so the rest of the handler still runs
+            // Sets DialogResult false and returns, so the rest of the handler does not run
             // while the window closes.
             if (!loadFlg)
             {
                 DialogResult = false;
+                return;
             }
 
             //物件情報の新規登録のみ・修正のみかを判定
