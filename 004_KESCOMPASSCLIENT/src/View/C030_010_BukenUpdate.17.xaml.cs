@@ -25,12 +25,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void HachusakiCD_LostFocus()
         {
-            // An empty code only clears the name. It leaves bukenInf.KYODO_KIGYOTAI_NM with
-            // whatever value it already had.
+            // An empty code clears the name and bukenInf.KYODO_KIGYOTAI_NM.
             if (HachusakiCD.Text.Length == 0)
             {
                 //発注先名を初期化
                 Hachusaki.Text = "";
+                bukenInf.KYODO_KIGYOTAI_NM = null;
                 return;
             }
 
