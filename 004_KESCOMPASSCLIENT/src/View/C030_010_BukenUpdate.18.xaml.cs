@@ -139,9 +139,9 @@ foreach (var udtGaiyo in array)
 {
 if (udtGaiyo.BUKEN_NO.HasValue)
 {
-// The first row that already has BUKEN_NO ends the loop, so rows after it keep whatever BUKEN_NO
-// they hold, including null. Only the leading run of rows without a number is filled.
-break;
+// Rows that already have BUKEN_NO are skipped and keep their number; every row without one is
+// filled.
+continue;
 }
 udtGaiyo.BUKEN_NO = this.bukenInfGaiyo.BUKEN_NO;
 }
@@ -191,9 +191,8 @@ foreach (var udtGentaniJoho in array)
 {
 if (udtGentaniJoho.BUKEN_NO.HasValue)
 {
-// The first row that already has BUKEN_NO ends the loop, so later rows without a number are sent
-// without one.
-break;
+// Rows that already have BUKEN_NO are skipped; every later row without a number is still filled.
+continue;
 }
 udtGentaniJoho.BUKEN_NO = this.bukenInfGaiyo.BUKEN_NO;
 }
