@@ -255,10 +255,19 @@ namespace K_ESCOMPASS_CLIENT.View
                         reqData.ProjectDALRIVOInf = new UdtProjectDALRIVOInf[] { this.projectDALRIVOInf }.AsEnumerable();
 
                         // The same request object is reused, so this call carries the project, the
-                        // permitted users and the supplementary details together. Its response
-                        // status is not checked here, and the method returns true whatever it
-                        // reports.
+                        // permitted users and the supplementary details together. A failed status
+                        // returns false.
                         response = await client.SendRequestAsync(this, "C020_ProjectUpdate.svc/WriteProjectDALRIVOInf", reqData);
+
+                        // ステータスを取得
+                        Status = ServiceUtility.GetStatus(response);
+
+                        // 登録に失敗した場合
+                        if ((ServiceStatusConstant.C020_UPDATE_PROJECT_INF)Enum.Parse(
+                            typeof(ServiceStatusConstant.C020_UPDATE_PROJECT_INF), Status) == ServiceStatusConstant.C020_UPDATE_PROJECT_INF.ERROR)
+                        {
+                            return false;
+                        }
                     }
                     return true;
 
