@@ -565,10 +565,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 //数値を振り分ける
                 decimal nTemp;
 
-                // nCheck is an int, so nCheck / 31 is evaluated in integer arithmetic before being
-                // added to the month count; the day part adds a month only when nCheck reaches 31
-                // or more.
-                nTemp = nTotalMonth + nCheck / 31; // 完成月＋日数/31
+                // nCheck / 31 is evaluated as a decimal before being added to the month count, so
+                // the rounding below adds a month when nCheck is 16 or more.
+                nTemp = nTotalMonth + nCheck / 31m; // 完成月＋日数/31
                 decimal dc = Math.Round(nTemp, 0, MidpointRounding.AwayFromZero); //四捨五入
                 // 年で足す
                 if (dc == 12)
