@@ -199,12 +199,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                 // Within the same year and month, yearAll reduces to (end day minus start day)
-                // times the days in that month. So it equals mountTo only when the end is exactly
-                // the next day, and only then is the result 1. For example, June 10 to June 11
-                // gives 1, while June 10 to June 20 stays null.
+                // times the days in that month. So it reaches mountTo once the end is at least
+                // the next day, and then the result is 1. For example, June 10 to June 11 or
+                // June 20 gives 1, while June 10 to June 10 stays null.
                 if (yearToInt == 0 && mounttoInt == 0)
                 {
-                    if (yearAll == mountTo)
+                    if (yearAll >= mountTo)
                     {
                         diferenceToMonth = 1;//1を枚数計算に設定
 
