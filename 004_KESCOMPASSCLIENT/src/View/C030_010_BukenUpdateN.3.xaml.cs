@@ -222,6 +222,8 @@ namespace K_ESCOMPASS_CLIENT.View
             var combo = new List<UdtHanyoNamePrm>
             {
                 new UdtHanyoNamePrm().MasterKubun(MasterID.ShigotsuKeitaiKubun_ID),
+                new UdtHanyoNamePrm().MasterKubun(MasterID.Shigotsusho_Mitsumori_ID),
+                new UdtHanyoNamePrm().MasterKubun(MasterID.Shigotsusho_MitsumoriJigyo_ID),
                 new UdtHanyoNamePrm().MasterKubun(MasterID.TankaMasterHizukeKubun_ID),
                 new UdtHanyoNamePrm().MasterKubun(MasterID.SeikyuKeitaiKubun_ID),
                 new UdtHanyoNamePrm().MasterKubun(MasterID.KeigoMojiKubun_ID),
@@ -238,6 +240,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 switch (readRet.CATEGORY_NO)
                 {
+                    //仕事形態
+                    case MasterID.ShigotsuKeitaiKubun_ID:
+                        this.adapter.selectAppliedComboSource(this.selectShigotsuKeitai, readRet.HANYO_NM);
+                        break;
                     //作業所見積
                     case MasterID.Shigotsusho_Mitsumori_ID:
                         this.adapter.selectAppliedComboSource(this.selectShigotsushoMitsu, readRet.HANYO_NM);
