@@ -612,7 +612,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 item.LINE_NO = lineNo++;
 
                 // イベント解除
-                item.PropertyChanged -= this.bunsho_PropertyChanged;
+                if (!saveFlg) item.PropertyChanged -= this.bunsho_PropertyChanged;
 
                 // The item goes back into HanyoBunshoRetAll by reference, so later edits to it on
                 // screen also change the kept copy.
