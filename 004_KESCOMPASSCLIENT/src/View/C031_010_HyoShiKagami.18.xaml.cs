@@ -166,9 +166,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // Message表示(エラー)
                         MessageBox.Show(Message.EZ999_006, Display.DLG_SAVE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                        // The project record update reports failure here, but execution falls
-                        // through to the cover/header write below.
+                        // The project record update reports failure here, so the cover/header
+                        // write below is not performed.
                         this.DialogResult = false;
+                        return CommonConstant.RESULT.NG;
                     }
                 }
             }
