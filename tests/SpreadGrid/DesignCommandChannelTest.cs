@@ -73,6 +73,32 @@ namespace Tests.SpreadGrid
             }
         }
 
+        // With the host as the only subscriber (no designer connected), the asynchronous form still
+        // ends when the host completes the command.
+        [Fact]
+        public async Task AsyncCommandCompletesWithTheHostAsOnlySubscriber()
+        {
+            string id = Guid.NewGuid().ToString("N");
+            string portName = GlobalCommands.Ipc_VSDesign_ServerPortName + "." + id;
+            var server = new IpcRemotingCommandServer(portName, portName, GlobalCommands.Ipc_VSDesign_ServerURI + "." + id);
+            server.CommandExecuted += (sender, e) =>
+            {
+                e.ReturnValue = "done";
+                e.Complete();
+            };
+            server.StartServer();
+            try
+            {
+                var args = new GlobalCommandExecutedEventArgs { Command = GlobalCommands.ShowDesigner };
+                await server.InvokeCommandAsync(args).AsTask();
+                Assert.Equal("done", args.ReturnValue);
+            }
+            finally
+            {
+                server.StopServer();
+            }
+        }
+
         // A failing subscriber does not stop the others; its exception reaches the caller afterwards.
         [Fact]
         public void HostFailureReachesTheDesignerAfterEverySubscriberRan()
