@@ -40,5 +40,27 @@ namespace Tests.ClientJobs
             Assert.Equal(new decimal?[] { 5, 4, 5, 6 }, result.Item2.Select(d => d.MEISAI_SU));
             Assert.Equal(new decimal?[] { 500, 400, 500, 600 }, result.Item2.Select(d => d.MEISAI_KG));
         }
+
+        // Each line's piece count (個数) is the sum of its own public-cost rows; summed lines
+        // carry the sum of their members' counts.
+        [Fact]
+        public void EachLineCarriesItsOwnPieceCount()
+        {
+            var inf = new[] { Inf(1, 1), Inf(2, 2), Inf(3, 3) };
+            var detail = new[] { Detail(1, "配管", 2), Detail(2, "配管", 3), Detail(3, "電線", 4) };
+            var tekiyo = new List<UdtDatateikyoMeisaiTekiyoRet>();
+            var kohi = new List<UdtDatateikyoKohiDetailRet>
+            {
+                new UdtDatateikyoKohiDetailRet { MEISAI_NO = 1, KOSU = 2 },
+                new UdtDatateikyoKohiDetailRet { MEISAI_NO = 2, KOSU = 3 },
+                new UdtDatateikyoKohiDetailRet { MEISAI_NO = 3, KOSU = 4 },
+            };
+
+            var result = (Tuple<IEnumerable<UdtDatateikyoMeisaiInfRet>, IEnumerable<UdtDatateikyoMeisaiDetailRet>>)ClientJob.Model("H000_FileExportCommon")
+                .GetMethod("ShukeiMeisaiInfAndDetail").Invoke(null, new object[] { inf, detail, tekiyo, kohi, (int?)1 });
+
+            Assert.Equal(new long?[] { 2, 3 }, result.Item2.Select(d => d.MEISAI_NO));
+            Assert.Equal(new decimal?[] { 5, 4 }, result.Item2.Select(d => d.KOSU));
+        }
     }
 }
