@@ -113,6 +113,31 @@ namespace Tests.ClientJobs
             Assert.Equal(2512.5m, items[1].Kingaku);
         }
 
+        // A parent two levels up is priced from its child's amount, which is itself priced from
+        // the quantity rows of the grandchild: 2 x 100 = 200, x3 = 600, x2 = 1200, x1 = 1200.
+        [Fact]
+        public void AnUpperWorkItemIsPricedFromItsChildsComputedAmount()
+        {
+            var items = new[]
+            {
+                Items[0],
+                "1,0,1,1,幹線設備工事,1,式,1,,,,,,",
+                "2,1,1,1-1,配管工事,2,式,2,,,,,,",
+                "3,2,1,1-1-1,配線工事,3,式,3,,,,,,",
+            };
+            var bill = Bill("10", "2", "100").Split(',');
+            bill[2] = "3";
+            var import = ReadText(items, string.Join(",", bill), out var result);
+            Assert.Equal("SUCCESS", result);
+
+            ClientJob.Call(import, "convertData");
+            ClientJob.Call(import, "setOyaUchiwakeNo");
+            ClientJob.Call(import, "setKgDispNo");
+
+            var work = (IList<DObjMitsumorikunKojikomokuWork>)ClientJob.Get(import, "kojikomokuWork");
+            Assert.Equal(new decimal?[] { 1200m, 1200m, 600m }, work.Select(i => i.Kingaku));
+        }
+
         // Values outside a column's rule stop the import, with the line and the rule's number listed:
         // a level above 10 or below 1, a quantity row ID below 0, a line without 14 fields.
         [Theory]
