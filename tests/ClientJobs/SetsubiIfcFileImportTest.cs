@@ -74,6 +74,18 @@ namespace Tests.ClientJobs
             Assert.Equal("個", fitting.Tani);
         }
 
+        // A flow terminal (a fixture) is read as an equipment row like the other elements.
+        [Fact]
+        public void AFlowTerminalIsReadIntoAnEquipmentRow()
+        {
+            Assert.Equal("SUCCESS", Read(Ifc("#12=IFCFLOWTERMINAL('1aC',#2,'洗面器',$,$,$,$,$);"), out var rows, out var errors));
+
+            Assert.Empty(errors);
+            var terminal = rows.Single(r => r.Meisho == "洗面器");
+            Assert.Equal(12, terminal.IfcGrobalId);
+            Assert.Equal(1m, terminal.Suryo);
+        }
+
         // An element without a name stops the import, listed under its record number.
         [Fact]
         public void AnElementWithoutANameStopsTheImport()
