@@ -860,7 +860,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // blank.
                     var work = from x in kagamiHanyoNameMstList
                                where x.CATEGORY_NO == (int)HANYO_MEISHO_KBN.OFFICE
-                                       && x.HANYO_MEISHO_KBN == bukenInf.MITSUMORIKI_KBN
+                                       && x.HANYO_MEISHO_KBN == projectInf.MITSUMORIKI_KBN
                                select x;
                     if (work.Count() > 0)
                     {
