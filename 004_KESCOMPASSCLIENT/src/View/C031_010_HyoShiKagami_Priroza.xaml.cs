@@ -278,6 +278,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 koki5_priroza.Visibility = Visibility.Collapsed;
                 keiyaku3_priroza.Visibility = Visibility.Collapsed;
                 keiyaku4_priroza.Visibility = Visibility.Collapsed;
+                shiharaiJoken2_priroza.Visibility = Visibility.Collapsed;
+                shiharaiJoken3_priroza.Visibility = Visibility.Collapsed;
+                mitsumoriJoken1_priroza.Visibility = Visibility.Collapsed;
 
                 writeTeishutsuSaki2_priroza.Visibility = Visibility.Visible;
                 writeKojiName_priroza.Visibility = Visibility.Visible;
