@@ -141,6 +141,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(this, Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.DialogResult = false;
+                return;
             }
 
             if (tabMode)
