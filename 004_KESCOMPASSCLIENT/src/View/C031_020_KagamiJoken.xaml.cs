@@ -1036,7 +1036,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if ((K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0N0_GET_HANYO_BUNSHO)Enum.Parse(typeof(K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0N0_GET_HANYO_BUNSHO), status)
                 == K_ESCOMPASS_COMMON_LIB.Constant.ServiceStatusConstant.K0N0_GET_HANYO_BUNSHO.K0N0_GET_HANYO_BUNSHO_1)
             {
-                MessageBox.Show(Message.EZ999_003,Display.DLG_LOAD_ERROR,MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
             }
 
             var rcdList = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoBunshoRet>>(response);
