@@ -120,9 +120,17 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //一覧表示用データを取得する
             mstHanyoSuchiList = await getHanyoSuchiMaster();
+            if (mstHanyoSuchiList == null)
+            {
+                return;
+            }
 
             //一覧表示用データを取得する
             mstHanyoSuchiDetailList = await getHanyoSuchiDetailMaster();
+            if (mstHanyoSuchiDetailList == null)
+            {
+                return;
+            }
 
             // This keeps the full detail set for every category. shiborikomiDetailData filters
             // from it, and an import restores mstHanyoSuchiDetailList from it.
@@ -909,7 +917,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     masterSpreadDetail.ActiveCellPosition = new CellPosition(0, 0);
                 }
 
+                var restoredUndo = mstHanyoSuchiDetailListEdit;
                 shiborikomiDetailData();
+                mstHanyoSuchiDetailListEdit = restoredUndo;
+                masterSpreadDetail.ItemsSource = mstHanyoSuchiDetailListEdit;
 
 
                 if (UndoList.Count == 0)
@@ -959,7 +970,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         masterSpreadDetail.ActiveCellPosition = new CellPosition(0, 0);
                     }
 
+                    var restoredRedo = mstHanyoSuchiDetailListEdit;
                     shiborikomiDetailData();
+                    mstHanyoSuchiDetailListEdit = restoredRedo;
+                    masterSpreadDetail.ItemsSource = mstHanyoSuchiDetailListEdit;
 
 
                     if (RedoList.Count == 0)
@@ -1379,7 +1393,14 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.masterSpread.SelectedItem != null)
             {
                 var selectObj = (UdtMstHanyoSuchi)this.masterSpread.SelectedItem;
-                // categoryNO records the category currently shown in the detail grid.
+                // categoryNO records the category currently shown in the detail grid. Undo and
+                // redo hold that category's rows, so another category starts with none.
+                if (this.categoryNO != selectObj.CATEGORY_NO)
+                {
+                    UndoList.Clear();
+                    RedoList.Clear();
+                    this.quickUndo.IsEnabled = this.undo.IsEnabled = this.quickRedo.IsEnabled = this.redo.IsEnabled = false;
+                }
                 this.categoryNO = selectObj.CATEGORY_NO;
 
                 // For system categories, this locks the key column and stops users from adding
