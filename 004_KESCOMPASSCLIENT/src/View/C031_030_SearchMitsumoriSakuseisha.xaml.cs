@@ -231,10 +231,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // ヘッダー行は検索対象外とするため、ループ中止、ヘッダー行を除いた部分を検索
-            for (int i = 0; i < this.J_spread.ColumnCount - 1; i++)
+            for (int i = 0; i < this.J_spread.ColumnCount; i++)
             {
-                // Each column index below ColumnCount - 1 is compared against the search text, so
-                // the last column is never searched. A null cell becomes an empty string here, so
+                // Each column index below ColumnCount is compared against the search text, so
+                // every column is searched. A null cell becomes an empty string here, so
                 // it only matches empty text, which the check above already rejects.
                 if (Convert.ToString(this.J_spread.Cells[activeNoNext, i].Value).Contains(kensakuMojiretsuTxt.Text))
                 {
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 存在チェックは下記、ヘッダー行を除いた部分をループ
             while (searchActiveNo < this.J_spread.Rows.Count)
             {
-                for (int i = 0; i < this.J_spread.ColumnCount - 1; i++)
+                for (int i = 0; i < this.J_spread.ColumnCount; i++)
                 {
                     if (Convert.ToString(this.J_spread.Cells[searchActiveNo, i].Value).Contains(kensakuMojiretsuTxt.Text))
                     {
