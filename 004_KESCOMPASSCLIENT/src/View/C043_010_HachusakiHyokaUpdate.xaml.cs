@@ -140,6 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Stop);
                 this.DialogResult = false;
+                return;
             }
 
             // テキスト設定
