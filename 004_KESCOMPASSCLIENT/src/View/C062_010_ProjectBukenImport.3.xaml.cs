@@ -332,9 +332,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> importProjectBukenAsync(System.IO.Stream stream)
         {
             // ①スプレッド上の物件情報.物件コードの重複チェック
-            if (!await checkBukenNmDuplicateAsync(boundProjectBukenInf.Select(item => (UdtIOProjectBukenInf)item.ProjectBuken)))
+            if (await checkBukenNmDuplicateAsync(boundProjectBukenInf.Select(item => (UdtIOProjectBukenInf)item.ProjectBuken)))
             {
-                // The red marks from an earlier check are cleared only when duplicate names are
+                // The red marks from an earlier check are cleared only when no duplicate names are
                 // found.
                 clearErrorLineColor();
 
@@ -343,6 +343,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     return false;
                 }
+            }
+            else
+            {
+                return false;
             }
 
             // ConfigureAwait(false) means code placed after this await may not run on the UI

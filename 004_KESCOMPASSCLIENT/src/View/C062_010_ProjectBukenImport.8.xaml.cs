@@ -175,7 +175,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // システムタイプ チェック
                 int systemType = ((App)Application.Current).SystemType;
                 if (systemType == 1) {
-                    if (await checkBukenNmDuplicateAsync(importProjectBuken)) {
+                    if (!await checkBukenNmDuplicateAsync(importProjectBuken)) {
                         return false;
                     }
                 }
