@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Sheet duplicates are merged with the server duplicates this user's branch may
                 // see.
-                var visibleBukenList = checkData.Concat(await getVisibleBukenList(clientResJson));
+                var visibleBukenList = checkData.Concat(await getVisibleBukenList(clientResJson ?? Enumerable.Empty<UdtIOProjectBukenInf>()));
                 // Grouping by the joined name lists each name once, however many rows share it.
                 var gl = visibleBukenList.GroupBy(x => new { Name = x.BUKEN_NM_1 + x.BUKEN_NM_2 });
                 foreach (var g in gl)
