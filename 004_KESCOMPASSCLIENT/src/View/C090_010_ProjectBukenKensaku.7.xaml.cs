@@ -42,7 +42,16 @@ namespace K_ESCOMPASS_CLIENT.View
             // Every later step assumes all choice lists loaded. A false result from setComboAsync
             // means a list came back null or empty, so the screen reports a load error and closes
             // by setting DialogResult to false.
-            if (!await this.setComboAsync())
+            bool loaded;
+            try
+            {
+                loaded = await this.setComboAsync();
+            }
+            catch (Exception)
+            {
+                loaded = false;
+            }
+            if (!loaded)
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.DialogResult = false;
