@@ -859,7 +859,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // therefore keep the original numbers.
                 case FILE_LIST_MODE.NOMAL:
                 case FILE_LIST_MODE.SEARCH:
-                    fileList.DataContext = (await getFileList()).Select((x, i) =>
+                    fileList.DataContext = (await getFileList() ?? Enumerable.Empty<VmUploadFile>()).Select((x, i) =>
                     {
                         x.RowNumber = i + 1;
                         return x;
@@ -868,7 +868,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case FILE_LIST_MODE.EXCEL_KAKO:
 
                     // 工事台帳のフィルタ
-                    var vmList = await getFileList();
+                    var vmList = await getFileList() ?? Enumerable.Empty<VmUploadFile>();
                     // Ledger mode offers only uploaded .xlsx files, compared case-insensitively.
                     // Links are excluded because selection needs server-held data.
                     fileList.DataContext = vmList.Where(x => Path.GetExtension(x.fileName).Equals(".xlsx", StringComparison.OrdinalIgnoreCase) && (x.linkFlg == false)).Select((x, i) =>
