@@ -1269,12 +1269,13 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // スプレッドグリッドの値を詰め替える
             var properties = kiteiMotoTeiKbn.GetType().GetProperties().OrderBy(item => item.Name).ToArray();
+            var detailKeys = this.vmBukenSetei.BukenSeteiDetailList.Select(n => n.MOTO_TEI_KBN).ToArray();
 
             foreach (var z in properties.Select((property, index) => new { property = property, index = index }))
             {
-                // Values read from the grid are stored with the column index as the dictionary
-                // key, replacing the value held under that key.
-                dicDetailValue[z.index] = (int?)z.property.GetValue(kiteiMotoTeiKbn);
+                // Values read from the grid are stored under the MOTO_TEI_KBN of the detail row for
+                // that column, replacing the value held under that key.
+                dicDetailValue[detailKeys[z.index]] = (int?)z.property.GetValue(kiteiMotoTeiKbn);
             }
 
             // 処理本体
