@@ -102,9 +102,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 上段
                 #region 月報 積算原価 (千円)
 
-                this.udtIOGeppo = this.udtIOGeppoList.FirstOrDefault();
-                // When the list is empty the period titles stay as they are. The udtIOGeppo field
-                // reads further down are not guarded by this check.
+                this.udtIOGeppo = this.udtIOGeppoList.FirstOrDefault() ?? this.udtIOGeppo;
+                // When the list is empty the period titles stay as they are, and udtIOGeppo keeps
+                // the row the screen was opened with, which the field reads further down use.
                 if(this.udtIOGeppoList.FirstOrDefault() != null)
                 {
                     // KANKOKI_1..3 become the titles of the three period grids, in the same order
