@@ -267,13 +267,21 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     foreach (var row in dt)
                     {
-                        // A non-resident subtotal is inserted only when the flag changes from
-                        // false to true; if the data holds no false rows, no non-resident subtotal
-                        // is added.
-                        if (beforeInformation.JOTYU_FLG != row.JOTYU_FLG
-                            && beforeInformation.JOTYU_FLG == false
+                        // A non-resident subtotal is inserted when the flag changes to true; if
+                        // the data holds no non-resident rows, an empty non-resident header is
+                        // added before it.
+                        if (beforeInformation.JOTYU_FLG != true
                             && row.JOTYU_FLG == true)
                         {
+                            if (io.Count == 0)
+                            {
+                                information = new UdtIOGeppoDetail();
+                                information.ZOKUSEI = (-1).ToString();
+                                information.JOTYU_FLG = false;
+                                information.KANKOKI_KBN = ((int)kankokiKbn);
+                                information.KOJI_NM = GEPPO_JOCHU_KBN.非常駐現場.ToString();
+                                io.Add(information);
+                            }
                             information = new UdtIOGeppoDetail();
                             information.ZOKUSEI = 1.ToString();
                             information.JOTYU_FLG = false;
@@ -310,6 +318,24 @@ namespace K_ESCOMPASS_CLIENT.View
                         information = calcDetailRow(row);
                         io.Add(row);
                         beforeInformation = row;
+                    }
+                    // With no resident rows, the non-resident subtotal and an empty resident
+                    // header are added here.
+                    if (beforeInformation.JOTYU_FLG != true)
+                    {
+                        information = new UdtIOGeppoDetail();
+                        information.ZOKUSEI = 1.ToString();
+                        information.JOTYU_FLG = false;
+                        information.KOJI_NM = SHOKEI_KOJI_NM_HIJOCHU;
+                        information.KANKOKI_KBN = ((int)kankokiKbn);
+                        io.Add(information);
+
+                        information = new UdtIOGeppoDetail();
+                        information.ZOKUSEI = (-1).ToString();
+                        information.JOTYU_FLG = true;
+                        information.KANKOKI_KBN = ((int)kankokiKbn);
+                        information.KOJI_NM = GEPPO_JOCHU_KBN.常駐現場.ToString();
+                        io.Add(information);
                     }
                 }
                 // The resident subtotal and the period total are always appended, in both the
