@@ -61,13 +61,13 @@ namespace K_ESCOMPASS_CLIENT.View
             layout.RowTemplate.RowDefinitions.Add(new TemplateRowDefinition() { Height = width_3 });
             layout.RowTemplate.RowDefinitions.Add(new TemplateRowDefinition() { Height = 25 });
             layout.RowTemplate.RowDefinitions.Add(new TemplateRowDefinition() { Height = 20 });
-            // The period, category, name and total-cost cells span all three rows, so each fills
-            // the full height of the record.
+            // The period, category and name cells span all three rows, so each fills the full
+            // height of the record; the total cost sits in row 0 above its gross-margin rate.
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 0, DataColumnName = "JYUTYUKI", RowSpan = 3 });
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 1, DataColumnName = "KANKOKI", RowSpan = 3 });
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 2, DataColumnName = "JYUTYU_KBN", RowSpan = 3 });
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 3, DataColumnName = "KOJI_NM", RowSpan = 3 });
-            layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 4, DataColumnName = "SOKOJI_MONEY", RowSpan = 3 });
+            layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 4, DataColumnName = "SOKOJI_MONEY" });
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 1, ColumnIndex = 4, DataColumnName = "TYAKO_ARARI_RT" });
             // The caption spans rows 0 and 1 across columns 5 to 9. The five estimate cells in row
             // 2 (sanitary, air conditioning, electrical, elevators, total) sit under it in that
@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 2, ColumnIndex = 9, DataColumnName = "SEKISAN_GOKEI" });
             // The group spans columns 10 to 14, matching the five per-trade amounts in row 2.
             // Keeping the spans equal keeps the caption aligned with its cells.
-            layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 10, DataColumnName = "JYOTYUGENBA_AMMOUNT", RowSpan = 2, ColumnSpan = 5 });
+            layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 0, ColumnIndex = 10, DataColumnName = "JYOTYUGENBA_AMMOUNT", ColumnSpan = 5 });
             layout.RowTemplate.Cells.Add(new CellTemplate() { RowIndex = 2, ColumnIndex = 10, DataColumnName = "KAMOKU_EISEI" });
             // Each trade's rate sits in row 1 directly above its amount in row 2, so both share
             // one column index.
