@@ -396,7 +396,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if ((spread.Rows[index + 1].Cells[0].Value ?? string.Empty).ToString() == ((int)JYUTYU_ZOKUSEI.管理見出し).ToString())
                 {
                     //すぐ上の行が管理見出しならば
-                    if ((spread.Rows[index - 1].Cells[0].Value ?? string.Empty).ToString() == ((int)JYUTYU_ZOKUSEI.管理見出し).ToString())
+                    if (index > 0 && (spread.Rows[index - 1].Cells[0].Value ?? string.Empty).ToString() == ((int)JYUTYU_ZOKUSEI.管理見出し).ToString())
                     {
                         //空行を1行挿入(データの次行目に挿入)
                         (spread.ItemsSource as ObservableCollection<UdtIOGeppoDetail>).Insert(index + 1, new UdtIOGeppoDetail());
