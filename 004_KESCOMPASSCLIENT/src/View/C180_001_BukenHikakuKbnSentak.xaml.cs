@@ -65,7 +65,10 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 Resource.Display.DLG_ERROR,
                                 MessageBoxButton.OK,
                                 MessageBoxImage.Hand);
-                this.DialogResult = false;
+                this.InitializeComponent();
+                this.Loaded -= C180_001_Loaded;
+                this.Loaded += (s, e) => { this.DialogResult = false; };
+                return;
             }
             // Stored only after the null check; these hold the source and target IDs for the
             // dialog's lifetime.
