@@ -278,6 +278,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 nameUpper.IsChecked = true;
             }
 
+            //本単位で受け取った場合合計を再計算
+            honTaniHenkan.IsChecked = Properties.Settings.Default.CI_NET_KEISAN;
+
             // Both subtotal checkboxes are set to the same value because saving reads only one of
             // them, chosen by compassFlg.
             if (Properties.Settings.Default.CI_NET_NOT_SUBTOTAL)
