@@ -525,7 +525,7 @@ namespace K_ESCOMPASS_CLIENT.View
             HttpResponseMessage response = null;
             // With no building number and the generation panel hidden, this branch loads the
             // master detail list into saimokuListRet. It replaces the list loaded just before it,
-            // and yotoListRet is left as it was.
+            // and yotoListRet is set to an empty list.
             if (!bukenNo.HasValue && escortPanel.Visibility != Visibility.Visible)
             {
                 WsMstShumokuKamokuSaimokuKey wsPrm = new WsMstShumokuKamokuSaimokuKey();
@@ -542,6 +542,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     return false;
                 } 
                 this.saimokuListRet = ServiceUtility.GetResponseObject<IEnumerable<UdtReadSaimokuListRet>>(response);
+                this.yotoListRet = new UdtReadYotoListRet[0];
             }
             else
             {
@@ -689,6 +690,9 @@ namespace K_ESCOMPASS_CLIENT.View
             this.kamokuSel.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.kamokuSel_SelectionChanged);
             this.saimokuSel.ItemsSource = null;
             this.saimokuSel.IsEnabled = false;
+            this.yotoSel.ItemsSource = null;
+            this.yotoSel.IsEnabled = false;
+            this.allSet.IsEnabled = false;
 
             // The subject cell combo is rebuilt, because its old ItemsSource still points at the
             // previous generation's subjects.
