@@ -110,8 +110,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 // Under option OPT03, location text is checked in bytes against
                                 // the column's digit count. Estimate remarks are checked in bytes
-                                // line by line, after normalizing CRLF to LF. Under other options,
-                                // the character count is checked instead. Only the first violation
+                                // line by line, after normalizing CRLF to LF. Other columns and other
+                                // options check the character count instead. Only the first violation
                                 // is reported, because the method returns right away.
                                 if (((App) System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
                                 {
@@ -131,6 +131,13 @@ namespace K_ESCOMPASS_CLIENT.View
                                             {
                                                 isNg = true;
                                             }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (rowWork[i].Length > ketaSu)
+                                        {
+                                            isNg = true;
                                         }
                                     }
                                 }
