@@ -221,7 +221,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // A continuation row with exactly one filled cell and no line break in the
                     // first cell gets an extra entry with no text ahead of its text lines. That
                     // entry takes one display number.
-                    if (record.Tekiyo_Gyo_Flg && tekiyoRecords.Where(x => !string.IsNullOrEmpty(x)).Count() == 1 && !tekiyoRecords.First().Contains("\r\n"))
+                    if (record.Tekiyo_Gyo_Flg && tekiyoRecords.Where(x => !string.IsNullOrEmpty(x)).Count() == 1 && (string.IsNullOrEmpty(tekiyoRecords.First()) || !tekiyoRecords.First().Contains("\r\n")))
                     {
                         // This call is made only for the first target and only while no
                         // description lines have been counted for the item yet.
