@@ -243,6 +243,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
+            xlsxBook.CloseBook(false);
+
             // importResult is not reset in this method, so an error from any sheet makes it return
             // false.
             if (importResult == IMPORT_RESULT.SUCCESS)
@@ -322,8 +324,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var minKaisoLevel = -1;
 
-            // isSyukei becomes true when a row's level cell is blank. A later row that goes one
-            // level deeper is then reported as mixing summary and detail rows.
+            // isSyukei becomes true when a row's level cell is blank. If the next level row goes
+            // one level deeper, it is reported as mixing summary and detail rows.
             var isSyukei = false;
 
             // Per-sheet loop: rowNo counts from 0 and rNo is the actual sheet row. With
@@ -378,6 +380,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             importResult = IMPORT_RESULT.ERR_DATA_FORMAT;
                                         }
                                         maxKaisoLevel = intkaisoCD;
+                                        isSyukei = false;
                                     }
                                     else
                                     {
@@ -561,6 +564,8 @@ namespace K_ESCOMPASS_CLIENT.View
             cp3FileWork.Add(fileWork);
                 }
             }
+
+            xlsxBook.CloseBook(false);
 
             // importResult is set to an error anywhere above but is never set back to success in
             // this method. Any error on any sheet makes this method return false.
