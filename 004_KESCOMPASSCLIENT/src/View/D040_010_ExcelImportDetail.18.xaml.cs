@@ -53,12 +53,12 @@ namespace K_ESCOMPASS_CLIENT.View {
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Suryo), LogicalName = Display.TXT_SURYO, ColumnName = "J" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Tani), LogicalName = Display.TXT_TANI, ColumnName = "K" });
             returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Tanka), LogicalName = Display.TXT_TANKA, ColumnName = "L" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Kingaku), ColumnName = selectedExcelTorikomiSetei.RETSU_GAKU, LogicalName = "M" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Teika), LogicalName = Display.TXT_PRICE, ColumnName = "N" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.BikoShita), LogicalName = Display.TXT_BIKO_SHITA, ColumnName = "O" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko2), LogicalName = Display.RIBC_BIKO_NM_2, ColumnName = "P" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko3), LogicalName = Display.RIBC_BIKO_NM_3, ColumnName = "Q" });
-            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<string>(() => dp.dummy.GaibuBuzaiCd), LogicalName = Display.TXT_GAIBU_CD, ColumnName = "R" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Teika), LogicalName = Display.TXT_PRICE, ColumnName = "M" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<decimal?>(() => dp.dummy.Kingaku), LogicalName = Display.TXT_KINGAKU, ColumnName = "N" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName<string>(() => dp.dummy.GaibuBuzaiCd), LogicalName = Display.TXT_GAIBU_CD, ColumnName = "O" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.BikoShita), LogicalName = Display.TXT_BIKO_SHITA, ColumnName = "P" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko2), LogicalName = Display.RIBC_BIKO_NM_2, ColumnName = "Q" });
+            returnList.Add(new typeColumnName() { FigicalName = CommonUtility.GetPropertyName(() => dp.dummy.Biko3), LogicalName = Display.RIBC_BIKO_NM_3, ColumnName = "R" });
             // Columns S to AB hold the first breakdown: name, spec, quantity, unit, base price,
             // list amount, base amount, price, amount and note. Several captions repeat ones used
             // earlier, such as TXT_SURYO and TXT_TANI, so captions cannot serve as keys;
