@@ -103,8 +103,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             foreach (var item in cp3FileWork) {
 
                 // The first row of cp3FileWork that is a heading seeds lastUchiwakeRow; detail
-                // rows before it reach case 1 with lastUchiwakeRow still null and throw.
-                if (item == uchiwakeList.First()) {
+                // rows before it reach case 1 with lastUchiwakeRow still null and keep their number.
+                if (item == uchiwakeList.FirstOrDefault()) {
                     lastUchiwakeRow = item;
                 }
                 switch (item.UchiwakeMeisai) {
@@ -142,7 +142,9 @@ namespace K_ESCOMPASS_CLIENT.View {
                     case 1:
                         // Detail rows take the number of the nearest heading above them, which
                         // feeds the per-heading grouping below.
-                        item.UchiwakeNo = lastUchiwakeRow.UchiwakeNo;
+                        if (lastUchiwakeRow != null) {
+                            item.UchiwakeNo = lastUchiwakeRow.UchiwakeNo;
+                        }
                         break;
                 }
             }
@@ -176,9 +178,11 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                 // A heading that owns at least one non-summary detail line is marked with amount
                 // kind 7.
-                var meisai = uchiwakeList.Where(item => item.UchiwakeNo == block.Key).First();
-                meisai.ShubetsuKbn = 0;
-                meisai.KinUchiKbn = 7;
+                var meisai = uchiwakeList.Where(item => item.UchiwakeNo == block.Key).FirstOrDefault();
+                if (meisai != null) {
+                    meisai.ShubetsuKbn = 0;
+                    meisai.KinUchiKbn = 7;
+                }
 
             }
             var oyaUchiwakeNoCollection = uchiwakeNoOyaUchiwakeList.Select(item => item.OyaUchiwakeNo).ToArray();
