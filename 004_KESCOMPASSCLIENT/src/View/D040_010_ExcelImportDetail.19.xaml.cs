@@ -130,10 +130,11 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 && uchiwake.KaisoLevel == item.KaisoLevel);
 
                                 // 階層レベルの判定は最上位から行われるので、値の大きいものを取得する
-                                var lastRow = target.Last();
-                                // If no heading at this level has a parent yet, Last throws on the
-                                // empty sequence.
-                                item.OyaUchiwakeNo = lastRow.OyaUchiwakeNo;
+                                var lastRow = target.LastOrDefault();
+                                // If no heading at this level has a parent yet, the nearest
+                                // earlier heading of a higher level is the parent.
+                                item.OyaUchiwakeNo = lastRow?.OyaUchiwakeNo
+                                    ?? uchiwakeList.Where(uchiwake => uchiwake.UchiwakeNo < item.UchiwakeNo && uchiwake.KaisoLevel < item.KaisoLevel).LastOrDefault()?.UchiwakeNo;
                             }
                         }
 

@@ -328,9 +328,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // firstUchiwake is only assigned once the loop reaches the first breakdown row; a
                 // detail row that precedes every breakdown row reaches case 1 with firstUchiwake
-                // still null. If every row is a detail row, First() on the empty breakdown set
-                // throws.
-                if (uchiwake == uchiwakeCollection.First())
+                // still null. If every row is a detail row, no row matches the first breakdown.
+                if (uchiwake == uchiwakeCollection.FirstOrDefault())
                 {
                     firstUchiwake = uchiwake;
                 }
@@ -358,10 +357,12 @@ namespace K_ESCOMPASS_CLIENT.View
                             // 同じ階層の直近の行と同じ親
                             if (uchiwake.KaisoLevel != 1)
                             {
-                                // Only rows already given a parent count; Last() throws if no
-                                // earlier row at this level has one.
+                                // Only rows already given a parent count; if no earlier row at
+                                // this level has one, the nearest earlier row of a higher level
+                                // is the parent.
                                 var sameLevelRows = uchiwakeCollection.Where(uchiwake2 => uchiwake2.OyaUchiwakeNo != null && uchiwake2.KaisoLevel == uchiwake.KaisoLevel);
-                                uchiwake.OyaUchiwakeNo = sameLevelRows.Last().OyaUchiwakeNo;
+                                uchiwake.OyaUchiwakeNo = sameLevelRows.LastOrDefault()?.OyaUchiwakeNo
+                                    ?? uchiwakeCollection.Where(uchiwake2 => uchiwake2.UchiwakeNo < uchiwake.UchiwakeNo && uchiwake2.KaisoLevel < uchiwake.KaisoLevel).LastOrDefault()?.UchiwakeNo;
                             }
                         }
                         firstUchiwake = uchiwake;
@@ -369,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     case 1: // 明細行
                         // 明細　の　連番（uchiwke_noに　明細前にあった内歴のNoを入れる）
-                        uchiwake.UchiwakeNo = firstUchiwake.UchiwakeNo;
+                        uchiwake.UchiwakeNo = firstUchiwake?.UchiwakeNo;
                         break;
                 }
             }
@@ -413,9 +414,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 // quantity kind 0, overriding the 3/3 defaults set in the first loop.
                 var meisaiT =
                     uchiwakeCollection.Where(item => item.UchiwakeNo == meisai.Key)
-                                .First();
-                meisaiT.ShubetsuKbn = 0;
-                meisaiT.KinUchiKbn = 7;
+                                .FirstOrDefault();
+                if (meisaiT != null)
+                {
+                    meisaiT.ShubetsuKbn = 0;
+                    meisaiT.KinUchiKbn = 7;
+                }
             }
 
             IEnumerable<Nullable<long>> oyaUchiwakeNoCollection = childRowCollection.Select(item => item.OyaUchiwakeNo).ToArray();
