@@ -276,11 +276,11 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var item in reuptakeExcelFileWork)
             {
                 // 先頭の内訳を基準とする
-                if (item == uchiwakeCollection.First())
+                if (item == uchiwakeCollection.FirstOrDefault())
                 {
-                    // The base starts at the first heading, so detail lines before it would find a
-                    // null base; when the first heading meets itself in the switch, its level is
-                    // equal and it copies its own (empty) parent number.
+                    // The base starts at the first heading, so detail lines before it find a
+                    // null base and get no heading number; when the first heading meets itself in
+                    // the switch, its level is equal and it copies its own (empty) parent number.
                     uchiwakeBase = item;
                 }
 
@@ -313,13 +313,15 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 // 親を持つ同階層の最終の内訳の親番を設定
                                 var oyaUchiwake = uchiwakeCollection.Where(uchiwake => uchiwake.OyaUchiwakeNo.HasValue == true
-                                                                       && uchiwake.KaisoLevel == item.KaisoLevel).Last();
+                                                                       && uchiwake.KaisoLevel == item.KaisoLevel).LastOrDefault();
                                 // Only levels above 1 look for a parent here; a level-1 heading
                                 // reached by stepping back up keeps no parent number, so it is
-                                // treated as a top-level heading in the numbering below. The
-                                // Last() call throws if no earlier heading at this level has a
-                                // parent.
-                                item.OyaUchiwakeNo = oyaUchiwake.OyaUchiwakeNo;
+                                // treated as a top-level heading in the numbering below. When no
+                                // heading at this level has a parent yet, the nearest earlier
+                                // heading of a higher level is taken as the parent.
+                                item.OyaUchiwakeNo = oyaUchiwake != null ? oyaUchiwake.OyaUchiwakeNo
+                                    : uchiwakeCollection.Where(uchiwake => uchiwake.UchiwakeNo < item.UchiwakeNo
+                                                                       && uchiwake.KaisoLevel < item.KaisoLevel).LastOrDefault()?.UchiwakeNo;
                             }
                         }
 
@@ -330,7 +332,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 明細
                     case 1:
                         // 自工種番を設定
-                        item.UchiwakeNo = uchiwakeBase.UchiwakeNo;
+                        item.UchiwakeNo = uchiwakeBase?.UchiwakeNo;
                         break;
                     default:
                         break;
@@ -374,7 +376,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     meisai.item.DispNo = meisai.dispNo;
                 }
                 // 明細の属する内訳
-                var meisaiKoji = uchiwakeCollection.Where(item => item.UchiwakeNo == groupUchiwakeCollection.Key).First();
+                var meisaiKoji = uchiwakeCollection.Where(item => item.UchiwakeNo == groupUchiwakeCollection.Key).FirstOrDefault();
+                if (meisaiKoji == null) continue;
                 // 内訳の区分情報を設定
                 meisaiKoji.ShubetsuKbn = (int)ShubetsuKbn.NONE;                         // 種別区分＝なし
                 // A heading that owns detail lines is reset to no category and given
