@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 decimal? intKingaku1 = CommonUtility.EffectiveDigit((uchiwake.Suryo ?? 0) * (uchiwake.Tanka ?? 0), 0, (CommonUtility.EFFECTIVE_TYPE)selectedExcelTorikomiSetei.SHOSU_SHORI_KBN);
                 decimal? intKingaku2 = CommonUtility.EffectiveDigit((uchiwake.Tanka1Su ?? 0) * (uchiwake.Tanka1Tanka ?? 0), 0, (CommonUtility.EFFECTIVE_TYPE)selectedExcelTorikomiSetei.SHOSU_SHORI_KBN);
                 decimal? intKingaku3 = CommonUtility.EffectiveDigit((uchiwake.Tanka2Su ?? 0) * (uchiwake.Tanka2Tanka ?? 0), 0, (CommonUtility.EFFECTIVE_TYPE)selectedExcelTorikomiSetei.SHOSU_SHORI_KBN);
-                if (intKingaku1 != (uchiwake.Kingaku ?? 0) || intKingaku2 != (uchiwake.Tanka1Tanka ?? 0) || intKingaku3 != (uchiwake.Tanka2Tanka ?? 0))
+                if (intKingaku1 != (uchiwake.Kingaku ?? 0) || intKingaku2 != (uchiwake.Tanka1Kg ?? 0) || intKingaku3 != (uchiwake.Tanka2Kg ?? 0))
                 {
                     return false;
                 }
@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     // These lines are not checked recursively; each one is compared only with its
-                    // own Kingaku.
+                    // own amounts.
                     foreach (var detail in itemsOfKosyu)
                     {
                         // 明細行の項目チェック
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         decimal? totalAmountDetailNai = CommonUtility.EffectiveDigit((detail.Tanka1Su ?? 0) * (detail.Tanka1Tanka ?? 0), 0, (CommonUtility.EFFECTIVE_TYPE)selectedExcelTorikomiSetei.SHOSU_SHORI_KBN);
                         decimal? totalAmountDetailFuku = CommonUtility.EffectiveDigit((detail.Tanka2Su ?? 0) * (detail.Tanka2Tanka ?? 0), 0, (CommonUtility.EFFECTIVE_TYPE)selectedExcelTorikomiSetei.SHOSU_SHORI_KBN);
 
-                        if (totalAmountDetail != (detail.Kingaku ?? 0) || totalAmountDetailNai != (detail.Kingaku ?? 0) || totalAmountDetailFuku != (detail.Kingaku ?? 0))
+                        if (totalAmountDetail != (detail.Kingaku ?? 0) || totalAmountDetailNai != (detail.Tanka1Kg ?? 0) || totalAmountDetailFuku != (detail.Tanka2Kg ?? 0))
                         {
                             return false;
                         }
