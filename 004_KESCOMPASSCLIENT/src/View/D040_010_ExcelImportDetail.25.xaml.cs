@@ -189,7 +189,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // same row, which is why tekiyoCount is included in its display number.
                         var tekiyoCountShita = 0;
                         // Same line-break folding and 32-wide wrapping as the front side.
-                        var kikakuShitaSplitStr = fileRow.KikakuShita.Replace("\r\n", "\n").Split("\n".ToCharArray());
+                        var kikakuShitaSplitStr = (fileRow.KikakuShita ?? string.Empty).Replace("\r\n", "\n").Split("\n".ToCharArray());
                         foreach (var shitaStr in kikakuShitaSplitStr)
                         {
                             var kikakuShitaList = CommonUtility.SplitString(shitaStr, 32);
@@ -347,7 +347,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var tekiyoCountShita = 0;
                         // Windows line breaks are folded to "\n" before splitting, so each typed
                         // line is wrapped on its own.
-                        var kikakuShitaSplitStr = fileRow.KikakuShita.Replace("\r\n", "\n").Split("\n".ToCharArray());
+                        var kikakuShitaSplitStr = (fileRow.KikakuShita ?? string.Empty).Replace("\r\n", "\n").Split("\n".ToCharArray());
                         foreach (var shitaStr in kikakuShitaSplitStr)
                         {
                             // Each typed line is cut into pieces of 32, one description line per

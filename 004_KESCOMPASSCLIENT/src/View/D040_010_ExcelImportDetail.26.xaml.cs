@@ -223,7 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             int currentCount = 0;
                             // Both CRLF and LF line breaks are normalised so that each text line
                             // is split the same way.
-                            var lines = record.KikakuShita.Replace("\r\n", "\n").Split("\n".ToCharArray());
+                            var lines = (record.KikakuShita ?? string.Empty).Replace("\r\n", "\n").Split("\n".ToCharArray());
                             foreach (var line in lines)
                             {
                                 // Each text line is broken into 32-character blocks, and each
@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
 
                             int currentCount = 0;
-                            var lines = record.Tanka1KikakuNmShita.Replace("\r\n", "\n").Split("\n".ToCharArray());
+                            var lines = (record.Tanka1KikakuNmShita ?? string.Empty).Replace("\r\n", "\n").Split("\n".ToCharArray());
                             foreach (var line in lines)
                             {
                                 var blocks = SYMETEC_COMMON_LIB.Utility.CommonUtility.SplitString(line, 32);
