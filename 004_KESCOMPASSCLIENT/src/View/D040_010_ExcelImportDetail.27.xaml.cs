@@ -77,7 +77,8 @@ namespace K_ESCOMPASS_CLIENT.View
 						if (EXCEL_FORMULA_ERROR_ARRAY.Contains(data))
 						{
 							this.importErrorList.Add(new VmImportErrorList() { RowNumber = gyoNo, ItemName = column.LogicalName, ErrorMessage = Message.WD040_009 });
-							this.importResult = D000_FileImportCommon.IMPORT_RESULT.WARNING_DATA_FORMAT;
+							if (this.importResult != D000_FileImportCommon.IMPORT_RESULT.ERR_DATA_FORMAT)
+								this.importResult = D000_FileImportCommon.IMPORT_RESULT.WARNING_DATA_FORMAT;
 							// A formula error such as "#DIV/0!" is recorded as a warning only and
 							// the cell is treated as empty, so the row can still be kept from its
 							// other cells.
