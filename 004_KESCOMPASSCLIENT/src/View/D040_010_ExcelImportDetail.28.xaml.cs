@@ -53,11 +53,9 @@ namespace K_ESCOMPASS_CLIENT.View
             var uchiwakeIsNotExistParent = setsubiFileWork.Where(item => item.UchiwakeMeisai == 1 && item.TekiyoGyoFlg == false).ToArray();
             foreach (var oyaUchiwake in parentIsNotExistsList)    //親を指していない内訳だけ、回す
             {
-                // Matches rows one level deeper whose comma-joined level path contains this row's
-                // path as a substring. For example, path "1,2" matches "1,2,3", but it would also
-                // match "11,2,3" or "3,1,2,4" when the counts line up.
-                var parentNotExistsMeisai = parentIsNotExistsList.Where(x => string.Join(",", x.KaisoNoList ?? new int[] { }).Contains(string.Join(",", oyaUchiwake.KaisoNoList))
-                                                                            && x.KaisoNoList.Count() == oyaUchiwake.KaisoNoList.Count() + 1);
+                // Matches rows one level deeper whose level path starts with this row's path,
+                // level by level. For example, path "1,2" matches "1,2,3", but not "11,2,3".
+                var parentNotExistsMeisai = parentIsNotExistsList.Where(x => x.KaisoNoList != null && judgeOyako(x.KaisoNoList, oyaUchiwake.KaisoNoList));
 
                 // Once child breakdown rows are found, they take this row as their parent, and the
                 // checks on detail children below are skipped for this row.
@@ -74,12 +72,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     continue;
                 }
 
-                // The same substring-and-depth test runs over non-note detail rows. It is reached
-                // only when no breakdown row sits directly under this one.
-                var uchiwakeIsNotExistChildren = uchiwakeIsNotExistParent.Where(x =>
-                    string.Join(",", x.KaisoNoList ?? new int[] { }).Contains(string.Join(",", oyaUchiwake.KaisoNoList))
-                    && x.KaisoNoList.Count() == oyaUchiwake.KaisoNoList.Count() + 1
-                );
+                // The same level-path test runs over non-note detail rows. It is reached only
+                // when no breakdown row sits directly under this one.
+                var uchiwakeIsNotExistChildren = uchiwakeIsNotExistParent.Where(x => x.KaisoNoList != null && judgeOyako(x.KaisoNoList, oyaUchiwake.KaisoNoList));
 
                 if (uchiwakeIsNotExistChildren.Any())   //親を指していない明細行、子に他の明細行がある
                 {
@@ -390,11 +385,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
+            // The widest row sets the column count; columns past the header row get letters.
             IList<string> columns = readDataWork.First();
-            inputExcel.ColumnCount = columns.Count;
-            for (int i = 0; i < columns.Count; i++)
+            inputExcel.ColumnCount = readDataWork.Max(row => row.Count);
+            for (int i = 0; i < inputExcel.ColumnCount; i++)
             {
-                inputExcel.Columns[i].Header = columns[i];
+                inputExcel.Columns[i].Header = i < columns.Count ? columns[i] : ExcelUtility.Int2Alphabet(i + 1);
             }
 
             if (allRowDisp.IsChecked == true)
@@ -417,10 +413,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             for (int i = 0; i < inputExcel.RowCount; i++)
             {
-                // The column count comes from row i but the values come from row i+1. A data row
-                // longer than the row before it loses its extra cells, and a shorter one causes an
-                // index error.
-                for (int j = 0; j < readDataWork[i].Count; j++)
+                // The column count and the values both come from row i+1.
+                for (int j = 0; j < readDataWork[i + 1].Count; j++)
                 {
                     //0行目はヘッダのため、+1
                     inputExcel.Cells[i, j].Text = readDataWork[i + 1][j];
