@@ -24,9 +24,8 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class D040_010_ExcelImportDetail : KXamRibbonWindow, ID000_FileImporter
     {
         /// <summary>
-        /// Runs while the window is closing. Because the handler is async void, only what is set on
-        /// e.Cancel before the first await is reliably seen by the closing logic, so a Cancel set
-        /// after the save call returns may come too late to keep the window open.
+        /// Runs while the window is closing. Because the handler is async void, the close is
+        /// cancelled before the save's await, and the window closes again after a good save.
         /// </summary>
         private async void D040_010_Closing(object sender, CancelEventArgs e)
         {
@@ -36,9 +35,11 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A failed save is meant to keep the window open so the edited settings are not
                 // lost.
-                if (!(await this.SaveSetsubiSettingAsync(this.setsubiTorikomiSetei)))
+                e.Cancel = true;
+                if (await this.SaveSetsubiSettingAsync(this.setsubiTorikomiSetei))
                 {
-                    e.Cancel = true;
+                    this.Closing -= this.D040_010_Closing;
+                    this.Dispatcher.BeginInvoke(new Action(this.Close));
                 }
             }
         }
