@@ -28,7 +28,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Must finish before the settings below are written, since loading replaces the
                 // settings list, selection and screen items they go into.
-                await execLoaded();
+                if (!await execLoaded())
+                {
+                    return Model.D000_FileImportCommon.IMPORT_RESULT.CANCEL;
+                }
 
                 this.selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO = 3;
                 this.selectedExcelTorikomiSetei.SHOSU_SHORI_KBN = SYMETEC_COMMON_LIB.Utility.CommonUtility.EFFECTIVE_TYPE.UP;
