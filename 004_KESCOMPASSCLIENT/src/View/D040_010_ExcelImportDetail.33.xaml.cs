@@ -96,6 +96,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 //入力が行われていたらプリセット保存を促す
                 if (this.isValueInput())
                 {
+                    // The close waits for the save; one started by OK ends with OK's result.
+                    var dialogResult = this.DialogResult;
+                    e.Cancel = true;
                     bool result = await this.savePresetAsync(false);
 
                     //登録に失敗した場合
@@ -106,6 +109,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         e.Cancel = true;
                         return;
                     }
+                    noCheckCloseFlg = true;
+                    if (dialogResult == true && this.DialogResult != true) this.DialogResult = true;
+                    else this.Close();
                 }
             }
         }
