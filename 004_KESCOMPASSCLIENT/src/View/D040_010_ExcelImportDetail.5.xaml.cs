@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 UdtDataTorikomiUchiwakeMaster udtData = new UdtDataTorikomiUchiwakeMaster()
                 {
                     DAI_ICHI_KAISO_NM = btnDaiIchiKaisoNm.Text,
-                    UCHIWAKE_MEISAI_KAISHI_GYO = Int32.Parse(detailStartRow.Text),
+                    UCHIWAKE_MEISAI_KAISHI_GYO = (int)detailStartRow.Text.BigIntOrDefault(),
                     KAMOKU_KUBUN = kamokuCell.Text,
                     MEISHO_KUBUN = meishoCell.Text,
                     KIKAKU_KUBUN = kikakuCell.Text,
