@@ -494,9 +494,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             hyouItem.Add(String.Empty);
                             hyouItem.Add(String.Empty);
                             // On the first failing row the import stops and returns false, leaving
-                            // workForImport partly filled and the book open.
+                            // workForImport partly filled.
                             if (!checkErrorAtRow(hyouItem))
                             {
+                                xlsxBook.CloseBook(false);
                                 return false;
                             }
                             workForImport.Add(convertToDObj(hyouItem));
@@ -558,7 +559,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     if(workForImport[i].Teika is null)
                                     {
-                                        if(!String.IsNullOrEmpty(workForImport[i].SekisanBiko))
+                                        if(!String.IsNullOrEmpty(workForImport[i].SekisanBiko) && preRow != i)
                                         {
                                             // preRow starts at 0, so notes found before any normal
                                             // row are joined onto the first row.
@@ -574,6 +575,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
+            xlsxBook.CloseBook(false);
             return true;
         }
 
