@@ -405,10 +405,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // This comparison upper-cases the stored ID but compares it to the cell text with
-                // case-sensitive ==, and the cell text is kept as typed apart from the 'O'
+                // This comparison upper-cases the stored ID and compares it to the cell text
+                // ignoring case, because the cell text is kept as typed apart from the 'O'
                 // replacement.
-                bool notExist(UdtUchiwakeMeisaiGyoIdNo x) => x.GYO_ID_NO.HasValue && !gyoIdDic.Any(dic => dic.Key == (x.GYO_ID_NO.HasValue ? Convert.ToString(x.GYO_ID_NO.Value, 16).ToUpper() : string.Empty));
+                bool notExist(UdtUchiwakeMeisaiGyoIdNo x) => x.GYO_ID_NO.HasValue && !gyoIdDic.Any(dic => string.Equals(dic.Key, (x.GYO_ID_NO.HasValue ? Convert.ToString(x.GYO_ID_NO.Value, 16).ToUpper() : string.Empty), StringComparison.OrdinalIgnoreCase));
                 // 参照と差し替えにあるのに取込側で使われていない行IDへのエラー
                 foreach (var x in gyoIdList.Where(notExist))
                 {
@@ -578,7 +578,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //ループ処理
                 DObjCp3ExcelFileWork row = new DObjCp3ExcelFileWork();
-                rowNo = selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO.Value + loopNo;
+                rowNo = loopNo + 1;
                 row.GyoNo = rowNo;
                 //取込テーブルの列名ループ開始
                 foreach (typeColumnName itemNm in columnNameList)
@@ -661,7 +661,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     if (int.TryParse(value, out intValue))
                                     {
                                         // 先頭行かつマイナス符号の場合
-                                        if (loopNo == 0 && intValue < 0)
+                                        if (loopNo == selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO.Value - 1 && intValue < 0)
                                         {
                                             importErrorList.Add(
                                                 new VmImportErrorList()
@@ -673,7 +673,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             );
                                             importResult = Model.D000_FileImportCommon.IMPORT_RESULT.ERR_DATA_FORMAT;
                                         }
-                                        if (loopNo == 0)
+                                        if (loopNo == selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO.Value - 1)
                                         {
                                             firstKaiso = intValue;
                                         }
@@ -681,7 +681,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     }
                                     else
                                     {
-                                        if (loopNo == 0)
+                                        if (loopNo == selectedExcelTorikomiSetei.MEISAI_KAISHI_GYO.Value - 1)
                                         {
                                             importErrorList.Add(
                                                 new VmImportErrorList()
@@ -764,8 +764,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // A row with none of these fields filled is not added, and loopNo is not advanced
-                // for it.
+                // A row with none of these fields filled is not added, and loopNo still counts it.
                 if (string.IsNullOrEmpty(row.Kaiso1)
                     && string.IsNullOrEmpty(row.Kigo)
                     && string.IsNullOrEmpty(row.Bui)
@@ -777,6 +776,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     && row.Kingaku == null
                     && string.IsNullOrEmpty(row.BikoUe))
                 {
+                    loopNo++;
                     continue;
                 }
 
