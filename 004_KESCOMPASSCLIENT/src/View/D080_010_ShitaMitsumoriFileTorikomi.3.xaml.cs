@@ -219,6 +219,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (torikomiRow.UCHIWAKE_NO == torikomiMotoUchiwake.TORI_MOTO_UCHIWAKE_NO)
                             {
                                 torikomiRow.UCHIWAKE_NO = torikomiMotoUchiwake.TORI_SAKI_UCHIWAKE_NO;
+                                break;
                             }
                         }
                     }
