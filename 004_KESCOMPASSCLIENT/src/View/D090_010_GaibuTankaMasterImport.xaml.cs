@@ -239,6 +239,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool judgeFileAutomatic()
         {
             var SJIS_encode = Encoding.GetEncoding("Shift_JIS");
+            csvFlg = false;
 
             string line;
             try
