@@ -370,8 +370,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (updateMasterFlg && MessageBoxResult.Yes == MessageBox.Show(Resource.MstMessage.QK000_001, Resource.Display.DLG_SAVE_CHECK, MessageBoxButton.YesNo, MessageBoxImage.Question))
                 {
                     // The handler is async void, so the Closing event has already returned when
-                    // this await resumes. Setting e.Cancel after an await here or below may no
-                    // longer stop the close.
+                    // this await resumes. Setting e.Cancel after an await here may no longer
+                    // stop the close.
                     if (!await UpdateMasterData())
                     {
                         MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -402,6 +402,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         case MessageBoxResult.Yes:
                             // If the save fails, the close is cancelled so the user's edits stay
                             // on screen.
+                            e.Cancel = true;
                             if (!await UpdateMasterData())
                             {
                                 MessageBox.Show(Resource.MstMessage.EK000_002, Resource.Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -414,6 +415,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     e.Cancel = true;
                                     Visibility = System.Windows.Visibility.Collapsed;
+                                }
+                                else
+                                {
+                                    updateMasterFlg = false;
+                                    Close();
                                 }
 
                             }

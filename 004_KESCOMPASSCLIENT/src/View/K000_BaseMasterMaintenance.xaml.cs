@@ -509,16 +509,18 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     case MessageBoxResult.Yes:
                         // Closing is async void, so the await runs after the Closing handler has
-                        // already returned. Setting e.Cancel after the await may come too late to
-                        // stop the window from closing.
+                        // already returned. The close is cancelled first and made again after a
+                        // successful save.
+                        e.Cancel = true;
                         if (!await UpdateMasterData())
                         {
                             MessageBox.Show(MstMessage.EK000_002, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                            e.Cancel = true;
                         }
                         else
                         {
                             MessageBox.Show(MstMessage.IK000_005, Display.DLG_UPDATE_RESULT, MessageBoxButton.OK, MessageBoxImage.Information);
+                            this.updateMasterFlg = false;
+                            Close();
                         }
                         break;
                     // Choosing No falls through with no action, so the window closes and the edits
