@@ -94,9 +94,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 case E010_ChangeValueEventArgs.VALUE_TYPE.ROW_STATE://行状態
                     this.renewRibbonRow();
                     break;
-                // A combined debit-and-summary change, and any other value type, triggers no
-                // refresh here.
+                // A combined debit-and-summary change redraws its row; any other value type
+                // triggers no refresh here.
                 case E010_ChangeValueEventArgs.VALUE_TYPE.KARA_AND_TEKIYO://借方と摘要
+                    this.RefreshRow(kariBanno);
                     break;
                 default: break;
             }
