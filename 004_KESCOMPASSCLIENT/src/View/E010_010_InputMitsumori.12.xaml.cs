@@ -217,6 +217,7 @@ namespace K_ESCOMPASS_CLIENT.View
             string valProp = null;
             bool isTanka = false;
             string uchiKindProps = null;
+            int mototeiKbnIdx = 0;
 
             switch (colInf.ColumnName)
             {
@@ -234,7 +235,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         // Kind 2 in name group 2330 is the quantity kind that allows a formula;
                         // any other kind skips the dialog and lets the plain value through.
-                        if (returnVal.HANYO_MEISHO_KBN == 2)
+                        if (returnVal != null && returnVal.HANYO_MEISHO_KBN == 2)
                         {
                             uchiVm = ActivePanel.DataControl.GetUchiwakeViewMainRow(cell.Position.Row, true);
                             uchiDetail = uchiVm.UchiwakeDetail[header.MototeiKbn.Value];
@@ -258,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         isTanka = true;
                         // An empty breakdown price kind carries no name record to look up, so the
                         // edit continues without a formula dialog; the quantity and detail cases
-                        // have no such guard and expect a value.
+                        // let a value without a name record through the same way.
                         if (setCellVal == null || String.IsNullOrEmpty(setCellVal.ToString()))
                         {
                             return true;
@@ -303,7 +304,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         // Same rule as the breakdown quantity, using name group 2340 for detail
                         // rows.
-                        if (returnVal.HANYO_MEISHO_KBN == 2)
+                        if (returnVal != null && returnVal.HANYO_MEISHO_KBN == 2)
                         {
                             meisaiVm = ActivePanel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, true);
                             meiDetail = meisaiVm.MeisaiDetail[header.MototeiKbn.Value];
@@ -336,10 +337,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // Same rule as the breakdown unit price, using name group 790 for detail
                         // rows.
-                        if (returnVal.HANYO_MEISHO_KBN == 5)
+                        if (returnVal != null && returnVal.HANYO_MEISHO_KBN == 5)
                         {
                             meisaiVm = ActivePanel.DataControl.GetMeisaiViewMainRow(cell.Position.Row, true);
-                            int mototeiKbnIdx = header.MototeiKbn.Value;
+                            mototeiKbnIdx = header.MototeiKbn.Value;
                             // On a view-type 3 screen with an upper estimate kind set, a
                             // branch-number 0 row is the upper row, and its unit-price formula
                             // must come from the upper kind's detail rather than the column's own
@@ -417,9 +418,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 case "UCHIWAKE_SU_UCHI_KBN":
                 case "UCHIWAKE_SU_UCHI_KBN_NM":
-                    // Indexed by the header's kind, not the upper kind chosen above, so for upper
-                    // rows this may target a different slot than the detail that received the
-                    // formula.
+                    // Indexed by the header's kind, the same kind as the detail that received the
+                    // formula; the detail unit price uses the kind chosen above.
                     uchiVm.CustomInput[header.MototeiKbn.Value].SetSuryoKeisanshiki(formulaWin.ReturnFormula);
                     break;
                 case "UCHIWAKE_KIN_UCHI_KBN":
@@ -432,7 +432,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
                 case "MEISAI_KIN_UCHI_KBN":
                 case "MEISAI_KIN_UCHI_KBN_NM":
-                    meisaiVm.CustomInput[header.MototeiKbn.Value].SetTankaKeisanshiki(formulaWin.ReturnFormula);
+                    meisaiVm.CustomInput[mototeiKbnIdx].SetTankaKeisanshiki(formulaWin.ReturnFormula);
                     break;
 
             }
