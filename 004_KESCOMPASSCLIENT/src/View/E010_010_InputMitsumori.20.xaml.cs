@@ -142,10 +142,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     for (int rc = 0; rc < range.RowCount; rc++)
                     {
                         rowNo = targetSpread.ActiveRowIndex + rc;
-                        // Rows past the last sheet row are skipped, so a paste block that
-                        // overhangs the bottom unlocks only the rows that exist. Columns are not
-                        // bounds-checked here.
-                        if (rowNo < targetSpread.Rows.Count<Row>())
+                        // Rows past the last sheet row and columns past the last sheet column are
+                        // skipped, so a paste block that overhangs unlocks only the cells that exist.
+                        if (rowNo < targetSpread.Rows.Count<Row>() && columnNo < targetSpread.Columns.Count)
                             targetSpread.Rows[rowNo].Cells[columnNo].Locked = false;
                     }
                 }
@@ -171,9 +170,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     columnNo = targetSpread.ActiveColumnIndex + cc;
                     for (int rc = 0; rc < range.RowCount; rc++)
                     {
-                        // This loop counts rows upward from the active row, so it checks both row
-                        // and column bounds before touching a cell.
-                        rowNo = targetSpread.ActiveRowIndex - rc;
+                        // This loop counts rows downward from the active row, as the unlock routine
+                        // does, and checks both row and column bounds before touching a cell.
+                        rowNo = targetSpread.ActiveRowIndex + rc;
                         if (rowNo > -1
                             && rowNo < targetSpread.Rows.Count
                             && columnNo > -1
@@ -241,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 progressBar.Description = "Processing";
             }
-            await Task.Run(() =>
+            new Action(() =>
             {
                 GC_CLIENT_CUSTOM.KSpreadGrid spread = this.ActivePanel.spread;
 
@@ -287,7 +286,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         progressBar.SetProgressMessage(i.ToString() + "/" + Math.Ceiling((decimal)pasteRowCount / 50).ToString());
                     }
                 }
-            });
+            }).Invoke();
             progressBar.Hide();
             return true;
         }
@@ -362,10 +361,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             }
 
-            // A zero row means no qualifying column was found, or the range starts at row 0 in a
-            // view that keeps even rows. In either case nothing is pasted and the method still
+            // When no qualifying column was found, nothing is pasted and the method still
             // reports success.
-            if (pasteRowCount == 0)
+            if (!isLoadHaitaTree)
             {
                 return true;
             }
@@ -556,7 +554,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //ペースト可能なデータがある場合
-            int copiedChildNodeCount = sourcePanel.DataControl.GetChildNodeLevelCount(pastedata);
+            int copiedChildNodeCount = ActivePanel.DataControl.GetChildNodeLevelCount(pastedata);
             int currentNodeLevel = ActivePanel.CurrentNode.Tree.TREE_LEVEL.Value;
             // Depth limit: the levels below the copied node plus the target's level must not
             // exceed MAX_KAISO_UCHIWAKE. For example, 2 copied levels under a level-3 node give 5.
@@ -634,7 +632,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            int copiedChildNodeCount = sourcePanel.DataControl.GetChildNodeLevelCount(pastedata);
+            int copiedChildNodeCount = ActivePanel.DataControl.GetChildNodeLevelCount(pastedata);
             int currentNodeLevel = ActivePanel.CurrentNode.Tree.TREE_LEVEL.Value;
             if (copiedChildNodeCount + currentNodeLevel > Settings.Default.MAX_KAISO_UCHIWAKE)
             {
