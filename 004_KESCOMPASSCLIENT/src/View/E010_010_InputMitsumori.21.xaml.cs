@@ -201,7 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Clipboard rows are repeated over the target rows through item % count, and
                     // each one is paired with its absolute spread row. A "%" sign is removed so
                     // the text can be parsed as a number.
-                    var join1 = Enumerable.Range(0, maxRowNo).Join(textAnalyzer.Result.Select((x, index) => new { x, index }), item => item % textAnalyzer.Result.Count, row => row.index, (item, row) => new { index = rangeToPaste.Row + item, suryoRt = row.x[indexSuryoRtAtBuffer].Replace("%", string.Empty) });
+                    var join1 = Enumerable.Range(0, maxRowNo).Join(textAnalyzer.Result.Select((x, index) => new { x, index }), item => item % textAnalyzer.Result.Count, row => row.index, (item, row) => new { index = rangeToPaste.Row + item, suryoRt = row.x.ElementAtOrDefault(indexSuryoRtAtBuffer)?.Replace("%", string.Empty) });
 
                     // Index 1 of the detail collections is the one checked below.
                     var sagyo = 1;
