@@ -368,6 +368,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // ****************************************
             // 編集完了処理
 
+            if (!chk)
+            {
+                return false;
+            }
+
             chk = await this.ActivePanel.EditCompleteFunction();
             return chk;
         }
