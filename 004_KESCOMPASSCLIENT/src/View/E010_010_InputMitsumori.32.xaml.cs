@@ -125,9 +125,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // still returns true.
                     case 0:
                         break;
-                    // With exactly one entry, the grid is refilled only if some field differs.
-                    // When all of them match, the grid stays cleared and the method goes on to the
-                    // focus handling below.
+                    // With exactly one entry, the method returns early only if some field differs.
+                    // When all of them match, the grid is refilled from the same entry and the method
+                    // goes on to the focus handling below.
                     case int n when (n == 1):
 
                         // 品目曖昧検索
@@ -145,6 +145,8 @@ namespace K_ESCOMPASS_CLIENT.View
                          && _mitsuMeisai.kanriKoumoku1.value.Equals(seko.KanriKoumokuIchi)
                          && _mitsuMeisai.kanriKoumoku2.value.Equals(seko.KanriKoumokuNi))
                         {
+                            // 初期項目セット
+                            await funcSpcInitSet(rtn_kouteiK);
                         }
                         else
                         {
