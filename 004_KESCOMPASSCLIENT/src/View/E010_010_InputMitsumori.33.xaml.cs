@@ -290,9 +290,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         for (int col = 0; col < pasteCol; col += col1)
                         {
                             col1 = 0;
-                            // This stops before a block would start past the last visible column
+                            // This stops before a block would end past the last visible column
                             // index, so partial column blocks are never pasted.
-                            if (col + copyCol > spreadColCount)
+                            if (col + curCol + copyCol - 1 > spreadColCount)
                             {
                                 break;
                             }
@@ -533,10 +533,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         bool isVisible_flg = false;
                         for (int col = 0; col < pasteCol; col += col1)
                         {
-                            // In the partial-height branch, blocks that would pass the last
-                            // visible column are skipped rather than ending the loop. col still
-                            // advances by col1 from the previous pass.
-                            if (col + copyCol <= spreadColCount)
+                            // In the partial-height branch, blocks that would end past the last
+                            // visible column are skipped; a skip before any paste ends the loop.
+                            if (col + curCol + copyCol - 1 <= spreadColCount)
                             {
                                 var pos = new GrapeCity.Windows.SpreadGrid.CellRange(row + curRow, col + curCol, 1, 1);
 
@@ -740,6 +739,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             i = row + copyRow;
                             j = col + col1;
+                            if (col1 == 0)
+                            {
+                                break;
+                            }
                         }
                     }
 
