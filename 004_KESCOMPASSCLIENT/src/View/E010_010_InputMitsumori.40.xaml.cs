@@ -407,7 +407,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                     // The detail level is raised before the child is opened so the
                                     // child screen is built at the new level. It is lowered again
-                                    // below if the child fails to open, keeping the level equal to
+                                    // below when no child is opened, keeping the level equal to
                                     // the number of levels actually shown.
                                     ActivePanel.MeisaiKaisoKbn = ActivePanel.MeisaiKaisoKbn + 1;
 
@@ -432,6 +432,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                         if (funcTreenode != null)
                                             funcTreenode.IsSelected = true;
+
+                                        ActivePanel.MeisaiKaisoKbn = ActivePanel.MeisaiKaisoKbn - 1;
                                     }
                                     else
                                     {
