@@ -343,6 +343,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					System.Windows.MessageBox.Show(this, Message.IE010_012, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 					return;
 				case 1:
+					forcedIsReadOnlyFlag = !(PanelListBuf.First().IsReadOnly ?? false);
 					break;
 				default:
 					System.Windows.MessageBox.Show(this, string.Format(Message.IE010_015, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -351,8 +352,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			E010_MitsumoriPanel newPanel = new E010_MitsumoriPanel(this);
 
-			// Unlike the selection path, the second tab of the active building opens editable,
-			// even when another tab of the same building exists.
+			// As in the selection path, the second tab of the active building opens read-only
+			// unless the existing tab of the same building is itself read-only.
 			newPanel.IsReadOnly = forcedIsReadOnlyFlag;
 
 			//見積書パネルに建物情報をセットする
