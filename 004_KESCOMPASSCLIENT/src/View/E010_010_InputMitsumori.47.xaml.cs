@@ -106,10 +106,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 if (miResult == MessageBoxResult.Yes)
                                 {
-                                    // This saves through ActivePanel, not through the panel being
-                                    // closed, so it writes the intended data only when the closing
-                                    // panel is the active one.
-                                    await ActivePanel.WriteMeisaiDataAsync();
+                                    // This saves through the panel being closed, whether or not
+                                    // it is the active one.
+                                    await panel.WriteMeisaiDataAsync();
                                 }
                             }
                             // The update flag is reset even after No, so the discarded edits are
