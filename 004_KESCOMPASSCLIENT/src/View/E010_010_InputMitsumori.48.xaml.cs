@@ -55,9 +55,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     List<int> columnList = new List<int>();
                     string clipText = Clipboard.GetText();
                     string separator = "\t";
-                    // The column count is the number of tabs plus one. For example, "a\tb\tc"
-                    // gives 3.
-                    int clipColumnCount = Regex.Matches(clipText, separator).Count + 1;
+                    // The column count is the number of tabs in the first row plus one. For
+                    // example, "a\tb\tc" gives 3.
+                    int clipColumnCount = Regex.Matches(clipText.Split('\n')[0], separator).Count + 1;
 
                     if (ActivePanel.Spread.SelectedRanges.Count > 0)
                     {
