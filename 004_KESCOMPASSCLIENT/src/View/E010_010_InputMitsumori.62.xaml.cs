@@ -87,7 +87,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // BuzaiInfo.SelectBuzaiInf is non-null here, so materials from
                                 // every named code collect into the first result's list in
                                 // row-then-column order.
-                                BuzaiInfo.SelectBuzaiInf.AddRange(BuzaiData.SelectBuzaiInf);
+                                if (BuzaiData != null && BuzaiData.SelectBuzaiInf != null)
+                                {
+                                    BuzaiInfo.SelectBuzaiInf.AddRange(BuzaiData.SelectBuzaiInf);
+                                }
                             }
 
                         }

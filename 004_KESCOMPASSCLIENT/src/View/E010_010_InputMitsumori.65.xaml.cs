@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (this.SystemType == 1)
                             {
                                 String code = cell == null ? null : cell.ToString().Trim();
-                                SelctData = ActivePanel.WinBuzaiSelect.SetMitsumoriPanel2(code);
+                                SelctData = ActivePanel.WinBuzaiSelect.SetMitsumoriPanel2(code) ?? new DObjSelectBuzaiData();
                                 // Materials are only collected for visible rows whose code
                                 // returned at least one material. They are written later in a
                                 // single batch.
