@@ -159,10 +159,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 //単価、内外セル変更時　TNMeisaiをkijunTNの値にして金額計算
                 if (columnName == this.ActivePanel.retsuMeisaiTN0.Name && this.ActivePanel.IsKinUchiNetRendo(rowidx, 1))
                 {
-                    // The internal unit price is recalculated from the current internal price text
+                    // The internal unit price is recalculated from the current quote price text
                     // × the unit price rate using the unit price rounding code. A blank or
                     // non-numeric price clears it.
-                    syeTanka = (string)((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)kSspread)[rowidx, this.ActivePanel.retsuMeisaiTN1.Name].Value ?? string.Empty;
+                    syeTanka = (string)((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)kSspread)[rowidx, this.ActivePanel.retsuMeisaiTN0.Name].Value ?? string.Empty;
                     if (decimal.TryParse(syeTanka.ToString(), out tanka))
                     {
                         TntValue = this.decMultiplication(tanka,
