@@ -571,9 +571,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     sg.Rows[cellHitTestInfo.RowIndex].Cells[ActivePanel.retsuKinTaishoNm1.Index].Value = null;
                                     sg.Rows[cellHitTestInfo.RowIndex].Cells[ActivePanel.retsuKingakuTaishogaiCd1.Index].Value = null;
-                                    // An empty choice here sets side 1's inclusion kind to 0. The
+                                    // An empty choice here sets side 1's inclusion kind to 2. The
                                     // side 0 branch above sets 2 for the same case.
-                                    sg.Rows[cellHitTestInfo.RowIndex].Cells[ActivePanel.retsuMeisaiKinUchiKbn1.Index].Value = 0;
+                                    sg.Rows[cellHitTestInfo.RowIndex].Cells[ActivePanel.retsuMeisaiKinUchiKbn1.Index].Value = 2;
                                     sg.Rows[cellHitTestInfo.RowIndex].Cells[ActivePanel.retsuTaishoBugaKeisu1.Index].Value = string.Empty;
                                     #region 制御系
 
