@@ -135,9 +135,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     Int32 orgRowIdx = 0;
                     String clipboard = Clipboard.GetText();
                     String searchPattern = "\r\n";
-                    // Counts CRLF pairs after trailing CR and LF characters are trimmed.
-                    // "A\r\nB\r\nC\r\n" trims to "A\r\nB\r\nC" and gives 2.
-                    Int32 rowCount = Regex.Matches(clipboard.TrimEnd(searchPattern.ToCharArray()), searchPattern).Count;
+                    // Counts lines as CRLF pairs plus one after trailing CR and LF characters are trimmed.
+                    // "A\r\nB\r\nC\r\n" trims to "A\r\nB\r\nC" and gives 3.
+                    Int32 rowCount = Regex.Matches(clipboard.TrimEnd(searchPattern.ToCharArray()), searchPattern).Count + 1;
                     foreach (CellRange ranges_SelectedRanges in Spread.SelectedRanges)
                     {
                         // A row count below 1 means whole columns are selected, so all rows are
