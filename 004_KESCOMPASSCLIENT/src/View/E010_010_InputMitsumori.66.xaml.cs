@@ -201,11 +201,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             if (editAction == "MOVE_LEFT") //左ボタンを押したとき
                             {
-                                // Value.Value assumes the numeric editor holds a value. The text
+                                // An empty numeric editor is formatted as zero. The text
                                 // is formatted again before the caret moves, so the caret jumps
                                 // across the full four-decimal text.
                                 this.numEditElem.Text =
-                                    this.numEditElem.Value.Value.ToString("###,###,###,##0.0000"); //format txt
+                                    this.numEditElem.Value.GetValueOrDefault().ToString("###,###,###,##0.0000"); //format txt
                                 caretIndex = this.numEditElem.Text.Length;
                                 int strByte = caretIndex - 1;
                                 // Each pass overwrites the caret, so only the last one counts. It
@@ -227,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             if (editAction == "MOVE_RIGHT") //右ボタンを押したとき
                             {
                                 this.numEditElem.Text =
-                                    this.numEditElem.Value.Value.ToString("###,###,###,##0.0000"); //format txt
+                                    this.numEditElem.Value.GetValueOrDefault().ToString("###,###,###,##0.0000"); //format txt
                                 caretIndex = this.numEditElem.Text.Length;
                                 int strByte = 1;
                                 // Each pass overwrites the caret, so only the last one counts. It
