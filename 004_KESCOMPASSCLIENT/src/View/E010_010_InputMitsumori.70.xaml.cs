@@ -254,7 +254,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // A child whose USER_CODE2_TXT is set while YOBI_2 is empty ends the whole search.
                 // The flag is set to true and null is returned, so no beshi_tou node is offered
                 // for editing, even if later children would match.
-                if (!string.IsNullOrEmpty(udtInputTou.USER_CODE2_TXT) && string.IsNullOrEmpty(udtInputTou.YOBI_2))
+                if (udtInputTou != null && !string.IsNullOrEmpty(udtInputTou.USER_CODE2_TXT) && string.IsNullOrEmpty(udtInputTou.YOBI_2))
                 {
                     this.isInputTouCode = true;
                     return null;
