@@ -420,7 +420,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // and cnt 2 moves item 5 to 2 and then item 6 to 3.
                 for (int i = 0; i < cnt; i++)
                 {
-                    meisai.Move(oldIdx + i, newIdx + i);
+                    int j = (oldIdx < newIdx) ? cnt - 1 - i : i;
+                    meisai.Move(oldIdx + j, newIdx + j);
                 }
 
                 var _DISP_NO = 1;
