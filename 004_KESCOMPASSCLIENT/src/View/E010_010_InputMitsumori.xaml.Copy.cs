@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     if (header.MototeiKbn == StartCol
                         && ((header.ItemName == "UCHIWAKE_SU_RT" || header.ItemName == "MEISAI_SU_RT")
-                            &&
+                            ||
                             (header.ItemName == "UCHIWAKE_TN_RT" || header.ItemName == "TNKA_KAKE_RT")))
                     {
                         isSelfCirc = true;
