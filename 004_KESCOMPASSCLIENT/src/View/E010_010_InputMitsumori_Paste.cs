@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 
 			// Keeps the row within the grid after saving may change the row count.
-			if (spreadIndex.RowIndex > panel.Spread.Rows.Count)
+			if (spreadIndex.RowIndex >= panel.Spread.Rows.Count)
 			{
 				spreadIndex.RowIndex = panel.Spread.Rows.Count - 1;
 			}
