@@ -275,9 +275,9 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.mitPanel.Spread.SelectedRanges.Count > 0)
             {
                 var selectRange = this.mitPanel.Spread.SelectedRanges.First();
-                // A whole-row or whole-column selection keeps the full-grid range. Only a cell
-                // block narrows it.
-                if (selectRange.RangeType != CellRangeType.Row && selectRange.RangeType != CellRangeType.Column)
+                // A whole-column selection keeps the full-grid range. A cell block or whole rows
+                // narrow it.
+                if (selectRange.RangeType != CellRangeType.Column)
                 {
                     startRow = selectRange.Row;
                     rowCount = selectRange.RowCount;
