@@ -149,7 +149,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // row is counted; a next row that is not an item row skips this one.
                             if (MitViewModel.ViewType >= 2 && uchiRow.KanriRowType == "M" && uchiRow.KanriRowEdaban == 0)
                             {
-                                var uchiItemRow = spread.Rows[i + 1].Tag as VmUchiwakeView;
+                                var uchiItemRow = (i + 1 < spread.Rows.Count) ? spread.Rows[i + 1].Tag as VmUchiwakeView : null;
                                 if (uchiItemRow == null)
                                 {
                                     continue;
