@@ -166,6 +166,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
 		private void keisan_Click(object sender, RoutedEventArgs e) {
+            ReturnFormula = this.valFormula.Text;
             calculate();
         }
 
@@ -201,6 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         private void okNormal() {
             string strFormula = this.valFormula.Text;
+            ReturnFormula = strFormula;
             if (!string.IsNullOrEmpty(strFormula)) {
                 if (!calculate()) {
                     MessageBox.Show(this, Resource.Message.IE010_016, Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -215,6 +217,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
         private void okTankaSuryo() {
             string strFormula = this.valFormula.Text;
+            ReturnFormula = strFormula;
             if (string.IsNullOrEmpty(strFormula)) {
                 this.Hide();
                 return;
@@ -243,9 +246,8 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// ±999999999999.9999. An empty formula counts as success.
         /// </summary>
         private bool calculate() {
-            // The calculation uses ReturnFormula, not the text box. okNormal and okTankaSuryo read
-            // valFormula.Text but never copy it here, so an edited formula is not what gets
-            // computed.
+            // The calculation uses ReturnFormula, not the text box. The compute and OK handlers
+            // copy valFormula.Text into ReturnFormula before calling this.
             ReturnValue = null;
             valResult.Content = null;
             if (string.IsNullOrEmpty(ReturnFormula)) {
