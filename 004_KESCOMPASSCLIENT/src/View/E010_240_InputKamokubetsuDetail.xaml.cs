@@ -618,9 +618,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数（未使用）</param>
         private async void update_Click(object sender, RoutedEventArgs e)
         {
-            // Setting DialogResult closes the dialog whatever the result is. This includes false
-            // after the update error message.
-            DialogResult = await closingActionAsync();
+            // DialogResult is set only on success, so the dialog stays open after the update
+            // error message.
+            if (await closingActionAsync())
+            {
+                DialogResult = true;
+            }
         }
 
 
