@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View
             string status = ServiceUtility.GetStatus(response);
             // Enum.Parse throws if the status string is not a member name of the enum. The
             // exception goes up to ok_Click, whose finally block still re-enables the window.
-            if (((ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU), status) == ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU.E050_CHANGE_TANKA_IKATSU_SUCCESS))
+            if (((ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU), status) == ServiceStatusConstant.E010_CHANGE_TANKA_IKATSU.NG))
             {
                 return false;
             }
