@@ -70,16 +70,18 @@ namespace K_ESCOMPASS_CLIENT.View
             // Spread-relative point converted to screen pixels, so it can be negative on a monitor
             // left of the primary one.
             Point point2 = win.Spread.PointToScreen(point1);//小窓表示位置(左端)
+            Point dpi = ControlsUtility.GetDpiScaleFactor(win);
+            point2 = new Point(point2.X / dpi.X, point2.Y / dpi.Y);
 
             System.Drawing.Point p;
             // The placement rule in every branch: sit left of the active cell, or right of it when
             // the left side would run off the current monitor.
             if (point2.X < 0)
             {
-                p = new System.Drawing.Point((int)point2.X, (int)point2.Y);
+                p = new System.Drawing.Point((int)(point2.X * dpi.X), (int)(point2.Y * dpi.Y));
                 var mSc = System.Windows.Forms.Screen.GetWorkingArea(p);//左端のモニタのサイズの取得
 
-                int MSc1 = mSc.Width;
+                int MSc1 = (int)(mSc.Width / dpi.X);
 
                 // The left window fits only if its left edge stays inside that monitor's width
                 // measured back from zero, e.g. point2.X = -200 with a 360-wide dialog needs a
@@ -93,9 +95,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.Left = point2.X - this.Width;
                 }
             }
-            else if (point2.X > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width)
+            else if (point2.X > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / dpi.X)
             {
-                int MSc2 = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+                int MSc2 = (int)(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / dpi.X);
                 // A point right of the primary screen is on a monitor to its right, so point2.X -
                 // MSc2 is the offset on that monitor; with less than the dialog width left of the
                 // cell, the dialog goes right of the cell.
