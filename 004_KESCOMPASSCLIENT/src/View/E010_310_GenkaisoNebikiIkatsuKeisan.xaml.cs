@@ -437,7 +437,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch
             {
-
+                MessageBox.Show(this, Resource.Message.EZ999_006, Resource.Display.DLG_SAVE_RESULT, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
