@@ -172,7 +172,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // shown unfiltered.
             var shitenCode = ((App)Application.Current).loginInfo.shitenCode;
 
-            if (String.IsNullOrEmpty(shitenCode)) {
+            if (String.IsNullOrEmpty(shitenCode) || projectResult == null) {
                 return bukenList;
             }
 
@@ -250,8 +250,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             if ((ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST)Enum.Parse(
                      typeof(ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST), status) == ServiceStatusConstant.C100_GET_PROJECT_BUKEN_LIST.EXECUTE_ERROR
             ) {
-                // An error status yields null, which the caller then dereferences through
-                // projectResult.
+                // An error status yields null, which the caller treats as having no tree
+                // information and so leaves the list unfiltered.
                 return null;
             }
 

@@ -499,7 +499,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var projectList = await this.getProjectBukenList();
             var shitenCd = ((App)Application.Current).loginInfo.shitenCode;
 
-            if (string.IsNullOrEmpty(shitenCd))
+            if (string.IsNullOrEmpty(shitenCd) || projectList == null)
             {// 本社の場合、フィルタしない
                 return bukenList;
             }

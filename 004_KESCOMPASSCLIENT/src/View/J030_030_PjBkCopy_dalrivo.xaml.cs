@@ -461,7 +461,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var loginShitenCode = ((App)Application.Current).loginInfo.shitenCode;
             // With no branch code at login there is nothing to filter against, so every entry
             // stays visible.
-            if (string.IsNullOrEmpty(loginShitenCode))
+            if (string.IsNullOrEmpty(loginShitenCode) || projectBukens == null)
             {
                 return bukenList;
             }
