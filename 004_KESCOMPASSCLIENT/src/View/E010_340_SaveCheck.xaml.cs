@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (await panel.SaveMitsumoriDataAsync() == false) { return; }
 
                     // 案件情報を更新する
-                    await bkNameSaveAs(panel.BukenInfo);
+                    if (await bkNameSaveAs(panel.BukenInfo) != true) { return; }
 
                     // The restore uses the panel's own ProjectBukenInf, so the estimate is
                     // restored under its current number.
