@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The grid is bound to a deep copy, so edits never touch mstTouCdList; export writes
             // mstTouCdList, so it always holds the data as last loaded, not unsaved grid edits.
-            mstTouCdListEdit = new ObservableCollection<UdtMstTou>(mstTouCdList).DeepCopy();
+            mstTouCdListEdit = new ObservableCollection<UdtMstTou>(mstTouCdList ?? Enumerable.Empty<UdtMstTou>()).DeepCopy();
 
             foreach (var item in mstTouCdListEdit)
             {
@@ -434,9 +434,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // 棟コードを４桁の右詰にする
             foreach (var mstTou in mstTouCdListEdit)
             {
-                // Codes are zero-padded on the left to four characters before the checks below, so
+                // Non-empty codes are zero-padded on the left to four characters before the checks below, so
                 // "7" is saved as "0007" and "07" and "7" become duplicates of each other.
-                mstTou.TOU_CD = mstTou.TOU_CD.PadLeft(4, '0');
+                if (!string.IsNullOrEmpty(mstTou.TOU_CD))
+                    mstTou.TOU_CD = mstTou.TOU_CD.PadLeft(4, '0');
             }
 
             // 棟コードの未入力チェック
@@ -799,7 +800,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             iRow++;
 
-            foreach (var i in mstTouCdList)
+            foreach (var i in mstTouCdList ?? Enumerable.Empty<UdtMstTou>())
             {
                 //項目値を入力
                 excelCreator.Pos(0, iRow).Value = iRow;
