@@ -197,9 +197,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
                             }
 
-                            // This step does not check kikakuUnitPriceIndex for -1, so it needs a
-                            // TEIKA_KG column to be present whenever MEI_TEIKA_COLOR is set.
-                            if (mvv.MeisaiKihon.MEI_TEIKA_COLOR != null)
+                            // This step runs only when a TEIKA_KG column is present and
+                            // MEI_TEIKA_COLOR is set.
+                            if (kikakuUnitPriceIndex != -1 && mvv.MeisaiKihon.MEI_TEIKA_COLOR != null)
                             {
                                 // 企画見積書単価の色を更に変更する
                                 row.Cells[kikakuUnitPriceIndex].Background = getCommentBrush(mvv.MeisaiKihon.MEI_TEIKA_COLOR, row.Cells[kikakuUnitPriceIndex].Background);
@@ -275,9 +275,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             if (dicKey != null)
                             {
-                                // This indexes dicMototeiBrush without a ContainsKey check, so
-                                // source 0 must be present whenever a note-name column has kbn 0.
-                                if (columnHeader.MototeiKbn == 0 && ((SolidColorBrush)dicMototeiBrush[columnHeader.MototeiKbn]).Color != ((SolidColorBrush)haijoBrush).Color)
+                                // The diff shading runs only when source 0 is present and a
+                                // note-name column has kbn 0.
+                                if (columnHeader.MototeiKbn == 0 && dicMototeiBrush.ContainsKey(columnHeader.MototeiKbn) && ((SolidColorBrush)dicMototeiBrush[columnHeader.MototeiKbn]).Color != ((SolidColorBrush)haijoBrush).Color)
                                 {
                                     // 計算基の色がついている場合  
                                     isCommonColor = setMasterDiffColor(pitem.Key, col, kmvv.MeisaiKihon, kmvv.MeisaiDetail[0], kmvv.MeisaiDetail[90], mvv.MeisaiTekiyo[0].TEKIYO_NM, mvv.MeisaiTekiyo[90].TEKIYO_NM);
