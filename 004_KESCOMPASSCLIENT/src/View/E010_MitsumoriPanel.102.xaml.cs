@@ -58,9 +58,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         rowCnt = range.RowCount;
                         break;
                     default:
-                        // Cell and other range kinds are skipped, so only whole-row or
-                        // whole-column selections count.
-                        continue;
+                        // Cell and other range kinds use the rows that the range covers.
+                        rowIdx = range.Row;
+                        rowCnt = range.RowCount;
+                        break;
                 }
 
                 // The index is the row's position in MeisaiView. This relies on the grid rows
@@ -109,7 +110,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         rowCnt = range.RowCount;
                         break;
                     default:
-                        continue;
+                        rowIdx = range.Row;
+                        rowCnt = range.RowCount;
+                        break;
                 }
 
                 // Same as selectMeisaiViewByRange, but indexes KamokuMeisaiView, so the grid must
