@@ -50,8 +50,8 @@ namespace K_ESCOMPASS_CLIENT.View
             //見積画面の明細と共用しなければならないため、列サイズはここで初期化
             if (ShitaSpreadWidthMeisai == null) { makeShitaSpreadWidthsMeisaiZennomex(); }
 
-            // Columns are created up front and then filled by index through iCol, so this count
-            // must cover every column both loops write. For example, 6 main columns and 12 sub
+            // Columns are created up front and then filled by index through iCol; further columns
+            // are added when the loops need more. For example, 6 main columns and 12 sub
             // columns with 3 categories gives 6 + 36 = 42.
             int columnCount = list1.Count() + list2.Count() * ShitaMitControl.ShitaMitsumoriKbn.Count();
             spread.Columns.Add(columnCount);
@@ -73,6 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             foreach (var t in tempList)
             {
+                if (iCol >= spread.Columns.Count) { spread.Columns.Add(1); }
                 column = spread.Columns[iCol];
                 udtDeatil = t.Detail;
                 defineInfo = t.Define;
@@ -125,6 +126,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     foreach (var t2 in tempList2)
                     {
+                        if (iCol >= spread.Columns.Count) { spread.Columns.Add(1); }
                         column = spread.Columns[iCol];
                         udtDeatil = t2.Detail;
                         defineInfo = t2.Define;

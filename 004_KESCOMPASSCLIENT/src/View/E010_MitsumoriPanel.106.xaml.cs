@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Each main column joins to its pattern rows and then to every ColumnInf entry whose
             // table matches. Every match yields one grid column, so a duplicate match takes an
-            // extra position from the count above. DefaultIfEmpty gives a null detail when no
+            // extra position, added when the count above runs out. DefaultIfEmpty gives a null detail when no
             // pattern row matches, and the ColumnInf filter then reads COL_1_ID from it. Every
             // main column therefore needs at least one E010 pattern row.
             var MAIN = from mainColumn in udtColumnListMain
@@ -116,6 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             foreach (var item in MAIN)
             {
+                if (intOfImain >= sst.Columns.Count) { sst.Columns.Add(1); }
                 scol = sst.Columns[intOfImain];
                 udtColumnPatternDetail = item.Detail;
                 mitsumoriColumn = item.Define;
@@ -205,6 +206,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 foreach (var item in SUB)
                 {
+                    if (intOfImain >= sst.Columns.Count) { sst.Columns.Add(1); }
                     scol = sst.Columns[intOfImain];
                     udtColumnPatternDetail = item.Detail;
                     mitsumoriColumn = item.Define;
