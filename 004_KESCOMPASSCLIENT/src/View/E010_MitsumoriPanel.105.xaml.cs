@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ).OrderBy(A => A.DISP_NO).ToList();
 
             //列数設定
-            sg.Columns.Add(colList.Count() );
+            sg.Columns.Add(listData.Count);
 
             int colindex = 0;
             Column col = null;
