@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 拡張列数を算出
             int extensionColumns = udtColumnListMain.Count()
-                + udtColumnListSub.Count() * this.ShitaMitControl.ShitaMitsumoriKbn.Count();
+                + udtColumnListSub.Count() * this.ShitaMitControl.GyoshaList.GroupBy(x => x.MOTO_TEI_KBN).Count();
             // 科目別明細列数分を追加
 
             sst.Columns.Add(extensionColumns);
