@@ -313,9 +313,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     Width = ShitaSpreadWidthMeisai[5]
                 });
 
-                // The number of column blocks here follows the number of quotes in GyoshaList. The
-                // cell loops below instead follow the number of MOTO_TEI_KBN groups.
-                for (int i = 0; i < ShitaMitControl.GyoshaList.Count(); i++)
+                // The number of column blocks here follows the number of MOTO_TEI_KBN groups, as
+                // the cell loops below do.
+                for (int i = 0; i < ShitaMitControl.GyoshaList.Select(x => x.MOTO_TEI_KBN).Distinct().Count(); i++)
                 {
                     layout.ColumnDefinitions.Add(new TemplateColumnDefinition
                     {
