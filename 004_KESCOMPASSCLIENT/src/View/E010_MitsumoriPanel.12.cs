@@ -260,9 +260,17 @@ namespace K_ESCOMPASS_CLIENT.View
                                 if (lData == null)
                                 {
                                     MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                                    // This return leaves CurrentNode and the tree selection on the
-                                    // new node, unlike the other refusals, which put the old node
-                                    // back.
+                                    // Like the other refusals, the old node is put back.
+                                    if (oldValue == null)
+                                    {
+                                        this.CurrentNode = this.treeData.First();
+                                        this.uchiwakeTreeSelectedCancel(this.CurrentNode);
+                                        await this.RefreshMitsumori();
+                                        return false;
+                                    }
+                                    this.uchiwakeTreeSelectedCancel((SYMETEC_COMMON_LIB.DataObject.ViewModel.ITreeNode)oldValue);
+                                    this.CurrentNode = oldValue as VmTree<UdtReadBeshiOyaTreeRet>;
+                                    this.SkipRangeSelect = true;
                                     return false;
                                 }
 
@@ -429,10 +437,14 @@ namespace K_ESCOMPASS_CLIENT.View
                                                                         .FirstOrDefault()
                                                                         .KEISAN_KEIHI_KBN = 102;
 
-                                // Unlike the in-memory path, every detail in OyaUchiwakeDetailList
-                                // is updated here, with no check on KARI_UCHIWAKE_NO.
+                                // Only the details of the saved section, matched by UCHIWAKE_NO,
+                                // are updated here.
                                 foreach (UdtIOUchiwakeDetail item in lData.OyaUchiwakeDetailList)
                                 {
+                                    if (item.UCHIWAKE_NO != newNode.Tree.UCHIWAKE_NO)
+                                    {
+                                        continue;
+                                    }
                                     UdtHanyoNameRet lRow = this.MitsumoriInitData.HanyoNameList.Where(x => x.KANRI_CD == HANYO_KANRI_CD.KBN_LANRANORKEIHIRATE
                                                                                            && x.KANRI_SUB_CD == this.NewNodeUchiwakeInf.SAIMOKU_CD).FirstOrDefault();
                                     if (lRow != null)
