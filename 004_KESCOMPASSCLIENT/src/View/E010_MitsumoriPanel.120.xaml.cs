@@ -665,14 +665,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 }//////// ここまで///////
             }
 
-            // The selection is read again after editing so the grid source is replaced with the
+            // All rows are read again after editing so the grid source is replaced with the
             // updated rows.
             IEnumerable<UdtReadMeisaiAll> watazataMeisaiList;//最初(Title)だけ
-            watazataMeisaiList = spreadMeisho.SelectedItems.Cast<UdtReadMeisaiAll>().ToList().Cast<UdtReadMeisaiAll>();
+            watazataMeisaiList = spreadMeisho.ItemsSource.Cast<UdtReadMeisaiAll>().ToList().Cast<UdtReadMeisaiAll>();
             var watazataMeisaiReturnList = watazataMeisaiList.ToList();
             var watazataMeisaiObservable = new ObservableCollection<UdtReadMeisaiAll>(watazataMeisaiReturnList);
             VmMitsumoriInput ds = (VmMitsumoriInput)this.DataContext;//watazataのvm再生成
-            ObservableCollection<UdtReadMeisaiAll> watazataKariMeisaiObservable = new ObservableCollection<UdtReadMeisaiAll>(watazataKariReturnList);
+            ObservableCollection<UdtReadMeisaiAll> watazataKariMeisaiObservable = new ObservableCollection<UdtReadMeisaiAll>(watazataMeisaiReturnList);
             ds.MeisaiDataGrid = watazataMeisaiObservable;//アップデートされたやつ入れる
 
             //meisai
@@ -724,10 +724,10 @@ namespace K_ESCOMPASS_CLIENT.View
             while (0 <= retIndex)
             {
                 // 置換する
-                taishoMoji = taishoMoji.Replace(taishoMoji.Substring(retIndex, kensakuMojiretsu.Length), chikanmojiretsu);
+                taishoMoji = taishoMoji.Substring(0, retIndex) + chikanmojiretsu + taishoMoji.Substring(retIndex + kensakuMojiretsu.Length);
 
                 // 置換後の文字列の末尾にチェックしようとしていたら抜ける
-                int nowIndex = retIndex + kensakuMojiretsu.Length;
+                int nowIndex = retIndex + chikanmojiretsu.Length;
                 if (taishoMoji.Length <= nowIndex)
                 {
                     break;
