@@ -117,10 +117,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
                                 else if (item2.IsSelected == true && ((UdtReadMeisaiAll)item).FILTER_HIDDEN_FLG == true)
                                 {
-                                    // Both existing and new rows are selected, so this adds a
-                                    // second entry with the same name. Callers see duplicates for
-                                    // that colour.
-                                    list.Add(color);
+                                    // Both existing and new rows are selected, so the existing
+                                    // entry already covers this colour.
                                     break;
                                 }
                                 break;
@@ -262,8 +260,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     else
                     {
-                        item.FILTER_HIDDEN_FLG = false;
-                        item.FILTER_REASON_COLUMN = filterColumnName;
+                        if (item.FILTER_HIDDEN_FLG == true)
+                        {
+                            item.FILTER_HIDDEN_FLG = false;
+                            item.FILTER_REASON_COLUMN = filterColumnName;
+                        }
                     }
                     row++;
                 }
@@ -278,9 +279,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (spreadMeisho.Cells[row, col].Background == null && spreadMeisho.Rows[row].Background == null && spreadMeisho.Columns[col].Background == null)
                         {
                             // Filtering by the row's own MEISAI_NO always finds at least the row
-                            // itself, so this check is always true.
+                            // itself, so the count check is always true.
                             IEnumerable<UdtReadMeisaiAll> listData = meisaidataSource.Where(i => i.MEISAI_NO == item.MEISAI_NO);
-                            if (listData.Count() > 0)
+                            if (listData.Count() > 0 && item.FILTER_HIDDEN_FLG == false && item.FILTER_REASON_COLUMN == filterColumnName)
                             {
                                 item.FILTER_HIDDEN_FLG = true;
                                 item.FILTER_REASON_COLUMN = string.Empty;
