@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         tgp = ClientUtility.FindVisualChild<TabGroupPane>(pa);
                     }
 
-                    if (tgp.SelectedContent != null)
+                    if (tgp != null && tgp.SelectedContent != null)
                     {
                         ContentPane cp = tgp.SelectedContent as ContentPane;
 
@@ -77,6 +77,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             //見積詳細系パネル
                             E010_MitsumoriPanel panel = cp.Content as E010_MitsumoriPanel;
+                            if (panel == null)
+                            {
+                                continue;
+                            }
 
 
                             if (e.ScrollOrientation == Orientation.Vertical)

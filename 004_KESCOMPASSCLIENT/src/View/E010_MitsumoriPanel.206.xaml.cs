@@ -39,10 +39,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     // TabGroupPane in the visual tree.
                     tabGroup = BRATEFEN.Utility.ClientUtility.FindVisualChild<TabGroupPane>(pane);
                 }
+                if (tabGroup == null) continue;
 
                 foreach (var cont in tabGroup.Items)
                 {
-                    if (cont is ContentPane)
+                    if (cont is ContentPane && ((ContentPane)cont).Content is E010_MitsumoriPanel)
                     {
                         // A tab counts only when some entry in PanelList has the same BukenNo and
                         // IsReadOnly; DefaultIfEmpty().First() yields null instead of throwing
