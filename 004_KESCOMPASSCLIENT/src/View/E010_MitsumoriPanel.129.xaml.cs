@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.selectKbn_2.SelectedIndex = BukenInitData.HanyoNameList
                     .Select((value, index) => new { index, value })
                     .ToDictionary(x => x.index, x => x.value)
-                    .Where(kvp => kvp.Value.KOTEI_KBN == ClientConstant.KOTEI_KBN_KOUJI)
+                    .Where(kvp => kvp.Value.KOTEI_KBN == ClientConstant.KOTEI_KBN_K_SIZAI)
                     .Select(kvp => kvp.Key)
                     .First();
                 // The SelectionChanged handlers are attached only after the initial SelectedIndex
