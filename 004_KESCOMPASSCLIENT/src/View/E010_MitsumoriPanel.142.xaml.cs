@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // 階層移動できるレベルか
                     // 階層判定フラグが立っている場合は移動可能
-                    if (wsRet.KaiJudge.First().KAIHANTEI_FLG == true)
+                    if (wsRet.KaiJudge.Take(1).Any(A => A.KAIHANTEI_FLG == true))
                     {
                         // When the level-judgement flag is set, the item can move freely in
                         // unit-price mode. This check comes before the item type check.
