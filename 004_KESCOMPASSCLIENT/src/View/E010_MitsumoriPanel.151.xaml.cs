@@ -257,10 +257,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 処理中ダイアログ生成
                 Z090_010_ProgressWindow progressWindow = null;
-                // Only SystemType 0 sets this to true. For any other system type nothing is
-                // written or sent, but the lock release and temp cleanup in the outer finally
-                // still run and the tree is reloaded.
-                if( showCompMessage == true ){
+                // Only SystemType 0 sets this to true, but any value set by the success path
+                // writes and sends the data. The lock release and temp cleanup in the outer
+                // finally still run and the tree is reloaded.
+                if( showCompMessage != null ){
                     // 処理中インジケーターを表示する
                     progressWindow = new Z090_010_ProgressWindow("処理中");
                     progressWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
