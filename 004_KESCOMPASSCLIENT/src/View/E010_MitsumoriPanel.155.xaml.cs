@@ -44,6 +44,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 保存前に表示中画面データを保存
             var resultSave = await this.SaveMitsumoriDataAsync();
+            if (!resultSave)
+            {
+                MessageBox.Show(this.Win, Message.EZ999_006, Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
 
             // 下層単価代端数調整一括ボタン処理
             var result = await setUnderLevelTankaRtHasuChoseiAsync(parameter);
