@@ -94,8 +94,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             genbaKanrihiList_opcd12 = await getGenbaKanrihiAFS(BukenInfo.BUKEN_NO);
             // Only the row whose MOTO_TEI_KBN is 1 is read. If the list has no such row,
-            // FirstOrDefault yields null and reading ZEIGAKU_KG throws.
-            decimal zeigakukeiValue = genbaKanrihiList_opcd12.Where(x => x.MOTO_TEI_KBN == 1).FirstOrDefault().ZEIGAKU_KG.Value;
+            // the fetched total is taken as 0.
+            decimal zeigakukeiValue = genbaKanrihiList_opcd12.Where(x => x.MOTO_TEI_KBN == 1).FirstOrDefault()?.ZEIGAKU_KG ?? 0m;
 
             if (kaisoChageflg)
             {
@@ -143,7 +143,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Moving to the UCHIWAKE level clears the cache, so the next MEISAI edit
                     // rebuilds it from the fetched total.
                     case E010_MitsumoriCommon.DATA_KBN.UCHIWAKE:
-                        Zeigakukei = 0;
+                        Zeigakukei = null;
                         uchiwakeNo = null;
 
                         break;
