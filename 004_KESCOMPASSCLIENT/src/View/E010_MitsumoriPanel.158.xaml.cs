@@ -246,7 +246,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // stored. First() throws if no row matches. The match uses OR, so a row that
                 // shares only one of the two numbers also qualifies.
                 var tempUdtInf = MeisaiData.MeisaiList
-                    .Where(x => x.MEISAI_NO == OyaMeisaiNo || x.KARI_MEISAI_NO == OyaKariMeisaiNo).First();
+                    .Where(x => (OyaMeisaiNo != null && x.MEISAI_NO == OyaMeisaiNo)
+                             || (OyaKariMeisaiNo != null && x.KARI_MEISAI_NO == OyaKariMeisaiNo)).First();
                 OyaMeisaiNo = tempUdtInf.OYA_MEISAI_NO;
                 OyaKariMeisaiNo = tempUdtInf.OYA_KARI_MEISAI_NO;
 
