@@ -70,6 +70,13 @@ namespace K_ESCOMPASS_CLIENT.View
             List<UdtCopyUchiwakeMeisaiPrm> copyUchiwakeMeisaiPrm = new List<UdtCopyUchiwakeMeisaiPrm>();
             UdtCopyUchiwakeMeisaiPrm cuMeisaiPrm = null;
 
+            var orgUpdateCds = records.Select(A => A.UchiwakeInf.UPDATE_CD).ToList();
+            Action restoreUpdateCds = () =>
+            {
+                int i = 0;
+                foreach (var r in records) r.UchiwakeInf.UPDATE_CD = orgUpdateCds[i++];
+            };
+
             foreach (var record in records)
             {
                 cuMeisaiPrm = new UdtCopyUchiwakeMeisaiPrm();
@@ -146,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 deleteTarget.Add(prm);
 
                 // A failed lock means the section is in use; the panel is re-enabled and nothing
-                // is saved, while the source rows keep their "D" mark.
+                // is saved, and the source rows get back their previous mark.
                 if (!await destCc.AddUchiwakeHaitaAsync(deleteTarget))
                 {
                     MessageBox.Show(this.Win,
@@ -154,6 +161,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     Display.DLG_MESSAGE,
                                     MessageBoxButton.OK,
                                     MessageBoxImage.Information);
+                    restoreUpdateCds();
                     destCc.Tree.IsEnabled = true;
                     destCc.IsEnabled = true;
                     return false;
@@ -171,6 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 Display.DLG_UPDATE_ERROR,
                                 MessageBoxButton.OK,
                                 MessageBoxImage.Error);
+                restoreUpdateCds();
                 destCc.Tree.IsEnabled = true;
                 destCc.IsEnabled = true;
                 return false;
