@@ -35,10 +35,12 @@ namespace K_ESCOMPASS_CLIENT.View {
             try {
                 // 回データチェック
                 // コピー対象レコードもしくはコピー対象レコードのMEISAI_NO,KARI_MEISAI_NOがnullのデータが１つでも存在する場合、回データ格納しない
+                // Only the top rows of the selection (no parent among the records) are listed, once
+                // each; children take no slot of their own, as in CopyMeisaiRec.
                 var copyTargetAndCopyTargetOya = (from A in records
-                                                  from B in records.Where(C => C.MeisaiInf.OYA_MEISAI_NO == A.MeisaiInf.MEISAI_NO 
-                                                                               && C.MeisaiInf.OYA_KARI_MEISAI_NO == A.MeisaiInf.KARI_MEISAI_NO).DefaultIfEmpty()
-                                                  where !(B == null || A.MeisaiInf.MEISAI_NO == null || A.MeisaiInf.KARI_MEISAI_NO == null)
+                                                  where !records.Any(C => C.MeisaiInf.MEISAI_NO == A.MeisaiInf.OYA_MEISAI_NO
+                                                                          && C.MeisaiInf.KARI_MEISAI_NO == A.MeisaiInf.OYA_KARI_MEISAI_NO)
+                                                  where !(A.MeisaiInf.MEISAI_NO == null || A.MeisaiInf.KARI_MEISAI_NO == null)
                                                   orderby A.MeisaiInf.SEQ_NO
                                                   select A).ToList();
 
