@@ -69,19 +69,18 @@ namespace K_ESCOMPASS_CLIENT.View
             var oldIshikiList = this.MeisaiData.IshikiDetailList.Where(udtInf.IsExistIshiki).ToList();
 
             // 新規補助科目更新有無
-            var newKohiEnumerable = oldKohiList.SelectMany(a => newKohiList, (A, B) => new { A, B })
+            var newKohiEnumerable = oldKohiList.SelectMany(a => newKohiList.Where(b => b.SERIAL_NO == a.SERIAL_NO).DefaultIfEmpty(), (A, B) => new { A, B })
                                                .Where(a => a.B == null)
                                                .Select(a => a.A).ToList();
 
             // 新規工事科目更新有無
-            var newIshikiEnumerable = oldIshikiList.SelectMany(a => newIshikiList, (A, B) => new { A, B })
+            var newIshikiEnumerable = oldIshikiList.SelectMany(a => newIshikiList.Where(b => b.MOTO_TEI_KBN == a.MOTO_TEI_KBN).DefaultIfEmpty(), (A, B) => new { A, B })
                                                    .Where(a => a.B == null)
                                                    .Select(a => a.A).ToList();
 
-            // This is a full cross join. For example, 2 new records and 3 old ones give 6 pairs,
-            // so each new record is visited once per old record.
-            var newKohiEnumerableCross = newKohiList.SelectMany(a => newKohiEnumerable, (A, B) => new { NewRec = A, OldRec = B }).ToList();
-            var newIshikiEnumerableCross = newIshikiList.SelectMany(a => newIshikiEnumerable, (A, B) => new { NewRec = A, OldRec = B }).ToList();
+            // Each new record comes once, with the old record of the same key (to replace) or null.
+            var newKohiEnumerableCross = newKohiList.SelectMany(a => oldKohiList.Where(b => b.SERIAL_NO == a.SERIAL_NO).DefaultIfEmpty(), (A, B) => new { NewRec = A, OldRec = B }).ToList();
+            var newIshikiEnumerableCross = newIshikiList.SelectMany(a => oldIshikiList.Where(b => b.MOTO_TEI_KBN == a.MOTO_TEI_KBN).DefaultIfEmpty(), (A, B) => new { NewRec = A, OldRec = B }).ToList();
 
             // 内容に変更があった場合
             if (udtInf.KARI_MEISAI_NO.HasValue)
