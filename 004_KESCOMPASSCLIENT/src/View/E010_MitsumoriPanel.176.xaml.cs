@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if(vmRow.UchiwakeInf != null)
             {
                 updUchiwakeInf = vmRow.UchiwakeInf;
-                setUchiwakeAttribute(vmRow, newVal);
+                uchiwakeFlg = setUchiwakeAttribute(vmRow, newVal);
             }
             else if(vmRow.MeisaiInf != null)
             {
