@@ -33,8 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 var nonkaiInfo = (from A in kihonList
-                                  from B in result
-                                  where ((B == null || B.KAIHANTEI_FLG != true))
+                                  where !result.Any(B => B != null && B.KAIHANTEI_FLG == true && Equals(B.BUKEN_NO, A.BUKEN_NO) && Equals(B.UCHIWAKE_NO, A.UCHIWAKE_NO))
                                   select A).ToList();
 
                 // Rows not flagged, or paired with a null result, are reduced locally, before any
@@ -42,8 +41,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 setUchiwakeSuMinus(nonkaiInfo, mototeiList);
 
                 var kaiInfo = (from A in kihonList
-                               from B in result
-                               where ((B != null && B.KAIHANTEI_FLG == true))
+                               where result.Any(B => B != null && B.KAIHANTEI_FLG == true && Equals(B.BUKEN_NO, A.BUKEN_NO) && Equals(B.UCHIWAKE_NO, A.UCHIWAKE_NO))
                                select A).ToList();
 
                 // The save, the service rollback and the reload happen only when at least one
@@ -57,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //見積合計数量戻しの名称取得パラメータ
                     minusPrm.HanyoNameList = (from A in ViewModel.MototeiList
                                               from B in mototeiList
-                                              where B != null
+                                              where B != null && A.HANYO_MEISHO_KBN == B
                                               select A).ToList();
 
 
