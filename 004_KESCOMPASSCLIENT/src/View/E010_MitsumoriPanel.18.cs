@@ -83,9 +83,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             if (await Win.RenewDispColPatternAsync() == false)
                             {
-                                // Returning here leaves ShoriMode at SHITA_MITSUMORI without
-                                // calling ChangeModeVisibility; only the finally block re-enables
-                                // the screen.
+                                // The mode and the buttons are put back before returning; the
+                                // finally block re-enables the screen.
+                                ShoriMode = SHORI_MODE.NORMAL;
+                                ChangeModeVisibility();
                                 return false;
                             }
                         }
@@ -154,6 +155,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             if (await Win.RenewDispColPatternAsync() == false)
                             {
+                                ShoriMode = SHORI_CODE;
+                                ChangeModeVisibility();
                                 return false;
                             }
                         }
