@@ -44,6 +44,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (!await this.SaveMitsumoriDataAsync())
                 {
+                    await this.DelBukenHaitaAsync();
+                    await this.SetHaitaAsync(this.CurrentNode.Tree.UCHIWAKE_NO, this.CurrentNode.Tree.UCHIWAKE_NO, false);
                     return false;
                 }
 
