@@ -44,6 +44,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
+            bool haitaLocked = false;
             try
             {
                 // The screen, the panel and the breakdown tree are disabled before any await, so
@@ -60,6 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (!await this.SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO)) { }
                     return false;
                 }
+                haitaLocked = true;
 
                 // Pending edits are saved before the server deletes zero decimal places; if the
                 // save fails, nothing is sent to the server.
@@ -84,6 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The lock is released before the reload, so the reload runs with notUsing already
                 // cleared.
                 await this.DelBukenHaitaAsync();
+                haitaLocked = false;
                 notUsing = false;
 
                 // OP5 installations reload through a separate refresh path; both paths end the
@@ -116,6 +119,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.uchiwakeTree.IsEnabled = true;
                 Win.ChangeScreenStateOnHighLoadProc(true);
                 CommandManager.InvalidateRequerySuggested();
+                if (haitaLocked)
+                {
+                    await this.DelBukenHaitaAsync();
+                    await this.SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO);
+                }
             }
 
             return true;
