@@ -78,9 +78,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 continue;
                             }
 
-                            // The row header still shows the 1-based position the row had in the
-                            // view list before sorting, so subtracting one gives the index of its
-                            // view item and the Tag is rebound to it. A header that is not a whole
+                            // The row header still shows the number the row had before sorting.
+                            // For details it is mapped back to its view item by the view type's
+                            // numbering, and the Tag is rebound to it. A header that is not a whole
                             // number throws here; rows with no header text are skipped.
                             int idx = int.Parse(strRowNo) - 1;
 
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     break;
 
                                 case K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.MEISAI:
-                                    sg.Rows[i].Tag = this.MeisaiView[idx];
+                                    sg.Rows[i].Tag = this.MeisaiView[this.getMeisaiViewIndex(idx + 1)];
                                     break;
                             }
                         }
@@ -400,6 +400,31 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
                 default:
                     break;
+            }
+        }
+
+        private int getMeisaiViewIndex(int no)
+        {
+            switch (this.ViewModel.ViewType)
+            {
+                case 1:
+                    for (int i = 0; i < this.MeisaiView.Count; i++)
+                    {
+                        if (this.MeisaiView[i].KanriRowType != CommonConstant.KANRIROWTYPE.TWORK.GetCodeString())
+                        {
+                            no--;
+                            if (no == 0)
+                            {
+                                return i;
+                            }
+                        }
+                    }
+                    return -1;
+                case 2:
+                case 3:
+                    return ((no - 1) * 2) + 1;
+                default:
+                    return no - 1;
             }
         }
 
