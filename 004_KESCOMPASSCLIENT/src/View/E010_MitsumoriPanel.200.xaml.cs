@@ -50,7 +50,8 @@ namespace K_ESCOMPASS_CLIENT.View {
                     panel = item as E010_MitsumoriPanel;
                     // Saving is refused when another valid panel shows the same breakdown number
                     // and can edit it. The panel running the check is also in the list, so it
-                    // matches itself when it is editable.
+                    // is skipped.
+                    if (panel == this) continue;
                     if (panel.CurrentNode.Tree.UCHIWAKE_NO == oldUchwakeNo &&
                         panel.CanEdit == true) {
 
