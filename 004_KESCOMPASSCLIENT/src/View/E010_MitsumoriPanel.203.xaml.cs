@@ -90,11 +90,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 setMeisaiKaisoKbn();
                 if (meisaiReault.OYA_MEISAI_NO.HasValue)
                 {
-                    // The lookup matches on the hit's MEISAI_NO, not its OYA_MEISAI_NO. When
+                    // The lookup matches on the hit's OYA_MEISAI_NO. When
                     // nothing matches, the parent number is set directly and the current node is
                     // reloaded instead.
                     UdtIOMeisaiInf oyaMeisai = System.Linq.Enumerable.FirstOrDefault(from x in DataControl.MeisaiData.MeisaiList
-                                                                                     where x.MEISAI_NO == meisaiReault.MEISAI_NO
+                                                                                     where x.MEISAI_NO == meisaiReault.OYA_MEISAI_NO
                                                                                      select x);
                     try
                     {

@@ -201,7 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // DefaultIfEmpty(null).First() gives null when the parent line is not in
                         // the loaded list, and that case reloads the current node under the new
                         // parent instead of opening the child view.
-                        var iomeisaiRow = this.DataControl.MeisaiData.MeisaiList.Where(A => A.MEISAI_NO == meisaiReault.MEISAI_NO).DefaultIfEmpty(null).First();
+                        var iomeisaiRow = this.DataControl.MeisaiData.MeisaiList.Where(A => A.MEISAI_NO == meisaiReault.OYA_MEISAI_NO).DefaultIfEmpty(null).First();
 
                         try
                         {
