@@ -271,8 +271,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         // MOVE_LEFT, and the text length for MOVE_RIGHT.
                         if (assigndataKey == "MOVE_LEFT")
                         {
-                            // Value.Value throws when the editor holds no value.
-                            numEditElem.Text = numEditElem.Value.Value.ToString("###,###,###,##0.0000");
+                            // An editor that holds no value is formatted as zero.
+                            numEditElem.Text = numEditElem.Value.GetValueOrDefault().ToString("###,###,###,##0.0000");
                             length = numEditElem.Text.Length;
                             int correctCaretIndex = length - 1;
                             foreach (char c in numEditElem.Text)
@@ -285,7 +285,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         else if (assigndataKey == "MOVE_RIGHT")
                         {
-                            numEditElem.Text = numEditElem.Value.Value.ToString("###,###,###,##0.0000");
+                            numEditElem.Text = numEditElem.Value.GetValueOrDefault().ToString("###,###,###,##0.0000");
                             length = numEditElem.Text.Length;
                             int correctCaretIndex = 1;
                             foreach (char c in numEditElem.Text)
