@@ -161,8 +161,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
-            // The checks run even when isShowMsg is false, but then the method always returns
-            // true; callers that need a refusal without a dialog cannot get one here.
+            // The checks run even when isShowMsg is false; then the result is returned without a
+            // dialog.
             if (isShowMsg)
             {
                 // When both checks fail, the unit message wins and the split-line message is not
@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            return true;
+            return canInput && checkUchiwake;
         }
 
         /// <summary>
