@@ -730,7 +730,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
             //行数とバインドデータが不一致の場合は処理を抜ける
-            if (kSpread.Rows.Count + 1 < rowIdx.Value)
+            if (kSpread.Rows.Count <= rowIdx.Value)
                 return;
 
 
