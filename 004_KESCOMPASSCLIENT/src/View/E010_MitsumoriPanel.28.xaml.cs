@@ -154,7 +154,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Parsing the dropped files runs off the UI thread so the loading indicator
                     // keeps updating; file drops are processed only for breakdown data.
-                    var clp = await Task.Run(() => DataControl.ProcessDrop((string[])e.Data.GetData(DataFormats.FileDrop)));
+                    var files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                    var clp = await Task.Run(() => DataControl.ProcessDrop(files));
                     if (clp != null)
                     {
                         ((App)System.Windows.Application.Current).OpenCollection(clp);
