@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     else
                                     {
                                         // 行名セルの設定
-                                        targetRow.Background = dicMototeiBrush[this.UpperMototeiKbn];
+                                        targetRow.Background = upperRowBrush;
 
                                         // 色が設定されていれば色付け
                                         foreach (var c in mainTargetCols)

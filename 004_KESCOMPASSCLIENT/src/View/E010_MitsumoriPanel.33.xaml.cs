@@ -178,7 +178,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
 
                                 //上側のある場合は上側に合わせる
-                                row.Background = dicMototeiBrush[UpperMototeiKbn];
+                                row.Background = upMainbrush;
                                 foreach (var col in terkiyoColumns)
                                 {
                                     colInfo = E010_MitsumoriCommon.GetColumnHeaderInfo(col.Name);

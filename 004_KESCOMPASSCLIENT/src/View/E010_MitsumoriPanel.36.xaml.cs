@@ -408,10 +408,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                             case "MEISAI_KG":
                                                 {
                                                     //該当原定がない列は設定しない
-                                                    if (UpperMototeiKbn == null)
+                                                    if (UpperMototeiKbn == null || !dicMototeiBrush.ContainsKey(UpperMototeiKbn))
                                                     {
-                                                        // With no upper variant these four cells keep their
-                                                        // current background.
+                                                        // With no upper variant, or no brush for it, these four
+                                                        // cells keep their current background.
                                                         continue;
                                                     }
 

@@ -498,12 +498,9 @@ namespace K_ESCOMPASS_CLIENT.View {
                                     case "UCHIWAKE_KG":
 
                                         //原低区分マスタに原低が無い場合は終了
-                                        if (UpperMototeiKbn == null)
+                                        if (UpperMototeiKbn == null || !dicMototeiBrush.ContainsKey(UpperMototeiKbn))
                                             break;
 
-                                        // UpperMototeiKbn is only checked for null before
-                                        // indexing. A value that is present but missing from the
-                                        // dictionary still throws.
                                         cell.Background = dicMototeiBrush[(int)UpperMototeiKbn];
                                         break;
 
