@@ -113,10 +113,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The master-difference check runs for any kind but TEIKA_KG on source
                         // type 0, for unit names on source type 1, and for TEIKA_KG on source type
                         // -1. In every case source type 0 must have a colour other than the
-                        // exclusion colour. The first branch indexes the dictionary without
-                        // ContainsKey, so a missing key 0 throws there.
+                        // exclusion colour. Each branch checks that key 0 exists before indexing
+                        // the dictionary.
                         if ((cellKindName != "TEIKA_KG"
                             && col.MototeiKbn == 0
+                            && dicMototeiBrush.ContainsKey(0)
                             && ((SolidColorBrush)dicMototeiBrush[col.MototeiKbn]).Color != ((SolidColorBrush)haijoBrush).Color)
                             || (cellKindName == "TANI_NM"
                             && col.MototeiKbn == 1

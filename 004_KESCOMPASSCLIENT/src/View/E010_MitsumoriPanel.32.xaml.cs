@@ -303,7 +303,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // and tekiyo names are still the values compared.
                                     if (masterTypeName2 != null && colInfo.MototeiKbn == 0 &&
                                         meisai2.MeisaiKihon.MEISHO_CD == null && meisai2.MeisaiKihon.TEKIYO_CD == null &&
-                                        ((SolidColorBrush)dicMototeiBrush[colInfo.MototeiKbn]).Color != haijoBrush.Color)
+                                        dicMototeiBrush.ContainsKey(0) && ((SolidColorBrush)dicMototeiBrush[colInfo.MototeiKbn]).Color != haijoBrush.Color)
                                     {
 
                                         teekiMaster = setMasterDiffColor(meisaiData.Key, tiekiColumn, meisai2.MeisaiKihon, meisai.MeisaiDetail[0], meisai.MeisaiDetail[90],
@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // main row's basic data and details are used, with the note row's own
                             // tekiyo names.
                             if (masterTypeName != null && colInfo.MototeiKbn == 0 &&
-                                ((SolidColorBrush)dicMototeiBrush[colInfo.MototeiKbn]).Color != haijoBrush.Color)
+                                dicMototeiBrush.ContainsKey(0) && ((SolidColorBrush)dicMototeiBrush[colInfo.MototeiKbn]).Color != haijoBrush.Color)
                             {
                                 compareMaster = setMasterDiffColor(meisaiData.Key, tiekiColumn, meisai2.MeisaiKihon, meisai2.MeisaiDetail[0], meisai2.MeisaiDetail[90],
                                                                             meisai.MeisaiTekiyo[0].TEKIYO_NM, meisai.MeisaiTekiyo[90].TEKIYO_NM);
