@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // 数量色の設定
                                 items = meisai.MeisaiDetail.Where(x => x.Key <= 1).ToDictionary(x => x.Key, x =>
                                 {
-                                    if (x.Value.MEI_SURYO_COLOR != null)
+                                    if (x.Value.MEI_MEISHO_COLOR != null)
                                     {
                                         return getCommentBrush(x.Value.MEI_MEISHO_COLOR, mainBrush);
                                     }
