@@ -250,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
             Brush underRowBrush = mainBrush;
             // The lower-level colour falls back to mainBrush when UnderMototeiKbn has no entry or
             // maps to null.
-            if (dicMototeiBrush.ContainsKey(this.UnderMototeiKbn) && dicMototeiBrush[this.UnderMototeiKbn] != null)
+            if (this.UnderMototeiKbn.HasValue && dicMototeiBrush.ContainsKey(this.UnderMototeiKbn) && dicMototeiBrush[this.UnderMototeiKbn] != null)
             {
                 underRowBrush = dicMototeiBrush[this.UnderMototeiKbn];
             }

@@ -66,9 +66,9 @@ namespace K_ESCOMPASS_CLIENT.View
             Brush dowBrush = null;
 
             var dowMainBrush = mainBrush;
-            // Unlike the upper check below, a null UnderMototeiKbn is not excluded here; if no
+            // Like the upper check below, a null UnderMototeiKbn is excluded here; if no
             // brush is found the main brush stays in use.
-            if (dicMototeiBrush.ContainsKey(UnderMototeiKbn) && dicMototeiBrush[UnderMototeiKbn] != null)
+            if (UnderMototeiKbn != null && dicMototeiBrush.ContainsKey(UnderMototeiKbn) && dicMototeiBrush[UnderMototeiKbn] != null)
             {
                 dowMainBrush = (SolidColorBrush)dicMototeiBrush[UnderMototeiKbn];
             }

@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // The lower row prefers the brush of the lower variant and
                                     // falls back to the parent row colour when that brush is
                                     // missing or null.
-                                    if (dicMototeiBrush.ContainsKey(UnderMototeiKbn) &&
+                                    if (UnderMototeiKbn != null && dicMototeiBrush.ContainsKey(UnderMototeiKbn) &&
                                         null != dicMototeiBrush[UnderMototeiKbn])
                                     {
                                         underBackground = dicMototeiBrush[UnderMototeiKbn];
@@ -415,8 +415,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                                         continue;
                                                     }
 
-                                                    // Unlike in the default branch, a null upper variant
-                                                    // is ruled out before indexing.
+                                                    // As in the default branch, a null variant is ruled
+                                                    // out before indexing.
                                                     cellItem.Background = dicMototeiBrush[UpperMototeiKbn];
                                                 }
                                                 break;
@@ -424,8 +424,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                             default:
                                                 {
                                                     // Every column not listed above, including comments,
-                                                    // gets the lower variant's brush.
-                                                    cellItem.Background = dicMototeiBrush[UnderMototeiKbn];
+                                                    // gets the lower variant's brush, when it has one.
+                                                    if (UnderMototeiKbn != null && dicMototeiBrush.ContainsKey(UnderMototeiKbn))
+                                                        cellItem.Background = dicMototeiBrush[UnderMototeiKbn];
                                                 }
                                                 break;
                                         }

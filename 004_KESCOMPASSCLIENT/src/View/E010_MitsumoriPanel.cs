@@ -463,7 +463,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 //上段の原低は、摘要行付単独と同様に民間経費の色で表示する
                                 System.Windows.Media.Brush upperBrush = mainRowBrush;
 
-                                if (dicMototeiBrush.ContainsKey(UnderMototeiKbn) && dicMototeiBrush[UnderMototeiKbn] != null) {
+                                if (UnderMototeiKbn != null && dicMototeiBrush.ContainsKey(UnderMototeiKbn) && dicMototeiBrush[UnderMototeiKbn] != null) {
                                     upperBrush = dicMototeiBrush[UnderMototeiKbn];
                                 }
 
@@ -505,11 +505,10 @@ namespace K_ESCOMPASS_CLIENT.View {
                                         break;
 
                                     default:
-                                        // Every column not listed above is indexed with
-                                        // UnderMototeiKbn and no ContainsKey check, so the
-                                        // dictionary must hold that key, or the indexer throws
-                                        // KeyNotFoundException.
-                                        cell.Background = dicMototeiBrush[UnderMototeiKbn];
+                                        // Every column not listed above takes the brush of
+                                        // UnderMototeiKbn; with none, the cell keeps its colour.
+                                        if (UnderMototeiKbn != null && dicMototeiBrush.ContainsKey(UnderMototeiKbn))
+                                            cell.Background = dicMototeiBrush[UnderMototeiKbn];
                                         break;
                                 }
                             }
