@@ -488,9 +488,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     #region 差分取得
                     decimal? sateitn_0 = det0.SATEI_TN;                 // 査定TN係数（0°） 
-                    // The 0° value is SATEI_TN but the 90° value read is MEISAI_TN, so the two
-                    // fields compared come from different columns of the detail.
-                    decimal? sateitn_90 = det90.MEISAI_TN;               // 査定TN係数（90°）          
+                    // Both values are read from SATEI_TN, so the same field of each detail is
+                    // compared.
+                    decimal? sateitn_90 = det90.SATEI_TN;               // 査定TN係数（90°）          
                     #endregion
 
                     if (!string.IsNullOrWhiteSpace(meiInf.MEISHO_CD))
