@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             else
                             {
                                 //呼び出し元で同一判定するため、ここではその判定機能は省略
-                                var chCnt = udtTekList.SelectMany(A => orgList, (A, B) => new { A, B }).Where(a => a.B != null).Select(a => a.A);
+                                var chCnt = udtTekList.Where(A => orgList.Any(B => B != null && JsonConvert.SerializeObject(A) == JsonConvert.SerializeObject(B)));
                                 if (chCnt.Count() != orgList.Count())
                                 {
                                     tmpTekiyo.AddRange(udtTekList);
