@@ -180,7 +180,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The "before" view is captured from the first range, and the second range
                     // becomes the "after" view that EditSpreadRow compares against it.
                     var rowBef = new ObservableCollection<VmUchiwakeView>(DataControl.GetUchiwakeViewByKihon(updateUchiwakeList));
-                    updateUchiwakeList = new List<UdtIOUchiwakeInf>( DataControl.GetUchiwakeKihonByViewRange(min, insIdx-1, false));
+                    updateUchiwakeList = new List<UdtIOUchiwakeInf>( DataControl.GetUchiwakeKihonByViewRange(insIdx, max, false));
                     foreach (var rec in updateUchiwakeList)
                     {
                         this.DataControl.SetUchiwakeKihon(rec, ref result, ref pullDownBackup);
