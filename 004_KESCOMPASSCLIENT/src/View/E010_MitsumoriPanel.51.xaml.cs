@@ -417,9 +417,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         break;
                     case "SATEI_TN":
-                        // This unlocks SATEI_TN only when it is the first displayed column
-                        // (position i 0), not when COL_3_ID is 0.
-                        if (i == 0)
+                        // This unlocks SATEI_TN only for the base column (COL_3_ID 0).
+                        if (data.Detail.COL_3_ID == 0)
                         {
                             spread.Columns[i].Locked = false;
                         }
