@@ -160,11 +160,12 @@ namespace K_ESCOMPASS_CLIENT.View
             string pathString = null;
             TextCellType fomat = null;
 
-            // pathString and fomat are declared outside the loop, so a case that doesn't set
-            // pathString keeps the previous column's value.
+            // pathString and fomat are declared outside the loop; pathString is reset for each
+            // column, so a case that doesn't set it leaves the column unbound.
             for (int i = 0; i < columnList.Count(); i++)          // 列 = 一致した数
             {
                 var a = columnList.ElementAt(i);
+                pathString = null;
 
                 // ヘッダ作成
                 spread.Columns[i].Header = makeHeaderValue(a.Detail);
@@ -211,8 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (ViewModel.ViewType == (int)MitsumoriViewType.WappuMode || ViewModel.ViewType == (int)MitsumoriViewType.SplitMode)
                         {
                             // The comment columns get their own binding only in split or wappu
-                            // mode; in other modes pathString keeps whatever the previous column
-                            // set.
+                            // mode; in other modes the column stays unbound.
                             pathString = CommonUtility.GetPropertyName(() => vmMei.MeisaiComment);
                         }
 
