@@ -57,11 +57,10 @@ namespace K_ESCOMPASS_CLIENT.View
             },
             () =>
             {
-                // Only views whose parent breakdown, parent line and parent temporary line all
-                // differ from the arguments are picked; a view matching any one of the three stays
-                // cached.
-                var Meisais = AllMeisaiViewList.Where(A => (A.OyaUchiwakeNo != uchiwakeNo && A.OyaMeisaiNo != oyaMeisaiNo
-                && A.OyaKariMeisaiNo != oyaKariMeisaiNo)).ToArray();
+                // Every view is picked except one whose parent breakdown, parent line and parent
+                // temporary line all match the arguments; only such a view stays cached.
+                var Meisais = AllMeisaiViewList.Where(A => !(A.OyaUchiwakeNo == uchiwakeNo && A.OyaMeisaiNo == oyaMeisaiNo
+                && A.OyaKariMeisaiNo == oyaKariMeisaiNo)).ToArray();
                 foreach (var item in Meisais)
                 {
                     // Event handlers are detached before the view leaves the cache, so the removed
