@@ -40,9 +40,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (ViewModel.ViewType)
                 {
                     // In this view type, row 0 cannot grow upward, so the previous range is kept
-                    // as it is.
+                    // as it is unless it shrinks.
                     case 1:
-                        if (selectRange.Row < 1)
+                        if (selectRange.Row < 1 && !(beforSelectRowKanriNo == selectRowKanriNo && kanriNoListCount > 1))
                         {
                             return selectRange;
                         }
