@@ -146,13 +146,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // FirstOrDefault on KeyValuePair yields Key 0 when nothing matches. In that case
-                // the selection goes to row 0.
-                var moveCell = new CellRange(baseRowPanel.Key, colIdx, 1, 1);
+                // the selection stays on the current row.
+                var targetRow = baseRowPanel.Key > rowIdx ? baseRowPanel.Key : rowIdx;
+                var moveCell = new CellRange(targetRow, colIdx, 1, 1);
                 gdSp.Select(moveCell, SelectionType.Cell);
                 // The layout is refreshed before ShowCell so the scroll uses the new selection's
                 // position.
                 this.spread.UpdateLayout();
-                gdSp.ShowCell(baseRowPanel.Key, colIdx, VerticalPosition.Nearest, HorizontalPosition.Nearest);
+                gdSp.ShowCell(targetRow, colIdx, VerticalPosition.Nearest, HorizontalPosition.Nearest);
             }
             else
             {
