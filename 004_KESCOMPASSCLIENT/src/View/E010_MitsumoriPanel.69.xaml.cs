@@ -137,8 +137,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     // In view types 2 and 3 each record spans two grid rows, so
                                     // both rowIdx - 1 and rowIdx are marked. A rowIdx of 0 here
-                                    // would index -1.
-                                    var deleteRow1 = DataControl.UchiwakeView[rowIdx - 1];
+                                    // marks rows 1 and 0, the two rows of the first record.
+                                    var deleteRow1 = DataControl.UchiwakeView[rowIdx == 0 ? 1 : rowIdx - 1];
                                     deleteRow1.KanriRowState = "D";
                                     deleteRow1.KanriRowType = null;
                                     var deleteRow2 = DataControl.UchiwakeView[rowIdx];
@@ -193,8 +193,8 @@ namespace K_ESCOMPASS_CLIENT.View
                             case 3:
                                 {
                                     // These are the two rows of one record in view types 2 and 3.
-                                    // The same index -1 risk applies when rowIdx is 0.
-                                    var editRow1 = DataControl.MeisaiView[rowIdx - 1];
+                                    // When rowIdx is 0, rows 1 and 0 are marked.
+                                    var editRow1 = DataControl.MeisaiView[rowIdx == 0 ? 1 : rowIdx - 1];
                                     editRow1.KanriRowState = "D";
                                     editRow1.KanriRowType = null;
                                     var editRow2 = DataControl.MeisaiView[rowIdx];
