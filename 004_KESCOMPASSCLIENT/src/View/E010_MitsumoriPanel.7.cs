@@ -213,9 +213,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         VmMeisaiView meisaiView = null;
                         for (int i = 0; i < items.Count; i++)
                         {
-                            // items is indexed against adjustRows, which still holds duplicates,
-                            // while items was matched from the de-duplicated arrRow.
-                            targetSpread.Rows[adjustRows[i]].Cells[i_CellPosition.Column].Value = decVal;
+                            // The Key of each item is the detail row it was matched from.
+                            targetSpread.Rows[items[i].Key].Cells[i_CellPosition.Column].Value = decVal;
                             meisaiView = items[i].Value;
                             meisaiView.MeisaiKihon.MEISHO_CD = udtInf.MEISHO_CD;
                             meisaiView.MeisaiKihon.TEKIYO_CD = udtInf.TEKIYO_CD;
