@@ -79,6 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var oyaMeisaiNo in oyaMeisaiNoList)
             {
                 // A null parent number skips the lookup and goes on to build a view.
+                udtIOMeisaiInf = null;
                 if (oyaMeisaiNo != null)
                 {
                     // Parent numbers with no matching item in MeisaiList are skipped and get no
