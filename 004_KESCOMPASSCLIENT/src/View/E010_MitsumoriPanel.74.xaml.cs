@@ -71,11 +71,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     })
                     .Select(A => A.DISP_NO)
                     .Max();
-                // This takes every child of the parent, including the IS_DELETED rows that are
-                // then marked and appended again below.
+                // This takes every child of the parent except the IS_DELETED rows, which are
+                // marked and appended below.
                 MeisaiList.AddRange(from A in this.MeisaiData.MeisaiList
                     where A.OYA_MEISAI_NO == oyaMeisai.OYA_MEISAI_NO
                           && A.OYA_KARI_MEISAI_NO == oyaMeisai.OYA_KARI_MEISAI_NO
+                          && !A.IS_DELETED
                     orderby A.MEISAI_NO, A.KARI_MEISAI_NO
                     select A);
                 //親明細削除されているものも含む
