@@ -71,7 +71,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // Only deleted M-type rows are resolved to their main view by KanriNo;
                             // other rows in the range add nothing to the check on this path.
-                            if (view.KanriRowState == "D" && view.KanriRowType == "M")
+                            if (view != null && view.KanriRowState == "D" && view.KanriRowType == "M")
                             {
                                 VmUchiwakeView mView = DataControl.GetMainViewByKanriNo(kSpread, view.KanriNo, false) as VmUchiwakeView;
                                 // Several rows can share one KanriNo, so the main view is added
@@ -117,7 +117,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var views = kSpread.Rows.Where(A => A.Index >= spIdx.RowIndex && A.Index < (spIdx.RowIndex + spIdx.RowCount)).Select(A => (A.Tag as VmMeisaiView)).ToArray();
                         foreach (VmMeisaiView view in views)
                         {
-                            if (view.KanriRowState == "D" && view.KanriRowType == "M")
+                            if (view != null && view.KanriRowState == "D" && view.KanriRowType == "M")
                             {
                                 // Resolves the deleted M row to the main detail view that carries
                                 // the revision data.
