@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         /// <summary>
         /// Result depends on the data kind. Records that are null or not the expected element type
-        /// return false. Empty input gives false for breakdown lines but true for detail lines.
+        /// return false. Empty input gives true for both breakdown lines and detail lines.
         /// </summary>
         public bool IsExsitRecord(object records)
         {
@@ -49,10 +49,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                                                                                && C.UPDATE_CD != "D").DefaultIfEmpty(null)
                                                                                                .Select(B => new {A, B})).Where(T => T.B == null).Select(T => T.A).ToList();
 
-                      // Breakdown lines return true as soon as at least one record is missing.
-                      // With 3 records and 1 missing, uresult has 1 entry and the result stays
-                      // true.
-                      if (uresult.Count() == 0) result = false;
+                      // Breakdown lines return true only when every record is already present.
+                      // With 3 records and 1 missing, uresult has 1 entry and the result becomes
+                      // false.
+                      if (uresult.Count() > 0) result = false;
                       break;
 
                   case DATA_KBN.MEISAI:
