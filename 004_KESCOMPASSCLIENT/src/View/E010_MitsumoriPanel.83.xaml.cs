@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // Redo runs only when a later snapshot exists; with curIdx 2 and 4 snapshots it
                 // moves to index 3, and with 3 snapshots nothing happens.
                 if (meisaiUndoRedo.curIdx + 1 < meisaiUndoRedo.meisaiSpreadUndoRedo.Count) {
-                    if (meisaiUndoRedo.curIdx < ELLEZA_COL_SAGAKU_NUMBER) { meisaiUndoRedo.curIdx++; }
+                    if (meisaiUndoRedo.curIdx < Properties.Settings.Default.MITSUMORI_MAX_UNDO_REDO) { meisaiUndoRedo.curIdx++; }
                     if (meisaiUndoRedo.curIdx < meisaiUndoRedo.meisaiSpreadUndoRedo.Count) {
                         // A deep copy is bound so that later edits to the grid cannot alter the
                         // stored snapshot.
@@ -243,10 +243,11 @@ namespace K_ESCOMPASS_CLIENT.View {
                 int maxcnt = Properties.Settings.Default.MITSUMORI_MAX_UNDO_REDO;
                 // Once curIdx reaches the configured maximum, the oldest entry is dropped to keep
                 // the buffer size fixed, and curIdx stays at the maximum below. The deleted-row
-                // list and number list are not trimmed here, so they can grow longer than the
-                // other lists.
+                // list and number list are trimmed together with the other lists.
                 if (meisaiUndoRedo.curIdx == maxcnt) {
                     meisaiUndoRedo.meisaiSpreadUndoRedo.RemoveAt(0);
+                    meisaiUndoRedo.meisaiSpreadDeleteUndoRedo.RemoveAt(0);
+                    meisaiUndoRedo.meisaiNoList.RemoveAt(0);
                     meisaiUndoRedo.CellPositionList.RemoveAt(0);
                     meisaiUndoRedo.TotalKgList.RemoveAt(0);
                     meisaiUndoRedo.IsOperatedOverMaxBuffer = true;
@@ -273,11 +274,13 @@ namespace K_ESCOMPASS_CLIENT.View {
                         filterColumnName = string.Empty;
                         // curIdx has already been advanced, so curIdx - 1 is the previous
                         // snapshot. When the deleted-row count changed, the last deleted row's
-                        // number is recorded; if that list is empty, no number is added for this
-                        // snapshot.
+                        // number is recorded; if that list is empty, the active row's number is
+                        // recorded instead.
                         if (meisaiUndoRedo.deleteMeisaiAllList.Count != meisaiUndoRedo.meisaiSpreadDeleteUndoRedo[meisaiUndoRedo.curIdx - 1].Count) {
                             if (meisaiUndoRedo.deleteMeisaiAllList.Count > 0) {
                                 meisaiUndoRedo.meisaiNoList.Add(meisaiUndoRedo.deleteMeisaiAllList.Last().MEISAI_NO.Value);
+                            } else {
+                                meisaiUndoRedo.meisaiNoList.Add(getSpreadMeisaiNo(spreadMeisho.ActiveRowIndex));
                             }
                         } else {
                             //deleteが増えてないものは確定情報のactiveRowで良い
@@ -299,9 +302,6 @@ namespace K_ESCOMPASS_CLIENT.View {
                     if (meisaiUndoRedo.curIdx < maxcnt) { meisaiUndoRedo.curIdx += 1; }
                     meisaiUndoRedo.meisaiSpreadUndoRedo.Add(CommonUtility.DeepCopy(meisaiUndoRedo.spreadMeisaiDb));
                     meisaiUndoRedo.meisaiSpreadDeleteUndoRedo.Add(CommonUtility.DeepCopy(meisaiUndoRedo.deleteMeisaiAllList));
-                    // Two numbers are appended here for one snapshot, so meisaiNoList grows faster
-                    // than the other snapshot lists in this branch.
-                    meisaiUndoRedo.meisaiNoList.Add(meisaiUndoRedo.meisaiNoBeforeEdit);
                     meisaiUndoRedo.meisaiNoList.Add(getSpreadMeisaiNo(spreadMeisho.ActiveRowIndex));
                     meisaiUndoRedo.rowIdx = spreadMeisho.ActiveCell.Position.Row;
                     meisaiUndoRedo.colIdx = spreadMeisho.ActiveCell.Position.Column;
