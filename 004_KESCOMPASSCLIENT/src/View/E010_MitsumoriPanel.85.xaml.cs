@@ -57,10 +57,10 @@ namespace K_ESCOMPASS_CLIENT.View
               if (uchiDetail.Value.HAIJO_FLG != eliminateFlg)
               {
                 // Codes 91 to 99 are never changed here; codes up to 90 and above 99 pass. A match
-                // only means HAIJO_FLG differs from eliminateFlg, and the value written is val.
+                // only means HAIJO_FLG differs from eliminateFlg, and the value written is eliminateFlg.
                 if (!(uchiDetail.Value.MOTO_TEI_KBN <= 90)
                   && !(uchiDetail.Value.MOTO_TEI_KBN > 99)) { continue; }
-                uchiDetail.Value.HAIJO_FLG = val;
+                uchiDetail.Value.HAIJO_FLG = eliminateFlg;
                 changed = true;
               }
             }
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Same rule as the breakdown case: codes 91 to 99 are left alone.
                 if (!(meiDetail.Value.MOTO_TEI_KBN <= 90)
                   && !(meiDetail.Value.MOTO_TEI_KBN > 99)) { continue; }
-                meiDetail.Value.HAIJO_FLG = val;
+                meiDetail.Value.HAIJO_FLG = eliminateFlg;
                 changed = true;
               }
             }
