@@ -199,9 +199,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 beforUchiwake.UCHIWAKE_ZOKUSEI_KBN_NM = uchiwakeView.UchiwakeZokuseiKeiKbnNm;
             }
 
-            // This runs after the expense block, so UCHIWAKE_ZOKUSEI_KBN is always derived from
-            // newVal.ZokuseiKbn in the end, whatever that block assigned.
-            beforUchiwake.UCHIWAKE_ZOKUSEI_KBN = DataControl.ZokuseiKeiToZokusei(E010_MitsumoriCommon.DATA_KBN.UCHIWAKE, newVal.ZokuseiKbn);
+            // This runs after the expense block. For a row that is not an expense row,
+            // UCHIWAKE_ZOKUSEI_KBN is derived from newVal.ZokuseiKbn; an expense row keeps 0.
+            if (newVal.UchiwakeInf.KEISAN_KEIHI_KBN == null || (int)newVal.UchiwakeInf.KEISAN_KEIHI_KBN == 0)
+            {
+                beforUchiwake.UCHIWAKE_ZOKUSEI_KBN = DataControl.ZokuseiKeiToZokusei(E010_MitsumoriCommon.DATA_KBN.UCHIWAKE, newVal.ZokuseiKbn);
+            }
             // KeiKbn is written back into newVal, and it reaches the row only for the subtotal
             // kinds listed below.
             newVal.KeiKbn = DataControl.ZokuseiKeiToKei(E010_MitsumoriCommon.DATA_KBN.UCHIWAKE, newVal.ZokuseiKbn);
