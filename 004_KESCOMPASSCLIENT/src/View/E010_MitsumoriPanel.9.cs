@@ -173,14 +173,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 task.Start();
             }
             // 並列実行の待機
-            Task.WaitAll(viewTaskExecuters);
+            await Task.WhenAll(viewTaskExecuters);
 
             // 並列実行の結果を取得
             foreach (var task in viewTaskExecuters)
             {
                 // Results are appended in block order, not completion order, so the final list
-                // follows DISP_NO ascending block by block. If any block failed, Task.WaitAll
-                // above has already thrown an AggregateException, and this point is not reached.
+                // follows DISP_NO ascending block by block. If any block failed, the await on
+                // Task.WhenAll above has already thrown, and this point is not reached.
                 vmMeisaiList.AddRange(task.Result);
             }
 
