@@ -238,7 +238,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // Type 1 has one grid row per item; rows are added in bulk up front
                             // and again one at a time in the loop whenever the index reaches the
                             // last row.
-                            if (rowIndex >= kSpread.Rows.Count - 1)
+                            if (rowIndex + udtMstList.Count() > kSpread.Rows.Count - 1)
                             {
                                 this.appendNewLineForSettingMasterData(kSpread, udtMstList.Count());
                             }
@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             break;
                         case 2:
                         case 3:
-                            if (rowIndex >= kSpread.Rows.Count - 2)
+                            if (rowIndex - 1 + udtMstList.Count() * 2 > kSpread.Rows.Count - 2)
                             {
                                 this.appendNewLineForSettingMasterData(kSpread, udtMstList.Count());
                             }
