@@ -32,9 +32,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public int GetBaseMainRow(KSpreadGrid kSpread)
         {
-            int active = kSpread.ActiveRowIndex;
-            var mainRows = GetBaseMainViewAll(kSpread, true, false).Select(A => A.Key).Where(key => key <= active);
-            return mainRows.Any() ? mainRows.Max() : -1;
+            var active = kSpread.ActiveRow?.Tag as VmSpreadViewBase;
+            var mainRows = GetBaseMainViewAll(kSpread, true, false).Where(A => active != null && A.Value.KanriNo == active.KanriNo).Select(A => A.Key);
+            return mainRows.Any() ? mainRows.First() : -1;
         }
 
         /// <summary>

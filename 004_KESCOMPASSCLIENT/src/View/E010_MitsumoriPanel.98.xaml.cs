@@ -523,7 +523,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         return false;
                     }
-                    this.RefreshViewData(rowIdx);
+                    this.RefreshViewData(rowIdx, 1);
 
                     switch (this.DataKbn)
                     {
@@ -555,13 +555,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The amount has already been set at this point, but the method still returns
                 // false with a check error when the line has a part name. No refresh is done in
                 // that case.
-                if (!string.IsNullOrEmpty(butName.Trim()))
+                if (!string.IsNullOrWhiteSpace(butName))
                 {
                     SystemMessage.Show(Common.ResultStatus.CHECK_ERROR);
                     return false;
                 }
 
-                this.RefreshViewData(rowIdx);
+                this.RefreshViewData(rowIdx, 1);
 
                 switch (this.DataKbn)
                 {
@@ -621,7 +621,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         currentPosition.Column = Spread.ActiveColumnIndex;
                         currentPosition.Row = Spread.ActiveRowIndex;
                         Win.ActivePanel.CalcTickness();
-                        this.RefreshViewData(currentPosition.Row);
+                        this.RefreshViewData(currentPosition.Row, 1);
                         if (DataKbn == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.UCHIWAKE) setNextRowIdxUchiwake(Spread, currentPosition);
                         else if (DataKbn == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.MEISAI) setNextRowIdxMeisai(Spread, currentPosition);
                     }
@@ -647,23 +647,21 @@ namespace K_ESCOMPASS_CLIENT.View
             bool isChange = false;
             if (this.Spread.ActiveCell != null)
             {
-                // This early return skips the line that attaches SelectionChanged again at the
-                // end, so the handler stays detached.
-                if (!CanInputColumn(Spread.ActiveCell.Position.ColumnName)) return true;
+                // This early return attaches SelectionChanged again before leaving.
+                if (!CanInputColumn(Spread.ActiveCell.Position.ColumnName)) { Spread.SelectionChanged += spread_SelectionChanged; return true; }
                 object obj = this.Spread.ActiveCell.Value;
                 string value = obj == null ? string.Empty : obj.ToString();
-                if (!string.IsNullOrEmpty(value))
+                if (!string.IsNullOrEmpty(value) && changeRow != -1)
                 {
                     if (Win.DataKbn == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.UCHIWAKE)
                     {
-                        var udtUchiwake = DataControl.GetBaseMainViewAll(Spread)[changeRow].Value as VmUchiwakeView;
-                        // In the UCHIWAKE case the row comes from the base main row index. In the
-                        // MEISAI case the active grid row index is used instead.
+                        var udtUchiwake = DataControl.GetBaseMainViewAll(Spread).First(A => A.Key == changeRow).Value as VmUchiwakeView;
+                        // Both cases look up the base main row by its grid row index (the key).
                         isChange = value != udtUchiwake.UchiwakeKihon.SetPropertyValue(Spread.ActiveCell.Position.ColumnName, value);
                     }
                     else if (Win.DataKbn == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.DATA_KBN.MEISAI)
                     {
-                        var udtMeisai = DataControl.GetBaseMainViewAll(Spread)[Spread.ActiveRowIndex].Value as VmMeisaiView;
+                        var udtMeisai = DataControl.GetBaseMainViewAll(Spread).First(A => A.Key == changeRow).Value as VmMeisaiView;
                         isChange = value != udtMeisai.MeisaiKihon.SetPropertyValue(Spread.ActiveCell.Position.ColumnName, value);
                     }
                     if (isChange)
@@ -674,7 +672,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            Win.ActivePanel.RefreshViewData(changeRow);
+            if (changeRow != -1) Win.ActivePanel.RefreshViewData(changeRow, 1);
 
             if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.UCHIWAKE) this.setNextRowIdxUchiwake(this.Spread, currentPosition);
             else if (this.DataKbn == E010_MitsumoriCommon.DATA_KBN.MEISAI) this.setNextRowIdxMeisai(this.Spread, currentPosition);
@@ -691,9 +689,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             Spread.SelectionChanged -= spread_SelectionChanged;
             List<VmSpreadViewBase> viewAll = DataControl.GetAllViewOrigin(Spread);
-            // Returning here leaves SelectionChanged detached, because it was removed just above.
+            // SelectionChanged, removed just above, is attached again before returning here.
             if (Spread.ActiveCell == null)
             {
+                Spread.SelectionChanged += spread_SelectionChanged;
                 return true;
             }
             int changeRow = Spread.ActiveRowIndex;
@@ -775,7 +774,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             }
             if (hasCalc) Win.ActivePanel.CalcTickness();
-            Win.ActivePanel.RefreshViewData(changeRow);
+            if (changeRow != -1) Win.ActivePanel.RefreshViewData(changeRow, 1);
             Win.ActivePanel.Spread.Focus();
             Spread.SelectionChanged += spread_SelectionChanged;
             return true;
@@ -810,10 +809,12 @@ namespace K_ESCOMPASS_CLIENT.View
             WsMitsumoriUpdateView updView = setDataToRedraw(delSuryoZeroInfo, winDeleteSuryoZero);
             if (updView == null)
             {
+                Spread.SelectionChanged += spread_SelectionChanged;
                 return true;
             }
             ViewModel.setMitsuViewAllForUpdate(updView);
             ViewModel.MitsumoriResult.MitsumoriOutputDataSet = ViewModel.MitsumoriOutputDataSet;
+            Spread.SelectionChanged += spread_SelectionChanged;
             return true;
         }
         public async Task<bool> HasuchoseiFuncAsync()
@@ -865,11 +866,11 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                // An empty property number is not a valid integer, so Convert.ToInt32 would throw
-                // here. Setting it to "" keeps that from being avoided.
+                // An empty property number is not a valid integer, so it is compared as 0
+                // instead of being passed to Convert.ToInt32.
                 if (ViewModel.MitsumoriInit.ScreenPatternMitsu.BUKKEN_NO == null)
                     ViewModel.MitsumoriInit.ScreenPatternMitsu.BUKKEN_NO = "";
-                if (selectPattern.BUKKEN_NO != Convert.ToInt32(ViewModel.MitsumoriInit.ScreenPatternMitsu.BUKKEN_NO))
+                if (selectPattern.BUKKEN_NO != (string.IsNullOrEmpty(ViewModel.MitsumoriInit.ScreenPatternMitsu.BUKKEN_NO) ? 0 : Convert.ToInt32(ViewModel.MitsumoriInit.ScreenPatternMitsu.BUKKEN_NO)))
                 {
                     IGWindow win2 = MessageDialog.Show(Message.W_E010_029, "", MessageDialogButtonType.OKCANCEL, Win.KParentWin);
                     if (win2.DialogResult != true)
