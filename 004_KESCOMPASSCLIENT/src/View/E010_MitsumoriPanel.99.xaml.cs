@@ -507,9 +507,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // as false.
             if (wsPrm == null) return false;
 
-            // The flag starts as true and every branch below only sets it to true again, so
-            // writeShitaMitsumoriAsync is the path taken whenever a parameter was built.
-            bool KamokubetsuFlag = true;
+            // The flag starts as false and is set to true by the branches below, in which case
+            // writeShitaMitsumoriAsync is the path taken.
+            bool KamokubetsuFlag = false;
             //NKB処理
             var comConfig = new COMPASS_CLIENT_CUSTOM.COMPASS_ConfigST();
             comConfig.GetConfig();
