@@ -107,9 +107,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         if(!this.keepUchiwakeInfList.Any(A => A.UCHIWAKE_NO == oyaUchiwakeNo))
                         {
                             // Once the parent number is no longer in the list, the chain has
-                            // passed its top entry. The decision then rests on the first detail
-                            // with UCHIWAKE_KAISO_NO 1, and First() throws if there is none.
-                            uchiwakeDetailInfo = this.keepUchiwakeDetailList.Where(A => A.UCHIWAKE_KAISO_NO == 1).First();
+                            // passed its top entry. The decision then rests on the detail of that
+                            // top entry, and First() throws if there is none.
+                            uchiwakeDetailInfo = this.keepUchiwakeDetailList.Where(A => A.UCHIWAKE_NO == keepUchiwakeNo).First();
                             if (uchiwakeDetailInfo.UCHIWAKE_SU == 1)
                             {
                                 continue;
