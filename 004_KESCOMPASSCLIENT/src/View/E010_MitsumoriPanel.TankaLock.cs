@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int indexOfLastNullString = lineValues.ToList().FindLastIndex(string.IsNullOrEmpty);
             // Only a single trailing empty line is dropped, such as the final newline Excel
             // appends; empty lines in the middle are kept.
-            if (indexOfLastNullString != -1 && indexOfLastNullString == (lineValues.Count() - 1))
+            if (indexOfLastNullString > 0 && indexOfLastNullString == (lineValues.Count() - 1))
             {
                 //改行コード相当の末尾の空要素を除くlineValues.Count() - 1までとる。
                 lineValues = lineValues.Take(indexOfLastNullString).ToArray();
