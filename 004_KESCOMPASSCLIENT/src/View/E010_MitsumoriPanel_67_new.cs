@@ -256,6 +256,8 @@ namespace K_ESCOMPASS_CLIENT.View
             //消費単価小数桁数
             int? tnShosuKeta = spreadMeisho.Cells[rowIdx, retsuTNMeisaiShosuKeta1.Name].Value as int?;
 
+            bool teiKakeritsuCdEmpty = spreadMeisho.Cells[rowIdx, retsuTeiKakeritsuCd.Index].Value == null;
+
             //定計算式コード⇒定計算式名称
             if ((!string.IsNullOrEmpty(curBuzai.TEI_KAKERITSU_CD)) && visibleTeiKakeritsuCode != 0)
             {
@@ -509,14 +511,17 @@ namespace K_ESCOMPASS_CLIENT.View
             //物件の定計算式コードの項目が埋まっていたら
             if ((!string.IsNullOrEmpty(curBuzai.TEI_KAKERITSU_CD)) && visibleTeiKakeritsuCode != 0)
             {
-                if ((visibleTeiKakeritsuCodeOnOff != 0) || (spreadMeisho.Cells[rowIdx, retsuTeiKakeritsuCd.Index].Value == null))
+                if ((visibleTeiKakeritsuCodeOnOff != 0) || teiKakeritsuCdEmpty)
                 {
                     //定価率を明細から取得して百分率で設定
                     K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtIOMeisaiDetail teiDetail = recList.MeisaiDetail.Where(i => i.MOTO_TEI_KBN == 0).FirstOrDefault();
 
                     // Both rate columns are set from the same record entry, so they start equal.
-                    spreadMeisho.Cells[rowIdx, retsuTeikaRT0.Index].Value = teiDetail.TEIKA_RT * 100;
-                    spreadMeisho.Cells[rowIdx, retsuTeikaRT1.Index].Value = teiDetail.TEIKA_RT * 100;
+                    if (teiDetail != null)
+                    {
+                        spreadMeisho.Cells[rowIdx, retsuTeikaRT0.Index].Value = teiDetail.TEIKA_RT * 100;
+                        spreadMeisho.Cells[rowIdx, retsuTeikaRT1.Index].Value = teiDetail.TEIKA_RT * 100;
+                    }
                 }
             }
 
@@ -906,10 +911,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //取込マスタの名称と規格を代入
             var meisaiDetailZero = recList.MeisaiDetail.Where(A => A.MOTO_TEI_KBN == 0).DefaultIfEmpty(null).First();
-            spreadMeisho.Cells[rowIdx, retsuTorMstMeisho.Index].Value = meisaiDetailZero.MEISAI_NM;
+            spreadMeisho.Cells[rowIdx, retsuTorMstMeisho.Index].Value = (meisaiDetailZero == null) ? null : meisaiDetailZero.MEISAI_NM;
 
             var meisaiTekiyo = recList.MeisaiTekiyo.Where(A => A.MOTO_TEI_KBN == 0).DefaultIfEmpty(null).First();
-            spreadMeisho.Cells[rowIdx, retsuTorMstKikaku.Index].Value = meisaiTekiyo.TEKIYO_NM;
+            spreadMeisho.Cells[rowIdx, retsuTorMstKikaku.Index].Value = (meisaiTekiyo == null) ? null : meisaiTekiyo.TEKIYO_NM;
 
             // "U" marks the row as updated for the later save.
             spreadMeisho.Cells[rowIdx, retsuUpdateCd.Index].Value = "U";
