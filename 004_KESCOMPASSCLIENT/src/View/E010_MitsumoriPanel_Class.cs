@@ -126,6 +126,9 @@ namespace K_ESCOMPASS_CLIENT.View
       }
       //新規データを登録
       if (await copyMitsumoriDataAsync(insPrm) == false) {
+        if (insUchiwakeNo != OtherPanel.CurrentNode.Tree.UCHIWAKE_NO) {
+          await OtherPanel.DelHaitaAsync(insUchiwakeNo);
+        }
         MessageBox.Show((Window)this.Win, Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
         OtherPanel.Tree.IsEnabled = true;
         OtherPanel.IsEnabled = true;
