@@ -26,8 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //見積書ヘッダ画面入力情報
             this.headObj = this.headerBindObject1;
 
-            // Default master rate; null if no matching entry exists, and rosaiHokenRt.Value then
-            // throws when a new line is added.
+            // Default master rate; null if no matching entry exists, and then no new line is added.
             decimal? rosaiHokenRt = this.MitsumoriInitData.HanyoSuchiList.Where(A => A.CATEGORY_NO == (int)UserConstants.HanyoSuchiCategory.ROSAI_HOKEN_RATE_CAL && A.HANYO_SUCHI_KBN == (int)UserConstants.HanyoSuchiKbnCal.ROSAI_HOKEN_RATE).Select(A => A.HANYO_SHUCHI_1_VAL).FirstOrDefault();
 
             //労災保険行
@@ -49,6 +48,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Same formula as the existing-line branch; computed before the insert so the new
                 // row does not affect the totals it reads.
+                if (rosaiHokenRt == null)
+                {
+                    return true; //何も処理しない
+                }
                 decimal? rosaiHokenTanka = CommonUtility.EffectiveDigit(decimal.Multiply((Convert.ToDecimal(this.headObj.KAISO_KEI) + Convert.ToDecimal(KaisoZeigakukei)), rosaiHokenRt.Value), 0, CommonUtility.EFFECTIVE_TYPE.ROUND);
 
                 //ヘッダーの外税額に対しJOINでMEISAI_DETAILをつないで明細金額を計算してお利用すればOK
@@ -130,7 +133,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 PushUndo(true);
 
                 //新規に追加した行のMEISAI_NO行のシーケンスをふる。
-                DataControl.RefreshMeisaiNo(rhHaijoMeisai.KARI_MEISAI_NO);
+                DataControl.RefreshMeisaiNo(meisaiList[meisaiInfList.Count].KARI_MEISAI_NO);
                 // Redraws the grid after renumbering so the new row's number and style appear.
                 SetSpreadDesign();
             }
