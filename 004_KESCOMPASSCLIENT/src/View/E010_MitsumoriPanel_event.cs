@@ -449,7 +449,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     bool tmp_res = yakanCanPaste(this.spread.ActiveCellPosition.ColumnName);
 
-                    if (tmp_res == true)
+                    if (tmp_res == true && Win.selectedScope != null)
                     {
                         //選択されたセルが一個の時
                         if (Win.selectedScope.RowCount == 1 && targetSpread.SelectedRanges[0].RowCount > Win.selectedScope.RowCount)
