@@ -340,7 +340,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var response = await webService.SendRequestAsync(null, "E010_Mitsumori.svc/ChangeSuryoShosuketaIkatsu", webParam);
 
             String status = ServiceUtility.GetStatus(response);
-            switch ((ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_HAITA_INFO), status))
+            switch ((ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU)Enum.Parse(typeof(ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU), status))
             {
                 //OK
                 case ServiceStatusConstant.E010_CHANGE_SURYO_IKATSU.OK:
