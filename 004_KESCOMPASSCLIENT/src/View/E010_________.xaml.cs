@@ -204,11 +204,11 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 foreach (var item in others)
                                 {
-                                    // Matching here is on the Detail2 detail number alone.
-                                    if (meiTeitku.FirstOrDefault(x => x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO) == null)
+                                    // Matching here is on the breakdown number plus the Detail2 detail number.
+                                    if (meiTeitku.FirstOrDefault(x => x.Inf.UCHIWAKE_NO == item.Inf.UCHIWAKE_NO && x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO) == null)
                                         meiTeitku.Add(item);
                                     else
-                                        meiTeitku.Where(x => x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO).FirstOrDefault().MEI_TN_KOTEI_FLG = item.MEI_TN_KOTEI_FLG;
+                                        meiTeitku.Where(x => x.Inf.UCHIWAKE_NO == item.Inf.UCHIWAKE_NO && x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO).FirstOrDefault().MEI_TN_KOTEI_FLG = item.MEI_TN_KOTEI_FLG;
                                 }
                             }
                         }
@@ -336,11 +336,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     foreach (var item in tnKoteis)
                                     {
-                                        // Matching is on the Detail2 detail number alone.
-                                        if (HenkoData.FirstOrDefault(x => x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO) == null)
+                                        // Matching is on the breakdown number plus the Detail2 detail number.
+                                        if (HenkoData.FirstOrDefault(x => x.Inf.UCHIWAKE_NO == item.Inf.UCHIWAKE_NO && x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO) == null)
                                             HenkoData.Add(item);
                                         else
-                                            HenkoData.Where(x => x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO).FirstOrDefault().MEI_TN_KOTEI_FLG = item.MEI_TN_KOTEI_FLG;
+                                            HenkoData.Where(x => x.Inf.UCHIWAKE_NO == item.Inf.UCHIWAKE_NO && x.Detail2.MEISAI_NO == item.Detail2.MEISAI_NO).FirstOrDefault().MEI_TN_KOTEI_FLG = item.MEI_TN_KOTEI_FLG;
                                     }
                                 }
                             }
