@@ -283,6 +283,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 // Passing true registers the handler for events already marked handled, so clicks
                 // the grid consumes still reach it.
+                buzaiList.RemoveHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(buzaiList_MouseLeftButtonDown));
                 buzaiList.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(buzaiList_MouseLeftButtonDown), true);
             }
             else
