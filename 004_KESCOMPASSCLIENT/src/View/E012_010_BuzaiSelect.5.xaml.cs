@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     searchKeka.Clear();
                 }
 
-                searchKeka = result.Distinct().ToList();
+                searchKeka = result.Distinct().OrderBy(d => d.LINE_NO).ToList();
             }
             //条件：OR
             else
