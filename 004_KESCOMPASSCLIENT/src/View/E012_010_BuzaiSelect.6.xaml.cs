@@ -94,10 +94,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // When the grid reports no selected items but a range is selected, rows are taken by
             // index from the range. Reads SelectedRanges[0], so at least one range must exist. The
-            // cast assumes ItemsSource is a List at this point.
+            // cast accepts either a List or an ObservableCollection as ItemsSource.
             if (slItem.Count == 0 && buzaiList.SelectedRanges[0].RowCount != 0)
             {
-                List<UdtReadBuzaiListRet> buzaiIchiran = (List<UdtReadBuzaiListRet>)buzaiList.ItemsSource;
+                IList<UdtReadBuzaiListRet> buzaiIchiran = (IList<UdtReadBuzaiListRet>)buzaiList.ItemsSource;
                 for (int i = buzaiList.SelectedRanges[0].Row; i < buzaiList.SelectedRanges[0].Row + buzaiList.SelectedRanges[0].RowCount; i++)
                 {
                     slItem.Add(buzaiIchiran[i]);
