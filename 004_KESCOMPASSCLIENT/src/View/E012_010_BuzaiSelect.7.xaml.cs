@@ -62,6 +62,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     if (string.IsNullOrWhiteSpace(InrData.MEISAI_NM)) { continue; }
 
+                    if (teiKakeNameRecord.ContainsKey(teiCode.Trim())) { continue; }
+
                     UdtReadBuzaiListRet masterData =
                         buzaiIchiranInf.Where(x => (x.TEI_KAKERITSU_CD ?? string.Empty).Trim() == (teiCode ?? string.Empty).Trim())
                             .FirstOrDefault();
@@ -75,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // same code no longer passes the standard-name check above.
                     masterData.TEI_KAKERITSU_NM = InrData.MEISAI_NM;
 
-                    teiKakeNameRecord.Add(teiCode, InrData.MEISAI_NM);
+                    teiKakeNameRecord.Add(teiCode.Trim(), InrData.MEISAI_NM);
 
                     currentTeiCode = teiCode;
                     currentTeiCodeInitialized = true;
