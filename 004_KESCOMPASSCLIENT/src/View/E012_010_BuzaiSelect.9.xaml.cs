@@ -171,9 +171,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void selectRowCell(int rowIndex)
         {
-            // SelectionType.Add adds to the existing selection instead of replacing it. The
+            // SelectionType.New replaces the existing selection with this row. The
             // inserted set is then rebuilt from the whole current selection.
-            this.buzaiList.Select(new CellRange(rowIndex, -1, 1, 1), SelectionType.Add);
+            this.buzaiList.Select(new CellRange(rowIndex, -1, 1, 1), SelectionType.New);
             selectBuzai = setSelectBuzaiList();
             await this.MitPanel.SetBuzaiInsert(this.selectBuzai);
         }
@@ -259,6 +259,10 @@ namespace K_ESCOMPASS_CLIENT.View
             var status = BRATEFEN.Utility.ServiceUtility.GetStatus(response);
             // Only E012_U_SUCCESSED counts as a successful save. Every other parsed status falls
             // through to false.
+            if (string.IsNullOrEmpty(status))
+            {
+                return false;
+            }
             if ((ServiceStatusConstant.E012_UP_TEIKAKE_B)Enum.Parse(typeof(ServiceStatusConstant.E012_UP_TEIKAKE_B), status) == ServiceStatusConstant.E012_UP_TEIKAKE_B.E012_U_SUCCESSED)
             {
                 return true;
