@@ -278,9 +278,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数</param>
         private void E012_010_BuzaiSelect_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // The return value of preClosing is not used and e.Cancel is never set here, so
-            // closing is not cancelled from this handler.
-            preClosing();
+            // Closing is cancelled when preClosing reports that the pane should stay open.
+            if (!preClosing())
+            {
+                e.Cancel = true;
+            }
             return;
         }
         #endregion
@@ -300,7 +302,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 isClosing = this.showSaveMessageBox(this);
                 //ただのHideではDockManger上のPaneToolWindow自身はDockAreaの要素に残り続けるので見た目上消えない
-                this.Visibility = Visibility.Collapsed;
+                if (isClosing)
+                {
+                    this.Visibility = Visibility.Collapsed;
+                }
             }
 
             // Layout and display preferences are written on every close, whether or not the save
