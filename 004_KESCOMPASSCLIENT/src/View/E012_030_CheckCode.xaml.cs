@@ -59,6 +59,8 @@ namespace K_ESCOMPASS_CLIENT.View
         private IEnumerable<UdtReadUchiwakeTreeRet> uchiwakeHani { get; set; }
         /// <summary>見積Panel</summary>
         private E010_MitsumoriPanel mitPanel { get; set; }
+        /// <summary>一覧表示の世代番号</summary>
+        private int fillGeneration;
         #endregion
 
         #region 初期表示、ウィンドウを閉じる時
@@ -159,14 +161,15 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task display_do()
         {
-            setspreaddata();
+            await setspreaddata();
         }
 
         /// <summary>
         /// DataGrid設定 
         /// </summary>
-        private async void setspreaddata()
+        private async Task setspreaddata()
         {
+            int generation = ++fillGeneration;
             // Clears any rows from an earlier run so that a re-check replaces the list instead of
             // appending to it.
             this.datacheckSpread.RowCount = 0;
@@ -227,7 +230,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // The breakdown tree is fetched again for each result row, keyed by that row's
                 // UCHIWAKE_NO, and the field is overwritten each time.
-                this.uchiwakeHani = await exportItemTree.setUchiwakeTreeRetForCodeCheck(row.UCHIWAKE_NO);
+                var treeRet = await exportItemTree.setUchiwakeTreeRetForCodeCheck(row.UCHIWAKE_NO);
+                if (generation != fillGeneration)
+                {
+                    return;
+                }
+                this.uchiwakeHani = treeRet;
 
                 // Each tree row writes to the same cell, so the cell keeps the path from the last
                 // element returned. If the sequence is empty, the cell stays blank.
