@@ -94,6 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //更新
             save();
+            initSettings = CommonUtility.DeepCopy(MitPanel.Win.MitViewModel.MitsumoriHideSettings);
 
             //ステータスバーの注記に変更
             MitPanel.Win.SetStatusUwagaki();
@@ -131,6 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベントデータ</param>
         private void cancel_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            restoreSettings();
             //画面を閉じる
             this.Close();
         }
@@ -174,6 +176,19 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベントデータ</param>
         private void E000_MitWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            restoreSettings();
+        }
+
+        /// <summary>
+        /// 初期設定に戻す
+        /// </summary>
+        private void restoreSettings()
+        {
+            foreach (var setting in MitPanel.Win.MitViewModel.MitsumoriHideSettings)
+            {
+                var init = initSettings.FirstOrDefault(x => x.Kbn == setting.Kbn);
+                if (init != null) setting.IsChecked = init.IsChecked;
+            }
         }
 
         /// <summary>
