@@ -79,6 +79,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             uchiwakeKeihi.UCHIWAKE_NO = this.uchiwakeListEdit.UCHIWAKE_NO;
                         }
                     }
+                    else if ( uchiwakeKeihi.UPDATE_CD != "I" )
+                    {
+                        uchiwakeKeihi.UPDATE_CD = "U";
+                    }
 
                     // 集合処理NOが外された場合は削除にする
                     if ( !uchiwakeKeihi.IKATSU_SHORI_NO.HasValue )

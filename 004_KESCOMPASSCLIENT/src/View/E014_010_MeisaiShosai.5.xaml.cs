@@ -123,6 +123,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 meisaiIshiki.MEISAI_NO = meisaiListEdit.MEISAI_NO;
                             }
                         }
+                        else if (meisaiIshiki.UPDATE_CD != "I")
+                        {
+                            meisaiIshiki.UPDATE_CD = "U";
+                        }
 
                         // 一括登録番号がない場合は
                         if (!meisaiIshiki.IKATSU_SHORI_NO.HasValue)
