@@ -87,8 +87,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 集合処理NOが外された場合は削除にする
                     if ( !uchiwakeKeihi.IKATSU_SHORI_NO.HasValue )
                     {
-                        uchiwakeKeihi.UPDATE_CD                = "D";
+                        // Clearing the rate raises the event again and marks the row as "U",
+                        // so the "D" is set after it.
                         uchiwakeKeihi.ISHIKI_KAKE_RT           = null;
+                        uchiwakeKeihi.UPDATE_CD                = "D";
                     }
 
                     // 表示中リストのマイナスカケ率のコンボボックス情報を集合登録した分も含めて取得する

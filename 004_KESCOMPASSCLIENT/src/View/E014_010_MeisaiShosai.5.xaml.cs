@@ -31,7 +31,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 更新コードとユーザ側最終更新日時に変更があった場合
                 if (e.PropertyName != CommonUtility.GetPropertyName(() => meisaiDetail.UPDATE_CD)
-                    | e.PropertyName != CommonUtility.GetPropertyName(() => meisaiDetail.USER_LAST_TS))
+                    && e.PropertyName != CommonUtility.GetPropertyName(() => meisaiDetail.USER_LAST_TS))
                 {
                     // 更新コードがなければ設定する
                     if (string.IsNullOrEmpty(meisaiDetail.UPDATE_CD))
@@ -131,12 +131,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         // 一括登録番号がない場合は
                         if (!meisaiIshiki.IKATSU_SHORI_NO.HasValue)
                         {
+                            // Clearing the rate raises the event again and marks the row as "U",
+                            // so the "D" is set after it.
+                            meisaiIshiki.ISHIKI_KAKE_RT = null;
+
                             // 削除
                             meisaiIshiki.UPDATE_CD = "D";
-
-                            // Clearing the rate raises the event again and marks the row as "U",
-                            // which replaces the "D" set just above.
-                            meisaiIshiki.ISHIKI_KAKE_RT = null;
                         }
                     }
                     else
