@@ -279,8 +279,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数</param>
         private void selectData_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            // Returns whatever row is selected when the grid is double-clicked and closes the
-            // dialog with a true result.
+            // Returns the selected row when the grid is double-clicked and closes the
+            // dialog with a true result. Nothing happens when no row is selected.
+            if (this.meishoBunruiDisp.SelectedItem == null)
+            {
+                return;
+            }
             this.SelectMeishoBunrui = new UdtMstMeishoBunrui();
             this.SelectMeishoBunrui = (UdtMstMeishoBunrui)this.meishoBunruiDisp.SelectedItem;
             this.DialogResult = true;
@@ -294,6 +298,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数</param>
         private void chotatsuBunruiDisp_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (this.chotatsuBunruiDisp.SelectedItem == null)
+            {
+                return;
+            }
             this.SelectChotastuBunrui = new UdtMstChotatsuBunrui();
             this.SelectChotastuBunrui = (UdtMstChotatsuBunrui)this.chotatsuBunruiDisp.SelectedItem;
             this.DialogResult = true;
@@ -307,6 +315,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数</param>
         private void teishutsuKakeritsuDisp_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            if (this.teishutsuKakeritsuDisp.SelectedItem == null)
+            {
+                return;
+            }
             this.SelectTeiKakeristu = new UdtMstTeiKakeritsuB();
             this.SelectTeiKakeristu = (UdtMstTeiKakeritsuB)this.teishutsuKakeritsuDisp.SelectedItem;
             this.DialogResult = true;
