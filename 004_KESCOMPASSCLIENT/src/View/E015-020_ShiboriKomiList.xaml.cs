@@ -357,7 +357,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         .ToArray();
 
             // 内訳摘要の設定
-            vmUchiwake.UchiwakeTekiyo.FirstOrDefault().TEKIYO_NM = tekiyoJoinStr.ToString();
+            var firstUchiTekiyo = vmUchiwake.UchiwakeTekiyo.FirstOrDefault(tekiyoData => tekiyoData.MOTO_TEI_KBN == 0 && tekiyoData.DISP_NO == 1);
+            if (firstUchiTekiyo != null)
+            {
+                firstUchiTekiyo.TEKIYO_NM = tekiyoJoinStr.ToString();
+            }
         }
 
         /// <summary>
@@ -406,7 +410,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         .ToArray();
 
             // 明細摘要の設定
-            vmMeisai.MeisaiTekiyo.FirstOrDefault().TEKIYO_NM = tekiyoJoinStr.ToString();
+            var firstMeiTekiyo = vmMeisai.MeisaiTekiyo.FirstOrDefault(tekiyoData => tekiyoData.MOTO_TEI_KBN == 0 && tekiyoData.DISP_NO == 1);
+            if (firstMeiTekiyo != null)
+            {
+                firstMeiTekiyo.TEKIYO_NM = tekiyoJoinStr.ToString();
+            }
 
 
         }
