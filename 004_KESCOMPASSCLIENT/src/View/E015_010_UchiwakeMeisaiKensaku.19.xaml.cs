@@ -24,9 +24,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // 検索文字列が入力されている場合のみ
             if (!string.IsNullOrEmpty(kensakuMojiretsu1C.Text))
             {
-                // Each detail row appears here once for every condition whose level is 0. With 2
-                // rows and 3 such conditions the list holds 6 entries, so the row searches below
-                // see each row several times.
+                // Each detail row appears here once when at least one condition has level 0;
+                // otherwise the list is empty.
                 List<UdtIOUchiwakeDetail> uchiMeiMappingInfos;
 
                 // 検索対象
@@ -39,9 +38,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (uchiData != null)
                     {
                         // 内訳内訳のみでリストを作成
-                        uchiMeiMappingInfos = (uchiData.UchiwakeDetail.SelectMany(uchi => searchJyoken.UchiMeiSearchJoukenList, (uchi, search) => new { uchi, search })
-                                                                      .Where(chk => chk.search.TAISHO_KAISO == 0)
-                                                                      .Select(z => z.uchi)).ToList();
+                        uchiMeiMappingInfos = (uchiData.UchiwakeDetail
+                                                                      .Where(uchi => searchJyoken.UchiMeiSearchJoukenList.Any(search => search.TAISHO_KAISO == 0))).ToList();
 
                         // 内訳摘要の結合
                         var uchiMeiTekiyoMappingInfos = (uchiMeiMappingInfos.SelectMany(uchi => uchiData.UchiwakeTekiyo, (uchi, tekiyo) => new { uchi, tekiyo })
@@ -49,8 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                                                       .Select(z => z.tekiyo)).ToList();
 
                         // The conditions are filtered on the same level as the list above. The
-                        // loop runs once per condition, which adds another pass over the repeated
-                        // rows.
+                        // loop runs once per condition.
                         var uchiJoken = searchJyoken.UchiMeiSearchJoukenList.Where(chk => chk.TAISHO_KAISO == 0).ToList();
 
                         // Every field check below is a separate if, not else-if. A condition
@@ -70,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 // Summary rows are joined to detail rows on GYO_NO. A summary row
                                 // is repeated once for each detail entry with the same line
-                                // number, including the repeats made by the cross join.
+                                // number.
                                 hitCount += tekiyoSearch(uchiMeiTekiyoMappingInfos);
                             }
 
@@ -139,9 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // 明細のみでリストを作成
                         var meiMeiMappingInfos = (meiData.MeisaiDetail
-                                                   .SelectMany(mei => searchJyoken.UchiMeiSearchJoukenList, (mei, search) => new {mei, search})
-                                                   .Where(chk => chk.search.TAISHO_KAISO == 1)
-                                                   .Select(z => z.mei)).ToList();
+                                                   .Where(mei => searchJyoken.UchiMeiSearchJoukenList.Any(search => search.TAISHO_KAISO == 1))).ToList();
 
                         // 明細摘要の結合
                         var meiTekiyoMappingInfos = (meiMeiMappingInfos.SelectMany(mei => meiData.MeisaiTekiyo, (mei, tekiyo) => new {mei, tekiyo})
@@ -267,8 +262,8 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // This is 0 when the search text is empty, when the record type does not match, or
-            // when no condition hits. Because of the repeated rows, the total can be larger than
-            // the number of distinct matching fields.
+            // when no condition hits. When both name options are selected, the total can be
+            // larger than the number of distinct matching fields.
             return hitCount;
         }
     }
