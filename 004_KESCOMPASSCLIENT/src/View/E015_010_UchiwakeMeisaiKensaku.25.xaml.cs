@@ -125,13 +125,13 @@ namespace K_ESCOMPASS_CLIENT.View
                         IList<UdtIOUchiwakeTekiyo> uchiwakeTekiyo = new List<UdtIOUchiwakeTekiyo>();
 
                         foreach (UdtIOUchiwakeDetail uch in vmUchi.UchiwakeDetail){
-                            // No KEY_NARABIJUN is set here, so every made line keeps the type's
-                            // default and does not follow its detail row. The web variant below
-                            // copies it.
+                            // KEY_NARABIJUN is copied from the detail row, so every made line
+                            // follows its detail row, as in the web variant below.
                             UdtIOUchiwakeTekiyo teki = new UdtIOUchiwakeTekiyo()
                             {
                                 BUKEN_NO = uch.BUKEN_NO,
                                 DISP_NO = 1,
+                                KEY_NARABIJUN = uch.KEY_NARABIJUN,
                                 KARI_UCHIWAKE_NO = uch.KARI_UCHIWAKE_NO,
                                 UCHIWAKE_NO = uch.UCHIWAKE_NO,
                                 MOTO_TEI_KBN = uch.MOTO_TEI_KBN,
