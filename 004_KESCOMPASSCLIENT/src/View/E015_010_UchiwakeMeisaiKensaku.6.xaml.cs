@@ -417,7 +417,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 {
                     motoTeiList.MEISAI_COMMENT = updateString(motoTeiList.MEISAI_COMMENT, CompareOptions.IgnoreWidth, ref filterCount);
-                    motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.None, ref filterCount);
+                    motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.IgnoreWidth, ref filterCount);
                 }
             }
 
@@ -425,14 +425,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 {
                     motoTeiList.MEISAI_COMMENT = updateString(motoTeiList.MEISAI_COMMENT, CompareOptions.IgnoreCase, ref filterCount);
-                    motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.None, ref filterCount);
+                    motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.IgnoreCase, ref filterCount);
                 }
             }
             else
             {
 
                 motoTeiList.MEISAI_COMMENT = updateString(motoTeiList.MEISAI_COMMENT, CompareOptions.IgnoreCase | CompareOptions.IgnoreWidth, ref filterCount);
-                motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.None, ref filterCount);
+                motoTeiList.MEISAI_COMMENT_2 = updateString(motoTeiList.MEISAI_COMMENT_2, CompareOptions.IgnoreCase | CompareOptions.IgnoreWidth, ref filterCount);
             }
             return filterCount;
         }
@@ -455,7 +455,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 {
                     motoTeiList.MEISAI_SHIWAKE_1 = updateString(motoTeiList.MEISAI_SHIWAKE_1, CompareOptions.IgnoreWidth, ref filterCount);
-                    motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.None, ref filterCount);
+                    motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.IgnoreWidth, ref filterCount);
                 }
             }
 
@@ -463,14 +463,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 {
                     motoTeiList.MEISAI_SHIWAKE_1 = updateString(motoTeiList.MEISAI_SHIWAKE_1, CompareOptions.IgnoreCase, ref filterCount);
-                    motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.None, ref filterCount);
+                    motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.IgnoreCase, ref filterCount);
                 }
             }
             else
             {
 
                 motoTeiList.MEISAI_SHIWAKE_1 = updateString(motoTeiList.MEISAI_SHIWAKE_1, CompareOptions.IgnoreCase | CompareOptions.IgnoreWidth, ref filterCount);
-                motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.None, ref filterCount);
+                motoTeiList.MEISAI_SHIWAKE_2 = updateString(motoTeiList.MEISAI_SHIWAKE_2, CompareOptions.IgnoreCase | CompareOptions.IgnoreWidth, ref filterCount);
             }
             return filterCount;
         }
