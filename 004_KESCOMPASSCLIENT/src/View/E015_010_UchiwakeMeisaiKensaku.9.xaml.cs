@@ -725,10 +725,14 @@ namespace K_ESCOMPASS_CLIENT.View
             this.searchJyoken.UchiMeiSearchDateList = dateSctList;
 
             // The account code list is only assigned when this box is checked. When it is
-            // unchecked, whatever list searchJyoken already holds is left in place.
+            // unchecked, the list held by searchJyoken is cleared.
             if (this.checkKamoku.IsChecked.GetValueOrDefault() && this.checkKamoku.IsChecked != null)
             {
                 this.searchJyoken.ShumokuKamokuSaimokuList = this.kamokuSaimokuJyoken;
+            }
+            else
+            {
+                this.searchJyoken.ShumokuKamokuSaimokuList = null;
             }
         }
         #endregion
