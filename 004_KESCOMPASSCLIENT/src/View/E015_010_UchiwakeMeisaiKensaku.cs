@@ -93,11 +93,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Rows are matched to the two selected variants by DETAIL_KBN. Only the
                         // first match per variant is used.
                         vmDetail1 = vmUchiarray.UchiwakeDetail.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault();
-                        // When no note rows exist, vmTekiyo stays a new empty object, so
+                        // When no note row matches, vmTekiyo stays a new empty object, so
                         // HikakuTekiyo takes that object's TEKIYO_NM.
                         if (vmUchiarray.UchiwakeTekiyo.Count > 0)
                         {
-                            vmTekiyo = vmUchiarray.UchiwakeTekiyo.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault();
+                            vmTekiyo = vmUchiarray.UchiwakeTekiyo.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault() ?? vmTekiyo;
                         }
 
                         vmSearch.HikakuNo = vmDetail1.UCHIWAKE_NO;
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         vmDetail1 = vmMeisai.MeisaiDetail.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault();
                         if (vmMeisai.MeisaiTekiyo.Count > 0)
                         {
-                            vmTekiyo = vmMeisai.MeisaiTekiyo.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault();
+                            vmTekiyo = vmMeisai.MeisaiTekiyo.Where(x => x.DETAIL_KBN == hikakuTaisho1).FirstOrDefault() ?? vmTekiyo;
                         }
 
                         vmSearch.HikakuNo = vmDetail1.MEISAI_NO;
