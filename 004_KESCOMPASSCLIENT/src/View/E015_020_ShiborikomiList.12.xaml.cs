@@ -36,6 +36,11 @@ namespace K_ESCOMPASS_CLIENT.View
 	public partial class E015_020_ShiborikomiList : KXamRibbonWindow
 	{
 		/// <summary>
+		/// 保存処理後の終了中
+		/// </summary>
+		private bool isClosingAfterSave = false;
+
+		/// <summary>
 		/// 更新前のチェック処理
 		/// </summary>
 		/// <returns></returns>
@@ -220,7 +225,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		private async void Window_Closing(object sender, CancelEventArgs e)
 		{
 			// For option V8_26005 a read-only panel (CanEdit false) closes without asking to save.
-			if (this.mitsumoriCalc.UpdateFlg && (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.V8_26005 || this.mitPanel.CanEdit))
+			if (!this.isClosingAfterSave && this.mitsumoriCalc.UpdateFlg && (((App)Application.Current).OptionCode != ClientConstant.OPT_CODE.V8_26005 || this.mitPanel.CanEdit))
 			{
 				MessageBoxResult result = MessageBox.Show(Resource.Message.QE015_002, Resource.Display.DLG_QUESTION,
 													MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
@@ -228,9 +233,19 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (result == MessageBoxResult.Yes)
 				{
 					// Because this handler is async void, any code after the first await runs
-					// after Closing has already returned. Only a Cancel chosen before any await
-					// can stop the window from closing.
-					await this.updateShiborikomi();
+					// after Closing has already returned. Closing is therefore cancelled first,
+					// and the window is closed again only once the save has succeeded.
+					e.Cancel = true;
+					this.isClosingAfterSave = true;
+					if (await this.updateBeforeCheck())
+					{
+						this.Dispatcher.BeginInvoke(new Action(this.Close));
+					}
+					else
+					{
+						this.isClosingAfterSave = false;
+					}
+					return;
 				}
 				else if (result == MessageBoxResult.Cancel)
 				{
