@@ -137,10 +137,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 計算式評価失敗
                     else
                     {
-                        // A failed evaluation restores the cached values, then still runs the
-                        // common tail below with a null quantity.
+                        // A failed evaluation restores the cached values and ends here.
                         this.restoreUchiwakeSuryo(vmInputUchi, key, vmSearchRet, netTeiKbn);
-                        num = null;
+                        return;
                     }
                 }
             }
@@ -397,7 +396,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     else
                     {
                         this.restoreUchiwakeTanka(vmInputUchi, key, vmSearchRet, netTeiKbn);
-                        num = null;
+                        return;
                     }
                 }
             }
