@@ -58,10 +58,10 @@ namespace K_ESCOMPASS_CLIENT.View
 				// can be null, and then shitenCd is null too. In that case a missing row also
 				// gives null, and the check below becomes true.
 				curObrsakuShain = udtHanyoNameRet.Where(A => A.CATEGORY_NO == 8810 && A.HANYO_MEISHO_KBN == 0).Select(A => A.HANYO_NM).FirstOrDefault();
-				// For a matching branch under SYMETEC, group 0 gets no columns at all: an empty,
-				// non-null list is returned. The shared leading columns are instead put in front
-				// of group 1 further down, so the grid still starts with them.
-				if (idx == 0 && shitenCd == curObrsakuShain)
+				// In detail mode, for a matching branch under SYMETEC, group 0 gets no columns at
+				// all: an empty, non-null list is returned. The shared leading columns are instead
+				// put in front of group 1 further down, so the grid still starts with them.
+				if (idx == 0 && shitenCd == curObrsakuShain && uchiMeiKbn == UCHIMEI_KBN.MEISAI)
 				{
 					isVisible = false;
 					return set;
