@@ -102,6 +102,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         restoreMeisaiSuryo(vmInputMei, key, vmSearchRet, netTeiKbn);
                         ret = default(decimal?);
+                        return;
                     }
                 }
             }
@@ -313,6 +314,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         restoreMeisaiTanka(vmInputMei, key, vmSearchRet, netTeiKbn);
                         ret = default(decimal?);
+                        return;
                     }
                 }
             }
