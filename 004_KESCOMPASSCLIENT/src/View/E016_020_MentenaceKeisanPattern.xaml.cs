@@ -402,6 +402,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Only sources with an item selected contribute their sample value; an unselected
                 // source leaves its symbols to join directly with the next group.
+                if (Regex.IsMatch(expression, "[0-9]$"))
+                {
+                    return null;
+                }
                 expression += this.testInput1.Text;
             }
             expression += copyKeisanPtn.KEISAN_KIGO_2_1;
