@@ -346,11 +346,11 @@ namespace K_ESCOMPASS_CLIENT.View
             this.udtHikaku.MOTO_SAKI_FLG = true;// 比較元比較先をどう使われているかが入るフラグ
             HttpResponseMessage httpResponse = await httpCliant.SendRequestAsync<UdtBukenHikakuList>(this, "E010_Mitsumori.svc/GetHikakuMeisaiList", udtHikaku);
             string Status = ServiceUtility.GetStatus(httpResponse);
-            // On an NG status a message is shown and loading continues. The corresponding
-            // *_BUKEN_ALL keeps its earlier value.
+            // On an NG status a message is shown and loading stops.
             if ((Constant.E010_GET_HIKAKUMEISAI_LIST)Enum.Parse(typeof(Constant.E010_GET_HIKAKUMEISAI_LIST), Status) == Constant.E010_GET_HIKAKUMEISAI_LIST.HIKAKUMEISAI_GET_NG)
             {
                 MessageBox.Show(Res.Message.EZ999_011, Res.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             else
             {
@@ -362,6 +362,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if ((Constant.E010_GET_HIKAKUMEISAI_LIST)Enum.Parse(typeof(Constant.E010_GET_HIKAKUMEISAI_LIST), Status) == Constant.E010_GET_HIKAKUMEISAI_LIST.HIKAKUMEISAI_GET_NG)
             {
                 MessageBox.Show(Res.Message.EZ999_011, Res.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
             else
             {
