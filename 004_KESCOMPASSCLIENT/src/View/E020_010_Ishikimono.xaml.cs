@@ -257,6 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                       MessageBoxImage.Error);
                 this.DialogRet = false;
                 this.Close();
+                return;
             }
 
             // This must run after setComboBoxAsync, because it builds the target list from
@@ -271,7 +272,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             if (this.buzaiIchiranInf != null) {
                 var recs = (from buzai in this.buzaiIchiranInf
                             select buzai).ToList();
-                var kamokuFuncRet = (from kamoku in this.kamokuListRet
+                var kamokuFuncRet = this.kamokuListRet == null ? null : (from kamoku in this.kamokuListRet
                                      select kamoku).ToList();
                 string kamokuNoDenki = null;
                 string kamokuNoEisei = null;
