@@ -1786,18 +1786,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.mojiSearch = true;
                 this.multipleChkList_MojiSearch = new ObservableCollection<VmCheckObject>(this.chkList.ToList());
 
-                // In the full list, an item is unticked as soon as any match has a different name.
-                // With two or more matches every item ends up unticked.
+                // In the full list, an item is unticked when no match has its name.
                 if (this.multipleChkList.Count > 0)
                 {
                     foreach (VmCheckObject items in this.multipleChkList)
                     {
-                        foreach (VmCheckObject achkList in this.chkList)
+                        if (!this.chkList.Any(achkList => achkList.Name == items.Name))
                         {
-                            if (items.Name != achkList.Name)
-                            {
-                                items.IsSelected = false;
-                            }                            
+                            items.IsSelected = false;
                         }
                     }
                 }
