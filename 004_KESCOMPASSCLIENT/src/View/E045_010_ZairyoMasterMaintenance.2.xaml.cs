@@ -308,18 +308,19 @@ namespace K_ESCOMPASS_CLIENT.View
                     && ((GcSpreadGrid)masterSpread).ActiveRowIndex != ((GcSpreadGrid)masterSpread).NewRowIndex)
                 {
                     // 20181107 明細複数行選択時にエラーが出ることがあったため処理を差し替え
-                    var mstItem = mstKenMeishoEdit.ElementAt(((GcSpreadGrid)masterSpread).ActiveRowIndex);
+                    var mstItem = (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender;
+                    var rowIndex = mstKenMeishoEdit.IndexOf(mstItem);
                     if (string.IsNullOrEmpty(((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).SHUMOKU_CD))
                     {
                         ((GcSpreadGrid)masterSpread).SelectedItem = mstKenMeishoEdit.Where(item => string.IsNullOrEmpty(item.SHUMOKU_CD)).First();
-                        // This clears KAMOKU_CD on the active row's item, not on sender, and locks
+                        // This clears KAMOKU_CD on the changed row's item and locks
                         // column 1 so no category code can be entered without a SHUMOKU_CD.
                         mstItem.KAMOKU_CD = null;
-                        ((GcSpreadGrid)masterSpread)[((GcSpreadGrid)masterSpread).ActiveRowIndex, 1].Locked = true;
+                        ((GcSpreadGrid)masterSpread)[rowIndex, 1].Locked = true;
                     }
                     else
                     {
-                        ((GcSpreadGrid)masterSpread)[((GcSpreadGrid)masterSpread).ActiveRowIndex, 1].Locked = false;
+                        ((GcSpreadGrid)masterSpread)[rowIndex, 1].Locked = false;
                         // With a SHUMOKU_CD set, column 1 is unlocked and the choices are narrowed
                         // to match it.
                         shumokuKamokuShiborikomi();

@@ -467,7 +467,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (masterSpread.ActiveRowIndex != masterSpread.NewRowIndex)
                     {
                         //科ＣＤもクリア
-                        UdtMstKenTekiyo sendTekiyo = mstKenTekiyoEdit.ElementAt(masterSpread.ActiveRowIndex);
+                        UdtMstKenTekiyo sendTekiyo = (UdtMstKenTekiyo)sender;
+                        var rowIndex = mstKenTekiyoEdit.IndexOf(sendTekiyo);
                         //空判定
                         if (string.IsNullOrEmpty(((UdtMstKenTekiyo)sender).SHUMOKU_CD))
                         {
@@ -478,12 +479,12 @@ namespace K_ESCOMPASS_CLIENT.View
                             //科コード
                             sendTekiyo.KAMOKU_CD = null;
                             //編集不可
-                            masterSpread[masterSpread.ActiveRowIndex, POS_1].Locked = true;
+                            masterSpread[rowIndex, POS_1].Locked = true;
                         }
                         else
                         {
                             //編集可
-                            masterSpread[masterSpread.ActiveRowIndex, POS_1].Locked = false;
+                            masterSpread[rowIndex, POS_1].Locked = false;
                             //bind
                             shumokuKamokuShiborikomi();
                         }
