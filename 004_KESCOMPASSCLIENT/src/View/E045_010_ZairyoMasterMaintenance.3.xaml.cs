@@ -244,6 +244,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
+            var prevUpdateCdList = this.mstKenMeishoList.Select(x => new { Item = x, UpdateCd = x.UPDATE_CD }).ToList();
             foreach (var item in this.mstKenMeishoList)
             {
                 // Every row currently held is flagged for deletion and sent in the same request as
@@ -258,6 +259,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (!await this.writeMstData(updateDataList))
             {
+                foreach (var prev in prevUpdateCdList)
+                {
+                    prev.Item.UPDATE_CD = prev.UpdateCd;
+                }
                 return false;
             }
 
