@@ -284,10 +284,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>チェック結果</returns>
         private int checkKeyKomoku()
         {
-            // Counts rows missing a detail name, a category code or a subcategory code. Zero means
-            // the required-field check passed. MEISHO_CD is not checked here even though its
-            // header marks it required.
-            return this.mstKenMeishoEdit.Where(mstData => string.IsNullOrEmpty(mstData.MEISAI_NM) ||
+            // Counts rows missing a name code, a detail name, a category code or a subcategory
+            // code. Zero means the required-field check passed.
+            return this.mstKenMeishoEdit.Where(mstData => string.IsNullOrEmpty(mstData.MEISHO_CD) ||
+                                                          string.IsNullOrEmpty(mstData.MEISAI_NM) ||
                                                           string.IsNullOrEmpty(mstData.SHUMOKU_CD) ||
                                                           string.IsNullOrEmpty(mstData.KAMOKU_CD)).Count();
         }

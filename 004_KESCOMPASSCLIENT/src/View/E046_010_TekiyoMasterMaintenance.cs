@@ -209,14 +209,15 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// This counts live grid rows missing the name, the category code or the subject code. Any
-        /// count above zero blocks the save.
+        /// This counts live grid rows missing the code, the name, the category code or the subject
+        /// code. Any count above zero blocks the save.
         /// </summary>
         private int checkKeyKomoku()
         {
             // 絞込入力必須項目入力チェック
             return this.mstKenTekiyoEdit
-                       .Where(mstData => string.IsNullOrEmpty(mstData.TEKIYO_NM) ||
+                       .Where(mstData => string.IsNullOrEmpty(mstData.TEKIYO_CD) ||
+                                         string.IsNullOrEmpty(mstData.TEKIYO_NM) ||
                                          string.IsNullOrEmpty(mstData.SHUMOKU_CD) ||
                                          string.IsNullOrEmpty(mstData.KAMOKU_CD))
                        .Count();
