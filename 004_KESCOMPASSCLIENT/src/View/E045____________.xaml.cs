@@ -122,6 +122,10 @@ namespace K_ESCOMPASS_CLIENT.View
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // 選択パラメータの取得
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             var ele = e.AddedItems[0] as UdtMstShumoku;
             // 新規行以外のとき
             if (masterSpread.NewRowIndex != masterSpread.ActiveRowIndex)
