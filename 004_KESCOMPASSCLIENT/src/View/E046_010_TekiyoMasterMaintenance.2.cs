@@ -223,7 +223,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstKenTekiyo> updateKenTekiyoLists = SYMETEC_COMMON_LIB.Utility.CommonUtility.convertXmlToObject<IEnumerable<UdtMstKenTekiyo>>(Resource.MstFiles.FILE_MST_KENCHIKU_TEKIYO);
             //摘要マスタ
             IEnumerable<UdtMstKenTekiyo> updateKamokuKensakus = (from t in updateKenTekiyoLists
-                                                                 where t.SHUMOKU_CD == mstKenTekiyoEdit.Select(x => x.SHUMOKU_CD).First() && t.KAMOKU_CD == mstKenTekiyoEdit.Select(x => x.KAMOKU_CD).First() && t.SEDAI_NO == mstKenTekiyoEdit.Select(x => x.SEDAI_NO).First()
+                                                                 where t.SHUMOKU_CD == mstKenTekiyoEdit.Select(x => x.SHUMOKU_CD).FirstOrDefault() && t.KAMOKU_CD == mstKenTekiyoEdit.Select(x => x.KAMOKU_CD).FirstOrDefault() && t.SEDAI_NO == mstKenTekiyoEdit.Select(x => x.SEDAI_NO).FirstOrDefault()
                                                                  select t).ToList();
             //結果
             bool changeResult = false;
