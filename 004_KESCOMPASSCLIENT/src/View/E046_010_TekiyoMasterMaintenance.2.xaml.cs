@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 			// 初期表示の場合
 			if (this.bukenNo != null) {
 				// 科目世代No取得
-				await this.setShumokuSedaiNoAsync();
+				if (!await this.setShumokuSedaiNoAsync()) { return false; }
 
 				// 建築科目世代No、マスタ世代取得
 				if (!await this.setKenchikuSedaiNoAsync()) { return false; }
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 			await SedaiNo;
 			// The master fetch is awaited last, so the category selector is filled before the tree
 			// refresh and the property update below run.
-			await mstData;
+			if (!await mstData) { return false; }
 			if (ComboChengeFlg) {
 				// ツリービュー系
 				await this.getMasterMainteTree();
