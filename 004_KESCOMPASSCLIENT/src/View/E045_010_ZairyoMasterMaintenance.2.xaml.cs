@@ -393,9 +393,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // When a row is selected, one blank row for each pasted row is then inserted at
-                // that row's index, so the pasted data lands on new rows instead of overwriting.
-                if (((GcSpreadGrid)masterSpread).SelectedItem != null)
+                // Otherwise, when a row is selected, one blank row for each pasted row is inserted
+                // at that row's index, so the pasted data lands on new rows instead of overwriting.
+                else if (((GcSpreadGrid)masterSpread).SelectedItem != null)
                 {
                     foreach (var selecteditem in range)
                     {

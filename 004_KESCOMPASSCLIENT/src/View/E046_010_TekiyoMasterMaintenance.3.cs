@@ -102,6 +102,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // The same handler serves both dropdown columns; the added item is a UdtMstShumoku for
             // the category column and a UdtMstKamoku for the subject column, and only that type
             // decides which branch runs.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             UdtMstShumoku selectShumoku = e.AddedItems[0] as UdtMstShumoku;
 
             // Existing rows change the bound object directly; the new row has no bound item yet,

@@ -81,20 +81,19 @@ namespace K_ESCOMPASS_CLIENT.View
                     // handled in the combo box handler.
                     if (masterSpread.ActiveRowIndex != masterSpread.NewRowIndex)
                     { //選択行が新規行でない
-                        var target = mstKenTankaEdit.ElementAt(masterSpread.ActiveRowIndex);
+                        var target = (UdtMstKenTankaMeisaiInf)sender;
                         // Clearing the subject also clears the category and locks the category
                         // cell, since a category needs a subject.
                         if (string.IsNullOrEmpty(((UdtMstKenTankaMeisaiInf)sender).SHUMOKU_CD))
                         { //種目が未選択の場合
-                            // First() throws if no row has an empty subject; the sender is one
-                            // such row, so it is found when it is in the grid.
-                            masterSpread.SelectedItem = mstKenTankaEdit.Where(d => string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                            // The edited row stays selected so the category lock applies to it.
+                            masterSpread.SelectedItem = (UdtMstKenTankaMeisaiInf)sender;
                             target.KAMOKU_CD = null;
                             masterSpread[masterSpread.ActiveRowIndex, 1].Locked = true;
                         }
                         else
                         {
-                            masterSpread[masterSpread.ActiveRowIndex, 1].Locked = false;
+                            masterSpread[mstKenTankaEdit.IndexOf(target), 1].Locked = false;
                             shumokuKamokuShiborikomi();
                         }
                     }
@@ -182,9 +181,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
-                // Runs after the new-row branch as well, not instead of it; when a row is
-                // selected, that many blank rows are also inserted at its position.
-                if (masterSpread.SelectedItem != null)
+                // Runs instead of the new-row branch; when a row is selected, that many blank
+                // rows are inserted at its position.
+                else if (masterSpread.SelectedItem != null)
                 {//選択行がある場合は途中に挿入
                     foreach (CellRange selectedCell in range)
                     { //貼付元範囲行数分行挿入
@@ -325,6 +324,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Handles both the subject and category combo boxes; the type of the chosen item shows
             // which one fired.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             UdtMstShumoku shumoku = e.AddedItems[0] as UdtMstShumoku;
 
             // On an existing row the bound item is changed directly; on the new row the cell's

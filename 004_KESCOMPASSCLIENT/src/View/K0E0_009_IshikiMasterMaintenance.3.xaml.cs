@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     foreach (var item in range)
                     {
                         // Each clipboard block appends RowCount rows, so a paste of 3 rows adds 3
-                        // blank rows before the second pass runs.
+                        // blank rows.
                         for (int i = 1; item.RowCount >= i; i++)
                         {
                             var cIndex = mstIshikiEdit.IndexOf((UdtMstIshiki)masterSpread.SelectedItem);
@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //行が選択されているか
-                if (masterSpread.SelectedItem != null)
+                else if (masterSpread.SelectedItem != null)
                 {
                     //行数分繰り返し
                     foreach (var item in range)
@@ -282,6 +282,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
+
             //コンボで選択した値取得
             var obj = e.AddedItems[0] as UdtMstBuzaiMeisho;
 
