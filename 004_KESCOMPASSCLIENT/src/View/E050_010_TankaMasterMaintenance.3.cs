@@ -108,7 +108,12 @@ namespace K_ESCOMPASS_CLIENT.View
             if (ComboChengeFlg == true)
             {
                 // コンボ種目の設定
-                shumokuCombo.ItemsSource = await getShumokuList();
+                var shumokuList = await getShumokuList();
+                if (shumokuList == null)
+                {
+                    return false;
+                }
+                shumokuCombo.ItemsSource = shumokuList;
 
                 // コンボ科目の設定
                 shiborikomiKamokuList = await getKamokuList();
