@@ -65,10 +65,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Any missing link in the estimate chain yields null rather than an exception. The
                 // tree search then matches nodes whose code is null.
                 if (mitPanel == null || mitPanel.MitsumoriCalc == null || mitPanel.MitsumoriCalc.MeisaiCalc == null || mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList == null) { return null; }
-                var oyaUchiwake = mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList.First();
+                var oyaUchiwake = mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList.FirstOrDefault();
                 // A blank or whitespace-only code is treated as no code, so padded empty values do
                 // not select a node.
-                if (oyaUchiwake.SHUMOKU_CD == null || String.IsNullOrEmpty(oyaUchiwake.SHUMOKU_CD.Trim())) { return null; }
+                if (oyaUchiwake == null || oyaUchiwake.SHUMOKU_CD == null || String.IsNullOrEmpty(oyaUchiwake.SHUMOKU_CD.Trim())) { return null; }
                 return oyaUchiwake.SHUMOKU_CD;
             }
         }
@@ -79,8 +79,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // This follows the same rule as shumokuCd, applied to the subject code of the
                 // first parent breakdown.
                 if (mitPanel == null || mitPanel.MitsumoriCalc == null || mitPanel.MitsumoriCalc.MeisaiCalc == null || mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList == null) { return null; }
-                var oyaUchiwake = mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList.First();
-                if (oyaUchiwake.KAMOKU_CD == null || String.IsNullOrEmpty(oyaUchiwake.KAMOKU_CD.Trim())) { return null; }
+                var oyaUchiwake = mitPanel.MitsumoriCalc.MeisaiCalc.OyaUchiwakeList.FirstOrDefault();
+                if (oyaUchiwake == null || oyaUchiwake.KAMOKU_CD == null || String.IsNullOrEmpty(oyaUchiwake.KAMOKU_CD.Trim())) { return null; }
                 return oyaUchiwake.KAMOKU_CD;
             }
 
@@ -116,7 +116,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // This undoes the PropertyChanged subscription made in the mitPanel setter, so the
             // closed window stops reacting to estimate changes.
-            mitPanel.MitsumoriCalc.PropertyChanged -= MitsumoriCalc_PropertyChanged;
+            if (mitPanel != null)
+            {
+                mitPanel.MitsumoriCalc.PropertyChanged -= MitsumoriCalc_PropertyChanged;
+            }
         }
 
 
