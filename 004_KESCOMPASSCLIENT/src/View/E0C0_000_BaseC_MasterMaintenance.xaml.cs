@@ -27,6 +27,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         protected System.Collections.ObjectModel.ReadOnlyCollection<CellRange> range { get; set; }
 
+        /// <summary>
+        /// 行全体の範囲のみ削除
+        /// </summary>
+        private bool deleteEntireRowOnly;
+
         #endregion
 
 
@@ -94,13 +99,14 @@ namespace K_ESCOMPASS_CLIENT.View
             // ctrl押下
             if ((System.Windows.Input.Keyboard.Modifiers & (System.Windows.Input.ModifierKeys.Control)) != 0)
             {
-                // Paste only records undo state here. The spread's own paste does the change, and
-                // no change flag is set on this path.
+                // Paste records undo state and sets the change flag here. The spread's own paste
+                // does the change.
                 if (e.Key == System.Windows.Input.Key.V)
                 {
                     // UndoList作成
                     MakingUndoList();
 
+                    updateMasterFlg = true;
                 }
                 else if (e.Key == System.Windows.Input.Key.X)
                 {
@@ -135,6 +141,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 // 削除
                                 masterSpread.ClearRange(cr.Row, cr.Column, cr.RowCount, cr.ColumnCount, ClipboardCopyOptions.All);
+                                updateMasterFlg = true;
                             }
                         }
                     }
@@ -453,6 +460,22 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (CellRange cellRange in this.masterSpread.SelectedRanges)
             {
                 CellRange tmpRange = cellRange;
+                if (deleteEntireRowOnly && tmpRange.RangeType != CellRangeType.EntireRow)
+                {
+                    continue;
+                }
+                count = 0;
+                foreach (CellRange doneRange in this.masterSpread.SelectedRanges)
+                {
+                    if (doneRange == tmpRange)
+                    {
+                        break;
+                    }
+                    if (doneRange.Row < tmpRange.Row && (!deleteEntireRowOnly || doneRange.RangeType == CellRangeType.EntireRow))
+                    {
+                        count = count + doneRange.RowCount;
+                    }
+                }
 
                 // Each pass removes one row at the same index, because the rows below move up
                 // after every removal. Reaching the new-row placeholder stops that range early, so
@@ -460,8 +483,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 for (int i = 0; i < tmpRange.RowCount; i++)
                 {
                     // The first selected range is removed at its own row index. Every later range
-                    // is shifted up by the rows already removed from earlier ranges, which "count"
-                    // accumulates. For example, if ranges at rows 2 and 7 are each 2 rows long,
+                    // is shifted up by the rows already removed from earlier ranges above it, which
+                    // "count" totals. For example, if ranges at rows 2 and 7 are each 2 rows long,
                     // the second one is removed starting at row 7 - 2 = 5.
                     if (selectRange == tmpRange)
                     {
@@ -513,7 +536,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // This runs once, on the next key release, and then unsubscribes, so the deferred
             // removal cannot fire again on later keys.
+            deleteEntireRowOnly = true;
             this.DeleteRowMasterSpread();
+            deleteEntireRowOnly = false;
 
             // イベント削除
             masterSpread.KeyUp -= new System.Windows.Input.KeyEventHandler(this.masterSpread_KeyUp);
