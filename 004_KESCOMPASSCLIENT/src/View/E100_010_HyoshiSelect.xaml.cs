@@ -29,6 +29,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private bool isHaitaOn { get; set; }
 
+        private bool isClosed { get; set; }
+
         public E100_010_HyoshiSelect(UdtIOProjectBukenInf ioProjectBukenInf_Param, UdtIOBukenSetei bukenSetei)
         {
             this.InitializeComponent();
@@ -69,6 +71,10 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void KXamRibbonWindow_Loaded(object sender, RoutedEventArgs e)
         {
             this.ioHyoshiList = await this.getHyoshiList(this.bukenInfo);
+            if (isClosed)
+            {
+                return;
+            }
             this.HyoshiList.ItemsSource = this.ioHyoshiList;
 
             // Run after ItemsSource is set, because it decides from the grid's row count.
@@ -84,6 +90,15 @@ namespace K_ESCOMPASS_CLIENT.View
             // Item1 is true only when this window took the lock. When false, the holders are shown
             // and every editing button plus OK is hidden, leaving only Close.
             var haitaResult = await SetHaitaAsync(this.ioProjectBukenInf.BUKEN_NO);
+            if (isClosed)
+            {
+                // The window closed while the request was pending, so release a lock taken here.
+                if (haitaResult.Item1)
+                {
+                    await DelBukenHaitaAsync(this.ioProjectBukenInf.BUKEN_NO);
+                }
+                return;
+            }
             
             if (!haitaResult.Item1)
             {
@@ -283,6 +298,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void E100_010_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            isClosed = true;
             // A lock held by someone else is never released from here, so closing cannot remove
             // another user's lock.
             if (isHaitaOn)
