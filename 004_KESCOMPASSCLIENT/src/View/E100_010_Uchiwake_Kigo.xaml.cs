@@ -161,7 +161,10 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> getUchiwakeKigo()
         {
             // 内訳記号設定データ取得
-            await this.GetUchiwakeShowData();
+            if (!await this.GetUchiwakeShowData())
+            {
+                return false;
+            }
 
             //階層（書式番号が最も小さいもの）
             IEnumerable<UdtMstPrintKaisoSetei> items_kaiso = this.misumoriPrintSeteiData.printKaisoSetei
@@ -501,6 +504,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // is looked up in the grid data by KAISO_LEVEL_NO.
                 foreach (var rec in misumoriPrintSeteiData.printKaisoSetei) {
                     var inf = this.mitsumoriKaisoInf.Where(x => x.kaisoLevelNo == rec.KAISO_LEVEL_NO).FirstOrDefault();
+                    if (inf == null)
+                    {
+                        continue;
+                    }
                     rec.UCHIWAKE_KIGO_NO = inf.uchiwakekigoNo;
                 }
                 
