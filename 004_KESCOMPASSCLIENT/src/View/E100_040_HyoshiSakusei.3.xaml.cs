@@ -127,8 +127,19 @@ namespace K_ESCOMPASS_CLIENT.View
             //集計対象がないとき
             if (zeiKeikoku.Count() == 0)
             {
-                // Unlike calcTotalRow, an empty range leaves the existing tax amount unchanged
-                // instead of clearing it.
+                // As in calcTotalRow, an empty range clears the tax row to blank.
+                targetHyoshiView.HyoshiDetail.UCHIWAKE_SU = null;
+                targetHyoshiView.HyoshiDetail.TANI_NM = null;
+                targetHyoshiView.HyoshiDetail.TANI_CD = null;
+                targetHyoshiView.HyoshiDetail.UCHIWAKE_TN = null;
+                targetHyoshiView.HyoshiDetail.UCHIWAKE_KG = null;
+                if (mototeiKbn == (int)motoTei.SelectedValue)
+                {
+                    spread.RefreshCellValue();
+                    spread.Cells[targetRow, kingaku.Index].Value = spread.Cells[targetRow, kingaku.Index].Value;
+                    spread.Cells[targetRow, tanka.Index].Value = spread.Cells[targetRow, tanka.Index].Value;
+                    spread.Cells[targetRow, suryo.Index].Value = spread.Cells[targetRow, suryo.Index].Value;
+                }
                 return;
             }
 
