@@ -296,7 +296,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // clearing.
                 for (int i = 0; i < rg.Count; i++)
                 {
-                    if (i > 0)
+                    if (i == 0)
                     {
                         spread.Select(rg[i], SelectionType.New);
                     }
@@ -366,7 +366,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             }
             // All loads must finish before Result is read below.
-            Task.WaitAll(tasksChildRowList.ToArray());
+            Task.WaitAll(tasksChildRowList.Where(x => x != null).ToArray());
 
             //新規行への書き込み
             foreach (var item in motoTeiKbnList)
