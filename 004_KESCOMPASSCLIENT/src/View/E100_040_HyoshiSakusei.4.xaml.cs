@@ -267,11 +267,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 int selectedRow, endRow;
 
                 // A negative row means whole columns are selected. For example, with 10 rows, rows
-                // 0 through 7 are recalculated, because endRow is exclusive.
+                // 0 through 8 are recalculated, leaving out the new-line row, because endRow is exclusive.
                 if (propHaritsukeRange.Row < 0)
                 {
                     selectedRow = 0;
-                    endRow = spread.RowCount - 2;
+                    endRow = spread.RowCount - 1;
                 }
                 else
                 {

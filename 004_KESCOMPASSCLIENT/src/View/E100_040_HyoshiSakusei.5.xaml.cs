@@ -118,7 +118,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // field is an exclusive end row, not a count. For example, Row 3 with RowCount 2 gives
             // an end of 5, so rows 3 and 4 are processed.
             var varRange = (propHaritsukeRange.Row < 0) ?
-                new { Row = 0, RowCount = spread.RowCount - 2 } :
+                new { Row = 0, RowCount = spread.RowCount - 1 } :
                 new { Row = propHaritsukeRange.Row, RowCount = propHaritsukeRange.Row + propHaritsukeRange.RowCount };
 
             for (int r = varRange.Row; r < varRange.RowCount; r++)
