@@ -83,10 +83,13 @@ namespace K_ESCOMPASS_CLIENT.View {
 					this.DialogResult = false;
 					return false;
 				} else {
-					// This refetch overwrites the blank-prefixed unit list built by the caller, so
-					// in this branch the list no longer starts with an empty entry.
+					// This refetch replaces the unit list built by the caller, so the empty entry
+					// is placed at the top again here.
 					this.oyaUchiwakeNo = resultData.HyoshiList.DefaultIfEmpty().Max(x => x?.OYA_UCHIWAKE_NO);
-					this.taniList = resultData.UdtMstTaniList;
+					var taniListWithSpace = new List<UdtMstTani>();
+					taniListWithSpace.Add(new UdtMstTani());
+					taniListWithSpace.AddRange(resultData.UdtMstTaniList);
+					this.taniList = taniListWithSpace;
 				}
 				spreadData = resultData;
 			}
