@@ -168,7 +168,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A blank cell counts as 0. Text that does not parse as a number throws here. Any
                 // amount of one trillion or more stops the save before anything is sent.
-                if (double.Parse(spread.Cells[rowNum, this.kingaku.Index].Text ?? "0") >= 1000000000000)
+                if (double.Parse(string.IsNullOrEmpty(spread.Cells[rowNum, this.kingaku.Index].Text) ? "0" : spread.Cells[rowNum, this.kingaku.Index].Text) >= 1000000000000)
                 {
                     MessageBox.Show(string.Format(K_ESCOMPASS_CLIENT.Resource.Message.EE010_006, this.kingaku.Header), K_ESCOMPASS_CLIENT.Resource.Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
 
