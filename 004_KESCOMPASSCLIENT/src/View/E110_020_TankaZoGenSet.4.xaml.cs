@@ -166,6 +166,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // so it shows the saved data.
             this.getUpdateData();
             var resultList = await this.updateHikakuData();
+            if (resultList == null)
+            {
+                return;
+            }
             this.resetUpdateCd();
             switch (this.uchiMeiKbn)
             {
