@@ -224,7 +224,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (this.IsSetGakushu())
             {
-                await this.setGakushu();
+                if (!await this.setGakushu())
+                {
+                    return;
+                }
 
                 foreach (var row in gakushuList.Rows)
                 {
@@ -434,6 +437,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if ((ServiceStatusConstant.E120_GET_MEISAI_GAKUSHU_TOROKU_LIST)Enum.Parse(typeof(ServiceStatusConstant.E120_GET_MEISAI_GAKUSHU_TOROKU_LIST), status)
                 == ServiceStatusConstant.E120_GET_MEISAI_GAKUSHU_TOROKU_LIST.RECORD_COUNT_0)
             {
+                this.vmGakushu.GakushuTorokuList = new ObservableCollection<VmGakushuMasterTorokuList>();
+                this.gakushuList.ItemsSource = this.vmGakushu.GakushuTorokuList;
                 return flg;
             }
             lstMeisaiGakushuToroku = ServiceUtility.GetResponseObject<IEnumerable<UdtMeisaiGakushuToroku>>(response);
