@@ -380,8 +380,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var hanyoMeiList = await this.getHanyoNameListAsync(kbnMeiList);
 
+            if (hanyoMeiList == null)
+            {
+                return;
+            }
+
             // Only kbn 1 and 90 are offered, in ascending order, so SelectedIndex 0 picks kbn 1. A
-            // null list from a failed request throws here.
+            // null list from a failed request leaves the choices unset.
             var resultList = hanyoMeiList
                 .Where(i => i.HANYO_MEISHO_KBN == 1
                          || i.HANYO_MEISHO_KBN == 90)
