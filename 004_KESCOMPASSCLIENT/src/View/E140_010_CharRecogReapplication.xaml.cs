@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // materials for each returned line, and the lines themselves are passed on to the
                 // overwrite.
                 var param = new DObjSelectBuzaiData();
-                param.SelectBuzaiInf = getBuzaiRec(res);
+                param.SelectBuzaiInf = getBuzaiRec(res ?? Enumerable.Empty<UdtMeisaiInf>());
                 param.BukenInf = this.mitsumoriPanel.BukenInfo;
 
                 // A null or empty response means no line was matched. It is not treated as an
