@@ -15,8 +15,11 @@ namespace K_ESCOMPASS_CLIENT.View
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
 
-            // Only the first added item is read. This assumes the event carries at least one item.
-            // An empty selection would throw here.
+            // Only the first added item is read. An empty selection leaves nothing to apply.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             var shumokuSelected = e.AddedItems[0] as UdtMstShumoku;
             var kamokuSelected = e.AddedItems[0] as UdtMstKamoku;
 
