@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // and a sort column, and DispNo (when set) sorts ahead of the code so groups follow
             // display order.
             keyDic.TryGetValue(selectedKeyValue[2], out info);
-            if (!colMeisai.Contains(info.Name)) {
+            if (!colMeisai.Contains(info.Name ?? info.Code)) {
                 colMeisai[k] = info.Code;
                 if (info.DispNo != null) mSortArray[j++] = info.DispNo;
                 mSortArray[j++] = colMeisai[k++];
@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // and its DispNo is kept as a column but not used for sorting.
             if (selectedKeyValue[3] > 0) {
                 keyDic.TryGetValue(selectedKeyValue[3], out info);
-                if (!colMeisai.Contains(info.Name)) {
+                if (!colMeisai.Contains(info.Name ?? info.Code)) {
                     colMeisai[k] = info.Code;
                     mSortArray[j++] = colMeisai[k++];
                     if (info.Name != null) colMeisai[k++] = info.Name;
@@ -238,14 +238,14 @@ namespace K_ESCOMPASS_CLIENT.View
                                         );
                         #endregion
 
-                        // Ordering by a sequence key relies on the comparer the sort can use for
-                        // those keys. The final key puts a null original detail first through its
+                        // Each rate list is ordered by its lowest rate, so the sort compares
+                        // single values. The final key puts a null original detail first through its
                         // null unit code.
                         foreach (var gj in ukiti.Where(a => a.m.MEISAI_NO == meisaiNo)
-                                        .OrderBy(a => a.gim.AsEnumerable().OrderBy(im => im.ISHIKI_KAKE_RT))
-                                        .ThenBy(a => a.git.AsEnumerable().OrderBy(it => it.ISHIKI_KAKE_RT))
-                                        .ThenBy(a => a.gkem.AsEnumerable().OrderBy(ket => ket.ISHIKI_KAKE_RT))
-                                        .ThenBy(a => a.gket.AsEnumerable().OrderBy(ket => ket.ISHIKI_KAKE_RT))
+                                        .OrderBy(a => a.gim.Select(im => im.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault())
+                                        .ThenBy(a => a.git.Select(it => it.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault())
+                                        .ThenBy(a => a.gkem.Select(ket => ket.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault())
+                                        .ThenBy(a => a.gket.Select(ket => ket.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault())
                                         .ThenBy(a => (a.dm == null) ? null : a.dm.TANI_CD)
                                         .Select(a => new { meisai = a.m, mdMoto = a.dm, mdTei = a.dt, idMoto = a.gim, idTei = a.git, kdMoto = a.gkm, ukMoto = a.gkem, ukTei = a.gket })
                                         .ToArray()) {
@@ -298,9 +298,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // the category changed to 90. This keeps both rate lists
                                     // aligned by index.
                                     if (moto == 90 && gj.idMoto.Count() <= ij) {
-                                        var itItem2 = m.ishikiDetailListSaki.ElementAt(ij).DeepCopy();
+                                        var itItem2 = itMd.DeepCopy();
+                                        itItem2.MOTO_TEI_KBN = moto;
                                         ((List<UdtIshikiDetail>)m.ishikiDetailListMoto).Add(itItem2);
-                                        m.ishikiDetailListMoto.ElementAt(ij).MOTO_TEI_KBN = moto;
                                     }
                                     exists = true;
                                 }

@@ -268,10 +268,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                        on new { UCHIWAKE_NO = (long?)mi.UCHIWAKE_NO, mi.MEISHO_CD, mi.TEKIYO_CD }
                                        equals new { UCHIWAKE_NO = (long?)ku_tei.UCHIWAKE_NO, ku_tei.MEISHO_CD, ku_tei.TEKIYO_CD } into groupUchiwakeKeihiTei
                                    where mi.MEISAI_NO == meisaiNo
-                                   orderby groupIshikiDetailMoto.AsEnumerable().OrderBy(im => im.ISHIKI_KAKE_RT),
-                                           groupIshikiDetailTei.AsEnumerable().OrderBy(it => it.ISHIKI_KAKE_RT),
-                                           groupUchiwakeKeihiMoto.AsEnumerable().OrderBy(ket => ket.ISHIKI_KAKE_RT),
-                                           groupUchiwakeKeihiTei.AsEnumerable().OrderBy(ket => ket.ISHIKI_KAKE_RT),
+                                   orderby groupIshikiDetailMoto.Select(im => im.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault(),
+                                           groupIshikiDetailTei.Select(it => it.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault(),
+                                           groupUchiwakeKeihiMoto.Select(ket => ket.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault(),
+                                           groupUchiwakeKeihiTei.Select(ket => ket.ISHIKI_KAKE_RT).OrderBy(rt => rt).FirstOrDefault(),
                                            mdMoto != null ? mdMoto.TANI_CD : null
                                    select new
                                    {
