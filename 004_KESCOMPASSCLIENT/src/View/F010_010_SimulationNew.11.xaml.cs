@@ -254,9 +254,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (i == 1)
                 {
                     goukei_row = 1;
-                    // Row 1 seeds the first run; a null weight here throws, since the value is
-                    // unboxed straight to decimal.
-                    keikaku_kg = (decimal)simulationSpread.Cells[i, 13].Value;
+                    // Row 1 seeds the first run; a null weight here leaves the running total
+                    // null.
+                    keikaku_kg = (decimal?)simulationSpread.Cells[i, 13].Value;
                     goukei_start = i;
                     now_group_no = (int?)simulationSpread.Cells[i, 25].Value;
                 }
@@ -281,8 +281,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         if (row_No == i)
                         {
-                            // From the target row on, the first row that breaks the run records it
-                            // and stops the scan, so at most one span is written.
+                            // From the target row on, the first row that breaks a run of the
+                            // target's group records it and stops the scan, so at most one span is
+                            // written.
                             tryFlg = true;
                         }
 
@@ -293,11 +294,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             //前行とグループ番号が同じ場合
                             goukei_row += 1;
-                            // Adding a null weight throws; a null running total stays null, since
+                            // A null weight or a null running total gives a null total, since
                             // lifted decimal addition yields null.
-                            keikaku_kg = keikaku_kg + (decimal)simulationSpread.Cells[i, 13].Value;
+                            keikaku_kg = keikaku_kg + (decimal?)simulationSpread.Cells[i, 13].Value;
                         }
-                        else if (tryFlg == true)
+                        else if (tryFlg == true && now_group_no == chck_group_no)
                         {
                             
                             //前行までを結合対象把握リストへ登録
@@ -346,7 +347,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // Example: three consecutive rows of group 7 weighing 10, 20 and 5
                             // give a run starting at the first of them, three rows long, totalling
                             // 35.
-                            keikaku_kg = keikaku_kg + (decimal)simulationSpread.Cells[i, 13].Value;
+                            keikaku_kg = keikaku_kg + (decimal?)simulationSpread.Cells[i, 13].Value;
 
                         }
                         else
