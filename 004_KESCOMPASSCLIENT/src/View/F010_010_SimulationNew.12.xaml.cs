@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 //基準単価が手入力された時には、按配率に関わらず、入力による単価×数量を金額とする
                 //試算単価に入力があった場合
-                if (data.meisaiDispOnlyList.First().SATEI_TN != 0)
+                if (work_satei_tn != 0)
                 {
                     // For an auto-created line of kind 1 this branch multiplies by SAKI_TEIKA_RT
                     // as stored, while the kind 2 and 3 branches below divide it by 100 first.
