@@ -69,7 +69,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 //第3キー項目
                 keyDic.TryGetValue(selectedKeyValue[2], out resultKeyInfo);
                 // The third key adds two columns, a code column followed by a name column. When
-                // the key has no Name, the name slot is filled from the Code instead.
+                // the key has no Name, the name slot is filled from the Code instead and its
+                // column takes a default column name.
                 if (resultKeyInfo.Name != null)
                 {
                     selectedKeyName.Add(resultKeyInfo.Code);
@@ -85,10 +86,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     dataColumn = new DataColumn(resultKeyInfo.Code, sType);
                     sProdTable.Columns.Add(dataColumn);
                     selectedKeyName.Add(resultKeyInfo.Code);
-                    dataColumn = new DataColumn(resultKeyInfo.Code, sType);
+                    dataColumn = new DataColumn(String.Empty, sType);
                 }
                 // This adds whichever second column the branch above selected, either the Name or
-                // the Code.
+                // a column with a default name.
                 sProdTable.Columns.Add(dataColumn);
 
                 //第4キー項目
