@@ -530,9 +530,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                 inf.MAKER_NM = afterstr;
 
                                 // Rates are looked up again only when the name really changed. If
-                                // no exact match exists, the code must have at least one entry in
-                                // maker_nm_list, or FirstOrDefault returns null and reading its
-                                // rates throws.
+                                // no exact match exists and the code has no entry in
+                                // maker_nm_list, the rates are cleared.
                                 if (str != afterstr)
                                 {
                                     var teikakecd = inf.TEI_KAKERITSU_CD;
@@ -555,10 +554,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                         {
                                             var query2 = maker_nm_list.Where(x => x.TEI_KAKERITSU_CD == teikakecd);
 
-                                            inf.HJ_RT = query2.FirstOrDefault().HJ_RT / get100IfDecimalElse1();
-                                            inf.S_RT = query2.FirstOrDefault().S_RT / get100IfDecimalElse1();
-                                            inf.M_RT = query2.FirstOrDefault().M_RT / get100IfDecimalElse1();
-                                            inf.L_RT = query2.FirstOrDefault().L_RT / get100IfDecimalElse1();
+                                            inf.HJ_RT = query2.FirstOrDefault()?.HJ_RT / get100IfDecimalElse1();
+                                            inf.S_RT = query2.FirstOrDefault()?.S_RT / get100IfDecimalElse1();
+                                            inf.M_RT = query2.FirstOrDefault()?.M_RT / get100IfDecimalElse1();
+                                            inf.L_RT = query2.FirstOrDefault()?.L_RT / get100IfDecimalElse1();
                                         }
                                     }
                                 }
@@ -581,7 +580,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 if (detailYuko != null)
                                 {
-                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null)
+                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null && setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != 0)
                                     {
                                         // Only lines without a list price get a new unit price.
                                         // The original price is divided by the original factor,
@@ -835,7 +834,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                                 {
                                                     mdyuko.MEISAI_KIN_UCHI_KBN = 1;
 
-                                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null)
+                                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null && setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != 0)
                                                     {
                                                         if (rt.TEIKA_KG == null && setData.meisaiDetailYukoListMoto.ElementAt(dd) != null)
                                                         {
@@ -936,11 +935,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                     if (dec != 0 && ide.MEISAI_KG != 0 && ide.BAISU != 0)
                                     {
-                                        // For auto-created expense lines the same ratio is kept as
-                                        // a percent cut to 2 decimals, such as 90.00, and is given
-                                        // to every expense breakdown.
+                                        // For auto-created expense lines the same ratio is cut to
+                                        // 2 decimals as a percent, such as 90.00, stored as a
+                                        // ratio such as 0.9, and given to every expense breakdown.
                                         decimal? keihiKakeRt = dec / (ide.MEISAI_KG / ide.BAISU) * 100;
                                         keihiKakeRt = CommonUtility.EffectiveDigit(keihiKakeRt, 2, CommonUtility.EFFECTIVE_TYPE.Floor);
+                                        keihiKakeRt = keihiKakeRt / 100;
 
                                         foreach (var keihi in setData.uchiwakeKeihiListSaki)
                                         {
@@ -990,10 +990,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                         {
                                             var query2 = maker_nm_list.Where(x => x.TEI_KAKERITSU_CD == teikakecd);
 
-                                            inf.HJ_RT = query2.FirstOrDefault().HJ_RT;
-                                            inf.S_RT = query2.FirstOrDefault().S_RT;
-                                            inf.M_RT = query2.FirstOrDefault().M_RT;
-                                            inf.L_RT = query2.FirstOrDefault().L_RT;
+                                            inf.HJ_RT = query2.FirstOrDefault()?.HJ_RT;
+                                            inf.S_RT = query2.FirstOrDefault()?.S_RT;
+                                            inf.M_RT = query2.FirstOrDefault()?.M_RT;
+                                            inf.L_RT = query2.FirstOrDefault()?.L_RT;
                                         }
                                     }
                                 }
@@ -1010,7 +1010,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                 if (detailYuko != null)
                                 {
-                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null)
+                                    if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null && setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != 0)
                                     {
                                         if (infYuko.TEIKA_KG == null && setData.meisaiDetailYukoListMoto.ElementAt(i) != null)
                                         {
@@ -1140,7 +1140,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         // Lines without a list price are worked out again from the
                                         // original price and factor, which overrides the scaled
                                         // price above.
-                                        if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null)
+                                        if (setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != null && setData.setsubiSimulationList.First().SIM_FROM_KEISU_RT != 0)
                                         {
                                             if (infYuko.TEIKA_KG == null && setData.meisaiDetailYukoListMoto.ElementAt(dd) != null)
                                             {
