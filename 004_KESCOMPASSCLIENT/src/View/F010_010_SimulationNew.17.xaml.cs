@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ///// Undo用 ↓↓↓↓
                 var position = cell.Position;
                 // Every per-cell undo list gets one entry per coloured cell, and they must stay in
-                // step by index. beforeDataColor is appended further down, and only when a data
+                // step by index. beforeDataColor is appended further down, with null when no data
                 // row exists.
                 this.opeRec.cellPosition.Add(position);
                 int rowNo = (int)this.simulationSpread.Cells[position.Row, DT_ROW_NO].Value;
@@ -366,6 +366,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             calc.meisaiDispOnlyList.First().SIM_TEISHUTSU_NM_COLOR = color;
                         }
                     }
+                    else
+                    {
+                        this.opeRec.beforeDataColor.Add(null);
+                    }
                 }
                 else if (column == COL_SIMU.COL_SAKI_KG_RT)
                 {
@@ -377,6 +381,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             calc.meisaiDispOnlyList.First().SIM_KAKE_RT_COLOR = color;
                         }
+                    }
+                    else
+                    {
+                        this.opeRec.beforeDataColor.Add(null);
                     }
                 }
 
