@@ -34,9 +34,8 @@ namespace K_ESCOMPASS_CLIENT.View
             int? groupNo = 0;
             int? shubetsuKbn = null;
             bool? flg = false;
-            // groupExist is set to true and never reset inside the loop. Once one row matches a
-            // group number, every later row is treated as grouped and skips the lock and colour
-            // branches.
+            // groupExist is reset for each row and set to true when that row's group number is
+            // listed. A grouped row skips the lock and colour branches.
             bool groupExist = false;
 
             string num = string.Empty;
@@ -71,6 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     color = this.meisaiDetailDispOnly.ElementAt((int)index).SIM_KAKE_RT_COLOR;
                 }
 
+                groupExist = false;
                 foreach (var data in this.groupNo)
                 {
                     if (data == groupNo)
@@ -95,8 +95,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (teikaCd != prevTeikaCd)
                 {
                     // A run under the "*" code is never locked, and a run of one row has nothing
-                    // to lock. The final run of the grid is never flushed after the loop, so its
-                    // rows are not locked here.
+                    // to lock. The final run of the grid is flushed after the loop.
                     if (prevTeikaCd != "*" && duplicateList.Count > 1)
                     {
                         foreach (var index2 in duplicateList.Take(duplicateList.Count - 1))
@@ -219,6 +218,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 i++;
+            }
+            if (prevTeikaCd != "*" && duplicateList.Count > 1)
+            {
+                foreach (var index2 in duplicateList.Take(duplicateList.Count - 1))
+                {
+                    this.simulationSpread.Cells[index2, 29].Locked = true;
+                    this.simulationSpread.Cells[index2, 29].Background = Brushes.LightCyan;
+                }
             }
         }
 
