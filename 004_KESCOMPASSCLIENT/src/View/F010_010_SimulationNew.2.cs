@@ -205,7 +205,9 @@ namespace K_ESCOMPASS_CLIENT.View
       realtimeCalcFlg = false;
 
       getSimulationDataBg.WorkerReportsProgress = true;
+      getSimulationDataBg.DoWork -= new DoWorkEventHandler(getSimulationDataBg_DoWork);
       getSimulationDataBg.DoWork += new DoWorkEventHandler(getSimulationDataBg_DoWork);
+      getSimulationDataBg.ProgressChanged -= new ProgressChangedEventHandler(getSimulationDataBg_ProgressChanged);
       getSimulationDataBg.ProgressChanged += new ProgressChangedEventHandler(getSimulationDataBg_ProgressChanged);
 
       await InitData();
