@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // is built from both.
             this.retBukenSeteiList = await this.GetBukenSeteiData();
 
-            if (retHanyoList != null)
+            if (retHanyoList != null && this.retBukenSeteiList != null)
             {
                 //元
                 foreach(var dic in new List<KeyValuePair<int, ItemsControl>>()
@@ -86,8 +86,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Every property detail row whose MOTO_TEI_KBN is not already one of the
                         // allowed categories becomes an extra source entry with CATEGORY_NO 1, so
                         // one list holds both the filtered master names and the property's own
-                        // columns. If retBukenSeteiList is null (the service call failed), this
-                        // loop throws.
+                        // columns. If retBukenSeteiList is null (the service call failed), loading
+                        // has already returned false before this loop.
                         foreach (UdtIOBukenSeteiDetail row in this.retBukenSeteiList)
                         {
                             UdtHanyoNameRet newrow;
