@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_CLIENT.View
             keyDic.TryGetValue(selectedKeyValue[2], out niyukoKey);
             // The check is made against the Name, but the value stored is the Code, so it only
             // prevents a duplicate when a key's name is already present.
-            if (!columns.Contains(niyukoKey.Name))
+            if (niyukoKey.Name == null || !columns.Contains(niyukoKey.Name))
             {
                 columns[cnt] = niyukoKey.Code;
                 if (niyukoKey.DispNo != null)
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (selectedKeyValue[3] > 0)
             {
                 keyDic.TryGetValue(selectedKeyValue[3], out niyukoKey);
-                if (!columns.Contains(niyukoKey.Name))
+                if (niyukoKey.Name == null || !columns.Contains(niyukoKey.Name))
                 {
                     columns[cnt] = niyukoKey.Code;
                     groupColumns[groupClmCnt++] = columns[cnt++];
