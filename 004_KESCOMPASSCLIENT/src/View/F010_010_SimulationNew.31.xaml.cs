@@ -125,6 +125,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // can show them as fractions. For example, 85 becomes 0.85.
                 for (Int32 dispRowIndex = 0; dispRowIndex < dispSpread.RowCount; dispRowIndex++)
                 {
+                    if (!dispSpread.Rows[dispRowIndex].IsVisible)
+                    {
+                        continue;
+                    }
                     Int32 cellIndex = 0;
                     setExcelCellValue(xlsx.Pos(cellIndex, currentRow), dispSpread.Cells[dispRowIndex, cellIndex++].Value);
                     setExcelCellValue(xlsx.Pos(cellIndex, currentRow), dispSpread.Cells[dispRowIndex, cellIndex++].Value);
@@ -297,11 +301,10 @@ namespace K_ESCOMPASS_CLIENT.View
                                 spreadTable.Rows[tmpInt][DT_SHOKEIHI_SHUBETSU_KBN].ToString() == "5" ||
                                 spreadTable.Rows[tmpInt][DT_SHOKEIHI_SHUBETSU_KBN].ToString() == "6"))
                             {
-                                if (simulationSpread.Cells[rowIndex, 13].Value != null)
+                                if (simulationSpread.Cells[rowIndex, 8].Value is decimal)
                                 {
-                                    // A non-null column 13 is the test, yet column 8 is cast to
-                                    // decimal here. The cast throws if column 8 holds anything
-                                    // other than a boxed decimal.
+                                    // Column 8 is formatted with separators only when it holds
+                                    // a boxed decimal; any other value is bracketed as-is.
                                     xlsx.Pos(6, prefix_row).Value = "(" + ((decimal)simulationSpread.Cells[rowIndex, 8].Value).ToString("###,0") + ")";
                                 }
                                 else
