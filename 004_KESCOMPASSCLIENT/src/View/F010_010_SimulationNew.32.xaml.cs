@@ -204,7 +204,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         ((SpreadGridArea)simulationSpread.Cells)[sp_switch, 8].Value =
                                             CommonUtility.EffectiveDigit(this.nullToZero(sumGenka), 0, CommonUtility.EFFECTIVE_TYPE.Default);
                                         ((SpreadGridArea)simulationSpread.Cells)[sp_switch, 13].Value =
-                                            CommonUtility.EffectiveDigit(this.nullToZero(sumGenka) * kakeRate, 0, CommonUtility.EFFECTIVE_TYPE.Default);
+                                            CommonUtility.EffectiveDigit(this.nullToZero(sumGenka) * this.nullToZero(kakeRate), 0, CommonUtility.EFFECTIVE_TYPE.Default);
                                     }
 
                                     // Kubun 1 and 5 show no rate, so the rate cell is cleared for
@@ -293,14 +293,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     teikaSumTotal = this.HasuKeisan.AdjustNumeric(teikaSumTotal, hasuCd) ?? 0;
 
                     ((SpreadGridArea)simulationSpread.Cells)[rowIndex, 13].Value = teikaSumTotal;
-                    ((SpreadGridArea)simulationSpread.Cells)[rowIndex, 26].Value = teikaSumTotal;
-
-                    // Column 26 was set to teikaSumTotal just above, so this comparison only sets
-                    // updateChkFlg when the cell does not read back as an equal decimal?.
+                    // Column 26 still holds the previously stored subtotal here, so this comparison
+                    // sets updateChkFlg when the subtotal has changed.
                     if (teikaSumTotal != (((SpreadGridArea)simulationSpread.Cells)[rowIndex, 26].Value as decimal?))
                     {
                         this.updateChkFlg = true;
                     }
+                    ((SpreadGridArea)simulationSpread.Cells)[rowIndex, 26].Value = teikaSumTotal;
 
                     #region 原価比率
 
