@@ -443,6 +443,10 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //現場集計マスタ情報取得
             this.data = await this.getGenkashukeiDataAsync();
+            if (this.data == null)
+            {
+                return false;
+            }
 
             //端数区分セット
             this.setHasuKbnList();
@@ -1468,8 +1472,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // BackSpace キー押下
             if (e.Key == Key.Back)
             {
-                // Backspace clears the active cell to DBNull.
-                this.simulationSpread.Cells[this.simulationSpread.ActiveRowIndex, this.simulationSpread.ActiveColumnIndex].Value = DBNull.Value;
+                // Backspace clears the active cell to DBNull when it is a comment cell.
+                if (this.simulationSpread.ActiveColumnIndex == (int)COL_SIMU.COL_COMMENT)
+                {
+                    this.simulationSpread.Cells[this.simulationSpread.ActiveRowIndex, this.simulationSpread.ActiveColumnIndex].Value = DBNull.Value;
+                }
                 e.Handled = true;
 
                 return;
