@@ -569,6 +569,7 @@ namespace K_ESCOMPASS_CLIENT.View
             simulationSpread.Columns[15].Background = System.Windows.Media.Brushes.LightCyan;
 
             //画面データ行
+            simulationSpread.RowCount = 0;
             foreach (DataRow rw in spreadTable.Rows)
             {
                 simulationSpread.Rows.AddNew();
