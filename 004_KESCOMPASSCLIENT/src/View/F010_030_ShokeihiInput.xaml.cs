@@ -181,6 +181,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     foreach (var inf in this.dataSource)                 
                     {
+                        if (inf != this.dataSource[row])
+                        {
+                            continue;
+                        }
                         result.Add(inf.MEMORY);                          //表示データから変更行の備考を抽出する
                         this.teikakeRt_MemoryVal.Add(this.dataSource[row].TEI_KAKERITSU_CD);
 
@@ -922,11 +926,17 @@ namespace K_ESCOMPASS_CLIENT.View
             this.IsEnabled = false;
             this.Cursor = Cursors.Wait;
             //20200430 SIT update
-            await doSave(true);
+            bool saveResult = await doSave(true);
 
             //保存処理
             this.IsEnabled = true;
             this.Cursor = null;
+
+            if (saveResult == false)
+            {
+                MessageBox.Show(Resource.Message.EZ999_006, Resource.Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
 
             // The save flag is set only when the sheet has rows.
             if (this.spd_shokeihi.Rows.Count > 0)
@@ -955,12 +965,15 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // 20200603_v1.16.0_SIT_x002 END
 
-            this.isSaved = true;//20200728 1行追加
             if (refresh_flg)
             {
-                await this.setShokeihiShosai(insuranceNew);
+                if (await this.setShokeihiShosai(insuranceNew) == false)
+                {
+                    return false;
+                }
             }
 
+            this.isSaved = true;//20200728 1行追加
             this.updateChkFlg = false;
             return true;
         }
@@ -974,8 +987,17 @@ namespace K_ESCOMPASS_CLIENT.View
                 bool result = await DelBukenHaitaAsync(this.bukenInfo.BUKEN_NO);
             }
         }
+        /// <summary>閉じる時の保存中</summary>
+        private bool closingSave;
+
         private async void execClose(CancelEventArgs e)
         {
+            // While the close-time save runs, a second close waits for it.
+            if (this.closingSave)
+            {
+                e.Cancel = true;
+                return;
+            }
             // The prompt appears only after an edit since the last save. A save clears
             // updateChkFlg.
             if (this.updateChkFlg)
@@ -990,9 +1012,19 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
+                        e.Cancel = true;
                         this.saveflg = 1;
                         // 保存処理
-                        bool saveResult = await doSave(true);
+                        this.closingSave = true;
+                        bool saveResult;
+                        try
+                        {
+                            saveResult = await doSave(true);
+                        }
+                        finally
+                        {
+                            this.closingSave = false;
+                        }
                         if (saveResult == false)
                         {
                             MessageBox.Show(Resource.Message.EZ999_006, Resource.Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
@@ -1001,6 +1033,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (this.spd_shokeihi.Rows.Count > 0)
                         {
                             this.saveflg = 1;
+                        }
+                        if (saveResult)
+                        {
+                            this.Close();
                         }
                         break;
 
@@ -1170,11 +1206,16 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async void F010_030_KeyDown(object sender, KeyEventArgs e)
         {
-            // Ctrl+S saves without the confirmation prompt and marks the dialog saved whatever the
-            // result.
-            if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.S)
+            // Ctrl+S saves without the confirmation prompt while this dialog holds the lock, and
+            // marks the dialog saved when the save succeeds.
+            if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.S && this.IsHaitaOn)
             {
                 bool saveResult = await doSave(true);
+                if (saveResult == false)
+                {
+                    MessageBox.Show(Resource.Message.EZ999_006, Resource.Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 this.isSaved = true;
                 if (this.spd_shokeihi.Rows.Count > 0)
                 {
