@@ -53,12 +53,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 foreach (var row in simulationCalcData.kohiDetailListMoto)
                 {
-                    // A detail row is added once per matching kohiDetailListMoto row. Duplicate
-                    // MEISAI_NO entries there therefore duplicate it in suList. That doubles
-                    // teika_kg in the loop below and repeats keys in meisaiSuList.
+                    // A detail row is added only once, even when several kohiDetailListMoto rows
+                    // share its MEISAI_NO.
                     if (ishikisai.MEISAI_NO == row.MEISAI_NO && ishikisai.MOTO_TEI_KBN == 0)
                     {
-                        suList.Add(ishikisai);
+                        if (!suList.Contains(ishikisai))
+                        {
+                            suList.Add(ishikisai);
+                        }
                     }
 
                     // destKbn rows go to a separate list so their excluded-amount data can
@@ -71,7 +73,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // GAIBU_KBN rows provide the FROM amounts and the meisaiSuList90 quantities.
                     if (ishikisai.MEISAI_NO == row.MEISAI_NO && ishikisai.MOTO_TEI_KBN == GAIBU_KBN)
                     {
-                        changekihon.Add(ishikisai);
+                        if (!changekihon.Contains(ishikisai))
+                        {
+                            changekihon.Add(ishikisai);
+                        }
                     }
                 }
             }
