@@ -223,6 +223,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (int.TryParse(kingaku.ToString(), out intKingaku))
                         {
                             kspread.Cells[pos.Row, 19].Value = kingaku;
+                            if (keisanFlag == true)
+                            {
+                                refInputValue(pos);
+                            }
                         }
                         if (!kingakuB_Row.Contains(pos.Row))
                         {
@@ -289,8 +293,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (keisanFlag == true)
                 {
                     // Column 19 is copied to TO_KG only while keisanFlag is set. This step runs
-                    // before the amount is recalculated, so it copies the amount as it was before
-                    // this edit.
+                    // again after the amount is recalculated, so TO_KG ends up holding the new
+                    // amount.
                     setsubiKohiRow.TO_KG = (decimal?)kspread.Cells[pos.Row, 19].Value;
                 }
             }
