@@ -58,11 +58,11 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 if ((taishougaiNm ?? string.Empty).Trim() == (d.KINGAKU_TAISHOGAI_NM ?? string.Empty).Trim())
                                 {
-                                    if (bugakariRt == d.KINGAKU_TAISHOGAI_BUGAKARI_KEISU)
+                                    if (d.MEISAI_NO == i.MEISAI_NO && bugakariRt == d.KINGAKU_TAISHOGAI_BUGAKARI_KEISU)
                                     {
                                         foreach (var k in list)
                                         {
-                                            if (kostKbn == k.KOSU_SHUBETSU_CD)
+                                            if (kostKbn == k.KOSU_SHUBETSU_CD && !retval.Contains(i.MEISAI_NO))
                                             {
                                                 retval.Add(i.MEISAI_NO);
                                             }
