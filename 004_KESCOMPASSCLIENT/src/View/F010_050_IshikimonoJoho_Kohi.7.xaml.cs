@@ -201,7 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     // Kind 9 scales BUGAKARI by KINGAKU_TAISHOGAI_BUGAKARI_KEISU
                                     // before multiplying by the rate.
-                                    if (meisaiDetail.MEISAI_KIN_UCHI_KBN == 9)
+                                    if (meisaiDetail != null && meisaiDetail.MEISAI_KIN_UCHI_KBN == 9)
                                     {
                                         var tNum = kohiDetailItem.BUGAKARI * meisaiDetail.KINGAKU_TAISHOGAI_BUGAKARI_KEISU;
                                         // Labour rate = ROMU_TN × ROMU_TANKA_RT ×
