@@ -299,8 +299,8 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var srcInfData in simulationCalcData.meisaiInfYukoList)
             {
                 tmpInf.Add(srcInfData);
-                // Updated entries are added only while the source list is being walked. If the
-                // source list is empty, the result is empty and the updates are dropped.
+                // Updated entries are added while the source list is being walked. If the
+                // source list is empty, they are added after the walk instead.
                 if (updMeiInf.Count > 0)
                 {
                     foreach (var upd in updMeiInf)
@@ -313,6 +313,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
+            }
+            foreach (var upd in updMeiInf)
+            {
+                if (!tmpInf.Contains(upd)) { tmpInf.Add(upd); }
             }
 
             foreach (var srcDetailData in simulationCalcData.meisaiDetailYukoListSaki)
@@ -328,6 +332,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
+            }
+            foreach (var upd in updMeiDetail)
+            {
+                if (!tmpDetail.Contains(upd)) { tmpDetail.Add(upd); }
             }
 
 
