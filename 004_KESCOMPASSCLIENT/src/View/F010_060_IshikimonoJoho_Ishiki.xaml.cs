@@ -829,7 +829,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     }
                 }
 
-                foreach (var meisaiInfYukoItem in this.simulationData.meisaiInfYukoList.Where(xx => xx.MEISAI_NO == ishiki_data_item.MEISAI_NO)) {
+                foreach (var meisaiInfYukoItem in meisaiInfYukoList.Where(xx => xx.MEISAI_NO == ishiki_data_item.MEISAI_NO)) {
                     konkyoRtList.Add(new Tuple<long?, long?, string, string, decimal?>(meisaiInfYukoItem.MEISAI_NO, ishiki_data_item.HASEI_SAKI_MEISAI_NO?? null, meisaiInfYukoItem.SEKO_CD, meisaiInfYukoItem.SEKO_NM, ishiki_data_item.ISHIKI_KAKE_RT));
                     kakeRTList.Add(new Tuple<long?, long?, string, string, decimal?>(meisaiInfYukoItem.MEISAI_NO,ishiki_data_item.HASEI_SAKI_MEISAI_NO?? null,meisaiInfYukoItem.YOTO_CD,meisaiInfYukoItem.YOTO_NM,ishiki_data_item.ISHIKI_KAKE_RT));
                 }
@@ -941,10 +941,10 @@ namespace K_ESCOMPASS_CLIENT.View {
                         if (item2.Item1 == data44.Item1) {
                             // A target rate passed in from the caller overrides the detail's
                             // TEIKA_RT whenever they differ. sakiisikiRt has already been
-                            // multiplied by 100 in Loaded when percent display is on, so /100
-                            // undoes that here.
+                            // multiplied by 100 in Loaded when percent display is on, so dividing
+                            // by get100IfPercentDisp undoes that here.
                             if (sakiisikiRt != null && item2.Item2.TEIKA_RT != this.sakiisikiRt) {
-                                temp2.TO_KAKE_RT = this.sakiisikiRt / 100;
+                                temp2.TO_KAKE_RT = this.sakiisikiRt / get100IfPercentDisp;
                             } else {
                                 temp2.TO_KAKE_RT = item2.Item2.TEIKA_RT;
                             }
@@ -986,7 +986,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // Rows with no matching target detail get their initial rate from the caller's
                     // rate. That value is null if the caller gave none.
                     if (flag == false) {
-                        temp2.INITIAL_TO_KAKE_RT = sakiisikiRt / 100;
+                        temp2.INITIAL_TO_KAKE_RT = sakiisikiRt / get100IfPercentDisp;
                     }
 
                     ishiki_data.Add(temp2);
@@ -1481,6 +1481,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             string sekoCD = string.Empty;
             string sekoNM = string.Empty;
             bool flag = false;
+            var rowMeisaiList = new Dictionary<int, List<long?>>();
             List<CellPosition> rowList = new List<CellPosition>();
             rowList = this.modifiedCell;
             foreach (var cellPos in rowList) {
@@ -1502,8 +1503,11 @@ namespace K_ESCOMPASS_CLIENT.View {
                 TO_ISHIKI_RT = (decimal?)spd.Cells[cellPos.Row, (int)COL_ISHIKIMONO_JOHO_ISHIKI.TO_ISHIKI_RT].Value;//一式ルート
 
                 // Matching details are those whose location pair fits this row and whose lump-sum
-                // rate still equals the pre-edit rate.
-                meisaiList = getMeisaiNo(yotoCD, yotoNM, sekoCD, sekoNM, TEIKA_KAKERITSU, ISHIKI_KAKERITSU);
+                // rate equals the pre-edit rate. They are found once per row, before any rewrite.
+                if (!rowMeisaiList.ContainsKey(cellPos.Row)) {
+                    rowMeisaiList[cellPos.Row] = getMeisaiNo(yotoCD, yotoNM, sekoCD, sekoNM, TEIKA_KAKERITSU, ISHIKI_KAKERITSU);
+                }
+                meisaiList = rowMeisaiList[cellPos.Row];
 
                 //↓修正対象テーブル情報
                 if (cellPos.Column == (int)COL_ISHIKIMONO_JOHO_ISHIKI.TO_KAKE_RT) { // TO_KAKE_RT
@@ -1578,14 +1582,13 @@ namespace K_ESCOMPASS_CLIENT.View {
             foreach (var item in this.simulationData.meisaiInfYukoList) {
                 if (yotoCd == (item.YOTO_CD == null ? "000" : item.YOTO_CD) && yotoNm == item.YOTO_NM) {
                     if (sekoCd == (item.SEKO_CD == null ? "000" : item.SEKO_CD) && sekoNm == item.SEKO_NM) {
-                        // meisaiNo keeps the last match across iterations. Later items that don't
-                        // match are still tested against it, and they add their own MEISAI_NO if
-                        // that detail has the rate.
+                        // meisaiNo keeps the last match across iterations. Only the item that set
+                        // it adds its MEISAI_NO, when that detail has the rate.
                         meisaiNo = item.MEISAI_NO;
                     }
                 }
 
-                foreach (var item2 in this.simulationCalcData.ishikiDetailListSaki.Where(y => y.MEISAI_NO == meisaiNo && y.ISHIKI_KAKE_RT == ishikiKonkyo)) {
+                foreach (var item2 in this.simulationCalcData.ishikiDetailListSaki.Where(y => y.MEISAI_NO == meisaiNo && meisaiNo == item.MEISAI_NO && y.ISHIKI_KAKE_RT == ishikiKonkyo)) {
                     if (!meisaiNoList.Contains(item.MEISAI_NO)) {
                         meisaiNoList.Add(item.MEISAI_NO);
                     }
