@@ -128,11 +128,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (ret)
                         {
                             // Only SystemType 1 uploads after a spreadsheet print. The upload runs
-                            // on a worker thread and is not awaited, so the success message does
-                            // not wait for it.
+                            // on a worker thread and is awaited before the success message.
                             if (((App)Application.Current).SystemType == 1)
                             {
-                                Task.Run(() =>
+                                await Task.Run(() =>
                                 {
                                     this.uploadPdfFile(this.chukanFileInfo);
                                 });
@@ -140,8 +139,8 @@ namespace K_ESCOMPASS_CLIENT.View
                             MessageBox.Show(Resource.Message.IG010_001,
                                 string.Empty, MessageBoxButton.OK, MessageBoxImage.Information);
                         }
-                        // This return still runs the finally block, so the temporary folders are
-                        // deleted while the upload task may still be reading from them.
+                        // This return still runs the finally block, which deletes the temporary
+                        // folders after the upload task has finished.
                         return;
                     }
                     catch
@@ -192,9 +191,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Any other non-OK result ends quietly with no message.
                         return;
                     }
-                    // The PDF is uploaded only after a successful PDF print. The upload is not
-                    // awaited.
-                    Task.Run(() =>
+                    // The PDF is uploaded only after a successful PDF print. The upload is
+                    // awaited, so the finally block deletes the temporary folders after it.
+                    await Task.Run(() =>
                     {
                         this.uploadPdfFile(pdfFileInfo);
                     });
