@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (App.Current.OptionCode == ClientConstant.OPT_CODE.NP)
             {
                 var wk_excelTeikyo = this.mitsumoriPrintSeteiData.excelTeikyo
-                    .Where(x => x.EXCEL_TEIKYO_NO == mitsumoriPrintSeteiData_prn.printsetei.FirstOrDefault().TEMPLATE_KBN)
+                    .Where(x => x.EXCEL_TEIKYO_NO == mitsumoriPrintSeteiData_prn.printsetei.FirstOrDefault()?.TEMPLATE_KBN)
                     .FirstOrDefault();
                 await this.WriteExcelTeikyoAsync(wk_excelTeikyo);
             }
@@ -131,9 +131,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     dtl.UPDATE_CD = items.UPDATE_CD;
                 }
-                // Assignment replaces any earlier value, so the request carries the page-break
-                // rows of the last parent processed.
-                mitsumoriPrintSeteiData_prn.printKaisoSetei = printKaisoSetei;
+                // Page-break rows build up across parents through Union, so a row is sent once.
+                mitsumoriPrintSeteiData_prn.printKaisoSetei = mitsumoriPrintSeteiData_prn.printKaisoSetei == null ? printKaisoSetei : mitsumoriPrintSeteiData_prn.printKaisoSetei.Union(printKaisoSetei);
 
                 //印刷設定データ（備考設定データ）のUpdateCdをセット
                 var printBikoSetei = this.mitsumoriPrintSeteiData.printBikoSetei.Where(x => x.MITSUMORI_NO.Equals(0)
@@ -145,9 +144,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     dtl.UPDATE_CD = items.UPDATE_CD;
                 }
-                // Assignment replaces any earlier value, so the request carries the note rows of
-                // the last parent processed.
-                mitsumoriPrintSeteiData_prn.printBikoSetei = printBikoSetei;
+                // Note rows build up across parents through Union.
+                mitsumoriPrintSeteiData_prn.printBikoSetei = mitsumoriPrintSeteiData_prn.printBikoSetei == null ? printBikoSetei : mitsumoriPrintSeteiData_prn.printBikoSetei.Union(printBikoSetei);
 
                 //印刷設定データ（見出し追加データ）のUpdateCdをセット
                 var printIshikiSetei = this.mitsumoriPrintSeteiData.printIshikiSetei.Where(x => x.MITSUMORI_NO.Equals(0)
@@ -159,9 +157,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     dtl.UPDATE_CD = items.UPDATE_CD;
                 }
-                // Assignment replaces any earlier value, so the request carries the heading rows
-                // of the last parent processed.
-                mitsumoriPrintSeteiData_prn.printIshikiSetei = printIshikiSetei;
+                // Heading rows build up across parents through Union.
+                mitsumoriPrintSeteiData_prn.printIshikiSetei = mitsumoriPrintSeteiData_prn.printIshikiSetei == null ? printIshikiSetei : mitsumoriPrintSeteiData_prn.printIshikiSetei.Union(printIshikiSetei);
             }
             var client1 = EsHttpClient.Instance;
 
