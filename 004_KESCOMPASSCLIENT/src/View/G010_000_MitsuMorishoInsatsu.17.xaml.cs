@@ -39,10 +39,9 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> CreateExcelFile(bool pdfFlg)
         {
             //見積書作成情報が存在しない場合は処理しない
-            if (this.kaiPageRowGetFlg == true && this.mitsumoriPrintSeteiData == null || this.mitsumoriPrintSeteiData.printsetei == null)
+            if (this.mitsumoriPrintSeteiData == null || this.mitsumoriPrintSeteiData.printsetei == null)
             {
-                // Bail out when there is no print-setting data. Because && binds tighter than ||,
-                // the test reads as (page-row mode with no setting data) or (no printsetei list).
+                // Bail out when there is no print-setting data or no printsetei list.
                 return false;
             }
 
