@@ -53,6 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 MessageBox.Show(Message.IZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 Result = false;
                 Close();
+                return;
             }
 
             // 御見積書式リストのデフォルトセルの表示
