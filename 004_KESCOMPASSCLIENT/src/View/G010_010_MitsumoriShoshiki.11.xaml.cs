@@ -80,6 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 printSeteiData = ServiceUtility.GetResponseObject<WsMitsumoriPrintSeteiData>(response);
                 sortPrintSetei(printSeteiData);
                 printSeteiData = CommonUtility.DeepCopy<WsMitsumoriPrintSeteiData>(printSeteiData);
+                misumoriPrintSeteiData = printSeteiData;
             }
 
             // The reference copy is a separate deep copy, so edits to the working data never reach
