@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 items.SENTAKU_FLG = false;
             }
 
-            this.mstPrintSeteiList = misumoriPrintSeteiData.printsetei;
+            this.mstPrintSeteiList = misumoriPrintSeteiData.printsetei.Where(x => x.UPDATE_CD != DATA_DEL);
             this.choiceShosikiSettei(this.kariMitsumoriNo);
             // Decremented after choiceShosikiSettei has used the current value. Reordering these
             // two lines would select the wrong number.
@@ -117,6 +117,11 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             var v = misumoriPrintSeteiData.printsetei.Where(x => x.SHOSHIKI_NO == choiceShoshikiNo).FirstOrDefault();
+            // After the last format is deleted no format is chosen, so there is nothing to delete.
+            if (v == null)
+            {
+                return;
+            }
 
             #region 帳票設定
             // データ削除
@@ -198,9 +203,12 @@ namespace K_ESCOMPASS_CLIENT.View
             // The selection is cleared before the first remaining format is chosen.
             this.choiceShoshikiNo = null;
 
-            // If every format has been deleted, FirstOrDefault returns null and reading
-            // SHOSHIKI_NO on it throws.
-            choiceShosikiSettei(this.mstPrintSeteiList.FirstOrDefault().SHOSHIKI_NO);
+            // If every format has been deleted, FirstOrDefault returns null and no format is chosen.
+            var firstSetei = this.mstPrintSeteiList.FirstOrDefault();
+            if (firstSetei != null)
+            {
+                choiceShosikiSettei(firstSetei.SHOSHIKI_NO);
+            }
         }
         #endregion
 
