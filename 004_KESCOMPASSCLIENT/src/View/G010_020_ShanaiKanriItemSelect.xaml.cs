@@ -38,7 +38,20 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 印刷設定情報
         /// </summary>
-        public UdtMstPrintSetei PrintSetei { get; set; }
+        public UdtMstPrintSetei PrintSetei
+        {
+            get { return this.printSetei; }
+            set
+            {
+                this.printSetei = value;
+                // A null flag in the print settings counts as not printing unit prices.
+                this.vm.TsuboTanka = value != null
+                    ? (value.KJN_SU_TANKA_INJI_FLG ?? false)
+                    : Properties.Settings.Default.MODE2_PRINT_FLG_TSUBO_TANKA;
+            }
+        }
+
+        private UdtMstPrintSetei printSetei;
         #endregion プロパティ
 
         #region 初期化
@@ -53,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The view model must exist before getUserSettings writes into it.
             this.vm = new VmShanaiKanriItemSelect();
             // PrintSetei is set only after the constructor returns, so here it is always null and
-            // TsuboTanka is loaded from user settings.
+            // TsuboTanka is loaded from user settings; the PrintSetei setter then reloads it.
             this.getUserSettings();
 
             var heikiMotoTeiList = motoTeiList.Where(item => item.heiki).ToArray();
