@@ -33,8 +33,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The gap row is created only when this building has at least one aggregated
                     // row, because every descriptive field is copied from the first of them; when
                     // the building has none, the item itself is stored instead.
-                    if (kamokuSaimokuListAllMune.SingleOrDefault(x => x.KamokuCd == ksItem.ShumokuCd && x.KamokuCd == ksItem.KamokuCd && x.SaimokuCd == ksItem.SaimokuCd
-                        && x.KamokuFlag == ksItem.ShumokuFlag && x.KamokuFlag == ksItem.KamokuFlag && x.SaimokuFlag == ksItem.SaimokuFlag) == null
+                    if (kamokuSaimokuListAllMune.SingleOrDefault(x => x.ShumokuCd == ksItem.ShumokuCd && x.KamokuCd == ksItem.KamokuCd && x.SaimokuCd == ksItem.SaimokuCd
+                        && x.ShumokuFlag == ksItem.ShumokuFlag && x.KamokuFlag == ksItem.KamokuFlag && x.SaimokuFlag == ksItem.SaimokuFlag) == null
                         && kamokuSaimokuListAllMune.Count() > 0)
                     {
                         VmMunebetsuShukeiKbnbetsu zeroItem = new VmMunebetsuShukeiKbnbetsu();
@@ -65,10 +65,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             ksItem.MuneData = new Dictionary<int, VmMunebetsuShukeiKbnbetsu>();
                         }
-                        // When a matching row exists, the item stores itself under the building
-                        // number, so the building's column binds to the item's own TotalKg and
-                        // TotalTuboTn.
-                        ksItem.MuneData.Add(munebetuKbnSetting.MuneNo, ksItem);
+                        // When a matching row exists, that row is stored under the building
+                        // number, so the building's column binds to its TotalKg and TotalTuboTn.
+                        ksItem.MuneData.Add(munebetuKbnSetting.MuneNo, kamokuSaimokuListAllMune.SingleOrDefault(x => x.ShumokuCd == ksItem.ShumokuCd && x.KamokuCd == ksItem.KamokuCd && x.SaimokuCd == ksItem.SaimokuCd
+                            && x.ShumokuFlag == ksItem.ShumokuFlag && x.KamokuFlag == ksItem.KamokuFlag && x.SaimokuFlag == ksItem.SaimokuFlag) ?? ksItem);
                     }
                 }
             }
