@@ -71,9 +71,9 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             // 結合
             var shumokuDate = (from tList in shumoku select tList).Concat(kamoku)
-                .OrderByDescending(a => a.ShumokuFlag).OrderBy(a => a.ShumokuDispNo)
-                .OrderByDescending(a => a.KamokuFlag).OrderBy(a => a.KamokuDispNo).OrderByDescending(a => a.SaimokuFlag)
-                .OrderBy(a => a.SaimokuDispNo);
+                .OrderByDescending(a => a.ShumokuFlag).ThenBy(a => a.ShumokuDispNo)
+                .ThenByDescending(a => a.KamokuFlag).ThenBy(a => a.KamokuDispNo).ThenByDescending(a => a.SaimokuFlag)
+                .ThenBy(a => a.SaimokuDispNo);
             // Copying into a list runs the deferred grouping, concatenation and sort once, so
             // later reads of the result do not rebuild the query.
             var hozonData = new List<VmMunebetsuShukeiKbnbetsu>();
