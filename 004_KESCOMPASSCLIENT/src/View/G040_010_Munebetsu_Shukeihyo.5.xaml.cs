@@ -450,10 +450,9 @@ namespace K_ESCOMPASS_CLIENT.View
             colorList = new List<Color>();
             for (var i = 0; i < Properties.Settings.Default.ENV_SET_MUNEBETSU_COLOR.Count; i++)
             {
-                // Color slots are filled from colorTemplate index 1 upward, so index 0 is never
-                // used as a row color. Entry n of the setting maps to colorTemplate[n + 1], and
-                // colorTemplate must hold at least Count + 1 entries.
-                colorList.Add(colorTemplate[i + 1]);
+                // Each entry of the setting is used as an index into colorTemplate, so each must
+                // be a valid position in it.
+                colorList.Add(colorTemplate[Convert.ToInt32(Properties.Settings.Default.ENV_SET_MUNEBETSU_COLOR[i])]);
             }
             // Both settings are used directly as indexes into colorTemplate, so each must be a
             // valid position in it.
