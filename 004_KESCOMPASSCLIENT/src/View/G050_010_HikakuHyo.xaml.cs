@@ -1061,33 +1061,33 @@ namespace K_ESCOMPASS_CLIENT.View
                     // total logic, so a cleared slot leaves its columns empty throughout.
                     if (hikakuInf.BukenName1 != null)
                     {
-                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU1, (int)PRINT_RESULT.COL_SAGAKU1, ret.SUM_KG_0.Value, ret.SUM_KG_1);
-                        this.hikaku1Total += ret.SUM_KG_1.Value;
-                        this.hikaku1AllTotal += ret.SUM_KG_1.Value;
+                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU1, (int)PRINT_RESULT.COL_SAGAKU1, ret.SUM_KG_0.GetValueOrDefault(), ret.SUM_KG_1);
+                        this.hikaku1Total += ret.SUM_KG_1.GetValueOrDefault();
+                        this.hikaku1AllTotal += ret.SUM_KG_1.GetValueOrDefault();
                     }
                     if (hikakuInf.BukenName2 != null)
                     {
-                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU2, (int)PRINT_RESULT.COL_SAGAKU2, ret.SUM_KG_0.Value, ret.SUM_KG_2);
-                        this.hikaku2Total += ret.SUM_KG_2.Value;
-                        this.hikaku2AllTotal += ret.SUM_KG_2.Value;
+                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU2, (int)PRINT_RESULT.COL_SAGAKU2, ret.SUM_KG_0.GetValueOrDefault(), ret.SUM_KG_2);
+                        this.hikaku2Total += ret.SUM_KG_2.GetValueOrDefault();
+                        this.hikaku2AllTotal += ret.SUM_KG_2.GetValueOrDefault();
                     }
                     if (hikakuInf.BukenName3 != null)
                     {
-                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU3, (int)PRINT_RESULT.COL_SAGAKU3, ret.SUM_KG_0.Value, ret.SUM_KG_3);
-                        this.hikaku3Total += ret.SUM_KG_3.Value;
-                        this.hikaku3AllTotal += ret.SUM_KG_3.Value;
+                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU3, (int)PRINT_RESULT.COL_SAGAKU3, ret.SUM_KG_0.GetValueOrDefault(), ret.SUM_KG_3);
+                        this.hikaku3Total += ret.SUM_KG_3.GetValueOrDefault();
+                        this.hikaku3AllTotal += ret.SUM_KG_3.GetValueOrDefault();
                     }
                     if (hikakuInf.BukenName4 != null)
                     {
-                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU4, (int)PRINT_RESULT.COL_SAGAKU4, ret.SUM_KG_0.Value, ret.SUM_KG_4);
-                        this.hikaku4Total += ret.SUM_KG_4.Value;
-                        this.hikaku4AllTotal += ret.SUM_KG_4.Value;
+                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU4, (int)PRINT_RESULT.COL_SAGAKU4, ret.SUM_KG_0.GetValueOrDefault(), ret.SUM_KG_4);
+                        this.hikaku4Total += ret.SUM_KG_4.GetValueOrDefault();
+                        this.hikaku4AllTotal += ret.SUM_KG_4.GetValueOrDefault();
                     }
                     if (hikakuInf.BukenName5 != null)
                     {
-                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU5, (int)PRINT_RESULT.COL_SAGAKU5, ret.SUM_KG_0.Value, ret.SUM_KG_5);
-                        this.hikaku5Total += ret.SUM_KG_5.Value;
-                        this.hikaku5AllTotal += ret.SUM_KG_5.Value;
+                        this.writeHikakuBuken((int)PRINT_RESULT.COL_KINGAKU5, (int)PRINT_RESULT.COL_SAGAKU5, ret.SUM_KG_0.GetValueOrDefault(), ret.SUM_KG_5);
+                        this.hikaku5Total += ret.SUM_KG_5.GetValueOrDefault();
+                        this.hikaku5AllTotal += ret.SUM_KG_5.GetValueOrDefault();
                     }
                     addOutputRow();
                 }
