@@ -358,10 +358,10 @@ namespace K_ESCOMPASS_CLIENT.View
             var response = await client.SendRequestAsync<IEnumerable<UdtMstMeisaiGakushuKaisha>>(this, "K0A0_MstMeisaiGakushu.svc/WriteMeisaiGakushuKaishaList", updateMstDataList);
             var status = ServiceUtility.GetStatus(response);
 
-            // The status is parsed before the empty check, so an empty status throws in Enum.Parse
-            // and never reaches the IsNullOrEmpty test.
-            if ((ConstantValueOng.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ConstantValueOng.K0A0_MST_MOJININSHIKI), status) == ConstantValueOng.K0A0_MST_MOJININSHIKI.NG
-                || string.IsNullOrEmpty(status))
+            // The empty check comes before the status is parsed, so an empty status returns false
+            // without reaching Enum.Parse.
+            if (string.IsNullOrEmpty(status)
+                || (ConstantValueOng.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ConstantValueOng.K0A0_MST_MOJININSHIKI), status) == ConstantValueOng.K0A0_MST_MOJININSHIKI.NG)
             {
                 return false;
             }
