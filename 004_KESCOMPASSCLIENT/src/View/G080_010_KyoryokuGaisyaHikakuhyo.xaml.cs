@@ -1079,6 +1079,15 @@ namespace K_ESCOMPASS_CLIENT.View
 				return;
 			}
 			var tmpGenkashukeiList = await getHanyoNameListAsync();
+			if (tmpGenkashukeiList == null)
+			{
+				System.Windows.MessageBox.Show(
+					K_ESCOMPASS_CLIENT.Resource.Message.EZ999_011,
+					K_ESCOMPASS_CLIENT.Resource.Display.DLG_LOAD_ERROR,
+					System.Windows.MessageBoxButton.OK,
+					System.Windows.MessageBoxImage.Error);
+				return;
+			}
 			genkashukeiList = tmpGenkashukeiList.ToArray();
 			// The final list is ordered -2 (code unset), -1 (code error), then the server's cost
 			// groups, then int.MaxValue (total). Range(1,2).Reverse() yields 2,1, so the keys come
@@ -1283,7 +1292,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			var client = EsHttpClient.Instance;
 			HttpResponseMessage response = await client.SendRequestAsync(this, "G060_BunsekiHyo.svc/GetGenkaShukeiCdRange", bukenInfo.BUKEN_NO);
 			string status = ServiceUtility.GetStatus(response);
-			// A validation error returns null, which the caller turns into an array.
+			// A validation error returns null, which the caller reports as a load error.
 			if ((ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST)Enum.Parse(typeof(ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST), status) == ServiceStatusConstant.Z010_GET_HANYO_NAME_LIST.SERVER_VALIDATE_ERROR)
 			{
 				return null;
@@ -1295,6 +1304,10 @@ namespace K_ESCOMPASS_CLIENT.View
 		}
 		private void radioButton_Checked(object sender, RoutedEventArgs e)
 		{
+			if (columnTypeList == null)
+			{
+				return;
+			}
 			foreach (var item in columnTypeList)
 			{
 				var col = spread.Columns[item.ColumnIndex];
