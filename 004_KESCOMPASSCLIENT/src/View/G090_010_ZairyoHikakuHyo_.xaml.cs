@@ -823,7 +823,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // Merges the header row across the four columns of block k, so the project
                     // name spans quantity, unit, unit price and amount.
-                    int point = 6 + k * 4;
+                    int point = 2 + k * 4;
 
                     string column1 = ExcelUtility.Point2Alphabet(new System.Drawing.Point(point, 0));
                     string column2 = ExcelUtility.Point2Alphabet(new System.Drawing.Point(point + 3, 0));
@@ -960,8 +960,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 var zairyouInf = from x in retZairyoHikakuList
-                                 where string.IsNullOrWhiteSpace(x.MEISHO_CD)
-                                 where string.IsNullOrWhiteSpace(x.TEKIYO_CD)
+                                 where string.IsNullOrWhiteSpace(x.MEISHO_CD) || string.IsNullOrWhiteSpace(x.TEKIYO_CD)
                                  select x;
 
                 //コード未入力ありの場合
