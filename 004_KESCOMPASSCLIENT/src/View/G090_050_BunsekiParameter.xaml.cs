@@ -590,8 +590,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // Only the top value is returned; leftover operands are ignored, so "1 2" (no
-                // operator) evaluates to 2.
+                // Operands left over without an operator, as in "1 2", make the expression
+                // invalid, so only a single remaining value is returned.
+                if (resultStack.Count != 1)
+                {
+                    return new Tuple<bool, double>(false, 0.0);
+                }
                 return resultStack.Pop();
             }
             catch
