@@ -402,16 +402,16 @@ namespace K_ESCOMPASS_CLIENT.View
             this.setBukenSetei(bukenSetei);
 
             // The export data is read on this window's thread (getExportDataAsync hands the window
-            // to the request), so it is awaited before .Result below reads it.
+            // to the request), so it is awaited before it is read below.
             await resultData;
 
 
             //初期表示設定
-            ReadInInitData(resultData.Result.MitsumoriIshikiIchiranData);
+            ReadInInitData((await resultData).MitsumoriIshikiIchiranData);
 
-            ResetMitumoriHistoryComboBox(resultData.Result.MitsumoriHistoryData);
+            ResetMitumoriHistoryComboBox((await resultData).MitsumoriHistoryData);
 
-            ResetMadoriQtyDataList(resultData.Result.MotoKyotsuData.MoziDetailData1List);
+            ResetMadoriQtyDataList((await resultData).MotoKyotsuData.MoziDetailData1List);
 
             // 数量表区分設定
             SetSuuryouKbnItem();
@@ -427,7 +427,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             // 印字設定を決める
-            this.resetPrintSetei(resultBucket.Result.MsPmMitsumoriPrintSeteiData);
+            this.resetPrintSetei((await resultBucket).MsPmMitsumoriPrintSeteiData);
 
             //添乗マスタバージョン活性化制御処理
             hanteisuTempaiMasterVerenabledControlProccess(DataExportInf.SelectMasterVer);
@@ -701,18 +701,18 @@ namespace K_ESCOMPASS_CLIENT.View
             // accepted.
             if (shumokuCode.Trim().Length > 1)
             {
+                int shumokuNum;
                 // For "A", the number after the letter must be 1 to 20. For example, "A05" gives 5
-                // and is accepted, while "A21" is rejected. A non-numeric tail makes int.Parse
-                // throw instead of returning false.
+                // and is accepted, while "A21" is rejected. A non-numeric tail is rejected.
                 if (shumokuCode.Trim().StartsWith("A")
-                    && (1 > int.Parse(shumokuCode.Trim().Substring(1)) || int.Parse(shumokuCode.Trim().Substring(1)) > 20))
+                    && (!int.TryParse(shumokuCode.Trim().Substring(1), out shumokuNum) || 1 > shumokuNum || shumokuNum > 20))
                 { 
                     return false; 
                 }
                 // For "B", the range is 1 to 10, so "B10" is accepted and "B11" is rejected. Other
                 // leading letters always pass.
                 if (shumokuCode.Trim().StartsWith("B")
-                    && (1 > int.Parse(shumokuCode.Trim().Substring(1)) || int.Parse(shumokuCode.Trim().Substring(1)) > 10))
+                    && (!int.TryParse(shumokuCode.Trim().Substring(1), out shumokuNum) || 1 > shumokuNum || shumokuNum > 10))
                 {
                     return false; 
                 }
