@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // Every entry here has an empty or null name, so the text shown after each
                         // bullet carries no name of its own.
-                        builder += (Environment.NewLine + " ・" + uchiwakeInfRet.UCHIWAKE_NM.ToString());
+                        builder += (Environment.NewLine + " ・" + uchiwakeInfRet.UCHIWAKE_NM?.ToString());
                     }
                     //エラー内訳名称抜けメッセージ
                     MessageBox.Show(string.Format(Message.WH000_002, builder), Display.DLG_FILE_OUT_INFO, MessageBoxButton.OK, MessageBoxImage.Error);
