@@ -29,6 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 				// Result Not Success
 				DialogResult = false;
+				return;
 			}
 
 			var result2 = await setComboHenkanMstVersionAsync();
@@ -41,6 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 				// Result Not Success
 				DialogResult = false;
+				return;
 			}
 
 			// This step's failure is reported under the general error caption rather than the
@@ -55,6 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 				// Result Not Success
 				DialogResult = false;
+				return;
 			}
 
 			setBukenNm();

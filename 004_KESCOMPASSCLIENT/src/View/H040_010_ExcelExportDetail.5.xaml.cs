@@ -38,12 +38,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.DialogResult = false;
+                return;
             }
 
             if (!await this.setComboBox(null))
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.DialogResult = false;
+                return;
             }
 
             this.setDispItem();
@@ -62,12 +64,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.DialogResult = false;
+                return;
             }
 
             if (!await this.getUchiwakeShiteiData())
             {
                 MessageBox.Show(Message.EZ999_003, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.DialogResult = false;
+                return;
             }
 
             this.DataExportInf = ((H000_FileExportBase)this.Owner).DataExportInf;
