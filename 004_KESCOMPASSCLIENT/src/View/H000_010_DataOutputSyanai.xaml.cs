@@ -586,6 +586,22 @@ namespace K_ESCOMPASS_CLIENT.View
                     offsetRowPerPage++;
                 }
 
+                // 1ページ目として増やす
+                if (offsetRowPerPage == kisaiPerPageMaxRow)
+                {
+                    // テンプレートの行数+1をコピーする(1行のみPrintArea範囲外がコピーされない。botom枠線の為)
+                    for (int i = 1; i < kisaiPerPageMaxRow; i++)
+                    {
+                        xlsxBook.RowCopy(offsetRow, offsetRow + i);
+                    }
+
+                    // 頁中ページ数
+                    kisaiPageRowCount = kisaiPageRowCount + kisaiPerPageMaxRow - 1;
+
+                    // 1頁に足す行出力数
+                    offsetRowPerPage = 1;
+                }
+
                 // 総合計
                 xlsxBook.Pos(1, kisaiPageRowCount - 1).Value = "　　総　　合　　計";
                 String totalTankaColumnLeft = ExcelUtility.Point2Alphabet(new System.Drawing.Point((int)Teishutsu_COL.金額_L, 1));
@@ -613,7 +629,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // A name that equals the "no subcontractor" label gets a trailing underscore
                     // so that it cannot clash with a sheet name of the same text; the underscore
                     // is removed again after the sheets are built.
-                    String writeDateSheetNm = uchiwakeInf.KYOURYOKU_GYOUSHA_NM == Resource.Display.TXT_NON_KYOURYOKU_GYOUSHA ? Resource.Display.TXT_NON_KYOURYOKU_GYOUSHA + "_" : uchiwakeInf.KYOURYOKU_GYOUSHA_NM;
+                    String writeDateSheetNm = (uchiwakeInf.KYOURYOKU_GYOUSHA_NM == null || uchiwakeInf.KYOURYOKU_GYOUSHA_NM == Resource.Display.TXT_NON_KYOURYOKU_GYOUSHA) ? Resource.Display.TXT_NON_KYOURYOKU_GYOUSHA + "_" : uchiwakeInf.KYOURYOKU_GYOUSHA_NM;
                     if (!ExcelUtility.CheckExcelSheetName(writeDateSheetNm))
                     {
                         writeDateSheetNm = ExcelUtility.UpdateExcelSheetName(writeDateSheetNm);
