@@ -68,6 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
             using (var stream = ServiceUtility.GetResponseStream(response))
             {
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new H000_010_DataExport.ExportDataBinder();
                 return binaryFormatter.Deserialize(stream) as WsDatateikyoRet;
             }
         }

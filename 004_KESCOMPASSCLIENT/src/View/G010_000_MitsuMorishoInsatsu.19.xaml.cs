@@ -189,6 +189,7 @@ namespace K_ESCOMPASS_CLIENT.View
             using (MemoryStream stream = ServiceUtility.GetResponseStream(response))
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new H000_010_DataExport.ExportDataBinder();
                 WsDatateikyoRet wsRet = bf.Deserialize(stream) as WsDatateikyoRet;
                 return wsRet;
             }

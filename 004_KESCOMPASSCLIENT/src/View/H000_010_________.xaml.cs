@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Json;
 using System.Threading.Tasks;
@@ -104,6 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 using (var stream = ServiceUtility.GetResponseStream(response))
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new ExportDataBinder();
                     var ret = formatter.Deserialize(stream) as WsDatateikyoRet;
                     return ret;
                 }
@@ -181,6 +183,48 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         #endregion
+
+        /// <summary>
+        /// 管理項目出力データの復元で許可する型のみを解決します。
+        /// </summary>
+        internal sealed class ExportDataBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException(typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type def = type.GetGenericTypeDefinition();
+                    if (def != typeof(Nullable<>)
+                        && !(def.Assembly == typeof(List<>).Assembly && def.Namespace == "System.Collections.Generic")
+                        && !IsOwn(def)) return false;
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (!IsAllowed(arg)) return false;
+                    }
+                    return true;
+                }
+                return IsOwn(type) || type.IsPrimitive || type.IsEnum
+                    || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                    || type == typeof(TimeSpan) || type == typeof(Guid);
+            }
+
+            // 応答の型は K-ESCOMPASS_COMMON_LIB と SYMETEC_COMMON_LIB (UdtHanyoNameRet, KViewModelBase) にあります。
+            private static bool IsOwn(Type type)
+            {
+                return type.Assembly == typeof(WsDatateikyoRet).Assembly || type.Assembly == typeof(UdtHanyoNameRet).Assembly;
+            }
+        }
 
         #region プライベート メンバー変数
         #endregion

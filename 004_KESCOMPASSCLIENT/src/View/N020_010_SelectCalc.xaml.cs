@@ -213,6 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 using (MemoryStream stream = BRATEFEN.Utility.ServiceUtility.GetResponseStream(response))
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Binder = new H000_010_DataExport.ExportDataBinder();
 
                     WsDatateikyoRet retData = formatter.Deserialize(stream) as WsDatateikyoRet;
 
