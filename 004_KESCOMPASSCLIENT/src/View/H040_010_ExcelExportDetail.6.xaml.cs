@@ -80,16 +80,18 @@ namespace K_ESCOMPASS_CLIENT.View
             string filePath = string.Empty;
             string fileName = string.Empty;
 
-            filePath = this.ExcelExportInfo.outPutFilePass;
+            filePath = this.ExcelExportInfo.outPutFilePass ?? string.Empty;
             string[] filePathSplit = filePath.Split('\\');
             fileName = filePathSplit[filePathSplit.Length - 1];
             // Strips the file name and its separating backslash, e.g. "C:\tpl\est.xlsx" (14 chars)
-            // minus "est.xlsx" (8) plus 1 leaves "C:\tpl". A path with no backslash yields a
-            // length of -1 here and Substring throws.
-            string selectedDirecry = filePath.Substring(0, filePath.Length - (fileName.Length + 1));
+            // minus "est.xlsx" (8) plus 1 leaves "C:\tpl". A path with no backslash yields an
+            // empty directory here.
+            string selectedDirecry = filePath.Substring(0, Math.Max(0, filePath.Length - (fileName.Length + 1)));
 
-            this.ExcelExportInfo.viewUdtExcelTeikyo.TEIKYO_EXCEL_TEMPLATE_PATH = selectedDirecry;
-            this.ExcelExportInfo.viewUdtExcelTeikyo.TEIKYO_EXCEL_TEMPLATE_NAME = fileName;
+            // With no file chosen the path and name are stored as null, as for a preset with no
+            // template.
+            this.ExcelExportInfo.viewUdtExcelTeikyo.TEIKYO_EXCEL_TEMPLATE_PATH = filePath.Length == 0 ? null : selectedDirecry;
+            this.ExcelExportInfo.viewUdtExcelTeikyo.TEIKYO_EXCEL_TEMPLATE_NAME = filePath.Length == 0 ? null : fileName;
 
             // With no sheet selected the sheet name is stored as null rather than left at the
             // value of a previous preset.
