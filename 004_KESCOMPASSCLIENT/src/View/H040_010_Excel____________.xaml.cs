@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ExcelExportInfo.viewUdtExcelTeikyo = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(getUdtExcelType.First());
 
             // 設定選択
-            selectSetPoint.SelectedIndex = 0;
+            selectSetPoint.SelectedIndex = ((List<UdtExcelTeikyo>)excelTeikyo).IndexOf(getUdtExcelType.First());
 
             return true;
         }
