@@ -407,15 +407,15 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The copy overwrites any existing file at the destination. The temporary file
                     // is deleted only after the copy has returned.
                     excelFileExport.TempFile.CopyTo(saveUseFile.FullName, true);
+                    // The result is set to true once CreateExcelFile and the copy have succeeded;
+                    // a failed copy leaves it false and the caller reports the error.
+                    isResult = true;
                     excelFileExport.TempFile.Delete();
                 }
                 catch (Exception)
                 {
                     // 保存失敗
                 }
-                // The result is set to true once CreateExcelFile has succeeded. Exceptions from
-                // the copy and delete step are caught above and do not change it.
-                isResult = true;
             }
             finally
             {
@@ -433,7 +433,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             // The method returns true only when CreateExcelFile succeeded. It returns false when
-            // creation failed.
+            // creation or the copy to the destination failed.
             return isResult;
         }
     }
