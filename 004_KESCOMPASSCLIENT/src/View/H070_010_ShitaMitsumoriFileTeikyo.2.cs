@@ -162,6 +162,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 MessageBox.Show(Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.DialogResult = false;
                 this.Close();
+                return;
             }
             if (this.kamokubetsuFlg == false)
             {
