@@ -50,7 +50,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 				uchiwakeTreeSelectedItem = uchiwakeTree.SelectedValue as VmTree<UdtReadUchiwakeTreeRet>;
 
 				//同じ内訳が存在チェック
-				if (shitaMitumoriFileSearchInf.uchiwakeTree.Any(o => o.UCHIWAKE_NO == uchiwakeTreeSelectedItem.Tree.UCHIWAKE_NO)) {
+				if (uchiwakeTreeSelectedItem == null || shitaMitumoriFileSearchInf.uchiwakeTree.Any(o => o.UCHIWAKE_NO == uchiwakeTreeSelectedItem.Tree.UCHIWAKE_NO)) {
 					return;
 				}
 
@@ -130,7 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
 			SelectTree = e.NewValue as VmTree<UdtReadUchiwakeTreeRet>;
 			// Only breakdowns of kind 0 can be added; any other kind disables the add button.
-			if (SelectTree.Tree.UCHIWAKE_SHUBETSU_KBN == 0) {
+			if (SelectTree != null && SelectTree.Tree.UCHIWAKE_SHUBETSU_KBN == 0) {
 				inOutputItem.IsEnabled = true;
             } else {
 				inOutputItem.IsEnabled = false;

@@ -272,12 +272,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 //【内訳見積選択ツリー欄】で選択されている項目
                 var uchiwakeTreeSelectedItem = new VmTree<UdtReadUchiwakeTreeRet>(new UdtReadUchiwakeTreeRet());
                 // The placeholder made above is replaced right away. If nothing is selected, or
-                // the selection is not of this type, the value is null and the Any check that
-                // follows throws.
+                // the selection is not of this type, the value is null and nothing is added.
                 uchiwakeTreeSelectedItem = uchiwakeTree.SelectedValue as VmTree<UdtReadUchiwakeTreeRet>;
 
                 //【参照内訳見積ツリー欄】にリストの中に未参照であるかを判定するBool
-                bool exists = shitaMitumoriFileSearchInf.uchiwakeTree.Any(o => o.UCHIWAKE_NO == uchiwakeTreeSelectedItem.Tree.UCHIWAKE_NO);
+                bool exists = uchiwakeTreeSelectedItem == null || shitaMitumoriFileSearchInf.uchiwakeTree.Any(o => o.UCHIWAKE_NO == uchiwakeTreeSelectedItem.Tree.UCHIWAKE_NO);
 
                 //もし【参照内訳見積ツリー欄】に選択済内訳見積項目と同じ内訳見積が
                 //既にある場合は何もしない
