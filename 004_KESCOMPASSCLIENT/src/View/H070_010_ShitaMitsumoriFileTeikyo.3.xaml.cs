@@ -523,6 +523,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                     intRetGyo = write_OneMeisai_ManyLine(Kankryo, Kikaku, tekiyoList, bikolist);
+                    if (intRetGyo == null)
+                    {
+                        return null;
+                    }
                     // Both counters advance past all the rows used by this record, so the next
                     // record starts right after them.
                     Kankryo += tekiyoList.Count;

@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				// The returned row becomes the start row of the next item, so each item takes as
 				// many sheet rows as write_OneMeisai_ManyLine used for its two-line blocks.
 				nowRowIdx = write_OneMeisai_ManyLine((int)start_GridRowIdx, (int)startRowIdx, strTekiyouNm, strMeisaiBiko);
-                if (start_GridRowIdx == null)
+                if (nowRowIdx == null)
                 {
                     return null;
                 }
@@ -494,7 +494,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     nowRowIdx = write_OneMeisai_ManyLine((int)start_GridRowIdx, (int)startRowIdx, strTekiyouNm, strMeisaiBiko);
-                    if (start_GridRowIdx == null)
+                    if (nowRowIdx == null)
                     {
                         return null;
                     }
