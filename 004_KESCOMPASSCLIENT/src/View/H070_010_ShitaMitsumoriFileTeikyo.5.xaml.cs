@@ -241,6 +241,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.outputView.ItemsSource = null;
                         this.outputView.ItemsSource = uchiwakeList;
 
+                        try
+                        {
                         foreach (UdtReadUchiwakeTreeRet uchiwake in uchiwakeList)
                         {
                             // Narrow the shared tree to this one breakdown item, so that the
@@ -286,9 +288,13 @@ namespace K_ESCOMPASS_CLIENT.View
                             File.Copy(this.chukanFileInfo.FullName, uniqueFilePath, true);
                         }
 
-                        // Put the full list back, since the loop left only the last item in the
-                        // tree. The copies replace the entries the tree held before.
-                        this.shitaMitumoriFileSearchInf.uchiwakeTree = uchiwakeList;
+                        }
+                        finally
+                        {
+                            // Put the full list back, since the loop left only the last item in the
+                            // tree. The copies replace the entries the tree held before.
+                            this.shitaMitumoriFileSearchInf.uchiwakeTree = uchiwakeList;
+                        }
                     }
                     else
                     {
