@@ -307,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.クラウド会社)
                 {
-                    if (this.shitaMitumoriFileSearchInf.uchiwakeTree.Count > 1)
+                    if (this.shitaMitumoriFileSearchInf.KamokubetsuTree.Count > 1)
                     {
                         if (name == TEMPLATE_SHEET_NAME_GOUKEI)
                         {

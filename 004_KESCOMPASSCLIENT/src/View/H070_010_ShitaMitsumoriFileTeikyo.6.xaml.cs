@@ -369,14 +369,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // The summary sheet is filled only when there is more than one section. This
                 // mirrors the sheet deletion above, which runs when there are fewer than two.
-                if (shitaMitumoriFileSearchInf.uchiwakeTree.Count > 1)
+                int treeCount = kamokubetsuFlg ? shitaMitumoriFileSearchInf.KamokubetsuTree.Count : shitaMitumoriFileSearchInf.uchiwakeTree.Count;
+                if (treeCount > 1)
                 {
                     //鑑(集計)シートの列数増加
                     objExcelOutput.SheetNo = objExcelOutput.SheetNo2(TEMPLATE_SHEET_NAME_KAGAMI_GOUKEI);
                     // The number of columns to add is the section count minus goukeiTemplateCol.
                     // For example, a template with 3 columns and 5 sections gives 2 copies of the
                     // last column.
-                    for (int i = 1; i <= (goukeiTemplateCol - shitaMitumoriFileSearchInf.uchiwakeTree.Count) * -1; i++)
+                    for (int i = 1; i <= (goukeiTemplateCol - treeCount) * -1; i++)
                     {
                         //末列をコピー
                         objExcelOutput.ColumnCopy(goukeiTemplateLastCol, goukeiTemplateLastCol + i);
@@ -400,7 +401,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return false;
                         }
                     }
-                    if (!write_goukeiSheet(hashTable))
+                    if (!(kamokubetsuFlg ? write_goukeiSheet(hashTableKamokubetsu) : write_goukeiSheet(hashTable)))
                     {
                         MessageBox.Show(Message.EZ070_020, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;

@@ -120,6 +120,37 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return true;
             }
+            var names = new List<KeyValuePair<string, string>>();
+            foreach (var item in this.shitaMitumoriFileSearchInf.uchiwakeTree)
+            {
+                names.Add(new KeyValuePair<string, string>(item.UCHIWAKE_NM, hashTable[item.UCHIWAKE_NO.Value]));
+            }
+            return write_goukeiSheet(names);
+        }
+
+        /// <summary>
+        /// 集計モード：合計鑑シートに集計ごとの名称と、各集計の鑑の金額を参照する式を書く。
+        /// 集計が2つ未満のときは合計鑑シートを使わない（削除済み）。
+        /// </summary>
+        private bool write_goukeiSheet(Dictionary<string, string> hashTableKamokubetsu)
+        {
+            if (this.shitaMitumoriFileSearchInf.KamokubetsuTree.Count < 2)
+            {
+                return true;
+            }
+            var names = new List<KeyValuePair<string, string>>();
+            foreach (var item in this.shitaMitumoriFileSearchInf.KamokubetsuTree)
+            {
+                names.Add(new KeyValuePair<string, string>(item.KAMOKU_NM, hashTableKamokubetsu[item.KAMOKU_CD]));
+            }
+            return write_goukeiSheet(names);
+        }
+
+        /// <summary>
+        /// 合計鑑シートに名称（Key）と、鑑シート（"鑑_" + Value）の金額を参照する式を行ごとに書く。
+        /// </summary>
+        private bool write_goukeiSheet(List<KeyValuePair<string, string>> names)
+        {
             int num = objExcelOutput.SheetNo2(TEMPLATE_SHEET_NAME_KAGAMI_GOUKEI);
             if (objExcelOutput.ErrorNo != ErrorNo.NoError)
             {
@@ -128,11 +159,10 @@ namespace K_ESCOMPASS_CLIENT.View
             objExcelOutput.SheetNo = num;
             string kingakuCell = ExcelUtility.Point2Alphabet(new Point(5, 3));
             int row = GOUKEI_START_ROW;
-            foreach (var item in this.shitaMitumoriFileSearchInf.uchiwakeTree)
+            foreach (var name in names)
             {
-                string uchiwakeName = hashTable[item.UCHIWAKE_NO.Value];
-                objExcelOutput.Pos(GOUKEI_COL_NAME, row).Value = item.UCHIWAKE_NM;
-                objExcelOutput.Pos(GOUKEI_COL_KINGAKU, row).Value = "='鑑_" + uchiwakeName + "'!" + kingakuCell;
+                objExcelOutput.Pos(GOUKEI_COL_NAME, row).Value = name.Key;
+                objExcelOutput.Pos(GOUKEI_COL_KINGAKU, row).Value = "='鑑_" + name.Value + "'!" + kingakuCell;
                 if (objExcelOutput.ErrorNo != ErrorNo.NoError)
                 {
                     return false;
