@@ -305,7 +305,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.canClosing = false;
 
             //コンボボックス・リストボックスの初期状態をセットします
-            await this.combobox_listbox_setting();
+            if (await this.combobox_listbox_setting() == false)
+            {
+                this.canClosing = true;
+                this.Close();
+                return;
+            }
 
             //物件情報付きで実行もとを決め打ちにして取込一覧SELECT
             this.IoProjectBukenInf_to_ShitaMitumoriFileSearchInf();
