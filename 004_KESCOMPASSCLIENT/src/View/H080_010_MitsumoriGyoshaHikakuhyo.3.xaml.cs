@@ -244,7 +244,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // This replaces the totalSiki value that was written to the same cell just
                     // before the loop.
-                    objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_KG, rowPos.Value + 2).Value = "=" + cellName_total[i];
+                    objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_KG, rowPos.Value + 2).Value = string.IsNullOrEmpty(cellName_total[i]) ? "" : "=" + cellName_total[i];
                 }
                 else
                 {
