@@ -404,7 +404,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // this method, so the same vendor keeps its column on every later item.
                     if (!setCol.ContainsKey((int)detail_item.MOTO_TEI_KBN))
                     {
-                        setCol.Add((int)detail_item.MOTO_TEI_KBN, shaCnt);
+                        setCol.Add((int)detail_item.MOTO_TEI_KBN, setCol.Count);
                     }
 
                     //漸進対応
@@ -600,12 +600,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             // The header row shows the highest assessed rate met so far for this
                             // vendor. The tracker starts at 0, so a rate of 0 or null is never
-                            // written. The tracker is indexed by shaCnt, so it holds at most ten
-                            // vendors.
-                            if (subTotalAry[shaCnt] < detail_item.SATEI_KAKE_RT)
+                            // written. The tracker is indexed by the vendor's slot from setCol, so
+                            // it holds at most ten vendors.
+                            if (subTotalAry[setCol[(int)detail_item.MOTO_TEI_KBN]] < detail_item.SATEI_KAKE_RT)
                             {
                                 objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_GYOSHA1_SATEI_TANKA + excelAdd, MitsumoriCommon.UM_ROW_SHEET_DATA.UM_ROW_GYOSHA_NAME).Value = detail_item.SATEI_KAKE_RT;
-                                subTotalAry[shaCnt] = detail_item.SATEI_KAKE_RT ?? 1;
+                                subTotalAry[setCol[(int)detail_item.MOTO_TEI_KBN]] = detail_item.SATEI_KAKE_RT ?? 1;
                             }
                             break;
 

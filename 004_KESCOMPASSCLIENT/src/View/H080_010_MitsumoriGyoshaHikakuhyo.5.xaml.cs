@@ -227,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 area2[10] = ExcelUtility.Point2Alphabet(new Point((int)MitsumoriCommon.UM_COL_RECORD.UM_COL_KG, tantui_row));
 
-                // setCol records the position at which each contractor was first seen. After that,
+                // setCol gives each contractor the next free slot when it is first seen. After that,
                 // a contractor keeps the same column block on every later record.
                 int setCounter = 0;
                 //協力業者単位見積り出力
@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (item.MOTO_TEI_KBN != null)
                     {
                         if (!setCol.ContainsKey((int)ch.MOTO_TEI_KBN))
-                            setCol.Add((int)ch.MOTO_TEI_KBN, setCounter);
+                            setCol.Add((int)ch.MOTO_TEI_KBN, setCol.Count);
 
                         int contDef;
 
