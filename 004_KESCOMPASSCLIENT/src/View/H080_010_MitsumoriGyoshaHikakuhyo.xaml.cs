@@ -375,7 +375,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //内訳種別区分が明細(0)だった場合、右矢印ボタンを活性化
             //それ以外の場合は、右矢印ボタンを非活性化
-            if ((e.NewValue as VmTree<UdtReadUchiwakeTreeRet>).Tree.UCHIWAKE_SHUBETSU_KBN == UCHIWAKE_SHUBETSU_MEIKEI)
+            if ((e.NewValue as VmTree<UdtReadUchiwakeTreeRet>)?.Tree.UCHIWAKE_SHUBETSU_KBN == UCHIWAKE_SHUBETSU_MEIKEI)
             {
                 inOutputItem.IsEnabled = true;
             }
