@@ -196,6 +196,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.udtTankaUpdate.BUKEN_NO = selectDialog.BukenInf.BUKEN_NO;
                 this.udtTankaUpdate.BUKEN_NM =
                     selectDialog.BukenInf.BUKEN_NM_1 + selectDialog.BukenInf.BUKEN_NM_2;
+                this.udtBukenInfo = selectDialog.BukenInf;
 
                 // 移動前の物件に配他フラグを解除に行く
                 if (oldBukenNo != this.udtTankaUpdate.BUKEN_NO
@@ -205,6 +206,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // and this dialog held the lock, so picking the same project again keeps its
                     // lock. isHaitaOn is set again by setBukenHaita below.
                     await this.DelBukenHaitaAsync(oldBukenNo);
+                    this.isHaitaOn = false;
                 }
                 // 選択内訳初期化
                 this.udtUchiwakeTree = null;
@@ -291,10 +293,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // つづけるが押されたとき
                 // Webサービス
                 WsBukenTankaPrm wsBukenTankaPrm = new WsBukenTankaPrm();
-                // The project number comes from udtBukenInfo, the project passed to the
-                // constructor, not from udtTankaUpdate.BUKEN_NO. After a new project is chosen in
-                // the picker, these two can differ.
-                wsBukenTankaPrm.BukenNo = this.udtBukenInfo.BUKEN_NO;
+                // The project number comes from udtTankaUpdate.BUKEN_NO, the project currently
+                // selected in this dialog, which follows a new choice made in the picker.
+                wsBukenTankaPrm.BukenNo = this.udtTankaUpdate.BUKEN_NO;
                 // When no breakdown has been picked, or after a project change reset it,
                 // UchiwakeTree is sent as null.
                 wsBukenTankaPrm.UchiwakeTree = this.udtUchiwakeTree;
