@@ -471,6 +471,26 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
+        /// 部材変換情報を更新する（閉じる時の保存）
+        /// </summary>
+        /// <returns>処理結果</returns>
+        protected override async Task<CommonConstant.RESULT> updateData()
+        {
+            if (!await this.updateBuzaiAsync())
+            {
+                MessageBox.Show(
+                    K_ESCOMPASS_CLIENT.Resource.Message.EZ999_006,
+                    K_ESCOMPASS_CLIENT.Resource.Display.DLG_UPDATE_RESULT,
+                    MessageBoxButton.OK,
+                    MessageBoxImage.Error);
+
+                return CommonConstant.RESULT.ERROR;
+            }
+
+            return CommonConstant.RESULT.OK;
+        }
+
+        /// <summary>
         /// 閉じるボタンクリックイベント
         /// </summary>
         /// <param name="sender">コントロールのインスタンス</param>
@@ -510,10 +530,15 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 「はい」を押した場合
                     case MessageBoxResult.Yes:
 
+                        // The close is held back before the save is awaited, and the window is
+                        // closed again once the save has succeeded.
+                        e.Cancel = true;
+
                         // 部材変換情報を更新する
-                        if (await this.updateData() == CommonConstant.RESULT.ERROR)
+                        if (await this.updateData() != CommonConstant.RESULT.ERROR)
                         {
-                            e.Cancel = true;
+                            this.MyUpdateFlg = false;
+                            this.Close();
                         }
                         break;
 
