@@ -639,7 +639,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 prm.BukenName2 = null;
             }
             //パラメータの設定
-            prm.ToProjectNo = fromInf.PROJECT_NO;
+            prm.ToProjectNo = outputPjInf.PROJECT_NO;
             prm.ChildCopyFlg = true;
             prm.RirekiMode = rirekiMode;
             // 選択したものを設定
