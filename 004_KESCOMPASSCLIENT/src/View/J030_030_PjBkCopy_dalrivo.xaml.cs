@@ -250,8 +250,8 @@ namespace K_ESCOMPASS_CLIENT.View
             UdtBukenInf bukenInf = new UdtBukenInf()
             {
                 MITSUMORICODE_TXT = this.bukenCd1.Text + this.bukenCd2.Text,
-                SHITEN_CD = selectInf.SHITEN_CD,
-                BUKEN_NO = selectInf.BUKEN_NO
+                SHITEN_CD = selectInf != null ? selectInf.SHITEN_CD : outputPjInf.SHITEN_CD,
+                BUKEN_NO = selectInf?.BUKEN_NO
             };
 
             DALRIVO_common dalrivo_common = new DALRIVO_common();
