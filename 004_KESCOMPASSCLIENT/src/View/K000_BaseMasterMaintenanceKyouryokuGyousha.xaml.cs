@@ -450,6 +450,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // await to take effect. Setting it after UpdateMasterData completes
                             // may come after Closing has already returned and the close has gone
                             // ahead.
+                            e.Cancel = true;
                             if (await this.UpdateMasterData())
                             {
                                 MessageBox.Show(MstMessage.IK000_005, Display.DLG_UPDATE_RESULT, MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -457,6 +458,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     e.Cancel = true;
                                     this.Visibility = Visibility.Collapsed;
+                                }
+                                else
+                                {
+                                    this.refreshMasterFlg();
+                                    this.Dispatcher.BeginInvoke(new Action(this.Close));
                                 }
                             }
                             else
@@ -762,13 +768,18 @@ namespace K_ESCOMPASS_CLIENT.View
                     // locked.
                     if (this.ExportMasterDataMain())
                     {
+                        this.excelCreator.CloseBook(true);
+                        // The temporary file overwrites the chosen path only when the export
+                        // succeeded.
+                        File.Copy(this.excelForPrint.FullName, this.savediag.FileName, true);
                         MessageBox.Show(MstMessage.IK000_003, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
+                    else
+                    {
+                        this.excelCreator.CloseBook(true);
+                        MessageBox.Show(MstMessage.EK000_004, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
 
-                    this.excelCreator.CloseBook(true);
-                    // The temporary file overwrites the chosen path, even when the export reported
-                    // failure.
-                    File.Copy(this.excelForPrint.FullName, this.savediag.FileName, true);
                     this.tmpDir.Delete(true);
                 }
             }
