@@ -534,9 +534,10 @@ namespace K_ESCOMPASS_CLIENT.View
             //Httpクライアントのステータスを取得する。
             string status = ServiceUtility.GetStatus(HttpResProc);
 
-            // An empty status would make Enum.Parse throw before IsNullOrEmpty is tested, so the
-            // second condition only runs after a successful parse.
-            if ((ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI), status) == ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI.ERROR
+            // An empty or unknown status fails to parse and is treated as a failed update.
+            ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI parsedStatus;
+            if (!Enum.TryParse(status, out parsedStatus)
+             || parsedStatus == ServiceStatusConstant.K0A0_MST_CHOTATSU_BUNRUI.ERROR
              || string.IsNullOrEmpty(status))
             {
                 // 更新に失敗した場合、falseを返却
