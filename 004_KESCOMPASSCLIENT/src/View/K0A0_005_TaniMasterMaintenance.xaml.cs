@@ -118,6 +118,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			// マスタ取得
 			mstTaniList = await this.getTaniMaster();
+			if (mstTaniList == null)
+			{
+				return;
+			}
 			// The grid edits a deep copy, so mstTaniList keeps the values as loaded. Deletion
 			// detection and export both rely on it being the unedited snapshot.
 			mstTaniListEdit = CommonUtility.DeepCopy<ObservableCollection<UdtMstTani>>(new ObservableCollection<UdtMstTani>(mstTaniList));
@@ -182,8 +186,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				{
 					MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
 					this.Close();
-					// The window is already closed when this returns null. GetMasterData then runs
-					// DeepCopy on a sequence built from null.
+					// The window is already closed when this returns null. GetMasterData then stops
+					// without building the grid.
 					return null;
 				}
 			}
