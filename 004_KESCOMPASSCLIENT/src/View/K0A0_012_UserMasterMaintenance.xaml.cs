@@ -479,7 +479,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 case WindowMode.REFERENCE:
                     //列の数を設定する
-                    this.masterSpread.ColumnCount = 0;
+                    this.masterSpread.ColumnCount = 6;
                     //修正不可にする
                     this.masterSpread.Locked = true;
                     break;
