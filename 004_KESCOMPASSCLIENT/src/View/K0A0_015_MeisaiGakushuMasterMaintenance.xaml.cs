@@ -211,13 +211,26 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             await getHanyoNameListAsync();
 
-            await getMeisaiGakushuKaishaList();
+            if (!await getMeisaiGakushuKaishaList())
+            {
+                return;
+            }
 
-            await getMeisaiGakushuList();
+            if (!await getMeisaiGakushuList())
+            {
+                return;
+            }
 
-            await getMeisaiGakushuTekiyoList();
+            if (!await getMeisaiGakushuTekiyoList())
+            {
+                return;
+            }
 
             mstMojiBuzaiList = await getBuzai();
+            if (mstMojiBuzaiList == null)
+            {
+                return;
+            }
 
             setViewData();
         }
@@ -862,8 +875,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 System.Windows.MessageBox.Show(Resource.MstMessage.EK0E0_002,
                     Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                // On failure this returns null, and mstMojiBuzaiList is then null. Later lookups
-                // into it would throw.
+                // On failure this returns null, and GetMasterData then stops before setViewData.
                 return null;
             }
 
@@ -980,6 +992,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         , allMeisaiGakushuTekiyoList
                                             .Where(x=> x.TOROKU_KAISHA_NO == item.TOROKU_KAISHA_NO
                                                     && x.MEISAI_GAKUSHU_NO == item.MEISAI_GAKUSHU_NO)
+                                            .OrderBy(x => x.DISP_NO)
                                             .Select(x => x.TORIKOMIJI_TEKIYO_NM)),
                         TANI_NM = item.TORIKOMIJI_TANI_NM,
                         TEI_KAKERITSU_CD = getBuzaiDetailProperty(targetBuzai, BUZAI_PROPERTY_KBN.TEI_KAKERITSU_CD) as string,
