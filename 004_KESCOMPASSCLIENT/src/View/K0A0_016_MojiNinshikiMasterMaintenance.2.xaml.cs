@@ -94,11 +94,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // 部材
             this.mstMojiBuzaiList = await this.GetMasterAsync();
 
-            // These handlers are added on every call, so a repeated initialisation adds them
-            // again.
+            // These handlers are removed before being added, so a repeated initialisation keeps a
+            // single subscription each.
+            masterSpread.RowCollectionChanged -= this.masterSpread_RowCollectionChanged;
             masterSpread.RowCollectionChanged += this.masterSpread_RowCollectionChanged;
 
             // 文字認識用：列優先度の貼り付け処理の上書き
+            masterSpread.ClipboardPasting -= masterSpread_ClipboardPasting;
             masterSpread.ClipboardPasting += masterSpread_ClipboardPasting;
         }
 
@@ -116,9 +118,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             var status = ServiceUtility.GetStatus(responseMessage);
 
-            // Enum.Parse runs before the empty check below, so an empty status throws here and the
-            // IsNullOrEmpty branch is reached only for a non-empty status that parses.
-            if ((ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), status) == ServiceStatusConstant.K0A0_MST_MOJININSHIKI.ERROR)
+            // An empty status is checked before Enum.Parse, so it returns false instead of
+            // throwing.
+            if (string.IsNullOrEmpty(status) || (ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), status) == ServiceStatusConstant.K0A0_MST_MOJININSHIKI.ERROR)
             {
 
                 return false;
