@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             }
 
             // 削除対象リスト作成
-            var deleteList = this.mstMojiNinshikiList.Where(n => !this.mstMojiNinshikiListEdit.Any(ii => ii.MEISHO_CD == n.MEISHO_CD.Trim() && ii.TEKIYO_CD == n.TEKIYO_CD.Trim()));
+            var deleteList = this.mstMojiNinshikiList.Where(n => !this.mstMojiNinshikiListEdit.Any(ii => ii.MEISHO_CD == n.MEISHO_CD.Trim() && ii.TEKIYO_CD == n.TEKIYO_CD.Trim())).ToList();
             foreach (UdtMstMojiNinshiki dl in deleteList) {
                 dl.UPDATE_CD = "D";
             }
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Every non-digit is stripped, e.g. "12-3A4" becomes "1234".
             Regex rgx = new Regex("[^0-9]");
             // ToList fixes the set first, since the loop rewrites MEISHO_CD and TEKIYO_CD, which
-            // the deferred deleteList compares against.
+            // the deferred query would otherwise see mid-iteration.
             foreach (var p in list.Where(n => n.UPDATE_CD != "D").ToList()) {
                 if (p.MEISHO_CD != rgx.Replace(p.MEISHO_CD, "")) {
                     p.MEISHO_CD = rgx.Replace(p.MEISHO_CD, "");
