@@ -771,7 +771,8 @@ namespace K_ESCOMPASS_CLIENT.View
             string strRes = ServiceUtility.GetStatus(res);
 
             //サービスからのメッセージチェック
-            if ((ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), strRes) ==
+            if (string.IsNullOrEmpty(strRes) ||
+                (ServiceStatusConstant.K0A0_MST_MOJININSHIKI)Enum.Parse(typeof(ServiceStatusConstant.K0A0_MST_MOJININSHIKI), strRes) ==
                 ServiceStatusConstant.K0A0_MST_MOJININSHIKI.FALSE)
             {
                 //データ取得失敗時はFalse
