@@ -812,7 +812,19 @@ namespace K_ESCOMPASS_CLIENT.View
                             UdtMstKyouryokuGyousha mstData = new UdtMstKyouryokuGyousha();
                             mstData.UPDATE_CD = "I";
                             // The line's number must parse as an integer.
-                            mstData.KYOURYOKU_GYOUSHA_NO = Convert.ToInt32(row[0].Trim());
+                            int kyouryokuGyoushaNo;
+                            if (!int.TryParse(row[0].Trim(), out kyouryokuGyoushaNo))
+                            {
+                                importErrMsg = string.Format(Resource.MstMessage.EK000_003, 
+                                                             rowNo, 
+                                                             Resource.MstDisplay.TXT_KYOURYOKU_GYOUSHA_NO);
+                                System.Windows.MessageBox.Show(importErrMsg, 
+                                                               Resource.Display.DLG_INPUT_CHECK, 
+                                                               System.Windows.MessageBoxButton.OK,
+                                                               System.Windows.MessageBoxImage.Error);
+                                return false;
+                            }
+                            mstData.KYOURYOKU_GYOUSHA_NO = kyouryokuGyoushaNo;
                             mstData.KYOURYOKU_GYOUSHA_NM = row[1];
 
                             // Shift-JIS byte count, with the same 20-byte limit as the name column
