@@ -122,6 +122,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             mstHasuKbnList = await getHasuKbnMaster();
+            if (mstHasuKbnList == null)
+            {
+                return;
+            }
             mstHasuKbnEdit.MstHasuKbnList = CommonUtility.DeepCopy(new ObservableCollection<UdtMstHasuKbn>(mstHasuKbnList));
             foreach (UdtMstHasuKbn mstData in mstHasuKbnEdit.MstHasuKbnList)
             {
@@ -129,6 +133,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             mstHasuKbnDetailList = await getHasuKbnDetailMaster();
+            if (mstHasuKbnDetailList == null)
+            {
+                return;
+            }
             mstHasuKbnDetailListCopy = CommonUtility.DeepCopy(new ObservableCollection<UdtMstHasuKbnDetail>(mstHasuKbnDetailList));
 
             foreach (UdtMstHasuKbnDetail mstData in mstHasuKbnDetailListCopy)
@@ -1210,12 +1218,13 @@ namespace K_ESCOMPASS_CLIENT.View
             this.excelCreator.Pos(0, cnt).Str = Resource.MstDisplay.TXT_NO;
             this.excelCreator.Pos(1, cnt).Str = Resource.MstDisplay.TXT_HASU_CHOSEI_CD;
             this.excelCreator.Pos(2, cnt).Str = Resource.MstDisplay.TXT_HASU_CHOSEI_NM;
-            this.excelCreator.Pos(3, cnt).Str = Resource.MstDisplay.TXT_CREATE_LOGIN_ID;
-            this.excelCreator.Pos(4, cnt).Str = Resource.MstDisplay.TXT_CREATE_DT;
-            this.excelCreator.Pos(5, cnt).Str = Resource.MstDisplay.TXT_CREATE_PG;
-            this.excelCreator.Pos(6, cnt).Str = Resource.MstDisplay.TXT_UPDATE_LOGIN_ID;
-            this.excelCreator.Pos(7, cnt).Str = Resource.MstDisplay.TXT_UPDATE_DT;
-            this.excelCreator.Pos(8, cnt).Str = Resource.MstDisplay.TXT_UPDATE_PG;
+            this.excelCreator.Pos(3, cnt).Str = Resource.MstDisplay.TXT_DISP_NO;
+            this.excelCreator.Pos(4, cnt).Str = Resource.MstDisplay.TXT_CREATE_LOGIN_ID;
+            this.excelCreator.Pos(5, cnt).Str = Resource.MstDisplay.TXT_CREATE_DT;
+            this.excelCreator.Pos(6, cnt).Str = Resource.MstDisplay.TXT_CREATE_PG;
+            this.excelCreator.Pos(7, cnt).Str = Resource.MstDisplay.TXT_UPDATE_LOGIN_ID;
+            this.excelCreator.Pos(8, cnt).Str = Resource.MstDisplay.TXT_UPDATE_DT;
+            this.excelCreator.Pos(9, cnt).Str = Resource.MstDisplay.TXT_UPDATE_PG;
             cnt = cnt + 1;
 
             //①明細作成
@@ -1225,8 +1234,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.excelCreator.Pos(0, cnt).Value = cnt;
                 this.excelCreator.Pos(1, cnt).Str = copyData.HASU_CHOSEI_CD;
                 this.excelCreator.Pos(2, cnt).Str = copyData.HASU_CHOSEI_NM;
-                // DISP_NO is written to column 3, which sits under the creation-user heading.
-                // Columns are shifted one place from the headers for the rest of the row.
                 this.excelCreator.Pos(3, cnt).Value = copyData.DISP_NO;
                 this.excelCreator.Pos(4, cnt).Str = copyData.CREATE_LOGIN_ID;
                 this.excelCreator.Pos(5, cnt).Value = copyData.CREATE_DT.ToString();
