@@ -89,6 +89,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // then keeps the whole filtered detail set for the per-category views, the import and
             // the export.
             mstHanyoMeishoList = await getHanyoMeishoMaster();
+            if (mstHanyoMeishoList == null)
+            {
+                return;
+            }
 
             if (GaiyoFlg)
             {
@@ -98,6 +102,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 mstHanyoMeishoList = mstHanyoMeishoList.Where(x => gaiyoList.Contains(x.CATEGORY_NO.Value)).ToArray();
             }
             mstHanyoMeishoDetailList = await getHanyoMeishoDetailMaster();
+            if (mstHanyoMeishoDetailList == null)
+            {
+                return;
+            }
 
             if (GaiyoFlg)
             {
@@ -1059,11 +1067,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     // Each removal shifts the later rows up. The first range removes at the same
                     // index repeatedly. Later ranges subtract row, the number of rows already
-                    // removed. Example: removing rows 2–3 and then row 7 removes the last one at
+                    // removed above them. Example: removing rows 2–3 and then row 7 removes the last one at
                     // index 5. Removal stops at the new-row line.
+                    var removedRanges = new List<CellRange>();
                     foreach (var selectRanges in this.masterSpreadDetail.SelectedRanges)
                     {
                         var selectRangesTo = selectRanges;
+                        row = removedRanges.Where(r => r.Row < selectRangesTo.Row).Sum(r => r.RowCount);
                         for (int i = 0; i < selectRangesTo.RowCount; i++)
                         {
                             if (selectRange == selectRangesTo)
@@ -1083,7 +1093,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 this.masterSpreadDetail.Rows.Remove(selectRangesTo.Row - row, 1);
                             }
                         }
-                        row = row + selectRangesTo.RowCount;
+                        removedRanges.Add(selectRangesTo);
                     }
 
                     updateMasterFlg = true;
@@ -1182,13 +1192,14 @@ namespace K_ESCOMPASS_CLIENT.View
             // detail list, because shiborikomiDetailData narrows mstHanyoMeishoDetailList to one
             // category.
             importHanyoMeishoDetailList.Clear();
-            mstHanyoMeishoDetailList = allHanyoMeishoDetailList;
+            var shownDetailList = mstHanyoMeishoDetailList;
 
             makingDirectory(Properties.Settings.Default.TEMPLATE_PATH, Resource.MstFiles.SHEET_MST_HANYO_MEISHO);
             using (var inputStream = opendiag.OpenFile())
             {
                 try
                 {
+                    mstHanyoMeishoDetailList = allHanyoMeishoDetailList;
                     // The workbook is read from a copy at excelForPrint's path rather than from
                     // the chosen file.
                     File.Copy(opendiag.FileName, excelForPrint.FullName);
@@ -1409,6 +1420,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 finally
                 {
+                    mstHanyoMeishoDetailList = shownDetailList;
                     inputStream?.Dispose();
                 }
                 return true;
@@ -1422,6 +1434,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The export writes the full loaded detail list, not only the selected category. With
             // GaiyoFlg on, that list is already filtered.
+            var shownDetailList = mstHanyoMeishoDetailList;
             mstHanyoMeishoDetailList = allHanyoMeishoDetailList;
             makingDirectory(Properties.Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_HASU_CHOSEI_KBN);
             var response = excelCreator.CreateBook(excelForPrint.FullName, 3, xlsxVersion.ver2007);
@@ -1476,6 +1489,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(14, x).Str = data.UPDATE_PG;
                 x++;
             }
+            mstHanyoMeishoDetailList = shownDetailList;
             excelCreator.ActiveSheet = 0;
             return true;
         }
