@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await settingSedaiCombo();
             }
 
-            this.mstSetsubiIkatsuList = await this.getMstSetsubiIkatsu();
+            this.mstSetsubiIkatsuList = await this.getMstSetsubiIkatsu() ?? new List<UdtMstSetsubiIkatsu>();
             // Edits go to a deep copy so that mstSetsubiIkatsuList keeps the server state.
             // deleteMstDataShiborikomi compares the two lists to find removed rows, and export
             // writes from the unedited list.
@@ -456,7 +456,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         select new { mstData = mstData, mstDataEdit = mstDataEdit }
                    ).Where(
                    a => a.mstData.IKATSU_SHORI_NO == a.mstDataEdit.IKATSU_SHORI_NO &&
-                   a.mstData.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT).Select(a => a.mstData).Contains(delData) == false
+                   a.mstDataEdit.UPDATE_CD != SYMETEC_COMMON_LIB.Constant.SystemConstant.UpdateProcessPattern.INSERT).Select(a => a.mstData).Contains(delData) == false
                  orderby delData.DISP_NO
                  select delData).ToList();
 
