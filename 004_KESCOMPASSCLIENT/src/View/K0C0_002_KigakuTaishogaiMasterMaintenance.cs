@@ -83,6 +83,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 金額対象外マスタ情報取得
             this.mstKigakuTaishogaiList = await this.getMstKigakuTaishogai();
+            if (this.mstKigakuTaishogaiList == null)
+            {
+                return;
+            }
 
             // 金額対象外マスタ情報を保持したリストのクローンを生成
             this.mstKigakuTaishogaiListEdit = CommonUtility.DeepCopy(
@@ -139,8 +143,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // 自画面を閉じる
                 this.Close();
-                // After closing the window this returns null. GetMasterData then wraps it in a new
-                // collection, which throws on null.
+                // After closing the window this returns null. GetMasterData then stops without
+                // loading the grid.
                 return null;
             }
             else
