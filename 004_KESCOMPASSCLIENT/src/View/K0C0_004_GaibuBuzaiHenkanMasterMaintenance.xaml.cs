@@ -89,6 +89,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             this.mstGaibuBuzaiHenkanList = await this.getMstGaibuBuzaiHenkan();
+            if (this.mstGaibuBuzaiHenkanList == null)
+            {
+                return;
+            }
             // The grid edits a deep copy. The list returned by the service stays as loaded and
             // acts as the baseline for detecting deletions and for export.
             this.mstGaibuBuzaiHenkanListEdit = CommonUtility.DeepCopy(new ObservableCollection<UdtMstGaibuBuzaiHenkan>(this.mstGaibuBuzaiHenkanList));
