@@ -84,6 +84,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 金額対象外マスタを取得する
             this.mstKigakuTaishogaiBList = await this.getmstKigakuTaishogaiB();
+            if (this.mstKigakuTaishogaiBList == null)
+            {
+                return;
+            }
 
             // マスタを編集用に複製する
             this.mstKigakuTaishogaiBListEdit = CommonUtility.DeepCopy<System.Collections.ObjectModel.ObservableCollection<UdtMstKigakuTaishogaiB>>(
@@ -134,8 +138,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 MessageBox.Show(K_ESCOMPASS_CLIENT.Resource.Message.EZ999_003, K_ESCOMPASS_CLIENT.Resource.Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.Close();
-                // The method returns null after closing the window. GetMasterData passes this null
-                // to the deep copy and the collection constructor without checking it.
+                // The method returns null after closing the window. GetMasterData stops when it
+                // receives this null.
                 return null;
             }
             else
@@ -714,11 +718,11 @@ namespace K_ESCOMPASS_CLIENT.View
         private IEnumerable<UdtMstKigakuTaishogaiB> deleteMstDataShiborikomi()
         {
             // An original row counts as deleted when no edited row has the same code, apart from
-            // rows whose original UPDATE_CD is "I". Changing a row's code therefore makes the old
-            // code look deleted.
+            // rows whose original UPDATE_CD is "I" and edited rows whose UPDATE_CD is "I". Changing
+            // a row's code therefore makes the old code look deleted.
             IEnumerable<UdtMstKigakuTaishogaiB> deleteData = from delData in this.mstKigakuTaishogaiBList
                                                              where !this.mstKigakuTaishogaiBList.SelectMany(mstData => mstKigakuTaishogaiBListEdit, (mstData, mstDataEdit) => new { mstData, mstDataEdit })
-                                                                           .Where(a => a.mstData.KINGAKU_TAISHOGAI_CD == a.mstDataEdit.KINGAKU_TAISHOGAI_CD && a.mstData.UPDATE_CD != "I").Select(a => a.mstData).Contains(delData)
+                                                                           .Where(a => a.mstData.KINGAKU_TAISHOGAI_CD == a.mstDataEdit.KINGAKU_TAISHOGAI_CD && a.mstData.UPDATE_CD != "I" && a.mstDataEdit.UPDATE_CD != "I").Select(a => a.mstData).Contains(delData)
                                                              orderby delData.DISP_NO
                                                              select delData;
 
