@@ -69,6 +69,8 @@ namespace K_ESCOMPASS_CLIENT.View
             masterSpread.Focus();
 
             this.mstYakanKbnBList = await getMstYakanKbnB();
+            if (this.mstYakanKbnBList == null)
+                return;
             // The edit list is a deep copy, so the server rows in mstYakanKbnBList keep their
             // loaded values and UPDATE_CD and stay usable as the baseline that
             // deleteMstDataShiborikomi compares against.
