@@ -72,6 +72,10 @@ namespace K_ESCOMPASS_CLIENT.View
             { await this.settingSedaiCombo(); }
             //マスタ一覧
             this.mstInjijunList = await this.getMstInjijun();
+            if (this.mstInjijunList == null)
+            {
+                return;
+            }
             //マスタ編集
             this.mstInjijunEdit = CommonUtility.DeepCopy<ObservableCollection<UdtMstInjijun>>(new ObservableCollection<UdtMstInjijun>(this.mstInjijunList));
 
