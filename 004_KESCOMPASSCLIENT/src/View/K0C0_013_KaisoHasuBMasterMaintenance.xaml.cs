@@ -81,9 +81,11 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             ((UIElement)this.masterSpread).Focus();
             // Awaiting here means the grid is rebuilt only after the service replies; if the fetch
-            // failed the window is already closing and the result is null, so the copy below would
-            // have no rows to work from.
+            // failed the window is already closing and the result is null, so the method stops
+            // before the copy below.
             this.mstKaisoHasuBList = await this.getMstKaisoHasuB();
+            if (this.mstKaisoHasuBList == null)
+                return;
             //リスト作成
             this.mstKaisoHasuBEdit = CommonUtility.DeepCopy<ObservableCollection<UdtMstKaisoHasuB>>(new ObservableCollection<UdtMstKaisoHasuB>(this.mstKaisoHasuBList));
             //このMethodは非同期なのでフレームワークが編集中に終わってしまう恐れがあり途中でfalseになるのを防ぐことが出来る。
