@@ -568,6 +568,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 if(!importOk || !udtResult) {
                     // 失敗時はローカルデータが汚染しているのを復元
                     clearAddObservableColllection(this.mstGaiyoBunsekiJohoEdit, oc, true);
+                    importOk = false;
                 } else {
                     // 成功したら新しく情報をとる
                     GetMasterData();
@@ -575,6 +576,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 }
             } catch {
                 clearAddObservableColllection(this.mstGaiyoBunsekiJohoEdit, oc, true);
+                importOk = false;
             }
 
             return importOk;
@@ -977,9 +979,13 @@ namespace K_ESCOMPASS_CLIENT.View {
             this.sedaiList.SelectedValuePath = CommonUtility.GetPropertyName(() => dummy.SEDAI_NO);
             // The generation combo is filled once; later reloads keep its list and selection.
             if(this.teiKakeritsuSedakList == null) {
-                await settingSedaiCombo();
+                if(!await settingSedaiCombo()) {
+                    return false;
+                }
             }
-            await getBunsekiGaiyoMasterData();
+            if(!await getBunsekiGaiyoMasterData()) {
+                return false;
+            }
             await setHanyoNmList();
 
             // The grid edits a deep copy, so the loaded list stays intact as the save baseline.
@@ -1169,8 +1175,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             foreach(var range in masterSpread.SelectedRanges) {
 
-                // When the cursor is on the new-row line, blank items are also appended for each
-                // range before the insert below.
+                // When the cursor is on the new-row line, blank items are appended for each
+                // range instead of the insert below.
                 if(masterSpread.ActiveRowIndex == masterSpread.NewRowIndex) {
 
                     for(int ii = 0; ii < range.RowCount; ii++) {
@@ -1179,7 +1185,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                         var newItem = getInitializeNewObject("I");
                         this.mstGaiyoBunsekiJohoEdit.Add(newItem);
                     }
-
+                    continue;
                 }
 
                 if(range == lastRange) {
@@ -1218,8 +1224,10 @@ namespace K_ESCOMPASS_CLIENT.View {
                     }
                 } else {
                     int index = mstGaiyoBunsekiJohoEdit.IndexOf(masterSpread.SelectedItem as UdtMstGaiyoBunsekiJoho);
-                    var newItem = getInitializeNewObject("I");
-                    this.mstGaiyoBunsekiJohoEdit.Insert(index, newItem);
+                    for(int ii = 0; ii < rowCount; ii++) {
+                        var newItem = getInitializeNewObject("I");
+                        this.mstGaiyoBunsekiJohoEdit.Insert(index, newItem);
+                    }
                 }
                 // Adding rows moves the cursor, so it is put back.
                 masterSpread.ActiveCellPosition = activePosition;
