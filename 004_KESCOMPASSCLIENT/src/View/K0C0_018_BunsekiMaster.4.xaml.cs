@@ -385,8 +385,9 @@ namespace K_ESCOMPASS_CLIENT.View
             catch
             {
                 // Any exception in reading the file or saving restores the snapshot; the exception
-                // is discarded and isAdded is returned unchanged.
+                // is discarded and false is returned.
                 clearAddObservableColllection(mstBunsekiEdit, mstBunsekiEditCopy, true);
+                isAdded = false;
             }
             return isAdded;
         }
