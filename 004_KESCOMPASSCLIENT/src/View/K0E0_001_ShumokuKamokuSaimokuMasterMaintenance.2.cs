@@ -53,7 +53,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             masterSpread.ColumnCount = 12;
                             break;
                         case WindowMode.REFERENCE:
-                            masterSpread.ColumnCount = 3;
+                            masterSpread.ColumnCount = 9;
                             break;
                     }
                     break;
@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             masterSpread.ColumnCount = 12;
                             break;
                         case WindowMode.REFERENCE:
-                            masterSpread.ColumnCount = 2;
+                            masterSpread.ColumnCount = 9;
                             break;
                     }
                     break;
@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             masterSpread.ColumnCount = 15;
                             break;
                         case WindowMode.REFERENCE:
-                            masterSpread.ColumnCount = 4;
+                            masterSpread.ColumnCount = 12;
                             break;
                     }
                     break;
