@@ -504,13 +504,18 @@ namespace K_ESCOMPASS_CLIENT.View
                 column++;
 
                 // 区分フラグ
-                if (!bool.TryParse(excelCreator.Pos(column, line).Str, out var bKubunFlg))
+                string strKubunFlg = excelCreator.Pos(column, line).Str;
+                if (!string.IsNullOrEmpty(strKubunFlg))
                 {
-                    MessageBox.Show(string.Format(Resource.MstMessage.EK000_003, line, Resource.MstDisplay.TXT_KUBUN_FLG));
-                    return null;
+                    if (!bool.TryParse(strKubunFlg, out var bKubunFlg))
+                    {
+                        MessageBox.Show(string.Format(Resource.MstMessage.EK000_003, line, Resource.MstDisplay.TXT_KUBUN_FLG));
+                        return null;
+                    }
+
+                    udtMstShumoku.KUBUN_FLG = bKubunFlg;
                 }
 
-                udtMstShumoku.KUBUN_FLG = bKubunFlg;
                 column++;
 
                 // 単位
