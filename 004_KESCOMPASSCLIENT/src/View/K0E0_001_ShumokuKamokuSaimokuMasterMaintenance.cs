@@ -601,6 +601,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public override void masterTreeOpenClick(object sender, RoutedEventArgs e)
         {
+            if (this.tree == null)
+            {
+                return;
+            }
+
             // Starting from the wrapper node, expand reaches the root and every node below it.
             this.tree.ChangeTreeExpanded(
                 this.tree,
@@ -612,6 +617,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public override void masterTreeCloseClick(object sender, RoutedEventArgs e)
         {
+            if (this.tree == null)
+            {
+                return;
+            }
+
             // Collapse starts from the same wrapper, so every level closes, down to the subject
             // nodes.
             this.tree.ChangeTreeExpanded(
