@@ -353,6 +353,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // 区分Ｆ
             newSaimoku.KUBUN_FLG = false;
 
+            // プロパティ変更イベントを定義
+            newSaimoku.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(saimoku_PropertyChanged);
+
             // The new row starts with all three flags off.
             return newSaimoku;
         }
@@ -413,9 +416,9 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion
 
             #region 新規行でなければ行挿入
-            // This check runs after the append branch as well. If a row is still selected, blank
-            // rows are also inserted above it.
-            if (masterSpread.SelectedItem != null)
+            // This check is skipped when the new-row line is active. If a row is selected, blank
+            // rows are inserted above it.
+            else if (masterSpread.SelectedItem != null)
             {
                 // すべての範囲について
                 foreach (var curRange in range)
