@@ -330,6 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					this.masterSpread.Columns[4].Width = 120;
 
 					this.masterSpread.Columns[4].CellType = textTypeRef;
+					this.masterSpread.Columns[4].Locked = true;
 					this.masterSpread.Columns[5].DataField = new BindingDataField()
 					{
 						Binding = new System.Windows.Data.Binding()
