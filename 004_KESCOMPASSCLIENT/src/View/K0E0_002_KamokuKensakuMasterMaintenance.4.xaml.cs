@@ -132,9 +132,9 @@ namespace K_ESCOMPASS_CLIENT.View
 						}
 					}
 				}
-				// This block also runs after the append above whenever a row is selected. Each new
+				// This block runs only when the new-row slot is not active and a row is selected. Each new
 				// row is inserted at the selected row's index, which pushes the selected row down.
-				if(masterSpread.SelectedItem!=null)
+				else if(masterSpread.SelectedItem!=null)
 				{
 					foreach (var screenRange in range)
 					{

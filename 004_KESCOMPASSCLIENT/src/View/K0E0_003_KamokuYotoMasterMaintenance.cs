@@ -1179,7 +1179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                if (this.masterSpread.SelectedItem != null)
+                else if (this.masterSpread.SelectedItem != null)
                 {
                     foreach (CellRange item in this.range)
                     {

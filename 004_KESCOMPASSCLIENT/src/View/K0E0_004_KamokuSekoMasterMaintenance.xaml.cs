@@ -1124,7 +1124,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 //選択行がある時のみ
-                if (this.masterSpread.SelectedItem != null)
+                else if (this.masterSpread.SelectedItem != null)
                 {
                     foreach (var a in this.range)
                     {

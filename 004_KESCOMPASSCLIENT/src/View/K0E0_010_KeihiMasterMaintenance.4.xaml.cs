@@ -181,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Otherwise rows are inserted above the selected item. Every insert uses the
                 // current index of that item, so later rows go just above it and after earlier
                 // ones.
-                if (masterSpread.SelectedItem != null)
+                else if (masterSpread.SelectedItem != null)
                 {
                     foreach (var r in range)
                     {

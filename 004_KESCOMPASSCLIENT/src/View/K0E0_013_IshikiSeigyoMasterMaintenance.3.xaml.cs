@@ -170,7 +170,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 // Rows are inserted above the selected row, one per row of each copied range.
-                if ((masterSpread).SelectedItem != null)
+                else if ((masterSpread).SelectedItem != null)
                 {
                     // 上にコピー、データを挿入する
                     foreach (CellRange tmpRange in this.range)
