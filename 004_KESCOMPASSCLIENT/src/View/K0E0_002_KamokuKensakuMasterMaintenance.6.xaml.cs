@@ -147,6 +147,7 @@ namespace K_ESCOMPASS_CLIENT.View
         public override async Task<bool> ImportMasterDataMain()
         {
             importMstKamokuKensakuList.Clear();
+            importMstSaimokuKensakuList.Clear();
             this.makingDirectory(Properties.Settings.Default.TEMPLATE_PATH, Resource.MstFiles.FILE_MST_KAMOKU_KENSAKU);
 
             //読込ファイル取得
@@ -279,23 +280,23 @@ namespace K_ESCOMPASS_CLIENT.View
             KamokuSaimokuPrm.Add(KamokuSaimokuParam);
             updateDataList.ShumokuKamokuSaimokuPrm = KamokuSaimokuPrm;
 
-            // The subject rows are written before the sub-subject rows are checked. A duplicate or
-            // failure in the second half therefore leaves the subject write already applied on the
-            // server.
+            //最科目の主キーの重複チェック
+            UdtMstKamokuKensaku cntSaimoku = this.primaryCheckSaimoku(importMstSaimokuKensakuList);
+            if (cntSaimoku != null)
+            {
+                string msg2 = Resource.MstMessage.EK000_006 + Resource.MstDisplay.TXT_KENSAKU_SAIMOKU_NM + Resource.Display.TXT_SPACE + cntSaimoku.KENSAKU_SAIMOKU_NM;
+                MessageBox.Show(msg2, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
+                importMstSaimokuKensakuList.Clear();
+                return false;
+            }
+
+            // The sub-subject rows are checked for duplicates before the subject rows are written.
+            // A failure in the sub-subject write still leaves the subject write already applied on
+            // the server.
             if (!await this.writeMstData(updateDataList))
             {
                 // No message is shown here, unlike the update path, so the caller is left to
                 // report a failed write.
-                return false;
-            }
-
-            //最科目の主キーの重複チェック
-            UdtMstKamokuKensaku cnt2 = this.primaryCheckSaimoku(importMstSaimokuKensakuList);
-            if (cnt2 != null)
-            {
-                string msg2 = Resource.MstMessage.EK000_006 + Resource.MstDisplay.TXT_KENSAKU_SAIMOKU_NM + Resource.Display.TXT_SPACE + cnt2.KENSAKU_SAIMOKU_NM;
-                MessageBox.Show(msg2, Resource.Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
-                importMstSaimokuKensakuList.Clear();
                 return false;
             }
 
