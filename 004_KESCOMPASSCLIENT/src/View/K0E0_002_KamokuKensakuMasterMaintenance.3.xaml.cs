@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
             WsMstMainteKamokuKensaku wsData = new WsMstMainteKamokuKensaku();
 
             //世代現在
-            wsData.SEDAI_NO = mstKamokuKensakuEdit.First().SEDAI_NO;
+            wsData.SEDAI_NO = mstKamokuKensakuEdit.Concat(mstKamokuKensakuList).Select(d => d.SEDAI_NO).DefaultIfEmpty((int)this.sedaiList.SelectedValue).First();
 
             // The grid's own collection is passed, not a copy, so the request carries every row,
             // including those whose UPDATE_CD was set as they were added.
@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
             WsMstMainteKamokuKensaku wsData = new WsMstMainteKamokuKensaku();
 
             //世代現在
-            wsData.SEDAI_NO = mstKamokuKensakuEdit.First().SEDAI_NO;
+            wsData.SEDAI_NO = mstKamokuKensakuEdit.Concat(mstKamokuKensakuList).Select(d => d.SEDAI_NO).DefaultIfEmpty((int)this.sedaiList.SelectedValue).First();
 
             wsData.KamokuKensakuPrm = mstKamokuKensakuEdit;
 

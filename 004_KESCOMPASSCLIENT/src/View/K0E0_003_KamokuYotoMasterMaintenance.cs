@@ -121,6 +121,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             IEnumerable<UdtMstKamokuYoto> kamokuYotoList = await this.getMstKamokuYoto();
+            if (kamokuYotoList == null)
+            {
+                return;
+            }
             this.mstKamokuYotoList = kamokuYotoList;
 
             if (this.ComboChengeFlg == true)
@@ -660,9 +664,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             WsMstMainteKamokuYoto updateData = new WsMstMainteKamokuYoto();
 
-            // The generation is taken from the first row being edited. Every row gets its SEDAI_NO
-            // from the generation combo when it is created.
-            updateData.SEDAI_NO = mstKamokuYotoEdit.First().SEDAI_NO;
+            // The generation is taken from the rows, edited or loaded: when the save runs on a
+            // generation change, the combo already shows the new one.
+            updateData.SEDAI_NO = this.mstKamokuYotoEdit.Concat(this.mstKamokuYotoList).Select(d => d.SEDAI_NO).DefaultIfEmpty((int)this.sedaiList.SelectedValue).First();
             updateData.KamokuYotoPrm = mstKamokuYotoEdit.ToList();
 
             UdtShumokuKamokuSaimokuPrm prm = new UdtShumokuKamokuSaimokuPrm();
