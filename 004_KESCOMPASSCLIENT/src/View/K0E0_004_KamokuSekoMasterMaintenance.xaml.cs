@@ -95,6 +95,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //世代セレクトに紐づくマスタ取得
             this.mstKamokuSekoList = await this.getMstKamokuSeko();
+            if (this.mstKamokuSekoList == null)
+            {
+                return;
+            }
 
             //ツリーを取得　ComboChengeFlgがTrueの時だけ実行
             if (this.ComboChengeFlg)
@@ -589,9 +593,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private WsMstMainteKamokuSeko makingUpdateData()
         {
             var updateDataList = new WsMstMainteKamokuSeko();
-            // SEDAI_NO for the whole update is taken from the first edited row, so First throws if
-            // the grid holds no rows.
-            updateDataList.SEDAI_NO = this.mstKamokuSekoEdit.First().SEDAI_NO;
+            // SEDAI_NO for the whole update is taken from the rows, edited or loaded: when the
+            // save runs on a generation change, the combo already shows the new one.
+            updateDataList.SEDAI_NO = this.mstKamokuSekoEdit.Concat(this.mstKamokuSekoList).Select(d => d.SEDAI_NO).DefaultIfEmpty((int)sedaiList.SelectedValue).First();
             // The filtered edit list is sent as is, including the UPDATE_CD marks ("I" or "U") set
             // while editing.
             updateDataList.KamokuSekoPrm = this.mstKamokuSekoEdit.ToList();
