@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var rowIndex = mstKenMeishoEdit.IndexOf(mstItem);
                     if (string.IsNullOrEmpty(((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).SHUMOKU_CD))
                     {
-                        ((GcSpreadGrid)masterSpread).SelectedItem = mstKenMeishoEdit.Where(item => string.IsNullOrEmpty(item.SHUMOKU_CD)).First();
+                        ((GcSpreadGrid)masterSpread).SelectedItem = mstItem;
                         // This clears KAMOKU_CD on the changed row's item and locks
                         // column 1 so no category code can be entered without a SHUMOKU_CD.
                         mstItem.KAMOKU_CD = null;

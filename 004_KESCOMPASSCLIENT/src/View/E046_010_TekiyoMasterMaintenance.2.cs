@@ -458,7 +458,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             //排他対象以外の場合はUPDATE_CDを変更しない
             if (e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((UdtMstKenTekiyo)sender).UPDATE_CD)
-                || e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((UdtMstKenTekiyo)sender).SEDAI_NO))
+                && e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((UdtMstKenTekiyo)sender).SEDAI_NO))
             {
                 //科目ＣＤ
                 if (e.PropertyName == SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((UdtMstKenTekiyo)sender).SHUMOKU_CD))
@@ -473,9 +473,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (string.IsNullOrEmpty(((UdtMstKenTekiyo)sender).SHUMOKU_CD))
                         {
                             //科目ＣＤ未設定の行を選択
-                            masterSpread.SelectedItem = mstKenTekiyoEdit.Where(d =>
-                                //科目ＣＤ
-                                string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                            masterSpread.SelectedItem = sendTekiyo;
                             //科コード
                             sendTekiyo.KAMOKU_CD = null;
                             //編集不可

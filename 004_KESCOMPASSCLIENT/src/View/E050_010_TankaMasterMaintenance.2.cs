@@ -70,9 +70,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         void mstKamokuKensaku_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            //プロパティの変更が更新区分ではない、または世代Noではない場合
+            //プロパティの変更が更新区分でも世代Noでもない場合
             if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKenTankaMeisaiInf)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKenTankaMeisaiInf)sender).SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKenTankaMeisaiInf)sender).SEDAI_NO))
             {
                 //プロパティの変更が種目コードの場合
                 if(e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstKenTankaMeisaiInf)sender).SHUMOKU_CD))

@@ -1063,9 +1063,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstKaisoHasuB_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
 
-            // Because this condition uses ||, it is always true, since one property name cannot
-            // equal both names; every change, including one made by this handler, runs the body.
-            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKaisoHasuB)sender).UPDATE_CD) ||
+            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKaisoHasuB)sender).UPDATE_CD) &&
                 e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKaisoHasuB)sender).BUKEN_NO))
             {
                 //コードがEnterで確定されたときの動作

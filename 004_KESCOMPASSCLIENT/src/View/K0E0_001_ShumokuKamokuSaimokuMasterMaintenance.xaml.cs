@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 更新コード、世代番号以外が変更されたとき
             if (e.PropertyName != CommonUtility.GetPropertyName(() => changedShumoku.UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => changedShumoku.SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => changedShumoku.SEDAI_NO))
             {
                 // 所目コードが変更された新規行だったら・・・
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => changedShumoku.SHUMOKU_CD))
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 更新コード、世代番号以外が変更されたとき
             if (e.PropertyName != CommonUtility.GetPropertyName(() => changedKamoku.UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => changedKamoku.SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => changedKamoku.SEDAI_NO))
             {
                 // 科目コードが変更された新規行だったら・・・
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => changedKamoku.KAMOKU_CD))
@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 更新コード、世代番号以外が変更されたとき
             if (e.PropertyName != CommonUtility.GetPropertyName(() => changedSaimoku.UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => changedSaimoku.SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => changedSaimoku.SEDAI_NO))
             {
                 // 細目コードが変更された新規行だったら・・・
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => changedSaimoku.SAIMOKU_CD))

@@ -53,10 +53,9 @@ namespace K_ESCOMPASS_CLIENT.View
 						UdtMstKamokuKensaku editRow =mstKamokuKensakuEdit.ElementAt(masterSpread.ActiveRowIndex);
 						if(String.IsNullOrEmpty(((UdtMstKamokuKensaku)sender).SHUMOKU_CD))
 						{
-							// First() throws if no entry has an empty SHUMOKU_CD. The sender just
-							// became empty, so at least one match exists when the sender is in the
-							// collection.
-							masterSpread.SelectedItem=mstKamokuKensakuEdit.Where(d => String.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+							// The edited row itself is selected, so the lock below applies to its
+							// cell.
+							masterSpread.SelectedItem=(UdtMstKamokuKensaku)sender;
 							// With no category there is no subject to keep, so the subject is
 							// cleared and column 1 is locked until a category is chosen again.
 							editRow.KAMOKU_CD=null;

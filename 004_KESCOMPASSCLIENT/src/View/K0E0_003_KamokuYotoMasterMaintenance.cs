@@ -1077,10 +1077,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void mstKamokuYoto_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // This condition compares the property name against two different names joined by OR,
-            // so no single name can fail both tests. The body therefore runs for every property
-            // change, including changes to UPDATE_CD and SEDAI_NO.
-            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuYoto)sender).UPDATE_CD) ||
+            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuYoto)sender).UPDATE_CD) &&
                 e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuYoto)sender).SEDAI_NO))
             {
                 // 科目の選択リストを絞込
@@ -1092,12 +1089,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         UdtMstKamokuYoto target = this.mstKamokuYotoEdit.ElementAt(this.masterSpread.ActiveRowIndex);
 
-                        // Clearing the category selects the first row whose category is empty. It
-                        // then clears the item and locks the item cell, so no item can be chosen
-                        // without a category.
+                        // Clearing the category selects the edited row. It then clears the item
+                        // and locks the item cell, so no item can be chosen without a category.
                         if (string.IsNullOrEmpty(((UdtMstKamokuYoto)sender).SHUMOKU_CD))
                         {
-                            this.masterSpread.SelectedItem = this.mstKamokuYotoEdit.Where(d => string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                            this.masterSpread.SelectedItem = (UdtMstKamokuYoto)sender;
                             target.KAMOKU_CD = null;
                             this.masterSpread[this.masterSpread.ActiveRowIndex, 1].Locked = true;
                         }

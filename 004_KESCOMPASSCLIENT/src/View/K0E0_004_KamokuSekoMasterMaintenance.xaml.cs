@@ -1022,7 +1022,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstKamokuSeko_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             //更新種別だったら行わない
-            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuSeko)sender).UPDATE_CD) ||
+            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuSeko)sender).UPDATE_CD) &&
                 e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKamokuSeko)sender).SEDAI_NO))
             {
                 //種目の処理
@@ -1039,7 +1039,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (string.IsNullOrEmpty(((UdtMstKamokuSeko)sender).SHUMOKU_CD))
                         {
                             //科目列をnullにする
-                            this.masterSpread.SelectedItem = this.mstKamokuSekoEdit.Where(d => string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                            this.masterSpread.SelectedItem = (UdtMstKamokuSeko)sender;
                             // Clearing shumoku also clears kamoku and locks the kamoku cell, since
                             // no kamoku can be chosen without a shumoku.
                             rec.KAMOKU_CD = null;

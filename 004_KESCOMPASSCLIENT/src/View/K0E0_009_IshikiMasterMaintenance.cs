@@ -506,7 +506,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstIshiki_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             //プロパティ変更時の処理
-            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshiki)sender).UPDATE_CD) ||
+            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshiki)sender).UPDATE_CD) &&
                 e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshiki)sender).SEDAI_NO))
             {
                 // データに変更があった場合
@@ -518,12 +518,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     UdtMstIshiki activeMei = mstIshikiEdit.ElementAt(this.masterSpread.ActiveRowIndex);
 
                     // ElementAt uses the grid row index as the list index, so grid order must
-                    // match the list order. When the name code is cleared, the first row with an
-                    // empty name is selected, the active row's description code is cleared, and
-                    // column 1 is locked.
+                    // match the list order. When the name code is cleared, the edited row is
+                    // selected, the active row's description code is cleared, and column 1 is
+                    // locked.
                     if (string.IsNullOrEmpty(((UdtMstIshiki)sender).MEISHO_CD))
                     {
-                        this.masterSpread.SelectedItem = mstIshikiEdit.Where(d => string.IsNullOrEmpty(d.MEISHO_CD)).First();
+                        this.masterSpread.SelectedItem = (UdtMstIshiki)sender;
 
                         activeMei.TEKIYO_CD = null;
 

@@ -39,24 +39,24 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstKeihi_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => (sender as UdtMstKeihi).UPDATE_CD)
-                 || e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => (sender as UdtMstKeihi).SEDAI_NO)
+                 && e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => (sender as UdtMstKeihi).SEDAI_NO)
                  )
             {
                 if (e.PropertyName == SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => (sender as UdtMstKeihi).SHUMOKU_CD)
                     && masterSpread.ActiveRowIndex != masterSpread.NewRowIndex)
                 {
-                    // The sender row is not used here: the row is looked up by the grid's active
-                    // row index, so this assumes the edited item is the active row and that
-                    // mstKeihiEdit is in the same order as the grid.
+                    // The row to clear is looked up by the grid's active row index, so this assumes
+                    // the edited item is the active row and that mstKeihiEdit is in the same order
+                    // as the grid.
                     UdtMstKeihi mstKeihiUpdate = mstKeihiEdit.ElementAt(masterSpread.ActiveRowIndex);
 
                     // Clearing the top-level code clears the middle-level code and locks column 1,
                     // so a middle-level code cannot stay under an empty top-level code.
                     if (string.IsNullOrEmpty((sender as UdtMstKeihi).SHUMOKU_CD))
                     {
-                        // First() throws if no row has an empty code; the sender has just been
-                        // cleared, so at least one such row exists here.
-                        masterSpread.SelectedItem = mstKeihiEdit.Where(d => string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                        // The edited row itself is selected, so the lock below applies to its
+                        // cell.
+                        masterSpread.SelectedItem = sender as UdtMstKeihi;
                         mstKeihiUpdate.KAMOKU_CD = null;
                         masterSpread[masterSpread.ActiveRowIndex, 1].Locked = true;
                     }
@@ -78,9 +78,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     // no lower-level code, and column 2 is locked.
                     if (string.IsNullOrEmpty((sender as UdtMstKeihi).KAMOKU_CD))
                     {
-                        // First() relies on the sender itself now having an empty middle-level
-                        // code.
-                        masterSpread.SelectedItem = mstKeihiEdit.Where(d => string.IsNullOrEmpty(d.KAMOKU_CD)).First();
+                        // The edited row itself is selected, so the lock below applies to its
+                        // cell.
+                        masterSpread.SelectedItem = sender as UdtMstKeihi;
                         mstKeihiUpdate.SAIMOKU_CD = null;
                         masterSpread[masterSpread.ActiveRowIndex, 2].Locked = true;
                     }

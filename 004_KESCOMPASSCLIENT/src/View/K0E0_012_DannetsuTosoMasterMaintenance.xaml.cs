@@ -1338,11 +1338,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void mstDannetsuToso_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // Every change to a row's properties enters this block, including writes to UPDATE_CD
-            // made by this handler, so what decides the outcome is the property-name checks inside
-            // it.
             if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuToso)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuToso)sender).SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuToso)sender).SEDAI_NO))
             {
                 //名称が変更されたら摘要を抽出する
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstDannetsuToso)sender).MEISHO_CD))
@@ -1356,10 +1353,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         if (string.IsNullOrEmpty(((UdtMstDannetsuToso)sender).MEISHO_CD))
                         {
-                            // When the name is cleared, the first row with an empty name becomes
-                            // the selection, and the active row's TEKIYO_CD is reset. The summary
-                            // cell is then locked so no summary can be chosen without a name.
-                            this.masterSpread.SelectedItem = this.mstDannetsuTosoEdit.Where(d => string.IsNullOrEmpty(d.MEISHO_CD)).First();
+                            // When the name is cleared, the edited row becomes the selection, and
+                            // its TEKIYO_CD is reset. The summary cell is then locked so no
+                            // summary can be chosen without a name.
+                            this.masterSpread.SelectedItem = (UdtMstDannetsuToso)sender;
                             targetRecord.TEKIYO_CD = null;
 
                             this.masterSpread[this.masterSpread.ActiveRowIndex, 1].Locked = true;

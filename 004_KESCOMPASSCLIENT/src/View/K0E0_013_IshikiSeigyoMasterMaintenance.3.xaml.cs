@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstIshikiSeigyo_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshikiSeigyo)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshikiSeigyo)sender).SEDAI_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstIshikiSeigyo)sender).SEDAI_NO))
             {
                 if (e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstIshikiSeigyo)sender).SHUMOKU_CD)
                 && (masterSpread).ActiveRowIndex != (masterSpread).NewRowIndex)

@@ -422,10 +422,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     UdtMstRomuTankaB seq = this.mstRomuTankaBEdit.ElementAt(this.masterSpread.ActiveRowIndex);
                     if (String.IsNullOrEmpty(((UdtMstRomuTankaB)sender).SHUMOKU_CD))
                     {
-                        // First throws if no row has an empty SHUMOKU_CD, but the sender itself
-                        // has just become empty, so at least one such row exists when the sender
-                        // is in the list.
-                        this.masterSpread.SelectedItem = this.mstRomuTankaBEdit.Where(d => String.IsNullOrEmpty(d.SHUMOKU_CD)).First<UdtMstRomuTankaB>();
+                        // The edited row itself is selected, so the lock below applies to its
+                        // cell.
+                        this.masterSpread.SelectedItem = (UdtMstRomuTankaB)sender;
                         seq.KAMOKU_CD = null;
                         // Column 1 holds KAMOKU_CD; it is locked while SHUMOKU_CD is empty and its
                         // value is cleared, so no account can be entered without a category.

@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var tmp = mstKeihiBEdit.ElementAt(masterSpread.ActiveRowIndex);
                     if (String.IsNullOrEmpty(((UdtMstKeihiB)sender).SHUMOKU_CD))
                     {
-                        masterSpread.SelectedItem = mstKeihiBEdit.Where(d => String.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                        masterSpread.SelectedItem = (UdtMstKeihiB)sender;
                         // Clearing the category also clears the subject and locks column 1, so a
                         // subject cannot stay set without a category above it.
                         tmp.KAMOKU_CD = null;
@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var tmp = mstKeihiBEdit.ElementAt(masterSpread.ActiveRowIndex);
                     if (String.IsNullOrEmpty(((UdtMstKeihiB)sender).KAMOKU_CD))
                     {
-                        masterSpread.SelectedItem = mstKeihiBEdit.Where(d => String.IsNullOrEmpty(d.KAMOKU_CD)).First();
+                        masterSpread.SelectedItem = (UdtMstKeihiB)sender;
                         // Clearing the subject likewise clears the item and locks column 2,
                         // keeping the codes filled from the top level down.
                         tmp.SAIMOKU_CD = null;

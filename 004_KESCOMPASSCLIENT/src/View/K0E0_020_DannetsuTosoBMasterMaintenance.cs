@@ -1919,7 +1919,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     if(string.IsNullOrEmpty(((UdtMstDannetsuTosoB)sender).MEISHO_CD))
                     {
-                        this.masterSpread.SelectedItem = this.mstDannetsuTosoBEdit.Where((d) => string.IsNullOrEmpty(d.MEISHO_CD)).First();
+                        this.masterSpread.SelectedItem = (UdtMstDannetsuTosoB)sender;
                         item.TEKIYO_CD = null;
                         this.masterSpread[this.masterSpread.ActiveRowIndex, 1].Locked = true;
                     }

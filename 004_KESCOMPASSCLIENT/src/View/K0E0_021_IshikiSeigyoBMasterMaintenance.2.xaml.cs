@@ -42,12 +42,10 @@ namespace K_ESCOMPASS_CLIENT.View
                        = mstIshikiSeigyoBEdit.ElementAt(masterSpread.ActiveRowIndex);
 
                     // Clearing the type clears the item (KAMOKU_CD) and locks column 4, so an item
-                    // cannot be picked without a parent type. First() throws if no row has an
-                    // empty type, but the sender itself is such a row.
+                    // cannot be picked without a parent type. The edited row itself is selected.
                     if (string.IsNullOrEmpty(((UdtMstIshikiSeigyoB)sender).SHUMOKU_CD))
                     {
-                        masterSpread.SelectedItem = mstIshikiSeigyoBEdit.Where(
-                            d => string.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                        masterSpread.SelectedItem = (UdtMstIshikiSeigyoB)sender;
 
                         item.KAMOKU_CD = null;
 
@@ -75,8 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // to null raises this handler again for that row.
                     if (string.IsNullOrEmpty(((UdtMstIshikiSeigyoB)sender).KAMOKU_CD))
                     {
-                        masterSpread.SelectedItem = mstIshikiSeigyoBEdit.Where(
-                            d => string.IsNullOrEmpty(d.KAMOKU_CD)).First();
+                        masterSpread.SelectedItem = (UdtMstIshikiSeigyoB)sender;
 
                         item.SAIMOKU_CD = null;
 
