@@ -236,12 +236,15 @@ namespace K_ESCOMPASS_CLIENT.View
 		}
 		private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
+			if(e.AddedItems.Count==0){
+				return;
+			}
 			selectedTree=(VmTree<UdtShumokuKamokuSaimokuTree>)masterTree.SelectedItem;
 			// This applies only at the upper two tree levels, where the category and subject
 			// columns can be edited.
 			if(selectedTree.Tree.SHUMOKU_CD==null||(selectedTree.Tree.SHUMOKU_CD!=null&&selectedTree.Tree.KAMOKU_CD==null)){
-				// AddedItems[0] throws if the selection was cleared. A category pick comes in as
-				// UdtMstShumoku, anything else is treated as a subject.
+				// A category pick comes in as UdtMstShumoku, anything else is treated as a
+				// subject.
 				var shumoku = e.AddedItems[0] as UdtMstShumoku;
 				if(masterSpread.NewRowIndex!=masterSpread.ActiveRowIndex){
 					if(shumoku!=null){

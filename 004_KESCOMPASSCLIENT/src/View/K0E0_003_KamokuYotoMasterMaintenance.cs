@@ -1306,6 +1306,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
+
             // This one handler serves both combo columns. A null after the cast to a category
             // means the item combo raised the event.
             UdtMstShumoku selectedShumoku = e.AddedItems[0] as UdtMstShumoku;

@@ -1233,9 +1233,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
+
             // The same handler serves both combo columns; AddedItems[0] is a UdtMstShumoku when
-            // the shumoku combo changed and a UdtMstKamoku otherwise, and at least one added item
-            // is expected.
+            // the shumoku combo changed and a UdtMstKamoku otherwise.
             var shumoku = e.AddedItems[0] as UdtMstShumoku;
 
             // Existing rows are updated directly; the new row is handled separately because it is

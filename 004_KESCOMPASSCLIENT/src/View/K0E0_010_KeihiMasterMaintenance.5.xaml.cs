@@ -27,6 +27,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント引数</param>
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
+
             // 選択した項目
             UdtMstShumoku objShumoku = e.AddedItems[0] as UdtMstShumoku;
             // 選択した科目

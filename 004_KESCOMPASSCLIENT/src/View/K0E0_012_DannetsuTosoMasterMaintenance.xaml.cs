@@ -1606,6 +1606,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
+
             UdtMstBuzaiMeisho meisho = null;
 
             // The same handler serves both combo columns. The type of the picked item tells which
