@@ -827,9 +827,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private WsMstMainteDannetsuToso makingUpdateData()
         {
             WsMstMainteDannetsuToso ws = new WsMstMainteDannetsuToso();
-            // First() throws on an empty list, so saving relies on at least one row being present.
-            // The generation number is taken from the first row.
-            ws.SEDAI_NO = this.mstDannetsuTosoEdit.First().SEDAI_NO;
+            // The generation number is taken from the rows, edited or loaded: when the save runs
+            // on a generation change, the combo already shows the new one.
+            ws.SEDAI_NO = this.mstDannetsuTosoEdit.Concat(this.mstDannetsuTosoList).Select(d => d.SEDAI_NO).DefaultIfEmpty((int)sedaiList.SelectedValue).First();
             ws.DannetsuTosoPrm = this.mstDannetsuTosoEdit.ToList();
 
             UdtMeishoTekiyoPrm mtPrm;
@@ -1354,8 +1354,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (string.IsNullOrEmpty(((UdtMstDannetsuToso)sender).MEISHO_CD))
                         {
                             // When the name is cleared, the edited row becomes the selection, and
-                            // its TEKIYO_CD is reset. The summary cell is then locked so no
-                            // summary can be chosen without a name.
+                            // the active row's TEKIYO_CD is reset. The summary cell is then locked
+                            // so no summary can be chosen without a name.
                             this.masterSpread.SelectedItem = (UdtMstDannetsuToso)sender;
                             targetRecord.TEKIYO_CD = null;
 
@@ -1454,7 +1454,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Blank rows are inserted above the selected row, one per copied row. The index is
                 // looked up again on each pass because every insert moves the selected row down.
-                if (this.masterSpread.SelectedItem != null)
+                else if (this.masterSpread.SelectedItem != null)
                 {
                     foreach (CellRange clipRange in this.range)
                     {
