@@ -36,9 +36,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     var editRow = this.mstIshikiSeigyoEdit.ElementAt((masterSpread).ActiveRowIndex);
                     if (string.IsNullOrEmpty(((UdtMstIshikiSeigyo)sender).SHUMOKU_CD))
                     {
-                        // The sender row has an empty category, so this selects the first row in
-                        // the list whose category is empty.
-                        masterSpread.SelectedItem = this.mstIshikiSeigyoEdit.Where(d => String.IsNullOrEmpty(d.SHUMOKU_CD)).First();
+                        // The sender row has an empty category, so this keeps the sender row
+                        // selected.
+                        masterSpread.SelectedItem = (UdtMstIshikiSeigyo)sender;
 
                         // Clearing the category also clears the account and locks the account
                         // column. Because editRow is a row in the edit list, this assignment may
@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var editRow = this.mstIshikiSeigyoEdit.ElementAt((masterSpread).ActiveRowIndex);
                     if (string.IsNullOrEmpty(((UdtMstIshikiSeigyo)sender).KAMOKU_CD))
                     {
-                        masterSpread.SelectedItem = this.mstIshikiSeigyoEdit.Where(d => String.IsNullOrEmpty(d.KAMOKU_CD)).First();
+                        masterSpread.SelectedItem = (UdtMstIshikiSeigyo)sender;
 
                         // Clearing the account also clears the sub-account and locks the
                         // sub-account column.
