@@ -188,6 +188,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		{
 			// Only the first added item is read. A work-type choice casts to UdtMstShumoku;
 			// anything else is treated as an item choice.
+			if (e.AddedItems.Count == 0) return;
 			UdtMstShumoku shumoku = e.AddedItems[0] as UdtMstShumoku;
 			// Existing rows write the choice into the bound record. The new row instead builds its
 			// own item list and commits.

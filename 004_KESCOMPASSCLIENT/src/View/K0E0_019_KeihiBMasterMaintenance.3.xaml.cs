@@ -24,7 +24,12 @@ namespace K_ESCOMPASS_CLIENT.View
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // The added item is tested against each master type, so one handler can serve the
-            // category, item and sub-item columns. An empty AddedItems would throw here.
+            // category, item and sub-item columns. A cleared selection carries no item and is
+            // ignored.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             var objShumoku = e.AddedItems[0] as UdtMstShumoku;
             var objKamoku = e.AddedItems[0] as UdtMstKamoku;
 
