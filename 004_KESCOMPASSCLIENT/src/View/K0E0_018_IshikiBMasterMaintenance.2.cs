@@ -376,26 +376,32 @@ namespace K_ESCOMPASS_CLIENT.View
             // check.
             var mstArea = new List<object> { mstIshikiBEdit, deleteMstIshikiB };
             var checkList = importMasterDataCheck(mstArea);
-            // Counts imported rows whose six keys are all present and whose three numeric values
-            // are all greater than zero; null values never count. A non-zero count raises MSG-0062
-            // with that count.
+            // Counts imported rows missing any key column or any of the three numeric values. A
+            // non-zero count raises MSG-0062 with that count.
             var complement = checkList.Where(mstData =>
-                !string.IsNullOrEmpty(mstData.MEISHO_CD)
-                && !string.IsNullOrEmpty(mstData.TEKIYO_CD)
-                && !string.IsNullOrEmpty(mstData.YOTO_CD)
-                && !string.IsNullOrEmpty(mstData.SEKO_CD)
-                && !string.IsNullOrEmpty(mstData.ISHIKI_MEISHO_CD)
-                && !string.IsNullOrEmpty(mstData.ISHIKI_TEKIYO_CD))
-                .Count(a => a.IKATSU_SHORI_NO > 0
-                    && a.MOTO_ISHIKI_KAKE_RT > 0
-                    && a.TEI_ISHIKI_KAKE_RT > 0);
+                string.IsNullOrEmpty(mstData.MEISHO_CD)
+                || string.IsNullOrEmpty(mstData.TEKIYO_CD)
+                || string.IsNullOrEmpty(mstData.YOTO_CD)
+                || string.IsNullOrEmpty(mstData.SEKO_CD)
+                || string.IsNullOrEmpty(mstData.ISHIKI_MEISHO_CD)
+                || string.IsNullOrEmpty(mstData.ISHIKI_TEKIYO_CD)
+                || mstData.IKATSU_SHORI_NO == null
+                || mstData.MOTO_ISHIKI_KAKE_RT == null
+                || mstData.TEI_ISHIKI_KAKE_RT == null)
+                .Count();
             if (complement > 0)
             {
                 throw new BusinessException("MSG-0062", new string[] { complement.ToString() });
             }
-            // A one-millisecond delay gives this method an await to satisfy the async override.
-            await System.Threading.Tasks.Task.Delay(1);
-            return true;
+            // The sheet holds the whole master, as the export writes it, so every loaded row is
+            // sent as deleted (as copies, so a failed write leaves the loaded rows as they were)
+            // and the sheet's rows as inserted. The caller reloads the list after the import.
+            var deleteData = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(beforeMstData.ToList());
+            foreach (UdtMstIshikiB delData in deleteData)
+            {
+                delData.UPDATE_CD = "D";
+            }
+            return await writeMstData(deleteData.Union(checkList).ToList());
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>初期表示後に未保存の状態か</summary>
         private bool InitializeFlg { get; set; } = true;
 
-        /// <summary>取込で置き換えられ削除となる行</summary>
+        /// <summary>取込チェックに渡す削除行（取込はマスタ全体を書くので、ここには入らない）</summary>
         private List<UdtMstIshikiB> deleteMstIshikiB { get; } = new List<UdtMstIshikiB>();
 
         /// <summary>
@@ -152,12 +152,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 削除用のマスタデータを抽出する（選択中のノードの読込時の行で編集後に無いもの、取込で置き換えられたもので同じキーの無いもの）
+        /// 削除用のマスタデータを抽出する（選択中のノードの読込時の行で編集後に無いもの。読込時の行は変えずに写しを削除にする）
         /// </summary>
         private IEnumerable<UdtMstIshikiB> deleteMstDataShiborikomi()
         {
-            List<UdtMstIshikiB> deleteData = beforeMstData.Where(inSelectedNode).Where(b => !mstIshikiBEdit.Any(m => m.UPDATE_CD != "I" && sameKey(m, b))).ToList();
-            deleteData.AddRange(deleteMstIshikiB.Where(d => !deleteData.Any(b => sameKey(b, d))).ToList());
+            List<UdtMstIshikiB> deleteData = CommonUtility.DeepCopy(beforeMstData.Where(inSelectedNode).Where(b => !mstIshikiBEdit.Any(m => m.UPDATE_CD != "I" && sameKey(m, b))).ToList());
             foreach (UdtMstIshikiB delData in deleteData)
             {
                 delData.UPDATE_CD = "D";
@@ -177,14 +176,12 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 取込データチェック：選んだブック（エクスポートと同じ列）を読み、表示中の行を削除行に移して取込行に置き換える
+        /// 取込データチェック：選んだブック（エクスポートと同じ列）を読む。表示中の行は変えない
         /// </summary>
         /// <param name="mstArea">[0] 編集中の行、[1] 削除となる行</param>
         /// <returns>取込んだ行</returns>
         private IEnumerable<UdtMstIshikiB> importMasterDataCheck(List<object> mstArea)
         {
-            ObservableCollection<UdtMstIshikiB> editList = (ObservableCollection<UdtMstIshikiB>)mstArea[0];
-            List<UdtMstIshikiB> deleteList = (List<UdtMstIshikiB>)mstArea[1];
             makingDirectory(Settings.Default.TEMPLATE_PATH, MstFiles.FILE_MST_ISHIKI);
             File.Copy(opendiag.FileName, excelForPrint.FullName);
             excelCreator.OpenBook(excelForPrint.FullName, string.Empty);
@@ -210,18 +207,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     MOTO_TEKIYO_CD = excelCreator.Pos(11, i).Str,
                 });
             }
-            foreach (UdtMstIshikiB row in editList.Where(m => m.UPDATE_CD != "I"))
-            {
-                row.UPDATE_CD = "D";
-                deleteList.Add(row);
-            }
-            editList.Clear();
-            foreach (UdtMstIshikiB row in importList)
-            {
-                row.PropertyChanged += mstIshikiB_PropertyChanged;
-                editList.Add(row);
-            }
-            updateMasterFlg = true;
             return importList;
         }
     }
