@@ -205,10 +205,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 addRow.KIN_A = soukeiKin;
                 addRow.TXT_KOMOKU_NM = g.ElementAt(0).TXT_KOMOKU_NM;
 
-                // Only the group's first row is removed and the merged row is put at the top, so
-                // any other rows of a group of two or more stay in the list next to the merged
-                // one.
-                mstIshikiBEdit.Remove(g.ElementAt(0));
+                // All of the group's rows are removed and the merged row is put at the top.
+                foreach (var grpRow in g.ToList())
+                {
+                    mstIshikiBEdit.Remove(grpRow);
+                }
                 // Because each merged row is inserted at index 0, the groups end up in reverse
                 // order at the top, ahead of the rows sorted by sortMasterList.
                 mstIshikiBEdit.Insert(0, addRow);
