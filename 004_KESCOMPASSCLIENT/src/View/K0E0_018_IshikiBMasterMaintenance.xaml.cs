@@ -283,7 +283,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 meishoCombo.SelectedValuePath = CommonUtility.GetPropertyName(() => udtBuzaiMeisho.MEISHO_CD);
 
                 this.masterSpread.Columns[0].CellType = meishoCombo;
-                meishoCombo.ValueType = GrapeCity.Windows.SpreadGrid.ComboBoxValueType.Text;
+                meishoCombo.ValueType = GrapeCity.Windows.SpreadGrid.ComboBoxValueType.SelectedValue;
 
                 //バインディング設定
                 var bind1 = new System.Windows.Data.Binding { Path = new System.Windows.PropertyPath(CommonUtility.GetPropertyName(() => udtIshikiB.MEISHO_CD)) };
@@ -304,7 +304,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 tekiyoInfoCombo.SelectedValuePath = CommonUtility.GetPropertyName(() => udtTekiyoInf.TEKIYO_CD);
 
                 this.masterSpread.Columns[1].CellType = tekiyoInfoCombo;
-                tekiyoInfoCombo.ValueType = GrapeCity.Windows.SpreadGrid.ComboBoxValueType.Text;
+                tekiyoInfoCombo.ValueType = GrapeCity.Windows.SpreadGrid.ComboBoxValueType.SelectedValue;
 
                 //バインディング設定
                 var bind2 = new System.Windows.Data.Binding { Path = new System.Windows.PropertyPath(CommonUtility.GetPropertyName(() => udtIshikiB.TEKIYO_CD)) };
