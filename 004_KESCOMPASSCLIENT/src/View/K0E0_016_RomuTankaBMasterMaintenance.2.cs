@@ -409,11 +409,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private void mstRomuTankaB_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // The two inequality tests are joined by OR, so this condition holds for every
-            // property name, including UPDATE_CD and BUKEN_NO themselves; the body therefore runs
-            // again when it sets UPDATE_CD below.
+            // Changes of UPDATE_CD and BUKEN_NO do not reach the body.
             if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstRomuTankaB)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstRomuTankaB)sender).BUKEN_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstRomuTankaB)sender).BUKEN_NO))
             {
                 // Only rows already in the list are handled here; while the new-row line is
                 // active, ActiveRowIndex is not a valid index into mstRomuTankaBEdit.

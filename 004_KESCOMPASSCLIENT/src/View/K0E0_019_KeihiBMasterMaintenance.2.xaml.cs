@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void mstKeihiB_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKeihiB)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKeihiB)sender).BUKEN_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstKeihiB)sender).BUKEN_NO))
             {
                 // Changes on the grid's new-row placeholder are ignored here; only existing rows
                 // drive the cascade of code columns.

@@ -1906,9 +1906,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private void mstDannetsuToso_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Because of the ||, this condition is true for every property name, so every change,
-            // including UPDATE_CD and BUKEN_NO, reaches the body.
-            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuTosoB)sender).UPDATE_CD) ||
+            // Changes of UPDATE_CD and BUKEN_NO do not reach the body.
+            if (e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuTosoB)sender).UPDATE_CD) &&
                 e.PropertyName != CommonUtility.GetPropertyName(() => ((UdtMstDannetsuTosoB)sender).BUKEN_NO))
             {
                 if(e.PropertyName == CommonUtility.GetPropertyName(() => ((UdtMstDannetsuTosoB)sender).MEISHO_CD) &&

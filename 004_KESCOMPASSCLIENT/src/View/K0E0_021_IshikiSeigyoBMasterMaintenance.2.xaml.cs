@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {     
             // PrimaryKeyのみを変更した際
             if (e.PropertyName != CommonUtility.GetPropertyName<string>(() => ((UdtMstIshikiSeigyoB)sender).UPDATE_CD)
-                || e.PropertyName != CommonUtility.GetPropertyName<int?>(() => ((UdtMstIshikiSeigyoB)sender).BUKEN_NO))
+                && e.PropertyName != CommonUtility.GetPropertyName<int?>(() => ((UdtMstIshikiSeigyoB)sender).BUKEN_NO))
             {
                 // When the type code (SHUMOKU_CD) changes on an existing row, the item level below
                 // it must be kept consistent. The new row is excluded because ActiveRowIndex has
