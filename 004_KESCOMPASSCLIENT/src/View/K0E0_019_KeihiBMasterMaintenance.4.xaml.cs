@@ -140,10 +140,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 ServiceUtility.GetStatus(response)) ||
                 ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response) == null)
             {
-                // After Close the method still returns the response object, which may be null, so
-                // callers must not assume a non-empty list.
+                // After Close the method returns null, so callers must check for null before
+                // using the list.
                 MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 this.Close();
+                return null;
             }
 
             // Parses the response body again; the same parse already ran in the status check
@@ -211,11 +212,17 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstSedaiKanriDetail> udtMstSedaiKanriDetail
                 = await GetMstSedaiKanriDetailList();
 
+            // 取得処理側で画面を閉じた場合
+            if (udtMstSedaiKanriDetail == null)
+            {
+                return;
+            }
+
             //世代管理詳細が取得できなかった場合
             if (0 >= udtMstSedaiKanriDetail.Count())
             {
-                // An empty generation-detail list ends loading here; a null list would throw at
-                // Count() before this check is reached.
+                // An empty generation-detail list ends loading here; a null list has already
+                // ended loading above.
                 MessageBox.Show(Message.EZ999_003, Display.DLG_GET_MASTER_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.Close();
                 return;
