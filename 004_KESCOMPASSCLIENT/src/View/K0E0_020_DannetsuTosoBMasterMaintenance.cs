@@ -1389,9 +1389,9 @@ namespace K_ESCOMPASS_CLIENT.View
             //更新用リストの作成
             WsMstMainteDannetsuTosoB retParamList = new WsMstMainteDannetsuTosoB();
 
-            // The project number is taken from the first edited row. First() throws on an empty
-            // list, for example after every row was removed from a filtered view.
-            retParamList.BUKEN_NO = this.mstDannetsuTosoBEdit.First().BUKEN_NO;
+            // The project number is taken from the window's project number, so an empty list,
+            // for example after every row was removed from a filtered view, can still be saved.
+            retParamList.BUKEN_NO = this.bukenNO.Value;
             retParamList.DannetsuTosoBPrm = this.mstDannetsuTosoBEdit.ToList();
 
             UdtMeishoTekiyoPrm treeParam = new UdtMeishoTekiyoPrm();
@@ -2180,8 +2180,12 @@ namespace K_ESCOMPASS_CLIENT.View
         private void masterSpread_ComboBoxCellSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             // Name and summary combos both raise this event. Name items are recognised by type,
-            // and anything else is treated as a summary. AddedItems[0] throws when the selection
-            // is cleared.
+            // and anything else is treated as a summary. A cleared selection carries no item and
+            // is ignored.
+            if (e.AddedItems.Count == 0)
+            {
+                return;
+            }
             UdtMstBuzaiMeisho buzaiMeisho = e.AddedItems[0] as UdtMstBuzaiMeisho;
 
             if (this.masterSpread.NewRowIndex != this.masterSpread.ActiveRowIndex)
