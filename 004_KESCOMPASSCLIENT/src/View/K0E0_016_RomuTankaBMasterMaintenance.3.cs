@@ -284,6 +284,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						// 科目科細ロック
 						masterSpread.Cells[masterSpread.NewRowIndex, 1].Locked = true;
 						masterSpread.Cells[masterSpread.NewRowIndex, 1].CellType = newRowCell;
+						masterSpread.Cells[i, 1].Locked = string.IsNullOrEmpty(mstRomuTankaBEdit.ElementAt(i).SHUMOKU_CD);
 					}
 
 					UdtMstRomuTankaB targetRecord = mstRomuTankaBEdit.ElementAt(i);

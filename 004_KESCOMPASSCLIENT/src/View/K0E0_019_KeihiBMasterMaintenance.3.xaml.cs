@@ -262,6 +262,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var combo = new ComboBoxCellType();
                         masterSpread.Cells[masterSpread.NewRowIndex, 1].Locked = true;
                         masterSpread.Cells[masterSpread.NewRowIndex, 1].CellType = combo;
+                        masterSpread.Cells[i, 1].Locked = string.IsNullOrEmpty(mstKeihiBEdit.ElementAt(i).SHUMOKU_CD);
 
                     }
 

@@ -47,6 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // by.
                         masterSpread.Cells[masterSpread.NewRowIndex, 2].Locked = true;
                         masterSpread.Cells[masterSpread.NewRowIndex, 2].CellType = comboCell;
+                        masterSpread.Cells[i, 2].Locked = string.IsNullOrEmpty(mstKeihiBEdit.ElementAt(i).KAMOKU_CD);
                     }
 
                     // 検索対象を取得

@@ -2271,6 +2271,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         ComboBoxCellType rockCell = new ComboBoxCellType();
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 1].Locked = true;
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 1].CellType = rockCell;
+                        this.masterSpread.Cells[i, 1].Locked = string.IsNullOrEmpty(this.mstDannetsuTosoBEdit.ElementAt(i).MEISHO_CD);
                     }
 
                     UdtMstDannetsuTosoB targetRecord = this.mstDannetsuTosoBEdit.ElementAt(i);

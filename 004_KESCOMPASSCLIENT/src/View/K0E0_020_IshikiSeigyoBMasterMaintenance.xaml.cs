@@ -39,6 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var ctelement = new ComboBoxCellType();
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 4].Locked = true;
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 4].CellType = ctelement;
+                        this.masterSpread.Cells[i, 4].Locked = string.IsNullOrEmpty(this.mstIshikiSeigyoBEdit.ElementAt(i).SHUMOKU_CD);
                     }
 
                     // リストから絞込み
@@ -109,6 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var ctelement = new ComboBoxCellType();
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 5].Locked = true;
                         this.masterSpread.Cells[this.masterSpread.NewRowIndex, 5].CellType = ctelement;
+                        this.masterSpread.Cells[i, 5].Locked = string.IsNullOrEmpty(this.mstIshikiSeigyoBEdit.ElementAt(i).KAMOKU_CD);
                     }
 
                     // リストから絞込み
