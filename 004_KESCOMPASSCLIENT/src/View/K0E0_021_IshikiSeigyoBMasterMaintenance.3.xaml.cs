@@ -35,6 +35,9 @@ namespace K_ESCOMPASS_CLIENT.View {
             // Only the first added item is read, so the event must carry at least one. Each "as"
             // cast is null unless the item is of that type, so the branch below depends on which
             // column's combo fired.
+            if (e.AddedItems.Count == 0) {
+                return;
+            }
             var shumokuSelectedItem = e.AddedItems[0] as UdtMstShumoku;
             var kamokuSelectedItem = e.AddedItems[0] as UdtMstKamoku;
             //新規作成行以外
@@ -103,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // This selects the row just above the new-row slot, at column 0.
                     masterSpread.Select(new CellRange(masterSpread.NewRowIndex - 1, 0, 1, 1), SelectionType.New);
                 } else if (kamokuSelectedItem != null) {
-                    masterSpread.Cells[masterSpread.NewRowIndex, 2].Locked = false;
+                    masterSpread.Cells[masterSpread.NewRowIndex, 5].Locked = false;
                     // Details are filtered on both category and subject, because subject codes
                     // alone are matched only within a category.
                     var saimokuResult = shiborikomiSaimokuList.Where(s => s.SHUMOKU_CD == kamokuSelectedItem.SHUMOKU_CD && s.KAMOKU_CD == kamokuSelectedItem.KAMOKU_CD);
