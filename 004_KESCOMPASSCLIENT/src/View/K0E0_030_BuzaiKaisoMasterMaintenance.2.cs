@@ -398,7 +398,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var newBuzaiKaiso = new UdtMstBuzaiKaisoDetail();
                         bindingBuzaiKaisoDetailList.Add(initNewBuzaiKaisoDetail(newBuzaiKaiso));
                     }
-                    return;
+                    break;
                 }
 
                 CellRange nowPosition;
