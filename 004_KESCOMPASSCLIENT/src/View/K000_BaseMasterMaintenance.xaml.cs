@@ -391,9 +391,15 @@ namespace K_ESCOMPASS_CLIENT.View
             catch (Exception)
             {
                 MessageBox.Show(MstMessage.EK000_005, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
-                excelCreator.CloseBook(true);
-                excelCreator.Dispose();
-                tmpDir.Delete(true);
+                try
+                {
+                    excelCreator.CloseBook(true);
+                    excelCreator.Dispose();
+                    tmpDir.Delete(true);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -425,8 +431,14 @@ namespace K_ESCOMPASS_CLIENT.View
             catch (Exception)
             {
                 MessageBox.Show(MstMessage.EK000_004, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
-                excelCreator.CloseBook(true);
-                tmpDir.Delete(true);
+                try
+                {
+                    excelCreator.CloseBook(true);
+                    tmpDir.Delete(true);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -520,7 +532,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             MessageBox.Show(MstMessage.IK000_005, Display.DLG_UPDATE_RESULT, MessageBoxButton.OK, MessageBoxImage.Information);
                             this.updateMasterFlg = false;
-                            Close();
+                            this.Dispatcher.BeginInvoke(new Action(this.Close));
                         }
                         break;
                     // Choosing No falls through with no action, so the window closes and the edits

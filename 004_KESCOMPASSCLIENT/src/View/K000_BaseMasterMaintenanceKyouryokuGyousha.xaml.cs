@@ -742,12 +742,16 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             catch (Exception)
             {
-                // If the exception came before excelCreator or tmpDir was set, this cleanup can
-                // itself throw.
                 MessageBox.Show(MstMessage.EK000_005, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
-                this.excelCreator.CloseBook(true);
-                this.excelCreator.Dispose();
-                this.tmpDir.Delete(true);
+                try
+                {
+                    this.excelCreator.CloseBook(true);
+                    this.excelCreator.Dispose();
+                    this.tmpDir.Delete(true);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
@@ -786,8 +790,14 @@ namespace K_ESCOMPASS_CLIENT.View
             catch (Exception)
             {
                 MessageBox.Show(MstMessage.EK000_004, Display.DLG_IMPORT_CHECK, MessageBoxButton.OK, MessageBoxImage.Error);
-                this.excelCreator.CloseBook(true);
-                this.tmpDir.Delete(true);
+                try
+                {
+                    this.excelCreator.CloseBook(true);
+                    this.tmpDir.Delete(true);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
