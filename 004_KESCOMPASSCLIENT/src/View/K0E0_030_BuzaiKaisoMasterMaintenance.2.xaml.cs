@@ -56,9 +56,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             #region 上書きの場合
-            // This runs whenever a row is selected, including the new-row case above, so both
-            // branches can add rows in the same call.
-            if (masterSpread.SelectedItem != null)
+            // This runs whenever an existing row is selected; the new-row case above is handled
+            // only by the append branch.
+            if (masterSpread.ActiveRowIndex != masterSpread.NewRowIndex && masterSpread.SelectedItem != null)
             {
                 foreach (CellRange cellRange in range)
                 {
@@ -267,23 +267,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             #region ワーニングチェック
 
-            // The value is the number of detail rows with a required field missing. When it is
-            // above zero the confirmation is shown at this point too.
-            int hisuCheck = checkBuzaiKaisoDetailHisu();
-
-            // As in the parent table, a missing value only triggers a warning.
-            if (hisuCheck > 0)
-            {
-                // Only Cancel aborts.
-                var result = MessageBox.Show(MstMessage.QK011_001,
-                                                Display.DLG_CONFIRM,
-                                                MessageBoxButton.OKCancel,
-                                                MessageBoxImage.Question);
-                // Returning false here means the detail table is left unwritten, while the parent
-                // table may already have been committed.
-                if (result == MessageBoxResult.Cancel)
-                { return false; }
-            }
+            // The confirmation for detail rows with a required field missing is shown by
+            // UpdateAsync before the parent table is saved, so it is not repeated here.
             #endregion
 
             #region 主キーチェック
