@@ -82,9 +82,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // Numbering for new levels starts one past the largest loaded BUZAI_KAISO_NO, e.g.
-            // loaded numbers 3, 7 and 12 give 13. Max throws on an empty list, so this assumes at
-            // least one level was returned.
-            kariBuzaiKaisoNo = (treeData.Select(item => item.BUZAI_KAISO_NO).Max()) + 1;
+            // loaded numbers 3, 7 and 12 give 13. An empty list counts as a largest number of 0,
+            // so the first new level gets 1.
+            kariBuzaiKaisoNo = (treeData.Select(item => item.BUZAI_KAISO_NO).DefaultIfEmpty(0).Max()) + 1;
 
             // 削除対象の部材解訪詳細を初期化
             deleteBuzaiKaisoDetailList = new ObservableCollection<UdtMstBuzaiKaisoDetail>();
@@ -98,6 +98,17 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>処理が正常に実行されたかどうかを示す値。</returns>
         public async Task<bool> UpdateAsync()
         {
+            // Detail rows with a required field missing are confirmed before either table is
+            // written, so Cancel leaves both tables untouched.
+            if (updateFlgForSpread && checkBuzaiKaisoDetailHisu() > 0)
+            {
+                // Only Cancel aborts.
+                if (MessageBox.Show(Resource.MstMessage.QK011_001, Resource.Display.DLG_CONFIRM, MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.Cancel)
+                {
+                    return false;
+                }
+            }
+
             // Levels are written before details, and a failure stops here, so detail deletions
             // never go out unless the level write succeeded.
             if (updateFlgForTree)
