@@ -216,9 +216,10 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 case MessageBoxResult.Yes:
 
-                    // The method is async void. e.Cancel is set only after this await, so whether
-                    // the close can still be stopped then depends on how the caller uses the event
-                    // args.
+                    // The method is async void, so the close is held back before the await and
+                    // the window is closed again once the save has succeeded (queued, since the
+                    // save may finish before this Closing event has returned).
+                    e.Cancel = true;
                     bool serviceResult = await UpdateMasterData();
 
                     if (!serviceResult)
@@ -236,6 +237,8 @@ namespace K_ESCOMPASS_CLIENT.View
                             Resource.Display.DLG_UPDATE_RESULT,
                             MessageBoxButton.OK,
                             MessageBoxImage.Information);
+                    updateFlgForTree = false;
+                    this.Dispatcher.BeginInvoke(new Action(this.Close));
                     break;
                 case MessageBoxResult.No:
                     break;
@@ -315,7 +318,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             // 仮採番対応
-            this.kariBuzaiNo = (int?)this.mstBuzaiKaisoDetailList.Select(item => item.BUZAI_NO).Max();
+            // An empty list counts as a largest number of 0, so the first new detail gets 1.
+            this.kariBuzaiNo = (int?)this.mstBuzaiKaisoDetailList.Select(item => item.BUZAI_NO).DefaultIfEmpty(0).Max();
             this.kariBuzaiNo = this.kariBuzaiNo + 1;
 
             return true;
