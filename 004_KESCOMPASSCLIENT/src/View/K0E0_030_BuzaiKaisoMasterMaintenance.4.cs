@@ -111,6 +111,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.excelCreator.SheetCount < 2)
                 {
                     MessageBox.Show(string.Format(MstMessage.EK0E0_001, 2), Display.DLG_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return false;
                 }
 
                 // 当画面と明細で2回読む
