@@ -136,17 +136,19 @@ namespace K_ESCOMPASS_CLIENT.View
             newBuzaiKaiso.BUZAI_KAISO_NM = K_ESCOMPASS_CLIENT.Resource.Display.TXT_NEW;
 
             // 表示é åæ¡çªå·
-            if (selectedNode.Children == null)
+            if (selectedNode.Children == null || !selectedNode.Children.Any())
             {
                 // A node with no children yet starts at 1. Otherwise the new node goes after the
                 // current maximum, e.g. children with DISP_NO 1,2,5 give 6.
                 newBuzaiKaiso.DISP_NO = 1;
-                selectedNode.Children = new ObservableCollection<VmTree<UdtMstBuzaiKaiso>>();
+                if (selectedNode.Children == null)
+                {
+                    selectedNode.Children = new ObservableCollection<VmTree<UdtMstBuzaiKaiso>>();
+                }
             }
             else
             {
-                // Max over an empty but non-null collection throws, so a childless node is only
-                // handled when Children is null.
+                // Max over an empty collection gives null, so this branch only runs when children exist.
                 var max_no = selectedNode.Children.Max(item => item.Tree.DISP_NO);
                 newBuzaiKaiso.DISP_NO = max_no + 1;
             }
