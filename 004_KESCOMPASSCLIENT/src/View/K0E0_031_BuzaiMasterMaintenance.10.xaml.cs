@@ -54,20 +54,22 @@ namespace K_ESCOMPASS_CLIENT.View
             if (nullInfo != null)
             {
                 MessageBox.Show(string.Format(MstMessage.EK000_008, MstDisplay.TXT_MEISHO_TEKIYO_CD), Display.DLG_INPUT_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
-                // Only reached when nullInfo is an item of the bound list, so First() finds it.
-                this.activeSpread.SelectedItem = this.boundBuzaiDetailList.Where(item => item == nullInfo).First();
+                // nullInfo is a new object holding the duplicated key, so the row is found by that key.
+                this.activeSpread.SelectedItem = this.boundBuzaiDetailList.First(item => item.MEISHO_CD == nullInfo.MEISHO_CD && item.TEKIYO_CD == nullInfo.TEKIYO_CD);
                 this.activeSpread.Select(new CellRange(this.activeSpread.ActiveRowIndex, -1, 1, 1), SelectionType.RightClick);
                 return false;
             }
 
             // 移動しているコードを削除、追加する資材コードのリストを作る
-            var tekiyoCdCollection = this.boundBuzaiDetailList.Select(item => item.TEKIYO_CD).Distinct().ToArray();
-            // Loaded codes that no bound row uses any more count as removed. With bound codes {10,
-            // 20} and a loaded code 30, only the entry holding 30 is picked here.
+            var tekiyoCdCollection = this.boundBuzaiDetailList.Select(item => new { item.MEISHO_CD, item.TEKIYO_CD }).Distinct().ToArray();
+            // Loaded name and code pairs that no bound row uses any more count as removed, a
+            // renamed row's old code included, so their application entries are deleted. A
+            // renamed row that is still bound is not sent as a delete: the loop below sends it
+            // under its new code.
             var updateTargetCol = this.buzaiDetailDic.Where(item =>
             {
                 // 削除したコードがある場合は削除リストに追加する
-                return !tekiyoCdCollection.Contains(item.Value);
+                return !tekiyoCdCollection.Contains(new { item.Key.MEISHO_CD, TEKIYO_CD = item.Value });
             }).ToList();
 
             var addBuzaiTekiyoList = new List<UdtMstBuzaiTekiyo>();
@@ -79,15 +81,20 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 var motoTekiyoCd = item.Value; 
 
-                // Application entries under a removed code are added unchanged, with no update
-                // code set here.
+                // Application entries under a removed code are added as copies with the delete
+                // code set, so allBuzaiTekiyoList keeps no "D".
                 var targetCol = this.allBuzaiTekiyoList.Where(m =>
-                    m.MEISHO_CD == item.Key.MEISHO_CD && m.TEKIYO_CD == motoTekiyoCd).ToArray();
+                    m.MEISHO_CD == item.Key.MEISHO_CD && m.TEKIYO_CD == motoTekiyoCd).ToArray().DeepCopy();
+
+                foreach (var tekiyo in targetCol)
+                {
+                    tekiyo.UPDATE_CD = "D";
+                }
 
                 addBuzaiTekiyoList.AddRange(targetCol);
             }
 
-            var deleteBuzaiDetailList = updateTargetCol.Select(item => item.Key).ToList();
+            var deleteBuzaiDetailList = updateTargetCol.Where(item => !this.boundBuzaiDetailList.Contains(item.Key)).Select(item => item.Key).ToList();
 
             // Rows found in buzaiDetailDic keep their loaded code there; a row missing from it was
             // added on this screen and is only sent when its code is a known category code.
@@ -102,8 +109,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (this.buzaiMeishoDic.Values.Contains(item.TEKIYO_CD))
                     {
                         // "U" marks a new row whose code already exists among the category codes,
-                        // so it goes in the update batch; any other new row keeps a null UPDATE_CD
-                        // and is not sent.
+                        // so it goes in the update batch; any other new row keeps the "I" it was
+                        // given when added.
                         item.UPDATE_CD = "U";
                     }
                     continue;
@@ -121,6 +128,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     cloneBuzaiDetail.UPDATE_CD = "D";
 
                     deleteBuzaiDetailList.Add(cloneBuzaiDetail);
+                    item.UPDATE_CD = "I";
                     IEnumerable<UdtMstBuzaiTekiyo> targetCol = this.allBuzaiTekiyoList.Where(m =>
                         m.MEISHO_CD == item.MEISHO_CD && m.TEKIYO_CD == motoTekiyoCd).ToArray();
 
