@@ -49,11 +49,11 @@ namespace K_ESCOMPASS_CLIENT.View
             prm[3] = new UdtHanyoNamePrm(790);
             prm[4] = new UdtHanyoNamePrm(60);
             prm[5] = new UdtHanyoNamePrm(1070);
-            prm[6] = new UdtHanyoNamePrm(80);
-            prm[7] = new UdtHanyoNamePrm(8220);
-            prm[8] = new UdtHanyoNamePrm(2420);
-            prm[9] = new UdtHanyoNamePrm(2750);
-            prm[LENGTH_EACH_CD] = new UdtHanyoNamePrm(70);
+            prm[6] = new UdtHanyoNamePrm(70);
+            prm[7] = new UdtHanyoNamePrm(80);
+            prm[8] = new UdtHanyoNamePrm(8220);
+            prm[9] = new UdtHanyoNamePrm(2420);
+            prm[LENGTH_EACH_CD] = new UdtHanyoNamePrm(2750);
             var hanyoNameList = await getHanyoNameListAsync(prm);
             // A null list aborts before any combo cell is touched, so earlier item sources stay as
             // they were.
