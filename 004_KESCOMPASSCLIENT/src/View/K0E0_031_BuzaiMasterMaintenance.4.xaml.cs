@@ -106,6 +106,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(moto_meisai_kin_uchi_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_MOTO_MEISAI_KIN_UCHI_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -126,6 +128,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(tei_meisai_kin_uchi_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_TEI_MEISAI_KIN_UCHI_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -282,6 +286,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(meisai_shubetsu_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_MEISAI_SHUBETSU_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -301,6 +307,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(kei_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_KEI_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -320,6 +328,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(keisan_bunki_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_KEISAN_BUNKI_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -465,6 +475,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(kumiawase_buzai_flg))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_KUMIAWASE_BUZAI_FLG));
+
+					return null;
 				}
 				else
 				{
@@ -497,6 +509,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(suryo_keta_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_SURYO_KETA_KBN));
+
+					return null;
 				}
 				else
 				{
@@ -516,6 +530,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(fukugo_taishogai_flg))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_FUKUGO_TAISHOGAI_FLG));
+
+					return null;
 				}
 				else
 				{
@@ -537,6 +553,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				if (string.IsNullOrEmpty(kai_shubetsu_kbn))
 				{
 					MessageBox.Show(string.Format(MstMessage.EK000_003, row, MstDisplay.TXT_KAI_SHUBETSU_KBN));
+
+					return null;
 				}
 				else
 				{
