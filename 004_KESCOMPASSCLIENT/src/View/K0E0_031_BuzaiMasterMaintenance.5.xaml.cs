@@ -179,12 +179,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 col++;
 
                 var dataStr = excelCreator.Pos(col, row).Str;
-                // An empty value shows the message and continues without returning, leaving
-                // NAIGAI_KBN at its default. A value that is present but not an integer aborts the
-                // import.
+                // An empty value shows the message and aborts the import. A value that is present
+                // but not an integer aborts the import.
                 if (string.IsNullOrEmpty(dataStr))
                 {
                     System.Windows.MessageBox.Show(String.Format(MstMessage.EK000_003, row, MstDisplay.TXT_NAIGAI_KBN));
+                    return null;
                 }
                 else if (!int.TryParse(dataStr, out negInt))
                 {
@@ -458,11 +458,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 col++;
 
                 dataStr = excelCreator.Pos(col, row).Str;
-                // An empty delete flag shows the message but continues, leaving DELETE_FLG at its
-                // default.
+                // An empty delete flag shows the message and aborts the import.
                 if (string.IsNullOrEmpty(dataStr))
                 {
                     System.Windows.MessageBox.Show(String.Format(MstMessage.EK000_003, row, MstDisplay.TXT_DELETE_FLG));
+                    return null;
                 }
                 else
                 {
@@ -479,11 +479,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 col++;
 
                 dataStr = excelCreator.Pos(col, row).Str;
-                // An empty TANKA_KEISAN_KBN shows the message but continues. Only a non-integer
-                // value aborts the import.
+                // An empty or non-integer TANKA_KEISAN_KBN shows the message and aborts the import.
                 if (string.IsNullOrEmpty(dataStr))
                 {
                     System.Windows.MessageBox.Show(String.Format(MstMessage.EK000_003, row, MstDisplay.TXT_TANKA_KEISAN_KBN));
+                    return null;
                 }
                 else
                 {
