@@ -90,7 +90,8 @@ namespace K_ESCOMPASS_CLIENT.View
             List<UdtReadBuzaiTreeRet> parentMeisai = new List<UdtReadBuzaiTreeRet>();
             IEnumerable<string> meisho_cd = new List<string>();
             //親明細の情報
-            if (this.selectedNode.Tree.BUZAI_KAISO_NO == null)
+            // selectedNode is null while no material node is selected, which also shows every name.
+            if (this.selectedNode == null || this.selectedNode.Tree.BUZAI_KAISO_NO == null)
             {
                 //全部
                 buzaiMeishoList = this.allBuzaiMeishoList.OrderBy(n => n.MEISHO_CD).ToArray();
@@ -106,10 +107,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         bzlst.Add(j.BUZAI_KAISO_NO.Value);
                 }
                 await this.setBuzaiIchiranInfo(parentMeisai);
-                // Every entry must carry a BUZAI_KAISO_NO here, because .Value throws on a null
+                // Entries without a BUZAI_KAISO_NO are skipped, because .Value throws on a null
                 // one; the query is lazy, so it is only evaluated when line 115 enumerates it.
-                meisho_cd = this.buzaiIchiranInf.Where(i => bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
-                // This null check comes after line 112 has already dereferenced buzaiIchiranInf.
+                meisho_cd = this.buzaiIchiranInf?.Where(i => i.BUZAI_KAISO_NO != null && bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
+                // The query above yields null for a missing buzaiIchiranInf, which this check handles.
                 if (this.buzaiIchiranInf != null)
                 {
                     // For the whole-tree node the list is inverted: it keeps only names that no
@@ -139,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     await this.setBuzaiIchiranInfo(parentMeisai);
                     // Names are gathered for every descendant group, so a parent node lists the
                     // names used anywhere beneath it.
-                    meisho_cd = this.buzaiIchiranInf.Where(i => bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
+                    meisho_cd = this.buzaiIchiranInf?.Where(i => i.BUZAI_KAISO_NO != null && bzlst.Contains(i.BUZAI_KAISO_NO.Value)).Select(i => i.MEISHO_CD);
                 }
                 else
                 {
@@ -147,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     parentMeisai.Add(this.selectedNode.Tree);
                     await this.setBuzaiIchiranInfo(parentMeisai);
                     // A leaf node matches only its own BUZAI_KAISO_NO.
-                    meisho_cd = this.buzaiIchiranInf.Where(i => i.BUZAI_KAISO_NO == this.selectedNode.Tree.BUZAI_KAISO_NO).Select(i => i.MEISHO_CD);
+                    meisho_cd = this.buzaiIchiranInf?.Where(i => i.BUZAI_KAISO_NO == this.selectedNode.Tree.BUZAI_KAISO_NO).Select(i => i.MEISHO_CD);
                 }
 
                 if (this.buzaiIchiranInf != null)
@@ -224,7 +225,18 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Past the prompt, the grid is rebuilt for the newly chosen tab and its first cell is
             // selected.
+            // refreshSelectInfo clears the two codes that the window's OnPreviewMouseLeftButtonDown
+            // (.9.xaml.cs) has just set for the chosen tab. New rows take them (initNewBuzai*), so they
+            // are kept on the detail, application and price tabs; on the names tab they stay cleared,
+            // so the next move from it rebuilds the other grids (.9.xaml.cs only rebuilds on a change).
+            var meishoCd = this.tempMeishoCd;
+            var tekiyoCd = this.tempTekiyoCd;
             this.refreshSelectInfo();
+            if (tabItem != this.panel.buzaiMeisho)
+            {
+                this.tempMeishoCd = meishoCd;
+                this.tempTekiyoCd = tekiyoCd;
+            }
             this.activeSpread.Select(new CellRange(0, 0, 1, 1));
         }
     }
