@@ -43,9 +43,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     Resource.Display.DLG_INPUT_CHECK, System.Windows.MessageBoxButton.OK,
                     System.Windows.MessageBoxImage.Warning);
 
-                // The target came from this same list, so First always finds it; the grid then
-                // moves to the offending row.
-                this.activeSpread.SelectedItem = this.boundBuzaiMeishoList.Where(item => item == target).First();
+                // target is a new object holding the duplicated code, so the row is found by that
+                // code; the grid then moves to the offending row.
+                this.activeSpread.SelectedItem = this.boundBuzaiMeishoList.First(item => item.MEISHO_CD == target.MEISHO_CD);
                 this.activeSpread.Select(new GrapeCity.Windows.SpreadGrid.CellRange(this.activeSpread.ActiveRowIndex, -1, 1, 1), GrapeCity.Windows.SpreadGrid.SelectionType.SingleCell);
 
                 return false;
@@ -62,7 +62,8 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var item in deleteBuzaiMeishoCollection)
             {
                 // This marks the loaded row object itself, which is the dictionary key, so the
-                // delete list below sends it with "D".
+                // delete list below sends it with "D". A renamed row that is still bound is left out
+                // of that list and gets "I" in the loop below; only its old code's details go here.
                 item.Key.UPDATE_CD = "D";
 
                 string motoMeishoCd = item.Value;
@@ -91,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // These rename deletes are added to the same list and sent in one request together
             // with the bound rows.
-            List<UdtMstBuzaiMeisho> deleteBuzaiMeishoList = deleteBuzaiMeishoCollection.Select(item => item.Key).ToList();
+            List<UdtMstBuzaiMeisho> deleteBuzaiMeishoList = deleteBuzaiMeishoCollection.Where(item => this.boundBuzaiMeishoList.Contains(item.Key) == false).Select(item => item.Key).ToList();
             //更新時
             foreach (var item in this.boundBuzaiMeishoList)
             {
@@ -121,6 +122,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         buzaiMeisho.MEISHO_CD = motoMeishoCd;
                         buzaiMeisho.UPDATE_CD = "D";
                         deleteBuzaiMeishoList.Add(buzaiMeisho);
+                        item.UPDATE_CD = "I";
 
                         // 名称に紐づく詳細を取得（ここでは削除されていない（リストの中に残っているので））
                         IEnumerable<UdtMstBuzaiDetail> buzaiDetailCollection = this.allBuzaiDetailList.Where(detail => detail.MEISHO_CD == motoMeishoCd).ToArray();
