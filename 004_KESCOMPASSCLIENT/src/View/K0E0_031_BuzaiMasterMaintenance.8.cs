@@ -55,7 +55,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 選択行
             var dispNoCollection = this.boundBuzaiTekiyoList.Select(item => item.DISP_NO).Distinct().ToArray();
-            var editItem = this.originalBuzaiTekiyoList.Where(item => dispNoCollection.Contains(item.DISP_NO)).ToList();
+            var editItem = this.originalBuzaiTekiyoList.Where(item => !dispNoCollection.Contains(item.DISP_NO)).ToList();
             foreach (UdtMstBuzaiTekiyo item in editItem)
             {
                 item.UPDATE_CD = "D";
