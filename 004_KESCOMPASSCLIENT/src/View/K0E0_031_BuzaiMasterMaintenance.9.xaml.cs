@@ -51,13 +51,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     MessageBoxImage.Question
                 );
 
-                // Cancel leaves the current tab selected, because the method returns before
-                // destTab is applied. No and Yes both fall through to the tab-switch logic below.
+                // Cancel leaves the current tab selected: the click is marked handled before the
+                // method returns. No and Yes both fall through to the tab-switch logic below.
                 switch (result)
                 {
                     //「キャンセル」ボタン押下時
                     case MessageBoxResult.Cancel:
                         //処理を初期状態に戻します。
+                        e.Handled = true;
                         return;
                     //「いいえ」ボタン押下時
                     case MessageBoxResult.No:
@@ -89,6 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //「はい」ボタン押下時
                     case MessageBoxResult.Yes:
                         //処理を継続
+                        e.Handled = true;
                         bool updateFlg = await this.UpdateMasterData();
 
                         // After a successful save, all four lists are refetched in order: names,
@@ -145,8 +147,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 MessageBoxButton.OK,
                                 MessageBoxImage.Error
                             );
-                            // Marking the event handled stops the click from reaching the tab
-                            // control, so a failed save never switches tabs.
+                            // The event was already marked handled before the await, so the
+                            // click never reached the tab control and a failed save never
+                            // switches tabs.
                             e.Handled = true;
 
                             //処理を初期状態に戻します。
@@ -167,6 +170,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     //選択されている行を取得
                     UdtMstBuzaiMeisho mstBuzaiMeisho =
                         (UdtMstBuzaiMeisho)activeSpread.SelectedItem;
+                    if (mstBuzaiMeisho == null)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
                     // activeSpread is assumed to be the names grid here, with a selected row. Its
                     // SelectedItem is cast directly to UdtMstBuzaiMeisho.
                     string tmpMeishoCd = mstBuzaiMeisho.MEISHO_CD;
@@ -248,6 +256,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     //選択されている行を取得
                     UdtMstBuzaiDetail mstBuzaiDetail =
                         (UdtMstBuzaiDetail)activeSpread.SelectedItem;
+                    if (mstBuzaiDetail == null)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
                     // activeSpread is assumed to be the details grid with a selected row. The cast
                     // fails otherwise.
                     string tmpTekiyoCd = mstBuzaiDetail.TEKIYO_CD;
