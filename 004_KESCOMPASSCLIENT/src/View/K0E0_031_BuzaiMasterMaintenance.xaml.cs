@@ -222,8 +222,12 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 
 			} else if (activeSpread == panel.buzaiTekiyoSpread) {
-				// Unlike the detail grid, the application and unit-price grids have no new-row
-				// check before reading the selected item.
+				// The application and unit-price grids check for a missing selected item (blank
+				// new-entry row or no row) before reading it.
+				if (panel.buzaiTekiyoSpread.SelectedItem as UdtMstBuzaiTekiyo == null) {
+					MessageBox.Show(MstMessage.IK0E0_002, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
+					return;
+				}
 				_TekiyoCd = (panel.buzaiTekiyoSpread.SelectedItem as UdtMstBuzaiTekiyo).TEKIYO_CD;
 				_BuzaiCd = (panel.buzaiTekiyoSpread.SelectedItem as UdtMstBuzaiTekiyo).MEISHO_CD;
 				K0E0_030_BuzaiKaisoMasterMaintenance kaisoMst = null;
@@ -233,6 +237,10 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 
 			} else if (activeSpread == panel.buzaiTankaSpread) {
+				if (panel.buzaiTankaSpread.SelectedItem as UdtMstBuzaiTanka == null) {
+					MessageBox.Show(MstMessage.IK0E0_002, Display.DLG_INFORMATION, MessageBoxButton.OK, MessageBoxImage.Information);
+					return;
+				}
 				_TekiyoCd = (panel.buzaiTankaSpread.SelectedItem as UdtMstBuzaiTanka).TEKIYO_CD;
 				_BuzaiCd = (panel.buzaiTankaSpread.SelectedItem as UdtMstBuzaiTanka).MEISHO_CD;
 				K0E0_030_BuzaiKaisoMasterMaintenance kaisoMst = null;
