@@ -421,6 +421,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 new string[] { kobetuKubun, buzaiKubun, kojKbn, kikakuKbn }
             };
 
+            List<UdtMstBuzaiMeisho> meishoList = null;
             DataSet ds = null;
             // This call is synchronous, and its false result leaves the dialog untouched.
             bool ret = C0101_BuzaiMasterData.GetInstance().GetBuzaiMeishoReferenceData(out ds, aryParameter, aryParameter2, false);
@@ -430,7 +431,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
 
                 //資材名称のダイアログに資材名称の情報を出力
-                List<UdtMstBuzaiMeisho> meishoList = DataAccessUtil.CastToList<UdtMstBuzaiMeisho>(ds.Tables[0]);
+                meishoList = DataAccessUtil.CastToList<UdtMstBuzaiMeisho>(ds.Tables[0]);
 
                 // Notifications are not muted here, unlike the loaders, so each Add notifies.
                 var meishoBindingList = dlg.boundMeishoList as INotifyBindingListFixed;
@@ -448,22 +449,22 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            // The null branch still reads targetData.MEISHO_CD inside the loop.
+            // The null branch compares MEISHO_CD only when targetData is set.
             if (targetData == null)
             {
                 //コンボボックスで先頭行以外を選択する
                 if (dlg.spdFieldMeisho.RowCount != 0)
                 {
-                    // Row index 1 is activated, which is the second row.
-                    dlg.spdMeisho.ActiveSheet.SetActiveCell(1, 0, false);
+                    // Row index 1 is activated when a second row exists.
+                    dlg.spdMeisho.ActiveSheet.SetActiveCell(Math.Min(1, dlg.spdFieldMeisho.RowCount - 1), 0, false);
                     CellRange sheet = dlg.spdFieldMeisho.SelectionModel.SelectedCells;
 
                     //行数分ループ
                     for (int rowIndex = 0; rowIndex < dlg.spdFieldMeisho.RowCount; rowIndex++)
                     {
-                        UdtMstBuzaiMeisho row = (UdtMstBuzaiMeisho)((DataView)dlg.spdFieldMeisho.DataSource)[rowIndex].Row;
+                        UdtMstBuzaiMeisho row = meishoList[rowIndex];
 
-                        if (row.MEISHO_CD == targetData.MEISHO_CD)
+                        if (targetData != null && row.MEISHO_CD == targetData.MEISHO_CD)
                         {
                             //行頭へスクロール
                             dlg.spdMeisho.ScrollIntoViewAsync(rowIndex - 1, 0);
@@ -473,19 +474,17 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                // When targetData is at row 0, or the index is null, the dialog does not scroll
-                // and is left in its current mode.
+                // When targetData is at row 0, or the index is null, the dialog does not scroll.
                 int? tmpNum = dlg.spdFieldMeisho.Rows.IndexOf(targetData);
                 // A null index is treated as row 0.
                 int selectIndex = (tmpNum != null ? (int)tmpNum : 0);
                 // The scroll below puts the target at the bottom of the visible range. For
                 // example, index 30 with 10 visible rows scrolls to 21.
-                if (selectIndex == 0)
+                if (selectIndex != 0)
                 {
-                    return;
+                    //行頭へスクロール
+                    dlg.spdMeisho.ScrollIntoViewAsync(selectIndex - dlg.spdMeisho.DisplayRange.RowCount + 1, 0);
                 }
-                //行頭へスクロール
-                dlg.spdMeisho.ScrollIntoViewAsync(selectIndex - dlg.spdMeisho.DisplayRange.RowCount + 1, 0);
             }
 
             //ダイアログのセルを編集不可に設定
