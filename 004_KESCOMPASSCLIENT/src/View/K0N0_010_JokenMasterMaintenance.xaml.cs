@@ -439,6 +439,15 @@ namespace K_ESCOMPASS_CLIENT.View
             if (spread.ActiveRowIndex != spread.NewRowIndex)
             {
                 ((ObservableCollection<UdtHanyoBunshoRet>)spread.ItemsSource).RemoveAt(spread.ActiveRowIndex);
+                isUpdate = true;
+                // The pattern that moves into the deleted row is shown afresh, as after a
+                // category change, so no edit goes to the deleted pattern's lines.
+                if (spread == pattern)
+                {
+                    this.selRow = null;
+                    this.selPtn = null;
+                    this.pattern_SelectionChanged(null, null);
+                }
             }
         }
 
@@ -634,10 +643,9 @@ namespace K_ESCOMPASS_CLIENT.View
             if ((K0N0_GET_HANYO_BUNSHO)Enum.Parse(typeof(K0N0_GET_HANYO_BUNSHO), status) == K0N0_GET_HANYO_BUNSHO.ERROR)
             {
                 MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
             }
 
-            // Parsing continues even after the error dialog, so an empty or null response can
-            // still fail here.
             IEnumerable<UdtHanyoBunshoRet> retList = BRATEFEN.Utility.ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoBunshoRet>>(response);
 
             // 入力エリアのマスタ　取得
@@ -751,9 +759,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                 // 文書詳細データに対しても同様にパターン区分のキーを変更しなければならない
+                // A number left by a deleted pattern is taken over, not added twice.
                 this.bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN]
-                                .Add(((UdtHanyoBunshoRet)sender).BUNSHO_PATTERN_KBN, this.bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN][(int)this.selPtn]);
+                                [((UdtHanyoBunshoRet)sender).BUNSHO_PATTERN_KBN] = this.bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN][(int)this.selPtn];
                 this.bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN].Remove((int)this.selPtn);
+                // The row's lines now stand under its new number, which a second edit starts from.
+                this.selPtn = ((UdtHanyoBunshoRet)sender).BUNSHO_PATTERN_KBN;
 
                 // The lines shown are the renamed pattern's lines, and each one takes the new
                 // pattern number so it is saved under it.
@@ -791,20 +802,23 @@ namespace K_ESCOMPASS_CLIENT.View
             if (((UdtHanyoBunshoRet)this.pattern.SelectedItem).BUNSHO_PATTERN_KBN == null)
             {
                 // A new pattern gets the current highest number plus one. For example, numbers 1,
-                // 2 and 4 give 5. If every row is null, the number stays null.
+                // 2 and 4 give 5. If every row is null, the number starts at 1.
                 var cnt = ((IEnumerable<UdtHanyoBunshoRet>)this.pattern.ItemsSource).Max(x => x.BUNSHO_PATTERN_KBN);
                 int? cnt2;
                 if (cnt == null)
                 {
-                    cnt2 = null;
+                    cnt2 = 1;
                 }
                 else
                 {
                     cnt2 = (int)cnt + 1;
                 }
+                ((UdtHanyoBunshoRet)this.pattern.SelectedItem).PropertyChanged -= pattern_PropertyChanged;
                 ((UdtHanyoBunshoRet)this.pattern.SelectedItem).BUNSHO_PATTERN_KBN = cnt2;
                 // パターンごとの文書詳細リストのハッシュに新規詳細リストを作成してあげる
-                bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN].Add(cnt2, new ObservableCollection<UdtHanyoBunshoRet>());
+                // (a number left by a deleted pattern gets a new, empty list)
+                bunshoDetailList[(int)((UdtHanyoBunshoRet)this.categoryList.SelectedItem).BUNSHO_SHUBETSU_KBN][cnt2] = new ObservableCollection<UdtHanyoBunshoRet>();
+                ((UdtHanyoBunshoRet)this.pattern.SelectedItem).PropertyChanged += pattern_PropertyChanged;
             }
 
             // 選択したパターンに応じた線表テーブルを表示
@@ -952,7 +966,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             updateList.AddRange(this.bunshoPatternList[bunshoKbn]);
 
-            foreach (var detail in this.bunshoDetailList[bunshoKbn].Values)
+            foreach (var detail in this.bunshoDetailList[bunshoKbn].Where(x => this.bunshoPatternList[bunshoKbn].Any(p => p.BUNSHO_PATTERN_KBN == x.Key)).Select(x => x.Value))
             {
                 // Line numbers are reassigned 1..n in display order for each pattern. Any gaps, or
                 // the effect of inserts and deletes, are closed up, so numbering can change on
@@ -985,7 +999,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 MessageBoxResult result = MessageBox.Show(this, Resource.MstMessage.QK000_001, Resource.Display.DLG_SAVE_CHECK, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
-                    await updateHanyoBunsho();
+                    e.Cancel = true;
+                    if (await updateHanyoBunsho())
+                    {
+                        this.Close();
+                    }
                 }
                 else if (result != MessageBoxResult.No)
                 {
