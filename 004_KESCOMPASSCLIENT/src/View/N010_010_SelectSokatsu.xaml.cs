@@ -133,6 +133,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // On a failed fetch, getBukenInf shows a message, starts closing the window and
             // returns null.
             tmp.BukenInf = await this.getBukenInf();
+            if (tmp.BukenInf == null)
+            {
+                return false;
+            }
 
             // Template file list
             this.viewModel.TemplateFileList = this.getSokatsuTemplateFiles();
@@ -905,7 +909,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
-                        await this.save();
+                        // The window stays open until the save succeeds, then closes.
+                        e.Cancel = true;
+                        if (await this.save())
+                        {
+                            this.updateFlag = false;
+                            this.Close();
+                        }
                         break;
 
                     case MessageBoxResult.No:
