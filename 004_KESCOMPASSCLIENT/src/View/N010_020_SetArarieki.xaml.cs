@@ -175,6 +175,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     case 1:  // 東別
                         this.sokatsuTouUchiwakeList = await this.getSokatsuTou(this.ViewModel.BukenInf);
+                        if (this.sokatsuTouUchiwakeList == null)
+                        {
+                            return false;
+                        }
                         // 東別荒利が登録されているかどうか
                         var sokatsuTouTouList = await this.getTouList();
 
@@ -185,8 +189,19 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             // TO_NM is bound to the toMei text box and shows the current
                             // building's name.
-                            this.ViewModel.TO_NM = sokatsuTouTouList.FirstOrDefault(x => x.BUKEN_NO == this.ViewModel.BukenInf.BUKEN_NO
-                                                                                      && x.SOKATSU_TOU_NO == this.ViewModel.TouNoList[this.currentTouPosition]).SOKATSU_TOU_NM;
+                            var touInf = sokatsuTouTouList == null ? null : sokatsuTouTouList.FirstOrDefault(x => x.BUKEN_NO == this.ViewModel.BukenInf.BUKEN_NO
+                                                                                      && x.SOKATSU_TOU_NO == this.ViewModel.TouNoList[this.currentTouPosition]);
+                            if (touInf == null)
+                            {
+                                // A failed read has shown its warning; a list without this building
+                                // shows the same one here.
+                                if (sokatsuTouTouList != null)
+                                {
+                                    this.showGettingErrorMessage();
+                                }
+                                return false;
+                            }
+                            this.ViewModel.TO_NM = touInf.SOKATSU_TOU_NM;
                         }
 
                         if (this.sokatsuTouUchiwakeList == null)
@@ -213,9 +228,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void next_Click(object sender, RoutedEventArgs e)
         {
             var checkdCount = 0;
-            // isNodeChecked only ever sets HasCheckedArari to true. The false value tested below
-            // therefore comes from the reset in setExistCheckdNode or from the "No" answer further
-            // down.
+            // isNodeChecked only ever sets HasCheckedArari to true, so the flag is reset here
+            // before counting.
+            this.ViewModel.HasCheckedArari[this.currentTouPosition] = false;
             this.isNodeChecked(this.ViewModel.TreeData, ref checkdCount);
 
             if (!this.ViewModel.HasCheckedArari[this.currentTouPosition])
@@ -781,8 +796,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
 
                 // Yes writes with the same steps as the Next and Back buttons, depending on the
-                // mode.
+                // mode. The window stays open until the write succeeds, then closes; a mode
+                // with no write closes it as before.
                 case MessageBoxResult.Yes:
+                    e.Cancel = true;
+                    bool saved = true;
                     switch (this.ViewModel.BukenInf.SOKATSU_MODE_KBN)
                     {
                     case 0:  // 総括
@@ -790,7 +808,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.setExistCheckdNode();
                         this.SetCheckToSokatsuUchiwake(this.ViewModel.TreeData, this.sokatsuUchiwakeList);
 
-                        await this.WriteSokatsuUchiwake(this.sokatsuUchiwakeList);
+                        saved = await this.WriteSokatsuUchiwake(this.sokatsuUchiwakeList);
                         break;
 
                     case 1: // 東別
@@ -798,8 +816,14 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.setExistCheckdNode();
                         this.applyCheckStateTou();
 
-                        await this.writeSokatsuTouUchi(this.sokatsuTouUchiwakeList);
+                        saved = await this.writeSokatsuTouUchi(this.sokatsuTouUchiwakeList);
                         break;
+                    }
+                    if (saved)
+                    {
+                        // Queued, as a mode with no write is still inside this Closing event.
+                        this.updateFlg = false;
+                        this.Dispatcher.BeginInvoke(new Action(this.Close));
                     }
                     break;
 
