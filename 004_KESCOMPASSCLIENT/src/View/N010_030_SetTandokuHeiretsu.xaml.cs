@@ -96,7 +96,12 @@ namespace K_ESCOMPASS_CLIENT.View
             setCommand();
 
             //画面制御初期化
-            await initScreen();
+            // A failed read has shown its error; the window closes as its sibling screens do.
+            if (!await initScreen())
+            {
+                Close();
+                return;
+            }
 
             // Only from here on do user edits set updateFlg and cause the save prompt on closing.
             isLoaded = true;
@@ -300,6 +305,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // tree's check states into those objects, so this call must come before the reflect
             // step.
             IEnumerable<UdtSokatsuUchiwake> sokatsuUchiwake = await getsokatsuUchiwake();
+            if (sokatsuUchiwake == null)
+            {
+                return false;
+            }
 
             //チェックの有無を印刷フラグに反映する
             reflectInjiFlg(viewModel.TreeData, sokatsuUchiwake);
@@ -370,6 +379,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // When no row has any print flag set, exactly one row becomes printable by default:
             // the first one with MOTO_TEI_KBN == 1. If no such row exists, nothing is set.
             viewModel.SokatsuHeiretsuList = await getSokatsuHeiretsu();
+            if (viewModel.SokatsuHeiretsuList == null)
+            {
+                return false;
+            }
             //印刷フラグが全て未設定の場合、MOTO_TEI_KBNが1の行を印刷対象にする
             UdtSokatsuHeiretsu y = viewModel.SokatsuHeiretsuList.FirstOrDefault(x => x.MOTO_TEI_KBN == 1);
             if (viewModel.SokatsuHeiretsuList.All(x => !x.SOKATSU_RETSU_INJI_FLG.HasValue))
@@ -382,7 +395,15 @@ namespace K_ESCOMPASS_CLIENT.View
             // The tree is loaded before the saved flags, because checkUciwakeTree walks the tree
             // to apply them.
             viewModel.TreeData = await getUchiwakeTree();
+            if (viewModel.TreeData == null)
+            {
+                return false;
+            }
             IEnumerable<UdtSokatsuUchiwake> sokatsuUchiwake = await getUchiwakeInjiFlg();
+            if (sokatsuUchiwake == null)
+            {
+                return false;
+            }
 
             // The tree is copied into an array, so the top-level scan below does not re-enumerate
             // the observable collection.
@@ -419,7 +440,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //下記メソッドでツリーに対してチェックを実施している。
                 checkUciwakeTree(vmTreeList, sokatsuUchiwake);
             }
-            // Always true. Read failures are reported inside the getters.
+            // False when a read failed. Read failures are reported inside the getters.
             return true;
         }
 
@@ -623,7 +644,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.showGettingErrorMessage();
                 return null;
             }
-            return GetResponseObject<IEnumerable<UdtSokatsuUchiwake>>(response);
+            return GetResponseObject<IEnumerable<UdtSokatsuUchiwake>>(response) ?? Enumerable.Empty<UdtSokatsuUchiwake>();
         }
 
         /// <summary>
@@ -797,7 +818,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     //保存して閉じる
                     case MessageBoxResult.Yes:
                         //保存処理して閉じる
-                        await this.saveBeforeClose();
+                        e.Cancel = true;
+                        if (await this.saveBeforeClose())
+                        {
+                            this.updateFlg = false;
+                            this.Close();
+                        }
                         break;
                     //変更を保存せず閉じる
                     case MessageBoxResult.No:
