@@ -50,21 +50,25 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // SOKATSU_MODE_KBN selects the layout: 0 saves parallel rows, 1 saves per-building
             // rows. Any other value writes nothing but still clears the save flag.
+            bool result = true;
             switch (viewModel.BukenInf.SOKATSU_MODE_KBN)
             {
                 case 0:
                     IEnumerable<UdtSokatsuHeiretsu> heiretsuList = saveHeaderSpread();
                     IEnumerable<UdtSokatsuHeiUchiKg> heiUchiKgList = saveMainSpread();
-                    await writeHeiKg(heiretsuList, heiUchiKgList);
+                    result = await writeHeiKg(heiretsuList, heiUchiKgList);
                     break;
                 case 1:
                     IEnumerable<UdtSokatsuTou> touList = saveTouHeader();
                     IEnumerable<UdtSokatsuTouUchiKg> touUchiKgList = saveTouMainSpread();
-                    await writeTouKg(touList, touUchiKgList);
+                    result = await writeTouKg(touList, touUchiKgList);
                     break;
             }
-            // The save flag is cleared whatever the write returned, since the result of writeHeiKg
-            // or writeTouKg is not checked here.
+            // The save flag is cleared only when writeHeiKg or writeTouKg succeeded.
+            if (!result)
+            {
+                return;
+            }
             updateSaveFlg(false);
         }
 
