@@ -108,8 +108,15 @@ namespace K_ESCOMPASS_CLIENT.View
                                     this.viewModel.SokatsuHeiretsuList = new ObservableCollection<UdtSokatsuHeiretsu>(ShFormulas);
                                     this.viewModel.SokatsuHeiUchiKgList = new ObservableCollection<UdtSokatsuHeiUchiKg>(ShValues);
 
-                                    // The window does not wait for this write before it closes.
-                                    await writeHeiKg(ShFormulas, ShValues);
+                                    // The window stays open until this write succeeds, then closes.
+                                    // A failed write keeps it open with the edits.
+                                    e.Cancel = true;
+                                    if (!await writeHeiKg(ShFormulas, ShValues))
+                                    {
+                                        return;
+                                    }
+                                    this.updateFlg = false;
+                                    this.Dispatcher.BeginInvoke(new Action(this.Close));
 
                                     break;
                                 }
@@ -121,7 +128,13 @@ namespace K_ESCOMPASS_CLIENT.View
                                     this.viewModel.SokatsuTouList = new ObservableCollection<UdtSokatsuTou>(ShFormulas);
                                     this.viewModel.SokatsuTouUchiKgList = new ObservableCollection<UdtSokatsuTouUchiKg>(ShValues);
 
-                                    await writeTouKg(ShFormulas, ShValues);
+                                    e.Cancel = true;
+                                    if (!await writeTouKg(ShFormulas, ShValues))
+                                    {
+                                        return;
+                                    }
+                                    this.updateFlg = false;
+                                    this.Dispatcher.BeginInvoke(new Action(this.Close));
 
                                     break;
                                 }
