@@ -327,6 +327,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 ctext1 = okekekesa.Groups["touNm1"].Value;
             }
 
+            // A master name without a bracketed part, or with empty brackets, has nothing to
+            // replace and is returned as is.
+            if (string.IsNullOrEmpty(ctext1) && nullable % 100 >= 1 && nullable % 100 <= 10)
+                return defaultNm;
+
             // The last two digits select the building, so 101, 201 and 301 all use
             // SOKATSU_TOBETSU_TOMEI_1.
             switch (nullable % 100)
