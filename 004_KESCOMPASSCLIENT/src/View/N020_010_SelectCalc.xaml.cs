@@ -157,8 +157,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     FileInfo excelFile = writeExcel();
                     //保存or表示
                     Process.Start(excelFile.FullName);
-                    // ディレクトリの削除
-                    deleteDirectory(excelFile.Directory);
+                    // ディレクトリの削除（アプリケーション終了時）
+                    System.IO.DirectoryInfo tempDir = excelFile.Directory;
+                    System.Windows.Application.Current.Exit += (s, args) => deleteDirectory(tempDir);
                     this.DialogResult = true;
                 }
                 else
