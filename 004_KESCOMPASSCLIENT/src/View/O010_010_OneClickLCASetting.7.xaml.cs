@@ -213,9 +213,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 var response = await httpClient.SendRequestAsync<WsLca>(null, "E010_Mitsumori.svc/GetMatchedLcaDataByLearningMaster", lca);
 
 
-                // If the service returns no object, lcaSetting may be null and the loop below
-                // would throw before the status is checked.
+                // If the service returns no object, lcaSetting may be null, so the status is checked
+                // before the loop below uses it.
                 var lcaSetting = ServiceUtility.GetResponseObject<IEnumerable<UdtOneClickLCASetting>>(response);
+
+                // ステータスの確認
+                string strStatus = ServiceUtility.GetStatus(response);
+                // Enum.Parse throws if the status string is not a member of this enum; the
+                // SelectionChanged handler is re-attached in the finally block on every path.
+                if ((ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST), strStatus) != ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST.NONE)
+                {
+                    MessageBox.Show(this, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    this.ShukeiData = null;
+                    return false;
+                }
                 foreach (var item in meisai)
                 {
                     // Matching is by KAMOKU_CD only; when the service returns several rows with
@@ -243,17 +254,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Web-API End	
 
-                // ステータスの確認
-                string strStatus = ServiceUtility.GetStatus(response);
-                // Enum.Parse throws if the status string is not a member of this enum, and the
-                // failure branch returns before the handler below is re-attached, so an error
-                // leaves the grid without its SelectionChanged handler.
-                if ((ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST), strStatus) != ServiceStatusConstant.E010_GET_KAMOKUBETSU_SHUKEI_LIST.NONE)
-                {
-                    MessageBox.Show(this, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                    this.ShukeiData = null;
-                    return false;
-                }
                 #endregion LCA情報取扱データの再取得
 
                 // スプレッドの選択行取得の正常処理を再開
@@ -278,6 +278,9 @@ namespace K_ESCOMPASS_CLIENT.View
             finally
             {
                 Mouse.OverrideCursor = null;
+                // スプレッドの選択行取得の処理を必ず一つだけ登録する
+                ((GcSpreadGrid)this.Spread).SelectionChanged -= Spread_SelectionChanged;
+                ((GcSpreadGrid)this.Spread).SelectionChanged += Spread_SelectionChanged;
             }
             return true;
         }
@@ -358,10 +361,28 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>実行に成功したかを表すフラグ</returns>
         private async Task<bool> preClosing(object sender, CancelEventArgs e)
         {
+            // プログラムからのクローズ中の場合は処理しない
+            if (_isClosingByProgram)
+            {
+                return true;
+            }
+            // With no changed rows there is nothing to lose, so the window closes at once.
+            if (this.vmLCA.AllMeisaiData == null || !this.vmLCA.AllMeisaiData.Any(x => x.UPDATE_CD == "U" || x.UPDATE_CD == "I" || x.UPDATE_CD == "D"))
+            {
+                await this.saveData(MessageBoxButton.YesNo, true);
+                return true;
+            }
             //処理が終わるまでウィンドウを閉じれない様にする
-            await this.saveData(MessageBoxButton.YesNo, true);
-            // The close is never cancelled here: e is not touched, and because the closing handler
-            // is async void, the window goes on closing before the save dialog finishes.
+            e.Cancel = true;
+            var result = await this.saveData(MessageBoxButton.YesNo, true);
+            // The close is cancelled first; unless the save failed, the window is closed again
+            // once the closing handler has returned.
+            if (result == null)
+            {
+                return false;
+            }
+            _isClosingByProgram = true;
+            this.Dispatcher.BeginInvoke(new Action(this.Close));
             return true;
         }
         /// <summary>
