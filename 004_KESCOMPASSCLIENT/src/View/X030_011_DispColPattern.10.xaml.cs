@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             wsInf.ColPatternHeaderList = this.selectedColHeader;
 
-            // Cleared before the call, as in the reset, so a failed save leaves the flag off.
+            // Cleared before the call, as in the reset; a failed save sets the flag again.
             this.SetUpdateFlg(false);
 
             EsHttpClient httpcLient = EsHttpClient.Instance;
@@ -138,6 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // サービスの実行結果が更新エラーの場合
             if ((ServiceStatusConstant.X030_UPDATE_COL_PATTERN)Enum.Parse(typeof(ServiceStatusConstant.X030_UPDATE_COL_PATTERN), status) == ServiceStatusConstant.X030_UPDATE_COL_PATTERN.Error)
             {
+                this.SetUpdateFlg(true);
                 MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 methodResult = SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.NG;
             }
@@ -180,11 +181,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.GamenMode == (int)ClientConstant.CLIENT_GAMEN_MODE.MITSUMORI)
                 {
                     // The detail master is loaded only for this option in quotation mode. A null
-                    // result would make ToDictionary throw, and duplicate MOTO_TEI_KBN values
-                    // throw as well.
+                    // result keeps the dictionary the panel already holds, and duplicate
+                    // MOTO_TEI_KBN values make ToDictionary throw.
                     this.mstBukenSeteiDetail = await this.GetMstBukenSeteiDetail();
-                    this.BukenSeteiDetailDic = this.mstBukenSeteiDetail.ToDictionary(n => n.MOTO_TEI_KBN, n => n);
-                    this.mitPanel.BukenSeteiDetailDic = this.BukenSeteiDetailDic;
+                    if (this.mstBukenSeteiDetail != null)
+                    {
+                        this.BukenSeteiDetailDic = this.mstBukenSeteiDetail.ToDictionary(n => n.MOTO_TEI_KBN, n => n);
+                        this.mitPanel.BukenSeteiDetailDic = this.BukenSeteiDetailDic;
+                    }
                 }
             }
 
