@@ -108,6 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     await Task.Delay(3000);
                     if (_Retryint <= 0)
                     {
+                        IndicatorLock(false);
                         MsgCommon.ExclusiveError();
                     }
                 }
@@ -144,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         await Task.Delay(100);
                         // The name the dialog returns is registered as a new pattern (a copy of the
                         // shown one) and selected, as RegistProc does.
-                        await insertColPatternAsync(dialog.PtrName);
+                        bool inserted = await insertColPatternAsync(dialog.PtrName);
                         // パターン名称を設定
                         if (UchiMeiKbn == UCHI_MEI_KBN.UCHIWAKE)
                         {
@@ -159,12 +160,17 @@ namespace K_ESCOMPASS_CLIENT.View
                         //　表示項目編集用設定列にキーワード検索のテキストが設定されている場合、画面仕様通りに背景色と選択状態を設定
                         Word_GotFocus(uchiwakeDispSetting, null);
                         Word_GotFocus(meisaiDispSetting, null);
-                        SetUpdateFlg(false);
+                        // A failed register keeps the flag its save set again.
+                        if (inserted)
+                        {
+                            SetUpdateFlg(false);
+                        }
                         await Task.Delay(100);
                         IndicatorLock(false);
                     }
                     catch (ExclusiveException)
                     {
+                        IndicatorLock(false);
                         MsgCommon.ExclusiveError();
                     }
                 }
@@ -351,9 +357,12 @@ namespace K_ESCOMPASS_CLIENT.View
             //　項目パターン情報の更新
             updateKyuusaiPattern();
             //　メイン画面の更新登録ロジックを起動
-            await DispMasterSave();
-            //　更新フラグをOFFにする
-            SetUpdateFlg(false);
+            // A failed save keeps the flag that DispMasterSave set again.
+            if (await DispMasterSave() == SYMETEC_COMMON_LIB.Constant.CommonConstant.RESULT.OK)
+            {
+                //　更新フラグをOFFにする
+                SetUpdateFlg(false);
+            }
             // After saving, the list that is not being edited is put back on its first entry
             // without firing a reload, so its screen keeps its current columns.
             if (UchiMeiKbn == UCHI_MEI_KBN.UCHIWAKE)
