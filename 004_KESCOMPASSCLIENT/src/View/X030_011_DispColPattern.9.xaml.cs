@@ -242,11 +242,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.selectedColPtn.COLUMN_PATTERN_NO = -1;
             this.selectedColPtn.COLUMN_PATTERN_NM = ptrName;
             // The new pattern goes after the current maximum display order; for example, orders 1,
-            // 2 and 5 give 6. Max throws on an empty pattern list.
-            this.selectedColPtn.DISP_NO = ((IEnumerable<UdtIOColumnPattern>)this.pattern.ItemsSource).Max(x => x.DISP_NO) + 1;
+            // 2 and 5 give 6. An empty pattern list gives 1.
+            this.selectedColPtn.DISP_NO = ((IEnumerable<UdtIOColumnPattern>)this.pattern.ItemsSource).Select(x => x.DISP_NO).DefaultIfEmpty().Max() + 1;
 
             // 表示中の列パターン詳細情報をディープコピー
-            this.selectedDetail = CommonUtility.DeepCopy(this.selectedDetail);
+            // With no pattern yet, none was selected, and the new pattern starts with no columns.
+            this.selectedDetail = CommonUtility.DeepCopy(this.selectedDetail) ?? new System.Collections.ObjectModel.ObservableCollection<UdtIOColumnPatternDetail>();
 
             // 列情報クラスの新規フラグを設定する
             foreach (UdtIOColumnPatternDetail detail in this.selectedDetail)
