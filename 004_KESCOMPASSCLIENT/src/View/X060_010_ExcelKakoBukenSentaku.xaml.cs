@@ -91,34 +91,39 @@ namespace K_ESCOMPASS_CLIENT.View
                 // name keeps its earlier value while the file name below is still updated.
                 if (selectFileInfo.bukkenNo != null)
                 {
-                    // getProjectBukenInf returns null on NG_NO_DATA, and the name concatenation
-                    // below would then throw inside this async void handler.
+                    // getProjectBukenInf returns null on NG_NO_DATA, and the name then keeps its
+                    // earlier value.
                     UdtIOProjectBukenInf prjBkn = await this.getProjectBukenInf(this.selectFileInfo.bukkenNo);
 
                     // The display name is the project name followed directly by both property name
                     // parts with no separator, e.g. "PJ" + "A" + "B" gives "PJAB"; a null part is
                     // treated as empty.
-                    vmExcelKakoBukenSentaku.BukenName = prjBkn.PROJECT_NM + prjBkn.BUKEN_NM_1 + prjBkn.BUKEN_NM_2;
+                    if (prjBkn != null)
+                        vmExcelKakoBukenSentaku.BukenName = prjBkn.PROJECT_NM + prjBkn.BUKEN_NM_1 + prjBkn.BUKEN_NM_2;
                     
                 }
                 else if(selectFileInfo.pjNo != null)
                 {
                     UdtProjectInf proj = await this.getProjectInf(this.selectFileInfo.pjNo);
 
-                    vmExcelKakoBukenSentaku.BukenName = proj.PROJECT_NM;
+                    if (proj != null)
+                        vmExcelKakoBukenSentaku.BukenName = proj.PROJECT_NM;
                 }
 
                 vmExcelKakoBukenSentaku.FileName = this.selectFileInfo.fileName;
 
                 // The property settings are requested with a null number rather than the selected
                 // bukkenNo, so the length settings do not depend on which file was chosen. A
-                // NG_NO_DATA status makes getBukenSetei return null, and the next line then
-                // throws.
+                // NG_NO_DATA status makes getBukenSetei return null, and the length settings then
+                // keep their earlier values.
                 VmBukenSetei bkenSetei = await this.getBukenSetei(null);
 
-                this.meishoMojisuKubun = bkenSetei.BukenSetei.MEISHO_MOJISU_KBN;
+                if (bkenSetei != null)
+                {
+                    this.meishoMojisuKubun = bkenSetei.BukenSetei.MEISHO_MOJISU_KBN;
 
-                this.tekiyoMojisuKubun = bkenSetei.BukenSetei.TEKIYO_MOJISU_KBN;
+                    this.tekiyoMojisuKubun = bkenSetei.BukenSetei.TEKIYO_MOJISU_KBN;
+                }
 
             }
             
