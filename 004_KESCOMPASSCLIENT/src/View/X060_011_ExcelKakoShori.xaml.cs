@@ -512,16 +512,20 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void output_Click(object sender, RoutedEventArgs e)
         {
-            string orgFileName = opendiag.SafeFileName;
+            string orgFileName = opendiag != null
+                ? opendiag.SafeFileName
+                : Path.GetFileName(sentakuInfo.DOWNLOAD_FILE_PATH);
 
             // The file name the user picked is passed along, and the working copy in the temp
-            // folder is what gets processed. opendiag is set only by the Load constructor. The
-            // method is async but never awaits, so the window closes once excelSheetSave returns.
+            // folder is what gets processed. opendiag and excelForPrint are set only by the Load
+            // constructor; without them the name and the working copy are taken from the saved
+            // download path. The method is async but never awaits, so the window closes once
+            // excelSheetSave returns.
             kakoShori.excelSheetSave(orgFileName,
                                      excelkakou,
                                      kaisoShitei,
                                      sentakuInfo,
-                                     excelForPrint);
+                                     excelForPrint ?? new FileInfo(sentakuInfo.DOWNLOAD_FILE_PATH));
 
             this.Close();
         }
