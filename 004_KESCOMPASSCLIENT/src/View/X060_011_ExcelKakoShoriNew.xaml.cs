@@ -2530,10 +2530,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // columns.
             if (point.X + 1 >= colmax)
             {
-                // Row 2 is read without a null check, so a blank caption cell there would throw.
+                // A blank caption cell in row 2 simply does not match.
                 if (xl.Pos(targetcol, 1).Value != null &&
                    int.TryParse(xl.Pos(targetcol, 1).Value.ToString(), out d) &&
-                   xl.Pos(targetcol, 2).Value.ToString() == hanyoname)
+                   xl.Pos(targetcol, 2).Value?.ToString() == hanyoname)
                 {
                     ret = true;
                 }
@@ -2667,7 +2667,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private Task saveRenbanFuruEdit(int shtIdx)
         {
-            // Runs on a worker thread yet reads excelkakou.Cells, a UI control.
+            // Grid values are read here on the UI thread; the book is written on a worker thread.
+            var renbanValues = this.cellRenBanChangeList.ToDictionary(r => r, r => this.excelkakou.Cells[r.rowIdx, r.colIdx].Value);
             return Task.Run(() =>
             {
                 // The buffer is replaced only when it has entries, so an empty buffer leaves the
@@ -2682,7 +2683,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     foreach (CrllIndexDelIns row in this.cellRenBanChangeList)
                     {
-                        excelCreator.Pos(row.colIdx, row.rowIdx).Value = this.excelkakou.Cells[row.rowIdx, row.colIdx].Value;
+                        excelCreator.Pos(row.colIdx, row.rowIdx).Value = renbanValues[row];
                     }
 
                     this.cellRenBanChangeList = new HashSet<CrllIndexDelIns>();         // 初期化
@@ -2880,10 +2881,18 @@ namespace K_ESCOMPASS_CLIENT.View
             finally
             {
                 xlApp.Quit();
-                // If Open or an earlier step throws, sheet or wb is still null here, and
-                // ReleaseComObject will then throw inside finally.
-                Marshal.ReleaseComObject(sheet);
-                Marshal.ReleaseComObject(wb);
+                // If Open or an earlier step throws, sheet or wb is still null here, so each is
+                // released only when set.
+                if (sheet != null)
+                {
+                    Marshal.ReleaseComObject(sheet);
+                }
+
+                if (wb != null)
+                {
+                    Marshal.ReleaseComObject(wb);
+                }
+
                 Marshal.ReleaseComObject(xlApp);
 
                 sheet = null;
