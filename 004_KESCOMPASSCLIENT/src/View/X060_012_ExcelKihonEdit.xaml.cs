@@ -191,7 +191,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private bool editDeleteKuhakumoji(XlsxCreator excelCreator, System.Drawing.Point pos)
         {
-            string s = excelCreator.Pos(pos.X, pos.Y).Str;
+            string s = excelCreator.Pos(pos.X, pos.Y).Str ?? string.Empty;
 
             var str = editBeforeString(s, STRING_HANKAKU_SPACE);
             str = editBeforeString(str, STRING_ZENKAKU_SPACE);
@@ -305,19 +305,19 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (excelCreator.Pos(pos.X, pos.Y).Str == tShiteiMojiStr)
                 {
                     int col = pos.Y;
-                    // This address points back at the marker cell itself (column pos.X + 1 as a
-                    // letter, row pos.Y as a 1-based number), so the marker cell is cleaned before
-                    // the climb starts.
+                    // This address is the cell just above the marker (row pos.Y as a 1-based
+                    // number is index pos.Y - 1), so that cell is cleaned before the climb starts;
+                    // a marker in the first row has none, and col > 0 skips it.
                     String posStr = BRATEFEN.Utility.ExcelUtility.Int2Alphabet(pos.X + 1) + (col - 1 + 1).ToString();
 
                     System.Drawing.Point workPos = BRATEFEN.Utility.ExcelUtility.Alphabet2Point(posStr);
 
-                    if (this.KihonData.cMojiRetsuBlankDelete_chk == true)
+                    if (col > 0 && this.KihonData.cMojiRetsuBlankDelete_chk == true)
                     {
                         editDeleteKuhakumoji(excelCreator, workPos);
                     }
 
-                    if (this.KihonData.cZenHankakuHenko_chk == true)
+                    if (col > 0 && this.KihonData.cZenHankakuHenko_chk == true)
                     {
                         editChangeZenkakuHenkan(excelCreator, workPos);
                     }
@@ -326,18 +326,18 @@ namespace K_ESCOMPASS_CLIENT.View
                     // on the way. Those upper rows have not yet been through the per-cell steps,
                     // because the main loop runs bottom-up, so they are cleaned here before their
                     // content is copied down.
-                    while ((string.IsNullOrWhiteSpace(excelCreator.Pos(pos.X, col - 1).Str) || excelCreator.Pos(pos.X, col - 1).Str == tShiteiMojiStr) && col >= 0)
+                    while (col > 0 && (string.IsNullOrWhiteSpace(excelCreator.Pos(pos.X, col - 1).Str) || excelCreator.Pos(pos.X, col - 1).Str == tShiteiMojiStr))
                     {
                         col = col - 1;
                         posStr = BRATEFEN.Utility.ExcelUtility.Int2Alphabet(pos.X + 1) + (col - 1 + 1).ToString();
 
                         workPos = BRATEFEN.Utility.ExcelUtility.Alphabet2Point(posStr);
-                        if (this.KihonData.cMojiRetsuBlankDelete_chk == true)
+                        if (col > 0 && this.KihonData.cMojiRetsuBlankDelete_chk == true)
                         {
                             editDeleteKuhakumoji(excelCreator, workPos);
                         }
 
-                        if (this.KihonData.cZenHankakuHenko_chk == true)
+                        if (col > 0 && this.KihonData.cZenHankakuHenko_chk == true)
                         {
                             editChangeZenkakuHenkan(excelCreator, workPos);
                         }
