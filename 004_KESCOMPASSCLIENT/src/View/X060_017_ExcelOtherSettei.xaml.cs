@@ -347,6 +347,11 @@ namespace K_ESCOMPASS_CLIENT.View
             int j = 0;
             foreach (List<X060_017_01_ExcelOtherKucho.spreadContent> x in finalsrc)
             {
+                if (x.Count == 0)
+                {
+                    j++;
+                    continue;
+                }
                 int ngyoGroupNo;
                 int kasanPGyo;
                 int kasanGkGyo;
