@@ -436,32 +436,33 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             ExcelCreator.OpenBook(fullPath, "");
-            // The row count is taken once, while the workbook's initially selected sheet is
-            // active. Both sheet loops below then read that same number of rows.
+            // The row count is taken again after each sheet is selected, so each sheet loop
+            // below reads its own sheet's number of rows.
             var maxPos = getMaxData(ExcelCreator);
 
             //Open sheet MEISHO
             int sheet_meisho = ExcelCreator.SheetNo2(SHEET_MEISHO);
             ExcelCreator.SheetNo = sheet_meisho;
+            maxPos = getMaxData(ExcelCreator);
             var MeishoA = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("A1");
             var MeishoB = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("B1");
             var MeishoC = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("C1");
 
             // Sheet rows are 1-based. Each row's number is stored as its index, which
-            // refInpuValue_Meisho later uses to find the item. Every cell is cast to string, so a
-            // numeric or date cell throws InvalidCastException, and an empty cell gives null.
+            // refInpuValue_Meisho later uses to find the item. Every cell is converted to its
+            // string form, and an empty cell gives an empty string.
             for (int i = 1; i <= maxPos.Y; i++)
             {
                 var udt = new UdtMeishoHenkanSetei();
 
                 var meishoCell = ExcelCreator.Pos(MeishoA.X, i);
-                string meisho = (string)meishoCell.Value;
+                string meisho = Convert.ToString(meishoCell.Value);
 
                 var henkanMeisCell = ExcelCreator.Pos(MeishoB.X, i);
-                string henkan = (string)henkanMeisCell.Value;
+                string henkan = Convert.ToString(henkanMeisCell.Value);
 
                 var lineCell = ExcelCreator.Pos(MeishoC.X, i);
-                string line = (string)lineCell.Value;
+                string line = Convert.ToString(lineCell.Value);
 
                 // Indexes are unique only within this load, because rows are appended to the list
                 // without clearing it first.
@@ -475,6 +476,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //Open sheet KIKAKU
             int sheet_kikaku = ExcelCreator.SheetNo2(SHEET_KIKAKU);
             ExcelCreator.SheetNo = sheet_kikaku;
+            maxPos = getMaxData(ExcelCreator);
             var KikakuA = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("A1");
             var KikakuB = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("B1");
             var KikakuC = BRATEFEN.Utility.ExcelUtility.Alphabet2Point("C1");
@@ -484,13 +486,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 var udt = new UdtMeishoHenkanSetei();
 
                 var kikakuCell = ExcelCreator.Pos(KikakuA.X, i);
-                string meisho = (string)kikakuCell.Value;
+                string meisho = Convert.ToString(kikakuCell.Value);
 
                 var henkanCell = ExcelCreator.Pos(KikakuB.X, i);
-                string henkan = (string)henkanCell.Value;
+                string henkan = Convert.ToString(henkanCell.Value);
 
                 var lineCell = ExcelCreator.Pos(KikakuC.X, i);
-                string line = (string)lineCell.Value;
+                string line = Convert.ToString(lineCell.Value);
 
                 udt.INDEX_KIKAKU = i;
                 udt.KIKAKU = meisho;
@@ -592,6 +594,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.txtBox_TitleValue.Text.IndexOfAny(invalidChars) >= 0)
                 {
                     MessageBox.Show(this, Res.MstMessage.IK0X6_002, Res.Display.DLG_EXCEL_KAKO, MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK);
+                    return false;
+                }
+
+                string destPath = System.IO.Path.Combine(this.EXE_PATH, this.txtBox_TitleValue.Text) + FILE_TYPE;
+                if ((this.buttonName == ADDNEW_BUTTON || !string.Equals(this.txtBox_TitleValue.Text, this.fileHenkan_Title, StringComparison.OrdinalIgnoreCase))
+                    && File.Exists(destPath))
+                {
+                    MessageBox.Show(this, "同じタイトルのファイルが既に存在します。", Res.Display.DLG_EXCEL_KAKO, MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK);
                     return false;
                 }
             }
@@ -732,9 +742,8 @@ namespace K_ESCOMPASS_CLIENT.View
             ExcelCreater.Dispose();
             ExcelCreater = null;
 
-            // A rename happens only in edit mode when the entered title differs. File.Move throws
-            // IOException if a file with the new name already exists, and at that point the data
-            // is already saved under the old name.
+            // A rename happens only in edit mode when the entered title differs. ErrorCheck has
+            // already refused a new name that another workbook uses.
             if (this.buttonName == SETTING_BUTTON && this.fileHenkan_Title != fileName)
             {
                 System.IO.File.Move(fullPath, (System.IO.Path.Combine(this.EXE_PATH, fileName) + FILE_TYPE));
