@@ -412,22 +412,22 @@ namespace K_ESCOMPASS_CLIENT.View
 			var folderPath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), Settings.Default.KYORYOKU_PATH);
 			filePath = Path.Combine(folderPath, (string)kaisha_List.SelectedValue) + ".xlsx";
 			excelCreator.OpenBook(filePath, "");
-			// 最大位置
-			Point maxPos = getMaxData(excelCreator);
 			// Rule workbooks keep one sheet per conversion type, named "名称" or "規格". Columns A, B
 			// and C hold the source text, the replacement text and the operation.
 			int TargetSheetNo = excelCreator.SheetNo2(sheetNm);
 			excelCreator.SheetNo = TargetSheetNo;
+			// 最大位置
+			Point maxPos = getMaxData(excelCreator);
 			for (int rowIdx = 1; rowIdx <= maxPos.Y; rowIdx++)
 			{
 				UdtMeishoHenkanSetei UdtData = new UdtMeishoHenkanSetei();
 				Cell CellData_A = excelCreator.Pos(SHUBETSU.X, rowIdx);
-				string str_A = (string)CellData_A.Value;
+				string str_A = CellData_A.Value?.ToString();
 
 				Cell CellData_B = excelCreator.Pos(HENKAN.X, rowIdx);
-				string str_B = (string)CellData_B.Value;
+				string str_B = CellData_B.Value?.ToString();
 				Cell CellData_C = excelCreator.Pos(HENKAN_OP.X, rowIdx);
-				string str_C = (string)CellData_C.Value;
+				string str_C = CellData_C.Value?.ToString() ?? CHANGE_LINE;
 
 				if (sheetNm == SHEET_KIKAKU)
 				{
@@ -452,7 +452,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					case CHANGE_LINE:
 						// A replacement rule whose source and target are both empty is ignored.
 						// With a non-empty operation column, even an empty row is still queued.
-						if (str_A == "" && str_B == "") break;
+						if (string.IsNullOrEmpty(str_A) && string.IsNullOrEmpty(str_B)) break;
 						changeList.Add(UdtData);
 						break;
 					case DELETE_LINE:
@@ -553,8 +553,9 @@ namespace K_ESCOMPASS_CLIENT.View
 						continue;
 					}
 					// Every rule is tried against the same cell in list order. Delete rules come
-					// first (see GetHenkanList), so once a row is gone the later rules compare
-					// against whatever row has moved into this position.
+					// first (see GetHenkanList), so once a row is gone the remaining rules are
+					// skipped for this position.
+					bool rowDeleted = false;
 					foreach (UdtMeishoHenkanSetei Exe in ExeList)
 					{
 						string name, henname, operation;
@@ -578,6 +579,7 @@ namespace K_ESCOMPASS_CLIENT.View
 								funcChangeline(name, henname, excelCreator, dataPos, pos_num);
 								break;
 							case DELETE_LINE:
+								if (excelCreator.Pos(dataPos.X, dataPos.Y).Str == name) rowDeleted = true;
 								funcDeleteline(name, excelCreator, dataPos);
 								break;
 							case INSERT_LINE_UNDER:
@@ -590,18 +592,21 @@ namespace K_ESCOMPASS_CLIENT.View
 								kingaku = funcCombine(name, henname, excelCreator, dataPos, possyukei);
 								// Totals are keyed by the replacement name, so several source
 								// names that share one target add up into a single row.
-								if (dictionary.ContainsKey(henname))
+								string key = henname ?? string.Empty;
+								if (dictionary.ContainsKey(key))
 								{
-									dictionary[henname] += kingaku;
+									dictionary[key] += kingaku;
 								}
 								else
 								{
-									dictionary.Add(henname, kingaku);
+									dictionary.Add(key, kingaku);
 								}
 								break;
 							default:
 								break;
 						}
+						if (rowDeleted)
+							break;
 					}
 				}
 
