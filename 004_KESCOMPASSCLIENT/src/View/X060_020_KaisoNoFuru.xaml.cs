@@ -531,12 +531,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 Mouse.OverrideCursor = Cursors.Wait;
                 IsEnabled = false;
                 await this.makeExcelSheet();
+                isOkClick = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
                 Mouse.OverrideCursor = null;
                 IsEnabled = true;
-                isOkClick = true;
                 this.Close();
             }
         }
