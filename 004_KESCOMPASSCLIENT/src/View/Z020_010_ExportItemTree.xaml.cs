@@ -163,12 +163,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 treeInf.ShouldCheckChildren = false;
             }
 
-            // If the service reports an error, Children is null here. The foreach below would then
-            // throw when oyaSelFlg is set.
+            // If the service reports an error, Children is null here, and the foreach below is
+            // skipped.
             treeInf.Children = await getUchiwakeTreeAsync(bukenInfo);
 
             // 親が「工事」のとき
-            if (oyaSelFlg != null && (bool)oyaSelFlg)
+            if (oyaSelFlg != null && (bool)oyaSelFlg && treeInf.Children != null)
             {
                 // Each top-level child gets the root added to its Parent list. Checking a child
                 // then carries up to the root through Parent[0].
@@ -206,9 +206,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else
             {
-                // Without oyaSelFlg, the root is checked whenever no item number was passed. This
-                // runs even if a selection list was restored.
-                if (this.synoMex == null)
+                // Without oyaSelFlg, the root is checked when no item number was passed and no
+                // selection list was restored.
+                if (this.synoMex == null && (beforeUchiwakeTree == null || beforeUchiwakeTree.Count() == 0))
                 {
                     foreach (VmTree<UdtReadUchiwakeTreeRet> eTree in tree)
                     {
@@ -364,11 +364,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 #region 工種以外削除(NonOp26)
 
-                // This is a substring match on the path text. With synoMex 12, a path containing
-                // 112 or 120 also matches, and a null synoMex becomes an empty string that matches
-                // every path.
+                // The path is split into its numbers, so only paths holding synoMex as a whole
+                // segment match (compared as numbers, so zero-padded segments match too). A null
+                // synoMex matches every path.
                 UchiwakeTreeRet = UchiwakeTreeRet.Where(
-                            x => x.UCHIWAKE_NO_PATH.Contains(synoMex.ToString())).ToList();
+                            x => synoMex == null || x.UCHIWAKE_NO_PATH.Split('/').Any(no => long.TryParse(no, out long n) && n == synoMex)).ToList();
                 #endregion
 
                 #region 親工種番号null化
@@ -710,9 +710,9 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // 一致している工種に紐づく内訳でフィルタリング
                 var uchiwakeNoPath = item.UCHIWAKE_NO_PATH;
-                // StartsWith on the text path also takes siblings whose path begins with the same
-                // digits. For example, path "1/2" also matches "1/23".
-                childItems = UchiwakeTreeRet.Where(uchiData => uchiData.UCHIWAKE_NO_PATH.StartsWith(uchiwakeNoPath)).ToArray();
+                // Only the matched item's own path and paths below it are taken. For example,
+                // path "1/2" matches "1/2/3" but not "1/23".
+                childItems = UchiwakeTreeRet.Where(uchiData => uchiData.UCHIWAKE_NO_PATH == uchiwakeNoPath || uchiData.UCHIWAKE_NO_PATH.StartsWith(uchiwakeNoPath + "/")).ToArray();
             }
 
             return childItems;
@@ -738,7 +738,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // 一致している工種に紐づく内訳でフィルタリング
                 var uchiwakeNoPath = item.UCHIWAKE_NO_PATH;
-                childItems = UchiwakeTreeRet.Where(uchiData => uchiData.UCHIWAKE_NO_PATH.StartsWith(uchiwakeNoPath)).ToArray();
+                // As in setUchiwakeTreeRet, only the item's own path and paths below it match.
+                childItems = UchiwakeTreeRet.Where(uchiData => uchiData.UCHIWAKE_NO_PATH == uchiwakeNoPath || uchiData.UCHIWAKE_NO_PATH.StartsWith(uchiwakeNoPath + "/")).ToArray();
             }
             return childItems;
         }
