@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
             Application.Current.Resources.MergedDictionaries.Clear();
 
             // Dictionaries were cleared above, so a null or empty style source leaves the
-            // application with no merged dictionaries and the saved SPREAD_DESIGN unchanged.
+            // application with no merged dictionaries; an empty source saves the default style.
             var theme = (SpreadThemeItem)spreadStyleList.SelectedValue;
 
             if (theme != null && theme.ThemeSource != string.Empty)
@@ -86,6 +86,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 // ThemeSource must be an absolute URI or the Uri constructor throws.
                 source.Source = new System.Uri(theme.ThemeSource, System.UriKind.Absolute);
                 Application.Current.Resources.MergedDictionaries.Add(source);
+                Settings.Default.SPREAD_DESIGN = theme.ThemeSource;
+            }
+            else if (theme != null)
+            {
                 Settings.Default.SPREAD_DESIGN = theme.ThemeSource;
             }
             
