@@ -87,12 +87,12 @@ namespace K_ESCOMPASS_CLIENT.View
             // 表示するボタンを決める
             switch (SelectedButtonType)
             {
-                // For MessageBoxButton.OK, this hides Ok, No and Cancel and leaves only Yes
-                // visible, so the reply comes back as MessageBoxResult.Yes rather than OK.
+                // For MessageBoxButton.OK, this hides Yes, No and Cancel and leaves only Ok
+                // visible, so the reply comes back as MessageBoxResult.OK.
                 case MessageBoxButton.OK:
                     Cancel.Visibility = Visibility.Collapsed;
                     No.Visibility = Visibility.Collapsed;
-                    Ok.Visibility = Visibility.Collapsed;
+                    Yes.Visibility = Visibility.Collapsed;
                     break;
 
                 case MessageBoxButton.OKCancel:
