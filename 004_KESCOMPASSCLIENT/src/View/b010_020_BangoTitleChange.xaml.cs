@@ -43,6 +43,11 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private ObservableCollection<UdtMstBangoType> mstBangoTypeDisp { get; set; }
 
+        /// <summary>
+        /// 書込終了フラグ
+        /// </summary>
+        private bool writeCompleted;
+
         #endregion
 
         #region コンストラクタ
@@ -288,12 +293,15 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void writeBangoData()
         {
             var esBango = EsHttpClient.Instance;
+            HttpResponseMessage responseMessage;
 
+            try
+            {
             // 確定予定番号マスタの取得の場合
             if (mstSeteiFlg)
             {
                 // 番号情報マスタの設定
-                var responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/WriteBangoTypeMstData", mstBangoTypeDisp);
+                responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/WriteBangoTypeMstData", mstBangoTypeDisp);
             }
             else
             {
@@ -305,7 +313,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 };
 
                 // 番号情報マスタの設定
-                var responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/WriteBangoTypeData", postParam);
+                responseMessage = await esBango.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/WriteBangoTypeData", postParam);
+            }
+
+            // 書込に失敗した場合はメッセージを表示する（例外はアプリケーションのハンドラが表示する）
+            if (responseMessage == null || !responseMessage.IsSuccessStatusCode)
+            {
+                MessageBox.Show(Resource.Message.EZ999_003, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            }
+            finally
+            {
+                // 書込の成否にかかわらず、書込の終了後に閉じる
+                writeCompleted = true;
+                Close();
             }
         }
 
@@ -318,8 +339,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void B010_020_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // 取得に失敗した場合は何もしない
-            if (mstBangoTypeDisp == null)
+            // 取得に失敗した場合、または書込終了後は何もしない
+            if (mstBangoTypeDisp == null || writeCompleted)
             {
                 return;
             }
@@ -336,7 +357,8 @@ namespace K_ESCOMPASS_CLIENT.View
             //番号情報マスタの編集
             editBangoData();
 
-            //番号情報マスタの書き込み
+            //番号情報マスタの書き込み（書込終了後に閉じる）
+            e.Cancel = true;
             writeBangoData();
         }
 
