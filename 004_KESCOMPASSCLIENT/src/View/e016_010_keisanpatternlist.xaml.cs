@@ -238,8 +238,11 @@ namespace K_ESCOMPASS_CLIENT.View {
                         }
 
                         // 更新処理実行
-                        if (!await this.ptnUpdate()) {
-                            e.Cancel = true;
+                        // The close is held back while saving and done again once the save succeeds.
+                        e.Cancel = true;
+                        if (await this.ptnUpdate()) {
+                            editFlg = false;
+                            _ = Dispatcher.BeginInvoke(new Action(Close));
                         }
                         break;
                     // Closing the dialog in any other way is treated like Cancel.
