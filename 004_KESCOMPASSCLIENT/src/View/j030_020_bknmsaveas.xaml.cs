@@ -246,6 +246,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 物件コピー処理
+            if (!await chkBukenCode())
+            {
+                return;
+            }
             bool copyResult = await bukenCopy();
 
             // A failed copy closes the dialog with false and writes nothing.
