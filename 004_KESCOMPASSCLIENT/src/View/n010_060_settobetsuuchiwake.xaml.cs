@@ -577,7 +577,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // The display level is cast from decimal to int, so a fractional value entered
                     // in the grid is truncated when saved.
-                    item.SOKATSU_TOU_HYOJI_KAISO_KBN = vmSelectTouUchiwa != null ? (int)vmSelectTouUchiwa.SOKATSU_TOU_HYOJI_KAISO_KBN_DISP :
+                    item.SOKATSU_TOU_HYOJI_KAISO_KBN = vmSelectTouUchiwa != null ? (int?)vmSelectTouUchiwa.SOKATSU_TOU_HYOJI_KAISO_KBN_DISP :
                                                         item.SOKATSU_TOU_HYOJI_KAISO_KBN;
                 }
 
@@ -895,9 +895,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
-                        // The save result is not awaited before the window closes, because Closing
-                        // cannot wait for async work. A failed save still lets the window close.
-                        await this.writeOutPutUchiwake();
+                        // The window stays open until the save succeeds, then closes. A failed
+                        // save keeps it open with the edits.
+                        e.Cancel = true;
+                        if (await this.writeOutPutUchiwake())
+                        {
+                            updateSaveFlg(false);
+                            this.Close();
+                        }
                         break;
                     case MessageBoxResult.Cancel:
                         e.Cancel = true;
