@@ -152,10 +152,10 @@ namespace K_ESCOMPASS_CLIENT.View
             if (viewModel.BukenSeteiDetailList != null)
             {
                 // FirstOrDefault returns null when no detail row matches the current category.
-                // Reading the label from it would then throw.
+                // The label is then cleared.
                 viewModel.GOKEI_TO_NM = viewModel.BukenSeteiDetailList.FirstOrDefault(
                     x => x.MOTO_TEI_KBN == viewModel.BukenInf.SOKATSU_TOBETSU_MOTO_TEI_KBN)
-                    .HYOJI_TANKA_KAKUNIN_MEISHO;
+                    ?.HYOJI_TANKA_KAKUNIN_MEISHO;
             }
         }
         /// <summary>
@@ -828,7 +828,12 @@ namespace K_ESCOMPASS_CLIENT.View
                             return;
                         }
                         //情報更新
-                        await writeTou();
+                        e.Cancel = true;
+                        if (await writeTou())
+                        {
+                            updateSaveFlg(false);
+                            Close();
+                        }
                         break;
                     default:
                         e.Cancel = true;
