@@ -310,8 +310,8 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
         public const int MASTER_KBN_16 = 16;                                        //65500-Y015 全体計１　　　　（マスタ区分）
         public const int MASTER_KBN_17 = 17;                                        //65500-Y015 全体計１　　　　（マスタ区分）
         public const int MASTER_KBN_18 = 18;                                        //65500-Y015 全体計２　　　　（マスタ区分）
-        public const int MASTER_KBN_19 = 18;                                        //65500-Y015 全体計３　　　　（マスタ区分）
-        public const int MASTER_KBN_20 = 18;                                        //65500-Y015 建築中計１　　　（マスタ区分）
+        public const int MASTER_KBN_19 = 19;                                        //65500-Y015 全体計３　　　　（マスタ区分）
+        public const int MASTER_KBN_20 = 20;                                        //65500-Y015 建築中計１　　　（マスタ区分）
         public const int MASTER_KBN_21 = 21;                                        //65500-Y015 設備中計１　　　（マスタ区分）
         public const int MASTER_KBN_22 = 22;                                        //65500-Y015 建築中計２　　　（マスタ区分）
         public const int MASTER_KBN_23 = 23;                                        //65500-Y015 設備中計２　　　（マスタ区分）
