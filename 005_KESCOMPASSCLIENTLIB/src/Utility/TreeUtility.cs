@@ -265,7 +265,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
             // In the combined list, a top-level row has no parent category and is not a detail
             // item.
             var firstList = treeList
-                                .Where(A => A.OYA_UCHIWAKE_NO == null && A.MEISAI_NO == null)
+                                .Where(A => A.OYA_UCHIWAKE_NO == null && A.MEISAI_NO == null && A.KARI_MEISAI_NO == null)
                                 .OrderBy(A => A.DISP_NO)
                                 .ToArray();
             foreach (UdtReadBeshiOyaTreeRet first in firstList)
