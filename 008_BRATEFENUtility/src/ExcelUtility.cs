@@ -336,9 +336,13 @@ namespace BRATEFEN.Utility
                         if (int.TryParse(dupStr, out iDupNo))
                         {
                             // A name that already ends in a number is incremented in place, e.g. a
-                            // duplicate "Sales(2)" becomes "Sales(3)". The result is added without
-                            // a further duplicate check.
-                            sheetStr = tempStr.Substring(0, dupCntPos) + string.Format(sheetMarkFormat, iDupNo + 1);
+                            // duplicate "Sales(2)" becomes "Sales(3)". The number keeps rising
+                            // until the name is not already in use.
+                            do
+                            {
+                                sheetStr = tempStr.Substring(0, dupCntPos) + string.Format(sheetMarkFormat, ++iDupNo);
+                            }
+                            while (ContainsValueForSheetName(retDic, sheetStr));
                             retDic.Add(item.Key, sheetStr);
                         }
                         else
@@ -484,9 +488,13 @@ namespace BRATEFEN.Utility
                         //シートネームNo取得
                         if (int.TryParse(dupStr, out iDupNo))
                         {
-                            // Same in-place increment as the long-keyed overload; the new name is
-                            // not rechecked against existing names.
-                            sheetStr = tempStr.Substring(0, dupCntPos) + string.Format(sheetMarkFormat, iDupNo + 1);
+                            // Same in-place increment as the long-keyed overload, repeated until
+                            // the new name is not already in use.
+                            do
+                            {
+                                sheetStr = tempStr.Substring(0, dupCntPos) + string.Format(sheetMarkFormat, ++iDupNo);
+                            }
+                            while (ContainsValueForSheetName(retDic, sheetStr));
                             retDic.Add(item.Key, sheetStr);
                         }
                         else
@@ -897,18 +905,23 @@ namespace BRATEFEN.Utility
         /// <param name="excelFile">excelファイル</param>
         public static void RecalcExcelFile(FileInfo excelFile)
         {
+            Microsoft.Office.Interop.Excel.Application objExcel = null;
+            Microsoft.Office.Interop.Excel.Workbooks objBooks = null;
+            Microsoft.Office.Interop.Excel.Workbook objBook = null;
 
             try
             {
                 //excelアプリケーションをCLSIDでオブジェクト化
-                Microsoft.Office.Interop.Excel.Application objExcel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                objExcel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
                 //非表示
                 objExcel.Visible = false;
+                // No hidden save prompt can hold up the quit in finally, as for a book an error left open.
+                objExcel.DisplayAlerts = false;
 
                 //Excelオブジェクト配下のBooksをオブジェクト化
-                Microsoft.Office.Interop.Excel.Workbooks objBooks = objExcel.Workbooks;
+                objBooks = objExcel.Workbooks;
                 //Excelファイルを開く
-                Microsoft.Office.Interop.Excel.Workbook objBook = objBooks.Open(excelFile.FullName, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                objBook = objBooks.Open(excelFile.FullName, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
                 //Excelファイルを保存
                 objBook.Save();
                 //関数計算が更新されないことがある為２回保存する
@@ -917,14 +930,34 @@ namespace BRATEFEN.Utility
                 objBook.Close(Missing.Value, Missing.Value, Missing.Value);
                 //Booksを閉じる
                 objBooks.Close();
-                //Excelの終了
-                objExcel.Quit();
-                //参照を解放
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(objExcel);
 
             }
             catch 
             {
+            }
+            finally
+            {
+                try
+                {
+                    //参照を解放
+                    if (objBook != null)
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objBook);
+                    }
+                    if (objBooks != null)
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objBooks);
+                    }
+                    //Excelの終了
+                    if (objExcel != null)
+                    {
+                        objExcel.Quit();
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(objExcel);
+                    }
+                }
+                catch
+                {
+                }
             }
         }
         #endregion
