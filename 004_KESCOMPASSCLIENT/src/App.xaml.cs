@@ -313,9 +313,13 @@ namespace K_ESCOMPASS_CLIENT
             #endregion
 
             #region ApplicationTheme
-            var resourceDicionary = new ResourceDictionary();
-            resourceDicionary.Source = new Uri(K_ESCOMPASS_CLIENT.Properties.Settings.Default.SPREAD_DESIGN, UriKind.Absolute);
-            Application.Current.Resources.MergedDictionaries.Add(resourceDicionary);
+            // An empty SPREAD_DESIGN is the automatic grid style, which merges no dictionary.
+            if (!string.IsNullOrEmpty(K_ESCOMPASS_CLIENT.Properties.Settings.Default.SPREAD_DESIGN))
+            {
+                var resourceDicionary = new ResourceDictionary();
+                resourceDicionary.Source = new Uri(K_ESCOMPASS_CLIENT.Properties.Settings.Default.SPREAD_DESIGN, UriKind.Absolute);
+                Application.Current.Resources.MergedDictionaries.Add(resourceDicionary);
+            }
             //blue(デフォルト)
             ThemesData manager = new ThemesData();
             ThemeItem _item = manager.ThemeItems.Where(theme => theme.ThemeID == K_ESCOMPASS_CLIENT.Properties.Settings.Default.THEME_ID).First();
