@@ -412,12 +412,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 番号分類情報書き込み
         /// </summary>
-        private async void writeUchiwakeData()
+        /// <returns>書込に成功した場合はtrue</returns>
+        private async Task<bool> writeUchiwakeData()
         {
             var service = EsHttpClient.Instance;
+            HttpResponseMessage response;
             if (mstSeteiFlg)
             {
-                await service.SendRequestAsync(
+                response = await service.SendRequestAsync(
                     this, "B010_BangoMasterMaintenance.svc/WriteUchiwakeKigoMstData", this.mstUchiwakeKigoOrg);
             }
             else
@@ -427,21 +429,24 @@ namespace K_ESCOMPASS_CLIENT.View
                     bukenNo = this.bukenNo,
                     mstUchiwakeKigo = this.mstUchiwakeKigoOrg,
                 };
-                await service.SendRequestAsync(
+                response = await service.SendRequestAsync(
                     this, "B010_BangoMasterMaintenance.svc/WriteUchiwakeKigoData", data);
             }
+            return response != null && response.IsSuccessStatusCode;
         }
 
         /// <summary>
         /// 番号分類記号情報書き込み
         /// </summary>
-        private async void writeBangoType()
+        /// <returns>書込に成功した場合はtrue</returns>
+        private async Task<bool> writeBangoType()
         {
             var service = EsHttpClient.Instance;
+            HttpResponseMessage response;
             // マスタ設定
             if (mstSeteiFlg)
             {
-                await service.SendRequestAsync(this,
+                response = await service.SendRequestAsync(this,
                     "B010_BangoMasterMaintenance.svc/WriteBangoTypeMstData", this.mstBangoTypeDisp);
             }
             else
@@ -451,9 +456,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     bukenNo = this.bukenNo,
                     mstBangoType = this.mstBangoTypeDisp,
                 };
-                await service.SendRequestAsync(this,
+                response = await service.SendRequestAsync(this,
                     "B010_BangoMasterMaintenance.svc/WriteBangoTypeData", data);
             }
+            return response != null && response.IsSuccessStatusCode;
         }
         #endregion
 
@@ -462,7 +468,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender">コントロール</param>
         /// <param name="e">イベント情報</param>
-        private void B010_019_Closing(object sender, CancelEventArgs e)
+        private async void B010_019_Closing(object sender, CancelEventArgs e)
         {
             // Commits any cell or row still being edited, so the last typed value reaches the
             // bound objects before the change check and the merge.
@@ -497,14 +503,22 @@ namespace K_ESCOMPASS_CLIENT.View
                 // writing; rows of other classifications were already folded in by earlier
                 // selection changes.
                 this.editUchiwakeData();
-                // These write calls are async void and are not awaited, so the completion message
-                // below is shown and the window closes without waiting for either request or
-                // seeing whether it failed.
-                this.writeUchiwakeData();
-                this.writeBangoType();
+                // The window stays open until both writes succeed, then closes. A failed write
+                // keeps it open with the edits.
+                e.Cancel = true;
+                bool written = await this.writeUchiwakeData();
+                written = await this.writeBangoType() && written;
+                if (!written)
+                {
+                    MessageBox.Show(Resource.Message.EZ999_003, Resource.Display.DLG_UPDATE_RESULT
+                        , MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
 
                 MessageBox.Show(MstMessage.IK000_005, Resource.Display.DLG_UPDATE_RESULT
                     , MessageBoxButton.OK, MessageBoxImage.Information);
+                updateMasterFlg = false;
+                this.Close();
             }
         }
 

@@ -239,17 +239,22 @@ namespace K_ESCOMPASS_CLIENT.View {
 
             if (result == MessageBoxResult.Yes) {
 
+                // The close is held back while the save runs, so a save refused by its input check
+                // keeps the window open and unsaved edits are not lost; a successful one closes it
+                // again.
+                e.Cancel = true;
+
                 // 保存
                 var saveFlg = await this.updateHyoshiData();
 
                 if (!saveFlg) {
-                    // The close is cancelled when the save fails, so unsaved edits are not lost.
-                    e.Cancel = true;
                     return;
                 }
 
                 // InputBindingのクリア
                 this.spread.InputBindings.Clear();
+                this.Closing -= this.E100_040_Closing;
+                this.Close();
 
             } else if (result == MessageBoxResult.No) {
                 // InputBindingのクリア

@@ -311,11 +311,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
-                        // On Yes the registration is awaited here. The owner window is closed only
-                        // after it finishes.
-                        await this.setGakushu();
-
-                        break;
+                        // On Yes the close is held back while the registration runs. A failed
+                        // registration keeps the window open; a successful one closes it again,
+                        // and the owner window with it.
+                        e.Cancel = true;
+                        if (await this.setGakushu())
+                        {
+                            this.setEditFlg(false);
+                            this.Close();
+                        }
+                        return;
 
                     case MessageBoxResult.Cancel:
                         // Cancel must be set before any await. Once the handler yields, the
