@@ -697,12 +697,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // the Insert code.
             this.selectedColPtn.COLUMN_PATTERN_NO = -1;
             this.selectedColPtn.COLUMN_PATTERN_NM = ptrName;
-            // The new pattern goes after the existing ones, for example DISP_NO 0,1,2 gives 3. The
-            // combo must not be empty, since Max has no value on an empty sequence.
-            this.selectedColPtn.DISP_NO = ((IEnumerable<UdtIOColumnPattern>)this.pattern.ItemsSource).Select(x => x.DISP_NO).Max() + 1;
+            // The new pattern goes after the existing ones, for example DISP_NO 0,1,2 gives 3. An
+            // empty combo gives 1.
+            this.selectedColPtn.DISP_NO = ((IEnumerable<UdtIOColumnPattern>)this.pattern.ItemsSource).Select(x => x.DISP_NO).DefaultIfEmpty().Max() + 1;
 
             //列パターン明細作成
-            this.selectedDetail = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(this.selectedDetail);
+            // With no pattern yet, none was selected, and the new pattern starts with no columns.
+            this.selectedDetail = SYMETEC_COMMON_LIB.Utility.CommonUtility.DeepCopy(this.selectedDetail) ?? new ObservableCollection<UdtIOColumnPatternDetail>();
             foreach (var tmp in this.selectedDetail)
             {
                 tmp.UPDATE_CD = SystemConstant.UpdateProcessPattern.INSERT;
@@ -771,13 +772,13 @@ namespace K_ESCOMPASS_CLIENT.View
 
             wsPrm.ColPatternHeaderList = this.selectedColHeader;
 
-            // The flag is cleared before the request, so a failed save no longer counts as a
-            // pending change.
+            // The flag is cleared before the request; a failed save sets it again.
             this.SetUpdateFlg(false);
             var response = await esClient.SendRequestAsync(this, @"X030_DispColPattern.svc/UpdateColPattern", wsPrm);
             if ((ServiceStatusConstant.X030_UPDATE_COL_PATTERN)Enum.Parse(typeof(ServiceStatusConstant.X030_UPDATE_COL_PATTERN), ServiceUtility.GetStatus(response))
                 == ServiceStatusConstant.X030_UPDATE_COL_PATTERN.NG)
             {
+                this.SetUpdateFlg(true);
                 MessageBox.Show(Message.EZ999_006, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 result = CommonConstant.RESULT.NG;
             }
