@@ -45,6 +45,18 @@ namespace K_ESCOMPASS_CLIENT.View
             await this.GetBunyaDaiChuShoSaiBunruiTree();
             this.allBuzaiTree = new VmTree<UdtReadBuzaiTreeRet>(new UdtReadBuzaiTreeRet());
             await this.GetMstBuzaiMeisho(true);
+            // The detail, application and price tabs filter these lists, as after a save. The
+            // prices are read for the generation chosen in sedaiList, which is filled once.
+            await this.getMstBuzaiDetail(true);
+            await this.GetMstBuzaiTekiyo(true);
+            if (this.sedaiList.ItemsSource == null)
+            {
+                await this.getMstSedaiListAsync();
+            }
+            if (this.sedaiList.SelectedItem != null)
+            {
+                await this.getMstBuzaiTanka(true);
+            }
             await this.getBuzaiKaisoTreeInfo();
             return true;
         }

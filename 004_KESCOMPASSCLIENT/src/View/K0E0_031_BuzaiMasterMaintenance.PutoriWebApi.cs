@@ -269,6 +269,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // A click on the tab that is already selected is swallowed, so it never prompts.
             if (!currentItem.IsSelected) {
                 if (updateMasterFlg) {
+                    // Handled is set before the first await, while the click is still routed;
+                    // Yes and No below select the tab themselves, and Cancel keeps the current one.
+                    e.Handled = true;
                     CustomDialog returnDialog = this.ShowPutoriMessage();
                     var result = await returnDialog.WaitForButtonPressedAsync();
 
