@@ -40,6 +40,14 @@ namespace Tests.ClientLib
         }
 
         [Fact]
+        public void ANumberedDuplicateSkipsANumberAlreadyTaken()
+        {
+            var byKey = ExcelUtility.CreateExcelSheetName(
+                new Dictionary<long, string> { { 1, "Sheet(2)" }, { 2, "Sheet(3)" }, { 3, "Sheet(2)" } }, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 31);
+            Assert.Equal("Sheet(4)", byKey[3]);
+        }
+
+        [Fact]
         public void FileNamesTakeRoundBracketsAndRecalculationNeedsExcel()
         {
             Assert.Equal("見積(1).xlsx", ExcelUtility.UpdateExcelFileName("見積[1].xlsx"));

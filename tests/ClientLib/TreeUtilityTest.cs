@@ -73,5 +73,19 @@ namespace Tests.ClientLib
             var gyosha = TreeUtility.CreateUchiwakeTree(new[] { new UdtReadBeshiOyaTreeRet { UCHIWAKE_NO = 1, UCHIWAKE_NM = null, UCHIWAKE_NM_PATH = "/" } }, "(名称なし)", 1);
             Assert.Equal("協力業者未登録", gyosha.Single().Tree.UCHIWAKE_NM);
         }
+
+        [Fact]
+        public void AnUnsavedDetailShowsOnlyUnderItsCategory()
+        {
+            var rows = new[]
+            {
+                new UdtReadBeshiOyaTreeRet { UCHIWAKE_NO = 1, DISP_NO = 1, UCHIWAKE_NM = "建築", UCHIWAKE_NM_PATH = "/建築" },
+                new UdtReadBeshiOyaTreeRet { UCHIWAKE_NO = 1, KARI_MEISAI_NO = 7, DISP_NO = 1, UCHIWAKE_NM = "明細B", UCHIWAKE_NM_PATH = "/建築/明細B" },
+            };
+
+            var tree = TreeUtility.CreateUchiwakeTree(rows, "(名称なし)");
+
+            Assert.Equal("明細B", tree.Single().Children.Single().Tree.UCHIWAKE_NM);
+        }
     }
 }
