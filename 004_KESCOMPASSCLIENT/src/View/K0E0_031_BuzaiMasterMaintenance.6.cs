@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
@@ -75,14 +76,14 @@ namespace K_ESCOMPASS_CLIENT.View
             // The grid is always reset to the member-name tab and its first cell, whatever tab was
             // open before.
             panel.buzaiTab.SelectedItem = panel.buzaiMeisho;
-            refreshSelectInfo();
+            await refreshSelectInfo();
             activeSpread.Select(new CellRange(0, 0, 1, 1));
         }
 
         /// <summary>
         /// ツリー部材情報取得
         /// </summary>
-        protected async void refreshSelectInfo()
+        protected async Task refreshSelectInfo()
         {
             IEnumerable<UdtMstBuzaiMeisho> buzaiMeishoList = new List<UdtMstBuzaiMeisho>();
 
@@ -225,13 +226,14 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Past the prompt, the grid is rebuilt for the newly chosen tab and its first cell is
             // selected.
-            // refreshSelectInfo clears the two codes that the window's OnPreviewMouseLeftButtonDown
-            // (.9.xaml.cs) has just set for the chosen tab. New rows take them (initNewBuzai*), so they
-            // are kept on the detail, application and price tabs; on the names tab they stay cleared,
-            // so the next move from it rebuilds the other grids (.9.xaml.cs only rebuilds on a change).
+            // refreshSelectInfo, once it has finished, clears the two codes that the window's
+            // OnPreviewMouseLeftButtonDown (.9.xaml.cs) has just set for the chosen tab. New rows
+            // take them (initNewBuzai*), so they are kept on the detail, application and price
+            // tabs; on the names tab they stay cleared, so the next move from it rebuilds the other
+            // grids (.9.xaml.cs only rebuilds on a change).
             var meishoCd = this.tempMeishoCd;
             var tekiyoCd = this.tempTekiyoCd;
-            this.refreshSelectInfo();
+            await this.refreshSelectInfo();
             if (tabItem != this.panel.buzaiMeisho)
             {
                 this.tempMeishoCd = meishoCd;

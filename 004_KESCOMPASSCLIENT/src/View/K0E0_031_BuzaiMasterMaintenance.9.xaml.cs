@@ -67,8 +67,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // On No, the current tab's grid is rebound to its bound list. The
                             // lists are not refetched here, so "discarding" edits relies on that
-                            // rebinding.
-                            this.refreshSelectInfo();
+                            // rebinding. As with Yes, the click is handled before the await, so
+                            // the tab's own handler does not ask again; the tab is switched below
+                            // from the reloaded names.
+                            e.Handled = true;
+                            await this.refreshSelectInfo();
                         }
                         else if (panel.buzaiTab.SelectedItem == panel.buzaiDetail)
                         {
@@ -121,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             //明細データの表示を初期状態に戻します。
                             if (panel.buzaiTab.SelectedItem == panel.buzaiMeisho)
                             {
-                                this.refreshSelectInfo();
+                                await this.refreshSelectInfo();
                             }
                             else if (panel.buzaiTab.SelectedItem == panel.buzaiDetail)
                             {

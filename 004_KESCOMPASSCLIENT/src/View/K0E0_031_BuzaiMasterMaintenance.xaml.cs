@@ -308,13 +308,12 @@ namespace K_ESCOMPASS_CLIENT.View {
 
 			setTreeViewItem(dummy);
 
-			// The dummy is the only child of a fresh root, and only the root's children are bound,
-			// so the root itself never appears in the tree.
+			// The dummy is the only child of a fresh root. The panel's tree shows the material tree
+			// that makeTree2 binds, whose nodes selectedNode reads, so this one is not set on it.
 			tree = new VmTree<UdtBunyaDaiChuShoBunruiTree>(new UdtBunyaDaiChuShoBunruiTree());
 			tree.Children = new ObservableCollection<VmTree<UdtBunyaDaiChuShoBunruiTree>> {
 				dummy
 			};
-			panel.bunyaTree.ItemsSource = tree.Children;
 		}
 
 		/// <summary>
