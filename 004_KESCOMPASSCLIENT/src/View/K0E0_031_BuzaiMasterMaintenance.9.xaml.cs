@@ -53,6 +53,17 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Cancel leaves the current tab selected: the click is marked handled before the
                 // method returns. No and Yes both fall through to the tab-switch logic below.
+                // The names or details may be reloaded and re-sorted below, so the row the user is
+                // on is kept by its codes; No drops the edits, so a loaded detail is then found by
+                // the code it was loaded with.
+                var selectedDetail = this.activeSpread.SelectedItem as UdtMstBuzaiDetail;
+                string meishoCd = (this.activeSpread.SelectedItem as UdtMstBuzaiMeisho)?.MEISHO_CD ?? selectedDetail?.MEISHO_CD;
+                string tekiyoCd = selectedDetail?.TEKIYO_CD;
+                if (result == MessageBoxResult.No && selectedDetail != null
+                    && this.buzaiDetailDic.TryGetValue(selectedDetail, out string loadedTekiyoCd))
+                {
+                    tekiyoCd = loadedTekiyoCd;
+                }
                 switch (result)
                 {
                     //「キャンセル」ボタン押下時
@@ -160,6 +171,22 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         break;
 
+                }
+                // Where the switch below reads the selected name or detail, the same row is
+                // selected again after the reload; a new row that No discarded is gone, and the tab
+                // stays.
+                if (panel.buzaiTab.SelectedItem == panel.buzaiMeisho && destTab != panel.buzaiMeisho
+                    || panel.buzaiTab.SelectedItem == panel.buzaiDetail && (destTab == panel.buzaiTekiyo || destTab == panel.buzaiTanka))
+                {
+                    object reloaded = panel.buzaiTab.SelectedItem == panel.buzaiMeisho
+                        ? (object)this.boundBuzaiMeishoList.FirstOrDefault(item => item.MEISHO_CD == meishoCd)
+                        : this.boundBuzaiDetailList.FirstOrDefault(item => item.MEISHO_CD == meishoCd && item.TEKIYO_CD == tekiyoCd);
+                    if (reloaded == null)
+                    {
+                        e.Handled = true;
+                        return;
+                    }
+                    this.activeSpread.SelectedItem = reloaded;
                 }
             }
 
