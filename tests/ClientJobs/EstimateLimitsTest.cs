@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests.ClientJobs
 {
     // The estimate screen's limits, as its checks read them from the settings (the checks,
-    // Command/E010_010_KaisoIdo and E010_010_InputMitsumori.44, are built but name WPF types,
+    // Command/E010_010_KaisoIdo and E010_010_InputMitsumori.AddBukenPanel, are built but name WPF types,
     // which Mono cannot load).
     [Collection("Start")]
     public class EstimateLimitsTest

@@ -1,29 +1,28 @@
-// The other version's members of E010_GyoushabetsuControl, put back here unchanged from the first commit's pieces.
+// Members of E010_GyoushabetsuControl from another version of this screen, kept unchanged for reference.
 // They are written against another framework (the ModelGyoushabetsu*/ModelMeisai* loaders, MitViewModel, MeisaiData.dsp*,
 // ConnectAPI and E010_MitsumoriController of another product; ShowKKHkanryoMessage/UkeOIForm/DaUserData/DaMitsumori;
-// ECommonHanyoMeisyouKbn/EMeisaishoIdx of another class declaration) and repeat jobs that the program's own pieces do;
-// nothing in the build calls them, so this file stays out of the build, as .16 and .19 do. The program member doing each job:
-//   from E010_GyoushabetsuControl.2.cs:
-//     getGyoushabetsuMeisaiTreeAsync          -> RequestMeisaiTreeInfAsync (.14, E010_Mitsumori.svc/GetGyoushabetsuMeisaiTree)
-//     getShukeiDataAsync                      -> RequestGyoushabetsuShukeiAsync (.14, GetGyoushabetsuShukeiList)
-//     getGyoushabetsuMeisaiListAsync          -> RequestGyoushabetsuMeisaiAsync (.14), which its first-commit caller
-//                                                GetGyoushabetsuMeisaiList (.15) calls
+// ECommonHanyoMeisyouKbn/EMeisaishoIdx of another class declaration) and repeat jobs that the program's own members do;
+// nothing in the build calls them, so this file stays out of the build, as .SpreadEvents and .AnbunJikkouGyouhiMehomeshoSetei do. The program member doing each job:
+//   loading the detail tree, the summary and the details:
+//     getGyoushabetsuMeisaiTreeAsync          -> RequestMeisaiTreeInfAsync (.MeisaiRequests, E010_Mitsumori.svc/GetGyoushabetsuMeisaiTree)
+//     getShukeiDataAsync                      -> RequestGyoushabetsuShukeiAsync (.MeisaiRequests, GetGyoushabetsuShukeiList)
+//     getGyoushabetsuMeisaiListAsync          -> RequestGyoushabetsuMeisaiAsync (.MeisaiRequests), which
+//                                                GetGyoushabetsuMeisaiList (.GetGyoushabetsuMeisaiList) calls
 //     getMeisaiDataInfAsync, getMeisaiDataDetailAsync, getMeisaiDataTekiyoAsync, getMeisaiDataOtherAsync
-//                                             -> the members of the same names in .14 (GetMeisaiDataInf/Detail/Tekiyo/Other)
-//     getGyoushabetsuDataAsync (called by .16)-> GetGyoushabetsuMeisaiList (.15)
-//     showShukeiDataAsync                     -> RequestGyoushabetsuShukeiAsync (.14) with MakeShukeiView (.11)
-//     showGyoushabetsuData                    -> GetGyoushabetsuMeisaiList (.15) with MakeMeisaiView (.12)
-//   from E010_GyoushabetsuControl.10.cs:
-//     kamokuWarikakeFunc                      -> E010_KamokubetsuControl.kamokuWarikakeFunc (.22), which the
+//                                             -> the members of the same names in .MeisaiRequests (GetMeisaiDataInf/Detail/Tekiyo/Other)
+//     getGyoushabetsuDataAsync (called by .SpreadEvents) -> GetGyoushabetsuMeisaiList (.GetGyoushabetsuMeisaiList)
+//     showShukeiDataAsync                     -> RequestGyoushabetsuShukeiAsync (.MeisaiRequests) with MakeShukeiView (.SetShukeiColumn)
+//     showGyoushabetsuData                    -> GetGyoushabetsuMeisaiList (.GetGyoushabetsuMeisaiList) with MakeMeisaiView (.SetMeisaiColumn)
+//   the allocation (warikake) screens and the switch between views:
+//     kamokuWarikakeFunc                      -> E010_KamokubetsuControl.kamokuWarikakeFunc, which the
 //                                                E010_010_KamokubetsuUpdate command calls
-//     kamokuShitaMeisaiDetail                 -> E010_KamokubetsuControl.kamokuShitaMeisaiDetail (.10)
+//     kamokuShitaMeisaiDetail                 -> E010_KamokubetsuControl.kamokuShitaMeisaiDetail
 //     ChangeToGyoushabetsuAsync, ChangeToGyoushabetsuBeforeAsync, ChangeToGyoushabetsuAfterAsync, ChangeToNormalAsync
-//                                             -> the members of the same names in .20 (first-commit TransitionGyoushabetsu,
-//                                                SaveConfirmationAsync, ChangeToGyoushabetsuAfterAsync, ChangeToKamokubetsu),
-//                                                which E010_MitsumoriPanel.198 calls
-//   from E010_GyoushabetsuControl.5.cs:
-//     inputSelectCell (called by .16)         -> isDoubleClickValueAsync (.17)
-//     createSelectHanyoWinAsync               -> createSelectHanyoWinAsync (.18, first-commit showGyoushaList)
+//                                             -> the members of the same names in .ModeSwitching,
+//                                                which E010_MitsumoriPanel (E010_MitsumoriPanel.SwitchModes.xaml.cs) calls
+//   the range-selection input:
+//     inputSelectCell (called by .SpreadEvents) -> isDoubleClickValueAsync (.IsDoubleClickValueAsync)
+//     createSelectHanyoWinAsync               -> createSelectHanyoWinAsync (.CreateSelectHanyoWinAsync)
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -100,7 +99,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_GyoushabetsuControl
     {
-        // ---- E010_GyoushabetsuControl.2.cs, first-commit lines 282-430 ----
+        // ---- loading the detail tree, the summary and the details ----
         /// <summary>
         /// 行者別情報データ取得
         /// </summary>
@@ -251,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        // ---- E010_GyoushabetsuControl.2.cs, first-commit lines 522-769 ----
+        // ---- showing the summary and the details ----
         /// <summary>
         /// 集計データを表示する
         /// </summary>
@@ -501,7 +500,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        // ---- E010_GyoushabetsuControl.10.cs, first-commit lines 277-355 ----
+        // ---- allocation (warikake) ----
         #region //割掛機能
         public async System.Threading.Tasks.Task<bool> kamokuWarikakeFunc()
         {
@@ -582,7 +581,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
         #endregion
 
-        // ---- E010_GyoushabetsuControl.10.cs, first-commit lines 358-487 ----
+        // ---- allocation on the detail-under-category screen ----
         #region　割掛機能（科目下明細詳細画面）
         public async System.Threading.Tasks.Task<bool> kamokuShitaMeisaiDetail()
         {
@@ -714,7 +713,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
         #endregion
 
-        // ---- E010_GyoushabetsuControl.10.cs, first-commit lines 539-678 ----
+        // ---- switching between the contractor view and the normal view ----
         public async System.Threading.Tasks.Task<bool> ChangeToGyoushabetsuAsync()
         {
             // 内訳明細起動不可能な科目なら終了
@@ -856,7 +855,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return await Panel.ChangeToNormal(requestAutoKaragyo);
         }
 
-        // ---- E010_GyoushabetsuControl.5.cs, first-commit lines 120-240 ----
+        // ---- range-selection input window ----
         #region 集計方法タイプを[5:範囲指定]に変更時、部署指定ウィンドウを表示
         /// <summary>
         /// 範囲指定入力ウィンドウを表示する。

@@ -1,41 +1,32 @@
-// The other version's members of E010_KamokubetsuControl, put back here unchanged from the first commit's pieces.
+// The other version's members of E010_KamokubetsuControl.
 // They are written against another framework (SymetecDialog, TreeFunk, CommonproUtil, KamokubetsuUtil, TreeDataConstructor;
 // the WsAccessor/WS_IKamokubetsuMitsumori service client; the eosapi Api* classes and StatusMessage; Panel.WsAccessMitsumori
 // with the Tbl* table names of another product) and repeat jobs that the program's own pieces do; nothing in the build
 // calls them, so this file stays out of the build. The program member doing each job:
-//   from E010_KamokubetsuControl.10.cs:
-//     kamokuWarikakeFunc                      -> kamokuWarikakeFunc (.22, first-commit ChangeWarikakeAsync), which the
+//     kamokuWarikakeFunc                      -> kamokuWarikakeFunc (.KamokuWarikakeFunc), which the
 //                                                E010_010_KamokubetsuUpdate command calls
-//     ChangeToKamokubetsuAsync (its first-commit body) -> ChangeKamokubetsuAsync (.23), which ChangeToKamokubetsuAsync (.10) calls
-//     ChangeToKamokubetsuBeforeAsync, ChangeToKamokubetsuAfterAsync -> the members of the same names in .23
-//     ChangeToNormalAsync with its local ResetMeisiTreeForGamen -> ChangeToNormalAsync (.24, first-commit RefreshGridAsync)
-//     resetKamokubetsuTree                    -> resetKamokubetsuTree (.24)
-//   from E010_KamokubetsuControl.13.cs:
-//     SaveKamokubetsuData, SaveKamokubetsuShitamiData (their first-commit bodies) -> the same members in .13, which now write
-//                                                through writeKamokubetsuMeisaiAsync (.17) and writeShitaMitsumoriAsync (.25)
-//     writeShitaMitsumoriAsync(prm), writeShitaMitsumoriData -> writeShitaMitsumoriAsync (.25,
+//     ChangeToKamokubetsuAsync                -> ChangeKamokubetsuAsync (.ChangeKamokubetsuAsync), which
+//                                                ChangeToKamokubetsuAsync (.UndoRedo) calls
+//     ChangeToKamokubetsuBeforeAsync, ChangeToKamokubetsuAfterAsync -> the members of the same names in .ChangeKamokubetsuAsync
+//     ChangeToNormalAsync with its local ResetMeisiTreeForGamen -> ChangeToNormalAsync (.ChangeToNormalAsync)
+//     resetKamokubetsuTree                    -> resetKamokubetsuTree (.ChangeToNormalAsync)
+//     SaveKamokubetsuData, SaveKamokubetsuShitamiData -> the same members in .SaveKamokubetsuData, which write
+//                                                through writeKamokubetsuMeisaiAsync (.WriteKamokubetsuDataAsync) and
+//                                                writeShitaMitsumoriAsync (.HeaderFormShowAsync)
+//     writeShitaMitsumoriAsync(prm), writeShitaMitsumoriData -> writeShitaMitsumoriAsync (.HeaderFormShowAsync,
 //                                                E010_Mitsumori.svc/WriteKamokubetsuShitaMitsumoriData)
-//   from E010_KamokubetsuControl.2.cs:
-//     KamokuHaitaLockAsync, kamokuHaitaMultiLockAsync -> the members of the same names in .15 (first-commit SetKamokuLock,
-//                                                SetKomokuLock)
+//     KamokuHaitaLockAsync, kamokuHaitaMultiLockAsync -> the members of the same names in .SetKamokubetsuCommentColor
 //     KamokuHaitaUnLockAsync, ChangeKamokubetsuModeAsync, getKamokubetsuMeisaiTreeAsync, getShukeiDataAsync,
-//     getKamokubetsuMeisaiListAsync, getShukeiSimDataAsync -> the members of the same names in .16 (first-commit
-//                                                SetKamokuHaitaUnLock, SetKamokuModeChange, GetMeisaiTree, GetKamokuShukeiList,
-//                                                GetKokubetsuMeisaiList, GetKamokuSimulationShukeiList)
-//     getKamokubetsuSimulationDataAsync, getKaomkubetsuSimuDetaAsync -> the members of the same names in .17
-//                                                (the first of them first-commit getShuKeikamokuSimulateData)
-//   from E010_KamokubetsuControl.3.cs:
+//     getKamokubetsuMeisaiListAsync, getShukeiSimDataAsync -> the members of the same names in .ChangeKamokubetsuModeAsync
+//     getKamokubetsuSimulationDataAsync, getKaomkubetsuSimuDetaAsync -> the members of the same names in
+//                                                .WriteKamokubetsuDataAsync
 //     getKamokubetsuShitaDataAsync (both forms), getKamokubetsuMeisaiTekiyoList, getKamokubetsuDataAsync,
-//     writeKamokubetsuMeisaiAsync, WriteKamokubetsuDataAsync -> the members of the same names in .17 (first-commit
-//                                                getKamokubetsuShitaListData, getKamokbetsumeisaiTekiyoSubAsync,
-//                                                getKamokbetsuMeisaiAsync, writeKamokbetsuMeisai)
+//     writeKamokubetsuMeisaiAsync, WriteKamokubetsuDataAsync -> the members of the same names in .WriteKamokubetsuDataAsync
 //     getKamokubetsuSelectedMeisaiListAsync, getShukeiShitaDataAsync, getShitaKamokubetsuSelectedMeisaiListAsync,
-//     GetShitaKamokuGyoshaDetail              -> the members of the same names in .18 (first-commit getKamokubetsuDetailListAsync,
-//                                                readKamokubetsuShukeiList, getKamokuShitaMitsumoriMeisaiAsync,
-//                                                getKamokuShitaMitsumoriGyosha)
-//   from E010_KamokubetsuControl.4.cs (a repeat, in the program's own terms, of a member another piece declares with the
-//   same signature, so that both cannot be built):
-//     cellDoubleClickActionAsync              -> cellDoubleClickActionAsync (.21), which Spread_PreviewMouseDoubleClick (.4) calls
+//     GetShitaKamokuGyoshaDetail              -> the members of the same names in .TreeChanged
+//     cellDoubleClickActionAsync              -> cellDoubleClickActionAsync (.CellDoubleClickActionAsync), which
+//                                                Spread_PreviewMouseDoubleClick (.SpreadEditEvents) calls; the two
+//                                                have the same signature, so both cannot be built
 using System;
 using System.Linq;
 using K_ESCOMPASS_CLIENT.View;
@@ -124,7 +115,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     public partial class E010_KamokubetsuControl
     {
-        // ---- E010_KamokubetsuControl.10.cs, first-commit lines 250-466 ----
+        // ---- kamokuWarikakeFunc ----
         /// <summary>
         /// 科目輻輳
         /// </summary>
@@ -343,7 +334,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        // ---- E010_KamokubetsuControl.10.cs, first-commit lines 557-732 ----
+        // ---- ChangeToKamokubetsuAsync, ChangeToKamokubetsuBeforeAsync, ChangeToKamokubetsuAfterAsync, ChangeToNormalAsync ----
         /// <summary>
         /// 科目別モードに切り替え
         /// </summary>
@@ -521,7 +512,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        // ---- E010_KamokubetsuControl.10.cs, first-commit lines 776-824 ----
+        // ---- resetKamokubetsuTree ----
         /// <summary>
         /// 通常モード時の科目別ツリーの再構成
         /// </summary>
@@ -572,7 +563,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
         }
 
-        // ---- E010_KamokubetsuControl.13.cs, first-commit lines 69-127 ----
+        // ---- SaveKamokubetsuData, SaveKamokubetsuShitamiData ----
         /// <summary>
         /// 科目別明細データの保存
         /// </summary>
@@ -633,7 +624,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return await task;
         }
 
-        // ---- E010_KamokubetsuControl.13.cs, first-commit lines 215-256 ----
+        // ---- writeShitaMitsumoriAsync, writeShitaMitsumoriData ----
         /// <summary>
         /// 科目別明細データ下見書き込み
         /// </summary>
@@ -677,7 +668,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return await task;
         }
 
-        // ---- E010_KamokubetsuControl.2.cs, first-commit lines 485-802 ----
+        // ---- locks, mode change and data fetches ----
         #region メソッド
         /// <summary>
         /// 科目別原価ツリー【配下ロック】ロック処理【単体】非同期処理
@@ -997,7 +988,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         #endregion
         #endregion
 
-        // ---- E010_KamokubetsuControl.3.cs, first-commit lines 39-869 ----
+        // ---- data fetches and writes ----
         /// <summary>
         /// 科目別見積書詳細(科目)データ取得
         /// </summary>
@@ -1830,7 +1821,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return ret;
         }
 
-        // ---- E010_KamokubetsuControl.4.cs, first-commit lines 201-222 ----
+        // ---- cellDoubleClickActionAsync ----
         /// <summary>
         /// ダブルクリック後の処理
         /// </summary>

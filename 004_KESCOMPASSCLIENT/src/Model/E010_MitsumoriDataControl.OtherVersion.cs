@@ -1,9 +1,9 @@
-// Out of the build: first-commit E010_MitsumoriDataControl members that repeat members the program keeps, which nothing
-// in the program calls now. Their text is the first commit's, unchanged.
-// getGaibuMeisaiDataDetailAsync, getGaibuMeisaiDataTekiyoAsync (piece .64: the Communication classes of another
-// framework): GetGaibuMeisaiDataDetail and GetGaibuMeisaiDataTekiyo (piece .70, E010_Mitsumori.svc/GetGaibuMeisaiData*).
-// getMeisaiInfListByDispNo_ForBigData (piece .64): the same signature stands in piece .70 in its fuller form (the
-// per-contractor mode), which its callers (.71, .MeisaiViewFirst) call.
+// Out of the build: E010_MitsumoriDataControl members that repeat members the program keeps, which nothing
+// in the program calls. They are kept as written, not adapted to this program.
+// getGaibuMeisaiDataDetailAsync, getGaibuMeisaiDataTekiyoAsync (the Communication classes of another
+// framework): GetGaibuMeisaiDataDetail and GetGaibuMeisaiDataTekiyo (.GaibuMeisaiData, E010_Mitsumori.svc/GetGaibuMeisaiData*).
+// getMeisaiInfListByDispNo_ForBigData: the same signature stands in .GaibuMeisaiData in its fuller form (the
+// per-contractor mode), which its callers (.DelegatesAndTypes, .MeisaiViewFirst) call.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,20 +1,16 @@
-// The other version's members of E070_SimulationControl, put back here unchanged from the first commit's pieces.
+// The other version's members of E070_SimulationControl.
 // They are written against another framework (Win.DBPanel, UdtRdbController, BackupControl, OutputJbpLog, CmbCommonCollectTanto,
 // IClientMitsumori of another product; Panel.VmGoJyoView and App.Window's tree) and repeat jobs that the program's own pieces do;
 // nothing in the build calls these texts, so this file stays out of the build. The program member doing each job:
-//   from E070_SimulationControl.16.cs:
-//     writeGroupSimulation (its first-commit body) -> execGroupSimulation (.20, E010_Mitsumori.svc/WriteGroupSimulationData),
-//                                                which writeGroupSimulation (.16) now calls
-//     execGroupSimulation                     -> execGroupSimulation (.20)
-//     GetGroupSimulationDataAsync (its first-commit body) -> GetGroupSimulationAsync (.20, GetGroupSimulationData), which
-//                                                GetGroupSimulationDataAsync (.16) now calls
-//   from E070_SimulationControl.12.cs:
-//     moveUnderNode (its first-commit body)   -> ShowUnderNodeAsync (.19), which moveUnderNode (.12) now calls
-//   from E070_SimulationControl.20.cs:
+//     writeGroupSimulation                    -> execGroupSimulation (.ExecGroupSimulation, E010_Mitsumori.svc/WriteGroupSimulationData),
+//                                                which writeGroupSimulation (.CheckInput) calls
+//     execGroupSimulation                     -> execGroupSimulation (.ExecGroupSimulation)
+//     GetGroupSimulationDataAsync             -> GetGroupSimulationAsync (.ExecGroupSimulation, GetGroupSimulationData), which
+//                                                GetGroupSimulationDataAsync (.CheckInput) calls
+//     moveUnderNode                           -> ShowUnderNodeAsync (.ShowUnderNodeAsync), which moveUnderNode (.MoveNode) calls
 //     Search (both forms)                     -> none: nothing called them (they walk another product's tree by rtBase/ShuruiMotoNo)
-//   from E070_SimulationControl.13.cs (a repeat, in the program's own terms, of a member another piece declares with the
-//   same signature, so that both cannot be built):
-//     enumerateTree                           -> enumerateTree (.19), which .13 calls
+//     enumerateTree                           -> enumerateTree (.ShowUnderNodeAsync), which .MakeGroupSimulationColumn calls;
+//                                                the two have the same signature, so both cannot be built
 using ESCOMPASS_CLIENT.Common;
 using GetCommonCmb;
 using BRATEFEN.ClientModel.Interface;
@@ -74,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     partial class E070_SimulationControl
     {
-        // ---- E070_SimulationControl.16.cs, first-commit lines 159-479 ----
+        // ---- writeGroupSimulation, execGroupSimulation ----
         /// <summary>
         /// 特定行集約内シミュレーション情報登録
         /// </summary>
@@ -397,7 +393,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return true;
         }
 
-        // ---- E070_SimulationControl.16.cs, first-commit lines 481-551 ----
+        // ---- GetGroupSimulationDataAsync ----
         /// <summary>
         /// シミュレーションで使用するデータを取得するDtoを作成
         /// </summary>
@@ -470,7 +466,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return dto;
         }
 
-        // ---- E070_SimulationControl.12.cs, first-commit lines 116-181 ----
+        // ---- moveUnderNode ----
         /// <summary>
         /// 下位ノードへ移動する
         /// </summary>
@@ -538,7 +534,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return retNodeMove;
         }
 
-        // ---- E070_SimulationControl.20.cs, first-commit lines 139-182 ----
+        // ---- Search ----
         private IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> Search(IEnumerable<VmTree<UdtReadBeshiOyaTreeRet>> src, Func<rtBase, bool> match)
         {
 
@@ -584,7 +580,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
         }
 
-        // ---- E070_SimulationControl.13.cs, first-commit lines 245-265 ----
+        // ---- enumerateTree ----
         /// <summary>
         /// 子見積を順にたどる
         /// </summary>

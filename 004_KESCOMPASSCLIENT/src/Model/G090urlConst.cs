@@ -2,7 +2,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
     /// <summary>
     /// 分析物件比較表の要求先（最初のコミットのファイルが示すメソッド名：WriteBunsekiParam、ReadBunsekiParam、
-    /// ReadBunsekiHikakuBiko、ReadTotalShokeihiAndRT（G090_Bunseki.9））
+    /// ReadBunsekiHikakuBiko、ReadTotalShokeihiAndRT（G090_Bunseki.ReadTotalShokeihiAndRT））
     /// </summary>
     public static class G090urlConst
     {

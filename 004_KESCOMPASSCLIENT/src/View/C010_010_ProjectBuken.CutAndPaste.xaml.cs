@@ -1,6 +1,6 @@
 // Out of the build: a C010_010_ProjectBuken member written for another framework (another product's lock records and
 // data move), the same job and form as splitDisplay, to which its callers point. The program moves projects and buildings with splitDisplay (J030_PjBkCopy MoveBuken/MoveProject).
-// Moved here from piece .4.
+// The built paste is execPasteWithDeleteTrue/splitDisplay in C010_010_ProjectBuken.ExecPasteWithDeleteTrue.xaml.cs.
 using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;

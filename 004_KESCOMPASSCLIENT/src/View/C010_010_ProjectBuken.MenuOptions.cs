@@ -13,7 +13,7 @@ using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
-    /// 案件管理画面: the options, search terms and helpers the menu handlers of piece .3 read
+    /// 案件管理画面: the options, search terms and helpers the menu handlers of C010_010_ProjectBuken.EditCommands.xaml.cs read
     /// (the options are not on the ribbon of this screen and keep their default state).
     /// </summary>
     public partial class C010_010_ProjectBuken

@@ -1,4 +1,4 @@
-// Out of the build: C010_010_ProjectBuken members of the first commit written for other frameworks (another product's
+// Out of the build: C010_010_ProjectBuken members written for other frameworks (another product's
 // web client CallUrl/RunProgressAsync/KstMessageBox, lock records, JSP upload, direct SQL, master lock) that repeat jobs
 // the program's own members do. Their callers call the program's members: execUpLoad -> uploadAsync, execFileTable ->
 // showFileList, showSearchTempFile -> showFileSearch (menu_Click), processUpLoadAsync -> uploadFilesAsync, callDataImport ->
@@ -7,13 +7,13 @@
 // callMitsumoriInputForRireki, getBukenInitDataAsync -> GetBukenInitializeAsync, getBaisuMeisaiListAsync ->
 // GetBaisuMeisaiListAsync, updateKagamiData -> SetKagamiYokoshoAsync, getMstDataAsync -> GetKagamiYokoshoAsync,
 // updateProjectBukenAsync -> UpdateBukenno, GetHanyoNameList -> GetHanyoNameListAsync, getDataSize -> callCheckDataSizeAsync;
-// getTotalShokeihiAsync and updateTogoCheckAsync (no caller) repeat ReadTotalShokeihi and UpdateTogoCheckAsync (piece .40);
-// the rest repeat the built members of the same name. Each member is the first-commit text of the piece named above it.
+// getTotalShokeihiAsync and updateTogoCheckAsync (no caller) repeat ReadTotalShokeihi and UpdateTogoCheckAsync (C010_010_ProjectBuken.KojoInf.xaml.cs);
+// the rest repeat the built members of the same name. Each ---- line says what the members below it do.
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class C010_010_ProjectBuken
     {
-        // ---- from piece .10.xaml.cs
+        // ---- data access (totals, import/export, history, overview, masters, deletion, data size) and the recently viewed click
         /// <summary>
         /// 諸経費情報を取得
         /// </summary>
@@ -505,7 +505,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.btn_Refresh(null, null);
         }
 
-        // ---- from piece .11.xaml.cs
+        // ---- estimate input call
         /// <summary>
         /// 見積起動処理
         /// </summary>
@@ -535,7 +535,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         }
 
-        // ---- from piece .12.xaml.cs
+        // ---- initial building data
         /// <summary>
         /// 物件初期表示情報検索
         /// </summary>
@@ -549,7 +549,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return await op.LoadBukenInfoSearchDataAsync();
         }
 
-        // ---- from piece .3.xaml.cs
+        // ---- window load and CP data copy
         /// <summary>
         /// 画面初期起動処理。
         /// </summary>
@@ -830,7 +830,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return result;
         }
 
-        // ---- from piece .4.xaml.cs
+        // ---- delete, file upload, file list and search
         /// <summary>
         /// 削除処理
         /// </summary>
@@ -1299,7 +1299,7 @@ namespace K_ESCOMPASS_CLIENT.View
             await selectTopRow();
         }
 
-        // ---- from piece .5.xaml.cs
+        // ---- cover amounts, editing state, file upload and project search
         /// <summary>
         /// 鏡建設金額算出
         /// </summary>
@@ -1725,7 +1725,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return await kesContext.WsSearchProjectBukenAsync(searchJoken, new udtEscmpSession().setBukenNo(bukenNo: searchJoken.ProjectNo.ToString())).ConfigureAwait(true);
         }
 
-        // ---- from piece .7.xaml.cs
+        // ---- other-branch display mode
         /// <summary>
         /// 支店管物件表示モードの切り替え
         /// </summary>
@@ -1773,7 +1773,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        // ---- from piece .8.xaml.cs
+        // ---- colours, project records and building settings
         /// <summary>
         /// Cancelling the dialog leaves the colour unchanged. A null colour is first treated as
         /// ColorID.DEFAULT_VALUE so the previous value can be restored as an int.
@@ -2054,7 +2054,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return result;
         }
 
-        // ---- from piece .9.xaml.cs
+        // ---- tree and spread refresh, system export, project info
         /// <summary>
         /// ツリー表示更新処理。非同期処理。
         /// </summary>

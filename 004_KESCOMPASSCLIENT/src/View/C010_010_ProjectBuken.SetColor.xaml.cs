@@ -1,7 +1,7 @@
 // Out of the build: a C010_010_ProjectBuken member written for another framework (another product's permission
 // query and colour dialog); nothing calls it. The program sets the colour of a project or building with
 // btnProjectColor_Click (setOyaBukenColorAsync / setBukenColorAsync).
-// Moved here from piece .8.
+// Those built members are in C010_010_ProjectBuken.ProjectColor.xaml.cs and C010_010_ProjectBuken.RefreshTree.xaml.cs.
 using System.Threading.Tasks;
 using SYMETEC_CLIENT_CUSTOM;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;

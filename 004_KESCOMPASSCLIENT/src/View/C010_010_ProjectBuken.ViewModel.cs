@@ -18,7 +18,7 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// 案件管理画面の表示状態 (vm): the list's search state, the selected rows and the operations
-    /// the menu handlers of piece .3 run, carried out with the window's own searches and lists.
+    /// the menu handlers of C010_010_ProjectBuken.EditCommands.xaml.cs run, carried out with the window's own searches and lists.
     /// </summary>
     public partial class C010_010_ProjectBuken
     {

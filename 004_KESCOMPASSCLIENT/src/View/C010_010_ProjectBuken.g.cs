@@ -1,4 +1,4 @@
-// Out of the build: the first-commit component connector of C010_010_ProjectBuken (x:Name fields, InitializeComponent,
+// Out of the build: an older generated component connector of C010_010_ProjectBuken (x:Name fields, InitializeComponent,
 // IComponentConnector.Connect). View/C010_010_ProjectBuken.xaml was written from it; the XAML compiler generates this code.
 #pragma warning disable 1591
 

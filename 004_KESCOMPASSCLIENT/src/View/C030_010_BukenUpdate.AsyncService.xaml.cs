@@ -1,7 +1,7 @@
-// Out of the build: LoadItemAsync of piece .14 as the first commit wrote it, against another framework
+// Out of the build: another version of LoadItemAsync, written against another framework
 // (AsyncServiceManager's C030_010_BukenUpdateService, MessageManager, HANMT_HANYOCD_SYU, KoumokuRet, XBRL items);
-// nothing called it. The program's own init (.15, the general-name lists through the Z010 service) fills the
-// screen's lists, called from setData (.11). Moved here from C030_010_BukenUpdate.14.xaml.cs.
+// nothing calls it. The program's own init (.Init, the general-name lists through the Z010 service) fills the
+// screen's lists; setData (.Fields.cs) reaches it through initDispAsync (.InitDispAsync).
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,11 +1,11 @@
 // Out of the build: getVisibleBukenList, getProjectBukenList, editUser_Click, isEditable, isVisible, IsReadOnly and
-// IsTashitenOrNoKengen of piece .8 as the first commit wrote them, against another framework (ProjectContext with its
+// IsTashitenOrNoKengen in another version, written against another framework (ProjectContext with its
 // ServiceDao, ProjectAPIDao, ProjectSubject, ProjectBukken, ProjectUserAuthority, MessageConstans, DialogShowAsync).
 // The program's own members do these jobs and their callers call them: getVisibleBukenList (.Events.cs) and
-// GetProjectBukenList (.19, C100_FileTransfer.svc/GetProjectBukenList) the lists, editUser_Click (.Events.cs) ->
-// editablePermition (.19), isEditable -> isPermitionEditable (.19), isVisible -> editableTashiten (.19),
-// IsTashitenOrNoKengen -> PermitedUSers_Binding (.19), IsReadOnly (.TankaCheck.cs, the window's read-only flag).
-// Moved here from C030_010_BukenUpdate.8.xaml.cs.
+// GetProjectBukenList (.EditablePermition, C100_FileTransfer.svc/GetProjectBukenList) the lists, editUser_Click
+// (.Events.cs) -> editablePermition (.EditablePermition), isEditable -> isPermitionEditable (.EditablePermition),
+// isVisible -> editableTashiten (.EditablePermition), IsTashitenOrNoKengen -> PermitedUSers_Binding
+// (.EditablePermition), IsReadOnly (.TankaCheck.cs, the window's read-only flag).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

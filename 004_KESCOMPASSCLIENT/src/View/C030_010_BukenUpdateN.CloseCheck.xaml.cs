@@ -1,8 +1,7 @@
-// Out of the build: KXamRibbonWindow_Closing of piece .6 as the first commit wrote it, against another framework
-// (KRMessageBox and a testModify that no file holds); the first commit's component connector (.8) hooked it to
-// the window's Closing. The program's own MetroWindow_Closing_1 (.12: the save check through updateFlg and
-// saveProc, then the lock release) is the Closing handler the window's XAML names. Moved here from
-// C030_010_BukenUpdateN.6.xaml.cs.
+// Out of the build: another version of KXamRibbonWindow_Closing, written against another framework
+// (KRMessageBox and a testModify that no file holds); the component connector (.ComponentConnector) hooks it to
+// the window's Closing. The program's own MetroWindow_Closing_1 (.SaveProc: the save check through updateFlg and
+// saveProc, then the lock release) is the Closing handler the window's XAML names.
 using System;
 using System.Linq;
 using System.Threading;

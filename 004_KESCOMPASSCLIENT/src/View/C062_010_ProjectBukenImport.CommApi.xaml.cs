@@ -1,9 +1,8 @@
-// Out of the build: setMasterSedaiComboAsync, setTeikakeMasterComboAsync, checkBukenCode and checkProjectCode of piece .4,
+// Out of the build: setMasterSedaiComboAsync, setTeikakeMasterComboAsync, checkBukenCode and checkProjectCode,
 // written against another framework (CommApi with KnjzConstants, API0002/API0003 request/response types, Api011,
 // ProjectBukenSettingHelper, ComponentHelper). They repeat the program's own members: UpdateRowSedaiAsync and
-// UpdateRowTeiKakeAsync (piece .cs, Z010 services) set a row's generation lists, IsChkBukenCodeAsync_Brinetro and
+// UpdateRowTeiKakeAsync (C062_010_ProjectBukenImport.cs, Z010 services) set a row's generation lists, IsChkBukenCodeAsync_Brinetro and
 // IsChkProjectCodeAsync_Brinetro (C062-010_____________.xaml.cs, C030_BukenUpdate.svc) check the codes.
-// Moved here from C062_010_ProjectBukenImport.4.xaml.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;

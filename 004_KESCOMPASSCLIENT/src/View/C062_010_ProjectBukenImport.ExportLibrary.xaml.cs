@@ -1,9 +1,8 @@
-// Out of the build: C062_010_Loaded and getComboBoxItemsAsync of piece .xaml.cs, written against another framework
+// Out of the build: another version's C062_010_Loaded and getComboBoxItemsAsync, written against another framework
 // (ExportLibrary .exp extractor, CachedFileExtractor, progress allocators, Libs.Sql.TM5002_SqlFunction direct SQL,
 // Service.T3140_*/T3070_* clients, Helper.ProjectBukenDataHelper). They repeat the program's own members:
-// NoFrameWindow_Loaded (piece .5: FileUtility.DecryptFile/UnzipFile, readFile) opens the .exp file and
-// InitCombobox (piece .6: Z010_HanyoName.svc, Z010_Shiten.svc) loads the period and branch lists.
-// Moved here from C062_010_ProjectBukenImport.xaml.cs.
+// NoFrameWindow_Loaded (.NoFrameWindowLoaded: FileUtility.DecryptFile/UnzipFile, readFile) opens the .exp file and
+// InitCombobox (.InitCombobox: Z010_HanyoName.svc, Z010_Shiten.svc) loads the period and branch lists.
 using System;
 using System.IO;
 using System.Linq;

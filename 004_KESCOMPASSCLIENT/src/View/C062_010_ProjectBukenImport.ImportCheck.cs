@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
-    /// 物件情報CSV取込: the checks and the reflection of the server's import file that piece .3 calls.
+    /// 物件情報CSV取込: the checks and the reflection of the server's import file that .Check calls.
     /// </summary>
     public partial class C062_010_ProjectBukenImport
     {

@@ -1,10 +1,10 @@
 // Out of the build: C150_010_GaiyoBunsekiHikaku members written for another framework (CmnRecordset, SystemProperty,
 // CmnLogging, ServiceProxy/EndpointConfig, WebAccessC010). They repeat the program's own members, which their callers now use:
-// getSearchResult (from the main piece) -> GetBukenByProjectNo (piece .8); getDispData (piece .3) -> getInitData() (piece .8);
-// from piece .5: getInitData(prm) -> GetSearchConditions, searchProjectBukenAsync -> GetProjectBuken, getGyoshaBunseki ->
+// getSearchResult -> GetBukenByProjectNo (.GetBukenByProjectNo); getDispData -> getInitData() (.GetBukenByProjectNo);
+// getInitData(prm) -> GetSearchConditions, searchProjectBukenAsync -> GetProjectBuken, getGyoshaBunseki ->
 // GetGaiyoBunsekiJoho, getParameterHeader -> GetMstKakeGaiyoBunsekiList, getParameterAll -> GetParameterJohoAll,
-// getChukomokuHeader -> GetChukomokuHeader, getChukomokuAll -> GetChukomokuDetailAll (piece .9), getGentaniHeader ->
-// GetMstGentaniList (piece .9), getGentaniAll -> getGentaniJohoAll (piece .10).
+// getChukomokuHeader -> GetChukomokuHeader, getChukomokuAll -> GetChukomokuDetailAll (.ServiceQueries), getGentaniHeader ->
+// GetMstGentaniList (.ServiceQueries), getGentaniAll -> getGentaniJohoAll (.GetKagamiKingaku).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
-// Out of the build: readGeppoDitailList of C160_020_RegistGetuji.xaml.cs as the first commit wrote it, against
+// Out of the build: another version's readGeppoDitailList, written against
 // another framework (IOGEPPO_DETAILDao of another data-access library). The program's own readGeppoDetailListAsync
-// (.11, C010_ProjectBuken.svc/ReadGeppoDetailList) reads the month report's lines; its callers (C160_020_Loaded and
-// .10) call it. Moved here from C160_020_RegistGetuji.xaml.cs.
+// (.ReadGeppoDetailListAsync, C010_ProjectBuken.svc/ReadGeppoDetailList) reads the month report's lines; its callers (C160_020_Loaded and
+// C160_020_RegistGetuji_ContentRendered in .ContentRendered) call it.
 using GCM = GrapeCity.Windows.SpreadGrid.Input;
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Editors;

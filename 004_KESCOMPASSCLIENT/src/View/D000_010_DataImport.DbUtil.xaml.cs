@@ -1,6 +1,6 @@
-// Out of the build: D000_010_Loaded, takeInPlaceSelect_Click, excecLoaded, getGyoIdNo, SetHaitaAsync, getProjectInfAsync, getProjectDALRIVOInfAsync and getSedaiKanriListAsync of piece .2 (DbUtil/KsUser SQL on KS_BUKEN_T, ProjectInfViewModel, the option dialogs D002_110/D002_130/EstimateProOption/NsEstimateProOption and controls the screen does not have).
-// They repeat what the program's own pieces do: the program's D000_010_Loaded now runs initAsync (piece .9) through excecLoaded; the import target is chosen by execProjectInfInquiryClik (piece .9, the C010_010_ProjectBuken dialog); the service calls are getHaitaInfo, GetProjectInf, GetProjectDALRIVOInf, GetShitenMitsumorikiSedaiKanri (piece .11) and D000_DataImport.svc/GetUchiwakeMeisaiGyoIdNo (getGyoIdNo).
-// Moved here from D000_010_DataImport.2.xaml.cs; renamed where the piece keeps the member with the program's call.
+// Out of the build: D000_010_Loaded, takeInPlaceSelect_Click, excecLoaded, getGyoIdNo, SetHaitaAsync, getProjectInfAsync, getProjectDALRIVOInfAsync and getSedaiKanriListAsync (the program's are in .DataTypeSelectionChanged; these use DbUtil/KsUser SQL on KS_BUKEN_T, ProjectInfViewModel, the option dialogs D002_110/D002_130/EstimateProOption/NsEstimateProOption and controls the screen does not have).
+// They repeat what the program's own pieces do: the program's D000_010_Loaded now runs initAsync (.InitAsync) through excecLoaded; the import target is chosen by execProjectInfInquiryClik (.InitAsync, the C010_010_ProjectBuken dialog); the service calls are getHaitaInfo, GetProjectInf, GetProjectDALRIVOInf, GetShitenMitsumorikiSedaiKanri (.GetProjectInf) and D000_DataImport.svc/GetUchiwakeMeisaiGyoIdNo (getGyoIdNo).
+// Where a piece of the program declares a member of the same name, the member here has words added to its name.
 using System;
 using System.Collections.Generic;
 using System.IO;

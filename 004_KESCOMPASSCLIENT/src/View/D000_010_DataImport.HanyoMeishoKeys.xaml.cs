@@ -1,6 +1,5 @@
-// Out of the build: getHanyoMeisho of piece .11 (CommonConstants.HANYO_KEY_* lists of another product), which nothing calls.
-// They repeat what the program's own pieces do: the program reads its name lists with getHanyoNameList (piece .12) and GetHanyoNameList (piece .14).
-// Moved here from D000_010_DataImport.11.xaml.cs; renamed where the piece keeps the member with the program's call.
+// Out of the build: getHanyoMeisho (CommonConstants.HANYO_KEY_* lists of another product), which nothing calls.
+// They repeat what the program's own pieces do: the program reads its name lists with getHanyoNameList (.GetHanyoNameList) and GetHanyoNameList (.CheckBukenCode).
 using System;
 using System.Collections.Generic;
 using System.Linq;

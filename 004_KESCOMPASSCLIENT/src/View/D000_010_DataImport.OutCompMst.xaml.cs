@@ -1,6 +1,6 @@
-// Out of the build: initDataAsync of View/_xaml.cs (GcConstant, DaoConst, ShisanHandler, the outside-company master files of another product).
-// They repeat what the program's own pieces do: the program's initDataAsync reads the data formats and import sources with getHanyoNameList (piece .12).
-// Moved here from _xaml.cs; renamed where the piece keeps the member with the program's call.
+// Out of the build: another version of initDataAsync (GcConstant, DaoConst, ShisanHandler, the outside-company master files of another product).
+// They repeat what the program's own pieces do: the program's initDataAsync reads the data formats and import sources with getHanyoNameList (.GetHanyoNameList).
+// Its name has words added, so the initDataAsync that initAsync (.InitAsync) calls is not this one.
 using System;
 using System.Text;
 using System.Threading.Tasks;

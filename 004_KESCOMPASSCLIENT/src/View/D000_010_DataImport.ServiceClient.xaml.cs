@@ -1,6 +1,6 @@
-// Out of the build: setMeisaiGakushuMasterComboBoxAsync, getHasuKbnDetail, getBukenSeteiDataAsync and getBukenSetei of piece .3 (UdtServiceClient, K_ESCOMPASS_COMMON_LIB.ServiceModel queries, KY_CLIENT_LIB, Err).
-// They repeat what the program's own pieces do: the program's getMeisaiGakushuKaishaRet (piece .12), GetKoshuKbnMst, GetIOBukenSetei and GetBukenSeteiConektMTRC (piece .13) do the job.
-// Moved here from D000_010_DataImport.3.xaml.cs; renamed where the piece keeps the member with the program's call.
+// Out of the build: setMeisaiGakushuMasterComboBoxAsync, getHasuKbnDetail, getBukenSeteiDataAsync and getBukenSetei (the program's are in .CheckTorikomisakiListBox; these use UdtServiceClient, K_ESCOMPASS_COMMON_LIB.ServiceModel queries, KY_CLIENT_LIB, Err).
+// They repeat what the program's own pieces do: the program's getMeisaiGakushuKaishaRet (.GetHanyoNameList), GetKoshuKbnMst, GetIOBukenSetei and GetBukenSeteiConektMTRC (.GetKoshuKbnMst) do the job.
+// Where a piece of the program declares a member of the same name, the member here has words added to its name.
 
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,6 +1,6 @@
-// Out of the build: ExcelReuptake, execLoadedForExcelReuptake, execImportCompassTxtNoDisp, execImportCompassTxtNoDispHikaku, getTaniMaster and IsChkBukenCodeAsync_Brinetro of piece .7 (another framework's view model, KMessageDialog, SKxDialog, KDataOperator queries).
-// They repeat what the program's own pieces do: the program's excelTorikomiKaisouSetteiExcelReuptakeImport, excelTorikomiStandardImport, excelTorikomiHikakuImport, GetBukenTaniList (piece .13), CheckBukenCode (piece .14) and execOKClik do the job.
-// Moved here from D000_010_DataImport.7.xaml.cs; renamed where the piece keeps the member with the program's call.
+// Out of the build: ExcelReuptake, execLoadedForExcelReuptake, execImportCompassTxtNoDisp, execImportCompassTxtNoDispHikaku, getTaniMaster and IsChkBukenCodeAsync_Brinetro (the program's are in .SetsubiIfcKeishikiSettei; these use another framework's view model, KMessageDialog, SKxDialog, KDataOperator queries).
+// They repeat what the program's own pieces do: the program's excelTorikomiKaisouSetteiExcelReuptakeImport, excelTorikomiStandardImport, excelTorikomiHikakuImport, GetBukenTaniList (.GetKoshuKbnMst), CheckBukenCode (.CheckBukenCode) and execOKClik do the job.
+// Where a piece of the program declares a member of the same name, the member here has words added to its name.
 using System;
 using System.Collections.Generic;
 using System.Data;

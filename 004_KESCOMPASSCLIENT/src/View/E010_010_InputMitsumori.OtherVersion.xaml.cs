@@ -1,23 +1,23 @@
-// The other version's members of E010_010_InputMitsumori, as the first commit wrote them in its pieces. They are
+// The other version's members of E010_010_InputMitsumori. They are
 // written against another framework (another program's data layer, message boxes, dialogs and panel members:
 // ScopedDataOperation/KCK_Process, MsgBox, ModernDialog, MainWindow.Client, detail.SelectedPanel/WindowCommonMenu,
 // E037_010_BuzaiSelect, the shipment and EBOM code checks) and repeat jobs that the program's own members do; their
 // callers call the program's member, nothing in the build calls them, so this file stays out of the build.
 // The program member doing each job:
-//   BunruiRowAtributeInfoExecute (.3)  -> rowAttributeInfoExecute (.3), the row-attribute display (no caller in the first commit)
-//   initMitsumoriPanelAsync (.9)       -> initPanebAsync (E010_010_InputMitsumori.cs), called by initPanelTaskAsync (.9) and .41
-//   getDispColPattern (.18)            -> GetDispColPatternInfAsync (.45, E010_Mitsumori.svc/GetDispColPattern), called by .43
-//   showBuzaiSelect (.27)              -> No2_Click (.56), called by ShowChild(BUZAI_SELECT) (.54) and buzaiUpdate1-5_Click (.17)
-//   showCodeShukei (.28)               -> RibbonCodeShukeiClick (.59), called by ShowChild(CODE_SHUKEI_BUKEN_SAKUSEI) (.54)
-//   CompassConvert (.28)               -> CompassConvertAsync (.59), called by Command/E010_010_CompassConvert
+//   BunruiRowAtributeInfoExecute  -> rowAttributeInfoExecute (.RowAttributeInfo), the row-attribute display (nothing calls the copy here)
+//   initMitsumoriPanelAsync       -> initPanebAsync (E010_010_InputMitsumori.cs), called by initPanelTaskAsync (.SpreadMeishoEditElementShowing) and .MitsumoriPanelInitAsync
+//   getDispColPattern             -> GetDispColPatternInfAsync (.OpenPanelsAndColumnPattern, E010_Mitsumori.svc/GetDispColPattern), called by .CheckOnEditStartingAsync
+//   showBuzaiSelect               -> No2_Click (.EditWindowClosed), called by ShowChild(BUZAI_SELECT) (.CallChildWindow) and buzaiUpdate1-5_Click (.RibbonEvents)
+//   showCodeShukei                -> RibbonCodeShukeiClick (.RibbonButtonClicks), called by ShowChild(CODE_SHUKEI_BUKEN_SAKUSEI) (.CallChildWindow)
+//   CompassConvert                -> CompassConvertAsync (.RibbonButtonClicks), called by Command/E010_010_CompassConvert
 // Beside them, a shorter copy of a member the program holds in full:
-//   ContentPane_Closing (.18)          -> ContentPane_Closing (.47): this copy only refuses a close while the panel closes;
-//                                         .47 asks to save, removes the panel from PanelList and the tabs, activates the next
+//   ContentPane_Closing           -> ContentPane_Closing (.ContentPaneClosing): this copy only refuses a close while the panel closes;
+//                                    .ContentPaneClosing asks to save, removes the panel from PanelList and the tabs, activates the next panel
 namespace K_ESCOMPASS_CLIENT.View
 {
     public partial class E010_010_InputMitsumori
     {
-        // from E010_010_InputMitsumori.3.cs (first commit)
+        // The other version's row-attribute display (the program's: rowAttributeInfoExecute)
         /// <summary>
         /// 分類行属性情報表示
         /// </summary>
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        // from E010_010_InputMitsumori.9.xaml.cs (first commit)
+        // The other version's panel initialisation (the program's: initPanebAsync)
         private async Task<Boolean> initMitsumoriPanelAsync(E010_MitsumoriPanel panel)
         {
             this.numEditElem = new NumberEditElement();
@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        // from E010_010_InputMitsumori.18.xaml.cs (first commit)
+        // The other version's display-column pattern read (the program's: GetDispColPatternInfAsync)
         /// <summary>
         /// 表示列情報取得
         /// </summary>
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.View
             });
         }
 
-        // from E010_010_InputMitsumori.27.xaml.cs (first commit)
+        // The other version's material selection (the program's: No2_Click)
         /// <summary>
         /// 部材選択
         /// </summary>
@@ -204,7 +204,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        // from E010_010_InputMitsumori.28.xaml.cs (first commit)
+        // The other version's code totals (the program's: RibbonCodeShukeiClick)
         /// <summary>
         /// 工事コード集計画面表示
         /// </summary>
@@ -231,7 +231,7 @@ namespace K_ESCOMPASS_CLIENT.View
             ActivePanel.EntBzCdRegist();
         }
 
-        // from E010_010_InputMitsumori.28.xaml.cs (first commit)
+        // The other version's COMPASS conversion (the program's: CompassConvertAsync)
         /// <summary>
         /// compass変換処理
         /// </summary>
@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        // from E010_010_InputMitsumori.18.xaml.cs (first commit)
+        // The shorter copy of the pane-closing handler (the program's: ContentPane_Closing)
         /// <summary>
         /// コンテンツペインが閉じるときの処理
         /// </summary>

@@ -1,4 +1,4 @@
-// Moved here from piece .173.
+// Paste depth check: SetMeisaiCopyBufferKaiso checks the copied rows against the maximum nesting level.
 using System;
 using System.Linq;
 using System.Data;

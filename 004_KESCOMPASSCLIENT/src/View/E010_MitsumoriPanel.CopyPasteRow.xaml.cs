@@ -1,4 +1,4 @@
-// Moved here from piece .180.
+// Material paste: CopyPasteRowAsync pastes the selected materials into the grid.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Moved here from piece .141.
+// Breakdown copy request (CopyUchiwakeMeisaiDataAsync) and the breakdown move check canMoveUchiwakeAsync.
 using GC_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Common.Utility;
 using K_ESCOMPASS_CLIENT.Resource;

@@ -1,4 +1,4 @@
-// Moved here from piece .160.
+// Detail information read (F10_MeisaiInfoRead).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

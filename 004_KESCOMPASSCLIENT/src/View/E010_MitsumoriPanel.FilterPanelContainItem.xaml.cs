@@ -1,4 +1,4 @@
-// Moved here from piece .140.
+// FilterPanelContainItemAsync: whether a filter is applied on the panel.
 using Infragistics.Controls.Charts;
 using Infragistics.Windows.Controls;
 using Infragistics.Windows.Ribbon;

@@ -1,4 +1,4 @@
-// Moved here from piece .197.
+// Simulation display: simulation sets up the grid for each simulation function.
 using System;
 using System.ComponentModel;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Moved here from piece .134.
+// Background load of the line items (LoadMeisaiDataBg) and its UI update (showOpenedBrowsingBgAsync).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

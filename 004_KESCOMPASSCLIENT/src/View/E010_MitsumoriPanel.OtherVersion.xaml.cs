@@ -1,15 +1,15 @@
-// Out of the build: first-commit E010_MitsumoriPanel members written for another framework or repeating a member the
-// program keeps, which nothing in the program calls now. Their text is the first commit's, unchanged.
-// initControlMainActionAsync (piece .5: local DAO, ProcessManager, code grids the panel has not): the panel's
-// initialisation runs initProcess (piece .5). getAllMeisaiData (piece .5: SQL on K_MEISAI_L through CmnDaoManager) and
-// regetMeisaiData (piece .6.xaml: WebCommClient): the panel reads its details through downloadMeisaiAsync and
-// RefreshMitsumori. UpdateBukenSeteiAsync (piece .9: BKBC080_BukkenSeteiWindow, the KMCCL serializer, MessageArea):
+// Out of the build: E010_MitsumoriPanel members written for another framework or repeating a member the program
+// keeps, which nothing in the program calls now.
+// initControlMainActionAsync (local DAO, ProcessManager, code grids the panel has not): the panel's initialisation
+// runs initProcess (E010_MitsumoriPanel.InitProcess.cs). getAllMeisaiData (SQL on K_MEISAI_L through CmnDaoManager) and
+// regetMeisaiData (WebCommClient): the panel reads its details through downloadMeisaiAsync and
+// RefreshMitsumori. UpdateBukenSeteiAsync (BKBC080_BukkenSeteiWindow, the KMCCL serializer, MessageArea):
 // the building settings are written by E010_WarikakeJokenSetei.UpsertBukenSeteiData (E010_Mitsumori.svc/UpsertBukenSeteiData).
-// changeSuryoIkatsu (piece .18: the view model's own server call, ViewModel.ChangeSuryoIkatsu): changeSuryoIkatsuAsync
-// (piece .155, E010_Mitsumori.svc/ChangeSuryoIkatsu). uchiwakeDispNo (piece .126) shares its name with the panel's
-// property uchiwakeDispNo, and Key (piece .127) would hide System.Windows.Input.Key; neither is called.
-// SaveDataAsync (piece .5's first body: header validator, hinmeiGrid, EntryMitsumoriDao, CmnDaoManager transactions):
-// the program's SaveDataAsync (piece .5) writes through WriteMitsumoriDataAllときAsync (E010_Mitsumori.svc/WriteMitsumoriData).
+// changeSuryoIkatsu (the view model's own server call, ViewModel.ChangeSuryoIkatsu): changeSuryoIkatsuAsync
+// (E010_MitsumoriPanel.UnderLevelTankaRtHasuChoseiAsync.xaml.cs, E010_Mitsumori.svc/ChangeSuryoIkatsu). uchiwakeDispNo shares
+// its name with the panel's property uchiwakeDispNo, and Key would hide System.Windows.Input.Key; neither is called.
+// SaveDataAsync (a body with a header validator, hinmeiGrid, EntryMitsumoriDao, CmnDaoManager transactions): the program's
+// SaveDataAsync (E010_MitsumoriPanel.InitControlAndCloseAction.xaml.cs) writes through WriteMitsumoriDataAllときAsync (E010_Mitsumori.svc/WriteMitsumoriData).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

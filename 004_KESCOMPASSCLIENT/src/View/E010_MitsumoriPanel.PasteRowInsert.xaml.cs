@@ -1,4 +1,4 @@
-// Moved here from piece .168.
+// Detail row insert (pasteRowInsert).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Moved here from piece .162.
+// Flags and renumbers the rows around a pasted block (PastedMeisai, PastedUchiwake).
 using System;
 using System.Collections;
 using System.Collections.Generic;

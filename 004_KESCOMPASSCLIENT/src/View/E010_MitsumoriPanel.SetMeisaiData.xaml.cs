@@ -1,4 +1,4 @@
-// Moved here from piece .152.
+// setMeisaiData: reads the selected node's breakdown or detail data and shows it in the grid.
 using GrapeCity.Windows.SpreadGrid;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;

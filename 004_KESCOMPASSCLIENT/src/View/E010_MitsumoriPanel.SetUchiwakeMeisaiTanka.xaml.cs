@@ -1,4 +1,4 @@
-// Moved here from piece .53.
+// Unit-price data reads for breakdown and detail rows (setUchiwakeDataAsync, setMeisaiDataAsync, setMeisaiDataTopXAsync).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Moved here from piece .156.
+// Grid cell edit-ended handling (Spread_EditEnded).
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.DockManager;
 using K_ESCOMPASS_CLIENT.Model;

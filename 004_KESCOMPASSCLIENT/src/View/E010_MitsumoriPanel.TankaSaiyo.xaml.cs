@@ -1,4 +1,4 @@
-// Moved here from piece .192.
+// Sub-estimate unit-price adoption (BtnTankaSaiyo).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Moved here from piece .183.
+// Breakdown/detail comparison: MoveToUchiwakeMeisaiHikaku, and the detail import MeisaiAdd.
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,4 @@
-// Moved here from piece .159.
+// Breakdown and detail reads for display (uchiwakeSelect, meisaiSelect).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Moved here from piece .161.
+// Loads an estimate's detail rows and rebuilds the calculator from them (getWsMeisaiDataAndSetAsync).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,11 @@
-// Out of the build: first-commit E010_WarikakeJokenSetei members written for another framework, which nothing in the
-// program calls now. Their text is the first commit's, unchanged.
-// changeSuryoIkatsu (piece .2: ProcessIOAsync steps over DataSets and work tables, a progress dialog): the dialog's
-// quantity change calls ChangeSuryoIkatsu (piece .7, E010_Mitsumori.svc/ChangeSuryoIkatsu). getInitWsData (piece .3:
-// E010ViewLogic's loaders): the dialog loads its settings through getBukenSeteiDataAsync, getHasuKbnListAsync,
-// getHasuKbnDetailListAsync and getHanyoNameListAsync (piece .6, the E010/K0B0/Z010 endpoints).
-// changeTankaIkatsuAndSuryoIkatsuAsync (piece .8: CallWebServiceAsync with wait-form options): ChangeTankaIkatsu and
-// ChangeSuryoIkatsu (piece .7), which piece .9 calls in turn.
+// Out of the build: E010_WarikakeJokenSetei members written for another framework, which nothing in the
+// program calls.
+// changeSuryoIkatsu (ProcessIOAsync steps over DataSets and work tables, a progress dialog): the dialog's
+// quantity change calls ChangeSuryoIkatsu (.ServiceCalls, E010_Mitsumori.svc/ChangeSuryoIkatsu). getInitWsData
+// (E010ViewLogic's loaders): the dialog loads its settings through getBukenSeteiDataAsync, getHasuKbnListAsync,
+// getHasuKbnDetailListAsync and getHanyoNameListAsync (.BtnOkClickAsync, the E010/K0B0/Z010 endpoints).
+// changeTankaIkatsuAndSuryoIkatsuAsync (CallWebServiceAsync with wait-form options): ChangeTankaIkatsu and
+// ChangeSuryoIkatsu (.ServiceCalls), which callIkatsuFunc (.CallIkatsuFunc) calls in turn.
 using System;
 using System.Collections.Generic;
 using System.Data;

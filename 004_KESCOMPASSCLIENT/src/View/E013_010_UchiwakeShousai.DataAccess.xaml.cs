@@ -1,17 +1,17 @@
 // Out of the build: E013_010_UchiwakeShousai members written for another framework that nothing in the program calls now.
-// refreshShosaiDisp, judgeUchiwakeKeihi, judgeUchiwakeRomu (moved from piece .3: kBusiness, WriteLogKesan, Dac queries,
+// The private refreshShosaiDisp, judgeUchiwakeKeihi, judgeUchiwakeRomu (kBusiness, WriteLogKesan, Dac queries,
 // ConsecutiveManagementAccess, E013_006/E010_001 windows): the program loads a breakdown with getUchiwakeDataFromList
-// (piece .9, which reads expenses and labour through getUchiwakeKeihiListCopyMoto/getUchiwakeRomuListCopyMoto) and
-// redraws it with ResetScreen (piece .8). getHanyoNameListAsync (moved from piece .2: direct HttpClient to an Azure API)
-// repeats GetHanyoNameListAsync (piece .8). showWithKosuData is the body of Show(uchiwakeCalc, uchiwakeInfo) from the
-// main piece (KosuDataCommon, G110_MstKosuShubetsuManager, ConstructionDetailManager); Show now runs the program's
-// UchiwakeShousai_Loaded (piece .7). refreshShosaiDisp of piece .10 (the copy-source labour rows by KARI_UCHIWAKE_NO)
+// (.GetUchiwakeDataFromList, which reads expenses and labour through getUchiwakeKeihiListCopyMoto/getUchiwakeRomuListCopyMoto)
+// and redraws it with ResetScreen (.ServiceCalls). The private getHanyoNameListAsync (direct HttpClient to an Azure API)
+// repeats GetHanyoNameListAsync (.ServiceCalls). showWithKosuData is another version of the body of Show(uchiwakeCalc,
+// uchiwakeInfo) (KosuDataCommon, G110_MstKosuShubetsuManager, ConstructionDetailManager); Show now runs the program's
+// UchiwakeShousai_Loaded (.Loaded). The public refreshShosaiDisp (the copy-source labour rows by KARI_UCHIWAKE_NO)
 // repeats getUchiwakeRomuListCopyMoto (E013_010_UchiwakeShousai.RomuCopyMoto.cs), which getUchiwakeDataFromList calls.
-// setComboAsync of piece .2 (ServiceManager) repeats setComboAsync (piece .7); getUchiwakeKeihiList (piece .2, direct
-// HttpClient to an Azure API) and getUchiwakeRomuList (piece .3, kCommon.getUchiwakeListData) repeat
-// getUchiwakeKeihiListCopyMoto (piece .9) and getUchiwakeRomuListCopyMoto; getHanyoNameListAsync of piece .7
-// (WebServiceConstants.PRM_GET_VMHANYONAME, a constant no file holds) repeats GetHanyoNameListAsync (piece .8), which
-// setComboAsync (piece .7) calls.
+// setComboAsync here (ServiceManager) repeats setComboAsync (.Loaded); getUchiwakeKeihiList (direct
+// HttpClient to an Azure API) and getUchiwakeRomuList (kCommon.getUchiwakeListData) repeat
+// getUchiwakeKeihiListCopyMoto (.GetUchiwakeDataFromList) and getUchiwakeRomuListCopyMoto; the public getHanyoNameListAsync
+// (WebServiceConstants.PRM_GET_VMHANYONAME, a constant no file holds) repeats GetHanyoNameListAsync (.ServiceCalls), which
+// setComboAsync (.Loaded) calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

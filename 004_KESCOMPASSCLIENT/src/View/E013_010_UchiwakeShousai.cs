@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="uchiwakeInfo">内訳情報インスタンス</param>
         public void Show(VmUchiwakeCalc uchiwakeCalc, UdtIOUchiwakeInf uchiwakeInfo)
         {
-            // The screen loads the breakdown and shows itself (UchiwakeShousai_Loaded, piece .7).
+            // The screen loads the breakdown and shows itself (UchiwakeShousai_Loaded, .Loaded).
             this.UchiwakeShousai_Loaded(uchiwakeCalc, uchiwakeInfo);
         }
         #endregion

@@ -1,17 +1,17 @@
 // Out of the build: E014_010_MeisaiShosai members written for another framework that nothing in the program calls now.
-// From piece .4: setMakerListComboAsync (TmkSaveldr.dclEnv, MekanRec) repeats inputDatasourceInitializeAsync (main piece);
-// refreshShosaiDisp (apdtkohiZairyoUpdList, MeisaiChanging) is done by initData (piece .8) and inputMeisaiDatasourceKohi
+// setMakerListComboAsync (TmkSaveldr.dclEnv, MekanRec) repeats inputDatasourceInitializeAsync (main piece);
+// refreshShosaiDisp (apdtkohiZairyoUpdList, MeisaiChanging) is done by initData (.InitData) and inputMeisaiDatasourceKohi
 // (main piece); the other product's narrowing (PrmCtlMeisaiDetailFullySet, UtilDalKensakuOption, SelMeishoAsync), kept
 // here as narrowMeisaiDetailKoji, beside the program's narrowMeisaiDetail (E014_010_MeisaiShosai.NarrowMeisaiDetail.cs);
-// judgeKohiDetail/judgeIshikiDetail repeat checkExistKohi/checkExistIshiki (piece .9). From piece .6: resetKohiShosai
-// (KMCalc, E100_MitsumoriPanel) repeats SetJigyoKohi (piece .10); changeDetailDataKMCalc is the body of ChangeDetailData,
-// which now runs refreshScreen (piece .9). showWithMeisaiDetail is the body of Show(meisaiCalc, meisaiInfo) from
-// E014_010_MeisaiShousai.xaml.cs (vmMeisaiDetail, E012_ExcelService, ParentWin); Show now runs ShowMeisaiShosai (piece .7).
-// From piece .3: getGaibuMeisaiDetail (meisaiCalcDataSentaku) repeats getGaibuMeisaiDataAsync (main piece), which
-// initData (piece .8) now calls. From pieces .3/.4 (ServiceManager.MibevioServiceClient/MibevioCommonPortClient,
-// TmkSaveldr.dclEnv): setComboAsync and getHanyoNameListAsync repeat setComboAsync (piece .7) and GetHanyoNameListAsync
+// judgeKohiDetail/judgeIshikiDetail repeat checkExistKohi/checkExistIshiki (.MeisaiListEditPropertyChanged). resetKohiShosai
+// (KMCalc, E100_MitsumoriPanel) repeats SetJigyoKohi (.SetJigyoKohi); changeDetailDataKMCalc is another body of ChangeDetailData
+// (.SetVmkohiList), which runs refreshScreen (.MeisaiListEditPropertyChanged). showWithMeisaiDetail is another body of
+// Show(meisaiCalc, meisaiInfo) (vmMeisaiDetail, E012_ExcelService, ParentWin); Show runs ShowMeisaiShosai (.ShowMeisaiShosai).
+// getGaibuMeisaiDetail (meisaiCalcDataSentaku) repeats getGaibuMeisaiDataAsync (main piece), which
+// initData (.InitData) calls. With ServiceManager.MibevioServiceClient/MibevioCommonPortClient and
+// TmkSaveldr.dclEnv, setComboAsync and getHanyoNameListAsync repeat setComboAsync (.ShowMeisaiShosai) and GetHanyoNameListAsync
 // (main piece); getKohiList, getIshikiList and getKohiInitialList repeat the checks checkExistKohi/checkExistIshiki
-// (piece .9) and SetJigyoKohi (piece .10), which read the cost and design rows through the program's calls.
+// (.MeisaiListEditPropertyChanged) and SetJigyoKohi (.SetJigyoKohi), which read the cost and design rows through the program's calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="meisaiCalc"></param>
         public void Show(VmMeisaiCalc meisaiCalc, UdtIOMeisaiInf meisaiInfo)
         {
-            // The screen loads the line and shows itself (ShowMeisaiShosai, piece .7).
+            // The screen loads the line and shows itself (E014_010_MeisaiShosai.ShowMeisaiShosai.xaml.cs).
             this.ShowMeisaiShosai(meisaiCalc, meisaiInfo);
         }
 

@@ -1,14 +1,13 @@
 // Out of the build: E015_010_UchiwakeMeisaiKensaku members written for another framework (MitUIParts, MainWindow.nextBtn,
 // getMitData/getJoken/searchExec/getSearchData, UMessage, CodeSetting, WebServiceUtility, screenScrapBiz/CommonData/
-// CommonElementsBiz). They repeat the program's own members: execShow -> firstShow (piece .15), the search/replace
-// buttons -> kensakuExecute/chikanExecute/allChikanExecute (piece .17) and SearchButton_Click (piece .24).
-// Moved here from pieces .3 (execShow and the button handlers) and .10 (setMeisaiIkatsuJoken).
-// setMeisaiIkatsuJoken (screenScrapBiz, CommonElementsBiz) repeats SearchButton_Click (piece .24), which the bulk-search
-// buttons of piece .3 (checkButton_Click, btnTankaToitsu_Click, ...) now call after setting meisaiIkatsuKbn.
-// searchUchiIkatsu/searchMeiIkatsu (piece .7: DataAccessUtility.GetAllKyotsuuBukenAlldataPKey) repeat
-// GetUchiwakeSearchListAsync/GetMeisaiSearchListAsync (piece .22), which SearchButton_Click (piece .24) calls in their
-// place; setTankaAuto (piece .8, uscLineColorData) repeats SetTankaJido (piece .23), which SearchButton_Click calls;
-// getCommentColor (piece .8, an answer of null) repeats GetBukenCommentColorList (piece .23), which SetCommnet (piece .18) calls.
+// CommonElementsBiz). They repeat the program's own members: execShow -> firstShow (.FirstShow), the search/replace
+// buttons -> kensakuExecute/chikanExecute/allChikanExecute (.KensakuExecute) and SearchButton_Click (.SearchButtonClick).
+// setMeisaiIkatsuJoken (screenScrapBiz, CommonElementsBiz) repeats SearchButton_Click (.SearchButtonClick), which the bulk-search
+// buttons of .ViewEvents (checkButton_Click, btnTankaToitsu_Click, ...) call after setting meisaiIkatsuKbn.
+// searchUchiIkatsu/searchMeiIkatsu (DataAccessUtility.GetAllKyotsuuBukenAlldataPKey) repeat
+// GetUchiwakeSearchListAsync/GetMeisaiSearchListAsync (.GetUchiwakeSearchListAsync), which SearchButton_Click (.SearchButtonClick) calls in their
+// place; setTankaAuto (uscLineColorData) repeats SetTankaJido (.SetTankaJido), which SearchButton_Click calls;
+// getCommentColor (an answer of null) repeats GetBukenCommentColorList (.SetTankaJido), which SetCommnet (.SetCommnet) calls.
 using BRATEFEN.Common;
 using BRATEFEN.Utility;
 using BRATEFEN;

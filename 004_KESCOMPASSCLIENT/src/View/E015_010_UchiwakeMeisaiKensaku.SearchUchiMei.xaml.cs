@@ -1,16 +1,16 @@
 // Out of the build: E015_010_UchiwakeMeisaiKensaku members of another product's search (SearchVm condition lists,
 // FormatUtil/VConvert, the aratan/yosan/tyoutatu/ayumi rate panels, Msg/cStatAlerMsg). Nothing in the program calls
 // searchMeisai, the only caller of searchUchiMei; the program searches through GetUchiwakeSearchListAsync/
-// GetMeisaiSearchListAsync (piece .22). Moved here from pieces .7 (searchUchiMei) and .18 (searchMeisai).
-// setComboAsync (moved from piece .7: DataAccessUtility.GetKyotsuuBukenData, SearchVm) repeats getHanyoNameListAsync
-// (piece .20), which fills the same combos (chikanHohoList ...) from the server; firstShow (piece .15) calls that one.
-// getUchiwakeInfData/getMeisaiInfData (piece .7, SearchVm.SelectWhere*) repeat GetUchiwakeSearchListAsync/
-// GetMeisaiSearchListAsync (piece .22), which Search (piece .16) and SearchButton_Click (piece .24) call in their place.
-// getHanyoNameListAsync of piece .7 (SearchVm.GetHanyoNameAsync) and the first commit's getHanyoNameListAsync(kbnMeiList)
-// of piece .20 (ClientUtility.CreateUri, WSHANYOMEISHO) repeat getHanyoNameListAsync(kbnMeiList) of piece .20, which
-// now asks Z010_HanyoName.svc/GetHanyoNameList. GetBuiCd (piece .6, geneDA) repeats getMasterKbn (piece .20), which the
-// detail search (piece .19) calls; getSedaiKanriDetailMaster (piece .8, DBCommonFunction) repeats
-// GetMstSedaiKanriDetailList (piece .23); getMeisaiKaiInfo/checkMitsumoriKai of piece .12 repeat those of piece .27.
+// GetMeisaiSearchListAsync (.GetUchiwakeSearchListAsync).
+// setComboAsync (DataAccessUtility.GetKyotsuuBukenData, SearchVm) repeats getHanyoNameListAsync
+// (.GetHanyoNameListAsync), which fills the same combos (chikanHohoList ...) from the server; firstShow (.FirstShow) calls that one.
+// getUchiwakeInfData/getMeisaiInfData (SearchVm.SelectWhere*) repeat GetUchiwakeSearchListAsync/
+// GetMeisaiSearchListAsync (.GetUchiwakeSearchListAsync), which Search (.Search) and SearchButton_Click (.SearchButtonClick) call in their place.
+// getHanyoNameListAsync (SearchVm.GetHanyoNameAsync) and another getHanyoNameListAsync(kbnMeiList)
+// (ClientUtility.CreateUri, WSHANYOMEISHO) repeat getHanyoNameListAsync(kbnMeiList) of .GetHanyoNameListAsync, which
+// asks Z010_HanyoName.svc/GetHanyoNameList. GetBuiCd (geneDA) repeats getMasterKbn (.GetHanyoNameListAsync), which the
+// detail search (.ReplaceSearch) calls; getSedaiKanriDetailMaster (DBCommonFunction) repeats
+// GetMstSedaiKanriDetailList (.SetTankaJido); getMeisaiKaiInfo/checkMitsumoriKai here repeat those of .GetKaiInfo.
 using BRATEFEN.Utility;
 using BRATEFEN;
 using GC_CLIENT_CUSTOM;

@@ -1,7 +1,7 @@
 // Out of the build: E015_010_UchiwakeMeisaiKensaku members written for another framework that nothing calls:
-// uchiwakemeisaiKaiKensakuAsync (prm) and setUchiwakemeisaiKaiJugdeSeikei, the body of setUchiwakemeisaiKaiJugde moved
-// here from piece .12 (Seikei.XmlMitBukData, JugdeInputData/JugdeCopy/JugdeEqual/AddVk); setUchiwakemeisaiKaiJugde (piece .12)
-// now runs the program's own check of the found lines, getKaiInfo (piece .27).
+// uchiwakemeisaiKaiKensakuAsync (prm) and setUchiwakemeisaiKaiJugdeSeikei, another version's body of setUchiwakemeisaiKaiJugde
+// (Seikei.XmlMitBukData, JugdeInputData/JugdeCopy/JugdeEqual/AddVk); setUchiwakemeisaiKaiJugde (.SetSpreadInfoListToitsu)
+// runs the program's own check of the found lines, getKaiInfo (.GetKaiInfo).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

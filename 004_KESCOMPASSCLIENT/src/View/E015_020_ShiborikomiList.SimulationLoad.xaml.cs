@@ -1,8 +1,8 @@
 // Out of the build: members of E015_020_ShiborikomiList written for another product (ApiAccess, KEY_MITSUMORI, SYMETEC_NO, sim1..sim4);
-// ChangeSimulationAsyncLoad repeats updateListAndSim (piece .13), which E070_000_SimulationFunc's narrowing cases call,
-// and GetHanyoNameList repeats getHanyoMeishoAsync (piece .13). Moved here from piece .9.
-// updateShiborikomiData of piece .5 (WsWriteMitsumori.WriteMitsumoriAsync) repeats updateShiborikomiData (piece .12,
-// E010_Mitsumori.svc/WriteMitsumoriData), which the save of piece .12 calls.
+// ChangeSimulationAsyncLoad repeats updateListAndSim (.HasHaitaAsync), which E070_000_SimulationFunc's narrowing cases call,
+// and GetHanyoNameList repeats getHanyoMeishoAsync (.HasHaitaAsync).
+// updateShiborikomiData (WsWriteMitsumori.WriteMitsumoriAsync) repeats updateShiborikomiData (.UpdateBeforeCheck,
+// E010_Mitsumori.svc/WriteMitsumoriData), which the save in .UpdateBeforeCheck calls.
 using GrapeCity.Windows.SpreadGrid;
 using Infragistics.Windows.Controls;
 using IG_CLIENT_CUSTOM;

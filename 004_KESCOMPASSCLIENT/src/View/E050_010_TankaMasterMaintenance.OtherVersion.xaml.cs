@@ -1,10 +1,10 @@
 // Out of the build: E050_010_TankaMasterMaintenance members of other versions that repeat the program's own.
-// From piece .3.xaml.cs (KMessageBoxWrapper/MessageTexts, another write client, another workbook reader): UpdateMasterData,
-// writeMstData and ImportMasterDataMain repeat UpdateMasterData (piece .5, the first commit's updataMaster), writeMstData
-// (piece .5, E050_MstKenTankaMeisaiInf.svc/WriteMstMainteKenTanka) and ImportMasterDataMain (piece .5, the first commit's
-// importMasterXls). From the xaml.cs piece (LogicMst): InitMstTanka, setKenchikuSedaiNoAsync(Shiborikomi), getShumokuList,
-// getKamokuList, getSedaiKanriDetailMaster and getMstTanka repeat InitMstTanka and getShumokuList (piece .3.cs),
-// getSedaiKanriDetailMaster (piece .4.cs) and getMstTanka (xaml.cs piece, through GetData).
+// With KMessageBoxWrapper/MessageTexts, another write client and another workbook reader, UpdateMasterData,
+// writeMstData and ImportMasterDataMain repeat UpdateMasterData (.ImportMasterDataMain), writeMstData
+// (.ImportMasterDataMain, E050_MstKenTankaMeisaiInf.svc/WriteMstMainteKenTanka) and ImportMasterDataMain (.ImportMasterDataMain).
+// With LogicMst, InitMstTanka, setKenchikuSedaiNoAsync(Shiborikomi), getShumokuList,
+// getKamokuList, getSedaiKanriDetailMaster and getMstTanka repeat InitMstTanka and getShumokuList (.InitMstTanka),
+// getSedaiKanriDetailMaster (.DataSet) and getMstTanka (E050_010_TankaMasterMaintenance.xaml.cs, through GetData).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

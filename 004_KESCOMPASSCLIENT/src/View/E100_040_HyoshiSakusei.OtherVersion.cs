@@ -1,8 +1,8 @@
-// Out of the build: first-commit members of another build's cover-sheet screen (getUchiwakeInf,
+// Out of the build: members of another build's cover-sheet screen (getUchiwakeInf,
 // updateHyoshiDataExe of E100_040_HyoshiSakusei.cs), written against its web-service base (GetWebService,
 // QUERY_SERVICE/UPDATE_SERVICE, CheckResult). The program does these jobs with its own HTTP members: SetUcData
-// reads the cover sheet through getHyoshiData, and updateHyoshiData (.9) writes it through Write_HyoshiData
-// (.7, E100_Hyoshi.svc/Write_HyoshiData).
+// reads the cover sheet through getHyoshiData, and updateHyoshiData (.UpdateHyoshiData) writes it through Write_HyoshiData
+// (.SetUcData, E100_Hyoshi.svc/Write_HyoshiData).
 using IG_CLIENT_CUSTOM;
 using BRATEFEN.Model.Command;
 using SYMETEC_COMMON_LIB.DataObject.CommonDataType;

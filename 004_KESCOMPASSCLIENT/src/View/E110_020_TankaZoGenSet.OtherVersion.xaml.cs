@@ -1,6 +1,6 @@
-// Out of the build: E110_020_TankaZoGenSet's updateHikakuData of piece .2, written for another framework
-// (WcfEscompassp, IWcfMessageAtRequestEscompass.svcBeginUpdateMitsumori). It repeats updateHikakuData (piece .4,
-// E010_Mitsumori.svc/WriteMitsumoriData), which updateUchiMeiEditData (piece .4, the first commit's drw) calls.
+// Out of the build: another version of E110_020_TankaZoGenSet's updateHikakuData, written for another framework
+// (WcfEscompassp, IWcfMessageAtRequestEscompass.svcBeginUpdateMitsumori). It repeats updateHikakuData (.ChkCanInputTanka,
+// E010_Mitsumori.svc/WriteMitsumoriData), which updateUchiMeiEditData (.ChkCanInputTanka) calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,11 @@
-// Out of the build: members of another product's simulation screen, first-commit text of the pieces .4 and .6
+// Out of the build: members of another product's simulation screen
 // (another view-model logic ViewModelLogicS010D/WsSimulationLogic, a loading window F999_002_Loading, the
 // import dialogs F010_020/030/040, ControlMove, and a REST client MainWindow.ServerConnection with CESUrl).
 // The program does these jobs with its own members: the tree, display settings and data are read by
 // GetSimulationTree, getSimulationDispOnly/SetDataToSimulationGridAsync, GetSimulationData and
-// GetMiseteiSimulationData (.26/.27, through F010_Simulation.svc); the rate buttons standard/lbuken/mbuken/sbuken re-apply the rate table through
-// refreshOutKakeRt1/2/3 and refreshOutKakeRt (.22/.23), and tabuken_sansyo reads another building's rates
-// through readMits (.23); the grid is filled by InitData.
+// GetMiseteiSimulationData (.GetSimulationTree/.GetSimulationDispOnly, through F010_Simulation.svc); the rate buttons standard/lbuken/mbuken/sbuken re-apply the rate table through
+// refreshOutKakeRt1/2/3 and refreshOutKakeRt (.SummarizeTreeSelectedItemChanged/.ReadMitsAndClosing), and tabuken_sansyo reads another building's rates
+// through readMits (.ReadMitsAndClosing); the grid is filled by InitData.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 // Out of the build: another product's pop-up cell editor for the simulation grid (BukkenListCtrlCustom,
 // V850FormatInfo, ShisyagenshuByKategoriData, SimulationColumnInfo). Nothing attaches this handler; the
-// program edits the grid's cells in place (F010_010_SimulationNew pieces .17/.19).
+// program edits the grid's cells in place (F010_010_SimulationNew.SetCellColor.xaml.cs and .CheckKonkyoAndJoho.xaml.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -200,7 +200,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 setDataRowDispOnly(row, new WsSimulationCalcData { meisaiDispOnlyList = new[] { meisaiDetailDispOnly.ElementAt(data.ROW_NO) }, ROW_NO = data.ROW_NO, MEISAI_LINE_CNT = data.MEISAI_LINE_CNT }, isDispFirst);
             }
             // 入力編集時は編集されたセルの値を残し、金額だけを明細から再計算する
-            // 掛率コード：計算データの検索キー（.32）
+            // 掛率コード：計算データの検索キー（.SimulationSpreadRef）
             data.teiKakeritsuCd = row[DT_TEI_KAKERITSU_CD] as string;
             row[DT_IN_KG] = motoKg;
             row[DT_OUT_KG] = sakiKg;

@@ -1,8 +1,8 @@
-// Out of the build: the first-commit member create_upload_PDF of piece .7, written for another product's
+// Out of the build: the member create_upload_PDF, written for another product's
 // simultaneous sales/purchase slip printing (CommonSQLClient, TableOutPutReqServ, GetWebServiceClient,
 // C120_SeikyushoPrint); nothing in the program calls it. The program builds the estimate's Excel and PDF through
-// CreateExcelFile (.17), ExcelPreviewProc, PdfExport_Click and ExcelExport_Click (.14), which preview_Click,
-// excecPdfClick and excel_Click (.7) call.
+// CreateExcelFile (.CreateExcelFile), ExcelPreviewProc (.ExcelPreviewProc), PdfExport_Click and ExcelExport_Click
+// (.ExportClick), which preview_Click, excecPdfClick and excel_Click (.ControlEvents) call.
 using ExcelCreator;
 using IG_CLIENT_CUSTOM;
 using K_COLLECTION_COMMON_LIB.Constant;

@@ -1,8 +1,8 @@
-// Out of the build: first-commit members of another product's estimate-format screen (.2 G010_020_Loaded,
-// .4 get_syoshikiSeteiJyoho), written against its print-setting file (COMMON_UTIL_PRG, GetMstPrintSetteiColmns,
+// Out of the build: members of another product's estimate-format screen (G010_020_Loaded,
+// get_syoshikiSeteiJyoho), written against its print-setting file (COMMON_UTIL_PRG, GetMstPrintSetteiColmns,
 // PrintSeteiDataWirte), its session (SessionDto) and its local/DB setting controller (GetMstPrintSeteiCtrl).
-// The program does these jobs with its own members: the window loads in OnWindowLoaded (.10), and
-// InitializeSettings (.4) reads the settings through getPrintSeteiData (G010_MitsumoriShoshiki.svc/GetPrintSeteiData).
+// The program does these jobs with its own members: the window loads in OnWindowLoaded (.OnWindowLoaded), and
+// InitializeSettings (.CtrlSettings) reads the settings through getPrintSeteiData (G010_MitsumoriShoshiki.svc/GetPrintSeteiData).
 using System;
 using System.Collections.Generic;
 using System.Linq;

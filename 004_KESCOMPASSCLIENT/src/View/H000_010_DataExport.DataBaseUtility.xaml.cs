@@ -1,8 +1,8 @@
-// Other version: H000_010_DataExport's getSogokei and getShitamitsumoriDataAsync as the first commit's
-// H000_010_DataExport.xaml.cs holds them, written against another product's database layer (DataBaseUtility:
+// Other version: H000_010_DataExport's getSogokei and getShitamitsumoriDataAsync,
+// written against another product's database layer (DataBaseUtility:
 // GetKagamiKingakuAsync with its DataRow columns 22/25, GetR_IOB30JIOUBR000U004ShitamitsumoriCountAsync).
-// The program's own members do the job: getSogokei (.6.xaml.cs, E010_Mitsumori.svc/GetMitsumoriTree) and
-// getShitamitsumoriData (.6.xaml.cs, H000_DataExport.svc/GetShitamitsumoriData), which the export calls. Out of the build.
+// The program's own members do the job: getSogokei (.InitDataExportFileAsync.xaml.cs, E010_Mitsumori.svc/GetMitsumoriTree) and
+// getShitamitsumoriData (.InitDataExportFileAsync.xaml.cs, H000_DataExport.svc/GetShitamitsumoriData), which the export calls. Out of the build.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;

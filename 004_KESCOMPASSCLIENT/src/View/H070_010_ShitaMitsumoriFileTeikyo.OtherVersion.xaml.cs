@@ -1,8 +1,8 @@
-// Out of the build: first-commit members of another product's sub-estimate file screen (.xaml.cs
-// uchiwakeTreeKouzou_setting, kamokubetsuTreeKouzou_setting, commentHanyo; .2 create_mitsumoriIraiFile), written
+// Out of the build: members of another product's sub-estimate file screen (uchiwakeTreeKouzou_setting,
+// kamokubetsuTreeKouzou_setting, commentHanyo and create_mitsumoriIraiFile), written
 // against its ProjectService, SystemBaseInf folders and template names. The program does these jobs with its own
-// members, which the window's load and output call: ServiceRequest_Uchiwaketreeget (.2.cs), getKamokubetsuTree
-// and get_commentHyogenKbn (.5), and outputShitaMitsumoriFile (.5) for the request file.
+// members, which the window's load and output call: ServiceRequest_Uchiwaketreeget (.InitializeDisplay.cs), getKamokubetsuTree
+// and get_commentHyogenKbn (.OutputShitaMitsumoriFile), and outputShitaMitsumoriFile (.OutputShitaMitsumoriFile) for the request file.
 using JalvoRia.ExcelCreator.Core;
 using JalvoRia.ExcelCreator.Xlsx;
 using GC_CLIENT_CUSTOM;

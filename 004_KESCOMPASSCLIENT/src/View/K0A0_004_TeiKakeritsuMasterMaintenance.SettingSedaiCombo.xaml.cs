@@ -1,7 +1,7 @@
 // Other version: the name-list getters and the generation combo of K0A0_004 written against another
 // product's web client (BaseWebClient, ServiceManager, PostParam, combo Items, SedaiSetKigyoKakeritsu).
 // Nothing calls them; the program's own versions are getMstHanyoMeishoList, getMstHanyoMeishoDetailList,
-// readGroupNmList and getSedaiCombo (K0A0_004_TeiKakeritsuMasterMaintenance.5.xaml.cs). Out of the build.
+// readGroupNmList and getSedaiCombo (K0A0_004_TeiKakeritsuMasterMaintenance.WindowLoadInit.xaml.cs). Out of the build.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,8 +1,8 @@
 // Out of the build: K0A0_011_KeisanPatternMasterMaintenance members of other versions that repeat the program's own.
-// From piece .3 (KazukiCommon, WcfInsFunctionClient): UpdateMasterData, writeMstData and ImportMasterDataMain repeat
-// UpdateMasterData (piece .5, the first commit's executeSave) and ImportMasterDataMain (piece .6, the first commit's
-// importData). From the xaml.cs piece (CommonProcess over sqlAccess, ConmonWork): GetMasterData and
-// getKeisanPatternMaster repeat GetMasterData (piece .4).
+// Against KazukiCommon and WcfInsFunctionClient: UpdateMasterData, writeMstData and ImportMasterDataMain repeat
+// UpdateMasterData (.UpdateMasterData) and ImportMasterDataMain (.ImportMasterDataMain).
+// Against CommonProcess over sqlAccess and ConmonWork: GetMasterData and
+// getKeisanPatternMaster repeat GetMasterData (.ExportMasterDataMain).
 using System;
 using System.Collections;
 using System.Collections.Generic;

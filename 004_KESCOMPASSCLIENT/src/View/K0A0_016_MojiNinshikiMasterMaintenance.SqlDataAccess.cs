@@ -2,9 +2,9 @@
 // MstCodeTaishoKaishaNoDao, MstManufacturerDao, MstMojiNinshikiDao, MstItemDao, MstHinmokuDao, DataAccessSetup,
 // vRentDataTable and its grid column setting, LockMasterManager, the SQL helper DbUtil with direct INSERT, the
 // double-start guard UpdMultiBoot, CMO0_MSG, resTemplate/MstViewNames). The program's own versions do the job:
-// GetMasterData is initMaster (.2.xaml.cs), UpdateMasterData is UpdateMasterAsync and getBuzai is GetMasterAsync
-// (.3.xaml.cs), ImportMasterDataMain is ImportExcel (.4.cs), writeMstData is setMakerMaster (.2.xaml.cs),
-// getNinshikiRef is GetMasterComboAsync (.3.xaml.cs); GetMasterData, UpdateMasterData, ImportMasterDataMain and
+// GetMasterData is initMaster (.InitMaster.xaml.cs), UpdateMasterData is UpdateMasterAsync and getBuzai is GetMasterAsync
+// (.UpdateMasterAsync.xaml.cs), ImportMasterDataMain is ImportExcel (.ImportExcel.cs), writeMstData is setMakerMaster (.InitMaster.xaml.cs),
+// getNinshikiRef is GetMasterComboAsync (.UpdateMasterAsync.xaml.cs); GetMasterData, UpdateMasterData, ImportMasterDataMain and
 // getMakerMaster are written against the K0A0_MstMojiNinshiki service in
 // K0A0_016_MojiNinshikiMasterMaintenance.Members.cs. Out of the build.
 using GrapeCity.Windows.SpreadGrid;

@@ -2,8 +2,8 @@
 // client, KESCOMPASSParameter master access, its repository and message manager, the web-service logic
 // WsMstMainteSedaiKanriLogic, its Excel importer and controllers) and its data model (SedaiKanriNo,
 // Shitenkeitou, ...). The program's own versions do the job: the loaders getMstSedaiKanri and
-// getMstSedaiKanriDetail and the save updateData (.4.cs), the import importSedaiKanri (.4.xaml.cs), the
-// screen load appMain_Loaded (.3.cs); GetMasterData, getShitenList, getHanyoName, getSedaiList, writeMstData,
+// getMstSedaiKanriDetail and the save updateData (.UpdateData.cs), the import importSedaiKanri (.ImportSedaiKanri.xaml.cs), the
+// screen load appMain_Loaded (.AppMainLoaded.cs); GetMasterData, getShitenList, getHanyoName, getSedaiList, writeMstData,
 // UpdateMasterData and ImportMasterDataMain are written against the program's services in
 // K0B0_002_SedaiKanriMasterMaintenance.Members.cs. Out of the build.
 using BRATEFEN.Utility;

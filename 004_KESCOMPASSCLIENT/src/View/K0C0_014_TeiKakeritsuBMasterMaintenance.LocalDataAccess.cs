@@ -2,8 +2,8 @@
 // "Search(MASTER_KBN)", log and exception helpers, a local database access class with SQL transactions,
 // a wait form, KMessageBox, MyParent). The program's own versions do the job: GetMasterData is
 // teiKakeritsuMasterInitialize (K0C0_012_TeiKakeritsuBMasterMaintenance.xaml.cs) with GetMstData,
-// GetMstHanyoMeishoList and GetMstHanyoMeishoDetailList (.2.xaml.cs); UpdateMasterData is updateCheck
-// (.2.xaml.cs); writeMstData and ImportMasterDataMain are written against the K0C0_MstTeiKakeritsuB
+// GetMstHanyoMeishoList and GetMstHanyoMeishoDetailList (.UpdateCheck.xaml.cs); UpdateMasterData is updateCheck
+// (.UpdateCheck.xaml.cs); writeMstData and ImportMasterDataMain are written against the K0C0_MstTeiKakeritsuB
 // service in K0C0_014_TeiKakeritsuBMasterMaintenance.Members.cs. Out of the build.
 using CellPosition = GrapeCity.Windows.SpreadGrid.CellPosition;
 using GrapeCity.Windows.SpreadGrid;

@@ -1,7 +1,7 @@
-// Other version: the first commit's K0C0_018_BunsekiMaster.4.xaml.cs GetMasterData, unchanged. It returns
+// Other version: another GetMasterData of K0C0_018_BunsekiMaster. It returns
 // Task<bool> where the base K000_BaseMasterMaintenance declares the abstract void GetMasterData(), so the two
 // cannot stand in one class. The program does its job in K0C0_018_BunsekiMaster.Members.cs: the override
-// GetMasterData runs OnCreated (.5.xaml.cs), whose getBunsekiGaiyoMasterData reads G090_Bunseki.readtBunsekiGaiyoMaster
+// GetMasterData runs OnCreated (.OnCreated.xaml.cs), whose getBunsekiGaiyoMasterData reads G090_Bunseki.readtBunsekiGaiyoMaster
 // into mstBunseki. Out of the build.
 using System.Linq;
 using System.Threading.Tasks;

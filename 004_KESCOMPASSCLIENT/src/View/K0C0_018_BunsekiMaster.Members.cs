@@ -13,7 +13,7 @@ using SYMETEC_COMMON_LIB.Utility;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
-    /// [K0C0_018] 分析マスタ：コンストラクタ、取得・保存の入口（保存は .4 の updateMstData）、分析マスタの読込（プログラムの分析サービス）、取込の列見出し
+    /// [K0C0_018] 分析マスタ：コンストラクタ、取得・保存の入口（保存は .CheckCellValue の updateMstData）、分析マスタの読込（プログラムの分析サービス）、取込の列見出し
     /// </summary>
     public partial class K0C0_018_BunsekiMaster
     {
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// マスタデータ更新（取込のメッセージなし）：.4 の UpdateMasterData / updateMstData
+        /// マスタデータ更新（取込のメッセージなし）：.CheckCellValue の UpdateMasterData / updateMstData
         /// （G090_BunsekiBukenHikakuhyoOut.svc/WriteMstBunsekiParam）で書き込む
         /// </summary>
         public override async Task<bool> UpdateMasterData()
@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 分析マスタ（追加条件パラメーター）を読み込む（最初のコミットの .4 GetMasterData の読込。
+        /// 分析マスタ（追加条件パラメーター）を読み込む（K0C0_018_BunsekiMaster.GetMasterData.xaml.cs の GetMasterData と同じ読込。
         /// 基底の void GetMasterData と戻り値だけが違うため、同じクラスには並べられない）
         /// </summary>
         /// <returns>取得成功:true</returns>

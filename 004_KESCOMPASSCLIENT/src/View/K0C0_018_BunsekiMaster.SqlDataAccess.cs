@@ -2,7 +2,7 @@
 // access _Db.GetMstData with where statements, the record manager _DataMng, the change-confirmation window
 // launchConfirmWindow, the wait cursor, its message constants, the tab pages tabItem_Den/changeTab/TabInfo,
 // the information search SearchJohoData(Joho), readIdouList, setMasterData().event1). The program's own
-// versions do the job: GetMasterData is OnCreated (.5.xaml.cs); UpdateMasterData (both forms) is the .4.xaml.cs
+// versions do the job: GetMasterData is OnCreated (.OnCreated.xaml.cs); UpdateMasterData (both forms) is the .CheckCellValue.xaml.cs
 // save (updateMstData, G090_BunsekiBukenHikakuhyoOut.svc/WriteMstBunsekiParam);
 // getBunsekiGaiyoMasterData and procGetMasterData are written against the program's analysis-master read
 // (G090_Bunseki.readtBunsekiGaiyoMaster) in K0C0_018_BunsekiMaster.Members.cs. Out of the build.

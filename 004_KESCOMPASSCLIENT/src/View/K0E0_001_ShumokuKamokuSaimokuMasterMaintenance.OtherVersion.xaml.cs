@@ -1,11 +1,11 @@
 // Out of the build: K0E0_001_ShumokuKamokuSaimokuMasterMaintenance members of other versions that repeat the program's own.
-// From the main piece (EnvDataManager/UserDataManager/HanyoUtility web API): GetMasterData repeats GetMasterData (piece .4,
-// the first commit's K0E0_001_ShumokuKamokuSaimokuMasterMaintenance_Loaded); getMstShumokuAsync/getMstKamokuAsync/
+// Against the EnvDataManager/UserDataManager/HanyoUtility web API: GetMasterData repeats GetMasterData
+// (.GetMasterData); the first getMstShumokuAsync/getMstKamokuAsync/
 // getMstSaimokuAsync repeat those of the main piece (which fetch from K0E0_MstShumokuKamokuSaimoku.svc and build the
 // display-code lists); getMstTaniAsync and getHanyoNameForComboAsync repeat getMstTaniListAsync and getHanyoNameListAsync
-// (piece .5). From piece .4: getMstShumokuAsync/getMstKamokuAsync/getMstSaimokuAsync, whose service requests the main
-// piece's fetches of the same names send. From piece .2.xaml.cs (clientEscompass03): editShumokuMst/editKamokuMst/
-// editSaimokuMst repeat those of piece .5.
+// (.EditMstAsync). The second getMstShumokuAsync/getMstKamokuAsync/getMstSaimokuAsync send the service requests the main
+// piece's fetches of the same names send. Against clientEscompass03: editShumokuMst/editKamokuMst/
+// editSaimokuMst repeat those of .EditMstAsync.
 using System;
 using System.Collections.Generic;
 using System.Linq;

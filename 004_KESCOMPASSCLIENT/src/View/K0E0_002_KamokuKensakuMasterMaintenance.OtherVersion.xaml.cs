@@ -1,11 +1,11 @@
 // Out of the build: K0E0_002_KamokuKensakuMasterMaintenance members of other versions that repeat the program's own.
-// From piece .3 (Messages/CommonProcess dialogs, WebRequestMstMainteKamokuKensaku, CSV reader): UpdateMasterData and
-// UpdateMasterDataSaimoku with writeMstData/writeMstDataSaimoku repeat UpdateMasterData (piece .6, the first commit's
-// updateProcess); ImportMasterDataMain repeats ImportMasterDataMain (piece .6, the first commit's importMastar).
-// From the xaml.cs piece (ApiCommonClass web API): the empty GetMasterData, getShumokuList, getKamokuList, getSaimokuList,
-// getTreeData, getMstKamokuKensaku and getMstSaimokuKensaku repeat GetMasterData (main piece, the first commit's
-// getMstKamokuKensakuMaster), getShumokuList/getKamokuList of the main piece and the service fetches of piece .5
-// (GetMstSaimokuList, getTreeData = the first commit's GetKamokuSaimokuTreeData, GetMstKamokuKensakuList,
+// Against Messages/CommonProcess dialogs, WebRequestMstMainteKamokuKensaku and a CSV reader: UpdateMasterData and
+// UpdateMasterDataSaimoku with writeMstData/writeMstDataSaimoku repeat UpdateMasterData (.UpdateAndImport);
+// ImportMasterDataMain repeats ImportMasterDataMain (.UpdateAndImport).
+// Against the ApiCommonClass web API: the empty GetMasterData, getShumokuList, getKamokuList, getSaimokuList,
+// getTreeData, getMstKamokuKensaku and getMstSaimokuKensaku repeat GetMasterData (main piece),
+// getShumokuList/getKamokuList of the main piece and the service fetches of .MasterLists
+// (GetMstSaimokuList, getTreeData, GetMstKamokuKensakuList,
 // GetMstSaimokuKensakuList) that GetMasterData calls.
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@
 // holder, the MstList resources, a DataTable-bound grid with masterDataTable/backDataTable, BackGroundBusyAction,
 // Config.GetLength, its own import/export buttons and validation/safetyCheck overrides). The program's own
 // versions do the job: comboEdit_SelectionChanged, getMasterMainteTree, getMstSizeTanka (.cs), checkData and
-// writeMstData (.3.xaml.cs), and the base window's import_Click/export_Click; the screen's members are written in
+// writeMstData (.CheckData.xaml.cs), and the base window's import_Click/export_Click; the screen's members are written in
 // K0E0_006_SizeTankaMasterMaintenance.Members.cs. Out of the build.
 using GrapeCity.Windows.SpreadGrid;
 using K_ESCOMPASS_CLIENT.Common;

@@ -1,11 +1,11 @@
 // Out of the build: K0E0_010_KeihiMasterMaintenance members of other versions that repeat the program's own.
-// From piece .3 (Messages dialogs, another write client): UpdateMasterData, writeMstData and the empty ImportMasterDataMain
-// repeat UpdateMasterData (piece .7, the first commit's writeMaster), writeMstData (piece .8) and ImportMasterDataMain
-// (piece .8, the first commit's importFile). From piece .7: writeMstData (ServiceConst.URI_MST_KEIHI, which no file
-// holds) repeats writeMstData of piece .8, which sends K0E0_MstKeihi.svc/WriteMstKeihi. From the xaml.cs piece (another
-// framework's data access): GetMasterData, getSedaiSaishin, getShumokuList, getKamokuList, getSaimokuList, getTreeData and
-// getMstKeihi repeat GetMasterData (piece .6, the first commit's displayMstData), the service fetches of pieces .6/.7 it
-// calls and getTreeData (piece .7, the first commit's getShuKaSaimokuTree).
+// With Messages dialogs and another write client, UpdateMasterData, writeMstData and the empty ImportMasterDataMain
+// repeat UpdateMasterData (.GetTreeData), writeMstData (.ImportMasterDataMain) and ImportMasterDataMain
+// (.ImportMasterDataMain). A second writeMstData (ServiceConst.URI_MST_KEIHI, which no file
+// holds) repeats writeMstData of .ImportMasterDataMain, which sends K0E0_MstKeihi.svc/WriteMstKeihi. With another
+// framework's data access, GetMasterData, getSedaiSaishin, getShumokuList, getKamokuList, getSaimokuList, getTreeData and
+// getMstKeihi repeat GetMasterData (.ShumokuSaimokuShiborikomi), the service fetches of .ShumokuSaimokuShiborikomi and
+// .GetTreeData it calls, and getTreeData (.GetTreeData).
 using JalvoRia.ExcelCreator;
 using JalvoRia.ExcelCreator.Report;
 using GrapeCity.Windows.SpreadGrid;

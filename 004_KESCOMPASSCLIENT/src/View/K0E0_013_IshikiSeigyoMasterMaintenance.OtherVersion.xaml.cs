@@ -1,11 +1,10 @@
 // Out of the build: K0E0_013_IshikiSeigyoMasterMaintenance members of other versions that repeat the program's own.
-// From piece .2.xaml.cs (Messages dialogs, DaoHanyo on a local transaction, CSV reader): UpdateMasterData, writeMstData and
-// ImportMasterDataMain repeat UpdateMasterData (piece .2.cs, the first commit's execUpdateMaster), writeMstData (the
-// service write the program calls) and ImportMasterDataMain (piece .2.cs, the first commit's execImportMaster).
-// From the xaml.cs piece (DbAccessSend, Global.KAIHATU_SEDAI): GetMasterData, getSedaiSaishin, getShumokuList,
-// getKamokuList, getSaimokuList, getTreeData and getMstIshikiSeigyo repeat GetMasterData (piece .4, the first commit's
-// initializePage) and the service fetches of piece .5 it calls (getTreeData = the first commit's
-// GetShumokuKamokuSaimokuTreeData).
+// Written against Messages dialogs, DaoHanyo on a local transaction and a CSV reader: UpdateMasterData, writeMstData and
+// ImportMasterDataMain repeat UpdateMasterData (.ImportMasterDataMain.cs), writeMstData (the
+// service write the program calls) and ImportMasterDataMain (.ImportMasterDataMain.cs).
+// Written against DbAccessSend and Global.KAIHATU_SEDAI: GetMasterData, getSedaiSaishin, getShumokuList,
+// getKamokuList, getSaimokuList, getTreeData and getMstIshikiSeigyo repeat GetMasterData (.ShumokuKamokuShiborikomi.xaml.cs)
+// and the service fetches of .GetShumokuList.xaml.cs that it calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

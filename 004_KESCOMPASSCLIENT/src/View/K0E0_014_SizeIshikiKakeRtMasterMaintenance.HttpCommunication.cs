@@ -1,8 +1,8 @@
 // Other version: members of K0E0_014 written against other products' frameworks (HttpCommunication with
 // PostDataParam/JsonUtil, LogUtil/MessageUtil, the check and cache helpers ChkMS/IFAC/cacheList, DAO classes
 // KLMstSizeIshikiKakeRtMasterMaintenanceDaoImpl*, KCntExcelIo/KCntMessageBox). The program's own versions do
-// the job: asyncGetInitData (.3.xaml.cs), GetMeishoTekiyoTreeData and execUpdate (.4.xaml.cs), readExcelData
-// (.5.xaml.cs); GetMasterData, getTreeData, UpdateMasterData, ImportMasterDataMain, getMstSizeIshikiKakeRt and
+// the job: asyncGetInitData (.MenuItemChangeLast.xaml.cs), GetMeishoTekiyoTreeData and execUpdate (.ExecUpdate.xaml.cs), readExcelData
+// (.ReadExcelData.xaml.cs); GetMasterData, getTreeData, UpdateMasterData, ImportMasterDataMain, getMstSizeIshikiKakeRt and
 // writeMstData (through the K0E0_MstSizeIshikiKakeRt service) are written in
 // K0E0_014_SizeIshikiKakeRtMasterMaintenance.Members.cs. Out of the build.
 using BRATEFEN.Common;

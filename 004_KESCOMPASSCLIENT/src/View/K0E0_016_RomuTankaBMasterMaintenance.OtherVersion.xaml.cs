@@ -1,10 +1,10 @@
 // Out of the build: K0E0_016_RomuTankaBMasterMaintenance members of other versions that repeat the program's own.
-// From the xaml.cs piece (INI settings, MstRomuTankaB.GetFromCond*, Get_ShimekiribiOli): GetMasterData repeats GetMasterData
-// (piece .2.xaml.cs, the first commit's ExecuteLoadedProcess); getShumokuList/getKamokuList repeat getMstShumoku/getMstKamoku
-// (piece .4) and getMstRomuTankaB repeats getMstData (piece .4, K0E0_MstRomuTankaB.svc/GetMstRomuTankaBList), which
-// GetMasterData calls. From piece .2.cs (KESCOMPASSMstMtService): UpdateMasterData and writeMstData repeat UpdateMasterData
-// (piece .4) and writeMstData (piece .5). From piece .2.xaml.cs: getMstSedaiKanriDetailList (EsHttpClient.Communicate) repeats the one
-// GetMasterData calls.
+// With INI settings, MstRomuTankaB.GetFromCond* and Get_ShimekiribiOli, GetMasterData repeats GetMasterData
+// (.GetMasterData.xaml.cs); getShumokuList/getKamokuList repeat getMstShumoku/getMstKamoku
+// (.UpdateMasterData) and getMstRomuTankaB repeats getMstData (.UpdateMasterData, K0E0_MstRomuTankaB.svc/GetMstRomuTankaBList), which
+// GetMasterData calls. With KESCOMPASSMstMtService, UpdateMasterData and writeMstData repeat UpdateMasterData
+// (.UpdateMasterData) and writeMstData (.ImportExcelData). getMstSedaiKanriDetailList (EsHttpClient.Communicate) repeats the one
+// in .ImportExcelData that GetMasterData calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,14 +1,14 @@
 // Out of the build: K0E0_021_IshikiSeigyoBMasterMaintenance members of other versions that repeat the program's own.
-// From K0E0_21_IshikiSeigyoBMasterMaintenance.xaml.cs (INI settings, MstIshikiSeigyoB/ComonGrpelLock, Utility.SelectMasterData):
-// GetMasterData repeats GetMasterData (piece .4, the first commit's getMasterData), getShumokuList/getKamokuList/
-// getSaimokuList repeat those of piece .4, getTreeData repeats getTreeData (piece .5, the first commit's
-// GetShumokuKamokuSaimokuTree), getMstIshikiSeigyoB repeats GetMstIshikiSeigyoBListWsCall (piece .5), which GetMasterData calls.
-// From the main piece (KDataOperator.ClientCommon, KT): UpdateMasterData, writeMstData and ImportMasterDataMain repeat
-// UpdateMasterData (piece .5, the first commit's updateMaster), writeMstData (main piece) and ImportMasterDataMain
-// (piece .2, the first commit's savemanager). From piece .5: writeMstData (K0E0_MstIshikiSeigyoB.svc/WriteMstIshikiSeigyoB)
+// Against INI settings, MstIshikiSeigyoB/ComonGrpelLock and Utility.SelectMasterData:
+// GetMasterData repeats GetMasterData (.GetMasterData), the first getShumokuList/getKamokuList/
+// getSaimokuList repeat those of .GetMasterData, getTreeData repeats getTreeData (.ServiceCalls),
+// getMstIshikiSeigyoB repeats GetMstIshikiSeigyoBListWsCall (.ServiceCalls), which GetMasterData calls.
+// Against KDataOperator.ClientCommon and KT: UpdateMasterData, the first writeMstData and ImportMasterDataMain repeat
+// UpdateMasterData (.ServiceCalls), writeMstData (main piece) and ImportMasterDataMain
+// (.ImportMasterDataMain.cs). The second writeMstData (K0E0_MstIshikiSeigyoB.svc/WriteMstIshikiSeigyoB)
 // repeats writeMstData of the main piece, which sends the same request.
-// From piece .4: getSaimokuList (UrlConstant.W_COMMON_GET_SAIMOKU, a constant no file holds) repeats GetMstSaimokuList
-// (piece .5, K0E0_MstShumokuKamokuSaimoku.svc/GetMstSaimokuList), which GetMasterData calls.
+// The second getSaimokuList (UrlConstant.W_COMMON_GET_SAIMOKU, a constant no file holds) repeats GetMstSaimokuList
+// (.ServiceCalls, K0E0_MstShumokuKamokuSaimoku.svc/GetMstSaimokuList), which GetMasterData calls.
 using GrapeCity.Windows.SpreadGrid;
 using GrapeCity.Windows.SpreadGrid.Excel;
 using K_ESCOMPASS_CLIENT.Resource;

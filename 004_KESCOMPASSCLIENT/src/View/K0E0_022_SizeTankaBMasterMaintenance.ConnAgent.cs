@@ -1,7 +1,7 @@
 // Other version: members of K0E0_022 written against other products' frameworks (KESCConnAgent with
 // ClientSearchUtility/GetData, MessageLogger/MessageUtility.ShowMessage, the loading buttons and effect, its
 // exceptions, the MessageWindow data model, a CSV template import). The program's own versions do the job:
-// masterDataImport, getMasterMainteTree (.4.cs) and updateMstSizeTankaB (.xaml.cs); GetMasterData, getTreeData,
+// masterDataImport, getMasterMainteTree (.MasterDataImport.cs) and updateMstSizeTankaB (.xaml.cs); GetMasterData, getTreeData,
 // getBuzaiMeishoList, UpdateMasterData, writeMstData and ImportMasterDataMain (through the K0E0_MstSizeTankaB
 // service) are written in K0E0_022_SizeTankaBMasterMaintenance.Members.cs. Out of the build.
 using BRATEFEN.Common;

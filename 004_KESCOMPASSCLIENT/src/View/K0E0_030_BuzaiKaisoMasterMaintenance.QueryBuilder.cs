@@ -1,7 +1,7 @@
 // Other version: members of K0E0_030 written against another product's framework (its ViewUtility and
 // CmnDataManager loaders, a query builder MasterQuery/CreateUpdateCDQuery with CommonConst and
 // SystemInformation, the F12 search checks, its Log). The program's own versions do the job:
-// SearchBaseDataAsync, SearchDataAsync and UpdateAsync (.3.cs), OpenFileMainte (.4.cs); getTreeData,
+// SearchBaseDataAsync, SearchDataAsync and UpdateAsync (.SearchDataAsync.cs), OpenFileMainte (.OpenFileMainte.cs); getTreeData,
 // UpdateMasterData, ImportMasterDataMain and the writers editMstBuzaiKaiso/editMstBuzaiKaisoDetail (through
 // the K0E0_MstBuzaiKaiso service) are written in K0E0_030_BuzaiKaisoMasterMaintenance.Members.cs. Out of the build.
 using GrapeCity.Windows.SpreadGrid;

@@ -2,12 +2,12 @@
 // ShowPutoriMessage/MessageBoxShowErrorAsync, a web API at api/Master/..., WebAPIUserService, the
 // ImportMasterPayloadService and record-number services, direct SQL through conn/getWhereClauseList, the
 // CatchCore/EarthConst loaders on the panel). The program's own versions do the job: SelectedDataIdChanged,
-// panel_ItemChange and refreshSelectInfo (.6.cs), OnPreviewMouseLeftButtonDown (.9.xaml.cs), the loaders
-// getHanyoNameMaster/getSedaiAsync/getMstBuzaiDetail/getMstBuzaiTanka (.4.cs), GetMstTani/GetMstMeishoBunrui/
-// GetMstChotatsuBunrui/GetBunyaDaiChuShoSaiBunruiTree/GetMstBuzaiMeisho/GetMstBuzaiTekiyo (.5.cs),
-// LoadTeiKakeritsuAsync/LoadHasuKbnAsync/LoadKosuShubetsuAsync (.8.xaml.cs), getBuzaiKaisoTreeInfo,
-// setBuzaiIchiranInfo and importBuzaiMaster (.11.xaml.cs), the saves KOE0RegistMstBuzai (.7.cs),
-// conditionOkButtonEvent (.10.xaml.cs), saveDataList/saveTankaList (.8.cs). The editBuzai* writers, the
+// panel_ItemChange and refreshSelectInfo (.RefreshSelectInfo.cs), OnPreviewMouseLeftButtonDown (.OnPreviewMouseLeftButtonDown.xaml.cs), the loaders
+// getHanyoNameMaster/getSedaiAsync/getMstBuzaiDetail/getMstBuzaiTanka (.GetHanyoNameMaster.cs), GetMstTani/GetMstMeishoBunrui/
+// GetMstChotatsuBunrui/GetBunyaDaiChuShoSaiBunruiTree/GetMstBuzaiMeisho/GetMstBuzaiTekiyo (.GetMstData.cs),
+// LoadTeiKakeritsuAsync/LoadHasuKbnAsync/LoadKosuShubetsuAsync (.LoadHasuKbnAsync.xaml.cs), getBuzaiKaisoTreeInfo,
+// setBuzaiIchiranInfo and importBuzaiMaster (.ImportBuzaiMaster.xaml.cs), the saves KOE0RegistMstBuzai (.KOE0RegistMstBuzai.cs),
+// conditionOkButtonEvent (.ConditionOkButtonEvent.xaml.cs), saveDataList/saveTankaList (.SaveDataList.cs). The editBuzai* writers, the
 // GetMasterData steps, UpdateMasterData and ImportMasterDataMain are written against the K0E0_MstBuzai
 // service in K0E0_031_BuzaiMasterMaintenance.Members.cs. Out of the build.
 using BRATEFEN;

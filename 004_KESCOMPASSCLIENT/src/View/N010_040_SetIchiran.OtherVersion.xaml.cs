@@ -1,7 +1,7 @@
-// Out of the build: first-commit members of another product's summary screen (.7 getHeiretsuKg, getTouKg;
-// .2 kojiGaiyo_Click), written against its SokatsuHeiretsuService/SokatsuTouService, MlCommonConstants and its
+// Out of the build: members of another product's summary screen (getHeiretsuKg, getTouKg,
+// kojiGaiyo_Click), written against its SokatsuHeiretsuService/SokatsuTouService, MlCommonConstants and its
 // construction-summary panel (setKojiGaiyo, getTikaRousai). The program does these jobs with its own members:
-// the load reads the parallel and per-building amounts through fncReadSokatsuHeiKg and fncReadSokatsuTouKg (.12),
+// the load reads the parallel and per-building amounts through fncReadSokatsuHeiKg and fncReadSokatsuTouKg (.ServiceCalls),
 // and the kojiGaiyo button runs btnBukenUpdate_Click.
 using System;
 using System.Collections.Generic;

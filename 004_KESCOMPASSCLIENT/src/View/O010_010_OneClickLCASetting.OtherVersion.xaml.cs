@@ -1,34 +1,31 @@
-// The other version's members of O010_010_OneClickLCASetting, moved here from its pieces. They are written against
+// The other version's members of O010_010_OneClickLCASetting. They are written against
 // another framework (InfoApi/LoadingOverlay/LcaCom web layer, commonData/SystemDefine of another product, direct SQL)
 // and repeat jobs that the program's own pieces do; nothing in the build calls them, so this file stays out of the
 // build. The program member doing each job:
-//   from O010_010_OneClickLCASetting.xaml.cs:
-//     setCommand (ribbon commands)           -> the ribbon Click hooks in InitializeComponent (.2): btnOutput_Click,
+//     setCommand (ribbon commands)           -> the ribbon Click hooks in InitializeComponent (.InitializeComponent): btnOutput_Click,
 //                                               btnLearningMaster_Click, btnDetail_Click, setTemplate,
-//                                               copySelectedItems, pasteItems, clearSelectedItems (.2)
-//     outputExcel_Click                       -> btnOutput_Click / saveAndOutput (.3)
-//     ChangeKamokubetsuModeAsync              -> calcHaitaSettingAsync (.4)
-//     getKamokubetsuDataAsync                 -> getKamokubetsuMeisaiListAsync (.4), FormFunctionFncMitsumori (.6)
-//     resetKamokubetsuTree                    -> ShowKamokubetsuTreeSheetAsync (.5)
-//     KamokuHaitaLockAsync                    -> LcaHaitaLockAsync (.5)
-//   from o010_010_oneclicklcasetting.2.xaml.cs:
-//     KamokuHaitaUnLockAsync                  -> LcaHaitaUnLockAsync (.5)
-//     getKamokubetsuMeisaiTreeAsync           -> GetLcaKamokubetsuMeisaiTreeAsync (.5)
-//     showKamokubetsuData                     -> reloadKamokubetsuDataAsync (.6)
-//     showShukeiDataAsync, getShukeiDataAsync -> createTree (.6), FormFunctionFncMitsumori (.6)
-//     Spread_PreviewMouseDoubleClick          -> RowHeaderDoubleClickAction (.6)
-//     cellDoubleClickActionAsync              -> FormFunctionFncKihon (.6)
-//     getMatchedLcaDataByLearningMaster       -> SearchLCAData (.7)
-//     outputLcaGakushuDataToExcel             -> rbtn_LearningExcel_ClickAsync (.7)
-//     save_Click                              -> saveData (.3)
-//     KXamRibbonWindow_Closing                -> Window_Closing / preClosing (.7)
-//     KXamRibbonWindow_PreviewKeyDown         -> Spread_KeyDown (.7)
-//     outputGakushuMst_Click                  -> echoLcaGakushuMstData_Click (.8)
-//     inputGakushuMst_Click                   -> importLcaGakushuMstData_Click (.8)
-//   from O010_010_OneClickLCASetting.7.xaml.cs:
-//     ButtonMenuItem_Click                    -> FormFunctionFncKihon2 (.6)
+//                                               copySelectedItems, pasteItems, clearSelectedItems (.InitializeComponent)
+//     outputExcel_Click                       -> btnOutput_Click / saveAndOutput (.SaveAndOutput)
+//     ChangeKamokubetsuModeAsync              -> calcHaitaSettingAsync (.TreeChangeActionAsync)
+//     getKamokubetsuDataAsync                 -> getKamokubetsuMeisaiListAsync (.TreeChangeActionAsync), FormFunctionFncMitsumori (.CreateTree)
+//     resetKamokubetsuTree                    -> ShowKamokubetsuTreeSheetAsync (.ShowKamokubetsuTreeSheetAsync)
+//     KamokuHaitaLockAsync                    -> LcaHaitaLockAsync (.ShowKamokubetsuTreeSheetAsync)
+//     KamokuHaitaUnLockAsync                  -> LcaHaitaUnLockAsync (.ShowKamokubetsuTreeSheetAsync)
+//     getKamokubetsuMeisaiTreeAsync           -> GetLcaKamokubetsuMeisaiTreeAsync (.ShowKamokubetsuTreeSheetAsync)
+//     showKamokubetsuData                     -> reloadKamokubetsuDataAsync (.CreateTree)
+//     showShukeiDataAsync, getShukeiDataAsync -> createTree (.CreateTree), FormFunctionFncMitsumori (.CreateTree)
+//     Spread_PreviewMouseDoubleClick          -> RowHeaderDoubleClickAction (.CreateTree)
+//     cellDoubleClickActionAsync              -> FormFunctionFncKihon (.CreateTree)
+//     getMatchedLcaDataByLearningMaster       -> SearchLCAData (.SearchLCAData)
+//     outputLcaGakushuDataToExcel             -> rbtn_LearningExcel_ClickAsync (.SearchLCAData)
+//     save_Click                              -> saveData (.SaveAndOutput)
+//     KXamRibbonWindow_Closing                -> Window_Closing / preClosing (.SearchLCAData)
+//     KXamRibbonWindow_PreviewKeyDown         -> Spread_KeyDown (.SearchLCAData)
+//     outputGakushuMst_Click                  -> echoLcaGakushuMstData_Click (.LcaGakushuMstDataClick)
+//     inputGakushuMst_Click                   -> importLcaGakushuMstData_Click (.LcaGakushuMstDataClick)
+//     ButtonMenuItem_Click                    -> FormFunctionFncKihon2 (.CreateTree)
 //     spread_LostFocus                        -> (a control no other piece has)
-//     saveData(buttons, onlyClosing, hasdealReset) -> saveData(btn, cursor) (.3)
+//     saveData(buttons, onlyClosing, hasdealReset) -> saveData(btn, cursor) (.SaveAndOutput)
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

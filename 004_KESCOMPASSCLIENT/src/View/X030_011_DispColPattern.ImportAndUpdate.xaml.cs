@@ -1,8 +1,8 @@
 // Out of the build: X030_011_DispColPattern members written for another framework (FilePackUtility, LoadColumnPattern,
 // LoadUdtData, LoadResultLogic, PostData/ResultType/DataModelBase/Const.BH_URL, MaintenanceData). They repeat the program's
-// own members, which the screen now uses: import_Click (from piece .2) -> btnCalcPtnImport_Executed (piece .8, the import
-// button's command in the .xaml); getNewColPattern (piece .3) -> insertColPatternAsync (piece .9, called by RegistProc);
-// updateData (piece .3) -> DispMasterSave (piece .10, called by getColPattern and DelProc).
+// own members, which the screen now uses: import_Click -> btnCalcPtnImport_Executed (.Commands, the import
+// button's command in the .xaml); getNewColPattern -> insertColPatternAsync (.InsertColPatternAsync, called by RegistProc);
+// updateData -> DispMasterSave (.SetOperatingSpread, called by getColPattern and DelProc).
 using System;
 using System.Collections.ObjectModel;
 using System.IO;

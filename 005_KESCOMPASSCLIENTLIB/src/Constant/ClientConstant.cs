@@ -317,7 +317,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             SEKISAN = 184, // no file shows its value
             SCMLightning = 185, // no file shows its value
             SCM = 186, // no file shows its value
-            RALNEVEX_COMPASS = norrovik, // 26: the comments of its tests (E010_010_InputMitsumori.8) say ｵﾌﾟｼｮﾝｺｰﾄﾞが26
+            RALNEVEX_COMPASS = norrovik, // 26: the comments of its tests (E010_010_InputMitsumori.SetRibbonCommand) say ｵﾌﾟｼｮﾝｺｰﾄﾞが26
             QUICK = 188, // no file shows its value
             PUBLIC_SHIKAKE_KOUJI = 189, // no file shows its value
             PRINT = 190, // no file shows its value
@@ -347,7 +347,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Constant
             KS02 = 214, // no file shows its value
             KS = 215, // no file shows its value
             KPS = 216, // no file shows its value
-            KOUGAKU_M = tellador, // 2: the comment of its test (E010_010_InputMitsumori.8) says ｵﾌﾟｼｮﾝｺｰﾄﾞが２
+            KOUGAKU_M = tellador, // 2: the comment of its test (E010_010_InputMitsumori.SetRibbonCommand) says ｵﾌﾟｼｮﾝｺｰﾄﾞが２
             KOBO = 218, // no file shows its value
             KJKS = 219, // no file shows its value
             KC1 = 220, // no file shows its value

@@ -735,9 +735,9 @@ namespace K_ESCOMPASS_CLIENT.View
             Resources.Add("toolKeySosa", CreateButtonTool(keySosa_Click));
             Resources.Add("toolFaq", CreateButtonTool(faq_Click));
 
-            // Each tool's caption is the MitViewModel text createDicFunc (.25) pairs with its key for the favourites
+            // Each tool's caption is the MitViewModel text createDicFunc (.RibbonFunctionKeys) pairs with its key for the favourites
             // tab, else the text the same-named field tool of the same handler shows (AttachToolCaptions). The path
-            // resolves once setOkiniiriRibbon (.26) puts the tool in a group of the ribbon, whose DataContext is
+            // resolves once setOkiniiriRibbon (.ClearFormula) puts the tool in a group of the ribbon, whose DataContext is
             // MitViewModel. The toolToggleFocus keys have neither and stay without caption.
             foreach (var (key, caption) in new (string, string)[] {
                 ("toolPanelOpen", "BtnPanelOpen"), ("toolClose", "BtnClose"), ("toolPasteSplit", "BtnPasteOrInsRow"), ("toolKyocho", "BtnKyocho"),
@@ -1572,7 +1572,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // Toggles whose job runs through the state they show: their command reads it, or the
-            // panel acts on its change (filter, sort, row-height adjust: E010_MitsumoriPanel.10).
+            // panel acts on its change (filter, sort, row-height adjust: E010_MitsumoriPanel.PropertyChangedEvents).
             foreach (var (tool, state) in new (ToggleButton, string)[] {
                 (escFilterOnOff, "IsFilter"), (comFilterOnOff, "IsFilter"), (escSortOnOff, "IsSort"), (comSortOnOff, "IsSort"),
                 (escAutoAdjust, "AutoAdjust"), (comAutoAdjust, "AutoAdjust"),

@@ -264,7 +264,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 await RefreshMitsumori();
             }
-            // 書込み・再表示の後、変更状態を落とす（.167 の行追加保存と同じ3つ）
+            // 書込み・再表示の後、変更状態を落とす（MitsumoriCopyMove.xaml.cs の行追加保存と同じ3つ）
             this.MitsumoriCalc.DataUpdateFlg = false;
             this.MitsumoriCalc.TekiyoUpdateFlg = false;
             this.MitsumoriCalc.KaiDeleteFlg = false;

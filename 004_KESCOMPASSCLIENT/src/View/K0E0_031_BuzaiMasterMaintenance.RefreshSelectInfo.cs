@@ -227,10 +227,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // Past the prompt, the grid is rebuilt for the newly chosen tab and its first cell is
             // selected.
             // refreshSelectInfo, once it has finished, clears the two codes that the window's
-            // OnPreviewMouseLeftButtonDown (.9.xaml.cs) has just set for the chosen tab. New rows
+            // OnPreviewMouseLeftButtonDown (.OnPreviewMouseLeftButtonDown.xaml.cs) has just set for the chosen tab. New rows
             // take them (initNewBuzai*), so they are kept on the detail, application and price
             // tabs; on the names tab they stay cleared, so the next move from it rebuilds the other
-            // grids (.9.xaml.cs only rebuilds on a change).
+            // grids (.OnPreviewMouseLeftButtonDown.xaml.cs only rebuilds on a change).
             var meishoCd = this.tempMeishoCd;
             var tekiyoCd = this.tempTekiyoCd;
             await this.refreshSelectInfo();

@@ -69,7 +69,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 5回目：画面の情報を新規取得　終了
             // 設定時、以降も複数回呼出される可能性がある
 
-            // The other version's reload (.2: Dao.GetbzMst, setComboBoxValue) is the program's refreshComboBox.
+            // The other version's reload (.OtherVersion: Dao.GetbzMst, setComboBoxValue) is the program's refreshComboBox.
             this.refreshComboBox();
         }
 

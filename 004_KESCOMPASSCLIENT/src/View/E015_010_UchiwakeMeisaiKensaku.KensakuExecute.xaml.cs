@@ -8,7 +8,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 namespace K_ESCOMPASS_CLIENT.View {
     public partial class E015_010_UchiwakeMeisaiKensaku : E000_MitWindow {
 
-        // The search and replace buttons (their first-commit handlers, written for another framework, stand out of
+        // The search and replace buttons (another framework's handlers for them, which stand out of
         // the build in E015_010_UchiwakeMeisaiKensaku.IkatsuSearch.xaml.cs) run the program's members below:
         // search-all and narrow list the matches, next shows the next match (reLoad), replace and replace-all.
         private void allSearchS_Click(object sender, RoutedEventArgs e) => this.kensakuExecute();

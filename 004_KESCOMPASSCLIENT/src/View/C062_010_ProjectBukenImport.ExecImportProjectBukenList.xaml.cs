@@ -193,8 +193,8 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 建物取り込みを呼び出し、成否を返す (the first commit's importProjectBukenAsync of this
-        /// piece, renamed: piece .3 holds another importProjectBukenAsync(Stream))
+        /// 建物取り込みを呼び出し、成否を返す (sends the file to the server's import service; importProjectBukenAsync(Stream)
+        /// in .Check only reflects the file into the spread rows and leaves the database unchanged)
         /// </summary>
         /// <param name="stream"></param>
         /// <returns>成否</returns>

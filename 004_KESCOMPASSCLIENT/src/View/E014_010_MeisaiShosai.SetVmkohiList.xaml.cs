@@ -228,7 +228,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public async Task<bool> ChangeDetailData(VmMeisaiCalc meisai, UdtIOMeisaiInf meisaiInfo)
         {
-            // The screen shows the line and redraws itself (refreshScreen, piece .9).
+            // The screen shows the line and redraws itself (refreshScreen, .MeisaiListEditPropertyChanged).
             return await this.refreshScreen(meisai, meisaiInfo);
         }
 
