@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             if (Win.ActivePanel.Spread.ActiveCell == null) return false;
 
             // The login branch code is trimmed, so padded codes still match.
-            var shitenCode = ((App)App.Current).loginInfo.shitenCode;
+            var shitenCode = App.Current.loginInfo.shitenCode;
             if (shitenCode != null) shitenCode = shitenCode.Trim();
             // The reference name is the first HANYO_NM with CATEGORY_NO 8810 and HANYO_MEISHO_KBN
             // 0. If there is none, it is null, so a null branch code also disables the command.

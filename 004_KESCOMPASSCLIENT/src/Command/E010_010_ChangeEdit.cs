@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             #region 背景色変更
             // Lock handling and recolouring apply only under this option code; other installations
             // just toggle mode and refresh.
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.BH_KURA)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.BH_KURA)
             {
                 // Turning edit on needs the lock on the current breakdown number, passed as both
                 // start and end of the range.
@@ -117,13 +117,13 @@ namespace K_ESCOMPASS_CLIENT.Command
                         Win.tabPane.Resources.Add(Infragistics.Windows.DockManager.DockManagerBrushKeys.TabbedListActiveInnerBorderFillKey, brush);
                         #endregion
 
-                        if (((App)App.Current).BackupBukenList == null)
+                        if (App.Current.BackupBukenList == null)
                         {
-                            ((App)App.Current).BackupBukenList = new System.Collections.Generic.List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtBukenInf>();
+                            App.Current.BackupBukenList = new System.Collections.Generic.List<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtBukenInf>();
                         }
-                        if (((App)App.Current).BackupBukenList.Where(x => x.BUKEN_NO == Win.ActivePanel.BukenInfo.BUKEN_NO).Count() == 0)
+                        if (App.Current.BackupBukenList.Where(x => x.BUKEN_NO == Win.ActivePanel.BukenInfo.BUKEN_NO).Count() == 0)
                         {
-                            ((App)App.Current).BackupBukenList.Add(Win.ActivePanel.BukenInfo);
+                            App.Current.BackupBukenList.Add(Win.ActivePanel.BukenInfo);
                         }
                         // The shown node is reloaded after the lock so edits start from the
                         // current server data.

@@ -229,7 +229,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                         dialogResults = win.ShowDialog();
 
                         //O2の場合は対象セルの再計算を行う
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador &&
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador &&
                             parmKbn == E010_MitsumoriCommon.IKATSU_KBN.CLEAR && dialogResults.HasValue && dialogResults.Value)
                         {
                             //再計算処理(画面更新は指示が無いため不要)
@@ -261,7 +261,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 this.Win.PauseBusyStateView(false);
 
                 //個別処理
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.garretia)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.garretia)
                 {
                     //--5桁対応--見積もり再取得処理
                     await panel.RefreshMitsumori_OP5(true, true);

@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             }
             // The quantity check applies only under option 018 in the per-vendor mode, so other
             // setups can edit quantities freely.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belnolia && Win.ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.belnolia && Win.ActivePanel.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.GYOUSHABETSU)
             {
                 // 数量入力チェック
                 if (!Win.ActivePanel.ChkCanInputSuryo(spread.ActiveCell, true))

@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 await Win.pasteSpreadTreeKyokuHan((E010_MitsumoriCommon.PASTE_KBN)parameter);
 
                 //Lanranorカスタマイズ
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.LANRANOR && Z006_LanranorCustomCommon.PASTE_FAIL_FLG_OPCD6)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.LANRANOR && Z006_LanranorCustomCommon.PASTE_FAIL_FLG_OPCD6)
                 {
                     Win.ActivePanel.MitsumoriCalc.IsUpdateByOneOperation = true; //一発アップデートオン
                 }
@@ -333,7 +333,7 @@ namespace K_ESCOMPASS_CLIENT.Command
             }
 
             //Lanranorカスタマイズ貼り付け失敗したら復元する
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.LANRANOR && Z006_LanranorCustomCommon.PASTE_FAIL_FLG_OPCD6 && Win.ActivePanel.CanUndo)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.LANRANOR && Z006_LanranorCustomCommon.PASTE_FAIL_FLG_OPCD6 && Win.ActivePanel.CanUndo)
             {
                 Win.ActivePanel.Undo();
                 Win.ActivePanel.RedoClear();

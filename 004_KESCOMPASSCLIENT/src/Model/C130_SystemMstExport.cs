@@ -74,7 +74,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // The option code decides which total-row colours are sent. NAMAZU_ZENNOMEX fills
             // NSM_GOKEI and NSM_KAIKEI from its MODE5 settings and leaves the other NSM colours
             // unassigned. KOUJI_ZENNOMEX additionally sends the two GYOSHA colours.
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.KOUJI_ZENNOMEX:
                     colors.NSM_SHOSHOKEI_COLOR = Properties.Settings.Default.NSM_SHOSHOKEI_COLOR;
@@ -111,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             udtBS.EXP_KAISO_CODE_AT_BCS = Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS;
             // SystemType 0 reads ALIGN_SURYO. Every other system type reads ALIGN_SURYO_ESC, so
             // only one of the two values is ever exported.
-            if (((App)App.Current).SystemType == 0)
+            if (App.Current.SystemType == 0)
             {
                 udtBS.ALIGN_SURYO = Properties.Settings.Default.ALIGN_SURYO;
             }
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // ellezaBehaviorSettings is assigned only for KOUJI_ZENNOMEX. For every other option it
             // stays at the request's default.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KOUJI_ZENNOMEX)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.KOUJI_ZENNOMEX)
             {
                 // zennomex
                 udtEllezaBS = new UdtZennomexBehaviorSettings();
@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 string templateCommonFilenameFullPath = Path.Combine(dir, Properties.Settings.Default.TEMPLATE_PATH);
                 string templateZennomexFilenameFullPath = string.Empty;
 
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KOUJI_ZENNOMEX)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.KOUJI_ZENNOMEX)
                 {
                     // The Zennomex template folder is resolved from the drive root of the
                     // executable. For an executable under C:\App it resolves under C:\.

@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             string[] arr;
 
             //明細コードの区切り文字が読み込んだファイルと違う場合があるので、OPTによって置換する
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.A110800066)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.A110800066)
             {
                 target = target.Replace("\r\n", string.Empty).Replace("\n", string.Empty);
                 arr = target.Split(_exCollec, StringSplitOptions.RemoveEmptyEntries);

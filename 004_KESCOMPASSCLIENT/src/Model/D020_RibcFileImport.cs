@@ -765,7 +765,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     var tani = this.readCellString(excelCreator, COLUMN_D.X, tempinx);//単位
                                     // The unit is narrowed to half-width only for this system type
                                     // and option.
-                                    if (((App)App.Current).SystemType == 1 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.N310)
+                                    if (App.Current.SystemType == 1 && App.Current.OptionCode == ClientConstant.OPT_CODE.N310)
                                     {
                                         tani = Strings.StrConv(tani, VbStrConv.Narrow);
                                     }
@@ -812,7 +812,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     var zairyoName = this.readUnitedCellString(excelCreator, COLUMN_C.X, tempinx);
                                     var suryoSu = this.readCellString(excelCreator, COLUMN_D.X, tempinx);
                                     var tani = this.readCellString(excelCreator, COLUMN_E.X, tempinx);//単位
-                                    if (((App)App.Current).SystemType == 1 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.N310)
+                                    if (App.Current.SystemType == 1 && App.Current.OptionCode == ClientConstant.OPT_CODE.N310)
                                     {
                                         tani = Strings.StrConv(tani, VbStrConv.Narrow);
                                     }
@@ -867,7 +867,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     var kikakuName = excelCreator.Pos(COLUMN_C.X, tempinx).Str.TrimEnd();
                                     var suryoSu = this.readCellString(excelCreator, COLUMN_D.X, tempinx);
                                     var tani = this.readCellString(excelCreator, COLUMN_E.X, tempinx);//単位
-                                    if (((App)App.Current).SystemType == 1 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.N310)
+                                    if (App.Current.SystemType == 1 && App.Current.OptionCode == ClientConstant.OPT_CODE.N310)
                                     {
                                         tani = Strings.StrConv(tani, VbStrConv.Narrow);
                                     }

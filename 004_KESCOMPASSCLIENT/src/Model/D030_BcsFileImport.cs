@@ -456,8 +456,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
             // 定番版とオプションで条件分岐
-            if (((App)App.Current).SystemType == 1
-                && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PIECE)
+            if (App.Current.SystemType == 1
+                && App.Current.OptionCode == ClientConstant.OPT_CODE.PIECE)
             {
                 this.setTaniNarrowConvert();
             }
@@ -1241,7 +1241,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             record.Shubetsu_Kbn = 3;
                             // The total kind depends on the running option and not on the file, so
                             // the same file can import differently under a different option.
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.STANDARD)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.STANDARD)
                             {
                                 record.Kei_Kbn = 2;
                             }
@@ -1298,7 +1298,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                             record.Shubetsu_Kbn = 0;
 
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.STANDARD)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.STANDARD)
                             {
                                 record.Kei_Kbn = 2;
                             }

@@ -112,7 +112,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 return ret;
             }
             //明細移行
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO_HJY)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO_HJY)
             {
                 //土木工事代価作成の場合は特定のファイルを読み込む
                 ret = D000_FileImportCommon.IMPORT_RESULT.SUCCESS;
@@ -469,7 +469,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 this.yosoTenkai(importData.KamokuHenkanList, importData.KoteiKaisoList, importData.YosanKomokuList);
 
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.QUICK)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.QUICK)
             {
                 // The unit master and general name lists are only stored for this option; the
                 // other options never set them here.
@@ -505,8 +505,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             // The unit narrowing conversion runs only when both the system type is 1 and the
             // option is BH_STANDARD, and before the detail rows are saved, so the file holds the
             // converted units.
-            if (((App)App.Current).SystemType == 1 &&
-                ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BH_STANDARD)
+            if (App.Current.SystemType == 1 &&
+                App.Current.OptionCode == ClientConstant.OPT_CODE.BH_STANDARD)
             {
                 // 単位圧縮変換
                 this.setTaniNarrowConvert();
@@ -550,12 +550,12 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // For this option success is returned even when importErrorList has entries. The
             // errors still travel through importData.TorikomiErrorList.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO_HJY)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO_HJY)
             {
                 //空行は別で除外するのでここでは除かない。
                 return D000_FileImportCommon.IMPORT_RESULT.SUCCESS;
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.QUICK)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.QUICK)
             {
                 // For a simple biz case the error list on importData is cleared, so no import
                 // errors are shown for it.

@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         };
                         // For this option a budget code of "00000" counts as empty and is not
                         // copied into KIGO_NM.
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.kekkygno &&
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.kekkygno &&
                             items.Yosan_Cd != null && items.Yosan_Cd != "00000")
                         {
                             wk.KIGO_NM = items.Yosan_Cd;
@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 }
                                 // For this option, when bizFLg is set, the unit code is looked up
                                 // by unit name and replaces the numeric code read above.
-                                if (((App)App.Current).OptionCode ==
+                                if (App.Current.OptionCode ==
                                     ClientConstant.OPT_CODE.teldelia && bizFLg)
                                 {
                                     wk.TANI_CD = GetTaniByName(items.TANI_1).TANI_CD;
@@ -157,7 +157,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 {
                                     wk.TANI_CD = items.TANI_CD_2.ToString();
                                 }
-                                if (((App)App.Current).OptionCode ==
+                                if (App.Current.OptionCode ==
                                     ClientConstant.OPT_CODE.teldelia && bizFLg)
                                 {
                                     wk.TANI_CD = GetTaniByName(items.TANI_2).TANI_CD;
@@ -187,7 +187,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 {
                                     wk.TANI_CD = items.TANI_CD_3.ToString();
                                 }
-                                if (((App)App.Current).OptionCode ==
+                                if (App.Current.OptionCode ==
                                     ClientConstant.OPT_CODE.teldelia && bizFLg)
                                 {
                                     wk.TANI_CD = GetTaniByName(items.TANI_3).TANI_CD;
@@ -217,7 +217,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 {
                                     wk.TANI_CD = items.TANI_CD_4.ToString();
                                 }
-                                if (((App)App.Current).OptionCode ==
+                                if (App.Current.OptionCode ==
                                     ClientConstant.OPT_CODE.teldelia && bizFLg)
                                 {
                                     wk.TANI_CD = GetTaniByName(items.TANI_4).TANI_CD;
@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             wk.KAMOKU_CD = items.KAMOKU_CD.Trim().PadLeft(4, '0');
                         }
-                        if (((App)App.Current).OptionCode ==
+                        if (App.Current.OptionCode ==
                                 ClientConstant.OPT_CODE.teldelia)
                         {
                             if (items.SHUKEI_CD == null)

@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // For "S", "T" and "D" the expense category depends on the application's
                     // option code: the two listed options give 1 to 3, every other option 4 to 5
                     // or 2.
-                    switch(((App)App.Current).OptionCode) {
+                    switch(App.Current.OptionCode) {
                         case ClientConstant.OPT_CODE.GALRORIA:
                         case ClientConstant.OPT_CODE.TETSUGAKU_WES:
                             return 1;
@@ -327,7 +327,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             return 2;
                     }
                 case "T":
-                    switch(((App)App.Current).OptionCode) {
+                    switch(App.Current.OptionCode) {
                         case ClientConstant.OPT_CODE.GALRORIA:
                         case ClientConstant.OPT_CODE.TETSUGAKU_WES:
                             return 2;
@@ -335,7 +335,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             return 4;
                     }
                 case "D":
-                    switch(((App)App.Current).OptionCode) {
+                    switch(App.Current.OptionCode) {
                         case ClientConstant.OPT_CODE.GALRORIA:
                         case ClientConstant.OPT_CODE.TETSUGAKU_WES:
                             return 3;

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // the option code, so other options leave the tax fields as they arrive.
                 calcMeisaiKingaku(detail); //明細金額計算
                 //特定オプションの場合は明細税額計算
-                if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ICMOSAKI))
+                if ((App.Current.OptionCode == ClientConstant.OPT_CODE.ICMOSAKI))
                 {
                     calcZeGaku(detail); //明細計算
                 }
@@ -205,7 +205,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 //---------通常の明細を削除する場合
                 MeisaiCalc.MeisaiList.Remove(rec.MeisaiInf);
-                if((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO))
+                if((App.Current.OptionCode == ClientConstant.OPT_CODE.DALRIVO))
                 {
                     // Note rows are removed only under this option; otherwise the line's note row
                     // stays in the list.

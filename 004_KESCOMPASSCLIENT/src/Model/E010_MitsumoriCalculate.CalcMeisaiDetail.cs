@@ -58,7 +58,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 case "KIGO_NM":
                 case "MEISAI_NM":
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.garretia
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.garretia
                         && K_ESCOMPASS_CLIENT.Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                     {
                         // Only the main row (MOTO_TEI_KBN 0) renames its tree node. Other rows
@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // A name found on the ignore list came from a link. Only the OPT2 case
                         // with MOTO_TEI_KBN 2 still derives the code; every other case returns
                         // here so no further unit linking happens.
-                        if (((App)App.Current).SystemType == 0 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
+                        if (App.Current.SystemType == 0 && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged -= meisaiDetail_PropertyChanged;
                             if (!ignoreObjectList.Contains(udtDetail))
@@ -115,8 +115,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // The handler is detached only in the OPT2 unit-link case and is
                         // reattached under the same test below. Both tests must stay identical, or
                         // the handler is left off or attached twice.
-                        if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
+                        if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
+                        && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged -= meisaiDetail_PropertyChanged;
                         }
@@ -126,8 +126,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             setTaniCodeFromName(udtDetail, name);
                         }
-                        if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
+                        if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
+                        && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged += meisaiDetail_PropertyChanged;
                         }
@@ -161,11 +161,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                     }
 
-                    if (udtDetail.MOTO_TEI_KBN == 0 && ((App)App.Current).SystemType == 1)
+                    if (udtDetail.MOTO_TEI_KBN == 0 && App.Current.SystemType == 1)
                     {
                         Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1);
                     }
-                    else if (udtDetail.MOTO_TEI_KBN == 1 && ((App)App.Current).SystemType == 1)
+                    else if (udtDetail.MOTO_TEI_KBN == 1 && App.Current.SystemType == 1)
                     {
                         // The parent row may not be bound in the grid, so a null index is skipped
                         // here rather than passed to the styler.
@@ -176,8 +176,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                     }
 
-                    if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2)
+                    if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
+                        && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2)
                     {
                         if (K_ESCOMPASS_CLIENT.Properties.Settings.Default.SHOW_MESSAGE_TANI_BIKO_RENDO == true)
                         {
@@ -256,8 +256,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
 
                 case "MEISAI_BIKO":
-                    if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsBikoRendo
-                        && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
+                    if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsBikoRendo
+                        && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                     {
                         if (K_ESCOMPASS_CLIENT.Properties.Settings.Default.SHOW_MESSAGE_TANI_BIKO_RENDO == true)
                         {
@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 金額計算
                             calcMeisaiKingaku(udtDetail);
 
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.belsavex)
                             {
                                 // 税入力単価に数量乗じて計算し表示
                                 calcZeGaku(udtDetail);
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // 連動がない場合のみ連動する
                         if (!RendoAll(udtDetail, name))
                         {
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador)
                             {
                                 
                                 IEnumerable<UdtIOMeisaiDetail> list = getMeisaiDetailList(udtDetail);
@@ -466,7 +466,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case "TEIKA_KG":
                     udtDetail.MEISAI_KIN_UCHI_KBN = 1;
 
-                    if (udtDetail.MOTO_TEI_KBN == 0 && ((App)App.Current).SystemType == 1)
+                    if (udtDetail.MOTO_TEI_KBN == 0 && App.Current.SystemType == 1)
                     {
                         Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1);
                     }
@@ -479,7 +479,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // parent row. The handler is detached so that clearing does not trigger a new
                     // calculation. DALRIVOBikoCalcFlg skips the clear when the price itself came from
                     // that calculation, and it is reset after each use.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik && !DALRIVOBikoCalcFlg)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik && !DALRIVOBikoCalcFlg)
                     {
                         UdtIOMeisaiDALRIVOBiko DALRIVOBiko = MeisaiCalc.MeisaiDALRIVOBiko.Where((A) => (A.MEISAI_NO == udtDetail.MEISAI_NO) && (A.KARI_MEISAI_NO == udtDetail.KARI_MEISAI_NO)).FirstOrDefault();
                         if (DALRIVOBiko != null)
@@ -550,7 +550,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 金額計算
                             calcMeisaiKingaku(udtDetail);
 
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.belsavex)
                             {
                                 // 税入力単価に数量乗じて計算し表示
                                 calcZeGaku(udtDetail);
@@ -562,7 +562,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             // 連動がない場合のみ連動する
                             if (!RendoAll(udtDetail, name))
                             {
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador)
                                 {
                                     IEnumerable<UdtIOMeisaiDetail> list = getMeisaiDetailList(udtDetail);
 
@@ -583,7 +583,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
                         }
 
-                        if (((App)App.Current).SystemType == 1)
+                        if (App.Current.SystemType == 1)
                         { Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1); }
                     }
 
@@ -640,7 +640,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // 金額計算
                     calcMeisaiKingaku(udtDetail);
 
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.belsavex)
                     {
                         // 税入力単価に数量乗じて計算し表示
                         calcZeGaku(udtDetail);
@@ -756,7 +756,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     {
                         createOnChangeValueEvent(udtDetail, name, E010_ChangeValueEventArgs.VALUE_TYPE.KEI_KBN);
 
-                        if (((App)App.Current).SystemType == 1)
+                        if (App.Current.SystemType == 1)
                         {
                             Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1);
                         }
@@ -842,7 +842,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 case "SATEI_TN":
                     chgMeisaiSatei(udtDetail);
-                    if (udtDetail.MOTO_TEI_KBN == 0 && ((App)App.Current).SystemType == 1)
+                    if (udtDetail.MOTO_TEI_KBN == 0 && App.Current.SystemType == 1)
                     {
                         Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1);
                     }
@@ -855,7 +855,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
 
                 case "BUGAKARI":
-                    if (((App)App.Current).SystemType == 1)
+                    if (App.Current.SystemType == 1)
                     {
                         // 連動がない場合のみ連動する
                         if (!RendoAll(udtDetail, name))
@@ -872,7 +872,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
                         }
                     }
-                    if (udtDetail.MOTO_TEI_KBN == 0 && ((App)App.Current).SystemType == 1)
+                    if (udtDetail.MOTO_TEI_KBN == 0 && App.Current.SystemType == 1)
                     {
                         Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtDetail), 1);
                     }
@@ -880,7 +880,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
 
                 case "KOSU_SHUBETSU_CD":
-                    if (((App)App.Current).SystemType != 1)
+                    if (App.Current.SystemType != 1)
                     {
                         break;
                     }

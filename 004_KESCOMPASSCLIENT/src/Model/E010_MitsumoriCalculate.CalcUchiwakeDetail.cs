@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     if (containsIgnoreList(name, udtDetail))
                     {
                         removeIgnoreList(name, udtDetail);
-                        if (((App)App.Current).SystemType == 0 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
+                        if (App.Current.SystemType == 0 && App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
                             udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
                         {
                             // The handler is detached while the unit code is derived from the
@@ -88,8 +88,8 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // Detaching only under the unit-link conditions means the TANI_CD change
                         // raised by setTaniCodeFromName is suppressed only when the unit is
                         // linked; otherwise it is processed as a normal TANI_CD edit.
-                        if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo &&
-                            ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS && udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
+                        if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo &&
+                            App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS && udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
                         {
                             udtDetail.PropertyChanged -= uchiwakeDetail_PropertyChanged;
                         }
@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                         // This condition must match the detach condition above exactly, or the
                         // handler would be attached twice or left detached.
-                        if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
+                        if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo && App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
                             udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
                         {
                             udtDetail.PropertyChanged += uchiwakeDetail_PropertyChanged;
@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     // 単位連動
-                    if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
+                    if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo && App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
                         udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
                     {
                         // With the message setting off, the unit and remark are always copied
@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 case "UCHIWAKE_BIKO":
                     // Mirrors the unit-link flow above for the remark, gated by IsBikoRendo
                     // instead of IsTaniRendo.
-                    if (((App)App.Current).SystemType == 0 && Panel.Win.MitViewModel.IsBikoRendo && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
+                    if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsBikoRendo && App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS &&
                     udtDetail.MOTO_TEI_KBN == (int)ClientConstant.ESTIMATE_DETAIL_KBN.HIKYO)
                     {
                         if (Properties.Settings.Default.SHOW_MESSAGE_TANI_BIKO_RENDO)
@@ -362,7 +362,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             break;
                         }
                         // 特例でE-COMPASSの場合、計算数量ＲＴと数量小数点桁数を連動
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS)
                         {
                             // 明細区分「抵」明細の下にある数量内訳区分が標準、代入、計算式の内訳インフォメーションを取得
                             var targetDetailList = this.getUchiwakeDetailList(udtDetail);
@@ -476,7 +476,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             }
 
                             // 特例でE-COMPASSの場合、計算率ＲＴと小数点桁数を連動
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_COMPASS)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.E_COMPASS)
                             {
                                 // 明細区分「抵」明細の下にある金種区分が標準、代入、計算式の内訳インフォメーションを取得
                                 var targetDetailList = this.getUchiwakeDetailList(udtDetail);

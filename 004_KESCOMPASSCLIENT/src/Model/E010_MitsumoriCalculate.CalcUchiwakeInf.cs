@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         decimal? shokeihiRt = null;
                         // Under VER_8 the panel's stored rates are the defaults. They are used
                         // when no master entry matches KEI_CD; otherwise the rates start as null.
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.VER_8)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.VER_8)
                         {
                             // 見積もり作成画面で抜いてあるデータを入れておく
                             genbaKanriRt = Panel.GENBAKANRIHI_RT_OPCD_8;
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         return;
                     }
                     // 工事くんの場合はもともとが2桁で入っているものだった
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.VER_2)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.VER_2)
                     {
                         // Under VER_2 a short code is right-padded with spaces to 2 characters,
                         // e.g. "5" becomes "5 "; an empty string becomes two spaces.
@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         return;
                     }
                     // 工事くんの場合はもともとが4桁で入っているものだった
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.VER_2)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.VER_2)
                     {
                         // Same rule as SHUMOKU_CD with a width of 4: "12" becomes "12  " under
                         // VER_2 and "0012" otherwise.
@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         return;
                     }
                     // 工事くんの場合はもともとが4桁で入っているものだった
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.VER_2)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.VER_2)
                     {
                         // Same 4-character padding rule as KAMOKU_CD.
                         if (udtKihon.SAIMOKU_CD != null && udtKihon.SAIMOKU_CD.Length < 4)

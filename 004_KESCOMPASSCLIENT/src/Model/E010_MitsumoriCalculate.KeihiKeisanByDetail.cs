@@ -127,7 +127,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // by LANRANOR_GENBA_RT_OPCD_6; example: a rate of 0.1 multiplies it by 1.1.
                     // This step rounds with udtInf's rounding code and the next with
                     // shokeihiInf's.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BIZ_OP6)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.BIZ_OP6)
                     {
                         if (udtDetailNew.MOTO_TEI_KBN == (int)ClientConstant.ModelCreateFlgKbn.見積書)
                         {

@@ -74,8 +74,8 @@ namespace K_ESCOMPASS_CLIENT.Model
             int Count = 0;
             // The BUSAN option on system type 0 checks rows with MOTO_TEI_KBN 1; every other setup
             // checks MOTO_TEI_KBN 0.
-            if (((App)App.Current).SystemType == 0 &&
-                ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BUSAN)
+            if (App.Current.SystemType == 0 &&
+                App.Current.OptionCode == ClientConstant.OPT_CODE.BUSAN)
             {
                 Count = rec.MeisaiDetail.Where(A => (A.MEISAI_KIN_UCHI_KBN == ClientConstant.KIN_UCHI_KBN.GOKEI ||
                                                      A.MEISAI_KIN_UCHI_KBN == ClientConstant.KIN_UCHI_KBN.FUTAI ||

@@ -288,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     case 3:
                     case 4:
 
-                        var opt_code = ((App)App.Current).OptionCode;
+                        var opt_code = App.Current.OptionCode;
 
                         // Under this plan option the total kind 9 and 10 also map to grand total
                         // and accounting total labels; every other option stops at kind 8.

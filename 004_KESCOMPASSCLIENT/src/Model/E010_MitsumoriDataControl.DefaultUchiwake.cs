@@ -335,7 +335,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // This option set has two extra captions, for kinds 10 and 11; other option sets
                 // map only six kinds, and any unlisted kind leaves text null so no name is
                 // written.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.syrelix)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.syrelix)
                 {
                     switch (view1.UchiwakeZokuseiKeiKbn)
                     {
@@ -412,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             else if (udtInf.UCHIWAKE_ZOKUSEI_KBN == 3)
             {
                 text = null;
-                switch (((App)App.Current).OptionCode)
+                switch (App.Current.OptionCode)
                 {
                     case ClientConstant.OPT_CODE.顧客カスタマイズ:
                         switch (udtInf.KEI_KBN)

@@ -93,7 +93,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			#region 数値のみのデータ型チェック
 
 			r = null;
-			optcode = ((App)App.Current).OptionCode;
+			optcode = App.Current.OptionCode;
 			// In this option mode a leading "*" or "/" is rejected outright, and a leading "+" is
 			// treated as a signed number rather than a relative operation on the stored value.
 			if(optcode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PLASTIC)
@@ -441,7 +441,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			}
 			// 種目・科目・細目が未設定の場合は警告を表示する
 			// 属性区分が未設定または0の場合にチェックを行う
-			if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PALSTIC)
+			if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PALSTIC)
 			{
 				// A unit price may only be entered when an item, subject or detail classification
 				// is set. Otherwise the input is reverted, and the warning is shown once while the
@@ -499,7 +499,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 			#region 数値のみのデータ型チェック
 			r = null;
-			if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PLASTIC)
+			if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PLASTIC)
 			{
 				switch (op)
 				{
@@ -522,7 +522,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 				pas = 0;
 				if (decimal.TryParse(str, out pas))
 				{
-					switch(((App)App.Current).OptionCode)
+					switch(App.Current.OptionCode)
 					{
 						case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PLASTIC:
 							// In this option mode a typed number is always rounded with the fixed

@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     //科目コードがある科目名がない場合
                     //科目コードから科目名を取ってくる
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FENROLIN_SCHOOL)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.FENROLIN_SCHOOL)
                     {
                         // Code padding depends on the option code. Under this option a short code
                         // is right-padded with spaces, e.g. "12" becomes "12  ". Otherwise it is
@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
                 else if (UdtInf.KAMOKU_NM == null && UdtInf.KAMOKU_CD != null)
                 {
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FENROLIN_SCHOOL)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.FENROLIN_SCHOOL)
                     {
                         UdtInf.KAMOKU_CD = UdtInf.KAMOKU_CD.PadRight(4, ' ');
                     }

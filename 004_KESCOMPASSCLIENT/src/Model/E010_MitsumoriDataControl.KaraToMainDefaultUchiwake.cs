@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // Codes are brought to 4 characters before the name lookup. In the BC option
                     // they are right-padded with spaces, so "12" becomes "12  ". Otherwise they
                     // are left-padded with zeros, so "12" becomes "0012".
-                    if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BC))
+                    if ((App.Current.OptionCode == ClientConstant.OPT_CODE.BC))
                     {
                         truUchiInf.SAIMOKU_CD = truUchiInf.SAIMOKU_CD.PadRight(4, ' ');
                     }
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     Panel.MitsumoriCalc.SetKamokuCodeFromName(truUchiInf);
                 else if (truUchiInf.KAMOKU_NM == null && truUchiInf.KAMOKU_CD != null)
                 {
-                    if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BC))
+                    if ((App.Current.OptionCode == ClientConstant.OPT_CODE.BC))
                     {
                         truUchiInf.KAMOKU_CD = truUchiInf.KAMOKU_CD.PadRight(4, ' ');
                     }
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     // SHUMOKU codes are 2 characters wide. "5" becomes "5 " under BC and "05"
                     // otherwise.
-                    if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BC))
+                    if ((App.Current.OptionCode == ClientConstant.OPT_CODE.BC))
                     {
                         truUchiInf.SHUMOKU_CD = truUchiInf.SHUMOKU_CD.PadRight(2, ' ');
                     }
@@ -231,8 +231,8 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // •’‚Ìò‚
             if (
-                    ((App)App.Current).SystemType == ClientConstant.SYSTEM_TYPE.OP
-                &&  ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BC
+                    App.Current.SystemType == ClientConstant.SYSTEM_TYPE.OP
+                &&  App.Current.OptionCode == ClientConstant.OPT_CODE.BC
                 &&  Panel.Win.MitViewModel.IsTaniRendo == true // ’PˆÊ
                 )
             {
@@ -263,8 +263,8 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // •’”õlò‚
             if (
-                    ((App)App.Current).SystemType == ClientConstant.SYSTEM_TYPE.OP
-                && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.BC
+                    App.Current.SystemType == ClientConstant.SYSTEM_TYPE.OP
+                && App.Current.OptionCode == ClientConstant.OPT_CODE.BC
                 && Panel.Win.MitViewModel.IsBikoRendo == true // ”õl
                 ) 
             {

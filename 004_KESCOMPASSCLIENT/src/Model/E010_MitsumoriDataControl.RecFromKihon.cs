@@ -141,7 +141,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             ret.MeisaiInf = udtKihon;
             // The note is filled only under the PACKAGE option. Otherwise it keeps its default
             // value.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PACKAGE)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.PACKAGE)
             {
                 ret.MeisaiDALRIVOBiko = MeisaiData.MeisaiDALRIVOBiko.Where(A => A.MEISAI_NO == udtKihon.MEISAI_NO && A.KARI_MEISAI_NO == udtKihon.KARI_MEISAI_NO).FirstOrDefault();
             }

@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             ret.CustomInputInf.MeisaiInf = newMeisai;
             // The quantity alignment setting depends on the system type, while the unit price
             // alignment always comes from ALIGN_TANKA.
-            if (((App)App.Current).SystemType == ClientCommon.SystemType.ComPassSystem)
+            if (App.Current.SystemType == ClientCommon.SystemType.ComPassSystem)
             {
                 ret.CustomInputInf.SuryoAlignFlg = Properties.Settings.Default.ALIGN_SURYO;
             }
@@ -279,7 +279,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 eda = item.Key;
                 ret.CustomInput[eda].MeisaiInf = newMeisai;
                 ret.CustomInput[eda].MeisaiDetail = item.Value;
-                if (((App)App.Current).SystemType == ClientCommon.SystemType.ComPassSystem)
+                if (App.Current.SystemType == ClientCommon.SystemType.ComPassSystem)
                 {
                     ret.CustomInput[eda].SuryoAlignFlg = Properties.Settings.Default.ALIGN_SURYO;
                 }

@@ -451,7 +451,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     RendoMeisaiTekiyo(udtMTekiyo);
 
                     //スプレッドのスタイル変更
-                    if (udtMTekiyo.MOTO_TEI_KBN == 0 && ((App)App.Current).SystemType == 1)
+                    if (udtMTekiyo.MOTO_TEI_KBN == 0 && App.Current.SystemType == 1)
                     {
                         Panel.SetSpreadStyleMeisai(Panel.getBindRowIdxByDetail(udtKihon), 1);
                     }

@@ -289,7 +289,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                             if ((udtMeisai.MOTO_TEI_KBN == 0) || (udtMeisai.MOTO_TEI_KBN == 90))
                             {
                                 // システム区分取得(1:制御、2:機械)
-                                if (((App)App.Current).SystemType == 1)
+                                if (App.Current.SystemType == 1)
                                 {
                                     //制御システムの場合、行と色を変更する
                                     var bindRowIndex = Panel.getBindRowIdxByDetail(udtMeisai);

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                 }
 
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.meltevel)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.meltevel)
                 {
                     //付帯備考
                     UdtIOMeisaiDALRIVOBiko udtDALRIVOBiko = MeisaiDALRIVOBiko.Where(

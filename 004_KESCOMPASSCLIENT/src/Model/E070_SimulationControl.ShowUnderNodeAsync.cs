@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 this.Win.ChangeScreenStateOnHighLoadProc(false);
 
                 // ベシ親明細ツリー連動対応
-                if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KOBETSU) && Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
+                if ((App.Current.OptionCode == ClientConstant.OPT_CODE.KOBETSU) && Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                 {
                     // When this option and setting are on, a matching parent-detail tree node
                     // takes precedence. Selecting it replaces loading the child rows here.

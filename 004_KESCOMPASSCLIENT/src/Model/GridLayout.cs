@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             // This cast requires the running Application to be App. Under any other Application it
             // throws InvalidCastException.
-            OPT_CODE optCode = ((App)App.Current).OptionCode;
+            OPT_CODE optCode = App.Current.OptionCode;
             // Automatic blank-row entry is enabled only when the option code is UTIWAKE and the
             // caller asks for it. Every other combination leaves IsAutoKaragyo false.
             if (optCode == OPT_CODE.UTIWAKE)

@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //静的ﾃﾝﾌﾟﾚｰﾄ変更内容
 
             #region バグNO:1603
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 // Every row setting for this position is raised by the same 2, so the footer and
                 // comment rows move down together with the enlarged detail area. If one array is
@@ -353,7 +353,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // This runs after the switch, so the switch always sees the original format number and
             // template kind. Only format 10 is remapped, to template kind 9 and format 9; other
             // formats are left as they are.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.外部データ指定複合単価)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.外部データ指定複合単価)
             {
                 if (dobjExcelCreate.SHOSHIKI_NO == 10)
                 {

@@ -22,7 +22,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             // Option 6 writes no footer, break or image at all while the cover-only pass
             // (kagamiUchiwakeExec) is running.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && kagamiUchiwakeExec)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix && kagamiUchiwakeExec)
             {
                 return;
             }
@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     else
                     {
                         // ３見積(PRO)の場合、ページ数をテンプレ設定した値で初期化してしまうのでこちらで初期化
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
                             // 栓頭フラグが立っていた場合
                             // Ｂ０３０２０１２７　ADD　Start
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 // 1005307 start
                 // ---------------------オプション26の場合---------------------
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     // Without a template kind there is no right-edge column to look up, so no page
                     // break is set.
@@ -286,7 +286,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // セルを左詰めで出力する
             keyCellRetsu = (int)dobjExcelCreate.FOOTER_L_RETSU;
             //１０－３．「積算見積基本」以外は開始行算出の計算を変更する
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 // Option 2 places the left footer on the header row when HEADER_L_GYO is set, and
                 // on FOOTER_L_GYO only otherwise.
@@ -297,7 +297,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 keyCellGyo = keyCellTopGyo + (int)dobjExcelCreate.FOOTER_L_GYO;
             }
             // 【１０】オプションの鏡単独（テンプレート６～８）では左フッターを出力しない
-            bool skipFooterL = ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.alvelor && kagamiUchiwakeExec &&
+            bool skipFooterL = App.Current.OptionCode == ClientConstant.OPT_CODE.alvelor && kagamiUchiwakeExec &&
                 (dobjExcelCreate.TEMPLATE_KBN == 6 ||
                  dobjExcelCreate.TEMPLATE_KBN == 7 ||
                  dobjExcelCreate.TEMPLATE_KBN == 8);
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 }
                 else
                 {
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador)
                     {
                         string ckgdFooterL = excelWkRetsu.footerL;
                         if (dobjExcelCreate.UCHI_FOOTER_LEFT_INJI_KBN == 1 && !string.IsNullOrEmpty(ckgdFooterL))
@@ -362,7 +362,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             keyCellGyo = keyCellTopGyo + (int)dobjExcelCreate.FOOTER_M_GYO;
 
             // オプション番号により出力位置が異なる
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 // 積算見積基本【※将来非対応】
                 case ClientConstant.OPT_CODE.tellador:
@@ -422,7 +422,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         {
                             // Option 25 left-aligns the centre footer, while every other option in
                             // this branch right-aligns it.
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)
                             {
                                 excelCreator.Pos(keyCellRetsu, keyCellGyo, keyCellRetsu, keyCellGyo).Attr.HorizontalAlignment = HorizontalAlignment.Left;
                             }
@@ -469,7 +469,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // it below.
             keyCellGyo = keyCellTopGyo + (int)dobjExcelCreate.FOOTER_R_GYO;
             // 【１０】オプションの補正処理　右ページNo対応
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.alvelor && kagamiUchiwakeExec)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.alvelor && kagamiUchiwakeExec)
             {
                 if (dobjExcelCreate.TEMPLATE_KBN == 6 ||
                    dobjExcelCreate.TEMPLATE_KBN == 7 ||
@@ -594,7 +594,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         excelCreator.Cell(ExcelUtility.Point2Alphabet(new System.Drawing.Point(keyCellRetsu + 1 + iGrpCellOnOff, keyCellTopGyo + 1))).Break = false;
                     }
                     // ３見積専用の印刷出力設定
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         // The earlier returns keep the generic break at the end from being added
                         // in addition to these option 26 breaks.
@@ -608,7 +608,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     // ３見積専用の印刷出力設定
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         if (dobjExcelCreate.TEMPLATE_KBN == 6 ||
                             dobjExcelCreate.TEMPLATE_KBN == 4)
@@ -620,7 +620,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
 
                     // ３見積専用の印刷出力設定
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         // 電鉄計表示の場合
                         if (dobjExcelCreate.TEMPLATE_KBN == 1 && dentetsuFlg)

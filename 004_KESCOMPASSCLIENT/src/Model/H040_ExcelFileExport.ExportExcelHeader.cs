@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // no right section otherwise.
             if (dobjExcelCreate.DISP_FLG == false)
             {
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.MITSUMORISYO_HEADER && (dobjExcelCreate.TEMPLATE_KBN == 3 || dobjExcelCreate.TEMPLATE_KBN == 6 || dobjExcelCreate.TEMPLATE_KBN == 4 || dobjExcelCreate.TEMPLATE_KBN == 5))
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.MITSUMORISYO_HEADER && (dobjExcelCreate.TEMPLATE_KBN == 3 || dobjExcelCreate.TEMPLATE_KBN == 6 || dobjExcelCreate.TEMPLATE_KBN == 4 || dobjExcelCreate.TEMPLATE_KBN == 5))
                 {
                     if (dobjExcelCreate.HEADER_PRT_KBN == 0)
                     {
@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //明細1行目行数変数 + 現在の頁数 × 印刷設定行数を加算して差し込む行にする。
             retu = this.dobjExcelCreate.UCHIWAKE_TITLE_RETSU ?? 0;
             insGyo = (gyo + ((this.dobjExcelCreate.UCHIWAKE_TITLE_GYO ?? 0)));
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.EIGYO_MITSURO)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.EIGYO_MITSURO)
             {
                 //テンプレート区分取得
                 int templateKbn = this.dobjExcelCreate.TEMPLATE_KBN ?? 0;
@@ -199,7 +199,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     insGyo = gyo + (dobjExcelCreate.SHANAI_KANRI_TATE_CHOHYO_GYO ?? 0) + i;
                     excelCreator.Pos(retu, insGyo).Value = syanaiTatehyo;
                     //「工事×××」出力に必要な行番号を付与
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.TELDEFEN && Properties.Settings.Default.MODE2_PRINT_FLG_SAGAKU)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.TELDEFEN && Properties.Settings.Default.MODE2_PRINT_FLG_SAGAKU)
                     {
                         // The number is put in front of the text just written to the cell.
                         // mototeiNo is indexed from 1, so label i uses entry i + 1.
@@ -390,7 +390,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                         // For this option, templates 9 and 10 also get separator lines in fixed
                         // columns: 23 for template 9, or 7 and 8 for template 10. No hensu is
                         // passed, so these are not repeated per print-setting detail.
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.TELDEFEN && (dobjExcelCreate.TEMPLATE_KBN == 9 || dobjExcelCreate.TEMPLATE_KBN == 10))
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.TELDEFEN && (dobjExcelCreate.TEMPLATE_KBN == 9 || dobjExcelCreate.TEMPLATE_KBN == 10))
                         {
                             int optRetsu = 0;
                             if (dobjExcelCreate.TEMPLATE_KBN == 9)

@@ -235,7 +235,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 
 
-                        if (((App)App.Current).OptionCode == OPT_CODE.BRIVALIX)
+                        if (App.Current.OptionCode == OPT_CODE.BRIVALIX)
                         {
                             // The difference is printed only for template types 9 and 10 with
                             // exactly two print settings. It uses the first and last amounts as
@@ -672,7 +672,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             bool chk = false;
             // The default is true only for the BRIVALIX option.
-            if (((App)App.Current).OptionCode == OPT_CODE.BRIVALIX)
+            if (App.Current.OptionCode == OPT_CODE.BRIVALIX)
             {
                 chk = true;
             }

@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // For this option code these templates never shrink the font, so they return before
             // the text is measured.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.zenvinia)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.zenvinia)
             {
                 if (!dobjExcelCreate.TEMPLATE_KBN.HasValue
                 || dobjExcelCreate.TEMPLATE_KBN == 3
@@ -122,7 +122,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //リストの中の最大値を求める。
             var cnt = tmpList.Max();
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.zenvinia)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.zenvinia)
             {
                 if (dobjExcelCreate.TEMPLATE_KBN == 6 ||
                     dobjExcelCreate.TEMPLATE_KBN == 7 ||
@@ -301,7 +301,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // bottom 4 rows.
                 mitsumoriPageInf.CurrentRow += restRow - gyoMax;
                 mitsumoriPageInf.CurrentSheetRow += restRow - gyoMax;
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
                 {
                     //鏡
                     if (kagamiUchiwakeExec && excelWkRetsu.meisaiDataKbn == 2)
@@ -319,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 {
                     // 出力行番号
                     curRowInput = mitsumoriPageInf.CurrentSheetRow;
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                     {
                         if (dobjExcelCreate.TEMPLATE_KBN == 3 ||
                             dobjExcelCreate.TEMPLATE_KBN == 6 ||
@@ -383,7 +383,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                         curRowInput++;
 
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
                         {
                             if (this.nebikiRowFlg)
                             {
@@ -471,7 +471,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 mitsumoriPageInf.CurrentSheetRow = curRowInput;
             }
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik && outRow.Count > 0)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik && outRow.Count > 0)
             {
                 if (dobjExcelCreate.TEMPLATE_KBN == 3 ||
                     dobjExcelCreate.TEMPLATE_KBN == 5 ||

@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             mitsumoriPageInf.CurrentPageKinTotal = new Dictionary<int, List<decimal>>();
             CurrentPageKinY = new Dictionary<int, List<int>>();
             kagamiSheetName = null;
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.IG)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.IG)
             {
                 // For the IG option with the 18-row first-level layout, both the cover template
                 // name and the main template name gain the type-2 suffix. Later sheet lookups
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
             if (excelCreator.SheetName.StartsWith(KAGAMI_UCHIWAKE)
-                || (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.IG
+                || (App.Current.OptionCode == ClientConstant.OPT_CODE.IG
                 && is18RowDaiichiKaisoOutPut() && excelCreator.SheetName == kagamiSheetName))
             {
                 // The per-page detail row count for this template kind decides whether the
@@ -270,7 +270,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             // pages that start after KAGAMI1_SOUGYOUSU rows. Each area's format is set from the
             // row two above its first detail row.
             if (dobjExcelCreate.KAGAMI_OUTPUT_FLG ||
-                (is18RowDaiichiKaisoOutPut() && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.IG))
+                (is18RowDaiichiKaisoOutPut() && App.Current.OptionCode == ClientConstant.OPT_CODE.IG))
                 if (dobjExcelCreate.KAGAMI_TYPE_KBN == 2)
                 {
                     string sheetName = kagamiTemplateSheet;
@@ -309,12 +309,12 @@ namespace K_ESCOMPASS_CLIENT.Model
                 // The selected main template sheet is always kept. Cover and cover-style sheets
                 // are kept only while their output flag is on.
                 if (sheetName == dobjExcelCreate.TemplateSheet) continue;
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.GARTAVIK && sheetName == Files.SHEET_KAGAMI_UCHI_YOKO_SHANAI_KANRI &&
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.GARTAVIK && sheetName == Files.SHEET_KAGAMI_UCHI_YOKO_SHANAI_KANRI &&
                   dobjExcelCreate.KAGAMI_OUTPUT_FLG && dobjExcelCreate.SHANAI_KANRI_CHOHYO_FLG) continue;
 
                 // The IG 18-row first-level sheets are kept only for the template kind they belong
                 // to, 1 or 4.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.IG)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.IG)
                 {
                     if (sheetName == (Files.SHEET_KAGAMI_UCHI_A4_YOKO_1_18 + "_第一階層を載せる")
                         && is18RowDaiichiKaisoOutPut() &&

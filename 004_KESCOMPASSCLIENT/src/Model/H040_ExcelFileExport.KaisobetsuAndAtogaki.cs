@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         {
             string BESIDAIKA = string.Empty;
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO && beshiflg_dalrivo)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.DALRIVO && beshiflg_dalrivo)
             {
                 // Under this option with the flag set, the attachment number is reset on every
                 // call, so each attachment prints as 1.
@@ -381,7 +381,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             if (kaiSheetReqFlg)
             {
                 // 対象オプションの場合
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.DALRIVO)
                 {
                     // 鑑要フラグがYESの場合
                     if (dobjExcelCreate.MITSUMORISHO_FLG == true)

@@ -219,7 +219,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             //かつオプションがFKKBC22以外は以下の処理を行う。
             if (!string.IsNullOrEmpty(retDobjMei.mojiData)
                 && !string.IsNullOrEmpty(retDobjMei.mojiEdit)
-                && ((App)App.Current).OptionCode != ClientConstant.OPT_CODE.FKKBC22)
+                && App.Current.OptionCode != ClientConstant.OPT_CODE.FKKBC22)
             {
 
                 // 名称全角
@@ -513,7 +513,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             // PDF出力区分がONの場合
             if (dobjExcelCreate.PdfFlag
-                && ((App)App.Current).OptionCode != ClientConstant.OPT_CODE.FKKBC22)
+                && App.Current.OptionCode != ClientConstant.OPT_CODE.FKKBC22)
             {
                 // For PDF output, every other non-null quantity is formatted. A setting of null or
                 // 0 in SHOSUIKA_ZERO_INJI_KBN falls back to the row's own number of decimal

@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             {
                 this.selectExcelSheet(sheetName);
                 this.endPoint = this.xlsxCreator.GetMaxData();
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FentaRoClouds && !this.hensyuTemplate_welsavik())
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.FentaRoClouds && !this.hensyuTemplate_welsavik())
                 {
                     return false;
                 }

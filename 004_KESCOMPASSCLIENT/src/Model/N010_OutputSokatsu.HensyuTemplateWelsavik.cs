@@ -251,7 +251,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     // 見つからなかった予約文字
                                     xlsxCreator.Pos(i, j).Value = string.Empty;
                                 }
-                                else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FentaRoClouds && priceKeys.Contains(tmp))
+                                else if (App.Current.OptionCode == ClientConstant.OPT_CODE.FentaRoClouds && priceKeys.Contains(tmp))
                                 {
                                     // 予約キーに対応した値を取得。【特定オプション専用】で対象キーの場合、3桁区切りに編集して出力
                                     xlsxCreator.Pos(i, j).Value = FormatToThousandsIfNumeric(reserveDic[tmp]);

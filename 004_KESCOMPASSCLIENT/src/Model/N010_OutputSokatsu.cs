@@ -548,7 +548,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
 
             // 並列時のみ支払条件・別途工事3項目を改行分割で取得
-            if (ClientConstant.OPT_CODE.オプション_010_並列入札対応 == ((App)App.Current).OptionCode 
+            if (ClientConstant.OPT_CODE.オプション_010_並列入札対応 == App.Current.OptionCode 
                 && this.heiretsuFlg)
             { 
 

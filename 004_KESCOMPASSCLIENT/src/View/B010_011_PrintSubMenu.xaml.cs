@@ -86,7 +86,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Each print button checks for this before it builds an argument, because every report
             // dialog is keyed to a selected property number.
-            if (!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if (!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -102,12 +102,12 @@ namespace K_ESCOMPASS_CLIENT.View
             // The property-based argument carries only property info, so the current project's
             // number, parent number, name, code, branch code and estimate-period class are copied
             // onto it for the estimate dialog.
-            project.PROJECT_NO = ((App)App.Current).projectInfo.PROJECT_NO;
-            project.OYA_PROJECT_NO = ((App)App.Current).projectInfo.OYA_PROJECT_NO;
-            project.PROJECT_NM = ((App)App.Current).projectInfo.PROJECT_NM;
-            project.PROJECTCODE_TXT = ((App)App.Current).projectInfo.PROJECTCODE_TXT;
-            project.SHITEN_CD = ((App)App.Current).projectInfo.SHITEN_CD;
-            project.MITSUMORIKI_KBN = ((App)App.Current).projectInfo.MITSUMORIKI_KBN;
+            project.PROJECT_NO = App.Current.projectInfo.PROJECT_NO;
+            project.OYA_PROJECT_NO = App.Current.projectInfo.OYA_PROJECT_NO;
+            project.PROJECT_NM = App.Current.projectInfo.PROJECT_NM;
+            project.PROJECTCODE_TXT = App.Current.projectInfo.PROJECTCODE_TXT;
+            project.SHITEN_CD = App.Current.projectInfo.SHITEN_CD;
+            project.MITSUMORIKI_KBN = App.Current.projectInfo.MITSUMORIKI_KBN;
             UdtIOBukenSetei udtIOBukenSeteiToCopy = new UdtIOBukenSetei();
             IEnumerable<UdtIOBukenSeteiDetail> udtIOBukenSeteiDetailToCopy = new List<UdtIOBukenSeteiDetail>();
             // These assignments replace the new objects made just above, so the dialog gets the
@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void shizaibunrui_Click(object sender, RoutedEventArgs e)
         {
-            if(!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if(!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -164,7 +164,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void shukei_Click(object sender, RoutedEventArgs e)
         {
-            if (!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if (!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -191,7 +191,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void munebetsu_Click(object sender, RoutedEventArgs e)
         {
-            if (!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if (!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void hikaku_Click(object sender, RoutedEventArgs e)
         {
-            if (!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if (!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -246,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベント</param>
         private void Zairyohikaku_Click(object sender, RoutedEventArgs e)
         {
-            if (!((App)App.Current).bukenInfo.BUKEN_NO.HasValue)
+            if (!App.Current.bukenInfo.BUKEN_NO.HasValue)
             {
                 MessageBox.Show(
                     string.Format(
@@ -312,7 +312,7 @@ namespace K_ESCOMPASS_CLIENT.View
             WsMeisaiDetailYukoListKey key = new WsMeisaiDetailYukoListKey();
             // BUKEN_NO is nullable and is sent as it is, so a call made with no property selected
             // sends a null key. The print buttons are what block that case before a dialog opens.
-            key.bukenNo = ((App)App.Current).bukenInfo.BUKEN_NO;
+            key.bukenNo = App.Current.bukenInfo.BUKEN_NO;
 
             var httpClient = EsHttpClient.Instance;
             var send = await httpClient.SendRequestAsync(

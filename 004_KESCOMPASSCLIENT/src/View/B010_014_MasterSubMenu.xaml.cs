@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The workflow-state check applies only under the ESCBIZ option; other options open
             // the project master menu without calling the service.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESCBIZ)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.ESCBIZ)
             {
                 //ボタンクリックで部硬情報を取得する
                 //部硬情報取得

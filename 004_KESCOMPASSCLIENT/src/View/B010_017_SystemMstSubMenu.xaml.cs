@@ -24,7 +24,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Any option other than BH returns here, so the supplier and general numeric buttons
             // stay collapsed and the window keeps its XAML size.
-            K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE optionCode = ((App)App.Current).OptionCode;
+            K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE optionCode = App.Current.OptionCode;
 
             // BH対応の場合のみ画面を表示する
             if (optionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.BH) return;

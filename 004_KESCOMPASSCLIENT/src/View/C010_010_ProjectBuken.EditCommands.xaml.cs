@@ -527,7 +527,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     // 処理完了メッセージ
                     msg.Info(Message.IC010_003);
-                    await ((App)App.Current).fileUtilCls1.copyDataBukenCopyAsync();//登録した見積もファイルの鍵コピー
+                    await App.Current.fileUtilCls1.copyDataBukenCopyAsync();//登録した見積もファイルの鍵コピー
                                                                                    //フォーカスを設定
                     KScreenUtil.Focus(bukenSpread);
                     // 選択No保持してスプレッドリフレッシュ対象の行の場所を解決
@@ -681,7 +681,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         async private Task HyokaToko()
         {
-            var dates = ((MainWindow)((App)App.Current).MainWindowForm).GetData();
+            var dates = ((MainWindow)App.Current.MainWindowForm).GetData();
 
             var kengen_prm = new WsKengenMultiSelect { KinoNo = FunctionNo.F13, Role = RoleNo.VIEW, Komoku = new List<long> { Role214.View214, Role202.Edit202 } };
             // 権限情報を取得する。（建物情報画面を閲覧可能か確認する為）
@@ -707,7 +707,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         async private Task HyokaKensaku()
         {
-            var dates = ((MainWindow)((App)App.Current).MainWindowForm).GetData();
+            var dates = ((MainWindow)App.Current.MainWindowForm).GetData();
 
             var KANRI_START_DATE = DateUtility.GetBaseYmd(ClientConstant.DATE_FORMAT_SLA_yyyyMMdd, ClientConstant.SRCH_KANRI_BASE_DATE, DateTime.Now.Date);
             var KANRI_END_DATE = DateUtility.GetBaseYmd(ClientConstant.DATE_FORMAT_SLA_yyyyMMdd, ClientConstant.SRCH_KANRI_BASE_DATE, processingDate: DateTime.Now.Date.AddDays(1));
@@ -831,7 +831,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (editWindow.ShowDialog() == true && GlobalDataManager.Instance.ReadOnly == false)
                 {
                     //紐付が保たれた状態かどうか
-                    if (((App)App.Current).PJInfClass.HimoduzkeCheck(true, user.LockOutFlg))
+                    if (App.Current.PJInfClass.HimoduzkeCheck(true, user.LockOutFlg))
                     {
                         msg.Info(Message.EC010_005);
                         return;
@@ -884,7 +884,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 foreach (var selected in getDispSelectedItems(targetSpread))
                 {
                     // 部単位をコピーする場合は共同企業体・総括情報を引き継がない
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KYODO_KIGYOTAI && activeMode == PJ_BK_MODE.BUKEN)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.KYODO_KIGYOTAI && activeMode == PJ_BK_MODE.BUKEN)
                     {
                         selected.KYODO_KIGYOTAI_NM = null;
                         selected.SOKATSU_MODE_KBN = null;
@@ -1012,7 +1012,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 foreach (var selected in getDispSelectedItems(targetSpread))
                 {
                     // 部単位を切取る場合は共同企業体・総括情報を引き継がない
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KYODO_KIGYOTAI && activeMode == PJ_BK_MODE.BUKEN)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.KYODO_KIGYOTAI && activeMode == PJ_BK_MODE.BUKEN)
                     {
                         selected.KYODO_KIGYOTAI_NM = null;
                         selected.SOKATSU_MODE_KBN = null;

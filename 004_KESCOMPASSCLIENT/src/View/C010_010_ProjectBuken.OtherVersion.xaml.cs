@@ -573,9 +573,9 @@ namespace K_ESCOMPASS_CLIENT.View
             sem = new SemaphoreSlim(1, 1);
             bool RirekiEventLocked = false;
             //App.Currentからフィールドを取得
-            project.Add(((App)App.Current).OptionCode);
-            bukken.Add(((App)App.Current).OptionCode);
-            recentBukenList.fieldRepoName.Add(((App)App.Current).OptionCode);
+            project.Add(App.Current.OptionCode);
+            bukken.Add(App.Current.OptionCode);
+            recentBukenList.fieldRepoName.Add(App.Current.OptionCode);
 
             try
             {
@@ -628,7 +628,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            ((App)App.Current).fileUtilCls1.dispAllMessage();
+            App.Current.fileUtilCls1.dispAllMessage();
             // 遷移元から戻ってきた際の期間入力チェックフラグをONにする
             vm.Kg_textbox_kikan.isCheckleave = true;
         }
@@ -646,7 +646,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 string msgText;
                 // Pasting into the same folder the entries came from is refused. The message names
                 // a project when copying and a folder when cutting.
-                if (!((App)App.Current).PJInfClass.SrcFolderNotEquals(info))
+                if (!App.Current.PJInfClass.SrcFolderNotEquals(info))
                 {
                     msgText = false || haritsukeFlg == true ?
                             string.Format(Message.IC010_008, CaptionChangeUtility.PJ_BUKEN_txt_Project) :
@@ -655,7 +655,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     return;
                 }
                 // 貼付先が配下の案件だった場合のチェック処理（切取貼付のみ）
-                if (haritsukeFlg == false && ((App)App.Current).PJInfClass.GoUnderIdo(new UdtProjectInf { PROJECT_NO = currentTree.Tree.PROJECT_NO, EDA_NO = currentTree.Tree.EDA_NO, PROJECT_LEV = ClientConstant.PROJECT_LEV_PROJECT }))
+                if (haritsukeFlg == false && App.Current.PJInfClass.GoUnderIdo(new UdtProjectInf { PROJECT_NO = currentTree.Tree.PROJECT_NO, EDA_NO = currentTree.Tree.EDA_NO, PROJECT_LEV = ClientConstant.PROJECT_LEV_PROJECT }))
                 {
                     msgText = string.Format(Message.EC010_002, CaptionChangeUtility.PJ_BUKEN_txt_Project);
                     msg.Info(msgText);

@@ -36,7 +36,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task ProjectBukenImport(EXEC_TYPE type)
         {
             // Under this option, project mode does nothing at all.
-            if (((App)App.Current).OptionCode == OPT_CODE.獅子 && this.activeMode == PJ_BK_MODE.PROJECT)
+            if (App.Current.OptionCode == OPT_CODE.獅子 && this.activeMode == PJ_BK_MODE.PROJECT)
                 return;
 
             // A false result from the pre-check stops the process before anything is selected or
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // With this option, project mode picks properties in a dialog and exports them
             // together. The view is refreshed afterwards even if that export fails.
-            if (this.activeMode == PJ_BK_MODE.PROJECT && ((App)App.Current).OptionCode == OPT_CODE.木内)
+            if (this.activeMode == PJ_BK_MODE.PROJECT && App.Current.OptionCode == OPT_CODE.木内)
             {
                 // A property grid with no items source gives an empty list, so the dialog still
                 // opens with no properties to offer.

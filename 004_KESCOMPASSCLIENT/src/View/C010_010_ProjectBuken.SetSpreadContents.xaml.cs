@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     // 工事スプレッドの建物名を部件に設定する
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_S10)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.COMPASS_S10)
                     {
                         foreach (var item in pjBk)
                         {

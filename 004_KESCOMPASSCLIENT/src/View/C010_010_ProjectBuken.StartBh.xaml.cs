@@ -44,11 +44,11 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The HASP flag is passed to Login as well as deciding below whether the dialog is
             // shown.
-            bool isHasp = ((App)App.Current).currentAuthMethod == App.AUTH_METHOD.HASP;
+            bool isHasp = App.Current.currentAuthMethod == App.AUTH_METHOD.HASP;
 
             List<string> OptionCodeList = new List<string>() { "EhrinThi" };
             Login dlg = new Login(OptionCodeList, KblClientId, KblClientPassword, ProxyServer, ProxyUser, ProxyPassword, Login.AUTH_TARGET.MASTERKEY, isHasp);
-            if (((App)App.Current).currentAuthMethod == App.AUTH_METHOD.HASP) dlg.ShowDialog();
+            if (App.Current.currentAuthMethod == App.AUTH_METHOD.HASP) dlg.ShowDialog();
             // The login dialog is shown only under HASP authentication; otherwise its Result is
             // read without showing it, so the flow depends on what Login sets on its own.
             if (!dlg.Result)
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // SystemType 0 maps to "COMPASS" and any other value to "ESCORT"; the same mapping
                 // is repeated inline in the constructor call.
                 string strSystemType = String.Empty;
-                if (((App)App.Current).SystemType == 0)
+                if (App.Current.SystemType == 0)
                 {
                     strSystemType = "COMPASS";
                 }
@@ -82,7 +82,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     strSystemType = "ESCORT";
                 }
                 DObjServerConnectionInfo dObjServCnnInf;
-                dObjServCnnInf = ((App)App.Current).ServerConnecionInf;
+                dObjServCnnInf = App.Current.ServerConnecionInf;
 
                 //KokyakuId と ServerName のみ使われる
                 dObjServCnnInf = dObjServCnnInf ?? new DObjServerConnectionInfo();
@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 Func<Task<WsCompassBuken>> callByCompassMenuselectedFunc = callByCompassMenuselected;
                 Func<Task<WsUserInfList>> getUserListFunc = async () => await getUserList();
 
-                A010_001_BukenHikakuList compassMenuByCp = new A010_001_BukenHikakuList(strSystemType, loginInfo.userId, EsHttpClient.Instance.BaseAddress.AbsoluteUri, (((App)App.Current).SystemType == 0) ? "COMPASS" : "ESCORT", loginInfo.userName, loginInfo.password, ((App)App.Current).OneTimePassGuid, KokyakuId, getCpTxtTorikomiSentakuGyoFunc, getCompassSaiProjectBukenFunc, getCpBukenFastFunc, getCpCollectionDataFunc, callByCompassMenuselectedFunc, false, ServerName, (int)((App)App.Current).OptionCode, saiyomikomiCPBuken, getUserListFunc);
+                A010_001_BukenHikakuList compassMenuByCp = new A010_001_BukenHikakuList(strSystemType, loginInfo.userId, EsHttpClient.Instance.BaseAddress.AbsoluteUri, (App.Current.SystemType == 0) ? "COMPASS" : "ESCORT", loginInfo.userName, loginInfo.password, App.Current.OneTimePassGuid, KokyakuId, getCpTxtTorikomiSentakuGyoFunc, getCompassSaiProjectBukenFunc, getCpBukenFastFunc, getCpCollectionDataFunc, callByCompassMenuselectedFunc, false, ServerName, (int)App.Current.OptionCode, saiyomikomiCPBuken, getUserListFunc);
 
                 // ShowDialog blocks until the comparison dialog closes, so the refresh below runs
                 // only after it closes.

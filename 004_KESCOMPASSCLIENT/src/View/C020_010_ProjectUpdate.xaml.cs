@@ -191,14 +191,14 @@ namespace K_ESCOMPASS_CLIENT.View
             // The branch check applies only when SystemType is 1 and the option code is not
             // SHISYO; a null login branch or no selection skips it, so saving is blocked only when
             // both are known and differ.
-            if(((App)App.Current).SystemType == 1)
+            if(App.Current.SystemType == 1)
             {
-                ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+                ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
                 if (optCode != ClientConstant.OPT_CODE.SHISYO && 
-                    ((App)App.Current).loginInfo.shitenCode != null && 
+                    App.Current.loginInfo.shitenCode != null && 
                     shitenList.SelectedValue != null && 
-                    ((App)App.Current).loginInfo.shitenCode != shitenList.SelectedValue.ToString())
+                    App.Current.loginInfo.shitenCode != shitenList.SelectedValue.ToString())
                 {
                     MessageBox.Show(Resource.Message.WC020_002, 
                                     Resource.Display.DLG_MESSAGE, 

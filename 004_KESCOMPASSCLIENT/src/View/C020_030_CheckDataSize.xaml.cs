@@ -60,8 +60,8 @@ namespace K_ESCOMPASS_CLIENT.View
             this.setLabel(checkData);
 
             //実行時ライブラリで最適化コードが有効の場合、データサイズ確認は縮小ボタンが非活性
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik &&
-                ((App)App.Current).ServerConnecionInf.SelectMode != 0)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik &&
+                App.Current.ServerConnecionInf.SelectMode != 0)
             {
                 // Both conditions must hold: the option code alone does not disable shrinking when
                 // SelectMode is 0.

@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 writePjName1.Visibility = Visibility.Collapsed;            //案件名呼び出し
                 // In system type 1 a building update locks the owner and partner lookups, so those
                 // keys cannot be changed after creation.
-                if (((App)App.Current).SystemType == 1)
+                if (App.Current.SystemType == 1)
                 {
                     masterTeiKake.Visibility = Visibility.Visible;      //提携マスター呼び出し
                     selectTeiKakeMaster.Visibility = Visibility.Visible;//提携先マスター検索
@@ -92,14 +92,14 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The same screen binds to either the project or the building info, depending
                     // on pjBkKbn.
                     bukenUpdate.DataContext = projectInf;
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
                     {
                         brinetroControlBind();
                     }
                     break;
                 case PJ_BK_KBN.BUKEN:
                     bukenUpdate.DataContext = bukenInf;
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
                     {
                         brinetroControlBind();
                     }
@@ -159,7 +159,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         return false;
                     }
                 }
-                if (((App)App.Current).SystemType == 1)
+                if (App.Current.SystemType == 1)
                 {
                     // Same rule as the heading master: only a new record is refused, and the
                     // message is prefixed with teiKakeYoso.
@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     TashitenPermitedUser.HighlightHeader = HighlightHeader.None;
 
                     // オプション向けカスタマイズ
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
                     {
                         TashitenPermitedUser_Brinetro.ItemsSource = permitedUsers_View;
 
@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // オプション向けカスタマイズ
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
             {
                 switch (pjBkKbn)
                 {
@@ -335,7 +335,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 概要分析および原単位は建物の編集時のみ使用できるため、案件情報では隠す
                 bunsekiJohoTab.Visibility = Visibility.Hidden;
                 gentaniTab.Visibility = Visibility.Hidden;
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro)
                 {
                     //カスタマイズオプションの場合は折りたたむ
                     bunsekiJohoTab.Visibility = Visibility.Collapsed;
@@ -351,7 +351,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // オプション向け　物件コピーの場合、親案件情報を引き継ぐ
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WandJBrinetro && pjBkKbn == PJ_BK_KBN.BUKEN && pjCopyFlg)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.WandJBrinetro && pjBkKbn == PJ_BK_KBN.BUKEN && pjCopyFlg)
             {
                 projectInf.OYA_PROJECT_NO = parentNo;
                 projectInf.SHITEN_CD = shitencode;

@@ -62,7 +62,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // ﾛｸﾞｲﾝ者の支店
-            string loginShitenCode = ((App)App.Current).loginInfo.shitenCode;
+            string loginShitenCode = App.Current.loginInfo.shitenCode;
             string bukenShitenCode = "";
             // Project information takes precedence over property information; with neither set,
             // the result is false.

@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // For option code 26 with pjCopyFlg set, this overwrites the update
                             // title just assigned, so the copy title wins. It must stay after the
                             // plain update title, or the copy wording would be replaced.
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik && pjCopyFlg)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik && pjCopyFlg)
                             {
                                 this.Title = String.Format(Resource.Display.WIN_J030_010_1,Utility.CaptionChangeUtility.PJ_BUKEN_txt_Project);
                             }
@@ -96,7 +96,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Under option code 6, the code, name and first comment inputs are locked for
                     // a property record, making the dialog view-only for those fields. This method
                     // never re-enables them, and project records are not locked here.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//スーパーゼネコンオプションの場合は、新規／更新ダイアログは参照のみ
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//スーパーゼネコンオプションの場合は、新規／更新ダイアログは参照のみ
                     {
                         this.writeBukenNumber.IsEnabled = false;
                         this.writekojiName1.IsEnabled = false;
@@ -160,7 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             this.btnSokatsuhyoEdit.Content = Resource.Display.BTN_SOKATSUHYO_EDIT;
             //システム種別1の場合は「総括表編集」ボタンを非表示
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 // Once collapsed for system type 1, this method never makes the button visible
                 // again. Other system types keep whatever visibility the button already had.
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // visible before.
             this.gentaniTab.Visibility = Visibility.Collapsed;
             // システム種別1 かつ オプション1の場合は表示
-            if (((App)App.Current).SystemType == 1 && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
+            if (App.Current.SystemType == 1 && App.Current.OptionCode == ClientConstant.OPT_CODE.jalrozo)
             {
                 // Both conditions are required: system type 1 and option code 1. System type 1
                 // alone leaves the tab collapsed.
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.editUser.Content = Resource.Display.BTN_EDIT;
 
             //Fujita専用 担当者部店
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 // These Brinetro controls get captions only under option code 26. Under any other
                 // option they keep their markup text.
@@ -269,7 +269,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //分析参照対象案件
             this.isBunsekiHikaku.Content = String.Format(Resource.Display.TXT_BUNSEKI_HIKAKU_TAISHO,Utility.CaptionChangeUtility.PJ_BUKEN_txt_Buken);
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)//SyleRoオプションの場合
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.belsavex)//SyleRoオプションの場合
             {
 
                 // The option-specific mode methods run last so they can override any caption,
@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.Syleromode();
 
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)//Fujitaオプションの場合
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)//Fujitaオプションの場合
             {
                 // Runs only for option code 26. The Brinetro caption and edit button text are set
                 // just above under the same option check, before this mode is applied.

@@ -581,7 +581,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // hides that control again, so for other option codes its visibility stays as defined
             // in XAML. This branch has to stay after the line above, or the resource caption would
             // win.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.F00000_北電)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.F00000_北電)
             {
                 shiharaiJoken.Content = "備考";
                 sonecSokatsuyo.Visibility = Visibility.Visible;

@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool boolKagamiSheet = true;
 
             // オプション26：横積み鏡に支店コードを出力
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 var KagamiSheetNo = excelCreator.SheetNo2(Files.SHEET_KAGAMI_YOKO);
                 excelCreator.SheetNo = KagamiSheetNo;
@@ -66,7 +66,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Only option 2 with the landscape or portrait template switches to keyword mode,
             // where boolKagamiSheet becomes false. Every other option and template writes fixed
             // cells in the data sheet instead.
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.tellador:
                     switch (this.kagamiChohyoType)
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A5.X, CELL_A5.Y).Str = this.mstKagami.KOJI_3_NM;
 
                 //見積NOに№が付く
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 prefixes the estimate number with "№". For example, MITSUMORI_NO
                     // "123" becomes "№123".
@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A9.X, CELL_A9.Y).Str = this.mstKagami.TEISHUTSUSAKI_DONO;
 
                 //見積書提出日
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     string strTeishutsuDate = null;
                     if (!string.IsNullOrEmpty(this.mstKagami.TEISHUTSU_HIZUKE))
@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Convert.ToDecimal throws if the stored value is not numeric.
                 if (this.mstKagami.MITSUMORI_KG != null)
                 {
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                     {
                         // Option 25 uses its own amount format, and all other options use
                         // FMT_KG_MIT.
@@ -261,7 +261,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // format, FMT_KG_PRIROZA for option 25 and FMT_KG otherwise.
                 if (this.mstKagami.KOJI_KG != null)
                 {
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                     {
                         excelCreator.Pos(CELL_A15.X, CELL_A15.Y).Str = Convert.ToDecimal(this.mstKagami.KOJI_KG).ToString(FMT_KG_PRIROZA);
                     }
@@ -272,7 +272,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 excelCreator.Pos(CELL_A16.X, CELL_A16.Y).Value = this.mstKagami.KOJI_TENYURYOKU_FLG;
 
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     // For option 25 the tax label is written only when the tax flag is on, and it
                     // is then prefixed with "(". With the flag off, A17 stays blank.
@@ -287,7 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //220722-画像に記載の条件「消費税法改正に伴い、消費税の記載が御不要なお客様はチェックを入れて頂けばExcelで消費税記載無しの雛形が選択されます。」
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     if (KagamiSetei_Priroza.shohizeiFLG_priroza == true)
                     {
@@ -315,7 +315,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //クラウドのCM=MITSUMORIYUKO_KBNのプロダクト区分によるテーブルから区分値と区分名を取得し
                 //プロダクト区分_マスタ参照一覧.xlsxの区分を出力すること
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 writes the display name looked up by the stored validity code, not
                     // the code itself. When no key matches, A21 stays blank.
@@ -335,7 +335,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A23.X, CELL_A23.Y).Str = this.mstKagami.UKEOISHA_2;
                 excelCreator.Pos(CELL_A24.X, CELL_A24.Y).Str = this.mstKagami.UKEOISHA_3;
                 //代理店名について会社名印字フラグ内容の表示非表示を以下の対応をおこなう。
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     // For option 25, the agency name in A25 is printed only while the company-name
                     // print flag is on.
@@ -358,7 +358,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A33.X, CELL_A33.Y).Str = this.mstKagami.KOKI_1;
 
                 //消費税対応ルールが当てはまれば「※税込」「(内､消費税」「(内消）」についてはシートの中に含まれているので出力しなくてよい
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     // With option 25, KOKI_2 through KOKI_5 are written only when the tax flag is
                     // off. With the flag on they are left blank.
@@ -373,7 +373,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //(内消）
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     if (KagamiSetei_Priroza.shohizeiFLG_priroza == false)
                     {
@@ -385,7 +385,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     excelCreator.Pos(CELL_A35.X, CELL_A35.Y).Str = this.mstKagami.KOKI_3;
                 }
                 //※税込
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     if (KagamiSetei_Priroza.shohizeiFLG_priroza == false)
                     {
@@ -399,7 +399,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //支払条件５
                 //プロダクト区分_マスタ参照一覧.xlsxの区分を出力すること
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 maps KOKI_5 through its own lookup table, and an unknown code
                     // leaves A37 blank. Option 25 follows the tax-flag rule above, and every other
@@ -412,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
                 }
-                else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
+                else if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     if (KagamiSetei_Priroza.shohizeiFLG_priroza == false)
                     {
@@ -426,7 +426,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A38.X, CELL_A38.Y).Str = this.mstKagami.KEIYAKU_1;
 
                 //見積書提出日
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     string strHantKakuninNengappi = null;
                     if (!string.IsNullOrEmpty(this.mstKagami.KEIYAKU_2))
@@ -444,7 +444,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //請求書類日付
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     string strSeikyushoHiduke = null;
                     if (!string.IsNullOrEmpty(this.mstKagami.KEIYAKU_3))
@@ -466,7 +466,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A43.X, CELL_A43.Y).Str = this.mstKagami.SHIHARAI_JOKEN_1;
 
                 //備考事業所明細
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // biko_jigyoMakeText must run first, because it fills biko_jigyo.Text. The
                     // office remark text then goes above SHIHARAI_JOKEN_2, separated by a newline.
@@ -485,7 +485,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A49.X, CELL_A49.Y).Str = this.mstKagami.MITSUMORI_JOKEN_4;
 
                 //見積条件記載２ 契約種別
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 replaces the contract type code with its lookup name. No match
                     // leaves A50 blank.
@@ -506,7 +506,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A51.X, CELL_A51.Y).Str = this.mstKagami.MITSUMORI_JOKEN_6;
 
                 //見積条件記載７工事種別
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 replaces the construction type code with its lookup name. No match
                     // leaves A52 blank.
@@ -528,7 +528,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_A55.X, CELL_A55.Y).Str = this.mstKagami.MITSUMORI_JOKEN_10;
 
                 //見積条件記載１１受注区分
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)//オプション6
                 {
                     // Option 6 replaces the order class code with its lookup name. No match leaves
                     // A56 blank.
@@ -568,7 +568,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
                 // オプションごとの書き換え後処理
-                switch (((App)App.Current).OptionCode)
+                switch (App.Current.OptionCode)
                 {
                     // These option-specific steps run after the common cells have been written, so
                     // they overwrite cells that are already filled.

@@ -48,7 +48,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> createPrintExcelAsync()
         {
             // For IPPOU, the amounts are set again before the workbook is built.
-            if (Constant.ClientConstant.OPT_CODE.IPPOU == ((App)App.Current).OptionCode && this.ioProjectBukenInf != null)
+            if (Constant.ClientConstant.OPT_CODE.IPPOU == App.Current.OptionCode && this.ioProjectBukenInf != null)
             {
                 // The combo having no selection is taken to mean print settings, name lists and
                 // amounts have not been loaded yet. They are fetched here, and a null amount
@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 string templatePath;
                 // The template location depends on the option code. MODE2 looks under the root of
                 // the drive the executable runs from, not the executable folder.
-                if (Constant.ClientConstant.OPT_CODE.MODE2 == ((App)App.Current).OptionCode)
+                if (Constant.ClientConstant.OPT_CODE.MODE2 == App.Current.OptionCode)
                 {
                     //テンプレートファイルの格納場所を変更
                     var template_dir = Directory.GetDirectoryRoot(Assembly.GetEntryAssembly().Location);   //駆動ドライブ
@@ -98,7 +98,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     templatePath = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), Properties.Settings.Default.TEMPLATE_PATH, Properties.Settings.Default.TEMPLATE_MITSUMORISHO);
                     // Non-MODE2 templates live under TEMPLATE_PATH beside the executable.
-                    if (ClientConstant.OPT_CODE.ESCOMPASS == ((App)App.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.ESCOMPASS == App.Current.OptionCode)
                     {
                         if (this.flgMitsumoriPrint)
                         {
@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 //Excel情報設定
                 this.excelCreator = new XlsxCreator();
                 //テンプレート内の文字列置換用キーワード
-                if (((App)App.Current).OptionCode == Constant.ClientConstant.OPT_CODE.MODE2)
+                if (App.Current.OptionCode == Constant.ClientConstant.OPT_CODE.MODE2)
                 {
                     // MODE2 templates mark replacement keywords with "**"; other modes keep the
                     // library's default keyword.
@@ -152,7 +152,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //消費税の入力方法に応じて不要なシートを削除する
-                if (((App)App.Current).OptionCode == Constant.ClientConstant.OPT_CODE.ESCOMPASS)
+                if (App.Current.OptionCode == Constant.ClientConstant.OPT_CODE.ESCOMPASS)
                 {
                     // The ESCOMPASS template carries both a tax-inclusive and a tax-exclusive
                     // sheet. One is deleted and the survivor is renamed to the common name that
@@ -197,8 +197,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.deleteTemplateSheet();
 
                 //鏡資料のフォントの設定
-                if (((App)App.Current).OptionCode != Constant.ClientConstant.OPT_CODE.ESCOMPASS
-                    && ((App)App.Current).OptionCode != Constant.ClientConstant.OPT_CODE.IPPOU)
+                if (App.Current.OptionCode != Constant.ClientConstant.OPT_CODE.ESCOMPASS
+                    && App.Current.OptionCode != Constant.ClientConstant.OPT_CODE.IPPOU)
                 {
                     // The font is set explicitly here only outside ESCOMPASS and IPPOU. Without a
                     // chosen font type, the cover's horizontal sheet font comes from the print
@@ -228,7 +228,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // For TEISHUTSU the horizontal cover sheet leaves its top 18 rows
                                 // unused, so the range starts at A18 and ends at column
                                 // TEISHUTSU_MAXCELL_X_OPCD_10, row 36.
-                                if (((App)App.Current).OptionCode == Constant.ClientConstant.OPT_CODE.TEISHUTSU && sheetName == Files.SHEET_KAGAMI_YOKO)
+                                if (App.Current.OptionCode == Constant.ClientConstant.OPT_CODE.TEISHUTSU && sheetName == Files.SHEET_KAGAMI_YOKO)
                                 {
                                     loc = new System.Drawing.Point(TEISHUTSU_MAXCELL_X_OPCD_10, 36);   // 鏡資料(横)は、上の18行が使用されないため、出力シートの情報とは別で定義する
                                 }
@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     loc = this.LAST_CELL_DICTIONARY[sheetName];
                                 }
 
-                                if (((App)App.Current).OptionCode == Constant.ClientConstant.OPT_CODE.TEISHUTSU && sheetName == Files.SHEET_KAGAMI_YOKO)
+                                if (App.Current.OptionCode == Constant.ClientConstant.OPT_CODE.TEISHUTSU && sheetName == Files.SHEET_KAGAMI_YOKO)
                                 {
                                     this.excelCreator.Pos(CELL_A18.X, CELL_A18.Y, loc.X, loc.Y).Attr.FontName = fontName;  // 鏡資料(横)は、上の18行が使用されないため、出力シートの情報とは別で定義する
                                 }
@@ -263,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // MODE2 builds the detail sheet its own way and skips copying the detail
                     // template.
-                    if (ClientConstant.OPT_CODE.MODE2 == ((App)App.Current).OptionCode)
+                    if (ClientConstant.OPT_CODE.MODE2 == App.Current.OptionCode)
                     {
                         this.createYokoDataSheetMode2();    // モード２の時はこちらを通る
                     }
@@ -320,7 +320,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.Close();
                     break;
                 case RESULT.EXCEPTION:
-                    if (((App)App.Current).OptionCode != Constant.ClientConstant.OPT_CODE.MODE2)
+                    if (App.Current.OptionCode != Constant.ClientConstant.OPT_CODE.MODE2)
                     {
                         MessageBox.Show(Message.EC031_002, Display.DLG_KAGAMI_YOKOSHO_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                         this.IsClosingFlg = true;

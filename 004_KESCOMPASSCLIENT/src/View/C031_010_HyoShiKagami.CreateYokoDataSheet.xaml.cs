@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     col++;
                     // For AXIAL the page number cell is blanked, but pageCount still advances, so
                     // numbering in other modes is not affected.
-                    if ( ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.AXIAL) //充電設計の時、ページ番号を出力しない
+                    if ( App.Current.OptionCode == ClientConstant.OPT_CODE.AXIAL) //充電設計の時、ページ番号を出力しない
                     {
                         this.excelCreator.Pos(col, row).Value = "";
                     }
@@ -142,12 +142,12 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //No Footer Print For OPT_CODE.AXIAL and OPT_CODE.CALC
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.AXIAL)//充電設計
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.AXIAL)//充電設計
             {
                 excelCreator.Pos(CELL_CE1.X, CELL_CE1.Y).Str = "";
                 return;
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CALC)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.CALC)
             {
                 excelCreator.Pos(CELL_CE1.X, CELL_CE1.Y).Str = "";
             }
@@ -321,7 +321,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // For CET, formulas that point to the cover data sheet are left as they
                         // are, so every copied page keeps reading the same cover cells. Only
                         // references to per-page data get the new sheet number.
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CET)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.CET)
                         {
                             isExecuteFlg = !cellFormula.Contains(Files.SHEET_KAGAMI_DATA);
                         }
@@ -403,7 +403,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // past the used area are resolved too.
                         var endCell = this.excelCreator.GetMaxArea();
                         //[見積提出鏡紙関係]EXCEL作成範囲変更機能対応（20131224追加）∵29行までのフォーマット分
-                        switch (((App)App.Current).OptionCode)
+                        switch (App.Current.OptionCode)
                         {
                             case ClientConstant.OPT_CODE.CET: //CET向け41注記追加対応
                                 //提出印紙　40行目(横書)追加(20131224)

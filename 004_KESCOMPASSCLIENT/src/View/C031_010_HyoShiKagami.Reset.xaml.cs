@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			this.IsLoadingFlg = true;
 
 			//オプションコードが3の場合は画面表示状態を設定する
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
+			if (App.Current.OptionCode == ClientConstant.OPT_CODE.ralvimex)
 			{
 				// For option code 3, this display setup runs before any data is loaded. The
 				// tax-entry radio buttons set later for the same code depend on the cover data
@@ -137,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			this.bukenInf = await getBukenInfAsync(this.ioProjectBukenInf);
 
 			//オプションコードが3の場合は消費税の入力有無を設定する
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ralvimex)
+			if (App.Current.OptionCode == ClientConstant.OPT_CODE.ralvimex)
 			{
 				// mstKagami must already be filled by getKagamiYokoInfoAsync. Moving this block
 				// above that call would read unloaded cover data.
@@ -201,7 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			}
 
 			//オプションコードが6の場合は画面レイアウトを変更する
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+			if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
 			{
 				// 注記/「※がついている項目は必須入力項目です」に切り替える
 				this.chuigaki_OPCD6.Visibility = Visibility.Visible;

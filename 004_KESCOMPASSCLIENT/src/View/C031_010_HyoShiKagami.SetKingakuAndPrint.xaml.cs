@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             //持込見積で本体のみの場合は諸経費が簡易設定のみ。このため、从属機器設定を反映した本体値段が反映されない。このため、下記の処理にて、从属機器設定を反映した本体値段をセットする
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E_OPT_MOTI_K)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.E_OPT_MOTI_K)
             {
                 // For the carry-in option, the value selected in selectMotoTeiKbn_priroza replaces
                 // the earlier filter. The comment above gives the reason: only the simple overhead
@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
             calcMitsumori();
 
             // 機器別(前払/引渡)の消費税設定が登録だけされていないので、呼び水野中の消費税金額と比較して、同じ金額だったら機器別の消費税もないとみなす。
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.E_OPT_MITSUMORI:
 

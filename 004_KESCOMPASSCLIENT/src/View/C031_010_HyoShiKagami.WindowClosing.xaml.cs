@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         case CommonConstant.RESULT.WARNING:
                             // A WARNING is reported as an error except under OP_KAIHATSU, where it
                             // is only recorded for the check after the switch.
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
                             {
                                 isKaihatsuError = true;
                             }
@@ -78,7 +78,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // In the OP_KAIHATSU option a WARNING result shows no message and leaves the
                     // window open; every other result proceeds to close.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU && isKaihatsuError)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU && isKaihatsuError)
                     {
                         return;
                     }
@@ -155,7 +155,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The two extra name categories are requested only under OP_KAIHATSU. The same
             // parameter set is built in getHanyoNameAsync, so both places need to be changed
             // together.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
             {
                 hanyoNameList.Add(new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm(8740));
                 hanyoNameList.Add(new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm(8750));
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             IList<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm> hanyoNameList = new List<SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm>();
             hanyoNameList.Add(new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm(1));
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.OP_KAIHATSU)
             {
                 hanyoNameList.Add(new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm(8740));
                 hanyoNameList.Add(new SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNamePrm(8750));

@@ -109,7 +109,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベントデータ</param>
         private async void C031_011_Loaded(object sender, RoutedEventArgs e)
         {
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.AGSMITU:
                     {
@@ -154,7 +154,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.startPageTb.IsEnabled = true;
             }
 
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.AGSMITU:
                     if (!tabMode)
@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // only 2/3 are offered.
                             if (tabMode)
                             {
-                                switch (((App)App.Current).OptionCode)
+                                switch (App.Current.OptionCode)
                                 {
                                     case ClientConstant.OPT_CODE.AKB:
                                         hanyoName.Value.ItemsSource = res.Where(x => x.HANYO_MEISHO_KBN == 4 || x.HANYO_MEISHO_KBN == 5);
@@ -327,7 +327,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // This runs after ItemsSource is set, so index 1 refers to the second filtered
                 // report type.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FJMITSU)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.FJMITSU)
                 {
                     this.selectChohyoType.SelectedIndex = 1;
                 }
@@ -389,7 +389,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.startPage = 1;
             }
 
-            var currentOption = ((App)App.Current).OptionCode;
+            var currentOption = App.Current.OptionCode;
             if (currentOption == ClientConstant.OPT_CODE.AGSMITU)
             {
                 saveConfigSettings_AGS();
@@ -399,7 +399,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // statements after it still run.
             DialogResult = true;
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PRIROZA)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.PRIROZA)
             {
                 ((C031_010_HyoShiKagami)this.Owner).KagamiSetei_Priroza = this.kagamiSetei;
             }

@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Under option code 6, a missing workflow status is set to the entry for C000.
                 // FirstOrDefault().Value throws if the dictionary has no such key.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
                 {
                     foreach (VmProjectBukenSpread vm in this.boundProjectBukenInf)
                     {
@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // [名称マスタの施展が使用可能かどうかのフラグ]
                 // "9"：　　　　名称マスタから施展データ取得
                 // "9"以外：　LanraNor標準書式の施展が名称マスタより優先される場合
-                if (((App)App.Current)._systemProperty.ShitenSelectMode == KSystemValues.SYSTEM_MST_SHITEN)
+                if (App.Current._systemProperty.ShitenSelectMode == KSystemValues.SYSTEM_MST_SHITEN)
                 {
                     // progressWin_Inport is created only in the import Loaded handler. In export
                     // mode it is still null at this point.

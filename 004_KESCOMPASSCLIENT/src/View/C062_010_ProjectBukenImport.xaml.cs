@@ -280,7 +280,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     .Select(item => new VmProjectBukenSpread() { ProjectBuken = item.GetDownCast() }).ToArray();
             }
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
             {
                 foreach (VmProjectBukenSpread vm in this.boundProjectBukenInf)
                 {

@@ -186,7 +186,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // オプションにより小計行印刷欄の表示を調整
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.OBLATIX:
                     #region 小計以下を3段形式にする
@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // システム種類を取得
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 //COMPASSのみのセクションを消しておく
                 this.compassOnlyRow.Height = new System.Windows.GridLength(0, System.Windows.GridUnitType.Pixel);
@@ -364,7 +364,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.shohiGyo.Content = Display.TXT_ROW_SHOHI;
 
             // オプションにより用語を上書きして調整
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.ZALRENEX:
 
@@ -466,7 +466,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region COMPASS
             // With this option, the project code, project name and tax settings are shown but
             // cannot be edited.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.COMPASS)
             {
                 this.bukenCdDisplay.IsEnabled = false;
                 this.bukenNm1Display.IsEnabled = false;
@@ -476,7 +476,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion
             #region 下見積端数調整の編集不可
             // With this option, the lower-estimate rounding can be seen but not changed.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.RENRONO)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.RENRONO)
             {
                 this.shitamitsumoriHasuchoseiSelect.IsEnabled = false;
             }
@@ -1003,7 +1003,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion
 
             // システム種類により、行の可視性を調整
-            switch (((App)App.Current).SystemType)
+            switch (App.Current.SystemType)
             {
                 case 0:
                     this.rd2.Height = GridLength.Auto;
@@ -1018,7 +1018,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // オプションにより、行の可視性と編集可否を調整
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.OBLATIX:
                     // Rows 2 and 3 are ROW_INDEX_SURYO_KITEI and ROW_INDEX_TANKA_KITEI. With this

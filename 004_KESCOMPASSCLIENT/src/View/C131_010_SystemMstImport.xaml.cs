@@ -142,7 +142,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.guide.Content = Resource.Display.TXT_GUIDE;
 
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.tempDirectory = tempDirectory;
 
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -238,7 +238,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void allSelect_Click(object sender, RoutedEventArgs e)
         {
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -271,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void allCancel_Click(object sender, RoutedEventArgs e)
         {
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -325,7 +325,7 @@ namespace K_ESCOMPASS_CLIENT.View
             importSysytem = new WsSystemMstImport();
 
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -506,7 +506,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool checkCheckBox()
         {
             // 従来書式のみ、设置による专门表示
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -606,7 +606,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             callback += readKeisanPattern;      // 計算パターン
 
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {
@@ -675,8 +675,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstKagami> items = this.readFile<UdtMstKagami>("UdtMstKagami");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
             {
                 // Outside the ticked group an empty list is sent, not the package data, so the
                 // server receives every field filled.
@@ -696,8 +696,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstYoko> items = this.readFile<UdtMstYoko>("UdtMstYokosho");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
             {
                 importSysytem.yokosho = items;
             }
@@ -715,8 +715,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstYokoDetail> items = this.readFile<UdtMstYokoDetail>("UdtMstYokoDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
             {
                 importSysytem.yokoDetail = items;
             }
@@ -734,8 +734,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstBangoType> items = this.readFile<UdtMstBangoType>("UdtMstBangoType");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
             {
                 importSysytem.bangoType = items;
             }
@@ -753,8 +753,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstUchiwakeKigo> items = this.readFile<UdtMstUchiwakeKigo>("UdtMstUchiwakeKigo");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
             {
                 importSysytem.uchiwakeKigo = items;
             }
@@ -772,8 +772,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstUser> items = this.readFile<UdtMstUser>("UdtMstUser");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaUserSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.loginUserFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaUserSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.loginUserFlg))
             {
                 importSysytem.user = items;
             }
@@ -791,8 +791,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintTemplate> items = this.readFile<UdtMstPrintTemplate>("UdtMstPrintTemplate");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 // Outside SEKO the print template tables follow the management information tick,
                 // not a separate print option.
@@ -812,8 +812,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintSetei> items = this.readFile<UdtMstPrintSetei>("UdtMstPrintSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.printSetei = items;
             }
@@ -831,8 +831,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintSeteiDetail> items = this.readFile<UdtMstPrintSeteiDetail>("UdtMstPrintSeteiDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.printSeteiDetail = items;
             }
@@ -850,8 +850,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintKaisoSetei> items = this.readFile<UdtMstPrintKaisoSetei>("UdtMstPrintKaisoSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.printKaisoSetei = items;
             }
@@ -869,8 +869,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintBikoSetei> items = this.readFile<UdtMstPrintBikoSetei>("UdtMstPrintBikoSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.printBikoSetei = items;
             }
@@ -888,8 +888,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintIshikiSetei> items = this.readFile<UdtMstPrintIshikiSetei>("UdtMstPrintIshikiSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.printIshikiSetei = items;
             }
@@ -907,8 +907,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstHasuKbn> items = this.readFile<UdtMstHasuKbn>("UdtMstHasuKbn");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.hasuKbn = items;
             }
@@ -926,8 +926,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstHasuKbnDetail> items = this.readFile<UdtMstHasuKbnDetail>("UdtMstHasuKbnDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.hasuKbnDetail = items;
             }
@@ -945,8 +945,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtIOBukenSetei> items = this.readFile<UdtIOBukenSetei>("UdtIOBukenSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.iOBukenSetei = items;
             }
@@ -964,8 +964,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtIOBukenSeteiDetail> items = this.readFile<UdtIOBukenSeteiDetail>("UdtIOBukenSeteiDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.iOBukenSeteiDetail = items;
             }
@@ -983,8 +983,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstTani> items = this.readFile<UdtMstTani>("UdtMstTani");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.tani = items;
             }
@@ -1002,8 +1002,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtSettingColor> items = this.readFile<UdtSettingColor>("UdtSettingColor");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 importSysytem.settingColor = items;
             }
@@ -1023,8 +1023,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtBehaviorSettings> items = this.readFile<UdtBehaviorSettings>("UdtBehaviorSettings");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
             {
                 importSysytem.behaviorSettings = items;
             }
@@ -1042,8 +1042,8 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtExcelTeikyo> items = this.readFile<UdtExcelTeikyo>("UdtExcelTeikyo");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaExcelOutSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.excelOutFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaExcelOutSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.excelOutFlg))
             {
                 importSysytem.excelTeikyo = items;
             }
@@ -1061,7 +1061,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtZennomexBehaviorSettings> items = this.readFile<UdtZennomexBehaviorSettings>("UdtZennomexBehaviorSettings");
 
             // 読込対象の場合、新しいデータを返す
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
             {
                 importSysytem.ellezaBehaviorSettings = items;
             }
@@ -1156,7 +1156,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (importSysytem.columnPatternFlg)
             {
                 // 従来書式のみ、表示列バターン明細の読込
-                ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+                ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
                 switch (optCode)
                 {
@@ -1231,8 +1231,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             #region テーマ変更を実施
 
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
             {
                 // doImp is true when any of the seven extra colours in the first row is non-zero.
                 // With all seven at 0, the MODE2 and NSM keys keep their current local values.
@@ -1271,7 +1271,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     Properties.Settings.Default.MODE2_HOTEI_COLOR = importSysytem.settingColor.First().ZENNOMEX_HOTEI_COLOR;
                 }
                 // オプション別のカラー設定を反映
-                switch (((App)App.Current).OptionCode)
+                switch (App.Current.OptionCode)
                 {
                     case ClientConstant.OPT_CODE.SEKO:
                         Properties.Settings.Default.NSM_SHOSHOKEI_COLOR = importSysytem.settingColor.First().NSM_SHOSHOKEI_COLOR;
@@ -1311,8 +1311,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Outside SEKO the behaviour settings follow the master settings tick, while the
             // colours above follow the management information tick.
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
             {
                 // Behaviour settings are taken from the first row only, so the export must contain
                 // at least one UdtBehaviorSettings row.
@@ -1345,7 +1345,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Only SEKO carries the extra behaviour file, because readEllezaBehaviorSettings is
             // registered only for that option code.
-            if ((((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
             {
                 // 単価キー
                 Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI = XmlSerializerUtility.InstanceToString(importSysytem.ellezaBehaviorSettings.First().TANKA_SAIYO_COMMENT_SETTEI_Value);
@@ -1400,7 +1400,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (importSysytem.excelTemplateFlg)
             {
                 // 従来書式
-                ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+                ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
                 // Both template copies run before the web service call, and copyExcelTemplate can
                 // clear flags that the request then carries.
@@ -1426,7 +1426,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 呼出URL入力
             string url = string.Empty;
             // The endpoint depends on the option code, and importSysytem is posted as one object.
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 // 従来書式
                 case ClientConstant.OPT_CODE.SEKO:
@@ -1503,7 +1503,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // SS形式の帳票が存在するかチェック
             if (this.checkSSExportData(excelTempDir.FullName)
-                && ((App)App.Current).OptionCode != ClientConstant.OPT_CODE.SEKO)
+                && App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO)
             {
                 // This clears the template and Excel output flags on the object that writeData
                 // later posts. The server therefore receives both as false whenever the package
@@ -1568,7 +1568,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void copyExcelTemplateN()
         {
             // 従来書式のみ
-            ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
 
             switch (optCode)
             {

@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
             dStructure.Content = Display.TXT_KOUZO;
 
             //想定世代 or 逐次係数乗算世代
-            dTeishutsuMasterGeneration.Content = (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.DEFAULT) ? Display.TXT_YOSO_SEDAI_NM : Display.TXT_TEI_KAKERITSU_SEDAI_NM;
+            dTeishutsuMasterGeneration.Content = (App.Current.OptionCode == ClientConstant.OPT_CODE.DEFAULT) ? Display.TXT_YOSO_SEDAI_NM : Display.TXT_TEI_KAKERITSU_SEDAI_NM;
 
             //補足検索条件
             inputItems3.Header = Display.TXT_DETAIL_ITEM3;

@@ -170,7 +170,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 HikakuSakiKbn.ItemsSource = mainteSyousai;
                 // The default category depends on the client option code. SelectedValue must match
                 // an item's value, or the box is left with no selection.
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ISSUE) {
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ISSUE) {
                     HikakuMotoKbn.SelectedValue = 1;
                     HikakuSakiKbn.SelectedValue = 1;
                 } else {

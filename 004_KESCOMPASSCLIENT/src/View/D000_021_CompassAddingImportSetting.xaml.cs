@@ -164,7 +164,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 await client.SendRequestAsync(this, "B010_BangoMasterMaintenance.svc/GetYosanMst", this.MstYosan);
             // For the free option the request is still sent, but its result is ignored. The method
             // returns true without setting DataloadedFlg, and MstYosan stays the request object.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FREE)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.FREE)
             {
                 return true;
             }

@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     count++;
                 }
-                if (((App)App.Current).SystemType == 1)
+                if (App.Current.SystemType == 1)
                 {
                     if (count == this.excelTorikomiSeteiList.Count)
                     {

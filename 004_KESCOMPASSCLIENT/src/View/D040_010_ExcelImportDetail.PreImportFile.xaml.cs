@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 #region validation
 
-                if (((App)App.Current).OptionCode == OPT_CODE.E40000005)
+                if (App.Current.OptionCode == OPT_CODE.E40000005)
                 {
                     if (string.IsNullOrEmpty(mojisuhenkanKbn.Text))
                     {
@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         udtData.MOJISUHENKAN_KBN = Int32.Parse(mojisuhenkanKbn.Text);
                     }
                 }
-                else if (((App)App.Current).OptionCode == OPT_CODE.E40000006 &&
+                else if (App.Current.OptionCode == OPT_CODE.E40000006 &&
                          (mode != MODE.KENCHIKU_SEKISAN)
                          )
                 {
@@ -130,7 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                if (mode == MODE.NORMAL || (((App)App.Current).OptionCode == OPT_CODE.E40000007 && mode == MODE.KENCHIKU_SEKISAN))//明細
+                if (mode == MODE.NORMAL || (App.Current.OptionCode == OPT_CODE.E40000007 && mode == MODE.KENCHIKU_SEKISAN))//明細
                 {
                     if ((btnExcelToMeisai.IsChecked == false && btnExcelToJinkenhi.IsChecked == false) ||
                         (!string.IsNullOrEmpty(suuryouTaniHojokamoku.Text) && string.IsNullOrEmpty(taniCell.Text)) ||
@@ -153,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 #endregion
 
 
-                if ((mode == MODE.NORMAL || (((App)App.Current).OptionCode == OPT_CODE.E40000007 && mode == MODE.KENCHIKU_SEKISAN))//明細
+                if ((mode == MODE.NORMAL || (App.Current.OptionCode == OPT_CODE.E40000007 && mode == MODE.KENCHIKU_SEKISAN))//明細
                      && workForImport.Count == 0)
                 {
                     System.Windows.MessageBox.Show(Resource.Message.EK040_010, Resource.Display.DLG_INPUT_ERROR, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -218,7 +218,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (workForImport[0].FileState)
                 {
                     case DObjExcelFileWork.FILE_STATES.EXCEL_MEISHO_SAMESHEETNO:
-                        if (((App)App.Current).OptionCode == OPT_CODE.E40000006 &&
+                        if (App.Current.OptionCode == OPT_CODE.E40000006 &&
                             (mode == MODE.KENCHIKU_SEKISAN ||
                                 mode == MODE.NORMAL)
                             )
@@ -237,8 +237,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                 gumpExceldata.開始行 = (int)detailStartRow.Text.BigIntOrDefault();//開始行
                                 gumpExceldata.取込シート名 = takeInFileSheetList.Text;//シート名
                                 gumpExceldata.取込方法 = BRATEFEN.Common.Utility.ConvertBool2String(
-                                                        (((App)App.Current).OptionCode == OPT_CODE.E40000005 ||
-                                                         ((App)App.Current).OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
+                                                        (App.Current.OptionCode == OPT_CODE.E40000005 ||
+                                                         App.Current.OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
                                                                                     "INSERT",
                                                                                     "UPDATE");//取込方法
                                 gumpExceldata.Excel着手パターン登録 = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -280,8 +280,8 @@ namespace K_ESCOMPASS_CLIENT.View
                             gumpExceldata.開始行 = (int)detailStartRow.Text.BigIntOrDefault();//開始行
                             gumpExceldata.取込シート名 = takeInFileSheetList.Text;//シート名
                             gumpExceldata.取込方法 = BRATEFEN.Common.Utility.ConvertBool2String(
-                                                                (((App)App.Current).OptionCode == OPT_CODE.E40000005 ||
-                                                                ((App)App.Current).OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
+                                                                (App.Current.OptionCode == OPT_CODE.E40000005 ||
+                                                                App.Current.OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
                                                                                     "INSERT",
                                                                                     "UPDATE");//取込方法
                             gumpExceldata.Excel着手パターン登録 = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -305,8 +305,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         gumpExceldata.開始行 = (int)detailStartRow.Text.BigIntOrDefault();//開始行
                         gumpExceldata.取込シート名 = takeInFileSheetList.Text;//シート名
                         gumpExceldata.取込方法 = BRATEFEN.Common.Utility.ConvertBool2String(
-                                (((App)App.Current).OptionCode == OPT_CODE.E40000005 ||
-                                 ((App)App.Current).OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
+                                (App.Current.OptionCode == OPT_CODE.E40000005 ||
+                                 App.Current.OptionCode == OPT_CODE.E40000006) && (bool)btnMousiawaseFile.IsChecked,
                                                                                     "INSERT",
                                                                                     "UPDATE");//取込方法
                         gumpExceldata.Excel着手パターン登録 = btnKishuPatternRegistration.IsChecked.BoolOrDefault();
@@ -450,7 +450,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 importData.TorikomiErrorList = importErrorList;
                 importData.FlgReCalc = flgReCalc;
 
-                if (((App)App.Current).OptionCode == OPT_CODE.E40000007)
+                if (App.Current.OptionCode == OPT_CODE.E40000007)
                 {
                     importData.TorikomiUchiwakeDalrivoBiko = torikomiUchiwakeDalrivoBiko;
                 }
@@ -472,8 +472,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         case MODE.KENCHIKU_SEKISAN:
                             {
                                 DObjExcelFileWork[] temp = null;
-                                if (((App)App.Current).OptionCode == OPT_CODE.E40000005 ||
-                                     ((App)App.Current).OptionCode == OPT_CODE.E40000007)
+                                if (App.Current.OptionCode == OPT_CODE.E40000005 ||
+                                     App.Current.OptionCode == OPT_CODE.E40000007)
                                 {
                                     if (repeatsukip.IsChecked == true)
                                     {
@@ -541,7 +541,7 @@ namespace K_ESCOMPASS_CLIENT.View
             importData.TorikomiErrorList = importErrorList;
             importData.FlgReCalc = flgReCalc;
 
-            if (((App)App.Current).OptionCode == OPT_CODE.E40000007)
+            if (App.Current.OptionCode == OPT_CODE.E40000007)
             {
                 importData.TorikomiUchiwakeDalrivoBiko = torikomiUchiwakeDalrivoBiko;
             }
@@ -564,7 +564,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             case MODE.NORMAL:
                             case MODE.KENCHIKU_SEKISAN:
                                 DObjExcelFileWork[] temp1 = null;
-                                if (((App)App.Current).OptionCode == OPT_CODE.E40000007)
+                                if (App.Current.OptionCode == OPT_CODE.E40000007)
                                 {
                                     if (repeatsukip.IsChecked == true)
                                     {
@@ -889,7 +889,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 xlsxBook.SheetNo = i;
 
-                if (((App)App.Current).OptionCode == OPT_CODE.E40000007 &&
+                if (App.Current.OptionCode == OPT_CODE.E40000007 &&
                     mode == MODE.KENCHIKU_SEKISAN)
 
                 {

@@ -139,7 +139,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Under OP1 the default total-level codes run 2,2,2,2,4,5 instead of
                     // 1,1,1,1,2,3. The grand total (総合計) is -99 under both branches, and the
                     // rounding and detail-row settings are identical.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.jalrozo)
                     {
                         newReport = new UdtExcelTorikomi
                         {

@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.View
             torikomiUchiwakeTekiyo = new List<UdtDataTorikomiUchiwakeTekiyo>();
             // The remark list exists only under this option. Every later use of it is behind the
             // same option check.
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
             {
                 torikomiUchiwakeDalrivoBiko = new List<UdtDataTorikomiUchiwakeDalrivoBiko>();
             }
@@ -40,7 +40,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var workForImportRecords = workForImport.Where(item => item.Uchiwake_Meisai == 0).ToArray();
             foreach (var record in workForImportRecords)
             {
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
                 {
                     // チェック時、数量が 0 か null で条件に合う行は取り込まない
                     if (this.repeatsukip.IsChecked == true && (record.Suryo == 0 || !record.Suryo.HasValue))
@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         UdtDataTorikomiUchiwakeDetail detail = new UdtDataTorikomiUchiwakeDetail();
                         detail.UCHIWAKE_NO = record.Kari_Uchiwake_No;
                         detail.OYA_UCHIWAKE_NO = record.Kari_Oya_Uchiwake_No;
-                        if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
+                        if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
                         {
                             if (this.mode == MODE.KENCHIKU_SEKISAN)
                             {
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             detail.TEKIYO_KAISHI_KBN = 0;
                         }
                         detail.SHOHIZEI_FLG = false;
-                        if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
+                        if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
                         {
                             if (this.mode == MODE.KENCHIKU_SEKISAN)
                             {
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             foundTorikomiUchiwakeDetail.UCHIWAKE_BIKO = foundTorikomiUchiwakeDetail.UCHIWAKE_BIKO + "\r\n" + record.Biko;
                         }
-                        if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
+                        if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.k25_BrinetroAdvance)
                         {
                             // 前行の積算備考を加工
                             IList<UdtDataTorikomiUchiwakeDalrivoBiko> foundTorikomiUchiwakeDalrivo = torikomiUchiwakeDalrivoBiko;

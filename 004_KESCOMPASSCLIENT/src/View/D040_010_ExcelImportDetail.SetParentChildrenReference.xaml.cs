@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             long karioItemUniqueNoSeed = 1;
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO)
             {
                 var beshioyaList = new List<int?>();
                 foreach (var item in workForImport)
@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     item.Uchiwake_Meisai = 0;
 
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO)
                     {
                         if (item.Zokusei_Kbn == 3)
                         {
@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     item.Shubetsu_Kbn = 3;
                     item.Kin_Uchi_Kbn = 3;
                 }
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO)
                 {
                     if (item.Tanka == null)
                     {
@@ -204,12 +204,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if (item.Suryo == null || item.Suryo == 0)
                     {
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO && repeatsukip.IsChecked == true && item.Tani == null && item.Tanka == null && item.Tekiyo1 == null)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO && repeatsukip.IsChecked == true && item.Tani == null && item.Tanka == null && item.Tekiyo1 == null)
                         {
                             item.Suryo = null;
                             item.Tanka = null;
                         }
-                        else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO && repeatsukip.IsChecked == true && item.Zokusei_Kbn == 3)
+                        else if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO && repeatsukip.IsChecked == true && item.Zokusei_Kbn == 3)
                         {
                             item.Suryo = null;
                             item.Tanka = null;
@@ -228,7 +228,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
                 else
                 {
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OBNERIO)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OBNERIO)
                     {
                         if (repeatsukip.IsChecked == true && item.Tani != null)
                         {

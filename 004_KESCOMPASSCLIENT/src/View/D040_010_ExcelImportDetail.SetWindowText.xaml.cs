@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // With the KS option the zero-quantity setting is shown and defaults to importing
             // zero-quantity rows, and its neighbouring column is given a star width so the two
             // share the row.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KS)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.KS)
             {
                 this.suryo_zero.Visibility = Visibility.Visible;
                 this.suryo_Dalrivo.Width = new GridLength(1, GridUnitType.Star);
@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.columnSetsubi.Content = Display.TXT_COLUMN;
 
             //202301覚書より各画面のカラムコード設定対応
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KS)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.KS)
             {
                 this.excelRowPresetKS.Content = Display.TXT_EXCEL_ROW_PRESET;
                 this.pageStartRowLabelKS.Content = Display.TXT_PAGE_START_ROW;

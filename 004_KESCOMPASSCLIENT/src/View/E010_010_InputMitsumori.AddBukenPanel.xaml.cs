@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			UdtBukenInf udtBukenInf = projectBuken.SelectBuken;
 
-			App app = (App)App.Current;
+			App app = App.Current;
 
 			if (app.OptionCode == ClientConstant.OPT_CODE.belnolia)
 			{
@@ -84,7 +84,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					UdtBukenInf copiedBukenInf = await projectBuken.execPasteWithDeleteTrue();
 
 					udtBukenInf.BUKEN_NO = copiedBukenInf.BUKEN_NO;
-					((App)App.Current).bukenInfo = copiedBukenInf;
+					App.Current.bukenInfo = copiedBukenInf;
 
 					nebugenjyou.NewBukenNo = copiedBukenInf.BUKEN_NO;
 					nebugenjyou.ProjectNo = copiedBukenInf.PROJECT_NO;
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					return;
 			}
 
-			App walkThrough = (App)App.Current;
+			App walkThrough = App.Current;
 
 			// Option 5 asks only when the tab is not already forced read-only; any answer other
 			// than Yes opens it read-only.
@@ -132,7 +132,7 @@ namespace K_ESCOMPASS_CLIENT.View
 				}
 			}
 
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix)
+			if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix)
 			{
 				// Under option 6 the building opens read-only when its status field matches the
 				// C030 or C010 workflow status text. FirstOrDefault on a missing key yields a
@@ -144,10 +144,10 @@ namespace K_ESCOMPASS_CLIENT.View
 				}
 			}
 
-			switch (((App)App.Current).OptionCode)
+			switch (App.Current.OptionCode)
 			{
 				case ClientConstant.OPT_CODE.belsavex:
-					var shiten = ((App)App.Current).loginInfo.shitenCode != null ? ((App)App.Current).loginInfo.shitenCode.Trim() : null;
+					var shiten = App.Current.loginInfo.shitenCode != null ? App.Current.loginInfo.shitenCode.Trim() : null;
 					var hanyo = this.MitsumoriInitData.HanyoNameList.Where(
 									A => A.CATEGORY_NO == 8810
 								&& A.HANYO_MEISHO_KBN == 0
@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.View
 			// 参照モードだった場合
 			if (newPanel.IsReadOnly)
 			{
-				if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+				if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
 				{
 					// Option 26 read-only headers show the estimate code instead of the second
 					// building name.

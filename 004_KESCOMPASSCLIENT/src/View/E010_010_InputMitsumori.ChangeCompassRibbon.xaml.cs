@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var currentRibbonTab = this.ribbon.SelectedTab;
 
             // 積上リボン表示を変更
-            switch (((App)App.Current).OptionCode)
+            switch (App.Current.OptionCode)
             {
                 case ClientConstant.OPT_CODE.COMPASS_ZENNOMEX:
                     comCopyMototei.Visibility = Visibility.Collapsed;
@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     comTankaSetDispGroup.Visibility = Visibility.Collapsed;
                     // Editions other than the three named ones share this branch; only OPT_MELBERIX
                     // also hides the return-to-rate button.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
                         comReturnKakeritsu.Visibility = Visibility.Collapsed;
                     break;
             }
@@ -131,7 +131,7 @@ namespace K_ESCOMPASS_CLIENT.View
             comGyoshaMitsuHikaku.Visibility = Visibility.Collapsed;
             comMitsumoriReturn.Visibility = Visibility.Collapsed;
             comGyoshaGroup.Visibility = Visibility.Collapsed;
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
             {
                 comSateiHikakuGroup.Visibility = Visibility.Collapsed;
             }
@@ -171,7 +171,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     simulationViewTabVisivility = Visibility.Collapsed;
 
                     // コンパスモードのとき、P05ビューは非表示
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_COMPASS)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OPT_COMPASS)
                     {
                         comShitamitsumoriTab.Visibility = Visibility.Collapsed;
                         comKamokubetsuTab.Visibility = Visibility.Collapsed;
@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             ribbon.SelectedTab = comOkiniiriTab;
                         }
                     }
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
                     {
                         comKakeritsuHenshu.Visibility = Visibility.Visible;
                         zeroCheckGroup.Visibility = Visibility.Visible;
@@ -220,7 +220,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     comOneClickLCATab.Visibility = Visibility.Visible;
                     break;
                 case E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI:
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
                     {
                         comShitamitsumoriDispTab.Visibility = Visibility.Visible;
                     }
@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 品目類別Ｔａｂを表示
                     comShitamitsumoriTab.Visibility = Visibility.Visible;
                     comGyoshaGroup.Visibility = Visibility.Visible;
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.OPT_MELBERIX)
                     {
                         comKakeritsuHenshu.Visibility = Visibility.Collapsed;
                         comSateiHikakuGroup.Visibility = Visibility.Visible;
@@ -328,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // In this edition only the SEKO system in GYOUSHABETSU mode gets the Excel submission
             // outputs. Save-as, disk open, printing, other outputs and row editing are turned off
             // there. Any other mode turns them back on, so leaving the mode restores them.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.COMPASS_COOP_ZENNOMEX)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.COMPASS_COOP_ZENNOMEX)
             {
                 if (this.SystemType == (int)SYSTEM_KBN.SEKO)
                 {
@@ -386,7 +386,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // 名前を付けて保存
-            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
+            if (App.Current.OptionCode != ClientConstant.OPT_CODE.COMPASS_ZENNOMEX)
             {
                 this.appNameSave.Visibility = Visibility.Collapsed;
             }

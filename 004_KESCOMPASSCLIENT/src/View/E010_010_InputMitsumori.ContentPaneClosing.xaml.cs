@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     //サブウィンドウでない場合の処理
                     //E010-3:パネルクローズチェック 条件：保存処理
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SEISAN_KEIKAKU_SAKUSEI && !panel.IsReadOnly
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.SEISAN_KEIKAKU_SAKUSEI && !panel.IsReadOnly
                         && target.IsClosed == false)
                     {
                         // For this option code the dedicated save dialog decides. Returning false

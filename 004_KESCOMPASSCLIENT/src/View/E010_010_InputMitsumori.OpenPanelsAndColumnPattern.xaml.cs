@@ -146,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View
             X030_011_DispColPattern dispColPattern = new X030_011_DispColPattern(
                 columnPattern.COLUMN_PATTERN_NO,
                 this.ActivePanel,
-                ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ADJ ? (int?)1 : null);
+                App.Current.OptionCode == ClientConstant.OPT_CODE.ADJ ? (int?)1 : null);
             dispColPattern.Owner = this;
             dispColPattern.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             dispColPattern.ShowDialog();
@@ -183,7 +183,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
 
             WsDispColPatternPrm dispColPatternPrm = new WsDispColPatternPrm();
-            dispColPatternPrm.LoginId = ((App)App.Current).loginInfo.userId;
+            dispColPatternPrm.LoginId = App.Current.loginInfo.userId;
             // The screen ID keys which saved layouts the service returns for this user and option
             // code.
             dispColPatternPrm.GamenId = "E010_010";

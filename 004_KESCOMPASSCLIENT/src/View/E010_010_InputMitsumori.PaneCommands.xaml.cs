@@ -72,8 +72,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 string colorCode = "#FFFFFF";
                 // The PARIS option with SystemType 1 uses a different active tab colour; every
                 // other case uses white.
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PARIS &&
-                    ((App)App.Current).SystemType == 1)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.PARIS &&
+                    App.Current.SystemType == 1)
                 {
                     colorCode = "#FFDD99";
                 }

@@ -136,7 +136,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // (B案)ならば参照
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.B案)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.B案)
             {
                 // Under option B the rounding category master opens read-only. Every other option
                 // opens it writable.
@@ -243,7 +243,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 科目マスタを表示する
             KXamRibbonWindow EditWin;
             // Option C opens the conditions window. All other options open the cover window.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.C案)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.C案)
             {
                 EditWin = new C031_020_KagamiJoken(mpnl.ProjectBukenInf);
             }
@@ -268,7 +268,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //グローバルリソース・商談の物件情報取得、商談請負物件情報の物件情報を作成
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.F案)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.F案)
             {
                 // Under option F the project information is fetched again, since the dialog may
                 // have changed it. It is assigned to both the window and the panel.

@@ -174,7 +174,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					E010_010_CompassFunction e010_010_CompassFunction = new E010_010_CompassFunction(this);
 					// Shift+F1 is bound only when the option code is PRISATRO. Other options leave
 					// it free.
-					if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PRISATRO)
+					if (App.Current.OptionCode == ClientConstant.OPT_CODE.PRISATRO)
 					{
 						addFunction(spread, e010_010_CompassFunction, E010_MitsumoriCommon.COMPASS_FUNCTION.CHANGE_GYOUSHABETSU_MITSUMORI, Key.F1, ModifierKeys.Shift);
 					}
@@ -219,7 +219,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					// The extra row types on the digit keys depend on the option code. MIL and the
 					// default case bind the same five types to Ctrl+1 through Ctrl+5. RENRIVIK
 					// binds only Ctrl+3 and Ctrl+4.
-					switch (((App)App.Current).OptionCode)
+					switch (App.Current.OptionCode)
 					{
 						case ClientConstant.OPT_CODE.MIL:
 							// 行属性変更_署小計
@@ -286,7 +286,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					}
 
 					// 割掛
-					if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PRISATRO)
+					if (App.Current.OptionCode == ClientConstant.OPT_CODE.PRISATRO)
 					{
 						addFunction(spread, e010_010_CompassFunction, E010_MitsumoriCommon.COMPASS_FUNCTION.WARIKAKE, Key.F3, ModifierKeys.Shift);
 					}
@@ -387,7 +387,7 @@ namespace K_ESCOMPASS_CLIENT.View
 					this.InputBindings.Add(inputb);
 
 					// 汎用検索
-					if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.HANYO_KENSAKU)
+					if (App.Current.OptionCode == ClientConstant.OPT_CODE.HANYO_KENSAKU)
 					{
 						E010_010_HanyoKensaku e010_010_HanyoKensaku = new E010_010_HanyoKensaku(this);
 						ksg = new KeyGesture(Key.F3);

@@ -103,7 +103,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Edition check: the TORRAVIO option with SystemType 1 reads its own overwrite setting;
             // every other edition reads the general one.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.TORRAVIO && ((App)App.Current).SystemType == 1)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.TORRAVIO && App.Current.SystemType == 1)
             {
                 // Overwriting needs at least one fetched material list and the setting turned on;
                 // when no code resolved to a name, nothing is overwritten.

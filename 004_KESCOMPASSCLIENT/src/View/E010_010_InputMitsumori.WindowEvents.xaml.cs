@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void KXamRibbonWindow_Activated(object sender, EventArgs e)
         {
             // Rounding pop-ups are closed on activation only when the lock option is on.
-            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.OPTION_LOCK_ON)
+            if (App.Current.OptionCode != ClientConstant.OPT_CODE.OPTION_LOCK_ON)
             {
                 return;
             }

@@ -27,7 +27,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			CellPosition cellPosition = new CellPosition(rowIdx, colIdx);
 
-			var opt_code = ((App)App.Current).OptionCode;
+			var opt_code = App.Current.OptionCode;
 			if (opt_code == ClientConstant.OPT_CODE.OVERSEAS_SPEC)
 			{
 				switch (columnHeader.ItemName)
@@ -151,8 +151,8 @@ namespace K_ESCOMPASS_CLIENT.View
 					// This option and system type use their own setting to decide whether material
 					// data is overwritten; every other combination uses the general setting. Both
 					// require selected material info.
-					if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CHUGOKU_SPEC
-						&& ((App)App.Current).SystemType == 1)
+					if (App.Current.OptionCode == ClientConstant.OPT_CODE.CHUGOKU_SPEC
+						&& App.Current.SystemType == 1)
 					{
 						if (buzaiData.SelectBuzaiInf != null
 							&& Settings.Default.ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO)
@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 			// For the overseas option, rows below are recalculated after any other pasted column
 			// too.
-			if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.OVERSEAS_SPEC)
+			if (App.Current.OptionCode == ClientConstant.OPT_CODE.OVERSEAS_SPEC)
 			{
 				await this.ActivePanel.ChangeUnderLevelTnRtHasuChoseiAsync(this.ActivePanel.Spread);
 			}

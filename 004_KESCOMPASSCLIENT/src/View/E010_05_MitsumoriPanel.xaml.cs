@@ -88,7 +88,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         else if (this.ViewModel.ViewType == (int)E010_MitsumoriCommon.VIEW_TYPE.SHINKI_DOSA)
                         {
                             // 新規登録画面（明細追加）の場合
-                            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.E010_RALDEVIA)
+                            if (App.Current.OptionCode != ClientConstant.OPT_CODE.E010_RALDEVIA)
                             {
                                 // 対象オプション以外
                                 if (UpperMototeiKbn == null && rowData.KanriRowEdaban == 0)
@@ -192,7 +192,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         else if (this.ViewModel.ViewType == (int)E010_MitsumoriCommon.VIEW_TYPE.SHINKI_DOSA)
                         {
                             // 新規登録画面（明細追加）の場合
-                            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.E010_RALDEVIA)
+                            if (App.Current.OptionCode != ClientConstant.OPT_CODE.E010_RALDEVIA)
                             {
                                 // 対象オプション以外
                                 if (UpperMototeiKbn == null && rowData.KanriRowEdaban == 0)

@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // ToList gives a separate list so the blank entry is added only to the upper combo,
             // not to the list shared with the lower one.
             IList<UdtHanyoNameRet> upperList2 = this.underList.ToList();
-            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.K_COLLE)
+            if (App.Current.OptionCode != ClientConstant.OPT_CODE.K_COLLE)
             {
                 // The blank entry lets the upper row be left empty. With K_COLLE it is absent, so
                 // ShowDialog must choose a real upper value instead.
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // First throws if no item differs from valUnder, e.g. an empty list or one whose only
             // item equals valUnder.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.K_COLLE && valUpper == null)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.K_COLLE && valUpper == null)
             {
                 //このコードは
                 //valUpperがnullの場合DBから取得したリストの一番目をvalUpperにセットする

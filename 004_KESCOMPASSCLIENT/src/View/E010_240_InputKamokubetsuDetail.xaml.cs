@@ -538,7 +538,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Under the GLP option, the quantity for split 0 stays locked whatever
                 // CanInputColumn returns.
-                if (v.HANYO_MEISHO_KBN == 0 &&((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.GLP)
+                if (v.HANYO_MEISHO_KBN == 0 &&App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.GLP)
                 {
                      sgCol.Locked = true;
                 }

@@ -43,7 +43,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Only variant 0 gets the full list; every other value, including unknown ones, falls
             // to the default branch.
-            int systemType = ((App)App.Current).SystemType;
+            int systemType = App.Current.SystemType;
 
             switch (systemType)
             {
@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // These two Shift entries are added only for the Ichiteki option code, after
                     // the F-key block.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.Ichiteki)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.Ichiteki)
                     {
                         listContent.Add(Display.TXT_KEY_SHIFT_F1, Display.TXT_CHANGE_VIEW_MITSUMORI_GYOUSHABETSU);
                         listContent.Add(Display.TXT_KEY_SHIFT_F3, Display.TXT_WARIGAKE);
@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // F3 is listed only for the AiaiKikaiTen option code; its label is a literal,
                     // not a Display resource.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.AiaiKikaiTen)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.AiaiKikaiTen)
                     {
                         listContent.Add(Display.TXT_KEY_F3, "汎用検索");
                     }

@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         }
 
         private void toMeisai_Click(object sender, RoutedEventArgs e) {
-            ClientConstant.OPT_CODE optInfo = ((App)App.Current).OptionCode;
+            ClientConstant.OPT_CODE optInfo = App.Current.OptionCode;
             if (ClientConstant.OPT_CODE.OPT_UC_TEIKA00 == optInfo) {
                 if (null != this.panel.NewNodeUchiwakeInf) {
                     // Only a breakdown with no attribute (null or 0) and no type, subject or item

@@ -446,7 +446,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The unit-column lock applies only to the PRO edition; other editions return with the
             // sheet unchanged.
-            if (((ClientConstant.OPT_CODE)((App)App.Current).OptionCode) != ClientConstant.OPT_CODE.PRO) return;
+            if (((ClientConstant.OPT_CODE)App.Current.OptionCode) != ClientConstant.OPT_CODE.PRO) return;
             var lockItem = getLockColForKei(spread);
             foreach (var it in spread.Columns)
             {

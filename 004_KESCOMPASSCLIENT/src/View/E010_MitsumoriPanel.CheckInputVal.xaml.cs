@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case E010_MitsumoriCommon.ITEM_MEISAI_BIKO:
                     maxLength = 20;
                     // ぼうさいシステムの場合は40バイトとする
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SYSTEM26)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.SYSTEM26)
                     {
                         maxLength = 40;
                     }

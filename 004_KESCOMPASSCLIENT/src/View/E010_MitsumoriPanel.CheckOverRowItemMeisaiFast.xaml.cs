@@ -260,9 +260,9 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Under the SETEIJIREI option, when the login branch code matches the configured code
             // in category 8810, mototei 1 is always used whatever was passed.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.SETEIJIREI)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.SETEIJIREI)
             {
-                var shitenCode = ((App)App.Current).loginInfo.shitenCode != null ? ((App)App.Current).loginInfo.shitenCode.Trim() : null;
+                var shitenCode = App.Current.loginInfo.shitenCode != null ? App.Current.loginInfo.shitenCode.Trim() : null;
                 var hanyoCode = this.MitsumoriInitData.HanyoNameList.Where(A => A.CATEGORY_NO == 8810 && A.HANYO_MEISHO_KBN == 0).Select(A => A.HANYO_NM).FirstOrDefault();
                 if (shitenCode == hanyoCode)
                 {

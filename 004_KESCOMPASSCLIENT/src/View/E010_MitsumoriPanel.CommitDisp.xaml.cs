@@ -37,7 +37,7 @@ namespace K_ESCOMPASS_CLIENT.View
         { 
             // Unit price saving applies only under the PROGRAM_TANKA option; every other option
             // passes straight through as success.
-            if (((App)App.Current).OptionCode != ClientConstant.OPT_CODE.PROGRAM_TANKA) return true;
+            if (App.Current.OptionCode != ClientConstant.OPT_CODE.PROGRAM_TANKA) return true;
 
             // Pending cell and row edits are committed first so that any price still being typed
             // reaches the bound data before the flags are read.

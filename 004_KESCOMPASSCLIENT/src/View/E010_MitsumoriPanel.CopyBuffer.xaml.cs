@@ -368,7 +368,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 RecinRec = DataControl.GetMeisaiRec(meisaiView.MeisaiKihon);
 
                 //ロス再保険を除く
-                if (((App)App.Current).OptionCode == LibCons.OPT_CODE.Option_AX_Download)
+                if (App.Current.OptionCode == LibCons.OPT_CODE.Option_AX_Download)
                 {
                     if (RecinRec.MeisaiInf.ROSAIHOKEN_FLG == true)
                     {

@@ -235,7 +235,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         || (wsWrite.ChildDelUchiwakeInfOnUchiwake.Count() > 0)
                         || (wsWrite.ChildDelUchiwakeInfOnMeisai.Count() > 0)
                         || (wsWrite.UchiwakeDispNo.Count() > 0)
-                        || (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER_RENKEI)
+                        || (App.Current.OptionCode == ClientConstant.OPT_CODE.ESITIMATER_RENKEI)
                         )
                     {
                         return true;
@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         || (wsWrite.ChildDelMeisaiInf.Count() > 0)
                         || (wsWrite.UchiwakeDispNo.Count() > 0)
                         || (wsWrite.MeisaiDispNo.Count() > 0)
-                        || (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER_RENKEI)
+                        || (App.Current.OptionCode == ClientConstant.OPT_CODE.ESITIMATER_RENKEI)
                         )
                     {
                         return true;
@@ -276,7 +276,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Notes are editable in every case except GENKOU_RENKEI with IsCheckTwoRecord set.
             // There, JudgeNotEditMototeiKbn decides from mototeiKbn.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.GENKOU_RENKEI)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.GENKOU_RENKEI)
             {
                 //基本システムと原工見積システム連携と本工参照
                 if (ViewModel.IsCheckTwoRecord == true)
@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         case (int)E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_YOU_KOU_REF:
                         case (int)E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_KEIRIN_REF:
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
                             {
                                 // The last argument is true only when OptionCode is ESITIMATER.
                                 DataControl.AddUchiwakeNewRowBySingle(rowIdx, cnt, zokusei, shubetsu, keiKbn, true);
@@ -326,7 +326,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         case (int)E010_MitsumoriCommon.VIEW_TYPE.TOKUSHU_MULTI_KOU_REF:
                         case (int)E010_MitsumoriCommon.VIEW_TYPE.EVMEDOR_MULTI_REF:
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.ESITIMATER)
                             {
                                 DataControl.AddUchiwakeNewRowByMulti(rowIdx, cnt, zokusei, shubetsu, keiKbn, true);
                             }

@@ -49,7 +49,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Under CAREC, the vendor and rate text columns join the price columns. Without
                 // this, their lock state would not follow the row.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CAREC)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CAREC)
                 {
                     string key4 = E010_MitsumoriCommon.KEY_GYOSHA_TN_DALRIVO_TXT;
                     string key6 = E010_MitsumoriCommon.KEY_GYOSHA_NM_TXT;
@@ -77,7 +77,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 string key10 = null;
                 string key11 = null;
 
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CAREC)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CAREC)
                 {
                     switch (DataKbn)
                     {
@@ -281,7 +281,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         // In system type 1 with the STANDARD option, the MEISAI_TN
                                         // column for MototeiKbn 0 is enabled above and then
                                         // disabled again here, so it stays locked.
-                                        if (h_kbn == 0 && itemName == "MEISAI_TN" && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.STANDARD)
+                                        if (h_kbn == 0 && itemName == "MEISAI_TN" && App.Current.OptionCode == ClientConstant.OPT_CODE.STANDARD)
                                         {
                                             cellDisable(spread.Rows[idx].Cells[col.Index]);
                                         }
@@ -359,7 +359,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                         DObjMitsumoriColumnHeader ocolInfo = E010_MitsumoriCommon.GetColumnHeaderInfo(col.Name);
                                         string itemName = ocolInfo.ItemName;
                                         int? h_kbn = ocolInfo.MototeiKbn;
-                                        if (h_kbn == 0 && itemName == "MEISAI_TN" && ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.STANDARD)
+                                        if (h_kbn == 0 && itemName == "MEISAI_TN" && App.Current.OptionCode == ClientConstant.OPT_CODE.STANDARD)
                                         {
                                             cellDisable(spread.Rows[idx].Cells[col.Index]);
                                         }

@@ -250,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The two unit-price columns are shaded read-only only under option code N. Every
             // other option shows them white.
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.N)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.N)
             {
                 spreadMeisho.Cells[rowIdx, retsuMeisaiTN0.Index].Background = unenablecolor;
                 spreadMeisho.Cells[rowIdx, retsuMeisaiTN1.Index].Background = unenablecolor;

@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
             importer = new D040_010_ExcelImportDetail(mode, baseMeisaiBukiNo, kno);
 
             // Both flags are already true from the block above, so this branch changes no value.
-            if (((App)App.Current).SystemType != 1)
+            if (App.Current.SystemType != 1)
             {
                 torikomiPrm.MOJININSHIKI_SHIYO_FLG = true;
                 torikomiPrm.MEISAIGAKUSHU_SHIYO_FLG = true;     //厳しすぎるとマッチしないのでゆるく。
@@ -247,7 +247,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // 取込完了メッセージ出力の制御
                         showCompMessage = false;
-                        if (((App)App.Current).SystemType == 0)
+                        if (App.Current.SystemType == 0)
                         {
                             // 一般ユーザーの場合は常に出力する。
                             showCompMessage = true;
@@ -314,7 +314,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         // The extra note file is written only for this option code. It must be
                         // written before zipping so that it is included in the archive.
-                        if( ((App)App.Current).OptionCode == (ClientConstant.OPT_CODE)26 ){
+                        if( App.Current.OptionCode == (ClientConstant.OPT_CODE)26 ){
                             var dalrivoBikoFileName = Path.Combine(importData.DataDirectory.FullName, "UdtDataTorikomiUchiwakeDalrivoBiko.bin");
                             using(var fileStream = File.OpenWrite(dalrivoBikoFileName)){
                                 bf.Serialize(fileStream, importData.TorikomiUchiwakeDalrivoBiko);

@@ -368,7 +368,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // For option 26 on an estimate that IsTeiBuken_DALRIVO accepts, columns ending in
             // "__0" stay locked. All other cells unlock.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
             {
                 DALRIVO_common funcFJ = new DALRIVO_common();
                 // Only the first BukenInf entry is checked, and it must exist, or First throws.

@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case UchiwakeViewType.Meisai:
                         // K50 detail mode has its own column set. K20, and K50 in the other
                         // breakdown mode, fall through to the else branch.
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.K50 && ViewModel.ViewType == UchiwakeViewType.Meisai)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.K50 && ViewModel.ViewType == UchiwakeViewType.Meisai)
                         {
                             // K50の方の明細モード
                             switch (columnHeader.ItemName)

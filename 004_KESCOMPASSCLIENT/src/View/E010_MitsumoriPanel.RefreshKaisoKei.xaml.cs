@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The option check runs after the hierarchy totals are rebuilt, so the pre-discount
             // cost and discount subtotal are computed from the refreshed totals; other option
             // codes skip both steps.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.NEBIKI)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.NEBIKI)
             {
                 this.setGenkaNebikimae();
                 this.setNebikiShokei();

@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             bool notEditUpperMototeiKbn = false;
             bool notEditUnderMototeiKbn = false;
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.道路)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.道路)
             {
                 var FJTcm = new DALRIVO_common();
                 // For the 道路 option, a row pair on a property that IsTeiBuken_DALRIVO accepts has each

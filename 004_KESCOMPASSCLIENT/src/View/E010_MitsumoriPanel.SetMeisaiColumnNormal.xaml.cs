@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         myCellBinding.Converter = nullToBoolConverter;
                         // Option 12 passes true to the converter for IKATSUNEBIKIWARIHURI_FLG
                         // only. Every other boolean column passes false.
-                        if ((int)((App)App.Current).OptionCode == 12
+                        if ((int)App.Current.OptionCode == 12
                             && data.Detail.COL_2_ID == "IKATSUNEBIKIWARIHURI_FLG")
                         {
                             myCellBinding.ConverterParameter = true;
@@ -429,7 +429,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             if (SystemType == 1)
                             {
-                                if ((int)((App)App.Current).OptionCode == 1)
+                                if ((int)App.Current.OptionCode == 1)
                                 {
                                     spread.Columns[i].Locked = true;
                                 }
@@ -440,7 +440,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Option-specific locks come last, so they override every earlier unlock for the
                 // base column (COL_3_ID 0).
-                switch ((int)((App)App.Current).OptionCode)
+                switch ((int)App.Current.OptionCode)
                 {
                     case 2:
                         if (data.Detail.COL_3_ID == 0)
@@ -483,13 +483,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // 予備項A、予備項Bは備考1を参照しない
                     }
-                    else if ((int)((App)App.Current).OptionCode == 6
+                    else if ((int)App.Current.OptionCode == 6
                              && dispCellName == BukenSeteiDetailDic[0].HYOJIYO_RETSU_MEISHO
                              && (data.Detail.COL_2_ID == "MEISAI_NM" || data.Detail.COL_2_ID == "TEKIYO_NM"))
                     {
                         // 【N】工事情報名、適用情報名は備考３を参照しない
                     }
-                    else if ((int)((App)App.Current).OptionCode == 12
+                    else if ((int)App.Current.OptionCode == 12
                                 && (dispCellName == BukenSeteiDetailDic[0].HYOJIYO_RETSU_MEISHO
                                     || dispCellName == BukenSeteiDetailDic[1].HYOJIYO_RETSU_MEISHO
                                     || dispCellName == BukenSeteiDetailDic[2].HYOJIYO_RETSU_MEISHO

@@ -217,7 +217,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //パスワード２使用時
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.パスワード２使用)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.パスワード２使用)
                 {
                     Column Columncol = kSpreadGrid.Columns.Where(A => A.Name == E010_MitsumoriCommon.KEY_MEI_USER_CODE2_TXT).FirstOrDefault();
                     //使用不可にする

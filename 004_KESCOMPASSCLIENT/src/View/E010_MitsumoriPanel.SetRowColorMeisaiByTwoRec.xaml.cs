@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // For this option the brushes come from the two comment colours
                                 // and the per-column base-category colouring below is skipped
                                 // entirely, including the header copy.
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)
                                 {
                                     // upBrush and dowBrush are overwritten by every
                                     // lower-expansion row, so the values used after the loop
@@ -169,7 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     break;
                                 }
 
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)//上下の行で異なる色を設定。
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)//上下の行で異なる色を設定。
                                 {
                                     // The comment brushes are passed as null, so the upper row
                                     // here is coloured only from the two base-category brushes.
@@ -230,7 +230,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // For this option the user-code 2 column is greyed and locked on every row
                 // regardless of row type.
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_026)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_026)
                 {
                     // Matched by exact name, unlike the Contains matching used for the description
                     // columns.
@@ -247,7 +247,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // オプション専用対応
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.CUSTOM_300001_004)
             {
                 //摘要コメントをいれる
                 setCommentBackground(spread, rowList, upperRow, upBrush, dowBrush, commentColor, commentMeiMeiColor, commentMeiTekiyoColor, commentMeiSuryoColor);

@@ -189,7 +189,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Its ColumnName is then read without a null check.
                     info = Model.E010_MitsumoriCommon.GetColumnHeaderInfo(col.Name);
                     // OPTION_CODE:8
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.fenlevia)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.fenlevia)
                     {
                         // 計算経費区分
                         int? KeisanKeihiKbn = uchiwake.UchiwakeKihon.KEISAN_KEIHI_KBN;
@@ -258,7 +258,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     setColorColumnHeaderToColumn(mainBrush, grid.ColumnHeader[0, index], row.Cells[index]);
                 }
                 // OPT_CODE 26の場合
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     // The column is looked up again for every row. If it is absent, the grey-out
                     // and lock below are skipped.
@@ -318,7 +318,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             info = Model.E010_MitsumoriCommon.GetColumnHeaderInfo(col.Name);
                             // OPTION_CODE:8
-                            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.fenlevia)
+                            if (App.Current.OptionCode == ClientConstant.OPT_CODE.fenlevia)
                             {
                                 // 計算経費区分
                                 int? KeisanKeihiKbn = uchiwake.UchiwakeKihon.KEISAN_KEIHI_KBN;
@@ -398,7 +398,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // OPT_CODE 26の場合
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     var colUserCode2Txt = grid.Columns.Where(A => A.Name == Model.E010_MitsumoriCommon.KEY_UCHI_USER_CODE2_TXT).FirstOrDefault();
 

@@ -108,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //移動明細なら
-                K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE optCode = ((App)App.Current).OptionCode;
+                K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
                 if (optCode == ClientConstant.OPT_CODE.MOVE)
                 {
                     SolidColorBrush brushColor = new SolidColorBrush(Colors.Pink);

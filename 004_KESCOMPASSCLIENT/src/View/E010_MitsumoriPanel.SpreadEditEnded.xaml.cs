@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void Spread_EditEnded(object sender, SpreadEditActionEventArgs e)
         {
             KSpreadGrid View = (KSpreadGrid)sender;
-            if (((App)App.Current).OptionCode == OPT_CODE.teldalix && sender == null && e == null)
+            if (App.Current.OptionCode == OPT_CODE.teldalix && sender == null && e == null)
             {
                 return;
             }
@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 case "UCHIWAKE_TN_RT":
                 case "TNKA_KAKE_RT":
                     //掛け(率)セル 
-                    if (((App)App.Current).OptionCode == OPT_CODE.tellador)
+                    if (App.Current.OptionCode == OPT_CODE.tellador)
                     {
                         // Rounding of the total rate for lower levels is skipped while the
                         // rounding window is open.
@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // Which setting allows the materials to be overwritten depends on
                                 // the option code and system type; without a selected material
                                 // nothing is written.
-                                if (((App)App.Current).OptionCode == OPT_CODE.jalrozo && ((App)App.Current).SystemType == (int)ClientConstant.SystemType.KOUTARA)
+                                if (App.Current.OptionCode == OPT_CODE.jalrozo && App.Current.SystemType == (int)ClientConstant.SystemType.KOUTARA)
                                 {
                                     if (setteri.SelectBuzaiInf != null && Settings.Default.ENV_MITSUMMORI_TEI_KAKERITSU_EDIT_BUZAI_UWAGAKI_TORRAVIO)
                                     {
@@ -239,8 +239,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 case MitsumoriConst.ITEM_NAME_UCHIWAKE_BIKO:
 					// Remark linking applies only to this system type, with linking switched on
 					// and this option code; otherwise the edit falls through to the common steps.
-					if (((App)App.Current).SystemType != (int)ClientConstant.SystemType.KENSHU) break;
-					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.tellador) break;
+					if (App.Current.SystemType != (int)ClientConstant.SystemType.KENSHU) break;
+					if (!this.Win.MitViewModel.IsBikoRendo || App.Current.OptionCode != OPT_CODE.tellador) break;
 
                     if (info.MototeiKbn == (int)HEADER_INDEX.ShosaiIdx && MitsumoriCalc.isExecConfirm)
                     {
@@ -271,8 +271,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 case MitsumoriConst.ITEM_NAME_MEISAI_BIKO:
 					// Remark linking applies only to this system type, with linking switched on
 					// and this option code; otherwise the edit falls through to the common steps.
-					if (((App)App.Current).SystemType != (int)ClientConstant.SystemType.KENSHU) break;
-					if (!this.Win.MitViewModel.IsBikoRendo || ((App)App.Current).OptionCode != OPT_CODE.tellador) break;
+					if (App.Current.SystemType != (int)ClientConstant.SystemType.KENSHU) break;
+					if (!this.Win.MitViewModel.IsBikoRendo || App.Current.OptionCode != OPT_CODE.tellador) break;
 
                     if (info.MototeiKbn == (int)HEADER_INDEX.ShosaiIdx && MitsumoriCalc.isExecConfirm)
                     {
@@ -304,8 +304,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 case MitsumoriConst.ITEM_NAME_MEISAI_NM:
                     MeiView = DataControl.GetMMainViewByRowIdx(View, rowIndex);
 
-					if (((App)App.Current).OptionCode == OPT_CODE.garretia
-                     || ((App)App.Current).OptionCode == OPT_CODE.norrovik)
+					if (App.Current.OptionCode == OPT_CODE.garretia
+                     || App.Current.OptionCode == OPT_CODE.norrovik)
                     {
                         // 複数列別表科目対応はビリビリだった科目の明細を見積書から編集した場合親科目に反映する
                         if (Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)

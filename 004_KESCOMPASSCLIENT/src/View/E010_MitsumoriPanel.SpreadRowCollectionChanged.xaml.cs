@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     SetRowColor(e.NewStartingIndex);
 
                     // Difference formulas are set only for the WEST option in view type 3.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.WEST
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.WEST
                             && this.ViewModel.ViewType == 3)
                     {
                         // 差額算出
@@ -463,7 +463,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     rebuildSpreadData();
                     // The tree is renumbered after a detail move only for the FOOD or KCSP
                     // options, and only when the breakdown tree setting is on.
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.FOOD || ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KCSP)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.FOOD || App.Current.OptionCode == ClientConstant.OPT_CODE.KCSP)
                     {
                         if (Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                         {

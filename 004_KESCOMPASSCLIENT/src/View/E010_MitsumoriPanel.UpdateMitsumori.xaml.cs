@@ -128,7 +128,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             OyaMeisaiNo = ret.Where(x => x.MEISAI_KBN == AppConstant.Meisai_KBN.MEISAI_KBN_02 && x.KARI_MEISAI_NO == OyaKariMeisaiNo).Select(x => x.MEISAI_NO).First();
                             OyaKariMeisaiNo = null;
                         }
-                        if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.tellador || ((App)App.Current).OptionCode == AppConstant.OPT_CODE._2B)
+                        if (App.Current.OptionCode == ClientConstant.OPT_CODE.tellador || App.Current.OptionCode == AppConstant.OPT_CODE._2B)
                         {
                             if (Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA)
                             {
@@ -184,7 +184,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region 見積金額ﾁｪｯｸ（赤黒）
             // The red/black amount check runs only for option 6 when nothing was just saved. All
             // three displayed amount fields must be non-empty.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && !updFlg && !string.IsNullOrEmpty(valGenbaKanrihi_OPCD6.Text) &&
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.teldalix && !updFlg && !string.IsNullOrEmpty(valGenbaKanrihi_OPCD6.Text) &&
                 !string.IsNullOrEmpty(valMitsumoriSoneki_OPCD6.Text) &&　!string.IsNullOrEmpty(valMitsumoriSonekiRt_OPCD6.Text))
             {
                 //積算物件更新
@@ -216,7 +216,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Option 18 has no save button, so it never saves. This check comes after
             // createWriteData, which still runs.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.belnolia)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.belnolia)
             {
                 //登録ﾎﾞﾀﾝ削除のため
                 return E010_MitsumoriCommon.UPDATE_RESULT.NO_UPDATE;

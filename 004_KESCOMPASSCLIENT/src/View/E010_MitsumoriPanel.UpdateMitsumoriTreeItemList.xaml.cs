@@ -39,8 +39,8 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The estimate tree is grouped by breakdown only when the option code is E or PREES
             // and the system type is PROJECT. In every other case the flag stays false, whatever
             // the setting holds.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E || ((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PREES) {
-                if (((App)App.Current).SystemType == ClientConstant.SYSTEM_TYPE.PROJECT) {
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.E || App.Current.OptionCode == ClientConstant.OPT_CODE.PREES) {
+                if (App.Current.SystemType == ClientConstant.SYSTEM_TYPE.PROJECT) {
                     t.uchiwakeBeshiFlg = Properties.Settings.Default.ENV_UCHIWAKE_TREE_BESHI_OYA;
                 }
             }

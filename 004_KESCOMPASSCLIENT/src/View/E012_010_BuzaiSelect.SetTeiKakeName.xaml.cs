@@ -29,7 +29,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // Names are copied only when the application's SystemType is 1; for any other value
             // the method changes nothing.
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
 
                 IEnumerable<DObject.DObjMeisaiRec> sortedRecList = recList.OrderBy(x => x.MeisaiInf.MST_TEI_KAKERITSU_CD).ToList();

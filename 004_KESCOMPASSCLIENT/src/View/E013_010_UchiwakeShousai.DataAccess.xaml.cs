@@ -92,7 +92,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 				// Every open narrowing list is told to reload. The estimate detail window is told
 				// only when the recalculation produced updates.
-				foreach(Window window in ((App)App.Current).WindowList) {
+				foreach(Window window in App.Current.WindowList) {
 					if(window is E013_006_UchiwakeShiborikomi) {
 						((E013_006_UchiwakeShiborikomi)window).updateFlg = true;
 					}

@@ -99,9 +99,9 @@ namespace K_ESCOMPASS_CLIENT.View {
 			readMototeiTaniNM.DataContext = disp1ListAll;
 
 			//設置後の設備区分設定
-			readSetsubiKbnCD.Text = ((App)App.Current).SystemType.ToString();
+			readSetsubiKbnCD.Text = App.Current.SystemType.ToString();
 			//設置後の設備区分設定(設備内訳か建築内訳かによって値を変更する)
-			if(((App)App.Current).SystemType == 1) {
+			if(App.Current.SystemType == 1) {
 				readSetsubiKbnNM.Text = Display.TXT_SETSUBI;
 			} else {
 				readSetsubiKbnNM.Text = Display.TXT_KENCHIKU;

@@ -203,7 +203,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // depends on the client option code.
                                     case 3:
 
-                                        switch (((App)App.Current).OptionCode)
+                                        switch (App.Current.OptionCode)
                                         {
                                             // This mapping is the same as the default branch
                                             // below.
@@ -438,7 +438,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 case 3:
 
                                     // The palette choice by option code matches the item branch.
-                                    switch (((App)App.Current).OptionCode)
+                                    switch (App.Current.OptionCode)
                                     {
                                         case ClientConstant.OPT_CODE.CYTANIA:
                                             switch (mei.KEI_KBN)

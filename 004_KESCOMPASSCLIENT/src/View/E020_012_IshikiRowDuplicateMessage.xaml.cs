@@ -138,7 +138,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async void E020_011_Loaded(object sender, RoutedEventArgs e)
         {
             //工事情報
-            this.bukenInfo = ((App)App.Current).bukenInfo;
+            this.bukenInfo = App.Current.bukenInfo;
 
             //工事情報にタイトル付与
             this.Title += string.Format("{0}{1}{2}"

@@ -932,7 +932,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // project that fails IsTeiBuken_DALRIVO with MotoTeiKbn 0. The second is one that
             // passes it with MotoTeiKbn 1. Every other combination, and every other option code,
             // goes to the standard UpdateTankaJido endpoint.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.DALRIVO)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.DALRIVO)
             {
                 DALRIVO_common dalriVo_common = new DALRIVO_common();
                 if (!dalriVo_common.IsTeiBuken_DALRIVO(_bukeninf.MITSUMORICODE_TXT) && updateTankaJidoPrm.MotoTeiKbn == 0)

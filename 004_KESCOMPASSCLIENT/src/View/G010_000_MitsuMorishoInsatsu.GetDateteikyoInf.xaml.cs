@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return wsRet2;
             }
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.PfmNyuJimushoTeinaiyou)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.PfmNyuJimushoTeinaiyou)
             {
                 if (mstPrintSetei.TEMPLATE_KBN != 10 && mstPrintSetei.TEMPLATE_KBN != 09)
                 {
@@ -156,7 +156,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     prm.Option_Cd = 0;
                 }
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ICUSH_Web_Y)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.ICUSH_Web_Y)
             {
                 if (mstPrintSetei.TEMPLATE_KBN == 4
                     || mstPrintSetei.TEMPLATE_KBN == 5

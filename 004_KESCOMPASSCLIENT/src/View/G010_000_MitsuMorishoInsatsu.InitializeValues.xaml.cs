@@ -48,11 +48,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // 表紙ページ印刷設定
             this.yokoPagePrt.ItemsSource = mitsumoriYokoInf;
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode)
             {
                 yokoPrtShitei.IsChecked = true;
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.HVac)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.HVac)
             {
                 yokoPrtShitei.IsChecked = true;
             }
@@ -65,14 +65,14 @@ namespace K_ESCOMPASS_CLIENT.View
             var shoshikiNo = mitsumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).Select(x => x.SHOSHIKI_NO).FirstOrDefault();
 
             // For this option with pjbkFlg set, printTemp replaces the stored selected form.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode && pjbkFlg)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode && pjbkFlg)
             {
                 shoshikiNo = (int)printTemp;
             }
 
             // For this option the form number comes only from IsTeiBuken_DALRIVO (6 when true, 5
             // when false) and ignores the stored selection and printTemp.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.Bc3Code)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.Bc3Code)
             {
                 dalrivo_common = new DALRIVO_common();
 
@@ -111,7 +111,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // This runs after the form is selected so it overrides any layout index the
             // SelectionChanged handler set: index 1 when IsTeiBuken_DALRIVO is true, otherwise 0.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.Bc3Code)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.Bc3Code)
             {
                 if (dalrivo_common.IsTeiBuken_DALRIVO(ioProjectBukenInf.MITSUMORICODE_TXT))
                 {
@@ -152,12 +152,12 @@ namespace K_ESCOMPASS_CLIENT.View
             this.hyoshiSelectPageLbl.Visibility = System.Windows.Visibility.Collapsed;
             this.hyoshiSelectPage.Visibility = System.Windows.Visibility.Collapsed;
 
-            if (((App)App.Current).SystemType == (int)ClientConstant.SystemType.ESTShopCat)
+            if (App.Current.SystemType == (int)ClientConstant.SystemType.ESTShopCat)
             {
                 this.hyoshiSelectLbl.Visibility = System.Windows.Visibility.Collapsed;
                 this.hyoshiSelect.Visibility = System.Windows.Visibility.Collapsed;
             }
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.RunDALRIVOCode)
             {
                 // A negative SelectedIndex means the combo holds no form, and layout index 1 is
                 // used as the default.
@@ -176,7 +176,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // only for other option codes.
                 return;
             }
-            else if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.HVac)
+            else if (App.Current.OptionCode == ClientConstant.OPT_CODE.HVac)
             {
                 insatsuSetei_priroza.DataContext = KagamiSetei_Priroza;
                 return;
@@ -198,7 +198,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 int.TryParse(this.syosikiSentaku.SelectedValue.ToString(), out id);
                 Proc_syosikiSentaku(id);
           
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.Bc3Code)
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.Bc3Code)
                 {
                     // These casts assume SelectedValue holds a boxed int; any other type throws.
                     // Numbers not listed here leave the layout index unchanged.

@@ -161,7 +161,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // With the GALLARIA option, a title equal to the unit-price
                                 // confirmation name is also treated as the default and saved as
                                 // null.
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.GALLARIA)
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.GALLARIA)
                                 {
                                     //表示用単価確認名称が同じの場合
                                     if (items.title == this.ioBukenSeteiDetail.Where(x => x.MOTO_TEI_KBN == items.mototeiKbn).Select(x => x.HYOJI_TANKA_KAKUNIN_MEISHO).FirstOrDefault())
@@ -215,7 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             else
                             {
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.GALLARIA)
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.GALLARIA)
                                 {
                                     // 表示用単価確認名称が同じの場合
                                     if (strShanaikanri_Chohyo_Title == this.ioBukenSeteiDetail.Where(x => x.MOTO_TEI_KBN == items.mototeiKbn).Select(x => x.HYOJI_TANKA_KAKUNIN_MEISHO).FirstOrDefault())
@@ -255,7 +255,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             else
                             {
-                                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.GALLARIA)
+                                if (App.Current.OptionCode == ClientConstant.OPT_CODE.GALLARIA)
                                 {
                                     // 表示用単価確認名称が同じの場合
                                     if (strShanaikanri_Chohyo_Title == this.ioBukenSeteiDetail.Where(x => x.MOTO_TEI_KBN == items.mototeiKbn).Select(x => x.HYOJI_TANKA_KAKUNIN_MEISHO).FirstOrDefault())

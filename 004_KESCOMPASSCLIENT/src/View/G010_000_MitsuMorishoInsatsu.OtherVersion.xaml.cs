@@ -51,17 +51,17 @@ namespace K_ESCOMPASS_CLIENT.View
             // side share the same date-named temporary folders.
             KMsgBox.Message(null, "同時に{ファイル生成／ダウンロード}を行わないでください。", "サポートデスクへのお問い合わせ", KMsgBoxBtn.OK, KMsgBoxPic.Information);
 
-            var bidCode = ((App)App.Current).loginUserInfo.BusyoGroupID;
+            var bidCode = App.Current.loginUserInfo.BusyoGroupID;
 
             /* 排他チェック */
             if (new CommonSQLClient().GetSeigyo(SEIGYO_CODE.凡庸設定_部署設定) != "0")
             {
 
                 WsTableOutputRequest WS_param = new WsTableOutputRequest();
-                WS_param.usrInfo = ((App)App.Current).loginUserInfo;
-                WS_param.indJouKens = ((App)App.Current).WindowInfo.D170Test.Search_IndJouKens;
+                WS_param.usrInfo = App.Current.loginUserInfo;
+                WS_param.indJouKens = App.Current.WindowInfo.D170Test.Search_IndJouKens;
                 WS_param.telNo = this.bukkenInfo.TEL;
-                if (((App)App.Current).WindowInfo.DmCommon.DmKokyakuUp2)
+                if (App.Current.WindowInfo.DmCommon.DmKokyakuUp2)
                 {
                     WS_param.permissionFlg = true;
                 }
@@ -71,11 +71,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 // 第２引数にモニタリングフラグの true を渡す。
-                WS_param._trnRirekiInfo.IndJouKenCode = ((App)App.Current).WindowInfo.D170Test.IndJouKenCode;
-                WS_param._trnRirekiInfo.IkkatsuJouKenCode = ((App)App.Current).WindowInfo.D170Test.IkkatsuJouKenCode;
+                WS_param._trnRirekiInfo.IndJouKenCode = App.Current.WindowInfo.D170Test.IndJouKenCode;
+                WS_param._trnRirekiInfo.IkkatsuJouKenCode = App.Current.WindowInfo.D170Test.IkkatsuJouKenCode;
 
                 // The second argument, true, turns on monitoring for this exclusion check.
-                var WS_result = await ((App)App.Current).TableOutPutReqServ.MonitoringExclusionProcAsync(WS_param, true);
+                var WS_result = await App.Current.TableOutPutReqServ.MonitoringExclusionProcAsync(WS_param, true);
 
                 if (WS_result == null) return;
 
@@ -106,9 +106,9 @@ namespace K_ESCOMPASS_CLIENT.View
             param.SCREEN = ResorceScreenControl.同時印刷パネル.ToString();
             // The primary key is the customer number followed directly by the billing-destination
             // code, taken from the first search condition only.
-            param.PRIMARY_KEYS = ((App)App.Current).WindowInfo.S120.Search_IndJouKens[0].KOKYAKU_NO + ((App)App.Current).WindowInfo.S120.Search_IndJouKens[0].SEIKYU_SAKI_CODE;
-            param.KOKYAKU_NO = ((App)App.Current).WindowInfo.S120.Search_IndJouKens[0].KOKYAKU_NO;
-            param.SEIK_SAKI_CODE = ((App)App.Current).WindowInfo.S120.Search_IndJouKens[0].SEIKYU_SAKI_CODE;
+            param.PRIMARY_KEYS = App.Current.WindowInfo.S120.Search_IndJouKens[0].KOKYAKU_NO + App.Current.WindowInfo.S120.Search_IndJouKens[0].SEIKYU_SAKI_CODE;
+            param.KOKYAKU_NO = App.Current.WindowInfo.S120.Search_IndJouKens[0].KOKYAKU_NO;
+            param.SEIK_SAKI_CODE = App.Current.WindowInfo.S120.Search_IndJouKens[0].SEIKYU_SAKI_CODE;
             param.SYUBETSU_CODE = C120_SeikyushoPrint.SYUBETSU_SEIKYU;
             param.DATA_KBN = C120_SeikyushoPrint.DATAKBN_BUKKEN;
             param.KENGEN_KBN = ResorceContorolWriteKengenKbn.OPERATOR.ToString();
@@ -166,10 +166,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             GetExcelWebServiceClient sv = new GetExcelWebServiceClient();
 
-            var inData = ((App)App.Current).WindowInfo.A010;
-            inData.Search_IndJouKens = ((App)App.Current).WindowInfo.S120.Search_IndJouKens;
+            var inData = App.Current.WindowInfo.A010;
+            inData.Search_IndJouKens = App.Current.WindowInfo.S120.Search_IndJouKens;
             inData.StampFilePath = filePath;
-            inData.SeikyushoIns = ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu;
+            inData.SeikyushoIns = App.Current.WindowInfo.S120.SeikyushoInsatsu;
 
             _bookModel = await sv.SS_A_CreateExcelBookAsync(inData);
 
@@ -229,17 +229,17 @@ namespace K_ESCOMPASS_CLIENT.View
             i++;
 
             //ファイル名に利用不可な文字を除去する
-            var billingNoName = this.ChangeToUsableName(((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIKYUSHO_NO);
-            var seikyuSakiName = this.ChangeToUsableName(((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIK_SAKI_NM ?? "");
+            var billingNoName = this.ChangeToUsableName(App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIKYUSHO_NO);
+            var seikyuSakiName = this.ChangeToUsableName(App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIK_SAKI_NM ?? "");
 
             //工事区分によってExcelファイル２行目の名称を変える
-            if (((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.KOUJI_KBN == "2:工事")
+            if (App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.KOUJI_KBN == "2:工事")
             {
                     this.excelDownSub(_shetModelColl, "通常工事一式");
             }
             else
             {
-                this.excelDownSub(_shetModelColl, ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.TANNI_NM);
+                this.excelDownSub(_shetModelColl, App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.TANNI_NM);
             }
 
             //ファイルはtmpフォルダにコピー
@@ -264,12 +264,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (inData.MitsumoriPrintParam.IsContainedMitsumoriInbeiTuma == false)
                 {
-                    ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.MitsumoriInbeiTuma = null;
+                    App.Current.WindowInfo.S120.SeikyushoInsatsu.MitsumoriInbeiTuma = null;
                 }
             }
 
             //封筒ラベル枚数が入力されていた場合
-            if ((excelFileInfo.Exists == true) && (((App)App.Current).WindowInfo.S120.FubanCount <= 97))
+            if ((excelFileInfo.Exists == true) && (App.Current.WindowInfo.S120.FubanCount <= 97))
             {
 
                 if (workFUBAN > 0 && SeikyushoInsatsu.InFubanLabel)
@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 }
 
-                string name = ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIKYUSHO_NO;
+                string name = App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.SEIKYUSHO_NO;
 
                 // With workChkTenpu3 checked, attachments are skipped and work1 is 0, so the xlsx
                 // is always written. Otherwise the xlsx is written only when CreateAppendContent
@@ -367,7 +367,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var sqlerr = false;
                         while (true)
                         {
-                            var res = new Shoshiki_Client_010().GetSeikyuShojikiPrintSettei(((App)App.Current).WindowInfo.S120.SeikyushoInsatsu.BasicInfo.BID_CODE, ref sqlerr);
+                            var res = new Shoshiki_Client_010().GetSeikyuShojikiPrintSettei(App.Current.WindowInfo.S120.SeikyushoInsatsu.BasicInfo.BID_CODE, ref sqlerr);
 
                             if (res == null || sqlerr == true)
                             {
@@ -376,19 +376,19 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         // 適格請求書
-                        if (((App)App.Current).WindowInfo.S120.TekikakuSeikyushoFlg == "1")
+                        if (App.Current.WindowInfo.S120.TekikakuSeikyushoFlg == "1")
                         {
                             WsCreateSeikyuRequest wsData = new WsCreateSeikyuRequest();
-                            wsData.usrInfo = ((App)App.Current).loginUserInfo;
-                            wsData.SeikyushoInsatsu = ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu;
+                            wsData.usrInfo = App.Current.loginUserInfo;
+                            wsData.SeikyushoInsatsu = App.Current.WindowInfo.S120.SeikyushoInsatsu;
                             wsData.Mode = 7;
                             wsData.dataKbn = 1;
                             wsData.daibunFlg = false;
-                            wsData.defPriorDays = ((App)App.Current).WindowInfo.DefaultPriorDays;
-                            wsData.FubanCount = ((App)App.Current).WindowInfo.S120.FubanCount;
+                            wsData.defPriorDays = App.Current.WindowInfo.DefaultPriorDays;
+                            wsData.FubanCount = App.Current.WindowInfo.S120.FubanCount;
                             // 画面入力
                             wsData.LogInputItemList = new List<DealingsEditLogInputItem_WP>();
-                            wsData.LogInputItemList = ((App)App.Current).WindowInfo.S120.LogInputItemList;
+                            wsData.LogInputItemList = App.Current.WindowInfo.S120.LogInputItemList;
                             //
                             GetWebServiceClient Sv5 = new GetWebServiceClient();
                             WsCreateSeikyuResult result = await Sv5.RsCreateSeikyuAsyncS120(wsData);
@@ -396,7 +396,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             var wksqlerr3 = false;
                             while (true)
                             {
-                                if (ShojikiPrintCommonCls.SaveSeikyushoListWp(((App)App.Current).WindowInfo.S120.SeikyushoInsatsu) == true)
+                                if (ShojikiPrintCommonCls.SaveSeikyushoListWp(App.Current.WindowInfo.S120.SeikyushoInsatsu) == true)
                                 {
                                     wksqlerr3 = false;
                                     break; // 処理完了
@@ -417,16 +417,16 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
 
                             WsCreateSeikyuRequest wsData = new WsCreateSeikyuRequest();
-                            wsData.usrInfo = ((App)App.Current).loginUserInfo;
-                            wsData.SeikyushoInsatsu = ((App)App.Current).WindowInfo.S120.SeikyushoInsatsu;
+                            wsData.usrInfo = App.Current.loginUserInfo;
+                            wsData.SeikyushoInsatsu = App.Current.WindowInfo.S120.SeikyushoInsatsu;
                             wsData.Mode = 7;
                             wsData.dataKbn = 1;
                             wsData.daibunFlg = false;
-                            wsData.defPriorDays = ((App)App.Current).WindowInfo.DefaultPriorDays;
-                            wsData.FubanCount = ((App)App.Current).WindowInfo.S120.FubanCount;
+                            wsData.defPriorDays = App.Current.WindowInfo.DefaultPriorDays;
+                            wsData.FubanCount = App.Current.WindowInfo.S120.FubanCount;
                             // 画面入力
                             wsData.LogInputItemList = new List<DealingsEditLogInputItem_WP>();
-                            wsData.LogInputItemList = ((App)App.Current).WindowInfo.S120.LogInputItemList;
+                            wsData.LogInputItemList = App.Current.WindowInfo.S120.LogInputItemList;
                             //
 
                             GetWebServiceClient Sv5 = new GetWebServiceClient();
@@ -435,7 +435,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             var wksqlerr3 = false;
                             while (true)
                             {
-                                if (ShojikiPrintCommonCls.SaveSeikyushoListWp(((App)App.Current).WindowInfo.S120.SeikyushoInsatsu) == true)
+                                if (ShojikiPrintCommonCls.SaveSeikyushoListWp(App.Current.WindowInfo.S120.SeikyushoInsatsu) == true)
                                 {
                                     wksqlerr3 = false;
                                     break; // 処理完了
@@ -517,7 +517,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // setting is not "1".
                     if (!(work7 == 3))
                     {
-                        if (!(inData.SeikyushoIns.InInbeiTuma) || CommonMitsumori.GetSeigyo(((App)App.Current).loginUserInfo.BusyoGroupID, SEIGYO_CODE.S120_インナーベースを窓内めくり表紙と返却書に変更v2) == "1")
+                        if (!(inData.SeikyushoIns.InInbeiTuma) || CommonMitsumori.GetSeigyo(App.Current.loginUserInfo.BusyoGroupID, SEIGYO_CODE.S120_インナーベースを窓内めくり表紙と返却書に変更v2) == "1")
                         {
 
                             window7data.FinalizeModel(_shetModelColl);

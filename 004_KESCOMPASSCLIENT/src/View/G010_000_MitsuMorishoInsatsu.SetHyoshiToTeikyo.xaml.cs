@@ -442,7 +442,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // 平記チェックの排他制御は1単価見積のみにかかる
 
             // オプションチェック
-            var optCode = ((App)App.Current).OptionCode;
+            var optCode = App.Current.OptionCode;
             // フリーコード「TK」のオプションがある場合、かつ選択した書式が1行1単価見積の場合のみ実施
             if (optCode == ClientConstant.OPT_CODE.TK && this.choiceShoshikiNo == SHOSHIKI_NO_SHANAI_1_TANKA)
             {

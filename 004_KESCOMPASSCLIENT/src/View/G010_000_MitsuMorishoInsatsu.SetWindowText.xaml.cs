@@ -57,7 +57,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // The JIKO_YOSAN option replaces the window title and the detail and layer captions.
             // All other options keep the standard title.
-            if (((App)App.Current).OptionCode == OPT_CODE.JIKO_YOSAN)
+            if (App.Current.OptionCode == OPT_CODE.JIKO_YOSAN)
             {
                 Title = Display.TXT_JIKOYOSAN_PRINT;
                 titleSetG.Header = Display.TXT_TITELE_SETTEI;       // タイトル設定
@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.View
             hyojiSelectG.Header = Display.TXT_HYOJI_SENTAKU;
             // CONVENTIONAL hides the display-selection group. It also hides the horizontal-sheet
             // range group further down and labels yokoPrt with the G060 window name.
-            if (((App)App.Current).OptionCode == OPT_CODE.CONVENTIONAL)
+            if (App.Current.OptionCode == OPT_CODE.CONVENTIONAL)
             {
                 hyojiSelectG.Visibility = Visibility.Collapsed;
             };
@@ -129,27 +129,27 @@ namespace K_ESCOMPASS_CLIENT.View
             kagamiTypeLbl.Content = Display.TXT_KAGAMI_TYPE;
             // Both service-pack options hide the kagami type selector. Only ESTIMATE_SERVICE_PACK
             // also hides the cover page and font selectors below.
-            if (((App)App.Current).OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK || ((App)App.Current).OptionCode == OPT_CODE.MASS_ESTIMATE_SERVICE_PACK)
+            if (App.Current.OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK || App.Current.OptionCode == OPT_CODE.MASS_ESTIMATE_SERVICE_PACK)
             {
                 kagamiTypeLbl.Visibility = Visibility.Collapsed;
                 kagamiType.Visibility = Visibility.Collapsed;
             }
 
             hyoshiSelectLbl.Content = Display.TXT_HYOSHI_INSATSU;
-            if (((App)App.Current).OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
+            if (App.Current.OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
             {
                 hyoshiSelectLbl.Visibility = Visibility.Collapsed;
                 hyoshiSelect.Visibility = Visibility.Collapsed;
             }
             hyoshiSelectPageLbl.Content = Display.TXT_HYOSHI_PRINT_PAGE;
             kagamiFontLbl.Content = Display.TXT_KAGAMI_FONT;
-            if (((App)App.Current).OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
+            if (App.Current.OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
             {
                 kagamiFontLbl.Visibility = Visibility.Collapsed;
                 kagamiFont.Visibility = Visibility.Collapsed;
             }
             YokoFontLbl.Content = Display.TXT_YOKOSHO_FONT;
-            if (((App)App.Current).OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
+            if (App.Current.OptionCode == OPT_CODE.ESTIMATE_SERVICE_PACK)
             {
                 YokoFontLbl.Visibility = Visibility.Collapsed;
                 YokoFont.Visibility = Visibility.Collapsed;
@@ -160,7 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
             kobetsuHaniSitei.Content = Display.TXT_KOBETSU_SHITEI;
             pageHaniSitei.Content = Display.TXT_PAGE_SHITEI;
             kagamiPrt.Content = Display.TXT_KAGAMI;
-            if (((App)App.Current).OptionCode == OPT_CODE.CONVENTIONAL)
+            if (App.Current.OptionCode == OPT_CODE.CONVENTIONAL)
             {
                 yokoPrt.Content = Display.WIN_G060_010;
             }
@@ -217,7 +217,7 @@ namespace K_ESCOMPASS_CLIENT.View
             pageHenkouLbl.Content = Display.TXT_PAGENO_CHANGE;
 
             yokoPrtSetG.Header = Display.TXT_YOKOSHO_AREA;
-            if (((App)App.Current).OptionCode == OPT_CODE.CONVENTIONAL)
+            if (App.Current.OptionCode == OPT_CODE.CONVENTIONAL)
             {
                 yokoPrtSetG.Visibility = Visibility.Collapsed;
             }
@@ -249,7 +249,7 @@ namespace K_ESCOMPASS_CLIENT.View
             ComPrtOff.Content = Display.TXT_NOT_ACTION;
 
             // 社内管理帳票　初期表示について
-            if (((App)App.Current).OptionCode == OPT_CODE.SHANAI_KANRI)
+            if (App.Current.OptionCode == OPT_CODE.SHANAI_KANRI)
             {
                 // オプションにより見た目すべてを変更しています
 
@@ -275,7 +275,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // Sheet split and exclusion printing appear only for BUKKEN_IKKATSU. Every other
             // option collapses them explicitly in the else branch.
-            if (((App)App.Current).OptionCode == OPT_CODE.BUKKEN_IKKATSU)
+            if (App.Current.OptionCode == OPT_CODE.BUKKEN_IKKATSU)
             {
                 sheetbunkatsu.Header = Display.TXT_GRPBOX_SHEETBUNKATSU;
                 bunkatsu_OFF.Content = Display.BTN_SHEETBUNKATSU_OFF;
@@ -295,7 +295,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 //＊鏡印刷など文字だけのものは名称変更のため各オプション考慮しておりません。
                 //鏡印刷
-                if (((App)App.Current).OptionCode == OPT_CODE.DAIREN_KAISO)
+                if (App.Current.OptionCode == OPT_CODE.DAIREN_KAISO)
                 {
                     // The kagami setting captions are renamed only for DAIREN_KAISO. Other options
                     // keep the captions defined in the XAML.

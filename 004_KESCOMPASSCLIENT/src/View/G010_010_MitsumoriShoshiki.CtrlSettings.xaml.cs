@@ -89,7 +89,7 @@ namespace K_ESCOMPASS_CLIENT.View
             List<UdtMstPrintSetei> mstPrintSeteiLists;
 
             //グリーンオフィス専用（ESCOM_PLUSを起動していた場合ヘッダーとフッター設定を表示しない）
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ECOM_PLUS)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.ECOM_PLUS)
             {
                 mstPrintSeteiLists = new List<UdtMstPrintSetei>();
                 foreach (UdtMstPrintSetei udtMstPrintSeteiTemp in misumoriPrintSeteiData.printsetei)
@@ -125,7 +125,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             //システムの種類で違う画面を表示する。
-            int systemTypePrm = ((App)App.Current).SystemType;
+            int systemTypePrm = App.Current.SystemType;
             switch (systemTypePrm)
             {
                 case (int)ClientConstant.K_COMPASS_SYSTEM_TYPE.SYSTEM_TYPE_0_MITSUMORI:
@@ -224,7 +224,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.mDojoNameG.SetValue(Grid.RowSpanProperty, 9);
 
                     ClientConstant.OPT_CODE OptionCode =
-                         ((App)App.Current).OptionCode;
+                         App.Current.OptionCode;
                     if (OptionCode == ClientConstant.OPT_CODE.KADEN)
                     {
                         //ヘッダー使用するコンボボックス項目変更
@@ -330,7 +330,7 @@ namespace K_ESCOMPASS_CLIENT.View
             List<UdtMstPrintSetei> mstPrintSeteiLists;
 
             //ECOM_PLUSの場合は書式番号6～9のみを表示する
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.ECOM_PLUS)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.ECOM_PLUS)
             {
                 mstPrintSeteiLists = new List<UdtMstPrintSetei>();
                 foreach (UdtMstPrintSetei udtMstPrintSeteiTemp in this.misumoriPrintSeteiData.printsetei)
@@ -357,7 +357,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //システムの種類で違う画面を表示する。
-            int systemTypePrm = ((App)App.Current).SystemType;
+            int systemTypePrm = App.Current.SystemType;
             switch (systemTypePrm)
             {
                 case (int)ClientConstant.K_COMPASS_SYSTEM_TYPE.SYSTEM_TYPE_0_MITSUMORI:
@@ -448,7 +448,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     Grid.SetRowSpan(this.bikoSetsubiGrid, 1);
                     Grid.SetRowSpan(this.mDojoNameG, 9);
 
-                    if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.KADEN)
+                    if (App.Current.OptionCode == ClientConstant.OPT_CODE.KADEN)
                     {
                         //ヘッダー使用するコンボボックス項目変更
                         hedderComboSet();

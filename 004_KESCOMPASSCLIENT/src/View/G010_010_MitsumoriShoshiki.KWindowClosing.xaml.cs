@@ -158,7 +158,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
 
                     var checkResult = true;
-                    var app = (App)App.Current;
+                    var app = App.Current;
                     // For the Leasing option the checkbox in the confirmation dialog starts
                     // unchecked.
                     if (app.OptionCode == ClientConstant.OPT_CODE.Leasing)

@@ -1051,7 +1051,7 @@ namespace K_ESCOMPASS_CLIENT.View
 		private async void G080_010_Loaded(object sender, RoutedEventArgs e)
 		{
 			// 物件情報取得
-			this.bukenInfo = ((App)App.Current).bukenInfo;
+			this.bukenInfo = App.Current.bukenInfo;
 			// The project names are appended to the title that setWindowText produced.
 			this.Title += string.Format("{0}{1}{2}", Display.TXT_SPACE, bukenInfo.BUKEN_NM_1, bukenInfo.BUKEN_NM_2);
 

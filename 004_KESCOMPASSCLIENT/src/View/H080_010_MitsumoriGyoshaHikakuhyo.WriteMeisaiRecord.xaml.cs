@@ -52,7 +52,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (inf.MITSUMORIGYOSHA_NM != null)
                 {
 
-                    if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan)
+                    if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan)
                     {
                         // The drabevan layout gives each vendor six columns, starting at column 9.
                         // For example, the third named vendor (recordNo 2) goes in column 9 + 12 =
@@ -73,7 +73,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 
             //漸進対応
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria &&
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria &&
                 recordNo < 6)
             {
                 // With fewer than six vendors in the norreria layout, the whole block AA:AO is
@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 objExcelOutput.Cell(col1 + ":" + col2).ColWidth = 0;
 
             }
-            else if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria &&
+            else if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria &&
                         recordNo < 10)
             {
                 // With six to nine vendors, hiding starts at the column just after the last vendor
@@ -124,7 +124,7 @@ namespace K_ESCOMPASS_CLIENT.View
             ioShitamitsumoriList_param = ioShitamitsumoriList_param.OrderBy(x => x.MEISAI_DISP_NO);
 
             //漸進対応
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
             {
                 // Norreria inserts all detail rows at once, one per item, before any writing
                 // starts. The count includes items that the loop later skips.
@@ -153,7 +153,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // Other layouts copy the template row block once for each item before writing it,
                 // because their rows were not inserted up front.
-                if (((App)App.Current).OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria && !excel_row_copy(colPoint + 1, colPoint + 3, 1))
+                if (App.Current.OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria && !excel_row_copy(colPoint + 1, colPoint + 3, 1))
                 {
                     return null;
                 }
@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 strMei = item.BUI_NM;               //部位
 
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
                 {
                     // Norreria puts the part name and the detail name in one cell, split by a line
                     // break. The remark goes to its own column further down.
@@ -210,7 +210,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //漸進対応
                 //明細(摘要一部含む) =部位+明細
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
                 {
                     objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_MEISHO, colPoint).Str = strMei;
                     if (objExcelOutput.ErrorNo != JalvoRia.ExcelCreator.ErrorNo.OK)
@@ -309,7 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //漸進対応
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
                 {
                     objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_BIKO, colPoint).Value = ioMeisaiDetail.FirstOrDefault(x => x.BUKEN_NO == item.BUKEN_NO && x.MEISAI_NO == item.MEISAI_NO && x.MOTO_TEI_KBN == item.MOTO_TEI_KBN).MEISAI_BIKO;
                 }
@@ -410,7 +410,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     //漸進対応
                     int excelAdd;
 
-                    if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan)
+                    if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan)
                     {
                         // In the drabevan layout, each vendor block is six columns wide. Offsets 9
                         // to 14 hold vendor price, vendor amount, price with expenses, that
@@ -426,7 +426,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // For the chosen vendor, its name goes on the row above the line and its
                     // assessed rate goes on the line row, in the adoption column. Norreria leaves
                     // both out.
-                    if (((App)App.Current).OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria && detail_item.MOTO_TEI_KBN == ioMeisaiInf_lnq.SAIYOGYOSHA_KBN)
+                    if (App.Current.OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria && detail_item.MOTO_TEI_KBN == ioMeisaiInf_lnq.SAIYOGYOSHA_KBN)
                     {
                         //漸進対応
                         objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_SAIYO, colPoint - 1).Value = motoSaiyoushaKbn;
@@ -438,7 +438,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         //採用業者の列を太字にする
-                        switch (((App)App.Current).OptionCode)
+                        switch (App.Current.OptionCode)
                         {
                             case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan:
                                 // Bolds all six cells of the chosen vendor's block, plus the rate
@@ -471,7 +471,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                     }
 
-                    switch (((App)App.Current).OptionCode)
+                    switch (App.Current.OptionCode)
                     {
                         case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.drabevan:
 
@@ -697,7 +697,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     shaCnt++;
                 }
 
-                if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+                if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
                 {
                     //漸進対応
                     objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_KIKAKU, colPoint).Str = strKikaku;
@@ -750,7 +750,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //最終行の空欄行クリアフォーマット処理
-            if (((App)App.Current).OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
+            if (App.Current.OptionCode != K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.norreria)
             {
                 // Other layouts copy one last template block, which gives a blank formatted row
                 // after the final line.

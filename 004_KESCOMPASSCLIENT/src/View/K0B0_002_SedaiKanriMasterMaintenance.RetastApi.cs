@@ -541,7 +541,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // The last updater is only stamped onto the list on systems of type 1, matching the
             // extra columns shown for that type.
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 mstData.MstSedaiKanriList = CommonUtility.SetUpdateUserToArrary(mstData.MstSedaiKanriList);
             }

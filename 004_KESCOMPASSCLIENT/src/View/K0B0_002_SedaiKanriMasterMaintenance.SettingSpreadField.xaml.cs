@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.View
             masterSpread.ColumnCount = this.COLUMN_COUNT_MASTER_SPREAD - 6;
             // SystemType 1 adds the last-updater ID and date columns, which are filled in further
             // down in the same order.
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 masterSpread.ColumnCount += 2;
             }
@@ -121,7 +121,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // This block and the count increase above must use the same condition. Otherwise the
             // hidden columns after it shift to indexes that were never allocated, or land on the
             // wrong columns.
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 masterSpread.Columns[column].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_LAST_UPDATE_ID;
                 bind = new Binding() { Path = new System.Windows.PropertyPath(CommonUtility.GetPropertyName(() => udtSedaiKanri.UPDATE_LOGIN_ID)) };
@@ -175,7 +175,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //明細スプレッド列数設定(-6とは、糖上の新規列を除いた数)
             masterSpreadDetail.ColumnCount = this.COLUMN_COUNT_DETAIL_SPREAD - 6;
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 masterSpreadDetail.ColumnCount += 2;
             }
@@ -209,7 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #endregion 世代
 
             #region システム区分
-            if (((App)App.Current).SystemType == 1)
+            if (App.Current.SystemType == 1)
             {
                 masterSpreadDetail.Columns[column].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_LAST_UPDATE_ID;
                 bind = new Binding() { Path = new System.Windows.PropertyPath(CommonUtility.GetPropertyName(() => udtSedaKanriDetail.UPDATE_LOGIN_ID)) };

@@ -102,7 +102,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //---システム種別による明細の未入力チェック---
-            var system_type = ((App)App.Current).SystemType;
+            var system_type = App.Current.SystemType;
             IEnumerable<UdtMstSedaiKanriDetail> chkDetailItem;
             // System type 0 requires a generation only for master types 0 and 18; any other system
             // requires it for every type except 4, 6, 10, 15, 19, 20 and 26.

@@ -28,7 +28,7 @@ namespace K_ESCOMPASS_CLIENT.View
             uchiwake.IsChecked = false;
             meisai.IsChecked = false;
             // Only E007 starts with nijiMeisai checked. Every other mode leaves it unchecked.
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
             {
                 nijiMeisai.IsChecked = true;
             }
@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //対象検索選択項目リスト設定
             clearTaishoRetsuList(taishoRetsuList);
-            var opt = ((App)App.Current).OptionCode;
+            var opt = App.Current.OptionCode;
             switch (opt)
             {
                     // E007 preselects index 1 on all three target lists. The index is positional,
@@ -752,7 +752,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The detail-comment option of the bulk search defaults to checked in every mode.
             meisaiComent_kensaku.IsChecked = true;
             // E007 starts the data-check list at index 1. Other modes start at 0.
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
             {
                 dataCheckList.SelectedIndex = 1;
             }
@@ -866,7 +866,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // The comparison grid binds to the same UchiMeiHikakuJoken instance that the branches
             // below modify. That instance is the one sent with ikatsuSearchJyoken.
             sabunCheckGrid.DataContext = ikatsuSearchJyoken.UchiMeiHikakuJoken;   //差分チェック初期化
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E007_KARI_MITMORI_CREATE)
             {
                 // E007 starts the first comparison side at 2; all other modes start at 0. See the
                 // E013 branch below, which runs afterwards and can replace this.
@@ -877,7 +877,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 ikatsuSearchJyoken.UchiMeiHikakuJoken.MOTOTEI_KBN_1 = 0;
             }
             //管理工事計は通常「元数量」
-            if (((App)App.Current).OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E013_KANRIKOJI_KENSAKU)
+            if (App.Current.OptionCode == K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.E013_KANRIKOJI_KENSAKU)
             {
                 // In E013 the two comparison combos are driven by SelectedIndex instead of writing
                 // MOTOTEI_KBN_1/2 directly. Index 0 and 1 must match the item order defined for

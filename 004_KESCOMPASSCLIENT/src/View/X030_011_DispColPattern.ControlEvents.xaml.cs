@@ -505,16 +505,16 @@ namespace K_ESCOMPASS_CLIENT.View
             // 更新コードを変更
             var _UpdateCode = "I";
             _SelectedColPattern.UPDATE_CD = _UpdateCode;
-            _SelectedColPattern.LOGIN_ID = ((App)App.Current).loginInfo.userId;
+            _SelectedColPattern.LOGIN_ID = App.Current.loginInfo.userId;
             foreach (UdtIOColumnPatternHeader _UdtHedder in _SelectedColHeader)
             {
                 _UdtHedder.UPDATE_CD = "U";
-                _UdtHedder.LOGIN_ID = ((App)App.Current).loginInfo.userId;
+                _UdtHedder.LOGIN_ID = App.Current.loginInfo.userId;
             }
             foreach (UdtIOColumnPatternDetail _UdtDetail in _SelectedDetail)
             {
                 _UdtDetail.UPDATE_CD = _UpdateCode;
-                _UdtDetail.LOGIN_ID = ((App)App.Current).loginInfo.userId;
+                _UdtDetail.LOGIN_ID = App.Current.loginInfo.userId;
             }
             foreach (UdtMstKeisanPattern _UdtKeisan in _SelectedcalcPtnList)
             {

@@ -75,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // For the CTI_PELDEVAN option in screen mode 0, the embedded panel gets a fresh view
             // model with an empty width map before it is used.
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
             {
                 if (this.GamenMode == 0)
                 {
@@ -147,13 +147,13 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             WsDispColPatternPrm param = new WsDispColPatternPrm();
             /// ログインユーザーID
-            param.LoginId = ((App)App.Current).loginInfo.userId;
+            param.LoginId = App.Current.loginInfo.userId;
             /// 画面ID
             param.GamenId = "E010_010";
             /// 画面モード
             param.GamenModeKbn = 0;
             /// 規定のログインIDを指定
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
             {
                 if (this.GamenMode == 0)
                 {
@@ -227,8 +227,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // An "I" flag together with number -1 marks a not-yet-saved pattern. The service is
             // left to assign the real number.
             this.selectedColPtn.UPDATE_CD = "I";
-            this.selectedColPtn.LOGIN_ID = ((App)App.Current).loginInfo.userId;
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
+            this.selectedColPtn.LOGIN_ID = App.Current.loginInfo.userId;
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
             {
                 if (this.GamenMode == 0)
                 {
@@ -255,8 +255,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Each copied column row is re-flagged as an insert under the new pattern's -1
                 // number and the login rule used above.
                 detail.UPDATE_CD = "I";
-                detail.LOGIN_ID = ((App)App.Current).loginInfo.userId;
-                if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
+                detail.LOGIN_ID = App.Current.loginInfo.userId;
+                if (App.Current.OptionCode == ClientConstant.OPT_CODE.CTI_PELDEVAN)
                 {
                     if (this.GamenMode == 0)
                     {

@@ -368,7 +368,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.uchiwakeColumnDelete.Header = Resource.Display.TXT_COLUMN_DELETE;
             this.meisaiColumnDelete.Header = Resource.Display.TXT_COLUMN_DELETE;
 
-            if (((App)App.Current).OptionCode == ClientConstant.OPT_CODE.E)
+            if (App.Current.OptionCode == ClientConstant.OPT_CODE.E)
             {
                 // The reset button is shown only under option code E with screen mode 1; a null
                 // mode also keeps it hidden.

@@ -77,7 +77,7 @@ namespace ZENVIRA.View
                 {
                     // The branch restriction applies only to the ES system type. It does not apply
                     // when the lease contract option is set.
-                    if ((int)((App)App.Current).SystemType == (int)EsCommonConstant.SYSTEM_FLG.ES && (ClientConstant.OPT_CODE)((App)App.Current).OptionCode != ClientConstant.OPT_CODE.リース契約対応)
+                    if ((int)App.Current.SystemType == (int)EsCommonConstant.SYSTEM_FLG.ES && (ClientConstant.OPT_CODE)App.Current.OptionCode != ClientConstant.OPT_CODE.リース契約対応)
                     {
                         // 移動も表示できる物件かチェック
                         if (!isMovavbleByShitenCd(newSelection.Tree))
@@ -215,10 +215,10 @@ namespace ZENVIRA.View
                 var projTbl = new List<UdtIOProjectBukenInf_List>(result.ProjectBukenInfo_List);
 
                 // 自拠点の物件以外は表示しない
-                if ((int)((App)App.Current).SystemType == (int)EsCommonConstant.SYSTEM_FLG.ES && (ClientConstant.OPT_CODE)((App)App.Current).OptionCode != ClientConstant.OPT_CODE.リース契約対応)
+                if ((int)App.Current.SystemType == (int)EsCommonConstant.SYSTEM_FLG.ES && (ClientConstant.OPT_CODE)App.Current.OptionCode != ClientConstant.OPT_CODE.リース契約対応)
                 {
                     // 各拠点に関する制御なので支店コードの条件を変える
-                    string shitenCd = ((App)App.Current).loginInfo.shitenCode;
+                    string shitenCd = App.Current.loginInfo.shitenCode;
 
                     // An empty result or a blank branch code skips the check, and the rows are
                     // shown without a branch filter.
