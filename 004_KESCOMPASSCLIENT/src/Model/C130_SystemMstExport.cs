@@ -32,7 +32,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
         private UdtZennomexBehaviorSettings udtEllezaBS { get; set; }
 
-        private WsSysteｍMstExport wsSysExp { get; set; }
+        private WsSystemMstExport wsSysExp { get; set; }
 
         #endregion
 
@@ -131,7 +131,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             udtBS.CONTRACT_1ST_DEPTH = Properties.Settings.Default.ENV_CONTRACT_1ST_DEPTH;
             udtBS.LOAD_SET_SELECT_NO = Properties.Settings.Default.ENV_LOAD_SET_SELECT_NO;
 
-            wsSysExp = new WsSysteｍMstExport();
+            wsSysExp = new WsSystemMstExport();
             // The service takes arrays, and each array here always holds exactly one element.
             wsSysExp.settingColor = new UdtSettingColor[] { colors };
             wsSysExp.behaviorSettings = new UdtBehaviorSettings[] { udtBS };

@@ -636,24 +636,24 @@ namespace K_ESCOMPASS_CLIENT.Model
                                     //ha
                                     foreach (var id in entityIfcPropertySet.HasPropertiesIDAry)
                                     {
-                                        var hoge = singleProperty.Where(x => x.GlobalId == id).FirstOrDefault();
-                                        if (hoge != null)
+                                        var property = singleProperty.Where(x => x.GlobalId == id).FirstOrDefault();
+                                        if (property != null)
                                         {
                                             decimal waDecimal;
                                             decimal haDecimal;
-                                            switch (hoge.Name)
+                                            switch (property.Name)
                                             {
                                                 case WA:
                                                     // Width and height are stored only when they parse
                                                     // as decimals; otherwise they stay unset, and the
                                                     // duct area then comes out null.
-                                                    if(decimal.TryParse(hoge.Value,out waDecimal))
+                                                    if(decimal.TryParse(property.Value,out waDecimal))
                                                     {
                                                         setsubiIfcTorikomi.Wa = waDecimal;
                                                     }                                                    
                                                     break;
                                                 case HA:
-                                                    if (decimal.TryParse(hoge.Value, out haDecimal))
+                                                    if (decimal.TryParse(property.Value, out haDecimal))
                                                     {
                                                         setsubiIfcTorikomi.Ha = haDecimal;
                                                     }
@@ -674,28 +674,28 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                                     foreach (var id in entityIfcPropertySet.HasPropertiesIDAry)
                                     {
-                                        var hoge = singleProperty.Where(x => x.GlobalId == id).FirstOrDefault();
-                                        if (hoge != null)
+                                        var property = singleProperty.Where(x => x.GlobalId == id).FirstOrDefault();
+                                        if (property != null)
                                         {
-                                            switch (hoge.Name)
+                                            switch (property.Name)
                                             {
                                                 case YOTO:
-                                                    setsubiIfcTorikomi.Yoto = hoge.Value;
+                                                    setsubiIfcTorikomi.Yoto = property.Value;
                                                     break;
                                                 case YOSO:
-                                                    setsubiIfcTorikomi.Yoso = hoge.Value;
+                                                    setsubiIfcTorikomi.Yoso = property.Value;
                                                     break;
                                                 case YOSO_TYPE:
-                                                    setsubiIfcTorikomi.YosoType = hoge.Value;
+                                                    setsubiIfcTorikomi.YosoType = property.Value;
                                                     break;
                                                 case YOSO_CATEGORY:
-                                                    setsubiIfcTorikomi.YosoCategory = hoge.Value;
+                                                    setsubiIfcTorikomi.YosoCategory = property.Value;
                                                     break;
                                                 case KIKAKU:
-                                                    setsubiIfcTorikomi.Tekiyo = hoge.Value;
+                                                    setsubiIfcTorikomi.Tekiyo = property.Value;
                                                     break;
                                                 case KATABAN:
-                                                    setsubiIfcTorikomi.Kataban = hoge.Value;
+                                                    setsubiIfcTorikomi.Kataban = property.Value;
                                                     break;
                                                 default:
                                                     break;

@@ -264,8 +264,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     () => {
                         // A new dictionary, so later adds and removes on the source do not reach
                         // the snapshot.
-                        var test = obj.BukenKingaku.AsParallel().ToDictionary(x => x.Key, x => x.Value);
-                        udtObj.BukenKingaku = test;
+                        udtObj.BukenKingaku = obj.BukenKingaku.AsParallel().ToDictionary(x => x.Key, x => x.Value);
                     },
                     () => udtObj.InvalidProperties =
                             new List<DObjInvalidProperty>((from s in obj.InvalidProperties.AsParallel()

@@ -5,9 +5,9 @@ namespace K_ESCOMPASS_CLIENT.Model
     public partial class E010_ShitaMitsumoriControl
     {
         /// <summary>
-        /// 内訳ごとの在庫の変更（UC157）
+        /// 内訳ごとの在庫の変更
         /// </summary>
-        public class CHG_StockInfo_UC157
+        public class UchiwakeStockChange
         {
             /// <summary>内訳のキー</summary>
             public long?[] Keylist { get; set; }
@@ -28,6 +28,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>
         /// 内訳ごとの在庫の変更の一覧
         /// </summary>
-        public List<CHG_StockInfo_UC157> CHG_StockInfo_UC157List { get; set; } = new List<CHG_StockInfo_UC157>();
+        public List<UchiwakeStockChange> UchiwakeStockChangeList { get; set; } = new List<UchiwakeStockChange>();
     }
 }

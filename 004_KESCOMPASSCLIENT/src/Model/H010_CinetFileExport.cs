@@ -428,13 +428,13 @@ namespace K_ESCOMPASS_CLIENT.Model {
             bikou = new List<string>();
             var job = decompositionName(detailList.First().UCHIWAKE_BIKO, bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
             for (int i = 0; i < job.Count; i++) {
-              var aaa = H000_FileExportCommon.EditOverMoji(job[i], bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
+              var bikoLines = H000_FileExportCommon.EditOverMoji(job[i], bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
               if (i == 0) {
-                bikou.Add(aaa[0]);
+                bikou.Add(bikoLines[0]);
               } else {
-                bikou.Add(aaa[0]);
-                if (aaa.Count > 1) {
-                  bikou.Add(aaa[1]);
+                bikou.Add(bikoLines[0]);
+                if (bikoLines.Count > 1) {
+                  bikou.Add(bikoLines[1]);
                 }
               }
             }
@@ -539,15 +539,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     // 3-byte escape-out, so 6 is taken off the byte count. Example: "計" encodes to
                     // 8 bytes, which gives a stored length of 2. The cast to byte wraps for text
                     // longer than 255 payload bytes.
-                    var bbbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -558,15 +558,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 190;
                     var targetStr = tekiyo[0];
-                    var bbbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -600,15 +600,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[byteCount];
                     str[0] = 4;
                     str[1] = 195;
-                    var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -665,15 +665,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 227;
                     var targetStr = bikou[0];
-                    var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -736,15 +736,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[1] = 190;
                     var targetStr = tekiyo[BlockCount];
                     if (!string.IsNullOrEmpty(targetStr)) {
-                      var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                      str[2] = bbbbb;
+                      var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                      str[2] = byteLength;
                       str = chkBlock(byteCount, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
-                      str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                      str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                       str = kisStrEnc.GetBytes(targetStr);
                       //末尾3文字削除 / 先頭3文字削除
                       str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                      str = chkBlock((int)bbbbb, str, 1);
+                      str = chkBlock((int)byteLength, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
                     }
                   }
@@ -924,15 +924,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                   str[0] = 4;
                   str[1] = 189;
                   var targetStr = "計";
-                  var bbbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                  str[2] = bbbbbb;
+                  var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                  str[2] = byteLength;
                   str = chkBlock(byteCount, str, 1);
                   tempWriteFile.Write(str, 0, str.Length);
-                  str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                  str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                   str = kisStrEnc.GetBytes(targetStr);
                   //末尾3文字削除 / 先頭3文字削除
                   str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                  str = chkBlock((int)bbbbbb, str, 1);
+                  str = chkBlock((int)byteLength, str, 1);
                   tempWriteFile.Write(str, 0, str.Length);
                 }
                 {
@@ -1130,13 +1130,13 @@ namespace K_ESCOMPASS_CLIENT.Model {
             var job = decompositionName(meisaiDetailList.First().MEISAI_BIKO, bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
             tekiyo = new List<string>();
             for (int i = 0; i < job.Count; i++) {
-              var aaa = H000_FileExportCommon.EditOverMoji(job[i], bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
+              var bikoLines = H000_FileExportCommon.EditOverMoji(job[i], bikoMojisuSpaceAdd, bikoMojisuKaigyo, bikoMojisuSeigenMojisu, remarkVolumeMax);
               if (i == 0) {
-                tekiyo.Add(aaa[0]);
+                tekiyo.Add(bikoLines[0]);
               } else {
-                tekiyo.Add(aaa[0]);
-                if (aaa.Count > 1) {
-                  tekiyo.Add(aaa[1]);
+                tekiyo.Add(bikoLines[0]);
+                if (bikoLines.Count > 1) {
+                  tekiyo.Add(bikoLines[1]);
                 }
               }
             }
@@ -1232,13 +1232,13 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 255;
                     var targetStr = uchiwake.TORIKOMI_GAIBU_BUZAI_CD;
-                    var bbbbbb = (byte)System.Text.Encoding.ASCII.GetByteCount(targetStr);
-                    str[2] = bbbbbb;
+                    var byteLength = (byte)System.Text.Encoding.ASCII.GetByteCount(targetStr);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[(int)bbbbbb];
-                    System.Text.Encoding.ASCII.GetBytes(targetStr, 0, (int)bbbbbb, str, 0);
-                    str = chkBlock(bbbbbb, str, 1);
+                    str = new byte[(int)byteLength];
+                    System.Text.Encoding.ASCII.GetBytes(targetStr, 0, (int)byteLength, str, 0);
+                    str = chkBlock(byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -1249,15 +1249,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 189;
                     var targetStr = meisyo[0];
-                    var bbbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -1268,15 +1268,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 190;
                     var targetStr = tekiyo_dicrease[0];
-                    var bbbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -1309,15 +1309,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str = new byte[byteCount];
                     str[0] = 4;
                     str[1] = 195;
-                    var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -1377,15 +1377,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[0] = 4;
                     str[1] = 227;
                     var targetStr = tekiyo[0];
-                    var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                    str[2] = bbbbb;
+                    var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                    str[2] = byteLength;
                     str = chkBlock(byteCount, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
-                    str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                    str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                     str = kisStrEnc.GetBytes(targetStr);
                     //末尾3文字削除 / 先頭3文字削除
                     str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                    str = chkBlock((int)bbbbb, str, 1);
+                    str = chkBlock((int)byteLength, str, 1);
                     tempWriteFile.Write(str, 0, str.Length);
                   }
                 }
@@ -1450,15 +1450,15 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     str[1] = 190;
                     var targetStr = tekiyo_dicrease[BlockCount];
                     if (!string.IsNullOrEmpty(targetStr)) {
-                      var bbbbb = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
-                      str[2] = bbbbb;
+                      var byteLength = (byte)(kisStrEnc.GetByteCount(targetStr) - BYTE_COUNT_SHIFT_IN_OUT);
+                      str[2] = byteLength;
                       str = chkBlock(byteCount, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
-                      str = new byte[bbbbb + BYTE_COUNT_SHIFT_IN_OUT];
+                      str = new byte[byteLength + BYTE_COUNT_SHIFT_IN_OUT];
                       str = kisStrEnc.GetBytes(targetStr);
                       //末尾3文字削除 / 先頭3文字削除
                       str = str.AsEnumerable().Reverse().Skip(3).Reverse().Skip(3).ToArray();
-                      str = chkBlock((int)bbbbb, str, 1);
+                      str = chkBlock((int)byteLength, str, 1);
                       tempWriteFile.Write(str, 0, str.Length);
                     }
                   }

@@ -384,9 +384,9 @@ namespace K_ESCOMPASS_CLIENT.Model
                                         // Held end rows keyed by a sequence number greater than
                                         // the new rows' first SO_NO belong before those rows. They
                                         // are flushed highest key first.
-                                        var hoge = BCSItemsBefore.Max(b => b.Key);
-                                        var fuga = currentUA.First().SO_NO;
-                                        if (hoge > fuga)
+                                        var maxHeldKey = BCSItemsBefore.Max(b => b.Key);
+                                        var firstSoNo = currentUA.First().SO_NO;
+                                        if (maxHeldKey > firstSoNo)
                                         {
                                             var total1 = BCSItemsBefore.Count();
                                             // The loop runs over the starting count, but it

@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int numbering = 1;
             long? bfr_oya_uchiwake_no = null;
             int local_num = 1;
-            bool hoge = isAddCnt;
+            bool skipPending = isAddCnt;
 
             //1階層ずつカウントアップ XAMLのTreeViewと一致させる必要あり
             foreach (var item in data)
@@ -56,10 +56,10 @@ namespace K_ESCOMPASS_CLIENT.View
                         // While isAddCnt holds, the first parent-bound row with a nonzero
                         // MEISAI_KIN_UCHI_KBN_0 skips one number, e.g. 1.1 becomes 1.2, and this
                         // happens once per call chain.
-                        if (hoge && item.MEISAI_KIN_UCHI_KBN_0 != 0)
+                        if (skipPending && item.MEISAI_KIN_UCHI_KBN_0 != 0)
                         {
                             numbering++;
-                            hoge = false;
+                            skipPending = false;
                         }
 
                         var table = data;
@@ -90,9 +90,9 @@ namespace K_ESCOMPASS_CLIENT.View
             if (data.Any(d => d.KAISO == null && d.IS_MEISAI_FLG == false))
             {
                 count++;
-                // The recursive result is ignored because items are updated in place; hoge carries
+                // The recursive result is ignored because items are updated in place; skipPending carries
                 // over so the one-time extra increment is not applied again at deeper levels.
-                kaisoNo_uchiwake(data, count, hoge);
+                kaisoNo_uchiwake(data, count, skipPending);
             }
             #endregion
 
@@ -104,7 +104,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var count = prefix;
             int numbering = 1;
             long? bfr_uchiwake_no = null;
-            bool hoge = isAddCnt;
+            bool skipPending = isAddCnt;
 
             //1階層ずつカウントアップ XAMLのTreeViewと一致させる必要あり
             foreach (var item in data)
@@ -121,10 +121,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // Unlike breakdown numbering, the one-time skip here applies to the first
                     // detail row without any amount-type check.
-                    if (hoge)
+                    if (skipPending)
                     {
                         numbering++;
-                        hoge = false;
+                        skipPending = false;
                     }
 
                     var table = data;
@@ -145,7 +145,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (data.Any(d => d.KAISO == null && d.IS_MEISAI_FLG == true))
             {
                 count++;
-                kaisoNo_meisai(data, count, hoge);
+                kaisoNo_meisai(data, count, skipPending);
             }
             #endregion
 

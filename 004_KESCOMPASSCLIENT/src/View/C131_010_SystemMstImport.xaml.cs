@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// インポート専用オブジェクト
         /// </summary>
-        private WsSystemMstImport importSysytem { get; set; }
+        private WsSystemMstImport importSystem { get; set; }
 
         #endregion
 
@@ -322,7 +322,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // A fresh import object on every OK press makes every flag start false, so only ticked
             // groups are set below.
-            importSysytem = new WsSystemMstImport();
+            importSystem = new WsSystemMstImport();
 
             // 従来書式のみ、设置による专门表示
             ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
@@ -334,12 +334,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 管理情報
                     if (this.ellezaBukenSetting.IsChecked == true)
                     {
-                        importSysytem.ellezaBukenSettingFlg = true;
+                        importSystem.ellezaBukenSettingFlg = true;
                     }
                     // 印刷書式
                     if (this.ellezaPrintShoshiki.IsChecked == true)
                     {
-                        importSysytem.ellezaPrintShoshikiFlg = true;
+                        importSystem.ellezaPrintShoshikiFlg = true;
                     }
                     // 鏡・横書設定
                     if (this.ellezaKagamiYokosho.IsChecked == true)
@@ -347,39 +347,39 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The SEKO kagami/yokosho box is collapsed in Loaded and is left out of
                         // the select-all and empty checks, so this flag follows whatever state the
                         // hidden box has.
-                        importSysytem.ellezaKagamiYokoshoFlg = true;
+                        importSystem.ellezaKagamiYokoshoFlg = true;
                     }
                     // 環境設定
                     if (this.ellezaKankyoSetting.IsChecked == true)
                     {
-                        importSysytem.ellezaKankyoSettingFlg = true;
+                        importSystem.ellezaKankyoSettingFlg = true;
                     }
                     // 番号マスタ
                     if (this.ellezaBangoMaster.IsChecked == true)
                     {
-                        importSysytem.ellezaBangoMasterFlg = true;
+                        importSystem.ellezaBangoMasterFlg = true;
                     }
                     // ユーザー設定
                     if (this.ellezaUserSetting.IsChecked == true)
                     {
-                        importSysytem.ellezaUserSettingFlg = true;
+                        importSystem.ellezaUserSettingFlg = true;
                     }
                     // エクセル出力設定
                     if (this.ellezaExcelOutSetting.IsChecked == true)
                     {
-                        importSysytem.ellezaExcelOutSettingFlg = true;
+                        importSystem.ellezaExcelOutSettingFlg = true;
                     }
                     // 表示列パターン
                     if (this.ellezaColumnPattern.IsChecked == true)
                     {
                         // Both layouts share columnPatternFlg and excelTemplateFlg, while the
                         // other groups have SEKO-specific flags.
-                        importSysytem.columnPatternFlg = true;
+                        importSystem.columnPatternFlg = true;
                     }
                     // Excelテンプレート
                     if (this.ellezaExcelTemplate.IsChecked == true)
                     {
-                        importSysytem.excelTemplateFlg = true;
+                        importSystem.excelTemplateFlg = true;
                     }
                     break;
                 // 従来以書式の場合
@@ -387,42 +387,42 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 管理情報
                     if (this.kanriInf.IsChecked == true)
                     {
-                        importSysytem.kanriInfFlg = true;
+                        importSystem.kanriInfFlg = true;
                     }
                     // 鏡横書
                     if (this.kagamiYokosho.IsChecked == true)
                     {
-                        importSysytem.kagamiYokoshoFlg = true;
+                        importSystem.kagamiYokoshoFlg = true;
                     }
                     // マスタ設定
                     if (this.masterSetting.IsChecked == true)
                     {
-                        importSysytem.masterSettingFlg = true;
+                        importSystem.masterSettingFlg = true;
                     }
                     // ログインユーザ
                     if (this.loginUser.IsChecked == true)
                     {
-                        importSysytem.loginUserFlg = true;
+                        importSystem.loginUserFlg = true;
                     }
                     // 番号テーブル
                     if (this.bangoTable.IsChecked == true)
                     {
-                        importSysytem.bangoTableFlg = true;
+                        importSystem.bangoTableFlg = true;
                     }
                     // Excel出力
                     if (this.excelOut.IsChecked == true)
                     {
-                        importSysytem.excelOutFlg = true;
+                        importSystem.excelOutFlg = true;
                     }
                     // 表示列パターン
                     if (this.columnPattern.IsChecked == true)
                     {
-                        importSysytem.columnPatternFlg = true;
+                        importSystem.columnPatternFlg = true;
                     }
                     // excelTemplateFlg
                     if (this.excelTemplate.IsChecked == true)
                     {
-                        importSysytem.excelTemplateFlg = true;
+                        importSystem.excelTemplateFlg = true;
                     }
                     break;
             }
@@ -558,7 +558,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             FileReadCallback callback = readKagami;
 
-            // Each reader fills one field of importSysytem, and the tick boxes decide whether that
+            // Each reader fills one field of importSystem, and the tick boxes decide whether that
             // field gets the package data or an empty list.
             callback += readYokosho;            // 横書
 
@@ -675,16 +675,16 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstKagami> items = this.readFile<UdtMstKagami>("UdtMstKagami");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kagamiYokoshoFlg))
             {
                 // Outside the ticked group an empty list is sent, not the package data, so the
                 // server receives every field filled.
-                importSysytem.kagami = items;
+                importSystem.kagami = items;
             }
             else
             {
-                importSysytem.kagami = new List<UdtMstKagami>();
+                importSystem.kagami = new List<UdtMstKagami>();
             }
         }
 
@@ -696,14 +696,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstYoko> items = this.readFile<UdtMstYoko>("UdtMstYokosho");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kagamiYokoshoFlg))
             {
-                importSysytem.yokosho = items;
+                importSystem.yokosho = items;
             }
             else
             {
-                importSysytem.yokosho = new List<UdtMstYoko>();
+                importSystem.yokosho = new List<UdtMstYoko>();
             }
         }
 
@@ -715,14 +715,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstYokoDetail> items = this.readFile<UdtMstYokoDetail>("UdtMstYokoDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKagamiYokoshoFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kagamiYokoshoFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKagamiYokoshoFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kagamiYokoshoFlg))
             {
-                importSysytem.yokoDetail = items;
+                importSystem.yokoDetail = items;
             }
             else
             {
-                importSysytem.yokoDetail = new List<UdtMstYokoDetail>();
+                importSystem.yokoDetail = new List<UdtMstYokoDetail>();
             }
         }
 
@@ -734,14 +734,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstBangoType> items = this.readFile<UdtMstBangoType>("UdtMstBangoType");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBangoMasterFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.bangoTableFlg))
             {
-                importSysytem.bangoType = items;
+                importSystem.bangoType = items;
             }
             else
             {
-                importSysytem.bangoType = new List<UdtMstBangoType>();
+                importSystem.bangoType = new List<UdtMstBangoType>();
             }
         }
 
@@ -753,14 +753,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstUchiwakeKigo> items = this.readFile<UdtMstUchiwakeKigo>("UdtMstUchiwakeKigo");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBangoMasterFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.bangoTableFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBangoMasterFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.bangoTableFlg))
             {
-                importSysytem.uchiwakeKigo = items;
+                importSystem.uchiwakeKigo = items;
             }
             else
             {
-                importSysytem.uchiwakeKigo = new List<UdtMstUchiwakeKigo>();
+                importSystem.uchiwakeKigo = new List<UdtMstUchiwakeKigo>();
             }
         }
 
@@ -772,14 +772,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstUser> items = this.readFile<UdtMstUser>("UdtMstUser");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaUserSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.loginUserFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaUserSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.loginUserFlg))
             {
-                importSysytem.user = items;
+                importSystem.user = items;
             }
             else
             {
-                importSysytem.user = new List<UdtMstUser>();
+                importSystem.user = new List<UdtMstUser>();
             }
         }
 
@@ -791,16 +791,16 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintTemplate> items = this.readFile<UdtMstPrintTemplate>("UdtMstPrintTemplate");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
                 // Outside SEKO the print template tables follow the management information tick,
                 // not a separate print option.
-                importSysytem.printTemplate = items;
+                importSystem.printTemplate = items;
             }
             else
             {
-                importSysytem.printTemplate = new List<UdtMstPrintTemplate>();
+                importSystem.printTemplate = new List<UdtMstPrintTemplate>();
             }
         }
 
@@ -812,14 +812,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintSetei> items = this.readFile<UdtMstPrintSetei>("UdtMstPrintSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.printSetei = items;
+                importSystem.printSetei = items;
             }
             else
             {
-                importSysytem.printSetei = new List<UdtMstPrintSetei>();
+                importSystem.printSetei = new List<UdtMstPrintSetei>();
             }
         }
 
@@ -831,14 +831,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintSeteiDetail> items = this.readFile<UdtMstPrintSeteiDetail>("UdtMstPrintSeteiDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.printSeteiDetail = items;
+                importSystem.printSeteiDetail = items;
             }
             else
             {
-                importSysytem.printSeteiDetail = new List<UdtMstPrintSeteiDetail>();
+                importSystem.printSeteiDetail = new List<UdtMstPrintSeteiDetail>();
             }
         }
 
@@ -850,14 +850,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintKaisoSetei> items = this.readFile<UdtMstPrintKaisoSetei>("UdtMstPrintKaisoSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.printKaisoSetei = items;
+                importSystem.printKaisoSetei = items;
             }
             else
             {
-                importSysytem.printKaisoSetei = new List<UdtMstPrintKaisoSetei>();
+                importSystem.printKaisoSetei = new List<UdtMstPrintKaisoSetei>();
             }
         }
 
@@ -869,14 +869,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintBikoSetei> items = this.readFile<UdtMstPrintBikoSetei>("UdtMstPrintBikoSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.printBikoSetei = items;
+                importSystem.printBikoSetei = items;
             }
             else
             {
-                importSysytem.printBikoSetei = new List<UdtMstPrintBikoSetei>();
+                importSystem.printBikoSetei = new List<UdtMstPrintBikoSetei>();
             }
         }
 
@@ -888,14 +888,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstPrintIshikiSetei> items = this.readFile<UdtMstPrintIshikiSetei>("UdtMstPrintIshikiSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaPrintShoshikiFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaPrintShoshikiFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.printIshikiSetei = items;
+                importSystem.printIshikiSetei = items;
             }
             else
             {
-                importSysytem.printIshikiSetei = new List<UdtMstPrintIshikiSetei>();
+                importSystem.printIshikiSetei = new List<UdtMstPrintIshikiSetei>();
             }
         }
 
@@ -907,14 +907,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstHasuKbn> items = this.readFile<UdtMstHasuKbn>("UdtMstHasuKbn");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.hasuKbn = items;
+                importSystem.hasuKbn = items;
             }
             else
             {
-                importSysytem.hasuKbn = new List<UdtMstHasuKbn>();
+                importSystem.hasuKbn = new List<UdtMstHasuKbn>();
             }
         }
 
@@ -926,14 +926,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstHasuKbnDetail> items = this.readFile<UdtMstHasuKbnDetail>("UdtMstHasuKbnDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.hasuKbnDetail = items;
+                importSystem.hasuKbnDetail = items;
             }
             else
             {
-                importSysytem.hasuKbnDetail = new List<UdtMstHasuKbnDetail>();
+                importSystem.hasuKbnDetail = new List<UdtMstHasuKbnDetail>();
             }
         }
 
@@ -945,14 +945,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtIOBukenSetei> items = this.readFile<UdtIOBukenSetei>("UdtIOBukenSetei");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.iOBukenSetei = items;
+                importSystem.iOBukenSetei = items;
             }
             else
             {
-                importSysytem.iOBukenSetei = new List<UdtIOBukenSetei>();
+                importSystem.iOBukenSetei = new List<UdtIOBukenSetei>();
             }
         }
 
@@ -964,14 +964,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtIOBukenSeteiDetail> items = this.readFile<UdtIOBukenSeteiDetail>("UdtIOBukenSeteiDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.iOBukenSeteiDetail = items;
+                importSystem.iOBukenSeteiDetail = items;
             }
             else
             {
-                importSysytem.iOBukenSeteiDetail = new List<UdtIOBukenSeteiDetail>();
+                importSystem.iOBukenSeteiDetail = new List<UdtIOBukenSeteiDetail>();
             }
         }
 
@@ -983,14 +983,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtMstTani> items = this.readFile<UdtMstTani>("UdtMstTani");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaBukenSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaBukenSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.tani = items;
+                importSystem.tani = items;
             }
             else
             {
-                importSysytem.tani = new List<UdtMstTani>();
+                importSystem.tani = new List<UdtMstTani>();
             }
         }
 
@@ -1002,14 +1002,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtSettingColor> items = this.readFile<UdtSettingColor>("UdtSettingColor");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
-                importSysytem.settingColor = items;
+                importSystem.settingColor = items;
             }
             else
             {
-                importSysytem.settingColor = new List<UdtSettingColor>();
+                importSystem.settingColor = new List<UdtSettingColor>();
             }
         }
 
@@ -1023,14 +1023,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtBehaviorSettings> items = this.readFile<UdtBehaviorSettings>("UdtBehaviorSettings");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.masterSettingFlg))
             {
-                importSysytem.behaviorSettings = items;
+                importSystem.behaviorSettings = items;
             }
             else
             {
-                importSysytem.behaviorSettings = new List<UdtBehaviorSettings>();
+                importSystem.behaviorSettings = new List<UdtBehaviorSettings>();
             }
         }
 
@@ -1042,14 +1042,14 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtExcelTeikyo> items = this.readFile<UdtExcelTeikyo>("UdtExcelTeikyo");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaExcelOutSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.excelOutFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaExcelOutSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.excelOutFlg))
             {
-                importSysytem.excelTeikyo = items;
+                importSystem.excelTeikyo = items;
             }
             else
             {
-                importSysytem.excelTeikyo = new List<UdtExcelTeikyo>();
+                importSystem.excelTeikyo = new List<UdtExcelTeikyo>();
             }
         }
 
@@ -1061,13 +1061,13 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtZennomexBehaviorSettings> items = this.readFile<UdtZennomexBehaviorSettings>("UdtZennomexBehaviorSettings");
 
             // 読込対象の場合、新しいデータを返す
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg))
             {
-                importSysytem.ellezaBehaviorSettings = items;
+                importSystem.ellezaBehaviorSettings = items;
             }
             else
             {
-                importSysytem.ellezaBehaviorSettings = new List<UdtZennomexBehaviorSettings>();
+                importSystem.ellezaBehaviorSettings = new List<UdtZennomexBehaviorSettings>();
             }
         }
 
@@ -1087,20 +1087,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 // and returns without assigning its field. The readers run in registration order,
                 // so a missing header file also makes the pattern, detail and keisan readers that
                 // follow skip their data.
-                importSysytem.columnPatternFlg = false;
+                importSystem.columnPatternFlg = false;
                 return;
             }
 
             IEnumerable<UdtIOColumnPatternHeader> items = this.readFile<UdtIOColumnPatternHeader>("UdtIOColumnPatternHeader");
 
             // 読込対象の場合、新しいデータを返す
-            if (importSysytem.columnPatternFlg)
+            if (importSystem.columnPatternFlg)
             {
-                importSysytem.columnPatternHeader = items;
+                importSystem.columnPatternHeader = items;
             }
             else
             {
-                importSysytem.columnPatternHeader = new List<UdtIOColumnPatternHeader>();
+                importSystem.columnPatternHeader = new List<UdtIOColumnPatternHeader>();
             }
         }
 
@@ -1117,20 +1117,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Returns before assigning columnPattern, so the field keeps whatever
                 // WsSystemMstImport holds by default, and the flag is now false for every later
                 // reader.
-                importSysytem.columnPatternFlg = false;
+                importSystem.columnPatternFlg = false;
                 return;
             }
 
             IEnumerable<UdtIOColumnPattern> items = this.readFile<UdtIOColumnPattern>("UdtIOColumnPattern");
 
             // 読込対象の場合、新しいデータを返す
-            if (importSysytem.columnPatternFlg)
+            if (importSystem.columnPatternFlg)
             {
-                importSysytem.columnPattern = items;
+                importSystem.columnPattern = items;
             }
             else
             {
-                importSysytem.columnPattern = new List<UdtIOColumnPattern>();
+                importSystem.columnPattern = new List<UdtIOColumnPattern>();
             }
         }
 
@@ -1146,14 +1146,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // A missing detail file turns off the whole column pattern group, including
                 // readKeisanPattern, which runs after this.
-                importSysytem.columnPatternFlg = false;
+                importSystem.columnPatternFlg = false;
                 return;
             }
 
             IEnumerable<UdtIOColumnPatternDetail> items = this.readFile<UdtIOColumnPatternDetail>("UdtIOColumnPatternDetail");
 
             // 読込対象の場合、新しいデータを返す
-            if (importSysytem.columnPatternFlg)
+            if (importSystem.columnPatternFlg)
             {
                 // 従来書式のみ、表示列バターン明細の読込
                 ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
@@ -1164,10 +1164,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // here. Every other option code sends an empty list and the raw XML packed
                     // into a zip byte array instead.
                     case ClientConstant.OPT_CODE.SEKO:
-                        importSysytem.columnPatternDetali = items;
+                        importSystem.columnPatternDetali = items;
                         return;
                     default:
-                        importSysytem.columnPatternDetali = new List<UdtIOColumnPatternDetail>();
+                        importSystem.columnPatternDetali = new List<UdtIOColumnPatternDetail>();
                         break;
                 }
                 // 一時ZIPファイルのパス
@@ -1185,12 +1185,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     // The length is cast to int, so the byte array holds at most int.MaxValue
                     // bytes.
-                    importSysytem.columnPatternDetaliFile = br.ReadBytes((int)fs.Length);
+                    importSystem.columnPatternDetaliFile = br.ReadBytes((int)fs.Length);
                 }
             }
             else
             {
-                importSysytem.columnPatternDetali = new List<UdtIOColumnPatternDetail>();
+                importSystem.columnPatternDetali = new List<UdtIOColumnPatternDetail>();
             }
         }
 
@@ -1207,20 +1207,20 @@ namespace K_ESCOMPASS_CLIENT.View
                 // A missing keisan file also clears columnPatternFlg. Header, pattern and detail
                 // data may already have been read by then, but the flag sent to the server is
                 // false.
-                importSysytem.columnPatternFlg = false;
+                importSystem.columnPatternFlg = false;
                 return;
             }
 
             IEnumerable<UdtMstKeisanPattern> items = this.readFile<UdtMstKeisanPattern>("UdtMstKeisanPattern");
 
             // 読込対象の場合、新しいデータを返す
-            if (importSysytem.columnPatternFlg)
+            if (importSystem.columnPatternFlg)
             {
-                importSysytem.keisanPattern = items;
+                importSystem.keisanPattern = items;
             }
             else
             {
-                importSysytem.keisanPattern = new List<UdtMstKeisanPattern>();
+                importSystem.keisanPattern = new List<UdtMstKeisanPattern>();
             }
         }
 
@@ -1231,8 +1231,8 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             #region テーマ変更を実施
 
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.kanriInfFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.kanriInfFlg))
             {
                 // doImp is true when any of the seven extra colours in the first row is non-zero.
                 // With all seven at 0, the MODE2 and NSM keys keep their current local values.
@@ -1241,62 +1241,62 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Every key here reads the first row. An export without UdtSettingColor.xml gives
                 // an empty array from readFile, and First() then throws, which ok_Click reports as
                 // an import error.
-                Properties.Settings.Default.THEME_ID = importSysytem.settingColor.First().STYLE;
-                Properties.Settings.Default.MEISAI_COLOR = importSysytem.settingColor.First().MEISAI_COLOR;
-                Properties.Settings.Default.UNENABLE_COLOR = importSysytem.settingColor.First().UNENABLE_COLOR;
-                Properties.Settings.Default.COMMENT_COLOR = importSysytem.settingColor.First().COMMENT_COLOR;
-                Properties.Settings.Default.HAIJO_COLOR = importSysytem.settingColor.First().HAIJO_COLOR;
-                Properties.Settings.Default.SHOKEI_COLOR = importSysytem.settingColor.First().SHOKEI_COLOR;
-                Properties.Settings.Default.CHUKEI_COLOR = importSysytem.settingColor.First().CHUKEI_COLOR;
-                Properties.Settings.Default.DAIKEI_COLOR = importSysytem.settingColor.First().DAIKEI_COLOR;
-                Properties.Settings.Default.SANKOUKEI_COLOR = importSysytem.settingColor.First().SANKOUKEI_COLOR;
-                Properties.Settings.Default.SHOHIZEI_COLOR = importSysytem.settingColor.First().SHOHIZEI_COLOR;
-                Properties.Settings.Default.SAIYASUNE_COLOR = importSysytem.settingColor.First().SAIYASUNE_COLOR;
-                Properties.Settings.Default.KANKEIGIRI_COLOR = importSysytem.settingColor.First().KANKEIGIRI_COLOR;
-                Properties.Settings.Default.KOHI_COLOR = importSysytem.settingColor.First().KOHI_COLOR;
-                Properties.Settings.Default.TSUGITE_COLOR = importSysytem.settingColor.First().TSUGITE_COLOR;
-                Properties.Settings.Default.ISHIKI_COLOR = importSysytem.settingColor.First().ISHIKI_COLOR;
-                Properties.Settings.Default.KEIHI_COLOR = importSysytem.settingColor.First().KEIHI_COLOR;
-                Properties.Settings.Default.BANGONASHI_COLOR = importSysytem.settingColor.First().BANGONASHI_COLOR;
-                Properties.Settings.Default.BESHIMEISAI_COLOR = importSysytem.settingColor.First().BESHIMEISAI_COLOR;
-                Properties.Settings.Default.GOUSEIUCHIWAKE_COLOR = importSysytem.settingColor.First().GOUSEIUCHIWAKE_COLOR;
-                Properties.Settings.Default.FUZOKUUCHIWAKE_COLOR = importSysytem.settingColor.First().FUZOKUUCHIWAKE_COLOR;
-                Properties.Settings.Default.FUZOKUGOUSEI_COLOR = importSysytem.settingColor.First().FUZOKUGOUSEI_COLOR;
-                Properties.Settings.Default.DAIKAUCHIWAKE_COLOR = importSysytem.settingColor.First().DAIKAUCHIWAKE_COLOR;
-                Properties.Settings.Default.DAIKAGOUSEI_COLOR = importSysytem.settingColor.First().DAIKAGOUSEI_COLOR;
+                Properties.Settings.Default.THEME_ID = importSystem.settingColor.First().STYLE;
+                Properties.Settings.Default.MEISAI_COLOR = importSystem.settingColor.First().MEISAI_COLOR;
+                Properties.Settings.Default.UNENABLE_COLOR = importSystem.settingColor.First().UNENABLE_COLOR;
+                Properties.Settings.Default.COMMENT_COLOR = importSystem.settingColor.First().COMMENT_COLOR;
+                Properties.Settings.Default.HAIJO_COLOR = importSystem.settingColor.First().HAIJO_COLOR;
+                Properties.Settings.Default.SHOKEI_COLOR = importSystem.settingColor.First().SHOKEI_COLOR;
+                Properties.Settings.Default.CHUKEI_COLOR = importSystem.settingColor.First().CHUKEI_COLOR;
+                Properties.Settings.Default.DAIKEI_COLOR = importSystem.settingColor.First().DAIKEI_COLOR;
+                Properties.Settings.Default.SANKOUKEI_COLOR = importSystem.settingColor.First().SANKOUKEI_COLOR;
+                Properties.Settings.Default.SHOHIZEI_COLOR = importSystem.settingColor.First().SHOHIZEI_COLOR;
+                Properties.Settings.Default.SAIYASUNE_COLOR = importSystem.settingColor.First().SAIYASUNE_COLOR;
+                Properties.Settings.Default.KANKEIGIRI_COLOR = importSystem.settingColor.First().KANKEIGIRI_COLOR;
+                Properties.Settings.Default.KOHI_COLOR = importSystem.settingColor.First().KOHI_COLOR;
+                Properties.Settings.Default.TSUGITE_COLOR = importSystem.settingColor.First().TSUGITE_COLOR;
+                Properties.Settings.Default.ISHIKI_COLOR = importSystem.settingColor.First().ISHIKI_COLOR;
+                Properties.Settings.Default.KEIHI_COLOR = importSystem.settingColor.First().KEIHI_COLOR;
+                Properties.Settings.Default.BANGONASHI_COLOR = importSystem.settingColor.First().BANGONASHI_COLOR;
+                Properties.Settings.Default.BESHIMEISAI_COLOR = importSystem.settingColor.First().BESHIMEISAI_COLOR;
+                Properties.Settings.Default.GOUSEIUCHIWAKE_COLOR = importSystem.settingColor.First().GOUSEIUCHIWAKE_COLOR;
+                Properties.Settings.Default.FUZOKUUCHIWAKE_COLOR = importSystem.settingColor.First().FUZOKUUCHIWAKE_COLOR;
+                Properties.Settings.Default.FUZOKUGOUSEI_COLOR = importSystem.settingColor.First().FUZOKUGOUSEI_COLOR;
+                Properties.Settings.Default.DAIKAUCHIWAKE_COLOR = importSystem.settingColor.First().DAIKAUCHIWAKE_COLOR;
+                Properties.Settings.Default.DAIKAGOUSEI_COLOR = importSystem.settingColor.First().DAIKAGOUSEI_COLOR;
                 // IF2.0形式の場合、追加カラー設定を反映
                 if (doImp)
                 {
-                    Properties.Settings.Default.MODE2_KEIHI_COLOR = importSysytem.settingColor.First().ZENNOMEX_KEIHI_COLOR;
-                    Properties.Settings.Default.MODE2_HOTEI_COLOR = importSysytem.settingColor.First().ZENNOMEX_HOTEI_COLOR;
+                    Properties.Settings.Default.MODE2_KEIHI_COLOR = importSystem.settingColor.First().ZENNOMEX_KEIHI_COLOR;
+                    Properties.Settings.Default.MODE2_HOTEI_COLOR = importSystem.settingColor.First().ZENNOMEX_HOTEI_COLOR;
                 }
                 // オプション別のカラー設定を反映
                 switch (App.Current.OptionCode)
                 {
                     case ClientConstant.OPT_CODE.SEKO:
-                        Properties.Settings.Default.NSM_SHOSHOKEI_COLOR = importSysytem.settingColor.First().NSM_SHOSHOKEI_COLOR;
-                        Properties.Settings.Default.NSM_KEI_COLOR = importSysytem.settingColor.First().NSM_KEI_COLOR;
-                        Properties.Settings.Default.NSM_GOKEI_COLOR = importSysytem.settingColor.First().NSM_GOKEI_COLOR;
-                        Properties.Settings.Default.NSM_KAIKEI_COLOR = importSysytem.settingColor.First().NSM_KAIKEI_COLOR;
-                        Properties.Settings.Default.NSM_SOKEI_COLOR = importSysytem.settingColor.First().NSM_SOKEI_COLOR;
-                        Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR = importSysytem.settingColor.First().ZENNOMEX_GYOSHA_ADD_COLOR;
-                        Properties.Settings.Default.MODE2_GYOSHA_ADOPT_COLOR = importSysytem.settingColor.First().ZENNOMEX_GYOSHA_ADOPT_COLOR;
+                        Properties.Settings.Default.NSM_SHOSHOKEI_COLOR = importSystem.settingColor.First().NSM_SHOSHOKEI_COLOR;
+                        Properties.Settings.Default.NSM_KEI_COLOR = importSystem.settingColor.First().NSM_KEI_COLOR;
+                        Properties.Settings.Default.NSM_GOKEI_COLOR = importSystem.settingColor.First().NSM_GOKEI_COLOR;
+                        Properties.Settings.Default.NSM_KAIKEI_COLOR = importSystem.settingColor.First().NSM_KAIKEI_COLOR;
+                        Properties.Settings.Default.NSM_SOKEI_COLOR = importSystem.settingColor.First().NSM_SOKEI_COLOR;
+                        Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR = importSystem.settingColor.First().ZENNOMEX_GYOSHA_ADD_COLOR;
+                        Properties.Settings.Default.MODE2_GYOSHA_ADOPT_COLOR = importSystem.settingColor.First().ZENNOMEX_GYOSHA_ADOPT_COLOR;
                         break;
                     // MODE5 stores the NSM_GOKEI and NSM_KAIKEI values from the package under its
                     // own MODE5 keys.
                     case ClientConstant.OPT_CODE.MODE5:
-                        Properties.Settings.Default.MODE5_GOKEI_COLOR = importSysytem.settingColor.First().NSM_GOKEI_COLOR;
-                        Properties.Settings.Default.MODE5_KAIKEI_COLOR = importSysytem.settingColor.First().NSM_KAIKEI_COLOR;
+                        Properties.Settings.Default.MODE5_GOKEI_COLOR = importSystem.settingColor.First().NSM_GOKEI_COLOR;
+                        Properties.Settings.Default.MODE5_KAIKEI_COLOR = importSystem.settingColor.First().NSM_KAIKEI_COLOR;
                         break;
                     // その他の場合、IF2.0形式のときのみ反映
                     default:
                         if (doImp)
                         {
-                            Properties.Settings.Default.NSM_SHOSHOKEI_COLOR = importSysytem.settingColor.First().NSM_SHOSHOKEI_COLOR;
-                            Properties.Settings.Default.NSM_KEI_COLOR = importSysytem.settingColor.First().NSM_KEI_COLOR;
-                            Properties.Settings.Default.NSM_GOKEI_COLOR = importSysytem.settingColor.First().NSM_GOKEI_COLOR;
-                            Properties.Settings.Default.NSM_KAIKEI_COLOR = importSysytem.settingColor.First().NSM_KAIKEI_COLOR;
-                            Properties.Settings.Default.NSM_SOKEI_COLOR = importSysytem.settingColor.First().NSM_SOKEI_COLOR;
+                            Properties.Settings.Default.NSM_SHOSHOKEI_COLOR = importSystem.settingColor.First().NSM_SHOSHOKEI_COLOR;
+                            Properties.Settings.Default.NSM_KEI_COLOR = importSystem.settingColor.First().NSM_KEI_COLOR;
+                            Properties.Settings.Default.NSM_GOKEI_COLOR = importSystem.settingColor.First().NSM_GOKEI_COLOR;
+                            Properties.Settings.Default.NSM_KAIKEI_COLOR = importSystem.settingColor.First().NSM_KAIKEI_COLOR;
+                            Properties.Settings.Default.NSM_SOKEI_COLOR = importSystem.settingColor.First().NSM_SOKEI_COLOR;
                         }
                         break;
                 }
@@ -1311,32 +1311,32 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Outside SEKO the behaviour settings follow the master settings tick, while the
             // colours above follow the management information tick.
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg)
-                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSysytem.masterSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg)
+                || (App.Current.OptionCode != ClientConstant.OPT_CODE.SEKO && importSystem.masterSettingFlg))
             {
                 // Behaviour settings are taken from the first row only, so the export must contain
                 // at least one UdtBehaviorSettings row.
-                Properties.Settings.Default.ENV_CAN_INP_WHEN_TANKA_IS_NULL = importSysytem.behaviorSettings.First().CAN_INP_WHEN_TANKA_IS_NULL;
-                Properties.Settings.Default.ENV_CAN_MOVE_WHEN_SINGLECLICKED = importSysytem.behaviorSettings.First().CAN_MOVE_WHEN_SINGLECLICKED;
-                Properties.Settings.Default.ENV_MOVE_ALL_TANKA_CELL = importSysytem.behaviorSettings.First().MOVE_ALL_TANKA_CELL;
-                Properties.Settings.Default.ENV_CAN_CHANGE_SHOSU_KETA = importSysytem.behaviorSettings.First().CAN_CHANGE_SHOSU_KETA;
-                Properties.Settings.Default.ENV_COPY_TANI_AND_TANKA = importSysytem.behaviorSettings.First().COPY_TANI_AND_TANKA;
-                Properties.Settings.Default.ENV_SAME_SOURCE_AND_TARGET = importSysytem.behaviorSettings.First().SAME_SOURCE_AND_TARGET;
-                Properties.Settings.Default.ENV_EXCLUDE_INVALID_TANI = importSysytem.behaviorSettings.First().EXCLUDE_INVALID_TANI;
-                Properties.Settings.Default.ENV_TARGET_LOWER_LEVEL = importSysytem.behaviorSettings.First().TARGET_LOWER_LEVEL;
-                Properties.Settings.Default.ENV_IMP_KAISO_CODE_AT_BCS = importSysytem.behaviorSettings.First().IMP_KAISO_CODE_AT_BCS;
-                Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS = importSysytem.behaviorSettings.First().EXP_KAISO_CODE_AT_BCS;
-                Properties.Settings.Default.ALIGN_SURYO = importSysytem.behaviorSettings.First().ALIGN_SURYO;
-                Properties.Settings.Default.SUM_ALL_RANGE = importSysytem.behaviorSettings.First().SUM_ALL_RANGE;
-                Properties.Settings.Default.ENV_BACKSPACE_MOVE_PREV = importSysytem.behaviorSettings.First().BACKSPACE_MOVE_PREV;
-                Properties.Settings.Default.ENV_CAN_ZERO_KIBO_KG = importSysytem.behaviorSettings.First().CAN_NULL_KIBO_KG;
-                Properties.Settings.Default.ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO = importSysytem.behaviorSettings.First().INPUT_SURYO_TANI_KEI_GYO;
-                Properties.Settings.Default.ENV_OUTPUT_WARNING_MEISAI_TO_KEI = importSysytem.behaviorSettings.First().OUTPUT_WARNING_MEISAI_TO_KEI;
-                Properties.Settings.Default.ENV_CLEAR_TANKA_COMMENT_TO_MEISAI = importSysytem.behaviorSettings.First().CLEAR_TANKA_COMMENT_TO_MEISAI;
-                Properties.Settings.Default.ENV_CLEAR_TANKA_WITH_TANI_CLEAR = importSysytem.behaviorSettings.First().CLEAR_TANKA_WITH_TANI_CLEAR;
-                Properties.Settings.Default.ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH = importSysytem.behaviorSettings.First().MITSUMMORI_COLUMN_COLOR_HEADER_MATCH;
-                Properties.Settings.Default.ENV_CONTRACT_1ST_DEPTH = importSysytem.behaviorSettings.First().CONTRACT_1ST_DEPTH;
-                Properties.Settings.Default.ENV_LOAD_SET_SELECT_NO = importSysytem.behaviorSettings.First().LOAD_SET_SELECT_NO;
+                Properties.Settings.Default.ENV_CAN_INP_WHEN_TANKA_IS_NULL = importSystem.behaviorSettings.First().CAN_INP_WHEN_TANKA_IS_NULL;
+                Properties.Settings.Default.ENV_CAN_MOVE_WHEN_SINGLECLICKED = importSystem.behaviorSettings.First().CAN_MOVE_WHEN_SINGLECLICKED;
+                Properties.Settings.Default.ENV_MOVE_ALL_TANKA_CELL = importSystem.behaviorSettings.First().MOVE_ALL_TANKA_CELL;
+                Properties.Settings.Default.ENV_CAN_CHANGE_SHOSU_KETA = importSystem.behaviorSettings.First().CAN_CHANGE_SHOSU_KETA;
+                Properties.Settings.Default.ENV_COPY_TANI_AND_TANKA = importSystem.behaviorSettings.First().COPY_TANI_AND_TANKA;
+                Properties.Settings.Default.ENV_SAME_SOURCE_AND_TARGET = importSystem.behaviorSettings.First().SAME_SOURCE_AND_TARGET;
+                Properties.Settings.Default.ENV_EXCLUDE_INVALID_TANI = importSystem.behaviorSettings.First().EXCLUDE_INVALID_TANI;
+                Properties.Settings.Default.ENV_TARGET_LOWER_LEVEL = importSystem.behaviorSettings.First().TARGET_LOWER_LEVEL;
+                Properties.Settings.Default.ENV_IMP_KAISO_CODE_AT_BCS = importSystem.behaviorSettings.First().IMP_KAISO_CODE_AT_BCS;
+                Properties.Settings.Default.ENV_EXP_KAISO_CODE_AT_BCS = importSystem.behaviorSettings.First().EXP_KAISO_CODE_AT_BCS;
+                Properties.Settings.Default.ALIGN_SURYO = importSystem.behaviorSettings.First().ALIGN_SURYO;
+                Properties.Settings.Default.SUM_ALL_RANGE = importSystem.behaviorSettings.First().SUM_ALL_RANGE;
+                Properties.Settings.Default.ENV_BACKSPACE_MOVE_PREV = importSystem.behaviorSettings.First().BACKSPACE_MOVE_PREV;
+                Properties.Settings.Default.ENV_CAN_ZERO_KIBO_KG = importSystem.behaviorSettings.First().CAN_NULL_KIBO_KG;
+                Properties.Settings.Default.ENV_CAN_INPUT_SURYO_TANKA_KEI_GYO = importSystem.behaviorSettings.First().INPUT_SURYO_TANI_KEI_GYO;
+                Properties.Settings.Default.ENV_OUTPUT_WARNING_MEISAI_TO_KEI = importSystem.behaviorSettings.First().OUTPUT_WARNING_MEISAI_TO_KEI;
+                Properties.Settings.Default.ENV_CLEAR_TANKA_COMMENT_TO_MEISAI = importSystem.behaviorSettings.First().CLEAR_TANKA_COMMENT_TO_MEISAI;
+                Properties.Settings.Default.ENV_CLEAR_TANKA_WITH_TANI_CLEAR = importSystem.behaviorSettings.First().CLEAR_TANKA_WITH_TANI_CLEAR;
+                Properties.Settings.Default.ENV_MITSUMMORI_COLUMN_COLOR_HEADER_MATCH = importSystem.behaviorSettings.First().MITSUMMORI_COLUMN_COLOR_HEADER_MATCH;
+                Properties.Settings.Default.ENV_CONTRACT_1ST_DEPTH = importSystem.behaviorSettings.First().CONTRACT_1ST_DEPTH;
+                Properties.Settings.Default.ENV_LOAD_SET_SELECT_NO = importSystem.behaviorSettings.First().LOAD_SET_SELECT_NO;
                 Properties.Settings.Default.Save();
             }
             #endregion
@@ -1345,49 +1345,49 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Only SEKO carries the extra behaviour file, because readEllezaBehaviorSettings is
             // registered only for that option code.
-            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSysytem.ellezaKankyoSettingFlg))
+            if ((App.Current.OptionCode == ClientConstant.OPT_CODE.SEKO && importSystem.ellezaKankyoSettingFlg))
             {
                 // 単価キー
-                Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI = XmlSerializerUtility.InstanceToString(importSysytem.ellezaBehaviorSettings.First().TANKA_SAIYO_COMMENT_SETTEI_Value);
+                Properties.Settings.Default.ENV_TANKA_SAIYO_SETTEI = XmlSerializerUtility.InstanceToString(importSystem.ellezaBehaviorSettings.First().TANKA_SAIYO_COMMENT_SETTEI_Value);
 
                 // 端数調整リセット
-                Properties.Settings.Default.ENV_RESET_HASU_CHOSEI = importSysytem.ellezaBehaviorSettings.First().RESET_DEFAULT_HASU_CHOSEI;
+                Properties.Settings.Default.ENV_RESET_HASU_CHOSEI = importSystem.ellezaBehaviorSettings.First().RESET_DEFAULT_HASU_CHOSEI;
 
                 // 仕切金合計２レコード禁止
-                Properties.Settings.Default.ENV_NOT_EDIT_TWO_REC = importSysytem.ellezaBehaviorSettings.First().NOT_EDIT_TWO_REC;
+                Properties.Settings.Default.ENV_NOT_EDIT_TWO_REC = importSystem.ellezaBehaviorSettings.First().NOT_EDIT_TWO_REC;
 
                 // 下見積作業状態初期値
-                Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO = importSysytem.ellezaBehaviorSettings.First().SHITAMITSUMORI_DEFAULT_SAGYO;
+                Properties.Settings.Default.ENV_SHITAMITSUMORI_DEFAULT_SAGYO = importSystem.ellezaBehaviorSettings.First().SHITAMITSUMORI_DEFAULT_SAGYO;
 
                 //工事概要総括表設定リスト
-                Properties.Settings.Default.MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST = XmlSerializerUtility.InstanceToString(importSysytem.ellezaBehaviorSettings.First().MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST);
+                Properties.Settings.Default.MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST = XmlSerializerUtility.InstanceToString(importSystem.ellezaBehaviorSettings.First().MODE2_KOJIGAIYO_SOKATSUHYO_SETEI_LIST);
 
                 //予備見出し１
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_1 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_1;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_1 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_1;
 
                 //予備見出し２
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_2 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_2;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_2 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_2;
 
                 //予備見出し３
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_3 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_3;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_3 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_3;
 
                 //予備見出し４
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_4 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_4;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_4 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_4;
 
                 //予備見出し５
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_5 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_5;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_5 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_5;
 
                 //予備見出し６
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_6 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_6;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_6 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_6;
 
                 //予備見出し７
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_7 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_7;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_7 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_7;
 
                 //予備見出し８
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_8 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_8;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_8 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_8;
 
                 //予備見出し９
-                Properties.Settings.Default.MODE2_YOBI_MIDASHI_9 = importSysytem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_9;
+                Properties.Settings.Default.MODE2_YOBI_MIDASHI_9 = importSystem.ellezaBehaviorSettings.First().MODE2_YOBI_MIDASHI_9;
 
                 Properties.Settings.Default.Save();
             }
@@ -1397,7 +1397,7 @@ namespace K_ESCOMPASS_CLIENT.View
             #region Excelテンプレートファイルのインポート
 
             // Excelテンプレートをインポートする場合
-            if (importSysytem.excelTemplateFlg)
+            if (importSystem.excelTemplateFlg)
             {
                 // 従来書式
                 ClientConstant.OPT_CODE optCode = App.Current.OptionCode;
@@ -1425,7 +1425,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // 呼出URL入力
             string url = string.Empty;
-            // The endpoint depends on the option code, and importSysytem is posted as one object.
+            // The endpoint depends on the option code, and importSystem is posted as one object.
             switch (App.Current.OptionCode)
             {
                 // 従来書式
@@ -1442,7 +1442,7 @@ namespace K_ESCOMPASS_CLIENT.View
             EsHttpClient httpClient = EsHttpClient.Instance;
 
             // HTTPレスポンス取得
-            HttpResponseMessage response = await httpClient.SendRequestAsync(this, url, importSysytem);
+            HttpResponseMessage response = await httpClient.SendRequestAsync(this, url, importSystem);
 
             var status = ServiceUtility.GetStatus(response);
 
@@ -1465,13 +1465,13 @@ namespace K_ESCOMPASS_CLIENT.View
         private bool doImportIf2_0Data()
         {
             // 追加カラー設定のいずれかが設定されている場合
-            if (importSysytem.settingColor.First().ZENNOMEX_KEIHI_COLOR != 0
-                || importSysytem.settingColor.First().ZENNOMEX_HOTEI_COLOR != 0
-                || importSysytem.settingColor.First().NSM_SHOSHOKEI_COLOR != 0
-                || importSysytem.settingColor.First().NSM_KEI_COLOR != 0
-                || importSysytem.settingColor.First().NSM_GOKEI_COLOR != 0
-                || importSysytem.settingColor.First().NSM_KAIKEI_COLOR != 0
-                || importSysytem.settingColor.First().NSM_SOKEI_COLOR != 0)
+            if (importSystem.settingColor.First().ZENNOMEX_KEIHI_COLOR != 0
+                || importSystem.settingColor.First().ZENNOMEX_HOTEI_COLOR != 0
+                || importSystem.settingColor.First().NSM_SHOSHOKEI_COLOR != 0
+                || importSystem.settingColor.First().NSM_KEI_COLOR != 0
+                || importSystem.settingColor.First().NSM_GOKEI_COLOR != 0
+                || importSystem.settingColor.First().NSM_KAIKEI_COLOR != 0
+                || importSystem.settingColor.First().NSM_SOKEI_COLOR != 0)
             {
                 // IF2.0形式と判定する
                 return true;
@@ -1509,8 +1509,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // later posts. The server therefore receives both as false whenever the package
                 // holds an SS-form estimate book outside SEKO. It must run before the web service
                 // call.
-                this.importSysytem.excelTemplateFlg = false;
-                this.importSysytem.excelOutFlg = false;
+                this.importSystem.excelTemplateFlg = false;
+                this.importSystem.excelOutFlg = false;
                 return;
             }
 

@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (!string.IsNullOrEmpty(val))
                         {
                             // プロパティ取得
-                            PropertyInfo prop = fileWork.GetType().GetProperty(col.FigicalName);
+                            PropertyInfo prop = fileWork.GetType().GetProperty(col.PhysicalName);
 
                             // nullの場合(数値の場合)
                             if (prop.PropertyType.Equals(typeof(decimal?)))
@@ -462,7 +462,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
 
                         // プロパティ取得
-                        PropertyInfo prop = fileWork.GetType().GetProperty(col.FigicalName);
+                        PropertyInfo prop = fileWork.GetType().GetProperty(col.PhysicalName);
 
                         // nullの場合(数値の場合)
                         if (prop.PropertyType.Equals(typeof(decimal?)))

@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                             //項目セット
                             Type type = row.GetType();
-                            PropertyInfo propertyInfo = type.GetProperty(itemNm.FigicalName);
+                            PropertyInfo propertyInfo = type.GetProperty(itemNm.PhysicalName);
 
                             // Properties typed decimal? are parsed as numbers, and a value that
                             // fails to parse is left unset on the row. Every other property
@@ -701,7 +701,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             //項目セット
                             Type type = row.GetType();
-                            PropertyInfo propertyInfo = type.GetProperty(itemNm.FigicalName);
+                            PropertyInfo propertyInfo = type.GetProperty(itemNm.PhysicalName);
 
                             if (propertyInfo.PropertyType.Equals(typeof(decimal?)))
                             {

@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
 						if (!(string.IsNullOrEmpty(data)))
 						{
-							PropertyInfo obj = item.GetType().GetProperty(column.FigicalName);
+							PropertyInfo obj = item.GetType().GetProperty(column.PhysicalName);
 							if (obj.PropertyType.Equals(typeof(Nullable<decimal>)))
 							{
 								decimal num;
@@ -174,35 +174,35 @@ namespace K_ESCOMPASS_CLIENT.View
 			DObjSetsubiExcelFileWork dummy = new DObjSetsubiExcelFileWork();
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Kamoku)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Kamoku), LogicalName = Display.TXT_KAMOKU, ColumnName = this.setsubiTorikomiSetei.Kamoku });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kamoku), LogicalName = Display.TXT_KAMOKU, ColumnName = this.setsubiTorikomiSetei.Kamoku });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Meisho)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Meisho), LogicalName = Display.TXT_MEISHO, ColumnName = this.setsubiTorikomiSetei.Meisho });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Meisho), LogicalName = Display.TXT_MEISHO, ColumnName = this.setsubiTorikomiSetei.Meisho });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Kikaku)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Kikaku), LogicalName = Display.TXT_KIKAKU, ColumnName = this.setsubiTorikomiSetei.Kikaku });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kikaku), LogicalName = Display.TXT_KIKAKU, ColumnName = this.setsubiTorikomiSetei.Kikaku });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Suryo)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Suryo), LogicalName = Display.TXT_SURYO, ColumnName = this.setsubiTorikomiSetei.Suryo });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Suryo), LogicalName = Display.TXT_SURYO, ColumnName = this.setsubiTorikomiSetei.Suryo });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Tani)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Tani), LogicalName = Display.TXT_TANI, ColumnName = this.setsubiTorikomiSetei.Tani });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tani), LogicalName = Display.TXT_TANI, ColumnName = this.setsubiTorikomiSetei.Tani });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Tanka)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Tanka), LogicalName = Display.TXT_TANKA, ColumnName = this.setsubiTorikomiSetei.Tanka });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tanka), LogicalName = Display.TXT_TANKA, ColumnName = this.setsubiTorikomiSetei.Tanka });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Kingaku)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku), LogicalName = Display.TXT_KINGAKU, ColumnName = this.setsubiTorikomiSetei.Kingaku });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku), LogicalName = Display.TXT_KINGAKU, ColumnName = this.setsubiTorikomiSetei.Kingaku });
 			}
 			if (!(string.IsNullOrEmpty(this.setsubiTorikomiSetei.Biko)))
 			{
-				columnList.Add(new typeColumnName { FigicalName = CommonUtility.GetPropertyName(() => dummy.Biko), LogicalName = Display.TXT_BIKO, ColumnName = this.setsubiTorikomiSetei.Biko });
+				columnList.Add(new typeColumnName { PhysicalName = CommonUtility.GetPropertyName(() => dummy.Biko), LogicalName = Display.TXT_BIKO, ColumnName = this.setsubiTorikomiSetei.Biko });
 			}
 			return columnList;
 		}

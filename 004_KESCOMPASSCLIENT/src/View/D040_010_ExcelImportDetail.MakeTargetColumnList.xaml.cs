@@ -35,7 +35,7 @@ namespace K_ESCOMPASS_CLIENT.View
             IList<typeColumnName> result = new List<typeColumnName>();
             // This instance is never read or written; it exists only so GetPropertyName can take a
             // typed lambda and return the property name as a string. Renaming a property of
-            // DObjCp3ExcelFileWork then updates FigicalName at compile time instead of leaving a
+            // DObjCp3ExcelFileWork then updates PhysicalName at compile time instead of leaving a
             // stale literal.
             DObjCp3ExcelFileWork dummy = new DObjCp3ExcelFileWork();
 
@@ -44,13 +44,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // returns an empty list and no columns are shown.
             if (!string.IsNullOrEmpty(selectedExcelTorikomiSetei.KAISO_1))
             {
-                // FigicalName binds the grid column to the work-object property, LogicalName is
+                // PhysicalName binds the grid column to the work-object property, LogicalName is
                 // the caption shown to the user, and ColumnName is the spreadsheet column taken
                 // from the setting. All three must refer to the same item, or values land under
                 // the wrong header.
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso1),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso1),
                     LogicalName = Display.TXT_KAISO_1,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_1
                 });
@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso2),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso2),
                     LogicalName = Display.TXT_KAISO_2,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_2
                 });
@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso3),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso3),
                     LogicalName = Display.TXT_KAISO_3,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_3
                 });
@@ -80,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso4),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso4),
                     LogicalName = Display.TXT_KAISO_4,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_4
                 });
@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso5),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso5),
                     LogicalName = Display.TXT_KAISO_5,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_5
                 });
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso6),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso6),
                     LogicalName = Display.TXT_KAISO_6,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_6
                 });
@@ -110,7 +110,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso7),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso7),
                     LogicalName = Display.TXT_KAISO_7,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_7
                 });
@@ -120,7 +120,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso8),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso8),
                     LogicalName = Display.TXT_KAISO_8,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_8
                 });
@@ -130,7 +130,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso9),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso9),
                     LogicalName = Display.TXT_KAISO_9,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_9
                 });
@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso10),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso10),
                     LogicalName = Display.TXT_KAISO_10,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_10
                 });
@@ -150,7 +150,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso11),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso11),
                     LogicalName = Display.TXT_KAISO_11,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_11
                 });
@@ -160,7 +160,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso12),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso12),
                     LogicalName = Display.TXT_KAISO_12,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_12
                 });
@@ -170,7 +170,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso13),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso13),
                     LogicalName = Display.TXT_KAISO_13,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_13
                 });
@@ -180,7 +180,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso14),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso14),
                     LogicalName = Display.TXT_KAISO_14,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_14
                 });
@@ -190,7 +190,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso15),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso15),
                     LogicalName = Display.TXT_KAISO_15,
                     ColumnName = selectedExcelTorikomiSetei.KAISO_15
                 });
@@ -202,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kigo),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kigo),
                     LogicalName = Display.TXT_SIGN,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_KIGO
                 });
@@ -212,7 +212,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Bui),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Bui),
                     LogicalName = Display.TXT_BUI,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BUI
                 });
@@ -224,7 +224,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.MeishoUe),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.MeishoUe),
                     LogicalName = Display.TXT_NAME_UE,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_NM_UE
                 });
@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.MeishoShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.MeishoShita),
                     LogicalName = Display.TXT_NAME_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_NM
                 });
@@ -246,7 +246,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.KikakuUe),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.KikakuUe),
                     LogicalName = Display.TXT_KIKAKU_UE,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEKIYO_UE
                 });
@@ -257,7 +257,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.KikakuShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.KikakuShita),
                     LogicalName = Display.TXT_KIKAKU_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEKIYO_SHITA
                 });
@@ -267,7 +267,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Suryo),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Suryo),
                     LogicalName = Display.TXT_SURYO,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_SU
                 });
@@ -277,7 +277,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Tani),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tani),
                     LogicalName = Display.TXT_TANI,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TANI
                 });
@@ -287,7 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Tanka),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tanka),
                     LogicalName = Display.TXT_TANKA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TANKA
                 });
@@ -299,7 +299,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku),
                     ColumnName = selectedExcelTorikomiSetei.RETSU_GAKU,
                     LogicalName = Display.TXT_KINGAKU
                 });
@@ -309,7 +309,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.BikoUe),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.BikoUe),
                     LogicalName = Display.TXT_BIKO_UE,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BIKO_UE
                 });
@@ -321,7 +321,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.BikoShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.BikoShita),
                     LogicalName = Display.TXT_BIKO_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BIKO
                 });
@@ -331,7 +331,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Teika),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Teika),
                     LogicalName = Display.TXT_PRICE,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEIKA
                 });
@@ -364,7 +364,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso1),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kaiso1),
                     LogicalName = Display.TXT_KAISO + "CD",
                     ColumnName = selectedExcelTorikomiSetei.KAISO_1
                 });
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kigo),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kigo),
                     LogicalName = Display.TXT_SIGN,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_KIGO
                 });
@@ -384,7 +384,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Bui),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Bui),
                     LogicalName = Display.TXT_BUI,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BUI
                 });
@@ -394,7 +394,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.MeishoShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.MeishoShita),
                     LogicalName = Display.TXT_NAME_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_NM
                 });
@@ -404,7 +404,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.KikakuShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.KikakuShita),
                     LogicalName = Display.TXT_KIKAKU_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEKIYO_SHITA
                 });
@@ -414,7 +414,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Suryo),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Suryo),
                     LogicalName = Display.TXT_SURYO,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_SU
                 });
@@ -424,7 +424,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Tani),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tani),
                     LogicalName = Display.TXT_TANI,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TANI
                 });
@@ -434,7 +434,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Tanka),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Tanka),
                     LogicalName = Display.TXT_TANKA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TANKA
                 });
@@ -444,7 +444,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Kingaku),
                     ColumnName = selectedExcelTorikomiSetei.RETSU_GAKU,
                     LogicalName = Display.TXT_KINGAKU
                 });
@@ -454,7 +454,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.BikoShita),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.BikoShita),
                     LogicalName = Display.TXT_BIKO_SHITA,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BIKO
                 });
@@ -464,7 +464,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Teika),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Teika),
                     LogicalName = Display.TXT_PRICE,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEIKA
                 });
@@ -476,7 +476,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Bugakari),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Bugakari),
                     LogicalName = Display.TXT_BUGAKARI,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BUGAKARI
                 });
@@ -489,7 +489,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.TeiKakeritsuCd),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.TeiKakeritsuCd),
                     LogicalName = CaptionChangeUtility.CaptionChange(8650, 0, Display.TXT_SUBMIT_RATIO),
                     ColumnName = selectedExcelTorikomiSetei.RETSU_TEI_KAKERITSU_CD
                 });
@@ -501,7 +501,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Biko2),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Biko2),
                     LogicalName = Display.RIBC_BIKO_NM_2,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BIKO_2
                 });
@@ -511,7 +511,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.Biko3),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.Biko3),
                     LogicalName = Display.RIBC_BIKO_NM_3,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_BIKO_3
                 });
@@ -521,7 +521,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 result.Add(new typeColumnName()
                 {
-                    FigicalName = CommonUtility.GetPropertyName(() => dummy.KohiShubetsu),
+                    PhysicalName = CommonUtility.GetPropertyName(() => dummy.KohiShubetsu),
                     LogicalName = Display.TXT_KOHI_SHUBETSU,
                     ColumnName = selectedExcelTorikomiSetei.RETSU_KOHI_SHUBETSU
                 });

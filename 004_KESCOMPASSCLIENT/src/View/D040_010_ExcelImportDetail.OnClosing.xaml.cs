@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private struct typeColumnName
         {
-            public string FigicalName;
+            public string PhysicalName;
             public string LogicalName;
             public string ColumnName;
         }

@@ -71,7 +71,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     default:
                         // メッセージボックスで表示し、処理を抜ける
-                        blnFindDlgCmp = await clsChkLib.funcErrDivShow(clsCommLib2.C_strMessageStyle.AlertInfo, "単価入力方法を見直してください！", "");
+                        blnFindDlgCmp = await clsChkLib.funcErrDivShow(MessageStyle.AlertInfo, "単価入力方法を見直してください！", "");
                         // The default case only leaves the switch, so after the alert the method
                         // still clears and refills the process grid, now with the display unit
                         // blank.
@@ -90,7 +90,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     default:
                         // メッセージボックスで表示し、処理を抜ける
-                        blnFindDlgCmp = await clsChkLib.funcErrDivShow(clsCommLib2.C_strMessageStyle.AlertInfo, "単価入力方法を見直してください！", "");
+                        blnFindDlgCmp = await clsChkLib.funcErrDivShow(MessageStyle.AlertInfo, "単価入力方法を見直してください！", "");
                         // Same as the M unit: the W unit is blanked and processing goes on.
                         _mitsuMeisai.hyoujitani_kbn_w.value = "";
                         break;

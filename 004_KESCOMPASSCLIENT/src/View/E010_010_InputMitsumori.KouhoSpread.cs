@@ -153,13 +153,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// メッセージの種類
         /// </summary>
-        private static class clsCommLib2
+        private enum MessageStyle
         {
-            public enum C_strMessageStyle
-            {
-                /// <summary>情報</summary>
-                AlertInfo
-            }
+            /// <summary>情報</summary>
+            AlertInfo
         }
 
         /// <summary>
@@ -185,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
             /// <summary>
             /// メッセージ表示
             /// </summary>
-            public Task<bool> funcErrDivShow(clsCommLib2.C_strMessageStyle style, string message, string detail)
+            public Task<bool> funcErrDivShow(MessageStyle style, string message, string detail)
             {
                 MessageBox.Show(win, string.IsNullOrEmpty(detail) ? message : message + "\n" + detail, win.Title, MessageBoxButton.OK, MessageBoxImage.Information);
                 return Task.FromResult(true);

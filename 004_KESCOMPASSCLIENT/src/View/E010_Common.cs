@@ -11,12 +11,12 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 見積の編集モード（見積入力のビューモデルの EditMode の値）
         /// </summary>
-        public static class EditMode2
+        public static class EditMode
         {
             /// <summary>表示（下見積の確定後）</summary>
             public const int Display = 0;
             /// <summary>編集</summary>
-            public const int Editable2 = 1;
+            public const int Editable = 1;
             /// <summary>表示</summary>
             public const int Display2 = 2;
         }
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>編集モードをスプレッドに反映する（編集の時だけ書き込める）</summary>
         public static void EditModeDisplay(KSpreadGrid spread, int editMode)
         {
-            spread.IsReadOnly = editMode != E010_Common.EditMode2.Editable2;
+            spread.IsReadOnly = editMode != E010_Common.EditMode.Editable;
         }
     }
 

@@ -104,7 +104,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //-------------------------------------------------------------
-            // rev0.64 UC056対応
             // 再表示前に見積書の位置を記憶（プライベートフィールdに保存）
             //-------------------------------------------------------------
             KSpGridPanelView spView = OriginalMethods.KGetPanelView(this.spread) as KSpGridPanelView;
@@ -130,7 +129,6 @@ namespace K_ESCOMPASS_CLIENT.View
             if (!await this.refreshForRenewAsync()) { return false; }
 
             //-------------------------------------------------------------
-            // rev0.64 UC056対応
             // 再表示前の位置を記憶から復元
             // プライベートフィールドはKButtonクラスのイベントで作表時
             // 設定され現在のファイルのフィールドで保存される
@@ -204,7 +202,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         case nameof(ETMeisaiIf.DB_SOZAI_SURYO_KISAN):
                             foreach (var item in mit)
                             {
-                                //rev1.63 END DALRIVO_Eが存在する時は計算不可
+                                //DALRIVO_Eが存在する時は計算不可
                                 string thisHinbanCode = item.HINBAN_CD;
                                 // Items whose part code satisfies ExistsDALRIVO_EnodeBH get no
                                 // computed value. Their quantity (or count, in the branch below)
@@ -227,7 +225,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         case nameof(ETMeisaiIf.DB_SOZAI_SHOSU_KISAN):
                             foreach (var item in mit)
                             {
-                                //rev1.63 DALRIVO_Eが存在する時は計算不可
+                                //DALRIVO_Eが存在する時は計算不可
                                 string thisHinbanCode = item.HINBAN_CD;
                                 if (KHinbanCommon.ExistsDALRIVO_EnodeBH(thisHinbanCode)) 
                                 { item.SHOSU_KISAN = null; continue; }
@@ -278,15 +276,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 this.ClearMeisaiSpread();
                 this.ShitaMitControl.ClearMeisaiList();
-                //UC172
                 this.ShitaMitControl.ClearMeisaiViewList();
             });
 
             //編集モードの変更
-            if (ViewModel.EditMode != E010_Common.EditMode2.Editable2)
+            if (ViewModel.EditMode != E010_Common.EditMode.Editable)
             {
-                ViewModel.EditMode = E010_Common.EditMode2.Editable2;
-                OriginalMethods.EditModeDisplay(this.spread, E010_Common.EditMode2.Editable2);
+                ViewModel.EditMode = E010_Common.EditMode.Editable;
+                OriginalMethods.EditModeDisplay(this.spread, E010_Common.EditMode.Editable);
             }
 
             return result;
@@ -302,11 +299,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // If the version check fails, the method returns false and the mode is left unchanged.
             if (!new VerCheck(this).Check()) return false;
 
-            // Switching goes to Editable2 whenever the panel is in display mode or is not showing
+            // Switching goes to Editable whenever the panel is in display mode or is not showing
             // breakdown data. Only the breakdown view in an editing state drops back to Display2.
-            if (ViewModel.EditMode == E010_Common.EditMode2.Display2 || DataKbn != KClass.DATA_KBN.UCHIWAKE)
+            if (ViewModel.EditMode == E010_Common.EditMode.Display2 || DataKbn != KClass.DATA_KBN.UCHIWAKE)
             {
-                ViewModel.EditMode = E010_Common.EditMode2.Editable2;
+                ViewModel.EditMode = E010_Common.EditMode.Editable;
             }
             else
             {
@@ -314,14 +311,14 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Display2, so the sheet no longer shows the discarded edits.
                 await this.PmMitCtrl.DeleteTmpData();
 
-                // rev1.35 TKD_KBの初回編集モード切替時にスプレッドから消えないように修正
+                // TKD_KBの初回の編集モード切替でスプレッドから消えないように再構築する
                 this.KRetryBuildSpread();
 
-                ViewModel.EditMode = E010_Common.EditMode2.Display2;
+                ViewModel.EditMode = E010_Common.EditMode.Display2;
             }
 
 
-            //rev1.43 ESCM-4  見積書スプレッドでL3変化率対応
+            //見積書スプレッドでL3変化率対応
             OriginalMethods.EditModeDisplay(this.spread, ViewModel.EditMode);
 
             return true;
@@ -346,7 +343,6 @@ namespace K_ESCOMPASS_CLIENT.View
             //見積データを一時データから復元
             await PmMitCtrl.RestoreSpreadFromTmp();
 
-            // rev0.64 UC056対応
             // 再表示ではなく差分をクリアするように変更
             KSpGridPanelView spView = OriginalMethods.KGetPanelView(this.spread) as KSpGridPanelView;
             if (spView != null) { spView.ResetBackColor(); }
@@ -355,9 +351,9 @@ namespace K_ESCOMPASS_CLIENT.View
             //事前データはここまで
 
             //見積モードの変更
-            ViewModel.EditMode = E010_Common.EditMode2.Display;
+            ViewModel.EditMode = E010_Common.EditMode.Display;
 
-            // rev1.11 防サ資材単価特別処理対応
+            // 防サ資材単価特別処理
             if (this.DataKbn == KClass.DATA_KBN.SHITA_MIT_BSK)
             {
                 // The stored-procedure price initialisation runs only while no sub-estimate has
@@ -397,7 +393,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             E010_210_SelectMototeiKbn win = null;
 
-            //UC016：折紙はLサイズ、標準はリバーサル、REDはP
+            //折紙はLサイズ、標準はリバーサル、REDはP
             int?[] kakuteiSagyoBase = { 0, 1, 2 };
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.RALRETIA)
             {
@@ -455,7 +451,7 @@ namespace K_ESCOMPASS_CLIENT.View
             bool result = await renewGyoshaInfAsync();
 
             //資材単価を特定から取得する
-            //---rev1.11 防サのみ複数行対応の為実施しないように変更---ここから
+            //防サは複数行に対応するため実施しない
             if (result && this.DataKbn != KClass.DATA_KBN.SHITA_MIT_BSK)
             {
                 if (!await this.ChangeShizaiTanka())
@@ -464,7 +460,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     return false;
                 }
             }
-            //---rev1.11 防サのみ複数行対応の為実施しないように変更---ここまで
 
             return result;
         }
@@ -482,7 +477,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             //-------------------------------------------------------------
             // 現在のスプレッド内で必要な情報を再保存
-            // prj_aileron/#1607 rev0.76 業者表記が残ってしまう件への対応として追加
+            // 業者表記が残らないようにする
             //-------------------------------------------------------------
             if (!PmMitCtrl.DataRefleshUchiwakeFromSpread((GcSpreadGrid)this.spread, false))
             {
@@ -553,14 +548,14 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 var uDaoStockController = new D_StockController(this.CurrentNode.Tree.BUKKEN_NO, updCode, resultDbctrl.DateKousinTime, CurrentNode);
 
-                List<E010_ShitaMitsumoriControl.CHG_StockInfo_UC157> CHG_StockInfo_UC157List = new List<E010_ShitaMitsumoriControl.CHG_StockInfo_UC157>();
+                List<E010_ShitaMitsumoriControl.UchiwakeStockChange> stockChangeList = new List<E010_ShitaMitsumoriControl.UchiwakeStockChange>();
 
                 // Each stock group is saved on its own. The returned update time is carried into
                 // resultDbctrl so that the next call uses the latest timestamp, and the first
                 // returned row supplies Top_No.
-                foreach (var item in ShitaMitControl.CHG_StockInfo_UC157List)
+                foreach (var item in ShitaMitControl.UchiwakeStockChangeList)
                 {
-                    E010_ShitaMitsumoriControl.CHG_StockInfo_UC157 CHG_StockInfo_UC157 = new E010_ShitaMitsumoriControl.CHG_StockInfo_UC157();
+                    E010_ShitaMitsumoriControl.UchiwakeStockChange stockChange = new E010_ShitaMitsumoriControl.UchiwakeStockChange();
 
                     var addWCriteria = new D_StockAddWCriteria();
 
@@ -578,13 +573,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     uDaoStockController.SetBukenKousinProcess = ModifiKosinProcess.MitsumoriSaved;
                     uDaoStockController.KousinCD = null;
                     uDaoStockController.MitsumoriData = StockResult;
-                    CHG_StockInfo_UC157.Stock = item.StockList;
-                    CHG_StockInfo_UC157.HINBAN_FULL = null;
-                    CHG_StockInfo_UC157.Top_No = row2;
-                    CHG_StockInfo_UC157List.Add(CHG_StockInfo_UC157);
+                    stockChange.Stock = item.StockList;
+                    stockChange.HINBAN_FULL = null;
+                    stockChange.Top_No = row2;
+                    stockChangeList.Add(stockChange);
                     result = true;
                 }
-                ShitaMitControl.CHG_StockInfo_UC157List = CHG_StockInfo_UC157List;
+                ShitaMitControl.UchiwakeStockChangeList = stockChangeList;
                 // The final stock write runs only if at least one group was processed. With an
                 // empty list, result stays false.
                 if (result == true)

@@ -369,7 +369,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>明細金額内訳区分（MEISAI_KIN_UCHI_KBN の値）</summary>
-        private static class Constants2
+        private static class MeisaiKinUchiKbnValues
         {
             /// <summary>金額内訳区分</summary>
             public enum KIN_UCHI_KBN : int

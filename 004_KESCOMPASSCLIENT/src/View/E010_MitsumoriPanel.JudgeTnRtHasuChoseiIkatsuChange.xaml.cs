@@ -227,8 +227,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //納品明細以降の海ある行だと数量手入力の扱いが変わるため、
                     //納品書内訳に含まれる明細のみ除外
-                    var meisaiKinUchiKbnWithUnderLevel = new int?[] { (int)Constants2.KIN_UCHI_KBN.HMEISAI , ELLEZA_COL_SAGAKU_NUMBER , WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO ,
-                        (int)Constants2.WARIKAKE_SHORI_KBN.KEIRIN_OROSHI , (int)Constants2.WARIKAKE_SHORI_KBN.TODOKE_SAKI, ELLEZA_COL_COLOR_2_NUMBER, };
+                    var meisaiKinUchiKbnWithUnderLevel = new int?[] { (int)MeisaiKinUchiKbnValues.KIN_UCHI_KBN.HMEISAI , ELLEZA_COL_SAGAKU_NUMBER , WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO ,
+                        (int)MeisaiKinUchiKbnValues.WARIKAKE_SHORI_KBN.KEIRIN_OROSHI , (int)MeisaiKinUchiKbnValues.WARIKAKE_SHORI_KBN.TODOKE_SAKI, ELLEZA_COL_COLOR_2_NUMBER, };
 
                     // A detail row counts as having lower-level rows only if it is not put out and
                     // its MEISAI_KIN_UCHI_KBN is not in the excluded list. If every row is

@@ -37,21 +37,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //単価
-            var temp = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelUcInf));
+            var calcResult = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelUcInf));
 
             //計算結果にセット
-            foreach (var fuga in temp.Items)
+            foreach (var item in calcResult.Items)
             {
                 // Every item is written before the unit price below, so the unit price cell is set
                 // last.
-                DataControl.SetCalcData(fuga.ColName, fuga.Value, fuga.TKbn, fuga.STanka);
+                DataControl.SetCalcData(item.ColName, item.Value, item.TKbn, item.STanka);
             }
 
             // The unit price cell is written only when the calculation marks it visible; otherwise
             // the cell keeps its earlier value.
-            if (temp.Data.TANKA_VISIBLE_FLAG)
+            if (calcResult.Data.TANKA_VISIBLE_FLAG)
             {
-                DataControl.SetCalcDate(DataControl.DicNameUchiwake[E010_MitsumoriCommon.ColKbnUchiwake.UCHIWAKE_TANKA], temp.Data.TANKA, Enums.KBN_TANKA.UCHIWAKE_TANKA);
+                DataControl.SetCalcDate(DataControl.DicNameUchiwake[E010_MitsumoriCommon.ColKbnUchiwake.UCHIWAKE_TANKA], calcResult.Data.TANKA, Enums.KBN_TANKA.UCHIWAKE_TANKA);
             }
 
             return true;
@@ -71,17 +71,17 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //単価
-            var temp = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelAkInf));
+            var calcResult = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelAkInf));
 
             //計算結果にセット
-            foreach (var fuga in temp.Items)
+            foreach (var item in calcResult.Items)
             {
-                DataControl.SetCalcData(fuga.ColName, fuga.Value, fuga.TKbn, fuga.STanka);
+                DataControl.SetCalcData(item.ColName, item.Value, item.TKbn, item.STanka);
             }
 
-            if (temp.Data.TANKA_VISIBLE_FLAG)
+            if (calcResult.Data.TANKA_VISIBLE_FLAG)
             {
-                DataControl.SetCalcDate(DataControl.DicNameMeisai[E010_MitsumoriCommon.ColKbnMitsumori.TANKA], temp.Data.TANKA, Enums.KBN_TANKA.TANKA);
+                DataControl.SetCalcDate(DataControl.DicNameMeisai[E010_MitsumoriCommon.ColKbnMitsumori.TANKA], calcResult.Data.TANKA, Enums.KBN_TANKA.TANKA);
             }
 
             return true;
@@ -103,18 +103,18 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //単価
-            var temp = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelAkInf));
+            var calcResult = await Task.Run(() => CalcLib.CalcTanka(info.ViewModel.ViewModelAkInf));
 
             //計算結果にセット
-            foreach (var fuga in temp.Items)
+            foreach (var item in calcResult.Items)
             {
                 // The extra true argument is the only difference from setMeisaiDataAsync.
-                DataControl.SetCalcData(fuga.ColName, fuga.Value, fuga.TKbn, fuga.STanka, true);
+                DataControl.SetCalcData(item.ColName, item.Value, item.TKbn, item.STanka, true);
             }
 
-            if (temp.Data.TANKA_VISIBLE_FLAG)
+            if (calcResult.Data.TANKA_VISIBLE_FLAG)
             {
-                DataControl.SetCalcDate(DataControl.DicNameMeisai[E010_MitsumoriCommon.ColKbnMitsumori.TANKA], temp.Data.TANKA, Enums.KBN_TANKA.TANKA);
+                DataControl.SetCalcDate(DataControl.DicNameMeisai[E010_MitsumoriCommon.ColKbnMitsumori.TANKA], calcResult.Data.TANKA, Enums.KBN_TANKA.TANKA);
             }
 
             return true;

@@ -442,10 +442,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     // For a 明細 row, UCHIWAKE_NM is the name of the 内訳 row in the same list that
                     // has the same UCHIWAKE_NO and a null MEISAI_NO. If none exists it stays
                     // unset, which then takes part in the pairing match.
-                    var aaa = udtHikaku.HIKAKUMOTO_BUKEN_ALL.Where(x => x.UCHIWAKE_NO == Item_Moto.hikakuBukenList.UCHIWAKE_NO && x.MEISAI_NO == null);
-                    if (aaa != null && aaa.Any() && aaa.FirstOrDefault() != null)
+                    var uchiwakeRows = udtHikaku.HIKAKUMOTO_BUKEN_ALL.Where(x => x.UCHIWAKE_NO == Item_Moto.hikakuBukenList.UCHIWAKE_NO && x.MEISAI_NO == null);
+                    if (uchiwakeRows != null && uchiwakeRows.Any() && uchiwakeRows.FirstOrDefault() != null)
                     {
-                        Item_Moto.UCHIWAKE_NM = aaa.FirstOrDefault().MEISAI_NM;
+                        Item_Moto.UCHIWAKE_NM = uchiwakeRows.FirstOrDefault().MEISAI_NM;
                     }
                 }
                 else
@@ -504,10 +504,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             break;
                         }
                     }
-                    var aaa = udtHikaku.HIKAKUSAKI_BUKEN_ALL.Where(x => x.UCHIWAKE_NO == Item_Saki.hikakuBukenList.UCHIWAKE_NO && x.MEISAI_NO == null);
-                    if (aaa != null && aaa.Any() && aaa.FirstOrDefault() != null)
+                    var uchiwakeRows = udtHikaku.HIKAKUSAKI_BUKEN_ALL.Where(x => x.UCHIWAKE_NO == Item_Saki.hikakuBukenList.UCHIWAKE_NO && x.MEISAI_NO == null);
+                    if (uchiwakeRows != null && uchiwakeRows.Any() && uchiwakeRows.FirstOrDefault() != null)
                     {
-                        Item_Saki.UCHIWAKE_NM = aaa.FirstOrDefault().MEISAI_NM;
+                        Item_Saki.UCHIWAKE_NM = uchiwakeRows.FirstOrDefault().MEISAI_NM;
                     }
                 }
                 else

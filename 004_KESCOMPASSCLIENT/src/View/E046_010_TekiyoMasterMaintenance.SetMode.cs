@@ -64,9 +64,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
             // Handlers are attached to the fresh copies each time, since the objects bound on an
             // earlier filter are replaced and are no longer shown.
-            foreach (UdtMstKenTekiyo hoge in mstKenTekiyoEdit)
+            foreach (UdtMstKenTekiyo tekiyo in mstKenTekiyoEdit)
             {
-                hoge.PropertyChanged += mstKamokuKensaku_PropertyChanged;
+                tekiyo.PropertyChanged += mstKamokuKensaku_PropertyChanged;
             }
 
             masterSpread.ItemsSource = mstKenTekiyoEdit;
@@ -200,16 +200,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 var zairyoLookup = mstKenTekiyoEdit.Select((zairyo, index) => new { zairyo, index })
                                                    .ToLookup(x => x.zairyo.SHUMOKU_CD);
 
-                foreach (var hoge in zairyoLookup)
+                foreach (var shumokuGroup in zairyoLookup)
                 {
                     // 各グループに対し、CellTypeを適用
-                    IEnumerable<UdtMstKamoku> kamokuList = shiborikomiKamokuList.Where(s => s.SHUMOKU_CD == hoge.Key).ToArray();
+                    IEnumerable<UdtMstKamoku> kamokuList = shiborikomiKamokuList.Where(s => s.SHUMOKU_CD == shumokuGroup.Key).ToArray();
                     var bind = new ComboBoxCellType();
                     bind.ItemsSource = kamokuList;
                     bind.ContentPath = displayMemberPath;
                     bind.SelectedValuePath = selectedValuePath;
 
-                    foreach (var ba in hoge)
+                    foreach (var ba in shumokuGroup)
                     {
                         masterSpread[ba.index, 1].CellType = bind;
                     }

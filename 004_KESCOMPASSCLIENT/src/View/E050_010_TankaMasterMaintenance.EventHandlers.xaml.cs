@@ -553,11 +553,11 @@ namespace K_ESCOMPASS_CLIENT.View
             // they are non-null.
             temp.UPDATE_CD = "I";
             temp.SEDAI_NO = (int)this.sedaiList.SelectedValue;
-            var test = (VmTree<UdtShumokuKamokuSaimokuTree>)(this.masterTree.SelectedItem);
-            if (test.Tree.SHUMOKU_CD != null)
-                temp.SHUMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.SHUMOKU_CD;
-            if (test.Tree.KAMOKU_CD != null)
-                temp.KAMOKU_CD = ((VmTree<UdtShumokuKamokuSaimokuTree>)this.masterTree.SelectedItem).Tree.KAMOKU_CD;
+            var selectedNode = (VmTree<UdtShumokuKamokuSaimokuTree>)(this.masterTree.SelectedItem);
+            if (selectedNode.Tree.SHUMOKU_CD != null)
+                temp.SHUMOKU_CD = selectedNode.Tree.SHUMOKU_CD;
+            if (selectedNode.Tree.KAMOKU_CD != null)
+                temp.KAMOKU_CD = selectedNode.Tree.KAMOKU_CD;
             // Hook the change handler before adding, so that edits on the new record are tracked
             // from the start.
             temp.PropertyChanged += mstKamokuKensaku_PropertyChanged;

@@ -395,7 +395,7 @@ namespace K_ESCOMPASS_CLIENT.View
             /// <summary>
             /// 理論値　一式　 表示
             /// </summary>
-            MODE_RIRONTI＿ISHIKIKONKYO = 2,
+            MODE_RIRONTI_ISHIKIKONKYO = 2,
 
             /// <summary>
             /// 先RT表示

@@ -1060,21 +1060,21 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             var startTime3 = System.DateTime.Now;
-            DObjExcelFileExport prmExpitex = new DObjExcelFileExport();
-            prmExpitex.DatateikyoRet = data;
-            prmExpitex.ExcelCreateSetValue = excelcreateSetValue;
-            prmExpitex.ProjectBukenInf = this.ioProjectBukenInf;
-            prmExpitex.HanyoNameMaster = this.udtHanyoNameRet;
-            prmExpitex.UchiwakeKigoListRet = mitperKigo;
-            prmExpitex.DataTekiyoHyoshi = DataTekiyoHyoshi;
-            prmExpitex.HyoshiPrintPage = hyoshiPrintPage;
-            prmExpitex.BukenSetei = this.ioBukenSetei;
-            prmExpitex.KaiPageRowGetFlg = this.kaiPageRowGetFlg;
+            DObjExcelFileExport prmExcelExport = new DObjExcelFileExport();
+            prmExcelExport.DatateikyoRet = data;
+            prmExcelExport.ExcelCreateSetValue = excelcreateSetValue;
+            prmExcelExport.ProjectBukenInf = this.ioProjectBukenInf;
+            prmExcelExport.HanyoNameMaster = this.udtHanyoNameRet;
+            prmExcelExport.UchiwakeKigoListRet = mitperKigo;
+            prmExcelExport.DataTekiyoHyoshi = DataTekiyoHyoshi;
+            prmExcelExport.HyoshiPrintPage = hyoshiPrintPage;
+            prmExcelExport.BukenSetei = this.ioBukenSetei;
+            prmExcelExport.KaiPageRowGetFlg = this.kaiPageRowGetFlg;
             
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
             {
                 var array = new string[] { "\r\n" };
-                foreach (UdtDatateikyoUchiwakeInfRet uchiwake in prmExpitex.DatateikyoRet.UchiwakeInfRetList)
+                foreach (UdtDatateikyoUchiwakeInfRet uchiwake in prmExcelExport.DatateikyoRet.UchiwakeInfRetList)
                 {
                     if (String.IsNullOrEmpty(uchiwake.UCHIWAKE_COMMENT) == false)
                     {
@@ -1115,7 +1115,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                foreach (UdtDatateikyoMeisaiInfRet meisai in prmExpitex.DatateikyoRet.MeisaiInfRetList)
+                foreach (UdtDatateikyoMeisaiInfRet meisai in prmExcelExport.DatateikyoRet.MeisaiInfRetList)
                 {
                     if (String.IsNullOrEmpty(meisai.MEISAI_COMMENT) == false)
                     {
@@ -1157,16 +1157,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             // Rounding details are loaded for every option before the workbook is built.
-            prmExpitex.DatateikyoRet.HasuKbnDetailList = await this.getHasuKbnDetail();
+            prmExcelExport.DatateikyoRet.HasuKbnDetailList = await this.getHasuKbnDetail();
 
-            prmExpitex.ExcelCreateSetValue.yokoshoChkInf = mitsumoriYokoData_prn;
+            prmExcelExport.ExcelCreateSetValue.yokoshoChkInf = mitsumoriYokoData_prn;
 
             /*オプション6の場合は、マスタ情報を取得してエラーチェックを行う*/
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.teldalix && kaiPageRowGetFlg == false)
             {
                 // Option 6 checks the data against the accounting-export rules. Any error opens
                 // the error window and stops the preview.
-                var wsKagamiYokosho = await this.GetKagamiYokoshoAsync(prmExpitex.ProjectBukenInf);
+                var wsKagamiYokosho = await this.GetKagamiYokoshoAsync(prmExcelExport.ProjectBukenInf);
 
                 // When generation data exists, the item, category and sub-item masters are
                 // reloaded for the first generation listed. Otherwise they keep what the export
@@ -1177,19 +1177,19 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //世代に合わせてマスタを取得しなおす
                     var udtMstShumokuList = await this.GetMstShumokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
-                    prmExpitex.DatateikyoRet.MstShumokuList = udtMstShumokuList;
+                    prmExcelExport.DatateikyoRet.MstShumokuList = udtMstShumokuList;
 
                     var udtMstKamokuList = await this.GetMstKamokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
-                    prmExpitex.DatateikyoRet.MstKamokuList = udtMstKamokuList;
+                    prmExcelExport.DatateikyoRet.MstKamokuList = udtMstKamokuList;
 
                     var udtMstSaimokuList = await this.GetMstSaimokuListAsync(sedai.FirstOrDefault().SEDAI_NO);
-                    prmExpitex.DatateikyoRet.MstSaimokuList = udtMstSaimokuList;
+                    prmExcelExport.DatateikyoRet.MstSaimokuList = udtMstSaimokuList;
                 }
 
-                var udtTaniMasterList = await this.GetTaniAsync(prmExpitex.BukenSetei.BUKEN_NO);
-                prmExpitex.DatateikyoRet.MstTaniList = udtTaniMasterList?.ToList();
+                var udtTaniMasterList = await this.GetTaniAsync(prmExcelExport.BukenSetei.BUKEN_NO);
+                prmExcelExport.DatateikyoRet.MstTaniList = udtTaniMasterList?.ToList();
 
-                Z020_010_ExportItemTree exportItemTree = new Z020_010_ExportItemTree(prmExpitex.ProjectBukenInf, null);
+                Z020_010_ExportItemTree exportItemTree = new Z020_010_ExportItemTree(prmExcelExport.ProjectBukenInf, null);
                 var uchiwakeTreeRetAllList = await exportItemTree.setUchiwakeTreeRetAll();
                 Z006_LanranorCustomCommon lanranorCustomCommon = new Z006_LanranorCustomCommon();
                 List<VmImportErrorList> importErrorList = new List<VmImportErrorList>();
@@ -1289,7 +1289,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     importErrorList.Add(errorList);
                 }
 
-                foreach (UdtDatateikyoUchiwakeDetailRet uwDetail in prmExpitex.DatateikyoRet.UchiwakeDetailRetList)
+                foreach (UdtDatateikyoUchiwakeDetailRet uwDetail in prmExcelExport.DatateikyoRet.UchiwakeDetailRetList)
                 {
                     string taniCd = uwDetail.TANI_CD;
                     string taniNm = uwDetail.TANI_NM;
@@ -1298,19 +1298,19 @@ namespace K_ESCOMPASS_CLIENT.View
                     int mototeiKbn = uwDetail.MOTO_TEI_KBN.Value;
                     // The general-name lookup assumes every MOTO_TEI_KBN code exists.
                     // FirstOrDefault returning null would throw on .HANYO_NM.
-                    var uchiwakeMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == uwDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
+                    var uchiwakeMototeiKbnNm = prmExcelExport.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == uwDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
 
-                    var uchiwakeZokuseiKbn = prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.UCHIWAKE_NO == uchiwakeNo).FirstOrDefault().UCHIWAKE_ZOKUSEI_KBN;
+                    var uchiwakeZokuseiKbn = prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.UCHIWAKE_NO == uchiwakeNo).FirstOrDefault().UCHIWAKE_ZOKUSEI_KBN;
 
                     // Breakdown attribute kinds 1–3 are skipped. Only ordinary rows get the unit
                     // and digit-length checks.
                     if (uchiwakeZokuseiKbn != 1 && uchiwakeZokuseiKbn != 2 && uchiwakeZokuseiKbn != 3)
                     {
                         errorList = new VmImportErrorList();
-                        errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, null, mototeiKbn, prmExpitex.DatateikyoRet.MstTaniList,
+                        errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, null, mototeiKbn, prmExcelExport.DatateikyoRet.MstTaniList,
                                                                     uchiwakeTreeRetAllList,
-                                                                    prmExpitex.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
-                                                                    , prmExpitex.DatateikyoRet.UchiwakeDetailRetList, prmExpitex.DatateikyoRet.MeisaiDetailRetList);
+                                                                    prmExcelExport.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
+                                                                    , prmExcelExport.DatateikyoRet.UchiwakeDetailRetList, prmExcelExport.DatateikyoRet.MeisaiDetailRetList);
                         if (errorList != null)
                         {
                             importErrorList.Add(errorList);
@@ -1383,27 +1383,27 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 }
 
-                foreach (UdtDatateikyoMeisaiDetailRet meisaiDetail in prmExpitex.DatateikyoRet.MeisaiDetailRetList)
+                foreach (UdtDatateikyoMeisaiDetailRet meisaiDetail in prmExcelExport.DatateikyoRet.MeisaiDetailRetList)
                 {
                     string taniCd = meisaiDetail.TANI_CD;
                     string taniNm = meisaiDetail.TANI_NM;
                     // A detail row takes its breakdown number from its parent detail header. Every
                     // detail row needs a matching MEISAI_NO there.
-                    var uchiwakeNo = prmExpitex.DatateikyoRet.MeisaiInfRetList.Where(r => r.MEISAI_NO == meisaiDetail.MEISAI_NO).FirstOrDefault().UCHIWAKE_NO;
+                    var uchiwakeNo = prmExcelExport.DatateikyoRet.MeisaiInfRetList.Where(r => r.MEISAI_NO == meisaiDetail.MEISAI_NO).FirstOrDefault().UCHIWAKE_NO;
                     var meisaiNo = meisaiDetail.MEISAI_NO;
                     int mototeiKbn = meisaiDetail.MOTO_TEI_KBN.Value;
 
-                    var meisaiMototeiKbnNm = prmExpitex.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == meisaiDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
+                    var meisaiMototeiKbnNm = prmExcelExport.HanyoNameMaster.Where(r => r.HANYO_MEISHO_KBN == meisaiDetail.MOTO_TEI_KBN).FirstOrDefault().HANYO_NM;
 
-                    var meisaiZokuseiKbn = prmExpitex.DatateikyoRet.MeisaiInfRetList.Where(r => r.MEISAI_NO == meisaiNo).FirstOrDefault().MEISAI_ZOKUSEI_KBN;
+                    var meisaiZokuseiKbn = prmExcelExport.DatateikyoRet.MeisaiInfRetList.Where(r => r.MEISAI_NO == meisaiNo).FirstOrDefault().MEISAI_ZOKUSEI_KBN;
 
                     if (meisaiZokuseiKbn != 1 && meisaiZokuseiKbn != 2 && meisaiZokuseiKbn != 3)
                     {
                         errorList = new VmImportErrorList();
-                        errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, meisaiNo, mototeiKbn, prmExpitex.DatateikyoRet.MstTaniList,
+                        errorList = lanranorCustomCommon.BizTaniChk(taniCd, taniNm, uchiwakeNo, meisaiNo, mototeiKbn, prmExcelExport.DatateikyoRet.MstTaniList,
                                                                     uchiwakeTreeRetAllList,
-                                                                    prmExpitex.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
-                                                                    , prmExpitex.DatateikyoRet.UchiwakeDetailRetList, prmExpitex.DatateikyoRet.MeisaiDetailRetList);
+                                                                    prmExcelExport.HanyoNameMaster.Where(r => r.CATEGORY_NO == Z006_LanranorCustomCommon.LANRANOR_TANI_MASTER_SYUBETSU_CD)
+                                                                    , prmExcelExport.DatateikyoRet.UchiwakeDetailRetList, prmExcelExport.DatateikyoRet.MeisaiDetailRetList);
                         if (errorList != null)
                         {
                             importErrorList.Add(errorList);
@@ -1481,7 +1481,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var shokeihiKamokuNm = Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_KAMOKU_NM_OPCD6;
                     var shokeihiSaimokuCd = Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SAIMOKU_CD_OPCD6;
                     string saimoku_nm = Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SAIMOKU_NM_OPCD6;
-                    UdtMstSaimoku udtShokeihiSaimoku = lanranorCustomCommon.BizGetSaimokuUdt(Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SEARCH_SAIMOKU_NM_OPCD6, prmExpitex.DatateikyoRet.MstSaimokuList);
+                    UdtMstSaimoku udtShokeihiSaimoku = lanranorCustomCommon.BizGetSaimokuUdt(Z006_LanranorCustomCommon.LANRANOR_SHOKEIHI_SEARCH_SAIMOKU_NM_OPCD6, prmExcelExport.DatateikyoRet.MstSaimokuList);
 
                     // If the expense sub-item is missing from the master, the constant codes and
                     // names are used and an error is recorded.
@@ -1491,12 +1491,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         saimoku_nm = udtShokeihiSaimoku.SAIMOKU_NM;
                         shokeihiShumokuCd = udtShokeihiSaimoku.SHUMOKU_CD;
 
-                        shokeihiShumokuNm = prmExpitex.DatateikyoRet.MstShumokuList
+                        shokeihiShumokuNm = prmExcelExport.DatateikyoRet.MstShumokuList
                                             .Where(r => r.SHUMOKU_CD == shokeihiShumokuCd)
                                             .FirstOrDefault().SHUMOKU_NM;
 
                         shokeihiKamokuCd = udtShokeihiSaimoku.KAMOKU_CD;
-                        shokeihiKamokuNm = prmExpitex.DatateikyoRet.MstKamokuList
+                        shokeihiKamokuNm = prmExcelExport.DatateikyoRet.MstKamokuList
                                             .Where(r => r.KAMOKU_CD == udtShokeihiSaimoku.KAMOKU_CD)
                                             .FirstOrDefault().KAMOKU_NM;
                     }
@@ -1511,7 +1511,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     var nebikiSaimokuCd = Z006_LanranorCustomCommon.LANRANOR_NEBIKI_SAIMOKU_CD_OPCD6;
                     var nebikiSaimokuNm = Z006_LanranorCustomCommon.LANRANOR_NEBIKI_SAIMOKU_NM_OPCD6;
-                    var udtNebikiSaimoku = lanranorCustomCommon.BizGetSaimokuUdt(Z006_LanranorCustomCommon.LANRANOR_NEBIKI_SEARCH_SAIMOKU_NM_OPCD6, prmExpitex.DatateikyoRet.MstSaimokuList);
+                    var udtNebikiSaimoku = lanranorCustomCommon.BizGetSaimokuUdt(Z006_LanranorCustomCommon.LANRANOR_NEBIKI_SEARCH_SAIMOKU_NM_OPCD6, prmExcelExport.DatateikyoRet.MstSaimokuList);
 
                     if (udtNebikiSaimoku != null)
                     {
@@ -1522,7 +1522,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The expense sub-item must appear in the multiplier details with more rows
                     // than there are rows with no sub-item code. Equal counts are treated as
                     // missing.
-                    if (prmExpitex.DatateikyoRet.BaisuMeisaiList == null || prmExpitex.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() < 1)
+                    if (prmExcelExport.DatateikyoRet.BaisuMeisaiList == null || prmExcelExport.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() < 1)
                     {
                         //エラーメッセージ
                         errorList = new VmImportErrorList();
@@ -1533,8 +1533,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                                     + String.Format(Z006_LanranorCustomCommon.LANRANOR_HOW_TO_USE_MSG_OPCD6, saimoku_nm);
                         importErrorList.Add(errorList);
                     }
-                    else if (prmExpitex.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() ==
-                        prmExpitex.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == null).Count())
+                    else if (prmExcelExport.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() ==
+                        prmExcelExport.DatateikyoRet.BaisuMeisaiList.Where(r => r.SAIMOKU_CD == null).Count())
                     {
                         //エラーメッセージ
                         errorList = new VmImportErrorList();
@@ -1548,7 +1548,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     // With no expense breakdown, the "not entered" error is added only when other
                     // errors exist and that message is not already in the list.
-                    if (prmExpitex.DatateikyoRet.UchiwakeInfRetList == null || prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() < 1)
+                    if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList == null || prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() < 1)
                     {
                         if (importErrorList != null && importErrorList.Count > 0)
                         {
@@ -1585,8 +1585,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                         + String.Format(Z006_LanranorCustomCommon.LANRANOR_HOW_TO_USE_MSG_OPCD6, saimoku_nm));
                             }
                         }
-                        if (prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() ==
-                            prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == null).Count())
+                        if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == shokeihiSaimokuCd).Count() ==
+                            prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == null).Count())
                         {
                             //エラーメッセージ
                             errorList = new VmImportErrorList();
@@ -1600,11 +1600,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     //排他判定
 
-                    if (prmExpitex.DatateikyoRet.UchiwakeInfRetList != null)
+                    if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList != null)
                     {
                         // The discount sub-item must appear exactly once among the breakdowns. Two
                         // or more, or none, gives an error.
-                        if (prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() > 1)
+                        if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() > 1)
                         {
                             //エラーメッセージ
                             errorList = new VmImportErrorList();
@@ -1615,7 +1615,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         //存在判定
 
-                        if (prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() < 1)
+                        if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() < 1)
                         {
                             //エラーメッセージ
                             errorList = new VmImportErrorList();
@@ -1627,10 +1627,10 @@ namespace K_ESCOMPASS_CLIENT.View
                             importErrorList.Add(errorList);
                         }
                         //値引金額判定
-                        if (prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() == 1)
+                        if (prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).Count() == 1)
                         {
-                            var udtNebiki = prmExpitex.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).FirstOrDefault();
-                            var udtNebikiDetail = prmExpitex.DatateikyoRet.UchiwakeDetailRetList.Where(r => r.UCHIWAKE_NO == udtNebiki.UCHIWAKE_NO).FirstOrDefault();
+                            var udtNebiki = prmExcelExport.DatateikyoRet.UchiwakeInfRetList.Where(r => r.SAIMOKU_CD == nebikiSaimokuCd).FirstOrDefault();
+                            var udtNebikiDetail = prmExcelExport.DatateikyoRet.UchiwakeDetailRetList.Where(r => r.UCHIWAKE_NO == udtNebiki.UCHIWAKE_NO).FirstOrDefault();
                             // With exactly one discount breakdown, its amount must be zero or
                             // empty. A missing detail row counts as zero.
                             decimal? nebikiGaku = new Decimal(0);
@@ -1667,9 +1667,9 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // Option 10 fetches the construction prices again just before building, so the
                 // workbook uses current totals.
-                prmExpitex.DatateikyoRet.KagamiKgList = await this.UpdateKingakuAsync();
+                prmExcelExport.DatateikyoRet.KagamiKgList = await this.UpdateKingakuAsync();
             }
-            H040_ExcelFileExport mitsuExcelFileExport = new H040_ExcelFileExport(prmExpitex); //見積書Excelデータ作成クラスのインスタンスを生成
+            H040_ExcelFileExport mitsuExcelFileExport = new H040_ExcelFileExport(prmExcelExport); //見積書Excelデータ作成クラスのインスタンスを生成
             mitsuExcelFileExport.uchiwakeflg = this.uchiwakeflg;
             mitsuExcelFileExport.allUchiwakeTree = this.allUchiwakeTree;
             var endTime3 = System.DateTime.Now;

@@ -931,12 +931,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 IEnumerable<GrapeCity.Windows.SpreadGrid.CellRange> ranges = kSpreadGrid.SelectedRanges.Where(range => range.Row == clip.key.ROW);
                 foreach (var range in ranges)
                 {
-                    var aaa = kSpreadGrid.GetClip(range.Row, range.Column, range.RowCount, range.ColumnCount);
+                    var rangeText = kSpreadGrid.GetClip(range.Row, range.Column, range.RowCount, range.ColumnCount);
                     // Any line breaks already in the text for this row are turned into tabs before
                     // the next range is appended. This way, several ranges that start on one row
                     // end up as one line.
                     clipline = clipline.Replace("\r\n", "\t");
-                    clipline += aaa;
+                    clipline += rangeText;
                 }
                 clipBord.Add(clipline);
             }

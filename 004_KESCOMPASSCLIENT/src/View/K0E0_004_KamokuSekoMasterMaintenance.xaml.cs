@@ -1335,9 +1335,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     //最終データ行の時は新規行の科目セルを空にしてロックする
                     if (this.masterSpread.NewRowIndex - 1 == i)
                     {
-                        var test2 = new ComboBoxCellType();
+                        var emptyCombo = new ComboBoxCellType();
                         ((SpreadGridArea)this.masterSpread.Cells)[this.masterSpread.NewRowIndex, 1].Locked = true;
-                        ((SpreadGridArea)this.masterSpread.Cells)[this.masterSpread.NewRowIndex, 1].CellType = test2;
+                        ((SpreadGridArea)this.masterSpread.Cells)[this.masterSpread.NewRowIndex, 1].CellType = emptyCombo;
                     }
                     var targetRecord = this.mstKamokuSekoEdit.ElementAt(i);
                     // A row with no SHUMOKU_CD matches no kamoku, so its combo is empty.

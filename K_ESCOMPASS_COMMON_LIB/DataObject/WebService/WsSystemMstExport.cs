@@ -4,10 +4,10 @@ using System.Runtime.Serialization;
 namespace K_ESCOMPASS_COMMON_LIB.DataObject.WebService
 {
     /// <summary>
-    /// SysteMstExport (サービスのパラメータ)
+    /// SystemMstExport (サービスのパラメータ)
     /// </summary>
-    [DataContract]
-    public partial class WsSysteｍMstExport
+    [DataContract(Name = "WsSysteｍMstExport")]
+    public partial class WsSystemMstExport
     {
         /// <summary>
         /// behaviorSettings
