@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.Common
         public async Task<object> SelectMasterSedaiInfAsync(string caller, string shitenCd, string seikyusakiCd, string mitsumoriSakiCd, string objectCd, int? mitsumorikiKbn)
         {
             var prm = new UdtIOProjectBukenInf { SHITEN_CD = shitenCd, SEIKYUSAKI_CD = seikyusakiCd, MITSUMORI_SAKI_CD = mitsumoriSakiCd, OBJECT_CD = objectCd, MITSUMORIKI_KBN = mitsumorikiKbn };
-            var response = await EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, "Z010_ShitenMitsumoriSedai.svc/GetShitenMitsumorikiSedaiKanri", prm, caller);
+            var response = await EsHttpClient.Instance.SendRequestAsync(null, "Z010_ShitenMitsumoriSedai.svc/GetShitenMitsumorikiSedaiKanri", prm, caller);
             if (ServiceUtility.GetStatus(response) == ServiceStatusConstant.Z010_GET_SHITEN_MITSUMORIKI_SEDAI_KANRI.ERROR.ToString())
             {
                 return null;

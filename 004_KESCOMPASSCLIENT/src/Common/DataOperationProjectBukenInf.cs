@@ -23,7 +23,7 @@ namespace K_ESCOMPASS_CLIENT.Common
         {
             var target = new UdtIOProjectBukenInf(folder) { EDIT_KBN = editKbn, PROJECT_NO = projectNo, BUKEN_NO = bukenNo };
             var prm = new WsProjectBukenImport { ProjectBuken = new[] { target } };
-            var response = EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, ServiceConstant.C062_PROJECT_IMPORT_IMPORT_PROJECT_BUKEN, prm).GetAwaiter().GetResult();
+            var response = EsHttpClient.Instance.SendRequestAsync(null, ServiceConstant.C062_PROJECT_IMPORT_IMPORT_PROJECT_BUKEN, prm).GetAwaiter().GetResult();
             return ServiceUtility.GetStatus(response) == "SUCCESS" ? 1 : -1;
         }
     }

@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.Common
         /// </summary>
         public WebServiceResult Service<T>(string serviceName, T input)
         {
-            var response = Task.Run(() => EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, endpoints[serviceName], input)).GetAwaiter().GetResult();
+            var response = Task.Run(() => EsHttpClient.Instance.SendRequestAsync(null, endpoints[serviceName], input)).GetAwaiter().GetResult();
             var status = ServiceUtility.GetStatus(response);
             var result = new WebServiceResult { Results = status, ResultsStatus = status == "SUCCESS" ? 0 : 1 };
             if (result.ResultsStatus == 0)

@@ -21,7 +21,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <returns>応答の中身</returns>
         public async Task<TOut> requestAsync<TIn, TOut>(string method, TIn param)
         {
-            var response = await EsHttpClient.Instance.SendRequestAsync<TIn>((System.Windows.Window)null, method, param);
+            var response = await EsHttpClient.Instance.SendRequestAsync<TIn>(null, method, param);
             return ServiceUtility.GetResponseObject<TOut>(response);
         }
     }

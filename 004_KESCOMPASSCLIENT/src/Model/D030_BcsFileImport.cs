@@ -6,6 +6,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     using System.Text;
 
     using K_ESCOMPASS_CLIENT_LIB.Constant;
+    using K_ESCOMPASS_COMMON_LIB.Constant;
     using K_ESCOMPASS_CLIENT_LIB.Utility;
     using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
     using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -456,7 +457,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
             // 定番版とオプションで条件分岐
-            if (App.Current.SystemType == 1
+            if (App.Current.SystemType == (int)ApplicationConstant.SYSTEM_TYPE.ES
                 && App.Current.OptionCode == ClientConstant.OPT_CODE.PIECE)
             {
                 this.setTaniNarrowConvert();

@@ -12,6 +12,7 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 using K_ESCOMPASS_CLIENT.View;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using Newtonsoft.Json;
 using System.Windows.Interactivity;
 using System.Xml.Serialization;
@@ -93,10 +94,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                     {
                         removeIgnoreList(name, udtDetail);
 
-                        // A name found on the ignore list came from a link. Only the OPT2 case
+                        // A name found on the ignore list came from a link. Only the tellador case
                         // with MOTO_TEI_KBN 2 still derives the code; every other case returns
                         // here so no further unit linking happens.
-                        if (App.Current.SystemType == 0 && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
+                        if (App.Current.SystemType == (int)ApplicationConstant.SYSTEM_TYPE.CP && App.Current.OptionCode == ClientConstant.OPT_CODE.tellador && udtDetail.MOTO_TEI_KBN == 2 )
                         {
                             udtDetail.PropertyChanged -= meisaiDetail_PropertyChanged;
                             if (!ignoreObjectList.Contains(udtDetail))
@@ -112,7 +113,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     }
                     else
                     {
-                        // The handler is detached only in the OPT2 unit-link case and is
+                        // The handler is detached only in the tellador unit-link case and is
                         // reattached under the same test below. Both tests must stay identical, or
                         // the handler is left off or attached twice.
                         if (App.Current.SystemType == 0 && Panel.Win.MitViewModel.IsTaniRendo
@@ -474,7 +475,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
 
                 case "MEISAI_TN":
-                    // In OPT26 a manual unit price change clears the assessment fields. On a
+                    // Under norrovik a manual unit price change clears the assessment fields. On a
                     // non-tei property this applies to the main row, on a tei property to the
                     // parent row. The handler is detached so that clearing does not trigger a new
                     // calculation. DALRIVOBikoCalcFlg skips the clear when the price itself came from

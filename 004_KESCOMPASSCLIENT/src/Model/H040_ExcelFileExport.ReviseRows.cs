@@ -428,7 +428,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 				}
 			}
 			// The numeric quantity is always set, even when the text shows lump-sum wording.
-			data.su = cnvSyosuKeta((decimal?)uchiwakeDetail.UCHIWAKE_SU, uchiwakeDetail.UCHIWAKE_SU_SHOSU_KETA);
+			data.su = cnvSyosuKeta(uchiwakeDetail.UCHIWAKE_SU, uchiwakeDetail.UCHIWAKE_SU_SHOSU_KETA);
 			return data;
 		}
 

@@ -329,7 +329,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 var tani = reviseRow(new DObjMitsumorishoTanitsuData { mojiData = detail.TANI_NM, mojiEdit = detail.TANI_NM }, rowCount);
                 wk.taniD.Add(kbn, tani.mojiData);
                 wk.taniE.Add(kbn, tani.mojiEdit);
-                addAmountRow(wk.tankaD, wk.tankaS, kbn, (decimal?)detail.UCHIWAKE_TN, rowCount, dobjExcelCreate.UCHI_ZERO_INJI_FLG);
+                addAmountRow(wk.tankaD, wk.tankaS, kbn, detail.UCHIWAKE_TN, rowCount, dobjExcelCreate.UCHI_ZERO_INJI_FLG);
                 addAmountRow(wk.kinD, wk.kinS, kbn, detail.UCHIWAKE_KG, rowCount, dobjExcelCreate.UCHI_ZERO_INJI_FLG);
                 var biko = (detail.UCHIWAKE_BIKO ?? string.Empty).Replace("\r\n", "\n").Split('\n').ToList();
                 wk.bikoS.Add(kbn, biko);

@@ -1,4 +1,5 @@
 using K_ESCOMPASS_CLIENT.Resource;
+using K_ESCOMPASS_CLIENT_LIB.Constant;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;
@@ -67,11 +68,11 @@ namespace K_ESCOMPASS_CLIENT.Utility
         public static void initPjBukenTxt(IEnumerable<UdtHanyoNameRet> captionChangeList)
         {
             // category_no == 5, 汎用名称区分 == 0のデータを抽出
-            _PJ_BUKEN_txt_Project = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 0).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Project).First();
+            _PJ_BUKEN_txt_Project = captionChangeList.Where(x => x.CATEGORY_NO == CategoryConstant.PJ_BUKEN_KBN && x.HANYO_MEISHO_KBN == CategoryConstant.PJ_BUKEN_KBN_0).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Project).First();
             // category_no == 5, 汎用名称区分 == 1のデータを抽出
-            _PJ_BUKEN_txt_PJ = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 1).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_PJ).First();
+            _PJ_BUKEN_txt_PJ = captionChangeList.Where(x => x.CATEGORY_NO == CategoryConstant.PJ_BUKEN_KBN && x.HANYO_MEISHO_KBN == CategoryConstant.PJ_BUKEN_KBN_1).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_PJ).First();
             // category_no == 5, 汎用名称区分 == 10のデータを抽出
-            _PJ_BUKEN_txt_Buken = captionChangeList.Where(x => x.CATEGORY_NO == 5 && x.HANYO_MEISHO_KBN == 10).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Buken).First();
+            _PJ_BUKEN_txt_Buken = captionChangeList.Where(x => x.CATEGORY_NO == CategoryConstant.PJ_BUKEN_KBN && x.HANYO_MEISHO_KBN == CategoryConstant.PJ_BUKEN_KBN_10).Select(x => x.HANYO_NM).DefaultIfEmpty(_PJ_BUKEN_txt_Buken).First();
         }
         
         /// <summary>

@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (hanyoNameList != null)
             {
                 CaptionChangeUtility.captionChangeList = hanyoNameList.Where(x => x.CATEGORY_NO == 2 || x.CATEGORY_NO == 8650).ToList();
-                CaptionChangeUtility.initPjBukenTxt(hanyoNameList.Where(x => x.CATEGORY_NO == 5).ToList());
+                CaptionChangeUtility.initPjBukenTxt(hanyoNameList.Where(x => x.CATEGORY_NO == CategoryConstant.PJ_BUKEN_KBN).ToList());
             }
 
             // Runs last in Loaded and again after the project list, input and master screens

@@ -35,14 +35,12 @@ namespace K_ESCOMPASS_CLIENT.View
             if (ChkBox_BzMst.IsChecked == true && Cmb_BzMst1.SelectedValuePath != NEW_SELECTED_VALUE && Cmb_BzMst2.SelectedValuePath != NEW_SELECTED_VALUE
                 && Cmb_BzMst3.SelectedValuePath != NEW_SELECTED_VALUE && Cmb_BzMst4.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                IEnumerable<UdtMstShutsuryoku_Buzai> cnt = await GetMstShutsuryoku();
-                this.buzai_Mst = cnt;
+                this.buzai_Mst = await GetMstShutsuryoku();
             }
 
             if (ChkBox_TeiKakeMst.IsChecked == true)
             {
-                IEnumerable<UdtMstTeiKakeritsuNew> con = await GetTekiyoKigo();
-                this.teiKakeritsu_Mst = con;
+                this.teiKakeritsu_Mst = await GetTekiyoKigo();
             }
 
             if (ChkBox_GrpMeiTa.IsChecked == true)
@@ -52,15 +50,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 // nothing removes duplicates.
                 List<UdtHanyoNameRet> groupNameList = new List<UdtHanyoNameRet>();
 
-                IEnumerable<UdtHanyoNameRet> ctx = await GetShurui();
+                IEnumerable<UdtHanyoNameRet> shuruiList = await GetShurui();
 
-                foreach (var s in ctx)
+                foreach (var s in shuruiList)
                 {
                     groupNameList.Add(s);
                 }
 
-                IEnumerable<UdtHanyoNameRet> cut = await this.GetGroupList();
-                foreach (var s in cut)
+                IEnumerable<UdtHanyoNameRet> groupList = await this.GetGroupList();
+                foreach (var s in groupList)
                 {
                     groupNameList.Add(s);
                 }
@@ -72,46 +70,39 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The request takes no argument, so the building summary load ignores every combo
                 // box on the screen.
-                IEnumerable<UdtGaiyoBunsekiJoho> dep = await GetGaiyouJouhou();
-                this.bukenGaiyoBunseki_Mst = dep;
+                this.bukenGaiyoBunseki_Mst = await GetGaiyouJouhou();
             }
 
             if (ChkBox_GentaniMst.IsChecked == true)
             {
-                IEnumerable<UdtGentaniJoho> dic = await GetM_GENTANI_JOHO();
-                this.gentani_Mst = dic;
+                this.gentani_Mst = await GetM_GENTANI_JOHO();
             }
 
             if (ChkBox_YotoMst.IsChecked == true)
             {
-                IEnumerable<UdtMstYoto> dir = await GetMstYotoList();
-                this.yoto_Mst = dir;
+                this.yoto_Mst = await GetMstYotoList();
             }
 
             if (ChkBox_SekoMst.IsChecked == true)
             {
-                IEnumerable<UdtMstSeko> dkm = await GetMstSekoList();
-                this.seko_Mst = dkm;
+                this.seko_Mst = await GetMstSekoList();
             }
 
             if (ChkBox_YoSeKakeMst.IsChecked == true)
             {
-                IEnumerable<UdtMstShutsuryokuYotoSekoBugakari> end = await GetMstShutsuryokuYotoSeko();
-                this.yotoSekoBetsu_Mst = end;
+                this.yotoSekoBetsu_Mst = await GetMstShutsuryokuYotoSeko();
             }
 
             // This repeats the unit quantity check above with the same condition. A tick therefore
             // fetches the master twice, and this second result is the one stored.
             if (ChkBox_GentaniMst.IsChecked == true)
             {
-                IEnumerable<UdtGentaniJoho> dkm = await GetM_GENTANI_JOHO();
-                this.gentani_Mst = dkm;
+                this.gentani_Mst = await GetM_GENTANI_JOHO();
             }
 
             if (ChkBox_KosuShubetsu.IsChecked == true)
             {
-                IEnumerable<UdtMstKosuShubetsu> gdt = await GetMstKosuShubetsuList();
-                this.kosuShubetsu_Mst = gdt;
+                this.kosuShubetsu_Mst = await GetMstKosuShubetsuList();
             }
 
             // All three classification loads use the same selected value, so they run in the order
@@ -120,26 +111,21 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The (int?) cast throws InvalidCastException when SelectedValue is a boxed value
                 // of some other type. A null SelectedValue passes through as null.
-                var gim = await GetMstShumoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
-                this.shumoku_Mst = gim;
+                this.shumoku_Mst = await GetMstShumoku((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
 
-                var git = await GetMstSaimokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
-                this.saimoku_Mst = git;
+                this.saimoku_Mst = await GetMstSaimokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
 
-                var gkm = await GetMstKamokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
-                this.kamoku_Mst = gkm;
+                this.kamoku_Mst = await GetMstKamokuList((int?)Cmb_Shu_Ka_Sai_Moku_Mst.SelectedValue);
             }
 
             if (ChkBox_TaniMst.IsChecked == true)
             {
-                var hnm = await GetMstTaniList();
-                this.tani_Mst = hnm;
+                this.tani_Mst = await GetMstTaniList();
             }
 
             if (ChkBox_TaniHenkanMst.IsChecked == true)
             {
-                var inf = await GetMstTaniHenkanList();
-                this.taniHenkan_Mst = inf;
+                this.taniHenkan_Mst = await GetMstTaniHenkanList();
             }
 
             // This branch, and each combo-filtered branch below it, loads only when its combo's
@@ -147,32 +133,27 @@ namespace K_ESCOMPASS_CLIENT.View
             // on as the key.
             if (ChkBox_RomuTnMst.IsChecked == true && Cmb_RomuTnMst.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var all = await GetMstRomuTankaList((int?)Cmb_RomuTnMst.SelectedValue);
-                this.romuTn_Mst = all;
+                this.romuTn_Mst = await GetMstRomuTankaList((int?)Cmb_RomuTnMst.SelectedValue);
             }
 
             if (ChkBox_YakanKbn.IsChecked == true && Cmb_YakanKbn.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var kei = await GetMstYakanKbnList((int?)Cmb_YakanKbn.SelectedValue);
-                this.yakanKbn_Mst = kei;
+                this.yakanKbn_Mst = await GetMstYakanKbnList((int?)Cmb_YakanKbn.SelectedValue);
             }
 
             if (ChkBox_KingakuTaishogai.IsChecked == true && Cmb_KingakuTaishogai.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var key = await GetMstKigakuTaishogaiAsync((int?)Cmb_KingakuTaishogai.SelectedValue);
-                this.kgTaishogai_Mst = key;
+                this.kgTaishogai_Mst = await GetMstKigakuTaishogaiAsync((int?)Cmb_KingakuTaishogai.SelectedValue);
             }
 
             if (ChkBox_IshikiShuyaku.IsChecked == true && Cmb_IshikiShuyaku.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var kom = await GetMstIshikiShuyakuAsync((int?)Cmb_IshikiShuyaku.SelectedValue);
-                this.ishikiShuyaku_Mst = kom;
+                this.ishikiShuyaku_Mst = await GetMstIshikiShuyakuAsync((int?)Cmb_IshikiShuyaku.SelectedValue);
             }
             
             if (ChkBox_KaisoHasu.IsChecked == true && Cmb_KaisoHasu.SelectedValuePath != NEW_SELECTED_VALUE)
             {
-                var cmb = await GetMstKaisoHasuAsync((int?)Cmb_KaisoHasu.SelectedValue);
-                this.kaisoHasu_Mst = cmb;
+                this.kaisoHasu_Mst = await GetMstKaisoHasuAsync((int?)Cmb_KaisoHasu.SelectedValue);
             }
 
             // This always returns true. An exception from any loader propagates to the caller, and

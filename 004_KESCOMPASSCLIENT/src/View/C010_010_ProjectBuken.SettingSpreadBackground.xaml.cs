@@ -1,5 +1,6 @@
 using K_ESCOMPASS_CLIENT_LIB;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Utility;
 using SYMETEC_COMMON_LIB.DataObject.UserDataType;
@@ -25,8 +26,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-// 2020/10/01 ロム専用データ量低減対策 ADD START
-// 2020/10/01 ロム専用データ量低減対策 ADD END
 using CommonUtility = SYMETEC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_ESCOMPASS_CLIENT.View
@@ -73,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             // This applies only when SystemType is 0 and no edit is in progress. The loop shuts
             // the application down as soon as any window other than this one is still open.
-            if (((App)Application.Current).SystemType == 0 && editMode == EDIT_FLG.NONE)
+            if (((App)Application.Current).SystemType == (int)ApplicationConstant.SYSTEM_TYPE.CP && editMode == EDIT_FLG.NONE)
             {
                 // 他のウィンドウが開いている場合はアプリケーションを終了する
                 bool existsOtherWindow = false;
@@ -227,7 +226,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private void projectTree_FocusContainer_GotLogicalFocus(object sender, RoutedEventArgs e)
         {
             this.activeMode = PJ_BK_MODE.FOLDER;
-            // Under OPT12, the import, export, data-reduction and copy/cut/paste menus work only
+            // Under belsavex, the import, export, data-reduction and copy/cut/paste menus work only
             // while the property grid has focus. The tree and project handlers disable them, and
             // the property handler enables them again.
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belsavex)
@@ -296,7 +295,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベントアーギュメント</param>
         private void projectSpread_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // --20100910 tab機能対応 start
             // Tabキー押下ならば
             if (e.Key == Key.Tab)
             {
@@ -317,7 +315,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     e.Handled = true;
                 }
             }
-            // --20100910 tab機能対応 End
         }
 
         /// <summary>
@@ -327,7 +324,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e">イベントアーギュメント</param>
         private void bukenSpread_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // 20100910 tab機能対応 start
             // Tabキー押下ならば
             if (e.Key == Key.Tab)
             {
@@ -348,7 +344,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     e.Handled = true;
                 }
             }
-            // 20100910 tab機能対応 End
         }
 
         #region SpreadのColorカラムから行背景色の設定

@@ -350,7 +350,7 @@ namespace K_ESCOMPASS_CLIENT.View
             /// </summary>
             private static async Task<bool> SendHaitaAsync<T>(string requestUri, T prm)
             {
-                var response = await EsHttpClient.Instance.SendRequestAsync((Window)null, requestUri, prm);
+                var response = await EsHttpClient.Instance.SendRequestAsync(null, requestUri, prm);
                 return ServiceUtility.GetStatus(response) == ServiceStatusConstant.E010_ADD_HAITA.成功.ToString();
             }
 

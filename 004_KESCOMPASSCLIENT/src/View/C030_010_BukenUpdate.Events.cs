@@ -116,7 +116,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void brinetroControlBind()
         {
-            bukenTab_Brinetro.DataContext = pjBkKbn == PJ_BK_KBN.PROJECT ? (object)projectDALRIVOInf : bukenDALRIVOInf;
+            bukenTab_Brinetro.DataContext = pjBkKbn == PJ_BK_KBN.PROJECT ? projectDALRIVOInf : bukenDALRIVOInf;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using K_ESCOMPASS_CLIENT_LIB.Utility;
 using K_ESCOMPASS_CLIENT.Utility;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_CLIENT.Common;
 using IG_CLIENT_CUSTOM;
 
@@ -240,7 +241,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // visible before.
             this.gentaniTab.Visibility = Visibility.Collapsed;
             // システム種別1 かつ オプション1の場合は表示
-            if (App.Current.SystemType == 1 && App.Current.OptionCode == ClientConstant.OPT_CODE.jalrozo)
+            if (App.Current.SystemType == (int)ApplicationConstant.SYSTEM_TYPE.ES && App.Current.OptionCode == ClientConstant.OPT_CODE.jalrozo)
             {
                 // Both conditions are required: system type 1 and option code 1. System type 1
                 // alone leaves the tab collapsed.

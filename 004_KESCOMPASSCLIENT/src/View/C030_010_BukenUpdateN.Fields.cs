@@ -72,7 +72,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.Close();
                 return;
             }
-            this.bukenUpdate.DataContext = pjBkKbn == PJ_BK_KBN.PROJECT ? (object)projectInf : bukenInf;
+            this.bukenUpdate.DataContext = pjBkKbn == PJ_BK_KBN.PROJECT ? projectInf : bukenInf;
             // A building lists the master generations of its branch and estimate standard (selectMasterSedai).
             if (pjBkKbn == PJ_BK_KBN.BUKEN) await setSedaiKanriListAsync();
             // Edits mark the record changed and fill the values that follow them.

@@ -7,6 +7,7 @@ using IG_CLIENT_CUSTOM;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 
@@ -44,10 +45,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 panel.DataControl.IsPasteOrClear = true;
                 panel.MitsumoriCalc.IsPasteOrClear = true;
                 // Confirmation is on by default. The block below may turn it off only for system
-                // type 0 with option OPT_02.
+                // type 0 (COMPASS) with option tellador.
                 panel.MitsumoriCalc.showConfirmWindow = true;
 
-                if (app.SystemType == 0 && app.OptionCode == ClientConstant.OPT_CODE.tellador)
+                if (app.SystemType == (int)ApplicationConstant.SYSTEM_TYPE.CP && app.OptionCode == ClientConstant.OPT_CODE.tellador)
                 {
                     int rowIndex = 0;
                     bool isTargetColumn = false;
@@ -172,7 +173,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 switch (kbn)
                 {
                     case E010_MitsumoriCommon.PASTE_KBN.NORMAL:
-                        // With option OPT_13 the unit-price edit step runs before the normal
+                        // With option brateno the unit-price edit step runs before the normal
                         // paste.
                         if (app.OptionCode == ClientConstant.OPT_CODE.brateno)
                         {

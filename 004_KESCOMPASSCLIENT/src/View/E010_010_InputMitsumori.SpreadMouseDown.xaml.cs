@@ -11,6 +11,7 @@ using K_ESCOMPASS_CLIENT.Command;
 using K_ESCOMPASS_CLIENT.Model;
 using K_ESCOMPASS_CLIENT.Resource;
 using K_ESCOMPASS_CLIENT_LIB.Constant;
+using K_ESCOMPASS_COMMON_LIB.Constant;
 using BRATEFEN;
 using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
@@ -104,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     {
                                         if (ActivePanel.WinBuzaiSelect.SelectedItem != null)
                                         {
-                                            // Only OP_01 inserts the selected material in mode 2.
+                                            // Only jalrozo inserts the selected material in mode 2.
                                             // Other option codes exclude instead.
                                             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.jalrozo)
                                             {
@@ -180,7 +181,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             {
                                 case 2: //対象データ選択
                                 case 3:
-                                    // Under OP_26 the USER_CODE2_TXT column opens the
+                                    // Under norrovik the USER_CODE2_TXT column opens the
                                     // building-code master instead of the normal lookup input.
                                     if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.norrovik)
                                     {
@@ -279,7 +280,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             break;
                                         //数量が0以外の時チェック
                                         case "MEISAI_SU":
-                                            // The quantity check applies only under OP_18 in
+                                            // The quantity check applies only under belnolia in
                                             // GYOUSHABETSU mode. Everywhere else MEISAI_SU edits
                                             // normally.
                                             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.belnolia
@@ -411,7 +412,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     // the number of levels actually shown.
                                     ActivePanel.MeisaiKaisoKbn = ActivePanel.MeisaiKaisoKbn + 1;
 
-                                    // Under OP_05, or OP_26 with ENV_UCHIWAKE_TREE_BESHI_OYA set,
+                                    // Under garretia, or norrovik with ENV_UCHIWAKE_TREE_BESHI_OYA set,
                                     // the click only syncs the tree to this detail row. No child
                                     // screen is opened.
                                     if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia
@@ -466,8 +467,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
 
                     case SpreadArea.ColumnHeader:
-                        // Column header toggles exist only for SystemType 0 with OP_02.
-                        if (((App)Application.Current).SystemType == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
+                        // Column header toggles exist only for SystemType 0 (COMPASS) with tellador.
+                        if (((App)Application.Current).SystemType == (int)ApplicationConstant.SYSTEM_TYPE.CP && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
                         {
                             DObjMitsumoriColumnHeader columnheader = null;
 

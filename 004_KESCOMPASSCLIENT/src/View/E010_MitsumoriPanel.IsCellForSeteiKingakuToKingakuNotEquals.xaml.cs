@@ -102,8 +102,8 @@ namespace K_ESCOMPASS_CLIENT.View
       // differ.
       return isRecalculation = simulationSpread.Rows.Any(row =>
       {
-        var seteiKgCell = row.Cells[seteiKgColmunName] as Cell;
-        var kgCell = row.Cells[kgName] as Cell;
+        var seteiKgCell = row.Cells[seteiKgColmunName];
+        var kgCell = row.Cells[kgName];
 
 
         //設定価格と合計金額が異なる場合、true

@@ -378,7 +378,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //DB検索を行います
             // The constructor runs this on a pool thread, where the window's IsActive cannot be
             // read, so no window is handed to the request.
-            var response = await EsHttpClient.Instance.SendRequestAsync((System.Windows.Window)null, "E010_Mitsumori.svc/GetBukenSeteiData", this.ioProjectBukenInf.BUKEN_NO);
+            var response = await EsHttpClient.Instance.SendRequestAsync(null, "E010_Mitsumori.svc/GetBukenSeteiData", this.ioProjectBukenInf.BUKEN_NO);
             var ret = (ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA), ServiceUtility.GetStatus(response)) == ServiceStatusConstant.E010_GET_BUKEN_SETEI_DATA.OK
                 ? ServiceUtility.GetResponseObject<WsBukenSeteiData>(response) : null;
 
