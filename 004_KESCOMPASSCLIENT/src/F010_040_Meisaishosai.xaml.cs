@@ -253,7 +253,6 @@ namespace K_ESCOMPASS_CLIENT
                 }
             }
 
-            // BIK-243 課題管理対応_20181020_No11 ここから↓
             spread.ItemsSource = null;
             spread.RowCount = 0;
             spread.LayoutMode = LayoutMode.Cell;
@@ -487,7 +486,6 @@ namespace K_ESCOMPASS_CLIENT
             spread.ColumnHeader[0, (int)spreadCol.TORIKOMI_TANI].FontFamily = fontFamily;
             spread.ColumnHeader[0, (int)spreadCol.TORIKOMI_TN].FontFamily = fontFamily;
             spread.ColumnHeader[0, (int)spreadCol.TORIKOMI_KIN].FontFamily = fontFamily;
-            // BIK-243 課題管理対応_20181020_No11 ここまで↑
         }
         /// <summary>
         /// スプレッド罫線

@@ -222,12 +222,10 @@ namespace K_ESCOMPASS_CLIENT
 
             try
             {
-                // チケットNo.2935 対応 --STR By 20201111
                 var denki_unique = new HashSet<int>();
                 var eisei_unique = new HashSet<int>();
-                // チケットNo.2935 対応 --END By 20201111
 
-                // G060061:追加行のみデータベースに追加するデータにします。
+                // 追加行のみデータベースに追加するデータにします。
                 // 表示順をセットします。
                 int num = 1;
 
@@ -266,7 +264,6 @@ namespace K_ESCOMPASS_CLIENT
                             }
                         }
 
-                        // チケットNo.2935 対応 --STR By 20201111
                         if (!denki_unique.Add(bunsekihyo.BUNSEKIHYO_NO.Value))
                         {
                             // エラー
@@ -276,8 +273,6 @@ namespace K_ESCOMPASS_CLIENT
                             this.Cursor = null;
                             return;
                         }
-
-                        // チケットNo.2935 対応 --END By 20201111
 
                         // 表示順をセットします
                         bunsekihyo.DISP_NO = num;
@@ -315,7 +310,6 @@ namespace K_ESCOMPASS_CLIENT
                             }
                         }
 
-                        // チケットNo.2935 対応 --STR By 20201111
                         if (!eisei_unique.Add(bunsekihyo.BUNSEKIHYO_NO.Value))
                         {
                             // エラー
@@ -325,8 +319,6 @@ namespace K_ESCOMPASS_CLIENT
                             this.Cursor = null;
                             return;
                         }
-
-                        // チケットNo.2935 対応 --END By 20201111
 
                         // 表示順をセットします
                         bunsekihyo.DISP_NO = num;
@@ -629,10 +621,8 @@ namespace K_ESCOMPASS_CLIENT
                 }
                 for (int i = 0; i < tmpRowCount; i++)
                 {
-                    // チケットNo.2949 対応 --STR By 20201111
                     // 編集禁止行以外
                     if (i + tmpSelectRow < spdList.Count && !(kSpread.Rows[i + tmpSelectRow].Locked == true))
-                    // チケットNo.2949 対応 --END By 20201111
                     {
                         selectRow.Add(i + tmpSelectRow);
                     }
@@ -648,9 +638,7 @@ namespace K_ESCOMPASS_CLIENT
                 var orderRows = selectRow.OrderByDescending(i => i);
                 int? maxIndex = spdList.ElementAt(orderRows.ElementAt(selectRow.Count - 1)).BUNSEKIHYO_NO;
 
-                // チケットNo.3003 対応 --STR By 20201111
                 List<int?> deldata = new List<int?>();
-                // チケットNo.3003 対応 --END By 20201111
 
                 for (int i = 0; i < selectRow.Count - 1; i++)
                 {
@@ -700,12 +688,10 @@ namespace K_ESCOMPASS_CLIENT
                     return;
                 }
 
-                // チケットNo.3300 対応 --STR By 20201111
                 if (cHitTest.RowIndex >= kSpread.Rows.Count() - 1)
                 {
                     return;
                 }
-                // チケットNo.3300 対応 --END By 20201111
 
                 if (kSpread.ActiveRow.Locked != true)
                 {
@@ -715,10 +701,8 @@ namespace K_ESCOMPASS_CLIENT
                     {
                         IEnumerable<UdtBunsekihyo> udtList = new List<UdtBunsekihyo>();
 
-                        // チケットNo.2935 対応 --STR By 20201111
                         DObjBunsekiHyoKey key = new DObjBunsekiHyoKey();
                         int? bunNo = null;
-                        // チケットNo.2935 対応 --END By 20201111
 
                         if (kSpread == this.spread)
                         {
@@ -727,7 +711,6 @@ namespace K_ESCOMPASS_CLIENT
                             // have nothing to show.
                             if (tmpbun != null)
                             {
-                                // チケットNo.2935 対応 --STR By 20201111
                                 bunNo = this.spreadDenki.ElementAt(cHitTest.RowIndex).BUNSEKIHYO_NO;
 
                                 // 編集対象の分析表CDを取得
@@ -735,11 +718,8 @@ namespace K_ESCOMPASS_CLIENT
                                 key.kikiNm = this.spreadDenki.ElementAt(cHitTest.RowIndex).KIKI_NM;
                                 key.setsubiGaiyo = this.spreadDenki.ElementAt(cHitTest.RowIndex).SETSUBI_GAIYO;
 
-                                // チケットNo.2935 対応 --END By 20201111
-
                                 UdtBunsekihyo udt = new UdtBunsekihyo();
 
-                                // チケットNo.2935 対応 --STR By 20201111
                                 udt.BUKEN_NO = Buken_no;
                                 udt.BUNSEKIHYO_NO = bunNo;
                                 udtList = udtList.Concat(new UdtBunsekihyo[] { udt });
@@ -755,7 +735,6 @@ namespace K_ESCOMPASS_CLIENT
 
                                 G060_012_MeisaiKakunin wnd = new G060_012_MeisaiKakunin(udtList, key);
 
-                                // チケットNo.2935 対応 --END By 20201111
                                 wnd.ShowDialog();
                             }
                         }
@@ -764,7 +743,6 @@ namespace K_ESCOMPASS_CLIENT
                             int? tmpbun = this.spreadEisei.ElementAt(cHitTest.RowIndex).BUNSEKIHYO_NO;
                             if (tmpbun != null)
                             {
-                                // チケットNo.2935 対応 --STR By 20201111
                                 bunNo = this.spreadEisei.ElementAt(cHitTest.RowIndex).BUNSEKIHYO_NO;
 
                                 // 編集対象の分析表CDを取得
@@ -772,11 +750,8 @@ namespace K_ESCOMPASS_CLIENT
                                 key.kikiNm = this.spreadEisei.ElementAt(cHitTest.RowIndex).KIKI_NM;
                                 key.setsubiGaiyo = this.spreadEisei.ElementAt(cHitTest.RowIndex).SETSUBI_GAIYO;
 
-                                // チケットNo.2935 対応 --END By 20201111
-
                                 UdtBunsekihyo udt = new UdtBunsekihyo();
 
-                                // チケットNo.2935 対応 --STR By 20201111
                                 udt.BUKEN_NO = Buken_no;
                                 udt.BUNSEKIHYO_NO = bunNo;
                                 udtList = udtList.Concat(new UdtBunsekihyo[] { udt });
@@ -792,7 +767,6 @@ namespace K_ESCOMPASS_CLIENT
 
                                 G060_012_MeisaiKakunin wnd = new G060_012_MeisaiKakunin(udtList, key);
 
-                                // チケットNo.2935 対応 --END By 20201111
                                 wnd.ShowDialog();
                             }
                         }
@@ -821,27 +795,21 @@ namespace K_ESCOMPASS_CLIENT
             KSpreadGrid kSpread = null;
             ObservableCollection<UdtBunsekihyo> spdList = null;
 
-            // チケットNo.2859 対応 --STR By 20201111
             string tmpKamoku = "";
-            // チケットNo.2859 対応 --END By 20201111
 
             if (this.docManager.ActivePane == baseBukenPane)
             {
                 kSpread = spread;
                 spdList = spreadDenki;
 
-                // チケットNo.2859 対応 --STR By 20201111
                 tmpKamoku = kamoku_denki_cd;
-                // チケットNo.2859 対応 --END By 20201111
             }
             else
             {
                 kSpread = spread2;
                 spdList = spreadEisei;
 
-                // チケットNo.2859 対応 --STR By 20201111
                 tmpKamoku = kamoku_eisei_cd;
-                // チケットNo.2859 対応 --END By 20201111
             }
 
             // 行選択されている場合のみ追加処理を実行する。
@@ -864,13 +832,11 @@ namespace K_ESCOMPASS_CLIENT
                     // the last group seen. A row selected at index 0 looks only at itself.
                     for (int i = selectIndex; i >= 0; i--)
                     {
-                        // チケットNo.2859 対応 --STR By 20201111
                         if (i == kSpread.Rows.Count() - 1)
                         {
                             // フッター行はチェックしない
 
                         }
-                        // チケットNo.2859 対応 --END By 20201111
                         else
                         {
                             // The first numbered row found sets the group without comparing. The
@@ -1250,7 +1216,6 @@ namespace K_ESCOMPASS_CLIENT
             // A flag other than 0 with no list is passed on to the server as is.
             if (clear_Flg == 0 || clearlist == null)
             {
-                // チケットNo.3487 対応 --STR By 20201111
                 IEnumerable<UdtBunsekihyo> bunsekihyList = await this.getBunsekiHyoList(this.Buken_no, clear_Flg);
                 if (bunsekihyList == null)
                 {
@@ -1258,7 +1223,6 @@ namespace K_ESCOMPASS_CLIENT
                 }
                 list = bunsekihyList;
                 this.getBunsekiHyoListData = bunsekihyList;
-                // チケットNo.3487 対応 --END By 20201111
             }
             else
             {
@@ -1269,7 +1233,6 @@ namespace K_ESCOMPASS_CLIENT
             spreadDenki = new ObservableCollection<UdtBunsekihyo>();
             spreadEisei = new ObservableCollection<UdtBunsekihyo>();
 
-            // チケットNo.2848 対応 --STR By 20201111
             // 電気リスト抽出
             IEnumerable<UdtBunsekihyo> dList = list.Where(this.isDenki);
             // Sorting by display order, then table number, then group code. Group changes are
@@ -1313,7 +1276,6 @@ namespace K_ESCOMPASS_CLIENT
                     delUdt.KIKI_NM = udt.BUNSEKI_SHUKEI_NM;
                     delUdt.UPDATE_CD = "X";
 
-                    // 修正(2016/7/2)
                     this.spreadDenki.Add(delUdt);
                     // Index of the header row in the grid, recorded so it can be locked and
                     // colored after binding. Example: groups of 2 and 1 rows give headers at 0 and
@@ -1356,7 +1318,6 @@ namespace K_ESCOMPASS_CLIENT
                     delUdt.KIKI_NM = udt.BUNSEKI_SHUKEI_NM;
                     delUdt.UPDATE_CD = "X";
 
-                    // 修正(2016/7/2)
                     this.spreadEisei.Add(delUdt);
                     tmpKuchoList.Add(tmpDispNo);
                     tmpDispNo += 1;
@@ -1372,7 +1333,6 @@ namespace K_ESCOMPASS_CLIENT
             }
 
             this.eiseiList = this.spreadEisei;
-            // チケットNo.2848 対応 --END By 20201111
 
             ((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)this.spread).ItemsSource = this.spreadDenki;
             ((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)this.spread2).ItemsSource = this.spreadEisei;

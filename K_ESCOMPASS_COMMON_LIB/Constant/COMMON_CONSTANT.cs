@@ -8,7 +8,7 @@ namespace K_ESCOMPASS_COMMON_LIB.Constant
         /// <summary>
         /// システム種別 (App.SystemType と比べる値)。
         /// COMPASS・ESCORT は ApplicationConstant.SYSTEM_TYPE と同じ値。
-        /// USER は no file shows its value: numbered after them (README, decisions for the owner).
+        /// USER は no file shows its value: numbered after them.
         /// </summary>
         public enum SYSTEM_TYPE
         {

@@ -30,7 +30,7 @@ namespace Tests.ClientJobs
             Assert.Null(find.Invoke(null, new object[] { null, "本体工事" }));
         }
 
-        // The analysis parameter and remark calls of G090_Bunseki name the endpoints the first commit's files call.
+        // The analysis parameter and remark calls of G090_Bunseki name the endpoints the program calls.
         [Fact]
         public void TheAnalysisCallsNameTheServersEndpoints()
         {

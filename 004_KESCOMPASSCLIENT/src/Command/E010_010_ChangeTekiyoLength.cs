@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.Command
                 // last value the server accepted.
                 this.BEFORE_TEKIYO_MOJISU_KBN = Win.MitViewModel.BukenSetei.TEKIYO_MOJISU_KBN;
             }
-            // TFS-3240：適用文字数が変更された場合、該当明細ビュー、明細ビューを再表示する。
+            // 適用文字数が変更された場合、該当明細ビュー、明細ビューを再表示する。
             if (activePanel.IsHaitaOn == true)
             {
                 var uchiwakeNo = activePanel.CurrentNode.Tree.UCHIWAKE_NO;

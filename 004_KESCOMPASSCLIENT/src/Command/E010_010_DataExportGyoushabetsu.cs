@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.Command
         /// <param name="parameter">CommandType(呼べたページの名称を切り分けるため)</param>
         public void Execute(Object parameter)
         {
-            //2022/05/02 著しく重たい処理のため、Command側から最下層者控えを無効にする。
+            //著しく重たい処理のため、Command側から最下層者控えを無効にする。
             try
             {
                 // The window is put into its high-load state before the modal dialog opens. The

@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     case "MEISAI_SU":
                         //項目名　：　数量
 
-                        //Req > 1959 : 全額確定方式 科目一括入力 /途中計算端の処理の変更
+                        //全額確定方式 科目一括入力 /途中計算端の処理の変更
                         //一括科目入力を「途中計算無し」でしか運用しないクライアントの対応
                         //科目別明細スプレッドのダブルクリック処理を中止し、階層別詳細画面を開かないようにする
                         if (((App)Application.Current).OptionCode 

@@ -31,9 +31,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="kbn">コメント区分</param>
         /// <param name="decColor">変更後の色(ARGB)</param>
         /// <returns>設定前と設定後の色が異なる場合true</returns>
-        /// <history>
-        /// 2016/02/02 capでOracleの識別子の30バイト制限に対応
-        /// </history>
         public bool SetKamokubetsuCommentColor(int rowIdx, E010_MitsumoriCommon.COMMENT_KBN kbn, int? decColor)
         {
             Brush commentBrush = null;
@@ -90,9 +87,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="cellInf">セル情報</param>
         /// <returns>変更されたか否か</returns>
-        /// <history>
-        /// 2016/02/02 capの改修に伴うdbのColumn名の変更に対応
-        /// </history>
         private bool selectCommentBackColor(CellHitTestInfo cellInf)
         {
             bool flag = false;
@@ -182,9 +176,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// 項目明細コメント列赤取得
         /// </summary>
         /// <param name="kSpread">科目別明細スプレッド</param>
-        /// <history>
-        /// 2016/02/02 capの改修に伴うdbのColumn名の変更に対応
-        /// </history>
         private IEnumerable<Column> selMeisaiCommentColList(KSpreadGrid kSpread)
         {
             // Columns are matched by name suffix, so every variant of the comment column ending in
@@ -201,9 +192,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="kSpread">項目明細スプレッド</param>
         /// <returns>項目明細コメント列青</returns>
-        /// <history>
-        /// 2016/02/02 capの改修に伴うdbのColumn名の変更に対応
-        /// </history>
         private IEnumerable<Column> selMeisaiComment2ColList(KSpreadGrid kSpread)
         {
             return kSpread.Columns.Where

@@ -299,11 +299,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                     break;
                 case "KAIPAGE_FLG":
                     createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.ROW_STATE);
-                    createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.KAI_PAGE); // 20120824
+                    createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.KAI_PAGE);
                     break;
-                case "PRINT_AUTOKIGO_SKIP_FLG": // 20120305 追加 要望番号713
+                case "PRINT_AUTOKIGO_SKIP_FLG":
                     createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.ROW_STATE);
-                    createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.BANGO_NASHI); // 20120824
+                    createOnChangeValueEvent(udtKihon, name, E010_ChangeValueEventArgs.VALUE_TYPE.BANGO_NASHI);
                     break;
                 case "KIJUN_SU_TANI_NM":
                     setTaniCodeFromName(udtKihon, name);
@@ -364,10 +364,10 @@ namespace K_ESCOMPASS_CLIENT.Model
                         break;
                     }
                     break;
-                case "KYOURYOKU_GYOUSHA_NO": // Ver.6.9.3協力業者対応 追加 2013/10/05
+                case "KYOURYOKU_GYOUSHA_NO":
                     SetKyouryokuGyoushaNameFromCode(udtKihon);
                     break;
-                case "KYOURYOKU_GYOUSHA_NM": // Ver.6.9.3協力業者対応 追加 2013/10/05
+                case "KYOURYOKU_GYOUSHA_NM":
                     SetKyouryokuGyoushaCodeFromName(udtKihon);
                     break;
             }

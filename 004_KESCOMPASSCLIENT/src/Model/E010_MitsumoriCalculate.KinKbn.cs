@@ -8,7 +8,6 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_ESCOMPASS_CLIENT.Model
 {
-    // 2017/04/21 TN対応 NO.17 ADD STR
     public partial class E010_MitsumoriCalculate
     {
         /// <summary>
@@ -491,5 +490,4 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
         #endregion
     }
-    // 2017/04/21 TN対応 NO.17 ADD END
 }

@@ -107,7 +107,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public const string BUGAKARI_FORMAT = "###,###,###,##0.0000" + BASE_FORMAT_B;                    //負担掛率    
 
-        /* UserDataTypeから移動してきました Start */
         /// <summary>最大値</summary>
         public static readonly decimal DEC_MAX_VALUE = 999999999999.9999m;
         /// <summary>最小値</summary>
@@ -564,7 +563,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         public const string RIFFER_MST_MAKER = "MST_MAKER";
 
         /// <summary>端数区分リファラ</summary>
-        public const string RIFFER_MST_HASU_KBN = "MST_HASU_KBN";                    //V3.0 追加20140919
+        public const string RIFFER_MST_HASU_KBN = "MST_HASU_KBN";
 
         /// <summary>メーカー掛率リファラ</summary>
         public const string RIFFER_MST_MAKER_KAKE_RT = "MST_MAKER_KAKE_RT";
@@ -730,49 +729,48 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>基準数量計算区分</summary>
         public const string ITEM_KIJUN_SU_KEISAN_KBN = "KIJUN_SU_KEISAN_KBN";
         /// <summary>延床面積</summary>
-        public const string ITEM_NOBEYUKA_MENSEKI = "NOBEYUKA_MENSEKI";     //V3.0 追加20140911
+        public const string ITEM_NOBEYUKA_MENSEKI = "NOBEYUKA_MENSEKI";
         /// <summary>内訳記号区分</summary>
-        public const string ITEM_UCHIWAKE_KIGO_KBN = "UCHIWAKE_KIGO_KBN";   //V3.0 追加20140911
+        public const string ITEM_UCHIWAKE_KIGO_KBN = "UCHIWAKE_KIGO_KBN";
         /// <summary>前訳</summary>
-        public const string ITEM_KEI_MAE_NM = "KEI_MAE_NM";                 //V3.0 追加20140911
+        public const string ITEM_KEI_MAE_NM = "KEI_MAE_NM";
         /// <summary>後訳</summary>
-        public const string ITEM_KEI_ATO_NM = "KEI_ATO_NM";                 //V3.0 追加20140911
+        public const string ITEM_KEI_ATO_NM = "KEI_ATO_NM";
         /// <summary>掛備考</summary>
-        public const string ITEM_KEI_BIKO = "KEI_BIKO";                     //V3.0 追加20140911
+        public const string ITEM_KEI_BIKO = "KEI_BIKO";
         /// <summary>ユーザコード１</summary>
-        public const string ITEM_USER_CODE1_TXT = "USER_CODE1_TXT";         //V3.0 追加20140911
+        public const string ITEM_USER_CODE1_TXT = "USER_CODE1_TXT";
         /// <summary>ユーザコード２</summary>                                     
-        public const string ITEM_USER_CODE2_TXT = "USER_CODE2_TXT";         //V3.0 追加20140911
+        public const string ITEM_USER_CODE2_TXT = "USER_CODE2_TXT";
         /// <summary>ユーザコード３　ユーザ建設用の下見積作成日を登録する場所として使用</summary>
-        public const string ITEM_USER_CODE3_TXT = "USER_CODE3_TXT";         //V3.0 追加20150323
+        public const string ITEM_USER_CODE3_TXT = "USER_CODE3_TXT";
         /// <summary>ユーザコード４　FJT用システムが算出した経過日数を数値で登録</summary>
-        public const string ITEM_USER_CODE4_TXT = "USER_CODE4_TXT";         //V3.0 追加20180709
+        public const string ITEM_USER_CODE4_TXT = "USER_CODE4_TXT";
         /// <summary>ユーザコード５　FJT用印刷判定に使用する作成日もしくは統合日を算出して登録</summary>
-        public const string ITEM_USER_CODE5_TXT = "USER_CODE5_TXT";         //V3.0 追加20180709
+        public const string ITEM_USER_CODE5_TXT = "USER_CODE5_TXT";
         /// <summary>状態区分</summary>                                     
-        public const string ITEM_STATUS_KBN = "STATUS_KBN";                 //V3.0 追加20140911
+        public const string ITEM_STATUS_KBN = "STATUS_KBN";
         /// <summary>スリーブ有無フラグ</summary>
-        public const string ITEM_MST_SLEEVE_UMU_FLG = "MST_SLEEVE_UMU_FLG"; //V3.0 追加20140911
+        public const string ITEM_MST_SLEEVE_UMU_FLG = "MST_SLEEVE_UMU_FLG";
         /// <summary>空行フラグ</summary>
-        public const string ITEM_KARAGYO_FLG = "KARAGYO_FLG";               //V3.0 追加20140911
+        public const string ITEM_KARAGYO_FLG = "KARAGYO_FLG";
         /// <summary>消費税フラグ</summary>
-        public const string ITEM_SHOHIZEI_FLG = "SHOHIZEI_FLG";             //V3.0 追加20140911
-        //2018/06/28 ADD START 消費税行で使用するカスタム入力の扱いの為追加
+        public const string ITEM_SHOHIZEI_FLG = "SHOHIZEI_FLG";
+        //消費税行で使用するカスタム入力の扱いの為
         /// <summary>消費税単価累計</summary>
         public const string ITEM_SHITA_SUM_KG = "SHITA_SUM_KG";
-        //2018/06/28 ADD END 消費税行で使用するカスタム入力の扱いの為
         /// <summary>作成者LOGIN_ID</summary>                               
-        public const string ITEM_CREATE_LOGIN_ID = "CREATE_LOGIN_ID";       //V3.0 追加20140911
+        public const string ITEM_CREATE_LOGIN_ID = "CREATE_LOGIN_ID";
         /// <summary>作成者処理日</summary>  
-        public const string ITEM_CREATE_DT = "CREATE_DT";                   //V3.0 追加20140911
+        public const string ITEM_CREATE_DT = "CREATE_DT";
         /// <summary>作成者処理プログラム名</summary>  
-        public const string ITEM_CREATE_PG = "CREATE_PG";                   //V3.0 追加20140911
+        public const string ITEM_CREATE_PG = "CREATE_PG";
         /// <summary>更新者LOGIN_ID</summary>                               
-        public const string ITEM_UPDATE_LOGIN_ID = "UPDATE_LOGIN_ID";       //V3.0 追加20140911
+        public const string ITEM_UPDATE_LOGIN_ID = "UPDATE_LOGIN_ID";
         /// <summary>更新者処理日</summary>  
-        public const string ITEM_UPDATE_DT = "UPDATE_DT";                   //V3.0 追加20140911
+        public const string ITEM_UPDATE_DT = "UPDATE_DT";
         /// <summary>更新者処理プログラム名</summary>  
-        public const string ITEM_UPDATE_PG = "UPDATE_PG";                   //V3.0 追加20140911
+        public const string ITEM_UPDATE_PG = "UPDATE_PG";
         #endregion
 
         #region 内訳項目
@@ -993,8 +991,8 @@ namespace K_ESCOMPASS_CLIENT.Model
         public const string ITEM_YAKAN_WARIMASHI_RT = "YAKAN_WARIMASHI_RT";
         /// <summary>単価端数調整区分</summary>
         public const string ITEM_HASU_CHOSEI_CD = "HASU_CHOSEI_CD";
-        /// <summary>単価端数調整名</summary>                                //V3.0 追加20140905
-        public const string ITEM_HASU_CHOSEI_NM = "HASU_CHOSEI_NM";         //V3.0 追加20140905
+        /// <summary>単価端数調整名</summary>
+        public const string ITEM_HASU_CHOSEI_NM = "HASU_CHOSEI_NM";
         /// <summary>明細コメント</summary>
         public const string ITEM_MEISAI_COMMENT = "MEISAI_COMMENT";
         /// <summary>明細コメントIRO</summary>
@@ -1263,14 +1261,13 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public const string ITEM_KIBO_KG = "KIBO_KG";
 
-        //2018/07/02 経費込み、業者区分は金額内訳を見るとおかしいパターンがあるため、単価内訳を見るよう拡張ADD Start
+        //経費込み、業者区分は金額内訳を見るとおかしいパターンがあるため、単価内訳を見る
         /// <summary>業者区分名称（単価内訳区分から算出）</summary>
         public const string ITEM_GYOSHA_KINGAKU_TOTAL = "GYOSHA_KINGAKU_TOTAL";
         ///<summary>経費込み区分名称（単価内訳区分から算出）</summary>
         public const string ITEM_KEIHIKOMI_KINGAKU_TOTAL = "KEIHIKOMI_KINGAKU_TOTAL";
         ///<summary>希望区分名称（単価内訳区分から算出）</summary>
         public const string ITEM_KIBO_KINGAKU_TOTAL = "KIBO_KINGAKU_TOTAL";
-        //2018/07/02 経費込み、業者区分は金額内訳を見るとおかしいパターンがあるため、単価内訳を見るよう拡張ADD End
 
         /// <summary>内訳名パス</summary>
         public const string ITEM_UCHIWAKE_NM_PATH = "UCHIWAKE_NM_PATH";
@@ -1452,7 +1449,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary> 差額 </summary>
         public const string ITEM_SAGAKU = "SAGAKU";
 
-        //2018/11/13 該当アイテムのRow数を調査するためのViewModelのアイテム名追加 Start
+        //該当アイテムのRow数を調査するためのViewModelのアイテム名
         public const string ITEM_VIEW_UCHIWAKE_COMMENT = "UchiwakeComment";
         /// <summary>
         /// These are view-model property names, not data item names. They are CamelCase without
@@ -1468,10 +1465,9 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// View-model property name for the second meisai comment.
         /// </summary>
         public const string ITEM_VIEW_MEISAI_COMMENT_2 = "MeisaiComment2";
-        //2018/11/13 該当アイテムのRow数を調査するためのViewModelのアイテム名追加 End
 
 
-        //2018/10/03 保全業者フラグによる行制御の具現化 STR ADD
+        //保全業者フラグによる行制御
         /// <summary>工数種別コード</summary>
         public const string ITEM_KOSU_SHUBETSU_CD = "KOSU_SHUBETSU_CD";
         /// <summary>取込時工数種別コード</summary>
@@ -1486,7 +1482,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         public const string ITEM_TORIKOMI_BIKO_3 = "TORIKOMI_BIKO_3";
 
 
-        //2018/10/03 保全業者フラグによる行制御の具現化 END ADD
         /// <summary>歩掛り計算式</summary>
         public const string ITEM_BUGAKARI_KEISANSHIKI = "BUGAKARI_KEISANSHIKI";
         /// <summary>定価計算式</summary>
@@ -1494,7 +1489,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <summary>基準単価計算式</summary>
         public const string ITEM_KIJUNTANKA_KEISANSHIKI = "KIJUNTANKA_KEISANSHIKI";
 
-        //2018/06/12 金額内訳区分を廃止により使用停止項目 ADD STR.
+        //金額内訳区分を廃止により使用停止項目
         /// <summary>内訳単価固定フラグ</summary>
         public const string ITEM_UCHI_TN_KOTEI_FLG = "UCHI_TN_KOTEI_FLG";
         /// <summary>明細単価固定フラグ</summary>
@@ -1507,8 +1502,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         public const string ITEM_ZEIRITSU_KBN = "ZEIRITSU_KBN";
         /// <summary>【消費税（税抜き）</summary>
         public const string ITEM_ZEIGAKU_KG = "ZEIGAKU_KG";
-        //2018/06/12 金額内訳区分を廃止により使用停止項目 ADD END.
-        //2018/09/28 歩掛金額統合対応のためのアイテム名 追加 STR
+        //歩掛金額統合対応のためのアイテム名
         public const string ITEM_GYOSHA_TN_DALRIVO = "GYOSHA_TN_DALRIVO";
         /// <summary>
         /// Item names of the DALRIVO row object. KEY_..._DALRIVO_TXT combines them with
@@ -1527,7 +1521,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// DALRIVO item for the SATEI rate.
         /// </summary>
         public const string ITEM_SATEI_RITSU = "SATEI_RITSU";
-        //2018/09/28 歩掛金額統合対応のためのアイテム名 追加 END
         #endregion
 
         #region 列幅キー名
@@ -1952,7 +1945,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         public static readonly string KEY_TEIKA_KG = COL_NAME_MEI_TEIKA;/// <summary>定価金額</summary>
 
-        //2018/06/12 金額内訳区分を廃止により使用停止項目 ADD STR.
+        //金額内訳区分を廃止により使用停止項目
         /// <summary>内訳単価固定フラグ</summary>
         public static readonly string KEY_UCHI_TANKA_KOTEI_FLG = "UdtIOUchiwakeDetail" + "__" + "UCHI_TN_KOTEI_FLG";
         /// <summary>明細単価固定フラグ</summary>
@@ -1977,7 +1970,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         public static readonly string KEY_KIHI_RITSU_TXT = "UdtIOMeisaiDALRIVOBiko" + "__" + "KIHI_RITSU";
         /// <summary>査定率</summary>                                                   
         public static readonly string KEY_SATEI_RITSU_TXT = "UdtIOMeisaiDALRIVOBiko" + "__" + "SATEI_RITSU";
-        //2018/06/12 金額内訳区分を廃止により使用停止項目 ADD D.
 
         #endregion
 
@@ -4207,19 +4199,15 @@ namespace K_ESCOMPASS_CLIENT.Model
             /// <summary>下見積サイズ用変更ボタン</summary>
             SPREAD_DEFAULT_WIDTH_SHITAMITSUMORI = 11,
 
-			//2018/07/09 ADD-START 業者対象フラグ付与ボタンの具現化
+			//業者対象フラグ付与ボタン
             /// <summary>業者対象フラグ</summary>
             GYOSHA_TAISHO = 12,
-			//2018/07/09 ADD-END   業者対象フラグ付与ボタンの具現化
-			//2018/07/25 ADD-STR 逆引き検索　ボタン具現化
+			//逆引き検索ボタン
             /// <summary>業者検索フラグ</summary>
             GYOSHA_SEARCH = 13,
-			//ADD-END   逆引き検索　ボタン具現化
 
-         	//ADD 2018/09/11 リンク見積作成ボタン追加 STR
             /// <summary>リンク見積作成ボタン</summary>
             SATEI_HIKAKU = 14,
-                 	//ADD 2018/09/11 リンク見積作成ボタン追加 END
 
         }
 
@@ -5338,7 +5326,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             public const int CANNOT_INSERT = 1;
         }
 
-        #region 2025年度FJT改修
+        #region 合計金額 (TotalKingaku)
         /// <summary>
         /// 労務単価の下限黒字化の為に使用
         /// </summary>

@@ -102,7 +102,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             }
 
 
-            // 20200313 高速取得
+            // 高速取得
             var taskList = new ArrayList();
             Task<IEnumerable<VmMeisaiView>>[] tasks = null;
             switch (viewType)

@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return w_view.UchiwakeKihon;
         }
         #endregion
-        #region 131213
+        #region 内訳情報明細情報の取得
         #region GetUchiwakeViewKihon_detail
         /// <summary>
         /// 内訳情報明細情報を取得
@@ -274,7 +274,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             return w_view.MeisaiKihon;
         }
         #endregion
-        #region 131213
+        #region 見積明細明細情報の取得
         #region GetMeisaiViewKihon_detail
         /// <summary>
         /// 見積明細明細情報を取得

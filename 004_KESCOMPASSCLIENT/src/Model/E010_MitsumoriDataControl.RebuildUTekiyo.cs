@@ -25,9 +25,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="udtKihon"></param>
         /// <param name="mototeiKbn"></param>
         /// <param name="kaishiKbn"></param>
-        /// <history>
-        /// 2017/04/06 add
-        /// </history>
         private void rebuildUTekiyoByTekiyo(UdtIOUchiwakeInf udtKihon, int? mototeiKbn, int? kaishiKbn)
         {
             // Once a row that is not "N" is met, every row after it in the loop is re-registered
@@ -104,9 +101,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="idx"></param>
         /// <param name="rowNo"></param>
         /// <param name="kaishiKbn"></param>
-        /// <history>
-        /// 2017/04/06 一行削除と追加で使用
-        /// </history>
         private int? judgeTekiyoKaishiKbn(int idx, int rowNo, int? kaishiKbn)
         {
             // The row just above rowNo is always start type 1. The row at rowNo keeps type 1 only
@@ -143,9 +137,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="idx"></param>
         /// <param name="count"></param>
         /// <param name="kanriNo"></param>
-        /// <history>
-        /// 2017/04/06 add
-        /// </history>
         private void insertUTekiyoRowByTekiyo(int idx, int count, long? kanriNo)
         {
             VmUchiwakeView row = null;
@@ -173,9 +164,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="idx"></param>
         /// <param name="count"></param>
         /// <param name="kanriNo"></param>
-        /// <history>
-        /// 2017/04/06 add
-        /// </history>
         private void insertUTekiyoRowByMulti(int idx, int count, long? kanriNo)
         {
             // Rounds the count up to an even number so that rows come in pairs, e.g. 3 gives 4
@@ -229,9 +217,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <param name="no">通し番号</param>
         /// <param name="mototeiKbn">下地発生区分</param>
         /// <returns>タプルの配列</returns>
-        /// <history>
-        /// 2017/04/12 add
-        /// </history>
         private IEnumerable<KeyValuePair<int, UdtIOUchiwakeTekiyo>> getMoveTekiyoForUchiwake(int idx, long? no, int? mototeiKbn)
         {
             // The (int) casts throw if mototeiKbn is null. Only rows at or below idx whose note
@@ -256,9 +241,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// </summary>
         /// <param name="kanriNo"></param>
         /// <param name="mototeiKbn"></param>
-        /// <history>
-        /// 2017/06/13 add
-        /// </history>
         private void updateUchiwakeJuzokuGyosu(long? kanriNo, int? mototeiKbn)
         {
             // The casts throw if either argument is null.

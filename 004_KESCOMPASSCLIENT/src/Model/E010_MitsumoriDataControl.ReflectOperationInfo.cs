@@ -119,7 +119,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 				{
 					_IsBuzaiUpdateMode = 4;
 				}
-				// EL-133 複数データより複数選択して、全ての見積書き換え対象情報にチェックを入れる。
+				// 複数データより複数選択して、全ての見積書き換え対象情報にチェックを入れる。
 				if ((ViewModel.IsHaijo == true &&
 					ViewModel.IsBuzaiUpdate1 == false && ViewModel.IsBuzaiUpdate2 == false && ViewModel.IsBuzaiUpdate3 == false
 					&& ViewModel.IsBuzaiUpdate4 == false && ViewModel.IsBuzaiUpdate5 == false))

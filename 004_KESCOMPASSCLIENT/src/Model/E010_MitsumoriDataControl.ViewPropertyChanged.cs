@@ -26,12 +26,10 @@ namespace K_ESCOMPASS_CLIENT.Model
 {
 	public partial class E010_MitsumoriDataControl
 	{
-		//2011/06/10 障害番号93
 		#region 見積取込データ変更
 		//-------------------- イベント処理【見積取込】
 		private void MeisaiKihon_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			//2012/02/10 障害番号323
 			UdtIOMeisaiInf udtKihon = (UdtIOMeisaiInf)sender;
 			// This clears the empty-line flag only on the first real change while it is still
 			// true. Ignored properties such as computed values pass through, so recalculation does
@@ -39,7 +37,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 			if (MitsumoriCalc.IsIgnoreProperty(e.PropertyName) == false
 				&& (udtKihon.KARAGYO_FLG == true))
 			{
-				//2011/06/17 障害番号93
 				udtKihon.KARAGYO_FLG = false;
 				E010_ChangeKaragyoEventArgs args = new E010_ChangeKaragyoEventArgs(Panel.IsUchiwakeAutoKaragyoAdding);
 				args.UdtKihon = udtKihon;
@@ -53,7 +50,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 				return;
 			}
 
-			//2022/03/29
 			if (e.PropertyName == CommonUtility.GetPropertyName(() => udtKihon.KARAGYO_FLG)
 				&& udtKihon.KARAGYO_FLG == false)
 			{
@@ -85,7 +81,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 				&& udtKihon != null
 				&& (udtKihon.KARAGYO_FLG == true))
 			{
-				//2011/06/17 障害番号93
 				udtKihon.KARAGYO_FLG = false;
 				E010_ChangeKaragyoEventArgs args = new E010_ChangeKaragyoEventArgs(Panel.IsUchiwakeAutoKaragyoAdding);
 				args.UdtKihon = udtKihon;
@@ -97,7 +92,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 			}
 		}
 
-		//2011/06/17 障害番号93
 		private void MeisaiDetail_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			UdtIOMeisaiDetail udtDetail = (UdtIOMeisaiDetail)sender;
@@ -109,7 +103,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 				if (udtKihon != null
 					&& udtKihon.KARAGYO_FLG == true)
 				{
-					//2011/06/17 障害番号93
 					udtKihon.KARAGYO_FLG = false;
 					E010_ChangeKaragyoEventArgs args = new E010_ChangeKaragyoEventArgs(Panel.IsUchiwakeAutoKaragyoAdding);
 					args.UdtKihon = udtKihon;
@@ -133,7 +126,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 		private void delEventFromUchiwakeView(VmUchiwakeView vmView)
 		{
 			vmView.PropertyChanged -= VmUchiwakeView_PropertyChanged;
-			// 2013/04/18 No-2113 見積書をパワークリエ形式にする
 			delNewRowUchiwakeEvent(vmView);
 			foreach (UdtIOUchiwakeTekiyo udtTekiyo in vmView.UchiwakeTekiyo.Values)
 			{
@@ -162,7 +154,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 					}
 				}
 			}
-			//2011/05/17 障害番号36
 			foreach (VmCustomInputUchiwake vmValue in vmView.CustomInput.Values)
 			{
 				if (null != vmValue)
@@ -187,7 +178,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 		public void DelEventFromMeisaiView(VmMeisaiView vmView)
 		{
 			vmView.PropertyChanged -= VmMeisaiView_PropertyChanged;
-			// 2013/04/18 No-2113 見積書をパワークリエ形式にする
 			delNewRowMeisaiEvent(vmView);
 
 			foreach (UdtIOMeisaiTekiyo udtTekiyo in vmView.MeisaiTekiyo.Values)
@@ -217,7 +207,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 					}
 				}
 			}
-			//2011/05/17 障害番号36
 			if (vmView.CustomInputInf != null)
 			{
 				vmView.CustomInputInf.PropertyChanged -= VmCustomInputMeisai_PropertyChanged;
@@ -244,7 +233,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 		}
 		public void AddEventToMeisaiView(VmMeisaiView vmView)
 		{
-			// 2013/04/18 No-2113 見積書をパワークリエ形式にする
 			if (vmView.KanriRowEdaban == GetMainRowEdaban() &&
 				vmView.MeisaiKihon.KARAGYO_FLG == true)
 			{
@@ -255,7 +243,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 			{
 				if (null != udtTekiyo)
 				{
-					//2011/06/21 障害番号100
 					udtTekiyo.PropertyChanged -= UdtTekiyo_PropertyChanged;
 					udtTekiyo.PropertyChanged += UdtTekiyo_PropertyChanged;
 				}
@@ -285,7 +272,6 @@ namespace K_ESCOMPASS_CLIENT.Model
 						}
 					}
 				}
-				//2011/05/17 障害番号36
 				if (vmView.CustomInputInf != null)
 				{
 					vmView.CustomInputInf.PropertyChanged -= VmCustomInputMeisai_PropertyChanged;
@@ -303,12 +289,11 @@ namespace K_ESCOMPASS_CLIENT.Model
 		}
 		#endregion
 
-		//2011/07/08 業務生産システム：障害番号84対応
 		#region ビューモデル変更の反映
 		// 内訳書分ビューモデル変更の反映
 		private void VmUchiwakeView_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			//2019/06/25 No-2125evrev ビューモード切替時の空行・空欄行を残すため追加
+			//ビューモード切替時の空行・空欄行を残すため
 			if (this.suspendVmViewPropertyChangedFlg)
 			{
 				return;
@@ -344,7 +329,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 		//明細書分ビューモデル変更の反映
 		private void VmMeisaiView_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			//2019/06/25 No-2125evrev ビューモード切替時の空行・空欄行を残すため追加
+			//ビューモード切替時の空行・空欄行を残すため
 			if (this.suspendVmViewPropertyChangedFlg)
 			{
 				return;
@@ -399,7 +384,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 			// without changes, so new keys must be added here.
 			switch (propName)
 			{
-				// 内訳書  Ver3.6「内訳書書式のコメント１の２段対応です」の依頼内容に基づき変更。2013/06/08
+				// 内訳書  内訳書書式のコメント１の２段対応
 				case "UCHIWAKE_COMMENT":
 				case "UCHIWAKE_COMMENT_2":
 					mainUViewVm = GetMainViewByKanriNo(spread, kanriNo, isStrict) as VmUchiwakeView;
@@ -414,7 +399,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 					mainUViewVmDalrivo = mainUViewVm.UchiwakeDALRIVOBiko;
 					propName = "SEKISAN_BIKO";
 					break;
-				// 明細書  Ver3.6「内訳書書式のコメント１の２段対応です」の依頼内容に基づき変更。2013/06/08
+				// 明細書  内訳書書式のコメント１の２段対応
 				case "MEISAI_COMMENT":
 				case "MEISAI_COMMENT_2":
 					mainMViewVm = GetMainViewByKanriNo(spread, kanriNo, isStrict) as VmMeisaiView;

@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.Model
 
                 meisai.Kingaku = new Dictionary<int, VmSplitValue>();
 
-                //20160330 修正出来高比率の一覧表示の出来高は充当残出来高0表示を修正 保存しない為、明細の変更率取得
+                //出来高比率の一覧表示で出来高が充当残出来高0と表示されないよう、明細の変更率を取得（保存しない為）
                 if (motoTeiKbn2 != null && list.Where(A => A.MOTO_TEI_KBN == motoTeiKbn2.HANYO_MEISHO_KBN).Any())
                     meisai.HENKO_RT = list.Where(A => A.MOTO_TEI_KBN == motoTeiKbn2.HANYO_MEISHO_KBN).FirstOrDefault().TN_HENKO_RT;
 
@@ -65,7 +65,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     meisai.Kingaku.Add(item.Key, data);
                 }
 
-                // 開始 20141211 追過積算内訳書の重複チェックに使用するため、総額金額の参照値として返す
+                // 追過積算内訳書の重複チェックに使用するため、総額金額の参照値として返す
                 if (E010_MitsumoriCommon.SIMILATION_FUNC.KAMOKU_SOUGAKU.Equals(simulationFunc))
                 {
                     // Only the total-amount simulation records this value, taken from the first
@@ -73,7 +73,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // dictionary indexer throws here.
                     meisai.SeteiKingaku = meisai.Kingaku[motoTeiKbn1.HANYO_MEISHO_KBN.Value].DecimalValue;
                 }
-                // 終了 20141211 追過積算内訳書の重複チェックに使用するため、総額金額の参照値として返す
 
                 ret.Add(meisai);
             }

@@ -54,7 +54,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                     // result does not depend on row order.
                     simShukei.MeisaiName = simShukei.Inf.Values.Where(A => A.KAMOKU_NM != null).OrderBy(A => A.MOTO_TEI_KBN).Select(A => A.KAMOKU_NM).DefaultIfEmpty(null).First();
 
-                    // 工事内容区分の科目名がない場合は仕方ないので「無名」と表示する（範囲デバッグ正式不具合対応、2014/04/09）
+                    // 工事内容区分の科目名がない場合は仕方ないので「無名」と表示する
                     if (simShukei.MeisaiName == null)
                     {
                         simShukei.MeisaiName = Display.TXT_NO_NAME;

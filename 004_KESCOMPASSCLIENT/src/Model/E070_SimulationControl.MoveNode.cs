@@ -36,12 +36,11 @@ namespace K_ESCOMPASS_CLIENT.Model
                 if (Panel.OyaMeisaiNo != null)
                 {
                     // 見積ではない
-                    /** LT1-001 CHG START 別紙見積の場合、子明細から外部拡張見積摘要を選択したとき、親明細に子明細の拡張見積摘要が表示されてしまう対応 **/
+                    /** 別紙見積の場合、子明細から外部拡張見積摘要を選択したとき、親明細に子明細の拡張見積摘要が表示されてしまう対応 **/
                     UdtIOMeisaiInf udtChildMeisai = Panel.MeisaiData.MeisaiList.Where(A => A.MEISAI_NO == Panel.OyaMeisaiNo).First();
                     // A null here means the move reaches the top level of the detail rows, and the
                     // else branch handles it.
                     Panel.OyaMeisaiNo = udtChildMeisai.OYA_MEISAI_NO;
-                    /** LT1-001 CHG END **/
                     if (Panel.OyaMeisaiNo != null)
                     {
                         UdtIOMeisaiInf udtParentMeisai = Panel.MeisaiData.MeisaiList.Where(A => A.MEISAI_NO == Panel.OyaMeisaiNo).First();

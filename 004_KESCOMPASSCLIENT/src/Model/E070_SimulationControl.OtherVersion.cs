@@ -230,15 +230,14 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
 
 
-                        // シミュレーション後の見積原価チェック 2014/11/26
+                        // シミュレーション後の見積原価チェック
                         if (this.Win.scControl.CheckGenkaHasuShusei())
                         {
                             Win.scControl.SetSaveData();
                         }
-                        //シミュレーション後のパターンチェック 2014/12/17
+                        //シミュレーション後のパターンチェック
                         bool IsSimulationPtnKbnChanged = Win.scControl.SetParentPtnKbn();
 
-                        //2013/11/12
                         BackupControl.RenewScBackup(Win);
                         // All per-area backups are refreshed after the simulation, so a later
                         // reload restores the simulated values.
@@ -268,7 +267,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                         //リロード時にフリ―ズしないためにスローSQLまではtask化しない事。0302_1431
                         Win.scControl.SetSaveData();
 
-                        //2015/10/8
                         Win.georowControl.SetRowLayoutDataWithControlData();
                     }
                     break;
@@ -308,12 +306,12 @@ namespace K_ESCOMPASS_CLIENT.Model
                         }
                         Win.DBPanel.SetWriteSybetu(1);
 
-                        // シミュレーション後の見積原価チェック 2014/11/26
+                        // シミュレーション後の見積原価チェック
                         if (this.Win.scControl.CheckGenkaHasuShusei())
                         {
                             Win.scControl.SetSaveData();
                         }
-                        //シミュレーション後のパターンチェック 2014/12/17
+                        //シミュレーション後のパターンチェック
                         bool IsSimulationPtnKbnChanged = Win.scControl.SetParentPtnKbn();
                         break;
                     }
@@ -459,7 +457,6 @@ namespace K_ESCOMPASS_CLIENT.Model
             dto.MitsumoriHDR.CalcGenhaSahoVal = CalcGenSahoVal;
             dto.MitsumoriHDR.CorrectOfPtnKbn = CorrectOfPtnKbn(Win);
 
-            //20201110 No193
             if (Win.DBPanel.MitUnsoGyosha != Win.DBPanel.CmbRunsoGyosha_CD) dto.MitsumoriHDR.MIT_FLAG2 = "1";
             else dto.MitsumoriHDR.MIT_FLAG2 = "0";
 

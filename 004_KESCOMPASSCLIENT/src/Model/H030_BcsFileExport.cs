@@ -42,7 +42,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         private const string DOUBLE_QUATE = "\"";                   // 二重引用符
         private const string ESCAPED_DOUBLE_QUATE = "\"\"";         // 二重引用符: エスケープ後
 
-        //◆20151005_指摘対応№20 新axcel対応 ↓
         private const int BYTE_COUNT_BIKO = 16;                     // 備考
         /// <summary>
         /// Byte counts used as field length limits: 16 for the remark field and 30 for the
@@ -50,7 +49,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// character uses more of it than a half-width one.
         /// </summary>
         private const int BYTE_COUNT_SHIYO = 30;                    // 仕様
-        //◆20151005_指摘対応№20 新axcel対応 ↑
         #endregion
 
         #region プロパティ
@@ -688,7 +686,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// <para>外部データCSV出力の変換マスタ取得情報201406.uchiwakeDetailRet1の次代順に読み込んだもの。</para>
+        /// <para>外部データCSV出力の変換マスタ取得情報。uchiwakeDetailRet1の次代順に読み込んだもの。</para>
         /// </summary>
         private IEnumerable<UdtDatateikyoUchiwakeDetailRet> uchiwakeDetailRet2
         {
@@ -697,7 +695,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         /// <summary>
-        /// <para>外部データCSV出力の変換マスタ取得情報2014.06.18. meisaiDetailRet1の次代順に読み込んだもの。</para>
+        /// <para>外部データCSV出力の変換マスタ取得情報。meisaiDetailRet1の次代順に読み込んだもの。</para>
         /// </summary>
         private IEnumerable<UdtDatateikyoMeisaiDetailRet> meisaiDetailRet2
         {
@@ -752,9 +750,7 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// new instance.
         /// </summary>
         private Nullable<int>[] kanriKaisoNo = new Nullable<int>[16];
-        //◆20151005_指摘対応№20 新axcel対応 ↓
         private Nullable<int>[] kamokuCode = new Nullable<int>[16];
-        //◆20151005_指摘対応№20 新axcel対応 ↑
 
         public List<string> ErrShumokuUchiList = new List<string>();
         /// <summary>
@@ -769,13 +765,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         #region コンストラクタ
         /// <summary>
         /// <para>■ BCSファイル出力：コンストラクタ</para>
-        /// <para>
-        /// <para>変更点</para>
-        /// <para>なし</para>
-        /// </para>
-        /// <para>対象修正課題：[4-22]都度見積書作成再構築（伝達メモ）</para>
-        /// <para>作成日：2014/01/09</para>
-        /// <para>バージョン：1.00</para>
         /// </summary>
         /// <param name="bukenInf">物件情報</param>
         public H030_BcsFileExport(UdtIOProjectBukenInf bukenInf, RNCP_BCS_SEL_MODE selectedmode,VmBukenSetei paramBukenSetei, WsMitsumoriPrintSeteiData printSetei)
@@ -824,8 +813,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         /// <para>　B-EXPORTにシステム元号項目が欠落しているため、</para>
         /// <para>　出力前に注意を促す処理を追加</para>
         /// </para>
-        /// <para>対象修正課題：[4-22]都度見積書作成再構築（伝達メモ）</para>
-        /// <para>バージョン：1.50</para>
         /// </summary>
         public override bool ShowConfirmMsg()
         {
@@ -893,13 +880,6 @@ namespace K_ESCOMPASS_CLIENT.Model
         #region 保存先ファイル指定ダイアログ表示処理
         /// <summary>
         /// <para>■保存先ファイル指定ダイアログ表示処理</para>
-        /// <para>
-        /// <para>変更点</para>
-        /// <para>なし</para>
-        /// </para>
-        /// <para>対象修正課題：[4-22]都度見積書作成再構築（伝達メモ）</para>
-        /// <para>作成日：2014/01/09</para>
-        /// <para>バージョン：1.00</para>
         /// </summary>
         /// <returns></returns>
         public override bool ShowSaveFile(VmExportInfo exportInf)

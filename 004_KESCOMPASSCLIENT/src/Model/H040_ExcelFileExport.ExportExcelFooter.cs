@@ -71,7 +71,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                         if (App.Current.OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
                             // 栓頭フラグが立っていた場合
-                            // Ｂ０３０２０１２７　ADD　Start
                             if (dobjExcelCreate.PAGESHITEI_SENTO_INJI_FLG == true)
                             {
 
@@ -88,7 +87,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                                 // __会社名
                                 excelCreator.Footer(dobjExcelCreate.OUT_KAISHA_NM, null, "&10&\"" + Resource.Display.FNT_MINCHO + "\"No.&U      &P      &U&1.");
                             }
-                            //Ｂ０３０２０１２７　ADD　End
                         }
                         else
                         {

@@ -5,7 +5,7 @@ namespace K_ESCOMPASS_CLIENT.Model
     /// コンパス 4、セルタビック 201、詳細品名集計形式 204 はデータ取込画面の判定どおり;
     /// C-NET 0 and BCS 1 / 205 as its version list reads them (setVirsionCombo: 0 C-NET CII/DAT, 1 and 205
     /// version 1), Excel 3 as the estimate's Excel import sets it (E010_MitsumoriPanel.MiExcelImportClick).
-    /// ほかは no file shows their values: numbered beside them (README, decisions for the owner).
+    /// ほかは no file shows their values: numbered beside them.
     /// </summary>
     public enum IMPORT_DATA_KEISHIKI : int
     {

@@ -1,5 +1,5 @@
 // Settings of the data collection (案件物件一覧のデータ収集): the collection server's address and the password sent
-// with the connection. The first commit names no value for them: the address points at this machine, the password
+// with the connection. No value is known for them: the address points at this machine, the password
 // starts empty.
 namespace K_ESCOMPASS_CLIENT.Properties {
     internal sealed partial class Settings {

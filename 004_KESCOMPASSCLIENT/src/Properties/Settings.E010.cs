@@ -1,5 +1,5 @@
 // Settings of the estimate screens (E010): the panel, its breakdown and per-contractor controls and its commands.
-// The first commit names no value for most of them, so those start empty (False, 0, an empty string or no list);
+// Most of them have no known value, so those start empty (False, 0, an empty string or no list);
 // the unit/remark link notice shows until the user turns it off. Values the files show or a sibling gives: breakdown
 // and detail levels go 16 deep, as the C-NET and COMPASS files' 16 level fields; up to 5 buildings open at once (the
 // example beside the check); the panel asks for up to 35000 lines, the most an estimate holds (MEISAI_MAX_COUNT);

@@ -1,8 +1,8 @@
-// Settings that the other screens read and write and that the first commit's designer pieces do not hold: the menus,
+// Settings that the other screens read and write and that the Settings designer files do not hold: the menus,
 // project and building lists (selection, sort, column layouts, outline headings), behaviour settings, workflow lock and
 // collection server, the file imports, outputs and analyses, master maintenance, material select, ishiki, simulation,
-// learning master and general search, Excel processing and the summary sheet. Types as the screens use them. The first
-// commit names no value for them, so each starts empty (False, 0, an empty string or no list); the collection server
+// learning master and general search, Excel processing and the summary sheet. Types as the screens use them. No value
+// is known for them, so each starts empty (False, 0, an empty string or no list); the collection server
 // address points at this machine, the material-select columns start at the widths its code gives them
 // (E012_010_BuzaiSelect's DEFAULT_*_COL_WIDTH; the fee-name and summary codes as the name code), the 20-character name
 // and summary columns at DEF_SPREAD_WIDTH's NAME and TEKIYO_NM widths, and the ishiki target places as the 10 flags

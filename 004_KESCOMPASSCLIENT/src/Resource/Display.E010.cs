@@ -1,5 +1,5 @@
 // Keys that the estimate screens (E010) read and that no other piece of Display holds.
-// Display.resx has no text for them (the first commit names none), so each reads null until one is added.
+// Display.resx holds the text of those that have one; the others read null until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Display {
         

@@ -1,8 +1,8 @@
 // Keys that the screens other than the estimate screens (those are in Display.E010.cs), the estimate's models and
-// commands read and that no first-commit designer piece of Display holds: the menus, project and building lists,
+// commands read and that no designer file of Display holds: the menus, project and building lists,
 // behaviour settings, file imports and exports, outputs and analyses, master maintenance, material select,
 // simulation, general search, Excel processing and the summary sheet.
-// Display.resx holds the text of those that have one; the first commit names none for the others, so each reads null
+// Display.resx holds the text of those that have one; the others read null
 // until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Display {

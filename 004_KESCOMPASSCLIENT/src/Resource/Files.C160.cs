@@ -1,5 +1,5 @@
 // Keys that the monthly Excel output (C160_030) reads and that no other piece of Files holds.
-// Files.resx has no text for them (the first commit names none), so each reads null until one is added.
+// Files.resx holds their text.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Files {
         

@@ -1,5 +1,5 @@
 // Messages that the estimate screens (E010) show and that no other piece of Message holds.
-// Message.resx has no text for them (the first commit names none), so each reads null until one is added.
+// Message.resx holds the text of those that have one; the others read null until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Message {
         

@@ -1,9 +1,9 @@
 // Messages that the screens other than the estimate screens (those are in Message.E010.cs), the estimate's models and
-// commands show and that no first-commit designer piece of Message holds: the menus, project and building lists,
+// commands show and that no designer file of Message holds: the menus, project and building lists,
 // behaviour settings, file imports and exports, outputs and analyses, master maintenance, material select,
 // simulation, general search, Excel processing and the summary sheet.
-// Message.resx holds the text of those that have one (the file imports' checks among them); the first commit names
-// none for the others, so each reads null until one is added.
+// Message.resx holds the text of those that have one (the file imports' checks among them); the others
+// read null until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class Message {
 

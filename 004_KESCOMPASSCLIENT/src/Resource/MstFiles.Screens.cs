@@ -1,5 +1,5 @@
-// Keys that the master maintenance, import and output screens read and that the first-commit designer file of
-// MstFiles does not hold. The first commit has no text for them, so each reads null until one is added.
+// Keys that the master maintenance, import and output screens read and that the designer file of
+// MstFiles does not hold. MstFiles.resx holds the text of two of them; the others read null until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class MstFiles {
 

@@ -1,5 +1,5 @@
-// Messages that the master maintenance, import and output screens read and that the first-commit designer file of
-// MstMessage does not hold. The first commit has no text for them, so each reads null until one is added.
+// Messages that the master maintenance, import and output screens read and that the designer file of
+// MstMessage does not hold. MstMessage.resx holds the text of one of them; the others read null until one is added.
 namespace K_ESCOMPASS_CLIENT.Resource {
     internal partial class MstMessage {
 

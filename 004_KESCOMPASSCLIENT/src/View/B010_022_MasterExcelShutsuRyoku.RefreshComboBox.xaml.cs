@@ -76,7 +76,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// コンボボックスのデータを取得する。<br />
         /// 機能概要 : コンボボックスのデータを取得する<br />
-        /// 作成日   : 2020/09/29
         /// </summary>
         private async void comboBoxToggleSet()
         {
@@ -105,7 +104,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// EXCEL出力ボタン押下時イベント<br />
         /// 機能概要 :EXCEL出力ボタンを押下した場合、発生する。<br />
-        /// 作成日 : 2017/01/14
         /// </summary>
         private async void btn_EXCEL_Click(object sender, RoutedEventArgs e)
         {

@@ -25,12 +25,10 @@ namespace K_ESCOMPASS_CLIENT.View
         ///  建物構造コンボ1ボタンの定数
         /// </summary>
         private const string CREATE_BUZAI_1 = "Btn_CreateNewBuzai1";
-        //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
         private const string CREATE_BUZAI_2 = "Btn_CreateNewBuzai2";
         private const string CREATE_BUZAI_3 = "Btn_CreateNewBuzai3";
         private const string CREATE_BUZAI_4 = "Btn_CreateNewBuzai4";
         private const string CREATE_BUZAI_5 = "Btn_CreateNewBuzai5";
-        //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
 
         /// <summary>
         ///  提出用掛目コンボボタンの定数
@@ -110,7 +108,6 @@ namespace K_ESCOMPASS_CLIENT.View
         public string shinki_BuzaiCombo1_ShitenCD { get; set; }
         public int? shinki_BuzaiCombo1_Nendo { get; set; }
 
-        //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
         public string shinki_BuzaiCombo2_SedaiNM { get; set; }
         public string shinki_BuzaiCombo2_ShitenCD { get; set; }
         public int? shinki_BuzaiCombo2_Nendo { get; set; }
@@ -123,7 +120,6 @@ namespace K_ESCOMPASS_CLIENT.View
         public string shinki_BuzaiCombo5_SedaiNM { get; set; }
         public string shinki_BuzaiCombo5_ShitenCD { get; set; }
         public int? shinki_BuzaiCombo5_Nendo { get; set; }
-        //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
 
         /// <summary>
         /// 選択した世代に入っている値を"新規作成入力画面"の提出用掛目コンボに表示
@@ -373,7 +369,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 else
                     shinki_BuzaiCombo1_Nendo = (int)Cmb_NendoNm.SelectedValue;
             }
-            //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
             else if (target == CREATE_BUZAI_2)
             {
                 shinki_BuzaiCombo2_SedaiNM = TxtBox_SedaiNm.Text;
@@ -410,7 +405,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 else
                     shinki_BuzaiCombo5_Nendo = (int)Cmb_NendoNm.SelectedValue;
             }
-            //-- ver5.1.1 建物構造2記入機能追加 2019.11.15
             else if (target == CREATE_TEIKAKE)
             {
                 //提出用掛目の場合

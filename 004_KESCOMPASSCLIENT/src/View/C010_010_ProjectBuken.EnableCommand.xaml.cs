@@ -543,7 +543,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // In project mode a current tree node without PROJECT_NO (a plain folder)
                         // cannot be reduced. Item mode is not affected by this check.
                         if (this.currentTree == null || this.currentTree.Tree == null ||
-                            (this.currentTree != null && !this.currentTree.Tree.PROJECT_NO.HasValue))//2014/7/8 案件物件最適化
+                            (this.currentTree != null && !this.currentTree.Tree.PROJECT_NO.HasValue))
                         {
                             if (this.activeMode == PJ_BK_MODE.PROJECT)
                             {
@@ -623,7 +623,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (((App)Application.Current).OptionCode == (ClientConstant.OPT_CODE)18)
                 {
 
-                    //2014/8/8 案件物件権限アップデートで編集変更権限が取られた管理者IDへの対応　→　物件見積起ち上げ後に、
+                    //案件物件権限アップデートで編集変更権限が取られた管理者IDへの対応　→　物件見積起ち上げ後に、
                     //         見積保存すっとかにPGNOALLZEROのまま保存されます
                     saveLastBukenNo();
                 }
@@ -654,7 +654,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // If several folders match, the last match wins.
                     accessNode = temp;
 
-                    if (!doNotUseSelected)//2014/07/22時間かかったらキャンセルは無理なので、こう対応する
+                    if (!doNotUseSelected)//時間かかったらキャンセルは無理なので、こう対応する
                     {
                         accessNode.IsSelected = true; //選択状態をアクティブにする）
                     }

@@ -33,7 +33,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// ビズハート取込イベント
-        /// MITSUM-223
         /// </summary>
         public async Task ImportLanranorDataClick()
         {

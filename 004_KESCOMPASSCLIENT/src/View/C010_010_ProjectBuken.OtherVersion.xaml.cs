@@ -17,7 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 諸経費情報を取得
         /// </summary>
-        /// <remarks>2019/05/24 追加 定義変更による修正対応</remarks>
         /// <param name="ProjectNo"></param>
         /// <returns></returns>
         private async Task<UdtTotalShokeihi> getTotalShokeihiAsync(int? ProjectNo)
@@ -237,7 +236,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 概要分析結果を取得
         /// </summary>
-        /// <remarks>2019/05/24追加 定義変更による不具合対応</remarks>
         /// <param name="bukenNo"></param>
         private async Task<IEnumerable<UdtGaiyoBunsekiJoho>> getGaiyoBunsekiInf(int bukenNo, int calc_kbn)
         {

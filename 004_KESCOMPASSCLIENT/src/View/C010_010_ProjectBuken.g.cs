@@ -1,5 +1,5 @@
 // Out of the build: an older generated component connector of C010_010_ProjectBuken (x:Name fields, InitializeComponent,
-// IComponentConnector.Connect). View/C010_010_ProjectBuken.xaml was written from it; the XAML compiler generates this code.
+// IComponentConnector.Connect). View/C010_010_ProjectBuken.xaml declares the same elements; the XAML compiler generates this code.
 #pragma warning disable 1591
 
 namespace K_ESCOMPASS_CLIENT.View {

@@ -105,7 +105,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 Mouse.OverrideCursor = null;
 
                 MessageBox.Show(this, K_ESCOMPASS_CLIENT.Resource.Message.IC020_007, K_ESCOMPASS_CLIENT.Resource.Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
-                /* refs #63477 DB圧縮時のサーバーエラーでの再取得データを修正 */
                 IEnumerable<UdtCheckDataSize> getcheckData = await this.getDataSize();
                 // If the refresh after a successful shrink fails, the labels keep the values from
                 // before the shrink.

@@ -262,12 +262,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // edition, and the cast reads only the common control's source.
             this.mitsumorikiList = (List<UdtHanyoNameRet>)this.selectMitsumoriki.ItemsSource;
 
-            //2012/8/9 Module7-G社対応 Start
             this.teiKakeYoso = retHanyoNameList.Where(x => x.CATEGORY_NO == 8650 && x.HANYO_MEISHO_KBN == 0).Select(x => x.HANYO_NM).FirstOrDefault() ?? string.Empty;
             // When 8650 has no entry with HANYO_MEISHO_KBN 0, teiKakeYoso falls back to the empty
             // string, so the caption shows only the fixed master text.
             this.masterTeiKake.Content = this.teiKakeYoso + UI.TXT_MASTER;
-            //2012/8/9 Module7-G社対応 End
 
             if (((App)System.Windows.Application.Current).OptionCode == ClientConstant.OPT_CODE.ZALNOLIO)
             {

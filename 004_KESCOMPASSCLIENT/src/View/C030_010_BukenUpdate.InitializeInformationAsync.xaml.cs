@@ -228,17 +228,17 @@ namespace K_ESCOMPASS_CLIENT.View
                             bukenDALRIVOInf.HEKIN_MENSEKI_3 = oyaProjectDALRIVOInf.HEKIN_MENSEKI_3;
                             bukenDALRIVOInf.SEKO_KETAI = oyaProjectDALRIVOInf.SEKO_KETAI;
                             bukenDALRIVOInf.SEKININSYA_NM = oyaProjectDALRIVOInf.SEKININSYA_NM;
-                            bukenDALRIVOInf.ISHO_TANTO_NM_1 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_1; // #11029 2020/3/31 建築担当者の設定追加
-                            bukenDALRIVOInf.ISHO_TANTO_NM_2 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_2; // #11029 2020/3/31 建築担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_NM_1 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_1; // #12739 #11029 2020/3/31 構造担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_NM_2 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_2; // #12739 #11029 2020/3/31 構造担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_NM_3 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_3; // #12739
+                            bukenDALRIVOInf.ISHO_TANTO_NM_1 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_1; // 建築担当者の設定追加
+                            bukenDALRIVOInf.ISHO_TANTO_NM_2 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_2; // 建築担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_NM_1 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_1; // 構造担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_NM_2 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_2; // 構造担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_NM_3 = oyaProjectDALRIVOInf.KOZO_TANTO_NM_3;
                             bukenDALRIVOInf.SEKININSYA_ID = oyaProjectDALRIVOInf.SEKININSYA_ID;
-                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_1 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_1; // #11029 2020/3/31 建築担当者の設定追加
-                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_2 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_2; // #11029 2020/3/31 建築担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_1 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_1; // #12739 #11029 2020/3/31 構造担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_2 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_2; // #12739 #11029 2020/3/31 構造担当者の設定追加
-                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_3 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_3; // #12739
+                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_1 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_1; // 建築担当者の設定追加
+                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_2 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_2; // 建築担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_1 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_1; // 構造担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_2 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_2; // 構造担当者の設定追加
+                            bukenDALRIVOInf.KOZO_TANTO_LOGIN_ID_3 = oyaProjectDALRIVOInf.KOZO_TANTO_LOGIN_ID_3;
                             bukenDALRIVOInf.NOBEYUKA_TSUBO = oyaProjectDALRIVOInf.NOBEYUKA_TSUBO;
                             bukenDALRIVOInf.SEKOYUKA_TSUBO = oyaProjectDALRIVOInf.SEKOYUKA_TSUBO;
                             bukenDALRIVOInf.CHIJO_SKO_MENSEKI = oyaProjectDALRIVOInf.CHIJO_SKO_MENSEKI;
@@ -253,7 +253,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             bukenDALRIVOInf.TEKOTSU_IRI_MENSEKI = oyaProjectDALRIVOInf.TEKOTSU_IRI_MENSEKI;
                             bukenDALRIVOInf.KUI_KUIKO_NM = oyaProjectDALRIVOInf.KUI_KUIKO_NM;
                             bukenDALRIVOInf.KUI_BIKO = oyaProjectDALRIVOInf.KUI_BIKO;
-                            // #10774 2019/10/15 CLIENT対応 詳細情報の建物構造別内訳（１）～（３）の追加
+                            // 詳細情報の建物構造別内訳（１）～（３）の追加
                             bukenDALRIVOInf.FL1_YUKA_KEISHIKI = oyaProjectDALRIVOInf.FL1_YUKA_KEISHIKI;
                             bukenDALRIVOInf.SAKAUCHI = oyaProjectDALRIVOInf.SAKAUCHI;
                             bukenDALRIVOInf.MEN_SEISHIN = oyaProjectDALRIVOInf.MEN_SEISHIN;
@@ -263,22 +263,20 @@ namespace K_ESCOMPASS_CLIENT.View
                             bukenDALRIVOInf.NAIBU_KABE_SHIAGE = oyaProjectDALRIVOInf.NAIBU_KABE_SHIAGE;
                             bukenDALRIVOInf.NAIBU_TENJO_SHIAGE = oyaProjectDALRIVOInf.NAIBU_TENJO_SHIAGE;
                             bukenDALRIVOInf.GAIKO_SHIAGE = oyaProjectDALRIVOInf.GAIKO_SHIAGE;
-                            // ▲ #10774 2019/10/15 CLIENT対応 詳細情報の建物構造別内訳（１）～（３）の追加
-                            bukenDALRIVOInf.TOKUSYU_SETSUBI = oyaProjectDALRIVOInf.TOKUSYU_SETSUBI; // #10782 2019/10/15 特殊設備を追加
-                            bukenDALRIVOInf.GAIHEKI_MENSEKI = oyaProjectDALRIVOInf.GAIHEKI_MENSEKI; // #10793 2019/10/24 伝送出力項目追加
-                            bukenDALRIVOInf.GAIHEKI_SHIAGE_RT = oyaProjectDALRIVOInf.GAIHEKI_SHIAGE_RT; // #10793 2019/10/24 伝送出力項目追加
-                            bukenDALRIVOInf.GAIHEKI_KAIKO_RT = oyaProjectDALRIVOInf.GAIHEKI_KAIKO_RT; // #10793 2019/10/24 伝送出力項目追加
-                            bukenDALRIVOInf.NAIHEKI_SHIAGE_RT = oyaProjectDALRIVOInf.NAIHEKI_SHIAGE_RT; // #10793 2019/10/24 伝送出力項目追加
-                            //V000010 2019/12/17 監理記録簿 対応
+                            bukenDALRIVOInf.TOKUSYU_SETSUBI = oyaProjectDALRIVOInf.TOKUSYU_SETSUBI; // 特殊設備を追加
+                            bukenDALRIVOInf.GAIHEKI_MENSEKI = oyaProjectDALRIVOInf.GAIHEKI_MENSEKI; // 伝送出力項目追加
+                            bukenDALRIVOInf.GAIHEKI_SHIAGE_RT = oyaProjectDALRIVOInf.GAIHEKI_SHIAGE_RT; // 伝送出力項目追加
+                            bukenDALRIVOInf.GAIHEKI_KAIKO_RT = oyaProjectDALRIVOInf.GAIHEKI_KAIKO_RT; // 伝送出力項目追加
+                            bukenDALRIVOInf.NAIHEKI_SHIAGE_RT = oyaProjectDALRIVOInf.NAIHEKI_SHIAGE_RT; // 伝送出力項目追加
+                            //監理記録簿
                             bukenDALRIVOInf.CREATE_LOGIN_ID = oyaProjectDALRIVOInf.CREATE_LOGIN_ID;
                             bukenDALRIVOInf.CREATE_DT = oyaProjectDALRIVOInf.CREATE_DT;
                             bukenDALRIVOInf.CREATE_PG = oyaProjectDALRIVOInf.CREATE_PG;
                             bukenDALRIVOInf.UPDATE_LOGIN_ID = oyaProjectDALRIVOInf.UPDATE_LOGIN_ID;
                             bukenDALRIVOInf.UPDATE_DT = oyaProjectDALRIVOInf.UPDATE_DT;
                             bukenDALRIVOInf.UPDATE_PG = oyaProjectDALRIVOInf.UPDATE_PG;
-                            //▲V000010 2019/12/17 監理記録簿 対応
-                            bukenDALRIVOInf.ISHO_TANTO_NM_3 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_3; // #12739
-                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_3 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_3; // #12739
+                            bukenDALRIVOInf.ISHO_TANTO_NM_3 = oyaProjectDALRIVOInf.ISHO_TANTO_NM_3;
+                            bukenDALRIVOInf.ISHO_TANTO_LOGIN_ID_3 = oyaProjectDALRIVOInf.ISHO_TANTO_LOGIN_ID_3;
                         }
                         break;
                 }
@@ -345,10 +343,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            // #12470 2022/12/12 オプションコード 初期値追加 対応
+            // オプションコード 初期値追加
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.ELTABEX && pjBkKbn == PJ_BK_KBN.BUKEN)
             {
-                // ▼ #15636 2024/09/02 物件情報取得先修正
                 if (newFlg == NEW_FLG.INSERT)
                 {
                     // The record's MITSUMORICODE_TXT is set from the parent's PROJECTCODE_TXT, a
@@ -375,7 +372,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 bukenInf.SOKATSU_TOBETSU_YOBI2_3 = oyaProjectInf.SOKATSU_TOBETSU_YOBI2_3;
                 bukenInf.SOKATSU_TOBETSU_YOBI2_4 = oyaProjectInf.SOKATSU_TOBETSU_YOBI2_4;
                 bukenInf.SOKATSU_TOBETSU_YOBI2_5 = oyaProjectInf.SOKATSU_TOBETSU_YOBI2_5;
-                // ▲ #15636 2024/09/02 物件情報取得先修正
             }
 
             return true;

@@ -259,7 +259,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private void koki_Click(object sender, RoutedEventArgs e)
         {
-            #region 兄弟分室リニューアル対応 ステップ2
+            #region EJOTAI：着工日・竣工日の初期表示
             // 施策汎用マスタチェック
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.EJOTAI)
             {
@@ -396,7 +396,7 @@ namespace K_ESCOMPASS_CLIENT.View
             dtTemp = DateTime.Parse(chaksuNen + "/" + chaksuTsuki + "/" + chaksuHi);
             dtShuTemp = DateTime.Parse(syukoNen + "/" + syukoTsuki + "/" + syukoHi);
 
-            #region opCode=26対応 ステップ2以降全てのシステム対応
+            #region EJOTAI：工期を月数で設定
             // 施策汎用マスタチェック
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.EJOTAI)
             {

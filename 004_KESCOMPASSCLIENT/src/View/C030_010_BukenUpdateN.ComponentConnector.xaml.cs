@@ -63,7 +63,7 @@ namespace K_ESCOMPASS_CLIENT.View {
     public partial class C030_010_BukenUpdateN : KXamRibbonWindow, System.Windows.Markup.IComponentConnector
     {
 
-        #region ADD 20250414 一括改修対応 Start
+        #region IComponentConnector.Connect
         /// <summary>
         /// WPF calls this once for each named or event-bearing element while the window's XAML
         /// loads. It stores the element in its field and attaches the element's handlers. Each
@@ -3272,6 +3272,6 @@ namespace K_ESCOMPASS_CLIENT.View {
                     break;
             }
         }
-        #endregion ADD 20250414 一括改修対応 Start
+        #endregion IComponentConnector.Connect
     }
 }

@@ -275,7 +275,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             // 案件概要
                             case (int)FRIST_TAB_INDEX.ANKEN_GAIYO:
 
-                                // 20211003 保守No.51（備考の下３行が入力できない）
                                 writeBiko.Focus();
                                 break;
 
@@ -314,7 +313,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     }
                     //スクロールのフォーカスが当たっていたら
-                    //19710003 ②仕様　表示順番の不具合　START
                     else if (writeYobiMidashi2.IsFocused)
                     {
                         writeYobiNaiyo1.Focus();
@@ -347,7 +345,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         writeYobiNaiyo8.Focus();
                     }
-                    //19710003 ②仕様　表示順番の不具合　END
                     else if (writekojiName1.IsFocused)
                     {
                         previous.Focus();

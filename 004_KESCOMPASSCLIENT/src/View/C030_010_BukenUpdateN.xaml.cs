@@ -24,13 +24,13 @@ namespace K_ESCOMPASS_CLIENT.View
         /// property name, so one change runs only its own block.
         /// </summary>
         private void projectInf_PropertyChanged(object sender, PropertyChangedEventArgs e)
-        {// 02.08.00追加 物件情報の変更理由
+        {// 物件情報の変更理由
             // Set before any filtering, so any edit at all, even one with no dependent values,
             // marks the record as changed.
             updateFlg = true;
 
             if (e.PropertyName == CommonUtility.GetPropertyName(() => projectInf.NOBEYUKA_MENSEKI))//「延床面積(㎡)」
-            {//03.14.00追加 総括図面情報の再設計時の連動内容の変更に伴う処理追加
+            {//総括図面情報の再設計時の連動内容の変更に伴う処理追加
                 //総括図面情報「敷地面積」を連動する
                 projectInf.SOKATSU_KEISANMENSEKI_1 = projectInf.NOBEYUKA_MENSEKI;
                 // The above-ground area is derived as total floor area minus the below-ground
@@ -42,7 +42,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (e.PropertyName == CommonUtility.GetPropertyName(() => projectInf.KENCHIKU_MENSEKI) ||//「建築面積(m2)」
                 e.PropertyName == CommonUtility.GetPropertyName(() => projectInf.SHIKICHI_MENSEKI))//「敷地面積(㎡)」
-            {//02.80.01追加　総括図帆情報「場外面積」自動計算対応
+            {//総括図帆情報「場外面積」自動計算対応
 
                 // The ?? keeps an outside area that already has a value. Only a null outside area
                 // is filled, with site area minus building area. With site 1000 and building 400
@@ -51,7 +51,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             if (e.PropertyName == CommonUtility.GetPropertyName(() => projectInf.KENCHIKU_MENSEKI))//「建築面積(m2)」
-            {//03.14.00(旧03.11.00)追加　総括図面情報の仕様変更対応
+            {//総括図面情報の仕様変更対応
                 // The building area is copied into the below-ground calculation area only while no
                 // below-ground area has been entered. Once one exists, it takes priority through
                 // the block further down.
@@ -727,7 +727,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             //ここまで「総括図面情報」自動計算対応
 
-            //03.21.00 ここから 監理区分取得処理追加
+            //監理区分取得処理追加
             if (e.PropertyName == CommonUtility.GetPropertyName(() => projectInf.SOKATSU_KANMIN_NM)
                 && null != kanminKbnList)//85：監理区分名
             {
@@ -737,7 +737,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // null.
                 projectInf.KANMIN_KBN = kanminKbnList.Where(x => x.HANYO_NM == projectInf.SOKATSU_KANMIN_NM).Select(x => x.HANYO_MEISHO_KBN).FirstOrDefault() ?? -1 ;
             }
-            //03.21.00 ここまで 監理区分取得処理追加
 
         }
     }

@@ -42,7 +42,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            // □■■■■2021/11/07 #4552 【鏡】見積依頼等代理ログインにて出力されない ■■■■■□
             bool boolKagamiSheet = true;
 
             // オプション26：横積み鏡に支店コードを出力
@@ -107,7 +106,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     break;
             }
 
-            // □■■■■ ここまで 2021/11/07 #4552 【鏡】見積依頼等代理ログインにて出力されない ■■■■■□
 
             if (!boolKagamiSheet)
             {
@@ -286,7 +284,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     excelCreator.Pos(CELL_A17.X, CELL_A17.Y).Str = this.mstKagami.SHOHIZEI_KG_NM;
                 }
 
-                //220722-画像に記載の条件「消費税法改正に伴い、消費税の記載が御不要なお客様はチェックを入れて頂けばExcelで消費税記載無しの雛形が選択されます。」
+                //画像に記載の条件「消費税法改正に伴い、消費税の記載が御不要なお客様はチェックを入れて頂けばExcelで消費税記載無しの雛形が選択されます。」
                 if (App.Current.OptionCode == ClientConstant.OPT_CODE.cylerex)//オプション25
                 {
                     if (KagamiSetei_Priroza.shohizeiFLG_priroza == true)
@@ -767,7 +765,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_D39.X, CELL_D39.Y).Str = Display.TXT_KUCHO;//空調担当者
                 excelCreator.Pos(CELL_D41.X, CELL_D41.Y).Str = Display.TXT_OTHER;//その他担当者
 
-                excelCreator.Pos(CELL_D43.X, CELL_D43.Y).Str = Display.TXT_KUIKOHO_SYUBETSU;//区画法種別 2020/03/16
+                excelCreator.Pos(CELL_D43.X, CELL_D43.Y).Str = Display.TXT_KUIKOHO_SYUBETSU;//区画法種別
                 excelCreator.Pos(CELL_D44.X, CELL_D44.Y).Str = Display.TXT_OUTSIDE_GRADE;//外部グレード
                 excelCreator.Pos(CELL_D45.X, CELL_D45.Y).Str = Display.TXT_INSIDE_GRADE;//内部グレード
                 excelCreator.Pos(CELL_D46.X, CELL_D46.Y).Str = Display.TXT_SEIGAI_KBN;//マスタ世代
@@ -793,7 +791,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_D67.X, CELL_D67.Y).Str = Display.TXT_AND;
                 excelCreator.Pos(CELL_D68.X, CELL_D68.Y).Str = Display.TXT_AND;
                 excelCreator.Pos(CELL_D69.X, CELL_D69.Y).Str = Display.TXT_KAISU;
-                //---------------  2020/03/16 構造項目見直し
+                //---------------
                 excelCreator.Pos(CELL_D70.X, CELL_D70.Y).Str = Display.TXT_CHIKA;//地階
                 excelCreator.Pos(CELL_D71.X, CELL_D71.Y).Str = Display.TXT_KAI;
                 //---------------
@@ -807,7 +805,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_D76.X, CELL_D76.Y).Str = Display.TXT_TATO_FLAG;//塔屋フラグ
                 //---------------
 
-                //114追加（構造項目見直し対応の一環で追加 NG2779対応）
                 excelCreator.Pos(CELL_D77.X, CELL_D77.Y).Str = Display.TXT_MUNESU;//標準棟数
                 excelCreator.Pos(CELL_D78.X, CELL_D78.Y).Str = Display.TXT_ZYUKOSU;//標準住戸数
                 //---------------
@@ -955,7 +952,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_E41.X, CELL_E41.Y).Str = projectInf.SONOTA_TANTO_NM;
                 excelCreator.Pos(CELL_E42.X, CELL_E42.Y).Str = projectInf.SONOTA_TANTO_LOGIN_ID;
 
-                excelCreator.Pos(CELL_E43.X, CELL_E43.Y).Str = projectInf.KUIKO_SHUBETSU_NM;//区画法種別 2020/03/16
+                excelCreator.Pos(CELL_E43.X, CELL_E43.Y).Str = projectInf.KUIKO_SHUBETSU_NM;//区画法種別
                 excelCreator.Pos(CELL_E44.X, CELL_E44.Y).Str = projectInf.GAIBU_GRADE_NM;//外部グレード
                 excelCreator.Pos(CELL_E45.X, CELL_E45.Y).Str = projectInf.NAIBU_GRADE_NM;//内部グレード
                 excelCreator.Pos(CELL_E46.X, CELL_E46.Y).Str = projectInf.SEIGAISAN_NM;//マスタ世代
@@ -1002,9 +999,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_E64.X, CELL_E64.Y).Str = projectInf.KINO_KBN_NM_3;
                 excelCreator.Pos(CELL_E65.X, CELL_E65.Y).Value = projectInf.KINO_SU_3;
 
-                excelCreator.Pos(CELL_E66.X, CELL_E66.Y).Str = projectInf.KOZO_KBN_NM_1;//構造990623
-                excelCreator.Pos(CELL_E67.X, CELL_E67.Y).Str = projectInf.KOZO_KBN_NM_2;//構造990623
-                excelCreator.Pos(CELL_E68.X, CELL_E68.Y).Str = projectInf.KOZO_KBN_NM_3;//構造990623
+                excelCreator.Pos(CELL_E66.X, CELL_E66.Y).Str = projectInf.KOZO_KBN_NM_1;//構造
+                excelCreator.Pos(CELL_E67.X, CELL_E67.Y).Str = projectInf.KOZO_KBN_NM_2;//構造
+                excelCreator.Pos(CELL_E68.X, CELL_E68.Y).Str = projectInf.KOZO_KBN_NM_3;//構造
                 //---------------
                 excelCreator.Pos(CELL_E70.X, CELL_E70.Y).Value = projectInf.CHIKA_KAI_SU;
                 //---------------
@@ -1015,7 +1012,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 excelCreator.Pos(CELL_E76.X, CELL_E76.Y).Value = projectInf.TATO_FLG;//塔屋
                 //---------------
-                //114追加（構造項目見直し対応の一環で追加 NG2779対応）
                 excelCreator.Pos(CELL_E77.X, CELL_E77.Y).Value = projectInf.TO_SU;//棟数
                 excelCreator.Pos(CELL_E78.X, CELL_E78.Y).Value = projectInf.JUKO_SU;//住戸数
 
@@ -1098,7 +1094,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_F40.X, CELL_F40.Y).Str = Display.TXT_KUCHO;//空調担当者
                 excelCreator.Pos(CELL_F42.X, CELL_F42.Y).Str = Display.TXT_OTHER;//その他担当者
 
-                excelCreator.Pos(CELL_F44.X, CELL_F44.Y).Str = Display.TXT_KUIKOHO_SYUBETSU;//区画法種別 2020/03/16
+                excelCreator.Pos(CELL_F44.X, CELL_F44.Y).Str = Display.TXT_KUIKOHO_SYUBETSU;//区画法種別
                 excelCreator.Pos(CELL_F45.X, CELL_F45.Y).Str = Display.TXT_OUTSIDE_GRADE;//外部グレード
                 excelCreator.Pos(CELL_F46.X, CELL_F46.Y).Str = Display.TXT_INSIDE_GRADE;//内部グレード
                 excelCreator.Pos(CELL_F47.X, CELL_F47.Y).Str = Display.TXT_MASTER_SEDAI;//マスタ世代
@@ -1125,7 +1121,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_F69.X, CELL_F69.Y).Str = Display.TXT_AND;
                 excelCreator.Pos(CELL_F70.X, CELL_F70.Y).Str = Display.TXT_AND;
                 excelCreator.Pos(CELL_F71.X, CELL_F71.Y).Str = Display.TXT_KAISU;
-                //---------------  2020/03/16 構造項目見直し
+                //---------------
                 excelCreator.Pos(CELL_F72.X, CELL_F72.Y).Str = Display.TXT_CHIKA;//地階
                 excelCreator.Pos(CELL_F73.X, CELL_F73.Y).Str = Display.TXT_KAI;
                 //---------------
@@ -1139,7 +1135,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_F78.X, CELL_F78.Y).Str = Display.TXT_TATO_FLAG;//塔屋フラグ
                 //---------------
 
-                //114追加（構造項目見直し対応の一環で追加 NG2779対応）
                 excelCreator.Pos(CELL_F79.X, CELL_F79.Y).Str = Display.TXT_MUNESU;//標準棟数
                 excelCreator.Pos(CELL_F80.X, CELL_F80.Y).Str = Display.TXT_ZYUKOSU;//標準住戸数
                 //---------------
@@ -1287,7 +1282,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_G42.X, CELL_G42.Y).Str = bukenInf.SONOTA_TANTO_NM;
                 excelCreator.Pos(CELL_G43.X, CELL_G43.Y).Str = bukenInf.SONOTA_TANTO_LOGIN_ID;
 
-                excelCreator.Pos(CELL_G44.X, CELL_G44.Y).Str = bukenInf.KUIKO_SHUBETSU_NM;//区画法種別 2020/03/16
+                excelCreator.Pos(CELL_G44.X, CELL_G44.Y).Str = bukenInf.KUIKO_SHUBETSU_NM;//区画法種別
                 excelCreator.Pos(CELL_G45.X, CELL_G45.Y).Str = bukenInf.GAIBU_GRADE_NM;//外部グレード
                 excelCreator.Pos(CELL_G46.X, CELL_G46.Y).Str = bukenInf.NAIBU_GRADE_NM;//内部グレード
                 // G47 takes the master generation name from bukenKagamiSedaiName, and G48 takes
@@ -1336,9 +1331,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_G66.X, CELL_G66.Y).Str = bukenInf.KINO_KBN_NM_3;
                 excelCreator.Pos(CELL_G67.X, CELL_G67.Y).Value = bukenInf.KINO_SU_3;
 
-                excelCreator.Pos(CELL_G68.X, CELL_G68.Y).Str = bukenInf.KOZO_KBN_NM_1;//構造990623
-                excelCreator.Pos(CELL_G69.X, CELL_G69.Y).Str = bukenInf.KOZO_KBN_NM_2;//構造990623
-                excelCreator.Pos(CELL_G70.X, CELL_G70.Y).Str = bukenInf.KOZO_KBN_NM_3;//構造990623
+                excelCreator.Pos(CELL_G68.X, CELL_G68.Y).Str = bukenInf.KOZO_KBN_NM_1;//構造
+                excelCreator.Pos(CELL_G69.X, CELL_G69.Y).Str = bukenInf.KOZO_KBN_NM_2;//構造
+                excelCreator.Pos(CELL_G70.X, CELL_G70.Y).Str = bukenInf.KOZO_KBN_NM_3;//構造
                 //---------------
                 excelCreator.Pos(CELL_G72.X, CELL_G72.Y).Value = bukenInf.CHIKA_KAI_SU;
                 //---------------
@@ -1350,7 +1345,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 excelCreator.Pos(CELL_G78.X, CELL_G78.Y).Value = bukenInf.TATO_FLG;//塔屋
                 //---------------
 
-                //114追加（構造項目見直し対応の一環で追加 NG2779対応）
                 excelCreator.Pos(CELL_G79.X, CELL_G79.Y).Value = bukenInf.TO_SU; //棟数
                 excelCreator.Pos(CELL_G80.X, CELL_G80.Y).Value = bukenInf.JUKO_SU; //住戸数
 

@@ -402,17 +402,17 @@ namespace K_ESCOMPASS_CLIENT.View
                         // cell is replaced by fixed sizes on the listed cover sheets, so cells
                         // past the used area are resolved too.
                         var endCell = this.excelCreator.GetMaxArea();
-                        //[見積提出鏡紙関係]EXCEL作成範囲変更機能対応（20131224追加）∵29行までのフォーマット分
+                        //[見積提出鏡紙関係]EXCEL作成範囲変更機能対応∵29行までのフォーマット分
                         switch (App.Current.OptionCode)
                         {
                             case ClientConstant.OPT_CODE.CET: //CET向け41注記追加対応
-                                //提出印紙　40行目(横書)追加(20131224)
+                                //提出印紙　40行目(横書)追加
                                 if (sheetName == Files.SHEET_KAGAMI_UCHIWAKE_TATE || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_24 || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_25 || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_26)
                                 {
                                     //提出
                                     endCell.X = TEISHUTSU_MAXCELL_X_OPCD_6;
                                 }
-                                //社内印紙 39行目(横書)追加(20131224)
+                                //社内印紙 39行目(横書)追加
                                 else if (sheetName == Files.SHEET_KAGAMI_UCHIWAKE_YOKO)
                                 {
                                     //社内
@@ -422,7 +422,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 endCell.Y = TEISHUTSU_MAXCELL_Y_OPCD_6;
                                 break;
                             case ClientConstant.OPT_CODE.UTITS: //内訳書
-                                //提出印紙　40行目(横書)追加(20131224)
+                                //提出印紙　40行目(横書)追加
                                 if (sheetName == Files.SHEET_KAGAMI_UCHIWAKE_TATE || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_24 || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_25 || sheetName == Files.SHEET_KAGAMI_UCHI_A4_TATE_26)
                                 {
                                     //提出

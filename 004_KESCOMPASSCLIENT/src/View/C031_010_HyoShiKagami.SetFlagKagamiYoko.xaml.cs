@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             case 1:
                                 // 鏡種類が 1:縦 の場合
-                                // DEF-1030鏡出力文言追加対応
+                                // 鏡出力文言追加対応
                                 if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_P_SOLTETIA)
                                 {
                                     // For this option, portrait templates 24 and 25 still get the
@@ -195,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             kagamiChohyoType = KAGAMI_CHOHYO_TYPE.YOKOSHO;
                         }
 
-                        //DEF-1030鏡出力文言追加対応
+                        //鏡出力文言追加対応
                         if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.OPT_P_SOLTETIA)
                         {
                             // This mirrors the cover rule for the same option: templates 24 and 25

@@ -247,7 +247,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 string sheetName = excelCreator.SheetName2(i);
                 #endregion
 
-                //QAP34_兄弟割印追加対応(　QAP34では兄弟と割印情報は挿入しないので無視　)
+                //兄弟割印追加対応(　兄弟と割印情報は挿入しないので無視　)
                 if (sheetName == Files.SHEET_KAGAMI_DATA || sheetName == Files.SHEET_YOKOSHO_DATA)
                 {
                     continue;
@@ -307,7 +307,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (sheetName.Length >= 3
                         && sheetName.Substring(0, 3) == YOKOSHO
                         && (sheetName.Substring(sheetName.Length - 1) == "縦"
-                            || sheetName.Substring(sheetName.Length - 1) == "横"))//Tag1.44.0については下記、明朝の指定を行うための処理だったが、ﾌｫﾝﾄ情報印刷設定ﾃｰﾌﾞﾙでﾌｫﾝﾄ情報を持つようになったので、if分の中でﾌｫﾝﾄ情報を取得し、それによって分岐する
+                            || sheetName.Substring(sheetName.Length - 1) == "横"))//下記、明朝の指定を行うための処理だったが、ﾌｫﾝﾄ情報印刷設定ﾃｰﾌﾞﾙでﾌｫﾝﾄ情報を持つようになったので、if分の中でﾌｫﾝﾄ情報を取得し、それによって分岐する
                     {
                         switch ((FONT_TYPE?)mstPrintSetei.YOKO_FONT_KBN)
                         {
@@ -371,7 +371,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             else {
-                //Tag1.44.0(QAP33)
                 string value = writeShohiZeiRitsu_priroza.Text;
 
                 if (!string.IsNullOrEmpty(value) && writeShohiZeiRitsu_priroza.CheckValue())
@@ -404,17 +403,16 @@ namespace K_ESCOMPASS_CLIENT.View
             bool isSentakuKagami = (bool)kagamiTab.IsSelected;
             if ((int)((App)Application.Current).OptionCode == (int)ClientConstant.OPT_CODE.PUBLIC_TEKI)
             {
-                //Tag1.44.0(QAP33 選択してた方が選択されるように変更)
+                //選択してた方が選択されるように変更
                 isSentakuKagami = (bool)kagamiTab_priroza.IsSelected;
 
             }
             
-            //(QAP33_Path変更)
             UdtMstPrintSetei selectPrintSetei = misumoriPrintSeteiData.printsetei
                                                               .Where(x => x.SENTAKU_FLG != null && (bool)x.SENTAKU_FLG == true)
                                                               .FirstOrDefault();
             int? setei = null;
-            //Tag1.44.0(QAP33 選択してた方にする為)
+            //選択してた方にする為
             if (isSentakuKagami) {
                 setei = selectPrintSetei.KAGAMI_FONT_KBN;//ここでﾌｫﾝﾄ情報がNullだとOptionCodeが25以外の場合だと、FONT_TYPEと照らし合わせてもわからない
             } else {
@@ -504,11 +502,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 // current settings.
                 fontTypeMoto = (FONT_TYPE?)InsatsuSetei.fontTypeKbn;
 
-                //(QAP33_文字ｻｲｽﾞ切り替え対応)
+                //文字ｻｲｽﾞ切り替え対応
                 #region ﾌｫﾝﾄ種類設定(後で新規作成する時用)
                 foreach (UdtMstPrintSetei StrPrintSetei in misumoriPrintSeteiData.printsetei)
                 {
-                    //Tag1.44.0(QAP33 常に明朝で、選択できないので初期化)
+                    //常に明朝で、選択できないので初期化
                     if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.PUBLIC_TEKI)
                     {
                         // For this option code the cover font is reset to 0 before the selected

@@ -253,7 +253,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // The source/proposal kind is taken from the screen only when a
                                 // project number exists. Otherwise the stored value is sent
                                 // unchanged.
-                                printsetei.MOTO_TEI_KBN = this.selectMotoTeiKbn_priroza.SelectedIndex; // OP25＿修正_2016/10/21
+                                printsetei.MOTO_TEI_KBN = this.selectMotoTeiKbn_priroza.SelectedIndex;
                             }
                         }
 
@@ -261,26 +261,25 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             // A missing cover font kind falls back to fontTypeMoto, or to 0 when
                             // that is also unset. A font already set on the row is kept.
-                            printsetei.KAGAMI_FONT_KBN = this.fontTypeMoto == null ? 0 : (int)this.fontTypeMoto; // OP25＿修正_2016/10/21 「(int)this.fontTypeMoto」追加
+                            printsetei.KAGAMI_FONT_KBN = this.fontTypeMoto == null ? 0 : (int)this.fontTypeMoto;
                         }
 
                         printsetei.UPDATE_CD = DATA_INS;
                     }
                     else
                     {
-                        //2016/11/21 物件設定し忘れ防止 ここから---------->>>>
+                        //物件設定し忘れ防止
                         if (this.ioProjectBukenInf != null)
                         {
                             if (this.ioProjectBukenInf.BUKEN_NO != null)
                             {
-                                printsetei.MOTO_TEI_KBN = this.selectMotoTeiKbn.SelectedIndex; // OP25＿修正_2016/10/21
+                                printsetei.MOTO_TEI_KBN = this.selectMotoTeiKbn.SelectedIndex;
                             }
                         }
-                        //2016/11/21 物件設定し忘れ防止 ここまで----------<<<<
 
                         if (printsetei.KAGAMI_FONT_KBN == null)
                         {
-                            printsetei.KAGAMI_FONT_KBN = this.fontTypeMoto == null ? 0 : (int)this.fontTypeMoto; // OP25＿修正_2016/10/21 「(int)this.fontTypeMoto」追加
+                            printsetei.KAGAMI_FONT_KBN = this.fontTypeMoto == null ? 0 : (int)this.fontTypeMoto;
                         }
 
                         printsetei.UPDATE_CD = DATA_INS;

@@ -34,15 +34,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// C031_010画面クラス
     /// </summary>
-    /// <remarks>
-    /// <para>変更履歴</para>
-    /// <list type="table">
-    /// <item>
-    /// <term>1.0.0</term>
-    /// <description>初版作成</description>
-    /// </item>
-    /// </list>
-    /// </remarks>
     /// <seealso cref="IG_CLIENT_CUSTOM.KXamRibbonWindow"/>
     public partial class C031_010_HyoShiKagami
     {

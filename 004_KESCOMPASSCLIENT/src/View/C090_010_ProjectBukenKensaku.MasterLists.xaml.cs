@@ -20,7 +20,7 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         #region [Method]
 
-        #region [#3集計区分名マスタ取得]
+        #region [集計区分名マスタ取得]
 
         /// <summary>
         /// 区分名マスタの取得
@@ -59,7 +59,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return retList;
         }
-        #endregion [#3集計区分名マスタ取得]
+        #endregion [集計区分名マスタ取得]
 
         #region [拠点の情報の取得]
 

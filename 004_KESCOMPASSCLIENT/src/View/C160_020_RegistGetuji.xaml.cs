@@ -236,7 +236,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// (BUG1633)近景スプレッドキー操作(貼付、削除)
+        /// 近景スプレッドキー操作(貼付、削除)
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -252,7 +252,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // cell's column name matches a column; FirstOrDefault returning null would throw.
                 if (G_spread_1.Columns.Where(x => x.Name == G_spread_1.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked != true)
                 {
-                    //BUG1441セルの値を全選択削除しようとするとバグるので修正
+                    //セルの値を全選択削除しようとするとバグるので修正
                     G_spread_1.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                     G1Spread_EditFlg = true;
                     // Called directly with a null event argument so cleared cells go through the
@@ -277,7 +277,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if (G_spread_1.Columns.Where(x => x.Name == G_spread_1.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked != true)
                     {
-                        //BUG1441セルの値を全選択削除しようとするとバグるので修正
+                        //セルの値を全選択削除しようとするとバグるので修正
                         G_spread_1.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                         G1Spread_EditFlg = true;
                         G_spread_1_ClipboardPasted(sender, null);
@@ -288,7 +288,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// (BUG1633)近景スプレッドキー操作(貼付、削除後の処理)
+        /// 近景スプレッドキー操作(貼付、削除後の処理)
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -338,7 +338,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// (BUG1633)G2仕様スプレッドキー操作(貼付、削除)
+        /// G2仕様スプレッドキー操作(貼付、削除)
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Same behaviour as the first grid, with period two and this grid's flag.
                 if (G_spread_2.Columns.Where(x => x.Name == G_spread_2.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked != true)
                 {
-                    //BUG1441セルの値を全選択削除しようとするとバグるので修正
+                    //セルの値を全選択削除しようとするとバグるので修正
                     G_spread_2.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                     G2Spread_EditFlg = true;
                     G_spread_2_ClipboardPasted(sender, null);
@@ -374,7 +374,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     if (G_spread_2.Columns.Where(x => x.Name == G_spread_2.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Position.ColumnName).FirstOrDefault().Locked != true)
                     {
-                        //BUG1441セルの値を全選択削除しようとするとバグるので修正
+                        //セルの値を全選択削除しようとするとバグるので修正
                         G_spread_2.Rows[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveRowIndex].Cells[((GrapeCity.Windows.SpreadGrid.GcSpreadGrid)sender).ActiveColumnIndex].Value = null;
                         G2Spread_EditFlg = true;
                         G_spread_2_ClipboardPasted(sender, null);

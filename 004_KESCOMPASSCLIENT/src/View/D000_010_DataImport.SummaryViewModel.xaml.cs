@@ -139,13 +139,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         // 物件が存在しない場合
                         message = string.Concat(message, string.Format(KMessageConst.GET_DATA_NODATA, KMessageConst.BUKKEN1));
                     }
-                    // 2015/03/09 BugsUpadate 113.物件編集権限なしの場合の処理がない Start
                     else if (result.IsNothave == true)
                     {
                         // 物件編集権限なしの場合
                         message = string.Concat(message, string.Format(CommonMessage.MSG_IS_NOT_USER_EDIT_PROJECT_AUTH, KMessageConst.BUKKEN_EDIT_USER));
                     }
-                    // 2015/03/09 BugsUpadate 113 End
                     else if (result.IsInputError == true)
                     {
                         // インプット値で発生したエラー
@@ -275,14 +273,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         // 物件が存在しない場合
                         message = string.Concat(message, string.Format(KMessageConst.GET_DATA_NODATA, KMessageConst.BUKKEN1));
                     }
-                    // 2015/03/09 BugsUpadate 113.物件編集権限なしの場合の処理がない Start
                     else
                     if (result.IsNothave == true)
                     {
                         // 物件編集権限なしの場合
                         message = string.Concat(message, string.Format(CommonMessage.MSG_IS_NOT_USER_EDIT_PROJECT_AUTH, KMessageConst.BUKKEN_EDIT_USER));
                     }
-                    // 2015/03/09 BugsUpadate 113 End
                     else
                     if (result.IsInputError == true)
                     {

@@ -287,7 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            // [2014/07/30] 帳票2はタイトルをPI1にしかつけられないため、
+            // 帳票2はタイトルをPI1にしかつけられないため、
             // コレクションDBを使われた場合に備えて階層チェックを行う
             string kaisoNm = "";
             // The hierarchy check runs only for data_Keisiki 0. kaiso_Check returns false as soon
@@ -978,7 +978,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// 内訳明細の文字列を変換する
-        /// [2014/06/19] 名称完全一致や文字列なしのみ、その他の場合検索時に問題が出るので頭・空白を削ったものも検索時にdrawする.
+        /// 名称完全一致や文字列なしのみ、その他の場合検索時に問題が出るので頭・空白を削ったものも検索時にdrawする.
         /// </summary>
         /// <param name="targetKamoku">対象科目文字列</param>
         /// <param name="serchType">検索タイプ</param>

@@ -213,10 +213,9 @@ namespace K_ESCOMPASS_CLIENT.View
             rowdefShosu.Height = new GridLength(154d, gridType1);
             rowdefExcelRowPresetSetsubi.Height = new GridLength(30d, gridType1);
             rowdefRowStart.Height = new GridLength(30d, gridType1);
-            // 変更 2011/05/15 システムテストNo.177対応
             // 項目情報行⇒列プリセットラベル行
             rowdefColPresetLabel.Height = new GridLength(24d, gridType1);
-            // 作成データ項目情報行を追加 2011/05/21 システムテストNo.177対応
+            // 作成データ項目情報行を追加
             rowdefdetailItemInfo.Height = new GridLength(24d, gridType1);
             rowdefColInput.Height = new GridLength(106d, gridType1);
             rowdefExp5.Height = new GridLength(24d, gridType1);

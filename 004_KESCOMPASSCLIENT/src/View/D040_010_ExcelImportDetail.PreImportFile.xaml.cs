@@ -78,10 +78,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     TANKA_KUBUN = tankaCell.Text,
                     KINGAKU_KUBUN = kingakuCell.Text,
                     BIKO_KUBUN = bikoCell.Text,
-                    LOCATION_COL = locationCell.Text,//20200826 追加
-                    PARENT_GYO = parentGyo.Text,//20200826 追加
-                    SECTION_GYO = sectionGyo.Text, //20200826 追加
-                    INDIRECT_GYO = indirectGyo.Text, //20200826 追加
+                    LOCATION_COL = locationCell.Text,
+                    PARENT_GYO = parentGyo.Text,
+                    SECTION_GYO = sectionGyo.Text,
+                    INDIRECT_GYO = indirectGyo.Text,
                     KATAMEI_KYOTSU_KUBUN = katameiKyotsu.Text,
                     SHOSU_SHORI_KBN = shosuKbn.Text,
                     SECTION_DIV = sectionDivCell.Text,

@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     return;
                 }
             }
-            else //2021/06/08 csv対応
+            else //csv対応
             {
                 if (!getCSVDataPreview())
                 {

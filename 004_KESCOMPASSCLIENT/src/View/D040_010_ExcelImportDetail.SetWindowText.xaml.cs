@@ -211,7 +211,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.remarksSetsubi.Content = Display.TXT_BIKO;
             this.columnSetsubi.Content = Display.TXT_COLUMN;
 
-            //202301覚書より各画面のカラムコード設定対応
+            //各画面のカラムコード設定対応
             if (App.Current.OptionCode == ClientConstant.OPT_CODE.KS)
             {
                 this.excelRowPresetKS.Content = Display.TXT_EXCEL_ROW_PRESET;
@@ -282,7 +282,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // workbook or CSV, every other mode sees only ".xlsx". The switch below still checks
             // the extension, since a user can type a name the filter does not match.
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            // [KS更新]設備の場合は３種類のファイルを開くことができるように専用に分ける 2017.0712
+            // 設備の場合は３種類のファイルを開くことができるように専用に分ける
             if (this.mode == MODE.SETSUBI)
             {
                 openFileDialog.Filter = TRIPLE_FILTER;
@@ -301,7 +301,6 @@ namespace K_ESCOMPASS_CLIENT.View
             if (dialogResult == false)
             {
                 // キャンセルの場合
-                //  ★追加.最後にnoCheckCloseFlgを設けました.2016/06/16
                 this.noCheckCloseFlg = true;
                 this.Close();
                 return D000_FileImportCommon.IMPORT_RESULT.CANCEL;
@@ -325,9 +324,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 // Legacy ".xls" files are refused in every mode with a dedicated result rather
                 // than the generic format error, so the caller can tell the user apart from other
                 // bad extensions. No path is stored.
-                case ".xls":  // XLSから取込むファイルは、XLSまたはCSVファイルとします. 2017/02
+                case ".xls":  // XLSから取込むファイルは、XLSまたはCSVファイルとします.
                     return D000_FileImportCommon.IMPORT_RESULT.ERR_EXTENSION_XLS;
-                //［KS更新］設備の専用に ".xlsm"を追加する 2017/07/12
+                //設備の専用に ".xlsm"を追加する
                 //　マクロ付きのボタンを入れられるように
                 case ".xlsm":
                     if (this.mode == MODE.SETSUBI)

@@ -267,7 +267,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         // and 8350 is tried first. The detail columns below have no such fallback.
                         if (udtHanyoNameRet == null)
                         {
-                            //花火対応 #27205
                             udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, 8700, (int?)setCellVal);
                         }
                         // The chosen record is converted from its kei form to the attribute
@@ -282,7 +281,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, K_ESCOMPASS_CLIENT_LIB.Constant.CategoryConstant.UCHIWAKE_ZOKUSEI_KEI_KBN, (string)setCellVal);
                         if (udtHanyoNameRet == null)
                         {
-                            //花火対応 #27205
                             udtHanyoNameRet = E010_MitsumoriCommon.GetHanyoNameRecord(MitsumoriInitData.HanyoNameList, 8700, (string)setCellVal);
                         }
                         udtZokusei = E010_MitsumoriCommon.CnvZokueiFromZokuseiKei(MitsumoriInitData.HanyoNameList, udtHanyoNameRet);

@@ -148,7 +148,7 @@ namespace K_ESCOMPASS_CLIENT.View {
         public Infragistics.Windows.Ribbon.ButtonTool ComSimJoken { get { return comSimJoken; }}
         //シミュレート
         public Infragistics.Windows.Ribbon.ButtonTool ComSimExecuste { get { return comSimExecuste; } }
-        //単価更新実行 （#GBA202303-003 単価更新機能追加対応）
+        //単価更新実行
         public Infragistics.Windows.Ribbon.ButtonTool ComUpdTnJidoExecute { get { return comUpdTnJidoExecute; } }
         //シミュレート行挿入
         public Infragistics.Windows.Ribbon.RibbonGroup ComSimRowGroup { get { return comSimRowGroup; } }
@@ -332,25 +332,21 @@ namespace K_ESCOMPASS_CLIENT.View {
         public string old_Tanka0Val { set; get; }
         public string old_Tanka1Val { set; get; }
 
-        //#2332 「刻値」開始Columnの指定を見積毎に保持できるようにしてほしい No.35 Start
         /// <summary>
         /// 会社マスターキャッシュ（刻値Column取得用）
         /// </summary>
         public WsMstYosan MstYosan { set; get; }
-        //#2332 「刻値」開始Columnの指定を見積毎に保持できるようにしてほしい No.35 End
 
-        //#2319 店社をスプレッドに表示した際にスプレッド内のコードを打ち間違った時の再表示対応の再修正 No.29 Start
 		/// <summary>
         /// 業種格納フラグ
         /// </summary>
 		public bool Gyosyuflg { get; set; }
-		//#2319 店社をスプレッドに表示した際にスプレッド内のコードを打ち間違った時の再表示対応の再修正 No.29 End
 
-        #region #2657 函数を利用できるようにしてほしい(Excel計算式sample添付) Start
+        #region 汎用検索ウィンドウ
         public E030_016_HanyoKensaku WinHanyoKensaku { get; set; }
-        #endregion #2657 函数を利用できるようにしてほしい(Excel計算式sample添付) End
+        #endregion 汎用検索ウィンドウ
 
-        private UdtBukenHikakuList bukenHikaku { get; set; } //KBS_No.030
+        private UdtBukenHikakuList bukenHikaku { get; set; }
 
         public List<WsOriginalBukenNoSet> originalBukenNoList { set; get; }
 
@@ -384,7 +380,6 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// </summary>
         public K_BH_COMMON_LIB.DataObject.WebService.WsCompassBuken saiyomikomiCPBuken { get; set; } = new K_BH_COMMON_LIB.DataObject.WebService.WsCompassBuken();
 
-		//#2677 自見積の内訳書・明細を見やすくしてください No.12  Start
         // INPUT部
         Brush komoku_ari_color = new SolidColorBrush(CommonUtility.Int2Color(K_ESCOMPASS_CLIENT.Properties.Settings.Default.KOMOKU_ARI_COLOR));
         /// <summary>
@@ -403,7 +398,6 @@ namespace K_ESCOMPASS_CLIENT.View {
         /// Fixed white, not taken from settings, for cells that have no colouring.
         /// </summary>
         Brush iroNashi = new SolidColorBrush(System.Windows.Media.Colors.White);
-        //#2677 自見積の内訳書・明細を見やすくしてください No.12 End
 	
         /// <summary>
         /// コンストラクタ
@@ -570,7 +564,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     escKakoHachuKyochoGroup.Visibility = Visibility.Visible;
                 }
 
-            // #2249 オプション1かつサブオプション1の場合は以下の項目を表示する
+            // オプション1かつサブオプション1の場合は以下の項目を表示する
             if (((App)System.Windows.Application.Current).OptionCode == OPT_CODE.jalrozo &&
                 SystemType == 0 &&
                 ((App)System.Windows.Application.Current).OptionSubCode == OPT_SUB_CODE.現場) {
@@ -644,7 +638,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 henshumode_group.Visibility = Visibility.Visible;
             }
 
-            //マスタ管理権限持っていなかったら 建値取り込みできないようにする　#2591対応　
+            //マスタ管理権限持っていなかったら 建値取り込みできないようにする
             if (!Utility.KengenUtility.HasMasterManage()) {
                 comRegistTankaMaster.IsEnabled = false;
             }

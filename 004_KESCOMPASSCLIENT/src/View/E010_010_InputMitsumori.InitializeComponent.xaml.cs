@@ -5,9 +5,9 @@ using Infragistics.Windows.DockManager;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
-using K_ESCOMPASS_COMMON_LIB;                               //@@＠.Net4.0対応
-using K_ESCOMPASS_CLIENT_LIB;                               //@@＠.Net4.0対応
-using IG_CLIENT_CUSTOM;                                     //@@＠.Net4.0対応   //@@＠.Net4.0対応（INFRAGISTICS_WPF4.0_SP1_ORG利用のため）
+using K_ESCOMPASS_COMMON_LIB;
+using K_ESCOMPASS_CLIENT_LIB;
+using IG_CLIENT_CUSTOM;                                     //（INFRAGISTICS_WPF4.0_SP1_ORG利用のため）
 using System.Windows.Interactivity;
 using K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel;
 using IgRibbon = Infragistics.Windows.Ribbon;

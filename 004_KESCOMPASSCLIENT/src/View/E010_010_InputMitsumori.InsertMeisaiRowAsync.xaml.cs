@@ -55,7 +55,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 //見積計算
                 ActivePanel.MitsumoriCalc.TateKeisanAllMeisai();
 
-                //2018/5/26 クオリティセンター：1042  -Start-
                 #region 資材ツリーの親明細の場合、同じタブシートに貼り付け時、表示フォーマットの組替を行う
                 if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.RMC_SIZAI ||
                     ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.NS_BESSHI)
@@ -70,7 +69,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
                 #endregion
-                //2018/5/26 クオリティセンター：1042  -End-
                 ActivePanel.PushUndo(true);
 
                 // Within the same breakdown no lock is taken, because rows are only reordered and
@@ -84,14 +82,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 // item value are refused, so the header or footer rows are not duplicated.
                 if (ActivePanel.BukenInfo.BUKEN_NO == bukenNo)
                 {
-                    //2017.12.12 header/footer重複チェック追加 start
+                    //header/footer重複チェック追加
                     var cntError = updatedData.Where(A => A.UPDATE_CD == UpdateCode.ITEM.Value).Count();
                     if (cntError > 0)
                     {
                         MessageBox.Show(this, Message.IE010_009, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         return false;
                     }
-                    //2017.12.12 header/footer重複チェック追加 end
                 }
                 else if (!E010_MitsumoriCommon.IsUpdatedMeisaiRecords(allSaveData))
                 {

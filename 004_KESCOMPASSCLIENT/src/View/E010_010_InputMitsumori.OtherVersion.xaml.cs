@@ -210,8 +210,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async Task showCodeShukei()
         {
-            //【対応バージョン】 Ver.1.1
-            //【対応項目】1-1.工事コード集計対応
             var cancel = await MsgBox.GetCancel(Message.W_KJI027);
             // Stops before the work-code lamp is turned on, so a cancel leaves the lamp as it was.
             if (cancel == true) { return; }

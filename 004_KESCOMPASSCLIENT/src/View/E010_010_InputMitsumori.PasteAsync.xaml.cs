@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // made inside the screen, so plain cell paste is used.
                 var buffer = MitViewModel.CopyBuffer;
 
-                //2018/11/01 コピー先が荷役単位建物の場合、端数集計グループの貼付制限チェックを実施する 
+                //コピー先が荷役単位建物の場合、端数集計グループの貼付制限チェックを実施する 
                 if (((App)Application.Current).OptionCode == E010_MitsumoriPanel.OP.NU2 && !this.judgeTnRtHasuChoseiIkatsuChangeForPaste()) return false;
 
                 if (buffer == null) //貼り付けるデータがない場合
@@ -185,7 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         // The buffer is passed in directly rather than read again from
                         // MitViewModel, so the cut and paste panel check uses the same copy that
                         // was pasted.
-                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(buffer); //2018/12/1 ｺﾋﾟｰしたセル情報が消えてしまうタイミングが稀にあったので引数渡し
+                        await this.changeUnderLevelTnRtHasuChoseiForPasteAsync(buffer); //ｺﾋﾟｰしたセル情報が消えてしまうタイミングが稀にあったので引数渡し
                     }
                 }
 

@@ -305,10 +305,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.ActivePanel.spreadMeisho.IsVisible)
             {
 
-                // S_NT_1901-0778_明細の外部データ編集可能 -->
                 //アクティブなパネルのスプレッド明細単価列のセル選択可能制御
                 this.ActivePanel.SetEnableSpreadMeishoTankaCell();
-                // S_NT_1901-0778_明細の外部データ編集可能 -->
                 if (this.MitViewModel.IsGaibuEdit == true)
                 {
                     // ロック解除    
@@ -325,7 +323,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
 
-            // S_NT_1901-0778_明細の外部データ編集可能 -->
             else
             {
                 // 交付建物
@@ -339,11 +336,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     //ロック状態
                     this.ActivePanel.spreadGaibuEditLock(true);
                 }
-                // 2016/12 874対応 --> 
                 this.ActivePanel.spread.Focus();
-                // 2016/12 874対応 <-- 
 
-                // S_NT_1901-0778_明細の外部データ編集可能 <--
             }           
         }
 
@@ -421,7 +415,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        // S_NT_1901-0570-標準版E見積_部材更新のステータスパネル追加 -->
         /// <summary>
         /// ステータスパネルの更新文言
         /// </summary>
@@ -443,7 +436,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.MitViewModel.BuzaiInsertVisible = Visibility.Collapsed;
             }
         }
-        // S_NT_1901-0570-標準版E見積_部材更新のステータスパネル追加 <--
 
         /// <summary>
         /// ステータスパネルの更新文言

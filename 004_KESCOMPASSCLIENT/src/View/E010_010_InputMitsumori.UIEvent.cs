@@ -29,7 +29,7 @@ public partial class E010_010_InputMitsumori
             {
                 // If any open panel's selection window declines to close, the whole window close
                 // is cancelled before any state is written.
-                if (((E010_MitsumoriPanel)panel.Panel).WinBuzaiSelect != null && !((E010_MitsumoriPanel)panel.Panel).WinBuzaiSelect.showSaveMessageBox((E010_MitsumoriPanel)panel.Panel))  //	脚選択中に閉じようとしたので手帳型枠出力先を閉じない  20140612
+                if (((E010_MitsumoriPanel)panel.Panel).WinBuzaiSelect != null && !((E010_MitsumoriPanel)panel.Panel).WinBuzaiSelect.showSaveMessageBox((E010_MitsumoriPanel)panel.Panel))  //	脚選択中に閉じようとしたので手帳型枠出力先を閉じない
                 {
                     // Closeキャンセル
                     e.Cancel = true;
@@ -58,7 +58,7 @@ public partial class E010_010_InputMitsumori
             {
                 var targetPanel = (E010_MitsumoriPanel)panel.Panel;
 
-                // 各スプレッドのフォーカス入力をクリアする 20140705
+                // 各スプレッドのフォーカス入力をクリアする
                 ((GcSpreadGrid)targetPanel.Spread).CommitCellEdit(true);
                 ((GcSpreadGrid)targetPanel.Spread).CommitRowEdit(true);
                 targetPanel.FixHeaderControl();

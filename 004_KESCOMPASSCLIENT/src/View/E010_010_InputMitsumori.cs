@@ -213,7 +213,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // クイックアクセスツールバーの初期化
             DataObject.initQuickAccessToolbar(DataObject.ActivePanel.DataKbn);
 
-            // [v14.2対応]Ribbonバージョン
+            // Ribbonバージョン
             DataObject.ChangeRibbonVisible(DataObject.ActivePanel);
 
             // Each panel gets its own rounding adjustment view model and window in CELL mode.
@@ -294,7 +294,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             mitsumoriPanel.IsBuzaiUpdateMode = MitViewModel.IsBuzaiUpdateMode;
             MitViewModel.IsHaijo = false;
 
-            #region 【資材更新対象モードの初期化】 v3.7 資材更新対象 ▼▼▼▼ 資材洗出モード初期化
+            #region 【資材更新対象モードの初期化】
             mitsumoriPanel.IsBuzaiInsertMode = Properties.Settings.Default.BUZAI_INSERT_MODE;
             MitViewModel.IsBuzaiInsertMode = Properties.Settings.Default.BUZAI_INSERT_MODE;
             MitViewModel.SelectedUwagakiMode = Properties.Settings.Default.BUZAI_UWAGAKI_MODE;
@@ -305,15 +305,15 @@ namespace K_ESCOMPASS_CLIENT.View {
             } else {
                 mitsumoriPanel.IsBuzaiInsertOnOff = false;
             }
-            #endregion 【資材更新対象モードの初期化】 v3.7 資材更新対象 ▲▲▲▲ 資材洗出モード初期化
-            #region 【手動枠固定の初期化処理】 v3.0 枠固定ボタン  ▼▼▼▼ 手動枠固定初期化
+            #endregion 【資材更新対象モードの初期化】
+            #region 【手動枠固定の初期化処理】
             // 起動時のコントロールの状態初期化
             MitViewModel.BtnFixWindowFrmOnOff = Resource.Display.BTN_FIX_WINDOW_FRM_OFF;
             // Manual frame fixing always starts off for a newly opened panel, whatever state the
             // previous panel had.
             ActivePanel.IsFixedBorder = false;
             MitViewModel.IsFixedBorder = ActivePanel.IsFixedBorder;
-            #endregion 【手動枠固定の初期化処理】 v3.0 枠固定ボタン  ▲▲▲▲ 手動枠固定初期化
+            #endregion 【手動枠固定の初期化処理】
 
             #region 【搬入業者初期化計算】
             // Only OP_18 runs the supplier toggle at panel start.

@@ -26,7 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 画面名：E010_MitsumoriPanel
     /// 概　要：見積書入力画面。
-    /// 作成日：2016/09/15
     /// </summary>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
 	{

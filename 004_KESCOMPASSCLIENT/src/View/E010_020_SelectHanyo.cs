@@ -10,7 +10,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// 汎用選択画面（セル上に一覧を表示し、選択した行を返す）
     /// </summary>
     /// <remarks>
-    /// The list is built in code: the first commit holds no layout for this window. The callers
+    /// The list is built in code: this window has no XAML layout. The callers
     /// read the chosen row itself from SelectedValue and cast it to the list's item type.
     /// </remarks>
     public class E010_020_SelectHanyo : IG_CLIENT_CUSTOM.KXamRibbonWindow

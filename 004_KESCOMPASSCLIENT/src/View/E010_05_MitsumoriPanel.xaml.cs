@@ -36,11 +36,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
             #region セル情報の元になるデータから、数量、単価の列名一覧を取得
 
-            //#11151 合算時も1:1で見積データ出力するように修正
+            //合算時も1:1で見積データ出力するように修正
             DataControl.GetMainRowEdaban();
 
             bool AllRowFlg = ViewModel.MoveAllTankaCell.Value;
-            // #8062 
             bool underRtFlg = false;
             // The rate columns are wanted only when two-record work is checked and the move is
             // downward; for every other case they are never collected.
@@ -59,8 +58,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     cols = currentSpread.Columns
                         .Where(A => A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_TANKA)
                             || A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_SU)
-                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_TN_RT))// #8062
-                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_SU_RT)))// #8062
+                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_TN_RT))
+                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_UCHIWAKE_SU_RT)))
                         .OrderBy(A => A.Index).ToArray();
 
                     foreach (Row row in currentSpread.Rows)
@@ -115,14 +114,13 @@ namespace K_ESCOMPASS_CLIENT.View
                                 break;
                             case E010_MitsumoriCommon.MOVE_CURSOR_KBN.UNDER_SURYO_TANKA:
 
-                                // #10833 
                                 // 下で枝番0
                                 if (rowData.KanriRowEdaban == 0) { continue; }
 
                                 break;
                         }
 
-                        //歩掛計算経由の見積按分判定用 300-1重要改良_積算システム保守_新規-006対応 ADD START
+                        //歩掛計算経由の見積按分判定用
                         //改訂行だった場合
                         bool hasKaiUchiwake = false;
                         // Only rows whose KanriRowState is not "N" are checked for allocation from
@@ -133,7 +131,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             //改訂行はその管理番号の改訂行のみに見積按分歩掛が存在するかチェックする
                             hasKaiUchiwake = MitsumoriCalc.HasKaiUchiwake(rowData.KanriNo);
                         }
-                        //300-1重要改良_積算システム保守_新規-006対応 ADD END
 
                         // 内訳データのプロパティから、行取得
                         foreach (Column col in cols)
@@ -164,8 +161,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         .Where(A =>
                             A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_TANKA)
                             || A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_SU)
-                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_TN_RT))// #8062
-                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_SU_RT))// #8062
+                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_TN_RT))
+                            || (underRtFlg && A.Name.Contains(E010_MitsumoriCommon.KEY_MEISAI_SU_RT))
                             ).OrderBy(A => A.Index).ToArray();
 
                     foreach (Row row in currentSpread.Rows)
@@ -210,20 +207,18 @@ namespace K_ESCOMPASS_CLIENT.View
                         {
                             case E010_MitsumoriCommon.MOVE_CURSOR_KBN.UPPER_SURYO_TANKA:
 
-                                // #10833
                                 // 上で枝番1は除外
                                 if (rowData.KanriRowEdaban == 1) { continue; }
 
                                 break;
                             case E010_MitsumoriCommon.MOVE_CURSOR_KBN.UNDER_SURYO_TANKA:
 
-                                // #10833
                                 // 下で枝番0
                                 if (rowData.KanriRowEdaban == 0) { continue; }
                                 
                                 break;
                         }
-                        //歩掛計算経由の見積按分判定用 300-1重要改良_積算システム保守_新規-006対応 ADD START
+                        //歩掛計算経由の見積按分判定用
                         //改訂行だった場合
                         bool hasKaiMeisai = false;
                         if (rowData.KanriRowState != "N")
@@ -231,7 +226,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             //改訂行はその管理番号の改訂行のみに見積按分歩掛が存在するかチェックする
                             hasKaiMeisai = MitsumoriCalc.HasKaiMeisai(rowData.KanriNo);
                         }
-                        //300-1重要改良_積算システム保守_新規-006対応 ADD END
 
                         // 明細データのプロパティから、行取得
                         foreach (Column col in cols)
@@ -318,7 +312,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             Rows = DataControl.GetBaseMainViewAll(currentSpread, AllRowFlg, UpperDatasetRowFlg);
                             break;
 
-                        // #10947
                         default:
                             UpperDatasetRowFlg = true;
                             Rows = DataControl.GetBaseMainViewAll(currentSpread, AllRowFlg, UpperDatasetRowFlg);
@@ -335,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 if (ViewModel.ViewType == (int)E010_MitsumoriCommon.VIEW_TYPE.SHINKI_DOSA)
                 {
-                    // #11021 明細追加ボタンから呼ばれた場合の対応
+                    // 明細追加ボタンから呼ばれた場合の対応
                     if (UpperMototeiKbn != null)
                     {
                         UpperDatasetRowFlg = true;
@@ -402,7 +395,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         case "UCHIWAKE_TN_RT":
                         case "UCHIWAKE_SU_RT":
                         case "TNKA_KAKE_RT":
-                        case "MEISAI_SU_RT": // #7533
+                        case "MEISAI_SU_RT":
                             break;
 
                         default:

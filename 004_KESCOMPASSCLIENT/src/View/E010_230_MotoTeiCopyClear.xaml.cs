@@ -20,17 +20,6 @@ using K_ESCOMPASS_CLIENT.Common.Utility;
 /*
  * File Name       : E010_230_MotoTeiCopyClear.xaml.cs
  * Outline         : 本工程複写・クリア画面
- * Create day      : 2014/6/24
- * Update day      : 2014/12/08
- * Update day      : 2015/08/09(#699対応)
- * Update day      : 2015/09/03(#907対応)
- * Update day      : 2016/02/11(#1430対応)
- * Update day      : 2016/04/05(#1609対応)
- * Update day      : 2016/06/30(#1938対応)
- * Update day      : 2017/01/12(#2346対応)
- * Update day      : 2017/01/18(#2054対応)
- * Update day      : 2017/03/31(#2807対応)
- * Update day      : 2017/05/09(#2807対応)
  */
 namespace K_ESCOMPASS_CLIENT.View
 {

@@ -1,5 +1,4 @@
 //********************************
-//create date:20201031
 //description:K-ESCOMPASS 見積入力 ユーザーデザインパネル
 using System;
 using System.Collections.Generic;
@@ -46,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT.View
         const string filterOnImage = " ▼";
         bool _fromContextHideMitsumori;
 
-        // 20211227 見積Panel右クリック非表表示 BEGIN
+        // 見積Panel右クリック非表表示
         public bool fromContextHideMitsumori
         {
             get
@@ -63,14 +62,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
         }
-        // 20211227 見積Panel右クリック非表表示 END
 
 
 
 
 
 
-        //20210531 明細シートパフォーマンスチューニング START
+        //明細シートパフォーマンスチューニング
         /// <summary>
         /// 表示最大行数
         /// </summary>
@@ -82,23 +80,19 @@ namespace K_ESCOMPASS_CLIENT.View
         public int? VisibleColumnCountPrev { get; set; }
 
         public bool PasteFromSpread { get; set; }
-        //20210531 明細シートパフォーマンスチューニング END
 
 
-        //20210713 残金がゼロにならない問題 START
+        //残金がゼロにならない問題
         public bool changedTeikaKakeritsuCd { get; set; }
-        //20210713 残金がゼロにならない問題 END
 
-        // 20220621 指摘対応 BEGIN
         public bool CanMoveMeisaiForCodeCheck { get; set; }
         public UdtMeisaiSearchRet MoveMeisaiCodeCheck { get; set; }
-        // 20220621 指摘対応 END
         public int LastPastedRowIndex { get; set; }
         public int LastPastedColumnIndex { get; set; }
 
         private void spreadMeisho_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            //20210701:フィルターをクリアする機能追加 START
+            //フィルターをクリアする機能追加
             GC_CLIENT_CUSTOM.KSpreadGrid spread = sender as GC_CLIENT_CUSTOM.KSpreadGrid;
             HitTestInfo hit = spread.HitTest(e.GetPosition(spread));
             if (hit is CellHitTestInfo)
@@ -137,7 +131,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
-            //20210701:フィルターをクリアする機能追加 END
         }
 
         /// <summary>
@@ -151,31 +144,24 @@ namespace K_ESCOMPASS_CLIENT.View
             if (fusentxt != null)
             {
                 commentbrush = getCommentBrush(item.MEISAI_COMMENT_COLOR, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiComment.Index].Background = commentbrush;
-                //20210930:カラム移動対応:変更 END
             }
 
-            //20210825:明細コメントの追加対応 START
+            //明細コメントの追加対応
             Brush commentbrush2 = null;
             int? fusentxt2 = item.MEISAI_COMMENT_COLOR_2;
             if (fusentxt2 != null)
             {
                 commentbrush2 = getCommentBrush(item.MEISAI_COMMENT_COLOR_2, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiComment2.Index].Background = commentbrush2;
-                //20210930:カラム移動対応:変更 END
             }
-            //20210825:明細コメントの追加対応 END
 
             Brush teikabrush = null;
             int? teikatxt = item.MEI_TEIKA_COLOR;
             if (teikatxt != null)
             {
                 teikabrush = getCommentBrush(item.MEI_TEIKA_COLOR, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuTeikaKgDisp.Index].Background = teikabrush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush meisho0brush = null;
@@ -183,9 +169,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (meisho0txt != null)
             {
                 meisho0brush = getCommentBrush(item.MEI_MEISHO_COLOR_0, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiNm0.Index].Background = meisho0brush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush meisho1brush = null;
@@ -193,9 +177,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (meisho1txt != null)
             {
                 meisho1brush = getCommentBrush(item.MEI_MEISHO_COLOR_1, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiNm1.Index].Background = meisho1brush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush tekiyo0brush = null;
@@ -203,9 +185,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (tekiyo0txt != null)
             {
                 tekiyo0brush = getCommentBrush(item.MEI_TEKIYO_COLOR_0, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuTekiyoNm0.Index].Background = tekiyo0brush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush tekiyo1brush = null;
@@ -213,9 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (tekiyo1txt != null)
             {
                 tekiyo1brush = getCommentBrush(item.MEI_TEKIYO_COLOR_1, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuTeikyoNm1.Index].Background = tekiyo1brush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush suryo0brush = null;
@@ -223,9 +201,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (suryo0txt != null)
             {
                 suryo0brush = getCommentBrush(item.MEI_SURYO_COLOR_0, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiSu0Disp.Index].Background = suryo0brush;
-                //20210930:カラム移動対応:変更 END
             }
 
             Brush suryo1brush = null;
@@ -233,9 +209,7 @@ namespace K_ESCOMPASS_CLIENT.View
             if (suryo1txt != null)
             {
                 suryo1brush = getCommentBrush(item.MEI_SURYO_COLOR_1, null);
-                //20210930:カラム移動対応:変更 START
                 spreadMeisho[rowIdx, retsuMeisaiSu1Disp.Index].Background = suryo1brush;
-                //20210930:カラム移動対応:変更 END
             }
 
         }
@@ -413,9 +387,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         var curPos = spreadMeisho.ActiveCell.Position;
                         meisaiUndoRedo.CellPositionList.Add(new DObjMeisaiUndoRedo.CellPosition { ColumnIndex = curPos.Column, RowIndex = curPos.Row }); 
                     }
-                    // 20210815 合計金額をUNDO/REDOで擦る対応 BEGIN
+                    // 合計金額をUNDO/REDOで擦る対応
                     meisaiUndoRedo.TotalKgList.Add(default(DObjMeisaiUndoRedo.TotalKg));
-                    // 20210815 合計金額をUNDO/REDOで擦る対応 END
                 }
             }
         }
@@ -441,7 +414,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        //20211110　ロック処理追加 BEGIN
+        //ロック処理追加
         private void TaniLock()
         {
             // The unit-column lock applies only to the PRO edition; other editions return with the
@@ -460,13 +433,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
         }
-        //20211110　ロック処理追加 END
         public void RedoClear()
         {
             mitUndoRedo.RedoClear();
         }
-        //20211227 見積社設定 END
-        //20210713 追加質問対応 START
         public async void getHanyoSuchi()
         {
             await spreadMeisho.Dispatcher.InvokeAsync(async () =>
@@ -507,7 +477,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
             return shikichiVal;
         }
-        //20210713 追加質問対応 END
 
         public void RowLetterColorRefresh(long? no, long? kariNo)
         {
@@ -521,7 +490,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        //20211227 見積社設定 BEGIN
+        //見積社設定
         async Task<IEnumerable<UdtMeisaiTankaKingaku>> getMeisaiTankaKingakuAsync(WsReadMeisaiTankaKingakuPrm meishoTekiyo)
         {
             var tenkaKg = (IEnumerable<UdtMeisaiTankaKingaku>)null;

@@ -179,7 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
                                 rowsPerNewRow = 0; // rowIdx - 新しく行を追加する
                                 newRowPosition = 0; // 帳合先のIndex
-                                // 引数増やしたので行追加以外の部分も普通に動く GCES-1768
+                                // 引数増やしたので行追加以外の部分も普通に動く
                                 AddMeisaiNewRow(rowIdx, addCount, rowsPerNewRow, newRowPosition, null, isAutoSpace, notRequestRowInView, true);
 
                                 rowIdx = MeisaiView.Count - 1;
@@ -203,7 +203,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 }
                                 rowsPerNewRow = 0; // rowIdx - 新しく行を追加する
                                 newRowPosition = 0; // 帳合先のIndex
-                                // 引数増やしたので行追加以外の部分も普通に動く GCES-1768
+                                // 引数増やしたので行追加以外の部分も普通に動く
                                 AddMeisaiNewRow(rowIdx, addCount, rowsPerNewRow, newRowPosition, null, isAutoSpace, notRequestRowInView, true);
 
                                 // The last one or two rows of MeisaiView are taken as the new

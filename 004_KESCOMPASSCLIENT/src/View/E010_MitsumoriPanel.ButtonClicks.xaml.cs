@@ -27,18 +27,12 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 見積書パネル
     /// </summary>
-    /// <remarks>
-    /// API-022
-    /// </remarks>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// 勘定ボタン押下処理
         /// </summary>
         /// <returns>処理続行可否</returns>
-        /// <remarks>
-        /// FUN_400
-        /// </remarks>
         private async Task<bool> KanjyoButtonClick()
         {
             // Keeps the panel, tree and command state locked for the whole save, dialog and
@@ -94,7 +88,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 Debug.WriteLine("見積書更新処理開始　" + DateTime.Now.ToString());
 
-                // API-018
                 if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     // Option5 clients reload through their own refresh variant; every other option
@@ -190,7 +183,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 Debug.WriteLine("見積書更新処理開始　" + DateTime.Now.ToString());
 
-                // API-018
                 if (!await this.RefreshMitsumori())
                     return false;
 
@@ -215,9 +207,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 最新参照単価取込ボタン押下処理
         /// </summary>
         /// <returns></returns>
-        /// <remarks>
-        /// FUN_600
-        /// </remarks>
         internal async Task<bool?> ImpSaishinTankaButtonClick()
         {
             // 見積書情報保存処理
@@ -410,7 +399,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 Debug.WriteLine("見積書更新処理開始　" + DateTime.Now.ToString());
 
-                // API-018
                 if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.garretia)
                 {
                     // Option5 clients reload through their own refresh variant; every other option

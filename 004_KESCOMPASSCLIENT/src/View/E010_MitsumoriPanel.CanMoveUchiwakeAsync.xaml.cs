@@ -32,9 +32,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="udtTree">内訳情報</param>
         /// <returns>bool</returns>
-        /// <history>
-        /// <para>2016/02/19 遅延初期に書き換え</para>
-        /// </history>
         private async Task<bool?> CanHaveChildrenAsync(UdtReadBeshiOyaTreeRet udtTree)
         {
             // 大元レベルは常に子を持てる

@@ -37,10 +37,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <para>下見積モードの場合は科目別モードまたは元のモードへ</para>
         /// </summary>
         /// <returns>状態遷移の成否</returns>
-        /// <history>
-        /// <para>作　成：2022/05/12　築港同時作業対応</para>
-        /// <para>修　正：2022/09/29　OP2対応</para>
-        /// </history>
         public async Task<bool> ChangeShitaMitsumori()
         {
             // SHORI_CODE records the mode to return to, so it is only updated when leaving a

@@ -215,8 +215,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if (this.Win.ActivePanel.IsMeisaiIchiran == true)
             {
                 retsuUchiwakeNmPath.IsVisible = true;                      // 【内訳カラム表示】  内訳カラム表示（条件分岐なし）
-                retsuYakanKubun.IsVisible = true;                          // 【夜勤区分列表示】  夜勤区分列  [HD0522]1.01
-                retsuYakanWariMashiRitsu.IsVisible = false;                 // 【夜間割増率列表示】夜間割増率  [HD0522]1.01
+                retsuYakanKubun.IsVisible = true;                          // 【夜勤区分列表示】  夜勤区分列
+                retsuYakanWariMashiRitsu.IsVisible = false;                 // 【夜間割増率列表示】夜間割増率
 
                 retsuKingakuTaishougaiMeisho.IsVisible = true;             // 【見積金額対象外名称表示】  見積金額対象外名称（条件分岐なし）
                 retsuMeisaiComment.IsVisible = true;                       // 【適用名称コメント表示】    適用名称コメント_0
@@ -285,8 +285,8 @@ namespace K_ESCOMPASS_CLIENT.View
             if (Win.ActivePanel.IsMeisaiIchiran == true)
             {
                 retsuUchiwakeNmPath.IsVisible = true;                      // 【内訳カラム表示】       内訳カラム表示（条件分岐なし）
-                retsuYakanKubun.IsVisible = true;                          // 【夜勤区分カラム表示】   夜勤区分カラム  [HD0522]1.01
-                retsuYakanWariMashiRitsu.IsVisible = false;                // 【夜間割増率カラム表示】 夜間割増率カラム   [HD0522]1.01
+                retsuYakanKubun.IsVisible = true;                          // 【夜勤区分カラム表示】   夜勤区分カラム
+                retsuYakanWariMashiRitsu.IsVisible = false;                // 【夜間割増率カラム表示】 夜間割増率カラム
 
                 retsuKingakuTaishougaiMeisho.IsVisible = true;             // 【見積金額対象外名称表示】  見積金額対象外名称（条件分岐なし）
                 retsuMeisaiComment.IsVisible = true;                       // 【適用名称コメント表示】    適用名称コメント_0
@@ -427,7 +427,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 p++;
             }
 
-            // 200520 エラーメッセージ確認
+            // エラーメッセージ確認
             if (!String.IsNullOrEmpty(ermColum))
             {
                 if (isShowMsg)
@@ -457,7 +457,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 印刷・Excel印刷・Excelダブらスキャン前にエラーチェックを行う
         /// </summary>
-        /// <param name="meisaiReault">20211005 文字確認</param>
+        /// <param name="meisaiReault">文字確認</param>
         /// <returns></returns>
         public async Task<bool> ShowSearchCodeCheck(UdtMeisaiSearchRet meisaiReault)
         {
@@ -498,7 +498,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 印刷・Excel印刷・Excelダブらスキャン前にエラーチェックを行う
         /// </summary>
-        /// <param name="meisaiReault">20211005 文字確認</param>
+        /// <param name="meisaiReault">文字確認</param>
         /// <returns></returns>
         public async Task<bool> ShowSearchCodeCheckAllMeisai(UdtMeisaiSearchRet meisaiReault)
         {
@@ -533,7 +533,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// 【200520 文字チカンAll】メソッド
+        /// 【文字チカンAll】メソッド
         /// </summary>
         /// <param name="col">対象列</param>
         /// <param name="val1">検索文字列</param>

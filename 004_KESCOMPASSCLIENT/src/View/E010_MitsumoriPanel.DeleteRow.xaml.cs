@@ -256,7 +256,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // apply only to cell ranges.
                             break;
                         }
-                        //---ADD 2019/01/09 数量×単価ロック対応 ここから
+                        //数量×単価ロック対応
                         foreach (GrapeCity.Windows.SpreadGrid.CellRange cr in spread.SelectedRanges)
                         {
                             // 単価切取チェック
@@ -266,7 +266,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                 return false;
                             }
 
-                            // 2019/01/10 ここから
                             TANKA_LOCK_RESULT lockTanka;
                             // TANI and CHILD results block the cut, because the unit price is
                             // locked by the unit or by a child row; any other result lets the cut
@@ -283,9 +282,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                 default:
                                     break;
                             }
-                            // 2019/01/10 ここまで
                         }
-                        //---ADD 2019/01/09 数量×単価ロック対応 ここまで
                         break;
 
                     // Other kinds return false without setting the buffer.

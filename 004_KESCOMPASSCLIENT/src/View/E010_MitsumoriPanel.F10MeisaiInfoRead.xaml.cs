@@ -81,7 +81,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 outData.PropertyChanged += new PropertyChangedEventHandler(this.uchiwakeDetail_PropertyChanged);
             }
 
-            // 2011.9 エスコム版のみ（物件情報あり版）
+            // エスコム版のみ（物件情報あり版）
             switch ((App.Current as App).OptionCode)
             {
                 case ClientConstant.OPT_CODE.OPT_SHINKI:

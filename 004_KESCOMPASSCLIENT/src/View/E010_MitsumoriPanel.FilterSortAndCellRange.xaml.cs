@@ -369,7 +369,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// セルレンジを予約(下見積番号が存在すると通勤費を複数行選択するため専用の予約) 2023/2/14
+        /// セルレンジを予約(下見積番号が存在すると通勤費を複数行選択するため専用の予約)
         /// </summary>
         /// <param name="ranges"></param>
         public void ReserveCellRangeForShitaMit(ReadOnlyCollection<CellRange> ranges)
@@ -466,7 +466,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// セルレンジを復元(下見積番号が存在すると通勤費を複数行選択するため専用の復元) 2023/2/14
+        /// セルレンジを復元(下見積番号が存在すると通勤費を複数行選択するため専用の復元)
         /// </summary>
         public void RestoreCellRangeForShitaMit(KSpreadGrid kSpread)
         {

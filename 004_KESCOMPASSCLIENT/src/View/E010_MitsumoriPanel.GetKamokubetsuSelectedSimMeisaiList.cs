@@ -27,7 +27,6 @@ namespace K_ESCOMPASS_CLIENT.View
             var prm = new WsKamokubetsuSelectedMeisaiSimListPrm();
             prm.selectShukeiIndexs = selectShukeiIndexs;
             prm.selectMeisaiIndexs = selectMeisaiIndexs;
-            // ▼▼▼ 2020/06/13 科目別見込修正対応 科目金額チェック処理追加
             //科目金額チェック機能制定時によるパラメータ追加
             if (SimulationFunc == SIMILATION_FUNC.KAMOKU_TANKA)
             {//科目と科目分類
@@ -43,7 +42,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 prm.MOTO_TEI_KBN = this._selectKbn1SelectIndex;
             }
 
-            // ▲▲▲ 2020/06/13 科目別見込修正対応 科目金額チェック処理追加
 
             var client = EsHttpClient.Instance;
             // The call is awaited, so the rest of the method resumes after the service responds.

@@ -38,7 +38,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private async void simulation()
         {
-            ///2021/02/19 Issue1725 ③シミュレーション一覧の明細単価列背景色変更対応に伴うAlternatingRowに関する処理を追加
+            // 明細単価列の背景色に合わせて交互行の色を設定する
             SimulationControl.SetAlternatingRow(SimulationFunc);
             // Each simulation function gets its own column layout, view source and starting row.
             // Columns are set before the view is built and bound, and colouring runs only after
@@ -62,8 +62,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else if (SimulationFunc == SIMILATION_FUNC.KAMOKU_TANKA)
             {
-                //2020/06/05 Backlog20231対応 添付資料の内容変更による再表示不具合対応
-                //implement back log no 20231
                 //科目選択
                 if (this.KamokuControl.CurrentNode.Children != null)
                 {
@@ -112,7 +110,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             else if (SimulationFunc == SIMILATION_FUNC.KAMOKU_SOUGAKU)
             {
-                //2020/06/05 Backlog20231対応 添付資料の内容変更による再表示不具合対応
                 //科目選択
                 if (this.KamokuControl.CurrentNode.Children != null)
                 {
@@ -140,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     setSimulationColorMeisai();
 
-                    //2020/10/05 工事価格更新速度改善対応 見込 例外フォーマット改善化対応後、再設定
+                    //工事価格更新速度改善対応 見込 例外フォーマット改善化対応後、再設定
                     for (int row = 0; row < this.SimulationSpread.Rows.Count(); row++)
                     {
                         // The quantity font is set row by row after colouring, so it depends on
@@ -280,7 +277,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         simulationSpread.ItemsSource = SimulationControl.MeisaiView;
                         /* シミュレーション内訳に不具合がある場合は色変更する */
                         setSimulationColorMeisai();
-                        // 2020/10/06 システムフラグ条件追加（撤去対象工事価格更新機能より対応 #20）
+                        // システムフラグ条件追加（撤去対象工事価格更新機能より対応）
                         string[] ystSymetecKamokuCdList = { SymetecSystemKanriUtility.GetKanriZokusei(ColumnConst.SystemFlg.YOSANSHIKKOKEIHI, "YST_KAMOKU_CD"),
                                                           SymetecSystemKanriUtility.GetKanriZokusei(ColumnConst.SystemFlg.GENKASABIKI, "YST_KAMOKU_CD") };
                         // A row matches when its YST_SYMETEC_KAMOKU_CD starts with either of the

@@ -193,7 +193,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 明細に採用業者の見積額を設定
                 kaiMeisaiSaiyo(null, 1, saiyogyosha);
 
-                // #9299 Add 2016/04/07 コメントを採用処理⇒採用後同期に移動
                 if (((ShitaMitControl.UdtBukenInf.ALERT_KBN == 1002) || (ShitaMitControl.UdtBukenInf.ALERT_KBN == 1003))
                     && ShitaMitControl.UdtBukenInf.IS_KOJISEKKEI)
                 {
@@ -402,7 +401,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 明細に自社の原価を設定
                 kaiMeisaiSaiyo(null, 2, ShitaMitControl.UdtShitamitsumoriGyoshaInf);
 
-                // #9029 Add 2016/04/07 コメントを採用解除⇒採用後一括計算処理に移動
                 if (((ShitaMitControl.UdtBukenInf.ALERT_KBN == 1002) || (ShitaMitControl.UdtBukenInf.ALERT_KBN == 1003))
                     && ShitaMitControl.UdtBukenInf.IS_KAISHA_SAIYO == false && ShitaMitControl.UdtBukenInf.IS_KOJISEKKEI)
                 {

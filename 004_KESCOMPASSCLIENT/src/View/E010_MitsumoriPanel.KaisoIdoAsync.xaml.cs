@@ -105,7 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             // The new parent is marked as not empty before it is added to the tree, because it is
             // about to receive the selected rows.
             genteiParent.UchiwakeKihon.KARAGYO_FLG = false;
-            DataControl.AddUchiwakeTree(genteiParent.UchiwakeKihon, Display.TXT_NO_NAME);   //  SE_20200511 KAIZEN add.
+            DataControl.AddUchiwakeTree(genteiParent.UchiwakeKihon, Display.TXT_NO_NAME);
 
             #endregion
 
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             var wkResult = result.Where(A => A.OPTION12 == "MITSUMORI")
                                     .Select(A => A.HON_NO).First();
             makeDat.Tree.UCHIWAKE_NO = wkResult;
-            makeDat.Tree.KARI_UCHIWAKE_NO = null;        // SE_20200511 KAISO_KIHON_EDIT_SAGYO_GENTEI add.
+            makeDat.Tree.KARI_UCHIWAKE_NO = null;
 
             // UPDATE_CD is cleared on the sent rows once the save has succeeded.
             foreach (var item in wsPrm.UchiwakeInfList) { item.UPDATE_CD = null; }

@@ -56,7 +56,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.QUAVIVIK)
             {
-                // No.45 該当列は見積入力
+                // 該当列は見積入力
 
                 if ((int?)ViewModel.ViewType == 3
                     || (int?)ViewModel.ViewType == 4)

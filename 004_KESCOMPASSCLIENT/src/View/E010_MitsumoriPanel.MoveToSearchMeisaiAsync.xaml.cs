@@ -94,7 +94,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 
                 //移動先のツリーノードを取得する
                 var treeNode = this.DataControl.GetBeshiOyaTreeNode(meisaiReault.UCHIWAKE_NO, null, null);
-                // Only under OPT_05 or OPT_26, with the ENV_UCHIWAKE_TREE_BESHI_OYA setting on and
+                // Only under garretia or norrovik, with the ENV_UCHIWAKE_TREE_BESHI_OYA setting on and
                 // a parent number present, is the target the node for that parent rather than the
                 // breakdown node.
                 if (((App)Application.Current).OptionCode == CPROP.OPT_CODE.garretia

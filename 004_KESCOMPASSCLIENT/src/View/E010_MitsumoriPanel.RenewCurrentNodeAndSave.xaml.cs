@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //オプション5、作業ごとか接続ごとかの選択が押されたとき
             try
             {
-                //ツリー連動はとりあえずなし　23321_個別見積作成　訂正・明細数Excel化(文中条件エクセル)|KESPLT-151
+                //ツリー連動はとりあえずなし
                 isTransmitWinUchiwake = false;
                 // Stops the tree position from being sent to the main window while the column
                 // pattern changes. The finally block turns this back on and sends the position
@@ -182,7 +182,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         PatternNo = (long)(hyojiRetsu.SelectedValue);
                     }
                     RefreshSpread();
-                    Win.setTaniBikoHeaderFontWeight();       //201811 PhaseⅡ
+                    Win.setTaniBikoHeaderFontWeight();
                 }
                 else
                 {
@@ -389,7 +389,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     colName = itm.MeisaiObject.GetType().Name;
                 }
                 var pName = itm.PropertyName;
-                //2017/11/24 少数桁Not対応
                 string columName = DataControl.GetColumHeaderName(colName, pName);
                 MessageBox.Show(
                     Win,
@@ -796,7 +795,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
           
-            //2017/10/18_23112_訂正対応・少数桁数Not対応分の同時対応(業者共通)
             //親和PGでは行変更時点でチェックを行っているので、同等のネットを取得後パネルを閉じる
             //ネットを引く＝強制的に画面に再描画をかける
             if (!isCancelInTreeSelected && !await RenewCurrentNodeAsync(e.OldValue as VmTree<UdtReadBeshiOyaTreeRet>, true, newVal, isCancelInTreeSelected, false))//6.17.0_22022

@@ -61,7 +61,7 @@ namespace K_ESCOMPASS_CLIENT.View
             var spd = this.spread;
             string itemName = E010_MitsumoriCommon.GetItemName(spd.ActiveColumn.Name);
 
-            #region MOD 2015.09.16 0020945
+            #region OPT_LANRANOR_9001 のフラグリセットと列ロック
             // With this option the three message flags are reset and unit and inside/outside
             // columns are locked. Row lock settings are then reapplied to every row, not only the
             // pasted ones.

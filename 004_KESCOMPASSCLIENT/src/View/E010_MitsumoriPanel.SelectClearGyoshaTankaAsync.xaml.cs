@@ -83,7 +83,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 if (this.KamokuControl.Tree.Visibility != Visibility.Visible)
                 {
                     //ツリーがくじら状態のため、リフレッシュする
-                    //2013.10.23 再表示に変更
                     //ツリーの入れ替えの際にツリー及び他のコントロールの操作を制限する
                     try
                     {
@@ -210,13 +209,13 @@ namespace K_ESCOMPASS_CLIENT.View
                         selectedData.BUKEN_NO = vmView.HikakuMotoDetail.BUKEN_NO;
                         selectedDataList.Add(selectedData);
 
-                        //====2013.05.17単価を0にする処理を追加============================
+                        //====単価を0にする処理を追加============================
                         vmView.HikakuMotoDetail.MEISAI_TN = 0;
                         if (this.ShitaMitControl.HikakuMototeiKbn == 1)
                         {
                             long? ml = (vmView.HikakuMotoDetail.MEISAI_NO);
 
-                            //2015.10.07 仮明細にも実行書き込みが必要なため条件追加
+                            //仮明細にも実行書き込みが必要なため条件追加
                             long kariMeisaiNoValue;
                             long? meisaiNo = ml;
                             // The detail number is used when present; otherwise the provisional
@@ -228,7 +227,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         //============================================================
                         //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
                         MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
-                        //2016/10/18 丸め処理区分
+                        //丸め処理区分
                         MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
                         // A null SHITAMI_MEISAI_KBN is treated as 0, so only rows of the
                         // subcontractor unit-price kind get the added-row color.
@@ -278,7 +277,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             selectedData.BUKEN_NO = vmView.HikakuMotoDetail.BUKEN_NO;
                             selectedDataList.Add(selectedData);
 
-                            //====2013.05.17単価を0にする処理を追加============================
+                            //====単価を0にする処理を追加============================
                             if (this.ShitaMitControl.HikakuMototeiKbn == 1)
                             {
                                 long? meisaiNo = (vmView.HikakuMotoDetail.MEISAI_NO);
@@ -292,7 +291,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             //============================================================
                             //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
                             MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
-                            //2016/10/18 丸め処理区分
+                            //丸め処理区分
                             MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
                             if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
                             {

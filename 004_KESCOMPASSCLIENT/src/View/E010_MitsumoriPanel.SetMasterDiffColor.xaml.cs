@@ -63,7 +63,6 @@ namespace K_ESCOMPASS_CLIENT.View
             Brush BugakariColor_N = new SolidColorBrush(CommonUtility.Int2Color(Settings.Default.FUYOKOMOKU_NASHI_COLOR));
             Brush DiffColor = new SolidColorBrush(CommonUtility.Int2Color(Settings.Default.GAIBUHENKO_COLOR));
 
-            // 20160520 工種明細取込時の標準品比較ロジックを変更
             Brush DiffColorMst = new SolidColorBrush(CommonUtility.Int2Color(Settings.Default.MSTHENKO_COLOR));
 
             // Column matching uses Contains, so the order of these branches matters if one key is
@@ -495,7 +494,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     if (!string.IsNullOrWhiteSpace(meiInf.MEISHO_CD))
                     {
-                        // 20160629 基準値取得ロジック暫定対応
+                        // 基準値取得ロジック暫定対応
                         if ((master != null && master.SelectBuzaiInf != null) && det0.HENKO_6_KBN == 1)
                         {
                             // With an empty SelectBuzaiInf nothing is set and the cell keeps its

@@ -162,12 +162,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.lockOyaMeisaiNo = false;
                 }
 
-                //20241114 下見時専門工事QA100 begin
+                //下見時専門工事
                 if (this.ShoriMode == SHORI_MODE.SHITA_MITSUMORI)
                 {
                     wsMeisaiSelect.IsShtaMitsumoriGyosha = true;
                 }
-                //20241114 end
 
                 if (this.topMeisaiNo != null)
                 {

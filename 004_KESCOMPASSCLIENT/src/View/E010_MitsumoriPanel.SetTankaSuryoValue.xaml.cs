@@ -262,14 +262,14 @@ namespace K_ESCOMPASS_CLIENT.View
                             selDetailU = uchiwake.UchiwakeDetail[(int)columnInfo.MototeiKbn];
                         }
 
-                        //[Redmine20046]3.2 負担区分の値が　1.自　の場合は、値を変更できないようにする。
+                        //負担区分の値が　1.自　の場合は、値を変更できないようにする。
                         if (!isClear && IsLockTankaByTani(selDetailU))
                         {
                             MessageBox.Show(this.Win, Message.IE010_044, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                             return changeState;
                         }
 
-                        //[Redmine20046]3.3 内訳の盆サイズに数値が入っている場合に列明細で単価の入力を行うと、エラーメッセージを表示し、単価値が入らないようにする。
+                        //内訳の盆サイズに数値が入っている場合に列明細で単価の入力を行うと、エラーメッセージを表示し、単価値が入らないようにする。
                         if (IsLockTankaByChild(uchiwake.UchiwakeKihon, selDetailU))
                         {
                             string message = null;
@@ -335,7 +335,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         case "MEISAI_TN":
                         case "MEISAI_TN_KEISANSHIKI":
                             // 概算単価の場合、1.自のユーザでもクリア・費目計算式する
-                            // [K-Escompass_不具合管理]No248
                             targetMototeiKbn = columnInfo.MototeiKbn;
                             break;
                     }
@@ -438,14 +437,14 @@ namespace K_ESCOMPASS_CLIENT.View
                                 selDetailM = meisai.MeisaiDetail[(int)columnInfo.MototeiKbn];
                             }
 
-                            //[Redmine20046]3.2 負担区分の値が　1.自　の場合は、値を変更できないようにする。
+                            //負担区分の値が　1.自　の場合は、値を変更できないようにする。
                             if (!isClear && IsLockTankaByTani(selDetailM))
                             {
                                 MessageBox.Show(this.Win, Message.IE010_044, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);
                                 return changeState;
                             }
 
-                            //[Redmine20046]3.3 内訳の盆サイズに数値が入っている場合に列明細で単価の入力を行うと、エラーメッセージを表示し、単価値が入らないようにする。
+                            //内訳の盆サイズに数値が入っている場合に列明細で単価の入力を行うと、エラーメッセージを表示し、単価値が入らないようにする。
                             if (IsLockTankaByChild(meisai.MeisaiKihon, selDetailM))
                             {
                                 MessageBox.Show(this.Win, string.Format(Message.IE010_053, Display.TXT_MEISAI), Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Asterisk);

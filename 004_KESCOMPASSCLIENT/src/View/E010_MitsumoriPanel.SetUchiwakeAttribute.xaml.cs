@@ -427,7 +427,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     skizeiStr = uchiwakeView.UchiwakeZokuseiKeiKbnNm;
                 }
-                // 形容ワード「他」が機能しない不具合の対応(#470)・・・始まり
                 if (skizeiStr != null && string.IsNullOrEmpty(detail.Detail.UCHIWAKE_NM))
                 {
                     detail.Detail.UCHIWAKE_NM = skizeiStr;
@@ -441,7 +440,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     isChangeDetailCompass = true;
                 }
-                // 形容ワード「他」が機能しない不具合の対応(#470)・・・終わり
 
                 //キーボード入力値があれば更新
                 if (detail.Detail.UCHIWAKE_SU_SHOSU_KETA != detail.SuryoKetasu)

@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     case "UCHIWAKE_ZOKUSEI_KBN":
                     case "UCHIWAKE_ZOKUSEI_KBN_NM":
-                        // 不具合No33：科目列
+                        // 科目列
                         bind_path = CommonUtility.GetPropertyName<string>(() => uchiInf.UchiwakeZokuseiKeiKbnNm);
 
                         // The attribute code and attribute name columns both show the same

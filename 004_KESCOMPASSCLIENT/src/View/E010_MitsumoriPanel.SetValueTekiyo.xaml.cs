@@ -128,9 +128,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// set value by TEKIYO master : 摘要マスターからの値セット
         /// </summary>
-        /// <remarks>
-        /// <para>作  成  日： 2013/08/01</para>
-        /// </remarks>
         public bool SetValueTekiyo(IEnumerable<UdtMstKenTekiyo> udtMstList)
         {
             GC_CLIENT_CUSTOM.KSpreadGrid kSpread = this.Spread;
@@ -164,7 +161,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     //摘要セット中1行->複数行対応
                     //1行目に挿入する。
                     ViewModel vmView = null;
-                    // 2014/12/08 養生シートオプション依頼 --- START
                     int mototeiKbn = udtHeader.MototeiKbn.Value;
 
                     int byteNum = ViewModel.BukenSetei.TEKIYO_MOJISU_KBN.Value;
@@ -329,7 +325,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                             break;
                     }
-                    // 2014/12/08 養生シートオプション依頼 --- END
 
                     break;
                 default:
@@ -359,9 +354,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="decVal">単価</param>
         /// <param name="udtInf">見積まるめ単価情報</param>
         /// <returns>処理OK:True, 終了:False</returns>
-        /// <remarks>
-        /// <para>作  成  日： 2014/12/19</para>
-        /// </remarks>
         public bool SetValueTanka(decimal? decVal, UdtMstKenTankaMeisaiInf udtInf)
         {
             return this.setMeisaiTankaVal(decVal, udtInf);

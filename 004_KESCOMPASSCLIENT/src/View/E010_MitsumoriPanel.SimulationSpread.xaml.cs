@@ -26,7 +26,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            // ▼ 2014/1/10 Rows.Reset()時以外は無視
+            // Rows.Reset()時以外は無視
             if (e.Action != GrapeCity.Windows.SpreadGrid.CollectionChangedAction.Reset)
             {
                 return;
@@ -37,16 +37,13 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return;
             }
-            // ▲ 2014/1/10 Rows.Reset()時以外は無視
 
-            // ▼ 2013/10/24
             // シミュレーションの集計の場合は行追加が行われないので
             // イベント中の処理は行わない
             if (this.SimulationFunc == K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC.GROUP)
             {
                 return;
             }
-            // ▲ 2013/10/24
 
             // 行追加が起きるので高さを再調整
             for (int viewIndex = 0; viewIndex < this.SimulationControl.ViewList.Count(); viewIndex++)
@@ -138,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// シミュレーションのスプレッドを切替える
-        /// ボタン等のコントロールの活性状態（出来るだけ）を維持する 2014/05/01
+        /// ボタン等のコントロールの活性状態（出来るだけ）を維持する
         /// </summary>
         public async void setSimulationSpread()
         {
@@ -149,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.simulationSpread.ItemsSource = null;
             this.simulationSpread.ItemsSource = this.SimulationControl.ViewList;
 
-            // ▼ 2014/1/10 集計時は色を見ないので
+            // 集計時は色を見ないので
             if (this.SimulationFunc != K_ESCOMPASS_CLIENT.Model.E010_MitsumoriCommon.SIMILATION_FUNC.GROUP)
             {
                 // 高さを再調整
@@ -204,15 +201,13 @@ namespace K_ESCOMPASS_CLIENT.View
             // レイアウトモードを初期化する
             ss.LayoutMode = GrapeCity.Windows.SpreadGrid.LayoutMode.DataBound;
 
-            // ▼ 2014/1/10 Add [すべてのセルをカスタム整列解除]
+            // [すべてのセルをカスタム整列解除]
             ss.Columns.Clear();
             // Frozen counts are reset together with the columns, because a frozen count larger
             // than the new column count would not fit the new layout.
             ss.FrozenColumnCount = 0;
             ss.FrozenRowCount = 0;
-            // ▲ 2014/1/10 Add [すべてのセルをカスタム整列解除]
 
-            // ▼ 2013/10/09
             var list = this.SimulationControl.GetSpreadColumnList(this.SimulationFunc, this.selectKbn_1.SelectedItem as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet, this.selectKbn_2.SelectedItem as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet, isUchiwake);
             // All columns are added at once and then set up by index, so ss.Columns[i] matches
             // list[i] one to one.
@@ -235,7 +230,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 ssc.HorizontalAlignment = c.HorizontalAlignment;
                 ssc.DataField = c.DataField;
             }
-            // ▲ 2013/10/09
         }
 
         private void setGroupSimulationColumn()
@@ -248,11 +242,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // レイアウトモードを初期化する
             ss.LayoutMode = GrapeCity.Windows.SpreadGrid.LayoutMode.DataBound;
 
-            // ▼ 2014/1/10 Add
             ss.Columns.Clear();
             ss.FrozenColumnCount = 0;
             ss.FrozenRowCount = 0;
-            // ▲ 2014/1/10
 
             this.SimulationControl.MakeGroupSimulationColumn(this.selectKbn_1.SelectedItem as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet, this.selectKbn_2.SelectedItem as SYMETEC_COMMON_LIB.DataObject.UserDataType.UdtHanyoNameRet);
         }
@@ -542,7 +534,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             bool retVal = false;
 
-            // ▼ 2013/7/8
             string columnNameSentaku = null;
             string columnNameKakeritsu = null;
             string columnNameTankakoteiFlg = null;
@@ -565,7 +556,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                 }
             }
-            // 2014/6/24 Add
             else if (this.SHORI_CODE == DataType.SHORI_MODE.KAMOKUBETSU)
             {
                 //最下層科目が存在する為内訳チェック
@@ -583,9 +573,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     columnNameTankakoteiFlg = "MEI_TN_KOTEI_FLG_2";
                 }
             }
-            // ▲ 2013/7/8
 
-            // 2014/5/13 Add
             if ((columnNameSentaku == null) && (columnNameKakeritsu == null))
             {
                 return retVal;

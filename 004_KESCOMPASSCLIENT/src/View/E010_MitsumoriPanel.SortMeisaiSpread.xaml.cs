@@ -28,7 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>true：並べ替えOK、false：並べ替えNG</returns>
         public bool sortMeisaiSpread(bool isInitial = false)
         {
-            // 2019/11/4・火災原価対応_1305 Start
 
             if (spreadMeisho.RowCount == 0)
             {
@@ -42,7 +41,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 isSaved = false;
             }
 
-            // 2019/11/4・火災原価対応_1305 End
             ICollectionView dataView = CollectionViewSource.GetDefaultView(this.spreadMeisho.ItemsSource);
 
             bool completeSortFlg = false;
@@ -117,19 +115,16 @@ namespace K_ESCOMPASS_CLIENT.View
                     hankyoKbn = sortValue.hankyoKbn;
                     ascDesc = sortValue.ascDesc;
 
-                    // 2019/05/29 土木金額テキスト出力 Start
+                    // 土木金額テキスト出力
                     if (hankyoKbn == 24 || hankyoKbn == 45)
                     {
                         tempsort = sortSpecial(hankyoKbn, ascDesc, tempsort);
                         continue;
                     }
-                    // 2019/05/29 土木金額テキスト出力 End
 
                     bindingNm = getBindingNm(sortValue.hankyoKbn);
 
-                    // 2019/07/04・工事区分名順処理を行った際、ソートを外すと標準出力順に戻らない 
                     dataView.SortDescriptions.Add(new SortDescription(bindingNm, ascDesc == 0 ? ListSortDirection.Ascending : ListSortDirection.Descending));
-                    // 2019/07/04・工事区分名順処理を行った際、ソートを外すと標準出力順に戻らない 
 
                     // 降順か昇順かで、ソート方法を変更
                     // 下で使うためプロパティ名を変数化

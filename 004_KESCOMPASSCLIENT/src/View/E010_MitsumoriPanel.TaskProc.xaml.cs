@@ -260,7 +260,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             // prompt is skipped and the cells are only locked.
                             if (this.Win.IkatsuChangeJudgedFlgForPaste)
                             {
-                                // バグ309 貼り付け時にロックがかかっていないかったので、手動でロックをかける
+                                // 貼り付け時にロックがかかっていないかったので、手動でロックをかける
                                 if (newUchiwakeSuCol != -1)
                                 {
                                     // targetRowIndices is only filled when isUchiwakeSu is true.
@@ -282,7 +282,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                     return;
                                 }
 
-                                // バグ309 貼り付け時にロックがかかっていないかったので、手動でロックをかける
+                                // 貼り付け時にロックがかかっていないかったので、手動でロックをかける
                                 if (newUchiwakeSuCol != -1)
                                 {
                                     foreach (int row in targetRowIndices)
@@ -343,7 +343,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // バグ１２０８戻すやりなおす対応
+                // 戻すやりなおす対応
                 if (isCutAndPaste)
                 {
                     // Cut-and-paste leaves the lower-level recalculation out of this pass. The

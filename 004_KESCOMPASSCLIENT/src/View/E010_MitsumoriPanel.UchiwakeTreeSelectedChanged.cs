@@ -279,7 +279,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                         }
 
-                        // Under OPT_26 the level dialog is shown only in edit mode. In every other
+                        // Under norrovik the level dialog is shown only in edit mode. In every other
                         // option it is shown for every OK_SELECT move.
                         if (((App)(Application.Current)).OptionCode != ClientConstant.OPT_CODE.norrovik || this.EditMode)
                         {
@@ -585,7 +585,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             }
                         }
 
-                        // Under OPT_26 the tab colours show whether the lock was taken: white when
+                        // Under norrovik the tab colours show whether the lock was taken: white when
                         // held, grey when refused.
                         if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                         {
@@ -627,7 +627,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.Win.statusKaiPage.Content = string.Empty;
 
                 // Edit mode is turned on again for the reload unless the panel is read-only. Under
-                // OPT_26 this also requires the lower-estimate mode.
+                // norrovik this also requires the lower-estimate mode.
                 if (((App)(Application.Current)).OptionCode == ClientConstant.OPT_CODE.norrovik)
                 {
                     if (this.ShoriMode == E010_MitsumoriCommon.SHORI_MODE.SHITA_MITSUMORI && !this.IsReadOnly)

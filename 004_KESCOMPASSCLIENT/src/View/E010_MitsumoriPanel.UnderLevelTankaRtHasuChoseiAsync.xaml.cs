@@ -26,7 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// E010_MitsumoriPanel.xaml の相互作用ロジック
     /// </summary>
-    /// <since>2018/11/14</since>
     public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged
     {
         #region 下層単価代端数調整一括ボタン処理
@@ -97,7 +96,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 数量単価端数調整一括処理
         /// </summary>
-        /// <since>2018/12/06</since>
         private async Task<bool> changeSuryoIkatsuAsync(WsChangeSuryoIkatsuPrm prm)
         {
             var client = EsHttpClient.Instance;

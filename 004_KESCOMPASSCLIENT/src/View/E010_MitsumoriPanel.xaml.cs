@@ -34,7 +34,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 	public partial class E010_MitsumoriPanel : UserControl, INotifyPropertyChanged {
 		#region バインドプロパティ
 
-		#region Ver17追加 2022/12/06 棟別階層をなくして、表示する
+		#region 棟別階層をなくして、表示する
 		/// <summary>
 		/// 現場定義詳細情報
 		/// </summary>
@@ -46,7 +46,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		private IEnumerable<UdtReadBeshiOyaTreeRet> treeDataList { get; set; }
 
-		#region お気に入り Ver15
+		#region お気に入り
 		/// <summary>
 		/// 元の内訳基本情報
 		/// </summary>
@@ -272,14 +272,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		CellRange selectRange { get; set; }
 
-		//Ver11.20.88追加 明細の明細行に単価が存在しない場合かつ1行目ではない場合、フォントの色が白になる対応
+		//明細の明細行に単価が存在しない場合かつ1行目ではない場合、フォントの色が白になる対応
 		/// <summary>
 		/// 塗りつぶしWhite最後の行で使用するForeground
 		/// </summary>
 		public Brush bangoNashiForeground { get; private set; }
 		#endregion
 
-		#region 15 追加 12/20
+		#region 次の行番号の明細ナンバー
 		/// <summary>
 		/// 次の行番号の明細ナンバー
 		/// </summary>
@@ -305,7 +305,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 項目合計用マイナス色
 		/// </summary>
 		Brush minusColor { get; set; }
-		#region Ver8.3.4 (H25.7.25) -- ADD
+		#region 会改ページなし部分の罫線
 
 		/// <summary>
 		/// 会改ページなし部分に罫線をつけるか。
@@ -313,7 +313,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		public IList<int> KaiPageRowList { get; set; }
 		#endregion
 
-		#region Ver8.10.3 (2014/01/15) 端数調整機能 -- ADD
+		#region 端数調整機能
 		/// <summary>
 		/// 端数調整機能の画面
 		/// </summary>
@@ -339,14 +339,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		private double dXPointHasuWindow { get; set; }
 		private double dYPointHasuWindow { get; set; }
-		#endregion Ver8.10.3 (2014/01/15) 端数調整機能 -- ADD
+		#endregion 端数調整機能
 
-		#region Ver17 L標単価でマイナス表示対応 2022/09/14
+		#region L標単価でマイナス表示対応
 		public Dictionary<int, double> shitaMeisaiDefSpreadWidthInfo { get; set; }
 		public Dictionary<int, double> shitaMeisaiSpreadWidthInfo { get; set; }
 		#endregion
 
-		#region 17 追加 画面下部の見積書表示で明細は見積書出力時と同じ改ページで表示する 2022/10/13
+		#region 画面下部の見積書表示で明細は見積書出力時と同じ改ページで表示する
 		IEnumerable<DObjMitsumorishoExcelWkRetsu> kaiPageInfList { get; set; }
 
 		/// <summary>
@@ -355,14 +355,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 		IList<int> kaiPageDashedLineRowList { get; set; }
 		#endregion
 
-		#region Ver17 範囲外合計行自動化　2022/12/16
+		#region 範囲外合計行自動化
 		/// <summary>
 		/// 連絡経費は、５頁目
 		/// </summary>
 		int rangaiKeiPage { get; set; } = 5;
 		#endregion
 
-		#region 17 追加 2023/01/12 合計単価UP高かさ上げ単価×○％ボタン
+		#region 合計単価UP高かさ上げ単価×○％ボタン
 		/// <summary>
 		/// 上位下の再計算を行うか
 		/// 工事端数一括調整自動実行の場合、「true」にしていて、一回の再計算が終わり次第、「false」にする。
@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		public bool underLevelTankaRtHasuChoseiChangeFlg { get; set; }
 		#endregion
 
-		//Ver11.1.2追加 端数調整機能追加
+		//端数調整機能追加
 		/// <summary>
 		/// 上位下の再計算を行うか
 		/// 端数調整画面から実行した時に発生するフラグ
@@ -404,13 +404,13 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// ユーザ色強調
 		/// </summary>
 		public List<Tuple<int, int>> userColorChangedPos { get; set; }
-		#region Ver12.99.5 (2016/01/06) オプション頁抽出機能サブ機能　抽出対象列選択機能追加・備考欄追加
+		#region オプション頁抽出機能サブ機能　抽出対象列選択機能追加・備考欄追加
 		/// <summary>
 		/// 列選択の際に使用
 		/// </summary>
 		private IEnumerable<VmCheckObject> columnData { get; set; }
-		#endregion Ver12.99.5 (2016/01/06) オプション頁抽出機能サブ機能　抽出対象列選択機能追加・備考欄追加
-		#region Ver13.0.1（2016/05/17）新規検索機能
+		#endregion オプション頁抽出機能サブ機能　抽出対象列選択機能追加・備考欄追加
+		#region 新規検索機能
 		/// <summary>
 		/// 明細CSV出力機能時にExcel吐き出しのために使用（文字列の場合全角可否判定するために使用する）
 		/// </summary>
@@ -419,16 +419,16 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// ペースト後のセル位置と文字列を保持する
 		/// </summary>
 		public Dictionary<CellPosition, string> SpreadMeishoRedoForPasted { get; set; }
-		#endregion Ver13.0.1（2016/05/17）新規検索機能
-		#region Ver.13.20.1追加（2020/03/07）仕様変更⑬　セット名称生成・取込機能
+		#endregion 新規検索機能
+		#region セット名称生成・取込機能
 		/// <summary>
 		/// クリックに遅れて発生したMousMoveイベントによるドラッグを抑止するために
 		/// LayoutRootのPreviewMouseLeftButtonDownイベントで記憶したポイントを保持する変数
 		/// </summary>
 		private Point pointfilter { get; set; }
-		#endregion Ver.13.20.1追加（2020/03/07）仕様変更⑬　セット名称生成・取込機能
+		#endregion セット名称生成・取込機能
 
-		#region Ver13.0.1（2016/06/20）見積書　明細　セルのフィルタ処理変更
+		#region 見積書　明細　セルのフィルタ処理変更
 		/// <summary>
 		/// 絞込み用の元本
 		/// </summary>
@@ -445,16 +445,16 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// フィルタ設定している列名
 		/// </summary>
 		private string filterColumnName { get; set; }
-		#endregion Ver13.0.1（2016/06/20）見積書　明細　セルのフィルタ処理変更
+		#endregion 見積書　明細　セルのフィルタ処理変更
 
-		#region Ver13.0.1（2016/08/09）見積書　単価固定列
+		#region 見積書　単価固定列
 		/// <summary>
 		/// 表示対象の単価固定列情報（列名）
 		/// </summary>
 		public string TankaKoteiColNm { get; set; }
-		#endregion Ver13.0.1（2016/08/09）見積書　単価固定列
+		#endregion 見積書　単価固定列
 
-		#region Ver16.0.0(2021/08/23) Remote Update
+		#region Remote Update
 		/// <summary>
 		/// 内訳情報編集対象キープリスト
 		/// </summary>
@@ -467,9 +467,9 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 明細情報編集対象キープリスト
 		/// </summary>
 		List<UdtIOMeisaiInf> keepMeisaiInfList { get; set; }
-		#endregion Ver16.0.0(2021/08/23) Remote Update
+		#endregion Remote Update
 
-		#region Ver16.99.1(2021/10/06) 明細入力時にハイフンのみの入力の自動補完
+		#region 明細入力時にハイフンのみの入力の自動補完
 		/// <summary>
 		/// ネット明細入力状態かどうか
 		/// ※ネット明細があって且つフォーカスが明細にある状態
@@ -480,14 +480,14 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// ※提出明細があって且つフォーカスがネットに該当明細があって、提出明細にある状態
 		/// </summary>
 		public bool isTeishutsuKeyboardInput { get; set; }
-		#endregion Ver16.99.1(2021/10/06) 明細入力時にハイフンのみの入力の自動補完
+		#endregion 明細入力時にハイフンのみの入力の自動補完
 
-		#region Ver18.03 (2023/10/28) 工事区分情報を1クリック明細内訳作成機能で、親かつ見積パートナー以外の作成者の場合は定額繰り入れ＝なしにする。
+		#region 工事区分情報を1クリック明細内訳作成機能で、親かつ見積パートナー以外の作成者の場合は定額繰り入れ＝なしにする。
 		/// <summary>
 		/// 一クリック明細内訳作成機能起動かどうか
 		/// </summary>
 		public bool IsOpendOneClickLCA { get; set; }
-		#endregion Ver18.03 (2023/10/28) 工事区分情報を1クリック明細内訳作成機能で、親かつ見積パートナー以外の作成者の場合は定額繰り入れ＝なしにする。
+		#endregion 工事区分情報を1クリック明細内訳作成機能で、親かつ見積パートナー以外の作成者の場合は定額繰り入れ＝なしにする。
 		#endregion
 
 		#region プロパティ
@@ -528,7 +528,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		public int SystemType { get; set; }
 		#endregion
-		#region Ver8.5.4 (20131121 現場主体書換機能) ADD 主体への遷移フラグ
+		#region 現場主体書換機能 主体への遷移フラグ
 		/// <summary>
 		/// 棟別原価内容の遷移フラグ
 		/// </summary>
@@ -726,33 +726,33 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 			}
 		}
-		#region MinusCopyFlg Ver12.99.1 (2015/12/28) C#行コピー追加
+		#region MinusCopyFlg C#行コピー追加
 		public bool IsMinusCopy { get; set; }
-		#endregion Ver12.99.1 (2015/12/28) C#行コピー追加
-		#region IsFixedBorderFlg Ver13.0.0(2016/05/06) オプション頁用帳票出力機能
+		#endregion C#行コピー追加
+		#region IsFixedBorderFlg オプション頁用帳票出力機能
 		/// <summary>
 		/// 罫線表示中である際に罫線固定フラグを使う
 		/// </summary>
 		public bool IsFixedBorder { get; set; }
-		#endregion Ver13.0.0(2016/05/06) オプション頁用帳票出力機能
-		#region IsKyouryokuGyoushaDisplayFlg Ver13.0.0(2016/05/24) 新規検索機能
+		#endregion オプション頁用帳票出力機能
+		#region IsKyouryokuGyoushaDisplayFlg 新規検索機能
 		public bool IsKyouryokuGyoushaDisplay { get; set; }
-		#endregion Ver13.0.0(2016/05/24) 新規検索機能
+		#endregion 新規検索機能
 
-		#region Ver.13.20.1追加（2020/03/07）仕様変更⑬　セット名称生成・取込機能
+		#region セット名称生成・取込機能
 		/// <summary>
 		///  DataGridセレクション時にMouseDown・MousMoveイベントでのドラッグを
 		///  抑止しているため　これは抑止しない設定用フラグです
 		/// </summary>
 		public bool IsTaihiScroll { get; set; }
-		#endregion Ver.13.20.1追加（2020/03/07）仕様変更⑬　セット名称生成・取込機能
+		#endregion セット名称生成・取込機能
 
-		#region Ver13.0.1（2016/09/05）見積書　引数拡張
+		#region 見積書　引数拡張
 		/// <summary>
 		/// 介入ありのフラグ
 		/// </summary>
 		public bool IsFloatingFlg { get; set; }
-		#endregion Ver13.0.1（2016/09/05）見積書　引数拡張
+		#endregion 見積書　引数拡張
 		#endregion
 		#region winの管理
 		/// <summary>
@@ -809,12 +809,12 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 部位マスター
 		/// </summary>
 		public E044_010_BuiMasterMaintenance WinMstBui { get; set; }
-		#region Ver12.8.4支給品入力機能追加・第２回課題--Start
+		#region 支給品入力機能追加
 		/// <summary>
 		/// 協力業者マスター
 		/// </summary>
 		public K0A0_018_KyouryokuGyoushaMasterMaintenance WinMstKyouryokuGyousha { get; set; }
-		#endregion Ver12.8.4支給品入力機能追加・第２回課題--End
+		#endregion 支給品入力機能追加
 		/// <summary>
 		/// 材料マスター
 		/// </summary>
@@ -835,13 +835,13 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 番台マスター
 		/// </summary>
 		public E049_010_HeyaMasterMaintenance WinMstHeya { get; set; }
-		#region Ver12.8.0(2015/01/15) 支給品単価入力機能追加--Start
+		#region 支給品単価入力機能追加
 		/// <summary>
 		/// 外部単価マスター
 		/// </summary>
 		public E055_010_GaibuTankaMasterMaintenance WinMstGaibuTanka { get; set; }
 
-		#endregion Ver12.8.0(2015/01/15) 支給品単価入力機能追加--End
+		#endregion 支給品単価入力機能追加
 		/// <summary>
 		/// 集計グループマスター
 		/// </summary>
@@ -877,7 +877,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// </summary>
 		public E060_010_UserCodeMasterMaintenance WinMstUserCd5 { get; set; }
 
-		#region Ver13.0.1（2016/07/27）見積書　Undo/Redoボタン周辺改修
+		#region 見積書　Undo/Redoボタン周辺改修
 		/// <summary>
 		/// 使用RAM容量チェック値
 		/// </summary>
@@ -912,7 +912,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// Undo/Redo処理実行中
 		/// </summary>
 		public bool UndoRedoFlg { get; set; }
-		#endregion Ver13.0.1（2016/07/27）見積書　Undo/Redoボタン周辺改修
+		#endregion 見積書　Undo/Redoボタン周辺改修
 
 		public PaneToolWindow PaneToolWindow { get; set; }
 		/// <summary>
@@ -939,8 +939,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 		public E010_GyoushabetsuControl GyoushabetsuControl { get; set; }
 		/// <summary> 科目切り替えControl </summary>
 		internal E070_SimulationControl SimulationControl { get; set; }
-		#region Ver12.5.2 (2015/09/09) 本番バグ修正 --START
-		#region Ver12.4.0追加（2014/7/22）最小限取消機能追加
+		#region 演算移動前の選択範囲の待避
+		#region 最小限取消機能追加
 		/// <summary>
 		/// 演算移動前の選択範囲を待避するフラグ
 		/// </summary>
@@ -965,8 +965,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// 演算移動前の選択範囲の待避用：指し示す列数
 		/// </summary>
 		private int? reserveColCnt { get; set; }
-		#endregion Ver12.4.0追加（2014/7/22）最小限取消機能追加
-		#endregion Ver12.5.2 (2015/09/09) 本番バグ修正 --END
+		#endregion 最小限取消機能追加
+		#endregion 演算移動前の選択範囲の待避
 		/// <summary>
 		/// 現在見積作成中の見積の世代
 		/// </summary>
@@ -993,13 +993,13 @@ namespace K_ESCOMPASS_CLIENT.View {
 		/// または選択中での物件番号・明細番号の値保持
 		/// </summary>
 		public DObjBuzaiMeisaiKey lastBuzaiMeisaiKeyInfo { get; set; }
-		#region Ver8.2.5 積算書で保存時の場所によって円が貼りつかない不具合修正
+		#region 帳票一括連動から起動されたUIの保存用待避先
 		/// <summary>
 		/// 帳票一括連動から起動されたUI保存用待避先
 		/// UIが保存された場合に、一緒に保存するために使用する。
 		/// </summary>		
 		public IG_CLIENT_CUSTOM.KXamRibbonWindow SaveAfterFocusWin { get; set; }
-		#endregion Ver8.2.5 積算書で保存時の場所によって円が貼りつかない不具合修正
+		#endregion 帳票一括連動から起動されたUIの保存用待避先
 
 		/// <summary>
 		/// シミュレーションのスプレッド取得用Getter
@@ -1061,7 +1061,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		internal E080_UpdateTankaJido UpdateTankaJidoModel { get; set; }
 		#endregion
 
-		#region Ver8.10.3 (2014/01/27) 端数調整機能 -- ADD スプレッド表起動判定フラグ
+		#region 端数調整機能 スプレッド表起動判定フラグ
 		/// <summary>
 		/// スプレッド初期化完了フラグを取得
 		/// </summary>
@@ -1080,7 +1080,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		public int? MeisaiKaisoKbn { get; set; }
 
 		#endregion
-		#region Ver15
+		#region 選択範囲と下見積スプレッド列幅の保持
 		/// <summary>
 		/// 親見積画面选择单元格
 		/// </summary>
@@ -1090,7 +1090,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 		public Dictionary<string, double> ShitaSpreadWidthShukei { get; set; }
 		public Dictionary<int,double> ShitaSpreadWidthMeisai { get; set; }
 		#endregion
-		#region 17 追加 2023/01/23 改ぺージ追加で最下位単価を再調整させない機能
+		#region 改ぺージ追加で最下位単価を再調整させない機能
 		/// <summary>
 		/// バグ（ボトムに切り離す際に、単価の再調整が行われた。）対応のため、履歴の切り離しをするかどうかを判定するフラグ
 		/// </summary>
@@ -1131,7 +1131,7 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 			}
 		}
-		#region Ver13.0.1（2016/07/27）見積書　表示列変更ボタン周辺改修
+		#region 見積書　表示列変更ボタン周辺改修
 		/// <summary>
 		/// 表示列変更操作が可能か否か
 		/// </summary>
@@ -1144,8 +1144,8 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 			}
 		}
-		#endregion Ver13.0.1（2016/07/27）見積書　表示列変更ボタン周辺改修
-		//Ver11.3.0追加 Undo/Redo機能 リボンボタンのVisibility適合性
+		#endregion 見積書　表示列変更ボタン周辺改修
+		//Undo/Redo機能 リボンボタンのVisibility適合性
 		/// <summary>
 		/// 集計区分切り替えボタンの性 不性
 		/// </summary>
@@ -1170,13 +1170,13 @@ namespace K_ESCOMPASS_CLIENT.View {
 				}
 			}
 		}
-		#region Ver13.2.2（2016/11/26）サーバ側の落とし込みを推奨しない中途半端な処理すべて
+		#region サーバ側の落とし込みを推奨しない中途半端な処理すべて
 		/// <summary>
 		/// 行追加を中断させる
 		/// </summary>
 		public bool IsSuspendRowAddAction { get; set; }
-		#endregion Ver13.2.2（2016/11/26）サーバ側の落とし込みを推奨しない中途半端な処理すべて
-		#region Ver14.0.8 （2017/12/07） ＣC#動作軽快化対応
+		#endregion サーバ側の落とし込みを推奨しない中途半端な処理すべて
+		#region ＣC#動作軽快化対応
 		#region itemsourceプロパティバインド変更（CellViewModel用）
 		/// <summary>
 		/// 親の名称表示
@@ -1191,6 +1191,6 @@ namespace K_ESCOMPASS_CLIENT.View {
 			}
 		}
 		#endregion itemsourceプロパティバインド変更（CellViewModel用）
-		#endregion Ver14.0.8 （2017/12/07）ＣC#動作軽快化対応
+		#endregion ＣC#動作軽快化対応
 	}
 }

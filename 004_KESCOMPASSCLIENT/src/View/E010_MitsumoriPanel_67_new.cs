@@ -428,7 +428,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         spreadMeisho.Cells[rowIdx, retsuMeisaiKG0.Name].Value = null;
                     }
 
-                    // 単価表示が不正だったので、修正 2019.5.9 
+                    // 単価表示が不正だったので、修正 
                     spreadMeisho.Cells[rowIdx, retsuHenkoKbn4.Index].Value = 1;
                     }
                 }
@@ -690,7 +690,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         spreadMeisho.Cells[rowIdx, retsuMeisaiKG0.Name].Value = null;
                     }
-                    // 単価表示が不正だったので、修正 2019.5.9 
+                    // 単価表示が不正だったので、修正 
                     spreadMeisho.Cells[rowIdx, retsuHenkoKbn6.Index].Value = 1;
                     }
                 }
@@ -777,7 +777,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             spreadMeisho.Cells[rowIdx, retsuBugakari0Disp.Index].Value = convToNum(spreadMeisho.Cells[rowIdx, retsuBugakari0.Index].Value);
                             spreadMeisho.Cells[rowIdx, retsuBugakariKeisanshiki.Index].Value = null;
 
-                            // 単価表示が不正だったので、修正 2019.5.9 
+                            // 単価表示が不正だったので、修正 
                             spreadMeisho.Cells[rowIdx, retsuHenkoKbn5.Index].Value = 1;
                         }
                         }

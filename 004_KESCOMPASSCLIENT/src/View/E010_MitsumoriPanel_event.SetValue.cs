@@ -713,7 +713,7 @@ namespace K_ESCOMPASS_CLIENT.View
         // index now equals the number of items applied, so --index points at the last row written.
         RefreshViewData(rowIdx, viewRows[--index].Key);
 
-        //セル移動処理＞要望ｺｰﾄﾞ000634(カットNo：0725-0004)
+        //セル移動処理
         CellRange cr = new CellRange(rowIdx, position.Column, 1, 1);
         spd.Select(cr);
         Win.ActivePanel.MoveCell(E010_COMMON.MOVE_KBN.DOWN);

@@ -483,7 +483,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (colPattern.Detail.COL_3_ID == 0)
                         {
 
-                            #region 仕様書　No.V2-3121, V2-3122
+                            #region ヘッダ背景色の指定条件
                             // 外面：0, 外面枝番：0 ,内訳：NULL で指定色を設定。
                             // 外面：0 以外, 外面枝番：0 以外, 内訳：NULL 以外は無地で表示させます。
                             //ただし、ヘッダの「内訳名」「摘要」の両方が共にセットされていない場合、および、背景色のNULLはなし。
@@ -509,7 +509,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (colPattern.Detail.COL_3_ID == 0 || colPattern.Detail.COL_3_ID == 1)
                         {
 
-                            #region 仕様書　No.
+                            #region ヘッダ背景色の指定条件
                             // 外面：0, 外面枝番：0 ,内訳：NULL で指定色を設定。
                             // 外面：0 以外, 外面枝番：0 以外, 内訳：NULL 以外は無地で表示させます。
                             //ただし、ヘッダの「内訳名」「摘要」の両方が共にセットされていない場合、および、背景色のNULLはなし。

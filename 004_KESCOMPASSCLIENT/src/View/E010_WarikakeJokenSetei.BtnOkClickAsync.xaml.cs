@@ -22,18 +22,12 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// 割掛条件設定の処理を扱うウィンドウクラスファイルです。
-    /// <history>
-    /// 2013/12/03 コード作成
-    /// </history>
     /// </summary>
     public partial class E010_WarikakeJokenSetei : KXamRibbonWindow
     {
         /// <summary>
         /// OKボタンの処理を行います。
         /// </summary>
-        /// <history>
-        /// 2013/12/03 コード作成
-        /// </history>
         private async void btnOk_ClickAsync()
         {
             if (this.checkInput() == false)

@@ -262,7 +262,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             #endregion 雛形数量一括計算
 
-            // #477 容量単価情報再取得
+            // 容量単価情報再取得
             #region 容量単価情報取得
 
             #region "Parameters"

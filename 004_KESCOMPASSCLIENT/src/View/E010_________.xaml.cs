@@ -264,7 +264,7 @@ namespace K_ESCOMPASS_CLIENT.View
                                             (d1, d2) => d1).ToList();
                         if (0 < add.Count) HenkoData.AddRange(add);
                         // The toggled fixed-flag rows are added only when the client option code
-                        // is OPT_CODE_7, and then only for the narrowed-down unit price.
+                        // is brivario, and then only for the narrowed-down unit price.
                         if (((K_ESCOMPASS_CLIENT.App)App.Current).OptionCode == ClientConstant.OPT_CODE.brivario)
                         {
                             var tnKoteis = new List<VmSimulationUchiwakeView>();

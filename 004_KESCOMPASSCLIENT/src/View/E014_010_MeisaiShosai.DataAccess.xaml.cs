@@ -29,15 +29,12 @@ namespace K_ESCOMPASS_CLIENT.View
     public partial class E014_010_MeisaiShosai
     {
         /// <summary>
-        /// 2次対策で追加
-        /// 2018.11.15
         /// コンボボックスセットメソッド
         /// </summary>
         private async Task<Boolean> setMakerListComboAsync()
         {
-            // 性能UP2次 start 追加情報を1回の検索に収める
+            // 追加情報を1回の検索に収める
             cboMaker.ItemsSource = await TmkSaveldr.dclEnv.makeCboDataSource("MeiShoCode", (int)MekanRec.BUKKEN_NO, (int)MekanRec.WORK_NO, "M_MAKER.MAKER_KANA", Convert.ToInt32(MekanRec.SHOKAI_MAKER_CD));
-            // 性能UP2次 end 追加情報を1回の検索に収める
             return true;
         }
 
@@ -322,7 +319,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                // 性能UP2次 start MM鋼板対応者のみのSelectを実行しない
+                // MM鋼板対応者のみのSelectを実行しない
                 if (kohiInitialPrM.Count != 0)
                 {
                     var result = await GetKohiDetailInitialAsync(kohiInitialPrM);
@@ -340,7 +337,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         kohiDetailCopyMoto.Add(item.KohiDetail.Clone());
                     }
                 }
-                // 性能UP2次 end MM鋼板対応者のみのSelectを実行しない
             }
             else
             {
@@ -414,11 +410,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             var result = false;
 
-            //Bug_No.613 2015/01/13
             KMCalc calc = new KMCalc(MitPanel.MeisaiShosai, true, this);
             // The unit-price callback must be set before KesanAll3 runs.
             calc.SetCallbackTanka(E100_MitsumoriPanel.CalcTanka);
-            //Bug_No.586 2015/01/13
             using (new KCursor())
             {
                 ////明細
@@ -426,7 +420,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 var meisaiList = new UdtIOMeisaiInf();
                 // The line item is copied, so the calculation does not change meisaiInf itself.
                 CommonUtil.ClassCopyProperties(meisaiInf, meisaiList);
-                //Bug_No.:585 2014/01/13 End
                 meisaiCalcData.MeisaiList.Add(meisaiList);
 
                 //明細積細
@@ -461,10 +454,8 @@ namespace K_ESCOMPASS_CLIENT.View
                                         detail.IKATSU_DISP_NO != null
                                         ));
 
-                //Bug_No.632 Start
                 //Round私活分処理
                 NumberUtility.RoundShiAnbun(meisaiInf.HINMEI_NO, meisaiInf.HINMEI_KOSU_KG, meisaiCalcData, MitPanel.BukenInitData);
-                //Bug_No.632 End
             }
 
             await calc.KesanAll3("メッセージ", "再積算中･･･", BukenConst.SAISHUZAN_GROUP_ALL, true, meisaiInf.BUKEN_NO, meisaiInf.MEISAI_NO, meisaiInf.KARI_MEISAI_NO);
@@ -472,9 +463,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //単価戻し処理(適正価格書管理で使用している場合は、処理しない。　正味･諸経費・歩掛データは、変更されないはず）
             if (!Utility.FormLoader.GetWindow(FormConst.FORM_APP_REC014_040_TEKISEIKAKAKUSHO_KANRI))
             {
-                //Bug_No.585 2015/01/13 Start
                 calc.TankaModoshiAll(meisaiCalcData.MeisaiTekiyoList);
-                //Bug_No.585 2015/01/13 End
             }
 
             //==== 格差・補正の再積算 ====
@@ -497,16 +486,13 @@ namespace K_ESCOMPASS_CLIENT.View
             foreach (var kagaiMeisaiTeiBun in kagaiMeisai.Where(D => D.UPDATE_CD != CommonConst.UPDATE_CD_DEL))
             {
                 //工費明細情報を更新する。
-                //Bug_No.585 Start
                 dispReset.UpdateKohiDetail(meisaiCalcData.MeisaiTekiyoList, meisaiCalcData.KohiDetailList, kagaiMeisaiTeiBun, Convert.ToInt32(kohiTekiyoKbn), out c);
                 if (c == 1)
                 {
                     d = 1;
                 }
-                //Bug_No.585 End
             }
 
-            //Bug_No.585 Start
             if (!meisaiInf.CONTAINS_GENNYO_TANKA_FLG)
             {
                 mitsumoriCalc.KagaiKanji(meisaiCalcData.MeisaiTekiyoList,
@@ -524,7 +510,6 @@ namespace K_ESCOMPASS_CLIENT.View
                           MitPanel.GetBukenUtiwakeList(),
                           MitPanel.GetBukenKamoku());
             }
-            //Bug_No.585 End
 
             return result;
         }
@@ -556,32 +541,23 @@ namespace K_ESCOMPASS_CLIENT.View
                     UdtIOMeisaiInf m1 = new UdtIOMeisaiInf();
                     CommonUtil.ClassCopyProperties(meisaiInfo, m1);
                     meisai.MeisaiList.Add(m1);
-                    //Bug_No.1300 Start
                     meisai.MeisaiList.FirstOrDefault().MOTO_TEI_KBN = KCommon.INT_OFF;
-                    //Bug_No.1300 End
-                    //Bug_No.608 Start
-                    //Bug_No.610 2015/01/13
                     KMCalc calc = new KMCalc(MitPanel.MeisaiShosai, true, this);
                     calc.SetCallbackTanka(E100_MitsumoriPanel.CalcTanka);
 
                     await calc.KesanAll3("メッセージ", "再積算中･･･", BukenConst.SAISHUZAN_GROUP_ALL);
-                    //Bug_No.608 End
                     //単価戻し処理
                     if (!Utility.FormLoader.GetWindow(FormConst.FORM_APP_REC014_040_TEKISEIKAKAKUSHO_KANRI))
                     {
-                        // Bug_No.585 Start
                         calc.TankaModoshiAll(meisai.MeisaiTekiyoList);
-                        // Bug_No.585 End
                     }
 
                     // DataContext is replaced before the combo lists are refilled and Calc(true)
                     // runs, so both work on the new object.
                     this.DataContext = meisai;
 
-                    //Bug_No.585 Start
                     setYotoSekoKbnCombo();
                     ((VmMeisaiCalc)this.DataContext).Calc(true);
-                    //Bug_No.585 End
                     this.targetMeisaiListData = meisai.MeisaiList.FirstOrDefault();
 
 
@@ -744,7 +720,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// MM鋼板工事の工事項目取得
-        /// Edit 2018.08.09
         /// </summary>
         /// <param name="prmList"></param>
         /// <returns></returns>

@@ -167,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     target.MOTO_TEI_KBN = item.MOTO_TEI_KBN;
                     target.KOHI_NM = item.KOHI_NM;
 
-                    //2019.02.13　「補強金物大等用途外部品」対応
+                    //「補強金物大等用途外部品」対応
                     target.FUKUGO_TAISHOGAI_FLG = item.FUKUGO_TAISHOGAI_FLG;
                 }
             }

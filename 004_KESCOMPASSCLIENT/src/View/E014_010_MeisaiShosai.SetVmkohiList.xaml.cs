@@ -38,13 +38,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 saimokuList.IsEnabled = false;
                 return;
             }
-            //Bug_No.585 2014/12/08 Start
             if (!string.IsNullOrEmpty((string)shumokuList.SelectedValue))
             {
                 // Sub-categories are limited to the chosen category and sorted by DISP_NO.
                 kamokuList.ItemsSource = MitPanel.BukenInitData.KamokuList.Where(kamoku => (string)shumokuList.SelectedValue == kamoku.SHUMOKU_CD).OrderBy(kamoku => kamoku.DISP_NO);
             }
-            //Bug_No.585 2014/12/08 End
             //細目一覧
             if (!string.IsNullOrEmpty(meisaiListEdit.KAMOKU_CD))
             {
@@ -75,13 +73,9 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 kamokuCD = oyaUchiwake.KAMOKU_CD;
             }
-            //Bug_No.309 2014/09/21 接所区分を１度でできないの問題 Start
             yotoKubunList1.ItemsSource = MitPanel.SelectYotoRec(shumokuCD, kamokuCD);
-            //Bug_No.309 2014/09/21 接所区分を１度でできないの問題 End
 
-            //Bug_No.309 2014/09/21 接所区分を１度でできないの問題 Start
             sekoKubunList1.ItemsSource = MitPanel.SelectSekoRec(shumokuCD, kamokuCD);
-            //Bug_No.309 2014/09/21 接所区分を１度でできないの問題 End
         }
 
         /// <summary>
@@ -113,9 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                             .Where(x => x.BUKEN_NO == item.BUKEN_NO &&
                                         x.MEISAI_NO == item.MEISAI_NO &&
                                         x.KARI_MEISAI_NO == item.KARI_MEISAI_NO &&
-                                         //Bug_No.582 2014/12/11 Start
                                          x.MOTO_TEI_KBN == item.MOTO_TEI_KBN
-                                         //Bug_No.582 2014/12/11 End
                                         )
                             .FirstOrDefault();
                 if (mdetail != null)
@@ -124,21 +116,17 @@ namespace K_ESCOMPASS_CLIENT.View
                     // changed and enables both the update and OK buttons.
                     if (item.BUGAKARI != mdetail.BUGAKARI)
                     {
-                        //Bug_No.: 583 2014/01/13 Start
                         updateChkFlg = true;
                         update.IsEnabled = true;
                         ok.IsEnabled = true;
-                        //Bug_No.: 583 2014/01/13 End
                     }
                     // With isReset the row keeps its own BUGAKARI and UPDATE_CD; otherwise
                     // BUGAKARI comes from the matched line item.
                     if (isReset)
                     {
-                        //Bug_No.: 583 2014/01/13 Start
                         //数出基数が更新されるから仮明細は更新しない
                         kohi.BUGAKARI = item.BUGAKARI;
 
-                        //Bug_No.: 583 2014/01/13 End
                         kohi.UPDATE_CD = item.UPDATE_CD;
                     }
                     else
@@ -233,7 +221,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
 
-        //2015/02/05 端数処理切替対応
+        //端数処理切替対応
         /// <summary>
         /// 仕訳単価情報の再積算の為の金額情報の初期化
         /// </summary>

@@ -31,7 +31,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <param name="e"></param>
     private void fusenClear_Click(object sender, RoutedEventArgs e)
     {
-      /* 20191005 ADD START 移⾏漏れの件 */
       var udc1 = this.fusen1Color.DataContext as UdtCommentColor;
       // The twelve note-colour pickers are each cleared by setting their bound COMMENT_COLOR to
       // null, meaning no colour filter. Each DataContext must be a UdtCommentColor.
@@ -69,9 +68,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
       var udc12 = this.fusen12Color.DataContext as UdtCommentColor;
       udc12.COMMENT_COLOR = new int?();
-      /* 20191005 ADD END 移⾏漏れの件 */
 
-      JokenChangeFlg = true; // 20151209 add 案件No-292
+      JokenChangeFlg = true;
     }
 
     /// <summary>
@@ -107,9 +105,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -147,9 +143,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -185,9 +179,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -223,9 +215,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -261,9 +251,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -299,9 +287,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
         kamokuSaimokuJyoken.Add(UdtJyoken);
 
-        // 20151209 add 案件No-292 start
         JokenChangeFlg = true;
-        // 20151209 add 案件No-292 end
       }
       else
       {
@@ -311,7 +297,6 @@ namespace K_ESCOMPASS_CLIENT.View
     }
     
     /// <summary>
-    /// 20150624 add 案件No-242
     /// 内訳データ列のダブルクリック
     /// </summary>
     private void uchiwakeData_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -319,15 +304,12 @@ namespace K_ESCOMPASS_CLIENT.View
       // Only a double-click that lands inside the grid's data area opens the selected breakdown
       // row; clicks on headers or outside the cells do nothing.
       if(SpreadUtility.checkSpreadArea((KSpreadGrid)sender, e)){
-        // 20150630 change start 案件No-259
         this.searchRetUchiwakeData = (UdtUchiwakeSearchRet)this.uchiwakeData.SelectedItem;
         this.MitPanel.ShowSearchResult(this.searchRetUchiwakeData);
-        // 20150630 change end 案件No-259
       }
     }
 
     /// <summary>
-    /// 20150624 add 案件No-242
     /// 明細データ列のダブルクリック
     /// </summary>
     private async void meisaiData_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -342,15 +324,13 @@ namespace K_ESCOMPASS_CLIENT.View
       //明細見積検索
       if (spreadargs.GetCellPosition().Row >= 0)
       {
-        // 20150623 update 入力チェックを追記
+        // 入力チェックを追記
         if (true == await searchCheck(false))
         {
-          // 20150630 change start 案件No-259 
           this.searchRetUchiwakeData = (UdtUchiwakeSearchRet)this.uchiwakeData.SelectedItem; // 確認情報を親画面にリターンするために検索データを取得
           // The shown row comes from uchiwakeData's selection, not from the detail row that was
           // double-clicked, and it is shown only after searchCheck(false) passes.
           this.MitPanel.ShowSearchResult(this.searchRetUchiwakeData);
-          // 20150630 change end 案件No-259 
         }
       }
 
@@ -363,9 +343,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <param name="e"></param>
     private void inputClear_Click(object sender, RoutedEventArgs e)
     {
-      // 20190905 CHANGED START 依頼NO2 件数を追加するためメソッドに置き換える
       clearInput();
-      // 20190905 CHANGED END 依頼NO2 件数を追加するためメソッドに置き換える
     }
 
     /// <summary>
@@ -375,7 +353,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <param name="e"></param>
     private void hikaku1_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      // 20150623 update 案件No-251
       if (this.hikaku1.SelectedIndex == this.hikaku2.SelectedIndex)
       {
         // The two comparison combos may never point at the same index. The new choice is undone by
@@ -392,7 +369,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <param name="e"></param>
     private void hikaku2_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      // 20150623 update 案件No-251
       if (this.hikaku1.SelectedIndex == this.hikaku2.SelectedIndex)
       {
         // Same rule as hikaku1: picking the index already held by hikaku1 puts back this combo's
@@ -584,7 +560,7 @@ namespace K_ESCOMPASS_CLIENT.View
           taishoKaisoKbn = 0;
         }
 
-        // チェックボックスを外したときは、内訳のコード表示のチェックをクリアする（コード表示項目は明細化する場合のみ使用するため）20160311
+        // チェックボックスを外したときは、内訳のコード表示のチェックをクリアする（コード表示項目は明細化する場合のみ使用するため）
         bui.IsChecked = false;
         buiCode.IsChecked = false;
         meishoCode.IsChecked = false;
@@ -613,10 +589,8 @@ namespace K_ESCOMPASS_CLIENT.View
       Object record = this.MitPanel.GetActiveRecord();
       ChangeMitsumoriData(record);
 
-      // 20150212 mod start
       refreshSpreadToitsu(tankaToitsuUchiwake);
       refreshSpreadToitsu(tankaToitsuMeisai);
-      // 20150212 mod end
     }
 
     /// <summary>
@@ -625,7 +599,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <returns></returns>
     private async Task<bool> searchCheck(bool ResMsgFlg)
     {
-      // 20150623 update 入力チェックを追記
+      // 入力チェックを追記
       bool invalidFlg = false;
 
       // 単価統一額区分指定が未選択の場合、検索できない
@@ -633,7 +607,7 @@ namespace K_ESCOMPASS_CLIENT.View
       {
         invalidFlg = true;
 
-        // 20151026 update #1242 対象定時区分指定
+        // 対象定時区分指定
         if (this.MitPanel.GetOutputExcelFlg() == false)
         {
           addErrmessage(Consts.MessageManager.INPUT_REQUIRED, "対象定時区分指定");
@@ -671,7 +645,7 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <returns>メッセージ種別。メッセージがなければnullを返します。</returns>
     private async Task<int> checkReplaceString(object replaceData)
     {
-      // 20141119 start #283 複数レコードの検索を許容しました
+      // 複数レコードの検索を許容しました
       SpreadMouseEventArgs spreadargs = (SpreadMouseEventArgs)this.uchiwakeData.GetValue(SpreadUtility.MOUSE_ARGS);
 
       // The grid stores its last mouse arguments under SpreadUtility.MOUSE_ARGS. When they are
@@ -681,9 +655,8 @@ namespace K_ESCOMPASS_CLIENT.View
         var record = this.MitPanel.GetRecord(spreadargs.GetCellPosition());
         this.MitPanel.SetActiveRecord(record);
       }
-      // 20141119 end #283 複数レコードの検索を許容しました
 
-      // 20150623 update 入力項目チェック
+      // 入力項目チェック
       if (true == await searchCheck(true))
       {
         //検索 

@@ -300,7 +300,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // 商品検索グループを表示にする
                     this.mstRefGroup.Visibility = Visibility.Visible;
 
-                    // （2025/08/29　工事・発注機能制御への対応）単価マスタ参照ボタンをグレー表示と非活性にする
+                    // 単価マスタ参照ボタンをグレー表示と非活性にする
                     this.tankaMst.IsEnabled = false;
                 }
             }

@@ -56,15 +56,9 @@ namespace K_ESCOMPASS_CLIENT.View
         private VmSimulationData simSumData { get; set; }
         private IEnumerable<VmSimulationData> simSumDataList { get; set; }
 
-        /// <summary>
-        /// Hida7 端数処理対応 プロパティ追加・修正 start
-        /// </summary>
         public bool IsHaitaOn { get; set; }
         private IEnumerable<UdtUchiwakeHaitaRet> haitaUserList { get; set; }
 
-        /// <summary>
-        /// Hida7 端数処理対応 プロパティ追加・修正 end
-        /// </summary>
         public bool IsDispOnly { get; set; }
         private IEnumerable<UdtIshikiDuplicateRow> IshikiRow{ get; set; }
         private IEnumerable<UdtReadUchiwakeTreeRet> uchiwakeHani { get; set; }
@@ -143,7 +137,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //工事情報にタイトル付与
             this.Title += string.Format("{0}{1}{2}"
                 , Resource.Display.TXT_SPACE
-                , this.bukenInfo.BUKEN_NM_1 //2022/03/11 日直治具対応 工事名はBUKEN_NM_1を採用する
+                , this.bukenInfo.BUKEN_NM_1 //工事名はBUKEN_NM_1を採用する
                 , this.bukenInfo.BUKEN_NM_2);
 
             await display_do();
@@ -173,7 +167,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // data from the previous run.
             this.simulationSpread.ItemsSource = null;
 
-            /// Hida7 端数処理対応 画面表示時の集計端数処理は何もしない。 Start
+            /// 画面表示時の集計端数処理は何もしない。
             bool addBottomPolicy = this.IsHaitaOn;
             if (!this.IsHaitaOn)
             {
@@ -205,7 +199,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 haitaInfo.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
                 haitaInfo.ShowDialog();
             }
-            /// Hida7 端数処理対応 End
         }
 
 
@@ -216,7 +209,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void E020_011_Closing(object sender, CancelEventArgs e)
         {
-            /// Hida7 端数処理対応 Start
 
             if (this.IsHaitaOn && !e.Cancel)
             {
@@ -225,7 +217,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 await DelBukenHaitaAsync(this.bukenInfo.BUKEN_NO);
             }
 
-            /// Hida7 端数処理対応 End
         }
 
         #endregion
@@ -259,13 +250,13 @@ namespace K_ESCOMPASS_CLIENT.View
             this.simulationSpread.Columns[5].Locked = true;
 
             //--------------------------------------------
-            //列ヘッダの色を変えない 2021/12/10
+            //列ヘッダの色を変えない
             //--------------------------------------------
             this.simulationSpread.ColumnHeader.Rows[0].Background = Brushes.MediumSeaGreen;
             this.simulationSpread.ColumnHeader.Rows[0].Foreground = Brushes.Black;
 
             //--------------------------------------------
-            //列の色を変えない 2021/12/10
+            //列の色を変えない
             //--------------------------------------------
             this.simulationSpread.Columns[(int)COL_GEN.COL_UCHIWAKE_NO].Background = Brushes.LightCyan;
             this.simulationSpread.Columns[(int)COL_GEN.COL_MEISHO_NM].Background = Brushes.LightCyan;

@@ -11,7 +11,7 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     using ViewModel = SYMETEC_COMMON_LIB.DataObject.ViewModel;
 
-    // 20181101 資材マスタのフォルダを作成し、移動する
+    // 資材マスタのフォルダを作成し、移動する
     /// <summary>
     /// E045_010_ZairyoMasterMaintenance.xaml の相互作用ロジック
     /// </summary>
@@ -21,7 +21,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 行追加(左上の赤丸を押下)
         /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
         public override void AddRowMasterSpread()
         {
             // The first range is kept so the loop can tell it apart: the first range is selected
@@ -48,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (((ViewModel.VmTree<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtShumokuKamokuSaimokuTree>)
                       (masterTree.SelectedItem)).Tree.KAMOKU_CD != null) { newItem.KAMOKU_CD = ((ViewModel.VmTree<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtShumokuKamokuSaimokuTree>)(masterTree.SelectedItem)).Tree.KAMOKU_CD; };
 
-                        // 20180926 SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+                        // SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
                         newItem.PropertyChanged += mstKamokuKensaku_PropertyChanged;
                         mstKenMeishoEdit.Add(newItem);
                     }
@@ -81,7 +80,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (((ViewModel.VmTree<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtShumokuKamokuSaimokuTree>)
                       (masterTree.SelectedItem)).Tree.KAMOKU_CD != null) { newItem.KAMOKU_CD = ((ViewModel.VmTree<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtShumokuKamokuSaimokuTree>)(masterTree.SelectedItem)).Tree.KAMOKU_CD; };
 
-                        // 20180926 SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+                        // SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
                         newItem.PropertyChanged += mstKamokuKensaku_PropertyChanged;
                         mstKenMeishoEdit.Insert(index, newItem);
                     }
@@ -92,7 +91,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// UNDO実行時の処理(共通部分)
         /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
         public override void UndoMasterData()
         {
             if (UndoList.Count > 0)
@@ -102,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 // bring it back.
                 MyRedoPush(mstKenMeishoEdit);
                 mstKenMeishoEdit = (ObservableCollection<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho>)this.MyUndoPop();
-                // 20180926 SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+                // SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
                 foreach (var mstItem in mstKenMeishoEdit)
                 {
                     // The restored collection's rows need the handler attached again, or their
@@ -110,7 +108,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     mstItem.PropertyChanged += mstKamokuKensaku_PropertyChanged;
                 }
 
-                // 20181101 2019年対応 件名明稼働確認対応のため、明細の何行目に移動するよう変更
+                // 件名明稼働確認対応のため、明細の何行目に移動するよう変更
                 var activeCell = ((GcSpreadGrid)masterSpread).ActiveCellPosition;
                 ((GcSpreadGrid)masterSpread).ItemsSource = mstKenMeishoEdit;
                 // Keep the active cell only if its row still exists in the restored list;
@@ -141,7 +139,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// REDO実行時の処理(共通部分)
         /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
         public override void RedoMasterData()
         {
             if (RedoList.Count > 0)
@@ -150,13 +147,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 // redo can itself be undone.
                 MakingUndoList();
                 mstKenMeishoEdit = (ObservableCollection<K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho>)this.MyRedoPop();
-                // 20180926 SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+                // SA項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
                 foreach (var mstItem in mstKenMeishoEdit)
                 {
                     mstItem.PropertyChanged += mstKamokuKensaku_PropertyChanged;
                 }
 
-                // 20181101 2019年対応 件名明稼働確認対応のため、明細の何行目に移動するよう変更
+                // 件名明稼働確認対応のため、明細の何行目に移動するよう変更
                 var activeCell = ((GcSpreadGrid)masterSpread).ActiveCellPosition;
                 ((GcSpreadGrid)masterSpread).ItemsSource = mstKenMeishoEdit;
                 if (((GcSpreadGrid)masterSpread).RowCount > activeCell.Row)
@@ -183,7 +180,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 新規登録：取込や既存マスタの複製などを行う場合、子クラスで処理を記載すること 
         /// </summary> 
         /// <returns></returns> 
-        // 20181101 2019年対応 件名名を明細名に変更
         public async override Task<bool> ImportMasterDataMain()
         {
             try
@@ -214,7 +210,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             makingDirectory(K_ESCOMPASS_CLIENT.Properties.Settings.Default.TEMPLATE_PATH,
                                       K_ESCOMPASS_CLIENT.Resource.MstFiles.FILE_MST_KENCHIKU_MEISHO);
-            // 20181029 2019年対応 ファイル名・テンプレート内シート名を変更
             excelCreator.CreateBook(excelForPrint.FullName, 3, JalvoRia.ExcelCreator.xlsxVersion.Excel2007);
             // Row 0 holds the header and data starts at row 1, so column 0 gets the item's 1-based
             // position. The third item is written on row 3 with number 3.
@@ -282,7 +277,7 @@ namespace K_ESCOMPASS_CLIENT.View
             //default
             newItem.MEISAI_NM = string.Empty;
 
-            // 20181016 db項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+            // db項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
             newItem.PropertyChanged += mstKamokuKensaku_PropertyChanged;
             // A row started from the placeholder counts as a change even before anything is typed
             // in it.
@@ -294,20 +289,19 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        // 20181101 2019年対応 件名名を明細名に変更
         private void mstKamokuKensaku_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            // 20181011 なぜか他のレコードが変更されないため
+            // なぜか他のレコードが変更されないため
             if (
             e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).UPDATE_CD) ||
             e.PropertyName != SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).SEDAI_NO)
             )
             {
-                // 20181016 db項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
+                // db項目でレコード存在チェック後の処理内容はKAMOKU_CDを保持し作業を続けるため
                 if (e.PropertyName == SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).SHUMOKU_CD)
                     && ((GcSpreadGrid)masterSpread).ActiveRowIndex != ((GcSpreadGrid)masterSpread).NewRowIndex)
                 {
-                    // 20181107 明細複数行選択時にエラーが出ることがあったため処理を差し替え
+                    // 明細複数行選択時にエラーが出ることがあったため処理を差し替え
                     var mstItem = (K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender;
                     var rowIndex = mstKenMeishoEdit.IndexOf(mstItem);
                     if (string.IsNullOrEmpty(((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).SHUMOKU_CD))
@@ -330,15 +324,15 @@ namespace K_ESCOMPASS_CLIENT.View
                 // marks the row "U" unless it is already "I".
                 if (e.PropertyName == SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).MEISHO_CD))
                 {
-                    // 20181107 インポートで件名コードに値が入った時も変更行であることを明示
+                    // インポートで件名コードに値が入った時も変更行であることを明示
                     ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).UPDATE_CD = "I";
                 }
-                // 20181101 新規登録後の削除時にIになっていないのでここで更新コードを指定する
+                // 新規登録後の削除時にIになっていないのでここで更新コードを指定する
                 if (((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).UPDATE_CD != "I")
                 {
                     ((K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType.UdtMstKenMeisho)sender).UPDATE_CD = "U";
                 }
-                // 20181016 REDO処理のリセット
+                // REDO処理のリセット
                 RedoList.Clear();
                 // Any tracked edit drops the redo history, because the redo snapshots no longer
                 // follow from the current data.
@@ -350,7 +344,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// UNDO,REDOの保持を作成
         /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
         protected override void MakingUndoList()
         {
             // Pushes the current collection object itself. Undo and redo later swap whole
@@ -361,11 +354,10 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// 貼り付け情報の反映程処理
         /// </summary>
-        // 20181101 2019年対応 件名名を明細名に変更
-        // 20190115 貼り付けを複数セル選択時もできるように修正
+        // 貼り付けを複数セル選択時もできるように修正
         public override void PasteInsertMasterData()
         {
-            //20181024 この処理の呼出と2つのデータの生成の前では貼り付け領域が異なる
+            //この処理の呼出と2つのデータの生成の前では貼り付け領域が異なる
             if (range != null)
             {
                 var activeCell = ((GcSpreadGrid)masterSpread).ActiveCellPosition;

@@ -19,13 +19,11 @@ using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 
 namespace K_ESCOMPASS_CLIENT.View
 {
-    // 2020.10.01 工事著作権価格対応 start
     /// <summary>
     /// Ｅ０５０－０１０：年度単価マスタメンテ画面
     /// </summary>
     public partial class E050_010_TankaMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {
-        // 2020.10.01 工事著作権価格対応 end
         /// <summary>
         /// 年度管理データを取得する
         /// </summary>
@@ -67,7 +65,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return ServiceUtility.GetResponseObject<IEnumerable<UdtMstSedaiKanriDetail>>(response);
         }
 
-        // 2020.10.01 工事著作権価格対応 start
         /// <summary>
         /// 科目マスターを取得する
         /// </summary>
@@ -120,7 +117,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return ServiceUtility.GetResponseObject<IEnumerable<UdtMstKamoku>>(response);
         }
 
-        // 2020.10.01 工事著作権価格対応 end
         /// <summary>
         /// 科目工種データを取得する
         /// </summary>
@@ -350,5 +346,4 @@ namespace K_ESCOMPASS_CLIENT.View
             return returnFlag;
         }
     }
-    // 2020.10.01 工事著作権価格対応 end
 }

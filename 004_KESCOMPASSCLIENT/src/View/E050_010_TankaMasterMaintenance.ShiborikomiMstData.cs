@@ -19,7 +19,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// クラス名：E050_010_TankaMasterMaintenance
     /// 説明　　：顧客別単価形状マスタメンテ
-    /// 作成日　：2019-09-10
     /// </summary>
     public partial class E050_010_TankaMasterMaintenance : E0E0_000_BaseE_MasterMaintenance
     {

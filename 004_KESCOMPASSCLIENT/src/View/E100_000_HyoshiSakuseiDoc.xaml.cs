@@ -6,7 +6,7 @@ namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
     /// E100_000_HyoshiSakuseiDoc.xaml の相互作用ロジック
-    /// 20211220 input文字の切替時に保存するを実装する
+    /// input文字の切替時に保存するを実装する
     /// b：起動時のselecttedvalueはタグ変更されない、
     /// c；文字一致場合は替えないままで
     /// </summary>

@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using GrapeCity.Windows.SpreadGrid;
-//****** 20161215 お知らせ機能 ↓↓↓ ******
 using System.Windows.Threading;
-//****** 20161215 お知らせ機能 ↑↑↑ ******
 using System.Diagnostics.Eventing.Reader;
 using System.Windows.Controls.Primitives;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
@@ -77,7 +75,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
             }
-            //IC3800540　コピペ対応　ここから
+            //コピペ対応
             else if (pasteClipBoardCommon())
             {
                 //貼り付け
@@ -86,14 +84,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 //複写終了
                 _copyBuffer.CopyExeFlg = false;
             }
-            //IC3800540　コピペ対応　ここまで
             setKaisoKingaku();
         }
         #endregion
 
-        /// <summary>
-        /// IC3802811_メニュー切替のタイミング改善要望
-        /// </summary>
         private bool pasteSpreadAfter()
         {
             //スプレッドのフォーカス移動後もしくは複写確定の場合は行単位での行移動後の処理を行う。
@@ -260,12 +254,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 CellPosition cp = new CellPosition(rowNoTmp, keiBango.Index);
                 spread.ActiveCellPosition = cp;
-                //****** 20161228 お知らせ機能 ↓↓↓ ******
                 this.Focus();
                 // The window is focused first, after the message box, so that the grid can
                 // actually take keyboard focus.
                 spread.Focus();
-                //****** 20161228 お知らせ機能 ↑↑↑ ******
 
                 return false;
             }

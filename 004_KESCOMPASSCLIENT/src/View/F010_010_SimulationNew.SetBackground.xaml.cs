@@ -20,7 +20,6 @@ namespace K_ESCOMPASS_CLIENT.View
     {
         private void drowline()
         {
-            //20240327_項目追加_ST
             //単価上乗せ計算１変更前
             simulationSpread.SetBorder(simulationSpread.Columns[3].ToCellRange(), new BorderLine(Colors.Black, BorderLineStyle.Thin), SetBorderOptions.Right);
             // Each separator is drawn on both the data cells and the column header, so the line
@@ -58,15 +57,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 simulationSpread.SetBorder(simulationSpread.Columns[13].ToCellRange(), new BorderLine(Colors.Black, BorderLineStyle.Thin), SetBorderOptions.Right);
                 simulationSpread.ColumnHeader.SetBorder(simulationSpread.Columns[13].ToCellRange(), new BorderLine(Colors.Black, BorderLineStyle.Thin), SetBorderOptions.Right);
             }
-            //20240327_項目追加_ED
         }
 
 
         private void setBackground()
         {
-            //20231211_項目追加_ST
             drowline();
-            //20231211_項目追加_ED
 
 
             if (spreadTable.DefaultView.Count > 0)
@@ -257,7 +253,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            //20240327_項目追加_ST
             //条件処理の最終修正
             checkKonkyoAndJoho();
 
@@ -269,7 +264,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // including comment rows.
                 setCellColor(i);
             }
-            //20240327_項目追加_ED
         }
     }
 }

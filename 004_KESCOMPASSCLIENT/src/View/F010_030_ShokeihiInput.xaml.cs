@@ -37,21 +37,17 @@ namespace K_ESCOMPASS_CLIENT.View
     /// </summary>
     public partial class F010_030_ShokeihiInput : KXamRibbonWindow
     {
-        // 20211112 e庁_x対応 BEGIN
         private bool updateChkFlg
         {
             get;set;
         }
-        // 20211112 e庁_x対応 END
 
         public bool Result;
         public bool isSaved;
 
-        //20200728 begin
         public bool IsHaitaOn { get; set; }
         private UdtBukenInf bukenInfo { get; set; }
         private IEnumerable<UdtUchiwakeHaitaRet> haitaUserList { get; set; }
-        //20200728 end
 
         private List<VmShokeihiInput> dataSource { get; set; }
         public IEnumerable<UdtShokeihiShosai> shokeihishosai { get; set; }
@@ -86,7 +82,6 @@ namespace K_ESCOMPASS_CLIENT.View
         private const string DT_DAIRI_TN = "DAIRI_TN";
         private const string DT_NET_KG = "NET_KG";
         private const string DT_MEMORY = "MEMORY";
-        // 20200601 e庁_x対応 BEGIN
         private const string KAMOKU_DENKI_CD = "0400";
         private const string KAMOKU_EISEI_CD = "0500";
         private const string KAMOKU_KUCHOU_CD = "0600";
@@ -96,14 +91,11 @@ namespace K_ESCOMPASS_CLIENT.View
         protected DirectoryInfo tmpDir { get; set; }
         protected FileInfo excelForPrint { get; set; }
 
-        // 20200601 e庁_x対応 END
         private long? targetMeisaiNo { get; set; }//20200603_v1.16.0_SIT_x002　2行追加 
         private long? out_mototeikbn { get; set; }//20200603_v1.16.0_SIT_x002 2行追加 
         private const string CRLF = "\r\n";
         private const string LF = "\n";
-        // 20200702_v1.17.0_AV_x005 BEGIN
         private int? groupNo { get; set; }
-        // 20200702_v1.17.0_AV_x005 END
         private decimal?[] retrundata { get; set; }
         private decimal? shokeihi_kg { get; set; }
         public List<string> displayMemoryVal { get; set; }
@@ -114,12 +106,10 @@ namespace K_ESCOMPASS_CLIENT.View
         public decimal? saveflg { get; set; } //20200603_v1.16.0_SIT_x002行  2行追加 
         private DObjOperationRecord opeRec { get; set; }
 
-        // 20211130 e庁_x対応 BEGIN
         // 設計部人員検証機能パッチ
         private const double ROW_HEIGHT_DEFAULT_OTHER = 22;
         private const double ROW_HEIGHT_DEFAULT_MS_GOTHIC = 18;
         private const double ROW_HEIGHT_ADD_MS_GOTHIC = 14;
-        // 20211130 e庁_x対応 END
 
         /// <summary>
         /// コンストラクター
@@ -133,9 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
             setVisibility(Visibility.Hidden);
             this.updateChkFlg = false;//20200728
 
-            //20200728 begin
             this.IsHaitaOn = false;
-            //20200728 end
 
             this.targetMeisaiNo = targetMeisaiNo;//20200603_v1.16.0_SIT_x002 1行追加
             this.out_mototeikbn = out_moto_tei_kbn;//20200603_v1.16.0_SIT_x002 1行追加
@@ -219,20 +207,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private async void F010_030_Loaded(object sender, RoutedEventArgs e)
         {
-            // 20211112 e庁_x対応 BEGIN
             this.spd_shokeihi.AlternatingRows.Clear();//透明化
-            // 20211112 e庁_x対応 END
 
             this.isSaved = false;//20200728
 
-            //20200603_v1.16.0_SIT_x002 BEGIN
             this.row_MemoryVal = new List<int>();
-            //20200603_v1.16.0_SIT_x002 END
             this.getMemoryVal = new List<string>();//20200908_v1.16.0_SIT_x002_001_AV_Add
             this.teikakeRt_MemoryVal = new List<string>();//20200908_v1.16.0_SIT_x002_001_AV_Add
             // The title is followed by a space and the two parts of the project name.
             this.Title = this.Title + string.Format("{0}{1}{2}", Resource.Display.TXT_SPACE, this.bukenInfo.BUKEN_NM_1, this.bukenInfo.BUKEN_NM_2);
-            //20200728 begin
             //IsHaitaを事前に取得する。
             bool result = await SetHaitaAsync(this.bukenInfo.BUKEN_NO);
 
@@ -248,7 +231,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.save.IsEnabled = false;
             }
 
-            //20200728 end
 
             await display_do();
 
@@ -293,9 +275,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            //20200423 SIT update
             createDisplayDispOnly();
-            //20200422 SIT add
             this.setVisibility(Visibility.Visible);
         }
 
@@ -348,7 +328,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // the kind-6 display rows.
                 if (datarowmode == 1)
                 {
-                    // 20200601 e庁_x対応 BEGIN 
                     foreach (var row in this.dataSource)
                     {
                         if (row.SHOKEIHI_SHUBETSU_KBN == 6)
@@ -356,7 +335,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             this.setrowdata(row, total.FirstOrDefault());
                         }
                     }
-                    // 20200601 e庁_x対応 END 
                 }
             }
         }
@@ -490,12 +468,10 @@ namespace K_ESCOMPASS_CLIENT.View
             memoType.Multiline = true;
             spd_shokeihi.Columns[(int)COL_SHOKEIHI.MEMORY].CellType = memoType;
 
-            //20201009_v2.0.0_AV_x007 add start
             bind = new Binding() { Path = new PropertyPath(DT_BUKEN_NO) };
             spd.Columns[(int)COL_SHOKEIHI.BUKEN_NO].DataField = new BindingDataField() { Binding = bind };
             spd.Columns[(int)COL_SHOKEIHI.BUKEN_NO].Header = string.Format(Resource.Display.TXT_BUKKEN_NUM, CaptionChangeUtility.PJ_BUKEN_txt_Buken);
             spd.Columns[(int)COL_SHOKEIHI.BUKEN_NO].IsVisible = false;
-            //20201009_v2.0.0_AV_x007 add end
 
             bind = new Binding() { Path = new PropertyPath(DT_MEISAI_NO) };
             spd.Columns[(int)COL_SHOKEIHI.MEISAI_NO].DataField = new BindingDataField() { Binding = bind };//20201009_v2.0.0_AV_x007 mode
@@ -592,9 +568,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spd.ColumnHeader.Rows[0].Foreground = Brushes.Black;  // 前景
             spd.ColumnHeader.Rows[1].Foreground = Brushes.Black;  // 前景
 
-            // 20200603_v1.16.0_SIT_x002 BEGIN
             this.setBackground();
-            // 20200603_v1.16.0_SIT_x002 END
             
             double rowheight = 0;
             int retrunLineCnt = 1;
@@ -638,9 +612,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     case (int)AC_SHOKEIHI_SHUBETSU_KBN.CHOKUNOU:
                         spd_shokeihi.Rows[ri].Background = System.Windows.Media.Brushes.LightCyan;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.TEIKA_RT].Background = System.Windows.Media.Brushes.White;
-                        //2020127_v1.15.0_AV_Mod_start
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.TEIKA_RT].Locked = !IsHaitaOn;
-                        //2020127_v1.15.0_AV_Mod_end
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.MEMORY].Background = System.Windows.Media.Brushes.White;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.MEMORY].Locked = false;
                         break;
@@ -649,18 +621,15 @@ namespace K_ESCOMPASS_CLIENT.View
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.MEMORY].Locked = true;
                         break;
                     case (int)AC_SHOKEIHI_SHUBETSU_KBN.COST:
-                        // 20200715 対応 表示制御
-                        // 20200709_v1.17.0_AII_x001 対応 表示制御
+                        // 表示制御
                         spd_shokeihi.Rows[ri].Background = System.Windows.Media.Brushes.LightCyan;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.DAIRI_NINGETSU].Background = System.Windows.Media.Brushes.White;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.KOUKI].Background = System.Windows.Media.Brushes.White;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.DAIRI_TN].Background = System.Windows.Media.Brushes.White;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.MEMORY].Background = System.Windows.Media.Brushes.White;
-                        //2020127_v1.15.0_AV_Mod_start
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.DAIRI_NINGETSU].Locked = !IsHaitaOn;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.KOUKI].Locked = !IsHaitaOn;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.DAIRI_TN].Locked = !IsHaitaOn;
-                        //2020127_v1.15.0_AV_Mod_end
 
                         if (shokeihiDispChange.Caption == Resource.Display.BTN_SHOKEI_ROW_ALL) //切り替えボタンキャプション
                         {
@@ -679,8 +648,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         break;
                     case (int)AC_SHOKEIHI_SHUBETSU_KBN.KEIHI_KEI:
-                        // 20200715 対応 表示制御
-                        // 20200709_v1.17.0_AII_x001 対応 表示制御
+                        // 表示制御
                         spd_shokeihi.Rows[ri].Background = System.Windows.Media.Brushes.LightCyan;
                         spd_shokeihi[ri, (int)COL_SHOKEIHI.TEIKA_RT].Background = System.Windows.Media.Brushes.White;
                         // The kind-6 total row's rate is editable only while the lock is held.
@@ -694,11 +662,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
         private void setGenkashukeiRowSum()
         {
-            // 20200602 e庁_x対応 BEGIN
             // 削減行をデータソースの最後に行っているので、最後尾から集計行を算出していく
             for (int index = this.dataSource.Count - 1; index >=0; index--)
             {
-            // 20200602 e庁_x対応 END
 
                 var colValue = ((int?)spd_shokeihi.Cells[index, (int)COL_SHOKEIHI.SHOKEIHI_SHUBETSU_KBN].Value);
 
@@ -789,13 +755,11 @@ namespace K_ESCOMPASS_CLIENT.View
                         row.NET_KG = CommonUtility.EffectiveDigit(row.TEIKA * row.SHOKEIHI_KAKE_RT,
                             0,
                             CommonUtility.EFFECTIVE_TYPE.ROUND);
-                        // 20200717 e庁_x対応5 BEGIN
                         // 施工割合が変更されたときに、更新コードが無い場合は、更新コードを「U」で更新する
                         if (row.UPDATE_CD == null)
                         {
                             row.UPDATE_CD = DATA_UPD;
                         }
-                        // 20200717 e庁_x対応5 END
                     }
                 }
                 else if (pos.Column == (int)COL_SHOKEIHI.DAIRI_NINGETSU ||
@@ -830,16 +794,13 @@ namespace K_ESCOMPASS_CLIENT.View
                         row.NET_KG = null;
                     }
 
-                    // 20200601 e庁_x対応 BEGIN
                     if (row.UPDATE_CD == null)
                     {
                         row.UPDATE_CD = DATA_UPD;
                     }
-                    // 20200601 e庁_x対応 END
                 }
                 else if (pos.Column == (int)COL_SHOKEIHI.MEMORY)
                 {
-                    // 20200601 e庁_x対応 BEGIN
                     string updateCD = string.Empty;
                     if (this.dataSource[pos.Row].MEMORY == null)
                     {
@@ -858,14 +819,12 @@ namespace K_ESCOMPASS_CLIENT.View
                             row.UPDATE_CD = DATA_UPD;
                         }
                     }
-                    // 20200601 e庁_x対応 END
                 }
                 // The order matters here. The record is updated first, then the kind-6 total is
                 // rebuilt from the records, then the edited display row is refreshed from its
                 // record, and only after that are the summary rows recomputed from the display
                 // rows. Changing this order would total stale values.
                 this.setshokeihi4Calc(1);
-                // 20200710_v1.17.0_AV_x005Mod 引数追加2行
                 if (updateRowInf)
                 {
                     this.setrowdata(this.dataSource[pos.Row], row);
@@ -873,12 +832,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.setGenkashukeiRowSum();
                 spd_shokeihi.RefreshCellValue();
 
-                // 20211112 e庁_x対応 BEGIN
                 this.updateChkFlg = true;
-                // 20211112 e庁_x対応 END
             }
         }
-        //--adp-start
         /// <summary>
         /// WindowText設定処理
         /// </summary>
@@ -891,8 +847,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.shokeihiDispChange.Caption = Resource.Display.BTN_SHOKEI_ROW_1;
             this.appClose.Caption = Resource.Display.BTN_CLOSE;
         }
-        //--adp-end
-        //20200728 begin
         private async Task<IEnumerable<UdtShokeihiShosai>> getShokeihiShosaiAsync()
         {
             IEnumerable<UdtShokeihiShosai> result = null;
@@ -925,7 +879,6 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.IsEnabled = false;
             this.Cursor = Cursors.Wait;
-            //20200430 SIT update
             bool saveResult = await doSave(true);
 
             //保存処理
@@ -956,14 +909,10 @@ namespace K_ESCOMPASS_CLIENT.View
             // The payload is a deep copy, so the kind shift below leaves shokeihishosai unchanged.
             IEnumerable<UdtShokeihiShosai> insuranceNew = CommonUtility.DeepCopy(insurance);
 
-            // 20200603_v1.16.0_SIT_x002 BEGIN
-            //20200710_v1.17.0_AV_x005Mod MEISAI_NO　⇒　SHOKEIMEISAI_NO
             foreach (UdtShokeihiShosai data in insuranceNew)
             {
-                //20200710_v1.17.0_AV_x005 Mod
                 data.SHOKEIHI_SHUBETSU_KBN = data.SHOKEIHI_SHUBETSU_KBN + (int?)(this.out_mototeikbn * 10);
             }
-            // 20200603_v1.16.0_SIT_x002 END
 
             if (refresh_flg)
             {
@@ -1077,7 +1026,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             var pos = e.CellPosition;
-            // 20200710_v1.17.0_AV_x005Mod 引数追加
             refInpuValue(pos, true);
 
             if (pos.ColumnName == DT_MEMORY)
@@ -1099,7 +1047,6 @@ namespace K_ESCOMPASS_CLIENT.View
             EventArgs e)
         {
         }
-        //20200728 end
 
         /// <summary>
         /// 諸経費詳細を登録する
@@ -1119,7 +1066,6 @@ namespace K_ESCOMPASS_CLIENT.View
             return true;
         }
 
-        //20200728 begin
         /// <summary>
         /// シートの表示制御
         /// </summary>
@@ -1180,7 +1126,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return true;
             }
         }
-        //20200728 end
 
         private void appClose_Click(object sender, RoutedEventArgs e)
         {
@@ -1285,7 +1230,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        // 20200601 e庁_x対応 BEGIN
         /// <summary>
         /// Object型を文字列に変換します。
         /// </summary>
@@ -1310,7 +1254,6 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             return null;
         }
-        // 20200601 e庁_x対応 END
 
         private void refInputValue(CellPosition pos, object bef = null, object aft = null, bool isString = false, bool keihiflg = false)
         {
@@ -1334,11 +1277,9 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 var iData = Clipboard.GetDataObject();
                 string cliptexts = Clipboard.GetText();
-                //20200710_v1.17.0_AV_x005Mod こっから
                 string[] cliptext = cliptexts.Split(new[] {CRLF}, StringSplitOptions.None);
                 // 先頭のデータ
                 string celldata = cliptext.FirstOrDefault() ?? string.Empty;
-                // 20200710_v1.17.0_AV_x005Mod ここまで
                 var pos = spd_shokeihi.ActiveCellPosition;
                 var rng = spd_shokeihi.SelectedRanges;
                 var cell = spd_shokeihi.ActiveCell;
@@ -1402,13 +1343,11 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
 
-        // 20200601 e庁_x対応 BEGIN
         /// <summary>
         /// 工事列の項目名
         /// </summary>
         private enum COL_SHOKEIHI
         {
-            //20201009_v2.0.0_AV_x007 add
             BUKEN_NO,　//物件番号
             MEISAI_NO ,　//見積明細番号
             SHOKEIHI_SHUBETSU_KBN ,　//経費種別番号
@@ -1422,7 +1361,6 @@ namespace K_ESCOMPASS_CLIENT.View
             NET_KG ,//工事原価経費
             MEMORY ,//MEMO_STR
         }
-        // 20200601 e庁_x対応 END
 
         /// <summary>
         /// 諸経費種別区分（経費種別番号の値）

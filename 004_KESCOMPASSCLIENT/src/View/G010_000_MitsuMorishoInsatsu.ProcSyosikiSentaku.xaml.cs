@@ -64,7 +64,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.mstPrintSetei.SENTAKU_FLG = true;
 
             
-            //■イベント 20200316 ADD START
             //社内管理帳票設定で保存している見積列設定をグリッドに表示
             if (this.mstPrintSetei.SHANAI_KANRI_CHOHYO_FLG == true)
             {
@@ -104,17 +103,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 VmMitsumoriShanaiInf[] tmpStatus = new VmMitsumoriShanaiInf[0];
                 this.mitsumoriShanaiInf = new ObservableCollection<VmMitsumoriShanaiInf>(tmpStatus);
             }
-            //■イベント 20200316 ADD END
 
             this.mitsumoriShoshiki.DataContext = null;
             this.mitsumoriShoshiki.DataContext = this.mstPrintSetei;
             this.kagamiType.DataContext = null;
             this.kagamiType.DataContext = this.mstPrintSetei;
 
-            // 許可番号印刷変更対応 ADD 20210616 start
+            // 許可番号印刷変更対応
             if (((App)Application.Current).OptionCode == OPT_CODE.teldalix)
             {
-                // Under OPT_6, a negative SelectedIndex means no format is chosen in the combo
+                // Under teldalix, a negative SelectedIndex means no format is chosen in the combo
                 // box, so index 1 is used as the default; otherwise the saved DAI1_BUKEN_NM_KBN
                 // gives the index and must have a value.
                 if (this.syosikiSentaku.SelectedIndex < 0)
@@ -129,7 +127,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
             
-            // 許可番号印刷変更対応 ADD 20210616 end
 
             this.hyoshiSelect.DataContext = null;
             this.hyoshiSelect.DataContext = this.mstPrintSetei;
@@ -143,7 +140,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.daiichikaisoKojiName.DataContext = this.mstPrintSetei;
 
             // 表紙印刷指定範囲印刷設定を表紙のみにチェック状態をデフォルトにチェックを追加
-            //■イベント 20200316 CHG START
             if (this.mstPrintSetei.KOBETSU_HANISHITEI_KBN == 0 ||
                 this.mstPrintSetei.KOBETSU_HANISHITEI_KBN == 2)
             {
@@ -161,7 +157,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 this.mstPrintSetei.KAGAMI_OUTPUT_FLG = false;
             }
-            //■イベント 20200316 CHG END
 
             this.kobetsuHaniG.DataContext = null;
             this.kobetsuHaniG.DataContext = this.mstPrintSetei;
@@ -171,18 +166,16 @@ namespace K_ESCOMPASS_CLIENT.View
             this.uchiwakePrtHani.DataContext = null;
             this.uchiwakePrtHani.DataContext = this.mstPrintSetei;
 
-            // ↓ OPT:26 制御追加.
             // 除外明細設定
             if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
             {
                 this.haijo_grid.DataContext = null;
                 this.haijo_grid.DataContext = this.mstPrintSetei;
             }
-            // ↑ OPT:26 制御追加.
 
             switch (((App)Application.Current).OptionCode)
             {
-                // OPT_9 turns off cover and side-sheet output after the defaults above and fills
+                // 林建設実行予算 turns off cover and side-sheet output after the defaults above and fills
                 // the four list boxes from name lists 2680 and 2710; ItemsSource is set before
                 // DataContext so the bound values can match an item.
                 case OPT_CODE.林建設実行予算:
@@ -202,7 +195,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.mDojoTani.DataContext = this.mstPrintSetei;
                     break;
 
-                // OPT_12 keeps cover output off no matter what the range kind set earlier; the
+                // belsavex keeps cover output off no matter what the range kind set earlier; the
                 // else branch further down also keeps kagamiPrt disabled for it.
                 case OPT_CODE.belsavex:
                     this.mstPrintSetei.KAGAMI_OUTPUT_FLG = false;
@@ -210,7 +203,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 case OPT_CODE.norrovik:
                     // FirstOrDefault gives null when no excel entry has this number, and reading
-                    // SHEET_BUNKATSU_FLG then throws, so OPT_26 needs an excelTeikyo entry for
+                    // SHEET_BUNKATSU_FLG then throws, so norrovik needs an excelTeikyo entry for
                     // every format number.
                     var excelTeikyo = this.mitsumoriPrintSeteiData.excelTeikyo.Where(x => x.EXCEL_TEIKYO_NO == this.choiceShoshikiNo).FirstOrDefault();
                     // The two radio buttons are set explicitly as opposites so that neither keeps
@@ -233,27 +226,24 @@ namespace K_ESCOMPASS_CLIENT.View
 
             System.Console.Write(this.kobetsuHaniAll.IsChecked.ToString() + this.kobetsuHaniSitei.IsChecked.ToString() + this.pageHaniSitei.IsChecked.ToString());
 
-            // ■ 社内管理帳票bind ADD
+            // ■ 社内管理帳票bind
             this.shanaiKanriChohyoS.ItemsSource = mitsumoriShanaiInf;
 
             // ■ 社内管理帳票設定フラグがONの場合は社内管理帳票設定の項目を表示　見積書式を非活性にする
             if (this.mstPrintSetei.SHANAI_KANRI_CHOHYO_FLG == true)
             {
-                //■イベント 20200316 ADD START
                 this.mitsumoriShoshikiG.IsEnabled = false;
                 // With the internal management report on, the format group is disabled and the
                 // report group enabled; the else branch reverses this, so exactly one of the two
                 // is editable.
                 this.shanaiKanriChohyoG.IsEnabled = true;
-                // ↓ OPT:26 制御追加.
                 if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
                 {
                     this.haijo_grid.IsEnabled = false;
                 }
-                // ↑ OPT:26 制御追加.
                 switch (((App)Application.Current).OptionCode)
                 {
-                    // Under OPT_6, cover and side output are checked by default but can only be
+                    // Under teldalix, cover and side output are checked by default but can only be
                     // edited while the individual range option is checked; every other option code
                     // unchecks and locks both.
                     case OPT_CODE.teldalix:
@@ -279,19 +269,15 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.yokoPrt.IsEnabled = false;
                         break;
                 }
-                //■イベント 20200316 ADD END
             }
             else
             {
                 this.mitsumoriShoshikiG.IsEnabled = true;
                 this.shanaiKanriChohyoG.IsEnabled = false;
-                //■イベント 20200316 ADD START
-                // ↓ OPT:26 制御追加.
                 if (((App)Application.Current).OptionCode == OPT_CODE.norrovik)
                 {
                     this.haijo_grid.IsEnabled = true;
                 }
-                // ↑ OPT:26 制御追加.
                 if (this.kobetsuHaniSitei.IsChecked == true)
                 {
                     this.kagamiPrt.IsEnabled = true;
@@ -306,10 +292,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     this.kagamiPrt.IsEnabled = false;
                 }
-                //■イベント 20200316 ADD END
             }
 
-            // OPT_5 shows the vertical remarks group only for format number 10 and refreshes it
+            // garretia shows the vertical remarks group only for format number 10 and refreshes it
             // through changeShanaiKanriTateBiko; Hidden keeps its layout space for the other
             // formats.
             if (((App)Application.Current).OptionCode == OPT_CODE.garretia)
@@ -343,7 +328,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             // Defaults when no detail is saved: MOTO_TEI_KBN 1 is selected, 0 is selected except
-            // under OPT_2, and any other value, including null, is not selected.
+            // under tellador, and any other value, including null, is not selected.
             if (motoTeiKbn == 0)
             {
                 if (((App)Application.Current).OptionCode == OPT_CODE.tellador)

@@ -30,7 +30,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
         /// <summary>
         /// 印字一式区分 列挙体
-        /// <para>Create Date : 2015/05/14</para>
         /// </summary>
         private enum G010_020_ISHIKIBUSTU_KONKYO_INJI_KBN
         {

@@ -10,9 +10,6 @@ using K_ESCOMPASS_CLIENT.Resource;
 /// <summary>
 /// G010_管理ﾊﾟﾈﾙ(B-PLAT)_見積書式設定
 /// </summary>
-/// <remarks>
-/// 作成日　2013/07/02
-/// </remarks>
 namespace K_ESCOMPASS_CLIENT.View
 {
 	/// <summary>
@@ -94,9 +91,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// チェック処理
         /// </summary>
-        /// <remarks>
-        /// 作成日　2013/07/02
-        /// </remarks>
         /// <returns>結果flg</returns>
         private bool inputCheck()
         {

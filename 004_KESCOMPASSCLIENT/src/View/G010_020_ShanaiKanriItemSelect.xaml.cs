@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.vm.Sagaku = Properties.Settings.Default.MODE2_PRINT_FLG_SAGAKU;
             this.vm.SagakuGenzanAsc = Properties.Settings.Default.MODE2_PRINT_SAGAKU_GENZAN_ASC;
 
-            // ADD 2023/07/10 #158224 【（その他）要望連絡No.217 】商談カンリ⾒積書印刷の⼝数単価印刷 START
+            // 商談カンリ⾒積書印刷の⼝数単価印刷
             if (PrintSetei != null)
             {
                 // A null flag in the print settings counts as not printing unit prices.
@@ -117,7 +117,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 this.vm.TsuboTanka = Properties.Settings.Default.MODE2_PRINT_FLG_TSUBO_TANKA;
             }
-            // ADD 2023/07/10 #158224 【（その他）要望連絡No.217 】商談カンリ⾒積書印刷の⼝数単価印刷 END
 
             this.vm.Comment1 = Properties.Settings.Default.MODE2_PRINT_FLG_COMMENT1;
             this.vm.Comment2 = Properties.Settings.Default.MODE2_PRINT_FLG_COMMENT2;
@@ -190,9 +189,8 @@ namespace K_ESCOMPASS_CLIENT.View
             // sources stay in step.
             if (this.PrintSetei != null)
             {
-                // ADD 2023/07/10 #158224 【（その他）要望連絡No.217 】商談カンリ⾒積書印刷の⼝数単価印刷 START
+                // 商談カンリ⾒積書印刷の⼝数単価印刷
                 this.PrintSetei.KJN_SU_TANKA_INJI_FLG = this.vm.TsuboTanka;
-                // ADD 2023/07/10 #158224 【（その他）要望連絡No.217 】商談カンリ⾒積書印刷の⼝数単価印刷 END
             }
 
             // コメント１印字

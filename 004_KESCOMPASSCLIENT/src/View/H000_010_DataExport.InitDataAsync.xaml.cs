@@ -436,7 +436,6 @@ namespace K_ESCOMPASS_CLIENT.View
             selectDataFormat_SelectionChanged(null, null);
 
 
-            //※1161対応：2016/08/22
             //出力元システムが「ＢＣＳ見積改訂」のとき、「Ｃｏｍｍｅｎｔ.Ｐ」出力を非活性にする
             if (isBCSDataFormat())
             {

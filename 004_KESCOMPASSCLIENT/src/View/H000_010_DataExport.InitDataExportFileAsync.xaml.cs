@@ -62,10 +62,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 return null;
             }
 
-            #region #35633  オプションで出力を追加
+            #region オプションで出力を追加
             //Book保存するかの確認メッセージ用に保持
             CreateFile.motoTeiKbnHanyoNameRet = motoTeiKbnHanyoNameRet;
-            //#44749 基本設計書(PQO基本計画書)出力機能の標準化
+            //基本設計書(PQO基本計画書)出力機能の標準化
             motoTei1CP.SelectedValue = 0;
             // Index 0 and index 1 give the two contract amount kinds that the grand totals are
             // collected for; both combos must already hold at least two items.

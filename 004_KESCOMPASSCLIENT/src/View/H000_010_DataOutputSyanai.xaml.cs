@@ -62,7 +62,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         public UdtMstPrintSetei MitmoriPrintSettei { get; set; }
 
-        // [mod] 2016/05 START
         // 出力対象切替の為、プロパティに変更してこのプロパティから出力を行う
         /// <summary>
         /// 元帳区分の汎用名称情報一覧を取得、または設定します。
@@ -72,7 +71,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// シート名一覧を格納する
         /// </summary>
         private Dictionary<long, string> sheetNameList { get; set; }
-        // [mod] 2016/05 END
 
         /// <summary>
         /// アミカケをするコラム
@@ -199,14 +197,12 @@ namespace K_ESCOMPASS_CLIENT.View
             IEnumerable<UdtHanyoNameRet> tmpHanyoNameList;
             tmpHanyoNameList = (IEnumerable<UdtHanyoNameRet>)ServiceUtility.GetResponseObject<IEnumerable<UdtHanyoNameRet>>(response);
 
-            // [mod] 2016/05 START
             motoTeiKbnHanyoNameRetSelvedex = HanyoNameUtility.GetHanyoNameList(tmpHanyoNameList, 1, false);
             // The result of this call is not kept; the list fills the combo boxes from the class-1
             // names only.
             HanyoNameUtility.GetHanyoNameList(tmpHanyoNameList, 1100, true);
 
             this.cmb();
-            // [mod] 2016/05 END
 
             return true;
         }
@@ -369,13 +365,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 帳票ファイルを開く
                 xlsxBook.OpenBook(destFile.FullName, string.Empty);
 
-                // [mod] 2016/05 START
                                 
                 // 帳票出力
                 int mototeiKbn_L = (int)this.selectTankaLeft.SelectedValue;
                 int mototeiKbn_R = (int)this.selectTankaRight.SelectedValue;
 
-                // [mod] 2016/06 START
                 // ラジオボタン出力フラグをセット
                 bool flgOutputRadioLeft = true;
                 // If neither radio button is checked, the flag keeps its default of true, so the
@@ -418,9 +412,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     flgOutputRadioComment = false;
                 }
-                // [mod] 2016/06 END
 
-                // [mod] 2016/06 START
                 // アミカケのフラグをセット
                 bool selvedexCommentUcAri = true;
                 // When unchecked, the colour-based shading from MEISAI_COMMENT_COLOR and
@@ -444,19 +436,16 @@ namespace K_ESCOMPASS_CLIENT.View
                 {
                     selvedexCommentUcAri_columnChange = false;
                 }
-                // [mod] 2016/06 END
 
                 int scheetNum = 0;
 
                 xlsxBook.SheetNo = scheetNum;
 
-                // [mod] 2016/05 START
                 this.sheetNameList = new Dictionary<long, string>();
                 // Key 0 holds the summary sheet's name, so the subcontractor sheets use keys from
                 // 1 upward.
                 this.sheetNameList.Add(0, xlsxBook.SheetName);
 
-                // [mod] 2016/05 END
 
                 xlsxBook.Pos(3, 0).Value = this.txtTankaNameLeft.Text;
                 xlsxBook.Pos(8, 0).Value = this.txtTankaNameRight.Text;
@@ -465,13 +454,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 int offsetRow = 2;
                 int offsetRowPerPage = 2;
 
-                // [mod] 2016/06 START
                 // ページ内の行数
                 int kisaiPerPageMaxRow = perPageMaxRow;
 
                 // 最終行の番号を決めるためにカウントを足す
                 int kisaiPageRowCount = perPageMaxRow;
-                // [mod] 2016/06 END
 
                 Nullable<decimal> totalTankaLeft = 0;
                 Nullable<decimal> totalTankaRight = 0;
@@ -622,7 +609,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 //**************************
                 // シート名を設定する
                 //**************************
-                // [mod] 2016/05 START
                 int sheetnameCount = 1;
                 foreach (UdtIOUchiwakeInf uchiwakeInf in wsUchiwakeData.UchiwakeList)
                 {
@@ -643,7 +629,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 重複チェック処理、重複文字修正処理を実施
                 IDictionary<long, string> dupeCheckList = ExcelUtility.CreateExcelSheetName(this.sheetNameList, ExcelUtility.EXCEL_SHEET_TYPE.ROUND_BRACKET, 26);
 
-                // [mod] 2016/06 START
 
                 // シートNO
                 scheetNum = 1;
@@ -698,13 +683,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     offsetRow = 4;
                     offsetRowPerPage = 4;
 
-                    // [mod] 2016/06 START
                     // ページ内の行数
                     kisaiPerPageMaxRow = perPageMaxRow;
 
                     // 最終行の番号を決めるためにカウントを足す
                     kisaiPageRowCount = perPageMaxRow;
-                    // [mod] 2016/06 END
 
                     Nullable<decimal> totalMeisaiTankaLeft = 0;
                     Nullable<decimal> totalMeisaiTankaRight = 0;
@@ -724,7 +707,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (meisai.MEISAI_ZOKUSEI_KBN != 2)
                         {
 
-                            // [mod] 2016/06 START
 
                             // 要補足を金額计算に含まない場合
                             if (!flgOutputRadioComment)
@@ -918,7 +900,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
                                     i++;
 
-                                    // [mod] 2016/06 START
                                     // 1ページ目として増やす
                                     if (offsetRowPerPage == kisaiPerPageMaxRow)
                                     {
@@ -934,7 +915,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                         // 1頁に足す行出力数
                                         offsetRowPerPage = 1;
                                     }
-                                    // [mod] 2016/06 END
 
                                     // 改行の２つ目の処理
                                     if (i == 1 && tekiyos.Count() - k > 0)
@@ -1003,15 +983,12 @@ namespace K_ESCOMPASS_CLIENT.View
                                 //idには「単価」分の値が入っているので、+1をして行を増やす
                                 offsetRow++;
 
-                                // [mod] 2016/06 START
                                 offsetRowPerPage++;
-                                // [mod] 2016/06 END
 
                             }
                         }
                     }
 
-                    // [mod] 2016/06 START
                     // 1ページ目として増やす
                     if (offsetRowPerPage == kisaiPerPageMaxRow)
                     {
@@ -1027,7 +1004,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         // 1頁に足す行出力数
                         offsetRowPerPage = 1;
                     }
-                    // [mod] 2016/06 END
 
                     // 工種	計
                     xlsxBook.Pos(1, kisaiPageRowCount - 1).Value = uchiwakeInf.KYOURYOKU_GYOUSHA_NM == null ? Resource.Display.TXT_NON_KYOURYOKU_GYOUSHA : uchiwakeInf.KYOURYOKU_GYOUSHA_NM;
@@ -1048,9 +1024,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 次のシートにいくようにカウントを増やす
                     scheetNum++;
 
-                    // [mod] 2016/06 END
                 }
-                // [mod] 2016/05 END
 
                 // 合計行が無いシートを削除
                 xlsxBook.DeleteSheet(wsUchiwakeData.UchiwakeList.Count() + 1, 0);
@@ -1086,7 +1060,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 // 一時フォルダを削除
                 tmpFolder.Delete(true);
 
-                // [mod] 2016/05 START
                 // PrintSeteiウェブサービスを廃止した為、レコードは「MstPrintSetei」テーブルに保存していた。
                 // ここに変更フラグを立てて、テーブルに保存する処理は１つの処理で行うから。
                 // 廃止せず残っている「印刷設定」、書出しで１つだけ変更されるため、をここで変更点を保存する。
@@ -1104,7 +1077,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                                     MessageBoxButton.OK,
                                                     MessageBoxImage.Asterisk);
 
-                // [mod] 2016/05 END
                 return true;
             }
             catch (System.Exception ex)

@@ -268,7 +268,7 @@ namespace K_ESCOMPASS_CLIENT.View
             ExcelCreateSetValue.OUCHIWAKE_OUTPUT_FLG = true;
             ExcelCreateSetValue.UCHIWAKE_OUTPUT_FLG = true;
             ExcelCreateSetValue.MEISAI_OUTPUT_FLG = true;
-            //[2016-10-18] 改ページ毎の別紙出力の時は、改ページ毎の「改ページ毎」チェックをOFFにする。
+            //改ページ毎の別紙出力の時は、改ページ毎の「改ページ毎」チェックをOFFにする。
             if (besshioutOrder2.IsChecked == true)
             {
                 // When separate sheets per page break (besshioutOrder2) are chosen, the

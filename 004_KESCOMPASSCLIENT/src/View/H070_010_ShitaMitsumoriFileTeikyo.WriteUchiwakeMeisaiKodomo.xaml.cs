@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // one, so that the spare rows never reach template cells that already hold numbers.
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.クラウド会社)
             {
-                //2019/08/20 V6で臨時対応 クラウドの場合は追加行を1減らしてBlobStrageにあるテンプレートサイズの都合上数値を書いているセルに書かないようにする④
+                //クラウドの場合は追加行を1減らしてBlobStrageにあるテンプレートサイズの都合上数値を書いているセルに書かないようにする
                 tsuikaGyosu = (this.meisaiTsuikaGyosu_Elleza) - 1;
             }
 
@@ -118,7 +118,7 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            //内訳No追加	//2019/01/09
+            //内訳No追加
             objExcelOutput.Pos(11, 3).Value = uchiwakeTree_param.UCHIWAKE_NO;
             if (objExcelOutput.ErrorNo != ErrorNo.NONE)
             {

@@ -39,7 +39,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns></returns>
         private bool write_UchiwakeMeisai_Kodomo(IEnumerable<UdtIOShitaMitsumori> ioShitamitsumoriList_param, string uchiwakeName_sheet_param, UdtReadUchiwakeTreeRet uchiwakeTree_param, string uchiwake_subName, int ctr)
         {
-            #region 20240625 ExcelCreatorでの処理へ修正対応
+            #region 対象シートの選択
             int? sheetno = null;
 
             // Sheets are found by the fixed prefix plus the section's sheet name, so the name must
@@ -67,7 +67,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            #region 20240625 ExcelCreatorでの処理へ修正対応
+            #region 子階層名の出力
             // The section title is written one row above UM_ROW_UCWK_KAISO_NM, followed by the
             // optional sub-name.
             objExcelOutput.Pos(MitsumoriCommon.UM_COL_SHEET_DATA.UM_COL_UCWK_KAISO_NM, MitsumoriCommon.UM_ROW_SHEET_DATA.UM_ROW_UCWK_KAISO_NM - 1).Str = uchiwakeTree_param.UCHIWAKE_NM + uchiwake_subName;
@@ -91,7 +91,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             //合計式
-            #region 20240625 ExcelCreatorでの処理へ修正対応
+            #region 小計行の出力
             objExcelOutput.Pos(MitsumoriCommon.UM_COL_RECORD.UM_COL_MEISHO, rowPos.Value + 2).Value = "小計";
             // The subtotal label and formula go two rows below the last detail row returned by
             // write_MeisaiRecord.
@@ -239,7 +239,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                 }
 
-                #region 20240625 ExcelCreatorでの処理へ修正対応 & 20250523 CREC51-2506-0011 一覧表の一部消えてる対応
+                #region 小計式の出力
                 if (i == 10)
                 {
                     // This replaces the totalSiki value that was written to the same cell just
@@ -273,7 +273,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            #region 20241223 Excel二重線対応
+            #region 罫線の出力
             string start = "";
             string end = "";
             if (((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador)
@@ -314,7 +314,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="copyKaisu">挿入回数</param>
         private bool excel_row_copy(int copyMoto, int copySaki, int copyKaisu)
         {
-            #region 20240625 ExcelCreatorでの処理へ修正対応
+            #region 行のコピー
             // Each iteration copies a pair of rows and then moves both positions down by two. A
             // count of 1 copies two rows, and a count of 0 copies nothing and returns true.
             for (int i = 0; i < copyKaisu; i++)

@@ -1455,7 +1455,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                         for (int i = 1; i <= s.RowCount; i++)
                                         {
 
-                                            // add indexer 2014/04/26
                                             newIndex = mstHasuKbnEdit.MstHasuKbnList.IndexOf((UdtMstHasuKbn)masterSpread.SelectedItem);
 
                                             UdtMstHasuKbn newData = new UdtMstHasuKbn();
@@ -1482,7 +1481,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                 // removes these blank rows and puts the cut rows in their place.
                                 for (int i = 1; i <= cuttingDataObj.Count; i++)
                                 {
-                                    // add indexer 2014/04/26
                                     int newIndex = mstHasuKbnEdit.MstHasuKbnList.IndexOf((UdtMstHasuKbn)masterSpread.SelectedItem);
 
                                     UdtMstHasuKbn newData = new UdtMstHasuKbn();
@@ -1519,7 +1517,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                 {
                                     for (int i = 1; i <= s.RowCount; i++)
                                     {
-                                        // add indexer 2014/04/26
                                         newIndex = mstHasuKbnEdit.MstHasuKbnDetailList.IndexOf((UdtMstHasuKbnDetail)masterSpreadDetail.SelectedItem);
                                         
                                         UdtMstHasuKbnDetail newData = new UdtMstHasuKbnDetail();
@@ -1543,7 +1540,6 @@ namespace K_ESCOMPASS_CLIENT.View
                                         for (int i = 1; i <= s.RowCount; i++)
                                         {
 
-                                            // add indexer 2014/04/26
                                             newIndex = mstHasuKbnEdit.MstHasuKbnDetailList.IndexOf((UdtMstHasuKbnDetail)masterSpreadDetail.SelectedItem);
 
                                             UdtMstHasuKbnDetail newData = new UdtMstHasuKbnDetail();

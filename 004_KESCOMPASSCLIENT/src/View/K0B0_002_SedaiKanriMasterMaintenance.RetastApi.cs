@@ -525,7 +525,6 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            //v2.4 20190201【見積No.2019020101】-> S
             List<string> details = new List<string>();
             // A false result stops the save here. The update call below never runs.
             bool isValid = this.checkDetails(mstData.MstSedaiKanriList.Select(i => i.MstSedaiKanriSedaiList), ref details);
@@ -533,7 +532,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 return false;
             }
-            //v2.4 20190201【見積No.2019020101】<- E
 
             //世代管理情報取得テーブルに削除日時の記載がない行を削除し
             //更新対象データの中にあるかどうか

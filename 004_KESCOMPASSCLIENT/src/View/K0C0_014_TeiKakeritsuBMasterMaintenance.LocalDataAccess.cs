@@ -28,9 +28,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// マスタデータを取得
         /// </summary>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// </remarks>
         async public override void GetMasterData()
         {
             try

@@ -13,9 +13,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /// <summary>
     /// 定掛率Ｂマスタメンテ画面の処理を行うファイル
     /// </summary>
-    /// <remarks>
-    ///  作　成　日：2013/06/20<br />
-    /// </remarks>
     partial class K0C0_014_TeiKakeritsuBMasterMaintenance : K0C0_000_BaseC_MasterMaintenance
     {
         #region 定数
@@ -143,9 +140,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         /// <param name="_mode">起動モード</param>
         /// <param name="bukenNo">物件№</param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// </remarks>
         public K0C0_014_TeiKakeritsuBMasterMaintenance(WindowMode _mode, int bukenNo)
             : base(bukenNo, _mode, true)
         {
@@ -176,12 +170,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 共通処理
         /// </summary>
         /// <param name="obj"></param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// **変更履歴*************************************** <br />
-        ///　更　新　日：2014/09/03　共通処理XAMLエラー修正 <br />
-        ///**変更履歴**************************************<br />
-        /// </remarks>
         static string ConvString(object obj)
         {
             // Keeps null as null instead of turning it into an empty string, so a missing name
@@ -194,13 +182,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 取得処理
         /// </summary>
         /// <param name="obj"></param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// **変更履歴*************************************** <br />
-        ///　更　新　日：2014/09/03　共通処理XAMLエラー修正 <br />
-        ///　更　新　日：2015/04/03　エクスポート、インポート対応 <br />
-        ///**変更履歴**************************************<br />
-        /// </remarks>
         void SetGenkaShukeiFromNo(UdtMstTeiKakeritsuB obj)
         {
             // Properties are read and written by name through reflection. If a property named by
@@ -227,13 +208,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 取得処理
         /// </summary>
         /// <param name="obj"></param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// **変更履歴*************************************** <br />
-        ///　更　新　日：2014/09/03　共通処理XAMLエラー修正 <br />
-        ///　更　新　日：2015/04/03　エクスポート、インポート対応 <br />
-        ///**変更履歴**************************************<br />
-        /// </remarks>
         void SetGroupFromNo(UdtMstTeiKakeritsuB obj)
         {
             string groupNo = ConvString(obj.GetType().GetProperty(GROUP_NO).GetValue(obj));
@@ -252,13 +226,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 取得処理
         /// </summary>
         /// <param name="obj"></param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// **変更履歴*************************************** <br />
-        ///　更　新　日：2014/09/03　共通処理XAMLエラー修正 <br />
-        ///　更　新　日：2015/04/03　エクスポート、インポート対応 <br />
-        ///**変更履歴**************************************<br />
-        /// </remarks>
         void SetBunsekihyoFromNo(UdtMstTeiKakeritsuB obj)
         {
             string bunsekuhyoNo = ConvString(obj.GetType().GetProperty(BUNSEKIHYO_NO).GetValue(obj));
@@ -276,13 +243,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// 取得処理
         /// </summary>
         /// <param name="obj"></param>
-        /// <remarks>
-        /// 作　成　日：2013/06/20<br />
-        /// **変更履歴*************************************** <br />
-        ///　更　新　日：2014/09/03　共通処理XAMLエラー修正 <br />
-        ///　更　新　日：2015/04/03　エクスポート、インポート対応 <br />
-        ///**変更履歴**************************************<br />
-        /// </remarks>
         void SetBUnsekuShukeiFromNo(UdtMstTeiKakeritsuB obj)
         {
             string bunsekiShukeiNo = ConvString(obj.GetType().GetProperty(BUNSEKISHUKEI_NO).GetValue(obj));

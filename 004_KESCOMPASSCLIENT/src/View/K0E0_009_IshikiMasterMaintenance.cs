@@ -98,7 +98,6 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>必須項目が未入力のデータ件数</returns>
         private int checkKeyKomoku()
         {
-            //---------- 2017-05-17 Upd Start 既存処理から抜粋
             return mstIshikiEdit.Where(mstData => 
                     !(!string.IsNullOrEmpty(mstData.MEISHO_CD) && 
                     !string.IsNullOrEmpty(mstData.TEKIYO_CD) && 
@@ -110,7 +109,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     mstData.MOTO_ISHIKI_KAKE_RT != null && 
                     mstData.TEI_ISHIKI_KAKE_RT != null))).
                     Count();
-            //---------- 2017-05-17 Upd End
 
         }
 
@@ -354,10 +352,9 @@ namespace K_ESCOMPASS_CLIENT.View
             // list is replaced.
             await Task.Run(() =>
             {
-                //---------- 2017-05-17 Upd Start 既存処理抜粋(Excel取込時の更新データ取得)
+                //Excel取込時の更新データ取得
                 IEnumerable<UdtMstIshiki> masterData = getImportMasterData();
 
-                //---------- 2017-05-17 Upd End
                 //status強化対応
                 _Status = KESC_Const.SC_STATUS_NAME_KOSHIN;
                 // マスタ情報Spreadを作成（テンポラリファイル作成）
@@ -365,9 +362,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //マスタ情報Spreadを更新
                 // Excelデータを取得
-                //---------- 2017-05-17 Upd Start 既存処理抜粋(一部だけEditに代入するようになる)
                 mstIshikiEdit = new ObservableCollection<UdtMstIshiki>(masterData);
-                //---------- 2017-05-17 Upd End
 
             });
             //非同期処理完了報告
@@ -385,10 +380,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <returns>常にtrue</returns>
         public override bool ExportMasterDataMain()
         {
-            //----------2017.8.9 MOD START 定義体出力先の参照を変更----------
             this.makingDirectory(
                 Settings.Default.TEMPLATE_PATH, MstFiles.FILE_MST_ISHIKI);
-            //----------2017.8.9 MOD END 定義体出力先の参照を変更----------
 
             this.excelCreator.CreateBook(
                 this.excelForPrint.FullName, 3, xlsxVersion.ver2007);
@@ -468,7 +461,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // A new row always takes the generation selected in the list, not one from the tree.
             mstRow.SEDAI_NO = (int)sedaiList.SelectedValue;
 
-            //Add 2019/02/20 世代切替後に開いた時のエラー Start
+            //世代切替後に開いた時のエラー対策
             if ((masterTree.SelectedItem as VmTree<UdtMeishoTekiyoTree>).Tree.MEISHO_CD != null)
             {
                 // Name and description codes are copied from the tree only when the node has them.
@@ -480,7 +473,6 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 mstRow.TEKIYO_CD = (masterTree.SelectedItem as VmTree<UdtMeishoTekiyoTree>).Tree.TEKIYO_CD;
             }
-            //Add 2019/02/20 世代切替後に開いた時のエラー End
 
             mstRow.YOTO_CD = string.Empty;//初期表示値
             mstRow.SEKO_CD = string.Empty;//初期表示値

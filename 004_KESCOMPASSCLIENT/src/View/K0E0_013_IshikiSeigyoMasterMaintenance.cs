@@ -123,7 +123,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     ((GcSpreadGrid)this.masterSpread).Columns[6].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Locked = true;
 
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここから
+                    //金額項目はパーセントフォーマットにする
                     //元意識掛率係数
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MOTO_ISHIKI_KAKE_RT_KEISU)) };
                     // The converter sits between the stored coefficient and the cell, so the cell
@@ -167,7 +167,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     ((GcSpreadGrid)this.masterSpread).Columns[8].CellType = numCell2;
                     ((GcSpreadGrid)this.masterSpread).Columns[8].Locked = true;
                
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここまで
 
 
                     //更新者
@@ -270,16 +269,15 @@ namespace K_ESCOMPASS_CLIENT.View
                     // The row class is limited to 2 half-width letters or digits, so existing
                     // values longer than this can be shown but not re-entered at full length.
                     textCell = new TextCellType();
-                    //2016/02/16 MSTESC-014：行区分 長処理での利用のための仕様の変更（仕様変更前までに登録されている行区分の値を踏まえ制限を行う） ここから
+                    //行区分 長処理での利用のための仕様の変更（仕様変更前までに登録されている行区分の値を踏まえ制限を行う）
                     textCell.MaxLength = 2;
                     textCell.MaxLengthUnit = GrapeCity.Windows.SpreadGrid.Editors.LengthUnit.Char;
                     textCell.IsInputMethodEnabled = true;
                     textCell.Format = "9Aa";
                     textCell.ImeState = System.Windows.Input.InputMethodState.Off;
-                    //2016/02/16 MSTESC-014：行区分 長処理での利用のための仕様の変更（仕様変更前までに登録されている行区分の値を踏まえ制限を行う） ここまで
                     ((GcSpreadGrid)this.masterSpread).Columns[6].CellType = textCell;
 
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここから
+                    //金額項目はパーセントフォーマットにする
                     //元意識掛率係数
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MOTO_ISHIKI_KAKE_RT_KEISU)) };
                     // Percent conversion again, here for the editable column. Values typed by the
@@ -313,7 +311,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
                     ((GcSpreadGrid)this.masterSpread).Columns[8].CellType = numCell2;
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここまで
                 
              
                     //更新者
@@ -344,9 +341,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     // Reference mode matches view mode: every visible column is locked, and only
                     // the hidden columns differ in nothing.
                     numCell = new NumberCellType();
-                    //2016/01/08 帳通業務テスト 明細書経理部処理規定電算処理状況表のマスタで制限をかける　ここから
+                    //明細書経理部処理規定電算処理状況表のマスタで制限をかける
                     numCell.SpinButtonVisibility = CellButtonVisibility.Visible;
-                    //2016/01/08 帳通業務テスト 明細書経理部処理規定電算処理状況表のマスタで制限をかける　ここまで
                     
                     ((GcSpreadGrid)this.masterSpread).Columns[0].CellType = numCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[0].Locked = true;
@@ -409,7 +405,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Locked = true;
 
 
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここから
+                    //金額項目はパーセントフォーマットにする
                     //元意識掛率係数
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MOTO_ISHIKI_KAKE_RT_KEISU)) };
                     // Percent display here matches the other two modes, so a value looks the same
@@ -442,7 +438,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     ((GcSpreadGrid)this.masterSpread).Columns[8].CellType = numCell2;
                     ((GcSpreadGrid)this.masterSpread).Columns[8].Locked = true;
                    
-                    //2016/03/03 帳通不具合No.129 金額項目はパーセントフォーマットにする　ここまで
                  
                     //更新者
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.UPDATE_CD)) };

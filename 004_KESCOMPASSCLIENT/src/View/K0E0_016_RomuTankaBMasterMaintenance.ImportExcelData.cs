@@ -135,7 +135,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (Decimal.TryParse(this.excelCreator.Pos(4, i).Str, out value))
                     {
                         mstRomuTankaB.MOTO_ROMU_TN = value;
-                        //[Insert Start 2017/02/23 数値型の場合の処理追加]
+                        //数値型の場合の処理
                         // NULLの場合
                         if (!mstRomuTankaB.MOTO_ROMU_TN.HasValue)
                         {
@@ -153,7 +153,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             this.importMstRomuTankaBList.Clear();
                             return false;
                         }
-                        //[Insert End 2017/02/23 数値型の場合の処理追加]
                     }
                     else
                     {
@@ -167,7 +166,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     if (Decimal.TryParse(this.excelCreator.Pos(5, i).Str, out value))
                     {
                         mstRomuTankaB.TEI_ROMU_TN = value;
-                        //[Insert Start 2017/02/23 数値型の場合の処理追加]
+                        //数値型の場合の処理
                         // NULLの場合
                         if (!mstRomuTankaB.TEI_ROMU_TN.HasValue)
                         {
@@ -185,7 +184,6 @@ namespace K_ESCOMPASS_CLIENT.View
                             this.importMstRomuTankaBList.Clear();
                             return false;
                         }
-                        //[Insert End 2017/02/23 数値型の場合の処理追加]
                     }
                     else
                     {
@@ -195,7 +193,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.importMstRomuTankaBList.Clear();
                         return false;
                     }
-                    //[Insert Start 2017/02/23 数値型の取込文字数エラー追加]
+                    //数値型の取込文字数エラー
                     mstRomuTankaB.HASEISAKI_MEISHO_CD = Convert.ToString(this.excelCreator.Pos(6, i).Value);
                     // 文字列が11byteを超える場合
                     if (encode.GetByteCount(mstRomuTankaB.HASEISAKI_MEISHO_CD) > 11)
@@ -214,7 +212,6 @@ namespace K_ESCOMPASS_CLIENT.View
                         this.importMstRomuTankaBList.Clear();
                         return false;
                     }
-                    //[Insert End 2017/02/23 数値型の取込文字数エラー追加]
                     this.importMstRomuTankaBList.Add(mstRomuTankaB);
                 }
             }

@@ -17,8 +17,6 @@ namespace K_ESCOMPASS_CLIENT.View
     /*****************************************************************
      * @class		K0E0_031_BuzaiMasterMaintenance.cs
      * @brief		部材マスタメンテナンス画面
-     * @date		2018/01/24
-     * @version		1.0.0
      ****************************************************************/
     public partial class K0E0_031_BuzaiMasterMaintenance : K000_BaseMasterMaintenance
     {

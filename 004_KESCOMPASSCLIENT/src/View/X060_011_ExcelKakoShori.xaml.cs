@@ -26,7 +26,6 @@ namespace K_ESCOMPASS_CLIENT.View
 
     /// <summary>
     /// 表計算Excel加工画面クラス
-    /// ver:X060_011_ExcelKakoShori.xaml.cs v2.0.0
     /// </summary>
     public partial class X060_011_ExcelKakoShori : KXamRibbonWindow
     {

@@ -344,7 +344,7 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ok.Content                     = Resource.Display.BTN_OK;
             this.cancel.Content                 = Resource.Display.BTN_CANCEL;
 
-            //2020/02/6 項目表示切替項目 - s
+            //項目表示切替項目
             this.bangonashi.Content             = Resource.Display.BTN_SELECT_COLOR;
             this.bangonashiTxt.Content          = Resource.Display.TXT_BANGONASHI_ROW;
             this.beshi.Content                  = Resource.Display.BTN_SELECT_COLOR;
@@ -354,7 +354,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.daikauchiwake.Content          = Resource.Display.BTN_SELECT_COLOR;
             this.daikagousei.Content            = Resource.Display.BTN_SELECT_COLOR;
 
-            // 2012/02/08 標準版1開始
             this.komokuAri.Content              = Resource.Display.BTN_SELECT_COLOR;
             this.komokuAriTxt.Content           = Resource.Display.TXT_KOMOKU_ARI;
             this.komokuNashi.Content            = Resource.Display.BTN_SELECT_COLOR;
@@ -371,7 +370,6 @@ namespace K_ESCOMPASS_CLIENT.View
             this.ishikiNashiTxt.Content         = Resource.Display.TXT_ISHIKI_NASHI_ROW;
             this.simuGaibuNetKakeRt.Content     = Resource.Display.BTN_SELECT_COLOR;
             this.simuGaibuNetKakeRtTxt.Content  = Resource.Display.TXT_SIMU_GAIBU_NET_TEIKA_RT;
-            // 2012/02/08 標準版1終了
 
             switch (((App)Application.Current).OptionCode)
             {
@@ -489,7 +487,6 @@ namespace K_ESCOMPASS_CLIENT.View
                     this.daikauchiwakeTxt.Content = "代価表・付属内訳";
                     this.daikagouseiTxt.Content = "代価表・付属合成";
                 }
-            //2020/02/6 項目表示切替項目 - e
         }
 
         /// <summary>

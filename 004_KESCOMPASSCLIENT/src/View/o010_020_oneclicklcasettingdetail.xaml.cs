@@ -420,7 +420,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                 // quantity column, so the lock applies to it.
                 colIndex++;
                 column.Locked = !Panel.CanInputColumn("MEISAI_SU");
-                // For key 0 under option OPT_2 the quantity stays read-only even when the column
+                // For key 0 under option tellador the quantity stays read-only even when the column
                 // is otherwise editable.
                 if (kbn == 0 && ((App)Application.Current).OptionCode == ClientConstant.OPT_CODE.tellador) {
                     column.Locked = true;

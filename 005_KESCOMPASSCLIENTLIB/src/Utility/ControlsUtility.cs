@@ -45,7 +45,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
         }
 
         /// <summary>
-        /// DPI補正値取得(#250525)
+        /// DPI補正値取得
         /// </summary>
         /// <param name="visual"></param>
         public static Point GetDpiScaleFactor(Visual visual)

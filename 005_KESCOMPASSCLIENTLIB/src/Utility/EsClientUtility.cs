@@ -25,7 +25,7 @@ namespace K_ESCOMPASS_CLIENT_LIB.Utility
         }
 
         /// <summary>
-        /// アクセスキーのメニュー表示上の一部を保護します。(#266220)
+        /// アクセスキーのメニュー表示上の一部を保護します。
         /// </summary>
         /// <param name="input"></param>
         /// <returns></returns>

@@ -15,7 +15,7 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
         /// ========== <para>
         /// Convert
         /// </para>
-        /// 最終更新日：2014/08/27 ==========
+        /// ==========
         /// </summary>
         /// <param name="value">和シリーズ種別(文字列)</param>
         /// <param name="parameter">和シリーズ種別一覧(UdtHanyoNameRet[])</param>
