@@ -2,7 +2,7 @@
 // written against another framework (CommApi with KnjzConstants, API0002/API0003 request/response types, Api011,
 // ProjectBukenSettingHelper, ComponentHelper). They repeat the program's own members: UpdateRowSedaiAsync and
 // UpdateRowTeiKakeAsync (C062_010_ProjectBukenImport.cs, Z010 services) set a row's generation lists, IsChkBukenCodeAsync_Brinetro and
-// IsChkProjectCodeAsync_Brinetro (C062-010_____________.xaml.cs, C030_BukenUpdate.svc) check the codes.
+// IsChkProjectCodeAsync_Brinetro (C062_010_ProjectBukenImport.BrinetroCodeCheck.xaml.cs, C030_BukenUpdate.svc) check the codes.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 // Other version: members of K0C0_014 written against another product's framework (its master search
 // "Search(MASTER_KBN)", log and exception helpers, a local database access class with SQL transactions,
 // a wait form, KMessageBox, MyParent). The program's own versions do the job: GetMasterData is
-// teiKakeritsuMasterInitialize (K0C0_012_TeiKakeritsuBMasterMaintenance.xaml.cs) with GetMstData,
+// teiKakeritsuMasterInitialize (K0C0_014_TeiKakeritsuBMasterMaintenance.PasteInsertMasterData.xaml.cs) with GetMstData,
 // GetMstHanyoMeishoList and GetMstHanyoMeishoDetailList (.UpdateCheck.xaml.cs); UpdateMasterData is updateCheck
 // (.UpdateCheck.xaml.cs); writeMstData and ImportMasterDataMain are written against the K0C0_MstTeiKakeritsuB
 // service in K0C0_014_TeiKakeritsuBMasterMaintenance.Members.cs. Out of the build.

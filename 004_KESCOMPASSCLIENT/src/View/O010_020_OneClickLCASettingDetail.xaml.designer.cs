@@ -9,205 +9,205 @@ namespace K_ESCOMPASS_CLIENT.View {
     public partial class O010_020_OneClickLCASettingDetail : IG_CLIENT_CUSTOM.KXamRibbonWindow, System.Windows.Markup.IComponentConnector {
         #pragma warning restore 1591
         
-        #line 6 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 6 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal K_ESCOMPASS_COMMON_LIB.DataObject.ViewModel.VmOneClickLCASetting vmLCA;
         
         #line default
         #line hidden
         
-        #line 10 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 10 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal System.Windows.Controls.RowDefinition spreadHeight;
         
         #line default
         #line hidden
         
-        #line 13 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 13 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GC_CLIENT_CUSTOM.KSpreadGrid meisaiSpread;
         
         #line default
         #line hidden
         
-        #line 19 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 19 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column meisho;
         
         #line default
         #line hidden
         
-        #line 23 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 23 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column meisiKikaku;
         
         #line default
         #line hidden
         
-        #line 27 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 27 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column meisaiSuryo;
         
         #line default
         #line hidden
         
-        #line 31 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 31 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column meisaiTani;
         
         #line default
         #line hidden
         
-        #line 35 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 35 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GC_CLIENT_CUSTOM.KSpreadGrid detailSpread;
         
         #line default
         #line hidden
         
-        #line 40 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 40 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column detailMotoKaiso;
         
         #line default
         #line hidden
         
-        #line 44 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 44 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column detailSuryo;
         
         #line default
         #line hidden
         
-        #line 48 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 48 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column detailTani;
         
         #line default
         #line hidden
         
-        #line 64 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 64 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KComboBox buiCombo;
         
         #line default
         #line hidden
         
-        #line 74 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 74 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KCheckBox taishoCheck;
         
         #line default
         #line hidden
         
-        #line 80 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 80 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KButton buzaiClear;
         
         #line default
         #line hidden
         
-        #line 86 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 86 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GC_CLIENT_CUSTOM.KSpreadGrid lcaSpread;
         
         #line default
         #line hidden
         
-        #line 94 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 94 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column lcaBuzai;
         
         #line default
         #line hidden
         
-        #line 98 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 98 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column tani;
         
         #line default
         #line hidden
         
-        #line 102 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 102 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column lcaTani;
         
         #line default
         #line hidden
         
-        #line 106 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 106 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column atsu;
         
         #line default
         #line hidden
         
-        #line 110 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 110 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column lcaAtsuChange;
         
         #line default
         #line hidden
         
-        #line 114 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 114 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column lcaTaniKansanKeisu;
         
         #line default
         #line hidden
         
-        #line 137 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 137 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KComboBox categoryCombo;
         
         #line default
         #line hidden
         
-        #line 144 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 144 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KTextBox buzaiWordText;
         
         #line default
         #line hidden
         
-        #line 150 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 150 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KButton buzaiSearchButton;
         
         #line default
         #line hidden
         
-        #line 155 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 155 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GC_CLIENT_CUSTOM.KSpreadGrid buzaiSpread;
         
         #line default
         #line hidden
         
-        #line 161 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 161 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstBuzai;
         
         #line default
         #line hidden
         
-        #line 165 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 165 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstAtsu;
         
         #line default
         #line hidden
         
-        #line 169 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 169 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstTaniSuisho;
         
         #line default
         #line hidden
         
-        #line 173 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 173 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstTaniMenseki;
         
         #line default
         #line hidden
         
-        #line 181 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 181 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KTextBox hijuWordText;
         
         #line default
         #line hidden
         
-        #line 187 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 187 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal SYMETEC_CLIENT_CUSTOM.KButton hijuSearchButton;
         
         #line default
         #line hidden
         
-        #line 192 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 192 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GC_CLIENT_CUSTOM.KSpreadGrid hijuSpread;
         
         #line default
         #line hidden
         
-        #line 198 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 198 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstZairyo;
         
         #line default
         #line hidden
         
-        #line 202 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+        #line 202 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
         internal GrapeCity.Windows.SpreadGrid.Column mstHiju;
         
         #line default
@@ -225,9 +225,9 @@ namespace K_ESCOMPASS_CLIENT.View {
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/K-ESCOMPASS_CLIENT;component/view/o010_020_oneclicklcasettingdetail.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/K-ESCOMPASS_CLIENT;component/view/O010_020_OneClickLCASettingDetail.xaml", System.UriKind.Relative);
             
-            #line 1 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 1 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             System.Windows.Application.LoadComponent(this, resourceLocater);
             
             #line default
@@ -278,7 +278,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             return;
             case 13:
             
-            #line 66 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 66 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             ((SYMETEC_CLIENT_CUSTOM.KButton)(target)).Click += new System.Windows.RoutedEventHandler(this.KButton_Click);
             
             #line default
@@ -286,7 +286,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             return;
             case 14:
             
-            #line 69 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 69 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             ((SYMETEC_CLIENT_CUSTOM.KButton)(target)).Click += new System.Windows.RoutedEventHandler(this.KButton_Click_1);
             
             #line default
@@ -301,7 +301,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 17:
             this.buzaiClear = ((SYMETEC_CLIENT_CUSTOM.KButton)(target));
             
-            #line 84 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 84 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.buzaiClear.Click += new System.Windows.RoutedEventHandler(this.buzaiClear_Click);
             
             #line default
@@ -310,13 +310,13 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 18:
             this.lcaSpread = ((GC_CLIENT_CUSTOM.KSpreadGrid)(target));
             
-            #line 90 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 90 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.lcaSpread.EditElementShowing += new System.EventHandler<GrapeCity.Windows.SpreadGrid.EditElementShowingEventArgs>(this.lcaSpread_EditElementShowing);
             
             #line default
             #line hidden
             
-            #line 90 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 90 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.lcaSpread.CellEditEnded += new System.EventHandler<GrapeCity.Windows.SpreadGrid.SpreadCellEditEndedEventArgs>(this.lcaSpread_CellEditEnded);
             
             #line default
@@ -343,7 +343,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 25:
             this.categoryCombo = ((SYMETEC_CLIENT_CUSTOM.KComboBox)(target));
             
-            #line 139 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 139 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.categoryCombo.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.categoryCombo_SelectionChanged);
             
             #line default
@@ -352,7 +352,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 26:
             this.buzaiWordText = ((SYMETEC_CLIENT_CUSTOM.KTextBox)(target));
             
-            #line 144 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 144 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.buzaiWordText.KeyDown += new System.Windows.Input.KeyEventHandler(this.word_KeyDown);
             
             #line default
@@ -361,7 +361,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 27:
             this.buzaiSearchButton = ((SYMETEC_CLIENT_CUSTOM.KButton)(target));
             
-            #line 151 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 151 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.buzaiSearchButton.Click += new System.Windows.RoutedEventHandler(this.search_Click);
             
             #line default
@@ -370,7 +370,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 28:
             this.buzaiSpread = ((GC_CLIENT_CUSTOM.KSpreadGrid)(target));
             
-            #line 155 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 155 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.buzaiSpread.PreviewMouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(this.Spread_PreviewMouseDoubleClick);
             
             #line default
@@ -391,7 +391,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 33:
             this.hijuWordText = ((SYMETEC_CLIENT_CUSTOM.KTextBox)(target));
             
-            #line 181 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 181 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.hijuWordText.KeyDown += new System.Windows.Input.KeyEventHandler(this.word_KeyDown);
             
             #line default
@@ -400,7 +400,7 @@ namespace K_ESCOMPASS_CLIENT.View {
             case 34:
             this.hijuSearchButton = ((SYMETEC_CLIENT_CUSTOM.KButton)(target));
             
-            #line 187 "..\..\..\view\o010_020_oneclicklcasettingdetail.xaml"
+            #line 187 "..\..\..\view\O010_020_OneClickLCASettingDetail.xaml"
             this.hijuSearchButton.Click += new System.Windows.RoutedEventHandler(this.search_Click);
             
             #line default
