@@ -21,7 +21,7 @@ using System.Net.Http.Headers;
 namespace K_ESCOMPASS_CLIENT.View
 {
     /// <summary>
-    /// E010_039_SortUchiwakeMeisai.xaml の相互作用ロジック
+    /// E010_090_SortUchiwakeMeisai.xaml の相互作用ロジック
     /// </summary>
     public partial class E010_090_SortUchiwakeMeisai : KXamRibbonWindow
     {
