@@ -70,7 +70,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private const string FORMAT2 = "###0.00,,,,"; 
         private const string FORMAT3 = "###,###,###,##0.0,,%,-,%"; 
         private const string FORMAT4 = "###0.000,,,,";
-        private const string DT_BUKEN_NO = "BUKEN_NO";//20201009_v2.0.0_AV_x007 add
+        private const string DT_BUKEN_NO = "BUKEN_NO";
         private const string DT_MEISAI_NO = "MEISAI_NO";
         private const string DT_SHOKEIHI_SHUBETSU_KBN = "SHOKEIHI_SHUBETSU_KBN";
         private const string DT_TEI_KAKERITSU_CD = "TEI_KAKERITSU_CD";
@@ -91,8 +91,8 @@ namespace K_ESCOMPASS_CLIENT.View
         protected DirectoryInfo tmpDir { get; set; }
         protected FileInfo excelForPrint { get; set; }
 
-        private long? targetMeisaiNo { get; set; }//20200603_v1.16.0_SIT_x002　2行追加 
-        private long? out_mototeikbn { get; set; }//20200603_v1.16.0_SIT_x002 2行追加 
+        private long? targetMeisaiNo { get; set; }
+        private long? out_mototeikbn { get; set; }
         private const string CRLF = "\r\n";
         private const string LF = "\n";
         private int? groupNo { get; set; }
@@ -102,8 +102,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public List<string> displayTeikakeRt_MemoryVal { get; set; }
         public List<string> getMemoryVal { get; set; }
         public List<string> teikakeRt_MemoryVal { get; set; }
-        public List<int> row_MemoryVal { get; set; }//20200603_v1.16.0_SIT_x002行
-        public decimal? saveflg { get; set; } //20200603_v1.16.0_SIT_x002行  2行追加 
+        public List<int> row_MemoryVal { get; set; }
+        public decimal? saveflg { get; set; }
         private DObjOperationRecord opeRec { get; set; }
 
         // 設計部人員検証機能パッチ
@@ -114,20 +114,20 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <summary>
         /// コンストラクター
         /// </summary>
-        public F010_030_ShokeihiInput(UdtBukenInf bukenInfo,//20200603_v1.16.0_SIT_x002 1行修正 
+        public F010_030_ShokeihiInput(UdtBukenInf bukenInfo,
             long? targetMeisaiNo, long? out_moto_tei_kbn, int? groupNo)
         {
             this.InitializeComponent();
 
             // The sheet stays hidden until the data has loaded and been laid out.
             setVisibility(Visibility.Hidden);
-            this.updateChkFlg = false;//20200728
+            this.updateChkFlg = false;
 
             this.IsHaitaOn = false;
 
-            this.targetMeisaiNo = targetMeisaiNo;//20200603_v1.16.0_SIT_x002 1行追加
-            this.out_mototeikbn = out_moto_tei_kbn;//20200603_v1.16.0_SIT_x002 1行追加
-            this.groupNo = groupNo;//20200702_v1.17.0_AV_x005Add
+            this.targetMeisaiNo = targetMeisaiNo;
+            this.out_mototeikbn = out_moto_tei_kbn;
+            this.groupNo = groupNo;
             this.bukenInfo = bukenInfo;
         }
         /// <summary>
@@ -209,11 +209,11 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             this.spd_shokeihi.AlternatingRows.Clear();//透明化
 
-            this.isSaved = false;//20200728
+            this.isSaved = false;
 
             this.row_MemoryVal = new List<int>();
-            this.getMemoryVal = new List<string>();//20200908_v1.16.0_SIT_x002_001_AV_Add
-            this.teikakeRt_MemoryVal = new List<string>();//20200908_v1.16.0_SIT_x002_001_AV_Add
+            this.getMemoryVal = new List<string>();
+            this.teikakeRt_MemoryVal = new List<string>();
             // The title is followed by a space and the two parts of the project name.
             this.Title = this.Title + string.Format("{0}{1}{2}", Resource.Display.TXT_SPACE, this.bukenInfo.BUKEN_NM_1, this.bukenInfo.BUKEN_NM_2);
             //IsHaitaを事前に取得する。
@@ -263,7 +263,7 @@ namespace K_ESCOMPASS_CLIENT.View
             // Only detail rows of this dialog's group are shown and edited. A null list from the
             // service leaves shokeihishosai null, which is reported below.
             this.shokeihishosai = shokeihiList == null ? null :
-                                  (from i in shokeihiList     //20200702_v1.17.0_AV_x005Add2行。  
+                                  (from i in shokeihiList
                                    where i.GROUP_NO == this.groupNo
                                    select i);
 
@@ -474,7 +474,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spd.Columns[(int)COL_SHOKEIHI.BUKEN_NO].IsVisible = false;
 
             bind = new Binding() { Path = new PropertyPath(DT_MEISAI_NO) };
-            spd.Columns[(int)COL_SHOKEIHI.MEISAI_NO].DataField = new BindingDataField() { Binding = bind };//20201009_v2.0.0_AV_x007 mode
+            spd.Columns[(int)COL_SHOKEIHI.MEISAI_NO].DataField = new BindingDataField() { Binding = bind };
             spd.Columns[(int)COL_SHOKEIHI.MEISAI_NO].Header = Resource.Display.TXT_MEISAI;
             spd.Columns[(int)COL_SHOKEIHI.MEISAI_NO].IsVisible = false;
 
@@ -540,7 +540,7 @@ namespace K_ESCOMPASS_CLIENT.View
             spd.Columns[(int)COL_SHOKEIHI.MEMORY].Locked = false;
 
             //セルの結合設定
-            spd.ColumnHeader.Cells[0, (int)COL_SHOKEIHI.BUKEN_NO].RowSpan = 2;//20201009_v2.0.0_AV_x007 add
+            spd.ColumnHeader.Cells[0, (int)COL_SHOKEIHI.BUKEN_NO].RowSpan = 2;
             spd.ColumnHeader.Cells[0, (int)COL_SHOKEIHI.MEISAI_NO].RowSpan = 2;
             spd.ColumnHeader.Cells[0, (int)COL_SHOKEIHI.SHOKEIHI_SHUBETSU_KBN].RowSpan = 2;
             // The rate header spans the code and name columns. The second header row labels them
@@ -584,7 +584,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // With a base height h and n CRLFs, the new height is h + h × (n+1) − 2n.
                         // For example h 22 with 2 breaks gives 22 + 66 − 4 = 84.
-                        spd_shokeihi.Rows[pos_r - 1].Height = rowheight + (rowheight * (retrunLineCnt+1)) - (retrunLineCnt*2);//20200710_v1.17.0_AV_x005Mod
+                        spd_shokeihi.Rows[pos_r - 1].Height = rowheight + (rowheight * (retrunLineCnt+1)) - (retrunLineCnt*2);
                     }
                 }
             }
@@ -735,7 +735,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
         }
 
-        private void refInpuValue(CellPosition pos, bool updateRowInf)//20200710_v1.17.0_AV_x005Mod 引数追加
+        private void refInpuValue(CellPosition pos, bool updateRowInf)
         {
             // The record is matched by rate code plus kind. The code and kind cells of the row
             // must not be null, or ToString throws. Only the first match is updated.
@@ -767,7 +767,7 @@ namespace K_ESCOMPASS_CLIENT.View
                          pos.Column == (int)COL_SHOKEIHI.DAIRI_TN)
                 {
 
-                    if (pos.Column == (int)COL_SHOKEIHI.DAIRI_NINGETSU)//20200710_v1.17.0_AV_x005Mod ロジック修正
+                    if (pos.Column == (int)COL_SHOKEIHI.DAIRI_NINGETSU)
                     {
                         row.SHOKEIHI_DAIRI_SU = (decimal?)this.getDBNullObject(this.dataSource[pos.Row].DAIRI_NINGETSU);
                     }
@@ -854,8 +854,8 @@ namespace K_ESCOMPASS_CLIENT.View
             WsMeisaiInfAndDetailPrm prm = new WsMeisaiInfAndDetailPrm();
             prm.BUKEN_NO = this.bukenInfo.BUKEN_NO;
             // 画面入力値
-            prm.MEISAI_NO = this.targetMeisaiNo;//20200603_v1.16.0_SIT_x002 
-            prm.OYA_MEISAI_NO = this.out_mototeikbn;//20200603_v1.16.0_SIT_x002 
+            prm.MEISAI_NO = this.targetMeisaiNo;
+            prm.OYA_MEISAI_NO = this.out_mototeikbn;
 
             EsHttpClient client = EsHttpClient.Instance;
             HttpResponseMessage response = await client.SendRequestAsync<WsMeisaiInfAndDetailPrm>(this, "F010_Simulation.svc/GetShokeihiShosai", prm);
@@ -922,7 +922,7 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            this.isSaved = true;//20200728 1行追加
+            this.isSaved = true;
             this.updateChkFlg = false;
             return true;
         }
@@ -990,7 +990,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
 
                     case MessageBoxResult.No:
-                        this.isSaved = false;//20200728 1行追加
+                        this.isSaved = false;
                         // Answering No closes with a false DialogResult and leaves the edits
                         // unsaved.
                         this.DialogResult = false;
@@ -1203,8 +1203,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 // A single line uses 22. More lines use 18 plus 14 per extra line; for example 3
                 // lines give 18 + 28 = 46.
-                var heightDefault = maxLineCount == 1 ? ROW_HEIGHT_DEFAULT_OTHER : ROW_HEIGHT_DEFAULT_MS_GOTHIC;//20200710_v1.17.0_AV_x005 Mod
-                row.Height = heightDefault + (ROW_HEIGHT_ADD_MS_GOTHIC) * (maxLineCount - 1);//20200710_v1.17.0_AV_x005Mod 修正箇所
+                var heightDefault = maxLineCount == 1 ? ROW_HEIGHT_DEFAULT_OTHER : ROW_HEIGHT_DEFAULT_MS_GOTHIC;
+                row.Height = heightDefault + (ROW_HEIGHT_ADD_MS_GOTHIC) * (maxLineCount - 1);
 
                 // Any height other than the one-line default means a multi-line memo, so its text
                 // is aligned to the top.
@@ -1271,7 +1271,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         private void pasteClipboardData()
-        {//20200710_v1.17.0_AV_x005Add 追加
+        {
             // A locked active cell ignores the paste entirely.
             if (!spd_shokeihi.ActiveCell.InheritedLocked)
             {
@@ -1313,7 +1313,7 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         private void spd_shokeihi_ClipboardPasted(object sender, EventArgs e)
-        {//20200710_v1.17.0_AV_x005Add 追加
+        {
             // Only block ranges are handled. Whole-row or whole-column selections are not
             // recalculated after a paste.
             foreach (var r in spd_shokeihi.SelectedRanges)

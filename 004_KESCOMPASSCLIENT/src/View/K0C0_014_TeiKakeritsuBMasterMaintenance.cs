@@ -233,8 +233,8 @@ namespace K_ESCOMPASS_CLIENT.View
                         tkmtData.BUNSEKI_NM = string.Empty;
                         tkmtData.BUNSEKISHUKEI_NO = null;
                         tkmtData.BUNSHU_NM = string.Empty;
-                        tkmtData.BUGAKARI_BACKCOLOR_KBN = 1; //20180116 No.55 Add
-                        tkmtData.TEIKA_BACKCOLOR_KBN = 1; //20180116 No.55 Add
+                        tkmtData.BUGAKARI_BACKCOLOR_KBN = 1;
+                        tkmtData.TEIKA_BACKCOLOR_KBN = 1;
                         tkmtData.MAKER_NM = string.Empty;
                         tkmtData.SONOTA_FLG = false;
                         tkmtData.MAKER_1_NM = string.Empty;

@@ -47,7 +47,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     var binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.HASEI_SEIGYO_KBN)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_HASEI_SEIGYO_KBN + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;
                     // In view mode column 0 is a numeric cell with a spin button, but the column
                     // is locked below, so the spin button cannot change the value.
                     NumberFieldSet numfs = new NumberFieldSet();
@@ -60,7 +60,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MEISHO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MEISHO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[1].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[1].Locked = true;
@@ -68,7 +68,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.TEKIYO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEKIYO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[2].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[2].Locked = true;
@@ -87,7 +87,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.SHUMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_SHUMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;
                     ((GcSpreadGrid)this.masterSpread).Columns[3].Locked = true;
                     //科目
                     kamokuCombo = new ComboBoxCellType();
@@ -100,7 +100,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KAMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;
                     ((GcSpreadGrid)this.masterSpread).Columns[4].Locked = true;
                     //細目
                     saimokuCombo = new ComboBoxCellType();
@@ -118,7 +118,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KINGAKU_TAISHOGAI_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_KINGAKU_TAISHOGAI_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[6].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Locked = true;
@@ -132,12 +132,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[7].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[7].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MOTO_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;
                     numCell2 = new NumberCellType();
                     // The cell accepts only values within ±9999.99. Anything outside this range is
                     // held back at the cell, not at the bound property.
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     // Shows two decimals with thousands separators, so 1234.5 appears as 1,234.50
                     // and a negative value gets a leading minus. FieldSet controls editing and
                     // DisplayFieldSet controls display, so both must change together to stay
@@ -155,12 +155,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[8].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[8].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEI_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;
                     // A new cell type instance per column, so each column's limits and format can
                     // be changed separately.
                     numCell2 = new NumberCellType();
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     numCell2.FieldSet = new NumberFieldSet("#,##0.00,,,-,");
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
@@ -194,7 +194,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.HASEI_SEIGYO_KBN)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_HASEI_SEIGYO_KBN + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;
                     textCell = new TextCellType();
                     // Format "9" lets the editor accept only half-width digits in this column.
                     textCell.Format = "9";
@@ -203,11 +203,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MEISHO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MEISHO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;
                     textCell = new TextCellType();
                     // The limit counts characters, not bytes, because of the unit set on the next
                     // line, so 11 full characters fit regardless of encoding.
-                    textCell.MaxLength = 11;  // Doc.2037 2015/12/25
+                    textCell.MaxLength = 11;
                     textCell.MaxLengthUnit = GrapeCity.Windows.SpreadGrid.Editors.LengthUnit.Char;
                     textCell.IsInputMethodEnabled = true;
                     // "9Aa" allows half-width digits and upper- and lower-case letters only.
@@ -220,12 +220,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.TEKIYO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEKIYO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;
                     textCell = new TextCellType();
                     // The limit is 36 characters, counted as characters by the unit on the next
                     // line. The same character set and IME rule apply as for the code column
                     // above.
-                    textCell.MaxLength = 36;  // Doc.2037 2015/12/25
+                    textCell.MaxLength = 36;
                     textCell.MaxLengthUnit = GrapeCity.Windows.SpreadGrid.Editors.LengthUnit.Char;
                     textCell.IsInputMethodEnabled = true;
                     textCell.Format = "9Aa";
@@ -240,7 +240,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.SHUMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_SHUMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;
                     //科目
                     kamokuCombo = new ComboBoxCellType();
                     kamokuCombo.ContentPath = SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => kamoku.KAMOKU_NM);  //表示項目を指定
@@ -250,7 +250,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KAMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;
                     //細目
                     saimokuCombo = new ComboBoxCellType();
                     saimokuCombo.ContentPath = SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => saimoku.SAIMOKU_NM);  //表示項目を指定
@@ -260,12 +260,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.SAIMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[5].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[5].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_SAIMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[5].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[5].Width = 120;
                     //行区分
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KINGAKU_TAISHOGAI_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_KINGAKU_TAISHOGAI_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;
                     // The row class is limited to 2 half-width letters or digits, so existing
                     // values longer than this can be shown but not re-entered at full length.
                     textCell = new TextCellType();
@@ -285,12 +285,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[7].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[7].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MOTO_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;
                     // In edit mode the coefficient columns are left unlocked, and only the
                     // ±9999.99 range and the two-decimal format restrict input.
                     numCell2 = new NumberCellType();
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     numCell2.FieldSet = new NumberFieldSet("#,##0.00,,,-,");
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
@@ -303,10 +303,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[8].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[8].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEI_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;
                     numCell2 = new NumberCellType();
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     numCell2.FieldSet = new NumberFieldSet("#,##0.00,,,-,");
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
@@ -337,7 +337,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.HASEI_SEIGYO_KBN)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[0].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_HASEI_SEIGYO_KBN + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[0].Width = 120;
                     // Reference mode matches view mode: every visible column is locked, and only
                     // the hidden columns differ in nothing.
                     numCell = new NumberCellType();
@@ -350,7 +350,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.MEISHO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[1].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MEISHO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[1].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[1].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[1].Locked = true;
@@ -358,7 +358,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.TEKIYO_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[2].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEKIYO_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[2].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[2].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[2].Locked = true;
@@ -371,7 +371,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.SHUMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[3].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_SHUMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[3].Width = 120;
                     ((GcSpreadGrid)this.masterSpread).Columns[3].Locked = true;
                     //科目
                     kamokuCombo = new ComboBoxCellType();
@@ -382,7 +382,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KAMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[4].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_KAMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[4].Width = 120;
                     ((GcSpreadGrid)this.masterSpread).Columns[4].Locked = true;
                     //細目
                     saimokuCombo = new ComboBoxCellType();
@@ -393,13 +393,13 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.SAIMOKU_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[5].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[5].Header = K_ESCOMPASS_CLIENT.Resource.Display.TXT_SAIMOKU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[5].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[5].Width = 120;
                     ((GcSpreadGrid)this.masterSpread).Columns[5].Locked = true;
                     //行区分
                     binding = new Binding { Path = new PropertyPath(SYMETEC_COMMON_LIB.Utility.CommonUtility.GetPropertyName(() => udt.KINGAKU_TAISHOGAI_CD)) };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_KINGAKU_TAISHOGAI_CD + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[6].Width = 120;
                     textCell = new TextCellType();
                     ((GcSpreadGrid)this.masterSpread).Columns[6].CellType = textCell;
                     ((GcSpreadGrid)this.masterSpread).Columns[6].Locked = true;
@@ -413,10 +413,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[7].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[7].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_MOTO_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[7].Width = 120;
                     numCell2 = new NumberCellType();
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     numCell2.FieldSet = new NumberFieldSet("#,##0.00,,,-,");
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
@@ -428,10 +428,10 @@ namespace K_ESCOMPASS_CLIENT.View
                     binding.Converter = new PercentConverter();
                     ((GcSpreadGrid)this.masterSpread).Columns[8].DataField = new BindingDataField() { Binding = binding };
                     ((GcSpreadGrid)this.masterSpread).Columns[8].Header = K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_TEI_ISHIKI_KAKE_RT_KEISU + K_ESCOMPASS_CLIENT.Resource.MstDisplay.TXT_REQUIRED_ITEM;
-                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;	// Doc.2037 2015/12/25
+                    ((GcSpreadGrid)this.masterSpread).Columns[8].Width = 120;
                     numCell2 = new NumberCellType();
-                    numCell2.MaxValue = 9999.99M;  // Doc.2037 2015/12/25
-                    numCell2.MinValue = -9999.99M;  // Doc.2037 2015/12/25
+                    numCell2.MaxValue = 9999.99M;
+                    numCell2.MinValue = -9999.99M;
                     numCell2.FieldSet = new NumberFieldSet("#,##0.00,,,-,");
                     numCell2.DisplayFieldSet = new NumberDisplayFieldSet("#,##0.00,,,-,");
                     numCell2.SpinButtonVisibility = CellButtonVisibility.Visible;
