@@ -149,6 +149,7 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             Hashtable ipcProperties = new Hashtable();
             ipcProperties["name"] = _serverName;
             ipcProperties["portName"] = _portName;
+            ipcProperties["secure"] = true;
 
             BinaryServerFormatterSinkProvider binaryProv = new BinaryServerFormatterSinkProvider();
             binaryProv.TypeFilterLevel = TypeFilterLevel.Full;
