@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using ClosedXML.Excel;
+using K_ESCOMPASS_COMMON_LIB.DataObject.DObject;
 using K_ESCOMPASS_COMMON_LIB.DataObject.UserDataType;
+using K_ESCOMPASS_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using Xunit;
 
@@ -99,6 +102,37 @@ namespace Tests.ClientJobs
                 }
                 workDir.Delete(true);
             }
+        }
+
+        // The estimate Excel's common labour column (H040.getHimokuKyoutuKoihi): two breakdown lines
+        // whose labour rows share a MOTO_TEI_KBN give that key one row each, in line order.
+        [Fact]
+        public void TwoLabourRowsOfOneKindAreBothListed()
+        {
+            var job = Activator.CreateInstance(ClientJob.Model("H040_ExcelFileExport"));
+            Action<string, object> set = (name, value) => job.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(job, value);
+            set("dobjExcelCreate", new DObjExcelCreate());
+            set("datateikyoRet", new WsDatateikyoRet
+            {
+                UchiwakeRomuInfRetList = new[]
+                {
+                    new UdtDatateikyoUchiwakeRomuInfRet { KOUTEI_TANI_NO = 1, WAKU_NO = 1, TANI_NO = 1, MOTO_TEI_KBN = 1, ROMU_TN = 1000m, DISP_NO = 1 },
+                    new UdtDatateikyoUchiwakeRomuInfRet { KOUTEI_TANI_NO = 1, WAKU_NO = 1, TANI_NO = 2, MOTO_TEI_KBN = 1, ROMU_TN = 2000m, DISP_NO = 1 },
+                },
+                KeihiInfRetList = new UdtDatateikyoUchiwakeKeihiInfRet[0],
+                MeisaiDetailRetList = new UdtDatateikyoMeisaiDetailRet[0],
+                MeisaiInfRetList = new UdtDatateikyoMeisaiInfRet[0],
+            });
+            var lines = new[]
+            {
+                new UdtDatateikyoUchiwakeDetailRet { KOUTEI_TANI_NO = 1, WAKU_NO = 1, TANI_NO = 1, MOTO_TEI_KBN = 1 },
+                new UdtDatateikyoUchiwakeDetailRet { KOUTEI_TANI_NO = 1, WAKU_NO = 1, TANI_NO = 2, MOTO_TEI_KBN = 1 },
+            };
+
+            var column = (DObjMitsumorishoExcelWkRetsu)ClientJob.Call(job, "getHimokuKyoutuKoihi", lines, lines[0]);
+
+            Assert.Equal(new decimal?[] { 1000m, 2000m }, column.kinD[1]);
+            Assert.Equal(new decimal?[] { 1, 1 }, column.suD[1]);
         }
     }
 }

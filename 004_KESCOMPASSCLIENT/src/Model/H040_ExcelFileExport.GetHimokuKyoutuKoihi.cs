@@ -33,7 +33,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
                                    && romu.TANI_NO == item.TANI_NO).OrderBy(romu => romu.DISP_NO).ToList();
                 //「労務費」行の左側の「直他区分」「見積書表示金額」列に記載する
                 //「労務費」行の左側の「直他区分」「見積書表示金額」列
-                if (uchiwakeDetailRomuInfs.Count > 0) {
+                if (uchiwakeDetailRomuInfs.Count > 0 && !excelWk.suD.ContainsKey(uchiwakeDetailRomuInfs.First().MOTO_TEI_KBN.Value)) {
                     // 数量
                     excelWk.suD.Add(uchiwakeDetailRomuInfs.First().MOTO_TEI_KBN.Value,
                         new List<decimal?>() { 1 });
@@ -52,6 +52,17 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     //文字
                     excelWk.kinS.Add(uchiwakeDetailRomuInfs.First().MOTO_TEI_KBN.Value,
                         new List<string>() { uchiwakeDetailRomuInfs.First().ROMU_TN.ToString() });
+                }
+                else if (uchiwakeDetailRomuInfs.Count > 0) {
+                    // A key that an earlier breakdown line added gets this line's labour row at
+                    // the end of its lists, as the expense rows below do.
+                    var romu = uchiwakeDetailRomuInfs.First();
+                    excelWk.suD[romu.MOTO_TEI_KBN.Value].Add(1);
+                    excelWk.suS[romu.MOTO_TEI_KBN.Value].Add(string.Empty);
+                    excelWk.tankaD[romu.MOTO_TEI_KBN.Value].Add(romu.ROMU_TN);
+                    excelWk.tankaS[romu.MOTO_TEI_KBN.Value].Add(string.Empty);
+                    excelWk.kinD[romu.MOTO_TEI_KBN.Value].Add(romu.ROMU_TN);
+                    excelWk.kinS[romu.MOTO_TEI_KBN.Value].Add(romu.ROMU_TN.ToString());
                 }
 
                 // 経費情報取得
