@@ -70,10 +70,8 @@ namespace K_ESCOMPASS_CLIENT.Command
         /// <param name="parameter"></param>
         public void Execute(object parameter)
         {
-            // The mode check comes before the description-sheet check, the reverse of CanExecute,
-            // so KAMOKUBETSU undo wins even while the description sheet is shown.
             SHORI_MODE mode = Win.ActivePanel.ShoriMode;
-            if (mode == SHORI_MODE.KAMOKUBETSU)
+            if (mode == SHORI_MODE.KAMOKUBETSU && !Win.ActivePanel.spreadMeisho.IsVisible)
             {
                 Win.ActivePanel.KamokuControl.Undo();
             }

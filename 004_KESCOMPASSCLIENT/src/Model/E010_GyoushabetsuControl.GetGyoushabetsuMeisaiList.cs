@@ -85,13 +85,13 @@ namespace K_ESCOMPASS_CLIENT.Model
 
             var serchResult = await RequestGyoushabetsuMeisaiAsync(sendObject);
 
-            this.MitsumoriCalc.MeisaiCalc = new VmMeisaiCalc(serchResult);
-
-            if (this.MitsumoriCalc.MeisaiCalc == null)
+            if (serchResult == null)
             {
                 MessageBox.Show(this.Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
             }
+
+            this.MitsumoriCalc.MeisaiCalc = new VmMeisaiCalc(serchResult);
 
             // When the service sends no floor list, an empty list is stored so later code can
             // enumerate KaiList without a null check.

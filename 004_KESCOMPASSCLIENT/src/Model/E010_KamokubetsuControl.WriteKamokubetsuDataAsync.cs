@@ -136,7 +136,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             prm.KamokuCode = kamoku;
 
             // 科目別シミュレーション明細の明細データを取得する処理
-            Panel.SimulationControl.KamokuMeisaiData = (await getKaomkubetsuSimuDetaAsync(prm)).ToList();
+            var simuData = await getKaomkubetsuSimuDetaAsync(prm);
+            if (simuData == null)
+            {
+                MessageBox.Show(Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            Panel.SimulationControl.KamokuMeisaiData = simuData.ToList();
 
             return true;
         }
@@ -155,7 +161,13 @@ namespace K_ESCOMPASS_CLIENT.Model
             prm.KamokuCode = kamoku;
 
             // 科目別シミュレーション明細の明細データを取得する処理
-            Panel.ShitaMitControl.KamokuMeisaiData = (await getKamokubetsuShitaDataAsync(prm)).ToList();
+            var shitaData = await getKamokubetsuShitaDataAsync(prm);
+            if (shitaData == null)
+            {
+                MessageBox.Show(Win, Message.EZ999_011, Display.DLG_GET_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
+            Panel.ShitaMitControl.KamokuMeisaiData = shitaData.ToList();
 
             return true;
         }
@@ -180,9 +192,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             if ((ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST), status)
                 != ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST.NORMAL)
             {
-                // The caller calls ToList() on this result directly, so a non-NORMAL status here
-                // ends in an ArgumentNullException in getKamokubetsuSimulationDataAsync rather than in
-                // an error message.
+                // The caller shows the error message and returns false on null.
                 return null;
             }
             // 取得成功の場合印刷処理情報作成フラグをオフにする
@@ -209,9 +219,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             if ((ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST)Enum.Parse(typeof(ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST), status)
                 != ServiceStatusConstant.E010_GET_KAMOKUBETSU_MEISAI_LIST.NORMAL)
             {
-                // As with the simulation list, the caller calls ToList() on this result without a
-                // null check, so a failed status ends in an ArgumentNullException in
-                // getKamokubetsuShitaDataAsync(kamoku, shumoku).
+                // As with the simulation list, the caller shows the error and returns false.
                 return null;
             }
             // 取得成功の場合印刷処理情報作成フラグをオフにする

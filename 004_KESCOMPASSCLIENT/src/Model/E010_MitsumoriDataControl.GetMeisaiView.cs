@@ -79,7 +79,7 @@ namespace K_ESCOMPASS_CLIENT.Model {
 				// depend on that order.
 				diputNolist = wsData.MeisaiList
 					.Where(A => A.UPDATE_CD != "D")
-					.Where(A => A.OYA_MEISAI_NO == oyaMeisai.OYA_MEISAI_NO && A.OYA_KARI_MEISAI_NO == null)
+					.Where(A => A.OYA_MEISAI_NO == oyaMeisai.MEISAI_NO && A.OYA_KARI_MEISAI_NO == null)
 					.OrderBy(A => A.DISP_NO)
 					.Select((n, index) => new { index, n })
 					.ToDictionary(n => n.index, n => n.n);
