@@ -691,12 +691,6 @@ namespace K_ESCOMPASS_CLIENT.Model
                                                 }
                                                 break;
                                         }
-                                        // marumeKeta is reset to null here, so whatever the switch
-                                        // above computed, MarumeKetaKbnU and MarumeKetaKbnD are
-                                        // always stored as null; only marumeKbn reaches the
-                                        // record.
-                                        marumeKeta = null;
-
                                         if (col == CommonUtility.GetPropertyName(() => record.SuryoMarumeTaniU))
                                         {
                                             record.MarumeKetaKbnU = marumeKeta;

@@ -76,13 +76,14 @@ namespace K_ESCOMPASS_CLIENT.Common.Converter
             {
                 if (parameter == null)
                 {
-                    // Unchecking never writes a number back; both this path and false return null,
-                    // clearing the source.
+                    // The button with no parameter is the "none" choice, so checking it clears the
+                    // source.
                     return null;
                 }
                 return int.Parse(parameter.ToString());
             }
-            return null;
+            // Unchecking writes nothing back, so the newly checked button's value stays.
+            return Binding.DoNothing;
         }
     }
 }
