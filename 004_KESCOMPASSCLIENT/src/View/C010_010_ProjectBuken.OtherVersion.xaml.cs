@@ -1045,7 +1045,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         return;
                     }
-                    form.Close();
+                    form.Hide();
 
                     //アップロード完了
                     if (ret.rMessage != Web_Service.MessageVM.MessageKeyValue.MSG0089.ToString()) {
@@ -1123,7 +1123,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
                         UdtReturnValue ret = new UdtReturnValue();
                         ret = await Service.DataDownLoadNOTDbAsync(treeView.SelectedItem as VmTree<UdtProjectInf>, WsGetParameter.SyoriKbn.buken, true);
-                        form.Close();
+                        form.Hide();
 
                         //通信エラー
                         if (ret.FncReturnCode == (int)UdtReturnValue.FncReturnCodeStatus.Error) {

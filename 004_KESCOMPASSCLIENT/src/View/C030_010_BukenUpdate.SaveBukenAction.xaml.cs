@@ -106,13 +106,11 @@ namespace K_ESCOMPASS_CLIENT.View {
                             }
                         }
                     } else {
-                        // When the code already exists a warning is shown, but true is returned
-                        // without saving. A caller that reads true as success will treat this as
-                        // saved.
+                        // When the code already exists a warning is shown and the save stops.
                         var checkExit = await checkHavingBukenInf(this.bukenInf);
                         if (checkExit == false) {
                             MessageBox.Show(string.Format(Message.WC030_002, CaptionChangeUtility.PJ_BUKEN_txt_Buken), Display.DLG_SAVE_DUPLICATE_CHECK, MessageBoxButton.OK, MessageBoxImage.Warning);
-                            return true;
+                            return false;
                         }
                     }
                     break;

@@ -414,9 +414,9 @@ namespace K_ESCOMPASS_CLIENT.View
             int? setei = null;
             //選択してた方にする為
             if (isSentakuKagami) {
-                setei = selectPrintSetei.KAGAMI_FONT_KBN;//ここでﾌｫﾝﾄ情報がNullだとOptionCodeが25以外の場合だと、FONT_TYPEと照らし合わせてもわからない
+                setei = selectPrintSetei?.KAGAMI_FONT_KBN;//ここでﾌｫﾝﾄ情報がNullだとOptionCodeが25以外の場合だと、FONT_TYPEと照らし合わせてもわからない
             } else {
-                setei = selectPrintSetei.YOKO_FONT_KBN;
+                setei = selectPrintSetei?.YOKO_FONT_KBN;
             }
 
             //鏡印迄対応

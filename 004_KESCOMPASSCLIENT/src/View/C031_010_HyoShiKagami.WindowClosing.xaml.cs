@@ -176,16 +176,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 this.selectMotoTeiKbn.ItemsSource = list;
                 this.selectMotoTeiKbn_priroza.ItemsSource = list;
-                // FirstOrDefault returns null when no print setting has SENTAKU_FLG set, and the
-                // MOTO_TEI_KBN reads below would then throw.
+                // FirstOrDefault returns null when no print setting has SENTAKU_FLG set.
                 var misumori = this.misumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).FirstOrDefault();
 
                 this.hanyoNameMstList = hanyoName;
-                // A null MOTO_TEI_KBN selects index 0. The value is used directly as a list
-                // position, not looked up as a code.
-                this.selectMotoTeiKbn.SelectedIndex = misumori.MOTO_TEI_KBN ?? 0;
+                // A null MOTO_TEI_KBN, or no selected setting, selects index 0. The value is used
+                // directly as a list position, not looked up as a code.
+                this.selectMotoTeiKbn.SelectedIndex = misumori?.MOTO_TEI_KBN ?? 0;
 
-                this.selectMotoTeiKbn_priroza.SelectedIndex = misumori.MOTO_TEI_KBN ?? 0;
+                this.selectMotoTeiKbn_priroza.SelectedIndex = misumori?.MOTO_TEI_KBN ?? 0;
                 return true;
             }
             else
