@@ -43,7 +43,6 @@ namespace GrapeCity.Windows.SpreadGrid.Design
 
             Hashtable ipcProperties = new Hashtable();
             ipcProperties["name"] = _ipcClientName;
-            ipcProperties["secure"] = true;
             _ipcChannel = new IpcChannel(ipcProperties, _clientProv, _serverProv);
             ChannelServices.RegisterChannel(_ipcChannel, false);
         }

@@ -149,7 +149,6 @@ namespace GrapeCity.Windows.SpreadGrid.Design
             Hashtable ipcProperties = new Hashtable();
             ipcProperties["name"] = _serverName;
             ipcProperties["portName"] = _portName;
-            ipcProperties["secure"] = true;
 
             BinaryServerFormatterSinkProvider binaryProv = new BinaryServerFormatterSinkProvider();
             binaryProv.TypeFilterLevel = TypeFilterLevel.Full;
