@@ -192,9 +192,14 @@ namespace K_ESCOMPASS_CLIENT.View
                         string wShumoku = udtKamokuTree.SHUMOKU_CD;
 
                         //下見積再取得
-                        await KamokuControl.getShukeiShitaDataAsync();
                         //再取得  品種金額内訳
-                        await KamokuControl.getKamokubetsuShitaDataAsync(wKamoku, wShumoku);
+                        if (!await KamokuControl.getShukeiShitaDataAsync() || !await KamokuControl.getKamokubetsuShitaDataAsync(wKamoku, wShumoku))
+                        {
+                            // A failed fetch has shown its message; the mode is put back as above.
+                            ShoriMode = SHORI_CODE;
+                            ChangeModeVisibility();
+                            return false;
+                        }
                         //明細詳細画面用情報作成
                         await KamokuControl.kamokuShitaMeisaiDetail();
                         //科目別明細摘要情報取得

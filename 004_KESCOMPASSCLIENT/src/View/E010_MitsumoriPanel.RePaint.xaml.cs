@@ -490,8 +490,14 @@ namespace K_ESCOMPASS_CLIENT.View
 					}
 					// The summary data is fetched before the per-category data for the codes of
 					// the current node.
-					await this.KamokuControl.getShukeiSimDataAsync();
-					await this.KamokuControl.getKamokubetsuSimulationDataAsync(kamokuCd, shumokuCd);
+					if (!await this.KamokuControl.getShukeiSimDataAsync())
+					{
+						return false;
+					}
+					if (!await this.KamokuControl.getKamokubetsuSimulationDataAsync(kamokuCd, shumokuCd))
+					{
+						return false;
+					}
 					this.ShoriMode = SHORI_MODE.SIMULATION;
 					this.SimulationFunc = simulationFunc;
 					this.ChangeModeVisibility();
