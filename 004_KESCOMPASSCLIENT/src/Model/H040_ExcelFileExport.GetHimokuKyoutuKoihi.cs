@@ -96,9 +96,9 @@ namespace K_ESCOMPASS_CLIENT.Model {
                     if (orderbyLists.Count() != 0) {
                         // The expense row reuses the labour row's keys when the same MOTO_TEI_KBN
                         // already exists. In that case it appends to the end of each list, so
-                        // within each key, index 0 is the labour row and later indexes are expense
-                        // rows. The six dictionaries must stay in step so that one index gives one
-                        // spreadsheet row.
+                        // within each key the rows follow the breakdown lines in order, each line's
+                        // labour row before its expense row. The six dictionaries must stay in step
+                        // so that one index gives one spreadsheet row.
                         var orderbyList = orderbyLists.First();
                         // MOTO_TEI_KBN must have a value here, because a null value makes .Value
                         // throw.
