@@ -106,7 +106,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             finally
             {
-                if (!RirekiEventLocked)
+                if (!RirekiEventLocked && RirekiSelectEventLocked)
                 {
                     sem.Release();
                 }

@@ -165,11 +165,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                 , selectedItem.OYA_PROJECT_NO
                                 , selectedItem.PROJECT_NO
                                 , K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdateN.PJ_BK_KBN.PROJECT);
-                            koujiMeiWindow.Owner = this;
+                            if (koujiMeiWindow != null) koujiMeiWindow.Owner = this;
 
-                            // If loading failed (loadFlg false), the dialog is never shown, but
-                            // focus still returns to the spread.
-                            if (koujiMeiWindow.loadFlg)
+                            // If loading failed (no window, or loadFlg false), the dialog is never
+                            // shown, but focus still returns to the spread.
+                            if (koujiMeiWindow != null && koujiMeiWindow.loadFlg)
                             {
                                 if (koujiMeiWindow.ShowDialog() == true)
                                 {
@@ -216,9 +216,9 @@ namespace K_ESCOMPASS_CLIENT.View
                                 , selectedItem.PROJECT_NO
                                 , selectedItem.BUKEN_NO
                                 , K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdateN.PJ_BK_KBN.BUKEN);
-                            koujiMeiWindow.Owner = this;
+                            if (koujiMeiWindow != null) koujiMeiWindow.Owner = this;
 
-                            if (koujiMeiWindow.loadFlg)
+                            if (koujiMeiWindow != null && koujiMeiWindow.loadFlg)
                             {
                                 if (koujiMeiWindow.ShowDialog() == true)
                                 {

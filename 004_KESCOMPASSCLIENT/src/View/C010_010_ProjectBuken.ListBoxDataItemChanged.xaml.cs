@@ -148,9 +148,9 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             if (!this.RirekiSelectEventLocked)
             {
-                // The semaphore is taken only while RirekiSelectEventLocked is false, and the
-                // finally block releases it under the same test, so the flag must hold the same
-                // value from here until the release.
+                // The semaphore is taken only while RirekiSelectEventLocked is false. Once taken the
+                // flag reads true, so the finally block below does not release it; it stays held
+                // until RecentBukenList_MouseEnter or home_MouseDown releases it.
                 await this.sem.WaitAsync().ConfigureAwait(false);
             }
             try

@@ -620,7 +620,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             finally
             {
-                if (!RirekiEventLocked)
+                if (!RirekiEventLocked && RirekiSelectEventLocked)
                 {
                     sem.Release();
                 }

@@ -129,6 +129,10 @@ namespace K_ESCOMPASS_CLIENT.View
                 case K_ESCOMPASS_CLIENT_LIB.Constant.ClientConstant.OPT_CODE.G:
                     // 物件更新(GC)
                     var fn = await C030_010_BukenUpdateN.GetInstance(K_ESCOMPASS_CLIENT.View.C030_010_BukenUpdateN.NEW_FLG.INSERT, ptInfoData.PROJECT_NO, null, C030_010_BukenUpdateN.PJ_BK_KBN.PROJECT);
+                    if (fn == null)
+                    {
+                        break;
+                    }
                     
                     // The window is not centred on its owner here, unlike the edit dialogs.
                     fn.Owner = this;

@@ -146,7 +146,7 @@ namespace K_ESCOMPASS_CLIENT.View
             }
             // The dialog is shown only when its instance loaded successfully. Otherwise this
             // window stays open with no result set.
-            if (C030_010.loadFlg)
+            if (C030_010 != null && C030_010.loadFlg)
             {
                 C030_010.Owner = this;
                 bool? result = C030_010.ShowDialog();

@@ -140,7 +140,7 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 社内管理票枚数を調べる
                     var shanaiKanriPageCounts = mitsumoriShanaiInf.Where(x => x.HYOJI_KBN == 1).Count();
 
-                    var tatekaiKbn = this.misumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).First().TEMPLATE_KBN;
+                    var tatekaiKbn = this.misumoriPrintSeteiData.printsetei.Where(x => x.SENTAKU_FLG == true).FirstOrDefault()?.TEMPLATE_KBN;
 
                     // Vertical internal-control layouts allow at most two displayed pages; the
                     // close stops here with a warning and canClosing left false.

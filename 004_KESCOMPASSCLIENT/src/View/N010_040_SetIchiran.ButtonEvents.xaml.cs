@@ -120,6 +120,10 @@ namespace K_ESCOMPASS_CLIENT.View
             }
 
             C030_010_BukenUpdateN dialog = await C030_010_BukenUpdateN.GetInstance(C030_010_BukenUpdateN.NEW_FLG.UPDATE, viewModel.BukenInf.PROJECT_NO, viewModel.BukenInf.BUKEN_NO, C030_010_BukenUpdateN.PJ_BK_KBN.BUKEN);
+            if (dialog == null)
+            {
+                return;
+            }
             dialog.Owner = this;
             if (dialog.ShowDialog() == true)
             {

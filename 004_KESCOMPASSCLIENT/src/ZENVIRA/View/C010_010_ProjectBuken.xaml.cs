@@ -64,7 +64,7 @@ namespace ZENVIRA.View
                     C030_010_BukenUpdateN win = await C030_010_BukenUpdateN.GetInstance(C030_010_BukenUpdateN.NEW_FLG.INSERT, pjInfo.PROJECT_NO, null, C030_010_BukenUpdateN.PJ_BK_KBN.BUKEN);
 
                     // 画面初期化に失敗した場合(スピナー表示前でのエラー)
-                    if (win.loadFlg == false)
+                    if (win == null || win.loadFlg == false)
                     {
                         // When the dialog fails to initialise, nothing is reloaded and focus is
                         // not moved.
