@@ -150,7 +150,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 // The semaphore is taken only while RirekiSelectEventLocked is false. Once taken the
                 // flag reads true, so the finally block below does not release it; it stays held
-                // until RecentBukenList_MouseEnter or home_MouseDown releases it.
+                // until RecentBukenList_MouseEnter or home_MouseDown releases it. If one of them
+                // releases it before this handler ends, the release below finds the slot free and throws.
                 await this.sem.WaitAsync().ConfigureAwait(false);
             }
             try
