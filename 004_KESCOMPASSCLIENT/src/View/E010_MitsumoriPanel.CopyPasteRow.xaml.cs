@@ -245,7 +245,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         if (Win.MitViewModel.SelectedUwagakiMode == 2 || fromContextHideMitsumori)
                         {
                             // 空白行が指定された時には、貼り付け前の範囲を選択レイアウトで表示する
-                            var hideRange = new GrapeCity.Windows.SpreadGrid.CellRange(vRange.Row, vRange.Column, vRange.RowCount, vRange.Column);
+                            var hideRange = new GrapeCity.Windows.SpreadGrid.CellRange(vRange.Row, vRange.Column, vRange.RowCount, vRange.ColumnCount);
                             spread.Select(hideRange, GrapeCity.Windows.SpreadGrid.SelectionType.Replace);
 
                             Win.Haijo(false);

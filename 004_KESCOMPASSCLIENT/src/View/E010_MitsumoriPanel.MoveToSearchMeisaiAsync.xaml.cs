@@ -124,8 +124,8 @@ namespace K_ESCOMPASS_CLIENT.View {
                                 treeNode.IsSelected = true;
                         }
                     }
-                    // These flags must be set before IsSelected is set to true, because selecting
-                    // the node starts the node change that reads them.
+                    // The node change reaches the line through selectedNo, set above before the
+                    // node is selected.
                     this.isChangingNode = true;
                     this.nextUchiwakeMeisaiNo = meisaiReault.MEISAI_NO;
                     treeNode.IsSelected = true;

@@ -83,7 +83,7 @@ namespace K_ESCOMPASS_CLIENT.View
             int? dispNo = this.DataControl.GetMeisaiDispNoByActiveRow(actRowIdx);
             // Rows are inserted before the active row's display number; with count 3 and dispNo 10
             // the new rows take slots 10-12 and rows from 10 onward shift to 13 and later.
-            int? selDispNo = dispNo + count;
+            int? selDispNo = dispNo;
 
             if (convFlg)
             {

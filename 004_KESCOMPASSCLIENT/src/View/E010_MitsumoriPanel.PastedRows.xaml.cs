@@ -67,9 +67,9 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </summary>
         private void PastedUchiwake(int? dispno) {
             var udtInf =
-                      (from A in this.BukenInitData.UchiwakeInf
-                       where A.DISP_NO > dispno && A.KARAGYO_FLG == false &&  A.UPDATE_CD != "D"
-                       select A).Select((A, i) => i).FirstOrDefault();
+                      (from A in this.BukenInitData.UchiwakeInf.Select((A, i) => new { A, i })
+                       where A.A.DISP_NO > dispno && A.A.KARAGYO_FLG == false &&  A.A.UPDATE_CD != "D"
+                       select A.i).FirstOrDefault();
 
             foreach (var uchiwake in this.BukenInitData.UchiwakeInf.Select((A,i) => new {A,i})) {
                 if (uchiwake.i < udtInf)
@@ -263,11 +263,11 @@ namespace K_ESCOMPASS_CLIENT.View
                                 select A.DISP_NO).Max();
 
             var udtInf =
-                (from A in this.BukenInitData.UchiwakeInf
-                    where A.DISP_NO > dispno && (A.KARAGYO_FLG ?? false) == false
-                    && (A.UCHIWAKE_NO == null || (A.UPDATE_CD == "I" && A.DISP_NO > maxDispNo))
-                    && A.UPDATE_CD != "D"
-                    select A).Select((A, i) => i).FirstOrDefault();
+                (from A in this.BukenInitData.UchiwakeInf.Select((A, i) => new { A, i })
+                    where A.A.DISP_NO > dispno && (A.A.KARAGYO_FLG ?? false) == false
+                    && (A.A.UCHIWAKE_NO == null || (A.A.UPDATE_CD == "I" && A.A.DISP_NO > maxDispNo))
+                    && A.A.UPDATE_CD != "D"
+                    select A.i).FirstOrDefault();
 
             foreach (var uchiwake in this.BukenInitData.UchiwakeInf.Select((A, i) => new { A, i }))
             {

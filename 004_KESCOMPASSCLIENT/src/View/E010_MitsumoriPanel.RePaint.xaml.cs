@@ -357,7 +357,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						{
 							this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
 							this.selectKbn_1.ItemsSource = source;
-							this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
+							this.selectKbn_1.SelectionChanged += this.selectKbn_SelectionChanged;
 							if (kbn1SelectedValue == 0 || kbn1SelectedValue == 1 || kbn1SelectedValue == 2)
 							{
 								this.selectKbn_1.SelectedValue = 3;
@@ -718,7 +718,7 @@ namespace K_ESCOMPASS_CLIENT.View
 								{
 									this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
 									this.selectKbn_1.ItemsSource = this.BukenInitData.HanyoNameList;
-									this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
+									this.selectKbn_1.SelectionChanged += this.selectKbn_SelectionChanged;
 								}
 								if (Enumerable.Count<object>(this.selectKbn_2.ItemsSource.Cast<object>()) != Enumerable.Count<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList))
 								{
@@ -832,7 +832,7 @@ namespace K_ESCOMPASS_CLIENT.View
 								{
 									this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
 									this.selectKbn_1.ItemsSource = this.BukenInitData.HanyoNameList;
-									this.selectKbn_1.SelectionChanged -= this.selectKbn_SelectionChanged;
+									this.selectKbn_1.SelectionChanged += this.selectKbn_SelectionChanged;
 								}
 								if (Enumerable.Count<object>(this.selectKbn_2.ItemsSource.Cast<object>()) != Enumerable.Count<UdtHanyoNameRet>(this.BukenInitData.HanyoNameList))
 								{

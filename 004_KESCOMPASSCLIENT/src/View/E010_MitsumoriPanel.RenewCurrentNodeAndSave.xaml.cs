@@ -575,7 +575,8 @@ namespace K_ESCOMPASS_CLIENT.View
         public async Task<bool> RenewCurrentNodeAsync_OP5()
         {
             // The node selected at call time is the one that is refreshed and selected again.
-            return await Task.Run<bool>(() => renewSelectNodeAsync_OP5((VmTree<UdtReadBeshiOyaTreeRet>)uchiwakeTree.SelectedItem));
+            var selectTree = (VmTree<UdtReadBeshiOyaTreeRet>)uchiwakeTree.SelectedItem;
+            return await Task.Run<bool>(() => renewSelectNodeAsync_OP5(selectTree));
         }
         
         /// <summary>
@@ -600,10 +601,9 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 //表示の更新
 
-                SetUchiwakeTree();
-
                 Action up = () =>
                 {
+                    SetUchiwakeTree();
                     if (IsMeisaiIchiran == false)
                     {
                         createColumnPatternDetailDic();
@@ -650,10 +650,21 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
 
                 //行選択
-                uchiwakeTree.IsExpandSelectChange = true;
-                // IsExpandSelectChange is set first, so selecting the same node again expands it
-                // in the tree.
-                uchiwakeTreeSelectedCancel(selectTree);
+                up = () =>
+                {
+                    uchiwakeTree.IsExpandSelectChange = true;
+                    // IsExpandSelectChange is set first, so selecting the same node again expands
+                    // it in the tree.
+                    uchiwakeTreeSelectedCancel(selectTree);
+                };
+                if (!((GcSpreadGrid)spread).CheckAccess())
+                {
+                    ((GcSpreadGrid)spread).Dispatcher.Invoke(up);
+                }
+                else
+                {
+                    up();
+                }
 
                 return true;
             });

@@ -198,9 +198,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     var optCode = ((App)Application.Current).OptionCode;
                     if (optCode == ClientConstant.OPT_CODE.ESCOMPASS_WITH_SYMETEC)
                     {
-                        // FirstOrDefault yields 0 when no row matches, so an unmatched detail
-                        // number edits the first row of MeisaiView instead.
-                        var index = MeisaiView.Select((x, i) => new { index = i, val = x }).Where(x => x.val.MeisaiKihon.MEISAI_NO == (vmView.HikakuMotoDetail.MEISAI_NO)).Select(x => x.index).FirstOrDefault();
+                        // -1 when no row matches, so an unmatched detail number edits no row of
+                        // MeisaiView.
+                        var index = MeisaiView.Select((x, i) => new { index = i, val = x }).Where(x => x.val.MeisaiKihon.MEISAI_NO == (vmView.HikakuMotoDetail.MEISAI_NO)).Select(x => x.index).DefaultIfEmpty(-1).First();
 
 
                         UdtIOMeisaiInf selectedData = new UdtIOMeisaiInf();
@@ -225,18 +225,21 @@ namespace K_ESCOMPASS_CLIENT.View
                             mDetail.MEISAI_TN = 0;
                         }
                         //============================================================
-                        //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
-                        MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
-                        //丸め処理区分
-                        MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
-                        // A null SHITAMI_MEISAI_KBN is treated as 0, so only rows of the
-                        // subcontractor unit-price kind get the added-row color.
-                        if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
+                        if (index >= 0)
                         {
-                            MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
+                            //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
+                            MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
+                            //丸め処理区分
+                            MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
+                            // A null SHITAMI_MEISAI_KBN is treated as 0, so only rows of the
+                            // subcontractor unit-price kind get the added-row color.
+                            if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
+                            {
+                                MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
+                            }
+                            
+                            MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_2 = "";
                         }
-                        
-                        MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_2 = "";
 
                         //選択データ配列がある場合
                         if (selectedDataList.Count > 0)
@@ -268,7 +271,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         var optCode = ((App)Application.Current).OptionCode;
                         if (optCode == ClientConstant.OPT_CODE.ESCOMPASS_WITH_SYMETEC)
                         {
-                            var index = MeisaiView.Select((x, i) => new { index = i, val = x }).Where(x => x.val.MeisaiKihon.MEISAI_NO == (vmView.HikakuMotoDetail.MEISAI_NO)).Select(x => x.index).FirstOrDefault();
+                            var index = MeisaiView.Select((x, i) => new { index = i, val = x }).Where(x => x.val.MeisaiKihon.MEISAI_NO == (vmView.HikakuMotoDetail.MEISAI_NO)).Select(x => x.index).DefaultIfEmpty(-1).First();
 
 
                             UdtIOMeisaiInf selectedData = new UdtIOMeisaiInf();
@@ -289,15 +292,18 @@ namespace K_ESCOMPASS_CLIENT.View
                                 mDetail.MEISAI_TN = 0;
                             }
                             //============================================================
-                            //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
-                            MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
-                            //丸め処理区分
-                            MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
-                            if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
+                            if (index >= 0)
                             {
-                                MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
+                                //TNKA_KAKE_RTはgenna扱い！かつ変更時には保存対象となる
+                                MeisaiView[index].MeisaiDetail[1].TNKA_KAKE_RT = 1;
+                                //丸め処理区分
+                                MeisaiView[index].MeisaiKihon.HASU_CHOSEI_CD = BukenSetei.DEFAULT_HASU_CHOSEI_CD;
+                                if ((MeisaiView[index].MeisaiKihon.SHITAMI_MEISAI_KBN ?? 0) == (int)CategoryConstant.SHITAMI_MEISAI_KBN.GYOSHA)
+                                {
+                                    MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_COLOR = K_ESCOMPASS_CLIENT.Properties.Settings.Default.MODE2_GYOSHA_ADD_COLOR;
+                                }
+                                MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_2 = "";
                             }
-                            MeisaiView[index].MeisaiKihon.MEISAI_COMMENT_2 = "";
 
                             //選択データ配列がある場合
                             if (selectedDataList.Count > 0)

@@ -357,19 +357,18 @@ namespace K_ESCOMPASS_CLIENT.View
                     DataColumnName = dcol[cMeisaiLeft + 5].Name, //MitsumoriHinmokuHinmokuGokeiKingaku
                     RowSpan = 2
                 });
-                // The header pairs offset 7 over offset 11 in this column. This is the reverse of
-                // the item rows, where offset 11 is in row 0 and offset 7 in row 1.
+                // The header pairs offset 11 over offset 7 in this column, as the item rows do.
                 ltemp.ColumnHeaderTemplate.Cells.Add(new CellTemplate
                 {
                     RowIndex = 1,
                     ColumnIndex = cLeft + 4,
-                    DataColumnName = dcol[cMeisaiLeft + 7].Name //GenkaCtlSuryo
+                    DataColumnName = dcol[cMeisaiLeft + WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO].Name //MitsumoriHinmokuHinmokuSagakuGaku
                 });
                 ltemp.ColumnHeaderTemplate.Cells.Add(new CellTemplate
                 {
                     RowIndex = 2,
                     ColumnIndex = cLeft + 4,
-                    DataColumnName = dcol[cMeisaiLeft + WARIKAKE_SHORI_KBN_ZENNOMEX_SURYO].Name //MitsumoriHinmokuHinmokuSagakuGaku
+                    DataColumnName = dcol[cMeisaiLeft + 7].Name //MitsumoriHinmokuHinmokuSagakuGaku
                 });
 
                 ltemp.ColumnHeaderTemplate.Cells.Add(new CellTemplate

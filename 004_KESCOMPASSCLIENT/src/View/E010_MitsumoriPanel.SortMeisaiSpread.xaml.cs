@@ -194,13 +194,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     meisaiUndoRedo.lastSortIdx = meisaiUndoRedo.curIdx;
                     foreach (var item in tempList)
                     {
-                        // Only null values are filled in. A row that already has a number keeps
-                        // it, so several rows may share a number when new rows are added after a
-                        // sort.
-                        if (item.ORDER_DISP_NO == null)
-                        {
-                            item.ORDER_DISP_NO = sortCount;
-                        }
+                        // Every row is numbered again in the sorted order, so rows added after a
+                        // sort do not share a number with the rows already numbered.
+                        item.ORDER_DISP_NO = sortCount;
 
                         if (IsUndoRedoEnabled == true)
                         {

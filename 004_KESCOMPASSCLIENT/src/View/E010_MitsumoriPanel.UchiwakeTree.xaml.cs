@@ -71,7 +71,7 @@ namespace K_ESCOMPASS_CLIENT.View
         async Task<bool> dropTreeNodeAsync(VmTree<UdtReadBeshiOyaTreeRet> srcNode, VmTree<UdtReadBeshiOyaTreeRet> dstNode)
         {
             // 移動先が親に被っていないかチェック
-            if (isParent(dstNode, srcNode))
+            if (isParent(srcNode, dstNode))
             {
                 MessageBox.Show(Message.mwE010_008, Display.DLG_MESSAGE, MessageBoxButton.OK, MessageBoxImage.Information);
                 return false;
