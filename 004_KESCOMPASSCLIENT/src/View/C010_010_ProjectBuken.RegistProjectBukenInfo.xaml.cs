@@ -253,9 +253,9 @@ namespace K_ESCOMPASS_CLIENT.View
                     inputMitsumori.Owner = this;
                     inputMitsumori.ShowDialog();
 
-                    // ShowDialog returns as soon as the input window closes, but its closing work
-                    // may still be running. The flag and the await keep the history reload below
-                    // from racing that work.
+                    // The input window closes only once its closing work has finished, so the
+                    // closing task is already complete here and the history reload below follows
+                    // that work.
                     inputMitsumori.IsAwaitingClosingTask = true;
 
                     // 閲覧履歴の再取得

@@ -14,6 +14,12 @@ public partial class E010_010_InputMitsumori
     /// <summary>ウィンドウのClosingイベント</summary>
     private async void MitViewer_ClosingAsync(object? sender, CancelEventArgs e)
     {
+        // The closing work below has finished and asked for this close, so it goes through.
+        if (_closingTaskSource.Task.IsCompleted)
+        {
+            return;
+        }
+
         // While this flag is set, every close request is cancelled before any saving or prompting
         // starts.
         if (disColsingWindow)
@@ -127,6 +133,9 @@ public partial class E010_010_InputMitsumori
             }
 
             IsClosing = true;
+            // The close is cancelled before the first await, as Closing has returned by the time
+            // an await resumes; the window is closed again once all the work below has succeeded.
+            e.Cancel = true;
             // The task is exposed before the awaits, because the awaits return control while the
             // Closing event is still running.
             ClosingTask = _closingTaskSource.Task;
@@ -142,8 +151,6 @@ public partial class E010_010_InputMitsumori
                     panel.bgSettingViewCancel();
                     if (panel.MitsumoriCalc.UpdateFlg == true)
                     {
-                        // Cancel is set only after an await, once the Closing handler has already
-                        // returned control.
                         if (await panel.SaveDataAsync(false) == false)
                         {
                             panel.treeContent.Activate();
@@ -248,6 +255,7 @@ public partial class E010_010_InputMitsumori
             }
             // Signals a successful close to anything waiting on the closing task.
             _closingTaskSource.SetResult(true);
+            this.Dispatcher.BeginInvoke(new System.Action(this.Close));
         }
     }
     #endregion

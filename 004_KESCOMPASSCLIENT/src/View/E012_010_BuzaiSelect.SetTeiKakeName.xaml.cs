@@ -226,9 +226,9 @@ namespace K_ESCOMPASS_CLIENT.View
         }
 
         /// <summary>
-        /// Returns true when closing may go on: nothing changed, or the user chose save or discard.
-        /// It returns false only on Cancel, which is offered only when the owner is not a
-        /// PaneToolWindow.
+        /// Returns true when closing may go on: nothing changed, the save succeeded, or the user
+        /// chose discard. It returns false on a failed save and on Cancel, which is offered only
+        /// when the owner is not a PaneToolWindow.
         /// </summary>
         public bool showSaveMessageBox(object OwnerWindow)
         {
@@ -274,8 +274,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (res == MessageBoxResult.Yes)
             {
-                this.teikakeSaveProc();
-                result = true;
+                // 保存が終わるまでディスパッチャのメッセージを回して待つ
+                Task<bool> task = this.teikakeSaveProc();
+                var frame = new System.Windows.Threading.DispatcherFrame();
+                task.ContinueWith(A => frame.Continue = false);
+                if (!task.IsCompleted) System.Windows.Threading.Dispatcher.PushFrame(frame);
+                result = task.GetAwaiter().GetResult();
             }
             else if (res == MessageBoxResult.No)
             {
