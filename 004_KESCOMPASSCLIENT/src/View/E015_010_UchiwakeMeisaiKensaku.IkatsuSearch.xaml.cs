@@ -667,8 +667,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     // 7, y becomes 4. With no rows y becomes -1.
                     int y = this.uscTankaPatternMeisai.dgfData.SelectedIndex < this.uscTankaPatternMeisai.dgfData.Items.Count ? this.uscTankaPatternMeisai.dgfData.SelectedIndex : this.uscTankaPatternMeisai.dgfData.Items.Count - 1;
                     // Capture the active column before the update so focus can return to the same
-                    // cell afterwards; CurrentColumn is read here without a null check.
-                    int active_x = this.uscTankaPatternMeisai.dgfData.CurrentColumn.DisplayIndex;
+                    // cell afterwards; with no current column the first column is used.
+                    int active_x = this.uscTankaPatternMeisai.dgfData.CurrentColumn?.DisplayIndex ?? 0;
                     this.tankaAutoUpdate(lineColorData);//コメント行以外を単価自動更新条件色で単価自動更新
                     // Clear the current cell before restoring the row selection, so the grid moves
                     // to the saved row rather than keeping the cell that was active during the

@@ -172,9 +172,13 @@ namespace K_ESCOMPASS_CLIENT.View
                 return false;
             }
 
-            // Yields null when the detail fetch failed and already closed the window; the
-            // Where below would then throw ArgumentNullException.
+            // Yields null when the detail fetch failed and already closed the window; this
+            // method then just returns false.
             IEnumerable<UdtMstSedaiKanriDetail> sedaiKanriDetailList = await this.getSedaiKanriDetailMaster();
+            if (sedaiKanriDetailList == null)
+            {
+                return false;
+            }
 
             UdtMstSedaiKanriDetail sedaiKanriNoList = sedaiKanriDetailList
                                                         .Where(this.IsSelectedSedaiKanri)

@@ -47,13 +47,14 @@ namespace K_ESCOMPASS_CLIENT.View
         /// </remarks>
         private async Task<bool> updateSimulationDataAsync()
         {
-            // The branch is chosen from the main sheet's StickyTable setting, read inside the
-            // background task. The method returns true whichever branch runs.
+            // The branch is chosen from the main sheet's StickyTable setting, read on the UI
+            // thread before the background task starts.
+            bool stickyEnabled = this.simulationSpread.StickyTable.Enabled == true;
             await Task.Run(async () =>
             {
                 //--- 01.メインシートの表示区分より、列幅を更新する。
                 //--- 行表示列固定の場合
-                if (this.simulationSpread.StickyTable.Enabled == true) 
+                if (stickyEnabled) 
                 {
 
                 }

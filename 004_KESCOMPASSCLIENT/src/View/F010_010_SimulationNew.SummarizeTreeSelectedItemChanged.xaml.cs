@@ -291,10 +291,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.IsDispOnly = true;
 
                 this.meisaiDetailDispOnly = await this.getSimulationDispOnly();
-                // A null result is reported, but the display is still built afterwards.
+                // A null result is reported and no sheet is built from it.
                 if (this.meisaiDetailDispOnly == null) MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-
-                this.createDisplayDispOnly();
+                else this.createDisplayDispOnly();
                 this.IsTreeHyoji = false;
             }
         }

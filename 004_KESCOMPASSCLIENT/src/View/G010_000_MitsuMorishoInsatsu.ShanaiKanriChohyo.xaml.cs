@@ -354,12 +354,11 @@ namespace K_ESCOMPASS_CLIENT.View
             kbnMeiList.Add(new UdtHanyoNamePrm { CATEGORY_NO = KCodeName.HASUUKIRIAGEROUND, KBN_CD = string.Empty });
 
 
-            // This call sets isLoaded itself and may return null, in which case OrderBy below
-            // throws.
+            // Returns null when the name service fails; that is read as no rounding names.
             var userDatatype = await this.GetHanyoNameListAsync(kbnMeiList);
 
             //DB検索を行う（区分明細表示順、区分名前の順で表示する。
-            var ret = userDatatype.OrderBy(x => Array.IndexOf(KName.confHantekiyokeisanHasuName, x.HANYO_NM));
+            var ret = (userDatatype ?? Enumerable.Empty<UdtHanyoNameRet>()).OrderBy(x => Array.IndexOf(KName.confHantekiyokeisanHasuName, x.HANYO_NM));
 
             // Tracking resumes only after the lookups have been applied.
             this.isLoaded = true;
