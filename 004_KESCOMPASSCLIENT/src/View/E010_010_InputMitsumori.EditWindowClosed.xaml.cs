@@ -146,8 +146,8 @@ namespace K_ESCOMPASS_CLIENT.View
 				{
 					window = new F010_010_SimulationNew(this.simulationBukenNo);
 				}
-				// Child windows tied to the active panel are closed before this window hides, so
-				// none of them is left open while its owner is hidden.
+				// Child windows tied to the active panel are closed before this window hides; only
+				// a material selection whose save fails on close stays open.
 				this.ActivePanel.CloseWinRegistGakusuMaster();
 				if (this.ActivePanel.WinBuzaiSelect != null && this.ActivePanel.WinBuzaiSelect.IsVisible)
 				{

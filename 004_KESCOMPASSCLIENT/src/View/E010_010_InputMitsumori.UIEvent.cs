@@ -136,15 +136,12 @@ public partial class E010_010_InputMitsumori
             // The close is cancelled before the first await, as Closing has returned by the time
             // an await resumes; the window is closed again once all the work below has succeeded.
             e.Cancel = true;
-            // The task is exposed before the awaits, because the awaits return control while the
-            // Closing event is still running.
-            ClosingTask = _closingTaskSource.Task;
             if (mbResult == MessageBoxResult.Yes)
             {
                 // Per panel, saving runs in this order: calculation, sub-estimate, simulation,
                 // subject totals and unlock, then details. The first failure activates that panel,
-                // clears the closing flag, cancels the close and completes the waiting task with
-                // false. Panels saved before the failure stay saved.
+                // clears the closing flag and leaves the close cancelled, so the window stays open.
+                // Panels saved before the failure stay saved.
                 foreach (var panel in PanelLists)  //データが更新されているパネルのみ
                 {
                     // 更新情報保存するとかその辺。
@@ -253,7 +250,9 @@ public partial class E010_010_InputMitsumori
                     return;
                 }
             }
-            // Signals a successful close to anything waiting on the closing task.
+            // Signals a successful close to anything waiting on the closing task. The task is
+            // exposed only here, so a failed attempt leaves none to wait on.
+            ClosingTask = _closingTaskSource.Task;
             _closingTaskSource.SetResult(true);
             this.Dispatcher.BeginInvoke(new System.Action(this.Close));
         }

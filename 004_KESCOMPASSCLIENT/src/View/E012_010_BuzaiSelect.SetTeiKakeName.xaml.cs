@@ -279,7 +279,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 var frame = new System.Windows.Threading.DispatcherFrame();
                 task.ContinueWith(A => frame.Continue = false);
                 if (!task.IsCompleted) System.Windows.Threading.Dispatcher.PushFrame(frame);
-                result = task.GetAwaiter().GetResult();
+                // A save that throws (the server cannot be reached) counts as a failed save.
+                result = task.Status == TaskStatus.RanToCompletion && task.Result;
+                if (task.IsFaulted) MessageBox.Show(MstMessage.EK000_002, Display.DLG_UPDATE_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
             }
             else if (res == MessageBoxResult.No)
             {
