@@ -583,7 +583,7 @@ namespace K_ESCOMPASS_CLIENT.View
 						{
 							this.SelKamokuKbn_2.SelectionChanged -= this.selectKbn_SelectionChanged;
 							this.SelKamokuKbn_2.ItemsSource = source2;
-							this.SelKamokuKbn_2.SelectionChanged += this.selectKbn_SelectionChanged;
+							this.SelKamokuKbn_2.SelectionChanged -= this.selectKbn_SelectionChanged;
 							if (Settings.Default.ENV_SAME_SOURCE_AND_TARGET)
 							{
 								if (kbn1SelectedValue2 == 0 || kbn1SelectedValue2 == 1 || kbn1SelectedValue2 == 2)

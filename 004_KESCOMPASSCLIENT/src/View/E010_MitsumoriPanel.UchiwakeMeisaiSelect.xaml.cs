@@ -164,9 +164,10 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     if (wsData.OyaUchiwakeDetailList != null)
                     {
-                        // The discounts of every parent and sub detail row of this kind are
-                        // totalled; with no matching row the total is 0.
-                        sum = wsData.OyaUchiwakeDetailList.Where(A => A.MOTO_TEI_KBN == oldKin.MototeiKbn).Sum(A => A.NEBIKI_KG);
+                        // DefaultIfEmpty yields null when no detail matches this kind, so the
+                        // discount adds nothing via CnvDec. Only the first matching row's discount
+                        // is taken, as the header shows that row's discount.
+                        sum = wsData.OyaUchiwakeDetailList.Where(A => A.MOTO_TEI_KBN == oldKin.MototeiKbn).Select(A => A.NEBIKI_KG).DefaultIfEmpty().First();
                     }
                     else
                     {

@@ -290,10 +290,11 @@ namespace K_ESCOMPASS_CLIENT.View
                 this.IsTreeHyoji = true;
                 this.IsDispOnly = true;
 
-                this.meisaiDetailDispOnly = await this.getSimulationDispOnly();
-                // A null result is reported and no sheet is built from it.
-                if (this.meisaiDetailDispOnly == null) MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
-                else this.createDisplayDispOnly();
+                var dispOnly = await this.getSimulationDispOnly();
+                // A null result is reported and kept out of the held data, so no sheet is built
+                // from it.
+                if (dispOnly == null) MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                else { this.meisaiDetailDispOnly = dispOnly; this.createDisplayDispOnly(); }
                 this.IsTreeHyoji = false;
             }
         }
