@@ -129,7 +129,7 @@ namespace K_ESCOMPASS_CLIENT.View {
                     // The handler is attached each time this branch runs.
                     ActivePanel.MitsumoriCalc.ChangeValue += MitsumoriCalc_ChangeValue;
                     // Open side windows are closed so they do not keep working against the grid
-                    // that is being hidden.
+                    // that is being hidden; a material selection whose save fails stays open.
                     ActivePanel.CloseWinRegistGakusuMaster();
                     if (ActivePanel.WinBuzaiSelect != null && ActivePanel.WinBuzaiSelect.IsVisible) {
                         ActivePanel.WinBuzaiSelect.Close();

@@ -136,19 +136,90 @@ public partial class E010_010_InputMitsumori
             // The close is cancelled before the first await, as Closing has returned by the time
             // an await resumes; the window is closed again once all the work below has succeeded.
             e.Cancel = true;
-            if (mbResult == MessageBoxResult.Yes)
+            try
             {
-                // Per panel, saving runs in this order: calculation, sub-estimate, simulation,
-                // subject totals and unlock, then details. The first failure activates that panel,
-                // clears the closing flag and leaves the close cancelled, so the window stays open.
-                // Panels saved before the failure stay saved.
-                foreach (var panel in PanelLists)  //データが更新されているパネルのみ
+                if (mbResult == MessageBoxResult.Yes)
                 {
-                    // 更新情報保存するとかその辺。
-                    panel.bgSettingViewCancel();
-                    if (panel.MitsumoriCalc.UpdateFlg == true)
+                    // Per panel, saving runs in this order: calculation, sub-estimate, simulation,
+                    // subject totals and unlock, then details. The first failure activates that panel,
+                    // clears the closing flag and leaves the close cancelled, so the window stays open.
+                    // Panels saved before the failure stay saved.
+                    foreach (var panel in PanelLists)  //データが更新されているパネルのみ
                     {
-                        if (await panel.SaveDataAsync(false) == false)
+                        // 更新情報保存するとかその辺。
+                        panel.bgSettingViewCancel();
+                        if (panel.MitsumoriCalc.UpdateFlg == true)
+                        {
+                            if (await panel.SaveDataAsync(false) == false)
+                            {
+                                panel.treeContent.Activate();
+                                IsClosing = false;
+                                e.Cancel = true;
+                                if (IsAwaitingClosingTask)
+                                {
+                                    _closingTaskSource.SetResult(false);
+                                }
+                                return;
+                            }
+                        }
+
+                        if (panel.ShitaMitControl.IsUpdateFlg == true)
+                        {
+                            if (await panel.writeShitaMitsumori() == false)
+                            {
+                                panel.treeContent.Activate();
+                                IsClosing = false;
+                                e.Cancel = true;
+                                if (IsAwaitingClosingTask)
+                                {
+                                    _closingTaskSource.SetResult(false);
+                                }
+                                return;
+                            }
+                        }
+
+                        if (panel.SimulationControl.IsUpdate == true)
+                        {
+                            if (await panel.SimulationControl.writeGroupSimulation(false) == false)
+                            {
+                                panel.treeContent.Activate();
+                                IsClosing = false;
+                                e.Cancel = true;
+                                if (IsAwaitingClosingTask)
+                                {
+                                    _closingTaskSource.SetResult(false);
+                                }
+                                return;
+                            }
+                        }
+
+                        if (panel.KamokuControl.IsUpdateFlg == true)
+                        {
+                            if (await panel.KamokuControl.WriteKamokubetsuDataAsync() == false)
+                            {
+                                panel.treeContent.Activate();
+                                IsClosing = false;
+                                e.Cancel = true;
+                                if (IsAwaitingClosingTask)
+                                {
+                                    _closingTaskSource.SetResult(false);
+                                }
+                                return;
+                            }
+                            if (await panel.KamokuControl.KamokuHaitaUnLockAsync() == false)
+                            {
+                                panel.treeContent.Activate();
+                                IsClosing = false;
+                                e.Cancel = true;
+                                if (IsAwaitingClosingTask)
+                                {
+                                    _closingTaskSource.SetResult(false);
+                                }
+                                return;
+                            }
+                        }
+
+                        if (await panel.WriteMeisaiDataAsync() == false)
                         {
                             panel.treeContent.Activate();
                             IsClosing = false;
@@ -159,77 +230,15 @@ public partial class E010_010_InputMitsumori
                             }
                             return;
                         }
-                    }
 
-                    if (panel.ShitaMitControl.IsUpdateFlg == true)
-                    {
-                        if (await panel.writeShitaMitsumori() == false)
-                        {
-                            panel.treeContent.Activate();
-                            IsClosing = false;
-                            e.Cancel = true;
-                            if (IsAwaitingClosingTask)
-                            {
-                                _closingTaskSource.SetResult(false);
-                            }
-                            return;
-                        }
                     }
-
-                    if (panel.SimulationControl.IsUpdate == true)
-                    {
-                        if (await panel.SimulationControl.writeGroupSimulation(false) == false)
-                        {
-                            panel.treeContent.Activate();
-                            IsClosing = false;
-                            e.Cancel = true;
-                            if (IsAwaitingClosingTask)
-                            {
-                                _closingTaskSource.SetResult(false);
-                            }
-                            return;
-                        }
-                    }
-
-                    if (panel.KamokuControl.IsUpdateFlg == true)
-                    {
-                        if (await panel.KamokuControl.WriteKamokubetsuDataAsync() == false)
-                        {
-                            panel.treeContent.Activate();
-                            IsClosing = false;
-                            e.Cancel = true;
-                            if (IsAwaitingClosingTask)
-                            {
-                                _closingTaskSource.SetResult(false);
-                            }
-                            return;
-                        }
-                        if (await panel.KamokuControl.KamokuHaitaUnLockAsync() == false)
-                        {
-                            panel.treeContent.Activate();
-                            IsClosing = false;
-                            e.Cancel = true;
-                            if (IsAwaitingClosingTask)
-                            {
-                                _closingTaskSource.SetResult(false);
-                            }
-                            return;
-                        }
-                    }
-
-                    if (await panel.WriteMeisaiDataAsync() == false)
-                    {
-                        panel.treeContent.Activate();
-                        IsClosing = false;
-                        e.Cancel = true;
-                        if (IsAwaitingClosingTask)
-                        {
-                            _closingTaskSource.SetResult(false);
-                        }
-                        return;
-                    }
-
                 }
+            }
+            catch
+            {
+                // A save that throws leaves the window open, so it is no longer closing.
+                IsClosing = false;
+                throw;
             }
 
             // Events are detached before each panel's close action. A failure stops the loop, so
