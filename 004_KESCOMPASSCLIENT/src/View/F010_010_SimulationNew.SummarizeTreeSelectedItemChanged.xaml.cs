@@ -72,13 +72,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (IsDispOnly)
             {
-                this.meisaiDetailDispOnly = await this.getSimulationDispOnly();
+                var dispOnly = await this.getSimulationDispOnly();
 
-                if (this.meisaiDetailDispOnly == null)
+                // A null result is kept out of the held data, which still matches the sheet shown.
+                if (dispOnly == null)
                 {
                     MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
+                this.meisaiDetailDispOnly = dispOnly;
             }
             else
             {
