@@ -141,9 +141,9 @@ public partial class E010_010_InputMitsumori
                 if (mbResult == MessageBoxResult.Yes)
                 {
                     // Per panel, saving runs in this order: calculation, sub-estimate, simulation,
-                    // subject totals and unlock, then details. The first failure activates that panel,
-                    // clears the closing flag and leaves the close cancelled, so the window stays open.
-                    // Panels saved before the failure stay saved.
+                    // subject totals and unlock, then details. The first save that returns false
+                    // activates that panel, clears the closing flag and leaves the close cancelled, so
+                    // the window stays open. Panels saved before the failure stay saved.
                     foreach (var panel in PanelLists)  //データが更新されているパネルのみ
                     {
                         // 更新情報保存するとかその辺。

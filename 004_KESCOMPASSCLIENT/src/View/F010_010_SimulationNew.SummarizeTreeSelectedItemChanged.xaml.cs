@@ -74,7 +74,8 @@ namespace K_ESCOMPASS_CLIENT.View
             {
                 var dispOnly = await this.getSimulationDispOnly();
 
-                // A null result is kept out of the held data, which still matches the sheet shown.
+                // A null result is kept out of the held data, which still matches the last built
+                // display data.
                 if (dispOnly == null)
                 {
                     MessageBox.Show(Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
