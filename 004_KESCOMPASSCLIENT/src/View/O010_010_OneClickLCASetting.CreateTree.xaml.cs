@@ -237,7 +237,7 @@ namespace K_ESCOMPASS_CLIENT.View
         private async Task<bool> createTree()
         {
             // The grid stays disabled while the data loads. If the fetch fails, the early return
-            // below skips the finally block and leaves the grid disabled.
+            // below re-enables it, as it skips the finally block.
             Spread.IsEnabled = false;
 
             // 編集中のセルを確定する
@@ -252,6 +252,7 @@ namespace K_ESCOMPASS_CLIENT.View
 
             if (!iResult)
             {
+                Spread.IsEnabled = true;
                 return false;
             }
 

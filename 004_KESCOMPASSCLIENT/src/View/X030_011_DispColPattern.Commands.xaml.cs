@@ -265,12 +265,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         //失敗した場合は何もしない
                     }
-
-                    // The window and cursor are restored here only when a temporary folder was
-                    // obtained.
-                    this.IsEnabled = true;
-                    Mouse.OverrideCursor = null;
                 }
+
+                // The window and cursor are restored on every exit path, with or without a
+                // temporary folder.
+                this.IsEnabled = true;
+                Mouse.OverrideCursor = null;
             }
         }
 
