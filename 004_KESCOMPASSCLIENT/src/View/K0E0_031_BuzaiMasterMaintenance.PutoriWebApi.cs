@@ -852,8 +852,9 @@ AND BM.BUZAI_KAISO_NO IN (@BUZAI_KAISO_NO@)"
                 await Task.WhenAll(tasks);
 
                 // After WhenAll every task is complete, so only the returned values decide whether
-                // the success messages appear.
-                if (tasks.All(t => t.IsCompleted && t.Result))
+                // the success messages appear and the screen closes.
+                result = tasks.All(t => t.IsCompleted && t.Result);
+                if (result)
                 {
                     await this.DialogBoxShowInfoAsync(K_ESCOMPASS_COMMON_LIB.Resource.Message.Info.INFO_028.Replace("{REC}", "部材明細テーブル"), "");
 
@@ -864,8 +865,8 @@ AND BM.BUZAI_KAISO_NO IN (@BUZAI_KAISO_NO@)"
             // 終了処理
             if (result)
             {
-                // The screen closes whenever result is true; result is set to true before the
-                // updates and the task results do not change it.
+                // The screen closes only when every table update succeeded; on failure it stays
+                // open with the edits, and false goes back to the caller.
                 this.Close();
             }
 

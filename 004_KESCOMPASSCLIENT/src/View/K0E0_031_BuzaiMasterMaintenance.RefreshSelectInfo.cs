@@ -114,8 +114,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // The query above yields null for a missing buzaiIchiranInf, which this check handles.
                 if (this.buzaiIchiranInf != null)
                 {
-                    // For the whole-tree node the list is inverted: it keeps only names that no
-                    // group in the tree uses yet. For example, if the groups use codes A and C out
+                    // For the "(部材階層未設定)" node (-1) the list is inverted: it keeps only names
+                    // that no group in the tree uses yet. For example, if the groups use codes A and C out
                     // of A, B, C, only B is shown.
                     buzaiMeishoList = this.allBuzaiMeishoList.Where(item => !meisho_cd.Contains(item.MEISHO_CD)).OrderBy(n => n.MEISHO_CD);
                 }
