@@ -97,7 +97,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //項目名称
                     case COLUMN_INF_BUNSEKI_PARAM.KAMOKU_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.KAMOKU_NM = str; }
                         break;
                     //細目CＤ
@@ -107,7 +107,7 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //細目名称
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_NM = str; }
                         break;
 
@@ -117,14 +117,14 @@ namespace K_ESCOMPASS_CLIENT.View
                         // the two parts of the rate formula, calculation category, then five unit
                         // names. Changing the layout of one block means changing the enum, the
                         // record and the cases here together.
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         // The flag is taken from the B out value of the check, not from str. Every
                         // AUTO_FLG column below follows the same pattern.
                         if (b_result == true) { retVal.SAIMOKU_01_AUTO_FLG = B; }
                         break;
                     //細目01_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_NM = str; }
                         break;
                     //細目01_率算式（被演算数）
@@ -152,38 +152,38 @@ namespace K_ESCOMPASS_CLIENT.View
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_TANI01_NM:
                         // The five unit names of a block are separate columns and fields. Each one
                         // is stored as text when its own check passes.
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_TANI01_NM = str; }
                         break;
                     //細目01_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_TANI02_NM = str; }
                         break;
                     //細目01_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_TANI03_NM = str; }
                         break;
                     //細目01_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_TANI04_NM = str; }
                         break;
                     //細目01_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_01_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_01_TANI05_NM = str; }
                         break;
 
                     //細目02_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_AUTO_FLG = B; }
                         break;
                     //細目02_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_NM = str; }
                         break;
                     //細目02_率算式（被演算数）
@@ -203,38 +203,38 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //細目02_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_TANI01_NM = str; }
                         break;
                     //細目02_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_TANI02_NM = str; }
                         break;
                     //細目02_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_TANI03_NM = str; }
                         break;
                     //細目02_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_TANI04_NM = str; }
                         break;
                     //細目02_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_02_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_02_TANI05_NM = str; }
                         break;
 
                     //細目03_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_AUTO_FLG = B; }
                         break;
                     //細目03_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_NM = str; }
                         break;
                     //細目03_率算式（被演算数）
@@ -254,38 +254,38 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //細目03_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_TANI01_NM = str; }
                         break;
                     //細目03_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_TANI02_NM = str; }
                         break;
                     //細目03_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_TANI03_NM = str; }
                         break;
                     //細目03_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_TANI04_NM = str; }
                         break;
                     //細目03_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_03_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_03_TANI05_NM = str; }
                         break;
 
                     //細目04_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_AUTO_FLG = B; }
                         break;
                     //細目04_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_NM = str; }
                         break;
                     //細目04_率算式（被演算数）
@@ -305,27 +305,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //細目04_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_TANI01_NM = str; }
                         break;
                     //細目04_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_TANI02_NM = str; }
                         break;
                     //細目04_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_TANI03_NM = str; }
                         break;
                     //細目04_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_TANI04_NM = str; }
                         break;
                     //細目04_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SAIMOKU_04_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SAIMOKU_04_TANI05_NM = str; }
                         break;
 
@@ -334,12 +334,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Each 詳細 block, 01 to 04, has the ten columns of a 細目 block plus the
                         // analysis category and the analysis item. That makes twelve columns per
                         // block.
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_AUTO_FLG = B; }
                         break;
                     //詳細01_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_NM = str; }
                         break;
                     //詳細01_率算式（被演算数）
@@ -359,27 +359,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //詳細01_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_TANI01_NM = str; }
                         break;
                     //詳細01_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_TANI02_NM = str; }
                         break;
                     //詳細01_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_TANI03_NM = str; }
                         break;
                     //詳細01_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_TANI04_NM = str; }
                         break;
                     //詳細01_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_01_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_01_TANI05_NM = str; }
                         break;
                     //詳細01_分析区分
@@ -400,12 +400,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //詳細02_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_AUTO_FLG = B; }
                         break;
                     //詳細02_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_NM = str; }
                         break;
                     //詳細02_率算式（被演算数）
@@ -425,27 +425,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //詳細02_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_TANI01_NM = str; }
                         break;
                     //詳細02_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_TANI02_NM = str; }
                         break;
                     //詳細02_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_TANI03_NM = str; }
                         break;
                     //詳細02_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_TANI04_NM = str; }
                         break;
                     //詳細02_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_02_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_02_TANI05_NM = str; }
                         break;
                     //詳細02_分析区分
@@ -461,12 +461,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //詳細03_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_AUTO_FLG = B; }
                         break;
                     //詳細03_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_NM = str; }
                         break;
                     //詳細03_率算式（被演算数）
@@ -486,27 +486,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //詳細03_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_TANI01_NM = str; }
                         break;
                     //詳細03_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_TANI02_NM = str; }
                         break;
                     //詳細03_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_TANI03_NM = str; }
                         break;
                     //詳細03_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_TANI04_NM = str; }
                         break;
                     //詳細03_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_03_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_03_TANI05_NM = str; }
                         break;
                     //詳細03_分析区分
@@ -522,12 +522,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //詳細04_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_AUTO_FLG = B; }
                         break;
                     //詳細04_名称
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_NM = str; }
                         break;
                     //詳細04_率算式（被演算数）
@@ -547,27 +547,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //詳細04_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_TANI01_NM = str; }
                         break;
                     //詳細04_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_TANI02_NM = str; }
                         break;
                     //詳細04_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_TANI03_NM = str; }
                         break;
                     //詳細04_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_TANI04_NM = str; }
                         break;
                     //詳細04_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.SYOSAI_04_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.SYOSAI_04_TANI05_NM = str; }
                         break;
                     //詳細04_分析区分
@@ -586,12 +586,12 @@ namespace K_ESCOMPASS_CLIENT.View
                         // Each パラメータ block, 01 to 05, repeats the twelve-column 詳細 layout. New
                         // enum members also need record fields and matching cases here; without a
                         // case, their cells are read and passed over with no error.
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_AUTO_FLG = B; }
                         break;
                     //パラメータ01_名称
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_NM = str; }
                         break;
                     //パラメータ01_率算式（被演算数）
@@ -611,27 +611,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //パラメータ01_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_TANI01_NM = str; }
                         break;
                     //パラメータ01_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_TANI02_NM = str; }
                         break;
                     //パラメータ01_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_TANI03_NM = str; }
                         break;
                     //パラメータ01_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_TANI04_NM = str; }
                         break;
                     //パラメータ01_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_01_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_01_TANI05_NM = str; }
                         break;
                     //パラメータ01_分析区分
@@ -647,12 +647,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //パラメータ02_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_AUTO_FLG = B; }
                         break;
                     //パラメータ02_名称
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_NM = str; }
                         break;
                     //パラメータ02_率算式（被演算数）
@@ -672,27 +672,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //パラメータ02_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_TANI01_NM = str; }
                         break;
                     //パラメータ02_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_TANI02_NM = str; }
                         break;
                     //パラメータ02_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_TANI03_NM = str; }
                         break;
                     //パラメータ02_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_TANI04_NM = str; }
                         break;
                     //パラメータ02_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_02_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_02_TANI05_NM = str; }
                         break;
                     //パラメータ02_分析区分
@@ -708,12 +708,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //パラメータ03_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_AUTO_FLG = B; }
                         break;
                     //パラメータ03_名称
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_NM = str; }
                         break;
                     //パラメータ03_率算式（被演算数）
@@ -733,27 +733,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //パラメータ03_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_TANI01_NM = str; }
                         break;
                     //パラメータ03_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_TANI02_NM = str; }
                         break;
                     //パラメータ03_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_TANI03_NM = str; }
                         break;
                     //パラメータ03_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_TANI04_NM = str; }
                         break;
                     //パラメータ03_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_03_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_03_TANI05_NM = str; }
                         break;
                     //パラメータ03_分析区分
@@ -769,12 +769,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //パラメータ04_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_AUTO_FLG = B; }
                         break;
                     //パラメータ04_名称
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_NM = str; }
                         break;
                     //パラメータ04_率算式（被演算数）
@@ -794,27 +794,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //パラメータ04_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_TANI01_NM = str; }
                         break;
                     //パラメータ04_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_TANI02_NM = str; }
                         break;
                     //パラメータ04_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_TANI03_NM = str; }
                         break;
                     //パラメータ04_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_TANI04_NM = str; }
                         break;
                     //パラメータ04_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_04_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_04_TANI05_NM = str; }
                         break;
                     //パラメータ04_分析区分
@@ -830,12 +830,12 @@ namespace K_ESCOMPASS_CLIENT.View
 
                     //パラメータ05_手計算自動区分
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_AUTO_FLG:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BIT, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_AUTO_FLG = B; }
                         break;
                     //パラメータ05_名称
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_NM = str; }
                         break;
                     //パラメータ05_率算式（被演算数）
@@ -855,27 +855,27 @@ namespace K_ESCOMPASS_CLIENT.View
                         break;
                     //パラメータ05_単位名称01
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_TANI01_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_TANI01_NM = str; }
                         break;
                     //パラメータ05_単位名称02
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_TANI02_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_TANI02_NM = str; }
                         break;
                     //パラメータ05_単位名称03
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_TANI03_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_TANI03_NM = str; }
                         break;
                     //パラメータ05_単位名称04
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_TANI04_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_TANI04_NM = str; }
                         break;
                     //パラメータ05_単位名称05
                     case COLUMN_INF_BUNSEKI_PARAM.PARAM_05_TANI05_NM:
-                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.NUMERIC_INT, str, out i, out max, out B);
+                        b_result = this.checkCellValue(ValueType.NOT_NULL | ValueType.BYTE1024, str, out i, out max, out B);
                         if (b_result == true) { retVal.PARAM_05_TANI05_NM = str; }
                         break;
                     //パラメータ05_分析区分
