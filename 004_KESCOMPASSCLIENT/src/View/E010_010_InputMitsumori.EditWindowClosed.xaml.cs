@@ -195,10 +195,10 @@ namespace K_ESCOMPASS_CLIENT.View
 								}
 							}
 						}
-						// This assumes the material picker already exists on the active panel
-						// whenever the simulation returned data.
-						this.ActivePanel.WinBuzaiSelect.SetteikakeritsuNM(this.ActivePanel, meisaiInfDataSim);
-						this.ActivePanel.WinBuzaiSelect.MakeTeiKakeNmBuffer();
+						// A material picker not yet created takes the names when it is first
+						// initialized.
+						this.ActivePanel.WinBuzaiSelect?.SetteikakeritsuNM(this.ActivePanel, meisaiInfDataSim);
+						this.ActivePanel.WinBuzaiSelect?.MakeTeiKakeNmBuffer();
 					}
 					// Redraws when edits were discarded or the simulation returned data, because
 					// the displayed values may differ from those stored.
@@ -230,8 +230,10 @@ namespace K_ESCOMPASS_CLIENT.View
 						}
 					}
 				}
-				catch
+				catch (Exception)
 				{
+					// A failure while applying the results or redrawing shows the load error.
+					MessageBox.Show(this, Message.EZ999_011, Display.DLG_LOAD_ERROR, MessageBoxButton.OK, MessageBoxImage.Hand);
 				}
 				finally
 				{

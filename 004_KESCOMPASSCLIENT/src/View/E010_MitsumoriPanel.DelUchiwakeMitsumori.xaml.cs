@@ -39,7 +39,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 uchiwakeTree.IsEnabled = false;
 
                 // Locks are taken in order: the whole project record first, then the branch of the
-                // selected tree node. If either fails, the method returns false.
+                // selected tree node. If either fails, the method returns false; once the project
+                // lock is held, a later failure releases it and re-takes the current branch lock.
                 if (await SetHaitaAsync(null, null) == false)
                 {
                     return false;
@@ -47,6 +48,8 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO) == false)
                 {
+                    await DelBukenHaitaAsync();
+                    await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO);
                     return false;
                 }
 
@@ -54,6 +57,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 // current estimate rather than stale data.
                 if (!await SaveMitsumoriDataAsync())
                 {
+                    await DelBukenHaitaAsync();
+                    await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO);
                     return false;
                 }
 
@@ -186,11 +191,15 @@ namespace K_ESCOMPASS_CLIENT.View
 
                 if (await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO) == false)
                 {
+                    await DelBukenHaitaAsync();
+                    await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO);
                     return false;
                 }
 
                 if (!await SaveMitsumoriDataAsync())
                 {
+                    await DelBukenHaitaAsync();
+                    await SetHaitaAsync(CurrentNode.Tree.UCHIWAKE_NO, CurrentNode.Tree.UCHIWAKE_NO);
                     return false;
                 }
 

@@ -81,9 +81,9 @@ namespace K_ESCOMPASS_CLIENT.View
                         }
                         catch
                         {
-                            // A failure in any fill delegate ends the load quietly; the flag is
+                            // A failure in any fill delegate goes on to the outer catch; the flag is
                             // still reset by the enclosing finally.
-                            return;
+                            throw;
                         }
                     }
                     finally
