@@ -123,11 +123,28 @@ namespace K_ESCOMPASS_CLIENT.Model
         }
 
         #region 元に戻す・変更災現UndoRedo処理
-        private DObjKamokubetsuUndoRedo createUndoRedoData()
+        /// <summary>
+        /// 行者別のUndo/Redo用データ（ノードはツリー上の同じノードを指し、総合計は写しを持ちます）
+        /// </summary>
+        private class DObjGyoushabetsuUndoRedo
         {
-            // A snapshot records only the update flag here. restoreData also reads CurrentNode and
-            // Sogokei from the snapshot object.
-            return new DObjKamokubetsuUndoRedo { IsUpdate = this.IsUpdateFlg };
+            public VmTree<UdtGyoushabetsuMeisaiTreeRet> CurrentNode { get; set; }
+            public Dictionary<int?, decimal?> Sogokei { get; set; }
+            public bool IsUpdate { get; set; }
+            public DObjGyoushabetsuUndoRedo() { }
+            public DObjGyoushabetsuUndoRedo(DObjGyoushabetsuUndoRedo source)
+            {
+                this.CurrentNode = source.CurrentNode;
+                this.Sogokei = source.Sogokei == null ? null : new Dictionary<int?, decimal?>(source.Sogokei);
+                this.IsUpdate = source.IsUpdate;
+            }
+        }
+
+        private DObjGyoushabetsuUndoRedo createUndoRedoData()
+        {
+            // A snapshot records the selected node, the grand totals and the update flag, which
+            // restoreData reads back.
+            return new DObjGyoushabetsuUndoRedo { CurrentNode = this.CurrentNode, Sogokei = sogokei, IsUpdate = this.IsUpdateFlg };
         }
         //Undo用に保存
         public void PushUndo(bool isRedoClear)
@@ -135,7 +152,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             var data = createUndoRedoData();
             // When isRedoClear is true, pushing a new state also discards the redo history, as
             // after a fresh edit.
-            gyoushabetsuUndoRedo.UndoPush<DObjKamokubetsuUndoRedo>(data, isRedoClear);
+            gyoushabetsuUndoRedo.UndoPush<DObjGyoushabetsuUndoRedo>(data, isRedoClear);
         }
 
         public void Undo()
@@ -148,7 +165,7 @@ namespace K_ESCOMPASS_CLIENT.Model
             s.EditCommands.CommitRowEdit.Execute(null);
 
             //１操作前を復元
-            var objData = gyoushabetsuUndoRedo.UndoPop<DObjKamokubetsuUndoRedo>();
+            var objData = gyoushabetsuUndoRedo.UndoPop<DObjGyoushabetsuUndoRedo>();
             restoreData(objData);
         }
 
@@ -160,12 +177,12 @@ namespace K_ESCOMPASS_CLIENT.Model
             s.EditCommands.CancelRowEdit.CanExecute(null);
 
             //１操作後をやり直す
-            var objData = gyoushabetsuUndoRedo.RedoPop<DObjKamokubetsuUndoRedo>();
+            var objData = gyoushabetsuUndoRedo.RedoPop<DObjGyoushabetsuUndoRedo>();
             restoreData(objData);
         }
 
         //！！！UndoRedo共通処理
-        private void restoreData(DObjKamokubetsuUndoRedo objData)
+        private void restoreData(DObjGyoushabetsuUndoRedo objData)
         {
             KTreeView tree = this.Tree;
             KSpreadGrid spread = this.Spread;
@@ -187,7 +204,7 @@ namespace K_ESCOMPASS_CLIENT.Model
                 sIndex = Panel.DataControl.GetSpreadIndex(spread, currentRange);
             }
             //選択された科目階層を取得
-            CurrentNode = this.getTreeNode(this.TreeData, objData.CurrentNode.Tree.KAMOKU_CD, objData.CurrentNode.Tree.SHUMOKU_CD, objData.CurrentNode.Tree.KAMOKU_NM);
+            CurrentNode = objData.CurrentNode;
 
 
             //合計復元

@@ -236,10 +236,9 @@ namespace K_ESCOMPASS_CLIENT.View
                 }
             }
 
-            // The index into excelTeikyo matches the combo position only because setDispItem binds
-            // excelTeikyo itself as ItemsSource. The cast assumes the sequence is a List, and it
-            // fails on a deferred Where query.
-            ExcelExportInfo.viewUdtExcelTeikyo = ((List<UdtExcelTeikyo>)excelTeikyo)[selectSetPoint.SelectedIndex];
+            // The combo's own selected entry is taken, so a filtered or replaced excelTeikyo does not
+            // have to match the combo position.
+            ExcelExportInfo.viewUdtExcelTeikyo = (UdtExcelTeikyo)selectSetPoint.SelectedItem;
 
             // 明細項目設定取得
             setDispItem();
