@@ -903,7 +903,8 @@ namespace BRATEFEN.Utility
         /// Excelを非表示で起動し、ファイルを開いて保存することで再計算する
         /// </summary>
         /// <param name="excelFile">excelファイル</param>
-        public static void RecalcExcelFile(FileInfo excelFile)
+        /// <returns>true：再計算して保存した／false：Excelが無い、開けない、保存できない</returns>
+        public static bool RecalcExcelFile(FileInfo excelFile)
         {
             Microsoft.Office.Interop.Excel.Application objExcel = null;
             Microsoft.Office.Interop.Excel.Workbooks objBooks = null;
@@ -930,10 +931,11 @@ namespace BRATEFEN.Utility
                 objBook.Close(Missing.Value, Missing.Value, Missing.Value);
                 //Booksを閉じる
                 objBooks.Close();
-
+                return true;
             }
             catch 
             {
+                return false;
             }
             finally
             {

@@ -53,9 +53,10 @@ namespace Tests.ClientLib
             Assert.Equal("見積(1).xlsx", ExcelUtility.UpdateExcelFileName("見積[1].xlsx"));
             Assert.False(ExcelUtility.CheckExcelFileName("見積[1].xlsx"));
 
-            // Excel is not installed here: the file is left as it was and nothing is thrown.
+            // Excel is not installed here: the file is left as it was, nothing is thrown and the
+            // failure is reported.
             string path = Path.GetTempFileName();
-            ExcelUtility.RecalcExcelFile(new FileInfo(path));
+            Assert.False(ExcelUtility.RecalcExcelFile(new FileInfo(path)));
             Assert.Equal(0, new FileInfo(path).Length);
             File.Delete(path);
         }

@@ -1705,9 +1705,12 @@ namespace K_ESCOMPASS_CLIENT.View
                 // it only for cover type 2 with templates 6–8.
                 case ClientConstant.OPT_CODE.teldalix:
 
-                    if (this.chukanFileInfo != null)
+                    if (this.chukanFileInfo != null && !ExcelUtility.RecalcExcelFile(this.chukanFileInfo))
                     {
-                        ExcelUtility.RecalcExcelFile(this.chukanFileInfo);
+                        // The book is not marked to recalculate on open, so a failed recalculation
+                        // is a failed output.
+                        MessageBox.Show(Message.EZ999_007, Display.DLG_FILE_OUT_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return false;
                     }
                     break;
                 case ClientConstant.OPT_CODE.alvelor:
@@ -1716,7 +1719,11 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         if (excelcreateSetValue.KAGAMI_TYPE_KBN == 2 && (excelcreateSetValue.TEMPLATE_KBN == 6 || excelcreateSetValue.TEMPLATE_KBN == 7 || excelcreateSetValue.TEMPLATE_KBN == 8))
                         {
-                            ExcelUtility.RecalcExcelFile(this.chukanFileInfo);
+                            if (!ExcelUtility.RecalcExcelFile(this.chukanFileInfo))
+                            {
+                                MessageBox.Show(Message.EZ999_007, Display.DLG_FILE_OUT_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                                return false;
+                            }
                         }
                     }
 

@@ -264,9 +264,8 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void setPointSave_Click(object sender, RoutedEventArgs e)
         {
-            // Cleared before the name dialog opens, so a cancelled or failed save leaves no
-            // earlier preset in the list.
-            this.excelTeikyo = new List<UdtExcelTeikyo>();
+            // The record sent to the server goes in its own list, so the combo's list of layouts
+            // stays as it is.
             var win = new H040_020_ExcelExportPointsName();
             // Event registration is reset before the name dialog is shown.
             reset_eventRigster();
@@ -324,12 +323,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     data.biko = ExcelExportInfo.m1ColGyoZokuseiNum;
                     data.grpCodeOnOff = ExcelExportInfo.m1ColSaiyoGyoshaNum;
                     data.grpInfoOnOff = ExcelExportInfo.m5GrpInfoSetMode;
-                    this.excelTeikyo = new List<UdtExcelTeikyo> { data };
+                    var saveTeikyo = new List<UdtExcelTeikyo> { data };
                     try
                     {
                         // The post goes to the connection base plus the save points path. The raw
                         // reply is stored as the preset data without any check.
-                        string message = await NorrotoWebServiceCommon.execute(APIType.WT_POST, string.Concat(this.connectionToMitasiType, ConstManager.SAVE_POINTS_SETTE), SerializeHelper.ObjectToSerializerStreamString(this.excelTeikyo), Encoding.UTF8);
+                        string message = await NorrotoWebServiceCommon.execute(APIType.WT_POST, string.Concat(this.connectionToMitasiType, ConstManager.SAVE_POINTS_SETTE), SerializeHelper.ObjectToSerializerStreamString(saveTeikyo), Encoding.UTF8);
                         ExcelExportInfo.pointsSetterData = message;
                     }
                     catch (WebException)
@@ -350,8 +349,7 @@ namespace K_ESCOMPASS_CLIENT.View
         /// <param name="e"></param>
         private async void setPointDelete_Click(object sender, RoutedEventArgs e)
         {
-            // Cleared first so a cancelled delete sends nothing left over from an earlier save.
-            this.excelTeikyo = new List<UdtExcelTeikyo>();
+            // The record to delete is sent in its own list; the combo's list only loses that entry.
             var win = new H040_030_ExcelExportPointsNameDelete();
             if ((bool)win.ShowDialog())
             {
@@ -367,12 +365,12 @@ namespace K_ESCOMPASS_CLIENT.View
                     {
                         // The record to delete comes from the delete dialog itself, not from the
                         // combo box in this window.
-                        this.excelTeikyo = new List<UdtExcelTeikyo> { win.data };
+                        var deleteTeikyo = new List<UdtExcelTeikyo> { win.data };
                         string message =
                             await NorrotoWebServiceCommon.execute(
                                 APIType.WT_POST,
                                 string.Concat(this.connectionToMitasiType, ConstManager.DELETE_POINTS_SETTE),
-                                SerializeHelper.ObjectToSerializerStreamString(this.excelTeikyo),
+                                SerializeHelper.ObjectToSerializerStreamString(deleteTeikyo),
                                 Encoding.UTF8);
 
                         // The server replies with a list of results; any entry in it is treated as
