@@ -353,9 +353,8 @@ namespace K_ESCOMPASS_CLIENT.View
             var win = new H040_030_ExcelExportPointsNameDelete();
             if ((bool)win.ShowDialog())
             {
-                // Only a null name counts as no selection; an empty string goes on to the server
-                // call.
-                if (win.selectPointName.Text == null)
+                // The combo's text is empty, not null, while nothing is picked.
+                if (string.IsNullOrEmpty(win.selectPointName.Text))
                 {
                     MessageManager.ShowMessage(Resource.Message.MSG_ERROR_NOT_SELECT);
                 }

@@ -173,13 +173,14 @@ namespace K_ESCOMPASS_CLIENT.View
         {
             public static async Task<string> execute(APIType type, string endpoint, string body, Encoding encoding)
             {
-                var obj = JsonConvert.DeserializeObject(body);
+                // Both callers send a list of presets; the typed list is what the data-contract writer can send.
+                var obj = JsonConvert.DeserializeObject<List<UdtExcelTeikyo>>(body);
                 HttpResponseMessage response = await EsHttpClient.Instance.SendRequestAsync(null, endpoint, obj);
                 if (ServiceUtility.GetStatus(response) == "NG")
                 {
                     throw new System.Net.WebException(endpoint);
                 }
-                return JsonConvert.SerializeObject(ServiceUtility.GetResponseObject<object>(response));
+                return response.Content == null ? null : await response.Content.ReadAsStringAsync();
             }
         }
 
