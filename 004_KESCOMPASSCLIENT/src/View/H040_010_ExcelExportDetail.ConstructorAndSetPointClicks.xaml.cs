@@ -337,6 +337,8 @@ namespace K_ESCOMPASS_CLIENT.View
                     }
                     catch (Exception)
                     {
+                        // An unreachable server or an HTTP error is a failed save too, as in the delete.
+                        MessageManager.ShowMessage(Resource.Message.MSG_SET_ERROR_SBP);
                     }
                 }
             }

@@ -217,8 +217,8 @@ namespace K_ESCOMPASS_CLIENT.View
                 return;
             }
 
-            // テンプレートパスチェック
-            if (ExcelExportInfo.outPutFilePass != null)
+            // テンプレートパスチェック (a cleared output-file box gives "", which has nothing to split)
+            if (!string.IsNullOrEmpty(ExcelExportInfo.outPutFilePass))
             {
                 string templatename = string.Empty;
                 string templatepath = string.Empty;
